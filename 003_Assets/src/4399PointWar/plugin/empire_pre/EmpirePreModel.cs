@@ -1,0 +1,10 @@
+using UnityEngine;
+
+internal class EmpirePreModel : Model
+{
+    public EmpirePreControl control;
+
+    public EmpirePreModel()
+    {
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Text;
+using PBBase;
+using HotUpdate;
+using PreloadData;
+namespace PackActTollgate
+{
+    public class C2M_ACT_TOLLGATE_ENTRY : PBBase.IPBData
+    {	
+        private static CPBMessageInfo gs_PBMsgInfo;
+
+        public C2M_ACT_TOLLGATE_ENTRY()
+        {
+        }
+
+		private Nullable<int> _scene_id;
+		public int scene_id
+        {
+            set { 
+                _scene_id = value;
+            }
+            get { return _scene_id.Value;}
+        }
+
+        public static CPBMessageInfo GetPBMsgInfo()
+        {
+            if (gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = LocalString.GetString(17700);
+                gs_PBMsgInfo.strMsgName = LocalString.GetString(18004);
+                gs_PBMsgInfo.tpCreateMsg = typeof(C2M_ACT_TOLLGATE_ENTRY);
+                CPBFieldInfo gComFdInfo = new CPBFieldInfo(1, LocalString.GetString(18052), false, false, null, typeof(int), enSFixedInt32.V, false, false);
+                gs_PBMsgInfo.AddFldInfo(gComFdInfo);
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+    }
+    public class M2C_ACT_TOLLGATE_ENTRY : PBBase.IPBData
+    {	
+        private static CPBMessageInfo gs_PBMsgInfo;
+
+        public M2C_ACT_TOLLGATE_ENTRY()
+        {
+        }
+
+		private Nullable<int> _scene_id;
+		public int scene_id
+        {
+            set { 
+                _scene_id = value;
+            }
+            get { return _scene_id.Value;}
+        }
+
+        public static CPBMessageInfo GetPBMsgInfo()
+        {
+            if (gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = LocalString.GetString(17700);
+                gs_PBMsgInfo.strMsgName = LocalString.GetString(18072);
+                gs_PBMsgInfo.tpCreateMsg = typeof(M2C_ACT_TOLLGATE_ENTRY);
+                CPBFieldInfo gComFdInfo = new CPBFieldInfo(1, LocalString.GetString(18052), false, false, null, typeof(int), enSFixedInt32.V, false, false);
+                gs_PBMsgInfo.AddFldInfo(gComFdInfo);
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+    }
+}

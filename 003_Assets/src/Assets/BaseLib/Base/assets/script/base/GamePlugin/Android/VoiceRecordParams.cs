@@ -1,0 +1,8 @@
+using System.Runtime.CompilerServices;
+internal class VoiceRecordParams
+{
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public VoiceRecordParams()
+    {
+    }
+}

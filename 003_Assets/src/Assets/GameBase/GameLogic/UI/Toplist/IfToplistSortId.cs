@@ -1,0 +1,4 @@
+public interface IfToplistSortId
+{
+    int GetCurTopSortId();
+}

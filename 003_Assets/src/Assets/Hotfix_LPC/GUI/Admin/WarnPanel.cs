@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using UIEffect;
+using UnityEngine;
+using UnityEngine.UI;
+using GameBase;
+using mygui;
+using mygui2;
+using sw;
+using System.Runtime.CompilerServices;
+using System.Collections;
+using mainmap;
+
+public class WarnPanel : MyPanel2
+{
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	protected override void OnInit()
+	{
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	protected override void OnShow()
+	{
+		var rc = gameObject.GetComponent<CanvasRenderer>();
+		StartTask("FT01/effect/warning", ChangeAlpha(rc));
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public IEnumerator ChangeAlpha(CanvasRenderer rc)
+	{
+		while (true)
+		{
+			yield return Task.Call(rc.ChangeAlpha(0.3f,0.8f,0.5f));
+			yield return Task.Call(rc.ChangeAlpha(0.8f, 0.3f, 0.5f));
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	protected override void OnClick(string id)
+	{
+	}
+}

@@ -1,0 +1,28 @@
+namespace PackTarget
+{
+    using System.Runtime.CompilerServices;
+
+    public class C2M_TARGET_GET_INFO : PBBase.IPBData
+    {
+        private static PBBase.CPBMessageInfo gs_PBMsgInfo;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public C2M_TARGET_GET_INFO()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static PBBase.CPBMessageInfo GetPBMsgInfo()
+        {
+            if (gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new PBBase.CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(173264);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(173360);
+                gs_PBMsgInfo.tpCreateMsg = typeof(C2M_TARGET_GET_INFO);
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+    }
+}

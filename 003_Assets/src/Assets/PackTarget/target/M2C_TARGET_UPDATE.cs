@@ -1,0 +1,39 @@
+namespace PackTarget
+{
+    using System.Runtime.CompilerServices;
+
+    public class M2C_TARGET_UPDATE : PBBase.IPBData
+    {
+        private static PBBase.CPBMessageInfo gs_PBMsgInfo;
+        private target_info _update_target;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public M2C_TARGET_UPDATE()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static PBBase.CPBMessageInfo GetPBMsgInfo()
+        {
+            if (gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new PBBase.CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(173264);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(173546);
+                gs_PBMsgInfo.tpCreateMsg = typeof(M2C_TARGET_UPDATE);
+                PBBase.CPBFieldInfo item = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(173584), false, false, target_info.GetPBMsgInfo(), typeof(target_info), 0x15, false, false);
+                gs_PBMsgInfo.AddFldInfo(item);
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+
+        public target_info update_target
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return this._update_target; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { this._update_target = value; }
+        }
+    }
+}

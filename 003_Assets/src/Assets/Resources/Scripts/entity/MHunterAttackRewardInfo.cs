@@ -1,0 +1,10 @@
+using System.Collections;
+
+namespace entity
+{
+    public class MHunterAttackRewardInfo
+    {
+        public int attack_time;
+        public System.Collections.Hashtable rewards;
+    }
+}

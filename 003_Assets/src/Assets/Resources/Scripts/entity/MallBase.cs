@@ -1,0 +1,10 @@
+namespace entity
+{
+    public class MallBase
+    {
+        public int id;
+        public int order_by;
+        public int sort_id;
+        public string title;
+    }
+}

@@ -1,0 +1,7 @@
+namespace entity
+{
+    public class MasterSkillDb
+    {
+        public object skill_ids;
+    }
+}

@@ -1,0 +1,10 @@
+namespace entity
+{
+    public class MessageTree
+    {
+        public string content;
+        public int id;
+
+        public string nick;
+    }
+}

@@ -1,0 +1,7 @@
+namespace entity
+{
+    public class ChItemBarSpecials
+    {
+        public int size; //总条数
+    }
+}

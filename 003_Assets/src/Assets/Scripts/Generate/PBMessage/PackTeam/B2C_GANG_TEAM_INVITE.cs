@@ -1,0 +1,46 @@
+namespace PackTeam
+{
+    using System.Runtime.CompilerServices;
+    using PBBase;
+
+    public class B2C_GANG_TEAM_INVITE : IPBData
+    {
+        private static CPBMessageInfo gs_PBMsgInfo;
+        private PackTeam.PKB2C_TEAM_INVITE _msgTeamInvite;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public B2C_GANG_TEAM_INVITE()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static CPBMessageInfo GetPBMsgInfo()
+        {
+            if (gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = EncodedStrings.Get(175348);
+                gs_PBMsgInfo.strMsgName = EncodedStrings.Get(177236);
+                gs_PBMsgInfo.tpCreateMsg = typeof(PackTeam.B2C_GANG_TEAM_INVITE);
+                CPBFieldInfo item = new CPBFieldInfo(1, EncodedStrings.Get(177280), false, false, PackTeam.PKB2C_TEAM_INVITE.GetPBMsgInfo(), typeof(PackTeam.PKB2C_TEAM_INVITE), 0x15, false, false);
+                gs_PBMsgInfo.AddFldInfo(item);
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+
+        public PackTeam.PKB2C_TEAM_INVITE msgTeamInvite
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this._msgTeamInvite;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._msgTeamInvite = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,4 @@
+	public interface IBinaryReader
+	{
+        void ReadBinary(BinByteBufReader reader);
+	}

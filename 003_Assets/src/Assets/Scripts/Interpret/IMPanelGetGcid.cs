@@ -1,0 +1,7 @@
+using System;
+using UnityEngine;
+
+interface IMPanelGetGcid
+{
+    UInt64 GetGcid();
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public interface IObjWalkOutCallback
+{
+    void OnPlayEffect();
+    void OnLeave();
+}

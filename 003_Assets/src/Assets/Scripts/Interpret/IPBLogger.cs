@@ -1,0 +1,4 @@
+public interface IPBLogger
+{
+    void WriteLog(string strLev, string tag, string strTxt);
+}

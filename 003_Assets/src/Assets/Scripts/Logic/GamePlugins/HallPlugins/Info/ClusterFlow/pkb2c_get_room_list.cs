@@ -1,0 +1,56 @@
+using System;
+
+using System.Collections.Generic;
+using PBBase;
+
+namespace PackTeam
+{
+public class PKB2C_TEAM_GET_ROOM_LIST : IPBData
+{
+#region Get CPBMessageInfo Function
+    public static CPBMessageInfo GetPBMsgInfo()
+    {
+        if (gs_PBMsgInfo == null)
+        {
+        gs_PBMsgInfo = new CPBMessageInfo();
+        gs_PBMsgInfo.strPkgName = "PACKAGE_NAME";
+        gs_PBMsgInfo.strMsgName = "PKB2C_TEAM_GET_ROOM_LIST_MSG_NAME";
+        gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_TEAM_GET_ROOM_LIST);
+
+        CPBFieldInfo stFldInfo;
+    stFldInfo = new CPBFieldInfo((ushort)1, "game_type", (bool)false, false, null, typeof(UInt32), EnumPBFieldType.UInt32, false, false);
+    gs_PBMsgInfo.AddFldInfo(stFldInfo);
+
+     stFldInfo = new CPBFieldInfo((ushort)2, "room_list", (bool)true, true, room_info.GetPBMsgInfo(), typeof(List<room_info>), EnumPBFieldType.Message, false, false);
+    gs_PBMsgInfo.AddFldInfo(stFldInfo);
+
+        gs_PBMsgInfo.AddFldInfoFinished();
+        }
+
+        return gs_PBMsgInfo;
+    }
+#endregion
+    public PKB2C_TEAM_GET_ROOM_LIST()
+    {
+    }
+    
+    // 0 game_type 游戏房间类型
+    public UInt32 game_type
+    {
+        get { return _game_type.Value; } 
+        set { _game_type = value; }
+    } 
+
+    // 1 room_list 房间列表信息
+    public List<room_info> room_list
+    {
+        get { return _room_list; } 
+        set { _room_list = value; }
+    } 
+
+    private static CPBMessageInfo gs_PBMsgInfo;
+
+    private System.Nullable<UInt32> _game_type;
+    private List<room_info> _room_list;
+}
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Runtime.CompilerServices;
+using PBBase;
+
+namespace PackLianXuVC
+{
+    public class M2C_LIANXU_V_C_DAY_AWARD : IPBData
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public M2C_LIANXU_V_C_DAY_AWARD()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static CPBMessageInfo GetPBMsgInfo()
+        {
+            if (gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new CPBMessageInfo();
+                CPBFieldInfo fieldInfo;
+                gs_PBMsgInfo.strPkgName = "PackLianXuVC";
+                gs_PBMsgInfo.strMsgName = "M2C_LIANXU_V_C_DAY_AWARD";
+                gs_PBMsgInfo.tpCreateMsg = typeof(M2C_LIANXU_V_C_DAY_AWARD);
+
+                fieldInfo = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(int), 12, false, false);
+
+                gs_PBMsgInfo.AddFldInfo(fieldInfo);
+
+                fieldInfo = new CPBFieldInfo(2, "data", false, false, LianXuVCDetail.GetPBMsgInfo(), typeof(LianXuVCDetail), 21, false, false);
+
+                gs_PBMsgInfo.AddFldInfo(fieldInfo);
+
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+
+            return gs_PBMsgInfo;
+        }
+
+        public int sort_id
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return _sort_id.Value;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _sort_id = new Nullable<int>(value);
+            }
+        }
+
+        public LianXuVCDetail data
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return _data;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _data = value;
+            }
+        }
+
+        private static PBBase.CPBMessageInfo gs_PBMsgInfo;
+        private Nullable<int> _sort_id;
+        private LianXuVCDetail _data;
+    }
+
+}

@@ -1,0 +1,8 @@
+namespace entity
+{
+	public class JB_role
+	{
+		public int start_time;
+		public int status;
+	}
+}

@@ -1,0 +1,9 @@
+namespace entity
+{
+	public class JunBeiWarRoleRank
+	{
+		public int rank;
+		public int nick;
+		public object appear;
+	}
+}

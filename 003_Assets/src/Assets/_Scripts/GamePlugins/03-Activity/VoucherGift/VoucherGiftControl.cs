@@ -1,0 +1,9 @@
+using UnityEngine;
+using PackVoucherGift;
+
+public class VoucherGiftControl : Control {
+
+    public VoucherGiftModel model;
+
+	public override void OnAppInit() { }
+}

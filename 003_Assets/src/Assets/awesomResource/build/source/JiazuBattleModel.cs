@@ -1,0 +1,9 @@
+using UnityEngine;
+using entity;
+
+class JiazuBattleModel : Model
+{
+    public override void OnAppInit()
+    {
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Runtime.CompilerServices;
+using PBBase;
+using mVjiDBJbRPt2wl7USA;
+
+namespace PackChPet
+{
+	public class C2M_CH_PET_UP_QUALITY : IPBData
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public C2M_CH_PET_UP_QUALITY()
+		{
+			UNrqlvEiaD5r6WCLZt.gUitOZHzgl7Lt();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static CPBMessageInfo GetPBMsgInfo()
+		{
+			if (C2M_CH_PET_UP_QUALITY.gs_PBMsgInfo == null)
+			{
+				C2M_CH_PET_UP_QUALITY.gs_PBMsgInfo = new CPBMessageInfo();
+				C2M_CH_PET_UP_QUALITY.gs_PBMsgInfo.strPkgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(50392);
+				C2M_CH_PET_UP_QUALITY.gs_PBMsgInfo.strMsgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(53698);
+				C2M_CH_PET_UP_QUALITY.gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CH_PET_UP_QUALITY);
+				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(53744), false, false, null, typeof(int), FieldType.Int32, false, false);
+				C2M_CH_PET_UP_QUALITY.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
+				cpbfieldInfo = new CPBFieldInfo(2, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22788), false, false, null, typeof(int), FieldType.Int32, false, false);
+				C2M_CH_PET_UP_QUALITY.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
+				C2M_CH_PET_UP_QUALITY.gs_PBMsgInfo.AddFldInfoFinished();
+			}
+			return C2M_CH_PET_UP_QUALITY.gs_PBMsgInfo;
+		}
+
+		public int cpid
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this._cpid.Value;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this._cpid = new int?(value);
+			}
+		}
+
+		public int pet_id
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this._pet_id.Value;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this._pet_id = new int?(value);
+			}
+		}
+
+		private static CPBMessageInfo gs_PBMsgInfo;
+
+		private int? _cpid;
+
+		private int? _pet_id;
+	}
+}

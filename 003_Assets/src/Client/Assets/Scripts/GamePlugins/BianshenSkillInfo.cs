@@ -1,0 +1,8 @@
+using entity;
+
+public class BianshenSlotSkillInfo
+{
+    public SkillBase baseinfo;
+    public int skill_level;
+    public SkillCoolTimeInfo.TimeInfo timeinfo;
+}

@@ -1,0 +1,12 @@
+namespace entity
+{
+    using System.Runtime.CompilerServices;
+
+    public class SceneRobot
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SceneRobot()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace entity
+{
+    public class ShenYuGuessHot
+    {
+        public int rank;
+        public string ch_nick;
+        public long total_silver;
+    }
+}

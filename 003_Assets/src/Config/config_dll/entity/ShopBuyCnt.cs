@@ -1,0 +1,8 @@
+namespace entity
+{
+    public class ShopBuyCnt
+    {
+        public int id;
+        public int num;
+    }
+}

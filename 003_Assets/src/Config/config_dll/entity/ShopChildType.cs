@@ -1,0 +1,10 @@
+namespace entity
+{
+    public class ShopChildType
+    {
+        public int id;
+        public int shop_type;
+        public string title;
+        public string pic_id;
+    }
+}

@@ -1,0 +1,8 @@
+class OldPlayerControl : Control
+{
+    public OldPlayerModel model = new OldPlayerModel();
+
+    public override void OnAppInit()
+    {
+    }
+}

@@ -1,0 +1,42 @@
+namespace PackRewardSpecial
+{
+  using PBBase;
+
+  public class C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH : IPBData
+  {
+    private static CPBMessageInfo gs_PBMsgInfo;
+    private int? _day;
+
+    public int day
+    {
+      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get
+      {
+        return this._day.Value;
+      }
+      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set
+      {
+        this._day = new int?(value);
+      }
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH()
+    {
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public static CPBMessageInfo GetPBMsgInfo()
+    {
+      if (C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo == null)
+      {
+        C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo = new CPBMessageInfo();
+        C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.strPkgName = StringTable.Get(150842);
+        C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.strMsgName = StringTable.Get(152034);
+        C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.tpCreateMsg = typeof (C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH);
+        C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, StringTable.Get(125182), false, false, null, typeof (int), PBDataType.Int32, false, false));
+        C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.AddFldInfoFinished();
+      }
+      return C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo;
+    }
+  }
+}

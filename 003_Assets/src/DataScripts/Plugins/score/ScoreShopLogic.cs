@@ -1,0 +1,62 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.Collections.Generic;
+using mygui2;
+
+public class ScoreShopLogic : UILogic
+{
+    List m_shoplist;
+
+    void updatedata(int type)
+    {
+        if (type != (int)ShopModel.UpdateType.SHOP_SCORE ||
+            !Visible)
+        {
+            return;
+        }
+
+        updateview();
+    }
+
+    protected override void OnInit()
+    {
+        m_shoplist = FindChild("other/list").GetComponent<List>();
+
+        ShopDicInfo shopinfo = PluginMM.shop.model.ShopDic[(int)SHOP_TYPE.SHOP_SCORE];
+        if (TimeUtils.GetServerTimeMs() / 1000 > shopinfo.updatetime)
+        {
+            PluginMM.shop.model.SendGetIteminfo((int)SHOP_TYPE.SHOP_SCORE);
+        }       
+    }
+
+    protected override void OnShow()
+    {
+        updateview();
+    }
+
+    void updateitem(GameObject item, entity.ShopEquip iteminfo)
+    {
+        ShopUtils.updateShopItem(item, iteminfo, (int)SHOP_TYPE.SHOP_SCORE);
+    }
+
+    void updateview()
+    {
+        if (!Visible)
+        {
+            return;
+        }
+
+        List<entity.ShopEquip> EquipList = ShopUtils.GetShowShopItems(10);
+        m_shoplist.UpdateItems(EquipList, updateitem, 10);
+    }
+
+    protected override void OnClick(string id)
+    {
+        if (id == "buy")
+        {
+            entity.ShopEquip se = mygui_ext.GetData(_cur_sender) as entity.ShopEquip;
+            ShopUtils.BuyShopItem(se, 0);
+        }
+    }
+
+}

@@ -1,0 +1,9 @@
+namespace entity
+{
+    public class AoiSceneData
+    {
+        public int res_id;
+        public int width;
+        public int height;
+    }
+}

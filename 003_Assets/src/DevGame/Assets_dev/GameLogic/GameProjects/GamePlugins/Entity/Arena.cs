@@ -1,0 +1,8 @@
+namespace entity
+{
+    public class Arena
+    {
+        public Arena()
+        { }
+    }
+}

@@ -1,0 +1,23 @@
+namespace entity
+{
+    /// <summary>
+    /// 和服务端的类型进行对应。
+    /// </summary>
+    public class AoiObjectType
+    {
+        public const int AOI_OBJECT_TYPE_ID_PLAYER = 1;     //玩家
+        public const int AOI_OBJECT_TYPE_ID_PET = 2;        //宠物
+        public const int AOI_OBJECT_TYPE_ID_ROBOT = 3;      //机器人
+        public const int AOI_OBJECT_TYPE_ID_GUARD_NPC = 4;  //守护npc
+        public const int AOI_OBJECT_TYPE_ID_MONSTER = 5;    //怪物
+        public const int AOI_OBJECT_TYPE_ID_NPC = 6;        //NPC
+        public const int AOI_OBJECT_TYPE_ID_ITEM = 7;       //物品
+        public const int AOI_OBJECT_TYPE_ID_GODDNESS = 8;   //女神
+        public const int AOI_OBJECT_TYPE_ID_TRAP = 10;      //陷阱
+        public const int AOI_OBJECT_TYPE_ID_BEAST = 11;      //和风怪
+        public const int AOI_OBJECT_TYPE_ID_TRANSMIT = 20;  //传送点
+        public const int AOI_OBJECT_TYPE_ID_HORSE = 21;     //坐骑
+        public const int AOI_OBJECT_TYPE_ID_PLANT = 22;     //种子       
+        public const int AOI_OBJECT_TYPE_ID_SPIRIT = 23;    //精灵
+    }
+}

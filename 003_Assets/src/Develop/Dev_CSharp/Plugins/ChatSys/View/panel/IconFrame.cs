@@ -1,0 +1,4 @@
+public class HeadFrameInfo
+{
+    public int headFrameid;
+}

@@ -1,0 +1,6 @@
+public class FakePlayerNick
+{
+    public int id;
+    public int gender;
+    public string nick;
+}

@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using PBBase;
+
+namespace PackBianshen
+{
+    public class M2C_BIANSHEN_ZB_UPGRADE : PBBase.IPBData
+    {
+        public M2C_BIANSHEN_ZB_UPGRADE()
+        {
+        }
+
+        private static CPBMessageInfo gs_PBMsgInfo = null;
+        public static CPBMessageInfo GetPBMsgInfo()
+        {
+            if (gs_PBMsgInfo == null) {
+                gs_PBMsgInfo = new CPBMessageInfo();
+
+                gs_PBMsgInfo.strPkgName = "PackBianshen";
+                gs_PBMsgInfo.strMsgName = "M2C_BIANSHEN_ZB_UPGRADE";
+                gs_PBMsgInfo.tpCreateMsg = typeof(M2C_BIANSHEN_ZB_UPGRADE);
+            
+                
+                
+                CPBFieldInfo PBField;
+                
+                PBField = new CPBFieldInfo(1, "suit_id", false, false, 
+                                    null, typeof(System.Int32), (int)CPBField.FIELD_TYPE.FIELD_TYPE_INT32, 
+                                    false, false);
+                gs_PBMsgInfo.AddFldInfo(PBField);
+                
+                PBField = new CPBFieldInfo(2, "pos", false, false, 
+                                    null, typeof(System.Int32), (int)CPBField.FIELD_TYPE.FIELD_TYPE_INT32, 
+                                    false, false);
+                gs_PBMsgInfo.AddFldInfo(PBField);
+                
+                PBField = new CPBFieldInfo(3, "bianshen", true, true, 
+                                    PackBianshen.bianshen_suit.GetPBMsgInfo(), typeof(System.Collections.Generic.List<PackBianshen.bianshen_suit>), (int)CPBField.FIELD_TYPE.FIELD_TYPE_MESSAGE, 
+                                    false, false);
+                gs_PBMsgInfo.AddFldInfo(PBField);
+                
+                
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+        
+        
+        private System.Nullable<System.Int32> _suit_id = null;
+        public System.Int32 suit_id {
+            set { 
+				_suit_id = value;
+			}
+            get {
+                return _suit_id.Value;
+            }
+        }
+        
+        private System.Nullable<System.Int32> _pos = null;
+        public System.Int32 pos {
+            set { 
+				_pos = value;
+			}
+            get {
+                return _pos.Value;
+            }
+        }
+        
+        private System.Collections.Generic.List<PackBianshen.bianshen_suit> _bianshen;
+        public System.Collections.Generic.List<PackBianshen.bianshen_suit> bianshen
+        {
+            set { 
+				_bianshen = value;
+			}
+            get {
+                return _bianshen;
+            }
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace PackPKServer
+{
+    public class C2M_SCENE_LEAVE_PK_SERVER : PBBase.IPBData
+    {
+        static PBBase.CPBMessageInfo gs_PBMsgInfo;
+
+        public System.Int32 game_type_id
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return (_game_type_id.Value);
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _game_type_id = value;
+            }
+        }
+        private System.Int32? _game_type_id;
+        public System.Int32 child_game_type_id
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return (_child_game_type_id.Value);
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _child_game_type_id = value;
+            }
+        }
+        private System.Int32? _child_game_type_id;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public C2M_SCENE_LEAVE_PK_SERVER()
+        {
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static PBBase.CPBMessageInfo GetPBMsgInfo()
+        {
+            if (C2M_SCENE_LEAVE_PK_SERVER.gs_PBMsgInfo == null)
+            {
+                C2M_SCENE_LEAVE_PK_SERVER.gs_PBMsgInfo = new PBBase.CPBMessageInfo();
+                C2M_SCENE_LEAVE_PK_SERVER.gs_PBMsgInfo.strPkgName = "PackPKServer";
+                C2M_SCENE_LEAVE_PK_SERVER.gs_PBMsgInfo.strMsgName = "C2M_SCENE_LEAVE_PK_SERVER";
+                C2M_SCENE_LEAVE_PK_SERVER.gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SCENE_LEAVE_PK_SERVER);
+                PBBase.CPBFieldInfo cPBFieldInfo = new PBBase.CPBFieldInfo(2, "game_type_id", false, false, null, typeof(int), 12, false, false);
+                C2M_SCENE_LEAVE_PK_SERVER.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
+                cPBFieldInfo = new PBBase.CPBFieldInfo(3, "child_game_type_id", false, false, null, typeof(int), 12, false, false);
+                C2M_SCENE_LEAVE_PK_SERVER.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
+                C2M_SCENE_LEAVE_PK_SERVER.gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return C2M_SCENE_LEAVE_PK_SERVER.gs_PBMsgInfo;
+        }
+    }
+}

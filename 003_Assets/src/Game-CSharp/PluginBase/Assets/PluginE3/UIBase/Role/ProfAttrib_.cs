@@ -1,0 +1,5 @@
+class ProfAttrib
+{
+    public string   lang_id;
+    public string   icon_id;
+}

@@ -1,0 +1,13 @@
+namespace entity
+{
+	public class FinalWarRoleScore
+	{
+		public int rank;
+
+		public string nick;
+
+		public int score;
+
+		public int aoi_id;
+	}
+}

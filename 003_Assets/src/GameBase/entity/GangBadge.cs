@@ -1,0 +1,11 @@
+namespace entity
+{
+	public class GangBadge
+	{
+		public int id;
+
+		public string desc;
+
+		public string res_id;
+	}
+}

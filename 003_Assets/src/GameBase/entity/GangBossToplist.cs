@@ -1,0 +1,9 @@
+namespace entity
+{
+	public class GangBossToplist
+	{
+		public string nick;
+
+		public long harm;
+	}
+}

@@ -1,0 +1,11 @@
+namespace entity
+{
+	public class GangDragonHarm
+	{
+		public int id;
+
+		public int dragon_gold;
+
+		public long harm;
+	}
+}

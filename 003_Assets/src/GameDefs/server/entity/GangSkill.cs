@@ -1,0 +1,11 @@
+namespace entity
+{
+	public class GangSkill
+	{
+		public int id;
+		public int level;
+		public int upgrade_silver;
+		public EquipAttrEffect base_effect_values;
+		public EquipAttrEffect job_effect_values;
+	}
+}

@@ -1,0 +1,10 @@
+namespace entity
+{
+	public class GatherBase
+	{
+		public int id;
+		public string nick;
+		public int res_id;
+		public int gather_time;
+	}
+}

@@ -1,0 +1,11 @@
+using System.Collections;
+
+namespace entity
+{
+	public class GiftProgress
+	{
+		public int id;
+		public int duration;
+		public Hashtable equips;
+	}
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace entity
+{
+	public class GuessAwardPreview
+	{
+		public int cnt;
+		public List<GuessAward> equips;
+	}
+}

@@ -1,0 +1,8 @@
+internal class PkServerInfo
+{
+	public string host;
+
+	public string ip;
+
+	public int port;
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using GHG7FCpxuHIqkc0ws2H;
+using auB31Gd1TcqYj2MXydS;
+
+namespace mainui
+{
+	internal class MoveBar : MainUIPanelBase
+	{
+		protected override void OnInit()
+		{
+			this.behaviour = base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(243530), false, true).AddComponent<MoveBarBehaviour>();
+		}
+
+		public MoveBarBehaviour behaviour;
+	}
+}

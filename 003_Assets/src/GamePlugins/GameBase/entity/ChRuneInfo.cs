@@ -1,0 +1,9 @@
+namespace entity
+{
+	public class ChRuneInfo
+	{
+		public ChRuneInfo ()
+		{
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace entity
+{	
+	public class ChShopBuyCntObj
+	{		
+		public int equip_id;
+		public int num;
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+using network;
+using yuan.utils;
+using alviro_protocol;
+using ZyGames.Framework.Game.Service;
+using mygui2;
+using ui.animation;
+
+namespace network
+{
+	class DelayPanel : MyPanel2
+	{
+		private float _time_hide;
+
+        protected override void OnShow()
+        {
+            this._time_hide = Time.time + 5f;
+        }
+
+        protected override void OnUpdate()
+        {
+            if (Time.time >= this._time_hide)
+            {
+                base.Hide();
+            }
+        }
+	}
+}

@@ -1,0 +1,58 @@
+using PBBase;
+
+namespace PackRune
+{
+	public class M2C_RUNE_DRESS : IPBData
+	{
+		private static CPBMessageInfo gs_PBMsgInfo;
+
+		private int? _bar_id;
+
+		private int? _equip_sort_id;
+
+		public int bar_id
+		{
+			get
+			{
+				return this._bar_id.Value;
+			}
+			set
+			{
+				this._bar_id = new int?(value);
+			}
+		}
+
+		public int equip_sort_id
+		{
+			get
+			{
+				return this._equip_sort_id.Value;
+			}
+			set
+			{
+				this._equip_sort_id = new int?(value);
+			}
+		}
+
+		public M2C_RUNE_DRESS()
+		{
+		}
+
+		public static CPBMessageInfo GetPBMsgInfo()
+		{
+			if (gs_PBMsgInfo == null)
+			{
+				gs_PBMsgInfo = new CPBMessageInfo();
+				gs_PBMsgInfo.strPkgName = "PackRune";
+				gs_PBMsgInfo.strMsgName = "M2C_RUNE_DRESS";
+				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_RUNE_DRESS);
+				CPBFieldInfo fld = new CPBFieldInfo(1, "bar_id", false, false, null, typeof(int), CPBFieldInfo.FieldType.Data, false, false);
+				gs_PBMsgInfo.AddFldInfo(fld);
+				fld = new CPBFieldInfo(2, "equip_sort_id", false, false, null, typeof(int), CPBFieldInfo.FieldType.Data, false, false);
+				gs_PBMsgInfo.AddFldInfo(fld);
+				gs_PBMsgInfo.AddFldInfoFinished();
+			}
+			return gs_PBMsgInfo;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+using PMessage;
+using UnityEngine;
+
+class DefaultSceneModel2 : Model
+{
+    public DefaultSceneControl2 control;
+}

@@ -1,0 +1,9 @@
+namespace entity
+{
+	public class TuJianJiBanData
+	{
+		public int jiban_id;
+
+		public int level;
+	}
+}

@@ -1,0 +1,9 @@
+namespace entity
+{
+	public class TuJianNewData
+	{
+		public int tujian_id;
+
+		public int level;
+	}
+}

@@ -1,0 +1,16 @@
+namespace entity
+{
+	public class WeddingOrder
+	{
+		public int weding_id;
+		public int type;
+		public int start_time;
+		public int end_time;
+		public int order_status;
+		public int male_cid;
+		public string male_nick;
+		public int female_cid;
+		public string female_nick;
+		public int invite_card_status;
+	}
+}

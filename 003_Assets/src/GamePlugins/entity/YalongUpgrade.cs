@@ -1,0 +1,9 @@
+namespace entity
+{
+	public class YalongUpgrade
+	{
+		public int id;
+		public int level;
+		public int exp;
+	}
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace PackGoddess
+{
+    public class M2C_GODDESS_BELIEVE : PBBase.IPBData
+    {
+        public static PBBase.CPBMessageInfo GetPBMsgInfo()
+        {
+            if( gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new PBBase.CPBMessageInfo();
+
+                gs_PBMsgInfo.strPkgName = new string(new char[] { 'P', 'a', 'c', 'k', 'G', 'o', 'd', 'd', 'e', 's', 's' });
+                gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GODDESS_BELIEVE);
+                gs_PBMsgInfo.strMsgName = new string(new char[] { 'M', '2', 'C', '_', 'G', 'O', 'D', 'D', 'E', 'S', 'S', '_', 'B', 'E', 'L', 'I', 'E', 'V', 'E' });
+
+                PBBase.CPBFieldInfo pbFld;
+                
+                pbFld = new PBBase.CPBFieldInfo(1, new string(new char[] { 'c', 'h', '_', 't', 'e', 'm', 'p', 'l', 'e', '_', 'i', 'd' }), false, false, null, typeof(System.Int32), PBBase.EPBType.EPB_INT32, false, false);
+                gs_PBMsgInfo.AddFldInfo(pbFld);
+
+                pbFld = new PBBase.CPBFieldInfo(2, new string(new char[] { 's', 'o', 'r', 't', '_', 'i', 'd' }), false, false, null, typeof(System.Int32), PBBase.EPBType.EPB_INT32, false, false);
+                gs_PBMsgInfo.AddFldInfo(pbFld);
+
+                pbFld = new PBBase.CPBFieldInfo(3, new string(new char[] { 'b', 'e', 'l', 'i', 'e', 'v', 'e' }), true, true, Believe.GetPBMsgInfo(), typeof(List<Believe>), PBBase.EPBType.EPB_MESSAGE, false, false);
+                gs_PBMsgInfo.AddFldInfo(pbFld);
+
+                pbFld = new PBBase.CPBFieldInfo(4, new string(new char[] { 'u', 'p', 'd', 'a', 't', 'e', '_', 't', 'e', 'm', 'p', 'l', 'e', 's' }), true, true, Temple.GetPBMsgInfo(), typeof(List<Temple>), PBBase.EPBType.EPB_MESSAGE, false, false);
+                gs_PBMsgInfo.AddFldInfo(pbFld);
+
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+
+            return gs_PBMsgInfo;
+        }
+
+        public int ch_temple_id
+        {
+            get
+            {
+                return _ch_temple_id.Value;
+            }
+            set
+            {
+                _ch_temple_id = value;
+            }
+        }
+
+        public int sort_id
+        {
+            get
+            {
+                return _sort_id.Value;
+            }
+            set
+            {
+                _sort_id = value;
+            }
+        }
+
+        public List<Believe> believe
+        {
+            get
+            {
+                return _believe;
+            }
+            set
+            {
+                _believe = value;
+            }
+        }
+
+        public List<Temple> update_temples
+        {
+            get
+            {
+                return _update_temples;
+            }
+            set
+            {
+                _update_temples = value;
+            }
+        }
+
+
+        public M2C_GODDESS_BELIEVE( )
+        {
+        }
+
+        static PBBase.CPBMessageInfo gs_PBMsgInfo = null;
+        int? _ch_temple_id = null;
+        int? _sort_id = null;
+        List<Believe> _believe = new List<Believe>();
+        List<Temple> _update_temples = new List<Temple>();
+    }
+}

@@ -1,0 +1,29 @@
+namespace PackGangBoss
+{
+  using System.Runtime.CompilerServices;
+  using PBBase;
+
+  public class C2B_GANG_BOSS_TOPLIST : PBBase.IPBData
+  {
+    private static PBBase.CPBMessageInfo gs_PBMsgInfo;
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public C2B_GANG_BOSS_TOPLIST()
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static PBBase.CPBMessageInfo GetPBMsgInfo()
+    {
+      if (C2B_GANG_BOSS_TOPLIST.gs_PBMsgInfo == null)
+      {
+        C2B_GANG_BOSS_TOPLIST.gs_PBMsgInfo = new PBBase.CPBMessageInfo();
+        C2B_GANG_BOSS_TOPLIST.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(90262);
+        C2B_GANG_BOSS_TOPLIST.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(90446);
+        C2B_GANG_BOSS_TOPLIST.gs_PBMsgInfo.tpCreateMsg = typeof (C2B_GANG_BOSS_TOPLIST);
+        C2B_GANG_BOSS_TOPLIST.gs_PBMsgInfo.AddFldInfoFinished();
+      }
+      return C2B_GANG_BOSS_TOPLIST.gs_PBMsgInfo;
+    }
+  }
+}

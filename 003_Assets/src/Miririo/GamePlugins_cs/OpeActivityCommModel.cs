@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using PackOpeActivity;
+using entity;
+
+partial class OpeActivityCommModel : Model
+{
+    #region Data
+    public List<OpeActivityMenu> ope_act_menus;
+    public Dictionary<int, OpeActivityItem> ope_act_item_bases_dic;
+    public Dictionary<int, OpeActivity> ope_act_bases_dic;
+    public Dictionary<int, ChOpeActivityItem> ch_act_items_dic;
+    public Dictionary<int, int> en_join_times_dic;
+    public Dictionary<int, FullServActTimes> full_serv_joined_times_dic;
+    public Dictionary<long, VoucherTopMember> voucher_toplist_dic;
+    public List<VoucherTopMember> voucher_toplist_list;
+    public int vtop_my_total_vgold;
+
+    public Dictionary<long, ConsumeTopMember> consume_toplist_dic;
+    public List<ConsumeTopMember> consume_toplist_list;
+    public int consume_toplist_max_rank;
+    public int ctop_my_total_cgold;
+    public int ctop_up_interval;
+
+    public Dictionary<int, ChOpeActVoucherTotal> voucher_process_dic;
+    public Dictionary<int, ChOpeActConsumeTotal> consume_process_dic;
+
+    public int ope_act_base_data_uptime                                     // 缓存时间戳
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        get
+        {
+            return _ope_act_base_data_uptime;
+        }
+    }
+    public long ope_act_base_data_reqtime                                     // 服务器超时时间戳
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        get
+        {
+            return _ope_act_base_data_reqtime;
+        }
+    }
+
+    public Dictionary<int, int> call_player_vips_dic;
+    public Dictionary<int, List<OpeActRandRewardGroup>> rand_reward_equips_dic;
+
+    public Hashtable _lang_pack;
+    public List<int> eday7_ope_act_ids;
+    public List<int> maizeng_equip_ids;
+    public Dictionary<int, OpeActivityItem> xianshi_gift_actitems;
+
+    public Dictionary<int, int> inact_reach_infos_dic;
+    public Dictionary<int, int> inact_reach_uptimes_dic;                   // 活动里各个达成度服务器上次点亮时间
+    public Dictionary<TopMenuType2, int> menu_type2act_item_id_dic;
+    public Dictionary<TopMenuType2, List<int>> limitgiftMenutyp2ActDic;     // 限时礼包: 菜单类型对应活动id
+
+    // 封榜期禁用请求接口、显示上次排名数据
+    public int vtop_ope_act_id;                                         // 充值豪杰榜 - 所属活动id
+    // 封榜期禁用请求接口、显示上次排名数据
+    public int ctop_ope_act_id;                                         // 消费豪杰榜 - 所属活动id
+    #endregion
+
+    private int _ope_act_menus_uptime;                                   // 活动菜单列表缓存时间戳
+    private int _ope_act_base_data_uptime;                                     // 活动配置缓存时间戳
+    private long _ope_act_base_data_reqtime;                                     // 活动配置超时时间戳
+    private int _ch_act_items_uptime;                                   // 玩家活动进度缓存时间戳
+    private int _en_join_times_uptime;						            // 玩家累计参与次数缓存时间戳
+    private int _full_serv_joined_times_uptime;						    // 全服参与活动上限缓存时间戳
+    private int _voucher_toplist_uptime;                                // 充值豪杰榜缓存时间戳
+    private int _consume_toplist_uptime;                                // 消费豪杰榜缓存时间戳
+    private int _voucher_process_uptime;                                // 充值达标数据缓存时间戳
+    private int _consume_process_uptime;                                // 消费达标数据缓存时间戳
+    private int _lang_pack_uptime;                                      // 活动语言包缓存时间戳
+    private int _ch_reach_ope_acts_uptime;                              // 开服活动达成度缓存时间戳
+    public Dictionary<int, int> clicked_act_link_dic;                     // 点击过的活动页签链接
+    public List<ChReachOpeActItem> expire_actitem_rewards;               // 过期要领取的开服活动
+
+    #region Events
+    public event Action OpeActivityBaseGetEvent;
+    public event Action OpeActPublishFinishEvent;
+    public event Action ChOpeActivityUpEvent;
+    public event Action FullServJoinTimesUpEvent;
+    public event Action OpeActMenusUpEvent;
+    public event Action VoucherToplistUpEvent;
+    public event Action VTopMyTotalVGoldUpEvent;
+    public event Action OpeActLangPackUpEvent;
+    public event Action<OpeActivity> HasNewUpdateNotceEvent;
+    public event Action<OpeActivity> HasNewVoucherBuyEvent;
+
+    public event Action<OpeActivity> HasNewVTopEvent;
+    #endregion
+}

@@ -1,0 +1,13 @@
+using EGUI3D;
+using UnityEngine;
+
+internal partial class ObjectModel : Model
+{
+    public partial class ServerMonstPos
+    {
+        internal static bool AlwaysTrue() => true;
+
+        internal static bool AlwaysFalse() => false;
+
+    }
+}

@@ -1,0 +1,5 @@
+using DG.Tweening;
+
+public class OpeActPanelFULI : OpeActivityPanel
+{
+}

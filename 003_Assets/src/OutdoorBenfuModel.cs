@@ -1,0 +1,4 @@
+internal class OutdoorBenfuModel : Model
+{
+    public OutdoorBenfuControl control;
+}

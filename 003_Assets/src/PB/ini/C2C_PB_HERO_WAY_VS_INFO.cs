@@ -1,0 +1,66 @@
+using PBBase;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+namespace PackHeroWay
+{
+	public class PKM2C_HERO_WAY_VS_INFO : IPBData
+	{
+		private static CPBMessageInfo gs_PBMsgInfo = null;
+
+		private int? _end_time;
+		public int end_time
+		{
+			get { return _end_time.Value; }
+			set { _end_time = value; }
+		}
+		
+		private List<camp_vs> _camps;
+		public List<camp_vs> camps
+		{
+			get { return _camps; }
+			set { _camps = value; }
+		}
+		
+		private int? _my_zhenying;
+		public int my_zhenying
+		{
+			get { return _my_zhenying.Value; }
+			set { _my_zhenying = value; }
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] public PKM2C_HERO_WAY_VS_INFO()
+		{
+		}
+		
+
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] public static CPBMessageInfo GetPBMsgInfo()
+		{
+			if (PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo == null)
+			{
+				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo = new PBBase.CPBMessageInfo();
+				PBBase.CPBFieldInfo pbFldInfo;
+				
+				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo.strMsgName = StringTable.Get(108538);
+				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo.strPkgName = StringTable.Get(107278);
+				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_HERO_WAY_VS_INFO);
+				
+				pbFldInfo = new PBBase.CPBFieldInfo(1, StringTable.Get(16142), false, false, null, typeof(int), PBBase.CPBFieldInfo.DataFormat.ZigZag, false, false);
+				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
+				
+				pbFldInfo = new PBBase.CPBFieldInfo(2, StringTable.Get(32000), true, true, camp_vs.GetPBMsgInfo(), typeof(List<camp_vs>), PBBase.CPBFieldInfo.DataFormat.Default, false, false);
+				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
+				
+				pbFldInfo = new PBBase.CPBFieldInfo(3, StringTable.Get(108586), false, false, null, typeof(int), PBBase.CPBFieldInfo.DataFormat.ZigZag, false, false);
+				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
+				
+				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo.AddFldInfoFinished();
+			}
+			return PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo;
+		}
+		
+	}
+}

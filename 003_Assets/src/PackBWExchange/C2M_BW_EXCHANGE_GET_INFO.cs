@@ -1,0 +1,47 @@
+namespace PackBWExchange
+{
+    using System.Runtime.CompilerServices;
+    using global::JLSGUbWRWlHBPFk832;
+    using global::PBBase;
+
+    public class C2M_BW_EXCHANGE_GET_INFO : IPBData
+    {
+        private static CPBMessageInfo gs_PBMsgInfo;
+        private int? _ref_time;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public C2M_BW_EXCHANGE_GET_INFO()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static CPBMessageInfo GetPBMsgInfo()
+        {
+            if (gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x84ee);
+                gs_PBMsgInfo.strMsgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x8592);
+                gs_PBMsgInfo.tpCreateMsg = typeof(C2M_BW_EXCHANGE_GET_INFO);
+                CPBFieldInfo fldInfo = new CPBFieldInfo(1, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x85c6), false, false, null, typeof(int), 12, false, false);
+                gs_PBMsgInfo.AddFldInfo(fldInfo);
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+
+        public int ref_time
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this._ref_time.Value;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._ref_time = new int?(value);
+            }
+        }
+    }
+}

@@ -1,0 +1,85 @@
+using System.Runtime.CompilerServices;
+using PBBase;
+
+namespace PackBestTeamSupport 
+{ 
+    public class B2C_BEST_TEAM_SUPPORT_TEAM : IPBData
+    {
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public B2C_BEST_TEAM_SUPPORT_TEAM()
+        {
+    
+        }
+
+        static CPBMessageInfo gs_PBMsgInfo ;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static public CPBMessageInfo GetPBMsgInfo() 
+        {
+            if (gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new CPBMessageInfo();
+                gs_PBMsgInfo.tpCreateMsg = typeof(B2C_BEST_TEAM_SUPPORT_TEAM);
+				gs_PBMsgInfo.strPkgName = PBNameInfo.PKG.PB_PACK_BEST_TEAM_SUPPORT;
+				gs_PBMsgInfo.strMsgName = PBNameInfo.B2C_BEST_TEAM_SUPPORT_TEAM.MSG;
+                {
+                    CPBFieldInfo f = new CPBFieldInfo(
+						1, 
+						PBNameInfo.B2C_BEST_TEAM_SUPPORT_TEAM.LEVEL_KEY,
+						false, 
+						false, 
+						null, 
+						typeof(int),  
+						CPBFieldInfo.WLType.WLT_UINT, false, false);
+						gs_PBMsgInfo.AddFldInfo(f);
+				}
+                {
+                    CPBFieldInfo f = new CPBFieldInfo(2, PBNameInfo.B2C_BEST_TEAM_SUPPORT_TEAM.SUPPORT_INFO, false, false, BestTeamSupportInfo.GetPBMsgInfo(), typeof(BestTeamSupportInfo),  CPBFieldInfo.WLType.WLT_MESSAGE, false, false);
+					gs_PBMsgInfo.AddFldInfo(f);
+				}
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+        
+        #region ----------------level_key----------------
+        
+        private int? _level_key = null;
+        
+        public int level_key
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get{
+                return _level_key.Value;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _level_key = value;
+            }
+        }
+        
+		#endregion
+        
+        #region ----------------support_info----------------
+        
+        private BestTeamSupportInfo _support_info = default(BestTeamSupportInfo);
+        
+        public BestTeamSupportInfo support_info
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get{
+                return _support_info;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _support_info = value;
+            }
+        }
+        
+		#endregion
+    	
+    }
+	
+}

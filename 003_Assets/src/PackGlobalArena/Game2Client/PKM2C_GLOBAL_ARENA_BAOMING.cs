@@ -1,0 +1,35 @@
+namespace PackGlobalArena {
+using PBBase;
+using GameMessage.Private;
+using Newtonsoft.Json;
+using eg;
+using System.Runtime.CompilerServices;
+
+public class PKM2C_GLOBAL_ARENA_BAOMING:IPBData
+{
+    private static CPBMessageInfo gs_PBMsgInfo;
+
+    [MethodImplAttribute(MethodImplOptions.NoInlining)]
+    public PKM2C_GLOBAL_ARENA_BAOMING()
+    {
+        ;
+    }
+    
+    [MethodImplAttribute(MethodImplOptions.NoInlining)]
+    
+    public static CPBMessageInfo GetPBMsgInfo()//Now It's PKM2C_GLOBAL_ARENA_BAOMING 's CPBMessageInfo
+    {
+        if(null == gs_PBMsgInfo)
+        {
+            gs_PBMsgInfo = new CPBMessageInfo();
+            gs_PBMsgInfo.strPkgName = "PackGlobalArena" ;
+            gs_PBMsgInfo.strMsgName = "PKM2C_GLOBAL_ARENA_BAOMING" ;
+            gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_GLOBAL_ARENA_BAOMING) ;
+            gs_PBMsgInfo.AddFldInfoFinished();
+        }
+        
+        return gs_PBMsgInfo;
+    }
+}
+
+}

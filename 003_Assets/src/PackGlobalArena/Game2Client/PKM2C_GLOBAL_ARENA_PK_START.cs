@@ -1,0 +1,48 @@
+namespace PackGlobalArena {
+using System;
+using PBBase;
+using GameMessage.Private;
+using Newtonsoft.Json;
+using eg;
+using System.Runtime.CompilerServices;
+
+public class PKM2C_GLOBAL_ARENA_PK_START:IPBData
+{
+    private static CPBMessageInfo gs_PBMsgInfo;
+    private int? _passive_arena_id;
+    
+    [MethodImplAttribute(MethodImplOptions.NoInlining)]
+    public PKM2C_GLOBAL_ARENA_PK_START()
+    {
+        ;
+    }
+    
+    [MethodImplAttribute(MethodImplOptions.NoInlining)]
+    
+    public static CPBMessageInfo GetPBMsgInfo()//Now It's PKM2C_GLOBAL_ARENA_PK_START 's CPBMessageInfo
+    {
+        CPBFieldInfo stPBFldInfo;
+        if(null == gs_PBMsgInfo)
+        {
+            gs_PBMsgInfo = new CPBMessageInfo();
+            gs_PBMsgInfo.strPkgName = "PackGlobalArena" ;
+            gs_PBMsgInfo.strMsgName = "PKM2C_GLOBAL_ARENA_PK_START" ;
+            gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_GLOBAL_ARENA_PK_START) ;
+            stPBFldInfo= new CPBFieldInfo(1, "passive_arena_id", false, false, null, typeof(Int32), PBBase.EnumPBFieldType.pbft_Int32, false, false);
+            gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
+            gs_PBMsgInfo.AddFldInfoFinished();
+        }
+        
+        return gs_PBMsgInfo;
+    }
+    public int passive_arena_id
+    {
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        
+        set { _passive_arena_id = value; }
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        get { return (int) _passive_arena_id; }
+    }
+}
+
+}

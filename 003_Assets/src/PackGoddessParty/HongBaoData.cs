@@ -1,0 +1,66 @@
+using System.Runtime.CompilerServices;
+using System.Text;
+using Config;
+using Npc;
+using OnlineGame;
+using org.client.tools;
+using PBBase;
+using Utils;
+
+namespace PackGoddessParty
+{
+	public class HongBaoData : IPBData
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public HongBaoData()
+		{
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static PBBase.CPBMessageInfo GetPBMsgInfo()
+		{
+			if (gs_PBMsgInfo == null)
+			{
+				PBBase.CPBFieldInfo fieldInfo;
+				gs_PBMsgInfo = new CPBMessageInfo();
+				gs_PBMsgInfo.strPkgName = StringEncDecrypt.GetString(103862);
+				gs_PBMsgInfo.strMsgName = StringEncDecrypt.GetString(104542);
+				gs_PBMsgInfo.tpCreateMsg = typeof(HongBaoData);
+				fieldInfo = new CPBFieldInfo(1, StringEncDecrypt.GetString(18962), false, false, null, typeof(string), CPBFieldType.T_STR_UTF8, false, false);
+				gs_PBMsgInfo.AddFldInfo(fieldInfo);
+				fieldInfo = new CPBFieldInfo(2, StringEncDecrypt.GetString(25566), false, false, null, typeof(int), CPBFieldType.T_INT, false, false);
+				gs_PBMsgInfo.AddFldInfo(fieldInfo);
+				gs_PBMsgInfo.AddFldInfoFinished();
+			}
+			return gs_PBMsgInfo;
+		}
+		public string nick
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this._nick;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this._nick = value;
+			}
+		}
+		public int gold_num
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this._gold_num.Value;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this._gold_num = new int?(value);
+			}
+		}
+		private static CPBMessageInfo gs_PBMsgInfo;
+		private string _nick;
+		private int? _gold_num;
+	}
+}

@@ -1,0 +1,29 @@
+using PBBase;
+
+namespace PackGuess
+{
+  public class C2B_GUESS_MAIN : IPBData
+  {
+    /// <summary>
+    /// -------------OPT fields ---------------
+    /// </summary>
+    private static CPBMessageInfo gs_PBMsgInfo;
+    public static CPBMessageInfo GetPBMsgInfo()
+    {
+      if (gs_PBMsgInfo == null)
+      {
+        gs_PBMsgInfo = new CPBMessageInfo();
+        gs_PBMsgInfo.strPkgName = "PackGuess";
+        gs_PBMsgInfo.strMsgName = "C2B_GUESS_MAIN";
+        gs_PBMsgInfo.tpCreateMsg = typeof(C2B_GUESS_MAIN);
+        gs_PBMsgInfo.AddFldInfoFinished();
+      }
+
+      return gs_PBMsgInfo;
+    }
+    /// <summary>
+    /// -------------OPT fields ---------------
+    /// </summary>
+
+  }
+}

@@ -1,0 +1,22 @@
+using PBBase;
+
+namespace PackTrade
+{ 
+	public class B2C_TRADE_GET_BACK_MY_EQUIP  : PBBase.IPBData
+	{
+		private static PBBase.CPBMessageInfo gs_PBMsgInfo;
+		public B2C_TRADE_GET_BACK_MY_EQUIP(){}
+		public static PBBase.CPBMessageInfo GetPBMsgInfo()
+		{
+			if (null == gs_PBMsgInfo)
+			{
+				gs_PBMsgInfo = new PBBase.CPBMessageInfo();
+				gs_PBMsgInfo.tpCreateMsg = typeof(PackTrade.B2C_TRADE_GET_BACK_MY_EQUIP);
+				gs_PBMsgInfo.strMsgName = "PackTrade.B2C_TRADE_GET_BACK_MY_EQUIP";
+				gs_PBMsgInfo.strPkgName = "PackTrade";
+				gs_PBMsgInfo.AddFldInfoFinished();
+			}
+			return gs_PBMsgInfo;
+		}
+	};
+};

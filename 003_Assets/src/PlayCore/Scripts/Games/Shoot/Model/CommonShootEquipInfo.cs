@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CommonShootEquipInfo
+{
+	public int tieckt_equipid;
+}

@@ -1,0 +1,17 @@
+using PathologicalGames;
+using UnityEngine;
+
+
+class ServerMsgControl: Control
+{
+    
+
+    public ServerMsgModel model;
+
+
+    public override void OnAppInit()
+    {
+    }
+
+
+}

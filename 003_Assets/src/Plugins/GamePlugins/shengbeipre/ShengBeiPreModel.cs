@@ -1,0 +1,10 @@
+internal class ShengBeiPreModel : Model
+{
+
+	public ShengBeiPreControl control;
+
+
+    public ShengBeiPreModel()
+    {
+    }
+}

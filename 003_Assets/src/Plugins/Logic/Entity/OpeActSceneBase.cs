@@ -1,0 +1,9 @@
+namespace entity
+{
+	public class OpeActSceneBase
+	{
+		public int id;
+		public int res_id;
+		public string res_name;
+	}
+}

@@ -1,0 +1,11 @@
+using hf2;
+
+public class GangBossControl : Control
+{
+	public GangBossModel model;
+
+	public override void OnAppInit()
+	{
+		
+	}
+}

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using mygui2;
+using UnityEngine;
+
+namespace mainui
+{
+    internal abstract class MainUIPanelBase : MyPanel2
+    {
+        public static List<MainUIPanelBase> _main_ui_list;
+
+        protected MainUIMode _my_mode;
+
+        private MainUIMode _cur_mode;
+
+        virtual protected void OnPreShow(MainUIMode ui_mode, MainButtonMode btn_mode)
+        { }
+
+        public void ShowByMode(MainUIMode ui_mode, MainButtonMode btn_mode)
+        {
+            _cur_mode = ui_mode;
+            bool isOn = (_my_mode & ui_mode) != MainUIMode.None;
+            base.Hide();
+
+            if (isOn)
+            {
+                OnPreShow(ui_mode, btn_mode);
+                base.Show();
+            }
+        }
+
+        static MainUIPanelBase()
+        {
+            _main_ui_list = new List<MainUIPanelBase>();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using SimpleJSON;
+using System.Runtime.CompilerServices;
+
+namespace entity
+{
+	public class PenaltyDefs
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public PenaltyDefs()
+		{
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using SimpleJSON;
+
+namespace entity
+{
+	public class PetBaowu
+	{
+		public int level;
+
+		public int eat_exp;
+
+		public int need_exp;
+
+		public int total_exp;
+	}
+}

@@ -1,0 +1,41 @@
+namespace PackOpeActivity
+{
+    using PBBase;
+
+    public class C2B_OPE_ACTIVITY_GOLD_EGG_TOPLIST_GET : IPBData
+    {
+        private static CPBMessageInfo gs_PBMsgInfo;
+        private int? _last_updated;
+
+        public C2B_OPE_ACTIVITY_GOLD_EGG_TOPLIST_GET()
+        {
+        }
+
+        public static CPBMessageInfo GetPBMsgInfo()
+        {
+            if (gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = "PackOpeActivity";
+                gs_PBMsgInfo.strMsgName = "C2B_OPE_ACTIVITY_GOLD_EGG_TOPLIST_GET";
+                gs_PBMsgInfo.tpCreateMsg = typeof(C2B_OPE_ACTIVITY_GOLD_EGG_TOPLIST_GET);
+                CPBFieldInfo item = new CPBFieldInfo(1, "last_updated", false, false, null, typeof(int), 12, false, false);
+                gs_PBMsgInfo.AddFldInfo(item);
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+
+        public int last_updated
+        {
+            get
+            {
+                return this._last_updated.Value;
+            }
+            set
+            {
+                this._last_updated = new int?(value);
+            }
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+using mygui2;
+using GuiBase;
+using SimpleJSON;
+
+
+public class SimpleMessagePanel : MyPanel2
+{
+    private string _str;
+
+    new public static SimpleMessagePanel Show(string info)
+    {
+        SimpleMessagePanel p = new SimpleMessagePanel();
+        p._str = info;
+        p.Show();
+        return p;
+    }
+
+    protected override void OnInit()
+    {
+
+    }
+
+    public void SetText(string str)
+    {
+        SetText("Label", str);
+    }
+
+	protected override void OnShow()
+	{
+        SetText(_str);
+	}
+}

@@ -1,0 +1,5 @@
+class PetHuanhuaFHEquipItemData
+{
+    public int equip_id;
+    public int equip_num;
+}

@@ -1,0 +1,9 @@
+using autoPlay;
+using UnityEngine;
+
+
+public class ScenePlayInfo
+{
+    public ScenePlayType type;
+    public int enemy_aoi_type;
+}

@@ -1,0 +1,11 @@
+using mygui2;
+using UnityEngine;
+
+
+namespace autoPlay
+{
+    internal class AutoPlayStatusPanel : MyPanel2
+    {
+    }
+    
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using UnityEngine;
+using entity;
+
+public class ProgressEquip
+{
+    public int index;
+    public int getstatus;
+    public List<EquipItem> equiplist;
+
+}

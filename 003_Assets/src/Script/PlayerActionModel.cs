@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlayerActionModel : Model
+{
+    public PlayerActionControl control;
+}

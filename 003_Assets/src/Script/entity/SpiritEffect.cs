@@ -1,0 +1,10 @@
+using fogs.proto.config;
+
+namespace entity
+{
+    public class SpiritEffect
+    {
+        public EquipAttrEffect m;
+        public EquipAttrEffect c;
+    }
+}

@@ -1,0 +1,6 @@
+namespace entity
+{
+    public class NotBrushLog
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using entity;
+
+class ActivityMainControl : 
+    MPanelSelTabCtrl
+{
+    public ActivityMainModel model;
+    private ActivityMainPanel _main_panel;
+
+}

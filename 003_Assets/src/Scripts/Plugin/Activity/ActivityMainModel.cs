@@ -1,0 +1,11 @@
+using entity;
+
+class ActivityMainModel :
+    Model
+{
+    public ActivityMainControl control;
+
+    public override void OnAppInit()
+    {
+    }
+}

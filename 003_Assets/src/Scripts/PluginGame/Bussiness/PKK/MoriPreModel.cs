@@ -1,0 +1,4 @@
+class MoriPreModel : Model
+{
+    public MoriPreControl control;
+}

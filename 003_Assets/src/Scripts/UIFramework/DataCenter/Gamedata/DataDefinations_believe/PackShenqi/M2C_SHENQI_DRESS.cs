@@ -1,0 +1,93 @@
+using System.Collections.Generic;
+
+namespace PackShenqi
+{
+    /// <summary>M2C_SHENQI_DRESS</summary>
+    public class M2C_SHENQI_DRESS : PBBase.IPBData
+    {
+        private static PBBase.CPBMessageInfo gs_PBMsgInfo;
+        private int? _equip_id;
+        private int? _believe_sort_id;
+        private int? _ns_pos;
+        private List<believe_shenqi> _shenqi;
+
+        #region CONSTRUCTOR
+        public M2C_SHENQI_DRESS()
+        {
+        }
+
+        #endregion
+        #region PROP FIELD
+
+        public int equip_id
+        {
+            get
+            {
+                return _equip_id.Value;
+            }
+            set
+            {
+               _equip_id = value;
+            }
+        }
+        /// <summary>装备部位</summary>
+        public int believe_sort_id
+        {
+            get
+            {
+                return _believe_sort_id.Value;
+            }
+            set
+            {
+               _believe_sort_id = value;
+            }
+        }
+        /// <summary>装备位置</summary>
+        public int ns_pos
+        {
+            get
+            {
+                return _ns_pos.Value;
+            }
+            set
+            {
+               _ns_pos = value;
+            }
+        }
+        public List<believe_shenqi> shenqi
+        {
+            get
+            {
+    	    	return _shenqi;
+            }
+            set
+            {
+                _shenqi = value;
+            }
+        }
+
+        #endregion
+
+        #region PB MSG INFO
+
+        /// <summary>获取PB信息</summary>
+        public static  PBBase.CPBMessageInfo GetPBMsgInfo()
+        {
+            if (gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new PBBase.CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = "PackShenqi";
+                gs_PBMsgInfo.strMsgName = "M2C_SHENQI_DRESS";
+                gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SHENQI_DRESS);
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), PBBase.EPBFieldType.INT32_TYPE, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, "believe_sort_id", false, false, null, typeof(int), PBBase.EPBFieldType.INT32_TYPE, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, "ns_pos", false, false, null, typeof(int), PBBase.EPBFieldType.INT32_TYPE, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, "shenqi", true, true, believe_shenqi.GetPBMsgInfo(), typeof(List<believe_shenqi>), PBBase.EPBFieldType.MESSAGE_TYPE, false, false));
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            
+            return gs_PBMsgInfo;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+
+class ScenarioSceneControl : SceneBehavior {
+
+    public ScenarioSceneModel model;
+    
+    public override void OnAppInit() {
+        PluginMM.scene.RegisterBehavior(ESceneType.Scenario, this);
+    }
+
+    public override ReliveConf GetShowRelive() {
+        ReliveConf info = new ReliveConf();
+        info.ShowLoadingRelive = true;
+        return info;
+    }
+
+    public override MainUIMode GetMainUIMode()
+    {
+        return MainUIMode.Scenario;
+    }
+
+    public override MainButtonMode GetMainButtonMode() {
+        return MainButtonMode.AutoPlay | MainButtonMode.PK 
+              | MainButtonMode.Bag
+              ;
+
+    }
+
+    public override void EnterScene() {
+        VFWatcher.OnHit(this, "SceneBaowuQiangDuo");
+        base.EnterScene();
+    }
+
+    protected override ObjCampType OnGetCamp_FighterVsFighter(ObjData self, ObjData target)
+    {
+        return GetCampByZhenYing(self, target);
+    }
+
+    public override bool UseClientJiTui()
+    {
+        return true;
+    }
+}

@@ -1,0 +1,4 @@
+internal class SysConfig
+{
+	public bool hidden_lover_nick;
+}

@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using surfing;
+using StringManager;
+using PBBase;
+using PBCommon;
+
+namespace PackTollgate
+{
+    public class C2M_TOLLGATE_RAID_START : PBBase.IPBData
+    {
+        private static PBBase.CPBMessageInfo gs_PBMsgInfo;
+        private System.Nullable<int> _scene_id;
+        private System.Nullable<short> _raid_times;
+        private System.Nullable<byte> _is_use_equip;
+        private System.Nullable<byte> _use_cd_speed_enum;
+        private System.Nullable<byte> _use_add_times_enum;
+        private System.Nullable<byte> _is_raid;
+        public static PBBase.CPBMessageInfo GetPBMsgInfo()
+        {
+            if(gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new PBBase.CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = "pbc_wds";
+                gs_PBMsgInfo.strMsgName = "C2M_TOLLGATE_RAID_START";
+                gs_PBMsgInfo.tpCreateMsg = typeof(PackTollgate.C2M_TOLLGATE_RAID_START);
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:1, field_ldsType:18052, is_required:false, is_repeated:false, selfFieldInfo:null, elementType:typeof(int), prdType:12, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:2, field_ldsType:94236, is_required:false, is_repeated:false, selfFieldInfo:null, elementType:typeof(short), prdType:11, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:3, field_ldsType:180554, is_required:false, is_repeated:false, selfFieldInfo:null, elementType:typeof(byte), prdType:14, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:4, field_ldsType:180582, is_required:false, is_repeated:true, selfFieldInfo:null, elementType:typeof(byte), prdType:14, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:5, field_ldsType:180620, is_required:false, is_repeated:true, selfFieldInfo:null, elementType:typeof(byte), prdType:14, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:6, field_ldsType:180660, is_required:false, is_repeated:true, selfFieldInfo:null, elementType:typeof(byte), prdType:14, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+        public int scene_id { get { return _scene_id.Value; } set { _scene_id = new System.Nullable<int>(value); } }
+        public short raid_times { get { return _raid_times.Value; } set { _raid_times = new System.Nullable<short>(value); } }
+        public byte is_use_equip { get { return _is_use_equip.Value; } set { _is_use_equip = new System.Nullable<byte>(value); } }
+        public System.Nullable<byte> use_cd_speed_enum { get { return _use_cd_speed_enum; } set { _use_cd_speed_enum = value; } }
+        public System.Nullable<byte> use_add_times_enum { get { return _use_add_times_enum; } set { _use_add_times_enum = value; } }
+        public System.Nullable<byte> is_raid { get { return _is_raid; } set { _is_raid = value; } }
+    
+    }
+
+}
+namespace PackTollgate
+{
+    public class M2C_TOLLGATE_RAID_START : PBBase.IPBData
+    {
+        private static PBBase.CPBMessageInfo gs_PBMsgInfo;
+        private System.Nullable<int> _scene_id;
+        private System.Nullable<int> _raid_times;
+        private System.Nullable<byte> _is_raid;
+        public static PBBase.CPBMessageInfo GetPBMsgInfo()
+        {
+            if(gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new PBBase.CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = "pbc_wds";
+                gs_PBMsgInfo.strMsgName = "M2C_TOLLGATE_RAID_START";
+                gs_PBMsgInfo.tpCreateMsg = typeof(PackTollgate.M2C_TOLLGATE_RAID_START);
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:1, field_ldsType:18052, is_required:false, is_repeated:false, selfFieldInfo:null, elementType:typeof(int), prdType:12, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:2, field_ldsType:94236, is_required:false, is_repeated:true, selfFieldInfo:null, elementType:typeof(int), prdType:12, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:3, field_ldsType:180660, is_required:false, is_repeated:true, selfFieldInfo:null, elementType:typeof(byte), prdType:14, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+        public int scene_id { get { return _scene_id.Value; } set { _scene_id = new System.Nullable<int>(value); } }
+        public System.Nullable<int> raid_times { get { return _raid_times; } set { _raid_times = value; } }
+        public System.Nullable<byte> is_raid { get { return _is_raid; } set { _is_raid = value; } }
+    
+    }
+
+}
+namespace PackTollgate
+{
+    public class C2M_TOLLGATE_RAID_CD_ACCELERATE : PBBase.IPBData
+    {
+        private static PBBase.CPBMessageInfo gs_PBMsgInfo;
+        public static PBBase.CPBMessageInfo GetPBMsgInfo()
+        {
+            if(gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new PBBase.CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = "pbc_wds";
+                gs_PBMsgInfo.strMsgName = "C2M_TOLLGATE_RAID_CD_ACCELERATE";
+                gs_PBMsgInfo.tpCreateMsg = typeof(PackTollgate.C2M_TOLLGATE_RAID_CD_ACCELERATE);
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+    
+    }
+
+}
+namespace PackTollgate
+{
+    public class M2C_TOLLGATE_RAID_CD_ACCELERATE : PBBase.IPBData
+    {
+        private static PBBase.CPBMessageInfo gs_PBMsgInfo;
+        private System.Nullable<int> _scene_id;
+        public static PBBase.CPBMessageInfo GetPBMsgInfo()
+        {
+            if(gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new PBBase.CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = "pbc_wds";
+                gs_PBMsgInfo.strMsgName = "M2C_TOLLGATE_RAID_CD_ACCELERATE";
+                gs_PBMsgInfo.tpCreateMsg = typeof(PackTollgate.M2C_TOLLGATE_RAID_CD_ACCELERATE);
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:1, field_ldsType:18052, is_required:false, is_repeated:false, selfFieldInfo:null, elementType:typeof(int), prdType:12, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+        public int scene_id { get { return _scene_id.Value; } set { _scene_id = new System.Nullable<int>(value); } }
+    
+    }
+    public class TollgateChapter : PBBase.IPBData
+    {
+        private static PBBase.CPBMessageInfo gs_PBMsgInfo;
+        private System.Nullable<int> _chapter_id;
+        private System.Nullable<byte> _star;
+        private System.Collections.Generic.List<int> _fetched_order_bys;
+        private System.Collections.Generic.List<int> _real_pass_scene_ids;
+        private System.Collections.Generic.List<int> _pass_info;
+        private System.Nullable<byte> _is_all_pass;
+        private System.Nullable<byte> _is_all_real_pass;
+        public static PBBase.CPBMessageInfo GetPBMsgInfo()
+        {
+            if(gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new PBBase.CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = "pbc_wds";
+                gs_PBMsgInfo.strMsgName = "TollgateChapter";
+                gs_PBMsgInfo.tpCreateMsg = typeof(PackTollgate.TollgateChapter);
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:1, field_ldsType:110184, is_required:false, is_repeated:false, selfFieldInfo:null, elementType:typeof(int), prdType:12, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:2, field_ldsType:22804, is_required:false, is_repeated:true, selfFieldInfo:null, elementType:typeof(byte), prdType:14, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:3, field_ldsType:180894, is_required:true, is_repeated:true, selfFieldInfo:null, elementType:typeof(System.Collections.Generic.List<int>), prdType:12, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:4, field_ldsType:180932, is_required:true, is_repeated:true, selfFieldInfo:null, elementType:typeof(System.Collections.Generic.List<int>), prdType:12, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:5, field_ldsType:180974, is_required:true, is_repeated:true, selfFieldInfo:null, elementType:typeof(System.Collections.Generic.List<int>), prdType:12, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:6, field_ldsType:110240, is_required:false, is_repeated:true, selfFieldInfo:null, elementType:typeof(byte), prdType:14, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:7, field_ldsType:180996, is_required:false, is_repeated:true, selfFieldInfo:null, elementType:typeof(byte), prdType:14, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+        public int chapter_id { get { return _chapter_id.Value; } set { _chapter_id = new System.Nullable<int>(value); } }
+        public System.Nullable<byte> star { get { return _star; } set { _star = value; } }
+        public System.Collections.Generic.List<int> fetched_order_bys { get { return _fetched_order_bys; } set { _fetched_order_bys = value; } }
+        public System.Collections.Generic.List<int> real_pass_scene_ids { get { return _real_pass_scene_ids; } set { _real_pass_scene_ids = value; } }
+        public System.Collections.Generic.List<int> pass_info { get { return _pass_info; } set { _pass_info = value; } }
+        public System.Nullable<byte> is_all_pass { get { return _is_all_pass; } set { _is_all_pass = value; } }
+        public System.Nullable<byte> is_all_real_pass { get { return _is_all_real_pass; } set { _is_all_real_pass = value; } }
+    }
+}

@@ -1,0 +1,195 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using Google.Protobuf;
+using Google.Protobuf.Collections;
+using PackAvatar;
+using PackLogin;
+using PackPet;
+using PackSkill;
+using PackStory;
+using PackBag;
+using PackActivity;
+using PackScene;
+using PackPay;
+using PackUIPlayer;
+using PackMove;
+using PackTeach;
+using PackStall;
+using PackArena;
+using Fastbuf;
+using PackBase;
+using PackRelive;
+using PackStatistics;
+using PackLevelDraw;
+using PackGame;
+using PackFight;
+using Package;
+using PackTopClimb;
+using Net;
+namespace PackObj
+{
+    partial class ObjectModel : Model
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+		public ObjBehaviour AddLocalBuji(string res_id, float x, float y)
+        {
+            ObjData data = new ObjData();
+            data.aoi_id = 0;
+            data.appear = new ItemAppearData();
+            data.appear.item_type = ITEM_TYPE.BULLATE;
+            data.appear.nick = null;
+            data.base_id = 0;
+            data.aoi_type = AOI_TYPE.AOI_MONSTER;
+            data.appear.res_id = ConvertUtils.ToInt(res_id);
+            data.pos = PluginMM.scene.GetPos(x, y);
+            ObjBehaviour obj = PluginMM.obj.AddObject(data, true);
+            return obj;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Add2v2Player(PackArena.ChArenaDetail target_info, Vector3 postion, int camp_id, out ObjBehaviour master, out ObjBehaviour pet)
+        {
+            master = AddLocalAreaner(target_info, postion);
+            bool bInvalidPet = target_info.arena_fight_ch_pet == null;
+            if (!bInvalidPet)
+            {
+                pet = AddLocalAreanerPet(master, target_info.arena_fight_ch_pet, (Vector3)PluginMM.scene.GetRandomPos(postion.x, postion.z), target_info.kill_force, target_info.level);
+                pet.SetCamp(camp_id);
+            }
+            else
+            {
+                pet = null;
+            }
+            master.SetCamp(camp_id);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void RecvDebugFlags(BinByteBufReader reader)
+        {
+            uint protoVer = 0;
+            protoVer = reader.ReadUInt32();
+            bool bVerAccurate = protoVer == PROTO_VER;
+            if (!bVerAccurate)
+            {
+                Log.LogError("客户端是旧版本 服务器proto_version="+ protoVer +" 客户端proto_version=" + PROTO_VER);
+            }
+            bool bOpenMove = (reader.ReadByte() == 0) ? false : true;
+            NetConstant.PROFILE_ENABLE_MOVE_PKG_OPT = (reader.ReadByte() == 0) ? false : true;
+            PBAssert.AssertTrue(NetConstant.PROFILE_ENABLE_MOVE_PKG_OPT);
+            NetConstant.PROFILE_ENABLE_APPEAR_DISAPPEAR_OPT = (reader.ReadByte() == 0) ? false : true;
+            PBAssert.AssertTrue(NetConstant.PROFILE_ENABLE_APPEAR_DISAPPEAR_OPT);
+            NetConstant.PROFILE_ENABLE_FIGHT_PKG_OPT = (reader.ReadByte() == 0) ? false : true;
+            PBAssert.AssertTrue(NetConstant.PROFILE_ENABLE_FIGHT_PKG_OPT);
+            if (0 < reader.GetDataLeft())
+            {
+                reader.ReadByte();
+            }
+            Log.LogInfo("S2C_DEBUG_FLAGS bOpenMove:{0} PROFILE_ENABLE_MOVE_PKG_OPT:{1} PROFILE_ENABLE_APPEAR_DISAPPEAR_OPT:{2} PROFILE_ENABLE_FIGHT_PKG_OPT:{3}", bOpenMove, NetConstant.PROFILE_ENABLE_MOVE_PKG_OPT, NetConstant.PROFILE_ENABLE_APPEAR_DISAPPEAR_OPT, NetConstant.PROFILE_ENABLE_FIGHT_PKG_OPT);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void RecvStartMove(BinByteBufReader reader)
+        {
+            var data = new ObjMoveData();
+            try
+            {
+                data.ReadBinary(reader);
+            }
+            catch (Exception e)
+            {
+                string txtData = "";
+                PBBase.CPBBase.Bin2Txt(reader.GetBuffer(), 0, reader.GetReadPos() + reader.GetDataLeft(), ref txtData);
+                Log.LogError("ObjectModel.RecvStartMove {0} isPBC {1} data {2}", e.Message, reader.IsPBC(), txtData);
+            }
+            PBAssert.AssertTrue(reader.GetDataLeft() == 0);
+
+            if (data.scene_ins_id != _sceneModel.scene_ins_id)
+            {
+                return;
+            }
+            if (data.move_type == MOVETYPE.MOVETYPE_JUMP)
+            {
+                return;
+            }
+            if (data.move_type != MOVETYPE.MOVETYPE_TELEPORT && data.move_type != MOVETYPE.MOVETYPE_RUN)
+            {
+                Log.LogError("ObjectModel.RecvStartMove MoveType is not MOVETYPE_TELEPORT or MOVETYPE_RUN movetype " + data.move_type);
+            }
+
+            ObjBehaviour obj = control.GetObject(data.aoi_id, false);
+            if (obj == null)
+            {
+                return;
+            }
+
+            float[] positions = data.pos_arr;
+            bool bMoving = positions == null || positions.Length != 4 || positions[0] != positions[2] || positions[1] != positions[3];
+            if (!bMoving && Vector2.Distance(obj.Data.Pos2, new Vector2(positions[0], positions[1])) < 1)
+            {
+                positions[0] = obj.Data.Pos2.x;
+                positions[1] = obj.Data.Pos2.y;
+                positions[2] = obj.Data.Pos2.x;
+                positions[3] = obj.Data.Pos2.y;
+            }
+            obj.RecvStartMove(data);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void RecvStopMove(BinByteBufReader reader)
+        {
+            var data = new ObjStopData();
+            data.ReadBinary(reader);
+            PBAssert.AssertTrue(reader.GetDataLeft() == 0);
+
+            bool bInValidSinsId = (data.scene_ins_id != _sceneModel.scene_ins_id);
+            if (!bInValidSinsId)
+            {
+                ObjBehaviour obj = control.GetObject(data.aoi_id, false);
+                if (!obj)
+                {
+                    return;
+                }
+                obj.RecvStopMove(data);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void RecvChangeSpeed(BinByteBufReader reader)
+        {
+            int scene_ins_id;
+            int aoi_id;
+            ObjBehaviour obj;
+            ObjSpeedData data;
+            scene_ins_id = reader.ReadInt32();
+            aoi_id = reader.ReadInt32();
+
+            bool bValidSinsId = (scene_ins_id == _sceneModel.scene_ins_id);
+            if (bValidSinsId)
+            {
+                obj = control.GetObject(aoi_id, false);
+                if (obj)
+                {
+                    data = new ObjSpeedData();
+                    data.ReadBinary(reader);
+                    obj.RecvChangeSpeed(data);
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void RecvRelive(object b)
+        {
+            PackRelive.M2C_RELIVE_RELIVE data = (PackRelive.M2C_RELIVE_RELIVE)b;
+            ulong protect_expire = data.protect_expire;
+            int hp = data.hp;
+            int hp2 = data.hp2;
+            int hp3 = data.hp3;
+            long serverTimeMs = TimeUtils.ServerTime2GameTimeMs((long)protect_expire);
+            ObjBehaviour obj = control.GetObject(data.aoi_id, false);
+            if (obj != null)
+            {
+                control.DoRelive(obj, hp, hp2, hp3, serverTimeMs);
+            }
+        }
+
+    }
+}

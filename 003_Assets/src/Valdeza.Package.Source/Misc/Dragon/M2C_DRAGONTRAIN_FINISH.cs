@@ -1,0 +1,95 @@
+#pragma warning disable 1591
+
+namespace PackDragonTrain
+{
+    
+    public class M2C_DRAGONTRAIN_FINISH : PBBase.IPBData
+    {
+        private static PBBase.CPBMessageInfo gs_PBMsgInfo;
+        
+        public M2C_DRAGONTRAIN_FINISH()
+        {
+        }
+        
+        public static PBBase.CPBMessageInfo GetPBMsgInfo()
+        {
+            if ((gs_PBMsgInfo == null))
+            {
+                gs_PBMsgInfo = new PBBase.CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = "PackDragonTrain";
+                gs_PBMsgInfo.strMsgName = "M2C_DRAGONTRAIN_FINISH";
+                gs_PBMsgInfo.tpCreateMsg = typeof(M2C_DRAGONTRAIN_FINISH);
+                PBBase.CPBFieldInfo tmpFldInfo;
+                tmpFldInfo = new PBBase.CPBFieldInfo(1, "ranks", true, true, global::PackDragonTrain.ScoreRankItem.GetPBMsgInfo(), typeof(System.Collections.Generic.List<global::PackDragonTrain.ScoreRankItem>), ((byte)(21)), false, false);
+                gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
+                tmpFldInfo = new PBBase.CPBFieldInfo(2, "cur_score", false, false, null, typeof(int), ((byte)(12)), false, false);
+                gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
+                tmpFldInfo = new PBBase.CPBFieldInfo(3, "new_train_dragon_lv", false, true, null, typeof(int), ((byte)(12)), false, false);
+                gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
+                tmpFldInfo = new PBBase.CPBFieldInfo(4, "passed_all", false, false, null, typeof(bool), ((byte)(17)), false, false);
+                gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            PBBase.CPBMessageInfo ret;
+            ret = gs_PBMsgInfo;
+            return ret;
+        }
+        
+        private System.Collections.Generic.List<global::PackDragonTrain.ScoreRankItem> _ranks;
+        
+        public System.Collections.Generic.List<ScoreRankItem> ranks
+        {
+            get
+            {
+                return this._ranks;
+            }
+            set
+            {
+                this._ranks = value;
+            }
+        }
+        
+        private System.Nullable<int> _cur_score;
+        
+        public int cur_score
+        {
+            get
+            {
+                return this._cur_score.Value;
+            }
+            set
+            {
+                this._cur_score = new System.Nullable<int>(value);;
+            }
+        }
+        
+        private System.Nullable<int> _new_train_dragon_lv;
+        
+        public System.Nullable<int> new_train_dragon_lv
+        {
+            get
+            {
+                return this._new_train_dragon_lv;
+            }
+            set
+            {
+                this._new_train_dragon_lv = value;
+            }
+        }
+        
+        private System.Nullable<bool> _passed_all;
+        
+        public bool passed_all
+        {
+            get
+            {
+                return this._passed_all.Value;
+            }
+            set
+            {
+                this._passed_all = new System.Nullable<bool>(value);;
+            }
+        }
+    }
+}
+#pragma warning restore 1591

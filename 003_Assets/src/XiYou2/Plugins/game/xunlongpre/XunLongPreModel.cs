@@ -1,0 +1,4 @@
+class XunLongPreModel : Model
+{
+    public XunLongPreControl control;
+}

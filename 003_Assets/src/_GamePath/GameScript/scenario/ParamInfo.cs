@@ -1,0 +1,11 @@
+namespace scenario
+{
+	internal class ParamInfo
+	{
+	    public string name;
+
+	    public string value;
+
+	    public string str;
+	}
+}

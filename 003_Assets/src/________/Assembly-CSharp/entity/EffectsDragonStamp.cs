@@ -1,0 +1,7 @@
+namespace entity
+{
+	public class EffectsDragonStamp
+	{
+		public int[] stamp_ids;
+	}
+}

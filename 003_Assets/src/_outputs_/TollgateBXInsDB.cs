@@ -1,0 +1,20 @@
+using GameFramework;
+using Network;
+using UnityEngine;
+
+namespace entity
+{
+    public class TollgateBXInsDB
+	{
+		public	int	id;
+		public	int	chapter_id;
+		public	int	max_hp;
+		public	int	hp;
+		public	string	discover_nick;
+		public	int	discover_cid;
+		public	int	killer_cid;
+		public	string	harms;
+		public	string	created;
+		public	string	updated;
+	}
+}

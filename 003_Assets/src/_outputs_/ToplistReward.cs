@@ -1,0 +1,23 @@
+using System.Collections;
+using GameFramework;
+using Network;
+using UnityEngine;
+using drop.entity;
+using GameBase.Misc;
+
+namespace entity
+{
+	public class ToplistReward
+	{
+		public	int	id;
+		public	int	sort_id;
+		public	int	srank;
+		public	int	erank;
+		public	int	chenghao_id;
+		public	int	add_speed;
+		public	Hashtable	reward_equips;
+		public	ArrayList	reward_equips_list;
+		public	Hashtable	effect_values;
+		public	string	intro;
+	}
+}

@@ -1,0 +1,18 @@
+using System.Collections;
+using GameFramework;
+using Network;
+using UnityEngine;
+
+namespace entity
+{
+	public class TransferDotBase
+	{
+		public	int	id;
+		public	int	sort_id;
+		public	string	title;
+		public	int	title_res_id;
+		public	int	res_id;
+		public	int	radius;
+		public	ArrayList	dest_scenes;
+	}
+}

@@ -1,0 +1,4 @@
+internal class BossHomePreModel:Model
+{ 
+   public BossHomePreControl control;
+}

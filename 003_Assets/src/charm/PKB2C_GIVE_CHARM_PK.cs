@@ -1,0 +1,129 @@
+using System.Runtime.CompilerServices;
+using PBBase;
+
+namespace PackPkCharm
+{
+    public class PKB2C_GIVE_CHARM_PK : IPBData
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PKB2C_GIVE_CHARM_PK()
+        {
+        }
+
+        private static CPBMessageInfo gs_PBMsgInfo;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static CPBMessageInfo GetPBMsgInfo()
+        {
+            if (gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new CPBMessageInfo();
+
+                {
+                    gs_PBMsgInfo.strPkgName = "PackPkCharm";
+                    gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_GIVE_CHARM_PK);
+                    gs_PBMsgInfo.strMsgName = "PKB2C_GIVE_CHARM_PK";
+
+                    CPBFieldInfo tmpInfo = null;
+
+                    tmpInfo = new CPBFieldInfo(1, "unique_key", false, false, null, typeof(string), (int) CPBType.TYPE_STRING, false , false);
+                    gs_PBMsgInfo.AddFldInfo(tmpInfo);
+
+                    tmpInfo = new CPBFieldInfo(2, "target_charm_value", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    gs_PBMsgInfo.AddFldInfo(tmpInfo);
+
+                    tmpInfo = new CPBFieldInfo(3, "itemid", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    gs_PBMsgInfo.AddFldInfo(tmpInfo);
+
+                    tmpInfo = new CPBFieldInfo(4, "itemnum", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    gs_PBMsgInfo.AddFldInfo(tmpInfo);
+
+                    tmpInfo = new CPBFieldInfo(5, "changed", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    gs_PBMsgInfo.AddFldInfo(tmpInfo);
+
+                    tmpInfo = new CPBFieldInfo(6, "goldnum", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    gs_PBMsgInfo.AddFldInfo(tmpInfo);
+
+                    tmpInfo = new CPBFieldInfo(7, "newgivenum", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    gs_PBMsgInfo.AddFldInfo(tmpInfo);
+
+                }
+
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+
+            return gs_PBMsgInfo;
+        }
+
+        private string _unique_key = null;
+        public string unique_key
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get{ return _unique_key;}
+	    
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set{_unique_key = value;}
+        }
+
+        private int? _target_charm_value = null;
+        public int target_charm_value
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get{ return _target_charm_value.Value;}
+	    
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set{_target_charm_value = value;}
+        }
+
+        private int? _itemid = null;
+        public int itemid
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get{ return _itemid.Value;}
+	    
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set{_itemid = value;}
+        }
+
+        private int? _itemnum = null;
+        public int itemnum
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get{ return _itemnum.Value;}
+	    
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set{_itemnum = value;}
+        }
+
+        private int? _changed = null;
+        public int changed
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get{ return _changed.Value;}
+	    
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set{_changed = value;}
+        }
+
+        private int? _goldnum = null;
+        public int goldnum
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get{ return _goldnum.Value;}
+	    
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set{_goldnum = value;}
+        }
+
+        private int? _newgivenum = null;
+        public int newgivenum
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get{ return _newgivenum.Value;}
+	    
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set{_newgivenum = value;}
+        }
+
+    }
+}

@@ -1,0 +1,29 @@
+namespace PackG3v3
+{
+    using PBBase;
+    using System.Runtime.CompilerServices;
+
+    public class C2PKB_G3V3_MATCH : IPBData
+    {
+        private static CPBMessageInfo gs_PBMsgInfo;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public C2PKB_G3V3_MATCH()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static CPBMessageInfo GetPBMsgInfo()
+        {
+            if (gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = GameConstString.GetConstString(80086);
+                gs_PBMsgInfo.strMsgName = GameConstString.GetConstString(80454);
+                gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_G3V3_MATCH);
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+    }
+}

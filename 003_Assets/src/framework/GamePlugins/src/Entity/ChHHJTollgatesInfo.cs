@@ -1,0 +1,9 @@
+using System.Collections;
+
+namespace entity
+{
+    public class ChHHJTollgatesInfo
+    {
+        public Hashtable chapters;
+    }
+}

@@ -1,0 +1,9 @@
+namespace entity
+{
+    public class ChHorseXunhua
+    {
+        public int id;
+        public int[] levels;
+        public int[] exps;
+    }
+}

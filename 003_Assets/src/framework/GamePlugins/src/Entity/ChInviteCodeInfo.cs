@@ -1,0 +1,7 @@
+namespace entity
+{
+    public class ChInviteCodeInfo
+    {
+        public int last_up_time;
+    }
+}

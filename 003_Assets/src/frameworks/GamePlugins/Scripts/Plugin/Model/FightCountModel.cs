@@ -1,0 +1,11 @@
+using entity;
+using protobuf;
+
+public class FightCountModel : Model
+{
+	public FightCountControl control;
+
+	public override void OnAppInit()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace entity
+{
+public class ProtoDefs {
+	public const int PROTO_VER_ID = 2016030101;
+}
+
+}

@@ -1,0 +1,8 @@
+public class FanliControl : Control
+{
+	public FanliModel model;
+
+	public override void OnAppInit()
+	{
+	}
+}

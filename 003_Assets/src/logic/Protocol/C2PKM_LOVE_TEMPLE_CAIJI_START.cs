@@ -1,0 +1,47 @@
+using PBBase;
+
+namespace PackLoverTemple
+{
+public class C2PKM_LOVE_TEMPLE_CAIJI_START : PBBase.IPBData
+{
+
+    private static CPBMessageInfo gs_PBMsgInfo;
+    
+    public C2PKM_LOVE_TEMPLE_CAIJI_START () {}
+
+    public static CPBMessageInfo GetPBMsgInfo ()
+    {
+    if (gs_PBMsgInfo == null)
+    {
+        gs_PBMsgInfo = new CPBMessageInfo();
+
+        gs_PBMsgInfo.tpCreateMsg = typeof(C2PKM_LOVE_TEMPLE_CAIJI_START);
+        gs_PBMsgInfo.strPkgName = "PackLoverTemple";
+        gs_PBMsgInfo.strMsgName = "C2PKM_LOVE_TEMPLE_CAIJI_START";
+
+        CPBFieldInfo fld1 = new CPBFieldInfo (1, "caiji_id", false, false, null, typeof(int), enFieldType.FieldType_Required, false, false);
+        gs_PBMsgInfo.AddFldInfo(fld1);
+
+        gs_PBMsgInfo.AddFldInfoFinished();
+    }
+
+    return gs_PBMsgInfo;
+    }
+    
+    ////////////////////////////fields/////////////////////////////
+
+    private int? _caiji_id;
+    public int caiji_id
+    {
+         get
+         {
+            return _caiji_id.Value;
+         }
+         set
+         {
+            _caiji_id = value;
+         }
+    }
+
+}
+}

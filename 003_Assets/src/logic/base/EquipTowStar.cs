@@ -1,0 +1,14 @@
+namespace entity
+{
+	/// <summary>
+    /// 双星装备基类
+	/// </summary>
+	public class EquipTowStarBase : EquipBase
+	{
+
+        public EquipTowStarBase()
+        {
+        }
+		
+	}
+}

@@ -1,0 +1,10 @@
+namespace task_guide
+{
+    class NopGuide : GuideBase
+    {
+        protected override bool OnCheck()
+        {
+            return false;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+internal class PartyHongbaoInfo
+{
+	public string nickname;
+
+	public int num;
+
+	public bool isowner;
+
+	public bool ismax;
+}

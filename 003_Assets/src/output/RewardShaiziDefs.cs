@@ -1,0 +1,7 @@
+namespace entity
+{
+  public class RewardShaiziDefs
+  {
+    public const int YAO_SHAIZI_TIME = 10;
+  }
+}

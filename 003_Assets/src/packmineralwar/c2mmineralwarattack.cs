@@ -1,0 +1,99 @@
+using PBBase;
+using System.Runtime.CompilerServices;
+
+namespace PackMineralWar
+{
+public class C2M_MINERAL_WAR_ATTACK : IPBData
+{
+    private static CPBMessageInfo gs_PBMsgInfo;
+    private int? _mineral_id;
+    private int? _attack_type;
+    private int? _distance;
+    private long? _gcid;
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public C2M_MINERAL_WAR_ATTACK()
+    {
+        this.OnCreate();
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static CPBMessageInfo GetPBMsgInfo()
+    {
+        if (gs_PBMsgInfo == null)
+		{
+            gs_PBMsgInfo = new CPBMessageInfo();
+			gs_PBMsgInfo.strMsgName = CPBMsgInfo.ms_mapMessageNames[131716];
+			gs_PBMsgInfo.strPkgName = CPBMsgInfo.ms_mapPackNames[129334];
+			gs_PBMsgInfo.tpCreateMsg = typeof(C2M_MINERAL_WAR_ATTACK);
+			CPBFieldInfo a_PBFieldInfo = new CPBFieldInfo(1, CPBMsgInfo.ms_mapFieldNames[130832], false,false, null,
+															typeof(int), PBType.Type_Int32, false, false);
+			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
+			a_PBFieldInfo = new CPBFieldInfo(2, CPBMsgInfo.ms_mapFieldNames[129704], false,false, null,
+															typeof(int), PBType.Type_Int32, false, false);
+			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
+			a_PBFieldInfo = new CPBFieldInfo(3, CPBMsgInfo.ms_mapFieldNames[131518], false,false, null,
+															typeof(int), PBType.Type_Int32, false, false);
+			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
+			a_PBFieldInfo = new CPBFieldInfo(4, CPBMsgInfo.ms_mapFieldNames[22122], false,true, null,
+															typeof(long), PBType.Type_Int64, false, false);
+			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
+			gs_PBMsgInfo.AddFldInfoFinished();
+		}
+        return gs_PBMsgInfo;
+    }
+
+    public int mineral_id
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get
+        {
+            return  _mineral_id.Value;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set
+        {
+            this._mineral_id = value;
+        }
+    }
+    public int attack_type
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get
+        {
+            return  _attack_type.Value;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set
+        {
+            this._attack_type = value;
+        }
+    }
+    public int distance
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get
+        {
+            return  _distance.Value;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set
+        {
+            this._distance = value;
+        }
+    }
+    public long? gcid
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get
+        {
+            return  this._gcid;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set
+        {
+            this._gcid = value;
+        }
+    }
+}
+}

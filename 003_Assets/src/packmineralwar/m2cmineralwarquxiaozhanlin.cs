@@ -1,0 +1,30 @@
+using PBBase;
+using System.Runtime.CompilerServices;
+
+namespace PackMineralWar
+{
+public class M2C_MINERAL_WAR_QUXIAO_ZHANLIN : IPBData
+{
+    private static CPBMessageInfo gs_PBMsgInfo;
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public M2C_MINERAL_WAR_QUXIAO_ZHANLIN()
+    {
+        this.OnCreate();
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static CPBMessageInfo GetPBMsgInfo()
+    {
+        if (gs_PBMsgInfo == null)
+		{
+            gs_PBMsgInfo = new CPBMessageInfo();
+			gs_PBMsgInfo.strMsgName = CPBMsgInfo.ms_mapMessageNames[131652];
+			gs_PBMsgInfo.strPkgName = CPBMsgInfo.ms_mapPackNames[129334];
+			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_MINERAL_WAR_QUXIAO_ZHANLIN);
+			gs_PBMsgInfo.AddFldInfoFinished();
+		}
+        return gs_PBMsgInfo;
+    }
+}
+}

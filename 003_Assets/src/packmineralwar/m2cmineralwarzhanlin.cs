@@ -1,0 +1,48 @@
+using PBBase;
+using System.Runtime.CompilerServices;
+
+namespace PackMineralWar
+{
+public class M2C_MINERAL_WAR_ZHANLIN : IPBData
+{
+    private static CPBMessageInfo gs_PBMsgInfo;
+    private int? _mineral_id;
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public M2C_MINERAL_WAR_ZHANLIN()
+    {
+        this.OnCreate();
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static CPBMessageInfo GetPBMsgInfo()
+    {
+        if (gs_PBMsgInfo == null)
+		{
+            gs_PBMsgInfo = new CPBMessageInfo();
+			gs_PBMsgInfo.strMsgName = CPBMsgInfo.ms_mapMessageNames[131538];
+			gs_PBMsgInfo.strPkgName = CPBMsgInfo.ms_mapPackNames[129334];
+			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_MINERAL_WAR_ZHANLIN);
+			CPBFieldInfo a_PBFieldInfo = new CPBFieldInfo(1, CPBMsgInfo.ms_mapFieldNames[130832], false,false, null,
+															typeof(int), PBType.Type_Int32, false, false);
+			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
+			gs_PBMsgInfo.AddFldInfoFinished();
+		}
+        return gs_PBMsgInfo;
+    }
+
+    public int mineral_id
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get
+        {
+            return  _mineral_id.Value;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set
+        {
+            this._mineral_id = value;
+        }
+    }
+}
+}

@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+namespace PackGang
+{
+    public class B2C_GANG_MEMBER_UPDATE_ATTRIB : PBBase.IPBData
+    {
+        #region params
+        private List<GangMemberData> _gang_member;
+        public List<GangMemberData> gang_member
+        {
+            get{ return this._gang_member; }
+            set{ this._gang_member = value; }
+        }
+        #endregion
+
+        public B2C_GANG_MEMBER_UPDATE_ATTRIB (){}
+        #region pb_support
+        private static PBBase.CPBMessageInfo gs_PBMsgInfo;
+        public static PBBase.CPBMessageInfo GetPBMsgInfo()
+        {
+            if (gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new PBBase.CPBMessageInfo();
+                gs_PBMsgInfo.strMsgName = "B2C_GANG_MEMBER_UPDATE_ATTRIB";
+                gs_PBMsgInfo.strPkgName = "PackGang";
+                gs_PBMsgInfo.tpCreateMsg = typeof(B2C_GANG_MEMBER_UPDATE_ATTRIB);
+
+                PBBase.CPBFieldInfo tmpFldInfo = new PBBase.CPBFieldInfo((byte)1, "gang_member", true, true, GangMemberData.GetPBMsgInfo(), typeof(List<GangMemberData>), 21, false, false);
+                gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
+
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+
+            return gs_PBMsgInfo;
+        }
+        #endregion
+    }
+
+}

@@ -1,0 +1,11 @@
+class BaowuQiangduoModel : Model
+{
+    public BaowuQiangduoControl control;
+
+    
+
+    public override void OnAppInit()
+    {
+       
+    }
+}

@@ -1,0 +1,6 @@
+class ScenarioSceneModel : Model
+{
+    public ScenarioSceneControl control;
+
+   
+}

@@ -1,0 +1,29 @@
+using System.Runtime.CompilerServices;
+using PBBase;
+
+namespace PackGang
+{
+    public class C2B_GANG_MEMBER_LEAVE : IPBData
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public C2B_GANG_MEMBER_LEAVE()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static CPBMessageInfo GetPBMsgInfo()
+        {
+            if (gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = "PackGang";
+                gs_PBMsgInfo.strMsgName = "C2B_GANG_MEMBER_LEAVE";
+                gs_PBMsgInfo.tpCreateMsg = typeof(C2B_GANG_MEMBER_LEAVE);
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+
+        private static CPBMessageInfo gs_PBMsgInfo;
+    }
+}

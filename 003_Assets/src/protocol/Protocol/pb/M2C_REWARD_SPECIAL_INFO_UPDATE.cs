@@ -1,0 +1,64 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Collections.Generic;
+using PBBase;
+
+namespace PackRewardSpecial {
+
+    public class M2C_REWARD_SPECIAL_INFO_UPDATE : PBBase.IPBData 
+    {
+        private static CPBMessageInfo gs_PBMsgInfo;
+        private System.Nullable<int> _sort_id;
+        private System.Collections.Generic.List<ChRewardSpecial> _rewards;
+
+        public M2C_REWARD_SPECIAL_INFO_UPDATE()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static public PBBase.CPBMessageInfo GetPBMsgInfo()
+        {
+            if (gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new PBBase.CPBMessageInfo();
+                gs_PBMsgInfo.strPkgName = "PackRewardSpecial";
+                gs_PBMsgInfo.strMsgName = "M2C_REWARD_SPECIAL_INFO_UPDATE";
+                gs_PBMsgInfo.tpCreateMsg = typeof(M2C_REWARD_SPECIAL_INFO_UPDATE);
+                PBBase.CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(int), 12, false, false);
+                gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
+                cPBFieldInfo = new CPBFieldInfo(2, "rewards", true, true, ChRewardSpecial.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ChRewardSpecial>), 21, false, false);
+                gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
+
+        public int sort_id
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this._sort_id.Value;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._sort_id = new System.Nullable<int>(value);
+            }
+        }
+
+        public List<ChRewardSpecial> rewards
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this._rewards;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._rewards = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+internal class ActivationCodeControl : Control
+{
+	public ActivationCodeModel model;
+
+	public override void OnAppInit()
+	{
+	}
+}

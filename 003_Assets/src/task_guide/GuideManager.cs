@@ -1,0 +1,6 @@
+namespace task_guide {
+
+internal static partial class GuideManager {
+}
+
+}

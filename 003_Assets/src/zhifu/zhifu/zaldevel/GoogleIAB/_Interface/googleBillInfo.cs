@@ -1,0 +1,6 @@
+public class googleBillInfo
+{
+	public string price;
+	public string currencycode;
+	public string sku;
+}
