@@ -19,18 +19,3 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour { }
 }
-
-namespace UnityEngine.Events
-{
-    public delegate void UnityAction();
-}
-
-namespace UnityEngine.EventSystems
-{
-    public class UIBehaviour : MonoBehaviour { }
-}
-
-namespace UnityEngine.UI
-{
-    public class Graphic : UnityEngine.EventSystems.UIBehaviour { }
-}
