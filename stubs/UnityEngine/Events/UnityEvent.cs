@@ -1,0 +1,72 @@
+// Stand-in for the Unity engine (UI): UnityEvent and its generic forms (runtime listeners only).
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public abstract class UnityEventBase
+    {
+        protected readonly List<Delegate> m_Calls = new List<Delegate>();
+
+        protected void AddCall(Delegate d) { if (d != null) m_Calls.Add(d); }
+
+        protected void RemoveCall(Delegate d)
+        {
+            int i = m_Calls.LastIndexOf(d);
+            if (i >= 0) m_Calls.RemoveAt(i);
+        }
+
+        // listeners may add or remove listeners while being invoked: call a snapshot
+        protected Delegate[] Snapshot() { return m_Calls.ToArray(); }
+
+        public void RemoveAllListeners() { m_Calls.Clear(); }
+
+        public int GetListenerCount() { return m_Calls.Count; }
+
+        public int GetPersistentEventCount() { return 0; }
+    }
+
+    [Serializable]
+    public class UnityEvent : UnityEventBase
+    {
+        public void AddListener(UnityAction call) { AddCall(call); }
+        public void RemoveListener(UnityAction call) { RemoveCall(call); }
+        public void Invoke()
+        {
+            foreach (UnityAction a in Snapshot()) a();
+        }
+    }
+
+    [Serializable]
+    public abstract class UnityEvent<T0> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0> call) { AddCall(call); }
+        public void RemoveListener(UnityAction<T0> call) { RemoveCall(call); }
+        public void Invoke(T0 arg0)
+        {
+            foreach (UnityAction<T0> a in Snapshot()) a(arg0);
+        }
+    }
+
+    [Serializable]
+    public abstract class UnityEvent<T0, T1> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0, T1> call) { AddCall(call); }
+        public void RemoveListener(UnityAction<T0, T1> call) { RemoveCall(call); }
+        public void Invoke(T0 arg0, T1 arg1)
+        {
+            foreach (UnityAction<T0, T1> a in Snapshot()) a(arg0, arg1);
+        }
+    }
+
+    [Serializable]
+    public abstract class UnityEvent<T0, T1, T2> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0, T1, T2> call) { AddCall(call); }
+        public void RemoveListener(UnityAction<T0, T1, T2> call) { RemoveCall(call); }
+        public void Invoke(T0 arg0, T1 arg1, T2 arg2)
+        {
+            foreach (UnityAction<T0, T1, T2> a in Snapshot()) a(arg0, arg1, arg2);
+        }
+    }
+}

@@ -1,0 +1,85 @@
+// Stand-in for the Unity engine (UI): ContentSizeFitter and AspectRatioFitter, which size their own RectTransform.
+namespace UnityEngine.UI
+{
+    [AddComponentMenu("Layout/Content Size Fitter", 141), ExecuteInEditMode, RequireComponent(typeof(RectTransform))]
+    public class ContentSizeFitter : UnityEngine.EventSystems.UIBehaviour, ILayoutSelfController
+    {
+        public enum FitMode { Unconstrained, MinSize, PreferredSize }
+
+        [SerializeField] protected FitMode m_HorizontalFit = FitMode.Unconstrained;
+        [SerializeField] protected FitMode m_VerticalFit = FitMode.Unconstrained;
+
+        public FitMode horizontalFit { get { return m_HorizontalFit; } set { m_HorizontalFit = value; SetDirty(); } }
+        public FitMode verticalFit { get { return m_VerticalFit; } set { m_VerticalFit = value; SetDirty(); } }
+
+        private RectTransform rectTransform { get { return transform as RectTransform; } }
+
+        protected override void OnEnable() { base.OnEnable(); SetDirty(); }
+        protected override void OnDisable() { LayoutRebuilder.MarkLayoutForRebuild(rectTransform); base.OnDisable(); }
+        protected override void OnRectTransformDimensionsChange() { SetDirty(); }
+
+        private void HandleSelfFittingAlongAxis(int axis)
+        {
+            FitMode fitting = (axis == 0 ? horizontalFit : verticalFit);
+            if (fitting == FitMode.Unconstrained) return;
+            float size = fitting == FitMode.MinSize ? LayoutUtility.GetMinSize(rectTransform, axis) : LayoutUtility.GetPreferredSize(rectTransform, axis);
+            rectTransform.SetSizeWithCurrentAnchors((RectTransform.Axis)axis, size);
+        }
+
+        public virtual void SetLayoutHorizontal() { HandleSelfFittingAlongAxis(0); }
+        public virtual void SetLayoutVertical() { HandleSelfFittingAlongAxis(1); }
+
+        protected void SetDirty()
+        {
+            if (!IsActive()) return;
+            LayoutRebuilder.MarkLayoutForRebuild(rectTransform);
+        }
+    }
+
+    [AddComponentMenu("Layout/Aspect Ratio Fitter", 142), ExecuteInEditMode, RequireComponent(typeof(RectTransform))]
+    public class AspectRatioFitter : UnityEngine.EventSystems.UIBehaviour, ILayoutSelfController
+    {
+        public enum AspectMode { None, WidthControlsHeight, HeightControlsWidth, FitInParent, EnvelopeParent }
+
+        [SerializeField] private AspectMode m_AspectMode = AspectMode.None;
+        [SerializeField] private float m_AspectRatio = 1;
+
+        public AspectMode aspectMode { get { return m_AspectMode; } set { m_AspectMode = value; SetDirty(); } }
+        public float aspectRatio { get { return m_AspectRatio; } set { m_AspectRatio = value; SetDirty(); } }
+
+        private RectTransform rectTransform { get { return transform as RectTransform; } }
+
+        protected override void OnEnable() { base.OnEnable(); SetDirty(); }
+        protected override void OnRectTransformDimensionsChange() { UpdateRect(); }
+
+        private void UpdateRect()
+        {
+            if (!IsActive() || m_AspectRatio <= 0) return;
+            var r = rectTransform.rect;
+            switch (m_AspectMode)
+            {
+                case AspectMode.HeightControlsWidth:
+                    rectTransform.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, r.height * m_AspectRatio);
+                    break;
+                case AspectMode.WidthControlsHeight:
+                    rectTransform.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, r.width / m_AspectRatio);
+                    break;
+                case AspectMode.FitInParent:
+                case AspectMode.EnvelopeParent:
+                    var p = rectTransform.parent as RectTransform;
+                    if (p == null) break;
+                    Vector2 ps = p.rect.size;
+                    bool byHeight = (ps.y * m_AspectRatio < ps.x) ^ (m_AspectMode == AspectMode.FitInParent);
+                    Vector2 size = byHeight ? new Vector2(ps.x, ps.x / m_AspectRatio) : new Vector2(ps.y * m_AspectRatio, ps.y);
+                    rectTransform.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, size.x);
+                    rectTransform.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, size.y);
+                    break;
+            }
+        }
+
+        public virtual void SetLayoutHorizontal() { }
+        public virtual void SetLayoutVertical() { }
+
+        protected void SetDirty() { UpdateRect(); }
+    }
+}
