@@ -1,0 +1,77 @@
+// Stand-in for the Unity engine: Application. Folders, platform and editor flag come from the environment.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public sealed class Application
+    {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+        public static event LogCallback logMessageReceived;
+
+        internal static void StandInLogged(string text, string stack, LogType type)
+        {
+            LogCallback cb = logMessageReceived;
+            if (cb == null) return;
+            try { cb(text, stack, type); } catch (Exception) { }
+        }
+
+        static string Folder(string env, string fallback)
+        {
+            string p = Environment.GetEnvironmentVariable(env);
+            if (string.IsNullOrEmpty(p)) p = Path.Combine(Directory.GetCurrentDirectory(), fallback);
+            p = Path.GetFullPath(p).Replace('\\', '/');
+            Directory.CreateDirectory(p);
+            return p;
+        }
+
+        public static string dataPath { get { return Folder("STANDIN_DATA_DIR", "standin_data"); } }
+        public static string persistentDataPath { get { return Folder("STANDIN_PERSISTENT_DIR", "standin_persistent"); } }
+        public static string streamingAssetsPath { get { return dataPath + "/StreamingAssets"; } }
+        public static string temporaryCachePath
+        {
+            get { string p = persistentDataPath + "/cache"; Directory.CreateDirectory(p); return p; }
+        }
+
+        public static RuntimePlatform platform
+        {
+            get
+            {
+                string s = Environment.GetEnvironmentVariable("STANDIN_PLATFORM");
+                RuntimePlatform p;
+                if (!string.IsNullOrEmpty(s) && Enum.TryParse(s, true, out p)) return p;
+                return RuntimePlatform.Android;
+            }
+        }
+        public static bool isEditor { get { return Environment.GetEnvironmentVariable("STANDIN_EDITOR") == "1"; } }
+        public static bool isMobilePlatform
+        {
+            get { RuntimePlatform p = platform; return p == RuntimePlatform.Android || p == RuntimePlatform.IPhonePlayer; }
+        }
+        public static bool isPlaying { get { return true; } }
+
+        public static void Quit() { StandInLoop.quit_requested = true; }
+    }
+
+    public enum RuntimePlatform
+    {
+        OSXEditor = 0,
+        OSXPlayer = 1,
+        WindowsPlayer = 2,
+        OSXWebPlayer = 3,
+        OSXDashboardPlayer = 4,
+        WindowsWebPlayer = 5,
+        WindowsEditor = 7,
+        IPhonePlayer = 8,
+        XBOX360 = 10,
+        PS3 = 9,
+        Android = 11,
+        LinuxPlayer = 13,
+        LinuxEditor = 16,
+        WebGLPlayer = 17,
+        WSAPlayerX86 = 18,
+        WSAPlayerX64 = 19,
+        WSAPlayerARM = 20
+    }
+}

@@ -1,0 +1,65 @@
+// Stand-in for the Unity engine: Component, the base of everything attached to a GameObject.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        [ThreadStatic] internal static GameObject s_constructing;
+        internal GameObject m_game_object;
+
+        public Component() { m_game_object = s_constructing; }
+
+        public GameObject gameObject { get { return m_game_object; } }
+        public Transform transform { get { return m_game_object != null ? m_game_object.transform : null; } }
+        public string tag { get { return m_game_object.tag; } set { m_game_object.tag = value; } }
+        public bool CompareTag(string tag) { return m_game_object.tag == tag; }
+
+        public T GetComponent<T>() { return m_game_object.GetComponent<T>(); }
+        public Component GetComponent(Type type) { return m_game_object.GetComponent(type); }
+        public Component GetComponent(string type) { return m_game_object.GetComponent(type); }
+        public T[] GetComponents<T>() { return m_game_object.GetComponents<T>(); }
+        public void GetComponents<T>(List<T> results) { m_game_object.GetComponents<T>(results); }
+        public Component[] GetComponents(Type type) { return m_game_object.GetComponents(type); }
+        public T GetComponentInChildren<T>() { return m_game_object.GetComponentInChildren<T>(); }
+        public T GetComponentInChildren<T>(bool includeInactive) { return m_game_object.GetComponentInChildren<T>(includeInactive); }
+        public Component GetComponentInChildren(Type t) { return m_game_object.GetComponentInChildren(t); }
+        public Component GetComponentInChildren(Type t, bool includeInactive) { return m_game_object.GetComponentInChildren(t, includeInactive); }
+        public T[] GetComponentsInChildren<T>() { return m_game_object.GetComponentsInChildren<T>(); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_game_object.GetComponentsInChildren<T>(includeInactive); }
+        public void GetComponentsInChildren<T>(List<T> results) { m_game_object.GetComponentsInChildren<T>(results); }
+        public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { m_game_object.GetComponentsInChildren<T>(includeInactive, result); }
+        public Component[] GetComponentsInChildren(Type t) { return m_game_object.GetComponentsInChildren(t); }
+        public Component[] GetComponentsInChildren(Type t, bool includeInactive) { return m_game_object.GetComponentsInChildren(t, includeInactive); }
+        public T GetComponentInParent<T>() { return m_game_object.GetComponentInParent<T>(); }
+        public Component GetComponentInParent(Type t) { return m_game_object.GetComponentInParent(t); }
+        public T[] GetComponentsInParent<T>() { return m_game_object.GetComponentsInParent<T>(); }
+        public T[] GetComponentsInParent<T>(bool includeInactive) { return m_game_object.GetComponentsInParent<T>(includeInactive); }
+
+        public void SendMessage(string methodName) { m_game_object.SendMessage(methodName); }
+        public void SendMessage(string methodName, object value) { m_game_object.SendMessage(methodName, value); }
+        public void SendMessage(string methodName, SendMessageOptions options) { m_game_object.SendMessage(methodName, options); }
+        public void SendMessage(string methodName, object value, SendMessageOptions options) { m_game_object.SendMessage(methodName, value, options); }
+        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_game_object.SendMessageUpwards(methodName, value, options); }
+        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_game_object.BroadcastMessage(methodName, parameter, options); }
+    }
+
+    public class Behaviour : Component
+    {
+        internal bool m_enabled = true;
+
+        public bool enabled
+        {
+            get { return m_enabled; }
+            set
+            {
+                if (m_enabled == value) return;
+                m_enabled = value;
+                MonoBehaviour mb = this as MonoBehaviour;
+                if (mb != null && gameObject != null && !gameObject.m_is_asset && !m_destroyed) mb.Reconcile(gameObject.activeInHierarchy);
+            }
+        }
+        public bool isActiveAndEnabled { get { return m_enabled && gameObject != null && gameObject.activeInHierarchy; } }
+    }
+}
