@@ -11,6 +11,7 @@ namespace UnityEngine.EventSystems
         public string str1;
         public GameObject go1;
         public int int1;
+        public DragEventData drag_data;       // set for "BeginDrag" / "Drag" / "EndDrag"
 
         public UIEventData() { }
 
@@ -19,6 +20,37 @@ namespace UnityEngine.EventSystems
             this.item = item;
             this.pointerEventData = ped;
         }
+    }
+
+    // a drag in progress, as a share of the screen size (so handlers work the same on every resolution)
+    public class DragEventData
+    {
+        public Vector2 start_pos;    // screen position where the drag began
+        public Vector2 last_pos;     // screen position at the previous drag event
+        public Vector2 cur_pos;      // screen position now
+
+        public DragEventData(Vector2 pos)
+        {
+            start_pos = last_pos = cur_pos = pos;
+        }
+
+        public void MoveTo(Vector2 pos)
+        {
+            last_pos = cur_pos;
+            cur_pos = pos;
+        }
+
+        private static Vector2 Rate(Vector2 d)
+        {
+            float w = Mathf.Max(1, Screen.width), h = Mathf.Max(1, Screen.height);
+            return new Vector2(d.x / w, d.y / h);
+        }
+
+        // movement since the previous drag event, as a share of the screen width / height
+        public Vector2 GetDeltaDragRate() { return Rate(cur_pos - last_pos); }
+
+        // movement since the drag began, as a share of the screen width / height
+        public Vector2 GetTotalDragRate() { return Rate(cur_pos - start_pos); }
     }
 
     public interface IUIEventListener

@@ -21,6 +21,7 @@ namespace UnityEngine.EventSystems
         None,
         Left,
         Right,
+        FreePos,   // keeps the position it has: layout groups leave it where it is
     }
 
     [DisallowMultipleComponent]
@@ -99,7 +100,7 @@ namespace UnityEngine.EventSystems
                 if (c == null || !c.gameObject.activeInHierarchy) continue;
                 var st = c.GetComponent<UIState>();
                 if (st == null) st = c.gameObject.AddComponent<UIState>();
-                if (st.ignoreLayout) continue;
+                if (st.ignoreLayout || st.keepSide == KeepSide.FreePos) continue;
                 var le = c.GetComponent<ILayoutIgnorer>();
                 if (le != null && le.ignoreLayout) continue;
                 m_ChildrenLayout.Add(st);

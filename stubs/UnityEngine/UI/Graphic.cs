@@ -16,8 +16,22 @@ namespace UnityEngine.UI
         Patch,
     }
 
+    // shared assets of the UI (this game's addition)
     public static class GraphicAssets
     {
+        private static Material s_DoubleSided;
+
+        // the material that draws both faces of a graphic (DoubleSide)
+        public static Material doubleGraphicMaterial
+        {
+            get
+            {
+                if (s_DoubleSided == null)
+                    s_DoubleSided = new Material(Shader.Find("UI/DoubleSided"));
+                return s_DoubleSided;
+            }
+        }
+
         private static Texture2D s_Empty;
         public static Texture2D emptyTexture
         {
@@ -124,7 +138,7 @@ namespace UnityEngine.UI
             get
             {
                 var comps = new List<Component>();
-                GetComponents(typeof(IMaterialModifier), comps);
+                UIComponents.Get(this, typeof(IMaterialModifier), comps);
                 Material m = material;
                 foreach (var c in comps)
                 {
@@ -193,7 +207,7 @@ namespace UnityEngine.UI
             if (rectTransform != null && rectTransform.rect.width >= 0 && rectTransform.rect.height >= 0)
                 OnFillVBO(m_Vbo);
             var comps = new List<Component>();
-            GetComponents(typeof(IVertexModifier), comps);
+            UIComponents.Get(this, typeof(IVertexModifier), comps);
             var effects = new List<IVertexModifier>();
             foreach (var c in comps)
             {

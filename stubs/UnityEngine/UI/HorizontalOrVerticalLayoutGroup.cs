@@ -93,6 +93,12 @@ namespace UnityEngine.UI
                         flexible = Mathf.Max(flexible, 1);
                     float requiredSpace = Mathf.Clamp(innerSize, min, flexible > 0 ? size : preferred);
                     float startOffset = GetStartOffset(axis, requiredSpace);
+                    // an item that keeps to a side (chat bubbles) ignores the group's alignment across the row / column
+                    var st = child.GetComponent<UnityEngine.EventSystems.UIState>();
+                    if (st != null && axis == 0 && st.keepSide == UnityEngine.EventSystems.KeepSide.Left)
+                        startOffset = padding.left;
+                    else if (st != null && axis == 0 && st.keepSide == UnityEngine.EventSystems.KeepSide.Right)
+                        startOffset = size - padding.right - requiredSpace;
                     SetChildAlongAxis(i, child, axis, startOffset, requiredSpace);
                 }
             }

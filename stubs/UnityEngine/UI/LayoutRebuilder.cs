@@ -42,7 +42,7 @@ namespace UnityEngine.UI
         {
             if (rect == null || !rect.gameObject.activeInHierarchy) return;
             var components = new List<Component>();
-            rect.GetComponents(typeof(ILayoutController), components);
+            UIComponents.Get(rect, typeof(ILayoutController), components);
             components.RemoveAll(c => !Enabled(c));
             if (components.Count > 0)
             {
@@ -63,7 +63,7 @@ namespace UnityEngine.UI
             for (int i = 0; i < rect.childCount; i++)
                 PerformLayoutCalculation(rect.GetChild(i) as RectTransform, action);
             var components = new List<Component>();
-            rect.GetComponents(typeof(ILayoutElement), components);
+            UIComponents.Get(rect, typeof(ILayoutElement), components);
             foreach (var c in components)
                 if (Enabled(c)) action((ILayoutElement)c);
         }
@@ -72,7 +72,7 @@ namespace UnityEngine.UI
         {
             if (t == null) return false;
             var components = new List<Component>();
-            t.GetComponents(typeof(ILayoutController), components);
+            UIComponents.Get(t, typeof(ILayoutController), components);
             foreach (var c in components)
                 if (Enabled(c)) return true;
             return false;
@@ -86,7 +86,7 @@ namespace UnityEngine.UI
             for (var parent = rect.parent as RectTransform; parent != null; parent = parent.parent as RectTransform)
             {
                 var components = new List<Component>();
-                parent.GetComponents(typeof(ILayoutGroup), components);
+                UIComponents.Get(parent, typeof(ILayoutGroup), components);
                 bool valid = false;
                 foreach (var c in components)
                     if (Enabled(c)) valid = true;

@@ -54,7 +54,7 @@ namespace UnityEngine.UI
             float min = defaultValue;
             int maxPriority = System.Int32.MinValue;
             var components = ComponentListPool.Get();
-            rect.GetComponents(typeof(ILayoutElement), components);
+            UIComponents.Get(rect, typeof(ILayoutElement), components);
             for (int i = 0; i < components.Count; i++)
             {
                 var layoutComp = components[i] as ILayoutElement;

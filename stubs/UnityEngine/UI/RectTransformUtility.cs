@@ -8,14 +8,8 @@ namespace UnityEngine
         // screen point -> world point on the plane of rect (no camera: screen space is world space)
         public static bool ScreenPointToWorldPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector3 worldPoint)
         {
-            if (cam == null)
-            {
-                worldPoint = new Vector3(screenPoint.x, screenPoint.y, rect != null ? rect.position.z : 0f);
-                return true;
-            }
-            Vector3 w = cam.ScreenToWorldPoint(new Vector3(screenPoint.x, screenPoint.y, 0f));
-            if (rect != null) w.z = rect.position.z;
-            worldPoint = w;
+            // the stand-in draws nothing: screen space is taken as world space, with or without a camera
+            worldPoint = new Vector3(screenPoint.x, screenPoint.y, rect != null ? rect.position.z : 0f);
             return true;
         }
 
@@ -46,9 +40,7 @@ namespace UnityEngine
 
         public static Vector2 WorldToScreenPoint(Camera cam, Vector3 worldPoint)
         {
-            if (cam == null) return new Vector2(worldPoint.x, worldPoint.y);
-            Vector3 s = cam.WorldToScreenPoint(worldPoint);
-            return new Vector2(s.x, s.y);
+            return new Vector2(worldPoint.x, worldPoint.y);
         }
 
         public static Vector2 PixelAdjustPoint(Vector2 point, Transform elementTransform, Canvas canvas)

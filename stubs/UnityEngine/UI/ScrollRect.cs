@@ -419,6 +419,14 @@ namespace UnityEngine.UI
             return ugui_GetBounds(m_Content, rt);
         }
 
+        // the view's and the content's bounds in the view's space (update: measure them again first)
+        public void GetBounds(out Bounds view_bounds, out Bounds content_bounds, bool update)
+        {
+            if (update) UpdateBounds();
+            view_bounds = m_ViewBounds;
+            content_bounds = m_ContentBounds;
+        }
+
         // the part of the content that the view shows, in the content's local space
         public Rect GetViewRectInContent()
         {

@@ -1,0 +1,13 @@
+namespace UnityEngine
+{
+	/// <summary>
+	/// 动态加载的贴图: 加载完成 (IsDone) 时通知监听者
+	/// </summary>
+	public interface IDynTexture
+	{
+		Texture Texture { get; }
+		bool IsDone { get; }
+		void AddListener(System.Action callback);
+		void RemoveListener(System.Action callback);
+	}
+}
