@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+
+/// <summary>
+/// 本机设置 local_config.txt (ini, 放在 Application.dataPath 下, 可选):
+///   res_url = http://127.0.0.1:18080/res/    覆盖平台信息中的资源地址
+///   use_local_res_url = 1                     不用平台信息中的 config_str, 从 res_url 下载 config.txt
+/// </summary>
+public static class LocalConfig
+{
+	public const string FILE_NAME = "local_config.txt";
+
+	public static string res_url;
+	public static bool use_local_res_url;
+	public static Dictionary<string, string> values = new Dictionary<string, string>();
+
+	public static void Load()
+	{
+		res_url = null;
+		use_local_res_url = false;
+		values.Clear();
+
+		string text = LocalDataLoader.LoadText(FILE_NAME);
+		if (text == null)
+			return;
+		values = TextParser.ParseIni(text);
+		string v;
+		if (values.TryGetValue("res_url", out v) && !string.IsNullOrEmpty(v))
+			res_url = v.EndsWith("/") ? v : v + "/";
+		if (values.TryGetValue("use_local_res_url", out v))
+			use_local_res_url = v == "1" || v == "true";
+		Log.LogInfo("LocalConfig, res_url:{0}, use_local_res_url:{1}", res_url, use_local_res_url);
+	}
+}

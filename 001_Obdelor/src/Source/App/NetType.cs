@@ -1,0 +1,6 @@
+public enum NetType
+{
+	none,
+	wifi,
+	mobile_nwt,
+}
