@@ -43,7 +43,7 @@ public static class WorldConfig
 	private static List<LangInfo> _langs;
 	private static List<AreaInfo> _areas;
 
-	public static bool Load(bool use_extern)
+	public static bool Load(bool use_extern = true)
 	{
 		string json_text = LocalDataLoader.Load_WorldConfig(use_extern);
 		if (json_text == null)
