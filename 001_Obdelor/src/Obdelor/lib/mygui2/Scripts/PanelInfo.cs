@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.ugui_ext;
 using UnityEngine.UI;
 
 

@@ -3,7 +3,6 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using UnityEngine.ugui_ext;
 
 
 namespace mygui2
