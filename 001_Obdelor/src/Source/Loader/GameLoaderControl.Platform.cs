@@ -21,6 +21,11 @@ public partial class GameLoaderControl
 		LoadPlatformError = null;
 
 		WorldConfig.AreaInfo area = WorldConfig.GetAreaInfo(BuilderConfig.area_id);
+		if (area != null && LocalConfig.domain != null)
+		{
+			area.domain = LocalConfig.domain;
+			area.ips = null;
+		}
 		if (area == null || string.IsNullOrEmpty(area.domain))
 		{
 			LoadPlatformError = "no domain for area:" + BuilderConfig.area_id;

@@ -1,0 +1,61 @@
+// Stand-in for the game's server: the console program.
+using System;
+using System.IO;
+using System.Threading;
+
+namespace GameServer
+{
+    public static class Program
+    {
+        /// <summary>
+        /// GameServer [port] [--root REPO_DIR]
+        /// port: 18080 by default. The repo root is found upward from the program's own folder when not given.
+        /// Reads commands from stdin: "quit" stops; other lines go to HttpServer.Command handlers.
+        /// </summary>
+        public static int Main(string[] args)
+        {
+            int port = 18080;
+            string root = null;
+            for (int i = 0; i < args.Length; i++)
+            {
+                if (args[i] == "--root" && i + 1 < args.Length)
+                    root = args[++i];
+                else
+                {
+                    int p;
+                    if (int.TryParse(args[i], out p)) port = p;
+                    else
+                    {
+                        Console.Error.WriteLine("usage: GameServer [port] [--root REPO_DIR]");
+                        return 2;
+                    }
+                }
+            }
+            if (root == null)
+                root = HttpServer.FindRepoRoot(AppContext.BaseDirectory) ?? HttpServer.FindRepoRoot(Directory.GetCurrentDirectory());
+            if (root == null)
+            {
+                Console.Error.WriteLine("cant find the repository root, use --root");
+                return 2;
+            }
+
+            var server = new HttpServer(port, root);
+            server.Start();
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line == "quit" || line == "exit")
+                {
+                    server.Stop();
+                    return 0;
+                }
+                if (line.Length > 0)
+                    server.RunCommand(line);
+            }
+            // stdin closed (started in the background): serve until killed
+            Thread.Sleep(Timeout.Infinite);
+            return 0;
+        }
+    }
+}
