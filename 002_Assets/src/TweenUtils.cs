@@ -591,7 +591,7 @@ public static class TweenUtils
             }
             else
             {
-                target.position = mygui2.UIManager.HidePos;
+                target.position = mygui2.UIChain.HidePos;
             }
 
             yield return null;

@@ -18,7 +18,7 @@ public class ClickEffectComp : MonoBehaviour {
 	void playEffect(Vector2 pos){
 		Vector2 v2Pos;
 		RectTransform rectTransform = gameObject.transform as RectTransform;
-		RectTransformUtility.ScreenPointToLocalPointInRectangle(rectTransform, pos, mygui2.UIManager.RootCamera, out v2Pos);
+		RectTransformUtility.ScreenPointToLocalPointInRectangle(rectTransform, pos, mygui2.UIChain.RootCamera, out v2Pos);
 		
 		if(m_jpClickEffect!=null)
 			m_jpClickEffect.StopNow();

@@ -88,7 +88,7 @@ namespace mygui2
                 if (!Visible) return false;
 
                 var root = GetRootLogic() as IPanel;
-                return UIManager.IsTopActive(root);
+                return UIChain.IsTopActive(root);
             }
         }
         public bool IsCanvasEnabled
@@ -184,6 +184,7 @@ namespace mygui2
             Log.LogUI("Bind2, this:{0}, _id:{1}, go:{2}", this, _go_id, go);
             _bind_state = 2;
             _go2 = go;
+            BindFields();
             _listener = go.GetOrCreateComponent<UnityEngine.EventSystems.UIEventListener>();
             _listener.SetHandler(this);
 
@@ -341,6 +342,62 @@ namespace mygui2
             return default(T);
         }
         
+        /// <summary>
+        /// 子类声明而没有赋值的控件字段和子LOGIC字段, 按名字绑定到界面中的控件:
+        /// 控件字段 (Component/GameObject) 取同名子节点, 子LOGIC字段用 AddChild 创建并绑定到同名子节点.
+        /// 名字依次试: 字段名, 去掉前缀 "m_" 或 "_" 的名字.
+        /// </summary>
+        void BindFields()
+        {
+            var flags = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly;
+            for (var clazz = GetType(); clazz != null && clazz != typeof(MyPanel2) && clazz != typeof(UILogic); clazz = clazz.BaseType)
+            {
+                foreach (var field in clazz.GetFields(flags))
+                {
+                    var type = field.FieldType;
+                    bool is_comp = type.IsSubclassOf(typeof(UnityEngine.Component)) || type == typeof(UnityEngine.GameObject);
+                    bool is_logic = type.IsSubclassOf(typeof(UILogic)) && !type.IsAbstract && !type.IsSubclassOf(typeof(MyPanel2))
+                        && type.GetConstructor(System.Type.EmptyTypes) != null;
+                    if (!is_comp && !is_logic) continue;
+                    if (field.IsInitOnly || field.GetValue(this) != null) continue;
+
+                    GameObject child = null;
+                    string child_id = null;
+                    foreach (var name in GetBindNames(field.Name))
+                    {
+                        child = mygui_ext.FindChild(_go2, name, false, false);
+                        if (child != null) { child_id = name; break; }
+                    }
+
+                    if (is_logic)
+                    {
+                        var logic = (UILogic)System.Activator.CreateInstance(type);
+                        logic._go_id = child_id ?? field.Name;
+                        logic._parent = this;
+                        if (_children == null) _children = new List<UILogic>();
+                        _children.Add(logic);
+                        field.SetValue(this, logic);
+                    }
+                    else if (child != null)
+                    {
+                        if (type == typeof(UnityEngine.GameObject)) field.SetValue(this, child);
+                        else
+                        {
+                            var comp = child.GetComponent(type);
+                            if (comp != null) field.SetValue(this, comp);
+                        }
+                    }
+                }
+            }
+        }
+
+        static IEnumerable<string> GetBindNames(string field_name)
+        {
+            yield return field_name;
+            if (field_name.StartsWith("m_") && field_name.Length > 2) yield return field_name.Substring(2);
+            else if (field_name.StartsWith("_") && field_name.Length > 1) yield return field_name.TrimStart('_');
+        }
+
         void ClearUIResources()
         {
             var clazz = GetType();

@@ -676,7 +676,7 @@ public static class mygui_ext
     }
     public static Vector3 GetScreenPos(Transform t)
     {
-        var cam = mygui2.UIManager.RootCamera;
+        var cam = mygui2.UIChain.RootCamera;
         var pos = Vector3.zero;
         pos = t.localToWorldMatrix.MultiplyPoint3x4(pos);
         pos = cam.WorldToScreenPoint(pos);

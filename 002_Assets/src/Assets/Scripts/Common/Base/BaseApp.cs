@@ -67,7 +67,7 @@ public static class BaseApp
 
         SoundManager.Init();
 
-        UIManager.Init();
+        UIChain.Init();
         UISoundHelper.Init();
         InitSkin();
 
@@ -273,7 +273,7 @@ public static class BaseApp
             Log.LogInfo("BaseApp.OnPressBack, auto_hide_ui");
 
             // 显示或隐藏ui
-            UIManager.HideUI = !UIManager.HideUI;
+            UIChain.HideUI = !UIChain.HideUI;
         }
         else
         {
@@ -288,7 +288,7 @@ public static class BaseApp
             if (!info.used)
             {
                 // 如果有全屏的面板，则隐藏它
-                if (UIManager.OnPressBack())
+                if (UIChain.OnPressBack())
                 {
                     Log.LogInfo("BaseApp.OnPressBack, ui");
                     info.used = true;
@@ -371,7 +371,7 @@ public static class BaseApp
 
         GC.Collect();
 
-        if (!UIManager.HideScene)
+        if (!UIChain.HideScene)
             ItemCache.instance.ClearByMoveScene();
 
         var op = Resources.UnloadUnusedAssets();

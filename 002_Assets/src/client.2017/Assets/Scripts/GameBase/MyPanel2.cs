@@ -1,4 +1,3 @@
-using log;
 using resource;
 using UnityEngine;
 using UnityEngine.UI;
@@ -63,6 +62,14 @@ namespace mygui2 {
 
 		private static List<MyPanel2> _show_panel_list = new List<MyPanel2>();
 		
+		/// <summary>
+		/// 资源名默认为类名 (加载 "ui_" + 小写类名)
+		/// </summary>
+		protected MyPanel2() : this(null) {
+			_res_name = GetType().Name;
+			_use_local_res = false;
+		}
+
 		protected MyPanel2(string res_name, bool use_local_res = false, int depth = 3000) {
 			_res_name = res_name;
 			_use_local_res = use_local_res || res_name == null;
@@ -99,7 +106,7 @@ namespace mygui2 {
 			set {
 				if (_hide_flag != value) {
 					_hide_flag = value;
-					UIManager.UpdateAlpha(_info);
+					UIChain.UpdateAlpha(_info);
 				}
 			}
 		}
@@ -111,7 +118,7 @@ namespace mygui2 {
 
 				if (_hide_alpha != value) {
 					_hide_alpha = value;
-					UIManager.UpdateAlpha(_info);
+					UIChain.UpdateAlpha(_info);
 				}
 			}
 		}
@@ -121,7 +128,7 @@ namespace mygui2 {
 			set {
 				if (_self_alpha != value) {
 					_self_alpha = value;
-					UIManager.UpdateAlpha(_info);
+					UIChain.UpdateAlpha(_info);
 					if (_background_mode == BackgroundMode.Screenshot && _back_img != null) {
 						_back_img.color = GetBackScreenColor();
 					}
@@ -151,7 +158,7 @@ namespace mygui2 {
 			set {
 				if (_ignore_hide_ui != value) {
 					_ignore_hide_ui = value;
-					UIManager.UpdateAlpha(_info);
+					UIChain.UpdateAlpha(_info);
 				}
 			}
 		}
@@ -167,7 +174,7 @@ namespace mygui2 {
 			if (_depth != value) {
 				_depth = value;
 				if (_info != null)
-					UIManager.UpdateOrder(_info);
+					UIChain.UpdateOrder(_info);
 			}
 		}
 
@@ -254,7 +261,7 @@ namespace mygui2 {
 			int frame = Time.frameCount;
 			GameObject go1 = null;
 
-			_info = UIManager.CreatePanelInfo(panel_type, this);
+			_info = UIChain.CreatePanelInfo(panel_type, this);
 			_info.ray.enabled = _mouse_enabled;
 			Task.SetLeave(_ShowCleanup);
 
@@ -309,7 +316,7 @@ namespace mygui2 {
 			}
 			Bind1(_go);
 
-			UIManager.ShowPanel(_info);
+			UIChain.ShowPanel(_info);
 
 			_go.transform.SetParent(_info.rt, false);
 			_go.SetActive(true);
@@ -322,7 +329,7 @@ namespace mygui2 {
 		void _ShowCleanup() {
 			if (_go == null) {
 				if (_info != null) {
-					UIManager.HidePanel(_info, true);
+					UIChain.HidePanel(_info, true);
 					_info = null;
 				}
 			}
@@ -345,7 +352,7 @@ namespace mygui2 {
 				UIBundle2.Unload(_go);
 				_go = null;
 			}
-			UIManager.HidePanel(_info, true);
+			UIChain.HidePanel(_info, true);
 			_info = null;
 			_res_pack = null;
 			_bundle = null;

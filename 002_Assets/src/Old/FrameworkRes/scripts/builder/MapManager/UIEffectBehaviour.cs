@@ -103,7 +103,7 @@ public class UIEffectBehaviour : MonoBehaviour
         }
         else
         {
-            _t.position = UIManager.HidePos;
+            _t.position = UIChain.HidePos;
         }
     }
 }
