@@ -60,7 +60,7 @@ namespace resource
 
         class LoadInfo
         {
-            public resource.WWWLoaderEx loader;
+            public WWWLoaderEx loader;
             public FileInfo file_info;
         }
 

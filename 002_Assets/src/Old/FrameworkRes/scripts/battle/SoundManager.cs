@@ -1,3 +1,4 @@
+using resource;
 using System.Collections.Generic;
 using UnityEngine;
 

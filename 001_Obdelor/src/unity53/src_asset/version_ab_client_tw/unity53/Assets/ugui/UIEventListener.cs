@@ -68,8 +68,9 @@ namespace UnityEngine.EventSystems
 			base.OnDestroy();
 		}
 
-		void Update()
+		protected override void Update()
 		{
+			base.Update();
 			if (_handler != null)
 				_handler.OnListenerUpdate();
 		}

@@ -1,0 +1,52 @@
+using UnityEngine;
+
+namespace resource
+{
+    /// <summary>
+    /// 角色模型的资源集合: 资源名为 "骨骼名/模型名", 骨骼 (动画) 与模型分开下载
+    /// </summary>
+    public class AnimatBundle : BaseBundle
+    {
+        DownloadItem _skeleton;
+        DownloadItem _mesh;
+
+        public AnimatBundle(string config, bool is_fastest) : base(config, is_fastest, false)
+        {
+        }
+
+        public static string GetSkeletonName(string res_name)
+        {
+            if (res_name == null) return null;
+            int slash = res_name.IndexOf('/');
+            return slash >= 0 ? res_name.Substring(0, slash) : res_name;
+        }
+
+        public static string GetMeshName(string res_name)
+        {
+            if (res_name == null) return null;
+            int slash = res_name.IndexOf('/');
+            return slash >= 0 ? res_name.Substring(slash + 1) : res_name;
+        }
+
+        public static bool IsMeshNameExist(string res_name)
+        {
+            return FileManager.HasFileInfo(GetMeshName(res_name) + ".mesh");
+        }
+
+        protected override bool CollectAllItems()
+        {
+            _skeleton = AddDownload(GetSkeletonName(_config) + ".ani");
+            _mesh = AddDownload(GetMeshName(_config) + ".mesh");
+            return true;
+        }
+
+        protected override Object OnBuild()
+        {
+            var tpl = _skeleton.MainObj as GameObject;
+            if (tpl == null) return null;
+            var go = Object.Instantiate(tpl) as GameObject;
+            go.name = _config;
+            return go;
+        }
+    }
+}
