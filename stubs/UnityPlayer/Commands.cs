@@ -50,7 +50,6 @@ namespace UnityPlayer
                     case "focus": StandInLoop.Focus(rest != "0" && rest != "off"); break;
                     case "pause": StandInLoop.Pause(rest != "0" && rest != "off"); break;
                     case "quit":
-                        StandInLoop.Quit();
                         Say("quit");
                         return false;
                     default:
@@ -198,16 +197,25 @@ namespace UnityPlayer
                 Say("click: {0} -> {1}", path, clicked != null ? clicked.name : down != null ? down.name + " (down/up only)" : "no handler");
                 return;
             }
+            // an OnGUI button: recorded as "button: TEXT"; the exact text first, else the first that contains it
+            string button = null;
             foreach (string d in GuiDrawn())
             {
-                if (d.Contains(target))
-                {
-                    // the OnGUI button answers true on the next OnGUI pass
-                    GUI.standin_click_text = target;
-                    Program.Frame();
-                    Say("click: OnGUI button '{0}'", target);
-                    return;
-                }
+                if (!d.StartsWith("button: "))
+                    continue;
+                string t = d.Substring("button: ".Length);
+                if (t == target) { button = t; break; }
+                if (button == null && t.Contains(target)) button = t;
+            }
+            if (button != null)
+            {
+                // the button answers true during the next OnGUI pass
+                GUI.standin_click_text = button;
+                Program.Frame();
+                bool done = GUI.standin_click_text == null;
+                GUI.standin_click_text = null;
+                Say("click: OnGUI button '{0}'{1}", button, done ? "" : " (not drawn again: no click)");
+                return;
             }
             Say("click: nothing shown as '{0}'", target);
         }

@@ -74,8 +74,8 @@ namespace UnityPlayer
                 if (!Commands.Run(line))
                     break;
             }
-            if (!StandInLoop.quit_requested)
-                StandInLoop.Quit();
+            // as the player does on leaving: OnApplicationQuit to every behaviour
+            StandInLoop.Quit();
             Console.Out.Flush();
             return 0;
         }

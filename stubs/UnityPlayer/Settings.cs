@@ -23,7 +23,23 @@ namespace UnityPlayer
             Environment.SetEnvironmentVariable("STANDIN_PERSISTENT_DIR", persistent_dir);
             Environment.SetEnvironmentVariable("STANDIN_PLATFORM", platform);
             Environment.SetEnvironmentVariable("STANDIN_EDITOR", editor_flag);
+            ShipStreamingAssets(data_dir);
             Console.WriteLine("player: data={0} persistent={1} platform={2} editor={3}", data_dir, persistent_dir, platform, editor_flag);
+        }
+
+        /// The player's StreamingAssets (world config, local config) come with the build: copy them from beside the
+        /// program (the build copies them from 001_Obdelor/StreamingAssets) into the data folder, as shipped.
+        static void ShipStreamingAssets(string data_dir)
+        {
+            string from = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+            if (!Directory.Exists(from))
+                return;
+            foreach (string src in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string dst = Path.Combine(data_dir, "StreamingAssets", Path.GetRelativePath(from, src));
+                Directory.CreateDirectory(Path.GetDirectoryName(dst));
+                File.Copy(src, dst, true);
+            }
         }
 
         static string Env(string name)
