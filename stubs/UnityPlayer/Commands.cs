@@ -189,11 +189,19 @@ namespace UnityPlayer
             GameObject go = Find(target, out path);
             if (go != null)
             {
-                var data = new PointerEventData(EventSystem.current);
+                // a tap on it, in the input module's order: down up the hierarchy, up on the pressed one, click
+                var data = new PointerEventData(EventSystem.current)
+                {
+                    eligibleForClick = true, pointerEnter = go, rawPointerPress = go,
+                    clickCount = 1, clickTime = Time.unscaledTime,
+                };
                 GameObject down = ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
-                if (down != null)
-                    ExecuteEvents.Execute(down, data, ExecuteEvents.pointerUpHandler);
-                GameObject clicked = ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerClickHandler);
+                GameObject clicked = ExecuteEvents.GetEventHandler<IPointerClickHandler>(go);
+                data.pointerPress = down ?? clicked;
+                if (data.pointerPress != null)
+                    ExecuteEvents.Execute(data.pointerPress, data, ExecuteEvents.pointerUpHandler);
+                if (clicked != null)
+                    ExecuteEvents.Execute(clicked, data, ExecuteEvents.pointerClickHandler);
                 Say("click: {0} -> {1}", path, clicked != null ? clicked.name : down != null ? down.name + " (down/up only)" : "no handler");
                 return;
             }
