@@ -1,0 +1,56 @@
+using UnityEngine;
+
+/// <summary>
+/// 数学工具: 比例, 角度, 平面距离, 随机
+/// </summary>
+public static class MathUtils
+{
+    static System.Random s_random = new System.Random();
+
+    // cur/max, 限定在 0~1, max 为 0 时为 0
+    public static float GetRate(float cur, float max)
+    {
+        if (max <= 0) return 0;
+        return Mathf.Clamp01(cur / max);
+    }
+
+    // xz 平面上的方向 -> 角度 (z 轴为 0 度, 顺时针, 0~360)
+    public static float XZ2Degree(float x, float z)
+    {
+        float deg = Mathf.Atan2(x, z) * Mathf.Rad2Deg;
+        if (deg < 0) deg += 360f;
+        return deg;
+    }
+
+    // 把角度归到 step 个方向之一 (返回方向序号)
+    public static int GetAngleStep(float degree, int step)
+    {
+        float d = 360f / step;
+        degree = (degree % 360f + 360f) % 360f;
+        return ((int)Mathf.Floor((degree + d / 2) / d)) % step;
+    }
+
+    public static float Distance2D(Vector3 a, Vector3 b)
+    {
+        float dx = a.x - b.x, dz = a.z - b.z;
+        return Mathf.Sqrt(dx * dx + dz * dz);
+    }
+
+    public static bool IsNearBy2D(Vector3 a, Vector3 b, float dist)
+    {
+        float dx = a.x - b.x, dz = a.z - b.z;
+        return dx * dx + dz * dz <= dist * dist;
+    }
+
+    // [min, max)
+    public static int GetRandom(int min, int max)
+    {
+        lock (s_random)
+            return max > min ? s_random.Next(min, max) : min;
+    }
+
+    public static int GetRandomIndex(int count)
+    {
+        return GetRandom(0, count);
+    }
+}

@@ -1,0 +1,10 @@
+namespace BuildDefine
+{
+    // 一个技能的配置: 总时长与技能段
+    [System.Serializable]
+    public class SkillConfig
+    {
+        public float time;
+        public SkillPhrase skill_phrase = new SkillPhrase();
+    }
+}
