@@ -1,5 +1,4 @@
 using UnityEngine;
-using mygui;
 
 public class NoticeControl : Control
 {

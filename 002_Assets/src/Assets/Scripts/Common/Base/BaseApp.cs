@@ -1,7 +1,5 @@
-using baseio;
 using mygui2;
 using resource;
-using scenario;
 using System;
 using System.Collections;
 using System.Text;

@@ -1,4 +1,3 @@
-using country;
 using UnityEngine;
 using UnityEngine.UI;
 using mygui2;

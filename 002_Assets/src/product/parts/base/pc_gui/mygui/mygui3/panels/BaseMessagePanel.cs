@@ -3,7 +3,6 @@ using App.Data;
 using UnityEngine;
 using UnityEngine.UI;
 using mygui2;
-using policy;
 
 public class BaseMessagePanel : MyPanel2
 {

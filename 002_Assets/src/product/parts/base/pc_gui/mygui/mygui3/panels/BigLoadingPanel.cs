@@ -1,4 +1,3 @@
-using resource_manager;
 using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.UI;
