@@ -50,8 +50,39 @@ namespace UnityEngine
             get { RuntimePlatform p = platform; return p == RuntimePlatform.Android || p == RuntimePlatform.IPhonePlayer; }
         }
         public static bool isPlaying { get { return true; } }
+        public static bool isWebPlayer { get { return false; } }
+        public static int targetFrameRate { get; set; } = -1;
+        public static bool runInBackground { get; set; }
+        public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
+        public static SystemLanguage systemLanguage
+        {
+            get
+            {
+                string s = Environment.GetEnvironmentVariable("STANDIN_LANGUAGE");
+                SystemLanguage l;
+                if (!string.IsNullOrEmpty(s) && Enum.TryParse(s, true, out l)) return l;
+                return SystemLanguage.ChineseSimplified;
+            }
+        }
+        // the stand-in is always online through the local network
+        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
+
+        // no browser here: the address is written to the console for the start program to show
+        public static void OpenURL(string url) { Console.Error.WriteLine("[OpenURL] " + url); }
 
         public static void Quit() { StandInLoop.quit_requested = true; }
+    }
+
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+    public enum ThreadPriority { Low = 0, BelowNormal = 1, Normal = 2, High = 4 }
+
+    public enum SystemLanguage
+    {
+        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese,
+        Finnish, French, German, Greek, Hebrew, Icelandic = 19, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian,
+        Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish,
+        Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown, Hungarian = 18
     }
 
     public enum RuntimePlatform

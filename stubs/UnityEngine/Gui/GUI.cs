@@ -6,34 +6,251 @@ namespace UnityEngine
 {
     public class GUI
     {
-        // set by the start program: the text of the button to click during the next OnGUI pass
+        // set by the start program: the text of the button (or toggle, or toolbar entry) to click during the next OnGUI pass
         public static string standin_click_text;
         // the labels, buttons and fields drawn during the last OnGUI pass, e.g. "button: Start"
         public static List<string> standin_drawn = new List<string>();
 
         static List<string> s_drawing = new List<string>();
         static bool s_clicked;
+        static GUISkin s_skin;
 
         internal static void StandInBeginFrame()
         {
             s_drawing = new List<string>();
             s_clicked = false;
+            Event.current = new Event { type = EventType.Repaint, mousePosition = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y) };
+            GUILayoutUtility.Reset();
         }
 
         internal static void StandInEndFrame()
         {
             standin_drawn = s_drawing;
             if (s_clicked) standin_click_text = null;
+            Event.current = null;
         }
 
         internal static void Record(string kind, string text) { s_drawing.Add(kind + ": " + text); }
 
         internal static bool Click(string text)
         {
-            if (text == null || standin_click_text == null || s_clicked) return false;
+            if (!enabled || text == null || standin_click_text == null || s_clicked) return false;
             if (standin_click_text != text) return false;
             s_clicked = true;
+            changed = true;
             return true;
         }
+
+        internal static string TextOf(GUIContent c) { return c == null ? "" : (c.text ?? ""); }
+
+        public static GUISkin skin
+        {
+            get { if (s_skin == null) s_skin = new GUISkin(); return s_skin; }
+            set { s_skin = value; }
+        }
+        public static Color color { get; set; } = Color.white;
+        public static Color backgroundColor { get; set; } = Color.white;
+        public static Color contentColor { get; set; } = Color.white;
+        public static bool enabled { get; set; } = true;
+        public static bool changed { get; set; }
+        public static int depth { get; set; }
+        public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
+        public static string tooltip { get; set; } = "";
+
+        public static void Label(Rect position, string text) { Record("label", text); }
+        public static void Label(Rect position, string text, GUIStyle style) { Record("label", text); }
+        public static void Label(Rect position, GUIContent content) { Record("label", TextOf(content)); }
+        public static void Label(Rect position, GUIContent content, GUIStyle style) { Record("label", TextOf(content)); }
+        public static void Label(Rect position, Texture image) { }
+        public static void Box(Rect position, string text) { if (!string.IsNullOrEmpty(text)) Record("box", text); }
+        public static void Box(Rect position, string text, GUIStyle style) { Box(position, text); }
+        public static void Box(Rect position, GUIContent content) { Box(position, TextOf(content)); }
+        public static void Box(Rect position, GUIContent content, GUIStyle style) { Box(position, TextOf(content)); }
+        public static bool Button(Rect position, string text) { Record("button", text); return Click(text); }
+        public static bool Button(Rect position, string text, GUIStyle style) { return Button(position, text); }
+        public static bool Button(Rect position, GUIContent content) { return Button(position, TextOf(content)); }
+        public static bool Button(Rect position, GUIContent content, GUIStyle style) { return Button(position, TextOf(content)); }
+        public static bool Button(Rect position, Texture image) { return Button(position, image != null ? image.name : ""); }
+        public static bool RepeatButton(Rect position, string text) { return Button(position, text); }
+        public static bool Toggle(Rect position, bool value, string text) { Record("toggle", text + (value ? " [x]" : " [ ]")); return Click(text) ? !value : value; }
+        public static bool Toggle(Rect position, bool value, string text, GUIStyle style) { return Toggle(position, value, text); }
+        public static bool Toggle(Rect position, bool value, GUIContent content) { return Toggle(position, value, TextOf(content)); }
+        public static string TextField(Rect position, string text) { Record("field", text); return text; }
+        public static string TextField(Rect position, string text, int maxLength) { return TextField(position, text); }
+        public static string TextField(Rect position, string text, GUIStyle style) { return TextField(position, text); }
+        public static string TextArea(Rect position, string text) { Record("field", text); return text; }
+        public static string TextArea(Rect position, string text, GUIStyle style) { return TextArea(position, text); }
+        public static void DrawTexture(Rect position, Texture image) { }
+        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { }
+        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) { }
+        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { }
+        public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) { return value; }
+        public static float VerticalSlider(Rect position, float value, float topValue, float bottomValue) { return value; }
+        public static void BeginGroup(Rect position) { }
+        public static void EndGroup() { }
+        public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) { return scrollPosition; }
+        public static void EndScrollView() { }
+        public static void FocusControl(string name) { }
+        public static void SetNextControlName(string name) { }
+        public static string GetNameOfFocusedControl() { return ""; }
     }
+
+    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+
+    public class GUIContent
+    {
+        public GUIContent() { text = ""; }
+        public GUIContent(string text) { this.text = text; }
+        public GUIContent(Texture image) { this.image = image; text = ""; }
+        public GUIContent(string text, Texture image) { this.text = text; this.image = image; }
+        public GUIContent(string text, string tooltip) { this.text = text; this.tooltip = tooltip; }
+        public GUIContent(string text, Texture image, string tooltip) { this.text = text; this.image = image; this.tooltip = tooltip; }
+        public GUIContent(GUIContent src) { if (src != null) { text = src.text; image = src.image; tooltip = src.tooltip; } }
+
+        public static GUIContent none { get { return new GUIContent(""); } }
+
+        public string text { get; set; }
+        public Texture image { get; set; }
+        public string tooltip { get; set; } = "";
+    }
+
+    public class GUIStyleState
+    {
+        public Color textColor { get; set; } = Color.black;
+        public Texture2D background { get; set; }
+    }
+
+    public class GUIStyle
+    {
+        public GUIStyle() { }
+        public GUIStyle(GUIStyle other)
+        {
+            if (other == null) return;
+            name = other.name; font = other.font; fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment;
+            wordWrap = other.wordWrap; richText = other.richText; clipping = other.clipping;
+            fixedWidth = other.fixedWidth; fixedHeight = other.fixedHeight; stretchWidth = other.stretchWidth; stretchHeight = other.stretchHeight;
+            contentOffset = other.contentOffset;
+            normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background };
+            hover = new GUIStyleState { textColor = other.hover.textColor, background = other.hover.background };
+            active = new GUIStyleState { textColor = other.active.textColor, background = other.active.background };
+            focused = new GUIStyleState { textColor = other.focused.textColor, background = other.focused.background };
+            padding = new RectOffset(other.padding.left, other.padding.right, other.padding.top, other.padding.bottom);
+            margin = new RectOffset(other.margin.left, other.margin.right, other.margin.top, other.margin.bottom);
+            border = new RectOffset(other.border.left, other.border.right, other.border.top, other.border.bottom);
+        }
+
+        public static GUIStyle none { get { return new GUIStyle { name = "none" }; } }
+
+        public string name { get; set; } = "";
+        public Font font { get; set; }
+        public int fontSize { get; set; }
+        public FontStyle fontStyle { get; set; }
+        public TextAnchor alignment { get; set; }
+        public bool wordWrap { get; set; }
+        public bool richText { get; set; } = true;
+        public TextClipping clipping { get; set; }
+        public ImagePosition imagePosition { get; set; }
+        public float fixedWidth { get; set; }
+        public float fixedHeight { get; set; }
+        public bool stretchWidth { get; set; } = true;
+        public bool stretchHeight { get; set; }
+        public Vector2 contentOffset { get; set; }
+        public GUIStyleState normal { get; set; } = new GUIStyleState();
+        public GUIStyleState hover { get; set; } = new GUIStyleState();
+        public GUIStyleState active { get; set; } = new GUIStyleState();
+        public GUIStyleState focused { get; set; } = new GUIStyleState();
+        public GUIStyleState onNormal { get; set; } = new GUIStyleState();
+        public RectOffset padding { get; set; } = new RectOffset();
+        public RectOffset margin { get; set; } = new RectOffset();
+        public RectOffset border { get; set; } = new RectOffset();
+        public RectOffset overflow { get; set; } = new RectOffset();
+        public float lineHeight { get { return Mathf.Round((fontSize > 0 ? fontSize : 12) * 1.25f); } }
+
+        // half a font size per narrow character, a full one per wide (CJK) character
+        public Vector2 CalcSize(GUIContent content)
+        {
+            string t = content != null ? (content.text ?? "") : "";
+            int fs = fontSize > 0 ? fontSize : 12;
+            float w = 0f, maxw = 0f;
+            int lines = 1;
+            foreach (char c in t)
+            {
+                if (c == '\n') { maxw = Mathf.Max(maxw, w); w = 0f; lines++; continue; }
+                w += c > 0x2E7F ? fs : fs * 0.5f;
+            }
+            maxw = Mathf.Max(maxw, w);
+            return new Vector2(maxw + padding.horizontal, lines * lineHeight + padding.vertical);
+        }
+        public float CalcHeight(GUIContent content, float width)
+        {
+            Vector2 s = CalcSize(content);
+            float inner = width - padding.horizontal;
+            int wraps = wordWrap && inner > 0f ? Mathf.Max(1, Mathf.CeilToInt((s.x - padding.horizontal) / inner)) : 1;
+            return (s.y - padding.vertical) * wraps + padding.vertical;
+        }
+        public void CalcMinMaxWidth(GUIContent content, out float minWidth, out float maxWidth) { minWidth = maxWidth = CalcSize(content).x; }
+        public override string ToString() { return "GUIStyle '" + name + "'"; }
+    }
+
+    public enum TextClipping { Overflow, Clip }
+    public enum ImagePosition { ImageLeft, ImageAbove, ImageOnly, TextOnly }
+
+    public sealed class GUISkin : ScriptableObject
+    {
+        readonly Dictionary<string, GUIStyle> m_styles = new Dictionary<string, GUIStyle>();
+
+        GUIStyle Named(string n) { GUIStyle s; if (!m_styles.TryGetValue(n, out s)) { s = new GUIStyle { name = n }; m_styles[n] = s; } return s; }
+
+        public Font font { get; set; }
+        public GUIStyle box { get { return Named("box"); } set { m_styles["box"] = value; } }
+        public GUIStyle label { get { return Named("label"); } set { m_styles["label"] = value; } }
+        public GUIStyle textField { get { return Named("textfield"); } set { m_styles["textfield"] = value; } }
+        public GUIStyle textArea { get { return Named("textarea"); } set { m_styles["textarea"] = value; } }
+        public GUIStyle button { get { return Named("button"); } set { m_styles["button"] = value; } }
+        public GUIStyle toggle { get { return Named("toggle"); } set { m_styles["toggle"] = value; } }
+        public GUIStyle window { get { return Named("window"); } set { m_styles["window"] = value; } }
+        public GUIStyle horizontalSlider { get { return Named("horizontalslider"); } set { m_styles["horizontalslider"] = value; } }
+        public GUIStyle verticalScrollbar { get { return Named("verticalscrollbar"); } set { m_styles["verticalscrollbar"] = value; } }
+        public GUIStyle scrollView { get { return Named("scrollview"); } set { m_styles["scrollview"] = value; } }
+        public GUIStyle[] customStyles { get; set; } = new GUIStyle[0];
+
+        public GUIStyle GetStyle(string styleName) { return FindStyle(styleName) ?? Named(styleName.ToLowerInvariant()); }
+        public GUIStyle FindStyle(string styleName)
+        {
+            if (styleName == null) return null;
+            GUIStyle s;
+            if (m_styles.TryGetValue(styleName.ToLowerInvariant(), out s)) return s;
+            foreach (GUIStyle c in customStyles) if (c != null && c.name == styleName) return c;
+            return null;
+        }
+    }
+
+    public class Event
+    {
+        public static Event current { get; set; }
+
+        public EventType type { get; set; }
+        public Vector2 mousePosition { get; set; }
+        public Vector2 delta { get; set; }
+        public int button { get; set; }
+        public int clickCount { get; set; }
+        public KeyCode keyCode { get; set; }
+        public char character { get; set; }
+        public EventModifiers modifiers { get; set; }
+        public bool shift { get { return (modifiers & EventModifiers.Shift) != 0; } }
+        public bool control { get { return (modifiers & EventModifiers.Control) != 0; } }
+        public bool alt { get { return (modifiers & EventModifiers.Alt) != 0; } }
+        public bool isKey { get { return type == EventType.KeyDown || type == EventType.KeyUp; } }
+        public bool isMouse { get { return type == EventType.MouseDown || type == EventType.MouseUp || type == EventType.MouseDrag || type == EventType.MouseMove; } }
+        public void Use() { type = EventType.Used; }
+    }
+
+    public enum EventType
+    {
+        MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8,
+        DragUpdated = 9, DragPerform = 10, DragExited = 15, Ignore = 11, Used = 12, ValidateCommand = 13, ExecuteCommand = 14, ContextClick = 16
+    }
+
+    [System.Flags]
+    public enum EventModifiers { None = 0, Shift = 1, Control = 2, Alt = 4, Command = 8, Numeric = 16, CapsLock = 32, FunctionKey = 64 }
 }

@@ -62,6 +62,7 @@ namespace UnityEngine
             GUI.StandInBeginFrame();
             Broadcast("OnGUI", false);
             GUI.StandInEndFrame();
+            Input.StandInEndFrame();
 
             StepCoroutines(Phase.EndOfFrame);
             ProcessDestroys();

@@ -5,11 +5,6 @@ using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using UnityEngine.Scripting;
-using UnityEngine.Video;
-using UnityEngine.Playables;
-using UnityEngine.Rendering;
-using UnityEngine.SceneManagement;
 
 public class HerowayPipeiPanel : mygui2.MyPanel2
 {

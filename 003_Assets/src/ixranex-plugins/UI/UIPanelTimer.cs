@@ -3,7 +3,6 @@ using scenario;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Assertions;
 
 namespace scenario
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine;
-using UnityEngine.AI;
 using entity;
 using JLSGUbWRWlHBPFk832;
 using MyNetwork;

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using UnityEngine.UI;
-using UnityEngine.Profiling;
 using entity;
 using UIList = UnityEngine.UI.List;
 

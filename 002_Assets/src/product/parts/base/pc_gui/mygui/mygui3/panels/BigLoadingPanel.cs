@@ -1,6 +1,5 @@
 using resource_manager;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using mygui2;

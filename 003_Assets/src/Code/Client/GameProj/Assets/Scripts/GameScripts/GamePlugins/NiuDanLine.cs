@@ -5,7 +5,6 @@ using easing;
 using mygui2;
 using PackGashapon;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.UI;
 
 internal class NiuDanLogic : UILogic {

@@ -5,7 +5,6 @@ using Package;
 using Thrift.Protocol;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 using game.main;
 using UnityEngine.Events;
 using mygui2;

@@ -1,0 +1,18 @@
+// Stand-in for the Unity engine: QualitySettings, plain values.
+namespace UnityEngine
+{
+    public sealed class QualitySettings
+    {
+        static int s_level = 2;
+        public static string[] names { get { return new string[] { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" }; } }
+        public static int GetQualityLevel() { return s_level; }
+        public static void SetQualityLevel(int index) { s_level = index; }
+        public static void SetQualityLevel(int index, bool applyExpensiveChanges) { s_level = index; }
+        public static int masterTextureLimit { get; set; }
+        public static int vSyncCount { get; set; }
+        public static int antiAliasing { get; set; }
+        public static int pixelLightCount { get; set; }
+        public static float shadowDistance { get; set; }
+        public static float lodBias { get; set; } = 1f;
+    }
+}

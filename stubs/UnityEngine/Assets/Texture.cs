@@ -1,0 +1,223 @@
+// Stand-in for the Unity engine: Texture, Texture2D and RenderTexture. Pixels are kept in memory; nothing is uploaded.
+using System;
+using System.IO;
+using System.IO.Compression;
+
+namespace UnityEngine
+{
+    public class Texture : Object
+    {
+        internal int m_width;
+        internal int m_height;
+
+        public virtual int width { get { return m_width; } set { m_width = value; } }
+        public virtual int height { get { return m_height; } set { m_height = value; } }
+        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
+        public TextureWrapMode wrapMode { get; set; }
+        public int anisoLevel { get; set; } = 1;
+        public float mipMapBias { get; set; }
+        public Vector2 texelSize { get { return new Vector2(m_width > 0 ? 1f / m_width : 0f, m_height > 0 ? 1f / m_height : 0f); } }
+        public IntPtr GetNativeTexturePtr() { return IntPtr.Zero; }
+    }
+
+    public sealed class Texture2D : Texture
+    {
+        Color[] m_pixels;
+        byte[] m_image_bytes;
+
+        public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height, format, mipmap, false) { }
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap, bool linear)
+        {
+            m_width = width;
+            m_height = height;
+            this.format = format;
+            mipmapCount = mipmap ? 1 + (int)Math.Floor(Math.Log(Math.Max(1, Math.Max(width, height)), 2)) : 1;
+            m_pixels = new Color[Math.Max(0, width * height)];
+        }
+
+        public TextureFormat format { get; private set; }
+        public int mipmapCount { get; private set; }
+        public static Texture2D whiteTexture { get { Texture2D t = new Texture2D(4, 4); t.SetPixels(Fill(16, Color.white)); return t; } }
+        public static Texture2D blackTexture { get { Texture2D t = new Texture2D(4, 4); t.SetPixels(Fill(16, Color.black)); return t; } }
+        static Color[] Fill(int n, Color c) { Color[] a = new Color[n]; for (int i = 0; i < n; i++) a[i] = c; return a; }
+
+        // keeps the bytes and takes the size from the PNG or JPEG header; false if it is neither
+        public bool LoadImage(byte[] data) { return LoadImage(data, false); }
+        public bool LoadImage(byte[] data, bool markNonReadable)
+        {
+            int w, h;
+            if (data == null || !ImageSize(data, out w, out h))
+            {
+                // Unity shows a red question mark of 8x8 for data it cannot read
+                m_width = 8; m_height = 8;
+                m_pixels = Fill(64, Color.red);
+                return false;
+            }
+            m_image_bytes = data;
+            m_width = w;
+            m_height = h;
+            m_pixels = new Color[w * h];
+            return true;
+        }
+        public bool LoadRawTextureData(byte[] data) { m_image_bytes = data; return true; }
+        public byte[] GetRawTextureData() { return m_image_bytes ?? new byte[0]; }
+
+        static bool ImageSize(byte[] d, out int w, out int h)
+        {
+            w = h = 0;
+            if (d.Length >= 24 && d[0] == 0x89 && d[1] == (byte)'P' && d[2] == (byte)'N' && d[3] == (byte)'G')
+            {
+                w = (d[16] << 24) | (d[17] << 16) | (d[18] << 8) | d[19];
+                h = (d[20] << 24) | (d[21] << 16) | (d[22] << 8) | d[23];
+                return w > 0 && h > 0;
+            }
+            if (d.Length >= 4 && d[0] == 0xFF && d[1] == 0xD8)
+            {
+                int i = 2;
+                while (i + 9 < d.Length)
+                {
+                    if (d[i] != 0xFF) { i++; continue; }
+                    byte m = d[i + 1];
+                    if (m >= 0xC0 && m <= 0xCF && m != 0xC4 && m != 0xC8 && m != 0xCC)
+                    {
+                        h = (d[i + 5] << 8) | d[i + 6];
+                        w = (d[i + 7] << 8) | d[i + 8];
+                        return w > 0 && h > 0;
+                    }
+                    int len = (d[i + 2] << 8) | d[i + 3];
+                    i += 2 + len;
+                }
+            }
+            return false;
+        }
+
+        public Color GetPixel(int x, int y)
+        {
+            if (m_width == 0 || m_height == 0) return Color.clear;
+            x = Mathf.Clamp(x, 0, m_width - 1); y = Mathf.Clamp(y, 0, m_height - 1);
+            return m_pixels[y * m_width + x];
+        }
+        public void SetPixel(int x, int y, Color color)
+        {
+            if (x < 0 || y < 0 || x >= m_width || y >= m_height) return;
+            m_pixels[y * m_width + x] = color;
+        }
+        public Color GetPixelBilinear(float u, float v) { return GetPixel((int)(u * m_width), (int)(v * m_height)); }
+        public Color[] GetPixels() { return (Color[])m_pixels.Clone(); }
+        public Color[] GetPixels(int miplevel) { return GetPixels(); }
+        public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
+        {
+            Color[] r = new Color[blockWidth * blockHeight];
+            for (int j = 0; j < blockHeight; j++) for (int i = 0; i < blockWidth; i++) r[j * blockWidth + i] = GetPixel(x + i, y + j);
+            return r;
+        }
+        public void SetPixels(Color[] colors) { SetPixels(0, 0, m_width, m_height, colors); }
+        public void SetPixels(Color[] colors, int miplevel) { SetPixels(colors); }
+        public void SetPixels(int x, int y, int blockWidth, int blockHeight, Color[] colors)
+        {
+            for (int j = 0; j < blockHeight; j++) for (int i = 0; i < blockWidth; i++)
+                {
+                    int k = j * blockWidth + i;
+                    if (k < colors.Length) SetPixel(x + i, y + j, colors[k]);
+                }
+        }
+        public Color32[] GetPixels32() { Color32[] r = new Color32[m_pixels.Length]; for (int i = 0; i < r.Length; i++) r[i] = m_pixels[i]; return r; }
+        public void SetPixels32(Color32[] colors) { for (int i = 0; i < colors.Length && i < m_pixels.Length; i++) m_pixels[i] = colors[i]; }
+        public void Apply() { }
+        public void Apply(bool updateMipmaps) { }
+        public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
+        public void Compress(bool highQuality) { }
+        public bool Resize(int width, int height)
+        {
+            m_width = width; m_height = height; m_pixels = new Color[width * height];
+            return true;
+        }
+        public bool Resize(int width, int height, TextureFormat format, bool hasMipMap) { this.format = format; return Resize(width, height); }
+        // copies from the active render target, which holds nothing here
+        public void ReadPixels(Rect source, int destX, int destY) { }
+        public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
+
+        // a real PNG of the held pixels (8-bit RGBA)
+        public byte[] EncodeToPNG()
+        {
+            MemoryStream raw = new MemoryStream();
+            for (int y = m_height - 1; y >= 0; y--)
+            {
+                raw.WriteByte(0);
+                for (int x = 0; x < m_width; x++)
+                {
+                    Color32 c = m_pixels[y * m_width + x];
+                    raw.WriteByte(c.r); raw.WriteByte(c.g); raw.WriteByte(c.b); raw.WriteByte(c.a);
+                }
+            }
+            MemoryStream z = new MemoryStream();
+            using (ZLibStream zs = new ZLibStream(z, CompressionLevel.Optimal, true)) raw.WriteTo(zs);
+            MemoryStream png = new MemoryStream();
+            png.Write(new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A }, 0, 8);
+            byte[] ihdr = new byte[13];
+            Be(ihdr, 0, m_width); Be(ihdr, 4, m_height);
+            ihdr[8] = 8; ihdr[9] = 6;
+            Chunk(png, "IHDR", ihdr);
+            Chunk(png, "IDAT", z.ToArray());
+            Chunk(png, "IEND", new byte[0]);
+            return png.ToArray();
+        }
+        static void Be(byte[] b, int o, int v) { b[o] = (byte)(v >> 24); b[o + 1] = (byte)(v >> 16); b[o + 2] = (byte)(v >> 8); b[o + 3] = (byte)v; }
+        static void Chunk(Stream s, string type, byte[] data)
+        {
+            byte[] len = new byte[4]; Be(len, 0, data.Length); s.Write(len, 0, 4);
+            byte[] td = new byte[4 + data.Length];
+            for (int i = 0; i < 4; i++) td[i] = (byte)type[i];
+            Buffer.BlockCopy(data, 0, td, 4, data.Length);
+            s.Write(td, 0, td.Length);
+            byte[] crc = new byte[4]; Be(crc, 0, (int)Crc32(td)); s.Write(crc, 0, 4);
+        }
+        static uint Crc32(byte[] d)
+        {
+            uint c = 0xFFFFFFFF;
+            foreach (byte b in d)
+            {
+                c ^= b;
+                for (int k = 0; k < 8; k++) c = (c & 1) != 0 ? 0xEDB88320 ^ (c >> 1) : c >> 1;
+            }
+            return c ^ 0xFFFFFFFF;
+        }
+
+        internal override void OnCloned(Object original)
+        {
+            m_pixels = (Color[])((Texture2D)original).m_pixels.Clone();
+        }
+    }
+
+    public sealed class RenderTexture : Texture
+    {
+        public RenderTexture(int width, int height, int depth) { m_width = width; m_height = height; this.depth = depth; }
+        public RenderTexture(int width, int height, int depth, RenderTextureFormat format) : this(width, height, depth) { this.format = format; }
+
+        public static RenderTexture active { get; set; }
+        public int depth { get; set; }
+        public RenderTextureFormat format { get; set; }
+        public int antiAliasing { get; set; } = 1;
+        public bool useMipMap { get; set; }
+        public bool isCreated { get; private set; }
+
+        public bool Create() { isCreated = true; return true; }
+        public void Release() { isCreated = false; }
+        public bool IsCreated() { return isCreated; }
+        public void DiscardContents() { }
+        public static RenderTexture GetTemporary(int width, int height) { return new RenderTexture(width, height, 0); }
+        public static RenderTexture GetTemporary(int width, int height, int depthBuffer) { return new RenderTexture(width, height, depthBuffer); }
+        public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format) { return new RenderTexture(width, height, depthBuffer, format); }
+        public static void ReleaseTemporary(RenderTexture temp) { if (temp != null) temp.Release(); }
+    }
+
+    public enum TextureFormat
+    {
+        Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, DXT1 = 10, DXT5 = 12, RGBA4444 = 13, BGRA32 = 14,
+        PVRTC_RGB2 = 30, PVRTC_RGBA2 = 31, PVRTC_RGB4 = 32, PVRTC_RGBA4 = 33, ETC_RGB4 = 34, ATC_RGB4 = 35, ATC_RGBA8 = 36, ETC2_RGBA8 = 47
+    }
+    public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, Shadowmap = 3, RGB565 = 4, ARGB4444 = 5, ARGB1555 = 6, Default = 7, DefaultHDR = 9 }
+    public enum FilterMode { Point, Bilinear, Trilinear }
+    public enum TextureWrapMode { Repeat, Clamp }
+}

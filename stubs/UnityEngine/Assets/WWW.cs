@@ -1,0 +1,299 @@
+// Stand-in for the Unity engine: WWW, HTTP GET/POST and file:// reads through .NET, running in the background.
+// A coroutine that yields a WWW waits until it is done.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public class WWW : IDisposable, IStandInAwaitable
+    {
+        static readonly HttpClient s_client = new HttpClient { Timeout = TimeSpan.FromSeconds(60) };
+
+        readonly CancellationTokenSource m_cancel = new CancellationTokenSource();
+        volatile bool m_done;
+        volatile string m_error;
+        byte[] m_bytes = new byte[0];
+        long m_expected = -1;
+        long m_received;
+        Dictionary<string, string> m_response_headers = new Dictionary<string, string>();
+        AssetBundle m_bundle;
+        bool m_disposed;
+
+        public WWW(string url) { Begin(url, null, null); }
+        public WWW(string url, WWWForm form) { Begin(url, form.data, form.headers); }
+        public WWW(string url, byte[] postData) { Begin(url, postData ?? new byte[0], null); }
+        public WWW(string url, byte[] postData, Dictionary<string, string> headers) { Begin(url, postData, headers); }
+        public WWW(string url, byte[] postData, Hashtable headers)
+        {
+            Dictionary<string, string> h = new Dictionary<string, string>();
+            if (headers != null) foreach (DictionaryEntry e in headers) h[e.Key.ToString()] = e.Value == null ? "" : e.Value.ToString();
+            Begin(url, postData, h);
+        }
+
+        public string url { get; private set; }
+        public bool isDone { get { return m_done; } }
+        bool IStandInAwaitable.standin_done { get { return m_done; } }
+        public string error { get { return m_done ? m_error : null; } }
+        public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
+        public int bytesDownloaded { get { return (int)Interlocked.Read(ref m_received); } }
+        public int size { get { return m_done ? m_bytes.Length : 0; } }
+        public string text
+        {
+            get
+            {
+                if (!m_done) return "";
+                byte[] b = m_bytes;
+                int start = b.Length >= 3 && b[0] == 0xEF && b[1] == 0xBB && b[2] == 0xBF ? 3 : 0;
+                return Encoding.UTF8.GetString(b, start, b.Length - start);
+            }
+        }
+        public float progress
+        {
+            get
+            {
+                if (m_done) return 1f;
+                long exp = Interlocked.Read(ref m_expected);
+                return exp > 0 ? Mathf.Clamp01((float)Interlocked.Read(ref m_received) / exp) : 0f;
+            }
+        }
+        public float uploadProgress { get { return m_done ? 1f : 0f; } }
+        public Dictionary<string, string> responseHeaders { get { return m_done ? m_response_headers : new Dictionary<string, string>(); } }
+        public ThreadPriority threadPriority { get; set; }
+        public AssetBundle assetBundle
+        {
+            get
+            {
+                if (!m_done || m_error != null) return null;
+                if (m_bundle == null) m_bundle = AssetBundle.LoadFromMemory(m_bytes);
+                return m_bundle;
+            }
+        }
+        public Texture2D texture
+        {
+            get
+            {
+                Texture2D t = new Texture2D(2, 2);
+                if (m_done && m_error == null) t.LoadImage(m_bytes);
+                return t;
+            }
+        }
+        public Texture2D textureNonReadable { get { return texture; } }
+        public void LoadImageIntoTexture(Texture2D tex) { if (tex != null && m_done) tex.LoadImage(m_bytes); }
+
+        public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
+        public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return new WWW(url); }
+
+        void Begin(string url, byte[] postData, Dictionary<string, string> headers)
+        {
+            this.url = url;
+            Task.Run(() => Run(url, postData, headers));
+        }
+
+        async Task Run(string url, byte[] postData, Dictionary<string, string> headers)
+        {
+            try
+            {
+                if (url == null) throw new ArgumentNullException("url");
+                if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("jar:file://", StringComparison.OrdinalIgnoreCase))
+                {
+                    string path = url.Substring(url.IndexOf("file://", StringComparison.OrdinalIgnoreCase) + 7);
+                    path = Uri.UnescapeDataString(path);
+                    if (path.Length > 2 && path[0] == '/' && path[2] == ':') path = path.Substring(1);
+                    if (!File.Exists(path)) { m_error = "Couldn't open file " + path; return; }
+                    byte[] data = await File.ReadAllBytesAsync(path, m_cancel.Token);
+                    Interlocked.Exchange(ref m_expected, data.Length);
+                    Interlocked.Exchange(ref m_received, data.Length);
+                    m_bytes = data;
+                    return;
+                }
+                HttpRequestMessage req = new HttpRequestMessage(postData != null ? HttpMethod.Post : HttpMethod.Get, url);
+                if (postData != null) req.Content = new ByteArrayContent(postData);
+                if (headers != null)
+                    foreach (KeyValuePair<string, string> h in headers)
+                    {
+                        if (req.Headers.TryAddWithoutValidation(h.Key, h.Value)) continue;
+                        if (req.Content != null)
+                        {
+                            req.Content.Headers.Remove(h.Key);
+                            req.Content.Headers.TryAddWithoutValidation(h.Key, h.Value);
+                        }
+                    }
+                using (HttpResponseMessage resp = await s_client.SendAsync(req, HttpCompletionOption.ResponseHeadersRead, m_cancel.Token))
+                {
+                    Dictionary<string, string> rh = new Dictionary<string, string>();
+                    rh["STATUS"] = "HTTP/" + resp.Version + " " + (int)resp.StatusCode + " " + resp.ReasonPhrase;
+                    foreach (KeyValuePair<string, IEnumerable<string>> h in resp.Headers) rh[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
+                    foreach (KeyValuePair<string, IEnumerable<string>> h in resp.Content.Headers) rh[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
+                    m_response_headers = rh;
+                    if (resp.Content.Headers.ContentLength.HasValue) Interlocked.Exchange(ref m_expected, resp.Content.Headers.ContentLength.Value);
+                    MemoryStream ms = new MemoryStream();
+                    using (Stream s = await resp.Content.ReadAsStreamAsync(m_cancel.Token))
+                    {
+                        byte[] buf = new byte[16384];
+                        int n;
+                        while ((n = await s.ReadAsync(buf, 0, buf.Length, m_cancel.Token)) > 0)
+                        {
+                            ms.Write(buf, 0, n);
+                            Interlocked.Add(ref m_received, n);
+                        }
+                    }
+                    m_bytes = ms.ToArray();
+                    if ((int)resp.StatusCode >= 400) m_error = (int)resp.StatusCode + " " + resp.ReasonPhrase;
+                }
+            }
+            catch (OperationCanceledException) { m_error = m_disposed ? "aborted" : "Request timeout"; }
+            catch (HttpRequestException e) { m_error = e.InnerException != null ? e.InnerException.Message : e.Message; }
+            catch (Exception e) { m_error = e.Message; }
+            finally { m_done = true; }
+        }
+
+        public void Dispose()
+        {
+            if (m_disposed) return;
+            m_disposed = true;
+            if (!m_done) m_cancel.Cancel();
+        }
+
+        // ---- URL escaping ----
+        public static string EscapeURL(string s) { return EscapeURL(s, Encoding.UTF8); }
+        public static string EscapeURL(string s, Encoding e)
+        {
+            if (s == null) return null;
+            StringBuilder sb = new StringBuilder();
+            foreach (byte b in e.GetBytes(s))
+            {
+                char c = (char)b;
+                if ((c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z') || (c >= '0' && c <= '9') || c == '-' || c == '_' || c == '.' || c == '*') sb.Append(c);
+                else if (c == ' ') sb.Append('+');
+                else sb.Append('%').Append(((int)b).ToString("x2"));
+            }
+            return sb.ToString();
+        }
+        public static string UnEscapeURL(string s) { return UnEscapeURL(s, Encoding.UTF8); }
+        // decodes %XX bytes in the given encoding, %uXXXX UTF-16 units and '+' as space
+        public static string UnEscapeURL(string s, Encoding e)
+        {
+            if (s == null) return null;
+            StringBuilder sb = new StringBuilder();
+            List<byte> pending = new List<byte>();
+            Action flush = () => { if (pending.Count > 0) { sb.Append(e.GetString(pending.ToArray())); pending.Clear(); } };
+            for (int i = 0; i < s.Length; i++)
+            {
+                char c = s[i];
+                if (c == '%' && i + 5 < s.Length + 0 && (s[i + 1] == 'u' || s[i + 1] == 'U') && IsHex(s, i + 2, 4))
+                {
+                    flush();
+                    sb.Append((char)Convert.ToInt32(s.Substring(i + 2, 4), 16));
+                    i += 5;
+                }
+                else if (c == '%' && IsHex(s, i + 1, 2))
+                {
+                    pending.Add(Convert.ToByte(s.Substring(i + 1, 2), 16));
+                    i += 2;
+                }
+                else
+                {
+                    flush();
+                    sb.Append(c == '+' ? ' ' : c);
+                }
+            }
+            flush();
+            return sb.ToString();
+        }
+        static bool IsHex(string s, int start, int count)
+        {
+            if (start + count > s.Length) return false;
+            for (int i = start; i < start + count; i++) if (!Uri.IsHexDigit(s[i])) return false;
+            return true;
+        }
+    }
+
+    public class WWWForm
+    {
+        readonly List<byte[]> m_fields = new List<byte[]>();
+        readonly List<string> m_names = new List<string>();
+        readonly List<string> m_files = new List<string>();
+        readonly List<string> m_types = new List<string>();
+        readonly byte[] m_boundary;
+        bool m_multipart;
+
+        public WWWForm()
+        {
+            m_boundary = Encoding.ASCII.GetBytes("standin" + Guid.NewGuid().ToString("N").Substring(0, 24));
+        }
+
+        public void AddField(string fieldName, string value) { AddField(fieldName, value, Encoding.UTF8); }
+        public void AddField(string fieldName, string value, Encoding e)
+        {
+            m_names.Add(fieldName);
+            m_files.Add(null);
+            m_types.Add("text/plain; charset=\"" + e.WebName + "\"");
+            m_fields.Add(e.GetBytes(value ?? ""));
+        }
+        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
+        public void AddBinaryData(string fieldName, byte[] contents) { AddBinaryData(fieldName, contents, null, null); }
+        public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddBinaryData(fieldName, contents, fileName, null); }
+        public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
+        {
+            m_multipart = true;
+            m_names.Add(fieldName);
+            m_files.Add(fileName ?? fieldName + ".dat");
+            m_types.Add(mimeType ?? "application/octet-stream");
+            m_fields.Add(contents ?? new byte[0]);
+        }
+
+        public Dictionary<string, string> headers
+        {
+            get
+            {
+                Dictionary<string, string> h = new Dictionary<string, string>();
+                h["Content-Type"] = m_multipart
+                    ? "multipart/form-data; boundary=\"" + Encoding.ASCII.GetString(m_boundary) + "\""
+                    : "application/x-www-form-urlencoded";
+                return h;
+            }
+        }
+
+        public byte[] data
+        {
+            get
+            {
+                MemoryStream ms = new MemoryStream();
+                if (m_multipart)
+                {
+                    byte[] dd = Encoding.ASCII.GetBytes("--"), crlf = Encoding.ASCII.GetBytes("\r\n");
+                    for (int i = 0; i < m_fields.Count; i++)
+                    {
+                        ms.Write(crlf, 0, 2); ms.Write(dd, 0, 2); ms.Write(m_boundary, 0, m_boundary.Length); ms.Write(crlf, 0, 2);
+                        string head = "Content-Type: " + m_types[i] + "\r\nContent-disposition: form-data; name=\"" + m_names[i] + "\"";
+                        if (m_files[i] != null) head += "; filename=\"" + m_files[i] + "\"";
+                        head += "\r\n\r\n";
+                        byte[] hb = Encoding.UTF8.GetBytes(head);
+                        ms.Write(hb, 0, hb.Length);
+                        ms.Write(m_fields[i], 0, m_fields[i].Length);
+                    }
+                    ms.Write(crlf, 0, 2); ms.Write(dd, 0, 2); ms.Write(m_boundary, 0, m_boundary.Length); ms.Write(dd, 0, 2); ms.Write(crlf, 0, 2);
+                }
+                else
+                {
+                    for (int i = 0; i < m_fields.Count; i++)
+                    {
+                        if (i > 0) ms.WriteByte((byte)'&');
+                        byte[] n = Encoding.ASCII.GetBytes(WWW.EscapeURL(m_names[i]));
+                        byte[] v = Encoding.ASCII.GetBytes(WWW.EscapeURL(Encoding.UTF8.GetString(m_fields[i])));
+                        ms.Write(n, 0, n.Length);
+                        ms.WriteByte((byte)'=');
+                        ms.Write(v, 0, v.Length);
+                    }
+                }
+                return ms.ToArray();
+            }
+        }
+    }
+}

@@ -1,0 +1,96 @@
+// Stand-in for the Unity engine: AudioSource, AudioClip and AudioListener. They hold their values and play nothing;
+// "playing" lasts as long as the clip would.
+namespace UnityEngine
+{
+    public sealed class AudioSource : Behaviour
+    {
+        float m_started = -1f;
+        bool m_paused;
+
+        public AudioClip clip { get; set; }
+        public float volume { get; set; } = 1f;
+        public float pitch { get; set; } = 1f;
+        public bool loop { get; set; }
+        public bool mute { get; set; }
+        public bool playOnAwake { get; set; } = true;
+        public int priority { get; set; } = 128;
+        public float spatialBlend { get; set; }
+        public float minDistance { get; set; } = 1f;
+        public float maxDistance { get; set; } = 500f;
+        public bool ignoreListenerPause { get; set; }
+        public bool ignoreListenerVolume { get; set; }
+        public float time
+        {
+            get { return isPlaying ? (Time.time - m_started) : 0f; }
+            set { if (m_started >= 0f) m_started = Time.time - value; }
+        }
+        public bool isPlaying
+        {
+            get
+            {
+                if (m_started < 0f || m_paused) return false;
+                if (loop || clip == null) return clip != null;
+                return Time.time - m_started < clip.length;
+            }
+        }
+
+        public void Play() { m_started = Time.time; m_paused = false; }
+        public void Play(ulong delay) { Play(); }
+        public void PlayDelayed(float delay) { m_started = Time.time + delay; m_paused = false; }
+        public void PlayOneShot(AudioClip clip) { }
+        public void PlayOneShot(AudioClip clip, float volumeScale) { }
+        public void Stop() { m_started = -1f; m_paused = false; }
+        public void Pause() { m_paused = true; }
+        public void UnPause() { m_paused = false; }
+
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
+    }
+
+    public sealed class AudioClip : Object
+    {
+        float[] m_data;
+
+        public int samples { get; private set; }
+        public int channels { get; private set; } = 1;
+        public int frequency { get; private set; } = 44100;
+        public float length { get { return frequency > 0 ? (float)samples / frequency : 0f; } }
+        public bool isReadyToPlay { get { return true; } }
+        public AudioDataLoadState loadState { get { return AudioDataLoadState.Loaded; } }
+
+        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
+        {
+            AudioClip c = new AudioClip();
+            c.name = name;
+            c.samples = lengthSamples;
+            c.channels = channels;
+            c.frequency = frequency;
+            c.m_data = new float[lengthSamples * channels];
+            return c;
+        }
+        public bool GetData(float[] data, int offsetSamples)
+        {
+            if (m_data == null) return false;
+            int start = offsetSamples * channels;
+            for (int i = 0; i < data.Length && start + i < m_data.Length; i++) data[i] = m_data[start + i];
+            return true;
+        }
+        public bool SetData(float[] data, int offsetSamples)
+        {
+            if (m_data == null) m_data = new float[samples * channels];
+            int start = offsetSamples * channels;
+            for (int i = 0; i < data.Length && start + i < m_data.Length; i++) m_data[start + i] = data[i];
+            return true;
+        }
+        public bool LoadAudioData() { return true; }
+        public bool UnloadAudioData() { return true; }
+    }
+
+    public enum AudioDataLoadState { Unloaded, Loading, Loaded, Failed }
+
+    public sealed class AudioListener : Behaviour
+    {
+        public static float volume { get; set; } = 1f;
+        public static bool pause { get; set; }
+    }
+}

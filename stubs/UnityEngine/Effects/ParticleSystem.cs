@@ -1,0 +1,100 @@
+// Stand-in for the Unity engine: ParticleSystem (Unity 5.0 surface). It emits nothing; it plays for its duration.
+namespace UnityEngine
+{
+    public sealed class ParticleSystem : Component
+    {
+        float m_started = -1f;
+        bool m_paused;
+
+        public float duration { get; set; } = 5f;
+        public bool loop { get; set; } = true;
+        public bool playOnAwake { get; set; } = true;
+        public bool enableEmission { get; set; } = true;
+        public float emissionRate { get; set; } = 10f;
+        public float startDelay { get; set; }
+        public float startLifetime { get; set; } = 5f;
+        public float startSpeed { get; set; } = 5f;
+        public float startSize { get; set; } = 1f;
+        public float startRotation { get; set; }
+        public Color startColor { get; set; } = Color.white;
+        public float gravityModifier { get; set; }
+        public float playbackSpeed { get; set; } = 1f;
+        public int maxParticles { get; set; } = 1000;
+        public uint randomSeed { get; set; }
+        public ParticleSystemSimulationSpace simulationSpace { get; set; }
+        public int particleCount { get { return 0; } }
+        public float time
+        {
+            get { return m_started < 0f ? 0f : (Time.time - m_started) * playbackSpeed; }
+            set { m_started = Time.time - value / (playbackSpeed == 0f ? 1f : playbackSpeed); }
+        }
+        public bool isPlaying { get { return m_started >= 0f && !m_paused && (loop || time < duration + startDelay); } }
+        public bool isStopped { get { return m_started < 0f; } }
+        public bool isPaused { get { return m_paused; } }
+        public bool isEmitting { get { return isPlaying && enableEmission; } }
+
+        ParticleSystem[] Children(bool withChildren)
+        {
+            return withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new ParticleSystem[] { this };
+        }
+        public void Play() { Play(true); }
+        public void Play(bool withChildren) { foreach (ParticleSystem p in Children(withChildren)) { p.m_started = Time.time; p.m_paused = false; } }
+        public void Stop() { Stop(true); }
+        public void Stop(bool withChildren) { foreach (ParticleSystem p in Children(withChildren)) { p.m_started = -1f; p.m_paused = false; } }
+        public void Pause() { Pause(true); }
+        public void Pause(bool withChildren) { foreach (ParticleSystem p in Children(withChildren)) p.m_paused = true; }
+        public void Clear() { }
+        public void Clear(bool withChildren) { }
+        public void Simulate(float t) { Simulate(t, true, true); }
+        public void Simulate(float t, bool withChildren) { Simulate(t, withChildren, true); }
+        public void Simulate(float t, bool withChildren, bool restart)
+        {
+            foreach (ParticleSystem p in Children(withChildren)) { if (restart || p.m_started < 0f) p.m_started = Time.time; p.m_started -= t; p.m_paused = true; }
+        }
+        public void Emit(int count) { }
+        public bool IsAlive() { return IsAlive(true); }
+        public bool IsAlive(bool withChildren) { foreach (ParticleSystem p in Children(withChildren)) if (p.isPlaying) return true; return false; }
+    }
+
+    public enum ParticleSystemSimulationSpace { Local, World }
+
+    public sealed class ParticleSystemRenderer : Renderer
+    {
+        public Mesh mesh { get; set; }
+        public float lengthScale { get; set; } = 2f;
+        public float maxParticleSize { get; set; } = 0.5f;
+    }
+
+    public sealed class LineRenderer : Renderer
+    {
+        Vector3[] m_positions = new Vector3[2];
+
+        public bool useWorldSpace { get; set; } = true;
+        public Color startColor { get; set; } = Color.white;
+        public Color endColor { get; set; } = Color.white;
+        public float startWidth { get; set; } = 1f;
+        public float endWidth { get; set; } = 1f;
+        public int positionCount
+        {
+            get { return m_positions.Length; }
+            set { System.Array.Resize(ref m_positions, System.Math.Max(0, value)); }
+        }
+        public int numPositions { get { return positionCount; } set { positionCount = value; } }
+
+        public void SetVertexCount(int count) { positionCount = count; }
+        public void SetPosition(int index, Vector3 position) { if (index >= 0 && index < m_positions.Length) m_positions[index] = position; }
+        public Vector3 GetPosition(int index) { return m_positions[index]; }
+        public void SetPositions(Vector3[] positions) { if (positions != null) m_positions = (Vector3[])positions.Clone(); }
+        public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
+        public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
+    }
+
+    public sealed class TrailRenderer : Renderer
+    {
+        public float time { get; set; } = 5f;
+        public float startWidth { get; set; } = 1f;
+        public float endWidth { get; set; }
+        public bool autodestruct { get; set; }
+        public void Clear() { }
+    }
+}

@@ -1,0 +1,94 @@
+// Stand-in for the Unity engine: GUILayout and GUILayoutUtility. Controls are laid out nowhere; they are recorded
+// and clicked through GUI.
+namespace UnityEngine
+{
+    public sealed class GUILayoutOption
+    {
+        internal readonly string m_kind;
+        internal readonly object m_value;
+        internal GUILayoutOption(string kind, object value) { m_kind = kind; m_value = value; }
+    }
+
+    public class GUILayout
+    {
+        static readonly Rect s_none = new Rect(0f, 0f, 0f, 0f);
+
+        public static GUILayoutOption Width(float width) { return new GUILayoutOption("width", width); }
+        public static GUILayoutOption Height(float height) { return new GUILayoutOption("height", height); }
+        public static GUILayoutOption MinWidth(float minWidth) { return new GUILayoutOption("minwidth", minWidth); }
+        public static GUILayoutOption MaxWidth(float maxWidth) { return new GUILayoutOption("maxwidth", maxWidth); }
+        public static GUILayoutOption MinHeight(float minHeight) { return new GUILayoutOption("minheight", minHeight); }
+        public static GUILayoutOption MaxHeight(float maxHeight) { return new GUILayoutOption("maxheight", maxHeight); }
+        public static GUILayoutOption ExpandWidth(bool expand) { return new GUILayoutOption("expandwidth", expand); }
+        public static GUILayoutOption ExpandHeight(bool expand) { return new GUILayoutOption("expandheight", expand); }
+
+        public static void Label(string text, params GUILayoutOption[] options) { GUI.Label(s_none, text); }
+        public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { GUI.Label(s_none, text); }
+        public static void Label(GUIContent content, params GUILayoutOption[] options) { GUI.Label(s_none, content); }
+        public static void Label(GUIContent content, GUIStyle style, params GUILayoutOption[] options) { GUI.Label(s_none, content); }
+        public static void Label(Texture image, params GUILayoutOption[] options) { }
+        public static void Box(string text, params GUILayoutOption[] options) { GUI.Box(s_none, text); }
+        public static void Box(string text, GUIStyle style, params GUILayoutOption[] options) { GUI.Box(s_none, text); }
+        public static void Box(GUIContent content, params GUILayoutOption[] options) { GUI.Box(s_none, content); }
+        public static bool Button(string text, params GUILayoutOption[] options) { return GUI.Button(s_none, text); }
+        public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.Button(s_none, text); }
+        public static bool Button(GUIContent content, params GUILayoutOption[] options) { return GUI.Button(s_none, content); }
+        public static bool Button(GUIContent content, GUIStyle style, params GUILayoutOption[] options) { return GUI.Button(s_none, content); }
+        public static bool Button(Texture image, params GUILayoutOption[] options) { return GUI.Button(s_none, image); }
+        public static bool RepeatButton(string text, params GUILayoutOption[] options) { return GUI.Button(s_none, text); }
+        public static bool Toggle(bool value, string text, params GUILayoutOption[] options) { return GUI.Toggle(s_none, value, text); }
+        public static bool Toggle(bool value, string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.Toggle(s_none, value, text); }
+        public static bool Toggle(bool value, GUIContent content, params GUILayoutOption[] options) { return GUI.Toggle(s_none, value, content); }
+        // each entry is a button; clicking one selects it
+        public static int Toolbar(int selected, string[] texts, params GUILayoutOption[] options)
+        {
+            int r = selected;
+            for (int i = 0; i < texts.Length; i++)
+            {
+                GUI.Record(i == selected ? "tab [x]" : "tab", texts[i]);
+                if (GUI.Click(texts[i])) r = i;
+            }
+            return r;
+        }
+        public static int Toolbar(int selected, string[] texts, GUIStyle style, params GUILayoutOption[] options) { return Toolbar(selected, texts, options); }
+        public static int SelectionGrid(int selected, string[] texts, int xCount, params GUILayoutOption[] options) { return Toolbar(selected, texts, options); }
+        public static string TextField(string text, params GUILayoutOption[] options) { return GUI.TextField(s_none, text); }
+        public static string TextField(string text, int maxLength, params GUILayoutOption[] options) { return GUI.TextField(s_none, text); }
+        public static string TextField(string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.TextField(s_none, text); }
+        public static string TextField(string text, int maxLength, GUIStyle style, params GUILayoutOption[] options) { return GUI.TextField(s_none, text); }
+        public static string TextArea(string text, params GUILayoutOption[] options) { return GUI.TextArea(s_none, text); }
+        public static string TextArea(string text, int maxLength, params GUILayoutOption[] options) { return GUI.TextArea(s_none, text); }
+        public static string TextArea(string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.TextArea(s_none, text); }
+        public static float HorizontalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options) { return value; }
+
+        public static void Space(float pixels) { }
+        public static void FlexibleSpace() { }
+        public static void BeginHorizontal(params GUILayoutOption[] options) { }
+        public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] options) { }
+        public static void BeginHorizontal(string text, GUIStyle style, params GUILayoutOption[] options) { }
+        public static void EndHorizontal() { }
+        public static void BeginVertical(params GUILayoutOption[] options) { }
+        public static void BeginVertical(GUIStyle style, params GUILayoutOption[] options) { }
+        public static void BeginVertical(string text, GUIStyle style, params GUILayoutOption[] options) { }
+        public static void EndVertical() { }
+        public static void BeginArea(Rect screenRect) { }
+        public static void BeginArea(Rect screenRect, GUIStyle style) { }
+        public static void BeginArea(Rect screenRect, string text) { }
+        public static void EndArea() { }
+        public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
+        public static Vector2 BeginScrollView(Vector2 scrollPosition, GUIStyle style, params GUILayoutOption[] options) { return scrollPosition; }
+        public static Vector2 BeginScrollView(Vector2 scrollPosition, bool alwaysShowHorizontal, bool alwaysShowVertical, params GUILayoutOption[] options) { return scrollPosition; }
+        public static void EndScrollView() { }
+    }
+
+    public class GUILayoutUtility
+    {
+        static Rect s_last;
+        internal static void Reset() { s_last = new Rect(0f, 0f, 1f, 1f); }
+        public static Rect GetLastRect() { return s_last; }
+        public static Rect GetRect(float width, float height) { return s_last = new Rect(0f, 0f, width, height); }
+        public static Rect GetRect(float width, float height, params GUILayoutOption[] options) { return GetRect(width, height); }
+        public static Rect GetRect(GUIContent content, GUIStyle style) { Vector2 s = style.CalcSize(content); return GetRect(s.x, s.y); }
+        public static Rect GetRect(GUIContent content, GUIStyle style, params GUILayoutOption[] options) { return GetRect(content, style); }
+    }
+}

@@ -1,0 +1,30 @@
+// Stand-in for the Unity engine: TouchScreenKeyboard. No keyboard shows; the text is what the start program types.
+namespace UnityEngine
+{
+    public class TouchScreenKeyboard
+    {
+        public static bool hideInput { get; set; }
+        public static bool isSupported { get { return Application.isMobilePlatform; } }
+        public static bool visible { get; private set; }
+        public static Rect area { get { return new Rect(0f, 0f, 0f, 0f); } }
+
+        public string text { get; set; }
+        public bool active { get; set; }
+        public bool done { get; set; }
+        public bool wasCanceled { get; set; }
+
+        TouchScreenKeyboard(string text) { this.text = text; active = true; }
+
+        public static TouchScreenKeyboard Open(string text) { return Open(text, TouchScreenKeyboardType.Default); }
+        public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType, bool autocorrection = true, bool multiline = false, bool secure = false, bool alert = false, string textPlaceholder = "")
+        {
+            visible = true;
+            return new TouchScreenKeyboard(text);
+        }
+    }
+
+    public enum TouchScreenKeyboardType
+    {
+        Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress, NintendoNetworkAccount, Social, Search
+    }
+}

@@ -1,0 +1,47 @@
+// Stand-in for the Unity engine: Random, a seeded pseudo-random generator.
+namespace UnityEngine
+{
+    public static class Random
+    {
+        static System.Random s_rng = new System.Random();
+        static int s_seed;
+
+        public static int seed
+        {
+            get { return s_seed; }
+            set { s_seed = value; s_rng = new System.Random(value); }
+        }
+        public static void InitState(int seed) { Random.seed = seed; }
+
+        // a float in [min, max] (both ends inclusive)
+        public static float Range(float min, float max) { return min + (float)s_rng.NextDouble() * (max - min); }
+        // an int in [min, max) (max exclusive); min when max <= min
+        public static int Range(int min, int max)
+        {
+            if (max <= min) return min;
+            return s_rng.Next(min, max);
+        }
+        public static float value { get { return (float)s_rng.NextDouble(); } }
+        public static Vector2 insideUnitCircle
+        {
+            get
+            {
+                float a = Range(0f, 2f * Mathf.PI);
+                float r = Mathf.Sqrt(value);
+                return new Vector2(Mathf.Cos(a) * r, Mathf.Sin(a) * r);
+            }
+        }
+        public static Vector3 onUnitSphere
+        {
+            get
+            {
+                float z = Range(-1f, 1f);
+                float a = Range(0f, 2f * Mathf.PI);
+                float r = Mathf.Sqrt(1f - z * z);
+                return new Vector3(r * Mathf.Cos(a), r * Mathf.Sin(a), z);
+            }
+        }
+        public static Vector3 insideUnitSphere { get { return onUnitSphere * Mathf.Pow(value, 1f / 3f); } }
+        public static Quaternion rotation { get { return Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f)); } }
+    }
+}

@@ -1,0 +1,71 @@
+// Stand-in for the Unity engine: Font. There are no glyphs here: every character has the same advance.
+namespace UnityEngine
+{
+    public sealed class Font : Object
+    {
+        public Font() { }
+        public Font(string name) { this.name = name; }
+
+        public Material material { get; set; }
+        public bool dynamic { get { return true; } }
+        public int fontSize { get; set; } = 16;
+        public int lineHeight { get { return fontSize + fontSize / 4; } }
+        public int ascent { get { return fontSize; } }
+        public string[] fontNames { get; set; } = new string[0];
+        public CharacterInfo[] characterInfo { get; set; } = new CharacterInfo[0];
+
+        public static event System.Action<Font> textureRebuilt;
+
+        public static Font CreateDynamicFontFromOSFont(string fontname, int size) { Font f = new Font(fontname); f.fontSize = size; return f; }
+        public static Font CreateDynamicFontFromOSFont(string[] fontnames, int size) { Font f = new Font(fontnames.Length > 0 ? fontnames[0] : ""); f.fontNames = fontnames; f.fontSize = size; return f; }
+        public static string[] GetOSInstalledFontNames() { return new string[0]; }
+
+        public bool HasCharacter(char c) { return c >= ' '; }
+        public void RequestCharactersInTexture(string characters) { }
+        public void RequestCharactersInTexture(string characters, int size) { }
+        public void RequestCharactersInTexture(string characters, int size, FontStyle style) { }
+
+        // a full-width character is as wide as the size, others half of it
+        public bool GetCharacterInfo(char ch, out CharacterInfo info) { return GetCharacterInfo(ch, out info, fontSize, FontStyle.Normal); }
+        public bool GetCharacterInfo(char ch, out CharacterInfo info, int size) { return GetCharacterInfo(ch, out info, size, FontStyle.Normal); }
+        public bool GetCharacterInfo(char ch, out CharacterInfo info, int size, FontStyle style)
+        {
+            info = new CharacterInfo();
+            if (ch < ' ') return false;
+            if (size <= 0) size = fontSize;
+            int w = ch > 0x2E7F ? size : (size + 1) / 2;
+            info.index = ch;
+            info.size = size;
+            info.style = style;
+            info.advance = w;
+            info.glyphWidth = w;
+            info.glyphHeight = size;
+            info.maxY = size;
+            return true;
+        }
+
+        internal static void StandInRebuilt(Font f) { System.Action<Font> a = textureRebuilt; if (a != null) a(f); }
+    }
+
+    public struct CharacterInfo
+    {
+        public int index;
+        public int size;
+        public FontStyle style;
+        public float width;
+        public Rect uv;
+        public Rect vert;
+        public bool flipped;
+
+        public int advance { get { return (int)width; } set { width = value; } }
+        public int glyphWidth { get; set; }
+        public int glyphHeight { get; set; }
+        public int minX { get; set; }
+        public int maxX { get { return minX + glyphWidth; } set { glyphWidth = value - minX; } }
+        public int minY { get; set; }
+        public int maxY { get; set; }
+        public int bearing { get { return minX; } set { minX = value; } }
+    }
+
+    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+}
