@@ -200,6 +200,7 @@ namespace UnityEngine
         public RenderTextureFormat format { get; set; }
         public int antiAliasing { get; set; } = 1;
         public bool useMipMap { get; set; }
+        public bool generateMips { get; set; } = true;
         public bool isCreated { get; private set; }
 
         public bool Create() { isCreated = true; return true; }

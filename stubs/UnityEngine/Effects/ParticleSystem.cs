@@ -52,6 +52,20 @@ namespace UnityEngine
             foreach (ParticleSystem p in Children(withChildren)) { if (restart || p.m_started < 0f) p.m_started = Time.time; p.m_started -= t; p.m_paused = true; }
         }
         public void Emit(int count) { }
+        // no particles are alive here
+        public int GetParticles(Particle[] particles) { return 0; }
+        public void SetParticles(Particle[] particles, int size) { }
+
+        public struct Particle
+        {
+            public Vector3 position { get; set; }
+            public Vector3 velocity { get; set; }
+            public float lifetime { get; set; }
+            public float startLifetime { get; set; }
+            public float size { get; set; }
+            public float rotation { get; set; }
+            public Color32 color { get; set; }
+        }
         public bool IsAlive() { return IsAlive(true); }
         public bool IsAlive(bool withChildren) { foreach (ParticleSystem p in Children(withChildren)) if (p.isPlaying) return true; return false; }
     }

@@ -16,6 +16,7 @@ namespace UnityEngine
         public int vertexCount { get { return vertices.Length; } }
         public int subMeshCount { get; set; } = 1;
         public Bounds bounds { get; set; }
+        public bool isReadable { get { return true; } }
 
         public void Clear() { vertices = new Vector3[0]; normals = new Vector3[0]; tangents = new Vector4[0]; uv = new Vector2[0]; uv2 = new Vector2[0]; colors = new Color[0]; colors32 = new Color32[0]; triangles = new int[0]; }
         public void RecalculateBounds()

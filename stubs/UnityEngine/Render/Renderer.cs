@@ -42,6 +42,7 @@ namespace UnityEngine
         public bool receiveShadows { get; set; }
         public int lightmapIndex { get; set; } = -1;
         public Vector4 lightmapScaleOffset { get; set; } = new Vector4(1f, 1f, 0f, 0f);
+        public Vector4 lightmapTilingOffset { get { return lightmapScaleOffset; } set { lightmapScaleOffset = value; } }
         public bool useLightProbes { get; set; }
 
         MaterialPropertyBlock m_block;

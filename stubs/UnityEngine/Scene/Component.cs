@@ -37,6 +37,12 @@ namespace UnityEngine
         public T[] GetComponentsInParent<T>() { return m_game_object.GetComponentsInParent<T>(); }
         public T[] GetComponentsInParent<T>(bool includeInactive) { return m_game_object.GetComponentsInParent<T>(includeInactive); }
 
+        // the Unity 4 shortcuts to a sibling component
+        public Animation animation { get { return m_game_object.animation; } }
+        public Renderer renderer { get { return m_game_object.renderer; } }
+        public Collider collider { get { return m_game_object.collider; } }
+        public Camera camera { get { return m_game_object.camera; } }
+
         public void SendMessage(string methodName) { m_game_object.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { m_game_object.SendMessage(methodName, value); }
         public void SendMessage(string methodName, SendMessageOptions options) { m_game_object.SendMessage(methodName, options); }
