@@ -58,6 +58,7 @@ namespace UnityEngine
         public bool isReadyToPlay { get { return true; } }
         public AudioDataLoadState loadState { get { return AudioDataLoadState.Loaded; } }
 
+        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool _3D, bool stream) { return Create(name, lengthSamples, channels, frequency, stream); }
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
         {
             AudioClip c = new AudioClip();

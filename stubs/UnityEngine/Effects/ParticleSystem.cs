@@ -52,6 +52,7 @@ namespace UnityEngine
             foreach (ParticleSystem p in Children(withChildren)) { if (restart || p.m_started < 0f) p.m_started = Time.time; p.m_started -= t; p.m_paused = true; }
         }
         public void Emit(int count) { }
+        public void Emit(Vector3 position, Vector3 velocity, float size, float lifetime, Color32 color) { }
         // no particles are alive here
         public int GetParticles(Particle[] particles) { return 0; }
         public void SetParticles(Particle[] particles, int size) { }
