@@ -13,6 +13,9 @@ namespace UnityEngine.EventSystems
         Width = 1,
         Height = 2,
         WidthAndHeight = Width | Height,
+        x = Width,
+        y = Height,
+        Both = WidthAndHeight,
     }
 
     // which side a laid-out item sticks to (chat bubbles: own on the right, others on the left)

@@ -13,6 +13,7 @@ namespace UnityEngine.UI
         public enum Origin360 { Bottom, Right, Top, Left }
 
         [SerializeField] private Sprite m_Sprite;
+        [SerializeField] private string m_Sprite_id;   // id of the sprite, for the game's resource loader
         private Sprite m_OverrideSprite;
         [SerializeField] private Type m_Type = Type.Simple;
         [SerializeField] private bool m_PreserveAspect = false;
@@ -32,6 +33,7 @@ namespace UnityEngine.UI
             {
                 if (m_Sprite == value) return;
                 m_Sprite = value;
+                m_Sprite_id = value != null ? value.name : null;
                 SetAllDirty();
             }
         }

@@ -10,7 +10,7 @@ namespace UnityEngine.UI
     public delegate int GetFaceSizeHandler(int face_id);
 
     [AddComponentMenu("UI/Text", 10)]
-    public class Text : MaskableGraphic, ILayoutElement
+    public class Text : MaskableGraphic, ILayoutElement, ITextOwner
     {
         private static readonly List<Font> s_Fonts = new List<Font>();
         private static Font s_DefaultFont;
