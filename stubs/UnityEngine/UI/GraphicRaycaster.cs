@@ -48,7 +48,7 @@ namespace UnityEngine.UI
             foreach (var g in GraphicRegistry.GetGraphicsForCanvas(canvas))
             {
                 if (g == null || !g.raycastTarget || !g.IsActive()) continue;
-                if (!CanvasGroup.AllowsRaycasts(g.transform)) continue;
+                if (!CanvasGroupRules.AllowsRaycasts(g.transform)) continue;
                 if (g.Raycast(eventData.position, cam))
                     hits.Add(g);
             }

@@ -118,12 +118,12 @@ namespace UnityEngine.UI
         // interactable, and no CanvasGroup above forbids interaction
         public virtual bool IsInteractable()
         {
-            return m_Interactable && CanvasGroup.AllowsInteraction(transform);
+            return m_Interactable && CanvasGroupRules.AllowsInteraction(transform);
         }
 
         protected override void OnCanvasGroupChanged()
         {
-            bool allow = CanvasGroup.AllowsInteraction(transform);
+            bool allow = CanvasGroupRules.AllowsInteraction(transform);
             if (allow != m_GroupsAllowInteraction)
             {
                 m_GroupsAllowInteraction = allow;
