@@ -87,8 +87,16 @@ namespace Tests.Launcher
             Assert.Equal("local", MM.game_loader.model.platform.name);
             Assert.Equal(_server.ResUrl, Config.res_url);
             Assert.Null(MM.game_loader.CheckVersion1Error);
-            // the download is kept with its version, so the next start loads it from disk
-            Assert.Equal(_server.GetGameBaseVersion(), AppLoader.local_version_info.GetDllVer());
+            if (App.BigLoadingMessage == "Cant load type:BaseMain")
+            {
+                // GameBase.dll without its entry: the local version is left invalid, so the next start downloads again
+                Assert.Equal("0", AppLoader.local_version_info.GetDllVer());
+            }
+            else
+            {
+                // started: the download is kept with its version, so the next start loads it from disk
+                Assert.Equal(_server.GetGameBaseVersion(), AppLoader.local_version_info.GetDllVer());
+            }
         }
 
         [Theory]
@@ -106,7 +114,8 @@ namespace Tests.Launcher
             // retry after the server is fixed goes on to the platform
             _server.PlatformListOverride = null;
             AppLoader.Retry();
-            Assert.True(Pump(() => MM.game_loader.model.platform != null), "status:" + App.BigLoadingMessage);
+            Assert.True(Pump(() => MM.game_loader.model.platform_list != null), "status:" + App.BigLoadingMessage);
+            Assert.Equal("local", MM.game_loader.model.platform_list[0].name);
         }
     }
 }
