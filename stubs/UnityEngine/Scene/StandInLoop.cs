@@ -58,6 +58,9 @@ namespace UnityEngine
             StepCoroutines(Phase.Normal);
             RunPendingStarts();
             Broadcast("LateUpdate", true);
+            // the UI's layout and graphic rebuilds, which Unity runs before rendering
+            try { Canvas.ForceUpdateCanvases(); }
+            catch (Exception e) { Debug.LogException(e); }
 
             GUI.StandInBeginFrame();
             Broadcast("OnGUI", false);
