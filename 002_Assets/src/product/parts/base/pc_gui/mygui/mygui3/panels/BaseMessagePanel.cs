@@ -1,5 +1,4 @@
 using System;
-using App.Data;
 using UnityEngine;
 using UnityEngine.UI;
 using mygui2;
