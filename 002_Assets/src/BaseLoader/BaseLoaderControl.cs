@@ -151,7 +151,7 @@ public class BaseLoaderControl : Control
         panel.Show(LocalLang.GetLang("is_quit_game"), true);
     }
 
-    public void Restart(RestartType type, bool is_from_sdk)
+    public void Restart(RestartType type, bool is_from_sdk = false)
     {
         if (!_is_run_plugin && type != RestartType.ChangeAccount)
         {

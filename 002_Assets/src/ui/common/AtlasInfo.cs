@@ -45,9 +45,9 @@ namespace mygui2
             return name != null && _sprites.TryGetValue(name, out info) ? info : null;
         }
 
-        public List<string> GetAllNames()
+        public string[] GetAllNames()
         {
-            return new List<string>(_sprites.Keys);
+            return new List<string>(_sprites.Keys).ToArray();
         }
 
         public string Dump()

@@ -195,7 +195,7 @@ namespace mygui2
             return tex;
         }
 
-        public Font FontFromId(Component comp, string id)
+        public Font FontFromId(Component comp, string id = null)
         {
             Font font;
             if(id == null || !_fonts.TryGetValue(id, out font))

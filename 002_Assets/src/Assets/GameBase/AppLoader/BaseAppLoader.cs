@@ -571,7 +571,7 @@ public static class BaseAppLoader
         if (base_name == "anim_clip_config")
         {
             string content = (item.MainObj as TextAsset).text;
-            var kv_dict = resource.TextParser.ParseIni(content);
+            var kv_dict = TextParser.ParseIni(content);
             AnimClipConfig.ParseAnimTimeInfo(kv_dict);
         }else if(base_name == "shaders")
         {

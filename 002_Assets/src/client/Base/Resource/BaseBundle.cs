@@ -17,6 +17,9 @@ namespace resource
         protected bool _is_fastest;
         protected bool _always_build;
 
+        // 使用者的标记 (如场景中已根据该集合创建过对象)
+        public int state;
+
         List<DownloadItem> _items = new List<DownloadItem>();
         bool _collected;
         bool _sub_done;

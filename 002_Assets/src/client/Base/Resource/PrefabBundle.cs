@@ -17,6 +17,9 @@ namespace resource
         protected Dictionary<string, string> _deps = new Dictionary<string, string>();
         protected Dictionary<string, DownloadItem> _dep_items = new Dictionary<string, DownloadItem>();
 
+        // 加载完后是否初始化主对象模板 (隐藏并按 clear_mask 清除组件); 场景中的 prefab 自己处理
+        public bool NeedInitGo = true;
+
         public PrefabBundle(string config, bool is_fastest) : base(config, is_fastest, false)
         {
         }
@@ -64,7 +67,7 @@ namespace resource
 
         protected override void OnLoadDone()
         {
-            if (_item != null && !_item.HasError && _item.IsAssetBundle)
+            if (NeedInitGo && _item != null && !_item.HasError && _item.IsAssetBundle)
                 _item.InitMainGo(clear_mask);
         }
 

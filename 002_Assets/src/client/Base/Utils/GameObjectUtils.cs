@@ -40,7 +40,7 @@ public static class GameObjectUtils
             SetLayerRecursively(t.GetChild(i).gameObject, layer, ignore_mask);
     }
 
-    public static void Destroy(GameObject go)
+    public static void Destroy(this GameObject go)
     {
         if (go != null)
             Object.Destroy(go);

@@ -7,7 +7,7 @@ using Object = UnityEngine.Object;
 
 namespace resource {
 
-	public class DownloadItem : IProgress, IDump {
+	public partial class DownloadItem : IProgress, IDump {
 		
 		public object data;
 		public GetPreloadInfos GetPreloadInfos;

@@ -108,7 +108,7 @@ public class SimpleEffect
     {
         get
         {
-            return _task.IsDone;
+            return !_task.IsRunning;
         }
     }
 

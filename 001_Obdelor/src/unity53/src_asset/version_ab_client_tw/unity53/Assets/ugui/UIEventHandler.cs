@@ -52,6 +52,14 @@ namespace UnityEngine.EventSystems
 		protected virtual void OnHandleEvent(UIBehaviour sender, string type, UIEventData eventData) { }
 
 		/// <summary>
+		/// 界面逻辑中销毁动态创建的对象
+		/// </summary>
+		protected static void Destroy(Object obj)
+		{
+			Object.Destroy(obj);
+		}
+
+		/// <summary>
 		/// 控件事件的入口 (UIEventListener, 背景点击等都从这里进来)
 		/// </summary>
 		public void HandleEvent(UIBehaviour sender, string type, UIEventData eventData)

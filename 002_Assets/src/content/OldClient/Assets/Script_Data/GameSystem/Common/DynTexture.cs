@@ -44,7 +44,7 @@ public class DynTexture : IDynTexture
     /// <summary>
     /// 加载
     /// </summary>
-    public void Load(string res_id, bool is_fastest)
+    public void Load(string res_id, bool is_fastest = false)
     {
         // 和上次加载一样的路径
         if (_res_id == res_id)

@@ -1,0 +1,34 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// 旧动画 (Animation) 的播放: 播放 duration 秒 (0 为剪辑长度), 结束或中途停止时调用 leave
+/// </summary>
+public static class AnimUtils
+{
+    public static IEnumerator PlayAnim(Animation anim, float duration, System.Action leave)
+    {
+        if (leave != null)
+            Task.SetLeave(leave);
+        if (anim == null || anim.clip == null)
+            yield break;
+        anim.Play();
+        if (duration <= 0)
+            duration = GetAnimTime(anim);
+        float t0 = Time.time;
+        while (anim && Time.time - t0 < duration)
+            yield return null;
+    }
+
+    public static float GetAnimTime(Animation anim)
+    {
+        if (anim == null || anim.clip == null) return 0;
+        return anim.clip.length;
+    }
+
+    public static void StopAnim(Animation anim, float time)
+    {
+        if (anim == null) return;
+        anim.Stop();
+    }
+}
