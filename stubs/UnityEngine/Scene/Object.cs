@@ -194,51 +194,101 @@ namespace UnityEngine
             return go;
         }
 
+        // Copies what Unity would serialize: the game's public or [SerializeField] fields of serializable types
+        // (deep for [Serializable] classes, arrays and lists), and all state of the engine's own components.
+        // Other fields keep what the new component's constructor gave them, as in Unity.
         static void CopyFields(Object src, Object dst, Dictionary<Object, Object> map)
         {
+            Dictionary<object, object> copies = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             for (Type type = src.GetType(); type != null && type != typeof(Component) && type != typeof(Object); type = type.BaseType)
             {
                 if (type == typeof(Behaviour) || type == typeof(MonoBehaviour)) continue;
+                bool engine = type.Assembly == typeof(Object).Assembly;
                 foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    object v = f.GetValue(src);
-                    f.SetValue(dst, Remap(v, map));
+                    if (!engine && !IsSerializedField(f)) continue;
+                    // callbacks set at run time are not part of the copy
+                    if (typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
+                    f.SetValue(dst, Remap(f.GetValue(src), map, copies, 0));
                 }
             }
             Behaviour sb = src as Behaviour;
             if (sb != null) ((Behaviour)dst).m_enabled = sb.m_enabled;
         }
 
-        static object Remap(object v, Dictionary<Object, Object> map)
+        static bool IsSerializedField(FieldInfo f)
+        {
+            if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) return false;
+            if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) return false;
+            return IsSerializableType(f.FieldType, true);
+        }
+
+        static bool IsSerializableType(Type t, bool allow_collection)
+        {
+            if (t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal)) return true;
+            if (typeof(Object).IsAssignableFrom(t)) return true;
+            if (t.Assembly == typeof(Object).Assembly) return !typeof(Delegate).IsAssignableFrom(t);
+            if (t.IsArray) return allow_collection && t.GetArrayRank() == 1 && IsSerializableType(t.GetElementType(), false);
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return allow_collection && IsSerializableType(t.GetGenericArguments()[0], false);
+            if (t.IsGenericType || t.IsAbstract || t.IsInterface || typeof(Delegate).IsAssignableFrom(t)) return false;
+            return t.IsSerializable;
+        }
+
+        static object Remap(object v, Dictionary<Object, Object> map, Dictionary<object, object> copies, int depth)
         {
             if (v == null) return null;
             Object o = v as Object;
             if (o != null) { Object m; return map.TryGetValue(o, out m) ? m : o; }
-            Array arr = v as Array;
-            if (arr != null && arr.Rank == 1)
-            {
-                Type et = arr.GetType().GetElementType();
-                if (typeof(Object).IsAssignableFrom(et))
-                {
-                    Array copy = Array.CreateInstance(et, arr.Length);
-                    for (int i = 0; i < arr.Length; i++) copy.SetValue(Remap(arr.GetValue(i), map), i);
-                    return copy;
-                }
-                if (et.IsValueType || et == typeof(string)) return arr.Clone();
-                return v;
-            }
             Type vt = v.GetType();
+            if (vt.IsPrimitive || vt.IsEnum || v is string || v is Delegate) return v;
+            object done;
+            if (!vt.IsValueType && copies.TryGetValue(v, out done)) return done;
+            if (depth > 10) return v;
+            Array arr = v as Array;
+            if (arr != null)
+            {
+                if (arr.Rank != 1) return arr.Clone();
+                Array copy = Array.CreateInstance(vt.GetElementType(), arr.Length);
+                copies[v] = copy;
+                for (int i = 0; i < arr.Length; i++) copy.SetValue(Remap(arr.GetValue(i), map, copies, depth + 1), i);
+                return copy;
+            }
             if (vt.IsGenericType && vt.GetGenericTypeDefinition() == typeof(List<>))
             {
-                Type et = vt.GetGenericArguments()[0];
-                IList src = (IList)v;
-                IList copy = (IList)Activator.CreateInstance(vt);
-                bool remap = typeof(Object).IsAssignableFrom(et);
-                foreach (object e in src) copy.Add(remap ? Remap(e, map) : e);
+                IList list = (IList)Activator.CreateInstance(vt);
+                copies[v] = list;
+                foreach (object e in (IList)v) list.Add(Remap(e, map, copies, depth + 1));
+                return list;
+            }
+            // an event's listeners are added at run time and are not copied: the copy gets a new, empty event
+            if (v is UnityEngine.Events.UnityEventBase) return Activator.CreateInstance(vt, true);
+            if (vt.IsGenericType && vt.GetGenericTypeDefinition() == typeof(Dictionary<,>))
+            {
+                IDictionary dict = (IDictionary)Activator.CreateInstance(vt);
+                copies[v] = dict;
+                foreach (DictionaryEntry e in (IDictionary)v) dict[Remap(e.Key, map, copies, depth + 1)] = Remap(e.Value, map, copies, depth + 1);
+                return dict;
+            }
+            bool engine = vt.Assembly == typeof(Object).Assembly;
+            if (engine && vt.IsValueType) return v;
+            // an engine helper object (RectOffset, AnimationState ...) or a [Serializable] class or struct of the game:
+            // a copy with its fields copied the same way
+            if (engine || (vt.IsSerializable && !vt.IsGenericType && vt.Namespace != "System" && !(vt.Namespace ?? "").StartsWith("System.")))
+            {
+                object copy = s_memberwise.Invoke(v, null);
+                if (!vt.IsValueType) copies[v] = copy;
+                for (Type t = vt; t != null && t != typeof(object) && t != typeof(ValueType); t = t.BaseType)
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        if (f.IsNotSerialized && !engine) continue;
+                        f.SetValue(copy, Remap(f.GetValue(v), map, copies, depth + 1));
+                    }
                 return copy;
             }
             return v;
         }
+
+        static readonly MethodInfo s_memberwise = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
 
         internal virtual void OnCloned(Object original) { }
     }
