@@ -218,7 +218,7 @@ namespace UnityEngine
 
         static bool IsSerializedField(FieldInfo f)
         {
-            if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) return false;
+            if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) return false;
             if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) return false;
             return IsSerializableType(f.FieldType, true);
         }
@@ -231,7 +231,7 @@ namespace UnityEngine
             if (t.IsArray) return allow_collection && t.GetArrayRank() == 1 && IsSerializableType(t.GetElementType(), false);
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return allow_collection && IsSerializableType(t.GetGenericArguments()[0], false);
             if (t.IsGenericType || t.IsAbstract || t.IsInterface || typeof(Delegate).IsAssignableFrom(t)) return false;
-            return t.IsSerializable;
+            return t.IsDefined(typeof(SerializableAttribute), false);
         }
 
         static object Remap(object v, Dictionary<Object, Object> map, Dictionary<object, object> copies, int depth)
@@ -273,14 +273,14 @@ namespace UnityEngine
             if (engine && vt.IsValueType) return v;
             // an engine helper object (RectOffset, AnimationState ...) or a [Serializable] class or struct of the game:
             // a copy with its fields copied the same way
-            if (engine || (vt.IsSerializable && !vt.IsGenericType && vt.Namespace != "System" && !(vt.Namespace ?? "").StartsWith("System.")))
+            if (engine || (vt.IsDefined(typeof(SerializableAttribute), false) && !vt.IsGenericType && vt.Namespace != "System" && !(vt.Namespace ?? "").StartsWith("System.")))
             {
                 object copy = s_memberwise.Invoke(v, null);
                 if (!vt.IsValueType) copies[v] = copy;
                 for (Type t = vt; t != null && t != typeof(object) && t != typeof(ValueType); t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (f.IsNotSerialized && !engine) continue;
+                        if (f.IsDefined(typeof(NonSerializedAttribute), false) && !engine) continue;
                         f.SetValue(copy, Remap(f.GetValue(v), map, copies, depth + 1));
                     }
                 return copy;

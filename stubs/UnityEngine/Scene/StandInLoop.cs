@@ -19,7 +19,6 @@ namespace UnityEngine
         static readonly List<GameObject> s_objects = new List<GameObject>();
         static int s_dead_objects;
         static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
-        static int s_dead_behaviours;
         static readonly List<MonoBehaviour> s_pending_start = new List<MonoBehaviour>();
         static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
         static readonly List<InvokeEntry> s_invokes = new List<InvokeEntry>();
