@@ -54,19 +54,46 @@ namespace UnityEngine
         {
             RectTransform p = m_parent as RectTransform;
             if (p != null) return p.rect.size;
-            if (gameObject != null && gameObject.GetComponent<Canvas>() != null)
-            {
-                Canvas c = gameObject.GetComponent<Canvas>();
-                float s = c.scaleFactor <= 0f ? 1f : c.scaleFactor;
-                return new Vector2(Screen.width / s, Screen.height / s);
-            }
             return Vector2.zero;
+        }
+
+        // A root canvas drawn on the screen has its rectangle set by the canvas, as Unity does: the screen's size
+        // divided by the scale factor, centred on the screen (overlay), or on the camera's plane (camera mode).
+        internal void DriveRootCanvas()
+        {
+            if (m_parent != null || gameObject == null) return;
+            Canvas c = gameObject.GetComponent<Canvas>();
+            if (c == null || c.renderMode == RenderMode.WorldSpace) return;
+            float s = c.scaleFactor <= 0f ? 1f : c.scaleFactor;
+            float w = Screen.width, h = Screen.height;
+            m_anchor_min = Vector2.zero;
+            m_anchor_max = Vector2.zero;
+            m_pivot = new Vector2(0.5f, 0.5f);
+            m_size_delta = new Vector2(w / s, h / s);
+            Camera cam = c.renderMode == RenderMode.ScreenSpaceCamera ? c.worldCamera : null;
+            if (cam == null)
+            {
+                m_anchored_position = new Vector2(w * 0.5f, h * 0.5f);
+                m_z = 0f;
+                m_local_rotation = Quaternion.identity;
+                m_local_scale = new Vector3(s, s, s);
+                return;
+            }
+            float d = c.planeDistance;
+            Vector3 centre = cam.ScreenToWorldPoint(new Vector3(w * 0.5f, h * 0.5f, d));
+            float world_h = cam.orthographic ? cam.orthographicSize * 2f : 2f * d * Mathf.Tan(cam.fieldOfView * 0.5f * Mathf.Deg2Rad);
+            float k = h > 0f ? world_h / h * s : s;
+            m_anchored_position = new Vector2(centre.x, centre.y);
+            m_z = centre.z;
+            m_local_rotation = cam.transform.rotation;
+            m_local_scale = new Vector3(k, k, k);
         }
 
         public Rect rect
         {
             get
             {
+                DriveRootCanvas();
                 Vector2 ps = ParentSize();
                 Vector2 size = Vector2.Scale(ps, m_anchor_max - m_anchor_min) + m_size_delta;
                 return new Rect(-m_pivot.x * size.x, -m_pivot.y * size.y, size.x, size.y);

@@ -57,7 +57,12 @@ namespace UnityEngine
             StepCoroutines(Phase.Normal);
             RunPendingStarts();
             Broadcast("LateUpdate", true);
-            // the UI's layout and graphic rebuilds, which Unity runs before rendering
+            // root canvases follow the screen; then the UI's layout and graphic rebuilds, which Unity runs before rendering
+            foreach (GameObject go in AllObjects())
+            {
+                RectTransform rt = go.transform as RectTransform;
+                if (rt != null && go.transform.parent == null) rt.DriveRootCanvas();
+            }
             try { Canvas.ForceUpdateCanvases(); }
             catch (Exception e) { Debug.LogException(e); }
 
