@@ -39,8 +39,8 @@ namespace UnityEngine.EventSystems
     {
         public const int kMouseLeftId = -1;
 
-        // raised for every pointer press on the UI, before the pressed object gets it (this game's addition)
-        public static event Action<PointerEventData> OnPointerDownEvent;
+        // raised for every pointer press with the object under the pointer, before it gets the press (this game's addition)
+        public static event Action<GameObject> OnPointerDownEvent;
 
         protected Dictionary<int, PointerEventData> m_PointerData = new Dictionary<int, PointerEventData>();
 
@@ -79,7 +79,7 @@ namespace UnityEngine.EventSystems
             pointerEvent.pointerEnter = current;
 
             var h = OnPointerDownEvent;
-            if (h != null) h(pointerEvent);
+            if (h != null) h(current);
 
             var pressed = ExecuteEvents.ExecuteHierarchy(current, pointerEvent, ExecuteEvents.pointerDownHandler);
             if (pressed == null) pressed = ExecuteEvents.GetEventHandler<IPointerClickHandler>(current);
