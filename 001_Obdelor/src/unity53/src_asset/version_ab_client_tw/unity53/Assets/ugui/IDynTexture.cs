@@ -5,6 +5,7 @@ namespace UnityEngine
 	/// </summary>
 	public interface IDynTexture
 	{
+		string res_id { get; }
 		Texture Texture { get; }
 		bool IsDone { get; }
 		void AddListener(System.Action callback);
