@@ -9,7 +9,7 @@ public static class AnimUtils
     public static IEnumerator PlayAnim(Animation anim, float duration, System.Action leave)
     {
         if (leave != null)
-            Task.SetLeave(leave);
+            Task.SetLeave(() => leave());
         if (anim == null || anim.clip == null)
             yield break;
         anim.Play();

@@ -1,5 +1,6 @@
 using mygui2;
 using resource;
+using scenario;
 using System;
 using System.Collections;
 using System.Text;
