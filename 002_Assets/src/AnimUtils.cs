@@ -6,10 +6,10 @@ using UnityEngine;
 /// </summary>
 public static class AnimUtils
 {
-    public static IEnumerator PlayAnim(Animation anim, float duration, System.Action leave)
+    public static IEnumerator PlayAnim(Animation anim, float duration, System.Delegate leave)
     {
         if (leave != null)
-            Task.SetLeave(() => leave());
+            Task.SetLeave(() => leave.DynamicInvoke());
         if (anim == null || anim.clip == null)
             yield break;
         anim.Play();
