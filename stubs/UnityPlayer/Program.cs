@@ -50,6 +50,8 @@ namespace UnityPlayer
             Frame();
             StandInLoop.Focus(true);
 
+            // Ctrl+C leaves like the player's close button: the loop ends and OnApplicationQuit goes out
+            Console.CancelKeyPress += (sender, e) => { e.Cancel = true; StandInLoop.quit_requested = true; };
             var reader = new Thread(ReadStdin) { IsBackground = true, Name = "stdin" };
             reader.Start();
 
