@@ -12,9 +12,6 @@ namespace UnityEngine
         public AnimationClip clip { get; set; }
         public bool playAutomatically { get; set; } = true;
         public WrapMode wrapMode { get; set; }
-        public bool animatePhysics { get; set; }
-        public AnimationCullingType cullingType { get; set; }
-        public Bounds localBounds { get; set; }
 
         public AnimationState this[string name] { get { return State(name); } }
 
@@ -45,13 +42,8 @@ namespace UnityEngine
         public AnimationState PlayQueued(string animation) { Play(animation); return State(animation); }
         public AnimationState PlayQueued(string animation, QueueMode queue) { Play(animation); return State(animation); }
         public AnimationState PlayQueued(string animation, QueueMode queue, PlayMode mode) { Play(animation, mode); return State(animation); }
-        public AnimationState CrossFadeQueued(string animation) { return PlayQueued(animation); }
-        public AnimationState CrossFadeQueued(string animation, float fadeLength) { return PlayQueued(animation); }
-        public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue) { return PlayQueued(animation); }
         public void Stop() { foreach (AnimationState s in m_states) s.Halt(); }
         public void Stop(string name) { AnimationState s = State(name); if (s != null) s.Halt(); }
-        public void Rewind() { foreach (AnimationState s in m_states) s.time = 0f; }
-        public void Rewind(string name) { AnimationState s = State(name); if (s != null) s.time = 0f; }
         public void Sample() { }
 
         public void AddClip(AnimationClip clip, string newName)
@@ -65,9 +57,7 @@ namespace UnityEngine
         public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame, bool addLoopFrame) { AddClip(clip, newName); }
         public void RemoveClip(string clipName) { m_states.RemoveAll(s => s.name == clipName); }
         public void RemoveClip(AnimationClip clip) { m_states.RemoveAll(s => s.clip == clip); }
-        public int GetClipCount() { return m_states.Count; }
         public AnimationClip GetClip(string name) { AnimationState s = State(name); return s != null ? s.clip : null; }
-        public void SyncLayer(int layer) { }
 
         public IEnumerator GetEnumerator() { return m_states.ToArray().GetEnumerator(); }
 
@@ -121,9 +111,6 @@ namespace UnityEngine
             float t = time;
             return speed >= 0f ? t < length : t > 0f;
         }
-        public void AddMixingTransform(Transform mix) { }
-        public void AddMixingTransform(Transform mix, bool recursive) { }
-        public void RemoveMixingTransform(Transform mix) { }
     }
 
     public sealed class AnimationClip : Object
@@ -133,34 +120,19 @@ namespace UnityEngine
         public AnimationClip() { }
 
         public float length { get; set; } = 1f;
-        public float frameRate { get; set; } = 30f;
         public WrapMode wrapMode { get; set; }
         public bool legacy { get; set; } = true;
-        public Bounds localBounds { get; set; }
         public AnimationEvent[] events
         {
             get { return m_events.ToArray(); }
             set { m_events.Clear(); if (value != null) m_events.AddRange(value); }
         }
-        public void AddEvent(AnimationEvent evt) { if (evt != null) m_events.Add(evt); }
         public void SampleAnimation(GameObject go, float time) { }
-        public void SetCurve(string relativePath, System.Type type, string propertyName, AnimationCurve curve)
-        {
-            if (curve != null && curve.length > 0) length = Mathf.Max(length, curve[curve.length - 1].time);
-        }
-        public void ClearCurves() { }
-        public void EnsureQuaternionContinuity() { }
     }
 
     public sealed class AnimationEvent
     {
         public float time { get; set; }
-        public string functionName { get; set; } = "";
-        public string stringParameter { get; set; } = "";
-        public float floatParameter { get; set; }
-        public int intParameter { get; set; }
-        public Object objectReferenceParameter { get; set; }
-        public SendMessageOptions messageOptions { get; set; }
     }
 
     public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }

@@ -5,7 +5,6 @@ namespace UnityEngine
 {
     public class RuntimeAnimatorController : Object
     {
-        public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
     }
 
     public sealed class Animator : Behaviour
@@ -16,24 +15,14 @@ namespace UnityEngine
         readonly Dictionary<int, string> m_layer_state = new Dictionary<int, string>();
         readonly Dictionary<int, float> m_layer_started = new Dictionary<int, float>();
 
-        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         public float speed { get; set; } = 1f;
-        public bool applyRootMotion { get; set; }
-        public AnimatorCullingMode cullingMode { get; set; }
-        public AnimatorUpdateMode updateMode { get; set; }
         public Avatar avatar { get; set; }
-        public int layerCount { get { return 1; } }
-        public bool isInitialized { get { return true; } }
 
         public void SetFloat(string name, float value) { m_floats[name] = value; }
         public void SetFloat(string name, float value, float dampTime, float deltaTime) { m_floats[name] = value; }
         public float GetFloat(string name) { float v; return m_floats.TryGetValue(name, out v) ? v : 0f; }
-        public void SetInteger(string name, int value) { m_ints[name] = value; }
-        public int GetInteger(string name) { int v; return m_ints.TryGetValue(name, out v) ? v : 0; }
         public void SetBool(string name, bool value) { m_bools[name] = value; }
         public bool GetBool(string name) { bool v; return m_bools.TryGetValue(name, out v) && v; }
-        public void SetTrigger(string name) { m_bools[name] = true; }
-        public void ResetTrigger(string name) { m_bools[name] = false; }
 
         public void Play(string stateName) { Play(stateName, 0, 0f); }
         public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
@@ -47,18 +36,7 @@ namespace UnityEngine
         public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer, 0f); }
         public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime) { Play(stateName, layer, normalizedTime); }
         public void Update(float deltaTime) { }
-        public void Rebind() { m_layer_state.Clear(); }
-        public void StopPlayback() { }
 
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
-        {
-            string s;
-            m_layer_state.TryGetValue(layerIndex, out s);
-            float started;
-            m_layer_started.TryGetValue(layerIndex, out started);
-            return new AnimatorStateInfo(s ?? "", (Time.time - started) * speed);
-        }
-        public bool IsInTransition(int layerIndex) { return false; }
     }
 
     public struct AnimatorStateInfo
@@ -68,10 +46,6 @@ namespace UnityEngine
 
         internal AnimatorStateInfo(string name, float time) { m_name = name; m_time = time; }
 
-        public bool IsName(string name) { return m_name == name || m_name.EndsWith("." + name); }
-        public int fullPathHash { get { return Animator_StringToHash(m_name); } }
-        public int shortNameHash { get { return Animator_StringToHash(m_name); } }
-        public int nameHash { get { return Animator_StringToHash(m_name); } }
         public float normalizedTime { get { return m_time / length; } }
         public float length { get { return 1f; } }
         public bool loop { get { return false; } }

@@ -53,7 +53,6 @@ namespace UnityEngine
         public static bool isWebPlayer { get { return false; } }
         public static int targetFrameRate { get; set; } = -1;
         public static bool runInBackground { get; set; }
-        public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
         public static SystemLanguage systemLanguage
         {
             get

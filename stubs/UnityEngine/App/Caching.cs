@@ -17,13 +17,7 @@ namespace UnityEngine
             }
         }
         public static long maximumAvailableDiskSpace { get; set; } = 4L * 1024 * 1024 * 1024;
-        public static long spaceFree { get { return maximumAvailableDiskSpace - spaceOccupied; } }
         public static bool enabled { get; set; } = true;
         public static bool ready { get { return true; } }
-        public static bool CleanCache()
-        {
-            foreach (string f in Directory.GetFiles(Folder, "*", SearchOption.AllDirectories)) File.Delete(f);
-            return true;
-        }
     }
 }

@@ -9,11 +9,6 @@ namespace UnityEngine
         public static uint usedHeapSize { get { return (uint)Math.Min(uint.MaxValue, GC.GetTotalMemory(false)); } }
         public static uint GetTotalAllocatedMemory() { return usedHeapSize; }
         public static uint GetTotalReservedMemory() { return (uint)Math.Min(uint.MaxValue, GC.GetGCMemoryInfo().HeapSizeBytes); }
-        public static uint GetMonoHeapSize() { return GetTotalReservedMemory(); }
-        public static uint GetMonoUsedSize() { return usedHeapSize; }
         public static int GetRuntimeMemorySize(Object o) { return 0; }
-        public static void BeginSample(string name) { }
-        public static void BeginSample(string name, Object targetObject) { }
-        public static void EndSample() { }
     }
 }

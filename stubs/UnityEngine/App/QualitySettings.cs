@@ -9,10 +9,5 @@ namespace UnityEngine
         public static void SetQualityLevel(int index) { s_level = index; }
         public static void SetQualityLevel(int index, bool applyExpensiveChanges) { s_level = index; }
         public static int masterTextureLimit { get; set; }
-        public static int vSyncCount { get; set; }
-        public static int antiAliasing { get; set; }
-        public static int pixelLightCount { get; set; }
-        public static float shadowDistance { get; set; }
-        public static float lodBias { get; set; } = 1f;
     }
 }

@@ -15,19 +15,11 @@ namespace UnityEngine
         }
         public static string deviceName { get { return Environment.MachineName; } }
         public static string deviceModel { get { return "StandIn Device"; } }
-        public static DeviceType deviceType { get { return Application.isMobilePlatform ? DeviceType.Handheld : DeviceType.Desktop; } }
         public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
         public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
-        public static int processorCount { get { return Environment.ProcessorCount; } }
-        public static string processorType { get { return "StandIn CPU"; } }
         public static int graphicsMemorySize { get { return 1024; } }
         public static string graphicsDeviceName { get { return "StandIn GPU"; } }
-        public static string graphicsDeviceVendor { get { return "StandIn"; } }
         public static string graphicsDeviceVersion { get { return "OpenGL ES 3.0 StandIn"; } }
-        public static int graphicsShaderLevel { get { return 30; } }
-        public static bool supportsImageEffects { get { return true; } }
-        public static bool supportsRenderTextures { get { return true; } }
-        public static int maxTextureSize { get { return 4096; } }
     }
 
     public enum DeviceType { Unknown, Handheld, Console, Desktop }

@@ -19,16 +19,12 @@ namespace UnityEngine
         public static float deltaTime { get { return s_in_fixed ? fixedDeltaTime : s_delta; } }
         public static float unscaledTime { get { return s_unscaled_time; } }
         public static float unscaledDeltaTime { get { return s_unscaled_delta; } }
-        public static float smoothDeltaTime { get { return s_delta; } }
-        public static float fixedTime { get { return s_fixed_time; } }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float maximumDeltaTime { get; set; } = 0.3333333f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get { return s_frame_count; } }
-        public static int renderedFrameCount { get { return s_frame_count; } }
         public static float realtimeSinceStartup { get { return (float)s_clock.Elapsed.TotalSeconds; } }
         public static float timeSinceLevelLoad { get { return s_time - s_level_load_time; } }
-        public static int captureFramerate { get; set; }
 
         internal static void Advance(float delta_seconds)
         {

@@ -46,7 +46,6 @@ namespace UnityEngine
         // ---- creating ----
         public static AssetBundle LoadFromMemory(byte[] binary) { return new AssetBundle("", binary); }
         public static AssetBundle LoadFromMemory(byte[] binary, uint crc) { return LoadFromMemory(binary); }
-        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) { return CreateFromMemory(binary); }
         public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { return LoadFromMemory(binary); }
         public static AssetBundleCreateRequest CreateFromMemory(byte[] binary)
         {
@@ -60,15 +59,6 @@ namespace UnityEngine
             if (!File.Exists(path)) { Debug.LogError("Unable to open archive file: " + path); return null; }
             return new AssetBundle(Path.GetFileNameWithoutExtension(path), File.ReadAllBytes(path));
         }
-        public static AssetBundle CreateFromFile(string path) { return LoadFromFile(path); }
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path)
-        {
-            AssetBundleCreateRequest r = new AssetBundleCreateRequest();
-            r.m_make = () => LoadFromFile(path);
-            r.m_task = Task.CompletedTask;
-            return r;
-        }
-        public static AssetBundle[] GetAllLoadedAssetBundles() { return s_loaded.ToArray(); }
 
         // ---- loading assets ----
         public Object mainAsset { get { return Find("main", typeof(Object)) ?? (m_entries.Count == 1 ? FirstAsset() : Placeholder("main", typeof(Object))); } }
@@ -76,7 +66,6 @@ namespace UnityEngine
         Object FirstAsset() { foreach (string k in m_entries.Keys) return Find(k, typeof(Object)); return null; }
 
         public bool Contains(string name) { return m_entries.ContainsKey(Path.ChangeExtension(name, null)); }
-        public string[] GetAllAssetNames() { return new List<string>(m_entries.Keys).ToArray(); }
 
         public Object Load(string name) { return LoadAsset(name, typeof(Object)); }
         public Object Load(string name, Type type) { return LoadAsset(name, type); }

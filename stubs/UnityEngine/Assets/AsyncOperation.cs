@@ -13,7 +13,6 @@ namespace UnityEngine
         public bool isDone { get { return m_done || (m_task != null && m_task.IsCompleted && Finish()); } }
         public float progress { get { return isDone ? 1f : 0f; } }
         public int priority { get; set; }
-        public bool allowSceneActivation { get; set; } = true;
         bool IStandInAwaitable.standin_done { get { return isDone; } }
 
         // runs the work on the loop thread when the task ends (result fields are set by the subclass)
@@ -33,7 +32,6 @@ namespace UnityEngine
         internal Object m_asset;
         internal Object[] m_all = new Object[0];
         public Object asset { get { return m_asset; } }
-        public Object[] allAssets { get { return m_all; } }
     }
 
     public class AssetBundleCreateRequest : AsyncOperation

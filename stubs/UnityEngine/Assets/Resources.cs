@@ -75,12 +75,6 @@ namespace UnityEngine
             return r;
         }
 
-        public static void UnloadAsset(Object assetToUnload)
-        {
-            List<string> keys = new List<string>();
-            foreach (KeyValuePair<string, Object> kv in s_loaded) if (ReferenceEquals(kv.Value, assetToUnload)) keys.Add(kv.Key);
-            foreach (string k in keys) s_loaded.Remove(k);
-        }
         public static AsyncOperation UnloadUnusedAssets()
         {
             GC.Collect();

@@ -12,12 +12,8 @@ namespace UnityEngine
 
         public virtual int width { get { return m_width; } set { m_width = value; } }
         public virtual int height { get { return m_height; } set { m_height = value; } }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
         public TextureWrapMode wrapMode { get; set; }
         public int anisoLevel { get; set; } = 1;
-        public float mipMapBias { get; set; }
-        public Vector2 texelSize { get { return new Vector2(m_width > 0 ? 1f / m_width : 0f, m_height > 0 ? 1f / m_height : 0f); } }
-        public IntPtr GetNativeTexturePtr() { return IntPtr.Zero; }
     }
 
     public sealed class Texture2D : Texture
@@ -38,8 +34,6 @@ namespace UnityEngine
 
         public TextureFormat format { get; private set; }
         public int mipmapCount { get; private set; }
-        public static Texture2D whiteTexture { get { Texture2D t = new Texture2D(4, 4); t.SetPixels(Fill(16, Color.white)); return t; } }
-        public static Texture2D blackTexture { get { Texture2D t = new Texture2D(4, 4); t.SetPixels(Fill(16, Color.black)); return t; } }
         static Color[] Fill(int n, Color c) { Color[] a = new Color[n]; for (int i = 0; i < n; i++) a[i] = c; return a; }
 
         // keeps the bytes and takes the size from the PNG or JPEG header; false if it is neither
@@ -60,8 +54,6 @@ namespace UnityEngine
             m_pixels = new Color[w * h];
             return true;
         }
-        public bool LoadRawTextureData(byte[] data) { m_image_bytes = data; return true; }
-        public byte[] GetRawTextureData() { return m_image_bytes ?? new byte[0]; }
 
         static bool ImageSize(byte[] d, out int w, out int h)
         {
@@ -103,7 +95,6 @@ namespace UnityEngine
             if (x < 0 || y < 0 || x >= m_width || y >= m_height) return;
             m_pixels[y * m_width + x] = color;
         }
-        public Color GetPixelBilinear(float u, float v) { return GetPixel((int)(u * m_width), (int)(v * m_height)); }
         public Color[] GetPixels() { return (Color[])m_pixels.Clone(); }
         public Color[] GetPixels(int miplevel) { return GetPixels(); }
         public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
@@ -122,47 +113,16 @@ namespace UnityEngine
                     if (k < colors.Length) SetPixel(x + i, y + j, colors[k]);
                 }
         }
-        public Color32[] GetPixels32() { Color32[] r = new Color32[m_pixels.Length]; for (int i = 0; i < r.Length; i++) r[i] = m_pixels[i]; return r; }
-        public void SetPixels32(Color32[] colors) { for (int i = 0; i < colors.Length && i < m_pixels.Length; i++) m_pixels[i] = colors[i]; }
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
         public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
-        public void Compress(bool highQuality) { }
         public bool Resize(int width, int height)
         {
             m_width = width; m_height = height; m_pixels = new Color[width * height];
             return true;
         }
         public bool Resize(int width, int height, TextureFormat format, bool hasMipMap) { this.format = format; return Resize(width, height); }
-        // copies from the active render target, which holds nothing here
-        public void ReadPixels(Rect source, int destX, int destY) { }
-        public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
 
-        // a real PNG of the held pixels (8-bit RGBA)
-        public byte[] EncodeToPNG()
-        {
-            MemoryStream raw = new MemoryStream();
-            for (int y = m_height - 1; y >= 0; y--)
-            {
-                raw.WriteByte(0);
-                for (int x = 0; x < m_width; x++)
-                {
-                    Color32 c = m_pixels[y * m_width + x];
-                    raw.WriteByte(c.r); raw.WriteByte(c.g); raw.WriteByte(c.b); raw.WriteByte(c.a);
-                }
-            }
-            MemoryStream z = new MemoryStream();
-            using (ZLibStream zs = new ZLibStream(z, CompressionLevel.Optimal, true)) raw.WriteTo(zs);
-            MemoryStream png = new MemoryStream();
-            png.Write(new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A }, 0, 8);
-            byte[] ihdr = new byte[13];
-            Be(ihdr, 0, m_width); Be(ihdr, 4, m_height);
-            ihdr[8] = 8; ihdr[9] = 6;
-            Chunk(png, "IHDR", ihdr);
-            Chunk(png, "IDAT", z.ToArray());
-            Chunk(png, "IEND", new byte[0]);
-            return png.ToArray();
-        }
         static void Be(byte[] b, int o, int v) { b[o] = (byte)(v >> 24); b[o + 1] = (byte)(v >> 16); b[o + 2] = (byte)(v >> 8); b[o + 3] = (byte)v; }
         static void Chunk(Stream s, string type, byte[] data)
         {
@@ -198,19 +158,12 @@ namespace UnityEngine
         public static RenderTexture active { get; set; }
         public int depth { get; set; }
         public RenderTextureFormat format { get; set; }
-        public int antiAliasing { get; set; } = 1;
-        public bool useMipMap { get; set; }
         public bool generateMips { get; set; } = true;
         public bool isCreated { get; private set; }
 
         public bool Create() { isCreated = true; return true; }
         public void Release() { isCreated = false; }
         public bool IsCreated() { return isCreated; }
-        public void DiscardContents() { }
-        public static RenderTexture GetTemporary(int width, int height) { return new RenderTexture(width, height, 0); }
-        public static RenderTexture GetTemporary(int width, int height, int depthBuffer) { return new RenderTexture(width, height, depthBuffer); }
-        public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format) { return new RenderTexture(width, height, depthBuffer, format); }
-        public static void ReleaseTemporary(RenderTexture temp) { if (temp != null) temp.Release(); }
     }
 
     public enum TextureFormat

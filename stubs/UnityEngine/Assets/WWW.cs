@@ -41,7 +41,6 @@ namespace UnityEngine
         bool IStandInAwaitable.standin_done { get { return m_done; } }
         public string error { get { return m_done ? m_error : null; } }
         public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
-        public int bytesDownloaded { get { return (int)Interlocked.Read(ref m_received); } }
         public int size { get { return m_done ? m_bytes.Length : 0; } }
         public string text
         {
@@ -62,9 +61,6 @@ namespace UnityEngine
                 return exp > 0 ? Mathf.Clamp01((float)Interlocked.Read(ref m_received) / exp) : 0f;
             }
         }
-        public float uploadProgress { get { return m_done ? 1f : 0f; } }
-        public Dictionary<string, string> responseHeaders { get { return m_done ? m_response_headers : new Dictionary<string, string>(); } }
-        public ThreadPriority threadPriority { get; set; }
         public AssetBundle assetBundle
         {
             get
@@ -83,11 +79,7 @@ namespace UnityEngine
                 return t;
             }
         }
-        public Texture2D textureNonReadable { get { return texture; } }
-        public void LoadImageIntoTexture(Texture2D tex) { if (tex != null && m_done) tex.LoadImage(m_bytes); }
 
-        public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
-        public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return new WWW(url); }
 
         void Begin(string url, byte[] postData, Dictionary<string, string> headers)
         {

@@ -9,16 +9,10 @@ namespace UnityEngine
 
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
         public int priority { get; set; } = 128;
-        public float spatialBlend { get; set; }
-        public float minDistance { get; set; } = 1f;
         public float maxDistance { get; set; } = 500f;
-        public bool ignoreListenerPause { get; set; }
-        public bool ignoreListenerVolume { get; set; }
         public float time
         {
             get { return isPlaying ? (Time.time - m_started) : 0f; }
@@ -36,15 +30,9 @@ namespace UnityEngine
 
         public void Play() { m_started = Time.time; m_paused = false; }
         public void Play(ulong delay) { Play(); }
-        public void PlayDelayed(float delay) { m_started = Time.time + delay; m_paused = false; }
-        public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
         public void Stop() { m_started = -1f; m_paused = false; }
         public void Pause() { m_paused = true; }
-        public void UnPause() { m_paused = false; }
 
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
     }
 
     public sealed class AudioClip : Object
@@ -55,8 +43,6 @@ namespace UnityEngine
         public int channels { get; private set; } = 1;
         public int frequency { get; private set; } = 44100;
         public float length { get { return frequency > 0 ? (float)samples / frequency : 0f; } }
-        public bool isReadyToPlay { get { return true; } }
-        public AudioDataLoadState loadState { get { return AudioDataLoadState.Loaded; } }
 
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool _3D, bool stream) { return Create(name, lengthSamples, channels, frequency, stream); }
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
@@ -83,8 +69,6 @@ namespace UnityEngine
             for (int i = 0; i < data.Length && start + i < m_data.Length; i++) m_data[start + i] = data[i];
             return true;
         }
-        public bool LoadAudioData() { return true; }
-        public bool UnloadAudioData() { return true; }
     }
 
     public enum AudioDataLoadState { Unloaded, Loading, Loaded, Failed }

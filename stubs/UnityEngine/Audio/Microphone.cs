@@ -8,6 +8,5 @@ namespace UnityEngine
         public static void End(string deviceName) { }
         public static bool IsRecording(string deviceName) { return false; }
         public static int GetPosition(string deviceName) { return 0; }
-        public static void GetDeviceCaps(string deviceName, out int minFreq, out int maxFreq) { minFreq = 0; maxFreq = 0; }
     }
 }

@@ -8,30 +8,20 @@ namespace UnityEngine
 
         public float duration { get; set; } = 5f;
         public bool loop { get; set; } = true;
-        public bool playOnAwake { get; set; } = true;
         public bool enableEmission { get; set; } = true;
         public float emissionRate { get; set; } = 10f;
         public float startDelay { get; set; }
         public float startLifetime { get; set; } = 5f;
-        public float startSpeed { get; set; } = 5f;
         public float startSize { get; set; } = 1f;
-        public float startRotation { get; set; }
         public Color startColor { get; set; } = Color.white;
-        public float gravityModifier { get; set; }
         public float playbackSpeed { get; set; } = 1f;
-        public int maxParticles { get; set; } = 1000;
-        public uint randomSeed { get; set; }
         public ParticleSystemSimulationSpace simulationSpace { get; set; }
-        public int particleCount { get { return 0; } }
         public float time
         {
             get { return m_started < 0f ? 0f : (Time.time - m_started) * playbackSpeed; }
             set { m_started = Time.time - value / (playbackSpeed == 0f ? 1f : playbackSpeed); }
         }
         public bool isPlaying { get { return m_started >= 0f && !m_paused && (loop || time < duration + startDelay); } }
-        public bool isStopped { get { return m_started < 0f; } }
-        public bool isPaused { get { return m_paused; } }
-        public bool isEmitting { get { return isPlaying && enableEmission; } }
 
         ParticleSystem[] Children(bool withChildren)
         {
@@ -76,15 +66,12 @@ namespace UnityEngine
     public sealed class ParticleSystemRenderer : Renderer
     {
         public Mesh mesh { get; set; }
-        public float lengthScale { get; set; } = 2f;
-        public float maxParticleSize { get; set; } = 0.5f;
     }
 
     public sealed class LineRenderer : Renderer
     {
         Vector3[] m_positions = new Vector3[2];
 
-        public bool useWorldSpace { get; set; } = true;
         public Color startColor { get; set; } = Color.white;
         public Color endColor { get; set; } = Color.white;
         public float startWidth { get; set; } = 1f;
@@ -94,14 +81,11 @@ namespace UnityEngine
             get { return m_positions.Length; }
             set { System.Array.Resize(ref m_positions, System.Math.Max(0, value)); }
         }
-        public int numPositions { get { return positionCount; } set { positionCount = value; } }
 
         public void SetVertexCount(int count) { positionCount = count; }
         public void SetPosition(int index, Vector3 position) { if (index >= 0 && index < m_positions.Length) m_positions[index] = position; }
         public Vector3 GetPosition(int index) { return m_positions[index]; }
-        public void SetPositions(Vector3[] positions) { if (positions != null) m_positions = (Vector3[])positions.Clone(); }
         public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
-        public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
     }
 
     public sealed class TrailRenderer : Renderer

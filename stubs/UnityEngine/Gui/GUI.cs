@@ -50,7 +50,6 @@ namespace UnityEngine
         }
         public static Color color { get; set; } = Color.white;
         public static Color backgroundColor { get; set; } = Color.white;
-        public static Color contentColor { get; set; } = Color.white;
         public static bool enabled { get; set; } = true;
         public static bool changed { get; set; }
         public static int depth { get; set; }
@@ -71,7 +70,6 @@ namespace UnityEngine
         public static bool Button(Rect position, GUIContent content) { return Button(position, TextOf(content)); }
         public static bool Button(Rect position, GUIContent content, GUIStyle style) { return Button(position, TextOf(content)); }
         public static bool Button(Rect position, Texture image) { return Button(position, image != null ? image.name : ""); }
-        public static bool RepeatButton(Rect position, string text) { return Button(position, text); }
         public static bool Toggle(Rect position, bool value, string text) { Record("toggle", text + (value ? " [x]" : " [ ]")); return Click(text) ? !value : value; }
         public static bool Toggle(Rect position, bool value, string text, GUIStyle style) { return Toggle(position, value, text); }
         public static bool Toggle(Rect position, bool value, GUIContent content) { return Toggle(position, value, TextOf(content)); }
@@ -80,19 +78,8 @@ namespace UnityEngine
         public static string TextField(Rect position, string text, GUIStyle style) { return TextField(position, text); }
         public static string TextArea(Rect position, string text) { Record("field", text); return text; }
         public static string TextArea(Rect position, string text, GUIStyle style) { return TextArea(position, text); }
-        public static void DrawTexture(Rect position, Texture image) { }
-        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { }
-        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) { }
-        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { }
-        public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) { return value; }
-        public static float VerticalSlider(Rect position, float value, float topValue, float bottomValue) { return value; }
-        public static void BeginGroup(Rect position) { }
-        public static void EndGroup() { }
         public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) { return scrollPosition; }
         public static void EndScrollView() { }
-        public static void FocusControl(string name) { }
-        public static void SetNextControlName(string name) { }
-        public static string GetNameOfFocusedControl() { return ""; }
     }
 
     public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
@@ -149,7 +136,6 @@ namespace UnityEngine
         public bool wordWrap { get; set; }
         public bool richText { get; set; } = true;
         public TextClipping clipping { get; set; }
-        public ImagePosition imagePosition { get; set; }
         public float fixedWidth { get; set; }
         public float fixedHeight { get; set; }
         public bool stretchWidth { get; set; } = true;
@@ -163,7 +149,6 @@ namespace UnityEngine
         public RectOffset padding { get; set; } = new RectOffset();
         public RectOffset margin { get; set; } = new RectOffset();
         public RectOffset border { get; set; } = new RectOffset();
-        public RectOffset overflow { get; set; } = new RectOffset();
         public float lineHeight { get { return Mathf.Round((fontSize > 0 ? fontSize : 12) * 1.25f); } }
 
         // half a font size per narrow character, a full one per wide (CJK) character
@@ -181,14 +166,6 @@ namespace UnityEngine
             maxw = Mathf.Max(maxw, w);
             return new Vector2(maxw + padding.horizontal, lines * lineHeight + padding.vertical);
         }
-        public float CalcHeight(GUIContent content, float width)
-        {
-            Vector2 s = CalcSize(content);
-            float inner = width - padding.horizontal;
-            int wraps = wordWrap && inner > 0f ? Mathf.Max(1, Mathf.CeilToInt((s.x - padding.horizontal) / inner)) : 1;
-            return (s.y - padding.vertical) * wraps + padding.vertical;
-        }
-        public void CalcMinMaxWidth(GUIContent content, out float minWidth, out float maxWidth) { minWidth = maxWidth = CalcSize(content).x; }
         public override string ToString() { return "GUIStyle '" + name + "'"; }
     }
 
@@ -204,12 +181,10 @@ namespace UnityEngine
         public Font font { get; set; }
         public GUIStyle box { get { return Named("box"); } set { m_styles["box"] = value; } }
         public GUIStyle label { get { return Named("label"); } set { m_styles["label"] = value; } }
-        public GUIStyle textField { get { return Named("textfield"); } set { m_styles["textfield"] = value; } }
         public GUIStyle textArea { get { return Named("textarea"); } set { m_styles["textarea"] = value; } }
         public GUIStyle button { get { return Named("button"); } set { m_styles["button"] = value; } }
         public GUIStyle toggle { get { return Named("toggle"); } set { m_styles["toggle"] = value; } }
         public GUIStyle window { get { return Named("window"); } set { m_styles["window"] = value; } }
-        public GUIStyle horizontalSlider { get { return Named("horizontalslider"); } set { m_styles["horizontalslider"] = value; } }
         public GUIStyle verticalScrollbar { get { return Named("verticalscrollbar"); } set { m_styles["verticalscrollbar"] = value; } }
         public GUIStyle scrollView { get { return Named("scrollview"); } set { m_styles["scrollview"] = value; } }
         public GUIStyle[] customStyles { get; set; } = new GUIStyle[0];
@@ -234,14 +209,10 @@ namespace UnityEngine
         public Vector2 delta { get; set; }
         public int button { get; set; }
         public int clickCount { get; set; }
-        public KeyCode keyCode { get; set; }
         public char character { get; set; }
         public EventModifiers modifiers { get; set; }
         public bool shift { get { return (modifiers & EventModifiers.Shift) != 0; } }
         public bool control { get { return (modifiers & EventModifiers.Control) != 0; } }
-        public bool alt { get { return (modifiers & EventModifiers.Alt) != 0; } }
-        public bool isKey { get { return type == EventType.KeyDown || type == EventType.KeyUp; } }
-        public bool isMouse { get { return type == EventType.MouseDown || type == EventType.MouseUp || type == EventType.MouseDrag || type == EventType.MouseMove; } }
         public void Use() { type = EventType.Used; }
     }
 

@@ -15,12 +15,7 @@ namespace UnityEngine
 
         public static GUILayoutOption Width(float width) { return new GUILayoutOption("width", width); }
         public static GUILayoutOption Height(float height) { return new GUILayoutOption("height", height); }
-        public static GUILayoutOption MinWidth(float minWidth) { return new GUILayoutOption("minwidth", minWidth); }
-        public static GUILayoutOption MaxWidth(float maxWidth) { return new GUILayoutOption("maxwidth", maxWidth); }
-        public static GUILayoutOption MinHeight(float minHeight) { return new GUILayoutOption("minheight", minHeight); }
-        public static GUILayoutOption MaxHeight(float maxHeight) { return new GUILayoutOption("maxheight", maxHeight); }
         public static GUILayoutOption ExpandWidth(bool expand) { return new GUILayoutOption("expandwidth", expand); }
-        public static GUILayoutOption ExpandHeight(bool expand) { return new GUILayoutOption("expandheight", expand); }
 
         public static void Label(string text, params GUILayoutOption[] options) { GUI.Label(s_none, text); }
         public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { GUI.Label(s_none, text); }
@@ -35,7 +30,6 @@ namespace UnityEngine
         public static bool Button(GUIContent content, params GUILayoutOption[] options) { return GUI.Button(s_none, content); }
         public static bool Button(GUIContent content, GUIStyle style, params GUILayoutOption[] options) { return GUI.Button(s_none, content); }
         public static bool Button(Texture image, params GUILayoutOption[] options) { return GUI.Button(s_none, image); }
-        public static bool RepeatButton(string text, params GUILayoutOption[] options) { return GUI.Button(s_none, text); }
         public static bool Toggle(bool value, string text, params GUILayoutOption[] options) { return GUI.Toggle(s_none, value, text); }
         public static bool Toggle(bool value, string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.Toggle(s_none, value, text); }
         public static bool Toggle(bool value, GUIContent content, params GUILayoutOption[] options) { return GUI.Toggle(s_none, value, content); }
@@ -51,7 +45,6 @@ namespace UnityEngine
             return r;
         }
         public static int Toolbar(int selected, string[] texts, GUIStyle style, params GUILayoutOption[] options) { return Toolbar(selected, texts, options); }
-        public static int SelectionGrid(int selected, string[] texts, int xCount, params GUILayoutOption[] options) { return Toolbar(selected, texts, options); }
         public static string TextField(string text, params GUILayoutOption[] options) { return GUI.TextField(s_none, text); }
         public static string TextField(string text, int maxLength, params GUILayoutOption[] options) { return GUI.TextField(s_none, text); }
         public static string TextField(string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.TextField(s_none, text); }
@@ -59,10 +52,8 @@ namespace UnityEngine
         public static string TextArea(string text, params GUILayoutOption[] options) { return GUI.TextArea(s_none, text); }
         public static string TextArea(string text, int maxLength, params GUILayoutOption[] options) { return GUI.TextArea(s_none, text); }
         public static string TextArea(string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.TextArea(s_none, text); }
-        public static float HorizontalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options) { return value; }
 
         public static void Space(float pixels) { }
-        public static void FlexibleSpace() { }
         public static void BeginHorizontal(params GUILayoutOption[] options) { }
         public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] options) { }
         public static void BeginHorizontal(string text, GUIStyle style, params GUILayoutOption[] options) { }
@@ -71,10 +62,6 @@ namespace UnityEngine
         public static void BeginVertical(GUIStyle style, params GUILayoutOption[] options) { }
         public static void BeginVertical(string text, GUIStyle style, params GUILayoutOption[] options) { }
         public static void EndVertical() { }
-        public static void BeginArea(Rect screenRect) { }
-        public static void BeginArea(Rect screenRect, GUIStyle style) { }
-        public static void BeginArea(Rect screenRect, string text) { }
-        public static void EndArea() { }
         public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
         public static Vector2 BeginScrollView(Vector2 scrollPosition, GUIStyle style, params GUILayoutOption[] options) { return scrollPosition; }
         public static Vector2 BeginScrollView(Vector2 scrollPosition, bool alwaysShowHorizontal, bool alwaysShowVertical, params GUILayoutOption[] options) { return scrollPosition; }

@@ -13,14 +13,7 @@ namespace UnityEngine
         public static List<Touch> standin_touches = new List<Touch>();
 
         public static Vector3 mousePosition { get; set; }
-        public static Vector2 mouseScrollDelta { get; set; }
         public static string inputString { get; set; } = "";
-        public static bool multiTouchEnabled { get; set; } = true;
-        public static bool touchSupported { get { return Application.isMobilePlatform; } }
-        public static bool anyKey { get { return s_held.Count > 0; } }
-        public static bool anyKeyDown { get { return s_down.Count > 0; } }
-        public static bool mousePresent { get { return !Application.isMobilePlatform; } }
-        public static Vector3 acceleration { get; set; }
 
         // ---- what the start program calls ----
         public static void StandInPress(KeyCode key) { if (s_held.Add(key)) s_down.Add(key); }
@@ -51,11 +44,7 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) { return s_held.Contains(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return s_down.Contains(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonUp(int button) { return s_up.Contains(KeyCode.Mouse0 + button); }
-        public static float GetAxis(string axisName) { return 0f; }
-        public static float GetAxisRaw(string axisName) { return 0f; }
         public static bool GetButton(string buttonName) { return false; }
-        public static bool GetButtonDown(string buttonName) { return false; }
-        public static bool GetButtonUp(string buttonName) { return false; }
 
         public static int touchCount { get { return standin_touches.Count; } }
         public static Touch[] touches { get { return standin_touches.ToArray(); } }

@@ -5,13 +5,11 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
         public PhysicMaterial material { get; set; }
         public PhysicMaterial sharedMaterial { get { return material; } set { material = value; } }
         public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
         public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
         public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }
-        public Vector3 ClosestPointOnBounds(Vector3 position) { return bounds.ClosestPoint(position); }
     }
 
     public class BoxCollider : Collider
@@ -59,19 +57,13 @@ namespace UnityEngine
         public float mass { get; set; } = 1f;
         public float drag { get; set; }
         public float angularDrag { get; set; } = 0.05f;
-        public bool useGravity { get; set; } = true;
         public bool isKinematic { get; set; }
-        public bool freezeRotation { get; set; }
         public Vector3 velocity { get; set; }
         public Vector3 angularVelocity { get; set; }
-        public RigidbodyConstraints constraints { get; set; }
         public CollisionDetectionMode collisionDetectionMode { get; set; }
-        public RigidbodyInterpolation interpolation { get; set; }
         public Vector3 position { get { return transform.position; } set { transform.position = value; } }
         public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 
-        public void MovePosition(Vector3 position) { transform.position = position; }
-        public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
         public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
         public void AddForce(Vector3 force, ForceMode mode)
         {
@@ -85,10 +77,7 @@ namespace UnityEngine
                 default: velocity += force / m * Time.fixedDeltaTime; break;
             }
         }
-        public void AddTorque(Vector3 torque) { }
         public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
-        public void WakeUp() { }
-        public bool IsSleeping() { return velocity == Vector3.zero; }
     }
 
     public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
@@ -104,19 +93,13 @@ namespace UnityEngine
         public float distance { get; set; }
         public Collider collider { get; set; }
         public Transform transform { get { return collider != null ? collider.transform : null; } }
-        public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
-        public Vector2 textureCoord { get; set; }
-        public int triangleIndex { get; set; }
     }
 
     public class Collision
     {
         public Collider collider { get; set; }
-        public Rigidbody rigidbody { get; set; }
         public Transform transform { get { return collider != null ? collider.transform : null; } }
         public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
-        public Vector3 relativeVelocity { get; set; }
-        public ContactPoint[] contacts { get; set; } = new ContactPoint[0];
     }
 
     public struct ContactPoint
@@ -127,14 +110,8 @@ namespace UnityEngine
 
     public class Physics
     {
-        public const int IgnoreRaycastLayer = 4;
-        public const int DefaultRaycastLayers = -5;
-        public const int AllLayers = -1;
 
-        public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
         public static float minPenetrationForPenalty { get; set; } = 0.01f;
-        public static float bounceThreshold { get; set; } = 2f;
-        public static float sleepVelocity { get; set; } = 0.15f;
 
         public static bool Raycast(Vector3 origin, Vector3 direction) { return false; }
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return false; }
@@ -156,9 +133,5 @@ namespace UnityEngine
         public static bool Linecast(Vector3 start, Vector3 end, int layerMask) { return false; }
         public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
         public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask) { hitInfo = new RaycastHit(); return false; }
-        public static Collider[] OverlapSphere(Vector3 position, float radius) { return new Collider[0]; }
-        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask) { return new Collider[0]; }
-        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore) { }
-        public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore) { }
     }
 }

@@ -18,12 +18,6 @@ namespace UnityEngine
         float m_alpha = 1f;
         readonly List<UIVertex> m_vertices = new List<UIVertex>();
 
-        public bool cull { get; set; }
-        public bool hasMoved { get { return false; } }
-        public int materialCount { get; set; }
-        public int absoluteDepth { get { return 0; } }
-        public bool isMask { get; set; }
-        public int relativeDepth { get { return 0; } }
 
         public void SetColor(Color color) { m_color = color; }
         public Color GetColor() { return m_color; }
@@ -31,14 +25,10 @@ namespace UnityEngine
         public float GetAlpha() { return m_alpha; }
         public void SetMaterial(Material material, Texture texture) { this.material = material; this.texture = texture; }
         public void SetMaterial(Material material, int index) { this.material = material; }
-        public Material GetMaterial() { return material; }
         public void SetTexture(Texture texture) { this.texture = texture; }
         public void SetVertices(List<UIVertex> vertices) { m_vertices.Clear(); if (vertices != null) m_vertices.AddRange(vertices); }
         public void SetVertices(UIVertex[] vertices, int size) { m_vertices.Clear(); for (int i = 0; i < size && i < vertices.Length; i++) m_vertices.Add(vertices[i]); }
-        public void SetMesh(Mesh mesh) { this.mesh = mesh; }
         public void Clear() { m_vertices.Clear(); mesh = null; }
-        public void EnableRectClipping(Rect rect) { clipRect = rect; hasRectClipping = true; }
-        public void DisableRectClipping() { hasRectClipping = false; }
 
         internal Material material;
         internal Texture texture;

@@ -10,17 +10,11 @@ namespace UnityEngine
         public bool dynamic { get { return true; } }
         public int fontSize { get; set; } = 16;
         public int lineHeight { get { return fontSize + fontSize / 4; } }
-        public int ascent { get { return fontSize; } }
         public string[] fontNames { get; set; } = new string[0];
-        public CharacterInfo[] characterInfo { get; set; } = new CharacterInfo[0];
 
         public static event System.Action<Font> textureRebuilt;
 
-        public static Font CreateDynamicFontFromOSFont(string fontname, int size) { Font f = new Font(fontname); f.fontSize = size; return f; }
-        public static Font CreateDynamicFontFromOSFont(string[] fontnames, int size) { Font f = new Font(fontnames.Length > 0 ? fontnames[0] : ""); f.fontNames = fontnames; f.fontSize = size; return f; }
-        public static string[] GetOSInstalledFontNames() { return new string[0]; }
 
-        public bool HasCharacter(char c) { return c >= ' '; }
         public void RequestCharactersInTexture(string characters) { }
         public void RequestCharactersInTexture(string characters, int size) { }
         public void RequestCharactersInTexture(string characters, int size, FontStyle style) { }
@@ -55,16 +49,12 @@ namespace UnityEngine
         public float width;
         public Rect uv;
         public Rect vert;
-        public bool flipped;
 
         public int advance { get { return (int)width; } set { width = value; } }
         public int glyphWidth { get; set; }
         public int glyphHeight { get; set; }
         public int minX { get; set; }
-        public int maxX { get { return minX + glyphWidth; } set { glyphWidth = value - minX; } }
-        public int minY { get; set; }
         public int maxY { get; set; }
-        public int bearing { get { return minX; } set { minX = value; } }
     }
 
     public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }

@@ -7,9 +7,6 @@ namespace UnityEngine
         public Color color { get; set; } = Color.white;
         public float intensity { get; set; } = 1f;
         public float range { get; set; } = 10f;
-        public float spotAngle { get; set; } = 30f;
-        public LightShadows shadows { get; set; }
-        public float shadowStrength { get; set; } = 1f;
         public int cullingMask { get; set; } = -1;
         public LightRenderMode renderMode { get; set; }
     }
@@ -22,14 +19,11 @@ namespace UnityEngine
     {
         public Texture2D lightmapFar { get; set; }
         public Texture2D lightmapNear { get; set; }
-        public Texture2D lightmapColor { get { return lightmapFar; } set { lightmapFar = value; } }
-        public Texture2D lightmapDir { get { return lightmapNear; } set { lightmapNear = value; } }
     }
 
     public sealed class LightmapSettings
     {
         public static LightmapData[] lightmaps { get; set; } = new LightmapData[0];
-        public static LightmapsMode lightmapsMode { get; set; }
     }
 
     public enum LightmapsMode { NonDirectional = 0, CombinedDirectional = 1, SingleLighting = 0, DualLighting = 1, Directional = 2 }
@@ -43,8 +37,6 @@ namespace UnityEngine
         public static float fogStartDistance { get; set; }
         public static float fogEndDistance { get; set; } = 300f;
         public static Color ambientLight { get; set; } = new Color(0.2f, 0.2f, 0.2f, 1f);
-        public static float ambientIntensity { get; set; } = 1f;
-        public static Material skybox { get; set; }
     }
 
     public enum FogMode { Linear = 1, Exponential = 2, ExponentialSquared = 3 }
@@ -52,23 +44,12 @@ namespace UnityEngine
     // immediate-mode drawing; nothing is drawn
     public sealed class GL
     {
-        public const int TRIANGLES = 4;
-        public const int TRIANGLE_STRIP = 5;
-        public const int QUADS = 7;
         public const int LINES = 1;
 
         public static void Begin(int mode) { }
         public static void End() { }
         public static void Vertex(Vector3 v) { }
-        public static void Vertex3(float x, float y, float z) { }
         public static void Color(Color c) { }
-        public static void TexCoord(Vector3 v) { }
-        public static void TexCoord2(float x, float y) { }
-        public static void PushMatrix() { }
-        public static void PopMatrix() { }
-        public static void LoadOrtho() { }
-        public static void LoadIdentity() { }
-        public static void MultMatrix(Matrix4x4 m) { }
         public static void Clear(bool clearDepth, bool clearColor, Color backgroundColor) { }
     }
 
@@ -78,9 +59,6 @@ namespace UnityEngine
         public static void DrawMesh(Mesh mesh, Matrix4x4 matrix, Material material, int layer) { }
         public static void DrawMesh(Mesh mesh, Vector3 position, Quaternion rotation, Material material, int layer, Camera camera) { }
         public static void DrawMesh(Mesh mesh, Matrix4x4 matrix, Material material, int layer, Camera camera) { }
-        public static void DrawTexture(Rect screenRect, Texture texture) { }
-        public static void Blit(Texture source, RenderTexture dest) { }
-        public static void Blit(Texture source, RenderTexture dest, Material mat) { }
     }
 
     public sealed class StaticBatchingUtility
@@ -100,7 +78,6 @@ namespace UnityEngine
         // built-in layers; the project's own layer names get the free layers from 8 on, in order of first use
         static readonly System.Collections.Generic.List<string> s_names = new System.Collections.Generic.List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "" };
 
-        public static string LayerToName(int layer) { return layer >= 0 && layer < s_names.Count ? s_names[layer] : ""; }
         public static int NameToLayer(string layerName)
         {
             if (string.IsNullOrEmpty(layerName)) return -1;

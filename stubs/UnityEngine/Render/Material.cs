@@ -22,12 +22,9 @@ namespace UnityEngine
 
         public Shader shader { get; set; }
         public int renderQueue { get; set; } = 2000;
-        public string[] shaderKeywords { get { return new List<string>(m_keywords).ToArray(); } set { m_keywords.Clear(); if (value != null) foreach (string k in value) m_keywords.Add(k); } }
-        public int passCount { get { return 1; } }
 
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-        public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
         public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
 
         T Get<T>(string name, T fallback) { object v; return m_props.TryGetValue(name, out v) && v is T ? (T)v : fallback; }
@@ -35,8 +32,6 @@ namespace UnityEngine
         public bool HasProperty(string propertyName) { return m_props.ContainsKey(propertyName) || (shader != null && shader.m_properties.Contains(propertyName)); }
         public void SetColor(string propertyName, Color color) { m_props[propertyName] = color; }
         public Color GetColor(string propertyName) { return Get(propertyName, Color.white); }
-        public void SetVector(string propertyName, Vector4 vector) { m_props[propertyName] = vector; }
-        public Vector4 GetVector(string propertyName) { return Get(propertyName, Vector4.zero); }
         public void SetFloat(string propertyName, float value) { m_props[propertyName] = value; }
         public float GetFloat(string propertyName) { return Get(propertyName, 0f); }
         public void SetInt(string propertyName, int value) { m_props[propertyName] = (float)value; }
@@ -47,13 +42,7 @@ namespace UnityEngine
         public Vector2 GetTextureOffset(string propertyName) { return Get(propertyName + "_ST_offset", Vector2.zero); }
         public void SetTextureScale(string propertyName, Vector2 scale) { m_props[propertyName + "_ST_scale"] = scale; }
         public Vector2 GetTextureScale(string propertyName) { return Get(propertyName + "_ST_scale", Vector2.one); }
-        public void SetMatrix(string propertyName, Matrix4x4 matrix) { m_props[propertyName] = matrix; }
-        public Matrix4x4 GetMatrix(string propertyName) { return Get(propertyName, Matrix4x4.identity); }
 
-        public void EnableKeyword(string keyword) { m_keywords.Add(keyword); }
-        public void DisableKeyword(string keyword) { m_keywords.Remove(keyword); }
-        public bool IsKeywordEnabled(string keyword) { return m_keywords.Contains(keyword); }
-        public void CopyPropertiesFromMaterial(Material mat) { if (mat != null) m_props = new Dictionary<string, object>(mat.m_props); }
         public bool SetPass(int pass) { return true; }
 
         internal override void OnCloned(Object original)
@@ -80,17 +69,8 @@ namespace UnityEngine
             return s;
         }
         public bool isSupported { get { return true; } }
-        public int maximumLOD { get; set; }
-        public static int globalMaximumLOD { get; set; }
-        public static int PropertyToID(string name) { return name.GetHashCode(); }
 
         public static void SetGlobalColor(string propertyName, Color color) { s_globals[propertyName] = color; }
-        public static void SetGlobalFloat(string propertyName, float value) { s_globals[propertyName] = value; }
-        public static void SetGlobalVector(string propertyName, Vector4 vec) { s_globals[propertyName] = vec; }
-        public static void SetGlobalTexture(string propertyName, Texture tex) { s_globals[propertyName] = tex; }
-        public static void EnableKeyword(string keyword) { s_globals["#" + keyword] = true; }
-        public static void DisableKeyword(string keyword) { s_globals.Remove("#" + keyword); }
-        public static void WarmupAllShaders() { }
     }
 
     public sealed class MaterialPropertyBlock
@@ -100,16 +80,12 @@ namespace UnityEngine
         public bool isEmpty { get { return m_props.Count == 0; } }
         public void Clear() { m_props.Clear(); }
         public void AddColor(string name, Color value) { m_props[name] = value; }
-        public void AddFloat(string name, float value) { m_props[name] = value; }
-        public void AddVector(string name, Vector4 value) { m_props[name] = value; }
         public void AddTexture(string name, Texture value) { m_props[name] = value; }
         public void SetColor(string name, Color value) { m_props[name] = value; }
         public void SetFloat(string name, float value) { m_props[name] = value; }
-        public void SetVector(string name, Vector4 value) { m_props[name] = value; }
         public void SetTexture(string name, Texture value) { m_props[name] = value; }
         public Color GetColor(string name) { object v; return m_props.TryGetValue(name, out v) && v is Color ? (Color)v : Color.clear; }
         public float GetFloat(string name) { object v; return m_props.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
-        public Vector4 GetVector(string name) { object v; return m_props.TryGetValue(name, out v) && v is Vector4 ? (Vector4)v : Vector4.zero; }
         internal void CopyFrom(MaterialPropertyBlock o) { m_props.Clear(); foreach (KeyValuePair<string, object> kv in o.m_props) m_props[kv.Key] = kv.Value; }
     }
 }

@@ -14,23 +14,10 @@ namespace UnityEngine
         public Color32[] colors32 { get; set; } = new Color32[0];
         public int[] triangles { get; set; } = new int[0];
         public int vertexCount { get { return vertices.Length; } }
-        public int subMeshCount { get; set; } = 1;
         public Bounds bounds { get; set; }
         public bool isReadable { get { return true; } }
 
         public void Clear() { vertices = new Vector3[0]; normals = new Vector3[0]; tangents = new Vector4[0]; uv = new Vector2[0]; uv2 = new Vector2[0]; colors = new Color[0]; colors32 = new Color32[0]; triangles = new int[0]; }
-        public void RecalculateBounds()
-        {
-            Vector3[] v = vertices;
-            if (v.Length == 0) { bounds = new Bounds(); return; }
-            Bounds b = new Bounds(v[0], Vector3.zero);
-            foreach (Vector3 p in v) b.Encapsulate(p);
-            bounds = b;
-        }
-        public void RecalculateNormals() { normals = new Vector3[vertices.Length]; }
-        public void MarkDynamic() { }
-        public int[] GetTriangles(int submesh) { return triangles; }
-        public void SetTriangles(int[] triangles, int submesh) { this.triangles = triangles; }
         internal void CopyFrom(Mesh o)
         {
             vertices = (Vector3[])o.vertices.Clone(); normals = (Vector3[])o.normals.Clone(); uv = (Vector2[])o.uv.Clone();

@@ -38,16 +38,12 @@ namespace UnityEngine
         public int sortingOrder { get; set; }
         public int sortingLayerID { get; set; }
         public string sortingLayerName { get; set; } = "Default";
-        public bool castShadows { get; set; }
-        public bool receiveShadows { get; set; }
         public int lightmapIndex { get; set; } = -1;
         public Vector4 lightmapScaleOffset { get; set; } = new Vector4(1f, 1f, 0f, 0f);
         public Vector4 lightmapTilingOffset { get { return lightmapScaleOffset; } set { lightmapScaleOffset = value; } }
-        public bool useLightProbes { get; set; }
 
         MaterialPropertyBlock m_block;
         public void SetPropertyBlock(MaterialPropertyBlock properties) { m_block = properties; }
-        public void GetPropertyBlock(MaterialPropertyBlock dest) { if (dest != null && m_block != null) dest.CopyFrom(m_block); }
     }
 
     public class MeshRenderer : Renderer { }
@@ -56,10 +52,6 @@ namespace UnityEngine
     {
         public Mesh sharedMesh { get; set; }
         public Transform[] bones { get; set; } = new Transform[0];
-        public Transform rootBone { get; set; }
-        public bool updateWhenOffscreen { get; set; }
-        public Bounds localBounds { get; set; }
-        public void BakeMesh(Mesh mesh) { if (mesh != null && sharedMesh != null) mesh.CopyFrom(sharedMesh); }
     }
 
     public sealed class MeshFilter : Component

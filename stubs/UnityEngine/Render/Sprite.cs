@@ -7,13 +7,10 @@ namespace UnityEngine
 
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Rect textureRect { get { return rect; } }
-        public Vector2 textureRectOffset { get { return Vector2.zero; } }
         public Vector2 pivot { get; private set; }
         public Vector4 border { get; private set; }
         public float pixelsPerUnit { get; private set; } = 100f;
         public bool packed { get { return false; } }
-        public Texture2D associatedAlphaSplitTexture { get { return null; } }
         public Bounds bounds
         {
             get

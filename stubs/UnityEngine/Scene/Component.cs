@@ -14,7 +14,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return m_game_object; } }
         public Transform transform { get { return m_game_object != null ? m_game_object.transform : null; } }
         public string tag { get { return m_game_object.tag; } set { m_game_object.tag = value; } }
-        public bool CompareTag(string tag) { return m_game_object.tag == tag; }
 
         public T GetComponent<T>() { return m_game_object.GetComponent<T>(); }
         public Component GetComponent(Type type) { return m_game_object.GetComponent(type); }

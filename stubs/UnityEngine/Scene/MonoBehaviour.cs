@@ -61,7 +61,6 @@ namespace UnityEngine
             }
             return StandInLoop.StartCoroutine(this, routine, null);
         }
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
         public Coroutine StartCoroutine(string methodName, object value)
         {
@@ -80,7 +79,6 @@ namespace UnityEngine
 
         // ---- Invoke ----
         public void Invoke(string methodName, float time) { StandInLoop.AddInvoke(this, methodName, time, -1f); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { StandInLoop.AddInvoke(this, methodName, time, repeatRate); }
         public void CancelInvoke() { StandInLoop.CancelInvokes(this, null); }
         public void CancelInvoke(string methodName) { StandInLoop.CancelInvokes(this, methodName); }
         public bool IsInvoking() { return StandInLoop.IsInvoking(this, null); }

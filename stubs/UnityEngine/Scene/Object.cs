@@ -60,8 +60,6 @@ namespace UnityEngine
             if (!IsAlive(obj)) return;
             DestroyNow(obj);
         }
-        public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-        public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
 
         internal static void DestroyNow(Object obj)
         {

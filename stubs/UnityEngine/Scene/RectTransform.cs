@@ -145,18 +145,6 @@ namespace UnityEngine
             sizeDelta = sd;
         }
 
-        public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
-        {
-            int axis = (edge == Edge.Top || edge == Edge.Bottom) ? 1 : 0;
-            bool end = edge == Edge.Top || edge == Edge.Right;
-            float a = end ? 1f : 0f;
-            Vector2 amin = m_anchor_min, amax = m_anchor_max, sd = m_size_delta, ap = m_anchored_position;
-            amin[axis] = a; amax[axis] = a;
-            sd[axis] = size;
-            ap[axis] = end ? -inset - size * (1f - m_pivot[axis]) : inset + size * m_pivot[axis];
-            m_anchor_min = amin; m_anchor_max = amax; m_size_delta = sd; m_anchored_position = ap;
-            hasChanged = true;
-        }
 
         public void GetLocalCorners(Vector3[] fourCornersArray)
         {
