@@ -39,9 +39,6 @@ namespace UnityEngine
         public void CrossFade(string animation, float fadeLength) { Play(animation); }
         public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation, mode); }
         public void Blend(string animation, float targetWeight = 1f, float fadeLength = 0.3f) { AnimationState s = State(animation); if (s != null) { s.weight = targetWeight; s.Start(); } }
-        public AnimationState PlayQueued(string animation) { Play(animation); return State(animation); }
-        public AnimationState PlayQueued(string animation, QueueMode queue) { Play(animation); return State(animation); }
-        public AnimationState PlayQueued(string animation, QueueMode queue, PlayMode mode) { Play(animation, mode); return State(animation); }
         public void Stop() { foreach (AnimationState s in m_states) s.Halt(); }
         public void Stop(string name) { AnimationState s = State(name); if (s != null) s.Halt(); }
         public void Sample() { }
@@ -60,7 +57,6 @@ namespace UnityEngine
         public AnimationClip GetClip(string name) { AnimationState s = State(name); return s != null ? s.clip : null; }
 
         public IEnumerator GetEnumerator() { return m_states.ToArray().GetEnumerator(); }
-
     }
 
     public sealed class AnimationState
@@ -115,29 +111,18 @@ namespace UnityEngine
 
     public sealed class AnimationClip : Object
     {
-        readonly List<AnimationEvent> m_events = new List<AnimationEvent>();
-
         public AnimationClip() { }
 
         public float length { get; set; } = 1f;
         public WrapMode wrapMode { get; set; }
-        public bool legacy { get; set; } = true;
-        public AnimationEvent[] events
-        {
-            get { return m_events.ToArray(); }
-            set { m_events.Clear(); if (value != null) m_events.AddRange(value); }
-        }
         public void SampleAnimation(GameObject go, float time) { }
     }
 
-    public sealed class AnimationEvent
-    {
-        public float time { get; set; }
-    }
-
     public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
+
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-    public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
+
     public enum AnimationBlendMode { Blend, Additive }
+
     public enum AnimationCullingType { AlwaysAnimate, BasedOnRenderers, BasedOnClipBounds, BasedOnUserBounds }
 }

@@ -18,6 +18,5 @@ namespace UnityEngine
         }
         public static long maximumAvailableDiskSpace { get; set; } = 4L * 1024 * 1024 * 1024;
         public static bool enabled { get; set; } = true;
-        public static bool ready { get { return true; } }
     }
 }

@@ -5,7 +5,6 @@ namespace UnityEngine
 {
     public static class Debug
     {
-
         internal static void Write(LogType type, object message, Object context)
         {
             string text = message == null ? "Null" : message.ToString();
@@ -28,7 +27,6 @@ namespace UnityEngine
         public static void Assert(bool condition, string message) { if (!condition) Write(LogType.Assert, message, null); }
         public static void Assert(bool condition, object message, Object context) { if (!condition) Write(LogType.Assert, message, context); }
 
-        public static void Break() { }
         public static void DrawLine(Vector3 start, Vector3 end) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }

@@ -11,7 +11,6 @@ namespace UnityEngine
 
         public Ping(string address)
         {
-            ip = address;
             Task.Run(async () =>
             {
                 try
@@ -27,7 +26,6 @@ namespace UnityEngine
             });
         }
 
-        public string ip { get; private set; }
         public bool isDone { get { return m_done; } }
         // round trip in milliseconds, -1 until answered or when there was no answer
         public int time { get { return m_time; } }

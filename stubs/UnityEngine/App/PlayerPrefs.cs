@@ -53,8 +53,6 @@ namespace UnityEngine
         static void Put(string key, string value) { Values[key] = value; Save(); }
 
         public static void SetInt(string key, int value) { Put(key, "i" + value.ToString(CultureInfo.InvariantCulture)); }
-        public static void SetFloat(string key, float value) { Put(key, "f" + value.ToString("R", CultureInfo.InvariantCulture)); }
-        public static void SetString(string key, string value) { Put(key, "s" + (value ?? "")); }
 
         static bool Get(string key, char kind, out string v)
         {
@@ -70,12 +68,6 @@ namespace UnityEngine
             string v; int r;
             return Get(key, 'i', out v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out r) ? r : defaultValue;
         }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue)
-        {
-            string v; float r;
-            return Get(key, 'f', out v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out r) ? r : defaultValue;
-        }
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue)
         {
@@ -84,7 +76,6 @@ namespace UnityEngine
         }
 
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
 
         public static void Save()
         {

@@ -21,6 +21,4 @@ namespace UnityEngine
         public static string graphicsDeviceName { get { return "StandIn GPU"; } }
         public static string graphicsDeviceVersion { get { return "OpenGL ES 3.0 StandIn"; } }
     }
-
-    public enum DeviceType { Unknown, Handheld, Console, Desktop }
 }

@@ -54,11 +54,6 @@ namespace UnityEngine
             r.m_task = Task.CompletedTask;
             return r;
         }
-        public static AssetBundle LoadFromFile(string path)
-        {
-            if (!File.Exists(path)) { Debug.LogError("Unable to open archive file: " + path); return null; }
-            return new AssetBundle(Path.GetFileNameWithoutExtension(path), File.ReadAllBytes(path));
-        }
 
         // ---- loading assets ----
         public Object mainAsset { get { return Find("main", typeof(Object)) ?? (m_entries.Count == 1 ? FirstAsset() : Placeholder("main", typeof(Object))); } }

@@ -54,27 +54,6 @@ namespace UnityEngine
             return r;
         }
 
-        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
-        public static Object[] LoadAll(string path, Type systemTypeInstance)
-        {
-            List<Object> r = new List<Object>();
-            string dir = Path.Combine(Application.dataPath, "Resources", path);
-            if (Directory.Exists(dir))
-                foreach (string f in Directory.GetFiles(dir))
-                {
-                    Object o = AssetBundle.AssetFromBytes(Path.GetFileNameWithoutExtension(f), Path.GetExtension(f), File.ReadAllBytes(f), systemTypeInstance);
-                    if (o != null && systemTypeInstance.IsInstanceOfType(o)) r.Add(o);
-                }
-            return r.ToArray();
-        }
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            Object[] all = LoadAll(path, typeof(T));
-            T[] r = new T[all.Length];
-            for (int i = 0; i < all.Length; i++) r[i] = (T)all[i];
-            return r;
-        }
-
         public static AsyncOperation UnloadUnusedAssets()
         {
             GC.Collect();

@@ -36,12 +36,10 @@ namespace UnityEngine
             Begin(url, postData, h);
         }
 
-        public string url { get; private set; }
         public bool isDone { get { return m_done; } }
         bool IStandInAwaitable.standin_done { get { return m_done; } }
         public string error { get { return m_done ? m_error : null; } }
         public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
-        public int size { get { return m_done ? m_bytes.Length : 0; } }
         public string text
         {
             get
@@ -80,10 +78,8 @@ namespace UnityEngine
             }
         }
 
-
         void Begin(string url, byte[] postData, Dictionary<string, string> headers)
         {
-            this.url = url;
             Task.Run(() => Run(url, postData, headers));
         }
 
@@ -206,48 +202,21 @@ namespace UnityEngine
         }
     }
 
+    // a form sent as application/x-www-form-urlencoded
     public class WWWForm
     {
-        readonly List<byte[]> m_fields = new List<byte[]>();
         readonly List<string> m_names = new List<string>();
-        readonly List<string> m_files = new List<string>();
-        readonly List<string> m_types = new List<string>();
-        readonly byte[] m_boundary;
-        bool m_multipart;
+        readonly List<string> m_values = new List<string>();
 
-        public WWWForm()
-        {
-            m_boundary = Encoding.ASCII.GetBytes("standin" + Guid.NewGuid().ToString("N").Substring(0, 24));
-        }
-
-        public void AddField(string fieldName, string value) { AddField(fieldName, value, Encoding.UTF8); }
-        public void AddField(string fieldName, string value, Encoding e)
-        {
-            m_names.Add(fieldName);
-            m_files.Add(null);
-            m_types.Add("text/plain; charset=\"" + e.WebName + "\"");
-            m_fields.Add(e.GetBytes(value ?? ""));
-        }
+        public void AddField(string fieldName, string value) { m_names.Add(fieldName); m_values.Add(value ?? ""); }
         public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-        public void AddBinaryData(string fieldName, byte[] contents) { AddBinaryData(fieldName, contents, null, null); }
-        public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddBinaryData(fieldName, contents, fileName, null); }
-        public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
-        {
-            m_multipart = true;
-            m_names.Add(fieldName);
-            m_files.Add(fileName ?? fieldName + ".dat");
-            m_types.Add(mimeType ?? "application/octet-stream");
-            m_fields.Add(contents ?? new byte[0]);
-        }
 
         public Dictionary<string, string> headers
         {
             get
             {
                 Dictionary<string, string> h = new Dictionary<string, string>();
-                h["Content-Type"] = m_multipart
-                    ? "multipart/form-data; boundary=\"" + Encoding.ASCII.GetString(m_boundary) + "\""
-                    : "application/x-www-form-urlencoded";
+                h["Content-Type"] = "application/x-www-form-urlencoded";
                 return h;
             }
         }
@@ -256,35 +225,13 @@ namespace UnityEngine
         {
             get
             {
-                MemoryStream ms = new MemoryStream();
-                if (m_multipart)
+                StringBuilder sb = new StringBuilder();
+                for (int i = 0; i < m_names.Count; i++)
                 {
-                    byte[] dd = Encoding.ASCII.GetBytes("--"), crlf = Encoding.ASCII.GetBytes("\r\n");
-                    for (int i = 0; i < m_fields.Count; i++)
-                    {
-                        ms.Write(crlf, 0, 2); ms.Write(dd, 0, 2); ms.Write(m_boundary, 0, m_boundary.Length); ms.Write(crlf, 0, 2);
-                        string head = "Content-Type: " + m_types[i] + "\r\nContent-disposition: form-data; name=\"" + m_names[i] + "\"";
-                        if (m_files[i] != null) head += "; filename=\"" + m_files[i] + "\"";
-                        head += "\r\n\r\n";
-                        byte[] hb = Encoding.UTF8.GetBytes(head);
-                        ms.Write(hb, 0, hb.Length);
-                        ms.Write(m_fields[i], 0, m_fields[i].Length);
-                    }
-                    ms.Write(crlf, 0, 2); ms.Write(dd, 0, 2); ms.Write(m_boundary, 0, m_boundary.Length); ms.Write(dd, 0, 2); ms.Write(crlf, 0, 2);
+                    if (i > 0) sb.Append('&');
+                    sb.Append(WWW.EscapeURL(m_names[i])).Append('=').Append(WWW.EscapeURL(m_values[i]));
                 }
-                else
-                {
-                    for (int i = 0; i < m_fields.Count; i++)
-                    {
-                        if (i > 0) ms.WriteByte((byte)'&');
-                        byte[] n = Encoding.ASCII.GetBytes(WWW.EscapeURL(m_names[i]));
-                        byte[] v = Encoding.ASCII.GetBytes(WWW.EscapeURL(Encoding.UTF8.GetString(m_fields[i])));
-                        ms.Write(n, 0, n.Length);
-                        ms.WriteByte((byte)'=');
-                        ms.Write(v, 0, v.Length);
-                    }
-                }
-                return ms.ToArray();
+                return Encoding.ASCII.GetBytes(sb.ToString());
             }
         }
     }

@@ -12,7 +12,6 @@ namespace UnityEngine
         public bool loop { get; set; }
         public bool mute { get; set; }
         public int priority { get; set; } = 128;
-        public float maxDistance { get; set; } = 500f;
         public float time
         {
             get { return isPlaying ? (Time.time - m_started) : 0f; }
@@ -32,7 +31,6 @@ namespace UnityEngine
         public void Play(ulong delay) { Play(); }
         public void Stop() { m_started = -1f; m_paused = false; }
         public void Pause() { m_paused = true; }
-
     }
 
     public sealed class AudioClip : Object
@@ -69,13 +67,5 @@ namespace UnityEngine
             for (int i = 0; i < data.Length && start + i < m_data.Length; i++) m_data[start + i] = data[i];
             return true;
         }
-    }
-
-    public enum AudioDataLoadState { Unloaded, Loading, Loaded, Failed }
-
-    public sealed class AudioListener : Behaviour
-    {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 }

@@ -11,9 +11,7 @@ namespace UnityEngine
         public bool enableEmission { get; set; } = true;
         public float emissionRate { get; set; } = 10f;
         public float startDelay { get; set; }
-        public float startLifetime { get; set; } = 5f;
         public float startSize { get; set; } = 1f;
-        public Color startColor { get; set; } = Color.white;
         public float playbackSpeed { get; set; } = 1f;
         public ParticleSystemSimulationSpace simulationSpace { get; set; }
         public float time
@@ -35,12 +33,6 @@ namespace UnityEngine
         public void Pause(bool withChildren) { foreach (ParticleSystem p in Children(withChildren)) p.m_paused = true; }
         public void Clear() { }
         public void Clear(bool withChildren) { }
-        public void Simulate(float t) { Simulate(t, true, true); }
-        public void Simulate(float t, bool withChildren) { Simulate(t, withChildren, true); }
-        public void Simulate(float t, bool withChildren, bool restart)
-        {
-            foreach (ParticleSystem p in Children(withChildren)) { if (restart || p.m_started < 0f) p.m_started = Time.time; p.m_started -= t; p.m_paused = true; }
-        }
         public void Emit(int count) { }
         public void Emit(Vector3 position, Vector3 velocity, float size, float lifetime, Color32 color) { }
         // no particles are alive here
@@ -50,10 +42,8 @@ namespace UnityEngine
         public struct Particle
         {
             public Vector3 position { get; set; }
-            public Vector3 velocity { get; set; }
             public float lifetime { get; set; }
             public float startLifetime { get; set; }
-            public float size { get; set; }
             public float rotation { get; set; }
             public Color32 color { get; set; }
         }
@@ -63,19 +53,12 @@ namespace UnityEngine
 
     public enum ParticleSystemSimulationSpace { Local, World }
 
-    public sealed class ParticleSystemRenderer : Renderer
-    {
-        public Mesh mesh { get; set; }
-    }
-
     public sealed class LineRenderer : Renderer
     {
         Vector3[] m_positions = new Vector3[2];
 
         public Color startColor { get; set; } = Color.white;
         public Color endColor { get; set; } = Color.white;
-        public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; } = 1f;
         public int positionCount
         {
             get { return m_positions.Length; }
@@ -86,14 +69,5 @@ namespace UnityEngine
         public void SetPosition(int index, Vector3 position) { if (index >= 0 && index < m_positions.Length) m_positions[index] = position; }
         public Vector3 GetPosition(int index) { return m_positions[index]; }
         public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
-    }
-
-    public sealed class TrailRenderer : Renderer
-    {
-        public float time { get; set; } = 5f;
-        public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; }
-        public bool autodestruct { get; set; }
-        public void Clear() { }
     }
 }

@@ -57,7 +57,6 @@ namespace UnityEngine.EventSystems
             set { state.data = value; }
         }
 
-
         // relayout this object's own layout (and its parents' layout groups) now
         public void RebuildSelfLayout(bool immediate = true)
         {

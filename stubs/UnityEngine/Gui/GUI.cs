@@ -49,12 +49,9 @@ namespace UnityEngine
             set { s_skin = value; }
         }
         public static Color color { get; set; } = Color.white;
-        public static Color backgroundColor { get; set; } = Color.white;
         public static bool enabled { get; set; } = true;
         public static bool changed { get; set; }
         public static int depth { get; set; }
-        public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
-        public static string tooltip { get; set; } = "";
 
         public static void Label(Rect position, string text) { Record("label", text); }
         public static void Label(Rect position, string text, GUIStyle style) { Record("label", text); }
@@ -78,8 +75,6 @@ namespace UnityEngine
         public static string TextField(Rect position, string text, GUIStyle style) { return TextField(position, text); }
         public static string TextArea(Rect position, string text) { Record("field", text); return text; }
         public static string TextArea(Rect position, string text, GUIStyle style) { return TextArea(position, text); }
-        public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) { return scrollPosition; }
-        public static void EndScrollView() { }
     }
 
     public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
@@ -104,7 +99,6 @@ namespace UnityEngine
     public class GUIStyleState
     {
         public Color textColor { get; set; } = Color.black;
-        public Texture2D background { get; set; }
     }
 
     public class GUIStyle
@@ -113,42 +107,19 @@ namespace UnityEngine
         public GUIStyle(GUIStyle other)
         {
             if (other == null) return;
-            name = other.name; font = other.font; fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment;
-            wordWrap = other.wordWrap; richText = other.richText; clipping = other.clipping;
-            fixedWidth = other.fixedWidth; fixedHeight = other.fixedHeight; stretchWidth = other.stretchWidth; stretchHeight = other.stretchHeight;
-            contentOffset = other.contentOffset;
-            normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background };
-            hover = new GUIStyleState { textColor = other.hover.textColor, background = other.hover.background };
-            active = new GUIStyleState { textColor = other.active.textColor, background = other.active.background };
-            focused = new GUIStyleState { textColor = other.focused.textColor, background = other.focused.background };
+            name = other.name; fontSize = other.fontSize; alignment = other.alignment; wordWrap = other.wordWrap;
+            normal = new GUIStyleState { textColor = other.normal.textColor };
             padding = new RectOffset(other.padding.left, other.padding.right, other.padding.top, other.padding.bottom);
-            margin = new RectOffset(other.margin.left, other.margin.right, other.margin.top, other.margin.bottom);
-            border = new RectOffset(other.border.left, other.border.right, other.border.top, other.border.bottom);
         }
 
         public static GUIStyle none { get { return new GUIStyle { name = "none" }; } }
 
         public string name { get; set; } = "";
-        public Font font { get; set; }
         public int fontSize { get; set; }
-        public FontStyle fontStyle { get; set; }
         public TextAnchor alignment { get; set; }
         public bool wordWrap { get; set; }
-        public bool richText { get; set; } = true;
-        public TextClipping clipping { get; set; }
-        public float fixedWidth { get; set; }
-        public float fixedHeight { get; set; }
-        public bool stretchWidth { get; set; } = true;
-        public bool stretchHeight { get; set; }
-        public Vector2 contentOffset { get; set; }
         public GUIStyleState normal { get; set; } = new GUIStyleState();
-        public GUIStyleState hover { get; set; } = new GUIStyleState();
-        public GUIStyleState active { get; set; } = new GUIStyleState();
-        public GUIStyleState focused { get; set; } = new GUIStyleState();
-        public GUIStyleState onNormal { get; set; } = new GUIStyleState();
         public RectOffset padding { get; set; } = new RectOffset();
-        public RectOffset margin { get; set; } = new RectOffset();
-        public RectOffset border { get; set; } = new RectOffset();
         public float lineHeight { get { return Mathf.Round((fontSize > 0 ? fontSize : 12) * 1.25f); } }
 
         // half a font size per narrow character, a full one per wide (CJK) character
@@ -169,9 +140,6 @@ namespace UnityEngine
         public override string ToString() { return "GUIStyle '" + name + "'"; }
     }
 
-    public enum TextClipping { Overflow, Clip }
-    public enum ImagePosition { ImageLeft, ImageAbove, ImageOnly, TextOnly }
-
     public sealed class GUISkin : ScriptableObject
     {
         readonly Dictionary<string, GUIStyle> m_styles = new Dictionary<string, GUIStyle>();
@@ -183,10 +151,6 @@ namespace UnityEngine
         public GUIStyle label { get { return Named("label"); } set { m_styles["label"] = value; } }
         public GUIStyle textArea { get { return Named("textarea"); } set { m_styles["textarea"] = value; } }
         public GUIStyle button { get { return Named("button"); } set { m_styles["button"] = value; } }
-        public GUIStyle toggle { get { return Named("toggle"); } set { m_styles["toggle"] = value; } }
-        public GUIStyle window { get { return Named("window"); } set { m_styles["window"] = value; } }
-        public GUIStyle verticalScrollbar { get { return Named("verticalscrollbar"); } set { m_styles["verticalscrollbar"] = value; } }
-        public GUIStyle scrollView { get { return Named("scrollview"); } set { m_styles["scrollview"] = value; } }
         public GUIStyle[] customStyles { get; set; } = new GUIStyle[0];
 
         public GUIStyle GetStyle(string styleName) { return FindStyle(styleName) ?? Named(styleName.ToLowerInvariant()); }
@@ -206,14 +170,7 @@ namespace UnityEngine
 
         public EventType type { get; set; }
         public Vector2 mousePosition { get; set; }
-        public Vector2 delta { get; set; }
         public int button { get; set; }
-        public int clickCount { get; set; }
-        public char character { get; set; }
-        public EventModifiers modifiers { get; set; }
-        public bool shift { get { return (modifiers & EventModifiers.Shift) != 0; } }
-        public bool control { get { return (modifiers & EventModifiers.Control) != 0; } }
-        public void Use() { type = EventType.Used; }
     }
 
     public enum EventType
@@ -221,7 +178,4 @@ namespace UnityEngine
         MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8,
         DragUpdated = 9, DragPerform = 10, DragExited = 15, Ignore = 11, Used = 12, ValidateCommand = 13, ExecuteCommand = 14, ContextClick = 16
     }
-
-    [System.Flags]
-    public enum EventModifiers { None = 0, Shift = 1, Control = 2, Alt = 4, Command = 8, Numeric = 16, CapsLock = 32, FunctionKey = 64 }
 }

@@ -22,9 +22,6 @@ namespace UnityEngine
         public static void Label(GUIContent content, params GUILayoutOption[] options) { GUI.Label(s_none, content); }
         public static void Label(GUIContent content, GUIStyle style, params GUILayoutOption[] options) { GUI.Label(s_none, content); }
         public static void Label(Texture image, params GUILayoutOption[] options) { }
-        public static void Box(string text, params GUILayoutOption[] options) { GUI.Box(s_none, text); }
-        public static void Box(string text, GUIStyle style, params GUILayoutOption[] options) { GUI.Box(s_none, text); }
-        public static void Box(GUIContent content, params GUILayoutOption[] options) { GUI.Box(s_none, content); }
         public static bool Button(string text, params GUILayoutOption[] options) { return GUI.Button(s_none, text); }
         public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.Button(s_none, text); }
         public static bool Button(GUIContent content, params GUILayoutOption[] options) { return GUI.Button(s_none, content); }
@@ -73,9 +70,5 @@ namespace UnityEngine
         static Rect s_last;
         internal static void Reset() { s_last = new Rect(0f, 0f, 1f, 1f); }
         public static Rect GetLastRect() { return s_last; }
-        public static Rect GetRect(float width, float height) { return s_last = new Rect(0f, 0f, width, height); }
-        public static Rect GetRect(float width, float height, params GUILayoutOption[] options) { return GetRect(width, height); }
-        public static Rect GetRect(GUIContent content, GUIStyle style) { Vector2 s = style.CalcSize(content); return GetRect(s.x, s.y); }
-        public static Rect GetRect(GUIContent content, GUIStyle style, params GUILayoutOption[] options) { return GetRect(content, style); }
     }
 }

@@ -13,7 +13,6 @@ namespace UnityEngine
         public static List<Touch> standin_touches = new List<Touch>();
 
         public static Vector3 mousePosition { get; set; }
-        public static string inputString { get; set; } = "";
 
         // ---- what the start program calls ----
         public static void StandInPress(KeyCode key) { if (s_held.Add(key)) s_down.Add(key); }
@@ -28,7 +27,6 @@ namespace UnityEngine
         {
             s_down.Clear();
             s_up.Clear();
-            inputString = "";
         }
 
         public static bool GetKey(KeyCode key) { return s_held.Contains(key); }
@@ -44,7 +42,6 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) { return s_held.Contains(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return s_down.Contains(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonUp(int button) { return s_up.Contains(KeyCode.Mouse0 + button); }
-        public static bool GetButton(string buttonName) { return false; }
 
         public static int touchCount { get { return standin_touches.Count; } }
         public static Touch[] touches { get { return standin_touches.ToArray(); } }
@@ -57,7 +54,6 @@ namespace UnityEngine
         public Vector2 position { get; set; }
         public Vector2 rawPosition { get; set; }
         public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
         public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }

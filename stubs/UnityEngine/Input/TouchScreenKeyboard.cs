@@ -4,14 +4,11 @@ namespace UnityEngine
     public class TouchScreenKeyboard
     {
         public static bool hideInput { get; set; }
-        public static bool isSupported { get { return Application.isMobilePlatform; } }
         public static bool visible { get; private set; }
         public static Rect area { get { return new Rect(0f, 0f, 0f, 0f); } }
 
         public string text { get; set; }
         public bool active { get; set; }
-        public bool done { get; set; }
-        public bool wasCanceled { get; set; }
 
         TouchScreenKeyboard(string text) { this.text = text; active = true; }
 

@@ -151,7 +151,6 @@ namespace UnityEngine
             return inv;
         }
 
-
         public static bool operator ==(Matrix4x4 lhs, Matrix4x4 rhs)
         {
             for (int i = 0; i < 16; i++) if (lhs[i] != rhs[i]) return false;

@@ -74,7 +74,6 @@ namespace UnityEngine
             return new Quaternion(axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos(half));
         }
 
-
         // Unity's order: rotate about z, then x, then y
         public static Quaternion Euler(float x, float y, float z)
         {
@@ -169,7 +168,6 @@ namespace UnityEngine
             }
             return Normalize(q);
         }
-
 
         public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
         {

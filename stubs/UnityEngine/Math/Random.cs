@@ -11,7 +11,6 @@ namespace UnityEngine
             get { return s_seed; }
             set { s_seed = value; s_rng = new System.Random(value); }
         }
-        public static void InitState(int seed) { Random.seed = seed; }
 
         // a float in [min, max] (both ends inclusive)
         public static float Range(float min, float max) { return min + (float)s_rng.NextDouble() * (max - min); }
@@ -41,6 +40,5 @@ namespace UnityEngine
                 return new Vector3(r * Mathf.Cos(a), r * Mathf.Sin(a), z);
             }
         }
-        public static Quaternion rotation { get { return Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f)); } }
     }
 }

@@ -6,27 +6,20 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public PhysicMaterial material { get; set; }
-        public PhysicMaterial sharedMaterial { get { return material; } set { material = value; } }
-        public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
-        public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
-        public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }
     }
 
     public class BoxCollider : Collider
     {
-        public Vector3 center { get; set; }
         public Vector3 size { get; set; } = Vector3.one;
     }
 
     public class SphereCollider : Collider
     {
-        public Vector3 center { get; set; }
         public float radius { get; set; } = 0.5f;
     }
 
     public class CapsuleCollider : Collider
     {
-        public Vector3 center { get; set; }
         public float radius { get; set; } = 0.5f;
         public float height { get; set; } = 2f;
         public int direction { get; set; } = 1;
@@ -34,7 +27,6 @@ namespace UnityEngine
 
     public class MeshCollider : Collider
     {
-        public Mesh sharedMesh { get; set; }
         public bool convex { get; set; }
     }
 
@@ -58,33 +50,11 @@ namespace UnityEngine
         public float drag { get; set; }
         public float angularDrag { get; set; } = 0.05f;
         public bool isKinematic { get; set; }
-        public Vector3 velocity { get; set; }
-        public Vector3 angularVelocity { get; set; }
         public CollisionDetectionMode collisionDetectionMode { get; set; }
         public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-        public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
-
-        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-        public void AddForce(Vector3 force, ForceMode mode)
-        {
-            if (isKinematic) return;
-            float m = mass > 0f ? mass : 1f;
-            switch (mode)
-            {
-                case ForceMode.Impulse: velocity += force / m; break;
-                case ForceMode.VelocityChange: velocity += force; break;
-                case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
-                default: velocity += force / m * Time.fixedDeltaTime; break;
-            }
-        }
-        public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
     }
 
     public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
-    public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
-    public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
-    [System.Flags]
-    public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
 
     public struct RaycastHit
     {
@@ -102,15 +72,8 @@ namespace UnityEngine
         public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
     }
 
-    public struct ContactPoint
-    {
-        public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
-    }
-
     public class Physics
     {
-
         public static float minPenetrationForPenalty { get; set; } = 0.01f;
 
         public static bool Raycast(Vector3 origin, Vector3 direction) { return false; }

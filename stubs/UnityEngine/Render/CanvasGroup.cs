@@ -9,7 +9,6 @@ namespace UnityEngine
         public bool interactable { get; set; } = true;
         public bool blocksRaycasts { get; set; } = true;
         public bool ignoreParentGroups { get; set; }
-        public bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera) { return blocksRaycasts; }
     }
 
     public sealed class CanvasRenderer : Component
@@ -18,14 +17,12 @@ namespace UnityEngine
         float m_alpha = 1f;
         readonly List<UIVertex> m_vertices = new List<UIVertex>();
 
-
         public void SetColor(Color color) { m_color = color; }
         public Color GetColor() { return m_color; }
         public void SetAlpha(float alpha) { m_alpha = alpha; }
         public float GetAlpha() { return m_alpha; }
         public void SetMaterial(Material material, Texture texture) { this.material = material; this.texture = texture; }
         public void SetMaterial(Material material, int index) { this.material = material; }
-        public void SetTexture(Texture texture) { this.texture = texture; }
         public void SetVertices(List<UIVertex> vertices) { m_vertices.Clear(); if (vertices != null) m_vertices.AddRange(vertices); }
         public void SetVertices(UIVertex[] vertices, int size) { m_vertices.Clear(); for (int i = 0; i < size && i < vertices.Length; i++) m_vertices.Add(vertices[i]); }
         public void Clear() { m_vertices.Clear(); mesh = null; }
@@ -34,7 +31,6 @@ namespace UnityEngine
         internal Texture texture;
         internal Mesh mesh;
         internal Rect clipRect;
-        public bool hasRectClipping { get; private set; }
     }
 
     public struct UIVertex

@@ -7,13 +7,8 @@ namespace UnityEngine
         public Font(string name) { this.name = name; }
 
         public Material material { get; set; }
-        public bool dynamic { get { return true; } }
         public int fontSize { get; set; } = 16;
         public int lineHeight { get { return fontSize + fontSize / 4; } }
-        public string[] fontNames { get; set; } = new string[0];
-
-        public static event System.Action<Font> textureRebuilt;
-
 
         public void RequestCharactersInTexture(string characters) { }
         public void RequestCharactersInTexture(string characters, int size) { }
@@ -37,8 +32,6 @@ namespace UnityEngine
             info.maxY = size;
             return true;
         }
-
-        internal static void StandInRebuilt(Font f) { System.Action<Font> a = textureRebuilt; if (a != null) a(f); }
     }
 
     public struct CharacterInfo
@@ -48,12 +41,10 @@ namespace UnityEngine
         public FontStyle style;
         public float width;
         public Rect uv;
-        public Rect vert;
 
         public int advance { get { return (int)width; } set { width = value; } }
         public int glyphWidth { get; set; }
         public int glyphHeight { get; set; }
-        public int minX { get; set; }
         public int maxY { get; set; }
     }
 

@@ -6,14 +6,9 @@ namespace UnityEngine
         public LightType type { get; set; } = LightType.Point;
         public Color color { get; set; } = Color.white;
         public float intensity { get; set; } = 1f;
-        public float range { get; set; } = 10f;
-        public int cullingMask { get; set; } = -1;
-        public LightRenderMode renderMode { get; set; }
     }
 
     public enum LightType { Spot, Directional, Point, Area }
-    public enum LightShadows { None, Hard, Soft }
-    public enum LightRenderMode { Auto, ForcePixel, ForceVertex }
 
     public sealed class LightmapData
     {
@@ -25,8 +20,6 @@ namespace UnityEngine
     {
         public static LightmapData[] lightmaps { get; set; } = new LightmapData[0];
     }
-
-    public enum LightmapsMode { NonDirectional = 0, CombinedDirectional = 1, SingleLighting = 0, DualLighting = 1, Directional = 2 }
 
     public sealed class RenderSettings
     {
@@ -86,12 +79,6 @@ namespace UnityEngine
             if (s_names.Count >= 32) return -1;
             s_names.Add(layerName);
             return s_names.Count - 1;
-        }
-        public static int GetMask(params string[] layerNames)
-        {
-            int m = 0;
-            foreach (string n in layerNames) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; }
-            return m;
         }
     }
 }

@@ -14,14 +14,12 @@ namespace UnityEngine
             if (source == null) return;
             shader = source.shader;
             name = source.name;
-            renderQueue = source.renderQueue;
             m_props = new Dictionary<string, object>(source.m_props);
             m_keywords = new HashSet<string>(source.m_keywords);
         }
         public Material(string contents) { name = ""; }
 
         public Shader shader { get; set; }
-        public int renderQueue { get; set; } = 2000;
 
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
@@ -33,13 +31,8 @@ namespace UnityEngine
         public void SetColor(string propertyName, Color color) { m_props[propertyName] = color; }
         public Color GetColor(string propertyName) { return Get(propertyName, Color.white); }
         public void SetFloat(string propertyName, float value) { m_props[propertyName] = value; }
-        public float GetFloat(string propertyName) { return Get(propertyName, 0f); }
-        public void SetInt(string propertyName, int value) { m_props[propertyName] = (float)value; }
-        public int GetInt(string propertyName) { return (int)Get(propertyName, 0f); }
         public void SetTexture(string propertyName, Texture texture) { m_props[propertyName] = texture; }
         public Texture GetTexture(string propertyName) { return Get<Texture>(propertyName, null); }
-        public void SetTextureOffset(string propertyName, Vector2 offset) { m_props[propertyName + "_ST_offset"] = offset; }
-        public Vector2 GetTextureOffset(string propertyName) { return Get(propertyName + "_ST_offset", Vector2.zero); }
         public void SetTextureScale(string propertyName, Vector2 scale) { m_props[propertyName + "_ST_scale"] = scale; }
         public Vector2 GetTextureScale(string propertyName) { return Get(propertyName + "_ST_scale", Vector2.one); }
 
@@ -77,15 +70,8 @@ namespace UnityEngine
     {
         readonly Dictionary<string, object> m_props = new Dictionary<string, object>();
 
-        public bool isEmpty { get { return m_props.Count == 0; } }
         public void Clear() { m_props.Clear(); }
         public void AddColor(string name, Color value) { m_props[name] = value; }
-        public void AddTexture(string name, Texture value) { m_props[name] = value; }
-        public void SetColor(string name, Color value) { m_props[name] = value; }
-        public void SetFloat(string name, float value) { m_props[name] = value; }
-        public void SetTexture(string name, Texture value) { m_props[name] = value; }
-        public Color GetColor(string name) { object v; return m_props.TryGetValue(name, out v) && v is Color ? (Color)v : Color.clear; }
-        public float GetFloat(string name) { object v; return m_props.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
         internal void CopyFrom(MaterialPropertyBlock o) { m_props.Clear(); foreach (KeyValuePair<string, object> kv in o.m_props) m_props[kv.Key] = kv.Value; }
     }
 }

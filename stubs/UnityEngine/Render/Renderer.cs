@@ -6,7 +6,6 @@ namespace UnityEngine
         Material[] m_materials = new Material[0];
 
         public bool enabled { get; set; } = true;
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
         public Material material
         {
             get
@@ -35,9 +34,6 @@ namespace UnityEngine
             set { m_materials = value != null ? (Material[])value.Clone() : new Material[0]; m_own_material = false; }
         }
         public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
-        public int sortingOrder { get; set; }
-        public int sortingLayerID { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
         public int lightmapIndex { get; set; } = -1;
         public Vector4 lightmapScaleOffset { get; set; } = new Vector4(1f, 1f, 0f, 0f);
         public Vector4 lightmapTilingOffset { get { return lightmapScaleOffset; } set { lightmapScaleOffset = value; } }
@@ -58,6 +54,5 @@ namespace UnityEngine
     {
         Mesh m_mesh;
         public Mesh sharedMesh { get { return m_mesh; } set { m_mesh = value; } }
-        public Mesh mesh { get { if (m_mesh == null) m_mesh = new Mesh(); return m_mesh; } set { m_mesh = value; } }
     }
 }

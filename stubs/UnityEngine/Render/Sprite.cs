@@ -8,9 +8,7 @@ namespace UnityEngine
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
         public Vector2 pivot { get; private set; }
-        public Vector4 border { get; private set; }
         public float pixelsPerUnit { get; private set; } = 100f;
-        public bool packed { get { return false; } }
         public Bounds bounds
         {
             get
@@ -42,7 +40,6 @@ namespace UnityEngine
             s.rect = rect;
             s.pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height);
             s.pixelsPerUnit = pixelsPerUnit;
-            s.border = border;
             s.name = texture != null ? texture.name : "";
             return s;
         }

@@ -46,8 +46,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value) { m_game_object.SendMessage(methodName, value); }
         public void SendMessage(string methodName, SendMessageOptions options) { m_game_object.SendMessage(methodName, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { m_game_object.SendMessage(methodName, value, options); }
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_game_object.SendMessageUpwards(methodName, value, options); }
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_game_object.BroadcastMessage(methodName, parameter, options); }
     }
 
     public class Behaviour : Component

@@ -81,7 +81,5 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) { StandInLoop.AddInvoke(this, methodName, time, -1f); }
         public void CancelInvoke() { StandInLoop.CancelInvokes(this, null); }
         public void CancelInvoke(string methodName) { StandInLoop.CancelInvokes(this, methodName); }
-        public bool IsInvoking() { return StandInLoop.IsInvoking(this, null); }
-        public bool IsInvoking(string methodName) { return StandInLoop.IsInvoking(this, methodName); }
     }
 }

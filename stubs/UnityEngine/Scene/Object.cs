@@ -85,38 +85,6 @@ namespace UnityEngine
             if (go != null) go.transform.root.gameObject.m_dont_destroy_on_load = true;
         }
 
-        // ---- finding ----
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
-        }
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            Object[] all = FindObjectsOfType(typeof(T));
-            T[] r = new T[all.Length];
-            for (int i = 0; i < all.Length; i++) r[i] = (T)all[i];
-            return r;
-        }
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            List<Object> r = new List<Object>();
-            foreach (GameObject go in StandInLoop.AllObjects())
-            {
-                if (!go.activeInHierarchy) continue;
-                if (type.IsAssignableFrom(typeof(GameObject))) { r.Add(go); continue; }
-                foreach (Component c in go.m_components)
-                {
-                    if (!type.IsInstanceOfType(c)) continue;
-                    Behaviour b = c as Behaviour;
-                    if (b != null && !b.enabled) continue;
-                    r.Add(c);
-                }
-            }
-            return r.ToArray();
-        }
-
         // ---- Instantiate: a deep copy of a hierarchy, references inside it pointing at the copies ----
         public static Object Instantiate(Object original) { return CloneObject(original, null, false, false, Vector3.zero, Quaternion.identity); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return CloneObject(original, null, false, true, position, rotation); }

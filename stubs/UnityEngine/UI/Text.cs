@@ -232,6 +232,5 @@ namespace UnityEngine.UI
                 y -= m_FontSize * m_LineSpacing;
             }
         }
-
     }
 }
