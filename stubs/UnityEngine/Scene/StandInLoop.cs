@@ -138,7 +138,8 @@ namespace UnityEngine
 
         static void RunPendingStarts()
         {
-            while (s_pending_start.Count > 0)
+            // a Start may add components whose Start then runs in the same pass; a bounded number of passes
+            for (int pass = 0; pass < 64 && s_pending_start.Count > 0; pass++)
             {
                 MonoBehaviour[] list = s_pending_start.ToArray();
                 s_pending_start.Clear();
