@@ -49,13 +49,9 @@ namespace UnityEngine
             set { s_skin = value; }
         }
         public static Color color { get; set; } = Color.white;
-        public static Color backgroundColor { get; set; } = Color.white;
-        public static Color contentColor { get; set; } = Color.white;
         public static bool enabled { get; set; } = true;
         public static bool changed { get; set; }
         public static int depth { get; set; }
-        public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
-        public static string tooltip { get; set; } = "";
 
         public static void Label(Rect position, string text) { Record("label", text); }
         public static void Label(Rect position, string text, GUIStyle style) { Record("label", text); }
@@ -71,7 +67,6 @@ namespace UnityEngine
         public static bool Button(Rect position, GUIContent content) { return Button(position, TextOf(content)); }
         public static bool Button(Rect position, GUIContent content, GUIStyle style) { return Button(position, TextOf(content)); }
         public static bool Button(Rect position, Texture image) { return Button(position, image != null ? image.name : ""); }
-        public static bool RepeatButton(Rect position, string text) { return Button(position, text); }
         public static bool Toggle(Rect position, bool value, string text) { Record("toggle", text + (value ? " [x]" : " [ ]")); return Click(text) ? !value : value; }
         public static bool Toggle(Rect position, bool value, string text, GUIStyle style) { return Toggle(position, value, text); }
         public static bool Toggle(Rect position, bool value, GUIContent content) { return Toggle(position, value, TextOf(content)); }
@@ -80,19 +75,6 @@ namespace UnityEngine
         public static string TextField(Rect position, string text, GUIStyle style) { return TextField(position, text); }
         public static string TextArea(Rect position, string text) { Record("field", text); return text; }
         public static string TextArea(Rect position, string text, GUIStyle style) { return TextArea(position, text); }
-        public static void DrawTexture(Rect position, Texture image) { }
-        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { }
-        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) { }
-        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { }
-        public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) { return value; }
-        public static float VerticalSlider(Rect position, float value, float topValue, float bottomValue) { return value; }
-        public static void BeginGroup(Rect position) { }
-        public static void EndGroup() { }
-        public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) { return scrollPosition; }
-        public static void EndScrollView() { }
-        public static void FocusControl(string name) { }
-        public static void SetNextControlName(string name) { }
-        public static string GetNameOfFocusedControl() { return ""; }
     }
 
     public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
@@ -117,7 +99,6 @@ namespace UnityEngine
     public class GUIStyleState
     {
         public Color textColor { get; set; } = Color.black;
-        public Texture2D background { get; set; }
     }
 
     public class GUIStyle
@@ -126,44 +107,19 @@ namespace UnityEngine
         public GUIStyle(GUIStyle other)
         {
             if (other == null) return;
-            name = other.name; font = other.font; fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment;
-            wordWrap = other.wordWrap; richText = other.richText; clipping = other.clipping;
-            fixedWidth = other.fixedWidth; fixedHeight = other.fixedHeight; stretchWidth = other.stretchWidth; stretchHeight = other.stretchHeight;
-            contentOffset = other.contentOffset;
-            normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background };
-            hover = new GUIStyleState { textColor = other.hover.textColor, background = other.hover.background };
-            active = new GUIStyleState { textColor = other.active.textColor, background = other.active.background };
-            focused = new GUIStyleState { textColor = other.focused.textColor, background = other.focused.background };
+            name = other.name; fontSize = other.fontSize; alignment = other.alignment; wordWrap = other.wordWrap;
+            normal = new GUIStyleState { textColor = other.normal.textColor };
             padding = new RectOffset(other.padding.left, other.padding.right, other.padding.top, other.padding.bottom);
-            margin = new RectOffset(other.margin.left, other.margin.right, other.margin.top, other.margin.bottom);
-            border = new RectOffset(other.border.left, other.border.right, other.border.top, other.border.bottom);
         }
 
         public static GUIStyle none { get { return new GUIStyle { name = "none" }; } }
 
         public string name { get; set; } = "";
-        public Font font { get; set; }
         public int fontSize { get; set; }
-        public FontStyle fontStyle { get; set; }
         public TextAnchor alignment { get; set; }
         public bool wordWrap { get; set; }
-        public bool richText { get; set; } = true;
-        public TextClipping clipping { get; set; }
-        public ImagePosition imagePosition { get; set; }
-        public float fixedWidth { get; set; }
-        public float fixedHeight { get; set; }
-        public bool stretchWidth { get; set; } = true;
-        public bool stretchHeight { get; set; }
-        public Vector2 contentOffset { get; set; }
         public GUIStyleState normal { get; set; } = new GUIStyleState();
-        public GUIStyleState hover { get; set; } = new GUIStyleState();
-        public GUIStyleState active { get; set; } = new GUIStyleState();
-        public GUIStyleState focused { get; set; } = new GUIStyleState();
-        public GUIStyleState onNormal { get; set; } = new GUIStyleState();
         public RectOffset padding { get; set; } = new RectOffset();
-        public RectOffset margin { get; set; } = new RectOffset();
-        public RectOffset border { get; set; } = new RectOffset();
-        public RectOffset overflow { get; set; } = new RectOffset();
         public float lineHeight { get { return Mathf.Round((fontSize > 0 ? fontSize : 12) * 1.25f); } }
 
         // half a font size per narrow character, a full one per wide (CJK) character
@@ -181,19 +137,8 @@ namespace UnityEngine
             maxw = Mathf.Max(maxw, w);
             return new Vector2(maxw + padding.horizontal, lines * lineHeight + padding.vertical);
         }
-        public float CalcHeight(GUIContent content, float width)
-        {
-            Vector2 s = CalcSize(content);
-            float inner = width - padding.horizontal;
-            int wraps = wordWrap && inner > 0f ? Mathf.Max(1, Mathf.CeilToInt((s.x - padding.horizontal) / inner)) : 1;
-            return (s.y - padding.vertical) * wraps + padding.vertical;
-        }
-        public void CalcMinMaxWidth(GUIContent content, out float minWidth, out float maxWidth) { minWidth = maxWidth = CalcSize(content).x; }
         public override string ToString() { return "GUIStyle '" + name + "'"; }
     }
-
-    public enum TextClipping { Overflow, Clip }
-    public enum ImagePosition { ImageLeft, ImageAbove, ImageOnly, TextOnly }
 
     public sealed class GUISkin : ScriptableObject
     {
@@ -204,14 +149,8 @@ namespace UnityEngine
         public Font font { get; set; }
         public GUIStyle box { get { return Named("box"); } set { m_styles["box"] = value; } }
         public GUIStyle label { get { return Named("label"); } set { m_styles["label"] = value; } }
-        public GUIStyle textField { get { return Named("textfield"); } set { m_styles["textfield"] = value; } }
         public GUIStyle textArea { get { return Named("textarea"); } set { m_styles["textarea"] = value; } }
         public GUIStyle button { get { return Named("button"); } set { m_styles["button"] = value; } }
-        public GUIStyle toggle { get { return Named("toggle"); } set { m_styles["toggle"] = value; } }
-        public GUIStyle window { get { return Named("window"); } set { m_styles["window"] = value; } }
-        public GUIStyle horizontalSlider { get { return Named("horizontalslider"); } set { m_styles["horizontalslider"] = value; } }
-        public GUIStyle verticalScrollbar { get { return Named("verticalscrollbar"); } set { m_styles["verticalscrollbar"] = value; } }
-        public GUIStyle scrollView { get { return Named("scrollview"); } set { m_styles["scrollview"] = value; } }
         public GUIStyle[] customStyles { get; set; } = new GUIStyle[0];
 
         public GUIStyle GetStyle(string styleName) { return FindStyle(styleName) ?? Named(styleName.ToLowerInvariant()); }
@@ -231,18 +170,7 @@ namespace UnityEngine
 
         public EventType type { get; set; }
         public Vector2 mousePosition { get; set; }
-        public Vector2 delta { get; set; }
         public int button { get; set; }
-        public int clickCount { get; set; }
-        public KeyCode keyCode { get; set; }
-        public char character { get; set; }
-        public EventModifiers modifiers { get; set; }
-        public bool shift { get { return (modifiers & EventModifiers.Shift) != 0; } }
-        public bool control { get { return (modifiers & EventModifiers.Control) != 0; } }
-        public bool alt { get { return (modifiers & EventModifiers.Alt) != 0; } }
-        public bool isKey { get { return type == EventType.KeyDown || type == EventType.KeyUp; } }
-        public bool isMouse { get { return type == EventType.MouseDown || type == EventType.MouseUp || type == EventType.MouseDrag || type == EventType.MouseMove; } }
-        public void Use() { type = EventType.Used; }
     }
 
     public enum EventType
@@ -250,7 +178,4 @@ namespace UnityEngine
         MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8,
         DragUpdated = 9, DragPerform = 10, DragExited = 15, Ignore = 11, Used = 12, ValidateCommand = 13, ExecuteCommand = 14, ContextClick = 16
     }
-
-    [System.Flags]
-    public enum EventModifiers { None = 0, Shift = 1, Control = 2, Alt = 4, Command = 8, Numeric = 16, CapsLock = 32, FunctionKey = 64 }
 }

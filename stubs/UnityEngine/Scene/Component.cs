@@ -14,7 +14,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return m_game_object; } }
         public Transform transform { get { return m_game_object != null ? m_game_object.transform : null; } }
         public string tag { get { return m_game_object.tag; } set { m_game_object.tag = value; } }
-        public bool CompareTag(string tag) { return m_game_object.tag == tag; }
 
         public T GetComponent<T>() { return m_game_object.GetComponent<T>(); }
         public Component GetComponent(Type type) { return m_game_object.GetComponent(type); }
@@ -47,8 +46,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value) { m_game_object.SendMessage(methodName, value); }
         public void SendMessage(string methodName, SendMessageOptions options) { m_game_object.SendMessage(methodName, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { m_game_object.SendMessage(methodName, value, options); }
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_game_object.SendMessageUpwards(methodName, value, options); }
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_game_object.BroadcastMessage(methodName, parameter, options); }
     }
 
     public class Behaviour : Component

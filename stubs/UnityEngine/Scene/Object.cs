@@ -60,8 +60,6 @@ namespace UnityEngine
             if (!IsAlive(obj)) return;
             DestroyNow(obj);
         }
-        public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-        public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
 
         internal static void DestroyNow(Object obj)
         {
@@ -85,38 +83,6 @@ namespace UnityEngine
             GameObject go = target as GameObject;
             if (go == null && target is Component) go = ((Component)target).gameObject;
             if (go != null) go.transform.root.gameObject.m_dont_destroy_on_load = true;
-        }
-
-        // ---- finding ----
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
-        }
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            Object[] all = FindObjectsOfType(typeof(T));
-            T[] r = new T[all.Length];
-            for (int i = 0; i < all.Length; i++) r[i] = (T)all[i];
-            return r;
-        }
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            List<Object> r = new List<Object>();
-            foreach (GameObject go in StandInLoop.AllObjects())
-            {
-                if (!go.activeInHierarchy) continue;
-                if (type.IsAssignableFrom(typeof(GameObject))) { r.Add(go); continue; }
-                foreach (Component c in go.m_components)
-                {
-                    if (!type.IsInstanceOfType(c)) continue;
-                    Behaviour b = c as Behaviour;
-                    if (b != null && !b.enabled) continue;
-                    r.Add(c);
-                }
-            }
-            return r.ToArray();
         }
 
         // ---- Instantiate: a deep copy of a hierarchy, references inside it pointing at the copies ----
