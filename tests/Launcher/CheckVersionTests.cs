@@ -3,9 +3,6 @@ using Xunit;
 
 namespace Tests.Launcher
 {
-    // the game has its own global Assert class
-    using Assert = Xunit.Assert;
-
     // GameLoaderControl.CheckVersion1: the platform config may require a newer app version.
     [Collection("UnityPlayerLoop")]
     public class CheckVersionTests

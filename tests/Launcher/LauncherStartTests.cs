@@ -9,9 +9,6 @@ using Xunit;
 
 namespace Tests.Launcher
 {
-    // the game has its own global Assert class
-    using Assert = Xunit.Assert;
-
     // The launcher's start: App (created like the Unity player does) runs GameLoaderControl.StartGame against the
     // server stand-in: world config -> platform list -> platform config and version check -> GameBase.dll.gz.
     [Collection("UnityPlayerLoop")]

@@ -5,9 +5,6 @@ using Xunit;
 
 namespace Tests.Launcher
 {
-    // the game has its own global Assert class
-    using Assert = Xunit.Assert;
-
     // WorldConfig: the areas and languages the launcher reads from the shipped world_config.json.
     [Collection("UnityPlayerLoop")]
     public class WorldConfigTests : IDisposable
