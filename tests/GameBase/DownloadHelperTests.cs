@@ -4,6 +4,9 @@ using Xunit;
 
 namespace Tests.GameBase
 {
+    // the game has its own global Assert class
+    using Assert = Xunit.Assert;
+
     public class DownloadHelperTests
     {
         // A name missing from the file list gives an item that is done with an error; the helpers find it.

@@ -2,6 +2,9 @@ using Xunit;
 
 namespace Tests.GameBase
 {
+    // the game has its own global Assert class
+    using Assert = Xunit.Assert;
+
     public class EasingTests
     {
         // Penner easing: start and end values are exact, the middle follows each curve.

@@ -3,6 +3,9 @@ using Xunit;
 
 namespace Tests.GameBase
 {
+    // the game has its own global Assert class
+    using Assert = Xunit.Assert;
+
     public class EvalTests
     {
         // Formulas of the game's tables: identifiers read through the value handler,

@@ -3,6 +3,9 @@ using Xunit;
 
 namespace Tests.GameBase
 {
+    // the game has its own global Assert class
+    using Assert = Xunit.Assert;
+
     public class FileListTests
     {
         // A line of the file list: path with format suffix, version, size and the design version of the resource.

@@ -2,6 +2,9 @@ using Xunit;
 
 namespace Tests.GameBase
 {
+    // the game has its own global Assert class
+    using Assert = Xunit.Assert;
+
     public class TimeUtilsTests
     {
         // Countdown texts: hours only when there are any, negative times clamp to zero.

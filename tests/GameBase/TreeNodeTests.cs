@@ -3,6 +3,9 @@ using Xunit;
 
 namespace Tests.GameBase
 {
+    // the game has its own global Assert class
+    using Assert = Xunit.Assert;
+
     public class TreeNodeTests
     {
         class Owner : ITreeNodeOwner

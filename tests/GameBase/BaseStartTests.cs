@@ -1,0 +1,176 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.GameBase
+{
+    using Assert = Xunit.Assert;
+
+    // GameBase as the launcher runs it: App downloads GameBase.dll from the server stand-in and starts BaseMain, which
+    // updates the share assets (file list, language tables), gets the server list and opens the enter panel; an account
+    // with a server picked logs in to the game server and loads GamePlugins. The downloaded GameBase is a second copy
+    // of the assembly, so its state is read by reflection.
+    [Collection("UnityPlayerLoop")]
+    public class BaseStartTests : IDisposable
+    {
+        readonly HttpServer _server;
+        readonly string _dir;
+        readonly StringWriter _server_log = new StringWriter();
+
+        public BaseStartTests()
+        {
+            string repo = HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            _server = new HttpServer(FreePort(), repo) { LogWriter = _server_log };
+            _server.Start();
+
+            _dir = Path.Combine(Path.GetTempPath(), "gamebase_test_" + Guid.NewGuid().ToString("N"));
+            string sa = Path.Combine(_dir, "data", "StreamingAssets");
+            Directory.CreateDirectory(sa);
+            File.Copy(Path.Combine(repo, "001_Obdelor", "StreamingAssets", "world_config.json"), Path.Combine(sa, "world_config.json"));
+            File.WriteAllText(Path.Combine(sa, "local_config.txt"), "domain = 127.0.0.1:" + _server.Port + "\n");
+            Environment.SetEnvironmentVariable("STANDIN_DATA_DIR", Path.Combine(_dir, "data"));
+            Environment.SetEnvironmentVariable("STANDIN_PERSISTENT_DIR", Path.Combine(_dir, "persistent"));
+        }
+
+        public void Dispose()
+        {
+            _server.Dispose();
+            if (App.main != null)
+                UnityEngine.Object.Destroy(App.main.gameObject);
+            StandInLoop.Frame(0.02f);
+            try { Directory.Delete(_dir, true); } catch (Exception) { }
+        }
+
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        static bool Pump(Func<bool> done, float seconds = 30f)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+            while (DateTime.UtcNow < end)
+            {
+                StandInLoop.Frame(0.02f);
+                if (done()) return true;
+                System.Threading.Thread.Sleep(5);
+            }
+            return false;
+        }
+
+        // ---- the downloaded GameBase ----
+
+        static Assembly GameBaseCopy()
+        {
+            return AppDomain.CurrentDomain.GetAssemblies().LastOrDefault(a => a.GetName().Name == "GameBase" && string.IsNullOrEmpty(a.Location));
+        }
+
+        static object Get(object obj, string name)
+        {
+            if (obj == null) return null;
+            const BindingFlags f = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+            Type t = obj.GetType();
+            FieldInfo fi = t.GetField(name, f);
+            if (fi != null) return fi.GetValue(obj);
+            PropertyInfo pi = t.GetProperty(name, f);
+            return pi != null ? pi.GetValue(obj) : null;
+        }
+
+        static object Static(string type, string name)
+        {
+            Assembly gb = GameBaseCopy();
+            Type t = gb != null ? gb.GetType(type) : null;
+            if (t == null) return null;
+            const BindingFlags f = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static;
+            FieldInfo fi = t.GetField(name, f);
+            if (fi != null) return fi.GetValue(null);
+            PropertyInfo pi = t.GetProperty(name, f);
+            return pi != null ? pi.GetValue(null) : null;
+        }
+
+        static object Call(object obj, string name, params object[] args)
+        {
+            return obj.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null,
+                args.Select(a => a.GetType()).ToArray(), null).Invoke(obj, args);
+        }
+
+        static object LoginModel() { return Get(Static("BaseMM", "login"), "model"); }
+
+        bool StartToEnterPanel()
+        {
+            new GameObject("App").AddComponent<App>();
+            return Pump(() =>
+            {
+                object enter = Get(Static("BaseMM", "login"), "m_enterpanel");
+                return enter != null && (bool)Get(enter, "IsShow");
+            });
+        }
+
+        [Fact]
+        public void StartUpdatesShareAssetsAndOpensEnterPanel()
+        {
+            Assert.True(StartToEnterPanel(), "status:" + App.BigLoadingMessage + "\n" + _server_log);
+            string log = _server_log.ToString();
+            Assert.Contains("GET /res/share/share_data/lang/base_lang.txt?v=", log);
+            Assert.Contains("GET /servlist.php?type=servinfo&", log);
+
+            // the language table from the resource update
+            Type lang = GameBaseCopy().GetType("Lang");
+            Assert.Equal("Logging in to the game server...", lang.GetMethod("GetString", new[] { typeof(string) }).Invoke(null, new object[] { "loading_login_server" }));
+            Assert.Equal("no_such_key", lang.GetMethod("GetString", new[] { typeof(string) }).Invoke(null, new object[] { "no_such_key" }));
+
+            // the server list: one page, the newest open server recommended
+            object page = Get(LoginModel(), "server_Pageinfo");
+            Assert.Equal(3, (int)Get(page, "total_num"));
+            Assert.Equal("s2", (string)Get(Get(page, "recent"), "server_id"));
+        }
+
+        [Fact]
+        public void AccountWithServerLogsInAndLoadsGamePlugins()
+        {
+            Assert.True(StartToEnterPanel(), "status:" + App.BigLoadingMessage + "\n" + _server_log);
+            object model = LoginModel();
+            Call(model, "SendLogin", "tester", "", "tester");
+            model.GetType().GetField("cur_server").SetValue(model, Get(Get(model, "server_Pageinfo"), "recent"));
+            Call(Static("BaseMM", "login"), "EnterGame");
+
+            Assert.True(Pump(() => _server_log.ToString().Contains("GET /res/game1/GamePlugins.gz")), _server_log.ToString());
+            // GamePlugins is loaded from the download; PluginMain.Start runs, or the load stops where PluginMain is still missing
+            object panel = Get(Static("BaseMM", "big_loading"), "_panel");
+            Assert.True(Pump(() => (bool)Get(Static("BaseMM", "base_loader"), "_is_run_plugin")
+                                   || ((string)Get(panel, "_error") ?? "").Contains("plugin")), "error:" + Get(panel, "_error"));
+            Assert.Contains(AppDomain.CurrentDomain.GetAssemblies(), a => a.GetName().Name == "GamePlugins" && string.IsNullOrEmpty(a.Location));
+            object proxy = Get(Get(Static("BaseMM", "base_loader"), "model"), "server_proxy");
+            Assert.Equal(18081, (int)Get(proxy, "port"));
+            Assert.Equal("tester", (string)Get(proxy, "account"));
+            Assert.Equal("game1", (string)Get(proxy, "data_path"));
+            Assert.True(_server.LoginTickets.Values.Any(t => t.account == "tester" && t.server_id == "s2"));
+        }
+
+        [Fact]
+        public void EmptyAccountIsRefusedByTheGameServer()
+        {
+            Assert.True(StartToEnterPanel(), "status:" + App.BigLoadingMessage + "\n" + _server_log);
+            object model = LoginModel();
+            Call(model, "SendLogin", "", "", "");
+            model.GetType().GetField("cur_server").SetValue(model, Get(Get(model, "server_Pageinfo"), "recent"));
+            Call(Static("BaseMM", "login"), "EnterGame");
+
+            Assert.True(Pump(() => _server_log.ToString().Contains("POST /login.php")), _server_log.ToString());
+            object panel = Get(Static("BaseMM", "big_loading"), "_panel");
+            Assert.True(Pump(() => (string)Get(panel, "_tip1") == "account is empty"), "tip:" + Get(panel, "_tip1"));
+            Assert.Null(Get(Get(Static("BaseMM", "base_loader"), "model"), "server_proxy"));
+            Assert.DoesNotContain("GamePlugins.gz", _server_log.ToString());
+        }
+    }
+}
