@@ -91,6 +91,8 @@ namespace resource
                 Log.LogError("Build, not done! bundle:{0}", this);
                 return null;
             }
+            if (_error != null)
+                return null;
             if (_always_build)
                 return OnBuild();
             if (_obj == null)

@@ -96,8 +96,13 @@ public class WWWLoaderEx : IDisposable
         }
     }
 
+    /// <summary>
+    /// basepath + rel_pathname, 远程地址带上文件版本 (版本不变时可以用缓存); 本地文件 (file://, jar:) 不带
+    /// </summary>
     public static string GetVersionedUrl(string basepath, string rel_pathname, string version_str)
     {
+        if (basepath != null && !basepath.StartsWith("http"))
+            return WWWLoader.GetVersionedUrl(basepath, rel_pathname, null);
         return WWWLoader.GetVersionedUrl(basepath, rel_pathname, version_str);
     }
 

@@ -67,6 +67,7 @@ public static class BaseApp
         SoundManager.Init();
 
         UIChain.Init();
+        ItemCache.instance.Init(UIResPool.instance);
         UISoundHelper.Init();
         InitSkin();
 
