@@ -28,6 +28,7 @@ namespace Tests.GameBase
             string repo = HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             _server = new HttpServer(FreePort(), repo) { LogWriter = _server_log };
             _server.Start();
+            s_copies_seen = GameBaseCopies().Length;
 
             _dir = Path.Combine(Path.GetTempPath(), "gamebase_test_" + Guid.NewGuid().ToString("N"));
             string sa = Path.Combine(_dir, "data", "StreamingAssets");
@@ -70,9 +71,27 @@ namespace Tests.GameBase
 
         // ---- the downloaded GameBase ----
 
-        static Assembly GameBaseCopy()
+        // copies loaded by earlier tests are left out
+        static int s_copies_seen;
+        Assembly _copy;
+
+        static Assembly[] GameBaseCopies()
         {
-            return AppDomain.CurrentDomain.GetAssemblies().LastOrDefault(a => a.GetName().Name == "GameBase" && string.IsNullOrEmpty(a.Location));
+            return AppDomain.CurrentDomain.GetAssemblies().Where(a => a.GetName().Name == "GameBase" && string.IsNullOrEmpty(a.Location)).ToArray();
+        }
+
+        Assembly GameBaseCopy()
+        {
+            if (_copy == null)
+            {
+                var copies = GameBaseCopies();
+                if (copies.Length > s_copies_seen)
+                {
+                    _copy = copies[copies.Length - 1];
+                    s_copies_seen = copies.Length;
+                }
+            }
+            return _copy;
         }
 
         static object Get(object obj, string name)
@@ -86,7 +105,7 @@ namespace Tests.GameBase
             return pi != null ? pi.GetValue(obj) : null;
         }
 
-        static object Static(string type, string name)
+        object Static(string type, string name)
         {
             Assembly gb = GameBaseCopy();
             Type t = gb != null ? gb.GetType(type) : null;
@@ -104,7 +123,7 @@ namespace Tests.GameBase
                 args.Select(a => a.GetType()).ToArray(), null).Invoke(obj, args);
         }
 
-        static object LoginModel() { return Get(Static("BaseMM", "login"), "model"); }
+        object LoginModel() { return Get(Static("BaseMM", "login"), "model"); }
 
         bool StartToEnterPanel()
         {
