@@ -41,6 +41,12 @@ namespace Tests.GameBase
 
         public void Dispose()
         {
+            // this test's GameBase stops before its server does (a request failing afterwards would show a load
+            // error to the next test); a load error it shows is taken back
+            if (AppLoader.IsShowingLoadError)
+                AppLoader.Retry();
+            Task.StopAll(true);
+            App.DrawBigLoadingEnabled = true;
             _server.Dispose();
             if (App.main != null)
                 UnityEngine.Object.Destroy(App.main.gameObject);
