@@ -19,7 +19,6 @@ namespace UnityEngine
         static readonly List<GameObject> s_objects = new List<GameObject>();
         static int s_dead_objects;
         static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
-        static int s_dead_behaviours;
         static readonly List<MonoBehaviour> s_pending_start = new List<MonoBehaviour>();
         static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
         static readonly List<InvokeEntry> s_invokes = new List<InvokeEntry>();
@@ -58,7 +57,12 @@ namespace UnityEngine
             StepCoroutines(Phase.Normal);
             RunPendingStarts();
             Broadcast("LateUpdate", true);
-            // the UI's layout and graphic rebuilds, which Unity runs before rendering
+            // root canvases follow the screen; then the UI's layout and graphic rebuilds, which Unity runs before rendering
+            foreach (GameObject go in AllObjects())
+            {
+                RectTransform rt = go.transform as RectTransform;
+                if (rt != null && go.transform.parent == null) rt.DriveRootCanvas();
+            }
             try { Canvas.ForceUpdateCanvases(); }
             catch (Exception e) { Debug.LogException(e); }
 
