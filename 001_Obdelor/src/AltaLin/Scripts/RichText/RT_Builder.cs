@@ -4,38 +4,37 @@ using System.Text;
 namespace UnityEngine.UI
 {
 	/// <summary>
-	/// 富文本装配: 从 Text 生成的顶点 (每个显示字符 4 个) 取出字符位置, 在表情占位处放表情图, 链接文字下放下划线
+	/// 富文本的附加网格: 按 Text 生成的顶点 (每个字符 4 个), 在表情占位符上画表情, 在链接文字下画下划线.
+	/// PosList 是 Text 的顶点位置 (已换到 RichTextRender 的坐标), 供链接点击判定.
 	/// </summary>
 	public class RT_Builder
 	{
+		const float UNDERLINE_HEIGHT = 2f;
+
 		class Quad
 		{
-			public Vector3 min;
-			public Vector3 max;
-			public RT_TagInfo tag;    // 表情
-			public bool underline;
-			public bool has_anim;
+			public RT_TagInfo tag;
+			public int vert_start;
+			public Sprite sprite;
 		}
 
-		private List<Vector3> _pos_list = new List<Vector3>();
-		private List<Quad> _quads = new List<Quad>();
-		private List<UIVertex> _verts = new List<UIVertex>();
+		private readonly List<Vector3> _pos_list = new List<Vector3>();
+		private readonly List<UIVertex> _verts = new List<UIVertex>();
+		private readonly List<Quad> _quads = new List<Quad>();
 		private IRichTextManager _manager;
-		private Color32 _color = new Color32(255, 255, 255, 255);
+		private float _time_start;
 		private Texture _texture;
 
-		/// <summary>
-		/// 每个显示字符的 4 个顶点位置 (本地坐标)
-		/// </summary>
 		public List<Vector3> PosList { get { return _pos_list; } }
-
-		public bool Valid { get { return _quads.Count > 0; } }
+		public bool Valid { get { return _verts.Count > 0; } }
+		public int QuadCount { get { return _quads.Count; } }
 
 		public void Clear()
 		{
 			_pos_list.Clear();
-			_quads.Clear();
 			_verts.Clear();
+			_quads.Clear();
+			_manager = null;
 			_texture = null;
 		}
 
@@ -43,71 +42,113 @@ namespace UnityEngine.UI
 		{
 			Clear();
 			_manager = manager;
-			if (text != null)
-				_color = text.color;
+			_time_start = Time.realtimeSinceStartup;
 			if (vbo == null)
 				return;
-
-			for (int i = 0; i < vbo.Length; ++i)
+			for (int i = 0; i < vbo.Length; i++)
 				_pos_list.Add(vbo[i].position + to_local);
 
+			Color32 color = text != null ? (Color32)text.color : new Color32(255, 255, 255, 255);
 			foreach (var tag in parser.TagList)
 			{
 				int start = tag.index * 4;
-				int end = start + tag.display_text.Length * 4;
-				if (start < 0 || end > _pos_list.Count || end <= start)
-					continue;
-
-				Vector3 mn = new Vector3(float.MaxValue, float.MaxValue, 0);
-				Vector3 mx = new Vector3(float.MinValue, float.MinValue, 0);
-				for (int j = start; j < end; ++j)
-				{
-					mn = Vector3.Min(mn, _pos_list[j]);
-					mx = Vector3.Max(mx, _pos_list[j]);
-				}
-
+				int count = tag.display_text == null ? 0 : tag.display_text.Length;
+				if (count == 0 || start + count * 4 > _pos_list.Count)
+					continue; // 被截断的文字
+				Vector2 min, max;
+				Bounds(start, count, out min, out max);
 				if (tag.type == RT_TagType.Face)
-					_quads.Add(new Quad { min = mn, max = mx, tag = tag, has_anim = manager != null && manager.HasAnim(tag.face_id) });
-				else if (tag.type == RT_TagType.Link)
-					_quads.Add(new Quad { min = new Vector3(mn.x, mn.y - 2, 0), max = new Vector3(mx.x, mn.y, 0), underline = true });
+				{
+					if (manager == null) continue;
+					Sprite sprite = manager.GetSprite(tag.face_id, 0f);
+					AddQuad(tag, sprite, min, max, new Color32(255, 255, 255, 255));
+				}
+				else
+				{
+					Sprite sprite = manager != null ? manager.GetUnderLineSprite(false) : null;
+					AddQuad(tag, sprite, new Vector2(min.x, min.y - UNDERLINE_HEIGHT), new Vector2(max.x, min.y), color);
+				}
 			}
 		}
 
-		/// <summary>
-		/// 把表情和下划线的顶点交给 CanvasRenderer (表情动画每次取当前帧)
-		/// </summary>
-		public void UpdateRender(CanvasRenderer cr, Material mat)
+		void Bounds(int start, int count, out Vector2 min, out Vector2 max)
 		{
-			_verts.Clear();
-			foreach (var q in _quads)
+			min = new Vector2(float.MaxValue, float.MaxValue);
+			max = new Vector2(float.MinValue, float.MinValue);
+			for (int i = start; i < start + count * 4; i++)
 			{
-				Sprite sprite = null;
-				if (_manager != null)
-					sprite = q.underline ? _manager.GetUnderLineSprite(false) : _manager.GetSprite(q.tag.face_id, q.tag.time_start);
-				if (sprite != null && _texture == null)
-					_texture = sprite.texture;
-				AddQuad(q.min, q.max, q.underline ? _color : new Color32(255, 255, 255, 255));
+				Vector3 p = _pos_list[i];
+				min = Vector2.Min(min, p);
+				max = Vector2.Max(max, p);
 			}
-			cr.SetVertices(_verts);
-			cr.SetMaterial(mat, _texture);
 		}
 
-		void AddQuad(Vector3 mn, Vector3 mx, Color32 color)
+		void AddQuad(RT_TagInfo tag, Sprite sprite, Vector2 min, Vector2 max, Color32 color)
 		{
-			var v = UIVertex.simpleVert;
-			v.color = color;
-			v.position = new Vector3(mn.x, mn.y); v.uv0 = new Vector2(0, 0); _verts.Add(v);
-			v.position = new Vector3(mn.x, mx.y); v.uv0 = new Vector2(0, 1); _verts.Add(v);
-			v.position = new Vector3(mx.x, mx.y); v.uv0 = new Vector2(1, 1); _verts.Add(v);
-			v.position = new Vector3(mx.x, mn.y); v.uv0 = new Vector2(1, 0); _verts.Add(v);
+			var quad = new Quad { tag = tag, vert_start = _verts.Count, sprite = sprite };
+			_quads.Add(quad);
+			Vector2[] pos = { new Vector2(min.x, min.y), new Vector2(min.x, max.y), new Vector2(max.x, max.y), new Vector2(max.x, min.y) };
+			for (int i = 0; i < 4; i++)
+			{
+				UIVertex v = UIVertex.simpleVert;
+				v.position = pos[i];
+				v.color = color;
+				_verts.Add(v);
+			}
+			SetUV(quad);
+		}
+
+		void SetUV(Quad quad)
+		{
+			Sprite sprite = quad.sprite;
+			Vector2 uv_min = Vector2.zero, uv_max = Vector2.one;
+			if (sprite != null && sprite.texture != null && sprite.texture.width > 0 && sprite.texture.height > 0)
+			{
+				Rect r = sprite.textureRect;
+				float w = sprite.texture.width, h = sprite.texture.height;
+				uv_min = new Vector2(r.xMin / w, r.yMin / h);
+				uv_max = new Vector2(r.xMax / w, r.yMax / h);
+				if (_texture == null)
+					_texture = sprite.texture;
+			}
+			Vector2[] uv = { new Vector2(uv_min.x, uv_min.y), new Vector2(uv_min.x, uv_max.y), new Vector2(uv_max.x, uv_max.y), new Vector2(uv_max.x, uv_min.y) };
+			for (int i = 0; i < 4; i++)
+			{
+				UIVertex v = _verts[quad.vert_start + i];
+				v.uv0 = uv[i];
+				_verts[quad.vert_start + i] = v;
+			}
+		}
+
+		/// <summary>提交网格; 动画表情按开始后的时间换帧</summary>
+		public void UpdateRender(CanvasRenderer cr, Material material)
+		{
+			if (_manager != null)
+			{
+				float t = Time.realtimeSinceStartup - _time_start;
+				foreach (var quad in _quads)
+				{
+					if (quad.tag.type != RT_TagType.Face || !quad.tag.has_anim)
+						continue;
+					Sprite sprite = _manager.GetSprite(quad.tag.face_id, t);
+					if (sprite != quad.sprite)
+					{
+						quad.sprite = sprite;
+						SetUV(quad);
+					}
+				}
+			}
+			cr.SetMaterial(material, _texture);
+			cr.SetVertices(_verts);
 		}
 
 		public string DumpUpdateRender()
 		{
 			var sb = new StringBuilder();
-			sb.AppendFormat("quads:{0}, verts:{1}, pos:{2}\n", _quads.Count, _verts.Count, _pos_list.Count);
-			foreach (var q in _quads)
-				sb.AppendFormat("  {0} min:{1} max:{2} face:{3}\n", q.underline ? "underline" : "face", q.min, q.max, q.tag != null ? q.tag.face_id : -1);
+			sb.AppendFormat("pos:{0}, verts:{1}, quads:{2}", _pos_list.Count, _verts.Count, _quads.Count);
+			foreach (var quad in _quads)
+				sb.AppendFormat("; {0} idx:{1} len:{2} sprite:{3}", quad.tag.type, quad.tag.index,
+					quad.tag.display_text == null ? 0 : quad.tag.display_text.Length, quad.sprite != null ? quad.sprite.name : "null");
 			return sb.ToString();
 		}
 	}

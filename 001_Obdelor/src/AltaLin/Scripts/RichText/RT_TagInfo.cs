@@ -1,15 +1,18 @@
 namespace UnityEngine.UI
 {
 	/// <summary>
-	/// 解析出的一个富文本标记: 在显示文字中的位置和长度, 表情 ID 或链接 ID
+	/// 解析出的一个链接或表情
 	/// </summary>
 	public class RT_TagInfo
 	{
 		public RT_TagType type;
-		public int index;               // 在显示文字中的起始字符
-		public string display_text;     // 显示的文字 (表情是占位字符)
-		public int face_id;
+		/// <summary>在 DisplayText 中的第一个字符的位置 (顶点序号 = index * 4)</summary>
+		public int index;
+		/// <summary>显示的文字 (链接文字, 或表情的占位符)</summary>
+		public string display_text;
 		public string link_id;
-		public float time_start;        // 表情动画的起始时间
+		public int face_id;
+		public int face_size;
+		public bool has_anim;
 	}
 }
