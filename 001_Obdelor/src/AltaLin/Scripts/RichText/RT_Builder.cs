@@ -104,7 +104,7 @@ namespace UnityEngine.UI
 			Vector2 uv_min = Vector2.zero, uv_max = Vector2.one;
 			if (sprite != null && sprite.texture != null && sprite.texture.width > 0 && sprite.texture.height > 0)
 			{
-				Rect r = sprite.textureRect;
+				Rect r = sprite.rect;
 				float w = sprite.texture.width, h = sprite.texture.height;
 				uv_min = new Vector2(r.xMin / w, r.yMin / h);
 				uv_max = new Vector2(r.xMax / w, r.yMax / h);
