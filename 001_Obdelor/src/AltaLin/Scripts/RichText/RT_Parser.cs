@@ -4,14 +4,18 @@ using System.Text;
 namespace UnityEngine.UI
 {
 	/// <summary>
-	/// 富文本解析: 表情 "#N" (N 为表情 ID, 管理器有这个表情时) 换成占位字符, 链接 "&lt;link=ID&gt;文字&lt;/link&gt;" 去掉标记;
-	/// 其他文字 (包括 &lt;color&gt; 等 Text 自己的标记) 原样保留
+	/// 富文本解析:
+	///   &lt;link=id&gt;文字&lt;/link&gt;  链接, 标签去掉, 文字保留
+	///   #12                      表情 (manager 认识的 id), 换成 &lt;size=表情大小&gt; 包住的全角空格占位
+	///   ##12                     文字 "#12"
+	///   其它标签 (color, size, b, i) 原样交给 Text
 	/// </summary>
 	public class RT_Parser
 	{
-		public const char FACE_CHAR = '\u3000'; // 表情占位: 全角空格
+		public const char FACE_PLACEHOLDER = '\u3000';
 
-		private List<RT_TagInfo> _tag_list = new List<RT_TagInfo>();
+		private readonly List<RT_TagInfo> _tag_list = new List<RT_TagInfo>();
+		private readonly StringBuilder _sb = new StringBuilder();
 		private string _display_text = string.Empty;
 		private bool _has_link;
 		private bool _has_anim;
@@ -29,71 +33,114 @@ namespace UnityEngine.UI
 			_has_anim = false;
 		}
 
-		/// <summary>
-		/// 解析 text; face_size 为表情默认大小, gfs_handler 可以给出每个表情的大小 (占几个字符宽)
-		/// </summary>
 		public void Parse(IRichTextManager manager, string text, int face_size, GetFaceSizeHandler gfs_handler)
 		{
 			Clear();
 			if (string.IsNullOrEmpty(text))
 				return;
 
-			var sb = new StringBuilder();
+			_sb.Length = 0;
+			RT_TagInfo link = null;
 			int i = 0;
 			while (i < text.Length)
 			{
 				char c = text[i];
-				if (c == '#' && manager != null)
+				if (c == '<')
 				{
-					int j = i + 1;
-					while (j < text.Length && j - i <= 3 && char.IsDigit(text[j]))
-						++j;
-					int face_id;
-					if (j > i + 1 && int.TryParse(text.Substring(i + 1, j - i - 1), out face_id) && manager.GetCharNum(face_id) > 0)
+					if (link == null && string.CompareOrdinal(text, i, "<link=", 0, 6) == 0)
 					{
-						int size = gfs_handler != null ? gfs_handler(face_id) : face_size;
-						int n = (face_size > 0 && size > face_size) ? Mathf.CeilToInt((float)size / face_size) : 1;
-						var info = new RT_TagInfo
+						int end = text.IndexOf('>', i);
+						if (end > 0)
 						{
-							type = RT_TagType.Face,
-							index = sb.Length,
-							display_text = new string(FACE_CHAR, n),
-							face_id = face_id,
-							time_start = Time.time,
-						};
-						_tag_list.Add(info);
-						if (manager.HasAnim(face_id))
-							_has_anim = true;
-						sb.Append(info.display_text);
-						i = j;
-						continue;
+							link = new RT_TagInfo
+							{
+								type = RT_TagType.Link,
+								index = _sb.Length,
+								link_id = text.Substring(i + 6, end - i - 6).Trim('"'),
+							};
+							i = end + 1;
+							continue;
+						}
 					}
-				}
-				else if (c == '<' && string.CompareOrdinal(text, i, "<link=", 0, 6) == 0)
-				{
-					int close = text.IndexOf('>', i);
-					int end = close < 0 ? -1 : text.IndexOf("</link>", close, System.StringComparison.Ordinal);
-					if (end > close)
+					else if (link != null && string.CompareOrdinal(text, i, "</link>", 0, 7) == 0)
 					{
-						string id = text.Substring(i + 6, close - i - 6).Trim('"', '\'');
-						string shown = text.Substring(close + 1, end - close - 1);
-						_tag_list.Add(new RT_TagInfo
-						{
-							type = RT_TagType.Link,
-							index = sb.Length,
-							display_text = shown,
-							link_id = id,
-						});
+						link.display_text = _sb.ToString(link.index, _sb.Length - link.index);
+						_tag_list.Add(link);
 						_has_link = true;
-						sb.Append(shown);
-						i = end + 7;
+						link = null;
+						i += 7;
 						continue;
 					}
 				}
-				sb.Append(c);
-				++i;
+				else if (c == '#')
+				{
+					int digits_start = i + 1;
+					bool escaped = digits_start < text.Length && text[digits_start] == '#';
+					if (escaped)
+						digits_start++;
+					int digits_end = digits_start;
+					while (digits_end < text.Length && char.IsDigit(text[digits_end]) && digits_end - digits_start < 4)
+						digits_end++;
+					if (digits_end > digits_start)
+					{
+						int face_id = int.Parse(text.Substring(digits_start, digits_end - digits_start));
+						if (escaped)
+						{
+							_sb.Append('#').Append(face_id);
+							i = digits_end;
+							continue;
+						}
+						if (AddFace(manager, face_id, face_size, gfs_handler))
+						{
+							i = digits_end;
+							continue;
+						}
+					}
+				}
+				_sb.Append(c);
+				i++;
 			}
-			_display_text = sb.ToString();
+			if (link != null)
+			{
+				// 没有结束标签: 链接到文字末尾
+				link.display_text = _sb.ToString(link.index, _sb.Length - link.index);
+				_tag_list.Add(link);
+				_has_link = true;
+			}
+			_display_text = _sb.ToString();
+		}
+
+		bool AddFace(IRichTextManager manager, int face_id, int face_size, GetFaceSizeHandler gfs_handler)
+		{
+			if (manager == null)
+				return false;
+			int char_num = manager.GetCharNum(face_id);
+			if (char_num <= 0)
+				return false;
+			int size = face_size;
+			if (gfs_handler != null)
+			{
+				int s = gfs_handler(face_id);
+				if (s > 0)
+					size = s;
+			}
+			string holder = new string(FACE_PLACEHOLDER, char_num);
+			string open = "<size=" + size + ">";
+			_sb.Append(open);
+			var info = new RT_TagInfo
+			{
+				type = RT_TagType.Face,
+				index = _sb.Length,
+				display_text = holder,
+				face_id = face_id,
+				face_size = size,
+				has_anim = manager.HasAnim(face_id),
+			};
+			_sb.Append(holder).Append("</size>");
+			_tag_list.Add(info);
+			if (info.has_anim)
+				_has_anim = true;
+			return true;
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using baseio;
 using mygui2;
 using resource;
 using scenario;
@@ -68,6 +67,7 @@ public static class BaseApp
         SoundManager.Init();
 
         UIChain.Init();
+        ItemCache.instance.Init(UIResPool.instance);
         UISoundHelper.Init();
         InitSkin();
 

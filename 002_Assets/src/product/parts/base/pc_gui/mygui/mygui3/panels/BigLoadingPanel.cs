@@ -1,4 +1,3 @@
-using resource_manager;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
