@@ -160,6 +160,17 @@ namespace UnityEngine.UI
         {
             if (eventData.button != PointerEventData.InputButton.Left) return;
             m_Dragging = false;
+            if (!IsActive()) return;
+            // pulled past an edge: this game's "ScrollReachEdge" event, with the edge's direction as data
+            UpdateBounds();
+            Vector2 offset = CalculateOffset(Vector2.zero);
+            MoveDirection dir = MoveDirection.None;
+            if (m_Vertical && offset.y > 0.5f) dir = MoveDirection.Up;
+            else if (m_Vertical && offset.y < -0.5f) dir = MoveDirection.Down;
+            else if (m_Horizontal && offset.x < -0.5f) dir = MoveDirection.Left;
+            else if (m_Horizontal && offset.x > 0.5f) dir = MoveDirection.Right;
+            if (dir != MoveDirection.None)
+                FireBroadcastEvent("ScrollReachEdge", new UIEventData(this, eventData) { data = dir });
         }
 
         public virtual void OnDrag(PointerEventData eventData)
@@ -239,13 +250,20 @@ namespace UnityEngine.UI
                 m_Velocity = Vector3.Lerp(m_Velocity, newVelocity, deltaTime * 10);
             }
 
-            if (m_Content.anchoredPosition != m_PrevPosition)
+            bool moving = m_Content.anchoredPosition != m_PrevPosition;
+            if (moving)
             {
                 UpdateScrollbars();
                 m_OnValueChanged.Invoke(normalizedPosition);
                 UpdatePrevData();
             }
+            // the content came to rest after being moved: this game's "ScrollStop" event
+            if (m_WasMoving && !moving && !m_Dragging)
+                FireBroadcastEvent("ScrollStop", new UIEventData(this, null));
+            m_WasMoving = moving || m_Dragging;
         }
+
+        private bool m_WasMoving;
 
         private void UpdatePrevData()
         {
