@@ -57,6 +57,11 @@ public static class StringUtils
 		return list.ToArray();
 	}
 
+	public static string FormatList<T>(IEnumerable<T> list)
+	{
+		return FormatList((IEnumerable)list);
+	}
+
 	public static string FormatList(IEnumerable list)
 	{
 		if (list == null)

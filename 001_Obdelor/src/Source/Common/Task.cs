@@ -18,7 +18,7 @@ public class Task : IEnumerator
 	class Frame
 	{
 		public IEnumerator fn;
-		public List<Action> leave_list;
+		public List<Delegate> leave_list;
 	}
 
 	class DelayItem
@@ -126,7 +126,14 @@ public class Task : IEnumerator
 		{
 			try
 			{
-				list[i]();
+				System.Action act = list[i] as System.Action;
+				global::Action act2 = list[i] as global::Action;
+				if (act != null)
+					act();
+				else if (act2 != null)
+					act2();
+				else
+					list[i].DynamicInvoke();
 			}
 			catch (Exception e)
 			{
@@ -335,8 +342,22 @@ public class Task : IEnumerator
 		return cur._sub_tasks.Exists(x => x._running);
 	}
 
+	/// <summary>给当前栈帧登记离开时的回调 (栈帧结束, 或 Task 被 Stop)</summary>
 	public static void SetLeave(Action act)
 	{
+		AddLeave(act);
+	}
+
+	/// <summary>同上, 给声明为 System.Action 的回调; 其它写法 (lambda, 方法名) 都走上面的重载</summary>
+	public static void SetLeave(System.Action act, bool system_action = true)
+	{
+		AddLeave(act);
+	}
+
+	static void AddLeave(Delegate act)
+	{
+		if (act == null)
+			return;
 		Task cur = s_current;
 		if (cur == null || cur._stack.Count == 0)
 		{
@@ -345,7 +366,7 @@ public class Task : IEnumerator
 		}
 		Frame frame = cur._stack[cur._stack.Count - 1];
 		if (frame.leave_list == null)
-			frame.leave_list = new List<Action>();
+			frame.leave_list = new List<Delegate>();
 		frame.leave_list.Add(act);
 	}
 

@@ -37,14 +37,20 @@ public static class ZipUtils
 		return encoding.GetString(Decompress(data));
 	}
 
-	/// <summary>压缩过就解压, 否则当作文本</summary>
-	public static string Decompress2(byte[] data, Encoding encoding)
+	/// <summary>压缩过 (gzip / LZF) 就解压, 否则原样返回</summary>
+	public static byte[] Decompress2(byte[] data)
 	{
 		if (IsGzip(data))
-			data = Decompress(data);
-		else if (IsLzf(data))
-			data = DecompressFast(data);
-		return encoding.GetString(data);
+			return Decompress(data);
+		if (IsLzf(data))
+			return DecompressFast(data);
+		return data;
+	}
+
+	/// <summary>压缩过就解压, 再当作文本</summary>
+	public static string Decompress2(byte[] data, Encoding encoding)
+	{
+		return encoding.GetString(Decompress2(data));
 	}
 
 	public static byte[] DecompressFast(byte[] data)

@@ -12,6 +12,8 @@ public class PlatformInfo
 	public string servlist_ip;
 	public string active_url;
 	public string get_actcode_url;
+	/// <summary>错误上报地址 (ReportControl)</summary>
+	public string report_url;
 	public int hide_error;
 	public int is_shenhe;
 
