@@ -116,6 +116,8 @@ public class App : MonoBehaviour
 	{
 		main = this;
 		DontDestroyOnLoad(gameObject);
+		Application.logMessageReceived -= MyExpception.HandleLog;
+		Application.logMessageReceived += MyExpception.HandleLog;
 		AppTime.Update();
 		Application.runInBackground = true;
 

@@ -63,6 +63,14 @@ public class DefaultSdk : ISdk
 				// (is_cancelable, title, desc, btn_ok, btn_cancel, extra, context)
 				ShowDialog(Arg(args, 1), Arg(args, 2), Arg(args, 3), Arg(args, 4), Arg(args, 6));
 				break;
+			case "sdk_charge":
+				// 没有支付渠道: 订单不会完成, 不回调支付成功
+				Log.LogError("DefaultSdk, payment not available, order stays unpaid");
+				break;
+			case "sdk_openurl":
+				if (!string.IsNullOrEmpty(Arg(args, 0)))
+					Application.OpenURL(Arg(args, 0));
+				break;
 		}
 	}
 

@@ -20,6 +20,7 @@ public static class MyExpception
 	public static event Action<Exception> OnExceptionEvent;
 
 	static bool _handling;
+	static bool _logging_exception;
 
 	/// <summary>记录异常; 返回 false 表示调用者可以继续 (catch 中 if (!HandleException(e)) throw)</summary>
 	public static bool HandleException(Exception e)
@@ -28,7 +29,15 @@ public static class MyExpception
 			return true;
 		Add(ErrorList, e.ToString());
 		ErrorCount++;
-		UnityEngine.Debug.LogError(e.ToString());
+		_logging_exception = true;
+		try
+		{
+			UnityEngine.Debug.LogError(e.ToString());
+		}
+		finally
+		{
+			_logging_exception = false;
+		}
 		if (_handling)
 			return true;
 		_handling = true;
@@ -47,6 +56,8 @@ public static class MyExpception
 	/// <summary>Unity 日志回调 (Application.logMessageReceived)</summary>
 	public static void HandleLog(string condition, string stack_trace, LogType type)
 	{
+		if (_logging_exception)
+			return;
 		switch (type)
 		{
 			case LogType.Error:
