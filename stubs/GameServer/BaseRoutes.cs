@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
+using System.IO.Compression;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
@@ -66,6 +67,11 @@ namespace GameServer
             // share assets: language tables (gzipped like the game's data files)
             ShareFiles["share_data/lang/base_lang.txt"] = Gzip(File.ReadAllBytes(Path.Combine(_data_dir, "base_lang.txt")));
             ShareFiles["share_data/lang/base_ui.txt"] = Gzip(File.ReadAllBytes(Path.Combine(_data_dir, "base_ui.txt")));
+            // share assetbundles every start loads (stand-in bundles are zip archives, see stubs/UnityEngine AssetBundle):
+            // animation clip times (ini "clip=seconds" as the main text asset), the shader pack and the shared textures
+            ShareFiles["anim_clip_config.ab"] = Zip("main.txt", File.ReadAllBytes(Path.Combine(_data_dir, "anim_clip_config.txt")));
+            ShareFiles["packs/shaders.sdr"] = Zip(null, null);
+            ShareFiles["packs/share_texs.ab"] = Zip(null, null);
             foreach (var kv in ShareFiles)
             {
                 byte[] body = kv.Value;
@@ -96,6 +102,21 @@ namespace GameServer
         }
 
         // ---- resource files ----
+
+        /// <summary>A zip archive with one entry (or none).</summary>
+        static byte[] Zip(string entry, byte[] data)
+        {
+            using (var ms = new MemoryStream())
+            {
+                using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
+                {
+                    if (entry != null)
+                        using (Stream s = zip.CreateEntry(entry).Open())
+                            s.Write(data, 0, data.Length);
+                }
+                return ms.ToArray();
+            }
+        }
 
         /// <summary>Lines "rel_pathname,version,size" (FileListUtils.ParseFilelist); the version is the content's hash.</summary>
         static string BuildFileList(Dictionary<string, byte[]> files)

@@ -161,12 +161,23 @@ namespace Tests.GameBase
         }
 
         [Fact]
-        public void AccountWithServerLogsInAndLoadsGamePlugins()
+        public void AccountWithSelectedServerLogsInAndLoadsGamePlugins()
         {
             Assert.True(StartToEnterPanel(), "status:" + App.BigLoadingMessage + "\n" + _server_log);
             object model = LoginModel();
             Call(model, "SendLogin", "tester", "", "tester");
-            model.GetType().GetField("cur_server").SetValue(model, Get(Get(model, "server_Pageinfo"), "recent"));
+
+            // server select: the panel opens for a logged-in account, the first page of the list comes from the server
+            Call(Static("BaseMM", "login"), "ShowSelectServer", true);
+            Assert.True((bool)Get(Get(Static("BaseMM", "login"), "m_serverPanel"), "IsShow"));
+            Call(model, "SendGetServerList", 1);
+            var pages = (System.Collections.IDictionary)Get(model, "server_list");
+            Assert.True(Pump(() => pages.Contains(1)), _server_log.ToString());
+            var page1 = (System.Collections.IList)pages[1];
+            Assert.Equal(3, page1.Count);
+            Call(model, "SelectServer", page1[0]);
+            Assert.Equal("s1", (string)Get(Get(model, "cur_server"), "server_id"));
+
             Call(Static("BaseMM", "login"), "EnterGame");
 
             Assert.True(Pump(() => _server_log.ToString().Contains("GET /res/game1/GamePlugins.gz")), _server_log.ToString());
@@ -179,7 +190,7 @@ namespace Tests.GameBase
             Assert.Equal(18081, (int)Get(proxy, "port"));
             Assert.Equal("tester", (string)Get(proxy, "account"));
             Assert.Equal("game1", (string)Get(proxy, "data_path"));
-            Assert.True(_server.LoginTickets.Values.Any(t => t.account == "tester" && t.server_id == "s2"));
+            Assert.True(_server.LoginTickets.Values.Any(t => t.account == "tester" && t.server_id == "s1"));
         }
 
         [Fact]
