@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using resource;
+using Xunit;
+
+namespace Tests.GameBase
+{
+    using Assert = Xunit.Assert;
+
+    // The resource cache: files of the remote list that the local list lacks (or has at another version) are lost;
+    // a downloaded file of the right size is saved and is cached from then on, also after a restart.
+    [Collection("UnityPlayerLoop")]
+    public class CacheManagerTests : IDisposable
+    {
+        readonly string _dir = Path.Combine(Path.GetTempPath(), "cache_test_" + Guid.NewGuid().ToString("N"));
+
+        public CacheManagerTests()
+        {
+            Environment.SetEnvironmentVariable("STANDIN_PERSISTENT_DIR", _dir);
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_dir, true); } catch (Exception) { }
+        }
+
+        static void Start(string remote_list)
+        {
+            CacheManager.InitCache();
+            CacheManager.BuildCacheList(FileListUtils.ParseFilelist("http://h/res/share/", remote_list, null));
+        }
+
+        [Fact]
+        public void DownloadedFilesStayCachedUntilTheirVersionChanges()
+        {
+            CacheManager.ClearCache();
+            Start("a/x.txt,v1,3\nb/y.ab,v2,4,0.2\n");
+            Assert.Equal(2, CacheManager.GetLostedFiles(0, 0, true).Count);
+            Assert.Empty(CacheManager.GetLostedFiles(0, 1, true).FindAll(f => f.rel_pathname == "b/y.ab"));   // newer preview: not loaded yet
+
+            Assert.False(CacheManager.UpdateToCache("a/x.txt", new byte[2]));
+            Assert.Contains("size not match", CacheManager.UpdateToCache_Error);
+            Assert.True(CacheManager.UpdateToCache("a/x.txt", new byte[] { 1, 2, 3 }));
+            Assert.True(CacheManager.IsCached("a/x.txt"));
+            string url = CacheManager.GetCachedUrl("a/x.txt");
+            Assert.StartsWith("file:///", url);
+            Assert.Equal(new byte[] { 1, 2, 3 }, FileManager.ReadAllBytes(url, "a/x.txt", true));
+
+            // next start: the same version is cached, a new version is lost again
+            Start("a/x.txt,v1,3\nb/y.ab,v2,4\n");
+            Assert.True(CacheManager.IsCached("a/x.txt"));
+            Start("a/x.txt,v9,3\n");
+            Assert.False(CacheManager.IsCached("a/x.txt"));
+        }
+    }
+}
