@@ -208,5 +208,25 @@ namespace Tests.GameBase
             Assert.Null(Get(Get(Static("BaseMM", "base_loader"), "model"), "server_proxy"));
             Assert.DoesNotContain("GamePlugins.gz", _server_log.ToString());
         }
+        [Fact]
+        public void ServerUnderMaintenanceShowsItsMessage()
+        {
+            Assert.True(StartToEnterPanel(), "status:" + App.BigLoadingMessage + "\n" + _server_log);
+            object model = LoginModel();
+            Call(model, "SendLogin", "tester", "", "tester");
+            Call(model, "SendGetServerList", 1);
+            var pages = (System.Collections.IDictionary)Get(model, "server_list");
+            Assert.True(Pump(() => pages.Contains(1)), _server_log.ToString());
+            Call(model, "SelectServer", ((System.Collections.IList)pages[1])[2]);
+            Call(Static("BaseMM", "login"), "EnterGame");
+
+            // the maintenance panel shows the server's message; no ticket is given and GamePlugins is not loaded
+            var shown = (System.Collections.IList)Static("mygui2.MyPanel2", "_show_panel_list");
+            Assert.True(Pump(() => shown.Cast<object>().Any(p => p.GetType().Name == "NetworkStatusPanel")), _server_log.ToString());
+            object panel = shown.Cast<object>().First(p => p.GetType().Name == "NetworkStatusPanel");
+            Assert.Equal("Shaolin Temple is under maintenance", (string)Get(panel, "_text"));
+            Assert.Empty(_server.LoginTickets);
+            Assert.DoesNotContain("GamePlugins.gz", _server_log.ToString());
+        }
     }
 }
