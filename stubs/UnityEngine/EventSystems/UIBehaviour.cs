@@ -63,7 +63,6 @@ namespace UnityEngine.EventSystems
             set { state.data = value; }
         }
 
-
         // relayout this object's own layout (and its parents' layout groups) now
         public void RebuildSelfLayout(bool immediate = true)
         {
