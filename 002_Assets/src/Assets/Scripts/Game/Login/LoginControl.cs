@@ -39,7 +39,7 @@ public class LoginControl : Control
 		model.LoginSuccessEvent += OnLoginSucceeded;
 	}
 
-	public void ShowNoticePanel(Action callback)
+	public void ShowNoticePanel(System.Action callback)
 	{
 		Log.LogInfo("ShowNoticePanel");
 		if (model.notice_info == null || model.notice_info.time == 0)
