@@ -99,8 +99,8 @@ namespace UnityEngine.UI
         {
             get
             {
-                if (m_Canvas == null)
-                    m_Canvas = Canvas.FindParentCanvas(transform);
+                // looked up each time: the stand-in sends no parent-changed messages
+                m_Canvas = Canvas.FindParentCanvas(transform);
                 return m_Canvas;
             }
         }

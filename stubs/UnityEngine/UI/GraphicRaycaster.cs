@@ -45,8 +45,10 @@ namespace UnityEngine.UI
             if (canvas == null || !canvas.enabled || !can_input) return;
             var cam = eventCamera;
             var hits = new List<Graphic>();
-            foreach (var g in GraphicRegistry.GetGraphicsForCanvas(canvas))
+            // the graphics drawn by this canvas (not by a canvas nested in it)
+            foreach (var g in canvas.GetComponentsInChildren<Graphic>(false))
             {
+                if (g == null || Canvas.FindParentCanvas(g.transform) != canvas) continue;
                 if (g == null || !g.raycastTarget || !g.IsActive()) continue;
                 if (!CanvasGroupRules.AllowsRaycasts(g.transform)) continue;
                 if (g.Raycast(eventData.position, cam))

@@ -174,6 +174,38 @@ namespace UnityEngine.UI
 
         protected virtual void OnTransformChildrenChanged() { SetDirty(); }
 
+        private int m_Signature;
+
+        // the stand-in sends no children-changed or size-changed messages: a change of the group's size or of its
+        // active children is noticed here once a frame
+        private int Signature()
+        {
+            unchecked
+            {
+                var r = rectTransform.rect;
+                int h = r.width.GetHashCode() * 31 + r.height.GetHashCode();
+                var t = transform;
+                for (int i = 0; i < t.childCount; i++)
+                {
+                    var c = t.GetChild(i);
+                    h = h * 31 + c.GetHashCode();
+                    h = h * 31 + (c.gameObject.activeSelf ? 1 : 0);
+                }
+                return h;
+            }
+        }
+
+        protected override void Update()
+        {
+            base.Update();
+            int sig = Signature();
+            if (sig != m_Signature)
+            {
+                m_Signature = sig;
+                SetDirty();
+            }
+        }
+
         protected void SetProperty<T>(ref T currentValue, T newValue)
         {
             if ((currentValue == null && newValue == null) || (currentValue != null && currentValue.Equals(newValue)))

@@ -12,7 +12,6 @@ using GF.Service;
 using mygui;
 using shared;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 
 
 //一元基金

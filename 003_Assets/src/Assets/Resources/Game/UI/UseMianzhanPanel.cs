@@ -3,7 +3,6 @@ using entity;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 using UnityEngine.EventSystems;
 
 public class UseMianzhanPanel:MyPanel2

@@ -7,7 +7,6 @@ using System.Collections;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 
 public class EquipBarChangePanel : MyPanel2 {
 
