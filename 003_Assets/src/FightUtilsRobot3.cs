@@ -19,8 +19,8 @@ public partial class FightUtils {
 		defender = enemy_obj2.Data.fight_attrib;
 		action_id = 0;
 
-		if (skill_detail2.extra_self_effect.ContainsKey(StringPool.Get(324536))) {
-			float miss_rate = Convert.ToSingle(skill_detail2.extra_self_effect[StringPool.Get(324536)]);
+		if (skill_detail2.extra_self_effect.ContainsKey(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(324536))) {
+			float miss_rate = Convert.ToSingle(skill_detail2.extra_self_effect[JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(324536)]);
 			if (UnityEngine.Random.Range(1, 100) <= miss_rate * 100f) {
 				return 3; // miss
 			}
@@ -211,8 +211,8 @@ public partial class FightUtils {
 				result5 += attack_obj2.Master.PetTianfu.pet_critical_hit_rate_perc;
 			}
 		}
-		if (skill_detail2.extra_self_effect.ContainsKey(StringPool.Get(324586))) {
-			result5 += Convert.ToSingle(skill_detail2.extra_self_effect[StringPool.Get(324586)]);
+		if (skill_detail2.extra_self_effect.ContainsKey(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(324586))) {
+			result5 += Convert.ToSingle(skill_detail2.extra_self_effect[JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(324586)]);
 		}
 		if (result5 > 1.0f) {
 			result5 = 1.0f;
@@ -226,7 +226,7 @@ public partial class FightUtils {
 			action_id = 3;
 		}
 
-		PluginMM.arena.LogTestFight(StringPool.Get(324638), new object[] {
+		PluginMM.arena.LogTestFight(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(324638), new object[] {
 			result1, result3, result5, rand_num, action_id, skill_detail2.title, enemy_obj2.Data.appear.nick
 		});
 		return action_id;

@@ -29,12 +29,12 @@ namespace PackRelive
 				gs_PBMsgInfo.strPkgName = "PackRelive";
 				gs_PBMsgInfo.strMsgName = "M2C_RELIVE_RELIVE";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_RELIVE_RELIVE);
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "scene_ins_id", false, false, null, typeof(int), enFieldType.Basic_int32, false));
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, "aoi_id", false, false, null, typeof(int), enFieldType.Basic_int32, false));
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(3, "hp", false, false, null, typeof(int), enFieldType.Basic_int32, false));
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(4, "hp2", false, false, null, typeof(int), enFieldType.Basic_int32, false));
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(5, "hp3", false, false, null, typeof(int), enFieldType.Basic_int32, false));
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(6, "protect_expire", false, false, null, typeof(ulong), enFieldType.Basic_uint64, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "scene_ins_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, "aoi_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(3, "hp", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(4, "hp2", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(5, "hp3", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(6, "protect_expire", false, false, null, typeof(ulong), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false));
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			return gs_PBMsgInfo;
@@ -75,7 +75,7 @@ namespace PackRelive
 				gs_PBMsgInfo.strPkgName = "PackRelive";
 				gs_PBMsgInfo.strMsgName = "M2C_RELIVE_PK_RELIVE";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_RELIVE_PK_RELIVE);
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "token", false, true, null, typeof(string), enFieldType.Basic_string, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "token", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false));
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			return gs_PBMsgInfo;

@@ -27,11 +27,11 @@ namespace PackReport
 				gs_PBMsgInfo.strPkgName = "PackReport";
 				gs_PBMsgInfo.strMsgName = "C2B_REPORT";
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2B_REPORT);
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "type", false, false, null, typeof(int), enFieldType.Basic_int32, false));
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, "var1", false, true, null, typeof(string), enFieldType.Basic_string, false));
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(3, "var2", false, true, null, typeof(string), enFieldType.Basic_string, false));
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(4, "task_id", false, true, null, typeof(int), enFieldType.Basic_int32, false));
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(5, "task_status", false, true, null, typeof(int), enFieldType.Basic_int32, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, "var1", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(3, "var2", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(4, "task_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(5, "task_status", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false));
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			return gs_PBMsgInfo;

@@ -21,8 +21,8 @@ namespace PackReward
 				gs_PBMsgInfo.strPkgName = "PackReward";
 				gs_PBMsgInfo.strMsgName = "RewardEquipItem";
 				gs_PBMsgInfo.tpCreateMsg = typeof(RewardEquipItem);
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "equip_id", false, false, null, typeof(uint), enFieldType.Basic_uint32, false));
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, "num", false, false, null, typeof(uint), enFieldType.Basic_uint32, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "equip_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, "num", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false));
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			return gs_PBMsgInfo;

@@ -22,18 +22,18 @@ namespace PackLaba
 			if (gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = ProtoStrings.Get(116062);
-				gs_PBMsgInfo.strMsgName = ProtoStrings.Get(116884);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116062);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116884);
 				gs_PBMsgInfo.tpCreateMsg = typeof(auto_play_result);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, ProtoStrings.Get(116266), false, false, null, typeof(int), PBFieldType.Int32, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116266), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(2, ProtoStrings.Get(116426), true, true, scroll.GetPBMsgInfo(), typeof(System.Collections.Generic.List<scroll>), PBFieldType.Message, false, false);
+				cPBFieldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116426), true, true, scroll.GetPBMsgInfo(), typeof(System.Collections.Generic.List<scroll>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(3, ProtoStrings.Get(116696), true, true, pattern.GetPBMsgInfo(), typeof(System.Collections.Generic.List<pattern>), PBFieldType.Message, false, false);
+				cPBFieldInfo = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116696), true, true, pattern.GetPBMsgInfo(), typeof(System.Collections.Generic.List<pattern>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(4, ProtoStrings.Get(15020), false, false, null, typeof(int), PBFieldType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15020), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(5, ProtoStrings.Get(79326), false, false, null, typeof(int), PBFieldType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(79326), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -122,16 +122,16 @@ namespace PackLaba
 			if (gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = ProtoStrings.Get(116062);
-				gs_PBMsgInfo.strMsgName = ProtoStrings.Get(116920);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116062);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116920);
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_LABA_AUTO_PLAY);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, ProtoStrings.Get(64670), true, true, auto_play_result.GetPBMsgInfo(), typeof(System.Collections.Generic.List<auto_play_result>), PBFieldType.Message, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(64670), true, true, auto_play_result.GetPBMsgInfo(), typeof(System.Collections.Generic.List<auto_play_result>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(2, ProtoStrings.Get(116684), false, false, M2C_LABA_GET_INFO.GetPBMsgInfo(), typeof(M2C_LABA_GET_INFO), PBFieldType.Message, false, false);
+				cPBFieldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116684), false, false, M2C_LABA_GET_INFO.GetPBMsgInfo(), typeof(M2C_LABA_GET_INFO), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(3, ProtoStrings.Get(15020), false, false, null, typeof(int), PBFieldType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15020), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(4, ProtoStrings.Get(116716), false, false, null, typeof(int), PBFieldType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116716), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -204,10 +204,10 @@ namespace PackLaba
 			if (gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = ProtoStrings.Get(116062);
-				gs_PBMsgInfo.strMsgName = ProtoStrings.Get(116960);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116062);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116960);
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_LABA_BX_CHOOSE);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, ProtoStrings.Get(117000), true, true, null, typeof(System.Collections.Generic.List<int>), PBFieldType.Int32, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(117000), true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -242,12 +242,12 @@ namespace PackLaba
 			if (gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = ProtoStrings.Get(116062);
-				gs_PBMsgInfo.strMsgName = ProtoStrings.Get(117024);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116062);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(117024);
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_LABA_BX_CHOOSE);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, ProtoStrings.Get(117000), true, true, null, typeof(System.Collections.Generic.List<int>), PBFieldType.Int32, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(117000), true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(2, ProtoStrings.Get(116684), false, false, M2C_LABA_GET_INFO.GetPBMsgInfo(), typeof(M2C_LABA_GET_INFO), PBFieldType.Message, false, false);
+				cPBFieldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116684), false, false, M2C_LABA_GET_INFO.GetPBMsgInfo(), typeof(M2C_LABA_GET_INFO), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -294,10 +294,10 @@ namespace PackLaba
 			if (gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = ProtoStrings.Get(116062);
-				gs_PBMsgInfo.strMsgName = ProtoStrings.Get(117064);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116062);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(117064);
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_LABA_BX_ROLLETE);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, ProtoStrings.Get(28096), false, false, null, typeof(int), PBFieldType.Int32, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(28096), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -332,12 +332,12 @@ namespace PackLaba
 			if (gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = ProtoStrings.Get(116062);
-				gs_PBMsgInfo.strMsgName = ProtoStrings.Get(117106);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116062);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(117106);
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_LABA_BX_ROLLETE);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, ProtoStrings.Get(116684), false, false, M2C_LABA_GET_INFO.GetPBMsgInfo(), typeof(M2C_LABA_GET_INFO), PBFieldType.Message, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116684), false, false, M2C_LABA_GET_INFO.GetPBMsgInfo(), typeof(M2C_LABA_GET_INFO), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(2, ProtoStrings.Get(28096), false, false, null, typeof(int), PBFieldType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(28096), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -20,13 +20,13 @@ namespace PackBianshen
 
                 CPBFieldInfo fldInfo;
                 // int suit_id;
-                fldInfo = new CPBFieldInfo(1, "suit_id", false, false, null, typeof(int), PBSType.SFIXED32, false, false);
+                fldInfo = new CPBFieldInfo(1, "suit_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 // int pos;
-                fldInfo = new CPBFieldInfo(2, "pos", false, false, null, typeof(int), PBSType.SFIXED32, false, false);
+                fldInfo = new CPBFieldInfo(2, "pos", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 // int choose;
-                fldInfo = new CPBFieldInfo(3, "choose", false, false, null, typeof(int), PBSType.SFIXED32, false, false);
+                fldInfo = new CPBFieldInfo(3, "choose", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -72,10 +72,10 @@ namespace PackBianshen
 
                 CPBFieldInfo fldInfo;
                 // int suit_id;
-                fldInfo = new CPBFieldInfo(1, "suit_id", false, false, null, typeof(int), PBSType.SFIXED32, false, false);
+                fldInfo = new CPBFieldInfo(1, "suit_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 // List<int> order_by;
-                fldInfo = new CPBFieldInfo(2, "order_by", true, true, null, typeof(List<int>), PBSType.SFIXED32, false, false);
+                fldInfo = new CPBFieldInfo(2, "order_by", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -114,10 +114,10 @@ namespace PackBianshen
 
                 CPBFieldInfo fldInfo;
                 // int suit_id;
-                fldInfo = new CPBFieldInfo(1, "suit_id", false, false, null, typeof(int), PBSType.SFIXED32, false, false);
+                fldInfo = new CPBFieldInfo(1, "suit_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 // List<int> order_by;
-                fldInfo = new CPBFieldInfo(2, "order_by", true, true, null, typeof(List<int>), PBSType.SFIXED32, false, false);
+                fldInfo = new CPBFieldInfo(2, "order_by", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -21,13 +21,13 @@ namespace PackBuffer
 
                 CPBFieldInfo fldInfo;
                 // int aoi_id;
-                fldInfo = new CPBFieldInfo(1, "aoi_id", false, false, null, typeof(int), PBSType.SFIXED32, false, false);
+                fldInfo = new CPBFieldInfo(1, "aoi_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 // int id;
-                fldInfo = new CPBFieldInfo(2, "id", false, false, null, typeof(int), PBSType.SFIXED32, false, false);
+                fldInfo = new CPBFieldInfo(2, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 // long expire_time;
-                fldInfo = new CPBFieldInfo(3, "expire_time", false, false, null, typeof(long), PBSType.SFIXED64, false, false);
+                fldInfo = new CPBFieldInfo(3, "expire_time", false, false, null, typeof(long), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -73,7 +73,7 @@ namespace PackBuffer
 
                 CPBFieldInfo fldInfo;
                 // List<Buffer> arr_buffer;
-                fldInfo = new CPBFieldInfo(1, "arr_buffer", true, true, Buffer.GetPBMsgInfo(), typeof(List<Buffer>), PBSType.MESSAGE, false, false);
+                fldInfo = new CPBFieldInfo(1, "arr_buffer", true, true, Buffer.GetPBMsgInfo(), typeof(List<Buffer>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -105,10 +105,10 @@ namespace PackBuffer
 
                 CPBFieldInfo fldInfo;
                 // int aoi_id;
-                fldInfo = new CPBFieldInfo(1, "aoi_id", false, false, null, typeof(int), PBSType.SFIXED32, false, false);
+                fldInfo = new CPBFieldInfo(1, "aoi_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 // List<int> arr_buffer_id;
-                fldInfo = new CPBFieldInfo(2, "arr_buffer_id", true, true, null, typeof(List<int>), PBSType.SFIXED32, false, false);
+                fldInfo = new CPBFieldInfo(2, "arr_buffer_id", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

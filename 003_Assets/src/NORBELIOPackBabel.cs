@@ -28,11 +28,11 @@ namespace PackBabel
 				gs_PBMsgInfo.tpCreateMsg = typeof(Equip);
 
 				// field [equip_id]	::	(Type: System.Int32)
-				cFieldInfo = new CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), (int)(enCPBType.enCPBType_Int32), false, false);
+				cFieldInfo = new CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cFieldInfo);
 
 				// field [equip_num]	::	(Type: System.Int32)
-				cFieldInfo = new CPBFieldInfo(2, "equip_num", false, false, null, typeof(int), (int)(enCPBType.enCPBType_Int32), false, false);
+				cFieldInfo = new CPBFieldInfo(2, "equip_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cFieldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -93,23 +93,23 @@ namespace PackBabel
 				gs_PBMsgInfo.tpCreateMsg = typeof(Babel);
 
 				// field [max_babel_id]	::	(Type: System.Int32)
-				cFieldInfo = new CPBFieldInfo(1, "max_babel_id", false, false, null, typeof(int), (int)(enCPBType.enCPBType_Int32), false, false);
+				cFieldInfo = new CPBFieldInfo(1, "max_babel_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cFieldInfo);
 
 				// field [now_babel_id]	::	(Type: System.Int32)
-				cFieldInfo = new CPBFieldInfo(2, "now_babel_id", false, false, null, typeof(int), (int)(enCPBType.enCPBType_Int32), false, false);
+				cFieldInfo = new CPBFieldInfo(2, "now_babel_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cFieldInfo);
 
 				// field [now_level_arrive_time]	::	(Type: System.UInt32)
-				cFieldInfo = new CPBFieldInfo(3, "now_level_arrive_time", false, false, null, typeof(uint), (int)(enCPBType.enCPBType_UInt32), false, false);
+				cFieldInfo = new CPBFieldInfo(3, "now_level_arrive_time", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cFieldInfo);
 
 				// field [raid_info]	::	(Type: PackBabel.BabelRaid)
-				cFieldInfo = new CPBFieldInfo(4, "raid_info", false, true, BabelRaid.GetPBMsgInfo(), typeof(BabelRaid), (int)(enCPBType.enCPBType_Struct), false, false);
+				cFieldInfo = new CPBFieldInfo(4, "raid_info", false, true, BabelRaid.GetPBMsgInfo(), typeof(BabelRaid), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(cFieldInfo);
 
 				// field [is_fetch_rewrad]	::	(Type: System.Boolean)
-				cFieldInfo = new CPBFieldInfo(5, "is_fetch_rewrad", false, false, null, typeof(bool), (int)(enCPBType.enCPBType_Bool), false, false);
+				cFieldInfo = new CPBFieldInfo(5, "is_fetch_rewrad", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(cFieldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -232,7 +232,7 @@ namespace PackBabel
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_BABEL_GET_CH_INFO);
 
 				// field [babel]	::	(Type: PackBabel.Babel)
-				cFieldInfo = new CPBFieldInfo(1, "babel", false, false, Babel.GetPBMsgInfo(), typeof(Babel), (int)(enCPBType.enCPBType_Struct), false, false);
+				cFieldInfo = new CPBFieldInfo(1, "babel", false, false, Babel.GetPBMsgInfo(), typeof(Babel), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(cFieldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -287,7 +287,7 @@ namespace PackBabel
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_BABEL_ENTRY);
 
 				// field [is_use_gold]	::	(Type: System.Boolean)
-				cFieldInfo = new CPBFieldInfo(1, "is_use_gold", false, false, null, typeof(bool), (int)(enCPBType.enCPBType_Bool), false, false);
+				cFieldInfo = new CPBFieldInfo(1, "is_use_gold", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(cFieldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -342,11 +342,11 @@ namespace PackBabel
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_BABEL_GET_BATTLE_INFO);
 
 				// field [babel_id]	::	(Type: System.Int32)
-				cFieldInfo = new CPBFieldInfo(1, "babel_id", false, false, null, typeof(int), (int)(enCPBType.enCPBType_Int32), false, false);
+				cFieldInfo = new CPBFieldInfo(1, "babel_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cFieldInfo);
 
 				// field [babel]	::	(Type: PackBabel.Babel)
-				cFieldInfo = new CPBFieldInfo(2, "babel", false, false, Babel.GetPBMsgInfo(), typeof(Babel), (int)(enCPBType.enCPBType_Struct), false, false);
+				cFieldInfo = new CPBFieldInfo(2, "babel", false, false, Babel.GetPBMsgInfo(), typeof(Babel), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(cFieldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -407,11 +407,11 @@ namespace PackBabel
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_BABEL_FINISH);
 
 				// field [is_win]	::	(Type: System.Boolean)
-				cFieldInfo = new CPBFieldInfo(1, "is_win", false, false, null, typeof(bool), (int)(enCPBType.enCPBType_Bool), false, false);
+				cFieldInfo = new CPBFieldInfo(1, "is_win", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(cFieldInfo);
 
 				// field [attrib_check]	::	(Type: System.String)
-				cFieldInfo = new CPBFieldInfo(2, "attrib_check", false, true, null, typeof(string), (int)(enCPBType.enCPBType_String), false, false);
+				cFieldInfo = new CPBFieldInfo(2, "attrib_check", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(cFieldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -26,7 +26,7 @@ namespace PackGuides
             CPBFieldInfo pbField;
             gs_PBMsgInfo.strMsgName = "M2C_GUIDES_INFO";
             gs_PBMsgInfo.strPkgName = "PackGuides";
-            pbField = new CPBFieldInfo(1, "guides", true, true, null, typeof(List<int>), FieldType.TYPE_INT32, false, false);
+            pbField = new CPBFieldInfo(1, "guides", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbField);
             gs_PBMsgInfo.AddFldInfoFinished();
             return gs_PBMsgInfo;
@@ -54,7 +54,7 @@ namespace PackGuides
             CPBFieldInfo pbField;
             gs_PBMsgInfo.strMsgName = "C2M_GUIDES_RSYNC_GUIDE";
             gs_PBMsgInfo.strPkgName = "PackGuides";
-            pbField = new CPBFieldInfo(1, "idx", false, false, null, typeof(System.Byte), FieldType.TYPE_UINT8, false, false);
+            pbField = new CPBFieldInfo(1, "idx", false, false, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(pbField);
             gs_PBMsgInfo.AddFldInfoFinished();
             return gs_PBMsgInfo;

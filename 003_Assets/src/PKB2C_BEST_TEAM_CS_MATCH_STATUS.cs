@@ -41,7 +41,7 @@ namespace PackBestTeam
                     , false
                     , null
                     , typeof(int)
-                    , (int)PBBase.CPBFieldInfo.EnumPBFieldType.PB_FIELD_TYPE_PB_INT32
+                    , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32
                     , false
                     , false
                     );
@@ -58,7 +58,7 @@ namespace PackBestTeam
                     , false
                     , null
                     , typeof(int)
-                    , (int)PBBase.CPBFieldInfo.EnumPBFieldType.PB_FIELD_TYPE_PB_INT32
+                    , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32
                     , false
                     , false
                     );
@@ -75,7 +75,7 @@ namespace PackBestTeam
                     , false
                     , null
                     , typeof(int)
-                    , (int)PBBase.CPBFieldInfo.EnumPBFieldType.PB_FIELD_TYPE_PB_INT32
+                    , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32
                     , false
                     , false
                     );

@@ -40,7 +40,7 @@ namespace PackBestTeam
                     , false
                     , PackBestTeam.cs_team_base.GetPBMsgInfo()
                     , typeof(cs_team_base)
-                    , (int)PBBase.CPBFieldInfo.EnumPBFieldType.PB_FIELD_TYPE_PB_MESSAGE
+                    , (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE
                     , false
                     , false
                     );
@@ -57,7 +57,7 @@ namespace PackBestTeam
                     , true
                     , PackBestTeam.cs_pk_history.GetPBMsgInfo()
                     , typeof(List<PackBestTeam.cs_pk_history>)
-                    , (int)PBBase.CPBFieldInfo.EnumPBFieldType.PB_FIELD_TYPE_PB_MESSAGE
+                    , (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE
                     , false
                     , false
                     );

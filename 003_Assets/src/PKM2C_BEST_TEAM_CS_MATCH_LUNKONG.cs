@@ -37,7 +37,7 @@ namespace PackBestTeam
                     , false
                     , null
                     , typeof(int)
-                    , (int)PBBase.CPBFieldInfo.EnumPBFieldType.PB_FIELD_TYPE_PB_INT32
+                    , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32
                     , false
                     , false
                     );

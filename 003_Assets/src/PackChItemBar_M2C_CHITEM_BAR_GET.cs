@@ -19,34 +19,34 @@ namespace PackChItemBar
 
 			PBBase.CPBFieldInfo finfo	= null;
 
-			finfo = new PBBase.CPBFieldInfo((int)1, StringDecoder.Decode(20436), true, true, ChItemBar.GetPBMsgInfo(), typeof(List<ChItemBar>), 21, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(20436), true, true, ChItemBar.GetPBMsgInfo(), typeof(List<ChItemBar>), 21, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)2, StringDecoder.Decode(44640), false, false, null, typeof(int), 12, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44640), false, false, null, typeof(int), 12, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)3, StringDecoder.Decode(44652), true, true, ChItemStrong.GetPBMsgInfo(), typeof(List<ChItemStrong>), 21, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44652), true, true, ChItemStrong.GetPBMsgInfo(), typeof(List<ChItemStrong>), 21, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)4, StringDecoder.Decode(44680), false, true, null, typeof(int), 12, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44680), false, true, null, typeof(int), 12, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)5, StringDecoder.Decode(44714), false, true, null, typeof(int), 12, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44714), false, true, null, typeof(int), 12, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)6, StringDecoder.Decode(44754), false, true, null, typeof(int), 12, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44754), false, true, null, typeof(int), 12, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)7, StringDecoder.Decode(44790), false, true, null, typeof(int), 12, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)7, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44790), false, true, null, typeof(int), 12, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)8, StringDecoder.Decode(44232), false, false, null, typeof(byte), 14, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)8, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44232), false, false, null, typeof(byte), 14, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)9, StringDecoder.Decode(44832), false, true, null, typeof(byte), 14, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)9, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44832), false, true, null, typeof(byte), 14, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)10, StringDecoder.Decode(44860), false, true, null, typeof(byte), 14, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)10, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44860), false, true, null, typeof(byte), 14, false, false);
 			minfo.AddFldInfo(finfo);
 			minfo.AddFldInfoFinished();
 			gs_PBMsgInfo=minfo;

@@ -17,22 +17,22 @@ namespace PackChItemBar
 
 			PBBase.CPBFieldInfo finfo	= null;
 
-			finfo = new PBBase.CPBFieldInfo((int)2, StringDecoder.Decode(44680), false, true, null, typeof(byte), 14, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44680), false, true, null, typeof(byte), 14, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)3, StringDecoder.Decode(44714), false, true, null, typeof(byte), 14, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44714), false, true, null, typeof(byte), 14, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)4, StringDecoder.Decode(44754), false, true, null, typeof(short), 11, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44754), false, true, null, typeof(short), 11, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)5, StringDecoder.Decode(44790), false, true, null, typeof(short), 11, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44790), false, true, null, typeof(short), 11, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)6, StringDecoder.Decode(44832), false, true, null, typeof(byte), 14, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44832), false, true, null, typeof(byte), 14, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)7, StringDecoder.Decode(44860), false, true, null, typeof(byte), 14, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)7, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44860), false, true, null, typeof(byte), 14, false, false);
 			minfo.AddFldInfo(finfo);
 			minfo.AddFldInfoFinished();
 			gs_PBMsgInfo=minfo;

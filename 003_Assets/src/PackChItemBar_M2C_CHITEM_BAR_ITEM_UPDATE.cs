@@ -17,16 +17,16 @@ namespace PackChItemBar
 
 			PBBase.CPBFieldInfo finfo	= null;
 
-			finfo = new PBBase.CPBFieldInfo((int)1, StringDecoder.Decode(17526), false, false, null, typeof(byte), 14, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17526), false, false, null, typeof(byte), 14, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)2, StringDecoder.Decode(16634), false, true, null, typeof(int), 12, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16634), false, true, null, typeof(int), 12, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)3, StringDecoder.Decode(21890), false, true, null, typeof(int), 12, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(21890), false, true, null, typeof(int), 12, false, false);
 			minfo.AddFldInfo(finfo);
 
-			finfo = new PBBase.CPBFieldInfo((int)4, StringDecoder.Decode(44232), false, false, null, typeof(byte), 14, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44232), false, false, null, typeof(byte), 14, false, false);
 			minfo.AddFldInfo(finfo);
 			minfo.AddFldInfoFinished();
 			gs_PBMsgInfo=minfo;

@@ -12,12 +12,12 @@ namespace PackChItemBar
 
 			minfo = new PBBase.CPBMessageInfo();
 			minfo.strPkgName=("PackChItemBar");
-			minfo.strMsgName=StringDecoder.Decode(45030);
+			minfo.strMsgName=JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(45030);
 			minfo.tpCreateMsg = typeof(M2C_CHITEM_BAR_STRONG_UPDATE);
 
 			PBBase.CPBFieldInfo finfo	= null;
 
-			finfo = new PBBase.CPBFieldInfo((int)2, StringDecoder.Decode(45090), false, false, ChItemStrong.GetPBMsgInfo(), typeof(ChItemStrong), 21, false, false);
+			finfo = new PBBase.CPBFieldInfo((int)2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(45090), false, false, ChItemStrong.GetPBMsgInfo(), typeof(ChItemStrong), 21, false, false);
 			minfo.AddFldInfo(finfo);
 			minfo.AddFldInfoFinished();
 			gs_PBMsgInfo=minfo;

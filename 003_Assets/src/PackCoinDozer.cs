@@ -49,9 +49,9 @@ namespace PackCoinDozer
 				gs_PBMsgInfo.strPkgName = "PackCoinDozer";
 				gs_PBMsgInfo.strMsgName = "M2C_COIN_DOZER_OPE_GET_INFO";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_COIN_DOZER_OPE_GET_INFO);
-				CPBFieldInfo stInfo1 = new CPBFieldInfo(1,"ope_data",false,true,ope_coin_dozer.GetPBMsgInfo(),typeof(ope_coin_dozer),CPBWireFmt.Message,false,false);
+				CPBFieldInfo stInfo1 = new CPBFieldInfo(1,"ope_data",false,true,ope_coin_dozer.GetPBMsgInfo(),typeof(ope_coin_dozer),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 				gs_PBMsgInfo.AddFldInfo(stInfo1);
-				CPBFieldInfo stInfo2 = new CPBFieldInfo(2,"ch_data",false,true,my_ope_coin_dozer.GetPBMsgInfo(),typeof(my_ope_coin_dozer),CPBWireFmt.Message,false,false);
+				CPBFieldInfo stInfo2 = new CPBFieldInfo(2,"ch_data",false,true,my_ope_coin_dozer.GetPBMsgInfo(),typeof(my_ope_coin_dozer),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 				gs_PBMsgInfo.AddFldInfo(stInfo2);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -128,11 +128,11 @@ namespace PackCoinDozer
 				gs_PBMsgInfo.strPkgName = "PackCoinDozer";
 				gs_PBMsgInfo.strMsgName = "C2M_COIN_DOZER_OPE_DOZER";
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_COIN_DOZER_OPE_DOZER);
-				CPBFieldInfo stInfo1 = new CPBFieldInfo(1,"floor_equips",true,true,Equips.GetPBMsgInfo(),typeof(List<Equips>),CPBWireFmt.Message,false,false);
+				CPBFieldInfo stInfo1 = new CPBFieldInfo(1,"floor_equips",true,true,Equips.GetPBMsgInfo(),typeof(List<Equips>),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 				gs_PBMsgInfo.AddFldInfo(stInfo1);
-				CPBFieldInfo stInfo2 = new CPBFieldInfo(2,"num",false,false,null,typeof(int),CPBWireFmt.Varint,false,false);
+				CPBFieldInfo stInfo2 = new CPBFieldInfo(2,"num",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 				gs_PBMsgInfo.AddFldInfo(stInfo2);
-				CPBFieldInfo stInfo3 = new CPBFieldInfo(3,"lianji",false,false,null,typeof(int),CPBWireFmt.Varint,false,false);
+				CPBFieldInfo stInfo3 = new CPBFieldInfo(3,"lianji",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 				gs_PBMsgInfo.AddFldInfo(stInfo3);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -199,19 +199,19 @@ namespace PackCoinDozer
 				gs_PBMsgInfo.strPkgName = "PackCoinDozer";
 				gs_PBMsgInfo.strMsgName = "M2C_COIN_DOZER_OPE_DOZER";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_COIN_DOZER_OPE_DOZER);
-				CPBFieldInfo stInfo1 = new CPBFieldInfo(1,"floor_equips",true,true,Equips.GetPBMsgInfo(),typeof(List<Equips>),CPBWireFmt.Message,false,false);
+				CPBFieldInfo stInfo1 = new CPBFieldInfo(1,"floor_equips",true,true,Equips.GetPBMsgInfo(),typeof(List<Equips>),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 				gs_PBMsgInfo.AddFldInfo(stInfo1);
-				CPBFieldInfo stInfo2 = new CPBFieldInfo(2,"new_equips",true,true,Equips.GetPBMsgInfo(),typeof(List<Equips>),CPBWireFmt.Message,false,false);
+				CPBFieldInfo stInfo2 = new CPBFieldInfo(2,"new_equips",true,true,Equips.GetPBMsgInfo(),typeof(List<Equips>),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 				gs_PBMsgInfo.AddFldInfo(stInfo2);
-				CPBFieldInfo stInfo3 = new CPBFieldInfo(3,"ch_data",false,false,my_ope_coin_dozer.GetPBMsgInfo(),typeof(my_ope_coin_dozer),CPBWireFmt.Message,false,false);
+				CPBFieldInfo stInfo3 = new CPBFieldInfo(3,"ch_data",false,false,my_ope_coin_dozer.GetPBMsgInfo(),typeof(my_ope_coin_dozer),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 				gs_PBMsgInfo.AddFldInfo(stInfo3);
-				CPBFieldInfo stInfo4 = new CPBFieldInfo(4,"lianji",false,false,null,typeof(int),CPBWireFmt.Varint,false,false);
+				CPBFieldInfo stInfo4 = new CPBFieldInfo(4,"lianji",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 				gs_PBMsgInfo.AddFldInfo(stInfo4);
-				CPBFieldInfo stInfo5 = new CPBFieldInfo(5,"old_level",false,false,null,typeof(int),CPBWireFmt.Varint,false,false);
+				CPBFieldInfo stInfo5 = new CPBFieldInfo(5,"old_level",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 				gs_PBMsgInfo.AddFldInfo(stInfo5);
-				CPBFieldInfo stInfo6 = new CPBFieldInfo(6,"new_level",false,false,null,typeof(int),CPBWireFmt.Varint,false,false);
+				CPBFieldInfo stInfo6 = new CPBFieldInfo(6,"new_level",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 				gs_PBMsgInfo.AddFldInfo(stInfo6);
-				CPBFieldInfo stInfo7 = new CPBFieldInfo(7,"hp_lost",false,false,null,typeof(int),CPBWireFmt.Varint,false,false);
+				CPBFieldInfo stInfo7 = new CPBFieldInfo(7,"hp_lost",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 				gs_PBMsgInfo.AddFldInfo(stInfo7);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -26,11 +26,11 @@ namespace PackCommon
 				gs_PBMsgInfo.strPkgName = "PackCommon";
 				gs_PBMsgInfo.strMsgName = "M2C_COMMON_OK";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_COMMON_OK);
-				CPBFieldInfo stInfo1 = new CPBFieldInfo(1,"req_op_code",false,false,null,typeof(int),CPBWireFmt.Varint,false,false);
+				CPBFieldInfo stInfo1 = new CPBFieldInfo(1,"req_op_code",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 				gs_PBMsgInfo.AddFldInfo(stInfo1);
-				CPBFieldInfo stInfo2 = new CPBFieldInfo(2,"info_id",false,false,null,typeof(int),CPBWireFmt.Varint,false,false);
+				CPBFieldInfo stInfo2 = new CPBFieldInfo(2,"info_id",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 				gs_PBMsgInfo.AddFldInfo(stInfo2);
-				CPBFieldInfo stInfo3 = new CPBFieldInfo(3,"info_params",true,true,null,typeof(List<string>),CPBWireFmt.Len,false,false);
+				CPBFieldInfo stInfo3 = new CPBFieldInfo(3,"info_params",true,true,null,typeof(List<string>),(int)PBBase.PBMSG_DATATYPE.PBDT_STRING,false,false);
 				gs_PBMsgInfo.AddFldInfo(stInfo3);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -33,7 +33,7 @@ namespace PackGangWarBoss
 
                 M2C_GANGWAR_BOSS_CH_INFO.gs_PBMsgInfo.strPkgName = "PackGangWarBoss";
                 M2C_GANGWAR_BOSS_CH_INFO.gs_PBMsgInfo.strMsgName = "M2C_GANGWAR_BOSS_CH_INFO";
-                lo_fld_info = new CPBFieldInfo( 1, "ch_info", false, false, boss_ch_info.GetPBMsgInfo(), typeof(boss_ch_info), (int)EPBFieldType.EFT_MESSAGE, false, false);
+                lo_fld_info = new CPBFieldInfo( 1, "ch_info", false, false, boss_ch_info.GetPBMsgInfo(), typeof(boss_ch_info), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 M2C_GANGWAR_BOSS_CH_INFO.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
                 M2C_GANGWAR_BOSS_CH_INFO.gs_PBMsgInfo.AddFldInfoFinished();
 
@@ -88,15 +88,15 @@ namespace PackGangWarBoss
 
                 M2C_GANGWAR_BOSS_FINISH.gs_PBMsgInfo.strPkgName = "PackGangWarBoss";
                 M2C_GANGWAR_BOSS_FINISH.gs_PBMsgInfo.strMsgName = "M2C_GANGWAR_BOSS_FINISH";
-                lo_fld_info = new CPBFieldInfo( 1, "killer_nick", false, false, null, typeof(String), (int)EPBFieldType.EFT_STRING, false, false);
+                lo_fld_info = new CPBFieldInfo( 1, "killer_nick", false, false, null, typeof(String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 M2C_GANGWAR_BOSS_FINISH.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
-                lo_fld_info = new CPBFieldInfo( 2, "toper_nick", false, false, null, typeof(String), (int)EPBFieldType.EFT_STRING, false, false);
+                lo_fld_info = new CPBFieldInfo( 2, "toper_nick", false, false, null, typeof(String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 M2C_GANGWAR_BOSS_FINISH.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
-                lo_fld_info = new CPBFieldInfo( 3, "toper_harm", false, false, null, typeof(System.Int64), (int)EPBFieldType.EFT_INT64, false, false);
+                lo_fld_info = new CPBFieldInfo( 3, "toper_harm", false, false, null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
                 M2C_GANGWAR_BOSS_FINISH.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
-                lo_fld_info = new CPBFieldInfo( 4, "ch_info", false, false, boss_ch_info.GetPBMsgInfo(), typeof(boss_ch_info), (int)EPBFieldType.EFT_MESSAGE, false, false);
+                lo_fld_info = new CPBFieldInfo( 4, "ch_info", false, false, boss_ch_info.GetPBMsgInfo(), typeof(boss_ch_info), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 M2C_GANGWAR_BOSS_FINISH.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
-                lo_fld_info = new CPBFieldInfo( 5, "equips", false, true, null, typeof(System.Collections.Hashtable), (int)EPBFieldType.EFT_INT32, true, false);
+                lo_fld_info = new CPBFieldInfo( 5, "equips", false, true, null, typeof(System.Collections.Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
                 M2C_GANGWAR_BOSS_FINISH.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
                 M2C_GANGWAR_BOSS_FINISH.gs_PBMsgInfo.AddFldInfoFinished();
 
@@ -201,9 +201,9 @@ namespace PackGangWarBoss
 
                 M2C_GANGWAR_BOSS_CH_TIMEOUT.gs_PBMsgInfo.strPkgName = "PackGangWarBoss";
                 M2C_GANGWAR_BOSS_CH_TIMEOUT.gs_PBMsgInfo.strMsgName = "M2C_GANGWAR_BOSS_CH_TIMEOUT";
-                lo_fld_info = new CPBFieldInfo( 1, "ch_info", false, false, boss_ch_info.GetPBMsgInfo(), typeof(boss_ch_info), (int)EPBFieldType.EFT_MESSAGE, false, false);
+                lo_fld_info = new CPBFieldInfo( 1, "ch_info", false, false, boss_ch_info.GetPBMsgInfo(), typeof(boss_ch_info), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 M2C_GANGWAR_BOSS_CH_TIMEOUT.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
-                lo_fld_info = new CPBFieldInfo( 2, "hp_perc", false, false, null, typeof(System.Single), (int)EPBFieldType.EFT_FLOAT, false, false);
+                lo_fld_info = new CPBFieldInfo( 2, "hp_perc", false, false, null, typeof(System.Single), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
                 M2C_GANGWAR_BOSS_CH_TIMEOUT.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
                 M2C_GANGWAR_BOSS_CH_TIMEOUT.gs_PBMsgInfo.AddFldInfoFinished();
 

@@ -44,17 +44,17 @@ namespace PackGashapon
 
                 gashapon_equip.gs_PBMsgInfo.strPkgName = "PackGashapon";
                 gashapon_equip.gs_PBMsgInfo.strMsgName = "gashapon_equip";
-                lo_fld_info = new CPBFieldInfo( 1, "id", false, false, null, typeof(System.Int32), (int)EPBFieldType.EFT_INT32, false, false);
+                lo_fld_info = new CPBFieldInfo( 1, "id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gashapon_equip.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
-                lo_fld_info = new CPBFieldInfo( 2, "equip_id", false, false, null, typeof(System.Int32), (int)EPBFieldType.EFT_INT32, false, false);
+                lo_fld_info = new CPBFieldInfo( 2, "equip_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gashapon_equip.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
-                lo_fld_info = new CPBFieldInfo( 3, "totel_times", false, false, null, typeof(System.Int32), (int)EPBFieldType.EFT_INT32, false, false);
+                lo_fld_info = new CPBFieldInfo( 3, "totel_times", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gashapon_equip.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
-                lo_fld_info = new CPBFieldInfo( 4, "once_num", false, false, null, typeof(System.Int32), (int)EPBFieldType.EFT_INT32, false, false);
+                lo_fld_info = new CPBFieldInfo( 4, "once_num", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gashapon_equip.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
-                lo_fld_info = new CPBFieldInfo( 5, "is_gold", false, false, null, typeof(System.Int32), (int)EPBFieldType.EFT_INT32, false, false);
+                lo_fld_info = new CPBFieldInfo( 5, "is_gold", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gashapon_equip.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
-                lo_fld_info = new CPBFieldInfo( 6, "order_by", false, false, null, typeof(System.Int32), (int)EPBFieldType.EFT_INT32, false, false);
+                lo_fld_info = new CPBFieldInfo( 6, "order_by", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gashapon_equip.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
                 gashapon_equip.gs_PBMsgInfo.AddFldInfoFinished();
 
@@ -179,15 +179,15 @@ namespace PackGashapon
 
                 gashapon_info.gs_PBMsgInfo.strPkgName = "PackGashapon";
                 gashapon_info.gs_PBMsgInfo.strMsgName = "gashapon_info";
-                lo_fld_info = new CPBFieldInfo( 1, "item_id", false, false, null, typeof(System.Int32), (int)EPBFieldType.EFT_INT32, false, false);
+                lo_fld_info = new CPBFieldInfo( 1, "item_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gashapon_info.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
-                lo_fld_info = new CPBFieldInfo( 2, "equips", true, true, gashapon_equip.GetPBMsgInfo(), typeof(System.Collections.Generic.List<gashapon_equip>), (int)EPBFieldType.EFT_MESSAGE, false, false);
+                lo_fld_info = new CPBFieldInfo( 2, "equips", true, true, gashapon_equip.GetPBMsgInfo(), typeof(System.Collections.Generic.List<gashapon_equip>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gashapon_info.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
-                lo_fld_info = new CPBFieldInfo( 3, "equip_id", false, false, null, typeof(System.Int32), (int)EPBFieldType.EFT_INT32, false, false);
+                lo_fld_info = new CPBFieldInfo( 3, "equip_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gashapon_info.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
-                lo_fld_info = new CPBFieldInfo( 4, "equip_num", false, false, null, typeof(System.Int32), (int)EPBFieldType.EFT_INT32, false, false);
+                lo_fld_info = new CPBFieldInfo( 4, "equip_num", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gashapon_info.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
-                lo_fld_info = new CPBFieldInfo( 5, "is_use_gold", false, false, null, typeof(System.Boolean), (int)EPBFieldType.EFT_BOOL, false, false);
+                lo_fld_info = new CPBFieldInfo( 5, "is_use_gold", false, false, null, typeof(System.Boolean), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                 gashapon_info.gs_PBMsgInfo.AddFldInfo(lo_fld_info);
                 gashapon_info.gs_PBMsgInfo.AddFldInfoFinished();
 

@@ -38,7 +38,7 @@ namespace PackHHJTollgate
                                                              false,
                                                              null,
                                                              typeof(int),
-                                                             global::PBBase.PBDataFormat.VARINT,
+                                                             (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                                                              false,
                                                              false
                                                            );
@@ -54,7 +54,7 @@ namespace PackHHJTollgate
                                                              true,
                                                              null,
                                                              typeof(Hashtable),
-                                                             global::PBBase.PBDataFormat.VARINT,
+                                                             (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                                                              true,
                                                              false
                                                            );
@@ -70,7 +70,7 @@ namespace PackHHJTollgate
                                                              true,
                                                              null,
                                                              typeof(Hashtable),
-                                                             global::PBBase.PBDataFormat.VARINT,
+                                                             (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                                                              true,
                                                              false
                                                            );
@@ -86,7 +86,7 @@ namespace PackHHJTollgate
                                                              true,
                                                              null,
                                                              typeof(byte),
-                                                             global::PBBase.PBDataFormat.FIXED32,
+                                                             (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,
                                                              false,
                                                              false
                                                            );
@@ -185,7 +185,7 @@ namespace PackHHJTollgate
                                                              false,
                                                              null,
                                                              typeof(int),
-                                                             global::PBBase.PBDataFormat.VARINT,
+                                                             (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                                                              false,
                                                              false
                                                            );
@@ -245,7 +245,7 @@ namespace PackHHJTollgate
                                                              false,
                                                              HHJTollgate.GetPBMsgInfo(),
                                                              typeof(HHJTollgate),
-                                                             global::PBBase.PBDataFormat.LENGTHPREFIXED,
+                                                             (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,
                                                              false,
                                                              false
                                                            );
@@ -335,7 +335,7 @@ namespace PackHHJTollgate
                                                              false,
                                                              null,
                                                              typeof(byte),
-                                                             global::PBBase.PBDataFormat.FIXED32,
+                                                             (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,
                                                              false,
                                                              false
                                                            );
@@ -351,7 +351,7 @@ namespace PackHHJTollgate
                                                              false,
                                                              null,
                                                              typeof(byte),
-                                                             global::PBBase.PBDataFormat.FIXED32,
+                                                             (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,
                                                              false,
                                                              false
                                                            );
@@ -367,7 +367,7 @@ namespace PackHHJTollgate
                                                              false,
                                                              null,
                                                              typeof(byte),
-                                                             global::PBBase.PBDataFormat.FIXED32,
+                                                             (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,
                                                              false,
                                                              false
                                                            );
@@ -454,7 +454,7 @@ namespace PackHHJTollgate
                                                              false,
                                                              null,
                                                              typeof(int),
-                                                             global::PBBase.PBDataFormat.VARINT,
+                                                             (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                                                              false,
                                                              false
                                                            );
@@ -470,7 +470,7 @@ namespace PackHHJTollgate
                                                              true,
                                                              null,
                                                              typeof(System.Collections.Generic.List<int>),
-                                                             global::PBBase.PBDataFormat.VARINT,
+                                                             (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                                                              false,
                                                              false
                                                            );

@@ -60,27 +60,27 @@ using System.Collections.Generic;
 				gs_PBMsgInfo.tpCreateMsg = typeof(SmallMapItem);
 				
 				{
-					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(1, "sort_id", false, false,null,typeof(int),PBBase.FieldDescriptorProto.Type.TYPE_INT32,false,false);
+					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(1, "sort_id", false, false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 					gs_PBMsgInfo.AddFldInfo(oPBFieldInfo);
 				}
 				{
-					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(2, "aoi_id", false, false,null,typeof(int),PBBase.FieldDescriptorProto.Type.TYPE_INT32,false,false);
+					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(2, "aoi_id", false, false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 					gs_PBMsgInfo.AddFldInfo(oPBFieldInfo);
 				}
 				{
-					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(3, "x", false, false,null,typeof(float),PBBase.FieldDescriptorProto.Type.TYPE_FLOAT,false,false);
+					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(3, "x", false, false,null,typeof(float),(int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT,false,false);
 					gs_PBMsgInfo.AddFldInfo(oPBFieldInfo);
 				}
 				{
-					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(4, "y", false, false,null,typeof(float),PBBase.FieldDescriptorProto.Type.TYPE_FLOAT,false,false);
+					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(4, "y", false, false,null,typeof(float),(int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT,false,false);
 					gs_PBMsgInfo.AddFldInfo(oPBFieldInfo);
 				}
 				{
-					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(5, "zhenying_id", false, true,null,typeof(int),PBBase.FieldDescriptorProto.Type.TYPE_INT32,false,false);
+					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(5, "zhenying_id", false, true,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 					gs_PBMsgInfo.AddFldInfo(oPBFieldInfo);
 				}
 				{
-					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(6, "state", false, true,null,typeof(int),PBBase.FieldDescriptorProto.Type.TYPE_INT32,false,false);
+					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(6, "state", false, true,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 					gs_PBMsgInfo.AddFldInfo(oPBFieldInfo);
 				}
 				
@@ -114,7 +114,7 @@ using System.Collections.Generic;
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SMALL_MAP_ITEMS_ALL);
 				
 				{
-					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(1, "arr_items", true, true,SmallMapItem.GetPBMsgInfo(),typeof(System.Collections.Generic.List<SmallMapItem>),PBBase.FieldDescriptorProto.Type.TYPE_MESSAGE,false,false);
+					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(1, "arr_items", true, true,SmallMapItem.GetPBMsgInfo(),typeof(System.Collections.Generic.List<SmallMapItem>),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 					gs_PBMsgInfo.AddFldInfo(oPBFieldInfo);
 				}
 				
@@ -148,7 +148,7 @@ using System.Collections.Generic;
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SMALL_MAP_ITEMS_UPDATE);
 				
 				{
-					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(1, "arr_items", true, true,SmallMapItem.GetPBMsgInfo(),typeof(System.Collections.Generic.List<SmallMapItem>),PBBase.FieldDescriptorProto.Type.TYPE_MESSAGE,false,false);
+					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(1, "arr_items", true, true,SmallMapItem.GetPBMsgInfo(),typeof(System.Collections.Generic.List<SmallMapItem>),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 					gs_PBMsgInfo.AddFldInfo(oPBFieldInfo);
 				}
 				
@@ -182,7 +182,7 @@ using System.Collections.Generic;
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SMALL_MAP_ITEMS_DEL);
 				
 				{
-					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(1, "aoi_ids", true, true,null,typeof(System.Collections.Generic.List<int>),PBBase.FieldDescriptorProto.Type.TYPE_INT32,false,false);
+					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(1, "aoi_ids", true, true,null,typeof(System.Collections.Generic.List<int>),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 					gs_PBMsgInfo.AddFldInfo(oPBFieldInfo);
 				}
 				

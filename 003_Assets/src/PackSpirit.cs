@@ -57,27 +57,27 @@ using System.Collections.Generic;
 				gs_PBMsgInfo.tpCreateMsg = typeof(Zhenfa);
 				
 				{
-					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(1, "zhenfa_id", false, false,null,typeof(int),PBBase.FieldDescriptorProto.Type.TYPE_INT32,false,false);
+					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(1, "zhenfa_id", false, false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 					gs_PBMsgInfo.AddFldInfo(oPBFieldInfo);
 				}
 				{
-					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(2, "gm_lv", false, false,null,typeof(int),PBBase.FieldDescriptorProto.Type.TYPE_INT32,false,false);
+					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(2, "gm_lv", false, false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 					gs_PBMsgInfo.AddFldInfo(oPBFieldInfo);
 				}
 				{
-					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(3, "ay_lv", false, false,null,typeof(int),PBBase.FieldDescriptorProto.Type.TYPE_INT32,false,false);
+					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(3, "ay_lv", false, false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 					gs_PBMsgInfo.AddFldInfo(oPBFieldInfo);
 				}
 				{
-					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(4, "gm_exp", false, false,null,typeof(int),PBBase.FieldDescriptorProto.Type.TYPE_INT32,false,false);
+					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(4, "gm_exp", false, false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 					gs_PBMsgInfo.AddFldInfo(oPBFieldInfo);
 				}
 				{
-					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(5, "ay_exp", false, false,null,typeof(int),PBBase.FieldDescriptorProto.Type.TYPE_INT32,false,false);
+					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(5, "ay_exp", false, false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 					gs_PBMsgInfo.AddFldInfo(oPBFieldInfo);
 				}
 				{
-					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(6, "effect", false, false,PackChEquip.Effects.GetPBMsgInfo(),typeof(PackChEquip.Effects),PBBase.FieldDescriptorProto.Type.TYPE_MESSAGE,false,false);
+					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(6, "effect", false, false,PackChEquip.Effects.GetPBMsgInfo(),typeof(PackChEquip.Effects),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 					gs_PBMsgInfo.AddFldInfo(oPBFieldInfo);
 				}
 				
@@ -110,7 +110,7 @@ using System.Collections.Generic;
 				gs_PBMsgInfo.tpCreateMsg = typeof(Spirit);
 				
 				{
-					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(1, "zhenfas", true, true,Zhenfa.GetPBMsgInfo(),typeof(System.Collections.Generic.List<Zhenfa>),PBBase.FieldDescriptorProto.Type.TYPE_MESSAGE,false,false);
+					PBBase.CPBFieldInfo oPBFieldInfo = new PBBase.CPBFieldInfo(1, "zhenfas", true, true,Zhenfa.GetPBMsgInfo(),typeof(System.Collections.Generic.List<Zhenfa>),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 					gs_PBMsgInfo.AddFldInfo(oPBFieldInfo);
 				}
 				

@@ -17,16 +17,16 @@ namespace PackAppear
                 gs_PBMsgInfo.strPkgName = "PackAppear";
                 PBBase.CPBFieldInfo pbField;
                 pbField = new PBBase.CPBFieldInfo(1, "hairstyle", false, false
-					, null , typeof(int), (int)PBBase.EPBFieldRule.eInt32, false, false);
+					, null , typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 pbField = new PBBase.CPBFieldInfo(2, "hair_color", false, false
-					, null , typeof(int), (int)PBBase.EPBFieldRule.eInt32, false, false);
+					, null , typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 pbField = new PBBase.CPBFieldInfo(3, "cloth_color", false, false
-					, null , typeof(int), (int)PBBase.EPBFieldRule.eInt32, false, false);
+					, null , typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 pbField = new PBBase.CPBFieldInfo(4, "equip_id", false, false
-					, null , typeof(int), (int)PBBase.EPBFieldRule.eInt32, false, false);
+					, null , typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -77,19 +77,19 @@ namespace PackAppear
                 gs_PBMsgInfo.strPkgName = "PackAppear";
                 PBBase.CPBFieldInfo pbField;
                 pbField = new PBBase.CPBFieldInfo(1, "carnival_id", false, false
-					, null , typeof(int), (int)PBBase.EPBFieldRule.eInt32, false, false);
+					, null , typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 pbField = new PBBase.CPBFieldInfo(2, "next_time", false, false
-					, null , typeof(int), (int)PBBase.EPBFieldRule.eInt32, false, false);
+					, null , typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 pbField = new PBBase.CPBFieldInfo(3, "equip_ids", true, true
-					, null , typeof(List<int>), (int)PBBase.EPBFieldRule.eInt32, false, false);
+					, null , typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 pbField = new PBBase.CPBFieldInfo(4, "geted_ids", true, true
-					, null , typeof(List<int>), (int)PBBase.EPBFieldRule.eInt32, false, false);
+					, null , typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 pbField = new PBBase.CPBFieldInfo(5, "end_level", false, false
-					, null , typeof(int), (int)PBBase.EPBFieldRule.eInt32, false, false);
+					, null , typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -147,13 +147,13 @@ namespace PackAppear
                 gs_PBMsgInfo.strPkgName = "PackAppear";
                 PBBase.CPBFieldInfo pbField;
                 pbField = new PBBase.CPBFieldInfo(1, "id", false, false
-					, null , typeof(int), (int)PBBase.EPBFieldRule.eInt32, false, false);
+					, null , typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 pbField = new PBBase.CPBFieldInfo(2, "fetcheds", true, true
-					, null , typeof(List<int>), (int)PBBase.EPBFieldRule.eInt32, false, false);
+					, null , typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 pbField = new PBBase.CPBFieldInfo(3, "fins", true, true
-					, null , typeof(List<int>), (int)PBBase.EPBFieldRule.eInt32, false, false);
+					, null , typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -17,10 +17,10 @@ namespace PackAppear
                 gs_PBMsgInfo.strPkgName = "PackAppear";
                 PBBase.CPBFieldInfo pbField;
                 pbField = new PBBase.CPBFieldInfo(1, "equip_id", false, false
-					, null , typeof(int), (int)PBBase.EPBFieldRule.eInt32, false, false);
+					, null , typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 pbField = new PBBase.CPBFieldInfo(2, "expire_sec", false, false
-					, null , typeof(int), (int)PBBase.EPBFieldRule.eInt32, false, false);
+					, null , typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -57,10 +57,10 @@ namespace PackAppear
                 gs_PBMsgInfo.strPkgName = "PackAppear";
                 PBBase.CPBFieldInfo pbField;
                 pbField = new PBBase.CPBFieldInfo(1, "sort_id", false, false
-					, null , typeof(int), (int)PBBase.EPBFieldRule.eInt32, false, false);
+					, null , typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 pbField = new PBBase.CPBFieldInfo(2, "items", true, true
-					, ShiXiaoShiZhuangItem.GetPBMsgInfo() , typeof(List<ShiXiaoShiZhuangItem>), (int)PBBase.EPBFieldRule.eMessage, false, false);
+					, ShiXiaoShiZhuangItem.GetPBMsgInfo() , typeof(List<ShiXiaoShiZhuangItem>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -20,13 +20,13 @@ public class M2C_NEW_GANG_BATTLE_VS_INFO : IPBData
       gs_PBMsgInfo.strMsgName = "M2C_NEW_GANG_BATTLE_VS_INFO";
       gs_PBMsgInfo.tpCreateMsg = typeof(M2C_NEW_GANG_BATTLE_VS_INFO);
       CPBFieldInfo stPBFldInfo;
-      stPBFldInfo = new CPBFieldInfo(1, "prepare_time", false, false, null, typeof(System.UInt32), (int)CPBFldBaseType.eUInt32, false, false);
+      stPBFldInfo = new CPBFieldInfo(1, "prepare_time", false, false, null, typeof(System.UInt32), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
       gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-      stPBFldInfo = new CPBFieldInfo(2, "start_time", false, false, null, typeof(System.UInt32), (int)CPBFldBaseType.eUInt32, false, false);
+      stPBFldInfo = new CPBFieldInfo(2, "start_time", false, false, null, typeof(System.UInt32), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
       gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-      stPBFldInfo = new CPBFieldInfo(3, "end_time", false, false, null, typeof(System.UInt32), (int)CPBFldBaseType.eUInt32, false, false);
+      stPBFldInfo = new CPBFieldInfo(3, "end_time", false, false, null, typeof(System.UInt32), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
       gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-      stPBFldInfo = new CPBFieldInfo(4, "camp_infos", true, true, camp_info.GetPBMsgInfo(), typeof(List<camp_info>), (int)CPBFldBaseType.eMessage, false, false);
+      stPBFldInfo = new CPBFieldInfo(4, "camp_infos", true, true, camp_info.GetPBMsgInfo(), typeof(List<camp_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
       gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
       gs_PBMsgInfo.AddFldInfoFinished();
     }

@@ -20,15 +20,15 @@ public class M2C_NEW_GANG_BATTLE_CH_INFO : IPBData
       gs_PBMsgInfo.strMsgName = "M2C_NEW_GANG_BATTLE_CH_INFO";
       gs_PBMsgInfo.tpCreateMsg = typeof(M2C_NEW_GANG_BATTLE_CH_INFO);
       CPBFieldInfo stPBFldInfo;
-      stPBFldInfo = new CPBFieldInfo(1, "camp", false, false, null, typeof(System.Int32), (int)CPBFldBaseType.eInt32, false, false);
+      stPBFldInfo = new CPBFieldInfo(1, "camp", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
       gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-      stPBFldInfo = new CPBFieldInfo(2, "total_score", false, false, null, typeof(System.Int32), (int)CPBFldBaseType.eInt32, false, false);
+      stPBFldInfo = new CPBFieldInfo(2, "total_score", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
       gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-      stPBFldInfo = new CPBFieldInfo(3, "stream_score", false, false, null, typeof(System.Int32), (int)CPBFldBaseType.eInt32, false, false);
+      stPBFldInfo = new CPBFieldInfo(3, "stream_score", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
       gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-      stPBFldInfo = new CPBFieldInfo(4, "rank", false, false, null, typeof(System.Int32), (int)CPBFldBaseType.eInt32, false, false);
+      stPBFldInfo = new CPBFieldInfo(4, "rank", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
       gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-      stPBFldInfo = new CPBFieldInfo(5, "del_score", false, true, null, typeof(System.Int32), (int)CPBFldBaseType.eInt32, false, false);
+      stPBFldInfo = new CPBFieldInfo(5, "del_score", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
       gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
       gs_PBMsgInfo.AddFldInfoFinished();
     }

@@ -48,7 +48,7 @@ namespace PackBestTeam
                     , false
                     , null
                     , typeof(string)
-                    , (int)PBBase.CPBFieldInfo.EnumPBFieldType.PB_FIELD_TYPE_PB_STRING
+                    , (int)PBBase.PBMSG_DATATYPE.PBDT_STRING
                     , false
                     , false
                     );
@@ -65,7 +65,7 @@ namespace PackBestTeam
                     , false
                     , null
                     , typeof(int)
-                    , (int)PBBase.CPBFieldInfo.EnumPBFieldType.PB_FIELD_TYPE_PB_INT32
+                    , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32
                     , false
                     , false
                     );
@@ -82,7 +82,7 @@ namespace PackBestTeam
                     , false
                     , null
                     , typeof(int)
-                    , (int)PBBase.CPBFieldInfo.EnumPBFieldType.PB_FIELD_TYPE_PB_INT32
+                    , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32
                     , false
                     , false
                     );
@@ -99,7 +99,7 @@ namespace PackBestTeam
                     , false
                     , null
                     , typeof(int)
-                    , (int)PBBase.CPBFieldInfo.EnumPBFieldType.PB_FIELD_TYPE_PB_INT32
+                    , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32
                     , false
                     , false
                     );
@@ -116,7 +116,7 @@ namespace PackBestTeam
                     , false
                     , null
                     , typeof(int)
-                    , (int)PBBase.CPBFieldInfo.EnumPBFieldType.PB_FIELD_TYPE_PB_INT32
+                    , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32
                     , false
                     , false
                     );

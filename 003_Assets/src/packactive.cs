@@ -23,13 +23,13 @@ namespace PackActive
 				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16018);
 				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17042);
 				gs_PBMsgInfo.tpCreateMsg = typeof(bless);
-				fi = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13122), false, false, null, typeof(int), PBBase.FieldTypes.eFT_Value, false, false);
+				fi = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13122), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fi);
-				fi = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17056), false, true, null, typeof(int), PBBase.FieldTypes.eFT_Value, false, false);
+				fi = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17056), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fi);
-				fi = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16750), false, true, null, typeof(int), PBBase.FieldTypes.eFT_Value, false, false);
+				fi = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16750), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fi);
-				fi = new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17068), false, false, null, typeof(int), PBBase.FieldTypes.eFT_Value, false, false);
+				fi = new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17068), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fi);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -133,7 +133,7 @@ namespace PackActive
 				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16018);
 				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17128);
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_ACTIVE_BLESS_GET);
-				fi = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17172), true, true, bless.GetPBMsgInfo(), typeof(System.Collections.Generic.List<bless>), PBBase.FieldTypes.eFT_Object, false, false);
+				fi = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17172), true, true, bless.GetPBMsgInfo(), typeof(System.Collections.Generic.List<bless>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fi);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -177,9 +177,9 @@ namespace PackActive
 				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16018);
 				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17190);
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_ACTIVE_BLESS_BLESS);
-				fi = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17238), false, false, null, typeof(bool), PBBase.FieldTypes.eFT_Boolean, false, false);
+				fi = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17238), false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(fi);
-				fi = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13122), false, false, null, typeof(int), PBBase.FieldTypes.eFT_Value, false, false);
+				fi = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13122), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fi);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -236,9 +236,9 @@ namespace PackActive
 				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16018);
 				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17256);
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_ACTIVE_BLESS_BLESS);
-				fi = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17238), false, false, null, typeof(bool), PBBase.FieldTypes.eFT_Boolean, false, false);
+				fi = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17238), false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(fi);
-				fi = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17304), false, false, M2C_ACTIVE_BLESS_GET.GetPBMsgInfo(), typeof(M2C_ACTIVE_BLESS_GET), PBBase.FieldTypes.eFT_Object, false, false);
+				fi = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17304), false, false, M2C_ACTIVE_BLESS_GET.GetPBMsgInfo(), typeof(M2C_ACTIVE_BLESS_GET), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fi);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -319,7 +319,7 @@ namespace PackActive
 				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16018);
 				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17362);
 				gs_PBMsgInfo.tpCreateMsg = typeof(B2C_ACTIVE_EXTRA_INFO);
-				fi = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17408), false, false, null, typeof(bool), PBBase.FieldTypes.eFT_Boolean, false, false);
+				fi = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17408), false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(fi);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -17,9 +17,9 @@ public class M2C_NEW_GANG_BATTLE_UPDATE : IPBData
       gs_PBMsgInfo.strMsgName = "M2C_NEW_GANG_BATTLE_UPDATE";
       gs_PBMsgInfo.tpCreateMsg = typeof(M2C_NEW_GANG_BATTLE_UPDATE);
       CPBFieldInfo stPBFldInfo;
-      stPBFldInfo = new CPBFieldInfo(1, "camp_infos", true, true, camp_info_base.GetPBMsgInfo(), typeof(List<camp_info_base>), (int)CPBFldBaseType.eMessage, false, false);
+      stPBFldInfo = new CPBFieldInfo(1, "camp_infos", true, true, camp_info_base.GetPBMsgInfo(), typeof(List<camp_info_base>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
       gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-      stPBFldInfo = new CPBFieldInfo(2, "score_ranks", true, true, ch_rank.GetPBMsgInfo(), typeof(List<ch_rank>), (int)CPBFldBaseType.eMessage, false, false);
+      stPBFldInfo = new CPBFieldInfo(2, "score_ranks", true, true, ch_rank.GetPBMsgInfo(), typeof(List<ch_rank>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
       gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
       gs_PBMsgInfo.AddFldInfoFinished();
     }

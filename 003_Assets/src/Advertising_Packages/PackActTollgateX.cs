@@ -27,10 +27,10 @@ namespace PackActTollgate
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = LocalString.GetString(17700);
-                gs_PBMsgInfo.strMsgName = LocalString.GetString(18120);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17700);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18120);
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_ACT_TOLLGATE_FINISH);
-                CPBFieldInfo gComFdInfo = new CPBFieldInfo(1, LocalString.GetString(18052), false, false, null, typeof(int), enSFixedInt32.V, false, false);
+                CPBFieldInfo gComFdInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18052), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(gComFdInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -59,10 +59,10 @@ namespace PackActTollgate
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = LocalString.GetString(17700);
-                gs_PBMsgInfo.strMsgName = LocalString.GetString(18170);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17700);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18170);
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_ACT_TOLLGATE_FINISH);
-                CPBFieldInfo gComFdInfo = new CPBFieldInfo(1, LocalString.GetString(18052), false, false, null, typeof(int), enSFixedInt32.V, false, false);
+                CPBFieldInfo gComFdInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18052), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(gComFdInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

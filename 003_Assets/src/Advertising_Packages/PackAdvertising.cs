@@ -64,20 +64,20 @@ namespace PackAdvertising
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = LocalString.GetString(18220);
-                gs_PBMsgInfo.strMsgName = LocalString.GetString(18254);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18220);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18254);
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_ADVERTISING_INFO);
-                CPBFieldInfo gComFdInfo = new CPBFieldInfo(1, LocalString.GetString(18298), false, false, null, typeof(string), enSFixedHeroPBVerType.V, false, false);
+                CPBFieldInfo gComFdInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18298), false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(gComFdInfo);
-                gComFdInfo = new CPBFieldInfo(2, LocalString.GetString(16720), true, true, PackChristmas.DayAwardInfo.GetPBMsgInfo(), typeof(List<PackChristmas.DayAwardInfo>), enSFixedEquipPBVerType.V, false, false);
+                gComFdInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16720), true, true, PackChristmas.DayAwardInfo.GetPBMsgInfo(), typeof(List<PackChristmas.DayAwardInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(gComFdInfo);
-                gComFdInfo = new CPBFieldInfo(3, LocalString.GetString(18312), false, false, null, typeof(int), enSFixedInt32.V, false, false);
+                gComFdInfo = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18312), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(gComFdInfo);
-                gComFdInfo = new CPBFieldInfo(4, LocalString.GetString(18344), false, false, null, typeof(int), enSFixedInt32.V, false, false);
+                gComFdInfo = new CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18344), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(gComFdInfo);
-                gComFdInfo = new CPBFieldInfo(5, LocalString.GetString(17778), false, false, null, typeof(int), enSFixedInt32.V, false, false);
+                gComFdInfo = new CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17778), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(gComFdInfo);
-                gComFdInfo = new CPBFieldInfo(6, LocalString.GetString(17820), false, false, null, typeof(int), enSFixedInt32.V, false, false);
+                gComFdInfo = new CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17820), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(gComFdInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -97,8 +97,8 @@ namespace PackAdvertising
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = LocalString.GetString(18220);
-                gs_PBMsgInfo.strMsgName = LocalString.GetString(18372);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18220);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18372);
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2B_ADVERTISING_AWARD);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -118,8 +118,8 @@ namespace PackAdvertising
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = LocalString.GetString(18220);
-                gs_PBMsgInfo.strMsgName = LocalString.GetString(18418);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18220);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18418);
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_ADVERTISING_AWARD);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

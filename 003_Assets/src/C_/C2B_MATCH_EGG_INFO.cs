@@ -20,8 +20,8 @@ namespace PackMatchEgg
 			if (gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = ProtectedStrings.StringDecoder.Get(126852);
-				gs_PBMsgInfo.strMsgName = ProtectedStrings.StringDecoder.Get(127168);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(126852);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(127168);
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2B_MATCH_EGG_INFO);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -21,10 +21,10 @@ namespace PackMasterSkill
 			if (gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = ProtectedStrings.StringDecoder.Get(126540);
-				gs_PBMsgInfo.strMsgName = ProtectedStrings.StringDecoder.Get(126780);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(126540);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(126780);
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_MASTERSKILL_LVUP);
-				PBBase.CPBFieldInfo fieldInfo = new PBBase.CPBFieldInfo(1, ProtectedStrings.StringDecoder.Get(126824), false, false, PackMasterSkill.master_skill_detail.GetPBMsgInfo(), typeof(PackMasterSkill.master_skill_detail), 21, false, false);
+				PBBase.CPBFieldInfo fieldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(126824), false, false, PackMasterSkill.master_skill_detail.GetPBMsgInfo(), typeof(PackMasterSkill.master_skill_detail), 21, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -25,14 +25,14 @@ namespace PackMatchEgg
 			if (gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = ProtectedStrings.StringDecoder.Get(126852);
-				gs_PBMsgInfo.strMsgName = ProtectedStrings.StringDecoder.Get(127074);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(126852);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(127074);
 				gs_PBMsgInfo.tpCreateMsg = typeof(MatchPet);
-				PBBase.CPBFieldInfo fieldInfo = new PBBase.CPBFieldInfo(1, ProtectedStrings.StringDecoder.Get(22788), false, false, null, typeof(int), 12, false, false);
+				PBBase.CPBFieldInfo fieldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22788), false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(2, ProtectedStrings.StringDecoder.Get(126970), true, true, null, typeof(System.Collections.Generic.List<int>), 12, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(126970), true, true, null, typeof(System.Collections.Generic.List<int>), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(3, ProtectedStrings.StringDecoder.Get(126946), false, false, null, typeof(int), 12, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(126946), false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -31,26 +31,26 @@ namespace PackMatchEgg
 			if (gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = ProtectedStrings.StringDecoder.Get(126852);
-				gs_PBMsgInfo.strMsgName = ProtectedStrings.StringDecoder.Get(126880);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(126852);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(126880);
 				gs_PBMsgInfo.tpCreateMsg = typeof(MatchRoom);
-				PBBase.CPBFieldInfo fieldInfo = new PBBase.CPBFieldInfo(1, ProtectedStrings.StringDecoder.Get(126902), false, false, null, typeof(int), 12, false, false);
+				PBBase.CPBFieldInfo fieldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(126902), false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(2, ProtectedStrings.StringDecoder.Get(126920), false, false, null, typeof(int), 12, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(126920), false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(3, ProtectedStrings.StringDecoder.Get(22788), false, true, null, typeof(int), 12, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22788), false, true, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(4, ProtectedStrings.StringDecoder.Get(126946), false, true, null, typeof(int), 12, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(126946), false, true, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(5, ProtectedStrings.StringDecoder.Get(69546), false, true, null, typeof(int), 12, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(69546), false, true, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(6, ProtectedStrings.StringDecoder.Get(126970), true, true, null, typeof(System.Collections.Generic.List<int>), 12, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(126970), true, true, null, typeof(System.Collections.Generic.List<int>), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(7, ProtectedStrings.StringDecoder.Get(126990), false, true, null, typeof(int), 12, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(7, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(126990), false, true, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(8, ProtectedStrings.StringDecoder.Get(127018), false, true, null, typeof(int), 12, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(8, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(127018), false, true, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(9, ProtectedStrings.StringDecoder.Get(127050), false, true, null, typeof(string), 20, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(9, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(127050), false, true, null, typeof(string), 20, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

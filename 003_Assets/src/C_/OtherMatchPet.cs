@@ -23,14 +23,14 @@ namespace PackMatchEgg
 			if (gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = ProtectedStrings.StringDecoder.Get(126852);
-				gs_PBMsgInfo.strMsgName = ProtectedStrings.StringDecoder.Get(127094);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(126852);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(127094);
 				gs_PBMsgInfo.tpCreateMsg = typeof(OtherMatchPet);
-				PBBase.CPBFieldInfo fieldInfo = new PBBase.CPBFieldInfo(1, ProtectedStrings.StringDecoder.Get(127124), false, false, null, typeof(int), 12, false, false);
+				PBBase.CPBFieldInfo fieldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(127124), false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(2, ProtectedStrings.StringDecoder.Get(127050), false, false, null, typeof(string), 20, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(127050), false, false, null, typeof(string), 20, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(3, ProtectedStrings.StringDecoder.Get(127146), false, false, PackMatchEgg.MatchPet.GetPBMsgInfo(), typeof(PackMatchEgg.MatchPet), 21, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(127146), false, false, PackMatchEgg.MatchPet.GetPBMsgInfo(), typeof(PackMatchEgg.MatchPet), 21, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

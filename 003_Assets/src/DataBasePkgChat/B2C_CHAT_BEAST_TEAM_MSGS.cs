@@ -24,7 +24,7 @@ namespace PackChat
                 gs_PBMsgInfo.strPkgName = "PackChat";
                 gs_PBMsgInfo.strMsgName = "B2C_CHAT_BEAST_TEAM_MSGS";
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_CHAT_BEAST_TEAM_MSGS);
-                fieldInfo = new CPBFieldInfo(1, "members", true, true, CHAT_PERSON.GetPBMsgInfo(), typeof(List<CHAT_PERSON>), FieldType.Message, false, false);
+                fieldInfo = new CPBFieldInfo(1, "members", true, true, CHAT_PERSON.GetPBMsgInfo(), typeof(List<CHAT_PERSON>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -24,7 +24,7 @@ namespace PackChatHongBao
                 gs_PBMsgInfo.strPkgName = "PackChatHongBao";
                 gs_PBMsgInfo.strMsgName = "C2B_OPEN_HONGBAO";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2B_OPEN_HONGBAO);
-                fieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), FieldType.Int32, false, false);
+                fieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

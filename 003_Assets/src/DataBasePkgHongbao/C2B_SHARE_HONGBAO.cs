@@ -30,13 +30,13 @@ namespace PackChatHongBao
                 gs_PBMsgInfo.strPkgName = "PackChatHongBao";
                 gs_PBMsgInfo.strMsgName = "C2B_SHARE_HONGBAO";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2B_SHARE_HONGBAO);
-                fieldInfo = new CPBFieldInfo(1, "chat_type", false, false, null, typeof(int), FieldType.Int32, false, false);
+                fieldInfo = new CPBFieldInfo(1, "chat_type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new CPBFieldInfo(2, "gold_num", false, false, null, typeof(int), FieldType.Int32, false, false);
+                fieldInfo = new CPBFieldInfo(2, "gold_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new CPBFieldInfo(3, "hongbao_num", false, false, null, typeof(int), FieldType.Int32, false, false);
+                fieldInfo = new CPBFieldInfo(3, "hongbao_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new CPBFieldInfo(4, "chat_content", false, false, null, typeof(string), FieldType.String, false, false);
+                fieldInfo = new CPBFieldInfo(4, "chat_content", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

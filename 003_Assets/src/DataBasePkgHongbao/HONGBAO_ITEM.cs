@@ -30,13 +30,13 @@ namespace PackChatHongBao
                 gs_PBMsgInfo.strPkgName = "PackChatHongBao";
                 gs_PBMsgInfo.strMsgName = "HONGBAO_ITEM";
                 gs_PBMsgInfo.tpCreateMsg = typeof(HONGBAO_ITEM);
-                fieldInfo = new CPBFieldInfo(1, "nick", false, false, null, typeof(string), FieldType.String, false, false);
+                fieldInfo = new CPBFieldInfo(1, "nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new CPBFieldInfo(2, "gold_num", false, false, null, typeof(int), FieldType.Int32, false, false);
+                fieldInfo = new CPBFieldInfo(2, "gold_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new CPBFieldInfo(3, "is_max_num", false, false, null, typeof(bool), FieldType.Bool, false, false);
+                fieldInfo = new CPBFieldInfo(3, "is_max_num", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new CPBFieldInfo(4, "gcid", false, false, null, typeof(ulong), FieldType.UInt64, false, false);
+                fieldInfo = new CPBFieldInfo(4, "gcid", false, false, null, typeof(ulong), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

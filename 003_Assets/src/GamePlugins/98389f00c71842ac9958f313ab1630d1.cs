@@ -24,7 +24,7 @@ namespace PackChEquip {
         gs_PBMsgInfo.strPkgName = "PackCHEquip";
         gs_PBMsgInfo.strMsgName = "M2C_CH_EQUIP_UPDATE";
         gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_EQUIP_UPDATE);
-        new_fld = new CPBFieldInfo(1, "ch_equip", false, false, ChEquip.GetPBMsgInfo(), typeof(ChEquip), CSharpDataType.CS_TYPE_OBJ, false, false);
+        new_fld = new CPBFieldInfo(1, "ch_equip", false, false, ChEquip.GetPBMsgInfo(), typeof(ChEquip), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
         gs_PBMsgInfo.AddFldInfo(new_fld);
         gs_PBMsgInfo.AddFldInfoFinished();
       }

@@ -24,7 +24,7 @@ namespace PackPkCharm
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_CHARM_GET_ROLE_DETAIL);
 
                 CPBFieldInfo pbFldInfo = null;
-                pbFldInfo = new CPBFieldInfo(1, "unique_key", false, false, null, typeof(string), (int)TagDataType.TAG_BYTE, false, false);
+                pbFldInfo = new CPBFieldInfo(1, "unique_key", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             } 

@@ -25,9 +25,9 @@ namespace PackPkCharm
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_GET_CHARM_RANK);
 
                 CPBFieldInfo pbFldInfo = null;
-                pbFldInfo = new CPBFieldInfo(1, "from", false, false, null, typeof(int), (int)TagDataType.TAG_V_INT, false, false);
+                pbFldInfo = new CPBFieldInfo(1, "from", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-                pbFldInfo = new CPBFieldInfo(2, "num", false, false, null, typeof(int), (int)TagDataType.TAG_V_INT, false, false);
+                pbFldInfo = new CPBFieldInfo(2, "num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             } 

@@ -25,13 +25,13 @@ namespace PackPkCharm
                 gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_CHARM_GET_ROLE_DETAIL);
 
                 CPBFieldInfo pbFldInfo = null;
-                pbFldInfo = new CPBFieldInfo(1, "unique_key", false, false, null, typeof(string), (int)TagDataType.TAG_BYTE, false, false);
+                pbFldInfo = new CPBFieldInfo(1, "unique_key", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-                pbFldInfo = new CPBFieldInfo(2, "appear", false, false, PackTeam.appear_base.GetPBMsgInfo(), typeof(PackTeam.appear_base), (int)TagDataType.TAG_STRUCT, false, false);
+                pbFldInfo = new CPBFieldInfo(2, "appear", false, false, PackTeam.appear_base.GetPBMsgInfo(), typeof(PackTeam.appear_base), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-                pbFldInfo = new CPBFieldInfo(3, "voicekey", false, true, null, typeof(string), (int)TagDataType.TAG_BYTE, false, false);
+                pbFldInfo = new CPBFieldInfo(3, "voicekey", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-                pbFldInfo = new CPBFieldInfo(4, "details", true, true, CharmRecord.GetPBMsgInfo(), typeof(List<CharmRecord>), (int)TagDataType.TAG_STRUCT, false, false);
+                pbFldInfo = new CPBFieldInfo(4, "details", true, true, CharmRecord.GetPBMsgInfo(), typeof(List<CharmRecord>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             } 

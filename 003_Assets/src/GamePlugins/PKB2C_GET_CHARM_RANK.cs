@@ -26,9 +26,9 @@ namespace PackPkCharm
                 gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_GET_CHARM_RANK);
 
                 CPBFieldInfo pbFldInfo = null;
-                pbFldInfo = new CPBFieldInfo(1, "from", false, false, null, typeof(int), (int)TagDataType.TAG_V_INT, false, false);
+                pbFldInfo = new CPBFieldInfo(1, "from", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-                pbFldInfo = new CPBFieldInfo(2, "ranks", true, true, CharmRank.GetPBMsgInfo(), typeof(List<CharmRank>), (int)TagDataType.TAG_STRUCT, false, false);
+                pbFldInfo = new CPBFieldInfo(2, "ranks", true, true, CharmRank.GetPBMsgInfo(), typeof(List<CharmRank>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             } 

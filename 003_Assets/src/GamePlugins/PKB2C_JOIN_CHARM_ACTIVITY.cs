@@ -24,11 +24,11 @@ namespace PackPkCharm
                 gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_JOIN_CHARM_ACTIVITY);
 
                 CPBFieldInfo pbFldInfo = null;
-                pbFldInfo = new CPBFieldInfo(1, "status", false, false, null, typeof(byte), (int)TagDataType.TAG_UINT8, false, false);
+                pbFldInfo = new CPBFieldInfo(1, "status", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-                pbFldInfo = new CPBFieldInfo(2, "voicekey", false, false, null, typeof(string), (int)TagDataType.TAG_BYTE, false, false);
+                pbFldInfo = new CPBFieldInfo(2, "voicekey", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-                pbFldInfo = new CPBFieldInfo(3, "voicechangetime", false, false, null, typeof(int), (int)TagDataType.TAG_V_INT, false, false);
+                pbFldInfo = new CPBFieldInfo(3, "voicechangetime", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             } 

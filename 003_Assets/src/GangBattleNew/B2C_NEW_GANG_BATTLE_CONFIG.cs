@@ -28,13 +28,13 @@ namespace PackGangBattleNew
 			gs_PBMsgInfo.strPkgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(87292);
 			gs_PBMsgInfo.strMsgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(87894);
 			gs_PBMsgInfo.tpCreateMsg = typeof(B2C_NEW_GANG_BATTLE_CONFIG);
-			fieldInfo = new global::PBBase.CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(87950), false, false, null, typeof(uint), CfieldTypes.UInt32, false, false);
+			fieldInfo = new global::PBBase.CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(87950), false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(fieldInfo);
-			fieldInfo = new global::PBBase.CPBFieldInfo(2, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(87980), false, false, null, typeof(uint), CfieldTypes.UInt32, false, false);
+			fieldInfo = new global::PBBase.CPBFieldInfo(2, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(87980), false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(fieldInfo);
-			fieldInfo = new global::PBBase.CPBFieldInfo(3, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(88008), false, false, null, typeof(uint), CfieldTypes.UInt32, false, false);
+			fieldInfo = new global::PBBase.CPBFieldInfo(3, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(88008), false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(fieldInfo);
-			fieldInfo = new global::PBBase.CPBFieldInfo(4, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(88038), false, false, null, typeof(uint), CfieldTypes.UInt32, false, false);
+			fieldInfo = new global::PBBase.CPBFieldInfo(4, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(88038), false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(fieldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();
 			return gs_PBMsgInfo;

@@ -28,7 +28,7 @@ namespace PackGangBattleNew
 			gs_PBMsgInfo.strPkgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(87292);
 			gs_PBMsgInfo.strMsgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(88066);
 			gs_PBMsgInfo.tpCreateMsg = typeof(C2B_NEW_GANG_BATTLE_REWARD_CONF);
-			fieldInfo = new global::PBBase.CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(57472), false, false, null, typeof(byte), CfieldTypes.UInt8, false, false);
+			fieldInfo = new global::PBBase.CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(57472), false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 			gs_PBMsgInfo.AddFldInfo(fieldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();
 			return gs_PBMsgInfo;

@@ -28,11 +28,11 @@ namespace PackGangBattleNew
 			gs_PBMsgInfo.strPkgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(87292);
 			gs_PBMsgInfo.strMsgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(87826);
 			gs_PBMsgInfo.tpCreateMsg = typeof(rank_reward_conf);
-			fieldInfo = new global::PBBase.CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(87862), false, false, null, typeof(int), CfieldTypes.Int32, false, false);
+			fieldInfo = new global::PBBase.CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(87862), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(fieldInfo);
-			fieldInfo = new global::PBBase.CPBFieldInfo(2, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(87878), false, false, null, typeof(int), CfieldTypes.Int32, false, false);
+			fieldInfo = new global::PBBase.CPBFieldInfo(2, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(87878), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(fieldInfo);
-			fieldInfo = new global::PBBase.CPBFieldInfo(3, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16720), true, true, equip_reward.GetPBMsgInfo(), typeof(global::System.Collections.Generic.List<equip_reward>), CfieldTypes.Message, false, false);
+			fieldInfo = new global::PBBase.CPBFieldInfo(3, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16720), true, true, equip_reward.GetPBMsgInfo(), typeof(global::System.Collections.Generic.List<equip_reward>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 			gs_PBMsgInfo.AddFldInfo(fieldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();
 			return gs_PBMsgInfo;

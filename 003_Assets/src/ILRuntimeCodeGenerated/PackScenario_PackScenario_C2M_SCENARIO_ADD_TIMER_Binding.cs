@@ -10,18 +10,18 @@ namespace PackScenario {
         public static PBBase.CPBMessageInfo GetPBMsgInfo() {
             if (gs_PBMsgInfo == null) {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = StringTable.Get(156154);
-                gs_PBMsgInfo.strMsgName = StringTable.Get(156536);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(156154);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(156536);
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SCENARIO_ADD_TIMER);
-                PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, StringTable.Get(13122), false, false, null, typeof(byte), 14, false, false);
+                PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13122), false, false, null, typeof(byte), 14, false, false);
                 gs_PBMsgInfo.AddFldInfo(field);
-                field = new PBBase.CPBFieldInfo(2, StringTable.Get(156416), false, false, null, typeof(byte), 14, false, false);
+                field = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(156416), false, false, null, typeof(byte), 14, false, false);
                 gs_PBMsgInfo.AddFldInfo(field);
-                field = new PBBase.CPBFieldInfo(3, StringTable.Get(156584), false, false, null, typeof(uint), 16, false, false);
+                field = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(156584), false, false, null, typeof(uint), 16, false, false);
                 gs_PBMsgInfo.AddFldInfo(field);
-                field = new PBBase.CPBFieldInfo(4, StringTable.Get(156604), false, false, null, typeof(byte), 14, false, false);
+                field = new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(156604), false, false, null, typeof(byte), 14, false, false);
                 gs_PBMsgInfo.AddFldInfo(field);
-                field = new PBBase.CPBFieldInfo(5, StringTable.Get(69044), false, false, null, typeof(uint), 16, false, false);
+                field = new PBBase.CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(69044), false, false, null, typeof(uint), 16, false, false);
                 gs_PBMsgInfo.AddFldInfo(field);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -8,14 +8,14 @@ namespace PackScenario {
         public static PBBase.CPBMessageInfo GetPBMsgInfo() {
             if (gs_PBMsgInfo == null) {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = StringTable.Get(156154);
-                gs_PBMsgInfo.strMsgName = StringTable.Get(156482);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(156154);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(156482);
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SCENARIO_UPDATE_STATE);
-                PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, StringTable.Get(69044), false, false, null, typeof(uint), 16, false, false);
+                PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(69044), false, false, null, typeof(uint), 16, false, false);
                 gs_PBMsgInfo.AddFldInfo(field);
-                field = new PBBase.CPBFieldInfo(2, StringTable.Get(156416), false, false, null, typeof(byte), 14, false, false);
+                field = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(156416), false, false, null, typeof(byte), 14, false, false);
                 gs_PBMsgInfo.AddFldInfo(field);
-                field = new PBBase.CPBFieldInfo(3, StringTable.Get(50248), false, false, null, typeof(byte), 14, false, false);
+                field = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(50248), false, false, null, typeof(byte), 14, false, false);
                 gs_PBMsgInfo.AddFldInfo(field);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

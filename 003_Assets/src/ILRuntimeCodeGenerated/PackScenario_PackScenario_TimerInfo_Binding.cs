@@ -8,14 +8,14 @@ namespace PackScenario {
         public static PBBase.CPBMessageInfo GetPBMsgInfo() {
             if (gs_PBMsgInfo == null) {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = StringTable.Get(156154);
-                gs_PBMsgInfo.strMsgName = StringTable.Get(156710);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(156154);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(156710);
                 gs_PBMsgInfo.tpCreateMsg = typeof(TimerInfo);
-                PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, StringTable.Get(13122), false, false, null, typeof(byte), 14, false, false);
+                PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13122), false, false, null, typeof(byte), 14, false, false);
                 gs_PBMsgInfo.AddFldInfo(field);
-                field = new PBBase.CPBFieldInfo(2, StringTable.Get(156732), false, false, null, typeof(ulong), 19, false, false);
+                field = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(156732), false, false, null, typeof(ulong), 19, false, false);
                 gs_PBMsgInfo.AddFldInfo(field);
-                field = new PBBase.CPBFieldInfo(3, StringTable.Get(156756), false, false, null, typeof(ulong), 19, false, false);
+                field = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(156756), false, false, null, typeof(ulong), 19, false, false);
                 gs_PBMsgInfo.AddFldInfo(field);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

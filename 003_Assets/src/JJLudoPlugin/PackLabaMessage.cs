@@ -32,13 +32,13 @@ namespace PackLaba
 				gs_PBMsgInfo.tpCreateMsg = typeof(pattern);
 				
 				PBBase.CPBFieldInfo stFieldInfo = null;
-				stFieldInfo = new PBBase.CPBFieldInfo(1, "id", false, false, null, typeof(int), PBLib.ePBWireType.TYPE_INT32, false, false);
+				stFieldInfo = new PBBase.CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new PBBase.CPBFieldInfo(2, "num", false, false, null, typeof(int), PBLib.ePBWireType.TYPE_INT32, false, false);
+				stFieldInfo = new PBBase.CPBFieldInfo(2, "num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new PBBase.CPBFieldInfo(3, "score", false, false, null, typeof(int), PBLib.ePBWireType.TYPE_INT32, false, false);
+				stFieldInfo = new PBBase.CPBFieldInfo(3, "score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new PBBase.CPBFieldInfo(4, "card_id", false, false, null, typeof(int), PBLib.ePBWireType.TYPE_INT32, false, false);
+				stFieldInfo = new PBBase.CPBFieldInfo(4, "card_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -125,15 +125,15 @@ namespace PackLaba
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_LABA_PUSH);
 				
 				PBBase.CPBFieldInfo stFieldInfo = null;
-				stFieldInfo = new PBBase.CPBFieldInfo(1, "multi", false, false, null, typeof(int), PBLib.ePBWireType.TYPE_INT32, false, false);
+				stFieldInfo = new PBBase.CPBFieldInfo(1, "multi", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new PBBase.CPBFieldInfo(2, "laba", false, false, M2C_LABA_GET_INFO.GetPBMsgInfo(), typeof(M2C_LABA_GET_INFO), PBLib.ePBWireType.TYPE_MESSAGE, false, false);
+				stFieldInfo = new PBBase.CPBFieldInfo(2, "laba", false, false, M2C_LABA_GET_INFO.GetPBMsgInfo(), typeof(M2C_LABA_GET_INFO), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new PBBase.CPBFieldInfo(3, "patterns", true, true, pattern.GetPBMsgInfo(), typeof(System.Collections.Generic.List<pattern>), PBLib.ePBWireType.TYPE_MESSAGE, false, false);
+				stFieldInfo = new PBBase.CPBFieldInfo(3, "patterns", true, true, pattern.GetPBMsgInfo(), typeof(System.Collections.Generic.List<pattern>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new PBBase.CPBFieldInfo(4, "score", false, false, null, typeof(int), PBLib.ePBWireType.TYPE_INT32, false, false);
+				stFieldInfo = new PBBase.CPBFieldInfo(4, "score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new PBBase.CPBFieldInfo(5, "high_score_reward_id", false, false, null, typeof(int), PBLib.ePBWireType.TYPE_INT32, false, false);
+				stFieldInfo = new PBBase.CPBFieldInfo(5, "high_score_reward_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -223,7 +223,7 @@ namespace PackLaba
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_LABA_BONUS_PLAY);
 				
 				PBBase.CPBFieldInfo stFieldInfo = null;
-				stFieldInfo = new PBBase.CPBFieldInfo(1, "color", false, false, null, typeof(int), PBLib.ePBWireType.TYPE_INT32, false, false);
+				stFieldInfo = new PBBase.CPBFieldInfo(1, "color", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -277,15 +277,15 @@ namespace PackLaba
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_LABA_BONUS_PLAY);
 				
 				PBBase.CPBFieldInfo stFieldInfo = null;
-				stFieldInfo = new PBBase.CPBFieldInfo(1, "color", false, false, null, typeof(int), PBLib.ePBWireType.TYPE_INT32, false, false);
+				stFieldInfo = new PBBase.CPBFieldInfo(1, "color", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new PBBase.CPBFieldInfo(2, "result_pos", false, false, null, typeof(int), PBLib.ePBWireType.TYPE_INT32, false, false);
+				stFieldInfo = new PBBase.CPBFieldInfo(2, "result_pos", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new PBBase.CPBFieldInfo(3, "laba", false, false, M2C_LABA_GET_INFO.GetPBMsgInfo(), typeof(M2C_LABA_GET_INFO), PBLib.ePBWireType.TYPE_MESSAGE, false, false);
+				stFieldInfo = new PBBase.CPBFieldInfo(3, "laba", false, false, M2C_LABA_GET_INFO.GetPBMsgInfo(), typeof(M2C_LABA_GET_INFO), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new PBBase.CPBFieldInfo(4, "score", false, false, null, typeof(int), PBLib.ePBWireType.TYPE_INT32, false, false);
+				stFieldInfo = new PBBase.CPBFieldInfo(4, "score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new PBBase.CPBFieldInfo(5, "high_score_reward_id", false, false, null, typeof(int), PBLib.ePBWireType.TYPE_INT32, false, false);
+				stFieldInfo = new PBBase.CPBFieldInfo(5, "high_score_reward_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -89,17 +89,17 @@ namespace PackGift
 			if(gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new CPBMessageInfo();
-				gs_PBMsgInfo.strMsgName = Obfuscation.StringPool.Get(99300);
-				gs_PBMsgInfo.strPkgName = Obfuscation.StringPool.Get(99142);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99300);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99142);
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2B_GIFT_OP);
 				CPBFieldInfo pbFieldInfo = null;
-				pbFieldInfo = new CPBFieldInfo((int)C2B_GIFT_OP.enumFld.gift_id, Obfuscation.StringPool.Get(65634), false, false, null, typeof(int), ProtoBuf.WireType.Variant, false, false);
+				pbFieldInfo = new CPBFieldInfo((int)C2B_GIFT_OP.enumFld.gift_id, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(65634), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
-				pbFieldInfo = new CPBFieldInfo((int)C2B_GIFT_OP.enumFld.sort_id, Obfuscation.StringPool.Get(20172), false, false, null, typeof(int), ProtoBuf.WireType.Variant, false, false);
+				pbFieldInfo = new CPBFieldInfo((int)C2B_GIFT_OP.enumFld.sort_id, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(20172), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
-				pbFieldInfo = new CPBFieldInfo((int)C2B_GIFT_OP.enumFld.op_type, Obfuscation.StringPool.Get(34544), false, false, null, typeof(byte), ProtoBuf.WireType.Fixed32, false, false);
+				pbFieldInfo = new CPBFieldInfo((int)C2B_GIFT_OP.enumFld.op_type, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(34544), false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
-				pbFieldInfo = new CPBFieldInfo((int)C2B_GIFT_OP.enumFld.process_index, Obfuscation.StringPool.Get(99326), false, true, null, typeof(int), ProtoBuf.WireType.Variant, false, false);
+				pbFieldInfo = new CPBFieldInfo((int)C2B_GIFT_OP.enumFld.process_index, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99326), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -179,15 +179,15 @@ namespace PackGift
 			if(gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new CPBMessageInfo();
-				gs_PBMsgInfo.strMsgName = Obfuscation.StringPool.Get(99356);
-				gs_PBMsgInfo.strPkgName = Obfuscation.StringPool.Get(99142);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99356);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99142);
 				gs_PBMsgInfo.tpCreateMsg = typeof(B2C_GIFT_OP);
 				CPBFieldInfo pbFieldInfo = null;
-				pbFieldInfo = new CPBFieldInfo((int)B2C_GIFT_OP.enumFld.gift_id, Obfuscation.StringPool.Get(65634), false, false, null, typeof(int), ProtoBuf.WireType.Variant, false, false);
+				pbFieldInfo = new CPBFieldInfo((int)B2C_GIFT_OP.enumFld.gift_id, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(65634), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
-				pbFieldInfo = new CPBFieldInfo((int)B2C_GIFT_OP.enumFld.sort_id, Obfuscation.StringPool.Get(20172), false, false, null, typeof(int), ProtoBuf.WireType.Variant, false, false);
+				pbFieldInfo = new CPBFieldInfo((int)B2C_GIFT_OP.enumFld.sort_id, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(20172), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
-				pbFieldInfo = new CPBFieldInfo((int)B2C_GIFT_OP.enumFld.op_type, Obfuscation.StringPool.Get(34544), false, false, null, typeof(byte), ProtoBuf.WireType.Fixed32, false, false);
+				pbFieldInfo = new CPBFieldInfo((int)B2C_GIFT_OP.enumFld.op_type, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(34544), false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -28,8 +28,8 @@ namespace PackGlobalArena
 			if(gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new CPBMessageInfo();
-				gs_PBMsgInfo.strMsgName = Obfuscation.StringPool.Get(99494);
-				gs_PBMsgInfo.strPkgName = Obfuscation.StringPool.Get(99382);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99494);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99382);
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2PKM_GLOBAL_ARENA_GET_INFO);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -15,11 +15,11 @@ namespace PackBabel
                 gs_PBMsgInfo = new CPBMessageInfo ();
                 CPBFieldInfo mFldInfo = null;
 
-                mFldInfo = new CPBFieldInfo (1, "is_fetched", false, false, null, typeof(bool), eCPBFieldType.Boolean, false, false);
+                mFldInfo = new CPBFieldInfo (1, "is_fetched", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
-                mFldInfo = new CPBFieldInfo (2, "start_time", false, false, null, typeof(uint), eCPBFieldType.UInt32, false, false);
+                mFldInfo = new CPBFieldInfo (2, "start_time", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
-                mFldInfo = new CPBFieldInfo (3, "cd_expire", false, false, null, typeof(uint), eCPBFieldType.UInt32, false, false);
+                mFldInfo = new CPBFieldInfo (3, "cd_expire", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
 
                 gs_PBMsgInfo.tpCreateMsg = typeof(BabelRaid);
@@ -37,11 +37,11 @@ namespace PackBabel
                 gs_PBMsgInfo.tpCreateMsg = typeof(BabelRaid);
 
                 CPBFieldInfo mFldInfo = null;
-                mFldInfo = new CPBFieldInfo (1, "is_fetched", false, false, null, typeof(bool), eCPBFieldType.Boolean, false, false);
+                mFldInfo = new CPBFieldInfo (1, "is_fetched", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
-                mFldInfo = new CPBFieldInfo (2, "start_time", false, false, null, typeof(uint), eCPBFieldType.UInt32, false, false);
+                mFldInfo = new CPBFieldInfo (2, "start_time", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
-                mFldInfo = new CPBFieldInfo (3, "cd_expire", false, false, null, typeof(uint), eCPBFieldType.UInt32, false, false);
+                mFldInfo = new CPBFieldInfo (3, "cd_expire", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished ();

@@ -16,15 +16,15 @@ namespace PackArena
                 gs_PBMsgInfo = new CPBMessageInfo ();
                 CPBFieldInfo mFldInfo = null;
 
-                mFldInfo = new CPBFieldInfo (1, "rank", false, false, null, typeof(Int32), eCPBFieldType.Int32, false, false);
+                mFldInfo = new CPBFieldInfo (1, "rank", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
-                mFldInfo = new CPBFieldInfo (2, "jie_id", false, false, null, typeof(Int32), eCPBFieldType.Int32, false, false);
+                mFldInfo = new CPBFieldInfo (2, "jie_id", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
-                mFldInfo = new CPBFieldInfo (3, "reward_gold", false, false, null, typeof(Int32), eCPBFieldType.Int32, false, false);
+                mFldInfo = new CPBFieldInfo (3, "reward_gold", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
-                mFldInfo = new CPBFieldInfo (4, "cid", false, true, null, typeof(Int32), eCPBFieldType.Int32, false, false);
+                mFldInfo = new CPBFieldInfo (4, "cid", false, true, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
-                mFldInfo = new CPBFieldInfo (5, "nick", false, true, null, typeof(String), eCPBFieldType.String, false, false);
+                mFldInfo = new CPBFieldInfo (5, "nick", false, true, null, typeof(String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
 
                 gs_PBMsgInfo.tpCreateMsg = typeof(ArenaLuckRank);
@@ -42,15 +42,15 @@ namespace PackArena
                 gs_PBMsgInfo.tpCreateMsg = typeof(ArenaLuckRank);
 
                 CPBFieldInfo mFldInfo = null;
-                mFldInfo = new CPBFieldInfo (1, "rank", false, false, null, typeof(Int32), eCPBFieldType.Int32, false, false);
+                mFldInfo = new CPBFieldInfo (1, "rank", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
-                mFldInfo = new CPBFieldInfo (2, "jie_id", false, false, null, typeof(Int32), eCPBFieldType.Int32, false, false);
+                mFldInfo = new CPBFieldInfo (2, "jie_id", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
-                mFldInfo = new CPBFieldInfo (3, "reward_gold", false, false, null, typeof(Int32), eCPBFieldType.Int32, false, false);
+                mFldInfo = new CPBFieldInfo (3, "reward_gold", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
-                mFldInfo = new CPBFieldInfo (4, "cid", false, true, null, typeof(Int32), eCPBFieldType.Int32, false, false);
+                mFldInfo = new CPBFieldInfo (4, "cid", false, true, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
-                mFldInfo = new CPBFieldInfo (5, "nick", false, true, null, typeof(String), eCPBFieldType.String, false, false);
+                mFldInfo = new CPBFieldInfo (5, "nick", false, true, null, typeof(String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished ();
@@ -125,9 +125,9 @@ namespace PackArena
                 gs_PBMsgInfo = new CPBMessageInfo ();
                 CPBFieldInfo mFldInfo = null;
 
-                mFldInfo = new CPBFieldInfo (1, "front_luck_ranks", true, true, ArenaLuckRank.GetPBMsgInfo(), typeof(List<ArenaLuckRank>), eCPBFieldType.Message, false, false);
+                mFldInfo = new CPBFieldInfo (1, "front_luck_ranks", true, true, ArenaLuckRank.GetPBMsgInfo(), typeof(List<ArenaLuckRank>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
-                mFldInfo = new CPBFieldInfo (2, "now_luck_ranks", true, true, ArenaLuckRank.GetPBMsgInfo(), typeof(List<ArenaLuckRank>), eCPBFieldType.Message, false, false);
+                mFldInfo = new CPBFieldInfo (2, "now_luck_ranks", true, true, ArenaLuckRank.GetPBMsgInfo(), typeof(List<ArenaLuckRank>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
 
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_ARENA_LUCK_RANKS_GET);
@@ -145,9 +145,9 @@ namespace PackArena
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_ARENA_LUCK_RANKS_GET);
 
                 CPBFieldInfo mFldInfo = null;
-                mFldInfo = new CPBFieldInfo (1, "front_luck_ranks", true, true, ArenaLuckRank.GetPBMsgInfo(), typeof(List<ArenaLuckRank>), eCPBFieldType.Message, false, false);
+                mFldInfo = new CPBFieldInfo (1, "front_luck_ranks", true, true, ArenaLuckRank.GetPBMsgInfo(), typeof(List<ArenaLuckRank>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
-                mFldInfo = new CPBFieldInfo (2, "now_luck_ranks", true, true, ArenaLuckRank.GetPBMsgInfo(), typeof(List<ArenaLuckRank>), eCPBFieldType.Message, false, false);
+                mFldInfo = new CPBFieldInfo (2, "now_luck_ranks", true, true, ArenaLuckRank.GetPBMsgInfo(), typeof(List<ArenaLuckRank>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished ();
@@ -177,7 +177,7 @@ namespace PackArena
                 gs_PBMsgInfo = new CPBMessageInfo ();
                 CPBFieldInfo mFldInfo = null;
 
-                mFldInfo = new CPBFieldInfo (1, "cid", false, false, null, typeof(Int32), eCPBFieldType.Int32, false, false);
+                mFldInfo = new CPBFieldInfo (1, "cid", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
 
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2B_ARENA_GET_RANK);
@@ -195,7 +195,7 @@ namespace PackArena
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2B_ARENA_GET_RANK);
 
                 CPBFieldInfo mFldInfo = null;
-                mFldInfo = new CPBFieldInfo (1, "cid", false, false, null, typeof(Int32), eCPBFieldType.Int32, false, false);
+                mFldInfo = new CPBFieldInfo (1, "cid", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished ();
@@ -219,9 +219,9 @@ namespace PackArena
                 gs_PBMsgInfo = new CPBMessageInfo ();
                 CPBFieldInfo mFldInfo = null;
 
-                mFldInfo = new CPBFieldInfo (1, "cid", false, false, null, typeof(Int32), eCPBFieldType.Int32, false, false);
+                mFldInfo = new CPBFieldInfo (1, "cid", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
-                mFldInfo = new CPBFieldInfo (2, "rank", false, false, null, typeof(Int32), eCPBFieldType.Int32, false, false);
+                mFldInfo = new CPBFieldInfo (2, "rank", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
 
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_ARENA_GET_RANK);
@@ -239,9 +239,9 @@ namespace PackArena
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_ARENA_GET_RANK);
 
                 CPBFieldInfo mFldInfo = null;
-                mFldInfo = new CPBFieldInfo (1, "cid", false, false, null, typeof(Int32), eCPBFieldType.Int32, false, false);
+                mFldInfo = new CPBFieldInfo (1, "cid", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
-                mFldInfo = new CPBFieldInfo (2, "rank", false, false, null, typeof(Int32), eCPBFieldType.Int32, false, false);
+                mFldInfo = new CPBFieldInfo (2, "rank", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo (mFldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished ();

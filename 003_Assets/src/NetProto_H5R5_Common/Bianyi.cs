@@ -51,25 +51,25 @@ namespace PackGene
 //REQUIRED: int gene_id
                 fldInfo = new PBBase.CPBFieldInfo(1, "gene_id", 
                     false, false, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 //REQUIRED: int quality
                 fldInfo = new PBBase.CPBFieldInfo(2, "quality", 
                     false, false, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 //REQUIRED: int star
                 fldInfo = new PBBase.CPBFieldInfo(3, "star", 
                     false, false, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 //REQUIRED: int gold
                 fldInfo = new PBBase.CPBFieldInfo(4, "gold", 
                     false, false, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -30,7 +30,7 @@ namespace PackGene
 //REQUIRED: int pos
                 fldInfo = new PBBase.CPBFieldInfo(1, "pos", 
                     false, false, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

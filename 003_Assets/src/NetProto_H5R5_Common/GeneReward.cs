@@ -125,87 +125,87 @@ namespace PackGene
 //REQUIRED: int ch_gene_id
                 fldInfo = new PBBase.CPBFieldInfo(1, "ch_gene_id", 
                     false, false, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 //REQUIRED: int reward_type
                 fldInfo = new PBBase.CPBFieldInfo(2, "reward_type", 
                     false, false, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 //REQUIRED: int exp
                 fldInfo = new PBBase.CPBFieldInfo(3, "exp", 
                     false, false, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 //REQUIRED: List<int> jjs
                 fldInfo = new PBBase.CPBFieldInfo(4, "jjs", 
                     true, true, null,
-                    typeof(System.Collections.Generic.List<int>) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(System.Collections.Generic.List<int>) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 //REQUIRED: int cz_times
                 fldInfo = new PBBase.CPBFieldInfo(5, "cz_times", 
                     false, false, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 //REQUIRED: int add_fc
                 fldInfo = new PBBase.CPBFieldInfo(6, "add_fc", 
                     false, false, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 //REQUIRED: int old_level
                 fldInfo = new PBBase.CPBFieldInfo(7, "old_level", 
                     false, false, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 //REQUIRED: int new_level
                 fldInfo = new PBBase.CPBFieldInfo(8, "new_level", 
                     false, false, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 //REQUIRED: cross other
                 fldInfo = new PBBase.CPBFieldInfo(9, "other", 
                     false, true, cross.GetPBMsgInfo(),
-                    typeof(cross) , (int) ScriptTypeDef.SCRIPT_TYPE_MESSAGE, false, false);
+                    typeof(cross) , (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 //REQUIRED: Bianyi bianyi
                 fldInfo = new PBBase.CPBFieldInfo(10, "bianyi", 
                     false, true, Bianyi.GetPBMsgInfo(),
-                    typeof(Bianyi) , (int) ScriptTypeDef.SCRIPT_TYPE_MESSAGE, false, false);
+                    typeof(Bianyi) , (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 //REQUIRED: int add_star
                 fldInfo = new PBBase.CPBFieldInfo(11, "add_star", 
                     false, false, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
                 fldInfo = new PBBase.CPBFieldInfo(12, "old_star_foods", 
                     false, true, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
                 fldInfo = new PBBase.CPBFieldInfo(13, "new_star_foods", 
                     false, true, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
                 fldInfo = new PBBase.CPBFieldInfo(14, "old_quality_foods", 
                     false, true, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
                 fldInfo = new PBBase.CPBFieldInfo(15, "new_quality_foods", 
                     false, true, null,
-                    typeof(int) , (int) ScriptTypeDef.SCRIPT_TYPE_INT32, false, false);
+                    typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -29,7 +29,7 @@ namespace PackGene
 //REQUIRED: GeneReward reward
                 fldInfo = new PBBase.CPBFieldInfo(1, "reward", 
                     false, false, GeneReward.GetPBMsgInfo(),
-                    typeof(GeneReward) , (int) ScriptTypeDef.SCRIPT_TYPE_MESSAGE, false, false);
+                    typeof(GeneReward) , (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -14,10 +14,10 @@ namespace PackVoucherGift {
 			    VoucherConfig.gs_PBMsgInfo.strPkgName = "PackVoucherGift";
 			    VoucherConfig.gs_PBMsgInfo.strMsgName = "VoucherConfig";
 			    VoucherConfig.gs_PBMsgInfo.tpCreateMsg = typeof(VoucherConfig );
-			    VoucherConfig.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 1, "seven_day_reward", true, true, global::PackVoucherGift.Reward.GetPBMsgInfo(), typeof(System.Collections.Generic.List<global::PackVoucherGift.Reward>), global::PBBase.eFieldType.MESSAGE, false, false) );
-			    VoucherConfig.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 2, "show_id", false, false, null, typeof(int), global::PBBase.eFieldType.INT32, false, false) );
-			    VoucherConfig.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 3, "show_type", false, false, null, typeof(int), global::PBBase.eFieldType.INT32, false, false) );
-			    VoucherConfig.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 4, "source_id", false, false, null, typeof(string), global::PBBase.eFieldType.STRING, false, false) );
+			    VoucherConfig.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 1, "seven_day_reward", true, true, global::PackVoucherGift.Reward.GetPBMsgInfo(), typeof(System.Collections.Generic.List<global::PackVoucherGift.Reward>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false) );
+			    VoucherConfig.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 2, "show_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
+			    VoucherConfig.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 3, "show_type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
+			    VoucherConfig.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 4, "source_id", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false) );
 				VoucherConfig.gs_PBMsgInfo.AddFldInfoFinished();
 
             return VoucherConfig.gs_PBMsgInfo;
@@ -82,8 +82,8 @@ namespace PackVoucherGift {
 			    M2C_VOUCHER_GIFT_INFO_GET.gs_PBMsgInfo.strPkgName = "PackVoucherGift";
 			    M2C_VOUCHER_GIFT_INFO_GET.gs_PBMsgInfo.strMsgName = "M2C_VOUCHER_GIFT_INFO_GET";
 			    M2C_VOUCHER_GIFT_INFO_GET.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_VOUCHER_GIFT_INFO_GET );
-			    M2C_VOUCHER_GIFT_INFO_GET.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 1, "vgift", false, false, global::PackVoucherGift.VoucherGift.GetPBMsgInfo(), typeof(global::PackVoucherGift.VoucherGift), global::PBBase.eFieldType.MESSAGE, false, false) );
-			    M2C_VOUCHER_GIFT_INFO_GET.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 2, "config", false, false, global::PackVoucherGift.VoucherConfig.GetPBMsgInfo(), typeof(global::PackVoucherGift.VoucherConfig), global::PBBase.eFieldType.MESSAGE, false, false) );
+			    M2C_VOUCHER_GIFT_INFO_GET.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 1, "vgift", false, false, global::PackVoucherGift.VoucherGift.GetPBMsgInfo(), typeof(global::PackVoucherGift.VoucherGift), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false) );
+			    M2C_VOUCHER_GIFT_INFO_GET.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 2, "config", false, false, global::PackVoucherGift.VoucherConfig.GetPBMsgInfo(), typeof(global::PackVoucherGift.VoucherConfig), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false) );
 				M2C_VOUCHER_GIFT_INFO_GET.gs_PBMsgInfo.AddFldInfoFinished();
 
             return M2C_VOUCHER_GIFT_INFO_GET.gs_PBMsgInfo;
@@ -116,7 +116,7 @@ namespace PackVoucherGift {
 			    C2M_VOUCHER_GIFT_SEVEN_FETCH.gs_PBMsgInfo.strPkgName = "PackVoucherGift";
 			    C2M_VOUCHER_GIFT_SEVEN_FETCH.gs_PBMsgInfo.strMsgName = "C2M_VOUCHER_GIFT_SEVEN_FETCH";
 			    C2M_VOUCHER_GIFT_SEVEN_FETCH.gs_PBMsgInfo.tpCreateMsg = typeof(C2M_VOUCHER_GIFT_SEVEN_FETCH );
-			    C2M_VOUCHER_GIFT_SEVEN_FETCH.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 1, "day_num", false, false, null, typeof(int), global::PBBase.eFieldType.INT32, false, false) );
+			    C2M_VOUCHER_GIFT_SEVEN_FETCH.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 1, "day_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
 				C2M_VOUCHER_GIFT_SEVEN_FETCH.gs_PBMsgInfo.AddFldInfoFinished();
 
             return C2M_VOUCHER_GIFT_SEVEN_FETCH.gs_PBMsgInfo;
@@ -143,8 +143,8 @@ namespace PackVoucherGift {
 			    M2C_VOUCHER_GIFT_SEVEN_FETCH.gs_PBMsgInfo.strPkgName = "PackVoucherGift";
 			    M2C_VOUCHER_GIFT_SEVEN_FETCH.gs_PBMsgInfo.strMsgName = "M2C_VOUCHER_GIFT_SEVEN_FETCH";
 			    M2C_VOUCHER_GIFT_SEVEN_FETCH.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_VOUCHER_GIFT_SEVEN_FETCH );
-			    M2C_VOUCHER_GIFT_SEVEN_FETCH.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 1, "day_num", false, false, null, typeof(int), global::PBBase.eFieldType.INT32, false, false) );
-			    M2C_VOUCHER_GIFT_SEVEN_FETCH.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 2, "vgift", false, false, global::PackVoucherGift.VoucherGift.GetPBMsgInfo(), typeof(global::PackVoucherGift.VoucherGift), global::PBBase.eFieldType.MESSAGE, false, false) );
+			    M2C_VOUCHER_GIFT_SEVEN_FETCH.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 1, "day_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
+			    M2C_VOUCHER_GIFT_SEVEN_FETCH.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 2, "vgift", false, false, global::PackVoucherGift.VoucherGift.GetPBMsgInfo(), typeof(global::PackVoucherGift.VoucherGift), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false) );
 				M2C_VOUCHER_GIFT_SEVEN_FETCH.gs_PBMsgInfo.AddFldInfoFinished();
 
             return M2C_VOUCHER_GIFT_SEVEN_FETCH.gs_PBMsgInfo;

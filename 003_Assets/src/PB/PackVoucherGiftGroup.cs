@@ -14,12 +14,12 @@ namespace PackVoucherGiftGroup {
 			    VoucherGiftGroupInfo.gs_PBMsgInfo.strPkgName = "PackVoucherGiftGroup";
 			    VoucherGiftGroupInfo.gs_PBMsgInfo.strMsgName = "VoucherGiftGroupInfo";
 			    VoucherGiftGroupInfo.gs_PBMsgInfo.tpCreateMsg = typeof(VoucherGiftGroupInfo );
-			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 1, "gift_id", false, false, null, typeof(int), global::PBBase.eFieldType.INT32, false, false) );
-			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 2, "ext_value1", false, false, null, typeof(string), global::PBBase.eFieldType.STRING, false, false) );
-			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 3, "voucher_amount", false, false, null, typeof(int), global::PBBase.eFieldType.INT32, false, false) );
-			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 4, "purchased_free_time_map", false, true, null, typeof(int), global::PBBase.eFieldType.INT32, false, false) );
-			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 5, "purchased_voucher_time_map", false, true, null, typeof(int), global::PBBase.eFieldType.INT32, false, false) );
-			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 6, "claimed_free_time_map", false, true, null, typeof(int), global::PBBase.eFieldType.INT32, false, false) );
+			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 1, "gift_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
+			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 2, "ext_value1", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false) );
+			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 3, "voucher_amount", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
+			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 4, "purchased_free_time_map", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
+			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 5, "purchased_voucher_time_map", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
+			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 6, "claimed_free_time_map", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
 				VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfoFinished();
 
             return VoucherGiftGroupInfo.gs_PBMsgInfo;

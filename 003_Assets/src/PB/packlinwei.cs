@@ -19,14 +19,14 @@ namespace PackLinwei
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = MDMemberId.Get(118120);
-                gs_PBMsgInfo.strMsgName = MDMemberId.Get(118376);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118120);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118376);
                 gs_PBMsgInfo.tpCreateMsg = typeof(linweiTaskArray);
-                CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1u, MDMemberId.Get(118410), false, false, null, typeof(uint), 16, false, false);
+                CPBFieldInfo cPBFieldInfo = new CPBFieldInfo((int)1u, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118410), false, false, null, typeof(uint), 16, false, false);
                 gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-                cPBFieldInfo = new CPBFieldInfo(2u, MDMemberId.Get(118444), false, false, null, typeof(uint), 16, false, false);
+                cPBFieldInfo = new CPBFieldInfo((int)2u, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118444), false, false, null, typeof(uint), 16, false, false);
                 gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-                cPBFieldInfo = new CPBFieldInfo(3u, MDMemberId.Get(118472), true, true, null, typeof(List<uint>), 16, false, false);
+                cPBFieldInfo = new CPBFieldInfo((int)3u, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118472), true, true, null, typeof(List<uint>), 16, false, false);
                 gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -90,18 +90,18 @@ namespace PackLinwei
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = MDMemberId.Get(118120);
-                gs_PBMsgInfo.strMsgName = MDMemberId.Get(118494);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118120);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118494);
                 gs_PBMsgInfo.tpCreateMsg = typeof(linweiTask);
-                CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1u, MDMemberId.Get(114942), false, false, null, typeof(uint), 16, false, false);
+                CPBFieldInfo cPBFieldInfo = new CPBFieldInfo((int)1u, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114942), false, false, null, typeof(uint), 16, false, false);
                 gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-                cPBFieldInfo = new CPBFieldInfo(2u, MDMemberId.Get(114960), false, false, null, typeof(uint), 16, false, false);
+                cPBFieldInfo = new CPBFieldInfo((int)2u, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114960), false, false, null, typeof(uint), 16, false, false);
                 gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-                cPBFieldInfo = new CPBFieldInfo(3u, MDMemberId.Get(118518), false, false, null, typeof(uint), 16, false, false);
+                cPBFieldInfo = new CPBFieldInfo((int)3u, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118518), false, false, null, typeof(uint), 16, false, false);
                 gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-                cPBFieldInfo = new CPBFieldInfo(4u, MDMemberId.Get(118538), false, true, linweiTaskArray.GetPBMsgInfo(), typeof(linweiTaskArray), 21, false, false);
+                cPBFieldInfo = new CPBFieldInfo((int)4u, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118538), false, true, linweiTaskArray.GetPBMsgInfo(), typeof(linweiTaskArray), 21, false, false);
                 gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-                cPBFieldInfo = new CPBFieldInfo(5u, MDMemberId.Get(118558), false, false, linweiTaskBase.GetPBMsgInfo(), typeof(linweiTaskBase), 21, false, false);
+                cPBFieldInfo = new CPBFieldInfo((int)5u, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118558), false, false, linweiTaskBase.GetPBMsgInfo(), typeof(linweiTaskBase), 21, false, false);
                 gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -186,8 +186,8 @@ namespace PackLinwei
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = MDMemberId.Get(118120);
-                gs_PBMsgInfo.strMsgName = MDMemberId.Get(118580);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118120);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118580);
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2PKM_LINWEI_TASK_GET);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -211,16 +211,16 @@ namespace PackLinwei
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = MDMemberId.Get(118120);
-                gs_PBMsgInfo.strMsgName = MDMemberId.Get(118626);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118120);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118626);
                 gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_LINWEI_TASK_GET);
-                CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1u, MDMemberId.Get(118672), false, false, null, typeof(uint), 16, false, false);
+                CPBFieldInfo cPBFieldInfo = new CPBFieldInfo((int)1u, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118672), false, false, null, typeof(uint), 16, false, false);
                 gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-                cPBFieldInfo = new CPBFieldInfo(2u, MDMemberId.Get(63662), false, true, linweiTask.GetPBMsgInfo(), typeof(linweiTask), 21, false, false);
+                cPBFieldInfo = new CPBFieldInfo((int)2u, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(63662), false, true, linweiTask.GetPBMsgInfo(), typeof(linweiTask), 21, false, false);
                 gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-                cPBFieldInfo = new CPBFieldInfo(3u, MDMemberId.Get(118696), false, true, null, typeof(uint), 16, false, false);
+                cPBFieldInfo = new CPBFieldInfo((int)3u, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118696), false, true, null, typeof(uint), 16, false, false);
                 gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-                cPBFieldInfo = new CPBFieldInfo(4u, MDMemberId.Get(118728), false, true, null, typeof(uint), 16, false, false);
+                cPBFieldInfo = new CPBFieldInfo((int)4u, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118728), false, true, null, typeof(uint), 16, false, false);
                 gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -293,10 +293,10 @@ namespace PackLinwei
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = MDMemberId.Get(118120);
-                gs_PBMsgInfo.strMsgName = MDMemberId.Get(118758);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118120);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118758);
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2PKM_LINWEI_TASK_ACCEPT);
-                CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1u, MDMemberId.Get(114942), false, false, null, typeof(uint), 16, false, false);
+                CPBFieldInfo cPBFieldInfo = new CPBFieldInfo((int)1u, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114942), false, false, null, typeof(uint), 16, false, false);
                 gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -330,10 +330,10 @@ namespace PackLinwei
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = MDMemberId.Get(118120);
-                gs_PBMsgInfo.strMsgName = MDMemberId.Get(118810);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118120);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118810);
                 gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_LINWEI_TASK_ACCEPT);
-                CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1u, MDMemberId.Get(114942), false, false, null, typeof(uint), 16, false, false);
+                CPBFieldInfo cPBFieldInfo = new CPBFieldInfo((int)1u, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114942), false, false, null, typeof(uint), 16, false, false);
                 gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

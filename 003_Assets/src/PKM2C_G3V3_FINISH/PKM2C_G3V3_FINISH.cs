@@ -93,13 +93,13 @@ namespace PackG3v3
 				gs_PBMsgInfo.strPkgName = "PackG3v3";
 				gs_PBMsgInfo.strMsgName = "PKM2C_G3V3_FINISH";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_G3V3_FINISH);
-				fldInfo = new CPBFieldInfo(1, "win_camp", false, false, null, typeof(uint), EPBDataType.ePBDataType_UInt32, false, false);
+				fldInfo = new CPBFieldInfo(1, "win_camp", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(2, "is_star", false, false, null, typeof(bool), EPBDataType.ePBDataType_Bool, false, false);
+				fldInfo = new CPBFieldInfo(2, "is_star", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(3, "camp_a", false, false, g3v3_camp_result.GetPBMsgInfo(), typeof(g3v3_camp_result), EPBDataType.ePBDataType_Message, false, false);
+				fldInfo = new CPBFieldInfo(3, "camp_a", false, false, g3v3_camp_result.GetPBMsgInfo(), typeof(g3v3_camp_result), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(4, "camp_b", false, false, g3v3_camp_result.GetPBMsgInfo(), typeof(g3v3_camp_result), EPBDataType.ePBDataType_Message, false, false);
+				fldInfo = new CPBFieldInfo(4, "camp_b", false, false, g3v3_camp_result.GetPBMsgInfo(), typeof(g3v3_camp_result), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

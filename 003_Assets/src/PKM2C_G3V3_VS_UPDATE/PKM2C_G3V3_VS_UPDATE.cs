@@ -56,9 +56,9 @@ namespace PackG3v3
 				gs_PBMsgInfo.strPkgName = "PackG3v3";
 				gs_PBMsgInfo.strMsgName = "PKM2C_G3V3_VS_UPDATE";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_G3V3_VS_UPDATE);
-				fldInfo = new CPBFieldInfo(1, "score_a", false, false, null, typeof(uint), EPBDataType.ePBDataType_UInt32, false, false);
+				fldInfo = new CPBFieldInfo(1, "score_a", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(2, "score_b", false, false, null, typeof(uint), EPBDataType.ePBDataType_UInt32, false, false);
+				fldInfo = new CPBFieldInfo(2, "score_b", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -27,7 +27,7 @@ namespace PackWedding
                     true,
                     null,
                     typeof(scg::List<int>),
-                    (int)PBBase.FieldType.INT32,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                     false,
                     false
                         );
@@ -40,7 +40,7 @@ namespace PackWedding
                     true,
                     null,
                     typeof(scg::List<int>),
-                    (int)PBBase.FieldType.INT32,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                     false,
                     false
                         );
@@ -53,7 +53,7 @@ namespace PackWedding
                     false,
                     null,
                     typeof(int),
-                    (int)PBBase.FieldType.INT32,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                     false,
                     false
                         );

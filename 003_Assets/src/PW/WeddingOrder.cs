@@ -27,7 +27,7 @@ namespace PackWedding
                     false,
                     null,
                     typeof(uint),
-                    (int)PBBase.FieldType.UINT,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32,
                     false,
                     false
                         );
@@ -40,7 +40,7 @@ namespace PackWedding
                     false,
                     null,
                     typeof(uint),
-                    (int)PBBase.FieldType.UINT,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32,
                     false,
                     false
                         );
@@ -53,7 +53,7 @@ namespace PackWedding
                     false,
                     null,
                     typeof(uint),
-                    (int)PBBase.FieldType.UINT,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32,
                     false,
                     false
                         );
@@ -66,7 +66,7 @@ namespace PackWedding
                     false,
                     null,
                     typeof(uint),
-                    (int)PBBase.FieldType.UINT,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32,
                     false,
                     false
                         );
@@ -79,7 +79,7 @@ namespace PackWedding
                     true,
                     null,
                     typeof(uint),
-                    (int)PBBase.FieldType.UINT,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32,
                     false,
                     false
                         );
@@ -92,7 +92,7 @@ namespace PackWedding
                     true,
                     null,
                     typeof(uint),
-                    (int)PBBase.FieldType.UINT,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32,
                     false,
                     false
                         );
@@ -105,7 +105,7 @@ namespace PackWedding
                     true,
                     null,
                     typeof(string),
-                    (int)PBBase.FieldType.STRING,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_STRING,
                     false,
                     false
                         );
@@ -118,7 +118,7 @@ namespace PackWedding
                     true,
                     null,
                     typeof(uint),
-                    (int)PBBase.FieldType.UINT,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32,
                     false,
                     false
                         );
@@ -131,7 +131,7 @@ namespace PackWedding
                     true,
                     null,
                     typeof(string),
-                    (int)PBBase.FieldType.STRING,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_STRING,
                     false,
                     false
                         );
@@ -144,7 +144,7 @@ namespace PackWedding
                     true,
                     null,
                     typeof(int),
-                    (int)PBBase.FieldType.INT32,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                     false,
                     false
                         );

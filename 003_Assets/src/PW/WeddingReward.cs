@@ -27,7 +27,7 @@ namespace PackWedding
                     false,
                     null,
                     typeof(int),
-                    (int)PBBase.FieldType.INT32,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                     false,
                     false
                         );
@@ -40,7 +40,7 @@ namespace PackWedding
                     false,
                     null,
                     typeof(int),
-                    (int)PBBase.FieldType.INT32,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                     false,
                     false
                         );

@@ -23,9 +23,9 @@ namespace PackActivationCode
                 gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15476);
                 gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15908);
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_ACTIVATION_CODE_BATCH_GET);
-                fldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15880), false, false, null, typeof(int), (int)PBBase.FieldType.TpInt, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15880), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15970), true, true, ActivationCodeBatch.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ActivationCodeBatch>), (int)PBBase.FieldType.TpMsgItem, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15970), true, true, ActivationCodeBatch.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ActivationCodeBatch>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -25,20 +25,20 @@ namespace PackBWExchange
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x84ee);
-                gs_PBMsgInfo.strMsgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x850e);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x84ee);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x850e);
                 gs_PBMsgInfo.tpCreateMsg = typeof(BWExchangeItem);
-                CPBFieldInfo fldInfo = new CPBFieldInfo(1, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x3342), false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo fldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x3342), false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new CPBFieldInfo(2, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x852e), false, true, null, typeof(int), 12, false, false);
+                fldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x852e), false, true, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new CPBFieldInfo(3, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x8546), false, true, null, typeof(int), 12, false, false);
+                fldInfo = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x8546), false, true, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new CPBFieldInfo(4, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x855c), false, true, null, typeof(int), 12, false, false);
+                fldInfo = new CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x855c), false, true, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new CPBFieldInfo(5, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x8570), false, true, null, typeof(int), 12, false, false);
+                fldInfo = new CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x8570), false, true, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new CPBFieldInfo(6, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x8582), false, true, null, typeof(int), 12, false, false);
+                fldInfo = new CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x8582), false, true, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -22,14 +22,14 @@ namespace PackBWExchange
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x84ee);
-                gs_PBMsgInfo.strMsgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x8640);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x84ee);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x8640);
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_BW_EXCHANGE_DUIHUAN);
-                CPBFieldInfo fldInfo = new CPBFieldInfo(1, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x3342), false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo fldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x3342), false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new CPBFieldInfo(2, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x855c), false, true, null, typeof(int), 12, false, false);
+                fldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x855c), false, true, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new CPBFieldInfo(3, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x8570), false, true, null, typeof(int), 12, false, false);
+                fldInfo = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x8570), false, true, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -22,12 +22,12 @@ namespace PackBWExchange
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x84ee);
-                gs_PBMsgInfo.strMsgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x85da);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x84ee);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x85da);
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_BW_EXCHANGE_GET_INFO);
-                CPBFieldInfo fldInfo = new CPBFieldInfo(1, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x4fd4), true, true, BWExchangeItem.GetPBMsgInfo(), typeof(List<BWExchangeItem>), 0x15, false, false);
+                CPBFieldInfo fldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x4fd4), true, true, BWExchangeItem.GetPBMsgInfo(), typeof(List<BWExchangeItem>), 0x15, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new CPBFieldInfo(2, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x85c6), false, false, null, typeof(int), 12, false, false);
+                fldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x85c6), false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -31,11 +31,11 @@ namespace PackBestTeamSupport
 						false, 
 						null, 
 						typeof(int),  
-						CPBFieldInfo.WLType.WLT_UINT, false, false);
+						(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(f);
 				}
                 {
-                    CPBFieldInfo f = new CPBFieldInfo(2, PBNameInfo.B2C_BEST_TEAM_SUPPORT_GET.SUPPORT_INFO, true, true, BestTeamSupportInfo.GetPBMsgInfo(), typeof(List<BestTeamSupportInfo>),  CPBFieldInfo.WLType.WLT_MESSAGE, false, false);
+                    CPBFieldInfo f = new CPBFieldInfo(2, PBNameInfo.B2C_BEST_TEAM_SUPPORT_GET.SUPPORT_INFO, true, true, BestTeamSupportInfo.GetPBMsgInfo(), typeof(List<BestTeamSupportInfo>),  (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 					gs_PBMsgInfo.AddFldInfo(f);
 				}
                 gs_PBMsgInfo.AddFldInfoFinished();

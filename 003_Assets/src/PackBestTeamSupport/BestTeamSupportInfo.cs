@@ -30,19 +30,19 @@ namespace PackBestTeamSupport
 						false, 
 						null, 
 						typeof(int),  
-						CPBFieldInfo.WLType.WLT_UINT, false, false);
+						(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(f);
 				}
                 {
-                    CPBFieldInfo f = new CPBFieldInfo(2, PBNameInfo.BestTeamSupportInfo.TOP_N, false, false, null, typeof(int),  CPBFieldInfo.WLType.WLT_UINT, false, false);
+                    CPBFieldInfo f = new CPBFieldInfo(2, PBNameInfo.BestTeamSupportInfo.TOP_N, false, false, null, typeof(int),  (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(f);
 				}
                 {
-                    CPBFieldInfo f = new CPBFieldInfo(3, PBNameInfo.BestTeamSupportInfo.TEAM_ID, false, false, null, typeof(int),  CPBFieldInfo.WLType.WLT_UINT, false, false);
+                    CPBFieldInfo f = new CPBFieldInfo(3, PBNameInfo.BestTeamSupportInfo.TEAM_ID, false, false, null, typeof(int),  (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(f);
 				}
                 {
-                    CPBFieldInfo f = new CPBFieldInfo(4, PBNameInfo.BestTeamSupportInfo.SILVER, false, false, null, typeof(int),  CPBFieldInfo.WLType.WLT_UINT, false, false);
+                    CPBFieldInfo f = new CPBFieldInfo(4, PBNameInfo.BestTeamSupportInfo.SILVER, false, false, null, typeof(int),  (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(f);
 				}
                 gs_PBMsgInfo.AddFldInfoFinished();

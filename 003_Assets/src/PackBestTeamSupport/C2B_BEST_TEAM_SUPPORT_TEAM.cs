@@ -30,27 +30,27 @@ namespace PackBestTeamSupport
 						false, 
 						null, 
 						typeof(int),  
-						CPBFieldInfo.WLType.WLT_UINT, false, false);
+						(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(f);
 				}
                 {
-                    CPBFieldInfo f = new CPBFieldInfo(2, PBNameInfo.C2B_BEST_TEAM_SUPPORT_TEAM.TEAM_ID, false, false, null, typeof(int),  CPBFieldInfo.WLType.WLT_UINT, false, false);
+                    CPBFieldInfo f = new CPBFieldInfo(2, PBNameInfo.C2B_BEST_TEAM_SUPPORT_TEAM.TEAM_ID, false, false, null, typeof(int),  (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(f);
 				}
                 {
-                    CPBFieldInfo f = new CPBFieldInfo(3, PBNameInfo.C2B_BEST_TEAM_SUPPORT_TEAM.SILVER, false, false, null, typeof(int),  CPBFieldInfo.WLType.WLT_UINT, false, false);
+                    CPBFieldInfo f = new CPBFieldInfo(3, PBNameInfo.C2B_BEST_TEAM_SUPPORT_TEAM.SILVER, false, false, null, typeof(int),  (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(f);
 				}
                 {
-                    CPBFieldInfo f = new CPBFieldInfo(4, PBNameInfo.C2B_BEST_TEAM_SUPPORT_TEAM.KEY, false, false, null, typeof(int),  CPBFieldInfo.WLType.WLT_UINT, false, false);
+                    CPBFieldInfo f = new CPBFieldInfo(4, PBNameInfo.C2B_BEST_TEAM_SUPPORT_TEAM.KEY, false, false, null, typeof(int),  (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(f);
 				}
                 {
-                    CPBFieldInfo f = new CPBFieldInfo(5, PBNameInfo.C2B_BEST_TEAM_SUPPORT_TEAM.LEVEL_KEY, false, false, null, typeof(int),  CPBFieldInfo.WLType.WLT_UINT, false, false);
+                    CPBFieldInfo f = new CPBFieldInfo(5, PBNameInfo.C2B_BEST_TEAM_SUPPORT_TEAM.LEVEL_KEY, false, false, null, typeof(int),  (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(f);
 				}
                 {
-                    CPBFieldInfo f = new CPBFieldInfo(6, PBNameInfo.C2B_BEST_TEAM_SUPPORT_TEAM.TOP_N, false, false, null, typeof(int),  CPBFieldInfo.WLType.WLT_UINT, false, false);
+                    CPBFieldInfo f = new CPBFieldInfo(6, PBNameInfo.C2B_BEST_TEAM_SUPPORT_TEAM.TOP_N, false, false, null, typeof(int),  (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(f);
 				}
                 gs_PBMsgInfo.AddFldInfoFinished();

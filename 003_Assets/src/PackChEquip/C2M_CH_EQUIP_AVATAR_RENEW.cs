@@ -17,14 +17,14 @@ namespace PackChEquip
 			if (gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = StringTable.Get(42414);
-				gs_PBMsgInfo.strMsgName = StringTable.Get(44032);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(42414);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44032);
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CH_EQUIP_AVATAR_RENEW);
-				PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, StringTable.Get(21890), false, false, null, typeof(int), 12, false, false);
+				PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(21890), false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(field);
-				field = new PBBase.CPBFieldInfo(2, StringTable.Get(16634), false, false, null, typeof(int), 12, false, false);
+				field = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16634), false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(field);
-				field = new PBBase.CPBFieldInfo(3, StringTable.Get(44086), false, false, null, typeof(int), 12, false, false);
+				field = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44086), false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(field);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

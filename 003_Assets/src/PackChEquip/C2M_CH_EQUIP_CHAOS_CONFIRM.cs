@@ -18,16 +18,16 @@ namespace PackChEquip
 			if (gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = StringTable.Get(42414);
-				gs_PBMsgInfo.strMsgName = StringTable.Get(43896);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(42414);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(43896);
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CH_EQUIP_CHAOS_CONFIRM);
-				PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, StringTable.Get(21890), false, false, null, typeof(int), 12, false, false);
+				PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(21890), false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(field);
-				field = new PBBase.CPBFieldInfo(2, StringTable.Get(16634), false, false, null, typeof(int), 12, false, false);
+				field = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16634), false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(field);
-				field = new PBBase.CPBFieldInfo(3, StringTable.Get(17526), false, false, null, typeof(int), 12, false, false);
+				field = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17526), false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(field);
-				field = new PBBase.CPBFieldInfo(4, StringTable.Get(43952), false, false, null, typeof(bool), 17, false, false);
+				field = new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(43952), false, false, null, typeof(bool), 17, false, false);
 				gs_PBMsgInfo.AddFldInfo(field);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

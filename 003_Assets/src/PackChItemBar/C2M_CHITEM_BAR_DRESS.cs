@@ -29,17 +29,17 @@ namespace PackChItemBar
                 gs_PBMsgInfo.strPkgName = PBConsts.PKG_NAME;
                 gs_PBMsgInfo.strMsgName = PBConsts.MSG_NAME_C2M_CHITEM_BAR_DRESS;
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CHITEM_BAR_DRESS);
-                                fi = new PBBase.CPBFieldInfo(1, PBConsts.FIELD_NAME_item_type, false, false, null, typeof(byte), PBConsts.Type_UINT32, false, false);
+                                fi = new PBBase.CPBFieldInfo(1, PBConsts.FIELD_NAME_item_type, false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
-            fi = new PBBase.CPBFieldInfo(2, PBConsts.FIELD_NAME_package_order_by, false, false, null, typeof(Int16), PBConsts.Type_UINT16, false, false);
+            fi = new PBBase.CPBFieldInfo(2, PBConsts.FIELD_NAME_package_order_by, false, false, null, typeof(Int16), (int)PBBase.PBMSG_DATATYPE.PBDT_INT16, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
-            fi = new PBBase.CPBFieldInfo(3, PBConsts.FIELD_NAME_itembar_order_by, false, true, null, typeof(Int32), PBConsts.Type_INT32, false, false);
+            fi = new PBBase.CPBFieldInfo(3, PBConsts.FIELD_NAME_itembar_order_by, false, true, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
-            fi = new PBBase.CPBFieldInfo(4, PBConsts.FIELD_NAME_from_itembar_order_by, false, true, null, typeof(Int32), PBConsts.Type_INT32, false, false);
+            fi = new PBBase.CPBFieldInfo(4, PBConsts.FIELD_NAME_from_itembar_order_by, false, true, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
-            fi = new PBBase.CPBFieldInfo(5, PBConsts.FIELD_NAME_from_equip_id, false, true, null, typeof(Int32), PBConsts.Type_INT32, false, false);
+            fi = new PBBase.CPBFieldInfo(5, PBConsts.FIELD_NAME_from_equip_id, false, true, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
-            fi = new PBBase.CPBFieldInfo(6, PBConsts.FIELD_NAME_from_ch_equip_id, false, true, null, typeof(Int32), PBConsts.Type_INT32, false, false);
+            fi = new PBBase.CPBFieldInfo(6, PBConsts.FIELD_NAME_from_ch_equip_id, false, true, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
             gs_PBMsgInfo.AddFldInfoFinished();
         }

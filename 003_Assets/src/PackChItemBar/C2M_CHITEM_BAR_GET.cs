@@ -15,10 +15,10 @@ namespace PackChItemBar
 			if (gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = StringTable.Get(44162);
-				gs_PBMsgInfo.strMsgName = StringTable.Get(44192);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44162);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44192);
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CHITEM_BAR_GET);
-				PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, StringTable.Get(44232), false, false, null, typeof(byte), 14, false, false);
+				PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44232), false, false, null, typeof(byte), 14, false, false);
 				gs_PBMsgInfo.AddFldInfo(field);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

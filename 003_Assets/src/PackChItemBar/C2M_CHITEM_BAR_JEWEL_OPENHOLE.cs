@@ -47,21 +47,21 @@ namespace PackChItemBar
 					
 				gsls_PBFldInfo = new CPBFieldInfo(
 					1, "item_type",   
-					false, false, null, typeof(byte), (int)ChecksumDefine.ECheckSumType.ECST_BYTE,
+					false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,
 					false, false
 					);
 				gs_PBMsgInfo.AddFldInfo(gsls_PBFldInfo);
 				
 				gsls_PBFldInfo = new CPBFieldInfo(
 					2, "order_by",   
-					false, false, null, typeof(byte), (int)ChecksumDefine.ECheckSumType.ECST_BYTE,
+					false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,
 					false, false
 					);
 				gs_PBMsgInfo.AddFldInfo(gsls_PBFldInfo);
 				
 				gsls_PBFldInfo = new CPBFieldInfo(
 					3, "open_hole_pos",   
-					false, false, null, typeof(byte), (int)ChecksumDefine.ECheckSumType.ECST_BYTE,
+					false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,
 					false, false
 					);
 				gs_PBMsgInfo.AddFldInfo(gsls_PBFldInfo);

@@ -27,13 +27,13 @@ namespace PackChItemBar
                 gs_PBMsgInfo.strPkgName = PBConsts.PKG_NAME;
                 gs_PBMsgInfo.strMsgName = PBConsts.MSG_NAME_C2M_CHITEM_BAR_STRONG;
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CHITEM_BAR_STRONG);
-                                fi = new PBBase.CPBFieldInfo(1, PBConsts.FIELD_NAME_item_type, false, false, null, typeof(byte), PBConsts.Type_UINT32, false, false);
+                                fi = new PBBase.CPBFieldInfo(1, PBConsts.FIELD_NAME_item_type, false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
-            fi = new PBBase.CPBFieldInfo(2, PBConsts.FIELD_NAME_order_by, false, false, null, typeof(byte), PBConsts.Type_UINT32, false, false);
+            fi = new PBBase.CPBFieldInfo(2, PBConsts.FIELD_NAME_order_by, false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
-            fi = new PBBase.CPBFieldInfo(3, PBConsts.FIELD_NAME_is_batch, false, true, null, typeof(Boolean), PBConsts.Type_BOOL, false, false);
+            fi = new PBBase.CPBFieldInfo(3, PBConsts.FIELD_NAME_is_batch, false, true, null, typeof(Boolean), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
-            fi = new PBBase.CPBFieldInfo(4, PBConsts.FIELD_NAME_is_all_strong, false, true, null, typeof(Boolean), PBConsts.Type_BOOL, false, false);
+            fi = new PBBase.CPBFieldInfo(4, PBConsts.FIELD_NAME_is_all_strong, false, true, null, typeof(Boolean), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
             gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -26,11 +26,11 @@ namespace PackChItemBar
                 gs_PBMsgInfo.strPkgName = PBConsts.PKG_NAME;
                 gs_PBMsgInfo.strMsgName = PBConsts.MSG_NAME_C2M_CHITEM_BAR_STRONG_DRAGON;
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CHITEM_BAR_STRONG_DRAGON);
-                                fi = new PBBase.CPBFieldInfo(1, PBConsts.FIELD_NAME_item_type, false, false, null, typeof(byte), PBConsts.Type_UINT32, false, false);
+                                fi = new PBBase.CPBFieldInfo(1, PBConsts.FIELD_NAME_item_type, false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
-            fi = new PBBase.CPBFieldInfo(2, PBConsts.FIELD_NAME_order_by, false, false, null, typeof(byte), PBConsts.Type_UINT32, false, false);
+            fi = new PBBase.CPBFieldInfo(2, PBConsts.FIELD_NAME_order_by, false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
-            fi = new PBBase.CPBFieldInfo(3, PBConsts.FIELD_NAME_ch_equip_ids, true, true, null, typeof(List<int>), PBConsts.Type_INT32, false, false);
+            fi = new PBBase.CPBFieldInfo(3, PBConsts.FIELD_NAME_ch_equip_ids, true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
             gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -22,9 +22,9 @@ namespace PackChItemBar
                 gs_PBMsgInfo.strPkgName = PBConsts.PKG_NAME;
                 gs_PBMsgInfo.strMsgName = PBConsts.MSG_NAME_ItemStrongBatchRst;
                 gs_PBMsgInfo.tpCreateMsg = typeof(ItemStrongBatchRst);
-                                fi = new PBBase.CPBFieldInfo(1, PBConsts.FIELD_NAME_baoji_multi, false, false, null, typeof(byte), PBConsts.Type_UINT32, false, false);
+                                fi = new PBBase.CPBFieldInfo(1, PBConsts.FIELD_NAME_baoji_multi, false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
-            fi = new PBBase.CPBFieldInfo(2, PBConsts.FIELD_NAME_item_strong, false, false, ChItemStrong.GetPBMsgInfo(), typeof(ChItemStrong), PBConsts.Type_MESSAGE, false, false);
+            fi = new PBBase.CPBFieldInfo(2, PBConsts.FIELD_NAME_item_strong, false, false, ChItemStrong.GetPBMsgInfo(), typeof(ChItemStrong), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
             gs_PBMsgInfo.AddFldInfoFinished();
         }

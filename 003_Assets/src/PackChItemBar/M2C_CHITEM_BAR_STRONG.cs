@@ -23,9 +23,9 @@ namespace PackChItemBar
                 gs_PBMsgInfo.strPkgName = PBConsts.PKG_NAME;
                 gs_PBMsgInfo.strMsgName = PBConsts.MSG_NAME_M2C_CHITEM_BAR_STRONG;
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CHITEM_BAR_STRONG);
-                                fi = new PBBase.CPBFieldInfo(1, PBConsts.FIELD_NAME_order_by, false, false, null, typeof(byte), PBConsts.Type_UINT32, false, false);
+                                fi = new PBBase.CPBFieldInfo(1, PBConsts.FIELD_NAME_order_by, false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
-            fi = new PBBase.CPBFieldInfo(2, PBConsts.FIELD_NAME_baoji_multi, false, false, null, typeof(byte), PBConsts.Type_UINT32, false, false);
+            fi = new PBBase.CPBFieldInfo(2, PBConsts.FIELD_NAME_baoji_multi, false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
             gs_PBMsgInfo.AddFldInfoFinished();
         }

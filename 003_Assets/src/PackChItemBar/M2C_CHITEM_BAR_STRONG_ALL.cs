@@ -46,21 +46,21 @@ namespace PackChItemBar
 					
 				gsls_PBFldInfo = new CPBFieldInfo(
 					1, "order_by2fc",   
-					false, true, null, typeof(Hashtable), (int)ChecksumDefine.ECheckSumType.ECST_INT32,
+					false, true, null, typeof(Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
 					true, false
 					);
 				gs_PBMsgInfo.AddFldInfo(gsls_PBFldInfo);
 				
 				gsls_PBFldInfo = new CPBFieldInfo(
 					2, "err_id",   
-					false, true, null, typeof(int), (int)ChecksumDefine.ECheckSumType.ECST_INT32,
+					false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
 					false, false
 					);
 				gs_PBMsgInfo.AddFldInfo(gsls_PBFldInfo);
 				
 				gsls_PBFldInfo = new CPBFieldInfo(
 					3, "fight_capacity",   
-					false, false, null, typeof(int), (int)ChecksumDefine.ECheckSumType.ECST_INT32,
+					false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
 					false, false
 					);
 				gs_PBMsgInfo.AddFldInfo(gsls_PBFldInfo);

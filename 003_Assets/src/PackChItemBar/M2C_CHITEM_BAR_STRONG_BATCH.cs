@@ -72,42 +72,42 @@ namespace PackChItemBar
 					
 				gsls_PBFldInfo = new CPBFieldInfo(
 					1, "order_by",   
-					false, false, null, typeof(byte), (int)ChecksumDefine.ECheckSumType.ECST_BYTE,
+					false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,
 					false, false
 					);
 				gs_PBMsgInfo.AddFldInfo(gsls_PBFldInfo);
 				
 				gsls_PBFldInfo = new CPBFieldInfo(
 					2, "strong_num",   
-					false, false, null, typeof(int), (int)ChecksumDefine.ECheckSumType.ECST_INT32,
+					false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
 					false, false
 					);
 				gs_PBMsgInfo.AddFldInfo(gsls_PBFldInfo);
 				
 				gsls_PBFldInfo = new CPBFieldInfo(
 					3, "arr_baoji_multi",   
-					true, true, null, typeof(List<int>), (int)ChecksumDefine.ECheckSumType.ECST_INT32,
+					true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
 					false, false
 					);
 				gs_PBMsgInfo.AddFldInfo(gsls_PBFldInfo);
 				
 				gsls_PBFldInfo = new CPBFieldInfo(
 					4, "old_silver",   
-					false, false, null, typeof(int), (int)ChecksumDefine.ECheckSumType.ECST_INT32,
+					false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
 					false, false
 					);
 				gs_PBMsgInfo.AddFldInfo(gsls_PBFldInfo);
 				
 				gsls_PBFldInfo = new CPBFieldInfo(
 					5, "now_silver",   
-					false, false, null, typeof(int), (int)ChecksumDefine.ECheckSumType.ECST_INT32,
+					false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
 					false, false
 					);
 				gs_PBMsgInfo.AddFldInfo(gsls_PBFldInfo);
 				
 				gsls_PBFldInfo = new CPBFieldInfo(
 					6, "fight_capacity",   
-					false, false, null, typeof(int), (int)ChecksumDefine.ECheckSumType.ECST_INT32,
+					false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
 					false, false
 					);
 				gs_PBMsgInfo.AddFldInfo(gsls_PBFldInfo);

@@ -20,10 +20,10 @@ namespace PackChristmas
         gs_PBMsgInfo.tpCreateMsg = typeof(DayAwardInfo);
         CPBFieldInfo info;
 
-        info = new CPBFieldInfo(1, "equip_id", false, false, null, typeof (int), (int)E_Field_Type.E_FLD_TYPE_INT32, false);
+        info = new CPBFieldInfo(1, "equip_id", false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false);
         gs_PBMsgInfo.AddFldInfo(info);
 
-        info = new CPBFieldInfo(2, "equip_num", false, false, null, typeof (int), (int)E_Field_Type.E_FLD_TYPE_INT32, false);
+        info = new CPBFieldInfo(2, "equip_num", false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false);
         gs_PBMsgInfo.AddFldInfo(info);
 
 

@@ -21,13 +21,13 @@ namespace PackChristmas
         gs_PBMsgInfo.tpCreateMsg = typeof(DaySignInfo);
         CPBFieldInfo info;
 
-        info = new CPBFieldInfo(1, "day_num", false, false, null, typeof (int), (int)E_Field_Type.E_FLD_TYPE_INT32, false);
+        info = new CPBFieldInfo(1, "day_num", false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false);
         gs_PBMsgInfo.AddFldInfo(info);
 
-        info = new CPBFieldInfo(2, "award_date", false, false, null, typeof (string), (int)E_Field_Type.E_FLD_TYPE_STRING, false);
+        info = new CPBFieldInfo(2, "award_date", false, false, null, typeof (string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false);
         gs_PBMsgInfo.AddFldInfo(info);
 
-        info = new CPBFieldInfo(3, "equips", true, true, DayAwardInfo.GetPBMsgInfo(), typeof(List<DayAwardInfo>), (int)E_Field_Type.E_FLD_TYPE_STRUCT, false);
+        info = new CPBFieldInfo(3, "equips", true, true, DayAwardInfo.GetPBMsgInfo(), typeof(List<DayAwardInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false);
         gs_PBMsgInfo.AddFldInfo(info);
 
 

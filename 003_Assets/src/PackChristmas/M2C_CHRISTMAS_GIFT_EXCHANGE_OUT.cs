@@ -20,16 +20,16 @@ namespace PackChristmas
         gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CHRISTMAS_GIFT_EXCHANGE_OUT);
         CPBFieldInfo info;
 
-        info = new CPBFieldInfo(1, "equip_id", false, false, null, typeof (int), (int)E_Field_Type.E_FLD_TYPE_INT32, false);
+        info = new CPBFieldInfo(1, "equip_id", false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false);
         gs_PBMsgInfo.AddFldInfo(info);
 
-        info = new CPBFieldInfo(2, "equip_num", false, false, null, typeof (int), (int)E_Field_Type.E_FLD_TYPE_INT32, false);
+        info = new CPBFieldInfo(2, "equip_num", false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false);
         gs_PBMsgInfo.AddFldInfo(info);
 
-        info = new CPBFieldInfo(3, "nick", false, false, null, typeof (string), (int)E_Field_Type.E_FLD_TYPE_STRING, false);
+        info = new CPBFieldInfo(3, "nick", false, false, null, typeof (string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false);
         gs_PBMsgInfo.AddFldInfo(info);
 
-        info = new CPBFieldInfo(4, "content", false, true, null, typeof (string), (int)E_Field_Type.E_FLD_TYPE_STRING, false);
+        info = new CPBFieldInfo(4, "content", false, true, null, typeof (string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false);
         gs_PBMsgInfo.AddFldInfo(info);
 
 

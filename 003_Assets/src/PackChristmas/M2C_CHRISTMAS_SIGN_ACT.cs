@@ -22,23 +22,23 @@ namespace PackChristmas
         CPBFieldInfo info;
 
         // 活动开始时间戳 //
-        info = new CPBFieldInfo(1, "act_begin_time", false, false, null, typeof (int), (int)E_Field_Type.E_FLD_TYPE_INT32, false);
+        info = new CPBFieldInfo(1, "act_begin_time", false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false);
         gs_PBMsgInfo.AddFldInfo(info);
 
         // 活动结束时间戳 //
-        info = new CPBFieldInfo(2, "act_end_time", false, false, null, typeof (int), (int)E_Field_Type.E_FLD_TYPE_INT32, false);
+        info = new CPBFieldInfo(2, "act_end_time", false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false);
         gs_PBMsgInfo.AddFldInfo(info);
 
         // 风格id //
-        info = new CPBFieldInfo(3, "style_id", false, false, null, typeof (int), (int)E_Field_Type.E_FLD_TYPE_INT32, false);
+        info = new CPBFieldInfo(3, "style_id", false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false);
         gs_PBMsgInfo.AddFldInfo(info);
 
         // 风格标题 小服 //
-        info = new CPBFieldInfo(4, "style_title", false, false, null, typeof (string), (int)E_Field_Type.E_FLD_TYPE_STRING, false);
+        info = new CPBFieldInfo(4, "style_title", false, false, null, typeof (string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false);
         gs_PBMsgInfo.AddFldInfo(info);
 
         // 开启的天数 //
-        info = new CPBFieldInfo(5, "open_day", false, false, null, typeof (int), (int)E_Field_Type.E_FLD_TYPE_INT32, false);
+        info = new CPBFieldInfo(5, "open_day", false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false);
         gs_PBMsgInfo.AddFldInfo(info);
 
 

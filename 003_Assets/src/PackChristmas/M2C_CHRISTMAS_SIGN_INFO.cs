@@ -21,10 +21,10 @@ namespace PackChristmas
         gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CHRISTMAS_SIGN_INFO);
         CPBFieldInfo info;
 
-        info = new CPBFieldInfo(1, "signed_days_num", false, false, null, typeof (int), (int)E_Field_Type.E_FLD_TYPE_INT32, false);
+        info = new CPBFieldInfo(1, "signed_days_num", false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false);
         gs_PBMsgInfo.AddFldInfo(info);
 
-        info = new CPBFieldInfo(2, "detail", true, true, DaySignInfo.GetPBMsgInfo(), typeof(List<DaySignInfo>), (int)E_Field_Type.E_FLD_TYPE_STRUCT, false);
+        info = new CPBFieldInfo(2, "detail", true, true, DaySignInfo.GetPBMsgInfo(), typeof(List<DaySignInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false);
         gs_PBMsgInfo.AddFldInfo(info);
 
 

@@ -57,7 +57,7 @@ namespace PackCommon
 				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(60714);
 				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62234);
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2B_SYS_CONFIG_ANTI_ADDICTION);
-				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62296), false, false, null, typeof(int), TagFlag.Tag_Int, false, false);
+				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62296), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -99,7 +99,7 @@ namespace PackCommon
 				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(60714);
 				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62328);
 				gs_PBMsgInfo.tpCreateMsg = typeof(B2C_SYS_CONFIG_ANTI_ADDICTION);
-				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16704), false, false, null, typeof(int), TagFlag.Tag_Int, false, false);
+				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16704), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

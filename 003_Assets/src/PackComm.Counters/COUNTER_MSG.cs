@@ -62,11 +62,11 @@ namespace PackCounters
 				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62390);
 				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62418);
 				gs_PBMsgInfo.tpCreateMsg = typeof(counter);
-				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62436), false, false, null, typeof(uint), TagFlag.Tag_UInt, false, false);
+				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62436), false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
-				cpbfieldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62454), false, false, null, typeof(uint), TagFlag.Tag_UInt, false, false);
+				cpbfieldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62454), false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
-				cpbfieldInfo = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62468), false, false, null, typeof(uint), TagFlag.Tag_UInt, false, false);
+				cpbfieldInfo = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62468), false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -136,7 +136,7 @@ namespace PackCounters
 				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62390);
 				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62556);
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_COUNTER_GET_COUNTER);
-				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62606), true, true, counter.GetPBMsgInfo(), typeof(List<counter>), TagFlag.Tag_Repeated, false, false);
+				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62606), true, true, counter.GetPBMsgInfo(), typeof(List<counter>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -202,7 +202,7 @@ namespace PackCounters
 				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62390);
 				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62676);
 				gs_PBMsgInfo.tpCreateMsg = typeof(B2C_COUNTER_GET_COUNTER);
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62606), true, true, counter.GetPBMsgInfo(), typeof(List<counter>), TagFlag.Tag_Repeated, false, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(62606), true, true, counter.GetPBMsgInfo(), typeof(List<counter>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			return gs_PBMsgInfo;

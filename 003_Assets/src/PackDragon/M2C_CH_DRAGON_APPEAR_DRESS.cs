@@ -40,7 +40,7 @@ namespace PackDragon
 				gs_PBMsgInfo.strMsgName = "M2C_CH_DRAGON_APPEAR_DRESS";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_DRAGON_APPEAR_DRESS);
 
-				CPBFieldInfo PBFldInfo_dragon_appear_id = new CPBFieldInfo(1, "dragon_appear_id", false, false, null, typeof(int), (int)ECompType.eCTy_Int32, false, false);
+				CPBFieldInfo PBFldInfo_dragon_appear_id = new CPBFieldInfo(1, "dragon_appear_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(PBFldInfo_dragon_appear_id);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -39,7 +39,7 @@ namespace PackDragon
 				gs_PBMsgInfo.strMsgName = "M2C_CH_DRAGON_JIHUO";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_DRAGON_JIHUO);
 
-				CPBFieldInfo PBFldInfo_ch_dragon = new CPBFieldInfo(1, "ch_dragon", false, false, ChDragon.GetPBMsgInfo(), typeof(ChDragon), (int)ECompType.eCTy_Message, false, false);
+				CPBFieldInfo PBFldInfo_ch_dragon = new CPBFieldInfo(1, "ch_dragon", false, false, ChDragon.GetPBMsgInfo(), typeof(ChDragon), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(PBFldInfo_ch_dragon);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

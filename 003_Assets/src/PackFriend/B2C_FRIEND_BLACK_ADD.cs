@@ -23,7 +23,7 @@ namespace PackFriend
 				gs_PBMsgInfo.tpCreateMsg = typeof(B2C_FRIEND_BLACK_ADD);
 				gs_PBMsgInfo.strMsgName = "B2C_FRIEND_BLACK_ADD";
 				gs_PBMsgInfo.strPkgName = "PackFriend";
-				fieldInfo = new PBBase.CPBFieldInfo(1, "data", expand_array: false, is_repeated: false, FriendsData.GetPBMsgInfo(), typeof(FriendsData), 21, is_nullable: false, has_relation_obj: false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "data", false, false, FriendsData.GetPBMsgInfo(), typeof(FriendsData), 21, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

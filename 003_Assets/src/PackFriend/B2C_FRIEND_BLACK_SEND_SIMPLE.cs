@@ -24,7 +24,7 @@ namespace PackFriend
 				gs_PBMsgInfo.tpCreateMsg = typeof(B2C_FRIEND_BLACK_SEND_SIMPLE);
 				gs_PBMsgInfo.strMsgName = "B2C_FRIEND_BLACK_SEND_SIMPLE";
 				gs_PBMsgInfo.strPkgName = "PackFriend";
-				fieldInfo = new PBBase.CPBFieldInfo(1, "friend_black_unique_key", expand_array: true, is_repeated: true, null, typeof(List<string>), 20, is_nullable: false, has_relation_obj: false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "friend_black_unique_key", true, true, null, typeof(List<string>), 20, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

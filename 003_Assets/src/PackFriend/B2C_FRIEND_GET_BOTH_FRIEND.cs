@@ -24,7 +24,7 @@ namespace PackFriend
 				gs_PBMsgInfo.tpCreateMsg = typeof(B2C_FRIEND_GET_BOTH_FRIEND);
 				gs_PBMsgInfo.strMsgName = "B2C_FRIEND_GET_BOTH_FRIEND";
 				gs_PBMsgInfo.strPkgName = "PackFriend";
-				fieldInfo = new PBBase.CPBFieldInfo(1, "both_friends", expand_array: true, is_repeated: true, FriendsData.GetPBMsgInfo(), typeof(List<FriendsData>), 21, is_nullable: false, has_relation_obj: false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "both_friends", true, true, FriendsData.GetPBMsgInfo(), typeof(List<FriendsData>), 21, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

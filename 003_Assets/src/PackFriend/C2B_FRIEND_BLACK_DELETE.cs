@@ -21,7 +21,7 @@ namespace PackFriend
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2B_FRIEND_BLACK_DELETE);
 				gs_PBMsgInfo.strMsgName = "C2B_FRIEND_BLACK_DELETE";
 				gs_PBMsgInfo.strPkgName = "PackFriend";
-				fieldInfo = new PBBase.CPBFieldInfo(1, "unique_key", expand_array: false, is_repeated: false, null, typeof(string), 20, is_nullable: false, has_relation_obj: false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "unique_key", false, false, null, typeof(string), 20, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

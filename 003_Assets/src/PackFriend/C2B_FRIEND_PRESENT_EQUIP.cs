@@ -29,15 +29,15 @@ namespace PackFriend
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2B_FRIEND_PRESENT_EQUIP);
 				gs_PBMsgInfo.strMsgName = "C2B_FRIEND_PRESENT_EQUIP";
 				gs_PBMsgInfo.strPkgName = "PackFriend";
-				fieldInfo = new PBBase.CPBFieldInfo(1, "friend_unique_key", expand_array: false, is_repeated: false, null, typeof(string), 20, is_nullable: false, has_relation_obj: false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "friend_unique_key", false, false, null, typeof(string), 20, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(2, "equip_id", expand_array: false, is_repeated: false, null, typeof(int), 12, is_nullable: false, has_relation_obj: false);
+				fieldInfo = new PBBase.CPBFieldInfo(2, "equip_id", false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(3, "equip_num", expand_array: false, is_repeated: false, null, typeof(int), 12, is_nullable: false, has_relation_obj: false);
+				fieldInfo = new PBBase.CPBFieldInfo(3, "equip_num", false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(4, "ch_equip_id", expand_array: false, is_repeated: false, null, typeof(int), 12, is_nullable: false, has_relation_obj: false);
+				fieldInfo = new PBBase.CPBFieldInfo(4, "ch_equip_id", false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(5, "content", expand_array: false, is_repeated: true, null, typeof(string), 20, is_nullable: false, has_relation_obj: false);
+				fieldInfo = new PBBase.CPBFieldInfo(5, "content", false, true, null, typeof(string), 20, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

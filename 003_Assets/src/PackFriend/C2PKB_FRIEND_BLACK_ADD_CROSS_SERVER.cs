@@ -21,7 +21,7 @@ namespace PackFriend
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_FRIEND_BLACK_ADD_CROSS_SERVER);
 				gs_PBMsgInfo.strMsgName = "C2PKB_FRIEND_BLACK_ADD_CROSS_SERVER";
 				gs_PBMsgInfo.strPkgName = "PackFriend";
-				fieldInfo = new PBBase.CPBFieldInfo(1, "gcid", expand_array: false, is_repeated: false, null, typeof(ulong), 19, is_nullable: false, has_relation_obj: false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "gcid", false, false, null, typeof(ulong), 19, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -18,27 +18,27 @@ public class B2C_GANG_BATTLE_GET_REWARD : IPBData
             gs_PBMsgInfo.tpCreateMsg = typeof(B2C_GANG_BATTLE_GET_REWARD);
 
             {
-                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(1, "chusai", true, true, equip_reward.GetPBMsgInfo(), typeof(List<equip_reward>), EnumFieldType.Message, false, false);
+                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(1, "chusai", true, true, equip_reward.GetPBMsgInfo(), typeof(List<equip_reward>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
             }
 
             {
-                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(2, "juesai_win_gang_master", true, true, equip_reward.GetPBMsgInfo(), typeof(List<equip_reward>), EnumFieldType.Message, false, false);
+                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(2, "juesai_win_gang_master", true, true, equip_reward.GetPBMsgInfo(), typeof(List<equip_reward>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
             }
 
             {
-                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(3, "juesai_win_gang_member", true, true, equip_reward.GetPBMsgInfo(), typeof(List<equip_reward>), EnumFieldType.Message, false, false);
+                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(3, "juesai_win_gang_member", true, true, equip_reward.GetPBMsgInfo(), typeof(List<equip_reward>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
             }
 
             {
-                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(4, "juesai_other_gang", true, true, equip_reward.GetPBMsgInfo(), typeof(List<equip_reward>), EnumFieldType.Message, false, false);
+                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(4, "juesai_other_gang", true, true, equip_reward.GetPBMsgInfo(), typeof(List<equip_reward>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
             }
 
             {
-                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(5, "show", true, true, equip_reward.GetPBMsgInfo(), typeof(List<equip_reward>), EnumFieldType.Message, false, false);
+                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(5, "show", true, true, equip_reward.GetPBMsgInfo(), typeof(List<equip_reward>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
             }
             gs_PBMsgInfo.AddFldInfoFinished();

@@ -18,12 +18,12 @@ public class PKB2C_GANG_CHUSAI_GET_STATUS : IPBData
             gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_GANG_CHUSAI_GET_STATUS);
 
             {
-                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(1, "status", false, false, null, typeof(uint), EnumFieldType.UInt32, false, false);
+                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(1, "status", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
             }
 
             {
-                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(2, "match_start_time", false, false, null, typeof(uint), EnumFieldType.UInt32, false, false);
+                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(2, "match_start_time", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
             }
             gs_PBMsgInfo.AddFldInfoFinished();

@@ -19,17 +19,17 @@ public class PKB2C_GANG_CHUSAI_MATCH_SUC : IPBData
             gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_GANG_CHUSAI_MATCH_SUC);
 
             {
-                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(1, "is_ok", false, false, null, typeof(bool), EnumFieldType.Bool, false, false);
+                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(1, "is_ok", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
             }
 
             {
-                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(2, "err_id", false, false, null, typeof(int), EnumFieldType.Int32, false, false);
+                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(2, "err_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
             }
 
             {
-                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(3, "err_params", true, true, null, typeof(List<string>), EnumFieldType.String, false, false);
+                CPBFieldInfo pbFieldInfo = new CPBFieldInfo(3, "err_params", true, true, null, typeof(List<string>), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
             }
             gs_PBMsgInfo.AddFldInfoFinished();

@@ -29,25 +29,25 @@ namespace PackGangBattleNew{
 				gs_PBMsgInfo.strMsgName = "toplist_gang";
 
 				PBBase.CPBFieldInfo stTmpFldInfo ;
-				stTmpFldInfo = new PBBase.CPBFieldInfo(1, "gang_title", false, false, null, typeof(string), PBBase.EPBFieldType.String, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(1, "gang_title", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
-				stTmpFldInfo = new PBBase.CPBFieldInfo(2, "score", false, false, null, typeof(int), PBBase.EPBFieldType.Signed, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(2, "score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
-				stTmpFldInfo = new PBBase.CPBFieldInfo(3, "rank", false, false, null, typeof(int), PBBase.EPBFieldType.Signed, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(3, "rank", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
-				stTmpFldInfo = new PBBase.CPBFieldInfo(4, "members", true, true, toplist_gang_member.GetPBMsgInfo(), typeof(List<toplist_gang_member>), PBBase.EPBFieldType.ObjectMsg, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(4, "members", true, true, toplist_gang_member.GetPBMsgInfo(), typeof(List<toplist_gang_member>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
-				stTmpFldInfo = new PBBase.CPBFieldInfo(5, "gang_id", false, true, null, typeof(int), PBBase.EPBFieldType.Signed, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(5, "gang_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
-				stTmpFldInfo = new PBBase.CPBFieldInfo(6, "fight_capacity", false, true, null, typeof(int), PBBase.EPBFieldType.Signed, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(6, "fight_capacity", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
-				stTmpFldInfo = new PBBase.CPBFieldInfo(7, "type", false, true, null, typeof(int), PBBase.EPBFieldType.Signed, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(7, "type", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
-				stTmpFldInfo = new PBBase.CPBFieldInfo(8, "badge_id", false, true, null, typeof(int), PBBase.EPBFieldType.Signed, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(8, "badge_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
-				stTmpFldInfo = new PBBase.CPBFieldInfo(9, "captain_nick", false, true, null, typeof(string), PBBase.EPBFieldType.String, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(9, "captain_nick", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
-				stTmpFldInfo = new PBBase.CPBFieldInfo(10, "captain_prof", false, true, null, typeof(int), PBBase.EPBFieldType.Signed, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(10, "captain_prof", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -133,7 +133,7 @@ namespace PackGangBattleNew{
 				gs_PBMsgInfo.strMsgName = "C2B_NEW_GANG_BETTLE_TOPLIST_LOCAL";
 
 				PBBase.CPBFieldInfo stTmpFldInfo ;
-				stTmpFldInfo = new PBBase.CPBFieldInfo(1, "update_time", false, false, null, typeof(uint), PBBase.EPBFieldType.UInt32, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(1, "update_time", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -171,19 +171,19 @@ namespace PackGangBattleNew{
 				gs_PBMsgInfo.strMsgName = "B2C_NEW_GANG_BETTLE_TOPLIST_LOCAL";
 
 				PBBase.CPBFieldInfo stTmpFldInfo ;
-				stTmpFldInfo = new PBBase.CPBFieldInfo(1, "toplist", true, true, toplist_gang.GetPBMsgInfo(), typeof(List<toplist_gang>), PBBase.EPBFieldType.ObjectMsg, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(1, "toplist", true, true, toplist_gang.GetPBMsgInfo(), typeof(List<toplist_gang>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
-				stTmpFldInfo = new PBBase.CPBFieldInfo(2, "update_time", false, false, null, typeof(uint), PBBase.EPBFieldType.UInt32, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(2, "update_time", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
-				stTmpFldInfo = new PBBase.CPBFieldInfo(3, "score", false, false, null, typeof(int), PBBase.EPBFieldType.Signed, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(3, "score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
-				stTmpFldInfo = new PBBase.CPBFieldInfo(4, "local_rank", false, false, null, typeof(int), PBBase.EPBFieldType.Signed, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(4, "local_rank", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
-				stTmpFldInfo = new PBBase.CPBFieldInfo(5, "pk_rank", false, false, null, typeof(int), PBBase.EPBFieldType.Signed, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(5, "pk_rank", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
-				stTmpFldInfo = new PBBase.CPBFieldInfo(6, "saiji_year", false, false, null, typeof(int), PBBase.EPBFieldType.Signed, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(6, "saiji_year", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
-				stTmpFldInfo = new PBBase.CPBFieldInfo(7, "saiji_num", false, false, null, typeof(int), PBBase.EPBFieldType.Signed, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(7, "saiji_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -251,7 +251,7 @@ namespace PackGangBattleNew{
 				gs_PBMsgInfo.strMsgName = "C2B_NEW_GANG_BATTLE_TOPLIST_PK";
 
 				PBBase.CPBFieldInfo stTmpFldInfo ;
-				stTmpFldInfo = new PBBase.CPBFieldInfo(1, "update_time", false, false, null, typeof(uint), PBBase.EPBFieldType.UInt32, false, false);
+				stTmpFldInfo = new PBBase.CPBFieldInfo(1, "update_time", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stTmpFldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -22,14 +22,14 @@ namespace PackGoddessParty
 			{
 				PBBase.CPBFieldInfo fieldInfo;
 				gs_PBMsgInfo = new CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = StringEncDecrypt.GetString(103862);
-				gs_PBMsgInfo.strMsgName = StringEncDecrypt.GetString(104428);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(103862);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(104428);
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_GODDESS_PARTY_ACT_JOIN);
-				fieldInfo = new CPBFieldInfo(1, StringEncDecrypt.GetString(20172), false, false, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(20172), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(2, StringEncDecrypt.GetString(104488), false, true, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(104488), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(3, StringEncDecrypt.GetString(104522), false, true, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(104522), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -22,12 +22,12 @@ namespace PackGoddessParty
 			{
 				PBBase.CPBFieldInfo fieldInfo;
 				gs_PBMsgInfo = new CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = StringEncDecrypt.GetString(103862);
-				gs_PBMsgInfo.strMsgName = StringEncDecrypt.GetString(104542);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(103862);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(104542);
 				gs_PBMsgInfo.tpCreateMsg = typeof(HongBaoData);
-				fieldInfo = new CPBFieldInfo(1, StringEncDecrypt.GetString(18962), false, false, null, typeof(string), CPBFieldType.T_STR_UTF8, false, false);
+				fieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18962), false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(2, StringEncDecrypt.GetString(25566), false, false, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(25566), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -19,20 +19,20 @@ namespace PackGuess
         gs_PBMsgInfo.strMsgName = "B2C_GUESS_ACT";
         gs_PBMsgInfo.tpCreateMsg = typeof(B2C_GUESS_ACT);
 
-        fldInfo = new CPBFieldInfo(1, "act_begin_time", false, false, null, typeof(Int32), CPBFieldType.OPTION, false, false);
+        fldInfo = new CPBFieldInfo(1, "act_begin_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-        fldInfo = new CPBFieldInfo(2, "act_end_time", false, false, null, typeof(Int32), CPBFieldType.OPTION, false, false);
+        fldInfo = new CPBFieldInfo(2, "act_end_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-        fldInfo = new CPBFieldInfo(3, "open_level", false, false, null, typeof(Int32), CPBFieldType.OPTION, false, false);
+        fldInfo = new CPBFieldInfo(3, "open_level", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 
-        fldInfo = new CPBFieldInfo(4, "guess_use_gold", false, false, null, typeof(bool), CPBFieldType.BOOL, false, false);
+        fldInfo = new CPBFieldInfo(4, "guess_use_gold", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
         gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-        fldInfo = new CPBFieldInfo(5, "tishi_use_gold", false, false, null, typeof(bool), CPBFieldType.BOOL, false, false);
+        fldInfo = new CPBFieldInfo(5, "tishi_use_gold", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
         gs_PBMsgInfo.AddFldInfo(fldInfo);
 
         gs_PBMsgInfo.AddFldInfoFinished();

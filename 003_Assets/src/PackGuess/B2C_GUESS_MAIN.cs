@@ -20,25 +20,25 @@ namespace PackGuess
         gs_PBMsgInfo.strMsgName = "B2C_GUESS_MAIN";
         gs_PBMsgInfo.tpCreateMsg = typeof(B2C_GUESS_MAIN);
 
-        fldInfo = new CPBFieldInfo(1, "decode_total_num", false, false, null, typeof(Int32), CPBFieldType.OPTION, false, false);
+        fldInfo = new CPBFieldInfo(1, "decode_total_num", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-        fldInfo = new CPBFieldInfo(2, "progress_num", false, false, null, typeof(Int32), CPBFieldType.OPTION, false, false);
+        fldInfo = new CPBFieldInfo(2, "progress_num", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-        fldInfo = new CPBFieldInfo(3, "question_id", false, false, null, typeof(Int32), CPBFieldType.OPTION, false, false);
+        fldInfo = new CPBFieldInfo(3, "question_id", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-        fldInfo = new CPBFieldInfo(4, "decode_my_num", false, false, null, typeof(Int32), CPBFieldType.OPTION, false, false);
+        fldInfo = new CPBFieldInfo(4, "decode_my_num", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-        fldInfo = new CPBFieldInfo(5, "can_guess", false, false, null, typeof(bool), CPBFieldType.BOOL, false, false);
+        fldInfo = new CPBFieldInfo(5, "can_guess", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
         gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-        fldInfo = new CPBFieldInfo(6, "open_box_all_num", false, false, null, typeof(Int32), CPBFieldType.OPTION, false, false);
+        fldInfo = new CPBFieldInfo(6, "open_box_all_num", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-        fldInfo = new CPBFieldInfo(7, "progress_award", true, true, GuessAward.GetPBMsgInfo(), typeof(List<GuessAward>), CPBFieldType.REPEATED, false, false);
+        fldInfo = new CPBFieldInfo(7, "progress_award", true, true, GuessAward.GetPBMsgInfo(), typeof(List<GuessAward>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
         gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 

@@ -19,7 +19,7 @@ namespace PackGuess
         gs_PBMsgInfo.strMsgName = "B2C_GUESS_OPEN_BOX";
         gs_PBMsgInfo.tpCreateMsg = typeof(B2C_GUESS_OPEN_BOX);
 
-        fldInfo = new CPBFieldInfo(1, "open_box_all_num", false, false, null, typeof(Int32), CPBFieldType.OPTION, false, false);
+        fldInfo = new CPBFieldInfo(1, "open_box_all_num", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fldInfo);
 
         gs_PBMsgInfo.AddFldInfoFinished();

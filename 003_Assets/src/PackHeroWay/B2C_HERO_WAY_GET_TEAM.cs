@@ -71,22 +71,22 @@ namespace PackHeroWay{
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_HERO_WAY_GET_TEAM);
 
 
-                pbFieldInfo = new PBBase.CPBFieldInfo(1, "team",    false, true,        team_detail_info.GetPBMsgInfo(),typeof(team_detail_info), PBBase.enFieldType.obj_type);
+                pbFieldInfo = new PBBase.CPBFieldInfo(1, "team",    false, true,        team_detail_info.GetPBMsgInfo(),typeof(team_detail_info), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
-                pbFieldInfo = new PBBase.CPBFieldInfo(2, "local_rank",   false, true,      null,typeof(int),PBBase.enFieldType.v_uint32);
+                pbFieldInfo = new PBBase.CPBFieldInfo(2, "local_rank",   false, true,      null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
-                pbFieldInfo = new PBBase.CPBFieldInfo(3, "global_rank",   false, true,     null,typeof(int),PBBase.enFieldType.v_uint32);
+                pbFieldInfo = new PBBase.CPBFieldInfo(3, "global_rank",   false, true,     null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
-                pbFieldInfo = new PBBase.CPBFieldInfo(4, "saiji_start",   false, false,     null,typeof(int),PBBase.enFieldType.v_uint32);
+                pbFieldInfo = new PBBase.CPBFieldInfo(4, "saiji_start",   false, false,     null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
-                pbFieldInfo = new PBBase.CPBFieldInfo(5, "saiji_end",   false, false,      null,typeof(int),PBBase.enFieldType.v_uint32);
+                pbFieldInfo = new PBBase.CPBFieldInfo(5, "saiji_end",   false, false,      null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
                 
-                pbFieldInfo = new PBBase.CPBFieldInfo(6, "jiesan_score",   false, false,    null,typeof(int),PBBase.enFieldType.v_uint32);
+                pbFieldInfo = new PBBase.CPBFieldInfo(6, "jiesan_score",   false, false,    null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
 

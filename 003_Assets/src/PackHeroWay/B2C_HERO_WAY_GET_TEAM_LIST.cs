@@ -28,7 +28,7 @@ namespace PackHeroWay{
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_HERO_WAY_GET_TEAM_LIST);
 
 
-                pbFieldInfo = new PBBase.CPBFieldInfo(1, "teams",    true, true,        team_base_info.GetPBMsgInfo(),typeof(List<team_base_info>), PBBase.enFieldType.obj_type);
+                pbFieldInfo = new PBBase.CPBFieldInfo(1, "teams",    true, true,        team_base_info.GetPBMsgInfo(),typeof(List<team_base_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
 

@@ -28,7 +28,7 @@ namespace PackHeroWay{
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2B_HERO_WAY_CH_PASSWORD);
 
 
-                pbFieldInfo = new PBBase.CPBFieldInfo(1, "code",    false, true,        null,typeof(string), PBBase.enFieldType.v_string);
+                pbFieldInfo = new PBBase.CPBFieldInfo(1, "code",    false, true,        null,typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
 

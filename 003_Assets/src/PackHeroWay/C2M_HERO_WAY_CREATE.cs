@@ -36,10 +36,10 @@ namespace PackHeroWay{
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_HERO_WAY_CREATE);
 
 
-                pbFieldInfo = new PBBase.CPBFieldInfo(1, "code",    false, true,        null,typeof(string), PBBase.enFieldType.v_string);
+                pbFieldInfo = new PBBase.CPBFieldInfo(1, "code",    false, true,        null,typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
-                pbFieldInfo = new PBBase.CPBFieldInfo(2, "title",    false, false,        null,typeof(string), PBBase.enFieldType.v_string);
+                pbFieldInfo = new PBBase.CPBFieldInfo(2, "title",    false, false,        null,typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
 

@@ -27,8 +27,7 @@ namespace PackLovers
                                                 false,      //是否可以为空
                                                 false,      //是否是数组
                                                 null,       //数组类型
-                                                typeof(ulong),        //DataType
-                                                (int)FieldTypeEnum.ULONG,        //FieldType
+                                                typeof(ulong),        (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64,        //FieldType
                                                 false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 

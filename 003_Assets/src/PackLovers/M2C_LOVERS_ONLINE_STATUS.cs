@@ -32,7 +32,7 @@ namespace PackLovers
                                                 false,
                                                 null,
                                                 typeof(int),
-                                                (int)FieldTypeEnum.Int32,
+                                                (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                                                 false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
@@ -43,7 +43,7 @@ namespace PackLovers
                                                 false,
                                                 null,
                                                 typeof(float),
-                                                (int)FieldTypeEnum.Float,
+                                                (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT,
                                                 false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
@@ -54,7 +54,7 @@ namespace PackLovers
                                                 false,
                                                 null,
                                                 typeof(float),
-                                                (int)FieldTypeEnum.Float,
+                                                (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT,
                                                 false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 

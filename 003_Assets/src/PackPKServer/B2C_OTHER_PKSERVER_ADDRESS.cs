@@ -26,7 +26,7 @@ namespace PackPKServer
             B2C_OTHER_PKSERVER_ADDRESS.gs_PBMsgInfo = new CPBMessageInfo();
             B2C_OTHER_PKSERVER_ADDRESS.gs_PBMsgInfo.strMsgName = "B2C_OTHER_PKSERVER_ADDRESS";
             B2C_OTHER_PKSERVER_ADDRESS.gs_PBMsgInfo.strPkgName = "PackPKServer";
-            CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, "pkservers", true, true, pkserver_address.GetPBMsgInfo(), typeof(List<pkserver_address>), FieldType.STRUCT, false, false);
+            CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, "pkservers", true, true, pkserver_address.GetPBMsgInfo(), typeof(List<pkserver_address>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             B2C_OTHER_PKSERVER_ADDRESS.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
             B2C_OTHER_PKSERVER_ADDRESS.gs_PBMsgInfo.tpCreateMsg = typeof(B2C_OTHER_PKSERVER_ADDRESS);
             B2C_OTHER_PKSERVER_ADDRESS.gs_PBMsgInfo.AddFldInfoFinished();

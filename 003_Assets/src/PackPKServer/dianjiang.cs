@@ -49,11 +49,11 @@ namespace PackPKServer
             dianjiang.gs_PBMsgInfo = new CPBMessageInfo();
             dianjiang.gs_PBMsgInfo.strMsgName = "dianjiang";
             dianjiang.gs_PBMsgInfo.strPkgName = "PackPKServer";
-            CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, "dj_start_time", false, false, null, typeof(int), FieldType.NUMBER, false, false);
+            CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, "dj_start_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             dianjiang.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
-            cpbfieldInfo = new CPBFieldInfo(2, "dj_end_time", false, false, null, typeof(int), FieldType.NUMBER, false, false);
+            cpbfieldInfo = new CPBFieldInfo(2, "dj_end_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             dianjiang.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
-            cpbfieldInfo = new CPBFieldInfo(3, "pk_end_time", false, false, null, typeof(int), FieldType.NUMBER, false, false);
+            cpbfieldInfo = new CPBFieldInfo(3, "pk_end_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             dianjiang.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
             dianjiang.gs_PBMsgInfo.tpCreateMsg = typeof(dianjiang);
             dianjiang.gs_PBMsgInfo.AddFldInfoFinished();

@@ -44,7 +44,7 @@ namespace PackPetRefresh
                     PBBase.CPBFieldInfo oFldInfo = new PBBase.CPBFieldInfo(
                         1, "qiyue_id",
                          /*bIsRepeated*/ false, /*bIsRequired*/ false, null, 
-                        typeof(int), PBBase.DataFormat.Default, /*bIsMap*/ false, /*bIsPacked*/ false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /*bIsMap*/ false, /*bIsPacked*/ false);
                     gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 }
 

@@ -81,28 +81,28 @@ namespace PackPetRefresh
                     PBBase.CPBFieldInfo oFldInfo = new PBBase.CPBFieldInfo(
                         1, "pets",
                          /*bIsRepeated*/ false, /*bIsRequired*/ true, null, 
-                        typeof(System.Collections.Hashtable), PBBase.DataFormat.Default, /*bIsMap*/ true, /*bIsPacked*/ false);
+                        typeof(System.Collections.Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /*bIsMap*/ true, /*bIsPacked*/ false);
                     gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 }
                 {
                     PBBase.CPBFieldInfo oFldInfo = new PBBase.CPBFieldInfo(
                         2, "goddesses",
                          /*bIsRepeated*/ false, /*bIsRequired*/ true, null, 
-                        typeof(System.Collections.Hashtable), PBBase.DataFormat.Default, /*bIsMap*/ true, /*bIsPacked*/ false);
+                        typeof(System.Collections.Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /*bIsMap*/ true, /*bIsPacked*/ false);
                     gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 }
                 {
                     PBBase.CPBFieldInfo oFldInfo = new PBBase.CPBFieldInfo(
                         3, "buyed_list",
                          /*bIsRepeated*/ true, /*bIsRequired*/ true, null, 
-                        typeof(System.Collections.Generic.List<int>), PBBase.DataFormat.Default, /*bIsMap*/ false, /*bIsPacked*/ false);
+                        typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /*bIsMap*/ false, /*bIsPacked*/ false);
                     gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 }
                 {
                     PBBase.CPBFieldInfo oFldInfo = new PBBase.CPBFieldInfo(
                         4, "sort_2_fin",
                          /*bIsRepeated*/ false, /*bIsRequired*/ true, qiyue_dc_info.GetPBMsgInfo(), 
-                        typeof(System.Collections.Hashtable), PBBase.DataFormat.Message, /*bIsMap*/ true, /*bIsPacked*/ false);
+                        typeof(System.Collections.Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, /*bIsMap*/ true, /*bIsPacked*/ false);
                     gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 }
 

@@ -68,21 +68,21 @@ namespace PackPetRefresh
                     PBBase.CPBFieldInfo oFldInfo = new PBBase.CPBFieldInfo(
                         1, "gold_egg_log",
                          /*bIsRepeated*/ false, /*bIsRequired*/ false, HitLog.GetPBMsgInfo(), 
-                        typeof(HitLog), PBBase.DataFormat.Message, /*bIsMap*/ false, /*bIsPacked*/ false);
+                        typeof(HitLog), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, /*bIsMap*/ false, /*bIsPacked*/ false);
                     gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 }
                 {
                     PBBase.CPBFieldInfo oFldInfo = new PBBase.CPBFieldInfo(
                         2, "gold_pet_id",
                          /*bIsRepeated*/ false, /*bIsRequired*/ false, null, 
-                        typeof(int), PBBase.DataFormat.Default, /*bIsMap*/ false, /*bIsPacked*/ false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /*bIsMap*/ false, /*bIsPacked*/ false);
                     gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 }
                 {
                     PBBase.CPBFieldInfo oFldInfo = new PBBase.CPBFieldInfo(
                         3, "gold_egg_baodi_score",
                          /*bIsRepeated*/ false, /*bIsRequired*/ false, null, 
-                        typeof(int), PBBase.DataFormat.Default, /*bIsMap*/ false, /*bIsPacked*/ false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /*bIsMap*/ false, /*bIsPacked*/ false);
                     gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 }
 

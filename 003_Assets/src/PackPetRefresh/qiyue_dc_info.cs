@@ -44,7 +44,7 @@ namespace PackPetRefresh
                     PBBase.CPBFieldInfo oFldInfo = new PBBase.CPBFieldInfo(
                         1, "ap_2_ap",
                          /*bIsRepeated*/ false, /*bIsRequired*/ true, null, 
-                        typeof(System.Collections.Hashtable), PBBase.DataFormat.Default, /*bIsMap*/ true, /*bIsPacked*/ false);
+                        typeof(System.Collections.Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /*bIsMap*/ true, /*bIsPacked*/ false);
                     gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 }
 

@@ -72,11 +72,11 @@ namespace PackRichGiftActivity
                 B2C_RICHGIFT_INFO.gs_PBMsgInfo.strPkgName = "PackRichGiftActivity";
                 B2C_RICHGIFT_INFO.gs_PBMsgInfo.strMsgName = "B2C_RICHGIFT_INFO";
                 B2C_RICHGIFT_INFO.gs_PBMsgInfo.tpCreateMsg = typeof(PackRichGiftActivity.B2C_RICHGIFT_INFO);
-                PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, "begin_time", false, false, null, typeof(int), PBBase.FieldType.TYPE_INT32, false, false);
+                PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, "begin_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 B2C_RICHGIFT_INFO.gs_PBMsgInfo.AddFldInfo(field);
-                field = new PBBase.CPBFieldInfo(2, "end_time", false, false, null, typeof(int), PBBase.FieldType.TYPE_INT32, false, false);
+                field = new PBBase.CPBFieldInfo(2, "end_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 B2C_RICHGIFT_INFO.gs_PBMsgInfo.AddFldInfo(field);
-                field = new PBBase.CPBFieldInfo(3, "baoxiang_id", false, false, null, typeof(int), PBBase.FieldType.TYPE_INT32, false, false);
+                field = new PBBase.CPBFieldInfo(3, "baoxiang_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 B2C_RICHGIFT_INFO.gs_PBMsgInfo.AddFldInfo(field);
                 B2C_RICHGIFT_INFO.gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -124,9 +124,9 @@ namespace PackRichGiftActivity
                 M2C_RICHGIFT_ROLE_SELF.gs_PBMsgInfo.strPkgName = "PackRichGiftActivity";
                 M2C_RICHGIFT_ROLE_SELF.gs_PBMsgInfo.strMsgName = "M2C_RICHGIFT_ROLE_SELF";
                 M2C_RICHGIFT_ROLE_SELF.gs_PBMsgInfo.tpCreateMsg = typeof(PackRichGiftActivity.M2C_RICHGIFT_ROLE_SELF);
-                PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, "rest_times", false, false, null, typeof(int), PBBase.FieldType.TYPE_INT32, false, false);
+                PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, "rest_times", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 M2C_RICHGIFT_ROLE_SELF.gs_PBMsgInfo.AddFldInfo(field);
-                field = new PBBase.CPBFieldInfo(2, "nick", false, true, null, typeof(int), PBBase.FieldType.TYPE_INT32, false, false);
+                field = new PBBase.CPBFieldInfo(2, "nick", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 M2C_RICHGIFT_ROLE_SELF.gs_PBMsgInfo.AddFldInfo(field);
                 M2C_RICHGIFT_ROLE_SELF.gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -160,7 +160,7 @@ namespace PackRichGiftActivity
                 M2C_RICHGIFT_CUR.gs_PBMsgInfo.strPkgName = "PackRichGiftActivity";
                 M2C_RICHGIFT_CUR.gs_PBMsgInfo.strMsgName = "M2C_RICHGIFT_CUR";
                 M2C_RICHGIFT_CUR.gs_PBMsgInfo.tpCreateMsg = typeof(PackRichGiftActivity.M2C_RICHGIFT_CUR);
-                PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, "nick", false, false, null, typeof(string), PBBase.FieldType.TYPE_STRING, false, false);
+                PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, "nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 M2C_RICHGIFT_CUR.gs_PBMsgInfo.AddFldInfo(field);
                 M2C_RICHGIFT_CUR.gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -68,13 +68,13 @@ namespace PackRing
                 ch_ring_view_info.gs_PBMsgInfo.strPkgName = "PackRing";
                 ch_ring_view_info.gs_PBMsgInfo.strMsgName = "ch_ring_view_info";
                 ch_ring_view_info.gs_PBMsgInfo.tpCreateMsg = typeof(PackRing.ch_ring_view_info);
-                PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, "level", false, false, null, typeof(int), PBBase.FieldType.TYPE_INT32, false, false);
+                PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, "level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 ch_ring_view_info.gs_PBMsgInfo.AddFldInfo(field);
-                field = new PBBase.CPBFieldInfo(2, "active_indexes", true, true, null, typeof(System.Collections.Generic.List<int>), PBBase.FieldType.TYPE_INT32, false, false);
+                field = new PBBase.CPBFieldInfo(2, "active_indexes", true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 ch_ring_view_info.gs_PBMsgInfo.AddFldInfo(field);
-                field = new PBBase.CPBFieldInfo(3, "tupostatus", false, false, null, typeof(int), PBBase.FieldType.TYPE_INT32, false, false);
+                field = new PBBase.CPBFieldInfo(3, "tupostatus", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 ch_ring_view_info.gs_PBMsgInfo.AddFldInfo(field);
-                field = new PBBase.CPBFieldInfo(4, "jinglian_level", false, true, null, typeof(int), PBBase.FieldType.TYPE_INT32, false, false);
+                field = new PBBase.CPBFieldInfo(4, "jinglian_level", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 ch_ring_view_info.gs_PBMsgInfo.AddFldInfo(field);
                 ch_ring_view_info.gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -35,7 +35,7 @@ namespace PackRoulette
 
 				typeof(int),
 
-                (int)PBBase.CPBFieldInfo.Flag.has_field);
+                (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
 			gs_PBMsgInfo.AddFldInfo(field);
 
 			field = new PBBase.CPBFieldInfo((int)2, 
@@ -47,7 +47,7 @@ namespace PackRoulette
 
 				typeof(int),
 
-                (int)PBBase.CPBFieldInfo.Flag.has_field);
+                (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
 			gs_PBMsgInfo.AddFldInfo(field);
 			gs_PBMsgInfo.AddFldInfoFinished();
 			return gs_PBMsgInfo;

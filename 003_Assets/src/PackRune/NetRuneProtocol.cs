@@ -36,7 +36,7 @@ namespace PackRune
 
 				typeof(int),
 
-                (int)PBBase.CPBFieldInfo.Flag.has_field);
+                (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
 			gs_PBMsgInfo.AddFldInfo(field);
 
 			field = new PBBase.CPBFieldInfo((int)2, 
@@ -48,7 +48,7 @@ namespace PackRune
 
 				typeof(int),
 
-                (int)PBBase.CPBFieldInfo.Flag.has_field);
+                (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
 			gs_PBMsgInfo.AddFldInfo(field);
 
 			field = new PBBase.CPBFieldInfo((int)3, 
@@ -60,7 +60,7 @@ namespace PackRune
 
 				typeof(int),
 
-                (int)PBBase.CPBFieldInfo.Flag.has_field);
+                (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
 			gs_PBMsgInfo.AddFldInfo(field);
 			gs_PBMsgInfo.AddFldInfoFinished();
 			return gs_PBMsgInfo;
@@ -119,7 +119,7 @@ namespace PackRune
 
 				typeof(int),
 
-                (int)PBBase.CPBFieldInfo.Flag.has_field);
+                (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
 			gs_PBMsgInfo.AddFldInfo(field);
 
 			field = new PBBase.CPBFieldInfo((int)2, 
@@ -131,7 +131,7 @@ namespace PackRune
 
                 (typeof(List<RuneItem>)),
 
-                (int)PBBase.CPBFieldInfo.Flag.is_list|(int)PBBase.CPBFieldInfo.Flag.is_message);
+                (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE);
 			gs_PBMsgInfo.AddFldInfo(field);
 			gs_PBMsgInfo.AddFldInfoFinished();
 			return gs_PBMsgInfo;
@@ -209,7 +209,7 @@ namespace PackRune
 
                 (typeof(List<RuneItemBar>)),
 
-                (int)PBBase.CPBFieldInfo.Flag.is_list|(int)PBBase.CPBFieldInfo.Flag.is_message);
+                (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE);
 			gs_PBMsgInfo.AddFldInfo(field);
 			gs_PBMsgInfo.AddFldInfoFinished();
 			return gs_PBMsgInfo;
@@ -254,7 +254,7 @@ namespace PackRune
 
 				typeof(int),
 
-                (int)PBBase.CPBFieldInfo.Flag.has_field);
+                (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
 			gs_PBMsgInfo.AddFldInfo(field);
 
 			field = new PBBase.CPBFieldInfo((int)2, 
@@ -266,7 +266,7 @@ namespace PackRune
 
 				typeof(RuneItem),
 
-                (int)PBBase.CPBFieldInfo.Flag.is_list|(int)PBBase.CPBFieldInfo.Flag.is_message);
+                (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE);
 			gs_PBMsgInfo.AddFldInfo(field);
 			gs_PBMsgInfo.AddFldInfoFinished();
 			return gs_PBMsgInfo;
@@ -318,7 +318,7 @@ namespace PackRune
 
 				typeof(int),
 
-                (int)PBBase.CPBFieldInfo.Flag.has_field);
+                (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
 			gs_PBMsgInfo.AddFldInfo(field);
 
 			field = new PBBase.CPBFieldInfo((int)2, 
@@ -330,7 +330,7 @@ namespace PackRune
 
 				typeof(int),
 
-                (int)PBBase.CPBFieldInfo.Flag.has_field);
+                (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
 			gs_PBMsgInfo.AddFldInfo(field);
 
 			field = new PBBase.CPBFieldInfo((int)3, 
@@ -342,7 +342,7 @@ namespace PackRune
 
 				typeof(int),
 
-                (int)PBBase.CPBFieldInfo.Flag.has_field);
+                (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
 			gs_PBMsgInfo.AddFldInfo(field);
 			gs_PBMsgInfo.AddFldInfoFinished();
 			return gs_PBMsgInfo;

@@ -11,15 +11,15 @@ namespace PackShenBeiWar {
                 gs_PBMsgInfo.strMsgName = "ShenBeiWarRoleScore";
                 gs_PBMsgInfo.tpCreateMsg = typeof(ShenBeiWarRoleScore);
                 CPBFieldInfo stFldInfo;
-                stFldInfo = new CPBFieldInfo(1, "unique_key", false, true, null, typeof(string), CPBFieldInfo.GetReadMsgInfoFunc(typeof(string)), false, false);
+                stFldInfo = new CPBFieldInfo(1, "unique_key", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new CPBFieldInfo(2, "rank", false, false, null, typeof(int), CPBFieldInfo.GetReadMsgInfoFunc(typeof(int)), false, false);
+                stFldInfo = new CPBFieldInfo(2, "rank", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new CPBFieldInfo(3, "nick", false, false, null, typeof(string), CPBFieldInfo.GetReadMsgInfoFunc(typeof(string)), false, false);
+                stFldInfo = new CPBFieldInfo(3, "nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new CPBFieldInfo(4, "score", false, false, null, typeof(int), CPBFieldInfo.GetReadMsgInfoFunc(typeof(int)), false, false);
+                stFldInfo = new CPBFieldInfo(4, "score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new CPBFieldInfo(5, "aoi_id", false, false, null, typeof(int), CPBFieldInfo.GetReadMsgInfoFunc(typeof(int)), false, false);
+                stFldInfo = new CPBFieldInfo(5, "aoi_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

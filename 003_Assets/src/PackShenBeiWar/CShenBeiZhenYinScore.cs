@@ -11,9 +11,9 @@ namespace PackShenBeiWar {
                 gs_PBMsgInfo.strMsgName = "ShenBeiZhenYinScore";
                 gs_PBMsgInfo.tpCreateMsg = typeof(ShenBeiZhenYinScore);
                 CPBFieldInfo stFldInfo;
-                stFldInfo = new CPBFieldInfo(1, "zhen_yin_id", false, false, null, typeof(int), CPBFieldInfo.GetReadMsgInfoFunc(typeof(int)), false, false);
+                stFldInfo = new CPBFieldInfo(1, "zhen_yin_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new CPBFieldInfo(2, "score", false, false, null, typeof(int), CPBFieldInfo.GetReadMsgInfoFunc(typeof(int)), false, false);
+                stFldInfo = new CPBFieldInfo(2, "score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

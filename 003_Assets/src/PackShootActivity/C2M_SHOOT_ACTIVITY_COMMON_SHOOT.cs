@@ -42,13 +42,13 @@ namespace PackShootActivity
 				C2M_SHOOT_ACTIVITY_COMMON_SHOOT.gs_PBMsgInfo.strMsgName = "C2M_SHOOT_ACTIVITY_COMMON_SHOOT";
 				C2M_SHOOT_ACTIVITY_COMMON_SHOOT.gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SHOOT_ACTIVITY_COMMON_SHOOT);
 				PBBase.CPBFieldInfo field = null;
-				field = new PBBase.CPBFieldInfo(1, "act_type", false, false, null, typeof(int), PBBase.FIELD_OPTIONS.TYPE_INT32, false, false);
+				field = new PBBase.CPBFieldInfo(1, "act_type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				C2M_SHOOT_ACTIVITY_COMMON_SHOOT.gs_PBMsgInfo.AddFldInfo(field);
-				field = new PBBase.CPBFieldInfo(2, "id", false, false, null, typeof(int), PBBase.FIELD_OPTIONS.TYPE_INT32, false, false);
+				field = new PBBase.CPBFieldInfo(2, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				C2M_SHOOT_ACTIVITY_COMMON_SHOOT.gs_PBMsgInfo.AddFldInfo(field);
-				field = new PBBase.CPBFieldInfo(3, "bullet_type", false, false, null, typeof(int), PBBase.FIELD_OPTIONS.TYPE_INT32, false, false);
+				field = new PBBase.CPBFieldInfo(3, "bullet_type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				C2M_SHOOT_ACTIVITY_COMMON_SHOOT.gs_PBMsgInfo.AddFldInfo(field);
-				field = new PBBase.CPBFieldInfo(4, "param", false, true, null, typeof(int), PBBase.FIELD_OPTIONS.TYPE_INT32, false, false);
+				field = new PBBase.CPBFieldInfo(4, "param", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				C2M_SHOOT_ACTIVITY_COMMON_SHOOT.gs_PBMsgInfo.AddFldInfo(field);
 				C2M_SHOOT_ACTIVITY_COMMON_SHOOT.gs_PBMsgInfo.AddFldInfoFinished();
 			}

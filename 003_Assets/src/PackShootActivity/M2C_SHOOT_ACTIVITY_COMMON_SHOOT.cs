@@ -48,15 +48,15 @@ namespace PackShootActivity
 				M2C_SHOOT_ACTIVITY_COMMON_SHOOT.gs_PBMsgInfo.strMsgName = "M2C_SHOOT_ACTIVITY_COMMON_SHOOT";
 				M2C_SHOOT_ACTIVITY_COMMON_SHOOT.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SHOOT_ACTIVITY_COMMON_SHOOT);
 				PBBase.CPBFieldInfo field = null;
-				field = new PBBase.CPBFieldInfo(1, "act_type", false, false, null, typeof(int), PBBase.FIELD_OPTIONS.TYPE_INT32, false, false);
+				field = new PBBase.CPBFieldInfo(1, "act_type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_SHOOT_ACTIVITY_COMMON_SHOOT.gs_PBMsgInfo.AddFldInfo(field);
-				field = new PBBase.CPBFieldInfo(2, "id", false, false, null, typeof(int), PBBase.FIELD_OPTIONS.TYPE_INT32, false, false);
+				field = new PBBase.CPBFieldInfo(2, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_SHOOT_ACTIVITY_COMMON_SHOOT.gs_PBMsgInfo.AddFldInfo(field);
-				field = new PBBase.CPBFieldInfo(3, "bullet_type", false, false, null, typeof(int), PBBase.FIELD_OPTIONS.TYPE_INT32, false, false);
+				field = new PBBase.CPBFieldInfo(3, "bullet_type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_SHOOT_ACTIVITY_COMMON_SHOOT.gs_PBMsgInfo.AddFldInfo(field);
-				field = new PBBase.CPBFieldInfo(5, "is_hit", false, false, null, typeof(bool), PBBase.FIELD_OPTIONS.TYPE_BOOL, false, false);
+				field = new PBBase.CPBFieldInfo(5, "is_hit", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				M2C_SHOOT_ACTIVITY_COMMON_SHOOT.gs_PBMsgInfo.AddFldInfo(field);
-				field = new PBBase.CPBFieldInfo(6, "next_shoot", false, true, PackShootActivity.M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO.GetPBMsgInfo(), typeof(PackShootActivity.M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO), PBBase.FIELD_OPTIONS.TYPE_MESSAGE, false, false);
+				field = new PBBase.CPBFieldInfo(6, "next_shoot", false, true, PackShootActivity.M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO.GetPBMsgInfo(), typeof(PackShootActivity.M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				M2C_SHOOT_ACTIVITY_COMMON_SHOOT.gs_PBMsgInfo.AddFldInfo(field);
 				M2C_SHOOT_ACTIVITY_COMMON_SHOOT.gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -25,7 +25,7 @@ namespace PackShop
 				B2C_SHOP_GET_ACTIVE_SHOP_INFO.gs_PBMsgInfo.strMsgName = "B2C_SHOP_GET_ACTIVE_SHOP_INFO";
 				B2C_SHOP_GET_ACTIVE_SHOP_INFO.gs_PBMsgInfo.tpCreateMsg = typeof(B2C_SHOP_GET_ACTIVE_SHOP_INFO);
 				PBBase.CPBFieldInfo field = null;
-				field = new PBBase.CPBFieldInfo(1, "active_shop_ids", true, true, null, typeof(System.Collections.Generic.List<int>), PBBase.FIELD_OPTIONS.TYPE_INT32, false, false);
+				field = new PBBase.CPBFieldInfo(1, "active_shop_ids", true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				B2C_SHOP_GET_ACTIVE_SHOP_INFO.gs_PBMsgInfo.AddFldInfo(field);
 				B2C_SHOP_GET_ACTIVE_SHOP_INFO.gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -48,15 +48,15 @@ namespace PackShop
 				C2B_SHOP_BUY.gs_PBMsgInfo.strMsgName = "C2B_SHOP_BUY";
 				C2B_SHOP_BUY.gs_PBMsgInfo.tpCreateMsg = typeof(C2B_SHOP_BUY);
 				PBBase.CPBFieldInfo field = null;
-				field = new PBBase.CPBFieldInfo(1, "shop_type", false, false, null, typeof(uint), PBBase.FIELD_OPTIONS.TYPE_UINT32, false, false);
+				field = new PBBase.CPBFieldInfo(1, "shop_type", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				C2B_SHOP_BUY.gs_PBMsgInfo.AddFldInfo(field);
-				field = new PBBase.CPBFieldInfo(2, "id", false, false, null, typeof(uint), PBBase.FIELD_OPTIONS.TYPE_UINT32, false, false);
+				field = new PBBase.CPBFieldInfo(2, "id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				C2B_SHOP_BUY.gs_PBMsgInfo.AddFldInfo(field);
-				field = new PBBase.CPBFieldInfo(3, "equip_id", false, false, null, typeof(uint), PBBase.FIELD_OPTIONS.TYPE_UINT32, false, false);
+				field = new PBBase.CPBFieldInfo(3, "equip_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				C2B_SHOP_BUY.gs_PBMsgInfo.AddFldInfo(field);
-				field = new PBBase.CPBFieldInfo(4, "equip_num", false, false, null, typeof(uint), PBBase.FIELD_OPTIONS.TYPE_UINT32, false, false);
+				field = new PBBase.CPBFieldInfo(4, "equip_num", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				C2B_SHOP_BUY.gs_PBMsgInfo.AddFldInfo(field);
-				field = new PBBase.CPBFieldInfo(5, "equip_price", false, false, null, typeof(uint), PBBase.FIELD_OPTIONS.TYPE_UINT32, false, false);
+				field = new PBBase.CPBFieldInfo(5, "equip_price", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				C2B_SHOP_BUY.gs_PBMsgInfo.AddFldInfo(field);
 				C2B_SHOP_BUY.gs_PBMsgInfo.AddFldInfoFinished();
 			}

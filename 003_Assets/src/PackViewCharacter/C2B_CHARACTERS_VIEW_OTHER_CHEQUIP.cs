@@ -30,7 +30,7 @@ namespace PackViewCharacter
 						false,
 						null,
 						typeof(System.UInt64),
-						CPBPROTO_FIELD_WIRE_TYPE.PBPROTO_FIELD_WIRE_TYPE_VARINT);
+						(int)PBBase.PBMSG_DATATYPE.PBDT_UINT64);
 					gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				}
 				{
@@ -41,7 +41,7 @@ namespace PackViewCharacter
 						true,
 						null,
 						typeof(System.Collections.Generic.List<int>),
-						CPBPROTO_FIELD_WIRE_TYPE.PBPROTO_FIELD_WIRE_TYPE_VARINT);
+						(int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
 					gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				}
 				

@@ -29,7 +29,7 @@ namespace PackViewCharacter
 						false,
 						null,
 						typeof(System.UInt64),
-						CPBPROTO_FIELD_WIRE_TYPE.PBPROTO_FIELD_WIRE_TYPE_VARINT);
+						(int)PBBase.PBMSG_DATATYPE.PBDT_UINT64);
 					gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				}
 				

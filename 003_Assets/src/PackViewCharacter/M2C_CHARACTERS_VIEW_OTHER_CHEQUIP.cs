@@ -32,7 +32,7 @@ namespace PackViewCharacter
 						false,
 						null,
 						typeof(System.UInt64),
-						CPBPROTO_FIELD_WIRE_TYPE.PBPROTO_FIELD_WIRE_TYPE_VARINT);
+						(int)PBBase.PBMSG_DATATYPE.PBDT_UINT64);
 					gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				}
 				{
@@ -43,7 +43,7 @@ namespace PackViewCharacter
 						true,
 						PackChEquip.ChEquipSimple.GetPBMsgInfo(),
 						typeof(System.Collections.Generic.List<PackChEquip.ChEquipSimple>),
-						CPBPROTO_FIELD_WIRE_TYPE.PBPROTO_FIELD_WIRE_TYPE_LD);
+						(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE);
 					gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				}
 				

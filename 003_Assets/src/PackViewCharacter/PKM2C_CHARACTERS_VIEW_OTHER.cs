@@ -32,7 +32,7 @@ namespace PackViewCharacter
 						false,
 						ChSimple.GetPBMsgInfo(),
 						typeof(ChSimple),
-						CPBPROTO_FIELD_WIRE_TYPE.PBPROTO_FIELD_WIRE_TYPE_LD);
+						(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE);
 					gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				}
 				{
@@ -43,7 +43,7 @@ namespace PackViewCharacter
 						true,
 						null,
 						typeof(System.Int32),
-						CPBPROTO_FIELD_WIRE_TYPE.PBPROTO_FIELD_WIRE_TYPE_VARINT);
+						(int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
 					gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				}
 				{
@@ -54,7 +54,7 @@ namespace PackViewCharacter
 						true,
 						PackChPet.ChPetSimple.GetPBMsgInfo(),
 						typeof(System.Collections.Generic.List<PackChPet.ChPetSimple>),
-						CPBPROTO_FIELD_WIRE_TYPE.PBPROTO_FIELD_WIRE_TYPE_LD);
+						(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE);
 					gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				}
 				

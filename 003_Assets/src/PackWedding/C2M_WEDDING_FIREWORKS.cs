@@ -33,11 +33,11 @@ namespace PackWedding
                 gs_PBMsgInfo.strPkgName = "PackWedding";
 
                 CPBFieldInfo fi = null;
-                fi = new CPBFieldInfo(1, "itemid", false, true, null, typeof(uint), (int)eFieldWireType.VFT_Varint, false, false);
+                fi = new CPBFieldInfo(1, "itemid", false, true, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fi);
-                fi = new CPBFieldInfo(2, "itemnum", false, true, null, typeof(uint), (int)eFieldWireType.VFT_Varint, false, false);
+                fi = new CPBFieldInfo(2, "itemnum", false, true, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fi);
-                fi = new CPBFieldInfo(3, "goldnum", false, true, null, typeof(uint), (int)eFieldWireType.VFT_Varint, false, false);
+                fi = new CPBFieldInfo(3, "goldnum", false, true, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fi);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_WEDDING_FIREWORKS);

@@ -33,17 +33,17 @@ namespace PackWedding
                 gs_PBMsgInfo.strPkgName = "PackWedding";
 
                 CPBFieldInfo fi = null;
-                fi = new CPBFieldInfo(1, "cid", false, false, null, typeof(uint), (int)eFieldWireType.VFT_Varint, false, false);
+                fi = new CPBFieldInfo(1, "cid", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fi);
-                fi = new CPBFieldInfo(2, "prof", false, false, null, typeof(uint), (int)eFieldWireType.VFT_Varint, false, false);
+                fi = new CPBFieldInfo(2, "prof", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fi);
-                fi = new CPBFieldInfo(3, "gender", false, false, null, typeof(uint), (int)eFieldWireType.VFT_Varint, false, false);
+                fi = new CPBFieldInfo(3, "gender", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fi);
-                fi = new CPBFieldInfo(4, "nick", false, false, null, typeof(string), (int)eFieldWireType.VFT_LenDelimited, false, false);
+                fi = new CPBFieldInfo(4, "nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(fi);
-                fi = new CPBFieldInfo(5, "seq", false, false, null, typeof(uint), (int)eFieldWireType.VFT_Varint, false, false);
+                fi = new CPBFieldInfo(5, "seq", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fi);
-                fi = new CPBFieldInfo(6, "toast_index", false, false, null, typeof(uint), (int)eFieldWireType.VFT_Varint, false, false);
+                fi = new CPBFieldInfo(6, "toast_index", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fi);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_WEDDING_TOAST_2_SENDER);

@@ -33,19 +33,19 @@ namespace PackWedding
                 gs_PBMsgInfo.strPkgName = "PackWedding";
 
                 CPBFieldInfo fi = null;
-                fi = new CPBFieldInfo(1, "toast_index", false, false, null, typeof(uint), (int)eFieldWireType.VFT_Varint, false, false);
+                fi = new CPBFieldInfo(1, "toast_index", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fi);
-                fi = new CPBFieldInfo(2, "cid", false, false, null, typeof(uint), (int)eFieldWireType.VFT_Varint, false, false);
+                fi = new CPBFieldInfo(2, "cid", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fi);
-                fi = new CPBFieldInfo(3, "name", false, false, null, typeof(string), (int)eFieldWireType.VFT_LenDelimited, false, false);
+                fi = new CPBFieldInfo(3, "name", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(fi);
-                fi = new CPBFieldInfo(4, "toast_endtime", false, false, null, typeof(ulong), (int)eFieldWireType.VFT_Varint64, false, false);
+                fi = new CPBFieldInfo(4, "toast_endtime", false, false, null, typeof(ulong), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
                 gs_PBMsgInfo.AddFldInfo(fi);
-                fi = new CPBFieldInfo(5, "prof", false, false, null, typeof(uint), (int)eFieldWireType.VFT_Varint, false, false);
+                fi = new CPBFieldInfo(5, "prof", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fi);
-                fi = new CPBFieldInfo(6, "gender", false, false, null, typeof(uint), (int)eFieldWireType.VFT_Varint, false, false);
+                fi = new CPBFieldInfo(6, "gender", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fi);
-                fi = new CPBFieldInfo(7, "head_id", false, true, null, typeof(int), (int)eFieldWireType.VFT_SignedVarint, false, false);
+                fi = new CPBFieldInfo(7, "head_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fi);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_WEDDING_TOAST_ALL);

@@ -15,7 +15,7 @@ namespace PackWishingTree
          gs_PBMsgInfo.strPkgName = "PackWishingTree";
          gs_PBMsgInfo.strMsgName = "M2C_WISHING_TREE_CANCLE";
       gs_PBMsgInfo.tpCreateMsg = typeof(M2C_WISHING_TREE_CANCLE);
-      fldInfo = new PBBase.CPBFieldInfo(1, "tab_id", false, false, null, typeof(Int32), ePBFieldType.PB_INT32, false, false);
+      fldInfo = new PBBase.CPBFieldInfo(1, "tab_id", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
       gs_PBMsgInfo.AddFldInfo(fldInfo);
 
       gs_PBMsgInfo.AddFldInfoFinished();

@@ -55,23 +55,23 @@ gs_PBMsgInfo.tpCreateMsg = typeof(B2C_WORLDCUP_FINAL_GUESS_RESULT);
 
 PBBase.CPBFieldInfo fldInfo;
 
-fldInfo = new PBBase.CPBFieldInfo(1,"win_percent", false, false, null ,typeof(int), FieldType.Int32, false, false);
+fldInfo = new PBBase.CPBFieldInfo(1,"win_percent", false, false, null ,typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 
 
-fldInfo = new PBBase.CPBFieldInfo(2,"arr_nick", true, true, null ,typeof(System.Collections.Generic.List<string>), FieldType.String, false, false);
+fldInfo = new PBBase.CPBFieldInfo(2,"arr_nick", true, true, null ,typeof(System.Collections.Generic.List<string>), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 
 
 
-fldInfo = new PBBase.CPBFieldInfo(3,"my_guess_num", false, false, null ,typeof(int), FieldType.Int32, false, false);
+fldInfo = new PBBase.CPBFieldInfo(3,"my_guess_num", false, false, null ,typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 
 
-fldInfo = new PBBase.CPBFieldInfo(4,"my_percent", false, false, null ,typeof(int), FieldType.Int32, false, false);
+fldInfo = new PBBase.CPBFieldInfo(4,"my_percent", false, false, null ,typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 

@@ -49,17 +49,17 @@ gs_PBMsgInfo.tpCreateMsg = typeof(B2C_WORLDCUP_GUESS_TOPLIST);
 
 PBBase.CPBFieldInfo fldInfo;
 
-fldInfo = new PBBase.CPBFieldInfo(1,"data", true, true, WorldCupGuessToplist.GetPBMsgInfo(),typeof(System.Collections.Generic.List<WorldCupGuessToplist>), FieldType.Message, false, false);
+fldInfo = new PBBase.CPBFieldInfo(1,"data", true, true, WorldCupGuessToplist.GetPBMsgInfo(),typeof(System.Collections.Generic.List<WorldCupGuessToplist>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 
 
-fldInfo = new PBBase.CPBFieldInfo(2,"my_win_num", false, false, null ,typeof(int), FieldType.Int32, false, false);
+fldInfo = new PBBase.CPBFieldInfo(2,"my_win_num", false, false, null ,typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 
 
-fldInfo = new PBBase.CPBFieldInfo(3,"my_rank", false, false, null ,typeof(int), FieldType.Int32, false, false);
+fldInfo = new PBBase.CPBFieldInfo(3,"my_rank", false, false, null ,typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 

@@ -15,43 +15,43 @@ namespace PackWorldCup
          gs_PBMsgInfo.strPkgName = "PackWorldCup";
          gs_PBMsgInfo.strMsgName = "B2C_WORLDCUP_MAIN";
       gs_PBMsgInfo.tpCreateMsg = typeof(B2C_WORLDCUP_MAIN);
-      fldInfo = new PBBase.CPBFieldInfo(1, "team_predict_begin_time", false, false, null, typeof(Int32), ePBFieldType.PB_INT32, false, false);
+      fldInfo = new PBBase.CPBFieldInfo(1, "team_predict_begin_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
       gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-      fldInfo = new PBBase.CPBFieldInfo(2, "team_predict_end_time", false, false, null, typeof(Int32), ePBFieldType.PB_INT32, false, false);
+      fldInfo = new PBBase.CPBFieldInfo(2, "team_predict_end_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
       gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-      fldInfo = new PBBase.CPBFieldInfo(3, "team_predict_result", false, false, null, typeof(bool), ePBFieldType.PB_BOOL, false, false);
+      fldInfo = new PBBase.CPBFieldInfo(3, "team_predict_result", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
       gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-      fldInfo = new PBBase.CPBFieldInfo(4, "champion_predict_begin_time", false, false, null, typeof(Int32), ePBFieldType.PB_INT32, false, false);
+      fldInfo = new PBBase.CPBFieldInfo(4, "champion_predict_begin_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
       gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-      fldInfo = new PBBase.CPBFieldInfo(5, "champion_predict_end_time", false, false, null, typeof(Int32), ePBFieldType.PB_INT32, false, false);
+      fldInfo = new PBBase.CPBFieldInfo(5, "champion_predict_end_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
       gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-      fldInfo = new PBBase.CPBFieldInfo(6, "champion_predict_result", false, false, null, typeof(bool), ePBFieldType.PB_BOOL, false, false);
+      fldInfo = new PBBase.CPBFieldInfo(6, "champion_predict_result", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
       gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-      fldInfo = new PBBase.CPBFieldInfo(7, "team_guess_begin_time", false, false, null, typeof(Int32), ePBFieldType.PB_INT32, false, false);
+      fldInfo = new PBBase.CPBFieldInfo(7, "team_guess_begin_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
       gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-      fldInfo = new PBBase.CPBFieldInfo(8, "team_guess_end_time", false, false, null, typeof(Int32), ePBFieldType.PB_INT32, false, false);
+      fldInfo = new PBBase.CPBFieldInfo(8, "team_guess_end_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
       gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-      fldInfo = new PBBase.CPBFieldInfo(9, "team_guess_result", false, false, null, typeof(bool), ePBFieldType.PB_BOOL, false, false);
+      fldInfo = new PBBase.CPBFieldInfo(9, "team_guess_result", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
       gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-      fldInfo = new PBBase.CPBFieldInfo(10, "final_guess_begin_time", false, false, null, typeof(Int32), ePBFieldType.PB_INT32, false, false);
+      fldInfo = new PBBase.CPBFieldInfo(10, "final_guess_begin_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
       gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-      fldInfo = new PBBase.CPBFieldInfo(11, "final_guess_end_time", false, false, null, typeof(Int32), ePBFieldType.PB_INT32, false, false);
+      fldInfo = new PBBase.CPBFieldInfo(11, "final_guess_end_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
       gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-      fldInfo = new PBBase.CPBFieldInfo(12, "final_guess_result", false, false, null, typeof(bool), ePBFieldType.PB_BOOL, false, false);
+      fldInfo = new PBBase.CPBFieldInfo(12, "final_guess_result", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
       gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-      fldInfo = new PBBase.CPBFieldInfo(13, "guess_toplist_begin_time", false, false, null, typeof(Int32), ePBFieldType.PB_INT32, false, false);
+      fldInfo = new PBBase.CPBFieldInfo(13, "guess_toplist_begin_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
       gs_PBMsgInfo.AddFldInfo(fldInfo);
 
       gs_PBMsgInfo.AddFldInfoFinished();

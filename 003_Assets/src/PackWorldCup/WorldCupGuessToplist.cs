@@ -60,27 +60,27 @@ gs_PBMsgInfo.tpCreateMsg = typeof(WorldCupGuessToplist);
 
 PBBase.CPBFieldInfo fldInfo;
 
-fldInfo = new PBBase.CPBFieldInfo(1,"rank", false, false, null ,typeof(int), FieldType.Int32, false, false);
+fldInfo = new PBBase.CPBFieldInfo(1,"rank", false, false, null ,typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 
 
-fldInfo = new PBBase.CPBFieldInfo(2,"nick", false, false, null ,typeof(string), FieldType.String, false, false);
+fldInfo = new PBBase.CPBFieldInfo(2,"nick", false, false, null ,typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 
 
-fldInfo = new PBBase.CPBFieldInfo(3,"win_num", false, false, null ,typeof(int), FieldType.Int32, false, false);
+fldInfo = new PBBase.CPBFieldInfo(3,"win_num", false, false, null ,typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 
 
-fldInfo = new PBBase.CPBFieldInfo(4,"equip_num", false, false, null ,typeof(int), FieldType.Int32, false, false);
+fldInfo = new PBBase.CPBFieldInfo(4,"equip_num", false, false, null ,typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 
 
-fldInfo = new PBBase.CPBFieldInfo(5,"gcid", false, false, null ,typeof(UInt64), FieldType.UInt64, false, false);
+fldInfo = new PBBase.CPBFieldInfo(5,"gcid", false, false, null ,typeof(UInt64), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 

@@ -15,10 +15,10 @@ namespace PackWorldCup
          gs_PBMsgInfo.strPkgName = "PackWorldCup";
          gs_PBMsgInfo.strMsgName = "WorldCupTeamCountryInfo";
       gs_PBMsgInfo.tpCreateMsg = typeof(WorldCupTeamCountryInfo);
-      fldInfo = new PBBase.CPBFieldInfo(1, "country_id", false, false, null, typeof(Int32), ePBFieldType.PB_INT32, false, false);
+      fldInfo = new PBBase.CPBFieldInfo(1, "country_id", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
       gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-      fldInfo = new PBBase.CPBFieldInfo(2, "is_choice", false, false, null, typeof(bool), ePBFieldType.PB_BOOL, false, false);
+      fldInfo = new PBBase.CPBFieldInfo(2, "is_choice", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
       gs_PBMsgInfo.AddFldInfo(fldInfo);
 
       gs_PBMsgInfo.AddFldInfoFinished();

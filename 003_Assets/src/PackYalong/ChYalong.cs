@@ -66,32 +66,32 @@ gs_PBMsgInfo.tpCreateMsg = typeof(ChYalong);
 
 PBBase.CPBFieldInfo fldInfo;
 
-fldInfo = new PBBase.CPBFieldInfo(1,"id", false, false, null ,typeof(int), FieldType.Int32, false, false);
+fldInfo = new PBBase.CPBFieldInfo(1,"id", false, false, null ,typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 
 
-fldInfo = new PBBase.CPBFieldInfo(2,"yalong_id", false, false, null ,typeof(int), FieldType.Int32, false, false);
+fldInfo = new PBBase.CPBFieldInfo(2,"yalong_id", false, false, null ,typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 
 
-fldInfo = new PBBase.CPBFieldInfo(3,"grow_up", false, false, PackChEquip.Effects.GetPBMsgInfo(),typeof(PackChEquip.Effects), FieldType.Message, false, false);
+fldInfo = new PBBase.CPBFieldInfo(3,"grow_up", false, false, PackChEquip.Effects.GetPBMsgInfo(),typeof(PackChEquip.Effects), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 
 
-fldInfo = new PBBase.CPBFieldInfo(4,"tianfu", false, false, null ,typeof(int), FieldType.Int32, false, false);
+fldInfo = new PBBase.CPBFieldInfo(4,"tianfu", false, false, null ,typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 
 
-fldInfo = new PBBase.CPBFieldInfo(5,"aptitude", false, false, null ,typeof(int), FieldType.Int32, false, false);
+fldInfo = new PBBase.CPBFieldInfo(5,"aptitude", false, false, null ,typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 
 
-fldInfo = new PBBase.CPBFieldInfo(6,"default_fc", false, false, null ,typeof(int), FieldType.Int32, false, false);
+fldInfo = new PBBase.CPBFieldInfo(6,"default_fc", false, false, null ,typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 

@@ -35,7 +35,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(1,"equip_id",
                         false, false, null, 
-                        typeof(int), PBFieldType.eInt32, false, false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -43,7 +43,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(2,"transform_num",
                         false, false, null, 
-                        typeof(int), PBFieldType.eInt32, false, false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -51,7 +51,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(3,"transform_type",
                         false, false, null, 
-                        typeof(int), PBFieldType.eInt32, false, false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -95,7 +95,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(1,"equip_id",
                         false, false, null, 
-                        typeof(int), PBFieldType.eInt32, false, false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -103,7 +103,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(2,"transfrom_num",
                         false, false, null, 
-                        typeof(int), PBFieldType.eInt32, false, false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -111,7 +111,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(3,"transform_type",
                         false, false, null, 
-                        typeof(int), PBFieldType.eInt32, false, false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -159,7 +159,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(1,"order_by",
                         false, false, null, 
-                        typeof(int), PBFieldType.eInt32, false, false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -167,7 +167,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(2,"fumo_pos",
                         false, false, null, 
-                        typeof(int), PBFieldType.eInt32, false, false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -175,7 +175,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(3,"zhufu_equips",
                         false, true, null, 
-                        typeof(Hashtable), PBFieldType.eInt32, true, false);
+                        typeof(Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -183,7 +183,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(4,"equip_id",
                         false, false, null, 
-                        typeof(int), PBFieldType.eInt32, false, false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -240,7 +240,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(1,"order_by",
                         false, false, null, 
-                        typeof(int), PBFieldType.eInt32, false, false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -248,7 +248,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(2,"fumo_pos",
                         false, false, null, 
-                        typeof(int), PBFieldType.eInt32, false, false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -256,7 +256,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(3,"zhufu_equips",
                         false, true, null, 
-                        typeof(Hashtable), PBFieldType.eInt32, true, false);
+                        typeof(Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -264,7 +264,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(4,"equip_id",
                         false, false, null, 
-                        typeof(int), PBFieldType.eInt32, false, false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -272,7 +272,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(5,"item_strong",
                         false, false, ChItemStrong.GetPBMsgInfo(), 
-                        typeof(ChItemStrong), PBFieldType.eMessage, false, false);
+                        typeof(ChItemStrong), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -280,7 +280,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(6,"is_suc",
                         false, false, null, 
-                        typeof(bool), PBFieldType.eBool, false, false);
+                        typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -327,7 +327,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(1,"order_by",
                         false, false, null, 
-                        typeof(int), PBFieldType.eInt32, false, false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -335,7 +335,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(2,"fumo_pos",
                         false, false, null, 
-                        typeof(int), PBFieldType.eInt32, false, false);
+                        typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }
@@ -343,7 +343,7 @@ namespace PackChItemBar
                 {
                     CPBFieldInfo oPBFldInfo = new CPBFieldInfo(3,"is_confirm",
                         false, false, null, 
-                        typeof(bool), PBFieldType.eBool, false, false);
+                        typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                     gs_PBMsgInfo.AddFldInfo(oPBFldInfo);
 
                 }

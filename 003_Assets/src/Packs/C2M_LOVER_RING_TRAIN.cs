@@ -34,7 +34,7 @@ namespace PackLoverRing
 				
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_LOVER_RING_TRAIN);
 				
-				pblstFlds = new CPBFieldInfo(1, "train_times", false, false, null, typeof(int), FieldType.Int32, false, false);
+				pblstFlds = new CPBFieldInfo(1, "train_times", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pblstFlds);
 
 				gs_PBMsgInfo.AddFldInfoFinished();

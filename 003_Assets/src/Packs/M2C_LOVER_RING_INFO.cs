@@ -36,13 +36,13 @@ namespace PackLoverRing
 				
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_LOVER_RING_INFO);
 				
-				pblstFlds = new CPBFieldInfo(1, "cur_level", false, false, null, typeof(int), FieldType.Int32, false, false);
+				pblstFlds = new CPBFieldInfo(1, "cur_level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pblstFlds);
 
-				pblstFlds = new CPBFieldInfo(2, "cur_exp", false, false, null, typeof(int), FieldType.Int32, false, false);
+				pblstFlds = new CPBFieldInfo(2, "cur_exp", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pblstFlds);
 
-				pblstFlds = new CPBFieldInfo(3, "had_tupo", false, false, null, typeof(bool), FieldType.Bool, false, false);
+				pblstFlds = new CPBFieldInfo(3, "had_tupo", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(pblstFlds);
 
 				gs_PBMsgInfo.AddFldInfoFinished();

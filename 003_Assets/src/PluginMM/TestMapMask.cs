@@ -21,8 +21,8 @@ internal class TestMapMask : MonoBehaviour, ISceneGuiDrawer
 		this._lable_style = new GUIStyle();
 		this._lable_style.fontSize = 24;
 		this._lable_style.normal.textColor = Color.black;
-		this.pos1 = this.CreateChildNode(StringDecryptor.Get(729812));
-		this.pos2 = this.CreateChildNode(StringDecryptor.Get(729826));
+		this.pos1 = this.CreateChildNode(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(729812));
+		this.pos2 = this.CreateChildNode(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(729826));
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -40,7 +40,7 @@ internal class TestMapMask : MonoBehaviour, ISceneGuiDrawer
 	{
 		if (Input.GetKeyDown(KeyCode.A))
 		{
-			Log.LogInfo(StringDecryptor.Get(729840), new object[0]);
+			Log.LogInfo(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(729840), new object[0]);
 			this._dump = true;
 		}
 	}
@@ -67,7 +67,7 @@ internal class TestMapMask : MonoBehaviour, ISceneGuiDrawer
 			passable = Convert.ToString((long)astarCell.passable, 2);
 		}
 		Vector3 vector = new Vector3(0f, 1f, 0f);
-		handles.Label(from + vector, string.Format(StringDecryptor.Get(729852), new object[]
+		handles.Label(from + vector, string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(729852), new object[]
 		{
 			(int)from.x,
 			(int)from.z,
@@ -76,6 +76,6 @@ internal class TestMapMask : MonoBehaviour, ISceneGuiDrawer
 			passable,
 			hasBlock
 		}), this._lable_style);
-		handles.Label(to + vector, string.Format(StringDecryptor.Get(729960), (int)to.x, (int)to.z), this._lable_style);
+		handles.Label(to + vector, string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(729960), (int)to.x, (int)to.z), this._lable_style);
 	}
 }

@@ -85,7 +85,7 @@ public class UndercroftMainPanel : MyPanel2
         _current_begin_exp = 0;
         _current_end_exp = 0;
 
-        PlayEffect(DB.Str(639474), FindChild("YesterdayRward/@Button"), Vector2.zero, float.MaxValue, -5);
+        PlayEffect(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(639474), FindChild("YesterdayRward/@Button"), Vector2.zero, float.MaxValue, -5);
 
         _model.EventSelfInfoUpdate += UpdateUI;
 
@@ -137,7 +137,7 @@ public class UndercroftMainPanel : MyPanel2
         if (b_exp_reward)
         {
             if (_exp_reward_effecf == null)
-                _exp_reward_effecf = PlayEffect(DB.Str(394186), FindChild("Slider/@Text1"), Vector2.zero, 0f, -5);
+                _exp_reward_effecf = PlayEffect(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(394186), FindChild("Slider/@Text1"), Vector2.zero, 0f, -5);
         }
         else if (_exp_reward_effecf != null)
         {
@@ -183,7 +183,7 @@ public class UndercroftMainPanel : MyPanel2
         {
             SetActive("YesterdayRward/Button", true);
             if (_yesterday_effect == null)
-                _yesterday_effect = PlayEffect(DB.Str(394186), FindChild("YesterdayRward/Button"), Vector2.zero, 0f, -5);
+                _yesterday_effect = PlayEffect(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(394186), FindChild("YesterdayRward/Button"), Vector2.zero, 0f, -5);
         }
         else
         {
@@ -349,7 +349,7 @@ public class UndercroftMainPanel : MyPanel2
         if (_slider.Value != 0f)
         {
             if (_slider_effect == null)
-                _slider_effect = PlayEffect(DB.Str(669414), _slider.gameObject, Vector2.zero, -1f, 0);
+                _slider_effect = PlayEffect(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(669414), _slider.gameObject, Vector2.zero, -1f, 0);
             float len = _slider_len * _slider.Value;
             _slider_effect.transform.localPosition = new Vector2(len, 0f);
         }

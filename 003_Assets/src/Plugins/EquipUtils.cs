@@ -20,10 +20,10 @@ public static partial class EquipUtils
         string effectValue;
         if (IsPercEffectType(effect_type))
         {
-            str = effect_type.StartsWith(Lang.Get(219622)) ? effect_type : PercEffectTypeToEffectType(effect_type);
+            str = effect_type.StartsWith(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(219622)) ? effect_type : PercEffectTypeToEffectType(effect_type);
 
             double value;
-            if (str != Lang.Get(13454))
+            if (str != JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13454))
             {
                 value = System.Math.Round(System.Convert.ToDouble(effect_value) * 100d * 1000d) / 1000d;
             }
@@ -32,45 +32,45 @@ public static partial class EquipUtils
                 value = System.Math.Round(System.Convert.ToDouble(effect_value)) / 100d;
             }
 
-            effectValue = value.ToString() + Lang.Get(219636);
+            effectValue = value.ToString() + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(219636);
         }
         else
         {
-            if (effect_type.IndexOf(Lang.Get(22496)) == 0)
+            if (effect_type.IndexOf(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22496)) == 0)
             {
                 return null;
             }
 
             str = effect_type;
-            if (effect_type.IndexOf(Lang.Get(22520)) != 0 || effect_type.IndexOf(Lang.Get(42458)) == -1)
+            if (effect_type.IndexOf(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22520)) != 0 || effect_type.IndexOf(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(42458)) == -1)
             {
                 effectValue = effect_value;
             }
             else if (!is_only_show_attack_min)
             {
-                effectValue = string.Concat(ht_effect_values[Lang.Get(22520)], Lang.Get(219642), ht_effect_values[Lang.Get(22496)]);
+                effectValue = string.Concat(ht_effect_values[JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22520)], JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(219642), ht_effect_values[JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22496)]);
             }
             else
             {
-                effectValue = ht_effect_values[Lang.Get(22520)].ToString();
+                effectValue = ht_effect_values[JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22520)].ToString();
             }
         }
 
-        string nameKey = Lang.Get(216370) + str;
+        string nameKey = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(216370) + str;
         if (!Lang.Contains(nameKey))
         {
             return null;
         }
 
         string effectName = Lang.GetString(nameKey);
-        string jiahao = is_has_jiahao ? Lang.Get(219648) : "";
+        string jiahao = is_has_jiahao ? JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(219648) : "";
 
         if (!has_value_str)
         {
-            return string.Format(Lang.Get(2678), is_show_name ? effectName : "");
+            return string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(2678), is_show_name ? effectName : "");
         }
 
-        return string.Format(Lang.Get(219654), is_show_name ? effectName : "", split_str, jiahao, effectValue);
+        return string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(219654), is_show_name ? effectName : "", split_str, jiahao, effectValue);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -25,9 +25,9 @@ public class RoleHeadDetailPanel : MyPanel2 {
 
 		_model = PluginMM.role.model;
 
-		_exp_slider = base.FindChild<ClipSlider> (ProtoManager.GetString(508622), false, true);
+		_exp_slider = base.FindChild<ClipSlider> (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508622), false, true);
 
-		_exp_info = base.FindChild (ProtoManager.GetString(508680), false, true);
+		_exp_info = base.FindChild (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508680), false, true);
 
 		if (this._time_info != null) {
 			return;
@@ -40,13 +40,13 @@ public class RoleHeadDetailPanel : MyPanel2 {
 		LoversInfo info = PluginMM.lovers.model.lovers_info;
 		if (info != null && info.lover_cid != 0) {
 
-			base.FindChild (ProtoManager.GetString(508732), false, true).SetActive (true);
+			base.FindChild (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508732), false, true).SetActive (true);
         } else {
 
-			base.FindChild (ProtoManager.GetString(508732), false, true).SetActive (false);
+			base.FindChild (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508732), false, true).SetActive (false);
 		}
 
-		_cd = mygui_ext.FindChild<Image>(base.gameObject, ProtoManager.GetString(245432), false, true);
+		_cd = mygui_ext.FindChild<Image>(base.gameObject, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(245432), false, true);
 		PluginMM.role.model.RoleChangeEvent += HandleRoleChangeEvent;
 
 		PluginMM.lovers.model.LoversInfoUpEvent +=HandleLoverChangeEvent;
@@ -56,7 +56,7 @@ public class RoleHeadDetailPanel : MyPanel2 {
 
     protected override void OnUpdate()
     {
-        GameObject gameObject = FindChild(ProtoManager.GetString(508732), false, true);
+        GameObject gameObject = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508732), false, true);
 		if (gameObject == null) {
 			return;
 		}
@@ -68,10 +68,10 @@ public class RoleHeadDetailPanel : MyPanel2 {
 		}
 		_cd.fillAmount = 1 - progress;
 		if (_time_info.start == 0 || now - _time_info.start >= this.zhaohuancd) {
-			mygui_ext.SetText (mygui_ext.FindChild (gameObject, ProtoManager.GetString(508754), false, true), "");
+			mygui_ext.SetText (mygui_ext.FindChild (gameObject, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508754), false, true), "");
 		} else {
 			int finalTime = (int)(this.zhaohuancd + _time_info.start - now);
-			mygui_ext.SetText (mygui_ext.FindChild (gameObject, ProtoManager.GetString(508754), false, true), finalTime.ToString ());
+			mygui_ext.SetText (mygui_ext.FindChild (gameObject, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508754), false, true), finalTime.ToString ());
 		}
 	}
 
@@ -82,15 +82,15 @@ public class RoleHeadDetailPanel : MyPanel2 {
 	private void HandleLoverChangeEvent () {
 		LoversInfo info = PluginMM.lovers.model.lovers_info;
 		if (info != null) {
-			Debug.Log (ProtoManager.GetString(508770) + info.lover_cid);
+			Debug.Log (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508770) + info.lover_cid);
 		}
 		bool flag = info != null && PluginMM.lovers.model.IsMarried ();
 		if (flag) {
 
-			FindChild (ProtoManager.GetString(508732), false, true).SetActive (true);
+			FindChild (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508732), false, true).SetActive (true);
 		} else {
 
-			FindChild (ProtoManager.GetString(508732), false, true).SetActive (false);
+			FindChild (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508732), false, true).SetActive (false);
 		}
 		this.UpdateUI ();
 	}
@@ -106,22 +106,22 @@ public class RoleHeadDetailPanel : MyPanel2 {
 		Character info = _model.role;
 		if(master_level!=0)
 		{
-			base.SetText (ProtoManager.GetString(18962), string.Format (ProtoManager.GetString(508820), new object[] {
+			base.SetText (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18962), string.Format (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508820), new object[] {
 				info.nick,
-				Lang.GetString(ProtoManager.GetString(508894)),
+				Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508894)),
 				master_level
 			}));
 		}
 		else
 		{   
-			base.SetText (ProtoManager.GetString(18962), string.Format (ProtoManager.GetString(289272), new object[] {
+			base.SetText (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18962), string.Format (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(289272), new object[] {
 				info.nick,
 				info.level
 			}));
 		}
 		float num = (float)info.exp / (float)info.upgrade_exp;
 		this._exp_slider.Value = num;
-		mygui_ext.SetText(_exp_info, string.Format(ProtoManager.GetString(210066), info.exp, info.upgrade_exp));
+		mygui_ext.SetText(_exp_info, string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(210066), info.exp, info.upgrade_exp));
 	}
 
 	private void UpdateUI () {
@@ -129,15 +129,15 @@ public class RoleHeadDetailPanel : MyPanel2 {
 
 		Character info = _model.role;
 
-		base.SetText (ProtoManager.GetString(508930), string.Format(ProtoManager.GetString(210066), info.vit, 150));
+		base.SetText (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508930), string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(210066), info.vit, 150));
 		try {
-			base.SetActive (ProtoManager.GetString(508954), true);
+			base.SetActive (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508954), true);
 
 			bool flag = info.player_id != 0L;
 			if (flag) {
-				base.SetText (ProtoManager.GetString(508964), info.player_id.ToString ());
+				base.SetText (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508964), info.player_id.ToString ());
 			} else {
-				base.SetText (ProtoManager.GetString(508964), BaseMM.login.model.account_info.pid);
+				base.SetText (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508964), BaseMM.login.model.account_info.pid);
 			}
 		} catch (Exception) {
 		}
@@ -150,18 +150,18 @@ public class RoleHeadDetailPanel : MyPanel2 {
 			DateTime timeFromStamp = TimeUtils.GetTimeFromStamp (num / 1000L);
 			string str;
 			if (timeFromStamp.Day == DateTime.Now.Day) {
-				str = Lang.GetString(ProtoManager.GetString(509050));
+				str = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509050));
 			} else {
-				str = Lang.GetString(ProtoManager.GetString(509078));
+				str = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509078));
 			}
-			base.SetText (ProtoManager.GetString(508986), str + string.Format (ProtoManager.GetString(509114), timeFromStamp));
+			base.SetText (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508986), str + string.Format (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509114), timeFromStamp));
 		}
 		else
 		{
-			base.SetText (ProtoManager.GetString(508986), Lang.GetString(ProtoManager.GetString(509020)));
+			base.SetText (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508986), Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509020)));
 		}
 
-		base.SetText (ProtoManager.GetString(509136), string.Format(ProtoManager.GetString(210066), info.endurance, 50));
+		base.SetText (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509136), string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(210066), info.endurance, 50));
 		bool flag7 = info.endurance < 50;
         if (flag7)
         {
@@ -171,18 +171,18 @@ public class RoleHeadDetailPanel : MyPanel2 {
 			DateTime timeFromStamp = TimeUtils.GetTimeFromStamp (num / 1000L);
 			string str;
 			if (timeFromStamp.Day == DateTime.Now.Day) {
-				str = Lang.GetString(ProtoManager.GetString(509050));
+				str = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509050));
 			} else {
-				str = Lang.GetString(ProtoManager.GetString(509078));
+				str = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509078));
 			}
-			base.SetText (ProtoManager.GetString(509162), str + string.Format (ProtoManager.GetString(509114), timeFromStamp));
+			base.SetText (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509162), str + string.Format (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509114), timeFromStamp));
         }
 		else
 		{
-			base.SetText (ProtoManager.GetString(509162), Lang.GetString(ProtoManager.GetString(509020)));
+			base.SetText (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509162), Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509020)));
 		}
 
-		base.SetText (ProtoManager.GetString(509196), string.Format(ProtoManager.GetString(210066), info.action_power, 10));
+		base.SetText (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509196), string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(210066), info.action_power, 10));
 		bool flag5 = info.action_power < 10;
         if (flag5)
         {
@@ -191,29 +191,29 @@ public class RoleHeadDetailPanel : MyPanel2 {
 			DateTime timeFromStamp = TimeUtils.GetTimeFromStamp (num / 1000L);
 			string str;
 			if (timeFromStamp.Day == DateTime.Now.Day) {
-				str = Lang.GetString(ProtoManager.GetString(509050));
+				str = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509050));
 			} else {
-				str = Lang.GetString(ProtoManager.GetString(509078));
+				str = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509078));
 			}
-			base.SetText (ProtoManager.GetString(509224), str + string.Format (ProtoManager.GetString(509114), timeFromStamp));
+			base.SetText (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509224), str + string.Format (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509114), timeFromStamp));
 		}
 		else
 		{
-			base.SetText (ProtoManager.GetString(509224), Lang.GetString(ProtoManager.GetString(509020)));
+			base.SetText (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509224), Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509020)));
 		}
 
         bool item = PluginMM.func_open.IsFuncOpen (160);
-		base.SetActive (ProtoManager.GetString(509262), item);
-		base.SetActive (ProtoManager.GetString(22134), item);
+		base.SetActive (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509262), item);
+		base.SetActive (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22134), item);
 
-		mygui_ext.SetSprite (base.FindChild (ProtoManager.GetString(339600), false, true), PluginMM.role.model.GetHeadFramePath (info.head_frame_id));
+		mygui_ext.SetSprite (base.FindChild (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(339600), false, true), PluginMM.role.model.GetHeadFramePath (info.head_frame_id));
 
-		mygui_ext.SetRawImage (base.FindChild (ProtoManager.GetString(378236), false, true), PluginMM.role.model.GetHeadPath (info.head_id,info.prof, info.gender));
+		mygui_ext.SetRawImage (base.FindChild (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(378236), false, true), PluginMM.role.model.GetHeadPath (info.head_id,info.prof, info.gender));
 
 		LoversInfo loversInfo = PluginMM.lovers.model.lovers_info;
-		GameObject lover_head = base.FindChild (ProtoManager.GetString(508732), false, true);
+		GameObject lover_head = base.FindChild (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508732), false, true);
 		if (lover_head != null && loversInfo != null) {
-			mygui_ext.SetRawImage (base.FindChild (ProtoManager.GetString(509290), false, true), PluginMM.role.model.GetHeadPath (loversInfo.head_id, loversInfo.lover_prof,loversInfo.lover_gender));
+			mygui_ext.SetRawImage (base.FindChild (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509290), false, true), PluginMM.role.model.GetHeadPath (loversInfo.head_id, loversInfo.lover_prof,loversInfo.lover_gender));
 		}
     }
 
@@ -221,12 +221,12 @@ public class RoleHeadDetailPanel : MyPanel2 {
 
 	protected override void OnClick (string id) {
 
-		if (id == ProtoManager.GetString(509322)) {
+		if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509322)) {
 			PluginMM.plugin_loader.Relogin (false, true, false, delegate {
 				this.PlayHide ();
 			});
         }
-		else if (id == ProtoManager.GetString(341890))
+		else if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(341890))
 		{
 			bool flag9 = PluginMM.scene.model.scene_base.scene_sort_id == 1;
             if (flag9)
@@ -235,10 +235,10 @@ public class RoleHeadDetailPanel : MyPanel2 {
             }
             else
             {
-				BaseMM.notice.ShowTip(Lang.GetString(ProtoManager.GetString(509342)), false, false);
+				BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509342)), false, false);
             }
 		}
-        else if (id == ProtoManager.GetString(508732))
+        else if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(508732))
         {
             if (Time.time > _time_info.end)
             {
@@ -246,16 +246,16 @@ public class RoleHeadDetailPanel : MyPanel2 {
 
 				_time_info.end = Time.time + zhaohuancd;
 
-				Debug.Log(ProtoManager.GetString(509376));
+				Debug.Log(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509376));
 
 				_model.SendZhaohuanLover();
 			}
 			else
 			{
-				BaseMM.notice.ShowTip(Lang.GetString(ProtoManager.GetString(509418)), false, false);
+				BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509418)), false, false);
 			}
         }
-        else if (id == ProtoManager.GetString(339600))
+        else if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(339600))
         {
 			bool isFuncOpen = PluginMM.func_open.IsFuncOpen (239);
             if (!isFuncOpen)
@@ -265,12 +265,12 @@ public class RoleHeadDetailPanel : MyPanel2 {
 
 			List<SimpleMenuItem> menus = new List<SimpleMenuItem> ();
 			menus.Add (new SimpleMenuItem {
-				title = Lang.GetString(ProtoManager.GetString(509462)),
+				title = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509462)),
 				select_index = 1
 			});
 			if (PluginMM.func_open.IsFuncOpen (247)) {
 				menus.Add (new SimpleMenuItem {
-					title = Lang.GetString(ProtoManager.GetString(509496)),
+					title = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509496)),
 					select_index = 2
 				});
 			}

@@ -18,19 +18,19 @@ public static CPBMessageInfo GetPBMsgInfo()
                 gs_PBMsgInfo.strMsgName = "SnowmanRankInfo";
                 gs_PBMsgInfo.tpCreateMsg = typeof(SnowmanRankInfo);
             CPBFieldInfo FldInfo_rank_999 = new CPBFieldInfo(1, "rank", false, false, null, 
-                                 typeof(Byte), FieldType.UInt8, false, false);
+                                 typeof(Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(FldInfo_rank_999);
             CPBFieldInfo FldInfo_nick_1000 = new CPBFieldInfo(2, "nick", false, false, null, 
-                                 typeof(String), FieldType.String, false, false);
+                                 typeof(String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(FldInfo_nick_1000);
             CPBFieldInfo FldInfo_score_1001 = new CPBFieldInfo(3, "score", false, false, null, 
-                                 typeof(Int32), FieldType.Int32, false, false);
+                                 typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(FldInfo_score_1001);
             CPBFieldInfo FldInfo_prof_1002 = new CPBFieldInfo(4, "prof", false, false, null, 
-                                 typeof(Byte), FieldType.UInt8, false, false);
+                                 typeof(Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(FldInfo_prof_1002);
             CPBFieldInfo FldInfo_gcid_1003 = new CPBFieldInfo(5, "gcid", false, false, null, 
-                                 typeof(UInt64), FieldType.UInt64, false, false);
+                                 typeof(UInt64), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
             gs_PBMsgInfo.AddFldInfo(FldInfo_gcid_1003);
             gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -25,13 +25,13 @@ namespace PackGang
                     gs_PBMsgInfo.strPkgName = global::PackGang._MiscData.UTF8Decode(@"PackGang");
                     gs_PBMsgInfo.strMsgName = global::PackGang._MiscData.UTF8Decode(@"JirenApply");
                     gs_PBMsgInfo.tpCreateMsg = typeof(JirenApply);
-                    kFld = new CPBFieldInfo(1, global::PackGang._MiscData.UTF8Decode(@"cid"), false, false, null, typeof(int), PER.ePER_VARIANT, false, false);
+                    kFld = new CPBFieldInfo(1, global::PackGang._MiscData.UTF8Decode(@"cid"), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(kFld);
-                    kFld = new CPBFieldInfo(3, global::PackGang._MiscData.UTF8Decode(@"nick"), false, true, null, typeof(string), PER.ePER_STRING, false, false);
+                    kFld = new CPBFieldInfo(3, global::PackGang._MiscData.UTF8Decode(@"nick"), false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                     gs_PBMsgInfo.AddFldInfo(kFld);
-                    kFld = new CPBFieldInfo(4, global::PackGang._MiscData.UTF8Decode(@"level"), false, true, null, typeof(ushort), PER.ePER_TRUN_VARIANT, false, false);
+                    kFld = new CPBFieldInfo(4, global::PackGang._MiscData.UTF8Decode(@"level"), false, true, null, typeof(ushort), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT16, false, false);
                     gs_PBMsgInfo.AddFldInfo(kFld);
-                    kFld = new CPBFieldInfo(5, global::PackGang._MiscData.UTF8Decode(@"apply_time"), false, true, null, typeof(int), PER.ePER_VARIANT, false, false);
+                    kFld = new CPBFieldInfo(5, global::PackGang._MiscData.UTF8Decode(@"apply_time"), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(kFld);
                     gs_PBMsgInfo.AddFldInfoFinished();
                 }
@@ -138,19 +138,19 @@ namespace PackGang
                     gs_PBMsgInfo.strPkgName = global::PackGang._MiscData.UTF8Decode(@"PackGang");
                     gs_PBMsgInfo.strMsgName = global::PackGang._MiscData.UTF8Decode(@"JoinApply");
                     gs_PBMsgInfo.tpCreateMsg = typeof(JoinApply);
-                    kFld = new CPBFieldInfo(1, global::PackGang._MiscData.UTF8Decode(@"cid"), false, false, null, typeof(int), PER.ePER_VARIANT, false, false);
+                    kFld = new CPBFieldInfo(1, global::PackGang._MiscData.UTF8Decode(@"cid"), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(kFld);
-                    kFld = new CPBFieldInfo(2, global::PackGang._MiscData.UTF8Decode(@"nick"), false, true, null, typeof(string), PER.ePER_STRING, false, false);
+                    kFld = new CPBFieldInfo(2, global::PackGang._MiscData.UTF8Decode(@"nick"), false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                     gs_PBMsgInfo.AddFldInfo(kFld);
-                    kFld = new CPBFieldInfo(3, global::PackGang._MiscData.UTF8Decode(@"level"), false, true, null, typeof(ushort), PER.ePER_TRUN_VARIANT, false, false);
+                    kFld = new CPBFieldInfo(3, global::PackGang._MiscData.UTF8Decode(@"level"), false, true, null, typeof(ushort), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT16, false, false);
                     gs_PBMsgInfo.AddFldInfo(kFld);
-                    kFld = new CPBFieldInfo(4, global::PackGang._MiscData.UTF8Decode(@"apply_time"), false, true, null, typeof(int), PER.ePER_VARIANT, false, false);
+                    kFld = new CPBFieldInfo(4, global::PackGang._MiscData.UTF8Decode(@"apply_time"), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(kFld);
-                    kFld = new CPBFieldInfo(5, global::PackGang._MiscData.UTF8Decode(@"fight_capacity"), false, true, null, typeof(long), PER.ePER_VARIANT64, false, false);
+                    kFld = new CPBFieldInfo(5, global::PackGang._MiscData.UTF8Decode(@"fight_capacity"), false, true, null, typeof(long), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
                     gs_PBMsgInfo.AddFldInfo(kFld);
-                    kFld = new CPBFieldInfo(6, global::PackGang._MiscData.UTF8Decode(@"gender"), false, true, null, typeof(byte), PER.ePER_FIX8, false, false);
+                    kFld = new CPBFieldInfo(6, global::PackGang._MiscData.UTF8Decode(@"gender"), false, true, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                     gs_PBMsgInfo.AddFldInfo(kFld);
-                    kFld = new CPBFieldInfo(7, global::PackGang._MiscData.UTF8Decode(@"prof"), false, true, null, typeof(byte), PER.ePER_FIX8, false, false);
+                    kFld = new CPBFieldInfo(7, global::PackGang._MiscData.UTF8Decode(@"prof"), false, true, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                     gs_PBMsgInfo.AddFldInfo(kFld);
                     gs_PBMsgInfo.AddFldInfoFinished();
                 }

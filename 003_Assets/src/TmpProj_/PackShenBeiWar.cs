@@ -19,27 +19,27 @@ namespace PackShenBeiWar
 
 			  gs_PBMsgInfo.tpCreateMsg = typeof(global::PackShenBeiWar.PKM2C_SHENBEIWAR_END_RANKS);
 			  {
-				var fldInfo = new pbc::CPBFieldInfo(1, "win_zhenyin_id", false, false, null, typeof(int), pbc::PBToken.Int32, false, false);
+				var fldInfo = new pbc::CPBFieldInfo(1, "win_zhenyin_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 			  }
 
 			  {
-				var fldInfo = new pbc::CPBFieldInfo(2, "lose_zhenyin_id", false, false, null, typeof(int), pbc::PBToken.Int32, false, false);
+				var fldInfo = new pbc::CPBFieldInfo(2, "lose_zhenyin_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 			  }
 
 			  {
-				var fldInfo = new pbc::CPBFieldInfo(3, "win_info", true, true, global::PackShenBeiWar.ShenBeiWarEndInfo.GetPBMsgInfo(), typeof(List<global::PackShenBeiWar.ShenBeiWarEndInfo>), pbc::PBToken.A_MAINMSG, false, false);
+				var fldInfo = new pbc::CPBFieldInfo(3, "win_info", true, true, global::PackShenBeiWar.ShenBeiWarEndInfo.GetPBMsgInfo(), typeof(List<global::PackShenBeiWar.ShenBeiWarEndInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 			  }
 
 			  {
-				var fldInfo = new pbc::CPBFieldInfo(4, "lose_info", true, true, global::PackShenBeiWar.ShenBeiWarEndInfo.GetPBMsgInfo(), typeof(List<global::PackShenBeiWar.ShenBeiWarEndInfo>), pbc::PBToken.A_MAINMSG, false, false);
+				var fldInfo = new pbc::CPBFieldInfo(4, "lose_info", true, true, global::PackShenBeiWar.ShenBeiWarEndInfo.GetPBMsgInfo(), typeof(List<global::PackShenBeiWar.ShenBeiWarEndInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 			  }
 
 			  {
-				var fldInfo = new pbc::CPBFieldInfo(5, "zhen_yin_score", true, true, global::PackShenBeiWar.ShenBeiZhenYinScore.GetPBMsgInfo(), typeof(List<global::PackShenBeiWar.ShenBeiZhenYinScore>), pbc::PBToken.A_MAINMSG, false, false);
+				var fldInfo = new pbc::CPBFieldInfo(5, "zhen_yin_score", true, true, global::PackShenBeiWar.ShenBeiZhenYinScore.GetPBMsgInfo(), typeof(List<global::PackShenBeiWar.ShenBeiZhenYinScore>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 			  }
 
@@ -114,7 +114,7 @@ namespace PackShenBeiWar
 
 			  gs_PBMsgInfo.tpCreateMsg = typeof(global::PackShenBeiWar.PKM2C_SHENBEIWAR_SHENBEI_GETSCORE);
 			  {
-				var fldInfo = new pbc::CPBFieldInfo(1, "pos", false, false, global::PackLinwei.pos.GetPBMsgInfo(), typeof(global::PackLinwei.pos), pbc::PBToken.A_MAINMSG, false, false);
+				var fldInfo = new pbc::CPBFieldInfo(1, "pos", false, false, global::PackLinwei.pos.GetPBMsgInfo(), typeof(global::PackLinwei.pos), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 			  }
 

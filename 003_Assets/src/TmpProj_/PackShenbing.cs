@@ -19,17 +19,17 @@ namespace PackShenbing
 
 			  gs_PBMsgInfo.tpCreateMsg = typeof(global::PackShenbing.element_power);
 			  {
-				var fldInfo = new pbc::CPBFieldInfo(1, "element", false, false, null, typeof(int), pbc::PBToken.Int32, false, false);
+				var fldInfo = new pbc::CPBFieldInfo(1, "element", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 			  }
 
 			  {
-				var fldInfo = new pbc::CPBFieldInfo(2, "star", false, false, null, typeof(int), pbc::PBToken.Int32, false, false);
+				var fldInfo = new pbc::CPBFieldInfo(2, "star", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 			  }
 
 			  {
-				var fldInfo = new pbc::CPBFieldInfo(3, "exp", false, false, null, typeof(int), pbc::PBToken.Int32, false, false);
+				var fldInfo = new pbc::CPBFieldInfo(3, "exp", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 			  }
 
@@ -84,32 +84,32 @@ namespace PackShenbing
 
 			  gs_PBMsgInfo.tpCreateMsg = typeof(global::PackShenbing.shenbing_info);
 			  {
-				var fldInfo = new pbc::CPBFieldInfo(1, "sort_id", false, false, null, typeof(int), pbc::PBToken.Int32, false, false);
+				var fldInfo = new pbc::CPBFieldInfo(1, "sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 			  }
 
 			  {
-				var fldInfo = new pbc::CPBFieldInfo(2, "elements", true, true, global::PackShenbing.element_power.GetPBMsgInfo(), typeof(List<global::PackShenbing.element_power>), pbc::PBToken.A_MAINMSG, false, false);
+				var fldInfo = new pbc::CPBFieldInfo(2, "elements", true, true, global::PackShenbing.element_power.GetPBMsgInfo(), typeof(List<global::PackShenbing.element_power>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 			  }
 
 			  {
-				var fldInfo = new pbc::CPBFieldInfo(3, "level", false, false, null, typeof(int), pbc::PBToken.Int32, false, false);
+				var fldInfo = new pbc::CPBFieldInfo(3, "level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 			  }
 
 			  {
-				var fldInfo = new pbc::CPBFieldInfo(4, "tunshi", false, true, null, typeof(bool), pbc::PBToken.Bool, false, false);
+				var fldInfo = new pbc::CPBFieldInfo(4, "tunshi", false, true, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 			  }
 
 			  {
-				var fldInfo = new pbc::CPBFieldInfo(5, "name", false, true, null, typeof(string), pbc::PBToken.String, false, false);
+				var fldInfo = new pbc::CPBFieldInfo(5, "name", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 			  }
 
 			  {
-				var fldInfo = new pbc::CPBFieldInfo(6, "ts_close", false, true, null, typeof(bool), pbc::PBToken.Bool, false, false);
+				var fldInfo = new pbc::CPBFieldInfo(6, "ts_close", false, true, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 			  }
 
@@ -214,7 +214,7 @@ namespace PackShenbing
 
 			  gs_PBMsgInfo.tpCreateMsg = typeof(global::PackShenbing.M2C_SHENBING_GET);
 			  {
-				var fldInfo = new pbc::CPBFieldInfo(1, "shenbing", true, true, global::PackShenbing.shenbing_info.GetPBMsgInfo(), typeof(List<global::PackShenbing.shenbing_info>), pbc::PBToken.A_MAINMSG, false, false);
+				var fldInfo = new pbc::CPBFieldInfo(1, "shenbing", true, true, global::PackShenbing.shenbing_info.GetPBMsgInfo(), typeof(List<global::PackShenbing.shenbing_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 			  }
 

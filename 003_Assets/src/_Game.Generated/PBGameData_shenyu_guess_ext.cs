@@ -20,13 +20,13 @@ namespace PackShenYuGuess
                 gs_PBMsgInfo.strPkgName = "PackShenYuGuess";
                 gs_PBMsgInfo.strMsgName = "C2B_SHENYU_GUESS_EXECUTE";
                 CPBFieldInfo fieldInfo;
-                fieldInfo = new CPBFieldInfo(1, "top1_unique_key", false, false, null, typeof(string), EPBFieldType.TYPE_STR, false, false);
+                fieldInfo = new CPBFieldInfo(1, "top1_unique_key", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new CPBFieldInfo(2, "top2_unique_key", false, false, null, typeof(string), EPBFieldType.TYPE_STR, false, false);
+                fieldInfo = new CPBFieldInfo(2, "top2_unique_key", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new CPBFieldInfo(3, "top3_unique_key", false, false, null, typeof(string), EPBFieldType.TYPE_STR, false, false);
+                fieldInfo = new CPBFieldInfo(3, "top3_unique_key", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new CPBFieldInfo(4, "silver", false, false, null, typeof(int), EPBFieldType.TYPE_INT32, false, false);
+                fieldInfo = new CPBFieldInfo(4, "silver", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -73,9 +73,9 @@ namespace PackShenYuGuess
                 gs_PBMsgInfo.strPkgName = "PackShenYuGuess";
                 gs_PBMsgInfo.strMsgName = "B2C_SHENYU_GUESS_EXECUTE";
                 CPBFieldInfo fieldInfo;
-                fieldInfo = new CPBFieldInfo(1, "my_guess", false, false, ShenYuGuessMy.GetPBMsgInfo(), typeof(ShenYuGuessMy), EPBFieldType.TYPE_MSG, false, false);
+                fieldInfo = new CPBFieldInfo(1, "my_guess", false, false, ShenYuGuessMy.GetPBMsgInfo(), typeof(ShenYuGuessMy), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new CPBFieldInfo(2, "remain_num", false, false, null, typeof(int), EPBFieldType.TYPE_INT32, false, false);
+                fieldInfo = new CPBFieldInfo(2, "remain_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -22,13 +22,13 @@ namespace PackToplist
                 C2B_TOPLIST_GET.gs_PBMsgInfo.strPkgName = "PackToplist";
                 C2B_TOPLIST_GET.gs_PBMsgInfo.strMsgName = "C2B_TOPLIST_GET";
                 C2B_TOPLIST_GET.gs_PBMsgInfo.tpCreateMsg = typeof(C2B_TOPLIST_GET);
-                fieldInfo = new PBBase.CPBFieldInfo(1, "sort_id", false, false, null, typeof(int), PBBase.DataType.Int, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(1, "sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 C2B_TOPLIST_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new PBBase.CPBFieldInfo(2, "start_rank", false, false, null, typeof(int), PBBase.DataType.Int, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(2, "start_rank", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 C2B_TOPLIST_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new PBBase.CPBFieldInfo(3, "num", false, false, null, typeof(int), PBBase.DataType.Int, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(3, "num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 C2B_TOPLIST_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new PBBase.CPBFieldInfo(4, "is_get_all", false, false, null, typeof(bool), PBBase.DataType.Bool, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(4, "is_get_all", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                 C2B_TOPLIST_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 C2B_TOPLIST_GET.gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -104,13 +104,13 @@ namespace PackToplist
                 C2PKB_TOPLIST_GET.gs_PBMsgInfo.strPkgName = "PackToplist";
                 C2PKB_TOPLIST_GET.gs_PBMsgInfo.strMsgName = "C2PKB_TOPLIST_GET";
                 C2PKB_TOPLIST_GET.gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_TOPLIST_GET);
-                fieldInfo = new PBBase.CPBFieldInfo(1, "sort_id", false, false, null, typeof(int), PBBase.DataType.Int, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(1, "sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 C2PKB_TOPLIST_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new PBBase.CPBFieldInfo(2, "start_rank", false, false, null, typeof(int), PBBase.DataType.Int, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(2, "start_rank", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 C2PKB_TOPLIST_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new PBBase.CPBFieldInfo(3, "num", false, false, null, typeof(int), PBBase.DataType.Int, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(3, "num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 C2PKB_TOPLIST_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new PBBase.CPBFieldInfo(4, "is_get_all", false, false, null, typeof(bool), PBBase.DataType.Bool, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(4, "is_get_all", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                 C2PKB_TOPLIST_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 C2PKB_TOPLIST_GET.gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -190,21 +190,21 @@ namespace PackToplist
                 B2C_TOPLIST_GET.gs_PBMsgInfo.strPkgName = "PackToplist";
                 B2C_TOPLIST_GET.gs_PBMsgInfo.strMsgName = "B2C_TOPLIST_GET";
                 B2C_TOPLIST_GET.gs_PBMsgInfo.tpCreateMsg = typeof(B2C_TOPLIST_GET);
-                fieldInfo = new PBBase.CPBFieldInfo(1, "sort_id", false, false, null, typeof(int), PBBase.DataType.Int, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(1, "sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 B2C_TOPLIST_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new PBBase.CPBFieldInfo(2, "start_rank", false, false, null, typeof(int), PBBase.DataType.Int, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(2, "start_rank", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 B2C_TOPLIST_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new PBBase.CPBFieldInfo(3, "num", false, false, null, typeof(int), PBBase.DataType.Int, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(3, "num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 B2C_TOPLIST_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new PBBase.CPBFieldInfo(4, "toplist", true, true, ToplistMember.GetPBMsgInfo(), typeof(List<ToplistMember>), PBBase.DataType.Struct, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(4, "toplist", true, true, ToplistMember.GetPBMsgInfo(), typeof(List<ToplistMember>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 B2C_TOPLIST_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new PBBase.CPBFieldInfo(5, "my_rank", false, false, null, typeof(int), PBBase.DataType.Int, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(5, "my_rank", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 B2C_TOPLIST_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new PBBase.CPBFieldInfo(6, "next_up_time", false, false, null, typeof(int), PBBase.DataType.Int, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(6, "next_up_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 B2C_TOPLIST_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new PBBase.CPBFieldInfo(7, "total_num", false, false, null, typeof(int), PBBase.DataType.Int, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(7, "total_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 B2C_TOPLIST_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new PBBase.CPBFieldInfo(8, "my_fc_up_perc", false, true, null, typeof(float), PBBase.DataType.Float, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(8, "my_fc_up_perc", false, true, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
                 B2C_TOPLIST_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 B2C_TOPLIST_GET.gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -326,9 +326,9 @@ namespace PackToplist
                 Top1Entity.gs_PBMsgInfo.strPkgName = "PackToplist";
                 Top1Entity.gs_PBMsgInfo.strMsgName = "Top1Entity";
                 Top1Entity.gs_PBMsgInfo.tpCreateMsg = typeof(Top1Entity);
-                fieldInfo = new PBBase.CPBFieldInfo(1, "sort_id", false, false, null, typeof(int), PBBase.DataType.Int, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(1, "sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 Top1Entity.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new PBBase.CPBFieldInfo(2, "top", false, false, ToplistMember.GetPBMsgInfo(), typeof(ToplistMember), PBBase.DataType.Struct, false, false);
+                fieldInfo = new PBBase.CPBFieldInfo(2, "top", false, false, ToplistMember.GetPBMsgInfo(), typeof(ToplistMember), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 Top1Entity.gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 Top1Entity.gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -26,16 +26,16 @@ namespace PackPkCharm
 
                     CPBFieldInfo tmpInfo = null;
 
-                    tmpInfo = new CPBFieldInfo(1, "unique_key", false, false, null, typeof(string), (int) CPBType.TYPE_STRING, false , false);
+                    tmpInfo = new CPBFieldInfo(1, "unique_key", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
-                    tmpInfo = new CPBFieldInfo(2, "itemid", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    tmpInfo = new CPBFieldInfo(2, "itemid", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
-                    tmpInfo = new CPBFieldInfo(3, "itemnum", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    tmpInfo = new CPBFieldInfo(3, "itemnum", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
-                    tmpInfo = new CPBFieldInfo(4, "goldnum", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    tmpInfo = new CPBFieldInfo(4, "goldnum", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
                 }

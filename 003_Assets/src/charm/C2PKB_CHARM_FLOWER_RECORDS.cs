@@ -27,13 +27,13 @@ namespace PackPkCharm
 
                     CPBFieldInfo tmpInfo = null;
 
-                    tmpInfo = new CPBFieldInfo(1, "type", false, false, null, typeof(byte), (int) CPBType.TYPE_UINT32, false , false);
+                    tmpInfo = new CPBFieldInfo(1, "type", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
-                    tmpInfo = new CPBFieldInfo(2, "from", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    tmpInfo = new CPBFieldInfo(2, "from", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
-                    tmpInfo = new CPBFieldInfo(3, "num", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    tmpInfo = new CPBFieldInfo(3, "num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
                 }

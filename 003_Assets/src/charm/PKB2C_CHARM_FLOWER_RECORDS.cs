@@ -28,16 +28,16 @@ namespace PackPkCharm
 
                     CPBFieldInfo tmpInfo = null;
 
-                    tmpInfo = new CPBFieldInfo(1, "type", false, false, null, typeof(byte), (int) CPBType.TYPE_UINT32, false , false);
+                    tmpInfo = new CPBFieldInfo(1, "type", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
-                    tmpInfo = new CPBFieldInfo(2, "from", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    tmpInfo = new CPBFieldInfo(2, "from", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
-                    tmpInfo = new CPBFieldInfo(3, "records", true, true, CharmRecord.GetPBMsgInfo(), typeof(List<CharmRecord>), (int) CPBType.TYPE_CMSG, false , false);
+                    tmpInfo = new CPBFieldInfo(3, "records", true, true, CharmRecord.GetPBMsgInfo(), typeof(List<CharmRecord>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
-                    tmpInfo = new CPBFieldInfo(4, "total", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    tmpInfo = new CPBFieldInfo(4, "total", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
                 }

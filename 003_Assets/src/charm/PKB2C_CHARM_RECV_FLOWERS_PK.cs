@@ -26,10 +26,10 @@ namespace PackPkCharm
 
                     CPBFieldInfo tmpInfo = null;
 
-                    tmpInfo = new CPBFieldInfo(1, "total_recvnum", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    tmpInfo = new CPBFieldInfo(1, "total_recvnum", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
-                    tmpInfo = new CPBFieldInfo(2, "charm_value", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    tmpInfo = new CPBFieldInfo(2, "charm_value", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
                 }

@@ -26,25 +26,25 @@ namespace PackPkCharm
 
                     CPBFieldInfo tmpInfo = null;
 
-                    tmpInfo = new CPBFieldInfo(1, "unique_key", false, false, null, typeof(string), (int) CPBType.TYPE_STRING, false , false);
+                    tmpInfo = new CPBFieldInfo(1, "unique_key", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
-                    tmpInfo = new CPBFieldInfo(2, "target_charm_value", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    tmpInfo = new CPBFieldInfo(2, "target_charm_value", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
-                    tmpInfo = new CPBFieldInfo(3, "itemid", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    tmpInfo = new CPBFieldInfo(3, "itemid", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
-                    tmpInfo = new CPBFieldInfo(4, "itemnum", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    tmpInfo = new CPBFieldInfo(4, "itemnum", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
-                    tmpInfo = new CPBFieldInfo(5, "changed", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    tmpInfo = new CPBFieldInfo(5, "changed", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
-                    tmpInfo = new CPBFieldInfo(6, "goldnum", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    tmpInfo = new CPBFieldInfo(6, "goldnum", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
-                    tmpInfo = new CPBFieldInfo(7, "newgivenum", false, false, null, typeof(int), (int) CPBType.TYPE_INT32, false , false);
+                    tmpInfo = new CPBFieldInfo(7, "newgivenum", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false , false);
                     gs_PBMsgInfo.AddFldInfo(tmpInfo);
 
                 }

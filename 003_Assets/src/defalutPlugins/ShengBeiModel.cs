@@ -121,9 +121,9 @@ internal class ShengBeiModel : Model
 		{
 			jiang jiang = new jiang();
 			jiang.silver_2 = random.Next() % 100;
-			jiang.nick = string.Format(StringTable.Get(704618), i);
+			jiang.nick = string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(704618), i);
 			jiang.fight_capacity = 1000000 - i * 2455;
-			jiang.unique_key = string.Format(StringTable.Get(704602), i);
+			jiang.unique_key = string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(704602), i);
 			jiang.rank = i + 1;
 			jiang.silver_1 = random.Next() % 100;
 			jiang.zhenying = random.Next() % 3;

@@ -60,9 +60,9 @@ namespace PackG3v3
 				gs_PBMsgInfo.strPkgName = "PackG3v3";
 				gs_PBMsgInfo.strMsgName = "g3v3_camp_result";
 				gs_PBMsgInfo.tpCreateMsg = typeof(g3v3_camp_result);
-				fldInfo = new CPBFieldInfo(1, "camp", false, false, null, typeof(uint), EPBDataType.ePBDataType_UInt32, false, false);
+				fldInfo = new CPBFieldInfo(1, "camp", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(2, "members", true, true, g3v3_member_result.GetPBMsgInfo(), typeof(List<g3v3_member_result>), EPBDataType.ePBDataType_Message, false, false);
+				fldInfo = new CPBFieldInfo(2, "members", true, true, g3v3_member_result.GetPBMsgInfo(), typeof(List<g3v3_member_result>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

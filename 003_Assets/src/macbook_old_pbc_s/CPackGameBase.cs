@@ -57,11 +57,11 @@ namespace PackOutdoor
 				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(142226);
 				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(142588);
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_OUTDOOR_GET_TASK_INFO);
-				fldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114960), false, false, null, typeof(int), CPBType.INT32, false, false);
+				fldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114960), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(142642), false, true, PackLinwei.PKM2C_LINWEI_TASK_GET.GetPBMsgInfo(), typeof(PackLinwei.PKM2C_LINWEI_TASK_GET), CPBType.MESSAGE, false, false);
+				fldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(142642), false, true, PackLinwei.PKM2C_LINWEI_TASK_GET.GetPBMsgInfo(), typeof(PackLinwei.PKM2C_LINWEI_TASK_GET), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(142658), false, true, PackJb.JBTask.GetPBMsgInfo(), typeof(PackJb.JBTask), CPBType.MESSAGE, false, false);
+				fldInfo = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(142658), false, true, PackJb.JBTask.GetPBMsgInfo(), typeof(PackJb.JBTask), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -99,7 +99,7 @@ namespace PackOutdoor
 				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(142226);
 				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(142676);
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_OUTDOOR_TREASURE_POS);
-				fldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18052), false, false, null, typeof(int), CPBType.INT32, false, false);
+				fldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18052), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -27,16 +27,16 @@ public class C2M_MINERAL_WAR_ATTACK : IPBData
 			gs_PBMsgInfo.strPkgName = CPBMsgInfo.ms_mapPackNames[129334];
 			gs_PBMsgInfo.tpCreateMsg = typeof(C2M_MINERAL_WAR_ATTACK);
 			CPBFieldInfo a_PBFieldInfo = new CPBFieldInfo(1, CPBMsgInfo.ms_mapFieldNames[130832], false,false, null,
-															typeof(int), PBType.Type_Int32, false, false);
+															typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
 			a_PBFieldInfo = new CPBFieldInfo(2, CPBMsgInfo.ms_mapFieldNames[129704], false,false, null,
-															typeof(int), PBType.Type_Int32, false, false);
+															typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
 			a_PBFieldInfo = new CPBFieldInfo(3, CPBMsgInfo.ms_mapFieldNames[131518], false,false, null,
-															typeof(int), PBType.Type_Int32, false, false);
+															typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
 			a_PBFieldInfo = new CPBFieldInfo(4, CPBMsgInfo.ms_mapFieldNames[22122], false,true, null,
-															typeof(long), PBType.Type_Int64, false, false);
+															typeof(long), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
 			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}

@@ -26,13 +26,13 @@ public class C2M_MINERAL_WAR_ATTACK_RESULT : IPBData
 			gs_PBMsgInfo.strPkgName = CPBMsgInfo.ms_mapPackNames[129334];
 			gs_PBMsgInfo.tpCreateMsg = typeof(C2M_MINERAL_WAR_ATTACK_RESULT);
 			CPBFieldInfo a_PBFieldInfo = new CPBFieldInfo(1, CPBMsgInfo.ms_mapFieldNames[24076], false,false, null,
-															typeof(bool), PBType.Type_Bool, false, false);
+															typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
 			a_PBFieldInfo = new CPBFieldInfo(2, CPBMsgInfo.ms_mapFieldNames[131826], false,true, null,
-															typeof(bool), PBType.Type_Bool, false, false);
+															typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
 			a_PBFieldInfo = new CPBFieldInfo(3, CPBMsgInfo.ms_mapFieldNames[24092], false,true, null,
-															typeof(string), PBType.Type_String, false, false);
+															typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}

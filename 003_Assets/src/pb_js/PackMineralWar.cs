@@ -57,19 +57,19 @@ namespace PackMineralWar
 						gs_PBMsgInfo.strPkgName = "PackMineralWar";
 						gs_PBMsgInfo.tpCreateMsg = typeof(M2C_MINERAL_WAR_ATTACK_RESULT);
 					
-						lds_field_info = new CPBFieldInfo(1, "is_win", false, false, null, typeof(bool), PBMsgDataTypeEnum.CPB_Boolean, false, false);
+						lds_field_info = new CPBFieldInfo(1, "is_win", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 						gs_PBMsgInfo.AddFldInfo(lds_field_info);
 					
-						lds_field_info = new CPBFieldInfo(2, "attack_mineral", false, false, mineral.GetPBMsgInfo(), typeof(mineral), PBMsgDataTypeEnum.CPB_MSG, false, false);
+						lds_field_info = new CPBFieldInfo(2, "attack_mineral", false, false, mineral.GetPBMsgInfo(), typeof(mineral), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 						gs_PBMsgInfo.AddFldInfo(lds_field_info);
 					
-						lds_field_info = new CPBFieldInfo(3, "attack_type", false, false, null, typeof(int), PBMsgDataTypeEnum.CPB_int32, false, false);
+						lds_field_info = new CPBFieldInfo(3, "attack_type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(lds_field_info);
 					
-						lds_field_info = new CPBFieldInfo(4, "is_miaosha", false, false, null, typeof(bool), PBMsgDataTypeEnum.CPB_Boolean, false, false);
+						lds_field_info = new CPBFieldInfo(4, "is_miaosha", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 						gs_PBMsgInfo.AddFldInfo(lds_field_info);
 					
-						lds_field_info = new CPBFieldInfo(5, "lueduo_num", false, true, null, typeof(int), PBMsgDataTypeEnum.CPB_int32, false, false);
+						lds_field_info = new CPBFieldInfo(5, "lueduo_num", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(lds_field_info);
 					
 						gs_PBMsgInfo.AddFldInfoFinished();
@@ -111,7 +111,7 @@ namespace PackMineralWar
 						gs_PBMsgInfo.strPkgName = "PackMineralWar";
 						gs_PBMsgInfo.tpCreateMsg = typeof(C2B_MINERAL_WAR_REQ_HELP);
 					
-						lds_field_info = new CPBFieldInfo(1, "cid", false, false, null, typeof(int), PBMsgDataTypeEnum.CPB_int32, false, false);
+						lds_field_info = new CPBFieldInfo(1, "cid", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(lds_field_info);
 					
 						gs_PBMsgInfo.AddFldInfoFinished();
@@ -152,7 +152,7 @@ namespace PackMineralWar
 						gs_PBMsgInfo.strPkgName = "PackMineralWar";
 						gs_PBMsgInfo.tpCreateMsg = typeof(M2C_MINERAL_WAR_REQ_HELP);
 					
-						lds_field_info = new CPBFieldInfo(1, "cid", false, false, null, typeof(int), PBMsgDataTypeEnum.CPB_int32, false, false);
+						lds_field_info = new CPBFieldInfo(1, "cid", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(lds_field_info);
 					
 						gs_PBMsgInfo.AddFldInfoFinished();
@@ -200,10 +200,10 @@ namespace PackMineralWar
 						gs_PBMsgInfo.strPkgName = "PackMineralWar";
 						gs_PBMsgInfo.tpCreateMsg = typeof(C2B_MINERAL_WAR_REP_HELP);
 					
-						lds_field_info = new CPBFieldInfo(1, "mcid", false, false, null, typeof(int), PBMsgDataTypeEnum.CPB_int32, false, false);
+						lds_field_info = new CPBFieldInfo(1, "mcid", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(lds_field_info);
 					
-						lds_field_info = new CPBFieldInfo(2, "is_help", false, false, null, typeof(bool), PBMsgDataTypeEnum.CPB_Boolean, false, false);
+						lds_field_info = new CPBFieldInfo(2, "is_help", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 						gs_PBMsgInfo.AddFldInfo(lds_field_info);
 					
 						gs_PBMsgInfo.AddFldInfoFinished();
@@ -251,10 +251,10 @@ namespace PackMineralWar
 						gs_PBMsgInfo.strPkgName = "PackMineralWar";
 						gs_PBMsgInfo.tpCreateMsg = typeof(M2C_MINERAL_WAR_REP_HELP);
 					
-						lds_field_info = new CPBFieldInfo(1, "mcid", false, false, null, typeof(int), PBMsgDataTypeEnum.CPB_int32, false, false);
+						lds_field_info = new CPBFieldInfo(1, "mcid", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(lds_field_info);
 					
-						lds_field_info = new CPBFieldInfo(2, "is_help", false, false, null, typeof(bool), PBMsgDataTypeEnum.CPB_Boolean, false, false);
+						lds_field_info = new CPBFieldInfo(2, "is_help", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 						gs_PBMsgInfo.AddFldInfo(lds_field_info);
 					
 						gs_PBMsgInfo.AddFldInfoFinished();
@@ -302,10 +302,10 @@ namespace PackMineralWar
 						gs_PBMsgInfo.strPkgName = "PackMineralWar";
 						gs_PBMsgInfo.tpCreateMsg = typeof(C2M_MINERAL_WAR_MOVE);
 					
-						lds_field_info = new CPBFieldInfo(1, "dst_city_id", false, false, null, typeof(int), PBMsgDataTypeEnum.CPB_int32, false, false);
+						lds_field_info = new CPBFieldInfo(1, "dst_city_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(lds_field_info);
 					
-						lds_field_info = new CPBFieldInfo(2, "distance", false, false, null, typeof(int), PBMsgDataTypeEnum.CPB_int32, false, false);
+						lds_field_info = new CPBFieldInfo(2, "distance", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(lds_field_info);
 					
 						gs_PBMsgInfo.AddFldInfoFinished();

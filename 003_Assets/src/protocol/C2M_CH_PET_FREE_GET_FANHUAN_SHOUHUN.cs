@@ -23,7 +23,7 @@ namespace PackChPet
                 C2M_CH_PET_FREE_GET_FANHUAN_SHOUHUN.gs_PBMsgInfo.strPkgName = "PackChPet"; //包名
                 C2M_CH_PET_FREE_GET_FANHUAN_SHOUHUN.gs_PBMsgInfo.strMsgName = "C2M_CH_PET_FREE_GET_FANHUAN_SHOUHUN";//本消息的结构体名
                 C2M_CH_PET_FREE_GET_FANHUAN_SHOUHUN.gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CH_PET_FREE_GET_FANHUAN_SHOUHUN); //本消息的类型
-                C2M_CH_PET_FREE_GET_FANHUAN_SHOUHUN.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "arr_ch_pet_id", true, true, null, typeof(List<int>), PBBase.CPBFldInfoFldRule.ERepeated, false, false));
+                C2M_CH_PET_FREE_GET_FANHUAN_SHOUHUN.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "arr_ch_pet_id", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 
                 C2M_CH_PET_FREE_GET_FANHUAN_SHOUHUN.gs_PBMsgInfo.AddFldInfoFinished();
             }

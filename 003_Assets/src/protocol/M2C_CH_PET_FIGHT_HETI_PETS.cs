@@ -23,8 +23,8 @@ namespace PackChPet
                 M2C_CH_PET_FIGHT_HETI_PETS.gs_PBMsgInfo.strPkgName = "PackChPet"; //包名
                 M2C_CH_PET_FIGHT_HETI_PETS.gs_PBMsgInfo.strMsgName = "M2C_CH_PET_FIGHT_HETI_PETS";//本消息的结构体名
                 M2C_CH_PET_FIGHT_HETI_PETS.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_PET_FIGHT_HETI_PETS); //本消息的类型
-                M2C_CH_PET_FIGHT_HETI_PETS.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "fight_ch_pet", false, true, ChPet.GetPBMsgInfo(), typeof(ChPet), PBBase.CPBFldInfoFldRule.ERequired, false, false));
-                M2C_CH_PET_FIGHT_HETI_PETS.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, "heti_ch_pets", true, true, ChPet.GetPBMsgInfo(), typeof(List<ChPet>), PBBase.CPBFldInfoFldRule.ERequired, false, false));
+                M2C_CH_PET_FIGHT_HETI_PETS.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "fight_ch_pet", false, true, ChPet.GetPBMsgInfo(), typeof(ChPet), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
+                M2C_CH_PET_FIGHT_HETI_PETS.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, "heti_ch_pets", true, true, ChPet.GetPBMsgInfo(), typeof(List<ChPet>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
 
                 M2C_CH_PET_FIGHT_HETI_PETS.gs_PBMsgInfo.AddFldInfoFinished();
             }

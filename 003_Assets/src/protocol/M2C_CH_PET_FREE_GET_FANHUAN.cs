@@ -24,9 +24,9 @@ namespace PackChPet
                 M2C_CH_PET_FREE_GET_FANHUAN.gs_PBMsgInfo.strPkgName = "PackChPet"; //包名
                 M2C_CH_PET_FREE_GET_FANHUAN.gs_PBMsgInfo.strMsgName = "M2C_CH_PET_FREE_GET_FANHUAN";//本消息的结构体名
                 M2C_CH_PET_FREE_GET_FANHUAN.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_PET_FREE_GET_FANHUAN); //本消息的类型
-                M2C_CH_PET_FREE_GET_FANHUAN.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "arr_ch_pet_id", true, true, null, typeof(List<int>), PBBase.CPBFldInfoFldRule.ERepeated, false, false));
-                M2C_CH_PET_FREE_GET_FANHUAN.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, "fanhuan_equips", false, true, null, typeof(Hashtable), PBBase.CPBFldInfoFldRule.ERepeated, true, false));
-                M2C_CH_PET_FREE_GET_FANHUAN.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, "add_pet_id2nums", false, true, null, typeof(Hashtable), PBBase.CPBFldInfoFldRule.ERepeated, true, false));
+                M2C_CH_PET_FREE_GET_FANHUAN.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "arr_ch_pet_id", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                M2C_CH_PET_FREE_GET_FANHUAN.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, "fanhuan_equips", false, true, null, typeof(Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false));
+                M2C_CH_PET_FREE_GET_FANHUAN.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, "add_pet_id2nums", false, true, null, typeof(Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false));
 
                 M2C_CH_PET_FREE_GET_FANHUAN.gs_PBMsgInfo.AddFldInfoFinished();
             }

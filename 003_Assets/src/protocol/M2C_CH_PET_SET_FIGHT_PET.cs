@@ -22,7 +22,7 @@ namespace PackChPet
                 M2C_CH_PET_SET_FIGHT_PET.gs_PBMsgInfo.strPkgName = "PackChPet"; //包名
                 M2C_CH_PET_SET_FIGHT_PET.gs_PBMsgInfo.strMsgName = "M2C_CH_PET_SET_FIGHT_PET";//本消息的结构体名
                 M2C_CH_PET_SET_FIGHT_PET.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_PET_SET_FIGHT_PET); //本消息的类型
-                M2C_CH_PET_SET_FIGHT_PET.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), PBBase.CPBFldInfoFldRule.ERepeated, false, false));
+                M2C_CH_PET_SET_FIGHT_PET.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 
                 M2C_CH_PET_SET_FIGHT_PET.gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -23,11 +23,11 @@ namespace PackGangTotem
         gs_PBMsgInfo.tpCreateMsg = typeof(PackGangTotem.GangTotemToplistTitle);
         gs_PBMsgInfo.strPkgName = "PackGangTotem";
         gs_PBMsgInfo.strMsgName = "GangTotemToplistTitle";
-        fld_info = new PBBase.CPBFieldInfo(1, "rank", PBBase.PB_FIELD_TYPE.PB_RULE_REQUIRED, PBBase.PB_DATA_TYPE.PB_UINT8, null, typeof(System.Nullable<byte>), PBBase.CPBFieldInfo.DATA_TYPE_MAP_WIRE_TYPE[(int)PBBase.PB_DATA_TYPE.PB_UINT8], false, false);
+        fld_info = new PBBase.CPBFieldInfo(1, "rank", false, false, null, typeof(System.Nullable<byte>), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
         gs_PBMsgInfo.AddFldInfo(fld_info);
-        fld_info = new PBBase.CPBFieldInfo(2, "title_id", PBBase.PB_FIELD_TYPE.PB_RULE_REQUIRED, PBBase.PB_DATA_TYPE.PB_INT32, null, typeof(System.Nullable<int>), PBBase.CPBFieldInfo.DATA_TYPE_MAP_WIRE_TYPE[(int)PBBase.PB_DATA_TYPE.PB_INT32], false, false);
+        fld_info = new PBBase.CPBFieldInfo(2, "title_id", false, false, null, typeof(System.Nullable<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fld_info);
-        fld_info = new PBBase.CPBFieldInfo(3, "nick", PBBase.PB_FIELD_TYPE.PB_RULE_REQUIRED, PBBase.PB_DATA_TYPE.PB_STRING, null, typeof(string), PBBase.CPBFieldInfo.DATA_TYPE_MAP_WIRE_TYPE[(int)PBBase.PB_DATA_TYPE.PB_STRING], false, false);
+        fld_info = new PBBase.CPBFieldInfo(3, "nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
         gs_PBMsgInfo.AddFldInfo(fld_info);
         gs_PBMsgInfo.AddFldInfoFinished();
       }
@@ -131,15 +131,15 @@ namespace PackGangTotem
         gs_PBMsgInfo.tpCreateMsg = typeof(PackGangTotem.B2C_GANG_TOTEM_CUP_INFO);
         gs_PBMsgInfo.strPkgName = "PackGangTotem";
         gs_PBMsgInfo.strMsgName = "B2C_GANG_TOTEM_CUP_INFO";
-        fld_info = new PBBase.CPBFieldInfo(1, "detail_cup", PBBase.PB_FIELD_TYPE.PB_RULE_REPEATED, PBBase.PB_DATA_TYPE.PB_DECLARED, PackGangTotem.GangTotemCup.GetPBMsgInfo(), typeof(List<PackGangTotem.GangTotemCup>), PBBase.CPBFieldInfo.DATA_TYPE_MAP_WIRE_TYPE[(int)PBBase.PB_DATA_TYPE.PB_DECLARED], false, false);
+        fld_info = new PBBase.CPBFieldInfo(1, "detail_cup", true, true, PackGangTotem.GangTotemCup.GetPBMsgInfo(), typeof(List<PackGangTotem.GangTotemCup>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
         gs_PBMsgInfo.AddFldInfo(fld_info);
-        fld_info = new PBBase.CPBFieldInfo(2, "award_state", PBBase.PB_FIELD_TYPE.PB_RULE_REQUIRED, PBBase.PB_DATA_TYPE.PB_UINT8, null, typeof(System.Nullable<byte>), PBBase.CPBFieldInfo.DATA_TYPE_MAP_WIRE_TYPE[(int)PBBase.PB_DATA_TYPE.PB_UINT8], false, false);
+        fld_info = new PBBase.CPBFieldInfo(2, "award_state", false, false, null, typeof(System.Nullable<byte>), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
         gs_PBMsgInfo.AddFldInfo(fld_info);
-        fld_info = new PBBase.CPBFieldInfo(3, "left_cnt", PBBase.PB_FIELD_TYPE.PB_RULE_OPTIONAL, PBBase.PB_DATA_TYPE.PB_INT32, null, typeof(System.Nullable<int>), PBBase.CPBFieldInfo.DATA_TYPE_MAP_WIRE_TYPE[(int)PBBase.PB_DATA_TYPE.PB_INT32], false, false);
+        fld_info = new PBBase.CPBFieldInfo(3, "left_cnt", false, true, null, typeof(System.Nullable<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fld_info);
-        fld_info = new PBBase.CPBFieldInfo(4, "detail_title", PBBase.PB_FIELD_TYPE.PB_RULE_REPEATED, PBBase.PB_DATA_TYPE.PB_DECLARED, PackGangTotem.GangTotemToplistTitle.GetPBMsgInfo(), typeof(List<PackGangTotem.GangTotemToplistTitle>), PBBase.CPBFieldInfo.DATA_TYPE_MAP_WIRE_TYPE[(int)PBBase.PB_DATA_TYPE.PB_DECLARED], false, false);
+        fld_info = new PBBase.CPBFieldInfo(4, "detail_title", true, true, PackGangTotem.GangTotemToplistTitle.GetPBMsgInfo(), typeof(List<PackGangTotem.GangTotemToplistTitle>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
         gs_PBMsgInfo.AddFldInfo(fld_info);
-        fld_info = new PBBase.CPBFieldInfo(5, "title_id", PBBase.PB_FIELD_TYPE.PB_RULE_OPTIONAL, PBBase.PB_DATA_TYPE.PB_INT32, null, typeof(System.Nullable<int>), PBBase.CPBFieldInfo.DATA_TYPE_MAP_WIRE_TYPE[(int)PBBase.PB_DATA_TYPE.PB_INT32], false, false);
+        fld_info = new PBBase.CPBFieldInfo(5, "title_id", false, true, null, typeof(System.Nullable<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fld_info);
         gs_PBMsgInfo.AddFldInfoFinished();
       }
@@ -269,11 +269,11 @@ namespace PackGangTotem
         gs_PBMsgInfo.tpCreateMsg = typeof(PackGangTotem.B2C_GANG_TOTEM_CUP_WIPE);
         gs_PBMsgInfo.strPkgName = "PackGangTotem";
         gs_PBMsgInfo.strMsgName = "B2C_GANG_TOTEM_CUP_WIPE";
-        fld_info = new PBBase.CPBFieldInfo(1, "left_cnt", PBBase.PB_FIELD_TYPE.PB_RULE_REQUIRED, PBBase.PB_DATA_TYPE.PB_INT32, null, typeof(System.Nullable<int>), PBBase.CPBFieldInfo.DATA_TYPE_MAP_WIRE_TYPE[(int)PBBase.PB_DATA_TYPE.PB_INT32], false, false);
+        fld_info = new PBBase.CPBFieldInfo(1, "left_cnt", false, false, null, typeof(System.Nullable<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fld_info);
-        fld_info = new PBBase.CPBFieldInfo(2, "detail_title", PBBase.PB_FIELD_TYPE.PB_RULE_REPEATED, PBBase.PB_DATA_TYPE.PB_DECLARED, PackGangTotem.GangTotemToplistTitle.GetPBMsgInfo(), typeof(List<PackGangTotem.GangTotemToplistTitle>), PBBase.CPBFieldInfo.DATA_TYPE_MAP_WIRE_TYPE[(int)PBBase.PB_DATA_TYPE.PB_DECLARED], false, false);
+        fld_info = new PBBase.CPBFieldInfo(2, "detail_title", true, true, PackGangTotem.GangTotemToplistTitle.GetPBMsgInfo(), typeof(List<PackGangTotem.GangTotemToplistTitle>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
         gs_PBMsgInfo.AddFldInfo(fld_info);
-        fld_info = new PBBase.CPBFieldInfo(3, "title_id", PBBase.PB_FIELD_TYPE.PB_RULE_REQUIRED, PBBase.PB_DATA_TYPE.PB_INT32, null, typeof(System.Nullable<int>), PBBase.CPBFieldInfo.DATA_TYPE_MAP_WIRE_TYPE[(int)PBBase.PB_DATA_TYPE.PB_INT32], false, false);
+        fld_info = new PBBase.CPBFieldInfo(3, "title_id", false, false, null, typeof(System.Nullable<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fld_info);
         gs_PBMsgInfo.AddFldInfoFinished();
       }

@@ -25,7 +25,7 @@ namespace PackEventWanfa
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_EVENT_WANFA_SUB);
 
 		        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "event_wanfa_id", 
-				    false, false, null, typeof(int), (int)EPBFieldType.INT32_TYPE, false, false));
+				    false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
                 

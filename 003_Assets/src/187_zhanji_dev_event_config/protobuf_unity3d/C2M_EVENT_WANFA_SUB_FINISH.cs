@@ -26,9 +26,9 @@ namespace PackEventWanfa
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_EVENT_WANFA_SUB_FINISH);
 
 		        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "event_sub_id", 
-				    false, false, null, typeof(int), (int)EPBFieldType.INT32_TYPE, false, false));
+				    false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 		        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, "finish_time", 
-				    false, true, null, typeof(int), (int)EPBFieldType.INT32_TYPE, false, false));
+				    false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
                 

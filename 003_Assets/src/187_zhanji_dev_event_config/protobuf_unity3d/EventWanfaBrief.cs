@@ -28,13 +28,13 @@ namespace PackEventWanfa
                 gs_PBMsgInfo.tpCreateMsg = typeof(EventWanfaBrief);
 
 		        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "event_wanfa_id", 
-				    false, false, null, typeof(int), (int)EPBFieldType.INT32_TYPE, false, false));
+				    false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 		        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, "end_time", 
-				    false, false, null, typeof(int), (int)EPBFieldType.INT32_TYPE, false, false));
+				    false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 		        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(3, "sort_id", 
-				    false, false, null, typeof(int), (int)EPBFieldType.INT32_TYPE, false, false));
+				    false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 		        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(4, "is_finish", 
-				    false, false, null, typeof(bool), (int)EPBFieldType.BOOL_TYPE, false, false));
+				    false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
                 

@@ -25,7 +25,7 @@ namespace PackEventWanfa
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_EVENT_WANFA_MAIN);
 
 		        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "data", true, true, 
-				    EventWanfaBrief.GetPBMsgInfo(), typeof(List<EventWanfaBrief>), (int)EPBFieldType.MSG_TYPE, false, false));
+				    EventWanfaBrief.GetPBMsgInfo(), typeof(List<EventWanfaBrief>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
                 

@@ -27,9 +27,9 @@ namespace PackEventWanfa
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_EVENT_WANFA_SUB);
 
 		        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "event_wanfa_id", 
-				    false, false, null, typeof(int), (int)EPBFieldType.INT32_TYPE, false, false));
+				    false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 		        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, "data", true, true, 
-				    EventWanfaDetail.GetPBMsgInfo(), typeof(List<EventWanfaDetail>), (int)EPBFieldType.MSG_TYPE, false, false));
+				    EventWanfaDetail.GetPBMsgInfo(), typeof(List<EventWanfaDetail>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
                 

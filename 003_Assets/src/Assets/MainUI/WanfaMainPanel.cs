@@ -28,37 +28,37 @@ internal class WanfaMainPanel : MPanelSelTab
         switch (label_type)
         {
             case CopySingleDB.ELITE_SINGLE_COPY:
-                key = MornPan.GetInstance().GetTxt(742220);
+                key = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(742220);
                 break;
             case CopySingleDB.COMMON_SINGLE_COPY:
-                key = MornPan.GetInstance().GetTxt(742220);
+                key = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(742220);
                 break;
 
             case HUODONG.HUODONG_GIFT_SEND:
-                key = MornPan.GetInstance().GetTxt(328764);
+                key = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(328764);
                 break;
             case 1013:
-                key = MornPan.GetInstance().GetTxt(735);
+                key = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(735);
                 break;
             case 1014:
                 if (AnnounceData.SHENSHOU_UPGRADE == ((ActiveBase) abase).id) {
-                    key = MornPan.GetInstance().GetTxt(904664);
+                    key = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(904664);
                 }
                 else if (AnnounceData.SHENSHOU_COMPOSE == ((ActiveBase) abase).id) {
-                    key = MornPan.GetInstance().GetTxt(904649);
+                    key = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(904649);
                 }
                 else if (AnnounceData.SHENSHOU_DANLIAN == ((ActiveBase) abase).id) {
-                    key = MornPan.GetInstance().GetTxt(904676);
+                    key = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(904676);
                 }
                 else {
-                    key = MornPan.GetInstance().GetTxt(904725);
+                    key = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(904725);
                 }
                 break;
             case 1016:
                 break;
 
             case CopySingleDB.STORY_COPY:
-                key = MornPan.GetInstance().GetTxt(204561);
+                key = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(204561);
                 break;
             case CopySingleDB.ELITE_BEGIN_MONEYFIGHT:
             case CopySingleDB.ELITE_BEGIN_LIFERACE:
@@ -70,22 +70,22 @@ internal class WanfaMainPanel : MPanelSelTab
             case COMMON_TEST_BEGIN_TYPE:
             case ELITE_RANK_BEGIN_TYPE:
             case COMMON_RANK_BEGIN_TYPE:
-                key = MornPan.GetInstance().GetTxt(742220);
+                key = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(742220);
                 break;
             case CopySingleDB.MID_AUTUMN_COPY:
             {
-                key = MornPan.GetInstance().GetTxt(520168);
+                key = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(520168);
             }
                 break;
             case CopySingleDB.GONGLUE_COPY:
             {
-                key = MornPan.GetInstance().GetTxt(735);
+                key = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(735);
             }
                 break;
             default:
                 Log.LogError("未知的默认标签类型,not impl,{0},{1},{2}", ((ActiveBase) abase).label_type, ((ActiveBase) abase).id,
                     ((ActiveBase) abase).game_title);
-                key = MornPan.GetInstance().GetTxt(742220);
+                key = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(742220);
                 break;
         }
         return key;
@@ -100,13 +100,13 @@ internal class WanfaMainPanel : MPanelSelTab
     protected override void OnInitComp(string id)
     {
         base.OnInitComp(id);
-        if (id != MornPan.GetInstance().GetTxt(705878))
+        if (id != JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(705878))
         {
             return;
         }
-        SetActive(MornPan.GetInstance().GetTxt(512748), false);
+        SetActive(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(512748), false);
 
-        SetFuncOpen(MornPan.GetInstance().GetTxt(512784), 221);
+        SetFuncOpen(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(512784), 221);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -124,14 +124,14 @@ internal class WanfaMainPanel : MPanelSelTab
         GameObject go_bar;
         if (DoubleRewardUtils.IsGlobalOpen(1))
         {
-            go_bar = FindChild(MornPan.GetInstance().GetTxt(742251), false, true);
+            go_bar = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(742251), false, true);
             DoubleRewardUtils.AddFlag_x2(1, go_bar,
                 new Vector2(0, 1),
                 new Vector2(0, -15));
         }
         if (DoubleRewardUtils.IsGlobalOpen(107))
         {
-            go_bar = FindChild(MornPan.GetInstance().GetTxt(580648), false, true);
+            go_bar = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(580648), false, true);
             DoubleRewardUtils.AddFlag_x2(107, go_bar,
                 new Vector2(0, 1),
                 new Vector2(0, -15));
@@ -151,7 +151,7 @@ internal class WanfaMainPanel : MPanelSelTab
             isFuncOpenBaofeng = true;
         }
 
-        SetActive(MornPan.GetInstance().GetTxt(512808), isFuncOpenBaofeng);
+        SetActive(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(512808), isFuncOpenBaofeng);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -184,7 +184,7 @@ internal class WanfaMainPanel : MPanelSelTab
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void AddLeftFlags(object btn_id, bool add)
     {
-        string flag_id = MornPan.GetInstance().GetTxt(704229) + (string) btn_id;
+        string flag_id = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(704229) + (string) btn_id;
 
         if (add)
         {
@@ -199,7 +199,7 @@ internal class WanfaMainPanel : MPanelSelTab
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnClick(string id)
     {
-        if (id == MornPan.GetInstance().GetTxt(512808))
+        if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(512808))
         {
             ActivityTimesPanel panel = new ActivityTimesPanel();
             panel.Show();

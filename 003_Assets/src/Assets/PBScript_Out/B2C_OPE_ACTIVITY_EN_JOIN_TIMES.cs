@@ -33,9 +33,9 @@ namespace PackOpeActivity
                 gs_PBMsgInfo.strPkgName = "PackOpeActivity";
                 gs_PBMsgInfo.strMsgName = "B2C_OPE_ACTIVITY_EN_JOIN_TIMES";
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_OPE_ACTIVITY_EN_JOIN_TIMES);
-                CPBFieldInfo fld_info = new CPBFieldInfo(1, "act_itemid2join_times", false, true, null, typeof(Hashtable), CPBFieldInfo.FieldType.TYPE_INT32, true, false);
+                CPBFieldInfo fld_info = new CPBFieldInfo(1, "act_itemid2join_times", false, true, null, typeof(Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
                 gs_PBMsgInfo.AddFldInfo(fld_info);
-                fld_info = new CPBFieldInfo(2, "last_updated", false, false, null, typeof(int), CPBFieldInfo.FieldType.TYPE_INT32, false, false);
+                fld_info = new CPBFieldInfo(2, "last_updated", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fld_info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

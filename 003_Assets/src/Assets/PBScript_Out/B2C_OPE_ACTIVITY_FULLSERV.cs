@@ -32,9 +32,9 @@ namespace PackOpeActivity
                 gs_PBMsgInfo.strPkgName = "PackOpeActivity";
                 gs_PBMsgInfo.strMsgName = "B2C_OPE_ACTIVITY_FULLSERV";
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_OPE_ACTIVITY_FULLSERV);
-                PBBase.CPBFieldInfo fld_info = new PBBase.CPBFieldInfo(1, "arr_fullserv_act_times", true, true, FullServActTimes.GetPBMsgInfo(), typeof(List<FullServActTimes>), PBBase.CPBFieldInfo.FieldType.TYPE_ARRAY, false, false);
+                PBBase.CPBFieldInfo fld_info = new PBBase.CPBFieldInfo(1, "arr_fullserv_act_times", true, true, FullServActTimes.GetPBMsgInfo(), typeof(List<FullServActTimes>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fld_info);
-                fld_info = new PBBase.CPBFieldInfo(2, "last_updated", false, false, null, typeof(int), PBBase.CPBFieldInfo.FieldType.TYPE_INT32, false, false);
+                fld_info = new PBBase.CPBFieldInfo(2, "last_updated", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fld_info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

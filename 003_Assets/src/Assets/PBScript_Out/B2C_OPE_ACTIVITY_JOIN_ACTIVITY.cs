@@ -47,13 +47,13 @@ namespace PackOpeActivity
                 gs_PBMsgInfo.strPkgName = "PackOpeActivity";
                 gs_PBMsgInfo.strMsgName = "B2C_OPE_ACTIVITY_JOIN_ACTIVITY";
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_OPE_ACTIVITY_JOIN_ACTIVITY);
-                CPBFieldInfo fld_info = new CPBFieldInfo(2, "activity_item_id", false, false, null, typeof(int), CPBFieldInfo.FieldType.TYPE_INT32, false, false);
+                CPBFieldInfo fld_info = new CPBFieldInfo(2, "activity_item_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fld_info);
-                fld_info = new CPBFieldInfo(3, "rand_rewarded_equips", false, true, null, typeof(Hashtable), CPBFieldInfo.FieldType.TYPE_INT32, true, false);
+                fld_info = new CPBFieldInfo(3, "rand_rewarded_equips", false, true, null, typeof(Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
                 gs_PBMsgInfo.AddFldInfo(fld_info);
-                fld_info = new CPBFieldInfo(4, "join_times", false, true, null, typeof(int), CPBFieldInfo.FieldType.TYPE_INT32, false, false);
+                fld_info = new CPBFieldInfo(4, "join_times", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fld_info);
-                fld_info = new CPBFieldInfo(5, "is_lianjin", false, true, null, typeof(bool), CPBFieldInfo.FieldType.TYPE_BOOL, false, false);
+                fld_info = new CPBFieldInfo(5, "is_lianjin", false, true, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                 gs_PBMsgInfo.AddFldInfo(fld_info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -39,11 +39,11 @@ namespace PackOpeActivity
                 gs_PBMsgInfo.strPkgName = "PackOpeActivity";
                 gs_PBMsgInfo.strMsgName = "C2B_OPE_ACTIVITY_JOIN_ACTIVITY";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2B_OPE_ACTIVITY_JOIN_ACTIVITY);
-                CPBFieldInfo fld_info = new CPBFieldInfo(1, "activity_id", false, false, null, typeof(int), CPBFieldInfo.FieldType.TYPE_INT32, false, false);
+                CPBFieldInfo fld_info = new CPBFieldInfo(1, "activity_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fld_info);
-                fld_info = new CPBFieldInfo(2, "activity_item_id", false, false, null, typeof(int), CPBFieldInfo.FieldType.TYPE_INT32, false, false);
+                fld_info = new CPBFieldInfo(2, "activity_item_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fld_info);
-                fld_info = new CPBFieldInfo(3, "join_times", false, true, null, typeof(int), CPBFieldInfo.FieldType.TYPE_INT32, false, false);
+                fld_info = new CPBFieldInfo(3, "join_times", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fld_info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

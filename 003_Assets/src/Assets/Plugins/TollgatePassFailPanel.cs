@@ -32,7 +32,7 @@ internal class TollgatePassFailPanel : MyPanel2
 
     protected override void OnClick(string id)
     {
-        if (id == StrName.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(659362)) 
+        if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(659362)) 
         {
             PlayHide();
             if (ClickRenshuEvent != null)
@@ -40,7 +40,7 @@ internal class TollgatePassFailPanel : MyPanel2
                 ClickRenshuEvent();
             }
         }
-        else if (id == StrName.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(659404)) 
+        else if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(659404)) 
         {
             PlayHide();
             if (ClicReEnterEvent != null)
@@ -72,14 +72,14 @@ internal class TollgatePassFailPanel : MyPanel2
 
         SceneBase scene_base = DB.SceneBaseMap[passed_scene_id];
 
-        mygui_ext.SetText(FindChild(StrName.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(637762)), scene_base.title + StrName.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(2672) + Lang.GetString(StrName.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(637726) + scene_base.difficulty.ToString()));
+        mygui_ext.SetText(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(637762)), scene_base.title + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(2672) + Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(637726) + scene_base.difficulty.ToString()));
 
-        UnityEngine.UI.List list_equips = FindChild<UnityEngine.UI.List>(StrName.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(659448));
+        UnityEngine.UI.List list_equips = FindChild<UnityEngine.UI.List>(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(659448));
         list_equips.UpdateItems(passed_reward_equips, SetEquipItemData, 0);
 
         if (ClicReEnterEvent == null)
         {   // 没有注册重战方法的话，就隐藏该按钮
-            FindChild(StrName.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(659404), false, true).SetActive(false);
+            FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(659404), false, true).SetActive(false);
         }
     }
 
@@ -87,6 +87,6 @@ internal class TollgatePassFailPanel : MyPanel2
     {
         EquipBase base_data = DB.EquipBaseMap[equip_item_data.equip_id];
         equip_ext.SetEquipBoxUI(obj_equip_item, equip_item_data.equip_id, equip_item_data.stack_num, 0, 2, true, false, true, -1);
-        mygui_ext.SetText(FindChild(StrName.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(715320)), PluginMM.role.model.role.gold.ToString());
+        mygui_ext.SetText(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(715320)), PluginMM.role.model.role.gold.ToString());
     }
 }

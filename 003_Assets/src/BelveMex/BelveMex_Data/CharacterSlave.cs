@@ -18,79 +18,79 @@ namespace PackSlave
                 gs_PBMsgInfo.tpCreateMsg = typeof(CharacterSlave);
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, @"character_id",
                     false, false, null, typeof(long),
-                    PBBase.PBType.TYPE_INT64, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, @"player_id",
                     false, true, null, typeof(uint),
-                    PBBase.PBType.TYPE_UINT32, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, @"nick",
                     false, true, null, typeof(string),
-                    PBBase.PBType.TYPE_STRING, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, @"slave_exp",
                     false, true, null, typeof(int),
-                    PBBase.PBType.TYPE_INT32, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(5, @"slave_type",
                     false, true, null, typeof(byte),
-                    PBBase.PBType.TYPE_UINT8, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(6, @"slave_type_expire",
                     false, true, null, typeof(int),
-                    PBBase.PBType.TYPE_INT32, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(7, @"bianchi_expire",
                     false, true, null, typeof(int),
-                    PBBase.PBType.TYPE_INT32, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(8, @"taohao_expire",
                     false, true, null, typeof(int),
-                    PBBase.PBType.TYPE_INT32, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(9, @"master_cid",
                     false, true, null, typeof(int),
-                    PBBase.PBType.TYPE_INT32, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(10, @"master_nick",
                     false, true, null, typeof(string),
-                    PBBase.PBType.TYPE_STRING, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(11, @"counters",
                     false, true, SlaveCounterInfos.GetPBMsgInfo(), typeof(SlaveCounterInfos),
-                    PBBase.PBType.TYPE_OBJECT, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(12, @"arr_loser",
                     true, true, SlaveLoser.GetPBMsgInfo(), typeof(global::System.Collections.Generic.List<SlaveLoser>),
-                    PBBase.PBType.TYPE_OBJECT, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(13, @"arr_enemy",
                     true, true, SalveEnemy.GetPBMsgInfo(), typeof(global::System.Collections.Generic.List<SalveEnemy>),
-                    PBBase.PBType.TYPE_OBJECT, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(14, @"arr_slave",
                     true, true, Slave.GetPBMsgInfo(), typeof(global::System.Collections.Generic.List<Slave>),
-                    PBBase.PBType.TYPE_OBJECT, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(15, @"msg_list",
                     true, true, MsgList.GetPBMsgInfo(), typeof(global::System.Collections.Generic.List<MsgList>),
-                    PBBase.PBType.TYPE_OBJECT, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(16, @"safe_expire",
                     false, true, null, typeof(int),
-                    PBBase.PBType.TYPE_INT32, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(17, @"master_gender",
                     false, true, null, typeof(byte),
-                    PBBase.PBType.TYPE_UINT8, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(18, @"master_prof",
                     false, true, null, typeof(byte),
-                    PBBase.PBType.TYPE_UINT8, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(19, @"master_fight_capacity",
                     false, true, null, typeof(int),
-                    PBBase.PBType.TYPE_INT32, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(20, @"last_devote_exp_time",
                     false, true, null, typeof(int),
-                    PBBase.PBType.TYPE_INT32, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(21, @"is_display_texiao",
                     false, true, null, typeof(byte),
-                    PBBase.PBType.TYPE_UINT8, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(22, @"master_wuqi_eid",
                     false, true, null, typeof(int),
-                    PBBase.PBType.TYPE_INT32, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(23, @"master_yifu_avatar_eid",
                     false, true, null, typeof(int),
-                    PBBase.PBType.TYPE_INT32, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(24, @"master_qihun_wuqi",
                     false, true, null, typeof(uint),
-                    PBBase.PBType.TYPE_UINT32, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false));
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(25, @"master_qihun_yifu",
                     false, true, null, typeof(uint),
-                    PBBase.PBType.TYPE_UINT32, false, false));
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;

@@ -22,7 +22,7 @@ namespace PackChPet
 				M2C_CH_PET_AUTO_FREE_CONF.gs_PBMsgInfo.strPkgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(50392);
 				M2C_CH_PET_AUTO_FREE_CONF.gs_PBMsgInfo.strMsgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(53644);
 				M2C_CH_PET_AUTO_FREE_CONF.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_PET_AUTO_FREE_CONF);
-				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(53612), false, true, null, typeof(string), FieldType.String, false, false);
+				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(53612), false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				M2C_CH_PET_AUTO_FREE_CONF.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
 				M2C_CH_PET_AUTO_FREE_CONF.gs_PBMsgInfo.AddFldInfoFinished();
 			}

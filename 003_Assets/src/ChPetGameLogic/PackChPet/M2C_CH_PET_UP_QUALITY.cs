@@ -22,9 +22,9 @@ namespace PackChPet
 				M2C_CH_PET_UP_QUALITY.gs_PBMsgInfo.strPkgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(50392);
 				M2C_CH_PET_UP_QUALITY.gs_PBMsgInfo.strMsgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(53756);
 				M2C_CH_PET_UP_QUALITY.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_PET_UP_QUALITY);
-				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(53744), false, false, null, typeof(int), FieldType.Int32, false, false);
+				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(53744), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_CH_PET_UP_QUALITY.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
-				cpbfieldInfo = new CPBFieldInfo(2, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22788), false, false, null, typeof(int), FieldType.Int32, false, false);
+				cpbfieldInfo = new CPBFieldInfo(2, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22788), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_CH_PET_UP_QUALITY.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
 				M2C_CH_PET_UP_QUALITY.gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -22,11 +22,11 @@ namespace PackChPetBaowuChip
 				ChPetBaowuChip.gs_PBMsgInfo.strPkgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(53802);
 				ChPetBaowuChip.gs_PBMsgInfo.strMsgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(53842);
 				ChPetBaowuChip.gs_PBMsgInfo.tpCreateMsg = typeof(ChPetBaowuChip);
-				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(23464), false, false, null, typeof(int), FieldType.Int32, false, false);
+				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(23464), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				ChPetBaowuChip.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
-				cpbfieldInfo = new CPBFieldInfo(2, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(53874), false, false, null, typeof(int), FieldType.Int32, false, false);
+				cpbfieldInfo = new CPBFieldInfo(2, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(53874), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				ChPetBaowuChip.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
-				cpbfieldInfo = new CPBFieldInfo(3, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(49052), false, false, null, typeof(short), FieldType.Int16, false, false);
+				cpbfieldInfo = new CPBFieldInfo(3, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(49052), false, false, null, typeof(short), (int)PBBase.PBMSG_DATATYPE.PBDT_INT16, false, false);
 				ChPetBaowuChip.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
 				ChPetBaowuChip.gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -22,7 +22,7 @@ namespace PackChPetBaowuChip
 				M2C_BAOWU_CHIP_LIST_GET.gs_PBMsgInfo.strPkgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(53802);
 				M2C_BAOWU_CHIP_LIST_GET.gs_PBMsgInfo.strMsgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(53954);
 				M2C_BAOWU_CHIP_LIST_GET.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_BAOWU_CHIP_LIST_GET);
-				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(54004), true, true, ChPetBaowuChip.GetPBMsgInfo(), typeof(List<ChPetBaowuChip>), FieldType.Message, false, false);
+				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(54004), true, true, ChPetBaowuChip.GetPBMsgInfo(), typeof(List<ChPetBaowuChip>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				M2C_BAOWU_CHIP_LIST_GET.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
 				M2C_BAOWU_CHIP_LIST_GET.gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -21,7 +21,7 @@ namespace PackChPetBaowuChip
 				M2C_BAOWU_CHIP_UPDATE.gs_PBMsgInfo.strPkgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(53802);
 				M2C_BAOWU_CHIP_UPDATE.gs_PBMsgInfo.strMsgName = global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(54036);
 				M2C_BAOWU_CHIP_UPDATE.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_BAOWU_CHIP_UPDATE);
-				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(54082), false, false, ChPetBaowuChip.GetPBMsgInfo(), typeof(ChPetBaowuChip), FieldType.Message, false, false);
+				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, global::JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(54082), false, false, ChPetBaowuChip.GetPBMsgInfo(), typeof(ChPetBaowuChip), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				M2C_BAOWU_CHIP_UPDATE.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
 				M2C_BAOWU_CHIP_UPDATE.gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -23,7 +23,7 @@ namespace PackGangBattleNew
                 PBBase.CPBFieldInfo tpFldInfo;
 
                 tpFldInfo = new PBBase.CPBFieldInfo(1, "battle_info", false, false, gang_battle_info.GetPBMsgInfo(), typeof(gang_battle_info),
-                    (PBBase.TPBFldDataType)(21), false, false);
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(tpFldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

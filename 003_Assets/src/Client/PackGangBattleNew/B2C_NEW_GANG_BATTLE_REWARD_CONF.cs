@@ -28,19 +28,19 @@ namespace PackGangBattleNew
                 PBBase.CPBFieldInfo tpFldInfo;
 
                 tpFldInfo = new PBBase.CPBFieldInfo(1, "ver", false, false, null, typeof(byte),
-                    (PBBase.TPBFldDataType)(14), false, false);
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(tpFldInfo);
 
                 tpFldInfo = new PBBase.CPBFieldInfo(2, "ch_rank_rewards", true, true, rank_reward_conf.GetPBMsgInfo(), typeof(System.Collections.Generic.List<rank_reward_conf>),
-                    (PBBase.TPBFldDataType)(21), false, false);
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(tpFldInfo);
 
                 tpFldInfo = new PBBase.CPBFieldInfo(3, "gang_rank_rewards", true, true, rank_reward_conf.GetPBMsgInfo(), typeof(System.Collections.Generic.List<rank_reward_conf>),
-                    (PBBase.TPBFldDataType)(21), false, false);
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(tpFldInfo);
 
                 tpFldInfo = new PBBase.CPBFieldInfo(4, "saiji_pk_rank_reward", true, true, rank_reward_conf.GetPBMsgInfo(), typeof(System.Collections.Generic.List<rank_reward_conf>),
-                    (PBBase.TPBFldDataType)(21), false, false);
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(tpFldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -24,7 +24,7 @@ namespace PackGangBattleNew
                 PBBase.CPBFieldInfo tpFldInfo;
 
                 tpFldInfo = new PBBase.CPBFieldInfo(1, "update_time", false, true, null, typeof(uint),
-                    (PBBase.TPBFldDataType)(16), false, false);
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(tpFldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

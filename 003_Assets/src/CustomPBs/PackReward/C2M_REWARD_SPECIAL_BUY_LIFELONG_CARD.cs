@@ -17,8 +17,8 @@ namespace PackRewardSpecial
       if (C2M_REWARD_SPECIAL_BUY_LIFELONG_CARD.gs_PBMsgInfo == null)
       {
         C2M_REWARD_SPECIAL_BUY_LIFELONG_CARD.gs_PBMsgInfo = new CPBMessageInfo();
-        C2M_REWARD_SPECIAL_BUY_LIFELONG_CARD.gs_PBMsgInfo.strPkgName = StringTable.Get(150842);
-        C2M_REWARD_SPECIAL_BUY_LIFELONG_CARD.gs_PBMsgInfo.strMsgName = StringTable.Get(151614);
+        C2M_REWARD_SPECIAL_BUY_LIFELONG_CARD.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(150842);
+        C2M_REWARD_SPECIAL_BUY_LIFELONG_CARD.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(151614);
         C2M_REWARD_SPECIAL_BUY_LIFELONG_CARD.gs_PBMsgInfo.tpCreateMsg = typeof (C2M_REWARD_SPECIAL_BUY_LIFELONG_CARD);
         C2M_REWARD_SPECIAL_BUY_LIFELONG_CARD.gs_PBMsgInfo.AddFldInfoFinished();
       }

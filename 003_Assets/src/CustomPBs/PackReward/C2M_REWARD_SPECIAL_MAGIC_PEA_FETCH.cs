@@ -30,10 +30,10 @@ namespace PackRewardSpecial
       if (C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo == null)
       {
         C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo = new CPBMessageInfo();
-        C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.strPkgName = StringTable.Get(150842);
-        C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.strMsgName = StringTable.Get(152034);
+        C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(150842);
+        C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(152034);
         C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.tpCreateMsg = typeof (C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH);
-        C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, StringTable.Get(125182), false, false, null, typeof (int), PBDataType.Int32, false, false));
+        C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(125182), false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
         C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.AddFldInfoFinished();
       }
       return C2M_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo;

@@ -17,8 +17,8 @@ namespace PackRewardSpecial
       if (M2C_REWARD_SPECIAL_BUY_LIFELONG_CARD.gs_PBMsgInfo == null)
       {
         M2C_REWARD_SPECIAL_BUY_LIFELONG_CARD.gs_PBMsgInfo = new CPBMessageInfo();
-        M2C_REWARD_SPECIAL_BUY_LIFELONG_CARD.gs_PBMsgInfo.strPkgName = StringTable.Get(150842);
-        M2C_REWARD_SPECIAL_BUY_LIFELONG_CARD.gs_PBMsgInfo.strMsgName = StringTable.Get(151690);
+        M2C_REWARD_SPECIAL_BUY_LIFELONG_CARD.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(150842);
+        M2C_REWARD_SPECIAL_BUY_LIFELONG_CARD.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(151690);
         M2C_REWARD_SPECIAL_BUY_LIFELONG_CARD.gs_PBMsgInfo.tpCreateMsg = typeof (M2C_REWARD_SPECIAL_BUY_LIFELONG_CARD);
         M2C_REWARD_SPECIAL_BUY_LIFELONG_CARD.gs_PBMsgInfo.AddFldInfoFinished();
       }

@@ -30,10 +30,10 @@ namespace PackRewardSpecial
       if (M2C_REWARD_SPECIAL_FETCH.gs_PBMsgInfo == null)
       {
         M2C_REWARD_SPECIAL_FETCH.gs_PBMsgInfo = new CPBMessageInfo();
-        M2C_REWARD_SPECIAL_FETCH.gs_PBMsgInfo.strPkgName = StringTable.Get(150842);
-        M2C_REWARD_SPECIAL_FETCH.gs_PBMsgInfo.strMsgName = StringTable.Get(151818);
+        M2C_REWARD_SPECIAL_FETCH.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(150842);
+        M2C_REWARD_SPECIAL_FETCH.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(151818);
         M2C_REWARD_SPECIAL_FETCH.gs_PBMsgInfo.tpCreateMsg = typeof (M2C_REWARD_SPECIAL_FETCH);
-        M2C_REWARD_SPECIAL_FETCH.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, StringTable.Get(68384), false, false, null, typeof (int), PBDataType.Int32, false, false));
+        M2C_REWARD_SPECIAL_FETCH.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(68384), false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
         M2C_REWARD_SPECIAL_FETCH.gs_PBMsgInfo.AddFldInfoFinished();
       }
       return M2C_REWARD_SPECIAL_FETCH.gs_PBMsgInfo;

@@ -69,13 +69,13 @@ namespace PackRewardSpecial
       if (M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo == null)
       {
         M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo = new CPBMessageInfo();
-        M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo.strPkgName = StringTable.Get(150842);
-        M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo.strMsgName = StringTable.Get(151870);
+        M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(150842);
+        M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(151870);
         M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo.tpCreateMsg = typeof (M2C_REWARD_SPECIAL_MAGIC_PEA);
-        M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, StringTable.Get(151930), false, false, null, typeof (byte), PBDataType.Byte, false, false));
-        M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, StringTable.Get(151960), false, true, null, typeof (short), PBDataType.Int16, false, false));
-        M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(3, StringTable.Get(151996), false, true, null, typeof (int), PBDataType.Int32, false, false));
-        M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(4, StringTable.Get(151136), false, true, null, typeof (int), PBDataType.Int32, false, false));
+        M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(151930), false, false, null, typeof (byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false));
+        M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(151960), false, true, null, typeof (short), (int)PBBase.PBMSG_DATATYPE.PBDT_INT16, false, false));
+        M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(151996), false, true, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+        M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(151136), false, true, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
         M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo.AddFldInfoFinished();
       }
       return M2C_REWARD_SPECIAL_MAGIC_PEA.gs_PBMsgInfo;

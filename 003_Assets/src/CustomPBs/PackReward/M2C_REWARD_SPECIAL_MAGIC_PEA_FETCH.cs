@@ -69,13 +69,13 @@ namespace PackRewardSpecial
       if (M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo == null)
       {
         M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo = new CPBMessageInfo();
-        M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.strPkgName = StringTable.Get(150842);
-        M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.strMsgName = StringTable.Get(152106);
+        M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(150842);
+        M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(152106);
         M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.tpCreateMsg = typeof (M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH);
-        M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, StringTable.Get(125182), false, false, null, typeof (int), PBDataType.Int32, false, false));
-        M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, StringTable.Get(151960), false, false, null, typeof (short), PBDataType.Int16, false, false));
-        M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(3, StringTable.Get(151996), false, false, null, typeof (int), PBDataType.Int32, false, false));
-        M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(4, StringTable.Get(152178), false, false, null, typeof (int), PBDataType.Int32, false, false));
+        M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(125182), false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+        M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(151960), false, false, null, typeof (short), (int)PBBase.PBMSG_DATATYPE.PBDT_INT16, false, false));
+        M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(151996), false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+        M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(152178), false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
         M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo.AddFldInfoFinished();
       }
       return M2C_REWARD_SPECIAL_MAGIC_PEA_FETCH.gs_PBMsgInfo;

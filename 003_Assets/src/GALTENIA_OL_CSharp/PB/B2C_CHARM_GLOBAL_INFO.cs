@@ -32,16 +32,16 @@ namespace PackCharm
 				CPBFieldInfo objFldInfo;
 
 				objFldInfo = new CPBFieldInfo(1, "status", false, false, null, typeof(byte),
-					CPBEnumCodeType.Byte, false, false);
+					(int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				gs_PBMsgInfo.AddFldInfo(objFldInfo);
 				objFldInfo = new CPBFieldInfo(2, "first_nick", false, true, null, typeof(string),
-					CPBEnumCodeType.String, false, false);
+					(int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(objFldInfo);
 				objFldInfo = new CPBFieldInfo(3, "next_starttime", false, true, null, typeof(int),
-					CPBEnumCodeType.Int32, false, false);
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(objFldInfo);
 				objFldInfo = new CPBFieldInfo(4, "now_endtime", false, true, null, typeof(int),
-					CPBEnumCodeType.Int32, false, false);
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(objFldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();

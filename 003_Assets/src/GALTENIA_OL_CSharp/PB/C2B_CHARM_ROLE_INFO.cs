@@ -29,7 +29,7 @@ namespace PackCharm
 				CPBFieldInfo objFldInfo;
 
 				objFldInfo = new CPBFieldInfo(1, "gcid", false, false, null, typeof(ulong),
-					CPBEnumCodeType.UInt64, false, false);
+					(int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
 				gs_PBMsgInfo.AddFldInfo(objFldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();

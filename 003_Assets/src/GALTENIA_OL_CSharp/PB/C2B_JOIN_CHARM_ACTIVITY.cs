@@ -29,7 +29,7 @@ namespace PackCharm
 				CPBFieldInfo objFldInfo;
 
 				objFldInfo = new CPBFieldInfo(1, "voicekey", false, false, null, typeof(string),
-					CPBEnumCodeType.String, false, false);
+					(int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(objFldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();

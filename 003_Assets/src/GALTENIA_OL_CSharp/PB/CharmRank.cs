@@ -34,22 +34,22 @@ namespace PackCharm
 				CPBFieldInfo objFldInfo;
 
 				objFldInfo = new CPBFieldInfo(1, "gcid", false, false, null, typeof(ulong),
-					CPBEnumCodeType.UInt64, false, false);
+					(int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
 				gs_PBMsgInfo.AddFldInfo(objFldInfo);
 				objFldInfo = new CPBFieldInfo(2, "nick", false, false, null, typeof(string),
-					CPBEnumCodeType.String, false, false);
+					(int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(objFldInfo);
 				objFldInfo = new CPBFieldInfo(3, "gender", false, false, null, typeof(byte),
-					CPBEnumCodeType.Byte, false, false);
+					(int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				gs_PBMsgInfo.AddFldInfo(objFldInfo);
 				objFldInfo = new CPBFieldInfo(4, "prof", false, false, null, typeof(byte),
-					CPBEnumCodeType.Byte, false, false);
+					(int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				gs_PBMsgInfo.AddFldInfo(objFldInfo);
 				objFldInfo = new CPBFieldInfo(5, "rank", false, false, null, typeof(int),
-					CPBEnumCodeType.Int32, false, false);
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(objFldInfo);
 				objFldInfo = new CPBFieldInfo(6, "charm_value", false, false, null, typeof(int),
-					CPBEnumCodeType.Int32, false, false);
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(objFldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -32,63 +32,63 @@ namespace PackCharacter
 				gs_PBMsgInfo.strMsgName = "EffectsEx";
 				gs_PBMsgInfo.tpCreateMsg = typeof(EffectsEx);
 				{
-					CPBFieldInfo fldInfo = new CPBFieldInfo(1, "dragon_kai", false, true, null, typeof(int), enField_Type.FT_INT, false, false);
+					CPBFieldInfo fldInfo = new CPBFieldInfo(1, "dragon_kai", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(fldInfo);
 				}
 				{
-					CPBFieldInfo fldInfo = new CPBFieldInfo(2, "dragon_xi", false, true, null, typeof(int), enField_Type.FT_INT, false, false);
+					CPBFieldInfo fldInfo = new CPBFieldInfo(2, "dragon_xi", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(fldInfo);
 				}
 				{
-					CPBFieldInfo fldInfo = new CPBFieldInfo(3, "dragon_nilin", false, true, null, typeof(int), enField_Type.FT_INT, false, false);
+					CPBFieldInfo fldInfo = new CPBFieldInfo(3, "dragon_nilin", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(fldInfo);
 				}
 				{
-					CPBFieldInfo fldInfo = new CPBFieldInfo(4, "dragon_xue", false, true, null, typeof(int), enField_Type.FT_INT, false, false);
+					CPBFieldInfo fldInfo = new CPBFieldInfo(4, "dragon_xue", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(fldInfo);
 				}
 				{
-					CPBFieldInfo fldInfo = new CPBFieldInfo(5, "ch_shenji", false, true, EffectsExShenji.GetPBMsgInfo(), typeof(EffectsExShenji), enField_Type.FT_MSG, false, false);
+					CPBFieldInfo fldInfo = new CPBFieldInfo(5, "ch_shenji", false, true, EffectsExShenji.GetPBMsgInfo(), typeof(EffectsExShenji), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 					gs_PBMsgInfo.AddFldInfo(fldInfo);
 				}
 				{
-					CPBFieldInfo fldInfo = new CPBFieldInfo(6, "htn_shenji", false, true, EffectsExShenji.GetPBMsgInfo(), typeof(EffectsExShenji), enField_Type.FT_MSG, false, false);
+					CPBFieldInfo fldInfo = new CPBFieldInfo(6, "htn_shenji", false, true, EffectsExShenji.GetPBMsgInfo(), typeof(EffectsExShenji), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 					gs_PBMsgInfo.AddFldInfo(fldInfo);
 				}
 				{
-					CPBFieldInfo fldInfo = new CPBFieldInfo(7, "htw_shenji", false, true, EffectsExShenji.GetPBMsgInfo(), typeof(EffectsExShenji), enField_Type.FT_MSG, false, false);
+					CPBFieldInfo fldInfo = new CPBFieldInfo(7, "htw_shenji", false, true, EffectsExShenji.GetPBMsgInfo(), typeof(EffectsExShenji), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 					gs_PBMsgInfo.AddFldInfo(fldInfo);
 				}
 				{
-					CPBFieldInfo fldInfo = new CPBFieldInfo(8, "fp_shenji", false, true, EffectsExShenji.GetPBMsgInfo(), typeof(EffectsExShenji), enField_Type.FT_MSG, false, false);
+					CPBFieldInfo fldInfo = new CPBFieldInfo(8, "fp_shenji", false, true, EffectsExShenji.GetPBMsgInfo(), typeof(EffectsExShenji), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 					gs_PBMsgInfo.AddFldInfo(fldInfo);
 				}
 				{
-					CPBFieldInfo fldInfo = new CPBFieldInfo(9, "dragon_stamp", false, true, EffectsDragonStamp.GetPBMsgInfo(), typeof(EffectsDragonStamp), enField_Type.FT_MSG, false, false);
+					CPBFieldInfo fldInfo = new CPBFieldInfo(9, "dragon_stamp", false, true, EffectsDragonStamp.GetPBMsgInfo(), typeof(EffectsDragonStamp), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 					gs_PBMsgInfo.AddFldInfo(fldInfo);
 				}
 				{
-					CPBFieldInfo fldInfo = new CPBFieldInfo(10, "bs_skill", false, true, BianshenSkill.GetPBMsgInfo(), typeof(BianshenSkill), enField_Type.FT_MSG, false, false);
+					CPBFieldInfo fldInfo = new CPBFieldInfo(10, "bs_skill", false, true, BianshenSkill.GetPBMsgInfo(), typeof(BianshenSkill), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 					gs_PBMsgInfo.AddFldInfo(fldInfo);
 				}
 				{
-					CPBFieldInfo fldInfo = new CPBFieldInfo(11, "bs_skill_ex", false, true, BianshenSkill.GetPBMsgInfo(), typeof(BianshenSkill), enField_Type.FT_MSG, false, false);
+					CPBFieldInfo fldInfo = new CPBFieldInfo(11, "bs_skill_ex", false, true, BianshenSkill.GetPBMsgInfo(), typeof(BianshenSkill), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 					gs_PBMsgInfo.AddFldInfo(fldInfo);
 				}
 				{
-					CPBFieldInfo fldInfo = new CPBFieldInfo(12, "yueqi", false, true, Yueqi.GetPBMsgInfo(), typeof(Yueqi), enField_Type.FT_MSG, false, false);
+					CPBFieldInfo fldInfo = new CPBFieldInfo(12, "yueqi", false, true, Yueqi.GetPBMsgInfo(), typeof(Yueqi), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 					gs_PBMsgInfo.AddFldInfo(fldInfo);
 				}
 				{
-					CPBFieldInfo fldInfo = new CPBFieldInfo(13, "yl_skills", true, true, YalongSKill.GetPBMsgInfo(), typeof(System.Collections.Generic.List<YalongSKill>), enField_Type.FT_MSG, false, false);
+					CPBFieldInfo fldInfo = new CPBFieldInfo(13, "yl_skills", true, true, YalongSKill.GetPBMsgInfo(), typeof(System.Collections.Generic.List<YalongSKill>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 					gs_PBMsgInfo.AddFldInfo(fldInfo);
 				}
 				{
-					CPBFieldInfo fldInfo = new CPBFieldInfo(14, "bs_skills", true, true, BianshenSkill.GetPBMsgInfo(), typeof(System.Collections.Generic.List<BianshenSkill>), enField_Type.FT_MSG, false, false);
+					CPBFieldInfo fldInfo = new CPBFieldInfo(14, "bs_skills", true, true, BianshenSkill.GetPBMsgInfo(), typeof(System.Collections.Generic.List<BianshenSkill>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 					gs_PBMsgInfo.AddFldInfo(fldInfo);
 				}
 				{
-					CPBFieldInfo fldInfo = new CPBFieldInfo(15, "goddess_skills", true, true, GoddessSkill.GetPBMsgInfo(), typeof(System.Collections.Generic.List<GoddessSkill>), enField_Type.FT_MSG, false, false);
+					CPBFieldInfo fldInfo = new CPBFieldInfo(15, "goddess_skills", true, true, GoddessSkill.GetPBMsgInfo(), typeof(System.Collections.Generic.List<GoddessSkill>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 					gs_PBMsgInfo.AddFldInfo(fldInfo);
 				}
 				gs_PBMsgInfo.AddFldInfoFinished();

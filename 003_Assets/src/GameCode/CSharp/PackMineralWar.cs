@@ -19,12 +19,12 @@ namespace PackMineralWar
                 gs_PBMsgInfo.strMsgName = "mineral";
                 gs_PBMsgInfo.tpCreateMsg = typeof(mineral);
                 {CPBFieldInfo fldInfo = 
-                         new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)EPBFieldType.INT32_TYPE, false, false);
+                         new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
                 {CPBFieldInfo fldInfo = 
                          new CPBFieldInfo(2, "owner", false, true,
                                           mineral_owner.GetPBMsgInfo(), typeof(mineral_owner), 
-                                          (int)EPBFieldType.PACK_MSG_TYPE, false, false);
+                                          (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -60,31 +60,31 @@ namespace PackMineralWar
                 gs_PBMsgInfo.strMsgName = "pk_log";
                 gs_PBMsgInfo.tpCreateMsg = typeof(pk_log);
                 {CPBFieldInfo fldInfo = 
-                         new CPBFieldInfo(1, "nick", false, false, null, typeof(String), (int)EPBFieldType.STR_TYPE, false, false);
+                         new CPBFieldInfo(1, "nick", false, false, null, typeof(String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
                 {CPBFieldInfo fldInfo = 
-                         new CPBFieldInfo(2, "attack_type", false, false, null, typeof(int), (int)EPBFieldType.INT32_TYPE, false, false);
+                         new CPBFieldInfo(2, "attack_type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
                 {CPBFieldInfo fldInfo = 
-                         new CPBFieldInfo(3, "is_win", false, false, null, typeof(int), (int)EPBFieldType.INT32_TYPE, false, false);
+                         new CPBFieldInfo(3, "is_win", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
                 {CPBFieldInfo fldInfo = 
-                         new CPBFieldInfo(4, "value", false, false, null, typeof(int), (int)EPBFieldType.INT32_TYPE, false, false);
+                         new CPBFieldInfo(4, "value", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
                 {CPBFieldInfo fldInfo = 
-                         new CPBFieldInfo(5, "defender_nick", false, false, null, typeof(String), (int)EPBFieldType.STR_TYPE, false, false);
+                         new CPBFieldInfo(5, "defender_nick", false, false, null, typeof(String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
                 {CPBFieldInfo fldInfo = 
-                         new CPBFieldInfo(6, "created", false, false, null, typeof(int), (int)EPBFieldType.INT32_TYPE, false, false);
+                         new CPBFieldInfo(6, "created", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
                 {CPBFieldInfo fldInfo = 
-                         new CPBFieldInfo(7, "gang_title", false, true, null, typeof(String), (int)EPBFieldType.STR_TYPE, false, false);
+                         new CPBFieldInfo(7, "gang_title", false, true, null, typeof(String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
                 {CPBFieldInfo fldInfo = 
-                         new CPBFieldInfo(8, "fight_capacity", false, true, null, typeof(int), (int)EPBFieldType.INT32_TYPE, false, false);
+                         new CPBFieldInfo(8, "fight_capacity", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
                 {CPBFieldInfo fldInfo = 
-                         new CPBFieldInfo(9, "mcid", false, true, null, typeof(int), (int)EPBFieldType.INT32_TYPE, false, false);
+                         new CPBFieldInfo(9, "mcid", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
 
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -171,7 +171,7 @@ namespace PackMineralWar
                 gs_PBMsgInfo.strMsgName = "C2PKB_MINERAL_WAR_START_UPDATE";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_MINERAL_WAR_START_UPDATE);
                 {CPBFieldInfo fldInfo = 
-                         new CPBFieldInfo(1, "is_start", false, false, null, typeof(bool), (int)EPBFieldType.BOOL_TYPE, false, false);
+                         new CPBFieldInfo(1, "is_start", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
 
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -202,16 +202,16 @@ namespace PackMineralWar
                 gs_PBMsgInfo.strMsgName = "PKB2C_MINERAL_WAR_START_UPDATE";
                 gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_MINERAL_WAR_START_UPDATE);
                 {CPBFieldInfo fldInfo = 
-                         new CPBFieldInfo(1, "is_start", false, false, null, typeof(bool), (int)EPBFieldType.BOOL_TYPE, false, false);
+                         new CPBFieldInfo(1, "is_start", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
                 {CPBFieldInfo fldInfo = 
-                         new CPBFieldInfo(2, "quality_2_income", false, true, null, typeof(Hashtable), (int)EPBFieldType.INT32_TYPE, true, false);
+                         new CPBFieldInfo(2, "quality_2_income", false, true, null, typeof(Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
                 {CPBFieldInfo fldInfo = 
-                         new CPBFieldInfo(3, "own_city_calc_time", false, false, null, typeof(int), (int)EPBFieldType.INT32_TYPE, false, false);
+                         new CPBFieldInfo(3, "own_city_calc_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
                 {CPBFieldInfo fldInfo = 
-                         new CPBFieldInfo(4, "xs_sortid_2_income", false, true, null, typeof(Hashtable), (int)EPBFieldType.INT32_TYPE, true, false);
+                         new CPBFieldInfo(4, "xs_sortid_2_income", false, true, null, typeof(Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
 
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -260,7 +260,7 @@ namespace PackMineralWar
                 gs_PBMsgInfo.strMsgName = "PKB2C_MINERAL_WAR_GET_ALL_CITYS_INFO";
                 gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_MINERAL_WAR_GET_ALL_CITYS_INFO);
                 {CPBFieldInfo fldInfo = 
-                         new CPBFieldInfo(1, "citys", true, true, city.GetPBMsgInfo(), typeof(List<city>), (int)EPBFieldType.PACK_MSG_TYPE, false, false);
+                         new CPBFieldInfo(1, "citys", true, true, city.GetPBMsgInfo(), typeof(List<city>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                  gs_PBMsgInfo.AddFldInfo(fldInfo);}
 
                 gs_PBMsgInfo.AddFldInfoFinished();

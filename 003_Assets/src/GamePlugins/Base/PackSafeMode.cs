@@ -47,9 +47,9 @@ namespace PackSafeMode
                 gs_PBMsgInfo.strMsgName = "TmpEnemy";
                 gs_PBMsgInfo.strPkgName = "PackSafeMode";
                 CPBFieldInfo pbFldInfo = null;
-                pbFldInfo = new CPBFieldInfo(1, "gcid", false, false, null, typeof(Int64), global::PBBase.FIELD_TYPE.FT_Int64, false, false);
+                pbFldInfo = new CPBFieldInfo(1, "gcid", false, false, null, typeof(Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-                pbFldInfo = new CPBFieldInfo(2, "expire_time", false, false, null, typeof(Int32), global::PBBase.FIELD_TYPE.FT_Int32, false, false);
+                pbFldInfo = new CPBFieldInfo(2, "expire_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -112,7 +112,7 @@ namespace PackSafeMode
                 gs_PBMsgInfo.strMsgName = "M2C_SAFE_MODE_GET_TMP_ENEMYS";
                 gs_PBMsgInfo.strPkgName = "PackSafeMode";
                 CPBFieldInfo pbFldInfo = null;
-                pbFldInfo = new CPBFieldInfo(1, "enemys", true, true, TmpEnemy.GetPBMsgInfo(), typeof(List<TmpEnemy>), global::PBBase.FIELD_TYPE.FT_Obj, false, false);
+                pbFldInfo = new CPBFieldInfo(1, "enemys", true, true, TmpEnemy.GetPBMsgInfo(), typeof(List<TmpEnemy>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -47,9 +47,9 @@ namespace PackScenario
                 gs_PBMsgInfo.strMsgName = "C2M_SCENARIO_INIT_STATES";
                 gs_PBMsgInfo.strPkgName = "PackScenario";
                 CPBFieldInfo pbFldInfo = null;
-                pbFldInfo = new CPBFieldInfo(1, "scene_ins_id", false, false, null, typeof(uint), global::PBBase.FIELD_TYPE.FT_UInt32, false, false);
+                pbFldInfo = new CPBFieldInfo(1, "scene_ins_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-                pbFldInfo = new CPBFieldInfo(2, "states", true, false, null, typeof(List<byte>), global::PBBase.FIELD_TYPE.FT_Byte, false, false);
+                pbFldInfo = new CPBFieldInfo(2, "states", true, false, null, typeof(List<byte>), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -136,15 +136,15 @@ namespace PackScenario
                 gs_PBMsgInfo.strMsgName = "M2C_SCENARIO_INIT_STATES";
                 gs_PBMsgInfo.strPkgName = "PackScenario";
                 CPBFieldInfo pbFldInfo = null;
-                pbFldInfo = new CPBFieldInfo(1, "scene_ins_id", false, false, null, typeof(uint), global::PBBase.FIELD_TYPE.FT_UInt32, false, false);
+                pbFldInfo = new CPBFieldInfo(1, "scene_ins_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-                pbFldInfo = new CPBFieldInfo(2, "states", true, false, null, typeof(List<byte>), global::PBBase.FIELD_TYPE.FT_Byte, false, false);
+                pbFldInfo = new CPBFieldInfo(2, "states", true, false, null, typeof(List<byte>), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-                pbFldInfo = new CPBFieldInfo(3, "times", true, false, null, typeof(List<ulong>), global::PBBase.FIELD_TYPE.FT_UInt64, false, false);
+                pbFldInfo = new CPBFieldInfo(3, "times", true, false, null, typeof(List<ulong>), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-                pbFldInfo = new CPBFieldInfo(4, "finished_phase_ids", true, true, null, typeof(List<int>), global::PBBase.FIELD_TYPE.FT_Int32, false, false);
+                pbFldInfo = new CPBFieldInfo(4, "finished_phase_ids", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-                pbFldInfo = new CPBFieldInfo(5, "timer_infos", true, false, TimerInfo.GetPBMsgInfo(), typeof(List<TimerInfo>), global::PBBase.FIELD_TYPE.FT_Obj, false, false);
+                pbFldInfo = new CPBFieldInfo(5, "timer_infos", true, false, TimerInfo.GetPBMsgInfo(), typeof(List<TimerInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -219,13 +219,13 @@ namespace PackScenario
                 gs_PBMsgInfo.strMsgName = "C2M_SCENARIO_SET_STATE";
                 gs_PBMsgInfo.strPkgName = "PackScenario";
                 CPBFieldInfo pbFldInfo = null;
-                pbFldInfo = new CPBFieldInfo(1, "scene_ins_id", false, false, null, typeof(uint), global::PBBase.FIELD_TYPE.FT_UInt32, false, false);
+                pbFldInfo = new CPBFieldInfo(1, "scene_ins_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-                pbFldInfo = new CPBFieldInfo(2, "state_idx", false, false, null, typeof(byte), global::PBBase.FIELD_TYPE.FT_Byte, false, false);
+                pbFldInfo = new CPBFieldInfo(2, "state_idx", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-                pbFldInfo = new CPBFieldInfo(3, "state_from", false, false, null, typeof(byte), global::PBBase.FIELD_TYPE.FT_Byte, false, false);
+                pbFldInfo = new CPBFieldInfo(3, "state_from", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-                pbFldInfo = new CPBFieldInfo(4, "state_to", false, false, null, typeof(byte), global::PBBase.FIELD_TYPE.FT_Byte, false, false);
+                pbFldInfo = new CPBFieldInfo(4, "state_to", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -28,9 +28,9 @@ public partial class ChatSysModel : Model
 			return;
 		}
 
-		Debug.Log(StringTable.Get(252874) + rcv_data.langid + StringTable.Get(58112) + rcv_data.chat_content);
+		Debug.Log(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(252874) + rcv_data.langid + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(58112) + rcv_data.chat_content);
 
-		if (rcv_data.langid == StringTable.Get(252902) && !PluginMM.func_open.IsFuncOpen(255))
+		if (rcv_data.langid == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(252902) && !PluginMM.func_open.IsFuncOpen(255))
 		{
 			return;
 		}
@@ -63,7 +63,7 @@ public partial class ChatSysModel : Model
 		msg.sender_is_gm = rcv_data.sender.is_gm.Value;
 		if (0 == msg.sender_gcid)
 		{
-			msg.sender_nick = Lang.GetString(StringTable.Get(252830));
+			msg.sender_nick = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(252830));
 		}
 
 		msg.recv_gcid = rcv_data.receiver.gcid ?? 0;
@@ -95,13 +95,13 @@ public partial class ChatSysModel : Model
 				int equip_id = rcv_data.hongbao_equip_id ?? 0;
 				string equip_intro = DB.EquipBaseMap[equip_id].intro;
 				string equip_msg = Lang.GetString(CommonLangID.L7_476_DEEP_OAR, msg.hongbao_gold, DB.EquipBaseMap[equip_id].title, msg.hongbao_id);
-				msg.strContent = StringTable.Get(208298) + equip_intro + StringTable.Get(208298);
+				msg.strContent = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(208298) + equip_intro + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(208298);
 				msg.strContent += equip_msg;
 			}
 			else
 			{
-				msg.strContent = StringTable.Get(208298) + Lang.GetString(StringTable.Get(252976), msg.strContent) + StringTable.Get(208298);
-				msg.strContent = msg.strContent + Lang.GetString(StringTable.Get(253020), msg.hongbao_gold, msg.hongbao_id);
+				msg.strContent = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(208298) + Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(252976), msg.strContent) + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(208298);
+				msg.strContent = msg.strContent + Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(253020), msg.hongbao_gold, msg.hongbao_id);
 			}
 		}
 
@@ -154,7 +154,7 @@ public partial class ChatSysModel : Model
 		msg.voice_id = rcv_data.voice_id;
 
 		DateTime now = DateTime.Now;
-		msg.strRcvDT = string.Format(StringTable.Get(252856), TimeUtils.ToDateTimeStr(now), now.Millisecond);
+		msg.strRcvDT = string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(252856), TimeUtils.ToDateTimeStr(now), now.Millisecond);
 
 		msg.bIsTeamInvite = rcv_data.bTeamInvite ?? false;
 		if (msg.bIsTeamInvite && null != msg.strContent)
@@ -188,8 +188,8 @@ public partial class ChatSysModel : Model
 			model.AddGcid2UKey(msg.sender_gcid, msg.sender_unique_key);
 			model.AddGcid2UKey(msg.recv_gcid, msg.recv_unique_key);
 
-			msg.strContent = msg.strContent.Replace(StringTable.Get(253084), "");
-			msg.strContent = msg.strContent.Replace(StringTable.Get(221950), StringTable.Get(221942));
+			msg.strContent = msg.strContent.Replace(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(253084), "");
+			msg.strContent = msg.strContent.Replace(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(221950), JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(221942));
 
 			m_pigeon_list.Add(msg);
 

@@ -11,7 +11,7 @@ public class EmpireHelp2Panel : mygui2.MyPanel2
 
     protected override void OnClick (string id)
     {
-        bool flag = id == StrId.GetIdStr(258894);
+        bool flag = id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(258894);
         if (flag)
         {
             Hide();
@@ -23,7 +23,7 @@ public class EmpireHelpPanel : mygui2.MyPanel2
 {
 	protected override void OnClick (string id)
 	{
-		bool flag = id == StrId.GetIdStr(271870);
+		bool flag = id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(271870);
 		if (flag)
 		{
 			base.Hide();

@@ -9,7 +9,7 @@ public class EmpireQuitWarningPanel : mygui2.MyPanel2
     public string title;
     protected override void OnShow()
     {
-        StartTask(StrId.GetIdStr(234200), _UpdateQuitTime());
+        StartTask(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(234200), _UpdateQuitTime());
     }
 
     private IEnumerator _UpdateQuitTime()
@@ -19,7 +19,7 @@ public class EmpireQuitWarningPanel : mygui2.MyPanel2
             if (TimeUtils.GetGameTimeMs() - PluginMM.mainRole.LastActionTime < 90000)
             {
                 int t = Mathf.CeilToInt((60000 - (TimeUtils.GetGameTimeMs() - PluginMM.mainRole.LastActionTime - 30000)) / 1000f);
-                this.SetText(StrId.GetIdStr(189220), Lang.GetString(StrId.GetIdStr(658104), t));
+                this.SetText(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(189220), Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(658104), t));
             }
             else
             {
@@ -38,7 +38,7 @@ public class EmpireQuitWarningPanel : mygui2.MyPanel2
 
     protected override void OnClick(string id)
     {
-        if (id == StrId.GetIdStr(270756) || id == StrId.GetIdStr(273536))
+        if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(270756) || id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(273536))
         {
             PluginMM.mainRole.DoOpertion();
             Hide();

@@ -15,11 +15,11 @@ public class EmpireWarResultPanel : mygui2.MyPanel2
 
     protected override void OnShow()
     {
-        this.SetActive(StrId.GetIdStr(658228), false);
-        this.SetActive(StrId.GetIdStr(658264), false);
+        this.SetActive(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(658228), false);
+        this.SetActive(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(658264), false);
         this.UpdateUI();
-        this.SetActive(StrId.GetIdStr(658228), true);
-        this.SetActive(StrId.GetIdStr(658264), true);
+        this.SetActive(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(658228), true);
+        this.SetActive(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(658264), true);
         base.PlayAnim(null, null);
     }
 
@@ -30,31 +30,31 @@ public class EmpireWarResultPanel : mygui2.MyPanel2
 
     private void UpdateUI()
     {
-        GameObject myEmpire = this.FindChild(StrId.GetIdStr(658302), false, true);
-        GameObject otherEmpire = this.FindChild(StrId.GetIdStr(658326), false, true);
+        GameObject myEmpire = this.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(658302), false, true);
+        GameObject otherEmpire = this.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(658326), false, true);
         if (this._model.WinCamp == this._model.SelfCamp)
         {
-            mygui_ext.SetSprite(myEmpire.FindChild(StrId.GetIdStr(24076), false, true), StrId.GetIdStr(263074));
-            mygui_ext.SetSprite(otherEmpire.FindChild(StrId.GetIdStr(24076), false, true), StrId.GetIdStr(263114));
+            mygui_ext.SetSprite(myEmpire.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(24076), false, true), JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(263074));
+            mygui_ext.SetSprite(otherEmpire.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(24076), false, true), JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(263114));
         }
         else
         {
-            mygui_ext.SetSprite(myEmpire.FindChild(StrId.GetIdStr(24076), false, true), StrId.GetIdStr(263114));
-            mygui_ext.SetSprite(otherEmpire.FindChild(StrId.GetIdStr(24076), false, true), StrId.GetIdStr(263074));
+            mygui_ext.SetSprite(myEmpire.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(24076), false, true), JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(263114));
+            mygui_ext.SetSprite(otherEmpire.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(24076), false, true), JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(263074));
         }
-        UnityEngine.UI.List list = this.FindChild<UnityEngine.UI.List>(StrId.GetIdStr(658352), false, true);
-        UnityEngine.UI.List list2 = this.FindChild<UnityEngine.UI.List>(StrId.GetIdStr(658398), false, true);
+        UnityEngine.UI.List list = this.FindChild<UnityEngine.UI.List>(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(658352), false, true);
+        UnityEngine.UI.List list2 = this.FindChild<UnityEngine.UI.List>(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(658398), false, true);
         foreach(PackDaojianjue.daojj_result current in this._model.Detail_result)
         {
             if(current.camp == this._model.SelfCamp)
             {
-                mygui_ext.SetText(myEmpire, StrId.GetIdStr(15020), current.score.ToString());
+                mygui_ext.SetText(myEmpire, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15020), current.score.ToString());
                 current.ranked_result.Sort(_SortObj);
                 list.UpdateItems<PackDaojianjue.daojj_ch_result>(current.ranked_result, this.OnInitItem, 0);
             }
             else
             {
-                mygui_ext.SetText(otherEmpire, StrId.GetIdStr(15020), current.score.ToString());
+                mygui_ext.SetText(otherEmpire, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15020), current.score.ToString());
                 current.ranked_result.Sort(_SortObj);
                 list2.UpdateItems<PackDaojianjue.daojj_ch_result>(current.ranked_result, this.OnInitItem, 0);
             }
@@ -89,29 +89,29 @@ public class EmpireWarResultPanel : mygui2.MyPanel2
 
     private void OnInitItem(GameObject item, PackDaojianjue.daojj_ch_result info)
     {
-        item.FindChild(StrId.GetIdStr(217378)).SetSprite(EntityUtils.GetProfIconName(info.prof));
-        item.FindChild(StrId.GetIdStr(18962)).SetText(info.nick);
-        item.FindChild(StrId.GetIdStr(15020)).SetText(info.score.ToString());
-        item.FindChild(StrId.GetIdStr(330940)).SetText(info.kill_boss_num.ToString());
-        item.FindChild(StrId.GetIdStr(658446)).SetText(info.total_kill_cnt.ToString());
-        item.FindChild(StrId.GetIdStr(658458)).SetText(info.max_cont_kill.ToString());
+        item.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(217378)).SetSprite(EntityUtils.GetProfIconName(info.prof));
+        item.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18962)).SetText(info.nick);
+        item.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15020)).SetText(info.score.ToString());
+        item.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(330940)).SetText(info.kill_boss_num.ToString());
+        item.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(658446)).SetText(info.total_kill_cnt.ToString());
+        item.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(658458)).SetText(info.max_cont_kill.ToString());
         if(info.camp == this._model.SelfCamp)
         {
-            item.FindChild(StrId.GetIdStr(18962)).SetTextAndStyle(info.nick, (UnityEngine.UI.TextStyleId)301);
+            item.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18962)).SetTextAndStyle(info.nick, (UnityEngine.UI.TextStyleId)301);
         }
         else
         {
-            item.FindChild(StrId.GetIdStr(18962)).SetTextAndStyle(info.nick, (UnityEngine.UI.TextStyleId)301);
+            item.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18962)).SetTextAndStyle(info.nick, (UnityEngine.UI.TextStyleId)301);
         }
     }
 
     protected override void OnClick(string id)
     {
-        if(id == StrId.GetIdStr(270536))
+        if(id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(270536))
         {
             PluginMM.scene.LeaveCurrentBehaviour();
         }
-        if(id == StrId.GetIdStr(232954))
+        if(id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(232954))
         {
             EmpireHelp2Panel.ShowHelp();
         }

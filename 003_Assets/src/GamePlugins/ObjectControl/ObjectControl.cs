@@ -42,19 +42,19 @@ internal partial class ObjectControl : Control
 			case 1053:
 				break;
 			case 1060:
-				msg = GameString.get_StaticString(425658);
+				msg = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(425658);
 				break;
 			case 1061:
-				msg = GameString.get_StaticString(425676);
+				msg = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(425676);
 				break;
 			case 1065:
-				msg = GameString.get_StaticString(425696);
+				msg = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(425696);
 				break;
 			case 1069:
-				msg = string.Format(GameString.get_StaticString(425722), error.skill_id);
+				msg = string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(425722), error.skill_id);
 				break;
 			case 1094:
-				msg = GameString.get_StaticString(425708);
+				msg = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(425708);
 				break;
 			default:
 				msg = PluginMM.serverMsgControl.model.GetErrorMsg(error.error_id, null);

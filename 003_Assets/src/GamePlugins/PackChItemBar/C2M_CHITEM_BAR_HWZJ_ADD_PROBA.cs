@@ -22,19 +22,19 @@ namespace PackChItemBar
                 gs_PBMsgInfo.strMsgName = "C2M_CHITEM_BAR_HWZJ_ADD_PROBA";
                 {
                     CPBFieldInfo pbFieldInfo = new CPBFieldInfo(1, "equip_sort_id", false, false,
-                                           null, typeof(Int32), EPBFieldType.Int32Type,
+                                           null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                                            false, default(Boolean));
                     gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
                 }
                 {
                     CPBFieldInfo pbFieldInfo = new CPBFieldInfo(2, "luck_equip_id", false, true,
-                                           null, typeof(Int32), EPBFieldType.Int32Type,
+                                           null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                                            false, default(Boolean));
                     gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
                 }
                 {
                     CPBFieldInfo pbFieldInfo = new CPBFieldInfo(3, "luck_equip_num", false, true,
-                                           null, typeof(Int32), EPBFieldType.Int32Type,
+                                           null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                                            false, default(Boolean));
                     gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
                 }

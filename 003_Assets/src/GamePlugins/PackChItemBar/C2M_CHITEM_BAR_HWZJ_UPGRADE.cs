@@ -23,19 +23,19 @@ namespace PackChItemBar
                 gs_PBMsgInfo.strMsgName = "C2M_CHITEM_BAR_HWZJ_UPGRADE";
                 {
                     CPBFieldInfo pbFieldInfo = new CPBFieldInfo(1, "equip_sort_id", false, false,
-                                           null, typeof(Int32), EPBFieldType.Int32Type,
+                                           null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                                            false, default(Boolean));
                     gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
                 }
                 {
                     CPBFieldInfo pbFieldInfo = new CPBFieldInfo(2, "cailiao_ch_equip_id", false, false,
-                                           null, typeof(Int32), EPBFieldType.Int32Type,
+                                           null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                                            false, default(Boolean));
                     gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
                 }
                 {
                     CPBFieldInfo pbFieldInfo = new CPBFieldInfo(3, "cailiao_equip_id", false, false,
-                                           null, typeof(Int32), EPBFieldType.Int32Type,
+                                           null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                                            false, default(Boolean));
                     gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
                 }

@@ -22,7 +22,7 @@ namespace PackChItemBar
                 gs_PBMsgInfo.strMsgName = "M2C_CHITEM_BAR_HWZJ_ADD_PROBA";
                 {
                     CPBFieldInfo pbFieldInfo = new CPBFieldInfo(1, "equip_sort_id", false, false,
-                                           null, typeof(Int32), EPBFieldType.Int32Type,
+                                           null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                                            false, default(Boolean));
                     gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
                 }

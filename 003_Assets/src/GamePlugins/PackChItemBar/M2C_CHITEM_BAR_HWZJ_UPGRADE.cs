@@ -22,19 +22,19 @@ namespace PackChItemBar
                 gs_PBMsgInfo.strMsgName = "M2C_CHITEM_BAR_HWZJ_UPGRADE";
                 {
                     CPBFieldInfo pbFieldInfo = new CPBFieldInfo(1, "equip_sort_id", false, false,
-                                           null, typeof(Int32), EPBFieldType.Int32Type,
+                                           null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                                            false, default(Boolean));
                     gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
                 }
                 {
                     CPBFieldInfo pbFieldInfo = new CPBFieldInfo(2, "is_success", false, false,
-                                           null, typeof(Boolean), EPBFieldType.BoolType,
+                                           null, typeof(Boolean), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,
                                            false, default(Boolean));
                     gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
                 }
                 {
                     CPBFieldInfo pbFieldInfo = new CPBFieldInfo(3, "add_proba", false, true,
-                                           null, typeof(Int32), EPBFieldType.Int32Type,
+                                           null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                                            false, default(Boolean));
                     gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
                 }

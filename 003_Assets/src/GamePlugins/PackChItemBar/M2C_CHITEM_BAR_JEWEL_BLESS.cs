@@ -24,11 +24,11 @@ namespace PackChItemBar
 				gs_PBMsgInfo.strPkgName = "GS.ChItem_Bar";
 				gs_PBMsgInfo.strMsgName = "M2C_CHITEM_BAR_JEWEL_BLESS";
 				{
-					CPBFieldInfo pbFieldInfo = new CPBFieldInfo(1, "order_by", false, false, null, typeof(byte), EPBFieldType.ByteType, false, default(Boolean));
+					CPBFieldInfo pbFieldInfo = new CPBFieldInfo(1, "order_by", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, default(Boolean));
 					gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 				}
 				{
-					CPBFieldInfo pbFieldInfo = new CPBFieldInfo(2, "embed_pos", false, false, null, typeof(byte), EPBFieldType.ByteType, false, default(Boolean));
+					CPBFieldInfo pbFieldInfo = new CPBFieldInfo(2, "embed_pos", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, default(Boolean));
 					gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 				}
 				gs_PBMsgInfo.AddFldInfoFinished();

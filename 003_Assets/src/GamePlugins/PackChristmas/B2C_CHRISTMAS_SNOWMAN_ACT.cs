@@ -21,9 +21,9 @@ namespace PackChristmas
 				B2C_CHRISTMAS_SNOWMAN_ACT.gs_PBMsgInfo.strMsgName = "B2C_CHRISTMAS_SNOWMAN_ACT";
 				B2C_CHRISTMAS_SNOWMAN_ACT.gs_PBMsgInfo.strPkgName = "PackChristmas";
 				B2C_CHRISTMAS_SNOWMAN_ACT.gs_PBMsgInfo.tpCreateMsg = typeof(B2C_CHRISTMAS_SNOWMAN_ACT);
-				lv_PBFieldInfo = new CPBFieldInfo(1, "act_begin_time", false, false, null, typeof(int), EPBFieldType.Int32_T, false, false);
+				lv_PBFieldInfo = new CPBFieldInfo(1, "act_begin_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				B2C_CHRISTMAS_SNOWMAN_ACT.gs_PBMsgInfo.AddFldInfo(lv_PBFieldInfo);
-				lv_PBFieldInfo = new CPBFieldInfo(2, "act_end_time", false, false, null, typeof(int), EPBFieldType.Int32_T, false, false);
+				lv_PBFieldInfo = new CPBFieldInfo(2, "act_end_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				B2C_CHRISTMAS_SNOWMAN_ACT.gs_PBMsgInfo.AddFldInfo(lv_PBFieldInfo);
 				B2C_CHRISTMAS_SNOWMAN_ACT.gs_PBMsgInfo.AddFldInfoFinished();
 			}

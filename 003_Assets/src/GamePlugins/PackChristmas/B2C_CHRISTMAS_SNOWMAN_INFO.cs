@@ -30,15 +30,15 @@ namespace PackChristmas
 				B2C_CHRISTMAS_SNOWMAN_INFO.gs_PBMsgInfo.strMsgName = "B2C_CHRISTMAS_SNOWMAN_INFO";
 				B2C_CHRISTMAS_SNOWMAN_INFO.gs_PBMsgInfo.strPkgName = "PackChristmas";
 				B2C_CHRISTMAS_SNOWMAN_INFO.gs_PBMsgInfo.tpCreateMsg = typeof(B2C_CHRISTMAS_SNOWMAN_INFO);
-				lv_PBFieldInfo = new CPBFieldInfo(1, "step_id", false, false, null, typeof(int), EPBFieldType.Int32_T, false, false);
+				lv_PBFieldInfo = new CPBFieldInfo(1, "step_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				B2C_CHRISTMAS_SNOWMAN_INFO.gs_PBMsgInfo.AddFldInfo(lv_PBFieldInfo);
-				lv_PBFieldInfo = new CPBFieldInfo(2, "score_has", false, false, null, typeof(int), EPBFieldType.Int32_T, false, false);
+				lv_PBFieldInfo = new CPBFieldInfo(2, "score_has", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				B2C_CHRISTMAS_SNOWMAN_INFO.gs_PBMsgInfo.AddFldInfo(lv_PBFieldInfo);
-				lv_PBFieldInfo = new CPBFieldInfo(3, "score_upgrade", false, false, null, typeof(int), EPBFieldType.Int32_T, false, false);
+				lv_PBFieldInfo = new CPBFieldInfo(3, "score_upgrade", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				B2C_CHRISTMAS_SNOWMAN_INFO.gs_PBMsgInfo.AddFldInfo(lv_PBFieldInfo);
-				lv_PBFieldInfo = new CPBFieldInfo(4, "award_random", true, true, DayAwardInfo.GetPBMsgInfo(), typeof(List<DayAwardInfo>), EPBFieldType.Class_T, false, false);
+				lv_PBFieldInfo = new CPBFieldInfo(4, "award_random", true, true, DayAwardInfo.GetPBMsgInfo(), typeof(List<DayAwardInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				B2C_CHRISTMAS_SNOWMAN_INFO.gs_PBMsgInfo.AddFldInfo(lv_PBFieldInfo);
-				lv_PBFieldInfo = new CPBFieldInfo(5, "award_fixed", true, true, DayAwardInfo.GetPBMsgInfo(), typeof(List<DayAwardInfo>), EPBFieldType.Class_T, false, false);
+				lv_PBFieldInfo = new CPBFieldInfo(5, "award_fixed", true, true, DayAwardInfo.GetPBMsgInfo(), typeof(List<DayAwardInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				B2C_CHRISTMAS_SNOWMAN_INFO.gs_PBMsgInfo.AddFldInfo(lv_PBFieldInfo);
 				B2C_CHRISTMAS_SNOWMAN_INFO.gs_PBMsgInfo.AddFldInfoFinished();
 			}

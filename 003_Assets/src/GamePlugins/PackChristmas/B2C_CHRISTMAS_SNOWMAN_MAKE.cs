@@ -25,7 +25,7 @@ namespace PackChristmas
 				B2C_CHRISTMAS_SNOWMAN_MAKE.gs_PBMsgInfo.strMsgName = "B2C_CHRISTMAS_SNOWMAN_MAKE";
 				B2C_CHRISTMAS_SNOWMAN_MAKE.gs_PBMsgInfo.strPkgName = "PackChristmas";
 				B2C_CHRISTMAS_SNOWMAN_MAKE.gs_PBMsgInfo.tpCreateMsg = typeof(B2C_CHRISTMAS_SNOWMAN_MAKE);
-				lv_PBFieldInfo = new CPBFieldInfo(1, "equips", true, true, DayAwardInfo.GetPBMsgInfo(), typeof(List<DayAwardInfo>), EPBFieldType.Class_T, false, false);
+				lv_PBFieldInfo = new CPBFieldInfo(1, "equips", true, true, DayAwardInfo.GetPBMsgInfo(), typeof(List<DayAwardInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				B2C_CHRISTMAS_SNOWMAN_MAKE.gs_PBMsgInfo.AddFldInfo(lv_PBFieldInfo);
 				B2C_CHRISTMAS_SNOWMAN_MAKE.gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -21,7 +21,7 @@ namespace PackChristmas
 				C2M_CHRISTMAS_SIGN_AWARD.gs_PBMsgInfo.strMsgName = "C2M_CHRISTMAS_SIGN_AWARD";
 				C2M_CHRISTMAS_SIGN_AWARD.gs_PBMsgInfo.strPkgName = "PackChristmas";
 				C2M_CHRISTMAS_SIGN_AWARD.gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CHRISTMAS_SIGN_AWARD);
-				lv_PBFieldInfo = new CPBFieldInfo(1, "day_num", false, false, null, typeof(int), EPBFieldType.Int32_T, false, false);
+				lv_PBFieldInfo = new CPBFieldInfo(1, "day_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				C2M_CHRISTMAS_SIGN_AWARD.gs_PBMsgInfo.AddFldInfo(lv_PBFieldInfo);
 				C2M_CHRISTMAS_SIGN_AWARD.gs_PBMsgInfo.AddFldInfoFinished();
 			}

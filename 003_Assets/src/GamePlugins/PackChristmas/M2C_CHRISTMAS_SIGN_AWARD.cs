@@ -21,7 +21,7 @@ namespace PackChristmas
 				M2C_CHRISTMAS_SIGN_AWARD.gs_PBMsgInfo.strMsgName = "M2C_CHRISTMAS_SIGN_AWARD";
 				M2C_CHRISTMAS_SIGN_AWARD.gs_PBMsgInfo.strPkgName = "PackChristmas";
 				M2C_CHRISTMAS_SIGN_AWARD.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CHRISTMAS_SIGN_AWARD);
-				lv_PBFieldInfo = new CPBFieldInfo(1, "day_num", false, false, null, typeof(int), EPBFieldType.Int32_T, false, false);
+				lv_PBFieldInfo = new CPBFieldInfo(1, "day_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_CHRISTMAS_SIGN_AWARD.gs_PBMsgInfo.AddFldInfo(lv_PBFieldInfo);
 				M2C_CHRISTMAS_SIGN_AWARD.gs_PBMsgInfo.AddFldInfoFinished();
 			}

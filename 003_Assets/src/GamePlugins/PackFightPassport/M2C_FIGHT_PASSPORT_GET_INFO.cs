@@ -28,19 +28,19 @@ namespace PackFightPassport
         gs_PBMsgInfo.tpCreateMsg = typeof(M2C_FIGHT_PASSPORT_GET_INFO);
         CPBFieldInfo tmpFldInfo;
         // 0未激活 1激活,
-        tmpFldInfo = new CPBFieldInfo(1, "is_valid", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(byte), PBTypeId.PBTYPE_UINT32, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(1, "is_valid", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         // 当前通行证失效时间戳
-        tmpFldInfo = new CPBFieldInfo(2, "valid_expire", /* IsSet */ false, /* IsRequired */ true, /* it belong to another struct*/ null, typeof(int), PBTypeId.PBTYPE_INT32, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(2, "valid_expire", /* IsSet */ false, /* IsRequired */ true, /* it belong to another struct*/ null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         // 第一个奖励的时间戳
-        tmpFldInfo = new CPBFieldInfo(3, "first_date", /* IsSet */ false, /* IsRequired */ true, /* it belong to another struct*/ null, typeof(int), PBTypeId.PBTYPE_INT32, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(3, "first_date", /* IsSet */ false, /* IsRequired */ true, /* it belong to another struct*/ null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         // 未领取的所有奖励
-        tmpFldInfo = new CPBFieldInfo(4, "all_rewards", /* IsSet */ true, /* IsRequired */ true, /* belong to another struct*/ Rewards.GetPBMsgInfo(), typeof(List<Rewards>), PBTypeId.PBTYPE_MESSAGE, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(4, "all_rewards", /* IsSet */ true, /* IsRequired */ true, /* belong to another struct*/ Rewards.GetPBMsgInfo(), typeof(List<Rewards>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         gs_PBMsgInfo.strMsgName = "M2C_FIGHT_PASSPORT_GET_INFO";

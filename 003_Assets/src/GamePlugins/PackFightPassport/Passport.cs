@@ -27,11 +27,11 @@ namespace PackFightPassport
         gs_PBMsgInfo.tpCreateMsg = typeof(Rewards);
         CPBFieldInfo tmpFldInfo;
         // 神器ID
-        tmpFldInfo = new CPBFieldInfo(1, "equip_id", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), PBTypeId.PBTYPE_INT32, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(1, "equip_id", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         // 神器数量
-        tmpFldInfo = new CPBFieldInfo(2, "equip_num", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), PBTypeId.PBTYPE_INT32, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(2, "equip_num", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         gs_PBMsgInfo.strMsgName = "Rewards";

@@ -28,47 +28,47 @@ namespace PackFinalWar
         gs_PBMsgInfo.tpCreateMsg = typeof(FinalWarRoleRank);
         CPBFieldInfo tmpFldInfo;
         // 排名
-        tmpFldInfo = new CPBFieldInfo(1, "rank", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), PBTypeId.PBTYPE_INT32, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(1, "rank", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         // 角色昵称
-        tmpFldInfo = new CPBFieldInfo(2, "nick", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(string), PBTypeId.PBTYPE_STRING, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(2, "nick", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         // 区服名
-        tmpFldInfo = new CPBFieldInfo(3, "server_name", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(string), PBTypeId.PBTYPE_STRING, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(3, "server_name", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         // 情义名
-        tmpFldInfo = new CPBFieldInfo(4, "gangname", /* IsSet */ false, /* IsRequired */ true, /* it belong to another struct*/ null, typeof(string), PBTypeId.PBTYPE_STRING, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(4, "gangname", /* IsSet */ false, /* IsRequired */ true, /* it belong to another struct*/ null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         // 勋章ID
-        tmpFldInfo = new CPBFieldInfo(5, "badge_id", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), PBTypeId.PBTYPE_INT32, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(5, "badge_id", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         // VIP等级
-        tmpFldInfo = new CPBFieldInfo(6, "viplv", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), PBTypeId.PBTYPE_INT32, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(6, "viplv", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         // 角色外观
-        tmpFldInfo = new CPBFieldInfo(7, "appear", /* IsSet */ false, /* IsRequired */ false, /* belong to another struct*/ appear_base.GetPBMsgInfo(), typeof(appear_base), PBTypeId.PBTYPE_MESSAGE, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(7, "appear", /* IsSet */ false, /* IsRequired */ false, /* belong to another struct*/ appear_base.GetPBMsgInfo(), typeof(appear_base), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         // 击杀小兵数量
-        tmpFldInfo = new CPBFieldInfo(8, "killcommon", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), PBTypeId.PBTYPE_INT32, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(8, "killcommon", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         // 击杀仙玉野怪数量
-        tmpFldInfo = new CPBFieldInfo(9, "killgod", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), PBTypeId.PBTYPE_INT32, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(9, "killgod", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         // 击杀皇光数量
-        tmpFldInfo = new CPBFieldInfo(10, "killhuangguang", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), PBTypeId.PBTYPE_INT32, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(10, "killhuangguang", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         // 积分
-        tmpFldInfo = new CPBFieldInfo(11, "score", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), PBTypeId.PBTYPE_INT32, /* IsBin */ false, /* IsCrypt */ false);
+        tmpFldInfo = new CPBFieldInfo(11, "score", /* IsSet */ false, /* IsRequired */ false, /* it belong to another struct*/ null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, /* IsBin */ false, /* IsCrypt */ false);
 
 		gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
         gs_PBMsgInfo.strMsgName = "FinalWarRoleRank";

@@ -14,7 +14,7 @@ namespace PackMessageTree
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_MESSAGE_TREE_DO_LEAVE);
                 gs_PBMsgInfo.strMsgName = @"B2C_MESSAGE_TREE_DO_LEAVE";
                 gs_PBMsgInfo.strPkgName = @"PackMessageTree";
-                CPBFieldInfo a0 = new CPBFieldInfo(1, @"info", false, false, MessageTree.GetPBMsgInfo(), typeof(MessageTree), (int)EFieldType.EFT_Class, false, false);
+                CPBFieldInfo a0 = new CPBFieldInfo(1, @"info", false, false, MessageTree.GetPBMsgInfo(), typeof(MessageTree), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(a0);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -15,7 +15,7 @@ namespace PackMessageTree
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_MESSAGE_TREE_GET);
                 gs_PBMsgInfo.strMsgName = @"B2C_MESSAGE_TREE_GET";
                 gs_PBMsgInfo.strPkgName = @"PackMessageTree";
-                CPBFieldInfo a0 = new CPBFieldInfo(1, @"lists", true, true, MessageTree.GetPBMsgInfo(), typeof(List<MessageTree>), (int)EFieldType.EFT_Class, false, false);
+                CPBFieldInfo a0 = new CPBFieldInfo(1, @"lists", true, true, MessageTree.GetPBMsgInfo(), typeof(List<MessageTree>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(a0);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -14,7 +14,7 @@ namespace PackMessageTree
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_MESSAGE_TREE_DO_LEAVE);
                 gs_PBMsgInfo.strMsgName = @"C2M_MESSAGE_TREE_DO_LEAVE";
                 gs_PBMsgInfo.strPkgName = @"PackMessageTree";
-                CPBFieldInfo a0 = new CPBFieldInfo(1, @"content", false, false, null, typeof(string), (int)EFieldType.EFT_String, false, false);
+                CPBFieldInfo a0 = new CPBFieldInfo(1, @"content", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(a0);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

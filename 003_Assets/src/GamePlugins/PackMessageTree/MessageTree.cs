@@ -13,11 +13,11 @@ namespace PackMessageTree
                 gs_PBMsgInfo.tpCreateMsg = typeof(MessageTree);
                 gs_PBMsgInfo.strMsgName = @"MessageTree";
                 gs_PBMsgInfo.strPkgName = @"PackMessageTree";
-                CPBFieldInfo a0 = new CPBFieldInfo(1, @"id", false, false, null, typeof(int), (int)EFieldType.EFT_Integer, false, false);
+                CPBFieldInfo a0 = new CPBFieldInfo(1, @"id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(a0);
-                CPBFieldInfo a1 = new CPBFieldInfo(2, @"nick", false, false, null, typeof(string), (int)EFieldType.EFT_String, false, false);
+                CPBFieldInfo a1 = new CPBFieldInfo(2, @"nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(a1);
-                CPBFieldInfo a2 = new CPBFieldInfo(3, @"content", false, false, null, typeof(string), (int)EFieldType.EFT_String, false, false);
+                CPBFieldInfo a2 = new CPBFieldInfo(3, @"content", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(a2);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -89,15 +89,15 @@ namespace PackRune
 				gs_PBMsgInfo.strPkgName = "PackRune";
 				gs_PBMsgInfo.strMsgName = "C2M_RUNE_UPGRADE";
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_RUNE_UPGRADE);
-				CPBFieldInfo fld = new CPBFieldInfo(1, "bar_id", false, false, null, typeof(int), CPBFieldInfo.FieldType.Data, false, false);
+				CPBFieldInfo fld = new CPBFieldInfo(1, "bar_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
-				fld = new CPBFieldInfo(2, "equip_sort_id", false, false, null, typeof(int), CPBFieldInfo.FieldType.Data, false, false);
+				fld = new CPBFieldInfo(2, "equip_sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
-				fld = new CPBFieldInfo(3, "equip_id", false, false, null, typeof(int), CPBFieldInfo.FieldType.Data, false, false);
+				fld = new CPBFieldInfo(3, "equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
-				fld = new CPBFieldInfo(4, "ch_equip_id", false, false, null, typeof(int), CPBFieldInfo.FieldType.Data, false, false);
+				fld = new CPBFieldInfo(4, "ch_equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
-				fld = new CPBFieldInfo(5, "eat_ch_equip_ids", true, true, null, typeof(List<int>), CPBFieldInfo.FieldType.Data, false, false);
+				fld = new CPBFieldInfo(5, "eat_ch_equip_ids", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

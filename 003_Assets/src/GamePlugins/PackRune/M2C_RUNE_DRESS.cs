@@ -46,9 +46,9 @@ namespace PackRune
 				gs_PBMsgInfo.strPkgName = "PackRune";
 				gs_PBMsgInfo.strMsgName = "M2C_RUNE_DRESS";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_RUNE_DRESS);
-				CPBFieldInfo fld = new CPBFieldInfo(1, "bar_id", false, false, null, typeof(int), CPBFieldInfo.FieldType.Data, false, false);
+				CPBFieldInfo fld = new CPBFieldInfo(1, "bar_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
-				fld = new CPBFieldInfo(2, "equip_sort_id", false, false, null, typeof(int), CPBFieldInfo.FieldType.Data, false, false);
+				fld = new CPBFieldInfo(2, "equip_sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -75,13 +75,13 @@ namespace PackRune
 				gs_PBMsgInfo.strPkgName = "PackRune";
 				gs_PBMsgInfo.strMsgName = "M2C_RUNE_UPGRADE";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_RUNE_UPGRADE);
-				CPBFieldInfo fld = new CPBFieldInfo(1, "bar_id", false, false, null, typeof(int), CPBFieldInfo.FieldType.Data, false, false);
+				CPBFieldInfo fld = new CPBFieldInfo(1, "bar_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
-				fld = new CPBFieldInfo(2, "equip_sort_id", false, false, null, typeof(int), CPBFieldInfo.FieldType.Data, false, false);
+				fld = new CPBFieldInfo(2, "equip_sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
-				fld = new CPBFieldInfo(3, "get_effect_type", false, true, null, typeof(string), CPBFieldInfo.FieldType.String, false, false);
+				fld = new CPBFieldInfo(3, "get_effect_type", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
-				fld = new CPBFieldInfo(4, "get_effect_value", false, true, null, typeof(float), CPBFieldInfo.FieldType.Float, false, false);
+				fld = new CPBFieldInfo(4, "get_effect_value", false, true, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

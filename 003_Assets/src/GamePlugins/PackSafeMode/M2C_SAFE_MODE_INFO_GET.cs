@@ -46,9 +46,9 @@ namespace PackSafeMode
 				gs_PBMsgInfo.strPkgName = "PackSafeMode";
 				gs_PBMsgInfo.strMsgName = "M2C_SAFE_MODE_INFO_GET";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SAFE_MODE_INFO_GET);
-				CPBFieldInfo fld = new CPBFieldInfo(1, "safe_mode_info", false, false, SafeModeInfo.GetPBMsgInfo(), typeof(SafeModeInfo), CPBFieldInfo.FieldType.Message, false, false);
+				CPBFieldInfo fld = new CPBFieldInfo(1, "safe_mode_info", false, false, SafeModeInfo.GetPBMsgInfo(), typeof(SafeModeInfo), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
-				fld = new CPBFieldInfo(2, "redname_restore_ltime", false, false, null, typeof(int), CPBFieldInfo.FieldType.Data, false, false);
+				fld = new CPBFieldInfo(2, "redname_restore_ltime", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -75,13 +75,13 @@ namespace PackSafeMode
 				gs_PBMsgInfo.strPkgName = "PackSafeMode";
 				gs_PBMsgInfo.strMsgName = "SafeModeInfo";
 				gs_PBMsgInfo.tpCreateMsg = typeof(SafeModeInfo);
-				CPBFieldInfo fld = new CPBFieldInfo(1, "redname", false, true, null, typeof(int), CPBFieldInfo.FieldType.Data, false, false);
+				CPBFieldInfo fld = new CPBFieldInfo(1, "redname", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
-				fld = new CPBFieldInfo(2, "safe_mode", false, true, null, typeof(byte), CPBFieldInfo.FieldType.Byte, false, false);
+				fld = new CPBFieldInfo(2, "safe_mode", false, true, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
-				fld = new CPBFieldInfo(3, "safe_mode_cool", false, true, null, typeof(int), CPBFieldInfo.FieldType.Data, false, false);
+				fld = new CPBFieldInfo(3, "safe_mode_cool", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
-				fld = new CPBFieldInfo(4, "is_rn_dead", false, true, null, typeof(byte), CPBFieldInfo.FieldType.Byte, false, false);
+				fld = new CPBFieldInfo(4, "is_rn_dead", false, true, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				gs_PBMsgInfo.AddFldInfo(fld);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

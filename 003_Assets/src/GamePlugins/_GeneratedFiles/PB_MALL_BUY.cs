@@ -24,22 +24,22 @@ namespace PackMall
 				
 				CPBFieldInfo stPBFieldInfo;
 				
-				stPBFieldInfo = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(uint), CPBFieldTypes.eCPBType_UInt32, false, false);
+				stPBFieldInfo = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stPBFieldInfo);
 				
-				stPBFieldInfo = new CPBFieldInfo(2, "id", false, false, null, typeof(uint), CPBFieldTypes.eCPBType_UInt32, false, false);
+				stPBFieldInfo = new CPBFieldInfo(2, "id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stPBFieldInfo);
 				
-				stPBFieldInfo = new CPBFieldInfo(3, "equip_id", false, false, null, typeof(uint), CPBFieldTypes.eCPBType_UInt32, false, false);
+				stPBFieldInfo = new CPBFieldInfo(3, "equip_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stPBFieldInfo);
 				
-				stPBFieldInfo = new CPBFieldInfo(4, "price", false, false, null, typeof(uint), CPBFieldTypes.eCPBType_UInt32, false, false);
+				stPBFieldInfo = new CPBFieldInfo(4, "price", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stPBFieldInfo);
 				
-				stPBFieldInfo = new CPBFieldInfo(5, "buy_num", false, false, null, typeof(uint), CPBFieldTypes.eCPBType_UInt32, false, false);
+				stPBFieldInfo = new CPBFieldInfo(5, "buy_num", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stPBFieldInfo);
 				
-				stPBFieldInfo = new CPBFieldInfo(6, "rebate_equip_num", false, true, null, typeof(int), CPBFieldTypes.eCPBType_SInt32, false, false);
+				stPBFieldInfo = new CPBFieldInfo(6, "rebate_equip_num", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stPBFieldInfo);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -151,19 +151,19 @@ namespace PackMall
 				
 				CPBFieldInfo stPBFieldInfo;
 				
-				stPBFieldInfo = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(uint), CPBFieldTypes.eCPBType_UInt32, false, false);
+				stPBFieldInfo = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stPBFieldInfo);
 				
-				stPBFieldInfo = new CPBFieldInfo(2, "id", false, false, null, typeof(uint), CPBFieldTypes.eCPBType_UInt32, false, false);
+				stPBFieldInfo = new CPBFieldInfo(2, "id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stPBFieldInfo);
 				
-				stPBFieldInfo = new CPBFieldInfo(3, "equip_id", false, false, null, typeof(uint), CPBFieldTypes.eCPBType_UInt32, false, false);
+				stPBFieldInfo = new CPBFieldInfo(3, "equip_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stPBFieldInfo);
 				
-				stPBFieldInfo = new CPBFieldInfo(4, "buy_num", false, false, null, typeof(uint), CPBFieldTypes.eCPBType_UInt32, false, false);
+				stPBFieldInfo = new CPBFieldInfo(4, "buy_num", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stPBFieldInfo);
 				
-				stPBFieldInfo = new CPBFieldInfo(5, "rebate_equip_num", false, true, null, typeof(int), CPBFieldTypes.eCPBType_SInt32, false, false);
+				stPBFieldInfo = new CPBFieldInfo(5, "rebate_equip_num", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stPBFieldInfo);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

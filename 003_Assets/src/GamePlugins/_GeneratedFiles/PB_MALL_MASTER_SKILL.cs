@@ -25,10 +25,10 @@ namespace PackMasterSkill
 				
 				CPBFieldInfo stPBFieldInfo;
 				
-				stPBFieldInfo = new CPBFieldInfo(1, "masterskill_id", false, false, null, typeof(int), CPBFieldTypes.eCPBType_SInt32, false, false);
+				stPBFieldInfo = new CPBFieldInfo(1, "masterskill_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stPBFieldInfo);
 				
-				stPBFieldInfo = new CPBFieldInfo(2, "level", false, false, null, typeof(int), CPBFieldTypes.eCPBType_SInt32, false, false);
+				stPBFieldInfo = new CPBFieldInfo(2, "level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stPBFieldInfo);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -115,10 +115,10 @@ namespace PackMasterSkill
 				
 				CPBFieldInfo stPBFieldInfo;
 				
-				stPBFieldInfo = new CPBFieldInfo(1, "details", true, true, master_skill_detail.GetPBMsgInfo(), typeof(List<master_skill_detail>), CPBFieldTypes.eCPBType_Class, false, false);
+				stPBFieldInfo = new CPBFieldInfo(1, "details", true, true, master_skill_detail.GetPBMsgInfo(), typeof(List<master_skill_detail>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(stPBFieldInfo);
 				
-				stPBFieldInfo = new CPBFieldInfo(2, "cur_exp", false, false, null, typeof(int), CPBFieldTypes.eCPBType_SInt32, false, false);
+				stPBFieldInfo = new CPBFieldInfo(2, "cur_exp", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stPBFieldInfo);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -178,7 +178,7 @@ namespace PackMasterSkill
 				
 				CPBFieldInfo stPBFieldInfo;
 				
-				stPBFieldInfo = new CPBFieldInfo(1, "masterskill_id", false, false, null, typeof(int), CPBFieldTypes.eCPBType_SInt32, false, false);
+				stPBFieldInfo = new CPBFieldInfo(1, "masterskill_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stPBFieldInfo);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -29,7 +29,7 @@ namespace PackScene
 						false, 
 						null, 
 						typeof(int), 
-						eFieldType.Int, 
+						(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
 						false, 
 						false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
@@ -41,7 +41,7 @@ namespace PackScene
 						true, 
 						null, 
 						typeof(int), 
-						eFieldType.Int, 
+						(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
 						false, 
 						false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
@@ -96,7 +96,7 @@ namespace PackScene
 						true, 
 						null, 
 						typeof(List<int>), 
-						eFieldType.Int, 
+						(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
 						false, 
 						false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
@@ -145,7 +145,7 @@ namespace PackScene
 						false, 
 						null, 
 						typeof(int), 
-						eFieldType.Int, 
+						(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
 						false, 
 						false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
@@ -157,7 +157,7 @@ namespace PackScene
 						false, 
 						null, 
 						typeof(float), 
-						eFieldType.Float, 
+						(int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, 
 						false, 
 						false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
@@ -169,7 +169,7 @@ namespace PackScene
 						false, 
 						null, 
 						typeof(float), 
-						eFieldType.Float, 
+						(int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, 
 						false, 
 						false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
@@ -181,7 +181,7 @@ namespace PackScene
 						false, 
 						null, 
 						typeof(int), 
-						eFieldType.Int, 
+						(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
 						false, 
 						false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
@@ -247,7 +247,7 @@ namespace PackScene
 						false, 
 						null, 
 						typeof(int), 
-						eFieldType.Int, 
+						(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
 						false, 
 						false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
@@ -259,7 +259,7 @@ namespace PackScene
 						true, 
 						null, 
 						typeof(List<int>), 
-						eFieldType.Int, 
+						(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
 						false, 
 						false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
@@ -313,7 +313,7 @@ namespace PackScene
 						false, 
 						null, 
 						typeof(int), 
-						eFieldType.Int, 
+						(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
 						false, 
 						false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
@@ -325,7 +325,7 @@ namespace PackScene
 						false, 
 						null, 
 						typeof(float), 
-						eFieldType.Float, 
+						(int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, 
 						false, 
 						false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
@@ -337,7 +337,7 @@ namespace PackScene
 						false, 
 						null, 
 						typeof(float), 
-						eFieldType.Float, 
+						(int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, 
 						false, 
 						false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
@@ -349,7 +349,7 @@ namespace PackScene
 						false, 
 						null, 
 						typeof(int), 
-						eFieldType.Int, 
+						(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
 						false, 
 						false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);

@@ -26,9 +26,9 @@ namespace PackGashapon
 				M2C_GASHAPON_GASHAPON.gs_PBMsgInfo.strPkgName = "PackGashapon";
 				M2C_GASHAPON_GASHAPON.gs_PBMsgInfo.strMsgName = "M2C_GASHAPON_GASHAPON";
 				M2C_GASHAPON_GASHAPON.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GASHAPON_GASHAPON);
-				cPBFieldInfo = new CPBFieldInfo(1, "times", false, false, null, typeof(int), FieldType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo(1, "times", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_GASHAPON_GASHAPON.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(2, "equips", true, true, equip.GetPBMsgInfo(), typeof(List<equip>), FieldType.ObjectArray, false, false);
+				cPBFieldInfo = new CPBFieldInfo(2, "equips", true, true, equip.GetPBMsgInfo(), typeof(List<equip>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				M2C_GASHAPON_GASHAPON.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				M2C_GASHAPON_GASHAPON.gs_PBMsgInfo.AddFldInfoFinished();
 				result = M2C_GASHAPON_GASHAPON.gs_PBMsgInfo;

@@ -25,9 +25,9 @@ namespace PackGather
 				C2M_GATHER_FINISH.gs_PBMsgInfo.strPkgName = "PackGather";
 				C2M_GATHER_FINISH.gs_PBMsgInfo.strMsgName = "C2M_GATHER_FINISH";
 				C2M_GATHER_FINISH.gs_PBMsgInfo.tpCreateMsg = typeof(C2M_GATHER_FINISH);
-				cPBFieldInfo = new CPBFieldInfo(1, "scene_ins_id", false, false, null, typeof(int), FieldType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo(1, "scene_ins_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				C2M_GATHER_FINISH.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(2, "aoi_id", false, false, null, typeof(int), FieldType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo(2, "aoi_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				C2M_GATHER_FINISH.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				C2M_GATHER_FINISH.gs_PBMsgInfo.AddFldInfoFinished();
 				result = C2M_GATHER_FINISH.gs_PBMsgInfo;

@@ -25,9 +25,9 @@ namespace PackGather
 				M2C_GATHER_FINISH.gs_PBMsgInfo.strPkgName = "PackGather";
 				M2C_GATHER_FINISH.gs_PBMsgInfo.strMsgName = "M2C_GATHER_FINISH";
 				M2C_GATHER_FINISH.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GATHER_FINISH);
-				cPBFieldInfo = new CPBFieldInfo(1, "scene_ins_id", false, false, null, typeof(int), FieldType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo(1, "scene_ins_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_GATHER_FINISH.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(2, "aoi_id", false, false, null, typeof(int), FieldType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo(2, "aoi_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_GATHER_FINISH.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				M2C_GATHER_FINISH.gs_PBMsgInfo.AddFldInfoFinished();
 				result = M2C_GATHER_FINISH.gs_PBMsgInfo;

@@ -39,15 +39,15 @@ namespace PackShengcun
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackShengcun.PKM2C_SHENGCUN_BATTLE_INFO);
 				
 				fldInfo = new PBBase.CPBFieldInfo(1, "start_time",
-				                                  false, false, null, typeof(uint), PBBase.eFieldType.UInt32, false, false);
+				                                  false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				fldInfo = new PBBase.CPBFieldInfo(2, "end_time",
-				                                  false, false, null, typeof(uint), PBBase.eFieldType.UInt32, false, false);
+				                                  false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				fldInfo = new PBBase.CPBFieldInfo(3, "camps",
-				                                  true, true, camp_info.GetPBMsgInfo(), typeof(List<camp_info>), PBBase.eFieldType.VDT_MSG, false, false);
+				                                  true, true, camp_info.GetPBMsgInfo(), typeof(List<camp_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

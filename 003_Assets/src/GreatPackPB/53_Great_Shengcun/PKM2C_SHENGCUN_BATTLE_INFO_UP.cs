@@ -26,7 +26,7 @@ namespace PackShengcun
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackShengcun.PKM2C_SHENGCUN_BATTLE_INFO_UP);
 				
 				fldInfo = new PBBase.CPBFieldInfo(1, "camps",
-				                                  true, true, camp_info_up.GetPBMsgInfo(), typeof(List<camp_info_up>), PBBase.eFieldType.VDT_MSG, false, false);
+				                                  true, true, camp_info_up.GetPBMsgInfo(), typeof(List<camp_info_up>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -50,23 +50,23 @@ namespace PackShengcun
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackShengcun.PKM2C_SHENGCUN_CH_INFO);
 				
 				fldInfo = new PBBase.CPBFieldInfo(1, "is_zombie",
-				                                  false, false, null, typeof(bool), PBBase.eFieldType.Bool, false, false);
+				                                  false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				fldInfo = new PBBase.CPBFieldInfo(2, "shengcun_prof",
-				                                  false, false, null, typeof(int), PBBase.eFieldType.Int32, false, false);
+				                                  false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				fldInfo = new PBBase.CPBFieldInfo(3, "virus_speed",
-				                                  false, true, null, typeof(float), PBBase.eFieldType.Float, false, false);
+				                                  false, true, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				fldInfo = new PBBase.CPBFieldInfo(4, "virus_value",
-				                                  false, true, null, typeof(float), PBBase.eFieldType.Float, false, false);
+				                                  false, true, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				fldInfo = new PBBase.CPBFieldInfo(5, "virus_tm",
-				                                  false, true, null, typeof(uint), PBBase.eFieldType.UInt32, false, false);
+				                                  false, true, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -38,15 +38,15 @@ namespace PackShengcun
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackShengcun.camp_info_up);
 				
 				fldInfo = new PBBase.CPBFieldInfo(1, "camp_id",
-				                                  false, false, null, typeof(int), PBBase.eFieldType.Int32, false, false);
+				                                  false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				fldInfo = new PBBase.CPBFieldInfo(2, "life",
-				                                  false, false, null, typeof(int), PBBase.eFieldType.Int32, false, false);
+				                                  false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				fldInfo = new PBBase.CPBFieldInfo(3, "total_life",
-				                                  false, false, null, typeof(int), PBBase.eFieldType.Int32, false, false);
+				                                  false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -78,17 +78,17 @@ namespace PackGlobalArena
 			if(gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new CPBMessageInfo();
-				gs_PBMsgInfo.strMsgName = Obfuscation.StringPool.Get(99416);
-				gs_PBMsgInfo.strPkgName = Obfuscation.StringPool.Get(99382);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99416);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99382);
 				gs_PBMsgInfo.tpCreateMsg = typeof(global_arena);
 				CPBFieldInfo pbFieldInfo = null;
-				pbFieldInfo = new CPBFieldInfo((int)global_arena.enumFld.id, Obfuscation.StringPool.Get(13122), false, false, null, typeof(int), ProtoBuf.WireType.Variant, false, false);
+				pbFieldInfo = new CPBFieldInfo((int)global_arena.enumFld.id, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13122), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
-				pbFieldInfo = new CPBFieldInfo((int)global_arena.enumFld.rank, Obfuscation.StringPool.Get(15158), false, false, null, typeof(int), ProtoBuf.WireType.Variant, false, false);
+				pbFieldInfo = new CPBFieldInfo((int)global_arena.enumFld.rank, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15158), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
-				pbFieldInfo = new CPBFieldInfo((int)global_arena.enumFld.score, Obfuscation.StringPool.Get(15020), false, false, null, typeof(int), ProtoBuf.WireType.Variant, false, false);
+				pbFieldInfo = new CPBFieldInfo((int)global_arena.enumFld.score, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15020), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
-				pbFieldInfo = new CPBFieldInfo((int)global_arena.enumFld.ch_detail, Obfuscation.StringPool.Get(99444), false, true, PackArena.ChArenaDetail.GetPBMsgInfo(), typeof(PackArena.ChArenaDetail), ProtoBuf.WireType.String, false, false);
+				pbFieldInfo = new CPBFieldInfo((int)global_arena.enumFld.ch_detail, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99444), false, true, PackArena.ChArenaDetail.GetPBMsgInfo(), typeof(PackArena.ChArenaDetail), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

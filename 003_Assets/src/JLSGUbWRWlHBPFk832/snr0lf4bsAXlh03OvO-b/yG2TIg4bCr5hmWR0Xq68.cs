@@ -53,13 +53,13 @@ namespace PackGlobalArena
 			if(gs_PBMsgInfo == null)
 			{
 				gs_PBMsgInfo = new CPBMessageInfo();
-				gs_PBMsgInfo.strMsgName = Obfuscation.StringPool.Get(99466);
-				gs_PBMsgInfo.strPkgName = Obfuscation.StringPool.Get(99382);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99466);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99382);
 				gs_PBMsgInfo.tpCreateMsg = typeof(history_info);
 				CPBFieldInfo pbFieldInfo = null;
-				pbFieldInfo = new CPBFieldInfo((int)history_info.enumFld.rank, Obfuscation.StringPool.Get(15158), false, false, null, typeof(int), ProtoBuf.WireType.Variant, false, false);
+				pbFieldInfo = new CPBFieldInfo((int)history_info.enumFld.rank, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15158), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
-				pbFieldInfo = new CPBFieldInfo((int)history_info.enumFld.score, Obfuscation.StringPool.Get(15020), false, false, null, typeof(int), ProtoBuf.WireType.Variant, false, false);
+				pbFieldInfo = new CPBFieldInfo((int)history_info.enumFld.score, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15020), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

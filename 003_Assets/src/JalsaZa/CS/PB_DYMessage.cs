@@ -7,22 +7,22 @@ public class Possess :IPBData{
 		CPBFieldInfo t_FldInfo = null;
 		if(gs_PBMsgInfo == null){
 			gs_PBMsgInfo = new CPBMessageInfo();
-			gs_PBMsgInfo.strPkgName = EncryptedStrings.Get(198264);
-			gs_PBMsgInfo.strMsgName = EncryptedStrings.Get(198388);
+			gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(198264);
+			gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(198388);
 			gs_PBMsgInfo.tpCreateMsg = typeof(Possess);
-			t_FldInfo = new CPBFieldInfo(1,EncryptedStrings.Get(20172),false,false,null,typeof(int),DataFormat.TwosComplement,false,false);
+			t_FldInfo = new CPBFieldInfo(1,JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(20172),false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(t_FldInfo);
-			t_FldInfo = new CPBFieldInfo(2,EncryptedStrings.Get(13122),false,false,null,typeof(int),DataFormat.TwosComplement,false,false);
+			t_FldInfo = new CPBFieldInfo(2,JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13122),false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(t_FldInfo);
-			t_FldInfo = new CPBFieldInfo(3,EncryptedStrings.Get(13566),false,false,null,typeof(int),DataFormat.TwosComplement,false,false);
+			t_FldInfo = new CPBFieldInfo(3,JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13566),false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(t_FldInfo);
-			t_FldInfo = new CPBFieldInfo(4,EncryptedStrings.Get(36814),false,false,null,typeof(int),DataFormat.TwosComplement,false,false);
+			t_FldInfo = new CPBFieldInfo(4,JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(36814),false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(t_FldInfo);
-			t_FldInfo = new CPBFieldInfo(5,EncryptedStrings.Get(42812),false,false,null,typeof(int),DataFormat.TwosComplement,false,false);
+			t_FldInfo = new CPBFieldInfo(5,JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(42812),false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(t_FldInfo);
-			t_FldInfo = new CPBFieldInfo(6,EncryptedStrings.Get(92748),false,false,null,typeof(int),DataFormat.TwosComplement,false,false);
+			t_FldInfo = new CPBFieldInfo(6,JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(92748),false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(t_FldInfo);
-			t_FldInfo = new CPBFieldInfo(7,EncryptedStrings.Get(22600),false,false,null,typeof(int),DataFormat.TwosComplement,false,false);
+			t_FldInfo = new CPBFieldInfo(7,JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22600),false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(t_FldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}
@@ -86,14 +86,14 @@ public class M2C_YALONG_GET_INFO :IPBData{
 		CPBFieldInfo t_FldInfo = null;
 		if(gs_PBMsgInfo == null){
 			gs_PBMsgInfo = new CPBMessageInfo();
-			gs_PBMsgInfo.strPkgName = EncryptedStrings.Get(198264);
-			gs_PBMsgInfo.strMsgName = EncryptedStrings.Get(198406);
+			gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(198264);
+			gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(198406);
 			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_YALONG_GET_INFO);
-			t_FldInfo = new CPBFieldInfo(1,EncryptedStrings.Get(198448),true,true,ChYalong.GetPBMsgInfo(),typeof(List<ChYalong>),DataFormat.Default,false,false);
+			t_FldInfo = new CPBFieldInfo(1,JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(198448),true,true,ChYalong.GetPBMsgInfo(),typeof(List<ChYalong>),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 			gs_PBMsgInfo.AddFldInfo(t_FldInfo);
-			t_FldInfo = new CPBFieldInfo(2,EncryptedStrings.Get(198466),false,false,null,typeof(int),DataFormat.TwosComplement,false,false);
+			t_FldInfo = new CPBFieldInfo(2,JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(198466),false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(t_FldInfo);
-			t_FldInfo = new CPBFieldInfo(3,EncryptedStrings.Get(198486),true,true,Possess.GetPBMsgInfo(),typeof(List<Possess>),DataFormat.Default,false,false);
+			t_FldInfo = new CPBFieldInfo(3,JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(198486),true,true,Possess.GetPBMsgInfo(),typeof(List<Possess>),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 			gs_PBMsgInfo.AddFldInfo(t_FldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}
@@ -133,10 +133,10 @@ public class M2C_YALONG_ADD :IPBData{
 		CPBFieldInfo t_FldInfo = null;
 		if(gs_PBMsgInfo == null){
 			gs_PBMsgInfo = new CPBMessageInfo();
-			gs_PBMsgInfo.strPkgName = EncryptedStrings.Get(198264);
-			gs_PBMsgInfo.strMsgName = EncryptedStrings.Get(198504);
+			gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(198264);
+			gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(198504);
 			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_YALONG_ADD);
-			t_FldInfo = new CPBFieldInfo(1,EncryptedStrings.Get(198536),true,true,ChYalong.GetPBMsgInfo(),typeof(List<ChYalong>),DataFormat.Default,false,false);
+			t_FldInfo = new CPBFieldInfo(1,JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(198536),true,true,ChYalong.GetPBMsgInfo(),typeof(List<ChYalong>),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 			gs_PBMsgInfo.AddFldInfo(t_FldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}
@@ -164,10 +164,10 @@ public class M2C_YALONG_DEL :IPBData{
 		CPBFieldInfo t_FldInfo = null;
 		if(gs_PBMsgInfo == null){
 			gs_PBMsgInfo = new CPBMessageInfo();
-			gs_PBMsgInfo.strPkgName = EncryptedStrings.Get(198264);
-			gs_PBMsgInfo.strMsgName = EncryptedStrings.Get(198562);
+			gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(198264);
+			gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(198562);
 			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_YALONG_DEL);
-			t_FldInfo = new CPBFieldInfo(1,EncryptedStrings.Get(198594),true,true,null,typeof(List<int>),DataFormat.TwosComplement,false,false);
+			t_FldInfo = new CPBFieldInfo(1,JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(198594),true,true,null,typeof(List<int>),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(t_FldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}
@@ -195,12 +195,12 @@ public class C2M_YALONG_POSSESS :IPBData{
 		CPBFieldInfo t_FldInfo = null;
 		if(gs_PBMsgInfo == null){
 			gs_PBMsgInfo = new CPBMessageInfo();
-			gs_PBMsgInfo.strPkgName = EncryptedStrings.Get(198264);
-			gs_PBMsgInfo.strMsgName = EncryptedStrings.Get(198632);
+			gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(198264);
+			gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(198632);
 			gs_PBMsgInfo.tpCreateMsg = typeof(C2M_YALONG_POSSESS);
-			t_FldInfo = new CPBFieldInfo(1,EncryptedStrings.Get(20172),false,false,null,typeof(int),DataFormat.TwosComplement,false,false);
+			t_FldInfo = new CPBFieldInfo(1,JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(20172),false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(t_FldInfo);
-			t_FldInfo = new CPBFieldInfo(2,EncryptedStrings.Get(198672),false,false,null,typeof(int),DataFormat.TwosComplement,false,false);
+			t_FldInfo = new CPBFieldInfo(2,JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(198672),false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(t_FldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}

@@ -59,13 +59,13 @@ namespace PackGene
 				gs_PBMsgInfo.strPkgName = "PackGene";
 				gs_PBMsgInfo.strMsgName = "M2C_GENE_CROSS";
 			
-				pbFieldInfo = new PBBase.CPBFieldInfo( 1, "ch_gene_id", false, false, null, typeof( int ), PBBase.EPBLabel.PBOptional, false, false );
+				pbFieldInfo = new PBBase.CPBFieldInfo( 1, "ch_gene_id", false, false, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( pbFieldInfo );
 			
-				pbFieldInfo = new PBBase.CPBFieldInfo( 2, "cross_id", false, true, null, typeof( int ), PBBase.EPBLabel.PBOptional, false, false );
+				pbFieldInfo = new PBBase.CPBFieldInfo( 2, "cross_id", false, true, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( pbFieldInfo );
 			
-				pbFieldInfo = new PBBase.CPBFieldInfo( 3, "error_id", false, false, null, typeof( int ), PBBase.EPBLabel.PBOptional, false, false );
+				pbFieldInfo = new PBBase.CPBFieldInfo( 3, "error_id", false, false, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( pbFieldInfo );
 			
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -115,7 +115,7 @@ namespace PackGene
 				gs_PBMsgInfo.strPkgName = "PackGene";
 				gs_PBMsgInfo.strMsgName = "C2B_GENE_CROSS_CANCEL";
 			
-				pbFieldInfo = new PBBase.CPBFieldInfo( 1, "cross_id", false, false, null, typeof( int ), PBBase.EPBLabel.PBOptional, false, false );
+				pbFieldInfo = new PBBase.CPBFieldInfo( 1, "cross_id", false, false, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( pbFieldInfo );
 			
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -163,7 +163,7 @@ namespace PackGene
 				gs_PBMsgInfo.strPkgName = "PackGene";
 				gs_PBMsgInfo.strMsgName = "B2C_GENE_CROSS_CANCEL";
 			
-				pbFieldInfo = new PBBase.CPBFieldInfo( 1, "cross_id", false, false, null, typeof( int ), PBBase.EPBLabel.PBOptional, false, false );
+				pbFieldInfo = new PBBase.CPBFieldInfo( 1, "cross_id", false, false, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( pbFieldInfo );
 			
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -211,7 +211,7 @@ namespace PackGene
 				gs_PBMsgInfo.strPkgName = "PackGene";
 				gs_PBMsgInfo.strMsgName = "C2M_GENE_CROSS_REWARD";
 			
-				pbFieldInfo = new PBBase.CPBFieldInfo( 1, "cross_id", false, false, null, typeof( int ), PBBase.EPBLabel.PBOptional, false, false );
+				pbFieldInfo = new PBBase.CPBFieldInfo( 1, "cross_id", false, false, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( pbFieldInfo );
 			
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -259,7 +259,7 @@ namespace PackGene
 				gs_PBMsgInfo.strPkgName = "PackGene";
 				gs_PBMsgInfo.strMsgName = "M2C_GENE_CROSS_REWARD";
 			
-				pbFieldInfo = new PBBase.CPBFieldInfo( 1, "reward", false, false, GeneReward.GetPBMsgInfo(), typeof( GeneReward ), PBBase.EPBLabel.PBOptional, false, false );
+				pbFieldInfo = new PBBase.CPBFieldInfo( 1, "reward", false, false, GeneReward.GetPBMsgInfo(), typeof( GeneReward ), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
 				gs_PBMsgInfo.AddFldInfo( pbFieldInfo );
 			
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -307,7 +307,7 @@ namespace PackGene
 				gs_PBMsgInfo.strPkgName = "PackGene";
 				gs_PBMsgInfo.strMsgName = "C2M_GENE_CROSS_BIANYI_REWARD";
 			
-				pbFieldInfo = new PBBase.CPBFieldInfo( 1, "gene_id", false, false, null, typeof( int ), PBBase.EPBLabel.PBOptional, false, false );
+				pbFieldInfo = new PBBase.CPBFieldInfo( 1, "gene_id", false, false, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( pbFieldInfo );
 			
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -355,7 +355,7 @@ namespace PackGene
 				gs_PBMsgInfo.strPkgName = "PackGene";
 				gs_PBMsgInfo.strMsgName = "M2C_GENE_CROSS_BIANYI_REWARD";
 			
-				pbFieldInfo = new PBBase.CPBFieldInfo( 1, "gene_id", false, false, null, typeof( int ), PBBase.EPBLabel.PBOptional, false, false );
+				pbFieldInfo = new PBBase.CPBFieldInfo( 1, "gene_id", false, false, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( pbFieldInfo );
 			
 				gs_PBMsgInfo.AddFldInfoFinished();

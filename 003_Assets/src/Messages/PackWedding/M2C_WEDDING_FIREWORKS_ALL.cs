@@ -14,10 +14,10 @@ namespace PackWedding
         gs_PBMsgInfo = new CPBMessageInfo();
         gs_PBMsgInfo.strMsgName = "82314_M2C_WEDDING_FIREWORKS_ALL";
         gs_PBMsgInfo.strPkgName = "PackWedding";
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, "aoi_id", false, false, null, typeof(Int32), CPBFieldInfo.GetTypeValue(ePBType.PBTYPE_INT32), false, false));
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)2, "x", false, false, null, typeof(float), CPBFieldInfo.GetTypeValue(ePBType.PBTYPE_FLOAT), false, false));
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)3, "y", false, false, null, typeof(float), CPBFieldInfo.GetTypeValue(ePBType.PBTYPE_FLOAT), false, false));
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)4, "itemid", false, false, null, typeof(UInt32), CPBFieldInfo.GetTypeValue(ePBType.PBTYPE_UINT32), false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, "aoi_id", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)2, "x", false, false, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)3, "y", false, false, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)4, "itemid", false, false, null, typeof(UInt32), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false));
 
         gs_PBMsgInfo.tpCreateMsg = typeof(M2C_WEDDING_FIREWORKS_ALL);
 

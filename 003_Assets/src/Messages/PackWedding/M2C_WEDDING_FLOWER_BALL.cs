@@ -14,7 +14,7 @@ namespace PackWedding
         gs_PBMsgInfo = new CPBMessageInfo();
         gs_PBMsgInfo.strMsgName = "82327_M2C_WEDDING_FLOWER_BALL";
         gs_PBMsgInfo.strPkgName = "PackWedding";
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, "begin_time", false, false, null, typeof(Int64), CPBFieldInfo.GetTypeValue(ePBType.PBTYPE_INT64), false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, "begin_time", false, false, null, typeof(Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false));
 
         gs_PBMsgInfo.tpCreateMsg = typeof(M2C_WEDDING_FLOWER_BALL);
 

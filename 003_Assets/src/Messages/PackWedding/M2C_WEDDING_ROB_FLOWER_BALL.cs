@@ -17,9 +17,9 @@ namespace PackWedding
         gs_PBMsgInfo = new CPBMessageInfo();
         gs_PBMsgInfo.strMsgName = "82325_M2C_WEDDING_ROB_FLOWER_BALL";
         gs_PBMsgInfo.strPkgName = "PackWedding";
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, "items", true, true, WeddingReward.GetPBMsgInfo(), typeof(System.Collections.Generic.List<WeddingReward>), CPBFieldInfo.GetTypeValue(ePBType.PBTYPE_MSG), false, false));
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)2, "nick", false, false, null, typeof(string), CPBFieldInfo.GetTypeValue(ePBType.PBTYPE_STRING), false, false));
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)3, "cid", false, false, null, typeof(UInt32), CPBFieldInfo.GetTypeValue(ePBType.PBTYPE_UINT32), false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, "items", true, true, WeddingReward.GetPBMsgInfo(), typeof(System.Collections.Generic.List<WeddingReward>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)2, "nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)3, "cid", false, false, null, typeof(UInt32), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false));
 
         gs_PBMsgInfo.tpCreateMsg = typeof(M2C_WEDDING_ROB_FLOWER_BALL);
 

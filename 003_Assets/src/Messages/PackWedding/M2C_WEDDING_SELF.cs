@@ -14,10 +14,10 @@ namespace PackWedding
         gs_PBMsgInfo = new CPBMessageInfo();
         gs_PBMsgInfo.strMsgName = "82340_M2C_WEDDING_SELF";
         gs_PBMsgInfo.strPkgName = "PackWedding";
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, "issend_gift", false, false, null, typeof(UInt32), CPBFieldInfo.GetTypeValue(ePBType.PBTYPE_UINT32), false, false));
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)2, "toast_times", false, false, null, typeof(Int32), CPBFieldInfo.GetTypeValue(ePBType.PBTYPE_INT32), false, false));
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)3, "firework_times", false, false, null, typeof(Int32), CPBFieldInfo.GetTypeValue(ePBType.PBTYPE_INT32), false, false));
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)4, "cat_getbox_times", false, false, null, typeof(Int32), CPBFieldInfo.GetTypeValue(ePBType.PBTYPE_INT32), false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, "issend_gift", false, false, null, typeof(UInt32), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)2, "toast_times", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)3, "firework_times", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)4, "cat_getbox_times", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 
         gs_PBMsgInfo.tpCreateMsg = typeof(M2C_WEDDING_SELF);
 

@@ -14,9 +14,9 @@ namespace PackWine
         gs_PBMsgInfo = new CPBMessageInfo();
         gs_PBMsgInfo.strMsgName = "82360_B2C_MAKE_WINE_ACT";
         gs_PBMsgInfo.strPkgName = "PackWine";
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, "act_begin_time", false, false, null, typeof(Int32), CPBFieldInfo.GetTypeValue(ePBType.PBTYPE_INT32), false, false));
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)2, "act_end_time", false, false, null, typeof(Int32), CPBFieldInfo.GetTypeValue(ePBType.PBTYPE_INT32), false, false));
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)3, "style_id", false, false, null, typeof(Int32), CPBFieldInfo.GetTypeValue(ePBType.PBTYPE_INT32), false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, "act_begin_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)2, "act_end_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)3, "style_id", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 
         gs_PBMsgInfo.tpCreateMsg = typeof(B2C_MAKE_WINE_ACT);
 

@@ -26,9 +26,9 @@ public	class	C2M_DIANJIANG_DIANJIANG:IPBData
 			gs_PBMsgInfo.strPkgName	= "PackDianjiang";
 			gs_PBMsgInfo.strMsgName	= "C2M_DIANJIANG_DIANJIANG";
 			gs_PBMsgInfo.tpCreateMsg	= typeof(C2M_DIANJIANG_DIANJIANG);
-			FldInfo	= new CPBFieldInfo(1,"silver",	false, false, null, typeof(int), (int)CPBFieldInfo.ENPBFieldType.PBFldType_Default, false, false );
+			FldInfo	= new CPBFieldInfo(1,"silver",	false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 			gs_PBMsgInfo.AddFldInfo(FldInfo);		
-			FldInfo	= new CPBFieldInfo(2,"unique_key",	false, false, null, typeof(string), (int)CPBFieldInfo.ENPBFieldType.PBFldType_String, false, false );
+			FldInfo	= new CPBFieldInfo(2,"unique_key",	false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false );
 			gs_PBMsgInfo.AddFldInfo(FldInfo);		
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}
@@ -86,9 +86,9 @@ public	class	M2C_DIANJIANG_DIANJIANG:IPBData
 			gs_PBMsgInfo.strPkgName	= "PackDianjiang";
 			gs_PBMsgInfo.strMsgName	= "M2C_DIANJIANG_DIANJIANG";
 			gs_PBMsgInfo.tpCreateMsg	= typeof(M2C_DIANJIANG_DIANJIANG);
-			FldInfo	= new CPBFieldInfo(1,"silver",	false, false, null, typeof(int), (int)CPBFieldInfo.ENPBFieldType.PBFldType_Default, false, false );
+			FldInfo	= new CPBFieldInfo(1,"silver",	false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 			gs_PBMsgInfo.AddFldInfo(FldInfo);		
-			FldInfo	= new CPBFieldInfo(2,"unique_key",	false, false, null, typeof(string), (int)CPBFieldInfo.ENPBFieldType.PBFldType_String, false, false );
+			FldInfo	= new CPBFieldInfo(2,"unique_key",	false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false );
 			gs_PBMsgInfo.AddFldInfo(FldInfo);		
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}
@@ -145,7 +145,7 @@ public	class	M2C_DIANJIANG_TIME_UPDATE:IPBData
 			gs_PBMsgInfo.strPkgName	= "PackDianjiang";
 			gs_PBMsgInfo.strMsgName	= "M2C_DIANJIANG_TIME_UPDATE";
 			gs_PBMsgInfo.tpCreateMsg	= typeof(M2C_DIANJIANG_TIME_UPDATE);
-			FldInfo	= new CPBFieldInfo(5,"time_info",	false, true, PackPKServer.dianjiang.GetPBMsgInfo(), typeof(PackPKServer.dianjiang), (int)CPBFieldInfo.ENPBFieldType.PBFldType_Struct, false, false );
+			FldInfo	= new CPBFieldInfo(5,"time_info",	false, true, PackPKServer.dianjiang.GetPBMsgInfo(), typeof(PackPKServer.dianjiang), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
 			gs_PBMsgInfo.AddFldInfo(FldInfo);		
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}

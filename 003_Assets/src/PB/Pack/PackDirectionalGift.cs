@@ -30,15 +30,15 @@ public	class	DirectionalGiftInfo:IPBData
 			gs_PBMsgInfo.strPkgName	= "PackDirectionalGift";
 			gs_PBMsgInfo.strMsgName	= "DirectionalGiftInfo";
 			gs_PBMsgInfo.tpCreateMsg	= typeof(DirectionalGiftInfo);
-			FldInfo	= new CPBFieldInfo(1,"gift_id",	false, false, null, typeof(int), (int)CPBFieldInfo.ENPBFieldType.PBFldType_Default, false, false );
+			FldInfo	= new CPBFieldInfo(1,"gift_id",	false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 			gs_PBMsgInfo.AddFldInfo(FldInfo);		
-			FldInfo	= new CPBFieldInfo(2,"purchased_time",	false, true, null, typeof(int), (int)CPBFieldInfo.ENPBFieldType.PBFldType_Default, false, false );
+			FldInfo	= new CPBFieldInfo(2,"purchased_time",	false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 			gs_PBMsgInfo.AddFldInfo(FldInfo);		
-			FldInfo	= new CPBFieldInfo(3,"reward_time",	false, true, null, typeof(int), (int)CPBFieldInfo.ENPBFieldType.PBFldType_Default, false, false );
+			FldInfo	= new CPBFieldInfo(3,"reward_time",	false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 			gs_PBMsgInfo.AddFldInfo(FldInfo);		
-			FldInfo	= new CPBFieldInfo(4,"ext_value1",	false, false, null, typeof(string), (int)CPBFieldInfo.ENPBFieldType.PBFldType_String, false, false );
+			FldInfo	= new CPBFieldInfo(4,"ext_value1",	false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false );
 			gs_PBMsgInfo.AddFldInfo(FldInfo);		
-			FldInfo	= new CPBFieldInfo(5,"voucher_amount",	false, false, null, typeof(int), (int)CPBFieldInfo.ENPBFieldType.PBFldType_Default, false, false );
+			FldInfo	= new CPBFieldInfo(5,"voucher_amount",	false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 			gs_PBMsgInfo.AddFldInfo(FldInfo);		
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}
@@ -131,13 +131,13 @@ public	class	B2C_DIRECTIONAL_GIFT_INFO:IPBData
 			gs_PBMsgInfo.strPkgName	= "PackDirectionalGift";
 			gs_PBMsgInfo.strMsgName	= "B2C_DIRECTIONAL_GIFT_INFO";
 			gs_PBMsgInfo.tpCreateMsg	= typeof(B2C_DIRECTIONAL_GIFT_INFO);
-			FldInfo	= new CPBFieldInfo(1,"end_time",	false, false, null, typeof(int), (int)CPBFieldInfo.ENPBFieldType.PBFldType_Default, false, false );
+			FldInfo	= new CPBFieldInfo(1,"end_time",	false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 			gs_PBMsgInfo.AddFldInfo(FldInfo);		
-			FldInfo	= new CPBFieldInfo(2,"next_open_time",	false, false, null, typeof(int), (int)CPBFieldInfo.ENPBFieldType.PBFldType_Default, false, false );
+			FldInfo	= new CPBFieldInfo(2,"next_open_time",	false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 			gs_PBMsgInfo.AddFldInfo(FldInfo);		
-			FldInfo	= new CPBFieldInfo(3,"gift_info",	true, true, DirectionalGiftInfo.GetPBMsgInfo(), typeof(List<DirectionalGiftInfo>), (int)CPBFieldInfo.ENPBFieldType.PBFldType_Struct, false, false );
+			FldInfo	= new CPBFieldInfo(3,"gift_info",	true, true, DirectionalGiftInfo.GetPBMsgInfo(), typeof(List<DirectionalGiftInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
 			gs_PBMsgInfo.AddFldInfo(FldInfo);		
-			FldInfo	= new CPBFieldInfo(4,"is_first",	false, false, null, typeof(bool), (int)CPBFieldInfo.ENPBFieldType.PBFldType_Boolean, false, false );
+			FldInfo	= new CPBFieldInfo(4,"is_first",	false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false );
 			gs_PBMsgInfo.AddFldInfo(FldInfo);		
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}
@@ -216,7 +216,7 @@ public	class	C2B_DIRECTIONAL_GIFT_INFO:IPBData
 			gs_PBMsgInfo.strPkgName	= "PackDirectionalGift";
 			gs_PBMsgInfo.strMsgName	= "C2B_DIRECTIONAL_GIFT_INFO";
 			gs_PBMsgInfo.tpCreateMsg	= typeof(C2B_DIRECTIONAL_GIFT_INFO);
-			FldInfo	= new CPBFieldInfo(1,"node",	false, false, null, typeof(int), (int)CPBFieldInfo.ENPBFieldType.PBFldType_Default, false, false );
+			FldInfo	= new CPBFieldInfo(1,"node",	false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 			gs_PBMsgInfo.AddFldInfo(FldInfo);		
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}

@@ -24,11 +24,11 @@ public class C2B_CH_PET_REFRESH_HIT_GOLD_EGG: IPBData
 			gs_PBMsgInfo.strMsgName = "C2B_CH_PET_REFRESH_HIT_GOLD_EGG";
 			gs_PBMsgInfo.tpCreateMsg = typeof(C2B_CH_PET_REFRESH_HIT_GOLD_EGG);
 			CPBFieldInfo fld = null;
-			fld = new CPBFieldInfo(1, "egg_type", false, false, null, typeof(byte), GameBase.Platform.FieldType.Byte, false, false);
+			fld = new CPBFieldInfo(1, "egg_type", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
-			fld = new CPBFieldInfo(2, "multi", false, false, null, typeof(byte), GameBase.Platform.FieldType.Byte, false, false);
+			fld = new CPBFieldInfo(2, "multi", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
-			fld = new CPBFieldInfo(3, "auto_xianji_types", false, true, null, typeof(string), GameBase.Platform.FieldType.String, false, false);
+			fld = new CPBFieldInfo(3, "auto_xianji_types", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}

@@ -26,13 +26,13 @@ public class M2C_CH_PET_REFRESH_HIT_GOLD_EGG: IPBData
 			gs_PBMsgInfo.strMsgName = "M2C_CH_PET_REFRESH_HIT_GOLD_EGG";
 			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_PET_REFRESH_HIT_GOLD_EGG);
 			CPBFieldInfo fld = null;
-			fld = new CPBFieldInfo(1, "egg_type", false, false, null, typeof(byte), GameBase.Platform.FieldType.Byte, false, false);
+			fld = new CPBFieldInfo(1, "egg_type", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
-			fld = new CPBFieldInfo(2, "arr_pet", true, true, global::PetData.GetPBMsgInfo(), typeof(List<global::PetData>), GameBase.Platform.FieldType.Message, false, false);
+			fld = new CPBFieldInfo(2, "arr_pet", true, true, global::PetData.GetPBMsgInfo(), typeof(List<global::PetData>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
-			fld = new CPBFieldInfo(3, "gold_egg_log", false, false, global::HitLog.GetPBMsgInfo(), typeof(global::HitLog), GameBase.Platform.FieldType.Message, false, false);
+			fld = new CPBFieldInfo(3, "gold_egg_log", false, false, global::HitLog.GetPBMsgInfo(), typeof(global::HitLog), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
-			fld = new CPBFieldInfo(4, "auto_xianji_types", true, true, null, typeof(List<int>), GameBase.Platform.FieldType.Int32, false, false);
+			fld = new CPBFieldInfo(4, "auto_xianji_types", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}

@@ -23,9 +23,9 @@ public class C2M_PET_SHENGE_JIHUO: IPBData
 			gs_PBMsgInfo.strMsgName = "C2M_PET_SHENGE_JIHUO";
 			gs_PBMsgInfo.tpCreateMsg = typeof(C2M_PET_SHENGE_JIHUO);
 			CPBFieldInfo fld = null;
-			fld = new CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), GameBase.Platform.FieldType.Int32, false, false);
+			fld = new CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
-			fld = new CPBFieldInfo(2, "order_by", false, false, null, typeof(int), GameBase.Platform.FieldType.Int32, false, false);
+			fld = new CPBFieldInfo(2, "order_by", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}

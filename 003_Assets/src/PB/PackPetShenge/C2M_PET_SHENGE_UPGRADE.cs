@@ -23,9 +23,9 @@ public class C2M_PET_SHENGE_UPGRADE: IPBData
 			gs_PBMsgInfo.strMsgName = "C2M_PET_SHENGE_UPGRADE";
 			gs_PBMsgInfo.tpCreateMsg = typeof(C2M_PET_SHENGE_UPGRADE);
 			CPBFieldInfo fld = null;
-			fld = new CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), GameBase.Platform.FieldType.Int32, false, false);
+			fld = new CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
-			fld = new CPBFieldInfo(2, "order_by", false, false, null, typeof(int), GameBase.Platform.FieldType.Int32, false, false);
+			fld = new CPBFieldInfo(2, "order_by", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}

@@ -24,11 +24,11 @@ public class M2C_PET_SHENGE_JIHUO: IPBData
 			gs_PBMsgInfo.strMsgName = "M2C_PET_SHENGE_JIHUO";
 			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_PET_SHENGE_JIHUO);
 			CPBFieldInfo fld = null;
-			fld = new CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), GameBase.Platform.FieldType.Int32, false, false);
+			fld = new CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
-			fld = new CPBFieldInfo(2, "order_by", false, false, null, typeof(int), GameBase.Platform.FieldType.Int32, false, false);
+			fld = new CPBFieldInfo(2, "order_by", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
-			fld = new CPBFieldInfo(3, "old_dress_order_by", false, false, null, typeof(int), GameBase.Platform.FieldType.Int32, false, false);
+			fld = new CPBFieldInfo(3, "old_dress_order_by", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}

@@ -23,16 +23,16 @@ namespace PackScene
 
 				PBBase.CPBFieldInfo stFldListAdd;
 
-				stFldListAdd = new PBBase.CPBFieldInfo(1, "parent_aoi_id", false, false,null, typeof(System.Int32), CPBFieldInfo.FTYPE_INT32(), false, false);
+				stFldListAdd = new PBBase.CPBFieldInfo(1, "parent_aoi_id", false, false,null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFldListAdd);
 
-				stFldListAdd = new PBBase.CPBFieldInfo(2, "aoi_type", false, false,null, typeof(System.Int32), CPBFieldInfo.FTYPE_INT32(), false, false);
+				stFldListAdd = new PBBase.CPBFieldInfo(2, "aoi_type", false, false,null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFldListAdd);
 
-				stFldListAdd = new PBBase.CPBFieldInfo(3, "aoi_id", false, true,null, typeof(System.Int32), CPBFieldInfo.FTYPE_INT32(), false, false);
+				stFldListAdd = new PBBase.CPBFieldInfo(3, "aoi_id", false, true,null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFldListAdd);
 
-				stFldListAdd = new PBBase.CPBFieldInfo(4, "space_id", false, false,null, typeof(System.Int32), CPBFieldInfo.FTYPE_INT32(), false, false);
+				stFldListAdd = new PBBase.CPBFieldInfo(4, "space_id", false, false,null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFldListAdd);
 
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SCENE_MOVE_CHILDS_LAHUI);

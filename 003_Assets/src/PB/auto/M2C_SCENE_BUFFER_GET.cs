@@ -25,19 +25,19 @@ namespace PackSceneBuffer
 
 				PBBase.CPBFieldInfo stFldListAdd;
 
-				stFldListAdd = new PBBase.CPBFieldInfo(1, "id", false, false,null, typeof(System.Int32), CPBFieldInfo.FTYPE_INT32(), false, false);
+				stFldListAdd = new PBBase.CPBFieldInfo(1, "id", false, false,null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFldListAdd);
 
-				stFldListAdd = new PBBase.CPBFieldInfo(2, "cid", false, false,null, typeof(System.Int32), CPBFieldInfo.FTYPE_INT32(), false, false);
+				stFldListAdd = new PBBase.CPBFieldInfo(2, "cid", false, false,null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFldListAdd);
 
-				stFldListAdd = new PBBase.CPBFieldInfo(3, "num", false, true,null, typeof(System.Int32), CPBFieldInfo.FTYPE_INT32(), false, false);
+				stFldListAdd = new PBBase.CPBFieldInfo(3, "num", false, true,null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFldListAdd);
 
-				stFldListAdd = new PBBase.CPBFieldInfo(4, "cd_expire", false, true,null, typeof(System.Int64), CPBFieldInfo.FTYPE_INT64(), false, false);
+				stFldListAdd = new PBBase.CPBFieldInfo(4, "cd_expire", false, true,null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFldListAdd);
 
-				stFldListAdd = new PBBase.CPBFieldInfo(5, "cd_stime", false, true,null, typeof(System.Int64), CPBFieldInfo.FTYPE_INT64(), false, false);
+				stFldListAdd = new PBBase.CPBFieldInfo(5, "cd_stime", false, true,null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFldListAdd);
 
 				gs_PBMsgInfo.tpCreateMsg = typeof(ChSceneBuffer);
@@ -124,13 +124,13 @@ namespace PackSceneBuffer
 
 				PBBase.CPBFieldInfo stFldListAdd;
 
-				stFldListAdd = new PBBase.CPBFieldInfo(1, "buffers", true, true,ChSceneBuffer.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ChSceneBuffer>), CPBFieldInfo.FTYPE_STRUCT(), false, false);
+				stFldListAdd = new PBBase.CPBFieldInfo(1, "buffers", true, true,ChSceneBuffer.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ChSceneBuffer>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFldListAdd);
 
-				stFldListAdd = new PBBase.CPBFieldInfo(2, "cd_expire_comm", false, false,null, typeof(System.Int64), CPBFieldInfo.FTYPE_INT64(), false, false);
+				stFldListAdd = new PBBase.CPBFieldInfo(2, "cd_expire_comm", false, false,null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFldListAdd);
 
-				stFldListAdd = new PBBase.CPBFieldInfo(3, "cd_stime_comm", false, false,null, typeof(System.Int64), CPBFieldInfo.FTYPE_INT64(), false, false);
+				stFldListAdd = new PBBase.CPBFieldInfo(3, "cd_stime_comm", false, false,null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFldListAdd);
 
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SCENE_BUFFER_GET);

@@ -23,16 +23,16 @@ namespace PackScene
 
 				PBBase.CPBFieldInfo stFldListAdd;
 
-				stFldListAdd = new PBBase.CPBFieldInfo(1, "aoi_id", false, false,null, typeof(System.Int32), CPBFieldInfo.FTYPE_INT32(), false, false);
+				stFldListAdd = new PBBase.CPBFieldInfo(1, "aoi_id", false, false,null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFldListAdd);
 
-				stFldListAdd = new PBBase.CPBFieldInfo(2, "space_id", false, false,null, typeof(System.Int32), CPBFieldInfo.FTYPE_INT32(), false, false);
+				stFldListAdd = new PBBase.CPBFieldInfo(2, "space_id", false, false,null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFldListAdd);
 
-				stFldListAdd = new PBBase.CPBFieldInfo(3, "x", false, false,null, typeof(System.Single), CPBFieldInfo.FTYPE_FLOAT(), false, false);
+				stFldListAdd = new PBBase.CPBFieldInfo(3, "x", false, false,null, typeof(System.Single), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFldListAdd);
 
-				stFldListAdd = new PBBase.CPBFieldInfo(4, "y", false, false,null, typeof(System.Single), CPBFieldInfo.FTYPE_FLOAT(), false, false);
+				stFldListAdd = new PBBase.CPBFieldInfo(4, "y", false, false,null, typeof(System.Single), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFldListAdd);
 
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SCENE_STOP_MOVE_FORCE);

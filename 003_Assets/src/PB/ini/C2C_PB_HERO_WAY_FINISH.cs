@@ -65,26 +65,26 @@ namespace PackHeroWay
 				member_result.gs_PBMsgInfo = new CPBMessageInfo();
 				CPBFieldInfo pbFldInfo;
 				
-				member_result.gs_PBMsgInfo.strMsgName = StringTable.Get(108612);
-				member_result.gs_PBMsgInfo.strPkgName = StringTable.Get(107278);
+				member_result.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(108612);
+				member_result.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(107278);
 				member_result.gs_PBMsgInfo.tpCreateMsg = typeof(member_result);
 				
-				pbFldInfo = new CPBFieldInfo(1, StringTable.Get(18962), false, false, null, typeof(System.String), CPBFieldInfo.DataFormat.String, false, false);
+				pbFldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18962), false, false, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				member_result.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
-				pbFldInfo = new CPBFieldInfo(3, StringTable.Get(22938), false, false, null, typeof(int), CPBFieldInfo.DataFormat.ZigZag, false, false);
+				pbFldInfo = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22938), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				member_result.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
-				pbFldInfo = new CPBFieldInfo(4, StringTable.Get(19036), false, false, null, typeof(int), CPBFieldInfo.DataFormat.ZigZag, false, false);
+				pbFldInfo = new CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(19036), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				member_result.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
-				pbFldInfo = new CPBFieldInfo(5, StringTable.Get(37132), false, false, null, typeof(int), CPBFieldInfo.DataFormat.ZigZag, false, false);
+				pbFldInfo = new CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(37132), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				member_result.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
-				pbFldInfo = new CPBFieldInfo(6, StringTable.Get(108642), false, false, null, typeof(bool), CPBFieldInfo.DataFormat.Bool, false, false);
+				pbFldInfo = new CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(108642), false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				member_result.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
-				pbFldInfo = new CPBFieldInfo(7, StringTable.Get(19416), false, true, null, typeof(int), CPBFieldInfo.DataFormat.ZigZag, false, false);
+				pbFldInfo = new CPBFieldInfo(7, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(19416), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				member_result.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
 				member_result.gs_PBMsgInfo.AddFldInfoFinished();
@@ -146,23 +146,23 @@ namespace PackHeroWay
 				camp_result.gs_PBMsgInfo = new CPBMessageInfo();
 				CPBFieldInfo pbFldInfo;
 				
-				camp_result.gs_PBMsgInfo.strMsgName = StringTable.Get(86654);
-				camp_result.gs_PBMsgInfo.strPkgName = StringTable.Get(107278);
+				camp_result.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(86654);
+				camp_result.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(107278);
 				camp_result.gs_PBMsgInfo.tpCreateMsg = typeof(camp_result);
 				
-				pbFldInfo = new CPBFieldInfo(1, StringTable.Get(24076), false, false, null, typeof(System.Boolean), CPBFieldInfo.DataFormat.Bool, false, false);
+				pbFldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(24076), false, false, null, typeof(System.Boolean), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				camp_result.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
-				pbFldInfo = new CPBFieldInfo(2, StringTable.Get(28182), true, true, member_result.GetPBMsgInfo(), typeof(List<member_result>), PBBase.CPBFieldInfo.DataFormat.Default, false, false);
+				pbFldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(28182), true, true, member_result.GetPBMsgInfo(), typeof(List<member_result>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				camp_result.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
-				pbFldInfo = new CPBFieldInfo(3, StringTable.Get(19514), false, false, null, typeof(int), CPBFieldInfo.DataFormat.ZigZag, false, false);
+				pbFldInfo = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(19514), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				camp_result.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
-				pbFldInfo = new CPBFieldInfo(4, StringTable.Get(108660), false, false, null, typeof(int), CPBFieldInfo.DataFormat.ZigZag, false, false);
+				pbFldInfo = new CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(108660), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				camp_result.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
-				pbFldInfo = new CPBFieldInfo(5, StringTable.Get(108682), false, false, null, typeof(System.Boolean), CPBFieldInfo.DataFormat.Bool, false, false);
+				pbFldInfo = new CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(108682), false, false, null, typeof(System.Boolean), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				camp_result.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
 				camp_result.gs_PBMsgInfo.AddFldInfoFinished();
@@ -198,11 +198,11 @@ namespace PackHeroWay
 				PKM2C_HERO_WAY_FINISH.gs_PBMsgInfo = new PBBase.CPBMessageInfo();
 				PBBase.CPBFieldInfo pbFldInfo;
 				
-				PKM2C_HERO_WAY_FINISH.gs_PBMsgInfo.strMsgName = StringTable.Get(108708);
-				PKM2C_HERO_WAY_FINISH.gs_PBMsgInfo.strPkgName = StringTable.Get(107278);
+				PKM2C_HERO_WAY_FINISH.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(108708);
+				PKM2C_HERO_WAY_FINISH.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(107278);
 				PKM2C_HERO_WAY_FINISH.gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_HERO_WAY_FINISH);
 				
-				pbFldInfo = new PBBase.CPBFieldInfo(1, StringTable.Get(32000), true, true, camp_result.GetPBMsgInfo(), typeof(List<camp_result>), PBBase.CPBFieldInfo.DataFormat.Default, false, false);
+				pbFldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(32000), true, true, camp_result.GetPBMsgInfo(), typeof(List<camp_result>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				PKM2C_HERO_WAY_FINISH.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
 				PKM2C_HERO_WAY_FINISH.gs_PBMsgInfo.AddFldInfoFinished();

@@ -42,17 +42,17 @@ namespace PackHeroWay
 				camp_update.gs_PBMsgInfo = new CPBMessageInfo();
 				CPBFieldInfo pbFldInfo;
 				
-				camp_update.gs_PBMsgInfo.strMsgName = StringTable.Get(108754);
-				camp_update.gs_PBMsgInfo.strPkgName = StringTable.Get(107278);
+				camp_update.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(108754);
+				camp_update.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(107278);
 				camp_update.gs_PBMsgInfo.tpCreateMsg = typeof(camp_update);
 				
-				pbFldInfo = new CPBFieldInfo(1, StringTable.Get(19514), false, false, null, typeof(int), CPBFieldInfo.DataFormat.ZigZag, false, false);
+				pbFldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(19514), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				camp_update.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
-				pbFldInfo = new CPBFieldInfo(2, StringTable.Get(108780), false, false, null, typeof(bool), CPBFieldInfo.DataFormat.Bool, false, false);
+				pbFldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(108780), false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				camp_update.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
-				pbFldInfo = new CPBFieldInfo(3, StringTable.Get(19610), false, false, null, typeof(int), CPBFieldInfo.DataFormat.ZigZag, false, false);
+				pbFldInfo = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(19610), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				camp_update.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
 				camp_update.gs_PBMsgInfo.AddFldInfoFinished();

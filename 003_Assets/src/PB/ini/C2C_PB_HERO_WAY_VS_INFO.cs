@@ -44,17 +44,17 @@ namespace PackHeroWay
 				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo = new PBBase.CPBMessageInfo();
 				PBBase.CPBFieldInfo pbFldInfo;
 				
-				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo.strMsgName = StringTable.Get(108538);
-				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo.strPkgName = StringTable.Get(107278);
+				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(108538);
+				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(107278);
 				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_HERO_WAY_VS_INFO);
 				
-				pbFldInfo = new PBBase.CPBFieldInfo(1, StringTable.Get(16142), false, false, null, typeof(int), PBBase.CPBFieldInfo.DataFormat.ZigZag, false, false);
+				pbFldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16142), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
-				pbFldInfo = new PBBase.CPBFieldInfo(2, StringTable.Get(32000), true, true, camp_vs.GetPBMsgInfo(), typeof(List<camp_vs>), PBBase.CPBFieldInfo.DataFormat.Default, false, false);
+				pbFldInfo = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(32000), true, true, camp_vs.GetPBMsgInfo(), typeof(List<camp_vs>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
-				pbFldInfo = new PBBase.CPBFieldInfo(3, StringTable.Get(108586), false, false, null, typeof(int), PBBase.CPBFieldInfo.DataFormat.ZigZag, false, false);
+				pbFldInfo = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(108586), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 				
 				PKM2C_HERO_WAY_VS_INFO.gs_PBMsgInfo.AddFldInfoFinished();

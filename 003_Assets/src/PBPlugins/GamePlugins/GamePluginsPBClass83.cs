@@ -21,11 +21,11 @@ namespace PackStar
                 gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)172812);
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_STAR_UPGRADE_SUC);
                 tmpFldInfo = new PBBase.CPBFieldInfo((byte)1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)13122), false, false,
-                    null, typeof(System.Int32), PBBase.EPBFieldType.BAPBI_INT32, false,
+                    null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,
                     false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 tmpFldInfo = new PBBase.CPBFieldInfo((byte)2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)19684), false, false,
-                    null, typeof(System.Int32), PBBase.EPBFieldType.BAPBI_INT32, false,
+                    null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,
                     false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -106,15 +106,15 @@ namespace PackStar
                 gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)172890);
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_STAR_STRONG);
                 tmpFldInfo = new PBBase.CPBFieldInfo((byte)1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)172742), false, false,
-                    null, typeof(System.Int32), PBBase.EPBFieldType.BAPBI_INT32, false,
+                    null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,
                     false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 tmpFldInfo = new PBBase.CPBFieldInfo((byte)2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)172756), false, false,
-                    null, typeof(System.Int32), PBBase.EPBFieldType.BAPBI_INT32, false,
+                    null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,
                     false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 tmpFldInfo = new PBBase.CPBFieldInfo((byte)3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)48424), false, false,
-                    null, typeof(System.Boolean), PBBase.EPBFieldType.BAPBI_BOOL, false,
+                    null, typeof(System.Boolean), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false,
                     false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -186,7 +186,7 @@ namespace PackSubline
                 gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)172950);
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SUBLINE_FINISH);
                 tmpFldInfo = new PBBase.CPBFieldInfo((byte)1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)24076), false, false,
-                    null, typeof(System.Boolean), PBBase.EPBFieldType.BAPBI_BOOL, false,
+                    null, typeof(System.Boolean), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false,
                     false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -231,15 +231,15 @@ namespace PackSubline
                 gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)172990);
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SUBLINE_FINISH);
                 tmpFldInfo = new PBBase.CPBFieldInfo((byte)1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)60166), false, true,
-                    null, typeof(System.Collections.Hashtable), PBBase.EPBFieldType.BAPBI_INT32, true,
+                    null, typeof(System.Collections.Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true,
                     false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 tmpFldInfo = new PBBase.CPBFieldInfo((byte)2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)24076), false, false,
-                    null, typeof(System.Boolean), PBBase.EPBFieldType.BAPBI_BOOL, false,
+                    null, typeof(System.Boolean), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false,
                     false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 tmpFldInfo = new PBBase.CPBFieldInfo((byte)3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)173030), false, true,
-                    null, typeof(System.Int32), PBBase.EPBFieldType.BAPBI_INT32, false,
+                    null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,
                     false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -308,7 +308,7 @@ namespace PackSubline
                 gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)173064);
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SUBLINE_HARM);
                 tmpFldInfo = new PBBase.CPBFieldInfo((byte)1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)173100), false, true,
-                    null, typeof(System.Collections.Hashtable), PBBase.EPBFieldType.BAPBI_INT32, true,
+                    null, typeof(System.Collections.Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true,
                     false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -350,15 +350,15 @@ namespace PackSubline
                 gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)173138);
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_SUBLINE_BAODI_REWARD_NOW);
                 tmpFldInfo = new PBBase.CPBFieldInfo((byte)1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)18052), false, false,
-                    null, typeof(System.Int32), PBBase.EPBFieldType.BAPBI_INT32, false,
+                    null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,
                     false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 tmpFldInfo = new PBBase.CPBFieldInfo((byte)2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)173198), false, true,
-                    null, typeof(System.Int32), PBBase.EPBFieldType.BAPBI_INT32, false,
+                    null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,
                     false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 tmpFldInfo = new PBBase.CPBFieldInfo((byte)3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T((System.Int32)173230), false, true,
-                    null, typeof(System.Int32), PBBase.EPBFieldType.BAPBI_INT32, false,
+                    null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,
                     false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();

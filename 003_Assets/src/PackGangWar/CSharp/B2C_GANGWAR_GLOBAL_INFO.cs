@@ -20,11 +20,11 @@ namespace PackGangWar
 				gs_PBMsgInfo.strPkgName = "GangWar";
 				gs_PBMsgInfo.tpCreateMsg = typeof(B2C_GANGWAR_GLOBAL_INFO);
 				PBBase.CPBFieldInfo fldInfo = null;
-				fldInfo = new PBBase.CPBFieldInfo(1, "all_wars", false, false, GangWarGlobal.GetPBMsgInfo(), typeof(GangWarGlobal), (int)FieldType.FT_MESSAGE, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(1, "all_wars", false, false, GangWarGlobal.GetPBMsgInfo(), typeof(GangWarGlobal), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new PBBase.CPBFieldInfo(2, "boss_opened", false, true, null, typeof(bool), (int)FieldType.FT_Bool, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(2, "boss_opened", false, true, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new PBBase.CPBFieldInfo(3, "boos_trigger_hours", true, true, null, typeof(List<int>), (int)FieldType.FT_Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(3, "boos_trigger_hours", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 				return gs_PBMsgInfo;

@@ -19,7 +19,7 @@ namespace PackGangWar
 				gs_PBMsgInfo.strPkgName = "GangWar";
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2B_GANGWAR_MIAOSHA);
 				PBBase.CPBFieldInfo fldInfo = null;
-				fldInfo = new PBBase.CPBFieldInfo(1, "war_id", false, false, null, typeof(int), (int)FieldType.FT_Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(1, "war_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 				return gs_PBMsgInfo;

@@ -20,7 +20,7 @@ namespace PackGangWar
 				gs_PBMsgInfo.strPkgName = "GangWar";
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2B_GANGWAR_SET_TRIGGER_BOSS_TIME);
 				PBBase.CPBFieldInfo fldInfo = null;
-				fldInfo = new PBBase.CPBFieldInfo(1, "boos_trigger_hours", true, true, null, typeof(List<int>), (int)FieldType.FT_Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(1, "boos_trigger_hours", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 				return gs_PBMsgInfo;

@@ -19,13 +19,13 @@ namespace PackGangWar
 				gs_PBMsgInfo.strPkgName = "GangWar";
 				gs_PBMsgInfo.tpCreateMsg = typeof(GangWarGlobal);
 				PBBase.CPBFieldInfo fldInfo = null;
-				fldInfo = new PBBase.CPBFieldInfo(1, "war_id", false, false, null, typeof(int), (int)FieldType.FT_Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(1, "war_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new PBBase.CPBFieldInfo(2, "cur_score", false, false, null, typeof(int), (int)FieldType.FT_Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(2, "cur_score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new PBBase.CPBFieldInfo(3, "total_score", false, false, null, typeof(int), (int)FieldType.FT_Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(3, "total_score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new PBBase.CPBFieldInfo(4, "pass_all", false, true, null, typeof(bool), (int)FieldType.FT_Bool, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(4, "pass_all", false, true, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 				return gs_PBMsgInfo;

@@ -20,7 +20,7 @@ namespace PackGangWar
 				gs_PBMsgInfo.strPkgName = "GangWar";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GANGWAR_RAID);
 				PBBase.CPBFieldInfo fldInfo = null;
-				fldInfo = new PBBase.CPBFieldInfo(1, "reward_list", true, true, PackRedGodd.EquipIdNum.GetPBMsgInfo(), typeof(List<PackRedGodd.EquipIdNum>), (int)FieldType.FT_MESSAGE, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(1, "reward_list", true, true, PackRedGodd.EquipIdNum.GetPBMsgInfo(), typeof(List<PackRedGodd.EquipIdNum>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 				return gs_PBMsgInfo;

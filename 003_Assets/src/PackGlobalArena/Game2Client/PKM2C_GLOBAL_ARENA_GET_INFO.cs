@@ -34,17 +34,17 @@ public class PKM2C_GLOBAL_ARENA_GET_INFO:IPBData
             gs_PBMsgInfo.strPkgName = "PackGlobalArena" ;
             gs_PBMsgInfo.strMsgName = "PKM2C_GLOBAL_ARENA_GET_INFO" ;
             gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_GLOBAL_ARENA_GET_INFO) ;
-            stPBFldInfo= new CPBFieldInfo(1, "my_arena", false, true, global_arena.GetPBMsgInfo(), typeof(global_arena), PBBase.EnumPBFieldType.pbft_Msg, false, false);
+            stPBFldInfo= new CPBFieldInfo(1, "my_arena", false, true, global_arena.GetPBMsgInfo(), typeof(global_arena), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-            stPBFldInfo= new CPBFieldInfo(2, "arenas", true, true, global_arena.GetPBMsgInfo(), typeof(List<global_arena>), PBBase.EnumPBFieldType.pbft_Msg, false, false);
+            stPBFldInfo= new CPBFieldInfo(2, "arenas", true, true, global_arena.GetPBMsgInfo(), typeof(List<global_arena>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-            stPBFldInfo= new CPBFieldInfo(3, "history", false, true, history_info.GetPBMsgInfo(), typeof(history_info), PBBase.EnumPBFieldType.pbft_Msg, false, false);
+            stPBFldInfo= new CPBFieldInfo(3, "history", false, true, history_info.GetPBMsgInfo(), typeof(history_info), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-            stPBFldInfo= new CPBFieldInfo(4, "score_radius", false, false, null, typeof(Single), PBBase.EnumPBFieldType.pbft_Single, false, false);
+            stPBFldInfo= new CPBFieldInfo(4, "score_radius", false, false, null, typeof(Single), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
             gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-            stPBFldInfo= new CPBFieldInfo(5, "score_base", false, false, null, typeof(Int32), PBBase.EnumPBFieldType.pbft_Int32, false, false);
+            stPBFldInfo= new CPBFieldInfo(5, "score_base", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-            stPBFldInfo= new CPBFieldInfo(6, "total_honour", false, true, null, typeof(Int32), PBBase.EnumPBFieldType.pbft_Int32, false, false);
+            stPBFldInfo= new CPBFieldInfo(6, "total_honour", false, true, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
             gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -28,7 +28,7 @@ public class PKM2C_GLOBAL_ARENA_PK_START:IPBData
             gs_PBMsgInfo.strPkgName = "PackGlobalArena" ;
             gs_PBMsgInfo.strMsgName = "PKM2C_GLOBAL_ARENA_PK_START" ;
             gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_GLOBAL_ARENA_PK_START) ;
-            stPBFldInfo= new CPBFieldInfo(1, "passive_arena_id", false, false, null, typeof(Int32), PBBase.EnumPBFieldType.pbft_Int32, false, false);
+            stPBFldInfo= new CPBFieldInfo(1, "passive_arena_id", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
             gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -31,11 +31,11 @@ public class PKM2C_GLOBAL_ARENA_UPDATE:IPBData
             gs_PBMsgInfo.strPkgName = "PackGlobalArena" ;
             gs_PBMsgInfo.strMsgName = "PKM2C_GLOBAL_ARENA_UPDATE" ;
             gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_GLOBAL_ARENA_UPDATE) ;
-            stPBFldInfo= new CPBFieldInfo(1, "my_arena", false, true, global_arena.GetPBMsgInfo(), typeof(global_arena), PBBase.EnumPBFieldType.pbft_Msg, false, false);
+            stPBFldInfo= new CPBFieldInfo(1, "my_arena", false, true, global_arena.GetPBMsgInfo(), typeof(global_arena), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-            stPBFldInfo= new CPBFieldInfo(2, "arenas", true, true, global_arena.GetPBMsgInfo(), typeof(List<global_arena>), PBBase.EnumPBFieldType.pbft_Msg, false, false);
+            stPBFldInfo= new CPBFieldInfo(2, "arenas", true, true, global_arena.GetPBMsgInfo(), typeof(List<global_arena>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-            stPBFldInfo= new CPBFieldInfo(3, "total_honour", false, true, null, typeof(Int32), PBBase.EnumPBFieldType.pbft_Int32, false, false);
+            stPBFldInfo= new CPBFieldInfo(3, "total_honour", false, true, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
             gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -13,11 +13,11 @@ namespace PackMatchEgg
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_MATCH_EGG_GET_RESULT);
                 gs_PBMsgInfo.strMsgName = @"B2C_MATCH_EGG_GET_RESULT";
                 gs_PBMsgInfo.strPkgName = @"PackMatchEgg";
-                CPBFieldInfo a0 = new CPBFieldInfo(1, @"spirit_baseid", false, false, null, typeof(int), (int)EFieldType.EFT_Integer, false, false);
+                CPBFieldInfo a0 = new CPBFieldInfo(1, @"spirit_baseid", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(a0);
-                CPBFieldInfo a1 = new CPBFieldInfo(2, @"room", false, false, MatchRoom.GetPBMsgInfo(), typeof(MatchRoom), (int)EFieldType.EFT_Class, false, false);
+                CPBFieldInfo a1 = new CPBFieldInfo(2, @"room", false, false, MatchRoom.GetPBMsgInfo(), typeof(MatchRoom), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(a1);
-                CPBFieldInfo a2 = new CPBFieldInfo(3, @"ch_equipid", false, false, null, typeof(int), (int)EFieldType.EFT_Integer, false, false);
+                CPBFieldInfo a2 = new CPBFieldInfo(3, @"ch_equipid", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(a2);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

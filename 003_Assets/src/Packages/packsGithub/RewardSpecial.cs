@@ -40,9 +40,9 @@ namespace PackRewardSpecial
                 M2C_REWARD_SPECIAL_MONTH_CARD_INFO.gs_PBMsgInfo.strPkgName = "PackRewardSpecial";
                 M2C_REWARD_SPECIAL_MONTH_CARD_INFO.gs_PBMsgInfo.strMsgName = "M2C_REWARD_SPECIAL_MONTH_CARD_INFO";
                 M2C_REWARD_SPECIAL_MONTH_CARD_INFO.gs_PBMsgInfo.tpCreateMsg = typeof(PackRewardSpecial.M2C_REWARD_SPECIAL_MONTH_CARD_INFO);
-                PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, "mcard_2_daily_golds", true, true, null, typeof(System.Collections.Generic.List<int>), PBBase.FieldType.TYPE_INT32, false, false);
+                PBBase.CPBFieldInfo field = new PBBase.CPBFieldInfo(1, "mcard_2_daily_golds", true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 M2C_REWARD_SPECIAL_MONTH_CARD_INFO.gs_PBMsgInfo.AddFldInfo(field);
-                field = new PBBase.CPBFieldInfo(2, "mcard_level", false, false, null, typeof(int), PBBase.FieldType.TYPE_INT32, false, false);
+                field = new PBBase.CPBFieldInfo(2, "mcard_level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 M2C_REWARD_SPECIAL_MONTH_CARD_INFO.gs_PBMsgInfo.AddFldInfo(field);
                 M2C_REWARD_SPECIAL_MONTH_CARD_INFO.gs_PBMsgInfo.AddFldInfoFinished();
             }

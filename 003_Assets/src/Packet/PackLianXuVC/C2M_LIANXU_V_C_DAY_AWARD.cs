@@ -20,11 +20,11 @@ namespace PackLianXuVC{
                 gs_PBMsgInfo.strMsgName = "C2M_LIANXU_V_C_DAY_AWARD";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_LIANXU_V_C_DAY_AWARD);
                 
-                CPBFieldInfo _sort_id = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _sort_id = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_sort_id);
-                CPBFieldInfo _cond_num = new CPBFieldInfo(2, "cond_num", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _cond_num = new CPBFieldInfo(2, "cond_num", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_cond_num);
-                CPBFieldInfo _day_num = new CPBFieldInfo(3, "day_num", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _day_num = new CPBFieldInfo(3, "day_num", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_day_num);
                 
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -20,7 +20,7 @@ namespace PackLianXuVC{
                 gs_PBMsgInfo.strMsgName = "C2M_LIANXU_V_C_MAIN";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_LIANXU_V_C_MAIN);
                 
-                CPBFieldInfo _sort_id = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _sort_id = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_sort_id);
                 
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -20,13 +20,13 @@ namespace PackLianXuVC{
                 gs_PBMsgInfo.strMsgName = "M2C_LIANXU_V_C_ACT";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_LIANXU_V_C_ACT);
                 
-                CPBFieldInfo _begin_time = new CPBFieldInfo(1, "begin_time", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _begin_time = new CPBFieldInfo(1, "begin_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_begin_time);
-                CPBFieldInfo _end_time = new CPBFieldInfo(2, "end_time", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _end_time = new CPBFieldInfo(2, "end_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_end_time);
-                CPBFieldInfo _character_level_min = new CPBFieldInfo(3, "character_level_min", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _character_level_min = new CPBFieldInfo(3, "character_level_min", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_character_level_min);
-                CPBFieldInfo _character_level_max = new CPBFieldInfo(4, "character_level_max", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _character_level_max = new CPBFieldInfo(4, "character_level_max", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_character_level_max);
                 
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -21,27 +21,27 @@ namespace PackLianXuVC{
                 gs_PBMsgInfo.strMsgName = "M2C_LIANXU_V_C_MAIN";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_LIANXU_V_C_MAIN);
                 
-                CPBFieldInfo _sort_id = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _sort_id = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_sort_id);
-                CPBFieldInfo _day_num = new CPBFieldInfo(2, "day_num", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _day_num = new CPBFieldInfo(2, "day_num", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_day_num);
-                CPBFieldInfo _data = new CPBFieldInfo(3, "data", true, true, LianXuVCDetail.GetPBMsgInfo(), typeof(List<LianXuVCDetail>), (int)CLASSIDENUM.MESSAGE, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _data = new CPBFieldInfo(3, "data", true, true, LianXuVCDetail.GetPBMsgInfo(), typeof(List<LianXuVCDetail>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_data);
-                CPBFieldInfo _cur_num = new CPBFieldInfo(4, "cur_num", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _cur_num = new CPBFieldInfo(4, "cur_num", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_cur_num);
-                CPBFieldInfo _lianxu_day = new CPBFieldInfo(5, "lianxu_day", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _lianxu_day = new CPBFieldInfo(5, "lianxu_day", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_lianxu_day);
-                CPBFieldInfo _awards = new CPBFieldInfo(6, "awards", true, true, LianXuVCDayAward.GetPBMsgInfo(), typeof(List<LianXuVCDayAward>), (int)CLASSIDENUM.MESSAGE, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _awards = new CPBFieldInfo(6, "awards", true, true, LianXuVCDayAward.GetPBMsgInfo(), typeof(List<LianXuVCDayAward>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_awards);
-                CPBFieldInfo _begin_time = new CPBFieldInfo(7, "begin_time", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _begin_time = new CPBFieldInfo(7, "begin_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_begin_time);
-                CPBFieldInfo _end_time = new CPBFieldInfo(8, "end_time", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _end_time = new CPBFieldInfo(8, "end_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_end_time);
-                CPBFieldInfo _character_level_min = new CPBFieldInfo(9, "character_level_min", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _character_level_min = new CPBFieldInfo(9, "character_level_min", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_character_level_min);
-                CPBFieldInfo _character_level_max = new CPBFieldInfo(10, "character_level_max", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _character_level_max = new CPBFieldInfo(10, "character_level_max", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_character_level_max);
-                CPBFieldInfo _distance_day = new CPBFieldInfo(11, "distance_day", false, false, null, typeof(Int32), (int)CLASSIDENUM.INT32, false/*isEncrypt*/, false/*isZip*/);
+                CPBFieldInfo _distance_day = new CPBFieldInfo(11, "distance_day", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false/*isEncrypt*/, false/*isZip*/);
                 gs_PBMsgInfo.AddFldInfo(_distance_day);
                 
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -27,11 +27,11 @@ namespace PackGene
 				xilian_effects.gs_PBMsgInfo.strPkgName = "PackGene";
 				xilian_effects.gs_PBMsgInfo.strMsgName = "xilian_effects";
 				xilian_effects.gs_PBMsgInfo.tpCreateMsg = typeof(xilian_effects);
-				cPBFieldInfo = new CPBFieldInfo(1, "own", false, false, null, typeof(int), FieldType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo(1, "own", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				xilian_effects.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(3, "effect_type", false, false, null, typeof(string), FieldType.String, false, false);
+				cPBFieldInfo = new CPBFieldInfo(3, "effect_type", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				xilian_effects.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(4, "effect_value", false, false, null, typeof(float), FieldType.Float, false, false);
+				cPBFieldInfo = new CPBFieldInfo(4, "effect_value", false, false, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
 				xilian_effects.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				xilian_effects.gs_PBMsgInfo.AddFldInfoFinished();
 				result = xilian_effects.gs_PBMsgInfo;

@@ -27,11 +27,11 @@ public class M2C_SHENBING_XILINA_CONFIRM : IPBData
 			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SHENBING_XILINA_CONFIRM);
 			CPBFieldInfo field;
 			
-			field = new CPBFieldInfo(1, "sort_id",false, false, null, typeof(System.Int32), FieldType.UInt32,  false, false);
+			field = new CPBFieldInfo(1, "sort_id",false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false);
 			gs_PBMsgInfo.AddFldInfo(field);
-			field = new CPBFieldInfo(2, "order_by",false, false, null, typeof(System.Int32), FieldType.UInt32,  false, false);
+			field = new CPBFieldInfo(2, "order_by",false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false);
 			gs_PBMsgInfo.AddFldInfo(field);
-			field = new CPBFieldInfo(3, "xilians",true, true, xilian_info.GetPBMsgInfo(), typeof(List<xilian_info>), FieldType.Struct,  false, false);
+			field = new CPBFieldInfo(3, "xilians",true, true, xilian_info.GetPBMsgInfo(), typeof(List<xilian_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,  false, false);
 			gs_PBMsgInfo.AddFldInfo(field);
 			
 			gs_PBMsgInfo.AddFldInfoFinished();
@@ -108,9 +108,9 @@ public class C2M_SHENBING_XILIAN_SAVE : IPBData
 			gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SHENBING_XILIAN_SAVE);
 			CPBFieldInfo field;
 			
-			field = new CPBFieldInfo(1, "sort_id",false, false, null, typeof(System.Int32), FieldType.UInt32,  false, false);
+			field = new CPBFieldInfo(1, "sort_id",false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false);
 			gs_PBMsgInfo.AddFldInfo(field);
-			field = new CPBFieldInfo(2, "order_by",false, false, null, typeof(System.Int32), FieldType.UInt32,  false, false);
+			field = new CPBFieldInfo(2, "order_by",false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false);
 			gs_PBMsgInfo.AddFldInfo(field);
 			
 			gs_PBMsgInfo.AddFldInfoFinished();
@@ -172,11 +172,11 @@ public class M2C_SHENBING_XILIAN_SAVE : IPBData
 			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SHENBING_XILIAN_SAVE);
 			CPBFieldInfo field;
 			
-			field = new CPBFieldInfo(1, "sort_id",false, false, null, typeof(System.Int32), FieldType.UInt32,  false, false);
+			field = new CPBFieldInfo(1, "sort_id",false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false);
 			gs_PBMsgInfo.AddFldInfo(field);
-			field = new CPBFieldInfo(2, "order_by",false, false, null, typeof(System.Int32), FieldType.UInt32,  false, false);
+			field = new CPBFieldInfo(2, "order_by",false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false);
 			gs_PBMsgInfo.AddFldInfo(field);
-			field = new CPBFieldInfo(3, "xilians",true, true, xilian_info.GetPBMsgInfo(), typeof(List<xilian_info>), FieldType.Struct,  false, false);
+			field = new CPBFieldInfo(3, "xilians",true, true, xilian_info.GetPBMsgInfo(), typeof(List<xilian_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,  false, false);
 			gs_PBMsgInfo.AddFldInfo(field);
 			
 			gs_PBMsgInfo.AddFldInfoFinished();
@@ -253,9 +253,9 @@ public class C2M_SHENBING_XILIAN_CONFIRM_FROM_SAVE : IPBData
 			gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SHENBING_XILIAN_CONFIRM_FROM_SAVE);
 			CPBFieldInfo field;
 			
-			field = new CPBFieldInfo(1, "sort_id",false, false, null, typeof(System.Int32), FieldType.UInt32,  false, false);
+			field = new CPBFieldInfo(1, "sort_id",false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false);
 			gs_PBMsgInfo.AddFldInfo(field);
-			field = new CPBFieldInfo(2, "order_by",false, false, null, typeof(System.Int32), FieldType.UInt32,  false, false);
+			field = new CPBFieldInfo(2, "order_by",false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false);
 			gs_PBMsgInfo.AddFldInfo(field);
 			
 			gs_PBMsgInfo.AddFldInfoFinished();
@@ -317,11 +317,11 @@ public class M2C_SHENBING_XILIAN_CONFIRM_FROM_SAVE : IPBData
 			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SHENBING_XILIAN_CONFIRM_FROM_SAVE);
 			CPBFieldInfo field;
 			
-			field = new CPBFieldInfo(1, "sort_id",false, false, null, typeof(System.Int32), FieldType.UInt32,  false, false);
+			field = new CPBFieldInfo(1, "sort_id",false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false);
 			gs_PBMsgInfo.AddFldInfo(field);
-			field = new CPBFieldInfo(2, "order_by",false, false, null, typeof(System.Int32), FieldType.UInt32,  false, false);
+			field = new CPBFieldInfo(2, "order_by",false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false);
 			gs_PBMsgInfo.AddFldInfo(field);
-			field = new CPBFieldInfo(3, "xilians",true, true, xilian_info.GetPBMsgInfo(), typeof(List<xilian_info>), FieldType.Struct,  false, false);
+			field = new CPBFieldInfo(3, "xilians",true, true, xilian_info.GetPBMsgInfo(), typeof(List<xilian_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,  false, false);
 			gs_PBMsgInfo.AddFldInfo(field);
 			
 			gs_PBMsgInfo.AddFldInfoFinished();
@@ -398,11 +398,11 @@ public class C2M_SHENBING_XILIAN_REMOVE_SAVE : IPBData
 			gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SHENBING_XILIAN_REMOVE_SAVE);
 			CPBFieldInfo field;
 			
-			field = new CPBFieldInfo(1, "sort_id",false, false, null, typeof(System.Int32), FieldType.UInt32,  false, false);
+			field = new CPBFieldInfo(1, "sort_id",false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false);
 			gs_PBMsgInfo.AddFldInfo(field);
-			field = new CPBFieldInfo(2, "order_by",false, false, null, typeof(System.Int32), FieldType.UInt32,  false, false);
+			field = new CPBFieldInfo(2, "order_by",false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false);
 			gs_PBMsgInfo.AddFldInfo(field);
-			field = new CPBFieldInfo(3, "has_num",false, false, null, typeof(System.Int32), FieldType.UInt32,  false, false);
+			field = new CPBFieldInfo(3, "has_num",false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false);
 			gs_PBMsgInfo.AddFldInfo(field);
 			
 			gs_PBMsgInfo.AddFldInfoFinished();

@@ -24,7 +24,7 @@ namespace PackLovers
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2B_LOVERS_EVOKE_CHOICE);
                 CPBFieldInfo cFldInfo = null;
 
-                cFldInfo = new CPBFieldInfo(1, "op_id", false, false, null, typeof(byte), (int)EPBPredefinedType.BYTE, false, false);
+                cFldInfo = new CPBFieldInfo(1, "op_id", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(cFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -68,9 +68,9 @@ public byte op_id
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_LOVERS_EVOKE_CHOICE);
                 CPBFieldInfo cFldInfo = null;
 
-                cFldInfo = new CPBFieldInfo(1, "op_id", false, false, null, typeof(byte), (int)EPBPredefinedType.BYTE, false, false);
+                cFldInfo = new CPBFieldInfo(1, "op_id", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(cFldInfo);
-                cFldInfo = new CPBFieldInfo(2, "gcid", false, false, null, typeof(ulong), (int)EPBPredefinedType.U64, false, false);
+                cFldInfo = new CPBFieldInfo(2, "gcid", false, false, null, typeof(ulong), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
                 gs_PBMsgInfo.AddFldInfo(cFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -28,15 +28,15 @@ namespace PackLoverTemple
                 gs_PBMsgInfo.tpCreateMsg = typeof(wabao_task);
                 CPBFieldInfo cFldInfo = null;
 
-                cFldInfo = new CPBFieldInfo(1, "bt_x", false, false, null, typeof(int), (int)EPBPredefinedType.S32, false, false);
+                cFldInfo = new CPBFieldInfo(1, "bt_x", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(cFldInfo);
-                cFldInfo = new CPBFieldInfo(2, "bt_y", false, false, null, typeof(int), (int)EPBPredefinedType.S32, false, false);
+                cFldInfo = new CPBFieldInfo(2, "bt_y", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(cFldInfo);
-                cFldInfo = new CPBFieldInfo(3, "bx_x", false, false, null, typeof(int), (int)EPBPredefinedType.S32, false, false);
+                cFldInfo = new CPBFieldInfo(3, "bx_x", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(cFldInfo);
-                cFldInfo = new CPBFieldInfo(4, "bx_y", false, false, null, typeof(int), (int)EPBPredefinedType.S32, false, false);
+                cFldInfo = new CPBFieldInfo(4, "bx_y", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(cFldInfo);
-                cFldInfo = new CPBFieldInfo(5, "status", false, false, null, typeof(int), (int)EPBPredefinedType.S32, false, false);
+                cFldInfo = new CPBFieldInfo(5, "status", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(cFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -145,11 +145,11 @@ public int status
                 gs_PBMsgInfo.tpCreateMsg = typeof(caiji_scedule);
                 CPBFieldInfo cFldInfo = null;
 
-                cFldInfo = new CPBFieldInfo(1, "caiji_id", false, false, null, typeof(int), (int)EPBPredefinedType.S32, false, false);
+                cFldInfo = new CPBFieldInfo(1, "caiji_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(cFldInfo);
-                cFldInfo = new CPBFieldInfo(2, "need_cnt", false, false, null, typeof(int), (int)EPBPredefinedType.S32, false, false);
+                cFldInfo = new CPBFieldInfo(2, "need_cnt", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(cFldInfo);
-                cFldInfo = new CPBFieldInfo(3, "fin_cnt", false, false, null, typeof(int), (int)EPBPredefinedType.S32, false, false);
+                cFldInfo = new CPBFieldInfo(3, "fin_cnt", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(cFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -226,11 +226,11 @@ public int fin_cnt
                 gs_PBMsgInfo.tpCreateMsg = typeof(monster_scedule);
                 CPBFieldInfo cFldInfo = null;
 
-                cFldInfo = new CPBFieldInfo(1, "monster_id", false, false, null, typeof(int), (int)EPBPredefinedType.S32, false, false);
+                cFldInfo = new CPBFieldInfo(1, "monster_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(cFldInfo);
-                cFldInfo = new CPBFieldInfo(2, "need_cnt", false, false, null, typeof(int), (int)EPBPredefinedType.S32, false, false);
+                cFldInfo = new CPBFieldInfo(2, "need_cnt", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(cFldInfo);
-                cFldInfo = new CPBFieldInfo(3, "fin_cnt", false, false, null, typeof(int), (int)EPBPredefinedType.S32, false, false);
+                cFldInfo = new CPBFieldInfo(3, "fin_cnt", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(cFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -19,7 +19,7 @@ namespace PackDragon
 				
 				PBBase.CPBFieldInfo pbfiNew = null;
 				//	required int32 dragon_id = 1 ;
-				pbfiNew = new PBBase.CPBFieldInfo( 1, "dragon_id", false, false, null, typeof( System.Int32 ), PBBase.EFieldType.Int32, false, false );
+				pbfiNew = new PBBase.CPBFieldInfo( 1, "dragon_id", false, false, null, typeof( System.Int32 ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo(pbfiNew);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -20,27 +20,27 @@ namespace PackDragon
 				
 				PBBase.CPBFieldInfo pbfiNew = null;
 				//	required int32 id = 1 ;
-				pbfiNew = new PBBase.CPBFieldInfo( 1, "id", false, false, null, typeof( System.Int32 ), PBBase.EFieldType.Int32, false, false );
+				pbfiNew = new PBBase.CPBFieldInfo( 1, "id", false, false, null, typeof( System.Int32 ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo(pbfiNew);
 				
 				//	optional int32 fight_capacity = 2 [default = 0];
-				pbfiNew = new PBBase.CPBFieldInfo( 2, "fight_capacity", false, true, null, typeof( System.Int32 ), PBBase.EFieldType.Int32, false, false );
+				pbfiNew = new PBBase.CPBFieldInfo( 2, "fight_capacity", false, true, null, typeof( System.Int32 ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo(pbfiNew);
 				
 				//	optional int32 level = 3 [default = 0];
-				pbfiNew = new PBBase.CPBFieldInfo( 3, "level", false, true, null, typeof( System.Int32 ), PBBase.EFieldType.Int32, false, false );
+				pbfiNew = new PBBase.CPBFieldInfo( 3, "level", false, true, null, typeof( System.Int32 ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo(pbfiNew);
 				
 				//	optional int32 star = 4 [default = 0];
-				pbfiNew = new PBBase.CPBFieldInfo( 4, "star", false, true, null, typeof( System.Int32 ), PBBase.EFieldType.Int32, false, false );
+				pbfiNew = new PBBase.CPBFieldInfo( 4, "star", false, true, null, typeof( System.Int32 ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo(pbfiNew);
 				
 				//	repeated dragon_skill skills = 5 ;
-				pbfiNew = new PBBase.CPBFieldInfo( 5, "skills", true, true, dragon_skill.GetPBMsgInfo(), typeof( System.Collections.Generic.List<dragon_skill> ), PBBase.EFieldType.Message, false, false );
+				pbfiNew = new PBBase.CPBFieldInfo( 5, "skills", true, true, dragon_skill.GetPBMsgInfo(), typeof( System.Collections.Generic.List<dragon_skill> ), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
 				gs_PBMsgInfo.AddFldInfo(pbfiNew);
 				
 				//	optional int32 jihuo = 6 [default = 0];
-				pbfiNew = new PBBase.CPBFieldInfo( 6, "jihuo", false, true, null, typeof( System.Int32 ), PBBase.EFieldType.Int32, false, false );
+				pbfiNew = new PBBase.CPBFieldInfo( 6, "jihuo", false, true, null, typeof( System.Int32 ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo(pbfiNew);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

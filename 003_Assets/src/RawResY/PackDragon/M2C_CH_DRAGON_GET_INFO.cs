@@ -20,15 +20,15 @@ namespace PackDragon
 				
 				PBBase.CPBFieldInfo pbfiNew = null;
 				//	repeated ChDragon ch_dragons = 1 ;
-				pbfiNew = new PBBase.CPBFieldInfo( 1, "ch_dragons", true, true, ChDragon.GetPBMsgInfo(), typeof( System.Collections.Generic.List<ChDragon> ), PBBase.EFieldType.Message, false, false );
+				pbfiNew = new PBBase.CPBFieldInfo( 1, "ch_dragons", true, true, ChDragon.GetPBMsgInfo(), typeof( System.Collections.Generic.List<ChDragon> ), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
 				gs_PBMsgInfo.AddFldInfo(pbfiNew);
 				
 				//	optional int16 reach_level = 2 [default = 0];
-				pbfiNew = new PBBase.CPBFieldInfo( 2, "reach_level", false, true, null, typeof( System.Int16 ), PBBase.EFieldType.Int16, false, false );
+				pbfiNew = new PBBase.CPBFieldInfo( 2, "reach_level", false, true, null, typeof( System.Int16 ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT16, false, false );
 				gs_PBMsgInfo.AddFldInfo(pbfiNew);
 				
 				//	optional int16 reach_star = 3 [default = 0];
-				pbfiNew = new PBBase.CPBFieldInfo( 3, "reach_star", false, true, null, typeof( System.Int16 ), PBBase.EFieldType.Int16, false, false );
+				pbfiNew = new PBBase.CPBFieldInfo( 3, "reach_star", false, true, null, typeof( System.Int16 ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT16, false, false );
 				gs_PBMsgInfo.AddFldInfo(pbfiNew);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -19,15 +19,15 @@ namespace PackDragon
 				
 				PBBase.CPBFieldInfo pbfiNew = null;
 				//	optional ChDragon ch_dragon = 1 ;
-				pbfiNew = new PBBase.CPBFieldInfo( 1, "ch_dragon", false, true, ChDragon.GetPBMsgInfo(), typeof( ChDragon ), PBBase.EFieldType.Message, false, false );
+				pbfiNew = new PBBase.CPBFieldInfo( 1, "ch_dragon", false, true, ChDragon.GetPBMsgInfo(), typeof( ChDragon ), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
 				gs_PBMsgInfo.AddFldInfo(pbfiNew);
 				
 				//	optional int16 reach_level = 2 [default = 0];
-				pbfiNew = new PBBase.CPBFieldInfo( 2, "reach_level", false, true, null, typeof( System.Int16 ), PBBase.EFieldType.Int16, false, false );
+				pbfiNew = new PBBase.CPBFieldInfo( 2, "reach_level", false, true, null, typeof( System.Int16 ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT16, false, false );
 				gs_PBMsgInfo.AddFldInfo(pbfiNew);
 				
 				//	optional int16 reach_star = 3 [default = 0];
-				pbfiNew = new PBBase.CPBFieldInfo( 3, "reach_star", false, true, null, typeof( System.Int16 ), PBBase.EFieldType.Int16, false, false );
+				pbfiNew = new PBBase.CPBFieldInfo( 3, "reach_star", false, true, null, typeof( System.Int16 ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT16, false, false );
 				gs_PBMsgInfo.AddFldInfo(pbfiNew);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -19,15 +19,15 @@ namespace PackDragon
 				
 				PBBase.CPBFieldInfo pbfiNew = null;
 				//	required int32 id = 1 ;
-				pbfiNew = new PBBase.CPBFieldInfo( 1, "id", false, false, null, typeof( System.Int32 ), PBBase.EFieldType.Int32, false, false );
+				pbfiNew = new PBBase.CPBFieldInfo( 1, "id", false, false, null, typeof( System.Int32 ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo(pbfiNew);
 				
 				//	required int32 level = 2 ;
-				pbfiNew = new PBBase.CPBFieldInfo( 2, "level", false, false, null, typeof( System.Int32 ), PBBase.EFieldType.Int32, false, false );
+				pbfiNew = new PBBase.CPBFieldInfo( 2, "level", false, false, null, typeof( System.Int32 ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo(pbfiNew);
 				
 				//	optional int32 locked = 3 [default = 0];
-				pbfiNew = new PBBase.CPBFieldInfo( 3, "locked", false, true, null, typeof( System.Int32 ), PBBase.EFieldType.Int32, false, false );
+				pbfiNew = new PBBase.CPBFieldInfo( 3, "locked", false, true, null, typeof( System.Int32 ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo(pbfiNew);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

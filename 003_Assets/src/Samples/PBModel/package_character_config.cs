@@ -18,13 +18,13 @@ namespace PackCharacterConfig {
                 gs_PBMsgInfo.tpCreateMsg = typeof(character_config);
                 CPBFieldInfo FldInfo = null;
                 FldInfo = new CPBFieldInfo(1, "config_type", false, false, null,
-                            typeof(System.Int32), (int)EPBDataType.PB_INT32, false, false);
+                            typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 FldInfo = new CPBFieldInfo(2, "config_int_val", false, true, null,
-                            typeof(System.Int32), (int)EPBDataType.PB_INT32, false, false);
+                            typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 FldInfo = new CPBFieldInfo(3, "config_str_val", false, true, null,
-                            typeof(System.String), (int)EPBDataType.PB_STRING, false, false);
+                            typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -66,13 +66,13 @@ namespace PackCharacterConfig {
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2B_CHARACTER_CONFIG_SET);
                 CPBFieldInfo FldInfo = null;
                 FldInfo = new CPBFieldInfo(1, "config_type", false, false, null,
-                            typeof(System.Int32), (int)EPBDataType.PB_INT32, false, false);
+                            typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 FldInfo = new CPBFieldInfo(2, "config_int_val", false, true, null,
-                            typeof(System.Int32), (int)EPBDataType.PB_INT32, false, false);
+                            typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 FldInfo = new CPBFieldInfo(3, "config_str_val", false, true, null,
-                            typeof(System.String), (int)EPBDataType.PB_STRING, false, false);
+                            typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -114,13 +114,13 @@ namespace PackCharacterConfig {
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_CHARACTER_CONFIG_SET);
                 CPBFieldInfo FldInfo = null;
                 FldInfo = new CPBFieldInfo(1, "config_type", false, false, null,
-                            typeof(System.Int32), (int)EPBDataType.PB_INT32, false, false);
+                            typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 FldInfo = new CPBFieldInfo(2, "config_int_val", false, true, null,
-                            typeof(System.Int32), (int)EPBDataType.PB_INT32, false, false);
+                            typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 FldInfo = new CPBFieldInfo(3, "config_str_val", false, true, null,
-                            typeof(System.String), (int)EPBDataType.PB_STRING, false, false);
+                            typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -162,7 +162,7 @@ namespace PackCharacterConfig {
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_CHARACTER_CONFIGS);
                 CPBFieldInfo FldInfo = null;
                 FldInfo = new CPBFieldInfo(1, "configs", true, true, character_config.GetPBMsgInfo(),
-                            typeof(global::System.Collections.Generic.List<character_config>), (int)EPBDataType.PB_MESSAGE, false, false);
+                            typeof(global::System.Collections.Generic.List<character_config>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

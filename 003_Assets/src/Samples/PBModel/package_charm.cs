@@ -17,25 +17,25 @@ namespace PackCharm {
                 gs_PBMsgInfo.tpCreateMsg = typeof(CharmRecord);
                 CPBFieldInfo FldInfo = null;
                 FldInfo = new CPBFieldInfo(1, "type", false, false, null,
-                            typeof(System.Byte), (int)EPBDataType.PB_UINT8, false, false);
+                            typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 FldInfo = new CPBFieldInfo(2, "nick", false, true, null,
-                            typeof(System.String), (int)EPBDataType.PB_STRING, false, false);
+                            typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 FldInfo = new CPBFieldInfo(3, "num", false, true, null,
-                            typeof(System.Int32), (int)EPBDataType.PB_INT32, false, false);
+                            typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 FldInfo = new CPBFieldInfo(4, "change", false, true, null,
-                            typeof(System.Int32), (int)EPBDataType.PB_INT32, false, false);
+                            typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 FldInfo = new CPBFieldInfo(5, "time", false, true, null,
-                            typeof(System.Int32), (int)EPBDataType.PB_INT32, false, false);
+                            typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 FldInfo = new CPBFieldInfo(6, "voicekey", false, true, null,
-                            typeof(System.String), (int)EPBDataType.PB_STRING, false, false);
+                            typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 FldInfo = new CPBFieldInfo(7, "itemid", false, true, null,
-                            typeof(System.Int32), (int)EPBDataType.PB_INT32, false, false);
+                            typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(FldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

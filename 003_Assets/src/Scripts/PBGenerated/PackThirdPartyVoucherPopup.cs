@@ -65,13 +65,13 @@ namespace PackThirdPartyVoucherPopup
 
                 CPBFieldInfo pBFieldInfo;
 
-                pBFieldInfo = new CPBFieldInfo(1, "begin_time", false, false, null, typeof(System.Int32), PBDataType.INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
-                pBFieldInfo = new CPBFieldInfo(2, "end_time", false, false, null, typeof(System.Int32), PBDataType.INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
-                pBFieldInfo = new CPBFieldInfo(3, "character_level_min", false, false, null, typeof(System.Int32), PBDataType.INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
-                pBFieldInfo = new CPBFieldInfo(4, "character_level_max", false, false, null, typeof(System.Int32), PBDataType.INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
-                pBFieldInfo = new CPBFieldInfo(5, "character_vip_min", false, false, null, typeof(System.Int32), PBDataType.INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
-                pBFieldInfo = new CPBFieldInfo(6, "character_vip_max", false, false, null, typeof(System.Int32), PBDataType.INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
-                pBFieldInfo = new CPBFieldInfo(7, "download_link", false, false, null, typeof(string), PBDataType.STRING, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(1, "begin_time", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(2, "end_time", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(3, "character_level_min", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(4, "character_level_max", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(5, "character_vip_min", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(6, "character_vip_max", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(7, "download_link", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

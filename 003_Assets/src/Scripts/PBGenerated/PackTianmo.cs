@@ -41,9 +41,9 @@ namespace PackTianmo
 
                 CPBFieldInfo pBFieldInfo;
 
-                pBFieldInfo = new CPBFieldInfo(1, "win_team_id", false, false, null, typeof(System.Int32), PBDataType.INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
-                pBFieldInfo = new CPBFieldInfo(2, "lay", false, false, null, typeof(System.Byte), PBDataType.UINT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
-                pBFieldInfo = new CPBFieldInfo(3, "go_lay_num", false, false, null, typeof(System.Byte), PBDataType.UINT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(1, "win_team_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(2, "lay", false, false, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(3, "go_lay_num", false, false, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -82,7 +82,7 @@ namespace PackTianmo
 
                 CPBFieldInfo pBFieldInfo;
 
-                pBFieldInfo = new CPBFieldInfo(1, "door_type", false, false, null, typeof(System.Byte), PBDataType.UINT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(1, "door_type", false, false, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -161,14 +161,14 @@ namespace PackTianmo
 
                 CPBFieldInfo pBFieldInfo;
 
-                pBFieldInfo = new CPBFieldInfo(1, "team_id", false, false, null, typeof(System.Int32), PBDataType.INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
-                pBFieldInfo = new CPBFieldInfo(2, "cur_lay", false, false, null, typeof(System.Byte), PBDataType.UINT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
-                pBFieldInfo = new CPBFieldInfo(4, "status", false, false, null, typeof(System.Byte), PBDataType.UINT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
-                pBFieldInfo = new CPBFieldInfo(5, "status_expire", false, false, null, typeof(System.Int32), PBDataType.INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
-                pBFieldInfo = new CPBFieldInfo(6, "boss_room_team_num", false, false, null, typeof(System.Byte), PBDataType.UINT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
-                pBFieldInfo = new CPBFieldInfo(7, "boss_room_status", false, false, null, typeof(System.Byte), PBDataType.UINT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
-                pBFieldInfo = new CPBFieldInfo(8, "boss_room_rank", false, false, null, typeof(System.Byte), PBDataType.UINT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
-                pBFieldInfo = new CPBFieldInfo(9, "boss_room_harm", false, false, null, typeof(System.Int64), PBDataType.INT64, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(1, "team_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(2, "cur_lay", false, false, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(4, "status", false, false, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(5, "status_expire", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(6, "boss_room_team_num", false, false, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(7, "boss_room_status", false, false, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(8, "boss_room_rank", false, false, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
+                pBFieldInfo = new CPBFieldInfo(9, "boss_room_harm", false, false, null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false); gs_PBMsgInfo.AddFldInfo(pBFieldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -37,16 +37,16 @@ public  class B2C_SECRET_ORDER_DO_CRACK : PBBase.IPBData
 
             PBBase.CPBFieldInfo oFldInf;
 
-            oFldInf = new PBBase.CPBFieldInfo(1, "type", false, false, null, typeof( byte ), PBBase.pbdatFMT.pbdVSInt, false, false);
+            oFldInf = new PBBase.CPBFieldInfo(1, "type", false, false, null, typeof( byte ), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(oFldInf);
 
-            oFldInf = new PBBase.CPBFieldInfo(2, "rank", false, false, null, typeof( int ), PBBase.pbdatFMT.pbdNumVS, false, false);
+            oFldInf = new PBBase.CPBFieldInfo(2, "rank", false, false, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(oFldInf);
 
-            oFldInf = new PBBase.CPBFieldInfo(3, "can_award_num", false, false, null, typeof( int ), PBBase.pbdatFMT.pbdNumVS, false, false);
+            oFldInf = new PBBase.CPBFieldInfo(3, "can_award_num", false, false, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(oFldInf);
 
-            oFldInf = new PBBase.CPBFieldInfo(4, "status", false, false, null, typeof( byte ), PBBase.pbdatFMT.pbdVSInt, false, false);
+            oFldInf = new PBBase.CPBFieldInfo(4, "status", false, false, null, typeof( byte ), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(oFldInf);
 
             gs_PBMsgInfo.AddFldInfoFinished();

@@ -55,25 +55,25 @@ public  class B2C_SECRET_ORDER_JOINED : PBBase.IPBData
 
             PBBase.CPBFieldInfo oFldInf;
 
-            oFldInf = new PBBase.CPBFieldInfo(1, "type", false, false, null, typeof( byte ), PBBase.pbdatFMT.pbdVSInt, false, false);
+            oFldInf = new PBBase.CPBFieldInfo(1, "type", false, false, null, typeof( byte ), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(oFldInf);
 
-            oFldInf = new PBBase.CPBFieldInfo(2, "grid1", false, false, null, typeof( string ), PBBase.pbdatFMT.pbdStr, false, false);
+            oFldInf = new PBBase.CPBFieldInfo(2, "grid1", false, false, null, typeof( string ), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(oFldInf);
 
-            oFldInf = new PBBase.CPBFieldInfo(3, "grid2", false, false, null, typeof( string ), PBBase.pbdatFMT.pbdStr, false, false);
+            oFldInf = new PBBase.CPBFieldInfo(3, "grid2", false, false, null, typeof( string ), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(oFldInf);
 
-            oFldInf = new PBBase.CPBFieldInfo(4, "grid3", false, false, null, typeof( string ), PBBase.pbdatFMT.pbdStr, false, false);
+            oFldInf = new PBBase.CPBFieldInfo(4, "grid3", false, false, null, typeof( string ), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(oFldInf);
 
-            oFldInf = new PBBase.CPBFieldInfo(5, "grid4", false, false, null, typeof( string ), PBBase.pbdatFMT.pbdStr, false, false);
+            oFldInf = new PBBase.CPBFieldInfo(5, "grid4", false, false, null, typeof( string ), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(oFldInf);
 
-            oFldInf = new PBBase.CPBFieldInfo(6, "grid5", false, false, null, typeof( string ), PBBase.pbdatFMT.pbdStr, false, false);
+            oFldInf = new PBBase.CPBFieldInfo(6, "grid5", false, false, null, typeof( string ), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(oFldInf);
 
-            oFldInf = new PBBase.CPBFieldInfo(7, "grid6", false, false, null, typeof( string ), PBBase.pbdatFMT.pbdStr, false, false);
+            oFldInf = new PBBase.CPBFieldInfo(7, "grid6", false, false, null, typeof( string ), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(oFldInf);
 
             gs_PBMsgInfo.AddFldInfoFinished();

@@ -31,13 +31,13 @@ public  class B2C_SECRET_ORDER_SCRATCH : PBBase.IPBData
 
             PBBase.CPBFieldInfo oFldInf;
 
-            oFldInf = new PBBase.CPBFieldInfo(1, "type", false, false, null, typeof( byte ), PBBase.pbdatFMT.pbdVSInt, false, false);
+            oFldInf = new PBBase.CPBFieldInfo(1, "type", false, false, null, typeof( byte ), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(oFldInf);
 
-            oFldInf = new PBBase.CPBFieldInfo(2, "grid_num", false, false, null, typeof( byte ), PBBase.pbdatFMT.pbdVSInt, false, false);
+            oFldInf = new PBBase.CPBFieldInfo(2, "grid_num", false, false, null, typeof( byte ), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(oFldInf);
 
-            oFldInf = new PBBase.CPBFieldInfo(3, "grid_content", false, false, null, typeof( string ), PBBase.pbdatFMT.pbdStr, false, false);
+            oFldInf = new PBBase.CPBFieldInfo(3, "grid_content", false, false, null, typeof( string ), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(oFldInf);
 
             gs_PBMsgInfo.AddFldInfoFinished();

@@ -25,10 +25,10 @@ public  class C2B_SECRET_ORDER_DO_CRACK : PBBase.IPBData
 
             PBBase.CPBFieldInfo oFldInf;
 
-            oFldInf = new PBBase.CPBFieldInfo(1, "type", false, false, null, typeof( byte ), PBBase.pbdatFMT.pbdVSInt, false, false);
+            oFldInf = new PBBase.CPBFieldInfo(1, "type", false, false, null, typeof( byte ), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(oFldInf);
 
-            oFldInf = new PBBase.CPBFieldInfo(2, "content", false, false, null, typeof( string ), PBBase.pbdatFMT.pbdStr, false, false);
+            oFldInf = new PBBase.CPBFieldInfo(2, "content", false, false, null, typeof( string ), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(oFldInf);
 
             gs_PBMsgInfo.AddFldInfoFinished();

@@ -29,7 +29,7 @@ namespace PackBestTeam
 					true,
 					null,
 					typeof(System.Int32),
-					(int)PBFieldType.FDT_SINT32,
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
 					false,
 					false
 				);

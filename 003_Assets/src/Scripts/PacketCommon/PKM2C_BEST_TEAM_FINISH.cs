@@ -30,7 +30,7 @@ namespace PackBestTeam
 					false,
 					null,
 					typeof(System.Int64),
-					(int)PBFieldType.FDT_SINT64,
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT64,
 					false,
 					false
 				);
@@ -43,7 +43,7 @@ namespace PackBestTeam
 					false,
 					null,
 					typeof(string),
-					(int)PBFieldType.FDT_STRING,
+					(int)PBBase.PBMSG_DATATYPE.PBDT_STRING,
 					false,
 					false
 				);
@@ -56,7 +56,7 @@ namespace PackBestTeam
 					false,
 					null,
 					typeof(System.Int64),
-					(int)PBFieldType.FDT_SINT64,
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT64,
 					false,
 					false
 				);
@@ -69,7 +69,7 @@ namespace PackBestTeam
 					false,
 					null,
 					typeof(bool),
-					(int)PBFieldType.FDT_BOOL,
+					(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,
 					false,
 					false
 				);
@@ -82,7 +82,7 @@ namespace PackBestTeam
 					false,
 					null,
 					typeof(System.Int32),
-					(int)PBFieldType.FDT_SINT32,
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
 					false,
 					false
 				);
@@ -95,7 +95,7 @@ namespace PackBestTeam
 					false,
 					null,
 					typeof(System.Int32),
-					(int)PBFieldType.FDT_SINT32,
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
 					false,
 					false
 				);
@@ -108,7 +108,7 @@ namespace PackBestTeam
 					true,
 					null,
 					typeof(System.Int32),
-					(int)PBFieldType.FDT_SINT32,
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
 					false,
 					false
 				);
@@ -196,7 +196,7 @@ namespace PackBestTeam
 					false,
 					null,
 					typeof(System.Int32),
-					(int)PBFieldType.FDT_SINT32,
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
 					false,
 					false
 				);
@@ -209,7 +209,7 @@ namespace PackBestTeam
 					true,
 					js_result_member_info.GetPBMsgInfo(),
 					typeof(List<js_result_member_info>),
-					(int)PBFieldType.FDT_MESSAGE,
+					(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,
 					false,
 					false
 				);
@@ -222,7 +222,7 @@ namespace PackBestTeam
 					false,
 					null,
 					typeof(string),
-					(int)PBFieldType.FDT_STRING,
+					(int)PBBase.PBMSG_DATATYPE.PBDT_STRING,
 					false,
 					false
 				);
@@ -235,7 +235,7 @@ namespace PackBestTeam
 					false,
 					null,
 					typeof(System.Int32),
-					(int)PBFieldType.FDT_SINT32,
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
 					false,
 					false
 				);
@@ -248,7 +248,7 @@ namespace PackBestTeam
 					false,
 					null,
 					typeof(bool),
-					(int)PBFieldType.FDT_BOOL,
+					(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,
 					false,
 					false
 				);
@@ -322,7 +322,7 @@ namespace PackBestTeam
 					true,
 					js_result_info.GetPBMsgInfo(),
 					typeof(List<js_result_info>),
-					(int)PBFieldType.FDT_MESSAGE,
+					(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,
 					false,
 					false
 				);
@@ -335,7 +335,7 @@ namespace PackBestTeam
 					false,
 					null,
 					typeof(System.Int32),
-					(int)PBFieldType.FDT_SINT32,
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
 					false,
 					false
 				);
@@ -348,7 +348,7 @@ namespace PackBestTeam
 					false,
 					null,
 					typeof(System.Int32),
-					(int)PBFieldType.FDT_SINT32,
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
 					false,
 					false
 				);

@@ -24,12 +24,12 @@ namespace PackTollgate
                 gs_PBMsgInfo.strPkgName = "pbc_wds";
                 gs_PBMsgInfo.strMsgName = "C2M_TOLLGATE_RAID_START";
                 gs_PBMsgInfo.tpCreateMsg = typeof(PackTollgate.C2M_TOLLGATE_RAID_START);
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:1, field_ldsType:18052, is_required:false, is_repeated:false, selfFieldInfo:null, elementType:typeof(int), prdType:12, is_fixed_length:false, is_nullable:false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:2, field_ldsType:94236, is_required:false, is_repeated:false, selfFieldInfo:null, elementType:typeof(short), prdType:11, is_fixed_length:false, is_nullable:false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:3, field_ldsType:180554, is_required:false, is_repeated:false, selfFieldInfo:null, elementType:typeof(byte), prdType:14, is_fixed_length:false, is_nullable:false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:4, field_ldsType:180582, is_required:false, is_repeated:true, selfFieldInfo:null, elementType:typeof(byte), prdType:14, is_fixed_length:false, is_nullable:false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:5, field_ldsType:180620, is_required:false, is_repeated:true, selfFieldInfo:null, elementType:typeof(byte), prdType:14, is_fixed_length:false, is_nullable:false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:6, field_ldsType:180660, is_required:false, is_repeated:true, selfFieldInfo:null, elementType:typeof(byte), prdType:14, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18052), false, false, null, typeof(int), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(94236), false, false, null, typeof(short), 11, false, false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180554), false, false, null, typeof(byte), 14, false, false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180582), false, true, null, typeof(byte), 14, false, false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180620), false, true, null, typeof(byte), 14, false, false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180660), false, true, null, typeof(byte), 14, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;
@@ -60,9 +60,9 @@ namespace PackTollgate
                 gs_PBMsgInfo.strPkgName = "pbc_wds";
                 gs_PBMsgInfo.strMsgName = "M2C_TOLLGATE_RAID_START";
                 gs_PBMsgInfo.tpCreateMsg = typeof(PackTollgate.M2C_TOLLGATE_RAID_START);
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:1, field_ldsType:18052, is_required:false, is_repeated:false, selfFieldInfo:null, elementType:typeof(int), prdType:12, is_fixed_length:false, is_nullable:false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:2, field_ldsType:94236, is_required:false, is_repeated:true, selfFieldInfo:null, elementType:typeof(int), prdType:12, is_fixed_length:false, is_nullable:false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:3, field_ldsType:180660, is_required:false, is_repeated:true, selfFieldInfo:null, elementType:typeof(byte), prdType:14, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18052), false, false, null, typeof(int), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(94236), false, true, null, typeof(int), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180660), false, true, null, typeof(byte), 14, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;
@@ -109,7 +109,7 @@ namespace PackTollgate
                 gs_PBMsgInfo.strPkgName = "pbc_wds";
                 gs_PBMsgInfo.strMsgName = "M2C_TOLLGATE_RAID_CD_ACCELERATE";
                 gs_PBMsgInfo.tpCreateMsg = typeof(PackTollgate.M2C_TOLLGATE_RAID_CD_ACCELERATE);
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:1, field_ldsType:18052, is_required:false, is_repeated:false, selfFieldInfo:null, elementType:typeof(int), prdType:12, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18052), false, false, null, typeof(int), 12, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;
@@ -135,13 +135,13 @@ namespace PackTollgate
                 gs_PBMsgInfo.strPkgName = "pbc_wds";
                 gs_PBMsgInfo.strMsgName = "TollgateChapter";
                 gs_PBMsgInfo.tpCreateMsg = typeof(PackTollgate.TollgateChapter);
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:1, field_ldsType:110184, is_required:false, is_repeated:false, selfFieldInfo:null, elementType:typeof(int), prdType:12, is_fixed_length:false, is_nullable:false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:2, field_ldsType:22804, is_required:false, is_repeated:true, selfFieldInfo:null, elementType:typeof(byte), prdType:14, is_fixed_length:false, is_nullable:false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:3, field_ldsType:180894, is_required:true, is_repeated:true, selfFieldInfo:null, elementType:typeof(System.Collections.Generic.List<int>), prdType:12, is_fixed_length:false, is_nullable:false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:4, field_ldsType:180932, is_required:true, is_repeated:true, selfFieldInfo:null, elementType:typeof(System.Collections.Generic.List<int>), prdType:12, is_fixed_length:false, is_nullable:false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:5, field_ldsType:180974, is_required:true, is_repeated:true, selfFieldInfo:null, elementType:typeof(System.Collections.Generic.List<int>), prdType:12, is_fixed_length:false, is_nullable:false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:6, field_ldsType:110240, is_required:false, is_repeated:true, selfFieldInfo:null, elementType:typeof(byte), prdType:14, is_fixed_length:false, is_nullable:false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(field_num:7, field_ldsType:180996, is_required:false, is_repeated:true, selfFieldInfo:null, elementType:typeof(byte), prdType:14, is_fixed_length:false, is_nullable:false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110184), false, false, null, typeof(int), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22804), false, true, null, typeof(byte), 14, false, false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180894), true, true, null, typeof(System.Collections.Generic.List<int>), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180932), true, true, null, typeof(System.Collections.Generic.List<int>), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180974), true, true, null, typeof(System.Collections.Generic.List<int>), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110240), false, true, null, typeof(byte), 14, false, false));
+                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(7, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180996), false, true, null, typeof(byte), 14, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;

@@ -70,10 +70,10 @@ namespace PackBestTeam
             gs_PBMsgInfo.tpCreateMsg = typeof(champion_member);
             CPBFieldInfo kFldInfo;
 
-            kFldInfo = new CPBFieldInfo(1, "nick", false, false, null, typeof(string), (int)EPBType.SINGLE_NICK_STRING, false, false);
+            kFldInfo = new CPBFieldInfo(1, "nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(kFldInfo);
 
-            kFldInfo = new CPBFieldInfo(2, "fc", false, false, null, typeof(int), (int)EPBType.SINGLE_UINT, false, false);
+            kFldInfo = new CPBFieldInfo(2, "fc", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(kFldInfo);
 
             gs_PBMsgInfo.AddFldInfoFinished();
@@ -167,13 +167,13 @@ namespace PackBestTeam
             gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_BEST_TEAM_SHOW_CHAMPION);
             CPBFieldInfo kFldInfo;
 
-            kFldInfo = new CPBFieldInfo(1, "members", true, true, team_member.GetPBMsgInfo(), typeof(List<team_member>), (int)EPBType.ARRAY_CLASS_BEGIN, false, false);
+            kFldInfo = new CPBFieldInfo(1, "members", true, true, team_member.GetPBMsgInfo(), typeof(List<team_member>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(kFldInfo);
 
-            kFldInfo = new CPBFieldInfo(2, "title", false, false, null, typeof(string), (int)EPBType.SINGLE_NICK_STRING, false, false);
+            kFldInfo = new CPBFieldInfo(2, "title", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(kFldInfo);
 
-            kFldInfo = new CPBFieldInfo(3, "level_key", false, false, null, typeof(int), (int)EPBType.SINGLE_UINT, false, false);
+            kFldInfo = new CPBFieldInfo(3, "level_key", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(kFldInfo);
 
             gs_PBMsgInfo.AddFldInfoFinished();

@@ -121,19 +121,19 @@ namespace PackBestTeamSupport
             gs_PBMsgInfo.tpCreateMsg = typeof(BestTeamSupportLog);
             CPBFieldInfo kFldInfo;
 
-            kFldInfo = new CPBFieldInfo(1, "level_key", false, false, null, typeof(int), (int)EPBType.SINGLE_UINT, false, false);
+            kFldInfo = new CPBFieldInfo(1, "level_key", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(kFldInfo);
 
-            kFldInfo = new CPBFieldInfo(2, "top_n", false, false, null, typeof(int), (int)EPBType.SINGLE_UINT, false, false);
+            kFldInfo = new CPBFieldInfo(2, "top_n", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(kFldInfo);
 
-            kFldInfo = new CPBFieldInfo(3, "title", false, false, null, typeof(string), (int)EPBType.SINGLE_NICK_STRING, false, false);
+            kFldInfo = new CPBFieldInfo(3, "title", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(kFldInfo);
 
-            kFldInfo = new CPBFieldInfo(4, "silver", false, false, null, typeof(int), (int)EPBType.SINGLE_UINT, false, false);
+            kFldInfo = new CPBFieldInfo(4, "silver", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(kFldInfo);
 
-            kFldInfo = new CPBFieldInfo(5, "is_win", false, false, null, typeof(int), (int)EPBType.SINGLE_UINT, false, false);
+            kFldInfo = new CPBFieldInfo(5, "is_win", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(kFldInfo);
 
             gs_PBMsgInfo.AddFldInfoFinished();
@@ -193,7 +193,7 @@ namespace PackBestTeamSupport
             gs_PBMsgInfo.tpCreateMsg = typeof(C2B_BEST_TEAM_SUPPORT_LOG_GET);
             CPBFieldInfo kFldInfo;
 
-            kFldInfo = new CPBFieldInfo(1, "jie", false, false, null, typeof(int), (int)EPBType.SINGLE_UINT, false, false);
+            kFldInfo = new CPBFieldInfo(1, "jie", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(kFldInfo);
 
             gs_PBMsgInfo.AddFldInfoFinished();
@@ -254,7 +254,7 @@ namespace PackBestTeamSupport
             gs_PBMsgInfo.tpCreateMsg = typeof(B2C_BEST_TEAM_SUPPORT_LOG_GET);
             CPBFieldInfo kFldInfo;
 
-            kFldInfo = new CPBFieldInfo(1, "logs", true, true, BestTeamSupportLog.GetPBMsgInfo(), typeof(List<BestTeamSupportLog>), (int)EPBType.ARRAY_CLASS_BEGIN, false, false);
+            kFldInfo = new CPBFieldInfo(1, "logs", true, true, BestTeamSupportLog.GetPBMsgInfo(), typeof(List<BestTeamSupportLog>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(kFldInfo);
 
             gs_PBMsgInfo.AddFldInfoFinished();
@@ -349,13 +349,13 @@ namespace PackBestTeamSupport
             gs_PBMsgInfo.tpCreateMsg = typeof(C2B_BEST_TEAM_SUPPORT_GET);
             CPBFieldInfo kFldInfo;
 
-            kFldInfo = new CPBFieldInfo(1, "jie", false, false, null, typeof(int), (int)EPBType.SINGLE_UINT, false, false);
+            kFldInfo = new CPBFieldInfo(1, "jie", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(kFldInfo);
 
-            kFldInfo = new CPBFieldInfo(2, "level_key", false, false, null, typeof(int), (int)EPBType.SINGLE_UINT, false, false);
+            kFldInfo = new CPBFieldInfo(2, "level_key", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(kFldInfo);
 
-            kFldInfo = new CPBFieldInfo(3, "top_n", false, false, null, typeof(int), (int)EPBType.SINGLE_UINT, false, false);
+            kFldInfo = new CPBFieldInfo(3, "top_n", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(kFldInfo);
 
             gs_PBMsgInfo.AddFldInfoFinished();

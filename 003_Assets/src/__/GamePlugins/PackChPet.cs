@@ -28,136 +28,136 @@ namespace PackChPet
                 gs_PBMsgInfo.strPkgName = "PackChPet";
                 gs_PBMsgInfo.tpCreateMsg = typeof(ChPet);
 
-                _pbFieldInfo = new CPBFieldInfo(11, "id", false, false, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(11, "id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(12, "pet_id", false, false, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(12, "pet_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(13, "level", false, true, null, typeof(System.Byte), (int)CPBType.TYPE_UINT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(13, "level", false, true, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(14, "max_level", false, true, null, typeof(System.Byte), (int)CPBType.TYPE_UINT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(14, "max_level", false, true, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(15, "star", false, true, null, typeof(System.Int16), (int)CPBType.TYPE_INT16, false, false);
+                _pbFieldInfo = new CPBFieldInfo(15, "star", false, true, null, typeof(System.Int16), (int)PBBase.PBMSG_DATATYPE.PBDT_INT16, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(16, "exp", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(16, "exp", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(17, "chaos_num", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(17, "chaos_num", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(18, "used_xo_num", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(18, "used_xo_num", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(19, "chaos_kill_force", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(19, "chaos_kill_force", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(20, "chaos_addi_harm", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(20, "chaos_addi_harm", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(21, "chaos_attack", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(21, "chaos_attack", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(22, "chaos_luck", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(22, "chaos_luck", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(23, "chaos_douzhi", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(23, "chaos_douzhi", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(24, "tchaos_kill_force", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(24, "tchaos_kill_force", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(25, "tchaos_addi_harm", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(25, "tchaos_addi_harm", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(26, "tchaos_attack", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(26, "tchaos_attack", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(27, "tchaos_luck", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(27, "tchaos_luck", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(28, "tchaos_douzhi", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(28, "tchaos_douzhi", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(29, "chaos_is_replace", false, true, null, typeof(System.Byte), (int)CPBType.TYPE_UINT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(29, "chaos_is_replace", false, true, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(1, "hp", false, true, null, typeof(System.Int64), (int)CPBType.TYPE_INT64, false, false);
+                _pbFieldInfo = new CPBFieldInfo(1, "hp", false, true, null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(2, "speed", false, true, null, typeof(System.Single), (int)CPBType.TYPE_FLOAT, false, false);
+                _pbFieldInfo = new CPBFieldInfo(2, "speed", false, true, null, typeof(System.Single), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(3, "max_hp", false, true, null, typeof(System.Int64), (int)CPBType.TYPE_INT64, false, false);
+                _pbFieldInfo = new CPBFieldInfo(3, "max_hp", false, true, null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(4, "max_attack", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(4, "max_attack", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(5, "min_attack", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(5, "min_attack", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(8, "defence_phy", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(8, "defence_phy", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(9, "defence_magic", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(9, "defence_magic", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(10, "fight_capacity", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(10, "fight_capacity", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(30, "douzhi", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(30, "douzhi", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(31, "critical_hit", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(31, "critical_hit", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(32, "dodge", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(32, "dodge", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(33, "parry", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(33, "parry", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(34, "addi_harm", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(34, "addi_harm", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(35, "addi_harm_perc", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(35, "addi_harm_perc", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(36, "reduce_harm", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(36, "reduce_harm", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(37, "reduce_harm_perc", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(37, "reduce_harm_perc", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(38, "kill_force", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(38, "kill_force", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(39, "luck", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(39, "luck", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(40, "huanhua_num", false, true, null, typeof(System.Byte), (int)CPBType.TYPE_UINT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(40, "huanhua_num", false, true, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(41, "eat_pet_num", false, true, null, typeof(System.Int32), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(41, "eat_pet_num", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(42, "jieshu", false, true, null, typeof(System.Byte), (int)CPBType.TYPE_UINT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(42, "jieshu", false, true, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(43, "rune_special_effects", false, true, PetEffectsEx.GetPBMsgInfo(), typeof(PetEffectsEx), (int)CPBType.TYPE_MESSAGE, false, false);
+                _pbFieldInfo = new CPBFieldInfo(43, "rune_special_effects", false, true, PetEffectsEx.GetPBMsgInfo(), typeof(PetEffectsEx), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(44, "shenge", true, true, ChPetShengeItem.GetPBMsgInfo(), typeof(List<ChPetShengeItem>), (int)CPBType.TYPE_MESSAGE, false, false);
+                _pbFieldInfo = new CPBFieldInfo(44, "shenge", true, true, ChPetShengeItem.GetPBMsgInfo(), typeof(List<ChPetShengeItem>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(45, "shenge_dress_orderby", true, true, null, typeof(List<System.Int32>), (int)CPBType.TYPE_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(45, "shenge_dress_orderby", true, true, null, typeof(List<System.Int32>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(46, "shenge_id_hm", false, true, null, typeof(System.Byte), (int)CPBType.TYPE_UINT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(46, "shenge_id_hm", false, true, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

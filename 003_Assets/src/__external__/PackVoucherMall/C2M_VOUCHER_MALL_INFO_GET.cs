@@ -32,7 +32,7 @@ namespace PackVoucherMall
 				gs_PBMsgInfo.strMsgName = "C2M_VOUCHER_MALL_INFO_GET";
 				gs_PBMsgInfo.tpCreateMsg = typeof( C2M_VOUCHER_MALL_INFO_GET );
 				
-				gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 1, "last_updated", false, false, null, typeof( System.Int32 ), PBBase.EPBDataType.EPBDT_NUMB, false, false) );
+				gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 1, "last_updated", false, false, null, typeof( System.Int32 ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
 				
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

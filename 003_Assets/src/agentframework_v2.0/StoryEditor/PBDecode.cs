@@ -9,8 +9,8 @@ namespace PBDecode
 {
 	public class CPBDecode
 	{
-		private readonly UTF8Encoding encoding;
-		private BinByteBufReader m_br;
+		private readonly UTF8Encoding encoding = new UTF8Encoding();
+		private BinByteBufReader m_br = new BinByteBufReader();
 		PBBase.IPBDbgOutput pIPBDbgOutput;
 
 
@@ -406,7 +406,7 @@ namespace PBDecode
 				strTableTxt += "{";
 
 			oValue = Activator.CreateInstance(pMsgInfo.tpCreateMsg);
-			oReqFlds = pMsgInfo.RequiredFlds;
+			oReqFlds = new Dictionary<int, PBBase.CPBFieldInfo>(pMsgInfo.RequiredFlds);
 
 			// 字段标记位图
 			iCurrentDataLeft = br.GetDataLeft();

@@ -26,7 +26,7 @@ namespace PackFamily
         M2C_FAMILY_CREATE.gs_PBMsgInfo.strPkgName = "PackFamily";
         M2C_FAMILY_CREATE.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_FAMILY_CREATE);
         PBBase.CPBFieldInfo field;
-        field = new PBBase.CPBFieldInfo(1, "data", false, false, B2C_FAMILY_GET_MY_FAMILY.GetPBMsgInfo(), typeof(B2C_FAMILY_GET_MY_FAMILY), PBBase.CPBValueType.EN_VT_MSG, false, false);
+        field = new PBBase.CPBFieldInfo(1, "data", false, false, B2C_FAMILY_GET_MY_FAMILY.GetPBMsgInfo(), typeof(B2C_FAMILY_GET_MY_FAMILY), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
         M2C_FAMILY_CREATE.gs_PBMsgInfo.AddFldInfo(field);
         M2C_FAMILY_CREATE.gs_PBMsgInfo.AddFldInfoFinished();
       }
@@ -74,7 +74,7 @@ namespace PackFamily
         C2M_FAMILY_UPGRADE.gs_PBMsgInfo.strPkgName = "PackFamily";
         C2M_FAMILY_UPGRADE.gs_PBMsgInfo.tpCreateMsg = typeof(C2M_FAMILY_UPGRADE);
         PBBase.CPBFieldInfo field;
-        field = new PBBase.CPBFieldInfo(1, "type", false, false, null, typeof(int), PBBase.CPBValueType.EN_VT_INT32, false, false);
+        field = new PBBase.CPBFieldInfo(1, "type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         C2M_FAMILY_UPGRADE.gs_PBMsgInfo.AddFldInfo(field);
         C2M_FAMILY_UPGRADE.gs_PBMsgInfo.AddFldInfoFinished();
       }
@@ -122,7 +122,7 @@ namespace PackFamily
         M2C_FAMILY_UPGRADE.gs_PBMsgInfo.strPkgName = "PackFamily";
         M2C_FAMILY_UPGRADE.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_FAMILY_UPGRADE);
         PBBase.CPBFieldInfo field;
-        field = new PBBase.CPBFieldInfo(1, "type", false, false, null, typeof(int), PBBase.CPBValueType.EN_VT_INT32, false, false);
+        field = new PBBase.CPBFieldInfo(1, "type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         M2C_FAMILY_UPGRADE.gs_PBMsgInfo.AddFldInfo(field);
         M2C_FAMILY_UPGRADE.gs_PBMsgInfo.AddFldInfoFinished();
       }
@@ -171,7 +171,7 @@ namespace PackFamily
         C2M_FAMILY_CHANGE_NICK.gs_PBMsgInfo.strPkgName = "PackFamily";
         C2M_FAMILY_CHANGE_NICK.gs_PBMsgInfo.tpCreateMsg = typeof(C2M_FAMILY_CHANGE_NICK);
         PBBase.CPBFieldInfo field;
-        field = new PBBase.CPBFieldInfo(1, "title", false, false, null, typeof(string), PBBase.CPBValueType.EN_VT_STRING, false, false);
+        field = new PBBase.CPBFieldInfo(1, "title", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
         C2M_FAMILY_CHANGE_NICK.gs_PBMsgInfo.AddFldInfo(field);
         C2M_FAMILY_CHANGE_NICK.gs_PBMsgInfo.AddFldInfoFinished();
       }
@@ -219,7 +219,7 @@ namespace PackFamily
         M2C_FAMILY_CHANGE_NICK.gs_PBMsgInfo.strPkgName = "PackFamily";
         M2C_FAMILY_CHANGE_NICK.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_FAMILY_CHANGE_NICK);
         PBBase.CPBFieldInfo field;
-        field = new PBBase.CPBFieldInfo(1, "title", false, false, null, typeof(string), PBBase.CPBValueType.EN_VT_STRING, false, false);
+        field = new PBBase.CPBFieldInfo(1, "title", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
         M2C_FAMILY_CHANGE_NICK.gs_PBMsgInfo.AddFldInfo(field);
         M2C_FAMILY_CHANGE_NICK.gs_PBMsgInfo.AddFldInfoFinished();
       }
@@ -268,9 +268,9 @@ namespace PackFamily
         C2B_FAMILY_JOIN.gs_PBMsgInfo.strPkgName = "PackFamily";
         C2B_FAMILY_JOIN.gs_PBMsgInfo.tpCreateMsg = typeof(C2B_FAMILY_JOIN);
         PBBase.CPBFieldInfo field;
-        field = new PBBase.CPBFieldInfo(1, "family_id", false, false, null, typeof(int), PBBase.CPBValueType.EN_VT_INT32, false, false);
+        field = new PBBase.CPBFieldInfo(1, "family_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         C2B_FAMILY_JOIN.gs_PBMsgInfo.AddFldInfo(field);
-        field = new PBBase.CPBFieldInfo(2, "is_quxiao", false, true, null, typeof(bool), PBBase.CPBValueType.EN_VT_BOOL, false, false);
+        field = new PBBase.CPBFieldInfo(2, "is_quxiao", false, true, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
         C2B_FAMILY_JOIN.gs_PBMsgInfo.AddFldInfo(field);
         C2B_FAMILY_JOIN.gs_PBMsgInfo.AddFldInfoFinished();
       }
@@ -332,9 +332,9 @@ namespace PackFamily
         B2C_FAMILY_JOIN.gs_PBMsgInfo.strPkgName = "PackFamily";
         B2C_FAMILY_JOIN.gs_PBMsgInfo.tpCreateMsg = typeof(B2C_FAMILY_JOIN);
         PBBase.CPBFieldInfo field;
-        field = new PBBase.CPBFieldInfo(1, "family_id", false, false, null, typeof(int), PBBase.CPBValueType.EN_VT_INT32, false, false);
+        field = new PBBase.CPBFieldInfo(1, "family_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         B2C_FAMILY_JOIN.gs_PBMsgInfo.AddFldInfo(field);
-        field = new PBBase.CPBFieldInfo(2, "is_quxiao", false, true, null, typeof(bool), PBBase.CPBValueType.EN_VT_BOOL, false, false);
+        field = new PBBase.CPBFieldInfo(2, "is_quxiao", false, true, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
         B2C_FAMILY_JOIN.gs_PBMsgInfo.AddFldInfo(field);
         B2C_FAMILY_JOIN.gs_PBMsgInfo.AddFldInfoFinished();
       }

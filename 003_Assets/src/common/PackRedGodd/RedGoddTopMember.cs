@@ -38,37 +38,37 @@ namespace PackRedGodd
 					gs_PBMsgInfo.strMsgName = "RedGoddTopMember";
 					gs_PBMsgInfo.tpCreateMsg = typeof(RedGoddTopMember);
 					
-					kFieldInfo = new CPBFieldInfo( 1, "id", false, false, null, typeof(Int32), CPBProtocal._TYPE_INT | CPBProtocal._TAG_LIMIT_SINGLE );
+					kFieldInfo = new CPBFieldInfo( 1, "id", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32 );
 					gs_PBMsgInfo.AddFldInfo( kFieldInfo );
 
-					kFieldInfo = new CPBFieldInfo( 2, "nick", false, false, null, typeof(string), CPBProtocal._TYPE_STRING| CPBProtocal._TAG_LIMIT_SINGLE );
+					kFieldInfo = new CPBFieldInfo( 2, "nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING );
 					gs_PBMsgInfo.AddFldInfo( kFieldInfo );
 
-					kFieldInfo = new CPBFieldInfo( 3, "prof", false, false, null, typeof(Int32), CPBProtocal._TYPE_INT | CPBProtocal._TAG_LIMIT_SINGLE );
+					kFieldInfo = new CPBFieldInfo( 3, "prof", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32 );
 					gs_PBMsgInfo.AddFldInfo( kFieldInfo );
 
-					kFieldInfo = new CPBFieldInfo( 4, "gang_title", false, false, null, typeof(string), CPBProtocal._TYPE_STRING| CPBProtocal._TAG_LIMIT_SINGLE );
+					kFieldInfo = new CPBFieldInfo( 4, "gang_title", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING );
 					gs_PBMsgInfo.AddFldInfo( kFieldInfo );
 
-					kFieldInfo = new CPBFieldInfo( 5, "gang_type", false, false, null, typeof(Int32), CPBProtocal._TYPE_INT | CPBProtocal._TAG_LIMIT_SINGLE );
+					kFieldInfo = new CPBFieldInfo( 5, "gang_type", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32 );
 					gs_PBMsgInfo.AddFldInfo( kFieldInfo );
 
-					kFieldInfo = new CPBFieldInfo( 6, "level", false, false, null, typeof(Int32), CPBProtocal._TYPE_INT | CPBProtocal._TAG_LIMIT_SINGLE );
+					kFieldInfo = new CPBFieldInfo( 6, "level", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32 );
 					gs_PBMsgInfo.AddFldInfo( kFieldInfo );
 
-					kFieldInfo = new CPBFieldInfo( 7, "rank", false, false, null, typeof(byte), CPBProtocal._TYPE_UINT8| CPBProtocal._TAG_LIMIT_SINGLE );
+					kFieldInfo = new CPBFieldInfo( 7, "rank", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8 );
 					gs_PBMsgInfo.AddFldInfo( kFieldInfo );
 
-					kFieldInfo = new CPBFieldInfo( 8, "pid", false, false, null, typeof(uint), CPBProtocal._TYPE_UINT32| CPBProtocal._TAG_LIMIT_SINGLE );
+					kFieldInfo = new CPBFieldInfo( 8, "pid", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32 );
 					gs_PBMsgInfo.AddFldInfo( kFieldInfo );
 
-					kFieldInfo = new CPBFieldInfo( 9, "score", false, false, null, typeof(Int32), CPBProtocal._TYPE_INT | CPBProtocal._TAG_LIMIT_SINGLE );
+					kFieldInfo = new CPBFieldInfo( 9, "score", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32 );
 					gs_PBMsgInfo.AddFldInfo( kFieldInfo );
 
-					kFieldInfo = new CPBFieldInfo( 10, "oldrank", false, true, null, typeof(Int32), CPBProtocal._TYPE_INT | CPBProtocal._TAG_LIMIT_SINGLE );
+					kFieldInfo = new CPBFieldInfo( 10, "oldrank", false, true, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32 );
 					gs_PBMsgInfo.AddFldInfo( kFieldInfo );
 
-					kFieldInfo = new CPBFieldInfo( 11, "gang_badge_id", false, true, null, typeof(Int32), CPBProtocal._TYPE_INT | CPBProtocal._TAG_LIMIT_SINGLE );
+					kFieldInfo = new CPBFieldInfo( 11, "gang_badge_id", false, true, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32 );
 					gs_PBMsgInfo.AddFldInfo( kFieldInfo );
 					gs_PBMsgInfo.AddFldInfoFinished();
 				}

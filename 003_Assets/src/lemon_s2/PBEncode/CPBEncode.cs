@@ -591,7 +591,7 @@ namespace PBEncode
             bLocalInit = CPBBase.GetPBMsgInfo(lua_code, out inf);
             if (!bLocalInit)
             {
-                inf = obj.GetType().GetMethod("CreatePBMsgInfo").Invoke(null, null) as CPBMessageInfo;
+                inf = obj.GetType().GetMethod(PBMessageInfo.FuncName_GetMessageInfo).Invoke(null, null) as CPBMessageInfo;
                 CPBBase.RegisterPBMsg(lua_code, inf, true);
             }
             bRet = Encode(inf, obj, ref strErr, ref strTableTxt, bw);

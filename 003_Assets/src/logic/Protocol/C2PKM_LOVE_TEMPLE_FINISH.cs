@@ -19,7 +19,7 @@ public class C2PKM_LOVE_TEMPLE_FINISH : PBBase.IPBData
         gs_PBMsgInfo.strPkgName = "PackLoverTemple";
         gs_PBMsgInfo.strMsgName = "C2PKM_LOVE_TEMPLE_FINISH";
 
-        CPBFieldInfo fld1 = new CPBFieldInfo (1, "task_id", false, false, null, typeof(int), enFieldType.FieldType_Required, false, false);
+        CPBFieldInfo fld1 = new CPBFieldInfo (1, "task_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fld1);
 
         gs_PBMsgInfo.AddFldInfoFinished();

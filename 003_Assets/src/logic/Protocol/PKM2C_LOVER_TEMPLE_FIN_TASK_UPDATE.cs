@@ -19,10 +19,10 @@ public class PKM2C_LOVER_TEMPLE_FIN_TASK_UPDATE : PBBase.IPBData
         gs_PBMsgInfo.strPkgName = "PackLoverTemple";
         gs_PBMsgInfo.strMsgName = "PKM2C_LOVER_TEMPLE_FIN_TASK_UPDATE";
 
-        CPBFieldInfo fld1 = new CPBFieldInfo (1, "fin_task_num", false, false, null, typeof(int), enFieldType.FieldType_Required, false, false);
+        CPBFieldInfo fld1 = new CPBFieldInfo (1, "fin_task_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fld1);
 
-        CPBFieldInfo fld2 = new CPBFieldInfo (2, "reward_num", false, false, null, typeof(int), enFieldType.FieldType_Required, false, false);
+        CPBFieldInfo fld2 = new CPBFieldInfo (2, "reward_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fld2);
 
         gs_PBMsgInfo.AddFldInfoFinished();

@@ -19,7 +19,7 @@ public class PKM2C_LOVE_TEMPLE_FINISH : PBBase.IPBData
         gs_PBMsgInfo.strPkgName = "PackLoverTemple";
         gs_PBMsgInfo.strMsgName = "PKM2C_LOVE_TEMPLE_FINISH";
 
-        CPBFieldInfo fld1 = new CPBFieldInfo (1, "task", false, false, ch_task.GetPBMsgInfo(), typeof(ch_task), enFieldType.FieldType_Message, false, false);
+        CPBFieldInfo fld1 = new CPBFieldInfo (1, "task", false, false, ch_task.GetPBMsgInfo(), typeof(ch_task), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
         gs_PBMsgInfo.AddFldInfo(fld1);
         gs_PBMsgInfo.AddFldInfoFinished();
     }

@@ -19,10 +19,10 @@ public class PKM2C_LOVE_TEMPLE_TIME_OUT : PBBase.IPBData
         gs_PBMsgInfo.strPkgName = "PackLoverTemple";
         gs_PBMsgInfo.strMsgName = "PKM2C_LOVE_TEMPLE_TIME_OUT";
 
-        CPBFieldInfo fld1 = new CPBFieldInfo (1, "fin_task_num", false, false, null, typeof(int), enFieldType.FieldType_Required, false, false);
+        CPBFieldInfo fld1 = new CPBFieldInfo (1, "fin_task_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(fld1);
 
-        CPBFieldInfo fld2 = new CPBFieldInfo (2, "equips", false, true, null, typeof(System.Collections.Hashtable), enFieldType.FieldType_Required, true, false);
+        CPBFieldInfo fld2 = new CPBFieldInfo (2, "equips", false, true, null, typeof(System.Collections.Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
         gs_PBMsgInfo.AddFldInfo(fld2);
 
         gs_PBMsgInfo.AddFldInfoFinished();

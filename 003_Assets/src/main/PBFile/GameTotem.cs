@@ -34,23 +34,23 @@ public class B2C_GANG_TOTEM_TOPLIST : PBBase.IPBData {
                 PBBase.CPBFieldInfo fi = null;
 
                 // Field for type_id
-                fi = new PBBase.CPBFieldInfo(1, "type_id", false, false, null, typeof(System.Int32), (int)PBBase.CPBFType.CPBF_Int32, false,false);
+                fi = new PBBase.CPBFieldInfo(1, "type_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
 
                 // Field for detail
-                fi = new PBBase.CPBFieldInfo(2, "detail", true, true, PackGangTotem.GangTotemToplist.GetPBMsgInfo(), typeof(System.Collections.Generic.List<PackGangTotem.GangTotemToplist>), (int)PBBase.CPBFType.CPBF_PBMessage, false,false);
+                fi = new PBBase.CPBFieldInfo(2, "detail", true, true, PackGangTotem.GangTotemToplist.GetPBMsgInfo(), typeof(System.Collections.Generic.List<PackGangTotem.GangTotemToplist>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
 
                 // Field for gang_id
-                fi = new PBBase.CPBFieldInfo(3, "gang_id", false, false, null, typeof(System.Int32), (int)PBBase.CPBFType.CPBF_Int32, false,false);
+                fi = new PBBase.CPBFieldInfo(3, "gang_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
 
                 // Field for unique_key
-                fi = new PBBase.CPBFieldInfo(4, "unique_key", false, false, null, typeof(System.String), (int)PBBase.CPBFType.CPBF_String, false,false);
+                fi = new PBBase.CPBFieldInfo(4, "unique_key", false, false, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
 
                 // Field for fc_gang_total
-                fi = new PBBase.CPBFieldInfo(5, "fc_gang_total", false, false, null, typeof(System.Int64), (int)PBBase.CPBFType.CPBF_Int64, false,false);
+                fi = new PBBase.CPBFieldInfo(5, "fc_gang_total", false, false, null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -144,31 +144,31 @@ public class GangTotemRegister : PBBase.IPBData {
                 PBBase.CPBFieldInfo fi = null;
 
                 // Field for type_id
-                fi = new PBBase.CPBFieldInfo(1, "type_id", false, false, null, typeof(System.Int32), (int)PBBase.CPBFType.CPBF_Int32, false,false);
+                fi = new PBBase.CPBFieldInfo(1, "type_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
 
                 // Field for gcid
-                fi = new PBBase.CPBFieldInfo(2, "gcid", false, false, null, typeof(System.Int64), (int)PBBase.CPBFType.CPBF_Int64, false,false);
+                fi = new PBBase.CPBFieldInfo(2, "gcid", false, false, null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
 
                 // Field for nick
-                fi = new PBBase.CPBFieldInfo(3, "nick", false, false, null, typeof(System.String), (int)PBBase.CPBFType.CPBF_String, false,false);
+                fi = new PBBase.CPBFieldInfo(3, "nick", false, false, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
 
                 // Field for fc_register_obj
-                fi = new PBBase.CPBFieldInfo(4, "fc_register_obj", false, false, null, typeof(System.Int64), (int)PBBase.CPBFType.CPBF_Int64, false,false);
+                fi = new PBBase.CPBFieldInfo(4, "fc_register_obj", false, false, null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
 
                 // Field for obj_id_base
-                fi = new PBBase.CPBFieldInfo(5, "obj_id_base", false, false, null, typeof(System.Int32), (int)PBBase.CPBFType.CPBF_Int32, false,false);
+                fi = new PBBase.CPBFieldInfo(5, "obj_id_base", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
 
                 // Field for obj_id_ch
-                fi = new PBBase.CPBFieldInfo(6, "obj_id_ch", false, true, null, typeof(System.Int32), (int)PBBase.CPBFType.CPBF_Int32, false,false);
+                fi = new PBBase.CPBFieldInfo(6, "obj_id_ch", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
 
                 // Field for obj_order_by
-                fi = new PBBase.CPBFieldInfo(7, "obj_order_by", false, true, null, typeof(System.Int32), (int)PBBase.CPBFType.CPBF_Int32, false,false);
+                fi = new PBBase.CPBFieldInfo(7, "obj_order_by", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -276,7 +276,7 @@ public class C2B_GANG_TOTEM_REGISTER_DETAIL : PBBase.IPBData {
                 PBBase.CPBFieldInfo fi = null;
 
                 // Field for type_id
-                fi = new PBBase.CPBFieldInfo(1, "type_id", false, false, null, typeof(System.Int32), (int)PBBase.CPBFType.CPBF_Int32, false,false);
+                fi = new PBBase.CPBFieldInfo(1, "type_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -325,11 +325,11 @@ public class B2C_GANG_TOTEM_REGISTER_DETAIL : PBBase.IPBData {
                 PBBase.CPBFieldInfo fi = null;
 
                 // Field for type_id
-                fi = new PBBase.CPBFieldInfo(1, "type_id", false, false, null, typeof(System.Int32), (int)PBBase.CPBFType.CPBF_Int32, false,false);
+                fi = new PBBase.CPBFieldInfo(1, "type_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
 
                 // Field for detail
-                fi = new PBBase.CPBFieldInfo(2, "detail", true, true, PackGangTotem.GangTotemRegister.GetPBMsgInfo(), typeof(System.Collections.Generic.List<PackGangTotem.GangTotemRegister>), (int)PBBase.CPBFType.CPBF_PBMessage, false,false);
+                fi = new PBBase.CPBFieldInfo(2, "detail", true, true, PackGangTotem.GangTotemRegister.GetPBMsgInfo(), typeof(System.Collections.Generic.List<PackGangTotem.GangTotemRegister>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -388,11 +388,11 @@ public class GangTotemCup : PBBase.IPBData {
                 PBBase.CPBFieldInfo fi = null;
 
                 // Field for type_id
-                fi = new PBBase.CPBFieldInfo(1, "type_id", false, false, null, typeof(System.Int32), (int)PBBase.CPBFType.CPBF_Int32, false,false);
+                fi = new PBBase.CPBFieldInfo(1, "type_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
 
                 // Field for gang_rank
-                fi = new PBBase.CPBFieldInfo(2, "gang_rank", false, false, null, typeof(System.Byte), (int)PBBase.CPBFType.CPBF_UInt8, false,false);
+                fi = new PBBase.CPBFieldInfo(2, "gang_rank", false, false, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false,false);
                 gs_PBMsgInfo.AddFldInfo(fi);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -19,13 +19,13 @@ public static CPBMessageInfo GetPBMsgInfo()
                 gs_PBMsgInfo.strMsgName = "B2C_CHRISTMAS_SNOWMAN_RANK";
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_CHRISTMAS_SNOWMAN_RANK);
             CPBFieldInfo FldInfo_rank_detail_1004 = new CPBFieldInfo(1, "rank_detail", true, true, SnowmanRankInfo.GetPBMsgInfo(), 
-                                 typeof(System.Collections.Generic.List<SnowmanRankInfo>), FieldType.Object, false, false);
+                                 typeof(System.Collections.Generic.List<SnowmanRankInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(FldInfo_rank_detail_1004);
             CPBFieldInfo FldInfo_score_my_1005 = new CPBFieldInfo(2, "score_my", false, false, null, 
-                                 typeof(Int32), FieldType.Int32, false, false);
+                                 typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(FldInfo_score_my_1005);
             CPBFieldInfo FldInfo_my_rank_1006 = new CPBFieldInfo(3, "my_rank", false, false, null, 
-                                 typeof(Byte), FieldType.UInt8, false, false);
+                                 typeof(Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(FldInfo_my_rank_1006);
             gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -22,10 +22,10 @@ public static CPBMessageInfo GetPBMsgInfo()
                 gs_PBMsgInfo.strMsgName = "SnowmanAwardInfo";
                 gs_PBMsgInfo.tpCreateMsg = typeof(SnowmanAwardInfo);
             CPBFieldInfo FldInfo_step_id_1007 = new CPBFieldInfo(1, "step_id", false, false, null, 
-                                 typeof(Int32), FieldType.Int32, false, false);
+                                 typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(FldInfo_step_id_1007);
             CPBFieldInfo FldInfo_equips_1008 = new CPBFieldInfo(2, "equips", true, true, DayAwardInfo.GetPBMsgInfo(), 
-                                 typeof(System.Collections.Generic.List<DayAwardInfo>), FieldType.Object, false, false);
+                                 typeof(System.Collections.Generic.List<DayAwardInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(FldInfo_equips_1008);
             gs_PBMsgInfo.AddFldInfoFinished();
             }

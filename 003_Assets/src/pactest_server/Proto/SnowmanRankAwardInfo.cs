@@ -22,13 +22,13 @@ public static CPBMessageInfo GetPBMsgInfo()
                 gs_PBMsgInfo.strMsgName = "SnowmanRankAwardInfo";
                 gs_PBMsgInfo.tpCreateMsg = typeof(SnowmanRankAwardInfo);
             CPBFieldInfo FldInfo_rank_begin_1009 = new CPBFieldInfo(1, "rank_begin", false, false, null, 
-                                 typeof(Int32), FieldType.Int32, false, false);
+                                 typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(FldInfo_rank_begin_1009);
             CPBFieldInfo FldInfo_rank_end_1010 = new CPBFieldInfo(2, "rank_end", false, false, null, 
-                                 typeof(Int32), FieldType.Int32, false, false);
+                                 typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(FldInfo_rank_end_1010);
             CPBFieldInfo FldInfo_equips_1011 = new CPBFieldInfo(3, "equips", true, true, DayAwardInfo.GetPBMsgInfo(), 
-                                 typeof(System.Collections.Generic.List<DayAwardInfo>), FieldType.Object, false, false);
+                                 typeof(System.Collections.Generic.List<DayAwardInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(FldInfo_equips_1011);
             gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -32,25 +32,25 @@ namespace PackActive
 			pbFldInfo = new PBBase.CPBFieldInfo(
 				1, "game_type", 
 				false, false, null,
-				typeof(uint), PBBase.FieldType.UINT32, false, false);
+				typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 		        
 			pbFldInfo = new PBBase.CPBFieldInfo(
 				2, "prepare_time", 
 				false, false, null,
-				typeof(uint), PBBase.FieldType.UINT32, false, false);
+				typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 		        
 			pbFldInfo = new PBBase.CPBFieldInfo(
 				3, "start_time", 
 				false, false, null,
-				typeof(uint), PBBase.FieldType.UINT32, false, false);
+				typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 		        
 			pbFldInfo = new PBBase.CPBFieldInfo(
 				4, "end_time", 
 				false, false, null,
-				typeof(uint), PBBase.FieldType.UINT32, false, false);
+				typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 		        
 		        
@@ -177,13 +177,13 @@ namespace PackActive
 			pbFldInfo = new PBBase.CPBFieldInfo(
 				1, "infos", 
 				true, true, active_info.GetPBMsgInfo(),
-				typeof(System.Collections.Generic.List<active_info>), PBBase.FieldType.Class, false, false);
+				typeof(System.Collections.Generic.List<active_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 		        
 			pbFldInfo = new PBBase.CPBFieldInfo(
 				2, "finished_list", 
 				true, true, null,
-				typeof(System.Collections.Generic.List<uint>), PBBase.FieldType.UINT32, false, false);
+				typeof(System.Collections.Generic.List<uint>), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 		        
 		        
@@ -287,19 +287,19 @@ namespace PackActive
 			pbFldInfo = new PBBase.CPBFieldInfo(
 				1, "global_arena_rank", 
 				false, false, null,
-				typeof(int), PBBase.FieldType.INT32, false, false);
+				typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 		        
 			pbFldInfo = new PBBase.CPBFieldInfo(
 				2, "global_heroway_rank", 
 				false, false, null,
-				typeof(int), PBBase.FieldType.INT32, false, false);
+				typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 		        
 			pbFldInfo = new PBBase.CPBFieldInfo(
 				3, "global_heroway_is_last", 
 				false, false, null,
-				typeof(bool), PBBase.FieldType.BOOL, false, false);
+				typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 		        
 		        
@@ -414,13 +414,13 @@ namespace PackActive
 			pbFldInfo = new PBBase.CPBFieldInfo(
 				1, "equip_id", 
 				false, false, null,
-				typeof(int), PBBase.FieldType.INT32, false, false);
+				typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 		        
 			pbFldInfo = new PBBase.CPBFieldInfo(
 				2, "equip_num", 
 				false, false, null,
-				typeof(int), PBBase.FieldType.INT32, false, false);
+				typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbFldInfo);
 		        
 		        

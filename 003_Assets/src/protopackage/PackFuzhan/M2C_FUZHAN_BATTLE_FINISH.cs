@@ -22,9 +22,9 @@ namespace PackFuzhan {
                 gs_PBMsgInfo.strPkgName = "PackFuzhan";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_FUZHAN_BATTLE_FINISH);
                 PBBase.CPBFieldInfo oFldInfo = null;
-                oFldInfo = new PBBase.CPBFieldInfo(1, "vs_info", true, true, battle_result.GetPBMsgInfo(), typeof(scg::List<battle_result>), PBBase.CPBBaseData.FiledType.MESSAGE, false, false);
+                oFldInfo = new PBBase.CPBFieldInfo(1, "vs_info", true, true, battle_result.GetPBMsgInfo(), typeof(scg::List<battle_result>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
-                oFldInfo = new PBBase.CPBFieldInfo(2, "win_zhenying", false, false, null, typeof(int), PBBase.CPBBaseData.FiledType.INT, false, false);
+                oFldInfo = new PBBase.CPBFieldInfo(2, "win_zhenying", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -22,9 +22,9 @@ namespace PackG2v2 {
                 gs_PBMsgInfo.strPkgName = "PackG2v2";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_G2V2_FINISH);
                 PBBase.CPBFieldInfo oFldInfo = null;
-                oFldInfo = new PBBase.CPBFieldInfo(1, "result", false, false, null, typeof(int), PBBase.CPBBaseData.FiledType.INT, false, false);
+                oFldInfo = new PBBase.CPBFieldInfo(1, "result", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
-                oFldInfo = new PBBase.CPBFieldInfo(2, "is_miaosha", false, true, null, typeof(bool), PBBase.CPBBaseData.FiledType.BOOLEAN, false, false);
+                oFldInfo = new PBBase.CPBFieldInfo(2, "is_miaosha", false, true, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -26,15 +26,15 @@ namespace PackG2v2 {
                 gs_PBMsgInfo.strPkgName = "PackG2v2";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_G2v2_FINISH);
                 PBBase.CPBFieldInfo oFldInfo = null;
-                oFldInfo = new PBBase.CPBFieldInfo(1, "result", false, false, null, typeof(int), PBBase.CPBBaseData.FiledType.INT, false, false);
+                oFldInfo = new PBBase.CPBFieldInfo(1, "result", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
-                oFldInfo = new PBBase.CPBFieldInfo(2, "win_rewards", true, true, g2v2_equip.GetPBMsgInfo(), typeof(scg::List<g2v2_equip>), PBBase.CPBBaseData.FiledType.MESSAGE, false, false);
+                oFldInfo = new PBBase.CPBFieldInfo(2, "win_rewards", true, true, g2v2_equip.GetPBMsgInfo(), typeof(scg::List<g2v2_equip>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
-                oFldInfo = new PBBase.CPBFieldInfo(3, "fail_rewards", true, true, g2v2_equip.GetPBMsgInfo(), typeof(scg::List<g2v2_equip>), PBBase.CPBBaseData.FiledType.MESSAGE, false, false);
+                oFldInfo = new PBBase.CPBFieldInfo(3, "fail_rewards", true, true, g2v2_equip.GetPBMsgInfo(), typeof(scg::List<g2v2_equip>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
-                oFldInfo = new PBBase.CPBFieldInfo(4, "is_multi", false, true, null, typeof(bool), PBBase.CPBBaseData.FiledType.BOOLEAN, false, false);
+                oFldInfo = new PBBase.CPBFieldInfo(4, "is_multi", false, true, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
-                oFldInfo = new PBBase.CPBFieldInfo(5, "is_miaosha", false, true, null, typeof(bool), PBBase.CPBBaseData.FiledType.BOOLEAN, false, false);
+                oFldInfo = new PBBase.CPBFieldInfo(5, "is_miaosha", false, true, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -22,9 +22,9 @@ namespace PackG2v2 {
                 gs_PBMsgInfo.strPkgName = "PackG2v2";
                 gs_PBMsgInfo.tpCreateMsg = typeof(g2v2_equip);
                 PBBase.CPBFieldInfo oFldInfo = null;
-                oFldInfo = new PBBase.CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), PBBase.CPBBaseData.FiledType.INT, false, false);
+                oFldInfo = new PBBase.CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
-                oFldInfo = new PBBase.CPBFieldInfo(2, "num", false, false, null, typeof(int), PBBase.CPBBaseData.FiledType.INT, false, false);
+                oFldInfo = new PBBase.CPBFieldInfo(2, "num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -18,7 +18,7 @@ namespace PackTask
                 gs_PBMsgInfo.strMsgName = "C2M_TASK_DELIVER_TASK";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_TASK_DELIVER_TASK);
                 CPBFieldInfo fldInfo = new CPBFieldInfo(1, "task_id", false, false, null, typeof(int),
-                    EPBFieldType.eInt32, false, false);
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -48,7 +48,7 @@ namespace PackTask
                 gs_PBMsgInfo.strMsgName = "M2C_TASK_DELIVER_TASK";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_TASK_DELIVER_TASK);
                 CPBFieldInfo fldInfo = new CPBFieldInfo(1, "task_id", false, false, null, typeof(int),
-                    EPBFieldType.eInt32, false, false);
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -75,7 +75,7 @@ namespace PackTask
                 gs_PBMsgInfo.strMsgName = "M2C_TASK_UPDATE_TASK";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_TASK_UPDATE_TASK);
                 CPBFieldInfo fldInfo = new CPBFieldInfo(1, "task", false, false, ch_task.GetPBMsgInfo(), typeof(ch_task),
-                    EPBFieldType.eMessage, false, false);
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -17,10 +17,10 @@ namespace PackTaskLimit
                 gs_PBMsgInfo.strMsgName = "TaskLimitTarget";
                 gs_PBMsgInfo.tpCreateMsg = typeof(TaskLimitTarget);
                 CPBFieldInfo fldInfo = new CPBFieldInfo(1, "target_id", false, false, null, typeof(int),
-                    EPBFieldType.eInt32, false, false);
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 fldInfo = new CPBFieldInfo(2, "status", false, false, null, typeof(Byte),
-                    EPBFieldType.eUInt8, false, false);
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -54,16 +54,16 @@ namespace PackTaskLimit
                 gs_PBMsgInfo.strMsgName = "TaskLimit";
                 gs_PBMsgInfo.tpCreateMsg = typeof(TaskLimit);
                 CPBFieldInfo fldInfo = new CPBFieldInfo(1, "task_id", false, false, null, typeof(int),
-                    EPBFieldType.eInt32, false, false);
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 fldInfo = new CPBFieldInfo(2, "end_time", false, false, null, typeof(int),
-                    EPBFieldType.eInt32, false, false);
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 fldInfo = new CPBFieldInfo(3, "status", false, false, null, typeof(Byte),
-                    EPBFieldType.eUInt8, false, false);
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 fldInfo = new CPBFieldInfo(4, "arr_target", true, true, TaskLimitTarget.GetPBMsgInfo(), typeof(List<TaskLimitTarget>),
-                    EPBFieldType.eMessage, false, false);
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -130,7 +130,7 @@ namespace PackTaskLimit
                 gs_PBMsgInfo.strMsgName = "M2C_TASK_LIMIT_GET";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_TASK_LIMIT_GET);
                 CPBFieldInfo fldInfo = new CPBFieldInfo(1, "arr_task", true, true, TaskLimit.GetPBMsgInfo(), typeof(List<TaskLimit>),
-                    EPBFieldType.eMessage, false, false);
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -20,12 +20,12 @@ namespace PackOpeActivity {
                 gs_PBMsgInfo.strMsgName = "B2C_OPE_ACTIVITY_GTOP_AWARD_CONFIG";
                 gs_PBMsgInfo.tpCreateMsg = typeof (B2C_OPE_ACTIVITY_GTOP_AWARD_CONFIG);
                 CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "sort_id", false, false, null,
-                    typeof (int), (int) EPBFieldType.INT32_T, false, false);
+                    typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
 
                 tmpFldInfo = new CPBFieldInfo(2, "rank_def", true, true,
                     OpeActGlobalRankDef.GetPBMsgInfo(),
-                    typeof (List<OpeActGlobalRankDef>), (int) EPBFieldType.MESSAGE_T, false, false);
+                    typeof (List<OpeActGlobalRankDef>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
 
 

@@ -36,9 +36,9 @@ namespace PackOpenFunc
                 gs_PBMsgInfo.strMsgName = "CharacterOpenFunc";
                 gs_PBMsgInfo.tpCreateMsg = typeof(CharacterOpenFunc);
                 CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "open_func_id",
-                    false, true, null, typeof(Int32), (int)EPBFieldType.INT32_T, false, false);
+                    false, true, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
-                tmpFldInfo = new CPBFieldInfo(2, "is_open", false, true, null, typeof(byte), (int)EPBFieldType.UINT8_T, false, false);
+                tmpFldInfo = new CPBFieldInfo(2, "is_open", false, true, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

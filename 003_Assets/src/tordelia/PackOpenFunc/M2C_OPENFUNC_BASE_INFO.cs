@@ -35,7 +35,7 @@ namespace PackOpenFunc
                 gs_PBMsgInfo.strMsgName = "M2C_OPENFUNC_BASE_INFO";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_OPENFUNC_BASE_INFO);
                 CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "arr_open_func",
-                    true, true, OpenFuncInfo.GetPBMsgInfo(), typeof(List<OpenFuncInfo>), (int)EPBFieldType.MESSAGE_T, false, false);
+                    true, true, OpenFuncInfo.GetPBMsgInfo(), typeof(List<OpenFuncInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -35,7 +35,7 @@ namespace PackOpenFunc
                 gs_PBMsgInfo.strMsgName = "M2C_OPENFUNC_CHARACTER_UPDATE";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_OPENFUNC_CHARACTER_UPDATE);
                 CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "character_open_func",
-                    true, true, CharacterOpenFunc.GetPBMsgInfo(), typeof(List<CharacterOpenFunc>), (int)EPBFieldType.MESSAGE_T, false, false);
+                    true, true, CharacterOpenFunc.GetPBMsgInfo(), typeof(List<CharacterOpenFunc>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -36,9 +36,9 @@ namespace PackOpenFunc
                 gs_PBMsgInfo.strMsgName = "OpenFuncInfo";
                 gs_PBMsgInfo.tpCreateMsg = typeof(OpenFuncInfo);
                 CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "open_func_id",
-                    false, false, null, typeof(Int32), (int)EPBFieldType.INT32_T, false, false);
+                    false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
-                tmpFldInfo = new CPBFieldInfo(2, "condition", false, false, null, typeof(Int32), (int)EPBFieldType.INT32_T, false, false);
+                tmpFldInfo = new CPBFieldInfo(2, "condition", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -34,7 +34,7 @@ namespace PackOutdoor
                 gs_PBMsgInfo.strMsgName = "C2M_OUTDOOR_IN_OUT_PKAREA";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_OUTDOOR_IN_OUT_PKAREA);
                 CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "is_in_pk_area",
-                    false, false, null, typeof(bool), (int)EPBFieldType.BOOL_T, false, false);
+                    false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

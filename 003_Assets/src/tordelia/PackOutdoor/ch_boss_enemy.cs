@@ -32,9 +32,9 @@ namespace PackOutdoor
 				gs_PBMsgInfo.strPkgName = "PackOutdoor";
 				gs_PBMsgInfo.strMsgName = "ch_boss_enemy";
 				gs_PBMsgInfo.tpCreateMsg = typeof(ch_boss_enemy);		
-				CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "nick", false, false, null, typeof(string), (int)EPBFieldType.STRING_T, false, false);
+				CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
-				tmpFldInfo = new CPBFieldInfo(2, "harm", false, false, null, typeof(long), (int)EPBFieldType.INT64_T, false, false);
+				tmpFldInfo = new CPBFieldInfo(2, "harm", false, false, null, typeof(long), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
 				gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

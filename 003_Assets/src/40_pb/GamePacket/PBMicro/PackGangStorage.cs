@@ -33,10 +33,10 @@ namespace PackGangStorage {
           gs_PBMsgInfo.tpCreateMsg = typeof(C2B_GANG_STORAGE_GET);
           pb::CPBFieldInfo fldInfo;
           fldInfo = new pb::CPBFieldInfo(1, "page_id", false, false, null,
-          typeof(ushort), (int)pb::Types.Type.UINT16, false, false); 
+          typeof(ushort), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT16, false, false); 
           gs_PBMsgInfo.AddFldInfo(fldInfo);
           fldInfo = new pb::CPBFieldInfo(2, "prof", false, false, null,
-          typeof(ushort), (int)pb::Types.Type.UINT16, false, false); 
+          typeof(ushort), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT16, false, false); 
           gs_PBMsgInfo.AddFldInfo(fldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
       }
@@ -100,22 +100,22 @@ namespace PackGangStorage {
           gs_PBMsgInfo.tpCreateMsg = typeof(B2C_GANG_STORAGE_GET);
           pb::CPBFieldInfo fldInfo;
           fldInfo = new pb::CPBFieldInfo(1, "total_count", false, true, null,
-          typeof(int), (int)pb::Types.Type.INT32, false, false); 
+          typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); 
           gs_PBMsgInfo.AddFldInfo(fldInfo);
           fldInfo = new pb::CPBFieldInfo(2, "gang_storages", true, true, GangStorageInfo.GetPBMsgInfo(),
-          typeof(global::System.Collections.Generic.List< GangStorageInfo>), (int)pb::Types.Type.STRUCT, false, false); 
+          typeof(global::System.Collections.Generic.List< GangStorageInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false); 
           gs_PBMsgInfo.AddFldInfo(fldInfo);
           fldInfo = new pb::CPBFieldInfo(3, "gang_size", false, false, null,
-          typeof(uint), (int)pb::Types.Type.UINT32, false, false); 
+          typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false); 
           gs_PBMsgInfo.AddFldInfo(fldInfo);
           fldInfo = new pb::CPBFieldInfo(4, "member_size", false, false, null,
-          typeof(uint), (int)pb::Types.Type.UINT32, false, false); 
+          typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false); 
           gs_PBMsgInfo.AddFldInfo(fldInfo);
           fldInfo = new pb::CPBFieldInfo(5, "count", false, true, null,
-          typeof(int), (int)pb::Types.Type.INT32, false, false); 
+          typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); 
           gs_PBMsgInfo.AddFldInfo(fldInfo);
           fldInfo = new pb::CPBFieldInfo(6, "member_cnt", false, true, null,
-          typeof(int), (int)pb::Types.Type.INT32, false, false); 
+          typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); 
           gs_PBMsgInfo.AddFldInfo(fldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
       }
@@ -149,7 +149,7 @@ namespace PackGangStorage {
           gs_PBMsgInfo.tpCreateMsg = typeof(C2B_GANG_STORAGE_SALE);
           pb::CPBFieldInfo fldInfo;
           fldInfo = new pb::CPBFieldInfo(1, "sale_info", true, true, SaleInfo.GetPBMsgInfo(),
-          typeof(global::System.Collections.Generic.List< SaleInfo>), (int)pb::Types.Type.STRUCT, false, false); 
+          typeof(global::System.Collections.Generic.List< SaleInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false); 
           gs_PBMsgInfo.AddFldInfo(fldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
       }
@@ -201,16 +201,16 @@ namespace PackGangStorage {
           gs_PBMsgInfo.tpCreateMsg = typeof(B2C_GANG_STORAGE_SALE_SUC);
           pb::CPBFieldInfo fldInfo;
           fldInfo = new pb::CPBFieldInfo(1, "gang_storage", true, true, GangStorageInfo.GetPBMsgInfo(),
-          typeof(global::System.Collections.Generic.List< GangStorageInfo>), (int)pb::Types.Type.STRUCT, false, false); 
+          typeof(global::System.Collections.Generic.List< GangStorageInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false); 
           gs_PBMsgInfo.AddFldInfo(fldInfo);
           fldInfo = new pb::CPBFieldInfo(2, "cid", false, false, null,
-          typeof(uint), (int)pb::Types.Type.UINT32, false, false); 
+          typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false); 
           gs_PBMsgInfo.AddFldInfo(fldInfo);
           fldInfo = new pb::CPBFieldInfo(3, "total_count", false, false, null,
-          typeof(int), (int)pb::Types.Type.INT32, false, false); 
+          typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); 
           gs_PBMsgInfo.AddFldInfo(fldInfo);
           fldInfo = new pb::CPBFieldInfo(4, "member_cnt", false, false, null,
-          typeof(int), (int)pb::Types.Type.INT32, false, false); 
+          typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); 
           gs_PBMsgInfo.AddFldInfo(fldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
       }
@@ -242,7 +242,7 @@ namespace PackGangStorage {
           gs_PBMsgInfo.tpCreateMsg = typeof(C2B_GANG_STORAGE_UNSALE);
           pb::CPBFieldInfo fldInfo;
           fldInfo = new pb::CPBFieldInfo(1, "id", false, false, null,
-          typeof(uint), (int)pb::Types.Type.UINT32, false, false); 
+          typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false); 
           gs_PBMsgInfo.AddFldInfo(fldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
       }

@@ -26,12 +26,12 @@ namespace PackGangBattleChusai
                 gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_GANG_CHUSAI_FIGHT_UPDATE);
 
                 {
-                    CPBFieldInfo field = new CPBFieldInfo(1, "camp_1_lifes", false, false, null, typeof(uint), PBFieldType.eUInt32, false, false);
+                    CPBFieldInfo field = new CPBFieldInfo(1, "camp_1_lifes", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(field);
                 }
 
                 {
-                    CPBFieldInfo field = new CPBFieldInfo(2, "camp_2_lifes", false, false, null, typeof(uint), PBFieldType.eUInt32, false, false);
+                    CPBFieldInfo field = new CPBFieldInfo(2, "camp_2_lifes", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(field);
                 }
 

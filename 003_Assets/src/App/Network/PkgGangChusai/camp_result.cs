@@ -29,22 +29,22 @@ namespace PackGangBattleChusai
                 gs_PBMsgInfo.tpCreateMsg = typeof(camp_result);
 
                 {
-                    CPBFieldInfo field = new CPBFieldInfo(1, "camp", false, false, null, typeof(uint), PBFieldType.eUInt32, false, false);
+                    CPBFieldInfo field = new CPBFieldInfo(1, "camp", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(field);
                 }
 
                 {
-                    CPBFieldInfo field = new CPBFieldInfo(2, "gang_title", false, false, null, typeof(string), PBFieldType.eString, false, false);
+                    CPBFieldInfo field = new CPBFieldInfo(2, "gang_title", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                     gs_PBMsgInfo.AddFldInfo(field);
                 }
 
                 {
-                    CPBFieldInfo field = new CPBFieldInfo(3, "score", false, false, null, typeof(uint), PBFieldType.eUInt32, false, false);
+                    CPBFieldInfo field = new CPBFieldInfo(3, "score", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(field);
                 }
 
                 {
-                    CPBFieldInfo field = new CPBFieldInfo(4, "members", true, true, member.GetPBMsgInfo(), typeof(List<member>), PBFieldType.eMessage, false, false);
+                    CPBFieldInfo field = new CPBFieldInfo(4, "members", true, true, member.GetPBMsgInfo(), typeof(List<member>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                     gs_PBMsgInfo.AddFldInfo(field);
                 }
 

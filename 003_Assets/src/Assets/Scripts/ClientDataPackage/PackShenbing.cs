@@ -27,16 +27,16 @@ namespace PackShenbing
 
 				CPBFieldInfo PBFieldInfo = null;
 				
-				PBFieldInfo = new CPBFieldInfo((int)1, "sort_id", false, false, null, typeof(int), (int)(CPBDataType.Int32), false, false);
+				PBFieldInfo = new CPBFieldInfo((int)1, "sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
 
-				PBFieldInfo = new CPBFieldInfo((int)2, "addi_effect", false, false, xilian_effects.GetPBMsgInfo(), typeof(xilian_effects), (int)(CPBDataType.Message), false, false);
+				PBFieldInfo = new CPBFieldInfo((int)2, "addi_effect", false, false, xilian_effects.GetPBMsgInfo(), typeof(xilian_effects), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
 				
-				PBFieldInfo = new CPBFieldInfo((int)3, "chaos_effects", true, true, xilian_effects.GetPBMsgInfo(), typeof(List<xilian_effects>), (int)(CPBDataType.Message), false, false);
+				PBFieldInfo = new CPBFieldInfo((int)3, "chaos_effects", true, true, xilian_effects.GetPBMsgInfo(), typeof(List<xilian_effects>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
 				
-				PBFieldInfo = new CPBFieldInfo((int)4, "save_effects", true, true, xilian_effects.GetPBMsgInfo(), typeof(List<xilian_effects>), (int)(CPBDataType.Message), false, false);
+				PBFieldInfo = new CPBFieldInfo((int)4, "save_effects", true, true, xilian_effects.GetPBMsgInfo(), typeof(List<xilian_effects>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
 				
 				
@@ -128,7 +128,7 @@ namespace PackShenbing
 
 				CPBFieldInfo PBFieldInfo = null;
 				
-				PBFieldInfo = new CPBFieldInfo((int)1, "xilians", true, true, xilian_info.GetPBMsgInfo(), typeof(List<xilian_info>), (int)(CPBDataType.Message), false, false);
+				PBFieldInfo = new CPBFieldInfo((int)1, "xilians", true, true, xilian_info.GetPBMsgInfo(), typeof(List<xilian_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
 				
 				
@@ -170,10 +170,10 @@ namespace PackShenbing
 
 				CPBFieldInfo PBFieldInfo = null;
 				
-				PBFieldInfo = new CPBFieldInfo((int)1, "sort_id", false, false, null, typeof(int), (int)(CPBDataType.Int32), false, false);
+				PBFieldInfo = new CPBFieldInfo((int)1, "sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
 				
-				PBFieldInfo = new CPBFieldInfo((int)2, "gold_num", false, false, null, typeof(int), (int)(CPBDataType.Int32), false, false);
+				PBFieldInfo = new CPBFieldInfo((int)2, "gold_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
 				
 				
@@ -223,13 +223,13 @@ namespace PackShenbing
 
 				CPBFieldInfo PBFieldInfo = null;
 				
-				PBFieldInfo = new CPBFieldInfo((int)1, "sort_id", false, false, null, typeof(int), (int)(CPBDataType.Int32), false, false);
+				PBFieldInfo = new CPBFieldInfo((int)1, "sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
 				
-				PBFieldInfo = new CPBFieldInfo((int)2, "xilians", true, true, xilian_info.GetPBMsgInfo(), typeof(List<xilian_info>), (int)(CPBDataType.Message), false, false);
+				PBFieldInfo = new CPBFieldInfo((int)2, "xilians", true, true, xilian_info.GetPBMsgInfo(), typeof(List<xilian_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
 				
-				PBFieldInfo = new CPBFieldInfo((int)3, "err_id", false, false, null, typeof(int), (int)(CPBDataType.Int32), false, false);
+				PBFieldInfo = new CPBFieldInfo((int)3, "err_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
 				
 				
@@ -286,10 +286,10 @@ namespace PackShenbing
 
 				CPBFieldInfo PBFieldInfo = null;
 				
-				PBFieldInfo = new CPBFieldInfo((int)1, "sort_id", false, false, null, typeof(int), (int)(CPBDataType.Int32), false, false);
+				PBFieldInfo = new CPBFieldInfo((int)1, "sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
 				
-				PBFieldInfo = new CPBFieldInfo((int)2, "order_by", false, false, null, typeof(int), (int)(CPBDataType.Int32), false, false);
+				PBFieldInfo = new CPBFieldInfo((int)2, "order_by", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
 				
 				

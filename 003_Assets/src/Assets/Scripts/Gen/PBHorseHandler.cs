@@ -38,8 +38,8 @@ namespace PackHorse
                         gs_PBMsgInfo.strPkgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110652);
                         gs_PBMsgInfo.strMsgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(111900);
                         gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_HORSE_SPPED_UPGRADE);
-                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(45480), (bool)false, (bool)false, null, typeof(System.Byte), CPBFieldInfo.FieldType.Byte, false, false));
-                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)2, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(100812), (bool)false, (bool)false, null, typeof(System.Int32), CPBFieldInfo.FieldType.Default, false, false));
+                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(45480), (bool)false, (bool)false, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false));
+                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)2, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(100812), (bool)false, (bool)false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                         gs_PBMsgInfo.AddFldInfoFinished();
                     }
                 }
@@ -85,8 +85,8 @@ namespace PackHorse
                         gs_PBMsgInfo.strPkgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110652);
                         gs_PBMsgInfo.strMsgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(111956);
                         gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CH_HORSE_SKIN_DRESS);
-                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(21890), (bool)false, (bool)false, null, typeof(System.Int32), CPBFieldInfo.FieldType.Default, false, false));
-                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)2, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16634), (bool)false, (bool)false, null, typeof(System.Int32), CPBFieldInfo.FieldType.Default, false, false));
+                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(21890), (bool)false, (bool)false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)2, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16634), (bool)false, (bool)false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                         gs_PBMsgInfo.AddFldInfoFinished();
                     }
                 }
@@ -132,8 +132,8 @@ namespace PackHorse
                         gs_PBMsgInfo.strPkgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110652);
                         gs_PBMsgInfo.strMsgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(112006);
                         gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_HORSE_SKIN_DRESS);
-                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(21890), (bool)false, (bool)false, null, typeof(System.Int32), CPBFieldInfo.FieldType.Default, false, false));
-                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)2, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16634), (bool)false, (bool)false, null, typeof(System.Int32), CPBFieldInfo.FieldType.Default, false, false));
+                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(21890), (bool)false, (bool)false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)2, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16634), (bool)false, (bool)false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                         gs_PBMsgInfo.AddFldInfoFinished();
                     }
                 }
@@ -172,7 +172,7 @@ namespace PackHorse
                         gs_PBMsgInfo.strPkgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110652);
                         gs_PBMsgInfo.strMsgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(112056);
                         gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CH_HORSE_SKIN_SET);
-                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(112102), (bool)false, (bool)false, null, typeof(System.Int32), CPBFieldInfo.FieldType.Default, false, false));
+                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(112102), (bool)false, (bool)false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                         gs_PBMsgInfo.AddFldInfoFinished();
                     }
                 }
@@ -210,7 +210,7 @@ namespace PackHorse
                         gs_PBMsgInfo.strPkgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110652);
                         gs_PBMsgInfo.strMsgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(112132);
                         gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_HORSE_SKIN_SET);
-                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(112102), (bool)false, (bool)false, null, typeof(System.Int32), CPBFieldInfo.FieldType.Default, false, false));
+                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(112102), (bool)false, (bool)false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                         gs_PBMsgInfo.AddFldInfoFinished();
                     }
                 }
@@ -262,9 +262,9 @@ namespace PackHorse
                         gs_PBMsgInfo.strPkgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110652);
                         gs_PBMsgInfo.strMsgName = sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(112178);
                         gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CH_HORSE_XUNHUA);
-                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(100720), (bool)false, (bool)false, null, typeof(System.Int32), CPBFieldInfo.FieldType.Default, false, false));
-                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)2, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(20172), (bool)false, (bool)false, null, typeof(System.Int32), CPBFieldInfo.FieldType.Default, false, false));
-                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)3, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(112220), (bool)false, (bool)false, null, typeof(System.Byte), CPBFieldInfo.FieldType.Byte, false, false));
+                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)1, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(100720), (bool)false, (bool)false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)2, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(20172), (bool)false, (bool)false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo((int)3, sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(112220), (bool)false, (bool)false, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false));
                         gs_PBMsgInfo.AddFldInfoFinished();
                     }
                 }

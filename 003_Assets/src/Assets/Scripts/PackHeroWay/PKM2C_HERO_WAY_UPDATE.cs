@@ -25,9 +25,9 @@ namespace PackHeroWay
 				gs_PBMsgInfo.strMsgName = "battle_ch_update";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackHeroWay.battle_ch_update);
 				CPBFieldInfo stFieldInfo;
-				stFieldInfo = new CPBFieldInfo (1, "kill_num", false, false, null, typeof(int), (int)IPBValueSerializer.EPBDataType.epbfInt32, false, false);
+				stFieldInfo = new CPBFieldInfo (1, "kill_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
-				stFieldInfo = new CPBFieldInfo (2, "killed_num", false, false, null, typeof(int), (int)IPBValueSerializer.EPBDataType.epbfInt32, false, false);
+				stFieldInfo = new CPBFieldInfo (2, "killed_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished ();
 				}

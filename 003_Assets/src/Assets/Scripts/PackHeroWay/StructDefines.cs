@@ -25,9 +25,9 @@ namespace PackHeroWay
 				gs_PBMsgInfo.strMsgName = "PKM2C_HERO_WAY_UPDATE";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackHeroWay.PKM2C_HERO_WAY_UPDATE);
 				CPBFieldInfo stFieldInfo;
-				stFieldInfo = new CPBFieldInfo (1, "camps", true, true, camp_update.GetPBMsgInfo (), typeof(List<camp_update>), (int)IPBValueSerializer.EPBDataType.epbfMessage, false, false);
+				stFieldInfo = new CPBFieldInfo (1, "camps", true, true, camp_update.GetPBMsgInfo (), typeof(List<camp_update>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
-				stFieldInfo = new CPBFieldInfo (2, "my_info", false, false, battle_ch_update.GetPBMsgInfo (), typeof(battle_ch_update), (int)IPBValueSerializer.EPBDataType.epbfMessage, false, false);
+				stFieldInfo = new CPBFieldInfo (2, "my_info", false, false, battle_ch_update.GetPBMsgInfo (), typeof(battle_ch_update), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished ();
 				}

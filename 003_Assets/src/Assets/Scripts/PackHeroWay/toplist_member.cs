@@ -25,17 +25,17 @@ namespace PackHeroWay
 				gs_PBMsgInfo.strMsgName = "toplist_member";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackHeroWay.toplist_member);
 				CPBFieldInfo stFieldInfo;
-				stFieldInfo = new CPBFieldInfo (1, "unique_key", false, false, null, typeof(string), (int)IPBValueSerializer.EPBDataType.epbfString, false, false);
+				stFieldInfo = new CPBFieldInfo (1, "unique_key", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
-				stFieldInfo = new CPBFieldInfo (2, "nick", false, false, null, typeof(string), (int)IPBValueSerializer.EPBDataType.epbfString, false, false);
+				stFieldInfo = new CPBFieldInfo (2, "nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
-				stFieldInfo = new CPBFieldInfo (3, "prof", false, false, null, typeof(int), (int)IPBValueSerializer.EPBDataType.epbfInt32, false, false);
+				stFieldInfo = new CPBFieldInfo (3, "prof", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
-				stFieldInfo = new CPBFieldInfo (4, "level", false, false, null, typeof(int), (int)IPBValueSerializer.EPBDataType.epbfInt32, false, false);
+				stFieldInfo = new CPBFieldInfo (4, "level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
-				stFieldInfo = new CPBFieldInfo (5, "fc", false, false, null, typeof(int), (int)IPBValueSerializer.EPBDataType.epbfInt32, false, false);
+				stFieldInfo = new CPBFieldInfo (5, "fc", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
-				stFieldInfo = new CPBFieldInfo (6, "appear_base_data", false, true, PackTeam.appear_base.GetPBMsgInfo (), typeof(PackTeam.appear_base), (int)IPBValueSerializer.EPBDataType.epbfMessage, false, false);
+				stFieldInfo = new CPBFieldInfo (6, "appear_base_data", false, true, PackTeam.appear_base.GetPBMsgInfo (), typeof(PackTeam.appear_base), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished ();
 				}

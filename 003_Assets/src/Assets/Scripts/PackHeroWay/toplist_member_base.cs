@@ -24,7 +24,7 @@ namespace PackHeroWay
 				gs_PBMsgInfo.strMsgName = "toplist_member_base";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackHeroWay.toplist_member_base);
 				CPBFieldInfo stFieldInfo;
-				stFieldInfo = new CPBFieldInfo (1, "unique_key", false, false, null, typeof(string), (int)IPBValueSerializer.EPBDataType.epbfString, false, false);
+				stFieldInfo = new CPBFieldInfo (1, "unique_key", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished ();
 				}

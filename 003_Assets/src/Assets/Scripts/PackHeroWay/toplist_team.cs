@@ -26,17 +26,17 @@ namespace PackHeroWay
 				gs_PBMsgInfo.strMsgName = "toplist_team";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackHeroWay.toplist_team);
 				CPBFieldInfo stFieldInfo;
-				stFieldInfo = new CPBFieldInfo (1, "id", false, false, null, typeof(string), (int)IPBValueSerializer.EPBDataType.epbfString, false, false);
+				stFieldInfo = new CPBFieldInfo (1, "id", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
-				stFieldInfo = new CPBFieldInfo (2, "title", false, false, null, typeof(string), (int)IPBValueSerializer.EPBDataType.epbfString, false, false);
+				stFieldInfo = new CPBFieldInfo (2, "title", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
-				stFieldInfo = new CPBFieldInfo (3, "total_fc", false, false, null, typeof(int), (int)IPBValueSerializer.EPBDataType.epbfInt32, false, false);
+				stFieldInfo = new CPBFieldInfo (3, "total_fc", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
-				stFieldInfo = new CPBFieldInfo (4, "score", false, false, null, typeof(int), (int)IPBValueSerializer.EPBDataType.epbfInt32, false, false);
+				stFieldInfo = new CPBFieldInfo (4, "score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
-				stFieldInfo = new CPBFieldInfo (5, "rank", false, false, null, typeof(int), (int)IPBValueSerializer.EPBDataType.epbfInt32, false, false);
+				stFieldInfo = new CPBFieldInfo (5, "rank", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
-				stFieldInfo = new CPBFieldInfo (6, "members", true, true, toplist_member_base.GetPBMsgInfo (), typeof(List<toplist_member_base>), (int)IPBValueSerializer.EPBDataType.epbfMessage, false, false);
+				stFieldInfo = new CPBFieldInfo (6, "members", true, true, toplist_member_base.GetPBMsgInfo (), typeof(List<toplist_member_base>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo (stFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished ();
 				}

@@ -8,7 +8,7 @@ namespace PackChPet
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
                 PBBase.CPBFieldInfo fldInfo;
-                fldInfo = new PBBase.CPBFieldInfo(1, "arr_ch_pet", true, true, ChPet.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ChPet>), PBBase.VARIANT_TYPE.MESSAGE_TYPE, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(1, "arr_ch_pet", true, true, ChPet.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ChPet>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 gs_PBMsgInfo.strPkgName = "PackChPet";
@@ -51,7 +51,7 @@ namespace PackChPet
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
                 PBBase.CPBFieldInfo fldInfo;
-                fldInfo = new PBBase.CPBFieldInfo(1, "ch_pet", false, false, ChPet.GetPBMsgInfo(), typeof(ChPet), PBBase.VARIANT_TYPE.MESSAGE_TYPE, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(1, "ch_pet", false, false, ChPet.GetPBMsgInfo(), typeof(ChPet), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 gs_PBMsgInfo.strPkgName = "PackChPet";
@@ -94,7 +94,7 @@ namespace PackChPet
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
                 PBBase.CPBFieldInfo fldInfo;
-                fldInfo = new PBBase.CPBFieldInfo(1, "ch_pets", true, true, ChPet.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ChPet>), PBBase.VARIANT_TYPE.MESSAGE_TYPE, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(1, "ch_pets", true, true, ChPet.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ChPet>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 gs_PBMsgInfo.strPkgName = "PackChPet";
@@ -137,7 +137,7 @@ namespace PackChPet
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
                 PBBase.CPBFieldInfo fldInfo;
-                fldInfo = new PBBase.CPBFieldInfo(1, "ch_pet", false, false, ChPet.GetPBMsgInfo(), typeof(ChPet), PBBase.VARIANT_TYPE.MESSAGE_TYPE, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(1, "ch_pet", false, false, ChPet.GetPBMsgInfo(), typeof(ChPet), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 gs_PBMsgInfo.strPkgName = "PackChPet";
@@ -180,13 +180,13 @@ namespace PackChPet
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
                 PBBase.CPBFieldInfo fldInfo;
-                fldInfo = new PBBase.CPBFieldInfo(1, "fight_ch_pet_id", false, true, null, typeof(int), PBBase.VARIANT_TYPE.INT32_TYPE, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(1, "fight_ch_pet_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new PBBase.CPBFieldInfo(2, "heti_ch_pet_ids", true, true, null, typeof(System.Collections.Generic.List<int>), PBBase.VARIANT_TYPE.INT32_TYPE, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(2, "heti_ch_pet_ids", true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new PBBase.CPBFieldInfo(3, "en_own_pet_num", false, true, null, typeof(int), PBBase.VARIANT_TYPE.INT32_TYPE, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(3, "en_own_pet_num", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new PBBase.CPBFieldInfo(4, "chaos_num", false, true, null, typeof(int), PBBase.VARIANT_TYPE.INT32_TYPE, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(4, "chaos_num", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 gs_PBMsgInfo.strPkgName = "PackChPet";
@@ -271,11 +271,11 @@ namespace PackChPet
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
                 PBBase.CPBFieldInfo fldInfo;
-                fldInfo = new PBBase.CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), PBBase.VARIANT_TYPE.INT32_TYPE, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new PBBase.CPBFieldInfo(2, "exp_equip_id2num", false, true, null, typeof(System.Collections.Hashtable), PBBase.VARIANT_TYPE.INT32_TYPE, true, false);
+                fldInfo = new PBBase.CPBFieldInfo(2, "exp_equip_id2num", false, true, null, typeof(System.Collections.Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new PBBase.CPBFieldInfo(3, "ch_equip_ids", true, true, null, typeof(System.Collections.Generic.List<int>), PBBase.VARIANT_TYPE.INT32_TYPE, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(3, "ch_equip_ids", true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 gs_PBMsgInfo.strPkgName = "PackChPet";
@@ -346,7 +346,7 @@ namespace PackChPet
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
                 PBBase.CPBFieldInfo fldInfo;
-                fldInfo = new PBBase.CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), PBBase.VARIANT_TYPE.INT32_TYPE, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 gs_PBMsgInfo.strPkgName = "PackChPet";

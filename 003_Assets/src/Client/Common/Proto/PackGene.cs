@@ -35,12 +35,12 @@ namespace PackGene {
         gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(96302);
         gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99030);
         gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GENE_UPDATE);
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99064), true, true, null, typeof(List<int>), PBTools.eFieldFmt.eInt32, false, false));
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99092), true, true, Gene.GetPBMsgInfo(), typeof(List<Gene>), PBTools.eFieldFmt.eMessage, false, false));
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99114), true, true, Gene.GetPBMsgInfo(), typeof(List<Gene>), PBTools.eFieldFmt.eMessage, false, false));
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(96672), false, false, null, typeof(int), PBTools.eFieldFmt.eInt32, false, false));
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(96758), false, false, null, typeof(int), PBTools.eFieldFmt.eInt32, false, false));
-        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(96692), true, true, GeneUnit.GetPBMsgInfo(), typeof(List<GeneUnit>), PBTools.eFieldFmt.eMessage, false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99064), true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99092), true, true, Gene.GetPBMsgInfo(), typeof(List<Gene>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(99114), true, true, Gene.GetPBMsgInfo(), typeof(List<Gene>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(96672), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(96758), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+        gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(96692), true, true, GeneUnit.GetPBMsgInfo(), typeof(List<GeneUnit>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
         gs_PBMsgInfo.AddFldInfoFinished();
       }
       return gs_PBMsgInfo;

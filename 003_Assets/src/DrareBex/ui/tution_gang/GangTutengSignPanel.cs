@@ -12,7 +12,7 @@ public class GangTutengSignPanel : MyPanel2 {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
 protected override void OnInit() {
-		m_itemlist = FindChild(StringConfusion.Get(232626), false, true).GetComponent<List>();
+		m_itemlist = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(232626), false, true).GetComponent<List>();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -44,17 +44,17 @@ private int sortitem(tutengSigniteminfo infoa, tutengSigniteminfo infob) {
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
     private void udpateitem(GameObject itemGo, tutengSigniteminfo info) {
-        mygui_ext.SetRawImage(mygui_ext.FindChild(itemGo, StringConfusion.Get(340766), false, true), info.picid);
-        mygui_ext.SetText(mygui_ext.FindChild(itemGo, StringConfusion.Get(340808), false, true), info.power.ToString());
+        mygui_ext.SetRawImage(mygui_ext.FindChild(itemGo, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(340766), false, true), info.picid);
+        mygui_ext.SetText(mygui_ext.FindChild(itemGo, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(340808), false, true), info.power.ToString());
 
-        var _imgself = mygui_ext.FindChild(itemGo, StringConfusion.Get(340844), false, true);
-        var _btnsign = mygui_ext.FindChild(itemGo, StringConfusion.Get(340862), false, true);
-        var _textneed = mygui_ext.FindChild(itemGo, StringConfusion.Get(340884), false, true);
+        var _imgself = mygui_ext.FindChild(itemGo, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(340844), false, true);
+        var _btnsign = mygui_ext.FindChild(itemGo, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(340862), false, true);
+        var _textneed = mygui_ext.FindChild(itemGo, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(340884), false, true);
 
         mygui_ext.SetText(_textneed, "");
-        mygui_ext.SetText(mygui_ext.FindChild(_btnsign, StringConfusion.Get(199994), false, true),
-            Lang.GetString(StringConfusion.Get(340912)));
-        mygui_ext.FindChild(_btnsign, StringConfusion.Get(285858), false, true).SetActive(info.power > curinfo.fc_register_obj);
+        mygui_ext.SetText(mygui_ext.FindChild(_btnsign, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(199994), false, true),
+            Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(340912)));
+        mygui_ext.FindChild(_btnsign, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(285858), false, true).SetActive(info.power > curinfo.fc_register_obj);
 
         var isself = DrareBex.gangtuteng.model.issameSignItem(curinfo, info);
         if (!isself) {
@@ -66,11 +66,11 @@ private int sortitem(tutengSigniteminfo infoa, tutengSigniteminfo infob) {
                 _imgself.SetActive(true);
                 _btnsign.SetActive(false);
             } else {
-                mygui_ext.SetText(mygui_ext.FindChild(_btnsign, StringConfusion.Get(199994), false, true),
-                    Lang.GetString(StringConfusion.Get(340952)));
+                mygui_ext.SetText(mygui_ext.FindChild(_btnsign, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(199994), false, true),
+                    Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(340952)));
                 _imgself.SetActive(false);
                 _btnsign.SetActive(true);
-                mygui_ext.SetText(_textneed, (info.power - curinfo.fc_register_obj) + StringConfusion.Get(340992));
+                mygui_ext.SetText(_textneed, (info.power - curinfo.fc_register_obj) + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(340992));
             }
         }
 
@@ -79,7 +79,7 @@ private int sortitem(tutengSigniteminfo infoa, tutengSigniteminfo infob) {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
 protected override void OnClick(string id) {
-        if (id == StringConfusion.Get(340862)) {
+        if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(340862)) {
             var model = mygui_ext.GetData(_cur_sender) as tutengSigniteminfo;
             DrareBex.gangtuteng.model.last_reg_value = curinfo.fc_gang_total == 0 ? 0 : (double)curinfo.fc_register_obj / (double)curinfo.fc_gang_total;
             DrareBex.gangtuteng.model.SendRegist(curinfo.type_id, model, curinfo.fc_gang_total);

@@ -14,14 +14,14 @@ public class GangViewInfoPanel : MyPanel2 {
     protected override void OnShow() {
         byte? gtype = info.type;
         if (gtype == 1) {
-            mygui_ext.SetText(FindChild(StringConfusion.Get(68206), false, true), StringConfusion.Get(335464) + info.title);
+            mygui_ext.SetText(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(68206), false, true), JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(335464) + info.title);
         } else {
-            mygui_ext.SetText(FindChild(StringConfusion.Get(68206), false, true), info.title);
+            mygui_ext.SetText(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(68206), false, true), info.title);
         }
-        mygui_ext.SetTextByArgs(FindChild(StringConfusion.Get(335476), false, true), info.master_nick);
-        mygui_ext.SetTextByArgs(FindChild(StringConfusion.Get(13566), false, true), info.level);
-        mygui_ext.SetTextByArgs(FindChild(StringConfusion.Get(230506), false, true), info.fight_capacity);
-        mygui_ext.SetText(FindChild(StringConfusion.Get(341036), false, true), info.notice);
+        mygui_ext.SetTextByArgs(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(335476), false, true), info.master_nick);
+        mygui_ext.SetTextByArgs(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13566), false, true), info.level);
+        mygui_ext.SetTextByArgs(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(230506), false, true), info.fight_capacity);
+        mygui_ext.SetText(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(341036), false, true), info.notice);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

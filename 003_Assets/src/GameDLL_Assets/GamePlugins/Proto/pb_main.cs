@@ -24,13 +24,13 @@ namespace PackFireworksActivity
                     gs_PBMsgInfo.tpCreateMsg = typeof(B2C_FIREWORKS_ACTIVITY_FIRE);
 
                     CPBFieldInfo fldInfo;
-                    fldInfo = new CPBFieldInfo(1, "fireworks_index", false, false, null, typeof(int), CPBType.ENUM_PB_TYPE_INT32, false, false);
+                    fldInfo = new CPBFieldInfo(1, "fireworks_index", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(fldInfo);
-                    fldInfo = new CPBFieldInfo(2, "cur_score", false, false, null, typeof(int), CPBType.ENUM_PB_TYPE_INT32, false, false);
+                    fldInfo = new CPBFieldInfo(2, "cur_score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(fldInfo);
-                    fldInfo = new CPBFieldInfo(3, "add_score", false, false, null, typeof(int), CPBType.ENUM_PB_TYPE_INT32, false, false);
+                    fldInfo = new CPBFieldInfo(3, "add_score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(fldInfo);
-                    fldInfo = new CPBFieldInfo(4, "cid", false, false, null, typeof(int), CPBType.ENUM_PB_TYPE_INT32, false, false);
+                    fldInfo = new CPBFieldInfo(4, "cid", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(fldInfo);
                     gs_PBMsgInfo.AddFldInfoFinished();
                 }
@@ -88,7 +88,7 @@ namespace PackFireworksActivity
                     gs_PBMsgInfo.tpCreateMsg = typeof(M2C_FIREWORKS_ROLE_SELF);
 
                     CPBFieldInfo fldInfo;
-                    fldInfo = new CPBFieldInfo(1, "rest_times", false, false, null, typeof(int), CPBType.ENUM_PB_TYPE_INT32, false, false);
+                    fldInfo = new CPBFieldInfo(1, "rest_times", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(fldInfo);
                     gs_PBMsgInfo.AddFldInfoFinished();
                 }

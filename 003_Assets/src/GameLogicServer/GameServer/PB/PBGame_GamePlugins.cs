@@ -22,10 +22,10 @@ namespace PackHorse
             if (flag)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = StringCrypter.GetString(110652);
-                gs_PBMsgInfo.strMsgName = StringCrypter.GetString(111546);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110652);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(111546);
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_HORSE_SIMPLE_INFO);
-                CPBFieldInfo field_info = new CPBFieldInfo(1, StringCrypter.GetString(111184), false, false, ChHorseSimple.GetPBMsgInfo(), typeof(ChHorseSimple), 21, false, false);
+                CPBFieldInfo field_info = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(111184), false, false, ChHorseSimple.GetPBMsgInfo(), typeof(ChHorseSimple), 21, false, false);
                 gs_PBMsgInfo.AddFldInfo(field_info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -62,12 +62,12 @@ namespace PackHorse
             if (flag)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = StringCrypter.GetString(110652);
-                gs_PBMsgInfo.strMsgName = StringCrypter.GetString(111598);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110652);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(111598);
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CH_HORSE_EAT);
-                CPBFieldInfo field_info = new CPBFieldInfo(1, StringCrypter.GetString(100720), false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo field_info = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(100720), false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(field_info);
-                field_info = new CPBFieldInfo(2, StringCrypter.GetString(110910), false, false, null, typeof(int), 12, false, false);
+                field_info = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110910), false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(field_info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -114,12 +114,12 @@ namespace PackHorse
             if (flag)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = StringCrypter.GetString(110652);
-                gs_PBMsgInfo.strMsgName = StringCrypter.GetString(111634);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110652);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(111634);
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_HORSE_EAT);
-                CPBFieldInfo field_info = new CPBFieldInfo(1, StringCrypter.GetString(100720), false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo field_info = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(100720), false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(field_info);
-                field_info = new CPBFieldInfo(2, StringCrypter.GetString(110910), false, false, null, typeof(int), 12, false, false);
+                field_info = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110910), false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(field_info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -166,12 +166,12 @@ namespace PackHorse
             if (flag)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = StringCrypter.GetString(110652);
-                gs_PBMsgInfo.strMsgName = StringCrypter.GetString(111670);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110652);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(111670);
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CH_HORSE_EVOLVE);
-                CPBFieldInfo field_info = new CPBFieldInfo(1, StringCrypter.GetString(100720), false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo field_info = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(100720), false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(field_info);
-                field_info = new CPBFieldInfo(2, StringCrypter.GetString(111712), false, false, null, typeof(int), 12, false, false);
+                field_info = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(111712), false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(field_info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -218,14 +218,14 @@ namespace PackHorse
             if (flag)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = StringCrypter.GetString(110652);
-                gs_PBMsgInfo.strMsgName = StringCrypter.GetString(111736);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110652);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(111736);
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_HORSE_EVOLVE);
-                CPBFieldInfo field_info = new CPBFieldInfo(1, StringCrypter.GetString(100720), false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo field_info = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(100720), false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(field_info);
-                field_info = new CPBFieldInfo(2, StringCrypter.GetString(111712), false, false, null, typeof(int), 12, false, false);
+                field_info = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(111712), false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(field_info);
-                field_info = new CPBFieldInfo(3, StringCrypter.GetString(111778), false, false, null, typeof(byte), 14, false, false);
+                field_info = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(111778), false, false, null, typeof(byte), 14, false, false);
                 gs_PBMsgInfo.AddFldInfo(field_info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -282,10 +282,10 @@ namespace PackHorse
             if (flag)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = StringCrypter.GetString(110652);
-                gs_PBMsgInfo.strMsgName = StringCrypter.GetString(111814);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110652);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(111814);
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CH_HORSE_SPPED_UPGRADE);
-                CPBFieldInfo field_info = new CPBFieldInfo(1, StringCrypter.GetString(111870), false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo field_info = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(111870), false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(field_info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -23,15 +23,15 @@ class LoversLogic : UILogic
 
     protected override void OnInit()
     {
-        _room_man = CustomRoom.CreateRoom<GuiAppearRoom>(ZStr.Val(388036));
-        _room_man.SetImage(FindChild<RawImage>(ZStr.Val(388066), false));
-        _room_man.SetTouchArea(FindChild(ZStr.Val(388116), false));
+        _room_man = CustomRoom.CreateRoom<GuiAppearRoom>(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388036));
+        _room_man.SetImage(FindChild<RawImage>(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388066), false));
+        _room_man.SetTouchArea(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388116), false));
         _room_man.ViewType = AppearViewType.All;
         _room_man.RotateY = 0.0f;
 
-        _room_woman = CustomRoom.CreateRoom<GuiAppearRoom>(ZStr.Val(388178));
-        _room_woman.SetImage(FindChild<RawImage>(ZStr.Val(388212), false));
-        _room_woman.SetTouchArea(FindChild(ZStr.Val(388266), false));
+        _room_woman = CustomRoom.CreateRoom<GuiAppearRoom>(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388178));
+        _room_woman.SetImage(FindChild<RawImage>(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388212), false));
+        _room_woman.SetTouchArea(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388266), false));
         _room_woman.ViewType = AppearViewType.All;
         _room_woman.RotateY = 0.0f;
     }
@@ -72,17 +72,17 @@ class LoversLogic : UILogic
         {
             _click_ids = new Dictionary<string, int>(11)
             {
-                { ZStr.Val(388332),  0},
-                { ZStr.Val(388364),  1},
-                { ZStr.Val(388390),  2},
-                { ZStr.Val(221004),  3},
-                { ZStr.Val(388418),  4},
-                { ZStr.Val(388452),  5},
-                { ZStr.Val(232954),  6},
-                { ZStr.Val(388500),  7},
-                { ZStr.Val(388528),  8},
-                { ZStr.Val(388554),  9},
-                { ZStr.Val(388576), 10}
+                { JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388332),  0},
+                { JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388364),  1},
+                { JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388390),  2},
+                { JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(221004),  3},
+                { JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388418),  4},
+                { JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388452),  5},
+                { JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(232954),  6},
+                { JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388500),  7},
+                { JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388528),  8},
+                { JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388554),  9},
+                { JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388576), 10}
             };
         }
 
@@ -112,13 +112,13 @@ class LoversLogic : UILogic
 
                     if (_lovers_ctrl.model.IsMarried())
                     {
-                        CommonHelpPanel.ShowHelp(Lang.GetString(ZStr.Val(388648), Mathf.Round(status.add_percent * 100f), Mathf.Round(status.add_percent_team * 100f)), TextAnchor.UpperLeft);
+                        CommonHelpPanel.ShowHelp(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388648), Mathf.Round(status.add_percent * 100f), Mathf.Round(status.add_percent_team * 100f)), TextAnchor.UpperLeft);
                     }
                     else
                     {
                         int add_intimacy = intimacy_map.ContainsKey(1) ? Convert.ToInt32(intimacy_map[1]) : 0;
                         int add_count = intimacy_map.ContainsKey(1) ? Convert.ToInt32(intimacy_map[1]) : 0;
-                        CommonHelpPanel.ShowHelp(Lang.GetString(ZStr.Val(388604), add_intimacy, add_count, Mathf.Round(status.add_percent * 100f), Mathf.Round(status.add_percent_team * 100f)), TextAnchor.UpperLeft);
+                        CommonHelpPanel.ShowHelp(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388604), add_intimacy, add_count, Mathf.Round(status.add_percent * 100f), Mathf.Round(status.add_percent_team * 100f)), TextAnchor.UpperLeft);
                     }
                 }
                 break;
@@ -138,7 +138,7 @@ class LoversLogic : UILogic
                 break;
             case 10:
                 {
-                    CommonHelpPanel.ShowHelp(Lang.GetString(ZStr.Val(388686)), Lang.GetString(ZStr.Val(388742)));
+                    CommonHelpPanel.ShowHelp(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388686)), Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388742)));
                 }
                 break;
         }
@@ -153,11 +153,11 @@ class LoversLogic : UILogic
     {
         if (list != null && list.Count > 0)
         {
-            FriendPanel.AddLeftFlags(ZStr.Val(388796), true);
+            FriendPanel.AddLeftFlags(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388796), true);
         }
         else
         {
-            FriendPanel.AddLeftFlags(ZStr.Val(388796), false);
+            FriendPanel.AddLeftFlags(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388796), false);
         }
     }
 
@@ -196,39 +196,39 @@ class LoversLogic : UILogic
         int haratyle;
         int cloth_color;
 
-        GameObject parent_persons = FindChild(ZStr.Val(388036),false);
+        GameObject parent_persons = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388036),false);
 
-        GameObject marry_pre = FindChild(ZStr.Val(388178), false);
+        GameObject marry_pre = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388178), false);
 
-        GameObject summary = FindChild(ZStr.Val(388812),false);
+        GameObject summary = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388812),false);
 
-        GameObject btn_weddinginvite = FindChild(ZStr.Val(234616),false);
+        GameObject btn_weddinginvite = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(234616),false);
 
-        GameObject btn_ring = mygui_ext.FindChild(btn_weddinginvite, ZStr.Val(388576), false);
+        GameObject btn_ring = mygui_ext.FindChild(btn_weddinginvite, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388576), false);
 
-        GameObject had_buy = mygui_ext.FindChild(btn_weddinginvite, ZStr.Val(388332), false);
+        GameObject had_buy = mygui_ext.FindChild(btn_weddinginvite, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388332), false);
 
-        GameObject btn_diakai = mygui_ext.FindChild(btn_weddinginvite, ZStr.Val(388364), false);
+        GameObject btn_diakai = mygui_ext.FindChild(btn_weddinginvite, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388364), false);
 
-        GameObject btn_send = mygui_ext.FindChild(btn_weddinginvite, ZStr.Val(221004), false);
+        GameObject btn_send = mygui_ext.FindChild(btn_weddinginvite, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(221004), false);
 
-        GameObject main = mygui_ext.FindChild(btn_weddinginvite, ZStr.Val(388418),false);
+        GameObject main = mygui_ext.FindChild(btn_weddinginvite, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388418),false);
 
-        GameObject btn_propose = FindChild(ZStr.Val(388452), false);
+        GameObject btn_propose = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388452), false);
 
-        GameObject text_tip = FindChild(ZStr.Val(388528), false);
+        GameObject text_tip = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388528), false);
 
-        GameObject btn_intimacy = FindChild(ZStr.Val(232954), false);
+        GameObject btn_intimacy = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(232954), false);
 
-        GameObject buyitem = mygui_ext.FindChild(btn_weddinginvite, ZStr.Val(388500), false);
+        GameObject buyitem = mygui_ext.FindChild(btn_weddinginvite, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388500), false);
 
-        GameObject time_start = FindChild(ZStr.Val(388848),false);
+        GameObject time_start = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388848),false);
 
         Character trole = PluginMM.role.model.role;
 
         PackWedding.B2C_WEDDING_WEDRING_INFO ring_info = _lovers_ctrl.model.lover_ring_buyinfo;
 
-        GameObject haveaction = mygui_ext.FindChild(btn_weddinginvite, ZStr.Val(388554), false, false);
+        GameObject haveaction = mygui_ext.FindChild(btn_weddinginvite, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388554), false, false);
 
         btn_intimacy.SetActive(true);
 
@@ -237,13 +237,13 @@ class LoversLogic : UILogic
         //有情侣
         if (_lovers_ctrl.model.IsMarried())
         {
-            GameObject image_bg = mygui_ext.FindChild(parent_persons, ZStr.Val(68206),false);
+            GameObject image_bg = mygui_ext.FindChild(parent_persons, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(68206),false);
 
-            GameObject image_bg2 = mygui_ext.FindChild(marry_pre, ZStr.Val(68206),false);
+            GameObject image_bg2 = mygui_ext.FindChild(marry_pre, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(68206),false);
 
-            GameObject text_name = mygui_ext.FindChild(image_bg, ZStr.Val(283706),false);
+            GameObject text_name = mygui_ext.FindChild(image_bg, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(283706),false);
 
-            GameObject text_name2 = mygui_ext.FindChild(image_bg2, ZStr.Val(283706),false);
+            GameObject text_name2 = mygui_ext.FindChild(image_bg2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(283706),false);
 
             avatarid = PluginMM.other_role.model.GetCharacterAvatar(trole.gcid);
             hairColor = PluginMM.role_appear.model.GetRoleHairColor(avatarid);
@@ -271,7 +271,7 @@ class LoversLogic : UILogic
                 mygui_ext.SetText(text_name, linfo.lover_nick);
             }
 
-            mygui_ext.SetText(summary, Lang.GetString(ZStr.Val(388914), TimeUtils.Format_DateTime_ServerSec(linfo.marry_time)));
+            mygui_ext.SetText(summary, Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388914), TimeUtils.Format_DateTime_ServerSec(linfo.marry_time)));
 
             btn_propose.SetActive(false);
 
@@ -287,7 +287,7 @@ class LoversLogic : UILogic
 
             btn_diakai.SetActive(linfo.divorce_status == 1 || linfo.divorce_status == 2);
 
-            PlayEffect(ZStr.Val(388970), time_start, Vector2.zero, 0f, -5);
+            PlayEffect(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388970), time_start, Vector2.zero, 0f, -5);
 
             int servertime = TimeUtils.GetServerTimeSec();
 
@@ -307,20 +307,20 @@ class LoversLogic : UILogic
             {
                 if (choosemarry && order.start_time > servertime)
                 {
-                    mygui_ext.SetDynText(mygui_ext.FindChild<Text>(text_tip, ZStr.Val(199994), false), WeddingStartGetDeyTxt, order.start_time, 0.5f);
+                    mygui_ext.SetDynText(mygui_ext.FindChild<Text>(text_tip, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(199994), false), WeddingStartGetDeyTxt, order.start_time, 0.5f);
                 }
                 else if (choosemarry && !overtime)
                 {
-                    mygui_ext.SetText(text_tip, Lang.GetString(ZStr.Val(389034)));
+                    mygui_ext.SetText(text_tip, Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(389034)));
                 }
                 else if (overtime && ringcount > 0)
                 {
-                    mygui_ext.SetText(text_tip, Lang.GetString(ZStr.Val(388990)));
+                    mygui_ext.SetText(text_tip, Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388990)));
                 }
             }
             else
             {
-                mygui_ext.SetText(text_tip, Lang.GetString(ZStr.Val(388990)));
+                mygui_ext.SetText(text_tip, Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388990)));
             }
 
             _room_woman.SetCameraAdjust(0.12f, 1f, 0f);
@@ -333,9 +333,9 @@ class LoversLogic : UILogic
         //无情侣
         else
         {
-            mygui_ext.FindChild(parent_persons, ZStr.Val(68206), false).SetActive(false);
+            mygui_ext.FindChild(parent_persons, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(68206), false).SetActive(false);
 
-            mygui_ext.FindChild(marry_pre, ZStr.Val(68206), false).SetActive(false);
+            mygui_ext.FindChild(marry_pre, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(68206), false).SetActive(false);
 
             avatarid = _lovers_ctrl.GetMarryAvatarId();
             hairColor = PluginMM.role_appear.model.GetRoleHairColor(avatarid);
@@ -346,7 +346,7 @@ class LoversLogic : UILogic
 
             UpdateRoleUI(_room_woman, avatarid, 2, trole.prof, hairColor, haratyle, cloth_color);
 
-            mygui_ext.SetText(summary, Lang.GetString(ZStr.Val(388876), 1314));
+            mygui_ext.SetText(summary, Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388876), 1314));
 
             mygui_ext.SetChildsActive(btn_weddinginvite, false);
 
@@ -361,9 +361,9 @@ class LoversLogic : UILogic
 
             btn_ring.SetActive(false);
 
-            string divorce_key = ZStr.Val(385916) + PluginMM.mainRole.model.area_id + ZStr.Val(226552) + trole.id + ZStr.Val(226552) + linfo.divorce_status + ZStr.Val(226552) + linfo.divorce_timeout_time;
+            string divorce_key = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(385916) + PluginMM.mainRole.model.area_id + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(226552) + trole.id + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(226552) + linfo.divorce_status + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(226552) + linfo.divorce_timeout_time;
 
-            if (linfo.divorce_status != 0 && MyPlayerPrefs.GetString(divorce_key, "") != ZStr.Val(230366))
+            if (linfo.divorce_status != 0 && MyPlayerPrefs.GetString(divorce_key, "") != JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(230366))
             {
                 btn_diakai.SetActive(true);
             }
@@ -380,11 +380,11 @@ class LoversLogic : UILogic
         {
             string time = TimeUtils.Format_Time_By_Seconds(wetime - servertime, true);
 
-            return Lang.GetString(ZStr.Val(389034)) + ZStr.Val(204864) + time;
+            return Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(389034)) + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(204864) + time;
         }
         else
         {
-            return Lang.GetString(ZStr.Val(389034));
+            return Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(389034));
         }
     }
 

@@ -18,17 +18,17 @@ namespace PackShenYuGuess
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = EncodedStrings.Get(164480);
-                gs_PBMsgInfo.strMsgName = EncodedStrings.Get(164730);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(164480);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(164730);
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_SHENYU_GUESS_ALL_INFO);
 
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, EncodedStrings.Get(164784), true, true, ShenYuGuessHot.GetPBMsgInfo(), typeof(System.Collections.Generic.List< ShenYuGuessHot >), 21, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, EncodedStrings.Get(164806), true, true, ShenYuGuessMy.GetPBMsgInfo(), typeof(System.Collections.Generic.List< ShenYuGuessMy >), 21, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, EncodedStrings.Get(164826), false, false, null, typeof(System.Int32), 12, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, EncodedStrings.Get(70324), false, false, null, typeof(System.Int32), 12, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(5, EncodedStrings.Get(164850), false, false, null, typeof(System.Int64), 13, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(6, EncodedStrings.Get(30812), true, true, null, typeof(System.Collections.Generic.List< System.String >), 20, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(7, EncodedStrings.Get(109542), false, false, null, typeof(System.Boolean), 17, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(164784), true, true, ShenYuGuessHot.GetPBMsgInfo(), typeof(System.Collections.Generic.List< ShenYuGuessHot >), 21, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(164806), true, true, ShenYuGuessMy.GetPBMsgInfo(), typeof(System.Collections.Generic.List< ShenYuGuessMy >), 21, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(164826), false, false, null, typeof(System.Int32), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(70324), false, false, null, typeof(System.Int32), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(164850), false, false, null, typeof(System.Int64), 13, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(30812), true, true, null, typeof(System.Collections.Generic.List< System.String >), 20, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(7, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(109542), false, false, null, typeof(System.Boolean), 17, false, false));
 
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -112,18 +112,18 @@ namespace PackShenYuGuess
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = EncodedStrings.Get(164480);
-                gs_PBMsgInfo.strMsgName = EncodedStrings.Get(164874);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(164480);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(164874);
                 gs_PBMsgInfo.tpCreateMsg = typeof(ShenYuGuessTarget);
 
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, EncodedStrings.Get(15158), false, false, null, typeof(System.Int32), 12, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, EncodedStrings.Get(22198), false, false, null, typeof(System.String), 20, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, EncodedStrings.Get(141474), false, false, null, typeof(System.String), 20, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, EncodedStrings.Get(13566), false, false, null, typeof(System.Int16), 11, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(5, EncodedStrings.Get(28052), false, false, null, typeof(System.Int32), 12, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(6, EncodedStrings.Get(19036), false, false, null, typeof(System.Byte), 14, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(7, EncodedStrings.Get(22938), false, false, null, typeof(System.Byte), 14, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(8, EncodedStrings.Get(19416), false, true, null, typeof(System.Int32), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15158), false, false, null, typeof(System.Int32), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22198), false, false, null, typeof(System.String), 20, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(141474), false, false, null, typeof(System.String), 20, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13566), false, false, null, typeof(System.Int16), 11, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(28052), false, false, null, typeof(System.Int32), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(19036), false, false, null, typeof(System.Byte), 14, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(7, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22938), false, false, null, typeof(System.Byte), 14, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(8, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(19416), false, true, null, typeof(System.Int32), 12, false, false));
 
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -215,8 +215,8 @@ namespace PackShenYuGuess
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = EncodedStrings.Get(164480);
-                gs_PBMsgInfo.strMsgName = EncodedStrings.Get(164912);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(164480);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(164912);
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2B_SHENYU_GUESS_TARGET_LIST);
 
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -242,11 +242,11 @@ namespace PackShenYuGuess
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = EncodedStrings.Get(164480);
-                gs_PBMsgInfo.strMsgName = EncodedStrings.Get(164972);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(164480);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(164972);
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_SHENYU_GUESS_TARGET_LIST);
 
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, EncodedStrings.Get(165032), true, true, ShenYuGuessTarget.GetPBMsgInfo(), typeof(System.Collections.Generic.List< ShenYuGuessTarget >), 21, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(165032), true, true, ShenYuGuessTarget.GetPBMsgInfo(), typeof(System.Collections.Generic.List< ShenYuGuessTarget >), 21, false, false));
 
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

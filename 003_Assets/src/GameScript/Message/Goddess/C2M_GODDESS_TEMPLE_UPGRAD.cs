@@ -18,10 +18,10 @@ namespace PackGoddess
 
                 PBBase.CPBFieldInfo pbFld;
                 
-                pbFld = new PBBase.CPBFieldInfo(1, new string(new char[] { 'c', 'h', '_', 't', 'e', 'm', 'p', 'l', 'e', '_', 'i', 'd', 's' }), true, true, null, typeof(List<System.Int32>), PBBase.EPBType.EPB_INT32, false, false);
+                pbFld = new PBBase.CPBFieldInfo(1, new string(new char[] { 'c', 'h', '_', 't', 'e', 'm', 'p', 'l', 'e', '_', 'i', 'd', 's' }), true, true, null, typeof(List<System.Int32>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFld);
 
-                pbFld = new PBBase.CPBFieldInfo(2, new string(new char[] { 's', 'o', 'r', 't', '_', 'i', 'd' }), false, false, null, typeof(System.Int32), PBBase.EPBType.EPB_INT32, false, false);
+                pbFld = new PBBase.CPBFieldInfo(2, new string(new char[] { 's', 'o', 'r', 't', '_', 'i', 'd' }), false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFld);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -16,7 +16,7 @@ namespace PackGoddess
 
                 PBBase.CPBFieldInfo pbFld;
                 
-                pbFld = new PBBase.CPBFieldInfo(1, new string(new char[] { 't', 'e', 'm', 'p', 'l', 'e' }), false, false, Temple.GetPBMsgInfo(), typeof(Temple), PBBase.EPBType.EPB_MESSAGE, false, false);
+                pbFld = new PBBase.CPBFieldInfo(1, new string(new char[] { 't', 'e', 'm', 'p', 'l', 'e' }), false, false, Temple.GetPBMsgInfo(), typeof(Temple), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFld);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

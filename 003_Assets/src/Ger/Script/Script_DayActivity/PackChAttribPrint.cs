@@ -41,11 +41,11 @@ namespace PackChAttribPrint
                 gs_PBMsgInfo.strMsgName = "attrib_info";
 
                 CPBFieldInfo fldInfo;
-                fldInfo = new PBBase.CPBFieldInfo(1, "model", false, false, null, typeof(System.String), (int)EPBFldType.String, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(1, "model", false, false, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new PBBase.CPBFieldInfo(2, "attrib_base", false, false, null, typeof(System.Int32), (int)EPBFldType.UInt, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(2, "attrib_base", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new PBBase.CPBFieldInfo(3, "attrib_perc", false, false, null, typeof(System.Single), (int)EPBFldType.Float, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(3, "attrib_perc", false, false, null, typeof(System.Single), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 gs_PBMsgInfo.tpCreateMsg = typeof(PackChAttribPrint.attrib_info);
@@ -78,7 +78,7 @@ namespace PackChAttribPrint
                 gs_PBMsgInfo.strMsgName = "C2M_GET_ATTRIB_TEST_GET_CH";
 
                 CPBFieldInfo fldInfo;
-                fldInfo = new PBBase.CPBFieldInfo(1, "attrib_name", false, false, null, typeof(System.String), (int)EPBFldType.String, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(1, "attrib_name", false, false, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 gs_PBMsgInfo.tpCreateMsg = typeof(PackChAttribPrint.C2M_GET_ATTRIB_TEST_GET_CH);
@@ -146,17 +146,17 @@ namespace PackChAttribPrint
                 gs_PBMsgInfo.strMsgName = "M2C_GET_ATTRIB_TEST_GET_CH";
 
                 CPBFieldInfo fldInfo;
-                fldInfo = new PBBase.CPBFieldInfo(1, "attrib_name", false, false, null, typeof(System.String), (int)EPBFldType.String, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(1, "attrib_name", false, false, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new PBBase.CPBFieldInfo(2, "attrib_perc_name", false, true, null, typeof(System.String), (int)EPBFldType.String, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(2, "attrib_perc_name", false, true, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new PBBase.CPBFieldInfo(3, "ch_attrib", true, true, attrib_info.GetPBMsgInfo(), typeof(System.Collections.Generic.List<PackChAttribPrint.attrib_info>), (int)EPBFldType.Msg, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(3, "ch_attrib", true, true, attrib_info.GetPBMsgInfo(), typeof(System.Collections.Generic.List<PackChAttribPrint.attrib_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new PBBase.CPBFieldInfo(4, "fight_pet_attrib", true, true, attrib_info.GetPBMsgInfo(), typeof(System.Collections.Generic.List<PackChAttribPrint.attrib_info>), (int)EPBFldType.Msg, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(4, "fight_pet_attrib", true, true, attrib_info.GetPBMsgInfo(), typeof(System.Collections.Generic.List<PackChAttribPrint.attrib_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new PBBase.CPBFieldInfo(5, "htn_pet_attrib", true, true, attrib_info.GetPBMsgInfo(), typeof(System.Collections.Generic.List<PackChAttribPrint.attrib_info>), (int)EPBFldType.Msg, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(5, "htn_pet_attrib", true, true, attrib_info.GetPBMsgInfo(), typeof(System.Collections.Generic.List<PackChAttribPrint.attrib_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new PBBase.CPBFieldInfo(6, "htw_pet_attrib", true, true, attrib_info.GetPBMsgInfo(), typeof(System.Collections.Generic.List<PackChAttribPrint.attrib_info>), (int)EPBFldType.Msg, false, false);
+                fldInfo = new PBBase.CPBFieldInfo(6, "htw_pet_attrib", true, true, attrib_info.GetPBMsgInfo(), typeof(System.Collections.Generic.List<PackChAttribPrint.attrib_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 gs_PBMsgInfo.tpCreateMsg = typeof(PackChAttribPrint.M2C_GET_ATTRIB_TEST_GET_CH);

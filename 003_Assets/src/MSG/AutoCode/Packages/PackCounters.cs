@@ -22,7 +22,7 @@ namespace PackCounters
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_COUNTER_UPDATE);
                 gs_PBMsgInfo.strMsgName = "M2C_COUNTER_UPDATE";
                 gs_PBMsgInfo.strPkgName = "PackCounters";
-                stPBFldInfo = new CPBFieldInfo(1, "counters", true, true, counter.GetPBMsgInfo(), typeof(System.Collections.Generic.List<counter>), FieldType.PB_MESSAGE, false, false);
+                stPBFldInfo = new CPBFieldInfo(1, "counters", true, true, counter.GetPBMsgInfo(), typeof(System.Collections.Generic.List<counter>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 
                 gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -22,25 +22,25 @@ namespace PackDailyTask
                 gs_PBMsgInfo.tpCreateMsg = typeof(dailyTaskInfo);
                 gs_PBMsgInfo.strMsgName = "dailyTaskInfo";
                 gs_PBMsgInfo.strPkgName = "PackDailyTask";
-                stPBFldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(uint), FieldType.PB_UINT, false, false);
+                stPBFldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 
                 gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-                stPBFldInfo = new CPBFieldInfo(2, "count", false, false, null, typeof(uint), FieldType.PB_UINT, false, false);
+                stPBFldInfo = new CPBFieldInfo(2, "count", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 
                 gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-                stPBFldInfo = new CPBFieldInfo(3, "is_reward", false, false, null, typeof(bool), FieldType.PB_BOOL, false, false);
+                stPBFldInfo = new CPBFieldInfo(3, "is_reward", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 
                 gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-                stPBFldInfo = new CPBFieldInfo(4, "is_opened", false, false, null, typeof(bool), FieldType.PB_BOOL, false, false);
+                stPBFldInfo = new CPBFieldInfo(4, "is_opened", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 
                 gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-                stPBFldInfo = new CPBFieldInfo(5, "equip_id", false, false, null, typeof(int), FieldType.PB_INT, false, false);
+                stPBFldInfo = new CPBFieldInfo(5, "equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-                stPBFldInfo = new CPBFieldInfo(6, "equip_num", false, false, null, typeof(int), FieldType.PB_INT, false, false);
+                stPBFldInfo = new CPBFieldInfo(6, "equip_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-                stPBFldInfo = new CPBFieldInfo(7, "npc_aoi_id", false, true, null, typeof(int), FieldType.PB_INT, false, false);
+                stPBFldInfo = new CPBFieldInfo(7, "npc_aoi_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -164,10 +164,10 @@ namespace PackDailyTask
                 gs_PBMsgInfo.tpCreateMsg = typeof(damaoxianEvent);
                 gs_PBMsgInfo.strMsgName = "damaoxianEvent";
                 gs_PBMsgInfo.strPkgName = "PackDailyTask";
-                stPBFldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), FieldType.PB_INT, false, false);
+                stPBFldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-                stPBFldInfo = new CPBFieldInfo(2, "pos", false, false, null, typeof(int), FieldType.PB_INT, false, false);
+                stPBFldInfo = new CPBFieldInfo(2, "pos", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -221,22 +221,22 @@ namespace PackDailyTask
                 gs_PBMsgInfo.tpCreateMsg = typeof(damaoxianInfo);
                 gs_PBMsgInfo.strMsgName = "damaoxianInfo";
                 gs_PBMsgInfo.strPkgName = "PackDailyTask";
-                stPBFldInfo = new CPBFieldInfo(1, "pos", false, false, null, typeof(int), FieldType.PB_INT, false, false);
+                stPBFldInfo = new CPBFieldInfo(1, "pos", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-                stPBFldInfo = new CPBFieldInfo(2, "shaizi_type", false, false, null, typeof(int), FieldType.PB_INT, false, false);
+                stPBFldInfo = new CPBFieldInfo(2, "shaizi_type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-                stPBFldInfo = new CPBFieldInfo(3, "times", false, false, null, typeof(int), FieldType.PB_INT, false, false);
+                stPBFldInfo = new CPBFieldInfo(3, "times", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-                stPBFldInfo = new CPBFieldInfo(4, "reward_rate", false, false, null, typeof(float), FieldType.PB_FLOAT, false, false);
+                stPBFldInfo = new CPBFieldInfo(4, "reward_rate", false, false, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
 
                 gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-                stPBFldInfo = new CPBFieldInfo(5, "tasks", true, true, dailyTaskInfo.GetPBMsgInfo(), typeof(System.Collections.Generic.List<dailyTaskInfo>), FieldType.PB_MESSAGE, false, false);
+                stPBFldInfo = new CPBFieldInfo(5, "tasks", true, true, dailyTaskInfo.GetPBMsgInfo(), typeof(System.Collections.Generic.List<dailyTaskInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 
                 gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
-                stPBFldInfo = new CPBFieldInfo(6, "events", true, true, damaoxianEvent.GetPBMsgInfo(), typeof(System.Collections.Generic.List<damaoxianEvent>), FieldType.PB_MESSAGE, false, false);
+                stPBFldInfo = new CPBFieldInfo(6, "events", true, true, damaoxianEvent.GetPBMsgInfo(), typeof(System.Collections.Generic.List<damaoxianEvent>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 
                 gs_PBMsgInfo.AddFldInfo(stPBFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();

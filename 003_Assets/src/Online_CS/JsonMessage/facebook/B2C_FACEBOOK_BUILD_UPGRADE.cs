@@ -12,7 +12,7 @@ namespace PackFacebook {
         public static CPBMessageInfo GetPBMsgInfo() {
             if(gs_PBMsgInfo == null) {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                CPBFieldInfo fldInfo = new CPBFieldInfo(1, "build_level", false, false, null, typeof(int), FieldType.Int32, false, false);
+                CPBFieldInfo fldInfo = new CPBFieldInfo(1, "build_level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.strPkgName = "PackFacebook";
                 gs_PBMsgInfo.strMsgName = "B2C_FACEBOOK_BUILD_UPGRADE";

@@ -11,7 +11,7 @@ namespace PackFacebook {
         public static CPBMessageInfo GetPBMsgInfo() {
             if(gs_PBMsgInfo == null) {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                CPBFieldInfo fldInfo = new CPBFieldInfo(1, "donates", false, false, global::PackFacebook.donate_info.GetPBMsgInfo(), typeof(global::PackFacebook.donate_info), FieldType.Message, false, false);
+                CPBFieldInfo fldInfo = new CPBFieldInfo(1, "donates", false, false, global::PackFacebook.donate_info.GetPBMsgInfo(), typeof(global::PackFacebook.donate_info), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.strPkgName = "PackFacebook";
                 gs_PBMsgInfo.strMsgName = "B2C_FACEBOOK_FETCH_DONATE";

@@ -18,19 +18,19 @@ namespace PackFamily {
         public static CPBMessageInfo GetPBMsgInfo() {
             if(gs_PBMsgInfo == null) {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                CPBFieldInfo fldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), FieldType.Int32, false, false);
+                CPBFieldInfo fldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new CPBFieldInfo(2, "title", false, false, null, typeof(string), FieldType.String, false, false);
+                fldInfo = new CPBFieldInfo(2, "title", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new CPBFieldInfo(3, "type", false, false, null, typeof(int), FieldType.Int32, false, false);
+                fldInfo = new CPBFieldInfo(3, "type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new CPBFieldInfo(4, "captain_nick", false, false, null, typeof(string), FieldType.String, false, false);
+                fldInfo = new CPBFieldInfo(4, "captain_nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new CPBFieldInfo(5, "member_num", false, false, null, typeof(int), FieldType.Int32, false, false);
+                fldInfo = new CPBFieldInfo(5, "member_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new CPBFieldInfo(6, "order_id", false, true, null, typeof(int), FieldType.Int32, false, false);
+                fldInfo = new CPBFieldInfo(6, "order_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new CPBFieldInfo(7, "is_applied", false, true, null, typeof(bool), FieldType.Bool, false, false);
+                fldInfo = new CPBFieldInfo(7, "is_applied", false, true, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.strPkgName = "PackFamily";
                 gs_PBMsgInfo.strMsgName = "family_base";

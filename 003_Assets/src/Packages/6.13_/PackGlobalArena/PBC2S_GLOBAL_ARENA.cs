@@ -14,10 +14,10 @@ namespace PackGlobalArena
                 gs_PBMsgInfo.strMsgName = "c2pkm_global_arena_pk_finish";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2PKM_GLOBAL_ARENA_PK_FINISH);
                 //[1] = passive_arena_id
-                PBBase.CPBFieldInfo fldinfo_passive_arena_id = new PBBase.CPBFieldInfo(1,"passive_arena_id",false,false,null,typeof(int),PBBase.EPBKind.EPB_KIND_INT32,false, false);
+                PBBase.CPBFieldInfo fldinfo_passive_arena_id = new PBBase.CPBFieldInfo(1,"passive_arena_id",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_passive_arena_id);
                 //[2] = is_win
-                PBBase.CPBFieldInfo fldinfo_is_win = new PBBase.CPBFieldInfo(2,"is_win",false,false,null,typeof(bool),PBBase.EPBKind.EPB_KIND_BOOL,false, false);
+                PBBase.CPBFieldInfo fldinfo_is_win = new PBBase.CPBFieldInfo(2,"is_win",false,false,null,typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_is_win);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 return gs_PBMsgInfo;

@@ -14,37 +14,37 @@ namespace PackGlobalArena
                 gs_PBMsgInfo.strMsgName = "pkm2c_global_arena_pk_finish";
                 gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_GLOBAL_ARENA_PK_FINISH);
                 //[1] = passive_arena_id
-                PBBase.CPBFieldInfo fldinfo_passive_arena_id = new PBBase.CPBFieldInfo(1,"passive_arena_id",false,false,null,typeof(int),PBBase.EPBKind.EPB_KIND_INT32,false, false);
+                PBBase.CPBFieldInfo fldinfo_passive_arena_id = new PBBase.CPBFieldInfo(1,"passive_arena_id",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_passive_arena_id);
                 //[2] = is_win
-                PBBase.CPBFieldInfo fldinfo_is_win = new PBBase.CPBFieldInfo(2,"is_win",false,false,null,typeof(bool),PBBase.EPBKind.EPB_KIND_BOOL,false, false);
+                PBBase.CPBFieldInfo fldinfo_is_win = new PBBase.CPBFieldInfo(2,"is_win",false,false,null,typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_is_win);
                 //[3] = is_changed
-                PBBase.CPBFieldInfo fldinfo_is_changed = new PBBase.CPBFieldInfo(3,"is_changed",false,false,null,typeof(bool),PBBase.EPBKind.EPB_KIND_BOOL,false, false);
+                PBBase.CPBFieldInfo fldinfo_is_changed = new PBBase.CPBFieldInfo(3,"is_changed",false,false,null,typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_is_changed);
                 //[4] = is_need_pk
-                PBBase.CPBFieldInfo fldinfo_is_need_pk = new PBBase.CPBFieldInfo(4,"is_need_pk",false,false,null,typeof(bool),PBBase.EPBKind.EPB_KIND_BOOL,false, false);
+                PBBase.CPBFieldInfo fldinfo_is_need_pk = new PBBase.CPBFieldInfo(4,"is_need_pk",false,false,null,typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_is_need_pk);
                 //[5] = reward_equip_id
-                PBBase.CPBFieldInfo fldinfo_reward_equip_id = new PBBase.CPBFieldInfo(5,"reward_equip_id",false,false,null,typeof(int),PBBase.EPBKind.EPB_KIND_INT32,false, false);
+                PBBase.CPBFieldInfo fldinfo_reward_equip_id = new PBBase.CPBFieldInfo(5,"reward_equip_id",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_reward_equip_id);
                 //[6] = reward_equip_num
-                PBBase.CPBFieldInfo fldinfo_reward_equip_num = new PBBase.CPBFieldInfo(6,"reward_equip_num",false,false,null,typeof(int),PBBase.EPBKind.EPB_KIND_INT32,false, false);
+                PBBase.CPBFieldInfo fldinfo_reward_equip_num = new PBBase.CPBFieldInfo(6,"reward_equip_num",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_reward_equip_num);
                 //[7] = reward_honour
-                PBBase.CPBFieldInfo fldinfo_reward_honour = new PBBase.CPBFieldInfo(7,"reward_honour",false,false,null,typeof(int),PBBase.EPBKind.EPB_KIND_INT32,false, false);
+                PBBase.CPBFieldInfo fldinfo_reward_honour = new PBBase.CPBFieldInfo(7,"reward_honour",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_reward_honour);
                 //[8] = is_uprank
-                PBBase.CPBFieldInfo fldinfo_is_uprank = new PBBase.CPBFieldInfo(8,"is_uprank",false,false,null,typeof(bool),PBBase.EPBKind.EPB_KIND_BOOL,false, false);
+                PBBase.CPBFieldInfo fldinfo_is_uprank = new PBBase.CPBFieldInfo(8,"is_uprank",false,false,null,typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_is_uprank);
                 //[9] = score
-                PBBase.CPBFieldInfo fldinfo_score = new PBBase.CPBFieldInfo(9,"score",false,false,null,typeof(int),PBBase.EPBKind.EPB_KIND_INT32,false, false);
+                PBBase.CPBFieldInfo fldinfo_score = new PBBase.CPBFieldInfo(9,"score",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_score);
                 //[10] = is_score_change
-                PBBase.CPBFieldInfo fldinfo_is_score_change = new PBBase.CPBFieldInfo(10,"is_score_change",false,false,null,typeof(bool),PBBase.EPBKind.EPB_KIND_BOOL,false, false);
+                PBBase.CPBFieldInfo fldinfo_is_score_change = new PBBase.CPBFieldInfo(10,"is_score_change",false,false,null,typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_is_score_change);
                 //[11] = rank
-                PBBase.CPBFieldInfo fldinfo_rank = new PBBase.CPBFieldInfo(11,"rank",false,false,null,typeof(int),PBBase.EPBKind.EPB_KIND_INT32,false, false);
+                PBBase.CPBFieldInfo fldinfo_rank = new PBBase.CPBFieldInfo(11,"rank",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_rank);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 return gs_PBMsgInfo;

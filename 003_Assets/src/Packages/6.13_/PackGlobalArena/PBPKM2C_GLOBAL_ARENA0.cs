@@ -14,7 +14,7 @@ namespace PackGlobalArena
                 gs_PBMsgInfo.strMsgName = "pkm2c_global_arena_get_history";
                 gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_GLOBAL_ARENA_GET_HISTORY);
                 //[1] = arr_pk_log
-                PBBase.CPBFieldInfo fldinfo_arr_pk_log = new PBBase.CPBFieldInfo(1,"arr_pk_log",true,true,ArenaPKLog.GetPBMsgInfo(),typeof(List<ArenaPKLog>),PBBase.EPBKind.EPB_KIND_ARRAY,false, false);
+                PBBase.CPBFieldInfo fldinfo_arr_pk_log = new PBBase.CPBFieldInfo(1,"arr_pk_log",true,true,ArenaPKLog.GetPBMsgInfo(),typeof(List<ArenaPKLog>),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_arr_pk_log);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 return gs_PBMsgInfo;

@@ -75,13 +75,13 @@ namespace PackPetRefresh
 				RefreshList.gs_PBMsgInfo.strPkgName = ScriptEncode.Get("QCOqrQ==");
 				RefreshList.gs_PBMsgInfo.strMsgName = ScriptEncode.Get("WXQmNiYFJ1SZlC+ppoakAQ==");
 				RefreshList.gs_PBMsgInfo.tpCreateMsg = typeof(RefreshList);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo((byte)1, ScriptEncode.Get("C3A5QRwIPg=="), false, false, null, typeof(int), PBFieldCollectType.Int32, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo((byte)1, ScriptEncode.Get("C3A5QRwIPg=="), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				RefreshList.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo((byte)2, ScriptEncode.Get("XDqg6qIv"), false, false, null, typeof(int), PBFieldCollectType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo((byte)2, ScriptEncode.Get("XDqg6qIv"), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				RefreshList.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo((byte)3, ScriptEncode.Get("XTq/4XIpJQ=="), false, false, null, typeof(bool), PBFieldCollectType.Bool, false, false);
+				cPBFieldInfo = new CPBFieldInfo((byte)3, ScriptEncode.Get("XTq/4XIpJQ=="), false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				RefreshList.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo((byte)4, ScriptEncode.Get("WTkvciIg"), false, false, null, typeof(int), PBFieldCollectType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo((byte)4, ScriptEncode.Get("WTkvciIg"), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				RefreshList.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				RefreshList.gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -138,13 +138,13 @@ public class HerowayFightControl : SceneBehavior
 
         string text = "";
 
-        text = string.Format(Lang.Get(661858), kill_num, jdkill_num);
+        text = string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(661858), kill_num, jdkill_num);
 
         
 
         if (BuilderConfig.lang_id != "1")
         {
-            text = string.Format(Lang.Get(661708), kill_num, jdkill_num);
+            text = string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(661708), kill_num, jdkill_num);
         }
 
         PluginMM.mainui.small_map.SetExtraInfo(text);

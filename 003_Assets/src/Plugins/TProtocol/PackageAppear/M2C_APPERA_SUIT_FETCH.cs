@@ -18,12 +18,12 @@ namespace PackAppear
 
 
                 {
-                    CPBFieldInfo fieldInfo = new CPBFieldInfo(1, "suit_id", false, false, null, typeof(System.Int32), (int)EPBFieldDataType.PBInt, false, false);
+                    CPBFieldInfo fieldInfo = new CPBFieldInfo(1, "suit_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 }
 
                 {
-                    CPBFieldInfo fieldInfo = new CPBFieldInfo(2, "reach_num", false, false, null, typeof(System.Int32), (int)EPBFieldDataType.PBInt, false, false);
+                    CPBFieldInfo fieldInfo = new CPBFieldInfo(2, "reach_num", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 }
 

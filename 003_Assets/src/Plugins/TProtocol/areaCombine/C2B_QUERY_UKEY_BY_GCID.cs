@@ -18,12 +18,12 @@ namespace areaCombine
 
 
                 {
-                    CPBFieldInfo fieldInfo = new CPBFieldInfo(1, "gcid", false, false, null, typeof(System.UInt64), (int)EPBFieldDataType.PBUInt64, false, false);
+                    CPBFieldInfo fieldInfo = new CPBFieldInfo(1, "gcid", false, false, null, typeof(System.UInt64), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 }
 
                 {
-                    CPBFieldInfo fieldInfo = new CPBFieldInfo(2, "action", false, false, null, typeof(System.Int32), (int)EPBFieldDataType.PBInt, false, false);
+                    CPBFieldInfo fieldInfo = new CPBFieldInfo(2, "action", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 }
 

@@ -44,13 +44,13 @@ namespace PackChPetTroop
                     M2C_CH_PET_TROOP_GET.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_PET_TROOP_GET);
                     CPBFieldInfo pbfldif;
 
-                    pbfldif = new CPBFieldInfo(1, "troop_chpet_ids", true, true, null, typeof(List<int>), enFieldValueType.valType_Numeric, false, false);
+                    pbfldif = new CPBFieldInfo(1, "troop_chpet_ids", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     M2C_CH_PET_TROOP_GET.gs_PBMsgInfo.AddFldInfo(pbfldif);
 
-                    pbfldif = new CPBFieldInfo(2, "opened_troop_id", false, false, null, typeof(int), enFieldValueType.valType_Numeric, false, false);
+                    pbfldif = new CPBFieldInfo(2, "opened_troop_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     M2C_CH_PET_TROOP_GET.gs_PBMsgInfo.AddFldInfo(pbfldif);
 
-                    pbfldif = new CPBFieldInfo(3, "opened_assist_troop_id", false, true, null, typeof(int), enFieldValueType.valType_Numeric, false, false);
+                    pbfldif = new CPBFieldInfo(3, "opened_assist_troop_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     M2C_CH_PET_TROOP_GET.gs_PBMsgInfo.AddFldInfo(pbfldif);
 
 
@@ -140,10 +140,10 @@ namespace PackChPetTroop
                     M2C_CH_PET_TROOP_OTHER_UPDATE.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_PET_TROOP_OTHER_UPDATE);
                     CPBFieldInfo pbfldif;
 
-                    pbfldif = new CPBFieldInfo(1, "opened_troop_id", false, true, null, typeof(int), enFieldValueType.valType_Numeric, false, false);
+                    pbfldif = new CPBFieldInfo(1, "opened_troop_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     M2C_CH_PET_TROOP_OTHER_UPDATE.gs_PBMsgInfo.AddFldInfo(pbfldif);
 
-                    pbfldif = new CPBFieldInfo(2, "opened_assist_troop_id", false, true, null, typeof(int), enFieldValueType.valType_Numeric, false, false);
+                    pbfldif = new CPBFieldInfo(2, "opened_assist_troop_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     M2C_CH_PET_TROOP_OTHER_UPDATE.gs_PBMsgInfo.AddFldInfo(pbfldif);
 
 
@@ -219,10 +219,10 @@ namespace PackChPetTroop
                     M2C_CH_PET_TROOP_UPDATE.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_PET_TROOP_UPDATE);
                     CPBFieldInfo pbfldif;
 
-                    pbfldif = new CPBFieldInfo(1, "troop_id", false, false, null, typeof(byte), enFieldValueType.valType_ByteArray, false, false);
+                    pbfldif = new CPBFieldInfo(1, "troop_id", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                     M2C_CH_PET_TROOP_UPDATE.gs_PBMsgInfo.AddFldInfo(pbfldif);
 
-                    pbfldif = new CPBFieldInfo(2, "ch_pet_id", false, false, null, typeof(int), enFieldValueType.valType_Numeric, false, false);
+                    pbfldif = new CPBFieldInfo(2, "ch_pet_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     M2C_CH_PET_TROOP_UPDATE.gs_PBMsgInfo.AddFldInfo(pbfldif);
 
 
@@ -297,10 +297,10 @@ namespace PackChPetTroop
                     C2M_CH_PET_TROOP_SET.gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CH_PET_TROOP_SET);
                     CPBFieldInfo pbfldif;
 
-                    pbfldif = new CPBFieldInfo(1, "troop_id", false, false, null, typeof(byte), enFieldValueType.valType_ByteArray, false, false);
+                    pbfldif = new CPBFieldInfo(1, "troop_id", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                     C2M_CH_PET_TROOP_SET.gs_PBMsgInfo.AddFldInfo(pbfldif);
 
-                    pbfldif = new CPBFieldInfo(2, "ch_pet_id", false, false, null, typeof(int), enFieldValueType.valType_Numeric, false, false);
+                    pbfldif = new CPBFieldInfo(2, "ch_pet_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     C2M_CH_PET_TROOP_SET.gs_PBMsgInfo.AddFldInfo(pbfldif);
 
                     C2M_CH_PET_TROOP_SET.gs_PBMsgInfo.AddFldInfoFinished();
@@ -374,10 +374,10 @@ namespace PackChPetTroop
                     M2C_CH_PET_TROOP_SET.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_PET_TROOP_SET);
                     CPBFieldInfo pbfldif;
 
-                    pbfldif = new CPBFieldInfo(1, "troop_id", false, false, null, typeof(byte), enFieldValueType.valType_ByteArray, false, false);
+                    pbfldif = new CPBFieldInfo(1, "troop_id", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                     M2C_CH_PET_TROOP_SET.gs_PBMsgInfo.AddFldInfo(pbfldif);
 
-                    pbfldif = new CPBFieldInfo(2, "ch_pet_id", false, false, null, typeof(int), enFieldValueType.valType_Numeric, false, false);
+                    pbfldif = new CPBFieldInfo(2, "ch_pet_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     M2C_CH_PET_TROOP_SET.gs_PBMsgInfo.AddFldInfo(pbfldif);
 
                     M2C_CH_PET_TROOP_SET.gs_PBMsgInfo.AddFldInfoFinished();
@@ -447,7 +447,7 @@ namespace PackChPetTroop
                     C2M_CH_PET_TROOP_OPEN.gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CH_PET_TROOP_OPEN);
                     CPBFieldInfo pbfldif;
 
-                    pbfldif = new CPBFieldInfo(1, "troop_id", false, false, null, typeof(byte), enFieldValueType.valType_ByteArray, false, false);
+                    pbfldif = new CPBFieldInfo(1, "troop_id", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                     C2M_CH_PET_TROOP_OPEN.gs_PBMsgInfo.AddFldInfo(pbfldif);
 
 
@@ -502,7 +502,7 @@ namespace PackChPetTroop
                     M2C_CH_PET_TROOP_OPEN.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_PET_TROOP_OPEN);
                     CPBFieldInfo pbfldif;
 
-                    pbfldif = new CPBFieldInfo(1, "troop_id", false, false, null, typeof(byte), enFieldValueType.valType_ByteArray, false, false);
+                    pbfldif = new CPBFieldInfo(1, "troop_id", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                     M2C_CH_PET_TROOP_OPEN.gs_PBMsgInfo.AddFldInfo(pbfldif);
 
 

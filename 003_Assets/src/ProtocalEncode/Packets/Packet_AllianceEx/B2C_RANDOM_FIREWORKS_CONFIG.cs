@@ -30,13 +30,13 @@ namespace PackRandomFireworks
 					gs_PBMsgInfo.strMsgName = "B2C_RANDOM_FIREWORKS_CONFIG";
 					gs_PBMsgInfo.tpCreateMsg = typeof(B2C_RANDOM_FIREWORKS_CONFIG);
 					
-					kFieldInfo = new CPBFieldInfo( 1, "begin_time", false, false, null, typeof(Int32), CPBProtocal._TYPE_INT | CPBProtocal._TAG_LIMIT_SINGLE );
+					kFieldInfo = new CPBFieldInfo( 1, "begin_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32 );
 					gs_PBMsgInfo.AddFldInfo( kFieldInfo );
 
-					kFieldInfo = new CPBFieldInfo( 2, "end_time", false, false, null, typeof(Int32), CPBProtocal._TYPE_INT | CPBProtocal._TAG_LIMIT_SINGLE );
+					kFieldInfo = new CPBFieldInfo( 2, "end_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32 );
 					gs_PBMsgInfo.AddFldInfo( kFieldInfo );
 
-					kFieldInfo = new CPBFieldInfo( 3, "effects_ids", false, false, null, typeof(string), CPBProtocal._TYPE_STRING| CPBProtocal._TAG_LIMIT_SINGLE );
+					kFieldInfo = new CPBFieldInfo( 3, "effects_ids", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING );
 					gs_PBMsgInfo.AddFldInfo( kFieldInfo );
 					gs_PBMsgInfo.AddFldInfoFinished();
 				}

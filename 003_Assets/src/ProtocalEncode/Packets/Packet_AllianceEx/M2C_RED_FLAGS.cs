@@ -30,10 +30,10 @@ namespace PackRedFlag
 					gs_PBMsgInfo.strMsgName = "M2C_RED_FLAGS";
 					gs_PBMsgInfo.tpCreateMsg = typeof(M2C_RED_FLAGS);
 					
-					kFieldInfo = new CPBFieldInfo( 1, "own_redflag_ids", true, true, null, typeof(System.Collections.Generic.List< int>), CPBProtocal._TYPE_INT| CPBProtocal._TAG_LIMIT_SINGLE );
+					kFieldInfo = new CPBFieldInfo( 1, "own_redflag_ids", true, true, null, typeof(System.Collections.Generic.List< int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32 );
 					gs_PBMsgInfo.AddFldInfo( kFieldInfo );
 
-					kFieldInfo = new CPBFieldInfo( 2, "redflag_2_uptimes", false, true, null, typeof(System.Collections.Hashtable), CPBProtocal._TYPE_INT| CPBProtocal._TAG_LIMIT_SINGLE, true, false );
+					kFieldInfo = new CPBFieldInfo( 2, "redflag_2_uptimes", false, true, null, typeof(System.Collections.Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false );
 					gs_PBMsgInfo.AddFldInfo( kFieldInfo );
 					gs_PBMsgInfo.AddFldInfoFinished();
 				}

@@ -122,64 +122,64 @@ namespace PackLovers
                 PBBase.CPBFieldInfo fldInfo = null;
 
 				// field[12]
-				fldInfo = new PBBase.CPBFieldInfo(12, LS.GetString(120346), false, true, null, typeof(Hashtable), (byte)12, true, false);
+				fldInfo = new PBBase.CPBFieldInfo(12, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120346), false, true, null, typeof(Hashtable), (byte)12, true, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[2]
-				fldInfo = new PBBase.CPBFieldInfo(2, LS.GetString(19052), false, true, null, typeof(string), (byte)20, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(19052), false, true, null, typeof(string), (byte)20, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[17]
-				fldInfo = new PBBase.CPBFieldInfo(17, LS.GetString(120480), false, true, null, typeof(Hashtable), (byte)12, true, false);
+				fldInfo = new PBBase.CPBFieldInfo(17, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120480), false, true, null, typeof(Hashtable), (byte)12, true, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[10]
-				fldInfo = new PBBase.CPBFieldInfo(10, LS.GetString(120274), false, true, null, typeof(bool), (byte)17, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(10, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120274), false, true, null, typeof(bool), (byte)17, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[18]
-				fldInfo = new PBBase.CPBFieldInfo(18, LS.GetString(19416), false, true, null, typeof(int), (byte)12, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(18, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(19416), false, true, null, typeof(int), (byte)12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[1]
-				fldInfo = new PBBase.CPBFieldInfo(1, LS.GetString(37326), false, true, null, typeof(int), (byte)12, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(37326), false, true, null, typeof(int), (byte)12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[15]
-				fldInfo = new PBBase.CPBFieldInfo(15, LS.GetString(120428), false, true, null, typeof(int), (byte)12, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(15, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120428), false, true, null, typeof(int), (byte)12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[14]
-				fldInfo = new PBBase.CPBFieldInfo(14, LS.GetString(120406), false, true, null, typeof(int), (byte)12, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(14, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120406), false, true, null, typeof(int), (byte)12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[5]
-				fldInfo = new PBBase.CPBFieldInfo(5, LS.GetString(20978), false, true, PackTeam.appear_base.GetPBMsgInfo(), typeof(PackTeam.appear_base), (byte)21, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(20978), false, true, PackTeam.appear_base.GetPBMsgInfo(), typeof(PackTeam.appear_base), (byte)21, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[4]
-				fldInfo = new PBBase.CPBFieldInfo(4, LS.GetString(120100), false, true, null, typeof(int), (byte)12, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120100), false, true, null, typeof(int), (byte)12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[8]
-				fldInfo = new PBBase.CPBFieldInfo(8, LS.GetString(120200), false, true, null, typeof(int), (byte)12, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(8, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120200), false, true, null, typeof(int), (byte)12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[11]
-				fldInfo = new PBBase.CPBFieldInfo(11, LS.GetString(120310), false, true, null, typeof(bool), (byte)17, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(11, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120310), false, true, null, typeof(bool), (byte)17, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[7]
-				fldInfo = new PBBase.CPBFieldInfo(7, LS.GetString(120156), false, true, null, typeof(int), (byte)12, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(7, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120156), false, true, null, typeof(int), (byte)12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[3]
-				fldInfo = new PBBase.CPBFieldInfo(3, LS.GetString(120064), false, true, null, typeof(string), (byte)20, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120064), false, true, null, typeof(string), (byte)20, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[16]
-				fldInfo = new PBBase.CPBFieldInfo(16, LS.GetString(120456), false, true, null, typeof(int), (byte)12, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(16, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120456), false, true, null, typeof(int), (byte)12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[13]
-				fldInfo = new PBBase.CPBFieldInfo(13, LS.GetString(120372), false, true, null, typeof(bool), (byte)17, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(13, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120372), false, true, null, typeof(bool), (byte)17, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[19]
-				fldInfo = new PBBase.CPBFieldInfo(19, LS.GetString(37534), false, true, null, typeof(int), (byte)12, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(19, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(37534), false, true, null, typeof(int), (byte)12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[6]
-				fldInfo = new PBBase.CPBFieldInfo(6, LS.GetString(120124), false, true, null, typeof(byte), (byte)14, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120124), false, true, null, typeof(byte), (byte)14, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// field[9]
-				fldInfo = new PBBase.CPBFieldInfo(9, LS.GetString(120234), false, true, null, typeof(int), (byte)12, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(9, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120234), false, true, null, typeof(int), (byte)12, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// Common Part For All Messages
-				gs_PBMsgInfo.strPkgName = LS.GetString(119984);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(119984);
 				gs_PBMsgInfo.strMsgName = "LoversInfo";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackLovers.LoversInfo);
 				// Finish
@@ -237,11 +237,11 @@ namespace PackLovers
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
                 PBBase.CPBFieldInfo fldInfo = null;
 
-				fldInfo = new PBBase.CPBFieldInfo(1, LS.GetString(120580), false, false, PackLovers.LoversInfo.GetPBMsgInfo(), typeof(PackLovers.LoversInfo), (byte)21, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120580), false, false, PackLovers.LoversInfo.GetPBMsgInfo(), typeof(PackLovers.LoversInfo), (byte)21, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// Common Part For All Messages
-				gs_PBMsgInfo.strPkgName = LS.GetString(119984);
-				gs_PBMsgInfo.strMsgName = LS.GetString(120524);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(119984);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120524);
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackLovers.B2C_LOVERS_GET_LOVERS_INFO);
 				// Finish
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -280,11 +280,11 @@ namespace PackLovers
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
                 PBBase.CPBFieldInfo fldInfo = null;
 
-				fldInfo = new PBBase.CPBFieldInfo(1, LS.GetString(120580), false, true, PackLovers.LoversInfo.GetPBMsgInfo(), typeof(PackLovers.LoversInfo), (byte)21, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120580), false, true, PackLovers.LoversInfo.GetPBMsgInfo(), typeof(PackLovers.LoversInfo), (byte)21, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				// Common Part For All Messages
-				gs_PBMsgInfo.strPkgName = LS.GetString(119984);
-				gs_PBMsgInfo.strMsgName = LS.GetString(120606);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(119984);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120606);
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackLovers.B2C_LOVERS_UPDATE_ATTRIB);
 				// Finish
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -314,8 +314,8 @@ namespace PackLovers
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
 
 				// Common Part For All Messages
-				gs_PBMsgInfo.strPkgName = LS.GetString(119984);
-				gs_PBMsgInfo.strMsgName = LS.GetString(120658);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(119984);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(120658);
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackLovers.C2B_LOVERS_GET_MARRY_FRIENDS);
 				// Finish
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -16,15 +16,15 @@ namespace PackOpeActivity
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new global::PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strMsgName = EncodedStrings.Get(138888);
-                gs_PBMsgInfo.strPkgName = EncodedStrings.Get(135318);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(138888);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(135318);
                 gs_PBMsgInfo.tpCreateMsg = typeof(global::PackOpeActivity.B2C_OPE_ACTIVITY_MENUS_GET);
 
                 global::PBBase.CPBFieldInfo fldInfo = null;
 
-                fldInfo = new global::PBBase.CPBFieldInfo(1, EncodedStrings.Get(15880), false, false, null, typeof(int), global::PBBase.PBTypeEnum.Int32, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15880), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new global::PBBase.CPBFieldInfo(2, EncodedStrings.Get(138944), true, true, global::PackOpeActivity.OpeActivityMenu.GetPBMsgInfo(), typeof(List<OpeActivityMenu>), global::PBBase.PBTypeEnum.Reference, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(138944), true, true, global::PackOpeActivity.OpeActivityMenu.GetPBMsgInfo(), typeof(List<OpeActivityMenu>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

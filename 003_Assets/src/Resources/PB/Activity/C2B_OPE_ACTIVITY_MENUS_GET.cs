@@ -14,13 +14,13 @@ namespace PackOpeActivity
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new global::PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strMsgName = EncodedStrings.Get(138832);
-                gs_PBMsgInfo.strPkgName = EncodedStrings.Get(135318);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(138832);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(135318);
                 gs_PBMsgInfo.tpCreateMsg = typeof(global::PackOpeActivity.C2B_OPE_ACTIVITY_MENUS_GET);
 
                 global::PBBase.CPBFieldInfo fldInfo = null;
 
-                fldInfo = new global::PBBase.CPBFieldInfo(1, EncodedStrings.Get(15880), false, false, null, typeof(int), global::PBBase.PBTypeEnum.Int32, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15880), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

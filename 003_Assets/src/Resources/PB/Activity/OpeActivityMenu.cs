@@ -15,30 +15,30 @@ namespace PackOpeActivity
             {
                 gs_PBMsgInfo = new global::PBBase.CPBMessageInfo();
                 gs_PBMsgInfo.strMsgName = "OpeActivityMenu";
-                gs_PBMsgInfo.strPkgName = EncodedStrings.Get(135318);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(135318);
                 gs_PBMsgInfo.tpCreateMsg = typeof(global::PackOpeActivity.OpeActivityMenu);
 
                 global::PBBase.CPBFieldInfo fldInfo = null;
 
-                fldInfo = new global::PBBase.CPBFieldInfo(1, EncodedStrings.Get(13122), false, false, null, typeof(int), global::PBBase.PBTypeEnum.Int32, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13122), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new global::PBBase.CPBFieldInfo(2, EncodedStrings.Get(26554), false, false, null, typeof(string), global::PBBase.PBTypeEnum.String, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(26554), false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new global::PBBase.CPBFieldInfo(3, EncodedStrings.Get(138612), false, false, null, typeof(int), global::PBBase.PBTypeEnum.Int32, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(138612), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new global::PBBase.CPBFieldInfo(4, EncodedStrings.Get(138626), false, false, null, typeof(int), global::PBBase.PBTypeEnum.Int32, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(138626), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new global::PBBase.CPBFieldInfo(5, EncodedStrings.Get(17526), false, false, null, typeof(int), global::PBBase.PBTypeEnum.Int32, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17526), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new global::PBBase.CPBFieldInfo(6, EncodedStrings.Get(138640), false, false, null, typeof(byte), global::PBBase.PBTypeEnum.UInt8, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(138640), false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new global::PBBase.CPBFieldInfo(7, EncodedStrings.Get(138670), false, false, null, typeof(int), global::PBBase.PBTypeEnum.Int32, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(7, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(138670), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new global::PBBase.CPBFieldInfo(8, EncodedStrings.Get(138698), false, true, null, typeof(int), global::PBBase.PBTypeEnum.Int32, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(8, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(138698), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new global::PBBase.CPBFieldInfo(9, EncodedStrings.Get(138726), false, true, null, typeof(int), global::PBBase.PBTypeEnum.Int32, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(9, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(138726), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new global::PBBase.CPBFieldInfo(10, EncodedStrings.Get(138760), false, true, null, typeof(byte), global::PBBase.PBTypeEnum.UInt8, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(10, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(138760), false, true, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

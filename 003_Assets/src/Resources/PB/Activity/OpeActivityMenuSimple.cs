@@ -14,19 +14,19 @@ namespace PackOpeActivity
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new global::PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strMsgName = EncodedStrings.Get(138786);
-                gs_PBMsgInfo.strPkgName = EncodedStrings.Get(135318);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(138786);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(135318);
                 gs_PBMsgInfo.tpCreateMsg = typeof(global::PackOpeActivity.OpeActivityMenuSimple);
 
                 global::PBBase.CPBFieldInfo fldInfo = null;
 
-                fldInfo = new global::PBBase.CPBFieldInfo(1, EncodedStrings.Get(13122), false, false, null, typeof(int), global::PBBase.PBTypeEnum.Int32, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13122), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new global::PBBase.CPBFieldInfo(6, EncodedStrings.Get(138640), false, true, null, typeof(byte), global::PBBase.PBTypeEnum.UInt8, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(138640), false, true, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new global::PBBase.CPBFieldInfo(8, EncodedStrings.Get(138698), false, true, null, typeof(int), global::PBBase.PBTypeEnum.Int32, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(8, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(138698), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new global::PBBase.CPBFieldInfo(9, EncodedStrings.Get(138726), false, true, null, typeof(int), global::PBBase.PBTypeEnum.Int32, false, false);
+                fldInfo = new global::PBBase.CPBFieldInfo(9, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(138726), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

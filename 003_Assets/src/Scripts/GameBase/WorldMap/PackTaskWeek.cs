@@ -27,7 +27,7 @@ namespace PackTaskWeek
               gs_PBMsgInfo.strMsgName = "M2C_TASK_WEEK_TASK_AWARD";
               CPBFieldInfo fldInfo;
               
-              fldInfo = new CPBFieldInfo(1, "task_id", false, false, null, typeof(int), CPBSharp.eFieldType.INT32, false, false);
+              fldInfo = new CPBFieldInfo(1, "task_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
               gs_PBMsgInfo.AddFldInfo(fldInfo);
               gs_PBMsgInfo.AddFldInfoFinished();
            }

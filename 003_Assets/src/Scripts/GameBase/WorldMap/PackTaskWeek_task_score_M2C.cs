@@ -29,7 +29,7 @@ namespace PackTaskWeek
               gs_PBMsgInfo.strMsgName = "M2C_TASK_WEEK_TASK_SCORE";
               CPBFieldInfo fldInfo;
               
-              fldInfo = new CPBFieldInfo(1, "awarded_score_arr", true, true, null, typeof(List<int>), CPBSharp.eFieldType.INT32, false, false);
+              fldInfo = new CPBFieldInfo(1, "awarded_score_arr", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
               gs_PBMsgInfo.AddFldInfo(fldInfo);
               gs_PBMsgInfo.AddFldInfoFinished();
            }

@@ -27,9 +27,9 @@ namespace PackTeam
               gs_PBMsgInfo.strMsgName = "C2M_TEAM_CREATE_TEAM";
               CPBFieldInfo fldInfo;
               
-              fldInfo = new CPBFieldInfo(1, "child_game_type_id", false, false, null, typeof(uint), CPBSharp.eFieldType.UINT32, false, false);
+              fldInfo = new CPBFieldInfo(1, "child_game_type_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
               gs_PBMsgInfo.AddFldInfo(fldInfo);
-              fldInfo = new CPBFieldInfo(2, "code", false, true, null, typeof(string), CPBSharp.eFieldType.STRING, false, false);
+              fldInfo = new CPBFieldInfo(2, "code", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
               gs_PBMsgInfo.AddFldInfo(fldInfo);
               gs_PBMsgInfo.AddFldInfoFinished();
            }
@@ -79,9 +79,9 @@ namespace PackTeam
               gs_PBMsgInfo.strMsgName = "M2C_TEAM_CREATE_TEAM";
               CPBFieldInfo fldInfo;
               
-              fldInfo = new CPBFieldInfo(1, "child_game_type_id", false, false, null, typeof(uint), CPBSharp.eFieldType.UINT32, false, false);
+              fldInfo = new CPBFieldInfo(1, "child_game_type_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
               gs_PBMsgInfo.AddFldInfo(fldInfo);
-              fldInfo = new CPBFieldInfo(2, "id", false, false, null, typeof(uint), CPBSharp.eFieldType.UINT32, false, false);
+              fldInfo = new CPBFieldInfo(2, "id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
               gs_PBMsgInfo.AddFldInfo(fldInfo);
               gs_PBMsgInfo.AddFldInfoFinished();
            }
@@ -131,13 +131,13 @@ namespace PackTeam
               gs_PBMsgInfo.strMsgName = "C2M_TEAM_JOIN_TEAM";
               CPBFieldInfo fldInfo;
               
-              fldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(uint), CPBSharp.eFieldType.UINT32, false, false);
+              fldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
               gs_PBMsgInfo.AddFldInfo(fldInfo);
-              fldInfo = new CPBFieldInfo(2, "child_game_type_id", false, false, null, typeof(uint), CPBSharp.eFieldType.UINT32, false, false);
+              fldInfo = new CPBFieldInfo(2, "child_game_type_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
               gs_PBMsgInfo.AddFldInfo(fldInfo);
-              fldInfo = new CPBFieldInfo(3, "code", false, true, null, typeof(string), CPBSharp.eFieldType.STRING, false, false);
+              fldInfo = new CPBFieldInfo(3, "code", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
               gs_PBMsgInfo.AddFldInfo(fldInfo);
-              fldInfo = new CPBFieldInfo(4, "is_friend", false, true, null, typeof(bool), CPBSharp.eFieldType.BOOL, false, false);
+              fldInfo = new CPBFieldInfo(4, "is_friend", false, true, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
               gs_PBMsgInfo.AddFldInfo(fldInfo);
               gs_PBMsgInfo.AddFldInfoFinished();
            }
@@ -203,7 +203,7 @@ namespace PackTeam
               gs_PBMsgInfo.strMsgName = "C2M_TEAM_JOIN_QUICK";
               CPBFieldInfo fldInfo;
               
-              fldInfo = new CPBFieldInfo(1, "child_game_type_id", false, false, null, typeof(uint), CPBSharp.eFieldType.UINT32, false, false);
+              fldInfo = new CPBFieldInfo(1, "child_game_type_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
               gs_PBMsgInfo.AddFldInfo(fldInfo);
               gs_PBMsgInfo.AddFldInfoFinished();
            }

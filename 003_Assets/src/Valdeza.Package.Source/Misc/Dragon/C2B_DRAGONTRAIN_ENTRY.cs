@@ -20,7 +20,7 @@ namespace PackDragonTrain
                 gs_PBMsgInfo.strMsgName = "C2B_DRAGONTRAIN_ENTRY";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2B_DRAGONTRAIN_ENTRY);
                 PBBase.CPBFieldInfo tmpFldInfo;
-                tmpFldInfo = new PBBase.CPBFieldInfo(1, "selected_train_dragon_id", false, false, null, typeof(int), ((byte)(12)), false, false);
+                tmpFldInfo = new PBBase.CPBFieldInfo(1, "selected_train_dragon_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -20,11 +20,11 @@ namespace PackDragonTrain
                 gs_PBMsgInfo.strMsgName = "M2C_DRAGONTRAIN_GLOBAL_INFO";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_DRAGONTRAIN_GLOBAL_INFO);
                 PBBase.CPBFieldInfo tmpFldInfo;
-                tmpFldInfo = new PBBase.CPBFieldInfo(1, "pass_need_score", false, false, null, typeof(int), ((byte)(12)), false, false);
+                tmpFldInfo = new PBBase.CPBFieldInfo(1, "pass_need_score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
-                tmpFldInfo = new PBBase.CPBFieldInfo(2, "cur_score", false, false, null, typeof(int), ((byte)(12)), false, false);
+                tmpFldInfo = new PBBase.CPBFieldInfo(2, "cur_score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
-                tmpFldInfo = new PBBase.CPBFieldInfo(3, "ranks", true, true, global::PackDragonTrain.ScoreRankItem.GetPBMsgInfo(), typeof(System.Collections.Generic.List<global::PackDragonTrain.ScoreRankItem>), ((byte)(21)), false, false);
+                tmpFldInfo = new PBBase.CPBFieldInfo(3, "ranks", true, true, global::PackDragonTrain.ScoreRankItem.GetPBMsgInfo(), typeof(System.Collections.Generic.List<global::PackDragonTrain.ScoreRankItem>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

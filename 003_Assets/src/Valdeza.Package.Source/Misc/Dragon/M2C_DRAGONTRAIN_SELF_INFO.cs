@@ -20,9 +20,9 @@ namespace PackDragonTrain
                 gs_PBMsgInfo.strMsgName = "M2C_DRAGONTRAIN_SELF_INFO";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_DRAGONTRAIN_SELF_INFO);
                 PBBase.CPBFieldInfo tmpFldInfo;
-                tmpFldInfo = new PBBase.CPBFieldInfo(1, "score", false, false, null, typeof(int), ((byte)(12)), false, false);
+                tmpFldInfo = new PBBase.CPBFieldInfo(1, "score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
-                tmpFldInfo = new PBBase.CPBFieldInfo(2, "rank", false, false, null, typeof(int), ((byte)(12)), false, false);
+                tmpFldInfo = new PBBase.CPBFieldInfo(2, "rank", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -20,9 +20,9 @@ namespace PackDropItem
                 gs_PBMsgInfo.strMsgName = "C2M_SCENE_DROP_ITEM_PICKUP";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SCENE_DROP_ITEM_PICKUP);
                 PBBase.CPBFieldInfo tmpFldInfo;
-                tmpFldInfo = new PBBase.CPBFieldInfo(1, "scene_ins_id", false, false, null, typeof(int), ((byte)(12)), false, false);
+                tmpFldInfo = new PBBase.CPBFieldInfo(1, "scene_ins_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
-                tmpFldInfo = new PBBase.CPBFieldInfo(2, "aoi_id", false, false, null, typeof(int), ((byte)(12)), false, false);
+                tmpFldInfo = new PBBase.CPBFieldInfo(2, "aoi_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -20,9 +20,9 @@ namespace PackDropItem
                 gs_PBMsgInfo.strMsgName = "M2C_SCENE_DROP_ITEM_BC";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SCENE_DROP_ITEM_BC);
                 PBBase.CPBFieldInfo tmpFldInfo;
-                tmpFldInfo = new PBBase.CPBFieldInfo(1, "aoi_id", false, false, null, typeof(int), ((byte)(12)), false, false);
+                tmpFldInfo = new PBBase.CPBFieldInfo(1, "aoi_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
-                tmpFldInfo = new PBBase.CPBFieldInfo(2, "dropitem_aoi_ids", true, true, null, typeof(System.Collections.Generic.List<int>), ((byte)(12)), false, false);
+                tmpFldInfo = new PBBase.CPBFieldInfo(2, "dropitem_aoi_ids", true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

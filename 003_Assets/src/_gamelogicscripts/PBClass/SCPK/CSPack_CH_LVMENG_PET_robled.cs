@@ -29,7 +29,7 @@ namespace PackChPetBaowuChip
 				
 				
 				fldInfo = new PBBase.CPBFieldInfo(1, "baowu_equip_id",
-                      	false, false, null, typeof(int), PBBase.EmPBFieldType.INT32, false, false);
+                      	false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				
 			
@@ -80,12 +80,12 @@ namespace PackChPetBaowuChip
 				
 				
 				fldInfo = new PBBase.CPBFieldInfo(1, "baowu_equip_id",
-                      	false, false, null, typeof(int), PBBase.EmPBFieldType.INT32, false, false);
+                      	false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				
 				
 				fldInfo = new PBBase.CPBFieldInfo(2, "arr_baowu_chip",
-				      	true, true, ChPetBaowuChip.GetPBMsgInfo(), typeof(List<ChPetBaowuChip>), PBBase.EmPBFieldType.MESSAGE, false, false);
+				      	true, true, ChPetBaowuChip.GetPBMsgInfo(), typeof(List<ChPetBaowuChip>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				
 			
@@ -155,37 +155,37 @@ namespace PackChPetBaowuChip
 				
 				
 				fldInfo = new PBBase.CPBFieldInfo(1, "get_cid",
-                      	false, false, null, typeof(int), PBBase.EmPBFieldType.INT32, false, false);
+                      	false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				
 				
 				fldInfo = new PBBase.CPBFieldInfo(2, "get_nick",
-                      	false, false, null, typeof(string), PBBase.EmPBFieldType.STRING, false, false);
+                      	false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				
 				
 				fldInfo = new PBBase.CPBFieldInfo(3, "lost_cid",
-                      	false, false, null, typeof(int), PBBase.EmPBFieldType.INT32, false, false);
+                      	false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				
 				
 				fldInfo = new PBBase.CPBFieldInfo(4, "lost_nick",
-                      	false, false, null, typeof(string), PBBase.EmPBFieldType.STRING, false, false);
+                      	false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				
 				
 				fldInfo = new PBBase.CPBFieldInfo(5, "chip_equip_id",
-                      	false, false, null, typeof(int), PBBase.EmPBFieldType.INT32, false, false);
+                      	false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				
 				
 				fldInfo = new PBBase.CPBFieldInfo(6, "created",
-                      	false, false, null, typeof(int), PBBase.EmPBFieldType.INT32, false, false);
+                      	false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				
 				
 				fldInfo = new PBBase.CPBFieldInfo(7, "op_id",
-                      	false, true, null, typeof(int), PBBase.EmPBFieldType.INT32, false, false);
+                      	false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				
 			
@@ -317,7 +317,7 @@ namespace PackChPetBaowuChip
 				
 				
 				fldInfo = new PBBase.CPBFieldInfo(1, "arr_chip_trace_log",
-				      	true, true, ChPetBaowuChipLog.GetPBMsgInfo(), typeof(List<ChPetBaowuChipLog>), PBBase.EmPBFieldType.MESSAGE, false, false);
+				      	true, true, ChPetBaowuChipLog.GetPBMsgInfo(), typeof(List<ChPetBaowuChipLog>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				
 			
@@ -365,7 +365,7 @@ namespace PackChPetBaowuChip
 				
 				
 				fldInfo = new PBBase.CPBFieldInfo(1, "use_num",
-                      	false, false, null, typeof(int), PBBase.EmPBFieldType.INT32, false, false);
+                      	false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				
 			

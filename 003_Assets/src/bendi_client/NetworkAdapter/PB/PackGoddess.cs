@@ -29,7 +29,7 @@ namespace PackGoddess
                 CPBFieldInfo pbFieldInfo;
 
                 // id
-                pbFieldInfo = new CPBFieldInfo( 1, "id", false, false, null, typeof(int), PBBaseType.PB_NONE_VAR, false, false);
+                pbFieldInfo = new CPBFieldInfo( 1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -73,11 +73,11 @@ namespace PackGoddess
                 CPBFieldInfo pbFieldInfo;
 
                 // split_goddess
-                pbFieldInfo = new CPBFieldInfo( 1, "split_goddess", false, false, ChGoddess.GetPBMsgInfo(), typeof(ChGoddess), PBBaseType.PB_NONE_MSG, false, false);
+                pbFieldInfo = new CPBFieldInfo( 1, "split_goddess", false, false, ChGoddess.GetPBMsgInfo(), typeof(ChGoddess), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
                 // new_goddesses
-                pbFieldInfo = new CPBFieldInfo( 2, "new_goddesses", true, true, ChGoddess.GetPBMsgInfo(), typeof(List<ChGoddess>), PBBaseType.PB_NONE_MSG, false, false);
+                pbFieldInfo = new CPBFieldInfo( 2, "new_goddesses", true, true, ChGoddess.GetPBMsgInfo(), typeof(List<ChGoddess>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -130,7 +130,7 @@ namespace PackGoddess
                 CPBFieldInfo pbFieldInfo;
 
                 // id
-                pbFieldInfo = new CPBFieldInfo( 1, "id", false, false, null, typeof(int), PBBaseType.PB_NONE_VAR, false, false);
+                pbFieldInfo = new CPBFieldInfo( 1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -174,11 +174,11 @@ namespace PackGoddess
                 CPBFieldInfo pbFieldInfo;
 
                 // upgrade_goddess
-                pbFieldInfo = new CPBFieldInfo( 1, "upgrade_goddess", false, false, ChGoddess.GetPBMsgInfo(), typeof(ChGoddess), PBBaseType.PB_NONE_MSG, false, false);
+                pbFieldInfo = new CPBFieldInfo( 1, "upgrade_goddess", false, false, ChGoddess.GetPBMsgInfo(), typeof(ChGoddess), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
                 // eated_ids
-                pbFieldInfo = new CPBFieldInfo( 2, "eated_ids", true, true, null, typeof(List<int>), PBBaseType.PB_NONE_VAR, false, false);
+                pbFieldInfo = new CPBFieldInfo( 2, "eated_ids", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -231,7 +231,7 @@ namespace PackGoddess
                 CPBFieldInfo pbFieldInfo;
 
                 // id
-                pbFieldInfo = new CPBFieldInfo( 1, "id", false, false, null, typeof(int), PBBaseType.PB_NONE_VAR, false, false);
+                pbFieldInfo = new CPBFieldInfo( 1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -275,7 +275,7 @@ namespace PackGoddess
                 CPBFieldInfo pbFieldInfo;
 
                 // id
-                pbFieldInfo = new CPBFieldInfo( 1, "id", false, false, null, typeof(int), PBBaseType.PB_NONE_VAR, false, false);
+                pbFieldInfo = new CPBFieldInfo( 1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -319,7 +319,7 @@ namespace PackGoddess
                 CPBFieldInfo pbFieldInfo;
 
                 // arr_ids
-                pbFieldInfo = new CPBFieldInfo( 1, "arr_ids", true, true, null, typeof(List<int>), PBBaseType.PB_NONE_VAR, false, false);
+                pbFieldInfo = new CPBFieldInfo( 1, "arr_ids", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -363,11 +363,11 @@ namespace PackGoddess
                 CPBFieldInfo pbFieldInfo;
 
                 // arr_ids
-                pbFieldInfo = new CPBFieldInfo( 1, "arr_ids", true, true, null, typeof(List<int>), PBBaseType.PB_NONE_VAR, false, false);
+                pbFieldInfo = new CPBFieldInfo( 1, "arr_ids", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
                 // fanhuan_equips
-                pbFieldInfo = new CPBFieldInfo( 2, "fanhuan_equips", false, true, null, typeof(System.Collections.Hashtable), PBBaseType.PB_NONE_VAR, true, false);
+                pbFieldInfo = new CPBFieldInfo( 2, "fanhuan_equips", false, true, null, typeof(System.Collections.Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
                 gs_PBMsgInfo.AddFldInfo(pbFieldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -18,8 +18,8 @@ namespace PackG3v3
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = GameConstString.GetConstString(80086);
-                gs_PBMsgInfo.strMsgName = GameConstString.GetConstString(80300);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(80086);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(80300);
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_G3V3_GET_INFO);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

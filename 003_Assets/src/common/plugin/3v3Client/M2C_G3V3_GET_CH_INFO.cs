@@ -26,22 +26,22 @@ namespace PackG3v3
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = GameConstString.GetConstString(80086);
-                gs_PBMsgInfo.strMsgName = GameConstString.GetConstString(80150);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(80086);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(80150);
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_G3V3_GET_CH_INFO);
-                item = new CPBFieldInfo(1, GameConstString.GetConstString(80194), false, false, null, typeof(uint), 0x10, false, false);
+                item = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(80194), false, false, null, typeof(uint), 0x10, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(2, GameConstString.GetConstString(80208), false, false, null, typeof(uint), 0x10, false, false);
+                item = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(80208), false, false, null, typeof(uint), 0x10, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(3, GameConstString.GetConstString(28096), false, false, null, typeof(uint), 0x10, false, false);
+                item = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(28096), false, false, null, typeof(uint), 0x10, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(4, GameConstString.GetConstString(80226), false, false, null, typeof(uint), 0x10, false, false);
+                item = new CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(80226), false, false, null, typeof(uint), 0x10, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(5, GameConstString.GetConstString(80246), false, false, null, typeof(uint), 0x10, false, false);
+                item = new CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(80246), false, false, null, typeof(uint), 0x10, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(6, GameConstString.GetConstString(29484), false, false, null, typeof(uint), 0x10, false, false);
+                item = new CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(29484), false, false, null, typeof(uint), 0x10, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(7, GameConstString.GetConstString(80274), false, true, null, typeof(int), 12, false, false);
+                item = new CPBFieldInfo(7, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(80274), false, true, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

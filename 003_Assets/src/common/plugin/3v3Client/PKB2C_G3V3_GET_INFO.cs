@@ -21,12 +21,12 @@ namespace PackG3v3
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = GameConstString.GetConstString(80086);
-                gs_PBMsgInfo.strMsgName = GameConstString.GetConstString(80342);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(80086);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(80342);
                 gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_G3V3_GET_INFO);
-                item = new CPBFieldInfo(1, GameConstString.GetConstString(16704), false, false, null, typeof(uint), 0x10, false, false);
+                item = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16704), false, false, null, typeof(uint), 0x10, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(2, GameConstString.GetConstString(80384), false, true, null, typeof(uint), 0x10, false, false);
+                item = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(80384), false, true, null, typeof(uint), 0x10, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -53,7 +53,7 @@ public partial class ObjBehaviour : MonoBehaviour
 		if (Data.aoi_type == 5 && ObjUtils.IsGoldBoxMonster(Data.base_id))
 		{
 			show_fight_ui = false;
-			SceneEffect.PlayPosEffect(StringTable.Instance.Get(428868), Data.pos);
+			SceneEffect.PlayPosEffect(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(428868), Data.pos);
 		}
 		if (show_fight_ui)
 		{
@@ -107,7 +107,7 @@ public partial class ObjBehaviour : MonoBehaviour
 		RoleAppearData role_appear = attacker.Data.appear as RoleAppearData;
 		if (role_appear != null && role_appear.yueqi_level > 0)
 		{
-			BaseApp.simpleEffect.AddEffect(StringTable.Instance.Get(428886), Data.pos, 0f, 2f, null, null, null, false, false);
+			BaseApp.simpleEffect.AddEffect(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(428886), Data.pos, 0f, 2f, null, null, null, false, false);
 		}
 	}
 
@@ -158,11 +158,11 @@ public partial class ObjBehaviour : MonoBehaviour
 				wound_type = BuildDefine.WoundType.BackWays;
 			}
 		}
-		if (wound_type == BuildDefine.WoundType.KnockedUp && obj.ObjAnimUtils.GetWoundAnimFileName(Data.appear.res_id, BuildDefine.WoundType.KnockedUp) != StringTable.Instance.Get(428906))
+		if (wound_type == BuildDefine.WoundType.KnockedUp && obj.ObjAnimUtils.GetWoundAnimFileName(Data.appear.res_id, BuildDefine.WoundType.KnockedUp) != JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(428906))
 		{
 			wound_type = BuildDefine.WoundType.None;
 		}
-		if (wound_type == BuildDefine.WoundType.Down && obj.ObjAnimUtils.GetWoundAnimFileName(Data.appear.res_id, BuildDefine.WoundType.Down) != StringTable.Instance.Get(428926))
+		if (wound_type == BuildDefine.WoundType.Down && obj.ObjAnimUtils.GetWoundAnimFileName(Data.appear.res_id, BuildDefine.WoundType.Down) != JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(428926))
 		{
 			wound_type = BuildDefine.WoundType.None;
 		}
@@ -186,7 +186,7 @@ public partial class ObjBehaviour : MonoBehaviour
 		string anim_name = obj.ObjAnimUtils.GetWoundAnimFileName(Data.appear.res_id, wound_type);
 		if (string.IsNullOrEmpty(anim_name))
 		{
-			anim_name = StringTable.Instance.Get(428952);
+			anim_name = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(428952);
 		}
 		Notice(notice, anim_name);
 		if (_is_in_ground)

@@ -43,9 +43,9 @@ namespace PackDirectionalGift
 				B2C_DIRECTIONAL_GIFT_AWARD.gs_PBMsgInfo.strPkgName = "PackDirectionalGift";
 				B2C_DIRECTIONAL_GIFT_AWARD.gs_PBMsgInfo.strMsgName = "B2C_DIRECTIONAL_GIFT_AWARD";
 				B2C_DIRECTIONAL_GIFT_AWARD.gs_PBMsgInfo.tpCreateMsg = typeof(B2C_DIRECTIONAL_GIFT_AWARD);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "gift_id", false, false, null, typeof(int), FieldDataTypeEnum.Int, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "gift_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				B2C_DIRECTIONAL_GIFT_AWARD.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				CPBFieldInfo cPBFieldInfo2 = new CPBFieldInfo(2, "reward_time", false, false, null, typeof(int), FieldDataTypeEnum.Int, false, false);
+				CPBFieldInfo cPBFieldInfo2 = new CPBFieldInfo(2, "reward_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				B2C_DIRECTIONAL_GIFT_AWARD.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo2);
 				B2C_DIRECTIONAL_GIFT_AWARD.gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -29,7 +29,7 @@ namespace PackDirectionalGift
 				C2B_DIRECTIONAL_GIFT_AWARD.gs_PBMsgInfo.strPkgName = "PackDirectionalGift";
 				C2B_DIRECTIONAL_GIFT_AWARD.gs_PBMsgInfo.strMsgName = "C2B_DIRECTIONAL_GIFT_AWARD";
 				C2B_DIRECTIONAL_GIFT_AWARD.gs_PBMsgInfo.tpCreateMsg = typeof(C2B_DIRECTIONAL_GIFT_AWARD);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "gift_id", false, false, null, typeof(int), FieldDataTypeEnum.Int, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "gift_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				C2B_DIRECTIONAL_GIFT_AWARD.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				C2B_DIRECTIONAL_GIFT_AWARD.gs_PBMsgInfo.AddFldInfoFinished();
 			}

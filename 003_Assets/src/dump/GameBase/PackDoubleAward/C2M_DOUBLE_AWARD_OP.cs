@@ -30,7 +30,7 @@ namespace PackDoubleAward
 				C2M_DOUBLE_AWARD_OP.gs_PBMsgInfo.strPkgName = "PackDoubleAward";
 				C2M_DOUBLE_AWARD_OP.gs_PBMsgInfo.strMsgName = "C2M_DOUBLE_AWARD_OP";
 				C2M_DOUBLE_AWARD_OP.gs_PBMsgInfo.tpCreateMsg = typeof(C2M_DOUBLE_AWARD_OP);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "op_type", false, false, null, typeof(byte), FieldDataTypeEnum.Byte, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "op_type", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				C2M_DOUBLE_AWARD_OP.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				C2M_DOUBLE_AWARD_OP.gs_PBMsgInfo.AddFldInfoFinished();
 			}

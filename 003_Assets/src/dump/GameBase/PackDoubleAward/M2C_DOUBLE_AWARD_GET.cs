@@ -43,9 +43,9 @@ namespace PackDoubleAward
 				M2C_DOUBLE_AWARD_GET.gs_PBMsgInfo.strPkgName = "PackDoubleAward";
 				M2C_DOUBLE_AWARD_GET.gs_PBMsgInfo.strMsgName = "M2C_DOUBLE_AWARD_GET";
 				M2C_DOUBLE_AWARD_GET.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_DOUBLE_AWARD_GET);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), FieldDataTypeEnum.Int, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_DOUBLE_AWARD_GET.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				CPBFieldInfo cPBFieldInfo2 = new CPBFieldInfo(2, "equip_num", false, false, null, typeof(int), FieldDataTypeEnum.Int, false, false);
+				CPBFieldInfo cPBFieldInfo2 = new CPBFieldInfo(2, "equip_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_DOUBLE_AWARD_GET.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo2);
 				M2C_DOUBLE_AWARD_GET.gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -71,13 +71,13 @@ namespace PackDoubleAward
 				M2C_DOUBLE_AWARD_INFO.gs_PBMsgInfo.strPkgName = "PackDoubleAward";
 				M2C_DOUBLE_AWARD_INFO.gs_PBMsgInfo.strMsgName = "M2C_DOUBLE_AWARD_INFO";
 				M2C_DOUBLE_AWARD_INFO.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_DOUBLE_AWARD_INFO);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), FieldDataTypeEnum.Int, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_DOUBLE_AWARD_INFO.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				CPBFieldInfo cPBFieldInfo2 = new CPBFieldInfo(2, "equip_num", false, false, null, typeof(int), FieldDataTypeEnum.Int, false, false);
+				CPBFieldInfo cPBFieldInfo2 = new CPBFieldInfo(2, "equip_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_DOUBLE_AWARD_INFO.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo2);
-				CPBFieldInfo cPBFieldInfo3 = new CPBFieldInfo(3, "award_state", false, false, null, typeof(int), FieldDataTypeEnum.Int, false, false);
+				CPBFieldInfo cPBFieldInfo3 = new CPBFieldInfo(3, "award_state", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_DOUBLE_AWARD_INFO.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo3);
-				CPBFieldInfo cPBFieldInfo4 = new CPBFieldInfo(4, "award_begin_time", false, true, null, typeof(int), FieldDataTypeEnum.Int, false, false);
+				CPBFieldInfo cPBFieldInfo4 = new CPBFieldInfo(4, "award_begin_time", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_DOUBLE_AWARD_INFO.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo4);
 				M2C_DOUBLE_AWARD_INFO.gs_PBMsgInfo.AddFldInfoFinished();
 			}

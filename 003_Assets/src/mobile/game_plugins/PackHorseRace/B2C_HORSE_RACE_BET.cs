@@ -12,11 +12,11 @@ public class B2C_HORSE_RACE_BET : IPBData {
 			gs_PBMsgInfo = new CPBMessageInfo() ;
 			gs_PBMsgInfo.strPkgName = "PackHorseRace" ;
 			gs_PBMsgInfo.strMsgName = "B2C_HORSE_RACE_BET" ;
-			fldInfo = new CPBFieldInfo( 1 , "session_id" , false , false , null , typeof(int) , CPBCType.CUINT32 , false , false ) ;
+			fldInfo = new CPBFieldInfo( 1 , "session_id" , false , false , null , typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32 , false , false ) ;
 			gs_PBMsgInfo.AddFldInfo( fldInfo ) ;
-			fldInfo = new CPBFieldInfo( 2 , "horse_id" , false , false , null , typeof(int) , CPBCType.CUINT32 , false , false ) ;
+			fldInfo = new CPBFieldInfo( 2 , "horse_id" , false , false , null , typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32 , false , false ) ;
 			gs_PBMsgInfo.AddFldInfo( fldInfo ) ;
-			fldInfo = new CPBFieldInfo( 3 , "bet_num" , false , false , null , typeof(int) , CPBCType.CUINT32 , false , false ) ;
+			fldInfo = new CPBFieldInfo( 3 , "bet_num" , false , false , null , typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32 , false , false ) ;
 			gs_PBMsgInfo.AddFldInfo( fldInfo ) ;
 			gs_PBMsgInfo.tpCreateMsg = typeof( B2C_HORSE_RACE_BET ) ;
 			gs_PBMsgInfo.AddFldInfoFinished() ;
@@ -50,7 +50,7 @@ public class B2C_HORSE_RACE_RESULT_HISTORY : IPBData {
 			gs_PBMsgInfo = new CPBMessageInfo() ;
 			gs_PBMsgInfo.strPkgName = "PackHorseRace" ;
 			gs_PBMsgInfo.strMsgName = "B2C_HORSE_RACE_RESULT_HISTORY" ;
-			fldInfo = new CPBFieldInfo( 1 , "data" , true , true , HorseRaceHorseResult.GetPBMsgInfo() , typeof(List<HorseRaceHorseResult>) , CPBCType.CSTRUCT , false , false ) ;
+			fldInfo = new CPBFieldInfo( 1 , "data" , true , true , HorseRaceHorseResult.GetPBMsgInfo() , typeof(List<HorseRaceHorseResult>) , (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE , false , false ) ;
 			gs_PBMsgInfo.AddFldInfo( fldInfo ) ;
 			gs_PBMsgInfo.tpCreateMsg = typeof( B2C_HORSE_RACE_RESULT_HISTORY ) ;
 			gs_PBMsgInfo.AddFldInfoFinished() ;

@@ -116,16 +116,16 @@ namespace mainui
 			string txt = "";
 			if (_show_level)
 			{
-				txt = string.Format(EncryptedStrings.Get(400436), data.level);
+				txt = string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(400436), data.level);
 			}
 			txt += data.nick;
 
-			UnityEngine.UI.Text text = mygui_ext.FindChild<UnityEngine.UI.Text>(go, EncryptedStrings.Get(18962), false, true);
+			UnityEngine.UI.Text text = mygui_ext.FindChild<UnityEngine.UI.Text>(go, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18962), false, true);
 			text.text = txt;
 			UnityEngine.UI.TextStyleId color_id = is_me ? UnityEngine.UI.TextStyleId.ItemUncommon : UnityEngine.UI.TextStyleId.VIP1;
 			text.color = UnityEngine.UI.TextStyleUtils.GetColor(color_id);
 
-			text = mygui_ext.FindChild<UnityEngine.UI.Text>(go, EncryptedStrings.Get(15020), false, true);
+			text = mygui_ext.FindChild<UnityEngine.UI.Text>(go, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(15020), false, true);
 			if (_show_harm)
 			{
 				text.text = FormatHarm(harm);
@@ -141,7 +141,7 @@ namespace mainui
 			{
 				active = !PluginMM.friend.isFriend(data.unique_key);
 			}
-			UnityEngine.UI.Image image = mygui_ext.FindChild<UnityEngine.UI.Image>(go, EncryptedStrings.Get(289726), false, true);
+			UnityEngine.UI.Image image = mygui_ext.FindChild<UnityEngine.UI.Image>(go, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(289726), false, true);
 			image.gameObject.SetActive(active);
 		}
 
@@ -163,7 +163,7 @@ namespace mainui
 			if (harm >= 1000L)
 			{
 				float val = harm / 1000f;
-				result = val.ToString(EncryptedStrings.Get(275598)) + EncryptedStrings.Get(221284);
+				result = val.ToString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(275598)) + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(221284);
 			}
 			else
 			{

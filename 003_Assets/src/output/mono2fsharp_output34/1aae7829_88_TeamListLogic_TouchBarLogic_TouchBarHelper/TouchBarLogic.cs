@@ -54,7 +54,7 @@ namespace mainui
 					StopEffect();
 					if (obj != null)
 					{
-						mygui_ext.SetSprite(_image, EncryptedStrings.Get(398182) + obj.GetSpriteSubId());
+						mygui_ext.SetSprite(_image, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(398182) + obj.GetSpriteSubId());
 						string eft_id = obj.GetEffectId();
 						if (eft_id != null)
 						{

@@ -23,7 +23,7 @@ namespace PackShengcun
                 gs_PBMsgInfo.strPkgName = ((hz)hz.ib7rudf((Int32)(-498617499))).p57jbjf((Int32)(-500154208), (Int32)(-500831400));
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2PKM_SHENGCUN_FIN_ZHANLING);
                 CPBFieldInfo theFldInfo;
-                theFldInfo = new CPBFieldInfo((Int32)1, "id", false, false, null, typeof(Int32), CPBFieldType.CPBTYPE_int32, false, false);
+                theFldInfo = new CPBFieldInfo((Int32)1, "id", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(theFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

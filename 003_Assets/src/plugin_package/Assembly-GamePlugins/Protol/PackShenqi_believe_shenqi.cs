@@ -24,9 +24,9 @@ namespace PackShenqi
                 gs_PBMsgInfo.strPkgName = ((hz)hz.ib7rudf((Int32)(-330255531))).p57jbjf((Int32)(-331399644), (Int32)(-330189456));
                 gs_PBMsgInfo.tpCreateMsg = typeof(believe_shenqi);
                 CPBFieldInfo theFldInfo;
-                theFldInfo = new CPBFieldInfo((Int32)1, "believe_sort_id", false, false, null, typeof(Int32), CPBFieldType.CPBTYPE_int32, false, false);
+                theFldInfo = new CPBFieldInfo((Int32)1, "believe_sort_id", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(theFldInfo);
-                theFldInfo = new CPBFieldInfo((Int32)2, "shenqis", true, true, one_shenqi.GetPBMsgInfo(), typeof(List<one_shenqi>), CPBFieldType.CPBTYPE_IPBDATA, false, false);
+                theFldInfo = new CPBFieldInfo((Int32)2, "shenqis", true, true, one_shenqi.GetPBMsgInfo(), typeof(List<one_shenqi>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(theFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -24,15 +24,15 @@ namespace PackShenqi
                 gs_PBMsgInfo.strPkgName = ((hz)hz.ib7rudf((Int32)(-330197335))).p57jbjf((Int32)(-331263720), (Int32)(-331008168));
                 gs_PBMsgInfo.tpCreateMsg = typeof(one_shenqi);
                 CPBFieldInfo theFldInfo;
-                theFldInfo = new CPBFieldInfo((Int32)1, "ns_pos", false, false, null, typeof(Int32), CPBFieldType.CPBTYPE_int32, false, false);
+                theFldInfo = new CPBFieldInfo((Int32)1, "ns_pos", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(theFldInfo);
-                theFldInfo = new CPBFieldInfo((Int32)2, "equip_id", false, true, null, typeof(Int32), CPBFieldType.CPBTYPE_int32, false, false);
+                theFldInfo = new CPBFieldInfo((Int32)2, "equip_id", false, true, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(theFldInfo);
-                theFldInfo = new CPBFieldInfo((Int32)3, "xilians", true, true, xilian.GetPBMsgInfo(), typeof(List<xilian>), CPBFieldType.CPBTYPE_IPBDATA, false, false);
+                theFldInfo = new CPBFieldInfo((Int32)3, "xilians", true, true, xilian.GetPBMsgInfo(), typeof(List<xilian>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(theFldInfo);
-                theFldInfo = new CPBFieldInfo((Int32)5, "rongtie", false, false, null, typeof(Int32), CPBFieldType.CPBTYPE_int32, false, false);
+                theFldInfo = new CPBFieldInfo((Int32)5, "rongtie", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(theFldInfo);
-                theFldInfo = new CPBFieldInfo((Int32)6, "last_num", false, true, null, typeof(Int32), CPBFieldType.CPBTYPE_int32, false, false);
+                theFldInfo = new CPBFieldInfo((Int32)6, "last_num", false, true, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(theFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

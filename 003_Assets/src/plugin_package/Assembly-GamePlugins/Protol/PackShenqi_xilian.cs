@@ -23,11 +23,11 @@ namespace PackShenqi
                 gs_PBMsgInfo.strPkgName = ((hz)hz.ib7rudf((Int32)(-330582520))).p57jbjf((Int32)(-329038736), (Int32)(-330270472));
                 gs_PBMsgInfo.tpCreateMsg = typeof(xilian);
                 CPBFieldInfo theFldInfo;
-                theFldInfo = new CPBFieldInfo((Int32)1, "id", false, false, null, typeof(Int32), CPBFieldType.CPBTYPE_int32, false, false);
+                theFldInfo = new CPBFieldInfo((Int32)1, "id", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(theFldInfo);
-                theFldInfo = new CPBFieldInfo((Int32)2, "value", false, false, null, typeof(Int32), CPBFieldType.CPBTYPE_int32, false, false);
+                theFldInfo = new CPBFieldInfo((Int32)2, "value", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(theFldInfo);
-                theFldInfo = new CPBFieldInfo((Int32)3, "chaos_value", false, true, null, typeof(Int32), CPBFieldType.CPBTYPE_int32, false, false);
+                theFldInfo = new CPBFieldInfo((Int32)3, "chaos_value", false, true, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(theFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -26,10 +26,10 @@ namespace PackScorePopup
 				CPBFieldInfo	info;
 
 
-                info = new CPBFieldInfo(1, "options", false, false, null, typeof(int), ePBDataType.INT32, false, false);
+                info = new CPBFieldInfo(1, "options", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
 
-                info = new CPBFieldInfo(2, "node", false, false, null, typeof(int), ePBDataType.INT32, false, false);
+                info = new CPBFieldInfo(2, "node", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
 
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -28,16 +28,16 @@ namespace PackSceneBuffer
 				CPBFieldInfo	info;
 
 
-                info = new CPBFieldInfo(1, "scene_buffer_id", false, false, null, typeof(int), ePBDataType.INT32, false, false);
+                info = new CPBFieldInfo(1, "scene_buffer_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
 
-                info = new CPBFieldInfo(2, "targeter_aoi_id", false, false, null, typeof(int), ePBDataType.INT32, false, false);
+                info = new CPBFieldInfo(2, "targeter_aoi_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
 
-                info = new CPBFieldInfo(3, "token", false, true, null, typeof(string), ePBDataType.STRING, false, false);
+                info = new CPBFieldInfo(3, "token", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
 
-                info = new CPBFieldInfo(4, "buy_num", false, true, null, typeof(int), ePBDataType.INT32, false, false);
+                info = new CPBFieldInfo(4, "buy_num", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
 
 				gs_PBMsgInfo.AddFldInfoFinished();

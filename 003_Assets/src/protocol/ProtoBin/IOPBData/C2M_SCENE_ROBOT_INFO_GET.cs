@@ -25,7 +25,7 @@ namespace PackSceneRobot
 				CPBFieldInfo	info;
 
 
-                info = new CPBFieldInfo(1, "aoi_id", false, false, null, typeof(int), ePBDataType.INT32, false, false);
+                info = new CPBFieldInfo(1, "aoi_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
 
 				gs_PBMsgInfo.AddFldInfoFinished();

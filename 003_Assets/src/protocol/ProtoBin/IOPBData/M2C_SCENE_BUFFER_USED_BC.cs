@@ -27,13 +27,13 @@ namespace PackSceneBuffer
 				CPBFieldInfo	info;
 
 
-                info = new CPBFieldInfo(1, "scene_buffer_id", false, false, null, typeof(int), ePBDataType.INT32, false, false);
+                info = new CPBFieldInfo(1, "scene_buffer_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
 
-                info = new CPBFieldInfo(2, "targeter_aoi_id", false, false, null, typeof(int), ePBDataType.INT32, false, false);
+                info = new CPBFieldInfo(2, "targeter_aoi_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
 
-                info = new CPBFieldInfo(3, "gcid", false, false, null, typeof(long), ePBDataType.INT64, false, false);
+                info = new CPBFieldInfo(3, "gcid", false, false, null, typeof(long), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
 
 				gs_PBMsgInfo.AddFldInfoFinished();

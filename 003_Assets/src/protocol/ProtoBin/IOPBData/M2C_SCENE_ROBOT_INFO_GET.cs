@@ -34,13 +34,13 @@ namespace PackSceneRobot
 				CPBFieldInfo	info;
 
 
-                info = new CPBFieldInfo(1, "aoi_id", false, false, null, typeof(int), ePBDataType.INT32, false, false);
+                info = new CPBFieldInfo(1, "aoi_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
 
-                info = new CPBFieldInfo(2, "parent_aoi_id", false, false, null, typeof(int), ePBDataType.INT32, false, false);
+                info = new CPBFieldInfo(2, "parent_aoi_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
 
-                info = new CPBFieldInfo(3, "client_fight_attribs", false, false, PackArena.ChArenaDetail.GetPBMsgInfo(), typeof(PackArena.ChArenaDetail), ePBDataType.MESSAGE, false, false);
+                info = new CPBFieldInfo(3, "client_fight_attribs", false, false, PackArena.ChArenaDetail.GetPBMsgInfo(), typeof(PackArena.ChArenaDetail), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
 
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -27,12 +27,12 @@ namespace PackGangBattleChusai
 				gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_GANG_CHUSAI_FINISH);
 
 				{
-					CPBFieldInfo field = new CPBFieldInfo(1, "win_camp", false, false, null, typeof(uint), PBFieldType.eUInt32, false, false);
+					CPBFieldInfo field = new CPBFieldInfo(1, "win_camp", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(field);
 				}
 
 				{
-					CPBFieldInfo field = new CPBFieldInfo(2, "camps", true, true, camp_result.GetPBMsgInfo(), typeof(List<camp_result>), PBFieldType.eMessage, false, false);
+					CPBFieldInfo field = new CPBFieldInfo(2, "camps", true, true, camp_result.GetPBMsgInfo(), typeof(List<camp_result>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 					gs_PBMsgInfo.AddFldInfo(field);
 				}
 

@@ -27,17 +27,17 @@ namespace PackGangBattleJuesai
 				gs_PBMsgInfo.tpCreateMsg = typeof(camp_info);
 
 				{
-					CPBFieldInfo field = new CPBFieldInfo(1, "camp", false, false, null, typeof(uint), PBFieldType.eUInt32, false, false);
+					CPBFieldInfo field = new CPBFieldInfo(1, "camp", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(field);
 				}
 
 				{
-					CPBFieldInfo field = new CPBFieldInfo(2, "gang_id", false, false, null, typeof(uint), PBFieldType.eUInt32, false, false);
+					CPBFieldInfo field = new CPBFieldInfo(2, "gang_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(field);
 				}
 
 				{
-					CPBFieldInfo field = new CPBFieldInfo(3, "gang_title", false, false, null, typeof(string), PBFieldType.eString, false, false);
+					CPBFieldInfo field = new CPBFieldInfo(3, "gang_title", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 					gs_PBMsgInfo.AddFldInfo(field);
 				}
 

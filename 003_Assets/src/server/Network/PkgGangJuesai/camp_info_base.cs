@@ -26,12 +26,12 @@ namespace PackGangBattleJuesai
 				gs_PBMsgInfo.tpCreateMsg = typeof(camp_info_base);
 
 				{
-					CPBFieldInfo field = new CPBFieldInfo(1, "camp", false, false, null, typeof(uint), PBFieldType.eUInt32, false, false);
+					CPBFieldInfo field = new CPBFieldInfo(1, "camp", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(field);
 				}
 
 				{
-					CPBFieldInfo field = new CPBFieldInfo(2, "score", false, false, null, typeof(uint), PBFieldType.eUInt32, false, false);
+					CPBFieldInfo field = new CPBFieldInfo(2, "score", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 					gs_PBMsgInfo.AddFldInfo(field);
 				}
 

@@ -20,8 +20,7 @@ namespace PackUndercroft
                         false,//bRepeated
                         false,//bPacked
                         null,//pb_sub_msg
-                        typeof(bool),//tpField
-                        PBBase.enumPBDataType.Bool,//enumPBDataType
+                        typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,//enumPBDataType
                         false,//bToCS
                         false//bToLua
                      );

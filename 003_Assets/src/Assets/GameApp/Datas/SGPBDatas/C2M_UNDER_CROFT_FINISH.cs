@@ -20,8 +20,7 @@ namespace PackUndercroft
                         false,//bRepeated
                         false,//bPacked
                         null,//pb_sub_msg
-                        typeof(bool),//tpField
-                        PBBase.enumPBDataType.Bool,//enumPBDataType
+                        typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,//enumPBDataType
                         false,//bToCS
                         false//bToLua
                      );
@@ -33,8 +32,7 @@ namespace PackUndercroft
                         false,//bRepeated
                         true,//bPacked
                         null,//pb_sub_msg
-                        typeof(string),//tpField
-                        PBBase.enumPBDataType.String,//enumPBDataType
+                        typeof(string),(int)PBBase.PBMSG_DATATYPE.PBDT_STRING,//enumPBDataType
                         false,//bToCS
                         false//bToLua
                      );
@@ -46,8 +44,7 @@ namespace PackUndercroft
                         false,//bRepeated
                         true,//bPacked
                         null,//pb_sub_msg
-                        typeof(bool),//tpField
-                        PBBase.enumPBDataType.Bool,//enumPBDataType
+                        typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,//enumPBDataType
                         false,//bToCS
                         false//bToLua
                      );

@@ -20,8 +20,7 @@ namespace PackUndercroft
                         false,//bRepeated
                         false,//bPacked
                         null,//pb_sub_msg
-                        typeof(bool),//tpField
-                        PBBase.enumPBDataType.Bool,//enumPBDataType
+                        typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,//enumPBDataType
                         false,//bToCS
                         false//bToLua
                      );
@@ -33,8 +32,7 @@ namespace PackUndercroft
                         false,//bRepeated
                         false,//bPacked
                         undercroft_cls.GetPBMsgInfo(),//pb_sub_msg
-                        typeof(undercroft_cls),//tpField
-                        PBBase.enumPBDataType.CPBMessage,//enumPBDataType
+                        typeof(undercroft_cls),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,//enumPBDataType
                         false,//bToCS
                         false//bToLua
                      );
@@ -46,8 +44,7 @@ namespace PackUndercroft
                         false,//bRepeated
                         false,//bPacked
                         null,//pb_sub_msg
-                        typeof(int),//tpField
-                        PBBase.enumPBDataType.UInt32,//enumPBDataType
+                        typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,//enumPBDataType
                         false,//bToCS
                         false//bToLua
                      );
@@ -59,8 +56,7 @@ namespace PackUndercroft
                         false,//bRepeated
                         true,//bPacked
                         null,//pb_sub_msg
-                        typeof(bool),//tpField
-                        PBBase.enumPBDataType.Bool,//enumPBDataType
+                        typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,//enumPBDataType
                         false,//bToCS
                         false//bToLua
                      );

@@ -20,8 +20,7 @@ namespace PackUndercroft
                         false,//bRepeated
                         false,//bPacked
                         undercroft_cls.GetPBMsgInfo(),//pb_sub_msg
-                        typeof(undercroft_cls),//tpField
-                        PBBase.enumPBDataType.CPBMessage,//enumPBDataType
+                        typeof(undercroft_cls),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,//enumPBDataType
                         false,//bToCS
                         false//bToLua
                      );

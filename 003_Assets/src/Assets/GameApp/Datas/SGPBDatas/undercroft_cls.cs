@@ -20,8 +20,7 @@ namespace PackUndercroft
                         false,//bRepeated
                         false,//bPacked
                         null,//pb_sub_msg
-                        typeof(int),//tpField
-                        PBBase.enumPBDataType.UInt32,//enumPBDataType
+                        typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,//enumPBDataType
                         false,//bToCS
                         false//bToLua
                      );
@@ -33,8 +32,7 @@ namespace PackUndercroft
                         false,//bRepeated
                         false,//bPacked
                         null,//pb_sub_msg
-                        typeof(int),//tpField
-                        PBBase.enumPBDataType.UInt32,//enumPBDataType
+                        typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,//enumPBDataType
                         false,//bToCS
                         false//bToLua
                      );
@@ -46,8 +44,7 @@ namespace PackUndercroft
                         false,//bRepeated
                         false,//bPacked
                         null,//pb_sub_msg
-                        typeof(int),//tpField
-                        PBBase.enumPBDataType.UInt32,//enumPBDataType
+                        typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,//enumPBDataType
                         false,//bToCS
                         false//bToLua
                      );
@@ -59,8 +56,7 @@ namespace PackUndercroft
                         false,//bRepeated
                         false,//bPacked
                         null,//pb_sub_msg
-                        typeof(int),//tpField
-                        PBBase.enumPBDataType.UInt32,//enumPBDataType
+                        typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,//enumPBDataType
                         false,//bToCS
                         false//bToLua
                      );
@@ -72,8 +68,7 @@ namespace PackUndercroft
                         false,//bRepeated
                         false,//bPacked
                         null,//pb_sub_msg
-                        typeof(int),//tpField
-                        PBBase.enumPBDataType.UInt32,//enumPBDataType
+                        typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,//enumPBDataType
                         false,//bToCS
                         false//bToLua
                      );

@@ -22,7 +22,7 @@ public static CPBMessageInfo GetPBMsgInfo()
 				gs_PBMsgInfo.strPkgName = "PackCharacter";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackCharacter.C2B_CHARACTER_BIANXING);
 				gs_PBMsgInfo.strMsgName = "PackCharacter.C2B_CHARACTER_BIANXING";
-				CPBFieldInfo cPBFieldInfo_0 = new CPBFieldInfo(1, "gender", false, false, null, typeof(System.Int32), CPBTypeCluster.Type_int32, false, false);
+				CPBFieldInfo cPBFieldInfo_0 = new CPBFieldInfo(1, "gender", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo_0);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -54,7 +54,7 @@ public static CPBMessageInfo GetPBMsgInfo()
 				gs_PBMsgInfo.strPkgName = "PackCharacter";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackCharacter.B2C_CHARACTER_BIANXING);
 				gs_PBMsgInfo.strMsgName = "PackCharacter.B2C_CHARACTER_BIANXING";
-				CPBFieldInfo cPBFieldInfo_0 = new CPBFieldInfo(1, "gender", false, false, null, typeof(System.Int32), CPBTypeCluster.Type_int32, false, false);
+				CPBFieldInfo cPBFieldInfo_0 = new CPBFieldInfo(1, "gender", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo_0);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -86,7 +86,7 @@ public static CPBMessageInfo GetPBMsgInfo()
 				gs_PBMsgInfo.strPkgName = "PackCharacter";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackCharacter.C2M_CHARACTER_REPLACE_HEADPORTRAIT);
 				gs_PBMsgInfo.strMsgName = "PackCharacter.C2M_CHARACTER_REPLACE_HEADPORTRAIT";
-				CPBFieldInfo cPBFieldInfo_0 = new CPBFieldInfo(1, "head_id", false, false, null, typeof(System.Int32), CPBTypeCluster.Type_int32, false, false);
+				CPBFieldInfo cPBFieldInfo_0 = new CPBFieldInfo(1, "head_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo_0);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -118,7 +118,7 @@ public static CPBMessageInfo GetPBMsgInfo()
 				gs_PBMsgInfo.strPkgName = "PackCharacter";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackCharacter.M2C_CHARACTER_REPLACE_HEADPORTRAIT);
 				gs_PBMsgInfo.strMsgName = "PackCharacter.M2C_CHARACTER_REPLACE_HEADPORTRAIT";
-				CPBFieldInfo cPBFieldInfo_0 = new CPBFieldInfo(1, "head_id", false, false, null, typeof(System.Int32), CPBTypeCluster.Type_int32, false, false);
+				CPBFieldInfo cPBFieldInfo_0 = new CPBFieldInfo(1, "head_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo_0);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -173,9 +173,9 @@ public static CPBMessageInfo GetPBMsgInfo()
 				gs_PBMsgInfo.strPkgName = "PackCharacter";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackCharacter.M2C_CHARACTER_HEAD_ID_LIST);
 				gs_PBMsgInfo.strMsgName = "PackCharacter.M2C_CHARACTER_HEAD_ID_LIST";
-				CPBFieldInfo cPBFieldInfo_0 = new CPBFieldInfo(1, "head_id_list", true, true, null, typeof(System.Collections.Generic.List<int>), CPBTypeCluster.Type_int32, false, false);
+				CPBFieldInfo cPBFieldInfo_0 = new CPBFieldInfo(1, "head_id_list", true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo_0);
-				CPBFieldInfo cPBFieldInfo_1 = new CPBFieldInfo(2, "head_frame_id_list", true, true, null, typeof(System.Collections.Generic.List<int>), CPBTypeCluster.Type_int32, false, false);
+				CPBFieldInfo cPBFieldInfo_1 = new CPBFieldInfo(2, "head_frame_id_list", true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo_1);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -214,7 +214,7 @@ public static CPBMessageInfo GetPBMsgInfo()
 				gs_PBMsgInfo.strPkgName = "PackCharacter";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackCharacter.C2M_CHARACTER_REPLACE_HEADPORTRAIT_FRAME);
 				gs_PBMsgInfo.strMsgName = "PackCharacter.C2M_CHARACTER_REPLACE_HEADPORTRAIT_FRAME";
-				CPBFieldInfo cPBFieldInfo_0 = new CPBFieldInfo(1, "head_frame_id", false, false, null, typeof(System.Int32), CPBTypeCluster.Type_int32, false, false);
+				CPBFieldInfo cPBFieldInfo_0 = new CPBFieldInfo(1, "head_frame_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo_0);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -246,7 +246,7 @@ public static CPBMessageInfo GetPBMsgInfo()
 				gs_PBMsgInfo.strPkgName = "PackCharacter";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackCharacter.M2C_CHARACTER_REPLACE_HEADPORTRAIT_FRAME);
 				gs_PBMsgInfo.strMsgName = "PackCharacter.M2C_CHARACTER_REPLACE_HEADPORTRAIT_FRAME";
-				CPBFieldInfo cPBFieldInfo_0 = new CPBFieldInfo(1, "head_frame_id", false, false, null, typeof(System.Int32), CPBTypeCluster.Type_int32, false, false);
+				CPBFieldInfo cPBFieldInfo_0 = new CPBFieldInfo(1, "head_frame_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo_0);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -24,8 +24,8 @@ namespace PackChat
 				gs_PBMsgInfo.strPkgName = "Chat";
 				gs_PBMsgInfo.strMsgName = "B2C_QUERY_BAN_STATUS";
 				gs_PBMsgInfo.tpCreateMsg = typeof(B2C_QUERY_BAN_STATUS);
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "id", isRequire: false, isPublic: false, null, typeof(uint), 16, isArray: false, isRepeat: false));
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, "bBanTalk", isRequire: false, isPublic: false, null, typeof(bool), 17, isArray: false, isRepeat: false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "id", false, false, null, typeof(uint), 16, false, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, "bBanTalk", false, false, null, typeof(bool), 17, false, false));
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			return gs_PBMsgInfo;

@@ -23,7 +23,7 @@ namespace PackChat
 				gs_PBMsgInfo.strPkgName = "Chat";
 				gs_PBMsgInfo.strMsgName = "C2B_QUERY_BAN_STATUS";
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2B_QUERY_BAN_STATUS);
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "id", isRequire: false, isPublic: false, null, typeof(uint), 16, isArray: false, isRepeat: false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "id", false, false, null, typeof(uint), 16, false, false));
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			return gs_PBMsgInfo;

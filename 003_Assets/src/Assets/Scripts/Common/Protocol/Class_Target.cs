@@ -15,7 +15,7 @@ namespace PackTarget
                 gs_PBMsgInfo.strPkgName = "PackTarget";
                 gs_PBMsgInfo.strMsgName = "M2C_TARGET_ACHIVE_NEW";
                 {
-                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "achieve_id", false, false, null, typeof (Int32), EPBFieldType.EFT_NormalInt32, false, false);
+                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "achieve_id", false, false, null, typeof (Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(tmpFldInfo);                }
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -54,7 +54,7 @@ namespace PackTarget
                 gs_PBMsgInfo.strPkgName = "PackTarget";
                 gs_PBMsgInfo.strMsgName = "C2M_TARGET_ACHIVE_TO_GOOGLE_SUC";
                 {
-                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "achieve_id", false, false, null, typeof (Int32), EPBFieldType.EFT_NormalInt32, false, false);
+                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "achieve_id", false, false, null, typeof (Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(tmpFldInfo);                }
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -93,13 +93,13 @@ namespace PackTarget
                 gs_PBMsgInfo.strPkgName = "PackTarget";
                 gs_PBMsgInfo.strMsgName = "passport_target";
                 {
-                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof (Int32), EPBFieldType.EFT_NormalInt32, false, false);
+                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof (Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(tmpFldInfo);                }
                 {
-                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(2, "score", false, false, null, typeof (Int32), EPBFieldType.EFT_NormalInt32, false, false);
+                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(2, "score", false, false, null, typeof (Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(tmpFldInfo);                }
                 {
-                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(3, "status", false, false, null, typeof (Int32), EPBFieldType.EFT_NormalInt32, false, false);
+                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(3, "status", false, false, null, typeof (Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(tmpFldInfo);                }
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -162,13 +162,13 @@ namespace PackTarget
                 gs_PBMsgInfo.strPkgName = "PackTarget";
                 gs_PBMsgInfo.strMsgName = "M2C_PASSPORT_TARGET_INFO";
                 {
-                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "passport_targets", true, true, passport_target.GetPBMsgInfo(), typeof (List<passport_target>), EPBFieldType.EFT_Msg, false, false);
+                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "passport_targets", true, true, passport_target.GetPBMsgInfo(), typeof (List<passport_target>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                     gs_PBMsgInfo.AddFldInfo(tmpFldInfo);                }
                 {
-                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(2, "passport_num", false, false, null, typeof (Int32), EPBFieldType.EFT_NormalInt32, false, false);
+                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(2, "passport_num", false, false, null, typeof (Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(tmpFldInfo);                }
                 {
-                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(3, "next_targets", true, true, passport_target.GetPBMsgInfo(), typeof (List<passport_target>), EPBFieldType.EFT_Msg, false, false);
+                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(3, "next_targets", true, true, passport_target.GetPBMsgInfo(), typeof (List<passport_target>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                     gs_PBMsgInfo.AddFldInfo(tmpFldInfo);                }
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -231,7 +231,7 @@ namespace PackTarget
                 gs_PBMsgInfo.strPkgName = "PackTarget";
                 gs_PBMsgInfo.strMsgName = "M2C_PASSPORT_TARGET_INFO_UPDATE";
                 {
-                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "update_passport", false, true, passport_target.GetPBMsgInfo(), typeof (passport_target), EPBFieldType.EFT_Msg, false, false);
+                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "update_passport", false, true, passport_target.GetPBMsgInfo(), typeof (passport_target), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                     gs_PBMsgInfo.AddFldInfo(tmpFldInfo);                }
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -270,7 +270,7 @@ namespace PackTarget
                 gs_PBMsgInfo.strPkgName = "PackTarget";
                 gs_PBMsgInfo.strMsgName = "C2M_PASSPORT_TARGET_REWARD";
                 {
-                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof (Int32), EPBFieldType.EFT_NormalInt32, false, false);
+                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof (Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(tmpFldInfo);                }
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -309,7 +309,7 @@ namespace PackTarget
                 gs_PBMsgInfo.strPkgName = "PackTarget";
                 gs_PBMsgInfo.strMsgName = "M2C_PASSPORT_TARGET_REWARD";
                 {
-                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof (Int32), EPBFieldType.EFT_NormalInt32, false, false);
+                    CPBFieldInfo tmpFldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof (Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(tmpFldInfo);                }
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -14,7 +14,7 @@ public class B2B_ALL_CHAT_PIGEON:PBBase.IPBData
       gs_PBMsgInfo.strPkgName = "PackChat";
       gs_PBMsgInfo.tpCreateMsg = typeof(PackChat.B2B_ALL_CHAT_PIGEON);
       PBBase.CPBFieldInfo tmpFldInfo;
-      tmpFldInfo = new PBBase.CPBFieldInfo(1, "b2cChat", false, false, B2C_CHAT.GetPBMsgInfo(), typeof(B2C_CHAT), PBBase.ECPBFType.Packet, false, false);
+      tmpFldInfo = new PBBase.CPBFieldInfo(1, "b2cChat", false, false, B2C_CHAT.GetPBMsgInfo(), typeof(B2C_CHAT), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
       gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
       gs_PBMsgInfo.AddFldInfoFinished();
     }

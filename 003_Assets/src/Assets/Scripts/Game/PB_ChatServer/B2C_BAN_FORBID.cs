@@ -14,19 +14,19 @@ public class B2C_BAN_FORBID:PBBase.IPBData
       gs_PBMsgInfo.strPkgName = "PackChat";
       gs_PBMsgInfo.tpCreateMsg = typeof(PackChat.B2C_BAN_FORBID);
       PBBase.CPBFieldInfo tmpFldInfo;
-      tmpFldInfo = new PBBase.CPBFieldInfo(1, "gcid", false, false, null, typeof(ulong), PBBase.ECPBFType.UInt64, false, false);
+      tmpFldInfo = new PBBase.CPBFieldInfo(1, "gcid", false, false, null, typeof(ulong), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
       gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
-      tmpFldInfo = new PBBase.CPBFieldInfo(2, "killTitle", false, false, null, typeof(uint), PBBase.ECPBFType.UInt32, false, false);
+      tmpFldInfo = new PBBase.CPBFieldInfo(2, "killTitle", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
       gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
-      tmpFldInfo = new PBBase.CPBFieldInfo(3, "nick", false, false, null, typeof(string), PBBase.ECPBFType.String, false, false);
+      tmpFldInfo = new PBBase.CPBFieldInfo(3, "nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
       gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
-      tmpFldInfo = new PBBase.CPBFieldInfo(4, "forbid_nick", false, false, null, typeof(string), PBBase.ECPBFType.String, false, false);
+      tmpFldInfo = new PBBase.CPBFieldInfo(4, "forbid_nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
       gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
-      tmpFldInfo = new PBBase.CPBFieldInfo(5, "forbid_cid", false, false, null, typeof(uint), PBBase.ECPBFType.UInt32, false, false);
+      tmpFldInfo = new PBBase.CPBFieldInfo(5, "forbid_cid", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
       gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
-      tmpFldInfo = new PBBase.CPBFieldInfo(6, "hours", false, false, null, typeof(uint), PBBase.ECPBFType.UInt32, false, false);
+      tmpFldInfo = new PBBase.CPBFieldInfo(6, "hours", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
       gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
-      tmpFldInfo = new PBBase.CPBFieldInfo(7, "ban_op", false, false, null, typeof(uint), PBBase.ECPBFType.UInt32, false, false);
+      tmpFldInfo = new PBBase.CPBFieldInfo(7, "ban_op", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
       gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
       gs_PBMsgInfo.AddFldInfoFinished();
     }

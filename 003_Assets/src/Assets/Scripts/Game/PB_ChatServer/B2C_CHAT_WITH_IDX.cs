@@ -15,9 +15,9 @@ public class B2C_CHAT_WITH_IDX:PBBase.IPBData
       gs_PBMsgInfo.strPkgName = "PackChat";
       gs_PBMsgInfo.tpCreateMsg = typeof(PackChat.B2C_CHAT_WITH_IDX);
       PBBase.CPBFieldInfo tmpFldInfo;
-      tmpFldInfo = new PBBase.CPBFieldInfo(1, "chat", false, false, B2C_CHAT.GetPBMsgInfo(), typeof(B2C_CHAT), PBBase.ECPBFType.Packet, false, false);
+      tmpFldInfo = new PBBase.CPBFieldInfo(1, "chat", false, false, B2C_CHAT.GetPBMsgInfo(), typeof(B2C_CHAT), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
       gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
-      tmpFldInfo = new PBBase.CPBFieldInfo(2, "idx", false, false, null, typeof(ulong), PBBase.ECPBFType.UInt64, false, false);
+      tmpFldInfo = new PBBase.CPBFieldInfo(2, "idx", false, false, null, typeof(ulong), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
       gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
       gs_PBMsgInfo.AddFldInfoFinished();
     }

@@ -14,7 +14,7 @@ public class B2C_QUERY_LAST_MSGS:PBBase.IPBData
       gs_PBMsgInfo.strPkgName = "PackChat";
       gs_PBMsgInfo.tpCreateMsg = typeof(PackChat.B2C_QUERY_LAST_MSGS);
       PBBase.CPBFieldInfo tmpFldInfo;
-      tmpFldInfo = new PBBase.CPBFieldInfo(1, "lastChatMsgList", true, true, B2C_CHAT_WITH_IDX.GetPBMsgInfo(), typeof(List<B2C_CHAT_WITH_IDX>), PBBase.ECPBFType.Packet, false, false);
+      tmpFldInfo = new PBBase.CPBFieldInfo(1, "lastChatMsgList", true, true, B2C_CHAT_WITH_IDX.GetPBMsgInfo(), typeof(List<B2C_CHAT_WITH_IDX>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
       gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
       gs_PBMsgInfo.AddFldInfoFinished();
     }

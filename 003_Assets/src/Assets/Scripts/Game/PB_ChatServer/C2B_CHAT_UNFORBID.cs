@@ -14,7 +14,7 @@ public class C2B_CHAT_UNFORBID:PBBase.IPBData
       gs_PBMsgInfo.strPkgName = "PackChat";
       gs_PBMsgInfo.tpCreateMsg = typeof(PackChat.C2B_CHAT_UNFORBID);
       PBBase.CPBFieldInfo tmpFldInfo;
-      tmpFldInfo = new PBBase.CPBFieldInfo(1, "forbid_cid", false, false, null, typeof(uint), PBBase.ECPBFType.UInt32, false, false);
+      tmpFldInfo = new PBBase.CPBFieldInfo(1, "forbid_cid", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
       gs_PBMsgInfo.AddFldInfo(tmpFldInfo);
       gs_PBMsgInfo.AddFldInfoFinished();
     }

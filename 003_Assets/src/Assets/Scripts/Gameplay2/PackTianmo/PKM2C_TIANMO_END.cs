@@ -19,9 +19,9 @@ namespace PackTianmo
 						gs_PBMsgInfo.strPkgName = "PackTianmo";
 						gs_PBMsgInfo.tpCreateMsg = typeof(PackTianmo.PKM2C_TIANMO_END);
 						PBBase.CPBFieldInfo fInfo = null;
-						fInfo = new PBBase.CPBFieldInfo(1, "kill_boss_gcid", false, false, null, typeof(Int64), PENCODER_FIELDTYPE.EFT_UINT64, false, false);
+						fInfo = new PBBase.CPBFieldInfo(1, "kill_boss_gcid", false, false, null, typeof(Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
 						gs_PBMsgInfo.AddFldInfo(fInfo);
-						fInfo = new PBBase.CPBFieldInfo(2, "killer_nick", false, true, null, typeof(string), PENCODER_FIELDTYPE.EFT_STRING, false, false);
+						fInfo = new PBBase.CPBFieldInfo(2, "killer_nick", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 						gs_PBMsgInfo.AddFldInfo(fInfo);
 					}
 					;

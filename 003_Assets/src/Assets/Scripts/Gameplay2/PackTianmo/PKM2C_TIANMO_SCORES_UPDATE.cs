@@ -18,7 +18,7 @@ namespace PackTianmo
 						gs_PBMsgInfo.strPkgName = "PackTianmo";
 						gs_PBMsgInfo.tpCreateMsg = typeof(PackTianmo.PKM2C_TIANMO_SCORES_UPDATE);
 						PBBase.CPBFieldInfo fInfo = null;
-						fInfo = new PBBase.CPBFieldInfo(1, "team_scores", true, true, TeamScore.GetPBMsgInfo(), typeof(List<TeamScore>), PENCODER_FIELDTYPE.EFT_CUSTOM, false, false);
+						fInfo = new PBBase.CPBFieldInfo(1, "team_scores", true, true, TeamScore.GetPBMsgInfo(), typeof(List<TeamScore>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 						gs_PBMsgInfo.AddFldInfo(fInfo);
 					}
 					;

@@ -20,11 +20,11 @@ namespace PackTianmo
 						gs_PBMsgInfo.strPkgName = "PackTianmo";
 						gs_PBMsgInfo.tpCreateMsg = typeof(PackTianmo.TeamScore);
 						PBBase.CPBFieldInfo fInfo = null;
-						fInfo = new PBBase.CPBFieldInfo(1, "team_id", false, false, null, typeof(int), PENCODER_FIELDTYPE.EFT_INT32, false, false);
+						fInfo = new PBBase.CPBFieldInfo(1, "team_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(fInfo);
-						fInfo = new PBBase.CPBFieldInfo(2, "lay", false, false, null, typeof(byte), PENCODER_FIELDTYPE.EFT_UINT8, false, false);
+						fInfo = new PBBase.CPBFieldInfo(2, "lay", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 						gs_PBMsgInfo.AddFldInfo(fInfo);
-						fInfo = new PBBase.CPBFieldInfo(3, "score", false, false, null, typeof(byte), PENCODER_FIELDTYPE.EFT_UINT8, false, false);
+						fInfo = new PBBase.CPBFieldInfo(3, "score", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 						gs_PBMsgInfo.AddFldInfo(fInfo);
 					}
 					;

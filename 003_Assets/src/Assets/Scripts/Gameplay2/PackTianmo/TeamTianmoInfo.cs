@@ -19,9 +19,9 @@ namespace PackTianmo
 						gs_PBMsgInfo.strPkgName = "PackTianmo";
 						gs_PBMsgInfo.tpCreateMsg = typeof(PackTianmo.TeamTianmoInfo);
 						PBBase.CPBFieldInfo fInfo = null;
-						fInfo = new PBBase.CPBFieldInfo(1, "team_id", false, false, null, typeof(int), PENCODER_FIELDTYPE.EFT_INT32, false, false);
+						fInfo = new PBBase.CPBFieldInfo(1, "team_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(fInfo);
-						fInfo = new PBBase.CPBFieldInfo(2, "harm", false, false, null, typeof(Int64), PENCODER_FIELDTYPE.EFT_UINT64, false, false);
+						fInfo = new PBBase.CPBFieldInfo(2, "harm", false, false, null, typeof(Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
 						gs_PBMsgInfo.AddFldInfo(fInfo);
 					}
 					;

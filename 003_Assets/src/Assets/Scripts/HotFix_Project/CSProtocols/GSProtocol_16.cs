@@ -17,10 +17,10 @@ namespace PackLinwei {
 				gs_PBMsgInfo.strMsgName = "PKM2C_LINWEI_TASK_BOOM";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_LINWEI_TASK_BOOM);
 				
-				fieldInfo = new PBBase.CPBFieldInfo(1, "boom_aoi_id", false, false, null, typeof(int), PBBase.eFieldType.eFT_NUMBER, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "boom_aoi_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				
-				fieldInfo = new PBBase.CPBFieldInfo(2, "dead_aoi_ids", true, true, null, typeof(List<int>), PBBase.eFieldType.eFT_NUMBER, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(2, "dead_aoi_ids", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -56,7 +56,7 @@ namespace PackLinwei {
 				gs_PBMsgInfo.strMsgName = "PKM2C_LINWEI_TASK_NPC_HP";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_LINWEI_TASK_NPC_HP);
 				
-				fieldInfo = new PBBase.CPBFieldInfo(1, "hp_perc", false, false, null, typeof(float), PBBase.eFieldType.eFT_FLOAT, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "hp_perc", false, false, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

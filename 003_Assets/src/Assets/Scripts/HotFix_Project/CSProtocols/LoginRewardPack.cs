@@ -37,10 +37,10 @@ namespace PackLoginReward {
 				gs_PBMsgInfo.strMsgName = "M2C_LOGIN_REWARD_GET_INFO";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_LOGIN_REWARD_GET_INFO);
 				
-				fieldInfo = new PBBase.CPBFieldInfo(1, "login_days", false, false, null, typeof(int), PBBase.eFieldType.eFT_NUMBER, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "login_days", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				
-				fieldInfo = new PBBase.CPBFieldInfo(2, "got_reward_days", true, true, null, typeof(List<int>), PBBase.eFieldType.eFT_NUMBER, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(2, "got_reward_days", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -75,7 +75,7 @@ namespace PackLoginReward {
 				gs_PBMsgInfo.strMsgName = "C2M_LOGIN_REWARD_ACCEPT";
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_LOGIN_REWARD_ACCEPT);
 				
-				fieldInfo = new PBBase.CPBFieldInfo(1, "login_days", false, false, null, typeof(int), PBBase.eFieldType.eFT_NUMBER, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "login_days", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -16,10 +16,10 @@ namespace PackLoverRing {
 				gs_PBMsgInfo.strMsgName = "lover_ring_view_info";
 				gs_PBMsgInfo.tpCreateMsg = typeof(lover_ring_view_info);
 				
-				fieldInfo = new PBBase.CPBFieldInfo(1, "cur_level", false, false, null, typeof(int), PBBase.eFieldType.eFT_NUMBER, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "cur_level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				
-				fieldInfo = new PBBase.CPBFieldInfo(2, "had_tupo", false, false, null, typeof(bool), PBBase.eFieldType.eFT_BOOL, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(2, "had_tupo", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -31,11 +31,11 @@ namespace PackSlave
 
                 CPBFieldInfo pbFld;
                 
-                pbFld = new CPBFieldInfo( 1, "character_id", false, false, null, typeof( long ), (byte)PBDataType.Int64, false, false );
+                pbFld = new CPBFieldInfo( 1, "character_id", false, false, null, typeof( long ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 2, "my_time", false, false, null, typeof( int ), (byte)PBDataType.Int32, false, false );
+                pbFld = new CPBFieldInfo( 2, "my_time", false, false, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -40,47 +40,47 @@ namespace PackSlave
 
                 CPBFieldInfo pbFld;
                 
-                pbFld = new CPBFieldInfo( 1, "character_id", false, false, null, typeof( long ), (byte)PBDataType.Int64, false, false );
+                pbFld = new CPBFieldInfo( 1, "character_id", false, false, null, typeof( long ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 2, "nick", false, false, null, typeof( string ), (byte)PBDataType.Varchar, false, false );
+                pbFld = new CPBFieldInfo( 2, "nick", false, false, null, typeof( string ), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 3, "expire", false, false, null, typeof( int ), (byte)PBDataType.Int32, false, false );
+                pbFld = new CPBFieldInfo( 3, "expire", false, false, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 4, "level", false, false, null, typeof( ushort ), (byte)PBDataType.Int16, false, false );
+                pbFld = new CPBFieldInfo( 4, "level", false, false, null, typeof( ushort ), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT16, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 5, "gender", false, false, null, typeof( byte ), (byte)PBDataType.Int8, false, false );
+                pbFld = new CPBFieldInfo( 5, "gender", false, false, null, typeof( byte ), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 6, "prof", false, false, null, typeof( byte ), (byte)PBDataType.Int8, false, false );
+                pbFld = new CPBFieldInfo( 6, "prof", false, false, null, typeof( byte ), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 7, "last_devote_time", false, true, null, typeof( int ), (byte)PBDataType.Int32, false, false );
+                pbFld = new CPBFieldInfo( 7, "last_devote_time", false, true, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 8, "wuqi_eid", false, false, null, typeof( int ), (byte)PBDataType.Int32, false, false );
+                pbFld = new CPBFieldInfo( 8, "wuqi_eid", false, false, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 9, "yifu_avatar_eid", false, false, null, typeof( int ), (byte)PBDataType.Int32, false, false );
+                pbFld = new CPBFieldInfo( 9, "yifu_avatar_eid", false, false, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 10, "qihun_wuqi", false, false, null, typeof( uint ), (byte)PBDataType.UInt32, false, false );
+                pbFld = new CPBFieldInfo( 10, "qihun_wuqi", false, false, null, typeof( uint ), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 11, "qihun_yifu", false, false, null, typeof( uint ), (byte)PBDataType.UInt32, false, false );
+                pbFld = new CPBFieldInfo( 11, "qihun_yifu", false, false, null, typeof( uint ), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
                 gs_PBMsgInfo.AddFldInfoFinished();

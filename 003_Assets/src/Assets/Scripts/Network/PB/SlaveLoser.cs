@@ -43,55 +43,55 @@ namespace PackSlave
 
                 CPBFieldInfo pbFld;
                 
-                pbFld = new CPBFieldInfo( 1, "character_id", false, false, null, typeof( long ), (byte)PBDataType.Int64, false, false );
+                pbFld = new CPBFieldInfo( 1, "character_id", false, false, null, typeof( long ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 2, "nick", false, false, null, typeof( string ), (byte)PBDataType.Varchar, false, false );
+                pbFld = new CPBFieldInfo( 2, "nick", false, false, null, typeof( string ), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 3, "slave_type", false, false, null, typeof( byte ), (byte)PBDataType.Int8, false, false );
+                pbFld = new CPBFieldInfo( 3, "slave_type", false, false, null, typeof( byte ), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 4, "slave_type_expire", false, false, null, typeof( int ), (byte)PBDataType.Int32, false, false );
+                pbFld = new CPBFieldInfo( 4, "slave_type_expire", false, false, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 5, "fight_capacity", false, false, null, typeof( int ), (byte)PBDataType.Int32, false, false );
+                pbFld = new CPBFieldInfo( 5, "fight_capacity", false, false, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 6, "gang_title", false, true, null, typeof( string ), (byte)PBDataType.Varchar, false, false );
+                pbFld = new CPBFieldInfo( 6, "gang_title", false, true, null, typeof( string ), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 7, "master_nick", false, true, null, typeof( string ), (byte)PBDataType.Varchar, false, false );
+                pbFld = new CPBFieldInfo( 7, "master_nick", false, true, null, typeof( string ), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 8, "master_fight_capacity", false, true, null, typeof( int ), (byte)PBDataType.Int32, false, false );
+                pbFld = new CPBFieldInfo( 8, "master_fight_capacity", false, true, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 9, "fight_pet_id", false, true, null, typeof( int ), (byte)PBDataType.Int32, false, false );
+                pbFld = new CPBFieldInfo( 9, "fight_pet_id", false, true, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 10, "heti_pet_ids", true, true, null, typeof( List<int> ), (byte)PBDataType.Int32, false, false );
+                pbFld = new CPBFieldInfo( 10, "heti_pet_ids", true, true, null, typeof( List<int> ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 12, "safe_expire", false, true, null, typeof( int ), (byte)PBDataType.Int32, false, false );
+                pbFld = new CPBFieldInfo( 12, "safe_expire", false, true, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 13, "level", false, true, null, typeof( ushort ), (byte)PBDataType.Int16, false, false );
+                pbFld = new CPBFieldInfo( 13, "level", false, true, null, typeof( ushort ), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT16, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
 
-                pbFld = new CPBFieldInfo( 14, "my_time", false, false, null, typeof( int ), (byte)PBDataType.Int32, false, false );
+                pbFld = new CPBFieldInfo( 14, "my_time", false, false, null, typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
                 gs_PBMsgInfo.AddFldInfo( pbFld );
 
                 gs_PBMsgInfo.AddFldInfoFinished();

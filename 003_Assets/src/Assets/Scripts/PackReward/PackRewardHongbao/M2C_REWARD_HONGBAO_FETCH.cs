@@ -31,19 +31,19 @@ namespace PackRewardHongbao
 				    gs_PBMsgInfo.tpCreateMsg = typeof (M2C_REWARD_HONGBAO_FETCH);
 
 				    CPBFieldInfo pbField;            
-				    pbField = new CPBFieldInfo(1, "jie_id", (false),(false), null, typeof(int), (int)FieldType.Int32, false, false);
+				    pbField = new CPBFieldInfo(1, "jie_id", (false),(false), null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
-				    pbField = new CPBFieldInfo(2, "gcid", (false),(false), null, typeof(long), (int)FieldType.Int64, false, false);
+				    pbField = new CPBFieldInfo(2, "gcid", (false),(false), null, typeof(long), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
-				    pbField = new CPBFieldInfo(3, "nick", (false),(false), null, typeof(string), (int)FieldType.Bytes, false, false);
+				    pbField = new CPBFieldInfo(3, "nick", (false),(false), null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
-				    pbField = new CPBFieldInfo(4, "equip_id", (false),(false), null, typeof(int), (int)FieldType.Int32, false, false);
+				    pbField = new CPBFieldInfo(4, "equip_id", (false),(false), null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
-				    pbField = new CPBFieldInfo(5, "equip_num", (false),(false), null, typeof(int), (int)FieldType.Int32, false, false);
+				    pbField = new CPBFieldInfo(5, "equip_num", (false),(false), null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
 				    gs_PBMsgInfo.AddFldInfoFinished();

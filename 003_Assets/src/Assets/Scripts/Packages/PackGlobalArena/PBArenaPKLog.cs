@@ -14,16 +14,16 @@ namespace PackGlobalArena
                 gs_PBMsgInfo.strMsgName = "ArenaPKLog";
                 gs_PBMsgInfo.tpCreateMsg = typeof(ArenaPKLog);
                 //[1] = nick
-                PBBase.CPBFieldInfo fldinfo_nick = new PBBase.CPBFieldInfo(1,"nick",false,false,null,typeof(string),PBBase.EPBKind.EPB_KIND_STRING,false, false);
+                PBBase.CPBFieldInfo fldinfo_nick = new PBBase.CPBFieldInfo(1,"nick",false,false,null,typeof(string),(int)PBBase.PBMSG_DATATYPE.PBDT_STRING,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_nick);
                 //[2] = score
-                PBBase.CPBFieldInfo fldinfo_score = new PBBase.CPBFieldInfo(2,"score",false,false,null,typeof(int),PBBase.EPBKind.EPB_KIND_INT32,false, false);
+                PBBase.CPBFieldInfo fldinfo_score = new PBBase.CPBFieldInfo(2,"score",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_score);
                 //[3] = is_win
-                PBBase.CPBFieldInfo fldinfo_is_win = new PBBase.CPBFieldInfo(3,"is_win",false,false,null,typeof(int),PBBase.EPBKind.EPB_KIND_INT32,false, false);
+                PBBase.CPBFieldInfo fldinfo_is_win = new PBBase.CPBFieldInfo(3,"is_win",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_is_win);
                 //[4] = created
-                PBBase.CPBFieldInfo fldinfo_created = new PBBase.CPBFieldInfo(4,"created",false,false,null,typeof(int),PBBase.EPBKind.EPB_KIND_INT32,false, false);
+                PBBase.CPBFieldInfo fldinfo_created = new PBBase.CPBFieldInfo(4,"created",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false, false);
                 gs_PBMsgInfo.AddFldInfo(fldinfo_created);
                 gs_PBMsgInfo.AddFldInfoFinished();
                 return gs_PBMsgInfo;

@@ -45,7 +45,7 @@ namespace PackGangBattleNew
                                             0x01, "equip_id",
                                             false, false, null,
                                             typeof(UInt32),
-                                            CPBWireTypeEnum.Uint32, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -55,7 +55,7 @@ namespace PackGangBattleNew
                                             0x02, "equip_num",
                                             false, false, null,
                                             typeof(UInt32),
-                                            CPBWireTypeEnum.Uint32, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);

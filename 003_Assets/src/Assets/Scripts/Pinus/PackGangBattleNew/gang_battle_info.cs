@@ -85,7 +85,7 @@ namespace PackGangBattleNew
                                             0x01, "status",
                                             false, false, null,
                                             typeof(Int32),
-                                            CPBWireTypeEnum.Int32Zigzag, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -95,7 +95,7 @@ namespace PackGangBattleNew
                                             0x02, "baoming_num",
                                             false, false, null,
                                             typeof(Int32),
-                                            CPBWireTypeEnum.Int32Zigzag, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -105,7 +105,7 @@ namespace PackGangBattleNew
                                             0x03, "need_num",
                                             false, false, null,
                                             typeof(Int32),
-                                            CPBWireTypeEnum.Int32Zigzag, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -115,7 +115,7 @@ namespace PackGangBattleNew
                                             0x04, "score",
                                             false, false, null,
                                             typeof(Int32),
-                                            CPBWireTypeEnum.Int32Zigzag, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -125,7 +125,7 @@ namespace PackGangBattleNew
                                             0x06, "is_pk",
                                             false, false, null,
                                             typeof(bool),
-                                            CPBWireTypeEnum.Varint, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -135,7 +135,7 @@ namespace PackGangBattleNew
                                             0x07, "baoming_start",
                                             false, false, null,
                                             typeof(UInt32),
-                                            CPBWireTypeEnum.Uint32, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -145,7 +145,7 @@ namespace PackGangBattleNew
                                             0x08, "pipei_start",
                                             false, false, null,
                                             typeof(UInt32),
-                                            CPBWireTypeEnum.Uint32, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -155,7 +155,7 @@ namespace PackGangBattleNew
                                             0x09, "pipei_fin",
                                             false, false, null,
                                             typeof(UInt32),
-                                            CPBWireTypeEnum.Uint32, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -165,7 +165,7 @@ namespace PackGangBattleNew
                                             0x0a, "prepare_time",
                                             false, false, null,
                                             typeof(UInt32),
-                                            CPBWireTypeEnum.Uint32, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -175,7 +175,7 @@ namespace PackGangBattleNew
                                             0x0b, "end_time",
                                             false, false, null,
                                             typeof(UInt32),
-                                            CPBWireTypeEnum.Uint32, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -185,7 +185,7 @@ namespace PackGangBattleNew
                                             0x0c, "members",
                                             true, true, toplist_gang_member.GetPBMsgInfo(),
                                             typeof(List<toplist_gang_member> ),
-                                            CPBWireTypeEnum.Message, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -195,7 +195,7 @@ namespace PackGangBattleNew
                                             0x0d, "game_rank",
                                             false, false, null,
                                             typeof(Int32),
-                                            CPBWireTypeEnum.Int32Zigzag, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -205,7 +205,7 @@ namespace PackGangBattleNew
                                             0x0e, "pk_rank",
                                             false, false, null,
                                             typeof(Int32),
-                                            CPBWireTypeEnum.Int32Zigzag, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -215,7 +215,7 @@ namespace PackGangBattleNew
                                             0x0f, "update_time",
                                             false, false, null,
                                             typeof(UInt32),
-                                            CPBWireTypeEnum.Uint32, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -225,7 +225,7 @@ namespace PackGangBattleNew
                                             0x10, "is_baoming",
                                             false, false, null,
                                             typeof(bool),
-                                            CPBWireTypeEnum.Varint, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);

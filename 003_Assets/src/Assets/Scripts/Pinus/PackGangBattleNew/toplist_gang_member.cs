@@ -54,7 +54,7 @@ namespace PackGangBattleNew
                                             0x01, "nick",
                                             false, false, null,
                                             typeof(string),
-                                            CPBWireTypeEnum.String, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -64,7 +64,7 @@ namespace PackGangBattleNew
                                             0x02, "prof",
                                             false, false, null,
                                             typeof(Int32),
-                                            CPBWireTypeEnum.Int32Zigzag, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -74,7 +74,7 @@ namespace PackGangBattleNew
                                             0x03, "gender",
                                             false, false, null,
                                             typeof(Int32),
-                                            CPBWireTypeEnum.Int32Zigzag, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -84,7 +84,7 @@ namespace PackGangBattleNew
                                             0x04, "order_by",
                                             false, false, null,
                                             typeof(Int32),
-                                            CPBWireTypeEnum.Int32Zigzag, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);
@@ -94,7 +94,7 @@ namespace PackGangBattleNew
                                             0x05, "head_id",
                                             false, true, null,
                                             typeof(Int32),
-                                            CPBWireTypeEnum.Int32Zigzag, false, false);
+                                            (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 
                 //加入到消息对象信息中
                 gs_PBMsgInfo.AddFldInfo(temp_PBFieldInfo);

@@ -33,8 +33,8 @@ public class Notice2Control : Control
             {
                 dict = TextParser.ParseUrl(id);
                 int function_id = StringDictUtils.GetInt(dict, StringCipher.Decrypt("ImGPOFFANv5aQTGFsWukoA=="));
-                int function_param1 = StringDictUtils.GetInt(dict, StringCipher.Decrypt(36342));
-                int function_param2 = StringDictUtils.GetInt(dict, StringCipher.Decrypt(169718));
+                int function_param1 = StringDictUtils.GetInt(dict, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(36342));
+                int function_param2 = StringDictUtils.GetInt(dict, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(169718));
                 PluginMM.dailytask.GotoFunction(function_id, function_param1, function_param2);
             }
             else
@@ -84,7 +84,7 @@ public class Notice2Control : Control
                     Log.LogInfo(StringCipher.Decrypt("NG1aCqq+Tu8r0VUhRR3WcB4wW45Y/4zjhby3LDEbPuU="), value, PluginMM.func_open.GetLevelLimit(ConvertUtils.ToInt(value)));
                     if (!PluginMM.func_open.IsFuncOpen(ConvertUtils.ToInt(value)))
                     {
-                        Log.LogInfo(StringCipher.Decrypt(424516));
+                        Log.LogInfo(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(424516));
                         return;
                     }
                 }
@@ -116,7 +116,7 @@ public class Notice2Control : Control
                 var game_info = PluginMM.team.model.GetGameInfo(17u);
                 if (game_info != null && game_info.can_entry)
                 {
-                    Log.LogInfo(StringCipher.Decrypt(424426));
+                    Log.LogInfo(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(424426));
                     return;
                 }
             }

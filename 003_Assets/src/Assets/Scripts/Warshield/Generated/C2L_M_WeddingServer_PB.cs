@@ -21,12 +21,12 @@ namespace PackWedding
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = EncryptedStrings.Get(190686);
-                gs_PBMsgInfo.strMsgName = EncryptedStrings.Get(191902);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(190686);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(191902);
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_WEDDING_INVITATION_INFO);
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, EncryptedStrings.Get(191960), true, true, null, typeof(List<uint>), 0x10, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, EncryptedStrings.Get(191988), false, false, null, typeof(uint), 0x10, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, EncryptedStrings.Get(192020), false, false, null, typeof(uint), 0x10, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(191960), true, true, null, typeof(List<uint>), 0x10, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(191988), false, false, null, typeof(uint), 0x10, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(192020), false, false, null, typeof(uint), 0x10, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;
@@ -91,10 +91,10 @@ namespace PackWedding
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = EncryptedStrings.Get(190686);
-                gs_PBMsgInfo.strMsgName = EncryptedStrings.Get(192050);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(190686);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(192050);
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2B_WEDDING_SEND_INVITE);
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, EncryptedStrings.Get(73412), true, true, null, typeof(List<uint>), 0x10, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(73412), true, true, null, typeof(List<uint>), 0x10, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;
@@ -130,8 +130,8 @@ namespace PackWedding
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = EncryptedStrings.Get(190686);
-                gs_PBMsgInfo.strMsgName = EncryptedStrings.Get(192100);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(190686);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(192100);
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_WEDDING_SEND_INVITE);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -155,10 +155,10 @@ namespace PackWedding
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = EncryptedStrings.Get(190686);
-                gs_PBMsgInfo.strMsgName = EncryptedStrings.Get(192150);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(190686);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(192150);
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_WEDDING_SEND_INVITE_2_OTHER);
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, EncryptedStrings.Get(192216), false, false, WeddingOrder.GetPBMsgInfo(), typeof(WeddingOrder), 0x15, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(192216), false, false, WeddingOrder.GetPBMsgInfo(), typeof(WeddingOrder), 0x15, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;
@@ -197,12 +197,12 @@ namespace PackWedding
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = EncryptedStrings.Get(190686);
-                gs_PBMsgInfo.strMsgName = EncryptedStrings.Get(192242);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(190686);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(192242);
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2B_WEDDING_APPLY);
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, EncryptedStrings.Get(190852), false, false, null, typeof(uint), 0x10, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, EncryptedStrings.Get(190778), false, true, null, typeof(string), 20, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, EncryptedStrings.Get(192280), false, true, null, typeof(bool), 0x11, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(190852), false, false, null, typeof(uint), 0x10, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(190778), false, true, null, typeof(string), 20, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(192280), false, true, null, typeof(bool), 0x11, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;
@@ -267,10 +267,10 @@ namespace PackWedding
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = EncryptedStrings.Get(190686);
-                gs_PBMsgInfo.strMsgName = EncryptedStrings.Get(192300);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(190686);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(192300);
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_WEDDING_APPLY);
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, EncryptedStrings.Get(192280), false, true, null, typeof(bool), 0x11, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(192280), false, true, null, typeof(bool), 0x11, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;
@@ -306,8 +306,8 @@ namespace PackWedding
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = EncryptedStrings.Get(190686);
-                gs_PBMsgInfo.strMsgName = EncryptedStrings.Get(192338);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(190686);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(192338);
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2B_WEDDING_GET_APPLIES);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

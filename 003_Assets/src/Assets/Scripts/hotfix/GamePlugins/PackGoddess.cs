@@ -22,7 +22,7 @@ namespace PackGoddess
 			gs_PBMsgInfo.tpCreateMsg = typeof(C2M_GODDESS_FREE);
 			CPBFieldInfo TmpFieldInfo;
 
-			TmpFieldInfo = new CPBFieldInfo(1, "arr_ids", true, true, null, typeof(List<int>), (int)EPBDataType.T_int32, false, false);
+			TmpFieldInfo = new CPBFieldInfo(1, "arr_ids", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(TmpFieldInfo);
 
 			gs_PBMsgInfo.AddFldInfoFinished();
@@ -57,7 +57,7 @@ namespace PackGoddess
 			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GODDESS_FREE);
 			CPBFieldInfo TmpFieldInfo;
 
-			TmpFieldInfo = new CPBFieldInfo(1, "arr_ids", true, true, null, typeof(List<int>), (int)EPBDataType.T_int32, false, false);
+			TmpFieldInfo = new CPBFieldInfo(1, "arr_ids", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(TmpFieldInfo);
 
 			gs_PBMsgInfo.AddFldInfoFinished();
@@ -92,9 +92,9 @@ namespace PackGoddess
 			gs_PBMsgInfo.tpCreateMsg = typeof(C2M_GODDESS_SKILL_CHOOSE);
 			CPBFieldInfo TmpFieldInfo;
 
-			TmpFieldInfo = new CPBFieldInfo(1, "pos", false, false, null, typeof(int), (int)EPBDataType.T_int32, false, false);
+			TmpFieldInfo = new CPBFieldInfo(1, "pos", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(TmpFieldInfo);
-			TmpFieldInfo = new CPBFieldInfo(2, "skill_id", false, false, null, typeof(int), (int)EPBDataType.T_int32, false, false);
+			TmpFieldInfo = new CPBFieldInfo(2, "skill_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(TmpFieldInfo);
 
 			gs_PBMsgInfo.AddFldInfoFinished();
@@ -135,9 +135,9 @@ namespace PackGoddess
 			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GODDESS_SKILL_CHOOSE);
 			CPBFieldInfo TmpFieldInfo;
 
-			TmpFieldInfo = new CPBFieldInfo(1, "pos", false, false, null, typeof(int), (int)EPBDataType.T_int32, false, false);
+			TmpFieldInfo = new CPBFieldInfo(1, "pos", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(TmpFieldInfo);
-			TmpFieldInfo = new CPBFieldInfo(2, "skill_id", false, false, null, typeof(int), (int)EPBDataType.T_int32, false, false);
+			TmpFieldInfo = new CPBFieldInfo(2, "skill_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(TmpFieldInfo);
 
 			gs_PBMsgInfo.AddFldInfoFinished();
@@ -178,7 +178,7 @@ namespace PackGoddess
 			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GODDESS_SKILL_UPDATE);
 			CPBFieldInfo TmpFieldInfo;
 
-			TmpFieldInfo = new CPBFieldInfo(1, "skills", false, false, goddess_skill.GetPBMsgInfo(), typeof(goddess_skill), (int)EPBDataType.T_message, false, false);
+			TmpFieldInfo = new CPBFieldInfo(1, "skills", false, false, goddess_skill.GetPBMsgInfo(), typeof(goddess_skill), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 			gs_PBMsgInfo.AddFldInfo(TmpFieldInfo);
 
 			gs_PBMsgInfo.AddFldInfoFinished();
@@ -214,13 +214,13 @@ namespace PackGoddess
 			gs_PBMsgInfo.tpCreateMsg = typeof(Temple);
 			CPBFieldInfo TmpFieldInfo;
 
-			TmpFieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)EPBDataType.T_int32, false, false);
+			TmpFieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(TmpFieldInfo);
-			TmpFieldInfo = new CPBFieldInfo(2, "temple_id", false, false, null, typeof(int), (int)EPBDataType.T_int32, false, false);
+			TmpFieldInfo = new CPBFieldInfo(2, "temple_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(TmpFieldInfo);
-			TmpFieldInfo = new CPBFieldInfo(3, "seat_num", false, false, null, typeof(int), (int)EPBDataType.T_int32, false, false);
+			TmpFieldInfo = new CPBFieldInfo(3, "seat_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(TmpFieldInfo);
-			TmpFieldInfo = new CPBFieldInfo(4, "goddesses", true, true, null, typeof(List<int>), (int)EPBDataType.T_int32, false, false);
+			TmpFieldInfo = new CPBFieldInfo(4, "goddesses", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(TmpFieldInfo);
 
 			gs_PBMsgInfo.AddFldInfoFinished();

@@ -94,7 +94,7 @@ public partial class ObjBehaviour : MonoBehaviour
 	{
 		if (IsMainRole)
 		{
-			SetNextCommand(GameString.Get(429602), CmdType.Idle, _MainRoleIdle());
+			SetNextCommand(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429602), CmdType.Idle, _MainRoleIdle());
 		}
 		else
 		{
@@ -102,7 +102,7 @@ public partial class ObjBehaviour : MonoBehaviour
 			{
 				return;
 			}
-			SetNextCommand(GameString.Get(429602), CmdType.Idle, _NpcIdle());
+			SetNextCommand(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429602), CmdType.Idle, _NpcIdle());
 		}
 	}
 	#endregion
@@ -143,7 +143,7 @@ public partial class ObjBehaviour : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void TouchAction()
 	{
-		SetNextCommand(GameString.Get(429602), CmdType.Action, _MainRoleTouchAction());
+		SetNextCommand(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429602), CmdType.Action, _MainRoleTouchAction());
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -191,14 +191,14 @@ public partial class ObjBehaviour : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void StartDie(bool is_attack)
 	{
-		if (IsCommandName(GameString.Get(429722)))
+		if (IsCommandName(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429722)))
 		{
 			return;
 		}
 
 		DataDead();
 
-		DoCommandNow(GameString.Get(429722), _Die(is_attack));
+		DoCommandNow(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429722), _Die(is_attack));
 	}
 
 	public bool IsAnimDie
@@ -227,7 +227,7 @@ public partial class ObjBehaviour : MonoBehaviour
 		HasSendDataDeadEvent = false;
 
 		DataAlive(hp, hp_pet_in, hp_pet_out);
-		DoCommandNow(GameString.Get(429734), _Rebirth());
+		DoCommandNow(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429734), _Rebirth());
 
 		if (!IsMainRole)
 		{
@@ -320,19 +320,19 @@ public partial class ObjBehaviour : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public bool IsFightingCommand()
 	{
-		return IsCommandName(GameString.Get(428966));
+		return IsCommandName(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(428966));
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public bool IsCaijiCommand()
 	{
-		return IsCommandName(GameString.Get(429754));
+		return IsCommandName(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429754));
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	void CheckInTransmit()
 	{
-		if (!TimeUtils.CheckFreq(GameString.Get(429786), 1000))
+		if (!TimeUtils.CheckFreq(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429786), 1000))
 			return;
 
 		foreach (ObjBehaviour ob in PluginMM.scene.Transmits)

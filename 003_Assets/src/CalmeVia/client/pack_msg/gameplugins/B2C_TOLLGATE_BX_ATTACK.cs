@@ -16,15 +16,15 @@ namespace PackTollgateBX
                 gs_PBMsgInfo.strPkgName = "PackTollgateBX";
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_TOLLGATE_BX_ATTACK);
                 PBBase.CPBFieldInfo stuFldInfo;
-                stuFldInfo = new PBBase.CPBFieldInfo(1, "chapter_id", false, false, null, typeof(int), PBBase.PBFieldType.TYPE_INT32, false, false);
+                stuFldInfo = new PBBase.CPBFieldInfo(1, "chapter_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stuFldInfo);
-                stuFldInfo = new PBBase.CPBFieldInfo(2, "reward_equips", false, true, null, typeof(System.Collections.Hashtable), PBBase.PBFieldType.TYPE_INT32, true, false);
+                stuFldInfo = new PBBase.CPBFieldInfo(2, "reward_equips", false, true, null, typeof(System.Collections.Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
                 gs_PBMsgInfo.AddFldInfo(stuFldInfo);
-                stuFldInfo = new PBBase.CPBFieldInfo(3, "harm", false, false, null, typeof(int), PBBase.PBFieldType.TYPE_INT32, false, false);
+                stuFldInfo = new PBBase.CPBFieldInfo(3, "harm", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stuFldInfo);
-                stuFldInfo = new PBBase.CPBFieldInfo(4, "is_kill", false, false, null, typeof(bool), PBBase.PBFieldType.TYPE_BOOL, false, false);
+                stuFldInfo = new PBBase.CPBFieldInfo(4, "is_kill", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                 gs_PBMsgInfo.AddFldInfo(stuFldInfo);
-                stuFldInfo = new PBBase.CPBFieldInfo(5, "bx_ins_hp", false, false, null, typeof(int), PBBase.PBFieldType.TYPE_INT32, false, false);
+                stuFldInfo = new PBBase.CPBFieldInfo(5, "bx_ins_hp", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stuFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

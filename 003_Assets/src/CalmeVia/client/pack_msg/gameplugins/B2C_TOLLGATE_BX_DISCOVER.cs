@@ -14,11 +14,11 @@ namespace PackTollgateBX
                 gs_PBMsgInfo.strPkgName = "PackTollgateBX";
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_TOLLGATE_BX_DISCOVER);
                 PBBase.CPBFieldInfo stuFldInfo;
-                stuFldInfo = new PBBase.CPBFieldInfo(1, "tollgate_bx_ins", false, false, TollgateBXIns.GetPBMsgInfo(), typeof(TollgateBXIns), PBBase.PBFieldType.TYPE_MESSAGE, false, false);
+                stuFldInfo = new PBBase.CPBFieldInfo(1, "tollgate_bx_ins", false, false, TollgateBXIns.GetPBMsgInfo(), typeof(TollgateBXIns), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(stuFldInfo);
-                stuFldInfo = new PBBase.CPBFieldInfo(2, "bx_expire_time", false, true, null, typeof(int), PBBase.PBFieldType.TYPE_INT32, false, false);
+                stuFldInfo = new PBBase.CPBFieldInfo(2, "bx_expire_time", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stuFldInfo);
-                stuFldInfo = new PBBase.CPBFieldInfo(3, "is_online_rsp", false, true, null, typeof(bool), PBBase.PBFieldType.TYPE_BOOL, false, false);
+                stuFldInfo = new PBBase.CPBFieldInfo(3, "is_online_rsp", false, true, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                 gs_PBMsgInfo.AddFldInfo(stuFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -13,9 +13,9 @@ namespace PackTollgateBX
                 gs_PBMsgInfo.strPkgName = "PackTollgateBX";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2B_TOLLGATE_BX_ATTACK);
                 PBBase.CPBFieldInfo stuFldInfo;
-                stuFldInfo = new PBBase.CPBFieldInfo(1, "bx_ins_id", false, false, null, typeof(int), PBBase.PBFieldType.TYPE_INT32, false, false);
+                stuFldInfo = new PBBase.CPBFieldInfo(1, "bx_ins_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stuFldInfo);
-                stuFldInfo = new PBBase.CPBFieldInfo(2, "chapter_id", false, false, null, typeof(int), PBBase.PBFieldType.TYPE_INT32, false, false);
+                stuFldInfo = new PBBase.CPBFieldInfo(2, "chapter_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stuFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -33,9 +33,9 @@ namespace PackSlave
 				gs_PBMsgInfo.strMsgName = "M2C_SLAVE_BANISH";
 				gs_PBMsgInfo.strPkgName = "CreateMsg.DLL";
 				CPBFieldInfo fieldInfo = null;
-				fieldInfo = new PBBase.CPBFieldInfo(1, "target_cid", false, false, null, typeof(long), PBBase.CPBFieldInfo.enPBFieldType.Int64, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "target_cid", false, false, null, typeof(long), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(2, "target_nick", false, false, null, typeof(string), PBBase.CPBFieldInfo.enPBFieldType.String, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(2, "target_nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackSlave.M2C_SLAVE_BANISH);
@@ -94,7 +94,7 @@ namespace PackSlave
 				gs_PBMsgInfo.strMsgName = "M2C_SLAVE_TAOHAO";
 				gs_PBMsgInfo.strPkgName = "CreateMsg.DLL";
 				CPBFieldInfo fieldInfo = null;
-				fieldInfo = new PBBase.CPBFieldInfo(1, "get_shouhun", false, false, null, typeof(int), PBBase.CPBFieldInfo.enPBFieldType.Int32, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "get_shouhun", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackSlave.M2C_SLAVE_TAOHAO);
@@ -128,7 +128,7 @@ namespace PackSlave
 				gs_PBMsgInfo.strMsgName = "C2M_SLAVE_BIANCHI";
 				gs_PBMsgInfo.strPkgName = "CreateMsg.DLL";
 				CPBFieldInfo fieldInfo = null;
-				fieldInfo = new PBBase.CPBFieldInfo(1, "target_cid", false, false, null, typeof(long), PBBase.CPBFieldInfo.enPBFieldType.Int64, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "target_cid", false, false, null, typeof(long), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackSlave.C2M_SLAVE_BIANCHI);
@@ -174,11 +174,11 @@ namespace PackSlave
 				gs_PBMsgInfo.strMsgName = "M2C_SLAVE_BIANCHI";
 				gs_PBMsgInfo.strPkgName = "CreateMsg.DLL";
 				CPBFieldInfo fieldInfo = null;
-				fieldInfo = new PBBase.CPBFieldInfo(1, "target_cid", false, false, null, typeof(long), PBBase.CPBFieldInfo.enPBFieldType.Int64, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "target_cid", false, false, null, typeof(long), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(2, "get_exp", false, false, null, typeof(int), PBBase.CPBFieldInfo.enPBFieldType.Int32, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(2, "get_exp", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(3, "get_equips", true, true, null, typeof(List<int>), PBBase.CPBFieldInfo.enPBFieldType.Int32, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(3, "get_equips", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackSlave.M2C_SLAVE_BIANCHI);
@@ -237,7 +237,7 @@ namespace PackSlave
 				gs_PBMsgInfo.strMsgName = "M2C_SLAVE_GET_EXP";
 				gs_PBMsgInfo.strPkgName = "CreateMsg.DLL";
 				CPBFieldInfo fieldInfo = null;
-				fieldInfo = new PBBase.CPBFieldInfo(1, "get_exp", false, false, null, typeof(int), PBBase.CPBFieldInfo.enPBFieldType.Int32, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "get_exp", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackSlave.M2C_SLAVE_GET_EXP);
@@ -271,7 +271,7 @@ namespace PackSlave
 				gs_PBMsgInfo.strMsgName = "M2C_SLAVE_UPDATE_ATTRIB";
 				gs_PBMsgInfo.strPkgName = "CreateMsg.DLL";
 				CPBFieldInfo fieldInfo = null;
-				fieldInfo = new PBBase.CPBFieldInfo(1, "slave_info", false, false, CharacterSlave.GetPBMsgInfo(), typeof(CharacterSlave), PBBase.CPBFieldInfo.enPBFieldType.Message, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, "slave_info", false, false, CharacterSlave.GetPBMsgInfo(), typeof(CharacterSlave), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 				gs_PBMsgInfo.tpCreateMsg = typeof(PackSlave.M2C_SLAVE_UPDATE_ATTRIB);

@@ -160,7 +160,7 @@ public partial class ChatSysModel : Model
 
     void ErrorChatMsg(ChatMsg chatmsg, string str)
     {
-        Log.LogError(BaseApp.GetLocstr(208580), chatmsg.sender_gcid, chatmsg.sender_nick, chatmsg.sender_unique_key == null ? "" : chatmsg.sender_unique_key,
+        Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(208580), chatmsg.sender_gcid, chatmsg.sender_nick, chatmsg.sender_unique_key == null ? "" : chatmsg.sender_unique_key,
             chatmsg.recv_gcid, chatmsg.recv_unique_key == null ? "" : chatmsg.recv_unique_key, chatmsg.bGangCmd,
                 chatmsg.bIsTeamInvite, chatmsg.iChatType, chatmsg.strContent);
     }
@@ -171,18 +171,18 @@ public partial class ChatSysModel : Model
         {
             if (chatmsg.sender_unique_key == null)
             {
-                ErrorChatMsg(chatmsg, BaseApp.GetLocstr(20313));
+                ErrorChatMsg(chatmsg, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(20313));
                 return;
             }
             string[] strArr = chatmsg.sender_unique_key.Split(new char[] { '_' });
             if (null == strArr)
             {
-                ErrorChatMsg(chatmsg, BaseApp.GetLocstr(20292));
+                ErrorChatMsg(chatmsg, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(20292));
                 return;
             }
             if (2 != strArr.Length)
             {
-                ErrorChatMsg(chatmsg, BaseApp.GetLocstr(20260));
+                ErrorChatMsg(chatmsg, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(20260));
                 return;
             }
             if (int.Parse(strArr[0]) < 1000)

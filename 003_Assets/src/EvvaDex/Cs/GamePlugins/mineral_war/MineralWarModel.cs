@@ -117,7 +117,7 @@ class MineralWarModel : Model
         PKB2C_MINERAL_WAR_GET_ALL_CITYS_INFO recv = (PKB2C_MINERAL_WAR_GET_ALL_CITYS_INFO)obj;
         if(war_info==null)
         {
-			Log.LogError(Lang.Get(413800));
+			Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(413800));
 			return;
         }
         war_info.SetCitys(recv.citys);
@@ -132,7 +132,7 @@ class MineralWarModel : Model
 		PKB2C_MINERAL_WAR_GET_CH_INFO recv = (PKB2C_MINERAL_WAR_GET_CH_INFO)obj;
         if(war_info==null)
         {
-			Log.LogError(Lang.Get(413864));
+			Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(413864));
 			return;
         }
         war_info.SetSelf( recv.mcid, recv.gang_uk, recv.city_id, recv.own_mineral, recv.own_page_num ?? 0, recv.bx_drop);
@@ -152,7 +152,7 @@ class MineralWarModel : Model
         PKB2C_MINERAL_WAR_CITYS_UPDATE recv = (PKB2C_MINERAL_WAR_CITYS_UPDATE)obj;
         if(war_info==null)
         {
-			Log.LogError(Lang.Get(413922));
+			Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(413922));
 			return;
         }
         war_info.UpdateCitys(recv.update_citys);
@@ -217,7 +217,7 @@ class MineralWarModel : Model
         PKB2C_MINERAL_WAR_HELP_INFO recv = (PKB2C_MINERAL_WAR_HELP_INFO)obj;
         if(war_info==null)
         {
-			Log.LogError(Lang.Get(414014));
+			Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(414014));
 			return;
         }
         war_info.SetHelp(recv.help_reqs, recv.helped_ch);
@@ -241,7 +241,7 @@ class MineralWarModel : Model
         PKB2C_MINERAL_WAR_GET_MINERAS_INFO recv = (PKB2C_MINERAL_WAR_GET_MINERAS_INFO)obj;
         if(war_info==null)
         {
-			Log.LogError(Lang.Get(414072));
+			Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(414072));
 			return;
         }
         war_info.SetMineral(recv.city_id, recv.page_num, recv.minerals, recv.modify_timestamp);
@@ -284,7 +284,7 @@ class MineralWarModel : Model
 		C2PKB_MINERAL_WAR_GET_HISTORY send;
         if(war_info==null)
         {
-			Log.LogError(Lang.Get(414178));
+			Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(414178));
 			return;
         }
         else
@@ -300,7 +300,7 @@ class MineralWarModel : Model
         PKB2C_MINERAL_WAR_GET_HISTORY recv = (PKB2C_MINERAL_WAR_GET_HISTORY)obj;
         if(war_info==null)
         {
-			Log.LogError(Lang.Get(414014));
+			Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(414014));
 			return;
         }
         war_info.SetHistory(recv.history_modify_timestamp, recv.historys);

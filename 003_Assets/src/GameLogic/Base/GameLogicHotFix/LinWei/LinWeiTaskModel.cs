@@ -103,7 +103,7 @@ class LinWeiTaskModel : Model
             if (now_step.HasValue && now_step.Value != _current_boshu) {
                 _current_boshu = now_step.Value;
                 if (_self_task.base_task.task_type != (uint)LinWeiTaskType.linwei_500_huati) {
-                    BaseMM.notice.ShowTip (Lang.GetString (Lang.Get(697026), _current_boshu), false);
+                    BaseMM.notice.ShowTip (Lang.GetString (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(697026), _current_boshu), false);
                 }
             }
         }
@@ -177,7 +177,7 @@ class LinWeiTaskModel : Model
             var cal_pos = new Vector3 (pos.x, main_data.pos.y, pos.y);
             var vec = cal_pos - main_data.pos;
             vec.y = 0;
-			BaseApp.simpleEffect.AddEffect (Lang.Get(697056), main_data.pos, 0, 3, vec);
+			BaseApp.simpleEffect.AddEffect (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(697056), main_data.pos, 0, 3, vec);
         }
     }
 
@@ -229,7 +229,7 @@ class LinWeiTaskModel : Model
         }
         var data = (M2C_REWARD_HONGBAO_FETCH)obj;
         if (data.jie_id != _hongbao_info.jie_id) {
-            Log.LogError (Lang.Get(697150),_hongbao_info.jie_id,data.jie_id);
+            Log.LogError (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(697150),_hongbao_info.jie_id,data.jie_id);
             return;
         }
         _hongbao_detail [data.gcid] = data;

@@ -16,43 +16,43 @@ public class B2C_LOVERS_AGREE_MARRY : PBBase.IPBData
       gs_PBMsgInfo.tpCreateMsg = typeof(B2C_LOVERS_AGREE_MARRY);
       PBBase.CPBFieldInfo PBFieldInfo = null;
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(1,"req_cid",false,false,null,typeof(int),(int)PBBase.FieldType.int32,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(1,"req_cid",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(2,"req_nick",false,false,null,typeof(string),(int)PBBase.FieldType.Chars,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(2,"req_nick",false,false,null,typeof(string),(int)PBBase.PBMSG_DATATYPE.PBDT_STRING,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(3,"req_gender",false,false,null,typeof(byte),(int)PBBase.FieldType.UInt8,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(3,"req_gender",false,false,null,typeof(byte),(int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(4,"req_prof",false,false,null,typeof(byte),(int)PBBase.FieldType.UInt8,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(4,"req_prof",false,false,null,typeof(byte),(int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(5,"agree_cid",false,false,null,typeof(int),(int)PBBase.FieldType.int32,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(5,"agree_cid",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(6,"agree_nick",false,false,null,typeof(string),(int)PBBase.FieldType.Chars,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(6,"agree_nick",false,false,null,typeof(string),(int)PBBase.PBMSG_DATATYPE.PBDT_STRING,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(7,"agree_gender",false,false,null,typeof(byte),(int)PBBase.FieldType.UInt8,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(7,"agree_gender",false,false,null,typeof(byte),(int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(8,"agree_prof",false,false,null,typeof(byte),(int)PBBase.FieldType.UInt8,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(8,"agree_prof",false,false,null,typeof(byte),(int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(9,"marry_order_by",false,false,null,typeof(int),(int)PBBase.FieldType.int32,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(9,"marry_order_by",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(10,"req_head_id",false,true,null,typeof(int),(int)PBBase.FieldType.int32,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(10,"req_head_id",false,true,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(11,"agree_head_id",false,true,null,typeof(int),(int)PBBase.FieldType.int32,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(11,"agree_head_id",false,true,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(12,"req_head_frame_id",false,true,null,typeof(int),(int)PBBase.FieldType.int32,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(12,"req_head_frame_id",false,true,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(13,"agree_head_frame_id",false,true,null,typeof(int),(int)PBBase.FieldType.int32,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(13,"agree_head_frame_id",false,true,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
       gs_PBMsgInfo.AddFldInfoFinished();

@@ -16,13 +16,13 @@ public class B2C_LOVERS_AGREE_MARRY_BC : PBBase.IPBData
       gs_PBMsgInfo.tpCreateMsg = typeof(B2C_LOVERS_AGREE_MARRY_BC);
       PBBase.CPBFieldInfo PBFieldInfo = null;
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(1,"req_nick",false,false,null,typeof(string),(int)PBBase.FieldType.Chars,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(1,"req_nick",false,false,null,typeof(string),(int)PBBase.PBMSG_DATATYPE.PBDT_STRING,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(2,"agree_nick",false,false,null,typeof(string),(int)PBBase.FieldType.Chars,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(2,"agree_nick",false,false,null,typeof(string),(int)PBBase.PBMSG_DATATYPE.PBDT_STRING,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(3,"marry_order_by",false,false,null,typeof(int),(int)PBBase.FieldType.int32,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(3,"marry_order_by",false,false,null,typeof(int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
       gs_PBMsgInfo.AddFldInfoFinished();

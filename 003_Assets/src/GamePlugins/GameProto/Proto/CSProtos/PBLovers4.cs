@@ -16,7 +16,7 @@ public class B2C_LOVERS_APPLY_DIVORCE : PBBase.IPBData
       gs_PBMsgInfo.tpCreateMsg = typeof(B2C_LOVERS_APPLY_DIVORCE);
       PBBase.CPBFieldInfo PBFieldInfo = null;
       
-      PBFieldInfo = new PBBase.CPBFieldInfo(1,"is_force",false,false,null,typeof(bool),(int)PBBase.FieldType.Bool,false,false);
+      PBFieldInfo = new PBBase.CPBFieldInfo(1,"is_force",false,false,null,typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,false,false);
       gs_PBMsgInfo.AddFldInfo(PBFieldInfo);
       
       gs_PBMsgInfo.AddFldInfoFinished();

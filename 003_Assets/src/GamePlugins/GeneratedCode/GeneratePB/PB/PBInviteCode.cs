@@ -40,30 +40,30 @@ namespace PackInviteCode
 			if (flag)
 			{
 				InviteCodeInvitee.gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-				InviteCodeInvitee.gs_PBMsgInfo.strPkgName = PBStrings.Get(113758);
-				InviteCodeInvitee.gs_PBMsgInfo.strMsgName = PBStrings.Get(113790);
+				InviteCodeInvitee.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(113758);
+				InviteCodeInvitee.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(113790);
 				InviteCodeInvitee.gs_PBMsgInfo.tpCreateMsg = typeof(InviteCodeInvitee);
-				fieldInfo = new PBBase.CPBFieldInfo(1, PBStrings.Get(113828), false, false, null, typeof(int), 12, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(113828), false, false, null, typeof(int), 12, false, false);
 				InviteCodeInvitee.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(2, PBStrings.Get(113862), false, false, null, typeof(uint), 16, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(113862), false, false, null, typeof(uint), 16, false, false);
 				InviteCodeInvitee.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(3, PBStrings.Get(113900), false, true, null, typeof(string), 20, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(113900), false, true, null, typeof(string), 20, false, false);
 				InviteCodeInvitee.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(4, PBStrings.Get(113928), false, true, null, typeof(int), 12, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(113928), false, true, null, typeof(int), 12, false, false);
 				InviteCodeInvitee.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(5, PBStrings.Get(113976), false, true, null, typeof(int), 12, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(113976), false, true, null, typeof(int), 12, false, false);
 				InviteCodeInvitee.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(6, PBStrings.Get(114006), false, true, null, typeof(byte), 14, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114006), false, true, null, typeof(byte), 14, false, false);
 				InviteCodeInvitee.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(7, PBStrings.Get(114034), false, true, null, typeof(byte), 14, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(7, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114034), false, true, null, typeof(byte), 14, false, false);
 				InviteCodeInvitee.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(8, PBStrings.Get(114066), false, false, null, typeof(int), 12, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(8, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114066), false, false, null, typeof(int), 12, false, false);
 				InviteCodeInvitee.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(9, PBStrings.Get(114092), false, true, null, typeof(byte), 14, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(9, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114092), false, true, null, typeof(byte), 14, false, false);
 				InviteCodeInvitee.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(10, PBStrings.Get(114108), false, true, null, typeof(int), 12, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(10, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114108), false, true, null, typeof(int), 12, false, false);
 				InviteCodeInvitee.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(11, PBStrings.Get(114134), false, true, null, typeof(string), 20, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(11, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114134), false, true, null, typeof(string), 20, false, false);
 				InviteCodeInvitee.gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				InviteCodeInvitee.gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -20,10 +20,10 @@ namespace PackInviteCode
 			if (flag)
 			{
 				C2B_INVITE_CODE_GET_INVITEE.gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-				C2B_INVITE_CODE_GET_INVITEE.gs_PBMsgInfo.strPkgName = PBStrings.Get(113758);
-				C2B_INVITE_CODE_GET_INVITEE.gs_PBMsgInfo.strMsgName = PBStrings.Get(114398);
+				C2B_INVITE_CODE_GET_INVITEE.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(113758);
+				C2B_INVITE_CODE_GET_INVITEE.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114398);
 				C2B_INVITE_CODE_GET_INVITEE.gs_PBMsgInfo.tpCreateMsg = typeof(C2B_INVITE_CODE_GET_INVITEE);
-				fieldInfo = new PBBase.CPBFieldInfo(1, PBStrings.Get(114456), false, false, null, typeof(int), 12, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114456), false, false, null, typeof(int), 12, false, false);
 				C2B_INVITE_CODE_GET_INVITEE.gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				C2B_INVITE_CODE_GET_INVITEE.gs_PBMsgInfo.AddFldInfoFinished();
 			}

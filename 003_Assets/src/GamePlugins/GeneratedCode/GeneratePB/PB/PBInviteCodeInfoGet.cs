@@ -22,12 +22,12 @@ namespace PackInviteCode
 			if (flag)
 			{
 				B2C_INVITE_CODE_INFO_GET.gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-				B2C_INVITE_CODE_INFO_GET.gs_PBMsgInfo.strPkgName = PBStrings.Get(113758);
-				B2C_INVITE_CODE_INFO_GET.gs_PBMsgInfo.strMsgName = PBStrings.Get(114272);
+				B2C_INVITE_CODE_INFO_GET.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(113758);
+				B2C_INVITE_CODE_INFO_GET.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114272);
 				B2C_INVITE_CODE_INFO_GET.gs_PBMsgInfo.tpCreateMsg = typeof(B2C_INVITE_CODE_INFO_GET);
-				fieldInfo = new PBBase.CPBFieldInfo(1, PBStrings.Get(114324), false, false, null, typeof(bool), 17, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114324), false, false, null, typeof(bool), 17, false, false);
 				B2C_INVITE_CODE_INFO_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new PBBase.CPBFieldInfo(2, PBStrings.Get(114366), false, true, null, typeof(string), 20, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114366), false, true, null, typeof(string), 20, false, false);
 				B2C_INVITE_CODE_INFO_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				B2C_INVITE_CODE_INFO_GET.gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -17,8 +17,8 @@ namespace PackInviteCode
 			if (flag)
 			{
 				B2C_INVITE_CODE_USE.gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-				B2C_INVITE_CODE_USE.gs_PBMsgInfo.strPkgName = PBStrings.Get(113758);
-				B2C_INVITE_CODE_USE.gs_PBMsgInfo.strMsgName = PBStrings.Get(114230);
+				B2C_INVITE_CODE_USE.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(113758);
+				B2C_INVITE_CODE_USE.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114230);
 				B2C_INVITE_CODE_USE.gs_PBMsgInfo.tpCreateMsg = typeof(B2C_INVITE_CODE_USE);
 				B2C_INVITE_CODE_USE.gs_PBMsgInfo.AddFldInfoFinished();
 			}

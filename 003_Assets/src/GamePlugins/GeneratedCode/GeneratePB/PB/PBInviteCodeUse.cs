@@ -20,10 +20,10 @@ namespace PackInviteCode
 			if (flag)
 			{
 				C2B_INVITE_CODE_USE.gs_PBMsgInfo = new PBBase.CPBMessageInfo();
-				C2B_INVITE_CODE_USE.gs_PBMsgInfo.strPkgName = PBStrings.Get(113758);
-				C2B_INVITE_CODE_USE.gs_PBMsgInfo.strMsgName = PBStrings.Get(114162);
+				C2B_INVITE_CODE_USE.gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(113758);
+				C2B_INVITE_CODE_USE.gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114162);
 				C2B_INVITE_CODE_USE.gs_PBMsgInfo.tpCreateMsg = typeof(C2B_INVITE_CODE_USE);
-				fieldInfo = new PBBase.CPBFieldInfo(1, PBStrings.Get(114204), false, false, null, typeof(string), 20, false, false);
+				fieldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(114204), false, false, null, typeof(string), 20, false, false);
 				C2B_INVITE_CODE_USE.gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				C2B_INVITE_CODE_USE.gs_PBMsgInfo.AddFldInfoFinished();
 			}

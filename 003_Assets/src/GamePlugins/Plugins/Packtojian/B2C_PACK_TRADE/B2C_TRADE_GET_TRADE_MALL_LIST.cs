@@ -29,32 +29,32 @@ namespace PackTrade
 					CPBFieldInfo stFldInfo;
 
 					{
-						stFldInfo = new CPBFieldInfo(1, "equip_sort_id", true, true, null, typeof(List<System.Int32>), PBBase.CPkgUtil.WIRE_TYPE_VARINT, false, false);
+						stFldInfo = new CPBFieldInfo(1, "equip_sort_id", true, true, null, typeof(List<System.Int32>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(stFldInfo);
 					}
 
 
 					{
-						stFldInfo = new CPBFieldInfo(2, "function_type", false, false, null, typeof(System.Int32), PBBase.CPkgUtil.WIRE_TYPE_VARINT, false, false);
+						stFldInfo = new CPBFieldInfo(2, "function_type", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(stFldInfo);
 					}
 
 
 					{
-						stFldInfo = new CPBFieldInfo(3, "prof", false, false, null, typeof(System.String), PBBase.CPkgUtil.WIRE_TYPE_LENGTH_DELIMITED, false, false);
+						stFldInfo = new CPBFieldInfo(3, "prof", false, false, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 						gs_PBMsgInfo.AddFldInfo(stFldInfo);
 					}
 
 
 					{
-						stFldInfo = new CPBFieldInfo(4, "page_id", false, false, null, typeof(System.Int32), PBBase.CPkgUtil.WIRE_TYPE_VARINT, false, false);
+						stFldInfo = new CPBFieldInfo(4, "page_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(stFldInfo);
 					}
 
 
 					{
 						// 分组，将推出的物品按照功能进行摆放
-						stFldInfo = new CPBFieldInfo(5, "arr_trade_mall", true, true, TradeMall.GetPBMsgInfo(), typeof(List<TradeMall>), PBBase.CPkgUtil.WIRE_TYPE_START_GROUP, false, false);
+						stFldInfo = new CPBFieldInfo(5, "arr_trade_mall", true, true, TradeMall.GetPBMsgInfo(), typeof(List<TradeMall>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 						gs_PBMsgInfo.AddFldInfo(stFldInfo);
 					}
 

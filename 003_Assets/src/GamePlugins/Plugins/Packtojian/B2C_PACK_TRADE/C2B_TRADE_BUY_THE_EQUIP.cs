@@ -28,20 +28,20 @@ namespace PackTrade
 					CPBFieldInfo stFldInfo;
 
 					{
-						stFldInfo = new CPBFieldInfo(1, "unique_key", false, false, null, typeof(System.String), PBBase.CPkgUtil.WIRE_TYPE_LENGTH_DELIMITED, false, false);
+						stFldInfo = new CPBFieldInfo(1, "unique_key", false, false, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 						gs_PBMsgInfo.AddFldInfo(stFldInfo);
 					}
 
 
 					{
 						// 购入的金币数
-						stFldInfo = new CPBFieldInfo(2, "buy_gold", false, false, null, typeof(System.Int32), PBBase.CPkgUtil.WIRE_TYPE_VARINT, false, false);
+						stFldInfo = new CPBFieldInfo(2, "buy_gold", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(stFldInfo);
 					}
 
 
 					{
-						stFldInfo = new CPBFieldInfo(3, "sale_pass", false, true, null, typeof(System.String), PBBase.CPkgUtil.WIRE_TYPE_LENGTH_DELIMITED, false, false);
+						stFldInfo = new CPBFieldInfo(3, "sale_pass", false, true, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 						gs_PBMsgInfo.AddFldInfo(stFldInfo);
 					}
 

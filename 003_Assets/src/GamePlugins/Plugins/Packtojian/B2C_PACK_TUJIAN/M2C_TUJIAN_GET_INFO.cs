@@ -30,7 +30,7 @@ namespace PackTujian
 
 					{
 					    // 完成专门的键值对方式，由key （是整数）来查找value（是json str）
-					    stFldInfo = new CPBFieldInfo(1, "finished", false, true, null, typeof(Hashtable), PBBase.CPkgUtil.WIRE_TYPE_VARINT, true, false);
+					    stFldInfo = new CPBFieldInfo(1, "finished", false, true, null, typeof(Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
                         gs_PBMsgInfo.AddFldInfo(stFldInfo);
 					}
 

@@ -29,14 +29,14 @@ namespace PackTuJianNew
 
 					{
 					    // 羁绊ID
-					    stFldInfo = new CPBFieldInfo(1, "jiban_id", false, false, null, typeof(System.Int32), PBBase.CPkgUtil.WIRE_TYPE_VARINT, false, false);
+					    stFldInfo = new CPBFieldInfo(1, "jiban_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                         gs_PBMsgInfo.AddFldInfo(stFldInfo);
 					}
 					
 
 					{
 					    // 羁绊等级
-					    stFldInfo = new CPBFieldInfo(2, "level", false, false, null, typeof(System.Int32), PBBase.CPkgUtil.WIRE_TYPE_VARINT, false, false);
+					    stFldInfo = new CPBFieldInfo(2, "level", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                         gs_PBMsgInfo.AddFldInfo(stFldInfo);
 					}
 					

@@ -18,12 +18,12 @@ namespace PackAreaJiCheng
 
 
                 {
-                    CPBFieldInfo fieldInfo = new CPBFieldInfo(1, "area_vip", false, false, null, typeof(System.Byte), (int)EPBFieldDataType.PBByte, false, false);
+                    CPBFieldInfo fieldInfo = new CPBFieldInfo(1, "area_vip", false, false, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 }
 
                 {
-                    CPBFieldInfo fieldInfo = new CPBFieldInfo(2, "day_num", false, false, null, typeof(System.Int32), (int)EPBFieldDataType.PBInt, false, false);
+                    CPBFieldInfo fieldInfo = new CPBFieldInfo(2, "day_num", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 }
 

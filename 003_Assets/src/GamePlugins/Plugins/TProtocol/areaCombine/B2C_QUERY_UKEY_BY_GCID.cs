@@ -18,17 +18,17 @@ namespace areaCombine
 
 
                 {
-                    CPBFieldInfo fieldInfo = new CPBFieldInfo(1, "gcid", false, false, null, typeof(System.UInt64), (int)EPBFieldDataType.PBUInt64, false, false);
+                    CPBFieldInfo fieldInfo = new CPBFieldInfo(1, "gcid", false, false, null, typeof(System.UInt64), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 }
 
                 {
-                    CPBFieldInfo fieldInfo = new CPBFieldInfo(2, "unique_key", false, false, null, typeof(string), (int)EPBFieldDataType.PBStirng, false, false);
+                    CPBFieldInfo fieldInfo = new CPBFieldInfo(2, "unique_key", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 }
 
                 {
-                    CPBFieldInfo fieldInfo = new CPBFieldInfo(3, "action", false, false, null, typeof(System.Int32), (int)EPBFieldDataType.PBInt, false, false);
+                    CPBFieldInfo fieldInfo = new CPBFieldInfo(3, "action", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 }
 

@@ -47,9 +47,9 @@ namespace PackCharacter
 				BianshenSkill.gs_PBMsgInfo.tpCreateMsg = typeof(BianshenSkill);
 				BianshenSkill.gs_PBMsgInfo.strPkgName = "PackCharacter";
 				BianshenSkill.gs_PBMsgInfo.strMsgName = "BianshenSkill";
-				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), E_FieldType.E_TYPE_INT, false, false);
+				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				BianshenSkill.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
-				cpbfieldInfo = new CPBFieldInfo(2, "level", false, false, null, typeof(int), E_FieldType.E_TYPE_INT, false, false);
+				cpbfieldInfo = new CPBFieldInfo(2, "level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				BianshenSkill.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
 				BianshenSkill.gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -75,13 +75,13 @@ namespace PackCharacter
 				Yueqi.gs_PBMsgInfo.tpCreateMsg = typeof(Yueqi);
 				Yueqi.gs_PBMsgInfo.strPkgName = "PackCharacter";
 				Yueqi.gs_PBMsgInfo.strMsgName = "Yueqi";
-				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, "yq_js_1_perc", false, true, null, typeof(float), E_FieldType.E_TYPE_FLOAT, false, false);
+				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, "yq_js_1_perc", false, true, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
 				Yueqi.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
-				cpbfieldInfo = new CPBFieldInfo(2, "yq_js_2_perc", false, true, null, typeof(float), E_FieldType.E_TYPE_FLOAT, false, false);
+				cpbfieldInfo = new CPBFieldInfo(2, "yq_js_2_perc", false, true, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
 				Yueqi.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
-				cpbfieldInfo = new CPBFieldInfo(3, "yq_js_3_perc", false, true, null, typeof(float), E_FieldType.E_TYPE_FLOAT, false, false);
+				cpbfieldInfo = new CPBFieldInfo(3, "yq_js_3_perc", false, true, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
 				Yueqi.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
-				cpbfieldInfo = new CPBFieldInfo(4, "yq_js_4_perc", false, true, null, typeof(float), E_FieldType.E_TYPE_FLOAT, false, false);
+				cpbfieldInfo = new CPBFieldInfo(4, "yq_js_4_perc", false, true, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
 				Yueqi.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
 				Yueqi.gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -47,9 +47,9 @@ namespace PackCharacter
 				YalongSKill.gs_PBMsgInfo.tpCreateMsg = typeof(YalongSKill);
 				YalongSKill.gs_PBMsgInfo.strPkgName = "PackCharacter";
 				YalongSKill.gs_PBMsgInfo.strMsgName = "YalongSKill";
-				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, "skill_id", false, false, null, typeof(int), E_FieldType.E_TYPE_INT, false, false);
+				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, "skill_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				YalongSKill.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
-				cpbfieldInfo = new CPBFieldInfo(2, "param1", false, false, null, typeof(float), E_FieldType.E_TYPE_FLOAT, false, false);
+				cpbfieldInfo = new CPBFieldInfo(2, "param1", false, false, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
 				YalongSKill.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
 				YalongSKill.gs_PBMsgInfo.AddFldInfoFinished();
 			}

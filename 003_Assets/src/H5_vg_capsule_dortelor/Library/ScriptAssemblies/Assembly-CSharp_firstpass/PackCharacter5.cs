@@ -47,9 +47,9 @@ namespace PackCharacter
 				GoddessSkill.gs_PBMsgInfo.tpCreateMsg = typeof(GoddessSkill);
 				GoddessSkill.gs_PBMsgInfo.strPkgName = "PackCharacter";
 				GoddessSkill.gs_PBMsgInfo.strMsgName = "GoddessSkill";
-				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), E_FieldType.E_TYPE_INT, false, false);
+				CPBFieldInfo cpbfieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				GoddessSkill.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
-				cpbfieldInfo = new CPBFieldInfo(2, "level", false, false, null, typeof(int), E_FieldType.E_TYPE_INT, false, false);
+				cpbfieldInfo = new CPBFieldInfo(2, "level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				GoddessSkill.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
 				GoddessSkill.gs_PBMsgInfo.AddFldInfoFinished();
 			}

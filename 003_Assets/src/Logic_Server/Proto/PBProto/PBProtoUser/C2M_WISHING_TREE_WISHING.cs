@@ -15,9 +15,9 @@ namespace PackWishingTree {
 						gs_PBMsgInfo.strPkgName = @"PackWishingTree";
 						gs_PBMsgInfo.strMsgName = @"C2M_WISHING_TREE_WISHING";
 						PBBase.CPBFieldInfo tmpFldInfo; 
-						tmpFldInfo = new PBBase.CPBFieldInfo(1, @"tab_id", false, false, null, typeof(int), PBHelper.FieldType.Int32, false, false); 
+						tmpFldInfo = new PBBase.CPBFieldInfo(1, @"tab_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); 
 						 gs_PBMsgInfo.AddFldInfo(tmpFldInfo); 
-						tmpFldInfo = new PBBase.CPBFieldInfo(2, @"equip_id", false, false, null, typeof(int), PBHelper.FieldType.Int32, false, false); 
+						tmpFldInfo = new PBBase.CPBFieldInfo(2, @"equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); 
 						 gs_PBMsgInfo.AddFldInfo(tmpFldInfo); 
 						gs_PBMsgInfo.tpCreateMsg = typeof (C2M_WISHING_TREE_WISHING); 
 						gs_PBMsgInfo.AddFldInfoFinished(); 

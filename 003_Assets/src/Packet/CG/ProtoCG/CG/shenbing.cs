@@ -37,11 +37,11 @@ namespace PackShenbing
 
                 CPBFieldInfo stFieldInfo = null;
                 {
-                    stFieldInfo = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(System.Int32), PatchPB.eFType.E_FT_VARINT);
+                    stFieldInfo = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
                     gs_PBMsgInfo.AddFldInfo(stFieldInfo);
                 }
                 {
-                    stFieldInfo = new CPBFieldInfo(2, "element", false, false, null, typeof(System.Int32), PatchPB.eFType.E_FT_VARINT);
+                    stFieldInfo = new CPBFieldInfo(2, "element", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
                     gs_PBMsgInfo.AddFldInfo(stFieldInfo);
                 }
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -141,23 +141,23 @@ namespace PackShenbing
 
                 CPBFieldInfo stFieldInfo = null;
                 {
-                    stFieldInfo = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(System.Int32), PatchPB.eFType.E_FT_VARINT);
+                    stFieldInfo = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
                     gs_PBMsgInfo.AddFldInfo(stFieldInfo);
                 }
                 {
-                    stFieldInfo = new CPBFieldInfo(2, "element", false, false, null, typeof(System.Int32), PatchPB.eFType.E_FT_VARINT);
+                    stFieldInfo = new CPBFieldInfo(2, "element", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
                     gs_PBMsgInfo.AddFldInfo(stFieldInfo);
                 }
                 {
-                    stFieldInfo = new CPBFieldInfo(3, "multi", false, false, null, typeof(System.Int32), PatchPB.eFType.E_FT_VARINT);
+                    stFieldInfo = new CPBFieldInfo(3, "multi", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
                     gs_PBMsgInfo.AddFldInfo(stFieldInfo);
                 }
                 {
-                    stFieldInfo = new CPBFieldInfo(4, "shenbing", true, true, shenbing_info.GetPBMsgInfo(), typeof(List<shenbing_info>), PatchPB.eFType.E_FT_NESTED);
+                    stFieldInfo = new CPBFieldInfo(4, "shenbing", true, true, shenbing_info.GetPBMsgInfo(), typeof(List<shenbing_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE);
                     gs_PBMsgInfo.AddFldInfo(stFieldInfo);
                 }
                 {
-                    stFieldInfo = new CPBFieldInfo(5, "add_exp", false, false, null, typeof(System.Int32), PatchPB.eFType.E_FT_VARINT);
+                    stFieldInfo = new CPBFieldInfo(5, "add_exp", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
                     gs_PBMsgInfo.AddFldInfo(stFieldInfo);
                 }
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -31,7 +31,7 @@ namespace PackShenbing
 
                 CPBFieldInfo stFieldInfo = null;
                 {
-                    stFieldInfo = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(System.Int32), PatchPB.eFType.E_FT_VARINT);
+                    stFieldInfo = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
                     gs_PBMsgInfo.AddFldInfo(stFieldInfo);
                 }
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -81,11 +81,11 @@ namespace PackShenbing
 
                 CPBFieldInfo stFieldInfo = null;
                 {
-                    stFieldInfo = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(System.Int32), PatchPB.eFType.E_FT_VARINT);
+                    stFieldInfo = new CPBFieldInfo(1, "sort_id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
                     gs_PBMsgInfo.AddFldInfo(stFieldInfo);
                 }
                 {
-                    stFieldInfo = new CPBFieldInfo(2, "shenbing", true, true, shenbing_info.GetPBMsgInfo(), typeof(List<shenbing_info>), PatchPB.eFType.E_FT_NESTED);
+                    stFieldInfo = new CPBFieldInfo(2, "shenbing", true, true, shenbing_info.GetPBMsgInfo(), typeof(List<shenbing_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE);
                     gs_PBMsgInfo.AddFldInfo(stFieldInfo);
                 }
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -48,19 +48,19 @@ namespace PackShenbing
 
                 CPBFieldInfo stFieldInfo = null;
                 {
-                    stFieldInfo = new CPBFieldInfo(1, "own", false, false, null, typeof(System.Int32), PatchPB.eFType.E_FT_VARINT);
+                    stFieldInfo = new CPBFieldInfo(1, "own", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
                     gs_PBMsgInfo.AddFldInfo(stFieldInfo);
                 }
                 {
-                    stFieldInfo = new CPBFieldInfo(2, "quality", false, false, null, typeof(System.Int32), PatchPB.eFType.E_FT_VARINT);
+                    stFieldInfo = new CPBFieldInfo(2, "quality", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32);
                     gs_PBMsgInfo.AddFldInfo(stFieldInfo);
                 }
                 {
-                    stFieldInfo = new CPBFieldInfo(3, "effect_type", false, false, null, typeof(System.String), PatchPB.eFType.E_FT_BYTES);
+                    stFieldInfo = new CPBFieldInfo(3, "effect_type", false, false, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING);
                     gs_PBMsgInfo.AddFldInfo(stFieldInfo);
                 }
                 {
-                    stFieldInfo = new CPBFieldInfo(4, "effect_value", false, false, null, typeof(float), PatchPB.eFType.E_FT_32BIT);
+                    stFieldInfo = new CPBFieldInfo(4, "effect_value", false, false, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT);
                     gs_PBMsgInfo.AddFldInfo(stFieldInfo);
                 }
                 gs_PBMsgInfo.AddFldInfoFinished();

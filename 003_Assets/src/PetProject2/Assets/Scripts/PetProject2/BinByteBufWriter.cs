@@ -185,7 +185,7 @@ public class BinByteBufWriter : IBinWriter {
     public bool WriteByte(byte val) {
         bool bRet = false;
         if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
-            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, "WriteByte", string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
+            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, "WriteByte", string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
         }
 
         int iNewEnd = iWritePos + 1;
@@ -206,7 +206,7 @@ public class BinByteBufWriter : IBinWriter {
     public bool WriteString(string val) {
         bool bRet = false;
         if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
-            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, "WriteString", string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
+            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, "WriteString", string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
         }
         byte[] strUTF8Bytes = System.Text.Encoding.UTF8.GetBytes(val);
         if (true == ReAllocBuf(GetWritePos() + 16 + strUTF8Bytes.Length)) {
@@ -228,7 +228,7 @@ public class BinByteBufWriter : IBinWriter {
     public bool WriteBlob(byte[] bytes) {
         bool bRet = false;
 		if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
-			PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, "WriteBlob", string.Format("WriteBlobPos:{0}, blob_len:{1}", GetWritePos() - GetWriteFrom(), bytes.Length));
+			PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, "WriteBlob", string.Format("WriteBlobPos:{0}, blob_len:{1}", GetWritePos() - GetWriteFrom(), bytes.Length));
 		}
 
         if (true == ReAllocBuf(GetWritePos() + 16 + bytes.Length)) {
@@ -245,7 +245,7 @@ public class BinByteBufWriter : IBinWriter {
     public bool WriteSByte(sbyte val) {
         bool bRet = false;
         if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
-            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, "WriteSByte", string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
+            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, "WriteSByte", string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
         }
         bRet = WriteByte((byte)val);
         return bRet;
@@ -256,7 +256,7 @@ public class BinByteBufWriter : IBinWriter {
         bool bRet = false;
 
         if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
-            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, "WriteUInt32", string.Format("WriteUInt32Pos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
+            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, "WriteUInt32", string.Format("WriteUInt32Pos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
         }
 
         byte[] byBuffer = null;
@@ -307,7 +307,7 @@ public class BinByteBufWriter : IBinWriter {
         bool bRet = false;
         byte[] byBuffer = null;
         if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
-            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, "WriteUShort", string.Format("WriteUInt32Pos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
+            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, "WriteUShort", string.Format("WriteUInt32Pos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
         }
         int iEnd = iWritePos + 2;
         if (true == ReAllocBuf(iEnd)) {
@@ -327,7 +327,7 @@ public class BinByteBufWriter : IBinWriter {
         int writeLen = 0;
 
         if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
-			PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, "WriteInt16", string.Format("WriteInt16Pos:{0}, Val:{1} bSignBit:{2}",
+			PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, "WriteInt16", string.Format("WriteInt16Pos:{0}, Val:{1} bSignBit:{2}",
 				GetWritePos() - GetWriteFrom(), val, bSignBit));
 		}
 		if (true == ReAllocBuf(iWritePos + 16)) {
@@ -355,7 +355,7 @@ public class BinByteBufWriter : IBinWriter {
         int writeLen = 0;
 
         if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
-            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, "WriteUInt16", string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
+            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, "WriteUInt16", string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
         }
         if (true == ReAllocBuf(iWritePos + 16)) {
             if (true == m_bPBC) {
@@ -382,7 +382,7 @@ public class BinByteBufWriter : IBinWriter {
         int writeLen = 0;
 
         if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
-            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, "WriteInt32", string.Format("WriteInt16Pos:{0}, Val:{1} bSignBit:{2}",
+            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, "WriteInt32", string.Format("WriteInt16Pos:{0}, Val:{1} bSignBit:{2}",
                 GetWritePos() - GetWriteFrom(), val, bSignBit));
         }
         if (true == ReAllocBuf(iWritePos + 16)) {
@@ -436,7 +436,7 @@ public class BinByteBufWriter : IBinWriter {
         int writeLen = 0;
 
         if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
-            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, "WriteUInt32", string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
+            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, "WriteUInt32", string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
         }
         if (true == ReAllocBuf(iWritePos + 16)) {
             if (true == m_bPBC) {
@@ -462,7 +462,7 @@ public class BinByteBufWriter : IBinWriter {
         bool bRet = false;
         int iWriteLen = 0;
         if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
-            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, "WriteInt64", string.Format("WriteInt16Pos:{0}, Val:{1} bSignBit:{2}",
+            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, "WriteInt64", string.Format("WriteInt16Pos:{0}, Val:{1} bSignBit:{2}",
                 GetWritePos() - GetWriteFrom(), val, bSignBit));
         }
         if (true == ReAllocBuf(iWritePos + 16)) {
@@ -491,7 +491,7 @@ public class BinByteBufWriter : IBinWriter {
         bool bRet = false;
         int iWriteLen = 0;
         if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
-            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, "WriteUInt64", string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
+            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, "WriteUInt64", string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
         }
         if (true == ReAllocBuf(iWritePos + 16)) {
             if (true == m_bPBC) {
@@ -517,7 +517,7 @@ public class BinByteBufWriter : IBinWriter {
     private unsafe bool nonpbc_WriteFloat(float val) {
         bool bRet = false;
         if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
-            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, "nonpbc_WriteFloat", string.Format("WriteUInt32Pos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
+            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, "nonpbc_WriteFloat", string.Format("WriteUInt32Pos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
         }
         int iEnd = iWritePos + 16;
         if (true == ReAllocBuf(iEnd)) { 
@@ -544,7 +544,7 @@ public class BinByteBufWriter : IBinWriter {
         int writeLen = 0;
 
         if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
-            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, "WriteFloat", string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
+            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, "WriteFloat", string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
         }
         if (true == m_bPBC) {
             if (true == ReAllocBuf(iWritePos + 16)) {
@@ -570,7 +570,7 @@ public class BinByteBufWriter : IBinWriter {
         PBAssert.AssertTrue(iRate > 0);
         if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
             strLogType = string.Format("WriteFloat{0}", iRate);
-            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, strLogType, string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
+            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, strLogType, string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
         }
         if (true == m_bPBC) {
             if (true == ReAllocBuf(iWritePos + 16)) {
@@ -610,7 +610,7 @@ public class BinByteBufWriter : IBinWriter {
         int writeLen = 0;
 
         if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
-            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, "WriteCoord", string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
+            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, "WriteCoord", string.Format("WritePos:{0}, Val:{1}", GetWritePos() - GetWriteFrom(), val));
         }
         if (true == m_bPBC) {
             if (true == ReAllocBuf(iWritePos + 16)) { 
@@ -633,7 +633,7 @@ public class BinByteBufWriter : IBinWriter {
         int writeLen = 0;
 
         if (null != PBBase.CPBBase.g_pIPBLogger && m_bEnableTraceBin) {
-            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBBase.LOGTYPE_BYTEBUF, "WritePath", string.Format("WritePos:{0}, Val:{1} iArrayIdx:{2} iLastX:{3} iLastY:{4}", GetWritePos() - GetWriteFrom(), val, iArrayIdx, iLastX, iLastY));
+            PBBase.CPBBase.g_pIPBLogger.WriteLog(PBLogType.LOGTYPE_BYTEBUF, "WritePath", string.Format("WritePos:{0}, Val:{1} iArrayIdx:{2} iLastX:{3} iLastY:{4}", GetWritePos() - GetWriteFrom(), val, iArrayIdx, iLastX, iLastY));
         }
         if (true == m_bPBC) {
             if (true == ReAllocBuf(iWritePos + 16)) {

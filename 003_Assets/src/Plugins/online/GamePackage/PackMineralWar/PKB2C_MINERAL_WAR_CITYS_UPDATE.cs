@@ -19,7 +19,7 @@ namespace PackMineralWar
                 gs_PBMsgInfo.strMsgName = "PKB2C_MINERAL_WAR_CITYS_UPDATE";
                 gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_MINERAL_WAR_CITYS_UPDATE);
                 CPBFieldInfo lvFieldInfo;
-                lvFieldInfo = new CPBFieldInfo(1, "update_citys", true, true, city.GetPBMsgInfo(), typeof(List<city>), CPBCommonDefine.E_PB_TYPE_MSG, false, false);
+                lvFieldInfo = new CPBFieldInfo(1, "update_citys", true, true, city.GetPBMsgInfo(), typeof(List<city>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(lvFieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -20,9 +20,9 @@ namespace PackMineralWar
                 gs_PBMsgInfo.strMsgName = "PKB2C_MINERAL_WAR_HELP_INFO";
                 gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_MINERAL_WAR_HELP_INFO);
                 CPBFieldInfo lvFieldInfo;
-                lvFieldInfo = new CPBFieldInfo(1, "helped_ch", false, true, mineral_owner.GetPBMsgInfo(), typeof(mineral_owner), CPBCommonDefine.E_PB_TYPE_MSG, false, false);
+                lvFieldInfo = new CPBFieldInfo(1, "helped_ch", false, true, mineral_owner.GetPBMsgInfo(), typeof(mineral_owner), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(lvFieldInfo);
-                lvFieldInfo = new CPBFieldInfo(2, "help_reqs", true, true, help.GetPBMsgInfo(), typeof(List<help>), CPBCommonDefine.E_PB_TYPE_MSG, false, false);
+                lvFieldInfo = new CPBFieldInfo(2, "help_reqs", true, true, help.GetPBMsgInfo(), typeof(List<help>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(lvFieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -23,17 +23,17 @@ namespace PackMineralWar
                 gs_PBMsgInfo.strMsgName = "appear";
                 gs_PBMsgInfo.tpCreateMsg = typeof(appear);
                 CPBFieldInfo lvFieldInfo;
-                lvFieldInfo = new CPBFieldInfo(2, "nick", false, false, null, typeof(string), CPBCommonDefine.E_PB_TYPE_STRING, false, false);
+                lvFieldInfo = new CPBFieldInfo(2, "nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(lvFieldInfo);
-                lvFieldInfo = new CPBFieldInfo(4, "prof", false, false, null, typeof(int), CPBCommonDefine.E_PB_TYPE_INT32, false, false);
+                lvFieldInfo = new CPBFieldInfo(4, "prof", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(lvFieldInfo);
-                lvFieldInfo = new CPBFieldInfo(5, "gender", false, false, null, typeof(int), CPBCommonDefine.E_PB_TYPE_INT32, false, false);
+                lvFieldInfo = new CPBFieldInfo(5, "gender", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(lvFieldInfo);
-                lvFieldInfo = new CPBFieldInfo(6, "vip", false, true, null, typeof(int), CPBCommonDefine.E_PB_TYPE_INT32, false, false);
+                lvFieldInfo = new CPBFieldInfo(6, "vip", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(lvFieldInfo);
-                lvFieldInfo = new CPBFieldInfo(7, "level", false, false, null, typeof(int), CPBCommonDefine.E_PB_TYPE_INT32, false, false);
+                lvFieldInfo = new CPBFieldInfo(7, "level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(lvFieldInfo);
-                lvFieldInfo = new CPBFieldInfo(8, "head_id", false, true, null, typeof(int), CPBCommonDefine.E_PB_TYPE_INT32, false, false);
+                lvFieldInfo = new CPBFieldInfo(8, "head_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(lvFieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -20,9 +20,9 @@ namespace PackMineralWar
                 gs_PBMsgInfo.strMsgName = "baoxiang_drop";
                 gs_PBMsgInfo.tpCreateMsg = typeof(baoxiang_drop);
                 CPBFieldInfo lvFieldInfo;
-                lvFieldInfo = new CPBFieldInfo(1, "end_time", false, false, null, typeof(uint), CPBCommonDefine.E_PB_TYPE_UINT32, false, false);
+                lvFieldInfo = new CPBFieldInfo(1, "end_time", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(lvFieldInfo);
-                lvFieldInfo = new CPBFieldInfo(2, "city_ids", true, true, null, typeof(List<int>), CPBCommonDefine.E_PB_TYPE_INT32, false, false);
+                lvFieldInfo = new CPBFieldInfo(2, "city_ids", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(lvFieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

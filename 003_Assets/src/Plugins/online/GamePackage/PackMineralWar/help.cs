@@ -19,9 +19,9 @@ namespace PackMineralWar
                 gs_PBMsgInfo.strMsgName = "help";
                 gs_PBMsgInfo.tpCreateMsg = typeof(help);
                 CPBFieldInfo lvFieldInfo;
-                lvFieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), CPBCommonDefine.E_PB_TYPE_INT32, false, false);
+                lvFieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(lvFieldInfo);
-                lvFieldInfo = new CPBFieldInfo(2, "ch_detail", false, false, appear.GetPBMsgInfo(), typeof(appear), CPBCommonDefine.E_PB_TYPE_MSG, false, false);
+                lvFieldInfo = new CPBFieldInfo(2, "ch_detail", false, false, appear.GetPBMsgInfo(), typeof(appear), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(lvFieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -39,9 +39,9 @@ namespace PackOpeActive
                 gs_PBMsgInfo.strMsgName = "t_rewarded_list";
                 gs_PBMsgInfo.tpCreateMsg = typeof(t_rewarded_list);
 
-                CPBFldInfo = new PBBase.CPBFieldInfo(1, "ope_active_type", false, false, null, typeof(int), (int)PBBase.EPBFieldType.INT32, false, false);
+                CPBFldInfo = new PBBase.CPBFieldInfo(1, "ope_active_type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(CPBFldInfo);
-                CPBFldInfo = new PBBase.CPBFieldInfo(2, "rewarded_ids", true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.EPBFieldType.INT32, false, false);
+                CPBFldInfo = new PBBase.CPBFieldInfo(2, "rewarded_ids", true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(CPBFldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -96,9 +96,9 @@ namespace PackOpeActive
                 gs_PBMsgInfo.strMsgName = "M2C_OPEACTIVE_GET_INFO";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_OPEACTIVE_GET_INFO);
 
-                CPBFldInfo = new PBBase.CPBFieldInfo(1, "rewarded_infos", true, true, t_rewarded_list.GetPBMsgInfo(), typeof(System.Collections.Generic.List<t_rewarded_list>), (int)PBBase.EPBFieldType.MESSAGE_TYPE, false, false);
+                CPBFldInfo = new PBBase.CPBFieldInfo(1, "rewarded_infos", true, true, t_rewarded_list.GetPBMsgInfo(), typeof(System.Collections.Generic.List<t_rewarded_list>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(CPBFldInfo);
-                CPBFldInfo = new PBBase.CPBFieldInfo(2, "srv_open_day", false, false, null, typeof(int), (int)PBBase.EPBFieldType.INT32, false, false);
+                CPBFldInfo = new PBBase.CPBFieldInfo(2, "srv_open_day", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(CPBFldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -153,9 +153,9 @@ namespace PackOpeActive
                 gs_PBMsgInfo.strMsgName = "C2M_OPEACTIVE_GET_REWARD";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_OPEACTIVE_GET_REWARD);
 
-                CPBFldInfo = new PBBase.CPBFieldInfo(1, "ope_active_type", false, false, null, typeof(int), (int)PBBase.EPBFieldType.INT32, false, false);
+                CPBFldInfo = new PBBase.CPBFieldInfo(1, "ope_active_type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(CPBFldInfo);
-                CPBFldInfo = new PBBase.CPBFieldInfo(2, "ope_active_id", false, false, null, typeof(int), (int)PBBase.EPBFieldType.INT32, false, false);
+                CPBFldInfo = new PBBase.CPBFieldInfo(2, "ope_active_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(CPBFldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -210,9 +210,9 @@ namespace PackOpeActive
                 gs_PBMsgInfo.strMsgName = "M2C_OPEACTIVE_GET_REWARD";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_OPEACTIVE_GET_REWARD);
 
-                CPBFldInfo = new PBBase.CPBFieldInfo(1, "ope_active_type", false, false, null, typeof(int), (int)PBBase.EPBFieldType.INT32, false, false);
+                CPBFldInfo = new PBBase.CPBFieldInfo(1, "ope_active_type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(CPBFldInfo);
-                CPBFldInfo = new PBBase.CPBFieldInfo(2, "ope_active_id", false, false, null, typeof(int), (int)PBBase.EPBFieldType.INT32, false, false);
+                CPBFldInfo = new PBBase.CPBFieldInfo(2, "ope_active_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(CPBFldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();
@@ -261,7 +261,7 @@ namespace PackOpeActive
                 gs_PBMsgInfo.strMsgName = "M2C_OPEACTIVE_GET_GAME_UPDATE";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_OPEACTIVE_GET_GAME_UPDATE);
 
-                CPBFldInfo = new PBBase.CPBFieldInfo(1, "game_update_info", false, false, null, typeof(string), (int)PBBase.EPBFieldType.STRING, false, false);
+                CPBFldInfo = new PBBase.CPBFieldInfo(1, "game_update_info", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(CPBFldInfo);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

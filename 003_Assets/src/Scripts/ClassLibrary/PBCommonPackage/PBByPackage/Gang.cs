@@ -82,13 +82,13 @@ namespace PackGang
 				B2C_GANG_APPOINT_JOB.gs_PBMsgInfo.strMsgName = "B2C_GANG_APPOINT_JOB";
 				B2C_GANG_APPOINT_JOB.gs_PBMsgInfo.tpCreateMsg = typeof(B2C_GANG_APPOINT_JOB);
 				B2C_GANG_APPOINT_JOB.gs_PBMsgInfo.strPkgName = "PackGang";
-				cPBFieldInfo = new PBBase.CPBFieldInfo(1, 18900, false, false, null, typeof(int), PBCommon.EPackPBType.EPkgT_Int32, false, false);
+				cPBFieldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18900), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				B2C_GANG_APPOINT_JOB.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new PBBase.CPBFieldInfo(2, 83120, false, false, null, typeof(int), PBCommon.EPackPBType.EPkgT_Int32, false, false);
+				cPBFieldInfo = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(83120), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				B2C_GANG_APPOINT_JOB.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new PBBase.CPBFieldInfo(3, 83188, false, true, null, typeof(string), PBCommon.EPackPBType.EPkgT_String, false, false);
+				cPBFieldInfo = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(83188), false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				B2C_GANG_APPOINT_JOB.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new PBBase.CPBFieldInfo(4, 83220, false, false, null, typeof(byte), PBCommon.EPackPBType.EPkgT_Uint8, false, false);
+				cPBFieldInfo = new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(83220), false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				B2C_GANG_APPOINT_JOB.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				B2C_GANG_APPOINT_JOB.gs_PBMsgInfo.AddFldInfoFinished();
 
@@ -138,7 +138,7 @@ namespace PackGang
 				C2B_GANG_KICKOUT_MEMBER.gs_PBMsgInfo.strMsgName = "C2B_GANG_KICKOUT_MEMBER";
 				C2B_GANG_KICKOUT_MEMBER.gs_PBMsgInfo.tpCreateMsg = typeof(C2B_GANG_KICKOUT_MEMBER);
 				C2B_GANG_KICKOUT_MEMBER.gs_PBMsgInfo.strPkgName = "PackGang";
-				cPBFieldInfo = new PBBase.CPBFieldInfo(1, 83120, false, false, null, typeof(int), PBCommon.EPackPBType.EPkgT_Int32, false, false);
+				cPBFieldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(83120), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				C2B_GANG_KICKOUT_MEMBER.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				C2B_GANG_KICKOUT_MEMBER.gs_PBMsgInfo.AddFldInfoFinished();
 
@@ -202,9 +202,9 @@ namespace PackGang
 				B2C_GANG_KICKOUT_MEMBER.gs_PBMsgInfo.strMsgName = "B2C_GANG_KICKOUT_MEMBER";
 				B2C_GANG_KICKOUT_MEMBER.gs_PBMsgInfo.tpCreateMsg = typeof(B2C_GANG_KICKOUT_MEMBER);
 				B2C_GANG_KICKOUT_MEMBER.gs_PBMsgInfo.strPkgName = "PackGang";
-				cPBFieldInfo = new PBBase.CPBFieldInfo(1, 83334, false, false, null, typeof(int), PBCommon.EPackPBType.EPkgT_Int32, false, false);
+				cPBFieldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(83334), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				B2C_GANG_KICKOUT_MEMBER.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new PBBase.CPBFieldInfo(3, 83120, false, false, null, typeof(int), PBCommon.EPackPBType.EPkgT_Int32, false, false);
+				cPBFieldInfo = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(83120), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				B2C_GANG_KICKOUT_MEMBER.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				B2C_GANG_KICKOUT_MEMBER.gs_PBMsgInfo.AddFldInfoFinished();
 
@@ -282,11 +282,11 @@ namespace PackGang
 				C2B_GANG_DONATE.gs_PBMsgInfo.strMsgName = "C2B_GANG_DONATE";
 				C2B_GANG_DONATE.gs_PBMsgInfo.tpCreateMsg = typeof(C2B_GANG_DONATE);
 				C2B_GANG_DONATE.gs_PBMsgInfo.strPkgName = "PackGang";
-				cPBFieldInfo = new PBBase.CPBFieldInfo(1, 83392, false, false, null, typeof(byte), PBCommon.EPackPBType.EPkgT_Uint8, false, false);
+				cPBFieldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(83392), false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				C2B_GANG_DONATE.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new PBBase.CPBFieldInfo(2, 83418, false, true, null, typeof(int), PBCommon.EPackPBType.EPkgT_Int32, false, false);
+				cPBFieldInfo = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(83418), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				C2B_GANG_DONATE.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new PBBase.CPBFieldInfo(3, 83442, false, true, null, typeof(byte), PBCommon.EPackPBType.EPkgT_Uint8, false, false);
+				cPBFieldInfo = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(83442), false, true, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				C2B_GANG_DONATE.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				C2B_GANG_DONATE.gs_PBMsgInfo.AddFldInfoFinished();
 
@@ -392,15 +392,15 @@ namespace PackGang
 				M2C_GANG_DONATE.gs_PBMsgInfo.strMsgName = "M2C_GANG_DONATE";
 				M2C_GANG_DONATE.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GANG_DONATE);
 				M2C_GANG_DONATE.gs_PBMsgInfo.strPkgName = "PackGang";
-				cPBFieldInfo = new PBBase.CPBFieldInfo(1, 83392, false, false, null, typeof(byte), PBCommon.EPackPBType.EPkgT_Uint8, false, false);
+				cPBFieldInfo = new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(83392), false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				M2C_GANG_DONATE.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new PBBase.CPBFieldInfo(2, 83418, false, false, null, typeof(int), PBCommon.EPackPBType.EPkgT_Int32, false, false);
+				cPBFieldInfo = new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(83418), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_GANG_DONATE.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new PBBase.CPBFieldInfo(3, 83512, false, false, null, typeof(int), PBCommon.EPackPBType.EPkgT_Int32, false, false);
+				cPBFieldInfo = new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(83512), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_GANG_DONATE.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new PBBase.CPBFieldInfo(4, 83546, false, false, null, typeof(int), PBCommon.EPackPBType.EPkgT_Int32, false, false);
+				cPBFieldInfo = new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(83546), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_GANG_DONATE.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new PBBase.CPBFieldInfo(5, 83564, false, false, null, typeof(int), PBCommon.EPackPBType.EPkgT_Int32, false, false);
+				cPBFieldInfo = new PBBase.CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(83564), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				M2C_GANG_DONATE.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				M2C_GANG_DONATE.gs_PBMsgInfo.AddFldInfoFinished();
 

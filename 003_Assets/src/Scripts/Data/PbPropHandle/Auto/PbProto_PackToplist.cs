@@ -27,7 +27,7 @@ namespace PackToplist
 					true, 
 					Top1Entity.GetPBMsgInfo(), 
 					typeof(System.Collections.Generic.List<Top1Entity>), 
-					CPBFieldInfo.FT.enPbInnerTypeClass, 
+					(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, 
 					false,
 					false);
 				gs_PBMsgInfo.AddFldInfo(pbInfo);
@@ -72,7 +72,7 @@ namespace PackToplist
 					false, 
 					null, 
 					typeof(int), 
-					CPBFieldInfo.FT.enPbInnerTypeInt32, 
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
 					false,
 					false);
 				gs_PBMsgInfo.AddFldInfo(pbInfo);
@@ -86,7 +86,7 @@ namespace PackToplist
 					false, 
 					null, 
 					typeof(long), 
-					CPBFieldInfo.FT.enPbInnerTypeInt64, 
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT64, 
 					false,
 					false);
 				gs_PBMsgInfo.AddFldInfo(pbInfo);
@@ -135,7 +135,7 @@ namespace PackToplist
 					false, 
 					null, 
 					typeof(int), 
-					CPBFieldInfo.FT.enPbInnerTypeInt32, 
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
 					false,
 					false);
 				gs_PBMsgInfo.AddFldInfo(pbInfo);
@@ -149,7 +149,7 @@ namespace PackToplist
 					false, 
 					null, 
 					typeof(long), 
-					CPBFieldInfo.FT.enPbInnerTypeInt64, 
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT64, 
 					false,
 					false);
 				gs_PBMsgInfo.AddFldInfo(pbInfo);
@@ -163,7 +163,7 @@ namespace PackToplist
 					false, 
 					null, 
 					typeof(int), 
-					CPBFieldInfo.FT.enPbInnerTypeInt32, 
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
 					false,
 					false);
 				gs_PBMsgInfo.AddFldInfo(pbInfo);

@@ -55,7 +55,7 @@ namespace PackTrade
 					false, 
 					null, 
 					typeof(string), 
-					CPBFieldInfo.FT.enPbInnerTypeString, 
+					(int)PBBase.PBMSG_DATATYPE.PBDT_STRING, 
 					false,
 					false);
 				gs_PBMsgInfo.AddFldInfo(pbInfo);
@@ -69,7 +69,7 @@ namespace PackTrade
 					false, 
 					null, 
 					typeof(string), 
-					CPBFieldInfo.FT.enPbInnerTypeString, 
+					(int)PBBase.PBMSG_DATATYPE.PBDT_STRING, 
 					false,
 					false);
 				gs_PBMsgInfo.AddFldInfo(pbInfo);
@@ -83,7 +83,7 @@ namespace PackTrade
 					false, 
 					null, 
 					typeof(long), 
-					CPBFieldInfo.FT.enPbInnerTypeInt64, 
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT64, 
 					false,
 					false);
 				gs_PBMsgInfo.AddFldInfo(pbInfo);
@@ -97,7 +97,7 @@ namespace PackTrade
 					false, 
 					null, 
 					typeof(int), 
-					CPBFieldInfo.FT.enPbInnerTypeInt32, 
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
 					false,
 					false);
 				gs_PBMsgInfo.AddFldInfo(pbInfo);
@@ -111,7 +111,7 @@ namespace PackTrade
 					false, 
 					null, 
 					typeof(int), 
-					CPBFieldInfo.FT.enPbInnerTypeInt32, 
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
 					false,
 					false);
 				gs_PBMsgInfo.AddFldInfo(pbInfo);
@@ -125,7 +125,7 @@ namespace PackTrade
 					false, 
 					null, 
 					typeof(int), 
-					CPBFieldInfo.FT.enPbInnerTypeInt32, 
+					(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
 					false,
 					false);
 				gs_PBMsgInfo.AddFldInfo(pbInfo);
@@ -139,7 +139,7 @@ namespace PackTrade
 					false, 
 					null, 
 					typeof(string), 
-					CPBFieldInfo.FT.enPbInnerTypeString, 
+					(int)PBBase.PBMSG_DATATYPE.PBDT_STRING, 
 					false,
 					false);
 				gs_PBMsgInfo.AddFldInfo(pbInfo);
@@ -153,7 +153,7 @@ namespace PackTrade
 					false, 
 					null, 
 					typeof(bool), 
-					CPBFieldInfo.FT.enPbInnerTypeBool, 
+					(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, 
 					false,
 					false);
 				gs_PBMsgInfo.AddFldInfo(pbInfo);

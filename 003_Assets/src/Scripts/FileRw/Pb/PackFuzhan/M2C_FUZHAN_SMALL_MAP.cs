@@ -22,7 +22,7 @@ namespace PackFuzhan {
                 gs_PBMsgInfo.strPkgName = "PackFuzhan";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_FUZHAN_SMALL_MAP);
                 PBBase.CPBFieldInfo oFldInfo = null;
-                oFldInfo = new PBBase.CPBFieldInfo(1, "small_maps", true, true, small_map.GetPBMsgInfo(), typeof(scg::List<small_map>), PBBase.CPBBaseData.FiledType.MESSAGE, false, false);
+                oFldInfo = new PBBase.CPBFieldInfo(1, "small_maps", true, true, small_map.GetPBMsgInfo(), typeof(scg::List<small_map>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -22,13 +22,13 @@ namespace PackFuzhan {
                 gs_PBMsgInfo.strPkgName = "PackFuzhan";
                 gs_PBMsgInfo.tpCreateMsg = typeof(small_map);
                 PBBase.CPBFieldInfo oFldInfo = null;
-                oFldInfo = new PBBase.CPBFieldInfo(1, "end_time", false, false, null, typeof(int), PBBase.CPBBaseData.FiledType.INT, false, false);
+                oFldInfo = new PBBase.CPBFieldInfo(1, "end_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
-                oFldInfo = new PBBase.CPBFieldInfo(2, "y", false, false, null, typeof(float), PBBase.CPBBaseData.FiledType.FLOAT, false, false);
+                oFldInfo = new PBBase.CPBFieldInfo(2, "y", false, false, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
-                oFldInfo = new PBBase.CPBFieldInfo(3, "x", false, false, null, typeof(float), PBBase.CPBBaseData.FiledType.FLOAT, false, false);
+                oFldInfo = new PBBase.CPBFieldInfo(3, "x", false, false, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
-                oFldInfo = new PBBase.CPBFieldInfo(4, "id", false, false, null, typeof(int), PBBase.CPBBaseData.FiledType.INT, false, false);
+                oFldInfo = new PBBase.CPBFieldInfo(4, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -16,7 +16,7 @@ namespace PackChItemPackage
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CHITEM_PACKAGE_EQUIP_SALE);
                 gs_PBMsgInfo.strPkgName = @"PackChItem";
                 gs_PBMsgInfo.strMsgName = @"C2M_CHITEM_PACKAGE_EQUIP_SALE";
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, @"items", true, true, EquipSaleParam.GetPBMsgInfo(), typeof(System.Collections.Generic.List<EquipSaleParam>), global::PBBase.FieldType.FT_MESSAGE, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, @"items", true, true, EquipSaleParam.GetPBMsgInfo(), typeof(System.Collections.Generic.List<EquipSaleParam>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;
@@ -61,7 +61,7 @@ namespace PackChItemPackage
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CHITEM_PACKAGE_EXTEND);
                 gs_PBMsgInfo.strPkgName = @"PackChItem";
                 gs_PBMsgInfo.strMsgName = @"C2M_CHITEM_PACKAGE_EXTEND";
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, @"extend_num", false, false, null, typeof(int), global::PBBase.FieldType.FT_INT,  false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, @"extend_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;

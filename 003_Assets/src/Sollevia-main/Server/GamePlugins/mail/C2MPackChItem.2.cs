@@ -20,11 +20,11 @@ namespace PackChItemStorage
                 gs_PBMsgInfo.tpCreateMsg = typeof(ItemStorage);
                 gs_PBMsgInfo.strPkgName = @"PackChItem";
                 gs_PBMsgInfo.strMsgName = @"ItemStorage";
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, @"order_by", false, false, null, typeof(short), global::PBBase.FieldType.FT_INT16,  false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, @"equip_id", false, true, null, typeof(int), global::PBBase.FieldType.FT_INT,  false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, @"ch_equip_id", false, true, null, typeof(int), global::PBBase.FieldType.FT_INT,  false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, @"stack_num", false, true, null, typeof(int), global::PBBase.FieldType.FT_INT,  false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(5, @"stack_num2", false, true, null, typeof(long), global::PBBase.FieldType.FT_INT64,  false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, @"order_by", false, false, null, typeof(short), (int)PBBase.PBMSG_DATATYPE.PBDT_INT16,  false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, @"equip_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, @"ch_equip_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, @"stack_num", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,  false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(5, @"stack_num2", false, true, null, typeof(long), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64,  false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;
@@ -90,8 +90,8 @@ namespace PackChItemStorage
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CHITEM_STORAGE_GET);
                 gs_PBMsgInfo.strPkgName = @"PackChItem";
                 gs_PBMsgInfo.strMsgName = @"M2C_CHITEM_STORAGE_GET";
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, @"items", true, true, ItemStorage.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ItemStorage>), global::PBBase.FieldType.FT_MESSAGE, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, @"size", false, false, null, typeof(short), global::PBBase.FieldType.FT_INT16,  false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, @"items", true, true, ItemStorage.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ItemStorage>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, @"size", false, false, null, typeof(short), (int)PBBase.PBMSG_DATATYPE.PBDT_INT16,  false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;

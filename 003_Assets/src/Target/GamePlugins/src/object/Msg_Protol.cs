@@ -20,19 +20,19 @@ namespace PackSlave {
             gs_PBMsgInfo.strPkgName = "PackSlave";
             gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SLAVE_CRY_HELP);
             CPBFieldInfo newFldInfo = null;
-            newFldInfo = new CPBFieldInfo(1, "target_cid", false, false, null, typeof(System.Int64), (int)enum_PackProt_DataType.TYPE_INT64, false, false);
+            newFldInfo = new CPBFieldInfo(1, "target_cid", false, false, null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
-            newFldInfo = new CPBFieldInfo(2, "target_type", false, false, null, typeof(System.Byte), (int)enum_PackProt_DataType.TYPE_UINT8, false, false);
+            newFldInfo = new CPBFieldInfo(2, "target_type", false, false, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
-            newFldInfo = new CPBFieldInfo(3, "my_helper_nick", false, false, null, typeof(string), (int)enum_PackProt_DataType.TYPE_string, false, false);
+            newFldInfo = new CPBFieldInfo(3, "my_helper_nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
-            newFldInfo = new CPBFieldInfo(4, "opponent_nick", false, false, null, typeof(string), (int)enum_PackProt_DataType.TYPE_string, false, false);
+            newFldInfo = new CPBFieldInfo(4, "opponent_nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
-            newFldInfo = new CPBFieldInfo(5, "my_helper_capacity", false, false, null, typeof(System.Int64), (int)enum_PackProt_DataType.TYPE_INT64, false, false);
+            newFldInfo = new CPBFieldInfo(5, "my_helper_capacity", false, false, null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
-            newFldInfo = new CPBFieldInfo(6, "opponent_capapcity", false, false, null, typeof(System.Int64), (int)enum_PackProt_DataType.TYPE_INT64, false, false);
+            newFldInfo = new CPBFieldInfo(6, "opponent_capapcity", false, false, null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
-            newFldInfo = new CPBFieldInfo(7, "is_win", false, false, null, typeof(System.Boolean), (int)enum_PackProt_DataType.TYPE_bool, false, false);
+            newFldInfo = new CPBFieldInfo(7, "is_win", false, false, null, typeof(System.Boolean), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
             gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -184,7 +184,7 @@ namespace PackSlave {
             gs_PBMsgInfo.strPkgName = "PackSlave";
             gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SLAVE_RESIST);
             CPBFieldInfo newFldInfo = null;
-            newFldInfo = new CPBFieldInfo(1, "is_force", false, false, null, typeof(System.Boolean), (int)enum_PackProt_DataType.TYPE_bool, false, false);
+            newFldInfo = new CPBFieldInfo(1, "is_force", false, false, null, typeof(System.Boolean), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
             gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -228,23 +228,23 @@ namespace PackSlave {
             gs_PBMsgInfo.strPkgName = "PackSlave";
             gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SLAVE_RESIST);
             CPBFieldInfo newFldInfo = null;
-            newFldInfo = new CPBFieldInfo(1, "is_force", false, false, null, typeof(System.Boolean), (int)enum_PackProt_DataType.TYPE_bool, false, false);
+            newFldInfo = new CPBFieldInfo(1, "is_force", false, false, null, typeof(System.Boolean), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
-            newFldInfo = new CPBFieldInfo(2, "opponent_cid", false, true, null, typeof(System.Int64), (int)enum_PackProt_DataType.TYPE_INT64, false, false);
+            newFldInfo = new CPBFieldInfo(2, "opponent_cid", false, true, null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
-            newFldInfo = new CPBFieldInfo(3, "opponent_nick", false, true, null, typeof(string), (int)enum_PackProt_DataType.TYPE_string, false, false);
+            newFldInfo = new CPBFieldInfo(3, "opponent_nick", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
-            newFldInfo = new CPBFieldInfo(4, "my_capacity", false, true, null, typeof(System.Int64), (int)enum_PackProt_DataType.TYPE_INT64, false, false);
+            newFldInfo = new CPBFieldInfo(4, "my_capacity", false, true, null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
-            newFldInfo = new CPBFieldInfo(5, "opponent_capacity", false, true, null, typeof(System.Int64), (int)enum_PackProt_DataType.TYPE_INT64, false, false);
+            newFldInfo = new CPBFieldInfo(5, "opponent_capacity", false, true, null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
-            newFldInfo = new CPBFieldInfo(6, "is_win", false, false, null, typeof(System.Boolean), (int)enum_PackProt_DataType.TYPE_bool, false, false);
+            newFldInfo = new CPBFieldInfo(6, "is_win", false, false, null, typeof(System.Boolean), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
-            newFldInfo = new CPBFieldInfo(7, "slave_nick", false, true, null, typeof(string), (int)enum_PackProt_DataType.TYPE_string, false, false);
+            newFldInfo = new CPBFieldInfo(7, "slave_nick", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
-            newFldInfo = new CPBFieldInfo(8, "is_need_pk", false, false, null, typeof(System.Boolean), (int)enum_PackProt_DataType.TYPE_bool, false, false);
+            newFldInfo = new CPBFieldInfo(8, "is_need_pk", false, false, null, typeof(System.Boolean), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
-            newFldInfo = new CPBFieldInfo(10, "opponent_arean_detail", false, true, PackArena.ChArenaDetail.GetPBMsgInfo(), typeof(PackArena.ChArenaDetail), (int)enum_PackProt_DataType.TYPE_CUSTOM_NEW_MSG, false, false);
+            newFldInfo = new CPBFieldInfo(10, "opponent_arean_detail", false, true, PackArena.ChArenaDetail.GetPBMsgInfo(), typeof(PackArena.ChArenaDetail), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
             gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -432,7 +432,7 @@ namespace PackSlave {
             gs_PBMsgInfo.strPkgName = "PackSlave";
             gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SLAVE_BANISH);
             CPBFieldInfo newFldInfo = null;
-            newFldInfo = new CPBFieldInfo(1, "target_cid", false, false, null, typeof(System.Int64), (int)enum_PackProt_DataType.TYPE_INT64, false, false);
+            newFldInfo = new CPBFieldInfo(1, "target_cid", false, false, null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
             gs_PBMsgInfo.AddFldInfo(newFldInfo);
             gs_PBMsgInfo.AddFldInfoFinished();
             }

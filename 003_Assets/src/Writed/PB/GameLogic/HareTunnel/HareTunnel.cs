@@ -15,13 +15,13 @@ namespace PackGoddess
 				gs_PBMsgInfo.strMsgName = "Goddess";
 				gs_PBMsgInfo.strPkgName = "PackGoddess";
 				CPBFieldInfo stFieldInfo;
-				stFieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(uint), (int) CPBFieldType.MT_Value_UInt32, false, false);
+				stFieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new CPBFieldInfo(2, "is_reward", false, false, null, typeof(bool), (int) CPBFieldType.MT_Value_Bool, false, false);
+				stFieldInfo = new CPBFieldInfo(2, "is_reward", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new CPBFieldInfo(3, "level", false, false, null, typeof(int), (int) CPBFieldType.MT_Value_Int32, false, false);
+				stFieldInfo = new CPBFieldInfo(3, "level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new CPBFieldInfo(4, "num", false, false, null, typeof(int), (int) CPBFieldType.MT_Value_Int32, false, false);
+				stFieldInfo = new CPBFieldInfo(4, "num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -62,7 +62,7 @@ namespace PackGoddess
 				gs_PBMsgInfo.strMsgName = "M2C_GODDESS_GET_MAKE_UP_INFO";
 				gs_PBMsgInfo.strPkgName = "PackGoddess";
 				CPBFieldInfo stFieldInfo;
-				stFieldInfo = new CPBFieldInfo(1, "goddess_list", true, true, Goddess.GetPBMsgInfo(), typeof(List<Goddess>), (int) CPBFieldType.MT_Struct, false, false);
+				stFieldInfo = new CPBFieldInfo(1, "goddess_list", true, true, Goddess.GetPBMsgInfo(), typeof(List<Goddess>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -88,7 +88,7 @@ namespace PackGoddess
 				gs_PBMsgInfo.strMsgName = "C2M_GODDESS_MAKE_UP";
 				gs_PBMsgInfo.strPkgName = "PackGoddess";
 				CPBFieldInfo stFieldInfo;
-				stFieldInfo = new CPBFieldInfo(1, "goddess_id", false, false, null, typeof(uint), (int) CPBFieldType.MT_Value_UInt32, false, false);
+				stFieldInfo = new CPBFieldInfo(1, "goddess_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -114,7 +114,7 @@ namespace PackGoddess
 				gs_PBMsgInfo.strMsgName = "M2C_GODDESS_MAKE_UP";
 				gs_PBMsgInfo.strPkgName = "PackGoddess";
 				CPBFieldInfo stFieldInfo;
-				stFieldInfo = new CPBFieldInfo(1, "goddess_info", false, false, Goddess.GetPBMsgInfo(), typeof(Goddess), (int) CPBFieldType.MT_Struct, false, false);
+				stFieldInfo = new CPBFieldInfo(1, "goddess_info", false, false, Goddess.GetPBMsgInfo(), typeof(Goddess), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -140,15 +140,15 @@ namespace PackGoddess
 				gs_PBMsgInfo.strMsgName = "ChGoddess";
 				gs_PBMsgInfo.strPkgName = "PackGoddess";
 				CPBFieldInfo stFieldInfo;
-				stFieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int) CPBFieldType.MT_Value_Int32, false, false);
+				stFieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new CPBFieldInfo(2, "goddess_id", false, false, null, typeof(int), (int) CPBFieldType.MT_Value_Int32, false, false);
+				stFieldInfo = new CPBFieldInfo(2, "goddess_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new CPBFieldInfo(3, "level", false, false, null, typeof(int), (int) CPBFieldType.MT_Value_Int32, false, false);
+				stFieldInfo = new CPBFieldInfo(3, "level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new CPBFieldInfo(4, "horse_id", false, true, null, typeof(int), (int) CPBFieldType.MT_Value_Int32, false, false);
+				stFieldInfo = new CPBFieldInfo(4, "horse_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new CPBFieldInfo(5, "horse_lv", false, true, null, typeof(int), (int) CPBFieldType.MT_Value_Int32, false, false);
+				stFieldInfo = new CPBFieldInfo(5, "horse_lv", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -194,13 +194,13 @@ namespace PackGoddess
 				gs_PBMsgInfo.strMsgName = "goddess_conf";
 				gs_PBMsgInfo.strPkgName = "PackGoddess";
 				CPBFieldInfo stFieldInfo;
-				stFieldInfo = new CPBFieldInfo(1, "max_level", false, false, null, typeof(int), (int) CPBFieldType.MT_Value_Int32, false, false);
+				stFieldInfo = new CPBFieldInfo(1, "max_level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new CPBFieldInfo(2, "normal_exp", false, false, null, typeof(int), (int) CPBFieldType.MT_Value_Int32, false, false);
+				stFieldInfo = new CPBFieldInfo(2, "normal_exp", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new CPBFieldInfo(3, "add_exp", false, false, null, typeof(int), (int) CPBFieldType.MT_Value_Int32, false, false);
+				stFieldInfo = new CPBFieldInfo(3, "add_exp", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
-				stFieldInfo = new CPBFieldInfo(4, "coin_rate", false, false, null, typeof(int), (int) CPBFieldType.MT_Value_Int32, false, false);
+				stFieldInfo = new CPBFieldInfo(4, "coin_rate", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(stFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -14,17 +14,17 @@ namespace PackGangBattleJuesai
                 gs_PBMsgInfo.tpCreateMsg = typeof(ch_rank);
                 gs_PBMsgInfo.strPkgName = @"PackGangBattleJuesai";
                 gs_PBMsgInfo.strMsgName = @"ch_rank";
-                stFldInfo = new PBBase.CPBFieldInfo(1, @"gcid", false, false, null, typeof(ulong), (int)PBBase.FieldType.EN_TYPE_CUSTOM_ULONG, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(1, @"gcid", false, false, null, typeof(ulong), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(2, @"nick", false, false, null, typeof(string), (int)PBBase.FieldType.EN_TYPE_BASE, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(2, @"nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(3, @"rank", false, false, null, typeof(uint), (int)PBBase.FieldType.EN_TYPE_UINT, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(3, @"rank", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(4, @"score", false, false, null, typeof(uint), (int)PBBase.FieldType.EN_TYPE_UINT, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(4, @"score", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(5, @"rob_score", false, false, null, typeof(uint), (int)PBBase.FieldType.EN_TYPE_UINT, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(5, @"rob_score", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(6, @"kill_score", false, false, null, typeof(uint), (int)PBBase.FieldType.EN_TYPE_UINT, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(6, @"kill_score", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -120,21 +120,21 @@ namespace PackGangBattleJuesai
                 gs_PBMsgInfo.tpCreateMsg = typeof(ch_result);
                 gs_PBMsgInfo.strPkgName = @"PackGangBattleJuesai";
                 gs_PBMsgInfo.strMsgName = @"ch_result";
-                stFldInfo = new PBBase.CPBFieldInfo(1, @"gcid", false, false, null, typeof(ulong), (int)PBBase.FieldType.EN_TYPE_CUSTOM_ULONG, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(1, @"gcid", false, false, null, typeof(ulong), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(2, @"nick", false, false, null, typeof(string), (int)PBBase.FieldType.EN_TYPE_BASE, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(2, @"nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(3, @"rank", false, false, null, typeof(uint), (int)PBBase.FieldType.EN_TYPE_UINT, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(3, @"rank", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(4, @"score", false, false, null, typeof(uint), (int)PBBase.FieldType.EN_TYPE_UINT, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(4, @"score", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(5, @"rob_score", false, false, null, typeof(uint), (int)PBBase.FieldType.EN_TYPE_UINT, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(5, @"rob_score", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(6, @"kill_score", false, false, null, typeof(uint), (int)PBBase.FieldType.EN_TYPE_UINT, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(6, @"kill_score", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(7, @"gang_title", false, false, null, typeof(string), (int)PBBase.FieldType.EN_TYPE_BASE, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(7, @"gang_title", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(8, @"prof", false, false, null, typeof(int), (int)PBBase.FieldType.EN_TYPE_INT, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(8, @"prof", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -254,11 +254,11 @@ namespace PackGangBattleJuesai
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GANG_JUESAI_CH_INFO);
                 gs_PBMsgInfo.strPkgName = @"PackGangBattleJuesai";
                 gs_PBMsgInfo.strMsgName = @"M2C_GANG_JUESAI_CH_INFO";
-                stFldInfo = new PBBase.CPBFieldInfo(1, @"camp", false, false, null, typeof(uint), (int)PBBase.FieldType.EN_TYPE_UINT, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(1, @"camp", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(2, @"score", false, false, null, typeof(uint), (int)PBBase.FieldType.EN_TYPE_UINT, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(2, @"score", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(3, @"rank", false, false, null, typeof(uint), (int)PBBase.FieldType.EN_TYPE_UINT, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(3, @"rank", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -318,13 +318,13 @@ namespace PackGangBattleJuesai
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GANG_JUESAI_INFO);
                 gs_PBMsgInfo.strPkgName = @"PackGangBattleJuesai";
                 gs_PBMsgInfo.strMsgName = @"M2C_GANG_JUESAI_INFO";
-                stFldInfo = new PBBase.CPBFieldInfo(1, @"prepare_time", false, false, null, typeof(uint), (int)PBBase.FieldType.EN_TYPE_UINT, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(1, @"prepare_time", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(2, @"start_time", false, false, null, typeof(uint), (int)PBBase.FieldType.EN_TYPE_UINT, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(2, @"start_time", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(3, @"end_time", false, false, null, typeof(uint), (int)PBBase.FieldType.EN_TYPE_UINT, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(3, @"end_time", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
-                stFldInfo = new PBBase.CPBFieldInfo(4, @"camps", true, true, camp_info.GetPBMsgInfo(), typeof(System.Collections.Generic.List<camp_info>), (int)PBBase.FieldType.EN_TYPE_MSG, false, false);
+                stFldInfo = new PBBase.CPBFieldInfo(4, @"camps", true, true, camp_info.GetPBMsgInfo(), typeof(System.Collections.Generic.List<camp_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(stFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -16,27 +16,27 @@ namespace PackBestTeam
 				gs_PBMsgInfo.strPkgName = "PackBestTeam";
 				gs_PBMsgInfo.tpCreateMsg = typeof(team_detail_info);
 				CPBFieldInfo fldInfo;
-				fldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), enumFieldType.int32, false, false);
+				fldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(2, "title", false, false, null, typeof(string), enumFieldType.String, false, false);
+				fldInfo = new CPBFieldInfo(2, "title", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(3, "cpt_nick", false, false, null, typeof(string), enumFieldType.String, false, false);
+				fldInfo = new CPBFieldInfo(3, "cpt_nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(4, "member_num", false, false, null, typeof(string), enumFieldType.String, false, false);
+				fldInfo = new CPBFieldInfo(4, "member_num", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(5, "total_fc", false, false, null, typeof(int), enumFieldType.int32, false, false);
+				fldInfo = new CPBFieldInfo(5, "total_fc", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(6, "level_key", false, true, null, typeof(int), enumFieldType.int32, false, false);
+				fldInfo = new CPBFieldInfo(6, "level_key", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(7, "members", true, true, team_member.GetPBMsgInfo(), typeof(List<team_member>), enumFieldType.StructMessage, false, false);
+				fldInfo = new CPBFieldInfo(7, "members", true, true, team_member.GetPBMsgInfo(), typeof(List<team_member>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(8, "top_n", false, true, null, typeof(int), enumFieldType.int32, false, false);
+				fldInfo = new CPBFieldInfo(8, "top_n", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(9, "is_stop", false, false, null, typeof(int), enumFieldType.int32, false, false);
+				fldInfo = new CPBFieldInfo(9, "is_stop", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(10, "sort_id", false, false, null, typeof(int), enumFieldType.int32, false, false);
+				fldInfo = new CPBFieldInfo(10, "sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new CPBFieldInfo(11, "score", false, false, null, typeof(int), enumFieldType.int32, false, false);
+				fldInfo = new CPBFieldInfo(11, "score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -193,7 +193,7 @@ namespace PackBestTeam
 				gs_PBMsgInfo.strPkgName = "PackBestTeam";
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_BEST_TEAM_GET_MY_TEAM_INFO);
 				CPBFieldInfo fldInfo;
-				fldInfo = new CPBFieldInfo(1, "unique_key", false, false, null, typeof(string), enumFieldType.String, false, false);
+				fldInfo = new CPBFieldInfo(1, "unique_key", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -230,7 +230,7 @@ namespace PackBestTeam
 				gs_PBMsgInfo.strPkgName = "PackBestTeam";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_BEST_TEAM_GET_MY_TEAM_INFO);
 				CPBFieldInfo fldInfo;
-				fldInfo = new CPBFieldInfo(1, "team_info", false, true, team_detail_info.GetPBMsgInfo(), typeof(team_detail_info), enumFieldType.StructMessage, false, false);
+				fldInfo = new CPBFieldInfo(1, "team_info", false, true, team_detail_info.GetPBMsgInfo(), typeof(team_detail_info), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -267,7 +267,7 @@ namespace PackBestTeam
 				gs_PBMsgInfo.strPkgName = "PackBestTeam";
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_BEST_TEAM_GET_OTHER_TEAM_INFO);
 				CPBFieldInfo fldInfo;
-				fldInfo = new CPBFieldInfo(1, "team_id", false, false, null, typeof(int), enumFieldType.int32, false, false);
+				fldInfo = new CPBFieldInfo(1, "team_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -304,7 +304,7 @@ namespace PackBestTeam
 				gs_PBMsgInfo.strPkgName = "PackBestTeam";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_BEST_TEAM_GET_OTHER_TEAM_INFO);
 				CPBFieldInfo fldInfo;
-				fldInfo = new CPBFieldInfo(1, "team_info", false, false, team_detail_info.GetPBMsgInfo(), typeof(team_detail_info), enumFieldType.StructMessage, false, false);
+				fldInfo = new CPBFieldInfo(1, "team_info", false, false, team_detail_info.GetPBMsgInfo(), typeof(team_detail_info), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -23,7 +23,7 @@ public partial class ObjBehaviour : MonoBehaviour
 	{
 		if (!IsMainRole)
 		{
-			Log.LogError(EncryptedStrings.Get(429164));
+			Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429164));
 			return;
 		}
 		ClearNormalAttack(true);
@@ -190,7 +190,7 @@ public partial class ObjBehaviour : MonoBehaviour
 		{
 			return;
 		}
-		SetNextCommand(EncryptedStrings.Get(429228), CmdType.Move, _MoveToPos(x, y, path, extra_mask, null));
+		SetNextCommand(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429228), CmdType.Move, _MoveToPos(x, y, path, extra_mask, null));
 	}
 
 	public void StartMoveTo(ObjBehaviour target, float error, bool check_can_move = true)
@@ -199,7 +199,7 @@ public partial class ObjBehaviour : MonoBehaviour
 		{
 			return;
 		}
-		SetNextCommand(EncryptedStrings.Get(429252), CmdType.Move, _StartMoveTo(target, error));
+		SetNextCommand(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429252), CmdType.Move, _StartMoveTo(target, error));
 	}
 
 	private IEnumerator _StartMoveTo(ObjBehaviour target, float error)
@@ -213,7 +213,7 @@ public partial class ObjBehaviour : MonoBehaviour
 	{
 		if (_appear == null && !PluginMM.best_team.IsGuanzhan())
 		{
-			Log.LogError(EncryptedStrings.Get(429280));
+			Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429280));
 			return;
 		}
 		if (!CanMove())
@@ -227,7 +227,7 @@ public partial class ObjBehaviour : MonoBehaviour
 		CheckClearNormalSkill();
 		_forward_angle = angle;
 		_forward_count = 5;
-		if (IsCommandName(EncryptedStrings.Get(429340)))
+		if (IsCommandName(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429340)))
 		{
 			if (!IsMainRole || !_scene_behavior.AutoOnHorse())
 			{
@@ -249,6 +249,6 @@ public partial class ObjBehaviour : MonoBehaviour
 			return;
 		}
 		_last_move_forward_time = TimeUtils.GetGameTimeMs();
-		SetNextCommand(EncryptedStrings.Get(429340), CmdType.Move, _MoveForward());
+		SetNextCommand(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429340), CmdType.Move, _MoveForward());
 	}
 }

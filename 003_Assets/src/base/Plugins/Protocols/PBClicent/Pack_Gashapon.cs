@@ -20,7 +20,7 @@ namespace PackGashapon {
             gs_PBMsgInfo.tpCreateMsg = typeof(C2B_GASHAPON_GET);
 
             PBBase.CPBFieldInfo fieldInfo = new PBBase.CPBFieldInfo(
-                1, "update_time", false, false, null, typeof(uint), PBBase.CPBVarType.VT_UINT32, false, false);
+                1, "update_time", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             gs_PBMsgInfo.AddFldInfo(fieldInfo);
 
             gs_PBMsgInfo.AddFldInfoFinished();
@@ -53,19 +53,19 @@ namespace PackGashapon {
             gs_PBMsgInfo.tpCreateMsg = typeof(B2C_GASHAPON_GET);
 
             PBBase.CPBFieldInfo fieldInfo = new PBBase.CPBFieldInfo(
-                1, "update_time", false, false, null, typeof(uint), PBBase.CPBVarType.VT_UINT32, false, false);
+                1, "update_time", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             gs_PBMsgInfo.AddFldInfo(fieldInfo);
 
             fieldInfo = new PBBase.CPBFieldInfo(
-                2, "gashapons", false, true, PackGashapon.gashapon_info.GetPBMsgInfo(), typeof(PackGashapon.gashapon_info), PBBase.CPBVarType.VT_PBMSG, false, false);
+                2, "gashapons", false, true, PackGashapon.gashapon_info.GetPBMsgInfo(), typeof(PackGashapon.gashapon_info), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(fieldInfo);
 
             fieldInfo = new PBBase.CPBFieldInfo(
-                3, "start_time", false, false, null, typeof(uint), PBBase.CPBVarType.VT_UINT32, false, false);
+                3, "start_time", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             gs_PBMsgInfo.AddFldInfo(fieldInfo);
 
             fieldInfo = new PBBase.CPBFieldInfo(
-                4, "end_time", false, false, null, typeof(uint), PBBase.CPBVarType.VT_UINT32, false, false);
+                4, "end_time", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             gs_PBMsgInfo.AddFldInfo(fieldInfo);
 
             gs_PBMsgInfo.AddFldInfoFinished();
@@ -110,11 +110,11 @@ namespace PackGashapon {
             gs_PBMsgInfo.tpCreateMsg = typeof(gashapon_cnt);
 
             PBBase.CPBFieldInfo fieldInfo = new PBBase.CPBFieldInfo(
-                1, "id", false, false, null, typeof(int), PBBase.CPBVarType.VT_INT32, false, false);
+                1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(fieldInfo);
 
             fieldInfo = new PBBase.CPBFieldInfo(
-                2, "use_times", false, false, null, typeof(int), PBBase.CPBVarType.VT_INT32, false, false);
+                2, "use_times", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(fieldInfo);
 
             gs_PBMsgInfo.AddFldInfoFinished();
@@ -148,7 +148,7 @@ namespace PackGashapon {
             gs_PBMsgInfo.tpCreateMsg = typeof(B2C_GASHAPON_CNTS);
 
             PBBase.CPBFieldInfo fieldInfo = new PBBase.CPBFieldInfo(
-                1, "cnts", true, true, PackGashapon.gashapon_cnt.GetPBMsgInfo(), typeof(scg::List<PackGashapon.gashapon_cnt>), PBBase.CPBVarType.VT_PBMSG, false, false);
+                1, "cnts", true, true, PackGashapon.gashapon_cnt.GetPBMsgInfo(), typeof(scg::List<PackGashapon.gashapon_cnt>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(fieldInfo);
 
             gs_PBMsgInfo.AddFldInfoFinished();
@@ -180,15 +180,15 @@ namespace PackGashapon {
             gs_PBMsgInfo.tpCreateMsg = typeof(equip);
 
             PBBase.CPBFieldInfo fieldInfo = new PBBase.CPBFieldInfo(
-                1, "equip_id", false, false, null, typeof(int), PBBase.CPBVarType.VT_INT32, false, false);
+                1, "equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(fieldInfo);
 
             fieldInfo = new PBBase.CPBFieldInfo(
-                2, "equip_num", false, false, null, typeof(int), PBBase.CPBVarType.VT_INT32, false, false);
+                2, "equip_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(fieldInfo);
 
             fieldInfo = new PBBase.CPBFieldInfo(
-                3, "is_gold", false, false, null, typeof(int), PBBase.CPBVarType.VT_INT32, false, false);
+                3, "is_gold", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(fieldInfo);
 
             gs_PBMsgInfo.AddFldInfoFinished();

@@ -19,7 +19,7 @@ namespace PackGashapon {
             gs_PBMsgInfo.tpCreateMsg = typeof(C2M_GASHAPON_GASHAPON);
 
             PBBase.CPBFieldInfo fieldInfo = new PBBase.CPBFieldInfo(
-                1, "times", false, false, null, typeof(int), PBBase.CPBVarType.VT_INT32, false, false);
+                1, "times", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(fieldInfo);
 
             gs_PBMsgInfo.AddFldInfoFinished();

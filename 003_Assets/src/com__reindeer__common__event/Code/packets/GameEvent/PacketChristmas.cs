@@ -21,11 +21,11 @@ namespace PackChristmas
 			GiftExchangeBox.gs_PBMsgInfo.strPkgName = "PackChristmas";
 			GiftExchangeBox.gs_PBMsgInfo.tpCreateMsg = typeof(GiftExchangeBox);
 			CPBFieldInfo fieldInfo;
-			fieldInfo = new  CPBFieldInfo( 1, "box_id", false, false, null, typeof(System.Int32), 5, false, false);
+			fieldInfo = new  CPBFieldInfo( 1, "box_id", false, false, null, typeof(System.Int32), 12, false, false);
 			GiftExchangeBox.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-			fieldInfo = new  CPBFieldInfo( 2, "open_date", false, false, null, typeof(System.String), 9, false, false);
+			fieldInfo = new  CPBFieldInfo( 2, "open_date", false, false, null, typeof(System.String), 20, false, false);
 			GiftExchangeBox.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-			fieldInfo = new  CPBFieldInfo( 3, "award_date", false, false, null, typeof(System.String), 9, false, false);
+			fieldInfo = new  CPBFieldInfo( 3, "award_date", false, false, null, typeof(System.String), 20, false, false);
 			GiftExchangeBox.gs_PBMsgInfo.AddFldInfo(fieldInfo);
 			
 			GiftExchangeBox.gs_PBMsgInfo.AddFldInfoFinished();

@@ -23,9 +23,9 @@ namespace PackChPetTroop
 			TroopAssistTFEffect.gs_PBMsgInfo.strPkgName = "PackChPetTroop";
 			TroopAssistTFEffect.gs_PBMsgInfo.tpCreateMsg = typeof(TroopAssistTFEffect);
 			CPBFieldInfo fieldInfo;
-			fieldInfo = new  CPBFieldInfo( 1, "effect_type", false, false, null, typeof(System.String), 9, false, false);
+			fieldInfo = new  CPBFieldInfo( 1, "effect_type", false, false, null, typeof(System.String), 20, false, false);
 			TroopAssistTFEffect.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-			fieldInfo = new  CPBFieldInfo( 2, "tf_rate", false, false, null, typeof(System.Int32), 5, false, false);
+			fieldInfo = new  CPBFieldInfo( 2, "tf_rate", false, false, null, typeof(System.Int32), 12, false, false);
 			TroopAssistTFEffect.gs_PBMsgInfo.AddFldInfo(fieldInfo);
 			
 			TroopAssistTFEffect.gs_PBMsgInfo.AddFldInfoFinished();
@@ -61,9 +61,9 @@ namespace PackChPetTroop
 			TroopAssistTFRate.gs_PBMsgInfo.strPkgName = "PackChPetTroop";
 			TroopAssistTFRate.gs_PBMsgInfo.tpCreateMsg = typeof(TroopAssistTFRate);
 			CPBFieldInfo fieldInfo;
-			fieldInfo = new  CPBFieldInfo( 1, "bar_id", false, false, null, typeof(System.Int32), 5, false, false);
+			fieldInfo = new  CPBFieldInfo( 1, "bar_id", false, false, null, typeof(System.Int32), 12, false, false);
 			TroopAssistTFRate.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-			fieldInfo = new  CPBFieldInfo( 2, "tf_effects", true, true, TroopAssistTFEffect.GetPBMsgInfo(), typeof( System.Collections.Generic.List<PackChPetTroop.TroopAssistTFEffect> ), 11, false, false);
+			fieldInfo = new  CPBFieldInfo( 2, "tf_effects", true, true, TroopAssistTFEffect.GetPBMsgInfo(), typeof( System.Collections.Generic.List<PackChPetTroop.TroopAssistTFEffect> ), 21, false, false);
 			TroopAssistTFRate.gs_PBMsgInfo.AddFldInfo(fieldInfo);
 			
 			TroopAssistTFRate.gs_PBMsgInfo.AddFldInfoFinished();
@@ -99,9 +99,9 @@ namespace PackChPetTroop
 			TroopAssistTFRates.gs_PBMsgInfo.strPkgName = "PackChPetTroop";
 			TroopAssistTFRates.gs_PBMsgInfo.tpCreateMsg = typeof(TroopAssistTFRates);
 			CPBFieldInfo fieldInfo;
-			fieldInfo = new  CPBFieldInfo( 1, "troop_id", false, false, null, typeof(System.Int32), 5, false, false);
+			fieldInfo = new  CPBFieldInfo( 1, "troop_id", false, false, null, typeof(System.Int32), 12, false, false);
 			TroopAssistTFRates.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-			fieldInfo = new  CPBFieldInfo( 2, "tf_rate_conf", true, true, TroopAssistTFRate.GetPBMsgInfo(), typeof( System.Collections.Generic.List<PackChPetTroop.TroopAssistTFRate> ), 11, false, false);
+			fieldInfo = new  CPBFieldInfo( 2, "tf_rate_conf", true, true, TroopAssistTFRate.GetPBMsgInfo(), typeof( System.Collections.Generic.List<PackChPetTroop.TroopAssistTFRate> ), 21, false, false);
 			TroopAssistTFRates.gs_PBMsgInfo.AddFldInfo(fieldInfo);
 			
 			TroopAssistTFRates.gs_PBMsgInfo.AddFldInfoFinished();
@@ -169,7 +169,7 @@ namespace PackChPetTroop
 			CPBFieldInfo fieldInfo;
 			fieldInfo = new  CPBFieldInfo( 1, "troop_assist_fc_conds", false, true, null, typeof(System.Collections.Hashtable), 12, true, false);
 			M2C_CH_PET_TROOP_ASSIST_CONF_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-			fieldInfo = new  CPBFieldInfo( 2, "tf_rate_confs", true, true, TroopAssistTFRates.GetPBMsgInfo(), typeof( System.Collections.Generic.List<PackChPetTroop.TroopAssistTFRates> ), 11, false, false);
+			fieldInfo = new  CPBFieldInfo( 2, "tf_rate_confs", true, true, TroopAssistTFRates.GetPBMsgInfo(), typeof( System.Collections.Generic.List<PackChPetTroop.TroopAssistTFRates> ), 21, false, false);
 			M2C_CH_PET_TROOP_ASSIST_CONF_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);
 			fieldInfo = new  CPBFieldInfo( 3, "ver", false, false, null, typeof(System.Byte), 14, false, false);
 			M2C_CH_PET_TROOP_ASSIST_CONF_GET.gs_PBMsgInfo.AddFldInfo(fieldInfo);

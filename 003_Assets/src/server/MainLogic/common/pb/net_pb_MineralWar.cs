@@ -57,11 +57,11 @@ namespace PackMineralWar
 				gs_PBMsgInfo.strPkgName = "PackMineralWar";
 				gs_PBMsgInfo.strMsgName = "C2M_MINERAL_WAR_XUANSHANG";
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_MINERAL_WAR_XUANSHANG);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "target_mcid", false, false, null, typeof(int), FieldType.Int32, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "target_mcid", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(2, "equip_id", false, false, null, typeof(int), FieldType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo(2, "equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(3, "is_use_gold", false, false, null, typeof(bool), FieldType.Bool, false, false);
+				cPBFieldInfo = new CPBFieldInfo(3, "is_use_gold", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -108,9 +108,9 @@ namespace PackMineralWar
 				gs_PBMsgInfo.strPkgName = "PackMineralWar";
 				gs_PBMsgInfo.strMsgName = "M2C_MINERAL_WAR_XUANSHANG";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_MINERAL_WAR_XUANSHANG);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "target_mcid", false, false, null, typeof(int), FieldType.Int32, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "target_mcid", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(2, "equip_id", false, false, null, typeof(int), FieldType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo(2, "equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -177,7 +177,7 @@ namespace PackMineralWar
 				gs_PBMsgInfo.strPkgName = "PackMineralWar";
 				gs_PBMsgInfo.strMsgName = "C2M_MINERAL_WAR_ACCEPT_XUANSHANG";
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_MINERAL_WAR_ACCEPT_XUANSHANG);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "mcid", false, false, null, typeof(int), FieldType.Int32, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "mcid", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -210,7 +210,7 @@ namespace PackMineralWar
 				gs_PBMsgInfo.strPkgName = "PackMineralWar";
 				gs_PBMsgInfo.strMsgName = "M2C_MINERAL_WAR_ACCEPT_XUANSHANG";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_MINERAL_WAR_ACCEPT_XUANSHANG);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "mcid", false, false, null, typeof(int), FieldType.Int32, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "mcid", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -71,13 +71,13 @@ namespace PackMonsterEvent
 				gs_PBMsgInfo.strPkgName = "PackMonsterEvent";
 				gs_PBMsgInfo.strMsgName = "M2C_MONSTER_EVENT_ACT";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_MONSTER_EVENT_ACT);
-				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "begin_time", false, false, null, typeof(int), FieldType.Int32, false, false);
+				CPBFieldInfo cPBFieldInfo = new CPBFieldInfo(1, "begin_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(2, "end_time", false, false, null, typeof(int), FieldType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo(2, "end_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(3, "award_cnt_monster", false, false, null, typeof(int), FieldType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo(3, "award_cnt_monster", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new CPBFieldInfo(4, "award_cnt_monster_boss", false, false, null, typeof(int), FieldType.Int32, false, false);
+				cPBFieldInfo = new CPBFieldInfo(4, "award_cnt_monster_boss", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

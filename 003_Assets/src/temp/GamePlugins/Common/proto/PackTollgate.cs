@@ -44,7 +44,7 @@ namespace PackTollgate
 	
 		PBBase.CPBFieldInfo cPBArrFldInfo;
 		
-		cPBArrFldInfo = new PBBase.CPBFieldInfo(1, "chapter", true, true, TollgateChapter.GetPBMsgInfo(), typeof(System.Collections.Generic.List<TollgateChapter>), PBBase.Descriptor.FieldType.TYPE_MESSAGE, false, false);
+		cPBArrFldInfo = new PBBase.CPBFieldInfo(1, "chapter", true, true, TollgateChapter.GetPBMsgInfo(), typeof(System.Collections.Generic.List<TollgateChapter>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 		gs_PBMsgInfo.AddFldInfo(cPBArrFldInfo);
 		
 		gs_PBMsgInfo.AddFldInfoFinished();
@@ -73,7 +73,7 @@ namespace PackTollgate
 	
 		PBBase.CPBFieldInfo cPBArrFldInfo;
 		
-		cPBArrFldInfo = new PBBase.CPBFieldInfo(1, "chapter", false, false, TollgateChapter.GetPBMsgInfo(), typeof(TollgateChapter), PBBase.Descriptor.FieldType.TYPE_MESSAGE, false, false);
+		cPBArrFldInfo = new PBBase.CPBFieldInfo(1, "chapter", false, false, TollgateChapter.GetPBMsgInfo(), typeof(TollgateChapter), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 		gs_PBMsgInfo.AddFldInfo(cPBArrFldInfo);
 		
 		gs_PBMsgInfo.AddFldInfoFinished();
@@ -108,10 +108,10 @@ namespace PackTollgate
 	
 		PBBase.CPBFieldInfo cPBArrFldInfo;
 		
-		cPBArrFldInfo = new PBBase.CPBFieldInfo(1, "scene_id", false, false, null, typeof(int), PBBase.Descriptor.FieldType.TYPE_INT32, false, false);
+		cPBArrFldInfo = new PBBase.CPBFieldInfo(1, "scene_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 		gs_PBMsgInfo.AddFldInfo(cPBArrFldInfo);
 		
-		cPBArrFldInfo = new PBBase.CPBFieldInfo(2, "is_use_equip", false, false, null, typeof(byte), PBBase.Descriptor.FieldType.TYPE_UINT8, false, false);
+		cPBArrFldInfo = new PBBase.CPBFieldInfo(2, "is_use_equip", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 		gs_PBMsgInfo.AddFldInfo(cPBArrFldInfo);
 		
 		gs_PBMsgInfo.AddFldInfoFinished();
@@ -140,7 +140,7 @@ namespace PackTollgate
 	
 		PBBase.CPBFieldInfo cPBArrFldInfo;
 		
-		cPBArrFldInfo = new PBBase.CPBFieldInfo(1, "arr_chapter_id", true, true, null, typeof(System.Collections.Generic.List<int>), PBBase.Descriptor.FieldType.TYPE_INT32, false, false);
+		cPBArrFldInfo = new PBBase.CPBFieldInfo(1, "arr_chapter_id", true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 		gs_PBMsgInfo.AddFldInfo(cPBArrFldInfo);
 		
 		gs_PBMsgInfo.AddFldInfoFinished();
@@ -175,10 +175,10 @@ namespace PackTollgate
 	
 		PBBase.CPBFieldInfo cPBArrFldInfo;
 		
-		cPBArrFldInfo = new PBBase.CPBFieldInfo(1, "scene_id", false, false, null, typeof(int), PBBase.Descriptor.FieldType.TYPE_INT32, false, false);
+		cPBArrFldInfo = new PBBase.CPBFieldInfo(1, "scene_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 		gs_PBMsgInfo.AddFldInfo(cPBArrFldInfo);
 		
-		cPBArrFldInfo = new PBBase.CPBFieldInfo(2, "attrib_check", false, true, null, typeof(string), PBBase.Descriptor.FieldType.TYPE_STRING, false, false);
+		cPBArrFldInfo = new PBBase.CPBFieldInfo(2, "attrib_check", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 		gs_PBMsgInfo.AddFldInfo(cPBArrFldInfo);
 		
 		gs_PBMsgInfo.AddFldInfoFinished();
@@ -207,7 +207,7 @@ namespace PackTollgate
 	
 		PBBase.CPBFieldInfo cPBArrFldInfo;
 		
-		cPBArrFldInfo = new PBBase.CPBFieldInfo(1, "scene_id", false, false, null, typeof(int), PBBase.Descriptor.FieldType.TYPE_INT32, false, false);
+		cPBArrFldInfo = new PBBase.CPBFieldInfo(1, "scene_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 		gs_PBMsgInfo.AddFldInfo(cPBArrFldInfo);
 		
 		gs_PBMsgInfo.AddFldInfoFinished();

@@ -154,7 +154,7 @@ namespace PackJb
                     false,
                     null,
                     typeof(uint),
-                    PBType.PBTYPE_UINT32,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32,
                     false,
                     false));
                 gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(
@@ -164,7 +164,7 @@ namespace PackJb
                     false,
                     null,
                     typeof(uint),
-                    PBType.PBTYPE_UINT32,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32,
                     false,
                     false));
                 gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(
@@ -174,7 +174,7 @@ namespace PackJb
                     false,
                     null,
                     typeof(byte),
-                    PBType.PBTYPE_UINT8,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,
                     false,
                     false));
                 gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(
@@ -184,7 +184,7 @@ namespace PackJb
                     false,
                     null,
                     typeof(byte),
-                    PBType.PBTYPE_UINT8,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,
                     false,
                     false));
                 gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(
@@ -194,7 +194,7 @@ namespace PackJb
                     false,
                     null,
                     typeof(byte),
-                    PBType.PBTYPE_UINT8,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,
                     false,
                     false));
                 gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(
@@ -204,7 +204,7 @@ namespace PackJb
                     false,
                     null,
                     typeof(byte),
-                    PBType.PBTYPE_UINT8,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,
                     false,
                     false));
                 gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(
@@ -214,7 +214,7 @@ namespace PackJb
                     false,
                     null,
                     typeof(uint),
-                    PBType.PBTYPE_UINT32,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32,
                     false,
                     false));
                 gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(
@@ -224,7 +224,7 @@ namespace PackJb
                     true,
                     monster_info.GetPBMsgInfo(),
                     typeof(List<monster_info>),
-                    PBType.PBTYPE_MESSAGE,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,
                     false,
                     false));
                 gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(
@@ -234,7 +234,7 @@ namespace PackJb
                     false,
                     null,
                     typeof(uint),
-                    PBType.PBTYPE_UINT32,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32,
                     false,
                     false));
                 gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(
@@ -244,7 +244,7 @@ namespace PackJb
                     true,
                     null,
                     typeof(List<uint>),
-                    PBType.PBTYPE_UINT32,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32,
                     false,
                     false));
                 gs_PBMsgInfo.AddFldInfoFinished();

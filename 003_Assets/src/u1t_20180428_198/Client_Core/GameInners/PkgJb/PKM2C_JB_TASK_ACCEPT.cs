@@ -35,7 +35,7 @@ namespace PackJb
                     false,
                     null,
                     typeof(uint),
-                    PBType.PBTYPE_UINT32,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32,
                     false,
                     false));
                 gs_PBMsgInfo.AddFldInfoFinished();

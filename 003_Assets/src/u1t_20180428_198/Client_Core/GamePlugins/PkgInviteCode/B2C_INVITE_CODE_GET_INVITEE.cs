@@ -50,7 +50,7 @@ namespace PackInviteCode
                     true,
                     InviteCodeInvitee.GetPBMsgInfo(),
                     typeof(List<InviteCodeInvitee>),
-                    PBType.PBTYPE_MESSAGE,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,
                     false,
                     false));
                 gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(
@@ -60,7 +60,7 @@ namespace PackInviteCode
                     false,
                     null,
                     typeof(int),
-                    PBType.PBTYPE_INT32,
+                    (int)PBBase.PBMSG_DATATYPE.PBDT_INT32,
                     false,
                     false));
                 gs_PBMsgInfo.AddFldInfoFinished();

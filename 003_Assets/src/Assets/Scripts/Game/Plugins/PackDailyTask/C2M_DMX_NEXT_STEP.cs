@@ -35,11 +35,11 @@ namespace PackDailyTask
 
             CPBFieldInfo stFildInfo;
             //uint step_start 完成的step
-            stFildInfo = new CPBFieldInfo(1, "step_start", false, true, null, typeof(int), ePBFieldType.UINT32, false, false);
+            stFildInfo = new CPBFieldInfo(1, "step_start", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(stFildInfo);
 
             //uint step_end 完成的step
-            stFildInfo = new CPBFieldInfo(2, "step_end", false, true, null, typeof(int), ePBFieldType.UINT32, false, false);
+            stFildInfo = new CPBFieldInfo(2, "step_end", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(stFildInfo);
 
 

@@ -37,31 +37,31 @@ namespace PackDailyTask
 
             CPBFieldInfo stFildInfo;
             //uint step 
-            stFildInfo = new CPBFieldInfo(1, "step", false, false, null, typeof(int), ePBFieldType.UINT32, false, false);
+            stFildInfo = new CPBFieldInfo(1, "step", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(stFildInfo);
 
             //repeated uint32 jump_poses 
-            stFildInfo = new CPBFieldInfo(2, "jump_poses", true, true, null, typeof(List<int>), ePBFieldType.UINT32, false, false);
+            stFildInfo = new CPBFieldInfo(2, "jump_poses", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(stFildInfo);
 
             //daily_task_info task 
-            stFildInfo = new CPBFieldInfo(3, "task", false, true, PackDailyTask.dailyTaskInfo.GetPBMsgInfo(), typeof(PackDailyTask.dailyTaskInfo), ePBFieldType.CTYPE, false, false);
+            stFildInfo = new CPBFieldInfo(3, "task", false, true, PackDailyTask.dailyTaskInfo.GetPBMsgInfo(), typeof(PackDailyTask.dailyTaskInfo), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(stFildInfo);
 
             //key-value reward 
-            stFildInfo = new CPBFieldInfo(4, "reward", false, true, null, typeof(System.Collections.Hashtable), ePBFieldType.UINT32, true, false);
+            stFildInfo = new CPBFieldInfo(4, "reward", false, true, null, typeof(System.Collections.Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
             gs_PBMsgInfo.AddFldInfo(stFildInfo);
 
             //uint event_id 
-            stFildInfo = new CPBFieldInfo(5, "event_id", false, false, null, typeof(int), ePBFieldType.UINT32, false, false);
+            stFildInfo = new CPBFieldInfo(5, "event_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(stFildInfo);
 
             //M2C_DAILY_TASK_GET_INFO data orignal task info
-            stFildInfo = new CPBFieldInfo(6, "data", false, false, PackDailyTask.M2C_DAILY_TASK_GET_INFO.GetPBMsgInfo(), typeof(PackDailyTask.M2C_DAILY_TASK_GET_INFO), ePBFieldType.CTYPE, false, false);
+            stFildInfo = new CPBFieldInfo(6, "data", false, false, PackDailyTask.M2C_DAILY_TASK_GET_INFO.GetPBMsgInfo(), typeof(PackDailyTask.M2C_DAILY_TASK_GET_INFO), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(stFildInfo);
 
             //float reward_rate 专门把奖励给搞出来 处理 主要解决奖励的X2
-            stFildInfo = new CPBFieldInfo(7, "reward_rate", false, false, null, typeof(float), ePBFieldType.FLOAT, false, false);
+            stFildInfo = new CPBFieldInfo(7, "reward_rate", false, false, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
             gs_PBMsgInfo.AddFldInfo(stFildInfo);
 
             gs_PBMsgInfo.AddFldInfoFinished();

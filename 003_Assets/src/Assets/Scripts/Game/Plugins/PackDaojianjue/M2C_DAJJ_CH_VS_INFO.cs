@@ -35,15 +35,15 @@ namespace PackDaojianjue
 
             CPBFieldInfo stFildInfo;
             //uint32 score 
-            stFildInfo = new CPBFieldInfo(1, "score", false, false, null, typeof(int), ePBFieldType.UINT32, false, false);
+            stFildInfo = new CPBFieldInfo(1, "score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(stFildInfo);
 
             //uint32 camp 
-            stFildInfo = new CPBFieldInfo(2, "camp", false, false, null, typeof(int), ePBFieldType.UINT32, false, false);
+            stFildInfo = new CPBFieldInfo(2, "camp", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(stFildInfo);
 
             //uint32 rank 
-            stFildInfo = new CPBFieldInfo(3, "rank", false, false, null, typeof(int), ePBFieldType.UINT32, false, false);
+            stFildInfo = new CPBFieldInfo(3, "rank", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(stFildInfo);
 
             gs_PBMsgInfo.AddFldInfoFinished();
@@ -92,19 +92,19 @@ namespace PackDaojianjue
 
             CPBFieldInfo stFildInfo;
             //nick 
-            stFildInfo = new CPBFieldInfo(1, "nick", false, false, null, typeof(string), ePBFieldType.BYTES, false, false);
+            stFildInfo = new CPBFieldInfo(1, "nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(stFildInfo);
 
             //uint rank 
-            stFildInfo = new CPBFieldInfo(2, "rank", false, false, null, typeof(int), ePBFieldType.UINT32, false, false);
+            stFildInfo = new CPBFieldInfo(2, "rank", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(stFildInfo);
 
             //uint camp 
-            stFildInfo = new CPBFieldInfo(3, "camp", false, false, null, typeof(int), ePBFieldType.UINT32, false, false);
+            stFildInfo = new CPBFieldInfo(3, "camp", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(stFildInfo);
 
             //uint score 
-            stFildInfo = new CPBFieldInfo(4, "score", false, false, null, typeof(int), ePBFieldType.UINT32, false, false);
+            stFildInfo = new CPBFieldInfo(4, "score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(stFildInfo);
 
             gs_PBMsgInfo.AddFldInfoFinished();

@@ -73,23 +73,23 @@ namespace PackTeam
                 gs_PBMsgInfo.strMsgName = "PackTeam.team_base_info";
 
                 CPBFieldInfo pbField;
-                pbField = new CPBFieldInfo(1, "child_game_type_id", false, false, null, typeof(uint), PB_DATA_TYPE.PBT_UINT32, false, false);
+                pbField = new CPBFieldInfo(1, "child_game_type_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(2, "id", false, false, null, typeof(uint), PB_DATA_TYPE.PBT_UINT32, false, false);
+                pbField = new CPBFieldInfo(2, "id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(3, "captain_nick", false, false, null, typeof(string), PB_DATA_TYPE.PBT_STRING, false, false);
+                pbField = new CPBFieldInfo(3, "captain_nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(4, "total_fc", false, false, null, typeof(uint), PB_DATA_TYPE.PBT_UINT32, false, false);
+                pbField = new CPBFieldInfo(4, "total_fc", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(5, "member_num", false, false, null, typeof(uint), PB_DATA_TYPE.PBT_UINT32, false, false);
+                pbField = new CPBFieldInfo(5, "member_num", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(6, "is_code", false, false, null, typeof(uint), PB_DATA_TYPE.PBT_UINT32, false, false);
+                pbField = new CPBFieldInfo(6, "is_code", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(7, "captain_gang_id", false, false, null, typeof(uint), PB_DATA_TYPE.PBT_UINT32, false, false);
+                pbField = new CPBFieldInfo(7, "captain_gang_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(8, "captain_gcid", false, false, null, typeof(ulong), PB_DATA_TYPE.PBT_UINT64, false, false);
+                pbField = new CPBFieldInfo(8, "captain_gcid", false, false, null, typeof(ulong), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(9, "members", true, true, team_member_base.GetPBMsgInfo(), typeof(List<team_member_base>), PB_DATA_TYPE.PBT_OBJECT, false, false);
+                pbField = new CPBFieldInfo(9, "members", true, true, team_member_base.GetPBMsgInfo(), typeof(List<team_member_base>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -72,23 +72,23 @@ namespace PackTeam
                 gs_PBMsgInfo.strMsgName = "PackTeam.team_member";
 
                 CPBFieldInfo pbField;
-                pbField = new CPBFieldInfo(1, "gcid", false, false, null, typeof(ulong), PB_DATA_TYPE.PBT_UINT64, false, false);
+                pbField = new CPBFieldInfo(1, "gcid", false, false, null, typeof(ulong), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(2, "nick", false, false, null, typeof(string), PB_DATA_TYPE.PBT_STRING, false, false);
+                pbField = new CPBFieldInfo(2, "nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(3, "total_fc", false, false, null, typeof(uint), PB_DATA_TYPE.PBT_UINT32, false, false);
+                pbField = new CPBFieldInfo(3, "total_fc", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(4, "level", false, false, null, typeof(uint), PB_DATA_TYPE.PBT_UINT32, false, false);
+                pbField = new CPBFieldInfo(4, "level", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(5, "is_robot", false, false, null, typeof(uint), PB_DATA_TYPE.PBT_UINT32, false, false);
+                pbField = new CPBFieldInfo(5, "is_robot", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(6, "appear_base_data", false, true, appear_base.GetPBMsgInfo(), typeof(appear_base), PB_DATA_TYPE.PBT_OBJECT, false, false);
+                pbField = new CPBFieldInfo(6, "appear_base_data", false, true, appear_base.GetPBMsgInfo(), typeof(appear_base), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(7, "vip", false, false, null, typeof(int), PB_DATA_TYPE.PBT_INT32, false, false);
+                pbField = new CPBFieldInfo(7, "vip", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(8, "fc", false, true, null, typeof(int), PB_DATA_TYPE.PBT_INT32, false, false);
+                pbField = new CPBFieldInfo(8, "fc", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(9, "unique_key", false, true, null, typeof(string), PB_DATA_TYPE.PBT_STRING, false, false);
+                pbField = new CPBFieldInfo(9, "unique_key", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

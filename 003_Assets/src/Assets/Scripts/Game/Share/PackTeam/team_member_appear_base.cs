@@ -36,11 +36,11 @@ namespace PackTeam
                 gs_PBMsgInfo.strMsgName = "PackTeam.team_member_appear_base";
 
                 CPBFieldInfo pbField;
-                pbField = new CPBFieldInfo(1, "head_id", false, true, null, typeof(int), PB_DATA_TYPE.PBT_INT32, false, false);
+                pbField = new CPBFieldInfo(1, "head_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(2, "prof", false, true, null, typeof(uint), PB_DATA_TYPE.PBT_UINT32, false, false);
+                pbField = new CPBFieldInfo(2, "prof", false, true, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(3, "gender", false, true, null, typeof(uint), PB_DATA_TYPE.PBT_UINT32, false, false);
+                pbField = new CPBFieldInfo(3, "gender", false, true, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -36,11 +36,11 @@ namespace PackTeam
                 gs_PBMsgInfo.strMsgName = "PackTeam.team_member_base";
 
                 CPBFieldInfo pbField;
-                pbField = new CPBFieldInfo(1, "nick", false, false, null, typeof(string), PB_DATA_TYPE.PBT_STRING, false, false);
+                pbField = new CPBFieldInfo(1, "nick", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(2, "appear_base_data", false, true, team_member_appear_base.GetPBMsgInfo(), typeof(team_member_appear_base), PB_DATA_TYPE.PBT_OBJECT, false, false);
+                pbField = new CPBFieldInfo(2, "appear_base_data", false, true, team_member_appear_base.GetPBMsgInfo(), typeof(team_member_appear_base), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
-                pbField = new CPBFieldInfo(3, "level", false, false, null, typeof(int), PB_DATA_TYPE.PBT_INT32, false, false);
+                pbField = new CPBFieldInfo(3, "level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(pbField);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -20,13 +20,13 @@ namespace PackGangBattleJuesai {
             gs_PBMsgInfo.strMsgName = "M2C_GANG_JUESAI_FINISH";
             PBBase.CPBFieldInfo pbFldInfo = null;
 
-            pbFldInfo = new PBBase.CPBFieldInfo(1,"camps", true, true ,PackGangBattleJuesai.camp_result.GetPBMsgInfo(), typeof(System.Collections.Generic.List<camp_result>), PBBase.FIELD_TYPE.FT_LIST_MSG, false, false);
+            pbFldInfo = new PBBase.CPBFieldInfo(1,"camps", true, true ,PackGangBattleJuesai.camp_result.GetPBMsgInfo(), typeof(System.Collections.Generic.List<camp_result>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-            pbFldInfo = new PBBase.CPBFieldInfo(2,"ch_info", false, false ,PackGangBattleJuesai.ch_result.GetPBMsgInfo(), typeof(PackGangBattleJuesai.ch_result), PBBase.FIELD_TYPE.FT_LIST_MSG, false, false);
+            pbFldInfo = new PBBase.CPBFieldInfo(2,"ch_info", false, false ,PackGangBattleJuesai.ch_result.GetPBMsgInfo(), typeof(PackGangBattleJuesai.ch_result), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-            pbFldInfo = new PBBase.CPBFieldInfo(3,"equips", true, true ,PackGangBattleJuesai.equip_reward.GetPBMsgInfo(), typeof(System.Collections.Generic.List<equip_reward>), PBBase.FIELD_TYPE.FT_LIST_MSG, false, false);
+            pbFldInfo = new PBBase.CPBFieldInfo(3,"equips", true, true ,PackGangBattleJuesai.equip_reward.GetPBMsgInfo(), typeof(System.Collections.Generic.List<equip_reward>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-            pbFldInfo = new PBBase.CPBFieldInfo(4,"final_score_ranks", true, true ,PackGangBattleJuesai.ch_result.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ch_result>), PBBase.FIELD_TYPE.FT_LIST_MSG, false, false);
+            pbFldInfo = new PBBase.CPBFieldInfo(4,"final_score_ranks", true, true ,PackGangBattleJuesai.ch_result.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ch_result>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             gs_PBMsgInfo.AddFldInfoFinished();
             gs_PBMsgInfo.strPkgName = "PackGangBattleJuesai";

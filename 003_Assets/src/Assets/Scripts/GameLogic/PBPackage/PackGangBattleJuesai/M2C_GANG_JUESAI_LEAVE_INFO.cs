@@ -16,7 +16,7 @@ namespace PackGangBattleJuesai {
             gs_PBMsgInfo.strMsgName = "M2C_GANG_JUESAI_LEAVE_INFO";
             PBBase.CPBFieldInfo pbFldInfo = null;
 
-            pbFldInfo = new PBBase.CPBFieldInfo(1,"can_join_time", false, false ,null, typeof(uint), PBBase.FIELD_TYPE.FT_UINT, false, false);
+            pbFldInfo = new PBBase.CPBFieldInfo(1,"can_join_time", false, false ,null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             gs_PBMsgInfo.AddFldInfoFinished();
             gs_PBMsgInfo.strPkgName = "PackGangBattleJuesai";

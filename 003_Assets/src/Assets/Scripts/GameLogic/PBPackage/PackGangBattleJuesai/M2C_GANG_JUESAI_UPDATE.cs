@@ -18,9 +18,9 @@ namespace PackGangBattleJuesai {
             gs_PBMsgInfo.strMsgName = "M2C_GANG_JUESAI_UPDATE";
             PBBase.CPBFieldInfo pbFldInfo = null;
 
-            pbFldInfo = new PBBase.CPBFieldInfo(1,"camps", true, true ,PackGangBattleJuesai.camp_info_base.GetPBMsgInfo(), typeof(System.Collections.Generic.List<camp_info_base>), PBBase.FIELD_TYPE.FT_LIST_MSG, false, false);
+            pbFldInfo = new PBBase.CPBFieldInfo(1,"camps", true, true ,PackGangBattleJuesai.camp_info_base.GetPBMsgInfo(), typeof(System.Collections.Generic.List<camp_info_base>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-            pbFldInfo = new PBBase.CPBFieldInfo(2,"score_ranks", true, true ,PackGangBattleJuesai.ch_rank.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ch_rank>), PBBase.FIELD_TYPE.FT_LIST_MSG, false, false);
+            pbFldInfo = new PBBase.CPBFieldInfo(2,"score_ranks", true, true ,PackGangBattleJuesai.ch_rank.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ch_rank>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             gs_PBMsgInfo.AddFldInfoFinished();
             gs_PBMsgInfo.strPkgName = "PackGangBattleJuesai";

@@ -20,15 +20,15 @@ namespace PackGangBattleJuesai {
             gs_PBMsgInfo.strMsgName = "camp_result";
             PBBase.CPBFieldInfo pbFldInfo = null;
 
-            pbFldInfo = new PBBase.CPBFieldInfo(1,"camp", false, false ,null, typeof(uint), PBBase.FIELD_TYPE.FT_UINT, false, false);
+            pbFldInfo = new PBBase.CPBFieldInfo(1,"camp", false, false ,null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-            pbFldInfo = new PBBase.CPBFieldInfo(2,"gang_id", false, false ,null, typeof(uint), PBBase.FIELD_TYPE.FT_UINT, false, false);
+            pbFldInfo = new PBBase.CPBFieldInfo(2,"gang_id", false, false ,null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-            pbFldInfo = new PBBase.CPBFieldInfo(3,"gang_title", false, false ,null, typeof(string), PBBase.FIELD_TYPE.FT_ASCII_STRING, false, false);
+            pbFldInfo = new PBBase.CPBFieldInfo(3,"gang_title", false, false ,null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-            pbFldInfo = new PBBase.CPBFieldInfo(4,"score", false, false ,null, typeof(uint), PBBase.FIELD_TYPE.FT_UINT, false, false);
+            pbFldInfo = new PBBase.CPBFieldInfo(4,"score", false, false ,null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-            pbFldInfo = new PBBase.CPBFieldInfo(5,"rank", false, false ,null, typeof(uint), PBBase.FIELD_TYPE.FT_UINT, false, false);
+            pbFldInfo = new PBBase.CPBFieldInfo(5,"rank", false, false ,null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             gs_PBMsgInfo.AddFldInfoFinished();
             gs_PBMsgInfo.strPkgName = "PackGangBattleJuesai";

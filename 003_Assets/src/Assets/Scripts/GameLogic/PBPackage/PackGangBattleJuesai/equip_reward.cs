@@ -17,9 +17,9 @@ namespace PackGangBattleJuesai {
             gs_PBMsgInfo.strMsgName = "equip_reward";
             PBBase.CPBFieldInfo pbFldInfo = null;
 
-            pbFldInfo = new PBBase.CPBFieldInfo(1,"equip_id", false, false ,null, typeof(uint), PBBase.FIELD_TYPE.FT_UINT, false, false);
+            pbFldInfo = new PBBase.CPBFieldInfo(1,"equip_id", false, false ,null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
-            pbFldInfo = new PBBase.CPBFieldInfo(2,"equip_num", false, false ,null, typeof(uint), PBBase.FIELD_TYPE.FT_UINT, false, false);
+            pbFldInfo = new PBBase.CPBFieldInfo(2,"equip_num", false, false ,null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             gs_PBMsgInfo.AddFldInfoFinished();
             gs_PBMsgInfo.strPkgName = "PackGangBattleJuesai";

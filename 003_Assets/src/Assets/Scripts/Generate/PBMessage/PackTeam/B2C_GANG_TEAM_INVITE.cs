@@ -19,10 +19,10 @@ namespace PackTeam
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = EncodedStrings.Get(175348);
-                gs_PBMsgInfo.strMsgName = EncodedStrings.Get(177236);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(175348);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(177236);
                 gs_PBMsgInfo.tpCreateMsg = typeof(PackTeam.B2C_GANG_TEAM_INVITE);
-                CPBFieldInfo item = new CPBFieldInfo(1, EncodedStrings.Get(177280), false, false, PackTeam.PKB2C_TEAM_INVITE.GetPBMsgInfo(), typeof(PackTeam.PKB2C_TEAM_INVITE), 0x15, false, false);
+                CPBFieldInfo item = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(177280), false, false, PackTeam.PKB2C_TEAM_INVITE.GetPBMsgInfo(), typeof(PackTeam.PKB2C_TEAM_INVITE), 0x15, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -19,10 +19,10 @@ namespace PackTeam
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = EncodedStrings.Get(175348);
-                gs_PBMsgInfo.strMsgName = EncodedStrings.Get(177192);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(175348);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(177192);
                 gs_PBMsgInfo.tpCreateMsg = typeof(PackTeam.C2B_GANG_TEAM_INVITE);
-                CPBFieldInfo item = new CPBFieldInfo(1, EncodedStrings.Get(176924), false, false, PackTeam.TEAM_INVITE_INFO.GetPBMsgInfo(), typeof(PackTeam.TEAM_INVITE_INFO), 0x15, false, false);
+                CPBFieldInfo item = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(176924), false, false, PackTeam.TEAM_INVITE_INFO.GetPBMsgInfo(), typeof(PackTeam.TEAM_INVITE_INFO), 0x15, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -22,16 +22,16 @@ namespace PackTeam
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = EncodedStrings.Get(175348);
-                gs_PBMsgInfo.strMsgName = EncodedStrings.Get(176886);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(175348);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(176886);
                 gs_PBMsgInfo.tpCreateMsg = typeof(PackTeam.C2PKB_TEAM_INVITE);
-                CPBFieldInfo item = new CPBFieldInfo(1, EncodedStrings.Get(58112), false, true, null, typeof(string), 20, false, false);
+                CPBFieldInfo item = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(58112), false, true, null, typeof(string), 20, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(2, EncodedStrings.Get(40772), false, false, null, typeof(bool), 0x11, false, false);
+                item = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(40772), false, false, null, typeof(bool), 0x11, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(3, EncodedStrings.Get(14076), false, false, null, typeof(int), 12, false, false);
+                item = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(14076), false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(4, EncodedStrings.Get(176924), false, true, PackTeam.TEAM_INVITE_INFO.GetPBMsgInfo(), typeof(PackTeam.TEAM_INVITE_INFO), 0x15, false, false);
+                item = new CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(176924), false, true, PackTeam.TEAM_INVITE_INFO.GetPBMsgInfo(), typeof(PackTeam.TEAM_INVITE_INFO), 0x15, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -27,26 +27,26 @@ namespace PackTeam
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();
-                gs_PBMsgInfo.strPkgName = EncodedStrings.Get(175348);
-                gs_PBMsgInfo.strMsgName = EncodedStrings.Get(176956);
+                gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(175348);
+                gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(176956);
                 gs_PBMsgInfo.tpCreateMsg = typeof(PackTeam.PKB2C_TEAM_INVITE);
-                CPBFieldInfo item = new CPBFieldInfo(1, EncodedStrings.Get(176994), false, false, null, typeof(ulong), 0x13, false, false);
+                CPBFieldInfo item = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(176994), false, false, null, typeof(ulong), 0x13, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(2, EncodedStrings.Get(177020), false, false, null, typeof(bool), 0x11, false, false);
+                item = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(177020), false, false, null, typeof(bool), 0x11, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(3, EncodedStrings.Get(177048), false, false, null, typeof(string), 20, false, false);
+                item = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(177048), false, false, null, typeof(string), 20, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(4, EncodedStrings.Get(177074), false, false, null, typeof(int), 12, false, false);
+                item = new CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(177074), false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(5, EncodedStrings.Get(58112), false, true, null, typeof(string), 20, false, false);
+                item = new CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(58112), false, true, null, typeof(string), 20, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(6, EncodedStrings.Get(177098), false, false, null, typeof(byte), 14, false, false);
+                item = new CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(177098), false, false, null, typeof(byte), 14, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(7, EncodedStrings.Get(177124), false, false, null, typeof(byte), 14, false, false);
+                item = new CPBFieldInfo(7, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(177124), false, false, null, typeof(byte), 14, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(8, EncodedStrings.Get(176924), false, true, PackTeam.TEAM_INVITE_INFO.GetPBMsgInfo(), typeof(PackTeam.TEAM_INVITE_INFO), 0x15, false, false);
+                item = new CPBFieldInfo(8, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(176924), false, true, PackTeam.TEAM_INVITE_INFO.GetPBMsgInfo(), typeof(PackTeam.TEAM_INVITE_INFO), 0x15, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
-                item = new CPBFieldInfo(9, EncodedStrings.Get(177154), false, true, null, typeof(string), 20, false, false);
+                item = new CPBFieldInfo(9, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(177154), false, true, null, typeof(string), 20, false, false);
                 gs_PBMsgInfo.AddFldInfo(item);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

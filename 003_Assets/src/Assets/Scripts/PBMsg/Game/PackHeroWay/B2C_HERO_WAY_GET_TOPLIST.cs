@@ -35,11 +35,11 @@ PBBase.IPBData_ConstructorFoolproof () ;
          gs_PBMsgInfo.tpCreateMsg = typeof (B2C_HERO_WAY_GET_TOPLIST);
 
          PBBase.CPBFieldInfo pbFldInfo;
-         pbFldInfo = new PBBase.CPBFieldInfo (1, "sort_id", false, false,null,typeof (int),PBBase.EPBFldCreator.Integer,false, false);
+         pbFldInfo = new PBBase.CPBFieldInfo (1, "sort_id", false, false,null,typeof (int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false, false);
          gs_PBMsgInfo.AddFldInfo (pbFldInfo);
-         pbFldInfo = new PBBase.CPBFieldInfo (2, "teams", true, true,toplist_team.GetPBMsgInfo(),typeof (List<toplist_team>),PBBase.EPBFldCreator.Class,false, false);
+         pbFldInfo = new PBBase.CPBFieldInfo (2, "teams", true, true,toplist_team.GetPBMsgInfo(),typeof (List<toplist_team>),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false, false);
          gs_PBMsgInfo.AddFldInfo (pbFldInfo);
-         pbFldInfo = new PBBase.CPBFieldInfo (3, "my_rank", false, true,null,typeof (int),PBBase.EPBFldCreator.Integer,false, false);
+         pbFldInfo = new PBBase.CPBFieldInfo (3, "my_rank", false, true,null,typeof (int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false, false);
          gs_PBMsgInfo.AddFldInfo (pbFldInfo);
          gs_PBMsgInfo.AddFldInfoFinished ();
       }

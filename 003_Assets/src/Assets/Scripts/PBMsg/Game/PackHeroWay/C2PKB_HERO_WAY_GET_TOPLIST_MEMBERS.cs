@@ -29,9 +29,9 @@ PBBase.IPBData_ConstructorFoolproof () ;
          gs_PBMsgInfo.tpCreateMsg = typeof (C2PKB_HERO_WAY_GET_TOPLIST_MEMBERS);
 
          PBBase.CPBFieldInfo pbFldInfo;
-         pbFldInfo = new PBBase.CPBFieldInfo (1, "sort_id", false, false,null,typeof (int),PBBase.EPBFldCreator.Integer,false, false);
+         pbFldInfo = new PBBase.CPBFieldInfo (1, "sort_id", false, false,null,typeof (int),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false, false);
          gs_PBMsgInfo.AddFldInfo (pbFldInfo);
-         pbFldInfo = new PBBase.CPBFieldInfo (2, "id", false, false,null,typeof (string),PBBase.EPBFldCreator.String,false, false);
+         pbFldInfo = new PBBase.CPBFieldInfo (2, "id", false, false,null,typeof (string),(int)PBBase.PBMSG_DATATYPE.PBDT_STRING,false, false);
          gs_PBMsgInfo.AddFldInfo (pbFldInfo);
          gs_PBMsgInfo.AddFldInfoFinished ();
       }

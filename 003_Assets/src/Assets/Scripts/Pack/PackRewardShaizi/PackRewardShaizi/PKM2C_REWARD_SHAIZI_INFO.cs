@@ -31,16 +31,16 @@ namespace PackRewardShaizi
 				    gs_PBMsgInfo.tpCreateMsg = typeof (PKM2C_REWARD_SHAIZI_INFO);
 
 				    CPBFieldInfo pbField;            
-				    pbField = new CPBFieldInfo(1, "jie_id", (false),(false), null, typeof(int), (int)FieldType.Int32, false, false);
+				    pbField = new CPBFieldInfo(1, "jie_id", (false),(false), null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
-				    pbField = new CPBFieldInfo(2, "dianshu", (false),(false), null, typeof(int), (int)FieldType.Int32, false, false);
+				    pbField = new CPBFieldInfo(2, "dianshu", (false),(false), null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
-				    pbField = new CPBFieldInfo(3, "is_first", (false),(false), null, typeof(bool), (int)FieldType.Bool, false, false);
+				    pbField = new CPBFieldInfo(3, "is_first", (false),(false), null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
-				    pbField = new CPBFieldInfo(4, "reward_equips", (false),(true), null, typeof(Hashtable), (int)FieldType.Int32, true, false);
+				    pbField = new CPBFieldInfo(4, "reward_equips", (false),(true), null, typeof(Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
 				    gs_PBMsgInfo.AddFldInfoFinished();

@@ -33,25 +33,25 @@ namespace PackRewardSpecial
 				    gs_PBMsgInfo.tpCreateMsg = typeof (ChRewardSpecial);
 
 				    CPBFieldInfo pbField;            
-				    pbField = new CPBFieldInfo(1, "id", (false),(false), null, typeof(int), (int)FieldType.Int32, false, false);
+				    pbField = new CPBFieldInfo(1, "id", (false),(false), null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
-				    pbField = new CPBFieldInfo(2, "status", (false),(false), null, typeof(int), (int)FieldType.Int32, false, false);
+				    pbField = new CPBFieldInfo(2, "status", (false),(false), null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
-				    pbField = new CPBFieldInfo(3, "period_expire", (false),(false), null, typeof(int), (int)FieldType.Int32, false, false);
+				    pbField = new CPBFieldInfo(3, "period_expire", (false),(false), null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
-				    pbField = new CPBFieldInfo(4, "fetched_time", (false),(true), null, typeof(int), (int)FieldType.Int32, false, false);
+				    pbField = new CPBFieldInfo(4, "fetched_time", (false),(true), null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
-				    pbField = new CPBFieldInfo(5, "en_fetch_num", (false),(false), null, typeof(byte), (int)FieldType.UInt32, false, false);
+				    pbField = new CPBFieldInfo(5, "en_fetch_num", (false),(false), null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
-				    pbField = new CPBFieldInfo(6, "fetched_num", (false),(false), null, typeof(byte), (int)FieldType.UInt32, false, false);
+				    pbField = new CPBFieldInfo(6, "fetched_num", (false),(false), null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
-				    pbField = new CPBFieldInfo(7, "en_fetch_stime", (false),(true), null, typeof(int), (int)FieldType.Int32, false, false);
+				    pbField = new CPBFieldInfo(7, "en_fetch_stime", (false),(true), null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
 				    gs_PBMsgInfo.AddFldInfoFinished();

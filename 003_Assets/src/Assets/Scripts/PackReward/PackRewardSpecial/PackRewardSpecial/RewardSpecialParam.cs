@@ -28,10 +28,10 @@ namespace PackRewardSpecial
 				    gs_PBMsgInfo.tpCreateMsg = typeof (RewardSpecialParam);
 
 				    CPBFieldInfo pbField;            
-				    pbField = new CPBFieldInfo(1, "sort_id", (false),(false), null, typeof(int), (int)FieldType.Int32, false, false);
+				    pbField = new CPBFieldInfo(1, "sort_id", (false),(false), null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
-				    pbField = new CPBFieldInfo(2, "last_updated", (false),(false), null, typeof(int), (int)FieldType.Int32, false, false);
+				    pbField = new CPBFieldInfo(2, "last_updated", (false),(false), null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				    gs_PBMsgInfo.AddFldInfo(pbField);
 				
 				    gs_PBMsgInfo.AddFldInfoFinished();

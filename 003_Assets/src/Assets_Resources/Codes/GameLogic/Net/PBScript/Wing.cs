@@ -20,7 +20,7 @@ namespace PackWing
         [MethodImpl(MethodImplOptions.NoInlining)]
         public M2C_WING_GET_FIGURE_LIST() { }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static PBBase.CPBMessageInfo GetPBMsgInfo() { if (gs_PBMsgInfo == null) { gs_PBMsgInfo = new PBBase.CPBMessageInfo(); PBBase.CPBFieldInfo fldInfo0 = null; fldInfo0 = new PBBase.CPBFieldInfo(1, "figure_list", true, true, null, typeof(List<uint>), PBBase.EPBFieldType.UINT32, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo0); gs_PBMsgInfo.strPkgName = strPkgName; gs_PBMsgInfo.strMsgName = strMsgName; gs_PBMsgInfo.tpCreateMsg = typeof(M2C_WING_GET_FIGURE_LIST); gs_PBMsgInfo.AddFldInfoFinished(); } return gs_PBMsgInfo; }
+        public static PBBase.CPBMessageInfo GetPBMsgInfo() { if (gs_PBMsgInfo == null) { gs_PBMsgInfo = new PBBase.CPBMessageInfo(); PBBase.CPBFieldInfo fldInfo0 = null; fldInfo0 = new PBBase.CPBFieldInfo(1, "figure_list", true, true, null, typeof(List<uint>), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo0); gs_PBMsgInfo.strPkgName = strPkgName; gs_PBMsgInfo.strMsgName = strMsgName; gs_PBMsgInfo.tpCreateMsg = typeof(M2C_WING_GET_FIGURE_LIST); gs_PBMsgInfo.AddFldInfoFinished(); } return gs_PBMsgInfo; }
         public List<uint> figure_list
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -39,7 +39,7 @@ namespace PackWing
         [MethodImpl(MethodImplOptions.NoInlining)]
         public C2M_WING_ACTIVE() { }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static PBBase.CPBMessageInfo GetPBMsgInfo() { if (gs_PBMsgInfo == null) { gs_PBMsgInfo = new PBBase.CPBMessageInfo(); PBBase.CPBFieldInfo fldInfo0 = null; fldInfo0 = new PBBase.CPBFieldInfo(1, "ch_equip_id", false, false, null, typeof(uint), PBBase.EPBFieldType.UINT32, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo0); gs_PBMsgInfo.strPkgName = strPkgName; gs_PBMsgInfo.strMsgName = strMsgName; gs_PBMsgInfo.tpCreateMsg = typeof(C2M_WING_ACTIVE); gs_PBMsgInfo.AddFldInfoFinished(); } return gs_PBMsgInfo; }
+        public static PBBase.CPBMessageInfo GetPBMsgInfo() { if (gs_PBMsgInfo == null) { gs_PBMsgInfo = new PBBase.CPBMessageInfo(); PBBase.CPBFieldInfo fldInfo0 = null; fldInfo0 = new PBBase.CPBFieldInfo(1, "ch_equip_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo0); gs_PBMsgInfo.strPkgName = strPkgName; gs_PBMsgInfo.strMsgName = strMsgName; gs_PBMsgInfo.tpCreateMsg = typeof(C2M_WING_ACTIVE); gs_PBMsgInfo.AddFldInfoFinished(); } return gs_PBMsgInfo; }
         public uint ch_equip_id
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -70,7 +70,7 @@ namespace PackWing
         [MethodImpl(MethodImplOptions.NoInlining)]
         public C2M_WING_MERGE() { }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static PBBase.CPBMessageInfo GetPBMsgInfo() { if (gs_PBMsgInfo == null) { gs_PBMsgInfo = new PBBase.CPBMessageInfo(); PBBase.CPBFieldInfo fldInfo0 = null; fldInfo0 = new PBBase.CPBFieldInfo(1, "ch_equip_id", false, false, null, typeof(uint), PBBase.EPBFieldType.UINT32, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo0); fldInfo0 = new PBBase.CPBFieldInfo(2, "equip_num", false, true, null, typeof(int), PBBase.EPBFieldType.INT32, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo0); gs_PBMsgInfo.strPkgName = strPkgName; gs_PBMsgInfo.strMsgName = strMsgName; gs_PBMsgInfo.tpCreateMsg = typeof(C2M_WING_MERGE); gs_PBMsgInfo.AddFldInfoFinished(); } return gs_PBMsgInfo; }
+        public static PBBase.CPBMessageInfo GetPBMsgInfo() { if (gs_PBMsgInfo == null) { gs_PBMsgInfo = new PBBase.CPBMessageInfo(); PBBase.CPBFieldInfo fldInfo0 = null; fldInfo0 = new PBBase.CPBFieldInfo(1, "ch_equip_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo0); fldInfo0 = new PBBase.CPBFieldInfo(2, "equip_num", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo0); gs_PBMsgInfo.strPkgName = strPkgName; gs_PBMsgInfo.strMsgName = strMsgName; gs_PBMsgInfo.tpCreateMsg = typeof(C2M_WING_MERGE); gs_PBMsgInfo.AddFldInfoFinished(); } return gs_PBMsgInfo; }
         public uint ch_equip_id
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -108,7 +108,7 @@ namespace PackWing
         [MethodImpl(MethodImplOptions.NoInlining)]
         public C2M_WING_SWITH_FIGURE() { }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static PBBase.CPBMessageInfo GetPBMsgInfo() { if (gs_PBMsgInfo == null) { gs_PBMsgInfo = new PBBase.CPBMessageInfo(); PBBase.CPBFieldInfo fldInfo0 = null; fldInfo0 = new PBBase.CPBFieldInfo(1, "figure", false, false, null, typeof(uint), PBBase.EPBFieldType.UINT32, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo0); fldInfo0 = new PBBase.CPBFieldInfo(2, "is_show", false, false, null, typeof(bool), PBBase.EPBFieldType.BOOL, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo0); gs_PBMsgInfo.strPkgName = strPkgName; gs_PBMsgInfo.strMsgName = strMsgName; gs_PBMsgInfo.tpCreateMsg = typeof(C2M_WING_SWITH_FIGURE); gs_PBMsgInfo.AddFldInfoFinished(); } return gs_PBMsgInfo; }
+        public static PBBase.CPBMessageInfo GetPBMsgInfo() { if (gs_PBMsgInfo == null) { gs_PBMsgInfo = new PBBase.CPBMessageInfo(); PBBase.CPBFieldInfo fldInfo0 = null; fldInfo0 = new PBBase.CPBFieldInfo(1, "figure", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo0); fldInfo0 = new PBBase.CPBFieldInfo(2, "is_show", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo0); gs_PBMsgInfo.strPkgName = strPkgName; gs_PBMsgInfo.strMsgName = strMsgName; gs_PBMsgInfo.tpCreateMsg = typeof(C2M_WING_SWITH_FIGURE); gs_PBMsgInfo.AddFldInfoFinished(); } return gs_PBMsgInfo; }
         public uint figure
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -136,7 +136,7 @@ namespace PackWing
         [MethodImpl(MethodImplOptions.NoInlining)]
         public M2C_WING_SWITH_FIGURE() { }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static PBBase.CPBMessageInfo GetPBMsgInfo() { if (gs_PBMsgInfo == null) { gs_PBMsgInfo = new PBBase.CPBMessageInfo(); PBBase.CPBFieldInfo fldInfo0 = null; fldInfo0 = new PBBase.CPBFieldInfo(1, "figure", false, false, null, typeof(uint), PBBase.EPBFieldType.UINT32, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo0); fldInfo0 = new PBBase.CPBFieldInfo(2, "is_show", false, false, null, typeof(bool), PBBase.EPBFieldType.BOOL, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo0); gs_PBMsgInfo.strPkgName = strPkgName; gs_PBMsgInfo.strMsgName = strMsgName; gs_PBMsgInfo.tpCreateMsg = typeof(M2C_WING_SWITH_FIGURE); gs_PBMsgInfo.AddFldInfoFinished(); } return gs_PBMsgInfo; }
+        public static PBBase.CPBMessageInfo GetPBMsgInfo() { if (gs_PBMsgInfo == null) { gs_PBMsgInfo = new PBBase.CPBMessageInfo(); PBBase.CPBFieldInfo fldInfo0 = null; fldInfo0 = new PBBase.CPBFieldInfo(1, "figure", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo0); fldInfo0 = new PBBase.CPBFieldInfo(2, "is_show", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo0); gs_PBMsgInfo.strPkgName = strPkgName; gs_PBMsgInfo.strMsgName = strMsgName; gs_PBMsgInfo.tpCreateMsg = typeof(M2C_WING_SWITH_FIGURE); gs_PBMsgInfo.AddFldInfoFinished(); } return gs_PBMsgInfo; }
         public uint figure
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

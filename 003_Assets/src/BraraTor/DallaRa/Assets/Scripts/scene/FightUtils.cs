@@ -37,7 +37,7 @@ public partial class FightUtils
         FightAttrib fEnemy = enemy.Data.fight_attrib;
         if (fAttacker == null)
         {
-            Log.LogError(TextMgr.GetStr(321418));
+            Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(321418));
             return -1;
         }
 
@@ -48,8 +48,8 @@ public partial class FightUtils
 
         if (TraceFight && attacker.IsMainRole)
         {
-            traceStr = string.Format(TextMgr.GetStr(321464), GetFightAttribDesc(fAttacker));
-            traceStr += string.Format(TextMgr.GetStr(321534), GetFightAttribDesc(fEnemy));
+            traceStr = string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(321464), GetFightAttribDesc(fAttacker));
+            traceStr += string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(321534), GetFightAttribDesc(fEnemy));
         }
 
         if (preaction_id.HasValue)
@@ -71,7 +71,7 @@ public partial class FightUtils
 
         if (TraceFight && attacker.IsMainRole)
         {
-            traceStr += string.Format(TextMgr.GetStr(321604), action_id);
+            traceStr += string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(321604), action_id);
         }
 
 
@@ -143,7 +143,7 @@ public partial class FightUtils
                 harm = GetPhysicAttackHarm(attacker, enemy,  skill_base, skill_detail, isHit);
                 if (TraceFight && attacker.IsMainRole)
                 {
-                    traceStr += string.Format(TextMgr.GetStr(321668), harm);
+                    traceStr += string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(321668), harm);
                 }
             }
             else if (skill_base.prof_faction == 2)
@@ -151,12 +151,12 @@ public partial class FightUtils
                 harm = GetMagicAttackHarm(attacker, enemy,  skill_base, skill_detail, isHit);
                 if (TraceFight && attacker.IsMainRole)
                 {
-                    traceStr += string.Format(TextMgr.GetStr(321752), harm);
+                    traceStr += string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(321752), harm);
                 }
             }
             else
             {
-                Log.LogError(TextMgr.GetStr(321834));
+                Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(321834));
             }
 
             float oldHarm = harm;
@@ -193,7 +193,7 @@ public partial class FightUtils
             }
             if (TraceFight && attacker.IsMainRole)
             {
-                traceStr += string.Format(TextMgr.GetStr(321928), harm);
+                traceStr += string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(321928), harm);
             }
 
             //  昂龙技能 - 暴击提高伤害的百分比是取得的buff
@@ -213,7 +213,7 @@ public partial class FightUtils
             }
             if (TraceFight && attacker.IsMainRole)
             {
-                traceStr += string.Format(TextMgr.GetStr(321996), harm, attacker.BufferAttrib.add_harm_percent);
+                traceStr += string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(321996), harm, attacker.BufferAttrib.add_harm_percent);
             }
 
             // 伤害减低
@@ -224,7 +224,7 @@ public partial class FightUtils
 
             if (TraceFight && attacker.IsMainRole)
             {
-                traceStr += string.Format(TextMgr.GetStr(322108), harm, enemy.BufferAttrib.reduce_harm_percent);
+                traceStr += string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(322108), harm, enemy.BufferAttrib.reduce_harm_percent);
             }
 
             // 仙宠-血量高于对方时伤害增加
@@ -323,7 +323,7 @@ public partial class FightUtils
 
             if (TraceFight && attacker.IsMainRole)
             {
-                traceStr += string.Format(TextMgr.GetStr(322226), harm);
+                traceStr += string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(322226), harm);
             }
 
             // 攻方圣兵技能效果
@@ -349,7 +349,7 @@ public partial class FightUtils
                             if (UnityEngine.Random.Range(1, 100) <= atkerShenbingEffect.sb_bj_stop_bossai_rate * 100)
                             {
                                 enemy.StopNow();
-                                enemy.ShowFightText(TextMgr.GetStr(322294));
+                                enemy.ShowFightText(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(322294));
                             }
                         }
                     }
@@ -361,7 +361,7 @@ public partial class FightUtils
                     {
                         if (enemy.LocalChengMo(3, attacker.Data.aoi_id, false))
                         {
-                            enemy.ShowFightText(TextMgr.GetStr(319354));
+                            enemy.ShowFightText(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(319354));
                         }
                     }
                 }
@@ -503,7 +503,7 @@ public partial class FightUtils
 
             if (PluginMM.arena.test_fighting_trace_detail)
             {
-                PluginMM.arena.LogTestFight(TextMgr.GetStr(322316), oldValue, harm);
+                PluginMM.arena.LogTestFight(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(322316), oldValue, harm);
             }
 
             if (PluginMM.scene.CurrentBehavior.DragonFightEffectEnable())
@@ -516,7 +516,7 @@ public partial class FightUtils
 
             if (TraceFight && attacker.IsMainRole)
             {
-                traceStr += string.Format(TextMgr.GetStr(322354), harm);
+                traceStr += string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(322354), harm);
             }
 
 
@@ -573,20 +573,20 @@ public partial class FightUtils
 
             if (TraceFight && attacker.IsMainRole)
             {
-                traceStr += string.Format(TextMgr.GetStr(322422), harm);
+                traceStr += string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(322422), harm);
             }
         }
 
         if (TraceFight && attacker.IsMainRole && traceStr!=null)
         {
-            Log.LogError(TextMgr.GetStr(322490)+traceStr);
+            Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(322490)+traceStr);
         }
 
 
         float diff = 1.2f;
 
         string chid = BuilderConfig.ly_name;
-        if (chid == TextMgr.GetStr(290140) || chid == TextMgr.GetStr(290148) || chid == TextMgr.GetStr(290164))
+        if (chid == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(290140) || chid == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(290148) || chid == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(290164))
         {
             diff = 1.4f;
         }

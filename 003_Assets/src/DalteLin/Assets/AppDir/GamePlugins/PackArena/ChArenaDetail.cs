@@ -32,184 +32,184 @@ public class ChArenaDetail : IPBData
         }
 
         gs_PBMsgInfo = new CPBMessageInfo();
-        gs_PBMsgInfo.strPkgName = StrConv.DecryptStr(22450);
-        gs_PBMsgInfo.strMsgName = StrConv.DecryptStr(22908);
+        gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22450);
+        gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22908);
         gs_PBMsgInfo.tpCreateMsg = typeof (ChArenaDetail);
 
-        _PBMsgFld = new CPBFieldInfo(1, StrConv.DecryptStr(22122),
-                    false, false, null, typeof (ulong), DataFormat.UInt64, false, false);
+        _PBMsgFld = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22122),
+                    false, false, null, typeof (ulong), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(5, StrConv.DecryptStr(13122),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13122),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(6, StrConv.DecryptStr(18962),
-                    false, false, null, typeof (string), DataFormat.String, false, false);
+        _PBMsgFld = new CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18962),
+                    false, false, null, typeof (string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(7, StrConv.DecryptStr(19036),
-                    false, false, null, typeof (byte), DataFormat.Byte, false, false);
+        _PBMsgFld = new CPBFieldInfo(7, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(19036),
+                    false, false, null, typeof (byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(8, StrConv.DecryptStr(22938),
-                    false, false, null, typeof (byte), DataFormat.Byte, false, false);
+        _PBMsgFld = new CPBFieldInfo(8, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22938),
+                    false, false, null, typeof (byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(9, StrConv.DecryptStr(13566),
-                    false, false, null, typeof (byte), DataFormat.Byte, false, false);
+        _PBMsgFld = new CPBFieldInfo(9, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13566),
+                    false, false, null, typeof (byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(16, StrConv.DecryptStr(22950),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(16, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22950),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(17, StrConv.DecryptStr(22968),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(17, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22968),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(25, StrConv.DecryptStr(22600),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(25, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22600),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(27, StrConv.DecryptStr(19534),
-                    false, false, null, typeof (float), DataFormat.Float, false, false);
+        _PBMsgFld = new CPBFieldInfo(27, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(19534),
+                    false, false, null, typeof (float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(29, StrConv.DecryptStr(13540),
-                    false, false, null, typeof (long), DataFormat.Int64, false, false);
+        _PBMsgFld = new CPBFieldInfo(29, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13540),
+                    false, false, null, typeof (long), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(30, StrConv.DecryptStr(22496),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(30, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22496),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(31, StrConv.DecryptStr(22520),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(31, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22520),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(34, StrConv.DecryptStr(22544),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(34, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22544),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(35, StrConv.DecryptStr(22570),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(35, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22570),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(36, StrConv.DecryptStr(22632),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(36, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22632),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(37, StrConv.DecryptStr(22648),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(37, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22648),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(38, StrConv.DecryptStr(22676),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(38, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22676),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(39, StrConv.DecryptStr(22690),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(39, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22690),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(40, StrConv.DecryptStr(22704),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(40, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22704),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(41, StrConv.DecryptStr(13454),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(41, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13454),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(42, StrConv.DecryptStr(22726),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(42, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22726),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(43, StrConv.DecryptStr(13486),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(43, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13486),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(44, StrConv.DecryptStr(22752),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(44, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22752),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(45, StrConv.DecryptStr(22776),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(45, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22776),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(46, StrConv.DecryptStr(22984),
+        _PBMsgFld = new CPBFieldInfo(46, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22984),
                     false, true, ChPetArena.GetPBMsgInfo(),
-                    typeof (ChPetArena), DataFormat.Message, false, false);
+                    typeof (ChPetArena), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(47, StrConv.DecryptStr(23024),
+        _PBMsgFld = new CPBFieldInfo(47, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(23024),
                     true, true, ChSkillArena.GetPBMsgInfo(),
-                    typeof (List<ChSkillArena>), DataFormat.Message, false, false);
+                    typeof (List<ChSkillArena>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(48, StrConv.DecryptStr(23052),
-                    false, false, null, typeof (long), DataFormat.Int64, false, false);
+        _PBMsgFld = new CPBFieldInfo(48, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(23052),
+                    false, false, null, typeof (long), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(49, StrConv.DecryptStr(23070),
-                    false, false, null, typeof (long), DataFormat.Int64, false, false);
+        _PBMsgFld = new CPBFieldInfo(49, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(23070),
+                    false, false, null, typeof (long), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(50, StrConv.DecryptStr(23088),
+        _PBMsgFld = new CPBFieldInfo(50, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(23088),
                     true, true, ChPetArena.GetPBMsgInfo(),
-                    typeof (List<ChPetArena>), DataFormat.Message, false, false);
+                    typeof (List<ChPetArena>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(51, StrConv.DecryptStr(18646),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(51, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18646),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(52, StrConv.DecryptStr(18708),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(52, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18708),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(53, StrConv.DecryptStr(23116),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(53, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(23116),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(54, StrConv.DecryptStr(23136),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(54, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(23136),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(55, StrConv.DecryptStr(18774),
-                    false, false, null, typeof (uint), DataFormat.UInt32, false, false);
+        _PBMsgFld = new CPBFieldInfo(55, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18774),
+                    false, false, null, typeof (uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(56, StrConv.DecryptStr(18798),
-                    false, false, null, typeof (uint), DataFormat.UInt32, false, false);
+        _PBMsgFld = new CPBFieldInfo(56, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18798),
+                    false, false, null, typeof (uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(57, StrConv.DecryptStr(23170),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(57, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(23170),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(58, StrConv.DecryptStr(23198),
-                    false, false, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(58, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(23198),
+                    false, false, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(59, StrConv.DecryptStr(23230),
+        _PBMsgFld = new CPBFieldInfo(59, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(23230),
                     false, true, EffectsEx.GetPBMsgInfo(),
-                    typeof (EffectsEx), DataFormat.Message, false, false);
+                    typeof (EffectsEx), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(60, StrConv.DecryptStr(19416),
-                    false, true, null, typeof (int), DataFormat.Int32, false, false);
+        _PBMsgFld = new CPBFieldInfo(60, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(19416),
+                    false, true, null, typeof (int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(61, StrConv.DecryptStr(19344),
-                    false, true, null, typeof (byte), DataFormat.Byte, false, false);
+        _PBMsgFld = new CPBFieldInfo(61, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(19344),
+                    false, true, null, typeof (byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(62, StrConv.DecryptStr(19390),
-                    false, true, null, typeof (byte), DataFormat.Byte, false, false);
+        _PBMsgFld = new CPBFieldInfo(62, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(19390),
+                    false, true, null, typeof (byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
-        _PBMsgFld = new CPBFieldInfo(63, StrConv.DecryptStr(19368),
-                    false, true, null, typeof (byte), DataFormat.Byte, false, false);
+        _PBMsgFld = new CPBFieldInfo(63, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(19368),
+                    false, true, null, typeof (byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
         gs_PBMsgInfo.AddFldInfo(_PBMsgFld);
 
         gs_PBMsgInfo.AddFldInfoFinished();

@@ -41,63 +41,63 @@ namespace PackGang
 				CPBFieldInfo pbDataFldInfo = null;
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(System.Int32), CPBFieldType.Int32, false, false);
+				pbDataFldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(3, "type", false, true, null, typeof(System.Byte), CPBFieldType.Byte, false, false);
+				pbDataFldInfo = new CPBFieldInfo(3, "type", false, true, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(4, "title", false, true, null, typeof(System.String), CPBFieldType.String, false, false);
+				pbDataFldInfo = new CPBFieldInfo(4, "title", false, true, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(5, "is_direct_join", false, true, null, typeof(System.Byte), CPBFieldType.Byte, false, false);
+				pbDataFldInfo = new CPBFieldInfo(5, "is_direct_join", false, true, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(6, "level", false, true, null, typeof(System.UInt16), CPBFieldType.UInt16, false, false);
+				pbDataFldInfo = new CPBFieldInfo(6, "level", false, true, null, typeof(System.UInt16), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT16, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(7, "notice", false, true, null, typeof(System.String), CPBFieldType.String, false, false);
+				pbDataFldInfo = new CPBFieldInfo(7, "notice", false, true, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(8, "fight_capacity", false, true, null, typeof(System.Int64), CPBFieldType.Int64, false, false);
+				pbDataFldInfo = new CPBFieldInfo(8, "fight_capacity", false, true, null, typeof(System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(9, "master_cid", false, true, null, typeof(System.Int32), CPBFieldType.Int32, false, false);
+				pbDataFldInfo = new CPBFieldInfo(9, "master_cid", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(10, "master_nick", false, true, null, typeof(System.String), CPBFieldType.String, false, false);
+				pbDataFldInfo = new CPBFieldInfo(10, "master_nick", false, true, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(11, "member_count", false, true, null, typeof(System.UInt16), CPBFieldType.UInt16, false, false);
+				pbDataFldInfo = new CPBFieldInfo(11, "member_count", false, true, null, typeof(System.UInt16), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT16, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(12, "member_max", false, true, null, typeof(System.UInt16), CPBFieldType.UInt16, false, false);
+				pbDataFldInfo = new CPBFieldInfo(12, "member_max", false, true, null, typeof(System.UInt16), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT16, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(13, "is_join", false, true, null, typeof(System.Byte), CPBFieldType.Byte, false, false);
+				pbDataFldInfo = new CPBFieldInfo(13, "is_join", false, true, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(14, "badge_id", false, true, null, typeof(System.Int32), CPBFieldType.Int32, false, false);
+				pbDataFldInfo = new CPBFieldInfo(14, "badge_id", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(15, "created", false, true, null, typeof(System.String), CPBFieldType.String, false, false);
+				pbDataFldInfo = new CPBFieldInfo(15, "created", false, true, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(16, "updated", false, true, null, typeof(System.String), CPBFieldType.String, false, false);
+				pbDataFldInfo = new CPBFieldInfo(16, "updated", false, true, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -338,15 +338,15 @@ namespace PackGang
 				CPBFieldInfo pbDataFldInfo = null;
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(1, "gang_info", false, false, GangData.GetPBMsgInfo(), typeof(GangData), CPBFieldType.Message, false, false);
+				pbDataFldInfo = new CPBFieldInfo(1, "gang_info", false, false, GangData.GetPBMsgInfo(), typeof(GangData), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(2, "gang_cmd_free_left", false, true, null, typeof(System.Int32), CPBFieldType.Int32, false, false);
+				pbDataFldInfo = new CPBFieldInfo(2, "gang_cmd_free_left", false, true, null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(3, "has_apply_jiren", false, true, null, typeof(System.Boolean), CPBFieldType.Boolean, false, false);
+				pbDataFldInfo = new CPBFieldInfo(3, "has_apply_jiren", false, true, null, typeof(System.Boolean), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -417,15 +417,15 @@ namespace PackGang
 				CPBFieldInfo pbDataFldInfo = null;
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(1, "page_id", false, false, null, typeof(System.Byte), CPBFieldType.Byte, false, false);
+				pbDataFldInfo = new CPBFieldInfo(1, "page_id", false, false, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(2, "is_show_all", false, false, null, typeof(System.Byte), CPBFieldType.Byte, false, false);
+				pbDataFldInfo = new CPBFieldInfo(2, "is_show_all", false, false, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 			
 			
-				pbDataFldInfo = new CPBFieldInfo(3, "title", false, true, null, typeof(System.String), CPBFieldType.String, false, false);
+				pbDataFldInfo = new CPBFieldInfo(3, "title", false, true, null, typeof(System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 				gs_PBMsgInfo.AddFldInfo(pbDataFldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();

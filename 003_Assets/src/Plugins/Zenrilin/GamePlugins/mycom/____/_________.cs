@@ -50,31 +50,31 @@ public class BehaviorLosePanel : mygui2.MyPanel2
 
     protected override void OnShow()
     {
-        base.SetText(ConstantData.EWVMIITGJEDZBII32MSK.AiVF0Wc6T(233618), string.Format(ConstantData.EWVMIITGJEDZBII32MSK.AiVF0Wc6T(233654), Lang.GetString(ConstantData.EWVMIITGJEDZBII32MSK.AiVF0Wc6T(233664)), _left_zhanli));
-        base.SetText(ConstantData.EWVMIITGJEDZBII32MSK.AiVF0Wc6T(233646), string.Format(ConstantData.EWVMIITGJEDZBII32MSK.AiVF0Wc6T(233654), Lang.GetString(ConstantData.EWVMIITGJEDZBII32MSK.AiVF0Wc6T(233664)), _right_zhanli));
-        base.SetText(ConstantData.EWVMIITGJEDZBII32MSK.AiVF0Wc6T(233430), _left_nick);
-        base.SetText(ConstantData.EWVMIITGJEDZBII32MSK.AiVF0Wc6T(233614), _right_nick);
+        base.SetText(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(233618), string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(233654), Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(233664)), _left_zhanli));
+        base.SetText(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(233646), string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(233654), Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(233664)), _right_zhanli));
+        base.SetText(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(233430), _left_nick);
+        base.SetText(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(233614), _right_nick);
         if (_has_reward)
         {
-            base.SetActive(ConstantData.EWVMIITGJEDZBII32MSK.AiVF0Wc6T(67236), true);
-            base.SetText(ConstantData.EWVMIITGJEDZBII32MSK.AiVF0Wc6T(233362), _text1);
-            base.SetText(ConstantData.EWVMIITGJEDZBII32MSK.AiVF0Wc6T(233382), _text2);
-            base.SetText(ConstantData.EWVMIITGJEDZBII32MSK.AiVF0Wc6T(233400), _text3);
+            base.SetActive(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(67236), true);
+            base.SetText(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(233362), _text1);
+            base.SetText(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(233382), _text2);
+            base.SetText(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(233400), _text3);
         }
         else
         {
-            base.SetActive(ConstantData.EWVMIITGJEDZBII32MSK.AiVF0Wc6T(67236), false);
+            base.SetActive(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(67236), false);
         }
     }
     protected override void OnClick(string id)
     {
-        if (id == ConstantData.EWVMIITGJEDZBII32MSK.AiVF0Wc6T(233214))
+        if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(233214))
         {
             if (_callback != null)
                 _callback();
             base.Hide();
         }
-        else if (id == ConstantData.EWVMIITGJEDZBII32MSK.AiVF0Wc6T(233436))
+        else if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(233436))
         {
             if (_callback != null)
                 _callback();

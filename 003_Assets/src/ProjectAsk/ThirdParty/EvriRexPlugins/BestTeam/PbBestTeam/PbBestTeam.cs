@@ -29,15 +29,15 @@ namespace PackBestTeam
 				gs_PBMsgInfo.tpCreateMsg = typeof(B2C_BEST_TEAM_GET_TIME_INFO);
 
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo((int)1, "baoming", 
-								false, false, time_info.GetPBMsgInfo(), typeof(time_info), (int)PBBase.FieldType.Message, false, false));
+								false, false, time_info.GetPBMsgInfo(), typeof(time_info), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
 				gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo((int)2, "chusai", 
-								false, false, time_info.GetPBMsgInfo(), typeof(time_info), (int)PBBase.FieldType.Message, false, false));
+								false, false, time_info.GetPBMsgInfo(), typeof(time_info), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
 				gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo((int)3, "juesai", 
-								false, false, time_info.GetPBMsgInfo(), typeof(time_info), (int)PBBase.FieldType.Message, false, false));
+								false, false, time_info.GetPBMsgInfo(), typeof(time_info), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
 				gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo((int)4, "show", 
-								false, false, time_info.GetPBMsgInfo(), typeof(time_info), (int)PBBase.FieldType.Message, false, false));
+								false, false, time_info.GetPBMsgInfo(), typeof(time_info), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
 				gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo((int)5, "level", 
-								false, false, null, typeof(int), (int)PBBase.FieldType.Int32, false, false));
+								false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -109,11 +109,11 @@ namespace PackBestTeam
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_BEST_TEAM_CREATE_TEAM);
 
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo((int)1, "sort_id", 
-								false, false, null, typeof(int), (int)PBBase.FieldType.Int32, false, false));
+								false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 				gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo((int)2, "code", 
-								false, true, null, typeof(string), (int)PBBase.FieldType.String, false, false));
+								false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false));
 				gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo((int)3, "title", 
-								false, false, null, typeof(string), (int)PBBase.FieldType.String, false, false));
+								false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false));
 
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -196,9 +196,9 @@ namespace PackBestTeam
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_BEST_TEAM_JOIN_TEAM);
 
                 gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo((int)1, "team_id", 
-								false, false, null, typeof(int), (int)PBBase.FieldType.Int32, false, false));
+								false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 				gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo((int)2, "code", 
-								false, true, null, typeof(string), (int)PBBase.FieldType.String, false, false));
+								false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false));
 
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

@@ -23,11 +23,11 @@ namespace PackGuoShi
 				gs_PBMsgInfo = new PBBase.CPBMessageInfo();
 				gs_PBMsgInfo.tpCreateMsg = typeof(one_guoshi);
 				gs_PBMsgInfo.strMsgName = "one_guoshi"; gs_PBMsgInfo.strPkgName = "PackGuoShi";
-				PBBase.CPBFieldInfo fldInfo = new PBBase.CPBFieldInfo(1, "level", false, false, null, typeof(int), (int)PBBase.EPBCtype.DefaultType, false, false);
+				PBBase.CPBFieldInfo fldInfo = new PBBase.CPBFieldInfo(1, "level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new PBBase.CPBFieldInfo(2, "guoshi_type", false, false, null, typeof(int), (int)PBBase.EPBCtype.DefaultType, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(2, "guoshi_type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new PBBase.CPBFieldInfo(3, "score", false, false, null, typeof(int), (int)PBBase.EPBCtype.DefaultType, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(3, "score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -92,7 +92,7 @@ namespace PackGuoShi
 				gs_PBMsgInfo = new PBBase.CPBMessageInfo();
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GUOSHI_INFO);
 				gs_PBMsgInfo.strMsgName = "M2C_GUOSHI_INFO"; gs_PBMsgInfo.strPkgName = "PackGuoShi";
-				PBBase.CPBFieldInfo fldInfo = new PBBase.CPBFieldInfo(1, "guoshis", true, true,   one_guoshi.GetPBMsgInfo() , typeof(List<one_guoshi>), (int)PBBase.EPBCtype.MessageType, false, false);
+				PBBase.CPBFieldInfo fldInfo = new PBBase.CPBFieldInfo(1, "guoshis", true, true,   one_guoshi.GetPBMsgInfo() , typeof(List<one_guoshi>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -152,9 +152,9 @@ namespace PackGuoShi
 				gs_PBMsgInfo = new PBBase.CPBMessageInfo();
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_GUOSHI_INJECT);
 				gs_PBMsgInfo.strMsgName = "C2M_GUOSHI_INJECT"; gs_PBMsgInfo.strPkgName = "PackGuoShi";
-				PBBase.CPBFieldInfo fldInfo = new PBBase.CPBFieldInfo(1, "guoshi_type", false, false, null, typeof(int), (int)PBBase.EPBCtype.DefaultType, false, false);
+				PBBase.CPBFieldInfo fldInfo = new PBBase.CPBFieldInfo(1, "guoshi_type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new PBBase.CPBFieldInfo(2, "blood_num", false, false, null, typeof(int), (int)PBBase.EPBCtype.DefaultType, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(2, "blood_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -206,7 +206,7 @@ namespace PackGuoShi
 				gs_PBMsgInfo = new PBBase.CPBMessageInfo();
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GUOSHI_INJECT);
 				gs_PBMsgInfo.strMsgName = "M2C_GUOSHI_INJECT"; gs_PBMsgInfo.strPkgName = "PackGuoShi";
-				PBBase.CPBFieldInfo fldInfo = new PBBase.CPBFieldInfo(1, "guoshi",false, false,  one_guoshi.GetPBMsgInfo(), typeof(one_guoshi), (int)PBBase.EPBCtype.MessageType, false, false);
+				PBBase.CPBFieldInfo fldInfo = new PBBase.CPBFieldInfo(1, "guoshi",false, false,  one_guoshi.GetPBMsgInfo(), typeof(one_guoshi), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -240,7 +240,7 @@ namespace PackGuoShi
 				gs_PBMsgInfo = new PBBase.CPBMessageInfo();
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_GUOSHI_UP_LEVEL);
 				gs_PBMsgInfo.strMsgName = "C2M_GUOSHI_UP_LEVEL"; gs_PBMsgInfo.strPkgName = "PackGuoShi";
-				PBBase.CPBFieldInfo fldInfo = new PBBase.CPBFieldInfo(1, "guoshi_type", false, false, null, typeof(int), (int)PBBase.EPBCtype.DefaultType, false, false);
+				PBBase.CPBFieldInfo fldInfo = new PBBase.CPBFieldInfo(1, "guoshi_type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -278,7 +278,7 @@ namespace PackGuoShi
 				gs_PBMsgInfo = new PBBase.CPBMessageInfo();
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GUOSHI_UP_LEVEL);
 				gs_PBMsgInfo.strMsgName = "M2C_GUOSHI_UP_LEVEL"; gs_PBMsgInfo.strPkgName = "PackGuoShi";
-				PBBase.CPBFieldInfo fldInfo = new PBBase.CPBFieldInfo(1, "guoshi",false, false,  one_guoshi.GetPBMsgInfo(), typeof(one_guoshi), (int)PBBase.EPBCtype.MessageType, false, false);
+				PBBase.CPBFieldInfo fldInfo = new PBBase.CPBFieldInfo(1, "guoshi",false, false,  one_guoshi.GetPBMsgInfo(), typeof(one_guoshi), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

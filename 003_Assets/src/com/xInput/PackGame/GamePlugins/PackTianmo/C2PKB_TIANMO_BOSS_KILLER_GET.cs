@@ -41,7 +41,7 @@ namespace PackTianmo
                 //child_game_type_id
                 var fieldInfo_child_game_type_id = new CPBFieldInfo(1
                         , "child_game_type_id", false, false, null
-                        , typeof (System.Int32), (int)EPBFieldType.INT32_TYPE, false, false);
+                        , typeof (System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo_child_game_type_id);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -42,7 +42,7 @@ namespace PackTianmo
                 //arr_team_simple
                 var fieldInfo_arr_team_simple = new CPBFieldInfo(1
                         , "arr_team_simple", true, true, TeamSimpleInfo.GetPBMsgInfo()
-                        , typeof (List<TeamSimpleInfo>), (int)EPBFieldType.MSG_TYPE, false, false);
+                        , typeof (List<TeamSimpleInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo_arr_team_simple);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -42,7 +42,7 @@ namespace PackTianmo
                 //win_team_id
                 var fieldInfo_win_team_id = new CPBFieldInfo(1
                         , "win_team_id", false, false, null
-                        , typeof (System.Int64), (int)EPBFieldType.INT64_TYPE, false, false);
+                        , typeof (System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo_win_team_id);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

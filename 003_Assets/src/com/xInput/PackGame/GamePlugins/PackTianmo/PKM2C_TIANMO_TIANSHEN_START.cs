@@ -48,19 +48,19 @@ namespace PackTianmo
                 //stime
                 var fieldInfo_stime = new CPBFieldInfo(1
                         , "stime", false, false, null
-                        , typeof (System.Int64), (int)EPBFieldType.INT64_TYPE, false, false);
+                        , typeof (System.Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo_stime);
 
                 //duration
                 var fieldInfo_duration = new CPBFieldInfo(2
                         , "duration", false, false, null
-                        , typeof (System.Int32), (int)EPBFieldType.INT32_TYPE, false, false);
+                        , typeof (System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo_duration);
 
                 //harm_total
                 var fieldInfo_harm_total = new CPBFieldInfo(3
                         , "harm_total", false, false, null
-                        , typeof (System.Int32), (int)EPBFieldType.INT32_TYPE, false, false);
+                        , typeof (System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo_harm_total);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -42,7 +42,7 @@ namespace PackTianmo
                 //arr_team
                 var fieldInfo_arr_team = new CPBFieldInfo(1
                         , "arr_team", true, true, TeamTianmoInfo.GetPBMsgInfo()
-                        , typeof (List<TeamTianmoInfo>), (int)EPBFieldType.MSG_TYPE, false, false);
+                        , typeof (List<TeamTianmoInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo_arr_team);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

@@ -48,19 +48,19 @@ namespace PackTianmo
                 //team_id
                 var fieldInfo_team_id = new CPBFieldInfo(1
                         , "team_id", false, false, null
-                        , typeof (System.Int32), (int)EPBFieldType.INT32_TYPE, false, false);
+                        , typeof (System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo_team_id);
 
                 //caption_nick
                 var fieldInfo_caption_nick = new CPBFieldInfo(2
                         , "caption_nick", false, false, null
-                        , typeof (System.String), (int)EPBFieldType.STRING_TYPE, false, false);
+                        , typeof (System.String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo_caption_nick);
 
                 //fc
                 var fieldInfo_fc = new CPBFieldInfo(3
                         , "fc", false, false, null
-                        , typeof (System.Int32), (int)EPBFieldType.INT32_TYPE, false, false);
+                        , typeof (System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo_fc);
 
                 gs_PBMsgInfo.AddFldInfoFinished();

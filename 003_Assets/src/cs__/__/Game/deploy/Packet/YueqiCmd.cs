@@ -25,13 +25,13 @@ namespace PackYueqi
 				xilian_info.gs_PBMsgInfo.strMsgName = "xilian_info";
 				xilian_info.gs_PBMsgInfo.tpCreateMsg = typeof(xilian_info);
 
-				CPBFieldInfo pBFieldInfo = new CPBFieldInfo( (uint)(1), "sort_id", false, false, null, typeof(int), FieldType.Int32, false, false );
+				CPBFieldInfo pBFieldInfo = new CPBFieldInfo( (int)(uint)(1), "sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				xilian_info.gs_PBMsgInfo.AddFldInfo( pBFieldInfo );
-				pBFieldInfo = new CPBFieldInfo( (uint)(2), "quality", false, false, null, typeof(int), FieldType.Int32, false, false );
+				pBFieldInfo = new CPBFieldInfo( (int)(uint)(2), "quality", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				xilian_info.gs_PBMsgInfo.AddFldInfo( pBFieldInfo );
-				pBFieldInfo = new CPBFieldInfo( (uint)(3), "effect_type", false, false, null, typeof(string), FieldType.String, false, false );
+				pBFieldInfo = new CPBFieldInfo( (int)(uint)(3), "effect_type", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false );
 				xilian_info.gs_PBMsgInfo.AddFldInfo( pBFieldInfo );
-				pBFieldInfo = new CPBFieldInfo( (uint)(4), "effect_value", false, false, null, typeof(float), FieldType.Float, false, false );
+				pBFieldInfo = new CPBFieldInfo( (int)(uint)(4), "effect_value", false, false, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false );
 				xilian_info.gs_PBMsgInfo.AddFldInfo( pBFieldInfo );
 
 				xilian_info.gs_PBMsgInfo.AddFldInfoFinished();
@@ -122,15 +122,15 @@ namespace PackYueqi
 				yueqi_xilian.gs_PBMsgInfo.strMsgName = "yueqi_xilian";
 				yueqi_xilian.gs_PBMsgInfo.tpCreateMsg = typeof(yueqi_xilian);
 
-				CPBFieldInfo pBFieldInfo = new CPBFieldInfo( (uint)(1), "level", false, false, null, typeof(int), FieldType.Int32, false, false );
+				CPBFieldInfo pBFieldInfo = new CPBFieldInfo( (int)(uint)(1), "level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				yueqi_xilian.gs_PBMsgInfo.AddFldInfo( pBFieldInfo );
-				pBFieldInfo = new CPBFieldInfo( (uint)(2), "own", false, false, null, typeof(int), FieldType.Int32, false, false );
+				pBFieldInfo = new CPBFieldInfo( (int)(uint)(2), "own", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				yueqi_xilian.gs_PBMsgInfo.AddFldInfo( pBFieldInfo );
-				pBFieldInfo = new CPBFieldInfo( (uint)(3), "xilians", true, true, PackYueqi.xilian_info.GetPBMsgInfo(), typeof(List<xilian_info>), FieldType.Msg, false, false );
+				pBFieldInfo = new CPBFieldInfo( (int)(uint)(3), "xilians", true, true, PackYueqi.xilian_info.GetPBMsgInfo(), typeof(List<xilian_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
 				yueqi_xilian.gs_PBMsgInfo.AddFldInfo( pBFieldInfo );
-				pBFieldInfo = new CPBFieldInfo( (uint)(4), "open_num", false, false, null, typeof(int), FieldType.Int32, false, false );
+				pBFieldInfo = new CPBFieldInfo( (int)(uint)(4), "open_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				yueqi_xilian.gs_PBMsgInfo.AddFldInfo( pBFieldInfo );
-				pBFieldInfo = new CPBFieldInfo( (uint)(5), "is_full", false, false, null, typeof(bool), FieldType.Bool, false, false );
+				pBFieldInfo = new CPBFieldInfo( (int)(uint)(5), "is_full", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false );
 				yueqi_xilian.gs_PBMsgInfo.AddFldInfo( pBFieldInfo );
 
 				yueqi_xilian.gs_PBMsgInfo.AddFldInfoFinished();
@@ -234,13 +234,13 @@ namespace PackYueqi
 				M2C_YUEQI_GET_CH_INFO.gs_PBMsgInfo.strMsgName = "M2C_YUEQI_GET_CH_INFO";
 				M2C_YUEQI_GET_CH_INFO.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_YUEQI_GET_CH_INFO);
 
-				CPBFieldInfo pBFieldInfo = new CPBFieldInfo( (uint)(1), "level", false, false, null, typeof(int), FieldType.Int32, false, false );
+				CPBFieldInfo pBFieldInfo = new CPBFieldInfo( (int)(uint)(1), "level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				M2C_YUEQI_GET_CH_INFO.gs_PBMsgInfo.AddFldInfo( pBFieldInfo );
-				pBFieldInfo = new CPBFieldInfo( (uint)(2), "star", false, false, null, typeof(int), FieldType.Int32, false, false );
+				pBFieldInfo = new CPBFieldInfo( (int)(uint)(2), "star", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				M2C_YUEQI_GET_CH_INFO.gs_PBMsgInfo.AddFldInfo( pBFieldInfo );
-				pBFieldInfo = new CPBFieldInfo( (uint)(3), "exp", false, false, null, typeof(int), FieldType.Int32, false, false );
+				pBFieldInfo = new CPBFieldInfo( (int)(uint)(3), "exp", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				M2C_YUEQI_GET_CH_INFO.gs_PBMsgInfo.AddFldInfo( pBFieldInfo );
-				pBFieldInfo = new CPBFieldInfo( (uint)(4), "xilian", true, true, PackYueqi.yueqi_xilian.GetPBMsgInfo(), typeof(List<yueqi_xilian>), FieldType.Msg, false, false );
+				pBFieldInfo = new CPBFieldInfo( (int)(uint)(4), "xilian", true, true, PackYueqi.yueqi_xilian.GetPBMsgInfo(), typeof(List<yueqi_xilian>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
 				M2C_YUEQI_GET_CH_INFO.gs_PBMsgInfo.AddFldInfo( pBFieldInfo );
 
 				M2C_YUEQI_GET_CH_INFO.gs_PBMsgInfo.AddFldInfoFinished();
@@ -355,9 +355,9 @@ namespace PackYueqi
 				M2C_YUEQI_STRONG.gs_PBMsgInfo.strMsgName = "M2C_YUEQI_STRONG";
 				M2C_YUEQI_STRONG.gs_PBMsgInfo.tpCreateMsg = typeof(M2C_YUEQI_STRONG);
 
-				CPBFieldInfo pBFieldInfo = new CPBFieldInfo( (uint)(1), "yueqi", false, false, PackYueqi.M2C_YUEQI_GET_CH_INFO.GetPBMsgInfo(), typeof(M2C_YUEQI_GET_CH_INFO), FieldType.Msg, false, false );
+				CPBFieldInfo pBFieldInfo = new CPBFieldInfo( (int)(uint)(1), "yueqi", false, false, PackYueqi.M2C_YUEQI_GET_CH_INFO.GetPBMsgInfo(), typeof(M2C_YUEQI_GET_CH_INFO), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
 				M2C_YUEQI_STRONG.gs_PBMsgInfo.AddFldInfo( pBFieldInfo );
-				pBFieldInfo = new CPBFieldInfo( (uint)(2), "is_ok", false, false, null, typeof(bool), FieldType.Bool, false, false );
+				pBFieldInfo = new CPBFieldInfo( (int)(uint)(2), "is_ok", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false );
 				M2C_YUEQI_STRONG.gs_PBMsgInfo.AddFldInfo( pBFieldInfo );
 
 				M2C_YUEQI_STRONG.gs_PBMsgInfo.AddFldInfoFinished();

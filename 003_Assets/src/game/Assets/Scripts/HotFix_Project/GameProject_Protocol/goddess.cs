@@ -17,10 +17,10 @@ public class goddess_skill : PBBase.IPBData
 			gs_PBMsgInfo.strMsgName = @"goddess.goddess_skill";
 			gs_PBMsgInfo.tpCreateMsg = typeof(goddess_skill);
 			l_fldInfo = new PBBase.CPBFieldInfo(1,@"skill_levels",false,true,null,typeof(System.Collections.Hashtable)
-			,PBBase.EFieldDataType.Int32,true,false);
+			,(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,true,false);
 			gs_PBMsgInfo.AddFldInfo(l_fldInfo);
 			l_fldInfo = new PBBase.CPBFieldInfo(2,@"choosed_skills",true,true,null,typeof(System.Collections.Generic.List<System.Int32>)
-			,PBBase.EFieldDataType.Int32,false,false);
+			,(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(l_fldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}
@@ -87,28 +87,28 @@ public class M2C_GODDESS_GET_GODDESS_INFO : PBBase.IPBData
 			gs_PBMsgInfo.strMsgName = @"goddess.M2C_GODDESS_GET_GODDESS_INFO";
 			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GODDESS_GET_GODDESS_INFO);
 			l_fldInfo = new PBBase.CPBFieldInfo(1,@"goddesses",true,true,ChGoddess.GetPBMsgInfo(),typeof(System.Collections.Generic.List<ChGoddess>)
-			,PBBase.EFieldDataType.Message,false,false);
+			,(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 			gs_PBMsgInfo.AddFldInfo(l_fldInfo);
 			l_fldInfo = new PBBase.CPBFieldInfo(2,@"temples",true,true,Temple.GetPBMsgInfo(),typeof(System.Collections.Generic.List<Temple>)
-			,PBBase.EFieldDataType.Message,false,false);
+			,(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 			gs_PBMsgInfo.AddFldInfo(l_fldInfo);
 			l_fldInfo = new PBBase.CPBFieldInfo(3,@"believe",true,true,Believe.GetPBMsgInfo(),typeof(System.Collections.Generic.List<Believe>)
-			,PBBase.EFieldDataType.Message,false,false);
+			,(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 			gs_PBMsgInfo.AddFldInfo(l_fldInfo);
 			l_fldInfo = new PBBase.CPBFieldInfo(4,@"max_ns_num",false,false,null,typeof(System.Int32)
-			,PBBase.EFieldDataType.Int32,false,false);
+			,(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(l_fldInfo);
 			l_fldInfo = new PBBase.CPBFieldInfo(5,@"max_sd_num",false,false,null,typeof(System.Int32)
-			,PBBase.EFieldDataType.Int32,false,false);
+			,(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(l_fldInfo);
 			l_fldInfo = new PBBase.CPBFieldInfo(6,@"follow_ns",false,true,null,typeof(System.Int32)
-			,PBBase.EFieldDataType.Int32,false,false);
+			,(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(l_fldInfo);
 			l_fldInfo = new PBBase.CPBFieldInfo(7,@"conf",false,false,goddess_conf.GetPBMsgInfo(),typeof(goddess_conf)
-			,PBBase.EFieldDataType.Message,false,false);
+			,(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 			gs_PBMsgInfo.AddFldInfo(l_fldInfo);
 			l_fldInfo = new PBBase.CPBFieldInfo(8,@"skills",false,true,goddess_skill.GetPBMsgInfo(),typeof(goddess_skill)
-			,PBBase.EFieldDataType.Message,false,false);
+			,(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 			gs_PBMsgInfo.AddFldInfo(l_fldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}
@@ -200,7 +200,7 @@ public class C2M_GODDESS_PACKAGE_EXTEND : PBBase.IPBData
 			gs_PBMsgInfo.strMsgName = @"goddess.C2M_GODDESS_PACKAGE_EXTEND";
 			gs_PBMsgInfo.tpCreateMsg = typeof(C2M_GODDESS_PACKAGE_EXTEND);
 			l_fldInfo = new PBBase.CPBFieldInfo(1,@"extend_num",false,false,null,typeof(System.Int32)
-			,PBBase.EFieldDataType.Int32,false,false);
+			,(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(l_fldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}
@@ -236,7 +236,7 @@ public class M2C_GODDESS_PACKAGE_EXTEND : PBBase.IPBData
 			gs_PBMsgInfo.strMsgName = @"goddess.M2C_GODDESS_PACKAGE_EXTEND";
 			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GODDESS_PACKAGE_EXTEND);
 			l_fldInfo = new PBBase.CPBFieldInfo(1,@"max_ns_num",false,false,null,typeof(System.Int32)
-			,PBBase.EFieldDataType.Int32,false,false);
+			,(int)PBBase.PBMSG_DATATYPE.PBDT_INT32,false,false);
 			gs_PBMsgInfo.AddFldInfo(l_fldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}
@@ -272,7 +272,7 @@ public class M2C_GODDESS_ADD_GODDESS : PBBase.IPBData
 			gs_PBMsgInfo.strMsgName = @"goddess.M2C_GODDESS_ADD_GODDESS";
 			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GODDESS_ADD_GODDESS);
 			l_fldInfo = new PBBase.CPBFieldInfo(1,@"new_goddess",false,false,ChGoddess.GetPBMsgInfo(),typeof(ChGoddess)
-			,PBBase.EFieldDataType.Message,false,false);
+			,(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false);
 			gs_PBMsgInfo.AddFldInfo(l_fldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}

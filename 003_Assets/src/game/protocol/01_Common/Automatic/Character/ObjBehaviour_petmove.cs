@@ -11,7 +11,7 @@ public partial class ObjBehaviour
 {
     IEnumerator _petfollow(ObjBehaviour master)
     {
-        Trace(TT.Text.AiVF0Wc6T(434304));
+        Trace(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(434304));
         CheckHandler checker = () => master != null;
         float distance = 3.5f;
         while (checker())
@@ -32,12 +32,12 @@ public partial class ObjBehaviour
 
     IEnumerator _petattack(ObjBehaviour master, ActionInfo act)
     {
-        Trace(TT.宠物_未设置攻击目标.AiVF0Wc6T(434326));
+        Trace(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(434326));
         var apdata = Data.appear as PetAppearData;
         var sk = _pet_skill_base;
         if (sk == null)
         {
-            Log.LogError(TT.宠物_技能出错.AiVF0Wc6T(434358));
+            Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(434358));
             yield break;
         }
 
@@ -59,7 +59,7 @@ public partial class ObjBehaviour
 
     IEnumerator _petmove(ObjBehaviour master, CheckHandler checker)
     {
-        Trace(TT.Text.AiVF0Wc6T(434262));
+        Trace(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(434262));
         while (master != null)
         {
             var act = master.GetActionForPet();

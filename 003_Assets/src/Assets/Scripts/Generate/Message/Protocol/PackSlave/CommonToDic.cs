@@ -33,14 +33,14 @@ namespace PackSlave
 				gs_PBMsgInfo.strPkgName = FPBClientProtoDesc.ulsPB_PackSlaveMsgDot;
 				gs_PBMsgInfo.strMsgName = FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH;
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SLAVE_PK_FINISH);
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(1,FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH1_FldName,false,false,null,typeof(long),FPBType.PBTYPE_INT64,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(2,FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH2_FldName,false,false,null,typeof(byte),FPBType.PBTYPE_UINT8,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(3,FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH3_FldName,false,false,null,typeof(long),FPBType.PBTYPE_INT64,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(4,FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH4_FldName,false,false,null,typeof(string),FPBType.PBTYPE_BYTES,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(5,FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH5_FldName,false,false,null,typeof(long),FPBType.PBTYPE_INT64,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(6,FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH6_FldName,false,false,null,typeof(long),FPBType.PBTYPE_INT64,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(7,FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH7_FldName,false,true,null,typeof(string),FPBType.PBTYPE_BYTES,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(8,FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH8_FldName,false,false,null,typeof(bool),FPBType.PBTYPE_BOOL,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(1,FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH1_FldName,false,false,null,typeof(long),(int)PBBase.PBMSG_DATATYPE.PBDT_INT64,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(2,FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH2_FldName,false,false,null,typeof(byte),(int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(3,FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH3_FldName,false,false,null,typeof(long),(int)PBBase.PBMSG_DATATYPE.PBDT_INT64,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(4,FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH4_FldName,false,false,null,typeof(string),(int)PBBase.PBMSG_DATATYPE.PBDT_STRING,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(5,FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH5_FldName,false,false,null,typeof(long),(int)PBBase.PBMSG_DATATYPE.PBDT_INT64,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(6,FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH6_FldName,false,false,null,typeof(long),(int)PBBase.PBMSG_DATATYPE.PBDT_INT64,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(7,FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH7_FldName,false,true,null,typeof(string),(int)PBBase.PBMSG_DATATYPE.PBDT_STRING,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(8,FPBClientProtoDesc.ulsPB_M2C_SLAVE_PK_FINISH8_FldName,false,false,null,typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,false,false) );
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			 
@@ -187,8 +187,8 @@ namespace PackSlave
 				gs_PBMsgInfo.strPkgName = FPBClientProtoDesc.ulsPB_PackSlaveMsgDot;
 				gs_PBMsgInfo.strMsgName = FPBClientProtoDesc.ulsPB_C2M_SLAVE_ACCEPT_SLAVE;
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SLAVE_ACCEPT_SLAVE);
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(1,FPBClientProtoDesc.ulsPB_C2M_SLAVE_ACCEPT_SLAVE1_FldName,false,false,null,typeof(long),FPBType.PBTYPE_INT64,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(2,FPBClientProtoDesc.ulsPB_C2M_SLAVE_ACCEPT_SLAVE2_FldName,false,false,null,typeof(bool),FPBType.PBTYPE_BOOL,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(1,FPBClientProtoDesc.ulsPB_C2M_SLAVE_ACCEPT_SLAVE1_FldName,false,false,null,typeof(long),(int)PBBase.PBMSG_DATATYPE.PBDT_INT64,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(2,FPBClientProtoDesc.ulsPB_C2M_SLAVE_ACCEPT_SLAVE2_FldName,false,false,null,typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,false,false) );
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			 
@@ -260,17 +260,17 @@ namespace PackSlave
 				gs_PBMsgInfo.strPkgName = FPBClientProtoDesc.ulsPB_PackSlaveMsgDot;
 				gs_PBMsgInfo.strMsgName = FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE;
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SLAVE_ACCEPT_SLAVE);
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(1,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE1_FldName,false,false,null,typeof(long),FPBType.PBTYPE_INT64,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(2,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE2_FldName,false,false,null,typeof(byte),FPBType.PBTYPE_UINT8,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(3,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE3_FldName,false,true,null,typeof(long),FPBType.PBTYPE_INT64,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(4,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE4_FldName,false,false,null,typeof(string),FPBType.PBTYPE_BYTES,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(5,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE5_FldName,false,false,null,typeof(long),FPBType.PBTYPE_INT64,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(6,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE6_FldName,false,false,null,typeof(long),FPBType.PBTYPE_INT64,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(7,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE7_FldName,false,false,null,typeof(string),FPBType.PBTYPE_BYTES,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(8,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE8_FldName,false,false,null,typeof(bool),FPBType.PBTYPE_BOOL,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(9,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE9_FldName,false,true,null,typeof(bool),FPBType.PBTYPE_BOOL,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(10,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE10_FldName,false,false,null,typeof(bool),FPBType.PBTYPE_BOOL,false,false) );
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(11,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE11_FldName,false,true,(ChArenaDetail.GetPBMsgInfo()),typeof(ChArenaDetail),FPBType.PBTYPE_STRUCT,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(1,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE1_FldName,false,false,null,typeof(long),(int)PBBase.PBMSG_DATATYPE.PBDT_INT64,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(2,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE2_FldName,false,false,null,typeof(byte),(int)PBBase.PBMSG_DATATYPE.PBDT_UINT8,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(3,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE3_FldName,false,true,null,typeof(long),(int)PBBase.PBMSG_DATATYPE.PBDT_INT64,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(4,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE4_FldName,false,false,null,typeof(string),(int)PBBase.PBMSG_DATATYPE.PBDT_STRING,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(5,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE5_FldName,false,false,null,typeof(long),(int)PBBase.PBMSG_DATATYPE.PBDT_INT64,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(6,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE6_FldName,false,false,null,typeof(long),(int)PBBase.PBMSG_DATATYPE.PBDT_INT64,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(7,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE7_FldName,false,false,null,typeof(string),(int)PBBase.PBMSG_DATATYPE.PBDT_STRING,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(8,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE8_FldName,false,false,null,typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(9,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE9_FldName,false,true,null,typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(10,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE10_FldName,false,false,null,typeof(bool),(int)PBBase.PBMSG_DATATYPE.PBDT_BOOL,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(11,FPBClientProtoDesc.ulsPB_M2C_SLAVE_ACCEPT_SLAVE11_FldName,false,true,(ChArenaDetail.GetPBMsgInfo()),typeof(ChArenaDetail),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE,false,false) );
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			 
@@ -458,7 +458,7 @@ namespace PackSlave
 				gs_PBMsgInfo.strPkgName = FPBClientProtoDesc.ulsPB_PackSlaveMsgDot;
 				gs_PBMsgInfo.strMsgName = FPBClientProtoDesc.ulsPB_C2M_SLAVE_CRY_HELP;
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SLAVE_CRY_HELP);
-				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(1,FPBClientProtoDesc.ulsPB_C2M_SLAVE_CRY_HELP1_FldName,false,false,null,typeof(long),FPBType.PBTYPE_INT64,false,false) );
+				gs_PBMsgInfo.AddFldInfo( new CPBFieldInfo(1,FPBClientProtoDesc.ulsPB_C2M_SLAVE_CRY_HELP1_FldName,false,false,null,typeof(long),(int)PBBase.PBMSG_DATATYPE.PBDT_INT64,false,false) );
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			 

@@ -24,7 +24,7 @@ namespace PackChEquip
 				PBBase.CPBFieldInfo fldInfo;
 				
 				//添加消息装备 准备马上开始 信息
-				fldInfo = new PBBase.CPBFieldInfo(1, "arr_ch_equip_id", true, true, null, typeof(System.Collections.Generic.List<int>), PBBase.EPBFieldType.Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(1, "arr_ch_equip_id", true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				//消息结束
@@ -72,7 +72,7 @@ namespace PackChEquip
 				PBBase.CPBFieldInfo fldInfo;
 				
 				//添加消息装备 目前全部装备信息 信息
-				fldInfo = new PBBase.CPBFieldInfo(1, "arr_ch_equip", true, true, ChEquip.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ChEquip>), PBBase.EPBFieldType.Message, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(1, "arr_ch_equip", true, true, ChEquip.GetPBMsgInfo(), typeof(System.Collections.Generic.List<ChEquip>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				//消息结束
@@ -122,11 +122,11 @@ namespace PackChEquip
 				PBBase.CPBFieldInfo fldInfo;
 				
 				//添加消息装备主体装备 信息
-				fldInfo = new PBBase.CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), PBBase.EPBFieldType.Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				//添加消息是否全部融合 信息
-				fldInfo = new PBBase.CPBFieldInfo(2, "is_mixture_all", false, false, null, typeof(bool), PBBase.EPBFieldType.Bool, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(2, "is_mixture_all", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				//消息结束
@@ -185,15 +185,15 @@ namespace PackChEquip
 				PBBase.CPBFieldInfo fldInfo;
 				
 				//添加消息装备主体装备 信息
-				fldInfo = new PBBase.CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), PBBase.EPBFieldType.Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				//添加消息融合装备 0表示没有融合任何装备 信息
-				fldInfo = new PBBase.CPBFieldInfo(2, "mixed_eid", false, false, null, typeof(int), PBBase.EPBFieldType.Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(2, "mixed_eid", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				//添加消息芯片融合装备 0表示没有融合装备 信息
-				fldInfo = new PBBase.CPBFieldInfo(3, "chip_mix_cheid", false, false, null, typeof(int), PBBase.EPBFieldType.Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(3, "chip_mix_cheid", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				//消息结束
@@ -263,23 +263,23 @@ namespace PackChEquip
 				PBBase.CPBFieldInfo fldInfo;
 				
 				//添加消息主装备index 信息
-				fldInfo = new PBBase.CPBFieldInfo(1, "ch_equip_id", false, false, null, typeof(int), PBBase.EPBFieldType.Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(1, "ch_equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				//添加消息可能用来融合的 变异装备 信息
-				fldInfo = new PBBase.CPBFieldInfo(2, "equip_id", false, false, null, typeof(int), PBBase.EPBFieldType.Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(2, "equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				//添加消息排序方式，默认1，按照位置排序 1tag逆序在前,2tag逆序,3阶段降序,4tag顺序 信息
-				fldInfo = new PBBase.CPBFieldInfo(3, "order_by", false, false, null, typeof(int), PBBase.EPBFieldType.Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(3, "order_by", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				//添加消息满足条件的词条被选择,-1表示全随机 信息
-				fldInfo = new PBBase.CPBFieldInfo(4, "arr_luck_idx", true, true, null, typeof(System.Collections.Generic.List<int>), PBBase.EPBFieldType.Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(4, "arr_luck_idx", true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				//添加消息强制驱动 信息
-				fldInfo = new PBBase.CPBFieldInfo(5, "is_force_chaos", false, false, null, typeof(bool), PBBase.EPBFieldType.Bool, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(5, "is_force_chaos", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				//消息结束
@@ -357,11 +357,11 @@ namespace PackChEquip
 				PBBase.CPBFieldInfo fldInfo;
 				
 				//添加消息主装备index，为0客户端认为驱动失败 信息
-				fldInfo = new PBBase.CPBFieldInfo(1, "ch_equip_id", false, false, null, typeof(int), PBBase.EPBFieldType.Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(1, "ch_equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				//添加消息排序方式，具体含意查看C2M_CH_EQUIP_CHAOS 的order_by 信息
-				fldInfo = new PBBase.CPBFieldInfo(2, "order_by", false, false, null, typeof(int), PBBase.EPBFieldType.Int32, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(2, "order_by", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				//消息结束

@@ -13,39 +13,39 @@ using System.Runtime.CompilerServices;
 		gs_PBMsgInfo.strPkgName = "map";
 		gs_PBMsgInfo.strMsgName = "M2C_DAILY_TASK_GET_INFO";
 		{
-			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(1, "next_refresh_time", false, false, null, typeof(uint), PBTypes.UInt32, false, false));
+			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(1, "next_refresh_time", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false));
 			gs_PBMsgInfo.AddFldInfo(oFieldInfo);
 		}
 		{
-			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(2, "level", false, false, null, typeof(int), PBTypes.Int32, false, false));
+			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(2, "level", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 			gs_PBMsgInfo.AddFldInfo(oFieldInfo);
 		}
 		{
-			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(3, "score", false, false, null, typeof(int), PBTypes.Int32, false, false));
+			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(3, "score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 			gs_PBMsgInfo.AddFldInfo(oFieldInfo);
 		}
 		{
-			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(4, "visible_tasks", true, true, dailyTaskInfo.GetPBMsgInfo(), typeof(System.Collections.Generic.List<dailyTaskInfo>), PBTypes.PB_Message, false, false));
+			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(4, "visible_tasks", true, true, dailyTaskInfo.GetPBMsgInfo(), typeof(System.Collections.Generic.List<dailyTaskInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
 			gs_PBMsgInfo.AddFldInfo(oFieldInfo);
 		}
 		{
-			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(5, "accum_rewarded_list", true, true, null, typeof(System.Collections.Generic.List<int>), PBTypes.Int32, false, false));
+			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(5, "accum_rewarded_list", true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 			gs_PBMsgInfo.AddFldInfo(oFieldInfo);
 		}
 		{
-			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(6, "fin_num", false, false, null, typeof(int), PBTypes.Int32, false, false));
+			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(6, "fin_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 			gs_PBMsgInfo.AddFldInfo(oFieldInfo);
 		}
 		{
-			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(7, "task_num", false, false, null, typeof(int), PBTypes.Int32, false, false));
+			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(7, "task_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 			gs_PBMsgInfo.AddFldInfo(oFieldInfo);
 		}
 		{
-			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(8, "sort_id", false, true, null, typeof(int), PBTypes.Int32, false, false));
+			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(8, "sort_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 			gs_PBMsgInfo.AddFldInfo(oFieldInfo);
 		}
 		{
-			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(9, "dmx", false, true, damaoxianInfo.GetPBMsgInfo(), typeof(damaoxianInfo), PBTypes.PB_Message, false, false));
+			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(9, "dmx", false, true, damaoxianInfo.GetPBMsgInfo(), typeof(damaoxianInfo), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
 			gs_PBMsgInfo.AddFldInfo(oFieldInfo);
 		}
 		gs_PBMsgInfo.AddFldInfoFinished();

@@ -12,7 +12,7 @@ using System.Runtime.CompilerServices;
 		gs_PBMsgInfo.strPkgName = "map";
 		gs_PBMsgInfo.strMsgName = "M2C_DAILY_TASK_ACCUM_REWAR";
 		{
-			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(1, "type", false, false, null, typeof(int), PBTypes.Int32, false, false));
+			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(1, "type", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 			gs_PBMsgInfo.AddFldInfo(oFieldInfo);
 		}
 		gs_PBMsgInfo.AddFldInfoFinished();

@@ -12,15 +12,15 @@ using System.Runtime.CompilerServices;
 		gs_PBMsgInfo.strPkgName = "map";
 		gs_PBMsgInfo.strMsgName = "M2C_DAILY_TASK_REWARD";
 		{
-			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(1, "id", false, false, null, typeof(int), PBTypes.Int32, false, false));
+			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 			gs_PBMsgInfo.AddFldInfo(oFieldInfo);
 		}
 		{
-			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(2, "new_task", false, true, dailyTaskInfo.GetPBMsgInfo(), typeof(dailyTaskInfo), PBTypes.PB_Message, false, false));
+			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(2, "new_task", false, true, dailyTaskInfo.GetPBMsgInfo(), typeof(dailyTaskInfo), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
 			gs_PBMsgInfo.AddFldInfo(oFieldInfo);
 		}
 		{
-			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(3, "score", false, false, null, typeof(int), PBTypes.Int32, false, false));
+			PBBase.CPBFieldInfo oFieldInfo = (new PBBase.CPBFieldInfo(3, "score", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 			gs_PBMsgInfo.AddFldInfo(oFieldInfo);
 		}
 		gs_PBMsgInfo.AddFldInfoFinished();

@@ -24,7 +24,7 @@ namespace PackBianshen
                 CPBFieldInfo PBField;
                 
                 PBField = new CPBFieldInfo(1, "suit_id", false, false, 
-                                    null, typeof(System.Int32), (int)CPBField.FIELD_TYPE.FIELD_TYPE_INT32, 
+                                    null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
                                     false, false);
                 gs_PBMsgInfo.AddFldInfo(PBField);
                 

@@ -25,17 +25,17 @@ namespace PackBianshen
                 CPBFieldInfo PBField;
                 
                 PBField = new CPBFieldInfo(1, "suit_id", false, false, 
-                                    null, typeof(System.Int32), (int)CPBField.FIELD_TYPE.FIELD_TYPE_INT32, 
+                                    null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
                                     false, false);
                 gs_PBMsgInfo.AddFldInfo(PBField);
                 
                 PBField = new CPBFieldInfo(2, "pos", false, false, 
-                                    null, typeof(System.Int32), (int)CPBField.FIELD_TYPE.FIELD_TYPE_INT32, 
+                                    null, typeof(System.Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, 
                                     false, false);
                 gs_PBMsgInfo.AddFldInfo(PBField);
                 
                 PBField = new CPBFieldInfo(3, "bianshen", true, true, 
-                                    PackBianshen.bianshen_suit.GetPBMsgInfo(), typeof(System.Collections.Generic.List<PackBianshen.bianshen_suit>), (int)CPBField.FIELD_TYPE.FIELD_TYPE_MESSAGE, 
+                                    PackBianshen.bianshen_suit.GetPBMsgInfo(), typeof(System.Collections.Generic.List<PackBianshen.bianshen_suit>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, 
                                     false, false);
                 gs_PBMsgInfo.AddFldInfo(PBField);
                 

@@ -28,9 +28,9 @@ namespace PackTollgate
                     gs_PBMsgInfo.strPkgName = "GamePB";
                     gs_PBMsgInfo.strMsgName = "C2M_TOLLGATE_CHAPTER_REWARD_FETCH";
                     gs_PBMsgInfo.tpCreateMsg = typeof(global::PackTollgate.C2M_TOLLGATE_CHAPTER_REWARD_FETCH);
-                    fieldInfo = new global::PBBase.CPBFieldInfo(1, "chapter_id", false, false, null, typeof(int), global::PBBase.FieldType.FTInt, false, false);
+                    fieldInfo = new global::PBBase.CPBFieldInfo(1, "chapter_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                    fieldInfo = new global::PBBase.CPBFieldInfo(2, "order_by", false, false, null, typeof(byte), global::PBBase.FieldType.FTByte, false, false);
+                    fieldInfo = new global::PBBase.CPBFieldInfo(2, "order_by", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
                     gs_PBMsgInfo.AddFldInfoFinished();
                 }
@@ -74,7 +74,7 @@ namespace PackTollgate
                     gs_PBMsgInfo.strPkgName = "GamePB";
                     gs_PBMsgInfo.strMsgName = "M2C_TOLLGATE_CHAPTER_REWARD_FETCH";
                     gs_PBMsgInfo.tpCreateMsg = typeof(global::PackTollgate.M2C_TOLLGATE_CHAPTER_REWARD_FETCH);
-                    fieldInfo = new global::PBBase.CPBFieldInfo(1, "chapter_id", false, false, null, typeof(int), global::PBBase.FieldType.FTInt, false, false);
+                    fieldInfo = new global::PBBase.CPBFieldInfo(1, "chapter_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
                     gs_PBMsgInfo.AddFldInfoFinished();
                 }
@@ -114,11 +114,11 @@ namespace PackTollgate
                     gs_PBMsgInfo.strPkgName = "GamePB";
                     gs_PBMsgInfo.strMsgName = "TollgateTimes";
                     gs_PBMsgInfo.tpCreateMsg = typeof(global::PackTollgate.TollgateTimes);
-                    fieldInfo = new global::PBBase.CPBFieldInfo(1, "parent_scene_id", false, false, null, typeof(int), global::PBBase.FieldType.FTInt, false, false);
+                    fieldInfo = new global::PBBase.CPBFieldInfo(1, "parent_scene_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                    fieldInfo = new global::PBBase.CPBFieldInfo(2, "times_total", false, true, null, typeof(short), global::PBBase.FieldType.FTShort, false, false);
+                    fieldInfo = new global::PBBase.CPBFieldInfo(2, "times_total", false, true, null, typeof(short), (int)PBBase.PBMSG_DATATYPE.PBDT_INT16, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                    fieldInfo = new global::PBBase.CPBFieldInfo(3, "times_used", false, true, null, typeof(short), global::PBBase.FieldType.FTShort, false, false);
+                    fieldInfo = new global::PBBase.CPBFieldInfo(3, "times_used", false, true, null, typeof(short), (int)PBBase.PBMSG_DATATYPE.PBDT_INT16, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
                     gs_PBMsgInfo.AddFldInfoFinished();
                 }
@@ -168,7 +168,7 @@ namespace PackTollgate
                     gs_PBMsgInfo.strPkgName = "GamePB";
                     gs_PBMsgInfo.strMsgName = "C2M_TOLLGATE_TIMES";
                     gs_PBMsgInfo.tpCreateMsg = typeof(global::PackTollgate.C2M_TOLLGATE_TIMES);
-                    fieldInfo = new global::PBBase.CPBFieldInfo(1, "arr_parent_scene_id", true, true, null, typeof(System.Collections.Generic.List<int>), global::PBBase.FieldType.FTInt, false, false);
+                    fieldInfo = new global::PBBase.CPBFieldInfo(1, "arr_parent_scene_id", true, true, null, typeof(System.Collections.Generic.List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
                     gs_PBMsgInfo.AddFldInfoFinished();
                 }
@@ -206,7 +206,7 @@ namespace PackTollgate
                     gs_PBMsgInfo.strPkgName = "GamePB";
                     gs_PBMsgInfo.strMsgName = "M2C_TOLLGATE_TIMES";
                     gs_PBMsgInfo.tpCreateMsg = typeof(global::PackTollgate.M2C_TOLLGATE_TIMES);
-                    fieldInfo = new global::PBBase.CPBFieldInfo(1, "arr_tollgate_times", true, true, global::PackTollgate.TollgateTimes.GetPBMsgInfo(), typeof(System.Collections.Generic.List<TollgateTimes>), global::PBBase.FieldType.FTStruct, false, false);
+                    fieldInfo = new global::PBBase.CPBFieldInfo(1, "arr_tollgate_times", true, true, global::PackTollgate.TollgateTimes.GetPBMsgInfo(), typeof(System.Collections.Generic.List<TollgateTimes>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
                     gs_PBMsgInfo.AddFldInfoFinished();
                 }
@@ -246,11 +246,11 @@ namespace PackTollgate
                     gs_PBMsgInfo.strPkgName = "GamePB";
                     gs_PBMsgInfo.strMsgName = "M2C_TOLLGATE_TIMES_UPDATE";
                     gs_PBMsgInfo.tpCreateMsg = typeof(global::PackTollgate.M2C_TOLLGATE_TIMES_UPDATE);
-                    fieldInfo = new global::PBBase.CPBFieldInfo(1, "parent_scene_id", false, false, null, typeof(int), global::PBBase.FieldType.FTInt, false, false);
+                    fieldInfo = new global::PBBase.CPBFieldInfo(1, "parent_scene_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                    fieldInfo = new global::PBBase.CPBFieldInfo(2, "times_total", false, true, null, typeof(short), global::PBBase.FieldType.FTShort, false, false);
+                    fieldInfo = new global::PBBase.CPBFieldInfo(2, "times_total", false, true, null, typeof(short), (int)PBBase.PBMSG_DATATYPE.PBDT_INT16, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                    fieldInfo = new global::PBBase.CPBFieldInfo(3, "times_used", false, true, null, typeof(short), global::PBBase.FieldType.FTShort, false, false);
+                    fieldInfo = new global::PBBase.CPBFieldInfo(3, "times_used", false, true, null, typeof(short), (int)PBBase.PBMSG_DATATYPE.PBDT_INT16, false, false);
                     gs_PBMsgInfo.AddFldInfo(fieldInfo);
                     gs_PBMsgInfo.AddFldInfoFinished();
                 }

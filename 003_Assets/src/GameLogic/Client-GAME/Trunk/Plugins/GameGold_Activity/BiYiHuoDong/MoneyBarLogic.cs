@@ -50,7 +50,7 @@ namespace GamePlugins
             {
                 mt = (MoneyType)i;
                 name = mt.ToString().ToLower();
-                go = FindChild(name + StringUtil.GetChanlanById(276318), false, false);
+                go = FindChild(name + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(276318), false, false);
                 if (go == null)
                     continue;
                 MoneyItemInfo info = new MoneyItemInfo();
@@ -78,7 +78,7 @@ namespace GamePlugins
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnClick(string id)
         {
-            if (id.IndexOf(StringUtil.GetChanlanById(155124)) <= 0)
+            if (id.IndexOf(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(155124)) <= 0)
                 return;
 
             MoneyItemInfo info = mygui_ext.GetData(_cur_sender) as MoneyItemInfo;
@@ -128,7 +128,7 @@ namespace GamePlugins
             int current;
 
             role = PluginMM.role.model.role;
-            ret = StringUtil.GetChanlanById(250946);
+            ret = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(250946);
 
             current = 0;
 
@@ -180,11 +180,11 @@ namespace GamePlugins
             }
             else if (type == MoneyType.Naili)
             {
-                ret = PluginMM.role.model.role.endurance + StringUtil.GetChanlanById(200122) + 50;
+                ret = PluginMM.role.model.role.endurance + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(200122) + 50;
             }
             else if (type == MoneyType.Enery)
             {
-                ret = PluginMM.role.model.role.vit + StringUtil.GetChanlanById(200122) + 150;
+                ret = PluginMM.role.model.role.vit + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(200122) + 150;
             }
             else if (type == MoneyType.Charge)
             {
@@ -193,7 +193,7 @@ namespace GamePlugins
             }
             else if (type == MoneyType.XingDongLi)
             {
-                ret = PluginMM.role.model.role.action_power + StringUtil.GetChanlanById(200122) + 10;
+                ret = PluginMM.role.model.role.action_power + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(200122) + 10;
             }
 
             return ret;
@@ -202,7 +202,7 @@ namespace GamePlugins
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnClickAdd(MoneyType type)
         {
-            Log.LogInfo(StringUtil.GetChanlanById(276332) + type);
+            Log.LogInfo(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(276332) + type);
 
             if (type == MoneyType.Gold)
             {
@@ -251,14 +251,14 @@ namespace GamePlugins
 
             if (type == MoneyType.Naili)
             {
-                Log.LogInfo(StringUtil.GetChanlanById(276366));
+                Log.LogInfo(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(276366));
                 PluginMM.shop.ShowBuyNailiEnterPanel(1);
                 return;
             }
 
             if (type == MoneyType.Enery)
             {
-                Log.LogInfo(StringUtil.GetChanlanById(276344));
+                Log.LogInfo(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(276344));
                 PluginMM.shop.ShowBuyVitEnterPanel(1);
                 return;
             }

@@ -266,7 +266,7 @@ class ShengYuControl : SceneBehavior
         }
         else
         {
-            Log.LogError(Lang.Get(909));
+            Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(909));
         }
     }
 

@@ -89,11 +89,11 @@ namespace PackShenqi
                 gs_PBMsgInfo.strPkgName = "PackShenqi";
                 gs_PBMsgInfo.strMsgName = "C2M_SHENQI_DRESS";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SHENQI_DRESS);
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), PBBase.EPBFieldType.INT32_TYPE, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, "believe_sort_id", false, false, null, typeof(int), PBBase.EPBFieldType.INT32_TYPE, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, "ns_pos", false, false, null, typeof(int), PBBase.EPBFieldType.INT32_TYPE, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, "from_believe_sort_id", false, false, null, typeof(int), PBBase.EPBFieldType.INT32_TYPE, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(5, "from_ns_pos", false, false, null, typeof(int), PBBase.EPBFieldType.INT32_TYPE, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, "believe_sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, "ns_pos", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, "from_believe_sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(5, "from_ns_pos", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             

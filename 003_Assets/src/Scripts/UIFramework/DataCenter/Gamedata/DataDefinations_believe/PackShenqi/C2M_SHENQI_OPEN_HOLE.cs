@@ -49,8 +49,8 @@ namespace PackShenqi
                 gs_PBMsgInfo.strPkgName = "PackShenqi";
                 gs_PBMsgInfo.strMsgName = "C2M_SHENQI_OPEN_HOLE";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SHENQI_OPEN_HOLE);
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "believe_sort_id", false, false, null, typeof(int), PBBase.EPBFieldType.INT32_TYPE, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, "ns_pos", false, false, null, typeof(int), PBBase.EPBFieldType.INT32_TYPE, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "believe_sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, "ns_pos", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             

@@ -79,10 +79,10 @@ namespace PackShenqi
                 gs_PBMsgInfo.strPkgName = "PackShenqi";
                 gs_PBMsgInfo.strMsgName = "M2C_SHENQI_DRESS";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SHENQI_DRESS);
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), PBBase.EPBFieldType.INT32_TYPE, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, "believe_sort_id", false, false, null, typeof(int), PBBase.EPBFieldType.INT32_TYPE, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, "ns_pos", false, false, null, typeof(int), PBBase.EPBFieldType.INT32_TYPE, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, "shenqi", true, true, believe_shenqi.GetPBMsgInfo(), typeof(List<believe_shenqi>), PBBase.EPBFieldType.MESSAGE_TYPE, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, "believe_sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, "ns_pos", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, "shenqi", true, true, believe_shenqi.GetPBMsgInfo(), typeof(List<believe_shenqi>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             

@@ -42,7 +42,7 @@ namespace PackShenqi
                 gs_PBMsgInfo.strPkgName = "PackShenqi";
                 gs_PBMsgInfo.strMsgName = "M2C_SHENQI_GET_INFO";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SHENQI_GET_INFO);
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "shenqi", true, true, believe_shenqi.GetPBMsgInfo(), typeof(List<believe_shenqi>), PBBase.EPBFieldType.MESSAGE_TYPE, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "shenqi", true, true, believe_shenqi.GetPBMsgInfo(), typeof(List<believe_shenqi>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
     	    

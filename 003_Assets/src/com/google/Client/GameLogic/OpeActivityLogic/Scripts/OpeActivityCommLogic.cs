@@ -38,8 +38,8 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 	// 第3步 窗体操作
 	protected override void OnClick (string id) {
 		// 活动子项领取按钮
-		if (id == Strings.Get(232366)) {
-			if (mygui_ext.GetText(_cur_sender) == Lang.GetString(Strings.Get(438012))) {
+		if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(232366)) {
+			if (mygui_ext.GetText(_cur_sender) == Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438012))) {
 				OnClickHowReach(mygui_ext.GetData(_cur_sender) as PackOpeActivity.ChOpeActivityItem);
 				return;
 			}
@@ -53,7 +53,7 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 			}
 			bool is_pre_finish = act_item.pre_act_item_id <= 0 || _ope_act_comm_ctrl.IsPreActItemJoinFinish(act_item);
 			if (is_pre_finish == false) {
-				BaseMM.notice.ShowTip(Lang.GetString(Strings.Get(438048)), false, false);
+				BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438048)), false, false);
 				return;
 			}
 			int join_times = _ope_act_comm_ctrl.GetEnJoinTimes(act_item.id);
@@ -64,8 +64,8 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 				return;
 			}
 			if (act_item.exchange_reward_sort_id == 1) { // 多次领取
-				string tips = Lang.GetString(Strings.Get(438182));
-				string title = Lang.GetString(Strings.Get(438218));
+				string tips = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438182));
+				string title = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438218));
 				CommonNumberInputPanel.ShowTenUse(title, join_times, join_times, title
 				, delegate(int input_times)
 				{
@@ -76,32 +76,32 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 					GameObject go_input_panel = p.gameObject;
 					if (go_input_panel == null)
 						return;
-					GameObject go_tips = mygui_ext.FindChild(go_input_panel, Strings.Get(273890), false, true);
+					GameObject go_tips = mygui_ext.FindChild(go_input_panel, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(273890), false, true);
 					go_tips.GetComponent<LayoutElement>().minHeight = 100f;
-					mygui_ext.SetText(mygui_ext.FindChild(go_tips, Strings.Get(439366), false, true), tips);
+					mygui_ext.SetText(mygui_ext.FindChild(go_tips, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(439366), false, true), tips);
 				});
 			} else {
-				string tips = Lang.GetString(Strings.Get(438104), new object[] { join_times });
+				string tips = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438104), new object[] { join_times });
 				CommonMessagePanel.ShowYesNo("", tips, delegate ()
 				{
 					_ope_act_comm_ctrl.model.SendJoin(act_item.activity_id, ch_act_item.activity_item_id, 1);
 				}
-				, null, Strings.Get(438138), 0);
+				, null, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438138), 0);
 			}
 			return;
 		}
 		// 点击活动描述中的链接
-		if (id == Strings.Get(438246)) {
+		if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438246)) {
 			Text txt_target = _cur_sender.GetComponentInChildren<Text> ();
 			string hit_str = txt_target.TestHit (_cur_event_data.pointerEventData);
-			if (string.IsNullOrEmpty (hit_str) || hit_str.StartsWith(Strings.Get(436936)) == false)
+			if (string.IsNullOrEmpty (hit_str) || hit_str.StartsWith(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(436936)) == false)
 				return;
 			Dictionary<string, string> hit_str_dic = TextParser.ParseUrl (hit_str, (Dictionary<string, string>)null);
-			string url = Convert.ToString(StringDictUtils.GetString (hit_str_dic, Strings.Get(438276), (string)null));
+			string url = Convert.ToString(StringDictUtils.GetString (hit_str_dic, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438276), (string)null));
 			if (string.IsNullOrEmpty(url) || url.Length <= 2)
 				return;
-			if (url.StartsWith(Strings.Get(438286)) == false)
-				url = Strings.Get(438298) + url;
+			if (url.StartsWith(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438286)) == false)
+				url = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438298) + url;
 			Application.OpenURL(url);
 			if (!_ope_act_comm_ctrl.model.ope_act_item_bases_dic.ContainsKey(cur_opeinfo.one_act_item_id))
 				return;
@@ -115,16 +115,16 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 			return;
 		}
 		// 复制角色ID
-		if (id == Strings.Get(438316)) {
+		if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438316)) {
 			long player_id = PluginMM.role.model.role.player_id;
 			AppUtils.SetClipboard(player_id.ToString());
-			BaseMM.notice.ShowTip(Lang.GetString(Strings.Get(438342)), false, false);
+			BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438342)), false, false);
 		}
 	}
 
 	// 第3步 窗体数据改变
 	protected override void OnChange (string id) {
-		if (id == Strings.Get(438384))
+		if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438384))
 		{
 			OpeActivity act_base = _ope_act_comm_ctrl.model.ope_act_bases_dic[cur_opeinfo.id];
 			UpdateActItemUI (act_base, true);
@@ -174,8 +174,8 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 	{
 		if (Visible == false)
 			return;
-		FindChild(Strings.Get(438384), false, true).SetActive(false);
-		GameObject go_obj = FindChild(Strings.Get(438412), false, false);
+		FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438384), false, true).SetActive(false);
+		GameObject go_obj = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438412), false, false);
 		if (go_obj != null)
 			go_obj.SetActive(false);
 		if (_ope_act_comm_ctrl.model.ope_act_bases_dic.ContainsKey(cur_opeinfo.id) == false)
@@ -188,9 +188,9 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 
 	// 更新活动头部描述UI
 	private void UpdateHeadInfoUI (OpeActivity activity_base) {
-		GameObject go = FindChild (Strings.Get(58112), false, true);
+		GameObject go = FindChild (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(58112), false, true);
 		// 活动详情按钮
-		GameObject det_btn_go = mygui_ext.FindChild(go, Strings.Get(438246), false, true);
+		GameObject det_btn_go = mygui_ext.FindChild(go, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438246), false, true);
 		string intro = activity_base.intro.Trim ();
 		if (_opeact_data_interface.GetOpeActGroupId() == 7) {
 			intro = GetCallReturnActIntro (activity_base);
@@ -198,13 +198,13 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 		int remain_sec = activity_base.c__etime_sec - TimeUtils.GetServerTimeSec ();
 		bool is_notice_act = remain_sec >= 604800 || isUpdateNotceAct(activity_base);
 		if (is_notice_act) {
-			mygui_ext.SetText(mygui_ext.FindChild(det_btn_go, Strings.Get(438482), false, true), intro);
+			mygui_ext.SetText(mygui_ext.FindChild(det_btn_go, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438482), false, true), intro);
 		} else {
-			Text dyn_cmp = mygui_ext.FindChild<Text> (det_btn_go, Strings.Get(438482), false, true);
+			Text dyn_cmp = mygui_ext.FindChild<Text> (det_btn_go, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438482), false, true);
 			mygui_ext.SetDynText (dyn_cmp, new mygui2.GetDynTextHandler(GetActIntroText), new ActIdActCommLogic (activity_base.id, this), 0.5f);
 		}
 		det_btn_go.SetActive(!string.IsNullOrEmpty(intro));
-		if (intro.IndexOf(Strings.Get(438504)) == -1 || det_btn_go.GetComponent<Button>() != null)
+		if (intro.IndexOf(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438504)) == -1 || det_btn_go.GetComponent<Button>() != null)
 			return;
 		det_btn_go.AddComponent<Button>();
 	}
@@ -224,8 +224,8 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 		OpeActivityItem act_item = _ope_act_comm_ctrl.model.ope_act_item_bases_dic[cur_opeinfo.one_act_item_id];
 		if (act_item.activity_item_sort_id == 2 && act_item.exchange_special_cond_sort_id == 53)
 		{
-			FindChild(Strings.Get(438412), false, true).SetActive(true);
-			intro = Lang.GetString(Strings.Get(438518), new object[] { PluginMM.role.model.role.player_id }) + Strings.Get(204864) + activity_base.intro;
+			FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438412), false, true).SetActive(true);
+			intro = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438518), new object[] { PluginMM.role.model.role.player_id }) + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(204864) + activity_base.intro;
 		}
 		return intro;
 	}
@@ -270,20 +270,20 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 		{
 			object[] arr = new object[6];
 			arr[0] = html_intro;
-			arr[1] = Strings.Get(438678);
+			arr[1] = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438678);
 			arr[2] = remain_sec / 86400;
-			arr[3] = BuilderConfig.lang_id == Strings.Get(226536) ? Strings.Get(2672) + Lang.GetString(Strings.Get(202716)) + Strings.Get(2672) : Strings.Get(438736);
+			arr[3] = BuilderConfig.lang_id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(226536) ? JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(2672) + Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(202716)) + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(2672) : JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438736);
 			arr[4] = TimeUtils.Format_Time_By_Seconds(remain_sec % 86400, true);
-			arr[5] = Strings.Get(390094);
+			arr[5] = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(390094);
 			html_intro = string.Concat(arr);
 		}
 		else if (remain_sec > 0)
 		{
-			html_intro = html_intro + Strings.Get(438678) + TimeUtils.Format_Time_By_Seconds(remain_sec, true) + Strings.Get(390094);
+			html_intro = html_intro + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438678) + TimeUtils.Format_Time_By_Seconds(remain_sec, true) + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(390094);
 		}
 		else
 		{
-			html_intro += Strings.Get(438574);
+			html_intro += JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438574);
 		}
 		return html_intro;
 	}
@@ -291,8 +291,8 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 	// 更新7天活动的Tab界面
 	private void UpdateEDayActTogglesUI (OpeActivity activity_base, bool is_reset_eday_sel = false)
 	{
-		GameObject o = FindChild (Strings.Get(438384), false, true);
-		GameObject content_go = FindChild (Strings.Get(116082), false, true);
+		GameObject o = FindChild (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438384), false, true);
+		GameObject content_go = FindChild (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116082), false, true);
 		if (!_ope_act_comm_ctrl.model.eday7_ope_act_ids.Contains(activity_base.id)) {
 			o.SetActive (false);
 			content_go.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 542f);
@@ -325,15 +325,15 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 	// 设置7天活动子项的数据
 	private void SetEDayItemData (GameObject go_item, int day_i) {
 		mygui_ext.SetData(go_item, day_i);
-		go_item.name = string.Concat(Strings.Get(438750), day_i);
-		mygui_ext.SetText(mygui_ext.FindChild(go_item, Strings.Get(26554), false, true), Lang.GetString(string.Concat(Strings.Get(438772), day_i)));
-		GameObject icon_go = mygui_ext.FindChild(go_item, Strings.Get(217378), false, true);
-		mygui_ext.SetSprite(icon_go, string.Concat(Strings.Get(438800), day_i));
+		go_item.name = string.Concat(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438750), day_i);
+		mygui_ext.SetText(mygui_ext.FindChild(go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(26554), false, true), Lang.GetString(string.Concat(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438772), day_i)));
+		GameObject icon_go = mygui_ext.FindChild(go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(217378), false, true);
+		mygui_ext.SetSprite(icon_go, string.Concat(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438800), day_i));
 		OpeActivity base_act = _ope_act_comm_ctrl.model.ope_act_bases_dic[cur_opeinfo.id];
 		int remain_day = (TimeUtils.GetServerTimeSec() - base_act.c__stime_sec) / 86400 + 1;
 		bool is_now_day = day_i == remain_day;
 		ugui_ext.SetGray(icon_go.GetComponent<Image>(), !is_now_day);
-		GameObject arrow_go = mygui_ext.FindChild(go_item, Strings.Get(265434), false, true);
+		GameObject arrow_go = mygui_ext.FindChild(go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(265434), false, true);
 		if (!is_now_day) {
 			arrow_go.SetActive(false);
 			return;
@@ -351,7 +351,7 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 		}
 		else if (remain_sec > 86400)
 		{
-			text = string.Concat((object)(remain_sec / 86400), (object)Strings.Get(438736), (object)TimeUtils.Format_Time_By_Seconds(remain_sec % 86400, true));
+			text = string.Concat((object)(remain_sec / 86400), (object)JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438736), (object)TimeUtils.Format_Time_By_Seconds(remain_sec % 86400, true));
 		}
 		else if(remain_sec > 0)
 		{
@@ -366,8 +366,8 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 	
 	// 更新子项ui
 	private void UpdateActItemUI (OpeActivity activity_base, bool is_auto_sel = false) {
-		GameObject group_go = FindChild (Strings.Get(58112), false, true);
-		UnityEngine.UI.List list = mygui_ext.FindChild<UnityEngine.UI.List> (group_go, Strings.Get(438852), false, true);
+		GameObject group_go = FindChild (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(58112), false, true);
+		UnityEngine.UI.List list = mygui_ext.FindChild<UnityEngine.UI.List> (group_go, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438852), false, true);
 		int sel_day_idx = GetNowSelDayIdx (activity_base);
 
 		ClearAllEffect ();
@@ -400,14 +400,14 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 	private void SetActItemData (GameObject go_item, OpeActivityItem act_item_base) {
 		PackOpeActivity.ChOpeActivityItem ch_act_item = _ope_act_comm_ctrl.model.ch_act_items_dic[act_item_base.id];
 		mygui_ext.SetData(go_item, ch_act_item);
-		GameObject extra_go = mygui_ext.FindChild(go_item, Strings.Get(201838), false, true);
-		GameObject process_go = mygui_ext.FindChild(go_item, Strings.Get(387022), false, true);
+		GameObject extra_go = mygui_ext.FindChild(go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(201838), false, true);
+		GameObject process_go = mygui_ext.FindChild(go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(387022), false, true);
 		extra_go.SetActive(false);
 
 		// 标题与进度描述
 		bool is_contain_title;
 		string process_str = GetProcess (act_item_base, out is_contain_title);
-		GameObject title_go = mygui_ext.FindChild(go_item, Strings.Get(26554), false, true);
+		GameObject title_go = mygui_ext.FindChild(go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(26554), false, true);
 		if (!is_contain_title)
 		{
 			mygui_ext.SetText(title_go, act_item_base.title);
@@ -420,8 +420,8 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 		}
 
 		// 物品详情信息
-		GameObject box_go = mygui_ext.FindChild(go_item, Strings.Get(240410), false, true);
-		GameObject reward_go = mygui_ext.FindChild(go_item, Strings.Get(60166), false, true);
+		GameObject box_go = mygui_ext.FindChild(go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(240410), false, true);
+		GameObject reward_go = mygui_ext.FindChild(go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(60166), false, true);
 		if (act_item_base.activity_item_sort_id != 1 || act_item_base.exchange_cond_sort_id != 1)
 		{
 			mygui_ext.SetActiveIfNeed(box_go, false);
@@ -437,22 +437,22 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 		}
 
 		// 领取按钮
-		GameObject icon_go = mygui_ext.FindChild(go_item, Strings.Get(234616), false, true);
-		GameObject btn_get_go = mygui_ext.FindChild(icon_go, Strings.Get(232366), false, true);
-		GameObject effect_center_go = mygui_ext.FindChild(icon_go, Strings.Get(281254), false, true);
+		GameObject icon_go = mygui_ext.FindChild(go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(234616), false, true);
+		GameObject btn_get_go = mygui_ext.FindChild(icon_go, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(232366), false, true);
+		GameObject effect_center_go = mygui_ext.FindChild(icon_go, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(281254), false, true);
 		Button btn_get = btn_get_go.GetComponent<Button>();
 		Image btn_get_img = btn_get_go.GetComponent<Image>();
 		bool is_normal_act = act_item_base.activity_item_sort_id == 1;
 		bool is_en_fetch = false;
-		mygui_ext.SetSprite(btn_get_img, Strings.Get(438882));
+		mygui_ext.SetSprite(btn_get_img, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438882));
 		string btn_txt;
-		if (act_item_base.exchange_cond_sort_id == 1 && is_normal_act && Lang.Contains(Strings.Get(438920)))
+		if (act_item_base.exchange_cond_sort_id == 1 && is_normal_act && Lang.Contains(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438920)))
 		{
-			btn_txt = Lang.GetString(Strings.Get(438920));
+			btn_txt = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438920));
 		}
 		else
 		{
-			btn_txt = Lang.GetString(Strings.Get(374536));
+			btn_txt = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(374536));
 		}
 
 		int en_join_times = _ope_act_comm_ctrl.GetEnJoinTimes (act_item_base.id);
@@ -510,16 +510,16 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 		if (is_show_how_reach && btn_get.interactable == false && ugui_ext.IsActive(effect_center_go) == false)
 		{
 			btn_get.interactable = true;
-			mygui_ext.SetSprite(btn_get_img, Strings.Get(438942));
+			mygui_ext.SetSprite(btn_get_img, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438942));
 			ugui_ext.SetGray(btn_get_img, false);
-			mygui_ext.SetText(btn_get, Lang.GetString(Strings.Get(438012)));
+			mygui_ext.SetText(btn_get, Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438012)));
 			is_en_fetch = false;
 		}
 
 		// 可领取物品的特效
 		if (is_en_fetch && !(is_normal_act && act_item_base.exchange_cond_sort_id == 1))
 		{
-			SimpleEffect effect = PlayEffect(Strings.Get(240368), btn_get_go, Vector2.zero, 0f, -5);
+			SimpleEffect effect = PlayEffect(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(240368), btn_get_go, Vector2.zero, 0f, -5);
 			_en_fetch_effects.Add(effect);
 		}
 		mygui_ext.SetData(btn_get_go, ch_act_item);
@@ -532,8 +532,8 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 
 	// 兑换活动的奖励物品详情
 	private void SetRewardItemDataForEquipExh (GameObject go_item, EquipItem equip_item) {
-		GameObject item_go = mygui_ext.FindChild(go_item, Strings.Get(222588), false, true);
-		GameObject item_get_go = mygui_ext.FindChild(go_item, Strings.Get(240436), false, true);
+		GameObject item_go = mygui_ext.FindChild(go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(222588), false, true);
+		GameObject item_get_go = mygui_ext.FindChild(go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(240436), false, true);
 		int equip_id = equip_item.equip_id;
 		if (equip_id == 0 || equip_id == 89000002 || equip_id == 21010007 || equip_id == 89000023 || equip_id == 21011702)
 		{
@@ -549,7 +549,7 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 
 	// 刷新兑换活动所需物品
 	private void UpdateEquipExhUI (OpeActivityItem act_item_base, GameObject go_item) {
-		UnityEngine.UI.List list = mygui_ext.FindChild<UnityEngine.UI.List> (go_item, Strings.Get(240410), false, true);
+		UnityEngine.UI.List list = mygui_ext.FindChild<UnityEngine.UI.List> (go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(240410), false, true);
 		string[] equip_ids = StringUtils.SplitArgs (act_item_base.need_equip_ids, ',');
 		string[] equip_nums = StringUtils.SplitArgs (act_item_base.need_equip_nums, ',');
 		List<EquipItem> equip_items = new List<EquipItem> ();
@@ -573,7 +573,7 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 		}
 		if (act_item_base.ext_value3 > 0) {
 			var equip_item = new EquipItem ();
-			equip_item.equip_id = act_item_base.ext_value4 == Strings.Get(230366) ? 89000023 : 21011702;
+			equip_item.equip_id = act_item_base.ext_value4 == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(230366) ? 89000023 : 21011702;
 			equip_item.stack_num = act_item_base.ext_value3;
 			equip_items.Add (equip_item);
 		}
@@ -590,7 +590,7 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 		if (!_ope_act_comm_ctrl.model.eday7_ope_act_ids.Contains(activity_base.id)) {
 			return 0;
 		}
-		Toggle cur_selected_toggle = FindChild<ToggleGroup>(Strings.Get(438384), false, true).GetFirstSelected();
+		Toggle cur_selected_toggle = FindChild<ToggleGroup>(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438384), false, true).GetFirstSelected();
 		if (cur_selected_toggle == null)
 		{
 			return 1;
@@ -613,15 +613,15 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 		string str = act_item_base.title;
 		is_contain_title = true;
 		OpeActivityCommModel model = _ope_act_comm_ctrl.model;
-		string process_format = Strings.Get(439088);
-		string no_reach_txt = Strings.Get(439166);
-		string reach_txt = Strings.Get(439150);
+		string process_format = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(439088);
+		string no_reach_txt = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(439166);
+		string reach_txt = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(439150);
 
 		// 充值类活动
 		if ((activity_item_sort_id == 1 && exchange_cond_sort_id == 3) || (activity_item_sort_id == 2 && exchange_cond_sort_id == 2))
 		{
 			int voucher_total = model.voucher_process_dic.ContainsKey(act_item_base.id) ? model.voucher_process_dic[act_item_base.id].voucher_total : 0;
-			str = Lang.GetString(Strings.Get(438976), new object[] { voucher_total });
+			str = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(438976), new object[] { voucher_total });
 			is_contain_title = false;
 			return str;
 		}
@@ -632,7 +632,7 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 			PackOpeActivity.ChOpeActivityItem ch_act_item = model.ch_act_items_dic[act_item_base.id];
 			int exh_times = act_item_base.eday_exh_times == 0 ? act_item_base.act_exh_times : act_item_base.eday_exh_times;
 			int joined_times = act_item_base.eday_exh_times == 0 ? ch_act_item.join_times : ch_act_item.today_join_times;
-			str += string.Format(Strings.Get(439020), exh_times - joined_times > 0 ? exh_times - joined_times : 0, exh_times);
+			str += string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(439020), exh_times - joined_times > 0 ? exh_times - joined_times : 0, exh_times);
 			return str;
 		}
 
@@ -646,7 +646,7 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 			case 3:
 			{
 				int consume_total = model.consume_process_dic.ContainsKey(act_item_base.id) ? model.consume_process_dic[act_item_base.id].consume_total : 0;
-				str = Lang.GetString(Strings.Get(439044), new object[] { consume_total });
+				str = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(439044), new object[] { consume_total });
 				is_contain_title = false;
 				break;
 			}
@@ -734,7 +734,7 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 		OpeActivityItem ope_act_item_base = _ope_act_comm_ctrl.model.ope_act_item_bases_dic[ch_act_item.activity_item_id];
 		if (ope_act_item_base.activity_item_sort_id != 2)
 		{
-			Log.LogError(Strings.Get(439176), new object[] { ope_act_item_base.id });
+			Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(439176), new object[] { ope_act_item_base.id });
 			return;
 		}
 		FuncOpenControl func_open = PluginMM.func_open;
@@ -758,7 +758,7 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 		case 41:
 			if (!func_open.IsFuncOpenAndTip(20))
 				return;
-			PluginMM.equip_jewel_ctrl.ShowMainPanel(Strings.Get(190766), "");
+			PluginMM.equip_jewel_ctrl.ShowMainPanel(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(190766), "");
 			break;
 		case 22:
 			PluginMM.strong.ShowStrongLevelPanel();
@@ -767,24 +767,24 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 		case 103:
 			if (!func_open.IsFuncOpenAndTip(39))
 				return;
-			PluginMM.activityMainCtrl.ShowMainPanel(Strings.Get(233732), "");
+			PluginMM.activityMainCtrl.ShowMainPanel(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(233732), "");
 			break;
 		case 35:
 			if (!func_open.IsFuncOpenAndTip(85))
 				return;
-			PluginMM.voucher.ShowPanel(Strings.Get(439226));
+			PluginMM.voucher.ShowPanel(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(439226));
 			break;
 		case 36:
 		case 43:
 			if (!func_open.IsFuncOpenAndTip(13))
 				return;
-			PluginMM.pet.ShowMainPanel(Strings.Get(279574), "");
+			PluginMM.pet.ShowMainPanel(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(279574), "");
 			break;
 		case 38:
 		case 39:
 			if (!func_open.IsFuncOpenAndTip(22))
 				return;
-			PluginMM.equip_strong_ctrl.ShowMainPanel(Strings.Get(279632), "");
+			PluginMM.equip_strong_ctrl.ShowMainPanel(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(279632), "");
 			break;
 		case 42:
 			if (!func_open.IsFuncOpenAndTip(42))
@@ -795,15 +795,15 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 		case 101:
 			if (!func_open.IsFuncOpenAndTip(16))
 				return;
-			PluginMM.pet.ShowMainPanel(Strings.Get(279502), "");
+			PluginMM.pet.ShowMainPanel(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(279502), "");
 			break;
 		case 46:
 			if (!func_open.IsFuncOpenAndTip(66))
 				return;
-			PluginMM.petEquipControl.ShowMainPanel(Strings.Get(235004), "");
+			PluginMM.petEquipControl.ShowMainPanel(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(235004), "");
 			break;
 		default:
-			Log.LogError(Strings.Get(439246), new object[] { ope_act_item_base.id, ope_act_item_base.exchange_special_cond_sort_id });
+			Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(439246), new object[] { ope_act_item_base.id, ope_act_item_base.exchange_special_cond_sort_id });
 			break;
 		}
 	}

@@ -17,7 +17,7 @@ public class C2PKB_TEAM_GET_TEAM_LIST : IPBData
         gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_TEAM_GET_TEAM_LIST);
 
         CPBFieldInfo stFldInfo;
-    stFldInfo = new CPBFieldInfo((ushort)1, "child_game_type_id", (bool)false, false, null, typeof(UInt32), EnumPBFieldType.UInt32, false, false);
+    stFldInfo = new CPBFieldInfo((ushort)1, "child_game_type_id", (bool)false, false, null, typeof(UInt32), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
     gs_PBMsgInfo.AddFldInfo(stFldInfo);
 
         gs_PBMsgInfo.AddFldInfoFinished();

@@ -18,10 +18,10 @@ public class PKB2C_TEAM_GET_ROOM_LIST : IPBData
         gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_TEAM_GET_ROOM_LIST);
 
         CPBFieldInfo stFldInfo;
-    stFldInfo = new CPBFieldInfo((ushort)1, "game_type", (bool)false, false, null, typeof(UInt32), EnumPBFieldType.UInt32, false, false);
+    stFldInfo = new CPBFieldInfo((ushort)1, "game_type", (bool)false, false, null, typeof(UInt32), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
     gs_PBMsgInfo.AddFldInfo(stFldInfo);
 
-     stFldInfo = new CPBFieldInfo((ushort)2, "room_list", (bool)true, true, room_info.GetPBMsgInfo(), typeof(List<room_info>), EnumPBFieldType.Message, false, false);
+     stFldInfo = new CPBFieldInfo((ushort)2, "room_list", (bool)true, true, room_info.GetPBMsgInfo(), typeof(List<room_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
     gs_PBMsgInfo.AddFldInfo(stFldInfo);
 
         gs_PBMsgInfo.AddFldInfoFinished();

@@ -20,10 +20,10 @@ public class room_info : IPBData
         gs_PBMsgInfo.tpCreateMsg = typeof(room_info);
 
         CPBFieldInfo stFldInfo;
-    stFldInfo = new CPBFieldInfo((ushort)1, "child_game_type_id", (bool)false, false, null, typeof(UInt32), EnumPBFieldType.UInt32, false, false);
+    stFldInfo = new CPBFieldInfo((ushort)1, "child_game_type_id", (bool)false, false, null, typeof(UInt32), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
     gs_PBMsgInfo.AddFldInfo(stFldInfo);
 
-     stFldInfo = new CPBFieldInfo((ushort)2, "team_num", (bool)false, false, null, typeof(UInt32), EnumPBFieldType.UInt32, false, false);
+     stFldInfo = new CPBFieldInfo((ushort)2, "team_num", (bool)false, false, null, typeof(UInt32), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
     gs_PBMsgInfo.AddFldInfo(stFldInfo);
 
         gs_PBMsgInfo.AddFldInfoFinished();

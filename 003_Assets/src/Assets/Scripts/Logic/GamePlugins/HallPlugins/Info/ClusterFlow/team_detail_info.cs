@@ -21,31 +21,31 @@ public class team_detail_info : IPBData
         gs_PBMsgInfo.tpCreateMsg = typeof(team_detail_info);
 
         CPBFieldInfo stFldInfo;
-    stFldInfo = new CPBFieldInfo((ushort)1, "child_game_type_id", (bool)false, false, null, typeof(UInt32), EnumPBFieldType.UInt32, false, false);
+    stFldInfo = new CPBFieldInfo((ushort)1, "child_game_type_id", (bool)false, false, null, typeof(UInt32), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
     gs_PBMsgInfo.AddFldInfo(stFldInfo);
 
-     stFldInfo = new CPBFieldInfo((ushort)2, "id", (bool)false, false, null, typeof(UInt32), EnumPBFieldType.UInt32, false, false);
+     stFldInfo = new CPBFieldInfo((ushort)2, "id", (bool)false, false, null, typeof(UInt32), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
     gs_PBMsgInfo.AddFldInfo(stFldInfo);
 
-     stFldInfo = new CPBFieldInfo((ushort)3, "captain_gcid", (bool)false, false, null, typeof(UInt64), EnumPBFieldType.UInt64, false, false);
+     stFldInfo = new CPBFieldInfo((ushort)3, "captain_gcid", (bool)false, false, null, typeof(UInt64), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
     gs_PBMsgInfo.AddFldInfo(stFldInfo);
 
-     stFldInfo = new CPBFieldInfo((ushort)4, "total_fc", (bool)false, false, null, typeof(UInt32), EnumPBFieldType.UInt32, false, false);
+     stFldInfo = new CPBFieldInfo((ushort)4, "total_fc", (bool)false, false, null, typeof(UInt32), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
     gs_PBMsgInfo.AddFldInfo(stFldInfo);
 
-     stFldInfo = new CPBFieldInfo((ushort)5, "status", (bool)false, false, null, typeof(UInt32), EnumPBFieldType.UInt32, false, false);
+     stFldInfo = new CPBFieldInfo((ushort)5, "status", (bool)false, false, null, typeof(UInt32), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
     gs_PBMsgInfo.AddFldInfo(stFldInfo);
 
-     stFldInfo = new CPBFieldInfo((ushort)6, "members", (bool)true, true, team_member.GetPBMsgInfo(), typeof(List<team_member>), EnumPBFieldType.Message, false, false);
+     stFldInfo = new CPBFieldInfo((ushort)6, "members", (bool)true, true, team_member.GetPBMsgInfo(), typeof(List<team_member>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
     gs_PBMsgInfo.AddFldInfo(stFldInfo);
 
-     stFldInfo = new CPBFieldInfo((ushort)7, "robot_next_refresh_time", (bool)false, true, null, typeof(UInt32), EnumPBFieldType.UInt32, false, false);
+     stFldInfo = new CPBFieldInfo((ushort)7, "robot_next_refresh_time", (bool)false, true, null, typeof(UInt32), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
     gs_PBMsgInfo.AddFldInfo(stFldInfo);
 
-     stFldInfo = new CPBFieldInfo((ushort)8, "is_code", (bool)false, false, null, typeof(UInt32), EnumPBFieldType.UInt32, false, false);
+     stFldInfo = new CPBFieldInfo((ushort)8, "is_code", (bool)false, false, null, typeof(UInt32), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
     gs_PBMsgInfo.AddFldInfo(stFldInfo);
 
-     stFldInfo = new CPBFieldInfo((ushort)9, "captain_income_multi", (bool)false, true, null, typeof(float), EnumPBFieldType.Float, false, false);
+     stFldInfo = new CPBFieldInfo((ushort)9, "captain_income_multi", (bool)false, true, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false);
     gs_PBMsgInfo.AddFldInfo(stFldInfo);
 
         gs_PBMsgInfo.AddFldInfoFinished();

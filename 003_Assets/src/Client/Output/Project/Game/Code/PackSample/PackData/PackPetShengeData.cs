@@ -37,10 +37,10 @@ public class M2C_PET_SHENGE_UPGRADE : IPBData
             
             CPBFieldInfo pbFldInfo;
             
-            pbFldInfo = new CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), CPBFieldInfo.FieldType.INT32, false, false);
+            pbFldInfo = new CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             
-            pbFldInfo = new CPBFieldInfo(2, "order_by", false, false, null, typeof(int), CPBFieldInfo.FieldType.INT32, false, false);
+            pbFldInfo = new CPBFieldInfo(2, "order_by", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             
             gs_PBMsgInfo.AddFldInfoFinished();
@@ -90,13 +90,13 @@ public class C2M_PET_SHENGE_DRESS_APPEAR : IPBData
             
             CPBFieldInfo pbFldInfo;
             
-            pbFldInfo = new CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), CPBFieldInfo.FieldType.INT32, false, false);
+            pbFldInfo = new CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             
-            pbFldInfo = new CPBFieldInfo(2, "order_by", false, false, null, typeof(int), CPBFieldInfo.FieldType.INT32, false, false);
+            pbFldInfo = new CPBFieldInfo(2, "order_by", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             
-            pbFldInfo = new CPBFieldInfo(3, "is_dress", false, false, null, typeof(bool), CPBFieldInfo.FieldType.BOOL, false, false);
+            pbFldInfo = new CPBFieldInfo(3, "is_dress", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             
             gs_PBMsgInfo.AddFldInfoFinished();
@@ -146,13 +146,13 @@ public class M2C_PET_SHENGE_DRESS_APPEAR : IPBData
             
             CPBFieldInfo pbFldInfo;
             
-            pbFldInfo = new CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), CPBFieldInfo.FieldType.INT32, false, false);
+            pbFldInfo = new CPBFieldInfo(1, "ch_pet_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             
-            pbFldInfo = new CPBFieldInfo(2, "order_by", false, false, null, typeof(int), CPBFieldInfo.FieldType.INT32, false, false);
+            pbFldInfo = new CPBFieldInfo(2, "order_by", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             
-            pbFldInfo = new CPBFieldInfo(3, "is_dress", false, false, null, typeof(bool), CPBFieldInfo.FieldType.BOOL, false, false);
+            pbFldInfo = new CPBFieldInfo(3, "is_dress", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             
             gs_PBMsgInfo.AddFldInfoFinished();

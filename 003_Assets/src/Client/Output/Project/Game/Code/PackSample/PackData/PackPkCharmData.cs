@@ -67,25 +67,25 @@ public class CharmRecord : IPBData
             
             CPBFieldInfo pbFldInfo;
             
-            pbFldInfo = new CPBFieldInfo(1, "type", false, false, null, typeof(byte), CPBFieldInfo.FieldType.UINT8, false, false);
+            pbFldInfo = new CPBFieldInfo(1, "type", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             
-            pbFldInfo = new CPBFieldInfo(2, "nick", false, true, null, typeof(string), CPBFieldInfo.FieldType.STRING, false, false);
+            pbFldInfo = new CPBFieldInfo(2, "nick", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             
-            pbFldInfo = new CPBFieldInfo(3, "num", false, true, null, typeof(int), CPBFieldInfo.FieldType.INT32, false, false);
+            pbFldInfo = new CPBFieldInfo(3, "num", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             
-            pbFldInfo = new CPBFieldInfo(4, "change", false, true, null, typeof(int), CPBFieldInfo.FieldType.INT32, false, false);
+            pbFldInfo = new CPBFieldInfo(4, "change", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             
-            pbFldInfo = new CPBFieldInfo(5, "time", false, true, null, typeof(int), CPBFieldInfo.FieldType.INT32, false, false);
+            pbFldInfo = new CPBFieldInfo(5, "time", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             
-            pbFldInfo = new CPBFieldInfo(6, "voicekey", false, true, null, typeof(string), CPBFieldInfo.FieldType.STRING, false, false);
+            pbFldInfo = new CPBFieldInfo(6, "voicekey", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             
-            pbFldInfo = new CPBFieldInfo(7, "itemid", false, true, null, typeof(int), CPBFieldInfo.FieldType.INT32, false, false);
+            pbFldInfo = new CPBFieldInfo(7, "itemid", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pbFldInfo);
             
             gs_PBMsgInfo.AddFldInfoFinished();

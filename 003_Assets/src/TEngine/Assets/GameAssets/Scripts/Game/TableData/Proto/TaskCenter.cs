@@ -52,10 +52,10 @@ namespace PackTask
 
 				CPBFieldInfo fldInfo;
 
-				fldInfo = new CPBFieldInfo(1, "arr_task", true,true, ch_task.GetPBMsgInfo(), typeof( List<ch_task> ),CPBType.CPBTYPE_MESSAGE, false, false);
+				fldInfo = new CPBFieldInfo(1, "arr_task", true,true, ch_task.GetPBMsgInfo(), typeof( List<ch_task> ),(int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-				fldInfo = new CPBFieldInfo(2, "arr_task_id", true,true, null, typeof( List<int> ),CPBType.CPBTYPE_INT32, false, false);
+				fldInfo = new CPBFieldInfo(2, "arr_task_id", true,true, null, typeof( List<int> ),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -113,7 +113,7 @@ namespace PackTask
 
 				CPBFieldInfo fldInfo;
 
-				fldInfo = new CPBFieldInfo(1, "task_id", false,false, null, typeof( int ),CPBType.CPBTYPE_INT32, false, false);
+				fldInfo = new CPBFieldInfo(1, "task_id", false,false, null, typeof( int ),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -159,7 +159,7 @@ namespace PackTask
 
 				CPBFieldInfo fldInfo;
 
-				fldInfo = new CPBFieldInfo(1, "task_id", false,false, null, typeof( int ),CPBType.CPBTYPE_INT32, false, false);
+				fldInfo = new CPBFieldInfo(1, "task_id", false,false, null, typeof( int ),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -205,7 +205,7 @@ namespace PackTask
 
 				CPBFieldInfo fldInfo;
 
-				fldInfo = new CPBFieldInfo(1, "task_id", false,false, null, typeof( int ),CPBType.CPBTYPE_INT32, false, false);
+				fldInfo = new CPBFieldInfo(1, "task_id", false,false, null, typeof( int ),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();
@@ -251,7 +251,7 @@ namespace PackTask
 
 				CPBFieldInfo fldInfo;
 
-				fldInfo = new CPBFieldInfo(1, "task_id", false,false, null, typeof( int ),CPBType.CPBTYPE_INT32, false, false);
+				fldInfo = new CPBFieldInfo(1, "task_id", false,false, null, typeof( int ),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -26,16 +26,16 @@ namespace PackTask
 
 				CPBFieldInfo fldInfo;
 
-				fldInfo = new CPBFieldInfo(1, "task_id", false,false, null, typeof( int ),CPBType.CPBTYPE_INT32, false, false);
+				fldInfo = new CPBFieldInfo(1, "task_id", false,false, null, typeof( int ),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-				fldInfo = new CPBFieldInfo(2, "status", false,true, null, typeof( int ),CPBType.CPBTYPE_INT32, false, false);
+				fldInfo = new CPBFieldInfo(2, "status", false,true, null, typeof( int ),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-				fldInfo = new CPBFieldInfo(3, "need_cnt", false,true, null, typeof( int ),CPBType.CPBTYPE_INT32, false, false);
+				fldInfo = new CPBFieldInfo(3, "need_cnt", false,true, null, typeof( int ),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-				fldInfo = new CPBFieldInfo(4, "fin_cnt", false,true, null, typeof( int ),CPBType.CPBTYPE_INT32, false, false);
+				fldInfo = new CPBFieldInfo(4, "fin_cnt", false,true, null, typeof( int ),(int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -16,8 +16,8 @@ namespace PackArena
                 gs_PBMsgInfo.strMsgName = StringHelper.ASCIIBytesToString(new byte[]{0x43,0x68,0x53,0x6B,0x69,0x6C,0x6C,0x41,0x72,0x65,0x6E,0x61});
                 gs_PBMsgInfo.strPkgName = StringHelper.ASCIIBytesToString(new byte[]{0x50,0x61,0x63,0x6B,0x41,0x72,0x65,0x6E,0x61});
                 gs_PBMsgInfo.tpCreateMsg = typeof(ChSkillArena);
-                fldInfo = new CPBFieldInfo(1, StringHelper.ASCIIBytesToString(new byte[]{0x73,0x6B,0x69,0x6C,0x6C,0x5F,0x69,0x64}), false, false, null, typeof(int), CPBFieldType.TYPE_INT32, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo);
-                fldInfo = new CPBFieldInfo(2, StringHelper.ASCIIBytesToString(new byte[]{0x6C,0x65,0x76,0x65,0x6C}), false, false, null, typeof(byte), CPBFieldType.TYPE_UINT8, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo);
+                fldInfo = new CPBFieldInfo(1, StringHelper.ASCIIBytesToString(new byte[]{0x73,0x6B,0x69,0x6C,0x6C,0x5F,0x69,0x64}), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo);
+                fldInfo = new CPBFieldInfo(2, StringHelper.ASCIIBytesToString(new byte[]{0x6C,0x65,0x76,0x65,0x6C}), false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false); gs_PBMsgInfo.AddFldInfo(fldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             msgInfo = gs_PBMsgInfo;

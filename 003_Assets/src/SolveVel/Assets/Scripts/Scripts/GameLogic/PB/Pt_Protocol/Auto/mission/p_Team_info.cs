@@ -40,9 +40,9 @@ namespace PackTeam
             PKB2C_TEAM_GET_TEAM_LIST.gs_PBMsgInfo.strPkgName = "mission";
             PKB2C_TEAM_GET_TEAM_LIST.gs_PBMsgInfo.strMsgName = "PKB2C_TEAM_GET_TEAM_LIST";
             PKB2C_TEAM_GET_TEAM_LIST.gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_TEAM_GET_TEAM_LIST);
-            fieldInfo = new CPBFieldInfo(1, "child_game_type_id", false, false, null, typeof(uint), CPBType.UInt32, false, false);
+            fieldInfo = new CPBFieldInfo(1, "child_game_type_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             PKB2C_TEAM_GET_TEAM_LIST.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-            fieldInfo = new CPBFieldInfo(2, "team_list", true, true, team_base_info.GetPBMsgInfo(), typeof(List<team_base_info>), CPBType.Message, false, false);
+            fieldInfo = new CPBFieldInfo(2, "team_list", true, true, team_base_info.GetPBMsgInfo(), typeof(List<team_base_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             PKB2C_TEAM_GET_TEAM_LIST.gs_PBMsgInfo.AddFldInfo(fieldInfo);
             PKB2C_TEAM_GET_TEAM_LIST.gs_PBMsgInfo.AddFldInfoFinished();
             return PKB2C_TEAM_GET_TEAM_LIST.gs_PBMsgInfo;

@@ -37,7 +37,7 @@ namespace PackTeam
             C2PKB_TEAM_GET_CH_TEAM.gs_PBMsgInfo.strPkgName = "mission";
             C2PKB_TEAM_GET_CH_TEAM.gs_PBMsgInfo.strMsgName = "C2PKB_TEAM_GET_CH_TEAM";
             C2PKB_TEAM_GET_CH_TEAM.gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_TEAM_GET_CH_TEAM);
-            fieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(uint), CPBType.UInt32, false, false);
+            fieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             C2PKB_TEAM_GET_CH_TEAM.gs_PBMsgInfo.AddFldInfo(fieldInfo);
             C2PKB_TEAM_GET_CH_TEAM.gs_PBMsgInfo.AddFldInfoFinished();
             return C2PKB_TEAM_GET_CH_TEAM.gs_PBMsgInfo;
@@ -98,13 +98,13 @@ namespace PackTeam
             PKB2C_TEAM_GET_CH_TEAM.gs_PBMsgInfo.strPkgName = "mission";
             PKB2C_TEAM_GET_CH_TEAM.gs_PBMsgInfo.strMsgName = "PKB2C_TEAM_GET_CH_TEAM";
             PKB2C_TEAM_GET_CH_TEAM.gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_TEAM_GET_CH_TEAM);
-            fieldInfo = new CPBFieldInfo(1, "AiVF0Wc6T(16188)", false, false, null, typeof(uint), CPBType.UInt32, false, false);
+            fieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16188), false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             PKB2C_TEAM_GET_CH_TEAM.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-            fieldInfo = new CPBFieldInfo(2, "AiVF0Wc6T(16194)", false, true, team_detail_info.GetPBMsgInfo(), typeof(team_detail_info), CPBType.Message, false, false);
+            fieldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16194), false, true, team_detail_info.GetPBMsgInfo(), typeof(team_detail_info), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             PKB2C_TEAM_GET_CH_TEAM.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-            fieldInfo = new CPBFieldInfo(3, "child_game_type_id", false, true, null, typeof(uint), CPBType.UInt32, false, false);
+            fieldInfo = new CPBFieldInfo(3, "child_game_type_id", false, true, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             PKB2C_TEAM_GET_CH_TEAM.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-            fieldInfo = new CPBFieldInfo(4, "AiVF0Wc6T(16190)", false, true, null, typeof(uint), CPBType.UInt32, false, false);
+            fieldInfo = new CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16190), false, true, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             PKB2C_TEAM_GET_CH_TEAM.gs_PBMsgInfo.AddFldInfo(fieldInfo);
             PKB2C_TEAM_GET_CH_TEAM.gs_PBMsgInfo.AddFldInfoFinished();
             return PKB2C_TEAM_GET_CH_TEAM.gs_PBMsgInfo;

@@ -40,11 +40,11 @@ namespace PackTeam
             member_real_info.gs_PBMsgInfo.strPkgName = "mission";
             member_real_info.gs_PBMsgInfo.strMsgName = "member_real_info";
             member_real_info.gs_PBMsgInfo.tpCreateMsg = typeof(member_real_info);
-            fieldInfo = new CPBFieldInfo(1, "gcid", false, false, null, typeof(ulong), CPBType.UInt64, false, false);
+            fieldInfo = new CPBFieldInfo(1, "gcid", false, false, null, typeof(ulong), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT64, false, false);
             member_real_info.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-            fieldInfo = new CPBFieldInfo(2, "aoi_id", false, false, null, typeof(int), CPBType.Int32, false, false);
+            fieldInfo = new CPBFieldInfo(2, "aoi_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             member_real_info.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-            fieldInfo = new CPBFieldInfo(3, "harm", false, true, null, typeof(long), CPBType.Int64, false, false);
+            fieldInfo = new CPBFieldInfo(3, "harm", false, true, null, typeof(long), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
             member_real_info.gs_PBMsgInfo.AddFldInfo(fieldInfo);
             member_real_info.gs_PBMsgInfo.AddFldInfoFinished();
             return member_real_info.gs_PBMsgInfo;
@@ -132,7 +132,7 @@ namespace PackTeam
             PKM2C_TEAM_GET_TEAM_REAL_INFO.gs_PBMsgInfo.strPkgName = "mission";
             PKM2C_TEAM_GET_TEAM_REAL_INFO.gs_PBMsgInfo.strMsgName = "PKM2C_TEAM_GET_TEAM_REAL_INFO";
             PKM2C_TEAM_GET_TEAM_REAL_INFO.gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_TEAM_GET_TEAM_REAL_INFO);
-            fieldInfo = new CPBFieldInfo(1, "real_info", true, true, member_real_info.GetPBMsgInfo(), typeof(List<member_real_info>), CPBType.Message, false, false);
+            fieldInfo = new CPBFieldInfo(1, "real_info", true, true, member_real_info.GetPBMsgInfo(), typeof(List<member_real_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
             PKM2C_TEAM_GET_TEAM_REAL_INFO.gs_PBMsgInfo.AddFldInfo(fieldInfo);
             PKM2C_TEAM_GET_TEAM_REAL_INFO.gs_PBMsgInfo.AddFldInfoFinished();
             return PKM2C_TEAM_GET_TEAM_REAL_INFO.gs_PBMsgInfo;

@@ -38,11 +38,11 @@ namespace PackTeam
             TEAM_INVITE_INFO.gs_PBMsgInfo.strPkgName = "mission";
             TEAM_INVITE_INFO.gs_PBMsgInfo.strMsgName = "TEAM_INVITE_INFO";
             TEAM_INVITE_INFO.gs_PBMsgInfo.tpCreateMsg = typeof(TEAM_INVITE_INFO);
-            fieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(uint), CPBType.UInt32, false, false);
+            fieldInfo = new CPBFieldInfo(1, "id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             TEAM_INVITE_INFO.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-            fieldInfo = new CPBFieldInfo(2, "child_game_type_id", false, false, null, typeof(uint), CPBType.UInt32, false, false);
+            fieldInfo = new CPBFieldInfo(2, "child_game_type_id", false, false, null, typeof(uint), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT32, false, false);
             TEAM_INVITE_INFO.gs_PBMsgInfo.AddFldInfo(fieldInfo);
-            fieldInfo = new CPBFieldInfo(3, "is_code", false, false, null, typeof(byte), CPBType.Byte, false, false);
+            fieldInfo = new CPBFieldInfo(3, "is_code", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             TEAM_INVITE_INFO.gs_PBMsgInfo.AddFldInfo(fieldInfo);
             TEAM_INVITE_INFO.gs_PBMsgInfo.AddFldInfoFinished();
             return TEAM_INVITE_INFO.gs_PBMsgInfo;
