@@ -5,7 +5,6 @@ using System.Collections;
 
 
 
-using Module.Log;
 
 using PBBase;
 

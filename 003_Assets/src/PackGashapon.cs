@@ -6,7 +6,6 @@ using System.Collections.Generic;
 
 using System.Collections.Generic;
 
-using Module.Log;
 
 using PBBase;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Text;
 using PBBase;
-using HotUpdate;
-using PreloadData;
 namespace PackActTollgate
 {
     public class C2M_ACT_TOLLGATE_FINISH : PBBase.IPBData

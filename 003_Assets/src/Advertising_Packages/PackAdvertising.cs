@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using PBBase;
-using HotUpdate;
-using PreloadData;
 namespace PackAdvertising
 {
     public class B2C_ADVERTISING_INFO : PBBase.IPBData

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PBMessage;
 using PBBase;
 namespace PackTitle
 {

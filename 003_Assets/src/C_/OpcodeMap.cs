@@ -38,7 +38,7 @@ public static class OpcodeMap
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void AddCallback(Type type, NetPackProbufCallback callback)
     {
-        int prefixIndex = type.Name.IndexOf("PbCmd_");
+        int prefixIndex = type.Name.IndexOf("2C_");
         bool bMatch = prefixIndex == 1 || prefixIndex == 3;
         if (bMatch)
         {
@@ -70,7 +70,7 @@ public static class OpcodeMap
     [MethodImpl(MethodImplOptions.NoInlining)]
 	public static void AddCallback(OpCodes_S2C opcode, NetPackProbufCallback callback, Type type)
     {
-        int prefixIndex = type.Name.IndexOf("PbCmd_");
+        int prefixIndex = type.Name.IndexOf("2C_");
         bool bMatch = prefixIndex == 1 || prefixIndex == 3;
         if (bMatch)
         {

@@ -1,4 +1,3 @@
-using PBMessage;
 using PBBase;
 namespace PackTitle
 {

@@ -1,6 +1,5 @@
 using PBBase;
 using PackTeam;
-using Cross;
 namespace PackPkCharm
 {
     // PKMSGID_CHARM_GET_ROLE_DETAIL

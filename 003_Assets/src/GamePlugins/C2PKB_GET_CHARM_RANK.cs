@@ -1,7 +1,6 @@
 using PBBase;
 using PackTeam;
 using System.Linq;
-using Cross;
 namespace PackPkCharm
 {
     // PKMSGID_GET_CHARM_RANK

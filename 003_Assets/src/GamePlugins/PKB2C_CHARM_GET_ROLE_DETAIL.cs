@@ -1,7 +1,6 @@
 using PBBase;
 using PackTeam;
 using System.Collections.Generic;
-using Cross;
 namespace PackPkCharm
 {
     // PKMSGID_CHARM_GET_ROLE_DETAIL

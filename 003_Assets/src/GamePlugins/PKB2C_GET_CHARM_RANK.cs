@@ -2,7 +2,6 @@ using PBBase;
 using PackTeam;
 using System.Collections.Generic;
 using System.Linq;
-using Cross;
 namespace PackPkCharm
 {
     // PKMSGID_GET_CHARM_RANK

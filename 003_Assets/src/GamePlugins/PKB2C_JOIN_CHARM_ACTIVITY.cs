@@ -1,6 +1,5 @@
 using PBBase;
 using PackTeam;
-using Cross;
 namespace PackPkCharm
 {
     // PKMSGID_JOIN_CHARM_ACTIVITY

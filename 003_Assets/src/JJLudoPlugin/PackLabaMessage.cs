@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using PBBase;
-using PBLib;
 namespace PackLaba
 {
 	public class pattern : PBBase.IPBData

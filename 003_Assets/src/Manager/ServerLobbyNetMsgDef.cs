@@ -1,7 +1,5 @@
 using System;
 using System.Net.Sockets;
-using ExitGames.Client.Photon;
-using manager;
 using PBBase;
 
 namespace PackBabel

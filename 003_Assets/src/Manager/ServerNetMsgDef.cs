@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
-using ExitGames.Client.Photon;
-using manager;
 using PBBase;
 
 namespace PackArena

@@ -1,7 +1,5 @@
 using PBBase;
 
-using jlib;
-using jlib.functions;
 
 namespace PackChristmas
 {

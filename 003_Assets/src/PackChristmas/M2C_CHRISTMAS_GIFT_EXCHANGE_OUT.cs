@@ -1,8 +1,6 @@
 using System;
 using PBBase;
 
-using jlib;
-using jlib.functions;
 
 namespace PackChristmas
 {

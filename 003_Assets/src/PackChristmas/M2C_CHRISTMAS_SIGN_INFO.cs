@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using PBBase;
 
-using jlib;
-using jlib.functions;
 
 namespace PackChristmas
 {

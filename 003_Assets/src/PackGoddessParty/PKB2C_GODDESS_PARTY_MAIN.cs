@@ -1,11 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Text;
-using Config;
-using Npc;
-using OnlineGame;
-using org.client.tools;
 using PBBase;
-using Utils;
 
 namespace PackGoddessParty
 {

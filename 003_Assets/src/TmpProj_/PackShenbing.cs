@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LuaInterface;
 
 using pbc = global::PBBase;
 namespace PackShenbing

@@ -22,16 +22,16 @@ public class C2M_MINERAL_WAR_ATTACK_RESULT : IPBData
         if (gs_PBMsgInfo == null)
 		{
             gs_PBMsgInfo = new CPBMessageInfo();
-			gs_PBMsgInfo.strMsgName = CPBMsgInfo.ms_mapMessageNames[131764];
-			gs_PBMsgInfo.strPkgName = CPBMsgInfo.ms_mapPackNames[129334];
+			gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(131764);
+			gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(129334);
 			gs_PBMsgInfo.tpCreateMsg = typeof(C2M_MINERAL_WAR_ATTACK_RESULT);
-			CPBFieldInfo a_PBFieldInfo = new CPBFieldInfo(1, CPBMsgInfo.ms_mapFieldNames[24076], false,false, null,
+			CPBFieldInfo a_PBFieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(24076), false,false, null,
 															typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
-			a_PBFieldInfo = new CPBFieldInfo(2, CPBMsgInfo.ms_mapFieldNames[131826], false,true, null,
+			a_PBFieldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(131826), false,true, null,
 															typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
 			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
-			a_PBFieldInfo = new CPBFieldInfo(3, CPBMsgInfo.ms_mapFieldNames[24092], false,true, null,
+			a_PBFieldInfo = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(24092), false,true, null,
 															typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
 			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();

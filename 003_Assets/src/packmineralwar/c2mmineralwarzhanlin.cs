@@ -21,13 +21,13 @@ public class C2M_MINERAL_WAR_ZHANLIN : IPBData
         if (gs_PBMsgInfo == null)
 		{
             gs_PBMsgInfo = new CPBMessageInfo();
-			gs_PBMsgInfo.strMsgName = CPBMsgInfo.ms_mapMessageNames[131468];
-			gs_PBMsgInfo.strPkgName = CPBMsgInfo.ms_mapPackNames[129334];
+			gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(131468);
+			gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(129334);
 			gs_PBMsgInfo.tpCreateMsg = typeof(C2M_MINERAL_WAR_ZHANLIN);
-			CPBFieldInfo a_PBFieldInfo = new CPBFieldInfo(1, CPBMsgInfo.ms_mapFieldNames[130832], false,false, null,
+			CPBFieldInfo a_PBFieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(130832), false,false, null,
 															typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
-			a_PBFieldInfo = new CPBFieldInfo(2, CPBMsgInfo.ms_mapFieldNames[131518], false,false, null,
+			a_PBFieldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(131518), false,false, null,
 															typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();

@@ -19,8 +19,8 @@ public class M2C_MINERAL_WAR_QUXIAO_ZHANLIN : IPBData
         if (gs_PBMsgInfo == null)
 		{
             gs_PBMsgInfo = new CPBMessageInfo();
-			gs_PBMsgInfo.strMsgName = CPBMsgInfo.ms_mapMessageNames[131652];
-			gs_PBMsgInfo.strPkgName = CPBMsgInfo.ms_mapPackNames[129334];
+			gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(131652);
+			gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(129334);
 			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_MINERAL_WAR_QUXIAO_ZHANLIN);
 			gs_PBMsgInfo.AddFldInfoFinished();
 		}

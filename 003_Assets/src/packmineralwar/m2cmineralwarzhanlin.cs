@@ -20,10 +20,10 @@ public class M2C_MINERAL_WAR_ZHANLIN : IPBData
         if (gs_PBMsgInfo == null)
 		{
             gs_PBMsgInfo = new CPBMessageInfo();
-			gs_PBMsgInfo.strMsgName = CPBMsgInfo.ms_mapMessageNames[131538];
-			gs_PBMsgInfo.strPkgName = CPBMsgInfo.ms_mapPackNames[129334];
+			gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(131538);
+			gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(129334);
 			gs_PBMsgInfo.tpCreateMsg = typeof(M2C_MINERAL_WAR_ZHANLIN);
-			CPBFieldInfo a_PBFieldInfo = new CPBFieldInfo(1, CPBMsgInfo.ms_mapFieldNames[130832], false,false, null,
+			CPBFieldInfo a_PBFieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(130832), false,false, null,
 															typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(a_PBFieldInfo);
 			gs_PBMsgInfo.AddFldInfoFinished();

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using PBBase;
-using PBProtocol;
 
 
 //---------------------------------- 客户端消息 -------------------------------------

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using PBBase;
-using PBProtocol;
 
 
 //---------------------------------- 服务器消息 -------------------------------------

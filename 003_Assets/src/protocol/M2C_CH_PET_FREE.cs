@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using PBBase;
-using PBProtocol;
 
 
 //---------------------------------- 服务器消息 -------------------------------------

@@ -1,8 +1,5 @@
 namespace PackGlobalArena {
 using PBBase;
-using GameMessage.Private;
-using Newtonsoft.Json;
-using eg;
 using System.Runtime.CompilerServices;
 
 public class C2PKM_GLOBAL_ARENA_BAOMING:IPBData

@@ -2,9 +2,6 @@ namespace PackGlobalArena {
 using System;
 using System.Collections.Generic;
 using PBBase;
-using GameMessage.Private;
-using Newtonsoft.Json;
-using eg;
 using System.Runtime.CompilerServices;
 
 public class PKM2C_GLOBAL_ARENA_GET_INFO:IPBData

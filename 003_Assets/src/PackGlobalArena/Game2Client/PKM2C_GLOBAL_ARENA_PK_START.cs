@@ -1,9 +1,6 @@
 namespace PackGlobalArena {
 using System;
 using PBBase;
-using GameMessage.Private;
-using Newtonsoft.Json;
-using eg;
 using System.Runtime.CompilerServices;
 
 public class PKM2C_GLOBAL_ARENA_PK_START:IPBData

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using surfing;
-using StringManager;
 using PBBase;
-using PBCommon;
 
 namespace PackTollgate
 {
@@ -24,12 +21,12 @@ namespace PackTollgate
                 gs_PBMsgInfo.strPkgName = "pbc_wds";
                 gs_PBMsgInfo.strMsgName = "C2M_TOLLGATE_RAID_START";
                 gs_PBMsgInfo.tpCreateMsg = typeof(PackTollgate.C2M_TOLLGATE_RAID_START);
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18052), false, false, null, typeof(int), 12, false, false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(94236), false, false, null, typeof(short), 11, false, false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180554), false, false, null, typeof(byte), 14, false, false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180582), false, true, null, typeof(byte), 14, false, false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180620), false, true, null, typeof(byte), 14, false, false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180660), false, true, null, typeof(byte), 14, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18052), false, false, null, typeof(int), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(94236), false, false, null, typeof(short), 11, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180554), false, false, null, typeof(byte), 14, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180582), false, true, null, typeof(byte), 14, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180620), false, true, null, typeof(byte), 14, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180660), false, true, null, typeof(byte), 14, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;
@@ -60,9 +57,9 @@ namespace PackTollgate
                 gs_PBMsgInfo.strPkgName = "pbc_wds";
                 gs_PBMsgInfo.strMsgName = "M2C_TOLLGATE_RAID_START";
                 gs_PBMsgInfo.tpCreateMsg = typeof(PackTollgate.M2C_TOLLGATE_RAID_START);
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18052), false, false, null, typeof(int), 12, false, false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(94236), false, true, null, typeof(int), 12, false, false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180660), false, true, null, typeof(byte), 14, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18052), false, false, null, typeof(int), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(94236), false, true, null, typeof(int), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180660), false, true, null, typeof(byte), 14, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;
@@ -109,7 +106,7 @@ namespace PackTollgate
                 gs_PBMsgInfo.strPkgName = "pbc_wds";
                 gs_PBMsgInfo.strMsgName = "M2C_TOLLGATE_RAID_CD_ACCELERATE";
                 gs_PBMsgInfo.tpCreateMsg = typeof(PackTollgate.M2C_TOLLGATE_RAID_CD_ACCELERATE);
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18052), false, false, null, typeof(int), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18052), false, false, null, typeof(int), 12, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;
@@ -135,13 +132,13 @@ namespace PackTollgate
                 gs_PBMsgInfo.strPkgName = "pbc_wds";
                 gs_PBMsgInfo.strMsgName = "TollgateChapter";
                 gs_PBMsgInfo.tpCreateMsg = typeof(PackTollgate.TollgateChapter);
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110184), false, false, null, typeof(int), 12, false, false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22804), false, true, null, typeof(byte), 14, false, false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180894), true, true, null, typeof(System.Collections.Generic.List<int>), 12, false, false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180932), true, true, null, typeof(System.Collections.Generic.List<int>), 12, false, false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180974), true, true, null, typeof(System.Collections.Generic.List<int>), 12, false, false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110240), false, true, null, typeof(byte), 14, false, false));
-                gs_PBMsgInfo.AddFldInfo(fldInfo:  new PBBase.CPBFieldInfo(7, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180996), false, true, null, typeof(byte), 14, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110184), false, false, null, typeof(int), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(22804), false, true, null, typeof(byte), 14, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180894), true, true, null, typeof(System.Collections.Generic.List<int>), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180932), true, true, null, typeof(System.Collections.Generic.List<int>), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180974), true, true, null, typeof(System.Collections.Generic.List<int>), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(110240), false, true, null, typeof(byte), 14, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(7, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(180996), false, true, null, typeof(byte), 14, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;

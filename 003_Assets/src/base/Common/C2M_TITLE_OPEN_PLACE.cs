@@ -1,6 +1,5 @@
 using UnityEngine;
 using PBBase;
-using PBCommon;
 namespace PackTitle{
 	public class C2M_TITLE_OPEN_PLACE : IPBData{
 				

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using PBBase;
-using PBCommon;
 namespace PackTitle{
 	public class M2C_TITLE_SHOW_TITLE : IPBData{
 				

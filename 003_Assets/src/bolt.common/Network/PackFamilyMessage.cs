@@ -1,6 +1,5 @@
 namespace PackFamily
 {
-	using PackUser;
 
   public class M2C_FAMILY_CREATE
     : PBBase.IPBData

@@ -1,5 +1,4 @@
 using PBBase;
-using Lz4Net;
 using ProtoBuf;
 using ProtoBuf.Meta;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using PBBase;
-using PBMessage;
 
 namespace PackOpeActivity
 {

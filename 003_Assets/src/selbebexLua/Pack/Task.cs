@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using PBBase;
-using Pack;
 
 
 namespace PackTask

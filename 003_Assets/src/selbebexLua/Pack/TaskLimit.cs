@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using PBBase;
-using Pack;
 namespace PackTaskLimit
 {
     public class TaskLimitTarget : IPBData //任目标短信息

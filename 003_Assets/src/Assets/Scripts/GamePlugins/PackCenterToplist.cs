@@ -1,7 +1,5 @@
 using PBBase;
-using SGLog;
 using UnityEngine;
-using SGCrypto;
 
 namespace PackCenterToplist
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using PBBase;
-using SGLog;
 using UnityEngine;
-using SGCrypto;
 
 namespace PackCharacter
 {

@@ -1,13 +1,5 @@
 using System.Collections.Generic;
-using jlib;
-using jlib.animations;
-using jlib.effect;
-using jlib.utils;
-using jlib.components;
-using com.belrenix.letsdowork.proxy.vo;
 using PBBase;
-using com.belrenix.letsdowork.proxy;
-using SLua;
 using UnityEngine;
 
 namespace PackBestTeam

@@ -1,8 +1,6 @@
 using System.Text;
 using PBBase;
 using System.Runtime.CompilerServices;
-using WXDll;
-using GameBase;
 namespace PackHorse
 {
     public class M2C_CH_HORSE_SIMPLE_INFO : IPBData

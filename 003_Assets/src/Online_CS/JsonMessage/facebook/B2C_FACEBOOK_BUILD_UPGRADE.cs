@@ -1,8 +1,5 @@
 using System;
 using PBBase;
-using Google.ProtocolBuffers;
-using Google.ProtocolBuffers.Collections;
-using Google.ProtocolBuffers.Descriptors;
 namespace PackFacebook {
     public class B2C_FACEBOOK_BUILD_UPGRADE : IPBData {
         private static CPBMessageInfo gs_PBMsgInfo;

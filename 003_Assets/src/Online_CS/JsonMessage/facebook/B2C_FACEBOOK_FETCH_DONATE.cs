@@ -1,7 +1,4 @@
 using PBBase;
-using Google.ProtocolBuffers;
-using Google.ProtocolBuffers.Collections;
-using Google.ProtocolBuffers.Descriptors;
 namespace PackFacebook {
     public class B2C_FACEBOOK_FETCH_DONATE : IPBData {
         private static CPBMessageInfo gs_PBMsgInfo;

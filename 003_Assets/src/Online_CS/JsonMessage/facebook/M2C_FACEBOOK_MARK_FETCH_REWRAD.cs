@@ -1,7 +1,4 @@
 using PBBase;
-using Google.ProtocolBuffers;
-using Google.ProtocolBuffers.Collections;
-using Google.ProtocolBuffers.Descriptors;
 namespace PackFacebook {
     public class M2C_FACEBOOK_MARK_FETCH_REWRAD : IPBData {
         private static CPBMessageInfo gs_PBMsgInfo;

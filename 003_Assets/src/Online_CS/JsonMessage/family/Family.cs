@@ -1,8 +1,5 @@
 using System;
 using PBBase;
-using Google.ProtocolBuffers;
-using Google.ProtocolBuffers.Collections;
-using Google.ProtocolBuffers.Descriptors;
 namespace PackFamily {
     public class family_base : IPBData {
         private static CPBMessageInfo gs_PBMsgInfo;

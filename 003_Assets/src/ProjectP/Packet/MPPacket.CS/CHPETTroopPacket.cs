@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using PBBase;
-using PackHero;
-using PackChallengeAward;
 
 
 //

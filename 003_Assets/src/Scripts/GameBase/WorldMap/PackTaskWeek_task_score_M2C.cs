@@ -1,6 +1,5 @@
 using System.Collections.Generic; 
 using ProtoBuf; 
-using Nuclear; 
 using System.Collections.Generic; 
 using PBBase; 
 

@@ -1,5 +1,4 @@
 using ProtoBuf; 
-using Nuclear; 
 using PBBase; 
 
 namespace PackTeam

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using PBBase;
-using PBMatch;
-using PBMatch.Base;
 using System.ComponentModel.Design;
 
 namespace PackFriend

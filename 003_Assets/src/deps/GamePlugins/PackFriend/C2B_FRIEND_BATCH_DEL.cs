@@ -1,6 +1,4 @@
 using PBBase;
-using PBMatch;
-using PBMatch.Base;
 using System.ComponentModel.Design;
 
 namespace PackFriend

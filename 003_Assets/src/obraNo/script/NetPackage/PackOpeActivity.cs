@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using PBBase;
-using GBMath;
 using UnityEngine;
-using SelsaRio.Utilities;
 namespace PackOpeActivity
 {
     public class B2C_OPE_ACTIVITY_GOLD_EGG_TOP_MY_TOTAL_SCORE : IPBData

@@ -1,6 +1,5 @@
 using System;
 using PBBase;
-using PBBase_CSharp;
 namespace PackTianmo
 {
 	public class PKM2C_TIANMO_INFO_UPDATE : PBBase.IPBData

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using PBBase;
-using PBBase_CSharp;
 namespace PackTianmo
 {
 	public class PKM2C_TIANMO_SCORES_UPDATE : PBBase.IPBData

@@ -1,6 +1,5 @@
 using System;
 using PBBase;
-using PBBase_CSharp;
 namespace PackTianmo
 {
 	public class TeamScore : PBBase.IPBData

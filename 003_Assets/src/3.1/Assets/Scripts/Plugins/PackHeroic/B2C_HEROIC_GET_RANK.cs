@@ -1,11 +1,9 @@
 namespace PackHeroic
 {
 using System.Collections.Generic;
-using ProtoTypes;
 
 // PBBase
 using PBBase;
-using PBMessage;
 
 public class B2C_HEROIC_GET_RANK : PBBase.IPBData
 {

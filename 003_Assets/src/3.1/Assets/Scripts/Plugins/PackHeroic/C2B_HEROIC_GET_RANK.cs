@@ -1,10 +1,8 @@
 namespace PackHeroic
 {
-using ProtoTypes;
 
 // PBBase
 using PBBase;
-using PBMessage;
 
 public class C2B_HEROIC_GET_RANK : PBBase.IPBData
 {

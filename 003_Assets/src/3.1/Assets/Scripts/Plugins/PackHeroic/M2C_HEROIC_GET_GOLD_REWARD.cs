@@ -1,10 +1,8 @@
 namespace PackHeroic
 {
-using ProtoTypes;
 
 // PBBase
 using PBBase;
-using PBMessage;
 
 public class M2C_HEROIC_GET_GOLD_REWARD : PBBase.IPBData
 {

@@ -1,10 +1,8 @@
 namespace PackHeroWay
 {
-using ProtoTypes;
 
 // PBBase
 using PBBase;
-using PBMessage;
 
 public class team_base_info : PBBase.IPBData
 {

@@ -3,7 +3,6 @@ namespace PackSlave
     using System;
     using System.Collections.Generic;
     using PBBase;
-    using PBMsg;
     
     public class GangMemberData : PBBase.IPBData
     {

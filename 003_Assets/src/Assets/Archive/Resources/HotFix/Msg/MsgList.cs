@@ -2,7 +2,6 @@ namespace PackSlave
 {
     using System;
     using PBBase;
-    using PBMsg;
     
     public class MsgList : PBBase.IPBData
     {

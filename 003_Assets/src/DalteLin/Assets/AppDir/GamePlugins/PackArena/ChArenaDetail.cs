@@ -1,15 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using RSG;
 using UnityEngine;
-using PathologicalGames;
 using PBBase;
 using PackCharacter;
-using PackPlayer;
-using PackBattle;
-using PackLogin;
-using PackBag;
 
 
 namespace PackArena
