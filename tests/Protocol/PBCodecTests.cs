@@ -1,0 +1,115 @@
+using System.Collections;
+using System.Collections.Generic;
+using PBBase;
+using Xunit;
+
+namespace Tests.Protocol
+{
+    // The game's own PB codec (PBEncode.CPBEncode / PBDecode.CPBDecode) on the game's message classes.
+    public class PBCodecTests
+    {
+        static byte[] Encode(CPBMessageInfo info, IPBData msg, out string err)
+        {
+            string txt = "";
+            err = "";
+            BinByteBufWriter bw = new BinByteBufWriter();
+            if (!new PBEncode.CPBEncode().Encode(info, msg, ref err, ref txt, bw))
+                return null;
+            return bw.GetBuffer()[..bw.GetLength()];
+        }
+
+        static object Decode(CPBMessageInfo info, byte[] data, out string err)
+        {
+            string txt = "";
+            err = "";
+            int pos = 0;
+            return new PBDecode.CPBDecode().Decode(info, ref pos, ref err, ref txt, data, data.Length);
+        }
+
+        [Fact]
+        public void ScalarsAndStringsRoundTrip()
+        {
+            var msg = new PackAoi.M2C_SCENE_OBJ_APPEAR_DATA_UPDATE();
+            msg.aoi_id = -123456;
+            msg.aoi_type = 7;
+            msg.appear_ver = 3;
+            msg.max_hp = 9876543210L;
+            msg.qihun_wuqi = 4000000000u;
+            msg.killer_nick = "风清扬";
+
+            byte[] data = Encode(PackAoi.M2C_SCENE_OBJ_APPEAR_DATA_UPDATE.GetPBMsgInfo(), msg, out string err);
+            Assert.True(data != null, err);
+            var back = (PackAoi.M2C_SCENE_OBJ_APPEAR_DATA_UPDATE)Decode(PackAoi.M2C_SCENE_OBJ_APPEAR_DATA_UPDATE.GetPBMsgInfo(), data, out err);
+            Assert.True(back != null, err);
+
+            Assert.Equal(-123456, back.aoi_id);
+            Assert.Equal((byte)7, back.aoi_type);
+            Assert.Equal(3, back.appear_ver);
+            Assert.Equal(9876543210L, back.max_hp);
+            Assert.Equal(4000000000u, back.qihun_wuqi);
+            Assert.Equal("风清扬", back.killer_nick);
+            Assert.Null(back.ride_horse_id);
+        }
+
+        [Fact]
+        public void ListOfNestedMessagesRoundTrips()
+        {
+            var msg = new PackBWExchange.M2C_BW_EXCHANGE_GET_INFO();
+            msg.ref_time = 1700000000;
+            msg.items = new List<PackBWExchange.BWExchangeItem>();
+            for (int i = 1; i <= 3; i++)
+            {
+                var item = new PackBWExchange.BWExchangeItem();
+                item.id = i;
+                item.money_type = 2;
+                item.money_num = i * 100;
+                item.is_exh = i % 2;
+                msg.items.Add(item);
+            }
+
+            byte[] data = Encode(PackBWExchange.M2C_BW_EXCHANGE_GET_INFO.GetPBMsgInfo(), msg, out string err);
+            Assert.True(data != null, err);
+            var back = (PackBWExchange.M2C_BW_EXCHANGE_GET_INFO)Decode(PackBWExchange.M2C_BW_EXCHANGE_GET_INFO.GetPBMsgInfo(), data, out err);
+            Assert.True(back != null, err);
+
+            Assert.Equal(1700000000, back.ref_time);
+            Assert.Equal(3, back.items.Count);
+            Assert.Equal(3, back.items[2].id);
+            Assert.Equal(300, back.items[2].money_num);
+            Assert.Equal(0, back.items[1].is_exh);
+            Assert.Null(back.items[0].need_eid);
+        }
+
+        // Field names come from the obfuscator's string table; the int hash keeps int keys and values.
+        [Fact]
+        public void IntHashRoundTrips()
+        {
+            var msg = new PackActivationCode.ActivationCodeBatch();
+            msg.activation_code_sort_id = 5;
+            msg.activation_prefix = "VIP";
+            msg.reward_equip_nums = new Hashtable { { 1001, 2 }, { 1002, 50 } };
+
+            byte[] data = Encode(PackActivationCode.ActivationCodeBatch.GetPBMsgInfo(), msg, out string err);
+            Assert.True(data != null, err);
+            var back = (PackActivationCode.ActivationCodeBatch)Decode(PackActivationCode.ActivationCodeBatch.GetPBMsgInfo(), data, out err);
+            Assert.True(back != null, err);
+
+            Assert.Equal("VIP", back.activation_prefix);
+            Assert.Equal(2, back.reward_equip_nums.Count);
+            Assert.Equal(50, back.reward_equip_nums[1002]);
+        }
+
+        [Fact]
+        public void MissingRequiredFieldIsReported()
+        {
+            var msg = new PackActivationCode.ActivationCodeBatch();
+            msg.activation_code_sort_id = 5;
+            Assert.Null(Encode(PackActivationCode.ActivationCodeBatch.GetPBMsgInfo(), msg, out string err));
+            Assert.Equal("message ActivationCodeBatch field activation_prefix has no value", err);
+
+            // no field at all: max field id 0 and one empty flag byte
+            Assert.Null(Decode(PackAoi.M2C_SCENE_OBJ_APPEAR_DATA_UPDATE.GetPBMsgInfo(), new byte[] { 0, 0 }, out err));
+            Assert.Contains("缺少必须字段", err);
+        }
+    }
+}
