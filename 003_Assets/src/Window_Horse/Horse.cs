@@ -24,19 +24,19 @@ namespace PackHorse
             gs_PBMsgInfo = new CPBMessageInfo();
             gs_PBMsgInfo.strPkgName = PackHorse.Properties.Resources.HorseString_0;//"PackHorse";
             gs_PBMsgInfo.strMsgName = PackHorse.Properties.Resources.HorseString_1;//"M2C_CH_HORSE_XUNHUA";
-            pfi = new CPBFieldInfo(1, (int)ePBCodeType.PBCODE_VARINT, false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
+            pfi = new CPBFieldInfo(1, "horse_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pfi);
 
-            pfi = new CPBFieldInfo(2, (int)ePBCodeType.PBCODE_VARINT, false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
+            pfi = new CPBFieldInfo(2, "sort_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pfi);
 
-            pfi = new CPBFieldInfo(3, (int)ePBCodeType.PBCODE_VARINT, false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
+            pfi = new CPBFieldInfo(3, "baoji_multi", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pfi);
 
-            pfi = new CPBFieldInfo(4, (int)ePBCodeType.PBCODE_VARINT, false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
+            pfi = new CPBFieldInfo(4, "add_exp", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pfi);
 
-            pfi = new CPBFieldInfo(5, (int)ePBCodeType.PBCODE_VARINT, false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
+            pfi = new CPBFieldInfo(5, "xunhua_times", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
             gs_PBMsgInfo.AddFldInfo(pfi);
 
             gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_HORSE_XUNHUA);
@@ -96,7 +96,7 @@ namespace PackHorse
             gs_PBMsgInfo = new CPBMessageInfo();
             gs_PBMsgInfo.strPkgName = PackHorse.Properties.Resources.HorseString_0;//"PackHorse";
             gs_PBMsgInfo.strMsgName = PackHorse.Properties.Resources.HorseString_2;//"C2M_CH_HORSE_XUNHUA_RONGHUI";
-            pfi = new CPBFieldInfo(1, (int)ePBCodeType.PBCODE_VARINT, false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
+            pfi = new CPBFieldInfo(1, "horse_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pfi);
 
             gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CH_HORSE_XUNHUA_RONGHUI);
@@ -132,7 +132,7 @@ namespace PackHorse
             gs_PBMsgInfo = new CPBMessageInfo();
             gs_PBMsgInfo.strPkgName = PackHorse.Properties.Resources.HorseString_0;//"PackHorse";
             gs_PBMsgInfo.strMsgName = PackHorse.Properties.Resources.HorseString_3;//"M2C_CH_HORSE_XUNHUA_RONGHUI";
-            pfi = new CPBFieldInfo(1, (int)ePBCodeType.PBCODE_VARINT, false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
+            pfi = new CPBFieldInfo(1, "horse_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pfi);
 
             gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_HORSE_XUNHUA_RONGHUI);
@@ -169,10 +169,10 @@ namespace PackHorse
             gs_PBMsgInfo = new CPBMessageInfo();
             gs_PBMsgInfo.strPkgName = PackHorse.Properties.Resources.HorseString_0;//"PackHorse";
             gs_PBMsgInfo.strMsgName = PackHorse.Properties.Resources.HorseString_4;//"C2M_CH_HORSE_SCORETOP_EAT";
-            pfi = new CPBFieldInfo(1, (int)ePBCodeType.PBCODE_VARINT, false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
+            pfi = new CPBFieldInfo(1, "lanmei_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pfi);
 
-            pfi = new CPBFieldInfo(2, (int)ePBCodeType.PBCODE_VARINT, false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
+            pfi = new CPBFieldInfo(2, "jinhuagu_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pfi);
 
             gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CH_HORSE_SCORETOP_EAT);
@@ -215,10 +215,10 @@ namespace PackHorse
             gs_PBMsgInfo = new CPBMessageInfo();
             gs_PBMsgInfo.strPkgName = PackHorse.Properties.Resources.HorseString_0;//"PackHorse";
             gs_PBMsgInfo.strMsgName = PackHorse.Properties.Resources.HorseString_5;//"M2C_CH_HORSE_SCORETOP_EAT";
-            pfi = new CPBFieldInfo(1, (int)ePBCodeType.PBCODE_VARINT, false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
+            pfi = new CPBFieldInfo(1, "lanmei_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pfi);
 
-            pfi = new CPBFieldInfo(2, (int)ePBCodeType.PBCODE_VARINT, false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
+            pfi = new CPBFieldInfo(2, "jinhuagu_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             gs_PBMsgInfo.AddFldInfo(pfi);
 
             gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_HORSE_SCORETOP_EAT);
