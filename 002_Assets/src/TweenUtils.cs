@@ -543,7 +543,7 @@ public static class TweenUtils
         return useRealTime ? Time.realtimeSinceStartup : Time.time;
     }
 
-    public static float GetRate(float time_start, bool useRealTime, float duration, easing.EaseFunc func)
+    public static float GetRate(float time_start, bool useRealTime, float duration, easing.EaseFunc func = null)
     {
         float t = GetTimeNow(useRealTime) - time_start;
         float rate = Mathf.Clamp01(t / duration);
@@ -591,7 +591,7 @@ public static class TweenUtils
             }
             else
             {
-                target.position = mygui2.UIManager.HidePos;
+                target.position = mygui2.UIChain.HidePos;
             }
 
             yield return null;

@@ -1,4 +1,3 @@
-using baseio;
 using mygui2;
 using resource;
 using scenario;
@@ -67,7 +66,7 @@ public static class BaseApp
 
         SoundManager.Init();
 
-        UIManager.Init();
+        UIChain.Init();
         UISoundHelper.Init();
         InitSkin();
 
@@ -273,7 +272,7 @@ public static class BaseApp
             Log.LogInfo("BaseApp.OnPressBack, auto_hide_ui");
 
             // 显示或隐藏ui
-            UIManager.HideUI = !UIManager.HideUI;
+            UIChain.HideUI = !UIChain.HideUI;
         }
         else
         {
@@ -288,7 +287,7 @@ public static class BaseApp
             if (!info.used)
             {
                 // 如果有全屏的面板，则隐藏它
-                if (UIManager.OnPressBack())
+                if (UIChain.OnPressBack())
                 {
                     Log.LogInfo("BaseApp.OnPressBack, ui");
                     info.used = true;
@@ -371,7 +370,7 @@ public static class BaseApp
 
         GC.Collect();
 
-        if (!UIManager.HideScene)
+        if (!UIChain.HideScene)
             ItemCache.instance.ClearByMoveScene();
 
         var op = Resources.UnloadUnusedAssets();

@@ -1,9 +1,7 @@
 using System;
-using App.Data;
 using UnityEngine;
 using UnityEngine.UI;
 using mygui2;
-using policy;
 
 public class BaseMessagePanel : MyPanel2
 {
