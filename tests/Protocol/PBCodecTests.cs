@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using PBBase;
 using Xunit;
+using Assert = Xunit.Assert;
 
 namespace Tests.Protocol
 {
@@ -110,6 +111,31 @@ namespace Tests.Protocol
             // no field at all: max field id 0 and one empty flag byte
             Assert.Null(Decode(PackAoi.M2C_SCENE_OBJ_APPEAR_DATA_UPDATE.GetPBMsgInfo(), new byte[] { 0, 0 }, out err));
             Assert.Contains("缺少必须字段", err);
+        }
+
+        // A server message decoded by its opcode reaches the handler registered for it, the way a
+        // Model's OnAppInit registers (ModuleBase/Model of GameBase do not build yet, so OpcodeMap directly).
+        [Fact]
+        public void OpcodeMapDispatchesDecodedMessageToRegisteredHandler()
+        {
+            PackBWExchange.M2C_BW_EXCHANGE_GET_INFO got = null;
+            OpcodeMap.AddCallback(OpCodes_S2C.M2C_BW_EXCHANGE_GET_INFO, obj => got = obj as PackBWExchange.M2C_BW_EXCHANGE_GET_INFO,
+                typeof(PackBWExchange.M2C_BW_EXCHANGE_GET_INFO));
+
+            var msg = new PackBWExchange.M2C_BW_EXCHANGE_GET_INFO();
+            msg.ref_time = 42;
+            msg.items = new List<PackBWExchange.BWExchangeItem>();
+            byte[] data = Encode(PackBWExchange.M2C_BW_EXCHANGE_GET_INFO.GetPBMsgInfo(), msg, out string err);
+
+            string txt = "";
+            int pos = 0;
+            int opcode = (int)OpCodes_S2C.M2C_BW_EXCHANGE_GET_INFO;
+            object decoded = new PBDecode.CPBDecode().Decode(opcode, ref pos, ref err, ref txt, data, data.Length);
+            Assert.True(decoded != null, err);
+
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+            Assert.Equal(42, got.ref_time);
+            Assert.False(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_BW_EXCHANGE_GET_INFO + 100000, decoded));
         }
     }
 }
