@@ -2,10 +2,11 @@ using System.Collections;
 using System.Collections.Generic;
 using PBBase;
 using Xunit;
-using Assert = Xunit.Assert;
 
 namespace Tests.Protocol
 {
+    using Assert = Xunit.Assert;
+
     // The game's own PB codec (PBEncode.CPBEncode / PBDecode.CPBDecode) on the game's message classes.
     public class PBCodecTests
     {

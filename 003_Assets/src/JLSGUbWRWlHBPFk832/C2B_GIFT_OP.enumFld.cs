@@ -1,0 +1,14 @@
+namespace PackGift
+{
+	public partial class C2B_GIFT_OP
+	{
+		// 字段编号 (按字段声明的顺序)
+		public enum enumFld
+		{
+			gift_id = 1,
+			sort_id = 2,
+			op_type = 3,
+			process_index = 4,
+		}
+	}
+}
