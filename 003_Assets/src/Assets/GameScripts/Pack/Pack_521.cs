@@ -25,7 +25,7 @@ public static CPBMessageInfo GetPBMsgInfo()
         gs_PBMsgInfo.tpCreateMsg = typeof(ScoreRankItem);
         CPBFieldInfo pbFldInfo;
         // 可选字段: string name
-        pbFldInfo = new CPBFieldInfo(1, "name",  false, false, default(string),  typeof(string),  20,  false, false);
+        pbFldInfo = new CPBFieldInfo(1, "name",  false, false, null,  typeof(string),  20,  false, false);
         gs_PBMsgInfo.AddFldInfo(pbFldInfo);
         // 可选字段: int32 rank
         pbFldInfo = new CPBFieldInfo(2, "rank",  false, false, null,  typeof(int),  12,  false, false);

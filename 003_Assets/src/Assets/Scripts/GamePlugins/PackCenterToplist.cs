@@ -6,7 +6,7 @@ namespace PackCenterToplist
     public class B2C_TOPLIST_CENTER_FC_TOP_ONE_CHARACTER_APPEAR : IPBData
     {
         private static CPBMessageInfo gs_PBMsgInfo;
-        private PackCharacter.CenterCharacterAppear _appear;
+        private PackCenterToplist.CenterCharacterAppear _appear;
         private bool? _is_default;
         private bool? _is_open;
 
@@ -22,7 +22,7 @@ namespace PackCenterToplist
                 gs_PBMsgInfo.strPkgName = "PackCenterToplist";
                 gs_PBMsgInfo.strMsgName = "B2C_TOPLIST_CENTER_FC_TOP_ONE_CHARACTER_APPEAR";
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_TOPLIST_CENTER_FC_TOP_ONE_CHARACTER_APPEAR);
-                CPBFieldInfo fldInfo = new CPBFieldInfo(1, "appear", false, false, PackCharacter.CenterCharacterAppear.GetPBMsgInfo(), typeof(PackCharacter.CenterCharacterAppear), 21, false, false);
+                CPBFieldInfo fldInfo = new CPBFieldInfo(1, "appear", false, false, PackCenterToplist.CenterCharacterAppear.GetPBMsgInfo(), typeof(PackCenterToplist.CenterCharacterAppear), 21, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
                 fldInfo = new CPBFieldInfo(2, "is_default", false, true, null, typeof(bool), 17, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
@@ -33,7 +33,7 @@ namespace PackCenterToplist
             return gs_PBMsgInfo;
         }
 
-        public PackCharacter.CenterCharacterAppear appear
+        public PackCenterToplist.CenterCharacterAppear appear
         {
             get
             {

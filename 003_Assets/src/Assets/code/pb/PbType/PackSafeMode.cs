@@ -14,7 +14,7 @@ namespace PackSafeMode
         		M2C_SAFE_MODE_INFO_UPDATE.gs_PBMsgInfo.strMsgName = "M2C_SAFE_MODE_INFO_UPDATE";
         		M2C_SAFE_MODE_INFO_UPDATE.gs_PBMsgInfo.strPkgName = "PackSafeMode";
         		global::PBBase.CPBFieldInfo fldInfo;
-        		fldInfo = new global::PBBase.CPBFieldInfo(1, "safe_mode_info", false, false, global::SafeModeInfo.GetPBMsgInfo(), typeof(global::SafeModeInfo), 21, false, false);
+        		fldInfo = new global::PBBase.CPBFieldInfo(1, "safe_mode_info", false, false, global::PackSafeMode.SafeModeInfo.GetPBMsgInfo(), typeof(global::PackSafeMode.SafeModeInfo), 21, false, false);
         		M2C_SAFE_MODE_INFO_UPDATE.gs_PBMsgInfo.AddFldInfo(fldInfo);
         		fldInfo = new global::PBBase.CPBFieldInfo(2, "redname_restore_ltime", false, true, null, typeof(int), 12, false, false);
         		M2C_SAFE_MODE_INFO_UPDATE.gs_PBMsgInfo.AddFldInfo(fldInfo);
@@ -27,8 +27,8 @@ namespace PackSafeMode
         {
         	return;
         }
-        private global::SafeModeInfo _safe_mode_info;
-        public global::SafeModeInfo safe_mode_info { get { return _safe_mode_info; } set { _safe_mode_info = value; } }
+        private global::PackSafeMode.SafeModeInfo _safe_mode_info;
+        public global::PackSafeMode.SafeModeInfo safe_mode_info { get { return _safe_mode_info; } set { _safe_mode_info = value; } }
         private global::System.Nullable<int> _redname_restore_ltime;
         public global::System.Nullable<int> redname_restore_ltime { get { return _redname_restore_ltime; } set { _redname_restore_ltime = value; } }
     }
@@ -48,7 +48,7 @@ namespace PackSafeMode
         		global::PBBase.CPBFieldInfo fldInfo;
         		fldInfo = new global::PBBase.CPBFieldInfo(1, "gcid", false, false, null, typeof(long), 13, false, false);
         		M2PKB_SAFE_MODE_SYNC.gs_PBMsgInfo.AddFldInfo(fldInfo);
-        		fldInfo = new global::PBBase.CPBFieldInfo(2, "safe_mode_info", false, false, global::SafeModeInfo.GetPBMsgInfo(), typeof(global::SafeModeInfo), 21, false, false);
+        		fldInfo = new global::PBBase.CPBFieldInfo(2, "safe_mode_info", false, false, global::PackSafeMode.SafeModeInfo.GetPBMsgInfo(), typeof(global::PackSafeMode.SafeModeInfo), 21, false, false);
         		M2PKB_SAFE_MODE_SYNC.gs_PBMsgInfo.AddFldInfo(fldInfo);
         		M2PKB_SAFE_MODE_SYNC.gs_PBMsgInfo.AddFldInfoFinished();
         		M2PKB_SAFE_MODE_SYNC.gs_PBMsgInfo.tpCreateMsg = typeof(global::PackSafeMode.M2PKB_SAFE_MODE_SYNC);
@@ -61,8 +61,8 @@ namespace PackSafeMode
         }
         private global::System.Nullable<long> _gcid;
         public long gcid { get { return _gcid.Value; } set { _gcid = value; } }
-        private global::SafeModeInfo _safe_mode_info;
-        public global::SafeModeInfo safe_mode_info { get { return _safe_mode_info; } set { _safe_mode_info = value; } }
+        private global::PackSafeMode.SafeModeInfo _safe_mode_info;
+        public global::PackSafeMode.SafeModeInfo safe_mode_info { get { return _safe_mode_info; } set { _safe_mode_info = value; } }
     }
 }
 namespace PackSafeMode
