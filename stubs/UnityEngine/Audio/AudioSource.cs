@@ -27,6 +27,8 @@ namespace UnityEngine
             }
         }
 
+        // the samples being played: silence, nothing plays here
+        public void GetOutputData(float[] samples, int channel) { if (samples != null) System.Array.Clear(samples, 0, samples.Length); }
         public void Play() { m_started = Time.time; m_paused = false; }
         public void Play(ulong delay) { Play(); }
         public void Stop() { m_started = -1f; m_paused = false; }

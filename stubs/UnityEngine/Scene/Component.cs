@@ -41,6 +41,7 @@ namespace UnityEngine
         public Renderer renderer { get { return m_game_object.renderer; } }
         public Collider collider { get { return m_game_object.collider; } }
         public Camera camera { get { return m_game_object.camera; } }
+        public AudioSource audio { get { return m_game_object.audio; } }
 
         public void SendMessage(string methodName) { m_game_object.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { m_game_object.SendMessage(methodName, value); }
