@@ -23,7 +23,7 @@ namespace UnityEngine
             else StandInRelease(KeyCode.Mouse0 + button);
         }
         // forgets the one-frame Down/Up flags; the player loop calls it after each frame
-        public static void StandInEndFrame()
+        internal static void StandInEndFrame()
         {
             s_down.Clear();
             s_up.Clear();
