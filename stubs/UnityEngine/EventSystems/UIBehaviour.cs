@@ -13,7 +13,12 @@ namespace UnityEngine.EventSystems
 
         protected UIBehaviour() { }
 
-        protected virtual void Awake() { }
+        // every UI object carries a UIState (this game's UI relies on finding one)
+        protected virtual void Awake()
+        {
+            if (!(this is UIState) && gameObject != null && GetComponent<UIState>() == null)
+                gameObject.AddComponent<UIState>();
+        }
         protected virtual void OnEnable() { }
         protected virtual void Start() { }
         protected virtual void Update() { }
