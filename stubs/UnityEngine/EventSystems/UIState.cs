@@ -27,8 +27,9 @@ namespace UnityEngine.EventSystems
         FreePos,   // keeps the position it has: layout groups leave it where it is
     }
 
+    // also sizes its own object to its content along the axes useContentSize names
     [DisallowMultipleComponent]
-    public class UIState : UIBehaviour
+    public class UIState : UIBehaviour, ILayoutSelfController
     {
         public object data;
         public object tips;
@@ -110,6 +111,28 @@ namespace UnityEngine.EventSystems
             }
             return m_ChildrenLayout;
         }
+
+        // size of the content along axis: the graphic's best size, else what its layout elements prefer
+        public float GetContentSize(int axis)
+        {
+            var g = GetComponent<Graphic>();
+            if (g != null)
+            {
+                float b = g.GetBestSize(axis);
+                if (b >= 0) return b;
+            }
+            return LayoutUtility.GetContentPreferredSize(rectTransform, axis);
+        }
+
+        private void FitAxis(int axis)
+        {
+            var flag = axis == 0 ? UseContentSize.Width : UseContentSize.Height;
+            if ((useContentSize & flag) == 0 || rectTransform == null) return;
+            rectTransform.SetSizeWithCurrentAnchors(axis == 0 ? RectTransform.Axis.Horizontal : RectTransform.Axis.Vertical, GetContentSize(axis));
+        }
+
+        public void SetLayoutHorizontal() { FitAxis(0); }
+        public void SetLayoutVertical() { FitAxis(1); }
 
         public void RebuildSelfLayout(bool immediate)
         {

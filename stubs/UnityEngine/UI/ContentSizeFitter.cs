@@ -22,7 +22,7 @@ namespace UnityEngine.UI
         {
             FitMode fitting = (axis == 0 ? horizontalFit : verticalFit);
             if (fitting == FitMode.Unconstrained) return;
-            float size = fitting == FitMode.MinSize ? LayoutUtility.GetMinSize(rectTransform, axis) : LayoutUtility.GetPreferredSize(rectTransform, axis);
+            float size = fitting == FitMode.MinSize ? LayoutUtility.GetMinSize(rectTransform, axis) : LayoutUtility.GetContentPreferredSize(rectTransform, axis);
             rectTransform.SetSizeWithCurrentAnchors((RectTransform.Axis)axis, size);
         }
 

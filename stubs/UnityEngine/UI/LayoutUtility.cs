@@ -10,6 +10,14 @@ namespace UnityEngine.UI
         public static float GetPreferredSize(RectTransform rect, int axis) { return axis == 0 ? GetPreferredWidth(rect) : GetPreferredHeight(rect); }
         public static float GetFlexibleSize(RectTransform rect, int axis) { return axis == 0 ? GetFlexibleWidth(rect) : GetFlexibleHeight(rect); }
 
+        // the preferred size its layout elements state (a ContentSizeFitter sizes its own object by this)
+        public static float GetContentPreferredSize(RectTransform rect, int axis)
+        {
+            return axis == 0
+                ? Mathf.Max(GetLayoutProperty(rect, e => e.minWidth, 0), GetLayoutProperty(rect, e => e.preferredWidth, 0))
+                : Mathf.Max(GetLayoutProperty(rect, e => e.minHeight, 0), GetLayoutProperty(rect, e => e.preferredHeight, 0));
+        }
+
         public static float GetMinWidth(RectTransform rect) { return GetLayoutProperty(rect, e => e.minWidth, 0); }
         public static float GetMinHeight(RectTransform rect) { return GetLayoutProperty(rect, e => e.minHeight, 0); }
         public static float GetFlexibleWidth(RectTransform rect) { return GetLayoutProperty(rect, e => e.flexibleWidth, 0); }
@@ -35,7 +43,9 @@ namespace UnityEngine.UI
             var flag = axis == 0 ? UseContentSize.Width : UseContentSize.Height;
             bool explicitElement = source is LayoutElement || source is LayoutGroup;
             bool useContent = st != null && (st.useContentSize & flag) != 0;
-            if (source != null && (explicitElement || useContent))
+            if (useContent)
+                return st.GetContentSize(axis);
+            if (source != null && explicitElement)
                 return v;
             return axis == 0 ? rect.rect.width : rect.rect.height;
         }
