@@ -265,6 +265,18 @@ namespace GameServer
 
         // ---- game-server login ----
 
+        /// <summary>A text of the language table the client gets (data/base_lang.txt), so refusals read as the game's own messages.</summary>
+        public string LangText(string key)
+        {
+            foreach (string line in File.ReadAllLines(Path.Combine(_data_dir, "base_lang.txt")))
+            {
+                int eq = line.IndexOf('=');
+                if (eq > 0 && line.Substring(0, eq).Trim() == key)
+                    return line.Substring(eq + 1);
+            }
+            return key;
+        }
+
         static NameValueCollection ReadForm(HttpListenerRequest req)
         {
             string body = "";
@@ -284,7 +296,7 @@ namespace GameServer
             Log("login, account:" + account + ", server_id:" + server_id);
 
             if (account.Length == 0)
-                return Utf8("{\"err_id\":1,\"err_msg\":\"account is empty\"}");
+                return Utf8("{\"err_id\":1,\"err_msg\":" + Json(LangText("login_usercode_empty")) + "}");
             var server = FindServer(server_id);
             if (server == null)
                 return Utf8("{\"err_id\":2,\"err_msg\":" + Json("no such server: " + server_id) + "}");

@@ -194,7 +194,7 @@ namespace Tests.GameBase
         }
 
         [Fact]
-        public void EmptyAccountIsRefusedByTheGameServer()
+        public void EmptyAccountIsRefusedWithTheLoginMessage()
         {
             Assert.True(StartToEnterPanel(), "status:" + App.BigLoadingMessage + "\n" + _server_log);
             object model = LoginModel();
@@ -204,7 +204,7 @@ namespace Tests.GameBase
 
             Assert.True(Pump(() => _server_log.ToString().Contains("POST /login.php")), _server_log.ToString());
             object panel = Get(Static("BaseMM", "big_loading"), "_panel");
-            Assert.True(Pump(() => (string)Get(panel, "_tip1") == "account is empty"), "tip:" + Get(panel, "_tip1"));
+            Assert.True(Pump(() => (string)Get(panel, "_tip1") == "Please enter your account"), "tip:" + Get(panel, "_tip1"));
             Assert.Null(Get(Get(Static("BaseMM", "base_loader"), "model"), "server_proxy"));
             Assert.DoesNotContain("GamePlugins.gz", _server_log.ToString());
         }
