@@ -148,6 +148,7 @@ namespace UnityEngine.UI
 
         protected virtual void InstantClearState()
         {
+            m_PressData = null;
             isPointerInside = false;
             isPointerDown = false;
             hasSelection = false;
@@ -202,6 +203,12 @@ namespace UnityEngine.UI
                 : isPointerInside || hasSelection ? SelectionState.Highlighted : SelectionState.Normal, false);
         }
 
+        // this game's press events: "Down" on press, "Repeat" while held, "Up" on release
+        public const float REPEAT_DELAY = 0.5f;
+        public const float REPEAT_INTERVAL = 0.1f;
+        private float m_NextRepeat;
+        private PointerEventData m_PressData;
+
         public virtual void OnPointerDown(PointerEventData eventData)
         {
             if (eventData.button != PointerEventData.InputButton.Left) return;
@@ -209,6 +216,12 @@ namespace UnityEngine.UI
                 EventSystem.current.SetSelectedGameObject(gameObject, eventData);
             isPointerDown = true;
             EvaluateAndTransitionToSelectionState();
+            if (IsActive() && IsInteractable())
+            {
+                m_PressData = eventData;
+                m_NextRepeat = Time.unscaledTime + REPEAT_DELAY;
+                FireBroadcastEvent("Down", new UIEventData(this, eventData));
+            }
         }
 
         public virtual void OnPointerUp(PointerEventData eventData)
@@ -216,6 +229,23 @@ namespace UnityEngine.UI
             if (eventData.button != PointerEventData.InputButton.Left) return;
             isPointerDown = false;
             EvaluateAndTransitionToSelectionState();
+            if (m_PressData != null)
+            {
+                m_PressData = null;
+                FireBroadcastEvent("Up", new UIEventData(this, eventData));
+            }
+        }
+
+        protected override void Update()
+        {
+            base.Update();
+            if (m_PressData == null || !isPointerDown) return;
+            if (!IsActive() || !IsInteractable()) { m_PressData = null; return; }
+            if (Time.unscaledTime >= m_NextRepeat)
+            {
+                m_NextRepeat = Time.unscaledTime + REPEAT_INTERVAL;
+                FireBroadcastEvent("Repeat", new UIEventData(this, m_PressData));
+            }
         }
 
         public virtual void OnPointerEnter(PointerEventData eventData) { isPointerInside = true; EvaluateAndTransitionToSelectionState(); }
