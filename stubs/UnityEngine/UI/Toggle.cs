@@ -80,12 +80,15 @@ namespace UnityEngine.UI
         {
             if (m_IsOn == value) return;
             m_IsOn = value;
-            if (m_Group != null && IsActive())
+            if (m_Group != null)
             {
-                if (m_IsOn || (!m_Group.AnyTogglesOn() && !m_Group.allowSwitchOff))
-                {
-                    m_IsOn = true;
+                // the group's other items go off even while this one is hidden (panels select before showing)
+                if (m_IsOn)
                     m_Group.NotifyToggleOn(this);
+                else if (IsActive() && !m_Group.AnyTogglesOn() && !m_Group.allowSwitchOff && !m_Group.allowMultiSelect)
+                {
+                    m_IsOn = true;   // the group must keep a selection: nothing changes
+                    return;
                 }
             }
             PlayEffect(toggleTransition == ToggleTransition.None);
