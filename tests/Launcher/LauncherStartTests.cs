@@ -22,6 +22,8 @@ namespace Tests.Launcher
         {
             string repo = HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             _server = new HttpServer(FreePort(), repo) { LogWriter = _server_log };
+            // the GameBase.dll this test run was built with (beside the tests)
+            _server.GameBaseDllPath = Path.Combine(AppContext.BaseDirectory, "GameBase.dll");
             _server.Start();
 
             // the data folder the start program gives the player: StreamingAssets with the shipped settings,
