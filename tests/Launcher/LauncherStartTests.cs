@@ -39,10 +39,10 @@ namespace Tests.Launcher
 
         public void Dispose()
         {
-            _server.Dispose();
+            // the player goes first, so the loader does not see the server go away
             if (App.main != null)
-                UnityEngine.Object.Destroy(App.main.gameObject);
-            StandInLoop.Frame(0.02f);
+                UnityEngine.Object.DestroyImmediate(App.main.gameObject);
+            _server.Dispose();
             try { Directory.Delete(_dir, true); } catch (Exception) { }
         }
 

@@ -129,6 +129,7 @@ public class App : MonoBehaviour
 
 	void Start()
 	{
+		AppLoader.HideLoadError();
 		LianYunReport.Init();
 		MM.game_loader.StartGame();
 	}
@@ -197,6 +198,12 @@ public class App : MonoBehaviour
 	void OnApplicationPause(bool pause)
 	{
 		Fire(OnApplicationPauseEvent, pause);
+	}
+
+	void OnDestroy()
+	{
+		if (main == this)
+			main = null;
 	}
 
 	void OnApplicationQuit()

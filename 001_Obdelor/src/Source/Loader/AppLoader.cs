@@ -22,6 +22,15 @@ public static class AppLoader
 		_retry = retry;
 	}
 
+	/// <summary>去掉重试按钮, 不重试 (重新启动时)</summary>
+	public static void HideLoadError()
+	{
+		if (_retry == null)
+			return;
+		_retry = null;
+		App.OnGUIEvent2 -= DrawLoadError;
+	}
+
 	public static void Retry()
 	{
 		Action retry = _retry;
