@@ -21,6 +21,19 @@ namespace UnityEngine.UI
     {
         private static Material s_DoubleSided;
 
+        private static Material s_Background;
+
+        // the material of a panel's background drawn from a screenshot (MyPanel2)
+        public static Material backgroundGraphicMaterial
+        {
+            get
+            {
+                if (s_Background == null)
+                    s_Background = new Material(Shader.Find("UI/Background"));
+                return s_Background;
+            }
+        }
+
         // the material that draws both faces of a graphic (DoubleSide)
         public static Material doubleGraphicMaterial
         {
