@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// 本机设置 local_config.txt (ini, 放在 StreamingAssets 或 Application.dataPath 下, 可选):
+/// 本机设置 local_config.txt (ini, 可选; Application.dataPath 下的优先于随包 StreamingAssets 中的):
 ///   domain = 127.0.0.1:18080                  覆盖区域的平台列表域名 (world_config.json 中的 domain)
 ///   res_url = http://127.0.0.1:18080/res/    覆盖平台信息中的资源地址
 ///   use_local_res_url = 1                     不用平台信息中的 config_str, 从 res_url 下载 config.txt
@@ -24,7 +24,7 @@ public static class LocalConfig
 		use_local_res_url = false;
 		values.Clear();
 
-		string text = LocalDataLoader.LoadText(FILE_NAME);
+		string text = LocalDataLoader.LoadSetting(FILE_NAME);
 		if (text == null)
 			return;
 		values = TextParser.ParseIni(text);

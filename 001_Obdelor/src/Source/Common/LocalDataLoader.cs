@@ -3,8 +3,9 @@ using System.Text;
 using UnityEngine;
 
 /// <summary>
-/// 读随包发布的数据/设置文件. 查找顺序:
+/// 读随包发布的数据/设置文件. 数据的查找顺序:
 ///   (use_extern) 可写目录下更新过的副本 -> Application.streamingAssetsPath -> Application.dataPath
+/// 本机设置 (LoadSetting): Application.dataPath -> Application.streamingAssetsPath
 /// </summary>
 public static class LocalDataLoader
 {
@@ -27,6 +28,15 @@ public static class LocalDataLoader
 		string text = ReadFile(Path.Combine(Application.streamingAssetsPath, name));
 		if (text == null)
 			text = ReadFile(Path.Combine(Application.dataPath, name));
+		return text;
+	}
+
+	/// <summary>本机设置: 数据目录下的文件 (本机修改的) 优先于随包的 StreamingAssets 中的</summary>
+	public static string LoadSetting(string name)
+	{
+		string text = ReadFile(Path.Combine(Application.dataPath, name));
+		if (text == null)
+			text = ReadFile(Path.Combine(Application.streamingAssetsPath, name));
 		return text;
 	}
 
