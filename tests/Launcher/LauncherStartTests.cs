@@ -22,6 +22,8 @@ namespace Tests.Launcher
         {
             string repo = HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             _server = new HttpServer(FreePort(), repo) { LogWriter = _server_log };
+            // the GameBase.dll this test run was built with (beside the tests)
+            _server.GameBaseDllPath = Path.Combine(AppContext.BaseDirectory, "GameBase.dll");
             _server.Start();
 
             // the data folder the start program gives the player: StreamingAssets with the shipped settings,
@@ -37,10 +39,10 @@ namespace Tests.Launcher
 
         public void Dispose()
         {
-            _server.Dispose();
+            // the player goes first, so the loader does not see the server go away
             if (App.main != null)
-                UnityEngine.Object.Destroy(App.main.gameObject);
-            StandInLoop.Frame(0.02f);
+                UnityEngine.Object.DestroyImmediate(App.main.gameObject);
+            _server.Dispose();
             try { Directory.Delete(_dir, true); } catch (Exception) { }
         }
 
