@@ -1,11 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Text;
-using Config;
-using Npc;
-using OnlineGame;
-using org.client.tools;
 using PBBase;
-using Utils;
 
 namespace PackGoddessParty
 {
@@ -22,38 +17,38 @@ namespace PackGoddessParty
 			{
 				PBBase.CPBFieldInfo fieldInfo;
 				gs_PBMsgInfo = new CPBMessageInfo();
-				gs_PBMsgInfo.strPkgName = StringEncDecrypt.GetString(103862);
-				gs_PBMsgInfo.strMsgName = StringEncDecrypt.GetString(104020);
+				gs_PBMsgInfo.strPkgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(103862);
+				gs_PBMsgInfo.strMsgName = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(104020);
 				gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_GODDESS_PARTY_MAIN);
-				fieldInfo = new CPBFieldInfo(1, StringEncDecrypt.GetString(17676), false, false, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(1, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17676), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(2, StringEncDecrypt.GetString(18052), false, false, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(2, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18052), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(3, StringEncDecrypt.GetString(20172), false, false, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(3, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(20172), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(4, StringEncDecrypt.GetString(104072), false, false, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(4, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(104072), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(5, StringEncDecrypt.GetString(17526), false, false, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(5, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17526), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(6, StringEncDecrypt.GetString(16142), false, false, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(6, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(16142), false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(7, StringEncDecrypt.GetString(104094), false, true, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(7, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(104094), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(8, StringEncDecrypt.GetString(104134), false, true, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(8, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(104134), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(9, StringEncDecrypt.GetString(104172), false, true, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(9, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(104172), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(10, StringEncDecrypt.GetString(104202), false, true, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(10, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(104202), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(11, StringEncDecrypt.GetString(104232), false, true, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(11, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(104232), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(12, StringEncDecrypt.GetString(104262), false, true, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(12, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(104262), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(13, StringEncDecrypt.GetString(104292), false, true, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(13, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(104292), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(14, StringEncDecrypt.GetString(104338), false, true, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(14, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(104338), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
-				fieldInfo = new CPBFieldInfo(15, StringEncDecrypt.GetString(104378), false, true, null, typeof(int), CPBFieldType.T_INT, false, false);
+				fieldInfo = new CPBFieldInfo(15, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(104378), false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fieldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

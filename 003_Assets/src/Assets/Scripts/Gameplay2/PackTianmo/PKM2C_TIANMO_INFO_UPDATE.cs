@@ -1,6 +1,5 @@
 using System;
 using PBBase;
-using PBBase_CSharp;
 namespace PackTianmo
 {
 	public class PKM2C_TIANMO_INFO_UPDATE : PBBase.IPBData
@@ -25,21 +24,21 @@ namespace PackTianmo
 						gs_PBMsgInfo.strPkgName = "PackTianmo";
 						gs_PBMsgInfo.tpCreateMsg = typeof(PackTianmo.PKM2C_TIANMO_INFO_UPDATE);
 						PBBase.CPBFieldInfo fInfo = null;
-						fInfo = new PBBase.CPBFieldInfo(1, "team_id", false, true, null, typeof(int), PENCODER_FIELDTYPE.EFT_INT32, false, false);
+						fInfo = new PBBase.CPBFieldInfo(1, "team_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(fInfo);
-						fInfo = new PBBase.CPBFieldInfo(4, "status", false, true, null, typeof(byte), PENCODER_FIELDTYPE.EFT_UINT8, false, false);
+						fInfo = new PBBase.CPBFieldInfo(4, "status", false, true, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 						gs_PBMsgInfo.AddFldInfo(fInfo);
-						fInfo = new PBBase.CPBFieldInfo(5, "status_expire", false, true, null, typeof(int), PENCODER_FIELDTYPE.EFT_INT32, false, false);
+						fInfo = new PBBase.CPBFieldInfo(5, "status_expire", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(fInfo);
-						fInfo = new PBBase.CPBFieldInfo(6, "boss_room_team_num", false, true, null, typeof(byte), PENCODER_FIELDTYPE.EFT_UINT8, false, false);
+						fInfo = new PBBase.CPBFieldInfo(6, "boss_room_team_num", false, true, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 						gs_PBMsgInfo.AddFldInfo(fInfo);
-						fInfo = new PBBase.CPBFieldInfo(7, "boss_room_status", false, true, null, typeof(byte), PENCODER_FIELDTYPE.EFT_UINT8, false, false);
+						fInfo = new PBBase.CPBFieldInfo(7, "boss_room_status", false, true, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 						gs_PBMsgInfo.AddFldInfo(fInfo);
-						fInfo = new PBBase.CPBFieldInfo(8, "boss_room_rank", false, true, null, typeof(byte), PENCODER_FIELDTYPE.EFT_UINT8, false, false);
+						fInfo = new PBBase.CPBFieldInfo(8, "boss_room_rank", false, true, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 						gs_PBMsgInfo.AddFldInfo(fInfo);
-						fInfo = new PBBase.CPBFieldInfo(9, "boss_room_harm", false, true, null, typeof(Int64), PENCODER_FIELDTYPE.EFT_UINT64, false, false);
+						fInfo = new PBBase.CPBFieldInfo(9, "boss_room_harm", false, true, null, typeof(Int64), (int)PBBase.PBMSG_DATATYPE.PBDT_INT64, false, false);
 						gs_PBMsgInfo.AddFldInfo(fInfo);
-						fInfo = new PBBase.CPBFieldInfo(10, "tianshen_harm_total", false, true, null, typeof(int), PENCODER_FIELDTYPE.EFT_INT32, false, false);
+						fInfo = new PBBase.CPBFieldInfo(10, "tianshen_harm_total", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 						gs_PBMsgInfo.AddFldInfo(fInfo);
 					}
 					;
