@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: AssetBundle. Real bundles cannot be read here; a stand-in bundle is a zip archive
 // whose entries are its assets (by file name without extension; pictures become Texture2D, other files TextAsset,
-// the entry "main" is the main asset). Any other bytes give an empty bundle. Asking for an asset that is not
+// "*.prefab" GameObject trees as PrefabText reads them, the entry "main" is the main asset). Any other bytes give an empty bundle. Asking for an asset that is not
 // there gives a blank placeholder of the asked type, not null.
 using System;
 using System.Collections.Generic;
@@ -143,6 +143,7 @@ namespace UnityEngine
         {
             ext = (ext ?? "").ToLowerInvariant();
             bool picture = ext == ".png" || ext == ".jpg" || ext == ".jpeg";
+            if (ext == ".prefab" && type.IsAssignableFrom(typeof(GameObject))) return PrefabText.Read(name, data);
             if (type == typeof(Sprite) && picture)
             {
                 Texture2D t = new Texture2D(2, 2);
