@@ -9,9 +9,6 @@ using Xunit;
 
 namespace Tests.Launcher
 {
-    // the game has its own global Assert class
-    using Assert = Xunit.Assert;
-
     // The launcher's start: App (created like the Unity player does) runs GameLoaderControl.StartGame against the
     // server stand-in: world config -> platform list -> platform config and version check -> GameBase.dll.gz.
     [Collection("UnityPlayerLoop")]
@@ -25,6 +22,8 @@ namespace Tests.Launcher
         {
             string repo = HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             _server = new HttpServer(FreePort(), repo) { LogWriter = _server_log };
+            // the GameBase.dll this test run was built with (beside the tests)
+            _server.GameBaseDllPath = Path.Combine(AppContext.BaseDirectory, "GameBase.dll");
             _server.Start();
 
             // the data folder the start program gives the player: StreamingAssets with the shipped settings,
@@ -40,10 +39,10 @@ namespace Tests.Launcher
 
         public void Dispose()
         {
-            _server.Dispose();
+            // the player goes first, so the loader does not see the server go away
             if (App.main != null)
-                UnityEngine.Object.Destroy(App.main.gameObject);
-            StandInLoop.Frame(0.02f);
+                UnityEngine.Object.DestroyImmediate(App.main.gameObject);
+            _server.Dispose();
             try { Directory.Delete(_dir, true); } catch (Exception) { }
         }
 

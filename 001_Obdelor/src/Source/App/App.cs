@@ -116,6 +116,8 @@ public class App : MonoBehaviour
 	{
 		main = this;
 		DontDestroyOnLoad(gameObject);
+		Application.logMessageReceived -= MyExpception.HandleLog;
+		Application.logMessageReceived += MyExpception.HandleLog;
 		AppTime.Update();
 		Application.runInBackground = true;
 
@@ -127,6 +129,7 @@ public class App : MonoBehaviour
 
 	void Start()
 	{
+		AppLoader.HideLoadError();
 		LianYunReport.Init();
 		MM.game_loader.StartGame();
 	}
@@ -195,6 +198,12 @@ public class App : MonoBehaviour
 	void OnApplicationPause(bool pause)
 	{
 		Fire(OnApplicationPauseEvent, pause);
+	}
+
+	void OnDestroy()
+	{
+		if (main == this)
+			main = null;
 	}
 
 	void OnApplicationQuit()
