@@ -26,7 +26,7 @@ namespace PackHeroWay {
            
 
    public B2C_HERO_WAY_GET_TOPLIST_MEMBERS() {
-PBBase.IPBData_ConstructorFoolproof () ;
+base.ConstructorFoolproof () ;
    }
    public static PBBase.CPBMessageInfo GetPBMsgInfo () {
       if (gs_PBMsgInfo == null) {

@@ -19,7 +19,7 @@ namespace PackHeroWay {
            
 
    public C2B_HERO_WAY_GET_TOPLIST() {
-PBBase.IPBData_ConstructorFoolproof () ;
+base.ConstructorFoolproof () ;
    }
    public static PBBase.CPBMessageInfo GetPBMsgInfo () {
       if (gs_PBMsgInfo == null) {

@@ -19,7 +19,7 @@ namespace PackHeroWay {
            
 
    public C2PKB_HERO_WAY_GET_TOPLIST_MEMBERS() {
-PBBase.IPBData_ConstructorFoolproof () ;
+base.ConstructorFoolproof () ;
    }
    public static PBBase.CPBMessageInfo GetPBMsgInfo () {
       if (gs_PBMsgInfo == null) {

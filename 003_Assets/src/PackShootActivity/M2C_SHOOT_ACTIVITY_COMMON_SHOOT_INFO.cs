@@ -1,0 +1,54 @@
+#pragma warning disable 1591, 0612, 3021
+
+using System.Collections.Generic;
+using pb = global::PBBase;
+namespace PackShootActivity {
+
+  // 通用射击活动：靶子信息
+  public class M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO : pb::IPBData {
+
+    public M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO(){}
+
+    private static pb::CPBMessageInfo gs_PBMsgInfo;
+
+    //   act_type = 1  活动类型
+    private System.Nullable<int> _act_type;
+    public int act_type {
+      get { return _act_type ?? default(int); }
+      set { _act_type = value; }
+    }
+
+    //   targets = 2
+    private List<target> _targets = new List<target>();
+    public List<target> targets {
+      get { return _targets; }
+      set { _targets = value; }
+    }
+
+    //   ticket_eid = 3  射击券道具id
+    private System.Nullable<int> _ticket_eid;
+    public int ticket_eid {
+      get { return _ticket_eid ?? default(int); }
+      set { _ticket_eid = value; }
+    }
+
+    public static pb::CPBMessageInfo GetPBMsgInfo() {
+        if (gs_PBMsgInfo == null) {
+          gs_PBMsgInfo = new pb::CPBMessageInfo();
+          gs_PBMsgInfo.strPkgName = "PackShootActivity";
+          gs_PBMsgInfo.strMsgName = "M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO";
+          gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO);
+          pb::CPBFieldInfo fieldInfo;
+          fieldInfo = new pb::CPBFieldInfo(1, "act_type", false, true, null, typeof(int), 12, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(2, "targets", true, true, target.GetPBMsgInfo(), typeof(List<target>), 21, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(3, "ticket_eid", false, true, null, typeof(int), 12, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          gs_PBMsgInfo.AddFldInfoFinished();
+        }
+
+        return gs_PBMsgInfo;
+    }
+  }
+}

@@ -1,0 +1,90 @@
+#pragma warning disable 1591, 0612, 3021
+
+using System.Collections.Generic;
+using pb = global::PBBase;
+namespace PackMineralWar {
+
+  // 矿的主人
+  public class mineral_owner : pb::IPBData {
+
+    public mineral_owner(){}
+
+    private static pb::CPBMessageInfo gs_PBMsgInfo;
+
+    //   id = 1  矿主 mcid
+    private System.Nullable<int> _id;
+    public int id {
+      get { return _id ?? default(int); }
+      set { _id = value; }
+    }
+
+    //   gcid = 2
+    private System.Nullable<long> _gcid;
+    public long gcid {
+      get { return _gcid ?? default(long); }
+      set { _gcid = value; }
+    }
+
+    //   nick = 3
+    private string _nick;
+    public string nick {
+      get { return _nick; }
+      set { _nick = value; }
+    }
+
+    //   gang_uk = 4  所属帮派
+    private string _gang_uk;
+    public string gang_uk {
+      get { return _gang_uk; }
+      set { _gang_uk = value; }
+    }
+
+    //   end_time = 5  占领结束时间
+    private System.Nullable<int> _end_time;
+    public int end_time {
+      get { return _end_time ?? default(int); }
+      set { _end_time = value; }
+    }
+
+    //   last_xs_suc = 6  最近一次悬赏成功的时间
+    private System.Nullable<int> _last_xs_suc;
+    public int last_xs_suc {
+      get { return _last_xs_suc ?? default(int); }
+      set { _last_xs_suc = value; }
+    }
+
+    //   helper = 7  正在帮他守矿的人，没有时 gcid 为 0
+    private mineral_owner _helper;
+    public mineral_owner helper {
+      get { return _helper; }
+      set { _helper = value; }
+    }
+
+    public static pb::CPBMessageInfo GetPBMsgInfo() {
+        if (gs_PBMsgInfo == null) {
+          gs_PBMsgInfo = new pb::CPBMessageInfo();
+          gs_PBMsgInfo.strPkgName = "PackMineralWar";
+          gs_PBMsgInfo.strMsgName = "mineral_owner";
+          gs_PBMsgInfo.tpCreateMsg = typeof(mineral_owner);
+          pb::CPBFieldInfo fieldInfo;
+          fieldInfo = new pb::CPBFieldInfo(1, "id", false, true, null, typeof(int), 12, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(2, "gcid", false, true, null, typeof(long), 13, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(3, "nick", false, true, null, typeof(string), 20, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(4, "gang_uk", false, true, null, typeof(string), 20, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(5, "end_time", false, true, null, typeof(int), 12, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(6, "last_xs_suc", false, true, null, typeof(int), 12, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(7, "helper", false, true, mineral_owner.GetPBMsgInfo(), typeof(mineral_owner), 21, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          gs_PBMsgInfo.AddFldInfoFinished();
+        }
+
+        return gs_PBMsgInfo;
+    }
+  }
+}

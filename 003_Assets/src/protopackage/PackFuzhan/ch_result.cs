@@ -1,0 +1,36 @@
+#pragma warning disable 1591, 0612, 3021
+
+using System.Collections.Generic;
+using pb = global::PBBase;
+namespace PackFuzhan {
+
+  // 跨服战里一个角色的战果
+  public class ch_result : pb::IPBData {
+
+    public ch_result(){}
+
+    private static pb::CPBMessageInfo gs_PBMsgInfo;
+
+    //   prof = 1  职业
+    private System.Nullable<int> _prof;
+    public int prof {
+      get { return _prof ?? default(int); }
+      set { _prof = value; }
+    }
+
+    public static pb::CPBMessageInfo GetPBMsgInfo() {
+        if (gs_PBMsgInfo == null) {
+          gs_PBMsgInfo = new pb::CPBMessageInfo();
+          gs_PBMsgInfo.strPkgName = "PackFuzhan";
+          gs_PBMsgInfo.strMsgName = "ch_result";
+          gs_PBMsgInfo.tpCreateMsg = typeof(ch_result);
+          pb::CPBFieldInfo fieldInfo;
+          fieldInfo = new pb::CPBFieldInfo(1, "prof", false, true, null, typeof(int), 12, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          gs_PBMsgInfo.AddFldInfoFinished();
+        }
+
+        return gs_PBMsgInfo;
+    }
+  }
+}
