@@ -9,8 +9,8 @@ public class M2C_CH_PET_REFRESH_HIT_GOLD_EGG: IPBData
 	private static CPBMessageInfo gs_PBMsgInfo = null;
 
 	private byte? _egg_type;
-	private List<global::PetData> _arr_pet;
-	private global::HitLog _gold_egg_log;
+	private List<PetData> _arr_pet;
+	private HitLog _gold_egg_log;
 	private List<int> _auto_xianji_types;
 	// M2C_CH_PET_REFRESH_HIT_GOLD_EGG
 	public M2C_CH_PET_REFRESH_HIT_GOLD_EGG()
@@ -28,9 +28,9 @@ public class M2C_CH_PET_REFRESH_HIT_GOLD_EGG: IPBData
 			CPBFieldInfo fld = null;
 			fld = new CPBFieldInfo(1, "egg_type", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
-			fld = new CPBFieldInfo(2, "arr_pet", true, true, global::PetData.GetPBMsgInfo(), typeof(List<global::PetData>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
+			fld = new CPBFieldInfo(2, "arr_pet", true, true, PetData.GetPBMsgInfo(), typeof(List<PetData>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
-			fld = new CPBFieldInfo(3, "gold_egg_log", false, false, global::HitLog.GetPBMsgInfo(), typeof(global::HitLog), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
+			fld = new CPBFieldInfo(3, "gold_egg_log", false, false, HitLog.GetPBMsgInfo(), typeof(HitLog), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
 			fld = new CPBFieldInfo(4, "auto_xianji_types", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 			gs_PBMsgInfo.AddFldInfo(fld);
@@ -49,7 +49,7 @@ public class M2C_CH_PET_REFRESH_HIT_GOLD_EGG: IPBData
 			_egg_type = value;
 		}
 	}
-	public List<global::PetData> arr_pet
+	public List<PetData> arr_pet
 	{
 		get
 		{
@@ -60,7 +60,7 @@ public class M2C_CH_PET_REFRESH_HIT_GOLD_EGG: IPBData
 			_arr_pet = value;
 		}
 	}
-	public global::HitLog gold_egg_log
+	public HitLog gold_egg_log
 	{
 		get
 		{
