@@ -114,6 +114,67 @@ namespace Tests.Protocol
             Assert.Contains("缺少必须字段", err);
         }
 
+        // Messages whose package, message and field names come through ScriptEncode.Get: the names
+        // must be the property names, or the codec could not read and write the fields.
+        [Fact]
+        public void ScriptEncodedFieldNamesRoundTrip()
+        {
+            var msg = new PackPetRefresh.M2C_CH_PET_REFRESH_HIT_GOLD_EGG();
+            msg.egg_type = 2;
+            var pet = new PackPetRefresh.PetData();
+            pet.id = 1001;
+            pet.sort_id = 3;
+            pet.nick = "小白";
+            pet.res_id = 50;
+            pet.quality = 4;
+            pet.aptitude = 5;
+            pet.shouhun_num = 7;
+            msg.arr_pet = new List<PackPetRefresh.PetData> { pet };
+            var log = new PackPetRefresh.HitLog();
+            log.egg_type = 2;
+            log.counter = 9;
+            log.today_hit_num = 1;
+            log.free_hit_num_max = 3;
+            log.remain_free_hit_num = 2;
+            log.total_hit_num = 40;
+            log.hit_times = 6;
+            msg.gold_egg_log = log;
+            msg.auto_xianji_types = new List<int> { 1, 2 };
+
+            CPBMessageInfo info = PackPetRefresh.M2C_CH_PET_REFRESH_HIT_GOLD_EGG.GetPBMsgInfo();
+            Assert.Equal("PackPetRefresh", PackPetRefresh.PetData.GetPBMsgInfo().strPkgName);
+            byte[] data = Encode(info, msg, out string err);
+            Assert.True(data != null, err);
+            var back = (PackPetRefresh.M2C_CH_PET_REFRESH_HIT_GOLD_EGG)Decode(info, data, out err);
+            Assert.True(back != null, err);
+
+            Assert.Equal("小白", back.arr_pet[0].nick);
+            Assert.Equal((byte)5, back.arr_pet[0].aptitude);
+            Assert.Null(back.arr_pet[0].is_xianji);
+            Assert.Equal(40, back.gold_egg_log.total_hit_num);
+            Assert.Equal(6, back.gold_egg_log.hit_times);
+            Assert.Null(back.gold_egg_log.last_hit_date);
+        }
+
+        // The appearance a switch answer carries reaches the role's current appearance fields.
+        [Fact]
+        public void AppearSwitchAnswerCarriesTheAppearance()
+        {
+            var msg = new PackAppear.M2C_APPEAR_SWITCH_AVATA();
+            msg.appear = new PackAppear.Appear();
+            msg.appear.avatar = 30101;
+            msg.appear.weaponid = 20202;
+
+            byte[] data = Encode(PackAppear.M2C_APPEAR_SWITCH_AVATA.GetPBMsgInfo(), msg, out string err);
+            Assert.True(data != null, err);
+            var back = (PackAppear.M2C_APPEAR_SWITCH_AVATA)Decode(PackAppear.M2C_APPEAR_SWITCH_AVATA.GetPBMsgInfo(), data, out err);
+            Assert.True(back != null, err);
+
+            Assert.Equal(30101, back.appear.avatar);
+            Assert.Equal(20202, back.appear.weaponid);
+            Assert.Equal(0, back.appear.zongji);
+        }
+
         // A server message decoded by its opcode reaches the handler registered for it, the way a
         // Model's OnAppInit registers (ModuleBase/Model of GameBase do not build yet, so OpcodeMap directly).
         [Fact]
