@@ -1,0 +1,45 @@
+#pragma warning disable 1591, 0612, 3021
+
+using System.Collections.Generic;
+using pb = global::PBBase;
+namespace PackFamily {
+
+  // 家族成员
+  public class family_member : pb::IPBData {
+
+    public family_member(){}
+
+    private static pb::CPBMessageInfo gs_PBMsgInfo;
+
+    //   cid = 1  角色id
+    private System.Nullable<int> _cid;
+    public int cid {
+      get { return _cid ?? default(int); }
+      set { _cid = value; }
+    }
+
+    //   cpt = 2  1 为族长
+    private System.Nullable<int> _cpt;
+    public int cpt {
+      get { return _cpt ?? default(int); }
+      set { _cpt = value; }
+    }
+
+    public static pb::CPBMessageInfo GetPBMsgInfo() {
+        if (gs_PBMsgInfo == null) {
+          gs_PBMsgInfo = new pb::CPBMessageInfo();
+          gs_PBMsgInfo.strPkgName = "PackFamily";
+          gs_PBMsgInfo.strMsgName = "family_member";
+          gs_PBMsgInfo.tpCreateMsg = typeof(family_member);
+          pb::CPBFieldInfo fieldInfo;
+          fieldInfo = new pb::CPBFieldInfo(1, "cid", false, true, null, typeof(int), 12, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(2, "cpt", false, true, null, typeof(int), 12, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          gs_PBMsgInfo.AddFldInfoFinished();
+        }
+
+        return gs_PBMsgInfo;
+    }
+  }
+}
