@@ -25,19 +25,19 @@ namespace PackJunBeiWar
 				gs_PBMsgInfo.strMsgName     = "PKM2C_JUNBEIWAR_END_RANKS";
 				gs_PBMsgInfo.tpCreateMsg    = typeof( PKM2C_JUNBEIWAR_END_RANKS );
 				
-				fldInfo = new CPBFieldInfo	(  1, "_win_zhenyin_id",		false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
+				fldInfo = new CPBFieldInfo	(  1, "win_zhenyin_id",		false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
-				fldInfo = new CPBFieldInfo	(  2, "_lose_zhenyin_id",		false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
+				fldInfo = new CPBFieldInfo	(  2, "lose_zhenyin_id",		false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
-				fldInfo = new CPBFieldInfo	(  3, "_win_info",					true,	true,	JunBeiWarEndInfo.GetPBMsgInfo(),		typeof( List< JunBeiWarEndInfo > ), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
+				fldInfo = new CPBFieldInfo	(  3, "win_info",					true,	true,	JunBeiWarEndInfo.GetPBMsgInfo(),		typeof( List< JunBeiWarEndInfo > ), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
-				fldInfo = new CPBFieldInfo	(  4, "_lose_info",					true,	true,	JunBeiWarEndInfo.GetPBMsgInfo(),		typeof( List< JunBeiWarEndInfo > ), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
+				fldInfo = new CPBFieldInfo	(  4, "lose_info",					true,	true,	JunBeiWarEndInfo.GetPBMsgInfo(),		typeof( List< JunBeiWarEndInfo > ), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
-				fldInfo = new CPBFieldInfo	(  5, "_zhen_yin_score",			true,	true,	JunBeiZhenYinScore.GetPBMsgInfo(),	typeof( List< JunBeiZhenYinScore > ), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
+				fldInfo = new CPBFieldInfo	(  5, "zhen_yin_score",			true,	true,	JunBeiZhenYinScore.GetPBMsgInfo(),	typeof( List< JunBeiZhenYinScore > ), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -24,7 +24,7 @@ namespace PackJunBeiWar
 				gs_PBMsgInfo.strMsgName     = "PKM2C_JUNBEIWAR_JUNBEI_GETSCORE";
 				gs_PBMsgInfo.tpCreateMsg    = typeof( PKM2C_JUNBEIWAR_JUNBEI_GETSCORE );
 				
-				fldInfo = new CPBFieldInfo	(  1, "_pos",						false,	false,	PackLinwei.pos.GetPBMsgInfo(),		typeof( PackLinwei.pos ), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
+				fldInfo = new CPBFieldInfo	(  1, "pos",						false,	false,	PackLinwei.pos.GetPBMsgInfo(),		typeof( PackLinwei.pos ), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

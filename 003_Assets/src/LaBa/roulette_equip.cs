@@ -24,16 +24,16 @@ namespace PackLaba
 				gs_PBMsgInfo.strMsgName     = "PackLaba.roulette_equip";
 				gs_PBMsgInfo.tpCreateMsg    = typeof( roulette_equip );
 				
-				fldInfo = new CPBFieldInfo	(  1, "_id",						false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
+				fldInfo = new CPBFieldInfo	(  1, "id",						false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
-				fldInfo = new CPBFieldInfo	(  2, "_equip_id",					false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
+				fldInfo = new CPBFieldInfo	(  2, "equip_id",					false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
-				fldInfo = new CPBFieldInfo	(  3, "_equip_num",					false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
+				fldInfo = new CPBFieldInfo	(  3, "equip_num",					false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
-				fldInfo = new CPBFieldInfo	(  4, "_level",						false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
+				fldInfo = new CPBFieldInfo	(  4, "level",						false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

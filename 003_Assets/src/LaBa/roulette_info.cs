@@ -26,19 +26,19 @@ namespace PackLaba
 				gs_PBMsgInfo.strMsgName     = "PackLaba.roulette_info";
 				gs_PBMsgInfo.tpCreateMsg    = typeof( roulette_info );
 				
-				fldInfo = new CPBFieldInfo	(  1, "_times",						false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
+				fldInfo = new CPBFieldInfo	(  1, "times",						false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
-				fldInfo = new CPBFieldInfo	(  2, "_all_equips",				true,	true,	roulette_equip.GetPBMsgInfo(),		typeof( List< roulette_equip > ), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
+				fldInfo = new CPBFieldInfo	(  2, "all_equips",				true,	true,	roulette_equip.GetPBMsgInfo(),		typeof( List< roulette_equip > ), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
-				fldInfo = new CPBFieldInfo	(  3, "_choose_equips",				true,	true,	roulette_equip.GetPBMsgInfo(),		typeof( List< roulette_equip > ), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
+				fldInfo = new CPBFieldInfo	(  3, "choose_equips",				true,	true,	roulette_equip.GetPBMsgInfo(),		typeof( List< roulette_equip > ), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
-				fldInfo = new CPBFieldInfo	(  4, "_now_id",					false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
+				fldInfo = new CPBFieldInfo	(  4, "now_id",					false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
-				fldInfo = new CPBFieldInfo	(  5, "_geted_equips",				false,	true,	null,						typeof( Hashtable ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false );
+				fldInfo = new CPBFieldInfo	(  5, "geted_equips",				false,	true,	null,						typeof( Hashtable ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

@@ -25,10 +25,10 @@ namespace PackLaba
 				gs_PBMsgInfo.strMsgName     = "PackLaba.scroll";
 				gs_PBMsgInfo.tpCreateMsg    = typeof( scroll );
 				
-				fldInfo = new CPBFieldInfo	(  1, "_num",						false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
+				fldInfo = new CPBFieldInfo	(  1, "num",						false,	false,	null,						typeof( int ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
-				fldInfo = new CPBFieldInfo	(  2, "_cards",						true,	true,	null,						typeof( List< int > ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
+				fldInfo = new CPBFieldInfo	(  2, "cards",						true,	true,	null,						typeof( List< int > ), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false );
 				gs_PBMsgInfo.AddFldInfo( fldInfo );
 				
 				gs_PBMsgInfo.AddFldInfoFinished();

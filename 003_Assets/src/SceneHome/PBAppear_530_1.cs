@@ -22,7 +22,7 @@ namespace PackAppear
                 gs_PBMsgInfo.strPkgName = "PBAppear";
                 gs_PBMsgInfo.strMsgName = "C2M_APPEAR_SWITCH_HAIR_AND_FUSHI";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_APPEAR_SWITCH_HAIR_AND_FUSHI);
-                global::PBBase.CPBFieldInfo[] infoArray1 = new global::PBBase.CPBFieldInfo[] { new global::PBBase.CPBFieldInfo(1, "int", false, false, null, typeof(int), 12, false, false), new global::PBBase.CPBFieldInfo(2, "repeated", false, true, null, typeof(int), 12, false, false), new global::PBBase.CPBFieldInfo(3, "repeated", false, true, null, typeof(int), 12, false, false), new global::PBBase.CPBFieldInfo(4, "repeated", false, true, null, typeof(int), 12, false, false) };
+                global::PBBase.CPBFieldInfo[] infoArray1 = new global::PBBase.CPBFieldInfo[] { new global::PBBase.CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), 12, false, false), new global::PBBase.CPBFieldInfo(2, "hair_color", false, true, null, typeof(int), 12, false, false), new global::PBBase.CPBFieldInfo(3, "hairstyle", false, true, null, typeof(int), 12, false, false), new global::PBBase.CPBFieldInfo(4, "cloth_color", false, true, null, typeof(int), 12, false, false) };
                 for (int num1 = 0; num1 < infoArray1.Length; num1++)
                 {
                     gs_PBMsgInfo.AddFldInfo(infoArray1[num1]);
@@ -118,15 +118,15 @@ namespace PackAppear
                 gs_PBMsgInfo.strPkgName = "PBAppear";
                 gs_PBMsgInfo.strMsgName = "M2C_APPEAR_SWITCH_HAIR_AND_FUSHI";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_APPEAR_SWITCH_HAIR_AND_FUSHI);
-                global::PBBase.CPBFieldInfo info1 = new global::PBBase.CPBFieldInfo(1, "int", false, false, null, typeof(int), 12, false, false);
-                global::PBBase.CPBFieldInfo info2 = new global::PBBase.CPBFieldInfo(2, "repeated", false, true, null, typeof(int), 12, false, false);
-                global::PBBase.CPBFieldInfo info3 = new global::PBBase.CPBFieldInfo(3, "repeated", false, true, null, typeof(int), 12, false, false);
-                global::PBBase.CPBFieldInfo info4 = new global::PBBase.CPBFieldInfo(4, "repeated", false, true, null, typeof(int), 12, false, false);
+                global::PBBase.CPBFieldInfo info1 = new global::PBBase.CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), 12, false, false);
+                global::PBBase.CPBFieldInfo info2 = new global::PBBase.CPBFieldInfo(2, "hair_color", false, true, null, typeof(int), 12, false, false);
+                global::PBBase.CPBFieldInfo info3 = new global::PBBase.CPBFieldInfo(3, "hairstyle", false, true, null, typeof(int), 12, false, false);
+                global::PBBase.CPBFieldInfo info4 = new global::PBBase.CPBFieldInfo(4, "cloth_color", false, true, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(info1);
                 gs_PBMsgInfo.AddFldInfo(info2);
                 gs_PBMsgInfo.AddFldInfo(info3);
                 gs_PBMsgInfo.AddFldInfo(info4);
-                global::PBBase.CPBFieldInfo info5 = new global::PBBase.CPBFieldInfo(5, "repeated", true, true, ShizhaungAppear.GetPBMsgInfo(), typeof(global::System.Collections.Generic.List<ShizhaungAppear>), 21, false, false);
+                global::PBBase.CPBFieldInfo info5 = new global::PBBase.CPBFieldInfo(5, "yf_appear_list", true, true, ShizhaungAppear.GetPBMsgInfo(), typeof(global::System.Collections.Generic.List<ShizhaungAppear>), 21, false, false);
                 gs_PBMsgInfo.AddFldInfo(info5);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
@@ -230,7 +230,7 @@ namespace PackAppear
                 gs_PBMsgInfo.strPkgName = "PBAppear";
                 gs_PBMsgInfo.strMsgName = "C2M_APPEAR_CARNIVAL";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_APPEAR_CARNIVAL);
-                global::PBBase.CPBFieldInfo[] infoArray1 = new global::PBBase.CPBFieldInfo[] { new global::PBBase.CPBFieldInfo(1, "int", false, false, null, typeof(int), 12, false, false) };
+                global::PBBase.CPBFieldInfo[] infoArray1 = new global::PBBase.CPBFieldInfo[] { new global::PBBase.CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), 12, false, false) };
                 for (int num1 = 0; num1 < infoArray1.Length; num1++)
                 {
                     gs_PBMsgInfo.AddFldInfo(infoArray1[num1]);
@@ -278,7 +278,7 @@ namespace PackAppear
                 gs_PBMsgInfo.strPkgName = "PBAppear";
                 gs_PBMsgInfo.strMsgName = "M2C_APPEAR_CARNIVAL";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_APPEAR_CARNIVAL);
-                global::PBBase.CPBFieldInfo[] infoArray1 = new global::PBBase.CPBFieldInfo[] { new global::PBBase.CPBFieldInfo(1, "int", false, false, null, typeof(int), 12, false, false), new global::PBBase.CPBFieldInfo(2, "repeated", false, false, null, typeof(int), 12, false, false) };
+                global::PBBase.CPBFieldInfo[] infoArray1 = new global::PBBase.CPBFieldInfo[] { new global::PBBase.CPBFieldInfo(1, "equip_id", false, false, null, typeof(int), 12, false, false), new global::PBBase.CPBFieldInfo(2, "ch_equip_id", false, false, null, typeof(int), 12, false, false) };
                 for (int num1 = 0; num1 < infoArray1.Length; num1++)
                 {
                     gs_PBMsgInfo.AddFldInfo(infoArray1[num1]);
@@ -341,8 +341,8 @@ namespace PackAppear
                 gs_PBMsgInfo.strPkgName = "PBAppear";
                 gs_PBMsgInfo.strMsgName = "C2M_APPERA_SUIT_FETCH";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_APPERA_SUIT_FETCH);
-                global::PBBase.CPBFieldInfo info1 = new global::PBBase.CPBFieldInfo(1, "int", false, false, null, typeof(int), 12, false, false);
-                global::PBBase.CPBFieldInfo info2 = new global::PBBase.CPBFieldInfo(2, "int", false, false, null, typeof(int), 12, false, false);
+                global::PBBase.CPBFieldInfo info1 = new global::PBBase.CPBFieldInfo(1, "suit_id", false, false, null, typeof(int), 12, false, false);
+                global::PBBase.CPBFieldInfo info2 = new global::PBBase.CPBFieldInfo(2, "reach_num", false, false, null, typeof(int), 12, false, false);
                 global::PBBase.CPBFieldInfo[] infoArray1 = new global::PBBase.CPBFieldInfo[] { info1, info2 };
                 for (int num1 = 0; num1 < infoArray1.Length; num1++)
                 {

@@ -17,11 +17,11 @@ namespace PackShenqi
 				gs_PBMsgInfo.strPkgName = "PackShenqi";
 				gs_PBMsgInfo.strMsgName = "C2M_SHENQI_XILIAN";
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SHENQI_XILIAN);
-				tmpFldObj = new CPBFieldInfo(1, "believe排序id", false, false, null, typeof(int), 12, false, false);
+				tmpFldObj = new CPBFieldInfo(1, "believe_sort_id", false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(tmpFldObj);
-				tmpFldObj = new CPBFieldInfo(2, "设置的位置", false, false, null, typeof(int), 12, false, false);
+				tmpFldObj = new CPBFieldInfo(2, "ns_pos", false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(tmpFldObj);
-				tmpFldObj = new CPBFieldInfo(3, "个数", false, false, null, typeof(int), 12, false, false);
+				tmpFldObj = new CPBFieldInfo(3, "num", false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(tmpFldObj);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -89,11 +89,11 @@ namespace PackShenqi
 				gs_PBMsgInfo.strPkgName = "PackShenqi";
 				gs_PBMsgInfo.strMsgName = "M2C_SHENQI_XILIAN";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SHENQI_XILIAN);
-				tmpFldObj = new CPBFieldInfo(1, "believe排序id", false, false, null, typeof(int), 12, false, false);
+				tmpFldObj = new CPBFieldInfo(1, "believe_sort_id", false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(tmpFldObj);
-				tmpFldObj = new CPBFieldInfo(2, "设置的位置", false, false, null, typeof(int), 12, false, false);
+				tmpFldObj = new CPBFieldInfo(2, "ns_pos", false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(tmpFldObj);
-				tmpFldObj = new CPBFieldInfo(3, "个数", false, false, null, typeof(int), 12, false, false);
+				tmpFldObj = new CPBFieldInfo(3, "num", false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(tmpFldObj);
 				tmpFldObj = new CPBFieldInfo(4, "shenqi", true, true, believe_shenqi.GetPBMsgInfo(), typeof(List<believe_shenqi>), 21, false, false);
 				gs_PBMsgInfo.AddFldInfo(tmpFldObj);
@@ -177,11 +177,11 @@ namespace PackShenqi
 				gs_PBMsgInfo.strPkgName = "PackShenqi";
 				gs_PBMsgInfo.strMsgName = "C2M_SHENQI_XILIAN_CONFIRM";
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SHENQI_XILIAN_CONFIRM);
-				tmpFldObj = new CPBFieldInfo(1, "believe排序id", false, false, null, typeof(int), 12, false, false);
+				tmpFldObj = new CPBFieldInfo(1, "believe_sort_id", false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(tmpFldObj);
-				tmpFldObj = new CPBFieldInfo(2, "设置的位置", false, false, null, typeof(int), 12, false, false);
+				tmpFldObj = new CPBFieldInfo(2, "ns_pos", false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(tmpFldObj);
-				tmpFldObj = new CPBFieldInfo(3, "保底激活", false, false, null, typeof(bool), 17, false, false);
+				tmpFldObj = new CPBFieldInfo(3, "is_replace", false, false, null, typeof(bool), 17, false, false);
 				gs_PBMsgInfo.AddFldInfo(tmpFldObj);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
@@ -249,9 +249,9 @@ namespace PackShenqi
 				gs_PBMsgInfo.strPkgName = "PackShenqi";
 				gs_PBMsgInfo.strMsgName = "M2C_SHENQI_XILIAN_CONFIRM";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SHENQI_XILIAN_CONFIRM);
-				tmpFldObj = new CPBFieldInfo(1, "believe排序id", false, false, null, typeof(int), 12, false, false);
+				tmpFldObj = new CPBFieldInfo(1, "believe_sort_id", false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(tmpFldObj);
-				tmpFldObj = new CPBFieldInfo(2, "设置的位置", false, false, null, typeof(int), 12, false, false);
+				tmpFldObj = new CPBFieldInfo(2, "ns_pos", false, false, null, typeof(int), 12, false, false);
 				gs_PBMsgInfo.AddFldInfo(tmpFldObj);
 				tmpFldObj = new CPBFieldInfo(3, "shenqi", true, true, believe_shenqi.GetPBMsgInfo(), typeof(List<believe_shenqi>), 21, false, false);
 				gs_PBMsgInfo.AddFldInfo(tmpFldObj);

@@ -200,7 +200,7 @@ namespace PackFacebook
 				PackFacebook.fb_friend.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				cPBFieldInfo = new PBBase.CPBFieldInfo(2, "fb_info", false, false, PackFacebook.facebook_info.GetPBMsgInfo(), typeof(PackFacebook.facebook_info), 21, false, false);
 				PackFacebook.fb_friend.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
-				cPBFieldInfo = new PBBase.CPBFieldInfo(3, "<unreadable>", false, false, PackFacebook.facebook_ch.GetPBMsgInfo(), typeof(PackFacebook.facebook_ch), 21, false, false);
+				cPBFieldInfo = new PBBase.CPBFieldInfo(3, "fb_ch", false, false, PackFacebook.facebook_ch.GetPBMsgInfo(), typeof(PackFacebook.facebook_ch), 21, false, false);
 				PackFacebook.fb_friend.gs_PBMsgInfo.AddFldInfo(cPBFieldInfo);
 				PackFacebook.fb_friend.gs_PBMsgInfo.AddFldInfoFinished();
 			}

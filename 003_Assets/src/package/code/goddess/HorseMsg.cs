@@ -20,9 +20,9 @@ namespace PackGoddessHorse
 				gs_PBMsgInfo.strPkgName = "PackGoddessHorse";
 				gs_PBMsgInfo.tpCreateMsg = typeof(ChGoddessHorse);
 				gs_PBMsgInfo.strMsgName = "ChGoddessHorse";
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, "_goddess_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(3, "_horse_lv", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, "goddess_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(3, "horse_lv", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			return gs_PBMsgInfo;
@@ -93,7 +93,7 @@ namespace PackGoddessHorse
 				gs_PBMsgInfo.strPkgName = "PackGoddessHorse";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GODDESS_GET_HORSE_INFO);
 				gs_PBMsgInfo.strMsgName = "M2C_GODDESS_GET_HORSE_INFO";
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "_goddesses", true, true, ChGoddessHorse.GetPBMsgInfo(), typeof(List<ChGoddessHorse>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "goddesses", true, true, ChGoddessHorse.GetPBMsgInfo(), typeof(List<ChGoddessHorse>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			return gs_PBMsgInfo;
@@ -127,7 +127,7 @@ namespace PackGoddessHorse
 				gs_PBMsgInfo.strPkgName = "PackGoddessHorse";
 				gs_PBMsgInfo.tpCreateMsg = typeof(C2M_GODDESS_GET_HORSE_LVUP);
 				gs_PBMsgInfo.strMsgName = "C2M_GODDESS_GET_HORSE_LVUP";
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			return gs_PBMsgInfo;
@@ -161,7 +161,7 @@ namespace PackGoddessHorse
 				gs_PBMsgInfo.strPkgName = "PackGoddessHorse";
 				gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GODDESS_GET_HORSE_LVUP);
 				gs_PBMsgInfo.strMsgName = "M2C_GODDESS_GET_HORSE_LVUP";
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "_goddesse", false, false, ChGoddessHorse.GetPBMsgInfo(), typeof(ChGoddessHorse), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "goddesse", false, false, ChGoddessHorse.GetPBMsgInfo(), typeof(ChGoddessHorse), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			return gs_PBMsgInfo;

@@ -44,8 +44,8 @@ namespace PackGoddessParty
 				gs_PBMsgInfo.strPkgName = "PackGoddessParty";
 				gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_GODDESS_PARTY_PRE);
 				gs_PBMsgInfo.strMsgName = "PKB2C_GODDESS_PARTY_PRE";
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "_open_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, "_scene_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "open_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(2, "scene_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			return gs_PBMsgInfo;

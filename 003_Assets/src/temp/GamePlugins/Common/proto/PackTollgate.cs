@@ -44,7 +44,7 @@ namespace PackTollgate
 	
 		PBBase.CPBFieldInfo cPBArrFldInfo;
 		
-		cPBArrFldInfo = new PBBase.CPBFieldInfo(1, "chapter", true, true, TollgateChapter.GetPBMsgInfo(), typeof(System.Collections.Generic.List<TollgateChapter>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
+		cPBArrFldInfo = new PBBase.CPBFieldInfo(1, "arr_chapter", true, true, TollgateChapter.GetPBMsgInfo(), typeof(System.Collections.Generic.List<TollgateChapter>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
 		gs_PBMsgInfo.AddFldInfo(cPBArrFldInfo);
 		
 		gs_PBMsgInfo.AddFldInfoFinished();
