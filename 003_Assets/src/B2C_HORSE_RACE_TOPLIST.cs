@@ -12,9 +12,9 @@ namespace PackHorseRace {
                 gs_PBMsgInfo.strPkgName = "";
                 gs_PBMsgInfo.strMsgName = "";
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_HORSE_RACE_TOPLIST);
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "", true, true, HorseRaceToplist.GetPBMsgInfo(), typeof(List<HorseRaceToplist>), 21, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, "", false, false, null, typeof(int), 12, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, "", false, false, null, typeof(int), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "data", true, true, HorseRaceToplist.GetPBMsgInfo(), typeof(List<HorseRaceToplist>), 21, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, "award_my_num", false, false, null, typeof(int), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, "my_rank", false, false, null, typeof(int), 12, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;

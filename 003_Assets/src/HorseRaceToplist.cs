@@ -14,12 +14,12 @@ namespace PackHorseRace {
                 gs_PBMsgInfo.strPkgName = "";
                 gs_PBMsgInfo.strMsgName = "";
                 gs_PBMsgInfo.tpCreateMsg = typeof(HorseRaceToplist);
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "", false, false, null, typeof(int), 12, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, "", false, false, null, typeof(string), 20, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, "", false, false, null, typeof(long), 13, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, "", false, true, null, typeof(int), 12, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(5, "", false, true, null, typeof(string), 20, false, false));
-                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(6, "", false, false, null, typeof(ulong), 19, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "rank", false, false, null, typeof(int), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, "nick", false, false, null, typeof(string), 20, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, "award_num", false, false, null, typeof(long), 13, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, "gang_id", false, true, null, typeof(int), 12, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(5, "gang_title", false, true, null, typeof(string), 20, false, false));
+                gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(6, "gcid", false, false, null, typeof(ulong), 19, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;

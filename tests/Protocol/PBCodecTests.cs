@@ -175,6 +175,33 @@ namespace Tests.Protocol
             Assert.Equal(0, back.appear.zongji);
         }
 
+        // The roulette's field names once read like its backing fields ("_times"); they name the properties now.
+        [Fact]
+        public void RouletteInfoRoundTrips()
+        {
+            var msg = new PackLaba.roulette_info();
+            msg.times = 3;
+            msg.now_id = 2;
+            var eq = new PackLaba.roulette_equip();
+            eq.id = 2;
+            eq.equip_id = 50011;
+            eq.equip_num = 5;
+            eq.level = 1;
+            msg.all_equips = new List<PackLaba.roulette_equip> { eq };
+            msg.choose_equips = new List<PackLaba.roulette_equip>();
+            msg.geted_equips = new Hashtable { { 50011, 5 } };
+
+            byte[] data = Encode(PackLaba.roulette_info.GetPBMsgInfo(), msg, out string err);
+            Assert.True(data != null, err);
+            var back = (PackLaba.roulette_info)Decode(PackLaba.roulette_info.GetPBMsgInfo(), data, out err);
+            Assert.True(back != null, err);
+
+            Assert.Equal(3, back.times);
+            Assert.Equal(50011, back.all_equips[0].equip_id);
+            Assert.Empty(back.choose_equips);
+            Assert.Equal(5, back.geted_equips[50011]);
+        }
+
         // A server message decoded by its opcode reaches the handler registered for it, the way a
         // Model's OnAppInit registers (ModuleBase/Model of GameBase do not build yet, so OpcodeMap directly).
         [Fact]
