@@ -151,10 +151,10 @@ namespace PackChPet
                 _pbFieldInfo = new CPBFieldInfo(43, "rune_special_effects", false, true, PetEffectsEx.GetPBMsgInfo(), typeof(PetEffectsEx), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(44, "shenge", true, true, ChPetShengeItem.GetPBMsgInfo(), typeof(List<ChPetShengeItem>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
+                _pbFieldInfo = new CPBFieldInfo(44, "shenges", true, true, ChPetShengeItem.GetPBMsgInfo(), typeof(List<ChPetShengeItem>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
-                _pbFieldInfo = new CPBFieldInfo(45, "shenge_dress_orderby", true, true, null, typeof(List<System.Int32>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
+                _pbFieldInfo = new CPBFieldInfo(45, "shenge_dress_orderbys", true, true, null, typeof(List<System.Int32>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(_pbFieldInfo);
 
                 _pbFieldInfo = new CPBFieldInfo(46, "shenge_id_hm", false, true, null, typeof(System.Byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
