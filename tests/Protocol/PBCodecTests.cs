@@ -202,29 +202,34 @@ namespace Tests.Protocol
             Assert.Equal(5, back.geted_equips[50011]);
         }
 
-        // A server message decoded by its opcode reaches the handler registered for it, the way a
-        // Model's OnAppInit registers (ModuleBase/Model of GameBase do not build yet, so OpcodeMap directly).
+        // A server message decoded by its opcode reaches the handler that a Model registered in its
+        // OnAppInit: the Control creates its Model, as PluginMM's static Controls do at plugin start.
         [Fact]
-        public void OpcodeMapDispatchesDecodedMessageToRegisteredHandler()
+        public void OpcodeMapDispatchesDecodedMessageToModelHandler()
         {
-            PackBWExchange.M2C_BW_EXCHANGE_GET_INFO got = null;
-            OpcodeMap.AddCallback(OpCodes_S2C.M2C_BW_EXCHANGE_GET_INFO, obj => got = obj as PackBWExchange.M2C_BW_EXCHANGE_GET_INFO,
-                typeof(PackBWExchange.M2C_BW_EXCHANGE_GET_INFO));
+            var control = new MonstereventControl();
+            control.model.OnAppInit();
+            int updates = 0;
+            control.model.onUpdate += () => updates++;
 
-            var msg = new PackBWExchange.M2C_BW_EXCHANGE_GET_INFO();
-            msg.ref_time = 42;
-            msg.items = new List<PackBWExchange.BWExchangeItem>();
-            byte[] data = Encode(PackBWExchange.M2C_BW_EXCHANGE_GET_INFO.GetPBMsgInfo(), msg, out string err);
+            var msg = new PackMonsterEvent.M2C_MONSTER_EVENT_ACT();
+            msg.begin_time = 42;
+            msg.end_time = 50;
+            msg.award_cnt_monster = 2;
+            msg.award_cnt_monster_boss = 3;
+            byte[] data = Encode(PackMonsterEvent.M2C_MONSTER_EVENT_ACT.GetPBMsgInfo(), msg, out string err);
 
             string txt = "";
             int pos = 0;
-            int opcode = (int)OpCodes_S2C.M2C_BW_EXCHANGE_GET_INFO;
+            int opcode = (int)OpCodes_S2C.M2C_MONSTER_EVENT_ACT;
             object decoded = new PBDecode.CPBDecode().Decode(opcode, ref pos, ref err, ref txt, data, data.Length);
             Assert.True(decoded != null, err);
 
             Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
-            Assert.Equal(42, got.ref_time);
-            Assert.False(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_BW_EXCHANGE_GET_INFO + 100000, decoded));
+            Assert.Equal(42, control.model.data.begin_time);
+            Assert.Equal(3, control.model.data.award_cnt_monster_boss);
+            Assert.Equal(1, updates);
+            Assert.False(OpcodeMap.DispatchProbuf((uint)opcode + 100000, decoded));
         }
     }
 }
