@@ -1,4 +1,4 @@
-// Stand-in for the game's server: the routes GameBase (002_Assets) reads: share assets, server list, game-server login, GamePlugins.
+// Stand-in for the game's server: the routes GameBase (002_Assets) reads: share assets (with the panels' views), server list, game-server login, GamePlugins.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -72,6 +72,10 @@ namespace GameServer
             ShareFiles["anim_clip_config.ab"] = Zip("main.txt", File.ReadAllBytes(Path.Combine(_data_dir, "anim_clip_config.txt")));
             ShareFiles["packs/shaders.sdr"] = Zip(null, null);
             ShareFiles["packs/share_texs.ab"] = Zip(null, null);
+            // the views of GameBase's panels (002_Assets/ui/<view>.json): bundle ui_<view>, its main asset the view
+            // as a stand-in prefab (see stubs/UnityEngine PrefabText)
+            foreach (string view in Directory.GetFiles(Path.Combine(RepoRoot, "002_Assets", "ui"), "*.json"))
+                ShareFiles["ui/ui_" + Path.GetFileNameWithoutExtension(view).ToLowerInvariant() + ".ab"] = Zip("main.prefab", File.ReadAllBytes(view));
             foreach (var kv in ShareFiles)
             {
                 byte[] body = kv.Value;

@@ -2,23 +2,43 @@
 // prefab is a bundle entry "*.prefab" holding a GameObject tree as JSON:
 // {"name":..., "active":true, "components":[{"type":"UnityEngine.UI.Text","text":"..."}, ...], "children":[...]}.
 // Every node gets a RectTransform; a component is made by its type name and the other keys set its public fields or
-// properties (strings, numbers, booleans). The tree is an asset (not in the scene) until it is instantiated.
+// properties (strings, numbers, booleans; a component member by the name of the node that holds it). The tree is an asset (not in the scene) until it is instantiated.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
 using System.Text.Json;
+using UnityEngine.UI;
 
 namespace UnityEngine
 {
     internal static class PrefabText
     {
+        // members that name another object of the tree (a toggle's group): set once the tree is built
+        struct Link { public Component c; public FieldInfo fi; public PropertyInfo pi; public Type type; public string target; }
+
         public static GameObject Read(string name, byte[] data)
         {
+            var links = new List<Link>();
+            GameObject root;
             using (JsonDocument doc = JsonDocument.Parse(Encoding.UTF8.GetString(data)))
-                return Node(doc.RootElement, null, name);
+                root = Node(doc.RootElement, null, name, links);
+            foreach (Link l in links)
+            {
+                Component target = null;
+                foreach (Transform t in root.GetComponentsInChildren<Transform>(true))
+                    if (t.name == l.target && (target = t.GetComponent(l.type)) != null) break;
+                if (target == null) Debug.LogError("prefab " + name + ": no " + l.type.Name + " on " + l.target);
+                else if (l.fi != null) l.fi.SetValue(l.c, target);
+                else l.pi.SetValue(l.c, target);
+            }
+            // the tree is an asset, not live: a group learns its toggles when they are enabled in a copy
+            foreach (Toggle t in root.GetComponentsInChildren<Toggle>(true))
+                if (t.group != null) t.group.UnregisterToggle(t);
+            return root;
         }
 
-        static GameObject Node(JsonElement e, Transform parent, string fallback_name)
+        static GameObject Node(JsonElement e, Transform parent, string fallback_name, List<Link> links)
         {
             JsonElement v;
             string name = e.TryGetProperty("name", out v) ? v.GetString() : fallback_name;
@@ -27,16 +47,16 @@ namespace UnityEngine
             if (parent != null) go.transform.SetParent(parent, false);
             if (e.TryGetProperty("components", out v))
                 foreach (JsonElement c in v.EnumerateArray())
-                    AddComponent(go, c);
+                    AddComponent(go, c, links);
             if (e.TryGetProperty("children", out v))
                 foreach (JsonElement c in v.EnumerateArray())
-                    Node(c, go.transform, "GameObject");
+                    Node(c, go.transform, "GameObject", links);
             if (e.TryGetProperty("active", out v) && v.ValueKind == JsonValueKind.False)
                 go.m_active_self = false;
             return go;
         }
 
-        static void AddComponent(GameObject go, JsonElement e)
+        static void AddComponent(GameObject go, JsonElement e, List<Link> links)
         {
             JsonElement v;
             if (!e.TryGetProperty("type", out v)) return;
@@ -55,6 +75,11 @@ namespace UnityEngine
                 FieldInfo fi = type.GetField(p.Name, f);
                 PropertyInfo pi = fi == null ? type.GetProperty(p.Name, f) : null;
                 Type vt = fi != null ? fi.FieldType : pi != null && pi.CanWrite ? pi.PropertyType : null;
+                if (vt != null && typeof(Component).IsAssignableFrom(vt) && p.Value.ValueKind == JsonValueKind.String)
+                {
+                    links.Add(new Link { c = c, fi = fi, pi = pi, type = vt, target = p.Value.GetString() });
+                    continue;
+                }
                 object value = vt == null ? null : Value(p.Value, vt);
                 if (value == null)
                 {

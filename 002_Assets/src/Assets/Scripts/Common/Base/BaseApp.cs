@@ -68,6 +68,7 @@ public static class BaseApp
 
         UIChain.Init();
         ItemCache.instance.Init(UIResPool.instance);
+        UnityEngine.UI.List.item_cache = ItemCache.instance;
         UISoundHelper.Init();
         InitSkin();
 
