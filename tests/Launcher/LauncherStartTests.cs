@@ -72,16 +72,18 @@ namespace Tests.Launcher
             new GameObject("App").AddComponent<App>();
         }
 
-        static bool GameBaseLoadedFromBytes()
+        static int GameBaseCopies()
         {
-            return AppDomain.CurrentDomain.GetAssemblies().Any(a => a.GetName().Name == "GameBase" && a.IsDynamic == false && string.IsNullOrEmpty(a.Location));
+            return AppDomain.CurrentDomain.GetAssemblies().Count(a => a.GetName().Name == "GameBase" && a.IsDynamic == false && string.IsNullOrEmpty(a.Location));
         }
 
         [Fact]
         public void StartGameReachesGameBase()
         {
+            // copies loaded by earlier tests are left out
+            int copies_before = GameBaseCopies();
             StartApp();
-            bool reached = Pump(() => GameBaseLoadedFromBytes() && App.BigLoadingMessage != LocalLang.GetLang("stat_init_gamebase"));
+            bool reached = Pump(() => GameBaseCopies() > copies_before && App.BigLoadingMessage != LocalLang.GetLang("stat_init_gamebase"));
             string log = _server_log.ToString();
             Assert.True(reached, "status:" + App.BigLoadingMessage + "\n" + log);
             Assert.Contains("/servinfo.php?os_name=", log);
