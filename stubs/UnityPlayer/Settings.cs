@@ -27,18 +27,22 @@ namespace UnityPlayer
             Console.WriteLine("player: data={0} persistent={1} platform={2} editor={3}", data_dir, persistent_dir, platform, editor_flag);
         }
 
-        /// The player's StreamingAssets (world config, local config) come with the build: copy them from beside the
-        /// program (the build copies them from 001_Obdelor/StreamingAssets) into the data folder, as shipped.
+        /// The player's StreamingAssets (world config, local config) and Resources (the big-loading panel's view) come
+        /// with the build: copy them from beside the program (the build copies them from 001_Obdelor/StreamingAssets
+        /// and 001_Obdelor/Resources) into the data folder, as shipped.
         static void ShipStreamingAssets(string data_dir)
         {
-            string from = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
-            if (!Directory.Exists(from))
-                return;
-            foreach (string src in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            foreach (string folder in new[] { "StreamingAssets", "Resources" })
             {
-                string dst = Path.Combine(data_dir, "StreamingAssets", Path.GetRelativePath(from, src));
-                Directory.CreateDirectory(Path.GetDirectoryName(dst));
-                File.Copy(src, dst, true);
+                string from = Path.Combine(AppContext.BaseDirectory, folder);
+                if (!Directory.Exists(from))
+                    continue;
+                foreach (string src in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+                {
+                    string dst = Path.Combine(data_dir, folder, Path.GetRelativePath(from, src));
+                    Directory.CreateDirectory(Path.GetDirectoryName(dst));
+                    File.Copy(src, dst, true);
+                }
             }
         }
 
