@@ -37,12 +37,6 @@ namespace UnityEngine.EventSystems
         protected virtual void OnCanvasGroupChanged() { }
         protected virtual void OnCanvasHierarchyChanged() { }
 
-        // the components of this object that are of the given type (layout groups ask for their modifiers)
-        public void GetComponents(System.Type type, System.Collections.Generic.List<Component> results)
-        {
-            UnityEngine.UI.UIComponents.Get(this, type, results);
-        }
-
         // ---- game additions ----
 
         private UIState m_State;

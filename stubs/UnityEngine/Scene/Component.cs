@@ -21,6 +21,7 @@ namespace UnityEngine
         public T[] GetComponents<T>() { return m_game_object.GetComponents<T>(); }
         public void GetComponents<T>(List<T> results) { m_game_object.GetComponents<T>(results); }
         public Component[] GetComponents(Type type) { return m_game_object.GetComponents(type); }
+        public void GetComponents(Type type, List<Component> results) { UnityEngine.UI.UIComponents.Get(this, type, results); }
         public T GetComponentInChildren<T>() { return m_game_object.GetComponentInChildren<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive) { return m_game_object.GetComponentInChildren<T>(includeInactive); }
         public Component GetComponentInChildren(Type t) { return m_game_object.GetComponentInChildren(t); }
