@@ -4,7 +4,6 @@ using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 using mygui2;
-using mygui_scenes;
 using entity;
 
 class AvatarUpgradeLogic : UILogic

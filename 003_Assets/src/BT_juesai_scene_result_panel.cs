@@ -1,5 +1,3 @@
-using GameBase;
-using mygui;
 using mygui2;
 using PackBestTeam;
 using System;

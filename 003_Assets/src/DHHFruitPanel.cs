@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Logic;
 using mygui2;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -4,20 +4,8 @@ using UnityEngine.EventSystems;
 using System.Collections.Generic;
 using System;
 using System.Text;
-using mygui;
-using engine.DictExt;
-using engine.helper;
-using engine.core;
-using engine.unity;
-using engine.net;
-using engine.dp;
-using engine.sound;
-using i18n;
-using event_type;
 using entity;
 using mygui2;
-using game.main;
-using UI;
 
 class EquipChaosLogic : UiLogicSelTab
 {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using entity;
-using AT;
 
 public partial class FightUtils {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using LuaInterface;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;

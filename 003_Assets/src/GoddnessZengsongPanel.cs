@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using entity;
 using mygui2;
-using GameBase;
 
 /// <summary>
 /// 女神约会1.9版本更新的赠送界面

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using mygui2;
-using GameBase;
 using entity;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using mygui;
 using mygui2;
 using PackLaba;
 using System;

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using mygui2;
-using GameMain.GlobalManager;
-using GameMain.Entities;
-using GameMain.PluginManager;
 using entity;
 using UnityEngine;
 

@@ -1,7 +1,5 @@
 using entity;
 using mygui2;
-using mymessage;
-using PluginMM;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine;

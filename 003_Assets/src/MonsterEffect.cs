@@ -1,8 +1,6 @@
-using GameBase;
 using resource;
 using System;
 using UnityEngine;
-using zlib;
 
 internal class MonsterEffect : MaterialEffectBase {
     private int _eft_id;

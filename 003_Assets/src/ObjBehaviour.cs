@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Runtime.CompilerServices;
 using entity;
-using protocol.client;
 
 public partial class ObjBehaviour : MonoBehaviour
 {

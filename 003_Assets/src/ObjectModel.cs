@@ -3,10 +3,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using DataProtocol;
-using GCGame.Table;
-using GCGame.Table.DataBase;
-using ProBuf;
 
 partial class ObjectModel : Model
 {

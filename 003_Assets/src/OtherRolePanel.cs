@@ -3,8 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using entity;
 using mygui2;
-using PluginMM;
-using mymessage;
 using System.Collections.Generic;
 
 public class OtherRolePanel : MPanelSelTab, IMPanelGetGcid

@@ -2,15 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Collections;
 using System.Collections.Generic;
-using image;
 using entity;
-using game;
-using access;
-using shop;
-using equip;
-using tool;
-using team;
-using cmd;
 
 class PackageControl : Control
 {

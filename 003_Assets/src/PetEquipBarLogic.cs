@@ -2,10 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 
-using GameMain;
-using IxlarelGame;
 using entity;
-using jc;
 
 public class PetEquipBarLogic : mygui2.UILogic
 {

@@ -1,5 +1,3 @@
-using GameBase;
-using networld;
 using resource;
 using System;
 using System.Collections;

@@ -1,5 +1,4 @@
 using mygui2;
-using game;
 
 public class TiliRewardPanel : MyPanel2
 {

@@ -1,5 +1,4 @@
 using System;
-using game;
 using System.Collections;
 using UnityEngine;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using entity;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using scene_tollgate;
 
 class TollgateControl : SceneBehavior
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using entity;
-using mygui;
 using UnityEngine;
 using UnityEngine.UI;
 using mygui2;

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using entity;
-using mygui;
 using mygui2;
 internal class TradePasswdBuyPanel : MyPanel2
 {

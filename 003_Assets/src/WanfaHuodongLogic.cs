@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using entity;
-using GuildBattle;
 
 public class WanfaHuodongLogic : mygui2.UILogic
 {

@@ -2,12 +2,9 @@ using System.Text;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using mygui;
 using mygui2;
 using PackBestTeam;
 using PackCommon;
-using GCGame;
-using EventLib;
 
 public class BT_cs_bar_panel : MyPanel2
 {

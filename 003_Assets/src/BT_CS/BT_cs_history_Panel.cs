@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using GCGame;
 using PackWorldCup;
-using EventLib;
 using Event = EventLib.Event;
 using UnityEngine.UI;
 using PackCommon;
 using mygui2;
-using mygui;
 using PackBestTeam;
 
 public class BT_cs_history_Panel : MyPanel2

@@ -1,10 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using mygui2;
-using mygui;
 using System.Collections.Generic;
-using EventLib;
-using GCGame;
 using PackBestTeam;
 using PackCommon;
 

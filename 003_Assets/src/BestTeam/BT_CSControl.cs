@@ -1,5 +1,3 @@
-using Games.PluginModule;
-using OP_List;
 using PackBestTeam;
 using UnityEngine;
  

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Games.GlobeDefine;
-using Games.PluginModule;
-using OP_List;
 using PackBestTeam;
 using UnityEngine;
  

@@ -1,17 +1,10 @@
 using entity;
-using GcAssetLoader;
-using GameBase;
-using GcAudio;
-using model;
-using PlanFramework;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Text;
 using UnityEngine;
-using XLua;
-using service;
 
 partial class AutoPlayControl : Control
 {

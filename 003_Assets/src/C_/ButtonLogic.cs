@@ -9,8 +9,6 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
 using mygui2;
-using comdata;
-using common;
 using PackGene;
 using entity;
 

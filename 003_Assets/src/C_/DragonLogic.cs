@@ -2,14 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using mygui;
 using mygui2;
-using common;
 using resource;
 using entity;
 using scenario;
 using obj;
-using resource.config;
 
 public class DragonLogic : UILogic
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using PlugIn.Game.Common;
-using PlugInPackData.Plugin;
 using UnityEngine;
 
 internal class MoriControl : SceneBehavior

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using FastLogic;
 
 public partial class ObjBehaviour : MonoBehaviour {
 	IEnumerator<object> _OnAction_Attack(entity.SkillBase sbase, ObjBehaviour target, bool can_move, Vector3 target_pos, CheckHandler check) {

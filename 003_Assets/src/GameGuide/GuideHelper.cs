@@ -1,8 +1,7 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using mygui;
-using pos;
+using mygui2;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,7 +9,6 @@ using System.Runtime.CompilerServices;
 using task_guide;
 namespace task_guide
 {
-	using task;
 	internal static class GuideHelper
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using game.vo;
 using UnityEngine;
-using NewServer;
 using PackBestTeam;
 using mygui2;
 

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using entity;
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
-using mygui.panel;
-using PitayaSimpleJSON;
+using mygui2;
 
 public class FriendInviteLogic : mygui2.UILogic
 {

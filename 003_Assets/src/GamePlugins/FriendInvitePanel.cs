@@ -2,7 +2,7 @@ using entity;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
+using mygui2;
 
 public class FriendInvitePanel : mygui2.MyPanel2
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using mygui2;
 using entity;
 using UnityEngine;
-using mygui;
 using System.Collections;
 
 public class HerosControl : SceneBehavior

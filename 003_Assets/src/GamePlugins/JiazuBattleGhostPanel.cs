@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using SGF;
 using mygui2;
 using UnityEngine;
 using PackFamily;

@@ -1,6 +1,5 @@
 using System;
 using mygui2;
-using PackDynamicPK;
 using UnityEngine;
 using JLSGUbWRWlHBPFk832;
 

@@ -1,4 +1,3 @@
-using gprotocol;
 using mygui2;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,12 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Spine.Unity;
-using xys.UI;
-using xys;
-using pk;
 using mygui2;
-using pkh;
-using proto;
 
 public class PetenvTreePanel : MyPanel2
 {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Aider;
 using mygui2;
 using PackGlobalArena;
 

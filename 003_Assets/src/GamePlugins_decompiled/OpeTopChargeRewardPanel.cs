@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using GameBase;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using entity;
-using GF;
 using resource;
 using UnityEngine;
 

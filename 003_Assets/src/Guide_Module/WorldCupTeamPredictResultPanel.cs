@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine;
-using OopsFramework;
 using UnityEngine.UI;
 using mygui2;
 using PackWorldCup;

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using UnityEngine;
-using OopsFramework;
 using UnityEngine.UI;
 using mygui2;
 using PackWorldCup;

@@ -3,11 +3,9 @@ using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using mygui;
 using mygui2;
 using obj;
 using entity;
-using gembattle;
 using UnityEngine.EventSystems;
 using Object = UnityEngine.Object;
 

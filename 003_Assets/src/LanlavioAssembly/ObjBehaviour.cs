@@ -1,4 +1,3 @@
-using ConfigDefine;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

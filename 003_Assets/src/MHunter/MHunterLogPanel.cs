@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using mygui2;
 using entity;
 using PackOpeActivity;
-using STC_OPER_ACTIVITY_TAG;
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
 using PackMHunter;
-using KyleTools;
 
 partial class MHunterLogPanel : MyPanel2
 {

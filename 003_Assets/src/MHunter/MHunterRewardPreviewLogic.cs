@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using mygui2;
 using entity;
 using PackOpeActivity;
-using STC_OPER_ACTIVITY_TAG;
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
 
 public class MHunterRewardPreviewLogic : UILogic
 {

@@ -1,10 +1,7 @@
 using mygui2;
 using entity;
 using PackOpeActivity;
-using STC_OPER_ACTIVITY_TAG;
 using UnityEngine;
-using mygui;
-using KyleTools;
 
 class MHunterRewardPreviewPanel : MPanelSelTab
 {

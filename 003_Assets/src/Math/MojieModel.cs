@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Nature;
-using Loong.Game;
 using PackRing;
 
 public class MojieModel : Model

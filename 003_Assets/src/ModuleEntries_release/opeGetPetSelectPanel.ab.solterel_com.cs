@@ -1,4 +1,3 @@
-using mygui;
 using mygui2;
 using System.Runtime.CompilerServices;
 using UnityEngine;

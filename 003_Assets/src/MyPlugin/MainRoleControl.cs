@@ -1,8 +1,5 @@
 using System.Runtime.CompilerServices;
-using DragonPlugin;
 using entity;
-using Global;
-using StateMachine;
 using UnityEngine;
 
 partial class MainRoleControl : Control

@@ -1,12 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
-using GameBase;
-using proto;
 using entity;
-using Config;
 using PackLovers;
 using UnityEngine;
-using PackAssets;
 
 internal class LoversControl : Control
 {

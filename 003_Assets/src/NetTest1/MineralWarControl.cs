@@ -1,13 +1,9 @@
-using uLink;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
 using System.Collections;
 using entity;
-using proto;
-using Engine;
-using Engine.Utility;
 internal class MineralWarControl : Control
 {
     ///////////////////////////data define/////////////////////////////////////////

@@ -2,15 +2,8 @@ using System;
 using System.Collections;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using net.connection;
-using spell;
 using UnityEngine;
 using mygui2;
-using ui;
-using net;
-using miniui;
-using game;
-using wuxia;
 
 public partial class RoleAppearPanel : UILogic
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using entity;
 using PackGoddess;
-using PackPoem;
-using RoleInfoMgr;
 using UnityEngine;
 
 public partial class OtherRoleModel : Model

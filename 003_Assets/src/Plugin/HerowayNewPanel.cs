@@ -1,7 +1,6 @@
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
-using GameBase;
 
 public class HerowayNewPanel : mygui2.MyPanel2 {
 

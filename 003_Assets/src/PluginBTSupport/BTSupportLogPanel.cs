@@ -5,8 +5,6 @@ using System.Text;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;
-using PackRank;
-using SLua;
 
 public class BTSupportLogPanel : MyPanel2
 {

@@ -1,16 +1,8 @@
-using SPK.Common.BBuffer;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using gprotocol;
 using JLSGUbWRWlHBPFk832;
 using mygui2;
-using mygameframe;
-using com.race;
-using Mogo.GameData;
-using mytoolkit;
-using Mogo.Util;
-using ModMagicMirror;
 
 public class GangBattleNewControl : SceneBehavior
 {

@@ -4,15 +4,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-using com.game;
-using Game;
-using mygui;
 using mygui2;
-using og;
 using resource;
-using proto;
-using game.main;
-using game.sproto;
 using UIPanelManager = mygui2.UIManager;
 using IForm = mygui2.IPanelEx;
 using entity = Protocol.Entity;

@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using UGameTools;
 using findpath;
-using GameSystem;
 using UnityEngine;
 
 internal class TestMapMask : MonoBehaviour, ISceneGuiDrawer

@@ -1,12 +1,9 @@
-using gamelogic;
 using entity;
-using networld;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using mygui2;
-using drpc;
 using UnityEngine.EventSystems;
 
 // OpeActivityControl control class

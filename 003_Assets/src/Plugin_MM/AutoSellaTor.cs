@@ -1,22 +1,9 @@
 using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
-using GameUI.ActivityMain;
-using GameUI.EquipStrong;
-using GameUI.ToplistNew;
-using GameUI.Vip;
-using GameUI.WelcomePanel;
-using gfots;
-using Logic;
 using mygui2;
-using MyGUI;
-using Network;
 using UnityEngine;
 using UnityEngine.UI;
-using GameMessage.GameLogic.Activity;
-using GameMessage.GameLogic.Tollgate;
-using GameUI.ActiveDailyTask;
-using GameUI.BuyTiliPanel;
 
 internal static class AutoSellaTor {
   public static bool auto_fight_tollgate = true;

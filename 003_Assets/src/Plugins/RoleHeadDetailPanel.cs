@@ -1,7 +1,5 @@
-using GameBase;
 using System;
 using UnityEngine;
-using mygui;
 using mygui2;
 using System.Collections.Generic;
 using UnityEngine.UI;

@@ -1,7 +1,5 @@
 using entity;
-using Skynet;
 using UnityEngine;
-using GameClient;
 using mygui2;
 public class SlaveBeatPanel : MyPanel2
 {

@@ -3,13 +3,8 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
 using mygui2;
 using entity;
-using cpping;
-using GameFramework;
-using SPacket;
-using LuaInterface;
 using UnityEngine.EventSystems;
 
 public class CommonEnhancePanel:MyPanel2

@@ -1,9 +1,5 @@
 using System;
 using System.Linq;
-using Component.GameState;
-using Core;
-using HW.GUIx;
-using PluginLib;
 using UnityEngine;
 using PackBestTeam;
 using mygui2;

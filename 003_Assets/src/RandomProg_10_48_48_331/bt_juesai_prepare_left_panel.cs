@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Component.GameState;
-using PluginLib;
 using UnityEngine;
 using PackBestTeam;
 using mygui2;

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Serialization;
-using mygui;
 using mygui2;
 
 class FightText : UIBehaviour

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine.UI;
 using UnityEngine;
-using mygui;
 using mygui2;
 
 class FightTextBuilder

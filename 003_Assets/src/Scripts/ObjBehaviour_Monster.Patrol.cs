@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GameBase;
 using Random = UnityEngine.Random;
 using UnityEngine;
 

@@ -2,14 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using mygcam3d;
-using DG.Tweening;
-using GameBase;
-using mygui1;
-using gcc;
-using gce;
-using net;
-using gprotocol;
 using entity;
 using mygui2;
 

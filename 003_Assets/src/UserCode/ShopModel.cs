@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Highlander;
 using entity;
 using PackShop;
 using PackMineralWar;

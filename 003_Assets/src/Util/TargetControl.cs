@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using entity;
-using proto;
 
 public class TargetControl : Control
 {

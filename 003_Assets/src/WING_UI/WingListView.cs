@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using gprotocol;
 using UnityEngine;
 using entity;
 using mygui2;

@@ -1,4 +1,4 @@
-using mygui;
+using mygui2;
 using entity;
 
 class SafeModeControl : Control

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using GameBase;
-using gcloud.framework.Apollo;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;

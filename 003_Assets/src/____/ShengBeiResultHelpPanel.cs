@@ -1,5 +1,3 @@
-using GameBase;
-using gcloud.framework.Apollo;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;

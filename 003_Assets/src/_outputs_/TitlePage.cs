@@ -1,8 +1,4 @@
-using GameFramework;
-using Network;
 using UnityEngine;
-using drop.entity;
-using GameBase.Misc;
 
 namespace entity
 {

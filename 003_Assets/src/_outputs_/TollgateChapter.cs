@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using GameFramework;
-using Network;
 using UnityEngine;
 
 namespace entity

@@ -1,8 +1,5 @@
 using System.Collections;
-using GameFramework;
-using Network;
 using UnityEngine;
-using drop.entity;
 
 namespace entity
 {

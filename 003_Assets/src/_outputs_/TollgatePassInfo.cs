@@ -1,5 +1,3 @@
-using GameFramework;
-using Network;
 using UnityEngine;
 
 namespace entity

@@ -1,6 +1,4 @@
 using System.Collections;
-using GameFramework;
-using Network;
 using UnityEngine;
 
 namespace entity

@@ -1,9 +1,5 @@
 using System.Collections;
-using GameFramework;
-using Network;
 using UnityEngine;
-using drop.entity;
-using GameBase.Misc;
 
 namespace entity
 {

@@ -1,9 +1,4 @@
-using GameFramework;
-using Network;
 using UnityEngine;
-using drop.entity;
-using GameBase.Misc;
-using EntityP.Actor;
 
 namespace entity
 {

@@ -1,10 +1,8 @@
 using System;
-using mygui;
 using UnityEngine;
 using entity;
 using mygui2;
 using GamePlugins;
-using GamePlugins.MiniJSON;
 
 using Object = UnityEngine.Object;
 #pragma warning disable 169, 414, 219

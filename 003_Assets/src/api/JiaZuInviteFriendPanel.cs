@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using mygui;
 using UnityEngine;
 using entity;
 using GamePlugins;

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using entity;
-using mygui;
 using mygui2;
 using UnityEngine;
-using Package;
 using GamePlugins;
 
 #pragma warning disable 169, 414, 219

@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using GameMain;
 using System.Collections.Generic;
 using System.Text;
-using Ext;
 
 public class FacebookControl : Control
 {

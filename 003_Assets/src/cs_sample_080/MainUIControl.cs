@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Cross;
 using UnityEngine;
 using mygui2;
 using mainui;

@@ -1,45 +1,9 @@
 using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
-using async;
-using Battle.SkillMapping.UI;
-using Bitmap;
-using Common;
-using com.u8.sdk;
-using cs;
-using DebugUtils;
-using DG.Tweening;
-using DragonBones;
-using GameBase.ScriptBridge;
-using GameData;
-using GameData.Data;
-using GameData.module;
-using GameUtils;
-using LaunchBase;
-using LaunchBase.Audio;
-using LaunchBase.BaseAsset;
-using LaunchBase.I18n;
-using LaunchBase.Networking;
-using PathologicalGames;
-using Pb;
 using Plugins;
-using RPGData;
-using RPGLogic;
-using ScriptEngine.Data;
-using ScriptEngine.Intf;
-using ScriptEngine.Servce;
-using ScriptEngine.Toolkits;
-using ScriptEngine.Toolkits.Core;
-using ScriptEngine.Toolkits.Statistic;
-using SDK;
-using SDK.Regulator;
-using Shape;
-using Shape.Editor;
-using UIBase;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.UI;
-using Wnet;
 
 
 public class GeneRecombinePanel : mygui2.MyPanel2

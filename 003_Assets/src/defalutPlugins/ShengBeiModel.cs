@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using GameBase;
 using PackDianjiang;
 using PackLinwei;
 using PackShenBeiWar;

@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using DataControl;
 using entity;
-using MHRandom_;
 
 public partial class FightUtils
 {

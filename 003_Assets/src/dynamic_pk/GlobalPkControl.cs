@@ -4,13 +4,8 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using Net;
-using GameDLL;
-using game.main;
-using Zealot.Common;
-using Zealot.Repository;
 
 using mygui2;
-using GameFramework;
 
 internal partial class GlobalPkControl : Control
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GameFramework;
 using UnityEngine;
 using PackGangTotem;
 using entity;

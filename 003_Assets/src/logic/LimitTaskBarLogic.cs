@@ -8,7 +8,6 @@ using PackTaskLimit;
 
 using entity;
 
-using mygui;
 
 
 class LimitTaskBarLogic : UILogic

@@ -2,7 +2,6 @@ using entity;
 using mainui;
 using UnityEngine;
 using System.Collections;
-using DB;
 
 namespace task_guide
 {

@@ -1,7 +1,5 @@
 using UnityEngine;
-using GameData;
 using UnityEngine.UI;
-using LuaInterface;
 using mygui2;
 using entity;
 public class ShopPanel : MyPanel2

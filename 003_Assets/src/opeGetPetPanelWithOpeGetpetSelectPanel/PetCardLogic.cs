@@ -1,5 +1,4 @@
 using entity;
-using mygui;
 using mygui2;
 using System.Runtime.CompilerServices;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using GameBase;
 
 class NvshenPartyPreControl : SceneBehavior
 {

@@ -1,6 +1,5 @@
 using UnityEngine.UI;
 using mygui2;
-using mygui_ext;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

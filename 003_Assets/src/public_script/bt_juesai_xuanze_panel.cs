@@ -1,14 +1,10 @@
-using game;
-using mygui;
 using mygui2;
-using Steamworks;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using UnityGameFramework.Runtime;
 
 public class BT_juesai_xuanze_panel : MyPanel2
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PluginMM;
 
 namespace scenario{
     internal partial class TriggerRunner{

@@ -2,11 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using GameConfig;
-using GameEngine;
-using GameEngine.Board;
-using GameEngine.Board.Method;
-using PathFinding;
 
 public partial class ObjBehaviour : MonoBehaviour {
     #region QuickVar

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
 using mygui2;
-using Table;
 
 public class AchieveWallLogic : mygui2.UILogic
 {

@@ -1,17 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PackLineFly;
 using UnityEngine;
 using pbc = global::Google.ProtocolBuffers.Collections;
 using pb = global::Google.ProtocolBuffers;
 
 using entity;
-using xc;
 
-using LuaInterface;
-using cmd;
-using table_name;
 
 /// <summary>
 /// 橙装

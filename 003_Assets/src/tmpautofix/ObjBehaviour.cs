@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ExitGames.Client.Photon;
-using client_common.pb.cs;
 using entity;
 using UnityEngine;
 

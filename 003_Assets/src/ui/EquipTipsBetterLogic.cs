@@ -1,7 +1,6 @@
 using UnityEngine;
 using mygui2;
 using entity;
-using data;
 
 class EquipTipsBetterLogic : UILogic
 {

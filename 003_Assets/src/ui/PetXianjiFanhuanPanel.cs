@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using entity;
-using mygui;
 using mygui2;
-using gamedata;
 
 internal class PetXianjiFanhuanPanel : MyPanel2
 {

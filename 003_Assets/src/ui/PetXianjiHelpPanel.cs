@@ -1,9 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using entity;
-using mygui;
 using mygui2;
-using gamedata;
 
 internal class PetXianjiHelpPanel : MyPanel2
 {

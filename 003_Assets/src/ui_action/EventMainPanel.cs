@@ -1,5 +1,4 @@
-using GameMain;
-using mygui;
+using mygui2;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
-using Party.Client;
 using System;
 using System.Collections.Generic;
 using PackWorldCup;
-using GameCore;
 using entity;
 using mygui2;
 using UnityEngine;

@@ -2,7 +2,6 @@ using UnityEngine;
 
 using System.Collections.Generic;
 using Random = UnityEngine.Random;
-using GM;
 using System;
 
 using System.Runtime.CompilerServices;

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using ProtoBuf;
-using Rennolia.Game;
-using Module.Log;
-using Hotfix_LT.Data;
 
 public partial class GeneModel
 {

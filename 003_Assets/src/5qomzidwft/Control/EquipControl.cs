@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using mygui2;
-using mygui;
 
 public class EquipControl : Control
 {

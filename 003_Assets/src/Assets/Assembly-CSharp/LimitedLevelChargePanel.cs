@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using entity;
-using mygui;
 using mygui2;
 using PackOpeActivity;
 using UnityEngine;

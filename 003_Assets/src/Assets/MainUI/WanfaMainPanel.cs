@@ -3,9 +3,6 @@ using System.Runtime.CompilerServices;
 using entity;
 using mygui2;
 using UnityEngine;
-using engine;
-using p14;
-using SentencePatternRootobject;
 
 internal class WanfaMainPanel : MPanelSelTab
 {

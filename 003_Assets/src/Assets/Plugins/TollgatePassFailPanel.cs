@@ -4,8 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using mygui2;
 using entity;
-using game_data;
-using proto;
 
 internal class TollgatePassFailPanel : MyPanel2
 {

@@ -1,9 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using GamePlayer;
-using GamePlayer.Robot;
-using GamePlayer.RobotBrain;
-using GamePlayer.RobotAI;
 using UnityEngine;
 
 public partial class FightUtils

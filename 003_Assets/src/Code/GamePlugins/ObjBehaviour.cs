@@ -18,13 +18,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using entity;
-using GameObjHelper;
 using obj;
-using proto;
 using scenario;
-using TEntity;
-using TEvent;
-using types;
 using UnityEngine.UI;
 
 public partial class ObjBehaviour : MonoBehaviour

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using BuildDefine;
-using config;
 using entity;
 using resource;
 using scenario;

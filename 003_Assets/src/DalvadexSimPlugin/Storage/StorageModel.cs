@@ -2,8 +2,6 @@ using System;
 using entity;
 using System.Collections.Generic;
 using PackChItemStorage;
-using RoboEngine;
-using DataTable;
 using UnityEngine;
 public class StorageModel : Model
 {

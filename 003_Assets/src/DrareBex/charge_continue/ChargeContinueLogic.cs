@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using mygui2;
-using mygui.List;
 using UnityEngine.UI;
 using UnityEngine;
 using entity;

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using mygui2;
-using mygui.List;
 using UnityEngine.UI;
 using UnityEngine;
 using entity;
 using PackActive;
-using Protocol;
 
 namespace GamePlugins
 {

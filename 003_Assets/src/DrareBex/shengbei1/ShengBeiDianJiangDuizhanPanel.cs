@@ -1,4 +1,3 @@
-using MyBase;
 using PackDianjiang;
 using System;
 using System.Collections.Generic;

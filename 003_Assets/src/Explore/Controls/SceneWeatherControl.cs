@@ -1,5 +1,3 @@
-using com.tencent.pandora;
-using Cute;
 using UnityEngine;
 
 public class SceneWeatherControl : Control

@@ -1,11 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
-using GameBase;
-using GameBase.Utils;
 using UnityEngine;
 using resource;
 using entity;
-using com.cymevel.mobilegame;
 
 partial class SceneControl : Control {
     public IEnumerator BuildSceneBundle(SceneBundle2 bundle) {

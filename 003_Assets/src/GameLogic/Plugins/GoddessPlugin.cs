@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using GameFramework;
 using ProtoBuf;
-using Package;
 using entity;
 using UnityEngine;
 

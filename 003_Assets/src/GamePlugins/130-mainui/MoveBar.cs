@@ -1,6 +1,4 @@
 using UnityEngine;
-using GHG7FCpxuHIqkc0ws2H;
-using auB31Gd1TcqYj2MXydS;
 
 namespace mainui
 {

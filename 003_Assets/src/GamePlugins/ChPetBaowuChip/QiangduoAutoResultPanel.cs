@@ -2,8 +2,6 @@ using System.Collections;
 using UnityEngine;
 using System.Collections.Generic;
 using System.Text;
-using GamePlugins.DataBaseStruct;
-using BaseCommon;
 using entity;
 using mygui2;
 public class QiangduoAutoResultPanel : MyPanel2

@@ -3,8 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using GamePlugins.DataBaseStruct;
-using BaseCommon;
 using entity;
 using mygui2;
 public class QiangduoMutiResultPanel : MyPanel2

@@ -2,14 +2,9 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using scenario;
-using lua;
-using sdata;
 using entity;
-using qmngr;
 using mainui;
-using card;
 using mygui2;
-using Quest;
 
 
 

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Text;
-using GameFramework;
 using UnityEngine;
 using UnityEngine.UI;
 using entity;
-using mygui;
 using mygui2;
 
 public class TujianTipPanel:MyPanel2

@@ -1,12 +1,9 @@
 using System;
 using System.Text;
 using entity;
-using gprotocol;
-using mygui;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using UILogic;
 using mygui2;
 using UnityEngine.Events;
 

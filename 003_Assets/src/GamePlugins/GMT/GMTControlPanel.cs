@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
-using HLBattleshipView;
-using mygui;
+using mygui2;
 using UnityEngine;
 
 namespace gmt

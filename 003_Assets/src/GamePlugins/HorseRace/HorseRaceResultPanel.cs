@@ -1,12 +1,7 @@
 using UnityEngine;
 using PackScene;
-using PackTournament;
-using PackSevenDay;
 using PackWorldCup;
 using PackHorseRace;
-using GCCore;
-using GCCore.UI;
-using assetpack;
 using entity;
 using mygui2;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using entity;
 using UnityEngine;
-using engine.helper;
 
 
 class BaowuUpgradeControl : Control

@@ -2,7 +2,6 @@ using System.Text;
 
 using entity;
 using UnityEngine;
-using GameCmd;
 
 
 internal partial class MainRoleControl : Control

@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using mygui2;
 using PackArena;
 using entity;
-using Entry;
-using Util.GvG;
 
 #pragma warning disable
 internal class ArenaControl : SceneBehavior

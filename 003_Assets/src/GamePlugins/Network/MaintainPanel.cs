@@ -1,10 +1,6 @@
 using UnityEngine;
 using network;
-using yuan.utils;
-using alviro_protocol;
-using ZyGames.Framework.Game.Service;
 using mygui2;
-using ui.animation;
 using UnityEngine.UI;
 
 namespace network

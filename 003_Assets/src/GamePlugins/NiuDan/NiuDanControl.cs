@@ -1,5 +1,3 @@
-using yuan.utils;
-using alviro_protocol;
 using entity;
 using PackGashapon;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
 using UnityEngine;
-using GameBase;
 using entity;
-using CodeStage.AntiCheat.ObscuredTypes;
 
 internal partial class ObjectControl : Control
 {

@@ -3,14 +3,9 @@ using System.Collections;//For Coroutines
 using System;
 using System.Text;
 using System.Collections.Generic;
-using LuaInterface;
-using Om.Buffer;
 
-using DB;
 using entity;
-using Data;
 using PackOpeActivity;
-using NOTICE;
 
 /// 运营活动数据
 partial class OpeActivityCommModel :  Model

@@ -1,11 +1,8 @@
-using EZObjectPools;
 using System;
 using System.Text;
 using System.Reflection;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using Net.Share;
-using LitJson;
 
 public static class StringUtils2 {
     static List<string> s_join_list = new List<string>();

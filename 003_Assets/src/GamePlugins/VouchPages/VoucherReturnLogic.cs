@@ -1,5 +1,4 @@
 using UnityEngine;
-using mygui;
 using mygui2;
 using UnityEngine.UI;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,3 @@
-using GameFramework.Data;
 
 public class PetAppearData : FighterAppearData
 {

@@ -1,4 +1,3 @@
-using GameBase;
 using System.Collections;
 using System.Runtime.CompilerServices;
 

@@ -1,6 +1,4 @@
 using System;
-using GF;
-using GF.Task;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,3 @@
-using Cross;
 using obj;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using PackFuzhan;
-using table;
 using UnityEngine;
 
 namespace Plugins

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Hotfire;
 using UnityEngine;
 using easing;
 using mygui2;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using ProtoBuf;
 using ProtoBuf.Meta;
-using Engine;
-using Engine.Utility;
 using UnityEngine;
 using entity;
 

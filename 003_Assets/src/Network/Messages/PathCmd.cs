@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using GameBase;
 using entity;
 
 internal static class ScenePath

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using entity;
-using Guisw;
 using strInfoDict = System.Collections.Generic.Dictionary<int, string>;
 
 public class WineControl : Control

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using PluginManagerSystem;
-using BehaviorTreeSystem;
 using PackHeroWay;
-using sdata;
-using SimpleJSON;
 
 public class HerowayModel : Model
 {

@@ -1,11 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using mygui;
 using mygui2;
 using easing;
 using UnityEngine.UI;
-using PluginMM;
 
 namespace mainui
 {

@@ -8,9 +8,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using entity;
-using mygui;
 using mygui2;
-using dataunity;
 
 public class EquipBarUpSelPanel : MyPanel2
 {

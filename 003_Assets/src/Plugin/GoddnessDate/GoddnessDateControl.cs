@@ -2,13 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using SLua;
 
 using UnityEngine;
 
-using GameBase;
 
-using amazing;
 using obj;
 using scenario;
 

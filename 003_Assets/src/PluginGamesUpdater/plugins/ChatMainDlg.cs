@@ -1,5 +1,3 @@
-using BaseNet;
-using BaseUI;
 using System;
 using System.Runtime.InteropServices;
 using System.Text;

@@ -1,14 +1,10 @@
 using System;
-using GameFramework;
 using System.Collections.Generic;
 using ProtoBuf;
-using PureMVC.Interfaces;
-using PureMVC.Patterns;
 using System.Text;
 using UnityEngine;
 using PackGoddess;
 using entity;
-using PackMsg;
 
 public partial class GoddessModel: Model
 {

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using mygui;
 using PackGangDragon;
 using mygui2;
 using PackCounters;

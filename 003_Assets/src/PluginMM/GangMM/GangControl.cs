@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using entity;
-using GameBase;
-using GameFramework;
-using MuGame;
 using mygui2;
 using UnityEngine;
 using UnityEngine.EventSystems;

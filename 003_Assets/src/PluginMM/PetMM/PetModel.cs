@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using entity;
-using GameFramework;
 using System.Collections;
 using ProtoBuf;
 using UnityEngine;

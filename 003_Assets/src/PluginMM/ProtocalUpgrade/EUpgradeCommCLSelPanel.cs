@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GameBase;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;

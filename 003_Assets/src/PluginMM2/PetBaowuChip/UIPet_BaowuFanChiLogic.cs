@@ -1,6 +1,4 @@
 using entity;
-using GameCore.UI;
-using GameFramework;
 using mygui2;
 using System;
 using System.Collections;

@@ -6,11 +6,7 @@ using System.Text;
 using UnityEngine;
 
 using entity;
-using GF.Asset;
-using GF.ConfigTable;
-using GF.Service;
-using mygui;
-using shared;
+using mygui2;
 using UnityEngine.UI;
 
 

@@ -2,9 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using obj;
-using vo;
-using enums;
-using msg;
 
 public partial class ObjBehaviour:MonoBehaviour
 {

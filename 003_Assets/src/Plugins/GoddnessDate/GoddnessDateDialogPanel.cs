@@ -6,7 +6,6 @@ using mygui2;
 using UnityEngine;
 using UnityEngine.UI;
 using scenario;
-using common.utility;
 using easing;
 
 public class GoddnessDateDialogPanel : MyPanel2

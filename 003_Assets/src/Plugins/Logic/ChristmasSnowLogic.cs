@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using mygui;
 using mygui2;
 using UnityEngine.UI;
 using entity;

@@ -1,4 +1,3 @@
-using hf2;
 
 public class GangBossControl : Control
 {

@@ -1,8 +1,6 @@
 using entity;
 using PackCommon;
 using PackNotice;
-using SimpleJson;
-using SimpleJson.Reflection;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;
-using PluginMM;
 
 public class ChrismasSnowRewardPanel : MyPanel2
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using mygui2;
-using lvl;
 using UnityEngine.UI;
 public class GamePausePanel : MyPanel2 {
     Graphic _text;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using GCGame;
 
 /// <summary>
 /// 战斗帮助类

@@ -1,4 +1,3 @@
-using cotisation;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;

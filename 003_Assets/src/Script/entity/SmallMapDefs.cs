@@ -1,6 +1,4 @@
 using UnityEngine;
-using fogs.proto.msg;
-using fogs.proto.config;
 
 namespace entity
 {

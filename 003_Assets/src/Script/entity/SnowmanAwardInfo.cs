@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using fogs.proto.config;
-using fogs.proto.msg;
 
 namespace entity
 {

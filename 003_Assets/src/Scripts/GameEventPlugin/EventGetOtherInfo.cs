@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using LuaInterface;
 using System;
-using com.net.interfaces;
 using entity;
 
 

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using LuaInterface;
-using com.game.module.test;
 using entity;
 
 public partial class OtherRoleModel : Model

@@ -7,41 +7,12 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using UnityEngine.Serialization;
 
-using GF2.Client.i18n;
-using GF2.Client.Stories;
-using GF2.Client.Network;
-using GF2.Client.Shop;
-using GF2.Client.Login;
-using GF2.Client.Task;
 
-using GF2.Client.GameLogic;
-using GF2.Client;
-using GF2.Client.Guide;
-using GF2.Client.Treasure;
-using GF2.Client.WorldMap;
-using GF2.Client.Friend;
-using GF2.Client.UserCenter;
-using GF2.Client.Asset;
 
-using GF2.Client.BigWorld;
-using GF2.Client.DEPRECATED_GameLogic;
-using GF2.Client.GuildLogic;
-using GF2.Client.Plot;
-using GF2.Client.CommonGame.Skill;
 
-using mygui;
 using mygui2;
-using mygui2.Inspector;
 
-using Config;
-using GF2.Client.Activity;
-using GF2.Client.BillBoard;
-using GF2.Client.CommonGame.Contribution;
-using GF2.Client.Mail;
-using GF2.Common;
 using mygui_ext = mygui.mygui_ext;
-using GF2;
-using PluginCore;
 
 namespace GamePlugins
 {

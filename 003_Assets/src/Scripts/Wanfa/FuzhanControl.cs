@@ -1,7 +1,5 @@
 using UnityEngine;
-using GCGame.Table;
 using PackFuzhan;
-using Package;
 
 class FuzhanControl : SceneBehavior
 {

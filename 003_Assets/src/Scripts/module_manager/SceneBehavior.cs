@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using entity;
-using DataSource;
 
 // 场景行为, 继承Control
 public abstract class SceneBehavior : Control, ISceneBehavior

@@ -7,8 +7,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
-using xys;
-using xys.UI;
 
 public class Sign8DayPanel : mygui2.MyPanel2
 {

@@ -1,16 +1,8 @@
 using UnityEngine;
-using Behaviac.Design;
 using System;
 using System.Collections.Generic;
 using obj;
-using table;
-using gcloud_mta_cs;
 using entity;
-using GCloud;
-using State;
-using ui;
-using Client;
-using fog2;
 
 public partial class ObjBehaviour : MonoBehaviour {
     public void CheckDragonTrainSkill() {

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using mygui2;
-using mygui_ext;
 using System;
 
 public class ShengBeiDianJiangConsumePanel : MyPanel2 {

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using StringLiteral = DragonStampLogic_StringLiteral;
 using entity;
 using PackDragonStamp;
-using mygui;
+using mygui2;
 
 public class DragonStampLogic : mygui2.UILogic
 {

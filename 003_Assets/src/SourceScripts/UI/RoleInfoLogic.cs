@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using mygui;
+using mygui2;
 using entity;
 
 

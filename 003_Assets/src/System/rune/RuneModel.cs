@@ -2,13 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using GNET;
-using CodeStage.AntiCheat.ObscuredTypes;
 
 using GamePlugins;
 using entity;
-using module.rune;
-using module.system;
 
 
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using entity;
-using GameLoader.Utils;
 
 
 internal class PetMainPanel : MPanelSelTab, IPetMPanel

@@ -2,11 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using entity;
-using TableTool;
 using System;
 using System.Linq;
 using PackGene;
-using DG.Tweening;
 using System.Text;
 using PackCounters;
 

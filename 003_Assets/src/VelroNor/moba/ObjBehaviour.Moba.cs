@@ -4,12 +4,9 @@ using System.Collections;
 using System.Collections.Generic;
 
 using entity;
-using entity.behavior;
 
-using Baidu.Pbf;
 using pb = global::Pb;
 
-using GamePlugins.Moba;
 
 using table = Table;
 

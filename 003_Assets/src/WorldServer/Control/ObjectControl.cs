@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using entity.nnfMACjl;
-using entity.ttjrbufmjojlbdYl;
 using StatusType = StatusTable.StatusType;
 using System.Runtime.CompilerServices;
 using System.Reflection;
-using entity.GameDB;
 using entity;
 
 partial class ObjectControl : Control {

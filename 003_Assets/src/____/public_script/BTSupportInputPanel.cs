@@ -1,4 +1,3 @@
-using game;
 using UnityEngine.UI;
 
 public class BTSupportInputPanel : MyPanel2

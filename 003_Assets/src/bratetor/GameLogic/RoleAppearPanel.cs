@@ -1,10 +1,7 @@
 using System;
-using GameBase;
 using UnityEngine;
 using mygui2;
-using mygui;
 using UnityEngine.UI;
-using AssetPipeline;
 using entity;
 
 public partial class RoleAppearPanel: UILogic

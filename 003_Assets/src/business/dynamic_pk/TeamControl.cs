@@ -2,13 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Rennolia.Game;
-using AppDto;
-using TableTool;
-using Engine;
-using Engine.Utility;
 using entity;
-using DashFire;
 
 class TeamControl : Control, ITeamGameInterface
 {

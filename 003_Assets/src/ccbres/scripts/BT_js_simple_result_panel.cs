@@ -1,9 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GameBase;
-using GameData;
-using GameMain;
-using Attr;
 
 /// <summary>
 /// 比赛结果

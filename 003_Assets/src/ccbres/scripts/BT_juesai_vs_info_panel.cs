@@ -1,8 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using GameBase;
-using GameData;
-using GameMain;
 using UnityEngine;
 using UnityEngine.UI;
 

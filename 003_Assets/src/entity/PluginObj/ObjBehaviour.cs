@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Snxxz.UI;
 using UnityEngine;
 
 public partial class ObjBehaviour : MonoBehaviour

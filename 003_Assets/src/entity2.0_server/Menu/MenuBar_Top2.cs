@@ -1,11 +1,7 @@
-using Common;
 using System.Collections.Generic;
 using UnityEngine;
-using game.main;
-using PluginMM;
 using System.Runtime.CompilerServices;
 using System;
-using Config;
 
 namespace mainui
 {

@@ -1,11 +1,7 @@
 using System;
-using MyCommon;
-using gamebase;
 using UnityEngine;
 using UnityEngine.UI;
-using ui;
 using System.Runtime.CompilerServices;
-using DG.Tweening;
 
 public static class TransformUtils {
 

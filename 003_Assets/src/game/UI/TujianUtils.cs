@@ -1,10 +1,6 @@
 using System.Collections;
-using MyCommon;
-using gamebase;
 using UnityEngine;
 using UnityEngine.UI;
-using ui;
-using DG.Tweening;
 using System.Text;
 using System.Runtime.CompilerServices;
 

@@ -1,4 +1,3 @@
-using GameBase.Network;
 using System;
 using System.Runtime.CompilerServices;
 using mygui2;

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using entity;
 using mygui2;
 using UnityEngine;
-using fogs.proto;
-using fogs.proto.msg;
-using fogs.proto.lang;
 
 public class GangWarBossResultPanel : MyPanel2
 {

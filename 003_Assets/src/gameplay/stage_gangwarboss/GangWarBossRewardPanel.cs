@@ -4,10 +4,6 @@ using System.Collections.Generic;
 using entity;
 using mygui2;
 using UnityEngine;
-using fogs.proto;
-using fogs.proto.def;
-using fogs.proto.attr;
-using fogs.proto.config;
 
 public class GangWarBossRewardPanel : MyPanel2
 {

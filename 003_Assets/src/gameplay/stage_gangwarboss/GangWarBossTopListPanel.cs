@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using mygui2;
 using UnityEngine;
-using fogs.proto.def;
-using fogs.proto.msg;
 
 public class GangWarBossTopListPanel : MyPanel2
 {

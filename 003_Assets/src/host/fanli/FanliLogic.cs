@@ -1,8 +1,7 @@
 using System.Text;
-using mygui;
+using mygui2;
 using UnityEngine;
 using UnityEngine.UI;
-using mygui2.NGUI2;
 
 public class FanliLogic : mygui2.UILogic
 {

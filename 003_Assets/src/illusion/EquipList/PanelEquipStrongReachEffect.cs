@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using gameui;
-using LuaInterface;
 using mygui2;
 using System.Collections.Generic;
 using entity;

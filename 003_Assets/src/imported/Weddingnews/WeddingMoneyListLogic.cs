@@ -1,8 +1,6 @@
 using System;
 using PackWedding;
-using mygui;
 using mygui2;
-using GameFramework;
 using UnityEngine;
 using entity;
 

@@ -1,9 +1,7 @@
-using mygui;
 using mygui2;
 using UnityEngine;
 using System.Collections.Generic;
 using System.Text;
-using GameFramework;
 using entity;
 
 public class WeddingOrderPanel : MyPanel2 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using component;
-using event_type;
 using entity;
 namespace mainui{
     class ButtonBar_TopLeft2 : ButtonBar_Base

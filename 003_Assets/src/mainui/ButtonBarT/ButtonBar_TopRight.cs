@@ -1,6 +1,4 @@
 using UnityEngine;
-using component;
-using event_type;
 using entity;
 namespace mainui{
     class ButtonBar_TopRight : ButtonBar_Base

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using mygui2;
-using mygui;
 using entity;
 
 public class WorldCupChampionPredictPanel : MyPanel2

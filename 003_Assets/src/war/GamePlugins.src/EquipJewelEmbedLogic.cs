@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using System.Collections;
 using entity;
-using mygui;
+using mygui2;
 
 class EquipJewelEmbedLogic : UiLogicSelTab
 {

@@ -2,9 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
-using game;
-using game.data;
-using util;
 
 using UnityEngine;
 namespace entity {

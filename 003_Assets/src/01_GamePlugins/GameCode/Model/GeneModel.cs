@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using Module.Log;
 using ProtoBuf;
 using UnityEngine;
-using Hotfix_LT.Data;
 
 public partial class GeneModel : Model
 {

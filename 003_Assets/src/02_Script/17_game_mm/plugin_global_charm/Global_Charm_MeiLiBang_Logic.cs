@@ -1,7 +1,6 @@
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
 using mygui2;
 using PackPkCharm;
 

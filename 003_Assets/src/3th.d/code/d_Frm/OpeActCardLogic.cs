@@ -2,7 +2,6 @@ using mygui2;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using mygui;
 using UnityEngine.UI;
 using entity;
 using System.Linq;

@@ -1,4 +1,3 @@
-using C2GProto;
 using entity;
 using mygui2;
 using System.Collections;

@@ -1,4 +1,3 @@
-using C2GProto;
 using UnityEngine;
 
 public class DoubleSignControl : Control

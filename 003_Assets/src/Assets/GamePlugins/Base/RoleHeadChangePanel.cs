@@ -6,10 +6,6 @@ using entity;
 using UnityEngine.UI;
 using mygui2;
 using resource;
-using Module.Log;
-using LuaInterface;
-using Utils;
-using ui;
 
 public class RoleHeadChangePanel : MyPanel2 {
     public const int HEADTYPE = 1;

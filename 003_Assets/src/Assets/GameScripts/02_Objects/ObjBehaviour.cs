@@ -3,16 +3,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using ui;
 using obj;
-using scene;
 using entity;
-using framework;
 using network;
-using gui;
-using logic;
-using framework.utility;
-using framework.audio;
 
 public partial class ObjBehaviour : MonoBehaviour
 {

@@ -1,15 +1,7 @@
 using System.Collections.Generic;
-using GameFramework;
 using UnityEngine;
 using mygui2;
-using Cross;
-using GameBash;
-using mygui;
 using entity;
-using U3D_Render;
-using GameMain;
-using CSEvent;
-using LuaInterface;
 
 public class OtherPetShengeLogic :  UILogic, IPetMPanel
 {

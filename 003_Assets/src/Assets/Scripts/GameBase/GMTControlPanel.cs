@@ -3,11 +3,8 @@ using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
 using mygui2;
-using gamepol;
 using Random = UnityEngine.Random;
-using cmd;
 using resource;
-using mygui;
 
 namespace gmt {
 internal partial class GMTControlPanel {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using entity;
-using GAME_WORLD_MSG;
 
 public partial class ObjBehaviour : MonoBehaviour
 {

@@ -6,13 +6,7 @@ using System.Linq;
 using System;
 using System.Text;
 
-using GM;
-using GM.Loader;
-using GM.Animation;
-using GM.Model;
 using entity;
-using net;
-using mygui;
 using mygui2;
 
 public class DragonSkillTipsPanel : MyPanel2

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using entity;
-using GameFramework;
 
 ///各种AOI对象的数据结构
 public class ObjData : IBinaryReader

@@ -1,15 +1,12 @@
 using mygui2;
 using entity;
-using proto;
 using obj;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using mygui;
 using UnityEngine.EventSystems;
-using mygui_lua;
 
 public class FirstChargePanel : MyPanel2 {
 	protected override void OnInit() {

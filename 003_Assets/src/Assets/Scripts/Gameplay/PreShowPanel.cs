@@ -2,10 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 using mygui2;
-using game.comm;
 using entity;
-using entity.cli;
-using game.main;
 using obj;
 public class PreShowPanel : MyPanel2
 {

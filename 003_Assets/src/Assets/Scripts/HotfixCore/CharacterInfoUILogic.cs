@@ -3,11 +3,6 @@ using UnityEngine.UI;
 using System;
 using mygui2;
 using entity;
-using equip;
-using mygui;
-using object_type;
-using attribute;
-using role_type;
 
 // 角色信息逻辑类 - 处理角色信息界面显示和交互
 public class CharacterInfoUILogic : UILogic

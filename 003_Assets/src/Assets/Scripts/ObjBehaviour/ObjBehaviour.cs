@@ -1,10 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using DataTable;
-using Config;
 using ProtoBuf;
-using Timeline;
 
 public partial class ObjBehaviour : MonoBehaviour
 {

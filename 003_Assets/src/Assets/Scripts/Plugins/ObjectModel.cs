@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using game.main;
-using common;
 
 
 internal partial class ObjectModel : Model 

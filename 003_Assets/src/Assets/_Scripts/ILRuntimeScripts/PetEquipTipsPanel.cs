@@ -3,11 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using entity;
 
-using game.main;
 
 using LongInt = System.Int64;
 using uLong = System.UInt64;
-using mygui;
 using mygui2;
 using UnityEngine;
 

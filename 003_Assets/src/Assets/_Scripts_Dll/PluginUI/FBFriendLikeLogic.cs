@@ -1,16 +1,9 @@
 using UnityEngine;
 using System.Collections;
 using entity;
-using game;
 using System;
 using System.Collections.Generic;
-using msg;
-using GameFramework;
 using UnityEngine.UI;
-using msg.map_player;
-using msg.item;
-using pbx;
-using packet;
 using mygui2;
 
 public  class FBFriendLikeLogic : UILogic

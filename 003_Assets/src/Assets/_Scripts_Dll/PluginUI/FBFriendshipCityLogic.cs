@@ -1,17 +1,10 @@
 using UnityEngine;
 using System;
-using GameFramework;
 using entity;
 using PackFacebook;
-using game;
 using System.Collections.Generic;
 using UnityEngine.UI;
 
-using match.mgr;
-using match.entity;
-using match.view;
-using match.event_match;
-using bbd;
 using mygui2;
 
 class FBFriendshipCityLogic : UILogic

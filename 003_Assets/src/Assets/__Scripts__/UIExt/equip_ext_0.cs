@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using mygui2;
 using System;
 using entity;
-using proto_items;
 
 
 public static class equip_ext

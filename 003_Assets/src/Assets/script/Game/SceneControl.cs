@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using easing;
-using GameBase;
 using System;
 using System.Text;
 using System.Linq;

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
-using item;
 using UnityEngine;
-using Module.Log;
-using gcloud_voice;
-using GProtocol;
-using ModuleFramework;
 
 partial class ObjectControl : Control
 {

@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
-using JaldeLio.Table;
-using JaldeLio;
+using mygui2;
 
 class HWZJUpgradeLogic : mygui2.UILogic
 {

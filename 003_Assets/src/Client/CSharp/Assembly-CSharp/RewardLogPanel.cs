@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GuiBase;
 using entity;
 using mygui2;
 using UnityEngine;

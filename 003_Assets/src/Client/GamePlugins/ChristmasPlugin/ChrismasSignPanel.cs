@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
-using mygui;
 using mygui2;
 
 public class ChrismasSignPanel:MyPanel2

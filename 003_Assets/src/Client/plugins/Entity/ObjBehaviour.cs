@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using DG.Tweening;
 using entity;
 using UnityEngine;
-using quavira.test;
 using Object = UnityEngine.Object;
-using quavira.utility.res;
 using Debug = UnityEngine.Debug;
 using Random = UnityEngine.Random;
 

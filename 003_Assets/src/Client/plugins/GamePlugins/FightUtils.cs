@@ -1,10 +1,5 @@
 using UnityEngine;
-using GameBase;
 using entity;
-using Protocol;
-using DataModel;
-using GpNet;
-using PluginMM;
 using BuildDefine;
 
 public partial class FightUtils

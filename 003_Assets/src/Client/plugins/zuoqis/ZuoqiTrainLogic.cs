@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using entity;
-using mygui;
 using mygui2;
 public class ZuoqiTrainLogic : UILogic
 {

@@ -1,4 +1,3 @@
-using GameBase;
 using mygui2;
 using System.Collections;
 using System.Collections.Generic;

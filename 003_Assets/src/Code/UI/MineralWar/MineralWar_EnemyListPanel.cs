@@ -1,6 +1,6 @@
 using entity;
 using mineral_war;
-using mygui;
+using mygui2;
 using System;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using LibForUnity;
 using System.Collections.Generic;
 using entity;
 

@@ -1,13 +1,7 @@
 using System;
 using System.Collections.Generic;
-using mygui;
 using mygui2;
-using game.main;
-using common;
 using entity;
-using net.pojo;
-using libU;
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using entity;
 using mygui2;
-using ui;
 using UnityEngine;
 using UnityEngine.UI;
 

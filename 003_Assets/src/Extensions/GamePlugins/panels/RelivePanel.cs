@@ -1,5 +1,4 @@
 using UnityEngine;
-using Cross;
 using UnityEngine.UI;
 
 public class RelivePanel : mygui2.MyPanel2

@@ -1,8 +1,6 @@
 #region
 
 using System.Collections.Generic;
-using GameBase;
-using mygui;
 using PackBabel;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using System;
-using GameBase;
-using mygui;
+using mygui2;
 using UnityEngine;
 using UnityEngine.UI;
 public class BabelQuestionPanel : mygui2.MyPanel2

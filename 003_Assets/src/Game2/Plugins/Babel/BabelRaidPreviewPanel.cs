@@ -1,8 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using GameBase;
-using mygui;
+using mygui2;
 using UnityEngine;
 using UnityEngine.UI;
 using entity;

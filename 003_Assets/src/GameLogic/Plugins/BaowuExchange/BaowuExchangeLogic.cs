@@ -5,8 +5,6 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 
 using entity;
-using MuGame;
-using proto;
 
 internal class BaowuExchangeLogic : UiLogicSelTab
 {

@@ -1,8 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GCGame;
-using GCGame.Table;
-using Config;
 
 class MarryReplyPanel : mygui2.MyPanel2 {
 

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using GCGame;
-using GCGame.Table;
-using Config;
 
 class MarrySelPanel : mygui2.MyPanel2 {
 

@@ -1,12 +1,5 @@
 using entity;
-using Foundation;
-using GameBase;
-using GameBasic;
-using Loader;
-using msg;
 using mygui2;
-using pb;
-using Shared;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using entity;
 using UnityEngine;
-using GameBase;
 
 using Debug = DebugEx;
 

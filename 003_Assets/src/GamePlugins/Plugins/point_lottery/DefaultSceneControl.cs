@@ -1,5 +1,3 @@
-using PackTable;
-using PMessage;
 using Error = PMessage.Error;
 using entity;
 

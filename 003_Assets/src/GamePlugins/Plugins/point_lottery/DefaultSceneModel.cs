@@ -1,4 +1,3 @@
-using PMessage;
 using UnityEngine;
 
 class DefaultSceneModel2 : Model

@@ -1,10 +1,7 @@
-using ui;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using gamelogic;
 using entity;
-using AppGlobal;
 using System;
 using UnityEngine.EventSystems;
 

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using entity;
-using mygui;
-using strings;
+using mygui2;
 using UnityEngine;
-using bag;
-using table;
 using System.Reflection;
 
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameFramework;
 using mygui2;
 
 public class LinweiYewaiHelpPanel : MyPanel2

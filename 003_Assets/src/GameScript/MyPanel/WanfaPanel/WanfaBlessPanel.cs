@@ -1,7 +1,6 @@
 using System;
 using entity;
 using GamePlugins;
-using mygui;
 using mygui2;
 using UnityEngine;
 

@@ -4,12 +4,7 @@ using System.Linq;
 using System.Text;
 using UnityEngine;
 using mygui2;
-using mygui;
-using PluginMM;
-using pb;
-using YalongUpgrade;
 using UnityEngine.UI;
-using mygui_plugin;
 using System.Runtime.CompilerServices;
 
 class YalongUplevConfigPanel : MyPanel2

@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using proto;
-using game.main;
-using mygui;
 using mygui2;
 using UnityEngine.UI;
 using UnityEngine;
-using PackTable;
 using PackFuzhan;
-using GameFramework.Form;
 
 public class FuzhanLeagueRecordPanel:MyPanel2
 {

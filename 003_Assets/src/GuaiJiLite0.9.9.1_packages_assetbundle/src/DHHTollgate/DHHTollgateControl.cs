@@ -3,12 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using entity;
-using GameFramework;
 using mygui2;
-using pack;
 using UnityEngine;
-using SPack;
-using game.main;
 
 
 class DHHTollgateControl : SceneBehavior

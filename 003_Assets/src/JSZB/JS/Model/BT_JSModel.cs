@@ -1,4 +1,3 @@
-using GameFramework;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Google.ProtocolBuffers;
 using PackCharacterConfig;
 using PackCommon;
 using System;

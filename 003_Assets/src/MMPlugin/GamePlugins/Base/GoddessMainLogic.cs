@@ -1,11 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using GameBase;
 using UnityEngine;
 using UnityEngine.UI;
 using entity;
-using mygui;
+using mygui2;
 
 public class GoddessMainLogic : mygui2.UILogic
 {

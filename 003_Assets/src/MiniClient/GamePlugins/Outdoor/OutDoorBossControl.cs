@@ -1,15 +1,6 @@
 using System.Collections.Generic;
-using GameBase;
 using UnityEngine;
 using PackOutdoor;
-using PackTreasure;
-using PackMap;
-using PackObjAttr;
-using PackDefine;
-using PackStd;
-using Engine;
-using Engine.Utility;
-using GameMain.Data;
 
 class OutDoorBossControl : SceneBehavior
 {

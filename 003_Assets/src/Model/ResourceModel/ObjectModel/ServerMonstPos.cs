@@ -1,4 +1,3 @@
-using EGUI3D;
 using UnityEngine;
 
 internal partial class ObjectModel : Model

@@ -1,7 +1,5 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
-using Engine;
-using Engine.Utility;
 using UnityEngine;
 
 public class GangSkillControl : Control

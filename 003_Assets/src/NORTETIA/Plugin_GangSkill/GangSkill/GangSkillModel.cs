@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
-using Engine;
-using Engine.Utility;
 using entity;
 
 public class GangSkillModel : Model

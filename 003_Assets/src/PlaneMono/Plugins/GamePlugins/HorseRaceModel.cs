@@ -1,5 +1,3 @@
-using Config;
-using LitJson;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

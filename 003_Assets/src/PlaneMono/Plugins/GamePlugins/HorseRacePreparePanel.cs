@@ -1,5 +1,3 @@
-using Config;
-using LitJson;
 using mygui2;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using entity;
 using mygui2;
-using packet;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using mygui2;
-using packet;
 using UnityEngine;
 using UnityEngine.UI;
 

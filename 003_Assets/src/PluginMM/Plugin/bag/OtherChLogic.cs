@@ -1,5 +1,4 @@
 using mygui2;
-using packet;
 
 public class OtherChLogic : UILogic
 {

@@ -1,6 +1,4 @@
 using System.Collections;
-using Black.UI;
-using Made2010March;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,13 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using game;
-using game.main;
-using GameMain.Entities;
-using proto;
-using GameMain;
 using entity;
-using Loong.Game;
 
 
 

@@ -1,10 +1,6 @@
 using entity;
-using plugins.ItemForge;
-using plugins.ShijiePindao;
 using System;
-using UI.Common;
 using UnityEngine;
-using plugins.ConvertRouteModel;
 using resource;
 
 internal partial class SceneControl : Control

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using MuGame;
 using entity;
 using mygui2;
 using JLSGUbWRWlHBPFk832;

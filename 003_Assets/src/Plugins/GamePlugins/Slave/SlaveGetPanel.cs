@@ -1,5 +1,4 @@
 using entity;
-using Logic;
 using mygui2;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,3 @@
-using PCustomDataType;
-using MuGame;
 using UnityEngine;
 
 internal class ShengyuanControl : SceneBehavior

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
-using Proto;
 using UnityEngine;
 using entity;
-using DB;
-using DG.Tweening;
-using UI;
 using PackGift;
 using mygui2;
 

@@ -1,5 +1,4 @@
 using mygui2;
-using gprotocol;
 using entity;
 
 public class SignControl : Control

@@ -1,20 +1,10 @@
-using GameBase;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using Games.Mission;
-using Games.Item;
-using Games.GlobalDefine;
 using UnityEngine.UI;
-using Games.Role;
-using Games.Pack;
-using Games.GlobalData;
-using Games.Scene;
-using Games.Scene_;
 using Object = UnityEngine.Object;
-using Games;
 using entity;
 
 public class BossHomeListUILogic : UiLogicSelTab

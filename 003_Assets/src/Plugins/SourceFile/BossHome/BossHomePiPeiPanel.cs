@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using GammaKnife;
-using gamepol;
 using easing;
 using mygui2;
 

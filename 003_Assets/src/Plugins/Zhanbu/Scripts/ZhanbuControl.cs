@@ -1,6 +1,4 @@
 using UnityEngine;
-using PackHelp;
-using Puerts;
 using Log = PackHelp.Log;
 
 public class ZhanbuControl : Control

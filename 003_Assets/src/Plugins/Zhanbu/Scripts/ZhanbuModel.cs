@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using PackHelp;
-using Puerts;
 
 public class ZhanbuModel : Model
 {

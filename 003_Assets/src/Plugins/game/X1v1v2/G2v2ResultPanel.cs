@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using entity;
 using UnityEngine;
-using mygui;
 using mygui2;
-using game.main;
-using DataContract;
-using GF.Message;
 using System;
 
 public class G2v2ResultPanel : MyPanel2

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-using mygui;
+using mygui2;
 using UnityEngine.UI;
 using System.Collections.Generic;
 

@@ -2,11 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using cmd;
-using CsProtoBuf;
 using entity;
 using PackAoi;
-using PBMsg;
 using UnityEngine;
 
 internal partial class ObjectModel : Model

@@ -1,15 +1,9 @@
 using System;
 using UnityEngine;
-using Top.RPC;
 using System.Collections;
-using DG.Tweening;
 using System.Collections.Generic;
 using entity;
-using UIComponent;
 using System.Runtime.CompilerServices;
-using ChargingUpHelper;
-using ConfigData;
-using kodo;
 
 public partial class ObjBehaviour : MonoBehaviour
 {

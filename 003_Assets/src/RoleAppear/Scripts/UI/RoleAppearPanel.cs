@@ -1,11 +1,7 @@
-using gamebase.data.static_data;
 using System;
-using mygui;
-using game.main;
 using UnityEngine;
 using entity;
 using mygui2;
-using UnityEngine.ugui_ext;
 using UnityEngine.UI;
 
 public partial class RoleAppearPanel : UILogic

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 using PackGlobalArena;
-using UI;
 using PackArena;
 using PackTeam;
-using NiceJson;
-using module;
 
 
 public class globalArenaControl : SceneBehavior

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using mygui;
+using mygui2;
 using UnityEngine.UI;
 
 public class CoinGetEffect : MonoBehaviour

@@ -1,7 +1,4 @@
-using common;
 using entity;
-using LuaInterface;
-using mygui;
 using mygui2;
 using System;
 using System.Collections;

@@ -1,12 +1,5 @@
 using mygui2;
-using myutil;
 using entity;
-using LuaInterface;
-using pb;
-using LuaInterface;
-using GameCore;
-using http;
-using mygui;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;

@@ -1,13 +1,6 @@
 using System.Collections.Generic;
 using mygui2;
-using myutil;
 using entity;
-using LuaInterface;
-using pb;
-using GameCore;
-using mygui_ext;
-using http;
-using mygui;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using u3dex;
 
 public class GangDragonIteminfo
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using mygui2;
-using u3dex;
 using UnityEngine.UI;
 
 public class GangDragonRes : MyPanel2

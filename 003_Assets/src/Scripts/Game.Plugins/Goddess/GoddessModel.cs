@@ -1,6 +1,5 @@
 using System;
 using PackGoddess;
-using Cross;
 using entity;
 using PackGoddessHorse;
 using UnityEngine;

@@ -4,8 +4,6 @@ using System.Text;
 using UnityEngine;
 using mygui2;
 using UnityEngine.UI;
-using mygui;
-using LuaInterface;
 
 public class CommonNumberInputPanel : MyPanel2
 {

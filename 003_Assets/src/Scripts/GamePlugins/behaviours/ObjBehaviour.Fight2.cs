@@ -1,4 +1,3 @@
-using HomeLogic;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,6 +1,3 @@
-using Cross;
-using GameFramework;
-using GameFramework.Part;
 using mygui2;
 using System.Collections.Generic;
 

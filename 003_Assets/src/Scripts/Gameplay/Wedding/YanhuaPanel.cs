@@ -1,8 +1,6 @@
 using System.Text;
 using UnityEngine;
 using mygui2;
-using Caldenor.Logic;
-using Caldenor;
 using entity;
 
 public class YanhuaPanel : MyPanel2

@@ -1,7 +1,4 @@
-using CodeStage.AntiCheat.ObscuredTypes;
 
-using GDBase;
-using GDGame;
 using System.Runtime.CompilerServices;
 
 

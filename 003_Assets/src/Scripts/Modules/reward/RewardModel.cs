@@ -2,12 +2,9 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using table;
-using hero;
 using entity;
 using PackReward;
 using PackActive;
-using PackTame;
 using PackShop;
 class RewardModel : Model
 {

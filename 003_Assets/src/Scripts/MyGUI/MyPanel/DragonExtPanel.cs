@@ -1,6 +1,4 @@
-using GameFramework;
 using UnityEngine;
-using TableTool;
 using mygui2;
 using entity;
 

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Runtime.CompilerServices;
-using PluginMM;
 using resource;
 using UnityEngine;
 

@@ -1,20 +1,11 @@
 using task_guide;
-using debug;
-using kernel;
-using common;
-using boosted;
 using entity;
-using shared;
-using catalog;
 using UnityEngine;
 using mygui2;
 using UnityEngine.UI;
-using ccprotocol;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using LuaInterface;
-using SimpleJSON;
 
 public class BabelMainPanel: MyPanel2
 {

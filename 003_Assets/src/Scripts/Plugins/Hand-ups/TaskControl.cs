@@ -1,4 +1,3 @@
-using GameBase;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -2,14 +2,10 @@ using UnityEngine;
 using System.Collections.Generic;
 using PackSpirit;
 using entity;
-using PackMessage;
-using PackChGoddess;
 using PackLoverRing;
 using PackShenbing;
 using PackTitle;
 using PackYueqi;
-using PackQishi;
-using PackRRLongZhu;
 using PackYalong;
 using System.Linq;
 

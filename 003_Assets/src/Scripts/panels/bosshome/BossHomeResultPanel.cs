@@ -7,8 +7,6 @@ using ProtoBuf;
 using PackTianmo;
 
 using mygui2;
-using fogs.proto.msg;
-using fogs.proto.config;
 
 public class BossHomeResultPanel : MyPanel2 {
 

@@ -3,8 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using mygui2;
-using fogs.proto.msg;
-using fogs.proto.config;
 using ProtoBuf;
 using PackTianmo;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using Package;
 using UnityEngine;
 
 internal class SettingPanel : mygui2.MyPanel2

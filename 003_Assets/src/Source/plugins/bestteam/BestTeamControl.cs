@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DB;
-using GameFramework;
 
 public class BestTeamControl : Control
 {

@@ -1,11 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using GameMain.Entities;
-using PCustomDataType;
-using PCustomDataType.Client;
-using PEntityType;
-using PMessageType;
 using entity;
 using UnityEngine;
 public class StarModel:Model

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using easing;
 using resource;
-using party;
 
 internal partial class SceneControl : Control
 {

@@ -1,9 +1,7 @@
-using Utilities;
 using UnityEngine;
 using System.Runtime.CompilerServices;
 using mygui2;
 using UnityEngine.UI;
-using nrTool;
 
 public class ReliveLoadingPanel : mygui2.MyPanel2
 {

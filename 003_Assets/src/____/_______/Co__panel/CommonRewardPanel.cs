@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using entity;
-using GameExtentions;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using entity;
-using GameExtentions;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using log;
 
 namespace entity
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using log;
 
 namespace entity
 {

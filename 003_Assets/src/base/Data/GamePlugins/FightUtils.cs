@@ -3,7 +3,6 @@ using UnityEngine;
 
 
 using entity;
-using GameBase;
 
 public partial class FightUtils
 {

@@ -2,11 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Sdk.Core;
-using Sdk;
 using entity;
 using System.Runtime.CompilerServices;
-using WXB;
 
 class PetControl : MPanelSelTabCtrl
 {

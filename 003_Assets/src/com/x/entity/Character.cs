@@ -1,4 +1,3 @@
-using com.x;
 using System.Runtime.CompilerServices;
 
 namespace entity

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
+using mygui2;
 
 /// <summary>
 /// 帮派战GUI逻辑

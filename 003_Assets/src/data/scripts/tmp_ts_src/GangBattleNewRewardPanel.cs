@@ -1,5 +1,5 @@
 using UnityEngine;
-using mygui;
+using mygui2;
 
 /// <summary>
 /// 帮派战 -界面逻辑

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Runtime.CompilerServices;
 using PackCounters;
 using PackLinwei;
-using protocol.game;
 using UnityEngine;
 
 

@@ -1,6 +1,5 @@
 using entity;
 using PackYalong;
-using PluginModel;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;

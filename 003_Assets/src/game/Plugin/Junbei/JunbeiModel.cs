@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PackMisc;
 using ProtoBuf;
 using PackJunBeiWar;
 using PackLinwei;

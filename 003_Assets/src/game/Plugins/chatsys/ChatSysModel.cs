@@ -1,4 +1,3 @@
-using Google.ProtocolBuffers;
 using ProtoBuf;
 using System;
 using System.Collections;

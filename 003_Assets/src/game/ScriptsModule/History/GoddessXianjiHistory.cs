@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using mygui2;
-using mygui;
-using image_effect;
 using entity;
 
 #region master

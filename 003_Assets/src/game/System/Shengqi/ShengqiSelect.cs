@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using Foundation;
-using Foundation.AssetLoader;
-using mygui;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;

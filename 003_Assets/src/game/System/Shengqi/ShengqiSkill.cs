@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using mygui;
 using mygui2;
 using UnityEngine;
 

@@ -1,12 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using MyCommon;
-using gamebase;
 using UnityEngine;
 using UnityEngine.UI;
-using ui;
-using DG.Tweening;
 using System.Runtime.CompilerServices;
 
 public static class TradeUtils

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using table;
 using entity;
 using System.Runtime.CompilerServices;
 

@@ -3,7 +3,6 @@ using System.Text;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;
-using gameplay;
 using entity;
 using UnityEngine.EventSystems;
 

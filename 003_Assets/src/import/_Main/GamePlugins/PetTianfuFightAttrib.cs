@@ -1,4 +1,3 @@
-using MiniJSON;
 public class PetTianfuFightAttrib
 {
 	public float critical_hit_rate_perc;                //暴击率加成  

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using entity;
-using mygui;
 using mygui2;
 using System;
 using System.Collections.Generic;

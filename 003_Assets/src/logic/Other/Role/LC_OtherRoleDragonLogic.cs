@@ -1,14 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
-using gd.net.protocol;
 using entity;
-using mygui;
-using gd.net.protocol.gen;
+using mygui2;
 using Log=GameBase.Debugger;
 using ProtoBuf;
-using mygui.mygui2;
 using System;
-using XEngineAction;
 using ArtDialogPanel = mygui.mygui2.ArtDialogPanel;
 using DialogBoxResult = mygui.mygui2.DialogBoxResult;
 using Ds = game.main.Ds;

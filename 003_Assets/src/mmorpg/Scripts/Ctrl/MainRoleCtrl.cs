@@ -1,12 +1,8 @@
 using entity;
-using fogs.proto.msg;
 using PackArena;
-using PackAuc;
 using PackChat;
 using PackCounters;
 using PackHorse;
-using PackPet;
-using PackSceneBoss;
 using UnityEngine;
 using System;
 using PackSkill;

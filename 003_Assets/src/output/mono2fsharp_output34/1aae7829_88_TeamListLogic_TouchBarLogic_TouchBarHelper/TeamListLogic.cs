@@ -6,8 +6,6 @@ using UnityEngine.UI;
 using PackTeam;
 using entity;
 using UnityEngine.EventSystems;
-using game.main;
-using game.plugins;
 
 
 namespace mainui

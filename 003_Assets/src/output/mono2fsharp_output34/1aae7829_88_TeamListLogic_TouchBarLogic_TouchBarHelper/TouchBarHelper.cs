@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using UnityEngine;
-using game.main;
 using static_obj;
-using taotuo;
 
 
 namespace mainui

@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using static_obj;
-using game.main;
-using taotuo.plugin;
 
 
 namespace mainui

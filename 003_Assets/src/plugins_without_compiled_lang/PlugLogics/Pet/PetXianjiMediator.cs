@@ -1,20 +1,8 @@
 using System;
 using System.Collections.Generic;
-using GameFramework;
-using ModuleSystem;
 using DB = entity.DB;
-using enums.op_type;
-using enums.op_error;
-using enums.pet_xian_error;
 using entity;
 using UnityEngine;
-using enums.pet_level;
-using enums.pet_op_type;
-using enums.pet_posi;
-using proto.line.mc_pet_xianshen_all;
-using proto.line.l2c_pet_xiu;
-using proto.line.l2c_pet_xianshen_all;
-using proto.line.l2c_return_pet_xiu;
 
 
 internal class XianjiMainPanel : MPanelSelTab

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Data;
 using entity;
 
 internal class GetPetControl :Control {

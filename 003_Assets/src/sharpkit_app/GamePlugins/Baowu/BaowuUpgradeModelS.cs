@@ -2,10 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Phantom;
-using LuaInterface;
 using entity;
-using Games.GlobalDefine;
 
 class BaowuUpgradeModel : Model
 {

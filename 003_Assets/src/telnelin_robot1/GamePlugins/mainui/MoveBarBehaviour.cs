@@ -1,10 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using entity;
-using GameClient.Config;
 using Net;
-using SGK;
-using UI.Pointer.Command;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

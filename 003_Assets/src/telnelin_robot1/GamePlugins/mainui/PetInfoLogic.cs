@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using entity;
 using mygui2;
-using SGK;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -8,7 +8,6 @@ using UnityEngine.UI;
 using entity;
 using PackYalong;
 using PackChEquip;
-using mygui;
 
 ///<summary>
 ///龙系统-升级界面

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-using BaseCommon;
 using BuildDefine;
-using EventUtils;
 using UnityEngine;
-using PluginMM;
 
 using ObjOrder = System.Collections.Generic.Dictionary<obj.CommandType, System.Action<ObjBehaviour, ObjCommandBase>>;
 using ObjAction = System.Action<ObjBehaviour, ObjCommandBase>;

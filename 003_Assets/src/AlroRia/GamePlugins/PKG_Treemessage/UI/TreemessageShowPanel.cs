@@ -1,5 +1,4 @@
 using UnityEngine;
-using app;
 
 public class TreemessageShowPanel : mygui2.MyPanel2
 {

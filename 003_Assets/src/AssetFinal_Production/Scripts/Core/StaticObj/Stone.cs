@@ -1,6 +1,5 @@
 using scenario;
 using UnityEngine;
-using AssetPipeline;
 using System.Collections;
 
 namespace static_obj

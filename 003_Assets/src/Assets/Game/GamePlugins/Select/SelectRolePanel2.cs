@@ -1,12 +1,10 @@
 using entity;
-using myMath;
 using mygui2;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using UPath;
 
 class SelectRolePanel2 : MyPanel2
 {

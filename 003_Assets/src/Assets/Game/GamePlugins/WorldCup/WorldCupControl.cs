@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
-using GCGame;
-using GCGame.Table;
 using entity;
 
 public class WorldCupControl : Control

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using mygui2;
-using component;
 
 public class WorldCupXiazhuPanel : MyPanel2
 {

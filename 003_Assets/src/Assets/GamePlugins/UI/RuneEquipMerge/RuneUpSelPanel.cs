@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using mygui;
 using mygui2;
 using UnityEngine.UI;
-using protocol.game;
 using entity;
 
 public class RuneUpSelPanel : MyPanel2

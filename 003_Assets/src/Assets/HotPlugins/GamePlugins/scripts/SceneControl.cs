@@ -3,11 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using UnityEngine;
-using cmd;
-using map;
 using entity;
-using scene;
-using Hotfire;
 
 /// <summary>
 /// 管理场景的切换, 离开, 进入(进入前要做初始化), 资源卸载, 以及动态物件的加载进入

@@ -1,14 +1,9 @@
 using System.Collections.Generic;
-using UIEffect;
 using UnityEngine;
 using UnityEngine.UI;
-using GameBase;
-using mygui;
 using mygui2;
-using sw;
 using System.Runtime.CompilerServices;
 using System.Collections;
-using mainmap;
 
 public class WarnPanel : MyPanel2
 {

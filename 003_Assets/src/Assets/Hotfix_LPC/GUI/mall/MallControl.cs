@@ -4,15 +4,9 @@ using mygui2;
 using UnityEngine.EventSystems;
 using System;
 using entity;
-using sw;
 using System.Collections.Generic;
-using cmyspec;
 using mainui;
 using easing;
-using mygui;
-using cmy;
-using scm;
-using com.tencent.pandora;
 using System.Reflection;
 
 public class MallControl : Control

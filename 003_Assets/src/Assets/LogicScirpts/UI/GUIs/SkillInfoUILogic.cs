@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
+using mygui2;
 using PackGoddess;
 using entity;
 

@@ -1,13 +1,7 @@
-using FrameDefineV3.Scenes;
-using PackBase;
-using PackProto;
 using UnityEngine;
-using Battle;
 using BuildDefine;
 using System.Collections.Generic;
-using YxFramwork.Tool;
 using System.Collections;
-using PackSimpleEffect;
 
 public partial class ObjBehaviour : MonoBehaviour
 {

@@ -2,13 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using PackLinwei;
 using PackJb;
-using PackGlobal;
-using PackProto;
-using LinweiModel;
 using BuildDefine;
 using UnityEngine;
-using FrameDefineV3.Scenes;
-using PackBattleBossLinwei;
 
 public partial class ObjBehaviour : MonoBehaviour
 {

@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using JLSGUbWRWlHBPFk832;
 using PackObj;
-using PackPlayer;
 using PackScene;
-using PackMonster;
-using GameSystem;
 
 public partial class ObjBehaviour : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using mygui2;
-using game.proto;
 
 public class AutoXianjiSetPanel : MyPanel2
 {

@@ -1,11 +1,6 @@
 using System;
-using Meldevio;
-using GameBase;
-using GameFramework;
 using UnityEngine;
 using entity;
-using Utils;
-using Cross;
 
 public partial class FightUtils
 {

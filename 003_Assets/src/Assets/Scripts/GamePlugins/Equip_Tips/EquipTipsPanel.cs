@@ -3,9 +3,7 @@ using entity;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using mygui;
 using mygui2;
-using mygui2.UGUI;
 
 // 装备tips 面板
 public class EquipTipsPanel : MyPanel2, IMPanelGetGcid

@@ -1,13 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using mygui;
 using System;
 using System.Text;
 using entity;
 using mygui2;
-using GameCore;
-using GameBase;
 
 
 public class qishiUILogic : UILogic, IPetMPanel

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using entity;
-using GameFramework;
-using PluginFunc;
 
 /// <summary>
 /// Defines the <see cref="FriendModel" />.

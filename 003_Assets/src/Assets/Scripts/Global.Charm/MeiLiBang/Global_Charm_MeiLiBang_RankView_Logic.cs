@@ -9,8 +9,6 @@ using UnityEngine.UI;
 using UnityEngine.Serialization;
 using mygui2;
 using Random = UnityEngine.Random;
-using pack_lua;
-using proto_history;
 using Object = UnityEngine.Object;
 using Event = mygui2_Event.Event;
 using RaycastResult = UnityEngine.EventSystems.RaycastResult;

@@ -1,4 +1,3 @@
-using election;
 using entity;
 using System.Runtime.CompilerServices;
 public partial class FightUtils

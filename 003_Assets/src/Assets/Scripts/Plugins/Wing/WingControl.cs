@@ -2,11 +2,8 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using PackWing;
-using PackMaterial;
 using entity;
-using C2G;
 using System.Text;
-using Property;
 
 public class WingControl : Control {
     public WingModel model;

@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using PackWing;
 
 using entity;
-using C2G;
 using System.Text;
-using Property;
 
 public class WingModel : Model
 {

@@ -7,7 +7,6 @@ using System.Text;
 using entity;
 using resource;
 using UnityEngine.UI;
-using WA.DebugTrack;
 
 internal static class PluginAppLoader
 {

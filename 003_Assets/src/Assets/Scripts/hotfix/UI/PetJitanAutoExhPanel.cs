@@ -1,11 +1,9 @@
-using UISystem;
 using entity;
-using mygui;
+using mygui2;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using System.Collections.Generic;
-using GameData;
 
 class PetJitanAutoExhPanel: mygui2.MyPanel2
 {

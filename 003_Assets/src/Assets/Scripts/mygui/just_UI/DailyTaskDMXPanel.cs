@@ -6,9 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using entity;
 using easing;
-using pd;
-using protocol;
-using extypes;
 
 public class DailyTaskDMXPanel : MyPanel2
 {

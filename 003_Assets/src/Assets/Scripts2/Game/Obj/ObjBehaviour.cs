@@ -5,8 +5,6 @@ using System.Runtime.CompilerServices;
 using UnityEngine;
 using entity;
 using JLSGUbWRWlHBPFk832;
-using MyNetwork;
-using Pathfinding;
 
 public partial class ObjBehaviour : MonoBehaviour
 {

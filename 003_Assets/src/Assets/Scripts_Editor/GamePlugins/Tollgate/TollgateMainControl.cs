@@ -1,4 +1,3 @@
-using ConfigNs;
 
 class TollgateMainControl : MPanelSelTabCtrl
 {

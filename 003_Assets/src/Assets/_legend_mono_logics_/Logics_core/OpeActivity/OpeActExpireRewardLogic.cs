@@ -2,7 +2,7 @@ using entity;
 using UnityEngine.UI;
 using UnityEngine;
 using System.Collections.Generic;
-using mygui;
+using mygui2;
 
 /// <summary>
 /// 运营活动过期可领取奖品页

@@ -1,6 +1,5 @@
 using System;
 using PackTollgateBX;
-using processor;
 
 public class TollgateBXModel:Model
 {

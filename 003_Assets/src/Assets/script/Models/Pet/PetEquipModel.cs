@@ -1,4 +1,3 @@
-using Cross;
 
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using mygui2;
-using net.msg;
 using entity;
 using System.Collections;
 

@@ -1,5 +1,4 @@
 using mygui2;
-using GameMain;
 using entity;
 
 public class GoddnessDateEnterPanel : MyPanel2

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using mygui2;
 using UnityEngine;
 using entity;
-using BaseClass;
 using UnityEngine.UI;
 
 public class BianshenOperPanel : MyPanel2

@@ -5,7 +5,6 @@ using System.Text;
 using mygui2;
 using UnityEngine;
 using entity;
-using BaseClass;
 using UnityEngine.UI;
 
 public class BianshenSetLogic : UILogic

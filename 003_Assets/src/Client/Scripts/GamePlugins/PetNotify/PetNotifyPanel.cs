@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using entity;
-using GameBase;
 using UnityEngine;
-using Engine.Helper;
 
 public class PetNotifyPanel : mygui2.MyPanel2
 {

@@ -1,17 +1,7 @@
 using System;
 using System.Linq;
-using GameFramework;
-using gprotocol;
-using MuGame;
-using table;
 using UnityEngine;
-using Package;
 using PackTeam;
-using UIInterface;
-using proto.rankprof;
-using MuGame.org.client.entity;
-using Sender;
-using GameData;
 
 
 public partial class ChatSysModel : Model

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using entity;
-using GameFramework;
-using mygui;
 using mygui2;
 using PackSmallMap;
 using UnityEngine;

@@ -1,11 +1,9 @@
 using System;
 using entity;
-using mygui;
 using mygui2;
 
 using UnityEngine;
 using UnityEngine.UI;
-using ui.public_;
 using EventType = mygui.EventType;
 
 public class GangSkillLogic : UILogic

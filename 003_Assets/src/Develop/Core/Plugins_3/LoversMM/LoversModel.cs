@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
-using EventSystem;
 
 using entity;
-using PackEquip;
 using PackFriend;
 using PackLovers;
 using PackWedding;

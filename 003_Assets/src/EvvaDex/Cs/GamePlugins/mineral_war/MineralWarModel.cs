@@ -6,9 +6,6 @@ using UnityEngine;
 using mineral_war;
 
 using PackMineralWar;
-using Package;
-using PackCH;
-using PackItem;
 
 
 class MineralWarModel : Model

@@ -1,7 +1,6 @@
 using entity;
 using mygui2;
 using System.Collections.Generic;
-using UI;
 using UnityEngine;
 using UnityEngine.UI;
 public class DHHFruitControl : Control

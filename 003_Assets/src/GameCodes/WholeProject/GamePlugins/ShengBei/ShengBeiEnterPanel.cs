@@ -1,10 +1,4 @@
-using cambrian;
-using SimpleDll;
 using UnityEngine;
-using GarvobexLib;
-using gprotocols;
-using Data;
-using cambrian.plugin;
 
 public class ShengBeiEnterPanel : mygui2.MyPanel2
 {

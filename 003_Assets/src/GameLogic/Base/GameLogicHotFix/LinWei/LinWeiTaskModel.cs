@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using scenario;
-using SimpleObjectEvent;
 using PackLinwei;
 using UnityEngine;
-using table;
 using PackRewardHongbao;
 
 class LinWeiTaskModel : Model

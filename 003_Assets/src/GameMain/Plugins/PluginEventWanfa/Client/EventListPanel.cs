@@ -1,13 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Scut.PluginSystem;
-using gprotocol;
 using entity;
 using equip_ext = EquipExtension;
 using OnButtonClick_Action = EventDelegate.Callback;
 using OnLinkItemClick_Action = System.Action<UnityEngine.GameObject, string>;
-using mygui;
 using mygui2;
 using Action_GameObject_Int = System.Action<UnityEngine.GameObject, int>;
 using Action_GameObject_Item_Int = System.Action<UnityEngine.GameObject, entity.Item, int>;

@@ -2,9 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Kernel;
-using GameNet;
-using Text;
 
 public class CounterModel : Model
 {

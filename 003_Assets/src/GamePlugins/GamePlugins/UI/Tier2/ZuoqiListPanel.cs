@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-using mygui;
 using mygui2;
 
-using ui;
 using entity;
 
 public class ZuoqiListPanel: MyPanel2 {

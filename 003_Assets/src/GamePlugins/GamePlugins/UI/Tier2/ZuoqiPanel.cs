@@ -4,11 +4,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-using mygui;
 using mygui2;
 
 using entity;
-using ui;
 using mainui;
 
 public class ZuoqiPanel: MyPanel2 {

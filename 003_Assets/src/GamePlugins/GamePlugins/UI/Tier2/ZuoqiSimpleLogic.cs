@@ -3,10 +3,8 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-using mygui;
 using mygui2;
 
-using ui;
 using entity;
 
 public class ZuoqiSimpleLogic: UILogic {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
-using mygui;
-using packet;
+using mygui2;
 using UnityEngine;
 
 public class SignModel : Model

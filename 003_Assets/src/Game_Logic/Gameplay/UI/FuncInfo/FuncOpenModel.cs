@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using GamePlugins.Role;
-using Module.Log;
 using PackOpenFunc;
-using UI.Function;
-using UI.Main;
 
 internal class FuncOpenModel : Model
 {

@@ -1,4 +1,3 @@
-using UI.Function;
 
 internal class FuncPreviewControl : Control
 {

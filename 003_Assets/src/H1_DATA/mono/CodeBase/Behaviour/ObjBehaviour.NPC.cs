@@ -1,15 +1,7 @@
-using path;
-using data;
-using DG.Tweening;
-using Common;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Newtonsoft.Json.Linq;
 using UnityEngine;
-using GameUtils;
-using Template;
-using GameBase;
 
 public partial class ObjBehaviour : MonoBehaviour
 {

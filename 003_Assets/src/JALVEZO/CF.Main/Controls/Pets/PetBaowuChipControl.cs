@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using JLSG;
 
 internal class PetBaowuChipControl:Control
 {

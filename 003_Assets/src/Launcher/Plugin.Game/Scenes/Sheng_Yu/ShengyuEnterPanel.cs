@@ -1,9 +1,5 @@
-using GameBase;
-using GameBase.Config;
-using GameBase.Dynamic;
 using System.Text;
 using UnityEngine;
-using Wenzi;
 
 public class ShengyuEnterPanel : mygui2.MyPanel2
 {

@@ -1,14 +1,11 @@
 using System;
 using System.Collections;
-using FastBuf;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using mygui2_ext;
 using PackFamily;
 using PackCounters;
-using ASpeedGame.Data.GameMechanics;
 using mygui2;
 
 class JiaZuLogic : UILogic

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using entity;
 using PackChEquip;
-using PackLanguagePrice;
 using ProtoBuf;
 using ChEquip = entity.ChEquip;
 using Effects = entity.Effects;

@@ -4,7 +4,6 @@ using UnityEngine;
 using entity;
 using PackAchieveStamp;
 using PackCounters;
-using PackOpenFunction;
 
 public class AchieveModel : Model
 {

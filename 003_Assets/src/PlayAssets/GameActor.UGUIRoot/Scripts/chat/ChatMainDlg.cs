@@ -2,19 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using GameFramework;
-using GameFramework.Platform;
-using LuaInterface;
-using GameFramework.Asset;
 using UnityEngine.Events;
 using mygui2;
-using mygui2.recorder;
-using mygui2.textInput;
-using mygui2.voiceInput;
-using mygui2.android;
 using UnityEngine.UI;
-using Hotfix_LT.Data;
-using DG.Tweening;
 public partial class ChatMainDlg : MyPanel2
 {
     private void onPlayVoiceEnd(string voice_id) {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using mygui2;
-using LuaInterface;
 
 public class ChatSendChannelChoosePanel : MyPanel2 {
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using entity;
-using net;
 
 class RatingControl : Control
 {

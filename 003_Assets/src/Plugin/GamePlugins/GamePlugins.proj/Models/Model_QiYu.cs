@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using PackRobot;
-using PackRole;
 using UnityEngine;
 using PackArena;
 

@@ -1,6 +1,5 @@
 using System;
 using mygui2;
-using mygui;
 
 partial class RatingPanel : MyPanel2
 {

@@ -1,10 +1,4 @@
-using GameBase;
-using GameBase.Debug;
-using GameBase.Lang;
-using fogs.proto.msg;
-using fogs.proto.config;
-using fogs.proto.conf;
-using mygui;
+using mygui2;
 
 class  OutDoorPkControl : SceneBehavior
 {

@@ -1,6 +1,3 @@
-using GameBase;
-using GameBase.Debug;
-using fogs.proto.msg;
 
 class OutDoorPkModel : Model
 {

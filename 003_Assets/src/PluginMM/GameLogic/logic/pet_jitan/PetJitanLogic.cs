@@ -1,4 +1,3 @@
-using game.main;
 using entity;
 using System;
 using System.Collections;

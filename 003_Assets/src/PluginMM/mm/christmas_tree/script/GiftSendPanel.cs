@@ -1,7 +1,6 @@
 using UnityEngine;
 using mygui2;
 using UnityEngine.UI;
-using Guisw;
 
 public class GiftSendPanel : MyPanel2
 {

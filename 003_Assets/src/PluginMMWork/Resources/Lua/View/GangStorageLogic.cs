@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using entity;
 using UnityEngine.UI;
 using UnityEngine;
-using mygui;
-using Phantom;
+using mygui2;
 using GangBaseInfo = proto.GangBaseInfo;
 using GangMemberInfo = proto.GangMemberInfo;
 

@@ -1,15 +1,8 @@
 using UnityEngine;
-using GameCore;
 using UnityEngine.UI;
-using GameLogic;
 using mygui2;
-using RPCSTC;
 using UnityEngine.EventSystems;
 using PackPkCharm;
-using MiscUtils;
-using activity;
-using GameConfigs;
-using system;
 
 internal class Global_Charm_MyGame_MySends_Logic : UILogic
 {

@@ -1,18 +1,10 @@
 using UnityEngine;
-using GameCore;
 using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
-using GameLogic;
 using mygui2;
-using RPCSTC;
 using UnityEngine.EventSystems;
 using PackPkCharm;
-using MiscUtils;
-using activity;
-using GameConfigs;
-using system;
-using GateData;
 
 internal class Global_Charm_MyGame_MySends_SendsView_Logic : UILogic
 {

@@ -2,10 +2,7 @@ using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
 using mygui2;
-using fogs.proto.msg;
-using fogs.proto.config;
 
 public class EmpireWarScorePanel : MyPanel2
 {

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
 using mygui2;
 
-using fogs.proto.msg;
 using PackDaojianjue;
-using fogs.proto.config;
 
 public class EmpireWarTopListPanel : MyPanel2
 {

@@ -3,12 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using mygui2;
 using entity;
-using equip;
-using pet_package;
-using package;
-using pet;
 using UnityEngine;
-using equip_package;
 using UnityEngine.UI;
 
 

@@ -1,14 +1,11 @@
 using entity;
-using mygui;
 using mygui2;
 using PackWedding;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using common;
 using UnityEngine.UI;
-using SDK.Lib;
 
 /// <summary>
 /// 婚礼活动流程面板

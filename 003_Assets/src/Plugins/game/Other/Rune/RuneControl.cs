@@ -2,24 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using cmd;
-using cmd.bag;
-using cmd.equip;
-using cmd.item;
-using cmd.rune;
 using entity;
-using GfxModule.datas;
 using UnityEngine;
 using UnityEngine.UI;
 
 using mygui2;
-using DataTable;
-using MobaHeros;
-using GCGame;
-using GCGame.Table;
-using game.main;
-using GCGame.Net;
-using game.proto;
 
 public class RuneControl : Control {
 	public RuneModel model = new RuneModel ();

@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CMD;
-using CMD.OUT;
-using CMD.OUT.Character;
-using CMD.OUT.Error;
 using entity;
 using System.Runtime.CompilerServices;
 

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using mygui2;
 using entity;
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using DragonPlugin;
 using System.Runtime.CompilerServices;
 
 public partial class RoleAppearPanel : UILogic

@@ -1,4 +1,3 @@
-using cotisation;
 using mygui2;
 using System.Collections.Generic;
 using System.Text;

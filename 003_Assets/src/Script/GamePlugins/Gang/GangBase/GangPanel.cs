@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using entity;
-using mygui;
 using mygui2;
 using UnityEngine.UI;
 using UnityEngine;

@@ -1,6 +1,4 @@
 using entity;
-using entity.changeProto;
-using mygui;
 using mygui2;
 using UnityEngine.UI;
 using UnityEngine;

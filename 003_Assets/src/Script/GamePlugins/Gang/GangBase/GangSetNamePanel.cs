@@ -1,6 +1,5 @@
 using System;
 using entity;
-using mygui;
 using mygui2;
 using UnityEngine.UI;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using StateMachine;
 using mygui2;
 
 public class GangBattleShenjianLogic : UILogic

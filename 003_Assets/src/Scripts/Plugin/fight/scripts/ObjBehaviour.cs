@@ -1,10 +1,7 @@
 using UnityEngine;
 using System;
 using obj;
-using fight;
-using path;
 using entity;
-using spell;
 using PackJb;
 
 

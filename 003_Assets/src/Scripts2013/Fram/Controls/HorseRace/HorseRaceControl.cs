@@ -1,18 +1,12 @@
 using PackHorseRace;
-using LuaInterface;
 using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Runtime.CompilerServices;
 using entity;
-using tip;
 using UnityEngine;
-using script;
 using obj;
-using sound;
-using TNetSdk;
 using scenario;
-using lang;
 
 public class HorseRaceControl : SceneBehavior
 {

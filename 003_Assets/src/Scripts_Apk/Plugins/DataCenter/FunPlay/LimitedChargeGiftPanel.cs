@@ -1,10 +1,5 @@
-using DG.Tweening;
-using Engine.Utility;
 using entity;
-using ExitGames.Client.Photon;
-using mygui;
 using mygui2;
-using SimpleJson;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using GameFramework;
-using GameFramework.Part;
 
 /// <summary>
 /// 兑换控制

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameFramework;
-using GameFramework.Part;
 
 /// <summary>
 /// 兑换模型

@@ -5,7 +5,6 @@ using PackHorse;
 using PackDragon;
 using PackAppear;
 using PackTujian;
-using MM;
 
 /// 时装Model
 public class RoleAppearModel : Model

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Zennorix.Sound;
 using mygui2;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-using Loong.Game;
 using PackLoverTemple;
 
 class LoveTaskModel : Model

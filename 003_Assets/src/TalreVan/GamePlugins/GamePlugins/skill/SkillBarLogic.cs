@@ -1,10 +1,5 @@
-using Thrift.Collections;
 using System.Collections.Generic;
-using proto;
 using UnityEngine;
-using MuGame;
-using google.protobuf;
-using field;
 using UnityEngine.UI;
 using mygui2;
 

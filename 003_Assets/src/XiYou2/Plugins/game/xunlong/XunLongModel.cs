@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GameBase.Network;
 
 public class XunLongModel : Model
 {

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using mygui;
 using entity;
 using System.Collections.Generic;
 using mygui2;

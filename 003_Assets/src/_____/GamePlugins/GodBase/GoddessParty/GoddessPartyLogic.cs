@@ -3,9 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using UnityEngine.UI;
-using DG.Tweening;
-using UNLib;
-using LuaSerializer;
 using mygui2;
 
 public class GoddessPartyLogic : UILogic

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using gamelogic;
 using entity;
 using mygui2;
 

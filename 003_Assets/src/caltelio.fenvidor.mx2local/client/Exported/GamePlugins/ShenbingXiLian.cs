@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using mygui2;
-using db;
 using entity;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using proto;
-using PluginMM;
 using PackShenbing;
 
 //神兵洗练面板

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using mygui;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using UnityEngine;
-using GameBase;
 using entity;
 
 public class WineModel : Model

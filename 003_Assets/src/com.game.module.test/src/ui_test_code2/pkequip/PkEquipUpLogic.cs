@@ -4,15 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Cfg;
-using GameFramework;
-using SDK.Lib;
-using game.main;
-using mygui;
-using GameFramework.Event;
-using GameFramework.Network;
-using ProtoTable;
-using Module.Log;
 using entity;
 using mygui2;
 

@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using mygui2;
-using UITable;
 
 public class BianshenAddPanel : MyPanel2
 {

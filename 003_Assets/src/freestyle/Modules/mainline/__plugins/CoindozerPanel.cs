@@ -1,14 +1,9 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using mygui;
 using System;
 using entity;
-using map;
-using drpg_battle;
-using animation;
 using easing;
-using net.order;
 using UnityEngine.UI;
 using mygui2;
 public class CoindozerPanel : MyPanel2

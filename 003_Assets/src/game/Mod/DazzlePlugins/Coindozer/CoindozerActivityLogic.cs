@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using gcloud_voice;
 using UnityEngine;
 using UnityEngine.UI;
 using entity;

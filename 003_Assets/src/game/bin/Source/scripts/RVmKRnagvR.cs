@@ -4,10 +4,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Csprotocol;
 using UnityEngine;
 using entity;
-using protocol.cs;
 
 
 public partial class ObjBehaviour:MonoBehaviour

@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
 using PackSubline;
-using Config;
-using Entity.SP;
-using PluginMM;
 
 /// <summary>
 /// 子副本-数据

@@ -1,5 +1,4 @@
 using mygui2;
-using SuperScrollView;
 using UnityEngine;
 using UnityEngine.UI;
 

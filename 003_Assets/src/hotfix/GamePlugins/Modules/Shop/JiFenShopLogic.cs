@@ -3,7 +3,6 @@ using mygui2;
 using entity;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using MuGame;
 
 public class JiFenShopLogic : UILogic
 {

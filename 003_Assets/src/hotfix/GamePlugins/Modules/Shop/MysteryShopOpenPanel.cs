@@ -1,4 +1,3 @@
-using data;
 using mygui2;
 using entity;
 using UnityEngine.UI;

@@ -8,10 +8,6 @@ using System.Linq;
 
 using UnityEngine.UI;
 using mygui2;
-using Msg;
-using TollgateSys;
-using HotUpdate;
-using mygui;
 using entity;
 
 class TollgateListLogic : UiLogicSelTab

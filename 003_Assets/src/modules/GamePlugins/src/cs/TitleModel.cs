@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Effect;
-using GameEventManage;
 
 using PackTitle;
-using PackInstance;
-using PackRole;
 using entity;
-using UIStuff;
 
 public class TitleModel : Model
 {

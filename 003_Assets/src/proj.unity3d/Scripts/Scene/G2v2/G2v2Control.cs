@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using entity;
-using AppDto;
-using SPacket;
 #if UNITY_EDITOR
 using condition;
 #endif

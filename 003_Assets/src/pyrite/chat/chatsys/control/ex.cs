@@ -2,11 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using gprotocol;
-using Lib.Core;
-using Lib.Text;
-using GameBase;
-using ImageServer;
 using entity;
 
 // -----------------------------------------------------------------------------

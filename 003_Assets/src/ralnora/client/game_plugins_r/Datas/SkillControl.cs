@@ -1,10 +1,7 @@
-using pbm;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using protocol;
-using Holoville.HOTween;
 using System.Linq.Expressions;
 
 

@@ -1,10 +1,6 @@
 using System;
 using System.Collections;
-using PluginFramework;
-using GameFramework;
 using System.Collections.Generic;
-using ih2_automation;
-using ZhuXian;
 
 
 internal partial class OpeActivityCommModel:Model

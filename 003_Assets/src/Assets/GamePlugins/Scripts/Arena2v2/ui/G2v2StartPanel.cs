@@ -1,13 +1,8 @@
 using UnityEngine.UI;
 using PackCounters;
 using UnityEngine;
-using Commons;
-using mygui;
 using mygui2;
 using System;
-using Carriage;
-using map;
-using UpgradeWind;
 
 public class G2v2StartPanel : MyPanel2
 {

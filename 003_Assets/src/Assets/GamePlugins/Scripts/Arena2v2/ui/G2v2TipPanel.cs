@@ -1,6 +1,4 @@
-using Commons;
 using UnityEngine;
-using mygui;
 using mygui2;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using System.Collections;
-using Commons;
 using UnityEngine;
 
 public class RobotPlayer

@@ -2,7 +2,6 @@ using entity;
 using mygui2;
 using System.Collections;
 using System.Collections.Generic;
-using UI;
 using UnityEngine;
 using UnityEngine.UI;
 public class DMXTipPanel : MyPanel2

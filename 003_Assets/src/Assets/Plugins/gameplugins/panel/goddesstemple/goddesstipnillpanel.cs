@@ -1,6 +1,5 @@
 using UnityEngine;
 using mygui2;
-using Module.Log;
 using entity;
 
 public class GoddessTipPanel : MyPanel2

@@ -1,12 +1,6 @@
-using Framework.Managers;
 
 using UnityEngine;
 using mygui2;
-using Games.Role;
-using Games.Item;
-using Games.GlobeDefine;
-using Module.Log;
-using DataTable;
 using UnityEngine.UI;
 using System;
 

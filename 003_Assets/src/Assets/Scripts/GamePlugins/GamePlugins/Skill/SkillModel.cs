@@ -1,14 +1,9 @@
-using Assets.Scripts.Model;
-using Assets.Scripts.UI.Panel;
 using entity;
-using Foundation;
-using GameMain;
 using PackMasterSkill;
 using PackSkill;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Utils;
 
 internal class SkillModel : Model
 {

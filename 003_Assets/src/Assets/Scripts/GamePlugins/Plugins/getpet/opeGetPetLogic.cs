@@ -5,8 +5,6 @@ using System.Text;
 using UnityEngine;
 using mygui2;
 using entity;
-using Elements;
-using C2G;
 using UnityEngine.Events;
 
 public class opeGetPetLogic : UILogic

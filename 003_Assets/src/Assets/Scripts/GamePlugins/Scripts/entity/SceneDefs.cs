@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GAMEAPI;
 
 /************************************************************
  * 场景枚举标记

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using resource;
 using entity;
-using ui_tools;
 using easing;
 using mygui2;
 using UnityEngine.UI;

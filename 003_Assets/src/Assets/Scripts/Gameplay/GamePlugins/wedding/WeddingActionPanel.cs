@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using PackWedding;
-using PackGame;
-using mygui;
 using mygui2;
 using UnityEngine.UI;
 

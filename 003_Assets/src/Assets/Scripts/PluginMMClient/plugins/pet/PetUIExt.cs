@@ -2,7 +2,6 @@ using entity;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Runtime.CompilerServices;
-using PluginMM;
 
 public static class PetUIExt
 {

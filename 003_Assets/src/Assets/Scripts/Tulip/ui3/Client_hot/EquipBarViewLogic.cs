@@ -1,10 +1,7 @@
 using System;
 using UnityEngine;
 using mygui2;
-using ui;
 using entity;
-using mygui;
-using item;
 
 public class EquipBarViewLogic : UILogic
 {

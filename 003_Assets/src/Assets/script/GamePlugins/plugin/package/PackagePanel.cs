@@ -2,14 +2,9 @@ using System;
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-using GameFramework;
-using SelneLia.Protocol;
 using System.Collections.Generic;
 using entity;
 using mygui2;
-using UnityEngine.ugui_ext;
-using mygui2.ugui_ext;
-using RentaTix.Protocol;
 
 public class PackagePanel : MyPanel2
 {

@@ -3,7 +3,6 @@ using entity;
 using System.Collections.Generic;
 using System;
 using PackGangStorage;
-using packet;
 
 public class GangStorageModel:Model {
 

@@ -1,4 +1,3 @@
-using SafeProject;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using entity;
-using Network;
 using UnityEngine;
 
 public class PkEquipControl : Control

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using entity;
-using Network;
 
 public class PkEquipModel : Model
 {

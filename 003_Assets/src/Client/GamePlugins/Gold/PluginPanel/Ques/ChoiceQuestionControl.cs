@@ -1,9 +1,4 @@
 using UnityEngine;
-using OPCode;
-using ET;
-using mygame;
-using mygame.protobuf;
-using OPGameLogic;
 
 public class ChoiceQuestionControl : Control
 {

@@ -1,9 +1,6 @@
 using System.Collections;
-using GameProtocol;
 using obj;
 using UnityEngine;
-using FormulaBase;
-using MyUILib;
 using entity;
 
 public class SlaveRecordPanel : mygui2.MyPanel2

@@ -1,12 +1,6 @@
 using UnityEngine;
-using NetConnect;
-using FormulaBase;
-using MyUILib;
 using Net;
-using GpbProtocol;
-using GameProtocol;
 using obj;
-using UI;
 
 class SlaveSwitch : MonoBehaviour
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using GCGame.Table;
-using GCGame;
 using mygui2;
 
 public class JiaZuControl : Control

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using PackShenqi;
 using entity;
 using UnityEngine;
-using ixlarel.core;
-using GameBase.Core;
 
 public class ShengqiModel : Model
 {

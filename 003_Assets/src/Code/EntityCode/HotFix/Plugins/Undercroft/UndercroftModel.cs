@@ -1,11 +1,6 @@
 using System;
 using entity;
-using Extensions;
-using LitJson;
-using Snake.Tools;
 using UnityEngine;
-using Engine;
-using GameBase;
 
 public class UndercroftModel : Model
 {

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
 using mygui2;
-using oto;
 using entity;
 
 public partial class RoleAppearPanel : UILogic

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using PackHall;
 using PackShenYuGuess;
-using mygui;
 using UnityEngine.UI;
 using mygui2;
 

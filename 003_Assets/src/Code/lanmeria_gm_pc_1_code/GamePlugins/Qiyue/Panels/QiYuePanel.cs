@@ -1,13 +1,9 @@
 using UnityEngine;
 using System.Collections;
-using mygui;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using qy;
 using mygui2;
-using mg.net;
-using ccmsg;
 using System;
 using entity;
 

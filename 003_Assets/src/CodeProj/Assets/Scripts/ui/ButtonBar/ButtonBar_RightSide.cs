@@ -1,4 +1,3 @@
-using model;
 
 namespace mainui
 {

@@ -2,10 +2,8 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using LuaInterface;
 using ProtoBuf;
 using entity;
-using common;
 
 class EquipBarControl :Control
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using System.Collections.Generic;
-using mygui;
 using mygui2;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using System;
-using LibNet;
 
 class OldPlayerModel : Model
 {

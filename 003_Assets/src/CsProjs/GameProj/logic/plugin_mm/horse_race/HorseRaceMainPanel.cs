@@ -1,7 +1,6 @@
 using PackHorseRace;
 using entity;
 using System.Collections;
-using mygui;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using DB;
 using System.Collections.Specialized;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using entity;
 using obj;
-using mygui;
+using mygui2;
 using UnityObject = UnityEngine.Object;
 
 internal class ToplistTop1Logic : UiLogicSelTab {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Socket.Newpb;
 using UObject = UnityEngine.Object;
 using UnityEngine;
 using System;

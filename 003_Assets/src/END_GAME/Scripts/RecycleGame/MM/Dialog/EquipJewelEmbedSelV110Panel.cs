@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using entity;
-using mygui;
+using mygui2;
 
 class EquipJewelEmbedSelV110Panel : mygui2.MyPanel2
 {

@@ -1,13 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using LuaInterface;
 using UnityEngine;
-using GameMessageID;
-using GirlGoldTrans;
-using CYDAREL.Common;
-using GamePlugins.Scene;
-using JalteVoEngine;
 
 #if UNITY_EDITOR || ENABLE_GAME_PLUGINS
 

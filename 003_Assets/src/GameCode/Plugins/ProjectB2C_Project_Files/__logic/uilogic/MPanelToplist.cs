@@ -4,9 +4,7 @@ using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using mygui;
-using ui;
-using mygame;
+using mygui2;
 
 class ToplistLogic : UiLogicSelTab
 {

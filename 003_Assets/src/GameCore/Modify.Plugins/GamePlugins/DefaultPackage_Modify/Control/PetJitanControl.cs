@@ -3,13 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using AppDto;
-using UI.Task;
-using UI.Activity;
 using mygui2;
-using Config;
-using Proto;
-using UI;
 
 class PetJitanControl : Control {
 

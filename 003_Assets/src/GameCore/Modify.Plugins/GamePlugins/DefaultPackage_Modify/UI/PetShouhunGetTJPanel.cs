@@ -1,9 +1,7 @@
 using UnityEngine;
 
-using UI;
 using mygui2;
 using UnityEngine.UI;
-using Config;
 
 class PetShouhunGetTJPanel : MyPanel2 {
 

@@ -3,7 +3,7 @@
 using entity;
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
+using mygui2;
 using resource;
 
 #endregion

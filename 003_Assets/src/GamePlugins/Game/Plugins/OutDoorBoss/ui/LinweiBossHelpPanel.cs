@@ -1,6 +1,4 @@
-using Config;
 using mygui2;
-using mygui2.List;
 using UnityEngine;
 
 /// <summary>

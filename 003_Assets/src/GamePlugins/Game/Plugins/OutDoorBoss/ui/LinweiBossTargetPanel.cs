@@ -1,8 +1,5 @@
 using entity;
-using Config;
 using mygui2;
-using mygui2.List;
-using UI.List;
 using UnityEngine;
 using UnityEngine.UI;
 using PackOutdoor;

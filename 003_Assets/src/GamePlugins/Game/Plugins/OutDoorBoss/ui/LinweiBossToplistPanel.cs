@@ -1,8 +1,6 @@
-using Config;
 using entity;
 using mygui2;
 using System.Collections.Generic;
-using UI.List;
 using UnityEngine;
 using UnityEngine.UI;
 using PackOutdoor;

@@ -1,13 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using GameLoader.Utils;
-using GameMain;
-using DG.Tweening;
-using GameLoader.Utils.CustomType;
-using game.main;
-using Cross;
-using GameLoader.Prefab;
 using UnityEngine.UI;
 using scenario;
 

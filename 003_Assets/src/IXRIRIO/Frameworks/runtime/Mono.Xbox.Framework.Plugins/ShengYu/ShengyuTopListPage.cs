@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 
 using mygui2;
-using mygui;
 
 public class ShengyuTopListLogic : UILogic
 {

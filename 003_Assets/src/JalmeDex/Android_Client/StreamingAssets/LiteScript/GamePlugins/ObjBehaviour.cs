@@ -1,4 +1,4 @@
-using System;using System.Collections;using System.Collections.Generic;using UnityEngine;using System.Runtime.CompilerServices;using System.Runtime.InteropServices;using XLua;using System.Reflection;using System.Text;using LuaProfiler;using System.Threading;using entity;using component;
+using System;using System.Collections;using System.Collections.Generic;using UnityEngine;using System.Runtime.CompilerServices;using System.Runtime.InteropServices;using System.Reflection;using System.Text;using System.Threading;using entity;
 
 public partial class ObjBehaviour : MonoBehaviour
 {

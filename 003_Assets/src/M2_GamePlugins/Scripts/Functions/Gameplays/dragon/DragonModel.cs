@@ -1,6 +1,4 @@
-using BaseCommonLibrary;
 using entity;
-using LuaInterface;
 using PackCommon;
 using PackDragon;
 using ProtoBuf;

@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using mygui2;
-using PackPlayer;
-using PackMessageBox;
 
 public class TestEmpireWarResultPanel : MyPanel2
 {

@@ -1,4 +1,3 @@
-using LuaInterface;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using SQT;
 using System;
 using System.Collections;
 using System.Collections.Generic;

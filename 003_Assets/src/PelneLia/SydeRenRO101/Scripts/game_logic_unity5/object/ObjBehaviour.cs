@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using entity;
-using SDK.Lib;
-using GCGame.Table;
 
 /// <summary>
 /// 场景对象 MonoBehaviour

@@ -1,13 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GameBase;
-using GameBase.Debug;
-using GameBase.Lang;
-using fogs.proto.config;
-using fogs.proto.msg;
-using fogs.proto.user;
-using mygui;
-using FogSystem;
+using mygui2;
 
 public class GoddnessChoosePanel : mygui2.MyPanel2
 {

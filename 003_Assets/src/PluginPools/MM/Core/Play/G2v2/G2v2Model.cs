@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using PackG2v2;
 using PackArena;
-using level;
 using mygui2;
 using System;
 

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using XMainClient;
-using GF.ProtoBuf;
 
 public partial class ChatSysModel : Model
 {

@@ -6,9 +6,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using entity;
 using obj;
-using common;
-using ui;
-using mygui;
 using mygui2;
 
 

@@ -1,4 +1,3 @@
-using SimpleJSON;
 using System.Collections;
 
 namespace entity

@@ -1,4 +1,3 @@
-using SimpleJSON;
 using System.Runtime.CompilerServices;
 
 namespace entity

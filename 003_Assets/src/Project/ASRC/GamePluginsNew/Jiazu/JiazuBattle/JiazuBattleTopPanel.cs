@@ -1,6 +1,4 @@
 using mygui2;
-using mygui;
-using scene.panel;
 
 public class JiazuBattleTopPanel : MyPanel2
 {

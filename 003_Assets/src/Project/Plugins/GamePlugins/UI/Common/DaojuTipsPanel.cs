@@ -2,10 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 
-using mygui;
 using mygui2;
-using mygui.widget;
-using StringEx;
 
 using entity;
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using mygui2;
-using GuiBase;
-using SimpleJSON;
 using UnityEngine.UI;
 
 /** 简易菜单项

@@ -1,8 +1,6 @@
 using UnityEngine;
 
 using mygui2;
-using GuiBase;
-using SimpleJSON;
 
 
 public class SimpleMessagePanel : MyPanel2

@@ -1,10 +1,8 @@
 using entity;
-using gfx;
 using mygui2;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using scene.panel;
 
 // ReSharper disable once CheckNamespace
 class JiazuBattleResultPanel : MyPanel2

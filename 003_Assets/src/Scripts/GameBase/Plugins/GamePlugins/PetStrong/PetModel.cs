@@ -1,5 +1,4 @@
 using UnityEngine;
-using Util;
 using entity;
 using System.Collections;
 using System;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using MogoEngine.Events;
 using System.Collections.Generic;
 using PackGene;
 

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GameFramework;
-using GameFramework.Part;
 using mygui2;
 
 public class AvatarLogic : UILogic

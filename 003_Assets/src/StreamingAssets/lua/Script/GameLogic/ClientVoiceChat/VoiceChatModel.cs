@@ -2,10 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
-using MuGame;
-using MuGame.LuaCs;
 using PackVoiceChat;
-using MuGameAccess;
 
 class VoiceChatServerInfo
 {

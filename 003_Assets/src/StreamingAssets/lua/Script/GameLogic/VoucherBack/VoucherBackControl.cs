@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Runtime.CompilerServices;
 
-using MuGame;
-using Module.Log;
-using MuGame.LuaCs;
 
 public class VoucherBackControl : Control
 {

@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using MuGame;
-using Module.Log;
-using MuGame.LuaCs;
-using MuGameAccess;
 using System.Runtime.CompilerServices;
 using UnityEngine.UI;
 

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DotA;
-using GameBase;
 using entity;
 using UnityEngine;
 

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using entity;
 using System.Text;
-using Assets.game.framework.utils;
-using Assets.game.plugins.shop;
-using Assets.game.plugins.mall.ui.model;
 
 public class MallModel : Model
 {

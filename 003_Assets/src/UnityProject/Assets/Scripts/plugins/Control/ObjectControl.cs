@@ -3,9 +3,6 @@ using System.Collections;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using entity;
-using protocol.game;
-using protocol.public_params;
-using GameMain;
 
 partial class ObjectControl : Control
 {

@@ -1,14 +1,8 @@
-using Effect;
-using improvesort;
-using gcloud.share;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using entity;
 using System;
-using SA.Common.Base;
-using DG.Tweening;
-using Cross;
 using System.Runtime.CompilerServices;
 
 public static partial class EquipUtils

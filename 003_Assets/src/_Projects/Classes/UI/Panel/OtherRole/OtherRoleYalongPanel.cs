@@ -1,7 +1,6 @@
 using UnityEngine;
 using mygui2;
 using PackYalong;
-using Network;
 
 public class OtherRoleYalongPanel : MyPanel2 {
     YalongMainLogic _yalong_logic;

@@ -1,16 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using locale_settings;
 using entity;
-using mygui_listener;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;
-using GCGame;
-using LuaInterface;
-using script.opt;
-using msg;
 
 
 

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
 using mygui2;
-using GamePlugins.Equip;
 using entity;
 using GamePlugins;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using mygui2;
 using UnityEngine;
-using qy;
 
 public class GoddessSelectPanel : MyPanel2
 {

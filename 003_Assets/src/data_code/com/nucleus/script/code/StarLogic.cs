@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using UnityEngine;
-using ccU3DEngine;
 using Object = UnityEngine.Object;
-using boost;
-using cc;
 using mygui2;
 using entity;
 //////////////////////////////////////////////////////////////////////////////   

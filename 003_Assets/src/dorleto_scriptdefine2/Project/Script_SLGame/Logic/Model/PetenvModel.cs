@@ -2,10 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using entity;
-using com.game.module.test;
-using com.game.Public.Message;
 using PackPetEvo;
-using proto.Comprehensive;
 using System.Linq;
 using OpCodes = OpCodeConst;
 

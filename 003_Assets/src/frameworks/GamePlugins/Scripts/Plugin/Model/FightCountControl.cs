@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using entity;
-using GameFramework;
-using protobuf;
 using UnityEngine;
 
 public class FightCountControl : Control

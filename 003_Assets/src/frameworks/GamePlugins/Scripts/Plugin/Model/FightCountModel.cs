@@ -1,5 +1,4 @@
 using entity;
-using protobuf;
 
 public class FightCountModel : Model
 {

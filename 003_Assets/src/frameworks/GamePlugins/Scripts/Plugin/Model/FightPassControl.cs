@@ -1,5 +1,4 @@
 using entity;
-using GameBase;
 using UnityEngine;
 
 public class FightPassControl : Control

@@ -1,6 +1,5 @@
 using System;
 using entity;
-using protobuf;
 using UnityEngine;
 
 public class FightPassModel : Model

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using mailinfo;
 
 // 这里是剧情的执行器
 namespace scenario {

@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using enums;
 using UnityEngine;
-using GF.ProtoBuf;
-using equipment_proto;
 using entity;
 using GEvent=GF.GEvent;
-using DG.Tweening;
 namespace mainui
 {
 

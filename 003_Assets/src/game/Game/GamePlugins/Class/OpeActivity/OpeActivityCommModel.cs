@@ -1,7 +1,5 @@
 using System;
 using PackOpeActivity;
-using Snake.Unity;
-using GameFramework;
 using UnityEngine;
 
 //活动 CommModel

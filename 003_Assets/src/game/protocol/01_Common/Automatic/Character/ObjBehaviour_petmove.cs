@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Diagnostics;
 using UnityEngine;
-using gprotocol;
-using LuaInterface;
-using script;
 
 public partial class ObjBehaviour
 {

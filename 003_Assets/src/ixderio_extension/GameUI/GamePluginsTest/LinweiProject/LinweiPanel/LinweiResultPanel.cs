@@ -1,5 +1,3 @@
-using GameFramework;
-using GameFramework.Event;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -3,10 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System;
-using PluginMM;
-using GameBase;
 using mygui2;
-using mygui;
 using entity;
 
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System.Runtime.CompilerServices;
-using BM;
 
 // 游戏场景中的对象，包括人、怪、宠物和NPC等实体
 public partial class ObjBehaviour : MonoBehaviour

@@ -1,8 +1,5 @@
 using entity;
-using g;
 using mygui2;
-using mygui2.core;
-using mygui2.widget;
 using System;
 using System.Collections;
 using System.Collections.Generic;

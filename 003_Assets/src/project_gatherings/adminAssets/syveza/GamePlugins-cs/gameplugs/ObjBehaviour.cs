@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using GameBase;
 using System.Collections.Generic;
 using resource;
 

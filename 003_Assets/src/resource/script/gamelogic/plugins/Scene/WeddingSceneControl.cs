@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Runtime.CompilerServices;
-using Engine;
-using Engine.Utility;
 using System;
 
 class WeddingSceneControl : SceneBehavior {

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Priveza;
-using MilitaryExpedition;
 
 class GangBattleNewVSPanel : MPanelSelTab
 {

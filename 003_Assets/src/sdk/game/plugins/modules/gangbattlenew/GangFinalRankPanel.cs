@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Priveza;
 using UnityEngine.UI;
-using MilitaryExpedition;
 using mygui2;
 
 public class GangFinalRankPanel: MyPanel2 {

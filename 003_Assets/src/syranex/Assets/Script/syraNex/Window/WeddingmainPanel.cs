@@ -1,10 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
 using mygui2;
 using entity;
 using System;
-using BasicEdit;
 
 public class WeddingmainPanel : MyPanel2 {
 

@@ -1,6 +1,4 @@
-using com.QH.QPFramework;
 using entity;
-using timer;
 using UnityEngine;
 
 public class ChristmasControl : Control

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using entity;
-using mygui;
 using mygui2;
 using PackWorldCup;
 using UnityEngine;

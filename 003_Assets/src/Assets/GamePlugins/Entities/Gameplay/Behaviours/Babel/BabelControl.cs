@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using entity;
-using JaldeLio.Table;
-using poem;
 
 public class BabelControl : SceneBehavior
 {

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 
 using entity;
-using Data;
 using mygui2;
 
 /// <summary>

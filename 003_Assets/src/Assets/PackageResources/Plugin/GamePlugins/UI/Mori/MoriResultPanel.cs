@@ -5,10 +5,7 @@ using System.Text;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;
-using pg;
 using PackFinalWar;
-using RedDotSystem;
-using PackHuangQuan;
 
 public class MoriResultPanel : MyPanel2
 {

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using mygui2;
 using UnityEngine;
-using pg;
 
 
 public class NearTargetPanel : MyPanel2

@@ -1,5 +1,4 @@
 using System;
-using DG.Tweening;
 using entity;
 using mygui2;
 using UnityEngine;

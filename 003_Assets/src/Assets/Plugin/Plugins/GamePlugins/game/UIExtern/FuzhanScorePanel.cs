@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
-using GameBase;
 using mygui2;
 using PackFuzhan;
-using RPCProto;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,10 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DataStats;
 using entity;
-using GameCmd;
-using BaseCmd;
-using CustomLitJson;
 using PackGangTotem;
 
 public class GangCupWipePanel:mygui2.MyPanel2

@@ -1,7 +1,6 @@
 using System.Text;
 using UnityEngine;
 using entity;
-using DG.Tweening;
 using mygui2;
 
 public partial class QihunTipsPanel : MyPanel2

@@ -1,4 +1,3 @@
-using Snxxz.UI;
 
 /// <summary>
 /// 劫镖模块控制器

@@ -1,9 +1,7 @@
 using entity;
 using UnityEngine;
-using cmd;
 using System.Collections;
 using System.Collections.Generic;
-using Cross;
 
 public partial class ObjBehaviour : MonoBehaviour
 {

@@ -2,13 +2,8 @@ using System;
 using System.Runtime.CompilerServices;
 using BuildDefine;
 using entity;
-using com.game;
-using com.game.module.effect;
 using UnityEngine;
 using Object = UnityEngine.Object;
-using com.game.module.core;
-using com.game.module.test;
-using com.game.vo;
 
 public partial class ObjBehaviour : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using System.Runtime.Remoting;
-using System.Runtime.Remoting.Channels;
 using UnityEngine;
 
 namespace entity 

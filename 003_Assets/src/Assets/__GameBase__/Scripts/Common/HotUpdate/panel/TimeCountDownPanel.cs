@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using mygui;
-using GameBase;
-using GameBase.UI;
 using mygui2;
 
 class TimeCountDownPanel : MyPanel2

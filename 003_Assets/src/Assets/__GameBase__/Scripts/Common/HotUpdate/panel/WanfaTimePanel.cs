@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using GameBase.UI;
-using GameBase;
 using mygui2;
 
 class WanfaTimePanel : MyPanel2

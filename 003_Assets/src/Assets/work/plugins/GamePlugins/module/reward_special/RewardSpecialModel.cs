@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameBase;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using entity;

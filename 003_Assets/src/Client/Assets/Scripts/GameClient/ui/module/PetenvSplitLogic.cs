@@ -4,8 +4,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Collections;
 using System.Collections.Generic;
-using DG.Tweening;
-using Protocol;
 using UnityEngine;
 using UnityEngine.UI;
 using entity;

@@ -1,4 +1,3 @@
-using Cross;
 using entity;
 using System.Collections;
 using System.Collections.Generic;

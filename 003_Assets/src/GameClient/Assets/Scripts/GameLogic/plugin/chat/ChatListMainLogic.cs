@@ -3,13 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine.UI;
 using mygui2;
-using TelneTro.Data.GameMode;
-using TelneTro.Data.GuideSetting;
-using TelneTro.Data.Item;
-using TelneTro.Data.PlayerRole;
-using TelneTro.Data.Sign;
-using TelneTro.Data.Store;
-using TelneTro.Data.TreasureLib;
 
 
 class ChatListMainLogic : UILogic

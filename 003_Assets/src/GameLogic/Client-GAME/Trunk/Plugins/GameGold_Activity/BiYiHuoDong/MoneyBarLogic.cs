@@ -1,10 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using mygui;
 using mygui2;
 using UnityEngine;
-using GameFramework;
-using gameobject;
 
 namespace GamePlugins
 {

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using entity;
-using GameMain;
 
 /// <summary>
 /// 许愿树三叉戟

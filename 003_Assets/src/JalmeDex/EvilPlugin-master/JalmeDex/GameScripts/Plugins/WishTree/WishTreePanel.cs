@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using entity;
 using mygui2;
 using UnityEngine;
-using Module.Log;
 
 /// <summary>
 /// 许愿树三叉UI

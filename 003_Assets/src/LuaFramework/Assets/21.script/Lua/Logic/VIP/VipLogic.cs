@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using RO;
 using UnityEngine.UI;
 using UnityEngine;
 using entity;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using mygui2;
-using xc_tea;
 
 public class AchieveLogic : UILogic
 {

@@ -1,15 +1,10 @@
-using GameFramework;
 using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Cloud;
-using Task;
 using entity;
 using PackTask;
 using PackOpeActivity;
-using Engine.Utility;
-using Engine;
 
 internal partial class OpeActivityCommModel : Model
 {

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Global;
-using UI;
 using UnityEngine;
 
 class ShengYuControl : SceneBehavior

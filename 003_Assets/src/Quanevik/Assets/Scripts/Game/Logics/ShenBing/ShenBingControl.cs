@@ -4,11 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using entity;
-using GCAttribute;
-using GameFramework;
-using LitJson;
 using mygui2;
-using MiniJSON;
 using scenario;
 using PackShenbing;
 class ShenBingControl : Control

@@ -1,4 +1,3 @@
-using GuiTextureList;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;

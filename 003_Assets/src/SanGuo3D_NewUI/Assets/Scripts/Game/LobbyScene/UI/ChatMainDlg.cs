@@ -2,10 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using mygui;
 using mygui2;
-using DG.Tweening;
-using huqiang;
 
 public partial class ChatMainDlg : MyPanel2
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using message;
 using entity;
 using mygui2;
-using rcheck_code;
 using System.Collections;
 using System.Runtime.CompilerServices;
 using UnityEngine;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using entity;
-using mygui;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,10 +1,7 @@
 using UnityEngine;
 using mygui2;
-using ui_extend;
 using UnityEngine.UI;
 using entity;
-using MG;
-using Game;
 
 /// <summary>
 /// 宠物界面 换装页签

@@ -1,9 +1,7 @@
 using System;
-using mygui;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;
-using MyGUIPlugin;
 
 class ToplistMainPanel : MPanelSelTab
 {

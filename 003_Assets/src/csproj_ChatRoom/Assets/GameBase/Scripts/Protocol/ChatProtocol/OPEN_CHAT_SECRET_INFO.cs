@@ -1,4 +1,3 @@
-using LibUniSocket.com.protocol;
 
 public class OPEN_CHAT_SECRET_INFO
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using CCLib;
-using PBMsg;
 
 
 public class EventWanfaControl : Control 

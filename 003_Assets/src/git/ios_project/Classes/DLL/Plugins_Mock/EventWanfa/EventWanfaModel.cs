@@ -1,5 +1,4 @@
 using UnityEngine;
-using PBMsg;
 using System;
 
 public class EventWanfaModel : Model 

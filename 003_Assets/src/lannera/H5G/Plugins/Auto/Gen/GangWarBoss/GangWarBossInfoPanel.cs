@@ -1,11 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using mygui2;
-using namespace_common;
-using namespace_msg;
-using Message;
 using ProtoBuf;
-using TigerClient;
 using UnityEngine;
 using UnityEngine.UI;
 public class GangWarBossInfoPanel : MyPanel2

@@ -3,25 +3,14 @@ using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Collections;
 
-using GameMain;
 
-using EntityModule;
-using PluginMain;
-using PluginOpeActivity;
 
-using GameFramework;
-using GameFramework.Utils;
 
 using UnityEngine;
 
-using Pathfinding.ClipperLib;
 
-using Pb;
 
-using GameData;
 
-using GameDefine;
-using GameFramework.Downloads;
 
 /// <summary>
 /// OpeActivityCommModel

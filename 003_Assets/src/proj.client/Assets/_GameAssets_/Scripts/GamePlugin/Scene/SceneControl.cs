@@ -1,14 +1,7 @@
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using BlitzEngine;
-using BehaviorDesigner.Runtime;
-using DG.Tweening;
-using PluginMM;
-using GameBase;
-using GameCore;
 using entity;
-using mk.pb;
 using System.Collections;
 
 internal partial class SceneControl : Control

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using entity;
-using Mop.MiniPacket;
-using PackProto;
 
 using PackViewCharacter = PackProto.view_character_proto;
 using ConvertUtils = CF.UnityUtil.Utils;

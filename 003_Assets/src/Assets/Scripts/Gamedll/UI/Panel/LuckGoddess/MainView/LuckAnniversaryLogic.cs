@@ -1,9 +1,7 @@
 using entity;
 using JLSGUbWRWlHBPFk832;
-using mygui;
 using mygui2;
 using System.Runtime.CompilerServices;
-using TableConfig;
 using UnityEngine;
 using UnityEngine.UI;
 public class LuckAnniversaryLogic : UILogic

@@ -1,11 +1,8 @@
 using entity;
-using item;
 using JLSGUbWRWlHBPFk832;
-using mygui;
 using mygui2;
 using System;
 using System.Runtime.CompilerServices;
-using TableConfig;
 using UnityEngine;
 using UnityEngine.UI;
 public class LuckGoddessExRecordPanel : MyPanel2

@@ -1,24 +1,11 @@
-using Engine;
 using UnityEngine;
 using System.Collections.Generic;
 using entity;
-using cfg;
-using Spine;
-using Spine.Unity;
 using System.Collections;
-using LuaFramework;
 using System;
-using Engine.Utility;
-using UI.timerTask;
-using UI.EntryTask;
-using SkillBuild;
 using Object = UnityEngine.Object;
-using UI.Touch;
-using mygui;
 using mygui2;
-using MuGame;
 using UnityEngine.UI;
-using UI.Auction;
 
 public class FightNoticePanel : MyPanel2
 {

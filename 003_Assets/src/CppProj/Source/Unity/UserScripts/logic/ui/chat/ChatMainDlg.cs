@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using LuaInterface;
-using Package;
-using Thrift.Protocol;
 using UnityEngine;
 using UnityEngine.UI;
-using game.main;
 using UnityEngine.Events;
 using mygui2;
 

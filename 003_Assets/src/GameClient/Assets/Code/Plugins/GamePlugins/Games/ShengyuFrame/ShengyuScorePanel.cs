@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using mygui2;
-using mygui;
 using UnityEngine.UI;
 using PackShenYuWar;
 

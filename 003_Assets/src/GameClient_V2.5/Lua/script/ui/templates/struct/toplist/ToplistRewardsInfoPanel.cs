@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using mygui;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;
-using MyGUIPlugin;
 using entity;
 
 public class ToplistRewardsInfoPanel : MyPanel2

@@ -1,7 +1,6 @@
 using Net;
 
 using System;
-using Rennolia.Game;
 
 // 扭蛋
 internal class NiuDanModel : Model

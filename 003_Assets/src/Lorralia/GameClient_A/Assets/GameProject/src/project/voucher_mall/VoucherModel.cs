@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using PackVoucherMall;
 using UnityEngine;
-using ClientServerCommon;
-using PackGeneral;
 using entity;
-using BaseCommonLib;
 using System.Text;
 
 public class VoucherModel : Model

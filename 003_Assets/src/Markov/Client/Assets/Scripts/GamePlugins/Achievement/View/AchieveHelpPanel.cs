@@ -1,6 +1,5 @@
 using UnityEngine;
 using mygui2;
-using Module;
 
 public class AchieveHelpPanel : MyPanel2
 {

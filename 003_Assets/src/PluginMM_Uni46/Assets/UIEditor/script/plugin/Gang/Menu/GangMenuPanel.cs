@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using mygui2;
-using mygui_constants;
 
 public class GangMenuPanel : MyPanel2
 {		

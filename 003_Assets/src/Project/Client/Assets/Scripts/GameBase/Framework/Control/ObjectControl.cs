@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using entity;
-using GameCore.PathFinding;
 using UnityEngine;
 
 partial class ObjectControl : Control

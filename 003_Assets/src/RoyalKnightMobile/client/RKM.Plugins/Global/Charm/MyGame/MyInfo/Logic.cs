@@ -1,5 +1,4 @@
 using System;
-using GuiTextureList;
 using mygui2;
 using PackPkCharm;
 using UnityEngine;

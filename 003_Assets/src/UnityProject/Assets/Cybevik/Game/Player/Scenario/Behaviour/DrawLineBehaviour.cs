@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using RemoteCmd;
-using LuaInterface;
 
 namespace scenario
 {

@@ -1,5 +1,5 @@
 using entity;
-using mygui;
+using mygui2;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,10 +3,7 @@ using entity;
 
 using UnityEngine;
 
-using mygui ;
-using sdk;
-using proto;
-using net;
+using mygui2;
 
 //第三方页面
 public class ThThirdLogic : mygui2.UILogic

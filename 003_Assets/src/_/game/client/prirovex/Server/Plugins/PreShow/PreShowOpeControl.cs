@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
 using mygui2;
-using PackActPopup;
 
 public class PreShowOpeControl : Control
 {

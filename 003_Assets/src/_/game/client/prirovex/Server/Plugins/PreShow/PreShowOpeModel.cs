@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PackActPopup;
 
 public class PreShowOpeModel : Model
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using entity;
-using PackPet;
 using PackSlave;
 using mygui2;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using PackSafeMode;
 using PackRelive;
 using PackChAttribPrint;
 using UnityEngine;
-using GameBase.Plugins;
 
 internal class MainRoleModel : Model
 {

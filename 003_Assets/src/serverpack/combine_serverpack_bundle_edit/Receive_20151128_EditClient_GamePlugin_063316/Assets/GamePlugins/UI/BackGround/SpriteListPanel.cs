@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using mygui;
+using mygui2;
 using entity;
 
     /// <summary>

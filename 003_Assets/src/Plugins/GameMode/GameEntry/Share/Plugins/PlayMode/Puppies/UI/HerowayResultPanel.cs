@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Text;
-using mygui;
 using mygui2;
-using GambleItem;
 using entity;
 
 

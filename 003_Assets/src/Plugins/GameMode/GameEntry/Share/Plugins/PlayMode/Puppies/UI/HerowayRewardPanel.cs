@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Text;
-using mygui;
 using mygui2;
-using GambleItem;
 using UnityEngine.UI;
 using System.Collections;
-using proto;
 using entity;
 
 

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using DataPb;
 using mygui2;
 
 public class shizhuangMonthLogic : UILogic {

@@ -1,10 +1,7 @@
 using System;
 using PackTianmo;
 using UnityEngine;
-using Foundation.Util;
-using Sound;
 using entity;
-using Framework.Log;
 
 internal class BossHomeControl : SceneBehavior, ITeamGameInterface
 {

@@ -1,10 +1,7 @@
 using System;
-using Game;
 using UnityEngine;
 using entity;
-using Global;
 using UnityEngine.UI;
-using ui_extend;
 using mygui2;
 
 //宠物界面 换装页签控制器

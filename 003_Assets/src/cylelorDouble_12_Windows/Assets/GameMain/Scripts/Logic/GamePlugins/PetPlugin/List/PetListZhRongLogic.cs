@@ -2,12 +2,9 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using mygui2;
-using gprotocol;
 using entity;
 using System.Collections.Generic;
-using ui_logic;
 using UnityEngine.EventSystems;
-using gprotocol.client;
 
 /// <summary>
 /// 灵兽堂的宠物列表逻辑

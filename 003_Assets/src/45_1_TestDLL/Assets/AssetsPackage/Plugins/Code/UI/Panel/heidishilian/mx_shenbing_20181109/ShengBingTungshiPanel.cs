@@ -1,6 +1,5 @@
 using UnityEngine;
 using mygui2;
-using Alg;
 using UnityEngine.UI;
 
 public class ShengBingTungshiPanel : MyPanel2

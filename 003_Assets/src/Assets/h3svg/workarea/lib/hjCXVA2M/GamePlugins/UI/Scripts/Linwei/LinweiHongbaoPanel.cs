@@ -1,10 +1,3 @@
-using GameFramework;
-using GameFramework.Plugins;
-using GameFramework.Utility;
-using hugula.collections;
-using ImageEffects;
-using linwei.solo;
-using mygui;
 using mygui2;
 using System;
 using System.Collections;
@@ -12,7 +5,6 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using UnityEngine.Serialization;
-using UnityEngine.ugui_ext;
 using UnityEngine.UI;
 
 public class LinweiHongbaoPanel : MyPanel2

@@ -3,11 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
-using MyLib;
 using mygui2;
 
 using entity;
-using common;
 
 internal class PetUpgradeLogic : UILogic
 {

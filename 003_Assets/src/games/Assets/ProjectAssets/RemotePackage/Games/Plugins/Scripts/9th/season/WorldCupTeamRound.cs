@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using entity;
-using LuaInterface;
 using UnityEngine;
 
 public class WorldCupTeamRound
