@@ -215,18 +215,6 @@ public partial class ObjBehaviour : MonoBehaviour
 	}
 
 	[MethodImpl (MethodImplOptions.NoInlining)]
-	IEnumerator _AutoPickUp ()
-	{
-		while (true) {
-			if (IsDead) {
-				StopAutoAI ();
-				break;
-			}
-			yield return 0;
-		}
-	}
-
-	[MethodImpl (MethodImplOptions.NoInlining)]
 	IEnumerator _AutoDefaultLogic ()
 	{
 		while (true) {
@@ -234,14 +222,6 @@ public partial class ObjBehaviour : MonoBehaviour
 				StopAutoAI ();
 				break;
 			}
-			yield return 0;
-		}
-	}
-
-	[MethodImpl (MethodImplOptions.NoInlining)]
-	IEnumerator _AutoAttackTarget (ObjBehaviour enemy)
-	{
-		while (true) {
 			yield return 0;
 		}
 	}
@@ -344,31 +324,4 @@ public partial class ObjBehaviour : MonoBehaviour
 		yield break;
 	}
 
-	[MethodImpl (MethodImplOptions.NoInlining)]
-	IEnumerator _AutoFollow (ObjBehaviour master, CheckHandler checker)
-	{
-		if (master != null) {
-			//以下if判断是为了避免同一个对象设置多次移动。
-			if (_my_command_move == null || _my_command_move.Name != "_AutoFollow" || _my_command_move.Target != master) {
-				SetNextCommand ("_AutoFollow", CmdType.Move, _AutoFollow (master, checker), master);
-			}
-		}
-
-
-		while (true) {
-			if (IsDead) {
-				StopAutoAI ();
-				break;
-			}
-			yield return 0;
-		}
-	}
-
-	[MethodImpl (MethodImplOptions.NoInlining)]
-	IEnumerator _Auto_Idle ()
-	{
-		while (true) {
-			yield return null;
-		}
-	}
 }

@@ -4,19 +4,10 @@ using UnityEngine;
 
 public partial class ObjBehaviour : MonoBehaviour
 {
-    IEnumerator _GatherStatic(ObjBehaviour target)
-    {
-        yield return E_ENUM_LOGIC_OPCODE.OP_LOGIC_END_FIXUPDATE;
-    }
 
     IEnumerator _WaitFixedUpdate()
     {
         yield return E_ENUM_LOGIC_OPCODE.OP_LOGIC_END_FIXUPDATE;
-    }
-
-    IEnumerator _GatherDynamic(ObjBehaviour target)
-    {
-        yield break;
     }
 
     IEnumerator _WaitNextFrame()
@@ -85,34 +76,5 @@ public partial class ObjBehaviour : MonoBehaviour
             yield return E_ENUM_LOGIC_OPCODE.OP_LOGIC_END_APPFIXUPDATE;
         }
         PluginMM.obj.RemoveObject(_data.aoi_id);
-    }
-    IEnumerator _WalkOut(Transform t2, IObjWalkOutCallback callback)
-    {
-        Vector3 v1 = new Vector3(), v = new Vector3();
-        while (_valid)
-        {
-            if (IsIdle)
-            {
-                Vector3 v0 = transform.position;
-                FindDScreenPosition(v0, t2.position, 15, ref v);
-                if (v0 == v || !PluginMM.move.GetNavID(v.x, v.z, ref v1))
-                {
-                    IObjWalkOutCallback tmp_callback = callback;
-                    callback = null;
-                    if (tmp_callback != null)
-                    {
-                        tmp_callback.OnWalkOutFinish();
-                    }
-                    break;
-                }
-                else
-                {
-                    StartMove(1, v1.x, v1.z, null, 0, 0);
-
-                }
-            }
-            yield return E_ENUM_LOGIC_OPCODE.OP_LOGIC_END_APPFIXUPDATE;
-        }
-
     }
 }

@@ -47,67 +47,6 @@ public partial class ObjBehaviour : MonoBehaviour {
 	}
     #endregion
 
-    private IEnumerator _MoveToPos(float x, float y, float[] path = null, uint extra_mask = 0, CheckHandler check = null)
-    {
-        GlobalBehaviour gb = GlobalBehaviour.Instance;
-        if (gb.obj.IsSelfMoveToPosFixed || (extra_mask & 1) == 1)
-        {
-            ASPathFinding pf = gb.pathfinding;
-            ASGridManager gmgr = gb.gridmanager;
-
-            ObjPathData op = Data.path;
-            op.path = path;
-            op.mask = extra_mask;
-            op.start_pos = transform.position;
-            op.x = x;
-            op.y = y;
-            op.speed = DB.ZhenYinMap[Data.zhenyin].move_speed;
-            op.pawn = this;
-            op.move_type = 0;
-
-            var ie = pf.paths.IT_BeginLookup(op, path);
-            while (0 == 0)
-            {
-                ASPathFinding.Status status = pf.paths.IT_UpdateLookup(op);
-                if (status == ASPathFinding.Status.Processing)
-                {
-                    yield return null;
-                    continue;
-                }
-                else if (status == ASPathFinding.Status.Success)
-                {
-                    Vector3 pos = pf.paths.IT_LocalPosition(op, 0);
-                    float speed_ms = DB.ZhenYinMap[Data.zhenyin].move_speed / ObjPathData.SPEED_TO_MS_FACTOR;
-                    var ie2 = _JumpToPos(0, pos.x, pos.z);
-                    while (ie2.MoveNext())
-                    {
-                        yield return null;
-                    }
-                    Notice(ObjNotice.OnMoveToPosSucceed, pos.x, pos.y, true);
-                    OnMoveToPosSucceed(pos.x, pos.y, true);
-                    yield return null;
-                    if (check != null) CheckUpdate(check);
-                    yield break;
-                }
-                else
-                {
-                    Notice(ObjNotice.OnMoveToPosFail, x, y, true);
-                    OnMoveToPosFail(x, y, true);
-                    yield break;
-                }
-            }
-        }
-        else
-        {
-            yield return gb.StartCoroutine(_JumpToPos(0, x, y));
-            Notice(ObjNotice.OnMoveToPosSucceed, x, y, true);
-            yield return null;
-
-            OnMoveToPosSucceed(x, y, true);
-
-            if (check != null) CheckUpdate(check);
-        }
-    }
     private IEnumerator _JumpToPos(int move_type, float x, float y)
     {
         float cur_time = 0;

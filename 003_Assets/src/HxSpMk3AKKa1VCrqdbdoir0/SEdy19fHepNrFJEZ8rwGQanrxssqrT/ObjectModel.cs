@@ -4,7 +4,7 @@ using entity;
 
 internal partial class ObjectModel : Model
 {
-	public class ServerMonstPos
+	public partial class ServerMonstPos
 	{
 		public int monstId;
 

@@ -53,16 +53,6 @@ public partial class ObjBehaviour : MonoBehaviour
     }
 
     /// <summary>
-    /// 模拟对方发送的技能
-    /// </summary>
-    /// <param name="ai"></param>
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    IEnumerator _Local_PrepareAI(AIEntity ai)
-    {
-        yield return ai.PrepareAI();
-    }
-
-    /// <summary>
     /// 本机使用技能
     /// </summary>
     /// <param name="ai"></param>

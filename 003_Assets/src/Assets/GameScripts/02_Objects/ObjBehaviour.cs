@@ -175,12 +175,6 @@ public partial class ObjBehaviour : MonoBehaviour
         }
     }
 
-    IEnumerator _NvShen_MoveObjPos(ObjBehaviour master, CheckHandler checker)
-    {
-        Vector2 randonPos = PluginMM.scene.GetRandomPos(master.Data.pos.x, master.Data.pos.z, 2f, 5f);
-        yield return _MoveToPos(randonPos.x, randonPos.y, null, 0, checker);
-    }
-
     IEnumerator _Nvshen_Idle(ObjBehaviour master)
     {
         SceneEffect.PlayPosEffect("Effect/gf_nvshen_fallex", this.Data.pos.x, this.Data.pos.z);
@@ -314,12 +308,5 @@ public entity.ChPet pet_in_attrib
         }
     }
 
-    IEnumerator _Follow_Idle(ObjBehaviour master)
-    {
-        while (master != null)
-        {
-            yield return null;
-        }
-    }
     #endregion
 }

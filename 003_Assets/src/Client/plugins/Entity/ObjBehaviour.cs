@@ -8,15 +8,6 @@ using Random = UnityEngine.Random;
 
 public partial class ObjBehaviour : MonoBehaviour {
 
-    [NoToLua]
-    public class ToAddBuffer
-    {
-        public int buf_id;
-        public long expire;
-
-        public long add_time;
-    }
-
     public void RecvAddBuffer(int buf_id, long expire, int delay = 0, bool is_init = false)
     {
         long game_time_now = TimeUtils.GetGameTimeMs();

@@ -304,12 +304,6 @@ public partial class ObjBehaviour : MonoBehaviour
         return need_follow;
     }
 
-    private void ClearInGround()
-    {
-        _is_in_ground = false;
-        _is_qishen = false;
-    }
-
     private void ClearInJifei()
     {
         _in_jifei_interrupt = false;

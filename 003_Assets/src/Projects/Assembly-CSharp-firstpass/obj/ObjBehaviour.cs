@@ -204,19 +204,6 @@ public partial class ObjBehaviour : MonoBehaviour
         }
     }
 
-    private IEnumerator _Moba_Play_AI()
-    {
-        switch (PluginMM.fight.model.other_role_force)
-        {
-            case BuildDefine.ClampForce.Core:
-                yield return _Moba_Core();
-                break;
-            case BuildDefine.ClampForce.Developer:
-                yield return _Moba_Developer();
-                break;
-        }
-    }
-
     private IEnumerator _Moba_Attack_Tower(ObjBehaviour target)
     {
         yield return new WaitUntil(() => { return m_cur_command == null; });
@@ -318,64 +305,6 @@ public partial class ObjBehaviour : MonoBehaviour
             }
             // 正常
             yield return _Moba_Attack_Tower(tower);
-        }
-    }
-
-    private IEnumerator _Moba_Supply_Hp(Vector2 supply_pos)
-    {
-        while (true)
-        {
-            float fangshou_min_hp_percent = GetMobaFangshouHpPercent();
-
-            // 生命低于一定比例放守了
-            if ((HP / (float)MaxHP) <= fangshou_min_hp_percent)
-            {
-                // 放守走到目的地
-                _MoveToDistance(new Vector3(supply_pos.x, 0, supply_pos.y), 4, 10);
-
-                // 等待走到目的地
-                yield return new WaitUntil(() =>
-                {
-                    return IsCurrentState(AoiType.standing);
-                });
-
-                if (_Moba_MoveUpdate())
-                {
-                    break;
-                }
-
-                if (IsCurrentState(AoiType.standing))
-                {
-                    // 播放吃丹的动作
-                    string file_name = MyMath.Choose(PluginMM.role.model.role.career == 1, "a14_044", "a8_044");
-                    SetNextCommand("UsedAddHpMedicine", CmdType.Move, _PlayAction(file_name, null, CmdType.Move, true, false));
-
-                    // 等待吃丹动作播放完
-                    yield return new WaitUntil(() =>
-                    {
-                        return (m_cur_command == null) && IsCurrentState(AoiType.standing);
-                    });
-
-                    if (_Moba_MoveUpdate())
-                    {
-                        break;
-                    }
-
-                    if (IsCurrentState(AoiType.standing))
-                    {
-                        // 吃单
-                        PluginMM.attr.monsterController.eatMonster("addhp", "10010");
-                    }
-                    else
-                    {
-                        break;
-                    }
-                }
-                else
-                {
-                    break;
-                }
-            }
         }
     }
 

@@ -9,45 +9,29 @@ using PackYueqi;
 using PackYalong;
 using System.Linq;
 
-public class OtherRoleModel : Model
+public partial class OtherRoleModel : Model
 {
 
-    Dictionary<ulong, Character> _character_dict;
 
-    Dictionary<ulong, List<ChTempInfo> > m_roleTempList;
 
-    Dictionary<ulong, List<ChGoddessInfo>> m_roleGodList;
 
     //戳印
-    Dictionary<ulong, int[]> _stamp_ids_dict;
     //月骑
-    Dictionary<ulong, M2C_YUEQI_GET_CH_INFO> _yueqi_dict;
     //压龙
-    Dictionary<ulong, M2C_YALONG_GET_INFO> _yalong_info;
 
-    Dictionary<ulong, List<qishiInfo>> m_qishiDict;
 
-    Dictionary<ulong, int> m_qishihelpDict;
     
 
     //阵法
-    public Dictionary<ulong, Dictionary<int, Zhenfa>> _sprite_guard_zhenfas_dict;
 
-    public Dictionary<ulong, lover_ring_view_info> _wedding_ring_dic;
 
-    public Dictionary<ulong, List<xilian_info>> _shenbing_xilian_dic;
 
-    public Dictionary<ulong, List<ChDragon>> _dragon_dict;
 
-    public Dictionary<ulong, int> _shenbing_skill_lev_dic;
 
     //符印
-    public Dictionary<ulong, Dictionary<int, Dictionary<int, RuneItem>>> _gcid2rune_item_bars_dic;
 
-    public Dictionary<ulong, Bianshen_info> _biansheng_dic;
 
     //称号
-    public Dictionary<ulong, int> _title_dic;
 
     #region 符印
 

@@ -149,29 +149,6 @@ partial class AutoPlayControl : Control {
         yield break;
     }
 
-    IEnumerator _DoTaskCanNotDeliver() {
-        var task = entity.CharacterTask.Instance;
-        var task_kind = task.GetTaskKind(_cur_task.task_id);
-        switch (task_kind) {
-        case TaskKind.KILL:
-            yield return _DoTask_KillMonster();
-            break;
-        case TaskKind.NPC:
-            yield return _DoTask_NpcTalk();
-            break;
-        case TaskKind.TOLLGATE:
-        case TaskKind.KILLBOSS:
-        case TaskKind.SUBMIT:
-        case TaskKind.GATHER:
-        default:
-            Trace("待续...任务类型:{0}".I2(task_kind));
-            LeaveDoTask();
-            break;
-
-        }
-        yield break;
-    }
-
     IEnumerator _DoTaskCanDeliver() {
         var task = entity.CharacterTask.Instance;
         var task_kind = task.GetTaskKind(_cur_task.task_id);

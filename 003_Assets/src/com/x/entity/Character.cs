@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 namespace entity
 {
-    public class Character
+    public partial class Character
 	{
 		private ulong _gcid_1;
         private ulong _gpid_1;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using entity;
 using System.Runtime.CompilerServices;
 
-public class FightUtils
+public partial class FightUtils
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void CheckCheating(ObjBehaviour attacker, ObjBehaviour target, SkillBase skill_base, SkillDetail skill_detail, int change_hp)

@@ -341,56 +341,6 @@ public partial class ObjBehaviour : MonoBehaviour
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private IEnumerator _WalkOut(Transform t2, IObjWalkOutCallback callback)
-    {
-        Action t1 = () => PlayLeaveEffect(new Vector3(2f, 1f, 1f), new Vector3(0f, 0f, 0.3f), 0.6f);
-
-        PlaySetDir(MathUtils.CalcObjDir(t2.transform.position.x - this.Data.pos.x,
-            t2.transform.position.z - this.Data.pos.z));
-
-        DoAction(4, true);
-        t1();
-        Data.Monitor.person_status.u64s_args[0] = (ulong) ObjBehaviour.PersonStatus.KnockOut;
-        OnMotionStage(MotionController.Stage.End);
-        CheckData();
-
-        _has_continue_walk_out = false;
-        _has_stop_walk_out = false;
-        while (true)
-        {
-            if (_has_continue_walk_out)
-            {
-                break;
-            }
-            if (_has_stop_walk_out)
-            {
-                break;
-            }
-            yield return null;
-        }
-
-        if (_has_stop_walk_out)
-        {
-            yield break;
-        }
-
-        callback.OnBeginObjWalkOut();
-        var trans = this.GetEffectPosAndRotation("3");
-        ObjBehaviour.TheData.effect_pos.StartIndex = (Byte)0x2;
-        if (!(GetEffectPosAndRotation(ObjBehaviour.TheData.effect_pos.StartIndex.ToString()) == null))
-        {
-            trans = GetEffectPosAndRotation(ObjBehaviour.TheData.effect_pos.StartIndex.ToString());
-        }
-
-        t2.SetParent(trans);
-
-        t2.localEulerAngles = new Vector3(0f, 180f, 0f);
-        t2.localPosition = new Vector3(0f, 0f, 0f);
-        yield return PluginMM.Wait(0.4f);
-        this.OpenCertainEffect(BeastUtils.CarryRidingEffect);
-    }
-
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private IEnumerator _WaitAction2()
     {
         while (true)
@@ -439,28 +389,6 @@ public partial class ObjBehaviour : MonoBehaviour
         }
         t2.SetParent(null);
         yield break;
-    }
-
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    private IEnumerator _Walk(Transform t2)
-    {
-        ToolShader toolShader = ToolShader.Get(t2.gameObject, 0);
-        Vector3 scale = t2.transform.localScale;
-
-        Vector3 EndSize = scale;
-        float fadeInTime = 0.6f;
-        yield return SimpleTween.CreateFromOne(0.0f, 0.5f, (x) =>
-        {
-            t2.localPosition = Vector3.Lerp(Vector3.zero, EndSize * (0.5f), x);
-        });
-        yield return PluginMM.Wait(GetAnimTime(02, true));
-        yield return SimpleTween.CreateFromOne(0.0f, fadeInTime, (x) =>
-        {
-            if (toolShader != null)
-            {
-                toolShader.SetProperty("_Alpha", 1 - x);
-            }
-        });
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -4,12 +4,8 @@ using entity;
 using mygui2;
 using UnityEngine;
 
-public class RoleAppearPanel : UILogic
+public partial class RoleAppearPanel : UILogic
 {
-    public static bool   TestAllAvatar = false;
-    private UnityEngine.UI.List                _item_list;
-    private UnityEngine.GameObject             _expire;
-    private List<int> _extra_cloth;
     
     private void UpdateCloth(){
         SetActive("Tips", false);

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using mygui2;
 using entity;
-public class RoleAppearPanel : UILogic
+public partial class RoleAppearPanel : UILogic
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void OnSelectHorse(int horse_id, int horse_skin_id, int dragon_star_id)
@@ -228,10 +228,4 @@ public class RoleAppearPanel : UILogic
         return false;
     }
 
-    private ToggleGroup _right_toggle;
-    private List _item_list;
-    private GuiAppearRoom _role_room;
-    private GameObject _horse_skin;
-    private GameObject _expire;
-    private GameObject _btn_help;
 }

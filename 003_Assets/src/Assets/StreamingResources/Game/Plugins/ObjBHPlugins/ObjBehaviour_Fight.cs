@@ -126,11 +126,6 @@ public partial class ObjBehaviour : MonoBehaviour
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void ResetNormalSkill()
-    {
-    }
-
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void CheckClearNormalSkill()
     {
         if (_last_play_skill == null)

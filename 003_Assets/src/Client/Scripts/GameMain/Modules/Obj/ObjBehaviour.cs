@@ -15,6 +15,13 @@ public partial class ObjBehaviour : MonoBehaviour
         public ObjBehaviour ecr;
         public ObjBehaviour ecs;
         public UnityEngine.Vector3 ect;
+
+        // the iterator body was lost in decompilation and nothing creates this class: it ends at once
+        bool System.Collections.IEnumerator.MoveNext() { return false; }
+        object System.Collections.Generic.IEnumerator<object>.Current { get { return this.ecn; } }
+        object System.Collections.IEnumerator.Current { get { return this.ecn; } }
+        void System.Collections.IEnumerator.Reset() { throw new System.NotSupportedException(); }
+        void System.IDisposable.Dispose() { }
     }
 
     private sealed class DelayedTextRoutine : System.Collections.Generic.IEnumerator<object>, System.Collections.IEnumerator, System.IDisposable
@@ -267,6 +274,11 @@ public partial class ObjBehaviour : MonoBehaviour
 
     private sealed partial class rq : System.Collections.Generic.IEnumerator<object>, System.Collections.IEnumerator, System.IDisposable
     {
+        private object ebg;
+
+        // the iterator body was lost in decompilation and nothing creates this class: it ends at once
+        bool System.Collections.IEnumerator.MoveNext() { return false; }
+
         object System.Collections.Generic.IEnumerator<object>.Current
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

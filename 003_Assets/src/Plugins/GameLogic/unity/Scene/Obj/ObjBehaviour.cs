@@ -4,25 +4,12 @@ using UnityEngine;
 
 public partial class ObjBehaviour : MonoBehaviour
 {
-    private    ObjData                   _data;              // 阳化数据
-    private    bool                      _is_client;         // 该对象是否是客户端模拟对象
 
-    private    MotionController          _motion;
-    private    int                      _move_type;            // 记录上一次 Move的类型，( 服务器通知的状态，游泳啊，爬树啊什么的 )
 
-    private    Task                        _task_set_pos;    // 设置位置的 task
-    private    Task                        _task_set_dir;    // 设置方向的 task
 
-    private    float                      _degree;           // 当前面朝的度数
 
-    private int _interrupt_fight_num_id;
-    private ObjFightResult _current_fight_result = null;
 
-    public ObjData Data { get { return _data; } }
 
-    public bool IsMainRole { get { return GameCommon.IsMainRole(_data); } }
-    public bool IsDead { get { return _data.ba_state == BA_STATE.BS_DEAD; } }
-    public bool IsAlive { get { return _data.ba_state == BA_STATE.BS_ALIVE; } }
 
     // 根据移动类型来发出通知
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -35,16 +35,6 @@ public partial class ObjBehaviour : MonoBehaviour
     }
     #endregion
 
-    IEnumerator _MonsterPatrol_Path(List<float> path)
-    {
-        return new _MonsterPatrol_PathTask() { self = this, path = path };
-    }
-
-    IEnumerator _MonsterPatrol_Pos(float x, float y)
-    {
-        return new _MonsterPatrol_PosTask() { self = this, x = x, y = y };
-    }
-
 
     IEnumerator _MonsterPatrol_Local()
     {
@@ -110,11 +100,6 @@ public partial class ObjBehaviour : MonoBehaviour
         return result;
     }
 
-    IEnumerator _MonsterGoBack()
-    {
-        return new _MonsterGoBackTask() { self = this };
-    }
-    
    
     
     #endregion

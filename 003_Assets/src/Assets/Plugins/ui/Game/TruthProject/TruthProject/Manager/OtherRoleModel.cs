@@ -4,8 +4,6 @@ using System.Runtime.CompilerServices;
 using UnityEngine;
 using entity;
 
-using PackViewCharacter = PackProto.view_character_proto;
-using ConvertUtils = CF.UnityUtil.Utils;
 
 
 //显示查看他人人物数据的 缓存model  从ChatDataModel.ChatSimpleInfo 拆分出来
