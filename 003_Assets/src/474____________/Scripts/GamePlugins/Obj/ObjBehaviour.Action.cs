@@ -5,8 +5,6 @@ using System.Runtime.CompilerServices;
 using BuildDefine;
 using UnityEngine;
 
-using ObjOrder = System.Collections.Generic.Dictionary<obj.CommandType, System.Action<ObjBehaviour, ObjCommandBase>>;
-using ObjAction = System.Action<ObjBehaviour, ObjCommandBase>;
 
 using AgentCallback_OnMoveEnd = System.Action<System.Collections.Generic.List<UnityEngine.Vector3>, bool>;
 using AgentCallback_OnMoveError = System.Action;

@@ -3,34 +3,6 @@ using System.Collections.Generic;
 using entity;
 using System.Runtime.CompilerServices;
 
-using PackXZ = CMD.OUT.Xingzuo;
-using PackGang = CMD.OUT.Gang;
-using PackShenbing = CMD.OUT.Shenbing;
-using PackGod = CMD.OUT.Goddess;
-using PackYueqi = CMD.OUT.Yueqi;
-using PackYueshen = CMD.OUT.Yueshen;
-using PackCharShare = CMD.OUT.CharacterShareBar;
-using PackWing = CMD.OUT.Wing;
-using PackYalong = CMD.OUT.Yalong;
-using PackShipin = CMD.OUT.Shipin;
-using PackEquip = CMD.OUT.Equip;
-using PackViewCharacter = CMD.OUT.View.CharacterInfo;
-using PackViewQishi = CMD.OUT.View.QishiList;
-using PackHorse = CMD.OUT.Horse;
-using PackItem = CMD.OUT.Item;
-using PackEvo = CMD.OUT.PetEvo;
-using PackSmap = CMD.OUT.Smap;
-using PackPet = CMD.OUT.Pet;
-using PackTitle = CMD.OUT.Title;
-using PackDragon = CMD.OUT.Dragon;
-using PackDemonGod = CMD.OUT.DemonGod;
-using PackRing = CMD.OUT.Ring;
-using PackCovenant = CMD.OUT.Covenant;
-using PackAchieveItem = CMD.OUT.AchieveMoneyItem;
-using PackAchieveStamp = CMD.OUT.AchieveStamp;
-using PackBiansheng = CMD.OUT.BianshengChiBang;
-using PackJiaFuJiyu = CMD.OUT.AchieveJiafujiyu;
-using PackJiaFuChangetime = CMD.OUT.AchieveJiafujiyuChangetime;
 
 public partial class OtherRoleModel : Model
 {
