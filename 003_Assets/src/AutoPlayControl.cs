@@ -6,8 +6,6 @@ using EquipItem = entity.EquipItem;
 using NpcBase = entity.NpcBase;
 using CharacterTask = entity.CharacterTask;
 using TaskBase = entity.TaskBase;
-using SceneModel = scene.Model;
-using ObjData = entity.ObjData;
 
 internal partial class AutoPlayControl : Control
 {

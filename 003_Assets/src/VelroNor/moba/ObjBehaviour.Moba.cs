@@ -5,10 +5,8 @@ using System.Collections.Generic;
 
 using entity;
 
-using pb = global::Pb;
 
 
-using table = Table;
 
 public partial class ObjBehaviour
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using StatusType = StatusTable.StatusType;
 using System.Runtime.CompilerServices;
 using System.Reflection;
 using entity;

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using entity;
 using UnityEngine;
 
-using Debug = DebugEx;
 
 internal partial class ObjectControl : Control
 {

@@ -191,7 +191,7 @@ public partial class OtherRoleModel : Model
     #endregion
 
     #region 神兵
-    public List<xilian_info> GetShenbingXilian(ulong gcid)
+    public List<PackShenbing.xilian_info> GetShenbingXilian(ulong gcid)
     {
         if(ObjUtils.IsSelfRole(gcid))
             return PluginMM.shenbing.model.xilian_info.infos;

@@ -2,19 +2,9 @@ using UnityEngine;
 using System.Collections.Generic;
 using entity;
 using mygui2;
-using Log=GameBase.Debugger;
 using ProtoBuf;
 using System;
-using ArtDialogPanel = mygui.mygui2.ArtDialogPanel;
-using DialogBoxResult = mygui.mygui2.DialogBoxResult;
-using Ds = game.main.Ds;
-using LaunchOption = GameBase.LaunchOption;
-using OpCode = GameBase.Network.OpCode;
-using PlayerPrefs2 = Object.PlayerPrefs2;
-using StringUtils2 = mygui.StringUtils2;
-using TagKey = Object.TagKey;
 using UI = UnityEngine.UI;
-using XGameObject = XEngineActor.Engines.XGameObject;
 
 public class OtherRoleDragonLogic : UILogic
 {

@@ -11,7 +11,7 @@ partial class ObjectControl : Control
 
     private GameObject _root;
     private int _next_aoi_id;
-    private ArrayDictionaryT<int, ObjBehaviour> _obj_map;
+    private ArrayDictionaryT<int, ObjBehaviour> _obj_map = new ArrayDictionaryT<int, ObjBehaviour>();
     private Dictionary<int, int> _miss_appear_flags;
 
     private bool _has_miss_appear;
