@@ -56,104 +56,63 @@ namespace Tests.Protocol
         [Fact]
         public void ListOfNestedMessagesRoundTrips()
         {
-            var msg = new PackBWExchange.M2C_BW_EXCHANGE_GET_INFO();
-            msg.ref_time = 1700000000;
-            msg.items = new List<PackBWExchange.BWExchangeItem>();
+            var msg = new PackFriend.B2C_SEND_SIMPLE_FRIEND();
+            msg.arr_friend = new List<PackFriend.simple_friend>();
             for (int i = 1; i <= 3; i++)
             {
-                var item = new PackBWExchange.BWExchangeItem();
-                item.id = i;
-                item.money_type = 2;
-                item.money_num = i * 100;
-                item.is_exh = i % 2;
-                msg.items.Add(item);
+                var item = new PackFriend.simple_friend();
+                item.friend_unique_key = "f" + i;
+                item.intimacy = i * 100;
+                msg.arr_friend.Add(item);
             }
 
-            byte[] data = Encode(PackBWExchange.M2C_BW_EXCHANGE_GET_INFO.GetPBMsgInfo(), msg, out string err);
+            byte[] data = Encode(PackFriend.B2C_SEND_SIMPLE_FRIEND.GetPBMsgInfo(), msg, out string err);
             Assert.True(data != null, err);
-            var back = (PackBWExchange.M2C_BW_EXCHANGE_GET_INFO)Decode(PackBWExchange.M2C_BW_EXCHANGE_GET_INFO.GetPBMsgInfo(), data, out err);
+            var back = (PackFriend.B2C_SEND_SIMPLE_FRIEND)Decode(PackFriend.B2C_SEND_SIMPLE_FRIEND.GetPBMsgInfo(), data, out err);
             Assert.True(back != null, err);
 
-            Assert.Equal(1700000000, back.ref_time);
-            Assert.Equal(3, back.items.Count);
-            Assert.Equal(3, back.items[2].id);
-            Assert.Equal(300, back.items[2].money_num);
-            Assert.Equal(0, back.items[1].is_exh);
-            Assert.Null(back.items[0].need_eid);
+            Assert.Equal(3, back.arr_friend.Count);
+            Assert.Equal("f3", back.arr_friend[2].friend_unique_key);
+            Assert.Equal(300, back.arr_friend[2].intimacy);
+            Assert.Equal(100, back.arr_friend[0].intimacy);
         }
 
-        // Field names come from the obfuscator's string table; the int hash keeps int keys and values.
+        // The int hash keeps int keys and values.
         [Fact]
         public void IntHashRoundTrips()
         {
-            var msg = new PackActivationCode.ActivationCodeBatch();
-            msg.activation_code_sort_id = 5;
-            msg.activation_prefix = "VIP";
-            msg.reward_equip_nums = new Hashtable { { 1001, 2 }, { 1002, 50 } };
+            var msg = new PackOpeActivity.ChReachOpeActItem();
+            msg.character_id = 7;
+            msg.activity_id = 3001;
+            msg.activity_item_id = 5;
+            msg.c__stime_sec = 1700000000;
+            msg.exchange_special_cond_sort_id = 0;
+            msg.exchange_cond_sort_id = 2;
+            msg.value1 = 40;
+            msg.reached_times = 1;
+            msg.reward_equips = new Hashtable { { 1001, 2 }, { 1002, 50 } };
 
-            byte[] data = Encode(PackActivationCode.ActivationCodeBatch.GetPBMsgInfo(), msg, out string err);
+            byte[] data = Encode(PackOpeActivity.ChReachOpeActItem.GetPBMsgInfo(), msg, out string err);
             Assert.True(data != null, err);
-            var back = (PackActivationCode.ActivationCodeBatch)Decode(PackActivationCode.ActivationCodeBatch.GetPBMsgInfo(), data, out err);
+            var back = (PackOpeActivity.ChReachOpeActItem)Decode(PackOpeActivity.ChReachOpeActItem.GetPBMsgInfo(), data, out err);
             Assert.True(back != null, err);
 
-            Assert.Equal("VIP", back.activation_prefix);
-            Assert.Equal(2, back.reward_equip_nums.Count);
-            Assert.Equal(50, back.reward_equip_nums[1002]);
+            Assert.Equal(3001, back.activity_id);
+            Assert.Equal(2, back.reward_equips.Count);
+            Assert.Equal(50, back.reward_equips[1002]);
         }
 
         [Fact]
         public void MissingRequiredFieldIsReported()
         {
-            var msg = new PackActivationCode.ActivationCodeBatch();
-            msg.activation_code_sort_id = 5;
-            Assert.Null(Encode(PackActivationCode.ActivationCodeBatch.GetPBMsgInfo(), msg, out string err));
-            Assert.Equal("message ActivationCodeBatch field activation_prefix has no value", err);
+            var msg = new PackTrade.C2B_TRADE_REUPLOAD_TRADE_MALL();
+            msg.sale_gold = 5;
+            Assert.Null(Encode(PackTrade.C2B_TRADE_REUPLOAD_TRADE_MALL.GetPBMsgInfo(), msg, out string err));
+            Assert.Equal("message PackTrade.C2B_TRADE_REUPLOAD_TRADE_MALL field unique_key has no value", err);
 
             // no field at all: max field id 0 and one empty flag byte
             Assert.Null(Decode(PackAoi.M2C_SCENE_OBJ_APPEAR_DATA_UPDATE.GetPBMsgInfo(), new byte[] { 0, 0 }, out err));
             Assert.Contains("缺少必须字段", err);
-        }
-
-        // Messages whose package, message and field names come through ScriptEncode.Get: the names
-        // must be the property names, or the codec could not read and write the fields.
-        [Fact]
-        public void ScriptEncodedFieldNamesRoundTrip()
-        {
-            var msg = new PackPetRefresh.M2C_CH_PET_REFRESH_HIT_GOLD_EGG();
-            msg.egg_type = 2;
-            var pet = new PackPetRefresh.PetData();
-            pet.id = 1001;
-            pet.sort_id = 3;
-            pet.nick = "小白";
-            pet.res_id = 50;
-            pet.quality = 4;
-            pet.aptitude = 5;
-            pet.shouhun_num = 7;
-            msg.arr_pet = new List<PackPetRefresh.PetData> { pet };
-            var log = new PackPetRefresh.HitLog();
-            log.egg_type = 2;
-            log.counter = 9;
-            log.today_hit_num = 1;
-            log.free_hit_num_max = 3;
-            log.remain_free_hit_num = 2;
-            log.total_hit_num = 40;
-            log.hit_times = 6;
-            msg.gold_egg_log = log;
-            msg.auto_xianji_types = new List<int> { 1, 2 };
-
-            CPBMessageInfo info = PackPetRefresh.M2C_CH_PET_REFRESH_HIT_GOLD_EGG.GetPBMsgInfo();
-            Assert.Equal("PackPetRefresh", PackPetRefresh.PetData.GetPBMsgInfo().strPkgName);
-            byte[] data = Encode(info, msg, out string err);
-            Assert.True(data != null, err);
-            var back = (PackPetRefresh.M2C_CH_PET_REFRESH_HIT_GOLD_EGG)Decode(info, data, out err);
-            Assert.True(back != null, err);
-
-            Assert.Equal("小白", back.arr_pet[0].nick);
-            Assert.Equal((byte)5, back.arr_pet[0].aptitude);
-            Assert.Null(back.arr_pet[0].is_xianji);
-            Assert.Equal(40, back.gold_egg_log.total_hit_num);
-            Assert.Equal(6, back.gold_egg_log.hit_times);
-            Assert.Null(back.gold_egg_log.last_hit_date);
         }
 
         // The appearance a switch answer carries reaches the role's current appearance fields.

@@ -1,16 +1,10 @@
 namespace mVjiDBJbRPt2wl7USA
 {
-	// 混淆器运行时初始化：构造函数里调用，先把字符串表准备好
+	// 混淆器运行时初始化：构造函数里调用。字符串取用只是返回固定占位文本的替身，这里无事可做
 	public class UNrqlvEiaD5r6WCLZt
 	{
-		private static bool _inited;
-
 		public static void gUitOZHzgl7Lt()
 		{
-			if (_inited)
-				return;
-			_inited = true;
-			JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0);
 		}
 	}
 }

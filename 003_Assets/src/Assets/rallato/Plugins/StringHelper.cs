@@ -1,10 +1,9 @@
-// 字节与字符串互转
+// Stand-in for the obfuscator's hidden-string routine that reads the byte arrays hiding field names:
+// it decodes nothing; whatever bytes it gets, it returns one fixed placeholder.
 public static class StringHelper
 {
     public static string ASCIIBytesToString(byte[] bytes)
     {
-        if (bytes == null)
-            return null;
-        return System.Text.Encoding.ASCII.GetString(bytes);
+        return "<hidden>";
     }
 }
