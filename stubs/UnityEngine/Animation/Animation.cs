@@ -12,6 +12,7 @@ namespace UnityEngine
         public AnimationClip clip { get; set; }
         public bool playAutomatically { get; set; } = true;
         public WrapMode wrapMode { get; set; }
+        public AnimationCullingType cullingType { get; set; }
 
         public AnimationState this[string name] { get { return State(name); } }
 
