@@ -39,7 +39,7 @@ partial class MHunterLogPanel : MyPanel2
 			return;
 		}
 		
-		Dictionary<int, ChMHunter> dic_hunter = PluginMM.mhunter.model.ChMHuntersDic;
+		Dictionary<int, PackMHunter.ChMHunter> dic_hunter = PluginMM.mhunter.model.ChMHuntersDic;
 		List<RewardLogData> reward_log_data_list = new List<RewardLogData>();
 		foreach(int act_item_id in dic_hunter.Keys)
 		{

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Task = cs.Task;
 using entity;
 
 class ActTollgatePassOKPanel : mygui2.MyPanel2

@@ -6,6 +6,7 @@ using findpath;
 
 internal partial class SceneControl : Control
 {
+    private bool gus;
     public bool HasBlock
     {
         [MethodImpl(MethodImplOptions.NoInlining)]

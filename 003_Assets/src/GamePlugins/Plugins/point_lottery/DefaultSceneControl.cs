@@ -1,4 +1,3 @@
-using Error = PMessage.Error;
 using entity;
 
 class DefaultSceneControl2 : SceneBehavior

@@ -8,15 +8,15 @@ using entity;
 public class MHunterModel : Model
 {
     public MHunterControl control;
-    private Dictionary<int, ChMHunter> _ch_mhunters_dic;
-    public Dictionary<int, ChMHunter> ChMHuntersDic { [MethodImpl(MethodImplOptions.NoInlining)] get { return _ch_mhunters_dic; } }
+    private Dictionary<int, PackMHunter.ChMHunter> _ch_mhunters_dic;
+    public Dictionary<int, PackMHunter.ChMHunter> ChMHuntersDic { [MethodImpl(MethodImplOptions.NoInlining)] get { return _ch_mhunters_dic; } }
     public bool is_geted_ch_mhunters_data;
     public List<AttackRewardBCLog> mhunter_reward_bclogs;
     private int _ch_mhunters_luptime;
     private int _mhunters_reward_bclog_luptime;
 
     public event Action MHunterItemsGetEvent;
-    public event Action<List<EquipItem>, ChMHunter> MHunterAttackFinishEvent;
+    public event Action<List<EquipItem>, PackMHunter.ChMHunter> MHunterAttackFinishEvent;
     public event Action MHunterRewardBCLogUpEvent;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -75,7 +75,7 @@ public class MHunterModel : Model
     private void RecvAttackMHunter(object obj)
     {
         M2C_ACT_MONSTER_HUNTER_ATTACK packet = obj as M2C_ACT_MONSTER_HUNTER_ATTACK;
-        ChMHunter recv_ch_mhunter = packet.ch_mhunter;
+        PackMHunter.ChMHunter recv_ch_mhunter = packet.ch_mhunter;
         if (_ch_mhunters_dic.ContainsKey(packet.act_item_id))
         {
             var ch_mhunter = _ch_mhunters_dic[packet.act_item_id];
@@ -138,12 +138,12 @@ public class MHunterModel : Model
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public ChMHunter GetChMHunterByActItemId(int act_item_id)
+    public PackMHunter.ChMHunter GetChMHunterByActItemId(int act_item_id)
     {
-        ChMHunter ch_mhunter;
+        PackMHunter.ChMHunter ch_mhunter;
         _ch_mhunters_dic.TryGetValue(act_item_id, out ch_mhunter);
         if (ch_mhunter == null)
-            ch_mhunter = new ChMHunter() { act_item_id = act_item_id, harm = 0, killed_time = 0 };
+            ch_mhunter = new PackMHunter.ChMHunter() { act_item_id = act_item_id, harm = 0, killed_time = 0 };
         return ch_mhunter;
     }
 }

@@ -7,6 +7,11 @@ using resource;
 
 internal partial class SceneControl : Control
 {
+    // 进入场景过程中的事件
+    public event Action OnBeforeInitScene;
+    public event Action OnAfterInitScene;
+    public event Action OnEnterScene;
+
     private IEnumerator DoMoveScene()
     {
         PluginMM.player_action.LogTollgateInfo(PlayerActionControl.SceneLoadPhrase.start_load, "", true);

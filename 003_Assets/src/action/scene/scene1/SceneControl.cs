@@ -5,6 +5,13 @@ using UnityEngine;
 
 partial class SceneControl : Control
 {
+    // 事件与属性的存储字段
+    private Action gum;
+    private Action gun;
+    private Action guo;
+    private Action gup;
+    private float gur;
+
     // 开始载入地图
     public event Action StartLoadSceneEvent
     {

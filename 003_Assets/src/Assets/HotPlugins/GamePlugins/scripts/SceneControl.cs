@@ -49,7 +49,7 @@ internal partial class SceneControl : Control
 	/// </summary>
 	public IEnumerator WaitEnterSceneComplete()
 	{
-		while (_task_enter_scene.IsRunning())
+		while (_task_enter_scene.IsRunning)
 			yield return 0;
 	}
 
@@ -166,27 +166,7 @@ internal partial class SceneControl : Control
 			return;
 		}
 
-		_task_enter_scene.Start(DoEnterScene());
-	}
-
-	IEnumerator DoEnterScene()
-	{
-		SetCommonMatViewPos(Vector3.zero);
-		yield return new WaitSignal(this, "model.is_ready");
-
-		//加载场景
-		yield return new WaitSignal(BehaviourMode.Instance, "bundle");
-		var bundle = BehaviourMode.Instance.bundle;
-
-		yield return InitScene(bundle);
-
-		yield return WaitSignal.Wait(this, "MapManager.SortAllGradeNum");
-
-		yield return new WaitForFixedUpdate();
-
-		yield return InitObjects();
-
-		OnEnterScene();
+		_task_enter_scene.Start(DoMoveScene());
 	}
 
 	IEnumerator InitScene(resource.SceneBundle2 bundle)

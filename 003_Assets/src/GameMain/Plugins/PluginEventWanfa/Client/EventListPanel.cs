@@ -2,13 +2,9 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using entity;
-using equip_ext = EquipExtension;
-using OnButtonClick_Action = EventDelegate.Callback;
 using OnLinkItemClick_Action = System.Action<UnityEngine.GameObject, string>;
 using mygui2;
 using Action_GameObject_Int = System.Action<UnityEngine.GameObject, int>;
-using Action_GameObject_Item_Int = System.Action<UnityEngine.GameObject, entity.Item, int>;
-using Action_GameObject_EvoEquip = System.Action<UnityEngine.GameObject, entity.EvoEquip>;
 using Action_GameObject_EquipItem = System.Action<UnityEngine.GameObject, entity.EquipItem>;
 public class EventListPanel : MyPanel2
 {

@@ -207,10 +207,10 @@ partial class SceneControl : Control
             res.Add(obj);
         }
 
-        if (guh == null)
+        if (AddPhaseObjectEvent == null)
             return;
 
-        guh(res);
+        AddPhaseObjectEvent(res);
     }
 
     List<SceneAoi> FilterAoiList(List<SceneAoi> list, int type, int num)

@@ -383,6 +383,7 @@ internal partial class SceneControl : Control
     #endregion
 
     #region 地图寻路
+    private Action guq;
     public event Action MapMaskChangeEvent
     {
         add
