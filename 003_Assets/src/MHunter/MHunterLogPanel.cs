@@ -47,7 +47,7 @@ partial class MHunterLogPanel : MyPanel2
 			
 			if (single_rarity_hunter.killed_time > 0 && single_rarity_hunter.killed_reward_equips != null)
 			{
-				MHunterAttackRewardInfo reward_info = new MHunterAttackRewardInfo();
+				PackMHunter.MHunterAttackRewardInfo reward_info = new PackMHunter.MHunterAttackRewardInfo();
 				reward_info.attack_time = single_rarity_hunter.killed_time;
 				reward_info.rewards = single_rarity_hunter.killed_reward_equips;
 				
@@ -95,7 +95,7 @@ partial class MHunterLogPanel : MyPanel2
 	
 	private void SetLogItemData(GameObject go_item, RewardLogData reward_log_data)
 	{
-		OpeActivityItem act_item = PluginMM.ope_act_comm.model.GetOpeActItemById(reward_log_data.act_item_id);
+		entity.OpeActivityItem act_item = PluginMM.ope_act_comm.model.GetOpeActItemById(reward_log_data.act_item_id);
 		string rank_title = reward_log_data.is_killed ? "击杀成功" : "参与活动";
 		
 		GameObject go_log_title = mygui_ext.FindChild(go_item, "txt_log_title");
@@ -109,5 +109,19 @@ partial class MHunterLogPanel : MyPanel2
 		public int attack_time = 0;
 		public bool is_killed = false;
 		public string equip_titles;
+
+		public RewardLogData(int act_item_id, PackMHunter.MHunterAttackRewardInfo info, bool is_killed)
+		{
+			this.act_item_id = act_item_id;
+			this.attack_time = info.attack_time;
+			this.is_killed = is_killed;
+			var titles = new List<string>();
+			if (info.rewards != null)
+			{
+				foreach (System.Collections.DictionaryEntry e in info.rewards)
+					titles.Add(DB.EquipBaseMap[Convert.ToInt32(e.Key)].title + "x" + e.Value);
+			}
+			equip_titles = string.Join(",", titles.ToArray());
+		}
 	}
 }

@@ -42,6 +42,7 @@ namespace UnityEngine
         public struct Particle
         {
             public Vector3 position { get; set; }
+            public Vector3 axisOfRotation { get; set; }
             public float lifetime { get; set; }
             public float startLifetime { get; set; }
             public float rotation { get; set; }

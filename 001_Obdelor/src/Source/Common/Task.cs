@@ -63,6 +63,11 @@ public class Task : IEnumerator
 	}
 
 	public bool IsRunning { get { return _running; } }
+
+	/// <summary>按帧推进: 运行中的 Task 已由 UpdateAll 每帧推进, 这里不再重复</summary>
+	public void Update()
+	{
+	}
 	public bool IsGlobal { get { return _global; } }
 
 	public void Start(IEnumerator fn)

@@ -33,12 +33,12 @@ internal static class ScenePath
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     static TransferDotBase GetTransferOut(object aoi)
     {
-        if (((SceneAoi)aoi).type != (int)consts.eType.type_transferdot)
+        if (((SceneAoi)aoi).type != AoiObjectType.AOI_OBJECT_TYPE_ID_TRANSMIT)
         {
             return null;
         }
         TransferDotBase transfer_out = DB.TransferDotBaseMap[((SceneAoi)aoi).class_id];
-        if (transfer_out.sort_id != (int)consts.eTransferSortType.@out)
+        if (transfer_out.sort_id != TransferDotDefs.TRANSFER_SORT_ID_NORMAL)
         {
             return null;
         }

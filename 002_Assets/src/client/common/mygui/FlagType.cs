@@ -10,5 +10,6 @@ namespace mygui2
 		RedDotNumber,	// 带数字的红点
 		Full,			// 已满
 		New,			// 新
+		lockGray,		// 灰色的锁
 	}
 }

@@ -195,5 +195,7 @@ namespace scenario
         int _pos_count;
         CurveBehaviour _curve;
         PathGuideRenderer _renderer;
+
+        SceneControl scene { get { return global::PluginMM.scene; } }
     }
 }

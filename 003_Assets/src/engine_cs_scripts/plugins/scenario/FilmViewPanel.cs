@@ -9,6 +9,14 @@ namespace scenario
 		public string bg_sprite_id;
 		
 		public static FilmViewPanel _black_scene_instance = null;
+
+		// 背景图 (bg_sprite_id) 所在的目录
+		const string TEXTURE_PATH2 = "texture/";
+
+		public FilmViewPanel(FilmViewType type, int depth) : base("FilmViewPanel", false, depth)
+		{
+			_type = type;
+		}
 		
 		// ========================================
 		// 全黑（全白）过场

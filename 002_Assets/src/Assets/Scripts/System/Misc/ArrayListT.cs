@@ -40,6 +40,11 @@ public class ArrayListT<T>
         return _list.Contains(item);
     }
 
+    public T Find(System.Predicate<T> match)
+    {
+        return _list.Find(match);
+    }
+
     public void Clear()
     {
         _list.Clear();

@@ -244,7 +244,7 @@ namespace mainui
 
         private static string GetSpriteName(int my_zhenying, object item)
         {
-            var map_item = (SmallMapItem) item;
+            var map_item = (PackSmallMap.SmallMapItem) item;
             switch (map_item.sort_id)
             {
                 case 1:
@@ -370,7 +370,7 @@ namespace mainui
 
         private static string GetEffectId(object item)
         {
-            switch (((SmallMapItem) item).sort_id)
+            switch (((PackSmallMap.SmallMapItem) item).sort_id)
             {
                 case 17:
                     return "ef_ui_map_guaiwu";

@@ -34,7 +34,7 @@ public class SceneBufferControl : Control
 
         if (_panel != null)
         {
-            _panel.Close();
+            _panel.Hide();
         }
     }
     //刷新buffer界面
