@@ -10,19 +10,19 @@ public static class HashtableUtils
         return ht == null || ht.Count == 0;
     }
 
-    public static int GetInt(Hashtable ht, string key, int def = 0)
+    public static int GetInt(Hashtable ht, object key, int def = 0)
     {
         object o = ht != null ? ht[key] : null;
         return o == null ? def : ConvertUtils.ToInt(o, def);
     }
 
-    public static long GetLong(Hashtable ht, string key, long def = 0)
+    public static long GetLong(Hashtable ht, object key, long def = 0)
     {
         object o = ht != null ? ht[key] : null;
         return o == null ? def : ConvertUtils.ToLong(o, def);
     }
 
-    public static float GetFloat(Hashtable ht, string key, float def = 0f)
+    public static float GetFloat(Hashtable ht, object key, float def = 0f)
     {
         object o = ht != null ? ht[key] : null;
         return o == null ? def : ConvertUtils.ToFloat(o, def);
