@@ -34,7 +34,7 @@ partial class SceneControl : Control {
   private float _time_enter_scene;
   private int _fc_enter_scene;
   private StringBuilder _trace_download_logs;
-  private List<ObjBehaviour> _transmit_list;
+  private List<ObjBehaviour> _transmit_list = new List<ObjBehaviour>();
   private Task _preload_scene_task;
   private SceneResPack _preload_scene_pack;
   private Task _preload_csv_task;

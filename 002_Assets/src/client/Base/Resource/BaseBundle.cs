@@ -25,6 +25,7 @@ namespace resource
         bool _sub_done;
         bool _is_done;
         string _error;
+        DownloadItem _error_item;
         Task _sub_task;
         Object _obj;
 
@@ -43,6 +44,8 @@ namespace resource
         public bool IsDone { get { return _is_done; } }
         public bool HasError { get { return _error != null; } }
         public string Error { get { return _error; } }
+        // 第一个出错的下载项
+        public DownloadItem ErrorItem { get { return _error_item; } }
         public List<DownloadItem> AllItems { get { return _items; } }
 
         public override string ToString()
@@ -172,7 +175,10 @@ namespace resource
             foreach (var item in _items)
             {
                 if (item.HasError && _error == null)
+                {
                     _error = item.RelPathname + ": " + item.Error;
+                    _error_item = item;
+                }
             }
             _is_done = true;
             if (_error != null)

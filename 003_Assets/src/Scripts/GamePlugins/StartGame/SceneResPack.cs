@@ -58,6 +58,26 @@ public class SceneResPack : IProgress
     private bool _create_go;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
+    public SceneResPack(entity.SceneBase scene_base, bool is_fastest, bool is_create_scene)
+    {
+        _scene_base = scene_base;
+        _scene_id = scene_base.id;
+        _is_fastest = is_fastest;
+        _is_create_scene = is_create_scene;
+        _create_go = is_create_scene;
+        _anim_res_ids = new List<int>();
+        _prefab_infos = new List<PrefabInfo>();
+        _ac_list = new List<string>();
+        _au_list = new List<int>();
+        _int_hash = new HashSet<int>();
+        _str_hash = new HashSet<string>();
+        _aoi_hash = new HashSet<int>();
+        _loaded_bundles = new List<resource.BaseBundle>();
+        _scene_bundle = BundleManager.GetSceneBundle(scene_base.res_name, is_fastest);
+        _tri_bundle = new TriggerBundle(scene_base);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
     public void CollectResUse(ResUseInfo info)
     {
         if (_loaded_bundles != null)

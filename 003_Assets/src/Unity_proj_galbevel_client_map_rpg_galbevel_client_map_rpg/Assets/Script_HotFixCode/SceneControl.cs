@@ -140,7 +140,7 @@ internal partial class SceneControl : Control
             this.LogEnterScene("[SceneManagerClient] InitScene begin");
             if (this.OnBeforeInitScene != null)
                 this.OnBeforeInitScene();
-            yield return Task.Call(this.InitScene(this._cur_bundle));
+            yield return Task.Call(this.BuildSceneBundle(this._cur_bundle));
             if (this.OnAfterInitScene != null)
                 this.OnAfterInitScene();
             PluginMM.player_action.LogTollgateInfo(PlayerActionControl.SceneLoadPhrase.wait_res_pack_done, "", true);
@@ -159,7 +159,7 @@ internal partial class SceneControl : Control
         {
             var fixed_update_count = App.FixedUpdateCount;
             this.LogEnterScene("[SceneManagerClient] InitObjects begin");
-            yield return Task.Call(this.InitObjects());
+            yield return Task.Call(this.TransportSceneAsync());
             PluginMM.player_action.LogTollgateInfo(PlayerActionControl.SceneLoadPhrase.init_object_done, "", true);
             try
             {

@@ -27,6 +27,14 @@ namespace scenario
 
 	    private ArrayListT<TriggerRunner> _list;
 
+	    // 场景的触发器脚本: script/trigger/<trigger_id>.csv, 没有配置 trigger_id 的场景不加载
+	    public TriggerBundle(entity.SceneBase sbase)
+	    {
+	        this._sbase = sbase;
+	        if (sbase != null && sbase.trigger_id != 0)
+	            this._fname = string.Format("script/trigger/{0}.csv", sbase.trigger_id);
+	    }
+
 	    public string FileName
 	    {
 	        get

@@ -169,46 +169,9 @@ internal partial class SceneControl : Control
 		_task_enter_scene.Start(DoMoveScene());
 	}
 
-	IEnumerator InitScene(resource.SceneBundle2 bundle)
-	{
-		_transmit_list = new List<ObjBehaviour>();
-		_cur_bundle = bundle;
-		_cur_bundle.Visible = true;
-		yield return new WaitSignal2(_cur_bundle, "Progress", 2);
-
-		var map_state = new MapState(model.scene.mode, model.scene.mode == 3 ? MiniMapStatus.Visible : MiniMapStatus.Hidden);
-
-		model.InitScene(_cur_bundle, map_state);
-		if (SceneAssetsManager.Get().GetScene(_cur_bundle.BundleInfo.res_id) == null)
-		{
-			SceneAssetsManager.Get().SetScene(_cur_bundle.BundleInfo.res_id, model.scene);
-		}
-
-		var light = _cur_bundle.EventGroup.GetComponent("dynamic_change");
-		if (light != null)
-		{
-			SendDynamicLightProperty(light);
-		}
-
-		if (!BehaviourMode.Instance.ConfirmEnterScene())
-			throw new NeedReconnectException();
-	}
-
 	public List<ObjBehaviour> Transmits
 	{
 		get { return _transmit_list; }
-	}
-
-	IEnumerator InitObjects()
-	{
-		model.Init(() =>
-			{
-				SceneTask.Sync(() =>
-				   {
-					   PluginMM.obj.RequestAppearAll();
-				   });
-			});
-		yield return 0;
 	}
 
 }

@@ -352,6 +352,6 @@ partial class SceneControl : Control
         if (!stop)
             return;
 
-        _preload_scene_task.Start(_PreLoadScene(scene_id));
+        _preload_scene_task.Start(LoadSceneBundle(scene_id));
     }
 }
