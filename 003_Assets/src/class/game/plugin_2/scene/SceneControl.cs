@@ -207,10 +207,10 @@ partial class SceneControl : Control
             res.Add(obj);
         }
 
-        if (guh == null)
+        if (AddPhaseObjectEvent == null)
             return;
 
-        guh(res);
+        AddPhaseObjectEvent(res);
     }
 
     List<SceneAoi> FilterAoiList(List<SceneAoi> list, int type, int num)
@@ -352,6 +352,6 @@ partial class SceneControl : Control
         if (!stop)
             return;
 
-        _preload_scene_task.Start(_PreLoadScene(scene_id));
+        _preload_scene_task.Start(LoadSceneBundle(scene_id));
     }
 }
