@@ -14,6 +14,9 @@ public class DataStatistics
 
     public int Count { get { return _count; } }
 
+    // 最近加入的值
+    public float LastValue { get { return _count == 0 ? 0 : _values[(_next + _values.Length - 1) % _values.Length]; } }
+
     public void AddValue(float v)
     {
         _values[_next] = v;

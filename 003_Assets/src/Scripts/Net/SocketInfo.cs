@@ -14,6 +14,10 @@ namespace Net
         public DateTime MaintainEndTime;
 
         public bool     IsKickByOther;
+
+        // 正在 lua 调用中的帧数, 期间收到的包暂存到 M_LongTime_Events, 调用结束后再交给 LuaPlugin
+        public int      M_InLuaPCall;
+        public System.Collections.Generic.Queue<NetPack> M_LongTime_Events = new System.Collections.Generic.Queue<NetPack>();
         public override string ToString()
         {
             return string.Format("SocketInfo : state={0},msg={1},QueueSize={2}", this.state, this.msg, this.QueueSize);

@@ -234,11 +234,5 @@ internal partial class GMTControlPanel {
      this._DrawPlayEffect ();
    }
 
-   private static int test_res_id1;
-   private static int test_res_id2;
-   private static int test_res_id;
-   private static int test_count;
-   private static ObjModelQuality model_quality;
-   private static List<ObjBehaviour> test_obj_list;
  }
 }

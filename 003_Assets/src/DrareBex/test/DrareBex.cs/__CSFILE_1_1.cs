@@ -32,7 +32,7 @@ internal class SpriteTipsPanel : MyPanel2
 	{
 		if (id == "share_btn")
 		{
-			DrareBex.packageControl.SendItemShare(now_equip_id, now_ch_equip_id);
+			PluginMM.packageControl.SendItemShare(now_equip_id, now_ch_equip_id);
 		}
 		else
 		{
@@ -40,16 +40,16 @@ internal class SpriteTipsPanel : MyPanel2
 			{
 				return;
 			}
-			if (DrareBex.func_open.IsFuncOpenAndTip(132))
+			if (PluginMM.func_open.IsFuncOpenAndTip(132))
 			{
-				DrareBex.petEquipControl.ShowMainPanel("1071352", "");
+				PluginMM.petEquipControl.ShowMainPanel("1071352", "");
 			}
 		}
 	}
 
 	protected override void OnTerm()
 	{
-		DrareBex.rating.CheckRateEvent(new int[] { 15 });
+		PluginMM.rating.CheckRateEvent(new int[] { 15 });
 	}
 
 	private void OnOneChEquipUpdate(ChEquip ch_equip)
@@ -71,7 +71,7 @@ internal class SpriteTipsPanel : MyPanel2
 		{
 			return;
 		}
-		ChEquip chEquip = DrareBex.equipControl.model.GetEquipInfo(now_ch_equip_id, now_equip_id, gcid);
+		ChEquip chEquip = PluginMM.equipControl.model.GetEquipInfo(now_ch_equip_id, now_equip_id, gcid);
 		EquipBase equipBase = EquipBaseMap[chEquip.equip_id];
 		equip_ext.SetEquipTitle(base.FindChild("title_up", false, true), equipBase);
 		mygui_ext.SetText(base.FindChild("Notes", false, true), equipBase.intro);
@@ -118,7 +118,7 @@ internal class SpriteTipsPanel : MyPanel2
 	{
 		if (!ObjUtils.IsSelfRole(gcid) && ch_equip_id > 0)
 		{
-			DrareBex.other_role.model.GetOtherChEquip(gcid, ch_equip_id, equip_id, true);
+			PluginMM.other_role.model.GetOtherChEquip(gcid, ch_equip_id, equip_id, true);
 		}
 		UIManager.HidePanel(typeof(SpriteTipsPanel).Name);
 		SpriteTipsPanel spriteTipsPanel = new SpriteTipsPanel();

@@ -26,7 +26,7 @@ namespace Net
         private uint _send_packet_id;
 
         private uint _byte_index;
-        private List<NetPack> _recv_list;
+        private List<NetPack> _recv_list = new List<NetPack>();
 
         public static bool Debug_DisableRecv;
         public uint block_recv_lua_code; // 不接收该包
@@ -34,7 +34,7 @@ namespace Net
         public float time_last_recv;
         public bool has_recv;
 
-        private SocketInfo _info;
+        private SocketInfo _info = new SocketInfo();
 
         // 解压游戏数据开放的缓冲区
         private DynArray<byte> _decode_buff = new DynArray<byte>();
@@ -42,6 +42,14 @@ namespace Net
         private static bool g_bBigPkgSZ;
 
         public bool IsAlive { get { return _alive; } }
+
+        // name: socket 名 (日志/包来源); enable_packet_id: 包头是否带客户端包序号
+        public GameSocket( string name , bool enable_packet_id )
+        {
+            _name = name;
+            _bEnableClientPacketId = enable_packet_id;
+            encypt_key = new byte[16]; // 服务器不下发密钥: 全 0 密钥, 异或后数据不变
+        }
         #endregion
 
         #region Offset

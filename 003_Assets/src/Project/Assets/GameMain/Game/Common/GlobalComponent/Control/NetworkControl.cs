@@ -23,16 +23,16 @@ class NetworkControl : Control
 
 	string _last_host;                      //User last login host
 	float _last_timeout;
-	BandwidthStat _bw_stat;
+	BandwidthStat _bw_stat = new BandwidthStat();
 	Task _connect_task;
 	network.MaintainPanel _maintain_panel;
 	network.DelayPanel _delay_panel;
 	Stopwatch _stopwatch;
-	MaxSizeList<Net.NetPack> _pack_list;		//最近收到的包
+	MaxSizeList<Net.NetPack> _pack_list = new MaxSizeList<Net.NetPack>(100);		//最近收到的包
 	Net.NetPack _cur_disp_pack; //当前正在调度的包
 	long _time_last_connect = 0; //连接的最计时间
 	long _time_last_unexpected_disconnect = 0; //最后在非主动退出情况下断开的时间
-	PBDecode.CPBDecode g_PBDecode;
+	PBDecode.CPBDecode g_PBDecode = new PBDecode.CPBDecode();
 
 	class OfflinePack
 	{
@@ -42,7 +42,7 @@ class NetworkControl : Control
 	}
 
 	//离线包相关逻辑
-	List<OfflinePack> _offline_pack;
+	List<OfflinePack> _offline_pack = new List<OfflinePack>();
 
 	public override void OnAppInit()
 	{

@@ -27,14 +27,14 @@ using Net;
     private int _prev_recv_size = 0;
     private int _prev_send_size = 0;
 
-    private MaxSizeList<PackTimeInfo> _send_list;
+    private MaxSizeList<PackTimeInfo> _send_list = new MaxSizeList<PackTimeInfo>(100);
 
     /// <summary>
     /// 字典，ProBuf编码表
     /// </summary>
     private static Dictionary<uint, uint> PBCBinPkgList = new Dictionary<uint, uint>();
 
-    private PBEncode.CPBEncode g_PBEncode;
+    private PBEncode.CPBEncode g_PBEncode = new PBEncode.CPBEncode();
 
     // 协议所使用的socket分类
     private const int MAIN_POOL = 1;   // 主socket

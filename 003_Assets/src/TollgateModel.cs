@@ -1,0 +1,258 @@
+using System.Collections.Generic;
+using entity;
+using PackTollgate;
+
+/// <summary>
+/// 关卡 (主线副本): 章节进度、关卡次数、扫荡、当前关卡信息
+/// </summary>
+class TollgateModel : Model
+{
+    public TollgateControl control;
+
+    // 章节 id -> 章节进度
+    public Dictionary<int, entity.TollgateChapter> ChaptersMap { get { return _chapters_map; } }
+    Dictionary<int, entity.TollgateChapter> _chapters_map = new Dictionary<int, entity.TollgateChapter>();
+    public bool is_recv_chapters;
+
+    // 父关卡 id -> 次数
+    Dictionary<int, TollgateTimes> _times_map = new Dictionary<int, TollgateTimes>();
+
+    public PackTollgate.Tollgate CurTollgateInfo { get { return _cur_tollgate_info; } }
+    PackTollgate.Tollgate _cur_tollgate_info;
+
+    public PackTollgate.TollgateRaid tollgate_raid_info;
+
+    public long enter_tollgte_mtime;
+    public bool is_touch_tdot_show;
+
+    public override void OnAppInit()
+    {
+        OpcodeMap.AddCallback(OpCodes_S2C.M2C_TOLLGATE_CHAPTER_ALLINFO_GET, RecvChapterAll, typeof(M2C_TOLLGATE_CHAPTER_ALLINFO_GET));
+        OpcodeMap.AddCallback(OpCodes_S2C.M2C_TOLLGATE_CHAPTER_UPDATE, RecvChapterUpdate, typeof(M2C_TOLLGATE_CHAPTER_UPDATE));
+        OpcodeMap.AddCallback(OpCodes_S2C.M2C_TOLLGATE_INFO_GET, RecvTollgateInfo, typeof(M2C_TOLLGATE_INFO_GET));
+        OpcodeMap.AddCallback(OpCodes_S2C.M2C_TOLLGATE_TIMES, RecvTollgateTimes, typeof(M2C_TOLLGATE_TIMES));
+        OpcodeMap.AddCallback(OpCodes_S2C.M2C_TOLLGATE_TIMES_UPDATE, RecvTollgateTimesUpdate, typeof(M2C_TOLLGATE_TIMES_UPDATE));
+        OpcodeMap.AddCallback(OpCodes_S2C.M2C_TOLLGATE_RAID_INFO_GET, RecvTollgateRaidInfo, typeof(M2C_TOLLGATE_RAID_INFO_GET));
+        OpcodeMap.AddCallback(OpCodes_S2C.M2C_TOLLGATE_RAID_INFO_UPDATE, RecvTollgateRaidUpdate, typeof(M2C_TOLLGATE_RAID_INFO_UPDATE));
+    }
+
+    public override void OnRestart()
+    {
+        ClearDataMy();
+    }
+
+    // 清掉本角色的数据 (换角色/重登后重新向服务器取)
+    public void ClearDataMy()
+    {
+        _chapters_map.Clear();
+        is_recv_chapters = false;
+        _times_map.Clear();
+        _cur_tollgate_info = null;
+        tollgate_raid_info = null;
+        enter_tollgte_mtime = 0;
+    }
+
+    //- 章节 -------------------------------------------------
+    public void SendGetTollgateChapterInfo()
+    {
+        PluginApp.network.SendProbuf(OpCodes_C2S.C2M_TOLLGATE_CHAPTER_ALLINFO_GET, new C2M_TOLLGATE_CHAPTER_ALLINFO_GET());
+    }
+
+    void RecvChapterAll(object obj)
+    {
+        M2C_TOLLGATE_CHAPTER_ALLINFO_GET pack = (M2C_TOLLGATE_CHAPTER_ALLINFO_GET)obj;
+        _chapters_map.Clear();
+        if (pack.arr_chapter != null)
+        {
+            foreach (PackTollgate.TollgateChapter ch_chapter in pack.arr_chapter)
+            {
+                SetChapter(ch_chapter);
+            }
+        }
+        is_recv_chapters = true;
+    }
+
+    void RecvChapterUpdate(object obj)
+    {
+        M2C_TOLLGATE_CHAPTER_UPDATE pack = (M2C_TOLLGATE_CHAPTER_UPDATE)obj;
+        if (pack.chapter == null)
+            return;
+        SetChapter(pack.chapter);
+    }
+
+    void SetChapter(PackTollgate.TollgateChapter ch_chapter)
+    {
+        entity.TollgateChapter chapter = new entity.TollgateChapter();
+        chapter.chapter_id = ch_chapter.chapter_id;
+        chapter.star = ch_chapter.star ?? 0;
+        chapter.fetched_order_bys = ch_chapter.fetched_order_bys ?? new List<int>();
+        chapter.real_pass_scene_ids = ch_chapter.real_pass_scene_ids ?? new List<int>();
+        chapter.pass_info = ch_chapter.pass_info ?? new List<int>();
+        chapter.is_all_pass = ch_chapter.is_all_pass ?? 0;
+        chapter.is_all_real_pass = ch_chapter.is_all_real_pass ?? 0;
+        _chapters_map[chapter.chapter_id] = chapter;
+    }
+
+    // 关卡是否已通过
+    public bool isPass(int scene_id)
+    {
+        SceneBase scene_base = DB.SceneBaseMap[scene_id];
+        entity.TollgateChapter chapter;
+        if (scene_base == null || !_chapters_map.TryGetValue(scene_base.chapter_id, out chapter))
+            return false;
+        if (chapter.is_all_pass == 1)
+            return true;
+        int order_by = scene_base.chapter_order_by;
+        return order_by > 0 && chapter.pass_info.Count >= order_by && chapter.pass_info[order_by - 1] > 0;
+    }
+
+    // 关卡是否开放: 等级、前置关卡、章节都满足
+    public bool isOpen(int scene_id)
+    {
+        SceneBase scene_base = DB.SceneBaseMap[scene_id];
+        if (scene_base == null)
+            return false;
+
+        if (scene_base.ch_level > PluginMM.role.model.role.level)
+            return false;
+
+        if (scene_base.pre_tollgate_ids != null)
+        {
+            foreach (int pre_scene_id in scene_base.pre_tollgate_ids)
+            {
+                if (pre_scene_id > 0 && !isPass(pre_scene_id))
+                    return false;
+            }
+        }
+
+        TollgateChapterBase chapter_base = DB.TollgateChapterBaseMap[scene_base.chapter_id];
+        return chapter_base == null || isChapterOpen(chapter_base);
+    }
+
+    public bool isChapterOpen(TollgateChapterBase chapter_base)
+    {
+        if (chapter_base.pre_chapter_id > 0)
+        {
+            entity.TollgateChapter pre_chapter;
+            if (!_chapters_map.TryGetValue(chapter_base.pre_chapter_id, out pre_chapter) || pre_chapter.is_all_pass != 1)
+                return false;
+        }
+        return chapter_base.func_open_id <= 0 || PluginMM.func_open.IsFuncOpen(chapter_base.func_open_id);
+    }
+
+    //- 当前关卡 -------------------------------------------------
+    public void SendGetTollgateInfo(int scene_id)
+    {
+        C2M_TOLLGATE_INFO_GET pack = new C2M_TOLLGATE_INFO_GET();
+        pack.scene_id = scene_id;
+        PluginApp.network.SendProbuf(OpCodes_C2S.C2M_TOLLGATE_INFO_GET, pack);
+    }
+
+    void RecvTollgateInfo(object obj)
+    {
+        M2C_TOLLGATE_INFO_GET pack = (M2C_TOLLGATE_INFO_GET)obj;
+        if (pack.tollgate_info == null || pack.tollgate_info.scene_id != PluginMM.scene.model.scene_id)
+            return;
+
+        _cur_tollgate_info = pack.tollgate_info;
+        control.OnGetTollgateInfo();
+    }
+
+    // 当前关卡成功通过的奖励
+    public List<EquipItem> GetCurTollgatePassRewardEquips()
+    {
+        if (_cur_tollgate_info == null || _cur_tollgate_info.reward_equips == null)
+            return new List<EquipItem>();
+        return EquipUtils.EquipIdNumArr2EquipItems(_cur_tollgate_info.reward_equips);
+    }
+
+    public void SendEnterTollgate(int scene_id, bool is_use_equip)
+    {
+        C2M_TOLLGATE_ENTER pack = new C2M_TOLLGATE_ENTER();
+        pack.scene_id = scene_id;
+        pack.is_use_equip = (byte)(is_use_equip ? 1 : 0);
+        PluginApp.network.SendProbuf(OpCodes_C2S.C2M_TOLLGATE_ENTER, pack);
+    }
+
+    // 打完关卡 (领奖前)
+    public void SendTollgateDone(int scene_id)
+    {
+        C2M_TOLLGATE_DONE pack = new C2M_TOLLGATE_DONE();
+        pack.scene_id = scene_id;
+        pack.attrib_check = PluginMM.role.model.GetAttribCheckStr();
+        PluginApp.network.SendProbuf(OpCodes_C2S.C2M_TOLLGATE_DONE, pack);
+    }
+
+    // 离开关卡, 断线时作为离线包重发
+    public void SendTollgateFinished(bool is_pass)
+    {
+        C2M_TOLLGATE_FINISH pack = new C2M_TOLLGATE_FINISH();
+        pack.is_passed = is_pass ? 1 : 0;
+        pack.attrib_check = PluginMM.role.model.GetAttribCheckStr();
+        PluginMM.network.SendOfflinePack(OpCodes_C2S.C2M_TOLLGATE_FINISH, OpCodes_S2C.M2C_TOLLGATE_FINISH, pack);
+    }
+
+    //- 次数 -------------------------------------------------
+    public void SendGetTollgateTotalTimes(int parent_scene_id)
+    {
+        C2M_TOLLGATE_TIMES pack = new C2M_TOLLGATE_TIMES();
+        pack.arr_parent_scene_id = new List<int> { parent_scene_id };
+        PluginApp.network.SendProbuf(OpCodes_C2S.C2M_TOLLGATE_TIMES, pack);
+    }
+
+    void RecvTollgateTimes(object obj)
+    {
+        M2C_TOLLGATE_TIMES pack = (M2C_TOLLGATE_TIMES)obj;
+        if (pack.arr_tollgate_times != null)
+        {
+            foreach (TollgateTimes times in pack.arr_tollgate_times)
+            {
+                _times_map[times.parent_scene_id] = times;
+            }
+        }
+    }
+
+    void RecvTollgateTimesUpdate(object obj)
+    {
+        M2C_TOLLGATE_TIMES_UPDATE pack = (M2C_TOLLGATE_TIMES_UPDATE)obj;
+        TollgateTimes times = GetTollgateTimesBySceneId(pack.parent_scene_id);
+        times.times_total = pack.times_total;
+        times.times_used = pack.times_used;
+    }
+
+    // 父关卡的次数, 没收到时为 0/0
+    public TollgateTimes GetTollgateTimesBySceneId(int parent_scene_id)
+    {
+        TollgateTimes times;
+        if (!_times_map.TryGetValue(parent_scene_id, out times))
+        {
+            times = new TollgateTimes();
+            times.parent_scene_id = parent_scene_id;
+            times.times_total = 0;
+            times.times_used = 0;
+            _times_map[parent_scene_id] = times;
+        }
+        return times;
+    }
+
+    //- 扫荡 -------------------------------------------------
+    public void SendGetTollgateRaidInfo()
+    {
+        PluginApp.network.SendProbuf(OpCodes_C2S.C2M_TOLLGATE_RAID_INFO_GET, new C2M_TOLLGATE_RAID_INFO_GET());
+    }
+
+    void RecvTollgateRaidInfo(object obj)
+    {
+        SetRaidInfo(((M2C_TOLLGATE_RAID_INFO_GET)obj).tollgate_raid);
+    }
+
+    void RecvTollgateRaidUpdate(object obj)
+    {
+        SetRaidInfo(((M2C_TOLLGATE_RAID_INFO_UPDATE)obj).tollgate_raid);
+    }
+
+    void SetRaidInfo(PackTollgate.TollgateRaid raid)
+    {
+        tollgate_raid_info = raid;
+    }
+}
