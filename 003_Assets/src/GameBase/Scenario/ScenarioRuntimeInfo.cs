@@ -25,6 +25,13 @@ namespace scenario
 
 		public List<string> obj_ids;
 
+		public BoxInfo(BoxBehaviour box)
+		{
+			this.name = box.name;
+			this.box = box;
+			this.obj_ids = new List<string>();
+		}
+
 		public override string ToString()
 		{
 			string arg = string.Join(", ", this.obj_ids.ToArray());

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using static static_res;
 
 namespace static_obj {
   abstract class DropConfig {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
 using entity;
-using GEvent=GF.GEvent;
 namespace mainui
 {
 

@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace obj
+{
+	/// <summary>
+	/// 挂在物体上的附件 (特效、影子等): 从缓存的预制体实例化, 挂到父节点下
+	/// </summary>
+	public class Attachment
+	{
+		// 资源名 -> 已加载的预制体 (场景资源包加载 PrefabType.Attachment 时放入)
+		static Dictionary<string, GameObject> _cache = new Dictionary<string, GameObject>();
+
+		GameObject _go;
+		float _scale = 1f;
+
+		public string id;
+		public string res_name;
+
+		public static void AddToCache(string res_name, GameObject go)
+		{
+			_cache[res_name] = go;
+		}
+
+		public Attachment(GameObject parent, string id, string res_name, Vector3 pos)
+		{
+			this.id = id;
+			this.res_name = res_name;
+
+			GameObject prefab;
+			_go = _cache.TryGetValue(res_name, out prefab) && prefab != null ? Object.Instantiate(prefab) : new GameObject(id);
+			_go.name = id;
+			_go.transform.SetParent(parent.transform, false);
+			_go.transform.localPosition = pos;
+		}
+
+		public bool Visible
+		{
+			get { return _go != null && _go.activeSelf; }
+			set { if (_go != null) _go.SetActive(value); }
+		}
+
+		public float Scale
+		{
+			get { return _scale; }
+			set
+			{
+				_scale = value;
+				if (_go != null) _go.transform.localScale = Vector3.one * value;
+			}
+		}
+
+		public void Destroy()
+		{
+			if (_go != null) Object.Destroy(_go);
+			_go = null;
+		}
+	}
+}
