@@ -6,5 +6,10 @@ namespace task_guide
         {
             return false;
         }
+
+        protected override System.Collections.IEnumerator OnRun()
+        {
+            yield break;
+        }
     }
 }

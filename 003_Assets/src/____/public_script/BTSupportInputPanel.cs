@@ -1,3 +1,4 @@
+using mygui2;
 using UnityEngine.UI;
 
 public class BTSupportInputPanel : MyPanel2

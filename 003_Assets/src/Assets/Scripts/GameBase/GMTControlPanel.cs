@@ -16,7 +16,7 @@ internal partial class GMTControlPanel {
        return;
      }
      PluginMM.camera.SetLayerVisible(layer, flag2);
-     mygui2.UIManager.SetLayerVisible(layer, flag2);
+     mygui2.UIManager.SetLayerVisible((int)layer, flag2);
    }
 
    private string FormatVersion(string ver){

@@ -10,11 +10,11 @@ internal class SystemModel : Model
 	public event Action SysConfigUpdateEvent;
     public SystemControl control;
 	
-	public PackCommon.sys_config sys_config;
+	public PackCommon.sys_config sys_config = new PackCommon.sys_config();
 	
 	public bool is_recved_serv_sys_config = false;
 	
-	public List<character_config> m_character_configs;
+	public List<character_config> m_character_configs = new List<character_config>();
 
 	public override void OnAppInit()
 	{
