@@ -273,16 +273,16 @@ internal class PluginLoaderControl : Control
 		}
 
 		// 加载数据文件
-		if (!LoadDataState.IsLoaded("localdatas.bytes"))
+		if (!LoadDataState.IsLoaded("plugin_cr"))
 		{
 			BaseMM.big_loading.ShowBigLoading(Lang.GetString("wait_data_find_log_window"));
-			yield return Task.Call(LoadDataState.WaitData("localdatas.bytes"));
+			yield return Task.Call(LoadDataState.WaitData("plugin_cr"));
 		}
 
-		if (!LoadDataState.IsLoaded("remotedatas.bytes"))
+		if (!LoadDataState.IsLoaded("plugin_en"))
 		{
 			BaseMM.big_loading.ShowBigLoading(Lang.GetString("wait_data"));
-			yield return Task.Call(LoadDataState.WaitData("remotedatas.bytes"));
+			yield return Task.Call(LoadDataState.WaitData("plugin_en"));
 		}
 
 		if (_has_restart)
