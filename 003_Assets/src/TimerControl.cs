@@ -4,7 +4,7 @@ using UnityEngine;
 
 class TimerControl : Control
 {
-    public TimerModel model = new TimerModel();
+    public TimerModel model;
     //执行1秒一次
     public event Action TimeEvent_1s
     {
