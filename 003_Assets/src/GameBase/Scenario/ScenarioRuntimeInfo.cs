@@ -13,7 +13,7 @@ namespace scenario
 
 		public override string ToString()
 		{
-			return string.Format("{0}: {1}, Count: {2}", go_id, StringUtils.FormatArray<string>(types), used_count);
+			return string.Format("{0}: {1}, Count: {2}", go_id, StringUtils.FormatArray(types), used_count);
 		}
 	}
 
@@ -96,7 +96,7 @@ namespace scenario
 				this.id,
 				this.state,
 				this.pos.name,
-				StringUtils.FormatArray<int>(this.phase_ids)
+				StringUtils.FormatArray(this.phase_ids)
 			});
 		}
 	}

@@ -1,5 +1,6 @@
 using System.Collections;
 using UnityEngine;
+using static static_res;
 
 namespace static_obj {
   abstract class DropConfig {

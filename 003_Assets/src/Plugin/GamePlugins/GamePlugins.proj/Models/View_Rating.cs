@@ -6,6 +6,12 @@ partial class RatingPanel : MyPanel2
     int _idx;
     int _value;
 
+    // idx: 触发评分的节点
+    public RatingPanel(int idx)
+    {
+        this._idx = idx;
+    }
+
     protected override void OnHide()
     {
         PluginMM.rating.SetRating(this._idx, this._value);

@@ -344,7 +344,7 @@ namespace Net
             Send( 2 , null , null );
         }
 
-        public void Send( uint lua_code , string sdata , byte[] bdata )
+        public void Send( uint lua_code , string sdata , byte[] bdata = null )
         {
             Log.AddNetLog( "sock {0} send pkg lua_code:{1}, op_code:{2}, str_content:{3}, bytes_content:{4}" , _name , lua_code , (OpCodes_C2S)lua_code , sdata , bdata );
 
