@@ -21,7 +21,7 @@ public static class TweenUtils
         }
     }
 
-    public static IEnumerator ChangeAlpha(CanvasRenderer cr, float alpha1, float alpha2, float duration, bool use_real_time, easing.EaseFunc func = null)
+    public static IEnumerator ChangeAlpha(this CanvasRenderer cr, float alpha1, float alpha2, float duration, bool use_real_time = false, easing.EaseFunc func = null)
     {
         float tn = GetTimeNow(use_real_time);
         while (cr)

@@ -192,7 +192,7 @@ class DHHFruitPanel:MyPanel2
 		}
 		else
 		{
-			UILogic.AddFlag(flag_name,FlagType.lockGray,null,false,-14,-19);
+			UILogic.AddFlag(flag_name,FlagType.RedDot,null,false,-14,-19);
 		}
 	}
 

@@ -86,7 +86,7 @@ public class GoddessPanel : MyPanel2
 		var flagId = "flag_left_golddress";
 		if (list != null && list.Count > 0)
 		{
-			UILogic.AddFlag (flagId, FlagType.BigRedDot, null, false, -17f, -17f);
+			UILogic.AddFlag (flagId, FlagType.RedDot, null, false, -17f, -17f);
 		}
 		else
 		{
@@ -103,7 +103,7 @@ public class GoddessPanel : MyPanel2
 		}
 		else
 		{
-			UILogic.AddFlag (flagId, FlagType.BigRedDot, null, false, -5f, -20f);
+			UILogic.AddFlag (flagId, FlagType.RedDot, null, false, -5f, -20f);
 		}
 	}
 }

@@ -108,7 +108,7 @@ public class MainRolePanel : MyPanel2
         string menuItemGUID = mainui.RightMenu.GetMenuItemGUID(RightMenuType.RenWu);
         if (list != null && list.Count > 0)
         {
-            UILogic.AddFlag(menuItemGUID, FlagType.Common, null, false, -17f, -17f);
+            UILogic.AddFlag(menuItemGUID, FlagType.RedDot, null, false, -17f, -17f);
             return;
         }
         UILogic.RemoveFlag(menuItemGUID);
@@ -120,7 +120,7 @@ public class MainRolePanel : MyPanel2
         string flagGuidStr = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(512904) + btn_id;
         if (add)
         {
-            UILogic.AddFlag(flagGuidStr, FlagType.Common, null, false, -14f, -19f);
+            UILogic.AddFlag(flagGuidStr, FlagType.RedDot, null, false, -14f, -19f);
             return;
         }
         UILogic.RemoveFlag(flagGuidStr);

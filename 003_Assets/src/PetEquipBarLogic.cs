@@ -207,7 +207,7 @@ public class PetEquipBarLogic : mygui2.UILogic
             }
             else
             {
-                AddFlag(flag_id, mygui2.FlagType.Tips, null, false, -15, -15);
+                AddFlag(flag_id, mygui2.FlagType.RedDot, null, false, -15, -15);
             }
         }
         else
@@ -236,7 +236,7 @@ public class PetEquipBarLogic : mygui2.UILogic
             }
             else
             {
-                AddFlag(flag_id, mygui2.FlagType.Tips, null, false, -15, -15);
+                AddFlag(flag_id, mygui2.FlagType.RedDot, null, false, -15, -15);
             }
         }
     }

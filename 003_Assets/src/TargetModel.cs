@@ -98,7 +98,7 @@ public class TargetModel : Model {
 		}
 
 		if (have) {
-			mygui2.UILogic.AddFlag(Lang.GetString(2421), mygui2.FlagType.NoArrow, null, false, -15, -15);
+			mygui2.UILogic.AddFlag(Lang.GetString(2421), mygui2.FlagType.RedDot, null, false, -15, -15);
 		} else {
 			mygui2.UILogic.RemoveFlag(Lang.GetString(2421));
 		}
@@ -284,7 +284,7 @@ public class TargetModel : Model {
 			_onPassTargetUpdate();
 
 		if(canReward && funcOpen)
-			mygui2.UILogic.AddFlag(Lang.GetString(2421), mygui2.FlagType.NoArrow,null,true,-14,-19);
+			mygui2.UILogic.AddFlag(Lang.GetString(2421), mygui2.FlagType.RedDot,null,true,-14,-19);
 		else
 			mygui2.UILogic.RemoveFlag(Lang.GetString(2421));
 	}

@@ -550,7 +550,7 @@ public class DragonLogic : UILogic
 
         if (visible == true)
         {
-            AddFlag(DefineUi.Active + item.name, FlagType.FT_FLASH, null, false, -30f, -30f);
+            AddFlag(DefineUi.Active + item.name, FlagType.RedDot, null, false, -30f, -30f);
             return;
         }
         RemoveFlag(DefineUi.Active + item.name);
@@ -949,7 +949,7 @@ public class DragonLogic : UILogic
 			
 			bool redflag = PluginMM.dragon.DragonEquipBarItemRedFlag(barinfo);
 			if (redflag) {
-				AddFlag(DefineUi.EquipFlag + c_objstr, FlagType.FT_FLASH, null, false, -10f, -10f);
+				AddFlag(DefineUi.EquipFlag + c_objstr, FlagType.RedDot, null, false, -10f, -10f);
 			} else {
 				RemoveFlag(DefineUi.EquipFlag + c_objstr);
 			}

@@ -70,7 +70,7 @@ public class GuangGaoModel : Model
 		if (!isRed)
 			UILogic.RemoveFlag (id);
 		else
-			UILogic.AddFlag (id, FlagType.Act, null, false);
+			UILogic.AddFlag (id, FlagType.RedDot, null, false);
 	}
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	void RecvInfo(object obj){

@@ -101,7 +101,7 @@ internal class DirectionalGiftControl : Control
             return;
         }
 
-        UILogic.AddFlag(temp_id, mygui2.FlagType.RedPoint, null, false, -17f, -17f);
+        UILogic.AddFlag(temp_id, mygui2.FlagType.RedDot, null, false, -17f, -17f);
     }
 
     public void SetFailed(int node_id)

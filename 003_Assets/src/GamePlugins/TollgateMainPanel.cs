@@ -52,7 +52,7 @@ internal class TollgateMainPanel : MPanelSelTab
 		}
 		else
 		{
-			UILogic.AddFlag(menuFlagId, FlagType.Text, null, false, -17f, -17f);
+			UILogic.AddFlag(menuFlagId, FlagType.RedDot, null, false, -17f, -17f);
 		}
 	}
 
@@ -64,7 +64,7 @@ internal class TollgateMainPanel : MPanelSelTab
 		}
 		else
 		{
-			UILogic.AddFlag("leftmenu-" + (string)btn_id, FlagType.Text, null, false, -17f, -17f);
+			UILogic.AddFlag("leftmenu-" + (string)btn_id, FlagType.RedDot, null, false, -17f, -17f);
 		}
 	}
 

@@ -39,7 +39,7 @@ namespace task_guide {
             int idx = mb.GetVisibleIndex (go);
 
             int left_cnt = cnt - idx - 1;
-            ArrowType at = (left_cnt >= 2) ? ArrowType.RIGHT_AND_DOWN : ArrowType.DOWN;
+            ArrowType at = (left_cnt >= 2) ? ArrowType.RIGHT_AND_DOWN : ArrowType.Down;
             yield return Task.Call (GuideHelper.ShowArrowTip (go, null, at, false, false, new System.Action (OnClick)));
         }
 

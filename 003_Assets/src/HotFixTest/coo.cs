@@ -143,7 +143,7 @@ internal class MineralWarWorldPanel : mygui2.MyPanel2
 
         if (PluginMM.redflag.model.IsHasRedFlag(105))
         {
-            mygui2.UILogic.AddFlag(Txt(417470), mygui2.FlagType.PlusIcon, (object)null, true, -15f, -6f);
+            mygui2.UILogic.AddFlag(Txt(417470), mygui2.FlagType.RedDot, (object)null, true, -15f, -6f);
         }
         else
         {

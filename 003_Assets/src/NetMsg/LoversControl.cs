@@ -415,7 +415,7 @@ internal class LoversControl : Control
 
 		if (is_show_flag)
 		{
-			mygui2.UILogic.AddFlag(PluginMM.mainui.UIRidea, mygui2.FlagType.GetFlag, null, false, -17f, -17f);
+			mygui2.UILogic.AddFlag(PluginMM.mainui.UIRidea, mygui2.FlagType.RedDot, null, false, -17f, -17f);
 		}
 		else
 		{
@@ -455,7 +455,7 @@ internal class LoversControl : Control
 
 		if (is_show_flag)
 		{
-			mygui2.UILogic.AddFlag(PluginMM.mainui.UIRidea1, mygui2.FlagType.GetFlag, null, false, -17f, -17f);
+			mygui2.UILogic.AddFlag(PluginMM.mainui.UIRidea1, mygui2.FlagType.RedDot, null, false, -17f, -17f);
 		}
 		else
 		{

@@ -333,7 +333,7 @@ public class GangBattleNewControl : SceneBehavior
         xxx = (isshow == false);
         if (xxx == false)
         {
-            UILogic.AddFlag(sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(665022), FlagType.redFlag, null, false, -14f, -19f);
+            UILogic.AddFlag(sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(665022), FlagType.RedDot, null, false, -14f, -19f);
             return;
         }
         else

@@ -82,7 +82,7 @@ public class LovertitleModel : Model
 		}
 		if (this.have_canActive_title)
 		{
-			mygui2.UILogic.AddFlag("attribute and title_lover", mygui2.FlagType.Text, null, false, -15f, -15f);
+			mygui2.UILogic.AddFlag("attribute and title_lover", mygui2.FlagType.RedDot, null, false, -15f, -15f);
 		}
 		else
 		{

@@ -158,7 +158,7 @@ public class WanfaSublineLogic : mygui2.UILogic {
 			string flag_name = "btn_emeng_flag";
 			bool has_ememg_equip = !_is_more && SublineControl.HasSublineEMengEquip(true);
 			if (has_ememg_equip)
-				mygui2.UILogic.AddFlag(flag_name, mygui2.FlagType.Notice1, null, false, -27f, -31f);
+				mygui2.UILogic.AddFlag(flag_name, mygui2.FlagType.RedDot, null, false, -27f, -31f);
 			else
 				mygui2.UILogic.RemoveFlag(flag_name);
 		}

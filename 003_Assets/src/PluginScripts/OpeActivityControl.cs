@@ -529,7 +529,7 @@ class OpeActivityControl : Control
         }
         else
         {
-            UILogic.AddFlag("INVITE_CODE", mygui2.FlagType.NORMAL, null, false, -14f, -19f);
+            UILogic.AddFlag("INVITE_CODE", mygui2.FlagType.RedDot, null, false, -14f, -19f);
         }
     }
 
@@ -558,7 +558,7 @@ class OpeActivityControl : Control
 
         if(is_show)
         {
-            UILogic.AddFlag("WELFARE", mygui2.FlagType.NORMAL, null, false, -14f, -19f);
+            UILogic.AddFlag("WELFARE", mygui2.FlagType.RedDot, null, false, -14f, -19f);
         }
         else
         {
@@ -587,7 +587,7 @@ class OpeActivityControl : Control
 
         if(is_show)
         {
-            UILogic.AddFlag("FUND_GATE", mygui2.FlagType.NORMAL, null, false, -14f, -19f);
+            UILogic.AddFlag("FUND_GATE", mygui2.FlagType.RedDot, null, false, -14f, -19f);
         }
         else
         {
@@ -616,7 +616,7 @@ class OpeActivityControl : Control
 
         if(is_show)
         {
-            UILogic.AddFlag("WELFARE_PEA", mygui2.FlagType.NORMAL, null, false, -14f, -19f);
+            UILogic.AddFlag("WELFARE_PEA", mygui2.FlagType.RedDot, null, false, -14f, -19f);
         }
         else
         {

@@ -63,8 +63,8 @@ internal class TradeControl : MPanelSelTabCtrl
 		}
 		else
 		{
-			mygui2.UILogic.AddFlag(menuItemGUID, mygui2.FlagType.white_dot, null, false, -17f, -17f);
-			mygui2.UILogic.AddFlag("trade_jishou", mygui2.FlagType.white_dot, null, false, -14f, -19f);
+			mygui2.UILogic.AddFlag(menuItemGUID, mygui2.FlagType.RedDot, null, false, -17f, -17f);
+			mygui2.UILogic.AddFlag("trade_jishou", mygui2.FlagType.RedDot, null, false, -14f, -19f);
 		}
 	}
 

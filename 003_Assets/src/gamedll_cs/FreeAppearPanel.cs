@@ -96,7 +96,7 @@ public class FreeAppearPanel : MyPanel2
 			{
 				continue;
 			}
-			UILogic.AddFlag("freeappear" + t.name, FlagType.RedPoint, null, false, -8f, -14f);
+			UILogic.AddFlag("freeappear" + t.name, FlagType.RedDot, null, false, -8f, -14f);
 		}
 	}
 

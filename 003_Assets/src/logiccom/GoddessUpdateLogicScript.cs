@@ -46,7 +46,7 @@ public partial class GoddessUpdateLogic : UILogic
 		GoddessUtils.SetGodHead (item, godinfo);
 		bool isshow = godinfo.redflag;
 		if (isshow) {
-			AddFlag (sHeadRedFlagPre + item.name, FlagType.BadgeFlag, null, false, -8f, -38f);
+			AddFlag (sHeadRedFlagPre + item.name, FlagType.RedDot, null, false, -8f, -38f);
 		} else {
 			RemoveFlag (sHeadRedFlagPre + item.name);
 		}

@@ -175,7 +175,7 @@ internal class WanfaMainPanel : MPanelSelTab
         if (list == null || list.Count <= 0)
             UILogic.RemoveFlag(btn_id);
         else
-            UILogic.AddFlag(btn_id, FlagType.Number, null, false, -17, -17);
+            UILogic.AddFlag(btn_id, FlagType.RedDot, null, false, -17, -17);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -185,7 +185,7 @@ internal class WanfaMainPanel : MPanelSelTab
 
         if (add)
         {
-            UILogic.AddFlag(flag_id, FlagType.Number, null, false, -14, -19);
+            UILogic.AddFlag(flag_id, FlagType.RedDot, null, false, -14, -19);
         }
         else
         {

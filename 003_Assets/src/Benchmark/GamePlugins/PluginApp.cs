@@ -280,7 +280,7 @@ static partial class PluginApp
         }
 
         // Close
-        if (mygui2.UIManager.OnPressBack())
+        if (mygui2.UIChain.OnPressBack())
         {
             Log.LogInfo("PluginApp 走Close流程");
             return true;
@@ -353,7 +353,7 @@ static partial class PluginApp
     [MethodImpl(MethodImplOptions.NoInlining)]
     static void OnHideSceneChange()
     {
-        if (!mygui2.UIManager.HideScene)
+        if (!mygui2.UIChain.HideScene)
         {
             return;
         }

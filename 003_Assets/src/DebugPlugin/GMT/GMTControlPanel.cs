@@ -35,7 +35,7 @@ namespace gmt
 				config2.show_ex_effect = GUILayout.Toggle(config2.show_ex_effect, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(353538), new GUILayoutOption[0]);
 				config2.show_scene_things = GUILayout.Toggle(config2.show_scene_things, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(353570), new GUILayoutOption[0]);
 				PluginMM.voucher.model.testGoogleBill = GUILayout.Toggle(PluginMM.voucher.model.testGoogleBill, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(353608), new GUILayoutOption[0]);
-				mygui2.UIManager.HideUI = GUILayout.Toggle(mygui2.UIManager.HideUI, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(353642), new GUILayoutOption[0]);
+				mygui2.UIChain.HideUI = GUILayout.Toggle(mygui2.UIChain.HideUI, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(353642), new GUILayoutOption[0]);
 				resource.FileManager.IsLoadAllFileSync = GUILayout.Toggle(resource.FileManager.IsLoadAllFileSync, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(353660), new GUILayoutOption[0]);
 				resource.FileManager.IsLoadAllAnimSync = GUILayout.Toggle(resource.FileManager.IsLoadAllAnimSync, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(353692), new GUILayoutOption[0]);
 				resource.FileManager.IsLoadAllImageSync = GUILayout.Toggle(resource.FileManager.IsLoadAllImageSync, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(353724), new GUILayoutOption[0]);

@@ -54,7 +54,7 @@ public class DoubleSignModel : Model
         string flagid = MainUIUtils.GetMenu2FlagId(TopMenuType2.doubleaward);
         if (isopen)
         {
-            mygui2.UILogic.AddFlag(flagid, mygui2.FlagType.red, null, false, -17f, -17f);
+            mygui2.UILogic.AddFlag(flagid, mygui2.FlagType.RedDot, null, false, -17f, -17f);
         }
         else
         {

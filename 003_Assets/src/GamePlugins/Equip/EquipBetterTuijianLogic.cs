@@ -167,7 +167,7 @@ internal class EquipBetterTuijianLogic: UiLogicSelTab
         string node_path = "bar_items/" + obj_zhbei_bar_item.name;
 
         if (show_en_jinglian_red_flag)
-            mygui2.UILogic.AddFlag(node_path, mygui2.FlagType.RedPoint, null, false, -14f, -19f);
+            mygui2.UILogic.AddFlag(node_path, mygui2.FlagType.RedDot, null, false, -14f, -19f);
         else
             mygui2.UILogic.RemoveFlag(node_path);
     }

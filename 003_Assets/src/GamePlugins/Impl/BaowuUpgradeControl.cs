@@ -238,7 +238,7 @@ class BaowuUpgradeControl : Control
 
         if (is_can_advanced)
         {
-            mygui2.UILogic.AddFlag(AllString.get_str(240452), mygui2.FlagType.Default);
+            mygui2.UILogic.AddFlag(AllString.get_str(240452), mygui2.FlagType.RedDot);
         }
         else
         {

@@ -43,7 +43,7 @@ internal class LabaControl:Control
 
         if (visible)
         {
-            UILogic.AddFlag(key, FlagType.View_Tip, null, true);
+            UILogic.AddFlag(key, FlagType.RedDot, null, true);
         }
         else
         {

@@ -139,7 +139,7 @@ internal class ArenaControl : SceneBehavior
             UILogic.RemoveFlag(DescFlagName);
             return;
         }
-        UILogic.AddFlag(DescFlagName, FlagType.Common);
+        UILogic.AddFlag(DescFlagName, FlagType.RedDot);
     }
 
     void OnPkFinish(M2C_ARENA_PK_FINISH data)

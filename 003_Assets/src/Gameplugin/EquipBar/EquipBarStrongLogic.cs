@@ -491,7 +491,7 @@ class EquipBarStrongLogic : UiLogicSelTab
 
         if (is_strongAvail)
         {
-            UILogic.AddFlag(flagName, FlagType.LightSmall, null, false, -14, -19);
+            UILogic.AddFlag(flagName, FlagType.RedDot, null, false, -14, -19);
         }
         else
         {

@@ -131,7 +131,7 @@ public class GoddessTempleLogic : UILogic {
         if (m_temphead.tempuplevelRedFlag && RoleGcid == PluginMM.role.model.mr_gcid
             && believe.level.HasValue && believe.level.Value < model.tempup_conf.max_level)
         {
-            UILogic.AddFlag("temple_uplevel_flag", FlagType.agi_flop, null, false, -3, -17);
+            UILogic.AddFlag("temple_uplevel_flag", FlagType.RedDot, null, false, -3, -17);
         }
 
         entity.GoddessTemple baseinfo = tempinfo.baseinfo;
@@ -146,7 +146,7 @@ public class GoddessTempleLogic : UILogic {
 
             if (PluginMM.goddess.model.haveBetterTemp(tempinfo))
             {
-                UILogic.AddFlag("temple_better_flag", FlagType.agi_flop, null, false, -3, -17);
+                UILogic.AddFlag("temple_better_flag", FlagType.RedDot, null, false, -3, -17);
             }
             else
             {
@@ -178,7 +178,7 @@ public class GoddessTempleLogic : UILogic {
 
                 if (RoleGcid == PluginMM.role.model.mr_gcid && tempinfo.redflag && allgodlist.Count > 0)
                 {
-                    UILogic.AddFlag(flagId, FlagType.agi_flop, null, false, -30, -25);
+                    UILogic.AddFlag(flagId, FlagType.RedDot, null, false, -30, -25);
                     needflagshow = true;
                 }
             }
@@ -200,7 +200,7 @@ public class GoddessTempleLogic : UILogic {
 
                 if (RoleGcid == PluginMM.role.model.mr_gcid && tempinfo.redflag && PluginMM.goddess.model.haveBetterGod(godinfo, allgodlist))
                 {
-                    UILogic.AddFlag(flagId, FlagType.agi_flop, null, false, -30, -25);
+                    UILogic.AddFlag(flagId, FlagType.RedDot, null, false, -30, -25);
                     needflagshow = true;
                 }
             }
@@ -223,7 +223,7 @@ public class GoddessTempleLogic : UILogic {
 
         if (needflagshow)
         {
-            UILogic.AddFlag(m_normalbtnId, FlagType.agi_flop, null, false, -30, -25);
+            UILogic.AddFlag(m_normalbtnId, FlagType.RedDot, null, false, -30, -25);
         }
         else
         {
@@ -312,7 +312,7 @@ public class GoddessTempleLogic : UILogic {
                         iconRed.SetActive(true);
                         if (tempinfo.shengqi_redflag)
                         {
-                            UILogic.AddFlag(flagId, FlagType.agi_flop, null, false, -30, -25);
+                            UILogic.AddFlag(flagId, FlagType.RedDot, null, false, -30, -25);
                         }
                     }
                     else
@@ -568,7 +568,7 @@ public class GoddessTempleLogic : UILogic {
 
         if (PluginMM.goddess.model.haveHideholeOpenflag(m_curtempinfo))
         {
-            UILogic.AddFlag("temple_openhole_flag", FlagType.agi_flop, null, false, -3, -17);
+            UILogic.AddFlag("temple_openhole_flag", FlagType.RedDot, null, false, -3, -17);
         }
 
         UILogic.RemoveFlag(m_hidebtnId);
@@ -628,7 +628,7 @@ public class GoddessTempleLogic : UILogic {
 
                 if (RoleGcid == PluginMM.role.model.mr_gcid && m_curtempinfo.redflag && allgodlist.Count > 0)
                 {
-                    UILogic.AddFlag(flagId, FlagType.agi_flop, null, false, -30, -25);
+                    UILogic.AddFlag(flagId, FlagType.RedDot, null, false, -30, -25);
                     needflagshow = true;
                 }
             }
@@ -649,7 +649,7 @@ public class GoddessTempleLogic : UILogic {
 
                 if (RoleGcid == PluginMM.role.model.mr_gcid && m_curtempinfo.redflag && PluginMM.goddess.model.haveBetterGod(godinfo, allgodlist))
                 {
-                    UILogic.AddFlag(flagId, FlagType.agi_flop, null, false, -30, -25);
+                    UILogic.AddFlag(flagId, FlagType.RedDot, null, false, -30, -25);
                     needflagshow = true;
                 }
             }
@@ -657,7 +657,7 @@ public class GoddessTempleLogic : UILogic {
 
         if (needflagshow)
         {
-            UILogic.AddFlag(m_hidebtnId, FlagType.agi_flop, null, false, -10, -10);
+            UILogic.AddFlag(m_hidebtnId, FlagType.RedDot, null, false, -10, -10);
         }
 
         GameObject addBox = mygui_ext.FindChild(m_hideboxGo, "TempAddBox", false, true);

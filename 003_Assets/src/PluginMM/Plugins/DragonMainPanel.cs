@@ -218,7 +218,7 @@ public class DragonMainPanel : MyPanel2
 	{
 		string id = "mian_after";
 		if(list != null && list.Count > 0){
-			UILogic.AddFlag(id,FlagType.FLAG,null,false,-17,-17);
+			UILogic.AddFlag(id,FlagType.RedDot,null,false,-17,-17);
 		}else{
 			UILogic.RemoveFlag(id);
 		}
@@ -230,7 +230,7 @@ public class DragonMainPanel : MyPanel2
 		if(!add){
 			UILogic.RemoveFlag(id);
 		}else{
-			UILogic.AddFlag(id,FlagType.FLAG,null,false,-14,-19);
+			UILogic.AddFlag(id,FlagType.RedDot,null,false,-14,-19);
 		}
 	}
 }

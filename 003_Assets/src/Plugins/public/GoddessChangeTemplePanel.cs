@@ -86,7 +86,7 @@ public class GoddessChangeTemplePanel : MyPanel2
         }
         else
         {
-            UILogic.AddFlag("kfsISUjz9nH" + item.name + "wM3OX4M", FlagType.Attention, null, false, -3.0f, -17.0f);
+            UILogic.AddFlag("kfsISUjz9nH" + item.name + "wM3OX4M", FlagType.RedDot, null, false, -3.0f, -17.0f);
         }
 
     }

@@ -52,7 +52,7 @@ public class MenuListPanel : MyPanel2
         RectTransform parent = FindChild("Canvas", false, true).transform as RectTransform;
 
         Vector2 v;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle( parent, _pos, UIManager.RootCamera, out v );
+        RectTransformUtility.ScreenPointToLocalPointInRectangle( parent, _pos, UIChain.RootCamera, out v );
         v.y = -1 * (v.y + 640);
         parent.anchoredPosition = v;
     }

@@ -628,7 +628,7 @@ public class WeddingModel : Model
             }
             if (Isthisdata)
             {
-                mygui2.UILogic.AddFlag(id, mygui2.FlagType.normal, null, false, -17, -17);
+                mygui2.UILogic.AddFlag(id, mygui2.FlagType.RedDot, null, false, -17, -17);
             }
             else
             {

@@ -102,7 +102,7 @@ internal class PetMainPanel : MPanelSelTab, IPetMPanel
         if (list == null || list.Count <= 0)
             mygui2.UILogic.RemoveFlag(action_guid);
         else
-            mygui2.UILogic.AddFlag(action_guid, mygui2.FlagType.RedPoint, null, false, -17, -17);
+            mygui2.UILogic.AddFlag(action_guid, mygui2.FlagType.RedDot, null, false, -17, -17);
     }
 
     void ShowHidePetListLogic(bool is_show = false)
@@ -125,6 +125,6 @@ internal class PetMainPanel : MPanelSelTab, IPetMPanel
         if(!add)
             mygui2.UILogic.RemoveFlag(guid);
         else
-            mygui2.UILogic.AddFlag(guid, mygui2.FlagType.RedPoint, null, false, -8, -19);
+            mygui2.UILogic.AddFlag(guid, mygui2.FlagType.RedDot, null, false, -8, -19);
     }
 }

@@ -314,7 +314,7 @@ internal class PetShengeLogic : UiLogicSelTab
 			}
 			if (has_red_flag)
 			{
-				mygui2.UILogic.AddFlag(flag_name, mygui2.FlagType.Normal, null, false, -14f, -19f);
+				mygui2.UILogic.AddFlag(flag_name, mygui2.FlagType.RedDot, null, false, -14f, -19f);
 			}
 			else
 			{
@@ -381,7 +381,7 @@ internal class PetShengeLogic : UiLogicSelTab
 		string flag_name = Str(474624) + go_shenge_item.name;
 		if (PluginMM.pet_shenge.IsHasUpgradeOrJihuoRedFlag(ch_pet, shenge_base.order_by, shenge_item))
 		{
-			mygui2.UILogic.AddFlag(flag_name, mygui2.FlagType.Normal, null, false, -14f, -19f);
+			mygui2.UILogic.AddFlag(flag_name, mygui2.FlagType.RedDot, null, false, -14f, -19f);
 		}
 		else
 		{

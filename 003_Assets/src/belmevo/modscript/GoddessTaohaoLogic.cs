@@ -86,7 +86,7 @@ public class GoddessTaohaoLogic : UILogic
     }
     else
     {
-      UILogic.AddFlag("updategold" + item.name, FlagType.Normal, null, false, -17f, -17f);
+      UILogic.AddFlag("updategold" + item.name, FlagType.RedDot, null, false, -17f, -17f);
     }
   }
 

@@ -97,12 +97,12 @@ public class JibanPanel : mygui2.MyPanel2
             }
 
             if (bkinball)
-                mygui2.UILogic.AddFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(599968), mygui2.FlagType.AddBubble, null, false, -14, -19);
+                mygui2.UILogic.AddFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(599968), mygui2.FlagType.RedDot, null, false, -14, -19);
             else
                 mygui2.UILogic.RemoveFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(599968));
 
             if (bkinbag)
-                mygui2.UILogic.AddFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(600028), mygui2.FlagType.AddBubble, null, false, -14, -19);
+                mygui2.UILogic.AddFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(600028), mygui2.FlagType.RedDot, null, false, -14, -19);
             else
                 mygui2.UILogic.RemoveFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(600028));
 
@@ -155,7 +155,7 @@ public class JibanPanel : mygui2.MyPanel2
         mygui_ext.SetText(mygui_ext.FindChild(go, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(291416), false, true), info.nextinfo == null ? "" : TujianUtils.GetAttribAdd(info.nextinfo));
         bool can_up = info.can_up;
         if (can_up)
-            mygui2.UILogic.AddFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(600204) + go.name + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(600230), mygui2.FlagType.AddBubble, null, false, -14, -19);
+            mygui2.UILogic.AddFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(600204) + go.name + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(600230), mygui2.FlagType.RedDot, null, false, -14, -19);
         else
             mygui2.UILogic.RemoveFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(600204) + go.name + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(600230));
     }

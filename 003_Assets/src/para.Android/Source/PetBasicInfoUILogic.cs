@@ -303,7 +303,7 @@ public class PetBasicInfoUILogic : UILogic
         {
             if (PluginMM.petEquipControl.IsBetterEnHtOrFight(cpet))
             {
-                AddFlag(RES_ID.BTN_PET_CHUNRUN, FlagType.TextLink, null, false, -17f, -17f);
+                AddFlag(RES_ID.BTN_PET_CHUNRUN, FlagType.RedDot, null, false, -17f, -17f);
             }
             else
             {

@@ -145,8 +145,8 @@ class GangWarBossControl : SceneBehavior {
             mygui2.UILogic.RemoveFlag(flag2);
         }
         else {
-            mygui2.UILogic.AddFlag(flag, mygui2.FlagType.Redpoint_GlobalTip);
-            mygui2.UILogic.AddFlag(flag2, mygui2.FlagType.Redpoint_GlobalTip);
+            mygui2.UILogic.AddFlag(flag, mygui2.FlagType.RedDot);
+            mygui2.UILogic.AddFlag(flag2, mygui2.FlagType.RedDot);
         }
     }
 }

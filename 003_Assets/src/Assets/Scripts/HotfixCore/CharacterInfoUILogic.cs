@@ -275,7 +275,7 @@ public class CharacterInfoUILogic : UILogic
         // 主角本人有新的称号时显示标志
         if (isMainRole && PluginMM.title.model.havenotifyFlag)
         {
-            AddFlag(flagName, FlagType.Show, null, false, -14, -19);
+            AddFlag(flagName, FlagType.RedDot, null, false, -14, -19);
         }
 
         // 没有称号

@@ -158,7 +158,7 @@ public class PetEquipTipsPanel : MyPanel2
             }
             if(hasBetterBW)
             {
-                mygui2.UILogic.AddFlag("BarChaFenToBeatObj", mygui2.FlagType.Normal, null, false, -14f, -19f);
+                mygui2.UILogic.AddFlag("BarChaFenToBeatObj", mygui2.FlagType.RedDot, null, false, -14f, -19f);
             }
             else
             {

@@ -107,7 +107,7 @@ public class ZuoqiTrainLogic : UILogic
             if (noFlag)
                 UILogic.RemoveFlag ("train_flag_" + btnName);
             else
-                UILogic.AddFlag ("train_flag_" + btnName, FlagType.Tip, null, false, -8, -19);
+                UILogic.AddFlag ("train_flag_" + btnName, FlagType.RedDot, null, false, -8, -19);
         }
 
         m_canUpdateFlag = true;
@@ -187,7 +187,7 @@ public class ZuoqiTrainLogic : UILogic
             }
             else
             {
-                UILogic.AddFlag (TipData.FLAG_ID, FlagType.Tip, null, false, -8, -19);
+                UILogic.AddFlag (TipData.FLAG_ID, FlagType.RedDot, null, false, -8, -19);
             }
             mygui_ext.SetText (mygui_ext.FindChild (updateGo, "costText", false, true), Lang.GetString ("消耗：{0}", new object[] { TipsUtils.GetConsumeTipsicon (updatePrice, true) }));
         }

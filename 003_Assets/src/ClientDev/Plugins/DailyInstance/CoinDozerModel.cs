@@ -91,7 +91,7 @@ public class CoinDozerModel : Model
         {
             int num = PluginMM.packageControl.model.GetEquipNumberByID(21010119, false);
             if (num > 0)
-                UILogic.AddFlag(key, FlagType.NORMAL, null);
+                UILogic.AddFlag(key, FlagType.RedDot, null);
             else
                 UILogic.RemoveFlag(key);
         }

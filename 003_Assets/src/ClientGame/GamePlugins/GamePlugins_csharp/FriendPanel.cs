@@ -100,7 +100,7 @@ public class FriendPanel : MyPanel2
         string btn_id = "friend_btn";
         if(list != null && list.Count > 0)
         {
-            UILogic.AddFlag(btn_id,FlagType.POINT_FLAG,null,false,-17,-17);
+            UILogic.AddFlag(btn_id,FlagType.RedDot,null,false,-17,-17);
         }
         else
         {
@@ -117,7 +117,7 @@ public class FriendPanel : MyPanel2
         }
         else
         {
-            UILogic.AddFlag(point_tag,FlagType.POINT_FLAG,null,false,-14,-19);
+            UILogic.AddFlag(point_tag,FlagType.RedDot,null,false,-14,-19);
         }
     }
 }

@@ -460,7 +460,7 @@ class TollgateRaidPanel : MyPanel2
 
 		string flag_name = "TollgateItem_" + obj_raid_item.name + "_RankFlag";
 		if(is_open && _tollgate_ctrl.isEnMiaosha(tollgate_base) && !is_open_raid)
-			UILogic.AddFlag(flag_name, FlagType.NetRead, null, false, -17f, -17f);
+			UILogic.AddFlag(flag_name, FlagType.RedDot, null, false, -17f, -17f);
 		else
 			UILogic.RemoveFlag(flag_name);
 	}

@@ -96,11 +96,11 @@ public class TwostarLogic : UiLogicSelTab
 	                havetwo = true;
 	        }
 	        if(haveone)
-	            mygui2.UILogic.AddFlag("Panel_Twostar/BtnsBg/ToggleGroup/Toggleone/Toggle/flag", mygui2.FlagType.top_right, null, false, -8, -19);
+	            mygui2.UILogic.AddFlag("Panel_Twostar/BtnsBg/ToggleGroup/Toggleone/Toggle/flag", mygui2.FlagType.RedDot, null, false, -8, -19);
 	        else
 	            mygui2.UILogic.RemoveFlag("Panel_Twostar/BtnsBg/ToggleGroup/Toggleone/Toggle/flag"); 
 	        if(havetwo)
-	            mygui2.UILogic.AddFlag("Panel_Twostar/BtnsBg/ToggleGroup/Toggletwo/Toggle/flag", mygui2.FlagType.top_right, null, false, -8, -19);
+	            mygui2.UILogic.AddFlag("Panel_Twostar/BtnsBg/ToggleGroup/Toggletwo/Toggle/flag", mygui2.FlagType.RedDot, null, false, -8, -19);
 	        else
 	            mygui2.UILogic.RemoveFlag("Panel_Twostar/BtnsBg/ToggleGroup/Toggletwo/Toggle/flag"); 
 	    }
@@ -171,11 +171,11 @@ public class TwostarLogic : UiLogicSelTab
 		        }
 		    }
 		    if(m_redflaginfo.dress_flag)
-		        mygui2.UILogic.AddFlag("Panel_Twostar/Position/TabContent/ScrollRectContent/AttribContent/EquipAttribGroup/flag", mygui2.FlagType.top_right, null, false, -8, -19);
+		        mygui2.UILogic.AddFlag("Panel_Twostar/Position/TabContent/ScrollRectContent/AttribContent/EquipAttribGroup/flag", mygui2.FlagType.RedDot, null, false, -8, -19);
 		    else
 		        mygui2.UILogic.RemoveFlag("Panel_Twostar/Position/TabContent/ScrollRectContent/AttribContent/EquipAttribGroup/flag");
 		    if(m_redflaginfo.jinlian_flag)
-		        mygui2.UILogic.AddFlag("Panel_Twostar/Position/TabContent/ScrollRectContent/DressContent/quickInlay/flag", mygui2.FlagType.top_right, null, false, -8, -19);
+		        mygui2.UILogic.AddFlag("Panel_Twostar/Position/TabContent/ScrollRectContent/DressContent/quickInlay/flag", mygui2.FlagType.RedDot, null, false, -8, -19);
 		    else
 		        mygui2.UILogic.RemoveFlag("Panel_Twostar/Position/TabContent/ScrollRectContent/DressContent/quickInlay/flag");
 		    
@@ -352,7 +352,7 @@ public class TwostarLogic : UiLogicSelTab
             if(isself)
                 mygui2.UILogic.RemoveFlag("Panel_Twostar/BtnsBg/BottomHorizontalScrollRect/PetList/item_"+j);
             else
-                mygui2.UILogic.AddFlag("Panel_Twostar/BtnsBg/BottomHorizontalScrollRect/PetList/item_"+j,mygui2.FlagType.top_right,null,false,-8,-19);
+                mygui2.UILogic.AddFlag("Panel_Twostar/BtnsBg/BottomHorizontalScrollRect/PetList/item_"+j,mygui2.FlagType.RedDot,null,false,-8,-19);
         }
     }
     

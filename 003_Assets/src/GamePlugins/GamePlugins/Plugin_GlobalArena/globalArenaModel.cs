@@ -85,7 +85,7 @@ public class globalArenaModel : Model
             int serTime = (int)(TimeUtils.GetServerTimeMs() / 1000);
             if (serTime < timedata.time_info.end_time && serTime > timedata.time_info.start_time)
             {
-                mygui2.UILogic.AddFlag(redflag, mygui2.FlagType.kBagNotice, null, false, -17f, -17f);
+                mygui2.UILogic.AddFlag(redflag, mygui2.FlagType.RedDot, null, false, -17f, -17f);
             }
             else
             {

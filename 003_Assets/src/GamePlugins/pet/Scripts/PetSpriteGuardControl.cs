@@ -139,7 +139,7 @@ class PetSpriteGuardControl : Control
 
         if (is_add)
         {
-            mygui2.UILogic.AddFlag("menu_btn/btn_pet_zhenfa", mygui2.FlagType.f0, null, false, -14, -19);
+            mygui2.UILogic.AddFlag("menu_btn/btn_pet_zhenfa", mygui2.FlagType.RedDot, null, false, -14, -19);
         }
         else
         {

@@ -61,7 +61,7 @@ public class VoucherControl : Control
 				}
 				else
 				{
-					UILogic.AddFlag(flagId, FlagType.none, null, false, -17, -17);
+					UILogic.AddFlag(flagId, FlagType.None, null, false, -17, -17);
 				}
 			}
 			else
@@ -102,7 +102,7 @@ public class VoucherControl : Control
             }
             else
             {
-                UILogic.AddFlag(flagId, FlagType.none, null, false, -17, -17);
+                UILogic.AddFlag(flagId, FlagType.None, null, false, -17, -17);
             }
         }
         else

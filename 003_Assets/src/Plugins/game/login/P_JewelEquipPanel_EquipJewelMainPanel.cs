@@ -87,7 +87,7 @@ class EquipJewelMainPanel : MPanelSelTab
 
         if (!(list == null || list.Count <= 0))
         {
-            mygui2.UILogic.AddFlag(guid, mygui2.FlagType.Red, null, false, -17f, -17f);
+            mygui2.UILogic.AddFlag(guid, mygui2.FlagType.RedDot, null, false, -17f, -17f);
         }
         else
         {

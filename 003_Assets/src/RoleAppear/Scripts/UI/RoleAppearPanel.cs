@@ -232,7 +232,7 @@ public partial class RoleAppearPanel : UILogic
 
             if (PluginMM.role_appear.NeedWuqiRedDot())
             {
-                AddFlag("role_appear_change", FlagType.RegionUpdate, null, false, -14f, -14f);
+                AddFlag("role_appear_change", FlagType.RedDot, null, false, -14f, -14f);
             }
             else
             {

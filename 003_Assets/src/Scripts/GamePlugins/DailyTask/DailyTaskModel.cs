@@ -265,7 +265,7 @@ public class DailyTaskModel : Model
         }
         else
         {
-            mygui2.UILogic.AddFlag(flagid, mygui2.FlagType.LogicPlus1);
+            mygui2.UILogic.AddFlag(flagid, mygui2.FlagType.RedDot);
         }
 
         if (done_flag)
@@ -319,7 +319,7 @@ public class DailyTaskModel : Model
         }
         else
         {
-            mygui2.UILogic.AddFlag(flagid, mygui2.FlagType.LogicPlus1);
+            mygui2.UILogic.AddFlag(flagid, mygui2.FlagType.RedDot);
         }
 
         if (done_flag && !havenum)

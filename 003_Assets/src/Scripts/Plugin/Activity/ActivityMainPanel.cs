@@ -49,7 +49,7 @@ class ActivityMainPanel :
         string flagId = MainUIUtils.GetMenuFlagId(TopMenuType.HuoDong);
         if (list != null && list.Count > 0)
         {
-            AddFlag(flagId, FlagType.Red);
+            AddFlag(flagId, FlagType.RedDot);
         }
         else
         {

@@ -153,7 +153,7 @@ public class GangZhudianLogic : UILogic
         bool zhudianNotifyFlag = PluginMM.gang.model.ZhudianNotifyFlag;
         if (zhudianNotifyFlag)
         {
-            UILogic.AddFlag("ZhudianNotify", FlagType.NONE, null, false, -10f, -10f);
+            UILogic.AddFlag("ZhudianNotify", FlagType.None, null, false, -10f, -10f);
         }
         else
         {
@@ -162,7 +162,7 @@ public class GangZhudianLogic : UILogic
 
         if (PluginMM.gangskill.model.skill_notify)
         {
-            UILogic.AddFlag("neuf_13", FlagType.NONE, null, false, -10f, -10f);
+            UILogic.AddFlag("neuf_13", FlagType.None, null, false, -10f, -10f);
         }
         else
         {

@@ -203,7 +203,7 @@ public class ChristmasModel : Model
 		bool flag7 = flag;
 		if (flag7)
 		{
-			UILogic.AddFlag(menu2FlagId, FlagType.Nomal, null, false, -17f, -17f);
+			UILogic.AddFlag(menu2FlagId, FlagType.RedDot, null, false, -17f, -17f);
 		}
 		else
 		{

@@ -149,7 +149,7 @@ public class BestTeamControl : Control
             return;
         }
 
-        mygui2.UILogic.AddFlag(uiFlag, mygui2.FlagType.Red, null);
+        mygui2.UILogic.AddFlag(uiFlag, mygui2.FlagType.RedDot, null);
     }
 
     public void SupportTeam(int team_id, int level_key, int key, string team_title, int top_n)

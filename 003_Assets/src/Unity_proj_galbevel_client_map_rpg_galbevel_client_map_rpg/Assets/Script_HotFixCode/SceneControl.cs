@@ -69,7 +69,7 @@ internal partial class SceneControl : Control
         var remain = load_pack.GetTotal() - load_pack.GetLoaded();
         PluginMM.player_action.LogTollgateInfo(PlayerActionControl.SceneLoadPhrase.load_scene_pack, string.Format("{0}/{1}", remain, load_pack.GetTotal()), load_pack.scene_bundle.IsDone);
         var is_ready = load_pack.IsDone || remain <= 20f;
-        var quick_enter = is_ready && !mygui2.UIManager.HideScene && !is_low_mem;
+        var quick_enter = is_ready && !mygui2.UIChain.HideScene && !is_low_mem;
         this.LogEnterScene("[SceneManagerClient] pack ready={0}, quick={1}, remain={2}", new object[] { is_ready, quick_enter, remain });
         if (quick_enter)
         {

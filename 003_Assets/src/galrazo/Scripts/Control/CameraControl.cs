@@ -31,7 +31,7 @@ internal class CameraControl : Control
   {
     bool active;
     
-    if (UIManager.HideScene)
+    if (UIChain.HideScene)
     {
       active = false;
     }

@@ -48,7 +48,7 @@ class FightTextPanel : mygui2.MyPanel2
             seed.SetActive(false);
         }
         _world_camera = CameraUtils.main;
-        _ui_camera = mygui2.UIManager.RootCamera;
+        _ui_camera = mygui2.UIChain.RootCamera;
     }
 
     protected override void OnTerm()

@@ -157,7 +157,7 @@ class EquipStrongMainPanel : MPanelSelTab
 
         if (list != null && list.Count > 0)
         {
-            UILogic.AddFlag(guid, FlagType.PreRedDotGreenDot, null);
+            UILogic.AddFlag(guid, FlagType.RedDot, null);
         }
         else
         {

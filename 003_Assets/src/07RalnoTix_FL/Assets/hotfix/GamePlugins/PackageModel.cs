@@ -392,7 +392,7 @@ class PackageModel : Model
 
         if (god_chip_redflag || other_chip_redflag || twostar_redflag || pet_chip_redflag || equip_redflag || equip_chip_redflag || avator_chip_redflag || packageDic.Count >= bagSize)
         {
-            UILogic.AddFlag("FunctionPackage", FlagType.Normal);
+            UILogic.AddFlag("FunctionPackage", FlagType.RedDot);
         }
         else
         {

@@ -126,7 +126,7 @@ public class EquipFuMoLogic : UILogic
         if (hasRed == false)
             RemoveFlag("equip_tab_flag_3");
         else
-            AddFlag("equip_tab_flag_3", FlagType.echFlag, null, false, -14, -19);
+            AddFlag("equip_tab_flag_3", FlagType.RedDot, null, false, -14, -19);
     }
 
     protected override void OnInit()
@@ -192,7 +192,7 @@ public class EquipFuMoLogic : UILogic
         bool isflag = barHaveRedFlag(item_strong, equipbase, null);
         if (isflag)
         {
-            AddFlag("equipItem" + itemgo.name, FlagType.echFlag, null, false, -14, -19);
+            AddFlag("equipItem" + itemgo.name, FlagType.RedDot, null, false, -14, -19);
         }
         else
         {

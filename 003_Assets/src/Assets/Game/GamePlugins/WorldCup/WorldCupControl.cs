@@ -52,29 +52,29 @@ public class WorldCupControl : Control
         if (info == null) { return; }
 
         var flagId_forMenuTopBar = MainUIUtils.GetMenu2FlagId(TopMenuType2.worldcup);
-        mygui2.UILogic.AddFlag(flagId_forMenuTopBar, mygui2.FlagType.dot, null, true, (-17), (-17));
+        mygui2.UILogic.AddFlag(flagId_forMenuTopBar, mygui2.FlagType.RedDot, null, true, (-17), (-17));
 
         var flagId_forPanel = "MainPanel";
         var now = TimeUtils.GetServerTimeSec();
 
         if (now > info.team_predict_begin_time && now < info.team_predict_end_time)
         {
-            mygui2.UILogic.AddFlag(flagId_forPanel + "/btn_day/flag", mygui2.FlagType.dot, null, true, (-27), (-27));
+            mygui2.UILogic.AddFlag(flagId_forPanel + "/btn_day/flag", mygui2.FlagType.RedDot, null, true, (-27), (-27));
         }
 
         if (now > info.champion_predict_begin_time && now < info.champion_predict_end_time)
         {
-            mygui2.UILogic.AddFlag(flagId_forPanel + "/btn_team/flag", mygui2.FlagType.dot, null, true, (-27), (-27));
+            mygui2.UILogic.AddFlag(flagId_forPanel + "/btn_team/flag", mygui2.FlagType.RedDot, null, true, (-27), (-27));
         }
 
         if (now > info.team_guess_begin_time && now < info.team_guess_end_time)
         {
-            mygui2.UILogic.AddFlag(flagId_forPanel + "/btn_guess/flag", mygui2.FlagType.dot, null, true, (-27), (-27));
+            mygui2.UILogic.AddFlag(flagId_forPanel + "/btn_guess/flag", mygui2.FlagType.RedDot, null, true, (-27), (-27));
         }
 
         if (now > info.final_guess_begin_time && now < info.final_guess_end_time)
         {
-            mygui2.UILogic.AddFlag(flagId_forPanel + "/btn_last/flag", mygui2.FlagType.dot, null, true, (-27), (-27));
+            mygui2.UILogic.AddFlag(flagId_forPanel + "/btn_last/flag", mygui2.FlagType.RedDot, null, true, (-27), (-27));
         }
     }
 

@@ -120,7 +120,7 @@ public class SkillinfoUILogic : mygui2.UILogic
             }
             else
             {
-                AddFlag("CopyWaitTag", mygui2.FlagType.LEFT_TOP, null, false, -14.0f, -19.0f);
+                AddFlag("CopyWaitTag", mygui2.FlagType.RedDot, null, false, -14.0f, -19.0f);
             }
         }
 

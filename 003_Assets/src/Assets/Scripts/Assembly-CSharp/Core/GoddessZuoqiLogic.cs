@@ -155,7 +155,7 @@ public class GoddessZuoqiLogic : mygui2.UILogic
         item.name = "headicon" + godinfo.id;
         GoddessUtils.SetGodHead(item, godinfo);
         if (godinfo.horse_redflag)
-            AddFlag("golden_horse." + item.name, mygui2.FlagType.Point, null, false, -17, -17);
+            AddFlag("golden_horse." + item.name, mygui2.FlagType.RedDot, null, false, -17, -17);
         else
             RemoveFlag("golden_horse." + item.name);
     }

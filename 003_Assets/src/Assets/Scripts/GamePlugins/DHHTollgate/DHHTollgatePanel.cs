@@ -149,7 +149,7 @@ class DHHTollgatePanel: mygui2.MyPanel2
 		string name="dhhTollgatePanel";
 		if(PluginMM.dhh_fruit.IsEnInjuctOrUpLev())
 		{
-			mygui2.UILogic.AddFlag(name,mygui2.FlagType.Normal,null,false,-14f,-19f);
+			mygui2.UILogic.AddFlag(name,mygui2.FlagType.RedDot,null,false,-14f,-19f);
 		}
 		else
 		{

@@ -306,11 +306,11 @@ public class EquipTipsPanel : MyPanel2, IMPanelGetGcid
                 mygui_ext.SetTextAndActive(btn2, Lang.GetString("com_strong"));
                 if (DragonUtils.IsHasBetterDragonEquipExe(barBase.equip_sort_id, barBase.quality))
                 {
-                    mygui2.UILogic.AddFlag(FLAG_BETTER_EQUIP, FlagType.Red, null, false, -10f, -10f);
+                    mygui2.UILogic.AddFlag(FLAG_BETTER_EQUIP, FlagType.RedDot, null, false, -10f, -10f);
                 }
                 if (PluginMM.pkequip.model.CanPkEquipBarUpdate())
                 {
-                    mygui2.UILogic.AddFlag(FLAG_EQUIP_BAR_UPDATE, FlagType.Red, null, false, -10f, -10f);
+                    mygui2.UILogic.AddFlag(FLAG_EQUIP_BAR_UPDATE, FlagType.RedDot, null, false, -10f, -10f);
                 }
             }
         }
@@ -325,7 +325,7 @@ public class EquipTipsPanel : MyPanel2, IMPanelGetGcid
                     ChItemStrong strong = PluginMM.equipBarControl.model.chItemStrongDic[itembar.order_by];
                     if (PluginMM.dragon.DragonEquipBarJinlian(strong, barBase))
                     {
-                        mygui2.UILogic.AddFlag(FLAG_DRAGON_JINLIAN, FlagType.Red, null, false, -10f, -10f);
+                        mygui2.UILogic.AddFlag(FLAG_DRAGON_JINLIAN, FlagType.RedDot, null, false, -10f, -10f);
                     }
                     mygui_ext.SetTextAndActive(btn3, Lang.GetString("dragon_jinlian"));
                 }
@@ -337,11 +337,11 @@ public class EquipTipsPanel : MyPanel2, IMPanelGetGcid
                 int sort_key = DragonUtils.GetItemSortidByOrderby(itembar.order_by);
                 if (DragonUtils.IsHasBetterDragonEquipExe(sort_key, barBase.quality))
                 {
-                    mygui2.UILogic.AddFlag(FLAG_BETTER_EQUIP, FlagType.Red, null, false, -10f, -10f);
+                    mygui2.UILogic.AddFlag(FLAG_BETTER_EQUIP, FlagType.RedDot, null, false, -10f, -10f);
                 }
                 if (PluginMM.dragon.DragonEquipBarUpdate())
                 {
-                    mygui2.UILogic.AddFlag(FLAG_EQUIP_BAR_UPDATE, FlagType.Red, null, false, -10f, -10f);
+                    mygui2.UILogic.AddFlag(FLAG_EQUIP_BAR_UPDATE, FlagType.RedDot, null, false, -10f, -10f);
                 }
             }
         }

@@ -199,7 +199,7 @@ int membersort(entity.GangMember membera, entity.GangMember memberb)
 
 			if (PluginMM.gang.model.ApplyList.Count > 0)
 			{
-				AddFlag("CheckApply", FlagType.ALERT_RECTANGLE);
+				AddFlag("CheckApply", FlagType.RedDot);
 			}
 			else
 			{

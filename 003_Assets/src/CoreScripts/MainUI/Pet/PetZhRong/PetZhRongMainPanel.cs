@@ -206,7 +206,7 @@ class PetZhRongMainPanel : MPanelSelTab, IPetMPanel
         string func_iconname = mainui.RightMenu.GetMenuItemGUID(RightMenuType.ZhenRong) ;
         if (list != null && list.Count > 0)
         {
-            UILogic.AddFlag(func_iconname, FlagType.PLUS, null, false, -17, -17);
+            UILogic.AddFlag(func_iconname, FlagType.RedDot, null, false, -17, -17);
         }
         else
         {
@@ -256,7 +256,7 @@ class PetZhRongMainPanel : MPanelSelTab, IPetMPanel
             return;
         }
         
-        UILogic.AddFlag(btn_gui_id, FlagType.PLUS, null, false, -8, -19);
+        UILogic.AddFlag(btn_gui_id, FlagType.RedDot, null, false, -8, -19);
     }
 
     private void ShowHidePetListLogic(bool is_onshow = false, string tab_name_in = "")

@@ -67,7 +67,7 @@ public class ShootLogic : mygui2.UILogic
         m_maskGo = FindChild("mask", isRecursive: false);
         m_bulletBoxGo = FindChild("BulletBox", isRecursive: false);
         m_mask = m_maskGo.AddComponent<HighLightMask>();
-        m_mask.uiCamera = mygui2.UIManager.RootCamera;
+        m_mask.uiCamera = mygui2.UIChain.RootCamera;
         m_maskGo.SetActive(false);
         m_mask.targetRectTransform = m_targetBoxGo.GetComponent<RectTransform>();
         m_model = PluginMM.shoot.model;

@@ -53,7 +53,7 @@ public class DHHFruitControl : Control
         ownerid = Const.RedFlag_root + DailyWanfaUILogic.GetItemName(DailyActiveDef.DHHTollgate);
         if (need_flag)
         {
-            UILogic.AddFlag(ownerid, FlagType.round, null, false, -14f, -19f);
+            UILogic.AddFlag(ownerid, FlagType.RedDot, null, false, -14f, -19f);
             return;
         }
          

@@ -47,14 +47,14 @@ public class ZuoqiPanel: MyPanel2 {
 		if (list == null || list.Count <= 0) {
 			UILogic.RemoveFlag (id);
 		} else {
-			UILogic.AddFlag (id, FlagType.Red, null, false, -17f, -17f);
+			UILogic.AddFlag (id, FlagType.RedDot, null, false, -17f, -17f);
 		}
 	}
 
 	public static void AddLeftFlags(string btn_id, bool add) {
 		string flag_id = "left_flag_" + btn_id;
 		if (add) {
-			UILogic.AddFlag (flag_id, FlagType.Red, null, false, -8f, -19f);
+			UILogic.AddFlag (flag_id, FlagType.RedDot, null, false, -8f, -19f);
 		} else {
 			UILogic.RemoveFlag (flag_id);
 		}

@@ -181,12 +181,12 @@ public class MatchEggLogic : UILogic
 		}
 		if (info.room_status == 4)//已结束
 		{
-			mygui2.UILogic.AddFlag("error" + item.name, FlagType.ERROR, null, false, -25, -15);
+			mygui2.UILogic.AddFlag("error" + item.name, FlagType.RedDot, null, false, -25, -15);
 			return;
 		}
 		if(PluginMM.matchegg.model.isEggFreeToPut(info))//免费
 		{
-			mygui2.UILogic.AddFlag("error" + item.name, FlagType.ERROR, null, false, -25, -15);
+			mygui2.UILogic.AddFlag("error" + item.name, FlagType.RedDot, null, false, -25, -15);
 		}
 		else
 		{

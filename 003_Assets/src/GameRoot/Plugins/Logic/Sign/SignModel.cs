@@ -80,7 +80,7 @@ public class SignModel : Model
 		}
 		if (!this.TodaySignFlag)
 		{
-			mygui2.UILogic.AddFlag(MainUIUtils.GetMenuFlagId(TopMenuType.Sign), mygui2.FlagType.FIXED_PIC, null, false, -17f, -17f);
+			mygui2.UILogic.AddFlag(MainUIUtils.GetMenuFlagId(TopMenuType.Sign), mygui2.FlagType.RedDot, null, false, -17f, -17f);
 		}
 		else
 		{

@@ -289,7 +289,7 @@ class RuneTipsPanel : MyPanel2
             EquipBase equip_info = DB.EquipBaseMap[now_equip_id];
             if (PluginMM.rune.IsEnDressOrBetterRune(now_bar_id, equip_info.equip_sort_id))
             {
-                mygui2.UILogic.AddFlag(flag_name, FlagType.KillScreen, null, false, -17f, -17f);
+                mygui2.UILogic.AddFlag(flag_name, FlagType.RedDot, null, false, -17f, -17f);
             }
         }
         else if (PluginMM.packageControl.model.IsOwnByChEquipId(now_ch_equip_id))

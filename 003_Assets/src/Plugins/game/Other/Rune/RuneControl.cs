@@ -84,7 +84,7 @@ public class RuneControl : Control {
 		}
 		bool flag3 = flag2;
 		if (flag3) {
-			UILogic.AddFlag (new CommandImp (FlagID.FUNC_RUNE), FlagType.FUNC_CONTROL, null, false, -14f, -19f);
+			UILogic.AddFlag (new CommandImp (FlagID.FUNC_RUNE), FlagType.RedDot, null, false, -14f, -19f);
 		} else {
 			UILogic.RemoveFlag(new CommandImp(FlagID.FUNC_RUNE));
 		}

@@ -91,7 +91,7 @@ public class GangPanel : MyPanel2
             }
             else
             {
-                UILogic.AddFlag("tuteng_open", FlagType.Points, null, false, -20, -20);
+                UILogic.AddFlag("tuteng_open", FlagType.RedDot, null, false, -20, -20);
             }
         }
 
@@ -109,7 +109,7 @@ public class GangPanel : MyPanel2
         string flag_id = "pri_flag";
         if (!(list == null || list.Count <= 0))
         {
-            UILogic.AddFlag(flag_id, FlagType.Points, null, false, -17, -17);
+            UILogic.AddFlag(flag_id, FlagType.RedDot, null, false, -17, -17);
         }
         else
         {
@@ -126,7 +126,7 @@ public class GangPanel : MyPanel2
             return;
         }
 
-        UILogic.AddFlag(flag_id, FlagType.Points, null, false, -14, -19);
+        UILogic.AddFlag(flag_id, FlagType.RedDot, null, false, -14, -19);
     }
 
 }

@@ -137,7 +137,7 @@ internal class EquipStrongControl:MPanelSelTabCtrl
 	{
 		bool is_hasEn = IsHasEnJinglianRedFlag();
 		if(is_hasEn){
-			UILogic.AddFlag("EquipStrongFunc_Jinglian", mygui2.FlagType.Normal, null, false, -14, -19);
+			UILogic.AddFlag("EquipStrongFunc_Jinglian", mygui2.FlagType.RedDot, null, false, -14, -19);
 		}else{
 			UILogic.RemoveFlag("EquipStrongFunc_Jinglian");
 		}	
@@ -214,7 +214,7 @@ internal class EquipStrongControl:MPanelSelTabCtrl
 	{
 		bool is_has = PluginMM.pkequip.pkHaveredFlag();
 		if(is_has){
-			UILogic.AddFlag("PK_RED_FLAG_KEY", mygui2.FlagType.Normal, null, false, -14, -19);
+			UILogic.AddFlag("PK_RED_FLAG_KEY", mygui2.FlagType.RedDot, null, false, -14, -19);
 		}else{
 			UILogic.RemoveFlag("PK_RED_FLAG_KEY");
 		}
@@ -224,7 +224,7 @@ internal class EquipStrongControl:MPanelSelTabCtrl
 	{
 		bool is_hasEn = IsHasEnStrongRedFlag();
 		if(is_hasEn){
-			UILogic.AddFlag("STRONG_RED_FLAG_KEY", mygui2.FlagType.Normal, null, false, -14, -19);
+			UILogic.AddFlag("STRONG_RED_FLAG_KEY", mygui2.FlagType.RedDot, null, false, -14, -19);
 		}else{
 			UILogic.RemoveFlag("STRONG_RED_FLAG_KEY");
 		}

@@ -17,7 +17,7 @@ namespace task_guide
         protected override bool OnCheck()
         {
             RightMenu rightMenu = GuideBase.mainui.right_menu;
-            if (!UIManager.IsTopActive(rightMenu))
+            if (!UIChain.IsTopActive(rightMenu))
             {
                 base.SetCheckError("主界面右侧菜单: 不活动", new object[0]);
                 return false;

@@ -193,7 +193,7 @@ public class GoddessPartyLogic : UILogic
         }
         else
         {
-            UILogic.AddFlag("goddessparty_" + item.name, FlagType.Normal, null, false, -17f, -17f);
+            UILogic.AddFlag("goddessparty_" + item.name, FlagType.RedDot, null, false, -17f, -17f);
         }
     }
 

@@ -153,7 +153,7 @@ public class PkEquipUpLogic : mygui2.UILogic
         }
         else
         {
-            mygui2.UILogic.AddFlag("eqinfo" + itemgo.name, mygui2.FlagType.Normal, null, false, -14f, -19f);
+            mygui2.UILogic.AddFlag("eqinfo" + itemgo.name, mygui2.FlagType.RedDot, null, false, -14f, -19f);
         }
 
         var order_name=EquipUtils.GetEquipBarOrderByName(item_data.order_by);

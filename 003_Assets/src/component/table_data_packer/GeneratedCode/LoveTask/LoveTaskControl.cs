@@ -517,7 +517,7 @@ class LoveTaskControl : SceneBehavior {
         bool flag_state = PluginMM.role.model.role.lover_cid != 0;
         if(0 < remain_time && flag_state)
         {
-            UILogic.AddFlag(flag_id, FlagType.Empty);
+            UILogic.AddFlag(flag_id, FlagType.RedDot);
             return;
         }
 

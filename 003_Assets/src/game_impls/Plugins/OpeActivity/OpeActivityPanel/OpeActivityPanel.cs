@@ -455,7 +455,7 @@ public class OpeActivityPanel : MyPanel2, OpeActCommInterface
 		}
 		else
 		{
-			UILogic.AddFlag(flag_id, FlagType.star, null, false, -17f, -17f);
+			UILogic.AddFlag(flag_id, FlagType.RedDot, null, false, -17f, -17f);
 
 		}
 	}
@@ -477,7 +477,7 @@ public class OpeActivityPanel : MyPanel2, OpeActCommInterface
 		{
 			key = GetOpeActPanelClsName(gid) + "_" + opeid;
 			if (add)
-				UILogic.AddFlag(key, FlagType.star, null, false, -14f, -10f);
+				UILogic.AddFlag(key, FlagType.RedDot, null, false, -14f, -10f);
 			else
 				UILogic.RemoveFlag(key);
 		}
@@ -497,7 +497,7 @@ public class OpeActivityPanel : MyPanel2, OpeActCommInterface
 		{
 			key = GetTopMenuTypeID(gid);
 			if (add)
-				UILogic.AddFlag(key, FlagType.star, null, false, -17f, -17f);
+				UILogic.AddFlag(key, FlagType.RedDot, null, false, -17f, -17f);
 			else
 				UILogic.RemoveFlag(key);
 		}
@@ -512,7 +512,7 @@ public class OpeActivityPanel : MyPanel2, OpeActCommInterface
 			if(boo) break;
 		}
 		if(boo){
-			UILogic.AddFlag(key, FlagType.star, null, false, -17f, -17f);
+			UILogic.AddFlag(key, FlagType.RedDot, null, false, -17f, -17f);
 		}else{
 			UILogic.RemoveFlag(key);
 		}
@@ -556,11 +556,11 @@ public class OpeActivityPanel : MyPanel2, OpeActCommInterface
 
 		if (add)
 		{
-			UILogic.AddFlag(key, FlagType.nostar, null, false, -25f, -10f);
+			UILogic.AddFlag(key, FlagType.RedDot, null, false, -25f, -10f);
 		}
 		else if (opeinfo.is_has_redflag)
 		{
-			UILogic.AddFlag(key, FlagType.star, null, false, -14f, -10f);
+			UILogic.AddFlag(key, FlagType.RedDot, null, false, -14f, -10f);
 		}
 		else
 		{

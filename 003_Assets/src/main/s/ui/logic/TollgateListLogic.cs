@@ -523,7 +523,7 @@ class TollgateListLogic : UiLogicSelTab
 					}
 				}
 				if (is_chapter_can)
-					UILogic.AddFlag("tollgate_chapter_" + chapter.chapter_id, FlagType.NewChild, null, false, -8f, -10f);
+					UILogic.AddFlag("tollgate_chapter_" + chapter.chapter_id, FlagType.New, null, false, -8f, -10f);
 				else
 					UILogic.RemoveFlag("tollgate_chapter_" + chapter.chapter_id);
 			}
@@ -535,14 +535,14 @@ class TollgateListLogic : UiLogicSelTab
 			{
 				for(int i = 0; i < change_list.Count; i++)
 				{
-					UILogic.AddFlag("tollgate_chapter_" + change_list[i], FlagType.NewChild, null, false, -8f, -10f);
+					UILogic.AddFlag("tollgate_chapter_" + change_list[i], FlagType.New, null, false, -8f, -10f);
 				}
 				is_can = change_list.Count > 0;
 			}
 		}
 
         if (is_can)
-			mygui2.UILogic.AddFlag("chapter_menu_tabe_0_64", FlagType.NewChild, null, false, -15f, -15f);
+			mygui2.UILogic.AddFlag("chapter_menu_tabe_0_64", FlagType.New, null, false, -15f, -15f);
 		else
 			mygui2.UILogic.RemoveFlag("chapter_menu_tabe_0_64");
 	}

@@ -251,7 +251,7 @@ public class TitleLogic : UILogic
                 else
                 {
                     Log.LogInfo("空称号 limt display " + clickobj.name);
-                    AddFlag("otherbox_" + clickobj.name, FlagType.TextureFlag, null, false, -17f, -17f);
+                    AddFlag("otherbox_" + clickobj.name, FlagType.RedDot, null, false, -17f, -17f);
                 }
                 return;
             }
@@ -269,7 +269,7 @@ public class TitleLogic : UILogic
             else
             {
                 Log.LogInfo("空称号 limt display " + clickobj.name);
-                AddFlag("otherbox_" + clickobj.name, FlagType.TextureFlag, null, false, -17f, -17f);
+                AddFlag("otherbox_" + clickobj.name, FlagType.RedDot, null, false, -17f, -17f);
             }
         }
         UpdateFlags();

@@ -272,7 +272,7 @@ public class SlavePanel : MyPanel2
                 mygui_ext.FindChild(m_slavebox, stringAssets.stringbase.SbgEPIsyN0qcZPBmI0l, false, true).GetComponent<Button>().interactable = true;
                 if (slaveinfo.slave_type == 1)
                 {
-                    mygui2.UILogic.AddFlag(stringAssets.stringbase.oGYmd9WtTnQxyHh3n, FlagType.COUNT, null, false, -17f, -26f);
+                    mygui2.UILogic.AddFlag(stringAssets.stringbase.oGYmd9WtTnQxyHh3n, FlagType.RedDot, null, false, -17f, -26f);
                 }
                 else
                 {
@@ -288,7 +288,7 @@ public class SlavePanel : MyPanel2
         }
         else
         {
-            mygui2.UILogic.AddFlag(stringAssets.stringbase.slaveAcceptFlag, FlagType.COUNT, null, false, -17f, -26f);
+            mygui2.UILogic.AddFlag(stringAssets.stringbase.slaveAcceptFlag, FlagType.RedDot, null, false, -17f, -26f);
         }
 
         updateExp();
@@ -343,7 +343,7 @@ public class SlavePanel : MyPanel2
         else
         {
             mygui_ext.FindChild(m_masterbox, stringAssets.stringbase.ilKfDrXJUyh16lCUnN, false, true).GetComponent<Button>().interactable = true;
-            mygui2.UILogic.AddFlag(stringAssets.stringbase.YAEZtRyauwpnNE4rH, FlagType.COUNT, null, false, -17f, -17f);
+            mygui2.UILogic.AddFlag(stringAssets.stringbase.YAEZtRyauwpnNE4rH, FlagType.RedDot, null, false, -17f, -17f);
             m_makeupTimer.gameObject.SetActive(false);
         }
     }

@@ -76,7 +76,7 @@ public class WeddingActionPanel : MyPanel2 {
         }
         string flag_key = "flag_wedding_invitation";
         if (flag) {
-            mygui2.UILogic.AddFlag(flag_key, FlagType.Red, null, false, -14, -19);
+            mygui2.UILogic.AddFlag(flag_key, FlagType.RedDot, null, false, -14, -19);
         }
         else {
             mygui2.UILogic.RemoveFlag(flag_key);

@@ -60,7 +60,7 @@ public class globalarenamainPanel : MyPanel2
 		updateMyCounter ();
 		if (PluginMM.redflag.model.IsHasRedFlag(7))
 		{
-			UILogic.AddFlag ("global_reward_flag", FlagType.Attention, null, true, -17f, -17f);
+			UILogic.AddFlag ("global_reward_flag", FlagType.RedDot, null, true, -17f, -17f);
 		}
 		else
 		{

@@ -568,7 +568,7 @@ public class PackagePanel : MyPanel2
         string flagName = "chip_redflag" + chiptypeid;
         if (m_type != STORAGETYPE && m_type != ChirmasGiftType && redflag)
         {
-            UILogic.AddFlag(flagName, FlagType.TipExc, null, false, -15, -8);
+            UILogic.AddFlag(flagName, FlagType.RedDot, null, false, -15, -8);
         }
         else
         {
@@ -593,7 +593,7 @@ public class PackagePanel : MyPanel2
         isfalse = m_type == PACKAGETYPE && (equipchip || petchip || godchip || otherchip || avatorchip || twostar);
         if (isfalse)
         {
-            UILogic.AddFlag(flagName, FlagType.TipExc, null, false, 0, -10);
+            UILogic.AddFlag(flagName, FlagType.RedDot, null, false, 0, -10);
         }
         else
         {
@@ -604,7 +604,7 @@ public class PackagePanel : MyPanel2
         isfalse = m_type == PACKAGETYPE && equip;
         if (isfalse)
         {
-            UILogic.AddFlag(flagName, FlagType.TipExc, null, false, 0, -10);
+            UILogic.AddFlag(flagName, FlagType.RedDot, null, false, 0, -10);
         }
         else
         {
@@ -626,7 +626,7 @@ public class PackagePanel : MyPanel2
             isfalse = m_type == PACKAGETYPE && equip;
             if (isfalse)
             {
-                UILogic.AddFlag(flagName, FlagType.TipExc, null, false, -15, -8);
+                UILogic.AddFlag(flagName, FlagType.RedDot, null, false, -15, -8);
             }
             else
             {

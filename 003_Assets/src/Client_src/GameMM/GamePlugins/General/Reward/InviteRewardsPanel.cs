@@ -84,7 +84,7 @@ class InviteRewardsPanel : mygui2.MyPanel2
         int num_left = num_enfetch - num_fetched;
         string flag_path = "ContainerList/ScrollView/" + go_item.name + "/ButtonLq.Icon(Clone)";
         if (num_left > 0) {
-            mygui2.UILogic.AddFlag(flag_path, mygui2.FlagType.FlagLeft2, num_left, false, -9f, -9f);
+            mygui2.UILogic.AddFlag(flag_path, mygui2.FlagType.RedDotNumber, num_left, false, -9f, -9f);
         }
         else {
             mygui2.UILogic.RemoveFlag(flag_path);

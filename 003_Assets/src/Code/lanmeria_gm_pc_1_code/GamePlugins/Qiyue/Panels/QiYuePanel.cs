@@ -732,14 +732,14 @@ public class QiYuePanel : MyPanel2
                 }
                 if (left_flag) {
                     flag = true;
-                    UILogic.AddFlag(red_flag, FlagType.ALERT, null, false, -15, -15);
+                    UILogic.AddFlag(red_flag, FlagType.RedDot, null, false, -15, -15);
                 } else {
                     UILogic.RemoveFlag(red_flag);
                 }
             }
             string tab_flag = "qiyuepanel_yalongtab";
             if (flag) {
-                UILogic.AddFlag(tab_flag, FlagType.ALERT, null, false, -15, -15);
+                UILogic.AddFlag(tab_flag, FlagType.RedDot, null, false, -15, -15);
             } else {
                 UILogic.RemoveFlag(tab_flag);
             }
@@ -811,14 +811,14 @@ public class QiYuePanel : MyPanel2
                 }
                 if (left_flag) {
                     flag = true;
-                    UILogic.AddFlag(red_flag, FlagType.ALERT, null, false, -15, -15);
+                    UILogic.AddFlag(red_flag, FlagType.RedDot, null, false, -15, -15);
                 } else {
                     UILogic.RemoveFlag(red_flag);
                 }
             }
             string tab_flag = "qiyuepanel_pettab";
             if (flag) {
-                UILogic.AddFlag(tab_flag, FlagType.ALERT, null, false, -15, -15);
+                UILogic.AddFlag(tab_flag, FlagType.RedDot, null, false, -15, -15);
             } else {
                 UILogic.RemoveFlag(tab_flag);
             }
@@ -901,14 +901,14 @@ public class QiYuePanel : MyPanel2
                 }
                 if (left_flag) {
                     flag = true;
-                    UILogic.AddFlag(red_flag, FlagType.ALERT, null, false, -15, -15);
+                    UILogic.AddFlag(red_flag, FlagType.RedDot, null, false, -15, -15);
                 } else {
                     UILogic.RemoveFlag(red_flag);
                 }
             }
             string tab_flag = "qiyuepanel_godtab";
             if (flag) {
-                UILogic.AddFlag(tab_flag, FlagType.ALERT, null, false, -15, -15);
+                UILogic.AddFlag(tab_flag, FlagType.RedDot, null, false, -15, -15);
             } else {
                 UILogic.RemoveFlag(tab_flag);
             }

@@ -73,7 +73,7 @@ class PetJitanControl : Control {
 		}
 
 		if (need_add_red)
-			UILogic.AddFlag("pet_power_ref_btn", FlagType.SelfShow);
+			UILogic.AddFlag("pet_power_ref_btn", FlagType.RedDot);
 		else
 			UILogic.RemoveFlag("pet_power_ref_btn");
 	}

@@ -31,7 +31,7 @@ public class G2v2Model : Model
         {
             if (counter.now_storeup_count > counter.count)
             {
-                UILogic.AddFlag(strPath, FlagType.MainCenter);
+                UILogic.AddFlag(strPath, FlagType.RedDot);
             }
             else
             {

@@ -223,7 +223,7 @@ public class BianshenLogic : UILogic
             Log.LogInfo("isother:{0}", _canitemup);
             if (_canitemup)
             {
-                AddFlag("bianshen_skillup", FlagType.RightBottom, null, false, -8, -10);
+                AddFlag("bianshen_skillup", FlagType.RedDot, null, false, -8, -10);
             }
             else
             {
@@ -259,7 +259,7 @@ public class BianshenLogic : UILogic
                 bool isCanUp = m_model.isEquipCanUP(_equip_levels, _equip_level);
                 if (isCanUp)
                 {
-                    AddFlag("bianshen_eqipup" + _itemgo.name, FlagType.RightBottom, null, false, -8, -10);
+                    AddFlag("bianshen_eqipup" + _itemgo.name, FlagType.RedDot, null, false, -8, -10);
                 }
                 else
                 {
@@ -395,7 +395,7 @@ public class BianshenLogic : UILogic
 
         if (m_equip_up_ready)
         {
-            AddFlag("bianshen_equipup", FlagType.RightBottom, null, false, -8, -10);
+            AddFlag("bianshen_equipup", FlagType.RedDot, null, false, -8, -10);
         }
         else
         {

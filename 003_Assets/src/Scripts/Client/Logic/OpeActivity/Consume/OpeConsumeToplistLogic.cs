@@ -189,7 +189,7 @@ class OpeConsumeToplistLogic : UILogic, IfToplistSortId
         }
 
         if (has_join) {
-            AddFlag("consume_ctop_reward", FlagType.Normal, null, false, -17f, -17f);
+            AddFlag("consume_ctop_reward", FlagType.RedDot, null, false, -17f, -17f);
         }
         else {
             RemoveFlag("consume_ctop_reward");

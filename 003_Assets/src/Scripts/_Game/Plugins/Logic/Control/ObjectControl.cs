@@ -68,7 +68,7 @@ internal partial class ObjectControl : Control
         if (!EnableVisiblebyDistance)
             return;
 
-        if (mygui2.UIManager.HideScene && !PluginMM.scene.IsPkScene)
+        if (mygui2.UIChain.HideScene && !PluginMM.scene.IsPkScene)
             return;
 
         if (Time.time < _time_update_visible)

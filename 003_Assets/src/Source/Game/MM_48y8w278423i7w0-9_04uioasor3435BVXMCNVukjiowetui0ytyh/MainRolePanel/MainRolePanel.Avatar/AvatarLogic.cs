@@ -84,6 +84,6 @@ public class AvatarLogic : UILogic
 			RemoveFlag(id);
 			return;
 		}
-		AddFlag(id, mygui2.FlagType.Waring, null, false, -14f, -19f);
+		AddFlag(id, mygui2.FlagType.RedDot, null, false, -14f, -19f);
 	}
 }

@@ -287,7 +287,7 @@ internal class BaowuJinglianLogic : UiLogicSelTab {
                 b = _pet_equip_ctrl.IsHasJinglianRedFlagByBaowu(equip_base, item);
 
             if(b)
-                UILogic.AddFlag(menu_key, FlagType.RedPoint, null, false, -0.67f, -2.86f);
+                UILogic.AddFlag(menu_key, FlagType.RedDot, null, false, -0.67f, -2.86f);
             else
                 UILogic.RemoveFlag(menu_key);
         }

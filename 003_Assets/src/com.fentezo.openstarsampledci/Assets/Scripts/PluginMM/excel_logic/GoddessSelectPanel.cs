@@ -68,7 +68,7 @@ public class GoddessSelectPanel : MyPanel2
 		bool islocked = (info.placeid != (int)GoddessPlace.NullPlace) && true;
 		if ((null!=m_curgodinfo)&&info.fightforce>m_curgodinfo.fightforce && !islocked)
 		{
-			UILogic.AddFlag(arrows,FlagType.AnimUI);
+			UILogic.AddFlag(arrows,FlagType.RedDot);
 		}
 		else
 		{

@@ -572,7 +572,7 @@ internal class OpeVoucherToplistLogic : UILogic
 
 		if (is_join)
 		{
-			mygui2.UILogic.AddFlag("voucher_charge", FlagType.Normal);
+			mygui2.UILogic.AddFlag("voucher_charge", FlagType.RedDot);
 		}
 		else
 		{
@@ -689,7 +689,7 @@ internal class OpeVoucherToplistLogic : UILogic
 		string id = GetTopMenuTypeID();
         if (list != null && list.Count > 0)
         {
-            UILogic.AddFlag(id, FlagType.Normal);
+            UILogic.AddFlag(id, FlagType.RedDot);
         }
         else
         {

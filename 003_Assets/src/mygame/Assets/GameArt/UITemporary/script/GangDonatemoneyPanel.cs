@@ -123,7 +123,7 @@ public class GangDonatemoneyPanel : MyPanel2
                 UILogic.RemoveFlag("zhudian_notify_flag");
                 return;
             }
-            UILogic.AddFlag("zhudian_notify_flag", FlagType.Tips, null, false, -10f, -10f);
+            UILogic.AddFlag("zhudian_notify_flag", FlagType.RedDot, null, false, -10f, -10f);
         }
 
         private void updateItem(GameObject item, int vipfunid, int counterid)

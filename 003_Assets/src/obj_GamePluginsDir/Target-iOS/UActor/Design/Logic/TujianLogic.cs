@@ -122,7 +122,7 @@ public class TujianLogic : mygui2.UILogic
 
         if (haveParend)
         {
-            AddFlag("menu_panel/menu_dragon/red_panels", mygui2.FlagType.red, null, false);
+            AddFlag("menu_panel/menu_dragon/red_panels", mygui2.FlagType.RedDot, null, false);
         }
         else
         {
@@ -131,7 +131,7 @@ public class TujianLogic : mygui2.UILogic
 
         if (haveUnion)
         {
-            AddFlag("tab/item_tab_panel_active/red_panels", mygui2.FlagType.red, null, false);
+            AddFlag("tab/item_tab_panel_active/red_panels", mygui2.FlagType.RedDot, null, false);
         }
         else
         {
@@ -151,7 +151,7 @@ public class TujianLogic : mygui2.UILogic
 
         if (haveJiban)
         {
-            AddFlag("guide_panel/red_panels", mygui2.FlagType.red, null, false);
+            AddFlag("guide_panel/red_panels", mygui2.FlagType.RedDot, null, false);
         }
         else
         {
@@ -175,7 +175,7 @@ public class TujianLogic : mygui2.UILogic
         TujianUtils.UpdateTujianItem(icon, info,true);
         if (m_model.HaveRedFlag(info))
         {
-            AddFlag("tujian_item_view" + go.name, mygui2.FlagType.red, null, false);
+            AddFlag("tujian_item_view" + go.name, mygui2.FlagType.RedDot, null, false);
         }
         else
         {

@@ -102,7 +102,7 @@ public class BabelControl : SceneBehavior
 	{
 		Action add_flag_func = delegate() {
 			var flag_name = DailyWanfaUILogic.GetItemName(DailyActiveDef.BabelType);
-			mygui2.UILogic.AddFlag(flag_name, mygui2.FlagType.ReddotFlag, null, false, -17, -17);
+			mygui2.UILogic.AddFlag(flag_name, mygui2.FlagType.RedDot, null, false, -17, -17);
 		};
 		Action remove_flag_func = delegate() {
 			var flag_name = DailyWanfaUILogic.GetItemName(DailyActiveDef.BabelType);

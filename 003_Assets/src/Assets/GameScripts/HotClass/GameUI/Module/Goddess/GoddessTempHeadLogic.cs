@@ -156,11 +156,11 @@ public class GoddessTempHeadLogic : UILogic {
 		} while (false);
 
 		if(flag) {
-			AddFlag(Data.c_key_nor.req_tempup_red + itemname, mygui2.FlagType.Redspot, null, false, -3f, -17f);
+			AddFlag(Data.c_key_nor.req_tempup_red + itemname, mygui2.FlagType.RedDot, null, false, -3f, -17f);
 		}
 
 		if(have_shengqi_redflag(tempinfo)) {
-			AddFlag(Data.c_key_nor.req_tempshengqi_red + itemname, mygui2.FlagType.Redspot, null, false, -3f, -17f);
+			AddFlag(Data.c_key_nor.req_tempshengqi_red + itemname, mygui2.FlagType.RedDot, null, false, -3f, -17f);
 		}
 	}
 

@@ -83,7 +83,7 @@ public partial class QihunTipsPanel : MyPanel2
         }
         if (active)
         {
-            UILogic.AddFlag(QIHUN_FLAG_ID, FlagType.Forever, null, false, -14f, -14f);
+            UILogic.AddFlag(QIHUN_FLAG_ID, FlagType.RedDot, null, false, -14f, -14f);
         }
         else
         {

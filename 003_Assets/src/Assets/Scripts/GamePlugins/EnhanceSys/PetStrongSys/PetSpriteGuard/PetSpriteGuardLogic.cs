@@ -747,7 +747,7 @@ class PetSpriteGuardLogic : UiLogicSelTab {
 			string tag = "dgx/" + (tgl_name == 2 ? "goAyeType" : "goGuangmingType");
 			if (is_red)
 			{
-				mygui2.UILogic.AddFlag(tag, mygui2.FlagType.Level, null, false, -14.0f, -19.0f);
+				mygui2.UILogic.AddFlag(tag, mygui2.FlagType.RedDot, null, false, -14.0f, -19.0f);
 			}
 			else
 			{

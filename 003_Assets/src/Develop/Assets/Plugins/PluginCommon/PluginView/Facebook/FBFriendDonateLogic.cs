@@ -110,12 +110,12 @@ internal class FBFriendDonateLogic : mygui2.UILogic
         bool flag1 = PluginMM.facebook.model.DonateInfo.endurance > 0;
         string flagName2 = "txt_have_redflag";
         if (flag1)
-            mygui2.UILogic.AddFlag(flagName2, mygui2.FlagType.PromptMsg, (object) null, false, -14f, -19f);
+            mygui2.UILogic.AddFlag(flagName2, mygui2.FlagType.RedDot, (object) null, false, -14f, -19f);
         else
             mygui2.UILogic.RemoveFlag(flagName2);
         string flagName1 = "btn_zengsong_redflag";
         if (show)
-            mygui2.UILogic.AddFlag(flagName1, mygui2.FlagType.PromptMsg, (object) null, false, -14f, -19f);
+            mygui2.UILogic.AddFlag(flagName1, mygui2.FlagType.RedDot, (object) null, false, -14f, -19f);
         else
             mygui2.UILogic.RemoveFlag(flagName1);
         ShowTips(show);

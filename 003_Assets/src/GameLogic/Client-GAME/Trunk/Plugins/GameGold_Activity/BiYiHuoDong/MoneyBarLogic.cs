@@ -3,8 +3,6 @@ using System.Runtime.CompilerServices;
 using mygui2;
 using UnityEngine;
 
-namespace GamePlugins
-{
     class MoneyBarLogic : UILogic
     {
         class MoneyItemInfo
@@ -18,7 +16,7 @@ namespace GamePlugins
             }
         }
 
-        private MoneyItemInfo[] _infos;
+        private MoneyItemInfo[] _infos = new MoneyItemInfo[(int)MoneyType.COUNT];
         private MoneyMask _mask;
 
         public MoneyMask MoneyMask
@@ -271,4 +269,3 @@ namespace GamePlugins
             }
         }
     }
-}

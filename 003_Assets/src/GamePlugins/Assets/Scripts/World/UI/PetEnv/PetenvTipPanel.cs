@@ -98,7 +98,7 @@ public class PetenvTipPanel : MyPanel2
         var petbarbase = DB.PetEvoBaseMap[bar.used_evo];
         var hasflag = PluginMM.petenv.model.CheckBarPosRedFlag(bar, posid, petbarbase);
         if (hasflag)
-            UILogic.AddFlag("Guideline2", FlagType.SELECT, null, false, -8, -19);
+            UILogic.AddFlag("Guideline2", FlagType.RedDot, null, false, -8, -19);
         else
             UILogic.RemoveFlag("Guideline2");
     }

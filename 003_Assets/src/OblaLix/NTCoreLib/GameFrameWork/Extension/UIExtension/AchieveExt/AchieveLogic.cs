@@ -121,7 +121,7 @@ public class AchieveLogic : UILogic
 
                 if (info.redflag && m_can_getFlag)
                 {
-                    AddFlag("e_redtip_"+menuitem.name,FlagType.RedTip);
+                    AddFlag("e_redtip_"+menuitem.name,FlagType.RedDot);
                 }
                 else
                 {

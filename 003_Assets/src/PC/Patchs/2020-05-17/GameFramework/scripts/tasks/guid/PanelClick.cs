@@ -55,7 +55,7 @@ namespace task_guide
             if (valid == false)
                 return 3;
 
-            if (UIManager.IsTopActive(p) == false)
+            if (UIChain.IsTopActive(p) == false)
             {
                 if (ignore_not_top_active == false)
                     return 3;
@@ -304,7 +304,7 @@ namespace task_guide
             int err = CheckPanel(panel, null);           //直接检查一次，UILogic可能只是没有加载完成
             if (err != 0)
             {
-                SetCheckError("CheckPanel error:{0}", err, UIManager.IsTopActive_ret);
+                SetCheckError("CheckPanel error:{0}", err, UIChain.IsTopActive_ret);
                 return false;
             }
 
@@ -426,7 +426,7 @@ namespace task_guide
                 int error_id = CheckPanel(_panel, _logic);
                 if (error_id != 0)
                 {
-                    Trace("check panel error {0} {1}", error_id, UIManager.IsTopActive_ret);
+                    Trace("check panel error {0} {1}", error_id, UIChain.IsTopActive_ret);
                     yield break;
                 }
 
@@ -468,7 +468,7 @@ namespace task_guide
                     error_id = CheckPanel(_panel, _logic);
                     if (error_id != 0)
                     {
-                        Trace("wait comp, check panel error {0} {1}", error_id, UIManager.IsTopActive_ret);
+                        Trace("wait comp, check panel error {0} {1}", error_id, UIChain.IsTopActive_ret);
                         yield break;
                     }
                     if (Time.time >= wait_end_time)

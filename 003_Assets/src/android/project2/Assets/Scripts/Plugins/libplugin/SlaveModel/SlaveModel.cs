@@ -154,7 +154,7 @@ public class SlaveModel : Model
 			&& PluginMM.func_open.IsFuncOpen((int)FuncDef.enFunction.enFun_Slavesolo);
 		if (flag)
 		{
-			UILogic.AddFlag(flagname, FlagType.TipNeed);
+			UILogic.AddFlag(flagname, FlagType.RedDot);
 			updateTimeCD = 0;
 		}
 		else

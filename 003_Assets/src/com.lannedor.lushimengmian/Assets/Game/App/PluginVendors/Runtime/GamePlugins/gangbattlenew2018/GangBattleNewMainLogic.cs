@@ -352,7 +352,7 @@ public class GangBattleNewMainLogic : UILogic
 		}
 		else
 		{
-			AddFlag(_bau_flag_name, FlagType.Always, null);
+			AddFlag(_bau_flag_name, FlagType.RedDot, null);
 		}
 	}
 
@@ -368,7 +368,7 @@ public class GangBattleNewMainLogic : UILogic
 		// 查看PK情况按钮红点更新
 		if (_battle_new_ctrl.IsHasVSInfoRedFlag())
 		{
-			AddFlag("panel.gangbattle.btn_vs_info", FlagType.Always, null);
+			AddFlag("panel.gangbattle.btn_vs_info", FlagType.RedDot, null);
 		}
 		else
 		{

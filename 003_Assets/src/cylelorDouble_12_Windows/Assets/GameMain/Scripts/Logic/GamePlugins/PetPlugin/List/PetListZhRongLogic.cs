@@ -259,7 +259,7 @@ public class PetListZhRongLogic : UiLogicSelTab
 
 		go_pet_item.FindChild ("RedFlag", false, true).SetActive (false);
 		if (b) {
-			UILogic.AddFlag ("PetListZhToggleFlag" + go_toggle_parent.name + ":" + go_pet_item.name, FlagType.Count, null, false, -17f, -17f);
+			UILogic.AddFlag ("PetListZhToggleFlag" + go_toggle_parent.name + ":" + go_pet_item.name, FlagType.RedDot, null, false, -17f, -17f);
 		} else {
 			UILogic.RemoveFlag ("PetListZhToggleFlag" + go_toggle_parent.name + ":" + go_pet_item.name);
 		}

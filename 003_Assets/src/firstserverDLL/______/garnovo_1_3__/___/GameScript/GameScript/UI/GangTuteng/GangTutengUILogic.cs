@@ -68,7 +68,7 @@ public class GangTutengLogic : mygui2.UILogic
 			var flag = "show_tipflagtype"+i+"-toggle";
 
 			if (show) {
-				mygui2.UILogic.AddFlag(flag,mygui2.FlagType.CENTER_LEFT,null,false,-14f,-19f);
+				mygui2.UILogic.AddFlag(flag,mygui2.FlagType.RedDot,null,false,-14f,-19f);
 			}
 			else
 			{

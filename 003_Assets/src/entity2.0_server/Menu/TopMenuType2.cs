@@ -1,0 +1,38 @@
+/// <summary>
+/// 主界面顶部第二排菜单项 (MenuBar_Top2), 值即菜单序号 (GetIndex 返回 (int)type)
+/// </summary>
+enum TopMenuType2
+{
+    BackReward,
+    bbs,
+    ChenJiu,
+    xjlb,
+    xjlb2,
+    xjlb3,
+    vtop_wing,
+    vtop_shenbing,
+    vtop_charge,
+    vtop_cost,
+    mysteryshop,
+    ver_up_notice,
+    lev_xjlb,
+    Cafe,
+    call_return,
+    best_team,
+    freeappear,
+    mysc,
+    xsdh1,
+    xsdh2,
+    jxlb,
+    tree,
+    rotary_score,
+    shengdansign,
+    doubleaward,
+    guanggao,
+    worldcup,
+    specialgift,
+    oldplayer,
+    newplayer,
+    question,
+    Days8,
+}
