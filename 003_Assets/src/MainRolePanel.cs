@@ -105,7 +105,7 @@ public class MainRolePanel : MyPanel2
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void ModifyFlags(List<FlagInfo> list)
     {
-        string menuItemGUID = mainui.RightMenu.GetMenuItemGUID(RightMenuType.RenWu);
+        string menuItemGUID = mainui.RightMenu.GetMenuItemGUID(mainui.RightMenuType.RenWu);
         if (list != null && list.Count > 0)
         {
             UILogic.AddFlag(menuItemGUID, FlagType.RedDot, null, false, -17f, -17f);

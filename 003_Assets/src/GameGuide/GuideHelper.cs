@@ -48,7 +48,7 @@ namespace task_guide
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static IEnumerator ShowRightMenuTip(RightMenuType type, object click_handler)
+		public static IEnumerator ShowRightMenuTip(mainui.RightMenuType type, object click_handler)
 		{
 			var click_handler2 = (Action)click_handler;
 			return _ShowRightMenuTip();
@@ -57,7 +57,7 @@ namespace task_guide
 				GuideManager.Trace("right_menu_tip Show: {0}", type);
 				var right_menu = PluginMM.mainui.right_menu;
 				var clicked = false;
-				var click_fn = new Action<RightMenuType>(OnClick);
+				var click_fn = new Action<mainui.RightMenuType>(OnClick);
 				var tip1 = new ArrowTipPanel();
 				tip1.SetInfo(right_menu.leftButton.transform as RectTransform, ArrowType.Right, null, null, false, true, true, true);
 				var tip2 = new ArrowTipPanel();
@@ -79,7 +79,7 @@ namespace task_guide
 					}
 					yield return null;
 				}
-				void OnClick(RightMenuType type2)
+				void OnClick(mainui.RightMenuType type2)
 				{
 					if(type2 == type)
 					{

@@ -44,7 +44,7 @@ internal class TradeControl : MPanelSelTabCtrl
 
 	public void AddDelRedFlag()
 	{
-		string menuItemGUID = mainui.RightMenu.GetMenuItemGUID(RightMenuType.Trade);
+		string menuItemGUID = mainui.RightMenu.GetMenuItemGUID(mainui.RightMenuType.Trade);
 		bool flag = false;
 		for (int i = 0; i < model.TradePackageList.Count; i++)
 		{

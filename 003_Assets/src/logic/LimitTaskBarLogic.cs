@@ -20,7 +20,7 @@ class LimitTaskBarLogic : UILogic
     GameObject m_titletextGo;
 
     TaskLimitBase m_baseinfo;
-    TaskLimit m_info;
+    PackTaskLimit.TaskLimit m_info;
 
     protected override void OnInit()
     {

@@ -98,7 +98,7 @@ internal class PetMainPanel : MPanelSelTab, IPetMPanel
 
     protected override void ModifyFlags(System.Collections.Generic.List<mygui2.FlagInfo> list)
     {
-        string action_guid = mainui.RightMenu.GetMenuItemGUID(RightMenuType.HuanShou);
+        string action_guid = mainui.RightMenu.GetMenuItemGUID(mainui.RightMenuType.HuanShou);
         if (list == null || list.Count <= 0)
             mygui2.UILogic.RemoveFlag(action_guid);
         else

@@ -83,7 +83,7 @@ class EquipJewelMainPanel : MPanelSelTab
 
     protected override void ModifyFlags(List<mygui2.FlagInfo> list)
     {
-        string guid = mainui.RightMenu.GetMenuItemGUID(RightMenuType.Jewel);
+        string guid = mainui.RightMenu.GetMenuItemGUID(mainui.RightMenuType.Jewel);
 
         if (!(list == null || list.Count <= 0))
         {

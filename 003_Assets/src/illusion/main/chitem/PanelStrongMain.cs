@@ -153,7 +153,7 @@ class EquipStrongMainPanel : MPanelSelTab
 
     protected override void ModifyFlags(List<FlagInfo> list)
     {
-        string guid = mainui.RightMenu.GetMenuItemGUID(RightMenuType.DuanZao);
+        string guid = mainui.RightMenu.GetMenuItemGUID(mainui.RightMenuType.DuanZao);
 
         if (list != null && list.Count > 0)
         {

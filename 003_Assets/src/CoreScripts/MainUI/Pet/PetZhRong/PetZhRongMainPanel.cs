@@ -203,7 +203,7 @@ class PetZhRongMainPanel : MPanelSelTab, IPetMPanel
 
     protected override void ModifyFlags(List<FlagInfo> list)
     {
-        string func_iconname = mainui.RightMenu.GetMenuItemGUID(RightMenuType.ZhenRong) ;
+        string func_iconname = mainui.RightMenu.GetMenuItemGUID(mainui.RightMenuType.ZhenRong) ;
         if (list != null && list.Count > 0)
         {
             UILogic.AddFlag(func_iconname, FlagType.RedDot, null, false, -17, -17);
