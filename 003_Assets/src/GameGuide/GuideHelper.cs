@@ -99,7 +99,7 @@ namespace task_guide
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static IEnumerator ShowCenterTip(object content, bool pause)
+		public static IEnumerator ShowCenterTip(object content, bool pause = false)
 		{
 			var text = (string)content;
 			return _center_tip();

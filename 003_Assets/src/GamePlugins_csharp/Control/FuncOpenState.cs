@@ -1,7 +1,7 @@
 /// <summary>
 /// 功能开放状态 (FuncOpenControl.GetFuncOpenState)
 /// </summary>
-enum FuncOpenState
+public enum FuncOpenState
 {
     Unknown,
     // 已开放

@@ -202,7 +202,7 @@ namespace mainui
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected void AddMenu(T type, bool logic_open, int func_id)
+        protected void AddMenu(T type, bool logic_open, int func_id = 0)
         {
             MenuInfo info = new MenuInfo
             {

@@ -126,7 +126,7 @@ namespace mainui
 			OnUpdateUI();
 		}
 
-		protected void AddButton(MainButtonMode mode, bool logic_open, int func_id)
+		protected void AddButton(MainButtonMode mode, bool logic_open, int func_id = 0)
 		{
 			ButtonInfo info = new ButtonInfo();
 			info.mode = mode;

@@ -1,7 +1,7 @@
 /// <summary>
 /// 主界面顶部第二排菜单项 (MenuBar_Top2), 值即菜单序号 (GetIndex 返回 (int)type)
 /// </summary>
-enum TopMenuType2
+public enum TopMenuType2
 {
     BackReward,
     bbs,

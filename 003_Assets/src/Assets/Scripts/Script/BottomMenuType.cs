@@ -1,7 +1,7 @@
 /// <summary>
 /// 主界面底部菜单项 (MenuBar_Bottom), 值即菜单序号 (GetIndex 返回 (int)type)
 /// </summary>
-enum BottomMenuType
+public enum BottomMenuType
 {
     None = -1,
     Tollgate,

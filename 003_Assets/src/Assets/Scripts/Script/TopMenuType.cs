@@ -1,7 +1,7 @@
 /// <summary>
 /// 主界面顶部菜单项 (MenuBar_Top), 值即菜单序号 (GetIndex 返回 (int)type)
 /// </summary>
-enum TopMenuType
+public enum TopMenuType
 {
     None = -1,
     Goddess,

@@ -214,6 +214,15 @@ namespace task_guide
         }
 
 
+        // 引导编号 (日志用)
+        public int guide_id { get { return (int)id; } }
+
+        // 在当前任务下开始执行引导 (GuideManager 启动引导时调用)
+        public void __begin()
+        {
+            Task.RunSubTask(Run());
+        }
+
         //----------------------------
         // 检查，并且运行
         public IEnumerator Run()

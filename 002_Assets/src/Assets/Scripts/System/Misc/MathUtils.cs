@@ -7,6 +7,12 @@ public static class MathUtils
 {
     static System.Random s_random = new System.Random();
 
+    // 摇晃角度: 每 period 秒来回摆一次, 幅度 max_angle 度
+    public static float GetShakeAngle(float time, float period, float max_angle)
+    {
+        return Mathf.Sin(time / period * 2f * Mathf.PI) * max_angle;
+    }
+
     // cur/max, 限定在 0~1, max 为 0 时为 0
     public static float GetRate(float cur, float max)
     {

@@ -431,7 +431,7 @@ public class CommonMessagePanel : mygui2.MyPanel2
 		panel.btn1_title = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(273662));
 		panel.btn2_title = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(263432));
 		panel.btn_cancel_title = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(273604));
-        panel.Callback_fn1 = new System.Action(() => {
+        panel.Callback_fn1 = new Action(() => {
             PluginMM.packageControl.ShowItemGet(itemid);
         });
         panel.Callback_fn2 = fn_ok;

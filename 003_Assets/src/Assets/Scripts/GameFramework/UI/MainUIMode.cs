@@ -54,6 +54,9 @@ public enum MainUIMode
     //参剑技条，挂机状态下，显示参剑技
     Shenjianbar     = 1 << 30,
 
+    //菜单可见的标准状态 (MenuIconFlyPanel 图标飞入菜单)
+    STD_STATE       = TopMenu | BottomMenu,
+
     None            = 0,
     MainCity        = RoleInfo | TeamInfo | FuncPreview | TopMenu | TaskBar | RightMenu | MoveBar | BottomBar
 	                    | ChatList | RightTipBar | BottomMenu,

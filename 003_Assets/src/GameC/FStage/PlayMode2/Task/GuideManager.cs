@@ -52,6 +52,12 @@ namespace task_guide
             LoadStatus(arr);
         }
 
+        // 注册全部引导. 引导表 (各 GuideBase 实例及其参数) 不在源码中, 没有可注册的引导
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static void RegisterAllGuides()
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         static void LoadStatus(object arr)
         {

@@ -221,7 +221,7 @@ namespace mainui
 					flag.offset = offset;
 				}
 
-				var type = has_new ? mygui2.FlagType.New : mygui2.FlagType.RedPoint;
+				var type = has_new ? mygui2.FlagType.New : mygui2.FlagType.RedDot;
 				var info = new mygui2.FlagInfo();
 				info.go_name = btn_id;
 				info.type = type;

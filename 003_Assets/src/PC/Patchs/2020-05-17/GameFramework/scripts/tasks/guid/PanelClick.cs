@@ -217,7 +217,7 @@ namespace task_guide
             c.call_func = func;
             AddClick(c);
         }
-        public void CallFunc2(Action func)
+        public void CallFunc2(System.Action func)
         {
             ClickInfo c = new ClickInfo();
             c.cmd = "func2";

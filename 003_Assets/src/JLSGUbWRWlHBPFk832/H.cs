@@ -1,0 +1,15 @@
+// Stand-in for two more spellings of the obfuscator's hidden-string routine (a string by its id:
+// H.AD(id) and id.ToLang(args)): like sIUofD4GjFdvBpIyHZ.AiVF0Wc6T it decodes nothing and returns
+// the one fixed placeholder, whatever the id and arguments.
+public static class H
+{
+	public static string AD(int id)
+	{
+		return JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(id);
+	}
+
+	public static string ToLang(this int id, params object[] args)
+	{
+		return JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(id);
+	}
+}
