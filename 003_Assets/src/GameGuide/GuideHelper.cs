@@ -171,7 +171,7 @@ namespace task_guide
 					Task.SetLeave(TimeUtils.ResumeTimeScale);
 				}
 				var clicked = false;
-				var cfn = new BroadcastEventHandler(OnClick);
+				var cfn = new BordcastEventHandler(OnClick);
 				UIBehaviour.BordcastEvent += cfn;
 				Task.SetLeave(Hide);
 				while(!clicked)

@@ -60,6 +60,14 @@ namespace UnityEngine.EventSystems
 		}
 
 		/// <summary>
+		/// 界面逻辑中复制一个对象 (如模板子项)
+		/// </summary>
+		protected static Object Instantiate(Object original)
+		{
+			return Object.Instantiate(original);
+		}
+
+		/// <summary>
 		/// 控件事件的入口 (UIEventListener, 背景点击等都从这里进来)
 		/// </summary>
 		public void HandleEvent(UIBehaviour sender, string type, UIEventData eventData)
