@@ -23,6 +23,11 @@ public static class UTween
         return task;
     }
 
+    public static Task Tween(Component c, string name, IEnumerator fn)
+    {
+        return Tween(c != null ? c.gameObject : null, name, fn);
+    }
+
     static IEnumerator RunWhileAlive(GameObject go, string key, IEnumerator fn)
     {
         Task.SetLeave(() => _tasks.Remove(key));

@@ -385,6 +385,8 @@ public class GuidTipBase
     public string pic;
     public int pic_pos;
     public string param;
+    public string text;
+    public string audio;
 }
 
 [Serializable]

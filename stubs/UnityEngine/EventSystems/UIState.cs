@@ -48,6 +48,9 @@ namespace UnityEngine.EventSystems
 
         public RectTransform rectTransform { get { return transform as RectTransform; } }
 
+        // the nearest Canvas at or above this object
+        public Canvas firstCanvas { get { return Canvas.FindParentCanvas(transform); } }
+
         // true from a SetDirty of this object's layout until the layout has been computed
         public bool IsLayoutDirty
         {

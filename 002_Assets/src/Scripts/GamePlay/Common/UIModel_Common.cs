@@ -901,7 +901,7 @@ namespace mygui2
         /// 逗号判断相对路径 /根路径
         /// </summary>
         public static void ResetFlags() { _all_flags.Clear(); }
-        public static void AddFlag(string id, FlagType type, object param = null, bool click_hide = false, float offx = 0, float offy = 0)
+        public static void AddFlag(string id, FlagType type = FlagType.RedDot, object param = null, bool click_hide = false, float offx = 0, float offy = 0)
         {
             int dot = id.IndexOf('/');
             var logic_name = id.Substring(0, dot);

@@ -170,6 +170,16 @@ public static class mygui_ext
     #endregion
 
     #region DynText
+    // 把字符串拆成一个个字 (逐字显示用), 不拆开代理对和组合字符
+    public static string[] strUtf8ToUnicode(string s)
+    {
+        var list = new List<string>();
+        if (s == null) return list.ToArray();
+        var e = System.Globalization.StringInfo.GetTextElementEnumerator(s);
+        while (e.MoveNext()) list.Add(e.GetTextElement());
+        return list.ToArray();
+    }
+
     public static void SetDynText(this UnityEngine.UI.Text text, mygui2.GetDynTextHandler handler, object data=null, float time_wait = 0.5f)
     {
         var ct = text.gameObject.GetOrCreateComponent<mygui2.DynTextBehaviour>();

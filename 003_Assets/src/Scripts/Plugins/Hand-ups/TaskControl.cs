@@ -8,6 +8,9 @@ class TaskControl :Control {
 
 	public TaskModel model;
 
+	// 任务条上任务项的名字前缀 (TaskLogic: "task_item_" + task_id)
+	public const string BTN_ITEM_PREFIX = "task_item_";
+
 	NpcTalkPanel _npc_task_panel;
 	public override void OnAppInit (){
 

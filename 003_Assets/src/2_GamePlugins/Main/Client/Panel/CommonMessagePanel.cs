@@ -379,7 +379,7 @@ public class CommonMessagePanel : mygui2.MyPanel2
 		return panel;
 	}
 
-	static public CommonMessagePanel  ShowOk(string title,string desc,Action surefun, Action fn_cancel = null, string dialogId = "", int confirm_timeout_sec =0)
+	static public CommonMessagePanel  ShowOk(string title,string desc,Action surefun = null, Action fn_cancel = null, string dialogId = "", int confirm_timeout_sec =0)
 	{
 		var panel = new CommonMessagePanel();
 		panel.intro = desc;
