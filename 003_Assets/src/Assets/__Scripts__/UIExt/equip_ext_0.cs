@@ -611,7 +611,7 @@ public static class equip_ext
 
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public static void SetEquipItemUI(this GameObject go_eitem,int equip_id, int stack_num, bool is_show_tips=true)
+    public static void SetEquipItemUI(this GameObject go_eitem,int equip_id, int stack_num = 0, bool is_show_tips=true)
     {
         
         EquipBase equip_base=null;
@@ -718,7 +718,7 @@ public static class equip_ext
     
     //设置装备数量、角标、强化等级、种类、背景图、品质、选中状态
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public static void SetEquipBoxUI(this GameObject go_eitem, int equip_id, long stack_num,  int strong_level = 0,int show_min_stack_num=2, bool is_show_jewel_lev=true, bool is_show_jianglian=false,bool is_show_tips=true,int order_by = -1)
+    public static void SetEquipBoxUI(this GameObject go_eitem, int equip_id, long stack_num = 0,  int strong_level = 0,int show_min_stack_num=2, bool is_show_jewel_lev=true, bool is_show_jianglian=false,bool is_show_tips=true,int order_by = -1)
     {
         
         EquipBase equip_base = null;
