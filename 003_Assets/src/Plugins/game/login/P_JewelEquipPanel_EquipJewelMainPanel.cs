@@ -83,11 +83,11 @@ class EquipJewelMainPanel : MPanelSelTab
 
     protected override void ModifyFlags(List<mygui2.FlagInfo> list)
     {
-        string guid = mainui.RightMenu.GetMenuItemGUID(RightMenuType.Jewel);
+        string guid = mainui.RightMenu.GetMenuItemGUID(mainui.RightMenuType.Jewel);
 
         if (!(list == null || list.Count <= 0))
         {
-            mygui2.UILogic.AddFlag(guid, mygui2.FlagType.Red, null, false, -17f, -17f);
+            mygui2.UILogic.AddFlag(guid, mygui2.FlagType.RedDot, null, false, -17f, -17f);
         }
         else
         {
