@@ -8,7 +8,6 @@ using mygui2;
 using resource;
 using UIPanelManager = mygui2.UIManager;
 using IForm = mygui2.IPanelEx;
-using entity = Protocol.Entity;
 using scenario;
 
 internal class PetStrongControl : Control

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Text;
 using entity;
 
-using PluginMM.role.model;
 using System;
 using System.Runtime.CompilerServices;
 

@@ -10,7 +10,7 @@ class PetJitanModel : Model
     public PetJitanControl control;
     
     private List<PackPetRefresh.RefreshList> _exh_equip_list;
-    private JitanRefreshLog _jitan_info;
+    private PackPetRefresh.JitanRefreshLog _jitan_info;
     public long last_get_data_time = 0;
     public List<int> sel_auto_exh_chip_ids = new List<int>();
 
@@ -19,7 +19,7 @@ class PetJitanModel : Model
     //-------------------------------------------------------------------------
     public List<PackPetRefresh.RefreshList> exh_equip_list { get { return _exh_equip_list; } }
 
-    public JitanRefreshLog jitan_info { get { return _jitan_info; } }
+    public PackPetRefresh.JitanRefreshLog jitan_info { get { return _jitan_info; } }
 
     public override void OnAppInit()
     {

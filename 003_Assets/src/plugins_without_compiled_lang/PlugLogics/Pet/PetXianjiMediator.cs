@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DB = entity.DB;
 using entity;
 using UnityEngine;
 

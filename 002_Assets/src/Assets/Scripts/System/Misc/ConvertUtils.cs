@@ -209,6 +209,41 @@ public static class ConvertUtils
     }
 
     // 复制同名字段 (PB 消息 -> 客户端数据类)
+    // CSV 表格的一格 -> 字段类型: ArrayList/Hashtable/数组/List 的格子是 JSON, 其余同 ChangeType; 空格子的集合给空的
+    public static object ChangeType4Csv(string text, Type type)
+    {
+        if (type == typeof(string))
+            return text;
+        bool is_coll = type == typeof(ArrayList) || type == typeof(Hashtable) || type.IsArray
+            || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>));
+        if (!is_coll)
+            return ChangeType(text, type);
+        if (string.IsNullOrEmpty(text))
+            return type.IsArray ? Array.CreateInstance(type.GetElementType(), 0) : Activator.CreateInstance(type);
+        object value = type == typeof(Hashtable) ? MiniJSON.JsonDecode(text) : ChangeType4Csv_ArrayList(text, false);
+        return ChangeType(value, type);
+    }
+
+    // 列表格子: JSON 数组, 或以 '|' 分开的值
+    public static ArrayList ChangeType4Csv_ArrayList(string text, bool null_if_empty)
+    {
+        if (string.IsNullOrEmpty(text))
+            return null_if_empty ? null : new ArrayList();
+        ArrayList arr = text.TrimStart().StartsWith("[") ? MiniJSON.JsonDecode(text) as ArrayList : null;
+        if (arr != null)
+            return arr;
+        arr = new ArrayList();
+        foreach (string item in text.Split('|'))
+        {
+            int i;
+            double d;
+            if (int.TryParse(item, NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) arr.Add(i);
+            else if (double.TryParse(item, NumberStyles.Float, CultureInfo.InvariantCulture, out d)) arr.Add(d);
+            else arr.Add(item);
+        }
+        return arr;
+    }
+
     public static D CopyProbufFields<S, D>(S src, D dst)
     {
         if (src == null || dst == null) return dst;

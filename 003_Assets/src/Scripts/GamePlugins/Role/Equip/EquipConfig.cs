@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using GetoffConfigValue = getoff_config_value.GetoffConfigValue;
 
 namespace entity
 {

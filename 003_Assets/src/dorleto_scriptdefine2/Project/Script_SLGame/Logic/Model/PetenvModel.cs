@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using entity;
 using PackPetEvo;
 using System.Linq;
-using OpCodes = OpCodeConst;
 
 
 public class PetenvModel : Model
