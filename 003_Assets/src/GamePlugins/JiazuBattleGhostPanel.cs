@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using mygui2;
 using UnityEngine;
+using UI = UnityEngine.UI;
 using PackFamily;
 
 public class JiazuBattleGhostPanel : MyPanel2 {

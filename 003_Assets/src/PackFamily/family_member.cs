@@ -25,6 +25,27 @@ namespace PackFamily {
       set { _cpt = value; }
     }
 
+    //   nick = 3
+    private string _nick;
+    public string nick {
+      get { return _nick; }
+      set { _nick = value; }
+    }
+
+    //   fight_capacity = 4  战力
+    private System.Nullable<int> _fight_capacity;
+    public int fight_capacity {
+      get { return _fight_capacity ?? default(int); }
+      set { _fight_capacity = value; }
+    }
+
+    //   appear_base_data = 5  外观
+    private PackTeam.appear_base _appear_base_data;
+    public PackTeam.appear_base appear_base_data {
+      get { return _appear_base_data; }
+      set { _appear_base_data = value; }
+    }
+
     public static pb::CPBMessageInfo GetPBMsgInfo() {
         if (gs_PBMsgInfo == null) {
           gs_PBMsgInfo = new pb::CPBMessageInfo();
@@ -35,6 +56,12 @@ namespace PackFamily {
           fieldInfo = new pb::CPBFieldInfo(1, "cid", false, true, null, typeof(int), 12, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           fieldInfo = new pb::CPBFieldInfo(2, "cpt", false, true, null, typeof(int), 12, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(3, "nick", false, true, null, typeof(string), 20, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(4, "fight_capacity", false, true, null, typeof(int), 12, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(5, "appear_base_data", false, true, PackTeam.appear_base.GetPBMsgInfo(), typeof(PackTeam.appear_base), 21, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

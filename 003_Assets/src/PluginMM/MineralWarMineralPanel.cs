@@ -6,6 +6,7 @@ using UnityEngine;
 using entity;
 using Random = UnityEngine.Random;
 using UnityEngine.UI;
+using UI = UnityEngine.UI;
 using mineral_war;
 using PackMineralWar;
 

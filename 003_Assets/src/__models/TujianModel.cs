@@ -7,6 +7,8 @@ using UnityEngine;
 using entity;
 using PackDragon;
 using PackTuJianNew;
+using TuJianNewData = PackTuJianNew.TuJianNewData;
+using TuJianJiBanData = PackTuJianNew.TuJianJiBanData;
 
 //图鉴
 public class TujianModel : Model

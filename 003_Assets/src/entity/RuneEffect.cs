@@ -1,4 +1,3 @@
-using Effects=rfx.Hashtables;
 
 namespace entity {
     public class RuneEffect

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using PackGangTotem;
 using entity;
+using GangTotemToplist = PackGangTotem.GangTotemToplist;
+using GangTotemRegister = PackGangTotem.GangTotemRegister;
 
 public class GangTutengModel : Model
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using pbc = global::Google.ProtocolBuffers.Collections;
-using pb = global::Google.ProtocolBuffers;
 
 using entity;
 

@@ -5,6 +5,8 @@ using System.Text;
 using UnityEngine;
 using PackGoddess;
 using entity;
+using ChGoddess = PackGoddess.ChGoddess;
+using Temple = PackGoddess.Temple;
 
 public partial class GoddessModel: Model
 {

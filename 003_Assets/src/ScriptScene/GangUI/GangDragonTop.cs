@@ -448,8 +448,3 @@ public class GangDragonTop : mygui2.MyPanel2
 	}
 }
 
-class GangDragonIteminfo
-{
-	public GameObject go;
-	public float harm;
-}

@@ -147,7 +147,7 @@ public partial class GoddessModel : Model
 
 		   if (list == null) return null;
 
-		   ChTempInfo temp = list.Find(x => x.temple.placeid == placeid);
+		   ChTempInfo temp = list.Find(x => x.placeid == placeid);
 		   return temp;
 	   }
    }

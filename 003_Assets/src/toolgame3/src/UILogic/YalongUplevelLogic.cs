@@ -8,6 +8,7 @@ using UnityEngine.UI;
 using entity;
 using PackYalong;
 using PackChEquip;
+using Effects = PackChEquip.Effects;
 
 ///<summary>
 ///龙系统-升级界面

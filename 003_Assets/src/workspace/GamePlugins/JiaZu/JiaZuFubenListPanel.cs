@@ -4,6 +4,7 @@ using System.Text;
 
 using UnityEngine;
 using UnityEngine.UI;
+using UI = UnityEngine.UI;
 
 /// <summary>
 /// 家族副本

@@ -244,7 +244,7 @@ class JiazuBattleControl : SceneBehavior
 
         List<EquipItem> list = new List<EquipItem>();
 
-        PackFamily.subline_fin fin = _model._subline_fin;
+        PackFamily.M2C_FAMILY_SUBLINE_FIN fin = _model._subline_fin;
         EquipUtils.EquipsHtArr2EquipItems(fin.rewards, list);
 
         int scene = 0;

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using PackFamily;
 using PackCounters;
 using mygui2;
+using member = PackFamily.family_member;
 
 class JiaZuLogic : UILogic
 {

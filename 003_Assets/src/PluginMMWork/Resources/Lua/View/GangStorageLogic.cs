@@ -4,8 +4,6 @@ using entity;
 using UnityEngine.UI;
 using UnityEngine;
 using mygui2;
-using GangBaseInfo = proto.GangBaseInfo;
-using GangMemberInfo = proto.GangMemberInfo;
 
 public class GangStorageLogic : mygui2.UILogic {
   protected override void OnInit() {

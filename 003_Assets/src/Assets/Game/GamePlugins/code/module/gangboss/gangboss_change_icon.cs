@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Message = GameMessage.Message;
 
 public class GangChangeIconPanel : mygui2.MyPanel2
 {

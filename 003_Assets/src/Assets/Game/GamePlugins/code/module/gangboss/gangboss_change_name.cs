@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
-using Message = GameMessage.Message;
 
 public class GangChangeNamePanel : mygui2.MyPanel2
 {

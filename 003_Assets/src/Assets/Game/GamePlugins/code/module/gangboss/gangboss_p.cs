@@ -1,6 +1,5 @@
 using System.Text;
 using UnityEngine;
-using Message = GameMessage.Message;
 
 public class GangBuildPanel : mygui2.MyPanel2
 {

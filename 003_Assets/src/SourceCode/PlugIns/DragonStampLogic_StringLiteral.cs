@@ -1,0 +1,74 @@
+// Stand-in for the literal strings of DragonStampLogic, which the build took out into this class:
+// their text is not in the tree, so each one is the same fixed placeholder (see JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ).
+public static class DragonStampLogic_StringLiteral
+{
+	const string HIDDEN = "<hidden>";
+
+	public static readonly string ActiveBtn = HIDDEN;
+	public static readonly string Arrow = HIDDEN;
+	public static readonly string AttribPrefix = HIDDEN;
+	public static readonly string AttribTips = HIDDEN;
+	public static readonly string BtnText = HIDDEN;
+	public static readonly string CondPnl = HIDDEN;
+	public static readonly string CondTxt = HIDDEN;
+	public static readonly string CoreStampPnl = HIDDEN;
+	public static readonly string Dragon = HIDDEN;
+	public static readonly string DragonIcon = HIDDEN;
+	public static readonly string DragonList = HIDDEN;
+	public static readonly string FetchEffectTask = HIDDEN;
+	public static readonly string LockImage = HIDDEN;
+	public static readonly string Lv = HIDDEN;
+	public static readonly string Lv_0 = HIDDEN;
+	public static readonly string LyName1 = HIDDEN;
+	public static readonly string LyName2 = HIDDEN;
+	public static readonly string LyName3 = HIDDEN;
+	public static readonly string NeedItems = HIDDEN;
+	public static readonly string NeedItemsPnl = HIDDEN;
+	public static readonly string NormalPnl = HIDDEN;
+	public static readonly string PreviewPnl = HIDDEN;
+	public static readonly string RoleEquipBtn = HIDDEN;
+	public static readonly string Root_Image = HIDDEN;
+	public static readonly string Root_Image_1 = HIDDEN;
+	public static readonly string Root_Image_2 = HIDDEN;
+	public static readonly string ScenePnl = HIDDEN;
+	public static readonly string SelectedFrame = HIDDEN;
+	public static readonly string SpecialPnl = HIDDEN;
+	public static readonly string StampToggleGroup = HIDDEN;
+	public static readonly string Star = HIDDEN;
+	public static readonly string StrongPnl = HIDDEN;
+	public static readonly string Text = HIDDEN;
+	public static readonly string Text_1 = HIDDEN;
+	public static readonly string Text_attrib = HIDDEN;
+	public static readonly string Tips = HIDDEN;
+	public static readonly string Title = HIDDEN;
+	public static readonly string TitleLevel = HIDDEN;
+	public static readonly string TotalAttribBtn = HIDDEN;
+	public static readonly string TuFu = HIDDEN;
+	public static readonly string color_green = HIDDEN;
+	public static readonly string color_red = HIDDEN;
+	public static readonly string intro = HIDDEN;
+	public static readonly string selectStampPnl = HIDDEN;
+	public static readonly string stamp = HIDDEN;
+	public static readonly string stamp_effectId = HIDDEN;
+	public static readonly string stamp_effectId_1 = HIDDEN;
+	public static readonly string stamp_effectModelId = HIDDEN;
+	public static readonly string string_content_0 = HIDDEN;
+	public static readonly string string_content_1 = HIDDEN;
+	public static readonly string string_content_11 = HIDDEN;
+	public static readonly string string_content_12 = HIDDEN;
+	public static readonly string string_content_13 = HIDDEN;
+	public static readonly string string_content_15 = HIDDEN;
+	public static readonly string string_content_18 = HIDDEN;
+	public static readonly string string_content_2 = HIDDEN;
+	public static readonly string string_content_21 = HIDDEN;
+	public static readonly string string_content_22 = HIDDEN;
+	public static readonly string string_content_24 = HIDDEN;
+	public static readonly string string_content_25 = HIDDEN;
+	public static readonly string string_content_27 = HIDDEN;
+	public static readonly string string_content_28 = HIDDEN;
+	public static readonly string string_content_3 = HIDDEN;
+	public static readonly string string_content_30 = HIDDEN;
+	public static readonly string string_content_31 = HIDDEN;
+	public static readonly string string_content_4 = HIDDEN;
+	public static readonly string string_content_5 = HIDDEN;
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using entity;
+
+// 角色的一个神殿: PackGoddess.Temple 的同名字段加客户端算出的信息
+public class ChTempInfo
+{
+	public int id;
+	public int temple_id;
+	public int seat_num;
+	public List<int> AllGod = new List<int>();   // 神殿里的女神 (Temple.goddesses)
+	public int placeid;
+	public bool redflag;
+	public bool shengqi_redflag;
+	public List<Shengqi_data> shengqi_list;
+	public GoddessTemple baseinfo;
+}
