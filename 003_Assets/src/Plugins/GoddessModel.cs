@@ -18,9 +18,9 @@ public partial class GoddessModel:Model
         BaseMM.notice.ShowTip(Lang.GetString("植物圣女受到保护"), false, false);
         roleGodessList.Sort(sortGod);
 
-        if (czz != null)
+        if (OnGoddessUpdate != null)
         {
-            czz();
+            OnGoddessUpdate();
         }
     }
 
@@ -48,9 +48,9 @@ public partial class GoddessModel:Model
         updateUpdateNotify();//判断红点消失
         roleGodessList.Sort(sortGod);
 
-        if (czz != null)
+        if (OnGoddessUpdate != null)
         {
-            czz();
+            OnGoddessUpdate();
         }
     }
 
@@ -95,9 +95,9 @@ public partial class GoddessModel:Model
         updateUpdateNotify();//判断红点消失
         PluginMM.shengqi.model.tempupdate();
         roleGodessList.Sort(sortGod);
-        if(czz != null)
+        if(OnGoddessUpdate != null)
         {
-            czz();
+            OnGoddessUpdate();
         }
     }
 
@@ -107,9 +107,9 @@ public partial class GoddessModel:Model
         AddOneTemp(data.temple);
         updateUpdateNotify();//判断红点消失
         PluginMM.shengqi.model.tempupdate();
-        if (czz != null)
+        if (OnGoddessUpdate != null)
         {
-            czz();
+            OnGoddessUpdate();
         }
     }
     public event Action<bool> OnTempleUpdate;

@@ -135,6 +135,7 @@ public partial class GoddessModel:Model
 
 
     #region 神女技能
+    private Action dak;
     public event Action OnSkillUpdate
     {
         add { dak += value; }

@@ -53,9 +53,9 @@ public partial class GoddessModel : Model
         updateTaoHaoNotify();
         makeupGoddessList.Sort(sortMakeupGod);
 
-        if (daf != null)
+        if (OnMakeUpResp != null)
         {
-            daf(oldNum, newNum, oldEquipNum, newEquipNum);
+            OnMakeUpResp(oldNum, newNum, oldEquipNum, newEquipNum);
         }
     }
 
@@ -168,9 +168,9 @@ public partial class GoddessModel : Model
         updateHorseredFlag();
         PluginMM.shengqi.model.tempupdate();
 
-        if (czz != null)
+        if (OnGoddessUpdate != null)
         {
-            czz();
+            OnGoddessUpdate();
         }
     }
 
@@ -192,9 +192,9 @@ public partial class GoddessModel : Model
 
         BaseMM.notice.ShowTip(Lang.GetString(LangKey.GoddessExtendResult), false, false);
 
-        if (daa != null)
+        if (OnGodMaxNumUpdate != null)
         {
-            daa();
+            OnGodMaxNumUpdate();
         }
     }
 
@@ -214,12 +214,12 @@ public partial class GoddessModel : Model
         follow = obj as M2C_GODDESS_FOLLOW;
         follow_god_id = follow.id;
 
-        if (czz == null)
+        if (OnGoddessUpdate == null)
         {
             return;
         }
 
-        czz();
+        OnGoddessUpdate();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -233,9 +233,9 @@ public partial class GoddessModel : Model
         updateUpdateNotify();
         updateHorseredFlag();
 
-        if (czz != null)
+        if (OnGoddessUpdate != null)
         {
-            czz();
+            OnGoddessUpdate();
         }
     }
 
@@ -269,9 +269,9 @@ public partial class GoddessModel : Model
         updateUpdateNotify();
         updateHorseredFlag();
 
-        if (czz != null)
+        if (OnGoddessUpdate != null)
         {
-            czz();
+            OnGoddessUpdate();
         }
     }
 
@@ -302,9 +302,9 @@ public partial class GoddessModel : Model
         roleGodessList.Sort(sortGod);
         updateUpdateNotify();
 
-        if (czz != null)
+        if (OnGoddessUpdate != null)
         {
-            czz();
+            OnGoddessUpdate();
         }
     }
 

@@ -9,7 +9,7 @@ using mygui2;
 /// <summary>
 /// 女神装备头像logic
 /// </summary>
-public class GoddessTempHeadLogic : UILogic {
+public partial class GoddessTempHeadLogic : UILogic {
 	public const string HEAD_NAME_ROLE = "role";
 	public const string HEAD_NAME_FIGHTPET = "fightpet";
 	public const string HEAD_NAME_INPET = "inpet";
