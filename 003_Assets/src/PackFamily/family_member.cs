@@ -46,6 +46,13 @@ namespace PackFamily {
       set { _appear_base_data = value; }
     }
 
+    //   unique_key = 6
+    private string _unique_key;
+    public string unique_key {
+      get { return _unique_key; }
+      set { _unique_key = value; }
+    }
+
     public static pb::CPBMessageInfo GetPBMsgInfo() {
         if (gs_PBMsgInfo == null) {
           gs_PBMsgInfo = new pb::CPBMessageInfo();
@@ -62,6 +69,8 @@ namespace PackFamily {
           fieldInfo = new pb::CPBFieldInfo(4, "fight_capacity", false, true, null, typeof(int), 12, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           fieldInfo = new pb::CPBFieldInfo(5, "appear_base_data", false, true, PackTeam.appear_base.GetPBMsgInfo(), typeof(PackTeam.appear_base), 21, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(6, "unique_key", false, true, null, typeof(string), 20, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -13,6 +13,7 @@ public class ChGoddessInfo
 	public int fightforce;
 	public bool redflag;
 	public bool horse_redflag;
+	public bool is_hidehole;   // 在神殿的隐藏位上 (效果减半)
 	public GoddessBase baseinfo;
 	public GoddessHoseBase horsebase;
 }

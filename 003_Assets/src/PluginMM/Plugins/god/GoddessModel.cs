@@ -38,7 +38,7 @@ public partial class GoddessModel : Model
         //找到对应的list
         roleinfo = tmp_list.Find(dao =>
         {
-            if (dao.godroleid == godroleid)
+            if (dao.id == godroleid)
             {
                 return true;
             }
@@ -199,11 +199,11 @@ public List<ChTempInfo> GetCanOpenHoleTempNum(ChTempInfo srcinfo)
 
     opentemlist.Sort((x, y) =>
         {
-            if (x.place < y.place)
+            if (x.placeid < y.placeid)
                 return -1;
-            else if (x.place == y.place)
+            else if (x.placeid == y.placeid)
                 return 0;
-            else if (x.place > y.place)
+            else if (x.placeid > y.placeid)
                 return 1;
 
             return 0;
