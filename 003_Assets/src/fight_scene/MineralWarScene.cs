@@ -22,13 +22,13 @@ class MineralWarSceneControl : SceneBehavior
 
         PluginMM.globak_pk.DisconnectEvent += OnGlobalPkDisconnect;
 
-        PluginMM.scene.RegisterBehavior(SCENE_SORT.MINERAL_WAR, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_MINERAL_WAR, this);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     void OnGlobalPkDisconnect()
     {
-        if (PluginMM.scene.model.scene_base.scene_sort_id == SCENE_SORT.MINERAL_WAR)
+        if (PluginMM.scene.model.scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_MINERAL_WAR)
         {
             PluginMM.scene.MoveToLastScene();
         }

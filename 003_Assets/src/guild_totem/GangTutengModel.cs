@@ -5,6 +5,7 @@ using PackGangTotem;
 using entity;
 using GangTotemToplist = PackGangTotem.GangTotemToplist;
 using GangTotemRegister = PackGangTotem.GangTotemRegister;
+using GangTotemCup = PackGangTotem.GangTotemCup;
 
 public class GangTutengModel : Model
 {

@@ -11,13 +11,13 @@ class NvshenPartyControl : SceneBehavior
 
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior((int)SceneSortId.Nvshen, this);
+        PluginMM.scene.RegisterBehavior((int)entity.SceneDefs.SCENE_SORT_ID_GODDESS_PARTY, this);
     }
 
     public bool IsCurrentPartyScene()
     {
-        return PluginMM.scene.model.scene_base.scene_sort_id == (int)SceneSortId.NvshenPrepare
-            || PluginMM.scene.model.scene_base.scene_sort_id == (int)SceneSortId.Nvshen;
+        return PluginMM.scene.model.scene_base.scene_sort_id == (int)entity.SceneDefs.SCENE_SORT_ID_GODDESS_PARTY_PRE
+            || PluginMM.scene.model.scene_base.scene_sort_id == (int)entity.SceneDefs.SCENE_SORT_ID_GODDESS_PARTY;
     }
 
     public override bool HasTmpTitle(ObjBehaviour obj, out int title_id)

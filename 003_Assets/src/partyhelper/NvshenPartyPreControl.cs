@@ -4,7 +4,7 @@ class NvshenPartyPreControl : SceneBehavior
     NvshenPartyLogic _logic_panel;
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior((int)SceneSortId.NvshenPrepare, this);
+        PluginMM.scene.RegisterBehavior((int)entity.SceneDefs.SCENE_SORT_ID_GODDESS_PARTY_PRE, this);
     }
 
     public override MainUIMode GetMainUIMode()

@@ -103,7 +103,7 @@ public class GangWarResultPanel : MyPanel2
 		switch (id)
 		{
 			case "ok":
-				if (PluginMM.scene.model.scene_base.scene_sort_id == (int)EnumSceneSortID.WorldBoss)
+				if (PluginMM.scene.model.scene_base.scene_sort_id == (int)entity.SceneDefs.SCENE_SORT_ID_GANG_WAR_BOSS)
 				{
 					PluginMM.scene.LeaveCurrentBehaviour();
 				}
@@ -119,7 +119,7 @@ public class GangWarResultPanel : MyPanel2
 	{
 		switch (PluginMM.scene.model.scene_base.scene_sort_id)
 		{
-			case (int)EnumSceneSortID.WorldBoss:
+			case (int)entity.SceneDefs.SCENE_SORT_ID_GANG_WAR_BOSS:
 				PluginMM.scene.LeaveCurrentBehaviour();
 				break;
 

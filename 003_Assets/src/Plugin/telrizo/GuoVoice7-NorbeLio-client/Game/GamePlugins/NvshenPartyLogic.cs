@@ -53,11 +53,11 @@ class NvshenPartyLogic : MyPanel2
 		if (!Visible)
 			return;
 
-		if (PluginMM.scene.model.scene_base.scene_sort_id == (int)SceneSortType.Child) 
+		if (PluginMM.scene.model.scene_base.scene_sort_id == (int)entity.SceneDefs.SCENE_SORT_ID_GODDESS_PARTY) 
         {
 			UpdatePartyUI ();	
 		} 
-		else if (PluginMM.scene.model.scene_base.scene_sort_id == (int)SceneSortType.Normal) 
+		else if (PluginMM.scene.model.scene_base.scene_sort_id == (int)entity.SceneDefs.SCENE_SORT_ID_GODDESS_PARTY_PRE) 
         {
 			UpdatePreUI ();
 		} 

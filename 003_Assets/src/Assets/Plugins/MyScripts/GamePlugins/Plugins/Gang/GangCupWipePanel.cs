@@ -2,6 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 using entity;
 using PackGangTotem;
+using GangTotemCup = PackGangTotem.GangTotemCup;
+using GangTotemToplistTitle = PackGangTotem.GangTotemToplistTitle;
 
 public class GangCupWipePanel:mygui2.MyPanel2
 {
