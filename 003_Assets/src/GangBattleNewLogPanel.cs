@@ -76,7 +76,7 @@ internal class GangBattleNewLogPanel : MyPanel2
         {
             string s_date = vs_item.date.ToString();
             s_date = s_date.Substring(0, 4) + "-" + s_date.Substring(4, 2) + "-" + s_date.Substring(6, 2);
-            string s_score = (vs_item.status == 1) ? Lang.GetString(0xefec) : Lang.GetString(0xefaa);
+            string s_score = (vs_item.status == 1) ? Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0xefec)) : Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0xefaa));
             string s_name = Lang.GetString("gang_battle_vs_log_title", new object[] { s_date, vs_item.num, s_score });
             go_item.FindChild("name_lab", false, true).SetTextAndActive(s_name);
         }

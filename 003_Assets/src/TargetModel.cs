@@ -98,9 +98,9 @@ public class TargetModel : Model {
 		}
 
 		if (have) {
-			mygui2.UILogic.AddFlag(Lang.GetString(2421), mygui2.FlagType.NoArrow, null, false, -15, -15);
+			mygui2.UILogic.AddFlag(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(2421)), mygui2.FlagType.NoArrow, null, false, -15, -15);
 		} else {
-			mygui2.UILogic.RemoveFlag(Lang.GetString(2421));
+			mygui2.UILogic.RemoveFlag(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(2421)));
 		}
 	}
 
@@ -284,9 +284,9 @@ public class TargetModel : Model {
 			_onPassTargetUpdate();
 
 		if(canReward && funcOpen)
-			mygui2.UILogic.AddFlag(Lang.GetString(2421), mygui2.FlagType.NoArrow,null,true,-14,-19);
+			mygui2.UILogic.AddFlag(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(2421)), mygui2.FlagType.NoArrow,null,true,-14,-19);
 		else
-			mygui2.UILogic.RemoveFlag(Lang.GetString(2421));
+			mygui2.UILogic.RemoveFlag(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(2421)));
 	}
 	
 	//更新单个
@@ -327,7 +327,7 @@ public class TargetModel : Model {
 	public void RecvGetFightpassReward(System.Object obj)
 	{
 		PackTarget.M2C_PASSPORT_TARGET_REWARD data = obj as PackTarget.M2C_PASSPORT_TARGET_REWARD;
-		BaseMM.notice.ShowTip( Lang.GetString(2422), false, false );
+		BaseMM.notice.ShowTip( Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(2422)), false, false );
 	}
 	#endregion
 }

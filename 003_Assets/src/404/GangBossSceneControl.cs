@@ -99,7 +99,7 @@ class GangBossSceneControl : SceneBehavior
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override void OnClickLeave()
     {
-        CommonMessagePanel.ShowYesNo("", Lang.GetString(669484), () =>
+        CommonMessagePanel.ShowYesNo("", Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(669484)), () =>
         {
             PluginMM.scene.LeaveCurrentBehaviour();
         }, null, "", 0);

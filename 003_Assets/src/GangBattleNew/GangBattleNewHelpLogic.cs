@@ -26,7 +26,7 @@ public class GangBattleNewHelpLogic : UILogic
         }
 
         GameObject go_item = GetParentLogic().gameObject.FindChild("list_item_text", false, true);
-        go_item.SetText(Lang.GetString(0xfada));
-        FindChild("rule_lab", false, true).SetText(Lang.GetString(0x14628));
+        go_item.SetText(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0xfada)));
+        FindChild("rule_lab", false, true).SetText(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(0x14628)));
     }
 }

@@ -99,7 +99,7 @@ class GangWarBossControl : SceneBehavior {
             PluginMM.scene.LeaveCurrentBehaviour();
             return;
         }
-        CommonMessagePanel.ShowYesNo("", Lang.GetString(43037), () => {
+        CommonMessagePanel.ShowYesNo("", Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(43037)), () => {
             PluginMM.scene.LeaveCurrentBehaviour();
         });
     }
@@ -117,7 +117,7 @@ class GangWarBossControl : SceneBehavior {
         if (!PluginMM.func_open.IsFuncOpen(161)) {
             flag = false;
         } else if (PluginMM.role.model.role.gang_id <= 0) {
-            BaseMM.notice.ShowTip(Lang.GetString(44029), false);
+            BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(44029)), false);
             flag = false;
         } else {
             flag = true;
@@ -128,8 +128,8 @@ class GangWarBossControl : SceneBehavior {
     }
 
     public void CheckReddot() {
-        string flag = Lang.GetString(266234) + DailyWanfaUILogic.GetItemName(DailyActiveDef.GangWar);
-        string flag2 = Lang.GetString(43038);
+        string flag = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(266234)) + DailyWanfaUILogic.GetItemName(DailyActiveDef.GangWar);
+        string flag2 = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(43038));
 
         bool visible = false;
         if (PluginMM.func_open.IsFuncOpen(161) && PluginMM.role.model.role.gang_id > 0) {

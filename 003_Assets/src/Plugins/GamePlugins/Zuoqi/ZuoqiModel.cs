@@ -206,12 +206,12 @@ public class ZuoqiModel : Model {
 		}
 		if (!PluginMM.func_open.IsFuncOpen(136))
 		{
-			UILogic.RemoveFlag(86400);
+			UILogic.RemoveFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(86400));
 			return;
 		}
 		if (this.ChHorseInfoData.id == 0)
 		{
-			UILogic.RemoveFlag(86400);
+			UILogic.RemoveFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(86400));
 			return;
 		}
 		bool flag = false;
@@ -260,12 +260,12 @@ public class ZuoqiModel : Model {
 	{
 		if (!PluginMM.func_open.IsFuncOpen(5))
 		{
-			UILogic.RemoveFlag(86400);
+			UILogic.RemoveFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(86400));
 			return;
 		}
 		if (this.ChHorseInfoData.id == 0)
 		{
-			UILogic.RemoveFlag(86400);
+			UILogic.RemoveFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(86400));
 			return;
 		}
 		bool flag = false;

@@ -33,17 +33,17 @@ public class qishiUILogic : UILogic, IPetMPanel
 
     protected override void OnInit()
     {
-		m_listGo = FindChild((501344), false, true);
-		m_scroll = FindChild((116732), false, true).GetComponent<ScrollRect>();
-		m_petcard_box = FindChild((267514), false, true);
+		m_listGo = FindChild((JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(501344)), false, true);
+		m_scroll = FindChild((JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(116732)), false, true).GetComponent<ScrollRect>();
+		m_petcard_box = FindChild((JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(267514)), false, true);
 		m_backani = CustomRoom.CreateRoom<GuiSceneRoom>(501398);
 		m_backani.SetImage(base.gameObject.GetComponent<RawImage>());
-		string res = resource.PrefabBundle.GetResName(410713);
+		string res = resource.PrefabBundle.GetResName(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(410713));
 		m_backani.LoadScene(res);
-		m_infogo = FindChild((501359), false, true);
+		m_infogo = FindChild((JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(501359)), false, true);
 		m_petcardRoom = CustomRoom.CreateRoom<GuiAppearRoom>(489444);
-		m_petcardRoom.SetImage(FindChild<RawImage>((410730), false, true));
-		m_petcardRoom.SetTouchArea(FindChild((410716), false, true));
+		m_petcardRoom.SetImage(FindChild<RawImage>((JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(410730)), false, true));
+		m_petcardRoom.SetTouchArea(FindChild((JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(410716)), false, true));
 		m_petcardRoom.ViewType = AppearViewType.All;
 		m_petcardRoom.RotateY = 0;
 
@@ -254,14 +254,14 @@ public class qishiUILogic : UILogic, IPetMPanel
 			m_roleLevel = PluginMM.other_role.model.GetCharacter(RoleGcid, false).level;
 			m_showOtherFlag = true;
 			GetShowList(PluginMM.other_role.model.GetQishi(RoleGcid));
-			FindChild (245418, false, true).SetActive (false);
+			FindChild (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(245418), false, true).SetActive (false);
         }
         else {
 			Log.LogInfo("499106");
 			m_roleLevel = PluginMM.role.model.role.level;
 			m_showOtherFlag = false;
 			GetShowList(PluginMM.qishi.model.qishiList);
-			FindChild (245418, false, true).SetActive (true);
+			FindChild (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(245418), false, true).SetActive (true);
         }
         
         if (m_qishilist == null)
@@ -294,7 +294,7 @@ public class qishiUILogic : UILogic, IPetMPanel
 			}
         }
 
-		mygui_ext.SetText(FindChild(499228, false, true), yuanfen_num.ToString());
+		mygui_ext.SetText(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(499228), false, true), yuanfen_num.ToString());
 
 		if (m_qishilist.Count == 0)
 		{
@@ -437,7 +437,7 @@ public class qishiUILogic : UILogic, IPetMPanel
 			return;
 		}
 
-		GameObject assist_btn = FindChild(271094, false, true);
+		GameObject assist_btn = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(271094), false, true);
 		assist_btn.SetActive(false);
 
 		bool assist_open = qishiUtils.isAssistOpen ();
@@ -507,10 +507,10 @@ public class qishiUILogic : UILogic, IPetMPanel
 		qishiInfo info = getinfoByid (qishiid);
 
         PetTroopBase petbase = DB.PetTroopBaseList[info.qishiid - 1];
-		mygui_ext.SetText(FindChild(499778, false, true), petbase.title);
+		mygui_ext.SetText(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(499778), false, true), petbase.title);
 
-		GameObject detailbox = FindChild(499802, false, true);
-		GameObject introbox = FindChild(499826, false, true);
+		GameObject detailbox = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(499802), false, true);
+		GameObject introbox = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(499826), false, true);
 		detailbox.SetActive(false);
 		introbox.SetActive(true);
 		mygui_ext.SetTextByArgs(mygui_ext.FindChild(introbox, "499848", false, true), new object[] { petbase.effect_intro });
@@ -518,7 +518,7 @@ public class qishiUILogic : UILogic, IPetMPanel
 		mygui_ext.SetText(mygui_ext.FindChild(m_infogo, "499888", false, true), "");
 		mygui_ext.FindChild(m_infogo, "499906", false, true).SetActive(false);
 
-		GameObject open_btn = FindChild(245418, false, true);
+		GameObject open_btn = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(245418), false, true);
 		GameObject btn_text = mygui_ext.FindChild(open_btn, "199994", false, true);
 		GameObject btn_cost = mygui_ext.FindChild(open_btn, "50248", false, true);
 
@@ -539,30 +539,30 @@ public class qishiUILogic : UILogic, IPetMPanel
 			m_petcard_box.SetActive (false);
 			if (m_showOtherFlag) {
 				open_btn.SetActive(false);
-				mygui_ext.SetText(FindChild(499980, false, true), Lang.GetString("#{498936}"));
+				mygui_ext.SetText(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(499980), false, true), Lang.GetString("#{498936}"));
 			} else {
-				mygui_ext.SetTextAndActive(FindChild(499980, false, true), Lang.GetString("#{407429}", petbase.ch_level));
+				mygui_ext.SetTextAndActive(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(499980), false, true), Lang.GetString("#{407429}", petbase.ch_level));
 				open_btn.GetComponent<Button>().interactable = false;
 				mygui_ext.SetText(btn_text, Lang.GetString("#{500132}"));
 			}
-			FindChild(474446, false, true).SetActive(false);
+			FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(474446), false, true).SetActive(false);
 		}
 		else if (info.ch_petid == 0)
 		{
 			if (m_showOtherFlag) {
-				mygui_ext.SetText(FindChild(499980, false, true), Lang.GetString("#{500000}"));
+				mygui_ext.SetText(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(499980), false, true), Lang.GetString("#{500000}"));
 			} else if (gold_need <= 0 || PluginMM.qishi.model.isQishiOpen(info.qishiid)) {
-				mygui_ext.SetText(FindChild(499980, false, true), Lang.GetString("#{498936}"));
+				mygui_ext.SetText(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(499980), false, true), Lang.GetString("#{498936}"));
 				mygui_ext.SetText(btn_text, Lang.GetString("#{500132}"));
 				if (PluginMM.qishi.model.qishiFlag) {
 					UILogic.AddFlag("499930", default(FlagType), null, false, -17f, -17f);
 				}
 			} else {
-				mygui_ext.SetText(FindChild(499980, false, true), Lang.GetString("#{500034}"));
+				mygui_ext.SetText(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(499980), false, true), Lang.GetString("#{500034}"));
 				mygui_ext.SetText(btn_text, Lang.GetString("#{500088}"));
 				mygui_ext.SetText(btn_cost, "227106" + gold_need);
 			}
-			FindChild(474446, false, true).SetActive(false);
+			FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(474446), false, true).SetActive(false);
 			m_petcard_box.SetActive (false);
 		}
 		else
@@ -608,12 +608,12 @@ public class qishiUILogic : UILogic, IPetMPanel
 			m_petcardRoom.SetAppearData(appearData);
 			m_petcardRoom.RotateY = 0;
 
-			mygui_ext.SetText(FindChild(499980, false, true), "");
+			mygui_ext.SetText(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(499980), false, true), "");
 			mygui_ext.SetText(open_btn, Lang.GetString("#{500258}"));
-			FindChild(474446, false, true).SetActive(true);
-			mygui_ext.SetText(FindChild(500288, false, true), PetUtils.GetPetNick(pet.nick, info.jieshu, info.shenge_id_hm));
-			PetUIExt.SetPetNickByQuality(FindChild(500288, false, true), pet.quality);
-			mygui_ext.SetText(FindChild(500318, false, true), info.star.ToString());
+			FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(474446), false, true).SetActive(true);
+			mygui_ext.SetText(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(500288), false, true), PetUtils.GetPetNick(pet.nick, info.jieshu, info.shenge_id_hm));
+			PetUIExt.SetPetNickByQuality(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(500288), false, true), pet.quality);
+			mygui_ext.SetText(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(500318), false, true), info.star.ToString());
 
 			detailbox.SetActive(true);
 			introbox.SetActive(false);

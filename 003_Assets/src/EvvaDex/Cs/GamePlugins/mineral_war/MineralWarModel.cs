@@ -181,7 +181,7 @@ class MineralWarModel : Model
     {
 		M2C_MINERAL_WAR_REQ_HELP recv = (M2C_MINERAL_WAR_REQ_HELP)obj;
 		PluginMM.friend.HideFriendSelectPanel();
-		BaseMM.notice.ShowTip(Lang.GetString(413978));
+		BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(413978)));
     }
     //  -------  2_4_2-取消对自己的求助  -------
     public void SendCancelHelpSelf()
@@ -273,7 +273,7 @@ class MineralWarModel : Model
     void RecvMove(object obj)
     {
         M2C_MINERAL_WAR_MOVE recv = (M2C_MINERAL_WAR_MOVE)obj;
-        BaseMM.notice.ShowTip(Lang.GetString(414136)); // 立刻到达该矿
+        BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(414136))); // 立刻到达该矿
     }
     //  -------  6-请求历史数据  -------
     public void SendGetHistory()
@@ -431,12 +431,12 @@ class MineralWarModel : Model
 			{
 				enemy_list.Remove(ene);
 			}
-			BaseMM.notice.ShowTip(Lang.GetString(414190));
+			BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(414190)));
 		}
 		else // 设置已经复仇
 		{
 			enemy_list = info.enemies;
-			BaseMM.notice.ShowTip(Lang.GetString(414228));
+			BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(414228)));
 		}
 		if(OnEenemyUpdate!=null)
 		{
@@ -479,7 +479,7 @@ class MineralWarModel : Model
 	{
 		M2C_MINERAL_WAR_XUANSHANG info = (M2C_MINERAL_WAR_XUANSHANG)obj;
 		my_xuanshang_mineid = info.target_mcid;
-		BaseMM.notice.ShowTip(Lang.GetString(414266));
+		BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(414266)));
 		if(OnXuanshangUpdate!=null)
 		{
 			OnXuanshangUpdate();
@@ -497,7 +497,7 @@ class MineralWarModel : Model
 	void RecvCancelXuanshang(object obj)
 	{
 		M2C_MINERAL_WAR_CANCEL_XUANSHANG info = (M2C_MINERAL_WAR_CANCEL_XUANSHANG)obj;
-		BaseMM.notice.ShowTip(Lang.GetString(414314));
+		BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(414314)));
 		xuanshanglin xuanshang = xuanshang_list.Find(x=>x.target_mcid == my_xuanshang_mineid);
 		if(xuanshang!=null)
 		{
@@ -533,7 +533,7 @@ class MineralWarModel : Model
 	void RecvAcceptXuanshang(object obj)
 	{
 		M2C_MINERAL_WAR_ACCEPT_XUANSHANG info = (M2C_MINERAL_WAR_ACCEPT_XUANSHANG)obj;
-		BaseMM.notice.ShowTip(Lang.GetString(414368));
+		BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(414368)));
 		accept_mineid = info.mcid;
 		if(OnXuanshangUpdate!=null)
 		{
