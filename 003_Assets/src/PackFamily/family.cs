@@ -53,6 +53,13 @@ namespace PackFamily {
       set { _trees = value; }
     }
 
+    //   notice = 7  家族宗旨
+    private string _notice;
+    public string notice {
+      get { return _notice; }
+      set { _notice = value; }
+    }
+
     public static pb::CPBMessageInfo GetPBMsgInfo() {
         if (gs_PBMsgInfo == null) {
           gs_PBMsgInfo = new pb::CPBMessageInfo();
@@ -71,6 +78,8 @@ namespace PackFamily {
           fieldInfo = new pb::CPBFieldInfo(5, "members", true, true, family_member.GetPBMsgInfo(), typeof(List<family_member>), 21, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           fieldInfo = new pb::CPBFieldInfo(6, "trees", false, true, family_tree.GetPBMsgInfo(), typeof(family_tree), 21, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(7, "notice", false, true, null, typeof(string), 20, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -29,14 +29,14 @@ public partial class GoddessModel:Model
 
         if (lastlevel != 0)
         {
-            if (dai!=null)
+            if (HorseUpLevel!=null)
             {
-                dai(info.horse_level);
+                HorseUpLevel(info.horse_level);
             }
         }
-        else if (daj != null)
+        else if (HorseActive != null)
         {
-            daj(info);
+            HorseActive(info);
         }
     }
 
@@ -76,14 +76,14 @@ public partial class GoddessModel:Model
 
         BaseMM.notice.ShowTip(Lang.GetString("TEMPLE_OPEN_HIDE_TIP"), false, false);
 
-	    if (dab != null)
+	    if (OnTempHideOpen != null)
 	    {
-	        dab();
+	        OnTempHideOpen();
 	    }
 
-	    if (czz != null)
+	    if (OnGoddessUpdate != null)
 	    {
-	        czz();
+	        OnGoddessUpdate();
 	    }
     }
 
@@ -100,9 +100,9 @@ public partial class GoddessModel:Model
 
 	    partygoddess = sc;
 
-	    if (dac != null)
+	    if (OnGetPartyGoddess != null)
 	    {
-	        dac();
+	        OnGetPartyGoddess();
 	    }
 	}
 
@@ -110,9 +110,9 @@ public partial class GoddessModel:Model
 	{
 		M2C_GODDESS_PARTY_YIFU_JIESUO sc = (M2C_GODDESS_PARTY_YIFU_JIESUO) obj;
 
-	    if (dad != null)
+	    if (OnGetPartyJiesuo != null)
 	    {
-	        dad(sc.goddess_id, sc.mark);
+	        OnGetPartyJiesuo(sc.goddess_id, sc.mark);
 	    }
 	}
 

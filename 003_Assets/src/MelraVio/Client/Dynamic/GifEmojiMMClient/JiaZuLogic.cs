@@ -9,7 +9,7 @@ using PackCounters;
 using mygui2;
 using member = PackFamily.family_member;
 
-class JiaZuLogic : UILogic
+partial class JiaZuLogic : UILogic
 {
     JiaZuControl _ctrl;
     private RawImage _room_img;

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 using mygui2;
 
-public class GangMenuPanel : MyPanel2
+public partial class GangMenuPanel : MyPanel2
 {		
 	GameObject m_aboutGo;
 	GameObject m_setleaderGo;
