@@ -7,13 +7,17 @@ using UnityEngine;
 using entity;
 using PackActive;
 
-namespace GamePlugins
-{
-    class CharmRankItem
+    public class CharmRankItem
     {
         public int index;
         public PackPkCharm.CharmRank data;
         public PackPkCharm.PKB2C_CHARM_GET_ROLE_DETAIL detail;
+
+        public CharmRankItem(PackPkCharm.CharmRank data)
+        {
+            this.index = data.rank;
+            this.data = data;
+        }
 
         public override bool Equals(object obj)
         {
@@ -36,16 +40,22 @@ namespace GamePlugins
         }
     }
 
-    class CharmRankInfo
+    public class CharmRankInfo
     {
         public int from;
         public List<CharmRankItem> rank_list;
     }
 
-    class CharmRecordItem
+    public class CharmRecordItem
     {
         public int index;
         public PackPkCharm.CharmRecord data;
+
+        public CharmRecordItem(int index, PackPkCharm.CharmRecord data)
+        {
+            this.index = index;
+            this.data = data;
+        }
 
         public override bool Equals(object obj)
         {
@@ -63,7 +73,7 @@ namespace GamePlugins
         }
     }
 
-    class CharmRecordInfo
+    public class CharmRecordInfo
     {
         public int from;
         public List<CharmRecordItem> item_list;
@@ -123,5 +133,3 @@ namespace GamePlugins
             return b;
         }
     }
-
-}

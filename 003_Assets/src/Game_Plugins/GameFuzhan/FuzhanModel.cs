@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using PackFuzhan;
 using UnityEngine;
 
-namespace Plugins
-{
-	internal class FuzhanModel : Model
+	public class FuzhanModel : Model
 	{
 		public FuzhanControl control;
 
@@ -25,7 +23,7 @@ namespace Plugins
 
 		public M2C_FUZHAN_BATTLE_FINISH _finish_info;
 
-		private List<int> _exist_count_down_key;
+		private List<int> _exist_count_down_key = new List<int>();
 
 		public event Action OnReceiveFuzhanTime;
 
@@ -199,4 +197,3 @@ namespace Plugins
 			}
 		}
 	}
-}

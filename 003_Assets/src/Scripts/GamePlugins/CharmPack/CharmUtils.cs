@@ -139,7 +139,7 @@ public  static class CharmUtils
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    static public string FormatRecord(CharmRank target, CharmRecord record)
+    static public string FormatRecord(CharmRank target, PackPkCharm.CharmRecord record)
     {
         string name;
         int? num;

@@ -20,7 +20,7 @@ internal class LoversModel : Model {
     // 角色伴侣数据
     public LoversInfo lovers_info;
     // 结婚好友列表
-    public List<FriendsData> en_marry_friends;
+    public List<PackFriend.FriendsData> en_marry_friends;
     // 伴侣请求数据
     public B2C_LOVERS_APPLY_MARRY_TO_TARGET mapply_from_sender_data;
     // 同意结婚数据
@@ -295,7 +295,7 @@ internal class LoversModel : Model {
     public void RecvGetMarryFriends(object obj)
     {
         B2C_LOVERS_GET_MARRY_FRIENDS packet = obj as B2C_LOVERS_GET_MARRY_FRIENDS;
-        en_marry_friends = new List<FriendsData>();
+        en_marry_friends = new List<PackFriend.FriendsData>();
         bool is_null = packet.lovers_list == null;
         if (!is_null)
             en_marry_friends = packet.lovers_list;

@@ -43,12 +43,12 @@ public class HorseRaceMainPanel : MyPanel2
         {
             GameObject cur_item = FindChild("item_" + i.ToString());
 
-            HorseRaceHorseInfo info = race_data.horses[i - 1];
+            PackHorseRace.HorseRaceHorseInfo info = race_data.horses[i - 1];
             UpdateHorse(cur_item, info);
         }
     }
 
-    void UpdateHorse(GameObject obj, HorseRaceHorseInfo info)
+    void UpdateHorse(GameObject obj, PackHorseRace.HorseRaceHorseInfo info)
     {
         HorseRace race_data = DB.HorseRaceMap[info.horse_id];
 
@@ -152,7 +152,7 @@ public class HorseRaceMainPanel : MyPanel2
         }
         else if (id == "horse_list")
         {
-            HorseRaceHorseInfo info = mygui_ext.GetData(_cur_sender) as HorseRaceHorseInfo;
+            PackHorseRace.HorseRaceHorseInfo info = mygui_ext.GetData(_cur_sender) as PackHorseRace.HorseRaceHorseInfo;
 
             bool is_silver = PluginMM.role.model.role.silver >= 1000;
             if (is_silver == false)

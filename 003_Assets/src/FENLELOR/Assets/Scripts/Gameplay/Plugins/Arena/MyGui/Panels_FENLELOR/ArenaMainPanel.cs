@@ -27,7 +27,7 @@ public class ArenaMainPanel : MyPanel2
     int _current_select;
     int _current_show_cid;
     RoleAppearData _role_appear;
-    List<ArenaChRank> _current_show_info = new List<ArenaChRank>();
+    List<PackArena.ArenaChRank> _current_show_info = new List<PackArena.ArenaChRank>();
     int _item_number;
 
     protected override void OnShow()
@@ -569,7 +569,7 @@ public class ArenaMainPanel : MyPanel2
 
     void OnPkClick()
     {
-        ArenaChRank arena;
+        PackArena.ArenaChRank arena;
 
         arena = _current_show_info[_current_select - 1];
 

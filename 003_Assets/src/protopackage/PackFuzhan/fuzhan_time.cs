@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using PBBase;
+
+namespace PackFuzhan
+{
+    // 一场服战的时间
+    public class fuzhan_time : PBBase.IPBData
+    {
+        private static CPBMessageInfo gs_PBMsgInfo = null;
+
+        public static CPBMessageInfo GetPBMsgInfo()  {
+            if (gs_PBMsgInfo == null) {
+                gs_PBMsgInfo = new CPBMessageInfo ();
+                gs_PBMsgInfo.strPkgName = "PackFuzhan";
+                gs_PBMsgInfo.strMsgName = "fuzhan_time";
+                gs_PBMsgInfo.tpCreateMsg = typeof(fuzhan_time);
+                gs_PBMsgInfo.AddFldInfo (new CPBFieldInfo (1, "prepare_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                gs_PBMsgInfo.AddFldInfo (new CPBFieldInfo (2, "end_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                gs_PBMsgInfo.AddFldInfoFinished ();
+            }
+            return gs_PBMsgInfo;
+        }
+        public Int32 prepare_time { get { return _prepare_time.Value; } set { _prepare_time = value; } }
+        private System.Nullable<Int32> _prepare_time = null;
+        public Int32 end_time { get { return _end_time.Value; } set { _end_time = value; } }
+        private System.Nullable<Int32> _end_time = null;
+    }
+}
