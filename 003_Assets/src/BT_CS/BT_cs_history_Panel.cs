@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using PackWorldCup;
-using Event = EventLib.Event;
 using UnityEngine.UI;
 using PackCommon;
 using mygui2;

@@ -58,7 +58,7 @@ public class WorldCupFinalGuessPanel : MyPanel2
 
 		if (a.arr_data != null)
 		{
-			foreach (WorldCupFinalGuessInfo b in a.arr_data)
+			foreach (PackWorldCup.WorldCupFinalGuessInfo b in a.arr_data)
 			{
 				UpdateCompetition(_team_objs[b.order_by], b);
 			}
@@ -101,7 +101,7 @@ public class WorldCupFinalGuessPanel : MyPanel2
 	}
 
 	// 更新单个赛程
-	void UpdateCompetition(GameObject go, WorldCupFinalGuessInfo info)
+	void UpdateCompetition(GameObject go, PackWorldCup.WorldCupFinalGuessInfo info)
 	{
 		mygui_ext.SetData(go, info);
 		UpdateXiazhuEffect(go, info); // 射蛋动画
@@ -155,7 +155,7 @@ public class WorldCupFinalGuessPanel : MyPanel2
 	}
 
 	//射蛋动画
-	void UpdateXiazhuEffect(GameObject go, WorldCupFinalGuessInfo info)
+	void UpdateXiazhuEffect(GameObject go, PackWorldCup.WorldCupFinalGuessInfo info)
 	{
 		entity.WorldCupFinalGuess db = DB.WorldCupFinalGuessMap[info.order_by];
 		DateTime now = TimeUtils.GetServerBeijingTime();
@@ -218,7 +218,7 @@ public class WorldCupFinalGuessPanel : MyPanel2
 			return;
 		}
 
-		WorldCupFinalGuessInfo info = mygui_ext.GetData(_cur_sender) as WorldCupFinalGuessInfo;
+		PackWorldCup.WorldCupFinalGuessInfo info = mygui_ext.GetData(_cur_sender) as PackWorldCup.WorldCupFinalGuessInfo;
 		if (info == null) return;
 
 

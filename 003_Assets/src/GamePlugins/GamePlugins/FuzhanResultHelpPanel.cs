@@ -1,5 +1,6 @@
 using PackFuzhan;
 using UnityEngine;
+using mygui2;
 
 public class FuzhanResultHelpPanel : MyPanel2 {
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using PackFuzhan;
 using UnityEngine;
 
-	public class FuzhanModel : Model
+	internal class FuzhanModel : Model
 	{
 		public FuzhanControl control;
 

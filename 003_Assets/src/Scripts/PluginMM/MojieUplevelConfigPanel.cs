@@ -12,7 +12,6 @@ using UnityEngine.Serialization;
 
 using mygui2;
 
-using mygui_ext = mygui.mygui_ext;
 
 namespace GamePlugins
 {

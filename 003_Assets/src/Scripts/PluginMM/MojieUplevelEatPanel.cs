@@ -14,7 +14,6 @@ using UnityEngine.Serialization;
 using mygui2;
 
 using entity;
-using mygui_ext = mygui.mygui_ext;
 
 namespace GamePlugins
 {

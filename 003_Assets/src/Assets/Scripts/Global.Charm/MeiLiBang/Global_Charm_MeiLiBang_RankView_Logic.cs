@@ -10,7 +10,6 @@ using UnityEngine.Serialization;
 using mygui2;
 using Random = UnityEngine.Random;
 using Object = UnityEngine.Object;
-using Event = mygui2_Event.Event;
 using RaycastResult = UnityEngine.EventSystems.RaycastResult;
 using EventSystem = UnityEngine.EventSystems.EventSystem;
 using PointerEventData = UnityEngine.EventSystems.PointerEventData;

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using mygui2;
+using UnityEngine.EventSystems;
 
 
 

@@ -385,7 +385,7 @@ class TeamModel : Model
 			RealInfoChangeEvent ();
 	}
 
-	public entity.PackTeam.member_real_info GetRealInfo(System.UInt64 gcid)
+	public PackTeam.member_real_info GetRealInfo(System.UInt64 gcid)
 	{
 		if (real_info == null)
 			return null;

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Task = Loxodon.Framework.Asynchronous.Task;
 
 public class XunLongMainPanel : MyPanel2
 {

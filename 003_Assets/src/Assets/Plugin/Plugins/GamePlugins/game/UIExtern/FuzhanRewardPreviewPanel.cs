@@ -4,7 +4,6 @@ using mygui2;
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using UI_Character = UI_ext.UI_Character;
 
 public class FuzhanRewardPreviewPanel : MyPanel2
 {

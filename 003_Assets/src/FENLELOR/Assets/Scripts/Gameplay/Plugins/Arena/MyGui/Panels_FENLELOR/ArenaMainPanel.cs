@@ -7,6 +7,7 @@ using System.Text;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using entity;
+using mygui2;
 
 public class ArenaMainPanel : MyPanel2
 {

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using PBBase;
+
+namespace PackShenBeiWar
+{
+    // 圣杯战基础信息
+    public class PKM2C_SHENBEIWAR_BASE_INFO : PBBase.IPBData
+    {
+        private static CPBMessageInfo gs_PBMsgInfo = null;
+
+        public static CPBMessageInfo GetPBMsgInfo()  {
+            if (gs_PBMsgInfo == null) {
+                gs_PBMsgInfo = new CPBMessageInfo ();
+                gs_PBMsgInfo.strPkgName = "PackShenBeiWar";
+                gs_PBMsgInfo.strMsgName = "PKM2C_SHENBEIWAR_BASE_INFO";
+                gs_PBMsgInfo.tpCreateMsg = typeof(PKM2C_SHENBEIWAR_BASE_INFO);
+                gs_PBMsgInfo.AddFldInfo (new CPBFieldInfo (1, "middle_shenbei_count", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                gs_PBMsgInfo.AddFldInfo (new CPBFieldInfo (2, "zhen_yin_score", true, true, ShenBeiZhenYinScore.GetPBMsgInfo(), typeof(List<ShenBeiZhenYinScore>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
+                gs_PBMsgInfo.AddFldInfoFinished ();
+            }
+            return gs_PBMsgInfo;
+        }
+        public Int32 middle_shenbei_count { get { return _middle_shenbei_count.Value; } set { _middle_shenbei_count = value; } }
+        private System.Nullable<Int32> _middle_shenbei_count = null;
+        public List<ShenBeiZhenYinScore> zhen_yin_score { get { return _zhen_yin_score; } set { _zhen_yin_score = value; } }
+        private List<ShenBeiZhenYinScore> _zhen_yin_score = null;
+    }
+}

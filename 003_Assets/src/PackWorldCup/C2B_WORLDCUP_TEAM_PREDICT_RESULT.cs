@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using PBBase;
+
+namespace PackWorldCup
+{
+    // 取小组预测结果
+    public class C2B_WORLDCUP_TEAM_PREDICT_RESULT : PBBase.IPBData
+    {
+        private static CPBMessageInfo gs_PBMsgInfo = null;
+
+        public static CPBMessageInfo GetPBMsgInfo()  {
+            if (gs_PBMsgInfo == null) {
+                gs_PBMsgInfo = new CPBMessageInfo ();
+                gs_PBMsgInfo.strPkgName = "PackWorldCup";
+                gs_PBMsgInfo.strMsgName = "C2B_WORLDCUP_TEAM_PREDICT_RESULT";
+                gs_PBMsgInfo.tpCreateMsg = typeof(C2B_WORLDCUP_TEAM_PREDICT_RESULT);
+                gs_PBMsgInfo.AddFldInfoFinished ();
+            }
+            return gs_PBMsgInfo;
+        }
+    }
+}
