@@ -88,7 +88,7 @@ public class BT_cs_score_panel : MyPanel2
         int left_life = max, right_life = max;
         foreach (best_team_cs_vs_info bt  in list)
         {
-            if (bt.gcid != PluginMM.role.model.role.gcid)
+            if (bt.gcid != (long)PluginMM.role.model.role.gcid)
             {
                 right_life = bt.life;
             }

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using PBBase;
+
+namespace PackBestTeam
+{
+    // 观战
+    public class C2PKB_BEST_TEAM_JS_STAND_BY : PBBase.IPBData
+    {
+        private static CPBMessageInfo gs_PBMsgInfo = null;
+
+        public static CPBMessageInfo GetPBMsgInfo()  {
+            if (gs_PBMsgInfo == null) {
+                gs_PBMsgInfo = new CPBMessageInfo ();
+                gs_PBMsgInfo.strPkgName = "PackBestTeam";
+                gs_PBMsgInfo.strMsgName = "C2PKB_BEST_TEAM_JS_STAND_BY";
+                gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_BEST_TEAM_JS_STAND_BY);
+                gs_PBMsgInfo.AddFldInfo (new CPBFieldInfo (1, "key", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                gs_PBMsgInfo.AddFldInfo (new CPBFieldInfo (2, "unique_key", false, false, null, typeof(String), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false));
+                gs_PBMsgInfo.AddFldInfoFinished ();
+            }
+            return gs_PBMsgInfo;
+        }
+        public Int32 key { get { return _key.Value; } set { _key = value; } }
+        private System.Nullable<Int32> _key = null;
+        public String unique_key { get { return _unique_key; } set { _unique_key = value; } }
+        private String _unique_key = null;
+    }
+}
