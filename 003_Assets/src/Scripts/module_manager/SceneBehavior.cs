@@ -298,6 +298,14 @@ public abstract class SceneBehavior : Control, ISceneBehavior
         return info;
     }
 
+    /// <summary>
+    /// 挂机协程: 场景玩法为 ScenePlayType.Custom 时由子类给出
+    /// </summary>
+    public virtual System.Collections.IEnumerator ScenePlay()
+    {
+        yield break;
+    }
+
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool RememberScenePlayStatus()
     {

@@ -4,7 +4,6 @@ using easing;
 using entity;
 using mygui2;
 using resource;
-using Task = mygui2.Task;
 using UnityEngine;
 using UnityEngine.UI;
 
