@@ -40,7 +40,7 @@ public class ShengBeiResultPanel : mygui2.MyPanel2
         int zhenyin1_score = 0;
         int zhenyin2_score = 0;
 
-        PackShenBeiWar.PKM2C_SHENBEIWAR_PRE_END_RANK rank = _model._war_end_rank;
+        PackShenBeiWar.PKM2C_SHENBEIWAR_END_RANKS rank = _model._war_end_rank;
         if (rank == null || rank.win_info == null || rank.lose_info == null)
         {
             win_list = new List<PackShenBeiWar.ShenBeiWarEndInfo>();
