@@ -16,7 +16,7 @@ partial class OpeActivityCommModel :  Model
 
 		foreach(int k in ope_act_bases_dic.Keys)	/// 更新活动项列表
 		{
-			OpeActivity a = ope_act_bases_dic[k];//Act
+			entity.OpeActivity a = ope_act_bases_dic[k];//Act
 			string lang_key_title = string.Format("act_title{0}", k);
 			string lang_key_intro = string.Format("act_intro{0}", k);
 			if(_lang_pack.ContainsKey(lang_key_title)){
@@ -54,7 +54,7 @@ partial class OpeActivityCommModel :  Model
 
 		foreach(int k in ope_act_item_bases_dic.Keys)	/// 更新活动项列表
 		{
-			OpeActivityItem ap = ope_act_item_bases_dic[k];
+			entity.OpeActivityItem ap = ope_act_item_bases_dic[k];
 
 			string lang_key_title = string.Format("item_title{0}", k);
 			if(_lang_pack.ContainsKey(lang_key_title)){
@@ -108,7 +108,7 @@ partial class OpeActivityCommModel :  Model
 	
 	//2检测是否过期
 	public bool CheckExpire(
-		OpeActivityItem activity_item,
+		entity.OpeActivityItem activity_item,
 		bool is_notify = false,//是否需要界面的提示
 		bool is_check_reached_time = false // 是否检测到达的时间
 	){
@@ -144,7 +144,7 @@ partial class OpeActivityCommModel :  Model
 	}
 
 	//3检测次数
-	public bool CheckJoinTimes(OpeActivityItem activity_item, int en_join_times, out int leave_join_times)
+	public bool CheckJoinTimes(entity.OpeActivityItem activity_item, int en_join_times, out int leave_join_times)
 	{
 		int alltimes, eday, lcht, full_has_cht;
 		int cht_join_times;
@@ -164,7 +164,7 @@ partial class OpeActivityCommModel :  Model
 			}
 		}
 
-		ChOpeActivityItem chact_item = ch_act_items_dic[activity_item.id];
+		PackOpeActivity.ChOpeActivityItem chact_item = ch_act_items_dic[activity_item.id];
 		cht_join_times = chact_item.today_join_times;
 		if(TimeUtils.isBeforeToday(chact_item.join_last_time))
 		{
@@ -209,7 +209,7 @@ partial class OpeActivityCommModel :  Model
 
 	//大检测
 	public bool CheckJoinCond(
-		OpeActivityItem activity_item, 
+		entity.OpeActivityItem activity_item, 
 		int en_join_times,
 		out int leave_join_times
 	){

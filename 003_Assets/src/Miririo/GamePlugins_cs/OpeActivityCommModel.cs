@@ -8,9 +8,9 @@ partial class OpeActivityCommModel : Model
 {
     #region Data
     public List<OpeActivityMenu> ope_act_menus;
-    public Dictionary<int, OpeActivityItem> ope_act_item_bases_dic;
-    public Dictionary<int, OpeActivity> ope_act_bases_dic;
-    public Dictionary<int, ChOpeActivityItem> ch_act_items_dic;
+    public Dictionary<int, entity.OpeActivityItem> ope_act_item_bases_dic;
+    public Dictionary<int, entity.OpeActivity> ope_act_bases_dic;
+    public Dictionary<int, PackOpeActivity.ChOpeActivityItem> ch_act_items_dic;
     public Dictionary<int, int> en_join_times_dic;
     public Dictionary<int, FullServActTimes> full_serv_joined_times_dic;
     public Dictionary<long, VoucherTopMember> voucher_toplist_dic;
@@ -49,7 +49,7 @@ partial class OpeActivityCommModel : Model
     public Hashtable _lang_pack;
     public List<int> eday7_ope_act_ids;
     public List<int> maizeng_equip_ids;
-    public Dictionary<int, OpeActivityItem> xianshi_gift_actitems;
+    public Dictionary<int, entity.OpeActivityItem> xianshi_gift_actitems;
 
     public Dictionary<int, int> inact_reach_infos_dic;
     public Dictionary<int, int> inact_reach_uptimes_dic;                   // 活动里各个达成度服务器上次点亮时间
@@ -75,7 +75,7 @@ partial class OpeActivityCommModel : Model
     private int _lang_pack_uptime;                                      // 活动语言包缓存时间戳
     private int _ch_reach_ope_acts_uptime;                              // 开服活动达成度缓存时间戳
     public Dictionary<int, int> clicked_act_link_dic;                     // 点击过的活动页签链接
-    public List<ChReachOpeActItem> expire_actitem_rewards;               // 过期要领取的开服活动
+    public List<PackOpeActivity.ChReachOpeActItem> expire_actitem_rewards;               // 过期要领取的开服活动
 
     #region Events
     public event Action OpeActivityBaseGetEvent;
@@ -86,9 +86,9 @@ partial class OpeActivityCommModel : Model
     public event Action VoucherToplistUpEvent;
     public event Action VTopMyTotalVGoldUpEvent;
     public event Action OpeActLangPackUpEvent;
-    public event Action<OpeActivity> HasNewUpdateNotceEvent;
-    public event Action<OpeActivity> HasNewVoucherBuyEvent;
+    public event Action<entity.OpeActivity> HasNewUpdateNotceEvent;
+    public event Action<entity.OpeActivity> HasNewVoucherBuyEvent;
 
-    public event Action<OpeActivity> HasNewVTopEvent;
+    public event Action<entity.OpeActivity> HasNewVTopEvent;
     #endregion
 }

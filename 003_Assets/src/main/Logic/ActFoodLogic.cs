@@ -152,10 +152,10 @@ class ActFoodLogic : mygui2.UILogic
         }
 
         var list = FindChild<List>("list");
-        list.UpdateItems<ActFoodSupperEquips>(this._model._actfood_main.supper_equips, this.UpdateItems, 0);
+        list.UpdateItems<PackBackendActFood.ActFoodSupperEquips>(this._model._actfood_main.supper_equips, this.UpdateItems, 0);
     }
 
-    private void UpdateItems(GameObject item, ActFoodSupperEquips data)
+    private void UpdateItems(GameObject item, PackBackendActFood.ActFoodSupperEquips data)
     {
         var equipBase = DB.EquipBaseMap[data.equip_id];
         item.SetData(equipBase);

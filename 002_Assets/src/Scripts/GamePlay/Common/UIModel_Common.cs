@@ -1240,6 +1240,8 @@ namespace mygui2
         }
 
         protected virtual string GetSelfResId() { return _res_id; }
+        /// <summary>异步加载时要用的资源 (包名, 节点名, 类型); null 表示按 res id 加载</summary>
+        protected virtual AssetInfo OnGetResAsync() { return null; }
 
         /// <summary>
         /// 获取最上层的ui资源 例如 GoodsIcon返回 PackBag的资源

@@ -47,9 +47,9 @@ partial class OpeActLianJinLogic : UILogic
 				return;
 			}
 
-			OpeActivityItem act_item_base = GetSelActItem();
+			entity.OpeActivityItem act_item_base = GetSelActItem();
 
-			ChOpeActivityItem oaict = _ope_act_comm_ctrl.model.ch_act_items_dic[act_item_base.id];
+			PackOpeActivity.ChOpeActivityItem oaict = _ope_act_comm_ctrl.model.ch_act_items_dic[act_item_base.id];
 
 			int en_join_times = _ope_act_comm_ctrl.GetEnJoinTimes(act_item_base.id);
 			int equip_id = 0;
@@ -98,7 +98,7 @@ partial class OpeActLianJinLogic : UILogic
 			return;
 		}
 
-		OpeActivity activity = _ope_act_comm_ctrl.model.ope_act_bases_dic[cur_opeinfo.id];
+		entity.OpeActivity activity = _ope_act_comm_ctrl.model.ope_act_bases_dic[cur_opeinfo.id];
 		UpdateActItemUI(activity);
 	}
 
@@ -150,7 +150,7 @@ partial class OpeActLianJinLogic : UILogic
 			return;
 		}
 
-		OpeActivityItem act_item_base = _ope_act_comm_ctrl.model.GetOpeActItemById(_now_join_act_item_id);
+		entity.OpeActivityItem act_item_base = _ope_act_comm_ctrl.model.GetOpeActItemById(_now_join_act_item_id);
 		int max_len = act_item_base.c__reward_equips.Count;
 		bool is_rand = max_len == 4 || max_len == 6;
 		if(is_rand)
@@ -182,7 +182,7 @@ partial class OpeActLianJinLogic : UILogic
 
 		mygui_ext.SetChildsActiveIfNeed(gameObject, true);
 
-		OpeActivity activity_base = _ope_act_comm_ctrl.model.ope_act_bases_dic[cur_opeinfo.id];
+		entity.OpeActivity activity_base = _ope_act_comm_ctrl.model.ope_act_bases_dic[cur_opeinfo.id];
 
 		UpdateHeadInfoUI(activity_base);
 
@@ -195,7 +195,7 @@ partial class OpeActLianJinLogic : UILogic
 	/// 更新活动头部信息
 	/// </summary>
 	/// <param name="activity_base">Activity base.</param>
-	private void UpdateHeadInfoUI(OpeActivity activity_base)
+	private void UpdateHeadInfoUI(entity.OpeActivity activity_base)
 	{
 		GameObject go_head_info = FindChild("Group/head_info");
 		string intro = activity_base.intro.Trim();
@@ -227,7 +227,7 @@ partial class OpeActLianJinLogic : UILogic
 		{
 			return "";
 		}
-		OpeActivity activity = ope_act_comm.model.ope_act_bases_dic[act_id];
+		entity.OpeActivity activity = ope_act_comm.model.ope_act_bases_dic[act_id];
 		int et = activity.c__etime_sec - TimeUtils.GetServerTimeSec();
 		string intro_str = activity.intro.Trim();
 		if (et <= 0)
@@ -263,9 +263,9 @@ partial class OpeActLianJinLogic : UILogic
 	/// 更新活动奖励列表
 	/// </summary>
 	/// <param name="activity_base"></param>
-	private void UpdateMenus(OpeActivity activity_base)
+	private void UpdateMenus(entity.OpeActivity activity_base)
 	{
-		List<OpeActivityItem> menu_items = _ope_act_comm_ctrl.model.GetOpeActivityItems(activity_base.id, true, false, false, 0, false);
+		List<entity.OpeActivityItem> menu_items = _ope_act_comm_ctrl.model.GetOpeActivityItems(activity_base.id, true, false, false, 0, false);
 
 		UI_List ui_list_menus = FindChild<UI_List>("Group/info/MaskInfo/MenuList");
 		ui_list_menus.UpdateItems(menu_items, SetMenuItemData);
@@ -276,7 +276,7 @@ partial class OpeActLianJinLogic : UILogic
 		}
 	}
 
-	private void SetMenuItemData(GameObject go_item, OpeActivityItem item)
+	private void SetMenuItemData(GameObject go_item, entity.OpeActivityItem item)
 	{
 		mygui_ext.SetData(go_item, item.id);
 		int equip_id = Convert.ToInt32(item.ext_value5);
@@ -287,10 +287,10 @@ partial class OpeActLianJinLogic : UILogic
 	/// 返回选中的活动项
 	/// </summary>
 	/// <returns></returns>
-	OpeActivityItem GetSelActItem()
+	entity.OpeActivityItem GetSelActItem()
 	{
 		object actItemData = mygui_ext.GetData(FindChild<ToggleGroup>("Group/info/MaskInfo/MenuList").GetFirstSelected());
-		OpeActivityItem item = null;
+		entity.OpeActivityItem item = null;
 		if(actItemData != null)
 		{
 			int actItemIdx = Convert.ToInt32(actItemData);
@@ -303,15 +303,15 @@ partial class OpeActLianJinLogic : UILogic
 	/// 更新活动项奖励列表
 	/// </summary>
 	/// <param name="activity_base">库表 准备更新的活动基础信息.</param>
-	private void UpdateActItemUI(OpeActivity activity_base)
+	private void UpdateActItemUI(entity.OpeActivity activity_base)
 	{
-		OpeActivityItem act_item_base = GetSelActItem();
+		entity.OpeActivityItem act_item_base = GetSelActItem();
 		if(act_item_base == null)
 		{
 			return;
 		}
 
-		ChOpeActivityItem oaict = _ope_act_comm_ctrl.model.ch_act_items_dic[act_item_base.id];
+		PackOpeActivity.ChOpeActivityItem oaict = _ope_act_comm_ctrl.model.ch_act_items_dic[act_item_base.id];
 
 		GameObject go_show_reward = FindChild("Group/info/MaskInfo/Show");
 		UpdateEquipExhUI(act_item_base);
@@ -364,7 +364,7 @@ partial class OpeActLianJinLogic : UILogic
 	/// 更新需要兑换的装备数据
 	/// </summary>
 	/// <param name="act_item_base">Act item base.</param>
-	private void UpdateEquipExhUI(OpeActivityItem act_item_base)
+	private void UpdateEquipExhUI(entity.OpeActivityItem act_item_base)
 	{
 		UI_List ui_list_need_equips = FindChild<UI_List>("Group/info/MaskInfo/NeedList");
 		string[] need_equip_ids = act_item_base.need_equip_ids.SplitArgs(',');

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Log = PackHelp.Log;
 
 public class ZhanbuControl : Control
 {

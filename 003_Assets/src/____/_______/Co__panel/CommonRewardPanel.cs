@@ -5,7 +5,6 @@ using entity;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;
-using Log = ClientLib.Log;
 
 public class CommonRewardPanel : MyPanel2
 {

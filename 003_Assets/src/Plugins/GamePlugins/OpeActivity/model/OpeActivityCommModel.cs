@@ -95,7 +95,7 @@ partial class OpeActivityCommModel : Model
             // 渠道充值档位
             if (!ch_act_items_dic.ContainsKey(act_item_id))
             {
-                ChOpeActivityItem ch_item = new ChOpeActivityItem();
+                PackOpeActivity.ChOpeActivityItem ch_item = new PackOpeActivity.ChOpeActivityItem();
                 ch_item.activity_item_id = act_item_id;
                 ch_item.join_times = 0;
                 ch_item.today_join_times = 0;

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
+using mygui2;
 using UnityEngine.UI;
 using UnityEngine;
 using entity;

@@ -161,7 +161,7 @@ internal partial class OpeActivityCommModel : Model
 	/// <summary>
     /// 活动项排序
     /// </summary>
-	private int ActItemCmp(OpeActivityItem a, OpeActivityItem b)
+	private int ActItemCmp(entity.OpeActivityItem a, entity.OpeActivityItem b)
 	{
 		if(a.order_by<b.order_by)
 			return -1;
