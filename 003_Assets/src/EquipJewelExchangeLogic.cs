@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
 
-class EquipJewelExchangeLogic : UiLogicSelTab
+partial class EquipJewelExchangeLogic : UiLogicSelTab
 {
     EquipJewelControl _equip_jewel_ctrl;
     SafeDictionary<int, entity.EquipBase> _equip_base_map;

@@ -7,7 +7,7 @@ using System.Linq;
 using UnityEngine.UI;
 
 
-public class EquipDressPanel : MyPanel2
+public partial class EquipDressPanel : MyPanel2
 {
 	public object oldEquip;
 

@@ -7,7 +7,7 @@ using entity;
 /// <summary>
 /// 装备宝石合成逻辑类
 /// </summary>
-class EquipJewelMixtureLogic : UiLogicSelTab
+partial class EquipJewelMixtureLogic : UiLogicSelTab
 {
     private EquipJewelControl _equip_jewel_ctrl;
     private SafeDictionary<int, EquipBase> _equip_base_map;

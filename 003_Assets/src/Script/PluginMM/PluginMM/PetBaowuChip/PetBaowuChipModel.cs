@@ -5,7 +5,7 @@ using entity;
 using PackChPetBaowuChip;
 using UnityEngine;
 
-class PetBaowuChipModel : Model
+partial class PetBaowuChipModel : Model
 {
     public PetBaowuChipControl control;
 

@@ -7,7 +7,7 @@ using mygui2;
 using entity;
 using UnityEngine.Events;
 
-public class opeGetPetLogic : UILogic
+public partial class opeGetPetLogic : UILogic
 {
 	private GuiAppearRoom m_petcardRoom;
 	private GuiAppearRoom m_eggRoom;

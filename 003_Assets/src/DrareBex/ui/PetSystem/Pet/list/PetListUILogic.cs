@@ -29,9 +29,9 @@ public class PetListUILogic : UiLogicSelTab {
         {
             return;
         }
-        DrareBex.pet_sprite_guard.model.RecvEatSpriteEvent += RecvEatSpriteEvent;
-        DrareBex.pet_sprite_guard.model.RecvBreakEvent += RecvBreakEvent;
-        DrareBex.pet_sprite_guard.model.RecvSprintInfoEvent += RecvSprintInfoEvent;
+        PluginMM.pet_sprite_guard.model.RecvEatSpriteEvent += RecvEatSpriteEvent;
+        PluginMM.pet_sprite_guard.model.RecvBreakEvent += RecvBreakEvent;
+        PluginMM.pet_sprite_guard.model.RecvSprintInfoEvent += RecvSprintInfoEvent;
     }
 
     protected override void OnShow()
@@ -137,7 +137,7 @@ public class PetListUILogic : UiLogicSelTab {
     {
         if (id == "up_pet_box_num_btn")
         {
-            DrareBex.pet.ExtendPetSpace();
+            PluginMM.pet.ExtendPetSpace();
         }
         else if (id == "autoselset") //点击打开自动选择设置面板
         {
@@ -280,7 +280,7 @@ public class PetListUILogic : UiLogicSelTab {
 
     void UpdateMyCPetUI(bool is_reset_sel)
     {
-        List<ChPet> hetipets = DrareBex.pet.model.PetsList;
+        List<ChPet> hetipets = PluginMM.pet.model.PetsList;
         if (hetipets.Count == 0)
         {
             (_pet_main_panel as MyPanel2).gameObject.SetActive(false);
@@ -298,21 +298,21 @@ public class PetListUILogic : UiLogicSelTab {
             if (curTabId == "主界面标签/pet_jinglian_sel_tab" || curTabId == "主界面标签/pet_main_intensify_tab")
             {
                 if (base.IsFuncOpen((int)FuncOpenID.FUNCID_PET_HETI_USE_GOOUT))
-                    hetipets = DrareBex.pet.model.GetEnStrongChPets(false);
+                    hetipets = PluginMM.pet.model.GetEnStrongChPets(false);
                 else
-                    hetipets = DrareBex.pet.model.GetHetiAndFightCPet(0, false);
+                    hetipets = PluginMM.pet.model.GetHetiAndFightCPet(0, false);
             }
             else if (curTabId == "主界面标签/pet_main_sprite_tab")
             {
-                hetipets = DrareBex.pet.model.GetHetiAndFightCPet(0, false);
+                hetipets = PluginMM.pet.model.GetHetiAndFightCPet(0, false);
             }
             else if (curTabId == "主界面标签/pet_main_rune_tab" || curTabId == "主界面标签/pet_main_compound_tab")
             {
-                hetipets = DrareBex.pet.model.GetEnRuneChPets();
+                hetipets = PluginMM.pet.model.GetEnRuneChPets();
             }
             else
             {
-                hetipets = DrareBex.pet.model.GetHetiAndFightCPet(0, true);
+                hetipets = PluginMM.pet.model.GetHetiAndFightCPet(0, true);
             }
         }
         else
@@ -321,15 +321,15 @@ public class PetListUILogic : UiLogicSelTab {
 
             if (is_sel_fight_or_onlyheti)
             {
-                hetipets = DrareBex.pet.model.GetEnStrongChPets(false);
+                hetipets = PluginMM.pet.model.GetEnStrongChPets(false);
             }
             else if (curTabId == "主界面标签/pet_main_shenge_tab")
             {
-                hetipets = DrareBex.pet.model.GetHasShengeChPets(0, true);
+                hetipets = PluginMM.pet.model.GetHasShengeChPets(0, true);
             }
             else if (curTabId == "主界面标签/pet_openBox_tab")
             {
-                hetipets = DrareBex.pet.model.GetEnvChPets();
+                hetipets = PluginMM.pet.model.GetEnvChPets();
             }
         }
 
@@ -347,7 +347,7 @@ public class PetListUILogic : UiLogicSelTab {
 
         object sel_data = _pet_list_ui.GetFirstSelectedData();
 
-        mygui_ext.FindChild(go_heti_pet, "cp_num", false, true).SetText(heti_pet_num + "/" + DrareBex.pet.model.en_own_pet_num);
+        mygui_ext.FindChild(go_heti_pet, "cp_num", false, true).SetText(heti_pet_num + "/" + PluginMM.pet.model.en_own_pet_num);
 
         if (is_reset_sel && !(_pet_main_panel is PetZhRongMainPanel))
         {
@@ -363,7 +363,7 @@ public class PetListUILogic : UiLogicSelTab {
             if (is_sel_fight_or_onlyheti && hetipets.Count > 0)
             {
                 ChPet sel_pet = sel_data as ChPet;
-                bool is_keep_sel = sel_data != null && (DrareBex.pet.model.IsFightOrHeti(sel_pet.id, 0) || hetipets.Contains(sel_pet));
+                bool is_keep_sel = sel_data != null && (PluginMM.pet.model.IsFightOrHeti(sel_pet.id, 0) || hetipets.Contains(sel_pet));
 
                 if (!is_keep_sel)
                 {
@@ -449,7 +449,7 @@ public class PetListUILogic : UiLogicSelTab {
 
     void UpdateOtherRoleCPetUI(ulong gcid)
     {
-        List<ChPet> hetipets = DrareBex.other_role.model.GetOtherHtFightCpets(gcid);
+        List<ChPet> hetipets = PluginMM.other_role.model.GetOtherHtFightCpets(gcid);
 
         UILogic parent_logic = base.GetParentLogic();
         GameObject go_pet_left_op = parent_logic.FindChild("mainpanel/other_pet_op", false, false);
@@ -457,7 +457,7 @@ public class PetListUILogic : UiLogicSelTab {
         string curTabId = _pet_main_panel.GetCurSelTabId();
         if (curTabId == "主界面标签/pet_main_shenge_tab")
         {
-            hetipets = DrareBex.pet.model.GetHasShengeChPets(gcid, true);
+            hetipets = PluginMM.pet.model.GetHasShengeChPets(gcid, true);
         }
 
         if (hetipets.Count == 0)
@@ -533,7 +533,7 @@ public class PetListUILogic : UiLogicSelTab {
             bool st_func_open = cpet.client_in_bar_id == 1 ? base.IsFuncOpen((int)FuncOpenID.FUNCID_PET_INTENSIFY) : true;
             if (!st_func_open)
             {
-                int openlevel = DrareBex.func_open.GetLevelLimit((int)FuncOpenID.FUNCID_PET_INTENSIFY);
+                int openlevel = PluginMM.func_open.GetLevelLimit((int)FuncOpenID.FUNCID_PET_INTENSIFY);
                 mygui_ext.SetTextAndActive(mygui_ext.FindChild(go_pet_item, "sprit_num", false, true), Lang.GetString("gWIM+XqciYP0wUiNXOZhFA==", new object[] { openlevel }));
                 tg_select.interactable = false;
             }
@@ -541,7 +541,7 @@ public class PetListUILogic : UiLogicSelTab {
             bool qi1_func_open = cpet.client_in_bar_id == 2 ? base.IsFuncOpen((int)FuncOpenID.FUNCID_PET_UPQUALITY) : true;
             if (!qi1_func_open)
             {
-                int openlevel = DrareBex.func_open.GetLevelLimit((int)FuncOpenID.FUNCID_PET_UPQUALITY);
+                int openlevel = PluginMM.func_open.GetLevelLimit((int)FuncOpenID.FUNCID_PET_UPQUALITY);
                 mygui_ext.SetTextAndActive(mygui_ext.FindChild(go_pet_item, "sprit_num", false, true), Lang.GetString("gWIM+XqciYP0wUiNXOZhFA==", new object[] { openlevel }));
                 tg_select.interactable = false;
             }
@@ -560,10 +560,10 @@ public class PetListUILogic : UiLogicSelTab {
                     }
                 case "主界面标签/pet_up_quality_tab":
                     {
-                        int pet_bar_id = DrareBex.pet.GetBarId(cpet.id, 0);
+                        int pet_bar_id = PluginMM.pet.GetBarId(cpet.id, 0);
                         if (pet_bar_id > -1)
                         {
-                            isDisplayRedFlag = DrareBex.pet_strong_ctrl.isEnUpgradeAutoEat(cpet) || DrareBex.pet_strong_ctrl.isEnUpgradeBreakLev(cpet);
+                            isDisplayRedFlag = PluginMM.pet_strong_ctrl.isEnUpgradeAutoEat(cpet) || PluginMM.pet_strong_ctrl.isEnUpgradeBreakLev(cpet);
                         }
                         break;
                     }
@@ -579,12 +579,12 @@ public class PetListUILogic : UiLogicSelTab {
                     }
                 case "主界面标签/pet_main_shenge_tab":
                     {
-                        isDisplayRedFlag = DrareBex.pet_shenge.IsHasUpgradeOrJihuoRedFlag(cpet);
+                        isDisplayRedFlag = PluginMM.pet_shenge.IsHasUpgradeOrJihuoRedFlag(cpet);
                         break;
                     }
                 case "主界面标签/pet_openBox_tab":
                     {
-                        isDisplayRedFlag = DrareBex.petenv.model.CheckBarRedFlagByBarid(cpet.client_in_bar_id);
+                        isDisplayRedFlag = PluginMM.petenv.model.CheckBarRedFlagByBarid(cpet.client_in_bar_id);
                         break;
                     }
                 default:
@@ -594,23 +594,23 @@ public class PetListUILogic : UiLogicSelTab {
         }
         else if (_pet_main_panel is PetZhRongMainPanel)
         {
-            int pet_bar_id = cpet.id > 0 ? DrareBex.pet.GetBarId(cpet.id, 0) : -1;
+            int pet_bar_id = cpet.id > 0 ? PluginMM.pet.GetBarId(cpet.id, 0) : -1;
 
             switch (curTabId)
             {
                 case "主界面标签/pet_jinglian_sel_tab":
                     {
-                        isDisplayRedFlag = pet_bar_id > -1 && DrareBex.petEquipControl.IsHasJinglianRedFlagByBarId(pet_bar_id);
+                        isDisplayRedFlag = pet_bar_id > -1 && PluginMM.petEquipControl.IsHasJinglianRedFlagByBarId(pet_bar_id);
                         break;
                     }
                 case "主界面标签/pet_main_sprite_tab":
                     {
-                        isDisplayRedFlag = pet_bar_id > -1 && DrareBex.pet_sprite_guard.IsHasSpriteGuardRedFlag(pet_bar_id, -1);
+                        isDisplayRedFlag = pet_bar_id > -1 && PluginMM.pet_sprite_guard.IsHasSpriteGuardRedFlag(pet_bar_id, -1);
                         break;
                     }
                 case "主界面标签/pet_main_rune_tab":
                     {
-                        isDisplayRedFlag = pet_bar_id > -1 && DrareBex.rune.IsEnDressOrBetterRune(pet_bar_id);
+                        isDisplayRedFlag = pet_bar_id > -1 && PluginMM.rune.IsEnDressOrBetterRune(pet_bar_id);
                         break;
                     }
                 default:
@@ -639,7 +639,7 @@ public class PetListUILogic : UiLogicSelTab {
             _cur_sel_ch_pet = data as ChPet;
 
             if (_cur_sel_ch_pet != null && _cur_sel_ch_pet.id > 0
-                && DrareBex.pet.model.GetPet(_cur_sel_ch_pet.id, ObjUtils.GetGcid(base.GetRootLogic()), false, false) == null)
+                && PluginMM.pet.model.GetPet(_cur_sel_ch_pet.id, ObjUtils.GetGcid(base.GetRootLogic()), false, false) == null)
             {
                 _cur_sel_ch_pet = null;
             }

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using easing;
 using entity;
 
-class PetSpriteGuardLogic : UiLogicSelTab {
+partial class PetSpriteGuardLogic : UiLogicSelTab {
 	private PetSpriteGuardControl _pet_sprite_guard_ctrl = null;
 	private IPetMPanel _pet_main_panel = null;	
 	private ChEquip _sel_sprite_ch_equip = null;
