@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using entity;
 using mygui2;
 
-internal class PetXianjiFanhuanPanel : MyPanel2
+internal partial class PetXianjiFanhuanPanel : MyPanel2
 {
     //缺少的道具材料不足时也能继续洗练
     public static bool is_confirm_xianji;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using mygui2;
 
-internal class PetEquipControl : MPanelSelTabCtrl
+internal partial class PetEquipControl : MPanelSelTabCtrl
 {
     public PetEquipModel model;
     public PetZhRongMainPanel _main_panel;

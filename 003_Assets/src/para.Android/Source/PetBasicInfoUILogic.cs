@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using mygui2;
 using entity;
 
-public class PetBasicInfoUILogic : UILogic
+public partial class PetBasicInfoUILogic : UILogic
 {
     private ChPet _cur_sel_cpet;
     private object _parent_panel = null;

@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
-internal class PetStarEffectPanel : mygui2.MyPanel2
+internal partial class PetStarEffectPanel : mygui2.MyPanel2
 {
 	public entity.ChPet cur_ch_pet;
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-internal class PetUpAutoSelSetPanel : mygui2.MyPanel2
+internal partial class PetUpAutoSelSetPanel : mygui2.MyPanel2
 {
     public enum ConfigType
 	{

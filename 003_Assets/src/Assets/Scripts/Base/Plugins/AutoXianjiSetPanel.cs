@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using mygui2;
 
-public class AutoXianjiSetPanel : MyPanel2
+public partial class AutoXianjiSetPanel : MyPanel2
 {
     Toggle m_green_obj;
     Toggle m_blue_obj;

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using mygui2;
 
 // 装备tips 面板
-public class EquipTipsPanel : MyPanel2, IMPanelGetGcid
+public partial class EquipTipsPanel : MyPanel2, IMPanelGetGcid
 {
 	private const string FLAG_BETTER_EQUIP = "red_better_equip";
 	private const string FLAG_EQUIP_BAR_UPDATE = "red_equip_bar_update";

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using mygui2;
 using entity;
-class PetZhRongMainPanel : MPanelSelTab, IPetMPanel
+partial class PetZhRongMainPanel : MPanelSelTab, IPetMPanel
 {
     private PetListUILogic _pet_list_logic;
     private PetListUILogic _sguard_pet_list_logic;

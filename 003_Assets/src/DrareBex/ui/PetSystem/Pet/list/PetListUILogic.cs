@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 using mygui2;
 using entity;
 
-public class PetListUILogic : UiLogicSelTab {
+public partial class PetListUILogic : UiLogicSelTab {
 
     ChPet _cur_sel_ch_pet = null;
 
