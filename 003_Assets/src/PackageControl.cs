@@ -144,7 +144,7 @@ class PackageControl : Control
         {
             m_itemgetpanel = new ItemGetPanel();
         }
-        m_itemgetpanel.getItemType = (int)game.ItemGetPanel.ItemGetType.ITEM;
+        m_itemgetpanel.getItemType = ItemGetPanel.ItemType;
         m_itemgetpanel.NeedItemid = itemid;
         ShowPanel<ItemGetPanel>(ref m_itemgetpanel, true);
     }
@@ -156,7 +156,7 @@ class PackageControl : Control
         {
             m_itemgetpanel = new ItemGetPanel();
         }
-        m_itemgetpanel.getItemType = (int)game.ItemGetPanel.ItemGetType.PET;
+        m_itemgetpanel.getItemType = ItemGetPanel.PetType;
         m_itemgetpanel.NeedItemid = petid;
         PetBase petbaseinfo = DB.PetBaseMap[petid];
         if (petbaseinfo != null)

@@ -928,7 +928,7 @@ internal class PetStrongControl : Control
         bool is_bool;
         entity.PetBase pet_base;
         entity.PetUpQualityBase upq_base;
-        SafeDictionary<int, entity.PetUpQualityBase> all_upqs = DB.PetUpQualityBaseMap;
+        CsvDataCache<int, entity.PetUpQualityBase> all_upqs = DB.PetUpQualityBaseMap;
         do
         {
             is_bool = ch_pet.client_in_bar_id < 3 || ch_pet.client_in_bar_id > 12;

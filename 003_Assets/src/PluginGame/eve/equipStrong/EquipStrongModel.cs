@@ -171,9 +171,9 @@ class EquipStrongModel : Model
     //-------------------------------------------------------------------
     public int GetNeedSilverMax(out int order_by)
     {
-        Dictionary<int, ChItemBar> chItemBarDic = PluginMM.equipBarControl.model.chItemBarDic;
+        Dictionary<int, entity.ChItemBar> chItemBarDic = PluginMM.equipBarControl.model.chItemBarDic;
 
-        Dictionary<int, ChItemStrong> chItemStrongDic = PluginMM.equipBarControl.model.chItemStrongDic;
+        Dictionary<int, entity.ChItemStrong> chItemStrongDic = PluginMM.equipBarControl.model.chItemStrongDic;
 
         int needMax = 0;
 
@@ -183,14 +183,14 @@ class EquipStrongModel : Model
         {
             int needSilver = 0;
 
-            ChItemBar chItemBar = chItemBarDic[orderby];
+            entity.ChItemBar chItemBar = chItemBarDic[orderby];
 
             if (chItemBar.equip_id <= 0 || chItemBar.ch_equip_id <= 0)
             {
                 continue;
             }
 
-            ChItemStrong chItemStrong = chItemStrongDic[orderby];
+            entity.ChItemStrong chItemStrong = chItemStrongDic[orderby];
 
             needSilver = EquipUtils.GetZhBeiStrongNeedSilver(chItemBar.equip_id, chItemStrong.level);
 

@@ -273,7 +273,7 @@ internal class EquipStrongControl:MPanelSelTabCtrl
 	
 	public bool IsOpenJinglian()
 	{
-		bool is_zb = PluginMM.equipBarControl.IsOwnZhBeiByQuality((int)EquipConfig.EQUIP_QUALITY_PURPLE);
+		bool is_zb = PluginMM.equipBarControl.IsOwnZhBeiByQuality((int)EquipDefs.EQUIP_QUALITY_PURPLE);
 		if(is_zb)
 			return true;
 		
