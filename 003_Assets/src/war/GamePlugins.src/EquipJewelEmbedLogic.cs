@@ -822,7 +822,7 @@ class EquipJewelEmbedLogic : UiLogicSelTab
             _jewel_embed_sel_v110_panel = _equip_jewel_ctrl.ShowJewelEnmbedSelV110Panel();
             if (b_need_listen)
             {
-                _jewel_embed_sel_v110_panel.OnSelJewel += new System.Action<int>(OnSelJewel);
+                _jewel_embed_sel_v110_panel.OnSelJewel += new Action<int>(OnSelJewel);
             }
         }
         else
@@ -831,7 +831,7 @@ class EquipJewelEmbedLogic : UiLogicSelTab
             _jewel_embed_sel_panel = _equip_jewel_ctrl.ShowJewelEnmbedSelPanel();
             if (b_need_listen)
             {
-                _jewel_embed_sel_panel.OnSelJewel += new System.Action<int>(OnSelJewel);
+                _jewel_embed_sel_panel.OnSelJewel += new Action<int>(OnSelJewel);
             }
         }
     }

@@ -149,7 +149,7 @@ internal partial class PetUpAutoSelSetPanel : mygui2.MyPanel2
 		{
 			data_li.Add(entry.Value as Hashtable);
 		}
-		base.FindChild<UnityEngine.UI.List>(ConstGUIId.PET_AUTO_SEL_SET_ITEM_LIST).UpdateItems<Hashtable>(data_li, new System.Action<GameObject, Hashtable>(SetItemData), 0);
+		base.FindChild<UnityEngine.UI.List>(ConstGUIId.PET_AUTO_SEL_SET_ITEM_LIST).UpdateItems<Hashtable>(data_li, new Action<GameObject, Hashtable>(SetItemData), 0);
 		mygui_ext.SetText(base.FindChild(ConstGUIId.TITLE), GetTitle());
 	}
 

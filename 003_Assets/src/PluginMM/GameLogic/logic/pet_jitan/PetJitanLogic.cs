@@ -61,7 +61,7 @@ internal class PetJitanLogic : mygui2.UILogic
         int have_shouhun;
         string tips_str;
         bool enough;
-        System.Action cb_exchange;
+        Action cb_exchange;
         PackPetRefresh.RefreshList exh_equip;
         switch (id)
         {
@@ -545,7 +545,7 @@ internal class PetJitanLogic : mygui2.UILogic
         int need_gold;
 
         string tips_str;
-        System.Action cb_refresh_use_shouhun;
+        Action cb_refresh_use_shouhun;
 
         if (!Lang.Contains("473386"))
         {

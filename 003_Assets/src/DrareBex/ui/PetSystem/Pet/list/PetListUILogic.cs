@@ -711,7 +711,7 @@ public partial class PetListUILogic : UiLogicSelTab {
         public ToggleGroup tg;
 
         #region 方法接口
-        public void UpdateItems<T>(List<T> list, System.Action<UnityEngine.GameObject, T> UpdateUIHandler, int data_type = 0) {
+        public void UpdateItems<T>(List<T> list, Action<UnityEngine.GameObject, T> UpdateUIHandler, int data_type = 0) {
             if (list_ui != null)
                 list_ui.UpdateItems<T> (list, UpdateUIHandler, data_type);
             else
