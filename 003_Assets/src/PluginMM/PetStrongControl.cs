@@ -263,7 +263,7 @@ internal class PetStrongControl : Control
             bool is_has = this._pet_ctrl.model.PetsDict.ContainsKey(this._pet_chcheng_better_cpid);
             if (!is_has)
             {
-                IForm form = UIPanelManager.FindPanel("PetNotifyPanel");
+                IForm form = UIPanelManager.FindPanel("PetNotifyPanel") as IForm;
                 bool is_show = form != null && form.IsShow;
                 if (is_show)
                 {
@@ -322,7 +322,7 @@ internal class PetStrongControl : Control
         if (this._upgrade_autosel_set_panel == null)
             this._upgrade_autosel_set_panel = new PetUpAutoSelSetPanel();
 
-        this._upgrade_autosel_set_panel.config_type = tab_name == "tab_rune" ? PetUpAutoSelSetPanel.ConfigType.PET_RUNE_UPGRADE_SET : PetUpAutoSelSetPanel.ConfigType.PET_EQUIP_UPGRADE_SET;
+        this._upgrade_autosel_set_panel.config_type = tab_name == "tab_rune" ? PetUpAutoSelSetPanel.ConfigType.PET_RUNE_UPGRADE_SET : PetUpAutoSelSetPanel.ConfigType.PET_BW_UPGRADE_SET;
         if (tab_name == "tab_rune_upgrade")
             this._upgrade_autosel_set_panel.config_type = PetUpAutoSelSetPanel.ConfigType.PET_RUNE_UPGRADE_SET;
 
@@ -367,7 +367,7 @@ internal class PetStrongControl : Control
         }
 
         // 任务界面
-        IForm activity_main_panel = UIPanelManager.FindPanel("ActivityMainPanel");
+        IForm activity_main_panel = UIPanelManager.FindPanel("ActivityMainPanel") as IForm;
 
         entity.ChPet notify_ch_pet = this._pet_ctrl.model.PetsDict[this._pet_chcheng_better_cpid];
         if (notify_ch_pet == null)

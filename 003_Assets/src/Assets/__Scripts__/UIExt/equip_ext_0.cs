@@ -636,6 +636,12 @@ public static class equip_ext
         SetEquipBoxUI(go_eitem, equip_id, stack_num, strong_level, show_min_stack_num, is_show_jewel_lev,false,false);        
     }
 
+    //格式化数量 (int 的写法: num.FormatStackNum(0))
+    public static string FormatStackNum(this int stack_num, int show_min_stack_num = 2)
+    {
+        return FormatStackNum((long)stack_num, show_min_stack_num);
+    }
+
     //格式化数量
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static string FormatStackNum(long stack_num,int show_min_stack_num = 2)

@@ -6,6 +6,9 @@ using mygui2;
 using entity;
 partial class PetZhRongMainPanel : MPanelSelTab, IPetMPanel
 {
+    // 阵容页 (PetListZhRongLogic 只在这一页显示)
+    public const string PetZhRongListTabId = "pet_zhrong";
+
     private PetListUILogic _pet_list_logic;
     private PetListUILogic _sguard_pet_list_logic;
     private PetListZhRongLogic _pet_list_zhrong_logic;

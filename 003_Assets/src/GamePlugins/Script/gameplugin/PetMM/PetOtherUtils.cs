@@ -4,6 +4,9 @@ using UnityEngine;
 
 public static class PetOtherUtils
 {
+    // 神格功能 (功能 645) 的红点标记名, 同其它功能的红点以功能 id 为名
+    public const string FUNC_HELP_TAG_645 = "645";
+
     private static Dictionary<int, int> _shenge_shenwu_default_resid_dic = new Dictionary<int, int>();
     private static Dictionary<int, int> _shenge_shengyi_default_resid_dic = new Dictionary<int, int>();
     private static Dictionary<int, int> _shenge_yushi_default_resid_dic = new Dictionary<int, int>();

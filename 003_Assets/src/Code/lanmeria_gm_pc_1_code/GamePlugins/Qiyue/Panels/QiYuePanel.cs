@@ -70,7 +70,7 @@ public class QiYuePanel : MyPanel2
     {
         base.OnInit();
         _model = PluginMM.qiyue.model;
-        _moneybar.MoneyMask = MoneyMask.Coins | MoneyMask.Shouhun;
+        _moneybar.MoneyMask = MoneyMask.Silver | MoneyMask.ShouHun;
         _depth = 3000;
         _show_mode = ShowMode.HideOther;
         InitCSVData();

@@ -30,7 +30,7 @@ public class PetBaowuChipMainPanel : mygui2.MyPanel2 {
 
     protected override void OnInit(){
         _baowuList = new BaowuListUILogic(this);
-		_moneybar = new MoneyBarLogic(this.FindChild("money_bar"),false,MoneyMask.GOLD | MoneyMask.SILVER | MoneyMask.ENDURANCE);
+		_moneybar = new MoneyBarLogic(this.FindChild("money_bar"),false,MoneyMask.Gold | MoneyMask.Silver | MoneyMask.Naili);
 		SetText ("e_title", Lang.GetString(FuncDesc.GetDescId(43)));
 
         _menu_list = FindChild<ScrollRect>("yuanfen/left").FindChild<List>("menu_list");
