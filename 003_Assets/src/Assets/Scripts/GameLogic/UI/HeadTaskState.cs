@@ -7,5 +7,8 @@ public enum HeadTaskState
     CanAccept,  // 可接
     InProgress, // 进行中
     Done,       // 可交
+    CanDeliver,
+    CanNotDeliver,
+    Occupy,
     Drop,
 }

@@ -17,9 +17,9 @@ public class NpcAppearData : FighterAppearData
         if (!huhut && base_id == 10065)
         {
             npc_base.res_id = 31040240;
-            npc_base.nick = Lang.GetString(210648);
-            npc_base.intro = Lang.GetString(210680);
-            npc_base.daily_task_dialog = Lang.GetString(210680);
+            npc_base.nick = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(210648);
+            npc_base.intro = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(210680);
+            npc_base.daily_task_dialog = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(210680);
         }
         res_id = npc_base.res_id;
         nick = npc_base.nick;
