@@ -101,6 +101,7 @@ namespace entity {
 
 		// int 是否等级压制
 		public int level_repress;
+		public int buffer_level;  // 低于此等级的 buffer 加不上
 
 		// int 技能ID
 		public int skill_id;

@@ -63,6 +63,7 @@ public class Task : IEnumerator
 	}
 
 	public bool IsRunning { get { return _running; } }
+	public bool IsDone { get { return !_running; } }
 
 	/// <summary>按帧推进: 运行中的 Task 已由 UpdateAll 每帧推进, 这里不再重复</summary>
 	public void Update()
