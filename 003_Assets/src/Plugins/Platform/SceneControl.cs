@@ -15,7 +15,7 @@ partial class SceneControl : Control {
   private WanfaGoalInfo _goal_info;
   private Light _light_obj;
   private Task _light_task;
-  private Dictionary<int, ISceneBehavior> _behaviors;
+  private Dictionary<int, ISceneBehavior> _behaviors = new Dictionary<int, ISceneBehavior>();
   private ISceneBehavior _cur_behavior;
   private ISceneBehavior _def_behavior;
   private string[] _role_nick_prefixs;
@@ -115,7 +115,7 @@ partial class SceneControl : Control {
           int pos_index = 0;
           PluginMM.scene.model.SendMoveScene(sceneaoi_id, pos_index, int.Parse(dest[pos_index].ToString()));
         } else {
-          BaseMM.notice.ShowTip(lang.forms.get_text("last_tuihuo_at_remote") + tbase.id.ToString(), false, false);
+          BaseMM.notice.ShowTip(Lang.GetString("last_tuihuo_at_remote") + tbase.id.ToString(), false, false);
         }
         return;
       }
@@ -141,7 +141,7 @@ partial class SceneControl : Control {
           // 主角瞬间传送
           PluginMM.mainRole.LocalShunyi(dest_sceneaoi.x, dest_sceneaoi.y);
         } else {
-          BaseMM.notice.ShowTip(lang.forms.get_text("last_tuihuo_at_remote") + tbase.id.ToString(), false, false);
+          BaseMM.notice.ShowTip(Lang.GetString("last_tuihuo_at_remote") + tbase.id.ToString(), false, false);
         }
         return;
       }
@@ -210,7 +210,7 @@ partial class SceneControl : Control {
   }
 
   void Assert_IsLocalAI() {
-    if (!model.is_local_ai) throw new Exception(lang.forms.get_text("buid_is_invalid"));
+    if (!model.is_local_ai) throw new Exception(Lang.GetString("buid_is_invalid"));
   }
 
   public GameObject FindGo(string name, bool raise_error = true) {
@@ -253,7 +253,7 @@ partial class SceneControl : Control {
   public void LocalAI_ResetScene() {
     if (!IsLocalAI)
     {
-      Log.LogError(lang.forms.get_text("buid_is_invalid"));
+      Log.LogError(Lang.GetString("buid_is_invalid"));
       return;
     }
     LocalAI_FullHp();

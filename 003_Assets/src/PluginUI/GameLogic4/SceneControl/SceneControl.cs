@@ -172,6 +172,24 @@ internal partial class SceneControl : Control
         _light_task.Start(_HideSceneLight(duration));
     }
 
+    // 灯光在 duration 秒内渐暗, 然后销毁
+    private System.Collections.IEnumerator _HideSceneLight(float duration)
+    {
+        float time_start = Time.time;
+        float intensity = _light_obj.intensity;
+        while (_light_obj != null && Time.time - time_start < duration)
+        {
+            _light_obj.intensity = intensity * (1f - (Time.time - time_start) / duration);
+            yield return null;
+        }
+
+        if (_light_obj != null)
+        {
+            UnityEngine.Object.Destroy(_light_obj.gameObject);
+            _light_obj = null;
+        }
+    }
+
     private void HideSceneLight()
     {
         if (_light_obj != null)

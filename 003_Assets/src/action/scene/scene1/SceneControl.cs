@@ -274,7 +274,7 @@ partial class SceneControl : Control
 
     public void TransmitScene(int dst_scene_id, int eft_id, float duration)
     {
-        Task.Run(_TransmitScene(dst_scene_id, eft_id, duration));
+        Task.Run(Leave(dst_scene_id, eft_id, duration));
     }
     #endregion
     public void LogEnterScene(string fmt, params object[] args)
