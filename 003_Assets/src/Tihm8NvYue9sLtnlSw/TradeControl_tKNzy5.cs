@@ -44,7 +44,7 @@ internal class TradeControl : MPanelSelTabCtrl
 
 	public void AddDelRedFlag()
 	{
-		string menuItemGUID = mainui.RightMenu.GetMenuItemGUID(RightMenuType.Trade);
+		string menuItemGUID = mainui.RightMenu.GetMenuItemGUID(mainui.RightMenuType.Trade);
 		bool flag = false;
 		for (int i = 0; i < model.TradePackageList.Count; i++)
 		{
@@ -63,8 +63,8 @@ internal class TradeControl : MPanelSelTabCtrl
 		}
 		else
 		{
-			mygui2.UILogic.AddFlag(menuItemGUID, mygui2.FlagType.white_dot, null, false, -17f, -17f);
-			mygui2.UILogic.AddFlag("trade_jishou", mygui2.FlagType.white_dot, null, false, -14f, -19f);
+			mygui2.UILogic.AddFlag(menuItemGUID, mygui2.FlagType.RedDot, null, false, -17f, -17f);
+			mygui2.UILogic.AddFlag("trade_jishou", mygui2.FlagType.RedDot, null, false, -14f, -19f);
 		}
 	}
 

@@ -901,7 +901,7 @@ namespace mygui2
         /// 逗号判断相对路径 /根路径
         /// </summary>
         public static void ResetFlags() { _all_flags.Clear(); }
-        public static void AddFlag(string id, FlagType type, object param = null, bool click_hide = false, float offx = 0, float offy = 0)
+        public static void AddFlag(string id, FlagType type = FlagType.RedDot, object param = null, bool click_hide = false, float offx = 0, float offy = 0)
         {
             int dot = id.IndexOf('/');
             var logic_name = id.Substring(0, dot);
@@ -1240,6 +1240,8 @@ namespace mygui2
         }
 
         protected virtual string GetSelfResId() { return _res_id; }
+        /// <summary>异步加载时要用的资源 (包名, 节点名, 类型); null 表示按 res id 加载</summary>
+        protected virtual AssetInfo OnGetResAsync() { return null; }
 
         /// <summary>
         /// 获取最上层的ui资源 例如 GoodsIcon返回 PackBag的资源

@@ -1,42 +1,42 @@
 namespace obj
 {
     /// <summary>
-    /// 对象的动作类型; 名字即动作文件名, 层级与播放方式见 ObjAnimUtils
+    /// 物件的动作类型（层次见 ObjAnimUtils）
     /// </summary>
     public enum ObjAnimType
     {
         Idle,
         NWIdle,
-        Wound,
         Combatidle,
+        Wound,
         HouFan,
         qishen_1,
         qishen_2,
         Walk,
         Run,
         Sit,
-        collection,
-        yindao,
+        collection,     // 采集
+        Greeting,
         Custom,
+        yindao,         // 引导
         Skill,
-        Jump,
         Fly,
         Swim,
+        Jump,
         Dodge,
         BePush,
-        Xuli,
+        Xuli,           // 蓄力
         Attack,
-        XunFengZhan,
+        XunFengZhan,    // 旋风斩
         Stun,
         Freeze,
         Dance,
-        Fukong,
-        JiDao,
+        Fukong,         // 浮空
+        JiDao,          // 击倒
         WoundInSky,
         HitFlyInSky,
         Revive,
-        fangdao,
+        fangdao,        // 放倒
         Die,
-        Greeting,
     }
 }
