@@ -42,5 +42,13 @@ namespace entity
         public int dodge;
         public int critical_hit;
         public int luck;
+        // 界面与 AI
+        public int card_id;                 // 卡牌图片
+        public int dead_music;              // 死亡音效
+        public float view_dist;             // 视野距离
+        public float follow_dist;           // 追击距离
+        public int is_follow;
+        public int level_repress;           // 1: 等级压制
+        public System.Collections.Hashtable rewards;
     }
 }
