@@ -12,7 +12,7 @@ class MainCityControl : SceneBehavior
         model.EventActivityYanhuaUpdate += HandleEventUpdate;
         model.EventActivityYanhuaPlayed += HandleEventActivityYanhuaPlayed;
 
-        PluginMM.scene.RegisterBehavior(SceneSortID.MAIN_CITY, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_NORMAL_MCITY, this);
     }
 
     public override void OnPostFirstEnterScene()
@@ -71,7 +71,7 @@ class MainCityControl : SceneBehavior
 
         entity.SceneBase prev_scene_base = PluginMM.scene.model.prev_scene_base;
         if (prev_scene_base != null &&
-            (prev_scene_base.scene_sort_id == (uint)SceneSortID.BABEL
+            (prev_scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_BABEL
             || prev_scene_base.scene_sort_id == (uint)SceneSortID.TEAM
             || prev_scene_base.scene_sort_id == (uint)SceneSortID.ENROLL_BABEL
             || prev_scene_base.scene_sort_id == (uint)SceneSortID.ENTER_BABEL))
@@ -89,7 +89,7 @@ class MainCityControl : SceneBehavior
                 PluginMM.babel.ShowMainPanel();
             }
 
-            if (prev_scene_base.scene_sort_id == (uint)SceneSortID.UNDERCROFT)
+            if (prev_scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_UNDER_CROFT)
             {
                 PluginMM.undercroft.ShowMainPanel();
             }
@@ -100,7 +100,7 @@ class MainCityControl : SceneBehavior
             }
 
             if (RelivePanel.is_auto_relive_by_time_out &&
-                prev_scene_base.scene_sort_id == (uint)SceneSortID.BABEL)
+                prev_scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_BABEL)
             {
                 string message = Lang.GetString(1068);
                 CommonMessagePanel.ShowOk(null, message, null, null, "", 0);
@@ -173,7 +173,7 @@ class MainCityControl : SceneBehavior
     {
         // 以下检查主城的烟花活动是否开启 ==================================================
         bool is_scene_open_yanhua = model.ActivityYanhuaInfo != null
-            && PluginMM.scene.model.scene_base.scene_sort_id == (uint)SceneSortID.MAIN_CITY;
+            && PluginMM.scene.model.scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_NORMAL_MCITY;
 
         if (!is_scene_open_yanhua)
         {

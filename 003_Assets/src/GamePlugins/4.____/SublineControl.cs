@@ -11,8 +11,8 @@ class SublineControl : SceneBehavior, ITeamGameInterface
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior(entity.SceneBehaviourEnum.SUBLINE, this);
-        PluginMM.scene.RegisterBehavior(SceneSortIDs.EMeng, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_SUBLINE, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_SUBLINE_EMENG, this);
         PluginMM.team.RegisterGame((int)entity.GameIDEnum.SUBLINE, this);
         PluginMM.team.RegisterGame((int)entity.GameIDEnum.SUBLINE_EMENG, this);
 
@@ -116,7 +116,7 @@ class SublineControl : SceneBehavior, ITeamGameInterface
         _is_end = false;
 
         SceneBase sbase = PluginMM.scene.model.scene_base;
-        _is_emeng = sbase.scene_sort_id == SceneSortIDs.EMeng;
+        _is_emeng = sbase.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_SUBLINE_EMENG;
 
         PluginMM.mainRole.CheckUnderHorse();
         PluginMM.autoPlay.StartScenePlay(0);

@@ -17,7 +17,7 @@ public class UndercroftControl : SceneBehavior
     public override void OnAppInit()
     {
         PluginMM.redflag.model.RedFlagUpdateEvent += CheckReddot;
-        PluginMM.scene.RegisterBehavior((int)SceneModel.SceneType.undercroft, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_UNDER_CROFT, this);
         model.EventFinishLevel += HandleEventCurrentLevelPass;
     }
 
@@ -113,7 +113,7 @@ public class UndercroftControl : SceneBehavior
             model.Enter(true);
         }, () =>
         {
-            if (PluginMM.scene.model.scene_base.scene_sort_id == (int)SceneModel.SceneType.undercroft)
+            if (PluginMM.scene.model.scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_UNDER_CROFT)
             {
                 PluginMM.scene.LeaveCurrentBehaviour();
             }

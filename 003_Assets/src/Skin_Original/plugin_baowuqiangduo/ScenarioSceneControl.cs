@@ -5,7 +5,7 @@ class ScenarioSceneControl : SceneBehavior {
     public ScenarioSceneModel model;
     
     public override void OnAppInit() {
-        PluginMM.scene.RegisterBehavior(ESceneType.Scenario, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_SCENARIO, this);
     }
 
     public override ReliveConf GetShowRelive() {

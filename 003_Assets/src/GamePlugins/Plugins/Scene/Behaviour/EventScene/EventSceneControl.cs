@@ -34,7 +34,7 @@ public class EventSceneControl : SceneBehavior
     /// <summary>
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior(eSceneType.EventScene, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_EVENT_WANFA, this);
         model.OnRecvFinishInfo += HandleOnRecvFinishInfo;
     }
 
