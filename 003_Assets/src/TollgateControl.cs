@@ -161,17 +161,17 @@ class TollgateControl : SceneBehavior
             }
         }
         ObjCampType ct;
-        if (self.aoi_type == (byte)LocalAoiType.LAT_HERO)
+        if (self.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER)
         {
-            ct = target.aoi_type == (byte)LocalAoiType.LAT_HERO ? ObjCampType.Friend : ObjCampType.Enemy;
+            ct = target.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER ? ObjCampType.Friend : ObjCampType.Enemy;
         }
-        else if (self.aoi_type == (byte)LocalAoiType.LAT_PET)
+        else if (self.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PET)
         {
-            ct = target.aoi_type == (byte)LocalAoiType.LAT_HERO ? ObjCampType.Friend : ObjCampType.Enemy;
+            ct = target.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER ? ObjCampType.Friend : ObjCampType.Enemy;
         }
         else
         {
-            ct = target.aoi_type == (byte)LocalAoiType.LAT_HERO ? ObjCampType.Enemy : ObjCampType.Friend;
+            ct = target.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER ? ObjCampType.Enemy : ObjCampType.Friend;
         }
         return ct;
     }

@@ -8,6 +8,18 @@ namespace scenario
 {
 	internal class TriggerBlock
 	{
+		// info: #create_trigger / #create_template / #create_element 那一行, 参数 id, template_id
+		public TriggerBlock(TriggerBase info)
+		{
+			this.info = info;
+			this.type = EnumUtils.Parse<TriggerCommand>(info.cmd, TriggerCommand.Trigger);
+			this.id = info.GetArg(null, "id", false);
+			this.tmp_id = info.GetArg(null, "template_id", false);
+			this.evt_list = new List<EventBlock>();
+			this._init_state = -2;
+			this.state_idx = -1;
+		}
+
 		public void Dump(StringBuilder sb, string prefix, TriggerRunner runner)
 		{
 			sb.AppendFormat("{0}#create_{1} : {2}\n", prefix, type, id);
@@ -65,6 +77,12 @@ namespace scenario
 	
 	internal class EventBlock
 	{
+		public EventBlock()
+		{
+			evt_list = new List<TriggerBase>();
+			cond_list = new List<ConditionBlock>();
+		}
+
 		public void Dump(StringBuilder sb, string prefix, TriggerRunner runner)
 		{
 			sb.AppendFormat("{0}#event\n", prefix);
@@ -89,6 +107,11 @@ namespace scenario
 
 	internal class ConditionBlock
 	{
+		public ConditionBlock()
+		{
+			cond_list = new List<TriggerBase>();
+		}
+
 		public bool HasCond(string cond_low)
 		{
 			return(cond_list.Find(x => x.cmd.ToLower() == cond_low) != null);
@@ -109,6 +132,13 @@ namespace scenario
 
 	internal class ActionBlock
 	{
+		public ActionBlock(ConditionBlock cond_block)
+		{
+			this.cond_block = cond_block;
+			this.cmd_list = new List<TriggerBase>();
+			this.dep_res_ids = new List<string>();
+		}
+
 		public void Dump(StringBuilder sb, string prefix, TriggerRunner runner)
 		{
 			sb.AppendFormat("{0}#cmd_list\n", prefix);

@@ -81,7 +81,7 @@ public class TwostarLogic : UiLogicSelTab
 	    }
 	    else
 	    {
-	        List<TwostarRedFlaginfo> list = DrareBex.twostar.model.redflag_list;
+	        List<TwostarRedFlaginfo> list = PluginMM.twostar.model.redflag_list;
 	        bool haveone = false;
 	        bool havetwo = false;
 	        for(int i = 0; i < list.Count; i++)
@@ -149,19 +149,19 @@ public class TwostarLogic : UiLogicSelTab
 		GameObject effectbox = mygui_ext.FindChild(showequipbox,"EffectPos");
 		GameObject emptyTip = mygui_ext.FindChild(showequipbox,"EmptyTip");
 
-		var barid = DrareBex.pet.GetBarId(m_selectPetinfo.id, m_cur_gcid);
+		var barid = PluginMM.pet.GetBarId(m_selectPetinfo.id, m_cur_gcid);
 		var order = TwostarModel.getEquipOrderby(barid, cur_select_startype);
-		m_curitembarinfo = DrareBex.equipBarControl.model.GetItemBar(order, m_cur_gcid);
+		m_curitembarinfo = PluginMM.equipBarControl.model.GetItemBar(order, m_cur_gcid);
 		
 		if(m_showotherFlag)
 		{
 		    mygui2.UILogic.RemoveFlag("Panel_Twostar/Position/TabContent/ScrollRectContent/DressContent/quickInlay/flag");
-		    var prof = DrareBex.role.model.role.prof;
+		    var prof = PluginMM.role.model.role.prof;
 		    mygui_ext.SetSprite(profIcon, "prof_icon_" + prof);
 		}
 		else
 		{
-		    List<TwostarRedFlaginfo> list = DrareBex.twostar.model.redflag_list;
+		    List<TwostarRedFlaginfo> list = PluginMM.twostar.model.redflag_list;
 		    for(int i = 0; i < list.Count; i++)
 		    {
 		        if(list[i].order_by == order)
@@ -191,7 +191,7 @@ public class TwostarLogic : UiLogicSelTab
 		            m_equip_effect = null;
 		        }
 		        m_equip_effect = PlayEffect(m_curEquipbase.res_id, effectbox, Vector2.zero, 0, -5);
-		        var prof = DrareBex.role.model.role.prof;
+		        var prof = PluginMM.role.model.role.prof;
 		        mygui_ext.SetSprite(profIcon, "prof_icon_" + prof);
 		    }
 		    else
@@ -229,14 +229,14 @@ public class TwostarLogic : UiLogicSelTab
 	    ChItemStrong itemstrong = null;
 		int curqianghualev = 0;
 		if(!m_showotherFlag)
-		    itemstrong = DrareBex.equipBarControl.model.chItemStrongDic[order];	//装备栏的装备强化数值
+		    itemstrong = PluginMM.equipBarControl.model.chItemStrongDic[order];	//装备栏的装备强化数值
 		else
-		    itemstrong = DrareBex.equipBarControl.model.GetItemStrong(order, m_cur_gcid);
+		    itemstrong = PluginMM.equipBarControl.model.GetItemStrong(order, m_cur_gcid);
         curqianghualev =itemstrong.jl_lev;		//强化等级
         
         var silmax = EquipUtils.GetJinglianMaxLev(m_curEquipbase.quality);//装备最大强化等级
         var ismax = curqianghualev >= silmax;
-        var effect = DrareBex.twostar.model.GetEffect(m_curEquipbase, curqianghualev, m_selectPetbase);
+        var effect = PluginMM.twostar.model.GetEffect(m_curEquipbase, curqianghualev, m_selectPetbase);
         var hash = ConvertUtils.Object2Hashtable<EffectsForFight>(effect, true);
         var str = EquipUtils.FormatEffectStr_Color(hash, null, "#I405", "", true, false);
         mygui_ext.SetText(levelText, Lang.GetString("#I5031", new object[]{ curqianghualev, str }));
@@ -266,7 +266,7 @@ public class TwostarLogic : UiLogicSelTab
         if(m_select_mixitem != null)
         {
             nextText.SetActive(true);
-            var effect2 = DrareBex.twostar.model.GetEffect(m_curEquipbase, curqianghualev+1, m_selectPetbase);
+            var effect2 = PluginMM.twostar.model.GetEffect(m_curEquipbase, curqianghualev+1, m_selectPetbase);
             var effect3 = EntityUtils.EntityObjDec<EffectsForFight>(effect2, effect);//显示升级之后所增加的属性
             var hash2 = ConvertUtils.Object2Hashtable<EffectsForFight>(effect3, true);
             var nextstr = EquipUtils.FormatEffectStr_Color(hash2, null, "", "", false, true);
@@ -313,7 +313,7 @@ public class TwostarLogic : UiLogicSelTab
     void updatePetList()
     {
         if(!Visible) return;
-	    var pets = DrareBex.pet.model.GetHetiAndFightCPet(m_cur_gcid,false);
+	    var pets = PluginMM.pet.model.GetHetiAndFightCPet(m_cur_gcid,false);
 	    GameObject go_pet_item;
         for(int j = 0; j <= 2; j++)
         {
@@ -336,7 +336,7 @@ public class TwostarLogic : UiLogicSelTab
 		    m_lastSelectPetindex = -1;
     
         bool isself = true;
-        List<TwostarRedFlaginfo> list2 = DrareBex.twostar.model.redflag_list;
+        List<TwostarRedFlaginfo> list2 = PluginMM.twostar.model.redflag_list;
         TwostarRedFlaginfo flaginfo = null;
         TwostarRedFlaginfo nextinfo = null;
         for(int j = 0; j <= 2; j++)
@@ -386,19 +386,19 @@ public class TwostarLogic : UiLogicSelTab
 		        if(m_curitembarinfo.equip_id != 0)
 		            EquipTipsPanel.ShowZhbei(m_curitembarinfo, true, ObjUtils.GetGcid(GetRootLogic()), true);
 		        else if(!m_showotherFlag)
-                    DrareBex.twostar.ShowDresspanel(m_curitembarinfo.order_by);
+                    PluginMM.twostar.ShowDresspanel(m_curitembarinfo.order_by);
 			    return;
 			case "StrengthContent":
         	    if(!m_showotherFlag)
-        	        DrareBex.twostar.ShowDresspanel(m_curitembarinfo.order_by);
+        	        PluginMM.twostar.ShowDresspanel(m_curitembarinfo.order_by);
 			    return;
 			case "mix_img":
-		        var list = DrareBex.packageControl.model.packageTypeDic[18];/*装备强化石的材料 */ 
-		        List<TwoStarIteminfo> use_list = DrareBex.twostar.model.GetFitItemList(list,m_needequip_qullity,cur_select_startype);
+		        var list = PluginMM.packageControl.model.packageTypeDic[18];/*装备强化石的材料 */ 
+		        List<TwoStarIteminfo> use_list = PluginMM.twostar.model.GetFitItemList(list,m_needequip_qullity,cur_select_startype);
 				if(use_list.Count == 0)
 				{
 				    var itemid = TwostarModel.Get_twostar_getitemid(cur_select_startype, m_needequip_qullity);
-				    DrareBex.packageControl.ShowItemGet(itemid);
+				    PluginMM.packageControl.ShowItemGet(itemid);
 				    return;
 				}
 				Action<ChItemPackage> delecall=null;
@@ -410,7 +410,7 @@ public class TwostarLogic : UiLogicSelTab
         	    if(m_select_mixitem != null)
         	    {
         		    useIds1.Add(m_select_mixitem.ch_equip_id);
-                    DrareBex.equip_strong_ctrl.model.SendJinglian(m_curitembarinfo.order_by, useIds1);
+                    PluginMM.equip_strong_ctrl.model.SendJinglian(m_curitembarinfo.order_by, useIds1);
                         return;
                 }
                 else

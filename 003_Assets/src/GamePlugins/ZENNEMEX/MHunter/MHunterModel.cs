@@ -86,7 +86,7 @@ public class MHunterModel : Model
             if (packet.attack_reward_infos != null)
             {
                 if (ch_mhunter.attack_reward_infos == null)
-                    ch_mhunter.attack_reward_infos = new List<MHunterAttackRewardInfo>();
+                    ch_mhunter.attack_reward_infos = new List<PackMHunter.MHunterAttackRewardInfo>();
                 ch_mhunter.attack_reward_infos.InsertRange(ch_mhunter.attack_reward_infos.Count, packet.attack_reward_infos);
             }
         }

@@ -284,9 +284,9 @@ public class SceneResPack : IProgress
 
         bool is_pk = PluginMM.scene.IsPkScene2(_scene_base);
 
-        switch ((AoiType)aoi_type)
+        switch (aoi_type)
         {
-        case AoiType.Monster:
+        case entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER:
             {
                 if (is_pk)
                 {
@@ -294,7 +294,7 @@ public class SceneResPack : IProgress
                 }
                 break;
             }
-        case AoiType.Trap:
+        case entity.AoiObjectType.AOI_OBJECT_TYPE_ID_TRAP:
             {
                 if (LessPreload || !is_pk)
                     return;
@@ -308,7 +308,7 @@ public class SceneResPack : IProgress
                 AddPrefab(PrefabType.NoCache, tbase.res_id.ToString());
                 break;
             }
-        case AoiType.SceneBuffer:
+        case entity.AoiObjectType.AOI_OBJECT_TYPE_ID_ITEM:
             {
                 if (LessPreload || !is_pk)
                     return;
@@ -332,7 +332,7 @@ public class SceneResPack : IProgress
                 }
                 break;
             }
-        case AoiType.NPC:
+        case entity.AoiObjectType.AOI_OBJECT_TYPE_ID_NPC:
             {
                 if (LessPreload || is_pk)
                     return;
@@ -344,7 +344,7 @@ public class SceneResPack : IProgress
                 _AddAnimat(nbase.res_id);
                 break;
             }
-        case AoiType.MapTransfer:
+        case entity.AoiObjectType.AOI_OBJECT_TYPE_ID_TRANSMIT:
             {
                 if (is_pk)
                     return;

@@ -96,7 +96,7 @@ public partial class TollgateHarmPanel : MyPanel2
 
         switch (attacker.Data.aoi_type)
         {
-            case (byte)AOIObjType.AOT_MAIN_ROLE:
+            case entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER:
                 if (attacker.pet_out_attrib != null && attacker.Data.pet_hp_out > 0)
                 {
                     if (!_harm_data.ContainsKey(GameDefine.HARM_ASSIST_PET))
@@ -131,7 +131,7 @@ public partial class TollgateHarmPanel : MyPanel2
                     _harm_data[GameDefine.HARM_MY] = 0;
                 _harm_data[GameDefine.HARM_MY] += (int)(change_hp * (harm_by_other / total_harm));
                 break;
-            case (byte)AOIObjType.AOT_OWN_PET:
+            case entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PET:
                 if (!_harm_data.ContainsKey(GameDefine.HARM_MY_PET))
                     _harm_data[GameDefine.HARM_MY_PET] = 0;
                 _harm_data[GameDefine.HARM_MY_PET] += change_hp;

@@ -57,9 +57,9 @@ public class EventSceneControl : SceneBehavior
         {
             if (sort_id == 3 || sort_id == 4)
             {
-                if (self.aoi_type == ClientAoiType.Monster)
+                if (self.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
                 {
-                    if (target.aoi_type == ClientAoiType.DiPan || target.aoi_type == ClientAoiType.Player)
+                    if (target.aoi_type == ClientAoiType.DiPan || target.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER)
                     {
                         //友方
                         camp = ObjCampType.Friend;
@@ -219,13 +219,13 @@ public class EventSceneControl : SceneBehavior
         do
         {
             //主角  活动失败
-            if (obj.Data.aoi_type == ClientAoiType.Player)
+            if (obj.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER)
             {
             	ShowFailPanel(false);
             	break;
             }
 
-            bool effective = obj.Data.aoi_type == ClientAoiType.XueDi || obj.Data.aoi_type == ClientAoiType.Monster;
+            bool effective = obj.Data.aoi_type == ClientAoiType.XueDi || obj.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER;
             if (!effective)
             {
                 break;

@@ -40,6 +40,27 @@ namespace scenario
 		int _event_obj_rot;
 		List<ObjBehaviour> _obj_add_list;
 		string _bg_sprite_id;
+
+		// block 为空: 只执行命令列表的 runner (TriggerManager 的控制台命令)
+		public TriggerRunner(TriggerManager mgr, TriggerBlock block)
+		{
+			_mgr = mgr;
+			_block = block;
+			_state = RunnerState.Idle;
+			_main_task = new Task(false);
+			_sub_tasks = new TaskRunner();
+			if (block != null)
+			{
+				_id = block.id;
+				_state_idx = block.GetInitState();
+				if (block.tmp_block != null)
+					InitParams(block.tmp_block._params, block.info);
+			}
+		}
+
+		public TriggerRunner(TriggerManager mgr) : this(mgr, null)
+		{
+		}
 		static readonly int[] s_goal_efts;
 		
 		public void CollectDepends(SceneResPack pack) {
@@ -75,7 +96,7 @@ namespace scenario
 				string mid = act.GetString(this, MathUtils.Dec("<5OB1"), null);
 				if(mid != null) {
 					if(mid == "effect/npc/nsc004/nsc004_001_01") {
-						DrareBex.shenbing.CutScene_CollectDepends(pack);
+						PluginMM.shenbing.CutScene_CollectDepends(pack);
 					}
 					else if(mid == "<wedding_cutscene_id>") {
 						WeddingCutScene.CollectDepends(pack);
@@ -238,7 +259,7 @@ namespace scenario
 				no_var = true;
 			}
 			if(no_var) {
-				var sc = DrareBex.scene.CurrentBehavior;
+				var sc = PluginMM.scene.CurrentBehavior;
 				get_val = sc.ScenarioGetValue(id);
 				no_var = (get_val == null);
 			}

@@ -56,7 +56,7 @@ public class TollgateFanPaiPanel : MyPanel2 {
     /// <param name="id"></param>
     protected override void OnClick(string id)
     {
-        if (DrareBex.scene.model.scene_base.scene_sort_id == 1)
+        if (PluginMM.scene.model.scene_base.scene_sort_id == 1)
         {
             Hide();
             return;
@@ -72,7 +72,7 @@ public class TollgateFanPaiPanel : MyPanel2 {
         {
             case "Btn_collect":
                 // 领取奖励
-                DrareBex.scene.ShowLeaveBehaviour(null, null);
+                PluginMM.scene.ShowLeaveBehaviour(null, null);
                 break;
             case "Btn_fly_main":
             case "Btn_fly_next":
@@ -174,14 +174,14 @@ public class TollgateFanPaiPanel : MyPanel2 {
             equip_num = (int)tollgate_info.g2_rand_reward_num;
         }
 
-        if (DrareBex.timer.model.income_rate <= 0)
+        if (PluginMM.timer.model.income_rate <= 0)
         {
             equip_num = 0;
             equip_id = 21010858;
         }
-        else if (DrareBex.timer.model.income_rate < 1)
+        else if (PluginMM.timer.model.income_rate < 1)
         {
-            equip_num = (int)Math.Ceiling(equip_num * DrareBex.timer.model.income_rate);
+            equip_num = (int)Math.Ceiling(equip_num * PluginMM.timer.model.income_rate);
         }
 
         equip_items = GenFanPaiDataOneGroup(group_id, clicked_pos, equip_id, equip_num);
