@@ -102,7 +102,7 @@ class MainCityControl : SceneBehavior
             if (RelivePanel.is_auto_relive_by_time_out &&
                 prev_scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_BABEL)
             {
-                string message = Lang.GetString(1068);
+                string message = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(1068));
                 CommonMessagePanel.ShowOk(null, message, null, null, "", 0);
             }
         }

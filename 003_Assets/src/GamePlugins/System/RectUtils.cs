@@ -19,6 +19,12 @@ public static class RectUtils
         return true;
     }
 
+    // 四边各向外扩 d
+    public static Rect Offset(this Rect rc, float d)
+    {
+        return new Rect(rc.x - d, rc.y - d, rc.width + d * 2f, rc.height + d * 2f);
+    }
+
     // pos 在矩形 from 里的位置, 按比例换算到矩形 to 里
     public static Vector2 ConvertPos(Vector2 pos, Rect from, Rect to)
     {
