@@ -303,6 +303,12 @@ public class App : MonoBehaviour
 		return string.IsNullOrEmpty(v) ? null : v;
 	}
 
+	// 保存的语言, 没有时返回 def
+	public static string LoadLangConfig(string def)
+	{
+		return LoadLangConfig() ?? def;
+	}
+
 	public static void SaveTexQualityConfig(int tex_quality)
 	{
 		config.tex_quality = tex_quality;

@@ -389,7 +389,7 @@ internal class CreateRolePanel2 : MyPanel2
 		}
 		_desc_prof = prof;
 		List<ProfAttrib> profAttribs = GetProfAttribs(prof);
-		mygui_ext.FindChild<UnityEngine.UI.List>(_desc_box, "desc/attrib_list", throw_exception: false).UpdateItems<ProfAttrib>(profAttribs, UpdateAttribItem);
+		mygui_ext.FindChild<UnityEngine.UI.List>(_desc_box, "desc/attrib_list", raise_error: false).UpdateItems<ProfAttrib>(profAttribs, UpdateAttribItem);
 		UpdateDescDetail();
 	}
 
