@@ -31,4 +31,20 @@ public static class AnimUtils
         if (anim == null) return;
         anim.Stop();
     }
+
+    // 从头重新播放
+    public static void ReplayAnim(Animation anim)
+    {
+        if (anim == null) return;
+        anim.Stop();
+        anim.Play();
+    }
+
+    // 停止并回到第一帧
+    public static void ResetAnim(Animation anim)
+    {
+        if (anim == null) return;
+        anim.Stop();
+        anim.Sample();
+    }
 }

@@ -53,4 +53,11 @@ public static class MathUtils
     {
         return GetRandom(0, count);
     }
+
+    // 以概率 prob ([0, 1]) 返回 true
+    public static bool TestRand01(float prob)
+    {
+        lock (s_random)
+            return s_random.NextDouble() < prob;
+    }
 }
