@@ -63,7 +63,7 @@ public static class EvalUtils
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static double CallFunc(string name, Eval.FuncType type, List<double> args)
     {
-        if (type == Eval.FuncType.FUNC_CMD)
+        if (type == Eval.FuncType.Function)
         {
             switch (name)
             {
@@ -84,7 +84,7 @@ public static class EvalUtils
             }
             Log.LogError("EvalUtil.CallFunc: unknown cmd -> " + name);
         }
-        else if (type == Eval.FuncType.FUNC_TO_ARR)
+        else if (type == Eval.FuncType.Array)
         {
             var fi = TypeUtils.GetFieldEx(typeof(FormulaDefs), name);
             if (fi != null)
