@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using ObjBehaviour = xc.ObjBehaviour;
 
 using entity;
 
@@ -214,6 +213,15 @@ namespace task_guide
             return false;
         }
 
+
+        // 引导编号 (日志用)
+        public int guide_id { get { return (int)id; } }
+
+        // 在当前任务下开始执行引导 (GuideManager 启动引导时调用)
+        public void __begin()
+        {
+            Task.RunSubTask(Run());
+        }
 
         //----------------------------
         // 检查，并且运行

@@ -7,6 +7,11 @@ using resource;
 
 internal partial class SceneControl : Control
 {
+    // 进入场景过程中的事件
+    public event Action OnBeforeInitScene;
+    public event Action OnAfterInitScene;
+    public event Action OnEnterScene;
+
     private IEnumerator DoMoveScene()
     {
         PluginMM.player_action.LogTollgateInfo(PlayerActionControl.SceneLoadPhrase.start_load, "", true);
@@ -69,7 +74,7 @@ internal partial class SceneControl : Control
         var remain = load_pack.GetTotal() - load_pack.GetLoaded();
         PluginMM.player_action.LogTollgateInfo(PlayerActionControl.SceneLoadPhrase.load_scene_pack, string.Format("{0}/{1}", remain, load_pack.GetTotal()), load_pack.scene_bundle.IsDone);
         var is_ready = load_pack.IsDone || remain <= 20f;
-        var quick_enter = is_ready && !mygui2.UIManager.HideScene && !is_low_mem;
+        var quick_enter = is_ready && !mygui2.UIChain.HideScene && !is_low_mem;
         this.LogEnterScene("[SceneManagerClient] pack ready={0}, quick={1}, remain={2}", new object[] { is_ready, quick_enter, remain });
         if (quick_enter)
         {
@@ -135,7 +140,7 @@ internal partial class SceneControl : Control
             this.LogEnterScene("[SceneManagerClient] InitScene begin");
             if (this.OnBeforeInitScene != null)
                 this.OnBeforeInitScene();
-            yield return Task.Call(this.InitScene(this._cur_bundle));
+            yield return Task.Call(this.BuildSceneBundle(this._cur_bundle));
             if (this.OnAfterInitScene != null)
                 this.OnAfterInitScene();
             PluginMM.player_action.LogTollgateInfo(PlayerActionControl.SceneLoadPhrase.wait_res_pack_done, "", true);
@@ -154,7 +159,7 @@ internal partial class SceneControl : Control
         {
             var fixed_update_count = App.FixedUpdateCount;
             this.LogEnterScene("[SceneManagerClient] InitObjects begin");
-            yield return Task.Call(this.InitObjects());
+            yield return Task.Call(this.TransportSceneAsync());
             PluginMM.player_action.LogTollgateInfo(PlayerActionControl.SceneLoadPhrase.init_object_done, "", true);
             try
             {

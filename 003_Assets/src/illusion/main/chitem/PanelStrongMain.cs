@@ -153,11 +153,11 @@ class EquipStrongMainPanel : MPanelSelTab
 
     protected override void ModifyFlags(List<FlagInfo> list)
     {
-        string guid = mainui.RightMenu.GetMenuItemGUID(RightMenuType.DuanZao);
+        string guid = mainui.RightMenu.GetMenuItemGUID(mainui.RightMenuType.DuanZao);
 
         if (list != null && list.Count > 0)
         {
-            UILogic.AddFlag(guid, FlagType.PreRedDotGreenDot, null);
+            UILogic.AddFlag(guid, FlagType.RedDot, null);
         }
         else
         {

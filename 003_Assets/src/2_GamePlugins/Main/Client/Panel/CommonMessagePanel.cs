@@ -379,7 +379,7 @@ public class CommonMessagePanel : mygui2.MyPanel2
 		return panel;
 	}
 
-	static public CommonMessagePanel  ShowOk(string title,string desc,Action surefun, Action fn_cancel = null, string dialogId = "", int confirm_timeout_sec =0)
+	static public CommonMessagePanel  ShowOk(string title,string desc,Action surefun = null, Action fn_cancel = null, string dialogId = "", int confirm_timeout_sec =0)
 	{
 		var panel = new CommonMessagePanel();
 		panel.intro = desc;
@@ -431,7 +431,7 @@ public class CommonMessagePanel : mygui2.MyPanel2
 		panel.btn1_title = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(273662));
 		panel.btn2_title = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(263432));
 		panel.btn_cancel_title = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(273604));
-        panel.Callback_fn1 = new System.Action(() => {
+        panel.Callback_fn1 = new Action(() => {
             PluginMM.packageControl.ShowItemGet(itemid);
         });
         panel.Callback_fn2 = fn_ok;
