@@ -264,11 +264,6 @@ public class Task : IEnumerator
 		}
 	}
 
-	/// <summary>组件在自己的 Update 里调用; 运行中的 Task 已由 UpdateAll 每帧推进一次, 这里不再重复推进</summary>
-	public void Update()
-	{
-	}
-
 	/// <summary>每帧由 App.Update 调用</summary>
 	public static void UpdateAll()
 	{
