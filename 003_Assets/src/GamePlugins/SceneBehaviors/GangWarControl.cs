@@ -1,8 +1,6 @@
 #if PLUGIN
 
 using UnityEngine;
-using t = LogicNonEntity.Thing;
-using conf = LogicNonEntity.ConfigNonEntity;
 using System.Collections;
 using System.Collections.Generic;
 
