@@ -8,11 +8,16 @@ public static class TypeUtils
 {
     const BindingFlags FLAGS = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
 
-    // 按名字找字段 (公有/私有, 静态/实例), 没有返回 null
+    // 按名字找字段, 没有时找属性; 都没有返回 null
     public static FieldInfoEx GetFieldEx(Type type, string name)
     {
         FieldInfo field = type.GetField(name, FLAGS);
-        return field == null ? null : new FieldInfoEx(field);
+        if (field != null)
+            return new FieldInfoEx(field);
+        PropertyInfo prop = type.GetProperty(name, FLAGS);
+        if (prop != null && prop.GetIndexParameters().Length == 0)
+            return new FieldInfoEx(prop);
+        return null;
     }
 
     // 把 src 的实例字段逐个复制到 dst (浅复制, 只复制 dst 类型也有的字段)
