@@ -31,7 +31,7 @@ public partial class ChatSysModel : Model
     private Dictionary<string, bool> m_view_disable_gang;
 
     private List<ChatMsg> m_pigeon_list;
-    private List<GF.ProtoBuf.PackChat.CHAT_PERSON> m_pkall_member;
+    private List<PackChat.CHAT_PERSON> m_pkall_member;
     private float m_pigeon_show_begin;
     public static float PIGEON_SHOW_PART_SECONDS;
 
