@@ -19,6 +19,20 @@ using UnityEngine;
         private MoneyItemInfo[] _infos = new MoneyItemInfo[(int)MoneyType.COUNT];
         private MoneyMask _mask;
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MoneyBarLogic()
+        {
+        }
+
+        // 绑定到面板的 money_bar 子节点
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MoneyBarLogic(UILogic parent)
+        {
+            GameObject go = parent.FindChild("money_bar", false, false);
+            if (go != null)
+                Bind1(go);
+        }
+
         public MoneyMask MoneyMask
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
