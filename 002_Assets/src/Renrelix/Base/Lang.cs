@@ -69,6 +69,13 @@ public static class Lang
         }
     }
 
+    // Stand-in for the hidden-string lookup by id (the int-keyed spelling Lang.GetString(id)): it decodes
+    // nothing and returns one fixed placeholder, like the other hidden-string stand-ins.
+    public static string GetString(int id, params object[] args)
+    {
+        return "<hidden>";
+    }
+
     /// <summary>
     /// 以 prefix 开头的所有 key (如 scene_tip_1, scene_tip_2 ...), 按 key 排序
     /// </summary>
