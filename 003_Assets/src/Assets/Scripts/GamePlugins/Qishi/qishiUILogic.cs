@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
+using UI = UnityEngine.UI;
 using System;
 using System.Text;
 using entity;

@@ -40,9 +40,9 @@ namespace PackMineralWar {
     }
 
     //   end_time = 5  占领结束时间
-    private System.Nullable<int> _end_time;
-    public int end_time {
-      get { return _end_time ?? default(int); }
+    private System.Nullable<uint> _end_time;
+    public uint end_time {
+      get { return _end_time ?? default(uint); }
       set { _end_time = value; }
     }
 
@@ -60,6 +60,48 @@ namespace PackMineralWar {
       set { _helper = value; }
     }
 
+    //   fight_capacity = 8  战力
+    private System.Nullable<int> _fight_capacity;
+    public int fight_capacity {
+      get { return _fight_capacity ?? default(int); }
+      set { _fight_capacity = value; }
+    }
+
+    //   gang_title = 9  帮派名
+    private string _gang_title;
+    public string gang_title {
+      get { return _gang_title; }
+      set { _gang_title = value; }
+    }
+
+    //   gang_badge = 10  帮派徽章
+    private System.Nullable<int> _gang_badge;
+    public int gang_badge {
+      get { return _gang_badge ?? default(int); }
+      set { _gang_badge = value; }
+    }
+
+    //   is_under_fire = 11  正在被攻打
+    private System.Nullable<bool> _is_under_fire;
+    public System.Nullable<bool> is_under_fire {
+      get { return _is_under_fire; }
+      set { _is_under_fire = value; }
+    }
+
+    //   protect_expire = 12  保护到期时间
+    private System.Nullable<uint> _protect_expire;
+    public uint protect_expire {
+      get { return _protect_expire ?? default(uint); }
+      set { _protect_expire = value; }
+    }
+
+    //   value = 13  矿的价值
+    private System.Nullable<int> _value;
+    public int value {
+      get { return _value ?? default(int); }
+      set { _value = value; }
+    }
+
     public static pb::CPBMessageInfo GetPBMsgInfo() {
         if (gs_PBMsgInfo == null) {
           gs_PBMsgInfo = new pb::CPBMessageInfo();
@@ -75,11 +117,23 @@ namespace PackMineralWar {
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           fieldInfo = new pb::CPBFieldInfo(4, "gang_uk", false, true, null, typeof(string), 20, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(5, "end_time", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(5, "end_time", false, true, null, typeof(uint), 16, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           fieldInfo = new pb::CPBFieldInfo(6, "last_xs_suc", false, true, null, typeof(int), 12, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           fieldInfo = new pb::CPBFieldInfo(7, "helper", false, true, mineral_owner.GetPBMsgInfo(), typeof(mineral_owner), 21, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(8, "fight_capacity", false, true, null, typeof(int), 12, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(9, "gang_title", false, true, null, typeof(string), 20, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(10, "gang_badge", false, true, null, typeof(int), 12, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(11, "is_under_fire", false, true, null, typeof(bool), 17, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(12, "protect_expire", false, true, null, typeof(uint), 16, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(13, "value", false, true, null, typeof(int), 12, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }
