@@ -2,7 +2,7 @@ using UnityEngine;
 using mygui2;
 using entity;
 
-public class DragonExtPanel : MyPanel2
+public partial class DragonExtPanel : MyPanel2
 {
 	int _sort_id;
 
