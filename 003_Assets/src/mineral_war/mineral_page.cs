@@ -21,6 +21,13 @@ namespace mineral_war
 		public uint mineral_time;
 		public List<mineral> mineral_list;
 
+		public MineralPage(CityInfo city, int page_id)
+		{
+			this.city = city;
+			this.page_id = page_id;
+			mineral_list = new List<mineral>();
+		}
+
 		public void AddMineral(MineralWarMineral mbase)
 		{
 			mineral m = new mineral();
@@ -46,6 +53,12 @@ namespace mineral_war
 		public city city;
 		public MineralWarCity cbase;
 		public List<MineralPage> mineral_page_list;
+
+		public CityInfo(city city)
+		{
+			this.city = city;
+			cbase = DB.MineralWarCityMap[city.id];
+		}
 		
 		//构造城内所有矿分页
 		public void PreparePageList()

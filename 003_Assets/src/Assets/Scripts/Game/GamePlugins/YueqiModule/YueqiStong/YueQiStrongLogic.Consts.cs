@@ -43,5 +43,5 @@ partial class YueQiStrongLogic
 	const string WeilaiTitleName = HIDDEN + "37";
 	const string YijianIdleLangKey = HIDDEN + "38";
 	const string YijianRunningLangKey = HIDDEN + "39";
-	const string DragonChangeEffectKey = HIDDEN + "40";
+	readonly string DragonChangeEffectKey = HIDDEN + "40";
 }
