@@ -476,6 +476,16 @@ partial class ShenBingModel : Model
 			_UpdateXiLianInfo(msg.xilians);
 		}
 	}
+	// 屯噬特效开关的回应
+	private void RecvTunshiSwitch(object obj)
+	{
+		PackShenbing.M2C_SHENBING_TUNSHI_SWITCH msg = obj as PackShenbing.M2C_SHENBING_TUNSHI_SWITCH;
+		if (info != null)
+			info.info.ts_close = msg.ts_close;
+		if (InfoChangeEvent != null)
+			InfoChangeEvent();
+	}
+
 	// 屯噬
 
 	public void ShowTunshiEffect(bool b)

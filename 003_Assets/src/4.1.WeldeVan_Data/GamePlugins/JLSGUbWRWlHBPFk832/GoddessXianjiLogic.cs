@@ -10,7 +10,7 @@ class GoddessXianjiLogic : UILogic
     protected override void OnInit()
     {
         _obj_goddess_scroll = FindChild("background_panel/right/frame2/ScrollView", false);
-        _obj_goddess_scroll_content = FindChild(_obj_goddess_scroll, "ScrollView", false);
+        _obj_goddess_scroll_content = mygui_ext.FindChild(_obj_goddess_scroll, "ScrollView", false);
         _btn_xianji = FindChild("background_panel/right/bottom/btn_xuanji", false).GetComponent<Button>();
 	}
 	

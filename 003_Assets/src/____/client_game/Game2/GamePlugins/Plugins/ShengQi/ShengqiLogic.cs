@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// <summary>
 /// 	神器打造装备经验模型
 /// </summary>
-public class ShengqiLogic : UILogic
+public partial class ShengqiLogic : UILogic
 {
 	private GoddessTempHeadLogic m_temphead = null;							
 	private GuiAppearRoom m_shengqi_room = null;

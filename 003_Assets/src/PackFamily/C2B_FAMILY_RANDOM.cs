@@ -1,0 +1,36 @@
+#pragma warning disable 1591, 0612, 3021
+
+using System.Collections.Generic;
+using pb = global::PBBase;
+namespace PackFamily {
+
+  // 随机推荐家族
+  public class C2B_FAMILY_RANDOM : pb::IPBData {
+
+    public C2B_FAMILY_RANDOM(){}
+
+    private static pb::CPBMessageInfo gs_PBMsgInfo;
+
+    //   num = 1  推荐家族个数
+    private System.Nullable<int> _num;
+    public int num {
+      get { return _num ?? default(int); }
+      set { _num = value; }
+    }
+
+    public static pb::CPBMessageInfo GetPBMsgInfo() {
+        if (gs_PBMsgInfo == null) {
+          gs_PBMsgInfo = new pb::CPBMessageInfo();
+          gs_PBMsgInfo.strPkgName = "PackFamily";
+          gs_PBMsgInfo.strMsgName = "C2B_FAMILY_RANDOM";
+          gs_PBMsgInfo.tpCreateMsg = typeof(C2B_FAMILY_RANDOM);
+          pb::CPBFieldInfo fieldInfo;
+          fieldInfo = new pb::CPBFieldInfo(1, "num", false, true, null, typeof(int), 12, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          gs_PBMsgInfo.AddFldInfoFinished();
+        }
+
+        return gs_PBMsgInfo;
+    }
+  }
+}

@@ -1,0 +1,54 @@
+#pragma warning disable 1591, 0612, 3021
+
+using System.Collections.Generic;
+using pb = global::PBBase;
+namespace PackMineralWar {
+
+  // 矿战: 取一页的矿
+  public class C2PKB_MINERAL_WAR_GET_MINERAS_INFO : pb::IPBData {
+
+    public C2PKB_MINERAL_WAR_GET_MINERAS_INFO(){}
+
+    private static pb::CPBMessageInfo gs_PBMsgInfo;
+
+    //   city_id = 1
+    private System.Nullable<int> _city_id;
+    public int city_id {
+      get { return _city_id ?? default(int); }
+      set { _city_id = value; }
+    }
+
+    //   page_num = 2
+    private System.Nullable<int> _page_num;
+    public int page_num {
+      get { return _page_num ?? default(int); }
+      set { _page_num = value; }
+    }
+
+    //   modify_timestamp = 3  本地这一页的时间
+    private System.Nullable<uint> _modify_timestamp;
+    public uint modify_timestamp {
+      get { return _modify_timestamp ?? default(uint); }
+      set { _modify_timestamp = value; }
+    }
+
+    public static pb::CPBMessageInfo GetPBMsgInfo() {
+        if (gs_PBMsgInfo == null) {
+          gs_PBMsgInfo = new pb::CPBMessageInfo();
+          gs_PBMsgInfo.strPkgName = "PackMineralWar";
+          gs_PBMsgInfo.strMsgName = "C2PKB_MINERAL_WAR_GET_MINERAS_INFO";
+          gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_MINERAL_WAR_GET_MINERAS_INFO);
+          pb::CPBFieldInfo fieldInfo;
+          fieldInfo = new pb::CPBFieldInfo(1, "city_id", false, true, null, typeof(int), 12, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(2, "page_num", false, true, null, typeof(int), 12, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(3, "modify_timestamp", false, true, null, typeof(uint), 16, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          gs_PBMsgInfo.AddFldInfoFinished();
+        }
+
+        return gs_PBMsgInfo;
+    }
+  }
+}
