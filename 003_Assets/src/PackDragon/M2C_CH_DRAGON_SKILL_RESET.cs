@@ -1,0 +1,36 @@
+#pragma warning disable 1591, 0612, 3021
+
+using System.Collections.Generic;
+using pb = global::PBBase;
+namespace PackDragon {
+
+  // 巨龙技能重置
+  public class M2C_CH_DRAGON_SKILL_RESET : pb::IPBData {
+
+    public M2C_CH_DRAGON_SKILL_RESET(){}
+
+    private static pb::CPBMessageInfo gs_PBMsgInfo;
+
+    //   ch_dragon = 1  重置后的巨龙
+    private ChDragon _ch_dragon;
+    public ChDragon ch_dragon {
+      get { return _ch_dragon; }
+      set { _ch_dragon = value; }
+    }
+
+    public static pb::CPBMessageInfo GetPBMsgInfo() {
+        if (gs_PBMsgInfo == null) {
+          gs_PBMsgInfo = new pb::CPBMessageInfo();
+          gs_PBMsgInfo.strPkgName = "PackDragon";
+          gs_PBMsgInfo.strMsgName = "M2C_CH_DRAGON_SKILL_RESET";
+          gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_DRAGON_SKILL_RESET);
+          pb::CPBFieldInfo fieldInfo;
+          fieldInfo = new pb::CPBFieldInfo(1, "ch_dragon", false, true, ChDragon.GetPBMsgInfo(), typeof(ChDragon), 21, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          gs_PBMsgInfo.AddFldInfoFinished();
+        }
+
+        return gs_PBMsgInfo;
+    }
+  }
+}
