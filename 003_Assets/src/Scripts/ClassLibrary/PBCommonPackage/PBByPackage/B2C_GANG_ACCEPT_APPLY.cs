@@ -1,0 +1,45 @@
+#pragma warning disable 1591, 0612, 3021
+
+using System.Collections.Generic;
+using pb = global::PBBase;
+namespace PackGang {
+
+  // 接受入帮申请
+  public class B2C_GANG_ACCEPT_APPLY : pb::IPBData {
+
+    public B2C_GANG_ACCEPT_APPLY(){}
+
+    private static pb::CPBMessageInfo gs_PBMsgInfo;
+
+    //   applier_cid = 1  申请人
+    private System.Nullable<int> _applier_cid;
+    public int applier_cid {
+      get { return _applier_cid ?? default(int); }
+      set { _applier_cid = value; }
+    }
+
+    //   member = 2  新成员
+    private GangMemberData _member;
+    public GangMemberData member {
+      get { return _member; }
+      set { _member = value; }
+    }
+
+    public static pb::CPBMessageInfo GetPBMsgInfo() {
+        if (gs_PBMsgInfo == null) {
+          gs_PBMsgInfo = new pb::CPBMessageInfo();
+          gs_PBMsgInfo.strPkgName = "PackGang";
+          gs_PBMsgInfo.strMsgName = "B2C_GANG_ACCEPT_APPLY";
+          gs_PBMsgInfo.tpCreateMsg = typeof(B2C_GANG_ACCEPT_APPLY);
+          pb::CPBFieldInfo fieldInfo;
+          fieldInfo = new pb::CPBFieldInfo(1, "applier_cid", false, true, null, typeof(int), 12, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(2, "member", false, true, GangMemberData.GetPBMsgInfo(), typeof(GangMemberData), 21, false, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          gs_PBMsgInfo.AddFldInfoFinished();
+        }
+
+        return gs_PBMsgInfo;
+    }
+  }
+}
