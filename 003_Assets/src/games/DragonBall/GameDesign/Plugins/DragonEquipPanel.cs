@@ -68,20 +68,20 @@ public class DragonEquipPanel : MyPanel2
         }
         mygui_ext.SetText(item, "text_name", skill_base.title);
 
-        Image icon = FindChild<Image>(item, "image_icon");
+        Image icon = mygui_ext.FindChild<Image>(item, "image_icon");
         mygui_ext.SetSprite(icon, FileUtils.GetIconPath() + skill_base.picture);
 
         entity.DragonBase dragon_base = DB.DragonBaseMap[skill_base.slot_pos-1];
         entity.ChDragon ch_dragon = PluginMM.dragon.model.GetChDragon(dragon_base.id);
-        mygui_ext.SetText(FindChild(item, "text_dragon"), "");
+        mygui_ext.SetText(mygui_ext.FindChild(item, "text_dragon"), "");
         if (ch_dragon == null)
         {
-            mygui_ext.SetRawImage(FindChild(item,"image_dragon") , string.Format(FileUtils.GetIconPath("dragon_head_icon"), dragon_base.res_id));
+            mygui_ext.SetRawImage(mygui_ext.FindChild(item,"image_dragon") , string.Format(FileUtils.GetIconPath("dragon_head_icon"), dragon_base.res_id));
         }
         else
         {
             entity.DragonUpStarBase dragon_starup = DB.DragonUpStarDict[dragon_base.effect_type][ch_dragon.star];
-            mygui_ext.SetRawImage(FindChild(item,"image_dragon") , string.Format(FileUtils.GetIconPath("dragon_head_icon"), dragon_starup.res_id));
+            mygui_ext.SetRawImage(mygui_ext.FindChild(item,"image_dragon") , string.Format(FileUtils.GetIconPath("dragon_head_icon"), dragon_starup.res_id));
         }
         mygui_ext.FindChild(item, "star").SetActive(false);
 

@@ -49,7 +49,7 @@ public class GoddessShengqiMapPanel : mygui2.MyPanel2
 
     private void updateHeadItem(GameObject item, EquipSQBase info)
     {
-        FindChild(item, HBC.PAR_ICON_MOVE).SetRawImage(HBC.TU_CARD_ICON + info.pic_id);
+        mygui_ext.FindChild(item, HBC.PAR_ICON_MOVE).SetRawImage(HBC.TU_CARD_ICON + info.pic_id);
         item.SetData(info);
     }
 
