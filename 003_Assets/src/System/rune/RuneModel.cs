@@ -160,7 +160,7 @@ public class RuneModel : Model
         if (null == RuneUpgradeOKEvent)
             return;
 
-        RuneUpgradeOKEvent(ack.effect_type ?? "", ack.effect_value ?? 0);
+        RuneUpgradeOKEvent(ack.get_effect_type ?? "", ack.get_effect_value ?? 0);
     }
 
     /// <summary>

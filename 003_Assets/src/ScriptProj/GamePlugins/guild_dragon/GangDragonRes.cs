@@ -37,12 +37,12 @@ public class GangDragonRes : MyPanel2
 
 		if (dragonmodel.multi_times != 1)
 		{
-			mygui_ext.SetText(FindChild("value",false,true),dragonmodel.gold.ToString());
+			mygui_ext.SetText(FindChild("value",false,true),dragonmodel.get_gold.ToString());
 			mygui_ext.SetText(FindChild("sbg",false,true),"gangdragon.multi"+dragonmodel.multi_times);
 		}
 		else
 		{
-			mygui_ext.SetText(FindChild("value",false,true),dragonmodel.gold.ToString());
+			mygui_ext.SetText(FindChild("value",false,true),dragonmodel.get_gold.ToString());
 			mygui_ext.SetText(FindChild("sbg",false,true),"");
 		}
 

@@ -7,7 +7,7 @@ using mygui2;
 
 using entity;
 
-public class ZuoqiSimpleLogic: UILogic {
+public partial class ZuoqiSimpleLogic: UILogic {
 	private GuiAppearRoom m_horseroom;
 	public ulong Rolegcid;
 
