@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
-using Plugins;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -82,7 +81,7 @@ public class GeneRecombinePanel : mygui2.MyPanel2
 			return;
 		}
 
-		GameObject rootGo = base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344086), includeInactive: false, show_error: true);
+		GameObject rootGo = base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344086), false, true);
 		string text2 = "";
 		Hashtable hashtable = new Hashtable();
 		for (int num = 0; num < gene.tb_effect.Count; num++)
@@ -106,22 +105,22 @@ public class GeneRecombinePanel : mygui2.MyPanel2
 		{
 			mygui_ext.FindChild(rootGo, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344162), false, true).SetActive(value: false);
 			mygui_ext.FindChild(rootGo, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(330800), false, true).SetActive(value: false);
-			base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(343986), includeInactive: false, show_error: true).SetActive(value: false);
-			base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(293010), includeInactive: false, show_error: true).SetActive(value: false);
-			base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(343960), includeInactive: false, show_error: true).SetActive(value: true);
+			base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(343986), false, true).SetActive(value: false);
+			base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(293010), false, true).SetActive(value: false);
+			base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(343960), false, true).SetActive(value: true);
 			int? num8 = gene.cz_times;
 			bool needPay = !num8.HasValue || num8.Value <= 0;
 			if (needPay)
 			{
-				base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344194), includeInactive: false, show_error: true).SetActive(value: true);
-				mygui_ext.SetText(base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344218), includeInactive: false, show_error: true), Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(347326)));
+				base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344194), false, true).SetActive(value: true);
+				mygui_ext.SetText(base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344218), false, true), Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(347326)));
 				int requireCost = PluginMM.equipControl.model.GetEquipPrice(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344010), 99999);
-				mygui_ext.SetText(base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(343876), includeInactive: false, show_error: true), requireCost.ToString());
+				mygui_ext.SetText(base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(343876), false, true), requireCost.ToString());
 			}
 			else
 			{
-				base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344194), includeInactive: false, show_error: true).SetActive(value: false);
-				GameObject gameObject = base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344218), includeInactive: false, show_error: true);
+				base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344194), false, true).SetActive(value: false);
+				GameObject gameObject = base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344218), false, true);
 				int times = gene.cz_times.HasValue ? gene.cz_times.Value : 0;
 				mygui_ext.SetText(gameObject, Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344254), new object[] { times }));
 			}
@@ -130,10 +129,10 @@ public class GeneRecombinePanel : mygui2.MyPanel2
 
 		mygui_ext.FindChild(rootGo, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344162), false, true).SetActive(value: true);
 		mygui_ext.FindChild(rootGo, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(330800), false, true).SetActive(value: true);
-		base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(343986), includeInactive: false, show_error: true).SetActive(value: true);
-		base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(293010), includeInactive: false, show_error: true).SetActive(value: true);
-		base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(343960), includeInactive: false, show_error: true).SetActive(value: false);
-		base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344194), includeInactive: false, show_error: true).SetActive(value: false);
+		base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(343986), false, true).SetActive(value: true);
+		base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(293010), false, true).SetActive(value: true);
+		base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(343960), false, true).SetActive(value: false);
+		base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344194), false, true).SetActive(value: false);
 
 		string text5 = "";
 		hashtable = new Hashtable();
@@ -158,7 +157,7 @@ public class GeneRecombinePanel : mygui2.MyPanel2
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void UpdateCrossInfo()
 	{
-		GameObject gameObject = base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344086), includeInactive: false, show_error: true);
+		GameObject gameObject = base.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344086), false, true);
 		mygui_ext.FindChild(gameObject, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(344162), false, true).SetActive(value: false);
 		mygui_ext.FindChild(gameObject, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(330800), false, true).SetActive(value: false);
 	}
