@@ -123,7 +123,7 @@ public class GangTutenglistPanel:MyPanel2 {
 					mygui_ext.SetText(mygui_ext.FindChild(item, "TextGangMasterName"),m_model.GetItemName(menutype,listreg[i].obj_id_base));
 					mygui_ext.SetText(mygui_ext.FindChild(item, "TextValue"),listreg[i].fc_register_obj.ToString());
 					myvalue += listreg[i].fc_register_obj;
-					if(listreg[i].gcid == PluginMM.role.model.role.gcid){
+					if((ulong)listreg[i].gcid == PluginMM.role.model.role.gcid){
 						mygui_ext.SetChildsTextColor(item,TextStyleUtils.GetColor(TextStyleId.GOLD_501));
 					}else{
 						mygui_ext.SetChildsTextColor(item,TextStyleUtils.GetColor(TextStyleId.GOLD_301));

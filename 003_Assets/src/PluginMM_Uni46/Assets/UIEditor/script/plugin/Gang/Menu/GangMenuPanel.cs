@@ -99,7 +99,7 @@ public partial class GangMenuPanel : MyPanel2
 				m_memberGo.SetActive(false);
 			}
 
-			if (TargetMemberinfo.id == PluginMM.role.model.role.lover_cid)
+			if ((ulong)TargetMemberinfo.id == PluginMM.role.model.role.lover_cid)
 			{
 				m_gangloverGo.SetActive(true);
 			}
