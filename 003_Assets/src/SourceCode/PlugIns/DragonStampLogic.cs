@@ -8,7 +8,7 @@ using entity;
 using PackDragonStamp;
 using mygui2;
 
-public class DragonStampLogic : mygui2.UILogic
+public partial class DragonStampLogic : mygui2.UILogic
 {
     private DragonStampModel _model;
     private ToggleGroup _toggle;
@@ -831,7 +831,7 @@ public class DragonStampLogic : mygui2.UILogic
                     if (_last_select_stamp_id <= 0)
                         return;
 
-                    model_package package = PluginMM.packageControl.model;
+                    PackageModel package = PluginMM.packageControl.model;
                     int id2;
 
                     if (_model.DragonStampDict.ContainsKey(_last_select_stamp_id))
