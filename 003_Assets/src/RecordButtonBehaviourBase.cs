@@ -33,6 +33,11 @@ public class RecordButtonBehaviourBase
 	protected bool hxi;
 
 	/**
+	 * @brief 录音进行中 (Android 子类), 结束或取消时放开。
+	 */
+	protected bool LockRecording;
+
+	/**
 	 * @brief 语音文件的存放目录。
 	 */
 	protected static string m_strVoiceDataDir = Application.persistentDataPath + "/voice/";
@@ -186,17 +191,17 @@ public class RecordButtonBehaviourBase
 		return 0;
 	}
 
-	protected void writeLogDebug(string fmt, object[] args)
+	public void writeLogDebug(string fmt, object[] args)
 	{
 		Log.LogInfo(fmt, args);
 	}
 
-	protected void writeLogInfo(string fmt, object[] args)
+	public void writeLogInfo(string fmt, object[] args)
 	{
 		Log.LogInfo(fmt, args);
 	}
 
-	protected void writeLogError(string fmt, object[] args)
+	public void writeLogError(string fmt, object[] args)
 	{
 		Log.LogError(fmt, args);
 	}

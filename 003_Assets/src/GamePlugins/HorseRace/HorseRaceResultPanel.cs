@@ -24,8 +24,8 @@ public class HorseRaceResultPanel : MyPanel2
             return;
         }
 
-        HorseRaceHorseInfo horseInfo = null;
-        foreach (HorseRaceHorseInfo info in mainInfo.horses)
+        PackHorseRace.HorseRaceHorseInfo horseInfo = null;
+        foreach (PackHorseRace.HorseRaceHorseInfo info in mainInfo.horses)
         {
             if (horseInfo == null || info.rank < horseInfo.rank)
             {

@@ -48,15 +48,15 @@ namespace PackHorseRace {
 
     //   bet_total = 6  总下注
     private System.Nullable<int> _bet_total;
-    public int bet_total {
-      get { return _bet_total ?? default(int); }
+    public System.Nullable<int> bet_total {
+      get { return _bet_total; }
       set { _bet_total = value; }
     }
 
     //   bet_high_num = 7  最高下注
     private System.Nullable<int> _bet_high_num;
-    public int bet_high_num {
-      get { return _bet_high_num ?? default(int); }
+    public System.Nullable<int> bet_high_num {
+      get { return _bet_high_num; }
       set { _bet_high_num = value; }
     }
 
@@ -69,8 +69,8 @@ namespace PackHorseRace {
 
     //   bet_my_num = 9  我的下注
     private System.Nullable<int> _bet_my_num;
-    public int bet_my_num {
-      get { return _bet_my_num ?? default(int); }
+    public System.Nullable<int> bet_my_num {
+      get { return _bet_my_num; }
       set { _bet_my_num = value; }
     }
 
