@@ -22,26 +22,26 @@ public class FriendLogic : mygui2.UILogic
 
 	protected override void OnInit()
 	{
-		m_memberGo = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("lRkvpHhqIAD9rg8ugjIi"), 
+		m_memberGo = FindChild(ScriptEncode.Get("lRkvpHhqIAD9rg8ugjIi"), 
 		                       false, true);
 		var l_bg_stretch = mygui_ext.FindChild(m_memberGo, 
-		                             JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("BaV10RhfDmtpMJ6i2Qaf"), false, true); 
+		                             ScriptEncode.Get("BaV10RhfDmtpMJ6i2Qaf"), false, true); 
 		m_friendList = mygui_ext
-			.FindChild(l_bg_stretch, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("OteVBCh4ExD3wJNnQEd6"), false, true)
+			.FindChild(l_bg_stretch, ScriptEncode.Get("OteVBCh4ExD3wJNnQEd6"), false, true)
 			.GetComponent<UnityEngine.UI.List>();
 		m_btnMoreGo = mygui_ext
 			.FindChild(l_bg_stretch,
-		                          JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("bPqViLhXr97AmkW46q6W"), false, true);
+		                          ScriptEncode.Get("bPqViLhXr97AmkW46q6W"), false, true);
 		
 		m_reqBoxGo = FindChild(
-				JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("7M63GbhAOurApO0OEl7f"), false, true);
+				ScriptEncode.Get("7M63GbhAOurApO0OEl7f"), false, true);
 		m_reqList = mygui_ext.FindChild(
-				m_reqBoxGo, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("6mbcbbhx6gx4IVFU7xks"), 
+				m_reqBoxGo, ScriptEncode.Get("6mbcbbhx6gx4IVFU7xks"), 
 				false, true).GetComponent<UnityEngine.UI.List>();
 		
-		m_menu2Group = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("OsOVuzhfoeiNExtdBpi5"), false, true)
+		m_menu2Group = FindChild(ScriptEncode.Get("OsOVuzhfoeiNExtdBpi5"), false, true)
 		.GetComponent<ToggleGroup>();
-		m_delall_btnGo = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("JMYD0yh5NHWZIvOmuA3l"), false, false);
+		m_delall_btnGo = FindChild(ScriptEncode.Get("JMYD0yh5NHWZIvOmuA3l"), false, false);
 		
 		GetinfoByPage(selectPageItem);
 	}
@@ -50,12 +50,12 @@ public class FriendLogic : mygui2.UILogic
 	{
 		if(PluginMM.friend.model.reqFlag)
 		{
-			AddFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("u65NLqhZYiAbDmDR2feB") 
+			AddFlag(ScriptEncode.Get("u65NLqhZYiAbDmDR2feB") 
 					+req_item);
 		}
 		else
 		{
-			RemoveFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("u65NLqhZYiAbDmDR2feB")+req_item);
+			RemoveFlag(ScriptEncode.Get("u65NLqhZYiAbDmDR2feB")+req_item);
 		}
 		
 		updateview();
@@ -71,13 +71,13 @@ public class FriendLogic : mygui2.UILogic
 	void updateReqitem(GameObject item, FriendsData info)
 	{
 		mygui_ext.SetData(item, info);
-		mygui_ext.SetData(mygui_ext.FindChild(item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("6W6BNhhETIqRwxV4vaB8"), false, true), 
+		mygui_ext.SetData(mygui_ext.FindChild(item, ScriptEncode.Get("6W6BNhhETIqRwxV4vaB8"), false, true), 
 		                  info);
-		mygui_ext.SetData(mygui_ext.FindChild(item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("OY0CcqhxxX5PcIVlKFvU"), 
+		mygui_ext.SetData(mygui_ext.FindChild(item, ScriptEncode.Get("OY0CcqhxxX5PcIVlKFvU"), 
 				false, true), info);
 		
-		GameObject l_gcid1 = mygui_ext.FindChild(item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("J1NAbsh1WNloCxXiHljI"), false, true);
-		mygui_ext.SetText(l_gcid1, Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("J4cn0XhLP8it9SuZxE3y"), info.friend_gcid ,info.friend_nick));
+		GameObject l_gcid1 = mygui_ext.FindChild(item, ScriptEncode.Get("J1NAbsh1WNloCxXiHljI"), false, true);
+		mygui_ext.SetText(l_gcid1, Lang.GetString(ScriptEncode.Get("J4cn0XhLP8it9SuZxE3y"), info.friend_gcid ,info.friend_nick));
 	}
 	
 	void updateview()
@@ -91,7 +91,7 @@ public class FriendLogic : mygui2.UILogic
 		List<FriendsData> glist;
 		List<FriendsData> dataList;
 		
-		FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("kPYkLbhNYSodx3ns7yh5"),
+		FindChild(ScriptEncode.Get("kPYkLbhNYSodx3ns7yh5"),
 		          false, true).SetActive(true);
 		m_menu2Group.SelectItemById(selectPageItem);
 		
@@ -104,14 +104,14 @@ public class FriendLogic : mygui2.UILogic
 
 		if(l_name == req_item)
 		{
-			RemoveFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("u65NLqhZYiAbDmDR2feB") 
+			RemoveFlag(ScriptEncode.Get("u65NLqhZYiAbDmDR2feB") 
 					+req_item);
-			FriendPanel.AddLeftFlags(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("Imqf2jhpA4wufNAi8ibf"));
+			FriendPanel.AddLeftFlags(ScriptEncode.Get("Imqf2jhpA4wufNAi8ibf"));
 			model.reqFlag = false;
 			
-			FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("rpJZqdhwrxMZY4vKQYTK"),
+			FindChild(ScriptEncode.Get("rpJZqdhwrxMZY4vKQYTK"),
 			          false, true).SetActive(false);
-			FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("G1Jmk7ht5jFbsZ5UltAn"),
+			FindChild(ScriptEncode.Get("G1Jmk7ht5jFbsZ5UltAn"),
 				false, true).SetActive(true);
 			
 			m_memberGo.SetActive(false);
@@ -122,12 +122,12 @@ public class FriendLogic : mygui2.UILogic
 			if (glist.Count == 0)
 			{
 				mygui_ext.FindChild(m_reqBoxGo, 
-				                    JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("TsxYJtht7muvK17p8Rhh"), false, true).SetActive(true);
+				                    ScriptEncode.Get("TsxYJtht7muvK17p8Rhh"), false, true).SetActive(true);
 			}
 			else
 			{
 				mygui_ext.FindChild(m_reqBoxGo, 
-				                    JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("TsxYJtht7muvK17p8Rhh"), false, true).SetActive(false);
+				                    ScriptEncode.Get("TsxYJtht7muvK17p8Rhh"), false, true).SetActive(false);
 			}
 			
 			m_reqList.UpdateItems(model.allreqList, updateReqitem);
@@ -135,9 +135,9 @@ public class FriendLogic : mygui2.UILogic
 		else
 		{
 			// 所有好友信息
-			FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("rpJZqdhwrxMZY4vKQYTK"),
+			FindChild(ScriptEncode.Get("rpJZqdhwrxMZY4vKQYTK"),
 			          false, true).SetActive(true);
-			FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("G1Jmk7ht5jFbsZ5UltAn"),
+			FindChild(ScriptEncode.Get("G1Jmk7ht5jFbsZ5UltAn"),
 			           false, true).SetActive(false);
 			
 			m_memberGo.SetActive(true);
@@ -171,33 +171,33 @@ public class FriendLogic : mygui2.UILogic
 			if( dataList.Count == 0 )
 			{
 				mygui_ext.FindChild(m_memberGo, 
-				                    JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("TsxYJtht7muvK17p8Rhh"), false, true).SetActive(true);
+				                    ScriptEncode.Get("TsxYJtht7muvK17p8Rhh"), false, true).SetActive(true);
 			}
 			else
 			{
 				mygui_ext.FindChild(m_memberGo, 
-				                    JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("TsxYJtht7muvK17p8Rhh"), false, true).SetActive(false);
+				                    ScriptEncode.Get("TsxYJtht7muvK17p8Rhh"), false, true).SetActive(false);
 			}
 		}
 		
-		mygui_ext.SetText(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("rQxAjbhjfsLDcfklQxhj"), false, true), FriendUtils.GetFriendNumString());
+		mygui_ext.SetText(FindChild(ScriptEncode.Get("rQxAjbhjfsLDcfklQxhj"), false, true), FriendUtils.GetFriendNumString());
 	}
 	
 	protected override void OnClick (string id)
 	{
-		if(id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("Nuale2h2p8lQojkZaSnf") )
+		if(id == ScriptEncode.Get("Nuale2h2p8lQojkZaSnf") )
 		{
 			FriendsData info = mygui_ext.GetData(_cur_sender) as FriendsData;
 			if (info.focus_time == 0)
 			{
-				CommonMessagePanel.ShowYesNo("", Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("LSrVNthSTmuxtyLd8SaQ")), 
+				CommonMessagePanel.ShowYesNo("", Lang.GetString(ScriptEncode.Get("LSrVNthSTmuxtyLd8SaQ")), 
 				                             delegate() {
 					PluginMM.friend.model.SendOperate(info.friend_unique_key, m_selectfriendtype, info.friend_nick, 2);
 				}, null);
 			}
 			else
 			{
-				CommonMessagePanel.ShowYesNo("", Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("kB5dAeh2LUKmoxQLHdfk")), 
+				CommonMessagePanel.ShowYesNo("", Lang.GetString(ScriptEncode.Get("kB5dAeh2LUKmoxQLHdfk")), 
 				                             delegate() {
 					PluginMM.friend.model.SendOperate(info.friend_unique_key, m_selectfriendtype, info.friend_nick, 3);
 				}, null);
@@ -205,16 +205,16 @@ public class FriendLogic : mygui2.UILogic
 			return;
 		}
 		
-		if(id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("bPqViLhXr97AmkW46q6W"))
+		if(id == ScriptEncode.Get("bPqViLhXr97AmkW46q6W"))
 		{
 			PluginMM.friend.model.SendGetAll(m_selectfriendtype, true);
 			return;
 		}
 		
-		if(id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("skvVI9hDoO9ahTxifOBy")) 
+		if(id == ScriptEncode.Get("skvVI9hDoO9ahTxifOBy")) 
 		{
 			FriendsData info = mygui_ext.GetData(_cur_sender) as FriendsData;
-			CommonMessagePanel.ShowYesNo("", Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("4K0aA2hv75rQfGmXpeYB")), 
+			CommonMessagePanel.ShowYesNo("", Lang.GetString(ScriptEncode.Get("4K0aA2hv75rQfGmXpeYB")), 
 			                             delegate() {
 				PluginMM.friend.model.SendOperate(info.friend_unique_key, m_selectfriendtype, info.friend_nick, 4);
 			}, null);
@@ -222,56 +222,56 @@ public class FriendLogic : mygui2.UILogic
 		}
 		
 		// 清空所有好友
-		if(id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("JMYD0yh5NHWZIvOmuA3l") )
+		if(id == ScriptEncode.Get("JMYD0yh5NHWZIvOmuA3l") )
 		{
-			CommonMessagePanel.ShowYesNo(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("1Q34bnh7EccWaHHKqgMK")), 
-			                             Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("tehqE4hV8I3MmIfCoJHh")), 
+			CommonMessagePanel.ShowYesNo(Lang.GetString(ScriptEncode.Get("1Q34bnh7EccWaHHKqgMK")), 
+			                             Lang.GetString(ScriptEncode.Get("tehqE4hV8I3MmIfCoJHh")), 
 			                             delegate() {
 				PluginMM.friend.model.SendDelAll();
 			}, null);
 		}
 		
 		// 清空所有申请
-		if(id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("G1Jmk7ht5jFbsZ5UltAn"))
+		if(id == ScriptEncode.Get("G1Jmk7ht5jFbsZ5UltAn"))
 		{
 			PluginMM.friend.model.SendDelAllReq();
 		}
 		
 		// 操作同意
-		if(id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("OY0CcqhxxX5PcIVlKFvU"))
+		if(id == ScriptEncode.Get("OY0CcqhxxX5PcIVlKFvU"))
 		{
 			FriendsData info = mygui_ext.GetData(_cur_sender) as FriendsData;
 			PluginMM.friend.AddFriend(info);
 		}
 		
 		// 操作拒绝
-		if(id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("6W6BNhhETIqRwxV4vaB8"))
+		if(id == ScriptEncode.Get("6W6BNhhETIqRwxV4vaB8"))
 		{
 			FriendsData info = mygui_ext.GetData(_cur_sender) as FriendsData;
 			PluginMM.friend.model.SendDelReq(info.friend_unique_key);
 		}
 		
 		// 帮助说明
-		if( id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("nnNbePh9JDQJppEsuxlY") )
+		if( id == ScriptEncode.Get("nnNbePh9JDQJppEsuxlY") )
 		{
-			CommonHelpPanel.ShowHelp(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("XwZ7FThiOQAthb9Dlrhu")), TextAnchor.UpperLeft);
+			CommonHelpPanel.ShowHelp(Lang.GetString(ScriptEncode.Get("XwZ7FThiOQAthb9Dlrhu")), TextAnchor.UpperLeft);
 		}
 		
 		// 黑名单界面
-		if(id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("kPYkLbhNYSodx3ns7yh5")) {
+		if(id == ScriptEncode.Get("kPYkLbhNYSodx3ns7yh5")) {
 			PluginMM.friend.ShowBlackPanel();
 		}
 		
 		// 添加好友gcid
-		if(id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("rpJZqdhwrxMZY4vKQYTK"))
+		if(id == ScriptEncode.Get("rpJZqdhwrxMZY4vKQYTK"))
 		{
-			CommonInputPanel.ShowPanel(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("Gj7Bx4h4YTrgokvGgt6M")), 
-			                           Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("6XR5vHh8qTWqSpFMxGCr")), 
+			CommonInputPanel.ShowPanel(Lang.GetString(ScriptEncode.Get("Gj7Bx4h4YTrgokvGgt6M")), 
+			                           Lang.GetString(ScriptEncode.Get("6XR5vHh8qTWqSpFMxGCr")), 
 			                           delegate(string name, mygui2.MyPanel2 panel) 
 			{
 				if((string)name == "")
 				{
-					BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("yvIoKaheQIG3U0pEfNi0")), false);
+					BaseMM.notice.ShowTip(Lang.GetString(ScriptEncode.Get("yvIoKaheQIG3U0pEfNi0")), false);
 					return;
 				}
 				PluginMM.friend.model.SendSearch((string)name);
@@ -280,15 +280,15 @@ public class FriendLogic : mygui2.UILogic
 		}
 		
 		// 面板跳转到玩家
-		if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("3PSSbehim8kcacI9energed")) 
+		if (id == ScriptEncode.Get("3PSSbehim8kcacI9energed")) 
 		{
 			FriendsData info = mygui_ext.GetData(_cur_sender) as FriendsData;
-			Log.LogInfo(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("QH9uSRhsXRWJB6nMGyrN"), info.friend_unique_key);
+			Log.LogInfo(ScriptEncode.Get("QH9uSRhsXRWJB6nMGyrN"), info.friend_unique_key);
 			PluginMM.other_role.ShowRole(info.friend_gcid);
 		}
 
 		// 密聊
-		if(id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("986Jy2hn3dO5SMxwfarT"))
+		if(id == ScriptEncode.Get("986Jy2hn3dO5SMxwfarT"))
 		{
 			FriendsData info = mygui_ext.GetData(_cur_sender) as FriendsData;
 			PluginMM.chat_sys.OpenChatSecret(info.friend_gcid, info.friend_unique_key, info.friend_nick, 
@@ -296,14 +296,14 @@ public class FriendLogic : mygui2.UILogic
 		}
 		
 		// 赠送鲜花
-		if(id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("obchdGhyzpsJaWK8YcgY"))
+		if(id == ScriptEncode.Get("obchdGhyzpsJaWK8YcgY"))
 		{
 			FriendsData info = mygui_ext.GetData(_cur_sender) as FriendsData;
 			PluginMM.friend.ShowSendFlower(info.friend_unique_key);
 		}
 
 		// 超链接
-		if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("J1NAbsh1WNloCxXiHljI"))
+		if (id == ScriptEncode.Get("J1NAbsh1WNloCxXiHljI"))
 		{
 			var l_tr = _cur_sender.GetComponentInParent<Text>();
 			var l_rst = l_tr.TestHit(_cur_event_data.pointerEventData);
@@ -328,7 +328,7 @@ public class FriendLogic : mygui2.UILogic
 	
 	protected override void OnChange (string id)
 	{
-		if(id != JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("Ve0Sn2hXS1vlRdEnGJtd"))
+		if(id != ScriptEncode.Get("Ve0Sn2hXS1vlRdEnGJtd"))
 		{
 			return;
 		}
@@ -341,9 +341,9 @@ public class FriendLogic : mygui2.UILogic
 	}
 	static FriendLogic()
 	{
-		local_item = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("kjOHU6hh6x5lsJa4Pi5G");
-		other_item = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("roLJoRhln67wf9Fyo9yW");
-		req_item = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ("dVJe2QhoJqaozxx9TAmp");
+		local_item = ScriptEncode.Get("kjOHU6hh6x5lsJa4Pi5G");
+		other_item = ScriptEncode.Get("roLJoRhln67wf9Fyo9yW");
+		req_item = ScriptEncode.Get("dVJe2QhoJqaozxx9TAmp");
 		selectPageItem = local_item;
 	}
 }
