@@ -155,7 +155,7 @@ public class ChatLog
         for (i = 0; i < ListUtils.SafeGetCount<ChatMsg>(list_chat_msg_secret); i++)
         {
             chatmsg = ListUtils.SafeGet<ChatMsg>(list_chat_msg_secret, i);
-            PBAssert.AssertTrue((int)ENUM_CHATTYPE.ENUM_CHATTYPE_PRIVATE == chatmsg.iChatType);
+            PBAssert.AssertTrue(entity.ChatDefs.CHAT_TYPE_SECRET == chatmsg.iChatType);
             if (chatmsg.bNotRead)
             {
                 chatmsg.bNotRead = false;
@@ -195,7 +195,7 @@ public class ChatLog
             chatmsg = ListUtils.SafeGet<ChatMsg>(list_chat_msg_secret, i);
 
             //确保全部is私聊的chat：
-            PBAssert.AssertTrue((int)ENUM_CHATTYPE.ENUM_CHATTYPE_PRIVATE == chatmsg.iChatType);
+            PBAssert.AssertTrue(entity.ChatDefs.CHAT_TYPE_SECRET == chatmsg.iChatType);
             bool bLoadNodeRead = (chatmsg.bNotRead);
             if(!bLoadNodeRead)
             {
@@ -245,7 +245,7 @@ public class ChatLog
             {
                 continue;
             }
-            if (chatmsg.iChatType == (int)ENUM_CHATTYPE.ENUM_CHATTYPE_PRIVATE)
+            if (chatmsg.iChatType == entity.ChatDefs.CHAT_TYPE_SECRET)
             {
                 if (chatmsg.sender_unique_key == unique_key)
                 {
@@ -318,7 +318,7 @@ public class ChatLog
         predt.Add(str, 1);
 
         iChatType = getIntFromLine(strLine, "ROLE_CHAT_CHAT_TYPE[", "]");
-        if (iChatType != (int)ENUM_CHATTYPE.ENUM_CHATTYPE_PRIVATE)
+        if (iChatType != entity.ChatDefs.CHAT_TYPE_SECRET)
         {
             ignore = true;
             return null;
@@ -422,7 +422,7 @@ public class ChatLog
         Task dele = Task.Call(CommonMessagePanel.ConfirmContinueWithTitle(msg, title));
         yield return dele;
 
-        ClearMsgByChannel((int)ENUM_CHATTYPE.ENUM_CHATTYPE_PRIVATE, unique_key);
+        ClearMsgByChannel(entity.ChatDefs.CHAT_TYPE_SECRET, unique_key);
         PluginMM.chat_sys.OpenChatWithChannel(1u);
         BaseMM.notice.ShowTip(Lang.GetString("LEARN_210157"), false, false);
         PluginMM.chat_sys.m_chat_main_dialog.InitSecretChatUI();
@@ -449,13 +449,13 @@ public class ChatLog
         ChatMsg chatmsg = null;
         //----------------------------------------------------   
 
-        switch ((ENUM_CHATTYPE)iChatType)
+        switch (iChatType)
         {
-            case ENUM_CHATTYPE.ENUM_CHATTYPE_NORMAL: chat_msg_list = list_chat_msg_world; break;
-            case ENUM_CHATTYPE.ENUM_CHATTYPE_PRIVATE: chat_msg_list = list_chat_msg_secret; break;
-            case ENUM_CHATTYPE.ENUM_CHATTYPE_GUILD: chat_msg_list = list_chat_msg_gang; break;
-            case ENUM_CHATTYPE.ENUM_CHATTYPE_TEAM: chat_msg_list = list_chat_msg_team; break;
-            case ENUM_CHATTYPE.ENUM_CHATTYPE_HORN: chat_msg_list = list_chat_msg_pkall; break;
+            case entity.ChatDefs.CHAT_TYPE_WORLD: chat_msg_list = list_chat_msg_world; break;
+            case entity.ChatDefs.CHAT_TYPE_SECRET: chat_msg_list = list_chat_msg_secret; break;
+            case entity.ChatDefs.CHAT_TYPE_GANG: chat_msg_list = list_chat_msg_gang; break;
+            case entity.ChatDefs.CHAT_TYPE_TEAM: chat_msg_list = list_chat_msg_team; break;
+            case entity.ChatDefs.CHAT_TYPE_PKALL: chat_msg_list = list_chat_msg_pkall; break;
             default: break;
         }
 
@@ -468,7 +468,7 @@ public class ChatLog
         //============================================================================================   
         if (null != unique_key)
         {
-            if ((int)ENUM_CHATTYPE.ENUM_CHATTYPE_PRIVATE != iChatType)
+            if (entity.ChatDefs.CHAT_TYPE_SECRET != iChatType)
             {
                 return ret;
             }
@@ -527,7 +527,7 @@ public class ChatLog
             list_chat_msg_all.RemoveAt(i);
 
             //如果为私聊，记下所有的聊天对象
-            if ((int)ENUM_CHATTYPE.ENUM_CHATTYPE_PRIVATE == iChatType)
+            if (entity.ChatDefs.CHAT_TYPE_SECRET == iChatType)
             {
                 if (!predt.ContainsKey(chatmsg.sender_unique_key))
                 {
@@ -542,7 +542,7 @@ public class ChatLog
 
         RemoveVoiceFiles(needSaveChatMsgs);
 
-        if ((int)ENUM_CHATTYPE.ENUM_CHATTYPE_PRIVATE == iChatType)
+        if (entity.ChatDefs.CHAT_TYPE_SECRET == iChatType)
         {
             filename = chatmsg_log_private;
             foreach (KeyValuePair<string, int> kv in predt)
@@ -571,7 +571,7 @@ public class ChatLog
             for (idx = ListUtils.SafeGetCount<ChatMsg>(list_chat_msg_all) - 1; idx >= 0; idx--)
             {
                 chatmsg = ListUtils.SafeGet<ChatMsg>(list_chat_msg_all, idx);
-                bSave = (chatmsg.iChatType == (int)ENUM_CHATTYPE.ENUM_CHATTYPE_PRIVATE);
+                bSave = (chatmsg.iChatType == entity.ChatDefs.CHAT_TYPE_SECRET);
 
                 if (bSave)
                 {
@@ -643,7 +643,7 @@ public class ChatLog
         bool bOK = false;
         //================================================   
         //密聊用，标记一下本机上，能有谁给我发消息：   
-        if (chatmsg.iChatType != (int)ENUM_CHATTYPE.ENUM_CHATTYPE_PRIVATE)
+        if (chatmsg.iChatType != entity.ChatDefs.CHAT_TYPE_SECRET)
         {
             return;
         }
@@ -947,15 +947,15 @@ public class ChatLog
             {
                 chatmsg = ListUtils.SafeGet<ChatMsg>(list_chat_msg_all, q);
                 bRemove = false;
-                if (chatmsg.iChatType == (int)ENUM_CHATTYPE.ENUM_CHATTYPE_PRIVATE)
+                if (chatmsg.iChatType == entity.ChatDefs.CHAT_TYPE_SECRET)
                     bRemove = ++iSecretCount > iMaxSecret;
-                else if (chatmsg.iChatType == (int)ENUM_CHATTYPE.ENUM_CHATTYPE_GUILD)
+                else if (chatmsg.iChatType == entity.ChatDefs.CHAT_TYPE_GANG)
                     bRemove = ++iGangCount > iMaxChannel;
-                else if (chatmsg.iChatType == (int)ENUM_CHATTYPE.ENUM_CHATTYPE_HORN)
+                else if (chatmsg.iChatType == entity.ChatDefs.CHAT_TYPE_PKALL)
                     bRemove = ++iPkallCount > iMaxChannel;
-                else if (chatmsg.iChatType == (int)ENUM_CHATTYPE.ENUM_CHATTYPE_NORMAL)
+                else if (chatmsg.iChatType == entity.ChatDefs.CHAT_TYPE_WORLD)
                     bRemove = ++iWorldCount > iMaxChannel;
-                else if (chatmsg.iChatType == (int)ENUM_CHATTYPE.ENUM_CHATTYPE_TEAM)
+                else if (chatmsg.iChatType == entity.ChatDefs.CHAT_TYPE_TEAM)
                     bRemove = ++iTeamCount > iMaxChannel;
 
                 if (bRemove)
@@ -1065,7 +1065,7 @@ public class ChatLog
         bool bTalkingWithCurUser;
 
         //黑名单上的世界消息直接忽略
-        if (chatmsg.iChatType == (int)ENUM_CHATTYPE.ENUM_CHATTYPE_NORMAL)
+        if (chatmsg.iChatType == entity.ChatDefs.CHAT_TYPE_WORLD)
         {
             blackfriend_bool = PluginMM.blackfriend.isBlack(chatmsg.sender_unique_key);
             if (blackfriend_bool)
@@ -1085,24 +1085,24 @@ public class ChatLog
     void AddChatMsg( ChatMsg chatmsg )
     {
         //把数据写到缓存中（二次分发）
-        if (chatmsg.iChatType == (int)ENUM_CHATTYPE.ENUM_CHATTYPE_PRIVATE)
+        if (chatmsg.iChatType == entity.ChatDefs.CHAT_TYPE_SECRET)
         {
             list_chat_msg_secret.Add(chatmsg);
         }
-        if (chatmsg.iChatType == (int)ENUM_CHATTYPE.ENUM_CHATTYPE_GUILD)
+        if (chatmsg.iChatType == entity.ChatDefs.CHAT_TYPE_GANG)
         {
             list_chat_msg_gang.Add(chatmsg);
         }
-        if (chatmsg.iChatType == (int)ENUM_CHATTYPE.ENUM_CHATTYPE_NORMAL
-            || chatmsg.iChatType == (int)ENUM_CHATTYPE.ENUM_CHATTYPE_HORN2)
+        if (chatmsg.iChatType == entity.ChatDefs.CHAT_TYPE_WORLD
+            || chatmsg.iChatType == entity.ChatDefs.CHAT_TYPE_PIGEON)
         {
             list_chat_msg_world.Add(chatmsg);
         }
-        if (chatmsg.iChatType == (int)ENUM_CHATTYPE.ENUM_CHATTYPE_TEAM)
+        if (chatmsg.iChatType == entity.ChatDefs.CHAT_TYPE_TEAM)
         {
             list_chat_msg_team.Add(chatmsg);
         }
-        if (chatmsg.iChatType == (int)ENUM_CHATTYPE.ENUM_CHATTYPE_HORN)
+        if (chatmsg.iChatType == entity.ChatDefs.CHAT_TYPE_PKALL)
         {
             list_chat_msg_pkall.Add(chatmsg);
         }
@@ -1144,7 +1144,7 @@ public class ChatLog
         chatModel.AddGcid2UKey(chatmsg.recv_gcid, chatmsg.recv_unique_key);
 
         //只保存密聊
-        if (chatmsg.iChatType != (int)ENUM_CHATTYPE.ENUM_CHATTYPE_PRIVATE)
+        if (chatmsg.iChatType != entity.ChatDefs.CHAT_TYPE_SECRET)
         {
             return;
         }

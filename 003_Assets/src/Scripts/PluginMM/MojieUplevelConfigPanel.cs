@@ -17,7 +17,7 @@ namespace GamePlugins
 {
     partial class MojieUplevelConfigPanel : MyPanel2
     {
-        List<ConfigData> _config_list;
+        List<ConfigData> _config_list = new List<ConfigData>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnInit()
@@ -85,6 +85,12 @@ namespace GamePlugins
         {
             public int quality ;
             public string title ;
+
+            public ConfigData(int quality, string title)
+            {
+                this.quality = quality;
+                this.title = title;
+            }
         }
     }
 }

@@ -12,7 +12,7 @@ public partial class ChatSysModel : Model
 
 		PackChat.C2B_CHAT req = new PackChat.C2B_CHAT();
 		req.chat_content = strTxt;
-		req.chat_type = ChatChannelID.WORLD;
+		req.chat_type = entity.ChatDefs.CHAT_TYPE_WORLD;
 
 	    PluginApp.network.SendProbuf(OpCodes_C2S.C2B_CHAT, req);
 	}
@@ -41,12 +41,12 @@ public partial class ChatSysModel : Model
 		}
 
         //功能开启检测
-        if (m_iSendChatType == ChatChannelID.SCENE)
+        if (m_iSendChatType == entity.ChatDefs.CHAT_TYPE_SCENE)
         {
             if (!PluginMM.func_open.IsFuncOpenAndTip(59))
                 return false;
         }
-        else if (m_iSendChatType == ChatChannelID.WORLD)
+        else if (m_iSendChatType == entity.ChatDefs.CHAT_TYPE_WORLD)
         {
             if (!PluginMM.func_open.IsFuncOpenAndTip(58))
                 return false;
@@ -57,9 +57,9 @@ public partial class ChatSysModel : Model
 
     public bool CheckVoiceChatIsEnable()//检查语音聊天是否可用
     {
-        if ((m_iSendChatType == ChatChannelID.SECRET)||
-            (m_iSendChatType == ChatChannelID.TEAM)||
-            (m_iSendChatType == ChatChannelID.GANG))
+        if ((m_iSendChatType == entity.ChatDefs.CHAT_TYPE_SECRET)||
+            (m_iSendChatType == entity.ChatDefs.CHAT_TYPE_TEAM)||
+            (m_iSendChatType == entity.ChatDefs.CHAT_TYPE_GANG))
         {
             return true;
         }
@@ -142,12 +142,12 @@ public partial class ChatSysModel : Model
 
         switch(m_iSendChatType)
         {
-            case ChatChannelID.TEAM:
+            case entity.ChatDefs.CHAT_TYPE_TEAM:
                 {
                     SendTeamChatMsg(strTxt, bItemProhibit, strVoiceIdReal);
                     return true;
                 }
-            case ChatChannelID.SCENE:
+            case entity.ChatDefs.CHAT_TYPE_SCENE:
                 {
                     if (PluginMM.globak_pk.IsEntered || PluginMM.dynamic_pk.IsEntered)
                     {
@@ -166,7 +166,7 @@ public partial class ChatSysModel : Model
                     }
                 }
                 break;
-            case ChatChannelID.GANG:
+            case entity.ChatDefs.CHAT_TYPE_GANG:
                 {
                     if (PluginMM.role.model.role.gang_id == 0)
                     {
@@ -186,9 +186,9 @@ public partial class ChatSysModel : Model
             req.bItemProhibit = true;
         }
 
-        if (m_iSendChatType == ChatChannelID.SECRET)
+        if (m_iSendChatType == entity.ChatDefs.CHAT_TYPE_SECRET)
         {
-		    ChatTargetInfo channelInfo = GetChannelFoucsTarget(ChatChannelID.SECRET);
+		    ChatTargetInfo channelInfo = GetChannelFoucsTarget(entity.ChatDefs.CHAT_TYPE_SECRET);
 		    if (null == channelInfo)
 		    {
 			    BaseMM.notice.ShowTip(Lang.GetString("LSTR_CHAT_2"));
@@ -217,7 +217,7 @@ public partial class ChatSysModel : Model
 		PackChat.C2B_CHAT req = new PackChat.C2B_CHAT();
 		req.chat_content = chat_content;
 		req.recv_unique_key = recv_unique_key;
-		req.chat_type = ChatChannelID.SECRET;
+		req.chat_type = entity.ChatDefs.CHAT_TYPE_SECRET;
         req.langid_new = langid;
         req.langparams = langparams;
         req.isonline_send = true;
@@ -241,7 +241,7 @@ public partial class ChatSysModel : Model
 		ulong gcid = ObjUtils.GetGcid((int)aid,(int)cid);	
 		PackChat.C2B_CHAT req = new PackChat.C2B_CHAT();
 		req.recv_gcid		  = gcid;
-		req.chat_type 		  = ChatChannelID.SECRET;
+		req.chat_type 		  = entity.ChatDefs.CHAT_TYPE_SECRET;
 		req.recv_gender 	  = byGender;
 		req.recv_prof	      = prof;
 		req.chat_content	  = strTxt;
@@ -251,7 +251,7 @@ public partial class ChatSysModel : Model
             req.bItemProhibit = true;
         }
 
-		ChatTargetInfo channelInfo = GetChannelFoucsTarget(ChatChannelID.SECRET);
+		ChatTargetInfo channelInfo = GetChannelFoucsTarget(entity.ChatDefs.CHAT_TYPE_SECRET);
 		if (null == channelInfo)
 		{
 			BaseMM.notice.ShowTip(Lang.GetString("LSTR_CHAT_2"));
@@ -282,15 +282,15 @@ public partial class ChatSysModel : Model
 		int iUi = 0;	
 		
 		if ("GANG" == id)
-			iUi = ChatChannelID.GANG;
+			iUi = entity.ChatDefs.CHAT_TYPE_GANG;
 		else if ("TEAM" == id)
-			iUi = ChatChannelID.TEAM;
+			iUi = entity.ChatDefs.CHAT_TYPE_TEAM;
 		else if ("SCENE" == id)
-			iUi = ChatChannelID.SCENE;
+			iUi = entity.ChatDefs.CHAT_TYPE_SCENE;
 		else if ("PRIVATE" == id)
-			iUi = ChatChannelID.SECRET;
+			iUi = entity.ChatDefs.CHAT_TYPE_SECRET;
         else if ("WORLD" == id)
-            iUi = ChatChannelID.WORLD;
+            iUi = entity.ChatDefs.CHAT_TYPE_WORLD;
 		else if ("ARENA" == id)
 			iUi = 7;
 		else if ("CAMP" == id)

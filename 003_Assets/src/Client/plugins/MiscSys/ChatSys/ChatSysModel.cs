@@ -124,11 +124,11 @@ public partial class ChatSysModel : Model
             chatmsg.sender_vip = PluginMM.role.model.role.vip;
         }
         chatmsg.sender_is_online = true;
-        chatmsg.iChatType = (int)emChatType.Team;
+        chatmsg.iChatType = entity.ChatDefs.CHAT_TYPE_TEAM;
         chatmsg.bIsTeamInvite = true;
         if (bGang)
         {
-            chatmsg.iChatType = (int)emChatType.Guild;
+            chatmsg.iChatType = entity.ChatDefs.CHAT_TYPE_GANG;
         }
 
         if (chatmsg.sender_unique_key == PluginMM.role.model.role.unique_key)
@@ -209,7 +209,7 @@ public partial class ChatSysModel : Model
         bool b = false;
 
         if (PluginMM.chat_sys.m_chat_main_dialog.IsShow
-            && PluginMM.chat_sys.model.GetViewChatType() == (int)emChatType.Secret
+            && PluginMM.chat_sys.model.GetViewChatType() == entity.ChatDefs.CHAT_TYPE_SECRET
             && GetChatSecretTargetId() == chatmsg.sender_unique_key)
         {
             b = true;
@@ -237,27 +237,27 @@ public partial class ChatSysModel : Model
 
         switch (ChatType)
         {
-            case (int)emChatType.World:
+            case entity.ChatDefs.CHAT_TYPE_WORLD:
                 {
                     auto_play = BaseApp.config.voice_autoplay_world;
                     break;
                 }
-            case (int)emChatType.Team:
+            case entity.ChatDefs.CHAT_TYPE_TEAM:
                 {
                     auto_play = BaseApp.config.voice_autoplay_team;
                     break;
                 }
-            case (int)emChatType.Nearby:
+            case entity.ChatDefs.CHAT_TYPE_SCENE:
                 {
                     auto_play = BaseApp.config.voice_autoplay_near;
                     break;
                 }
-            case (int)emChatType.Guild:
+            case entity.ChatDefs.CHAT_TYPE_GANG:
                 {
                     auto_play = BaseApp.config.voice_autoplay_gang;
                     break;
                 }
-            case (int)emChatType.PkAll:
+            case entity.ChatDefs.CHAT_TYPE_PKALL:
                 {
                     auto_play = BaseApp.config.voice_autoplay_pkall;
                     break;

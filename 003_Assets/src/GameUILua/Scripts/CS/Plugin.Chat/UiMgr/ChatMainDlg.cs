@@ -6,7 +6,7 @@ public partial class ChatMainDlg : mygui2.MyPanel2
     private void RefreshRoleListTeam()
     {
         // 组队频道
-        if (PluginMM.chat_sys.model.GetViewChatType() != (int)ChatSysModel.EM_CHAT_TYPE.em_chat_type_team)
+        if (PluginMM.chat_sys.model.GetViewChatType() != entity.ChatDefs.CHAT_TYPE_TEAM)
             return;
 
         m_ChatTargetInfoList.Clear();
@@ -43,7 +43,7 @@ public partial class ChatMainDlg : mygui2.MyPanel2
             {
                 ChatMsg m = ListUtils.SafeGet(ChatLog.gs_chatlog.list_chat_msg_all, i);
 
-                if (m.iChatType != (int)ChatSysModel.EM_CHAT_TYPE.em_chat_type_team)
+                if (m.iChatType != entity.ChatDefs.CHAT_TYPE_TEAM)
                 {
                     continue;
                 }
@@ -70,7 +70,7 @@ public partial class ChatMainDlg : mygui2.MyPanel2
     private void RefreshRoleListPkall()
     {
         // 屠戮之王
-        if (PluginMM.chat_sys.model.GetViewChatType() != (int)ChatSysModel.EM_CHAT_TYPE.em_chat_type_pk)
+        if (PluginMM.chat_sys.model.GetViewChatType() != entity.ChatDefs.CHAT_TYPE_PKALL)
             return;
 
         m_ChatTargetInfoList.Clear();
@@ -112,17 +112,17 @@ public partial class ChatMainDlg : mygui2.MyPanel2
         if (bUpdateShow && null != m_chat_role_list)
             m_chat_role_list.UpdateItems<ChatTargetInfo>(m_ChatTargetInfoList, updateRoleItem);
 
-        if (iChatType == (int)ChatSysModel.EM_CHAT_TYPE.em_chat_type_team)
+        if (iChatType == entity.ChatDefs.CHAT_TYPE_TEAM)
         {
             RefreshRoleListTeam();
             return;
         }
-        else if (iChatType == (int)ChatSysModel.EM_CHAT_TYPE.em_chat_type_pk)
+        else if (iChatType == entity.ChatDefs.CHAT_TYPE_PKALL)
         {
             RefreshRoleListPkall();
             return;
         }
-        else if (iChatType == (int)ChatSysModel.EM_CHAT_TYPE.em_chat_type_guild)
+        else if (iChatType == entity.ChatDefs.CHAT_TYPE_GANG)
         {
             OnGetRoleGangInfo();
 
@@ -133,7 +133,7 @@ public partial class ChatMainDlg : mygui2.MyPanel2
         {
             ChatMsg m = ListUtils.SafeGet(ChatLog.gs_chatlog.list_chat_msg_all, i);
             bool bCondi1 = ( iChatType <= 0 || m.iChatType == iChatType);
-            bool bCondi2 = (iChatType != 0 || m.iChatType != (int)ChatSysModel.EM_CHAT_TYPE.em_chat_type_pm);
+            bool bCondi2 = (iChatType != 0 || m.iChatType != entity.ChatDefs.CHAT_TYPE_SECRET);
             if (bCondi1 && bCondi2)
             {
                 AddChatRole(m);
@@ -141,7 +141,7 @@ public partial class ChatMainDlg : mygui2.MyPanel2
         }
 
         // 临时会话
-        if (iChatType == (int)ChatSysModel.EM_CHAT_TYPE.em_chat_type_pm)
+        if (iChatType == entity.ChatDefs.CHAT_TYPE_SECRET)
         {
             // 如果从聊天好友（单聊选目标）跳过来，model里应默认设置一个role
             string unique_key = PluginMM.chat_sys.model.getTempChatTarget();
@@ -167,7 +167,7 @@ public partial class ChatMainDlg : mygui2.MyPanel2
     {
         var cti = m_ctiTempPopMenu;
         var trRoleItem = m_trTempPopMenu;
-        bool bIsPrivateChat = (int)ChatSysModel.EM_CHAT_TYPE.em_chat_type_pm == m_iChatTypeTempPopMenu;
+        bool bIsPrivateChat = entity.ChatDefs.CHAT_TYPE_SECRET == m_iChatTypeTempPopMenu;
         PluginMM.other_role.ShowViewPanel(cti.gcid, cti.nick, cti.gender, cti.prof, cti.head_id, cti.head_frame_id, cti.unique_key, trRoleItem,
                                                             !bIsPrivateChat, true, bIsPrivateChat);//是世界聊天才有禁言的功能
     }
@@ -184,7 +184,7 @@ public partial class ChatMainDlg : mygui2.MyPanel2
             return;
         }
 
-        bool bIsPrivateChat = ((ChatSysModel.EM_CHAT_TYPE)iChatType == ChatSysModel.EM_CHAT_TYPE.em_chat_type_pm);
+        bool bIsPrivateChat = (iChatType == entity.ChatDefs.CHAT_TYPE_SECRET);
 
         if (cti.gcid == 0 && string.IsNullOrEmpty(cti.unique_key))
         {

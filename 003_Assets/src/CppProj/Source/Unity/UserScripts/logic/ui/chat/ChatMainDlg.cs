@@ -73,10 +73,10 @@ public partial class ChatMainDlg : MyPanel2
 
     void OnTeamStateChange()
     {
-        if (PluginMM.chat_sys.model.GetViewChatType() != (int)ChatType.E_CHAT_TYPE_TEAM)
+        if (PluginMM.chat_sys.model.GetViewChatType() != entity.ChatDefs.CHAT_TYPE_TEAM)
             return;
 
-        RefreshChatMsgList((int)ChatType.E_CHAT_TYPE_TEAM);
+        RefreshChatMsgList(entity.ChatDefs.CHAT_TYPE_TEAM);
     }
 
     int m_iChatTypeTempPopMenu = -1;
@@ -126,7 +126,7 @@ public partial class ChatMainDlg : MyPanel2
 
     void OnTeamInfoChange()
     {
-        if (PluginMM.chat_sys.model.GetViewChatType() != (int)ChatType.E_CHAT_TYPE_TEAM)
+        if (PluginMM.chat_sys.model.GetViewChatType() != entity.ChatDefs.CHAT_TYPE_TEAM)
             return;
         
         RefreshRoleListTeam();
@@ -208,7 +208,7 @@ public partial class ChatMainDlg : MyPanel2
             mygui_ext.SetText(m_btn_choose_channel, PluginMM.chat_sys.model.getLangTxt("chat_channel_", PluginMM.chat_sys.model.GetSendChatType()));
 
             string strViewChannel;
-            if (PluginMM.chat_sys.model.GetViewChatType() == (int)ChatType.E_CHAT_TYPE_WORLD)
+            if (PluginMM.chat_sys.model.GetViewChatType() == entity.ChatDefs.CHAT_TYPE_WORLD)
                 strViewChannel = "";
             else
                 strViewChannel = PluginMM.chat_sys.model.GetChatTypeName(PluginMM.chat_sys.model.GetViewChatType());
@@ -244,7 +244,7 @@ public partial class ChatMainDlg : MyPanel2
 
         Log.AddTempLog("", PluginMM.chat_sys.model == null);
 
-        if (PluginMM.chat_sys.model.GetViewChatType() == (int)ChatType.E_CHAT_TYPE_PRIVATE)
+        if (PluginMM.chat_sys.model.GetViewChatType() == entity.ChatDefs.CHAT_TYPE_SECRET)
             InitSecretChatUI();
         else
             RefreshChatMsgList(PluginMM.chat_sys.model.GetViewChatType());
@@ -257,10 +257,10 @@ public partial class ChatMainDlg : MyPanel2
         mygui_ext.SetText(m_chat_txt, m_strLastMsgBeforeClose);
         Log.AddTempLog("", m_strLastMsgBeforeClose);
 
-        ChatTargetInfo cti = PluginMM.chat_sys.model.GetChannelFoucsTarget((int)ChatType.E_CHAT_TYPE_PRIVATE);
+        ChatTargetInfo cti = PluginMM.chat_sys.model.GetChannelFoucsTarget(entity.ChatDefs.CHAT_TYPE_SECRET);
         if (null != cti)
         {
-            if (cti.gcid == 1 && PluginMM.chat_sys.model.GetViewChatType() == (int)ChatType.E_CHAT_TYPE_PRIVATE)
+            if (cti.gcid == 1 && PluginMM.chat_sys.model.GetViewChatType() == entity.ChatDefs.CHAT_TYPE_SECRET)
                 SysMgrChatUiCtrl(false);
         }
         onSetSendChatType(PluginMM.chat_sys.model.GetSendChatType());
@@ -273,7 +273,7 @@ public partial class ChatMainDlg : MyPanel2
         PluginMM.chat_sys.isFirstEnterJiazuFuben = false;
         PluginMM.chat_sys.model.setTempChatTarget("");
 
-        int iChatShowType = (int)ChatType.E_CHAT_TYPE_GANG;
+        int iChatShowType = entity.ChatDefs.CHAT_TYPE_GANG;
         PluginMM.chat_sys.model.SetViewChatType(iChatShowType);
         m_btn_disable_show_channel.interactable = false;
         UpdateUIState();

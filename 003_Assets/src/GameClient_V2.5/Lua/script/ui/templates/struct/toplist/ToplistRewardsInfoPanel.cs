@@ -13,8 +13,8 @@ public class ToplistRewardsInfoPanel : MyPanel2
 
 	protected override void OnShow()
 	{
-		SetTextAndActive(FindChild("title_text", false, true), title);
-		SetTextAndActive(FindChild("intro_info_text", false, true), intro);
+		mygui_ext.SetTextAndActive(FindChild("title_text", false, true), title);
+		mygui_ext.SetTextAndActive(FindChild("intro_info_text", false, true), intro);
 		UnityEngine.UI.List list = FindChild<UnityEngine.UI.List>("info_list", false, true);
 		list.UpdateItems<KeyValuePair<string, int>>(rewards, SetRewardItem, 0);
 	}

@@ -54,7 +54,7 @@ internal class InviteCodeModel : Model
                     entity.InviteCodeInvitee invite = new entity.InviteCodeInvitee();
                     ConvertUtils.CopyProbufFields<PackInviteCode.InviteCodeInvitee, entity.InviteCodeInvitee>(invitee, invite);
                     this._invitee_list.Add(invite);
-                    bool? nullable = invitee.is_new;
+                    bool? nullable = invitee.is_new > 0;
                     if (nullable.GetValueOrDefault() && nullable.HasValue)
                     {
                         this.is_has_new_invitee = true;
