@@ -143,7 +143,7 @@ public static class TweenUtils
         UTween.Tween(go, "PlayPress", PlayScale(go.transform, 0.75f, 0.2f, null));
     }
 
-    public static IEnumerator PlayScale(Transform t, float from, float duration, easing.EaseFunc func = null)
+    public static IEnumerator PlayScale(this Transform t, float from, float duration, easing.EaseFunc func = null)
     {
         Action leave = () =>
         {
@@ -201,7 +201,7 @@ public static class TweenUtils
 
 
 
-    public static IEnumerator RotateY(Transform t, float to, float duration, bool useRealTime = false, easing.EaseFunc func = null)
+    public static IEnumerator RotateY(this Transform t, float to, float duration, bool useRealTime = false, easing.EaseFunc func = null)
     {
         var tn = GetTimeNow(useRealTime);
         var from = t.localEulerAngles.y;

@@ -64,7 +64,7 @@ public partial class ChatMainDlg : mygui2.MyPanel2
             builder.AppendFormat(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(259610), 2016030101);
             builder.AppendFormat(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(259662), UnityEngine.Application.platform);
             builder.AppendFormat(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(259692), BuilderConfig.xunfei_flag);
-            builder.AppendFormat(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(259728), TimeUtils.server_timezone);
+            builder.AppendFormat(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(259728), TimeUtils.get_server_timezone());
             builder.AppendFormat(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(259774), AppSVNVersion.APP_SVN_VERSION, AppSVNVersion.APP_SVN_VERSION_DT);
             builder.AppendFormat(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(259808), AACEncoderGetVersion());
             BaseMM.notice.ShowTip(((object)builder).ToString(), false, false);

@@ -27,7 +27,7 @@ public class FriendBlackLogic : mygui2.UILogic
 
     private void udpateitem(GameObject item, FriendsData info) 
     {
-        string headpath = PluginMM.role.model.GetHeadPath(info.head_id, (role_prof)info.prof, (role_gender)info.gender);
+        string headpath = PluginMM.role.model.GetHeadPath(info.head_id, (int)info.prof, (int)info.gender);
         mygui_ext.SetText(mygui_ext.FindChild(item, "FriendName", false),info.friend_nick);
         var head = mygui_ext.FindChild(item, "RoleHead", false);
         mygui_ext.SetRawImage(mygui_ext.FindChild(head, "Texture", false), headpath);
