@@ -71,19 +71,19 @@ class ChatListMainLogic : UILogic
 
         if (id == "bottom/show_chat_main/btn/btn_world")
         {
-            chat_bar.m_main_select_chat_type = MUnitChatMain.EM_CHAT_TYPE.EM_CHAT_WORLD;
+            chat_bar.m_main_select_chat_type = entity.ChatDefs.CHAT_TYPE_WORLD;
         }
         else if (id == "bottom/show_chat_main/btn/btn_scene")
         {
-            chat_bar.m_main_select_chat_type = MUnitChatMain.EM_CHAT_TYPE.EM_CHAT_NEARBY;
+            chat_bar.m_main_select_chat_type = entity.ChatDefs.CHAT_TYPE_SCENE;
         }
         else if (id == "bottom/show_chat_main/btn/btn_gang")
         {
-            chat_bar.m_main_select_chat_type = MUnitChatMain.EM_CHAT_TYPE.EM_CHAT_RACE;
+            chat_bar.m_main_select_chat_type = entity.ChatDefs.CHAT_TYPE_GANG;
         }
         else if (id == "bottom/show_chat_main/btn/btn_team")
         {
-            chat_bar.m_main_select_chat_type = MUnitChatMain.EM_CHAT_TYPE.EM_CHAT_TEAM;
+            chat_bar.m_main_select_chat_type = entity.ChatDefs.CHAT_TYPE_TEAM;
         }
 
         if (cur_type != chat_bar.m_main_select_chat_type)
@@ -104,7 +104,7 @@ class ChatListMainLogic : UILogic
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void onDragByShowList(bool isUp)
     {
-        if (chat_bar.m_main_select_chat_type == MUnitChatMain.EM_CHAT_TYPE.EM_CHAT_TEAM)
+        if (chat_bar.m_main_select_chat_type == entity.ChatDefs.CHAT_TYPE_TEAM)
         {
             if (isUp)
             {
@@ -117,7 +117,7 @@ class ChatListMainLogic : UILogic
             return;
         }
 
-        if (chat_bar.m_main_select_chat_type == MUnitChatMain.EM_CHAT_TYPE.EM_CHAT_WORLD)
+        if (chat_bar.m_main_select_chat_type == entity.ChatDefs.CHAT_TYPE_WORLD)
         {
             if (!isUp)
             {
@@ -126,7 +126,7 @@ class ChatListMainLogic : UILogic
             return;
         }
 
-        if (chat_bar.m_main_select_chat_type == MUnitChatMain.EM_CHAT_TYPE.EM_CHAT_NEARBY)
+        if (chat_bar.m_main_select_chat_type == entity.ChatDefs.CHAT_TYPE_SCENE)
         {
             if (isUp)
             {
@@ -135,7 +135,7 @@ class ChatListMainLogic : UILogic
             return;
         }
 
-        if (chat_bar.m_main_select_chat_type == MUnitChatMain.EM_CHAT_TYPE.EM_CHAT_RACE)
+        if (chat_bar.m_main_select_chat_type == entity.ChatDefs.CHAT_TYPE_GANG)
         {
             if (isUp)
             {
@@ -160,16 +160,16 @@ class ChatListMainLogic : UILogic
 
         switch (chat_bar.m_main_select_chat_type)
         {
-            case MUnitChatMain.EM_CHAT_TYPE.EM_CHAT_WORLD:
+            case entity.ChatDefs.CHAT_TYPE_WORLD:
                 buttonDisable(ref m_btn_show_world, false);
                 break;
-            case MUnitChatMain.EM_CHAT_TYPE.EM_CHAT_NEARBY:
+            case entity.ChatDefs.CHAT_TYPE_SCENE:
                 buttonDisable(ref m_btn_show_scene, false);
                 break;
-            case MUnitChatMain.EM_CHAT_TYPE.EM_CHAT_RACE:
+            case entity.ChatDefs.CHAT_TYPE_GANG:
                 buttonDisable(ref m_btn_show_gang, false);
                 break;
-            case MUnitChatMain.EM_CHAT_TYPE.EM_CHAT_TEAM:
+            case entity.ChatDefs.CHAT_TYPE_TEAM:
                 buttonDisable(ref m_btn_show_team, false);
                 break;
         }
