@@ -59,7 +59,7 @@ public static class FriendUtils  {
             return;
         }
 
-        if (info.friend_type == (int)FriendsTitle.FriendTitle_Friend)
+        if (info.friend_type == entity.FriendDefs.FRIEND_SORT_ID_FRIEND)
         {
             if (info.vip_level <= 0)
             {
@@ -71,7 +71,7 @@ public static class FriendUtils  {
                 mygui_ext.SetSprite(vipObj, "fi_vip" + info.vip_level);
             }
         }
-        else if (info.friend_type == (int)FriendsTitle.FriendTitle_BlackList)
+        else if (info.friend_type == entity.FriendDefs.FRIEND_SORT_ID_BLACK)
         {
             vipObj.SetActive(false);
         }
@@ -84,7 +84,7 @@ public static class FriendUtils  {
         GameObject spOnline = mygui_ext.FindChild(item, "spr_green", false, true);
         mygui_ext.SetText(mygui_ext.FindChild(item, "vtx_name", false, true), info.friend_nick);
 
-        if (info.friend_type == (int)FriendsTitle.FriendTitle_Friend)
+        if (info.friend_type == entity.FriendDefs.FRIEND_SORT_ID_FRIEND)
         {
             spOnline.SetActive(true);
             if (info.is_online)
@@ -98,7 +98,7 @@ public static class FriendUtils  {
                 spOnline.GetComponent<Text>().color = TextStyleUtils.GetColor(TextStyleId.Offline);
             }
         }
-        else if (info.friend_type == (int)FriendsTitle.FriendTitle_BlackList)//黑名单
+        else if (info.friend_type == entity.FriendDefs.FRIEND_SORT_ID_BLACK)//黑名单
         {
             spOnline.SetActive(false);
         }
@@ -109,7 +109,7 @@ public static class FriendUtils  {
             return;
         }
 
-        if (info.friend_type == (int)FriendsTitle.FriendTitle_Friend)
+        if (info.friend_type == entity.FriendDefs.FRIEND_SORT_ID_FRIEND)
         {
             vtxInfo.SetActive(true);
             if (info.is_both_friends)
@@ -121,7 +121,7 @@ public static class FriendUtils  {
                 mygui_ext.SetText(vtxInfo, Lang.GetString("friend_li_fa_pass"));
             }
         }
-        else if (info.friend_type == (int)FriendsTitle.FriendTitle_BlackList)
+        else if (info.friend_type == entity.FriendDefs.FRIEND_SORT_ID_BLACK)
         {
             vtxInfo.SetActive(false);
         }
@@ -156,11 +156,11 @@ public static class FriendUtils  {
 
         if (!searchFlag)
         {
-            if (info.friend_type == (int)FriendsTitle.FriendTitle_Friend)
+            if (info.friend_type == entity.FriendDefs.FRIEND_SORT_ID_FRIEND)
             {
                 vtxLevel.SetActive(true);
             }
-            else if (info.friend_type == (int)FriendsTitle.FriendTitle_BlackList)
+            else if (info.friend_type == entity.FriendDefs.FRIEND_SORT_ID_BLACK)
             {
                 vtxLevel.SetActive(false);
             }
