@@ -25,7 +25,7 @@ public class OpeTopChargeRewardPanel : mygui2.MyPanel2
 		{
 			return;
 		}
-		List list = FindChild<List>(default(string), bIncludeInactive: false);
+		List list = FindChild<List>(default(string), false);
 		list.RemoveAllItems(false);
 		PackOpeActivity.B2C_OPE_ACTIVITY_GTOP_AWARD_CONFIG b2C_OPE_ACTIVITY_GTOP_AWARD_CONFIG = PluginMM.opeActivity.model.rewardinfo;
 		bool flag = b2C_OPE_ACTIVITY_GTOP_AWARD_CONFIG != null && b2C_OPE_ACTIVITY_GTOP_AWARD_CONFIG.sort_id == toplistid;
@@ -38,8 +38,8 @@ public class OpeTopChargeRewardPanel : mygui2.MyPanel2
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void SetRewardItemData(GameObject go_item, PackOpeActivity.OpeActGlobalRankDef info)
 	{
-		go_item.FindChild(default(string), bIncludeInactive: false).SetText(info.title);
-		go_item.FindChild<List>("vlist_skill", bIncludeInactive: false).UpdateItems(info.equips, SetRewardEquipItemData);
+		go_item.FindChild(default(string), false).SetText(info.title);
+		go_item.FindChild<List>("vlist_skill", false).UpdateItems(info.equips, SetRewardEquipItemData);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

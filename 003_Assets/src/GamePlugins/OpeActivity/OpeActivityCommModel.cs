@@ -82,7 +82,7 @@ partial class OpeActivityCommModel :  Model
 	{
 		var p = obj as B2C_OPE_ACTIVITY_EXPIRE_REWARDS;
 		expire_actitem_rewards = p.reached_act_items;
-		if(fcp != null)fcp();
+		if(ExpireRewardsGetEvent != null)ExpireRewardsGetEvent();
 	}
 
 	void RecvExpireRewardFecthOK(object obj)
@@ -97,7 +97,7 @@ partial class OpeActivityCommModel :  Model
 			}
 		}
 		BaseMM.notice.ShowTip(Lang.GetString("HREWARD_SUCC"));
-		if(fco != null)fco();
+		if(ExpireRewardsUpEvent != null)ExpireRewardsUpEvent();
 	}
 	
 	//1新活动

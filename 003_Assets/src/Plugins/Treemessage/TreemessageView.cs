@@ -21,7 +21,7 @@ public class JibanAttribPanel : MyPanel2
 		entity.Effects effects3 = new entity.Effects();
 		entity.Effects effects4 = new entity.Effects();
 		TujianModel tujian = PluginMM.tujian.model;
-		FindChild("Pannel5", onlyActive: false).SetActive(value: true);
+		FindChild("Pannel5", false).SetActive(value: true);
 		bool noAttr = true;
 		bool noFight = true;
 		bool noWai = true;
@@ -64,39 +64,39 @@ public class JibanAttribPanel : MyPanel2
 		}
 		if (!noAttr)
 		{
-			FindChild("Pannel5/Pannel7", onlyActive: false).SetActive(value: true);
-			mygui_ext.SetText(FindChild("Pannel5/t2", onlyActive: false), qishiUtils.GetEffectString(effects));
+			FindChild("Pannel5/Pannel7", false).SetActive(value: true);
+			mygui_ext.SetText(FindChild("Pannel5/t2", false), qishiUtils.GetEffectString(effects));
 		}
 		else
 		{
-			FindChild("Pannel5/Pannel7", onlyActive: false).SetActive(value: false);
+			FindChild("Pannel5/Pannel7", false).SetActive(value: false);
 		}
 		if (!noFight)
 		{
-			FindChild("Pannel5/Pannel3", onlyActive: false).SetActive(value: true);
-			mygui_ext.SetText(FindChild("Pannel5/t3", onlyActive: false), qishiUtils.GetEffectString(effects2));
+			FindChild("Pannel5/Pannel3", false).SetActive(value: true);
+			mygui_ext.SetText(FindChild("Pannel5/t3", false), qishiUtils.GetEffectString(effects2));
 		}
 		else
 		{
-			FindChild("Pannel5/Pannel3", onlyActive: false).SetActive(value: false);
+			FindChild("Pannel5/Pannel3", false).SetActive(value: false);
 		}
 		if (!noWai)
 		{
-			FindChild("Pannel5/Pannel2", onlyActive: false).SetActive(value: true);
-			mygui_ext.SetText(FindChild("Pannel5/t1_2", onlyActive: false), qishiUtils.GetEffectString(effects3));
+			FindChild("Pannel5/Pannel2", false).SetActive(value: true);
+			mygui_ext.SetText(FindChild("Pannel5/t1_2", false), qishiUtils.GetEffectString(effects3));
 		}
 		else
 		{
-			FindChild("Pannel5/Pannel2", onlyActive: false).SetActive(value: false);
+			FindChild("Pannel5/Pannel2", false).SetActive(value: false);
 		}
 		if (!noNei)
 		{
-			FindChild("Pannel5/Pannel1", onlyActive: false).SetActive(value: true);
-			mygui_ext.SetText(FindChild("Pannel5/t1_1", onlyActive: false), qishiUtils.GetEffectString(effects4));
+			FindChild("Pannel5/Pannel1", false).SetActive(value: true);
+			mygui_ext.SetText(FindChild("Pannel5/t1_1", false), qishiUtils.GetEffectString(effects4));
 		}
 		else
 		{
-			FindChild("Pannel5/Pannel1", onlyActive: false).SetActive(value: false);
+			FindChild("Pannel5/Pannel1", false).SetActive(value: false);
 		}
 	}
 

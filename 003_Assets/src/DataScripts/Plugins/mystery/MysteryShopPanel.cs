@@ -35,10 +35,10 @@ public class MysteryShopPanel : MyPanel2
         m_itemList = FindChild("other/list").GetComponent<List>();
         m_timeoutGoText = FindChild("other/time/text", false, true).GetComponent<Text>();
 
-        ShopDicInfo shopinfo = PluginMM.shop.model.ShopDic[(int)SHOP_TYPE.SHOP_MYSTERY];
+        ShopDicInfo shopinfo = PluginMM.shop.model.ShopDic[(int)entity.ShopDefs.SHOP_TYPE_MYSTERY_SHOP];
         if (TimeUtils.GetServerTimeMs() / 1000 > shopinfo.updatetime)
         {
-            PluginMM.shop.model.SendGetIteminfo((int)SHOP_TYPE.SHOP_MYSTERY);
+            PluginMM.shop.model.SendGetIteminfo((int)entity.ShopDefs.SHOP_TYPE_MYSTERY_SHOP);
         }
 
         mygui_ext.SetDynText(m_timeoutGoText, updateActTime, null, 0.5f);
@@ -84,7 +84,7 @@ public class MysteryShopPanel : MyPanel2
             return;
         }
 
-        List<entity.ShopEquip> EquipList = ShopUtils.GetShowShopItems((int)SHOP_TYPE.SHOP_MYSTERY);
+        List<entity.ShopEquip> EquipList = ShopUtils.GetShowShopItems((int)entity.ShopDefs.SHOP_TYPE_MYSTERY_SHOP);
         List<entity.MallItem> itemlist = new List<entity.MallItem>();
 
         entity.ShopEquip se = null;
@@ -170,7 +170,7 @@ public class MysteryShopPanel : MyPanel2
         {
             entity.EquipBase eb = DB.EquipBaseMap[shopinfo.equip_id];
             CommonMessagePanel.ShowYesNo("", Lang.GetString("LN_COMFIRM_BUY_SHZD", shopinfo.rebate_gold,eb.title,shopinfo.once_num),delegate() {
-                PluginMM.shop.model.SendBuyItem((int)SHOP_TYPE.SHOP_MYSTERY, shopinfo.id, shopinfo.equip_id, shopinfo.vip0,shopinfo.rebate_gold);
+                PluginMM.shop.model.SendBuyItem((int)entity.ShopDefs.SHOP_TYPE_MYSTERY_SHOP, shopinfo.id, shopinfo.equip_id, shopinfo.vip0,shopinfo.rebate_gold);
             });
         }
     }

@@ -38,9 +38,9 @@ partial class OpeActivityCommModel : Model
 			return;
 		}
 
-		if (fcq != null)
+		if (OpeActJoinFinishEvent != null)
 		{
-			fcq(data);
+			OpeActJoinFinishEvent(data);
 		}
 	}
 
@@ -56,8 +56,8 @@ partial class OpeActivityCommModel : Model
 			full_serv_joined_times_dic.Add(fs_joined.activity_item_id, fs_joined);
         }
 
-		if (fcc != null)
-            fcc();
+		if (FullServJoinTimesUpEvent != null)
+            FullServJoinTimesUpEvent();
 	}
 
 	public void SendGetOpeActMenus()
@@ -107,8 +107,8 @@ partial class OpeActivityCommModel : Model
 
 		PluginMM.opeActivity.model.updateRedFlag();
 
-		if (fcd != null)
-			fcd();
+		if (OpeActMenusUpEvent != null)
+			OpeActMenusUpEvent();
 
 		if (b_wish_tree_exsit) PluginMM.wish_tree.model.SendGetWishTreeInfo();
 	}
@@ -225,8 +225,8 @@ partial class OpeActivityCommModel : Model
 		PluginMM.toplist.model.SetToplistData(rsp);
 		/****** toplist <--******/
 
-		if (fce != null)
-			fce();
+		if (VoucherToplistUpEvent != null)
+			VoucherToplistUpEvent();
 	}
 
 	private void RecvVTopMyTotalGold(object obj)
@@ -235,10 +235,10 @@ partial class OpeActivityCommModel : Model
 
 		vtop_my_total_vgold = data.vtop_my_total;
 
-		if (fcf == null)
+		if (VTopMyTotalVGoldUpEvent == null)
 			return;
 
-		fcf();
+		VTopMyTotalVGoldUpEvent();
 	}
 
 	public void SendGetConsumeToplist()

@@ -30,7 +30,7 @@ public class ShootLogic : mygui2.UILogic
 
     IEnumerator _file_play(int quality, int equipid ,bool ishist,int num)
     {
-        GameObject effectGo = mygui_ext.FindChild(m_targetBoxGo, "Shoot", isRecursive: false);
+        GameObject effectGo = mygui_ext.FindChild(m_targetBoxGo, "Shoot", false);
 
         Task.SetLeave(() => {
             mygui_ext.SetActive(m_mask, false);
@@ -62,10 +62,10 @@ public class ShootLogic : mygui2.UILogic
 
     protected override void OnInit()
     {
-        m_rewardGo = FindChild("mask/rewardbox", isRecursive: false);
-        m_targetBoxGo = FindChild("TargetBox", isRecursive: false);
-        m_maskGo = FindChild("mask", isRecursive: false);
-        m_bulletBoxGo = FindChild("BulletBox", isRecursive: false);
+        m_rewardGo = FindChild("mask/rewardbox", false);
+        m_targetBoxGo = FindChild("TargetBox", false);
+        m_maskGo = FindChild("mask", false);
+        m_bulletBoxGo = FindChild("BulletBox", false);
         m_mask = m_maskGo.AddComponent<HighLightMask>();
         m_mask.uiCamera = mygui2.UIManager.RootCamera;
         m_maskGo.SetActive(false);
@@ -82,7 +82,7 @@ public class ShootLogic : mygui2.UILogic
         {
             PluginMM.shoot.model.SendReq();
         }
-        mygui_ext.SetText(FindChild("BtnShop/title", isRecursive: false), Lang.GetString("TEXT_PAY_DETAIL_USE_YB_FREE_ORE_SHOP"));
+        mygui_ext.SetText(FindChild("BtnShop/title", false), Lang.GetString("TEXT_PAY_DETAIL_USE_YB_FREE_ORE_SHOP"));
         m_targetBoxGo.SetActive(false);
         m_maskGo.SetActive(false);
         updateview();
@@ -92,7 +92,7 @@ public class ShootLogic : mygui2.UILogic
     {
         for (int i = 1; i <= 11; ++i)
         {
-            mygui_ext.FindChild(m_rewardGo, "ItemBox" + (i), isRecursive: false).SetActive(false);
+            mygui_ext.FindChild(m_rewardGo, "ItemBox" + (i), false).SetActive(false);
         }
     }
     void updateview()
@@ -128,7 +128,7 @@ public class ShootLogic : mygui2.UILogic
                 if (i < 11)
                 {
                     PackShootActivity.target targetinfo = m_targetlist[i];
-                    GameObject itemgo = mygui_ext.FindChild(m_rewardGo, "ItemBox" + (i + 1), isRecursive: false);
+                    GameObject itemgo = mygui_ext.FindChild(m_rewardGo, "ItemBox" + (i + 1), false);
                     itemgo.SetActive(true);
 
                     equip_ext.SetEquipBoxUI(mygui_ext.FindChild(itemgo, "BoxOut", isRecursive:false), targetinfo.equip_id,0,0,2,true, isRecursive:false, isnew:true);
@@ -157,7 +157,7 @@ public class ShootLogic : mygui2.UILogic
             toggle.isOn = true;
 
             int count = PluginMM.packageControl.model.GetEquipNumberByID(m_use_equipid, false);// 获取物品的个数
-            mygui_ext.SetText(FindChild("ItemNum", isRecursive: false), count.ToString());
+            mygui_ext.SetText(FindChild("ItemNum", false), count.ToString());
         }
     }
     public int getequipid(int bullettype)
@@ -308,7 +308,7 @@ public class ShootLogic : mygui2.UILogic
         mygui_ext.SetActive(m_mask, true);
         m_targetBoxGo.SetActive(true);//  靶子框弹出来
 
-        GameObject shootTextGo = mygui_ext.FindChild(m_targetBoxGo, "targetName", isRecursive: false);
+        GameObject shootTextGo = mygui_ext.FindChild(m_targetBoxGo, "targetName", false);
         mygui_ext.SetText(shootTextGo, itemTempInfo.title + (target_info.once_num >1 ? "\n一次"+ target_info.once_num : ""));
         shootTextGo.GetComponent<UnityEngine.UI.Text>().color = EntityUtils.GetColorByQuality(itemTempInfo.quality);
 
@@ -322,7 +322,7 @@ public class ShootLogic : mygui2.UILogic
         Log.LogInfo("靶子速度:{0}  质量: {1}  子弹类型： {2}", speed, quality, m_select_bullet_type);
         RectTransform moveReactTransform;
         moveReactTransform = m_targetBoxGo.GetComponent<RectTransform>();
-        RectTransform moveRectTransform = mygui_ext.FindChild(m_targetBoxGo, "Shoot", isRecursive: false).GetComponent<RectTransform>();
+        RectTransform moveRectTransform = mygui_ext.FindChild(m_targetBoxGo, "Shoot", false).GetComponent<RectTransform>();
         Vector2 targetpos = default(Vector2);
         targetpos.x = 0;
         targetpos.y = moveRectTransform.anchoredPosition.y;
@@ -369,7 +369,7 @@ public class ShootLogic : mygui2.UILogic
         else if (id == "TargetBox")
         {
             StopTask("PlayEffectTag");
-            RectTransform shootRect = mygui_ext.FindChild(m_targetBoxGo, "Shoot", isRecursive: false).GetComponent<RectTransform>();
+            RectTransform shootRect = mygui_ext.FindChild(m_targetBoxGo, "Shoot", false).GetComponent<RectTransform>();
             int shootPos = Mathf.Abs((int)shootRect.localPosition.x);
             Log.LogInfo("shoot target:{0} bullet:{1} pos:{2}", m_target_id, m_select_bullet_type, shootPos);
             if (shoottype == ShootModel.common_shoot_food)

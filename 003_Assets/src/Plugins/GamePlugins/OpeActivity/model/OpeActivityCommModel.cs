@@ -131,16 +131,16 @@ partial class OpeActivityCommModel : Model
         }
 
         // 完成时刷新界面
-        if (fbz != null) fbz();
+        if (OpeActivityBaseGetEvent != null) OpeActivityBaseGetEvent();
 
         // 通知主界面来了一个跨服活动
         if (full_serv_act_id > 0)
         {
             entity.OpeActivity full_serv_act = ope_act_bases_dic[full_serv_act_id];
             string full_serv_info = full_serv_act_id + "|" + full_serv_act.c__etime_sec;
-            if (full_serv_info != MyPlayerPrefs.GetString(MyPlayerPrefs.OpeActTag.KEY_FULL_SERV_OPE_INFO, "") && fch != null)
+            if (full_serv_info != MyPlayerPrefs.GetString(MyPlayerPrefs.OpeActTag.KEY_FULL_SERV_OPE_INFO, "") && HasNewUpdateNotceEvent != null)
             {
-                fch(full_serv_act);
+                HasNewUpdateNotceEvent(full_serv_act);
             }
         }
 
@@ -149,9 +149,9 @@ partial class OpeActivityCommModel : Model
         {
             entity.OpeActivity vtop_ope_act = ope_act_bases_dic[vtop_ope_act_id];
             string vtop_info = vtop_ope_act_id + "|" + vtop_ope_act.c__stime_sec;
-            if (vtop_info != MyPlayerPrefs.GetString(MyPlayerPrefs.OpeActTag.KEY_BASE_VTO_ACT_INFO, "") && fcj != null)
+            if (vtop_info != MyPlayerPrefs.GetString(MyPlayerPrefs.OpeActTag.KEY_BASE_VTO_ACT_INFO, "") && HasNewVTopEvent != null)
             {
-                fcj(vtop_ope_act);
+                HasNewVTopEvent(vtop_ope_act);
             }
         }
 

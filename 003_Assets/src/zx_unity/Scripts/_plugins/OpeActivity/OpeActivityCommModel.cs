@@ -91,12 +91,12 @@ internal partial class OpeActivityCommModel:Model
                 else
                     Log.LogError("服务器推送menu没有one_act_item_id:", item.id);
             ope_act_menus.Sort(OpeActMenuCmp);
-            if (fcd != null)
-                fcd();
+            if (OpeActMenusUpEvent != null)
+                OpeActMenusUpEvent();
         }
 
-        if(fca!=null)
-            fca();
+        if(OpeActPublishFinishEvent!=null)
+            OpeActPublishFinishEvent();
     }
 
     void RecvChOpeActInfo(object obj)
@@ -105,8 +105,8 @@ internal partial class OpeActivityCommModel:Model
         _ch_act_items_uptime = pb.last_updated;
         foreach (var item in pb.ch_activity_items)
             ch_act_items_dic[item.activity_item_id] = item;
-        if(fcb!=null)
-             fcb();
+        if(ChOpeActivityUpEvent!=null)
+             ChOpeActivityUpEvent();
     }
 
     void RecvChOpeActUpdate(object obj)
@@ -118,8 +118,8 @@ internal partial class OpeActivityCommModel:Model
         if (!ch_act_items_dic.ContainsKey(act_item.activity_item_id))
             return;
         ch_act_items_dic[act_item.activity_item_id] = act_item;
-        if(fcb!=null)
-            fcb();
+        if(ChOpeActivityUpEvent!=null)
+            ChOpeActivityUpEvent();
     }
 
     void RecvOpeActEnJoinTimes(object obj)
@@ -137,8 +137,8 @@ internal partial class OpeActivityCommModel:Model
                 en_join_times_dic.Add(itemid, jointimes);
             }
         }
-        if(fcb!=null)
-            fcb();
+        if(ChOpeActivityUpEvent!=null)
+            ChOpeActivityUpEvent();
     }
 
     public void SendJoin(int activity_id, int activity_item_id, int join_times=1)

@@ -130,9 +130,9 @@ internal partial class OpeActivityCommModel : Model {
         toplist_data.my_rank = my_rank;
         PluginMM.toplist.model.SetToplistData(toplist_data);
 
-        if (null != fcm)
+        if (null != ConsumeToplistUpEvent)
         {
-            fcm();
+            ConsumeToplistUpEvent();
         }
     }
 
@@ -144,9 +144,9 @@ internal partial class OpeActivityCommModel : Model {
 
         ctop_my_total_cgold = msg.ctop_my_total;
 
-        if (fcn != null)
+        if (CTopMyTotalCGoldUpEvent != null)
         {
-            fcn();
+            CTopMyTotalCGoldUpEvent();
         }
     }
 
@@ -275,9 +275,9 @@ internal partial class OpeActivityCommModel : Model {
         }
         while (false);
 
-        if (null != fck)
+        if (null != InActReachInfoUpdate)
         {
-            fck();
+            InActReachInfoUpdate();
         }
     }
 
@@ -292,9 +292,9 @@ internal partial class OpeActivityCommModel : Model {
         inact_reach_uptimes_dic[item_id] = TimeUtils.GetServerTimeSec();
 
 
-        if (fck != null)
+        if (InActReachInfoUpdate != null)
         {
-            fck();
+            InActReachInfoUpdate();
         }
     }
 
@@ -315,9 +315,9 @@ internal partial class OpeActivityCommModel : Model {
         _ope_act_menus_uptime = -1;
 
         
-        if (null != fcl)
+        if (null != ChUpLevOpeActOpenEvent)
         {
-            fcl((int)msg.act_item_id);
+            ChUpLevOpeActOpenEvent((int)msg.act_item_id);
         }
     }
 
@@ -337,14 +337,14 @@ internal partial class OpeActivityCommModel : Model {
 
         UpdateTitleIntroByLangPack();
 
-        if (fcg != null)
+        if (OpeActLangPackUpEvent != null)
         {
-            fcg();
+            OpeActLangPackUpEvent();
         }
 
-        if (fcd != null)
+        if (OpeActMenusUpEvent != null)
         {
-            fcd();
+            OpeActMenusUpEvent();
         }
     }
 
