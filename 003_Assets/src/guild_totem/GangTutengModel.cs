@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using PackGangTotem;
 using entity;
+using GangTotemToplist = PackGangTotem.GangTotemToplist;
+using GangTotemRegister = PackGangTotem.GangTotemRegister;
+using GangTotemCup = PackGangTotem.GangTotemCup;
 
 public class GangTutengModel : Model
 {

@@ -7,8 +7,9 @@ using System.Collections.Generic;
 using PackFamily;
 using PackCounters;
 using mygui2;
+using member = PackFamily.family_member;
 
-class JiaZuLogic : UILogic
+partial class JiaZuLogic : UILogic
 {
     JiaZuControl _ctrl;
     private RawImage _room_img;
