@@ -153,7 +153,7 @@ namespace GamePlugins
             if (id == "Got")
             {
                 PackLianXuVC.LianXuVCDetail data = mygui_ext.GetData(_cur_sender) as PackLianXuVC.LianXuVCDetail;
-                DrareBex.chargeconu.model.SendGetReward(sortid, data.cond_num, m_data.day_num);
+                PluginMM.chargeconu.model.SendGetReward(sortid, data.cond_num, m_data.day_num);
             }
             else if (id.StartsWith("daycircle"))
             {
@@ -171,7 +171,7 @@ namespace GamePlugins
                     Lang.GetString("day_sign_total_day_num" + sortid, info.total_day_num),
                     info.status == 2 ? Lang.GetString("daysignalready") : Lang.GetString("daysignno"),
                     info.status == 1 ? true : false,
-                    delegate(){ DrareBex.chargeconu.model.SendGetTotalAward(sortid, info.total_day_num); },
+                    delegate(){ PluginMM.chargeconu.model.SendGetTotalAward(sortid, info.total_day_num); },
                     true);
             }
         }

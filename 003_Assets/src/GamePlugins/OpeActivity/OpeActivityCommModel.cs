@@ -12,7 +12,7 @@ partial class OpeActivityCommModel :  Model
 {
 	void UpdateTitleIntroByLangPack()
 	{
-		CsvDataCache<int,OpeActivityFixBase> cb = DB.DB.OpeActivityFixBaseMap;
+		CsvDataCache<int,OpeActivityFixBase> cb = DB.OpeActivityFixBaseMap;
 
 		foreach(int k in ope_act_bases_dic.Keys)	/// 更新活动项列表
 		{
@@ -50,7 +50,7 @@ partial class OpeActivityCommModel :  Model
 			}
 		}
 
-		SafeDictionary<int,OpeActivityItemFixBase> ib = DB.DB.OpeActivityItemFixBaseMap;
+		SafeDictionary<int,OpeActivityItemFixBase> ib = DB.OpeActivityItemFixBaseMap;
 
 		foreach(int k in ope_act_item_bases_dic.Keys)	/// 更新活动项列表
 		{

@@ -15,6 +15,43 @@ public partial class WishTreeModel : Model
 		public List<WishingTreeInfo> wish_tree_info_list;
 		public int online_uptime;
 
+		public WishTreeData(PackWishingTree.M2C_WISHING_TREE_INFO pack)
+		{
+			get_wish_tree_data_time = TimeUtils.GetServerTimeSec();
+			award_state = pack.award_state;
+			act_etime = pack.end_time;
+			online_uptime = pack.online_uptime.GetValueOrDefault();
+			wish_equips = new List<EquipItem>();
+			if (pack.equips != null)
+			{
+				foreach (System.Collections.DictionaryEntry e in pack.equips)
+				{
+					EquipItem item = new EquipItem();
+					item.equip_id = Convert.ToInt32(e.Key);
+					item.stack_num = Convert.ToInt32(e.Value);
+					wish_equips.Add(item);
+				}
+			}
+			wish_tree_info_dic = new Dictionary<int, WishingTreeInfo>();
+			wish_tree_info_list = new List<WishingTreeInfo>();
+			if (pack.info != null)
+			{
+				foreach (PackWishingTree.WishingTreeInfo p in pack.info)
+				{
+					WishingTreeInfo info = new WishingTreeInfo();
+					info.tab_id = p.tab_id;
+					info.equip_id = p.equip_id.GetValueOrDefault();
+					info.equip_num = p.equip_num.GetValueOrDefault();
+					info.open_time = p.open_time.GetValueOrDefault();
+					info.online = p.online.GetValueOrDefault();
+					info.need_online = p.need_online;
+					wish_tree_info_dic[info.tab_id] = info;
+					wish_tree_info_list.Add(info);
+				}
+			}
+			wish_tree_info_list.Sort(_cmp);
+		}
+
 		int _cmp(WishingTreeInfo a, WishingTreeInfo b)
 		{
 			if (a.tab_id > b.tab_id)

@@ -42,7 +42,7 @@ partial class OpeActLianJinLogic : UILogic
 	{
 		if(id == "Button_join" || id == "Button_10join")
 		{
-			if(DrareBex.packageControl.model.checkBagSize(true))
+			if(PluginMM.packageControl.model.checkBagSize(true))
 			{
 				return;
 			}
@@ -62,7 +62,7 @@ partial class OpeActLianJinLogic : UILogic
 			else
 			{
 				EquipBase eqb = DB.EquipBaseMap[equip_id];
-				DrareBex.shop.model.GoActiveShopTip(equip_id);
+				PluginMM.shop.model.GoActiveShopTip(equip_id);
 			}
 			return;
 		}
@@ -221,7 +221,7 @@ partial class OpeActLianJinLogic : UILogic
 
 	private static string GetActIntroText(object text, object data)
 	{
-		var ope_act_comm = DrareBex.ope_act_comm;
+		var ope_act_comm = PluginMM.ope_act_comm;
 		int act_id = (data as ActIdActCommLogic).act_id;
 		if (!ope_act_comm.model.ope_act_bases_dic.ContainsKey(act_id))
 		{
@@ -559,5 +559,11 @@ partial class OpeActLianJinLogic : UILogic
 	{
 		public int act_id;
 		public OpeActLianJinLogic logic;
+
+		public ActIdActCommLogic(int act_id, OpeActLianJinLogic logic)
+		{
+			this.act_id = act_id;
+			this.logic = logic;
+		}
 	}
 }

@@ -40,13 +40,13 @@ public class VoucherControl : Control
 				PluginMM.mainui.top_menu2.SetLogicOpen(TopMenuType2.oldplayer, true);
 				string flagId = MainUIUtils.GetMenu2FlagId(TopMenuType2.oldplayer);
 
-				List<ActGiftInfo> oldPlayerList = tempData.gift_info; // 老玩家礼盒
+				List<PackGift.ActGiftInfo> oldPlayerList = tempData.gift_info; // 老玩家礼盒
 				if (oldPlayerList.Count != 1)
 				{
 					return;
 				}
 
-				ActGiftInfo giftinfo = oldPlayerList[0];
+				PackGift.ActGiftInfo giftinfo = oldPlayerList[0];
 				GiftBase giftbase = DB.GiftBaseList.Find((x) => { return x.id == giftinfo.gift_id; });
 				if (giftbase == null)
 				{
@@ -87,7 +87,7 @@ public class VoucherControl : Control
                 return;
             }
 
-            ActGiftInfo giftinfo = newPlayerData.gift_info[0];
+            PackGift.ActGiftInfo giftinfo = newPlayerData.gift_info[0];
             GiftBase giftbase = DB.GiftBaseList.Find((x) => { return x.id == giftinfo.gift_id; });
             if (giftbase == null)
             {
@@ -114,10 +114,10 @@ public class VoucherControl : Control
 	// 全部领取, 则("老玩家", "新玩家" 的下标去掉)
     public bool CheckAllHasGet(PackGift.B2C_GIFT_INFO data)
     {
-        List<ActGiftInfo> infos = data.gift_info;
+        List<PackGift.ActGiftInfo> infos = data.gift_info;
         if(infos.Count == 1)
         {
-            ActGiftInfo giftdata = infos[0];
+            PackGift.ActGiftInfo giftdata = infos[0];
             GiftProgress progress = DB.GiftProgressList.Find((x) => { return x.id == data.progress_id; });
             if (progress != null)
             {

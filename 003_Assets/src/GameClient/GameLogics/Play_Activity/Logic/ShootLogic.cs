@@ -131,7 +131,7 @@ public class ShootLogic : mygui2.UILogic
                     GameObject itemgo = mygui_ext.FindChild(m_rewardGo, "ItemBox" + (i + 1), false);
                     itemgo.SetActive(true);
 
-                    equip_ext.SetEquipBoxUI(mygui_ext.FindChild(itemgo, "BoxOut", isRecursive:false), targetinfo.equip_id,0,0,2,true, isRecursive:false, isnew:true);
+                    equip_ext.SetEquipBoxUI(mygui_ext.FindChild(itemgo, "BoxOut", false), targetinfo.equip_id,0,0,2,true, isRecursive:false, isnew:true);
 
                     mygui_ext.SetData(itemgo, targetinfo);
                     ClearEffect(itemgo);

@@ -13,6 +13,16 @@ public partial class RotaryScoreModel : Model
 		public List<RotaryJiFenDetail> detail_list;
 
 		public int jifen_today;
+
+		public RotaryScoreData(M2C_ROTARY_JIFEN_INFO info)
+		{
+			uptime = info.uptime.GetValueOrDefault();
+			jifen_today = info.jifen_today;
+			detail_list = info.detail ?? new List<RotaryJiFenDetail>();
+			detail_dic = new Dictionary<int, RotaryJiFenDetail>();
+			foreach (RotaryJiFenDetail d in detail_list)
+				detail_dic[d.sort_id] = d;
+		}
 	}
 
 	public RotaryScoreControl control;

@@ -296,7 +296,7 @@ public class LimitedChargeGiftPanel : MyPanel2
 
     public static int GetPayPriceForArea(entity.OpeActivityItem item, string vshop_item_id)
     {
-        CsvDataCache<int, VoucherMallBase> voucherMallBaseMap = entity.DB.VoucherMallBaseMap;
+        CsvDataCache<int, VoucherMallBase> voucherMallBaseMap = DB.VoucherMallBaseMap;
 
         int chargePrice = item.ext_value2;
         if (BuilderConfig.ly_name == "kr")

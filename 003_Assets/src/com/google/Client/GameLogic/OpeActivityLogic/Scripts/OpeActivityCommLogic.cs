@@ -9,6 +9,12 @@ internal partial class OpeActivityCommLogic : mygui2.UILogic {
 	{
 		public int act_id;
 		public OpeActivityCommLogic logic;
+
+		public ActIdActCommLogic(int act_id, OpeActivityCommLogic logic)
+		{
+			this.act_id = act_id;
+			this.logic = logic;
+		}
 	}
 
 	private OpeActivityCommControl _ope_act_comm_ctrl;
