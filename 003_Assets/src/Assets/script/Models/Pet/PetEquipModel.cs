@@ -42,6 +42,13 @@ partial class PetEquipModel : Model
 		}
 		SendGetPetEquipBar();
 	}
+	// 取宠物装备栏 (宝物)
+	public void SendGetPetEquipBar()
+	{
+		PackChPetEquip.C2M_CH_PET_EQUIP_BW_GET pkg = new PackChPetEquip.C2M_CH_PET_EQUIP_BW_GET();
+		PluginApp.network.SendProbuf(OpCodes_C2S.C2M_CH_PET_EQUIP_BW_GET, pkg);
+	}
+
 	#region
 	public void SendBaowuJinglian(int bar_id, int equip_sort_id, int ch_equip_id)
 	{

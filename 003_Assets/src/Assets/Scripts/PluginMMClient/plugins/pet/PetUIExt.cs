@@ -85,7 +85,7 @@ public static class PetUIExt
         go_pet_posttroop.SetActive(troop_post > 0);
         if (troop_post > 0)
         {
-            PetTroopBase ptb = qishi.model.GetTroopInfo(troop_post);
+            PetTroopBase ptb = PluginMM.qishi.model.GetTroopInfo(troop_post);
             go_pet_posttroop.SetText(ptb.title);
         }
         GameObject go_pet_sort = go_pet_title_box.FindChild("go_pet_sort");
@@ -95,7 +95,7 @@ public static class PetUIExt
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void SetPetFightStateIcon(this Image img,int cpid,ulong gcid = 0)
     {
-        int bar = pet.GetBarId(cpid, gcid);
+        int bar = PluginMM.pet.GetBarId(cpid, gcid);
         if (bar == 0)
         {
             img.gameObject.SetActive(true);

@@ -32,7 +32,7 @@ class EquipBarJinglianLogic : UiLogicSelTab {
 
 	protected override void OnShow () {
 		UpdateUI ();
-		EquipStrongMainPanel logic = ParentLogic as EquipStrongMainPanel;
+		EquipStrongMainPanel logic = GetParentLogic() as EquipStrongMainPanel;
 		if (!string.IsNullOrEmpty (logic.sel_sub_tab_name)) {
 			SelSubTab (logic);
 		}
@@ -64,7 +64,7 @@ class EquipBarJinglianLogic : UiLogicSelTab {
 			case "rb":
 			{
 				UpdateEquipJinglianUI();
-				EquipStrongMainPanel parent_logic = (EquipStrongMainPanel)ParentLogic;
+				EquipStrongMainPanel parent_logic = (EquipStrongMainPanel)GetParentLogic();
 				parent_logic.sel_chitem_bar_order_by = _cur_sel_order_by;
 				string flag_id = "item_jinglian_new_flag_" + _cur_event_data.item.gameObject.name;
 				bool has_flag = mygui2.UILogic.HasFlag(flag_id);
@@ -140,7 +140,7 @@ class EquipBarJinglianLogic : UiLogicSelTab {
 			if (is_equip) {
 				list_items.SelectItemByData (item_bar, true, true);
 				UpdateEquipJinglianUI();
-				EquipStrongMainPanel logic = ParentLogic as EquipStrongMainPanel;
+				EquipStrongMainPanel logic = GetParentLogic() as EquipStrongMainPanel;
 				logic.sel_chitem_bar_order_by = GetSelOrderBy ();
 			}
 		}
