@@ -23,7 +23,7 @@ public class EquipControl : Control
 		}
 		else if (tips_data is entity.PetBaowuItem)
 		{
-			PetEquipTipsPanel.Show(tips_data, true);
+			PetEquipTipsPanel.Show(tips_data, 0, true);
 		}
 		else if (tips_data is entity.ChEquip)
 		{
@@ -31,7 +31,7 @@ public class EquipControl : Control
 			entity.EquipBase base_info0 = DB.EquipBaseMap[chequip.equip_id];
 			if (EquipUtils.IsBaowu(base_info0))
 			{
-				PetEquipTipsPanel.ShowOtherPlayerBaowu(chequip.id, chequip.equip_id);
+				PetEquipTipsPanel.ShowOtherPlayerBaowu(chequip.id, chequip.equip_id, 0);
 			}
 			else if (EquipUtils.IsRune(base_info0.equip_sort_id))
 			{
@@ -39,7 +39,7 @@ public class EquipControl : Control
 			}
 			else if (EquipUtils.IsZhBei(base_info0))
 			{
-				EquipTipsPanel.ShowZhbei(chequip, true, true);
+				EquipTipsPanel.ShowZhbei(chequip, true, 0, true);
 			}
 			else if (EquipUtils.IsSprite(base_info0.equip_sort_id))
 			{

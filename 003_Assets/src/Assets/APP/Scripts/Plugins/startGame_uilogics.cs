@@ -61,7 +61,7 @@ public class EquipFuMoLogic : UILogic
         {
             EquipBase daojuInfo = DB.EquipBaseMap[daojuList[idx].equip_id];
 
-            if (daojuInfo.equip_sort_id == (int)EquipSortType.FUMOQUANZHOU)
+            if (daojuInfo.equip_sort_id == EquipDefs.EQUIP_SORT_ID_FUMO)
             {
                 ArrayList values = HashtableUtils.GetArrayList(daojuInfo.function_value2, "equipSortIds");
                 if (values.Contains(bar_equipbase.equip_sort_id))
@@ -568,7 +568,7 @@ public class EquipFuMoLogic : UILogic
 
         if (m_putEquipId != 0)
         {
-            equip_ext.SetEquipBoxNoTips(downGo, m_putEquipId, 0, 0, EquipSortType.WUQI, true);
+            equip_ext.SetEquipBoxNoTips(downGo, m_putEquipId, 0, 0, EquipDefs.EQUIP_SORT_ID_WUQI, true);
             GameObjectUtils.GetOrCreateComponent<Button>(downGo);
         }
     }
