@@ -27,6 +27,11 @@ internal class PursueEffect {
     private Task _task;
     private GameObject _go;
 
+    public PursueEffect(PursueEffectManager mgr) {
+        _mgr = mgr;
+        _task = new Task(true);
+    }
+
     //--------------------------------------
     public void Stop() {
         _task.Stop();

@@ -77,4 +77,10 @@ public enum ObjNotice
     ChangePos = 54,
     //修改星星皮套
     ChangeXXp = 55,
+    //开始移动
+    StartMove = 56,
+    //技能目标位置表现
+    PlayTargetPostion = 57,
+    //资源准备完成
+    ResourcePrepareEnd = 58,
 }

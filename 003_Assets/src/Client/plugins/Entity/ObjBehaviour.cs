@@ -87,7 +87,7 @@ public partial class ObjBehaviour : MonoBehaviour {
 	{
         Assert.AssertTrue(ObjUtils.IsFighter(Data.aoi_type), "非战斗角色不能放技能：aoi_type=" + Data.aoi_type + "buf" + buff_id);
 		var buf = DB.BufferBaseMap[buff_id];
-        if (Data.aoi_type == entity.AoiObjType.MONSTER)
+        if (Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
         {
             var mon = DB.MonsterBaseMap[Data.base_id];
             if (buf.level < mon.buffer_level)

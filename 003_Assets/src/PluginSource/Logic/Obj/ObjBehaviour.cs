@@ -88,9 +88,9 @@ public partial class ObjBehaviour : MonoBehaviour
 		}
 		if (effect != null)
 		{
-			effect.gameObject.transform.position = start_pos;
-			effect.gameObject.transform.localScale = new Vector3(1.6f, 1.6f, 1.6f);
-			effect.gameObject.transform.forward = start_forward;
+			effect.GO.transform.position = start_pos;
+			effect.GO.transform.localScale = new Vector3(1.6f, 1.6f, 1.6f);
+			effect.GO.transform.forward = start_forward;
 			if (start_forward.x < 0f)
 			{
 				effect.transform.Rotate(0f, 180f, 0f);

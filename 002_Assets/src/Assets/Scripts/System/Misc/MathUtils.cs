@@ -21,6 +21,12 @@ public static class MathUtils
     }
 
     // xz 平面上的方向 -> 角度 (z 轴为 0 度, 顺时针, 0~360)
+    // 两个角度（度）之间最近的差, -180..180
+    public static float DiffDegree(float a, float b)
+    {
+        return Mathf.DeltaAngle(a, b);
+    }
+
     public static float XZ2Degree(float x, float z)
     {
         float deg = Mathf.Atan2(x, z) * Mathf.Rad2Deg;

@@ -20,6 +20,12 @@ public class HeadInfo
 	Text _text_2;
 	Text _text_1;
 
+	public HeadInfo(GameObject go)
+	{
+		_go = go;
+		_rt = go.transform as RectTransform;
+	}
+
 	public void _Init(string name, bool multi_hp)
 	{
 		_go.SetActive(true);

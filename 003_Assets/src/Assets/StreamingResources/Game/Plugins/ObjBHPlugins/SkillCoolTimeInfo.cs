@@ -14,6 +14,7 @@ public class SkillCoolTimeInfo
     {
         public float start;
         public float end;
+        public float self_end;     // 技能自己的冷却结束（不计公共冷却）
     }
 
     private const int SORT_ID_BIANSHEN = 5;    // 变身技能
@@ -55,6 +56,7 @@ public class SkillCoolTimeInfo
         TimeInfo info = GetInfo(sbase);
         info.start = now;
         info.end = now + cd / 1000f;
+        info.self_end = info.end;
         _public_end = Mathf.Max(_public_end, now + sbase.play_cool_msec / 1000f);
 
         if (sbase.sort_id == SORT_ID_GOD)
@@ -88,6 +90,7 @@ public class SkillCoolTimeInfo
         {
             info.start = 0f;
             info.end = 0f;
+            info.self_end = 0f;
         }
     }
 
@@ -97,6 +100,7 @@ public class SkillCoolTimeInfo
         {
             info.start = 0f;
             info.end = 0f;
+            info.self_end = 0f;
         }
         _public_end = 0f;
     }
