@@ -14,6 +14,12 @@ class FightTextBuilder
     public string tail;
     string _atlas_prefix;
     static StringListBuilder _sl_builder = new StringListBuilder(32);
+
+    public FightTextBuilder(string atlas_prefix)
+    {
+        _atlas_prefix = atlas_prefix;
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Reset()
     {

@@ -46,6 +46,17 @@ public static class GameObjectUtils
             Object.Destroy(go);
     }
 
+    // go 及子物体中第一个带动画片段的 Animation
+    public static Animation FindAnimWithClip(GameObject go)
+    {
+        foreach (Animation anim in go.GetComponentsInChildren<Animation>(true))
+        {
+            if (anim.clip != null)
+                return anim;
+        }
+        return null;
+    }
+
     public static GameObject Clone(GameObject go)
     {
         if (go == null) return null;

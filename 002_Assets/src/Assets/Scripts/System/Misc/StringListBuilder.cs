@@ -32,6 +32,20 @@ public class StringListBuilder
             _list.Add(string.Format(fmt, c));
     }
 
+    // 整个字符串是一个图片 id
+    public void AppendString(string s)
+    {
+        if (!string.IsNullOrEmpty(s)) _list.Add(s);
+    }
+
+    // 数字的每一位变成 prefix + 位 ("num_" + 12 -> num_1, num_2), has_plus 时前面加 prefix + "+"
+    public void AppendNumber(string prefix, bool has_plus, int num)
+    {
+        if (has_plus) _list.Add(prefix + "+");
+        foreach (char c in num.ToString())
+            _list.Add(prefix + c);
+    }
+
     public List<T> ConvertAll<T>(Func<string, T> fn)
     {
         var ret = new List<T>(_list.Count);
