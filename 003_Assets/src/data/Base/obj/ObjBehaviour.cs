@@ -42,7 +42,7 @@ public partial class ObjBehaviour : MonoBehaviour
 		if (attacker != null && IsFightIdle() && !ObjUtils.IsMobaTowerOrHome(Data) && (ObjUtils.IsPlayerOrRobot(attacker.Data.aoi_type) || attacker.Data.aoi_type == 5))
 		{
 			bool is_lock = skill_base != null && skill_base.is_lock == 1;
-			if (is_lock || (!ObjUtils.IsBoss(Data) && !IsMainRoleOrOther))
+			if (is_lock || (!ObjUtils.kpy(Data) && !IsMainRoleOrOther))
 			{
 				Vector3 look_pos = attacker.Data.pos;
 				look_pos.y = Data.pos.y;
@@ -123,7 +123,7 @@ public partial class ObjBehaviour : MonoBehaviour
 		{
 			return;
 		}
-		if (ObjUtils.IsBoss(Data) && !IsDead)
+		if (ObjUtils.kpy(Data) && !IsDead)
 		{
 			return;
 		}
@@ -135,7 +135,7 @@ public partial class ObjBehaviour : MonoBehaviour
 		{
 			return;
 		}
-		if (!_use_client_jitui || ObjUtils.IsPlayerOrRobot(Data.aoi_type) || ObjUtils.IsBoss(Data))
+		if (!_use_client_jitui || ObjUtils.IsPlayerOrRobot(Data.aoi_type) || ObjUtils.kpy(Data))
 		{
 			if (wound_type == BuildDefine.WoundType.Down)
 			{

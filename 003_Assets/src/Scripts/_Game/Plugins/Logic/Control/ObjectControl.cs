@@ -11,7 +11,7 @@ internal partial class ObjectControl : Control
         switch (data.aoi_type)
         {
             case AoiType.MONSTER:
-                if (ObjUtils.IsBoss(data)) return true;
+                if (ObjUtils.kpy(data)) return true;
                 if (ObjUtils.IsMobaTowerOrHome(data)) return true;
                 return false;
 
@@ -224,7 +224,7 @@ internal partial class ObjectControl : Control
             }
             else
             {
-                b = !ObjUtils.IsBoss(data);
+                b = !ObjUtils.kpy(data);
             }
 
             if (b == true)
@@ -272,7 +272,7 @@ internal partial class ObjectControl : Control
         if (false == PluginMM.scene.IsPosFallOff(data.pos))
             return;
 
-        if (ObjUtils.IsBoss(data))
+        if (ObjUtils.kpy(data))
             return;
 
         SetObjDie(obj, 0, null);
