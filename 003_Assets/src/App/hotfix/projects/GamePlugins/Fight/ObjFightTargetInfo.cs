@@ -10,7 +10,7 @@ public class ObjFightTargetInfo
     public int attack_aoi_id;
     public int idTarget;
     public ObjBehaviour obj;
-    public int action_id;
+    public byte action_id;
     public int hit_num;
     public HitInfo[] hit_infos;
     public long total_change_hp;
