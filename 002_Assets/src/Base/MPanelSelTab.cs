@@ -8,10 +8,10 @@ public abstract class MPanelSelTab : mygui2.MyPanel2
     public string sel_sub_tab_name = null;
     protected bool _is_sel_move_to = false;
 
-    // 资源名取默认 (同 MyPanel2 的无参构造)
-    public MPanelSelTab()
+    // 资源名不在代码里的面板 (同 MyPanel2())
+    protected MPanelSelTab()
+        : this((string)null)
     {
-        _menu_name = "menu_list";
     }
 
     public MPanelSelTab(string res_path)
