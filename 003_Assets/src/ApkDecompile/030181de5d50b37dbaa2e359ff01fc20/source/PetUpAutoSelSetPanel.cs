@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-internal class PetUpAutoSelSetPanel : mygui2.MyPanel2
+internal partial class PetUpAutoSelSetPanel : mygui2.MyPanel2
 {
     public enum ConfigType
 	{
@@ -149,7 +149,7 @@ internal class PetUpAutoSelSetPanel : mygui2.MyPanel2
 		{
 			data_li.Add(entry.Value as Hashtable);
 		}
-		base.FindChild<UnityEngine.UI.List>(ConstGUIId.PET_AUTO_SEL_SET_ITEM_LIST).UpdateItems<Hashtable>(data_li, new System.Action<GameObject, Hashtable>(SetItemData), 0);
+		base.FindChild<UnityEngine.UI.List>(ConstGUIId.PET_AUTO_SEL_SET_ITEM_LIST).UpdateItems<Hashtable>(data_li, new Action<GameObject, Hashtable>(SetItemData), 0);
 		mygui_ext.SetText(base.FindChild(ConstGUIId.TITLE), GetTitle());
 	}
 
