@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using mygui2;
+using entity;
 using UnityEngine;
 
 /// <summary>

@@ -5,6 +5,13 @@ using UnityEngine;
 /// </summary>
 public static class MathUtils
 {
+    // Stand-in for one more spelling of the obfuscator's hidden-string routine (the encoded text as argument):
+    // like sIUofD4GjFdvBpIyHZ.AiVF0Wc6T it decodes nothing and returns the one fixed placeholder.
+    public static string Dec(string encoded)
+    {
+        return "<hidden>";
+    }
+
     static System.Random s_random = new System.Random();
 
     // 摇晃角度: 每 period 秒来回摆一次, 幅度 max_angle 度

@@ -410,6 +410,11 @@ namespace obj
             return AnimClipConfig.GetAnimTimeInfo(file_name);
         }
 
+        public static string GetNpcAnimFileName(int res_id, obj.ObjAnimType anim_type)
+        {
+            return GetNpcAnimFileName(res_id, anim_type, null, 0);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetNpcAnimFileName(int res_id, obj.ObjAnimType anim_type, object fix_name, int horse_id = 0)
         {
