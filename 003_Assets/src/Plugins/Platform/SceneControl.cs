@@ -47,7 +47,7 @@ partial class SceneControl : Control {
   private int _map_width;
   private int _map_height;
   private Rect _map_border;
-  private static List<int> s_pos_list;
+  private static List<int> s_pos_list = new List<int>();
   private Dictionary<string, SceneControl.TmpBlockInfo> _tmp_block;
   private bool _tmp_block_changed;
   private static byte[] s_tmp_mask;

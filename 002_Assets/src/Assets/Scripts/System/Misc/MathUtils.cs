@@ -28,6 +28,27 @@ public static class MathUtils
     }
 
     // xz 平面上的方向 -> 角度 (z 轴为 0 度, 顺时针, 0~360)
+    // 从 (x0, y0) 沿角度 angle (同 XZ2Degree: 从 +z 转向 +x) 走 distance
+    public static void GetPosition(float x0, float y0, float angle, float distance, ref float x, ref float y)
+    {
+        float rad = angle * Mathf.Deg2Rad;
+        x = x0 + Mathf.Sin(rad) * distance;
+        y = y0 + Mathf.Cos(rad) * distance;
+    }
+
+    // 以 angle 为中心左右交替, 每次偏 step 度, 直到 max_angle, 依次给出距离 dist 处的点
+    public static System.Collections.Generic.IEnumerable<Vector2> ForeachPosByAngle(float x0, float y0, float dist, float angle, float step, float max_angle)
+    {
+        float x = 0f, y = 0f;
+        for (float d = step; d <= max_angle; d += step)
+        {
+            GetPosition(x0, y0, angle + d, dist, ref x, ref y);
+            yield return new Vector2(x, y);
+            GetPosition(x0, y0, angle - d, dist, ref x, ref y);
+            yield return new Vector2(x, y);
+        }
+    }
+
     public static float XZ2Degree(float x, float z)
     {
         float deg = Mathf.Atan2(x, z) * Mathf.Rad2Deg;
