@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using mygui2;
 using UnityEngine;
 using UnityEngine.UI;
+using UList = UnityEngine.UI.List;
 
 public class shengqi_selectdata {
 	public entity.EquipBase base_info;

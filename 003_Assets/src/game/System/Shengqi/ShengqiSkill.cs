@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using mygui2;
 using UnityEngine;
+using UList = UnityEngine.UI.List;
 
 public class ShengqiSkill : MyPanel2 {
 	public Shengqi_data cur_shengqi;
