@@ -11,7 +11,7 @@ class GangBossSceneControl : SceneBehavior
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior((int)SceneType.SCENE_GANG_BOSS, this);
+        PluginMM.scene.RegisterBehavior((int)entity.SceneDefs.SCENE_SORT_ID_GANG_BOSS, this);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
