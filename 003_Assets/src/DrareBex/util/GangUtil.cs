@@ -116,7 +116,7 @@ public static class GangUtil
 		foreach (object obj in attrnames)
 		{
 			string name = (string)obj;
-			int item = (int)typeFromHandle.GetField(name).GetValue(DrareBex.gangskill.model.skillbaseeffect);
+			int item = (int)typeFromHandle.GetField(name).GetValue(PluginMM.gangskill.model.skillbaseeffect);
 			list.Add(item);
 		}
 		return getTwoNumString(list);
@@ -130,7 +130,7 @@ public static class GangUtil
 		foreach (object obj in attrnames)
 		{
 			string name = (string)obj;
-			int num = (int)typeFromHandle.GetField(name).GetValue(DrareBex.gangskill.model.skillbaseeffect);
+			int num = (int)typeFromHandle.GetField(name).GetValue(PluginMM.gangskill.model.skillbaseeffect);
 			float num2 = (float)num * jobadd;
 			list.Add(Convert.ToInt32(num2));
 		}

@@ -24,7 +24,7 @@ protected override void OnShow() {
 private void updateview() {
 		if(!base.Visible) return;
 
-        var itemlist = DrareBex.gangtuteng.model.getitemlist(curinfo.type_id);
+        var itemlist = PluginMM.gangtuteng.model.getitemlist(curinfo.type_id);
         itemlist.Sort(sortitem);
 
         m_itemlist.UpdateItems(itemlist, udpateitem, 0);
@@ -32,8 +32,8 @@ private void updateview() {
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 private int sortitem(tutengSigniteminfo infoa, tutengSigniteminfo infob) {
-        var isselfa = DrareBex.gangtuteng.model.issameSignItem(curinfo, infoa);
-        var isselfb = DrareBex.gangtuteng.model.issameSignItem(curinfo, infob);
+        var isselfa = PluginMM.gangtuteng.model.issameSignItem(curinfo, infoa);
+        var isselfb = PluginMM.gangtuteng.model.issameSignItem(curinfo, infob);
         if (isselfa && !isselfb) return -1;
         if (!isselfa && isselfb) return 1;
 
@@ -56,7 +56,7 @@ private int sortitem(tutengSigniteminfo infoa, tutengSigniteminfo infob) {
             Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(340912)));
         mygui_ext.FindChild(_btnsign, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(285858), false, true).SetActive(info.power > curinfo.fc_register_obj);
 
-        var isself = DrareBex.gangtuteng.model.issameSignItem(curinfo, info);
+        var isself = PluginMM.gangtuteng.model.issameSignItem(curinfo, info);
         if (!isself) {
             _imgself.SetActive(false);
             _btnsign.SetActive(true);
@@ -81,8 +81,8 @@ private int sortitem(tutengSigniteminfo infoa, tutengSigniteminfo infob) {
 protected override void OnClick(string id) {
         if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(340862)) {
             var model = mygui_ext.GetData(_cur_sender) as tutengSigniteminfo;
-            DrareBex.gangtuteng.model.last_reg_value = curinfo.fc_gang_total == 0 ? 0 : (double)curinfo.fc_register_obj / (double)curinfo.fc_gang_total;
-            DrareBex.gangtuteng.model.SendRegist(curinfo.type_id, model, curinfo.fc_gang_total);
+            PluginMM.gangtuteng.model.last_reg_value = curinfo.fc_gang_total == 0 ? 0 : (double)curinfo.fc_register_obj / (double)curinfo.fc_gang_total;
+            PluginMM.gangtuteng.model.SendRegist(curinfo.type_id, model, curinfo.fc_gang_total);
             Hide();
         }
     }
