@@ -78,7 +78,7 @@ public class StampSelectPanel : MyPanel2
 		mygui_ext.SetData(gameObject, stampLvup);
 		bool equipped = PluginMM.dragon_stamp.model.EquipedStamp.Contains(stampLvupId);
 		bool notEquipped = !equipped;
-		ugui_ext.SetGrayAll(gameObject, equipped, checkImage: true);
+		ugui_ext.SetGrayAll(gameObject, equipped, true);
 		if (notEquipped)
 		{
 			mygui_ext.SetText(gameObject, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(199994), Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(291800)));

@@ -70,7 +70,7 @@ public partial class ZuoqiSimpleLogic: UILogic {
 			if (data == null) {
 				return;
 			}
-			EquipTipsPanel.ShowZhbei (data, cansubmit:true, gcid:ObjUtils.GetGcid (GetRootLogic ()), showremove:true);
+			EquipTipsPanel.ShowZhbei (data, true, ObjUtils.GetGcid (GetRootLogic ()), true);
 		}
 	}
 }

@@ -278,7 +278,7 @@ public class GangBattleNewModel : Model
             PluginApp.network.SendProbuf(OpCodes_C2S.C2B_NEW_GANG_BATTLE_ENTRY, req);
         } else
         {
-            PluginMM.team.EnterDirect(sceneid: 7);
+            PluginMM.team.EnterDirect(7, 0);
         }
     }
 
