@@ -37,9 +37,9 @@ internal class RuneItemBarLogic : UILogic
         if (rune == null) return;
         if (rune.ch_equip_id != 0) //镶嵌
         {
-            RuneTipsPanel.Show(rune.ch_equip_id, rune.equip_id, GetRootLogic().GetGcid()); //弹出只读符文界面
+            RuneTipsPanel.Show(rune.ch_equip_id, rune.equip_id, ObjUtils.GetGcid(GetRootLogic())); //弹出只读符文界面
         }
-        else if (GetRootLogic().IsSelfRole())
+        else if (ObjUtils.IsSelfRole(GetRootLogic()))
         {
             int bar_id = _pet_main_panel.GetSelectedChPet().client_in_bar_id;
             _rune_ctrl.ShowRuneDressPanel(bar_id, rune.equip_sort_id);
@@ -61,7 +61,7 @@ internal class RuneItemBarLogic : UILogic
     public void UpdateUI()
     {
         if (!Visible) return; //fix bug:在其他界面时忽然收到这条消息
-        ulong gcid = GetRootLogic().GetGcid();
+        ulong gcid = ObjUtils.GetGcid(GetRootLogic());
         ChPet ch_pet = _pet_main_panel.GetSelectedChPet();
         GameObject panel_pet_info = FindChild("@panel_info/pet_info", false, true);
         GameObject panel_suit_info = FindChild("suit_info", false, true);
