@@ -77,22 +77,6 @@ public static class Lang
     }
 
     /// <summary>
-    /// 按数字 id 取的文字是混淆器藏起的字符串 (同 GamePlugins 的隐藏字符串替身): 不解码, 不查表, 返回固定的占位
-    /// </summary>
-    public static string GetString(int id, params object[] args)
-    {
-        return "<hidden>";
-    }
-
-    /// <summary>
-    /// 以数字 id 取的隐藏字串 (混淆器的又一种写法): 替身, 不解码也不查表, 不论 id 与参数都回一个固定占位串
-    /// </summary>
-    public static string GetString(int id, params object[] args)
-    {
-        return "<hidden>";
-    }
-
-    /// <summary>
     /// 以 prefix 开头的所有 key (如 scene_tip_1, scene_tip_2 ...), 按 key 排序
     /// </summary>
     public static List<string> FilterId(string prefix)
