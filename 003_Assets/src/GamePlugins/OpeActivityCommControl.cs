@@ -112,7 +112,7 @@ class OpeActivityCommControl : Control
         int special_id = act_item_base.exchange_special_cond_sort_id;
         int sort_id = act_item_base.activity_item_sort_id;
 
-        if (sort_id != (int)ActivityItemSortId.Special || (special_id != 45 && special_id != 48)) return false;
+        if (sort_id != entity.OpeActivityItemDefs.ACTIVITY_ITEM_SORT_ID_FOR_SPECIAL_CONDITION || (special_id != 45 && special_id != 48)) return false;
 
         PackOpeActivity.ChOpeActivityItem ch_act = model.ch_act_items_dic.ContainsKey(act_item_base.id) ? model.ch_act_items_dic[act_item_base.id] : null;
         
@@ -154,13 +154,13 @@ class OpeActivityCommControl : Control
             if (limit_activity_id != 0 && ope_activity_id != limit_activity_id)
                 continue;
 
-            if (ope_act_item.activity_item_sort_id == (int)ActivityItemSortId.Special
+            if (ope_act_item.activity_item_sort_id == entity.OpeActivityItemDefs.ACTIVITY_ITEM_SORT_ID_FOR_SPECIAL_CONDITION
                 && (ope_act_item.exchange_special_cond_sort_id == 49 || ope_act_item.exchange_special_cond_sort_id == 66))
                 continue;
 
             bool red_flag = GetEnJoinTimes(etype) > 0;
 
-            if (ope_act_item.activity_item_sort_id == (int)ActivityItemSortId.Special && ope_act_item.exchange_special_cond_sort_id == 14)
+            if (ope_act_item.activity_item_sort_id == entity.OpeActivityItemDefs.ACTIVITY_ITEM_SORT_ID_FOR_SPECIAL_CONDITION && ope_act_item.exchange_special_cond_sort_id == 14)
             {
                 now = TimeUtils.GetServerTimeSec();
                 if (ope_act_item.c__voucher_stime < now && now < ope_act_item.c__voucher_etime)
@@ -177,7 +177,7 @@ class OpeActivityCommControl : Control
                 }
             }
 
-            if (ope_act_item.activity_item_sort_id == (int)ActivityItemSortId.Special && ope_act_item.exchange_special_cond_sort_id == 16)
+            if (ope_act_item.activity_item_sort_id == entity.OpeActivityItemDefs.ACTIVITY_ITEM_SORT_ID_FOR_SPECIAL_CONDITION && ope_act_item.exchange_special_cond_sort_id == 16)
             {
                 now = TimeUtils.GetServerTimeSec();
                 if (ope_act_item.c__voucher_stime < now && now < ope_act_item.c__voucher_etime)
@@ -270,7 +270,7 @@ class OpeActivityCommControl : Control
 
         if (act.exchange_reward_sort_id == 0) return 0;
 
-        if (activity_item_sort_id == (int)ActivityItemSortId.Raylen)
+        if (activity_item_sort_id == entity.OpeActivityItemDefs.ACTIVITY_ITEM_SORT_ID_FOR_NORMAL_EXCHNAGE)
         {
             if (exchange_cond_sort_id == 1)
             {
@@ -330,7 +330,7 @@ class OpeActivityCommControl : Control
             return model.en_join_times_dic.ContainsKey(act_item_id) ? model.en_join_times_dic[act_item_id] : 0;
         }
 
-        if (activity_item_sort_id != (int)ActivityItemSortId.Special)
+        if (activity_item_sort_id != entity.OpeActivityItemDefs.ACTIVITY_ITEM_SORT_ID_FOR_SPECIAL_CONDITION)
         {
             return model.en_join_times_dic.ContainsKey(act_item_id) ? model.en_join_times_dic[act_item_id] : 0;
         }
@@ -463,8 +463,8 @@ class OpeActivityCommControl : Control
         {
             entity.OpeActivityItem ope_act_item = model.ope_act_item_bases_dic[etype];
             if (ope_act_item.activity_item_sort_id == activity_item_sort_id &&
-                (activity_item_sort_id == (int)ActivityItemSortId.Raylen && ope_act_item.exchange_cond_sort_id == sub_sort_id ||
-                 activity_item_sort_id == (int)ActivityItemSortId.Special && ope_act_item.exchange_special_cond_sort_id == sub_sort_id))
+                (activity_item_sort_id == entity.OpeActivityItemDefs.ACTIVITY_ITEM_SORT_ID_FOR_NORMAL_EXCHNAGE && ope_act_item.exchange_cond_sort_id == sub_sort_id ||
+                 activity_item_sort_id == entity.OpeActivityItemDefs.ACTIVITY_ITEM_SORT_ID_FOR_SPECIAL_CONDITION && ope_act_item.exchange_special_cond_sort_id == sub_sort_id))
             {
                 if (!model.CheckExpire(ope_act_item, false, false))
                     continue;
@@ -495,8 +495,8 @@ class OpeActivityCommControl : Control
         {
             entity.OpeActivityItem ope_act_item = model.ope_act_item_bases_dic[etype];
             if (ope_act_item.activity_item_sort_id == activity_item_sort_id &&
-                (activity_item_sort_id == (int)ActivityItemSortId.Raylen && ope_act_item.exchange_cond_sort_id == sub_sort_id ||
-                 activity_item_sort_id == (int)ActivityItemSortId.Special && ope_act_item.exchange_special_cond_sort_id == sub_sort_id))
+                (activity_item_sort_id == entity.OpeActivityItemDefs.ACTIVITY_ITEM_SORT_ID_FOR_NORMAL_EXCHNAGE && ope_act_item.exchange_cond_sort_id == sub_sort_id ||
+                 activity_item_sort_id == entity.OpeActivityItemDefs.ACTIVITY_ITEM_SORT_ID_FOR_SPECIAL_CONDITION && ope_act_item.exchange_special_cond_sort_id == sub_sort_id))
             {
                 if (!model.CheckExpire(ope_act_item, false, false))
                     continue;

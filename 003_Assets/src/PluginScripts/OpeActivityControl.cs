@@ -35,14 +35,14 @@ class OpeActivityControl : Control
         _redflag_mode.RedFlagUpdateEvent += RedFlagUpdateEvent;
         PluginMM.ope_act_comm.model.ChUpLevOpeActOpenEvent += OnChUpLevOpeActOpenEvent;
         _act_panel_rotary_score = new OpeActPanelRotaryScore();
-        _act_panel_rotary_score.ope_act_group_id = OpeActGroupId.FLOP;
-        m_activityPanel.ope_act_group_id = OpeActGroupId.none;
+        _act_panel_rotary_score.ope_act_group_id = OpeActivityDefs.GROUP_ID_ROTARY_JIFEN;
+        m_activityPanel.ope_act_group_id = OpeActivityDefs.GROUP_ID_COMMON;
         _act_panel_up_notice = new OpeActPanelVerUpNotice();
         _act_panel_up_notice.ope_act_group_id = 1;
         _act_panel_call_return = new OpeActPanelCallReturn();
-        _act_panel_call_return.ope_act_group_id = OpeActGroupId.call_return;
+        _act_panel_call_return.ope_act_group_id = OpeActivityDefs.GROUP_ID_CALL_RETURN;
         m_fulipanel = new OpeActPanelFULI();
-        m_fulipanel.ope_act_group_id = OpeActGroupId.ACT_FULI;
+        m_fulipanel.ope_act_group_id = OpeActivityDefs.GROUP_ID_LIMIT_FULI;
         _reward_special_model = PluginMM.reward_special.model;
         _reward_special_model.MagicPeaFetchedEvent += MagicPeaFetchedEvent;
         PluginMM.ope_act_comm.model.OpeActivityBaseGetEvent += OpeActivityBaseGetEvent;
@@ -241,7 +241,7 @@ class OpeActivityControl : Control
             {
                 new_ver_up_notice = true;
             }
-            else if (item.ope_gourp_id == OpeActGroupId.call_return)
+            else if (item.ope_gourp_id == OpeActivityDefs.GROUP_ID_CALL_RETURN)
             {
                 new_call_return = true;
             }
@@ -302,7 +302,7 @@ class OpeActivityControl : Control
             {
                 new_tree = PluginMM.wish_tree.IsNeedShowWishTree();
             }
-            else if (item.ope_gourp_id == OpeActGroupId.FLOP && item.id < 6000000)
+            else if (item.ope_gourp_id == OpeActivityDefs.GROUP_ID_ROTARY_JIFEN && item.id < 6000000)
             {
                 new_rotary_score = true;
                 occc.SetOpeActivityItemId(TopMenuType2.rotary_score, item.one_act_item_id);
@@ -408,7 +408,7 @@ class OpeActivityControl : Control
 
     public void ShowActPanelByGroupId(int group_id, int opetypeid = 0)
     {
-        if (group_id == OpeActGroupId.none)
+        if (group_id == OpeActivityDefs.GROUP_ID_COMMON)
         {
             showActivityPanel(opetypeid);
             return;
@@ -419,10 +419,10 @@ class OpeActivityControl : Control
             case 1:
                 ShowPanel(ref _act_panel_up_notice, true);
             break;
-            case OpeActGroupId.call_return:
+            case OpeActivityDefs.GROUP_ID_CALL_RETURN:
                 ShowPanel(ref _act_panel_call_return, true);
             break;
-            case OpeActGroupId.FLOP:
+            case OpeActivityDefs.GROUP_ID_ROTARY_JIFEN:
                 ShowPanel(ref _act_panel_rotary_score, true);
                 break;
             case 2:
@@ -469,7 +469,7 @@ class OpeActivityControl : Control
                 _limit_time_exh_panel2.cur_opeinfo = item;
                 ShowPanel(ref _limit_time_exh_panel2, true);
                 break;
-            case OpeActGroupId.ACT_FULI:
+            case OpeActivityDefs.GROUP_ID_LIMIT_FULI:
                ShowPanel(ref m_fulipanel, true);
             break;
             default:

@@ -81,7 +81,7 @@ public class CommonRewardPanel : MyPanel2
     /// <summary>
     ///     展示一个复杂奖励Panel
     /// </summary>
-    public static void ShowRewardPanel(string titeltext, List<EquipItem> itemlist, string tip, string buttonString, bool cangetFlag, Action callback, bool closebtnShow = true)
+    public static void ShowRewardPanel(string titeltext, List<EquipItem> itemlist, string tip = "", string buttonString = null, bool cangetFlag = true, Action callback = null, bool closebtnShow = true)
     {
         UIManager.HidePanel("CommonRewardPanel");
         var panel = new CommonRewardPanel();
