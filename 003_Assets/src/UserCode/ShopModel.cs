@@ -75,7 +75,7 @@ class ShopModel : Model
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void GoActiveShopTip(EquipBase iteminfo)
     {
-        CommonMessagePanel.ShowYesNo("", Lang.GetString(564416, new object[]
+        CommonMessagePanel.ShowYesNo("", Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(564416), new object[]
         {
             iteminfo.title
         }), delegate
@@ -131,7 +131,7 @@ class ShopModel : Model
         {
             return;
         }
-        CommonRewardPanel.ShowRewardPanel("", list, "", Lang.GetString(456454), true, delegate
+        CommonRewardPanel.ShowRewardPanel("", list, "", Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(456454)), true, delegate
         {
             for (int i = 0; i < boxItems.Count; i++)
             {
@@ -240,7 +240,7 @@ class ShopModel : Model
         switch (m2C_SHOP_BUY.shop_type)
         {
             case 1u:
-                BaseMM.notice.ShowTip(Lang.GetString(564502, new object[]
+                BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(564502), new object[]
                 {
                     cost,
                     title,
@@ -248,7 +248,7 @@ class ShopModel : Model
                 }), false, false);
                 break;
             case 2u:
-                BaseMM.notice.ShowTip(Lang.GetString(564554, new object[]
+                BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(564554), new object[]
                 {
                     cost,
                     title,
@@ -256,7 +256,7 @@ class ShopModel : Model
                 }), false, false);
                 break;
             case 4u:
-                BaseMM.notice.ShowTip(Lang.GetString(564602, new object[]
+                BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(564602), new object[]
                 {
                     cost,
                     title,
@@ -266,7 +266,7 @@ class ShopModel : Model
             case 6u:
                 {
                     EquipBase equipBase = DB.EquipBaseMap[shopEquip.gift_equip_id];
-                    BaseMM.notice.ShowTip(Lang.GetString(564696, new object[]
+                    BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(564696), new object[]
                     {
                         equipBase.title,
                         num
@@ -277,7 +277,7 @@ class ShopModel : Model
             case 5u:
             case 7u:
             case 8u:
-                BaseMM.notice.ShowTip(Lang.GetString(564652), false, false);
+                BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(564652)), false, false);
                 break;
         }
         SoundManager.PlayUISound(50024, false, false);

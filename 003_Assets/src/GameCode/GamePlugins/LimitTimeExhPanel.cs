@@ -20,6 +20,11 @@ class LimitTimeExhPanel : MyPanel2, OpeActCommInterface
 	private GuiSceneRoom _scene_room;
 	private ObjAppear _shenbing_appear;
 	public int GetOpeActGroupId(){return ope_act_group_id;}
+	public LimitTimeExhPanel(int group_id)
+	{
+		ope_act_group_id = group_id;
+		_ope_act_comm_ctrl = PluginMM.ope_act_comm;
+	}
 	protected override void OnInit()
 	{
 		if ( cur_opeinfo == null )

@@ -7,6 +7,12 @@ using Object = UnityEngine.Object;
 
 internal class VTopActPanel : MyPanel2
 {
+    public VTopActPanel(int group_id)
+    {
+        ope_act_group_id = group_id;
+        _ope_act_comm_ctrl = PluginMM.ope_act_comm;
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnInit()
     {

@@ -6,6 +6,10 @@ using mygui2;
 
 public class ChrismasSignPanel:MyPanel2
 {
+	public ChrismasSignPanel(string res_name) : base(res_name)
+	{
+	}
+
 	protected override void OnInit()
 	{
 		m_getBtnGo = FindChild("GetBtn");

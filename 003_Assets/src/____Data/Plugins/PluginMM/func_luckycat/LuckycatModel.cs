@@ -117,7 +117,7 @@ public class LuckycatModel : Model
 		}
 		DateTime dateTime = TimeUtils.GetServerTimeAsDateTime_AtMs((long)this.luckInfo.start_time * 1000L);
 		DateTime t = dateTime.AddDays((double)m2C_LUCKY_CAT_REWARD.day);
-		BaseMM.notice.ShowTip(Lang.GetString(392246, new object[]
+		BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(392246), new object[]
 		{
 			t.Month,
 			t.Day,

@@ -46,7 +46,7 @@ public class JiFenShopLogic : UILogic
             GameObject itemRoot = FindChild("grid_board/grid_items/grid_item_only");
             m_opeinfo = PluginMM.ope_act_comm.GetOpeActItemBySortId(2, 68);
             itemRoot.FindChild("ShopOpenViewItem/img_green_head/text_info").SetText(Lang.GetString("JIFEN_SHOP_TEXT"));
-            itemRoot.FindChild("txt_name_only").SetText(Lang.GetString(370063));
+            itemRoot.FindChild("txt_name_only").SetText(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(370063)));
             var shopitems = ShopUtils.GetShowShopItems(14);
 
             m_shoplist.UpdateItems(shopitems, updateitem, 14);

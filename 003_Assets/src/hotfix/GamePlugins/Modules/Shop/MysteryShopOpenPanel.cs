@@ -6,8 +6,8 @@ public class MysteryShopOpenPanel : MyPanel2
 {
     protected override void OnInit()
     {
-        FindChild("ShopOpenViewItem/img_green_head/text_info").SetText(Lang.GetString(370083));
-        FindChild("right_panel/right_bg/mask_effect/text_title").SetText(Lang.GetString(370084));
+        FindChild("ShopOpenViewItem/img_green_head/text_info").SetText(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(370083)));
+        FindChild("right_panel/right_bg/mask_effect/text_title").SetText(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(370084)));
 
     }
 

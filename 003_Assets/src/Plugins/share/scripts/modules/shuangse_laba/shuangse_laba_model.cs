@@ -252,7 +252,7 @@ curHandler, oldHandler)); }
     private void ON_M2C_LABA_FREE_REWARD(object obj)
     {
         PackLaba.M2C_LABA_FREE_REWARD m2C_LABA_FREE_REWARD = (PackLaba.M2C_LABA_FREE_REWARD)obj;
-        BaseMM.notice.ShowTip(Lang.GetString(166), false, false);
+        BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(166)), false, false);
         if (this.eventFreeCountUpdate == null)
         {
             return;

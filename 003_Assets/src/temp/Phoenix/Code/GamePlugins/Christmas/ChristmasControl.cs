@@ -65,12 +65,12 @@ public class ChristmasControl : Control
 		}
 		else if (model.sign_type != 2)
 		{
-			m_signpanel = new ChrismasSignPanel(StringUtils.GetString(263262));
+			m_signpanel = new ChrismasSignPanel(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(263262));
 			m_signpanel.Show();
 		}
 		else
 		{
-			m_signpanel_zhounian = new ChrismasSignPanel(StringUtils.GetString(263208));
+			m_signpanel_zhounian = new ChrismasSignPanel(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(263208));
 			m_signpanel_zhounian.Show();
 		}
 	}

@@ -54,7 +54,7 @@ public class WishTreeControl : Control {
         //判断是否全成功或活动已结束
         bool is_act_open = wish_tree_data.award_state != 1 && wish_tree_data.act_etime > now_time;
         if(!is_act_open) {
-            if(is_show_noticetips) BaseMM.notice.ShowTip(Lang.GetString(2000), false, false);
+            if(is_show_noticetips) BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(2000)), false, false);
             return 0;
         }
 
@@ -71,7 +71,7 @@ public class WishTreeControl : Control {
 
             return info.tab_id;
         }
-        if(is_show_noticetips) BaseMM.notice.ShowTip(Lang.GetString(2001), false, false);
+        if(is_show_noticetips) BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(2001)), false, false);
         return 0;
     }
 

@@ -152,9 +152,9 @@ public class VoucherModel : Model
             return;
         }
 
-        string contentin = Lang.GetString(17400);
-        string leftin = Lang.GetString(17401);
-        string righin = Lang.GetString(17402);
+        string contentin = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17400));
+        string leftin = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17401));
+        string righin = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(17402));
         string tagin = "";
         Action leftcallback = () => { Application.OpenURL(euchargeinfo.download_link); };
         Action rightcallback = () => { callback(); };
@@ -324,7 +324,7 @@ public class VoucherModel : Model
         }
 
         Log.LogInfo("---------------store领取道具-成功发货---------------");
-        BaseMM.notice.ShowTip(Lang.GetString(11928));
+        BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(11928)));
 
         if (!App.sdk.IsSupported)
         {
