@@ -367,8 +367,8 @@ partial class OpeActLianJinLogic : UILogic
 	private void UpdateEquipExhUI(entity.OpeActivityItem act_item_base)
 	{
 		UI_List ui_list_need_equips = FindChild<UI_List>("Group/info/MaskInfo/NeedList");
-		string[] need_equip_ids = act_item_base.need_equip_ids.SplitArgs(',');
-		string[] need_equip_nums = act_item_base.need_equip_nums.SplitArgs(',');
+		string[] need_equip_ids = StringUtils.SplitArgs(act_item_base.need_equip_ids, ',');
+		string[] need_equip_nums = StringUtils.SplitArgs(act_item_base.need_equip_nums, ',');
 		List<EquipItem> need_items = new List<EquipItem>();
 		EquipItem need_item;
 

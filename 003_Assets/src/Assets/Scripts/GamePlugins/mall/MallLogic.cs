@@ -106,7 +106,7 @@ public class MallLogic : mygui2.UILogic {
         continue;
       list1.Add(mallItem);
     }
-    this.m_shopList.UpdateItems<entity.MallItem>(list1, new System.Action<UnityEngine.GameObject, entity.MallItem>(MallLogic.updateShopItem), 0);
+    this.m_shopList.UpdateItems<entity.MallItem>(list1, new Action<UnityEngine.GameObject, entity.MallItem>(MallLogic.updateShopItem), 0);
   }
 
   protected override void OnClick(string id) {

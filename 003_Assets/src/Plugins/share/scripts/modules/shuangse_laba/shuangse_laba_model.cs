@@ -3,9 +3,9 @@ using System;
 internal class LabaModel : Model
 {
     public LabaControl control;
-    private Action eventUpdate;
+    private System.Action eventUpdate;
     public PackLaba.M2C_LABA_GET_INFO LabaInfo;
-    public event Action EventUpdate
+    public event System.Action EventUpdate
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         add { System.Action oldHandler, curHandler;
@@ -24,8 +24,8 @@ do {
 System.Threading.Interlocked.CompareExchange(ref this.eventUpdate, 
 curHandler, oldHandler)); }
     }
-    private Action<PackLaba.M2C_LABA_BONUS_PLAY> eventBonusUpdate;
-    public event Action<PackLaba.M2C_LABA_BONUS_PLAY> EventBonusUpdate
+    private System.Action<PackLaba.M2C_LABA_BONUS_PLAY> eventBonusUpdate;
+    public event System.Action<PackLaba.M2C_LABA_BONUS_PLAY> EventBonusUpdate
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         add { System.Action<PackLaba.M2C_LABA_BONUS_PLAY> oldHandler, curHandler;
@@ -44,8 +44,8 @@ do {
 System.Threading.Interlocked.CompareExchange(ref this.eventBonusUpdate, 
 curHandler, oldHandler)); }
     }
-    private Action<PackLaba.M2C_LABA_PUSH> eventXiazhuResult;
-    public event Action<PackLaba.M2C_LABA_PUSH> EventXiazhuResult
+    private System.Action<PackLaba.M2C_LABA_PUSH> eventXiazhuResult;
+    public event System.Action<PackLaba.M2C_LABA_PUSH> EventXiazhuResult
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         add { System.Action<PackLaba.M2C_LABA_PUSH> oldHandler, curHandler;
@@ -64,8 +64,8 @@ do {
 System.Threading.Interlocked.CompareExchange(ref this.eventXiazhuResult, 
 curHandler, oldHandler)); }
     }
-    private Action<PackLaba.M2C_LABA_BX_ROLLETE> eventRollEquipUpdate;
-    public event Action<PackLaba.M2C_LABA_BX_ROLLETE> EventRollEquipUpdate
+    private System.Action<PackLaba.M2C_LABA_BX_ROLLETE> eventRollEquipUpdate;
+    public event System.Action<PackLaba.M2C_LABA_BX_ROLLETE> EventRollEquipUpdate
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         add { System.Action<PackLaba.M2C_LABA_BX_ROLLETE> oldHandler, curHandler;
@@ -84,8 +84,8 @@ do {
 System.Threading.Interlocked.CompareExchange(ref this.eventRollEquipUpdate, 
 curHandler, oldHandler)); }
     }
-    private Action<PackLaba.M2C_LABA_AUTO_PLAY> eventFreeUpdate;
-    public event Action<PackLaba.M2C_LABA_AUTO_PLAY> EventFreeUpdate
+    private System.Action<PackLaba.M2C_LABA_AUTO_PLAY> eventFreeUpdate;
+    public event System.Action<PackLaba.M2C_LABA_AUTO_PLAY> EventFreeUpdate
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         add { System.Action<PackLaba.M2C_LABA_AUTO_PLAY> oldHandler, curHandler;
@@ -105,8 +105,8 @@ System.Threading.Interlocked.CompareExchange(ref this.eventFreeUpdate,
 curHandler, oldHandler)); }
     }
     
-    private Action eventFreeCountUpdate;
-    public event Action EventFreeCountUpdate
+    private System.Action eventFreeCountUpdate;
+    public event System.Action EventFreeCountUpdate
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         add { System.Action oldHandler, curHandler;
