@@ -5,6 +5,13 @@ using UnityEngine;
 /// </summary>
 public static class MathUtils
 {
+    // Stand-in for one more spelling of the obfuscator's hidden-string routine (the encoded text as argument):
+    // like sIUofD4GjFdvBpIyHZ.AiVF0Wc6T it decodes nothing and returns the one fixed placeholder.
+    public static string Dec(string encoded)
+    {
+        return "<hidden>";
+    }
+
     static System.Random s_random = new System.Random();
 
     // 摇晃角度: 每 period 秒来回摆一次, 幅度 max_angle 度
@@ -18,6 +25,33 @@ public static class MathUtils
     {
         if (max <= 0) return 0;
         return Mathf.Clamp01(cur / max);
+    }
+
+    // 两个角度（度）之间最近的差, -180..180
+    public static float DiffDegree(float a, float b)
+    {
+        return Mathf.DeltaAngle(a, b);
+    }
+
+    // 从 (x0, y0) 沿角度 angle (同 XZ2Degree: 从 +z 转向 +x) 走 distance
+    public static void GetPosition(float x0, float y0, float angle, float distance, ref float x, ref float y)
+    {
+        float rad = angle * Mathf.Deg2Rad;
+        x = x0 + Mathf.Sin(rad) * distance;
+        y = y0 + Mathf.Cos(rad) * distance;
+    }
+
+    // 以 angle 为中心左右交替, 每次偏 step 度, 直到 max_angle, 依次给出距离 dist 处的点
+    public static System.Collections.Generic.IEnumerable<Vector2> ForeachPosByAngle(float x0, float y0, float dist, float angle, float step, float max_angle)
+    {
+        float x = 0f, y = 0f;
+        for (float d = step; d <= max_angle; d += step)
+        {
+            GetPosition(x0, y0, angle + d, dist, ref x, ref y);
+            yield return new Vector2(x, y);
+            GetPosition(x0, y0, angle - d, dist, ref x, ref y);
+            yield return new Vector2(x, y);
+        }
     }
 
     // xz 平面上的方向 -> 角度 (z 轴为 0 度, 顺时针, 0~360)
