@@ -7,6 +7,10 @@ using UnityEngine;
 internal class WanfaMainPanel : MPanelSelTab
 {
     private MoneyBarLogic _moneybar;
+    // label types of the test / rank copies: values not fixed by the code, distinct from CopySingleDB's
+    private const int COMMON_TEST_BEGIN_TYPE = 1025;
+    private const int ELITE_RANK_BEGIN_TYPE = 1026;
+    private const int COMMON_RANK_BEGIN_TYPE = 1027;
 
     private DailyWanfaUILogic _dailyWanfaLogic;
     private BossHomeListUILogic _boss_home_logic;

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UIList = UnityEngine.UI.List;
 
-internal class TaskWeekLogic : mygui2.UILogic
+internal partial class TaskWeekLogic : mygui2.UILogic
 {
     private OpeActivityModel _model;
 

@@ -13,5 +13,7 @@ internal enum MoneyMask
     Score = 1 << (int)MoneyType.Score,
     BindGold = 1 << (int)MoneyType.BindGold,
     LongJing = 1 << (int)MoneyType.LongJing,
-    XingDongLi = 1 << (int)MoneyType.XingDongLi
+    XingDongLi = 1 << (int)MoneyType.XingDongLi,
+    // money bar of the hero's own panels (daily tasks); value not fixed by the code
+    MYHERO = Gold | Silver
 };

@@ -1,0 +1,7 @@
+// Kinds of a linwei task (PackLinwei.linweiTaskBase.task_type). Values not fixed by the code.
+public enum LinweiTaskType
+{
+    TASK_KILL_MONSTERS = 1,     // kill common monsters (and the bomb monster)
+    TASK_KILL_BOOS = 2,         // kill the boss
+    TASK_GET_ITEM = 3,          // collect items from common monsters
+}
