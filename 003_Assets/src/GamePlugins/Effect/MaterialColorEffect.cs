@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-class MaterialColorEffect : MaterialEffectBase {
+partial class MaterialColorEffect : MaterialEffectBase {
 
     /// <summary>change color</summary>
     /// <param name="c1">start color</param>

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System;
 
 [RequireComponent(typeof(Material))]
-class MaterialEffectManager : MonoBehaviour {
+partial class MaterialEffectManager : MonoBehaviour {
 
     Renderer _r;
     Material[] _share_mats;

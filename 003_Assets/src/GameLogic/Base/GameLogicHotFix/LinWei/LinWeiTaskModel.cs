@@ -100,7 +100,7 @@ class LinWeiTaskModel : Model
             var now_step = _self_task.base_task.now_step;
             if (now_step.HasValue && now_step.Value != _current_boshu) {
                 _current_boshu = now_step.Value;
-                if (_self_task.base_task.task_type != (uint)LinWeiTaskType.linwei_500_huati) {
+                if (_self_task.base_task.task_type != (uint)LinweiTaskType.linwei_500_huati) {
                     BaseMM.notice.ShowTip (Lang.GetString (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(697026), _current_boshu), false);
                 }
             }
