@@ -6,7 +6,7 @@ using PackLinwei;
 using UnityEngine;
 
 
-class LinWeiTaskControl : Control, ITeamGameInterface
+partial class LinWeiTaskControl : Control, ITeamGameInterface
 {
     // Attributes
 

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using entity;
 using easing;
 
-public class DailyTaskDMXPanel : MyPanel2
+public partial class DailyTaskDMXPanel : MyPanel2
 {
 	GameObject m_pathboxGO;
 	DailyTaskModel m_model;
