@@ -4,7 +4,7 @@ using UnityEngine;
 using entity;
 
 
-class TaskControl :Control {
+partial class TaskControl :Control {
 
 	public TaskModel model;
 
