@@ -23,17 +23,17 @@ namespace mainui
             if (id == UIName.btn_voice_world)
             {
                 PluginMM.voice_chat.StartVoiceRecorder(_cur_sender.gameObject,
-                    (int)PluginMM.voice_chat.eListenType.eRoomID, false);
+                    (int)msg_voice_chat.voice_rt.eRoomID, false);
             }
             else if (id == UIName.btn_voice_gang)
             {
                 PluginMM.voice_chat.StartVoiceRecorder(_cur_sender.gameObject,
-                    (int)PluginMM.voice_chat.eListenType.eGang, false);
+                    (int)msg_voice_chat.voice_rt.eGang, false);
             }
             else if (id == UIName.btn_voice_pk)
             {
                 PluginMM.voice_chat.StartVoiceRecorder(_cur_sender.gameObject,
-                    (int)PluginMM.voice_chat.eListenType.pkAll, false);
+                    (int)msg_voice_chat.voice_rt.pkAll, false);
             }
             else if (id == UIName.btn_voice_hongbao)
             {
@@ -60,21 +60,21 @@ namespace mainui
             if (vdi.vrt == (int)msg_voice_chat.voice_rt.eRoomID)
             {
                 int tmpChatTyp = PluginMM.chat_sys.model.GetSendChatType();
-                PluginMM.chat_sys.model.SetSendChatType((int)chat_sys.ChatType.CHAT_WORLD);
+                PluginMM.chat_sys.model.SetSendChatType(entity.ChatDefs.CHAT_TYPE_WORLD);
                 PluginMM.chat_sys.model.SendChatMsg(vdi.strResultTxt, false, vdi.voice_id); 
                 PluginMM.chat_sys.model.SetSendChatType(tmpChatTyp);
             }
             else if (vdi.vrt == (int)msg_voice_chat.voice_rt.eGang)
             {
                 int tmpChatTyp = PluginMM.chat_sys.model.GetSendChatType();
-                PluginMM.chat_sys.model.SetSendChatType((int)chat_sys.ChatType.CHAT_CLAN);
+                PluginMM.chat_sys.model.SetSendChatType(entity.ChatDefs.CHAT_TYPE_GANG);
                 PluginMM.chat_sys.model.SendChatMsg(vdi.strResultTxt, false, vdi.voice_id);
                 PluginMM.chat_sys.model.SetSendChatType(tmpChatTyp);
             }
             else if (vdi.vrt == (int)msg_voice_chat.voice_rt.pkAll)
             {
                 int tmpChatTyp = PluginMM.chat_sys.model.GetSendChatType();
-                PluginMM.chat_sys.model.SetSendChatType((int)chat_sys.ChatType.CHAT_ADDICTED);
+                PluginMM.chat_sys.model.SetSendChatType(entity.ChatDefs.CHAT_TYPE_PKALL);
                 PluginMM.chat_sys.model.SendChatMsg(vdi.strResultTxt, false, vdi.voice_id);
                 PluginMM.chat_sys.model.SetSendChatType(tmpChatTyp);
             }
