@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// 游戏的语言表: 资源更新时下载 share_data/lang/base_lang (每行 key=value, 值中 \n 表示换行, # 或 ; 开头为注释),
 /// GetString 按 key 取文字并代入参数 ({0} {1} ...); 表中没有的 key 直接显示 key.
 /// </summary>
-public static class Lang
+public static partial class Lang
 {
     static Dictionary<string, string> _strings = new Dictionary<string, string>();
 
