@@ -88,7 +88,7 @@ partial class TaskControl :Control {
 		else if (task.status == StatusType.ACCEPT ){
 			OptionPanel.Instance.OpenBox(0,task.task_id);
 
-		}else if( tb.task_id==DemoTask.reward_task_id){
+		}else if( tb.id==DemoTask.reward_task_id){
 
 		} else if(task.status==StatusType.NONE){
 			if(tb.dst_sort_id==(int)TaskSortType.NPC){
