@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class EquipBarChangePanel : MyPanel2 {
+public partial class EquipBarChangePanel : MyPanel2 {
 
 	public ChItemBar oldinfo;
 	public ChItemBar newinfo;
