@@ -1,6 +1,7 @@
 using UnityEngine;
 using mygui2;
 using UnityEngine.UI;
+using UI = UnityEngine.UI;
 
 public class LabaScorePanel : MyPanel2
 {
