@@ -77,7 +77,7 @@ public class GeneCrossPanel : mygui2.MyPanel2
 		
 		string hText = "";
 		float val = 0;
-		List<KvInt2> tb_effect = gene.tb_effect;
+		List<xilian_effects> tb_effect = gene.tb_effect;
 		
 		for (int i = 0; i < tb_effect.Count; i++)
 		{
