@@ -4,7 +4,6 @@ using mygui2;
 
 using UnityEngine;
 using UnityEngine.UI;
-using EventType = mygui.EventType;
 
 public class GangSkillLogic : UILogic
 {

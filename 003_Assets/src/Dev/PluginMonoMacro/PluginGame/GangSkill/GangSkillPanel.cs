@@ -1,7 +1,6 @@
 using entity;
 using mygui2;
 using UnityEngine;
-using EventType = mygui.EventType;
 
 
 
