@@ -9,7 +9,7 @@ using UI = UnityEngine.UI;
 /// <summary>
 /// 家族副本
 /// </summary>
-public class JiaZuFubenListPanel : mygui2.MyPanel2
+public partial class JiaZuFubenListPanel : mygui2.MyPanel2
 {
     JiaZuModel _model;
     PackFamily.family_fb _fb;
@@ -54,7 +54,7 @@ public class JiaZuFubenListPanel : mygui2.MyPanel2
 
         GameObject go = FindChild(mygui.LIST_FUBEN_LIST);
 
-        RectTransform rect = FindChild(go, mygui.RECT_ITEM).GetComponent<RectTransform>();
+        RectTransform rect = mygui_ext.FindChild(go, mygui.RECT_ITEM).GetComponent<RectTransform>();
         listHeight = rect.rect.height;
 
         GameObject scroll = FindChild("ScrollView");
