@@ -104,7 +104,7 @@ public static class WingUtils
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static string GetNormalString(string key, int oldvalue, Hashtable newattrib, bool showname = true)
+    public static string GetNormalString(string key, int oldvalue, Hashtable newattrib = null, bool showname = true)
     {
         string attribname = GetAttribname(key);
         string result;

@@ -99,7 +99,7 @@ public class GangStorageModel:Model {
 	
 	
 	//获取指定类型的物品，
-	public void SendGetStorage(int prof,bool addpage)
+	public void SendGetStorage(int prof,bool addpage = false)
 	{
 	    if (addpage)
 	    {
