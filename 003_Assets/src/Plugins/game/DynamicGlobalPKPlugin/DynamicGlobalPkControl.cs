@@ -5,7 +5,7 @@ using UnityEngine;
 using Net;
 using mygui2;
 
-class DynamicGlobalPkControl : GameBase.Control
+class DynamicGlobalPkControl : Control
 {
     public DynamicGlobalPkModel model;
 
