@@ -538,7 +538,7 @@ public static class TweenUtils
         return ret;
     }
 
-    public static float GetTimeNow(bool useRealTime)
+    public static float GetTimeNow(bool useRealTime = false)
     {
         return useRealTime ? Time.realtimeSinceStartup : Time.time;
     }

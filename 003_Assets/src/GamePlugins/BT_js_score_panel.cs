@@ -134,6 +134,11 @@ public class BT_js_score_panel : MyPanel2
 public class ViewTeamData
 {
     public int team_id;
+
+    public ViewTeamData(int team_id)
+    {
+        this.team_id = team_id;
+    }
 }
 
 public class XiazhuTeamData
@@ -142,4 +147,12 @@ public class XiazhuTeamData
     public int key;
     public string team_title;
     public int top_n;
+
+    public XiazhuTeamData(int team_id, int key, string team_title, int top_n)
+    {
+        this.team_id = team_id;
+        this.key = key;
+        this.team_title = team_title;
+        this.top_n = top_n;
+    }
 }

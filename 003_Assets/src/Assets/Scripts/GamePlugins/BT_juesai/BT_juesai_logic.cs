@@ -11,6 +11,11 @@ public partial class BT_juesai_logic : UILogic
 	private partial class ClickTeamParam
 	{
 		public int team_id;
+
+		public ClickTeamParam(int team_id)
+		{
+			this.team_id = team_id;
+		}
 	}
 
     private BestTeamModel _model;

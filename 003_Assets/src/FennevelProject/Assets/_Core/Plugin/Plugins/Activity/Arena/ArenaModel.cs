@@ -131,7 +131,7 @@ class ArenaModel : Model
         }
     }
     private Action _on_rank_update; 
-    public event System.Action<PackArena.ChArenaDetail, int> EventStartPK
+    public event Action<PackArena.ChArenaDetail, int> EventStartPK
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         add
@@ -141,7 +141,7 @@ class ArenaModel : Model
             do
             {
                 b = a;
-                Action<PackArena.ChArenaDetail, int> c = (System.Action<PackArena.ChArenaDetail, int>)System.Delegate.Combine(b, value);
+                Action<PackArena.ChArenaDetail, int> c = (Action<PackArena.ChArenaDetail, int>)System.Delegate.Combine(b, value);
                 a = Interlocked.CompareExchange(ref _on_start_pk, c, b);
             }
             while (a != b);
@@ -154,7 +154,7 @@ class ArenaModel : Model
             do
             {
                 b = a;
-                Action<PackArena.ChArenaDetail, int> c = (System.Action<PackArena.ChArenaDetail, int>)System.Delegate.Remove(b, value);
+                Action<PackArena.ChArenaDetail, int> c = (Action<PackArena.ChArenaDetail, int>)System.Delegate.Remove(b, value);
                 a = Interlocked.CompareExchange(ref _on_start_pk, c, b);
             }
             while (a != b);
@@ -162,7 +162,7 @@ class ArenaModel : Model
     }
     private Action<PackArena.ChArenaDetail, int> _on_start_pk;
 
-    public event System.Action<int> EventArenaRankChange
+    public event Action<int> EventArenaRankChange
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         add
@@ -172,7 +172,7 @@ class ArenaModel : Model
             do
             {
                 b = a;
-                Action<int> c = (System.Action<int>)System.Delegate.Combine(b, value);
+                Action<int> c = (Action<int>)System.Delegate.Combine(b, value);
                 a = Interlocked.CompareExchange(ref _on_arena_rank_change, c, b);
             }
             while (a != b);
@@ -185,7 +185,7 @@ class ArenaModel : Model
             do
             {
                 b = a;
-                Action<int> c = (System.Action<int>)System.Delegate.Remove(b, value);
+                Action<int> c = (Action<int>)System.Delegate.Remove(b, value);
                 a = Interlocked.CompareExchange(ref _on_arena_rank_change, c, b);
             }
             while (a != b);
@@ -193,7 +193,7 @@ class ArenaModel : Model
     }
     private Action<int> _on_arena_rank_change;
 
-    public event System.Action<PackArena.M2C_ARENA_PK_FINISH> EventPkFinish
+    public event Action<PackArena.M2C_ARENA_PK_FINISH> EventPkFinish
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         add
@@ -203,7 +203,7 @@ class ArenaModel : Model
             do
             {
                 b = a;
-                Action<PackArena.M2C_ARENA_PK_FINISH> c = (System.Action<PackArena.M2C_ARENA_PK_FINISH>)System.Delegate.Combine(b, value);
+                Action<PackArena.M2C_ARENA_PK_FINISH> c = (Action<PackArena.M2C_ARENA_PK_FINISH>)System.Delegate.Combine(b, value);
                 a = Interlocked.CompareExchange(ref _on_pk_finish, c, b);
             }
             while (a != b);
@@ -216,7 +216,7 @@ class ArenaModel : Model
             do
             {
                 b = a;
-                Action<PackArena.M2C_ARENA_PK_FINISH> c = (System.Action<PackArena.M2C_ARENA_PK_FINISH>)System.Delegate.Remove(b, value);
+                Action<PackArena.M2C_ARENA_PK_FINISH> c = (Action<PackArena.M2C_ARENA_PK_FINISH>)System.Delegate.Remove(b, value);
                 a = Interlocked.CompareExchange(ref _on_pk_finish, c, b);
             }
             while (a != b);
