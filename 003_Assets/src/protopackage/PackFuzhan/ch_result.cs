@@ -27,10 +27,22 @@ namespace PackFuzhan {
           pb::CPBFieldInfo fieldInfo;
           fieldInfo = new pb::CPBFieldInfo(1, "prof", false, true, null, typeof(int), 12, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          gs_PBMsgInfo.AddFldInfo(new pb::CPBFieldInfo(2, "nick", false, true, null, typeof(string), 20, false, false));
+          gs_PBMsgInfo.AddFldInfo(new pb::CPBFieldInfo(3, "kill_num", false, true, null, typeof(int), 12, false, false));
+          gs_PBMsgInfo.AddFldInfo(new pb::CPBFieldInfo(4, "score", false, true, null, typeof(int), 12, false, false));
           gs_PBMsgInfo.AddFldInfoFinished();
         }
 
         return gs_PBMsgInfo;
     }
+
+    public string nick { get { return _nick; } set { _nick = value; } }
+    private string _nick;
+
+    public int kill_num { get { return _kill_num ?? default(int); } set { _kill_num = value; } }
+    private System.Nullable<int> _kill_num;
+
+    public int score { get { return _score ?? default(int); } set { _score = value; } }
+    private System.Nullable<int> _score;
   }
 }

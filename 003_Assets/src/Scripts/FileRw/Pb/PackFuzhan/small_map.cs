@@ -30,6 +30,8 @@ namespace PackFuzhan {
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 oFldInfo = new PBBase.CPBFieldInfo(4, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(oFldInfo);
+                oFldInfo = new PBBase.CPBFieldInfo(5, "start_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
+                gs_PBMsgInfo.AddFldInfo(oFldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
             return gs_PBMsgInfo;
@@ -50,6 +52,12 @@ namespace PackFuzhan {
         public float y {
           [MethodImpl(MethodImplOptions.NoInlining)] get { return _y.Value; }
           [MethodImpl(MethodImplOptions.NoInlining)] set { _y = value;}
+        }
+        
+        private int? _start_time;
+        public int start_time {
+          [MethodImpl(MethodImplOptions.NoInlining)] get { return _start_time.Value; }
+          [MethodImpl(MethodImplOptions.NoInlining)] set { _start_time = value;}
         }
         
         private int? _id;

@@ -5,7 +5,7 @@ using PBBase;
 namespace PackFuzhan
 {
     // 一场服战的时间
-    public class fuzhan_time : PBBase.IPBData
+    public class time_info : PBBase.IPBData
     {
         private static CPBMessageInfo gs_PBMsgInfo = null;
 
@@ -13,16 +13,19 @@ namespace PackFuzhan
             if (gs_PBMsgInfo == null) {
                 gs_PBMsgInfo = new CPBMessageInfo ();
                 gs_PBMsgInfo.strPkgName = "PackFuzhan";
-                gs_PBMsgInfo.strMsgName = "fuzhan_time";
-                gs_PBMsgInfo.tpCreateMsg = typeof(fuzhan_time);
+                gs_PBMsgInfo.strMsgName = "time_info";
+                gs_PBMsgInfo.tpCreateMsg = typeof(time_info);
                 gs_PBMsgInfo.AddFldInfo (new CPBFieldInfo (1, "prepare_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
-                gs_PBMsgInfo.AddFldInfo (new CPBFieldInfo (2, "end_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                gs_PBMsgInfo.AddFldInfo (new CPBFieldInfo (2, "start_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
+                gs_PBMsgInfo.AddFldInfo (new CPBFieldInfo (3, "end_time", false, false, null, typeof(Int32), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
                 gs_PBMsgInfo.AddFldInfoFinished ();
             }
             return gs_PBMsgInfo;
         }
         public Int32 prepare_time { get { return _prepare_time.Value; } set { _prepare_time = value; } }
         private System.Nullable<Int32> _prepare_time = null;
+        public Int32 start_time { get { return _start_time.Value; } set { _start_time = value; } }
+        private System.Nullable<Int32> _start_time = null;
         public Int32 end_time { get { return _end_time.Value; } set { _end_time = value; } }
         private System.Nullable<Int32> _end_time = null;
     }
