@@ -133,7 +133,7 @@ public class JunbeiResultPanel : MyPanel2
         mygui_ext.SetText(item.FindChild("v/tKill", false, true), data.killedtotal.ToString());
         mygui_ext.SetText(item.FindChild("v/tExpBig", false, true), data.junbei_big.ToString());
         mygui_ext.SetText(item.FindChild("v/tName", false, true), data.nick);
-        mygui_ext.SetSprite(item.FindChild("v/iIcon", false, true), data.prof.GetProfIconName());
+        mygui_ext.SetSprite(item.FindChild("v/iIcon", false, true), EntityUtils.GetProfIconName(data.prof));
         mygui_ext.SetText(item.FindChild("v/tExpSmall", false, true), data.junbei_small.ToString());
     }
 

@@ -363,7 +363,7 @@ internal class ArenaControl : SceneBehavior
         yield return Task.Call(_StartPK(main, mainpet, target, target_pet, 60*1000, callback));
     }
 
-    IEnumerator _StartPK(ObjBehaviour main, ObjBehaviour mainpet, ObjBehaviour target, ObjBehaviour target_pet, int max_time, Action<bool> callback)
+    IEnumerator _StartPK(ObjBehaviour main, ObjBehaviour mainpet, ObjBehaviour target, ObjBehaviour target_pet, int max_time, System.Action<bool> callback)
     {
         Task.SetLeave(delegate(){
             _is_pk = false;
