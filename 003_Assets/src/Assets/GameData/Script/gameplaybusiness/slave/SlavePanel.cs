@@ -51,7 +51,7 @@ public class SlavePanel : MyPanel2
 
     protected override void OnInit()
     {
-        m_moneybar.MoneyMask = MoneyMask.EQUIP_COIN | MoneyMask.EQUIP_YUANBAO;
+        m_moneybar.MoneyMask = MoneyMask.Silver | MoneyMask.Gold;
         m_masterapper = null;
 
         m_masterRoom = CustomRoom.CreateRoom<GuiSceneRoom>(stringAssets.stringbase.JND5YUToFfgGylhryzb);

@@ -22,7 +22,7 @@ class ToplistMainPanel : MPanelSelTab
 
 	protected override void OnShow()
 	{
-		_moneybar.MoneyMask = MoneyMask.GOLD | MoneyMask.MONEY;
+		_moneybar.MoneyMask = MoneyMask.Gold | MoneyMask.Silver;
 
         //只有开服不足21天的情况下才显示剩余时间
         DateTime time = TimeUtils.GetServerTimeAsDateTime_AtSec(TimeUtils.GetServerTimeSec() - 1814400);//21天前
