@@ -106,7 +106,7 @@ public class ChatSysControl : Control
         m_OpenChatSecretInfo.head_id, m_OpenChatSecretInfo.head_frame_id);
         PluginMM.chat_sys.model.SetChannelFoucsTarget((int)(CONSTS.CH_CFG_TYPE.CH_CFG_TYPE_CHAT), target);
 
-        OpenChatWithChannel((uint)(CONSTS.CHAT_TYPE.CHAT_TYPE_PRIVATE));
+        OpenChatWithChannel((uint)(ChatDefs.CHAT_TYPE_SECRET));
         }
     }
   }
@@ -151,7 +151,7 @@ public class ChatSysControl : Control
         ChatTargetInfo target = PluginMM.chat_sys.model.AddChatTarget(gcid, m_OpenChatSecretInfo.nick,
         m_OpenChatSecretInfo.vip, m_OpenChatSecretInfo.prof, m_OpenChatSecretInfo.gender, null, unique_key, 0, head_id, head_frame_id);
         PluginMM.chat_sys.model.SetChannelFoucsTarget((int)(CONSTS.CH_CFG_TYPE.CH_CFG_TYPE_CHAT), target);
-        OpenChatWithChannel((uint)(CONSTS.CHAT_TYPE.CHAT_TYPE_PRIVATE));
+        OpenChatWithChannel((uint)(ChatDefs.CHAT_TYPE_SECRET));
       }
       else
             {
@@ -480,7 +480,7 @@ public class ChatSysControl : Control
         {
       PackChat.C2B_CHAT c2b_chat = new PackChat.C2B_CHAT ();
       c2b_chat.chat_content = content;
-      c2b_chat.chat_type = (byte)CONSTS.CHAT_TYPE.CHAT_TYPE_PRIVATE;
+      c2b_chat.chat_type = (byte)ChatDefs.CHAT_TYPE_SECRET;
       c2b_chat.bTeamInvite = true;
 
       c2b_chat.recv_nick = target.friend_nick;
@@ -532,7 +532,7 @@ public class ChatSysControl : Control
 
     PackChat.C2B_CHAT gang_chat = new PackChat.C2B_CHAT ();
     gang_chat.chat_content = content;
-    gang_chat.chat_type = (byte)CONSTS.CHAT_TYPE.CHAT_TYPE_GANG;
+    gang_chat.chat_type = (byte)ChatDefs.CHAT_TYPE_GANG;
     gang_chat.bTeamInvite = true;
 
     PluginApp.network.SendProbuf(OpCodes_C2S.C2B_CHAT, gang_chat);
@@ -555,7 +555,7 @@ public class ChatSysControl : Control
         byte type = (byte)PluginMM.chat_sys.model.GetSendChatType();
 
         bool ret = false;
-        if(type==(byte)CONSTS.CHAT_TYPE.CHAT_TYPE_TEAM)
+        if(type==(byte)ChatDefs.CHAT_TYPE_TEAM)
         {
 
           PackChat.C2PKB_CHAT_TEAM pkb_msg = new PackChat.C2PKB_CHAT_TEAM();
@@ -574,7 +574,7 @@ public class ChatSysControl : Control
             PackChat.C2B_CHAT msg = new PackChat.C2B_CHAT ();
             msg.chat_content = "";
             msg.chat_type = type;
-            if(type==(byte)CONSTS.CHAT_TYPE.CHAT_TYPE_PRIVATE)
+            if(type==(byte)ChatDefs.CHAT_TYPE_SECRET)
             {
               ChatTargetInfo target = PluginMM.chat_sys.model.GetChannelFoucsTarget((int)(CONSTS.CH_CFG_TYPE.CH_CFG_TYPE_CHAT));
               if(target==null)
