@@ -1,14 +1,14 @@
-// 组队玩法类型 id（game_type_id / abase.id；values not fixed by the code）
+// 玩法类型 id（与 entity.Statics 的 PK_GAME_TYPE_ID_* 同一编号；marked ones: value not fixed by the code）
 public enum GameType
 {
-    Boss = 1,
-    BossHome = 2,
+    G3V3 = 2,        // PK_GAME_TYPE_ID_3V3
+    FinalWar = 9,    // PK_GAME_TYPE_ID_FINALWAR 女神决战
+    HeroWay = 17,    // PK_GAME_TYPE_ID_HERO_WAY 战猎之路
+    JunBeiWar = 22,  // PK_GAME_TYPE_ID_JUNBEI 军备竞赛
+    EmpireWar = 101, // value not fixed by the code
+    Boss = 102,      // value not fixed by the code
+    BossHome = 103,  // value not fixed by the code
     GameType_BossHome = BossHome, // same game under the boss home list's spelling
-    JunXian = 3,
-    TeamDungeon = 4,
-    G3V3 = 5,
-    HeroWay = 6,
-    FinalWar = 7,
-    EmpireWar = 8,
-    JunBeiWar = 9,
+    JunXian = 104,   // value not fixed by the code
+    TeamDungeon = 105, // value not fixed by the code
 }
