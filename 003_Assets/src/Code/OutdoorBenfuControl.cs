@@ -40,7 +40,7 @@ class OutdoorBenfuControl : SceneBehavior {
     {
         PluginMM.task.model.TaskUpdateEvent += HandleTaskUpdateEvent;
         PluginMM.mainRole.TargetChangeEvent += HandleTargetChangeEvent;
-        PluginMM.scene.RegisterBehavior(SceneType.OutBenfu, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_OUTDOOR_BENFU, this);
     }
 
     void HandleTargetChangeEvent()

@@ -16,23 +16,23 @@ public class ShengBeiDianJiangDuizhanPanel : mygui2.MyPanel2
 
     protected override void OnInit()
     {
-        _model = DrareBex.shengbei.model;
-        unique_key = DrareBex.role.model.role.unique_key;
+        _model = PluginMM.shengbei.model;
+        unique_key = PluginMM.role.model.role.unique_key;
     }
 
     protected override void OnShow()
     {
-        DrareBex.shengbei.model.EventDianJiangUpdate += UpdateUI;
+        PluginMM.shengbei.model.EventDianJiangUpdate += UpdateUI;
         UpdateUI();
     }
 
     protected override void OnHide()
     {
-        if (DrareBex.shengbei.IsCurrentShengBeiScene() != true)
+        if (PluginMM.shengbei.IsCurrentShengBeiScene() != true)
         {
-            DrareBex.dynamic_pk.Disconnect();
+            PluginMM.dynamic_pk.Disconnect();
         }
-        DrareBex.shengbei.model.EventDianJiangUpdate -= UpdateUI;
+        PluginMM.shengbei.model.EventDianJiangUpdate -= UpdateUI;
         base.Hide();
     }
 
@@ -171,8 +171,8 @@ public class ShengBeiDianJiangDuizhanPanel : mygui2.MyPanel2
         if (obj == "close_btn")
         {
             OnHide();
-            DrareBex.shengbei.model.SendC2B_SHENBEIWAR_PRE_END_RANK();
-            DrareBex.shengbei.ShowEventWarEnd();
+            PluginMM.shengbei.model.SendC2B_SHENBEIWAR_PRE_END_RANK();
+            PluginMM.shengbei.ShowEventWarEnd();
             return;
         }
 

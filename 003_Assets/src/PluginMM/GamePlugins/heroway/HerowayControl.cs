@@ -16,7 +16,7 @@ public class HerowayControl : SceneBehavior
     HerowayResultPanel m_resultpanel;
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior((int)SceneType.heroway, this);
+        PluginMM.scene.RegisterBehavior((int)entity.SceneDefs.SCENE_SORT_ID_HERO_WAY_PRE, this);
         PluginMM.chat_sys.model.OnClickLinkEvent += OnClickChatLink;
     }
 

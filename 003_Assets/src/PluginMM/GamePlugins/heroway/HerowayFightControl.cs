@@ -4,7 +4,7 @@ public class HerowayFightControl : SceneBehavior
 {
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior((int)SceneType.herowayFight, this);
+        PluginMM.scene.RegisterBehavior((int)entity.SceneDefs.SCENE_SORT_ID_HERO_WAY_WAR, this);
     }
 
     public override ReliveConf GetShowRelive()

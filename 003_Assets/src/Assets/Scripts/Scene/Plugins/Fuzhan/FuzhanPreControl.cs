@@ -4,7 +4,7 @@ class FuzhanPreControl : SceneBehavior
 {
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior(SceneType.fuzhan_pre_guild, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_FUZHAN_PRE, this);
     }
 
     public override void EnterScene()
