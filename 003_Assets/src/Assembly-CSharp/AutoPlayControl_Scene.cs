@@ -5,6 +5,8 @@ using System.Threading;
 using UnityEngine;
 
 partial class AutoPlayControl {
+    Action bgp; // the delegates of ScenePlayChangeEvent
+    Action<int> bgq; // and of TalkLoversNpcStartEvent
     // -----------------------------------------
     // 场景中自动刷级
     // -----------------------------------------

@@ -18,10 +18,12 @@ partial class MainRoleControl : Control
 
     public long LastActionTime {get {return _last_action_time;}}
     long _last_action_time;
-    public event Action MainRoleChangeEvent;
-    public event Action PetChangeEvent;
-    public event Action MainRoleIdleChangeEvent;
-    public event Action FightWithMainRoleEvent;
+    // the events keep their delegates in the fields the other pieces of the class call (dnz .. doc)
+    Action dnz, doa, dob, doc;
+    public event Action MainRoleChangeEvent { add { dnz += value; } remove { dnz -= value; } }
+    public event Action PetChangeEvent { add { doa += value; } remove { doa -= value; } }
+    public event Action MainRoleIdleChangeEvent { add { dob += value; } remove { dob -= value; } }
+    public event Action FightWithMainRoleEvent { add { doc += value; } remove { doc -= value; } }
 
     SceneControl _scene_ctrl;
     ObjectControl _obj_ctrl;

@@ -17,17 +17,23 @@ internal partial class ObjectModel : Model
 
 	public ObjectControl control;
 
-	public event Action<List<ObjData>> OnObjAppearEvent;
+	// the events keep their delegates in the fields the other pieces of the class call (dzc .. dzh)
+	Action<List<ObjData>> dzc;
+	Action<List<int>> dzd, dzf;
+	Action<List<ObjAppearData>> dze;
+	Action dzg, dzh;
 
-	public event Action<List<int>> OnObjDisAppearEvent;
+	public event Action<List<ObjData>> OnObjAppearEvent { add { dzc += value; } remove { dzc -= value; } }
 
-	public event Action<List<ObjAppearData>> OnGetObjAppearDataEvent;
+	public event Action<List<int>> OnObjDisAppearEvent { add { dzd += value; } remove { dzd -= value; } }
 
-	public event Action<List<int>> EventWafaAoiUpdate;
+	public event Action<List<ObjAppearData>> OnGetObjAppearDataEvent { add { dze += value; } remove { dze -= value; } }
 
-	public event Action EventGetServerMonsterPos;
+	public event Action<List<int>> EventWafaAoiUpdate { add { dzf += value; } remove { dzf -= value; } }
 
-	public event Action MainroleAppearChange;
+	public event Action EventGetServerMonsterPos { add { dzg += value; } remove { dzg -= value; } }
+
+	public event Action MainroleAppearChange { add { dzh += value; } remove { dzh -= value; } }
 
 	private SceneModel _sceneModel;
 
@@ -193,10 +199,10 @@ internal partial class ObjectModel : Model
 				m_wanfa_data[wanfaAoiObjData.aoi_id] = wanfaAoiObjData2;
 				list.Add(wanfaAoiObjData.aoi_id);
 			}
-			bool flag3 = this.EventWafaAoiUpdate != null;
+			bool flag3 = this.dzf != null;
 			if (flag3)
 			{
-				this.EventWafaAoiUpdate(list);
+				this.dzf(list);
 			}
 		}
 	}

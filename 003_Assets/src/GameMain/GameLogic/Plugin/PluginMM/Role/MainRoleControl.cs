@@ -4,6 +4,8 @@ using UnityEngine;
 
 internal partial class MainRoleControl : Control
 {
+    Action dod, doe; // the delegates of TargetChangeEvent and LockTargetChangeEvent
+
     public event Action TargetChangeEvent
     {
         add

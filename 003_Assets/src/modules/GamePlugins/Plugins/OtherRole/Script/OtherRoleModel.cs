@@ -78,9 +78,11 @@ public partial class OtherRoleModel : Model
             return MainRole.gcid;
         }
     }
-    public event Action OtherRoleUpdateEvent;
-    public event Action OtherRoleChEquipUpdateEvent;
-    public event Action OtherRoleChPetUpdateEvent;
+    // the events keep their delegates in the fields the other pieces of the class call (gaz, gba, gbb)
+    Action gaz, gba, gbb;
+    public event Action OtherRoleUpdateEvent { add { gaz += value; } remove { gaz -= value; } }
+    public event Action OtherRoleChEquipUpdateEvent { add { gba += value; } remove { gba -= value; } }
+    public event Action OtherRoleChPetUpdateEvent { add { gbb += value; } remove { gbb -= value; } }
 
     public entity.Character GetCharacter(ulong gcid, bool is_send_req = false)
     {
