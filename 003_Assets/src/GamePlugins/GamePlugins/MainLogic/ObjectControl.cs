@@ -64,7 +64,7 @@ internal partial class ObjectControl : Control
                 continue;
             if (obj == self)
                 continue;
-            if (obj.Data.aoi_type == (int)ObjType.TRAP)
+            if (obj.Data.aoi_type == (int)entity.AoiObjectType.AOI_OBJECT_TYPE_ID_TRAP)
             {
                 if (obj.Data.master_aoi_id != self.Data.aoi_id)
                 {
@@ -148,7 +148,7 @@ internal partial class ObjectControl : Control
             case 3:
                 pri = 8;
                 break;
-            case (int)ObjType.MONSTER:
+            case (int)entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER:
                 pri = 10;
                 break;
             case 11:
@@ -241,7 +241,7 @@ internal partial class ObjectControl : Control
             ret = o.IsDead;
             if (ret) continue;
 
-            ret = o.Data.aoi_type == (int)ObjType.MONSTER;
+            ret = o.Data.aoi_type == (int)entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER;
             if (!ret) continue;
 
             mon_data = DB.MonsterBaseMap[o.Data.base_id];
@@ -302,7 +302,7 @@ internal partial class ObjectControl : Control
         for (int i = 0; i < list.Length; ++i)
         {
             var o = list[i];
-            if (o.Data.aoi_type == (int)ObjType.MONSTER)
+            if (o.Data.aoi_type == (int)entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
             {
                 o.SetCamp(10000);
                 o.SetAIType(type);

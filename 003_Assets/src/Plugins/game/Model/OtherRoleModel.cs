@@ -84,7 +84,7 @@ public partial class OtherRoleModel : Model
         {
             PackGoddess.ChGoddess goddess = info.goddesses[i];
             ChGoddessInfo godddessinfo = new ChGoddessInfo();
-            GameBase.ConvertUtils.CopyProbufFields(goddess, godddessinfo);
+            ConvertUtils.CopyProbufFields(goddess, godddessinfo);
             godddessinfo.baseinfo = DB.GoddessBaseMap[godddessinfo.goddess_id];
             godlist.Add(godddessinfo);
         }
@@ -94,7 +94,7 @@ public partial class OtherRoleModel : Model
         {
             var temproleinfo = info.temples[j];
             ChTempInfo tempinfo = new ChTempInfo();
-            GameBase.ConvertUtils.CopyProbufFields(temproleinfo, tempinfo);
+            ConvertUtils.CopyProbufFields(temproleinfo, tempinfo);
             tempinfo.AllGod.Clear();
             tempinfo.AllGod.AddRange(temproleinfo.goddesses);
             tempinfo.baseinfo = DB.GoddessTempleMap[tempinfo.temple_id];
@@ -125,7 +125,7 @@ public partial class OtherRoleModel : Model
     {
         entity.ChPet ch_pet = new entity.ChPet();
         if (info != null)
-            GameBase.ConvertUtils.CopyProbufFields(info, ch_pet);
+            ConvertUtils.CopyProbufFields(info, ch_pet);
         PetOtherUtils.UpdateShengeData(info, ch_pet);
 
         Dictionary<int, entity.ChPet> dict;
@@ -191,7 +191,7 @@ public partial class OtherRoleModel : Model
                         dict = _other_pet_simple_dict[gcid];
                         
                     entity.ChPet ch_pet = PluginMM.pet.model.NewChPet(petinfo.pet_id);
-                    GameBase.ConvertUtils.CopyProbufFields(petinfo, ch_pet);
+                    ConvertUtils.CopyProbufFields(petinfo, ch_pet);
                     dict[petinfo.id] = ch_pet;
                 }
             }
@@ -224,10 +224,10 @@ public partial class OtherRoleModel : Model
         {
             entity.ChEquip equip = new entity.ChEquip();
             equip.pet_baowu = new entity.PetBaowu();
-            GameBase.ConvertUtils.CopyProbufFields(msg, equip);
+            ConvertUtils.CopyProbufFields(msg, equip);
             if (msg.pet_baowu != null)
             {
-                GameBase.ConvertUtils.CopyProbufFields(msg.pet_baowu, equip.pet_baowu);
+                ConvertUtils.CopyProbufFields(msg.pet_baowu, equip.pet_baowu);
             }
             if (msg.addi_effect_values != null)
             {
@@ -236,30 +236,30 @@ public partial class OtherRoleModel : Model
                 foreach (PackChEquip.Effects v in msg.addi_effect_values)
                 {
                     entity.EquipAttrEffect c = new entity.EquipAttrEffect();
-                    GameBase.ConvertUtils.CopyProbufFields(v, c);
+                    ConvertUtils.CopyProbufFields(v, c);
                     addi_effect_values.Add(c);
                 }
             }
             if (msg.spirit != null)
             {
                 equip.spirit = new entity.SpiritEffect();
-                GameBase.ConvertUtils.CopyProbufFields(msg.spirit.m, equip.spirit.m);
+                ConvertUtils.CopyProbufFields(msg.spirit.m, equip.spirit.m);
                 if (msg.spirit.c != null)
-                    GameBase.ConvertUtils.CopyProbufFields(msg.spirit.c, equip.spirit.c);
+                    ConvertUtils.CopyProbufFields(msg.spirit.c, equip.spirit.c);
             }
             if (msg.pet_evo != null)
             {
-                equip.pet_evo = GameBase.ConvertUtils.CopyProbufFields(msg.pet_evo, equip.pet_evo);
+                equip.pet_evo = ConvertUtils.CopyProbufFields(msg.pet_evo, equip.pet_evo);
                 equip.pet_evo.spec_effects = msg.pet_evo.spec_effects;
             }
             if (msg.rune != null)
             {
                 equip.rune = new entity.RuneEffect();
-                GameBase.ConvertUtils.CopyProbufFields(msg.rune, equip.rune);
+                ConvertUtils.CopyProbufFields(msg.rune, equip.rune);
                 if (msg.rune.addi_effect_values != null)
-                    GameBase.ConvertUtils.CopyProbufFields(msg.rune.addi_effect_values, equip.rune.addi_effect_values);
+                    ConvertUtils.CopyProbufFields(msg.rune.addi_effect_values, equip.rune.addi_effect_values);
                 if (msg.rune.sub_effect_values != null)
-                    GameBase.ConvertUtils.CopyProbufFields(msg.rune.sub_effect_values, equip.rune.sub_effect_values);
+                    ConvertUtils.CopyProbufFields(msg.rune.sub_effect_values, equip.rune.sub_effect_values);
             }
             dict[equip.id] = equip;
         }
@@ -275,7 +275,7 @@ public partial class OtherRoleModel : Model
         foreach (var bar in itembar_simple.items)
         {
             entity.ChItemBar itembar = new entity.ChItemBar();
-            GameBase.ConvertUtils.CopyProbufFields(bar, itembar);
+            ConvertUtils.CopyProbufFields(bar, itembar);
             dict.Add(itembar.order_by, itembar);
         }
 
@@ -300,7 +300,7 @@ public partial class OtherRoleModel : Model
         foreach (var item_strong in itembar_simple.item_strongs)
         {
             entity.ChItemStrong itembar = new entity.ChItemStrong();
-            GameBase.ConvertUtils.CopyProbufFields(item_strong, itembar);
+            ConvertUtils.CopyProbufFields(item_strong, itembar);
             dict.Add(itembar.order_by, itembar);
         }
 
@@ -347,7 +347,7 @@ public partial class OtherRoleModel : Model
                 foreach (var item in items)
                 {
                     entity.PetBaowuItem itembaowu = new entity.PetBaowuItem();
-                    GameBase.ConvertUtils.CopyProbufFields(item, itembaowu);
+                    ConvertUtils.CopyProbufFields(item, itembaowu);
                     _temp_dict.Add(itembaowu.equip_sort_id, itembaowu);
                 }
                 for (int i = 1031; i <= 1036; ++i)

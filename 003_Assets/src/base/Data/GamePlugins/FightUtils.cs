@@ -23,7 +23,7 @@ public partial class FightUtils
 
             int levelDifference; // 双方的等级差
 
-            if (((ObjBehaviour)attacker).Data.aoi_type != (int)all.eAoiType.Monster && ((ObjBehaviour)enemy).Data.aoi_type == (int)all.eAoiType.Monster)
+            if (((ObjBehaviour)attacker).Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER && ((ObjBehaviour)enemy).Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
             {
                 baseData = DB.MonsterBaseMap [((ObjBehaviour)enemy).Data.base_id];
 
@@ -31,7 +31,7 @@ public partial class FightUtils
                     isRepress = true;
             }
 
-            if (!isRepress && ((ObjBehaviour)attacker).Data.aoi_type == (int)all.eAoiType.Monster && ((ObjBehaviour)enemy).Data.aoi_type != (int)all.eAoiType.Monster)
+            if (!isRepress && ((ObjBehaviour)attacker).Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER && ((ObjBehaviour)enemy).Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
             {
                 baseData = DB.MonsterBaseMap [((ObjBehaviour)attacker).Data.base_id];
 
@@ -78,7 +78,7 @@ public partial class FightUtils
 
             int levelDifference; // 双方的等级差
 
-            if (((ObjBehaviour)attacker).Data.aoi_type != (int)all.eAoiType.Monster && ((ObjBehaviour)enemy).Data.aoi_type == (int)all.eAoiType.Monster)
+            if (((ObjBehaviour)attacker).Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER && ((ObjBehaviour)enemy).Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
             {
                 baseData = DB.MonsterBaseMap [((ObjBehaviour)enemy).Data.base_id];
 
@@ -86,7 +86,7 @@ public partial class FightUtils
                     isRepress = true;
             }
 
-            if (!isRepress && ((ObjBehaviour)attacker).Data.aoi_type == (int)all.eAoiType.Monster && ((ObjBehaviour)enemy).Data.aoi_type != (int)all.eAoiType.Monster)
+            if (!isRepress && ((ObjBehaviour)attacker).Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER && ((ObjBehaviour)enemy).Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
             {
                 baseData = DB.MonsterBaseMap [((ObjBehaviour)attacker).Data.base_id];
 
@@ -133,7 +133,7 @@ public partial class FightUtils
 
             int levelDifference; // 双方的等级差
 
-            if (((ObjBehaviour)attacker).Data.aoi_type != (int)all.eAoiType.Monster && ((ObjBehaviour)enemy).Data.aoi_type == (int)all.eAoiType.Monster)
+            if (((ObjBehaviour)attacker).Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER && ((ObjBehaviour)enemy).Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
             {
                 baseData = DB.MonsterBaseMap [((ObjBehaviour)enemy).Data.base_id];
 
@@ -141,7 +141,7 @@ public partial class FightUtils
                     isRepress = true;
             }
 
-            if (!isRepress && ((ObjBehaviour)attacker).Data.aoi_type == (int)all.eAoiType.Monster && ((ObjBehaviour)enemy).Data.aoi_type != (int)all.eAoiType.Monster)
+            if (!isRepress && ((ObjBehaviour)attacker).Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER && ((ObjBehaviour)enemy).Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
             {
                 baseData = DB.MonsterBaseMap [((ObjBehaviour)attacker).Data.base_id];
 

@@ -19,7 +19,7 @@ public partial class FightUtils
 
         if (PluginMM.scene.model.scene_base.scene_sort_id == 17)
         {
-            if (attacker.Data.aoi_type == ObjType.MONSTER || enemy.Data.aoi_type == ObjType.MONSTER)
+            if (attacker.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER || enemy.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
             {
                 return Get2v2AttackHarm(attacker, enemy);
             }
@@ -27,7 +27,7 @@ public partial class FightUtils
 
         if (PluginMM.scene.model.scene_base.scene_sort_id == 62)
         {
-            if (attacker.Data.aoi_type == ObjType.MONSTER && enemy.Data.aoi_type == ObjType.PLAYER)
+            if (attacker.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER && enemy.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER)
             {
                 return GetEventWanfaHarm(attacker, enemy);
             }
@@ -176,7 +176,7 @@ public partial class FightUtils
                         bjPro += attacker.PetTianfu.bj_harm_perc_target;
                     }
                 }
-                else if (attacker.Data.aoi_type == ObjType.PET)
+                else if (attacker.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PET)
                 {
                     if (attacker.Master != null && attacker.Master.PetTianfu.pet_bj_harm_perc_target > 0)
                     {
@@ -446,7 +446,7 @@ public partial class FightUtils
             }
 
             // 宝宝月骑效果
-            if (attacker.Data.aoi_type == ObjType.BEAST && attacker.Master != null && attacker.Master.Data.fight_attrib != null && attacker.Master.Data.fight_attrib.effect_ex != null)
+            if (attacker.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_BEAST && attacker.Master != null && attacker.Master.Data.fight_attrib != null && attacker.Master.Data.fight_attrib.effect_ex != null)
             {
                 Yueqi yueqi = attacker.Master.Data.fight_attrib.effect_ex.yueqi;
 
@@ -466,7 +466,7 @@ public partial class FightUtils
             }
 
             // 战队核心效果
-            if (attacker.Data.aoi_type == ObjType.PET && attacker.Master != null && attacker.Master.Data.fight_attrib.effect_ex != null && attacker.Master.Data.fight_attrib.effect_ex.fp_shenji != null)
+            if (attacker.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PET && attacker.Master != null && attacker.Master.Data.fight_attrib.effect_ex != null && attacker.Master.Data.fight_attrib.effect_ex.fp_shenji != null)
             {
                 if (attacker.Master.Data.fight_attrib.effect_ex.fp_shenji.shenji_bt_unit_add_harm_perc > 0)
                 {
@@ -492,7 +492,7 @@ public partial class FightUtils
             }
 
             // 与怪物战斗，不走最低伤害
-            if (attacker.Data.aoi_type == ObjType.MONSTER || enemy.Data.aoi_type == ObjType.MONSTER)
+            if (attacker.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER || enemy.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
             {
                 harmMin = 1;
             }
@@ -640,12 +640,12 @@ public partial class FightUtils
             bool repress = false;
             MonsterBase monsBase = null;
 
-            if (atkObj.Data.aoi_type != ObjType.MONSTER && enemyObj.Data.aoi_type == ObjType.MONSTER)
+            if (atkObj.Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER && enemyObj.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
             {
                 monsBase = DB.MonsterBaseMap[enemyObj.Data.base_id];
                 repress = monsBase.level_repress == 1;
             }
-            else if (atkObj.Data.aoi_type == ObjType.MONSTER && enemyObj.Data.aoi_type != ObjType.MONSTER)
+            else if (atkObj.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER && enemyObj.Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
             {
                 monsBase = DB.MonsterBaseMap[atkObj.Data.base_id];
                 repress = monsBase.level_repress == 1;
