@@ -8,6 +8,10 @@ internal partial class ObjectControl : Control
 {
     private sealed partial class rh : IEnumerator<object>, IEnumerator, IDisposable
     {
+        private object dyt;
+        private int dyu;
+        public ObjectControl dyv;
+
         bool IEnumerator.MoveNext()
         {
             switch (this.dyu)

@@ -7,7 +7,8 @@ partial class ObjectControl : Control
 {
     public ObjectModel model;
 
-    public event Action<ObjBehaviour> EventObjRelive;
+    Action<ObjBehaviour> dyq; // the delegate of EventObjRelive
+    public event Action<ObjBehaviour> EventObjRelive { add { dyq += value; } remove { dyq -= value; } }
 
     private GameObject _root;
     private int _next_aoi_id;
