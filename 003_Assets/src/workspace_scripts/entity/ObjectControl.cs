@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 
 using UnityEngine;
-namespace entity {
+using entity;
 	internal partial class ObjectControl : Control {
 		
 		[MethodImpl( MethodImplOptions.NoInlining ) ]
@@ -375,4 +375,3 @@ namespace entity {
 		
 	}
 	
-}
