@@ -20,6 +20,9 @@ class LimitTimeExhPanel : MyPanel2, OpeActCommInterface
 	private GuiSceneRoom _scene_room;
 	private ObjAppear _shenbing_appear;
 	public int GetOpeActGroupId(){return ope_act_group_id;}
+	public LimitTimeExhPanel()
+	{
+	}
 	public LimitTimeExhPanel(int group_id)
 	{
 		ope_act_group_id = group_id;

@@ -7,6 +7,10 @@ using Object = UnityEngine.Object;
 
 internal class VTopActPanel : MyPanel2
 {
+    public VTopActPanel()
+    {
+    }
+
     public VTopActPanel(int group_id)
     {
         ope_act_group_id = group_id;
