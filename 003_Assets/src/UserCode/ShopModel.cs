@@ -9,6 +9,12 @@ using System.Runtime.CompilerServices;
 
 class ShopModel : Model
 {
+    // OnShopUpdate 的参数: 商店类型, 或下面这些固定值
+    public enum UpdateType
+    {
+        SHOP_MYSTEERY = 8,  // RecvMysteryInfo
+    }
+
     public ShopControl control;
 
     public Dictionary<int, ShopDicInfo> ShopDic;

@@ -177,7 +177,7 @@ public class VipControl : Control
         {
             var hasGift = model.BuyedVipGift != null
                 && model.BuyedVipGift.buyed_vip_gift != null
-                && model.BuyedVipGift.buyed_vip_gift.Contains((uint)beginLevel);
+                && model.BuyedVipGift.buyed_vip_gift.Contains(beginLevel);
             if (!hasGift)
             {
                 flag = true;

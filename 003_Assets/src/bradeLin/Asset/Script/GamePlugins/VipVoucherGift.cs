@@ -51,7 +51,7 @@ public class VoucherGiftLogic : UILogic
 			Log.LogError("VoucherGift config or info is null");
 			return;
 		}
-		mygui_ext.SetRawImage(base.FindChild("get_btn/RawImage"), (uint)model.config.source_id);
+		mygui_ext.SetRawImage(base.FindChild("get_btn/RawImage"), model.config.source_id);
 		System.DateTime serverTimeAsDateTime = TimeUtils.GetServerTimeAsDateTime();
 		System.DateTime serverTimeAsDateTime_AtMs = TimeUtils.GetServerTimeAsDateTime_AtMs(model.info.seven_start * 1000L);
 		int num2 = 0;

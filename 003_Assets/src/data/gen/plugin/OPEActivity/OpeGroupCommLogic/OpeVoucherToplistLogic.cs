@@ -349,7 +349,7 @@ internal class OpeVoucherToplistLogic : UILogic
 		data.stack_num = 1;
 		data.partical_id = shenbing_miji_id * 100 + 1;
 
-		StartTask(_WaitShenbingRoot(data));
+		StartTask("_WaitShenbingRoot", _WaitShenbingRoot(data));
 	}
 
 	private System.Collections.IEnumerator _WaitShenbingRoot(ItemAppearData item_appear_data) 
