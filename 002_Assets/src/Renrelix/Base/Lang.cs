@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// 游戏的语言表: 资源更新时下载 share_data/lang/base_lang (每行 key=value, 值中 \n 表示换行, # 或 ; 开头为注释),
 /// GetString 按 key 取文字并代入参数 ({0} {1} ...); 表中没有的 key 直接显示 key.
 /// </summary>
-public static class Lang
+public static partial class Lang
 {
     static Dictionary<string, string> _strings = new Dictionary<string, string>();
 
@@ -67,6 +67,14 @@ public static class Lang
             Log.LogError("Lang.GetString, bad format, key:{0}, value:{1}", key, fmt);
             return fmt;
         }
+    }
+
+    /// <summary>
+    /// 按数字 id 取的文字是混淆器藏起的字符串 (同 GamePlugins 的隐藏字符串替身): 不解码, 不查表, 返回固定的占位
+    /// </summary>
+    public static string GetString(int id, params object[] args)
+    {
+        return "<hidden>";
     }
 
     /// <summary>

@@ -4,7 +4,7 @@ using UnityEngine;
 using entity;
 
 
-class TaskControl :Control {
+partial class TaskControl :Control {
 
 	public TaskModel model;
 
@@ -88,7 +88,7 @@ class TaskControl :Control {
 		else if (task.status == StatusType.ACCEPT ){
 			OptionPanel.Instance.OpenBox(0,task.task_id);
 
-		}else if( tb.task_id==DemoTask.reward_task_id){
+		}else if( tb.id==DemoTask.reward_task_id){
 
 		} else if(task.status==StatusType.NONE){
 			if(tb.dst_sort_id==(int)TaskSortType.NPC){

@@ -7,7 +7,7 @@ using mygui2;
 
 using entity;
 
-public class ZuoqiSimpleLogic: UILogic {
+public partial class ZuoqiSimpleLogic: UILogic {
 	private GuiAppearRoom m_horseroom;
 	public ulong Rolegcid;
 
@@ -70,7 +70,7 @@ public class ZuoqiSimpleLogic: UILogic {
 			if (data == null) {
 				return;
 			}
-			EquipTipsPanel.ShowZhbei (data, cansubmit:true, gcid:ObjUtils.GetGcid (GetRootLogic ()), showremove:true);
+			EquipTipsPanel.ShowZhbei (data, true, ObjUtils.GetGcid (GetRootLogic ()), true);
 		}
 	}
 }
