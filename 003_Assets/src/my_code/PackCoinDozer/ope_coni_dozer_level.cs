@@ -32,6 +32,13 @@ namespace PackCoinDozer {
       set { _rewards = value; }
     }
 
+    //   level = 4  层数 (卡片面板显示)
+    private System.Nullable<int> _level;
+    public int level {
+      get { return _level ?? default(int); }
+      set { _level = value; }
+    }
+
     public static pb::CPBMessageInfo GetPBMsgInfo() {
         if (gs_PBMsgInfo == null) {
           gs_PBMsgInfo = new pb::CPBMessageInfo();
@@ -44,6 +51,8 @@ namespace PackCoinDozer {
           fieldInfo = new pb::CPBFieldInfo(2, "monster_hp", false, true, null, typeof(int), 12, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           fieldInfo = new pb::CPBFieldInfo(3, "rewards", false, true, null, typeof(System.Collections.Hashtable), 12, true, false);
+          gs_PBMsgInfo.AddFldInfo(fieldInfo);
+          fieldInfo = new pb::CPBFieldInfo(4, "level", false, true, null, typeof(int), 12, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -23,6 +23,7 @@ public class OpeActivityConfig {
 	public const Int32 redgodd_id2 = 114;
 	public const Int32 voucher_top_player_num_max = 50;
 	public const Int32 goldegg_top_player_num = 10;
+	public const Int32 day_sec = 86400;    // 一天的秒数
 	public object rand_drop_cond_confs;
 	public object voucher_top_gold_mins;
 	public object fix_activitys_confs;
