@@ -367,13 +367,13 @@ public class OpeActivityPanel : MyPanel2, OpeActCommInterface
 					break;
 				case 56:
 				{
-					var activity = AddChild<ChargeContinueLogic>(LOGIC_GRP_NAME, "ChargeContinueLogic", item_cls_name);
+					var activity = AddChild<GamePlugins.ChargeContinueLogic>(LOGIC_GRP_NAME, "ChargeContinueLogic", item_cls_name);
 					activity.sortid = 9;
 					break;
 				}
 				case 57:
 				{
-					var activity = AddChild<ChargeContinueLogic>(LOGIC_GRP_NAME, "ChargeContinueLogic", item_cls_name);
+					var activity = AddChild<GamePlugins.ChargeContinueLogic>(LOGIC_GRP_NAME, "ChargeContinueLogic", item_cls_name);
 					activity.sortid = 10;
 					break;
 				}
