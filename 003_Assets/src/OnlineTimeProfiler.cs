@@ -1,26 +1,8 @@
-public class PackTimeInfo
+public partial class PackTimeInfo
 {
     public int cpid;            // 协议号
     public float time;          // 时间
     public uint recv_op;        // 接收包数量
     public uint send_op;        // 发送包数量
     public string name;
-
-    // 发出的包: 协议号 op, socket 名 name
-    public PackTimeInfo(uint op, string name)
-    {
-        this.cpid = Net.GameSocket.GetClientPackId();
-        this.time = AppTime.unscaledTime;
-        this.send_op = op;
-        this.name = name;
-    }
-
-    // 收到的包
-    public PackTimeInfo(Net.NetPack pack)
-    {
-        this.cpid = pack.cpid;
-        this.time = pack.time_create;
-        this.recv_op = pack.lua_code;
-        this.name = pack.sock_name;
-    }
 }
