@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using JLSGUbWRWlHBPFk832;
-using PackObj;
 using PackScene;
 
 public partial class ObjBehaviour : MonoBehaviour

@@ -7,8 +7,6 @@ using PackArena;
 using PackRelive;
 using PackFight;
 using Net;
-namespace PackObj
-{
     partial class ObjectModel : Model
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -172,4 +170,3 @@ namespace PackObj
         }
 
     }
-}
