@@ -16,7 +16,7 @@ public partial class ObjBehaviour : MonoBehaviour
         //没有主人，选择自己最近的敌人
         if (_master == null)
         {
-            ot = DrareBex.obj.FindNearestEnemy(this, 10f, false);
+            ot = PluginMM.obj.FindNearestEnemy(this, 10f, false);
             return ot;
         }
 
@@ -29,7 +29,7 @@ public partial class ObjBehaviour : MonoBehaviour
 
             if (is_enemy_needchange)
             {
-                ot = DrareBex.obj.FindNearestEnemy(_master, 10f, false);
+                ot = PluginMM.obj.FindNearestEnemy(_master, 10f, false);
             }
             else
             {
@@ -44,7 +44,7 @@ public partial class ObjBehaviour : MonoBehaviour
 
             if (is_enemy_needchange)
             {
-                ot = DrareBex.obj.FindNearestEnemy(_master, 12f, false);
+                ot = PluginMM.obj.FindNearestEnemy(_master, 12f, false);
             }
             else
             {
@@ -75,7 +75,7 @@ public partial class ObjBehaviour : MonoBehaviour
         isNeedUse = !IsMainRole || _scene_behavior.CanAutoplayUseLianji();
         if (!isNeedUse)
         {
-            long tm = TimeUtils.GetGameTimeMs() - DrareBex.mainRole.MainroleTryLianjiTime;
+            long tm = TimeUtils.GetGameTimeMs() - PluginMM.mainRole.MainroleTryLianjiTime;
             isNeedUse = tm <= 0 || tm >= 500;
         }
 
@@ -166,9 +166,9 @@ public partial class ObjBehaviour : MonoBehaviour
             if (Data.aoi_type == 3)
             {
                 PackArena.ChArenaDetail chdetail = null;
-                if (DrareBex.obj.model.RobotsInfo.ContainsKey(Data.aoi_id))
+                if (PluginMM.obj.model.RobotsInfo.ContainsKey(Data.aoi_id))
                 {
-                    chdetail = DrareBex.obj.model.RobotsInfo[Data.aoi_id];
+                    chdetail = PluginMM.obj.model.RobotsInfo[Data.aoi_id];
                 }
 
                 if (chdetail == null) return;
@@ -250,11 +250,11 @@ public partial class ObjBehaviour : MonoBehaviour
 
             if (skill.skill_base.effect_sort_id == 6) continue;
 
-            if (IsMainRole && DrareBex.role.model.role.level < skill.skill_base.open_level) continue;
+            if (IsMainRole && PluginMM.role.model.role.level < skill.skill_base.open_level) continue;
 
             if (skill.skill_base.sort_id == 2 && IsMainRole)
             {
-                List<SkillBase> slot_list = DrareBex.skill.model.GetSlotList(2);
+                List<SkillBase> slot_list = PluginMM.skill.model.GetSlotList(2);
                 if (slot_list.Contains(skill.skill_base))
                 {
                     _skills.Add(skill);
