@@ -61,7 +61,7 @@ public partial class ObjBehaviour : MonoBehaviour
     IEnumerator __MoveForward()
     {
         Trace("map mask changed");
-        SetLeave(OnForwardLeave);
+        SetLeave(ForwardEnd);
         Notice(ObjNotice.OnForwardStart);
         float f_t = float.MinValue;
         float check_time = 0;

@@ -238,7 +238,7 @@ partial class MainRoleControl : Control
         RoleAppearData role_data = attacker.Data.appear as RoleAppearData;
         if (role_data != null)
         {
-            model.AddHate(role_data.gcid);
+            model.AddHate((long)role_data.gcid);
         }
 
         attacker.OnLoadWanfaData();
