@@ -412,6 +412,12 @@ static partial class PluginApp
         }
     }
 
+    // 主线程卡住：记下卡住时的帧计数
+    static void DumpDeadLoop()
+    {
+        Debug.LogError("dead loop, update count " + _update_count);
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     static void ResiterPBCPkgs()
     {

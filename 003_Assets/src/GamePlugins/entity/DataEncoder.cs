@@ -5,9 +5,9 @@ namespace entity
     // 内存中敏感数值的混淆：整数按 KEY/UKEY 异或保存，浮点按 SCALE 缩放保存；每次启动随机取键
     public static class DataEncoder
     {
-        public static readonly int KEY;
-        public static readonly uint UKEY;
-        public static readonly float SCALE;
+        public static int KEY;
+        public static uint UKEY;
+        public static float SCALE;
 
         static DataEncoder()
         {
