@@ -12,7 +12,7 @@ class SelectRoleControl : SceneBehavior
 
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior(SceneModType.SelectRole, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_SELECT_ROLE, this);
 
         task = new Task(true);
     }
@@ -94,7 +94,7 @@ class SelectRoleControl : SceneBehavior
 
         yield return Task.Call(LoadDataState.WaitData(Global.data_dir));
 
-        PluginMM.scene.EnterLocalScene((int)SceneName.c_10010);
+        PluginMM.scene.EnterLocalScene(10010);
     }
 
     /// <summary>
@@ -159,7 +159,7 @@ class SelectRoleControl : SceneBehavior
             return;
         }
 
-        PluginMM.scene.PreLoadScene((int)SceneName.c_10020);
+        PluginMM.scene.PreLoadScene(10020);
     }
 
     public event Action CurrentRoleChangeEvent;

@@ -24,6 +24,17 @@ partial class CreateRoleControl : SceneBehavior
         public int play_sound_id;
         public int play_voice_id;
         public bool is_open = true;
+
+        public RoleConfig(int prof, int gender, int avatar_equip_id, int weapon_equip_id, string play_effect_id, int play_sound_id, int play_voice_id)
+        {
+            this.prof = prof;
+            this.gender = gender;
+            this.avatar_equip_id = avatar_equip_id;
+            this.weapon_equip_id = weapon_equip_id;
+            this.play_effect_id = play_effect_id;
+            this.play_sound_id = play_sound_id;
+            this.play_voice_id = play_voice_id;
+        }
     }
 
     public class RoleInfo : IObjWalkOutCallback
