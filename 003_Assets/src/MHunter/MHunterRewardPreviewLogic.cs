@@ -38,7 +38,7 @@ public class MHunterRewardPreviewLogic : UILogic
 		}
 		
 		int ope_act_id = (GetParentLogic() as MHunterRewardPreviewPanel).ope_act_id;
-		List<OpeActivityItem> activity_items = PluginMM.ope_act_comm.model.GetOpeActivityItems(ope_act_id, false, false, true, 0, false);
+		List<entity.OpeActivityItem> activity_items = PluginMM.ope_act_comm.model.GetOpeActivityItems(ope_act_id, false, false, true, 0, false);
 
 		List<RewardItemData> rarity_items = new List<RewardItemData>();
 		foreach(var act_item in activity_items)

@@ -30,9 +30,9 @@ class EUpgradeCommCLSelPanel : MyPanel2 {
 	private void UpdateUI(){
 		if(!Visible) return;
 		if( itembar_order_by == 15)
-			ch_equips = PluginMM.equip_strong_ctrl.GetHWZJStrongCailiaos(GameBase.EquipUtils.GetEquipSortByOrderBy(itembar_order_by), 66);
+			ch_equips = PluginMM.equip_strong_ctrl.GetHWZJStrongCailiaos(EquipUtils.GetEquipSortByOrderBy(itembar_order_by), 66);
 		else
-			ch_equips = PluginMM.equip_strong_ctrl.GetHWZJStrongCailiaos(GameBase.EquipUtils.GetEquipSortByOrderBy(itembar_order_by), 67);
+			ch_equips = PluginMM.equip_strong_ctrl.GetHWZJStrongCailiaos(EquipUtils.GetEquipSortByOrderBy(itembar_order_by), 67);
 		FindChild<List>("item_list").UpdateItems(ch_equips,SetEquipBarData);
 		FindChild("panel_empty").SetActive(ch_equips.Count == 0);
 		FindChild("txt_empty").SetText(Lang.GetString("CLSelPanel_002"));

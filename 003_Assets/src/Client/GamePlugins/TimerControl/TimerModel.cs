@@ -133,7 +133,7 @@ class TimerModel : Model
             return;
         int type = HashtableUtils.GetInt(ht, "type");
         int code = HashtableUtils.GetInt(ht, "errorcode");
-        string msg = PluginMM.serverMsgControl.model.GetErrorMsg(code);
+        string msg = PluginMM.serverMsgControl.model.GetErrorMsg(code, null);
 
         PluginApp.ShowPunish(type, msg);
     }
