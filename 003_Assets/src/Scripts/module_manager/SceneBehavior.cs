@@ -156,7 +156,7 @@ public abstract class SceneBehavior : Control, ISceneBehavior
         ObjCampType result;
         if (self.zhenyin != 0 && target.zhenyin != 0)
         {
-            result = (self.zhenyin == target.zhenyin) ? ObjCampType.InTeam : ObjCampType.Enemy;
+            result = (self.zhenyin == target.zhenyin) ? ObjCampType.Friend : ObjCampType.Enemy;
         }
         else
         {

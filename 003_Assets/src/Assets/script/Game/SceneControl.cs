@@ -129,7 +129,7 @@ internal partial class SceneControl : Control
 		System.Array.Copy((System.Array)src, (System.Array)dst, dst.Length);
 
 		// 按 order 从小到大排序
-		block_list.InsertionSort((a, b) => a.order - b.order);
+		SortUtils.InsertionSort(block_list, (a, b) => a.order - b.order);
 
 		var bound = new Rect(0, 0, width, height);
 

@@ -217,7 +217,7 @@ class ActTollgateTalkPanel : mygui2.MyPanel2
 
         panel.callback = (Action)callback;
 
-        panel._nvshen_base = entity.DB.GoddessBaseMap[nvshen_id];
+        panel._nvshen_base = DB.GoddessBaseMap[nvshen_id];
 
         panel.Show();
         return panel;
