@@ -72,7 +72,7 @@ namespace static_obj
             {
                 Rect rc = _block_bhv.GetBlockRect();
 
-                PluginMM.scene.AddTempBlock("stone_" + base.name, rc, _config.block_value, 99);
+                PluginMM.scene.AddTempBlock("stone_" + base.name, rc, _config.block_value, 99, false);
             }
         }
 
