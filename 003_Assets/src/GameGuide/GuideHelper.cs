@@ -143,7 +143,7 @@ namespace task_guide
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static IEnumerator ShowArrowTip(
 			object go_tip, object content, ArrowType dir,
-			bool lock_input, bool pause, object click_handler,
+			bool lock_input, bool pause, object click_handler = null,
 			Func<bool> update_handler = null, bool is_down = false,
 			GameObject go_click = null
 		)

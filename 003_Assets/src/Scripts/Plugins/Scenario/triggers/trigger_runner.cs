@@ -77,7 +77,7 @@ namespace scenario
             if (cur_cam_for_shake) // look for the string device
             {
                 _has_play_camera = true;
-                SetFrameSize(AnimUtils.GetAnimTime(cur_cam_for_shake));
+                SetFrameSize(AnimUtils.GetAnimTime(cur_cam_for_shake.GetComponent<Animation>()));
                 yield return Task.Call(PluginMM.camera.FollowPath(cur_cam_for_shake, _frame_start_time));
             }
         }

@@ -187,7 +187,7 @@ public class TollgateBXPanel : MyPanel2
             go_root.SetActiveIfNeed(true);
         }
 
-        GameObject go_process = FindChild(go_root, "$progress");
+        GameObject go_process = go_root.FindChild("$progress");
 
 
         this.PlayEffect(is_win ? "EffectUI/UI_other/UI_kai_2" : "EffectUI/UI_other/UI_kai_1", go_process, Vector2.zero, 5, -5);

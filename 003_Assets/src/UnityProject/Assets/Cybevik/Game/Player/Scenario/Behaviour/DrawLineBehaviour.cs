@@ -23,7 +23,7 @@ namespace scenario
         [MethodImpl(MethodImplOptions.NoInlining)]
         private IEnumerator _LoadAndInit()
         {
-            string resName = resource.PrefabBundle.GetResName(526366);
+            string resName = resource.PrefabBundle.GetResName(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(526366));
             var bundle = resource.BundleManager.GetBundle<resource.PrefabBundle>(resName, false);
             while (!bundle.IsDone)
                 yield return null;
