@@ -43,7 +43,7 @@ class TollgateControl : SceneBehavior
 
 	public override void OnAppInit ()
 	{
-		PluginMM.scene.RegisterBehavior (SceneBehaviourType.SCENE_TYPE_TOLLGATE, this);
+		PluginMM.scene.RegisterBehavior (entity.SceneDefs.SCENE_SORT_ID_TOLLGATE, this);
 	}
 	
 	public override void EnterBehavior ()

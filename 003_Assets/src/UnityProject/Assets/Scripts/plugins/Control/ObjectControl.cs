@@ -70,6 +70,11 @@ partial class ObjectControl : Control
         return result;
     }
 
+    public ObjBehaviour GetObject(int aoi_id)
+    {
+        return GetObject(aoi_id, true);
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public ObjData GetObjData(int aoi_id)
     {
