@@ -884,10 +884,10 @@ public class SceneResPack : IProgress
             SimpleEffect.AddToCache((string)res_name,(GameObject)go);
             break;
         case PrefabType.Attachment:
-            Attachment.AddToCache(res_name,go);
+            Attachment.AddToCache((string)res_name,(GameObject)go);
             break;
         case PrefabType.TmpAppear:
-            ObjAppear.AddToCache(go);
+            ObjAppear.AddToCache((GameObject)go);
             break;
         default:
             throw new System.Exception("not support prefab type= " + type);
