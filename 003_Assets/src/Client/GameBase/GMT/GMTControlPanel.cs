@@ -50,7 +50,7 @@ namespace gmt
 			JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(215054),
 		};
 
-		InfoType info_type = InfoType.SystemInfo;
+		InfoType info_type = InfoType.SysInfo;
 
 		static string[] test_type_names = {
 			JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(215076),
@@ -59,7 +59,7 @@ namespace gmt
 			JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(215118),
 		};
 
-		TestType test_type = TestType.Other;
+		TestType test_type = TestType.Others;
 
 		static float[] mipmapbias_values = {
 			-2.0f, -1.0f, 0, 1.0f, 2.0f,
