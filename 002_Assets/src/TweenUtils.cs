@@ -453,7 +453,7 @@ public static class TweenUtils
         }
     }
 
-    public static IEnumerator Scale(Transform t, Vector3 dst, float duration, easing.EaseFunc func, bool use_real_time)
+    public static IEnumerator Scale(Transform t, Vector3 dst, float duration, easing.EaseFunc func, bool use_real_time = false)
     {
         Vector3 src = t.localScale;
         float tb = GetTimeNow(use_real_time);
