@@ -460,7 +460,7 @@ namespace UnityEngine.UI
 		/// <summary>
 		/// 移动到指定 data 的项.
 		/// </summary>
-		public void MoveToItem(object data, bool align_center, bool play_anim)
+		public void MoveToItem(object data, bool align_center = false, bool play_anim = false)
 		{
 			CheckInit();
 			if (m_IsDynamic)
@@ -480,7 +480,7 @@ namespace UnityEngine.UI
 		/// <summary>
 		/// 移动到第一个选中的项
 		/// </summary>
-		public void MoveToFirstSelectedItem(bool align_center, bool play_anim)
+		public void MoveToFirstSelectedItem(bool align_center = false, bool play_anim = false)
 		{
 			var data = GetFirstSelectedData();
 			if (data != null)

@@ -25,7 +25,7 @@ public class VipControl : Control
         {
             return;
         }
-        PluginMM.voucher.ShowPanel(Util.GetStr(439226));
+        PluginMM.voucher.ShowPanel(Lang.GetString(439226));
     }
 
     public int VipLevel

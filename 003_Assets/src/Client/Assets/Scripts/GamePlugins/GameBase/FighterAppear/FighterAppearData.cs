@@ -10,6 +10,7 @@ public class FighterAppearData : ObjAppearData
     public long sys_protect_expire;
     public long relive_protect_expire;
     public Dictionary<int, long> buffers;   // buffer id -> 到期时间（服务器时间）
+    public int partical_id;                 // 展示时附带的粒子特效 id, 0 为无
 
     public override void ReadBinary(BinByteBufReader reader)
     {
