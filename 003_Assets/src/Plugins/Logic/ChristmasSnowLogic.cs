@@ -6,6 +6,7 @@ using mygui2;
 using UnityEngine.UI;
 using entity;
 using PackChristmas;
+using UList = UnityEngine.UI.List;
 
 public class ChristmasSnowLogic : UILogic
 {

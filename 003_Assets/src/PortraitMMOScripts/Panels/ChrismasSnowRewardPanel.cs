@@ -17,7 +17,7 @@ public class ChrismasSnowRewardPanel : MyPanel2
 
 		if (opetype ==1) 
 		{
-			christmas.model.SendGetRwardInfo();
+			PluginMM.christmas.model.SendGetRwardInfo();
 			mygui_ext.SetSprite(FindChild("norank"),"Texts/BigTitle_single_mailbox");
 			mygui_ext.SetSprite(FindChild("rankreward"),"Texts/BigTitle_single_maximumnumberofsticks");
 			mygui_ext.SetSprite(FindChild("multiplayer"),"Texts/BigTitle_single_firstprize");
@@ -25,7 +25,7 @@ public class ChrismasSnowRewardPanel : MyPanel2
 		}
 		else if (opetype ==3) 
 		{
-			opewine.model.SendGetRwardInfo();
+			PluginMM.opewine.model.SendGetRwardInfo();
 			mygui_ext.SetSprite(FindChild("norank"),"Texts/BigTitle_2_snowanswerbox");
 			mygui_ext.SetSprite(FindChild("rankreward"),"Texts/BigTitle_2_minimumNumberofsnows");
 			mygui_ext.SetSprite(FindChild("multiplayer"),"Texts/BigTitle_2_maximumnumberofsnows");
@@ -33,7 +33,7 @@ public class ChrismasSnowRewardPanel : MyPanel2
 		}
 		else if (opetype ==4) 
 		{
-			opewine.model.SendGetRwardInfo();
+			PluginMM.opewine.model.SendGetRwardInfo();
 			mygui_ext.SetSprite(FindChild("norank"),"Texts/BigTitle_2_Charge_redpacket");
 			mygui_ext.SetSprite(FindChild("rankreward"),"Texts/BigTitle_2_Charge_redpacket_incharge");
 			mygui_ext.SetSprite(FindChild("multiplayer"),"Texts/BigTitle_2_maximumnumberofsnows");
@@ -41,7 +41,7 @@ public class ChrismasSnowRewardPanel : MyPanel2
 		}
 		else if (opetype ==5) 
 		{
-			opewine.model.SendGetRwardInfo();
+			PluginMM.opewine.model.SendGetRwardInfo();
 			mygui_ext.SetSprite(FindChild("norank"),"Texts/Winter_lianxichonggong_title");
 			mygui_ext.SetSprite(FindChild("rankreward"),"Texts/Winter_lianxichonggong_title");
 			mygui_ext.SetSprite(FindChild("multiplayer"),"");
