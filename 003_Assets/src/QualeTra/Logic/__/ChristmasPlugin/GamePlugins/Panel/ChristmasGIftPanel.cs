@@ -49,7 +49,7 @@ public class ChristmasGIftPanel : MyPanel2
                 {
                     if (m_state == get_sate)
                     {
-                        PlayEffect("equip_panel_st1", go);
+                        PlayEffect("equip_panel_st1", go, Vector2.zero);
                     }
                     mygui_ext.SetSprite(go, "qsrdb_" + (i + 1));
                 }
@@ -57,7 +57,7 @@ public class ChristmasGIftPanel : MyPanel2
                 {
                     if (m_state == Putin_sate)
                     {
-                        PlayEffect("equip_panel_st1", go);
+                        PlayEffect("equip_panel_st1", go, Vector2.zero);
                     }
                     mygui_ext.SetSprite(go, "qsrdb_" + (i + 1) + "_b");
                 }
