@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Text;
 using mygui2;
 
-public class OpeActivityPanel : MyPanel2, OpeActCommInterface
+public partial class OpeActivityPanel : MyPanel2, OpeActCommInterface
 {
 	public const string PRE_STRING = "menuitem";
 	public static string SelectPageId = PRE_STRING + "6000001";
