@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using UI = UnityEngine.UI;
 
 //玩家评分
 class RotaryScoreLogic : mygui2.UILogic

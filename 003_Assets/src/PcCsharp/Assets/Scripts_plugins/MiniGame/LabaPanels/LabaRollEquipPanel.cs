@@ -5,6 +5,7 @@ using UnityEngine.UI;
 using System.Collections;
 using entity;
 using System.Collections.Generic;
+using UI = UnityEngine.UI;
 
 public class LabaRollEquipPanel : MyPanel2
 {
