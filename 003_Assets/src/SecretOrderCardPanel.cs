@@ -117,7 +117,7 @@ public class SecretOrderCardPanel : mygui2.MyPanel2
 				PluginMM.secretorder.model.SendScratch(this.order_type, index);
 				return;
 			}
-			System.Action yes_act = delegate()
+			Action yes_act = delegate()
 			{
 				PluginMM.secretorder.model.SendScratch(this.order_type, index);
 			};

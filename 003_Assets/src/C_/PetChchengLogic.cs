@@ -48,7 +48,7 @@ public class PetChchengLogic : UILogic
 
 	protected override void OnClick(string id)
 	{
-		GameObject go_sender = _cur_sender;
+		GameObject go_sender = _cur_sender.gameObject;
 
 		if (id.IndexOf("item_jicheng") != -1)
 		{

@@ -158,7 +158,7 @@ class MineralWarSceneControl : SceneBehavior
     IEnumerator _DoFightOnce(PackArena.ChArenaDetail enemy_data)
     {
         bool? is_win = null;
-        Action<bool> func = result => is_win = result;
+        System.Action<bool> func = result => is_win = result;
 
         _fight_once_result = false;
 

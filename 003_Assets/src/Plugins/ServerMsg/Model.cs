@@ -230,7 +230,7 @@ internal class ServerMsgModel : Model
     }//*****************---end---*****************
 
 
-    public string GetErrorMsg(int tipsId, ArrayList paramList)
+    public string GetErrorMsg(int tipsId, ArrayList paramList = null)
     {
         var ts = GetTipShowById(tipsId);
         string tips;

@@ -21,13 +21,13 @@ public class ShenBingSaveResultPanel : mygui2.MyPanel2
 
 	protected override void OnShow()
 	{
-		PluginMM.shenbing.model.XiLianInfoChangeEvent += new System.Action(this.UpdateUI);
+		PluginMM.shenbing.model.XiLianInfoChangeEvent += new Action(this.UpdateUI);
 		this.UpdateUI();
 	}
 
 	protected override void OnHide()
 	{
-		PluginMM.shenbing.model.XiLianInfoChangeEvent -= new System.Action(this.UpdateUI);
+		PluginMM.shenbing.model.XiLianInfoChangeEvent -= new Action(this.UpdateUI);
 	}
 
 	private void UpdateUI()
@@ -56,7 +56,7 @@ public class ShenBingSaveResultPanel : mygui2.MyPanel2
 		{
 			list.Add(null);
 		}
-		this._item_list.UpdateItems<global::PackShenbing.xilian_effects>(list, new System.Action<UnityEngine.GameObject, global::PackShenbing.xilian_effects>(this.OnInitItem), 0);
+		this._item_list.UpdateItems<global::PackShenbing.xilian_effects>(list, new Action<UnityEngine.GameObject, global::PackShenbing.xilian_effects>(this.OnInitItem), 0);
 		int num2 = PluginMM.role.model.role.vip;
 		for (int i = 1; i <= num; i++)
 		{
@@ -109,7 +109,7 @@ public class ShenBingSaveResultPanel : mygui2.MyPanel2
 				return;
 			}
 			int idx = this._cur_info.save_effects.IndexOf(xilian_effects);
-			global::CommonMessagePanel.ShowYesNo("", global::Lang.GetString("lang_shenbing_confirm_remove"), new System.Action(() =>
+			global::CommonMessagePanel.ShowYesNo("", global::Lang.GetString("lang_shenbing_confirm_remove"), new Action(() =>
 			{
 				PluginMM.shenbing.model.RemoveSave(this._cur_info.sort_id, idx, this._cur_info.save_effects.Count);
 			}), null, "", 0);
@@ -125,7 +125,7 @@ public class ShenBingSaveResultPanel : mygui2.MyPanel2
 			string content = "";
 			object[] array = new object[1];
 			array[0] = global::TipsUtils.GetConsumeTips(PluginMM.equipControl.model.GetEquipPrice("shen_up", 99999), true);
-			global::CommonMessagePanel.ShowYesNo(content, global::Lang.GetString("lang_shenbing_confirm_save", array), new System.Action(() =>
+			global::CommonMessagePanel.ShowYesNo(content, global::Lang.GetString("lang_shenbing_confirm_save", array), new Action(() =>
 			{
 				PluginMM.shenbing.model.ConfirmSave(this._cur_info.sort_id, idx);
 				this.Hide();

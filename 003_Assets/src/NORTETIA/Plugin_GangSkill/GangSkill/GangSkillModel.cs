@@ -14,7 +14,7 @@ public class GangSkillModel : Model
         add { csc += value; }
         remove { csc -= value; }
     }
-    private System.Action csc;
+    private Action csc;
 
     public List<GangSkill> GangSkillInfo;
 

@@ -11,8 +11,8 @@ class YalongControl : Control
 
     public override void OnAppInit()
     {
-        model.EventYalongListUpdate += new System.Action(CheckRedDot);
-        model.EventProssessUpdate += new System.Action(CheckRedDot);
+        model.EventYalongListUpdate += new Action(CheckRedDot);
+        model.EventProssessUpdate += new Action(CheckRedDot);
     }
 
     //艺宠 副身最高等级

@@ -16,7 +16,7 @@ public static class ListUtils
     }
 
     // 把 List<object> 转成类型化的列表（先清空 dst）
-    public static void ToMyList<T>(List<object> src, List<T> dst)
+    public static void ToMyList<T>(this List<object> src, List<T> dst)
     {
         if (dst == null) return;
         dst.Clear();

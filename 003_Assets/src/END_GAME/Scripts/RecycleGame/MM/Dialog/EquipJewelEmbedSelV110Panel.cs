@@ -316,7 +316,7 @@ class EquipJewelEmbedSelV110Panel : mygui2.MyPanel2
     private void DoBuyJewel(int equip_id)
     {
         int _buy_prince = PluginMM.equipControl.model.GetEquipPrice(equip_id);
-        EquipBase _equip_base = entity.DB.EquipBaseMap[equip_id];
+        EquipBase _equip_base = DB.EquipBaseMap[equip_id];
         string _tips = Lang.GetString("MM_EquipJewelEmbedSelV110PanelTips_DoBuyJewel", TipsUtils.GetConsumeTips(_buy_prince, true), 1, _equip_base.title);
         CommonMessagePanel.ShowYesNo("", _tips, () => {
             PluginMM.shop.model.SendDirectBuyEquip(equip_id, 1);
