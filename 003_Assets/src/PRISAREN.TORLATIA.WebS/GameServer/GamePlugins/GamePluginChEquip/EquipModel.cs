@@ -538,11 +538,11 @@ public class EquipModel : Model
             LanguagePrice price = msg.arr_equip_price[i];
             if (price.price_key != null)//装备类型
             {
-                _equip_price[(int) price.price_key] = price.price_value;
+                _equip_price[(int) price.price_key] = (short)price.price_value;
             }
             if (price.price_key_str != null)//功能
             {
-                _function_price[price.price_key_str] = price.price_value;
+                _function_price[price.price_key_str] = (short)price.price_value;
             }
         }
     }

@@ -320,7 +320,7 @@ class PetStrongModel : Model
         PluginApp.network.SendProbuf(OpCodes_C2S.C2M_CH_PET_CHAOS_CONFIRM, data);
     }
 
-    public void SendPetHuanhua(int ch_pet_id, int huanhua_type, int cl_ch_pet_id)
+    public void SendPetHuanhua(int ch_pet_id, int huanhua_type, int cl_ch_pet_id = 0)
     {
         PackChPet.C2M_CH_PET_HUANHUA data = new PackChPet.C2M_CH_PET_HUANHUA();
         data.ch_pet_id = ch_pet_id;

@@ -149,7 +149,7 @@ public class PetenvTipPanel : MyPanel2
 
 
     //穿了的宠装 装备
-    static public void ShowChTip(int equipid, int chequipid, int barid, int posid, ulong gcid)
+    static public void ShowChTip(int equipid, int chequipid, int barid, int posid, ulong gcid = 0)
     {
         UIManager.HidePanel("PetenvTipPanel");
 

@@ -184,7 +184,7 @@ public class DragonControl: Control
 	public bool DragonEquipBarUpdate(){
 		bool equips_red_flag = false;
 		List<ItemBarUpdateEquipItemData> selEquipList = null;
-		bool hasHighItem = ItemBarUtils.CheckHasEatEquip(1);
+		bool hasHighItem = ItemBarUtils.CheckHasEatEquip(1, false);
 		equips_red_flag = false;
 		if(hasHighItem) {
 			selEquipList = new List<ItemBarUpdateEquipItemData>();
