@@ -361,7 +361,7 @@ public class GangBattleNewControl : SceneBehavior
         xxx = (info != null && config != null);
         if (xxx == false)
         {
-            isShowed = PluginMM.redflag.model.redflags_dic.ContainsKey((int)RedFlagType.gangbattle);
+            isShowed = PluginMM.redflag.model.redflags_dic.ContainsKey((int)entity.RedFlagDefs.RED_FLAG_ID_GANG_BATTLE_BAOMING);
             return isShowed;
         }
 
@@ -426,7 +426,7 @@ public class GangBattleNewControl : SceneBehavior
         xxx = (list != null && info != null);
         if (xxx == false)
         {
-            isShowed = PluginMM.redflag.model.redflags_dic.ContainsKey((int)RedFlagType.gangbattleVS);
+            isShowed = PluginMM.redflag.model.redflags_dic.ContainsKey((int)entity.RedFlagDefs.RED_FLAG_ID_GANG_BATTLE_VS_LIST);
             return isShowed;
         }
 

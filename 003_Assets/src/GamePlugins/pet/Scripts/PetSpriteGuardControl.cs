@@ -123,7 +123,7 @@ class PetSpriteGuardControl : Control
         }
         else if (model.sprite_guard_zhenfa_dic.Count == 0)
         {
-            is_add = PluginMM.redflag.model.IsHasRedFlag(RedFlagType.PetSpriteGuard_Tips);
+            is_add = PluginMM.redflag.model.IsHasRedFlag(entity.RedFlagDefs.RED_FLAG_ID_SPIRIT_GUARD);
         }else
         {
             Dictionary<int, Dictionary<int, PetBaowuItem>> pet_sprite_equip_dic = PluginMM.petEquipControl.model.PetEquipDic;
