@@ -25,6 +25,12 @@ public static class qishiUtils
         return str.ToString();
     }
 
+    // 一条效果一行
+    public static string GetEffectString<T>(T effecttable)
+    {
+        return GetEffectString<T>(effecttable, "\n");
+    }
+
     public static string GetEffectString<T>(T effecttable, string pre, string separator)
     {
         if (null == effecttable)
