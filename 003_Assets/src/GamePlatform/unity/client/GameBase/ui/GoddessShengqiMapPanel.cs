@@ -69,7 +69,7 @@ public class GoddessShengqiMapPanel : mygui2.MyPanel2
     {
         ItemAppearData data = new ItemAppearData();
         Log.LogInfo("-----*********MapPanel info:{0} {1}", m_selectiteminfo.id, m_selectiteminfo.res_id);
-        data.res_id = m_selectiteminfo.res_id.ToInt();
+        data.res_id = ConvertUtils.ToInt(m_selectiteminfo.res_id);
         m_shengqi_room.SetAppearData(data);
         m_shengqi_room.SetTargetPostion(-0.22f, 0, -.5f);
         FindChild(HBC.RO_MG_TURN_ENTER_TITLE_IMAGE).SetText(m_selectiteminfo.title);

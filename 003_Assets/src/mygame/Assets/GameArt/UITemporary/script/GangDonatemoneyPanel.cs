@@ -169,7 +169,7 @@ public class GangDonatemoneyPanel : MyPanel2
             if (parentName == "item2")
             {
                 VipBase vipBase = _cur_sender.GetData() as VipBase;
-                TipsUtils.BuyItem(vipBase.gold, delegate
+                TipsUtils.BuyItem(vipBase.gold, (Action)delegate
                 {
                     PluginMM.gang.model.SendDonateGang(1, 0, 1);
                 }, "");
@@ -177,7 +177,7 @@ public class GangDonatemoneyPanel : MyPanel2
             else if (parentName == "item3")
             {
                 VipBase vipBase = _cur_sender.GetData() as VipBase;
-                TipsUtils.BuyItem(vipBase.gold, delegate
+                TipsUtils.BuyItem(vipBase.gold, (Action)delegate
                 {
                     PluginMM.gang.model.SendDonateGang(1, 0, 2);
                 }, "");
@@ -185,7 +185,7 @@ public class GangDonatemoneyPanel : MyPanel2
             else if (parentName == "item4")
             {
                 VipBase vipBase = _cur_sender.GetData() as VipBase;
-                TipsUtils.BuyItem(vipBase.gold, delegate
+                TipsUtils.BuyItem(vipBase.gold, (Action)delegate
                 {
                     PluginMM.gang.model.SendDonateGang(1, 0, 3);
                 }, "");
