@@ -97,15 +97,15 @@ public class EquipFuMoUpPanel : MyPanel2
         itemgo.FindChild("lab").GetComponent<Text>().color = PackageUtils.GetColorByQuality(info_equip.quality);
         mygui_ext.FindChild(itemgo,"val").SetText(info_equip.intro);
         EquipItem info_old = oldSelectItems.Find((x) => x.equip_id == info.equip_id);
-        NumberInput input_go = FindChild<NumberInput>(itemgo, "input");
+        NumberInput input_go = itemgo.FindChild<NumberInput>("input");
         if (info.equip_id == cur_equipid)
         {
-            equip_ext.SetEquipBoxUI(FindChild(itemgo,"kuang"),info.equip_id,info.stack_num-1, 0, 2, true, false, true);
+            equip_ext.SetEquipBoxUI(itemgo.FindChild("kuang"),info.equip_id,info.stack_num-1, 0, 2, true, false, true);
             input_go.MaxValue = info.stack_num - 1;
         }
         else
         {
-            equip_ext.SetEquipBoxUI(FindChild(itemgo,"kuang"),info.equip_id,info.stack_num, 0, 2, true, false, true);
+            equip_ext.SetEquipBoxUI(itemgo.FindChild("kuang"),info.equip_id,info.stack_num, 0, 2, true, false, true);
             input_go.MaxValue = info.stack_num;
         }
         Log.LogInfo("oldselect{0}",StringUtils2.GetListStr(oldSelectItems));
@@ -130,7 +130,7 @@ public class EquipFuMoUpPanel : MyPanel2
         int all_num = HashtableUtils.GetInt(m_curFumoEquipbase.function_value2, "max_exp");
         int now_num =HashtableUtils.GetInt(baseinfo.function_value2, "exp");
         float value = (float) now_num / (float)all_num;
-        FindChild(itemgo,"fumo/la1").SetText("熔炼后提升"+ Mathf.FloorToInt(value*100)+"%经验");
+        itemgo.FindChild("fumo/la1").SetText("熔炼后提升"+ Mathf.FloorToInt(value*100)+"%经验");
     }
     private void NumChange()
     {
@@ -139,7 +139,7 @@ public class EquipFuMoUpPanel : MyPanel2
         while (i < m_itemListGo.ItemCount)
         {
             GameObject item = m_itemListGo.GetItem(i);
-            NumberInput input_go = FindChild<NumberInput>(item.gameObject, "input");
+            NumberInput input_go = item.gameObject.FindChild<NumberInput>("input");
             ChItemPackage iteminfofumo = mygui_ext.GetData(item.gameObject) as ChItemPackage;
             int num = input_go.Value;
             if (num > 0)
