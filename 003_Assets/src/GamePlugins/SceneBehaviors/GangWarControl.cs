@@ -109,7 +109,7 @@ internal class GangWarControl : SceneBehavior
 		{
 			if (model.GoddessInfo != null && model.GoddessInfo.godds != null && model.GoddessInfo.godds.Count > 0)
 			{
-				PackLinwei.pos position = model.GoddessInfo.godds[0].curpos;
+				PackGarnetor.pos position = model.GoddessInfo.godds[0].curpos;
 				targetPos = new Vector2?(new Vector2(position.x, position.y));
 			}
 		}
@@ -117,7 +117,7 @@ internal class GangWarControl : SceneBehavior
 		{
 			if (model.MonsterInfo != null && model.MonsterInfo.monsters != null && model.MonsterInfo.monsters.Count > 0)
 			{
-				PackLinwei.pos position = model.MonsterInfo.monsters[0].curpos;
+				PackGarnetor.pos position = model.MonsterInfo.monsters[0].curpos;
 				targetPos = new Vector2?(new Vector2(position.x, position.y));
 			}
 		}

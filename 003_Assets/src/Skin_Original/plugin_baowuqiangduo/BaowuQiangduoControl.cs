@@ -95,10 +95,10 @@ class BaowuQiangduoControl : SceneBehavior
 
     public override ObjCampType GetCamp(ObjData self, ObjData target)
     {
-        ObjCampType type = ObjCampType.Hostile;
+        ObjCampType type = ObjCampType.Enemy;
         if (PluginMM.mainRole.IsMainRoleOrPet(self) == PluginMM.mainRole.IsMainRoleOrPet(target))
         {
-            type = ObjCampType.Friendly;
+            type = ObjCampType.Friend;
         }
         return type;
     }
