@@ -17,7 +17,7 @@ internal class GangWarControl : SceneBehavior
 
 	public override void OnAppInit()
 	{
-		PluginMM.scene.RegisterBehavior(SceneID.GangWarScene, this);
+		PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_GANG_WAR, this);
 		model.EventResultUpdate += HandleEventResultUpdate;
 		model.EventTaskInfoUpdate += HandleEventTaskInfoUpdate;
 	}
