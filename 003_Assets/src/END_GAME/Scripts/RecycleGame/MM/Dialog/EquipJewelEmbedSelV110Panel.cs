@@ -76,7 +76,7 @@ class EquipJewelEmbedSelV110Panel : mygui2.MyPanel2
         mygui_ext.SetText(mygui_ext.FindChild(_go_title, "firstline_button_attr_jade"), Lang.GetString("MM_EquipJewelEmbedSelV110PanelTitle_Attr"));
         mygui_ext.SetText(mygui_ext.FindChild(_go_title, "firstline_button_main_jade"), Lang.GetString("MM_EquipJewelEmbedSelV110PanelTitle_Main"));
 
-        _equip_jewel_ctrl = PluginMM.equipControl.jewelControl;
+        _equip_jewel_ctrl = PluginMM.equip_jewel_ctrl;
         Dictionary<int, List<ChItemPackage>> _list_jewel = _equip_jewel_ctrl.GetPackageJewels();
 
         if (_list_jewel.Count == 0) {
