@@ -238,11 +238,11 @@ class BaowuUpgradeControl : Control
 
         if (is_can_advanced)
         {
-            mygui2.UILogic.AddFlag(AllString.get_str(240452), mygui2.FlagType.RedDot);
+            mygui2.UILogic.AddFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(240452), mygui2.FlagType.RedDot);
         }
         else
         {
-            mygui2.UILogic.RemoveFlag(AllString.get_str(240452));
+            mygui2.UILogic.RemoveFlag(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(240452));
         }
     }
     

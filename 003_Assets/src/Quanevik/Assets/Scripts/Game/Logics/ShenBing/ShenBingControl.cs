@@ -98,13 +98,13 @@ class ShenBingControl : Control
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void CutScene_CollectDepends(SceneResPack pack)
     {
-      pack.AddPrefab(PrefabType.NoCache, BaseProxy.getPrefabPath(553356));
+      pack.AddPrefab(PrefabType.NoCache, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(553356));
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public IEnumerator CutScene_Play(scenario.TriggerRunner runner)
     {
       ShenBingLogic logic = UILogic.FindLogic<ShenBingLogic>();
-      yield return Task.Call(runner.PlayCutScene_BackScreenWithRoom(BaseProxy.getPrefabPath(553356), new PlayCutSceneFunc(logic.PlayCutScene)));
+      yield return Task.Call(runner.PlayCutScene_BackScreenWithRoom(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(553356), new PlayCutSceneFunc(logic.PlayCutScene)));
     }
     #region 洗炼相关
     [MethodImpl(MethodImplOptions.NoInlining)]
