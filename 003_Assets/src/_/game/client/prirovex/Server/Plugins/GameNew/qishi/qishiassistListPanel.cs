@@ -45,10 +45,10 @@ public class qishiassistListPanel : MyPanel2
                 mygui_ext.SetText(mygui_ext.FindChild(qishiItem, "title", false, true), Lang.GetString("log_function_model_ID1_value31", troopconf.title));
                 if (!llock)
                 {
-                    mygui_ext.SetChildsTextColor(qishiItem, TextStyleUtils.GetColor(DefColorId.gray1));
+                    mygui_ext.SetChildsTextColor(qishiItem, TextStyleUtils.GetColor(TextStyleId.gray1));
                 }else
                 {
-                    mygui_ext.SetChildsTextColor(qishiItem, TextStyleUtils.GetColor(DefColorId.green1));
+                    mygui_ext.SetChildsTextColor(qishiItem, TextStyleUtils.GetColor(TextStyleId.green1));
                 }
             }
 
