@@ -76,7 +76,7 @@ class EquipJewelEmbedSelV110Panel : mygui2.MyPanel2
         mygui_ext.SetText(mygui_ext.FindChild(_go_title, "firstline_button_attr_jade"), Lang.GetString("MM_EquipJewelEmbedSelV110PanelTitle_Attr"));
         mygui_ext.SetText(mygui_ext.FindChild(_go_title, "firstline_button_main_jade"), Lang.GetString("MM_EquipJewelEmbedSelV110PanelTitle_Main"));
 
-        _equip_jewel_ctrl = PluginMM.equipControl.jewelControl;
+        _equip_jewel_ctrl = PluginMM.equip_jewel_ctrl;
         Dictionary<int, List<ChItemPackage>> _list_jewel = _equip_jewel_ctrl.GetPackageJewels();
 
         if (_list_jewel.Count == 0) {
@@ -316,7 +316,7 @@ class EquipJewelEmbedSelV110Panel : mygui2.MyPanel2
     private void DoBuyJewel(int equip_id)
     {
         int _buy_prince = PluginMM.equipControl.model.GetEquipPrice(equip_id);
-        EquipBase _equip_base = entity.DB.EquipBaseMap[equip_id];
+        EquipBase _equip_base = DB.EquipBaseMap[equip_id];
         string _tips = Lang.GetString("MM_EquipJewelEmbedSelV110PanelTips_DoBuyJewel", TipsUtils.GetConsumeTips(_buy_prince, true), 1, _equip_base.title);
         CommonMessagePanel.ShowYesNo("", _tips, () => {
             PluginMM.shop.model.SendDirectBuyEquip(equip_id, 1);
