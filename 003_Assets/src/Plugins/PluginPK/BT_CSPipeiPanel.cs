@@ -7,6 +7,13 @@ public class BT_CSPipeiPanel : MyPanel2
 {
     private BT_CSModel _model;
     private Button _btn;
+
+    // Stand-in for the obfuscator's hidden-string routine (a string by its key): it decodes nothing;
+    // whatever the key, it returns one fixed placeholder.
+    private static string LKC(string key)
+    {
+        return "<hidden>";
+    }
     
     protected override void OnInit()
     {

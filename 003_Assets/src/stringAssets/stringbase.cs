@@ -1,0 +1,86 @@
+namespace stringAssets
+{
+	// Stand-in for the obfuscator's hidden-string table (a string by its name): it decodes nothing;
+	// whatever the name, it holds one fixed placeholder.
+	public static class stringbase
+	{
+		public const string AahmnLK8rYIDA2yJCy = "<hidden>";
+		public const string AkRCFXdvEEG239Tnigw = "<hidden>";
+		public const string BuSkrE1D8EWK8006fre = "<hidden>";
+		public const string CJzCGAJbrEUcyyuo7TP = "<hidden>";
+		public const string CTWsJbp9p0NvH06dT0p = "<hidden>";
+		public const string Ce8nQdVk23Ah3UJqGri = "<hidden>";
+		public const string DO9FbkxeNUc64ZBri0e = "<hidden>";
+		public const string FRD8hw7f3HyTvysVIm1 = "<hidden>";
+		public const string G4zBJHkFEMrB6I09kCS = "<hidden>";
+		public const string Gt1j8E7vY213PBnebE = "<hidden>";
+		public const string IO5rJ9htqEpbdMV75lu = "<hidden>";
+		public const string JND5YUToFfgGylhryzb = "<hidden>";
+		public const string JQ1mDQe5RoMcWz2BcWe = "<hidden>";
+		public const string K2SAKPcpZk2FJnrsBIe = "<hidden>";
+		public const string NQ2cOCHUJk676X4VpKz = "<hidden>";
+		public const string NafLOwC5k4MwJQ0Techa = "<hidden>";
+		public const string PTuSsECszjmejXPS1VR = "<hidden>";
+		public const string S5NHsiwENkHNUcbwDg6 = "<hidden>";
+		public const string SbgEPIsyN0qcZPBmI0l = "<hidden>";
+		public const string SzDWP9Y58kO7DXP1esu = "<hidden>";
+		public const string T6qh2DYeRE2FMGshKHU = "<hidden>";
+		public const string THdcaxb3nUKJXVCrWSS = "<hidden>";
+		public const string U7yGIjPY8kdVspDV11O = "<hidden>";
+		public const string UGKrOHmno0GRaPcu = "<hidden>";
+		public const string XNHBDOekFUA5EJ50OBk = "<hidden>";
+		public const string XXmsUxMo6kG1SR4L8O = "<hidden>";
+		public const string XgYw3uIdEU19q6L5uGe = "<hidden>";
+		public const string Y9EyC0lkle8S1Lsx8v = "<hidden>";
+		public const string YAEZtRyauwpnNE4rH = "<hidden>";
+		public const string aCND6yroCU0nH3TP603e = "<hidden>";
+		public const string aLsJo8aKZ0SezA93cTr = "<hidden>";
+		public const string b62WUjSPeEEFhAmJBw4 = "<hidden>";
+		public const string btnDelSlave = "<hidden>";
+		public const string changeTypeRespLog = "<hidden>";
+		public const string changeTypeRoleLog = "<hidden>";
+		public const string changeTypeStartLog = "<hidden>";
+		public const string changeTypeTipLog = "<hidden>";
+		public const string cominvite4 = "<hidden>";
+		public const string dRYJ4lUuqxGxkspWgyE = "<hidden>";
+		public const string fKdMI1Z0mngexLFP4gv = "<hidden>";
+		public const string fhWtm7hG5E3HwUyfsj9 = "<hidden>";
+		public const string hCutFdpF13VqQ0EahJo = "<hidden>";
+		public const string hDNr80VPPAvGrnfjgia = "<hidden>";
+		public const string heixian = "<hidden>";
+		public const string ilKfDrXJUyh16lCUnN = "<hidden>";
+		public const string j4x63XEQ40yU10N9F3U = "<hidden>";
+		public const string j4x63XEQ40yU10N9F3Um = "<hidden>";
+		public const string jhhEmuDQShYZV69EArz = "<hidden>";
+		public const string kKB3KwGWZ0whgp2yacJ = "<hidden>";
+		public const string kKm0dAixS0flvnOMh9 = "<hidden>";
+		public const string kb0iOa69hUuWzHswbR = "<hidden>";
+		public const string kjMYvHk48wrFeY3914T = "<hidden>";
+		public const string loadMasterEffectLog = "<hidden>";
+		public const string masterEffectFather = "<hidden>";
+		public const string masterLostEffectMissLog = "<hidden>";
+		public const string masterRoleGo = "<hidden>";
+		public const string nFV54uVcw0VLLfrFESF = "<hidden>";
+		public const string nVg5s27RbkVHBHEw8SR = "<hidden>";
+		public const string oGYmd9WtTnQxyHh3n = "<hidden>";
+		public const string oJxZb3zO05CsbIiFpC = "<hidden>";
+		public const string pbqazTpcc4DAduEgE8 = "<hidden>";
+		public const string restore_puthuEffect = "<hidden>";
+		public const string rolebasego = "<hidden>";
+		public const string rxsKBkEQQENAnoVOd1r = "<hidden>";
+		public const string slaveAcceptFlag = "<hidden>";
+		public const string slaveCameraGo = "<hidden>";
+		public const string slaveLostEffectMissLog = "<hidden>";
+		public const string swv23SwAk6VfI7XBH0d = "<hidden>";
+		public const string tagRoleFather = "<hidden>";
+		public const string taohaoEffectLog = "<hidden>";
+		public const string vB2I8q2HFQF1eRMUma = "<hidden>";
+		public const string w2PaWUt7BUCxjmIhDa1 = "<hidden>";
+		public const string wxHgqw3eBNA0B32o9sr = "<hidden>";
+		public const string xhItu9WpoE59ptD4duW = "<hidden>";
+		public const string xpsX2G3V0UdBLWfdAYo0 = "<hidden>";
+		public const string zdJUEO5bT0FiVx3T6FH = "<hidden>";
+		public const string zhuzhanxiangguan_avatar = "<hidden>";
+		public const string zhuzhanxiangguan_yaoqianshu = "<hidden>";
+	}
+}
