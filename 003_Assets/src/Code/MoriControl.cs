@@ -18,7 +18,7 @@ internal class MoriControl : SceneBehavior
 
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior(SceneType.mori, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_FINALWAR, this);
         model.EventEnd += HandleEventWarEnd;
         model.EventScorelistUpdate += HandleEventScorelistUpdate;
     }

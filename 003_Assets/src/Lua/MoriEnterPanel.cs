@@ -17,8 +17,8 @@ public class MoriEnterPanel : MyPanel2
     protected override void OnShow()
     {
 
-        SetText("labelName", mygui.Lang.GetString("Mori_PlayerLimit", 40));
-        SetText("labelOpentime", mygui.Lang.GetString("Mori_OpenLevel", 41, 200));
+        SetText("labelName", Lang.GetString("Mori_PlayerLimit", 40));
+        SetText("labelOpentime", Lang.GetString("Mori_OpenLevel", 41, 200));
 
    
     }
@@ -27,7 +27,7 @@ public class MoriEnterPanel : MyPanel2
         int rank = _model.TiantiRank;
         if (rank == 0 || rank > 200)
         {
-            BaseMM.notice.ShowTip(mygui.Lang.GetString("Mori_Popout2", 200), false);
+            BaseMM.notice.ShowTip(Lang.GetString("Mori_Popout2", 200), false);
             Hide();
             return;
         }
@@ -41,7 +41,7 @@ public class MoriEnterPanel : MyPanel2
                 || PluginMM.title.model.isHave(1605)
                 || PluginMM.title.model.isHave(1606))
             {
-                BaseMM.notice.ShowTip(mygui.Lang.GetString("Mori_Popout"), false);
+                BaseMM.notice.ShowTip(Lang.GetString("Mori_Popout"), false);
             }
             else if (rank <= 40)
             {
@@ -49,7 +49,7 @@ public class MoriEnterPanel : MyPanel2
             }
             else
             {
-                BaseMM.notice.ShowTip(mygui.Lang.GetString("Mori_EnterCondition", 40), false);
+                BaseMM.notice.ShowTip(Lang.GetString("Mori_EnterCondition", 40), false);
             }
 
         }
@@ -62,7 +62,7 @@ public class MoriEnterPanel : MyPanel2
             }
             else
             {
-                BaseMM.notice.ShowTip(mygui.Lang.GetString("Mori_Popout1"), false);
+                BaseMM.notice.ShowTip(Lang.GetString("Mori_Popout1"), false);
             }
 
         }

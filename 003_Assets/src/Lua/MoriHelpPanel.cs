@@ -55,12 +55,12 @@ public class MoriHelpPanel : MyPanel2
             var info = new PanelRewardInfo();
             if (cur.fromrank == cur.endrank)
             {
-                info.title = mygui.Lang.GetString("towar_rank_title", cur.fromrank);
+                info.title = Lang.GetString("towar_rank_title", cur.fromrank);
 
             }
             else
             {
-                info.title = mygui.Lang.GetString("towar_rank_title2", cur.fromrank, cur.endrank);
+                info.title = Lang.GetString("towar_rank_title2", cur.fromrank, cur.endrank);
             }
             info.rewards = new List<EquipItem>();
             var it2 = cur.rankreward.GetEnumerator();

@@ -20,7 +20,7 @@ class ShengyuPreControl : SceneBehavior
     TimeCountDownPanel _count_panel;
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior(SceneBehaviorEnum.shengyu_pre, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_SHENYUWAR_PRE, this);
     }
 
     /// <summary>

@@ -75,7 +75,7 @@ public class MoriResultPanel : MyPanel2
             case "bt_close":
                 {
                     Hide();
-                    this.PluginMM.scene.LeaveCurrentBehaviour();
+                    PluginMM.scene.LeaveCurrentBehaviour();
                     break;
                 }
             case "bt_help":
@@ -89,7 +89,7 @@ public class MoriResultPanel : MyPanel2
 
     [MethodImpl(MethodImplOptions.NoInlining)]public override bool OnPressBack()
     {
-        this.PluginMM.scene.LeaveCurrentBehaviour();
+        PluginMM.scene.LeaveCurrentBehaviour();
         return true;
     }
 }

@@ -15,8 +15,8 @@ public class NearTargetPanel : MyPanel2
     string _flag;
      [MethodImpl(MethodImplOptions.NoInlining)]protected override void OnInit()
     {
-        _obj_ctrl = this.PluginMM.obj;
-        _scene_control = this.PluginMM.scene;
+        _obj_ctrl = PluginMM.obj;
+        _scene_control = PluginMM.scene;
         _head = FindChild("img_head");
         _quan = FindChild("quan");
         _flag_obj = FindChild("img_flag");
