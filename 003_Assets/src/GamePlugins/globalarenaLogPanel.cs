@@ -65,6 +65,6 @@ protected override void OnClick(string id)
 
     static string Text(int id)
     {
-        return StringPool.Get(id);
+        return JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(id);
     }
 }

@@ -133,7 +133,7 @@ internal class BossHomeModel : Model
 		}
 		else
 		{
-			Log.LogError(TR.Value(653020));
+			Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(653020));
 		}
 		return result;
 	}

@@ -29,7 +29,7 @@ public class RedGoddessResultPanel : MyPanel2
 
     protected override void OnInit()
     {
-        m_uiRoom = mygui2.CustomRoom.CreateRoom<GuiSceneRoom>("UIRoom");
+        m_uiRoom = CustomRoom.CreateRoom<GuiSceneRoom>("UIRoom");
         m_uiRoom.SetImage(this.FindChild("RoomImg").GetComponent<RawImage>());
 
         var scene = resource.PrefabBundle.GetResName("RedGoddessResult");

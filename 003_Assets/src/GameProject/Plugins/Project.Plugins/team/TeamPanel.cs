@@ -332,7 +332,7 @@ class TeamPanel : MyPanel2
         item_gang.data = 2;
         items.Add(item_gang);
 
-        SimpleMenuPanel.Show(items, new SimpleMenuSelectHandler(OnSelectMenu), (_cur_sender as Component).gameObject);
+        SimpleMenuPanel.Show(items, new SimpleMenuPanel.SimpleMenuSelectHandler(OnSelectMenu), (_cur_sender as Component).gameObject);
     }
 
     private void OnSelectMenu(SimpleMenuItem item)

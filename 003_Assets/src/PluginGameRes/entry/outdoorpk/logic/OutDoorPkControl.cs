@@ -34,7 +34,7 @@ class  OutDoorPkControl : SceneBehavior
 
     public override string GetObjCampTitle(ObjBehaviour obj)
     {
-        return obj.Data.GetHeadInfoGangTitle();
+        return ObjUtils.GetHeadInfoGangTitle(obj.Data);
     }
 
     public override MainButtonMode GetMainButtonMode()
