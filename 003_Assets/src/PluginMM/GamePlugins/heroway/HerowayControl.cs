@@ -28,7 +28,7 @@ public class HerowayControl : SceneBehavior
         }
         if (PluginMM.scene.IsMainCityOrNewCommer)
         {
-            PluginMM.team.EnterDirect((int)TaskType.taskType_heroway, 0);
+            PluginMM.team.EnterDirect((int)TeamTypeId.Heroway, 0);
         }
         else
         {

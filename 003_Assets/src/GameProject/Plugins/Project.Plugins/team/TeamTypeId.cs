@@ -6,4 +6,5 @@ public enum TeamTypeId
     Xxz = 3,
     FightOnline = 4,
     LeaveMine = 5,
+    Heroway = 17,    // 英雄之路 (HerowayTipPanel enters 17)
 }

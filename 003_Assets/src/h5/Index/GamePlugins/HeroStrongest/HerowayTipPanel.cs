@@ -44,7 +44,7 @@ public class HerowayTipPanel : MyPanel2
                 BaseMM.notice.ShowTip(Lang.GetString("herotop_tystartteam"));
                 return;
             }
-            PluginMM.team.EnterDirect(17);
+            PluginMM.team.EnterDirect(17, 0);
             Hide();
             return;
         }
