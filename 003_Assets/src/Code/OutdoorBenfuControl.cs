@@ -56,7 +56,7 @@ class OutdoorBenfuControl : SceneBehavior {
 
             obj = PluginMM.mainRole.GetMainRoleTarget();
             if (obj == null) break;
-            if (obj.Data.aoi_type != ObjElmType.NPC) break;
+            if (obj.Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_NPC) break;
             if (obj.Data.base_id != 20012001) break;
 
             PluginMM.mainui.small_map.StopEffect("lead_quest_to");
@@ -70,7 +70,7 @@ class OutdoorBenfuControl : SceneBehavior {
 
             obj = PluginMM.mainRole.GetMainRoleTarget();
             if (obj == null) break;
-            if (obj.Data.aoi_type != ObjElmType.NPC) break;
+            if (obj.Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_NPC) break;
             if (obj.Data.base_id != 20012002) break;
 
             PluginMM.mainui.small_map.StopEffect("lead_quest_to");
@@ -142,13 +142,13 @@ class OutdoorBenfuControl : SceneBehavior {
         ObjCampType result = default(ObjCampType);
         do
         {
-            if (self.aoi_type == ObjElmType.NPC && target.aoi_type != ObjElmType.NPC)
+            if (self.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_NPC && target.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_NPC)
             {
                 result = ObjCampType.Enemy;
                 break;
             }
 
-            if (self.aoi_type == ObjElmType.NPC || target.aoi_type != ObjElmType.NPC)
+            if (self.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_NPC || target.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_NPC)
             {
                 result = ObjCampType.Friend;
                 break;

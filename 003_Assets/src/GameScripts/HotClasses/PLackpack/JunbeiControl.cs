@@ -19,7 +19,7 @@ class JunbeiControl : SceneBehavior
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior((int)SceneBehaviorType.JUNBEI, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_JUNBEI, this);
         model.EventJunbeiArrived += HandleEventJunbeiArrived;
         PluginMM.scene.model.RecvEnterSceneEvent += HandleRecvEnterSceneEvent;
         model.EventJWarEndRank += HandleEventWarEnd;
@@ -107,7 +107,7 @@ class JunbeiControl : SceneBehavior
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool IsCurrentJunbeiScene()
     {
-        if (PluginMM.scene.model.scene_base.scene_sort_id == (int)SceneBehaviorType.JUNBEI)
+        if (PluginMM.scene.model.scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_JUNBEI)
             return true;
         if (PluginMM.scene.model.scene_base.scene_sort_id == (int)SceneBehaviorType.XINSHOU_JUNBEI)
             return true;
@@ -274,7 +274,7 @@ class JunbeiControl : SceneBehavior
     {
         if (PluginMM.func_open.IsFuncOpen(252))
         {
-            PluginMM.team.EnterDirect((int)SceneType.JUNBEI, 0);
+            PluginMM.team.EnterDirect((int)TeamTypeId.Junbei, 0);
             return;
         }
         BaseMM.notice.ShowTip(Lang.GetString("scene_not_open"), false, false);

@@ -25,7 +25,7 @@ class OutDoorBossControl : SceneBehavior
     #region Override
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior(SceneSortType.OutDoorBoss, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_OUTDOOR_BOSS, this);
 
         model.EventBossInfoUpdate += CheckBossTargetPanelShow; 
     }
@@ -136,7 +136,7 @@ class OutDoorBossControl : SceneBehavior
     {
         bool ret = false;
 
-        Assert.AssertTrue(PluginMM.scene.model.scene_base.scene_sort_id == (int)SceneSortType.OutDoorBoss ||
+        Assert.AssertTrue(PluginMM.scene.model.scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_OUTDOOR_BOSS ||
             PluginMM.scene.model.scene_base.scene_sort_id == (int)SceneSortType.OUTDOOR_CENTER_BOSS, null);
 
         pos = Vector2.zero;
@@ -215,12 +215,12 @@ class OutDoorBossControl : SceneBehavior
     {
         ObjCampType camp = ObjCampType.Enemy;
 
-        if (self.aoi_type == (uint)AoiObjType.AotMonster && target.aoi_type != (uint)AoiObjType.AotMonster)
+        if (self.aoi_type == (uint)entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER && target.aoi_type != (uint)entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
         {
             return ObjCampType.Enemy;
         }
 
-        if (self.aoi_type != (uint)AoiObjType.AotMonster && target.aoi_type == (uint)AoiObjType.AotMonster)
+        if (self.aoi_type != (uint)entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER && target.aoi_type == (uint)entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
         {
             return ObjCampType.Enemy;
         }

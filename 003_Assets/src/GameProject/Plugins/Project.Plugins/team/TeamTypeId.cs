@@ -7,4 +7,5 @@ public enum TeamTypeId
     FightOnline = 4,
     LeaveMine = 5,
     Heroway = 17,    // 英雄之路 (HerowayTipPanel enters 17)
+    Junbei = 22,     // 军备 (JunbeiEnterPanel enters 0x16)
 }

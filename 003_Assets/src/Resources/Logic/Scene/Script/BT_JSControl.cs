@@ -19,8 +19,8 @@ public class BT_JSControl : SceneBehavior {
     bool _set_tanmu;
 
 	public override void OnAppInit(){
-		PluginMM.scene.RegisterBehavior(SceneBehaviorName.BT_JS_READY, this);
-		PluginMM.scene.RegisterBehavior(SceneBehaviorName.BT_JS_BATTLE, this);
+		PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_BEST_TEAM_JS_PRE, this);
+		PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_BEST_TEAM_JS_WAR, this);
 		PluginMM.obj.model.OnGetObjAppearDataEvent += HandleOnGetObjAppearDataEvent;
 	}
 	void HandleOnGetObjAppearDataEvent (List<ObjAppearData> t1)
@@ -63,7 +63,7 @@ public class BT_JSControl : SceneBehavior {
 
     public override void EnterScene() {
 
-		bool isready = PluginMM.scene.model.scene_base.scene_sort_id == SceneBehaviorName.BT_JS_READY;
+		bool isready = PluginMM.scene.model.scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_BEST_TEAM_JS_PRE;
 		if (isready) {
 			ShowPanel(ref _left_prepare_panel);
 			ShowPanel(ref _prepare_top_panel);
@@ -86,7 +86,7 @@ public class BT_JSControl : SceneBehavior {
     public override bool IsCanAttack() {
 		bool iscan = true;
 
-		bool isready = PluginMM.scene.model.scene_base.scene_sort_id == SceneBehaviorName.BT_JS_READY;
+		bool isready = PluginMM.scene.model.scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_BEST_TEAM_JS_PRE;
 		if (isready) {
 			iscan = false;
 		} else {

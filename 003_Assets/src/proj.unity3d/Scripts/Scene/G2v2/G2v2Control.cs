@@ -69,7 +69,7 @@ public class G2v2Control : SceneBehavior
 	}
 	public override Vector2? GetSupplyPostion(ObjBehaviour obj)
 	{
-		if (obj.Data.aoi_type == AoiType.Character)
+		if (obj.Data.aoi_type == AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER)
 		{
 			if (obj.Data.zhenyin == 1)
 			{
@@ -161,8 +161,8 @@ public class G2v2Control : SceneBehavior
     {
         switch (obj.Data.aoi_type)
         {
-            case AoiType.Character:
-            case AoiType.Monster:
+            case AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER:
+            case AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER:
                 obj.StartMobaFight();
                 break;
             case AoiType.BaseCreature:
@@ -289,7 +289,7 @@ public class G2v2Control : SceneBehavior
 				}
 			}
         }
-		else if (param.dead_obj.Data.aoi_type == AoiType.Monster)
+		else if (param.dead_obj.Data.aoi_type == AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
 		{
             all_tower_dead = true;
             for (index = 0; index < g2v2MapMgr.target_towerList.Count; index++)

@@ -16,7 +16,7 @@ class WeddingSceneControl : SceneBehavior {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override void OnAppInit() {
-        PluginMM.scene.RegisterBehavior(SceneType.Wedding, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_WEDDING, this);
         model.EvenInfotUpdate += HandleEvenInfotUpdate;
         model.EventSelfSendGiftInfo += HandleSelfEvenInfotUpdate;
         model.EventNewYanhua += HandleEventNewYanhua;
@@ -39,7 +39,7 @@ class WeddingSceneControl : SceneBehavior {
     [MethodImpl(MethodImplOptions.NoInlining)]
     void HandleEventNewYanhua(PackWedding.M2C_WEDDING_FIREWORKS_ALL t1) {
         var main_role = PluginMM.mainRole.GetMainRoleData();
-        if (PluginMM.scene.model.scene_base.scene_sort_id == SceneType.Wedding) {
+        if (PluginMM.scene.model.scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_WEDDING) {
             if (main_role != null && t1.aoi_id == main_role.aoi_id) {
                 ShowPanel<YanhuaPanel>(ref _yanhua_panel, false);
             }
