@@ -17,9 +17,9 @@ public class HerowayPipeiPanel : mygui2.MyPanel2
 	protected override void OnInit ()
 	{
 		m_room = CustomRoom.CreateRoom<GuiMultiAppearRoom>(678772);
-		m_room_img = this.FindChild<RawImage>(333338);
+		m_room_img = this.FindChild<RawImage>(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(333338));
 		m_model = PluginMM.heroway.model;		
-		m_roomlist = this.FindChild(551032).GetComponent<UnityEngine.UI.List>();		
+		m_roomlist = this.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(551032)).GetComponent<UnityEngine.UI.List>();		
 		m_room.SetImage(m_room_img);
 		m_room.SetCameraOrtho(2f,0.1f,20f);
 	}
@@ -71,24 +71,24 @@ public class HerowayPipeiPanel : mygui2.MyPanel2
 		if(!var_visible){
 			return;
 		}
-		var var_mainwin = this.FindChild(224990);
-		var var_txt_desc = this.FindChild(232298);
-		var var_txt_team_desc = this.FindChild(679924);
-		var var_characterwin = var_mainwin.FindChild(586588);
-		var var_btn_zhunbeizhong = var_mainwin.FindChild(343986);
-		var var_btn_yaoqing = var_mainwin.FindChild(328312);
+		var var_mainwin = this.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(224990));
+		var var_txt_desc = this.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(232298));
+		var var_txt_team_desc = this.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(679924));
+		var var_characterwin = var_mainwin.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(586588));
+		var var_btn_zhunbeizhong = var_mainwin.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(343986));
+		var var_btn_yaoqing = var_mainwin.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(328312));
 		m_roomlist.RemoveAllItems();
 		PackHeroWay.team_detail_info my_teaminfo = m_model.my_teaminfo;
 		bool var_exists = my_teaminfo!=null;
 		if(!var_exists){
-			Log.LogInfo(679950);
+			Log.LogInfo(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(679950));
 			return;
 		}
-		var var_txt_tank = this.FindChild(282180);
+		var var_txt_tank = this.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(282180));
 		var_txt_tank.SetText(my_teaminfo.title);
 		bool var_exists1 = m_model.members!=null;
 		if(!var_exists1){
-			Log.LogInfo(679988);
+			Log.LogInfo(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(679988));
 			var_mainwin.SetActive(false);
 			var_txt_desc.SetActive(false);
 			return;
@@ -108,9 +108,9 @@ public class HerowayPipeiPanel : mygui2.MyPanel2
 				is_playing = matchinfo.is_pking;
 				GameObject itemobj = m_roomlist.AddItem();
 				itemobj.SetData(memberinfo);
-				var var_infowin = itemobj.FindChild(414490);
+				var var_infowin = itemobj.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(414490));
 				var_infowin.FindChild(18962).SetText(memberinfo.nick);
-				var_infowin.FindChild(335738).SetText(Lang.GetString(678804,memberinfo.fc));
+				var_infowin.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(335738)).SetText(Lang.GetString(678804,memberinfo.fc));
 			}
 			i++;
 		}
@@ -136,7 +136,7 @@ public class HerowayPipeiPanel : mygui2.MyPanel2
 			string roomtag = "role"+j;
 			GameObject itemobj = m_roomlist.GetItem(j);
 			PackHeroWay.team_member memberinfo = itemobj.GetData() as PackHeroWay.team_member;
-			Transform var_postrans = itemobj.FindChild(364876).transform;
+			Transform var_postrans = itemobj.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(364876)).transform;
 			Vector3 var_pos = TransformUtils.CalculatePos2(var_postrans,Vector3.zero,var_room_rect);
 			Vector2 var_viewpos = TransformUtils.GetViewPos(var_room_rect,var_pos);
 			RoleAppearData appear_data = RoleAppearData.FromTeamAppear(memberinfo.appear_base_data);
@@ -152,7 +152,7 @@ public class HerowayPipeiPanel : mygui2.MyPanel2
 		var_characterwin.SetActive(false);
 		var_btn_zhunbeizhong.SetActive(false);
 		var_btn_yaoqing.SetActive(false);
-		var_characterwin.FindChild(199994).GetComponent<Text>().SetDynText( new mygui2.GetDynTextHandler(GetPipeiBtnStatus),null,0.5f);
+		var_characterwin.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(199994)).GetComponent<Text>().SetDynText( new mygui2.GetDynTextHandler(GetPipeiBtnStatus),null,0.5f);
 		
 		bool var_exists6 = m_model.pipei_status == 1;
 		if(var_exists6){
@@ -256,12 +256,12 @@ public class HerowayPipeiPanel : mygui2.MyPanel2
 				curmemberinfo = m_model.my_teaminfo.members[i];
 				bool var_exists47 = curmemberinfo.unique_key != my_key;
 				if(var_exists47){
-					PluginMM.chat_sys.model.sendChatSecretSimple(curmemberinfo.unique_key, "id_heroway", 254538, null);
+					PluginMM.chat_sys.model.sendChatSecretSimple(curmemberinfo.unique_key, "id_heroway", JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(254538), null);
 					return;
 				}
 				i++;
 			}
-			Log.LogError(680246);
+			Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(680246));
 			return;
 		}
 		bool var_exists = id == "jiesuan";
