@@ -274,7 +274,7 @@ class JunbeiControl : SceneBehavior
     {
         if (PluginMM.func_open.IsFuncOpen(252))
         {
-            PluginMM.team.EnterDirect((int)TeamTypeId.Junbei, 0);
+            PluginMM.team.EnterDirect(entity.Statics.PK_GAME_TYPE_ID_JUNBEI, 0);
             return;
         }
         BaseMM.notice.ShowTip(Lang.GetString("scene_not_open"), false, false);

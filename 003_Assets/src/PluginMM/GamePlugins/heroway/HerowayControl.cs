@@ -28,7 +28,7 @@ public class HerowayControl : SceneBehavior
         }
         if (PluginMM.scene.IsMainCityOrNewCommer)
         {
-            PluginMM.team.EnterDirect((int)TeamTypeId.Heroway, 0);
+            PluginMM.team.EnterDirect(entity.Statics.PK_GAME_TYPE_ID_HERO_WAY, 0);
         }
         else
         {

@@ -6,6 +6,4 @@ public enum TeamTypeId
     Xxz = 3,
     FightOnline = 4,
     LeaveMine = 5,
-    Heroway = 17,    // 英雄之路 (HerowayTipPanel enters 17)
-    Junbei = 22,     // 军备 (JunbeiEnterPanel enters 0x16)
 }
