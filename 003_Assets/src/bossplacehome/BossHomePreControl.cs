@@ -19,7 +19,7 @@ internal class BossHomePreControl : SceneBehavior
 
     public override void EnterBehavior()
     {
-        int time = PluginMM.team.model.GetGameWaitTime(TimeType.BossHome);
+        int time = PluginMM.team.model.GetGameWaitTime((uint)GameType.BossHome);
         if (time >= 0)
         {
             var title = PluginMM.server_info.model.IsBossWarOpen() ? Lang.GetString(1) : Lang.GetString(2);
