@@ -535,7 +535,7 @@ public class HerosControl : SceneBehavior
         appear.max_hp = pet_base.max_hp;
         data.appear = appear;
         data.SetObjectHp(pet_base.max_hp, 0, 0);
-        data.aoi_type = AOI_TYPE.PET;
+        data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PET;
         appear.SetBaseId(pet_base.pet_id);
         data.base_id = pet_base.pet_id;
         data.fight_attrib = fight_attrib;
@@ -552,7 +552,7 @@ public class HerosControl : SceneBehavior
     ObjBehaviour AddRobot(RobotBase rbase, Vector3 postion)
     {
         var data = new ObjData();
-        data.aoi_type = AOI_TYPE.ROLE;
+        data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER;
         data.aoi_id = 0;
         data.pos = PluginMM.scene.GetPos(postion.x, postion.z);
 

@@ -48,7 +48,7 @@ internal class ArenaControl : SceneBehavior
 
 	public override void OnAppInit()
 	{
-        PluginMM.scene.RegisterBehavior((int)SceneSceneType.Arena, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_ARENA, this);
         model.EventStartPK += OnStartPK;
 		model.EventPkFinish += OnPkFinish;
 	}
@@ -248,7 +248,7 @@ internal class ArenaControl : SceneBehavior
 	{
         int totalTime = 2000;
         yield return totalTime;
-        if (PluginMM.scene.model.scene_base.scene_sort_id != (int)SceneSceneType.Arena)
+        if (PluginMM.scene.model.scene_base.scene_sort_id != entity.SceneDefs.SCENE_SORT_ID_ARENA)
             yield break;
         if (model.old_rank <= 0 || model.rank <= model.old_rank)
             yield break;

@@ -499,7 +499,7 @@ class LoveTaskControl : SceneBehavior {
         for (int i = 0; i < objs.Length; i++)
         {
             var o = objs[i];
-            bool changed = o.Data.aoi_type == AoiTypes.MONSTER && _target_monster_ids.Contains(o.Data.base_id);
+            bool changed = o.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER && _target_monster_ids.Contains(o.Data.base_id);
             if(changed)
             {
                 o.AddMonsterAttachEffect(3408115);
