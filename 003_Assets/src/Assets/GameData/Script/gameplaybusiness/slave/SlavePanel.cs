@@ -397,7 +397,7 @@ public class SlavePanel : MyPanel2
             {
                 int equipprice = PluginMM.equipControl.model.GetEquipPrice(stringAssets.stringbase.SzDWP9Y58kO7DXP1esu, 99999);
                 string content = Lang.GetString(stringAssets.stringbase.S5NHsiwENkHNUcbwDg6, equipprice);
-                CommonMessagePanel.ShowYesNo(StringU.Empty, content, () => { PluginMM.slave.ShowGetSlavePanel(); });
+                CommonMessagePanel.ShowYesNo(string.Empty, content, () => { PluginMM.slave.ShowGetSlavePanel(); });
             }
         }
         else if (id == stringAssets.stringbase.btnDelSlave)
@@ -410,7 +410,7 @@ public class SlavePanel : MyPanel2
             {
                 SlaveMySlave target = slavelist[0];
                 string content = Lang.GetString(stringAssets.stringbase.rxsKBkEQQENAnoVOd1r, target.nick);
-                CommonMessagePanel.ShowYesNo(StringU.Empty, content, () => { PluginMM.slave.model.SendDelSlave(target.character_id); });
+                CommonMessagePanel.ShowYesNo(string.Empty, content, () => { PluginMM.slave.model.SendDelSlave(target.character_id); });
             }
         }
         else if (id == stringAssets.stringbase.SbgEPIsyN0qcZPBmI0l)
@@ -581,7 +581,7 @@ public class SlavePanel : MyPanel2
         SimpleEffect tmpEffect = PlayEffect(stringAssets.stringbase.zdJUEO5bT0FiVx3T6FH, this.gameObject, new Vector2(0, 0), 5, -5);
         yield return 2000;
         tmpEffect.StopPlay();
-        CommonMessagePanel.ShowOk(StringU.Empty, Lang.GetString(stringAssets.stringbase.UGKrOHmno0GRaPcu, shouhun), null);
+        CommonMessagePanel.ShowOk(string.Empty, Lang.GetString(stringAssets.stringbase.UGKrOHmno0GRaPcu, shouhun), null);
     }
 
     void OnTaohaoMasterResp(int shouhun)
