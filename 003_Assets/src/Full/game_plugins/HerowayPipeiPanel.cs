@@ -109,7 +109,7 @@ public class HerowayPipeiPanel : mygui2.MyPanel2
 				GameObject itemobj = m_roomlist.AddItem();
 				itemobj.SetData(memberinfo);
 				var var_infowin = itemobj.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(414490));
-				var_infowin.FindChild(18962).SetText(memberinfo.nick);
+				var_infowin.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(18962)).SetText(memberinfo.nick);
 				var_infowin.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(335738)).SetText(Lang.GetString(678804,memberinfo.fc));
 			}
 			i++;

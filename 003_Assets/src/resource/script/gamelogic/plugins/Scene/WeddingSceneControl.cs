@@ -189,7 +189,7 @@ class WeddingSceneControl : SceneBehavior {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     void ConfirmLeave() {
-        System.Action ok = delegate () {
+        Action ok = delegate () {
             PluginMM.scene.LeaveCurrentBehaviour();
         };
 
