@@ -297,7 +297,7 @@ public class HerowayMyLogic : UILogic
         else if (id == "btn_quick_join")
         {
             //快速加入
-            PluginMM.team.EnterDirect(17);
+            PluginMM.team.EnterDirect(17, 0);
         }
         else if (id == "btn_join")
         {
@@ -395,7 +395,7 @@ public class HerowayMyLogic : UILogic
         item.select_index = 1;
         item.data = memberinfo;
         items.Add(item);
-        SimpleMenuPanel.Show(items, new SimpleMenuSelectHandler(OnSelectMenu), go);
+        SimpleMenuPanel.Show(items, new SimpleMenuPanel.SimpleMenuSelectHandler(OnSelectMenu), go);
 
 
 

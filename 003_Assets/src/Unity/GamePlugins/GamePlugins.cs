@@ -126,7 +126,7 @@ public class FriendControl : Control
         base.ShowPanel<FriendDonatePanel>(ref m_donatepanel);
     }
 
-    public void ShowFriendSelectPanel(System.Action<entity.FriendsData> callback,int invite_type = 0)
+    public void ShowFriendSelectPanel(Action<entity.FriendsData> callback,int invite_type = 0)
     {
         if (m_invitepanel == null)
             m_invitepanel = new FriendInvitePanel();

@@ -76,7 +76,7 @@ public class SlaveModel : Model
 		OpcodeMap.AddCallback(OpCodes_S2C.M2C_SLAVE_GET_SLAVE_INFO, RecvGetSlaveInfo, typeof(M2C_SLAVE_GET_SLAVE_INFO));
 		OpcodeMap.AddCallback(OpCodes_S2C.M2C_SLAVE_PK_FINISH, RecvFinishFight, typeof(M2C_SLAVE_PK_FINISH));
 		OpcodeMap.AddCallback(OpCodes_S2C.M2C_SLAVE_TAOHAO, RecvMakeup, typeof(M2C_SLAVE_TAOHAO));
-		PluginApp.add_UpdatePer1sEvent(updatePersecod);
+		PluginApp.UpdatePer1sEvent += updatePersecod;
 		PluginMM.func_open.model.OpenChangeEvent += updateNotify;
 	}
 
