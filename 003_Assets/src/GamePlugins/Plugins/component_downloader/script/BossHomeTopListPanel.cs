@@ -57,9 +57,9 @@ public class BossHomeTopListPanel : MyPanel2
         {
             var t = port[i];
             var url = "";
-            if (_model.TeamSimpleInfoDict.ContainsKey((uint)t.team_id))
+            if (_model.TeamSimpleInfoDict.ContainsKey(t.team_id))
             {
-                url = _model.TeamSimpleInfoDict[(uint)t.team_id].caption_nick;
+                url = _model.TeamSimpleInfoDict[t.team_id].caption_nick;
             }
             RankInfo r_info = new RankInfo();
             r_info.rank = rank;
