@@ -19,7 +19,7 @@ internal class ShengBeiZhenyinTimePanel : MyPanel2
 
 	private ShengBeiModel _model;
 
-	public static ShengBeiZhenyinTimePanel ShowMMSS(object title, int second, object callback, bool auto_count = true)
+	public static ShengBeiZhenyinTimePanel ShowMMSS(object title, int second, Action callback, bool auto_count = true)
 	{
 		ShengBeiZhenyinTimePanel shengBeiZhenyinTimePanel = new ShengBeiZhenyinTimePanel();
 		shengBeiZhenyinTimePanel._ShowMMSS((string)title, second, (Action)callback, auto_count);

@@ -10,7 +10,7 @@ public partial class ChatSysModel : Model
 {
     public override void OnAppInit()
     {
-        PluginApp.add_UpdatePer1sEvent(updatePersecod);
+        PluginApp.UpdatePer1sEvent += updatePersecod;
 
         OpcodeMap.AddCallback(OpCodes_S2C.B2C_QUERY_UKEY_BY_GCID, OnRcvQueryUkeyByGcid, typeof(areaCombine.B2C_QUERY_UKEY_BY_GCID));
         PluginMM.chat_sys.model.OnQueryUkeyByGcid += (statusCode, strUkey, gcid) =>
