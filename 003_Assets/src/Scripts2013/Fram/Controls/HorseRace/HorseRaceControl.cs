@@ -234,7 +234,7 @@ public class HorseRaceControl : SceneBehavior
         };
         for (int i = 1; i <= arr_pos.Length; ++i)
         {
-            HorseRaceHorseInfo horse_info = horse_race_info.horses[i - 1];
+            PackHorseRace.HorseRaceHorseInfo horse_info = horse_race_info.horses[i - 1];
             HorseRace race_data = DB.HorseRaceMap[horse_info.horse_id];
             int res_id = race_data.res_id;
             ObjAppear obj = CreateHorse(i, arr_pos[i - 1], res_id);
@@ -340,7 +340,7 @@ public class HorseRaceControl : SceneBehavior
         float play_time = 0;
         int end_time = 0;
         int first_order = 1;
-        foreach (HorseRaceHorseInfo info in model.HorseRaceInfo.horses)
+        foreach (PackHorseRace.HorseRaceHorseInfo info in model.HorseRaceInfo.horses)
         {
             if (info.rank == 1)
             {
@@ -401,7 +401,7 @@ public class HorseRaceControl : SceneBehavior
                 ranks.Clear();
                 for (int i = 1; i <= 4; ++i)
                 {
-                    HorseRaceHorseInfo horse_info = model.HorseRaceInfo.horses[i - 1];
+                    PackHorseRace.HorseRaceHorseInfo horse_info = model.HorseRaceInfo.horses[i - 1];
                     float distance = GetHorseDistance(play_time, horse_info.order_by);
                     if (horse_info.order_by == first_order)
                     {
@@ -454,7 +454,7 @@ public class HorseRaceControl : SceneBehavior
     private float GetHorseDistance(float consume_time, int index)
     {
         float distance_circle = 0;
-        HorseRaceHorseInfo horse_info = model.HorseRaceInfo.horses[index - 1];
+        PackHorseRace.HorseRaceHorseInfo horse_info = model.HorseRaceInfo.horses[index - 1];
         List<float> arr_tab_time = horse_info.arr_tab_time;
         float time_circle = 0;
         foreach (float time2 in arr_tab_time)
@@ -475,7 +475,7 @@ public class HorseRaceControl : SceneBehavior
     {
         reached = false;
         circle_index = 1;
-        HorseRaceHorseInfo horse_info = model.HorseRaceInfo.horses[index - 1];
+        PackHorseRace.HorseRaceHorseInfo horse_info = model.HorseRaceInfo.horses[index - 1];
         List<float> arr_tab_time = horse_info.arr_tab_time;
         float time_circle = 0;
         foreach (float time2 in arr_tab_time)
