@@ -156,7 +156,7 @@ public class OutdoorArea : MonoBehaviour {
         bool result = false;
         do
         {
-            if (Vector2.Distance(center, go.transform.position.VECTOR2()) < r)
+            if (Vector2.Distance(center, VectorUtils.XZ(go.transform.position)) < r)
             {
 
                 result = true;
