@@ -12,7 +12,7 @@ class TimeCountDownPanel : MyPanel2
     string _title;
     bool _auto_count;
 
-    public static TimeCountDownPanel ShowMMSS(object title, int second, Action callback, bool auto_count = true)
+    public static TimeCountDownPanel ShowMMSS(object title, int second, Action callback = null, bool auto_count = true)
     {
         var panel = new TimeCountDownPanel();
         panel._ShowMMSS((string)title, second, (Action)callback, auto_count);

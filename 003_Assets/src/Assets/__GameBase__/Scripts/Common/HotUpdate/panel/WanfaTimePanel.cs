@@ -12,7 +12,7 @@ class WanfaTimePanel : MyPanel2
 
     GameObject _time;
 
-    public static WanfaTimePanel Show(long e_time,bool is_server, object callback)
+    public static WanfaTimePanel Show(long e_time,bool is_server, object callback = null)
     {
         var panel = new WanfaTimePanel();
         panel.ShowTimePanel(e_time,is_server, (Action)callback);
