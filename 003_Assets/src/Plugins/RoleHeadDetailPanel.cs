@@ -273,7 +273,7 @@ public class RoleHeadDetailPanel : MyPanel2 {
 				});
 			}
 
-			SimpleMenuPanel.Show (menus, new SimpleMenuSelectHandler (OnSelectMenu), this._cur_sender.gameObject);
+			SimpleMenuPanel.Show (menus, new SimpleMenuPanel.SimpleMenuSelectHandler (OnSelectMenu), this._cur_sender.gameObject);
         }
 	}
 

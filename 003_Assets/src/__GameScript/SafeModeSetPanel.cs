@@ -7,6 +7,9 @@ class SafeModeSetPanel : MyPanel2
 {
     private SafeModeControl _safe_mode_ctrl;
 
+    // close button child name: held only as a hidden string
+    const string BUTTON_CLOSE = "<hidden>";
+
     protected override void OnShow()
     {
 		this.UpdateUI();

@@ -217,7 +217,7 @@ partial class ObjectControl : Control {
 		var objList = _obj_map.Values;
 		for (int i = 0; i < objList.Length; i++) {
 			var obj = objList[i];
-			if (obj.Data.aoi_type == EntityType.OTHER_PLAYER) {
+			if (obj.Data.aoi_type == AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER) {
 				obj.OnLoadWanfaData();
 			}
 		}
@@ -236,7 +236,7 @@ partial class ObjectControl : Control {
 		while (i < objBehaviours.Length) {
 			ObjBehaviour obj = objBehaviours[i];
 
-			if (obj != null && obj.Data.aoi_type == EntityType.NPC) {
+			if (obj != null && obj.Data.aoi_type == AoiObjectType.AOI_OBJECT_TYPE_ID_NPC) {
 				//只有Npc才需要检测
 				entity.NpcBase npcModel = DB.NpcBaseMap[obj.Data.base_id];
 
