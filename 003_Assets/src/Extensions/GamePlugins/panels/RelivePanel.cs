@@ -58,7 +58,7 @@ public class RelivePanel : mygui2.MyPanel2
         if (conf.AutoRelivePlace == 1)
         {
             Log.LogInfo("time up send relive!");
-            PluginMM.mainRole.model.Relive(RelivedEnum.normal);
+            PluginMM.mainRole.model.Relive(entity.ReliveDefs.RELIVE_TYPE_ID_FOR_NORMAL);
         }
         else if (conf.AutoRelivePlace == 2)
         {
@@ -190,7 +190,7 @@ public class RelivePanel : mygui2.MyPanel2
 
     void sendrleive()
     {
-        PluginMM.mainRole.model.Relive(RelivedEnum.money);
+        PluginMM.mainRole.model.Relive(entity.ReliveDefs.RELIVE_TYPE_ID_FOR_LOCAL);
         bool relive_if = ((!PluginMM.globak_pk.IsEntered) && (!PluginMM.dynamic_pk.IsEntered));
         if (relive_if)
         {

@@ -20,7 +20,7 @@ public class FightNoticePanel : MyPanel2
         {
             gameObject.transform.GetChild(i).gameObject.SetActive(false);
         }
-        StartTask(ShowKillEffect());
+        StartTask("ShowKillEffect", ShowKillEffect());
     }
     private IEnumerator ShowKillEffect()
     {
@@ -28,7 +28,7 @@ public class FightNoticePanel : MyPanel2
         while (KillNoticeQue.Count >0)
         {
             KillNotice killnotice = KillNoticeQue.Dequeue();
-            var NoticeGo = FindChild(killnotice.sort_id.str());
+            var NoticeGo = FindChild(killnotice.sort_id.ToString());
             if (killnotice.sort_id == 2)
             {
                 updateKiller(NoticeGo, killnotice);
