@@ -81,7 +81,7 @@ public class MainRolePanel : MyPanel2
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnInit()
     {
-        this._moneybar.MoneyMask = (MoneyMask.gold | MoneyMask.bgold | MoneyMask.sgold);
+        this._moneybar.MoneyMask = (MoneyMask.Gold | MoneyMask.BindGold | MoneyMask.Silver);
         this.m_pageToggle = FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(470426), false, true).GetComponent<ToggleGroup>();
         base.FindChild<ToggleGroup>(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(459648), false, true);
     }

@@ -36,5 +36,13 @@ public class AvatarSuitBase
         /// 翅膀资源ID（激活状态参考endurance）        
         /// </summary>        
         public int    wing;           
+        /// <summary>
+        /// 套装类型（外观面板按类型查找）
+        /// </summary>
+        public int    type;
+        /// <summary>
+        /// 各职业武器ID（按职业顺序）
+        /// </summary>
+        public int[]  wid;
     }    
 }
