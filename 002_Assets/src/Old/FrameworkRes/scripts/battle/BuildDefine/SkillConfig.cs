@@ -5,6 +5,7 @@ namespace BuildDefine
     public class SkillConfig
     {
         public float time;
+        public int sound_id;    // 技能音效
         public SkillPhrase skill_phrase = new SkillPhrase();
     }
 }
