@@ -60,7 +60,7 @@ public partial class OtherRoleModel : Model
             Bianshen_suitinfo suitinfo = new Bianshen_suitinfo();
             suitinfo.rolesuitinfo = rolelist[i];
             suitinfo.suit_id = rolelist[i].suit_id;
-            var baseinfo = DB.BianshenBaseList.Find(b => (b.bianshen_id == suitinfo.suit_id && b.prof == prof));
+            var baseinfo = DB.BianshenBaseList.Find(b => (b.suit_id == suitinfo.suit_id && b.prof == prof));
             suitinfo.base_info = baseinfo;
             PluginMM.bianshen.model.updateActive(suitinfo);
             suitlist.Add(suitinfo);
