@@ -33,6 +33,14 @@ public class CachedDictionary<K, V>
         return v;
     }
 
+    public bool TryGetValue(K key, out V value)
+    {
+        if (!_dict.TryGetValue(key, out value))
+            return false;
+        Use(key);
+        return true;
+    }
+
     public bool ContainsKey(K key)
     {
         return _dict.ContainsKey(key);
