@@ -189,7 +189,7 @@ public partial class FightUtils
 
             if (PluginMM.arena.test_fighting_trace_detail)
             {
-				PluginMM.arena.LogTestFight (TextMgr.GetStr (321888), oldHarm, harm);
+				PluginMM.arena.LogTestFight (JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(321888), oldHarm, harm);
             }
             if (TraceFight && attacker.IsMainRole)
             {
