@@ -7,7 +7,7 @@ using System.Collections;
 
 public class HerosControl : SceneBehavior
 {
-    public HerosModel model = new HerosModel();
+    public HerosModel model;
     HerosMainPanel _main_panel = null;
     HerosListPanel _hero_list_panel = null;
     HerosBarPanel _hero_bar_panel = null;

@@ -9,7 +9,7 @@ using UnityEngine.EventSystems;
 // OpeActivityControl control class
 class OpeActivityControl : Control
 {
-    public OpeActivityModel model = new OpeActivityModel();
+    public OpeActivityModel model;
     public event Action OnHelpGuidChange;
     OpeActivityPanel m_activityPanel;
     OpeActPanelVerUpNotice _act_panel_up_notice;

@@ -7,7 +7,7 @@ using UnityEngine;
 
 class BaowuUpgradeControl : Control
 {
-    public BaowuUpgradeModel model = new BaowuUpgradeModel();
+    public BaowuUpgradeModel model;
     //成长选定员工的面板
     private BaowuUpEquipSelPanel _baowu_up_equip_sel_panel;
 

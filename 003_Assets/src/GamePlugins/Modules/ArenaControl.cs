@@ -10,7 +10,7 @@ using entity;
 #pragma warning disable
 internal class ArenaControl : SceneBehavior
 {
-    public ArenaModel model = new ArenaModel();
+    public ArenaModel model;
     ArenaLogPanel _log_panel;
     ArenaMainPanel _main_panel;
     ArenaLuckPanel _luck_panel;

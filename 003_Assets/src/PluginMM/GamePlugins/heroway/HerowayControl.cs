@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class HerowayControl : SceneBehavior
 {
-    public HerowayModel model = new HerowayModel();
+    public HerowayModel model;
     HerowayNewPanel m_newpanel;
     HerowayTipPanel m_tippanel;
     HerowayBuildPanel m_buildpanel;

@@ -1,6 +1,6 @@
 class OldPlayerControl : Control
 {
-    public OldPlayerModel model = new OldPlayerModel();
+    public OldPlayerModel model;
 
     public override void OnAppInit()
     {
