@@ -83,7 +83,7 @@ public partial class ObjBehaviour : MonoBehaviour {
 
         Task.SetLeave (() => {
             IsLocalPrepareAI = false;
-            RemoveAttachment (1938001);
+            RemoveAttachment ((1938001).ToString());
 
             if (danger_effect != null)
                 danger_effect.StopPlay ();

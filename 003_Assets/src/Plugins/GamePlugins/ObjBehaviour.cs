@@ -141,4 +141,17 @@ public partial class ObjBehaviour:MonoBehaviour
             yield return 0;
         }
     }
+
+    //倒地协程离开: 不再处于倒地/起身中
+    void _onInGroundLeave()
+    {
+        _is_in_ground = false;
+        _is_qishen = false;
+    }
+
+    //击飞打断协程离开
+    void _onJifeiInterruptLeave()
+    {
+        ClearInJifei();
+    }
 }

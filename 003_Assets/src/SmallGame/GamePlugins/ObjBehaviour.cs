@@ -56,7 +56,7 @@ public partial class ObjBehaviour : MonoBehaviour
         Notice(ObjNotice.OnPlaySkillStart, skill_phrase.attacker_anim);
         //用于技能在程序内做
         {
-            result.effect_list.Add(BaseApp.simpleEffect.AddEffect(433652, Vector3.zero, 0, 3, gameObject.transform.forward, transform));
+            result.effect_list.Add(BaseApp.simpleEffect.AddEffect(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(433652), Vector3.zero, 0, 3, gameObject.transform.forward, transform));
         }
 
         var attacker_end_pos = result.attacker_end_pos;
@@ -164,7 +164,7 @@ public partial class ObjBehaviour : MonoBehaviour
                     }
                 }
 
-                BaseApp.simpleEffect.AddEffect(433672, item.Data.pos, 0.0f, 2.0f);
+                BaseApp.simpleEffect.AddEffect(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(433672), item.Data.pos, 0.0f, 2.0f);
                 has_hit = true;
             }
 
@@ -191,5 +191,11 @@ public partial class ObjBehaviour : MonoBehaviour
     {
         Notice(ObjNotice.OnTouchAction);
         yield return 500;
+    }
+
+    //离开时结束技能播放
+    void OnFightLeave(ObjFightResult result)
+    {
+        OnPlaySkillEnd(result);
     }
 }

@@ -14,6 +14,25 @@ namespace resource
         {
         }
 
+        // 把模型的材质换成半透明 shader (渐隐用); 有材质被换时返回 true
+        public static bool ChangeToAlpha(Renderer renderer)
+        {
+            Shader alpha = ShaderManager.Find("Transparent/Diffuse");
+            if (alpha == null)
+                return false;
+
+            bool changed = false;
+            foreach (Material mtl in renderer.sharedMaterials)
+            {
+                if (mtl != null && mtl.shader != alpha)
+                {
+                    mtl.shader = alpha;
+                    changed = true;
+                }
+            }
+            return changed;
+        }
+
         public static string GetSkeletonName(string res_name)
         {
             if (res_name == null) return null;

@@ -208,4 +208,10 @@ public partial class ObjBehaviour : MonoBehaviour
 
         SetPosAll(e_pos.x, e_pos.z);
     }
+
+    // 自动技能循环离开时: 结束普通攻击循环
+    void _OnRealDead()
+    {
+        ResetNormalSkill();
+    }
 }

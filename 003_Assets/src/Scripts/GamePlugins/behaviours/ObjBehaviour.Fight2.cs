@@ -12,6 +12,12 @@ public partial class ObjBehaviour : MonoBehaviour
 		public int lianji_speek_sound;
 		public ObjFightResult result;
 		public ObjBehaviour owner;
+
+		//离开时结束技能播放
+		public void OnLeave()
+		{
+			owner.OnPlaySkillEnd(result);
+		}
 	}
 
 	public IEnumerator _PlayFightResult(ObjFightResult result)
@@ -44,7 +50,7 @@ public partial class ObjBehaviour : MonoBehaviour
 				&& role_apprear != null
 				&& role_apprear.yueqi_level > 0)
 			{
-				BaseApp.simpleEffect.AddEffect(5001, this.Data.pos, 0f, 5f);
+				BaseApp.simpleEffect.AddEffect((5001).ToString(), this.Data.pos, 0f, 5f);
 			}
 
 			if (skill_base_cfg.sort_id == 3)
@@ -109,7 +115,7 @@ public partial class ObjBehaviour : MonoBehaviour
 		}
 
 		this.Notice(ObjNotice.OnMoveEnd);
-		if (entity.SkillModel.IsDragonTrainSkill(skill_base_cfg))
+		if (SkillModel.IsDragonTrainSkill(skill_base_cfg))
 		{
 			this.Notice(ObjNotice.OnHorseSkillStart, skill_phrase.attacker_anim);
 		}

@@ -753,4 +753,18 @@ static class DB
 
         return HitSoundDetailMap;
     }
+
+    // 按类型取的数据表, 每种一份
+    static Dictionary<Type, object> _tables = new Dictionary<Type, object>();
+
+    public static T Get<T>() where T : new()
+    {
+        object table;
+        if (!_tables.TryGetValue(typeof(T), out table))
+        {
+            table = new T();
+            _tables[typeof(T)] = table;
+        }
+        return (T)table;
+    }
 }

@@ -32,5 +32,11 @@ public partial class ObjBehaviour : MonoBehaviour
 
         yield return 1000;
     }
+
+    // 游荡离开时停下
+    protected void OnLeave()
+    {
+        StopMove();
+    }
 }
 #endregion

@@ -121,4 +121,10 @@ public partial class ObjBehaviour : MonoBehaviour
             yield return null;
         }
     }
+
+    // 名牌加载后的检查离开时: 尝试进入遮罩(水中)模式; 树里没有遮罩模式的状态, 只留下记录
+    private void TryToEnterMaskMode()
+    {
+        Trace("try to enter mask mode");
+    }
 }

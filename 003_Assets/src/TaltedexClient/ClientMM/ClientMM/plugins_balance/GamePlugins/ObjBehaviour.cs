@@ -134,7 +134,7 @@ public partial class ObjBehaviour : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-            Log.LogError(ZhString.LogError429904);
+            Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429904));
 		}
 	}
 
@@ -167,7 +167,7 @@ public partial class ObjBehaviour : UnityEngine.MonoBehaviour
 			return;
 		}
 
-        Log.LogError(ZhString.LogError429972);
+        Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429972));
 	}
 
 	public void OnMapMaskChange()
@@ -176,7 +176,7 @@ public partial class ObjBehaviour : UnityEngine.MonoBehaviour
 		if (ret)
 			return;
 
-		if (!IsCommandName(ZhString.LogError429340))
+		if (!IsCommandName(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429340)))
 		    StopMove();
 		else
 			_map_mask_change = true;
@@ -286,12 +286,12 @@ public partial class ObjBehaviour : UnityEngine.MonoBehaviour
 #region 巡逻路径
 	public void StartPatrol(List<float> path)
 	{
-		SetNextCommand(ZhString.LogError430096, CmdType.Move, _MonsterPatrol_Path(path));
+		SetNextCommand(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(430096), CmdType.Move, _MonsterPatrol_Path(path));
 	}
 
 	public void StartPatrol(Vector3 pos, float radius)
 	{
-		SetNextCommand(ZhString.LogError430138, CmdType.Move, _MonsterPatrol_Range(pos.x, pos.z, radius));
+		SetNextCommand(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(430138), CmdType.Move, _MonsterPatrol_Range(pos.x, pos.z, radius));
 	}
 	
 #endregion

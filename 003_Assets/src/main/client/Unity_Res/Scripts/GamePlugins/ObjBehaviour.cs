@@ -90,6 +90,44 @@ public partial class ObjBehaviour : MonoBehaviour
         SetNextCommand(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(431404), CmdType.Move, _TestRandomAction());
     }
 
+    //走到劫镖任务的女神(守)区域中心
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    System.Collections.IEnumerator _TryMoveToNvShen()
+    {
+        PackJb.JBTask task = PluginMM.jiebiao.model.TaskInfo;
+        if (task == null)
+            yield break;
+
+        Vector2 pos;
+        if (!PluginMM.outdoor.GetAreaCenter(task.shou_pos_id, out pos))
+            yield break;
+
+        yield return Task.Call(_MoveToPos(pos.x, pos.y, 1f, null));
+    }
+
+    //攻击指定的靶子
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    System.Collections.IEnumerator _TryAttackLinweiTarget(int aoi_id)
+    {
+        ObjBehaviour target = PluginMM.obj.GetObject(aoi_id, false);
+        if (target == null || target.IsDead)
+            yield break;
+
+        yield return Task.Call(_AutoAttackTarget(target));
+    }
+
+    //随机走动和停留
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    System.Collections.IEnumerator _TestRandomAction()
+    {
+        while (IsAlive)
+        {
+            Vector2 pos = PluginMM.scene.GetRandomPos(Data.pos.x, Data.pos.z, 5f, 2f);
+            yield return Task.Call(_MoveToPos(pos.x, pos.y, 1f, null));
+            yield return UnityEngine.Random.Range(1, 4) * 1000;
+        }
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     void ClearFukongTask() {
        

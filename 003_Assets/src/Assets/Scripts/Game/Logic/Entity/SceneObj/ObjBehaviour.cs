@@ -120,7 +120,7 @@ public partial class ObjBehaviour : MonoBehaviour
     }
     public void StartMonsterAI()
     {
-        if (Data.aoi_type != Aoi.AT_MONSTER)
+        if (Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
         {
             return;
         }

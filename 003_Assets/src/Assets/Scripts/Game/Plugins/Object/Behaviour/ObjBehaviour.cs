@@ -11,7 +11,7 @@ public partial class ObjBehaviour : MonoBehaviour
     private void ClearXuanFengZhan()
     {
         m_xunfengzhan_end_time = 0;
-        RemoveAttachment(429448);
+        RemoveAttachment(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429448));
         Notice(ObjNotice.OnXuanFengZhanLeave);
     }
 
@@ -60,7 +60,7 @@ public partial class ObjBehaviour : MonoBehaviour
             RecvFixHarm(attacker, hp_index, change_hp, Data.GetDataHp(hp_index), action_id, skill_base);
             TollgateHarmPanel.CalHarm(attacker, this, change_hp);
         }
-        BaseApp.simpleEffect.AddEffect(429582, Vector3.zero, 0, 1f, null, this.transform, default, false, false);
+        BaseApp.simpleEffect.AddEffect(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429582), Vector3.zero, 0, 1f, null, this.transform, default, false, false);
         if (attacker != null && attacker.IsMainRole && change_hp != 0)
         {
             PlayHitSound(skill_base, attacker, 1);
