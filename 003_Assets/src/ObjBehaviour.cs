@@ -40,7 +40,7 @@ public partial class ObjBehaviour : MonoBehaviour
 	[MethodImpl (MethodImplOptions.NoInlining)]
 	public void SetAIType (ObjAIType type)
 	{
-		if (Data.aoi_type != AOI_TYPE.MONSTER) {
+		if (Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER) {
 			Log.LogError ("怎么会进这里来的");
 			return;
 		}
@@ -120,7 +120,7 @@ public partial class ObjBehaviour : MonoBehaviour
 				}
 				break;
 			case (ushort)TrapSortId.AddBuffer:
-				if ((ObjUtils.IsPlayerOrRobot (enemy.Data.aoi_type) || enemy.Data.aoi_type == AOI_TYPE.MONSTER) && trap_obj.buffer_ids != null && trap_obj.buffer_ids.Count > 0) {
+				if ((ObjUtils.IsPlayerOrRobot (enemy.Data.aoi_type) || enemy.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER) && trap_obj.buffer_ids != null && trap_obj.buffer_ids.Count > 0) {
 					foreach (var buffer_id in trap_obj.buffer_ids) {
 						int num = ConvertUtils.ToInt (buffer_id.ToString ());
 						long etime = DB.BufferBaseMap [num].duration + TimeUtils.GetGameTimeMs ();

@@ -142,7 +142,7 @@ public partial class ObjBehaviour : MonoBehaviour {
 				}
 				Trace("_ATTACK_Type10 class name", _called_skill.cls);
 				_called_count = 0;
-				if(target_obj == null || (!target_obj.IsAlive() && !target_obj.Data.immortal)) {
+				if(target_obj == null || (!target_obj.IsAlive && !target_obj.Data.immortal)) {
 					_called_skill = _called_skill.sub_skill;
 					target_obj = null;
 				}
@@ -170,10 +170,35 @@ public partial class ObjBehaviour : MonoBehaviour {
 	private IEnumerator<object> _WaitMove(int move_type, float x, float y) {
 		Trace ("_WaitMove", move_type, x, y);
 		SetBlock ();
-		StartMove (move_type, x, y, null);
+		StartMove (move_type, x, y, null, 0);
 		SetCurrentAction (ActionType.MovePos, null, x, y);
 		while (IsMoving) {
 			yield return null;
 		}
+	}
+	// 子技能调用的状态
+	entity.SkillBase _called_skill;
+	int _called_count;
+	bool self_just_called;
+	Vector3 attack_pos;
+
+	bool IsAttackValid(entity.SkillBase sbase, ObjBehaviour target_obj, Vector3 target_pos, Vector3 from_pos) {
+		if (IsDead || !CanAttack()) {
+			return false;
+		}
+		if (target_obj != null && target_obj.IsDead && !target_obj.Data.immortal) {
+			return false;
+		}
+		return true;
+	}
+	void OnAttackSetting(entity.SkillBase child_sbase, ObjBehaviour target_obj) {
+		child_sbase.fight_result = null;
+		_called_count = 0;
+		attack_pos = target_obj != null ? target_obj.Data.pos : Data.pos;
+	}
+	IEnumerator<object> _Attack(entity.SkillBase sbase, ObjBehaviour target_obj, Vector3 target_pos, Vector3 from_pos) {
+		attack_pos = from_pos;
+		++_called_count;
+		yield return Task.Call(_Attack(sbase, target_obj, target_pos));
 	}
 }

@@ -135,5 +135,11 @@ namespace entity {
 
 		// Hashtable 奖励
 		public Hashtable rewards;
+
+		// int 能否被锁定 (0 不能)
+		public int is_can_lock;
+
+		// int 是否显示名称
+		public int show_title;
     }
 }

@@ -414,11 +414,11 @@ public partial class ObjBehaviour : MonoBehaviour {
         {
             if (DB.SkillBaseMap[skill_id].sort_id == 4)
             {
-                tag = StringUtils.Format(10161);
+                tag = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(10161);
             }
             else
             {
-                tag = StringUtils.Format(10158);
+                tag = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(10158);
             }
         }
         else
@@ -426,7 +426,7 @@ public partial class ObjBehaviour : MonoBehaviour {
             tag = "xuanfengzhan_effect";
             if (Data.aoi_type == ObjType.ChildDomoNPC && DB.MonsterBaseMap[Data.base_id].res_id == 3103019)
             {
-                tag = StringUtils.Format(10159);
+                tag = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(10159);
             }
         }
         AddAttachment("center", tag, Vector3.zero, 1.0f, false);
@@ -443,4 +443,44 @@ public partial class ObjBehaviour : MonoBehaviour {
         m_xunfengzhan_skill_id = skill_id;
     }
     #endregion
+
+    //转向平面上的一点
+    private void CheckAndSetDirection(float x, float z)
+    {
+        LookAt(new Vector3(x, Data.pos.y, z), false);
+    }
+
+    //头顶血条的显示
+    private void UpdateHead_ShowHp(bool show)
+    {
+        if (_headinfo == null)
+        {
+            return;
+        }
+        if (show)
+        {
+            _headinfo.SetHp(Data.GetUIHpDetailInfo());
+        }
+        else
+        {
+            _headinfo.HideHp();
+        }
+    }
+
+    //发出技能攻击
+    private void Attack(entity.SkillBase sbase, ObjBehaviour target, Vector3 target_pos)
+    {
+        int skill_lvl = Data.GetSkillData().GetLevel(sbase.id);
+        PluginMM.fight.DoFight(this, target, target_pos, sbase, skill_lvl);
+        _OnUseSkill(sbase);
+    }
+
+    //检查不通过时停下当前的动作
+    private void CheckUpdate(CheckHandler check)
+    {
+        if (!check())
+        {
+            StopNow();
+        }
+    }
 }

@@ -400,14 +400,14 @@ public partial class ObjBehaviour : MonoBehaviour
 
     public bool BeOtherRole = false;
     private bool _has_monster_appear_wait = false;
-    private ObjAIType _obj_ai_type = ObjAIType.NONE; // NPC 与 怪的AI类型
+    private ObjAIType _obj_ai_type = ObjAIType.Default; // NPC 与 怪的AI类型
 
     #region monster ai
 
     private bool _is_sleeping = false;
     private float _guard_attack_range = 0;
     private float _guard_goback_range  = 0;
-    private MonsterAttackState _monster_attack_state = MonsterAttackState.BORN;
+    private MonsterAttackState _monster_attack_state = MonsterAttackState.Idle;
     private Vector3 _monster_attack_start_pos;
 
     #endregion
@@ -561,7 +561,7 @@ public partial class ObjBehaviour : MonoBehaviour
 
     private long _monster_show_headinfo_expire = 0;
 
-    private ObjHeadState _head_state = ObjHeadState.IDLE;
+    private ObjHeadState _head_state = ObjHeadState.None;
     private bool _show_head_nick = false;
 
     #endregion

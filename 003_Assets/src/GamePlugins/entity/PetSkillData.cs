@@ -10,6 +10,11 @@ public class ObjSkillData
 {
     public Dictionary<int, int> skills;
 
+    // 一个技能的调用计数: 已放的次数, 到上限后是否清零, 技能类型的配置
+    public int tot;
+    public bool ignore_at_times;
+    public SkillTypeData type_data;
+
     public void AddSkill(int skill_id, int level)
     {
         skills[skill_id] = level;

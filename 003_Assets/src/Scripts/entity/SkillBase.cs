@@ -1444,5 +1444,31 @@ namespace entity
                 }
             }
         }
+
+        // 子技能的调用 (召唤类技能按 arg 依次放出子技能)
+        public int skill_id;
+        public int tri;
+        public float area;
+        public float[] arg;
+        public string cls;
+        public SkillBase sub_skill;
+        public SkillAddition addition;
+        public MagicEffect magic_effect;
+        public ObjFightResult fight_result;
+
+        // 表现
+        public bool zhushen_air;
+        public string animation_name;
+        public int jump_type;
+
+        public static SkillBase Clone(SkillBase sbase)
+        {
+            if (sbase == null)
+                return null;
+            SkillBase result = (SkillBase)sbase.MemberwiseClone();
+            if (sbase.magic_effect != null)
+                result.magic_effect = sbase.magic_effect.Clone();
+            return result;
+        }
     }
 }

@@ -409,4 +409,29 @@ public partial class ObjBehaviour : MonoBehaviour
             yield return null;
         }
     }
+
+    //等外观模型加载好
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    IEnumerator LoadEff(int partical_id)
+    {
+        while (_appear == null || !_appear.IsBodyLoaded())
+        {
+            yield return null;
+        }
+    }
+
+    //在脚下播放脚步特效, 模型还没好时返回 false
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    bool PlayFootStepEff(int partical_id, bool start_move)
+    {
+        if (_appear == null || !_appear.IsBodyLoaded())
+        {
+            return false;
+        }
+        if (start_move)
+        {
+            BaseApp.simpleEffect.AddEffect(partical_id.ToString(), Data.pos, 0f, 1f);
+        }
+        return true;
+    }
 }

@@ -30,6 +30,10 @@ public class ObjData : IBinaryReader
 	public int phase_id; ///动态阶的ID
 	public int sceneaoi_id; ///特殊副本的ID
 	public WanfaAoiObjData wanfa_data;
+	public int level; ///等级
+	public int level_max; ///最高等级
+	public bool immortal; ///不死
+	public ObjSkillList skill = new ObjSkillList(); ///各技能的数据
 	public FightAttrib fight_attrib;
 	public int fight_capacity
 	{

@@ -148,6 +148,15 @@ public partial class ObjBehaviour : MonoBehaviour
         Interrupt(_main_task, VertigoInterrupt());
     }
 
+    // 眩晕的开始/结束
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public void SetVertigo(bool is_vertigo)
+    {
+        _buffer_attrib.is_vertigo = is_vertigo;
+        if (is_vertigo)
+            SetVertigo();
+    }
+
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private IEnumerator VertigoInterrupt()
     {
@@ -263,11 +272,11 @@ public partial class ObjBehaviour : MonoBehaviour
             return;
         }
 
-        if (Data.aoi_type == (int)BuildDefine.Type.MONSTER)
+        if (Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
         {
 			Data.fight_attrib = FightAttribFunc.CreateFightAttrib(DB.MonsterBaseMap[Data.base_id]);
         }
-        else if (Data.aoi_type == (int)BuildDefine.Type.PET)
+        else if (Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PET)
         {
             ObjBehaviour master = PluginMM.obj.GetObject(Data.master_aoi_id, false);
             if (master == null)

@@ -108,4 +108,14 @@ public partial class ObjBehaviour : MonoBehaviour {
 			yield return null;
 		}
 	}
+
+	// 还没找到敌人时继续走
+	bool _CanKeepMoving () {
+		return PluginMM.obj.FindNearestEnemy (this, 1000f, false) == null;
+	}
+
+	// 还没找到任务怪时继续走
+	bool _CanKeepMoving (int[] monster_ids) {
+		return PluginMM.obj.FindMonsterByBaseIDs (monster_ids) == null;
+	}
 }

@@ -38,7 +38,7 @@ public partial class ObjBehaviour : MonoBehaviour
 		GoddessBase goddessBase = DB.GoddessBaseMap[this.Data.base_id];
 		NvshenAppearData nvshenAppearData = this.Data.appear as NvshenAppearData;
 		bool flag = nvshenAppearData.nvshen_level <= 0;
-		string text = (!flag ? string.Format(StringDecryptor.Instance.GetString(432604), goddessBase.goddess_nick, nvshenAppearData.nvshen_level) : goddessBase.goddess_nick);
+		string text = (!flag ? string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(432604), goddessBase.goddess_nick, nvshenAppearData.nvshen_level) : goddessBase.goddess_nick);
 		this.SetNick(text);
 		Color head_nick_color = Color.white;
 		switch (goddessBase.quality)
@@ -114,7 +114,7 @@ public partial class ObjBehaviour : MonoBehaviour
 		}
 		else
 		{
-			this._headinfo.SetTextTitle1(Lang.GetString(StringDecryptor.Instance.GetString(432626), new object[]
+			this._headinfo.SetTextTitle1(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(432626), new object[]
 			{
 				roleAppearData.lover_nick
 			}), white);
@@ -136,7 +136,7 @@ public partial class ObjBehaviour : MonoBehaviour
 			}
 			else
 			{
-				this._headinfo.SetBadge(StringDecryptor.Instance.GetString(432662), false);
+				this._headinfo.SetBadge(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(432662), false);
 			}
 		}
 		else if (roleAppearData == null || roleAppearData.gang_badge <= 0)

@@ -17,6 +17,7 @@ static class DB
     public static List<SkillDetail> SkillDetailList = new List<SkillDetail>();
     public static Dictionary<int, Dictionary<int, SkillDetail>> SkillDetailDict = new Dictionary<int, Dictionary<int, SkillDetail>>();
     public static CsvDataCache<int, MonsterBase> MonsterBaseMap = new CsvDataCache<int, MonsterBase>();
+    public static CsvDataCache<int, ZhenYinBase> ZhenYinMap = new CsvDataCache<int, ZhenYinBase>();
     public static CsvDataCache<int, GuardNpcBase> GuardNpcBaseMap = new CsvDataCache<int, GuardNpcBase>();
     public static CsvDataCache<int, TrapBase> TrapBaseMap = new CsvDataCache<int, TrapBase>();
     public static CsvDataCache<int, BeastBase> BeastBaseMap = new CsvDataCache<int, BeastBase>();

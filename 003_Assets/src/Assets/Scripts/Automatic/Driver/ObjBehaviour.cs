@@ -187,4 +187,15 @@ public partial class ObjBehaviour : MonoBehaviour
             yield return 100;
         }
     }
+
+    // 主人还在移动时继续跟随
+    private bool _CheckSameAction()
+    {
+        if (this._master == null)
+        {
+            return false;
+        }
+        ObjBehaviour.ActionInfo info = this._master.GetActionForPet();
+        return info != null && (info.type == ObjBehaviour.ActionType.MovePos || info.type == ObjBehaviour.ActionType.MoveObj);
+    }
 }

@@ -102,6 +102,18 @@ public partial class ObjBehaviour : MonoBehaviour
 			SetNextCommand(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429602), CmdType.Idle, _NpcIdle());
 		}
 	}
+
+	/// <summary>
+	/// 主角站立: 站着直到下一个命令
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	IEnumerator _MainRoleIdle()
+	{
+		while (true)
+		{
+			yield return 1000;
+		}
+	}
 	#endregion
 
 	#region Touch 对象的触摸动作	

@@ -27,7 +27,7 @@ public partial class ObjBehaviour : MonoBehaviour
 
             if (PluginMM.scene.model.scene_base.scene_sort_id == 2)
             {
-                JBTask jb_task = PluginMM.jiebiao.model.TaskInfo;
+                PackJb.JBTask jb_task = PluginMM.jiebiao.model.TaskInfo;
                 if (jb_task != null && jb_task.arrived_ids != null && jb_task.arrived_ids.Contains((uint)Data.aoi_id))
                     visible = false;
             }
@@ -248,5 +248,14 @@ public partial class ObjBehaviour : MonoBehaviour
             PushSimulateCommand("Roar", CmdType.Action, _Roar());
 
         _next_dragon_roal_time = TimeUtils.GetGameTimeSec() + UnityEngine.Random.Range(8, 12);
+    }
+
+    //龙的吼叫
+    private System.Collections.IEnumerator _Roar()
+    {
+        SetLeave(() => Notice(ObjNotice.OnRoarStop));
+        Notice(ObjNotice.OnRoar);
+        yield return 2000; // value not fixed by the code
+        Notice(ObjNotice.OnRoarStop);
     }
 }

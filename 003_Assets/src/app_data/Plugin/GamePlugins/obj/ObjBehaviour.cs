@@ -249,6 +249,6 @@ public partial class ObjBehaviour : MonoBehaviour
 			return;
 		}
 		_last_move_forward_time = TimeUtils.GetGameTimeMs();
-		SetNextCommand(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429340), CmdType.Move, _MoveForward());
+		SetNextCommand(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429340), CmdType.Move, __MoveForward());
 	}
 }

@@ -4,6 +4,7 @@ namespace BuildDefine
     public enum WoundType
     {
         None = 0,
+        main = None, // 只改血量 (攻击者自身的血量变化), 不播受击
         WT_NONE = None,
         Normal,
         Hit,

@@ -7,13 +7,17 @@ using UnityEngine;
 public partial class ObjBehaviour : MonoBehaviour
 {
     #region Fight function
+    // 命令名
+    private const string C_StartFight = "C_StartFight";
+    private const string C_NormalSkill = "C_NormalSkill";
+    private const string C_ClientFight = "C_ClientFight";
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void UseSkill(SkillBase sbase, ObjBehaviour target, Vector3 target_pos)
     {
         if (sbase.move_type != 5)
         {
-            SetNextCommand(C_StartFight, CmdType.Move, _StartFight(sbase, target, true, target_pos));
+            SetNextCommand(C_StartFight, CmdType.Move, _StartFight(sbase, target, true, target_pos, null));
             return;
         }
 
@@ -345,7 +349,7 @@ public partial class ObjBehaviour : MonoBehaviour
         int add_hp = Data.AddHpPercent(percent, out new_hp);
         if (add_hp <= 0)
             return;
-        OnHit(null, add_hp, 0);
+        OnHit(null, add_hp, 0, BuildDefine.WoundType.None, null);
         ChangeUIHp(Data.ui_index, add_hp, 0);
     }
 

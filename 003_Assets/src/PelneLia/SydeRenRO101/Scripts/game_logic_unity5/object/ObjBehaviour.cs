@@ -191,7 +191,7 @@ public partial class ObjBehaviour : MonoBehaviour
         if (_childs_aoi_ids == null) return;
         foreach (uint aoi_id in _childs_aoi_ids)
         {
-            ObjBehaviour obj = PluginMM.obj.GetObject(aoi_id);
+            ObjBehaviour obj = PluginMM.obj.GetObject((int)aoi_id);
             if (obj != null)
             {
                 bool show = ObjUtils.IsPlayerOrRobot(obj.Data.aoi_type) == false? true: obj.IsAppearVisible;

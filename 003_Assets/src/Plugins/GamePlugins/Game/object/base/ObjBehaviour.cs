@@ -15,11 +15,25 @@ public partial class ObjBehaviour : MonoBehaviour
         public CmdType              type;
         public System.Collections.IEnumerator func;
     }
+    private enum ActionBit
+    {
+        BACKGROUND, // 后台 (不占主命令)
+    }
     private class ActionInfo
     {
         public ActionType   type;
         public ObjBehaviour obj;
         public Vector3      pos;
+        public ActionBit    bit;
+        public Action<ObjBehaviour> cmd;
+        public ActionInfo()
+        {
+        }
+        public ActionInfo(ActionBit bit, Action<ObjBehaviour> cmd)
+        {
+            this.bit = bit;
+            this.cmd = cmd;
+        }
         public override string ToString()
         {
             return string.Format("Action:{0}, {1}, {2}", type, obj, pos);
@@ -126,5 +140,29 @@ public partial class ObjBehaviour : MonoBehaviour
     private void TryToEnterMaskMode()
     {
         Trace("try to enter mask mode");
+    }
+
+    // 原地待机: 停下当前的命令
+    private static void _do_cmd_idle(ObjBehaviour obj)
+    {
+        obj.StopNow();
+    }
+
+    // 战斗中的对方: 显示头顶信息
+    private static void _do_cmd_appear(ObjBehaviour obj)
+    {
+        if (obj != null)
+        {
+            obj.CheckTmpShowHeadInfo();
+        }
+    }
+
+    // 被主角打到的对象; 树里没有更多的处理, 只留下记录
+    private static void _do_cmd_destroy(ObjBehaviour obj)
+    {
+        if (obj != null)
+        {
+            obj.Trace("cmd destroy");
+        }
     }
 }

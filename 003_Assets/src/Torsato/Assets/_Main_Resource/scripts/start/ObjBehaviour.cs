@@ -129,4 +129,16 @@ public partial class ObjBehaviour : MonoBehaviour
 
         yield return Task.Call(_PlayFight(result));
     }
+
+    // 本地AI的血族冲刺: 冲到目标跟前再出招
+    IEnumerator _LocalSkill_XueZuChongCi(ObjFightResult result)
+    {
+        Vector3 dest = result.target != null ? result.target.Data.pos : result.target_pos;
+        StartMove(1, dest.x, dest.z, null, 1f);
+        while (IsMoving)
+        {
+            yield return null;
+        }
+        yield return Task.Call(_PlayFight(result));
+    }
 }

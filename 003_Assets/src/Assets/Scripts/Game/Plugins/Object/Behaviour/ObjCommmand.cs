@@ -1,0 +1,5 @@
+// 对象命令的名字
+public static class ObjCommmand
+{
+    public const string CommandIdle = "CommandIdle";
+}
