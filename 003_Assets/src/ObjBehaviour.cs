@@ -45,7 +45,7 @@ public partial class ObjBehaviour : MonoBehaviour
 			return;
 		}
 		if (PluginMM.mainRole.GetMainRoleTarget () == this)
-			PluginMM.mainRole.SetTarget (null);
+			PluginMM.mainRole.SetTarget (null, false);
 		AppearVisibleDistance = true;
 		_obj_ai_type = type;
 		OnAiTypeChange ();
@@ -324,4 +324,43 @@ public partial class ObjBehaviour : MonoBehaviour
 		yield break;
 	}
 
+
+	// 转身动作的状态
+	float anim_time;
+	ObjAnimation anim = new ObjAnimation ();
+	Vector3 _dir;
+
+	[MethodImpl (MethodImplOptions.NoInlining)]
+	void ChangeAnim (float speed)
+	{
+		anim.speed = speed;
+		anim.loop = true;
+	}
+
+	// 自动战斗结束
+	[MethodImpl (MethodImplOptions.NoInlining)]
+	void StopAutoAI ()
+	{
+		_start_auto_ai = false;
+	}
+
+	// 走到下一个位置
+	[MethodImpl (MethodImplOptions.NoInlining)]
+	IEnumerator SetNextMove (Vector3 pos)
+	{
+		StartMove (1, pos.x, pos.z, null, 0f);
+		while (IsMoving) {
+			yield return null;
+		}
+	}
+
+	// 陷阱落到地面上
+	[MethodImpl (MethodImplOptions.NoInlining)]
+	IEnumerator PreparePosistion ()
+	{
+		Vector3 pos = Data.pos;
+		pos.y = PluginMM.scene.GetHeight (pos.x, pos.z);
+		SetPosAll (pos);
+		yield return null;
+	}
 }

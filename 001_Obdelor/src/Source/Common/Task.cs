@@ -71,6 +71,26 @@ public class Task : IEnumerator
 	}
 	public bool IsGlobal { get { return _global; } }
 
+	/// <summary>是否就是正在推进的 Task</summary>
+	public bool IsCurrent { get { return s_current == this; } }
+
+	/// <summary>Task 上登记的数据 (Task.SetData)</summary>
+	public List<object> GetTmpDatas()
+	{
+		var list = new List<object>();
+		if (_data != null)
+			list.Add(_data);
+		return list;
+	}
+
+	/// <summary>打断正在跑的内容改跑 fn; can_interrupt 按登记的数据回答 false 时不打断</summary>
+	public void Interrupt(IEnumerator fn, Func<object, bool> can_interrupt)
+	{
+		if (_running && can_interrupt != null && !can_interrupt(_data))
+			return;
+		Start(fn);
+	}
+
 	public void Start(IEnumerator fn)
 	{
 		Stop();

@@ -17,6 +17,7 @@ public class BaseConfig : MonoBehaviour {
 	public bool can_fight = true;
 	public bool fight_jitui = true;
 	public bool stop_monster_ai = false;
+	public string normal_game_path = ""; // 场景特效预设的目录前缀
 	public bool fight_fix_harm = false;
 	public bool show_fight_text = true;
 	public bool trace_guide = false;

@@ -1,6 +1,9 @@
 // The names MaterialColorEffect reads from R.
 partial class MaterialColorEffect
 {
+    // 颜色属性名 (ChangeColor 的 color_name)
+    public const string CAT_COLOR = R.PropertyId._Color;
+
     static class R
     {
         public static class PropertyId

@@ -34,7 +34,7 @@ public partial class ObjBehaviour : MonoBehaviour
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void RecvPrepareAI(M2C_FIGHT_MONSTER_SKILL_AI_PREPARE ai)
     {       
-        long server_start_time = ai.play_time + DB.MonsterSkillAiMap[ai.ai_id].prepare_msec;
+        long server_start_time = (long)ai.play_time + DB.MonsterSkillAiMap[ai.ai_id].prepare_msec;
 
         if (!IsAlive)
             return;
@@ -48,7 +48,7 @@ public partial class ObjBehaviour : MonoBehaviour
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     IEnumerator _SimulatePrepareAI(M2C_FIGHT_MONSTER_SKILL_AI_PREPARE ai)
     {
-        Debug.Log("monster fight:" + ai.monster_id + " _SimulatePrepareAI");
+        Debug.Log("monster fight:" + ai.aoi_id + " _SimulatePrepareAI");
         yield return _Local_PrepareAI(PrepareAIEntity.RecvNet(ai, this));
     }
 
@@ -103,7 +103,7 @@ public partial class ObjBehaviour : MonoBehaviour
             data.ai_ids = System.Array.ConvertAll<string, int>(split_ids, int.Parse);
         }
 
-        PluginMM.obj.model.AddLocalMonster(pos_test.x, pos_test.z, 0, data, null);
+        PluginMM.obj.model.AddLocalMonster(pos_test.x, pos_test.z, 0, data, null, 0, 0, 0);
     }
 
     /// <summary>
@@ -116,6 +116,9 @@ public partial class ObjBehaviour : MonoBehaviour
     public Vector3 CenterPos { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _data.pos + Vector3.up * _height * 0.5f; } }
     //受击位置
     public Vector3 OnHitPos { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _data.pos + Vector3.up * _height * 0.7f; } }
+
+    // 追踪特效出发的位置
+    public Vector3 PursuePos { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _data.pos + Vector3.up * _height * 0.5f; } }
 
     //形象
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -32,4 +32,10 @@ public static class VectorUtils
     {
         return new Vector2(v.x, v.z);
     }
+
+    // y 分量
+    public static float getY(this Vector3 v)
+    {
+        return v.y;
+    }
 }

@@ -34,6 +34,7 @@ public class ObjData : IBinaryReader
 	public int level_max; ///最高等级
 	public bool immortal; ///不死
 	public ObjSkillList skill = new ObjSkillList(); ///各技能的数据
+	public ObjBuffGroup buff_group = new ObjBuffGroup(); ///buff 的综合状态
 	public FightAttrib fight_attrib;
 	public int fight_capacity
 	{

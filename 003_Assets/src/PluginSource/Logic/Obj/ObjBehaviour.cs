@@ -140,7 +140,7 @@ public partial class ObjBehaviour : MonoBehaviour
 				return;
 			}
 			objFightTargetInfo.obj.OnHit(this, hitInfo.change_hp, objFightTargetInfo.action_id, BuildDefine.WoundType.kWoundHard, result.skillbase, 0);
-			TollgateHarmPanel.CalHarm(this, param.result.target, hitInfo.change_hp);
+			TollgateHarmPanel.CalHarm(this, param.result.target, (int)hitInfo.change_hp);
 			this.ChangeUIHp(hitInfo.hp_index, hitInfo.change_hp, 0L);
 			if (objFightTargetInfo.tishen_infos != null && objFightTargetInfo.tishen_infos.Count > 0)
 			{
@@ -200,8 +200,8 @@ public partial class ObjBehaviour : MonoBehaviour
 					PluginApp.fight_text_panel.ShowLianJi(result.current_hit);
 				}
 				HitInfo hitInfo = objFightTargetInfo.hit_infos[result.current_hit - 1];
-				TollgateHarmPanel.CalHarm(this, objFightTargetInfo.obj, hitInfo.change_hp);
-				this.TargetOnHit(skill_config, result, frame_info, objFightTargetInfo.obj, hitInfo.change_hp, objFightTargetInfo.action_id, hitInfo.hp_index);
+				TollgateHarmPanel.CalHarm(this, objFightTargetInfo.obj, (int)hitInfo.change_hp);
+				this.TargetOnHit(skill_config, result, frame_info, objFightTargetInfo.obj, (int)hitInfo.change_hp, objFightTargetInfo.action_id, hitInfo.hp_index);
 				if (objFightTargetInfo.fanji_harm != null && objFightTargetInfo.fanji_harm.Length >= result.current_hit)
 				{
 					if ((result.attacker != null && result.attacker.IsMainRoleOrOther) || objFightTargetInfo.obj.IsMainRoleOrOther)

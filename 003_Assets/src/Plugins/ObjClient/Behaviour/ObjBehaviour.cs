@@ -123,7 +123,7 @@ public partial class ObjBehaviour : MonoBehaviour
         // 新的动画实现
         if (_appear != null)
         {
-            ObjPart part = _appear.GetPart(obj.ObjConst.BODY);
+            ObjPart part = _appear.GetPart(ObjDefine.PART_BODY);
             if (part != null)
             {
                 GameObject go = part.GetAppear();
@@ -296,7 +296,7 @@ public partial class ObjBehaviour : MonoBehaviour
 
     private void SetBeastParticalVisable(bool b)
     {
-        if (Data.aoi_type != (int)obj.EnumObjAoiType.BEAST)
+        if (Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_BEAST)
         {
             return;
         }

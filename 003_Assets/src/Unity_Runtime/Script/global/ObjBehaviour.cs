@@ -57,7 +57,7 @@ public partial class ObjBehaviour : MonoBehaviour {
 		if (_appear == null) {
 			return null;
 		}
-		GameObject go = _appear.GetPartAppear (ObjData.EPart.body);
+		GameObject go = _appear.GetPartAppear (ObjDefine.PART_BODY);
 		if (!go) {
 			return null;
 		}
@@ -73,7 +73,7 @@ public partial class ObjBehaviour : MonoBehaviour {
 		if (_appear == null) {
 			return null;
 		}
-		return DBUtils.GetArtConfig (_appear.GetPartResId (ObjData.EPart.body));
+		return DBUtils.GetArtConfig (_appear.GetPartResId (ObjDefine.PART_BODY));
 	}
 
 	// 获取body所有的Renderer对象
@@ -316,5 +316,37 @@ public partial class ObjBehaviour : MonoBehaviour {
 		}
 		PluginApp.head_info_panel.RemoveHeadInfo (_headinfo);
 		_headinfo = null;
+	}
+
+	// 闪烁: 身体换成受击色
+	[MethodImpl (MethodImplOptions.NoInlining)]
+	void _FlashShow (Color c)
+	{
+		Renderer r = GetBodyRenderer ();
+		if (r != null) {
+			r.material.color = c;
+		}
+	}
+
+	// 闪烁结束: 身体换回原色
+	[MethodImpl (MethodImplOptions.NoInlining)]
+	void _FlashHide (Color c)
+	{
+		Renderer r = GetBodyRenderer ();
+		if (r != null) {
+			r.material.color = c;
+		}
+	}
+
+	// 身体在 duration 秒内淡出
+	[MethodImpl (MethodImplOptions.NoInlining)]
+	IEnumerator _FadeOutNow (float duration)
+	{
+		Renderer r = GetBodyRenderer ();
+		if (r == null) {
+			yield break;
+		}
+		MaterialColorEffect effect = GameObjectUtils.GetOrCreateComponent<MaterialColorEffect> (r.gameObject);
+		yield return effect.ChangeColor (Color.white, new Color (1f, 1f, 1f, 0f), duration);
 	}
 }

@@ -27,6 +27,12 @@ public static class MathUtils
         return Mathf.Clamp01(cur / max);
     }
 
+    // 两个角度（度）之间最近的距离, 0..180
+    public static float DegreeDistance(float a, float b)
+    {
+        return Mathf.Abs(Mathf.DeltaAngle(a, b));
+    }
+
     // 两个角度（度）之间最近的差, -180..180
     public static float DiffDegree(float a, float b)
     {

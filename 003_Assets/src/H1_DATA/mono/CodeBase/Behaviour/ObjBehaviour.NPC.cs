@@ -74,7 +74,7 @@ public partial class ObjBehaviour : MonoBehaviour
                     buffer_skillId = this.BufferAttrib.BufferSkillID;
 
                     //被变身
-                    bool beAlter = ObjUtils.GetOriResId(_appear.GetPartResId(ATTACH_POINT.BODY)) == this.BufferAttrib.BianshenResID;
+                    bool beAlter = ObjUtils.GetOriResId(_appear.GetPartResId(ObjDefine.PART_BODY)) == this.BufferAttrib.BianshenResID;
                     if (!beAlter)
                         yield break;
                 }
@@ -95,14 +95,15 @@ public partial class ObjBehaviour : MonoBehaviour
             {
                 while (InXuanFengzhan())
                 {
-                    yield return Task.Call(this._MoveToTarget(AttackTarget, 2, (ObjBehaviour attack_target) => {
+                    yield return Task.Call(this._MoveToTarget(AttackTarget, 2, () => {
+                        ObjBehaviour attack_target = AttackTarget;
 
                         if(attack_target == null || attack_target.IsDead) 
                         {
-                            return -1;
+                            return false;
                         }
 
-                        return 0;
+                        return true;
                     }));
 
                     if (AttackTarget == null || AttackTarget.IsDead)

@@ -326,4 +326,21 @@ public partial class ObjBehaviour : MonoBehaviour
 		return _cur_cmd != null && _cur_cmd.name == name;
 	}
 #endregion
+
+	/// <summary>
+	/// 打断的指令结束后的一步; 它的内容不在树里: 马上结束
+	/// </summary>
+	private sealed class _CL_BeforeDestroy : IEnumerator
+	{
+		private readonly ObjBehaviour _owner;
+
+		public _CL_BeforeDestroy(ObjBehaviour owner)
+		{
+			_owner = owner;
+		}
+
+		public object Current { get { return null; } }
+		public bool MoveNext() { return false; }
+		public void Reset() { }
+	}
 }

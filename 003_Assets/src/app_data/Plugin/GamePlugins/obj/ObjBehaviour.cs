@@ -204,7 +204,7 @@ public partial class ObjBehaviour : MonoBehaviour
 
 	private IEnumerator _StartMoveTo(ObjBehaviour target, float error)
 	{
-		return _MoveToTarget(target, error, (ObjBehaviour obj) => CanMove());
+		return _MoveToTarget(target, error, () => CanMove());
 	}
 
 	public bool IsForwardMode => _forward_count > 0;

@@ -1510,4 +1510,40 @@ internal static class ObjUtils
         }
     }
 
+
+    // 对象的名字有效 (对象还在)
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static bool IsValid(string name)
+    {
+        return !string.IsNullOrEmpty(name);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static bool IsMainRole(object data)
+    {
+        return data != null && data == PluginMM.mainRole.GetMainRoleData();
+    }
+
+    // 帮派驻地的怪
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static bool IsGuildHome(object data)
+    {
+        return IsMonsterSort(data, 11); // value not fixed by the code
+    }
+
+    // 摆摊的怪
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static bool IsStallMonster(object data)
+    {
+        return IsMonsterSort(data, 12); // value not fixed by the code
+    }
+
+    private static bool IsMonsterSort(object data, int monster_sort_id)
+    {
+        if (data == null || ((ObjData)data).aoi_type != 5 || !DB.MonsterBaseMap.HasKey(((ObjData)data).base_id))
+        {
+            return false;
+        }
+        return DB.MonsterBaseMap[((ObjData)data).base_id].monster_sort_id == monster_sort_id;
+    }
 }

@@ -152,6 +152,16 @@ public class SimpleEffect
         }
     }
 
+    // 特效已经在场景里时重新播放它的粒子
+    public void Play()
+    {
+        if (_eft_go == null)
+            return;
+        _eft_go.SetActive(true);
+        foreach (ParticleSystem ps in _eft_go.GetComponentsInChildren<ParticleSystem>(true))
+            ps.Play();
+    }
+
     public void PlayOnce(Vector3 pos, Vector3? forward, Transform parent)
     {
         _task.Start(_PlayOnce(pos, forward, parent));

@@ -291,4 +291,10 @@ partial class MainRoleControl : Control
             SetTarget(b, false, false);
         }
     }
+
+    // 角色的宠物还活着且没有满血时可以修复
+    public bool CanRepairRolePet(ObjBehaviour pet)
+    {
+        return pet != null && !pet.IsDead && !pet.Data.IsFullHp();
+    }
 }

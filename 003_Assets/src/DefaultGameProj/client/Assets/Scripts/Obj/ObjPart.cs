@@ -8,6 +8,11 @@ public class ObjPart
 
     GameObject _appear;
 
+    public ObjPart(GameObject appear)
+    {
+        _appear = appear;
+    }
+
     public static void InitCache()
     {
         s_cache = new Dictionary<int, GameObject>();
@@ -26,5 +31,10 @@ public class ObjPart
     public GameObject GetAppear()
     {
         return _appear;
+    }
+
+    public Animation GetAnimation()
+    {
+        return _appear != null ? _appear.GetComponentInChildren<Animation>() : null;
     }
 }

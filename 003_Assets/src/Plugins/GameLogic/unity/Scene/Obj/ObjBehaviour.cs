@@ -68,7 +68,7 @@ public partial class ObjBehaviour : MonoBehaviour
         Vector3 p = _data.pos;
         float h0 = p.y;
         float h = PluginMM.scene.GetHeight(x, y);
-        if (this.Data.aoi_type == OBJ_TYPE.OBJ_TYPE_NPC)
+        if (this.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_NPC)
             h += PluginMM.scene.CurrentBehavior.GetNpcAddjustHeight();
 
         //斜坡的变化不能马上设置，之前存在了过渡时间
@@ -215,7 +215,7 @@ public partial class ObjBehaviour : MonoBehaviour
             return;
         }
 
-        if (this.Data.aoi_type == OBJ_TYPE.OBJ_TYPE_MONSTER && ObjUtils.IsGoldBoxMonster(this.Data.base_id))
+        if (this.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER && ObjUtils.IsGoldBoxMonster(this.Data.base_id))
         {
             return;
         }

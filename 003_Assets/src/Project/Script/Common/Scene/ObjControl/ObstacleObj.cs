@@ -250,6 +250,21 @@ internal partial class ObjectControl : Control
 		return list;
 	}
 
+	// attack_beast: 灵兽也算目标; max_count: 最多几个
+	public List<ObjBehaviour> FindAttackTargets(ObjBehaviour self, Vector3? pos, float radius, bool need_sort, bool attack_beast, int max_count)
+	{
+		List<ObjBehaviour> list = FindAttackTargets(self, pos, radius, need_sort);
+		if (!attack_beast)
+		{
+			RemoveByAoiType(list, 11);
+		}
+		if (list.Count > max_count)
+		{
+			list.RemoveRange(max_count, list.Count - max_count);
+		}
+		return list;
+	}
+
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void SortByDistance(List<ObjBehaviour> list)
 	{

@@ -294,4 +294,11 @@ public partial class ObjBehaviour : MonoBehaviour
 		SoundManager.PlaySound(Data.aoi_id, pos, sound_id, false);
 	}
 
+
+	// 模型上的动画组件
+	private Animation _od_anim
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		get { return GetComponentInChildren<Animation>(); }
+	}
 }
