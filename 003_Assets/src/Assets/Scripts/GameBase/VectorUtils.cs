@@ -33,6 +33,12 @@ public static class VectorUtils
         return new Vector2(v.x, v.z);
     }
 
+    // 二维坐标转成场景坐标（高度为 0）
+    public static Vector3 Vec3(this Vector2 v)
+    {
+        return VECTOR3(v);
+    }
+
     // y 分量
     public static float getY(this Vector3 v)
     {

@@ -105,6 +105,10 @@ public static class TimeUtils
 
     #region UnityTime
     public static bool UseLocalGameTime = false;
+
+    // 这一帧游戏时间的增量 (秒)
+    public static float gmt_delta_time { get { return Time.deltaTime; } }
+
     public static long GetGameTimeMs()
     {
         if (UseLocalGameTime)

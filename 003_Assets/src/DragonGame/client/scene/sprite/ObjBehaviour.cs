@@ -250,7 +250,7 @@ public partial class ObjBehaviour : MonoBehaviour
         obj_data.pos = target.Data.pos;
         obj_data.aoi_id = 0;
         obj_data.appear = appear;
-        obj_data.aoi_type = (int)E_ObjType.E_OT_ITEM;
+        obj_data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_ITEM;
 
         PluginMM.obj.AddObject(obj_data, true);
     }
@@ -305,4 +305,18 @@ public partial class ObjBehaviour : MonoBehaviour
 
     // 被攻击事件
     public static event System.Action<ObjBehaviour> MainRoleOrPetBeAttackedEvent;
+
+    // 不能移动的灵兽: 攻击范围内最近的敌人
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private ObjBehaviour _GetUnMoveGuardBeastSkillTarget()
+    {
+        return PluginMM.obj.FindNearestEnemy(this, UnMoveableBeastAttackDistance, false);
+    }
+
+    // 模拟的动作路径: 在节点间游荡
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private IEnumerator _StartFakeAction(List<Vector2> nodes, List<Vector2> end_nodes)
+    {
+        return MoveWander(nodes, end_nodes);
+    }
 }

@@ -47,6 +47,7 @@ public partial class ObjBehaviour : MonoBehaviour
 		Move,
 		Action,
 		Fight,
+		StartXijiezauberSkill, // 放灵兽的魔法技能
 	}
 
 	private enum MonsterAttackState {
