@@ -35,6 +35,7 @@ public class ObjData : IBinaryReader
 	public bool immortal; ///不死
 	public ObjSkillList skill = new ObjSkillList(); ///各技能的数据
 	public ObjBuffGroup buff_group = new ObjBuffGroup(); ///buff 的综合状态
+	public int skin; ///皮肤 (外观的换肤id)
 	public FightAttrib fight_attrib;
 	public int fight_capacity
 	{

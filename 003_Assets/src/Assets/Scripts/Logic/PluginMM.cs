@@ -321,4 +321,10 @@ static class PluginMM
         }
         Log.LogGameState("Fire: OnDayChange ok");
     }
+
+    // 对象上用的名字
+    public static class Const
+    {
+        public const string BODY_EFFECT = "BODY_EFFECT"; // 身上特效的挂点
+    }
 }

@@ -26,6 +26,8 @@ public static class BaseApp
 
     public static bool is_app_focus = false;
     public static bool is_app_pause = false;
+    public static bool pause_play = false; // 暂停表现 (运动的协程等着)
+    public static MoveEffectUI UI = new MoveEffectUI(); // 移动目标点的特效
     public static long time_app_focus = 0;
     public static long time_app_pause = 0;
 

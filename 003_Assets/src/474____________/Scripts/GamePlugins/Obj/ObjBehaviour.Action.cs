@@ -482,4 +482,33 @@ public partial class ObjBehaviour : MonoBehaviour
         param.revert_time = 0.1f;
         Notice(ObjNotice.SlowAttackAnim, (object)param);
     }
+
+    // 突进的目的地和目标, 找到的打击点
+    private Vector3 destination;
+    private ObjBehaviour _move_target;
+    private Vector3 target_near_pos;
+
+    // 收到的移动指令, 按指令id
+    private Dictionary<int, ObjOrder> ObjOrder_Base = new Dictionary<int, ObjOrder>();
+
+    // 寻路用的对象 (自己)
+    private ObjBehaviour agent
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get { return this; }
+    }
+
+    // 场景里的对象都站在地面上
+    public bool IsFlying
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get { return false; }
+    }
+
+    // 脚下地面的高度
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private float GetHighGroundY()
+    {
+        return PluginMM.scene.GetHeight(Data.pos.x, Data.pos.z);
+    }
 }

@@ -319,4 +319,11 @@ public partial class ObjBehaviour : MonoBehaviour
     {
         return MoveWander(nodes, end_nodes);
     }
+
+    // 真正的实体: 召唤物、宠物等算它们主人的
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int GetRealEntityId()
+    {
+        return Data.SelfMasterId;
+    }
 }

@@ -10,6 +10,7 @@ public class ObjFightTargetInfo
     public int attack_aoi_id;
     public int idTarget;
     public ObjBehaviour obj;
+    public bool is_mianyi;          // 免疫 (显示免疫效果)
     public byte action_id;
     public int hit_num;
     public HitInfo[] hit_infos;

@@ -1,0 +1,5 @@
+// 对象的事件
+public enum ObjEvent
+{
+    MoveTo,
+}
