@@ -327,4 +327,7 @@ static class PluginMM
     {
         public const string BODY_EFFECT = "BODY_EFFECT"; // 身上特效的挂点
     }
+
+    public static PlayerAIInfo pinfo = new PlayerAIInfo();
+    public static ObjAttrInfo attr = new ObjAttrInfo();
 }

@@ -206,7 +206,7 @@ public partial class ObjBehaviour : MonoBehaviour
 
     private IEnumerator _Moba_Attack_Tower(ObjBehaviour target)
     {
-        yield return new WaitUntil(() => { return m_cur_command == null; });
+        yield return new WaitUntil(() => { return _cur_cmd == null; });
 
         if (target == null)
         {
@@ -219,7 +219,7 @@ public partial class ObjBehaviour : MonoBehaviour
         // 等待移动完成进行攻击
         yield return new WaitUntil(() =>
         {
-            if ((m_cur_command == null) && IsCurrentState(AoiType.standing))
+            if ((_cur_cmd == null) && IsCurrentState(AoiType.standing))
             {
                 if (target != null && IsNearBy(this, target, 12))
                 {
@@ -337,5 +337,59 @@ public partial class ObjBehaviour : MonoBehaviour
         ClampItemBase obj = new ClampItemBase();
         obj.eid = mbase.id;
         yield break;
+    }
+
+    // 国家玩家的AI: 有敌人就打, 没有就等
+    private IEnumerator _Moba_GuojiaplayerAi()
+    {
+        ObjBehaviour enemy = _Moba_GetEnemy();
+        if (enemy != null)
+        {
+            yield return _Moba_Attack_Tower(enemy);
+        }
+        else
+        {
+            yield return 500;
+        }
+    }
+
+    // 移动结束时的检查
+    private bool WaitUntilCommon()
+    {
+        return !IsDead;
+    }
+
+    // 走到离 target_pos min_distance..max_distance 的位置 (random_pos: 在环上随机取点)
+    private void _MoveToDistance(Vector3 target_pos, float min_distance, float max_distance, bool random_pos = true, bool force = false, bool need_check = false, CheckHandler check = null)
+    {
+        Vector3 pos = random_pos ? MyMath.GetRandomPos(target_pos, min_distance, max_distance) : target_pos;
+        SetNextCommand("MoveToDistance", CmdType.Move, _MoveToPos(pos.x, pos.z, 0f, need_check ? check : null));
+    }
+
+    private IEnumerator _MoveTo(Vector3 pos, float error, bool force = false, bool need_check = false)
+    {
+        yield return Task.Call(_MoveToPos(pos.x, pos.z, error, null));
+    }
+
+    // 对象现在的状态 (Data.now_state)
+    private bool IsCurrentState(int state)
+    {
+        return Data.now_state == state;
+    }
+
+    private bool IsNearBy(ObjBehaviour a, ObjBehaviour b, float distance)
+    {
+        return a != null && b != null && a.IsNearBy(b, distance);
+    }
+
+    // 播放攻击动作: PlayTargetFightAction 播目标配置的动作
+    private IEnumerator _PlayAction(string type, JsonInfo.LinghunshenTarget target_data, CmdType cmd_type, bool need_wait, bool loop)
+    {
+        string anim = (type == "PlayTargetFightAction" && target_data != null) ? target_data.acName : null;
+        Notice(ObjNotice.OnPlaySkillStart, anim);
+        if (need_wait)
+        {
+            yield return 1000; // value not fixed by the code
+        }
     }
 }

@@ -12,13 +12,13 @@ public partial class ObjBehaviour : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     private IEnumerator _Follow_AttackObj(ObjBehaviour master, ObjBehaviour.ActionInfo act)
     {
-        yield return _NormalPlayAttack(master, act);
+        yield return _petattack(master, act);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private IEnumerator _Follow_MoveObjPos(ObjBehaviour master, CheckHandler checker)
     {
-        yield return _ChaseFollow(master, checker);
+        yield return _petmove(master, checker);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
