@@ -36,6 +36,8 @@ public class ObjData : IBinaryReader
 	public ObjSkillList skill = new ObjSkillList(); ///各技能的数据
 	public ObjBuffGroup buff_group = new ObjBuffGroup(); ///buff 的综合状态
 	public int skin; ///皮肤 (外观的换肤id)
+	public ObjMonitor Monitor = new ObjMonitor(); ///服务端的监视数据 (采集状态)
+	public ObjPublicInfo public_info = new ObjPublicInfo(); ///公开信息
 	public FightAttrib fight_attrib;
 	public int fight_capacity
 	{

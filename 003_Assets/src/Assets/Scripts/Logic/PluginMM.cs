@@ -330,4 +330,21 @@ static class PluginMM
 
     public static PlayerAIInfo pinfo = new PlayerAIInfo();
     public static ObjAttrInfo attr = new ObjAttrInfo();
+
+    // 对象玩法的配置和时间
+    public static ObjConfigs config = new ObjConfigs();
+    public static ServerClock Timer = new ServerClock();
+    public static TimeProxy timeProxy = new TimeProxy();
+
+    // 另起一个任务跑 e
+    public static void Invoke(System.Collections.IEnumerator e)
+    {
+        Task.Run(e);
+    }
+
+    // 协程里等 sec 秒: yield return PluginMM.Wait(sec)
+    public static object Wait(float sec)
+    {
+        return (int)(sec * 1000f);
+    }
 }

@@ -398,4 +398,10 @@ partial class ObjectControl : Control
 		}
 		return ret;
 	}
+
+	// 主角
+	public ObjBehaviour ch
+	{
+		get { return PluginMM.mainRole.GetMainRole(); }
+	}
 }

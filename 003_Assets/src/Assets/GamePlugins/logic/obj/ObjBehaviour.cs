@@ -81,7 +81,7 @@ public partial class ObjBehaviour : MonoBehaviour
         }
 
         this.Data.Monitor.person_status.u64s_args[0] = (ulong)ObjBehaviour.PersonStatus.Gathering;
-        PlaySetDir(MathUtils.CalcObjDir(this, target));
+        PlaySetDir(MathUtils.XZ2Degree(target.Data.pos.x - Data.pos.x, target.Data.pos.z - Data.pos.z));
         PluginMM.Invoke(_SimulateStaticGather());
         ulong resource_id = target.Data.Monitor.resource.u64s_args[0];
         var animSet02 = PluginMM.config.GetResourceConfigs().Get(PluginMM.scene.ID, resource_id).anim_set_02;
@@ -173,7 +173,7 @@ public partial class ObjBehaviour : MonoBehaviour
         Notice(ObjNotice.ResourcePrepareEnd);
         var key = PluginMM.timeProxy.MilliseoncdFromStartup;
 
-        PlaySetDir(MathUtils.CalcObjDir(this, new Vector2(res.pos[0], res.pos[2])));
+        PlaySetDir(MathUtils.XZ2Degree(res.pos[0] - Data.pos.x, res.pos[2] - Data.pos.z));
         Stop();
         DoDynamicAnim(res.anim_set_02, key);
         yield break;
@@ -226,7 +226,7 @@ public partial class ObjBehaviour : MonoBehaviour
         Vector2 pos_obj = new Vector2(x, y);
         Vector2 pos_host = new Vector2(pos_start.x, pos_start.z);
         Vector2 vec_move = pos_obj - pos_host;
-        float dir = MathUtils.CalcTargetDir(vec_move);
+        float dir = MathUtils.XZ2Degree(vec_move.x, vec_move.y);
         _SetDirection(dir, true);
         _StartMove(vec_move, false);
         while (true)
@@ -422,5 +422,116 @@ public partial class ObjBehaviour : MonoBehaviour
     public void StartTurn(float deg)
     {
         SetNextCommand("test rotate", ObjBehaviour.CmdType.Move, _Turn(deg));
+    }
+
+    // 人物的采集状态 (Data.Monitor.person_status 的第一个参数)
+    public enum PersonStatus : ulong
+    {
+        None = 0,
+        LockStart = 1, // value not fixed by the code
+        Gathering = 2, // value not fixed by the code
+    }
+
+    // 资源点的动作: 开始和循环
+    public class GatherAnimSet
+    {
+        public string start;
+        public string start_loop;
+    }
+
+    // 资源点的配置
+    public class ResourcesSD
+    {
+        public DataMonitorDynamic.ResourceConfig.SoD static_or_dynamic;
+        public GatherAnimSet anim_set_02;
+        public int? gathertime; // 采集时间 (秒)
+        public float[] pos;     // 资源点的位置 x, y, z
+    }
+
+    // 正在做的动作和排着的下一个命令
+    private ActionInfo _curr_act;
+    private IEnumerator _next_cmd;
+
+    // 播放一个动作
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void DoAction(string anim_name)
+    {
+        DoAction(anim_name, false, false);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void DoAction(string anim_name, bool loop, bool force)
+    {
+        if (string.IsNullOrEmpty(anim_name))
+        {
+            return;
+        }
+        var info = new obj.ObjAnimPlayInfo();
+        info.type = obj.ObjAnimType.Custom;
+        info.fname = anim_name;
+        info.play_mode = force ? obj.ObjAnimPlayMode.Play : obj.ObjAnimPlayMode.CrossFade;
+        info.custom_anim_wrap_mode = loop ? WrapMode.Loop : WrapMode.Once;
+        Notice(ObjNotice.OnPlayCustom, info);
+    }
+
+    // 动态采集的动作: 从 key (启动后的毫秒) 开始循环播放
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void DoDynamicAnim(GatherAnimSet anim_set, long key)
+    {
+        if (anim_set == null)
+        {
+            return;
+        }
+        DoAction(anim_set.start_loop, true, true);
+    }
+
+    // 发出一条客户端请求: fill 填参数
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void SendMsg(CliProto proto, Action<CliMsg> fill)
+    {
+        CliMsg msg = new CliMsg();
+        msg.proto = proto;
+        fill(msg);
+        Trace("SendMsg:{0}, len:{1}", proto, msg.body_len);
+    }
+
+    // 沿 vec_move (平面) 走过去
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void _StartMove(Vector2 vec_move, bool check_error)
+    {
+        Vector3 pos = _motion.GetPos();
+        StartMove(1, pos.x + vec_move.x, pos.z + vec_move.y, null, 0f);
+    }
+
+    // 模型的缩放
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private float GetScale()
+    {
+        return transform.localScale.x;
+    }
+
+    // 挂着的某个特效
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public UnityEngine.Object FindCertainEffectWithFx(string name)
+    {
+        if (_attachment == null)
+        {
+            return null;
+        }
+        obj.Attachment attachment = _attachment.GetAttachment(name);
+        if (attachment == null || attachment.effect == null)
+        {
+            return null;
+        }
+        return attachment.effect.GO;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void CloseCertainEffect(string name)
+    {
+        if (_attachment != null)
+        {
+            _attachment.Remove(name);
+        }
     }
 }
