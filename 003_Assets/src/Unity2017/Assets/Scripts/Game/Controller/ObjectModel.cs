@@ -18,7 +18,7 @@ using Net;
             data.appear.item_type = ITEM_TYPE.BULLATE;
             data.appear.nick = null;
             data.base_id = 0;
-            data.aoi_type = AOI_TYPE.AOI_MONSTER;
+            data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER;
             data.appear.res_id = ConvertUtils.ToInt(res_id);
             data.pos = PluginMM.scene.GetPos(x, y);
             ObjBehaviour obj = PluginMM.obj.AddObject(data, true);
