@@ -54,7 +54,7 @@ internal partial class AutoPlayControl : Control
             yield return Task.Call(_MoveToScene(scene_id));
         }
         // 本地存在则直接找NPC交任务
-        ObjBehaviour npc_behaviour = PluginMM.obj.FindByBaseID(npc_base_id, (int)scene.ObjType.Npc);
+        ObjBehaviour npc_behaviour = PluginMM.obj.FindByBaseID(npc_base_id, entity.AoiObjectType.AOI_OBJECT_TYPE_ID_NPC);
         if (npc_behaviour != null) {
             yield return Task.Call(_TalkWithNpc(npc_behaviour.Data.sceneaoi_id, null, "", null));
         } else {
@@ -88,7 +88,7 @@ internal partial class AutoPlayControl : Control
         TaskBase c_task = null;
         int reward_quantity_2 = 0;
 
-        npc_data = PluginMM.obj.GetDataByID(npc_sceneaoi_id);
+        npc_data = PluginMM.obj.FindBySceneAoiId(npc_sceneaoi_id).Data;
         // -- 城市主路线任务
         if ((CharacterManager.Instance.CityTask.task_id != 0) && (npc_data.task_id == CharacterManager.Instance.CityTask.task_id) && (npc_data.task_state == ObjDataServerTaskState.Complete)) {
             npc = PluginMM.obj.GetObject(npc_data.aoi_id, false);
@@ -96,8 +96,8 @@ internal partial class AutoPlayControl : Control
             // -- 一般委托
             leader_ctask = CharacterManager.Instance.PrimaryTask;
             if (leader_ctask != null) {
-                if (leader_ctask.ProgressState == TaskProgressState.Complete) {
-                    reward_quantity_1 = leader_ctask.RemainTime;
+                if (leader_ctask.status == CharacterTask.STATUS_DONE) {
+                    reward_quantity_1 = leader_ctask.need_cnt - leader_ctask.fin_cnt;
                 }
             }
             // -- 巡回委托
@@ -109,13 +109,13 @@ internal partial class AutoPlayControl : Control
             }
             if (vice_ctask != null) {
                 TaskBase ols;
-                if (vice_ctask.ProgressState == TaskProgressState.Complete) {
-                    reward_quantity_2 = vice_ctask.RemainTime;
+                if (vice_ctask.status == CharacterTask.STATUS_DONE) {
+                    reward_quantity_2 = vice_ctask.need_cnt - vice_ctask.fin_cnt;
                 }
-                if ((c_task = DB.GetTask(vice_ctask.TaskGuid)) != null) {
-                    if (c_task.talkNPCID != 0) {
-                        ols = DB.GetTask(vice_ctask.TaskGuid);
-                        yield return Task.Call(WalkingToNpc(ols.talkNPCID,  null));
+                if ((c_task = DB.TaskBaseMap[vice_ctask.task_id]) != null) {
+                    if (c_task.dst_obj_id != 0) {
+                        ols = DB.TaskBaseMap[vice_ctask.task_id];
+                        yield return Task.Call(WalkingToNpc(ols.dst_obj_id,  null));
                     }
                 }
             }
@@ -138,8 +138,8 @@ internal partial class AutoPlayControl : Control
                 {
                     EquipItem[] items = new EquipItem[1];
                     EquipItem item = new EquipItem();
-                    item.item_baseid = CharacterManager.Instance.CityTask.itemid;
-                    item.quantity = CharacterManager.Instance.CityTask.quantity;
+                    item.equip_id = CharacterManager.Instance.CityTask.itemid;
+                    item.stack_num = CharacterManager.Instance.CityTask.quantity;
                     items[0] = item;
                     rewards = items;
                 } else {
@@ -165,9 +165,9 @@ internal partial class AutoPlayControl : Control
             }
         }
         //* 普通npc交任务
-        else if (ctask != null && DB.NpcBaseMap.ContainsKey(ctask.TaskNpcBaseId) != false) {
+        else if (ctask != null && DB.NpcBaseMap.ContainsKey(ctask.task_base.deliver_npc_id) != false) {
             if (!WaitOtherEvent()) {
-                npcBase = DB.NpcBaseMap[ctask.TaskNpcBaseId];
+                npcBase = DB.NpcBaseMap[ctask.task_base.deliver_npc_id];
                 yield return Task.Call(_PlayTalk(npcBase, diy_dialog, TalkType.ASide, null, null, diy_callback, null, true));
             }
         }

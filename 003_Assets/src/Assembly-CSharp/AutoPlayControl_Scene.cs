@@ -110,12 +110,12 @@ partial class AutoPlayControl {
             var path = _ScenePlay_GetPath(null, out task);
             int scene_id = PluginMM.environment.GetNextRunningSceneId();
             if (env.SceneDatasbackup.ContainsKey(scene_id)) {
-                scene_id = PluginMM.scene.CurrentScene.id;
+                scene_id = PluginMM.scene.model.scene_id;
             }
             if (path.Length > 0) {
                 if(scene_id == 0)
                 {
-                    scene_id = PluginMM.scene.CurrentScene.id;
+                    scene_id = PluginMM.scene.model.scene_id;
                 }
                 if (!IsRun()) continue;
                 yield return _ScenePlay_Enter(scene_id, path, task);
@@ -155,7 +155,7 @@ partial class AutoPlayControl {
             if (!IsRun()) break;
             var obj = FindNearestEnemy();
             if (obj) {
-                Trace(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(165248), obj.Name);
+                Trace(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(165248), obj.Data.Nick);
                 yield return BBBHelper.MoveForAttack(obj, info.ground_id);
             }
             else {
@@ -216,11 +216,11 @@ partial class AutoPlayControl {
     }
 
     public IEnumerator StartTalkWithFakeNpc(int npc_base_id, string dialong_content, List<entity.EquipItem> rewards = null) {
-        if (!PluginMM.obj.GetObjBehaviourById(npc_base_id) && rewards != null && rewards.Count > 0 && BBBGlobal.IsMeShowId(npc_base_id)) {
+        if (!PluginMM.obj.FindNpcByBaseID(npc_base_id) && rewards != null && rewards.Count > 0 && BBBGlobal.IsMeShowId(npc_base_id)) {
             var map = new Dictionary<string, object>();
             map["base_id"] = npc_base_id;
             map["name"] = "神秘人";
-            map["start_point"] = PluginMM.mainRole.Self.cell_x + "_" + PluginMM.mainRole.Self.cell_y + "_1";
+            map["start_point"] = PluginMM.role.model.role.x + "_" + PluginMM.role.model.role.y + "_1";
             map["model_id"] = "";
             map["transform"] = "iconTrans,0.25,0.25,0.25";
             map["effect"] = "";
@@ -247,7 +247,7 @@ partial class AutoPlayControl {
             BBStatic.Log("--- BeginTalk ---", npc_dialog);
         }
         else {
-            BBStatic.Log("--- BeginTalk ---", npc_base.name, npc_dialog);
+            BBStatic.Log("--- BeginTalk ---", npc_base.nick, npc_dialog);
         }
 
         var talks = _Talk_ParseTalkInfo(npc_dialog, def_type);
@@ -270,18 +270,18 @@ partial class AutoPlayControl {
             talks.Insert(0, tmpTalk);
         }
 
-        if (npc_data.data.id == (int)ENpcBase.BAIXIAOSHENG)
+        if (npc_data.base_id == (int)ENpcBase.BAIXIAOSHENG)
         {
             var tmpTalk = new AutoPlayControl.TalkInfo();
             tmpTalk.content = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(266740));
             talks.Insert(0, tmpTalk);
         }
-        if (npc_data.data.id == (int)ENpcBase.CHENGYUSHENG)
+        if (npc_data.base_id == (int)ENpcBase.CHENGYUSHENG)
         {
             var tmpTalk = new AutoPlayControl.TalkInfo();
             var ui = PlayerCard.Instance;
             entity.CharacterTask c_task = BBStatic.GetTaskEntity(kDef.XuanJi.TaskBaseID);
-            if (ui.isLongTime(c_task) && PluginMM.mainRole.Self.Level() < 50)
+            if (ui.isLongTime(c_task) && PluginMM.role.model.role.level < 50)
             {
                 tmpTalk.content = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(266740));
             }
@@ -359,7 +359,7 @@ partial class AutoPlayControl {
                     else if (cmd == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(267189)) {
                         if (PluginMM.func_open.IsFuncOpen(8)) {
                             _PlayTalk(reward_list, is_has_func_btn, talk.content, _Talk_GetCTask_Name(npc_base.id), () => {
-                                PluginMM.guild.Ctrl_OpenGuildNPCShop();
+                                PluginMM.gang.EnterGangView("shoppage", 0);
                             });
                         }
                         else {
@@ -420,13 +420,13 @@ partial class AutoPlayControl {
 
                         if (!HasHelpedOtherTask(ctask)) {
                             _PlayTalk(reward_list, is_has_func_btn, talk.content, _Talk_GetCTask_Name(npc_base.id), () => {
-                                PluginMM.obj.RemoveObjectById(talk.npc_base_id);
+                                PluginMM.obj.RemoveObject(PluginMM.obj.FindNpcByBaseID(talk.npc_base_id));
                             });
                         }
                         else {
                             var text = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(267618));
                             _PlayTalk(reward_list, is_has_func_btn, text, _Talk_GetCTask_Name(npc_base.id), () => {
-                                PluginMM.obj.RemoveObjectById(talk.npc_base_id);
+                                PluginMM.obj.RemoveObject(PluginMM.obj.FindNpcByBaseID(talk.npc_base_id));
                             });
                         }
                     }
@@ -474,7 +474,7 @@ partial class AutoPlayControl {
                         if (ctask == null) {
                             ctask = BBStatic.GetTaskEntity(42020002);
                         }
-                        var task_id = ctask.base_id;
+                        var task_id = ctask.task_id;
                         if (task_id == 42020002) {
                             _PlayTalk(talk.content, _Talk_GetCTask_Name(npc_base.id));
                             PluginMM.hooks.gf.SendTrusteeshipReplyAutoCheck(task_id, 0);
@@ -512,14 +512,14 @@ partial class AutoPlayControl {
                         DirectOpenLaoHuSenLinAuction();
                     }
                     else if (cmd == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(268025)) {
-                        ObjBehaviour npc = PluginMM.obj.GetObjBehaviourById(npc_data.data.id);
+                        ObjBehaviour npc = PluginMM.obj.FindNpcByBaseID(npc_data.base_id);
                         if (npc == null) {
                             _PlayTalk(reward_list, is_has_func_btn, talk.content, _Talk_GetCTask_Name(npc_base.id), CloseDialog);
                         }
                         else {
                             string path;
-                            PluginMM.hooks.SceneMove(npc.Cell);
-                            if (PluginMM.mainRole.Self.path == 1) {
+                            GetSelf().StartMoveTo(npc, 0f);
+                            if (PluginMM.role.model.role.prof == 1) {
                                 path = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(268052);
                             }
                             else {

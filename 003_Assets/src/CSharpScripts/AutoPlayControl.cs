@@ -13,6 +13,7 @@ partial class AutoPlayControl : Control
     {
         public TalkType type;
         public string content;
+        public int npc_base_id; // 说这句话的 NPC (命令里要移除的那个)
     }
 
     string GetNpcDialog(NpcBase npc_base)

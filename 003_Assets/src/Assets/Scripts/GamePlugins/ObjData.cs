@@ -29,6 +29,8 @@ public class ObjData : IBinaryReader
 	public int SelfMasterId { [MethodImpl(MethodImplOptions.NoInlining)] get { return master_aoi_id>0?master_aoi_id:aoi_id; } }
 	public int phase_id; ///动态阶的ID
 	public int sceneaoi_id; ///特殊副本的ID
+	public int task_id; ///NPC 身上的城市主路线任务
+	public ObjDataServerTaskState task_state; ///该任务的状态
 	public WanfaAoiObjData wanfa_data;
 	public FightAttrib fight_attrib;
 	public int fight_capacity

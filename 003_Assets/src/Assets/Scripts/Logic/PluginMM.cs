@@ -11,6 +11,7 @@ static class PluginMM
     public static PluginLoaderControl plugin_loader = new PluginLoaderControl();
     public static PluginReportControl plugin_report = new PluginReportControl();
     public static AutoPlayControl autoPlay = new AutoPlayControl();
+    public static env environment = new env(); // 自动刷级的运行环境
     public static MainUIControl mainui = new MainUIControl();
     public static RoleControl role = new RoleControl();
     public static PlayerActionControl player_action = new PlayerActionControl();

@@ -468,4 +468,19 @@ class TaskModel : Model
 		return r;
 	}
 
+	// 当前任务 (主线)
+	public CharacterTask CurrTask { get { return GetCurrentMainTask(); } }
+
+	// 任务配置, 不看任务状态
+	public TaskBase GetTaskBaseNoCheckState(int task_id)
+	{
+		return DB.TaskBaseMap[task_id];
+	}
+
+	// 任务机制类型 (dst_sort_id)
+	public TaskKind GetTaskKind(int task_id)
+	{
+		TaskBase task_base = DB.TaskBaseMap[task_id];
+		return task_base != null ? (TaskKind)task_base.dst_sort_id : 0;
+	}
 }

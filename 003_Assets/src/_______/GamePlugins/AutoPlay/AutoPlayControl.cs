@@ -17,7 +17,8 @@ partial class AutoPlayControl : Control {
     private object _talk_next_func;
     private int _talk_count;
     private Action<int> _talk_callback;
-    private Dictionary<string, int> _talk_progress;
+    private Dictionary<string, int> _talk_progress = new Dictionary<string, int>();
+    private List<int> _cur_scene_path = new List<int>(); // 回退路径上的场景
 
     public override void OnAppInit() {
         _game_play_task = new Task(true);
@@ -37,7 +38,7 @@ partial class AutoPlayControl : Control {
         if (IsPlayingCommand == false && IsMovingScene == false) {
             _game_play_task.Start(e);
         } else {
-            string buf = "IsPlayingCommand:{0}, IsMovingScene:{1}".I2(IsPlayingCommand, IsMovingScene);
+            string buf = "IsPlayingCommand:{0}, IsMovingScene:{1}".Fmt(IsPlayingCommand, IsMovingScene);
             Log.LogWarning(buf);
         }
     }
@@ -108,19 +109,19 @@ partial class AutoPlayControl : Control {
             yield return _DoTaskHadDelivered();
             break;
         default:
-            Trace("暂时还不支持的任务状态:{0}".I2(task_limit.limit_type));
+            Trace("暂时还不支持的任务状态:{0}".Fmt(task_limit.limit_type));
             LeaveDoTask();
             break;
         }
     }
     IEnumerator _DoTaskCanAccept() {
-        var task = entity.CharacterTask.Instance;
+        var task = PluginMM.task.model;
         entity.TaskBase task_base = task.GetTaskBaseNoCheckState(_cur_task.task_id);
         if (task_base == null) {
             LeaveDoTask();
             yield break;
         }
-        var task_kind = task_base.task_kind;
+        var task_kind = (TaskKind)task_base.dst_sort_id;
         switch (task_kind) {
         case TaskKind.KILL:
             yield return _DoTask_KillMonster();
@@ -142,7 +143,7 @@ partial class AutoPlayControl : Control {
         case TaskKind.SUBMIT:
             break;
         default:
-            Trace("待续...任务类型:{0}".I2(task_kind));
+            Trace("待续...任务类型:{0}".Fmt(task_kind));
             LeaveDoTask();
             break;
         }
@@ -150,7 +151,7 @@ partial class AutoPlayControl : Control {
     }
 
     IEnumerator _DoTaskCanDeliver() {
-        var task = entity.CharacterTask.Instance;
+        var task = PluginMM.task.model;
         var task_kind = task.GetTaskKind(_cur_task.task_id);
         switch (task_kind) {
         case TaskKind.KILL:
@@ -171,7 +172,7 @@ partial class AutoPlayControl : Control {
         case TaskKind.GATHER:
             break;
         default:
-            Trace("待续...任务类型:{0}".I2(task_kind));
+            Trace("待续...任务类型:{0}".Fmt(task_kind));
             LeaveDoTask();
             break;
 
@@ -180,7 +181,7 @@ partial class AutoPlayControl : Control {
     }
 
     IEnumerator _DoTaskHadDelivered() {
-        var task = entity.CharacterTask.Instance;
+        var task = PluginMM.task.model;
         var task_kind = task.GetTaskKind(_cur_task.task_id);
         switch (task_kind) {
         case TaskKind.KILL:
@@ -195,7 +196,7 @@ partial class AutoPlayControl : Control {
         case TaskKind.SUBMIT:
         case TaskKind.GATHER:
         default:
-            Trace("待续...任务类型:{0}".I2(task_kind));
+            Trace("待续...任务类型:{0}".Fmt(task_kind));
             LeaveDoTask();
             break;
         }
@@ -248,26 +249,26 @@ partial class AutoPlayControl : Control {
     }
     IEnumerator _MoveToScene_Direct(int dst_scene_id) {
         {
-            Trace("移动到直接场景:{0}".I2(dst_scene_id));
+            Trace("移动到直接场景:{0}".Fmt(dst_scene_id));
             var ci = City.SceneLink.Get(dst_scene_id);
             if (ci == null) {
-                Trace("场景:{0} 不存在".I2(dst_scene_id));
+                Trace("场景:{0} 不存在".Fmt(dst_scene_id));
                 yield break;
             }
             yield return _MoveToSceneAoi(ci.in_pos);
-            if (PluginMM.scene.GetCurSceneId() != dst_scene_id) {
-                Trace("未移动到目标场景:{0}, 当前场景:{1}".I2(dst_scene_id, PluginMM.scene.GetCurSceneId()));
+            if (PluginMM.scene.model.scene_id != dst_scene_id) {
+                Trace("未移动到目标场景:{0}, 当前场景:{1}".Fmt(dst_scene_id, PluginMM.scene.model.scene_id));
                 yield break;
             }
         }
-        Trace("移动到目标场景:{0} 成功".I2(dst_scene_id));
+        Trace("移动到目标场景:{0} 成功".Fmt(dst_scene_id));
     }
     IEnumerator _MoveToSceneAoi(int sceneaoi_id) {
         {
-            Trace("移动到场景AOI:{0}".I2(sceneaoi_id));
+            Trace("移动到场景AOI:{0}".Fmt(sceneaoi_id));
             var ci = City.SceneAoi.Get(sceneaoi_id);
             if (ci == null) {
-                Trace("场景AOI 不存在".I2(sceneaoi_id));
+                Trace("场景AOI 不存在".Fmt(sceneaoi_id));
                 yield break;
             }
             var self = GetSelf();
@@ -279,7 +280,7 @@ partial class AutoPlayControl : Control {
             yield return null;
             yield return self.WalkTo(ci.pos);
         }
-        Trace("移动到场景AOI:{0} 成功".I2(sceneaoi_id));
+        Trace("移动到场景AOI:{0} 成功".Fmt(sceneaoi_id));
     }
     IEnumerator _MoveToTarget(ObjBehaviour target, float error) {
         {
@@ -308,22 +309,22 @@ partial class AutoPlayControl : Control {
     }
     IEnumerator _MoveToLastScene() {
         {
-            Trace("移动到回退路径场景:{0}".I2(_cur_scene_path));
+            Trace("移动到回退路径场景:{0}".Fmt(_cur_scene_path));
             for (int i = 0; i < _cur_scene_path.Count; i++) {
                 int scene_id = _cur_scene_path[i];
                 var ci = City.SceneLink.Get(scene_id);
                 if (ci == null) {
-                    Trace("场景:{0} 不存在".I2(scene_id));
+                    Trace("场景:{0} 不存在".Fmt(scene_id));
                     continue;
                 }
                 yield return _MoveToSceneAoi(ci.in_pos);
-                if (PluginMM.scene.GetCurSceneId() != scene_id) {
-                    Trace("未移动到目标场景:{0}, 当前场景:{1}".I2(scene_id, PluginMM.scene.GetCurSceneId()));
+                if (PluginMM.scene.model.scene_id != scene_id) {
+                    Trace("未移动到目标场景:{0}, 当前场景:{1}".Fmt(scene_id, PluginMM.scene.model.scene_id));
                     yield break;
                 }
             }
         }
-        Trace("移动到回退路径场景:{0} 成功".I2(_cur_scene_path));
+        Trace("移动到回退路径场景:{0} 成功".Fmt(_cur_scene_path));
     }
     public bool IsPlayingCommand { get { return _is_playing_command; } }
     IEnumerator _PlayCommand(string cmd) {
@@ -335,7 +336,7 @@ partial class AutoPlayControl : Control {
                     args[i] = args[i].Trim();
                 }
                 var cmd_type = args[0];
-                Trace("开始执行教学条:{0}".I2(cmd));
+                Trace("开始执行教学条:{0}".Fmt(cmd));
                 switch (cmd_type) {
                 case "goto_scene":
                     yield return _DoCmd_GotoScene(args);
@@ -343,7 +344,7 @@ partial class AutoPlayControl : Control {
                 }
             }
         }
-        Trace("执行完教学命令:{0}".I2(cmd));
+        Trace("执行完教学命令:{0}".Fmt(cmd));
     }
     IEnumerator _DoCmd_GotoScene(string[] args) {
         if (args.Length >= 2) {

@@ -24,7 +24,7 @@ internal partial class AutoPlayControl : Control
         if (ctask != null)
             progress_key = string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(212674), ctask.task_id, ctask.status);
         _talk_count++;
-        Task.SetLeave(new Action(bhg));
+        Task.SetLeave(new Action(OnTalkEnd));
 
         for (int index = 0; index < talk_list.Count; index++)
         {

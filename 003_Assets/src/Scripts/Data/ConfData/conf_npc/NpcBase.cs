@@ -34,6 +34,8 @@ namespace entity
         public string daily_task_dialog;
         public string tips;
         public int func_open_id;
+        // 功能参数
+        public int func_param;
         public Hashtable role_appear;
         public float model_times;
     }

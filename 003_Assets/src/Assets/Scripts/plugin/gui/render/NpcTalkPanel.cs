@@ -6,6 +6,7 @@ internal class NpcTalkPanel : mygui2.MyPanel2 {
 	TaskControl _task_ctrl;
 	public object Clicked;
 	public bool is_clicked_skip;
+	public bool IsLock; // 锁住时不代点
 
 	GuiAppearRoom _npc_room;
 	GuiAppearRoom _player_room;
@@ -281,6 +282,13 @@ internal class NpcTalkPanel : mygui2.MyPanel2 {
 		} else {
 			UpdateUI ();
 		}
+	}
+
+	// 代点一下: 有第 i 个功能按钮时按它, 否则同点对话框
+	public void Click(int i)
+	{
+		if (_btn_callbacks != null && _btn_callbacks.Count > i) onClickFuncBtn(i);
+		else Clicked = "clicked";
 	}
 
 	public bool IsMarryGiftDialog()

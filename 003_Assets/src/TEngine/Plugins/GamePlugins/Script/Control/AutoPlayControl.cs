@@ -18,7 +18,7 @@ internal partial class AutoPlayControl : Control
         void OnLeave()
         {
             PluginMM.task.RmLeaveCB(OnLeave);
-            this.Log("LeaveCB, panel:{0}", new object[] { panel });
+            this.Trace("LeaveCB, panel:{0}", new object[] { panel });
             if (panel != null && !panel.IsLock)
             {
                 panel.Click(0);

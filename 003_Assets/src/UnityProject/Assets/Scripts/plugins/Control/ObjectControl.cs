@@ -145,6 +145,18 @@ partial class ObjectControl : Control
         return result;
     }
 
+    // 按字段表加一个本地 NPC: base_id, start_point ("x_y_方向"); 外观取该 NPC 的配置
+    public ObjBehaviour AddObject(System.Collections.Generic.Dictionary<string, object> map)
+    {
+        ObjData data = new ObjData();
+        data.aoi_type = (byte)AoiObjectType.AOI_OBJECT_TYPE_ID_NPC;
+        data.base_id = (int)map["base_id"];
+        string[] pt = ((string)map["start_point"]).Split('_');
+        data.pos = new Vector3(float.Parse(pt[0]), 0, float.Parse(pt[1]));
+        data.appear = ObjUtils.CreateNpcAppearData(data.base_id, false);
+        return AddObject(data, true);
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public ObjBehaviour AddObject(ObjData data, bool is_client_ai)
     {
