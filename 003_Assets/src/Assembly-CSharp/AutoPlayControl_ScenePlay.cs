@@ -73,6 +73,6 @@ partial class AutoPlayControl
     ObjBehaviour FindNearestEnemy()
     {
         var self = GetSelf();
-        return self != null ? PluginMM.obj.FindNearestEnemy(self, 20f) : null; // 20: value not fixed by the code
+        return self != null ? PluginMM.obj.FindNearestEnemy(self, 10f) : null; // 10: 同自动攻击找敌人的半径
     }
 }

@@ -7,7 +7,7 @@ class TaskCrossSceneKill : entity.CharacterTask
     public IEnumerator RefreshWhenNoEnemy(bool is_stop)
     {
         var self = PluginMM.mainRole.GetMainRole();
-        while (!is_stop && self != null && PluginMM.obj.FindNearestEnemy(self, 20f) == null) // 20: value not fixed by the code
+        while (!is_stop && self != null && PluginMM.obj.FindNearestEnemy(self, 10f) == null) // 10: 同自动攻击找敌人的半径
             yield return new WaitForSeconds(1);
     }
 }

@@ -4,6 +4,6 @@ static class kDef
     // 玄机
     public static class XuanJi
     {
-        public const int TaskBaseID = 42020001; // value not fixed by the code
+        public const int TaskBaseID = 99003; // value not fixed by the code
     }
 }
