@@ -32,6 +32,14 @@ public class ObjData : IBinaryReader
 	public int task_id; ///NPC 身上的城市主路线任务
 	public ObjDataServerTaskState task_state; ///该任务的状态
 	public WanfaAoiObjData wanfa_data;
+	public int level; ///等级
+	public int level_max; ///最高等级
+	public bool immortal; ///不死
+	public ObjSkillList skill = new ObjSkillList(); ///各技能的数据
+	public ObjBuffGroup buff_group = new ObjBuffGroup(); ///buff 的综合状态
+	public int skin; ///皮肤 (外观的换肤id)
+	public ObjMonitor Monitor = new ObjMonitor(); ///服务端的监视数据 (采集状态)
+	public ObjPublicInfo public_info = new ObjPublicInfo(); ///公开信息
 	public FightAttrib fight_attrib;
 	public int fight_capacity
 	{
