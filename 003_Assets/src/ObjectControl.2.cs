@@ -6,6 +6,14 @@ using UnityEngine;
 
 internal partial class ObjectControl : Control
 {
+    // 假玩家的刷新任务（状态机见 rh）
+    private IEnumerator _UpdateFakePlayerAction()
+    {
+        rh r = new rh();
+        r.dyv = this;
+        return r;
+    }
+
     private sealed partial class rh : IEnumerator<object>, IEnumerator, IDisposable
     {
         private object dyt;
@@ -18,7 +26,7 @@ internal partial class ObjectControl : Control
             {
                 case 0:
                     this.dyu = -1;
-                    Task.SetLeave(new Action(this.dyv.dyr));
+                    Task.SetLeave(new Action(this.dyv.ClearFakePlayers));
                     break;
 
                 case 1:

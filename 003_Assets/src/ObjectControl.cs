@@ -63,7 +63,7 @@ internal partial class ObjectControl : Control
                     obj.ChangeUIHp(hit_info.hp_index, hit_info.change_hp, delay);
                     if ((target_info.tishen_infos != null) && (target_info.tishen_infos.Count > m))
                     {
-                        ChangeHp hp = target_info.tishen_infos[m];
+                        HitInfo hp = target_info.tishen_infos[m];
 
                         obj.ChangeUIHp(hp.hp_index, hp.change_hp, delay);
                     }

@@ -11,6 +11,9 @@ public class Config
 	/// <summary>共享资源目录名 (同时是平台配置中版本号的前缀)</summary>
 	public static string ShareAssetPath = "share";
 
+	/// <summary>受击特效的资源名</summary>
+	public const string fxAttacked = "fxAttacked";
+
 	public static string ShareAssetbundlesUrl { get { return PrivateAssetbundlesUrl(ShareAssetPath); } }
 
 	/// <summary>平台配置文件 (平台信息中没有 config_str 时下载)</summary>

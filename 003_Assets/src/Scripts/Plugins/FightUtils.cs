@@ -256,7 +256,9 @@ public partial class FightUtils
                 {
                     HitInfo hit = info.fanji_harm[i];
                     byte hp_index = 0;
-                    attacker.LocalChangeHp(ref hit.change_hp, out hp_index, false);
+                    int hit_change_hp = (int)hit.change_hp;
+                    attacker.LocalChangeHp(ref hit_change_hp, out hp_index, false);
+                    hit.change_hp = hit_change_hp;
                     if (attacker.Data.hp <= 0L)
                     {
                         attacker.Data.SetDataHp(1L, 0L, 0L);

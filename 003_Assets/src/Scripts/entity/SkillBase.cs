@@ -5,6 +5,23 @@ namespace entity
 {
     public class SkillBase
     {
+        // effect_sort_id 的取值
+        public static class EffectType
+        {
+            public const int Harm = 0;      // 伤害
+            public const int Supply = 1;    // 补血
+            public const int Relive = 2;    // 复活
+            public const int Call = 3;      // 召唤物品 // value not fixed by the code
+            public const int PayBuffer = 4; // 加buff // value not fixed by the code
+            public const int Special = 5;   // 特殊效果 // value not fixed by the code
+        }
+
+        // move_type 的取值
+        public static class MoveType
+        {
+            public const int Warp = 1;      // 瞬移：攻击者直接到目标点
+        }
+
         public string title;
         public string client_effect;
         public int[] attacker_sound_type;

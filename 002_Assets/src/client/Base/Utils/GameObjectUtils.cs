@@ -132,6 +132,24 @@ public static class GameObjectUtils
         return string.Join("/", names.ToArray());
     }
 
+    /// <summary>
+    /// 屏幕坐标下 layer_mask 层中被射线点中的对象身上的 T 组件
+    /// </summary>
+    public static List<T> FindBehaviourByScreenPos<T>(Vector2 spos, int layer_mask) where T : Component
+    {
+        Camera cam = Camera.main;
+        if (cam == null) return null;
+        RaycastHit[] hits = Physics.RaycastAll(cam.ScreenPointToRay(spos), float.MaxValue, layer_mask);
+        List<T> list = new List<T>();
+        for (int i = 0; i < hits.Length; i++)
+        {
+            T c = hits[i].collider != null ? hits[i].collider.GetComponentInParent<T>() : null;
+            if (c != null && !list.Contains(c))
+                list.Add(c);
+        }
+        return list;
+    }
+
     public static void DumpTree(Transform t)
     {
         var sb = new StringBuilder();

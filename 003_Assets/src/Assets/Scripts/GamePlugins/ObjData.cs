@@ -24,6 +24,7 @@ public class ObjData : IBinaryReader
 	public ObjHeaderData header;
 	public ObjWaysData ways;
 	public ObjAppearData appear;
+	public int pro { [MethodImpl(MethodImplOptions.NoInlining)] get { RoleAppearData role = appear as RoleAppearData; return role != null ? role.prof : 0; } } ///职业
 
 	Dictionary<int, long> _buffers;//BUF
 	public int SelfMasterId { [MethodImpl(MethodImplOptions.NoInlining)] get { return master_aoi_id>0?master_aoi_id:aoi_id; } }

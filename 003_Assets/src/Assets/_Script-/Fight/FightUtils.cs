@@ -152,6 +152,29 @@ public partial class FightUtils
         return target_info;
     }
 
+    /**
+     * 复活技能：复活死去的目标（满血）
+     */
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static IEnumerator ReliveEffect(List<ObjBehaviour> effectors)
+    {
+        foreach (ObjBehaviour effector in effectors)
+        {
+            if (effector != null && effector.IsDead)
+                PluginMM.obj.DoRelive(effector, 0, 0, 0, 0);
+        }
+        yield break;
+    }
+
+    /**
+     * 召唤物的资源参数：职业转换时按转换后的职业，否则按自己的职业
+     */
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static string get_param_being_effected(int pro, int ything_sid, int tfsm46)
+    {
+        return (tfsm46 != 0 ? tfsm46 : pro) + "_" + ything_sid;
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     static IEnumerator SummonEffect(object attacker, object skill_base, object skill_detail, Vector3 self_postion, Vector3 target_pos)
     {
@@ -173,7 +196,7 @@ public partial class FightUtils
             tfsm46 = attacker_.PetTianfu.tfsm46;
         }
 
-        var summon_target_name = string.Format(JEueLh5PrVfFEcof27r.LmitJWfqaMetYMvZPA(820), get_param_being_effected(attacker_.Data.pro, skill_detail_.ything_sid, tfsm46));
+        var summon_target_name = string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(820), get_param_being_effected(attacker_.Data.pro, skill_detail_.ything_sid, tfsm46));
 
         var thing = ResMgr.Instance.Load<GameObject>(summon_target_name);
         if (null != thing)
@@ -411,11 +434,11 @@ public partial class FightUtils
             }
 
             //被攻击目标是玩家，攻击方是玩家，且战力不及被攻击
-            if (PluginMM.scene.model.scene_base.scene_sort_id == BuildDefine.SceneType.YEWAI
-            || PluginMM.scene.model.scene_base.scene_sort_id == BuildDefine.SceneType.SHILIAN
-            || PluginMM.scene.model.scene_base.scene_sort_id == BuildDefine.SceneType.YEWAI_TEST
-            || PluginMM.scene.model.scene_base.scene_sort_id == BuildDefine.SceneType.PET2KILL
-            || PluginMM.scene.model.scene_base.scene_sort_id == BuildDefine.SceneType.GREAT_TEST)
+            if (PluginMM.scene.model.scene_base.scene_sort_id == SceneDefs.SCENE_SORT_ID_OUTDOOR
+            || PluginMM.scene.model.scene_base.scene_sort_id == SceneDefs.SCENE_SORT_ID_SHILIAN
+            || PluginMM.scene.model.scene_base.scene_sort_id == SceneDefs.SCENE_SORT_ID_OUTDOOR_TEST
+            || PluginMM.scene.model.scene_base.scene_sort_id == SceneDefs.SCENE_SORT_ID_PET2KILL
+            || PluginMM.scene.model.scene_base.scene_sort_id == SceneDefs.SCENE_SORT_ID_GREAT_TEST)
                 if (ObjUtils.IsPlayerOrRobot(attacker.Data.aoi_type)
                     && ObjUtils.IsPlayerOrRobot(target.Data.aoi_type)
                     && (attacker.Data.fight_attrib.fight_capacity * 1.1f) < (target.Data.fight_attrib.fight_capacity))
@@ -458,7 +481,7 @@ public partial class FightUtils
                         info.fanji_harm[i] = fanji_hit_info;
                     }
                 }
-                else if (target.Data.aoi_type == ObjectType.PET)
+                else if (target.Data.aoi_type == AoiObjectType.AOI_OBJECT_TYPE_ID_PET)
                 {
                     if (target.Master != null)
                     {
@@ -494,7 +517,7 @@ public partial class FightUtils
                     AddPetDeadBuffer(target.pet_in_attrib, target);
 
             //武力星灵死亡时
-            if (target.IsDead && target.Data.aoi_type == ObjectType.PET)
+            if (target.IsDead && target.Data.aoi_type == AoiObjectType.AOI_OBJECT_TYPE_ID_PET)
                 if (target.Master != null && target.Master.fight_pet_attrib != null)
                     AddPetDeadBuffer(target.Master.fight_pet_attrib, target.Master);
         }

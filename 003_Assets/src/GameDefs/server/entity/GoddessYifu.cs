@@ -12,5 +12,6 @@ namespace entity
 		public string res_id;
 		public Hashtable zishi_cond;
 		public string pic_id;
+		public int equip_pos;
 	}
 }

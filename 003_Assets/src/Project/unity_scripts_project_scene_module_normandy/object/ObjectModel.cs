@@ -76,7 +76,7 @@ internal partial class ObjectModel : Model
         }
 
         PBAssert.AssertTrue(reader.GetDataLeft() == 0);
-        Log.AddNetLog("ObjectModel::RecvObjAppear sceneinsid:{0}, data:{1}", _sceneModel.scene_ins_id, string.Join(",", Array.ConvertAll<ObjData, string>(list.ToArray(), dzk)));
+        Log.AddNetLog("ObjectModel::RecvObjAppear sceneinsid:{0}, data:{1}", _sceneModel.scene_ins_id, string.Join(",", Array.ConvertAll<ObjData, string>(list.ToArray(), (ObjData d) => d.ToString())));
 
         if (dzc != null)
             dzc(list);
@@ -200,7 +200,7 @@ internal partial class ObjectModel : Model
             list.Add(data);
         }
 
-        Log.AddNetLog("ObjectModel::RecvGetObjAppearData sceneinsid:{0}, data:{1}", _sceneModel.scene_ins_id, string.Join(",", Array.ConvertAll<ObjAppearData, string>(list.ToArray(), dzl)));
+        Log.AddNetLog("ObjectModel::RecvGetObjAppearData sceneinsid:{0}, data:{1}", _sceneModel.scene_ins_id, string.Join(",", Array.ConvertAll<ObjAppearData, string>(list.ToArray(), (ObjAppearData d) => d.ToString())));
 
         if (dze != null)
             dze(list);
@@ -291,7 +291,7 @@ internal partial class ObjectModel : Model
         var data = new ObjData();
         data.aoi_id = 0;
         data.base_id = mbase.id;
-        data.aoi_type = SceneEnum.AoiObjType.Monster;
+        data.aoi_type = AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER;
         data.pos = PluginMM.scene.GetPos(x, y);
         data.direction = (short)dir;
 
@@ -314,6 +314,19 @@ internal partial class ObjectModel : Model
             obj.ObjId = "local_monster_" + sceneaoi_id;
         }
 
+        return obj;
+    }
+
+    /// <summary>
+    /// 技能召唤的怪物，出现在主人身边
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public ObjBehaviour AddLocalSummonMonster(int monster_id, int master_id, ObjBehaviour master)
+    {
+        var mbase = DB.MonsterBaseMap[monster_id];
+        Vector2 pos = PluginMM.scene.GetRandomPos(master.Data.pos.x, master.Data.pos.z, 2f, 1f);
+        var obj = AddLocalMonster(pos.x, pos.y, 0, mbase, master, 0, master.Data.phase_id, master.Data.zhenyin);
+        obj.Data.master_aoi_id = master_id;
         return obj;
     }
     #endregion

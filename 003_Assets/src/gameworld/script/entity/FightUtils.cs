@@ -19,7 +19,7 @@ public partial class FightUtils
             return;
         }
 
-        if (target.Data.aoi_type != (int)AoiType.AoiType_NPC)
+        if (target.Data.aoi_type != AoiObjectType.AOI_OBJECT_TYPE_ID_NPC)
         {
             return;
         }

@@ -20,6 +20,7 @@ public class PetTianfuFightAttrib
 	public float pet_parry_fanji_attack_perc;           //被招架后反击伤害
 	public float tf_fendan_harm_perc;
 	public float tf_fendan_harm;
+	public int tfsm46;                                  //职业转换
 	
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public void Clear()

@@ -75,7 +75,7 @@ internal partial class ObjectControl : Control
         for (int i = 0; i < objs.Length; i++)
         {
             var obj = objs[i];
-            if (!(_scene_behaviour.GetCamp(self.Data, obj.Data) == camp_type && obj.Data.aoi_type == ObjType.barrier)) continue;
+            if (!(_scene_behaviour.GetCamp(self.Data, obj.Data) == camp_type && obj.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)) continue;
             var monster_base = DB.MonsterBaseMap[obj.Data.base_id];
             if (monster_sort_id == 0 || monster_base.monster_sort_id != monster_sort_id) continue;
             result = obj;
@@ -97,7 +97,7 @@ internal partial class ObjectControl : Control
         for (int i = 0; i < others.Length; i++)
         {
             var other = others[i];
-            if (other.Data.aoi_type != ObjType.barrier) continue;
+            if (other.Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER) continue;
             if (other.IsDead == true) continue;
             var otherCampType = bh.GetCamp(self.Data, other.Data);
             if (otherCampType != camp_type) continue;
@@ -153,19 +153,19 @@ internal partial class ObjectControl : Control
         {
             camp_level = 1;
         }
-        if (((ObjData)data).aoi_type == ObjType.teleporter_dot)
+        if (((ObjData)data).aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_TRANSMIT)
         {
             weight = 1;
         }
-        else if (((ObjData)data).aoi_type == ObjType.entrance_dot)
+        else if (((ObjData)data).aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_ENTRANCE)
         {
             weight = 2;
         }
-        else if (((ObjData)data).aoi_type == ObjType.role || ((ObjData)data).aoi_type == ObjType.person)
+        else if (((ObjData)data).aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER || ((ObjData)data).aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_ROBOT)
         {
             weight = 3;
         }
-        else if (((ObjData)data).aoi_type == ObjType.surface)
+        else if (((ObjData)data).aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_SURFACE)
         {
             weight = 4;
         }
@@ -201,7 +201,7 @@ internal partial class ObjectControl : Control
     [MethodImpl(MethodImplOptions.NoInlining)]
     public ObjBehaviour FindByTypeSortId(int aoi_type, int sort_id)
     {
-        if (aoi_type == ObjType.teleporter_dot)
+        if (aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_TRANSMIT)
         {
             return FindTransferBySortId(sort_id);
         }
@@ -226,7 +226,7 @@ internal partial class ObjectControl : Control
         {
             var obj_behaviour = objs[i];
             var obj_data = obj_behaviour.Data;
-            if (obj_data.aoi_type != ObjType.teleporter_dot) continue;
+            if (obj_data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_TRANSMIT) continue;
             var transfer_base = DB.TransferDotBaseMap[obj_data.base_id];
             if (transfer_base.sort_id != sort_id) continue;
             if (list == null) list = new List<ObjBehaviour>();
@@ -255,7 +255,7 @@ internal partial class ObjectControl : Control
         {
             var monster = objs[i];
             var data = monster.Data;
-            if (data.aoi_type != ObjType.plant) continue;
+            if (data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLANT) continue;
             if (!plant_ids.Contains(data.base_id)) continue;
             if (!monster.IsPlantAlive) continue;
             list.Add(monster);
@@ -275,7 +275,7 @@ internal partial class ObjectControl : Control
         {
             ObjBehaviour item_obj = all_obj[i];
             ObjData item_obj_data = item_obj.Data;
-            if (item_obj_data.aoi_type != ObjType.item) continue;
+            if (item_obj_data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_ITEM) continue;
             if (!self.IsNearBy(item_obj, distance)) continue;
             obj = item_obj;
             break;
@@ -296,7 +296,7 @@ internal partial class ObjectControl : Control
         {
             ObjBehaviour item_obj = all_obj[i];
             ObjData item_obj_data = item_obj.Data;
-            if (item_obj_data.aoi_type != ObjType.item) continue;
+            if (item_obj_data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_ITEM) continue;
             if (!self.IsNearBy(item_obj, distance)) continue;
             list.Add(item_obj);
         }

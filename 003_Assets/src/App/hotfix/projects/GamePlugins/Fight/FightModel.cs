@@ -96,7 +96,7 @@ class FightModel : Model
                 if (target != null)
                 {
                     target.Fengyin(3000);
-                    target.ShowFightText(PluginMM.language.Get(319354));
+                    target.ShowFightText(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(319354));
                 }
             }
         }
@@ -315,7 +315,7 @@ class FightModel : Model
         if (skill_id == 0)
         {
             // 没有技能直接提示
-            BaseMM.notice.ShowTip(PluginMM.language.Get(319844));
+            BaseMM.notice.ShowTip(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(319844));
             return;
         }
         else

@@ -18,7 +18,7 @@ public class ObjFightTargetInfo
     public long hp2_now_hp;
     public long hp3_now_hp;
     public byte tishen_num;
-    public List<ChangeHp> tishen_infos;     // 替身
+    public List<HitInfo> tishen_infos;      // 替身
     public HitInfo[] fanji_harm;            // 反击给攻击者的伤害
     public Vector3 begin_pos;
     public Vector3 attack_forward;
@@ -51,10 +51,10 @@ public class ObjFightTargetInfo
             total_change_hp += hit_infos[i].change_hp;
         }
         tishen_num = reader.ReadByte();
-        tishen_infos = tishen_num > 0 ? new List<ChangeHp>(tishen_num) : null;
+        tishen_infos = tishen_num > 0 ? new List<HitInfo>(tishen_num) : null;
         for (int i = 0; i < tishen_num; ++i)
         {
-            ChangeHp hp = new ChangeHp();
+            HitInfo hp = new HitInfo();
             hp.ReadBinary(reader);
             tishen_infos.Add(hp);
         }

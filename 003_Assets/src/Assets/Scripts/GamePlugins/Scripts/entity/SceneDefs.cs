@@ -85,6 +85,13 @@ namespace entity {
         public const int SCENE_SORT_ID_EVENT_WANFA = 62;
         public const int SCENE_SORT_ID_OUTDOOR_ALL = 63;
         public const int SCENE_SORT_ID_ACT_TOLLGATE = 64;
+        public const int SCENE_SORT_ID_MOSHENDIAN = 65; //魔神殿 // value not fixed by the code
+        public const int SCENE_SORT_ID_SIXGUO_TEMPLE = 66; //六国神殿 // value not fixed by the code
+        public const int SCENE_SORT_ID_QINGSONG_DATI = 67; //轻松答题 // value not fixed by the code
+        public const int SCENE_SORT_ID_SHILIAN = 68; //试炼 // value not fixed by the code
+        public const int SCENE_SORT_ID_OUTDOOR_TEST = 69; //野外测试 // value not fixed by the code
+        public const int SCENE_SORT_ID_PET2KILL = 70; // value not fixed by the code
+        public const int SCENE_SORT_ID_GREAT_TEST = 71; // value not fixed by the code
         //枚举 难度
         public const int SCENE_DIFFICUITY_NORMAL = 1;
         //枚举 难度

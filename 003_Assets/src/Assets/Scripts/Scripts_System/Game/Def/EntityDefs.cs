@@ -197,6 +197,14 @@ namespace entity
 
         public Hashtable extra_coeffs;
 
+        // 技能召唤/发射的物体
+        public int ything_sid;
+        public int ything_sort_id;      // 飞行方式
+        public float ything_rotation;   // 旋转速度(度/秒)
+        public float ything_speed;      // 飞行速度
+        public float ything_duration;   // 停留时间
+        public int ything_res_id;
+
         public int id
         {
             get

@@ -28,7 +28,7 @@ partial class ObjectControl:Control
         for (int i = 0; i < array.Length; i++)
         {
             ObjBehaviour obj = array[i];
-            if (obj.Data.aoi_type != (int)entity.EntityDefine.AOI_TYPE.NPC)
+            if (obj.Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_NPC)
                 continue;
             RoleAppearData roleAppear;
             if (obj.Data.base_id == 10073)
@@ -268,7 +268,7 @@ partial class ObjectControl:Control
 
         ObjData data = new ObjData();
 
-        data.aoi_type = (byte)(int)entity.EntityDefine.AOI_TYPE.ROLE;
+        data.aoi_type = (byte)entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER;
         data.aoi_id = 0;
         data.pos = PluginMM.scene.GetPos(postion.x, postion.z);
         data.SetObjectHp(max_hp, 0, 0);

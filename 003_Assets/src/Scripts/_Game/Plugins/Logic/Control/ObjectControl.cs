@@ -10,19 +10,19 @@ internal partial class ObjectControl : Control
 
         switch (data.aoi_type)
         {
-            case AoiType.MONSTER:
+            case entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER:
                 if (ObjUtils.kpy(data)) return true;
                 if (ObjUtils.IsMobaTowerOrHome(data)) return true;
                 return false;
 
-            case AoiType.TRIGGER:
-            case AoiType.ICON_TRIGGER:
-            case AoiType.SCENARIO:
-            case AoiType.COLLECT:
-            case AoiType.BOSS_MODEL:
+            case entity.AoiObjectType.AOI_OBJECT_TYPE_ID_TRIGGER:
+            case entity.AoiObjectType.AOI_OBJECT_TYPE_ID_ICON_TRIGGER:
+            case entity.AoiObjectType.AOI_OBJECT_TYPE_ID_SCENARIO:
+            case entity.AoiObjectType.AOI_OBJECT_TYPE_ID_COLLECT:
+            case entity.AoiObjectType.AOI_OBJECT_TYPE_ID_BOSS_MODEL:
                 return true;
 
-            case AoiType.THROW_ITEM:
+            case entity.AoiObjectType.AOI_OBJECT_TYPE_ID_THROW_ITEM:
                 return false;
         }
         return false;
@@ -31,7 +31,7 @@ internal partial class ObjectControl : Control
     //获取 Appear 物体表现是否false，如果是false，就不显示对象
     public bool GetAppearVisibleSetting(ObjData data)
     {
-        if (data.aoi_type == AoiType.TRAP)
+        if (data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_TRAP)
         {
             if (DB.TrapBaseMap[data.base_id].res_id == 0)
                 return false;
@@ -210,7 +210,7 @@ internal partial class ObjectControl : Control
             var obj = _obj_list[i];
             ObjData data = obj.Data;
 
-            if (data.aoi_type != AoiType.MONSTER)
+            if (data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
                 continue;
 
             bool bCampIdCheck = (camp_id == 0 || data.zhenyin == camp_id);
@@ -291,7 +291,7 @@ internal partial class ObjectControl : Control
         for (int i = 0; i < _obj_list.Length; i++)
         {
             ObjBehaviour obj = _obj_list[i];
-            if (obj.Data.aoi_type != AoiType.ICON_TRIGGER) continue;
+            if (obj.Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_ICON_TRIGGER) continue;
 
             obj.OnLoadWanfaData();
         }

@@ -161,10 +161,10 @@ partial class ObjectControl : Control
 
         _scene_behaviour = PluginMM.scene.CurrentBehavior;
 
-        _show_all_obj = _scenebase.scene_sort_id == (int)SceneSortId.Arena ||
-                       _scenebase.scene_sort_id == (int)SceneSortId.Moshendian ||
-                       _scenebase.scene_sort_id == (int)SceneSortId.sixguotemple ||
-                       _scenebase.scene_sort_id == (int)SceneSortId.qingsongdati;
+        _show_all_obj = _scenebase.scene_sort_id == SceneDefs.SCENE_SORT_ID_ARENA ||
+                       _scenebase.scene_sort_id == SceneDefs.SCENE_SORT_ID_MOSHENDIAN ||
+                       _scenebase.scene_sort_id == SceneDefs.SCENE_SORT_ID_SIXGUO_TEMPLE ||
+                       _scenebase.scene_sort_id == SceneDefs.SCENE_SORT_ID_QINGSONG_DATI;
 
         InitFight();
 
@@ -319,7 +319,7 @@ partial class ObjectControl : Control
         {
             var obj = _arr[i];
 
-            bool flag = obj.Data.aoi_type == (int)AoiObjType.E_AoiObjTypeNpc ||
+            bool flag = obj.Data.aoi_type == AoiObjectType.AOI_OBJECT_TYPE_ID_NPC ||
             (!obj.IsMainRole && obj.Data.wanfa_data != null);
 
             if (flag)
