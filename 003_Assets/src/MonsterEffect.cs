@@ -50,6 +50,30 @@ internal class MonsterEffect : MaterialEffectBase {
         s_load_callback = null;
     }
 
+    private const string EFFECT_RES_NAME = "MonsterEffect"; // 怪物材质特效的 prefab // value not fixed by the code
+
+    // 特效配置加载完后设置特效；未加载则先加载，加载完一起设置
+    private static void LoadEffect(MonsterEffect eft) {
+        if (null != s_trans) {
+            eft.OnSetEffect();
+            return;
+        }
+
+        s_load_callback += eft.OnSetEffect;
+        if (null != s_cfg)
+            return;
+
+        s_cfg = BundleManager.GetBundle<PrefabBundle>(EFFECT_RES_NAME, false);
+        Task.Run(WaitLoaded());
+    }
+
+    private static System.Collections.IEnumerator WaitLoaded() {
+        while (!s_cfg.IsDone)
+            yield return null;
+
+        OnLoaded(s_cfg, null);
+    }
+
     private static Material[] CreateMaterials(int eft_id) {
         Transform trans = s_trans.FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(202506) + eft_id);
         if (null == trans) {

@@ -94,7 +94,7 @@ using Object = UnityEngine.Object;
                         !suit_base.effects.Contains("j_skill_wing"),
                         true,
                         false,
-                        show_total:true);
+                        true);
                         
                     if (tmp != null)
                     {

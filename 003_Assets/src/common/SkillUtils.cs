@@ -89,7 +89,7 @@ public static class SkillUtils
         Effects effect = new Effects();
         if (level >= 1)
         {
-            ConvertUtils.SetProperty(effect, baseinfo.skill_attr, level);
+            ConvertUtils.SetPropertyFloat(effect, baseinfo.skill_attr, level);
         }
         return effect;
     }

@@ -95,6 +95,11 @@ public static class StringUtils2 {
         return id;
     }
 
+    //字符串转整数，转不了为0
+    public static int ToInt(this string str) {
+        return ConvertUtils.ToInt(str);
+    }
+
     //格式化输出列表
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static string Format(this List<UnityEngine.Vector2> list) {

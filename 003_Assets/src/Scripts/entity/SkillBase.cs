@@ -19,7 +19,7 @@ namespace entity
         // move_type 的取值
         public static class MoveType
         {
-            public const int Warp = 1;      // 瞬移：攻击者直接到目标点
+            public const int Warp = SkillDefs.MOVE_TYPE_SHANYI; // 瞬移（闪移）
         }
 
         public string title;

@@ -492,6 +492,12 @@ static class EntityUtils
         return style_id;
     }
 
+    //职业名在语言表中的键
+    public static string GetProfName(int prof)
+    {
+        return "prof_name_" + prof;
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     //根据职业的到文
     public static string GetProfIconName(int prof)

@@ -10,6 +10,8 @@ public class ObjData : IBinaryReader
 	public const int HpBarIn = 1;
 	public const int HpBarMid = 2;
 	public const int HpBarOut = 3;
+	public const int MOVE_TYPE_NULL = 0; ///没有移动
+	public const int MOVE_TYPE_IN_SKILL_CLIENT = 6; ///客户端技能中的移动 // value not fixed by the code
 	public bool gui_object;
 	public int aoi_id;
 	public byte aoi_type;

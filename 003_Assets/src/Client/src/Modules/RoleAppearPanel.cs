@@ -8,6 +8,28 @@ public partial
 class RoleAppearPanel : UILogic
 {
 
+    // 子节点名（名字即值）
+    const string PICT_BACKDROP = "PICT_BACKDROP";
+    const string TAB_ITEM_LEFT = "TAB_ITEM_LEFT";
+    const string TAB_ITEM_RIGHT = "TAB_ITEM_RIGHT";
+    const string ROLE_CAMERA_FILTE = "ROLE_CAMERA_FILTE";
+    const string PICT_MAINROLE = "PICT_MAINROLE";
+    const string PICT_MAINROLE_BG = "PICT_MAINROLE_BG";
+    const string TU_JIAN = "TU_JIAN";
+    const string PANEL_HORSE_SKIN = "PANEL_HORSE_SKIN";
+    const string EXPIRE_TIME = "EXPIRE_TIME";
+    const string PANEL_BTN_HELP = "PANEL_BTN_HELP";
+    const string ROLE_RUN_ROOM = "ROLE_RUN_ROOM";
+    const string PICT_MAINROLE_RUN = "PICT_MAINROLE_RUN";
+    const string BODY_ID_ROOT = "BODY_ID_ROOT";
+    const string ROLE_ROOT = "ROLE_ROOT";
+    const string TAB_UP = "TAB_UP";
+    const string TAB_LEFT = "TAB_LEFT";
+    const string TAB_WEAPON = "TAB_WEAPON";
+    const string TAB_RIGHT = "TAB_RIGHT";
+    const string TAB_SHENBING = "TAB_SHENBING";
+    const string TAB_YISHI = "TAB_YISHI";
+
     string _curretn_select_tab;
 
     ToggleGroup _left_toggle;
@@ -36,7 +58,7 @@ class RoleAppearPanel : UILogic
     {
         m_backani = CustomRoom.CreateRoom<GuiSceneRoom>("UI_MAINROLE_Backdrop");
         m_backani.SetImage(FindChild<RawImage>(PICT_BACKDROP, false, true));
-        m_backani.LoadScene(resource.PrefabBundle.GetResName(354357299));
+        m_backani.LoadScene(resource.PrefabBundle.GetResName(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(354357299)));
 
         _left_toggle = FindChild<ToggleGroup>(TAB_ITEM_LEFT, false, true);
         _item_list = FindChild<List>(TAB_ITEM_RIGHT, false, true);

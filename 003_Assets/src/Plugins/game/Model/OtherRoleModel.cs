@@ -98,7 +98,7 @@ public partial class OtherRoleModel : Model
             tempinfo.AllGod.Clear();
             tempinfo.AllGod.AddRange(temproleinfo.goddesses);
             tempinfo.baseinfo = DB.GoddessTempleMap[tempinfo.temple_id];
-            var temprole = info.believe.Find(d => d.temple_id == temproleinfo.temple_id);
+            var temprole = info.believe.Find(d => d.id == temproleinfo.temple_id);
             if (temprole == null)
             {
                 tempinfo.placeid = 0;

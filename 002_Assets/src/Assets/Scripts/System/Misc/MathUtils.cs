@@ -70,6 +70,12 @@ public static class MathUtils
         return ((int)Mathf.Floor((degree + d / 2) / d)) % step;
     }
 
+    public static float Distance(float x0, float y0, float x1, float y1)
+    {
+        float dx = x1 - x0, dy = y1 - y0;
+        return Mathf.Sqrt(dx * dx + dy * dy);
+    }
+
     public static float Distance2D(Vector3 a, Vector3 b)
     {
         float dx = a.x - b.x, dz = a.z - b.z;

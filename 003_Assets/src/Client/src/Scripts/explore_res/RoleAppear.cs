@@ -20,7 +20,7 @@ public partial class RoleAppearPanel : UILogic
         if (current_cloth > 0)
         {
             EquipBase eb   = DB.EquipBaseMap[current_cloth];
-            int i = PluginMM.equipBarControl.model.GetItemBar((int)EquipBar.EPOSE, 0).equip_id;
+            int i = PluginMM.equipBarControl.model.GetItemBar(ChItemDefs.EQUIPBAR_POS_YIFU, 0).equip_id;
             List<int> avatar_list = PluginMM.role_appear.model.AvatarList;
             int max_quality = 0;
             if (i > 0)
@@ -131,7 +131,7 @@ public partial class RoleAppearPanel : UILogic
         }
         if (shen_bing_id == 0)
         {
-            ChItemBar items = PluginMM.equipBarControl.model.GetItemBar((int)EquipBar.FORMULARY);
+            ChItemBar items = PluginMM.equipBarControl.model.GetItemBar(ChItemDefs.EQUIPBAR_POS_SHEN_BING);
             if (items != null)
             {
                 shen_bing_id = items.equip_id;
@@ -150,9 +150,28 @@ public partial class RoleAppearPanel : UILogic
         OnSelectShenbing(shen_bing_id);
     }
     
+    void OnInitWingItem(GameObject item, ChWingFigureBase figure)
+    {
+        item.name = string.Format("wing_{0}", figure.id);
+        mygui_ext.SetRawImage(mygui_ext.FindChild(item, "bg/icon"), figure.source_pic.ToString());
+        ChWing current_wing = PluginMM.wing.model.RoleWingInfo;
+        mygui_ext.FindChild(item, "symbol", false).SetActive(current_wing != null && current_wing.figure == figure.id);
+        mygui_ext.SetData(item, figure);
+    }
+
+    void OnInitShenbingItem(GameObject item, EquipBase sbase)
+    {
+        item.name = string.Format("shenbing_{0}", sbase.id);
+        mygui_ext.SetRawImage(mygui_ext.FindChild(item, "bg/icon"), sbase.pic_id.ToString());
+        ObjData objData = PluginMM.mainRole.GetMainRoleData();
+        RoleAppearData role_appear = objData != null ? objData.appear as RoleAppearData : null;
+        mygui_ext.FindChild(item, "symbol", false).SetActive(role_appear != null && role_appear.shenbing_id == sbase.id);
+        mygui_ext.SetData(item, sbase);
+    }
+
     private int GetCurrentSZID()
     {
-        ChItemBar itemBar = PluginMM.equipBarControl.model.GetItemBar((int)EquipBar.SHENZHUANG);
+        ChItemBar itemBar = PluginMM.equipBarControl.model.GetItemBar(ChItemDefs.EQUIPBAR_POS_AVATAR);
         if (itemBar == null || itemBar.equip_id <= 0) return 0;
         ChEquip equip = PluginMM.equipControl.model.GetEquipInfo(itemBar.ch_equip_id, itemBar.equip_id);
         if (PluginMM.equipControl.model.isExpire(equip, null)) return 0;

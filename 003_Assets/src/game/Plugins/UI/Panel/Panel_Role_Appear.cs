@@ -186,6 +186,34 @@ public partial class RoleAppearPanel : UILogic
 		OnSelectHorse(id, skinid, GetMainroleDragonStarID());
 	}
 	
+	// 坐骑按进化阶排序，同阶按 id
+	private int SortHorse(entity.HorseBase a, entity.HorseBase b)
+	{
+		if (a.evolve_lay_id != b.evolve_lay_id)
+			return a.evolve_lay_id.CompareTo(b.evolve_lay_id);
+		return a.id.CompareTo(b.id);
+	}
+
+	private int SortHorseSkin(HorseData a, HorseData b)
+	{
+		return a.horse_skin_id.CompareTo(b.horse_skin_id);
+	}
+
+	private void OnInitHorseItem(GameObject item, HorseData data)
+	{
+		item.name = string.Format("horse_{0}_{1}_{2}", data.horse_id, data.horse_skin_id, data.dragon_star_id);
+		int pic = 0;
+		if (data.horse_skin_id > 0)
+			pic = DB.EquipBaseMap[data.horse_skin_id].pic_id;
+		else if (data.horse_id > 0)
+			pic = DB.HorseBaseMap[data.horse_id].res_id;
+		mygui_ext.SetRawImage(mygui_ext.FindChild(item, "bg/icon"), pic.ToString());
+		bool is_current = data.horse_id == PluginMM.zuoqi.model.RideHorseId && data.horse_skin_id == 0 && data.dragon_star_id == 0
+			|| data.horse_skin_id != 0 && data.horse_skin_id == GetMainroleHorseSkinId();
+		mygui_ext.FindChild(item, "symbol", false).SetActive(is_current);
+		mygui_ext.SetData(item, data);
+	}
+
 	private int GetMainroleHorseSkinId()
 	{
 		var data = PluginMM.mainRole.GetMainRoleData ();

@@ -82,9 +82,9 @@ internal partial class ObjectControl : Control
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private IEnumerator _LocalAI_DoMyPetDead(ObjBehaviour obj)
 	{
-		return new StopPet(0)
+		return new ri
 		{
-			owner = this,
+			dyy = this,
 			obj = obj
 		};
 	}
@@ -92,9 +92,9 @@ internal partial class ObjectControl : Control
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private IEnumerator _LocalAI_DelayRemoveObj(ObjBehaviour obj, int duration)
 	{
-		return new DelayRemoveObj(0)
+		return new rj
 		{
-			owner = this,
+			dzb = this,
 			obj = obj,
 			duration = duration
 		};

@@ -15,10 +15,10 @@ using Net;
             ObjData data = new ObjData();
             data.aoi_id = 0;
             data.appear = new ItemAppearData();
-            data.appear.item_type = ITEM_TYPE.BULLATE;
+            ((ItemAppearData)data.appear).item_type = ITEM_TYPE.BULLATE;
             data.appear.nick = null;
             data.base_id = 0;
-            data.aoi_type = AOI_TYPE.AOI_MONSTER;
+            data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER;
             data.appear.res_id = ConvertUtils.ToInt(res_id);
             data.pos = PluginMM.scene.GetPos(x, y);
             ObjBehaviour obj = PluginMM.obj.AddObject(data, true);
@@ -31,7 +31,7 @@ using Net;
             bool bInvalidPet = target_info.arena_fight_ch_pet == null;
             if (!bInvalidPet)
             {
-                pet = AddLocalAreanerPet(master, target_info.arena_fight_ch_pet, (Vector3)PluginMM.scene.GetRandomPos(postion.x, postion.z), target_info.kill_force, target_info.level);
+                pet = AddLocalAreanerPet(master, target_info.arena_fight_ch_pet, VectorUtils.VECTOR3(PluginMM.scene.GetRandomPos(postion.x, postion.z, 3f)), target_info.kill_force, target_info.level);
                 pet.SetCamp(camp_id);
             }
             else
@@ -39,6 +39,70 @@ using Net;
                 pet = null;
             }
             master.SetCamp(camp_id);
+        }
+
+        /// <summary>
+        /// 本地竞技的对手（机器人），技能从 RobotsInfo 取
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ObjBehaviour AddLocalAreaner(PackArena.ChArenaDetail target_info, Vector3 postion)
+        {
+            ObjData data = new ObjData();
+            data.aoi_id = 0;
+            data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_ROBOT;
+            data.pos = PluginMM.scene.GetPos(postion.x, postion.z);
+            data.speed = target_info.speed / 1000.0f;
+            data.SetObjectHp(target_info.max_hp, target_info.max_hp2, target_info.max_hp3);
+            data.fight_attrib = FightAttribFunc.CreateFightAttrib(target_info);
+
+            RoleAppearData appear = new RoleAppearData();
+            appear.aoi_type = data.aoi_type;
+            appear.gcid = target_info.gcid;
+            appear.nick = target_info.nick;
+            appear.prof = target_info.prof;
+            appear.gender = target_info.gender;
+            appear.level = target_info.level;
+            appear.max_hp = target_info.max_hp;
+            appear.max_hp_pet_in = target_info.max_hp2;
+            appear.max_hp_pet_out = target_info.max_hp3;
+            appear.horse_id = target_info.ride_horse_id;
+            appear.wing_equip_id = target_info.wing_base_id;
+            appear.weaponid = target_info.wuqi_eid;
+            appear.avatar_id = target_info.yifu_avatar_eid;
+            appear.shenbing_id = target_info.shenbing_eid;
+            data.appear = appear;
+
+            ObjBehaviour obj = PluginMM.obj.AddObject(data, true);
+            if (obj != null)
+                RobotsInfo[obj.Data.aoi_id] = target_info;
+            return obj;
+        }
+
+        /// <summary>
+        /// 本地竞技对手的出战宠物
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ObjBehaviour AddLocalAreanerPet(ObjBehaviour master, PackArena.ChPetArena pet, Vector3 postion, int kill_force, int level)
+        {
+            ObjData data = new ObjData();
+            data.aoi_id = 0;
+            data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PET;
+            data.base_id = pet.pet_id;
+            data.pos = PluginMM.scene.GetPos(postion.x, postion.z);
+            data.speed = master.Data.speed;
+            data.master_aoi_id = master.Data.aoi_id;
+            data.zhenyin = master.Data.zhenyin;
+            data.SetObjectHp(pet.max_hp, 0, 0);
+            data.fight_attrib = FightAttribFunc.CreateFightAttrib(pet, kill_force, level);
+
+            PetAppearData appear = new PetAppearData();
+            appear.SetBaseId(pet.pet_id);
+            appear.max_hp = pet.max_hp;
+            appear.star = pet.star;
+            appear.pet_level = pet.level;
+            data.appear = appear;
+
+            return PluginMM.obj.AddObject(data, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

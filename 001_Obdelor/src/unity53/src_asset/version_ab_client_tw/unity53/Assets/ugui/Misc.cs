@@ -7,7 +7,7 @@ namespace UnityEngine.UI
 	/// </summary>
 	public static class Misc
 	{
-		public static T GetFirst<T>(List<T> list) where T : class
+		public static T GetFirst<T>(this List<T> list) where T : class
 		{
 			return (list == null || list.Count == 0) ? null : list[0];
 		}

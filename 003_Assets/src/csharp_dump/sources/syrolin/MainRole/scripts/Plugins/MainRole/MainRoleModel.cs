@@ -22,6 +22,12 @@ internal class MainRoleModel : Model
 
 	public event Action EventMainroleAppearUpdate;
 
+	// 主角等级
+	public int level
+	{
+		get { return PluginMM.role.model.role != null ? PluginMM.role.model.role.level : 0; }
+	}
+
 	public override void OnAppInit()
 	{
 		OpcodeMap.AddCallback(typeof(M2C_APPEAR_SWITCH_SPIRIT), new OpcodeMap.NetPackProbufCallback(this.ON_M2C_APPEAR_SWITCH_SPIRIT));
