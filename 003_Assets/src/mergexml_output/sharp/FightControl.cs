@@ -591,7 +591,7 @@ class FightControl:Control
             ObjBehaviour attack_target = PluginMM.obj.GetObject(mh.aoi_id, false);
             if (attack_target != null)
             {
-                PluginApp.fight_text_panel.ShowBeAttack(attack_target, 5, mh.change_hp, mh.action_id);
+                PluginApp.fight_text_panel.ShowBeAttack(attack_target, 5, (int)mh.change_hp, mh.action_id);
             }
         }
         

@@ -405,7 +405,7 @@ public class AppearDesignPanel : mygui2.MyPanel2
         else if (id == "Canvas/info_right/Toggle_group")
         {
             TabType tabType = TabType.hairstyle;
-            string name = ((GameObject)_cur_event_data.item).name;
+            string name = _cur_event_data.item.gameObject.name;
             if (name == "haircolor")
                 tabType = TabType.haircolor;
             else if (name == "cloth")
@@ -421,7 +421,7 @@ public class AppearDesignPanel : mygui2.MyPanel2
             Character character = PluginMM.role.model.role;
             int soruce_res_id = ObjUtils.GetOriginalRoleResId(_selected_cloth, character.gender, character.prof, 0, false);
             ClothColorConfig color_config = DB.ClothColorConfigMap[soruce_res_id];
-            int color_id = StringUtils2.SplitInt(((GameObject)_cur_event_data.item).name, "Toggle");
+            int color_id = StringUtils2.SplitInt(_cur_event_data.item.gameObject.name, "Toggle");
             switch (_tab_type)
             {
                 case TabType.haircolor:
@@ -439,7 +439,7 @@ public class AppearDesignPanel : mygui2.MyPanel2
             Character character = PluginMM.role.model.role;
             int soruce_res_id = ObjUtils.GetOriginalRoleResId(_selected_cloth, character.gender, character.prof, 0, false);
             ClothColorConfig color_config = DB.ClothColorConfigMap[soruce_res_id];
-            int style_id = StringUtils2.SplitInt(((GameObject)_cur_event_data.item).name, "Toggle");
+            int style_id = StringUtils2.SplitInt(_cur_event_data.item.gameObject.name, "Toggle");
             _design_info.hairstyle = GetArrayIndex(color_config.hair_style_ids, style_id);
             OnSelectColor();
         }
@@ -571,7 +571,7 @@ public class AppearDesignPanel : mygui2.MyPanel2
         {
 
             int prof = PluginMM.role.model.role.prof;
-            int fix_slot = PluginMM.equipBarControl.model.GetItemBar((byte)EPartType.Weapon, 0).equip_id;
+            int fix_slot = PluginMM.equipBarControl.model.GetItemBar(ChItemDefs.EQUIPBAR_POS_WUQI, 0).equip_id;
             int grade = 0;
             if (fix_slot > 0) grade = (int)DB.EquipBaseMap[fix_slot].quality;
 
@@ -599,7 +599,7 @@ public class AppearDesignPanel : mygui2.MyPanel2
 
     int GetCurrentSZID()
     {
-        ChItemBar item_bar = PluginMM.equipBarControl.model.GetItemBar((byte)EPartType.fashion, 0);
+        ChItemBar item_bar = PluginMM.equipBarControl.model.GetItemBar(ChItemDefs.EQUIPBAR_POS_AVATAR, 0);
         if (item_bar == null || item_bar.equip_id <= 0 || DB.EquipBaseMap[item_bar.equip_id].useful_time != 0)
             return 0;
         return item_bar.equip_id;

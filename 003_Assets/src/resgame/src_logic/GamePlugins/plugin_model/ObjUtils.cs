@@ -308,6 +308,13 @@ internal static class ObjUtils
         return result;
     }
 
+    // 精灵（魂）
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static bool IsSoul(object data)
+    {
+        return ((ObjData)data).aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_SPIRIT;
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static bool IsWeddingCloth(int avatar_id)
     {
