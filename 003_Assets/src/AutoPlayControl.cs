@@ -54,7 +54,7 @@ internal partial class AutoPlayControl : Control
             yield return Task.Call(_MoveToScene(scene_id));
         }
         // 本地存在则直接找NPC交任务
-        ObjBehaviour npc_behaviour = PluginMM.obj.FindByBaseID(npc_base_id, (int)scene.ObjType.Npc);
+        ObjBehaviour npc_behaviour = PluginMM.obj.FindByBaseID(npc_base_id, entity.AoiObjectType.AOI_OBJECT_TYPE_ID_NPC);
         if (npc_behaviour != null) {
             yield return Task.Call(_TalkWithNpc(npc_behaviour.Data.sceneaoi_id, null, "", null));
         } else {

@@ -140,7 +140,7 @@ public partial class ObjBehaviour : MonoBehaviour {
             return;
         }
 
-        if (Data.aoi_type == ObjType.FightPet)
+        if (Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PET)
             _master._fight_pet = this;
         if (_master.Data.appear != null)
         {
@@ -424,7 +424,7 @@ public partial class ObjBehaviour : MonoBehaviour {
         else
         {
             tag = "xuanfengzhan_effect";
-            if (Data.aoi_type == ObjType.ChildDomoNPC && DB.MonsterBaseMap[Data.base_id].res_id == 3103019)
+            if (Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER && DB.MonsterBaseMap[Data.base_id].res_id == 3103019)
             {
                 tag = StringUtils.Format(10159);
             }

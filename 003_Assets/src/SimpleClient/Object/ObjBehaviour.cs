@@ -147,10 +147,10 @@ public partial class ObjBehaviour : MonoBehaviour {
         get {
             if(_ori_body_size == 0) {
                 try {
-                    if(((int)Data.aoi_type) == (int)obj.AoiType.MONSTER) {
+                    if(((int)Data.aoi_type) == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER) {
                         entity.MonsterBase mb = DB.MonsterBaseMap[Data.base_id];
                         _ori_body_size = mb.body_size;
-                    } else if(((int)Data.aoi_type) == (int)obj.AoiType.BEAST_BASE) {
+                    } else if(((int)Data.aoi_type) == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_BEAST) {
                         entity.BeastBase bb = DB.BeastBaseMap[Data.base_id];
                         _ori_body_size = bb.body_size;
                     } else {

@@ -88,7 +88,7 @@ public class G2v2Control : SceneBehavior
 		float distance = 0;
 		pecent = 0f;
 		bool flag = false;
-		if (obj.Data.aoi_type == AoiType.BaseCreature)
+		if (obj.Data.aoi_type == AoiObjectType.AOI_OBJECT_TYPE_ID_BASE_CREATURE)
 		{
 			if (obj.Data.zhenyin == 1)
 			{
@@ -165,7 +165,7 @@ public class G2v2Control : SceneBehavior
             case AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER:
                 obj.StartMobaFight();
                 break;
-            case AoiType.BaseCreature:
+            case AoiObjectType.AOI_OBJECT_TYPE_ID_BASE_CREATURE:
             default:
                 base.SetDefaultAI(obj);
                 break;

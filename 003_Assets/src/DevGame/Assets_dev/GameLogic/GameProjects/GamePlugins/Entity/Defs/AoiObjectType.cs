@@ -27,5 +27,6 @@ namespace entity
         public const int AOI_OBJECT_TYPE_ID_THROW_ITEM = 35;    //投掷物 // value not fixed by the code
         public const int AOI_OBJECT_TYPE_ID_ENTRANCE = 36;      //入口点 // value not fixed by the code
         public const int AOI_OBJECT_TYPE_ID_SURFACE = 37;       //地表对象 // value not fixed by the code
+        public const int AOI_OBJECT_TYPE_ID_BASE_CREATURE = 38; //基地生物 // value not fixed by the code
     }
 }
