@@ -73,7 +73,7 @@ public partial class FightUtils
 
 	public static bool TraceFight;
 
-	public static Dictionary<int, int> DragonStampSkillDict;
+	public static Dictionary<int, int> DragonStampSkillDict = new Dictionary<int, int>();
 
 	public static bool UseNewFCFormul;
 }

@@ -39,15 +39,15 @@ internal partial class ObjectModel : Model
 
 	public bool? dyn_gather_result;
 
-	private Dictionary<int, PackArena.ChArenaDetail> m_robot_map;
+	private Dictionary<int, PackArena.ChArenaDetail> m_robot_map = new Dictionary<int, PackArena.ChArenaDetail>();
 
-	private Dictionary<int, WanfaAoiObjData> m_wanfa_data;
+	private Dictionary<int, WanfaAoiObjData> m_wanfa_data = new Dictionary<int, WanfaAoiObjData>();
 
-	private Dictionary<string, ObjAppearData> _dyn_appear_map;
+	private Dictionary<string, ObjAppearData> _dyn_appear_map = new Dictionary<string, ObjAppearData>();
 
-	private Dictionary<int, ObjFightData> _obj_fight_data_map;
+	private Dictionary<int, ObjFightData> _obj_fight_data_map = new Dictionary<int, ObjFightData>();
 
-	private Dictionary<int, ObjSkillData> _obj_skill_data_map;
+	private Dictionary<int, ObjSkillData> _obj_skill_data_map = new Dictionary<int, ObjSkillData>();
 
 	private static uint PROTO_VER;
 

@@ -283,7 +283,7 @@ public partial class OtherRoleModel : Model
 
     public Dictionary<int, ChItemBar> GetOtherHorseItems(ulong gcid)
     {
-        Dictionary<int, ChItemBar> othItems;
+        Dictionary<int, ChItemBar> othItems = new Dictionary<int, ChItemBar>();
         _ch_itembar_dict.TryGetValue(gcid, out othItems);
         Dictionary<int, ChItemBar> chItemBars = new Dictionary<int, ChItemBar>();
         for (int order_by = 19; order_by <= 22; order_by++)

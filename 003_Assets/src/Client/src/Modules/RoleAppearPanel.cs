@@ -48,7 +48,7 @@ class RoleAppearPanel : UILogic
 
     obj.ObjAppear m_zongji_appear;
 
-    List<int> _extra_cloth;
+    List<int> _extra_cloth = new List<int>();
 
     public static bool TestAllAvatar;
 

@@ -36,7 +36,7 @@ public class AppearDesignPanel : mygui2.MyPanel2
     PackAppear.ShizhaungAppear _design_info;
     int _selected_cloth = 0;
 
-    List<string> _exist_res_id;
+    List<string> _exist_res_id = new List<string>();
 
     protected override void OnInit()
     {

@@ -10,7 +10,7 @@ class HeadInfoPanel : MyPanel2
 	GameObject _seed;
 
 	ArrayListT<HeadInfo> _list;
-	Stack<HeadInfo> _dead_list;
+	Stack<HeadInfo> _dead_list = new Stack<HeadInfo>();
 	Canvas _canvas;
 
 	[Obfuscation(Exclude = true)]

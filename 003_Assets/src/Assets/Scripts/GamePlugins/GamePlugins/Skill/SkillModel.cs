@@ -15,10 +15,10 @@ internal class SkillModel : Model
     public List<SkillBase> slot_base;
     public List<SkillBase> slot_super;
     private List<int> _skill_slot_ids;
-    private List<SkillBase> slot_empty;
+    private List<SkillBase> slot_empty = new List<SkillBase>();
     public Dictionary<int, PackSkill.ChSkill> skills;
-    public List<SkillBase> role_baseSkill;
-    public List<SkillBase> role_superSkill;
+    public List<SkillBase> role_baseSkill = new List<SkillBase>();
+    public List<SkillBase> role_superSkill = new List<SkillBase>();
     private ObjSkillData _tmp_skill_data;
     public List<masterskill_page> master_pagelist;
     public bool master_redflag;

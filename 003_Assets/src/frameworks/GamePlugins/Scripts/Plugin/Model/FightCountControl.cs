@@ -9,7 +9,7 @@ public class FightCountControl : Control
 
 	public bool m_beginFlag;
 
-	public Dictionary<int, FightCountInfo> FightCountDic;
+	public Dictionary<int, FightCountInfo> FightCountDic = new Dictionary<int, FightCountInfo>();
 
 	private int m_totalKill;
 

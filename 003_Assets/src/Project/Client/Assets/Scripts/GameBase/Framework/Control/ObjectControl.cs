@@ -13,14 +13,14 @@ partial class ObjectControl : Control
     private GameObject _root;
     private int _next_aoi_id;
     private ArrayDictionaryT<int, ObjBehaviour> _obj_map = new ArrayDictionaryT<int, ObjBehaviour>();
-    private Dictionary<int, int> _miss_appear_flags;
+    private Dictionary<int, int> _miss_appear_flags = new Dictionary<int, int>();
 
     private bool _has_miss_appear;
 
-    private CachedDictionary<long, ObjAppearData> _appear_cache_game;
-    private CachedDictionary<long, ObjAppearData> _appear_cache_pk;
+    private CachedDictionary<long, ObjAppearData> _appear_cache_game = new CachedDictionary<long, ObjAppearData>(500); // size value not fixed by the code
+    private CachedDictionary<long, ObjAppearData> _appear_cache_pk = new CachedDictionary<long, ObjAppearData>(500); // size value not fixed by the code
     private CachedDictionary<long, ObjAppearData> _appear_cache;
-    private Dictionary<int, ObjData> _trace_datas;
+    private Dictionary<int, ObjData> _trace_datas = new Dictionary<int, ObjData>();
     private int _main_aoi_id;
     private ObjData _main_data;
 
@@ -30,23 +30,23 @@ partial class ObjectControl : Control
     private ISceneBehavior _scene_behaviour;
 
     public bool EnableVisiblebyDistance;
-    List<int> _miss_wanfa_aoi_ids;
+    List<int> _miss_wanfa_aoi_ids = new List<int>();
 
     bool _other_appear_visible_setting = true;
     float _time_update_visible;
 
     private List<ObjBehaviour> _tmp_list = new List<ObjBehaviour>();
 
-    private List<LasterRelive> _laster_relive_list;
+    private List<LasterRelive> _laster_relive_list = new List<LasterRelive>();
 
     private bool _is_client_show_robot;
     private int _client_show_robot_num;
-    private List<ObjBehaviour> _fake_player_list;
-    private List<Vector2> _fake_player_appear_nodes;
-    private List<Vector2> _fake_player_nodes;
-    private List<Vector2> _fake_player_end_nodes;
-    private List<int> _fake_player_pet_ids;
-    private List<int> _fake_player_horse_ids;
+    private List<ObjBehaviour> _fake_player_list = new List<ObjBehaviour>();
+    private List<Vector2> _fake_player_appear_nodes = new List<Vector2>();
+    private List<Vector2> _fake_player_nodes = new List<Vector2>();
+    private List<Vector2> _fake_player_end_nodes = new List<Vector2>();
+    private List<int> _fake_player_pet_ids = new List<int>();
+    private List<int> _fake_player_horse_ids = new List<int>();
     private int _ori_is_client_show_robot;
     private int _ori_client_show_robot_num;
     private bool _scene_has_fake_setting;
@@ -54,9 +54,9 @@ partial class ObjectControl : Control
 
     public Action<DieEventParam> ObjAnimDeadEvent;
     public Action<ObjBehaviour> ObjDataDeadEvent;
-    private Dictionary<int, long> m_obj_die_time_map;
-    private List<int> m_miss_die_aoi;
-    private List<ObjBehaviour> _tmp_die_objs;
+    private Dictionary<int, long> m_obj_die_time_map = new Dictionary<int, long>();
+    private List<int> m_miss_die_aoi = new List<int>();
+    private List<ObjBehaviour> _tmp_die_objs = new List<ObjBehaviour>();
 
     private static float TMP_SORT_RADIUSE;
 
