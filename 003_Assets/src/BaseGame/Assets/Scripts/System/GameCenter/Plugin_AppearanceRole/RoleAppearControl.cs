@@ -22,11 +22,11 @@ public class RoleAppearControl : Control
 	/// <param name="is_fashion">true 时装 false 普通装扮</param>
 	public void ShowDesignPanel(bool is_fashion = false)
 	{
-		bool is_open = PluginMM.func_open.IsFuncOpen (FuncOpen.FUNC_ID.ROLE_DESIGN);
+		bool is_open = PluginMM.func_open.IsFuncOpen (FuncOpen.ROLE_DESIGN);
 
 		if(!is_open)
 		{
-			BaseMM.notice.ShowTip(Lang.GetString("fucopen_notice",PluginMM.func_open.GetLevelLimit(FuncOpen.FUNC_ID.ROLE_DESIGN)),false,false);
+			BaseMM.notice.ShowTip(Lang.GetString("fucopen_notice",PluginMM.func_open.GetLevelLimit(FuncOpen.ROLE_DESIGN)),false,false);
 			return;
 		}
 
@@ -48,7 +48,7 @@ public class RoleAppearControl : Control
 		var func_open = PluginMM.func_open;
 
 		bool is_need = false;
-		if(!func_open.IsFuncOpen(FuncOpen.FUNC_ID.QIHUN))
+		if(!func_open.IsFuncOpen(FuncOpen.QIHUN))
 			return is_need;
 
 		var qihun = DB.QihunBaseMap [1];
@@ -76,7 +76,7 @@ public class RoleAppearControl : Control
 		var func_open = PluginMM.func_open;
 		
 		bool is_need = false;
-		if(!func_open.IsFuncOpen(FuncOpen.FUNC_ID.QIHUN))
+		if(!func_open.IsFuncOpen(FuncOpen.QIHUN))
 			return is_need;
 		
 		var qihun = DB.QihunBaseMap [2];
