@@ -51,14 +51,6 @@ public class EquipControl : Control
 			}
 		}
 	}
-	// 请求他人宠物的简要信息
-	public void SendRequestSimpleChPet(ulong gcid, int cpid)
-	{
-		PackViewCharacter.C2B_CHARACTERS_VIEW_OTHER_CHPET req = new PackViewCharacter.C2B_CHARACTERS_VIEW_OTHER_CHPET();
-		req.view_gcid = gcid;
-		req.cpid = cpid;
-		PluginApp.network.SendProbuf(OpCodes_C2S.C2B_CHARACTERS_VIEW_OTHER_CHPET, req);
-	}
 	public void ShowAvatarRenewPanel(int ch_equip_id, int equip_id)
 	{
 		if (_avatar_renew_panel == null)
