@@ -92,6 +92,11 @@ namespace entity {
         public const int SCENE_SORT_ID_OUTDOOR_TEST = 69; //野外测试 // value not fixed by the code
         public const int SCENE_SORT_ID_PET2KILL = 70; // value not fixed by the code
         public const int SCENE_SORT_ID_GREAT_TEST = 71; // value not fixed by the code
+        public const int SCENE_SORT_ID_TEAM = 72; // value not fixed by the code
+        public const int SCENE_SORT_ID_ENROLL_BABEL = 73; // value not fixed by the code
+        public const int SCENE_SORT_ID_ENTER_BABEL = 74; // value not fixed by the code
+        public const int SCENE_SORT_ID_BABEL_ARRIVE_PAL = 75; // value not fixed by the code
+        public const int SCENE_SORT_ID_JI_YUAN = 76; // value not fixed by the code
         //枚举 难度
         public const int SCENE_DIFFICUITY_NORMAL = 1;
         //枚举 难度
