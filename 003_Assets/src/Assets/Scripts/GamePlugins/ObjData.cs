@@ -10,6 +10,8 @@ public class ObjData : IBinaryReader
 	public const int HpBarIn = 1;
 	public const int HpBarMid = 2;
 	public const int HpBarOut = 3;
+	public const int MOVE_TYPE_NULL = 0; ///没有移动
+	public const int MOVE_TYPE_IN_SKILL_CLIENT = 6; ///客户端技能中的移动 // value not fixed by the code
 	public bool gui_object;
 	public int aoi_id;
 	public byte aoi_type;
@@ -24,11 +26,14 @@ public class ObjData : IBinaryReader
 	public ObjHeaderData header;
 	public ObjWaysData ways;
 	public ObjAppearData appear;
+	public int pro { [MethodImpl(MethodImplOptions.NoInlining)] get { RoleAppearData role = appear as RoleAppearData; return role != null ? role.prof : 0; } } ///职业
 
 	Dictionary<int, long> _buffers;//BUF
 	public int SelfMasterId { [MethodImpl(MethodImplOptions.NoInlining)] get { return master_aoi_id>0?master_aoi_id:aoi_id; } }
 	public int phase_id; ///动态阶的ID
 	public int sceneaoi_id; ///特殊副本的ID
+	public int task_id; ///NPC 身上的城市主路线任务
+	public ObjDataServerTaskState task_state; ///该任务的状态
 	public WanfaAoiObjData wanfa_data;
 	public int level; ///等级
 	public int level_max; ///最高等级
