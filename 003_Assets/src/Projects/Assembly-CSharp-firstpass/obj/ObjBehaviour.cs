@@ -219,7 +219,7 @@ public partial class ObjBehaviour : MonoBehaviour
         // 等待移动完成进行攻击
         yield return new WaitUntil(() =>
         {
-            if ((_cur_cmd == null) && IsCurrentState(AoiType.standing))
+            if ((_cur_cmd == null) && IsCurrentState(ObjNowState.standing))
             {
                 if (target != null && IsNearBy(this, target, 12))
                 {
@@ -281,7 +281,7 @@ public partial class ObjBehaviour : MonoBehaviour
             _MoveToDistance(tower.transform.position, 4, 10);
             yield return new WaitUntil(() =>
             {
-                if (IsCurrentState(AoiType.standing))
+                if (IsCurrentState(ObjNowState.standing))
                 {
                     // 成功靠近塔，攻击塔
                     if (IsNearBy(this, tower, 15))
@@ -371,10 +371,10 @@ public partial class ObjBehaviour : MonoBehaviour
         yield return Task.Call(_MoveToPos(pos.x, pos.z, error, null));
     }
 
-    // 对象现在的状态 (Data.now_state)
-    private bool IsCurrentState(int state)
+    // 对象现在的状态 (Data.now_state), 且没在移动
+    private bool IsCurrentState(ObjNowState state)
     {
-        return Data.now_state == state;
+        return Data.now_state == (byte)state && !IsMoving;
     }
 
     private bool IsNearBy(ObjBehaviour a, ObjBehaviour b, float distance)
