@@ -434,4 +434,34 @@ public partial class ObjBehaviour : MonoBehaviour
         }
         return true;
     }
+
+    // 能正常行动: 活着, 没有眩晕和受限
+    public bool IsNormalState()
+    {
+        return IsAlive && !IsVertigo && !IsRestric();
+    }
+
+    // 按 aoi_id 设攻击目标, 0 为清除
+    public void SetTargetID(int aoi_id)
+    {
+        AttackTarget = aoi_id == 0 ? null : PluginMM.obj.GetObject(aoi_id, false);
+    }
+
+    // 走到平面上的一点
+    public IEnumerator WalkTo(Vector2 pos)
+    {
+        return _MoveToPos(pos.x, pos.y, 0f, null);
+    }
+
+    // 走到目标跟前 (距离 error 内)
+    public IEnumerator WalkTo(ObjBehaviour target, float error)
+    {
+        return _MoveToTarget(target, error, null);
+    }
+
+    // 和目标在平面上的距离
+    public float Dist(ObjBehaviour target)
+    {
+        return VectorUtils.Distance2D(Data.pos, target.Data.pos);
+    }
 }
