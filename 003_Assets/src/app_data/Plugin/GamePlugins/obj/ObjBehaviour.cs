@@ -193,6 +193,12 @@ public partial class ObjBehaviour : MonoBehaviour
 		SetNextCommand(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(429228), CmdType.Move, _MoveToPos(x, y, path, extra_mask, null));
 	}
 
+	// 走到平面上的一点 (自己找路)
+	public void StartMoveTo(float x, float y)
+	{
+		StartMoveTo(x, y, null);
+	}
+
 	public void StartMoveTo(ObjBehaviour target, float error, bool check_can_move = true)
 	{
 		if (check_can_move && !CanMove())

@@ -315,6 +315,13 @@ public partial class ObjBehaviour : MonoBehaviour
     #endregion ui_hp
     #region hp
 
+    // 只改人的血量, 宠物的不变
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void SetObjectHp(long hp)
+    {
+        SetObjectHp(hp, Data.pet_hp_in, Data.pet_hp_out);
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void SetObjectHp(long hp, long hp_pet_in, long hp_pet_out)
     {
