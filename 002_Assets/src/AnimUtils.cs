@@ -20,6 +20,21 @@ public static class AnimUtils
             yield return null;
     }
 
+    // 剧情里按帧时间播放: 剪辑从 time_start (Time.time) 起算; front_wait 时等到 time_start 才开始播; 播完或中途停止时调用 on_finish
+    public static IEnumerator PlayAnim(Animation anim, float time_start, bool front_wait, System.Delegate on_finish)
+    {
+        if (on_finish != null)
+            Task.SetLeave(() => on_finish.DynamicInvoke());
+        if (anim == null || anim.clip == null)
+            yield break;
+        while (front_wait && Time.time < time_start)
+            yield return null;
+        anim.Play();
+        float end = time_start + GetAnimTime(anim);
+        while (anim && Time.time < end)
+            yield return null;
+    }
+
     public static float GetAnimTime(Animation anim)
     {
         if (anim == null || anim.clip == null) return 0;

@@ -75,6 +75,13 @@ namespace scenario
             }
         }
 
+        // BattleField 结束或中途离开: 撤掉单向阻挡, 没打完的波次也记为已死
+        private void _ObjAppearLeave(System.Collections.Generic.List<BlockBehaviour> blocks, int base_phase_id, int num_small, int num_big)
+        {
+            _SetOneWay(false, blocks, null, null, false);
+            EnsurePhaseDeads(base_phase_id, num_big, num_small);
+        }
+
         private IEnumerator _ActNop(TriggerBase act)
         {
             yield return null;

@@ -74,12 +74,12 @@ namespace scenario{
             int ms = act.GetInt(this,JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(118290),0);
             string msg = act.GetText(this);
             SetFrameSizeDynamic();
-            yield return Task.Call(autoPlay.StartTalkWithFakeNpc(ms,msg,null));
+            yield return Task.Call(PluginMM.autoPlay.StartTalkWithFakeNpc(ms,msg,null));
         }
 
         private IEnumerator WaitPopupReward(TriggerBase act)
         {
-            ISceneBehavior behavior = scene.CurrentBehavior;
+            ISceneBehavior behavior = PluginMM.scene.CurrentBehavior;
 
             behavior.ScenarioShowRewards();
             yield return 24 * 60 * 60 * 1000;

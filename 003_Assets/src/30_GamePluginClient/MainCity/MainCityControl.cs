@@ -72,9 +72,9 @@ class MainCityControl : SceneBehavior
         entity.SceneBase prev_scene_base = PluginMM.scene.model.prev_scene_base;
         if (prev_scene_base != null &&
             (prev_scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_BABEL
-            || prev_scene_base.scene_sort_id == (uint)SceneSortID.TEAM
-            || prev_scene_base.scene_sort_id == (uint)SceneSortID.ENROLL_BABEL
-            || prev_scene_base.scene_sort_id == (uint)SceneSortID.ENTER_BABEL))
+            || prev_scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_TEAM
+            || prev_scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_ENROLL_BABEL
+            || prev_scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_ENTER_BABEL))
         {
             if (PluginMM.reward_ctrl.model.CurrentReward != null)
             {
@@ -84,7 +84,7 @@ class MainCityControl : SceneBehavior
 
         if (prev_scene_base != null)
         {
-            if (prev_scene_base.scene_sort_id == (uint)SceneSortID.BABEL_ARRIVE_PAL) //抵达复兴神殿
+            if (prev_scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_BABEL_ARRIVE_PAL) //抵达复兴神殿
             {
                 PluginMM.babel.ShowMainPanel();
             }
@@ -94,7 +94,7 @@ class MainCityControl : SceneBehavior
                 PluginMM.undercroft.ShowMainPanel();
             }
 
-            if (prev_scene_base.scene_sort_id == (uint)SceneSortID.JI_YUAN)
+            if (prev_scene_base.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_JI_YUAN)
             {
                 PluginMM.rating.CheckRateEvent(new int[] { 7 });
             }

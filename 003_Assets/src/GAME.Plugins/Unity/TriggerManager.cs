@@ -555,7 +555,7 @@ namespace scenario
             TriggerBase start_cmd = new TriggerBase();
             start_cmd.cmd = EventCommand.Start.ToString();
             action.cmd_list.AddRange(script);
-            SceneTask.Run(script_runner.AutoRun(action, start_cmd));
+            SceneTask.Run(script_runner._RunLoop(action, start_cmd));
         }
 
         public event Action GlobalChangeEvent;
@@ -1369,6 +1369,22 @@ namespace scenario
                 }
             }
             return null;
+        }
+
+        // 计时器的显示 (剧情目标上的剩余时间)
+        public TriggerManager TimeFgCtrl
+        {
+            get { return this; }
+        }
+
+        // 计时器 time_id 的剩余时间文字; fields 为显示的段数 (2: 分:秒, 3: 时:分:秒)
+        public string GetUITimeText(int time_id, int fields)
+        {
+            TimerInfo info = GetTimerInfo(time_id);
+            if (info == null)
+                return "";
+            long remain_ms = info.time_end - TimeUtils.GetGameTimeMs();
+            return TimeUtils.Format_Time_By_Seconds((int)(remain_ms / 1000), fields >= 3);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -110,7 +110,7 @@ namespace scenario
 
             ss.drop_buff_id = act.GetInt(this, "drop_buff", 0);
 
-            static_obj.AddAppleTree(obj, ss);
+            PluginMM.static_obj.AddAppleTree(obj, ss);
 
         }
         void AddStone(TriggerBase act)
@@ -123,7 +123,7 @@ namespace scenario
 
             ss.block_value = act.GetInt(this, "block_value", 0);
 
-            static_obj.AddStone(obj, ss);
+            PluginMM.static_obj.AddStone(obj, ss);
 
         }
 

@@ -24,7 +24,7 @@ namespace scenario
                     break;
 
                 case ActionCommand.PlayAnim:
-                    RunSubTask(PlayAnim(act));
+                    RunSubTask(_PlayAnim(act));
                     break;
 
                 case ActionCommand.ChangeAnim:
@@ -64,7 +64,7 @@ namespace scenario
                     break;
 
                 case ActionCommand.BattleField:
-                    RunSubTask(BattleField(act));
+                    RunSubTask(_ActObjAppear(act));
                     break;
 
                 case ActionCommand.ObjectAppear:
@@ -164,23 +164,23 @@ namespace scenario
                     break;
 
                 case ActionCommand.FilmView:
-                    RunSubTask(FilmView(act));
+                    RunSubTask(Film2Line(act));
                     break;
 
                 case ActionCommand.BlackScreen:
-                    RunSubTask(BlackScreen(act));
+                    RunSubTask(FilmLine(act));
                     break;
 
                 case ActionCommand.ShowText:
-                    RunSubTask(ShowText(act));
+                    RunSubTask(WaitFilm(act));
                     break;
 
                 case ActionCommand.ShowUI:
-                    RunSubTask(ShowUI(act));
+                    RunSubTask(WaitHideUI(act));
                     break;
 
                 case ActionCommand.NpcTalk:
-                    RunSubTask(NpcTalk(act));
+                    RunSubTask(WaitGotKids(act));
                     break;
 
                 case ActionCommand.CameraFollow:
@@ -288,7 +288,7 @@ namespace scenario
                     break;
 
                 case ActionCommand.ShowRewards:
-                    RunSubTask(ShowRewards(act));
+                    RunSubTask(WaitPopupReward(act));
                     break;
 
                 case ActionCommand.SceneEnter:

@@ -94,6 +94,22 @@ public static class MathUtils
         return GetRandom(0, count);
     }
 
+    // 按权重 probs 随机出一个下标 (权重和为 0 时返回 probs.Length)
+    public static int GetRandomIndex(int[] probs)
+    {
+        int sum = 0;
+        for (int i = 0; i < probs.Length; i++)
+            sum += probs[i];
+        int r = GetRandom(0, sum);
+        for (int i = 0; i < probs.Length; i++)
+        {
+            r -= probs[i];
+            if (r < 0)
+                return i;
+        }
+        return probs.Length;
+    }
+
     // 以概率 prob ([0, 1]) 返回 true
     public static bool TestRand01(float prob)
     {

@@ -41,7 +41,7 @@ namespace scenario
             if (act.HasArg("show")) {
                 SetFrameSize(frame_to_size);
                 yield return Task.Call(_BlackScreen(true, _frame_start_time, frame_to_size, false));
-            } else if (act.HasArg(XUtliPoolLib.Helper.Str(536114))) {
+            } else if (act.HasArg(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(536114))) {
                 SetFrameSize(frame_to_size);
                 yield return Task.Call(_BlackScreen(false, _frame_start_time, frame_to_size, false));
             }
@@ -63,12 +63,20 @@ namespace scenario
                 _film_view_panel.Show();
                 yield return Task.Call(_film_view_panel.ChangeAlpha(0f, 1f,
                                      _frame_start_time, frame_to_size, false));
-            } else if (act.HasArg(XUtliPoolLib.Helper.Str(536114))) {
+            } else if (act.HasArg(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(536114))) {
                 SetFrameSize(frame_to_size);
                 yield return Task.Call(_film_view_panel.ChangeAlpha(1f, 0f,
                                      _frame_start_time, frame_to_size, false));
                 _film_view_panel.Hide();
             }
+        }
+
+        // 登录过场结束或中途离开: 还原场景显示并销毁房间
+        void OnLoginLeave(GuiSceneRoom room)
+        {
+            PluginMM.camera.HideScene = false;
+            ShowAll();
+            room.Destroy();
         }
 
         //login

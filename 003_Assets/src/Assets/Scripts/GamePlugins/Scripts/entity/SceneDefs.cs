@@ -85,6 +85,11 @@ namespace entity {
         public const int SCENE_SORT_ID_EVENT_WANFA = 62;
         public const int SCENE_SORT_ID_OUTDOOR_ALL = 63;
         public const int SCENE_SORT_ID_ACT_TOLLGATE = 64;
+        public const int SCENE_SORT_ID_TEAM = 65; // value not fixed by the code
+        public const int SCENE_SORT_ID_ENROLL_BABEL = 66; // value not fixed by the code
+        public const int SCENE_SORT_ID_ENTER_BABEL = 67; // value not fixed by the code
+        public const int SCENE_SORT_ID_BABEL_ARRIVE_PAL = 68; // value not fixed by the code
+        public const int SCENE_SORT_ID_JI_YUAN = 69; // value not fixed by the code
         //枚举 难度
         public const int SCENE_DIFFICUITY_NORMAL = 1;
         //枚举 难度

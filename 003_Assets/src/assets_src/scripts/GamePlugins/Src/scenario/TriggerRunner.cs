@@ -198,7 +198,7 @@ namespace scenario
 		public void Run(ActionBlock act, TriggerBase cur_event) {
 			Stop();
 			_state = RunnerState.Runing;
-			_main_task.Start(_StartRun(act, cur_event));
+			_main_task.Start(_LoopBlockActions(act, cur_event));
 		}
 		
 		ActionBlock GetValidAction(TriggerBase cur_event, bool check_cond) {
