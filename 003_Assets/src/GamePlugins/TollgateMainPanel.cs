@@ -28,7 +28,7 @@ internal class TollgateMainPanel : MPanelSelTab
 
 	protected override void OnShow()
 	{
-		this._moneybar.MoneyMask = (MoneyMask.CopperMoney | MoneyMask.SliverMoney | MoneyMask.GoldMoney | MoneyMask.YuanBaoMoney | MoneyMask.JiFen);
+		this._moneybar.MoneyMask = (MoneyMask.Silver | MoneyMask.Silver | MoneyMask.BindGold | MoneyMask.Gold | MoneyMask.Score);
 	}
 
 	protected override void OnHide()

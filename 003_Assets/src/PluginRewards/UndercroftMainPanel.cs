@@ -47,7 +47,7 @@ public class UndercroftMainPanel : MyPanel2
     {
         base.OnInit();
 
-        _moneybar.MoneyMask = MoneyMask.Gold | MoneyMask.Cash;
+        _moneybar.MoneyMask = MoneyMask.Gold | MoneyMask.Charge;
         _ctrl = PluginMM.undercroft;
         _model = PluginMM.undercroft.model;
         _depth = 3000;

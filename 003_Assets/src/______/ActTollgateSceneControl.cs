@@ -134,7 +134,7 @@ class ActTollgateSceneControl : SceneBehavior
 
     public void Relive()
     {
-        PluginMM.mainRole.model.Relive(ReliveType.Position);
+        PluginMM.mainRole.model.Relive(entity.ReliveDefs.RELIVE_TYPE_ID_FOR_LOCAL);
     }
 
     public override PkResult GetPkResult()

@@ -243,7 +243,7 @@ public class UndercroftControl : SceneBehavior
 
     public override void ModifyFightAttrib(ObjBehaviour obj)
     {
-        if (obj.Data.aoi_type != (int)ObjAoiTypeArg.EDenAoi)
+        if (obj.Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_EDEN)
             return;
 
         var monster_base = DB.MonsterBaseMap[obj.Data.base_id];

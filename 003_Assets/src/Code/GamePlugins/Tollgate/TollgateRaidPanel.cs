@@ -31,7 +31,7 @@ class TollgateRaidPanel : MyPanel2
 
 	protected override void OnShow()
 	{
-		_moneybar.MoneyMask = MoneyMask.GOLD | MoneyMask.MONEY | MoneyMask.GIFT;
+		_moneybar.MoneyMask = MoneyMask.Gold | MoneyMask.Silver | MoneyMask.BindGold;
 
 		SceneBase tollgate_base = GetCurSelTollgateBase();
 		_tollgate_ctrl.ReqTollgateRaidNeedInfo(tollgate_base.parent_id);

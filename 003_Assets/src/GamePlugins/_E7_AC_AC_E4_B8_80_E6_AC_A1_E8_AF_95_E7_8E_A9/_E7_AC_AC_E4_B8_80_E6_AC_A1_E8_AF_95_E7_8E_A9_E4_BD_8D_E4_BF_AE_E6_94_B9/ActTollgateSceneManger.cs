@@ -162,7 +162,7 @@ public class ActTollgateSceneManger
         foreach (SceneAoi monster in phase_monsters)
         {
             MonsterBase m_monster = DB.MonsterBaseMap[monster.class_id];
-            ObjBehaviour monsters = PluginMM.obj.model.AddLocalMonster(monster.x, monster.y, 0, m_monster, null, 0, phase_id);
+            ObjBehaviour monsters = PluginMM.obj.model.AddLocalMonster(monster.x, monster.y, 0, m_monster, null, 0, phase_id, 0);
         }
 
         //移除已经创建的怪物
@@ -173,7 +173,7 @@ public class ActTollgateSceneManger
         foreach (SceneAoi boss in list)
         {
             MonsterBase m_monster = DB.MonsterBaseMap[boss.class_id];
-            ObjBehaviour monsters = PluginMM.obj.model.AddLocalMonster(boss.x, boss.y, 0, m_monster, null, 0, phase_id);
+            ObjBehaviour monsters = PluginMM.obj.model.AddLocalMonster(boss.x, boss.y, 0, m_monster, null, 0, phase_id, 0);
         }
         bosslist.RemoveAll((x) => (x.phase_id == phase_id));
 

@@ -18,7 +18,7 @@ public class BabelMainPanel: MyPanel2
 	protected override void OnInit()
 	{
 		base.OnInit();
-		_moneybar.MoneyMask =  MoneyMask.GOLD | MoneyMask.MONEY;
+		_moneybar.MoneyMask =  MoneyMask.Gold | MoneyMask.Silver;
 		_ctrl = PluginMM.babel;
 		_model = (PluginMM.babel as BabelControl).model;
 		_list = FindChild<UnityEngine.UI.List>("list", false, true);

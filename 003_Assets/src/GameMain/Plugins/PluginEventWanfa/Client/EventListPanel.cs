@@ -13,7 +13,7 @@ public class EventListPanel : MyPanel2
 
     protected override void OnInit()
     {
-        m_moneybar.MoneyMask = MoneyMask.GoldCoin | MoneyMask.Vit;
+        m_moneybar.MoneyMask = MoneyMask.Gold | MoneyMask.Enery;
         _model = PluginMM.eventwanfa.model;
     }
 

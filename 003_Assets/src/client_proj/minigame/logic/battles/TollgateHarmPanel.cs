@@ -136,8 +136,8 @@ public partial class TollgateHarmPanel : MyPanel2
                     _harm_data[GameDefine.HARM_MY_PET] = 0;
                 _harm_data[GameDefine.HARM_MY_PET] += change_hp;
                 break;
-            case (byte)AOIObjType.AOT_OWN_SUMMON:
-            case (byte)AOIObjType.AOT_OWN_TOTEM:
+            case entity.AoiObjectType.AOI_OBJECT_TYPE_ID_OWN_SUMMON:
+            case entity.AoiObjectType.AOI_OBJECT_TYPE_ID_OWN_TOTEM:
                 if (!_harm_data.ContainsKey(GameDefine.HARM_MY))
                     _harm_data[GameDefine.HARM_MY] = 0;
                 _harm_data[GameDefine.HARM_MY] += change_hp;

@@ -59,7 +59,7 @@ public class EventSceneControl : SceneBehavior
             {
                 if (self.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
                 {
-                    if (target.aoi_type == ClientAoiType.DiPan || target.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER)
+                    if (target.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_DIPAN || target.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER)
                     {
                         //友方
                         camp = ObjCampType.Friend;
@@ -225,7 +225,7 @@ public class EventSceneControl : SceneBehavior
             	break;
             }
 
-            bool effective = obj.Data.aoi_type == ClientAoiType.XueDi || obj.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER;
+            bool effective = obj.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_XUEDI || obj.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER;
             if (!effective)
             {
                 break;
@@ -243,7 +243,7 @@ public class EventSceneControl : SceneBehavior
                 }
                 break;
             }
-            if (obj.Data.aoi_type == ClientAoiType.XueDi)
+            if (obj.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_XUEDI)
             {
                 ShowFailPanel(false);
                 break;

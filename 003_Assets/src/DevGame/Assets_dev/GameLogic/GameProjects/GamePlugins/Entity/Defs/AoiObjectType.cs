@@ -19,5 +19,10 @@ namespace entity
         public const int AOI_OBJECT_TYPE_ID_HORSE = 21;     //坐骑
         public const int AOI_OBJECT_TYPE_ID_PLANT = 22;     //种子       
         public const int AOI_OBJECT_TYPE_ID_SPIRIT = 23;    //精灵
+        public const int AOI_OBJECT_TYPE_ID_DIPAN = 101; // value not fixed by the code (client only: the ground the event scene defends)
+        public const int AOI_OBJECT_TYPE_ID_XUEDI = 102; // value not fixed by the code (client only: the object the event scene escorts)
+        public const int AOI_OBJECT_TYPE_ID_OWN_SUMMON = 103; // value not fixed by the code (client only: own summon)
+        public const int AOI_OBJECT_TYPE_ID_OWN_TOTEM = 104; // value not fixed by the code (client only: own totem)
+        public const int AOI_OBJECT_TYPE_ID_EDEN = 105; // value not fixed by the code (client only: the undercroft monsters)
     }
 }
