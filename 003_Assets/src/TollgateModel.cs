@@ -14,13 +14,20 @@ class TollgateModel : Model
     Dictionary<int, entity.TollgateChapter> _chapters_map = new Dictionary<int, entity.TollgateChapter>();
     public bool is_recv_chapters;
 
+    // 有新奖励的章节 (M2C_TOLLGATE_RED_FLAG_INFO)
+    public List<int> red_flag_chapter_ids = new List<int>();
+
     // 父关卡 id -> 次数
     Dictionary<int, TollgateTimes> _times_map = new Dictionary<int, TollgateTimes>();
+    public bool is_recv_times;
+
+    // 关卡 id -> 通关信息 (最低战力通关的玩家)
+    public Dictionary<int, TollgatePassInfoEx> tollgate_pass_info_dic = new Dictionary<int, TollgatePassInfoEx>();
 
     public PackTollgate.Tollgate CurTollgateInfo { get { return _cur_tollgate_info; } }
     PackTollgate.Tollgate _cur_tollgate_info;
 
-    public PackTollgate.TollgateRaid tollgate_raid_info;
+    public entity.TollgateRaid tollgate_raid_info;
 
     public long enter_tollgte_mtime;
     public bool is_touch_tdot_show;
@@ -34,6 +41,8 @@ class TollgateModel : Model
         OpcodeMap.AddCallback(OpCodes_S2C.M2C_TOLLGATE_TIMES_UPDATE, RecvTollgateTimesUpdate, typeof(M2C_TOLLGATE_TIMES_UPDATE));
         OpcodeMap.AddCallback(OpCodes_S2C.M2C_TOLLGATE_RAID_INFO_GET, RecvTollgateRaidInfo, typeof(M2C_TOLLGATE_RAID_INFO_GET));
         OpcodeMap.AddCallback(OpCodes_S2C.M2C_TOLLGATE_RAID_INFO_UPDATE, RecvTollgateRaidUpdate, typeof(M2C_TOLLGATE_RAID_INFO_UPDATE));
+        OpcodeMap.AddCallback(OpCodes_S2C.M2C_TOLLGATE_RED_FLAG_INFO, RecvRedFlagInfo, typeof(M2C_TOLLGATE_RED_FLAG_INFO));
+        OpcodeMap.AddCallback(OpCodes_S2C.B2C_TOLLGATE_PASS_INFO_GET, RecvTollgatePassInfos, typeof(B2C_TOLLGATE_PASS_INFO_GET));
     }
 
     public override void OnRestart()
@@ -47,6 +56,9 @@ class TollgateModel : Model
         _chapters_map.Clear();
         is_recv_chapters = false;
         _times_map.Clear();
+        is_recv_times = false;
+        red_flag_chapter_ids.Clear();
+        tollgate_pass_info_dic.Clear();
         _cur_tollgate_info = null;
         tollgate_raid_info = null;
         enter_tollgte_mtime = 0;
@@ -140,6 +152,62 @@ class TollgateModel : Model
         return chapter_base.func_open_id <= 0 || PluginMM.func_open.IsFuncOpen(chapter_base.func_open_id);
     }
 
+    // 同 isChapterOpen, 未开放时 lock_desc 为原因 (前一章未通关 / 功能未开放)
+    public bool isChapterOpen(TollgateChapterBase chapter_base, out string lock_desc)
+    {
+        lock_desc = "";
+        if (isChapterOpen(chapter_base))
+            return true;
+        TollgateChapterBase pre_base = chapter_base.pre_chapter_id > 0 ? DB.TollgateChapterBaseMap[chapter_base.pre_chapter_id] : null;
+        entity.TollgateChapter pre_chapter;
+        if (pre_base != null && (!_chapters_map.TryGetValue(pre_base.id, out pre_chapter) || pre_chapter.is_all_pass != 1))
+            lock_desc = Lang.GetString("tollgate_chapter_need_pass", pre_base.title);
+        else
+            lock_desc = Lang.GetString("function_need_level", PluginMM.func_open.GetLevelLimit(chapter_base.func_open_id));
+        return false;
+    }
+
+    // 全部章节, 按表的顺序; 没收到进度的章节为空进度
+    public List<entity.TollgateChapter> ChapterList
+    {
+        get
+        {
+            List<entity.TollgateChapter> list = new List<entity.TollgateChapter>();
+            if (!is_recv_chapters)
+                return list;
+            foreach (TollgateChapterBase chapter_base in DB.TollgateChapterBaseList)
+            {
+                entity.TollgateChapter chapter;
+                if (!_chapters_map.TryGetValue(chapter_base.id, out chapter))
+                {
+                    chapter = new entity.TollgateChapter();
+                    chapter.chapter_id = chapter_base.id;
+                    chapter.fetched_order_bys = new List<int>();
+                    chapter.real_pass_scene_ids = new List<int>();
+                    chapter.pass_info = new List<int>();
+                    _chapters_map[chapter.chapter_id] = chapter;
+                }
+                list.Add(chapter);
+            }
+            return list;
+        }
+    }
+
+    // 领取章节的星数奖励
+    public void SendFetchChapterReward(int chapter_id, int order_by)
+    {
+        C2M_TOLLGATE_CHAPTER_REWARD_FETCH pack = new C2M_TOLLGATE_CHAPTER_REWARD_FETCH();
+        pack.chapter_id = chapter_id;
+        pack.order_by = (byte)order_by;
+        PluginApp.network.SendProbuf(OpCodes_C2S.C2M_TOLLGATE_CHAPTER_REWARD_FETCH, pack);
+    }
+
+    void RecvRedFlagInfo(object obj)
+    {
+        M2C_TOLLGATE_RED_FLAG_INFO pack = (M2C_TOLLGATE_RED_FLAG_INFO)obj;
+        red_flag_chapter_ids = pack.arr_chapter_id ?? new List<int>();
+    }
+
     //- 当前关卡 -------------------------------------------------
     public void SendGetTollgateInfo(int scene_id)
     {
@@ -210,6 +278,7 @@ class TollgateModel : Model
                 _times_map[times.parent_scene_id] = times;
             }
         }
+        is_recv_times = true;
     }
 
     void RecvTollgateTimesUpdate(object obj)
@@ -253,6 +322,78 @@ class TollgateModel : Model
 
     void SetRaidInfo(PackTollgate.TollgateRaid raid)
     {
-        tollgate_raid_info = raid;
+        if (raid == null)
+        {
+            tollgate_raid_info = null;
+            return;
+        }
+        entity.TollgateRaid info = new entity.TollgateRaid();
+        info.scene_id = raid.scene_id ?? 0;
+        info.raid_times = raid.raid_times ?? 0;
+        info.is_fetched = raid.is_fetched ?? 0;
+        info.start_time = raid.start_time ?? 0;
+        info.cd_expire = raid.cd_expire ?? 0;
+        info.speed_cd_cnt = raid.speed_cd_cnt ?? 0;
+        info.rewards = new List<entity.TollgateRaidReward>();
+        if (raid.rewards != null)
+        {
+            foreach (PackTollgate.TollgateRaidReward r in raid.rewards)
+            {
+                entity.TollgateRaidReward reward = new entity.TollgateRaidReward();
+                reward.raid_num = r.raid_num;
+                reward.rewards_equips = r.reward_equips;
+                reward.reward_silver = r.reward_silver ?? 0;
+                reward.reward_exp = r.reward_exp ?? 0;
+                info.rewards.Add(reward);
+            }
+        }
+        tollgate_raid_info = info;
+    }
+
+    // 关卡是否可扫荡: 已三星通关
+    public bool isOpenRaid(int scene_id)
+    {
+        SceneBase scene_base = DB.SceneBaseMap[scene_id];
+        return scene_base != null && isPass(scene_id) && control.GetTollgateStar(scene_base) >= 3;
+    }
+
+    // 扫荡 (is_miaosha 为秒杀: 只打一次, 不算扫荡)
+    public void SendStartTollgateRaid(int scene_id, int raid_times, bool is_use_equip, int use_cd_speed_enum, int use_add_times_enum, bool is_miaosha)
+    {
+        C2M_TOLLGATE_RAID_START pack = new C2M_TOLLGATE_RAID_START();
+        pack.scene_id = scene_id;
+        pack.raid_times = (short)raid_times;
+        pack.is_use_equip = (byte)(is_use_equip ? 1 : 0);
+        pack.use_cd_speed_enum = (byte)use_cd_speed_enum;
+        pack.use_add_times_enum = (byte)use_add_times_enum;
+        pack.is_raid = (byte)(is_miaosha ? 0 : 1);
+        PluginApp.network.SendProbuf(OpCodes_C2S.C2M_TOLLGATE_RAID_START, pack);
+    }
+
+    //- 通关信息 -------------------------------------------------
+    // 取关卡的通关信息, 已有的带上它的更新时间
+    public void SendGetTollgatePassInfos(List<int> scene_ids)
+    {
+        C2B_TOLLGATE_PASS_INFO_GET pack = new C2B_TOLLGATE_PASS_INFO_GET();
+        pack.scene_ids = scene_ids;
+        pack.uptimes = new List<int>();
+        foreach (int scene_id in scene_ids)
+        {
+            TollgatePassInfoEx info;
+            pack.uptimes.Add(tollgate_pass_info_dic.TryGetValue(scene_id, out info) ? info.uptime : 0);
+        }
+        PluginApp.network.SendProbuf(OpCodes_C2S.C2B_TOLLGATE_PASS_INFO_GET, pack);
+    }
+
+    void RecvTollgatePassInfos(object obj)
+    {
+        B2C_TOLLGATE_PASS_INFO_GET pack = (B2C_TOLLGATE_PASS_INFO_GET)obj;
+        if (pack.tollgate_pass_info_exs == null)
+            return;
+        foreach (TollgatePassInfoEx info in pack.tollgate_pass_info_exs)
+        {
+            if (info.tollgate_pass_info != null)
+                tollgate_pass_info_dic[info.tollgate_pass_info.scene_id] = info;
+        }
     }
 }

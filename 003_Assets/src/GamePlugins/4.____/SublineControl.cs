@@ -13,8 +13,8 @@ class SublineControl : SceneBehavior, ITeamGameInterface
     {
         PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_SUBLINE, this);
         PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_SUBLINE_EMENG, this);
-        PluginMM.team.RegisterGame((int)entity.GameIDEnum.SUBLINE, this);
-        PluginMM.team.RegisterGame((int)entity.GameIDEnum.SUBLINE_EMENG, this);
+        PluginMM.team.RegisterGame((uint)entity.Statics.PK_GAME_TYPE_ID_SUBLINE, this);
+        PluginMM.team.RegisterGame((uint)entity.Statics.PK_GAME_TYPE_ID_SUBLINE_EMENG, this);
 
         VFWatcher.SublineControl_ScenarioEndGame = ScenarioEndGame;
     }
@@ -30,7 +30,7 @@ class SublineControl : SceneBehavior, ITeamGameInterface
     public void ShowByTimes()
     {
         List<entity.ActiveSubBase> subList;
-        if (PluginMM.counter.HasRemainTime((int)CounterEnum.EMENG_SUBLINE))
+        if (PluginMM.counter.HasRemainTime(entity.CounterDefs.COUNTER_BASE_ID_EMENG_GOLD))
         {
             subList = model.GetSublineList(true, 1);
         }
@@ -64,7 +64,7 @@ class SublineControl : SceneBehavior, ITeamGameInterface
         string equip_name = "";
         string confirm_desc;
 
-        PackCounters.counter emengCounter = PluginMM.counter.GetCounter((int)CounterEnum.EMENG_SUBLINE);
+        PackCounters.counter emengCounter = PluginMM.counter.GetCounter(entity.CounterDefs.COUNTER_BASE_ID_EMENG_GOLD);
         if (emengCounter.count == 0)
         {
             equip_name = "subline-emeng-times-first";
@@ -169,7 +169,7 @@ class SublineControl : SceneBehavior, ITeamGameInterface
         bool can_enter = true;
         string dyn_confirm_msg = null;
 
-        bool has_special_equip = abase.game_type_id == (int)GameIDEnum.SUBLINE_EMENG;
+        bool has_special_equip = abase.game_type_id == entity.Statics.PK_GAME_TYPE_ID_SUBLINE_EMENG;
         team_detail_info tinfo = null;
 
         if (!has_special_equip)
@@ -293,7 +293,7 @@ class SublineControl : SceneBehavior, ITeamGameInterface
         List<ActiveSubBase> sub_bases = DB.ActiveSubBaseList;
         foreach (var item in sub_bases)
         {
-            if (item.game_type_id != (int)GameIDEnum.SUBLINE_EMENG)
+            if (item.game_type_id != entity.Statics.PK_GAME_TYPE_ID_SUBLINE_EMENG)
                 continue;
             if (has_sp_equip = HasSublineEMengEquip(item, check_level))
                 break;

@@ -92,14 +92,14 @@ public class UndercroftControl : SceneBehavior
             return;
         }
 
-        uint remain_time = PluginMM.counter.GetRemainTime((ulong)CounterEnum.Undercroft);
+        uint remain_time = PluginMM.counter.GetRemainTime(entity.CounterDefs.COUNTER_BASE_ID_UNDERCROFT);
         if (remain_time != 0)
         {
             model.Enter(false);
             return;
         }
 
-        uint normal_remain_time = PluginMM.counter.GetRemainTime((ulong)CounterEnum.Undercroft_Normal);
+        uint normal_remain_time = PluginMM.counter.GetRemainTime(entity.CounterDefs.COUNTER_BASE_ID_UNDERCROFT_GOLD);
         if (normal_remain_time == 0)
         {
             BaseMM.notice.ShowTip(Lang.GetString("9196"), false);
@@ -275,7 +275,7 @@ public class UndercroftControl : SceneBehavior
         var appear = obj.Data.appear as FighterAppearData;
         appear.max_hp = (long)(appear.max_hp * base_.max_hp);
 
-        obj.SetObjectHp(obj.Data.max_hp);
+        obj.SetObjectHp(obj.Data.max_hp, 0, 0);
     }
 
     public void InitScenarioParam()

@@ -262,7 +262,7 @@ class TollgateRaidPanel : MyPanel2
 		int equip_id = item_data.equip_id;
 		EquipBase equip_base = DB.EquipBaseMap[equip_id];
 
-		EquipItem item;
+		ChItemPackage item;
 		int cur_num;
 		int need_num;
 		int percent;

@@ -470,7 +470,7 @@ internal class DHHTollgateModel : Model {
         {
             int scene_aoi_id = scene_base.scene_aoi_ids[j];
             SceneAoi scene_aoi = scene_aoi_map[scene_aoi_id];
-            if (scene_aoi.type != (int)CreateType.Monster)
+            if (scene_aoi.type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)
             {
                 continue;
             }

@@ -102,7 +102,7 @@ class DHHTollgateControl : SceneBehavior
                 ShowDHHTollgateDropsPanel();
             }
 
-            if (this.model.CurTollgateInfo.is_finished == true) {
+            if (this.model.CurTollgateInfo.is_finished == 1) {
                 DHHTollgateGameEnd(true);
                 this.ScenarioShowRewards();
             }
@@ -255,8 +255,8 @@ class DHHTollgateControl : SceneBehavior
 
             entity.SceneBase sb = DB.SceneBaseMap[tollgate_scene_id];
 
-            bool? is_finished = tollgate_info.is_finished;
-            if (is_finished != true) {
+            byte? is_finished = tollgate_info.is_finished;
+            if (is_finished != 1) {
                 this.DoTollgateFinished(true);
             }
 
@@ -470,7 +470,7 @@ class DHHTollgateControl : SceneBehavior
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void OnGetTollgateInfo()
     {
-        if (_in_tollgate && model.CurTollgateInfo.is_finished == true) {
+        if (_in_tollgate && model.CurTollgateInfo.is_finished == 1) {
             ScenarioEndGame(true);
             ScenarioShowRewards();
         } else {

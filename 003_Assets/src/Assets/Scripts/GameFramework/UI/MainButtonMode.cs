@@ -4,7 +4,7 @@ using System;
 /// 主界面按钮模式
 /// </summary>
 [Flags]
-public enum MainButtonMode
+public enum MainButtonMode : long
 {
     //安全按钮
     SafeMode                = 1 << 0,
@@ -55,6 +55,23 @@ public enum MainButtonMode
 
     //悟道红包
     VoiceHongBao = 1 << 28,
+
+    // buttons the scene behaviours of the PvE scenes ask for (no button bar of this client shows them); 32 bits were not enough
+    Common = 1L << 32, // value not fixed by the code
+    RoleInfo = 1L << 33, // value not fixed by the code
+    FightBag = 1L << 34, // value not fixed by the code
+    NPC = 1L << 35, // value not fixed by the code
+    PK = 1L << 36, // value not fixed by the code
+    Bag = 1L << 37, // value not fixed by the code
+    HideLeader = 1L << 38, // value not fixed by the code
+    ShowBack = 1L << 39, // value not fixed by the code
+    Skill = 1L << 40, // value not fixed by the code
+    BasicAtk = 1L << 41, // value not fixed by the code
+    Release = 1L << 42, // value not fixed by the code
+    ReturnHome = 1L << 43, // value not fixed by the code
+    ForceMove = 1L << 44, // value not fixed by the code
+    WayPoint = 1L << 45, // value not fixed by the code
+    fighting_base = 1L << 46, // value not fixed by the code
 
     None                    = 0,
     //主城 需要领奖图标和聊天

@@ -47,7 +47,7 @@ class SublineModel:Model
         }
         //---------
 
-        System.Collections.Generic.List<entity.ActiveSubBase> baseList = DBUtils.GetActiveSubBaseEx((int)EM_ACTIVE_TYPE.SUBLINE,game_id, check_role_level);
+        System.Collections.Generic.List<entity.ActiveSubBase> baseList = DBUtils.GetActiveSubBaseEx(entity.ActiveDefs.ACTIVE_LABEL_ID_SUBLINE,game_id, check_role_level);
         //按照开启等级排序
         baseList.Sort(delegate(entity.ActiveSubBase a, entity.ActiveSubBase b)
         {
