@@ -309,7 +309,7 @@ class MHunterBarLogic : UILogic
             EquipBase eb = DB.EquipBaseMap[br.equip_id];
             OpeActivityItem act_item = PluginMM.ope_act_comm.model.GetOpeActItemById(br.act_item_id);
             text += Lang.GetString(br.is_killed == 1 ? "##L6518" : "##L2182",
-                HtmlUtils.SetColor(br.nick, TextStyleId.COLOR_GREEN),
+                HtmlUtils.SetColor(br.nick, UnityEngine.UI.TextStyleId.COLOR_GREEN),
                 act_item.title,
                 "第" + act_item.ext_value1,
                 HtmlUtils.SetColor(eb.title + "x" + br.equip_num, EntityUtils.GetColorStyleByQuality(eb.quality)));

@@ -120,7 +120,7 @@ class EventScenePassOKPanel : MyPanel2{
         if (scene_base.difficulty > 0)
 			sce_diff = Lang.GetString("@instance_difficulty_" + scene_base.difficulty.ToString());
         
-		mygui_ext.SetText(FindChild("txt_state", false, true), scene_base.title + " " + HtmlUtils.SetColor(sce_diff, TextStyleId.COLOR_GOLD));
+		mygui_ext.SetText(FindChild("txt_state", false, true), scene_base.title + " " + HtmlUtils.SetColor(sce_diff, UnityEngine.UI.TextStyleId.COLOR_GOLD));
 
         // 设置挑战用时
         string text = TimeUtils.Format_Time_By_Seconds(passed_use_time, false);

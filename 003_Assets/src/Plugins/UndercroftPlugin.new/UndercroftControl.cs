@@ -287,13 +287,13 @@ public class UndercroftControl : SceneBehavior
     public void CheckReddot()
     {
         string flag = "dailyact_" + DailyWanfaUILogic.GetItemName(DailyActiveDef.undercity);
-        if (PluginMM.func_open.IsFuncOpen(Config.FuncOpen.htjc))
+        if (PluginMM.func_open.IsFuncOpen(FuncOpen.htjc))
         {
             bool reddot_show = false;
             var redflags_dic = PluginMM.redflag.model.redflags_dic;
-            if (redflags_dic.ContainsKey((int)Config.RedFlagConfig.RedFlagId.ytjy_active_task))
+            if (redflags_dic.ContainsKey(entity.RedFlagDefs.RED_FLAG_ID_UNDERCROFT))
             {
-                reddot_show = redflags_dic[(int)Config.RedFlagConfig.RedFlagId.ytjy_active_task];
+                reddot_show = redflags_dic[entity.RedFlagDefs.RED_FLAG_ID_UNDERCROFT];
             }
             if (reddot_show)
             {

@@ -48,6 +48,7 @@ static class PluginMM
     public static EquipBarControl equipBarControl = new EquipBarControl();
     public static PetControl pet = new PetControl();
     public static PetEquipControl petEquipControl = new PetEquipControl();
+    public static ItemControl item = new ItemControl();
     public static PetBaowuChipControl petBaowuChipControl = new PetBaowuChipControl();
     public static PetStrongControl pet_strong_ctrl = new PetStrongControl();
     public static BaowuUpgradeControl baowu_upgrade_ctrl = new BaowuUpgradeControl();

@@ -376,7 +376,7 @@ class DHHTollgateControl : SceneBehavior
             //飞的开始
             GameObject fly_start_gobj = this._tollgate_drops_panel.gameObject;
 
-            this._tollgate_drops_panel.PlayEffect(EffectDB.EB_XYW_FEIXING, fly_start_gobj, Vector2.zero, fly_duration, new int?(-5));
+            this._tollgate_drops_panel.PlayEffect(EffectDB.EB_XYW_FEIXING, fly_start_gobj, Vector2.zero, fly_duration, -5);
             ParticleSystemUtils.EnableEmission(fly_start_gobj, true);
 
             int mv_ms = (int) (fly_duration * 1000f - 70f);
@@ -388,7 +388,7 @@ class DHHTollgateControl : SceneBehavior
 
             Vector3 move_end_trans = new Vector3(fly_end_transform.transform.position.x, fly_end_transform.transform.position.y, fly_end_transform.transform.position.z);
 
-            SimpleEffect actorSimple = this._tollgate_drops_panel.PlayEffect(EffectDB.EB_XYW_KAIQI, fly_start_gobj, Vector2.zero, effect_duration, new int?(-5));
+            SimpleEffect actorSimple = this._tollgate_drops_panel.PlayEffect(EffectDB.EB_XYW_KAIQI, fly_start_gobj, Vector2.zero, effect_duration, -5);
             ParticleSystemUtils.EnableEmission(fly_start_gobj, true);
 
             Vector3 old_effect_translation = fly_start_gobj.transform.position;
