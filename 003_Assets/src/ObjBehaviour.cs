@@ -102,10 +102,10 @@ public partial class ObjBehaviour : MonoBehaviour
 			int hp = 0;
 			int phy_bak = 0;
 			switch (trap_obj.sort_id) {
-			case (ushort)TrapSortId.AOE_Damage:
+			case entity.TrapDefs.TRAP_SORT_ID_LOST_HP:
 				hp -= trap_obj.param;
 				break;
-			case (ushort)TrapSortId.HP_Percent_Damage:
+			case entity.TrapDefs.TRAP_SORT_ID_LOST_HP_PERCENT:
 				long my_hp = enemy.Data.max_hp;
 				if (ObjUtils.IsPlayerOrRobot (enemy.Data.aoi_type) && enemy.Data.appear != null) {
 					var appear = (RoleAppearData)enemy.Data.appear;
@@ -114,12 +114,12 @@ public partial class ObjBehaviour : MonoBehaviour
 				}
 				hp -= (int)(trap_obj.param / 100.0f * my_hp);
 				break;
-			case (ushort)TrapSortId.Attack:
+			case entity.TrapDefs.TRAP_SORT_ID_SKILL_ID:
 				if (_master != null && _local_trap_sbase != null && _local_trap_sdetail != null) {
 					hp = FightUtils.GetAttackHarm (_master, enemy, _local_trap_sbase, _local_trap_sdetail, out phy_bak);
 				}
 				break;
-			case (ushort)TrapSortId.AddBuffer:
+			case entity.TrapDefs.TRAP_SORT_ID_ADD_BUFFER:
 				if ((ObjUtils.IsPlayerOrRobot (enemy.Data.aoi_type) || enemy.Data.aoi_type == AOI_TYPE.MONSTER) && trap_obj.buffer_ids != null && trap_obj.buffer_ids.Count > 0) {
 					foreach (var buffer_id in trap_obj.buffer_ids) {
 						int num = ConvertUtils.ToInt (buffer_id.ToString ());
@@ -128,7 +128,7 @@ public partial class ObjBehaviour : MonoBehaviour
 					}
 				}
 				break;
-			case (ushort)TrapSortId.AttackByPrc:
+			case entity.TrapDefs.TRAP_SORT_ID_PARENT_LEVEL:
 				int cnt2 = 1;
 				if (_master != null && _master.Data.fight_attrib != null) {
 					cnt2 = _master.Data.fight_attrib.level;

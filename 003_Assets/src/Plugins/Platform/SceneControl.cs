@@ -10,6 +10,16 @@ using Object = UnityEngine.Object;
 partial class SceneControl : Control {
   public SceneModel model;
 
+  // 当前场景 id (也作 GetCurSceneId() 调用)
+  public int ID { get { return model.scene_id; } }
+
+  public int GetCurSceneId() {
+    return model.scene_id;
+  }
+
+  // 当前场景的表数据
+  public entity.SceneBase CurrentScene { get { return model.scene_base; } }
+
   private BehaviourLeavePanel _leave_panel;
   private GamePausePanel _pause_panel;
   private WanfaGoalInfo _goal_info;

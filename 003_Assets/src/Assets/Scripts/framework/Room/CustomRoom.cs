@@ -4,6 +4,9 @@ using obj;
 
 abstract class CustomRoom : MonoBehaviour
 {
+    // 房间名 (room 的 GameObject 名): 多人外观的房间
+    public const string MULTI_APPEAR_ID1 = "MULTI_APPEAR_ID1";
+
     private static GameObject _root;
     private static List<CustomRoom> _list;
     private static readonly Vector3 LIGHT_ROTATE;

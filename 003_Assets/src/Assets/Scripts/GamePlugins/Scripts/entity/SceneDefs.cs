@@ -90,6 +90,9 @@ namespace entity {
         public const int SCENE_SORT_ID_ENTER_BABEL = 67; // value not fixed by the code
         public const int SCENE_SORT_ID_BABEL_ARRIVE_PAL = 68; // value not fixed by the code
         public const int SCENE_SORT_ID_JI_YUAN = 69; // value not fixed by the code
+        public const int SCENE_SORT_ID_MOSHENDIAN = 70; // value not fixed by the code
+        public const int SCENE_SORT_ID_SIXGUO_TEMPLE = 71; // value not fixed by the code
+        public const int SCENE_SORT_ID_QINGSONG_DATI = 72; // value not fixed by the code
         //枚举 难度
         public const int SCENE_DIFFICUITY_NORMAL = 1;
         //枚举 难度

@@ -6,4 +6,5 @@ public class ScenePlayInfo
 {
     public ScenePlayType type;
     public int enemy_aoi_type;
+    public int ground_id;
 }

@@ -161,10 +161,10 @@ partial class ObjectControl : Control
 
         _scene_behaviour = PluginMM.scene.CurrentBehavior;
 
-        _show_all_obj = _scenebase.scene_sort_id == (int)SceneSortId.Arena ||
-                       _scenebase.scene_sort_id == (int)SceneSortId.Moshendian ||
-                       _scenebase.scene_sort_id == (int)SceneSortId.sixguotemple ||
-                       _scenebase.scene_sort_id == (int)SceneSortId.qingsongdati;
+        _show_all_obj = _scenebase.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_ARENA ||
+                       _scenebase.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_MOSHENDIAN ||
+                       _scenebase.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_SIXGUO_TEMPLE ||
+                       _scenebase.scene_sort_id == entity.SceneDefs.SCENE_SORT_ID_QINGSONG_DATI;
 
         InitFight();
 
