@@ -93,6 +93,13 @@ internal partial class SceneControl : Control
         return this.GetRandomPos(x, y, max_dist, 0f);
     }
 
+    // 身边的随机位置 (同主角放宠物的距离: 2~3 米)
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Vector2 GetRandomPos(float x, float y)
+    {
+        return this.GetRandomPos(x, y, 3f, 2f);
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Vector2 GetMoveForward(float x0, float y0, float angle, float distance)
     {

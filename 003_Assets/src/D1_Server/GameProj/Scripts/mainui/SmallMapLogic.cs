@@ -606,6 +606,14 @@ namespace mainui
             UpdateCountDown(info);
         }
 
+        // is_server_time: time_end_sec 是服务器时间 (秒), 换成游戏时间再显示
+        public void ShowCountDown(string key, int time_end_sec, Vector3 world_pos, bool is_server_time)
+        {
+            if (is_server_time)
+                time_end_sec = (int)(TimeUtils.ServerTime2GameTimeMs(time_end_sec * 1000L) / 1000);
+            ShowCountDown(key, time_end_sec, world_pos);
+        }
+
         public void HideCountDown(string key)
         {
             var ex = _timer_list.Find(x => x.key == key);
