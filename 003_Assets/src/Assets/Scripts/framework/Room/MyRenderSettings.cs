@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // 房间摄像机渲染时用的环境设置 (见 RoomConfig.settings)
-class MyRenderSettings
+public class MyRenderSettings
 {
     public Color ambientLight;
 
