@@ -20,18 +20,19 @@ public static class AnimUtils
             yield return null;
     }
 
-    // 剧情里按帧时间播放: 剪辑从 time_start (Time.time) 起算; front_wait 时等到 time_start 才开始播; 播完或中途停止时调用 on_finish
-    public static IEnumerator PlayAnim(Animation anim, float time_start, bool front_wait, System.Delegate on_finish)
+    // 从 time_start (开始的时刻) 起算的进度处播放, 播完为止; 结束或中途停止时调用 leave
+    public static IEnumerator PlayAnim(Animation anim, float time_start, bool use_real_time, System.Delegate leave)
     {
-        if (on_finish != null)
-            Task.SetLeave(() => on_finish.DynamicInvoke());
+        if (leave != null)
+            Task.SetLeave(() => leave.DynamicInvoke());
         if (anim == null || anim.clip == null)
             yield break;
-        while (front_wait && Time.time < time_start)
-            yield return null;
         anim.Play();
-        float end = time_start + GetAnimTime(anim);
-        while (anim && Time.time < end)
+        float duration = GetAnimTime(anim);
+        AnimationState state = anim[anim.clip.name];
+        if (state != null)
+            state.time = TweenUtils.GetTimeNow(use_real_time) - time_start;
+        while (anim && TweenUtils.GetTimeNow(use_real_time) - time_start < duration)
             yield return null;
     }
 

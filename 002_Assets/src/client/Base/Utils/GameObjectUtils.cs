@@ -40,6 +40,20 @@ public static class GameObjectUtils
             SetLayerRecursively(t.GetChild(i).gameObject, layer, ignore_mask);
     }
 
+    // go 及子物体中片段名含 clip_name_filter (或与之正则匹配) 的第一个 Animation
+    public static Animation FindAnimation(GameObject go, string clip_name_filter)
+    {
+        foreach (Animation anim in go.GetComponentsInChildren<Animation>(true))
+        {
+            if (anim.clip == null)
+                continue;
+            string name = anim.clip.name;
+            if (name.Contains(clip_name_filter) || System.Text.RegularExpressions.Regex.IsMatch(name, clip_name_filter))
+                return anim;
+        }
+        return null;
+    }
+
     public static void Destroy(this GameObject go)
     {
         if (go != null)
@@ -57,29 +71,19 @@ public static class GameObjectUtils
         return null;
     }
 
-    // go 及子物体中片段名含 clip_name_filter (或与之正则匹配) 的第一个 Animation
-    public static Animation FindAnimation(GameObject go, string clip_name_filter)
-    {
-        foreach (Animation anim in go.GetComponentsInChildren<Animation>(true))
-        {
-            if (anim.clip == null)
-                continue;
-            string name = anim.clip.name;
-            if (name.Contains(clip_name_filter) || System.Text.RegularExpressions.Regex.IsMatch(name, clip_name_filter))
-                return anim;
-        }
-        return null;
-    }
-
-    // go 及子物体的动画回到第一帧; play 时从头播放
+    // go 上的动画回到第一帧 (play: 回到开头后重新播放)
     public static void ResetAnim(GameObject go, bool play)
     {
-        foreach (Animation anim in go.GetComponentsInChildren<Animation>(true))
-        {
-            AnimUtils.ResetAnim(anim);
-            if (play)
-                anim.Play();
-        }
+        Animation anim = FindAnimWithClip(go);
+        if (anim == null)
+            return;
+        anim.Stop();
+        AnimationState state = anim[anim.clip.name];
+        if (state != null)
+            state.time = 0f;
+        anim.Sample();
+        if (play)
+            anim.Play();
     }
 
     public static GameObject Clone(GameObject go)

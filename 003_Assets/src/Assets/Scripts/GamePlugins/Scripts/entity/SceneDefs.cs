@@ -85,14 +85,18 @@ namespace entity {
         public const int SCENE_SORT_ID_EVENT_WANFA = 62;
         public const int SCENE_SORT_ID_OUTDOOR_ALL = 63;
         public const int SCENE_SORT_ID_ACT_TOLLGATE = 64;
-        public const int SCENE_SORT_ID_TEAM = 65; // value not fixed by the code
-        public const int SCENE_SORT_ID_ENROLL_BABEL = 66; // value not fixed by the code
-        public const int SCENE_SORT_ID_ENTER_BABEL = 67; // value not fixed by the code
-        public const int SCENE_SORT_ID_BABEL_ARRIVE_PAL = 68; // value not fixed by the code
-        public const int SCENE_SORT_ID_JI_YUAN = 69; // value not fixed by the code
-        public const int SCENE_SORT_ID_MOSHENDIAN = 70; // value not fixed by the code
-        public const int SCENE_SORT_ID_SIXGUO_TEMPLE = 71; // value not fixed by the code
-        public const int SCENE_SORT_ID_QINGSONG_DATI = 72; // value not fixed by the code
+        public const int SCENE_SORT_ID_MOSHENDIAN = 65; //魔神殿 // value not fixed by the code
+        public const int SCENE_SORT_ID_SIXGUO_TEMPLE = 66; //六国神殿 // value not fixed by the code
+        public const int SCENE_SORT_ID_QINGSONG_DATI = 67; //轻松答题 // value not fixed by the code
+        public const int SCENE_SORT_ID_SHILIAN = 68; //试炼 // value not fixed by the code
+        public const int SCENE_SORT_ID_OUTDOOR_TEST = 69; //野外测试 // value not fixed by the code
+        public const int SCENE_SORT_ID_PET2KILL = 70; // value not fixed by the code
+        public const int SCENE_SORT_ID_GREAT_TEST = 71; // value not fixed by the code
+        public const int SCENE_SORT_ID_TEAM = 72; // value not fixed by the code
+        public const int SCENE_SORT_ID_ENROLL_BABEL = 73; // value not fixed by the code
+        public const int SCENE_SORT_ID_ENTER_BABEL = 74; // value not fixed by the code
+        public const int SCENE_SORT_ID_BABEL_ARRIVE_PAL = 75; // value not fixed by the code
+        public const int SCENE_SORT_ID_JI_YUAN = 76; // value not fixed by the code
         //枚举 难度
         public const int SCENE_DIFFICUITY_NORMAL = 1;
         //枚举 难度
