@@ -28,7 +28,7 @@ internal class TollgateMainPanel : MPanelSelTab
 
 	protected override void OnShow()
 	{
-		this._moneybar.MoneyMask = (MoneyMask.Silver | MoneyMask.Silver | MoneyMask.BindGold | MoneyMask.Gold | MoneyMask.Score);
+		this._moneybar.MoneyMask = (MoneyMask.Silver | MoneyMask.BindGold | MoneyMask.Gold | MoneyMask.Score);
 	}
 
 	protected override void OnHide()
