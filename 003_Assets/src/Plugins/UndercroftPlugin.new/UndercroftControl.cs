@@ -92,14 +92,14 @@ public class UndercroftControl : SceneBehavior
             return;
         }
 
-        uint remain_time = PluginMM.counter.GetRemainTime((ulong)CounterEnum.Undercroft);
+        uint remain_time = PluginMM.counter.GetRemainTime(entity.CounterDefs.COUNTER_BASE_ID_UNDERCROFT);
         if (remain_time != 0)
         {
             model.Enter(false);
             return;
         }
 
-        uint normal_remain_time = PluginMM.counter.GetRemainTime((ulong)CounterEnum.Undercroft_Normal);
+        uint normal_remain_time = PluginMM.counter.GetRemainTime(entity.CounterDefs.COUNTER_BASE_ID_UNDERCROFT_GOLD);
         if (normal_remain_time == 0)
         {
             BaseMM.notice.ShowTip(Lang.GetString("9196"), false);
@@ -243,7 +243,7 @@ public class UndercroftControl : SceneBehavior
 
     public override void ModifyFightAttrib(ObjBehaviour obj)
     {
-        if (obj.Data.aoi_type != (int)ObjAoiTypeArg.EDenAoi)
+        if (obj.Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_EDEN)
             return;
 
         var monster_base = DB.MonsterBaseMap[obj.Data.base_id];
@@ -275,7 +275,7 @@ public class UndercroftControl : SceneBehavior
         var appear = obj.Data.appear as FighterAppearData;
         appear.max_hp = (long)(appear.max_hp * base_.max_hp);
 
-        obj.SetObjectHp(obj.Data.max_hp);
+        obj.SetObjectHp(obj.Data.max_hp, 0, 0);
     }
 
     public void InitScenarioParam()
@@ -287,13 +287,13 @@ public class UndercroftControl : SceneBehavior
     public void CheckReddot()
     {
         string flag = "dailyact_" + DailyWanfaUILogic.GetItemName(DailyActiveDef.undercity);
-        if (PluginMM.func_open.IsFuncOpen(Config.FuncOpen.htjc))
+        if (PluginMM.func_open.IsFuncOpen(FuncOpen.htjc))
         {
             bool reddot_show = false;
             var redflags_dic = PluginMM.redflag.model.redflags_dic;
-            if (redflags_dic.ContainsKey((int)Config.RedFlagConfig.RedFlagId.ytjy_active_task))
+            if (redflags_dic.ContainsKey(entity.RedFlagDefs.RED_FLAG_ID_UNDERCROFT))
             {
-                reddot_show = redflags_dic[(int)Config.RedFlagConfig.RedFlagId.ytjy_active_task];
+                reddot_show = redflags_dic[entity.RedFlagDefs.RED_FLAG_ID_UNDERCROFT];
             }
             if (reddot_show)
             {

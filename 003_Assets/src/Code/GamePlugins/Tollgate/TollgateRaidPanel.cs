@@ -31,7 +31,7 @@ class TollgateRaidPanel : MyPanel2
 
 	protected override void OnShow()
 	{
-		_moneybar.MoneyMask = MoneyMask.GOLD | MoneyMask.MONEY | MoneyMask.GIFT;
+		_moneybar.MoneyMask = MoneyMask.Gold | MoneyMask.Silver | MoneyMask.BindGold;
 
 		SceneBase tollgate_base = GetCurSelTollgateBase();
 		_tollgate_ctrl.ReqTollgateRaidNeedInfo(tollgate_base.parent_id);
@@ -262,7 +262,7 @@ class TollgateRaidPanel : MyPanel2
 		int equip_id = item_data.equip_id;
 		EquipBase equip_base = DB.EquipBaseMap[equip_id];
 
-		EquipItem item;
+		ChItemPackage item;
 		int cur_num;
 		int need_num;
 		int percent;

@@ -102,7 +102,7 @@ class DHHTollgateControl : SceneBehavior
                 ShowDHHTollgateDropsPanel();
             }
 
-            if (this.model.CurTollgateInfo.is_finished == true) {
+            if (this.model.CurTollgateInfo.is_finished == 1) {
                 DHHTollgateGameEnd(true);
                 this.ScenarioShowRewards();
             }
@@ -255,8 +255,8 @@ class DHHTollgateControl : SceneBehavior
 
             entity.SceneBase sb = DB.SceneBaseMap[tollgate_scene_id];
 
-            bool? is_finished = tollgate_info.is_finished;
-            if (is_finished != true) {
+            byte? is_finished = tollgate_info.is_finished;
+            if (is_finished != 1) {
                 this.DoTollgateFinished(true);
             }
 
@@ -376,7 +376,7 @@ class DHHTollgateControl : SceneBehavior
             //飞的开始
             GameObject fly_start_gobj = this._tollgate_drops_panel.gameObject;
 
-            this._tollgate_drops_panel.PlayEffect(EffectDB.EB_XYW_FEIXING, fly_start_gobj, Vector2.zero, fly_duration, new int?(-5));
+            this._tollgate_drops_panel.PlayEffect(EffectDB.EB_XYW_FEIXING, fly_start_gobj, Vector2.zero, fly_duration, -5);
             ParticleSystemUtils.EnableEmission(fly_start_gobj, true);
 
             int mv_ms = (int) (fly_duration * 1000f - 70f);
@@ -388,7 +388,7 @@ class DHHTollgateControl : SceneBehavior
 
             Vector3 move_end_trans = new Vector3(fly_end_transform.transform.position.x, fly_end_transform.transform.position.y, fly_end_transform.transform.position.z);
 
-            SimpleEffect actorSimple = this._tollgate_drops_panel.PlayEffect(EffectDB.EB_XYW_KAIQI, fly_start_gobj, Vector2.zero, effect_duration, new int?(-5));
+            SimpleEffect actorSimple = this._tollgate_drops_panel.PlayEffect(EffectDB.EB_XYW_KAIQI, fly_start_gobj, Vector2.zero, effect_duration, -5);
             ParticleSystemUtils.EnableEmission(fly_start_gobj, true);
 
             Vector3 old_effect_translation = fly_start_gobj.transform.position;
@@ -470,7 +470,7 @@ class DHHTollgateControl : SceneBehavior
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void OnGetTollgateInfo()
     {
-        if (_in_tollgate && model.CurTollgateInfo.is_finished == true) {
+        if (_in_tollgate && model.CurTollgateInfo.is_finished == 1) {
             ScenarioEndGame(true);
             ScenarioShowRewards();
         } else {
