@@ -22,7 +22,7 @@ static class DBUtils {
   public static MonsterBase GetMonsterBaseBySceneAoiId(int sceneaoi_id) {
     SceneAoi scene_aoi = DB.SceneAoiMap[sceneaoi_id];
     if (scene_aoi == null) return null;
-    bool invalid = (scene_aoi.type != (int)SceneAoiType.eSceneAoiTypeMonster);
+    bool invalid = (scene_aoi.type != AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER);
     if (invalid) return null;
     return DB.MonsterBaseMap[scene_aoi.class_id];
   }
@@ -30,7 +30,7 @@ static class DBUtils {
   public static TransferDotBase GetTransferBaseBySceneAoiId(int sceneaoi_id) {
     SceneAoi scene_aoi = DB.SceneAoiMap[sceneaoi_id];
     if (scene_aoi == null) return null;
-    bool invalid = (scene_aoi.type != (int)SceneAoiType.eSceneAoiTypeTransferDot);
+    bool invalid = (scene_aoi.type != AoiObjectType.AOI_OBJECT_TYPE_ID_TRANSMIT);
     if (invalid) return null;
     return DB.TransferDotBaseMap[scene_aoi.class_id];
   }
@@ -174,7 +174,7 @@ static class DBUtils {
   /// </summary>
   public static List<SceneAoi> GetMonsterBossLis(int scene_id, int my_prof) {
     List<SceneAoi> lst = GetSceneAoiListBySceneId(scene_id);
-    return lst.FindAll((aoi) => { return (aoi.caller_prof == 0 || aoi.caller_prof == my_prof) && ObjUtils.IsBoss(aoi); });
+    return lst.FindAll((aoi) => { return (aoi.caller_prof == 0 || aoi.caller_prof == my_prof) && ObjUtils.kpz(aoi); });
   }
 
   /**
@@ -268,7 +268,7 @@ static class DBUtils {
 			FuncOpenState visbleState = PluginMM.func_open.GetFuncOpenState(active_base.parent_func_open_id);
 			if (visbleState == FuncOpenState.Disabled)
 				continue;
-			if (!PluginMM.fengbei.model.isOpen() && (int)WanFa.Fengbei == active_base.game_type_id)
+			if (!PluginMM.fengbei.model.isOpen() && (int)GameType.Fengbei == active_base.game_type_id)
 			{
 				continue;
 			}

@@ -298,6 +298,8 @@ namespace resource
 
     public static class FileManager
     {
+        public const string BUNDLE_POSTFIX = ".ab";   // assetbundle 的后缀 (IsAssetBundle)
+
         public static void SetFilelist(FileList fl, bool append)
         {
             if (append && _filelist != null)

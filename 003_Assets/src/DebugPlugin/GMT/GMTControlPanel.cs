@@ -379,7 +379,7 @@ namespace gmt
 				{
 					this._log_style = new GUIStyle(GUI.skin.textArea);
 				}
-				this._log_style.wordWrap = this._log_wrap;
+				this._log_style.wordWrap = GMTControlPanel._log_wrap;
 				GUILayout.Label(this.log_str, this._log_style, new GUILayoutOption[0]);
 				return;
 			}
@@ -498,11 +498,11 @@ namespace gmt
 			}
 			GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 			GUILayout.Label(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(356084), new GUILayoutOption[0]);
-			int selected = GUILayout.Toolbar(this.mipmapbias_idx, this.mipmapbias_names, new GUILayoutOption[0]);
-			if (selected != this.mipmapbias_idx)
+			int selected = GUILayout.Toolbar(GMTControlPanel.mipmapbias_idx, GMTControlPanel.mipmapbias_names, new GUILayoutOption[0]);
+			if (selected != GMTControlPanel.mipmapbias_idx)
 			{
-				this.mipmapbias_idx = selected;
-				QualityUtils.DebugSetMipmapBias(this.mipmapbias_values[selected]);
+				GMTControlPanel.mipmapbias_idx = selected;
+				QualityUtils.DebugSetMipmapBias(GMTControlPanel.mipmapbias_values[selected]);
 			}
 			GUILayout.EndHorizontal();
 			bool flag = App.config.tex_quality == 1;

@@ -40,7 +40,8 @@ namespace gmt {
             Guide,
             Trigger,
             Cache,
-            Download
+            Download,
+            Event
         }
 
         private enum TestType
@@ -66,7 +67,8 @@ namespace gmt {
             Test,
             Scenario,
             Quality,
-            Close
+            Close,
+            None = -1   // 没有选中的页(同 GUILayout.Toolbar 的 -1)
         }
 
         static GMTControlPanel()

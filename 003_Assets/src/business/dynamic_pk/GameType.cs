@@ -11,4 +11,5 @@ public enum GameType
     GameType_BossHome = BossHome, // same game under the boss home list's spelling
     JunXian = 104,   // value not fixed by the code
     TeamDungeon = 105, // value not fixed by the code
+    Fengbei = 118,   // 封碑; value not fixed by the code
 }

@@ -145,4 +145,48 @@ public static class GameObjectUtils
         for (int i = 0; i < t.childCount; i++)
             DumpNode(sb, t.GetChild(i), prefix + "  ");
     }
+
+    // 调试: 输出 go 下各渲染器用到的材质和贴图
+    public static void DumpResource(GameObject go, bool include_inactive)
+    {
+        if (go == null) return;
+        var sb = new StringBuilder();
+        foreach (Renderer r in go.GetComponentsInChildren<Renderer>(include_inactive))
+        {
+            foreach (Material m in r.sharedMaterials)
+            {
+                if (m == null) continue;
+                sb.AppendFormat("{0}: {1} {2}\n", GetLocation(r.gameObject, 8), m.name, m.mainTexture != null ? m.mainTexture.name : "");
+            }
+        }
+        Log.LogInfo("DumpResource {0}\n{1}", go.name, sb.ToString());
+    }
+
+    // 调试: 找出 root 下脚本已丢失的组件(残留组件)
+    public static void FindMissBehaviour(GameObject root)
+    {
+        if (root == null) return;
+        foreach (Transform t in root.GetComponentsInChildren<Transform>(true))
+        {
+            foreach (Component c in t.GetComponents<Component>())
+            {
+                if (c == null)
+                    Log.LogError("miss behaviour: {0}", GetLocation(t.gameObject, 8));
+            }
+        }
+    }
+
+    // 动画回到起点; play 时从头播放, 否则停住
+    public static void ResetAnim(GameObject go, bool play)
+    {
+        if (go == null) return;
+        Animation anim = go.GetComponent<Animation>();
+        if (anim == null) return;
+        anim.Stop();
+        foreach (AnimationState s in anim)
+            s.time = 0;
+        anim.Sample();
+        if (play)
+            anim.Play();
+    }
 }

@@ -195,6 +195,21 @@ public class RoleAppearData : FighterAppearData
         return rd;
     }
 
+    // 外观取自角色数据(测试用)
+    public void FromEntity(entity.Character role)
+    {
+        this.aoi_type = (byte) role.aoi_type;
+        this.nick = role.nick;
+        this.prof = (byte) role.prof;
+        this.gender = (byte) role.gender;
+        this.level = (byte) role.level;
+        this.gcid = role.gcid;
+        this.vip = role.vip;
+        this.hair_color = role.hair_color;
+        this.hairstyle = role.hairstyle;
+        this.cloth_color = role.cloth_color;
+    }
+
     public long max_hp_pet_in
     {
         get

@@ -114,7 +114,7 @@ namespace gmt
                 if (urlvalue != "")
                 {
                     string decoded = SdkToolControl.StrDecode(urlvalue);
-                    CommonMessagePanel.ShowOk("", decoded, czm, null, "", 0);
+                    CommonMessagePanel.ShowOk("", decoded, null, null, "", 0);
                 }
             }
             DrawTestHeadInfo();
