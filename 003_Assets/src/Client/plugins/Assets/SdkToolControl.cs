@@ -150,7 +150,7 @@ public class SdkToolControl : Control
         }
         else
         {
-            entity.CharacterListBase listrole = PluginMM.select_role.model.role_list.Find(x => x.gcid == roleinfo.gcid);
+            entity.CharacterListBase listrole = PluginMM.select_role.model.role_list.Find(x => (ulong)x.gcid == roleinfo.gcid);
             content.Append("roleCreateTime=" + TimeUtils.GetServerTimeSecByDateTime(TimeUtils.Parse_DateTime(listrole.created)) + "&");
             if (listrole.gang_title == "" && BuilderConfig.ly_name == "googleplay")
             {

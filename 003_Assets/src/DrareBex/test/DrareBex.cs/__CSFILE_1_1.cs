@@ -76,7 +76,7 @@ internal class SpriteTipsPanel : MyPanel2
 		equip_ext.SetEquipTitle(base.FindChild("title_up", false, true), equipBase);
 		mygui_ext.SetText(base.FindChild("Notes", false, true), equipBase.intro);
 		equip_ext.SetEquipBoxUI(base.FindChild("Box", false, true), equipBase.id, 0L, 0, 2, true, false, true);
-		EquipSpirit spirit = chEquip.spirit;
+		SpiritEffect spirit = chEquip.spirit;
 		string input = "";
 		if (spirit == null)
 		{

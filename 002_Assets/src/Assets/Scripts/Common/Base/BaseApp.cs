@@ -37,6 +37,8 @@ public static class BaseApp
 
     public static BaseConfig config;
 
+    public static BaseLocalConfig local_config = new BaseLocalConfig();
+
     public static SimpleEffectManager simpleEffect;
 
     private const string KEY_FRT = "time_first_run";

@@ -6,6 +6,7 @@ namespace BuildDefine
     {
         public float time;
         public int sound_id;    // 技能音效
+        public int talk_id;     // 大招读条音效
         public SkillPhrase skill_phrase = new SkillPhrase();
     }
 }

@@ -72,10 +72,10 @@ public class LinweiHongbaoPanel : MyPanel2
                 last_wait = wait;
                 switch (wait)
                 {
-                    case 3: SetSprite(waitingBtn, "UiTuKu/linwei/task/linweiTask/linweiTaskBG/lwsgdh"); SetText(timetxt, Lang.GetString("LINWEI_GRAB_WAIT", 3));break;
-                    case 2: SetSprite(waitingBtn, "UiTuKu/linwei/task/linweiTask/linweiTaskBG/lwsgdh"); SetText(timetxt, Lang.GetString("LINWEI_GRAB_WAIT", 2));break;
-                    case 1:SetSprite(waitingBtn, "UiTuKu/linwei/task/linweiTask/linweiTaskBG/lwsgdh");SetText(timetxt, Lang.GetString("LINWEI_GRAB_WAIT", 1));break;
-                    default:SetSprite(waitingBtn, "UiTuKu/linwei/task/linweiTask/linweiTaskBG/lwsgdh");SetText(timetxt, Lang.GetString("LINWEI_GRAB_WAIT", 1));break;
+                    case 3: waitingBtn.SetSprite("UiTuKu/linwei/task/linweiTask/linweiTaskBG/lwsgdh"); timetxt.SetText(Lang.GetString("LINWEI_GRAB_WAIT", 3));break;
+                    case 2: waitingBtn.SetSprite("UiTuKu/linwei/task/linweiTask/linweiTaskBG/lwsgdh"); timetxt.SetText(Lang.GetString("LINWEI_GRAB_WAIT", 2));break;
+                    case 1:waitingBtn.SetSprite("UiTuKu/linwei/task/linweiTask/linweiTaskBG/lwsgdh");timetxt.SetText(Lang.GetString("LINWEI_GRAB_WAIT", 1));break;
+                    default:waitingBtn.SetSprite("UiTuKu/linwei/task/linweiTask/linweiTaskBG/lwsgdh");timetxt.SetText(Lang.GetString("LINWEI_GRAB_WAIT", 1));break;
                 }
             }
             yield return null;
@@ -83,11 +83,11 @@ public class LinweiHongbaoPanel : MyPanel2
 
         timetxt.SetActive(false);
         _can_qiang_hongbao = true;
-        SetSprite(waitingBtn, "UiTuKu/linwei/task/linweiTask/linweiTaskBG/lwsgkqdh");
+        waitingBtn.SetSprite("UiTuKu/linwei/task/linweiTask/linweiTaskBG/lwsgkqdh");
 
         yield return 5000;
 
-        if (!UIUtils.IsActive(FindChild("Panel_Main/section2")))
+        if (!ugui_ext.IsActive(FindChild("Panel_Main/section2")))
             QiangHongbao();
     }
 
@@ -127,7 +127,7 @@ public class LinweiHongbaoPanel : MyPanel2
         {
             if (_item_list.gameObject == null)
                 return;
-            if (!UIUtils.IsActive(_item_list.gameObject))
+            if (!ugui_ext.IsActive(_item_list.gameObject))
                 return;
             if (_model.HongbaoInfo == null)
             {
@@ -145,7 +145,7 @@ public class LinweiHongbaoPanel : MyPanel2
             PackRewardHongbao.M2C_REWARD_HONGBAO_FETCH me = null;
             foreach (var item in detail)
             {
-                if (item.Value.gcid == PluginMM.role.model.role.gcid)
+                if ((ulong)item.Value.gcid == PluginMM.role.model.role.gcid)
                     me = item.Value;
 				items.Add(item.Value);
 
@@ -210,14 +210,14 @@ public class LinweiHongbaoPanel : MyPanel2
         GameObject parent = item.FindChild("panel_left", false, true);
 
 		var textstyle = TextStyleId.shbt_font301;
-		if (info.gcid == PluginMM.role.model.role.gcid)
+		if ((ulong)info.gcid == PluginMM.role.model.role.gcid)
 		{
 			textstyle = TextStyleId.shbt_font401;
 		}
 
-		SetTextAndStyle(parent, "name_string", info.nick, textstyle);
-		SetTextAndStyle(parent, "BestIcon", Lang.GetString("LINWEI_TEQUANSHOUQIANG"), textstyle);
-		SetTextAndStyle(parent, "number", info.equip_num.ToString(), textstyle);
+		parent.SetTextAndStyle("name_string", info.nick, textstyle);
+		parent.SetTextAndStyle("BestIcon", Lang.GetString("LINWEI_TEQUANSHOUQIANG"), textstyle);
+		parent.SetTextAndStyle("number", info.equip_num.ToString(), textstyle);
 		item.SetActive("panel_left/best_mark", info.gcid == _best_gcid, true);
     }
 }
