@@ -20,6 +20,22 @@ public static class AnimUtils
             yield return null;
     }
 
+    // 从 time_start (开始的时刻) 起算的进度处播放, 播完为止; 结束或中途停止时调用 leave
+    public static IEnumerator PlayAnim(Animation anim, float time_start, bool use_real_time, System.Delegate leave)
+    {
+        if (leave != null)
+            Task.SetLeave(() => leave.DynamicInvoke());
+        if (anim == null || anim.clip == null)
+            yield break;
+        anim.Play();
+        float duration = GetAnimTime(anim);
+        AnimationState state = anim[anim.clip.name];
+        if (state != null)
+            state.time = TweenUtils.GetTimeNow(use_real_time) - time_start;
+        while (anim && TweenUtils.GetTimeNow(use_real_time) - time_start < duration)
+            yield return null;
+    }
+
     public static float GetAnimTime(Animation anim)
     {
         if (anim == null || anim.clip == null) return 0;

@@ -29,7 +29,7 @@ namespace task_guide
             if (data == null)
                 return false;
 
-            bool is_target = data.aoi_type == (int)EntityType.Monster;
+            bool is_target = data.aoi_type == AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER;
             if (is_target == false)
                 return false;
 
@@ -52,7 +52,7 @@ namespace task_guide
             tip_panel.SetAsEffect();
             tip_panel.ShowTip(s, false);
             Task.SetLeave(tip_panel.PlayHide);
-            yield return Task.Call(GuideHelper.ShowArrowTip(lock_btn, null, ArrowType.Right, true,true, parent: target_info.gameObject));
+            yield return Task.Call(GuideHelper.ShowArrowTip(lock_btn, null, ArrowType.Right, true,true));
             SetComplete_Self();
         }
     }

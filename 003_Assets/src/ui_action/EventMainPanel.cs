@@ -11,7 +11,7 @@ public class EventMainPanel : mygui2.MyPanel2
 
 	protected override void OnInit ()
 	{			
-		m_moneybar.MoneyMask = MoneyMask.gold|MoneyMask.token|MoneyMask.ticket;
+		m_moneybar.MoneyMask = MoneyMask.Gold|MoneyMask.Silver|MoneyMask.BindGold;
 		_model = PluginMM.eventwanfa.model;
 	}
 		

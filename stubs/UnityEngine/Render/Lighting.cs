@@ -44,6 +44,9 @@ namespace UnityEngine
         public static void Vertex(Vector3 v) { }
         public static void Color(Color c) { }
         public static void Clear(bool clearDepth, bool clearColor, Color backgroundColor) { }
+        public static void PushMatrix() { }
+        public static void PopMatrix() { }
+        public static void LoadOrtho() { }
     }
 
     public sealed class Graphics
@@ -52,6 +55,7 @@ namespace UnityEngine
         public static void DrawMesh(Mesh mesh, Matrix4x4 matrix, Material material, int layer) { }
         public static void DrawMesh(Mesh mesh, Vector3 position, Quaternion rotation, Material material, int layer, Camera camera) { }
         public static void DrawMesh(Mesh mesh, Matrix4x4 matrix, Material material, int layer, Camera camera) { }
+        public static void DrawTexture(Rect screenRect, Texture texture) { }
     }
 
     public sealed class StaticBatchingUtility

@@ -1301,6 +1301,11 @@ namespace mygui2
         #endregion
 
         #region specialEffects
+        // 特效放在目标的原点
+        public SimpleEffect PlayEffect(string res_id, GameObject target_go)
+        {
+            return PlayEffect(res_id, target_go, Vector2.zero);
+        }
         public SimpleEffect PlayEffect(string res_id, GameObject target_go, Vector2 local_pos, float duration = 5.0f, int z = -5)
         {
             return PlayEffect(res_id, target_go, local_pos, duration, z, 0f);

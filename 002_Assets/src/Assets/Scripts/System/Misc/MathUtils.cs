@@ -94,6 +94,12 @@ public static class MathUtils
         return GetRandom(0, count);
     }
 
+    // 数组中随机取一个元素
+    public static T GetRandom<T>(T[] arr)
+    {
+        return arr[GetRandomIndex(arr.Length)];
+    }
+
     // 以概率 prob ([0, 1]) 返回 true
     public static bool TestRand01(float prob)
     {

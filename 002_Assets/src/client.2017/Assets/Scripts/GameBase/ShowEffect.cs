@@ -10,5 +10,6 @@ namespace mygui2
 		Alpha = 1,			// 渐显/渐隐
 		Slide = 2,			// 从下方滑入
 		GirlTipPanel = Alpha | Slide,	// 提示框
+		BOX_OPENCLOSE = 4,	// 盒子式打开/关闭; value not fixed by the code
 	}
 }

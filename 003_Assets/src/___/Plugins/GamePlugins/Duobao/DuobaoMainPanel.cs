@@ -32,7 +32,7 @@ public class DuobaoMainPanel : MyPanel2
         // 查找
         mygui_ext.SetRawImage(FindChild<RawImage>("panel_common_bg/bg_decorate_bottom/bg_light/handle_head", false, true), "pet_icon_29.png");
 
-        _moneybar.MoneyMask = MoneyMask.JingbiTongqian | MoneyMask.BindedYuanbao;
+        _moneybar.MoneyMask = MoneyMask.Gold | MoneyMask.BindGold;
 
         _item_list = FindChild<UnityEngine.UI.List>("bg_sub/Scroll View/Viewport/Content", false, true);
         FindChild<Text>("bg_sub/bottom/DestoryNum_TXT", false, true).SetTextByArgs(2);

@@ -1510,4 +1510,11 @@ internal static class ObjUtils
         }
     }
 
+    // 对象是否仍是本场景中的对象 (没有被移除)
+    public static bool IsMy(object obj)
+    {
+        ObjBehaviour b = obj as ObjBehaviour;
+        return b != null && b.Data != null && PluginMM.obj.GetObject(b.Data.aoi_id, false) == b;
+    }
+
 }

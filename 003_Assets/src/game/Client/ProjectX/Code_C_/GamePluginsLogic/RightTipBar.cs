@@ -374,7 +374,7 @@ namespace mainui
                 }
                 else if (equipinfo.package_type == (int)EquipPackageType.SLEEVE)
                 {
-                    EquipTipsPanel.ShowZhbei(chiteminfo, true,sell: true);
+                    EquipTipsPanel.ShowZhbei(chiteminfo, true);
                 }
             }
             else if (rtinfo.clicktype == RightTipBarClickType.ChibangChuandai)

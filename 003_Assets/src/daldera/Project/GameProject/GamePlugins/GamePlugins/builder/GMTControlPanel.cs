@@ -217,7 +217,7 @@ namespace gmt
 			while (true)
 			{
 				FightTextPanel ftp = PluginApp.fight_text_panel;
-				List<ObjBehaviour>members = PluginMM.target.model.rangeRoles;
+				List<ObjBehaviour>members = PluginMM.obj.FindAttackTargets(PluginMM.mainRole.GetMainRole(), null, 100f, false);
 				for (int i = 0; i < members.Count; i++)
 				{
 					yield return new WaitForSeconds(3f);

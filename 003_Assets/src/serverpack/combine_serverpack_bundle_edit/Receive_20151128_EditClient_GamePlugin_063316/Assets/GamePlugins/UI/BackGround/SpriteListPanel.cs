@@ -100,7 +100,7 @@ using entity;
 
             string txt_str = Lang.GetString("ui_sprite_add_des", Lang.GetString("ui_sprite_list_type" + EntityUtils.GetEffectTypeByEffectId(m_selectInfo.spirit_effect_id)));
 
-            mygui.mygui_ext.SetText(FindChild("txt_skill_effect"), txt_str);
+            mygui_ext.SetText(FindChild("txt_skill_effect"), txt_str);
 
             EquipBase eqbase = null;
 
