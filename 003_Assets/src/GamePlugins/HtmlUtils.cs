@@ -6,6 +6,12 @@ using System.Runtime.CompilerServices;
 
 public static class HtmlUtils
 {
+	// 文本的绿色
+	public const TextStyleId ColorGreen = TextStyleId.Green;
+
+	// 接在战力数值后的文字: its text is not in the tree, so it is the fixed placeholder
+	public const string homa = "<hidden>";
+
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static string SetColor(this string str, TextStyleId color)
 	{

@@ -34,6 +34,9 @@ class MainUIControl : Control
     public SkillBarLogic skill_bar;                 //技能栏
     public SmallMapLogic small_map;                 //小地图栏
 
+    public readonly string UIRidea = "UIRidea";     //情缘礼物红点的标记ID; name-as-value
+    public readonly string UIRidea1 = "UIRidea1";   //离婚状态红点的标记ID; name-as-value
+
     #endregion
 
     #region 对外

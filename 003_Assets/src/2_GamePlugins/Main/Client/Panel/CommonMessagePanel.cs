@@ -353,6 +353,17 @@ public class CommonMessagePanel : mygui2.MyPanel2
 		yield break;
 	}
 
+    // 按钮样式
+    public enum CommonMessagePanelBtnType
+    {
+        YesNo,
+    }
+
+    static public CommonMessagePanel  ShowYesNo(string title, string desc, Action fn_ok, Action fn_cancel, string dialogId, CommonMessagePanelBtnType btn_type)
+    {
+        return ShowYesNo(title, desc, fn_ok, fn_cancel, dialogId, 0);
+    }
+
     static public CommonMessagePanel  ShowYesNoCancel(string title,string desc,Action fn_yes = null, Action fn_no = null, string dialogId = "")
     {
         var panel = new CommonMessagePanel();

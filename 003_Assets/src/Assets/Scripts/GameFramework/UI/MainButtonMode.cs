@@ -4,7 +4,7 @@ using System;
 /// 主界面按钮模式
 /// </summary>
 [Flags]
-public enum MainButtonMode
+public enum MainButtonMode : long
 {
     //安全按钮
     SafeMode                = 1 << 0,
@@ -55,6 +55,43 @@ public enum MainButtonMode
 
     //悟道红包
     VoiceHongBao = 1 << 28,
+
+    // 各场景 GetMainButtonMode 用到的其余按钮; value not fixed by the code
+    Common = 1L << 8,
+    RoleInfo = 1L << 9,             // 角色信息
+    FightBag = 1L << 13,
+    NPC = 1L << 14,
+    fighting_base = 1L << 15,
+    Skill = 1L << 16,               // 技能
+    BasicAtk = 1L << 17,            // 普通攻击
+    Release = 1L << 18,
+    ForceMove = 1L << 19,
+    WayPoint = 1L << 29,
+    ReturnHome = 1L << 30,          // 回城
+    PK = 1L << 31,                  // PK模式
+    Bag = 1L << 32,                 // 背包
+    HideLeader = 1L << 33,
+    ShowBack = 1L << 34,
+    BtnMode_xunlong = 1L << 35,
+    Back = 1L << 36,
+    Team = 1L << 37,                // 队伍
+    MainSecondBg = 1L << 38,
+    MainClock = 1L << 39,
+    BESTTEAM = 1L << 40,
+    CALL_TO_ATTACK = 1L << 41,
+    DESTORY = 1L << 42,
+    Task = 1L << 43,                // 任务
+    WorldMap = 1L << 44,            // 世界地图
+    Guild = 1L << 45,               // 帮派
+    Setting = 1L << 46,             // 设置
+    AARENA_PLAT_TREE = 1L << 47,
+    Chat = 1L << 48,                // 聊天
+    Item = 1L << 49,                // 物品
+    MoneyPanel = 1L << 50,
+    MainUIMoneyMore = 1L << 51,
+    RankList = 1L << 52,            // 排行榜
+    // 自动托管 (同 AutoPlay)
+    Auto = AutoPlay,
 
     None                    = 0,
     //主城 需要领奖图标和聊天
