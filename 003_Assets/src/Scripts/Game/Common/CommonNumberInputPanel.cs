@@ -190,6 +190,12 @@ public class CommonNumberInputPanel : MyPanel2
         return p;
     }
 
+    // 单个确认按钮的输入框 (每次都新建面板, 隐藏后不再复用)
+    public static CommonNumberInputPanel ShowPanel(string text, string title, int _min, int _max, int _def, string confirm_text, Action<int> confirm_delegate, bool destory_on_hide)
+    {
+        return ShowPanel(false, title, text, _def, _max, _min, confirm_text, "", confirm_delegate, null, null, null);
+    }
+
     public static CommonNumberInputPanel ShowBuy(string title,CommonBuyInfo iteminfo ,int default_num, int max_value,string txt_btn1, string txt_btn2, Action<int> f1, Action<int> f2)
     {
         return ShowPanel(false,title, "", default_num, max_value,1,txt_btn1,txt_btn2,f1,f2,null, BuyItemCallback, iteminfo);

@@ -547,7 +547,7 @@ internal class CameraControl : Control
     }
   }
   
-  public IEnumerator MoveAndLook(Vector3 target_pos, Vector3 look_at, float speed, bool use_realtime)
+  public IEnumerator MoveAndLook(Vector3 target_pos, Vector3 look_at, float speed, bool use_realtime = false)
   {
     StopFollow();
     

@@ -33,6 +33,15 @@ using UnityEngine;
                 Bind1(go);
         }
 
+        // 绑定到 go, 显示 mask 中的货币 (第二个参数这个栏不用)
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MoneyBarLogic(GameObject go, bool flag, MoneyMask mask)
+        {
+            _mask = mask;
+            if (go != null)
+                Bind1(go);
+        }
+
         public MoneyMask MoneyMask
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
