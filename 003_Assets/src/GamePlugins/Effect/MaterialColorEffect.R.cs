@@ -1,4 +1,4 @@
-// The names MaterialColorEffect reads from R.
+// The names MaterialColorEffect reads from R, and the color property name its callers pass.
 partial class MaterialColorEffect
 {
     // 颜色属性名 (ChangeColor 的 color_name)
