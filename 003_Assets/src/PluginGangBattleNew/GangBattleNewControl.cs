@@ -153,7 +153,7 @@ public class GangBattleNewControl : SceneBehavior
     {
         MainButtonMode buttonMode;
         bool xxx;
-        xxx = PluginMM.func_open.IsFuncOpen((int)FunctionId.gang_battle_final);
+        xxx = PluginMM.func_open.IsFuncOpen((int)FuncOpen.gang_battle_final);
         if (xxx == false)
         {
             buttonMode = MainButtonMode.Leave;
@@ -349,7 +349,7 @@ public class GangBattleNewControl : SceneBehavior
         bool xxx;
         bool isInBaoming;
         bool isOpen;
-        isOpen = PluginMM.func_open.IsFuncOpen((int)gangbattleconfig.fun_id.gang_battle_new_fun_id);
+        isOpen = PluginMM.func_open.IsFuncOpen((int)FuncOpen.gang_battle_new);
         xxx = (isOpen == false);
         if (xxx == true)
         {
@@ -400,7 +400,7 @@ public class GangBattleNewControl : SceneBehavior
         PackGangBattleNew.gang_battle_info info;
         string lasttime;
         bool xxx, ret;
-        isOpen = PluginMM.func_open.IsFuncOpen((int)gangbattleconfig.fun_id.gang_battle_new_fun_id);
+        isOpen = PluginMM.func_open.IsFuncOpen((int)FuncOpen.gang_battle_new);
         if (isOpen == false)
         {
             return false;

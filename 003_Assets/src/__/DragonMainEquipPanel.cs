@@ -44,7 +44,7 @@ public class DragonMainEquipPanel : MyPanel2
     {
         if (id == "Toggle_group")
         {
-            SetFuncOpen("toggle1", FunctionID.DRAGON_JINGLIAN);
+            SetFuncOpen("toggle1", FuncOpen.DRAGON_JINGLIAN);
 
             (_cur_sender as ToggleGroup).SelectItemById(SelectPageId);
         }

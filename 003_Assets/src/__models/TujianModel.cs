@@ -162,8 +162,8 @@ public class TujianModel : Model
 
     private bool HaveRedFlag()
     {
-        bool b = PluginMM.func_open.IsFuncOpen((int)OpenTag.tagTuJianDragon);
-        if (!PluginMM.func_open.IsFuncOpen((int)OpenTag.tagTuJian))
+        bool b = PluginMM.func_open.IsFuncOpen((int)FuncOpen.tagTuJianDragon);
+        if (!PluginMM.func_open.IsFuncOpen((int)FuncOpen.tagTuJian))
         {
             return false;
         }
@@ -206,7 +206,7 @@ public class TujianModel : Model
     //刷新所有的激活标志
     public void updateAllActiveFlag()
     {
-        if (!PluginMM.func_open.IsFuncOpen((int)OpenTag.tagTuJian)) return;
+        if (!PluginMM.func_open.IsFuncOpen((int)FuncOpen.tagTuJian)) return;
 
         if (tujianDic == null)
         {

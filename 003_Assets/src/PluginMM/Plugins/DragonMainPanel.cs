@@ -181,12 +181,12 @@ public class DragonMainPanel : MyPanel2
 		int num = PluginMM.dragon.model.GetChDragonNum();
 		this.SetActive("TogDragonManage",num > 0);
 		this.SetActive("TogDragon",num > 0);
-        this.SetActive("TogDragonStar", num > 0&& PluginMM.func_open.IsFuncOpen(FUNCTION_OPEN_TYPE.TYPE_CROSS_MARKET));
+        this.SetActive("TogDragonStar", num > 0&& PluginMM.func_open.IsFuncOpen(FuncOpen.CROSS_MARKET));
 		CheckHasOnStarDragon();
 
 		// 幻化
 		M2C_YALONG_GET_INFO info = PluginMM.yalong.model.YalongInfo;
-		if(info != null && PluginMM.func_open.IsFuncOpen(FUNCTION_OPEN_TYPE.TYPE_YALONG)){
+		if(info != null && PluginMM.func_open.IsFuncOpen(FuncOpen.YALONG)){
             this.SetActive("TogYalong", info.yalongs.Count > 0);
 			bool has_prossess = false;
 			foreach(Possess p in info.possess){
@@ -203,7 +203,7 @@ public class DragonMainPanel : MyPanel2
 			this.SetActive("TogYalong",false);
 			this.SetActive("tips",false);
 		}
-		this.SetActive("TogYalongTrain", num > 0 && PluginMM.func_open.IsFuncOpen(FUNCTION_OPEN_TYPE.TYPE_YALONG_TRAIN));
+		this.SetActive("TogYalongTrain", num > 0 && PluginMM.func_open.IsFuncOpen(FuncOpen.YALONG_TRAIN));
 		this.SetActive("TogYalongTrain2",false);
 	}
 

@@ -117,7 +117,7 @@ class PetSpriteGuardControl : Control
     {
         bool is_add = false;
 
-        if (false == PluginMM.func_open.IsFuncOpen(RedFlagType.PetSpriteGuard_Sprint))
+        if (false == PluginMM.func_open.IsFuncOpen(FuncOpen.PetSpriteGuard_Sprint))
         {
             is_add = false;
         }

@@ -457,7 +457,7 @@ public List<ChTempInfo> GetCanOpenHoleTempNum(ChTempInfo srcinfo)
     {
 
         bool right_flag = false;
-        if (!PluginMM.func_open.IsFuncOpen(game.main.FuncOpen.FuncOpenConst.ADVANCED_GODDESS))
+        if (!PluginMM.func_open.IsFuncOpen(FuncOpen.ADVANCED_GODDESS))
         {
             return;
         }

@@ -26,7 +26,7 @@ public class QiYueControl : Control
 
 	private void CheckRedDot()
 	{
-		if (!PluginMM.func_open.IsFuncOpen(EFuncOpen.QiYue))
+		if (!PluginMM.func_open.IsFuncOpen(FuncOpen.QiYue))
 			return;
 
 		bool has_red = false;
@@ -66,7 +66,7 @@ public class QiYueControl : Control
             {
                 // 培养面板类型
                 // 检查功能否开启
-                if (!PluginMM.func_open.IsFuncOpen(EFuncOpen.XiQiQiangHua))
+                if (!PluginMM.func_open.IsFuncOpen(FuncOpen.XiQiQiangHua))
                     continue;
 
                 bool can_buy = true;

@@ -169,7 +169,7 @@ public class DragonStampControl : Control
     {
         bool flag = false;
 
-        if (!PluginMM.func_open.IsFuncOpen((int)OpenFuncID.Dragon_Stamp))
+        if (!PluginMM.func_open.IsFuncOpen((int)FuncOpen.Dragon_Stamp))
         {
             return;
         }

@@ -18,7 +18,7 @@ internal class XianjiMainPanel : MPanelSelTab
         base.OnInitComp(id);
         if (id == "goddess_xianji_logic")
         {
-            SetFuncOpen("PetXianji", (int)MenuID.PetXianji);
+            SetFuncOpen("PetXianji", (int)FuncOpen.PetXianji);
         }
     }
 
@@ -54,7 +54,7 @@ internal class PetXianjiControl : MPanelSelTabCtrl
 
     public void ShowPetXianjiPanel()
     {
-        if (PluginMM.func_open.IsFuncOpenAndTip((int)MenuID.Xianji))
+        if (PluginMM.func_open.IsFuncOpenAndTip((int)FuncOpen.Xianji))
         {
             ShowMainPanel("MPanelSelTab", "XianjiMainPanel");
         }

@@ -72,4 +72,17 @@ public enum MainButtonMode
     _Combine_RightSide      = Reward | AutoPlay,
     //: 聊天界面
     _Combine_Voice = VoicePkall | VoiceGang | VoiceWorld | VoiceHongBao,
+
+    // other spellings of the same buttons
+    Back = Leave,
+    PK = RedName,
+    // buttons of the gang / treasure scenes; values not fixed by the code
+    Team = 1 << 8,
+    Bag = 1 << 9,
+    MainSecondBg = 1 << 13,
+    MainClock = 1 << 14,
+    BESTTEAM = 1 << 15,
+    CALL_TO_ATTACK = 1 << 16,
+    DESTORY = 1 << 17,
+    BtnMode_xunlong = 1 << 18,
 };

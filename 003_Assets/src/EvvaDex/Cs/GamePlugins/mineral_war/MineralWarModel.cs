@@ -512,7 +512,7 @@ class MineralWarModel : Model
 	// 16-判断悬赏开关是否打开
 	public static bool isXuanshangOpen()
 	{
-		if(PluginMM.func_open.IsFuncOpen((int)PackFriend.M2SEnum_func_open_id.M2S_FUNC_OPEN_ID_mineral_xuanshang))
+		if(PluginMM.func_open.IsFuncOpen((int)FuncOpen.mineral_xuanshang))
 		{
 			return true;
 		}

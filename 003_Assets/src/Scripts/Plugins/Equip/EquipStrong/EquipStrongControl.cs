@@ -250,7 +250,7 @@ internal class EquipStrongControl:MPanelSelTabCtrl
 
 	public bool IsEnStrongRedFlag(ChItemBar item)
 	{
-		bool is_open = PluginMM.func_open.IsFuncOpen((int)FuncOpen.FUNC.EQUIP_PLUGIN_STRONG);
+		bool is_open = PluginMM.func_open.IsFuncOpen((int)FuncOpen.EQUIP_PLUGIN_STRONG);
 		if(is_open == false)
 			return false;
 		
@@ -277,7 +277,7 @@ internal class EquipStrongControl:MPanelSelTabCtrl
 		if(is_zb)
 			return true;
 		
-		bool b = PluginMM.func_open.IsFuncOpen((int)FuncOpen.FUNC.EQUIP_PLUGIN_JINGLIAN);
+		bool b = PluginMM.func_open.IsFuncOpen((int)FuncOpen.EQUIP_PLUGIN_JINGLIAN);
 		return b;
 	}
 	/// <summary>
@@ -297,7 +297,7 @@ internal class EquipStrongControl:MPanelSelTabCtrl
 	
 	public bool IsOpenAvatarUpgrade()
 	{
-		bool b = PluginMM.func_open.IsFuncOpen(FuncOpen.FUNC.AVATAR_QICHANG);
+		bool b = PluginMM.func_open.IsFuncOpen(FuncOpen.AVATAR_QICHANG);
 		if(b == false)
 			return b;
 		b = PluginMM.packageControl.model.IsOwnEverAvatar();
@@ -357,7 +357,7 @@ internal class EquipStrongControl:MPanelSelTabCtrl
 
 	public bool IsOpenHuanwuUpgrade()
 	{
-		bool b = PluginMM.func_open.IsFuncOpen(FuncOpen.FUNC.HUANWU_UPGRADE);
+		bool b = PluginMM.func_open.IsFuncOpen(FuncOpen.HUANWU_UPGRADE);
 		if(b == false)
 			return b;
 		
@@ -369,7 +369,7 @@ internal class EquipStrongControl:MPanelSelTabCtrl
 
 	public bool IsOpenZongjiUpgrade()
 	{
-		bool b = PluginMM.func_open.IsFuncOpen(FuncOpen.FUNC.ZONGJI_UPGRADE);
+		bool b = PluginMM.func_open.IsFuncOpen(FuncOpen.ZONGJI_UPGRADE);
 		if(b == false)
 			return b;
 		

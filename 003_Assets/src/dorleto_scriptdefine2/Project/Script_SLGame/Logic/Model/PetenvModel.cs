@@ -208,7 +208,7 @@ public class PetenvModel : Model
 
     void updateRedFlag()
     {
-        bool isopen = PluginMM.func_open.IsFuncOpen(FUNCTION_OPEN.Equip);
+        bool isopen = PluginMM.func_open.IsFuncOpen(FuncOpen.Equip);
 
 
         if (!isopen)
