@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using entity;
 
-class PackageControl : Control
+partial class PackageControl : Control
 {
     public PackageModel model;
     PackagePanel m_bagview;

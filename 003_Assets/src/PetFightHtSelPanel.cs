@@ -8,7 +8,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 
 	
-class PetFightHtSelPanel : MyPanel2
+partial class PetFightHtSelPanel : MyPanel2
 {
 	
 	public PetFightHtSelPanel.SelType sel_type;

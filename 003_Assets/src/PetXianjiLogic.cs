@@ -175,8 +175,8 @@ class PetXianjiLogic : UILogic
             var xianji_item_data = _pet_xianji_ctrl.model.NewPetXianjiItemData(pet);
 
             xianji_item_datas.SelectItemByData(xianji_item_data, 
-              call_sel_cb: true, deselect_others: true);
-            xianji_item_datas.MoveToFirstSelectedItem(smooth: false);
+              true, true);
+            xianji_item_datas.MoveToFirstSelectedItem(false, false);
         }else
         {
             default_sel_cpid = 0;

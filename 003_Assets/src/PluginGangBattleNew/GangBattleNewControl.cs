@@ -21,7 +21,7 @@ public class GangBattleNewControl : SceneBehavior
 
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior((int)MapType.gangbattleNew, this);
+        PluginMM.scene.RegisterBehavior((int)entity.SceneDefs.SCENE_SORT_ID_GANG_BATTLE, this);
         model.OnBattleInfoUpdate += new Action(RedFlagUpdate);
         model.OnBattleGameVSListUpdate += new Action(RedFlagUpdate);
         PluginMM.redflag.model.RedFlagUpdateEvent += new Action(RedFlagUpdate);

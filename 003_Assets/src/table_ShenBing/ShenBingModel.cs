@@ -11,6 +11,8 @@ using entity;
 /// </summary>
 partial class ShenBingModel : Model
 {
+    // 吞噬的价格 (EquipModel.GetEquipPrice 的功能名); value not fixed by the code
+    public const string PRICE_KEY_TUNSHI = "tunshi";
     public event Action<int , int> PrepUpgradeLevelEvent;
     public event Action InjectEvent;
     public event Action InjectFailEvent;

@@ -13,6 +13,9 @@ public class Config
 
 	public static string ShareAssetbundlesUrl { get { return PrivateAssetbundlesUrl(ShareAssetPath); } }
 
+	/// <summary>界面特效资源名的前缀 (UILogic.PlayEffect 的其他调用者直接传特效名, 所以为空)</summary>
+	public static string UIEffectPath = "";
+
 	/// <summary>平台配置文件 (平台信息中没有 config_str 时下载)</summary>
 	public static string ServerVersionConfigUrl { get { return res_url + "config.txt"; } }
 

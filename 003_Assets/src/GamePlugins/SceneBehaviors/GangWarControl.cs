@@ -4,7 +4,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-internal class GangWarControl : SceneBehavior
+internal partial class GangWarControl : SceneBehavior
 {
 	public GangWarModel model;
 

@@ -14,6 +14,12 @@ using UnityEngine.UI;
 
 static class EntityUtils
 {
+    // 属性表里不分属性类别的那一项的键 (精炼加成表找不到具体属性时用它); value not fixed by the code
+    public static string GetEffectTypeString()
+    {
+        return "all";
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static int CalcFightCapacity<T>(int prof, T effects)
     {

@@ -17,7 +17,7 @@ class BaowuQiangduoControl : SceneBehavior
     public override void OnAppInit()
     {
         _chip_control = PluginMM.petBaowuChipControl;
-        PluginMM.scene.RegisterBehavior(ESceneType.BAOWU_QIANGDUO, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_BAOWU_ROB, this);
         PluginMM.petBaowuChipControl.model.OnStartPK += OnStartPK;
     }
 

@@ -823,6 +823,12 @@ namespace mygui2
             var go = FindChild(id, check_visible, raise_error);
             return go ? go.GetComponent<T>() : default(T);
         }
+        // 子节点 RawImage 的贴图
+        public UnityEngine.Texture GetImage(string id)
+        {
+            var img = FindChild<UnityEngine.UI.RawImage>(id, false, false);
+            return img ? img.texture : null;
+        }
         // 组件必须自己拥有
         public void SetActive(string id, bool active)
         {

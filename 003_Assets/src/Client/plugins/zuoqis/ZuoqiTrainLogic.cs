@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using entity;
 using mygui2;
-public class ZuoqiTrainLogic : UILogic
+public partial class ZuoqiTrainLogic : UILogic
 {
     GameObject m_trainboxGo;
     ToggleGroup m_selectGroup;

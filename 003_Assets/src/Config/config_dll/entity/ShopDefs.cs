@@ -23,6 +23,7 @@ namespace entity
         public const int SHOP_TYPE_DRGONSHARD_TECHAN = 12;
         public const int SHOP_TYPE_ACTIVE = 13;
         public const int SHOP_TYPE_KUANGLAN = 14;
+        public const int SHOP_TYPE_GANGWAR_ITEM = 15;  // 帮战道具; value not fixed by the code
         public const int SHOP_PARENT_TYPE_JUNGONG = 1;
         public const int SHOP_PARENT_TYPE_HONOUR = 2;
         public const int SHOP_PARENT_TYPE_GOLD = 3;

@@ -6,7 +6,7 @@ using entity;
 using mygui2;
 
 // 宠物面板-碎片界面
-class PetChipLogic : UILogic
+partial class PetChipLogic : UILogic
 {
 	#region override
 	protected override void OnInit()
@@ -56,7 +56,7 @@ class PetChipLogic : UILogic
 			return;
 		}
 		
-		List<ChItemPackage> chip_list = PluginMM.packageControl.model.packageTypeDic[(int)ItemType.PET_CHIP];
+		List<ChItemPackage> chip_list = PluginMM.packageControl.model.packageTypeDic[entity.PackageTypeDefs.SORT_ID_PET_CHIP];
 
 		_package_ctrl.model.SortItemList(chip_list, (int)EquipType.ORDER_QUALITY);
 

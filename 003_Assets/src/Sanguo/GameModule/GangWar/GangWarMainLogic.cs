@@ -216,9 +216,9 @@ public class GangWarMainLogic : UILogic
                     {
                         int id_q;
                         id_q = 21010568;
-                        ShopEquip info = PluginMM.shop.model.GetShopEquipByid((int)ItemShopType.GANGWAR_ITEM, id_q);
+                        ShopEquip info = PluginMM.shop.model.GetShopEquipByid(entity.ShopDefs.SHOP_TYPE_GANGWAR_ITEM, id_q);
                         EquipBase equi = DB.EquipBaseMap[id_q];
-                        ChShopBuyCntObj limit = PluginMM.shop.model.GetItemShopinfoByid((int)ItemShopType.GANGWAR_ITEM, info.id);
+                        ChShopBuyCntObj limit = PluginMM.shop.model.GetItemShopinfoByid(entity.ShopDefs.SHOP_TYPE_GANGWAR_ITEM, info.id);
                         int result = ShopUtils.showCommonBuy(info, equi, limit);
                         if (result == 1)
                         {

@@ -195,6 +195,12 @@ public static class ConvertUtils
         SetPropertyFloat(obj, ht, 1f);
     }
 
+    // 数值乘以 zoom 后累加 (按等级成长的属性)
+    public static void SetProperty(object obj, Hashtable ht, float zoom)
+    {
+        SetPropertyFloat(obj, ht, zoom);
+    }
+
     public static void SetPropertyFloat(object obj, Hashtable ht, float zoom)
     {
         if (obj == null || ht == null) return;

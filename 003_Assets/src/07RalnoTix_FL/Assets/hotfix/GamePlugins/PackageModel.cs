@@ -1196,7 +1196,7 @@ class PackageModel : Model
         }
     }
 
-    public void SortItemList(List<ChItemPackage> items, int itemtype, bool saleFlag, bool zengsong_flag)
+    public void SortItemList(List<ChItemPackage> items, int itemtype, bool saleFlag = false, bool zengsong_flag = false)
     {
         if (zengsong_flag)
         {

@@ -2,6 +2,9 @@
 // so each one is the fixed placeholder (numbered).
 partial class EquipTipsPanel
 {
+	// 关闭按钮的子节点名 (name as value)
+	const string CLOSE_PANEL_NAME = "CLOSE_PANEL_NAME";
+
 	static class PanelId
 	{
 		const string HIDDEN = "<hidden>";

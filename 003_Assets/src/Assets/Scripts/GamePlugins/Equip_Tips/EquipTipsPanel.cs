@@ -505,7 +505,7 @@ public partial class EquipTipsPanel : MyPanel2, IMPanelGetGcid
 			else if (EquipUtils.IsDragonZhBei (equipbase)) {
 				PluginMM.dragon.ShowDragonEquip (
 					itembar,
-					DragonPanel.TAB_CONTENT_NAME_EQUIP
+					DragonMainEquipPanel.SHENGJI
 				);
 			}
 			else if (EquipUtils.IsPKZhBei (equipbase))
@@ -546,7 +546,7 @@ public partial class EquipTipsPanel : MyPanel2, IMPanelGetGcid
 				PluginMM.equip_strong_ctrl.ShowMainPanel ("tab_upgrade", "");
 			} else if (EquipUtils.IsDragonZhBei (equipbase)) {
 				PluginMM.dragon.ShowDragonEquip (itembar,
-					DragonPanel.TAB_CONTENT_NAME_FORGE
+					DragonMainEquipPanel.JINGLIAN
 					);
 			} else if (equipbase.equip_sort_id == 1018) {
 				if (PluginMM.goddess.model.HaveGoddess (116)) {

@@ -8,7 +8,7 @@ using mineral_war;
 using PackMineralWar;
 
 
-class MineralWarModel : Model
+partial class MineralWarModel : Model
 {
     MineralWarControl control;
 	public WarInfo war_info;

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 
-public class GeneCarryPanel : mygui2.MyPanel2
+public partial class GeneCarryPanel : mygui2.MyPanel2
 {
     GeneModel _model;
     int show_type;

@@ -53,7 +53,7 @@ public partial class ZuoqiSimpleLogic: UILogic {
 			if (kv.Value.ch_equip_id <= 0) {
 				continue;
 			}
-			var goitem = FindChild ("equip_item" + (kv.Key - RoleBinfConst.HORSE_ITEMBAR_BEGIN + 1), false, true);
+			var goitem = FindChild ("equip_item" + (kv.Key - entity.ChItemDefs.HORSE_EQUIPBAR_POS_BEGIN + 1), false, true);
 			goitem.SetData (kv.Value);
 			var equipbox = goitem.FindChild ("equip_box", false, true);
 			equip_ext.SetEquipBoxGcid (goitem, Rolegcid);

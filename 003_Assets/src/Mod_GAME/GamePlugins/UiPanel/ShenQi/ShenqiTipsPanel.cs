@@ -6,7 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
-internal class ShenqiTipsPanel : mygui2.MyPanel2
+internal partial class ShenqiTipsPanel : mygui2.MyPanel2
 {
     public object Param;
     public bool is_my_own;

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 
 using mygui2;
 
-public class RuneControl : Control {
+public partial class RuneControl : Control {
 	public RuneModel model;
 	private RuneDressPanel _rune_dress_panel;
 	public RuneUpSelPanel rune_up_sel_panel;

@@ -339,7 +339,7 @@ public static class PetUIExt
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void SetPetBoxUI(this GameObject go_item, int pet_id, int star , int bar_id , int cpet_lev = 0,bool has_select_effect = true)
+    public static void SetPetBoxUI(this GameObject go_item, int pet_id, int star , int bar_id = -1, int cpet_lev = 0,bool has_select_effect = true)
     {
         go_item.SetActive("img_battle", false, true);
         go_item.FindChild<Image>("img_bg").SetPetQulityBg(pet_id);

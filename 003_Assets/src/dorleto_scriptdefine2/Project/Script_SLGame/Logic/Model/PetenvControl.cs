@@ -43,6 +43,35 @@ public class PetenvControl : Control
         HidePanels(m_treepanel);
     }
 
+    // 背包里的卡片 (equip_sort_id 为 0 时不限类别, 除了 cur_chequipid; 卡片有 pet_evo); with_props: 连同进化道具 (function_type 72).
+    // 穿在卡槽上的卡片不在背包里: with_dressed 为 false 的调用者只要背包里的
+    public List<PetenvSelectInfo> GetAllEquip(int equip_sort_id, int cur_chequipid, bool with_dressed, bool with_props)
+    {
+        List<PetenvSelectInfo> list = new List<PetenvSelectInfo>();
+        foreach (List<ChItemPackage> package_list in PluginMM.packageControl.model.packageTypeDic.Values)
+        {
+            foreach (ChItemPackage item in package_list)
+            {
+                if (item.stack_num <= 0 || item.equip_id <= 0 || (cur_chequipid != 0 && item.ch_equip_id == cur_chequipid))
+                    continue;
+                EquipBase base_info = DB.EquipBaseMap[item.equip_id];
+                if (base_info == null || (equip_sort_id != 0 && base_info.equip_sort_id != equip_sort_id))
+                    continue;
+                ChEquip ch_info = PluginMM.equipControl.model.GetEquipInfo(item.ch_equip_id, item.equip_id, 0L);
+                bool is_prop = base_info.function_type == 72;
+                if (is_prop ? !with_props : (ch_info == null || ch_info.pet_evo == null))
+                    continue;
+                PetenvSelectInfo info = new PetenvSelectInfo();
+                info.base_info = base_info;
+                info.ch_equipid = item.ch_equip_id;
+                info.ch_info = ch_info;
+                info.num = item.stack_num;
+                list.Add(info);
+            }
+        }
+        return list;
+    }
+
     // 从背包里选一张 equip_sort_id 类的卡片 (除了 cur_chequipid), 选中后 callback(equip_id, ch_equip_id)
     public void ShowSelectPanel(int cur_chequipid, int equip_sort_id, Action<int, int> callback)
     {

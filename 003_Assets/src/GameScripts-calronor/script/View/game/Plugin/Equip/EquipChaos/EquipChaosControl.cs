@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using entity;
 
-class EquipChaosControl:Control
+partial class EquipChaosControl:Control
 {
 	public EquipChaosModel model;
 	public bool is_already_red_flaged = false;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-class PetHuanhuaFanhuanPanel : mygui2.MyPanel2
+partial class PetHuanhuaFanhuanPanel : mygui2.MyPanel2
 {
     PetStrongControl _pet_strong_ctrl;
     SafeDictionary<int, entity.EquipBase> _equip_base_map;

@@ -20,7 +20,7 @@ public class ShengBingTungshiPanel : MyPanel2
 
     private void updateview()
     {
-        int cost = PluginMM.equipControl.model.GetEquipPrice(ShengbingModel.PRICE_KEY_TUNSHI, 99999);
+        int cost = PluginMM.equipControl.model.GetEquipPrice(ShenBingModel.PRICE_KEY_TUNSHI, 99999);
         ShenBingInfo info = PluginMM.shenbing.model.info;
         bool isUnlock = false;
 

@@ -7,7 +7,7 @@ using mygui2;
 
 using entity;
 
-internal class PetUpgradeLogic : UILogic
+internal partial class PetUpgradeLogic : UILogic
 {
 	private SafeDictionary<int, EquipBase> _equipBaseMap;
 	private PetStrongControl _pet_strong_ctrl;
