@@ -543,7 +543,7 @@ public static class TweenUtils
         return useRealTime ? Time.realtimeSinceStartup : Time.time;
     }
 
-    public static float GetRate(float time_start, bool useRealTime, float duration, easing.EaseFunc func = null)
+    public static float GetRate(float time_start, bool useRealTime, float duration = 1f, easing.EaseFunc func = null)
     {
         float t = GetTimeNow(useRealTime) - time_start;
         float rate = Mathf.Clamp01(t / duration);

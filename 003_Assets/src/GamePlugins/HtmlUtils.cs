@@ -6,6 +6,9 @@ using System.Runtime.CompilerServices;
 
 public static class HtmlUtils
 {
+	// 文本间的分隔 (逗号); value not fixed by the code
+	public const string homa = ",";
+
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static string SetColor(this string str, TextStyleId color)
 	{

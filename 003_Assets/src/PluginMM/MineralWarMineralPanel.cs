@@ -10,7 +10,7 @@ using UI = UnityEngine.UI;
 using mineral_war;
 using PackMineralWar;
 
-internal class MineralWarMineralPanel : mygui2.MyPanel2
+internal partial class MineralWarMineralPanel : mygui2.MyPanel2
 {
     public mineral_war.CityInfo city;
     public int mineral_id;

@@ -5,7 +5,7 @@ using mygui2;
 using UnityEngine;
 using UnityEngine.UI;
 
-internal static class AutoSellaTor {
+internal static partial class AutoSellaTor {
   public static bool auto_fight_tollgate = true;
   public static bool auto_fight_subline = true;
   public static bool auto_open_ui = true;

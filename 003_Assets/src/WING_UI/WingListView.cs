@@ -4,7 +4,7 @@ using entity;
 using mygui2;
 using UnityEngine.UI;
 
-public class WingListView : MyPanel2
+public partial class WingListView : MyPanel2
 {
     //面板组件
     List m_listitem;

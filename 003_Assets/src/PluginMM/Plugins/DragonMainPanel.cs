@@ -12,6 +12,9 @@ using mygui2;
 public class DragonMainPanel : MyPanel2
 {
 	public static string SelectPageid = "tagb_dragon_active";
+    // 界面打开的动画 (MyPanel2 的 _PlayShowEffect) 是否还在播放
+    public bool ShowTweenPlaying { get { return IsTaskRuning("_PlayShowEffect"); } }
+
     DragonLogic m_common_logic;
 
     MoneyBarLogic m_moneybar;

@@ -15,6 +15,15 @@ public class BaowuListUILogic : UILogic
     private int _currentBaowuID;
     private int _currentSortID;
 
+    // 宝物列表画在主界面上 (绑定主界面的节点), 跟着碎片数据刷新
+    public BaowuListUILogic(PetBaowuChipMainPanel parent)
+    {
+        _main_panel = parent;
+        _model = PluginMM.petBaowuChipControl.model;
+        _model.OnMyChipDataUpdate += OnChipDataUpdate;
+        Bind1(parent.gameObject);
+    }
+
     public void InitChipCanvas(PetBaowuChipMainPanel parent, BaowuChipUILogic chip_logic)
     {
         _main_panel = parent;

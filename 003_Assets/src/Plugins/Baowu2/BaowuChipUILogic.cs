@@ -16,6 +16,14 @@ public class BaowuChipUILogic : UILogic
 	private List _item_list;
 	private List<SimpleEffect> _effect_list = new List<SimpleEffect>();
 
+	// 碎片列表绑定 go, 数据来自主界面的模型
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public BaowuChipUILogic(GameObject go, PetBaowuChipMainPanel parent)
+	{
+		Bind1(go);
+		InitChipData(parent);
+	}
+
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void InitChipData(PetBaowuChipMainPanel parent)
 	{

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using mygui2;
 
-public class GoddessChangeTemplePanel : MyPanel2
+public partial class GoddessChangeTemplePanel : MyPanel2
 {
     public int curTempid;
     public int curSortid;

@@ -131,7 +131,7 @@ class BaowuQiangduoControl : SceneBehavior
         (bool is_win) =>
         {
             PluginMM.petBaowuChipControl.model.ChipRobFinish(_equip_id, _cid, is_win);
-        }, _retreat: true));
+        }, true));
     }
 
     public override bool OnPressBack()

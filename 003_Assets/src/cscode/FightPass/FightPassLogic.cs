@@ -115,7 +115,7 @@ public class FightPassLogic : UILogic
                 passed_day = span2.Days + 1;
             }
             int num = 31;
-            mygui_ext.SetText(base.FindChild("time_txt", false, true), Lang.GetString("fight_day", new object[] { item.gold, num - passed_day }));
+            mygui_ext.SetText(base.FindChild("time_txt", false, true), Lang.GetString("fight_day", new object[] { item.reward_gold, num - passed_day }));
             obj3.SetActive(true);
             panel.SetActive(false);
             mygui_ext.SetText(mygui_ext.FindChild(obj3, "day", false, true), Lang.GetString("fight_pre_sell_day", new object[] { passed_day }));

@@ -57,6 +57,21 @@ public static class GameObjectUtils
         return null;
     }
 
+    // go 上的动画回到第一帧 (play: 回到开头后重新播放)
+    public static void ResetAnim(GameObject go, bool play)
+    {
+        Animation anim = FindAnimWithClip(go);
+        if (anim == null)
+            return;
+        anim.Stop();
+        AnimationState state = anim[anim.clip.name];
+        if (state != null)
+            state.time = 0f;
+        anim.Sample();
+        if (play)
+            anim.Play();
+    }
+
     public static GameObject Clone(GameObject go)
     {
         if (go == null) return null;

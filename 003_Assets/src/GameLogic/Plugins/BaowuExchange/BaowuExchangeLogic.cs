@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 using entity;
 
-internal class BaowuExchangeLogic : UiLogicSelTab
+internal partial class BaowuExchangeLogic : UiLogicSelTab
 {
     /// <summary>
     /// 一键领取的特效

@@ -7,7 +7,7 @@ using mygui2;
 using PackHorse;
 using UnityEngine;
 
-public class ZuoqiModel : Model {
+public partial class ZuoqiModel : Model {
 	public ZuoqiControl control;
 	public Action HorseDataUpdataEvent;
 	public Action<bool> HorseJinhuaRespEvent;

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using mygui2;
 
-public class EmpireWarScorePanel : MyPanel2
+public partial class EmpireWarScorePanel : MyPanel2
 {
     private EmpireWarModel _model;
     private GameObject _left_score;

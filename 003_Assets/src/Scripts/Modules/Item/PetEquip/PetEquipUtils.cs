@@ -3,7 +3,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using entity;
-public class PetEquipUtils
+public partial class PetEquipUtils
 {
     
 	public static string GetEquipBarName(int order_by)

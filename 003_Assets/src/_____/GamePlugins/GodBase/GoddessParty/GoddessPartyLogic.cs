@@ -287,7 +287,7 @@ public class GoddessPartyLogic : UILogic
         {
             int curgoddessid = DB.GoddessYifuList.Find(x => x.goddess_id == m_curyifu.goddess_id && x.sort_id == 1).id;
             PluginMM.goddess.model.SendC2M_GODDESS_MIHUI_CHOOSE_PARTY(curgoddessid);
-            PluginMM.team.EnterDirect(TeamType.Godess, 0);
+            PluginMM.team.EnterDirect(entity.Statics.PK_GAME_TYPE_ID_GODDESS_PARTY, 0);
             return;
         }
 

@@ -7,7 +7,7 @@ using mygui2;
 /**
  * 技能镶嵌界面
  */
-public class DragonEquipPanel : MyPanel2
+public partial class DragonEquipPanel : MyPanel2
 {
     // 槽位列表
     private List _item_list;

@@ -33,6 +33,15 @@ using UnityEngine;
                 Bind1(go);
         }
 
+        // 绑定到 go, 显示 mask 里的货币 (flag: the callers' second argument; no code says what it switches)
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MoneyBarLogic(GameObject go, bool flag, MoneyMask mask)
+        {
+            _mask = mask;
+            if (go != null)
+                Bind1(go);
+        }
+
         public MoneyMask MoneyMask
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

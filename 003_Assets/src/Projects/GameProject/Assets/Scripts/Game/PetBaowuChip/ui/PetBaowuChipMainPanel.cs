@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using entity;
 
-public class PetBaowuChipMainPanel : mygui2.MyPanel2 {
+public partial class PetBaowuChipMainPanel : mygui2.MyPanel2 {
 
     private BaowuListUILogic _baowuList;
     private MoneyBarLogic _moneybar;

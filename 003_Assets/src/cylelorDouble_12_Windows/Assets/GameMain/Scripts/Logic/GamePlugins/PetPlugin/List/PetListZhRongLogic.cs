@@ -9,7 +9,7 @@ using UnityEngine.EventSystems;
 /// <summary>
 /// 灵兽堂的宠物列表逻辑
 /// </summary>
-public class PetListZhRongLogic : UiLogicSelTab
+public partial class PetListZhRongLogic : UiLogicSelTab
 {
 	private ChPet _cur_sel_ch_pet = null;
 
@@ -303,7 +303,7 @@ public class PetListZhRongLogic : UiLogicSelTab
 	{
 		GameObject go_right_info;
 		ChPet cpet;
-		ToggleGroup group = GetComponent<ToggleGroup>();
+		ToggleGroup group = gameObject.GetComponent<ToggleGroup>();
 		foreach (ChPet chpet in cpets) {
 			string cur_cur_item_name = PetUtils.GetZhRongPetItemNameByBarId (chpet.client_in_bar_id);
 			GameObject	go_cur_pet_item = FindChild (cur_cur_item_name, false, true).transform.parent.gameObject;
