@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 public static partial class EquipUtils
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static string FormatEffectStr_Line(string effect_type, string effect_value, Hashtable ht_effect_values, string split_str, bool is_only_show_attack_min = false, bool is_show_name = true, bool is_has_jiahao = true, bool has_value_str = true)
+    public static string FormatEffectStr_Line(string effect_type, string effect_value, Hashtable ht_effect_values, string split_str = "", bool is_only_show_attack_min = false, bool is_show_name = true, bool is_has_jiahao = true, bool has_value_str = true)
     {
         if (effect_value == null)
         {

@@ -54,6 +54,9 @@ namespace entity {
 		// int 最大血量
 		public int max_hp;
 
+		// int 血条数 (目标头像的血条分几条)
+		public int hp_bar_num;
+
 		// int 移动速度 (千分之一)
 		public int speed;
 

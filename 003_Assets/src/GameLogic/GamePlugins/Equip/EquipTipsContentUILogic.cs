@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using mygui2;
 using entity;
 
-public class EquipTipsContentUILogic : UILogic
+public partial class EquipTipsContentUILogic : UILogic
 {
 	public object Param;
 	private int _equip_id;

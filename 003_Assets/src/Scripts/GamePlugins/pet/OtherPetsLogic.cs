@@ -1,7 +1,7 @@
 using mygui2;
 using System.Collections.Generic;
 
-public class OtherPetsLogic : mygui2.UILogic, IPetMPanel
+public partial class OtherPetsLogic : mygui2.UILogic, IPetMPanel
 {
     PetListUILogic  _pet_list_logic;
     PetBasicInfoUILogic _pet_basic_logic;
@@ -11,8 +11,8 @@ public class OtherPetsLogic : mygui2.UILogic, IPetMPanel
     ///// overwrite start /////
     protected override void OnInit()
     {
-        _pet_list_logic = GetChildLogicAs<PetListUILogic>("panel1/get_my_pet_list");
-        _pet_basic_logic = GetChildLogicAs<PetBasicInfoUILogic>("panel2/get_my_pet1");
+        _pet_list_logic = AddChild<PetListUILogic>("panel1/get_my_pet_list");
+        _pet_basic_logic = AddChild<PetBasicInfoUILogic>("panel2/get_my_pet1");
 
         PartHost part = GetPartHost();
         part.listener = new Part_Create_PetList_Listener(this);

@@ -28,5 +28,17 @@ namespace entity
         public const int en_jinglian_min_quality = 7;
         public const int en_jinglian_min_quality_for_dragon = 3;
         public const int jinglian_full_max_level = 15;
+
+        // 强化材料的装备类别 (EquipBase.equip_sort_id) 和时装材料的功能 (EquipBase.function_type); values not fixed by the code
+        public enum EQUIP_SORT_ID
+        {
+            WAFER = 9901,
+            AVATAR_CAILIAO = 9902,
+        }
+
+        public enum AVATAR_CAILIAO_TYPE
+        {
+            STRONG = 901,
+        }
     }
 }
