@@ -1,6 +1,6 @@
 /// <summary>
 /// 功能开放id (FuncOpenControl.IsFuncOpen / GetFuncOpenState / GetLevelLimit / UILogic.SetFuncOpen).
-/// One holder for the func-open ids the files name; no code fixes their values.
+/// One holder for the func-open ids the files name (callers name them flat: FuncOpen.X); no code fixes their values.
 /// </summary>
 public static class FuncOpen
 {
@@ -38,6 +38,9 @@ public static class FuncOpen
     public const int PetXianji = 2026;              // value not fixed by the code
     public const int Xianji = 2027;                 // value not fixed by the code
     public const int PetSpriteGuard_Sprint = 2028;  // value not fixed by the code
+    public const int FUNCID_PET_HETI_USE_GOOUT = 2032;  // value not fixed by the code
+    public const int FUNCID_PET_INTENSIFY = 2033;       // value not fixed by the code
+    public const int FUNCID_PET_UPQUALITY = 2034;       // value not fixed by the code
     // 帮派 / 矿战
     public const int gang_battle_final = 2029;      // value not fixed by the code
     public const int gang_battle_new = 2030;        // value not fixed by the code

@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 using mygui2;
 using entity;
 
-public partial class PetListUILogic : UiLogicSelTab {
+public class PetListUILogic : UiLogicSelTab {
 
     ChPet _cur_sel_ch_pet = null;
 
@@ -297,7 +297,7 @@ public partial class PetListUILogic : UiLogicSelTab {
 
             if (curTabId == "主界面标签/pet_jinglian_sel_tab" || curTabId == "主界面标签/pet_main_intensify_tab")
             {
-                if (base.IsFuncOpen((int)FuncOpenID.FUNCID_PET_HETI_USE_GOOUT))
+                if (base.IsFuncOpen((int)FuncOpen.FUNCID_PET_HETI_USE_GOOUT))
                     hetipets = PluginMM.pet.model.GetEnStrongChPets(false);
                 else
                     hetipets = PluginMM.pet.model.GetHetiAndFightCPet(0, false);
@@ -530,18 +530,18 @@ public partial class PetListUILogic : UiLogicSelTab {
 
         if (_pet_main_panel is PetZhRongMainPanel && curTabId == "主界面标签/pet_equip_sel_tab" && cpet.pet_id == 0)
         {
-            bool st_func_open = cpet.client_in_bar_id == 1 ? base.IsFuncOpen((int)FuncOpenID.FUNCID_PET_INTENSIFY) : true;
+            bool st_func_open = cpet.client_in_bar_id == 1 ? base.IsFuncOpen((int)FuncOpen.FUNCID_PET_INTENSIFY) : true;
             if (!st_func_open)
             {
-                int openlevel = PluginMM.func_open.GetLevelLimit((int)FuncOpenID.FUNCID_PET_INTENSIFY);
+                int openlevel = PluginMM.func_open.GetLevelLimit((int)FuncOpen.FUNCID_PET_INTENSIFY);
                 mygui_ext.SetTextAndActive(mygui_ext.FindChild(go_pet_item, "sprit_num", false, true), Lang.GetString("gWIM+XqciYP0wUiNXOZhFA==", new object[] { openlevel }));
                 tg_select.interactable = false;
             }
 
-            bool qi1_func_open = cpet.client_in_bar_id == 2 ? base.IsFuncOpen((int)FuncOpenID.FUNCID_PET_UPQUALITY) : true;
+            bool qi1_func_open = cpet.client_in_bar_id == 2 ? base.IsFuncOpen((int)FuncOpen.FUNCID_PET_UPQUALITY) : true;
             if (!qi1_func_open)
             {
-                int openlevel = PluginMM.func_open.GetLevelLimit((int)FuncOpenID.FUNCID_PET_UPQUALITY);
+                int openlevel = PluginMM.func_open.GetLevelLimit((int)FuncOpen.FUNCID_PET_UPQUALITY);
                 mygui_ext.SetTextAndActive(mygui_ext.FindChild(go_pet_item, "sprit_num", false, true), Lang.GetString("gWIM+XqciYP0wUiNXOZhFA==", new object[] { openlevel }));
                 tg_select.interactable = false;
             }
