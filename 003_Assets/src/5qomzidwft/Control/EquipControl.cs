@@ -51,6 +51,15 @@ public class EquipControl : Control
 			}
 		}
 	}
+	// 请求他人宠物的信息 (他人界面里只要宠物的简单信息时)
+	public void SendRequestSimpleChPet(ulong gcid, int cpid)
+	{
+		PackViewCharacter.C2B_CHARACTERS_VIEW_OTHER_CHPET msg = new PackViewCharacter.C2B_CHARACTERS_VIEW_OTHER_CHPET();
+		msg.cpid = cpid;
+		msg.view_gcid = gcid;
+		PluginApp.network.SendProbuf(OpCodes_C2S.C2B_CHARACTERS_VIEW_OTHER_CHPET, msg);
+	}
+
 	public void ShowAvatarRenewPanel(int ch_equip_id, int equip_id)
 	{
 		if (_avatar_renew_panel == null)

@@ -10,6 +10,12 @@ using entity;
 
 public static class equip_ext
 {
+    // 物品框右下角显示什么 (SetEquipBoxUI 的 show_min_stack_num 位): count = 数量为 1 也显示; value not fixed by the code
+    public enum CORNER_TYPE
+    {
+        count = 1,
+    }
+
     //有bug 必须需设置 不然运行时候可能找不到方法
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void SetEquipIconAndActive(this GameObject go, int equip_id)
