@@ -68,12 +68,12 @@ public enum MainButtonMode : long
     ForceMove = 1L << 19,
     WayPoint = 1L << 29,
     ReturnHome = 1L << 30,          // 回城
-    PK = 1L << 31,                  // PK模式
+    PK = RedName,                   // PK模式 (the red-name button)
     Bag = 1L << 32,                 // 背包
     HideLeader = 1L << 33,
     ShowBack = 1L << 34,
     BtnMode_xunlong = 1L << 35,
-    Back = 1L << 36,
+    Back = Leave,
     Team = 1L << 37,                // 队伍
     MainSecondBg = 1L << 38,
     MainClock = 1L << 39,
