@@ -87,9 +87,9 @@ public partial class ChatSysModel : Model
     {
         m_iSendChatType = iChatTypeNew;
 
-        if (null != bsk)
+        if (null != onSetSendChatType)
         {
-            bsk(iChatTypeNew);
+            onSetSendChatType(iChatTypeNew);
         }
 
         PluginMM.chat_sys.HideChooseSendChannelDlg();
@@ -104,9 +104,9 @@ public partial class ChatSysModel : Model
         }
 
         AddGcid2UKey(data.gcid, data.unique_key);
-        if (null != bsp)
+        if (null != OnQueryUkeyByGcid)
         {
-            bsp(data.gcid, data.unique_key, data.action);
+            OnQueryUkeyByGcid(data.gcid, data.unique_key, data.action);
         }
     }
 
@@ -250,7 +250,7 @@ public partial class ChatSysModel : Model
 
     public void sendShareHongBao(int chat_type, int gold_num, int hongbao_num, string chat_content)
     {
-        if (!PluginMM.func_open.IsFuncOpenAndTip(FUNC_OPEN_ID.ID_256_awards_gold_share))
+        if (!PluginMM.func_open.IsFuncOpenAndTip(256))
         {
             return;
         }

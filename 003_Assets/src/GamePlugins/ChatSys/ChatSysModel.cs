@@ -45,7 +45,7 @@ public partial class ChatSysModel : Model
 		msg.strContent = rcv_data.chat_content;
 
 		msg.sender_gcid = rcv_data.sender.gcid ?? 0;
-		msg.sender_unique_key = rcv_data.sender.gcid == 1 ? GameParamConst.GmUniqueKey : rcv_data.sender.unique_key;
+		msg.sender_unique_key = rcv_data.sender.gcid == 1 ? entity.ChatDefs.ROLE_SYS_BACKEND_GM_UK : rcv_data.sender.unique_key;
 		msg.sender_head_id = rcv_data.sender.head_id ?? 0;
 		msg.sender_head_frame_id = rcv_data.sender.head_frame_id ?? 0;
 		msg.iChatType = rcv_data.chat_type;

@@ -145,7 +145,7 @@ class Global_Charm_MeiLiBang_Logic : UILogic
 
         switch (globalinfo.status)
         {
-            case EnumCharmGiftLib.ECharmGlobalStatus.Start:
+            case entity.CharmDefs.CHARM_GLOBAL_STATUS_OPENING:
                 int cur_show_time = globalinfo.now_endtime.Value - TimeUtils.GetServerTimeSec(); //距离当前时间段结束还有多久(精确到秒)
                 if (cur_show_time < 0)
                     cur_show_time = 0;
@@ -162,7 +162,7 @@ class Global_Charm_MeiLiBang_Logic : UILogic
                 }
                 break;
 
-            case EnumCharmGiftLib.ECharmGlobalStatus.CloseForce:
+            case entity.CharmDefs.CHARM_GLOBAL_STATUS_TMPO_CLOSED:
                 result = Lang.GetString("global_charm_action_is_stop");
                 break;
 
@@ -209,7 +209,7 @@ class Global_Charm_MeiLiBang_Logic : UILogic
                 else
                 {
                     //当前时间段中, 榜上角色不是自己
-                    can_send_flowers = globalinfo.status == EnumCharmGiftLib.ECharmGlobalStatus.Start                                 //当前时间为开启状态
+                    can_send_flowers = globalinfo.status == entity.CharmDefs.CHARM_GLOBAL_STATUS_OPENING                                 //当前时间为开启状态
                                        && _target.data.unique_key != PluginMM.role.model.role.unique_key;                               //当前角色不是自己
                 }
 

@@ -17,6 +17,7 @@ static class PluginMM
     public static OtherRoleControl other_role = new OtherRoleControl();
     public static SkillControl skill = new SkillControl();
     public static CounterControl counter = new CounterControl();
+    public static RoomControl room = new RoomControl();
     public static FuncOpenControl func_open = new FuncOpenControl();
     public static SystemControl system = new SystemControl();
     public static FuncPreviewControl func_preview = new FuncPreviewControl();

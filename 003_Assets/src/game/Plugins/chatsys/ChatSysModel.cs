@@ -119,7 +119,7 @@ public partial class ChatSysModel : Model
     // openIndex : -1 - end
     public void openHongBao(int id = 0, int openIndex = 0)
     {
-        if (!PluginMM.func_open.IsFuncOpenAndTip((int)em_Func_Status.em_Func_hongbao))
+        if (!PluginMM.func_open.IsFuncOpenAndTip(256))
             return;
 
         int index = 0;
@@ -191,10 +191,10 @@ public partial class ChatSysModel : Model
     {
         var data = (PackBarrage.M2C_BARRAGE_MSG)obj;
 
-        if (bsq == null)
+        if (EventTanmu == null)
             return;
 
-        bsq(data.title);
+        EventTanmu(data.title);
         return;
     }
 }

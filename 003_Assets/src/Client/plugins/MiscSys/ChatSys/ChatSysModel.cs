@@ -186,9 +186,9 @@ public partial class ChatSysModel : Model
         PluginMM.chat_sys.model.AddGcid2UKey(chatmsg.recv_gcid, chatmsg.recv_unique_key);
         ChatLog.gs_chatlog.OnRcvChatMsg(chatmsg);
 
-        if (null != bsj)
+        if (null != onRcvChatMsgData)
         {
-            bsj(chatmsg);
+            onRcvChatMsgData(chatmsg);
         }
 
         if (chatmsg.sender_unique_key != null)

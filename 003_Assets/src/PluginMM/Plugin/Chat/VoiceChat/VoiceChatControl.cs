@@ -403,7 +403,7 @@ class VoiceChatControl : Control
     }
 
     //开始录音
-    public void StartVoiceRecorder(GameObject btn_go, int vrt,  bool bVoice2TxtNeeded,int iMinSeconds, int iMaxSeconds)
+    public void StartVoiceRecorder(GameObject btn_go, int vrt,  bool bVoice2TxtNeeded = false,int iMinSeconds = 0, int iMaxSeconds = (int)ChatMainDlg.VOICE_CHAT_MAX_RECORD_TIME)
     {
         m_VoiceRecorderPanel.ResetAudioDevice();
 

@@ -46,20 +46,20 @@ public partial class ChatSysModel : Model
     {
         if (PluginMM.team.model.team_state != TeamState.InTeam)
         {
-            var bLoad = ChatLog.gs_chatlog.ClearMsgByChannel((int)ChatChatChannel.chatChannelTeam, null);
+            var bLoad = ChatLog.gs_chatlog.ClearMsgByChannel(ChatDefs.CHAT_TYPE_TEAM, null);
             if (bLoad)
             {
-                if (null != bso)
+                if (null != OnUpdateChatLog)
                 {
-                    bso();
+                    OnUpdateChatLog();
                 }
             }
         }
         else
         {
-            if (null != bso)
+            if (null != OnUpdateChatLog)
             {
-                bso();
+                OnUpdateChatLog();
             }
         }
     }
@@ -72,9 +72,9 @@ public partial class ChatSysModel : Model
             return;
         }
 
-        if (null != bso)
+        if (null != OnUpdateChatLog)
         {
-            bso();
+            OnUpdateChatLog();
         }
     }
 
@@ -85,9 +85,9 @@ public partial class ChatSysModel : Model
         bool bNeedRefreshUi = ChatLog.gs_chatlog.UpdateChatLog(false);
         if (bNeedRefreshUi)
         {
-            if (null != bso)
+            if (null != OnUpdateChatLog)
             {
-                bso();
+                OnUpdateChatLog();
             }
         }
 
@@ -118,7 +118,7 @@ public partial class ChatSysModel : Model
         {
             PluginMM.mainui.main_panel.bottom_bar2.SetIconLogicOpen(MainButtonMode.VoiceHongBao, false);
         }
-        else if (!PluginMM.func_open.IsFuncOpen((int)function_open.FuncOpenEnum.FUNC_OPEN_CHAT_HONGBAO))
+        else if (!PluginMM.func_open.IsFuncOpen(256))
         {
             PluginMM.mainui.main_panel.bottom_bar2.SetIconLogicOpen(MainButtonMode.VoiceHongBao, false);
         }
@@ -176,9 +176,9 @@ public partial class ChatSysModel : Model
             m_pigeon_show_begin = now;
         }
 
-        if (null != bsl)
+        if (null != OnShowPigeonMsg)
         {
-            bsl(msg);
+            OnShowPigeonMsg(msg);
         }
 
         if (ListUtils.SafeGetCount(m_pigeon_list) == 0)
@@ -189,9 +189,9 @@ public partial class ChatSysModel : Model
 
     public void TriggerChatLinkEvent(string strId)
     {
-        if ((null != strId) && (null != bsm) && !(strId == ""))
+        if ((null != strId) && (null != OnClickLinkEvent) && !(strId == ""))
         {
-            bsm(strId);
+            OnClickLinkEvent(strId);
         }
     }
 

@@ -104,7 +104,7 @@ public class ChatSysControl : Control
         ChatTargetInfo target = PluginMM.chat_sys.model.AddChatTarget(gcid, m_OpenChatSecretInfo.nick,
         m_OpenChatSecretInfo.vip, m_OpenChatSecretInfo.prof, m_OpenChatSecretInfo.gender, null, unique_key, 0,
         m_OpenChatSecretInfo.head_id, m_OpenChatSecretInfo.head_frame_id);
-        PluginMM.chat_sys.model.SetChannelFoucsTarget((int)(CONSTS.CH_CFG_TYPE.CH_CFG_TYPE_CHAT), target);
+        PluginMM.chat_sys.model.SetChannelFoucsTarget(ChatDefs.CHAT_TYPE_SECRET, target);
 
         OpenChatWithChannel((uint)(ChatDefs.CHAT_TYPE_SECRET));
         }
@@ -150,7 +150,7 @@ public class ChatSysControl : Control
         PluginMM.chat_sys.model.setTempChatTarget(unique_key);
         ChatTargetInfo target = PluginMM.chat_sys.model.AddChatTarget(gcid, m_OpenChatSecretInfo.nick,
         m_OpenChatSecretInfo.vip, m_OpenChatSecretInfo.prof, m_OpenChatSecretInfo.gender, null, unique_key, 0, head_id, head_frame_id);
-        PluginMM.chat_sys.model.SetChannelFoucsTarget((int)(CONSTS.CH_CFG_TYPE.CH_CFG_TYPE_CHAT), target);
+        PluginMM.chat_sys.model.SetChannelFoucsTarget(ChatDefs.CHAT_TYPE_SECRET, target);
         OpenChatWithChannel((uint)(ChatDefs.CHAT_TYPE_SECRET));
       }
       else
@@ -545,7 +545,7 @@ public class ChatSysControl : Control
     msg.chat_content = "";
     msg.langid = langid;
     msg.langparams = args.ToList<string>();
-    msg.chat_type = (byte)CONSTS.CHAT_TYPE.CHAT_TYPE_GM_MESSAGE;
+    msg.chat_type = (byte)ChatDefs.CHAT_TYPE_FORBID;
     PluginApp.network.SendProbuf(OpCodes_C2S.C2B_CHAT, msg);
     return ret;
   }
@@ -576,7 +576,7 @@ public class ChatSysControl : Control
             msg.chat_type = type;
             if(type==(byte)ChatDefs.CHAT_TYPE_SECRET)
             {
-              ChatTargetInfo target = PluginMM.chat_sys.model.GetChannelFoucsTarget((int)(CONSTS.CH_CFG_TYPE.CH_CFG_TYPE_CHAT));
+              ChatTargetInfo target = PluginMM.chat_sys.model.GetChannelFoucsTarget(ChatDefs.CHAT_TYPE_SECRET);
               if(target==null)
               {
                 BaseMM.notice.ShowTip(Lang.GetString("20270"));
@@ -663,7 +663,7 @@ public class ChatSysControl : Control
         }
 
         // 禁言次数状态
-		iTimesLeft = (int)PluginMM.counter.GetRemainTime (CONSTS.COUNTER.COUNTER_BAN_CHAT);
+		iTimesLeft = (int)PluginMM.counter.GetRemainTime (CounterDefs.COUNTER_BASE_ID_CHAT_BAN);
         banPermission = BAN_PERMISSION.BAN_NONE;
         //跨区不能禁言
         bool isSameArea = PluginMM.mainRole.IsSameArea(gcid);
@@ -677,7 +677,7 @@ public class ChatSysControl : Control
         if (isBanTalk)
         {
             banPermission = BAN_PERMISSION.BAN_BAN;
-			iTimesLeft = (int)PluginMM.counter.GetRemainTime (CONSTS.COUNTER.COUNTER_UNBAN_CHAT);
+			iTimesLeft = (int)PluginMM.counter.GetRemainTime (CounterDefs.COUNTER_BASE_ID_CHAT_UNBAN);
         }
     else
     {

@@ -129,7 +129,7 @@ public partial class ChatSysModel : Model
         }
         else
         {
-            rt = (int)ChatChannel.Secret;
+            rt = entity.ChatDefs.CHAT_TYPE_SECRET;
         }
 
         return rt;
@@ -175,12 +175,12 @@ public partial class ChatSysModel : Model
 
     public ChatTargetInfo GetChatSecretTarget()
     {
-        return GetChannelFoucsTarget((int)ChatChannel.Secret);
+        return GetChannelFoucsTarget(entity.ChatDefs.CHAT_TYPE_SECRET);
     }
 
     public string GetChatSecretTargetId()
     {
-        return GetChannelFoucsTargetId((int)ChatChannel.Secret);
+        return GetChannelFoucsTargetId(entity.ChatDefs.CHAT_TYPE_SECRET);
     }
 
     public string GetChannelFoucsTargetId( int uChannel)

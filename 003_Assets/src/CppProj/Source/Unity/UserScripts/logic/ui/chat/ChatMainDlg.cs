@@ -265,7 +265,7 @@ public partial class ChatMainDlg : MyPanel2
         }
         onSetSendChatType(PluginMM.chat_sys.model.GetSendChatType());
 
-        if (PluginMM.scene.model.scene_base.scene_sort_id != (int)WorldMapType.E_WORLD_MAP_TYPE_JIAZU_FUBEN)
+        if (PluginMM.scene.model.scene_base.scene_sort_id != entity.SceneDefs.SCENE_SORT_ID_FAMILY)
             return;
         if (!PluginMM.chat_sys.isFirstEnterJiazuFuben)
             return;

@@ -34,7 +34,7 @@ public partial class ChatMainDlg : mygui2.MyPanel2
         string strTargetID = string.Empty;
         if (iChatType == 0)
         {
-            strTargetID = SmartString.Print("cId{0}", -1);
+            strTargetID = string.Format("cId{0}", -1);
         }
         else
         {
@@ -110,14 +110,14 @@ public partial class ChatMainDlg : mygui2.MyPanel2
 
         if (iChatType == 4)
         {
-            if (!PluginMM.func_open.IsFuncOpenAndTip((int)FUNC_OPEN_TYPE.GANG))
+            if (!PluginMM.func_open.IsFuncOpenAndTip(entity.OpenFuncDefs.ID_FOR_SCENE_CHAT))
             {
                 return false;
             }
         }
         else if (iChatType == 5)
         {
-            if (!PluginMM.func_open.IsFuncOpenAndTip((int)FUNC_OPEN_TYPE.SECRET))
+            if (!PluginMM.func_open.IsFuncOpenAndTip(entity.OpenFuncDefs.ID_FOR_WORLD_CHAT))
             {
                 return false;
             }
@@ -159,7 +159,7 @@ public partial class ChatMainDlg : mygui2.MyPanel2
 
         MenuListPanel.ShowMenus(null, lists, pos, (i) =>
         {
-            Clipboard.SetText(txt);
+            AppUtils.SetClipboard(txt);
         });
 
     }
