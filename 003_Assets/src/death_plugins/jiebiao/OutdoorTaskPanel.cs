@@ -4,7 +4,7 @@ using mygui2;
 using UnityEngine;
 using UnityEngine.UI;
 
-class OutdoorTaskPanel : MyPanel2
+partial class OutdoorTaskPanel : MyPanel2
 {
     GameObject _title_obj;
     GameObject _intro_obj;
@@ -93,7 +93,7 @@ class OutdoorTaskPanel : MyPanel2
     void UpdateUI()
     {
         if (_outdoor_model.CurrentTaskType != PackOutdoor.TASK_TYPE.LinWeiTask)
-            PluginMM.mainui.small_map.StopEffect(PackOutdoor.TASK_ARREOW_EFFECT);
+            PluginMM.mainui.small_map.StopEffect(TASK_ARREOW_EFFECT);
 
         if (_outdoor_model.CurrentTaskType == PackOutdoor.TASK_TYPE.JBTask)
         {
@@ -219,7 +219,7 @@ class OutdoorTaskPanel : MyPanel2
     {
         Task.SetLeave(() =>
         {
-            PluginMM.mainui.small_map.HideCountDown(PackOutdoor.TIME_DIST_TIPS_TASK);
+            PluginMM.mainui.small_map.HideCountDown(TIME_DIST_TIPS_TASK);
         });
 
         var task = PluginMM.jiebiao.model.TaskInfo;
@@ -379,12 +379,12 @@ class OutdoorTaskPanel : MyPanel2
                 var counter = PluginMM.counter.GetCounter((int)CounterType.XC_star);
                 uint count = counter.now_storeup_count - counter.count;
                 if (count != 0)
-                    PluginMM.mainui.small_map.PlayEffect(PackOutdoor.TASK_ARREOW_EFFECT, "bind_jiebiao", VectorUtils.VECTOR3(center));
+                    PluginMM.mainui.small_map.PlayEffect(TASK_ARREOW_EFFECT, "bind_jiebiao", VectorUtils.VECTOR3(center));
             }
         }
         else
         {
-            PluginMM.mainui.small_map.StopEffect(PackOutdoor.TASK_ARREOW_EFFECT);
+            PluginMM.mainui.small_map.StopEffect(TASK_ARREOW_EFFECT);
         }
 
         _state = state;
@@ -401,7 +401,7 @@ class OutdoorTaskPanel : MyPanel2
             uint count = counter.now_storeup_count - counter.count;
             if (count > 0)
             {
-                ShowStateEffect(PackLinwei.EFFECT_SUBMIT_TASK);
+                ShowStateEffect(EFFECT_SUBMIT_TASK);
             }
         }
 
@@ -488,7 +488,7 @@ class OutdoorTaskPanel : MyPanel2
     {
         Task.SetLeave(() =>
         {
-            PluginMM.mainui.small_map.HideCountDown(PackOutdoor.TIME_DIST_TIPS_TASK);
+            PluginMM.mainui.small_map.HideCountDown(TIME_DIST_TIPS_TASK);
         });
 
         if (_outdoor_model.CurrentTaskType != PackOutdoor.TASK_TYPE.LinWeiTask)
@@ -499,7 +499,7 @@ class OutdoorTaskPanel : MyPanel2
             var center = PluginMM.linwei_task.GetNextTaskArea();
             if (center != null)
             {
-                PluginMM.mainui.small_map.ShowCountDown(PackOutdoor.TIME_DIST_TIPS_TASK, _linwei_model.NextTaskTime, VectorUtils.VECTOR3(center.Value));
+                PluginMM.mainui.small_map.ShowCountDown(TIME_DIST_TIPS_TASK, _linwei_model.NextTaskTime, VectorUtils.VECTOR3(center.Value));
             }
         }
 

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using entity;
 using mygui2;
 
-class TollgateRaidPanel : MyPanel2
+partial class TollgateRaidPanel : MyPanel2
 {
 	TollgateControl _tollgate_ctrl;
 	PackageControl _package_ctrl;

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using mygui2;
 using PackArena;
 
-public class ArenaLogPanel : MyPanel2
+public partial class ArenaLogPanel : MyPanel2
 {
     //for ui
     List _item_list;

@@ -4,7 +4,7 @@ using UnityEngine;
 using mygui2;
 using PackArena;
 
-public class ArenaLuckPanel : MyPanel2
+public partial class ArenaLuckPanel : MyPanel2
 {
 	ArenaModel _model;
 	

@@ -7,7 +7,7 @@ using entity;
 using condition;
 #endif
 
-public class G2v2Control : SceneBehavior
+public partial class G2v2Control : SceneBehavior
 {	
 	//根据服务器消息过来的我的阵营和对方阵营的值进行修改
 	//目前是（1,2）是使用这个值
@@ -36,7 +36,7 @@ public class G2v2Control : SceneBehavior
     #region override
     public override void OnAppInit()
 	{
-		PluginMM.scene.RegisterBehavior((int)GameSceneType.g2v2PKScene,this);
+		PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_2V2,this);
 	}
 
     public override ReliveConf GetShowRelive()
@@ -401,7 +401,7 @@ public class G2v2Control : SceneBehavior
             g2v2MapMgr.my_home.AppearVisibleLogic = false;
             yield return 1000;
         }
-        PackCounters.counter counter = PluginMM.counter.GetCounter((int)SceneCombatType.g2v2PK);
+        PackCounters.counter counter = PluginMM.counter.GetCounter(entity.CounterDefs.COUNTER_BASE_ID_FOR_2V2);
         if (counter.now_storeup_count > counter.count)
         {
             if (win)

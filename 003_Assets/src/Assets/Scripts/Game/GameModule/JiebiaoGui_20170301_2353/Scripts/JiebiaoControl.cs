@@ -2,7 +2,7 @@
 /// <summary>
 /// 劫镖模块控制器
 /// </summary>
-class JiebiaoControl : Control {
+partial class JiebiaoControl : Control {
 
     public JiebiaoModel model;
 
@@ -31,8 +31,8 @@ class JiebiaoControl : Control {
             BaseMM.notice.ShowTip(Lang.GetString("area_plugin_func_limit", PluginMM.func_open.GetLevelLimit(110)));
             return;
         }
-        var nv_counter = PluginMM.counter.GetCounter((uint)entity.CounterDefs.COUNTER_BASE_ID_JIEBIAO_SHOU);
-        var gong_counter = PluginMM.counter.GetCounter((uint)entity.CounterDefs.COUNTER_BASE_ID_JIEBIAO_GONG);
+        var nv_counter = PluginMM.counter.GetCounter(entity.CounterDefs.COUNTER_BASE_ID_JIEBIAO_SHOU);
+        var gong_counter = PluginMM.counter.GetCounter(entity.CounterDefs.COUNTER_BASE_ID_JIEBIAO_GONG);
         if (!(nv_counter.count < nv_counter.now_storeup_count || gong_counter.count < gong_counter.now_storeup_count))
             return;
         if (model.TaskInfo == null)
@@ -51,7 +51,7 @@ class JiebiaoControl : Control {
     }
 
     void TryAcceptGuardTask() {
-        PackCounters.counter nv_counter = PluginMM.counter.GetCounter((uint)entity.CounterDefs.COUNTER_BASE_ID_JIEBIAO_SHOU);
+        PackCounters.counter nv_counter = PluginMM.counter.GetCounter(entity.CounterDefs.COUNTER_BASE_ID_JIEBIAO_SHOU);
         uint need_times = nv_counter.now_storeup_count - nv_counter.count;
         if (need_times == 0) {
             BaseMM.notice.ShowTip(Lang.GetString("area_plugin_012"));
@@ -66,7 +66,7 @@ class JiebiaoControl : Control {
     }
 
     void TryAcceptAttackTask() {
-        PackCounters.counter gong_counter = PluginMM.counter.GetCounter((uint)entity.CounterDefs.COUNTER_BASE_ID_JIEBIAO_GONG);
+        PackCounters.counter gong_counter = PluginMM.counter.GetCounter(entity.CounterDefs.COUNTER_BASE_ID_JIEBIAO_GONG);
         uint need_times = gong_counter.now_storeup_count - gong_counter.count;
         if (need_times == 0) {
             BaseMM.notice.ShowTip(Lang.GetString("err_15512"));
@@ -89,13 +89,13 @@ class JiebiaoControl : Control {
     public void OnEnterArea(int area_id) {
         if (model.TaskInfo == null || model.TaskInfo.type != 0 || model.TaskInfo.status != 2)
             return;
-        PackCounters.counter nv_counter = PluginMM.counter.GetCounter((uint)entity.CounterDefs.COUNTER_BASE_ID_JIEBIAO_SHOU);
+        PackCounters.counter nv_counter = PluginMM.counter.GetCounter(entity.CounterDefs.COUNTER_BASE_ID_JIEBIAO_SHOU);
         if (nv_counter == null)
             return;
         uint nv_need_times = nv_counter.now_storeup_count - nv_counter.count;
         if (nv_need_times != 0 && model.TaskInfo.shou_pos_id == area_id)
             model.AcceptTask((uint)TaskType.GUARD);
-        PackCounters.counter gong_counter = PluginMM.counter.GetCounter((uint)entity.CounterDefs.COUNTER_BASE_ID_JIEBIAO_GONG);
+        PackCounters.counter gong_counter = PluginMM.counter.GetCounter(entity.CounterDefs.COUNTER_BASE_ID_JIEBIAO_GONG);
         if (gong_counter == null)
             return;
         uint gong_need_times = gong_counter.now_storeup_count - gong_counter.count;
