@@ -16,7 +16,7 @@ class OutdoorControl : SceneBehavior
     // 应用初始化基类
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior(SceneManager.ESceneType.Outdoor, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_OUTDOOR, this);
     }
 
     // 进入场景

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using PackJunBeiWar;
 
 //军备之战场景逻辑
-class JunbeiControl : SceneBehavior
+partial class JunbeiControl : SceneBehavior
 {
     public JunbeiModel model;
     JunbeiScorePanel _score_panel;  //顶部排名面板

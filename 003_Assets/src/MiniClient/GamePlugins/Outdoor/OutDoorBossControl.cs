@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using PackOutdoor;
 
-class OutDoorBossControl : SceneBehavior
+partial class OutDoorBossControl : SceneBehavior
 {
     #region Event
     #endregion
@@ -185,7 +185,7 @@ class OutDoorBossControl : SceneBehavior
 
         PluginMM.mainRole.StopAll(true);
 
-        AoiTransferObject tran_obj = PluginMM.obj.FindTransferBySortId((int)SortType.SceneTrans);
+        ObjBehaviour tran_obj = PluginMM.obj.FindTransferBySortId((int)SortType.SceneTrans);
         if (tran_obj != null)
         {
             if (PluginMM.autoPlay.IsScenePlay)

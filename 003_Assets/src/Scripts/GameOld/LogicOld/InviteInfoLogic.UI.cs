@@ -73,7 +73,7 @@ internal partial class InviteInfoLogic : UILogic
                 //  获取里程是否满足条件
                 UnityEngine.ugui_ext.SetGray(node_get_reward_btn_ok.GetComponent<Image>(), !is_enough_mile);
 
-                mygui_ext.SetText(node_get_reward_btn_ok, Lang.GetString(  !is_enough_mile && reward_special_get_result != null && reward_special_get_result.status == RewardSpecialStatus.Get 
+                mygui_ext.SetText(node_get_reward_btn_ok, Lang.GetString(  !is_enough_mile && reward_special_get_result != null && reward_special_get_result.status == RewardSpecialDefs.REWARD_SPECIAL_STATUS_ALREADY_FETCH 
                     ? LangKey.SpecialStory_Btn_V : LangKey.SpecialStory_Btn_Not));
             }
         }

@@ -34,7 +34,7 @@ public class WeddingStatusPanel : MyPanel2
 
         _title = FindChild("Title", false, true);
 
-        _model = (PluginMM.wedding_scene as WeddingScene).model;
+        _model = (PluginMM.wedding_scene as WeddingSceneControl).model;
 
         _auto_leave = FindChild("TImer1", false, true);
         _btn = FindChild("Icons/Icon_WeddingInvite", false, true);
@@ -88,7 +88,7 @@ public class WeddingStatusPanel : MyPanel2
             uint status = weddingInfo.status;
 
             // 开始倒计时
-            if (status == (uint)WeddingScene.ST.Start)
+            if (status == (uint)WeddingSceneControl.ST.Start)
             {
                 // 文字
                 SetText("StatusTip", Lang.GetString("WEDDING_BEFORE_BEGIN"));
@@ -98,7 +98,7 @@ public class WeddingStatusPanel : MyPanel2
                 _auto_leave.SetActive(false);
             }
             // 结束离开倒计时
-            else if (status == (uint)WeddingScene.ST.End)
+            else if (status == (uint)WeddingSceneControl.ST.End)
             {
                 _title.SetActive(false);
 
@@ -179,7 +179,7 @@ public class WeddingStatusPanel : MyPanel2
             {
                 int time;
 
-                if (data.status == (uint)WeddingScene.ST.Start)
+                if (data.status == (uint)WeddingSceneControl.ST.Start)
                 {
                     time = (int)data.begin_time - TimeUtils.GetServerTimeSec();
                     if (time < 0)
@@ -189,7 +189,7 @@ public class WeddingStatusPanel : MyPanel2
                     mygui_ext.SetText(_title, "CountDown", TimeUtils.Format_Time_By_Seconds(time, false));
                 }
                 // 结束离开倒计时
-                else if (data.status == (uint)WeddingScene.ST.End)
+                else if (data.status == (uint)WeddingSceneControl.ST.End)
                 {
                     time = (int)data.end_time + 60 - TimeUtils.GetServerTimeSec();
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// 巅峰赛
 /// </summary> 
-public class BT_JSControl : SceneBehavior {
+public partial class BT_JSControl : SceneBehavior {
 
 	public BT_JSModel model;
 

@@ -46,7 +46,7 @@ class InviteRewardsPanel : mygui2.MyPanel2
 
         UnityEngine.UI.List list_reward = FindChild<UnityEngine.UI.List>("ContainerList/ScrollView");
 
-        List<RewardSpecialBase> rewards = RewardSpecialUtils.GetRewardSpecialBasesBySort((int)REWARD_TYPE.INVITE);
+        List<RewardSpecialBase> rewards = RewardSpecialUtils.GetRewardSpecialBasesBySort(entity.RewardSpecialDefs.REWARD_SPECIAL_SORT_INVITE_CODE_REFERRALS);
 
         list_reward.UpdateItems<RewardSpecialBase>(rewards, SetRewardItemData);
     }
@@ -56,7 +56,7 @@ class InviteRewardsPanel : mygui2.MyPanel2
         GameObject go_button_get = go_item.FindChild("ButtonLq");
         mygui_ext.SetData(go_button_get, item_data);
 
-        const int type_invite = (int)REWARD_TYPE.INVITE;
+        const int type_invite = entity.RewardSpecialDefs.REWARD_SPECIAL_SORT_INVITE_CODE_REFERRALS;
         int num_enfetch = 0;
         int num_fetched = 0;
         int num_max = item_data.max_fetch_num;

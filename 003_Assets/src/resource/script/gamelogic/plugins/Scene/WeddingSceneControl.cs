@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Runtime.CompilerServices;
 using System;
 
-class WeddingSceneControl : SceneBehavior {
+partial class WeddingSceneControl : SceneBehavior {
     public WeddingSceneModel model;
 
     WeddingGoldGiftPanel _gift_panel;

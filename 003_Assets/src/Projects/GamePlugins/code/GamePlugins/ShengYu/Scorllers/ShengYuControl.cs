@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-class ShengYuControl : SceneBehavior
+partial class ShengYuControl : SceneBehavior
 {
     public ShengYuModel model = null;
     private ShengyuScorePanel _score_panel = null;
@@ -17,7 +17,7 @@ class ShengYuControl : SceneBehavior
 
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior((int)MapSceneModel.TYPE_SHENYUWAR, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_SHENYUWAR, this);
         PluginMM.scene.model.RecvEnterSceneEvent += HandleRecvEnterSceneEvent;
         model.EventResultUpdate += HandleEventWarEnd;
         model.EventScoreListUpdate += HandleEventScorelistUpdate;
@@ -273,7 +273,7 @@ class ShengYuControl : SceneBehavior
     /// </summary>
     public void CheckIsOpen()
     {
-        bool flag = PluginMM.func_open.IsFuncOpen(FunctionOpenId.FUNCTION_ID_208);
+        bool flag = PluginMM.func_open.IsFuncOpen(entity.OpenFuncDefs.ID_FOR_LAST_WAR);
         if (flag == false)
         {
             // 未开启
@@ -282,7 +282,7 @@ class ShengYuControl : SceneBehavior
         }
 
         // 连接PK服务器
-        PluginMM.dynamic_pk.ConnectPkServer(PackChannelServerInitType.SceneTypeID.CNS_SCENE_TYPE_SHENYU, ConnectedCallBack);
+        PluginMM.dynamic_pk.ConnectPkServer(entity.Statics.PK_GAME_TYPE_ID_SHENYU_WAR, ConnectedCallBack);
     }
 
     void ConnectedCallBack()
@@ -299,7 +299,7 @@ class ShengYuControl : SceneBehavior
         bool flag = (now <= model.TimeInfo.prepare_time || now >= model.TimeInfo.finish_time);
         if (flag)
         {
-            flag = PluginMM.func_open.IsFuncOpen(FunctionOpenId.FUNCTION_ID_208);
+            flag = PluginMM.func_open.IsFuncOpen(entity.OpenFuncDefs.ID_FOR_LAST_WAR);
             if (flag)
             {
                 flag = (model.CaixiangInfo != null && model.CaixiangInfo.hot_guess != null && model.CaixiangInfo.hot_guess.Count > 0);
@@ -314,7 +314,7 @@ class ShengYuControl : SceneBehavior
             }
             else
             {
-                BaseMM.notice.ShowTip(Lang.GetString(933, PluginMM.func_open.GetLevelLimit(FunctionOpenId.FUNCTION_ID_208)));
+                BaseMM.notice.ShowTip(Lang.GetString(933, PluginMM.func_open.GetLevelLimit(entity.OpenFuncDefs.ID_FOR_LAST_WAR)));
             }
         }
         else
