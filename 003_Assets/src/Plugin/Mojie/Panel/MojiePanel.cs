@@ -589,7 +589,7 @@ public class MojiePanel : UILogic
 
             break;
         case "ringBtnConfig":
-            MojieUplevelConfigPanel config_panel = new MojieUplevelConfigPanel();
+            GamePlugins.MojieUplevelConfigPanel config_panel = new GamePlugins.MojieUplevelConfigPanel();
             config_panel.Show();
             break;
         default:
@@ -632,7 +632,7 @@ public class MojiePanel : UILogic
 
         if (!ugui_ext.IsActive(mygui_ext.FindChild(obj_equip_box, "icon", false, true)))
         {
-            MojieUplevEatPanel.ShowEatPanel(this, _sel_eat_equips_info);
+            GamePlugins.MojieUplevEatPanel.ShowEatPanel(this, _sel_eat_equips_info);
         }
         else
         {

@@ -50,7 +50,7 @@ internal partial class InviteeListPanel : MyPanel2
         {
             InviteCodeInvitee invitee = mygui_ext.GetData(_cur_sender) as InviteCodeInvitee;
             ulong chat_cid = ObjUtils.GetGcid(invitee.invitee_area_id, invitee.invitee_cid);
-            ProfInfo prof_info = PluginMM.role.model.GetDefaultHeadInfo(invitee.invitee_prof, invitee.invitee_gender);
+            HeadPortraitBase prof_info = PluginMM.role.model.GetDefaultHeadInfo(invitee.invitee_prof, invitee.invitee_gender);
             int head_id = prof_info.id;
 
             PluginMM.chat_sys.OpenChatSecret(chat_cid, invitee.invitee_guid, invitee.invitee_nick, invitee.invitee_vip, invitee.invitee_gender, invitee.invitee_prof, head_id);

@@ -255,7 +255,7 @@ public  static class CharmUtils
     static public List<EquipItem> GetRewardEquipItemList(PkCharmReward reward)
     {
         List<EquipItem> reward_list = new List<EquipItem>();
-        var reward_json = LuaParse2.ParseString(reward.reward) as Hashtable;
+        var reward_json = MiniJSON.JsonDecode(reward.reward) as Hashtable;
         foreach (DictionaryEntry de in reward_json)
         {
             EquipItem equip = new EquipItem()

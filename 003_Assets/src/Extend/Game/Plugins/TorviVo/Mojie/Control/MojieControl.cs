@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Runtime.CompilerServices;
 
-public class MojieControl : Control
+public partial class MojieControl : Control
 {
 
     public MojieModel model;
