@@ -5,7 +5,7 @@ using entity;
 using UnityEngine;
 using System.Collections;
 
-public class HerosControl : SceneBehavior
+public partial class HerosControl : SceneBehavior
 {
     public HerosModel model;
     HerosMainPanel _main_panel = null;
@@ -25,7 +25,7 @@ public class HerosControl : SceneBehavior
         model.EventSceneInfoUpdate += OnEnterScene;
         model.EventResultUpdate += OnFightResult;
         PluginMM.fight.model.OnFightResult += HandleFightWithMainrole;
-        PluginMM.scene.RegisterBehavior(BehaviorID.Heros, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_HEROIC, this);
         PluginMM.obj.ObjAnimDeadEvent += HandleObjDie;
 
 		PluginMM.shop.model.OnShopUpdate += updatedata;
@@ -387,7 +387,7 @@ public class HerosControl : SceneBehavior
         var param = _hero_reward_panel.Param;
         param.second_line_times = GetGoldRewardMaxNumber();
 
-        _hero_reward_panel.UpdateLeftTimes();
+        _hero_reward_panel.UpdateLeftTimes(false);
 
     }
 
@@ -543,7 +543,7 @@ public class HerosControl : SceneBehavior
         data.speed = master.Data.speed;
         data.pos = PluginMM.scene.GetPos(postion.x, postion.z);
 
-        var pet = PluginMM.obj.AddObject(data);
+        var pet = PluginMM.obj.AddObject(data, true);
 
         return pet;
 	}
@@ -646,7 +646,7 @@ public class HerosControl : SceneBehavior
         appear.partical_expire = int.MaxValue;
         data.appear = appear;
 
-        var obj = PluginMM.obj.AddObject(data);
+        var obj = PluginMM.obj.AddObject(data, true);
         obj.Data._cache_skill_data = skill_data;
 
         bool has_pet_in = rbase.heti_in_pet_id > 0;

@@ -57,7 +57,7 @@ internal class ToplistControl : MPanelSelTabCtrl
         return true;
     }
 
-    public PackToplist.B2C_TOPLIST_GET GetToplistInfo(int sort_id, bool is_no_send_get, bool is_req_more=false)
+    public PackToplist.B2C_TOPLIST_GET GetToplistInfo(int sort_id, bool is_no_send_get = false, bool is_req_more=false)
     {
         bool is_send_get = false;
         long now_mtime = TimeUtils.GetServerTimeMs();

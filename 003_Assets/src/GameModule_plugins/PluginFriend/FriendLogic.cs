@@ -106,7 +106,7 @@ public class FriendLogic : mygui2.UILogic
 		{
 			RemoveFlag(ScriptEncode.Get("u65NLqhZYiAbDmDR2feB") 
 					+req_item);
-			FriendPanel.AddLeftFlags(ScriptEncode.Get("Imqf2jhpA4wufNAi8ibf"));
+			FriendPanel.AddLeftFlags(ScriptEncode.Get("Imqf2jhpA4wufNAi8ibf"), false);
 			model.reqFlag = false;
 			
 			FindChild(ScriptEncode.Get("rpJZqdhwrxMZY4vKQYTK"),

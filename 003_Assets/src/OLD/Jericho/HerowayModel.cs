@@ -145,7 +145,7 @@ public class HerowayModel : Model
         var pack = obj as B2C_HERO_WAY_CH_PASSWORD;
     }
 
-    public void SendJoinTeam(string teamid,string code)
+    public void SendJoinTeam(string teamid,string code = null)
     {
         C2M_HERO_WAY_JOIN pack = new C2M_HERO_WAY_JOIN();
         pack.team_id = teamid;

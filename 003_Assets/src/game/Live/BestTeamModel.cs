@@ -180,7 +180,7 @@ public class BestTeamModel : Model
     private void ON_M2C_BEST_TEAM_KICKOUT_TEAM(object obj)
     { }
 
-    public void JoinTeam(int team_id, string code)
+    public void JoinTeam(int team_id, string code = null)
     {
         var pack = new PackBestTeam.C2M_BEST_TEAM_JOIN_TEAM();
         pack.team_id = team_id;

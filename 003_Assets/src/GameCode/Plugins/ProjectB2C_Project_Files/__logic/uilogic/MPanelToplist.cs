@@ -147,7 +147,7 @@ class ToplistLogic : UiLogicSelTab
 		var obj_client_list = FindChild("client_list"); //排行列表元素
 		var obj_list_view = mygui_ext.FindChild(obj_client_list, "client_list_view");
 		SetToplistFieldName(_cur_sort_id, mygui_ext.FindChild(obj_client_list, "client_list_header"));
-		PackToplist.B2C_TOPLIST_GET data = _toplist_ctrl.GetToplistInfo(_cur_sort_id, is_need_request: true);
+		PackToplist.B2C_TOPLIST_GET data = _toplist_ctrl.GetToplistInfo(_cur_sort_id, is_no_send_get: true);
 		var spr_messagebox = mygui_ext.FindChild(obj_client_list, "message_box");
 		spr_messagebox.SetActive(data == null);
 
@@ -193,7 +193,7 @@ class ToplistLogic : UiLogicSelTab
 		GetCurSortId();
 		var go_self_top_detail = FindChild("self_info");
 		var label_self_top_rank = mygui_ext.FindChild(go_self_top_detail, "rank_num");
-		PackToplist.B2C_TOPLIST_GET data = _toplist_ctrl.GetToplistInfo(_cur_sort_id, is_need_request: true);
+		PackToplist.B2C_TOPLIST_GET data = _toplist_ctrl.GetToplistInfo(_cur_sort_id, is_no_send_get: true);
 		var is_with_check = (null == data);
 		string rank_text = null;
 		var is_not_on_rank = is_with_check || (data.my_rank <= 0);
