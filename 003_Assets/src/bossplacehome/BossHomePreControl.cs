@@ -8,7 +8,7 @@ internal class BossHomePreControl : SceneBehavior
     
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior(SceneMode.BossHome, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_TIANMO_PRE, this);
     }
 
     public override string GetObjCampTitle(ObjBehaviour obj) { return ObjUtils.GetHeadInfoGangTitle(obj.Data); }

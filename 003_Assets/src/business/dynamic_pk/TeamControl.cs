@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using entity;
 
-class TeamControl : Control, ITeamGameInterface
+partial class TeamControl : Control, ITeamGameInterface
 {
     public TeamModel model;
 

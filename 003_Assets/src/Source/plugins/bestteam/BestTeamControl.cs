@@ -84,9 +84,9 @@ public class BestTeamControl : Control
         ShowPanel<BestTeamHelpPanel>(ref _help_panel);
     }
 
-    public void ShowCreateTeamPanel(bool b = true)
+    public void ShowCreateTeamPanel(bool in_create_team = true)
     {
-        ShowPanel<BestTeamCreatePanel>(ref _create_team_panel, b);
+        ShowPanel<BestTeamCreatePanel>(ref _create_team_panel, in_create_team);
     }
 
     public void CheckOpenMenuOpeAct()

@@ -10,7 +10,7 @@ using scenario;
 /// 情侣任务的游戏逻辑.
 /// 任务目标支持，但是更泛化的逻辑在LoveTaskModel里面, LoveTaskControl主要用于负责跟其他插件逻辑的连接.
 /// </summary>
-class LoveTaskControl : SceneBehavior {
+partial class LoveTaskControl : SceneBehavior {
     private const int LOVE_TASK_COUNTER_ID = 67;
 
     public LoveTaskModel model;
@@ -73,7 +73,7 @@ class LoveTaskControl : SceneBehavior {
     /// </summary>
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior((uint)entity.CopyMapType.LOVE_TASK, this);
+        PluginMM.scene.RegisterBehavior(entity.CopyMapType.LOVE_TASK, this);
 
         model.EventNpcUpdate += HandleEventNpcUpdate;
         model.EventTaskUpdate += HandleEventTaskUpdate;

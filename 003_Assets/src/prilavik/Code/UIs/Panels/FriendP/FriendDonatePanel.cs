@@ -39,8 +39,8 @@ public class FriendDonatePanel : mygui2.MyPanel2
         {
             updatenormal();
 
-            updateItem(mygui_ext.FindChild(m_itemlist, "Item3", false), (int)VipFuncConst.FRIENDFLOWER_VALUE, (int)CounterID.FRIENDFLOWER_COUNT);
-            updateItem(mygui_ext.FindChild(m_itemlist, "Item1", false), (int)VipFuncConst.FRIENDFLOWER5_VALUE, (int)CounterID.FRIENDFLOWER5_COUNT);
+            updateItem(mygui_ext.FindChild(m_itemlist, "Item3", false), entity.VipDefs.VIP_FUNC_ID_FRIEND_ADD_INITMACY_LEVLE3, entity.CounterDefs.COUNTER_BASE_ID_ADD_INITMACY_LEVLE3);
+            updateItem(mygui_ext.FindChild(m_itemlist, "Item1", false), entity.VipDefs.VIP_FUNC_ID_FRIEND_ADD_INITMACY_LEVEL2, entity.CounterDefs.COUNTER_BASE_ID_ADD_INITMACY_LEVLE2);
 
         }
     }
@@ -146,7 +146,7 @@ public class FriendDonatePanel : mygui2.MyPanel2
             }
             else
             {
-                var nextVipData = PluginMM.vip.GetVipBase(0, (int)VipFuncConst.FRIENDFLOWER5_VALUE);
+                var nextVipData = PluginMM.vip.GetVipBase(0, entity.VipDefs.VIP_FUNC_ID_FRIEND_ADD_INITMACY_LEVEL2);
 
                 NoticeControl notice = BaseMM.notice;
                 notice.ShowTip(Lang.GetString("vip_my_tring", nextVipData.next_better_vip), false, false);
@@ -168,7 +168,7 @@ public class FriendDonatePanel : mygui2.MyPanel2
             }
             else
             {
-                var nextVipData = PluginMM.vip.GetVipBase(0, (int)VipFuncConst.FRIENDFLOWER_VALUE);
+                var nextVipData = PluginMM.vip.GetVipBase(0, entity.VipDefs.VIP_FUNC_ID_FRIEND_ADD_INITMACY_LEVLE3);
 
                 NoticeControl notice = BaseMM.notice;
                 notice.ShowTip(Lang.GetString("vip_my_tring", nextVipData.next_better_vip), false, false);

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using mygui2;
-public class BT_PasswdPanel : MyPanel2
+public partial class BT_PasswdPanel : MyPanel2
 {
 	private InputField _input;
 

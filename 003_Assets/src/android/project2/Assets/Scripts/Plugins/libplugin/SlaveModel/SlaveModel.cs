@@ -101,7 +101,7 @@ public class SlaveModel : Model
 	public void updateNotify()
 	{
 		var flagname = DailyWanfaUILogic.GetItemName(DailyActiveDef.SlaveType);
-		if (!PluginMM.func_open.IsFuncOpen((int)FuncDef.enFunction.enFun_Slavesolo))
+		if (!PluginMM.func_open.IsFuncOpen(entity.OpenFuncDefs.ID_FOR_SLAVE))
 		{
 			UILogic.RemoveFlag(flagname);
 			return;
@@ -151,7 +151,7 @@ public class SlaveModel : Model
 		}
 
 		bool flag = (taohaoFlag || bianchiFlag || acceptFlag)
-			&& PluginMM.func_open.IsFuncOpen((int)FuncDef.enFunction.enFun_Slavesolo);
+			&& PluginMM.func_open.IsFuncOpen(entity.OpenFuncDefs.ID_FOR_SLAVE);
 		if (flag)
 		{
 			UILogic.AddFlag(flagname, FlagType.RedDot);

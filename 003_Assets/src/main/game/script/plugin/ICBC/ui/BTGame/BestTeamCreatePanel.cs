@@ -19,11 +19,11 @@ public class BestTeamCreatePanel : MyPanel2
     {
         if (id == "create_equal")
         {
-            new BT_PasswdPanel().Show((uint)BT_PasswdPanel.OpenType.Normal, null);
+            new BT_PasswdPanel().Show((int)BT_PasswdPanel.OpenType.Normal, null);
         }
         else if (id == "create_nequal")
         {
-            new BT_PasswdPanel().Show((uint)BT_PasswdPanel.OpenType.King_Normal, null);
+            new BT_PasswdPanel().Show((int)BT_PasswdPanel.OpenType.King_Normal, null);
         }
     }
 }
