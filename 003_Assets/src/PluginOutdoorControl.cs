@@ -412,7 +412,7 @@ class OutdoorControl : SceneBehavior
             return;
         }
         pos += new Vector2(UnityEngine.Random.Range(-5, 5), UnityEngine.Random.Range(-5, 5));
-        PluginMM.mainRole.GetMainRole().StartMoveTo(pos.x, pos.y);
+        PluginMM.mainRole.GetMainRole().StartMoveTo(pos.x, pos.y, null);
     }
 
     // 主角进入某个区域

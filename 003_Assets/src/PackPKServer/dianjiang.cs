@@ -40,6 +40,31 @@ namespace PackPKServer
             }
         }
 
+        // 圣杯点将的开启/结束时间 (read by Shengbei; field ids not fixed by the code)
+        public int dj_openendjm_time
+        {
+            get
+            {
+                return ((this._dj_openendjm_time == null) ? 0 : this._dj_openendjm_time.Value);
+            }
+            set
+            {
+                this._dj_openendjm_time = new int?(value);
+            }
+        }
+
+        public int dj_endendjm_time
+        {
+            get
+            {
+                return ((this._dj_endendjm_time == null) ? 0 : this._dj_endendjm_time.Value);
+            }
+            set
+            {
+                this._dj_endendjm_time = new int?(value);
+            }
+        }
+
         public static CPBMessageInfo GetPBMsgInfo()
         {
             if (dianjiang.gs_PBMsgInfo != null)
@@ -55,6 +80,10 @@ namespace PackPKServer
             dianjiang.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
             cpbfieldInfo = new CPBFieldInfo(3, "pk_end_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
             dianjiang.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
+            cpbfieldInfo = new CPBFieldInfo(4, "dj_openendjm_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
+            dianjiang.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
+            cpbfieldInfo = new CPBFieldInfo(5, "dj_endendjm_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
+            dianjiang.gs_PBMsgInfo.AddFldInfo(cpbfieldInfo);
             dianjiang.gs_PBMsgInfo.tpCreateMsg = typeof(dianjiang);
             dianjiang.gs_PBMsgInfo.AddFldInfoFinished();
             return dianjiang.gs_PBMsgInfo;
@@ -67,5 +96,9 @@ namespace PackPKServer
         private int? _dj_end_time;
 
         private int? _pk_end_time;
+
+        private int? _dj_openendjm_time;
+
+        private int? _dj_endendjm_time;
     }
 }

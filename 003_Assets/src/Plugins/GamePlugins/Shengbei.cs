@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-internal class ShengBeiControl : SceneBehavior
+internal partial class ShengBeiControl : SceneBehavior
 {
 	public ShengBeiModel model;
 	ShengBeiScorePanel _score_panel;

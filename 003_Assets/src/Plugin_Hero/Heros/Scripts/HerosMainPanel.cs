@@ -71,7 +71,7 @@ public class HerosMainPanel : MyPanel2
 		{
 			return;
 		}
-		uint num = PluginMM.counter.GetRemainTime(115U);
+		uint num = PluginMM.counter.GetRemainTime(115);
 		bool flag = this._effect_list.Count == 0;
 		if (flag)
 		{

@@ -68,14 +68,14 @@ public class BT_SaiChenLogic : UILogic
 		switch (_model.GetBestTeamStatus())
 		{
 			case BestTeamStatus.NotOpen:
-				SetActive(_chusai, "img_hui", false);
-				SetActive(_baoming, "img_hui", false);
-				SetActive(_juesai, "img_hui", false);
+				mygui_ext.SetActive(_chusai, "img_hui", false);
+				mygui_ext.SetActive(_baoming, "img_hui", false);
+				mygui_ext.SetActive(_juesai, "img_hui", false);
 				SetText("tex_tips", Lang.GetString("#{642184}", level));
 				SetActive("tex_tips", true);
 				break;
 			case BestTeamStatus.Prepare:
-				SetActive(_baoming, "img_hui", false);
+				mygui_ext.SetActive(_baoming, "img_hui", false);
 	
 				UnityEngine.ugui_ext.SetGrayAll(_chusai, true, true);
 				UnityEngine.ugui_ext.SetGrayAll(_juesai, true, true);
@@ -126,9 +126,9 @@ public class BT_SaiChenLogic : UILogic
 				
 				break;
 			case BestTeamStatus.End:
-				SetActive(_chusai, "img_hui", false);
-				SetActive(_baoming, "img_hui", false);
-				SetActive(_juesai, "img_hui", false);
+				mygui_ext.SetActive(_chusai, "img_hui", false);
+				mygui_ext.SetActive(_baoming, "img_hui", false);
+				mygui_ext.SetActive(_juesai, "img_hui", false);
 				UnityEngine.ugui_ext.SetGrayAll(_chusai, true, true );
 				UnityEngine.ugui_ext.SetGrayAll(_baoming, true, true );
 				UnityEngine.ugui_ext.SetGrayAll(_juesai, true, true );
