@@ -8,7 +8,7 @@ using resource;
 using obj;
 using entity;
 
-internal static class ObjUtils
+internal static partial class ObjUtils
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static bool HasTempAppear(object data)
