@@ -18,7 +18,7 @@ public class SlaveControl : SceneBehavior
     //---------------------------------------------------------------
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior(gs.SceneType.SCENE_SLAVE, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_SLAVE, this);
 
     }
 
@@ -64,7 +64,7 @@ public class SlaveControl : SceneBehavior
         // check the target wheter the main role
         if (PluginMM.mainRole.IsMainRoleOrPet(self) == PluginMM.mainRole.IsMainRoleOrPet(target))
         {
-            return ObjCampType.Player; 
+            return ObjCampType.Friend; 
         }
         // otherwise the camp is enemy
         return ObjCampType.Enemy;

@@ -85,7 +85,7 @@ public class RedGoddessResultPanel : MyPanel2
             Vector2 start = new Vector2(200, 100);
             Vector2 end = new Vector2(1.5f, 1.5f);
             RectTransform rt = go.transform as RectTransform;
-            yield return Task.Call(rt.ScaleAndMoveby(start, end, 0.1f, true, Bounce.easeOut));
+            yield return Task.Call(TweenUtils.ScaleAndMoveby(rt, start, end, 0.1f, true, Bounce.easeOut));
             yield return 100;
         }
     }
