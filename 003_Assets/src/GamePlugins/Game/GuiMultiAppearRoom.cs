@@ -81,7 +81,7 @@ internal class GuiMultiAppearRoom : GuiBaseRoom
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void SetAppearPos(string id, Vector2 view_pos, Vector3 rotate, float distance, float offset_y, bool look_at_camera)
+    public void SetAppearPos(string id, Vector2 view_pos, Vector3 rotate, float distance, float offset_y = 0f, bool look_at_camera = false)
     {
         var appear = GetAppearInfo(id);
         appear.Set(view_pos, distance, rotate, offset_y, look_at_camera);
