@@ -4,6 +4,8 @@ using System.Collections;
 
 public class RoleAppearData : FighterAppearData
 {
+    // 角色展示房间名 (named after itself)
+    public const string ROOMID = "ROOMID";
     public byte prof;
     public byte gender;
     public int weaponid;

@@ -227,7 +227,7 @@ public class HerowayRankLogic : mygui2.UILogic
 			var root = itemgo.FindChild ("appearroot").transform;
 
 			Vector3 pos = TransformUtils.CalculatePos2 (root, Vector3.zero, img_rect);
-			Vector2 uv_pos = img_rect.GetViewPos (pos);
+			Vector2 uv_pos = TransformUtils.GetViewPos (img_rect, pos);
 
 			var app_data = RoleAppearData.FromTeamAppear (member.appear_base_data);
 
