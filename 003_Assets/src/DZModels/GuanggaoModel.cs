@@ -34,7 +34,7 @@ public class GuangGaoModel : Model
 		bool res = false;
 		int now = TimeUtils.GetServerTimeSec();
 		int level = PluginMM.role.model.role.level;
-		PackCounters.counter counter = PluginMM.counter.GetCounter( (int)common.CounterType.count_ad_video);
+		PackCounters.counter counter = PluginMM.counter.GetCounter( entity.CounterDefs.COUNTER_BASE_ID_ADVERTING);
 		bool checkRes = true;
 		if (BuilderConfig.vercode < 1517806970)
 			checkRes = false;

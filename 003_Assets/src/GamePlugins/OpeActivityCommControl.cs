@@ -66,7 +66,7 @@ class OpeActivityCommControl : Control
     {
         RewardSpecialControl reward_special = PluginMM.reward_special;
         Dictionary<int, Dictionary<int, entity.ChRewardSpecial>> dic = reward_special.model.RewardsDic;
-        int sort_id = (int)RewardSpecialType.TreeFund;
+        int sort_id = entity.RewardSpecialDefs.REWARD_SPECIAL_SORT_FUND;
         List<entity.RewardSpecialBase> reward_special_list_type = RewardSpecialUtils.GetRewardSpecialBasesBySort(sort_id);
         if (reward_special_list_type.Count == 0) return false;
         bool isFinished = true;
@@ -84,7 +84,7 @@ class OpeActivityCommControl : Control
                 }
             }
 
-            bool reward_special_ch_isok = reward_special_ch != null ? reward_special_ch.status == (int)Op_Festival_Sale_Ctrl.E_progress_status.Done : false;
+            bool reward_special_ch_isok = reward_special_ch != null ? reward_special_ch.status == entity.RewardSpecialDefs.REWARD_SPECIAL_STATUS_ALREADY_FETCH : false;
 
             if (!reward_special_ch_isok)
             {
@@ -241,7 +241,7 @@ class OpeActivityCommControl : Control
     void AddDelExpireRewardRedFlag()
     {
         bool red_flag = PluginMM.ope_act_comm.model.expire_actitem_rewards.Count > 0;
-        int ope_activity_id = PluginMM.opeActivity.model.getopeid(OpeActivityType.ZHIGAO);
+        int ope_activity_id = PluginMM.opeActivity.model.getopeid(entity.OpeActiveDefs.OPE_ACTIVE_ID_EXPIRE_REWARD);
 
         PluginMM.ope_act_comm.model.SetMenuRedFlag(ope_activity_id, red_flag);  //显示在左边活动菜单列表
         OpeActivityPanel.AddLeftFlags(ope_activity_id, red_flag);

@@ -235,7 +235,7 @@ public class SpecialGiftPanel : MyPanel2
 
     void OnInitReward(GameObject item, EquipItem equip_info)
     {
-        equip_ext.SetEquipBoxUI(item, equip_info.equip_id, equip_info.stack_num, btn_flag:0);
+        equip_ext.SetEquipBoxUI(item, equip_info.equip_id, equip_info.stack_num, 0);
         PlayEffect("ui_choujiang_goods", item, Vector2.zero, 0, -5);
     }
 

@@ -182,7 +182,7 @@ internal class TradeControl : MPanelSelTabCtrl
 			CommonMessagePanel.ShowYesNo("", desc, delegate
 			{
 				SendBuyBase(trade_mall, "");
-			}, null, "tip_yes_no", CommonMessagePanel.CommonMessagePanelBtnType.YesNo);
+			}, null, "tip_yes_no");
 		}
 	}
 

@@ -12,6 +12,7 @@ class ShopModel : Model
     // OnShopUpdate 的参数: 商店类型, 或下面这些固定值
     public enum UpdateType
     {
+        SHOP_SCORE = 4,     // 积分商店 (ShopDefs.SHOP_PARENT_TYPE_INVITE_SCORE)
         SHOP_MYSTEERY = 8,  // RecvMysteryInfo
     }
 
@@ -86,7 +87,7 @@ class ShopModel : Model
             iteminfo.title
         }), delegate
         {
-            PluginMM.shop.ShowPanel(67680, iteminfo.id);
+            PluginMM.shop.ShowPanel(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(67680), iteminfo.id);
         });
     }
 

@@ -1,5 +1,6 @@
 // Lang keys the activity and shop panels name by member: a key is the name itself (as Lang.MainUI.cs),
-// and boshi is the text of its key, written straight in front of a price.
+// and boshi is the text of its key, written straight in front of a price; lang holds the texts the route luck page
+// shows by member (the text of the key of the same name).
 public static partial class Lang
 {
     public const string TIP_RESOLVE_SUC = "TIP_RESOLVE_SUC";
@@ -16,4 +17,10 @@ public static partial class Lang
     public const string OpeAct_MagicPea_Notice_Not_Reach = "OpeAct_MagicPea_Notice_Not_Reach";
     public const string OpeAct_MagicPea_Show_Vipmall = "OpeAct_MagicPea_Show_Vipmall";
     public const string OpeAct_VIP_VoucherExchange = "OpeAct_VIP_VoucherExchange";
+
+    public static class lang
+    {
+        public static string guide__free { get { return GetString("guide__free"); } }
+        public static string guide_msg_confirm { get { return GetString("guide_msg_confirm"); } }
+    }
 }

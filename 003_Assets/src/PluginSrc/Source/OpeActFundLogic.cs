@@ -71,7 +71,7 @@ internal class OpeActFundLogic
         go_btn = go_up.FindChild("btn_charge");
         go_periodical_int = go_btn.FindChild("go_periodical_int");
 
-        int shop_id = (int)VoucherShopid.ACTIVITY_FUND;
+        int shop_id = VoucherMallDefs.VOUCHER_MALL_ID_FUND_CARD;
         int buy_type = 1;
         int check_sort = 3;
 
@@ -87,7 +87,7 @@ internal class OpeActFundLogic
             vm = new VoucherMall();
         }
 
-        VoucherMallBase vm_base = DB.VoucherMallBaseMap[(int)VoucherShopid.ACTIVITY_FUND];
+        VoucherMallBase vm_base = DB.VoucherMallBaseMap[VoucherMallDefs.VOUCHER_MALL_ID_FUND_CARD];
 
         bool is_ch_buy = _reward_special_ctrl.model.isEnBuy(buy_type, null);
 
@@ -214,7 +214,7 @@ internal class OpeActFundLogic
         //可领状态
         ChRewardSpecial ch_rs = null;
         bool b = _reward_special_ctrl.model.isEnFetch(3, reward_special_base.id, ref ch_rs);
-        bool bOver = (ch_rs != null && !b && ch_rs.status == (int)SpecialRewardStatus.STATE_OVER); //已领取
+        bool bOver = (ch_rs != null && !b && ch_rs.status == RewardSpecialDefs.REWARD_SPECIAL_STATUS_ALREADY_FETCH); //已领取
 
         go_over.SetActive(bOver);
 
@@ -228,7 +228,7 @@ internal class OpeActFundLogic
         int multi = 0;
 
         //计算额外奖励
-        VoucherMallBase vm_base = DB.VoucherMallBaseMap[(int)VoucherShopid.ACTIVITY_FUND];
+        VoucherMallBase vm_base = DB.VoucherMallBaseMap[VoucherMallDefs.VOUCHER_MALL_ID_FUND_CARD];
         if (vm_base.show_reward_multis != null && vm_base.show_reward_multis.ContainsKey(reward_special_base.id.ToString()))
         {
             multi = System.Convert.ToInt32(vm_base.show_reward_multis[reward_special_base.id.ToString()]);

@@ -8,7 +8,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
 
-public class FirstChargePanel : MyPanel2 {
+public partial class FirstChargePanel : MyPanel2 {
 	protected override void OnInit() {
 		base.OnInit ();
 		_item_list = FindChild<List> ("wq_list");

@@ -22,10 +22,10 @@ public class ScoreShopLogic : UILogic
     {
         m_shoplist = FindChild("other/list").GetComponent<List>();
 
-        ShopDicInfo shopinfo = PluginMM.shop.model.ShopDic[(int)SHOP_TYPE.SHOP_SCORE];
+        ShopDicInfo shopinfo = PluginMM.shop.model.ShopDic[(int)entity.ShopDefs.SHOP_PARENT_TYPE_INVITE_SCORE];
         if (TimeUtils.GetServerTimeMs() / 1000 > shopinfo.updatetime)
         {
-            PluginMM.shop.model.SendGetIteminfo((int)SHOP_TYPE.SHOP_SCORE);
+            PluginMM.shop.model.SendGetIteminfo((int)entity.ShopDefs.SHOP_PARENT_TYPE_INVITE_SCORE);
         }       
     }
 
@@ -36,7 +36,7 @@ public class ScoreShopLogic : UILogic
 
     void updateitem(GameObject item, entity.ShopEquip iteminfo)
     {
-        ShopUtils.updateShopItem(item, iteminfo, (int)SHOP_TYPE.SHOP_SCORE);
+        ShopUtils.updateShopItem(item, iteminfo, (int)entity.ShopDefs.SHOP_PARENT_TYPE_INVITE_SCORE);
     }
 
     void updateview()

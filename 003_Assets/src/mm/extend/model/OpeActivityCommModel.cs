@@ -99,7 +99,7 @@ partial class OpeActivityCommModel : Model
 			}
 
 			// 愿望树活动进行中但还没有愿望树数据
-			if (ah.panel_type_id == (int)entity.Opeactive.wishtree && ah.etime > time && PluginMM.wish_tree.model.wish_tree_data == null)
+			if (ah.panel_type_id == entity.OpeActiveDefs.OPE_ACT_CLIENT_STYLE_ID_WISHING_TREE && ah.etime > time && PluginMM.wish_tree.model.wish_tree_data == null)
 				b_wish_tree_exsit = true;
 		}
 		l.Sort(OpeActMenuCmp);
@@ -164,7 +164,7 @@ partial class OpeActivityCommModel : Model
 		/****** toplist -->******/
 		rsp.my_rank = my_rank;
 		rsp.next_up_time = 0;
-		rsp.sort_id = (int)E_TOPLIST.TopVouchIng;
+		rsp.sort_id = entity.ToplistDefs.TOPLIST_SORT_ID_VOUCHER;
 		rsp.toplist = l_list;
 		rsp.start_rank = 0;
 		rsp.num = l_list.Count;

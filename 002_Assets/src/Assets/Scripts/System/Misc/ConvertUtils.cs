@@ -208,6 +208,28 @@ public static class ConvertUtils
         }
     }
 
+    // 用 ht 设 obj 的同名字段或属性 (JSON -> 数据类): keys 不为空时只设其中的键, skip_keys 中的键不设
+    public static void SetProperty(object obj, Hashtable ht, List<string> keys, List<string> skip_keys)
+    {
+        if (obj == null || ht == null) return;
+        Type type = obj.GetType();
+        foreach (DictionaryEntry de in ht)
+        {
+            string name = de.Key.ToString();
+            if ((keys != null && !keys.Contains(name)) || (skip_keys != null && skip_keys.Contains(name)))
+                continue;
+            FieldInfo fi = type.GetField(name, FIELD_FLAGS);
+            if (fi != null)
+            {
+                fi.SetValue(obj, ChangeType(de.Value, fi.FieldType));
+                continue;
+            }
+            PropertyInfo pi = type.GetProperty(name, FIELD_FLAGS);
+            if (pi != null && pi.CanWrite)
+                pi.SetValue(obj, ChangeType(de.Value, pi.PropertyType), null);
+        }
+    }
+
     // 复制同名字段 (PB 消息 -> 客户端数据类)
     // CSV 表格的一格 -> 字段类型: ArrayList/Hashtable/数组/List 的格子是 JSON, 其余同 ChangeType; 空格子的集合给空的
     public static object ChangeType4Csv(string text, Type type)

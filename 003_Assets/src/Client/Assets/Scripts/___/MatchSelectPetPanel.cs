@@ -51,7 +51,7 @@ public class MatchSelectPetPanel : MyPanel2
         bool exhibition = chinfo == null;
         if (exhibition)
         {
-            PetUIExt.SetPetBoxUI(item.FindChild("Item_Icon_Box"), baseinfo.id);
+            PetUIExt.SetPetBoxUI(item.FindChild("Item_Icon_Box"), baseinfo.id, 0, -1);
         }
         else
         {
@@ -61,7 +61,7 @@ public class MatchSelectPetPanel : MyPanel2
         GameObject petbgGo = item.FindChild("Pet_Info_Bg");
         GameObject namebg = petbgGo.FindChild("Pet_Name_Bg");
 
-        namebg.SetText(PetUtils.GetPetNick(baseinfo.nick));
+        namebg.SetText(PetUtils.GetPetNick(baseinfo.nick, chinfo));
         PetUIExt.SetPetNickByQuality(namebg, baseinfo.quality);
         petbgGo.FindChild("Pet_SortName").SetText(PetUtils.GetPetSortName(baseinfo.sort_id));
 

@@ -131,7 +131,7 @@ public class ShootLogic : mygui2.UILogic
                     GameObject itemgo = mygui_ext.FindChild(m_rewardGo, "ItemBox" + (i + 1), false);
                     itemgo.SetActive(true);
 
-                    equip_ext.SetEquipBoxUI(mygui_ext.FindChild(itemgo, "BoxOut", false), targetinfo.equip_id,0,0,2,true, isRecursive:false, isnew:true);
+                    equip_ext.SetEquipBoxUI(mygui_ext.FindChild(itemgo, "BoxOut", false), targetinfo.equip_id,0,0,2,true, false, true);
 
                     mygui_ext.SetData(itemgo, targetinfo);
                     ClearEffect(itemgo);
@@ -332,10 +332,10 @@ public class ShootLogic : mygui2.UILogic
         {
             targetpos.x = moveReactTransform.rect.width;
             targetpos.y = moveRectTransform.localPosition.y;
-            yield return Task.Call(TweenUtils.MovePos(moveRectTransform, targetpos, speed, isTweenX: true));
+            yield return Task.Call(TweenUtils.MovePos(moveRectTransform, targetpos, speed));
 
             targetpos.x = 0;
-            yield return Task.Call(TweenUtils.MovePos(moveRectTransform, targetpos, speed, isTweenX: true));
+            yield return Task.Call(TweenUtils.MovePos(moveRectTransform, targetpos, speed));
         }
     }
     protected override void OnClick(string id)

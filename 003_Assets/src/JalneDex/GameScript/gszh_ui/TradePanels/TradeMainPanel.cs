@@ -6,6 +6,8 @@ internal class TradeMainPanel : MPanelSelTab
     public static new string TAB_NAME_OTHER_PROF = "TZB";
     public static new string TAB_NAME_DAOJU = "DJ";
     public static new string TAB_NAME_MY_PACKAGE = "MY";
+    public static string TAB_NAME_SR_PROF = "SR";   // value not fixed by the code
+    public static string TAB_NAME_JS_PROF = "JS";   // value not fixed by the code
 
     TradeMallLogic _tm_zhbei_xuezu_logic;
     TradeMallLogic _tm_zhuanbei_zhshi_logic;

@@ -15,7 +15,7 @@ public class HonorShopLogic : UILogic
     {
         if (!Visible)
             return;
-        if (type != (int)ShopType.scene)
+        if (type != (int)ShopDefs.SHOP_PARENT_TYPE_HONOUR)
             return;
         updateItems();
     }
@@ -25,24 +25,24 @@ public class HonorShopLogic : UILogic
         m_menulist = FindChild($"grid_board/ScrollList/toggle_menu", false).GetComponent<List>();
         m_shopitemList = FindChild("grid_board/ScrollList/grid_item", false).GetComponent<List>();
 
-        var info = PluginMM.shop.model.ShopDic[(int)ShopType.scene];
+        var info = PluginMM.shop.model.ShopDic[(int)ShopDefs.SHOP_PARENT_TYPE_HONOUR];
         bool isexpired = (TimeUtils.GetServerTimeMs() / 1000) > info.updatetime;
         if (isexpired)
         {
-            PluginMM.shop.model.SendGetIteminfo((int)ShopType.scene);
+            PluginMM.shop.model.SendGetIteminfo((int)ShopDefs.SHOP_PARENT_TYPE_HONOUR);
         }
     }
 
     protected override void OnShow()
     {
-        ShopUtils.updateShopMenu(m_menulist, (int)ShopType.scene);
+        ShopUtils.updateShopMenu(m_menulist, (int)ShopDefs.SHOP_PARENT_TYPE_HONOUR);
         updateItems();  
         m_menulist.gameObject.GetComponent<ToggleGroup>().SelectItemById("MenuShopItem_" + SelectShopType);
     }
 
     void updateShopItem(GameObject item, ShopEquip iteminfo)
     {
-        ShopUtils.updateShopItem(item, iteminfo, (int)ShopType.scene);
+        ShopUtils.updateShopItem(item, iteminfo, (int)ShopDefs.SHOP_PARENT_TYPE_HONOUR);
     }
 
     private void updateItems()

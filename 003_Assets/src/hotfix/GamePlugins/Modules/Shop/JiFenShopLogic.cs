@@ -13,17 +13,17 @@ public class JiFenShopLogic : UILogic
     {
         if (!Visible)
             return;
-        if (type != (int)ShopType.scene_power)
+        if (type != (int)ShopDefs.SHOP_PARENT_TYPE_KUANGLAN)
             return;
         updateview();
     }
 	protected override void OnInit()
 	{
-        var info = PluginMM.shop.model.ShopDic[(int)ShopType.scene_power];
+        var info = PluginMM.shop.model.ShopDic[(int)ShopDefs.SHOP_PARENT_TYPE_KUANGLAN];
         bool isexpired = (TimeUtils.GetServerTimeMs() / 1000) > info.updatetime;
         if (isexpired)
         {
-            PluginMM.shop.model.SendGetIteminfo((int)ShopType.scene_power);
+            PluginMM.shop.model.SendGetIteminfo((int)ShopDefs.SHOP_PARENT_TYPE_KUANGLAN);
         }
         m_shoplist = FindChild("Scrollcontainer", false).GetComponent<List>();
 
@@ -36,7 +36,7 @@ public class JiFenShopLogic : UILogic
 
     void updateitem(GameObject item, ShopEquip iteminfo)
     {
-        ShopUtils.updateShopItem(item, iteminfo, (int)ShopType.scene_power);
+        ShopUtils.updateShopItem(item, iteminfo, (int)ShopDefs.SHOP_PARENT_TYPE_KUANGLAN);
     }
 
     void updateview()

@@ -67,7 +67,7 @@ class RouteLuckLogic : mygui2.UILogic
             foreach (KeyValuePair<int, SimpleEffect> effect in _effect_list)
             {
                 if (effect.Value == null) continue;
-                if (effect.Value.body != null)
+                if (effect.Value.GO != null)
                 {
                     effect.Value.StopNow();
                 }

@@ -93,7 +93,7 @@ public class MatchEggModel : Model
             }
         }
 
-        FriendPanel.AddLeftFlags(Globals.ToInt(OpCodes.MALL_UPDATE_ADD), show_eggred);
+        FriendPanel.AddLeftFlags(Globals.ToInt(OpCodes.MALL_UPDATE_ADD).ToString(), show_eggred);
     }
 
 

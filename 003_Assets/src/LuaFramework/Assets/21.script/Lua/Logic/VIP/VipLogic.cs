@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using UnityEngine;
 using entity;
 
-public class VipLogic : UILogic
+public partial class VipLogic : UILogic
 {
 	#region UI关联
 

@@ -25,7 +25,7 @@ internal partial class OpeActivityCommModel : Model
 					if (base_.reward_equip_ids == null || base_.reward_equip_ids == "")
 						continue;
 
-					if (PluginMM.bag.model.FindEquipForBag((EquipItem x) => x.equip_id == 89000023, 0, int.MaxValue) == null)
+					if (PluginMM.packageControl.model.GetEquipNumberByID(89000023) == 0)
                         continue;
 
 					return true;
@@ -371,7 +371,7 @@ internal partial class OpeActivityCommModel : Model
 		{
 			if(need_equip_ids.IndexOf(i.ToString())>-1)
 			{
-				if(PluginMM.bag.model.GetEquipCntByBaseId(i)>0)
+				if(PluginMM.packageControl.model.GetEquipNumberByID(i)>0)
 				{
 					maizeng_equip_id=i;
 					return true;

@@ -196,7 +196,7 @@ internal class NiuDanLogic : UILogic {
     {
         SetActive("txt_end", end);
         SetActive("main", !end);
-        var ope_info = PluginMM.opeActivity.model.GetOpeInfo_bybaseid((int)OperationActivityID.OPE_ACTIVITY_NU_DAN);
+        var ope_info = PluginMM.opeActivity.model.GetOpeInfo_bybaseid(entity.OpeActiveDefs.OPE_ACTIVE_ID_GASHAPON);
         if (ope_info == null) return;
         ope_info.is_fetch_finished = end;
     }
@@ -266,7 +266,7 @@ internal class NiuDanLogic : UILogic {
         }
         else if(id == "shop_tip")
         {
-            PluginMM.reward_ctrl.ShowRewardLog((int)MsgRewardLogTag.GASHAPON_B2C_REWARD_LOG);
+            PluginMM.reward_ctrl.ShowRewardLog(entity.ShopDefs.ACTIVE_RANDOM_TYPE_GASHAPON);
         }
     }
 

@@ -67,7 +67,7 @@ public class shizhuangMonthLogic : UILogic {
 
             var yueka_panel = PluginMM.voucher.model.shopitems.Find (x => x.sort_id == (uint)ShopType.ShopType_YueShiZhuang);;
 
-            m_contentGo.FindChild ("amount", false, true).SetText (Lang.GetString(LangKey.SHOP_GOLD_AMOUNT_NUM, yueka_panel.gold, yueka_panel.gold) );
+            m_contentGo.FindChild ("amount", false, true).SetText (Lang.GetString(LangKey.SHOP_GOLD_AMOUNT_NUM, yueka_panel.get_gold, yueka_panel.get_gold) );
 
             var mdi_icon = m_contentGo.FindChild ("mdi_icon", false, true);
             mdi_icon.SetActive (false);

@@ -1,0 +1,5 @@
+// The child ids VoucherPanel reads from LifelongCardModel (the high-price card button): named by themselves.
+public static class LifelongCardModel
+{
+    public const string HighPriceCardBtn = "HighPriceCardBtn";
+}
