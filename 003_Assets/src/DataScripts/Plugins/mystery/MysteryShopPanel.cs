@@ -43,7 +43,7 @@ public class MysteryShopPanel : MyPanel2
 
         mygui_ext.SetDynText(m_timeoutGoText, updateActTime, null, 0.5f);
           
-        _moneybar.MoneyMask = (MoneyMask)(MoneyMask.MASK_DIAMOND | MoneyMask.MASK_GOLD | MoneyMask.MASK_ADD_GOLD|MoneyMask.MASK_ADD_DIAMOND);
+        _moneybar.MoneyMask = (MoneyMask)(MoneyMask.MASK_DIAMOND | MoneyMask.Gold | MoneyMask.MASK_ADD_GOLD|MoneyMask.MASK_ADD_DIAMOND);
     } 
 
     int sortitem(entity.MallItem a, entity.MallItem b)

@@ -34,7 +34,7 @@ class ActivityMainPanel :
 
     protected override void OnShow()
     {
-        _moneybar.MoneyMask = MoneyMask.FromBinding | MoneyMask.Money | MoneyMask.Bgold;
+        _moneybar.MoneyMask = MoneyMask.FromBinding | MoneyMask.Money | MoneyMask.BindGold;
     }
     
     protected override void OnHide()

@@ -8,7 +8,7 @@ public class TreemessagePanel : mygui2.MyPanel2
     MoneyBarLogic _moneybar;
     protected override void OnInit()
     {
-        _moneybar.MoneyMask = MoneyMask.GOLD | MoneyMask.GE;
+        _moneybar.MoneyMask = MoneyMask.Gold | MoneyMask.GE;
 
         m_messageList = FindChild("wenxintip", false, true);
     }

@@ -18,7 +18,7 @@ internal class TradeMainPanel : MPanelSelTab
     MoneyBarLogic _moneybar;
     protected override void OnShow()
     {
-        _moneybar.MoneyMask = MoneyMask.BD_YINLIANG | MoneyMask.YINGZI | MoneyMask.YLZB | MoneyMask.YLZB_BD;
+        _moneybar.MoneyMask = MoneyMask.BD_YINLIANG | MoneyMask.Silver | MoneyMask.YLZB | MoneyMask.YLZB_BD;
         UpdateUI();
     }
 
