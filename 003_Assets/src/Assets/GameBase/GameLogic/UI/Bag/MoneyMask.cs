@@ -15,5 +15,16 @@ internal enum MoneyMask
     LongJing = 1 << (int)MoneyType.LongJing,
     XingDongLi = 1 << (int)MoneyType.XingDongLi,
     // money bar of the hero's own panels (daily tasks); value not fixed by the code
-    MYHERO = Gold | Silver
+    MYHERO = Gold | Silver,
+    // the money bars of the activity, shop and trade panels: an add flag names the money it adds to
+    MASK_ADD_GOLD = Gold,
+    // moneys of those bars that MoneyType has no slot for: the bar shows no item for them; values not fixed by the code
+    GE = 1 << 23,
+    Gem = 1 << 24,
+    BindGem = 1 << 25,
+    BD_YINLIANG = 1 << 26,
+    YLZB = 1 << 27,
+    YLZB_BD = 1 << 28,
+    FromBinding = 1 << 29,
+    Money = 1 << 30,
 };
