@@ -40,12 +40,12 @@ public partial class ObjBehaviour : MonoBehaviour
 	[MethodImpl (MethodImplOptions.NoInlining)]
 	public void SetAIType (ObjAIType type)
 	{
-		if (Data.aoi_type != AOI_TYPE.MONSTER) {
+		if (Data.aoi_type != entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER) {
 			Log.LogError ("怎么会进这里来的");
 			return;
 		}
 		if (PluginMM.mainRole.GetMainRoleTarget () == this)
-			PluginMM.mainRole.SetTarget (null);
+			PluginMM.mainRole.SetTarget (null, false);
 		AppearVisibleDistance = true;
 		_obj_ai_type = type;
 		OnAiTypeChange ();
@@ -120,7 +120,7 @@ public partial class ObjBehaviour : MonoBehaviour
 				}
 				break;
 			case (ushort)TrapSortId.AddBuffer:
-				if ((ObjUtils.IsPlayerOrRobot (enemy.Data.aoi_type) || enemy.Data.aoi_type == AOI_TYPE.MONSTER) && trap_obj.buffer_ids != null && trap_obj.buffer_ids.Count > 0) {
+				if ((ObjUtils.IsPlayerOrRobot (enemy.Data.aoi_type) || enemy.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER) && trap_obj.buffer_ids != null && trap_obj.buffer_ids.Count > 0) {
 					foreach (var buffer_id in trap_obj.buffer_ids) {
 						int num = ConvertUtils.ToInt (buffer_id.ToString ());
 						long etime = DB.BufferBaseMap [num].duration + TimeUtils.GetGameTimeMs ();
@@ -324,4 +324,43 @@ public partial class ObjBehaviour : MonoBehaviour
 		yield break;
 	}
 
+
+	// 转身动作的状态
+	float anim_time;
+	ObjAnimation anim = new ObjAnimation ();
+	Vector3 _dir;
+
+	[MethodImpl (MethodImplOptions.NoInlining)]
+	void ChangeAnim (float speed)
+	{
+		anim.speed = speed;
+		anim.loop = true;
+	}
+
+	// 自动战斗结束
+	[MethodImpl (MethodImplOptions.NoInlining)]
+	void StopAutoAI ()
+	{
+		_start_auto_ai = false;
+	}
+
+	// 走到下一个位置
+	[MethodImpl (MethodImplOptions.NoInlining)]
+	IEnumerator SetNextMove (Vector3 pos)
+	{
+		StartMove (1, pos.x, pos.z, null, 0f);
+		while (IsMoving) {
+			yield return null;
+		}
+	}
+
+	// 陷阱落到地面上
+	[MethodImpl (MethodImplOptions.NoInlining)]
+	IEnumerator PreparePosistion ()
+	{
+		Vector3 pos = Data.pos;
+		pos.y = PluginMM.scene.GetHeight (pos.x, pos.z);
+		SetPosAll (pos);
+		yield return null;
+	}
 }

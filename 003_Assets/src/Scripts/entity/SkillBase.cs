@@ -5,6 +5,23 @@ namespace entity
 {
     public class SkillBase
     {
+        // effect_sort_id 的取值
+        public static class EffectType
+        {
+            public const int Harm = 0;      // 伤害
+            public const int Supply = 1;    // 补血
+            public const int Relive = 2;    // 复活
+            public const int Call = 3;      // 召唤物品 // value not fixed by the code
+            public const int PayBuffer = 4; // 加buff // value not fixed by the code
+            public const int Special = 5;   // 特殊效果 // value not fixed by the code
+        }
+
+        // move_type 的取值
+        public static class MoveType
+        {
+            public const int Warp = SkillDefs.MOVE_TYPE_SHANYI; // 瞬移（闪移）
+        }
+
         public string title;
         public string client_effect;
         public int[] attacker_sound_type;
@@ -1443,6 +1460,32 @@ namespace entity
                     this._is_dead_when_use_2 = value ^ DataEncoder.KEY;
                 }
             }
+        }
+
+        // 子技能的调用 (召唤类技能按 arg 依次放出子技能)
+        public int skill_id;
+        public int tri;
+        public float area;
+        public float[] arg;
+        public string cls;
+        public SkillBase sub_skill;
+        public SkillAddition addition;
+        public MagicEffect magic_effect;
+        public ObjFightResult fight_result;
+
+        // 表现
+        public bool zhushen_air;
+        public string animation_name;
+        public int jump_type;
+
+        public static SkillBase Clone(SkillBase sbase)
+        {
+            if (sbase == null)
+                return null;
+            SkillBase result = (SkillBase)sbase.MemberwiseClone();
+            if (sbase.magic_effect != null)
+                result.magic_effect = sbase.magic_effect.Clone();
+            return result;
         }
     }
 }

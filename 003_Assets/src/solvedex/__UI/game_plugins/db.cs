@@ -17,6 +17,7 @@ static class DB
     public static List<SkillDetail> SkillDetailList = new List<SkillDetail>();
     public static Dictionary<int, Dictionary<int, SkillDetail>> SkillDetailDict = new Dictionary<int, Dictionary<int, SkillDetail>>();
     public static CsvDataCache<int, MonsterBase> MonsterBaseMap = new CsvDataCache<int, MonsterBase>();
+    public static CsvDataCache<int, ZhenYinBase> ZhenYinMap = new CsvDataCache<int, ZhenYinBase>();
     public static CsvDataCache<int, GuardNpcBase> GuardNpcBaseMap = new CsvDataCache<int, GuardNpcBase>();
     public static CsvDataCache<int, TrapBase> TrapBaseMap = new CsvDataCache<int, TrapBase>();
     public static CsvDataCache<int, BeastBase> BeastBaseMap = new CsvDataCache<int, BeastBase>();
@@ -752,5 +753,19 @@ static class DB
         }
 
         return HitSoundDetailMap;
+    }
+
+    // 按类型取的数据表, 每种一份
+    static Dictionary<Type, object> _tables = new Dictionary<Type, object>();
+
+    public static T Get<T>() where T : new()
+    {
+        object table;
+        if (!_tables.TryGetValue(typeof(T), out table))
+        {
+            table = new T();
+            _tables[typeof(T)] = table;
+        }
+        return (T)table;
     }
 }

@@ -27,6 +27,12 @@ public static class MathUtils
         return Mathf.Clamp01(cur / max);
     }
 
+    // 两个角度（度）之间最近的距离, 0..180
+    public static float DegreeDistance(float a, float b)
+    {
+        return Mathf.Abs(Mathf.DeltaAngle(a, b));
+    }
+
     // 两个角度（度）之间最近的差, -180..180
     public static float DiffDegree(float a, float b)
     {
@@ -68,6 +74,12 @@ public static class MathUtils
         float d = 360f / step;
         degree = (degree % 360f + 360f) % 360f;
         return ((int)Mathf.Floor((degree + d / 2) / d)) % step;
+    }
+
+    public static float Distance(float x0, float y0, float x1, float y1)
+    {
+        float dx = x1 - x0, dy = y1 - y0;
+        return Mathf.Sqrt(dx * dx + dy * dy);
     }
 
     public static float Distance2D(Vector3 a, Vector3 b)

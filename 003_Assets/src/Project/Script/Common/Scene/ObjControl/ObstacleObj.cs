@@ -82,9 +82,9 @@ internal partial class ObjectControl : Control
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private IEnumerator _LocalAI_DoMyPetDead(ObjBehaviour obj)
 	{
-		return new StopPet(0)
+		return new ri
 		{
-			owner = this,
+			dyy = this,
 			obj = obj
 		};
 	}
@@ -92,9 +92,9 @@ internal partial class ObjectControl : Control
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private IEnumerator _LocalAI_DelayRemoveObj(ObjBehaviour obj, int duration)
 	{
-		return new DelayRemoveObj(0)
+		return new rj
 		{
-			owner = this,
+			dzb = this,
 			obj = obj,
 			duration = duration
 		};
@@ -246,6 +246,21 @@ internal partial class ObjectControl : Control
 		if (need_sort && list.Count > 1)
 		{
 			SortByDistance(list);
+		}
+		return list;
+	}
+
+	// attack_beast: 灵兽也算目标; max_count: 最多几个
+	public List<ObjBehaviour> FindAttackTargets(ObjBehaviour self, Vector3? pos, float radius, bool need_sort, bool attack_beast, int max_count)
+	{
+		List<ObjBehaviour> list = FindAttackTargets(self, pos, radius, need_sort);
+		if (!attack_beast)
+		{
+			RemoveByAoiType(list, 11);
+		}
+		if (list.Count > max_count)
+		{
+			list.RemoveRange(max_count, list.Count - max_count);
 		}
 		return list;
 	}
