@@ -16,7 +16,7 @@ class OutdoorControl : SceneBehavior
     // 应用初始化基类
     public override void OnAppInit()
     {
-        PluginMM.scene.RegisterBehavior(SceneManager.ESceneType.Outdoor, this);
+        PluginMM.scene.RegisterBehavior(entity.SceneDefs.SCENE_SORT_ID_OUTDOOR, this);
     }
 
     // 进入场景
@@ -412,7 +412,7 @@ class OutdoorControl : SceneBehavior
             return;
         }
         pos += new Vector2(UnityEngine.Random.Range(-5, 5), UnityEngine.Random.Range(-5, 5));
-        PluginMM.mainRole.GetMainRole().StartMoveTo(pos.x, pos.y);
+        PluginMM.mainRole.GetMainRole().StartMoveTo(pos.x, pos.y, null);
     }
 
     // 主角进入某个区域

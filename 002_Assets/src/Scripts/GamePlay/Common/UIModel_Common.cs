@@ -823,6 +823,12 @@ namespace mygui2
             var go = FindChild(id, check_visible, raise_error);
             return go ? go.GetComponent<T>() : default(T);
         }
+        // 子节点 RawImage 的贴图
+        public UnityEngine.Texture GetImage(string id)
+        {
+            var img = FindChild<UnityEngine.UI.RawImage>(id, false, false);
+            return img ? img.texture : null;
+        }
         // 组件必须自己拥有
         public void SetActive(string id, bool active)
         {
@@ -1301,6 +1307,11 @@ namespace mygui2
         #endregion
 
         #region specialEffects
+        // 特效放在目标的原点
+        public SimpleEffect PlayEffect(string res_id, GameObject target_go)
+        {
+            return PlayEffect(res_id, target_go, Vector2.zero);
+        }
         public SimpleEffect PlayEffect(string res_id, GameObject target_go, Vector2 local_pos, float duration = 5.0f, int z = -5)
         {
             return PlayEffect(res_id, target_go, local_pos, duration, z, 0f);

@@ -40,6 +40,20 @@ public static class GameObjectUtils
             SetLayerRecursively(t.GetChild(i).gameObject, layer, ignore_mask);
     }
 
+    // go 及子物体中片段名含 clip_name_filter (或与之正则匹配) 的第一个 Animation
+    public static Animation FindAnimation(GameObject go, string clip_name_filter)
+    {
+        foreach (Animation anim in go.GetComponentsInChildren<Animation>(true))
+        {
+            if (anim.clip == null)
+                continue;
+            string name = anim.clip.name;
+            if (name.Contains(clip_name_filter) || System.Text.RegularExpressions.Regex.IsMatch(name, clip_name_filter))
+                return anim;
+        }
+        return null;
+    }
+
     public static void Destroy(this GameObject go)
     {
         if (go != null)
@@ -55,6 +69,21 @@ public static class GameObjectUtils
                 return anim;
         }
         return null;
+    }
+
+    // go 上的动画回到第一帧 (play: 回到开头后重新播放)
+    public static void ResetAnim(GameObject go, bool play)
+    {
+        Animation anim = FindAnimWithClip(go);
+        if (anim == null)
+            return;
+        anim.Stop();
+        AnimationState state = anim[anim.clip.name];
+        if (state != null)
+            state.time = 0f;
+        anim.Sample();
+        if (play)
+            anim.Play();
     }
 
     public static GameObject Clone(GameObject go)
@@ -162,5 +191,35 @@ public static class GameObjectUtils
         sb.AppendFormat("{0}{1}{2}\n", prefix, t.name, t.gameObject.activeSelf ? "" : " (hidden)");
         for (int i = 0; i < t.childCount; i++)
             DumpNode(sb, t.GetChild(i), prefix + "  ");
+    }
+
+    // 调试: 输出 go 下各渲染器用到的材质和贴图
+    public static void DumpResource(GameObject go, bool include_inactive)
+    {
+        if (go == null) return;
+        var sb = new StringBuilder();
+        foreach (Renderer r in go.GetComponentsInChildren<Renderer>(include_inactive))
+        {
+            foreach (Material m in r.sharedMaterials)
+            {
+                if (m == null) continue;
+                sb.AppendFormat("{0}: {1} {2}\n", GetLocation(r.gameObject, 8), m.name, m.mainTexture != null ? m.mainTexture.name : "");
+            }
+        }
+        Log.LogInfo("DumpResource {0}\n{1}", go.name, sb.ToString());
+    }
+
+    // 调试: 找出 root 下脚本已丢失的组件(残留组件)
+    public static void FindMissBehaviour(GameObject root)
+    {
+        if (root == null) return;
+        foreach (Transform t in root.GetComponentsInChildren<Transform>(true))
+        {
+            foreach (Component c in t.GetComponents<Component>())
+            {
+                if (c == null)
+                    Log.LogError("miss behaviour: {0}", GetLocation(t.gameObject, 8));
+            }
+        }
     }
 }

@@ -4,6 +4,8 @@ using System.Collections;
 
 public class RoleAppearData : FighterAppearData
 {
+    // 角色展示房间名 (named after itself)
+    public const string ROOMID = "ROOMID";
     public byte prof;
     public byte gender;
     public int weaponid;
@@ -194,6 +196,21 @@ public class RoleAppearData : FighterAppearData
         rd.cloth_color = data.cloth_color;
         rd.partical_expire = data.star_level;
         return rd;
+    }
+
+    // 外观取自角色数据(测试用)
+    public void FromEntity(entity.Character role)
+    {
+        this.aoi_type = (byte) role.aoi_type;
+        this.nick = role.nick;
+        this.prof = (byte) role.prof;
+        this.gender = (byte) role.gender;
+        this.level = (byte) role.level;
+        this.gcid = role.gcid;
+        this.vip = role.vip;
+        this.hair_color = role.hair_color;
+        this.hairstyle = role.hairstyle;
+        this.cloth_color = role.cloth_color;
     }
 
     public long max_hp_pet_in

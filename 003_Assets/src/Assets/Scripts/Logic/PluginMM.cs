@@ -18,6 +18,7 @@ static class PluginMM
     public static OtherRoleControl other_role = new OtherRoleControl();
     public static SkillControl skill = new SkillControl();
     public static CounterControl counter = new CounterControl();
+    public static RoomControl room = new RoomControl();
     public static FuncOpenControl func_open = new FuncOpenControl();
     public static SystemControl system = new SystemControl();
     public static FuncPreviewControl func_preview = new FuncPreviewControl();
@@ -49,6 +50,7 @@ static class PluginMM
     public static EquipBarControl equipBarControl = new EquipBarControl();
     public static PetControl pet = new PetControl();
     public static PetEquipControl petEquipControl = new PetEquipControl();
+    public static ItemControl item = new ItemControl();
     public static PetBaowuChipControl petBaowuChipControl = new PetBaowuChipControl();
     public static PetStrongControl pet_strong_ctrl = new PetStrongControl();
     public static BaowuUpgradeControl baowu_upgrade_ctrl = new BaowuUpgradeControl();

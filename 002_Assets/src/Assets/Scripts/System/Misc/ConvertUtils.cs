@@ -195,6 +195,12 @@ public static class ConvertUtils
         SetPropertyFloat(obj, ht, 1f);
     }
 
+    // 数值乘以 zoom 后累加 (按等级成长的属性)
+    public static void SetProperty(object obj, Hashtable ht, float zoom)
+    {
+        SetPropertyFloat(obj, ht, zoom);
+    }
+
     public static void SetPropertyFloat(object obj, Hashtable ht, float zoom)
     {
         if (obj == null || ht == null) return;
@@ -205,6 +211,28 @@ public static class ConvertUtils
             if (fi == null || !fi.FieldType.IsPrimitive) continue;
             double v = ToDouble(fi.GetValue(obj)) + ToDouble(de.Value) * zoom;
             fi.SetValue(obj, Convert.ChangeType(v, fi.FieldType, CultureInfo.InvariantCulture));
+        }
+    }
+
+    // 用 ht 设 obj 的同名字段或属性 (JSON -> 数据类): keys 不为空时只设其中的键, skip_keys 中的键不设
+    public static void SetProperty(object obj, Hashtable ht, List<string> keys, List<string> skip_keys)
+    {
+        if (obj == null || ht == null) return;
+        Type type = obj.GetType();
+        foreach (DictionaryEntry de in ht)
+        {
+            string name = de.Key.ToString();
+            if ((keys != null && !keys.Contains(name)) || (skip_keys != null && skip_keys.Contains(name)))
+                continue;
+            FieldInfo fi = type.GetField(name, FIELD_FLAGS);
+            if (fi != null)
+            {
+                fi.SetValue(obj, ChangeType(de.Value, fi.FieldType));
+                continue;
+            }
+            PropertyInfo pi = type.GetProperty(name, FIELD_FLAGS);
+            if (pi != null && pi.CanWrite)
+                pi.SetValue(obj, ChangeType(de.Value, pi.PropertyType), null);
         }
     }
 

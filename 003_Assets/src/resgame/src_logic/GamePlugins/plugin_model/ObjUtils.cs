@@ -8,7 +8,7 @@ using resource;
 using obj;
 using entity;
 
-internal static class ObjUtils
+internal static partial class ObjUtils
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static bool HasTempAppear(object data)
@@ -1553,4 +1553,12 @@ internal static class ObjUtils
         }
         return DB.MonsterBaseMap[((ObjData)data).base_id].monster_sort_id == monster_sort_id;
     }
+
+    // 对象是否仍是本场景中的对象 (没有被移除)
+    public static bool IsMy(object obj)
+    {
+        ObjBehaviour b = obj as ObjBehaviour;
+        return b != null && b.Data != null && PluginMM.obj.GetObject(b.Data.aoi_id, false) == b;
+    }
+
 }
