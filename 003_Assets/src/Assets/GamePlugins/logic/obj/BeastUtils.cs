@@ -1,0 +1,5 @@
+// 灵兽的特效名
+public static class BeastUtils
+{
+    public const string CarryRidingEffect = "CarryRidingEffect"; // 驮着角色的特效
+}

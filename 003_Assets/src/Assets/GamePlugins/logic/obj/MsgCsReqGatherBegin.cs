@@ -1,0 +1,39 @@
+using System.IO;
+
+// 请求: 开始采集 (动态资源点)
+public class MsgCsReqGatherBegin
+{
+    public class Data
+    {
+        public ulong Monid;
+        public bool Param;
+
+        public static Builder CreateBuilder()
+        {
+            return new Builder();
+        }
+
+        public byte[] ToByteString()
+        {
+            MemoryStream ms = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(ms);
+            w.Write(Monid);
+            w.Write(Param);
+            w.Flush();
+            return ms.ToArray();
+        }
+
+        public class Builder
+        {
+            Data _data = new Data();
+
+            public ulong Monid { set { _data.Monid = value; } }
+            public bool Param { set { _data.Param = value; } }
+
+            public Data Build()
+            {
+                return _data;
+            }
+        }
+    }
+}

@@ -1,0 +1,5 @@
+// 怪物掉落的夹取物
+public class ClampItemBase
+{
+    public int eid;
+}

@@ -1,0 +1,5 @@
+// 对象属性的配置数据
+public class ObjAttrInfo
+{
+    public JsonInfo data = new JsonInfo();
+}

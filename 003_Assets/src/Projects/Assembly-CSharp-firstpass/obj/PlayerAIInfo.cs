@@ -1,0 +1,5 @@
+// 玩家AI的调试信息
+public class PlayerAIInfo
+{
+    public string AIInfo;
+}
