@@ -199,6 +199,12 @@ public partial class ObjBehaviour : MonoBehaviour
 		StartMoveTo(x, y, null);
 	}
 
+	// 走到目标跟前
+	public void StartMoveTo(ObjBehaviour target)
+	{
+		StartMoveTo(target, 0f);
+	}
+
 	public void StartMoveTo(ObjBehaviour target, float error, bool check_can_move = true)
 	{
 		if (check_can_move && !CanMove())

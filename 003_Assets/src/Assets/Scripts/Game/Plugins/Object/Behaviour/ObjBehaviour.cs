@@ -15,6 +15,13 @@ public partial class ObjBehaviour : MonoBehaviour
         Notice(ObjNotice.OnXuanFengZhanLeave);
     }
 
+    // 旋风斩追目标时: 还在旋风斩中且目标还活着就继续追
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private bool _XuanFengzhanMoveCheck()
+    {
+        return InXuanFengzhan() && AttackTarget != null && !AttackTarget.IsDead;
+    }
+
     /** 是否处于旋风瞻状态中*/
     [MethodImpl(MethodImplOptions.NoInlining)]
     private bool InXuanFengzhan()
