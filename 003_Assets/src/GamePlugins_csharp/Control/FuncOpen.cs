@@ -45,4 +45,6 @@ public static class FuncOpen
     public const int gang_battle_final = 2029;      // value not fixed by the code
     public const int gang_battle_new = 2030;        // value not fixed by the code
     public const int mineral_xuanshang = 2031;      // value not fixed by the code
+    // 地下城 (undercroft)
+    public const int htjc = 2100;                   // value not fixed by the code
 }

@@ -222,18 +222,4 @@ public static class GameObjectUtils
             }
         }
     }
-
-    // 动画回到起点; play 时从头播放, 否则停住
-    public static void ResetAnim(GameObject go, bool play)
-    {
-        if (go == null) return;
-        Animation anim = go.GetComponent<Animation>();
-        if (anim == null) return;
-        anim.Stop();
-        foreach (AnimationState s in anim)
-            s.time = 0;
-        anim.Sample();
-        if (play)
-            anim.Play();
-    }
 }
