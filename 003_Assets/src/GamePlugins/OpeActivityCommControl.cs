@@ -103,7 +103,7 @@ class OpeActivityCommControl : Control
 
     public bool IsOpenFundTab()
     {
-        bool isOpen = PluginMM.func_open.IsFuncOpen((int)FuncOpenID.TreeFund);
+        bool isOpen = PluginMM.func_open.IsFuncOpen(FuncOpen.TreeFund);
         return isOpen && !IsFetchFinishedFund();
     }
 

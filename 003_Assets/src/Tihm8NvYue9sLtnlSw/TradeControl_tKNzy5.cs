@@ -170,7 +170,7 @@ internal class TradeControl : MPanelSelTabCtrl
 	{
 		EquipBase equipBase = DB.EquipBaseMap[trade_mall.equip_id];
 		Character character = PluginMM.role.model.role;
-		string key = (!PluginMM.func_open.IsFuncOpen(ServerFuncType.tx_weixin_jubao)) ? "tip_trade_mall_equip_fee" : "tip_trade_mall_equip_fee_and_wea";
+		string key = (!PluginMM.func_open.IsFuncOpen(FuncOpen.tx_weixin_jubao)) ? "tip_trade_mall_equip_fee" : "tip_trade_mall_equip_fee_and_wea";
 		string desc = Lang.GetString(key, new object[] { trade_mall.sale_gold, trade_mall.sale_num, equipBase.title, character.gold - character.game_gold });
 		bool has_sale_pass = trade_mall.has_sale_pass;
 		if (has_sale_pass)
@@ -188,9 +188,9 @@ internal class TradeControl : MPanelSelTabCtrl
 
 	public void SendBuyBase(TradeMall trade_mall_equip, string passwd)
 	{
-		if (!PluginMM.func_open.IsFuncOpen(ServerFuncType.trade_buy))
+		if (!PluginMM.func_open.IsFuncOpen(FuncOpen.trade_buy))
 		{
-			PluginMM.func_open.ShowFuncNotOpenTip(ServerFuncType.trade_buy);
+			PluginMM.func_open.ShowFuncNotOpenTip(FuncOpen.trade_buy);
 			return;
 		}
 		Character character = PluginMM.role.model.role;

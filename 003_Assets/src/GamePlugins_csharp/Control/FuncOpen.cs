@@ -45,4 +45,10 @@ public static class FuncOpen
     public const int gang_battle_final = 2029;      // value not fixed by the code
     public const int gang_battle_new = 2030;        // value not fixed by the code
     public const int mineral_xuanshang = 2031;      // value not fixed by the code
+    // 活动 / 充值 / 交易
+    public const int TreeMessage = 2032;            // value not fixed by the code
+    public const int TreeFund = 2033;               // value not fixed by the code
+    public const int random_num_activity = 2034;    // value not fixed by the code
+    public const int trade_buy = 2035;              // value not fixed by the code
+    public const int tx_weixin_jubao = 2036;        // value not fixed by the code
 }

@@ -248,7 +248,7 @@ class RotaryScoreLogic : mygui2.UILogic
 		var itemName = Lang.GetString("ui_rotary_score_sort_"+rotary_jifen_base.sort_id, Lang.GetString("ui_prize_sort_"+rotary_jifen_base.sort_id));
 		if(have_num < need_num)
 		{
-			if(IsFuncOpen((int)entity.FunctionID.random_num_activity))
+			if(IsFuncOpen(FuncOpen.random_num_activity))
 			{
 				PluginMM.shop.model.GoActiveShopTip(_equip_id);
 				return;

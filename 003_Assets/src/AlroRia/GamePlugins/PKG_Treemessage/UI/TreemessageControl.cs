@@ -9,7 +9,7 @@ public class TreemessageControl : Control
 	}
     public void ShowMainPanel()
 	{
-		if (PluginMM. func_open.IsFuncOpenAndTip(FunctionType.TreeMessage))
+		if (PluginMM. func_open.IsFuncOpenAndTip(FuncOpen.TreeMessage))
 		{
 			this.ShowPanel(ref m_mainpanel);
         }
