@@ -47,4 +47,10 @@ public static class FuncOpen
     public const int mineral_xuanshang = 2031;      // value not fixed by the code
     // 地下城 (undercroft)
     public const int htjc = 2100;                   // value not fixed by the code
+    // 活动 / 充值 / 交易
+    public const int TreeMessage = 2040;            // value not fixed by the code
+    public const int TreeFund = 2041;               // value not fixed by the code
+    public const int random_num_activity = 2042;    // value not fixed by the code
+    public const int trade_buy = 2043;              // value not fixed by the code
+    public const int tx_weixin_jubao = 2044;        // value not fixed by the code
 }
