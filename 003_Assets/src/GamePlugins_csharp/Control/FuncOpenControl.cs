@@ -12,6 +12,15 @@ class FuncOpenControl : Control
 		UILogic.GetFuncOpenHandler = IsFuncOpen;
 	}
 
+	// 本地打开一个功能 (任务对话的命令; 功能 id 以字符串给出)
+	public void OpenFunc(string id)
+	{
+		int func_id;
+		FuncOpenInfo info = int.TryParse(id, out func_id) ? model.GetInfo(func_id) : null;
+		if (info != null)
+			info.is_open = true;
+	}
+
 	public bool IsFuncOpen(int id)
 	{
 		FuncOpenInfo info = null;

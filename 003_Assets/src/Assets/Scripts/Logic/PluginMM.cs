@@ -12,6 +12,7 @@ static class PluginMM
     public static PluginReportControl plugin_report = new PluginReportControl();
     public static AutoPlayControl autoPlay = new AutoPlayControl();
     public static env environment = new env(); // 自动刷级的运行环境
+    public static PluginHooks hooks = new PluginHooks(); // 任务脚本对游戏的调用
     public static MainUIControl mainui = new MainUIControl();
     public static RoleControl role = new RoleControl();
     public static PlayerActionControl player_action = new PlayerActionControl();

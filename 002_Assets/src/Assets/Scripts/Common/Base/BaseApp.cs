@@ -10,6 +10,12 @@ using UnityEngine.UI;
 
 public static class BaseApp
 {
+    // 宠物装备面板的装备页签 (任务特殊目标 155 打开它; as PetBasicInfoUILogic)
+    public static class mcg_char_pkg
+    {
+        public const string key = "tab_equip";
+    }
+
     public static event Action NextUpdateEvent;
     public static event Action RestartEvent;
 
