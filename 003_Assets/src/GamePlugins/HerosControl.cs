@@ -426,7 +426,7 @@ public partial class HerosControl : SceneBehavior
 
         TimeUtils.SetTimeScale(0.5f);
 
-        var effect = PluginMM.mainui.PlayEffect((int)UI2DEffectID.YOU_XIN, 0);
+        var effect = PluginMM.mainui.PlayEffect(((int)UI2DEffectID.YOU_XIN).ToString(), 0);
         SoundManager.PlayUISound(50015, false, false);
 
         yield return 1000;
@@ -450,7 +450,7 @@ public partial class HerosControl : SceneBehavior
 
     IEnumerator _ShowBufferList(List<int> profs)
     {
-        var effect = PluginMM.mainui.PlayEffect(10201, 0);
+        var effect = PluginMM.mainui.PlayEffect("10201", 0);
         yield return 2500;
         effect.StopNow();
         var buffers = GetRandomBuffers(profs);

@@ -71,7 +71,7 @@ public class QiYuControl : Control
         ObjBehaviour target = null;
         if (qbase.target_id != 0)
         {
-            target = PluginMM.obj.FindNearestEnemy(PluginMM.mainRole.GetMainRole());
+            target = PluginMM.obj.FindNearestEnemy(PluginMM.mainRole.GetMainRole(), 10f); // 10: 同自动攻击找敌人的半径
         }
         else
         {
@@ -96,7 +96,7 @@ public class QiYuControl : Control
         ObjBehaviour target = null;
         if (qbase.target_id != 0)
         {
-            target = PluginMM.obj.FindNearestEnemy(PluginMM.mainRole.GetMainRole());
+            target = PluginMM.obj.FindNearestEnemy(PluginMM.mainRole.GetMainRole(), 10f); // 10: 同自动攻击找敌人的半径
         }
         else
         {

@@ -68,8 +68,8 @@ public class FacebookControl : Control
 				show_red_flag = true;
 			}
 		}
-		PluginMM.ope_act_comm.model.SetMenuRedFlag( act_model.getopeid( OpeActivityModel.OpeActivityType.FACEBOOK_DONATE), show_red_flag);
-		OpeActivityPanel.AddLeftFlags (act_model.getopeid (OpeActivityModel.OpeActivityType.FACEBOOK_DONATE), show_red_flag);
+		PluginMM.ope_act_comm.model.SetMenuRedFlag( act_model.getopeid( entity.OpeActiveDefs.OPE_ACTIVE_ID_FB_DONATE), show_red_flag);
+		OpeActivityPanel.AddLeftFlags (act_model.getopeid (entity.OpeActiveDefs.OPE_ACTIVE_ID_FB_DONATE), show_red_flag);
 	}
 		
 	#endregion

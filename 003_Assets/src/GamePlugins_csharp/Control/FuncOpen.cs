@@ -53,4 +53,6 @@ public static class FuncOpen
     public const int random_num_activity = 2042;    // value not fixed by the code
     public const int trade_buy = 2043;              // value not fixed by the code
     public const int tx_weixin_jubao = 2044;        // value not fixed by the code
+    // 好友 (跨服加好友)
+    public const int sk_cross = 2045;               // value not fixed by the code
 }

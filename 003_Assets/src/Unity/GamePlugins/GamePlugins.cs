@@ -23,7 +23,7 @@ public class FriendControl : Control
 
     public void AddFriend(string unique_key, ulong gcid, string nick, int prof, int gender)
     {
-        if (!PluginMM.func_open.IsFuncOpen(Func.sk_cross))
+        if (!PluginMM.func_open.IsFuncOpen(FuncOpen.sk_cross))
         {
             Log.LogError(Lang.GetString("friend_err_add"));
             return;
@@ -50,7 +50,7 @@ public class FriendControl : Control
 
     public void AddLocalFriend(ulong gcid)
     {
-        if (PluginMM.func_open.IsFuncOpen(Func.sk_cross))
+        if (PluginMM.func_open.IsFuncOpen(FuncOpen.sk_cross))
         {
             model.SendAddFriendLocal(gcid);
         }

@@ -48,7 +48,7 @@ public  class FBFriendLikeLogic : UILogic
 	{
         if (!Visible) return;
 
-        PackCounters.counter like_counter = PluginMM.counter.GetCounter((int)Counter.Type.FB_LIKE);
+        PackCounters.counter like_counter = PluginMM.counter.GetCounter(CounterDefs.COUNTER_BASE_ID_FACEBOOK_MARK);
         uint need_count = 0;
         if (like_counter != null)
 		{

@@ -26,6 +26,9 @@ public class OpeActivityMenu
 
 	public int diy_open_id;
 
+	// 红色女神 (砸蛋) 活动的默认菜单项; OpeActivityPanel 以 panel_type_id 22 开它
+	public static OpeActivityMenu Egg = new OpeActivityMenu { panel_type_id = 22 };
+
 	public override bool Equals(object other)
 	{
 		OpeActivityMenu menu = other as OpeActivityMenu;

@@ -549,9 +549,9 @@ public class EquipModel : Model
     /// <summary>
     /// 获得装备的价钱信息
     /// </summary>
-    public int GetEquipPrice(int equip_id)
+    public int GetEquipPrice(int equip_id, int default_price = 99999)
     {
-        int valid = 99999;
+        int valid = default_price;
         if (_equip_price.ContainsKey(equip_id))
         {
             valid = _equip_price[equip_id];

@@ -185,7 +185,7 @@ public class TitleModel : Model
 				havenotifyFlag = true;
 			}
 		}
-		MainRolePanel.AddLeftFlags (Tip.TipIndex.TitleOpen, havenotifyFlag);
+		MainRolePanel.AddLeftFlags ("MainRolePanel_title", havenotifyFlag);
 	}
 
 	//发送称谓页面信息请求

@@ -246,7 +246,7 @@ public class G2v2MapManger
         for (var i = 0; i < m_bufAoiList.Count; i++)
         {
             var aoi = m_bufAoiList[i];
-            PluginMM.obj.model.AddLocalBufferItem(validBuffarr[UnityEngine.Random.Range(0, validBuffarr.Length)], new UnityEngine.Vector3(aoi.x, 0, aoi.y));
+            PluginMM.obj.model.AddLocalSceneBuffer(validBuffarr[UnityEngine.Random.Range(0, validBuffarr.Length)], new UnityEngine.Vector3(aoi.x, 0, aoi.y));
         }
     }
 
@@ -256,7 +256,7 @@ public class G2v2MapManger
         for (int i = 0; i < validBuffarr.Length; i++)
         {
             var id = validBuffarr[i];
-            pack.AddAoi((int)SceneAoiType.saoi_type_buff, (int)xc.ProtoBuffer.BuffType.SkillBuff, id);
+            pack.AddAoi((int)SceneAoiType.saoi_type_buff, entity.ItemDefs.ITEM_SORT_ID_SCENE_BUFFER, id);
         }
 
         pack.AddPrefab(PrefabType.SimpleEffect, "buff_len/collect.content");

@@ -93,7 +93,7 @@ public partial class MojieControl : Control
     {
         bool saveread = false;
         PackRing.M2C_RING_GET_BASE_INFO ring_info = model.RingUpgradeInfo;
-        bool tmp_has_tupo = PluginMM.func_open.IsFuncOpen((int)FuncOpen.FUNCID.MOJIE_LEVEL);//首先是否开放
+        bool tmp_has_tupo = PluginMM.func_open.IsFuncOpen((int)FuncOpen.MOJIE_LEVEL);//首先是否开放
         if (!tmp_has_tupo || ring_info == null || PluginMM.mojie.model.GetRingEquipId() == 0)
         {
             MainRolePanel.AddLeftFlags("jewelry_up", saveread);
