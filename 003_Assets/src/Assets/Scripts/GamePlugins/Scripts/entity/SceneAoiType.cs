@@ -5,6 +5,6 @@
 namespace entity {
 public enum SceneAoiType
 {
-	saoi_type_buff = 24,	// 场景 buff 点; value not fixed by the code
+	saoi_type_buff = AoiObjectType.AOI_OBJECT_TYPE_ID_ITEM,	// 场景 buff 点: 物品类 aoi (SceneResPack.AddAoi 以物品类 + item_type 3 预载场景 buff)
 }
 }
