@@ -24,7 +24,7 @@ public partial class RoleAppearPanel: UILogic
         }
         else if (id ==JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(232954))
         {
-            RoleData role_data = PluginMM.mainRole.GetMainRoleData();
+            ObjData role_data = PluginMM.mainRole.GetMainRoleData();
             if (role_data == null)
             {
                 return;
@@ -69,7 +69,7 @@ public partial class RoleAppearPanel: UILogic
         }
         else if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(519572))
         {
-            MainRoleData role_data = PluginMM.mainRole.GetMainRoleData();
+            ObjData role_data = PluginMM.mainRole.GetMainRoleData();
             if (role_data == null)
             {
                 return;
@@ -372,7 +372,7 @@ public partial class RoleAppearPanel: UILogic
         {
             if (_curretn_select_tab==JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(519734))
             {
-                MainRoleData role_data = PluginMM.mainRole.GetMainRoleData();
+                ObjData role_data = PluginMM.mainRole.GetMainRoleData();
                 if (role_data == null)
                 {
                     return;

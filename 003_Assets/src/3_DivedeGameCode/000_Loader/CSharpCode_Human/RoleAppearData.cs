@@ -54,6 +54,8 @@ public class RoleAppearData : FighterAppearData
     public int hairstyle;
     public int cloth_color;
     public int has_zhufu;
+    public int dragon_wing_equip_id;        // 龙翼外观
+    public int avatar { get { return avatar_id; } }
     public bool has_cal_dragon_kai;     // 龙铠加成的外宠血量已算进 max_hp_pet_out
     private Hashtable _tmp_appear_ht;
     private RoleAppearData _tmp_appear;

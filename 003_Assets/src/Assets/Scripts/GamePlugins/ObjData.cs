@@ -26,6 +26,12 @@ public class ObjData : IBinaryReader
 	public ObjHeaderData header;
 	public ObjWaysData ways;
 	public ObjAppearData appear;
+	///角色外观的快捷读取（appear 为 RoleAppearData 时，否则为 0 / null）
+	public int shenbing_id { get { RoleAppearData r = appear as RoleAppearData; return r != null ? r.shenbing_id : 0; } }
+	public int avatar { get { RoleAppearData r = appear as RoleAppearData; return r != null ? r.avatar_id : 0; } }
+	public int weapon_appear { get { RoleAppearData r = appear as RoleAppearData; return r != null ? r.weaponid : 0; } }
+	public int bb_weapon_cid { get { RoleAppearData r = appear as RoleAppearData; return r != null ? r.weaponid : 0; } } ///武器外观（同 weapon_appear）
+	public ZuoqiData zuoqi { get { RoleAppearData r = appear as RoleAppearData; return r != null ? new ZuoqiData(r.horse_id) : null; } } ///骑着的坐骑
 	public int pro { [MethodImpl(MethodImplOptions.NoInlining)] get { RoleAppearData role = appear as RoleAppearData; return role != null ? role.prof : 0; } } ///职业
 
 	Dictionary<int, long> _buffers;//BUF

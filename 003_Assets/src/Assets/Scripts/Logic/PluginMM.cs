@@ -258,6 +258,15 @@ static class PluginMM
 		Log.LogGameState("Fire: OnAppInit ok");
     }
 
+    // 外观面板的详细提示
+    public static DetailTalkTips ui = new DetailTalkTips();
+
+    // 只有确定按钮的提示框
+    public static void CommonMessageBox(string msg)
+    {
+        CommonMessagePanel.ShowOk("", msg);
+    }
+
     public static void FireOnRestart()
     {
         Log.LogGameState("Fire: OnRestart");

@@ -261,6 +261,71 @@ internal class MainRoleModel : Model
 		this.SetAppear(msg.appear);
 	}
 
+	// 翅膀外观
+	public void ChangeWingAppear(int figure_id)
+	{
+		PluginMM.wing.model.ChangeAppearReq(figure_id, false);
+	}
+
+	public void ChangeWing(int figure_id)
+	{
+		this.ChangeWingAppear(figure_id);
+	}
+
+	// 龙的外观穿戴
+	public void ChangeDragonWingAppear(int dragon_appear_id)
+	{
+		PluginMM.role_appear.model.SetDragonHorse(dragon_appear_id);
+	}
+
+	public void ChangeDragonWing(int dragon_appear_id)
+	{
+		this.ChangeDragonWingAppear(dragon_appear_id);
+	}
+
+	// 换骑的坐骑，带皮肤时一起换上
+	public void ChangeZuoqiModel(int horse_id, int skin_id = 0)
+	{
+		PluginMM.zuoqi.model.ChangeHorse(horse_id);
+		if (skin_id > 0)
+		{
+			PluginMM.role_appear.model.SetHorseSkin(skin_id);
+		}
+	}
+
+	// 衣服的显示方式（CharacterAvatarModel），只在本地
+	private int _cloth_mode;
+
+	private bool _split_avatar;
+
+	public bool CanSplitAvatar
+	{
+		get { return this._split_avatar; }
+	}
+
+	public void SplitAvatarCloth()
+	{
+		this._split_avatar = true;
+	}
+
+	public void CombineAvatar()
+	{
+		this._split_avatar = false;
+	}
+
+	public void ChangeClothMode(int mode)
+	{
+		if (this._cloth_mode == mode)
+		{
+			return;
+		}
+		this._cloth_mode = mode;
+		if (this.EventMainroleAppearUpdate != null)
+		{
+			this.EventMainroleAppearUpdate();
+		}
+	}
+
 	public void ChangeClothAppear(int cloth_id)
 	{
 		C2M_APPEAR_SWITCH_AVATA req = new C2M_APPEAR_SWITCH_AVATA();
