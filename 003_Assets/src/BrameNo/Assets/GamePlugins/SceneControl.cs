@@ -340,10 +340,4 @@ internal partial class SceneControl : Control
             _tmp_block_changed = true;
         }
     }
-
-    // 当前场景的id
-    public int ID
-    {
-        get { return model.scene_base != null ? model.scene_base.id : 0; }
-    }
 }

@@ -14,8 +14,6 @@ abstract class CustomRoom : MonoBehaviour
     private static readonly float LIGHT_INTENSITY;
     private static readonly Color AMBIENT_COLOR;
     private static Light _light;
-    // 多人展示房间名 (named after itself)
-    public const string MULTI_APPEAR_ID1 = "MULTI_APPEAR_ID1";
 
     public GameObject AddGameObject(string name)
     {
