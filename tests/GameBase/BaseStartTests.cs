@@ -1,10 +1,11 @@
+extern alias server;
 using System;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using GameServer;
+using server::GameServer;
 using UnityEngine;
 using Xunit;
 

@@ -1,9 +1,10 @@
+extern alias server;
 using System;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using GameServer;
+using server::GameServer;
 using UnityEngine;
 using Xunit;
 

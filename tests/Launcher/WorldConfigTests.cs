@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -75,7 +76,7 @@ namespace Tests.Launcher
         [Fact]
         public void ShippedConfigPointsEveryAreaAtThisMachine()
         {
-            string repo = GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             Write(File.ReadAllText(Path.Combine(repo, "001_Obdelor", "StreamingAssets", "world_config.json")));
             Assert.True(WorldConfig.Load(false));
             foreach (var area in WorldConfig.GetAreaList())

@@ -162,12 +162,12 @@ namespace Tests.Protocol
         }
 
         // A server message decoded by its opcode reaches the handler that a Model registered in its
-        // OnAppInit: the Control creates its Model, as PluginMM's static Controls do at plugin start.
+        // OnAppInit: PluginMM creates its Controls at plugin start, and each Control its Model.
         [Fact]
         public void OpcodeMapDispatchesDecodedMessageToModelHandler()
         {
-            var control = new MonstereventControl();
-            control.model.OnAppInit();
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var control = PluginMM.monsterevent;
             int updates = 0;
             control.model.onUpdate += () => updates++;
 

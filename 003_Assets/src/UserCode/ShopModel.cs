@@ -18,7 +18,7 @@ class ShopModel : Model
 
     public ShopControl control;
 
-    public Dictionary<int, ShopDicInfo> ShopDic;
+    public Dictionary<int, ShopDicInfo> ShopDic = new Dictionary<int, ShopDicInfo>();
 
     public int own_city;
 

@@ -7,7 +7,7 @@ internal class ToplistModel : Model
 {
 	public ToplistControl control;
 
-	private List<int> _toplist_sort_list;
+	private List<int> _toplist_sort_list = new List<int>();
 
 	public Dictionary<int, PackToplist.B2C_TOPLIST_GET> toplist_data;
 

@@ -46,7 +46,7 @@ internal class LoversModel : Model {
     private int _lovers_info_uptime = 0;
 
     // 伴侣戒指购买信息相关
-    public B2C_WEDDING_WEDRING_INFO lover_ring_buyinfo;
+    public B2C_WEDDING_WEDRING_INFO lover_ring_buyinfo = new B2C_WEDDING_WEDRING_INFO();
 
     // 伴侣在线状态缓存
     public M2C_LOVERS_ONLINE_STATUS lover_online_status;

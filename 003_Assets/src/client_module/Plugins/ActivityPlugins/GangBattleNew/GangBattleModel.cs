@@ -10,7 +10,7 @@ public class GangBattleNewModel : Model
     public GangBattleNewControl control;
     public PackGangBattleNew.gang_battle_info battle_info;
     public PackGangBattleNew.B2C_NEW_GANG_BATTLE_CONFIG battle_config;
-    public PackGangBattleNew.B2C_NEW_GANG_BATTLE_REWARD_CONF battle_reward_config;
+    public PackGangBattleNew.B2C_NEW_GANG_BATTLE_REWARD_CONF battle_reward_config = new PackGangBattleNew.B2C_NEW_GANG_BATTLE_REWARD_CONF();
     public PackGangBattleNew.B2C_NEW_GANG_BATTLE_VS_LIST_LOCAL battle_game_vslist_info;
     public PackGangBattleNew.B2C_NEW_GANG_BATTLE_VS_LIST_PK battle_pk_vslist_info;
     public PackGangBattleNew.B2C_NEW_GANG_BATTLE_VS_HISTORY battle_vs_log_info;

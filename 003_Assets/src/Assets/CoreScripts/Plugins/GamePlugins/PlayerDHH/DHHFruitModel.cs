@@ -7,10 +7,10 @@ public class DHHFruitModel : Model
     public DHHFruitControl control;
 
     //水果的等级分数
-    public Dictionary<int, one_guoshi> dhh_fruit_dic;
+    public Dictionary<int, one_guoshi> dhh_fruit_dic = new Dictionary<int, one_guoshi>();
 
     //水果类型列表
-    public List<int> dhh_fruit_types;
+    public List<int> dhh_fruit_types = new List<int>();
 
     public event Action DHHFruitUpdate;
 

@@ -130,7 +130,7 @@ class PetStrongModel : Model
     }
     public List<int> eated_ch_pet_ids;
     public List<PetHuanhuaFHEquipItemData> eated_fanhuan_equips;
-    public List<int> upgrade_auto_sel_set;
+    public List<int> upgrade_auto_sel_set = new List<int>();
     public override void OnAppInit()
     {
         InitUpgradeAutoSelSet();
