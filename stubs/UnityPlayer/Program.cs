@@ -79,6 +79,8 @@ namespace UnityPlayer
             // as the player does on leaving: OnApplicationQuit to every behaviour
             StandInLoop.Quit();
             Console.Out.Flush();
+            // the player ends the process on leaving, with the threads the game started (GamePlugins' daemon thread)
+            Environment.Exit(0);
             return 0;
         }
 

@@ -44,8 +44,8 @@ public partial class ChatSysModel : Model
     public bool m_bShowSendByGoldDlg;
 
     private Dictionary<uint, int> g_ban_talk_cid_list;
-    private List<int> m_hongBaoIds;
-    private Dictionary<int, int> m_hongBaoExpire;
+    private List<int> m_hongBaoIds = new List<int>();
+    private Dictionary<int, int> m_hongBaoExpire = new Dictionary<int, int>();
     private LastMsgCompare m_lastMsgCompareObj;
 
     private string m_ukeyTempChatTarget;
