@@ -12,7 +12,7 @@ public class UIHPManager
 	}
 	
 	private ObjBehaviour _obj;
-	private List<UIHPChange> _change_list;
+	private List<UIHPChange> _change_list = new List<UIHPChange>();
 	
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public void Init(ObjBehaviour obj)

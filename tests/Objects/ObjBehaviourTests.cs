@@ -1,0 +1,36 @@
+using Xunit;
+
+namespace Tests.Objects
+{
+    using Assert = Xunit.Assert;
+
+    // Scene objects: after the scene is entered (ObjectControl.InitScene), ObjectControl.AddObject makes the GameObject
+    // with its ObjBehaviour from the object's data the server sends.
+    public class ObjBehaviourTests
+    {
+        [Fact]
+        public void ObjectDiesWhenItsHpReachesZero()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            // the main city entered as main role 1 (what the scene-enter message sets), other players hidden by the
+            // system setting: they are added without their appearance
+            var scene = new entity.SceneBase();
+            scene.scene_sort_id = entity.SceneDefs.SCENE_SORT_ID_NORMAL_MCITY;
+            PluginMM.scene.model.scene_base = scene;
+            PluginMM.scene.model.my_aoi_id = 1;
+            PluginMM.obj.InitScene();
+            PluginMM.obj.OtherAppearVisibleSetting = false;
+
+            var data = new ObjData();
+            data.aoi_id = 1001;
+            data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER;
+            data.SetObjectHp(100, 0, 0);
+            ObjBehaviour obj = PluginMM.obj.AddObject(data, false);
+            Assert.Same(obj, PluginMM.obj.GetObject(1001, false));
+            Assert.False(obj.IsDead);
+
+            obj.SetObjectHp(0);
+            Assert.True(obj.IsDead);
+        }
+    }
+}
