@@ -41,12 +41,16 @@ namespace GameServer
 
             var server = new HttpServer(port, root);
             server.Start();
+            // the game socket, at the port the login hands out
+            var game_socket = new GameSocketServer(server);
+            game_socket.Start();
             string line;
             while ((line = Console.ReadLine()) != null)
             {
                 line = line.Trim();
                 if (line == "quit" || line == "exit")
                 {
+                    game_socket.Stop();
                     server.Stop();
                     return 0;
                 }
