@@ -1,5 +1,6 @@
 // Stand-in for the game's server: the game socket (the gateway, "proxy" of the login answer), TCP on 127.0.0.1 only.
-// Packets are framed as GamePlugins' GameSocket (Net/GameSocket.cs) writes and reads them; this step answers register and ping.
+// Packets are framed as GamePlugins' GameSocket (Net/GameSocket.cs) writes and reads them; it answers register, ping,
+// the role list (from data/roles.json) and the server time.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,6 +9,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Loader;
 using System.Text;
+using System.Text.Json.Nodes;
 using System.Threading;
 
 namespace GameServer
@@ -26,6 +28,12 @@ namespace GameServer
         public const int OP_REGISTER = 1;
         public const int OP_PING = 2;
         public const int OP_QUEUE_SIZE = 3;
+
+        // JSON requests (OpCodes_C2S) and their answers (OpCodes_S2C)
+        public const int C2B_CHARACTER_GET_CHARACTER_LIST_BY_PLAYER_ID = 52;
+        public const int B2C_CHARACTER_GET_CHARACTER_LIST_BY_PLAYER_ID = 55;
+        public const int C2B_GET_SERVER_TIME = 922;
+        public const int B2C_GET_SERVER_TIME = 923;
 
         // EncodeType
         public const byte ENC_BINARY = 0;
@@ -49,10 +57,33 @@ namespace GameServer
         /// <summary>GameSocket.encypt_key: the server hands out no key, the client's constructor sets 16 zero bytes.</summary>
         public byte[] EncryptKey = new byte[16];
 
+        /// <summary>
+        /// data/roles.json: each account's roles, { "account": [ role, ... ] }, a role with the fields of
+        /// entity.CharacterListBase (gcid, nick, gender, prof, level ...). An account not in it has no roles.
+        /// </summary>
+        public string RolesPath;
+
         public GameSocketServer(HttpServer http)
         {
             _http = http;
             Port = http.GameSocketPort;
+            RolesPath = Path.Combine(http.RepoRoot, "stubs", "GameServer", "data", "roles.json");
+        }
+
+        /// <summary>The roles of an account, read from RolesPath at each request; an empty list when it has none.</summary>
+        public JsonArray GetRoles(string account)
+        {
+            var roles = new JsonArray();
+            if (account == null || !File.Exists(RolesPath))
+                return roles;
+            JsonObject all;
+            lock (this)
+                all = JsonNode.Parse(File.ReadAllText(RolesPath)) as JsonObject;
+            JsonArray list = all != null ? all[account] as JsonArray : null;
+            if (list != null)
+                foreach (JsonNode role in list)
+                    roles.Add(role != null ? role.DeepClone() : null);
+            return roles;
         }
 
         public void Start()
@@ -227,8 +258,9 @@ namespace GameServer
                 if (op == OP_REGISTER)
                     _head_has_packet_id = FindRegisterHead(pkg);
                 int body = pkg.Length - HeadSize - 4;   // less the trailing send_packet_id
+                string json = enc == ENC_STRING ? ReadJson(pkg, HeadSize, pkg.Length - 4) : null;
                 _server.Log("#" + id + " recv op:" + op + " " + _server.OpName(op) + ", enc:" + EncName(enc)
-                    + ", len:" + pkg.Length + " (body " + Math.Max(body, 0) + ")");
+                    + ", len:" + pkg.Length + " (body " + Math.Max(body, 0) + ")" + (json != null ? " " + json : ""));
 
                 switch (op)
                 {
@@ -241,7 +273,99 @@ namespace GameServer
                     case OP_QUEUE_SIZE:
                         Send(OP_QUEUE_SIZE, ENC_BINARY, BitConverter.GetBytes(0));
                         break;
+                    case C2B_CHARACTER_GET_CHARACTER_LIST_BY_PLAYER_ID:
+                        OnGetRoleList();
+                        break;
+                    case C2B_GET_SERVER_TIME:
+                        OnGetServerTime(json);
+                        break;
                 }
+            }
+
+            /// <summary>
+            /// The role list, as SelectRoleModel.RecvGetRoleList reads it: ban_type (1 = banned, with ban_expire),
+            /// is_rand_nick, online_gcid, and charinfo, the roles (entity.CharacterListBase by field name).
+            /// </summary>
+            void OnGetRoleList()
+            {
+                var ht = new JsonObject();
+                ht["ban_type"] = 0;
+                ht["is_rand_nick"] = 0;
+                ht["online_gcid"] = 0;
+                ht["charinfo"] = _server.GetRoles(_account);
+                SendJson(B2C_CHARACTER_GET_CHARACTER_LIST_BY_PLAYER_ID, ht);
+            }
+
+            /// <summary>
+            /// The server time, as TimerModel.RecvServerTime reads it: ms, the client's send time sent back; Id, the
+            /// server's time in ms since 1970-01-01 UTC; TimeArg, the server's time zone in hours (TimeUtils.SetServerTime).
+            /// </summary>
+            void OnGetServerTime(string json)
+            {
+                long client_ms = 0;
+                try
+                {
+                    JsonObject req = json != null ? JsonNode.Parse(json) as JsonObject : null;
+                    if (req != null && req["ms"] != null)
+                        client_ms = req["ms"].GetValue<long>();
+                }
+                catch (Exception) { }
+                DateTimeOffset now = DateTimeOffset.UtcNow;
+                var ht = new JsonObject();
+                ht["ms"] = client_ms;
+                ht["Id"] = now.ToUnixTimeMilliseconds();
+                ht["TimeArg"] = (int)TimeZoneInfo.Local.GetUtcOffset(now).TotalHours;
+                SendJson(B2C_GET_SERVER_TIME, ht);
+            }
+
+            /// <summary>
+            /// A String body (GameSocket.Send of a string: BinByteBufWriter.WriteString), a varint length and UTF-8
+            /// text, from pos up to end; null when it does not fit.
+            /// </summary>
+            static string ReadJson(byte[] pkg, int pos, int end)
+            {
+                int len = 0, shift = 0;
+                while (true)
+                {
+                    if (pos >= end || shift > 28) return null;
+                    byte b = pkg[pos++];
+                    len |= (b & 0x7f) << shift;
+                    if ((b & 0x80) == 0) break;
+                    shift += 7;
+                }
+                if (len < 0 || pos + len > end) return null;
+                return Encoding.UTF8.GetString(pkg, pos, len);
+            }
+
+            /// <summary>
+            /// A JSON answer, as GameSocket.DecodeJson reads it: a varint length and the UTF-8 text, not compressed
+            /// (a first byte of 1 would mean LZF; JSON text starts with '{').
+            /// </summary>
+            void SendJson(int op, JsonObject ht)
+            {
+                string text = ht.ToJsonString();
+                byte[] str = Encoding.UTF8.GetBytes(text);
+                var body = new MemoryStream();
+                uint len = (uint)str.Length;
+                while (len >= 0x80)
+                {
+                    body.WriteByte((byte)(len | 0x80));
+                    len >>= 7;
+                }
+                body.WriteByte((byte)len);
+                body.Write(str, 0, str.Length);
+                _server.Log("#" + id + " answer op:" + op + " " + S2CName(op) + ", enc:String " + text);
+                Send(op, ENC_STRING, body.ToArray());
+            }
+
+            static string S2CName(int op)
+            {
+                switch (op)
+                {
+                    case B2C_CHARACTER_GET_CHARACTER_LIST_BY_PLAYER_ID: return "B2C_CHARACTER_GET_CHARACTER_LIST_BY_PLAYER_ID";
+                    case B2C_GET_SERVER_TIME: return "B2C_GET_SERVER_TIME";
+                }
+                return "(" + op + ")";
             }
 
             static string EncName(byte enc)
