@@ -51,7 +51,7 @@ internal class SettingPanel : mygui2.MyPanel2
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private bool IsOpenIOSActcode()
 	{
-		if (!PluginMM.func_open.IsFuncOpen(FuncOpenModel.Func.ActivationCodeIOSSettingBtn))
+		if (!PluginMM.func_open.IsFuncOpen(FuncOpen.ActivationCodeIOSSettingBtn))
 		{
 			return false;
 		}

@@ -132,17 +132,9 @@ public static class ConvertUtils
         foreach (DictionaryEntry de in ht)
         {
             string name = de.Key.ToString();
-            FieldInfo fi = type.GetField(name, FIELD_FLAGS);
             try
             {
-                if (fi != null)
-                {
-                    fi.SetValue(obj, ChangeType(de.Value, fi.FieldType));
-                    continue;
-                }
-                PropertyInfo pi = type.GetProperty(name, FIELD_FLAGS);
-                if (pi != null && pi.CanWrite)
-                    pi.SetValue(obj, ChangeType(de.Value, pi.PropertyType), null);
+                SetMember(obj, type, name, de.Value);
             }
             catch (Exception e)
             {
@@ -224,16 +216,22 @@ public static class ConvertUtils
             string name = de.Key.ToString();
             if ((keys != null && !keys.Contains(name)) || (skip_keys != null && skip_keys.Contains(name)))
                 continue;
-            FieldInfo fi = type.GetField(name, FIELD_FLAGS);
-            if (fi != null)
-            {
-                fi.SetValue(obj, ChangeType(de.Value, fi.FieldType));
-                continue;
-            }
-            PropertyInfo pi = type.GetProperty(name, FIELD_FLAGS);
-            if (pi != null && pi.CanWrite)
-                pi.SetValue(obj, ChangeType(de.Value, pi.PropertyType), null);
+            SetMember(obj, type, name, de.Value);
         }
+    }
+
+    // obj 的同名字段, 否则可写的同名属性, 设为 value (转成它的类型)
+    static void SetMember(object obj, Type type, string name, object value)
+    {
+        FieldInfo fi = type.GetField(name, FIELD_FLAGS);
+        if (fi != null)
+        {
+            fi.SetValue(obj, ChangeType(value, fi.FieldType));
+            return;
+        }
+        PropertyInfo pi = type.GetProperty(name, FIELD_FLAGS);
+        if (pi != null && pi.CanWrite)
+            pi.SetValue(obj, ChangeType(value, pi.PropertyType), null);
     }
 
     // 复制同名字段 (PB 消息 -> 客户端数据类)

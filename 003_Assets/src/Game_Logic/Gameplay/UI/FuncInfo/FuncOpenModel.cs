@@ -7,12 +7,6 @@ internal class FuncOpenModel : Model
 {
     public FuncOpenControl control;
 
-    // 功能开放 id
-    public static class Func
-    {
-        public const int ActivationCodeIOSSettingBtn = 9001;   // iOS 设置界面的激活码按钮; value not fixed by the code
-    }
-
     public event Action OpenChangeEvent;
 
     private FuncOpenInfo[] _func_infos;
