@@ -74,8 +74,11 @@ namespace GameServer
             ShareFiles["packs/share_texs.ab"] = Zip(null, null);
             // the views of GameBase's panels (002_Assets/ui/<view>.json): bundle ui_<view>, its main asset the view
             // as a stand-in prefab (see stubs/UnityEngine PrefabText)
-            foreach (string view in Directory.GetFiles(Path.Combine(RepoRoot, "002_Assets", "ui"), "*.json"))
-                ShareFiles["ui/ui_" + Path.GetFileNameWithoutExtension(view).ToLowerInvariant() + ".ab"] = Zip("main.prefab", File.ReadAllBytes(view));
+            // and GamePlugins' (003_Assets/ui/<view>.json)
+            foreach (string assembly in new[] { "002_Assets", "003_Assets" })
+                if (Directory.Exists(Path.Combine(RepoRoot, assembly, "ui")))
+                foreach (string view in Directory.GetFiles(Path.Combine(RepoRoot, assembly, "ui"), "*.json"))
+                    ShareFiles["ui/ui_" + Path.GetFileNameWithoutExtension(view).ToLowerInvariant() + ".ab"] = Zip("main.prefab", File.ReadAllBytes(view));
             foreach (var kv in ShareFiles)
             {
                 byte[] body = kv.Value;

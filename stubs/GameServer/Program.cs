@@ -9,7 +9,7 @@ namespace GameServer
     {
         /// <summary>
         /// GameServer [port] [--root REPO_DIR]
-        /// port: 18080 by default. The repo root is found upward from the program's own folder when not given.
+        /// port: 18080 by default; the game socket listens at port + 1. The repo root is found upward from the program's own folder when not given.
         /// Reads commands from stdin: "quit" stops; other lines go to HttpServer.Command handlers.
         /// </summary>
         public static int Main(string[] args)
@@ -40,6 +40,7 @@ namespace GameServer
             }
 
             var server = new HttpServer(port, root);
+            server.GameSocketPort = port + 1;
             server.Start();
             // the game socket, at the port the login hands out
             var game_socket = new GameSocketServer(server);
