@@ -5,6 +5,7 @@ namespace PackViewCharacter {
     using System.Runtime.CompilerServices;
 
     public class B2C_CHARACTERS_VIEW_OTHER : IPBData {
+        private static CPBMessageInfo gs_PBMsgInfo;
         private ChSimple _character_simple;
         private ChHorseSimple _horse_simple;
         private ChItemSimple _item_simple;
@@ -41,6 +42,93 @@ namespace PackViewCharacter {
         private PackYueqi.M2C_YUEQI_GET_CH_INFO _yueqi;
         private PackYalong.M2C_YALONG_GET_INFO _yalong;
         private List<PackPetEvo.EvoItemBar> _pet_evo;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static CPBMessageInfo GetPBMsgInfo()
+        {
+            if (gs_PBMsgInfo == null)
+            {
+                gs_PBMsgInfo = new CPBMessageInfo();
+                gs_PBMsgInfo.strMsgName = "B2C_CHARACTERS_VIEW_OTHER";
+                gs_PBMsgInfo.strPkgName = "PackViewCharacter";
+                gs_PBMsgInfo.tpCreateMsg = typeof(B2C_CHARACTERS_VIEW_OTHER);
+                CPBFieldInfo stFldInfo;
+                stFldInfo = new CPBFieldInfo(1, "character_simple", false, false, ChSimple.GetPBMsgInfo(), typeof(ChSimple), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(2, "horse_simple", false, true, ChHorseSimple.GetPBMsgInfo(), typeof(ChHorseSimple), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(3, "item_simple", false, false, ChItemSimple.GetPBMsgInfo(), typeof(ChItemSimple), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(4, "fight_chPet", false, true, PackChPet.ChPet.GetPBMsgInfo(), typeof(PackChPet.ChPet), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(5, "arr_heti_chPet", true, true, PackChPet.ChPet.GetPBMsgInfo(), typeof(List<PackChPet.ChPet>), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(6, "pet_equipbar", true, true, PackChPetEquip.PetBaowuItemBar.GetPBMsgInfo(), typeof(List<PackChPetEquip.PetBaowuItemBar>), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(7, "ch_equips", true, true, PackChEquip.ChEquipSimple.GetPBMsgInfo(), typeof(List<PackChEquip.ChEquipSimple>), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(8, "troop_ch_pets", true, true, PackChPet.ChPetSimple.GetPBMsgInfo(), typeof(List<PackChPet.ChPetSimple>), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(9, "troop_cpids", false, true, null, typeof(Hashtable), 12, true);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(10, "wing_base", false, true, PackWing.ch_wing_view_info.GetPBMsgInfo(), typeof(PackWing.ch_wing_view_info), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(11, "gang_title", false, true, null, typeof(string), 20);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(12, "star_id", false, true, null, typeof(int), 12);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(13, "qihun_wuqi", false, true, null, typeof(uint), 16);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(14, "qihun_yifu", false, true, null, typeof(uint), 16);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(15, "goddess", false, true, PackGoddess.viewGoddess.GetPBMsgInfo(), typeof(PackGoddess.viewGoddess), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(16, "lover_nick", false, true, null, typeof(string), 20);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(17, "ring", false, true, PackRing.ch_ring_view_info.GetPBMsgInfo(), typeof(PackRing.ch_ring_view_info), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(18, "shenbing", true, true, PackShenbing.shenbing_info.GetPBMsgInfo(), typeof(List<PackShenbing.shenbing_info>), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(19, "shenbing_eid", false, true, null, typeof(int), 12);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(20, "spirit", false, true, PackSpirit.Spirit.GetPBMsgInfo(), typeof(PackSpirit.Spirit), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(21, "appear", false, true, AppearSimple.GetPBMsgInfo(), typeof(AppearSimple), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(22, "opened_assist_troop_id", false, true, null, typeof(int), 12);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(23, "lover_ring", false, true, PackLoverRing.lover_ring_view_info.GetPBMsgInfo(), typeof(PackLoverRing.lover_ring_view_info), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(24, "sb_skill_level", false, true, null, typeof(int), 12);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(25, "sb_xilians", true, true, PackShenbing.xilian_info.GetPBMsgInfo(), typeof(List<PackShenbing.xilian_info>), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(26, "ch_dragons", true, true, PackDragon.ChDragon.GetPBMsgInfo(), typeof(List<PackDragon.ChDragon>), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(27, "rune_itembars", true, true, PackRune.RuneItemBar.GetPBMsgInfo(), typeof(List<PackRune.RuneItemBar>), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(28, "shenqi", true, true, PackShenqi.believe_shenqi.GetPBMsgInfo(), typeof(List<PackShenqi.believe_shenqi>), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(29, "achieve", false, true, PackAchieveStamp.one_achieve_view.GetPBMsgInfo(), typeof(PackAchieveStamp.one_achieve_view), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(30, "title_id", false, true, null, typeof(int), 12);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(31, "dragon_stamp", true, true, null, typeof(List<int>), 12);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(32, "bianshen", true, true, PackBianshen.bianshen_suit.GetPBMsgInfo(), typeof(List<PackBianshen.bianshen_suit>), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(33, "bs_now_suit_id", false, true, null, typeof(int), 12);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(34, "yueqi", false, true, PackYueqi.M2C_YUEQI_GET_CH_INFO.GetPBMsgInfo(), typeof(PackYueqi.M2C_YUEQI_GET_CH_INFO), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(35, "yalong", false, true, PackYalong.M2C_YALONG_GET_INFO.GetPBMsgInfo(), typeof(PackYalong.M2C_YALONG_GET_INFO), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                stFldInfo = new CPBFieldInfo(36, "pet_evo", true, true, PackPetEvo.EvoItemBar.GetPBMsgInfo(), typeof(List<PackPetEvo.EvoItemBar>), 21);
+                gs_PBMsgInfo.AddFldInfo(stFldInfo);
+                gs_PBMsgInfo.AddFldInfoFinished();
+            }
+            return gs_PBMsgInfo;
+        }
 
         public ChSimple character_simple
         {
