@@ -7,7 +7,7 @@ using UnityEngine;
 class ServerInfoModel: Model 
 {
     public B2C_COMMON_SERVER_INFO_GET server_info_data;
-    public SysConfig sys_cfg;
+    public SysConfig sys_cfg = new SysConfig();
     public bool hasOpeActEffect;
     
     public event Action ServerInfoRecvEvent;
