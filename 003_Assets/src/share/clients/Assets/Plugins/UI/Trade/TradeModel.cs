@@ -11,9 +11,9 @@ internal class TradeModel : Model
     public TradeControl control;
 
     // 交易所装备列表。key:type_id + ","[+nan/nv]+["0"/profx]。nan/nv/profx分别对于男/女/职业，只有装备还有男女职业之分
-    private Dictionary<string, List<entity.TradeMall>> _trade_mall_equip_dic;
+    private Dictionary<string, List<entity.TradeMall>> _trade_mall_equip_dic = new Dictionary<string, List<entity.TradeMall>>();
     // 我的寄售物列表
-    private List<entity.CharacterTradePackage> _trade_package_list;
+    private List<entity.CharacterTradePackage> _trade_package_list = new List<entity.CharacterTradePackage>();
 
     // 最近一次上次时间
     public long trade_package_up_last_time = 0;
@@ -36,7 +36,7 @@ internal class TradeModel : Model
     // key：
     // 装备：type_id + ","[+nan/nv]+[“0” or “子类prof”]
     // 道具：type_id;  
-    public Dictionary<string, int> type2cur_page_ids;
+    public Dictionary<string, int> type2cur_page_ids = new Dictionary<string, int>();
 
     /// <summary>
     /// 交易所装备dic
