@@ -910,7 +910,7 @@ namespace mygui2
         public static void AddFlag(string id, FlagType type = FlagType.RedDot, object param = null, bool click_hide = false, float offx = 0, float offy = 0)
         {
             int dot = id.IndexOf('/');
-            var logic_name = id.Substring(0, dot);
+            var logic_name = dot < 0 ? "" : id.Substring(0, dot);
             var go_name = id.Substring(dot + 1);
 
             List<FlagInfo> list;
@@ -959,7 +959,7 @@ namespace mygui2
         static void RemoveFlags(string id, bool remove_all, bool update_ui)
         {
             int dot = id.IndexOf('/');
-            var logic_name = id.Substring(0, dot);
+            var logic_name = dot < 0 ? "" : id.Substring(0, dot);
             var go_name = id.Substring(dot + 1);
 
             List<FlagInfo> list;
@@ -987,7 +987,7 @@ namespace mygui2
         public static FlagInfo GetFlagInfo( string id )
         {
 			int dot = id.IndexOf( '/' );
-			var logic_name = id.Substring( 0, dot );
+			var logic_name = dot < 0 ? "" : id.Substring( 0, dot );
 			var go_name = id.Substring( dot + 1 );
 
 			List<FlagInfo> list;
@@ -1075,7 +1075,7 @@ namespace mygui2
         public static void FindVisibleNodes(string id, List<GameObject> list)
         {
             int dot = id.IndexOf('/');
-            var logic_name = id.Substring(0, dot);
+            var logic_name = dot < 0 ? "" : id.Substring(0, dot);
             var go_name = id.Substring(dot + 1);
             var logics = GetAllLogics();
             for (int i = 0; i < logics.Count ; i++)
