@@ -229,7 +229,7 @@ static partial class PluginApp
     private static void OnQuit()
     {
         network.Close("OnQuit 退出游戏");
-        _thread.Abort();
+        _thread.IsBackground = true; // .NET 不支持 Thread.Abort: 守护线程随进程结束
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
