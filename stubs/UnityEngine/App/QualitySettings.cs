@@ -3,7 +3,8 @@ namespace UnityEngine
 {
     public sealed class QualitySettings
     {
-        static int s_level = 2;
+        // the level the game's project starts at (QualityControl.SetDefaultQuality expects 1)
+        static int s_level = 1;
         public static int GetQualityLevel() { return s_level; }
         public static void SetQualityLevel(int index) { s_level = index; }
         public static void SetQualityLevel(int index, bool applyExpensiveChanges) { s_level = index; }
