@@ -1,13 +1,13 @@
 // Stand-in for the game's server: the game socket (the gateway, "proxy" of the login answer), TCP on 127.0.0.1 only.
 // Packets are framed as GamePlugins' GameSocket (Net/GameSocket.cs) writes and reads them; it answers register, ping,
-// the role list (from data/roles.json) and the server time.
+// the role list, random nick and role creation (the roles file, RoleStore), the character login (the character base,
+// a PB message written by GamePlugins' own codec, PbCodec, and the scene entry), what the client waits on while it
+// enters the scene, and the server time; it logs every client packet. Lines on stdin push messages (GameSocketPush.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
-using System.Runtime.Loader;
 using System.Text;
 using System.Text.Json.Nodes;
 using System.Threading;
@@ -21,19 +21,51 @@ namespace GameServer
     ///   socket's head has it] | body | u32 send_packet_id (NetConstant.PROFILE_ENABLE_C2P_PKG_SEQ)
     /// and the whole packet, head too, is XORed with encypt_key[stream_byte_index % 16] (GameSocket.EncryptPkg).
     /// A server packet (GameSocket.OnPack2) is the same head and the body, with no XOR and no trailing sequence.
+    /// The client's NetworkControl passes server messages by login state: after register only the role list, role
+    /// creation, random nick, server time, character base and common error; after the character base only the server
+    /// time, scene entry and skill lists; everything once the scene entry came. So the login answers the character
+    /// base and the scene entry together.
     /// </summary>
-    public class GameSocketServer
+    public partial class GameSocketServer
     {
         // GameSocket's system codes (OnPack2)
         public const int OP_REGISTER = 1;
         public const int OP_PING = 2;
         public const int OP_QUEUE_SIZE = 3;
 
-        // JSON requests (OpCodes_C2S) and their answers (OpCodes_S2C)
+        // requests (OpCodes_C2S) and their answers (OpCodes_S2C)
         public const int C2B_CHARACTER_GET_CHARACTER_LIST_BY_PLAYER_ID = 52;
         public const int B2C_CHARACTER_GET_CHARACTER_LIST_BY_PLAYER_ID = 55;
+        public const int C2B_CHARACTER_CREATE_NEW_CHARACTER = 56;
+        public const int B2C_CHARACTER_CREATE_NEW_CHARACTER = 59;
+        public const int C2B_CHARACTER_GET_CHARACTER_NICK = 60;
+        public const int B2C_CHARACTER_GET_CHARACTER_NICK = 63;
+        public const int C2B_CHARACTER_CHARACTER_LOGIN = 64;
         public const int C2B_GET_SERVER_TIME = 922;
         public const int B2C_GET_SERVER_TIME = 923;
+        public const int M2C_COMMON_ERROR = 934;
+        public const int C2B_CHECK_PROTO_VER = 992;
+        public const int B2C_CHECK_PROTO_VER = 993;
+        public const int C2B_CHARACTER_LOGOUT = 1014;
+        public const int B2C_CHARACTER_LOGOUT = 1015;
+        public const int M2C_SCENE_ENTRY = 4006;
+        public const int C2M_SCENE_ENTER_SCENE_COMPLETE = 4034;
+        public const int C2M_CHARACTERS_GET_LOGINED_DATA = 4608;
+        public const int M2C_CHARACTERS_GET_LOGINED_DATA = 4609;
+        public const int M2C_CHARACTER_GET_CHARACTER_BASE = 4619;
+
+        /// <summary>
+        /// The stand-in's own error ids, sent as "err" (NetworkControl.ParseOKErrId shows them through
+        /// ServerMsgModel.ShowErrorMsg, by the game's server-message table, producedata12, which this checkout lacks).
+        /// </summary>
+        public const int ERR_NICK_EMPTY = 1001;
+        public const int ERR_NICK_TAKEN = 1002;
+        public const int ERR_ROLE_FULL = 1003;
+        public const int ERR_NO_SUCH_ROLE = 1004;
+        public const int ERR_NOT_REGISTERED = 1005;
+
+        /// <summary>SelectRoleModel.CanCreateNewRole: at most 6 roles an account.</summary>
+        public const int MAX_ROLES = 6;
 
         // EncodeType
         public const byte ENC_BINARY = 0;
@@ -50,57 +82,79 @@ namespace GameServer
         readonly HttpServer _http;
         TcpListener _listener;
         Thread _thread;
-        Dictionary<int, string> _c2s_names;
+        readonly List<Connection> _conns = new List<Connection>();
 
         public int Port { get; private set; }
 
         /// <summary>GameSocket.encypt_key: the server hands out no key, the client's constructor sets 16 zero bytes.</summary>
         public byte[] EncryptKey = new byte[16];
 
-        /// <summary>
-        /// data/roles.json: each account's roles, { "account": [ role, ... ] }, a role with the fields of
-        /// entity.CharacterListBase (gcid, nick, gender, prof, level ...). An account not in it has no roles.
-        /// </summary>
-        public string RolesPath;
+        /// <summary>The roles file; data/roles.json unless Program's --roles names another.</summary>
+        public readonly RoleStore Roles;
+
+        /// <summary>GamePlugins' codec, message classes and opcode names; null when GamePlugins.dll is not built.</summary>
+        public PbCodec Codec { get; private set; }
 
         public GameSocketServer(HttpServer http)
         {
             _http = http;
             Port = http.GameSocketPort;
-            RolesPath = Path.Combine(http.RepoRoot, "stubs", "GameServer", "data", "roles.json");
+            Roles = new RoleStore(Path.Combine(http.RepoRoot, "stubs", "GameServer", "data", "roles.json"));
         }
 
-        /// <summary>The roles of an account, read from RolesPath at each request; an empty list when it has none.</summary>
+        /// <summary>The roles file in use.</summary>
+        public string RolesPath
+        {
+            get { return Roles.FilePath; }
+            set { Roles.FilePath = value; }
+        }
+
+        /// <summary>The roles of an account, read from the roles file at each request; an empty list when it has none.</summary>
         public JsonArray GetRoles(string account)
         {
-            var roles = new JsonArray();
-            if (account == null || !File.Exists(RolesPath))
-                return roles;
-            JsonObject all;
-            lock (this)
-                all = JsonNode.Parse(File.ReadAllText(RolesPath)) as JsonObject;
-            JsonArray list = all != null ? all[account] as JsonArray : null;
-            if (list != null)
-                foreach (JsonNode role in list)
-                    roles.Add(role != null ? role.DeepClone() : null);
-            return roles;
+            return Roles.GetRoles(account);
         }
 
         public void Start()
         {
-            _c2s_names = LoadOpNames(_http.GamePluginsDllPath, "OpCodes_C2S");
+            LoadCodec();
             _listener = new TcpListener(IPAddress.Loopback, Port);
             _listener.Start();
             _thread = new Thread(AcceptLoop) { IsBackground = true, Name = "GameServer.Socket" };
             _thread.Start();
-            Log("listening on 127.0.0.1:" + Port + (_c2s_names != null ? ", " + _c2s_names.Count + " OpCodes_C2S names" : ", no OpCodes_C2S names"));
+            _http.Command += OnCommand;
+            Log("listening on 127.0.0.1:" + Port + ", roles file " + Roles.FilePath
+                + (Codec != null ? ", " + (Codec.C2SNames != null ? Codec.C2SNames.Count : 0) + " OpCodes_C2S names, "
+                    + Codec.MessageClassCount + " PB message classes" : ", no GamePlugins codec"));
+        }
+
+        void LoadCodec()
+        {
+            string dll = _http.GamePluginsDllPath;
+            if (dll == null || !File.Exists(dll))
+            {
+                Log("GamePlugins.dll not built (" + dll + "): no opcode names, no PB messages");
+                return;
+            }
+            try
+            {
+                Codec = new PbCodec(dll);
+            }
+            catch (Exception e)
+            {
+                Log("cant load GamePlugins' codec: " + e.Message);
+            }
         }
 
         public void Stop()
         {
+            _http.Command -= OnCommand;
             if (_listener == null) return;
             try { _listener.Stop(); } catch (Exception) { }
             _listener = null;
+            lock (_conns)
+                foreach (Connection c in _conns.ToArray())
+                    c.Close();
         }
 
         public void Log(string line)
@@ -113,7 +167,7 @@ namespace GameServer
         public string OpName(int op)
         {
             string name;
-            if (_c2s_names != null && _c2s_names.TryGetValue(op, out name))
+            if (Codec != null && Codec.C2SNames != null && Codec.C2SNames.TryGetValue(op, out name))
                 return name;
             // GameSocket's own system codes that the enum leaves out
             if (op == OP_REGISTER) return "(register)";
@@ -121,36 +175,18 @@ namespace GameServer
             return "(" + op + ")";
         }
 
-        /// <summary>The names of an opcode enum of GamePlugins.dll, read by reflection in a context of its own (unloaded after).</summary>
-        static Dictionary<int, string> LoadOpNames(string dll_path, string enum_name)
+        public string S2CName(int op)
         {
-            if (dll_path == null || !File.Exists(dll_path))
-                return null;
-            var alc = new AssemblyLoadContext("OpCodes", true);
-            try
-            {
-                Assembly asm;
-                using (var fs = File.OpenRead(dll_path))
-                    asm = alc.LoadFromStream(fs);
-                Type t = asm.GetType(enum_name, false);
-                if (t == null || !t.IsEnum)
-                    return null;
-                var names = new Dictionary<int, string>();
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Static))
-                {
-                    int v = Convert.ToInt32(f.GetRawConstantValue());
-                    if (!names.ContainsKey(v)) names[v] = f.Name;
-                }
-                return names;
-            }
-            catch (Exception)
-            {
-                return null;
-            }
-            finally
-            {
-                alc.Unload();
-            }
+            string name;
+            if (Codec != null && Codec.S2CNames != null && Codec.S2CNames.TryGetValue(op, out name))
+                return name;
+            return "(" + op + ")";
+        }
+
+        /// <summary>A constant of GamePlugins (entity.CharacterDefs ...), or def when the codec is not loaded.</summary>
+        int GameConst(string type_name, string name, int def)
+        {
+            return Codec != null ? Codec.GetConst(type_name, name, def) : def;
         }
 
         void AcceptLoop()
@@ -167,14 +203,40 @@ namespace GameServer
                     break;
                 }
                 var conn = new Connection(this, client);
+                lock (_conns)
+                    _conns.Add(conn);
                 new Thread(conn.Run) { IsBackground = true, Name = "GameServer.Socket." + conn.id }.Start();
             }
         }
 
         static int _next_conn_id;
+        static readonly Random _rand = new Random();
+
+        // random nicks (C2B_CHARACTER_GET_CHARACTER_NICK): two syllables, a number when both are taken
+        static readonly string[] NICK_HEAD = { "Yun", "Feng", "Xue", "Lan", "Qing", "Mo", "Ling", "Tian", "Shan", "Bai", "Jin", "Zi", "Ruo", "Hua", "Chen", "Yu" };
+        static readonly string[] NICK_TAIL_1 = { "feng", "tian", "long", "shan", "jian", "hai", "yang", "chen", "xing", "hu" };
+        static readonly string[] NICK_TAIL_2 = { "lan", "xue", "yue", "ling", "yan", "er", "qing", "hua", "yun", "xi" };
+
+        string RandomNick(int gender)
+        {
+            string[] tail = gender == 2 ? NICK_TAIL_2 : NICK_TAIL_1;
+            string nick;
+            lock (_rand)
+                nick = NICK_HEAD[_rand.Next(NICK_HEAD.Length)] + tail[_rand.Next(tail.Length)];
+            if (!Roles.NickTaken(nick))
+                return nick;
+            for (int i = 2; ; i++)
+                if (!Roles.NickTaken(nick + i))
+                    return nick + i;
+        }
+
+        static string Now()
+        {
+            return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+        }
 
         /// <summary>One client's socket.</summary>
-        class Connection
+        partial class Connection
         {
             public readonly int id;
             readonly GameSocketServer _server;
@@ -184,6 +246,9 @@ namespace GameServer
             uint _send_packet_id;
             bool _head_has_packet_id = true;  // the main socket's head carries the packet id; found again at register
             string _account;
+            uint _pid;
+            long _gcid;                 // the role logged in, 0 before the character login
+            int _aoi_id;
 
             public Connection(GameSocketServer server, TcpClient client)
             {
@@ -193,6 +258,11 @@ namespace GameServer
                 _client.NoDelay = true;
                 _stream = client.GetStream();
             }
+
+            /// <summary>Registered (a valid login ticket): pushes go to it.</summary>
+            public bool IsRegistered { get { return _account != null; } }
+            public string Account { get { return _account; } }
+            public long Gcid { get { return _gcid; } }
 
             int HeadSize { get { return _head_has_packet_id ? 11 : 7; } }
 
@@ -211,7 +281,14 @@ namespace GameServer
                     why = e.Message;
                 }
                 try { _client.Close(); } catch (Exception) { }
+                lock (_server._conns)
+                    _server._conns.Remove(this);
                 _server.Log("#" + id + " " + why);
+            }
+
+            public void Close()
+            {
+                try { _client.Close(); } catch (Exception) { }
             }
 
             bool ReadExact(byte[] buff, int offset, int count)
@@ -259,8 +336,20 @@ namespace GameServer
                     _head_has_packet_id = FindRegisterHead(pkg);
                 int body = pkg.Length - HeadSize - 4;   // less the trailing send_packet_id
                 string json = enc == ENC_STRING ? ReadJson(pkg, HeadSize, pkg.Length - 4) : null;
+                object pb = null;
+                string pb_text = null;
+                if (enc == ENC_PROBUF)
+                    pb = DecodeProbuf(op, pkg, body, out pb_text);
                 _server.Log("#" + id + " recv op:" + op + " " + _server.OpName(op) + ", enc:" + EncName(enc)
-                    + ", len:" + pkg.Length + " (body " + Math.Max(body, 0) + ")" + (json != null ? " " + json : ""));
+                    + ", len:" + pkg.Length + " (body " + Math.Max(body, 0) + ")" + (json != null ? " " + json : "")
+                    + (pb_text != null ? " " + pb_text : ""));
+
+                JsonObject req = null;
+                if (json != null)
+                {
+                    try { req = JsonNode.Parse(json) as JsonObject; }
+                    catch (Exception) { }
+                }
 
                 switch (op)
                 {
@@ -276,40 +365,302 @@ namespace GameServer
                     case C2B_CHARACTER_GET_CHARACTER_LIST_BY_PLAYER_ID:
                         OnGetRoleList();
                         break;
+                    case C2B_CHARACTER_GET_CHARACTER_NICK:
+                        OnGetNick(req);
+                        break;
+                    case C2B_CHARACTER_CREATE_NEW_CHARACTER:
+                        OnCreateRole(req);
+                        break;
+                    case C2B_CHARACTER_CHARACTER_LOGIN:
+                        OnCharacterLogin(req);
+                        break;
+                    case C2B_CHECK_PROTO_VER:
+                        OnCheckProtoVer(pb);
+                        break;
+                    case C2M_CHARACTERS_GET_LOGINED_DATA:
+                        SendJson(M2C_CHARACTERS_GET_LOGINED_DATA, new JsonObject());
+                        break;
+                    case C2B_CHARACTER_LOGOUT:
+                        _gcid = 0;
+                        SendJson(B2C_CHARACTER_LOGOUT, new JsonObject());
+                        break;
                     case C2B_GET_SERVER_TIME:
-                        OnGetServerTime(json);
+                        OnGetServerTime(req);
                         break;
                 }
             }
 
+            /// <summary>A ProBuf body decoded by GamePlugins' codec with the message class named like the opcode, and its text for the log.</summary>
+            object DecodeProbuf(int op, byte[] pkg, int body, out string text)
+            {
+                text = null;
+                PbCodec codec = _server.Codec;
+                if (codec == null || body <= 0)
+                    return null;
+                Type t = codec.FindMessageForOp(_server.OpName(op));
+                if (t == null)
+                {
+                    text = "(no message class " + _server.OpName(op) + ")";
+                    return null;
+                }
+                string err;
+                object msg = codec.Decode(t, pkg, HeadSize, HeadSize + body, out err);
+                if (msg == null)
+                {
+                    text = "(" + t.FullName + " not decoded: " + err + ")";
+                    return null;
+                }
+                JsonNode j = codec.ToJson(msg);
+                text = t.FullName + " " + (j != null ? j.ToJsonString() : "{}");
+                return msg;
+            }
+
             /// <summary>
             /// The role list, as SelectRoleModel.RecvGetRoleList reads it: ban_type (1 = banned, with ban_expire),
-            /// is_rand_nick, online_gcid, and charinfo, the roles (entity.CharacterListBase by field name).
+            /// is_rand_nick (1: the create panel asks the server for a random nick), online_gcid, and charinfo, the
+            /// roles (entity.CharacterListBase by field name).
             /// </summary>
             void OnGetRoleList()
             {
                 var ht = new JsonObject();
                 ht["ban_type"] = 0;
-                ht["is_rand_nick"] = 0;
+                ht["is_rand_nick"] = 1;
                 ht["online_gcid"] = 0;
-                ht["charinfo"] = _server.GetRoles(_account);
+                ht["charinfo"] = _server.Roles.GetRoles(_account);
                 SendJson(B2C_CHARACTER_GET_CHARACTER_LIST_BY_PLAYER_ID, ht);
+            }
+
+            /// <summary>
+            /// A random nick (CreateRoleModel.SendGetNick sends the gender as its one value; RecvGetNick reads "nick"),
+            /// one no role has.
+            /// </summary>
+            void OnGetNick(JsonObject req)
+            {
+                int gender = 1;
+                if (req != null)
+                    foreach (var kv in req)
+                        gender = (int)RoleStore.GetLong(req, kv.Key, 1);
+                var ht = new JsonObject();
+                ht["nick"] = _server.RandomNick(gender);
+                SendJson(B2C_CHARACTER_GET_CHARACTER_NICK, ht);
+            }
+
+            /// <summary>
+            /// Role creation (CreateRoleModel.SendCreateRole: nick, picture, sex, area, profession, hair_color,
+            /// sink_color (the cloth color), hairstyle, device_id). The server's checks give "err" (empty nick, nick
+            /// taken, too many roles); otherwise a new role with a new gcid goes into the roles file and the answer
+            /// has what RecvCreateRole reads: gcid and character (entity.Character by field name).
+            /// </summary>
+            void OnCreateRole(JsonObject req)
+            {
+                string nick = req != null ? RoleStore.GetString(req, "nick") : null;
+                int err = 0;
+                if (_account == null)
+                    err = ERR_NOT_REGISTERED;
+                else if (nick == null || nick.Trim().Length == 0)
+                    err = ERR_NICK_EMPTY;
+                else if (_server.Roles.NickTaken(nick.Trim()))
+                    err = ERR_NICK_TAKEN;
+                else if (_server.Roles.GetRoles(_account).Count >= MAX_ROLES)
+                    err = ERR_ROLE_FULL;
+                if (err != 0)
+                {
+                    _server.Log("#" + id + " create role \"" + nick + "\" refused: err " + err);
+                    var e = new JsonObject();
+                    e["err"] = err;
+                    SendJson(B2C_CHARACTER_CREATE_NEW_CHARACTER, e);
+                    return;
+                }
+
+                var role = new JsonObject();
+                role["gcid"] = 0;
+                role["nick"] = nick.Trim();
+                role["gender"] = RoleStore.GetLong(req, "sex", 1);
+                role["prof"] = RoleStore.GetLong(req, "profession", 1);
+                role["level"] = 1;
+                role["vip"] = 0;
+                role["picture"] = RoleStore.GetLong(req, "picture");
+                role["hair_color"] = RoleStore.GetLong(req, "hair_color");
+                role["hairstyle"] = RoleStore.GetLong(req, "hairstyle");
+                role["cloth_color"] = RoleStore.GetLong(req, "sink_color");
+                role["created"] = Now();
+                role["last_login_time"] = "";
+                role["scene"] = _server.GameConst("entity.CharacterDefs", "CHARACTER_DEFAULT_SCENE_ID", 10021);
+                role["x"] = _server.GameConst("entity.CharacterDefs", "CHARACTER_DEFAULT_POS_X", 29);
+                role["y"] = _server.GameConst("entity.CharacterDefs", "CHARACTER_DEFAULT_POS_Y", 20);
+                long gcid = _server.Roles.AddRole(_account, role);
+                _server.Log("#" + id + " created role gcid:" + gcid + " \"" + role["nick"] + "\" for account " + _account + " in " + _server.Roles.FilePath);
+
+                var ch = new JsonObject();
+                foreach (string key in new[] { "gcid", "nick", "gender", "prof", "level", "vip", "picture", "hair_color", "hairstyle", "cloth_color" })
+                    ch[key] = role[key].DeepClone();
+                var ht = new JsonObject();
+                ht["gcid"] = gcid;
+                ht["character"] = ch;
+                SendJson(B2C_CHARACTER_CREATE_NEW_CHARACTER, ht);
+            }
+
+            /// <summary>
+            /// The character login (PluginLoaderModel.SendLogin: gcid, mode, session_key (the scene the client asks
+            /// for, 0 from role select)): the character base, the PB M2C_CHARACTER_GET_CHARACTER_BASE that
+            /// RecvCharacterBase reads (PackCharacter.Character from the role), then the scene entry of the role's scene.
+            /// </summary>
+            void OnCharacterLogin(JsonObject req)
+            {
+                long gcid = req != null ? RoleStore.GetLong(req, "gcid") : 0;
+                JsonObject role = _account != null ? _server.Roles.FindRole(_account, gcid) : null;
+                if (role == null)
+                {
+                    _server.Log("#" + id + " character login: account " + _account + " has no role gcid:" + gcid);
+                    var e = new JsonObject();
+                    e["err"] = ERR_NO_SUCH_ROLE;
+                    SendJson(M2C_COMMON_ERROR, e);
+                    return;
+                }
+                _gcid = gcid;
+                _aoi_id = (int)(gcid % 1000000);
+                _server.Roles.UpdateRole(_account, gcid, r => r["last_login_time"] = Now());
+
+                object msg = CharacterBase(role);
+                if (msg != null)
+                    SendPb(M2C_CHARACTER_GET_CHARACTER_BASE, msg);
+                SendSceneEntry(role);
+            }
+
+            /// <summary>
+            /// PackCharacter.M2C_CHARACTER_GET_CHARACTER_BASE { ch }: some starting values (level 1, the default speed
+            /// of entity.CharacterDefs, hp, attack ...), then every role field named like a field of PackCharacter.Character.
+            /// </summary>
+            object CharacterBase(JsonObject role)
+            {
+                PbCodec codec = _server.Codec;
+                if (codec == null)
+                {
+                    _server.Log("#" + id + " no GamePlugins codec: cant send the character base");
+                    return null;
+                }
+                string err;
+                Type t_msg = codec.FindMessage("PackCharacter.M2C_CHARACTER_GET_CHARACTER_BASE", out err);
+                Type t_ch = codec.FindMessage("PackCharacter.Character", out err);
+                if (t_msg == null || t_ch == null)
+                {
+                    _server.Log("#" + id + " character base: " + err);
+                    return null;
+                }
+                object ch = codec.NewMessage(t_ch);
+                var defaults = new List<KeyValuePair<string, string>>
+                {
+                    new KeyValuePair<string, string>("aoi_id", _aoi_id.ToString()),
+                    new KeyValuePair<string, string>("level", "1"),
+                    new KeyValuePair<string, string>("exp", "0"),
+                    new KeyValuePair<string, string>("vip", "0"),
+                    new KeyValuePair<string, string>("valid", "1"),
+                    new KeyValuePair<string, string>("ban_type", "0"),
+                    new KeyValuePair<string, string>("is_actived", "1"),
+                    new KeyValuePair<string, string>("speed", _server.GameConst("entity.CharacterDefs", "CAHRACTER_DEFAULT_SPEED", 6).ToString()),
+                    new KeyValuePair<string, string>("hp", "1000"),
+                    new KeyValuePair<string, string>("max_hp", "1000"),
+                    new KeyValuePair<string, string>("min_attack", "100"),
+                    new KeyValuePair<string, string>("max_attack", "120"),
+                    new KeyValuePair<string, string>("defence_phy", "50"),
+                    new KeyValuePair<string, string>("defence_magic", "50"),
+                    new KeyValuePair<string, string>("gold", "0"),
+                    new KeyValuePair<string, string>("game_gold", "0"),
+                    new KeyValuePair<string, string>("silver", "0"),
+                    new KeyValuePair<string, string>("player_id", _pid.ToString()),
+                    new KeyValuePair<string, string>("id", ((int)(RoleStore.GetLong(role, "gcid") & 0x7fffffff)).ToString()),
+                };
+                foreach (var kv in defaults)
+                {
+                    string e = codec.SetField(ch, kv.Key, kv.Value);
+                    if (e != null) _server.Log("#" + id + " character base: " + e);
+                }
+                foreach (var kv in role)
+                {
+                    var f = codec.Fields(t_ch).Find(x => x.name == kv.Key && x.prop != null);
+                    if (f == null || kv.Value == null) continue;
+                    try
+                    {
+                        f.prop.SetValue(ch, codec.FromJson(kv.Value, f.prop.PropertyType, f), null);
+                    }
+                    catch (Exception e)
+                    {
+                        _server.Log("#" + id + " character base: role field " + kv.Key + ": " + (e.InnerException ?? e).Message);
+                    }
+                }
+                var f_ch = codec.Fields(t_msg).Find(x => x.name == "ch" && x.prop != null);
+                if (f_ch == null)
+                {
+                    _server.Log("#" + id + " character base: " + t_msg.FullName + " has no field ch");
+                    return null;
+                }
+                object msg = codec.NewMessage(t_msg);
+                f_ch.prop.SetValue(msg, ch, null);
+                return msg;
+            }
+
+            /// <summary>
+            /// M2C_SCENE_ENTRY, a JSON message, as SceneModel.RecvEnterScene reads it: keyed by the numbers of
+            /// PackScene.Lack: scene id, line, x, y, scene instance, server time (ms), the role's aoi id.
+            /// </summary>
+            void SendSceneEntry(JsonObject role)
+            {
+                int scene = (int)RoleStore.GetLong(role, "scene", _server.GameConst("entity.CharacterDefs", "CHARACTER_DEFAULT_SCENE_ID", 10021));
+                long x = RoleStore.GetLong(role, "x", _server.GameConst("entity.CharacterDefs", "CHARACTER_DEFAULT_POS_X", 29));
+                long y = RoleStore.GetLong(role, "y", _server.GameConst("entity.CharacterDefs", "CHARACTER_DEFAULT_POS_Y", 20));
+                var ht = new JsonObject();
+                ht[LackKey("oE93NuCVLd", 1)] = scene;
+                ht[LackKey("fDhej12LZP", 2)] = 1;
+                ht[LackKey("Ctexk1G9B9", 3)] = x;
+                ht[LackKey("Lmb0anGoEm", 4)] = y;
+                ht[LackKey("EKbPF80Y93", 5)] = 1;
+                ht[LackKey("zlShDnNt9N", 6)] = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                ht[LackKey("eQeD7UiPFv", 7)] = _aoi_id;
+                SendJson(M2C_SCENE_ENTRY, ht);
+            }
+
+            /// <summary>A key of the scene messages: the number of PackScene.Lack's member (as GamePlugins defines it).</summary>
+            string LackKey(string member, int def)
+            {
+                return _server.GameConst("PackScene.Lack", member, def).ToString();
+            }
+
+            /// <summary>PackCommon.B2C_CHECK_PROTO_VER { ServerVersion }: the client's own version back.</summary>
+            void OnCheckProtoVer(object req)
+            {
+                PbCodec codec = _server.Codec;
+                if (codec == null) return;
+                string ver = "2016030101";
+                if (req != null)
+                {
+                    var j = codec.ToJson(req) as JsonObject;
+                    if (j != null && j["ClientVersion"] != null)
+                        ver = j["ClientVersion"].ToJsonString();
+                }
+                string err;
+                Type t = codec.FindMessage("PackCommon.B2C_CHECK_PROTO_VER", out err);
+                if (t == null)
+                {
+                    _server.Log("#" + id + " " + err);
+                    return;
+                }
+                object msg = codec.NewMessage(t);
+                err = codec.SetField(msg, "ServerVersion", ver);
+                if (err != null)
+                {
+                    _server.Log("#" + id + " " + err);
+                    return;
+                }
+                SendPb(B2C_CHECK_PROTO_VER, msg);
             }
 
             /// <summary>
             /// The server time, as TimerModel.RecvServerTime reads it: ms, the client's send time sent back; Id, the
             /// server's time in ms since 1970-01-01 UTC; TimeArg, the server's time zone in hours (TimeUtils.SetServerTime).
             /// </summary>
-            void OnGetServerTime(string json)
+            void OnGetServerTime(JsonObject req)
             {
-                long client_ms = 0;
-                try
-                {
-                    JsonObject req = json != null ? JsonNode.Parse(json) as JsonObject : null;
-                    if (req != null && req["ms"] != null)
-                        client_ms = req["ms"].GetValue<long>();
-                }
-                catch (Exception) { }
+                long client_ms = req != null ? RoleStore.GetLong(req, "ms") : 0;
                 DateTimeOffset now = DateTimeOffset.UtcNow;
                 var ht = new JsonObject();
                 ht["ms"] = client_ms;
@@ -338,10 +689,10 @@ namespace GameServer
             }
 
             /// <summary>
-            /// A JSON answer, as GameSocket.DecodeJson reads it: a varint length and the UTF-8 text, not compressed
+            /// A JSON message, as GameSocket.DecodeJson reads it: a varint length and the UTF-8 text, not compressed
             /// (a first byte of 1 would mean LZF; JSON text starts with '{').
             /// </summary>
-            void SendJson(int op, JsonObject ht)
+            public void SendJson(int op, JsonObject ht, string what = "answer")
             {
                 string text = ht.ToJsonString();
                 byte[] str = Encoding.UTF8.GetBytes(text);
@@ -354,18 +705,26 @@ namespace GameServer
                 }
                 body.WriteByte((byte)len);
                 body.Write(str, 0, str.Length);
-                _server.Log("#" + id + " answer op:" + op + " " + S2CName(op) + ", enc:String " + text);
+                _server.Log("#" + id + " " + what + " op:" + op + " " + _server.S2CName(op) + ", enc:String " + text);
                 Send(op, ENC_STRING, body.ToArray());
             }
 
-            static string S2CName(int op)
+            /// <summary>A PB message, written by GamePlugins' codec, as the body of a ProBuf packet; false when it cant be encoded.</summary>
+            public bool SendPb(int op, object msg, string what = "answer")
             {
-                switch (op)
+                PbCodec codec = _server.Codec;
+                string err;
+                byte[] body = codec.Encode(msg, out err);
+                if (body == null)
                 {
-                    case B2C_CHARACTER_GET_CHARACTER_LIST_BY_PLAYER_ID: return "B2C_CHARACTER_GET_CHARACTER_LIST_BY_PLAYER_ID";
-                    case B2C_GET_SERVER_TIME: return "B2C_GET_SERVER_TIME";
+                    _server.Log("#" + id + " " + what + " op:" + op + " " + _server.S2CName(op) + " " + msg.GetType().FullName + " " + err);
+                    return false;
                 }
-                return "(" + op + ")";
+                JsonNode j = codec.ToJson(msg);
+                _server.Log("#" + id + " " + what + " op:" + op + " " + _server.S2CName(op) + ", enc:ProBuf " + msg.GetType().FullName
+                    + " " + (j != null ? j.ToJsonString() : "{}"));
+                Send(op, ENC_PROBUF, body);
+                return true;
             }
 
             static string EncName(byte enc)
@@ -428,6 +787,7 @@ namespace GameServer
                     {
                         result = REGISTER_OK;
                         _account = ticket.account;
+                        _pid = pid;
                     }
                     _server.Log("#" + id + " register aid:" + aid + ", pid:" + pid + ", key:" + key
                         + (result == REGISTER_OK ? " -> ok, account:" + _account : " -> key invalid"));
@@ -440,19 +800,23 @@ namespace GameServer
             /// <summary>A packet in the form GameSocket.OnPack2 reads: u32 size, u16 op, u8 encode type, [u32 packet id], body.</summary>
             public void Send(int op, byte enc, byte[] body)
             {
-                int head = HeadSize;
                 int body_len = body != null ? body.Length : 0;
-                var pkg = new byte[head + body_len];
-                Array.Copy(BitConverter.GetBytes((uint)pkg.Length), 0, pkg, 0, 4);
-                Array.Copy(BitConverter.GetBytes((ushort)op), 0, pkg, 4, 2);
-                pkg[6] = enc;
-                if (_head_has_packet_id)
-                    Array.Copy(BitConverter.GetBytes(++_send_packet_id), 0, pkg, 7, 4);
-                if (body_len > 0)
-                    Array.Copy(body, 0, pkg, head, body_len);
+                int len;
                 lock (_stream)
+                {
+                    int head = HeadSize;
+                    var pkg = new byte[head + body_len];
+                    Array.Copy(BitConverter.GetBytes((uint)pkg.Length), 0, pkg, 0, 4);
+                    Array.Copy(BitConverter.GetBytes((ushort)op), 0, pkg, 4, 2);
+                    pkg[6] = enc;
+                    if (_head_has_packet_id)
+                        Array.Copy(BitConverter.GetBytes(++_send_packet_id), 0, pkg, 7, 4);
+                    if (body_len > 0)
+                        Array.Copy(body, 0, pkg, head, body_len);
                     _stream.Write(pkg, 0, pkg.Length);
-                _server.Log("#" + id + " send op:" + op + ", len:" + pkg.Length);
+                    len = pkg.Length;
+                }
+                _server.Log("#" + id + " send op:" + op + ", len:" + len);
             }
         }
     }

@@ -8,25 +8,30 @@ namespace GameServer
     public static class Program
     {
         /// <summary>
-        /// GameServer [port] [--root REPO_DIR]
+        /// GameServer [port] [--root REPO_DIR] [--roles FILE]
         /// port: 18080 by default; the game socket listens at port + 1. The repo root is found upward from the program's own folder when not given.
-        /// Reads commands from stdin: "quit" stops; other lines go to HttpServer.Command handlers.
+        /// --roles: the roles file (accounts and their roles, created roles are written to it); stubs/GameServer/data/roles.json by default.
+        /// Reads commands from stdin: "quit" stops; other lines go to HttpServer.Command handlers (the game socket's
+        /// "push" and "clients", GameSocketPush.cs).
         /// </summary>
         public static int Main(string[] args)
         {
             int port = 18080;
             string root = null;
+            string roles = null;
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--root" && i + 1 < args.Length)
                     root = args[++i];
+                else if (args[i] == "--roles" && i + 1 < args.Length)
+                    roles = Path.GetFullPath(args[++i]);
                 else
                 {
                     int p;
                     if (int.TryParse(args[i], out p)) port = p;
                     else
                     {
-                        Console.Error.WriteLine("usage: GameServer [port] [--root REPO_DIR]");
+                        Console.Error.WriteLine("usage: GameServer [port] [--root REPO_DIR] [--roles FILE]");
                         return 2;
                     }
                 }
@@ -44,6 +49,8 @@ namespace GameServer
             server.Start();
             // the game socket, at the port the login hands out
             var game_socket = new GameSocketServer(server);
+            if (roles != null)
+                game_socket.RolesPath = roles;
             game_socket.Start();
             string line;
             while ((line = Console.ReadLine()) != null)
