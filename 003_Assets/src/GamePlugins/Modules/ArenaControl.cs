@@ -65,7 +65,7 @@ internal class ArenaControl : SceneBehavior
 
     public override MainButtonMode GetMainButtonMode()
     {
-        MainButtonMode mode = MainButtonMode.Auto | MainButtonMode.Skill | MainButtonMode.Chat | MainButtonMode.Item | MainButtonMode.MoneyPanel;
+        MainButtonMode mode = MainButtonMode.AutoPlay | MainButtonMode.Skill | MainButtonMode.Chat | MainButtonMode.Item | MainButtonMode.MoneyPanel;
         return mode;
     }
     public override ObjCampType GetCamp(ObjData self,ObjData target)

@@ -46,7 +46,7 @@ internal partial class GangWarControl : SceneBehavior
 
 	public override MainButtonMode GetMainButtonMode()
 	{
-		return MainButtonMode.Back | MainButtonMode.Team | MainButtonMode.Bag;
+		return MainButtonMode.Leave | MainButtonMode.Team | MainButtonMode.Bag;
 	}
 
     public override ObjCampType GetCamp(ObjData self, ObjData target)

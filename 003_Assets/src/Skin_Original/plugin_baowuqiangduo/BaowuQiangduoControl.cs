@@ -82,7 +82,7 @@ class BaowuQiangduoControl : SceneBehavior
 
     public override MainButtonMode GetMainButtonMode()
     {
-        return MainButtonMode.AutoPlay | MainButtonMode.PK
+        return MainButtonMode.AutoPlay | MainButtonMode.RedName
               | MainButtonMode.Bag
               ;
 

@@ -20,7 +20,7 @@ class ScenarioSceneControl : SceneBehavior {
     }
 
     public override MainButtonMode GetMainButtonMode() {
-        return MainButtonMode.AutoPlay | MainButtonMode.PK 
+        return MainButtonMode.AutoPlay | MainButtonMode.RedName 
               | MainButtonMode.Bag
               ;
 

@@ -68,12 +68,10 @@ public enum MainButtonMode : long
     ForceMove = 1L << 19,
     WayPoint = 1L << 29,
     ReturnHome = 1L << 30,          // 回城
-    PK = RedName,                   // PK模式 (the red-name button)
     Bag = 1L << 32,                 // 背包
     HideLeader = 1L << 33,
     ShowBack = 1L << 34,
     BtnMode_xunlong = 1L << 35,
-    Back = Leave,
     Team = 1L << 37,                // 队伍
     MainSecondBg = 1L << 38,
     MainClock = 1L << 39,
@@ -90,8 +88,6 @@ public enum MainButtonMode : long
     MoneyPanel = 1L << 50,
     MainUIMoneyMore = 1L << 51,
     RankList = 1L << 52,            // 排行榜
-    // 自动托管 (同 AutoPlay)
-    Auto = AutoPlay,
 
     None                    = 0,
     //主城 需要领奖图标和聊天
