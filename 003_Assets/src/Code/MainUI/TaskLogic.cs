@@ -148,8 +148,13 @@ namespace mainui
             return tip;
         }
 
-        private CsvDataCache<int, TaskBase> _task_base_map;
-        private TaskControl _task_ctrl;
+        private CsvDataCache<int, TaskBase> _task_base_map = DB.TaskBaseMap;
+        private TaskControl _task_ctrl = PluginMM.task;
+
+        public TaskLogic()
+        {
+            _task_ctrl.model.TaskUpdateEvent += TaskUpdateEvent;
+        }
     }
 
 

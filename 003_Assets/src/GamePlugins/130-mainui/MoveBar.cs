@@ -10,5 +10,9 @@ namespace mainui
 		}
 
 		public MoveBarBehaviour behaviour;
+
+		public MoveBar() : base(MainUIMode.MoveBar)
+		{
+		}
 	}
 }

@@ -42,6 +42,13 @@ namespace mainui
             }
         }
 
+        // 菜单信息在创建时就有 (界面未加载时也可设置菜单的逻辑开关)
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected MenuBar_Base()
+        {
+            this.InitInfos();
+        }
+
         protected abstract void InitInfos();
         protected abstract int GetIndex(T type);
         protected abstract void OnClick(T type);

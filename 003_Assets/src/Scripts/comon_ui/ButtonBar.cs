@@ -10,6 +10,12 @@ namespace mainui
 	{
 		public static event Action IconChangeEvent;
 
+		// 按钮信息在创建时就有 (界面未加载时也可设置按钮的逻辑开关)
+		protected ButtonBar_Base()
+		{
+			InitInfos();
+		}
+
 		protected abstract void InitInfos();
 
 		protected abstract void OnUpdateUI();

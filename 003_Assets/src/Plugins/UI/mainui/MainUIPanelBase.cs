@@ -12,6 +12,13 @@ namespace mainui
 
         private MainUIMode _cur_mode;
 
+        // 每个主界面面板登记自己显示的模式, MainUIControl.ShowByMode 按模式显示 _main_ui_list 中的面板
+        protected MainUIPanelBase(MainUIMode my_mode)
+        {
+            _my_mode = my_mode;
+            _main_ui_list.Add(this);
+        }
+
         virtual protected void OnPreShow(MainUIMode ui_mode, MainButtonMode btn_mode)
         { }
 

@@ -24,6 +24,20 @@ public class HeadInfo
 	{
 		_go = go;
 		_rt = go.transform as RectTransform;
+		_parent = _rt.parent as RectTransform;
+		// the seed's parts by their field names (names not fixed by the code)
+		_owner = _rt.Find("owner").GetComponent<Text>();
+		_nick = _rt.Find("nick").GetComponent<Text>();
+		_red_name_dot = _rt.Find("red_name_dot").GetComponent<Text>();
+		_pk_state = _rt.Find("pk_state").GetComponent<Image>();
+		_badge = _rt.Find("badge").GetComponent<Image>();
+		_task_state = _rt.Find("task_state").GetComponent<Image>();
+		_bless_state = _rt.Find("bless_state").GetComponent<Image>();
+		_titles = _rt.Find("titles").GetComponentsInChildren<Image>(true);
+		_text_2 = _rt.Find("text_2").GetComponent<Text>();
+		_text_1 = _rt.Find("text_1").GetComponent<Text>();
+		_red_name_state = _rt.Find("red_name_state");
+		_red_name_state_bao = _red_name_state.Find("bao").gameObject;
 	}
 
 	public void _Init(string name, bool multi_hp)

@@ -33,12 +33,17 @@ namespace mainui
         private GameObject _bottom_right;
         private MainUIMode _cur_mode;
 
+        public MainUIPanel() : base(MainUIMode._Combine_MainUIPanel)
+        {
+            InitLogics();
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitLogics()
         {
             this.role_info = base.AddChild<RoleInfoLogic>("ROLE_INFO", "ROLE_INFO_ROOT", null);
             this.top_left_bar = base.AddChild<ButtonBar_TopLeft>("TOP_LEFT_BAR", "TOP_LEFT_BAR_ROOT", null);
-            this.top_left_bar2 = base.AddChild<ButtonBar_TopLeft2>("TOP_LEFT_BAR", "TOP_LEFT_BAR_ROOT", null);
+            this.top_left_bar2 = base.AddChild<ButtonBar_TopLeft2>("TOP_LEFT_BAR2", "TOP_LEFT_BAR_ROOT", null);
             this.func_preview = base.AddChild<FuncPreviewLogic>("FUNC_PREVIEW", "FUNC_PREVIEW_ROOT", null);
             this.pet_info = base.AddChild<PetInfoLogic>("PET_INFO", "PET_INFO_ROOT", null);
             this.team_info = base.AddChild<TeamInfoLogic>("TEAM_INFO", "TEAM_INFO_ROOT", null);

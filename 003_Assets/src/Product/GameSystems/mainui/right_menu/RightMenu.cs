@@ -48,7 +48,7 @@ namespace mainui
 		public event Action ExpandChangeEvent;
 
 		// task
-		Task _task;
+		Task _task = new Task();
 		// 左侧按钮
 		GameObject _btn_left;
 		// 右侧按钮
@@ -63,6 +63,10 @@ namespace mainui
 		MenuInfo[] _menu_infos;
 		// open count
 		int _open_count;
+
+		public RightMenu() : base(MainUIMode.RightMenu)
+		{
+		}
 
 		// 获取菜单项的gameobject
 		static public string GetMenuItemGUID(RightMenuType type)

@@ -41,6 +41,10 @@ namespace mainui
         
         public int m_actitemid = 0;
 
+        public RightTipBar() : base(MainUIMode.RightTipBar)
+        {
+        }
+
         
 
         protected override void OnInit()

@@ -38,9 +38,17 @@ class ChatShowListPanel : UILogic
                 m_list_chat_msg_show.Add(msg);
         }
 
+        // 还没绑定界面时 (主信息条先于它显示), 到自己显示时再刷
+        if (!Visible)
+            return;
         UnityEngine.UI.List list = gameObject.GetComponentInChildren<UnityEngine.UI.List>();
         if (list != null)
             list.UpdateItems<ChatMsg>(m_list_chat_msg_show, SetMsgItem, 0);
+    }
+
+    protected override void OnShow()
+    {
+        RefreshChatMsgList();
     }
 
     void SetMsgItem(GameObject item, ChatMsg msg)
