@@ -41,9 +41,9 @@ namespace mainui
 
         private RectTransform _item_role;
 
-        private Dictionary<string, EffectInfo> _effects;
+        private Dictionary<string, EffectInfo> _effects = new Dictionary<string, EffectInfo>();
         private string _extra_info;
-        private ArrayListT<TimerInfo> _timer_list;
+        private ArrayListT<TimerInfo> _timer_list = new ArrayListT<TimerInfo>();
 
         private int _fog_type;
         private TextureData _fog_tex;
