@@ -22,11 +22,13 @@ class HeadInfoPanel : MyPanel2
 	[Obfuscation(Exclude = true)]
 	protected override void OnShow()
 	{
+		PluginMM.camera.CameraMoveEvent += UpdatePos;
 	}
 
 	[Obfuscation(Exclude = true)]
 	protected override void OnHide()
 	{
+		PluginMM.camera.CameraMoveEvent -= UpdatePos;
 	}
 
 	[Obfuscation(Exclude = true)]
