@@ -92,6 +92,7 @@ internal class CreateRolePanel2 : MyPanel2
 		SetActive("desc", true);
 		SetActive("prof_list", true);
 		PluginMM.create_role.SetCurrentRoleProf(Random.Range(1, 4));
+		PluginMM.create_role.model.GetNickEvent += OnGetNick;
 		PluginMM.create_role.SendGetNick(false);
 		UpdateUI();
 		PluginMM.mainui.background_panel.ignore_hide_ui = true;
@@ -106,6 +107,7 @@ internal class CreateRolePanel2 : MyPanel2
 
 	protected override void OnHide()
 	{
+		PluginMM.create_role.model.GetNickEvent -= OnGetNick;
 		PluginMM.mainui.background_panel.ignore_hide_ui = false;
 	}
 
