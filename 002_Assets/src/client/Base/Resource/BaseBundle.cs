@@ -29,12 +29,15 @@ namespace resource
         Task _sub_task;
         Object _obj;
 
-        /// <param name="load_sync">true: 立即收集下载项; false: 在下一次 UpdateLoading 时收集</param>
+        /// <param name="load_sync">true: 立即开始收集子项 (CollectSubItems); false: 在下一次 UpdateLoading 时.
+        /// 同步的项 (CollectAllItems) 总是立即收集: 使用者创建后即读取 (如 DynTexture 读 SingleBundle.item)</param>
         protected BaseBundle(string config, bool is_fastest, bool load_sync)
         {
             _config = config;
             _is_fastest = is_fastest;
             s_loading.Add(this);
+            if (!CollectAllItems())
+                _error = "CollectAllItems failed";
             if (load_sync)
                 StartCollect();
         }
@@ -140,8 +143,6 @@ namespace resource
         void StartCollect()
         {
             _collected = true;
-            if (!CollectAllItems())
-                _error = "CollectAllItems failed";
             IEnumerator sub = CollectSubItems();
             if (sub == null)
             {
