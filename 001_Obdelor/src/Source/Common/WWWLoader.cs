@@ -34,7 +34,11 @@ public class WWWLoader : IDisposable
 			Uri uri = new Uri(url);
 			if (uri.IsFile)
 			{
-				LoadFile(uri.LocalPath);
+				// "file:///" + an absolute path (the cache's urls) has four slashes, which Uri reads as a network share
+				string path = Uri.UnescapeDataString(url.Substring(url.IndexOf("file://", StringComparison.OrdinalIgnoreCase) + 7));
+				if (path.Length > 2 && path[0] == '/' && path[2] == ':')
+					path = path.Substring(1);
+				LoadFile(path);
 				return;
 			}
 			string host = null;
