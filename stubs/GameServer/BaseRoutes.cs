@@ -1,4 +1,4 @@
-// Stand-in for the game's server: the routes GameBase (002_Assets) reads: share assets (with the panels' views), server list, game-server login, GamePlugins.
+// Stand-in for the game's server: the routes GameBase (002_Assets) reads: share assets (with the panels' views and the scenes), server list, game-server login, GamePlugins and its data tables.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -35,7 +35,7 @@ namespace GameServer
         /// <summary>Port of the game socket (TCP) that the login answer sends the client to.</summary>
         public int GameSocketPort = 18081;
 
-        /// <summary>The private resource folder of the game servers (holds GamePlugins.gz).</summary>
+        /// <summary>The private resource folder of the game servers (holds GamePlugins.gz and its data tables).</summary>
         public string PrivateDir = "game1";
 
         public string CodeVersion = "1.02.0";
@@ -79,6 +79,22 @@ namespace GameServer
                 if (Directory.Exists(Path.Combine(RepoRoot, assembly, "ui")))
                 foreach (string view in Directory.GetFiles(Path.Combine(RepoRoot, assembly, "ui"), "*.json"))
                     ShareFiles["ui/ui_" + Path.GetFileNameWithoutExtension(view).ToLowerInvariant() + ".ab"] = Zip("main.prefab", File.ReadAllBytes(view));
+            // the scenes (002_Assets/scenes): scenes/<res>.xml as SceneBundle2 reads it (plain text), the scene's
+            // prefabs (<name>.json) as bundles scenes/<name>.ab found by their short name; the walk masks
+            // (002_Assets/shield/<port>.shield, MapMask's bytes) plain. Shared: GameBase preloads the create-role scene
+            // before any game server is picked.
+            string scenes_dir = Path.Combine(RepoRoot, "002_Assets", "scenes");
+            if (Directory.Exists(scenes_dir))
+            {
+                foreach (string xml in Directory.GetFiles(scenes_dir, "*.xml"))
+                    ShareFiles["scenes/" + Path.GetFileName(xml).ToLowerInvariant()] = File.ReadAllBytes(xml);
+                foreach (string prefab in Directory.GetFiles(scenes_dir, "*.json"))
+                    ShareFiles["scenes/" + Path.GetFileNameWithoutExtension(prefab).ToLowerInvariant() + ".ab"] = Zip("main.prefab", File.ReadAllBytes(prefab));
+            }
+            string shield_dir = Path.Combine(RepoRoot, "002_Assets", "shield");
+            if (Directory.Exists(shield_dir))
+                foreach (string mask in Directory.GetFiles(shield_dir, "*.shield"))
+                    ShareFiles["shield/" + Path.GetFileName(mask)] = File.ReadAllBytes(mask);
             foreach (var kv in ShareFiles)
             {
                 byte[] body = kv.Value;
@@ -94,6 +110,17 @@ namespace GameServer
             else
                 Log("GamePlugins.dll not built: " + GamePluginsDllPath);
             Map("/res/" + PrivateDir + "/GamePlugins.gz", req => GetGamePluginsGz(), "application/octet-stream");
+            // GamePlugins' data tables (003_Assets/data/producedataN/<Type>.xml, CSV text), gzipped like the game's
+            // data files, listed by their path under 003_Assets/data (PluginAppLoader loads them by folder)
+            string data_dir = Path.Combine(RepoRoot, "003_Assets", "data");
+            if (Directory.Exists(data_dir))
+                foreach (string table in Directory.GetFiles(data_dir, "*.xml", SearchOption.AllDirectories))
+                {
+                    string rel = Path.GetRelativePath(data_dir, table).Replace('\\', '/');
+                    byte[] body = Gzip(File.ReadAllBytes(table));
+                    private_files[rel] = body;
+                    Map("/res/" + PrivateDir + "/" + rel, req => body, "application/octet-stream");
+                }
             MapFileList(PrivateDir, BuildFileList(private_files));
 
             // platform config: every game server uses the private folder; "data_path,code_ver,res_ver"

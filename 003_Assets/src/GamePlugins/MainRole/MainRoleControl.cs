@@ -14,7 +14,7 @@ partial class MainRoleControl : Control
     ObjData _main_data;
     long _main_role_pet_hp;
 
-    System.Collections.Generic.Dictionary<int,ObjBehaviour> _robots;
+    System.Collections.Generic.Dictionary<int,ObjBehaviour> _robots = new System.Collections.Generic.Dictionary<int,ObjBehaviour>();
 
     public long LastActionTime {get {return _last_action_time;}}
     long _last_action_time;
