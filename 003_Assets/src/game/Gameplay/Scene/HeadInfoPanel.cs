@@ -9,7 +9,7 @@ class HeadInfoPanel : MyPanel2
 {
 	GameObject _seed;
 
-	ArrayListT<HeadInfo> _list;
+	ArrayListT<HeadInfo> _list = new ArrayListT<HeadInfo>();
 	Stack<HeadInfo> _dead_list = new Stack<HeadInfo>();
 	Canvas _canvas;
 
@@ -22,11 +22,13 @@ class HeadInfoPanel : MyPanel2
 	[Obfuscation(Exclude = true)]
 	protected override void OnShow()
 	{
+		PluginMM.camera.CameraMoveEvent += UpdatePos;
 	}
 
 	[Obfuscation(Exclude = true)]
 	protected override void OnHide()
 	{
+		PluginMM.camera.CameraMoveEvent -= UpdatePos;
 	}
 
 	[Obfuscation(Exclude = true)]
