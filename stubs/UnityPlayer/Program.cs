@@ -118,7 +118,7 @@ namespace UnityPlayer
             frame_count++;
         }
 
-        /// The root GameObject with the App component, as the player's first scene holds it.
+        /// The root GameObject with the App component and the main camera, as the player's first scene holds them.
         static void CreateApp()
         {
             Assembly game = Assembly.Load("Assembly-CSharp");
@@ -127,6 +127,10 @@ namespace UnityPlayer
                 throw new Exception("Assembly-CSharp has no type App");
             var go = new GameObject("App");
             go.AddComponent(app_type);
+            // and the camera every new scene holds, tagged MainCamera (BaseApp.Init takes Camera.main for the game's camera)
+            var cam = new GameObject("Main Camera");
+            cam.tag = "MainCamera";
+            cam.AddComponent<Camera>();
         }
 
         /// The game loads GameBase and GamePlugins with Assembly.Load(byte[]): each gets its own load context, whose
