@@ -121,6 +121,16 @@ namespace GameServer
                     private_files[rel] = body;
                     Map("/res/" + PrivateDir + "/" + rel, req => body, "application/octet-stream");
                 }
+            // each scene's xml once more where GamePlugins looks for it before it loads a scene
+            // (PluginAppLoader.GetSceneXmlName: only its file info, lost or not and its preview version, is read there)
+            if (Directory.Exists(scenes_dir))
+                foreach (string xml in Directory.GetFiles(scenes_dir, "*.xml"))
+                {
+                    string rel = "producedata4/scene-pre/xml/" + Path.GetFileName(xml).ToLowerInvariant();
+                    byte[] body = Gzip(File.ReadAllBytes(xml));
+                    private_files[rel] = body;
+                    Map("/res/" + PrivateDir + "/" + rel, req => body, "application/octet-stream");
+                }
             MapFileList(PrivateDir, BuildFileList(private_files));
 
             // platform config: every game server uses the private folder; "data_path,code_ver,res_ver"

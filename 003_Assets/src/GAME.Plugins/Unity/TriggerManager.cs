@@ -33,7 +33,7 @@ namespace scenario
         }
 
         public string FileName { [MethodImpl(MethodImplOptions.NoInlining)] get { return _fname; } }
-        Task _load_task;
+        Task _load_task = new Task(true);
         LoadState _load_state;
         string _fname;
         TriggerAssembly _asm;                                       // 加载的编译后的对象
@@ -53,8 +53,8 @@ namespace scenario
         List<AreaInfo> _area_list;
         AreaInfo _last_area;
 
-        List<BoxInfo> _box_list;
-        List<string> _tmp_id_list;
+        List<BoxInfo> _box_list = new List<BoxInfo>();
+        List<string> _tmp_id_list = new List<string>();
 
         float _time_check_stay;
 
@@ -739,6 +739,11 @@ namespace scenario
             }
             info.obj_ids = new_ids;
             _tmp_id_list = old_ids;
+        }
+
+        public TriggerManager()
+        {
+            SetupNetwork();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,7 +9,7 @@ class HeadInfoPanel : MyPanel2
 {
 	GameObject _seed;
 
-	ArrayListT<HeadInfo> _list;
+	ArrayListT<HeadInfo> _list = new ArrayListT<HeadInfo>();
 	Stack<HeadInfo> _dead_list = new Stack<HeadInfo>();
 	Canvas _canvas;
 
