@@ -3,7 +3,7 @@ using System.Collections.Generic;
 public class Notice2Model : Model
 {
     public Notice2Control control;
-    public Queue<entity.KillNotice> noticeQue;
+    public Queue<entity.KillNotice> noticeQue = new Queue<entity.KillNotice>();
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public override void OnAppInit()
     {
