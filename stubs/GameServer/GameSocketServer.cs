@@ -43,7 +43,10 @@ namespace GameServer
         public const int C2B_CHARACTER_CHARACTER_LOGIN = 64;
         public const int C2B_GET_SERVER_TIME = 922;
         public const int B2C_GET_SERVER_TIME = 923;
+        public const int C2B_COMMON_SERVER_INFO_GET = 928;
+        public const int B2C_COMMON_SERVER_INFO_GET = 929;
         public const int M2C_COMMON_ERROR = 934;
+        public const int M2C_COMMON_EMPTY = 936;
         public const int C2B_CHECK_PROTO_VER = 992;
         public const int B2C_CHECK_PROTO_VER = 993;
         public const int C2B_CHARACTER_LOGOUT = 1014;
@@ -85,6 +88,9 @@ namespace GameServer
         readonly List<Connection> _conns = new List<Connection>();
 
         public int Port { get; private set; }
+
+        /// <summary>The server's opening day (B2C_COMMON_SERVER_INFO_GET.serv_open_date, yyyyMMdd): the day it started.</summary>
+        public readonly DateTime OpenDate = DateTime.Now.Date;
 
         /// <summary>GameSocket.encypt_key: the server hands out no key, the client's constructor sets 16 zero bytes.</summary>
         public byte[] EncryptKey = new byte[16];
@@ -377,6 +383,9 @@ namespace GameServer
                     case C2B_CHECK_PROTO_VER:
                         OnCheckProtoVer(pb);
                         break;
+                    case C2B_COMMON_SERVER_INFO_GET:
+                        OnGetServerInfo();
+                        break;
                     case C2M_CHARACTERS_GET_LOGINED_DATA:
                         SendJson(M2C_CHARACTERS_GET_LOGINED_DATA, new JsonObject());
                         break;
@@ -386,6 +395,13 @@ namespace GameServer
                         break;
                     case C2B_GET_SERVER_TIME:
                         OnGetServerTime(req);
+                        break;
+                    default:
+                        // a request the stand-in has no answer for: M2C_COMMON_EMPTY, which NetworkControl drops
+                        // unread in every login state; it keeps the client's delay check (a send with nothing
+                        // received after it for 0.5 s shows the delay panel) quiet
+                        if (op > 50 && _account != null)
+                            Send(M2C_COMMON_EMPTY, ENC_BINARY, null);
                         break;
                 }
             }
@@ -628,30 +644,60 @@ namespace GameServer
             /// <summary>PackCommon.B2C_CHECK_PROTO_VER { ServerVersion }: the client's own version back.</summary>
             void OnCheckProtoVer(object req)
             {
-                PbCodec codec = _server.Codec;
-                if (codec == null) return;
                 string ver = "2016030101";
-                if (req != null)
+                if (req != null && _server.Codec != null)
                 {
-                    var j = codec.ToJson(req) as JsonObject;
+                    var j = _server.Codec.ToJson(req) as JsonObject;
                     if (j != null && j["ClientVersion"] != null)
                         ver = j["ClientVersion"].ToJsonString();
                 }
+                SendPbFields(B2C_CHECK_PROTO_VER, "PackCommon.B2C_CHECK_PROTO_VER", "ServerVersion", ver);
+            }
+
+            /// <summary>
+            /// PackCommon.B2C_COMMON_SERVER_INFO_GET, as ServerInfoModel keeps it: the opening day (yyyyMMdd, the
+            /// toplists compare it so), world level 0, no lifelong card, the level cap of entity.CharacterDefs.
+            /// </summary>
+            void OnGetServerInfo()
+            {
+                SendPbFields(B2C_COMMON_SERVER_INFO_GET, "PackCommon.B2C_COMMON_SERVER_INFO_GET",
+                    "serv_open_date", _server.OpenDate.ToString("yyyyMMdd"),
+                    "is_lifelong_card_open", "false",
+                    "google_gift_code_key", "",
+                    "world_level", "0",
+                    "is_open_ios_actcode", "false",
+                    "charater_max_level", _server.GameConst("entity.CharacterDefs", "CHARACTER_LEVEL_MAX", 240).ToString(),
+                    "boss_war_open_week", "0",
+                    "boss_war_open_hour", "0");
+            }
+
+            /// <summary>A PB message of a GamePlugins class with fields given as name, value text, ...</summary>
+            void SendPbFields(int op, string class_name, params string[] fields)
+            {
+                PbCodec codec = _server.Codec;
+                if (codec == null)
+                {
+                    _server.Log("#" + id + " no GamePlugins codec: cant send " + class_name);
+                    return;
+                }
                 string err;
-                Type t = codec.FindMessage("PackCommon.B2C_CHECK_PROTO_VER", out err);
+                Type t = codec.FindMessage(class_name, out err);
                 if (t == null)
                 {
                     _server.Log("#" + id + " " + err);
                     return;
                 }
                 object msg = codec.NewMessage(t);
-                err = codec.SetField(msg, "ServerVersion", ver);
-                if (err != null)
+                for (int i = 0; i + 1 < fields.Length; i += 2)
                 {
-                    _server.Log("#" + id + " " + err);
-                    return;
+                    err = codec.SetField(msg, fields[i], fields[i + 1]);
+                    if (err != null)
+                    {
+                        _server.Log("#" + id + " " + class_name + ": " + err);
+                        return;
+                    }
                 }
-                SendPb(B2C_CHECK_PROTO_VER, msg);
+                SendPb(op, msg);
             }
 
             /// <summary>
