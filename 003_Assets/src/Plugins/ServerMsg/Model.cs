@@ -10,13 +10,13 @@ using UnityEngine;
 internal class ServerMsgModel : Model
 {
     public ServerMsgControl control;
-    private Dictionary<int, TipsShow> _errDic;
+    private Dictionary<int, TipsShow> _errDic = new Dictionary<int, TipsShow>();
     public event Action RecvCommonErrEvent;
 
     public class TipsShow
     {
         public string _tipStr;
-        public List<int> _showTypeList;
+        public List<int> _showTypeList = new List<int>();
         public string _msgContent;
     }
 

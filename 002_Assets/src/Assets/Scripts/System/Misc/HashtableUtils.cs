@@ -10,21 +10,30 @@ public static class HashtableUtils
         return ht == null || ht.Count == 0;
     }
 
+    // JSON 的键总是文字: 按数字键 (如 PackScene.Lack) 读取时也找同名的文字键
+    static object Get(Hashtable ht, object key)
+    {
+        if (ht == null) return null;
+        object o = ht[key];
+        if (o == null && !(key is string)) o = ht[key.ToString()];
+        return o;
+    }
+
     public static int GetInt(Hashtable ht, object key, int def = 0)
     {
-        object o = ht != null ? ht[key] : null;
+        object o = Get(ht, key);
         return o == null ? def : ConvertUtils.ToInt(o, def);
     }
 
     public static long GetLong(Hashtable ht, object key, long def = 0)
     {
-        object o = ht != null ? ht[key] : null;
+        object o = Get(ht, key);
         return o == null ? def : ConvertUtils.ToLong(o, def);
     }
 
     public static float GetFloat(Hashtable ht, object key, float def = 0f)
     {
-        object o = ht != null ? ht[key] : null;
+        object o = Get(ht, key);
         return o == null ? def : ConvertUtils.ToFloat(o, def);
     }
 
