@@ -1,8 +1,9 @@
 // Stand-in for the game's server: the game socket (the gateway, "proxy" of the login answer), TCP on 127.0.0.1 only.
 // Packets are framed as GamePlugins' GameSocket (Net/GameSocket.cs) writes and reads them; it answers register, ping,
 // the role list, random nick and role creation (the roles file, RoleStore), the character login (the character base,
-// a PB message written by GamePlugins' own codec, PbCodec, and the scene entry), what the client waits on while it
-// enters the scene, and the server time; it logs every client packet. Lines on stdin push messages (GameSocketPush.cs).
+// a PB message written by GamePlugins' own codec, PbCodec, and the scene entry, then the role's appearance,
+// GameSocketScene.cs), what the client waits on while it enters the scene, and the server time; it logs every client
+// packet. Lines on stdin push messages (GameSocketPush.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -389,6 +390,9 @@ namespace GameServer
                     case C2M_CHARACTERS_GET_LOGINED_DATA:
                         SendJson(M2C_CHARACTERS_GET_LOGINED_DATA, new JsonObject());
                         break;
+                    case C2M_SCENE_GET_OBJ_APPEAR_DATA:
+                        OnGetObjAppearData(req);
+                        break;
                     case C2B_CHARACTER_LOGOUT:
                         _gcid = 0;
                         SendJson(B2C_CHARACTER_LOGOUT, new JsonObject());
@@ -541,6 +545,7 @@ namespace GameServer
                 if (msg != null)
                     SendPb(M2C_CHARACTER_GET_CHARACTER_BASE, msg);
                 SendSceneEntry(role);
+                SendMainRoleAppear(role);
             }
 
             /// <summary>
@@ -574,8 +579,8 @@ namespace GameServer
                     new KeyValuePair<string, string>("ban_type", "0"),
                     new KeyValuePair<string, string>("is_actived", "1"),
                     new KeyValuePair<string, string>("speed", _server.GameConst("entity.CharacterDefs", "CAHRACTER_DEFAULT_SPEED", 6).ToString()),
-                    new KeyValuePair<string, string>("hp", "1000"),
-                    new KeyValuePair<string, string>("max_hp", "1000"),
+                    new KeyValuePair<string, string>("hp", ROLE_HP.ToString()),
+                    new KeyValuePair<string, string>("max_hp", ROLE_HP.ToString()),
                     new KeyValuePair<string, string>("min_attack", "100"),
                     new KeyValuePair<string, string>("max_attack", "120"),
                     new KeyValuePair<string, string>("defence_phy", "50"),
@@ -629,7 +634,7 @@ namespace GameServer
                 ht[LackKey("fDhej12LZP", 2)] = 1;
                 ht[LackKey("Ctexk1G9B9", 3)] = x;
                 ht[LackKey("Lmb0anGoEm", 4)] = y;
-                ht[LackKey("EKbPF80Y93", 5)] = 1;
+                ht[LackKey("EKbPF80Y93", 5)] = SCENE_INS_ID;
                 ht[LackKey("zlShDnNt9N", 6)] = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
                 ht[LackKey("eQeD7UiPFv", 7)] = _aoi_id;
                 SendJson(M2C_SCENE_ENTRY, ht);

@@ -554,5 +554,64 @@ namespace GameServer
             if (value.GetType().IsPrimitive) return JsonValue.Create(Convert.ToInt64(value, CultureInfo.InvariantCulture));
             return JsonValue.Create(value.ToString());
         }
+
+        // ---- binary messages ----
+
+        /// <summary>A body of a Binary message written by GamePlugins' own BinByteBufWriter (its PBC form or its plain form).</summary>
+        public BinWriter NewBinWriter(bool pbc)
+        {
+            return new BinWriter(this, pbc);
+        }
+
+        /// <summary>
+        /// GamePlugins' BinByteBufWriter: the writes a binary message's reader (BinByteBufReader) reads back, each by the
+        /// writer's own method of that type (a PBC packet writes numbers as varints and coordinates as PBC coords).
+        /// Numbers are written without the sign bit, as BinByteBufReader's plain reads take them.
+        /// </summary>
+        public class BinWriter
+        {
+            readonly PbCodec _codec;
+            readonly object _bw;
+
+            public BinWriter(PbCodec codec, bool pbc)
+            {
+                _codec = codec;
+                _bw = Activator.CreateInstance(codec._t_writer);
+                Call("SetPBC", new[] { typeof(bool) }, pbc);
+            }
+
+            object Call(string name, Type[] types, params object[] args)
+            {
+                MethodInfo m = _codec._t_writer.GetMethod(name, PUBLIC_INSTANCE, null, types, null);
+                if (m == null)
+                    throw new MissingMethodException("BinByteBufWriter." + name);
+                lock (_codec._lock)
+                {
+                    object r = m.Invoke(_bw, args);
+                    if (r is bool && !(bool)r)
+                        throw new InvalidOperationException("BinByteBufWriter." + name + " failed");
+                    return r;
+                }
+            }
+
+            public BinWriter Byte(int v) { Call("WriteByte", new[] { typeof(byte) }, (byte)v); return this; }
+            public BinWriter Int16(int v) { Call("WriteInt16", new[] { typeof(short), typeof(bool) }, (short)v, false); return this; }
+            public BinWriter UInt16(int v) { Call("WriteUInt16", new[] { typeof(ushort) }, (ushort)v); return this; }
+            public BinWriter Int32(int v) { Call("WriteInt32", new[] { typeof(int), typeof(bool) }, v, false); return this; }
+            public BinWriter Int64(long v) { Call("WriteInt64", new[] { typeof(long), typeof(bool) }, v, false); return this; }
+            public BinWriter UInt64(ulong v) { Call("WriteUInt64", new[] { typeof(ulong) }, v); return this; }
+            public BinWriter Coord(float v) { Call("WriteCoord", new[] { typeof(float) }, v); return this; }
+            public BinWriter String(string v) { Call("WriteString", new[] { typeof(string) }, v ?? ""); return this; }
+
+            public byte[] ToArray()
+            {
+                byte[] buf = (byte[])Call("GetBuffer", Type.EmptyTypes);
+                int len = (int)Call("GetLength", Type.EmptyTypes);
+                var data = new byte[len];
+                if (len > 0)
+                    Array.Copy(buf, data, len);
+                return data;
+            }
+        }
     }
 }
