@@ -46,7 +46,7 @@ partial class MainRoleControl : Control
     float _last_set_target_time;
     bool _target_has_appear;
     bool _has_target;
-    System.Collections.Generic.List<ObjBehaviour> _change_target_list;
+    System.Collections.Generic.List<ObjBehaviour> _change_target_list = new System.Collections.Generic.List<ObjBehaviour>();
 
     public override void OnAppInit ()
     {

@@ -219,7 +219,7 @@ internal partial class MainRoleControl : Control
         {
             return;
         }
-        if (TimeUtils.CheckFreq((object)null, 3000) == false)
+        if (TimeUtils.CheckFreq("MainRoleControl.CheckFollower", 3000) == false)
         {
             return;
         }
@@ -288,7 +288,7 @@ internal partial class MainRoleControl : Control
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void UpdateTili()
     {
-        TimeUtils.CheckFreq((object)null, 1000);
+        TimeUtils.CheckFreq("MainRoleControl.UpdateTili", 1000);
         long now_ms = TimeUtils.GetServerTimeMs();
         DateTime now_time = TimeUtils.GetTimeFromStamp(now_ms / 1000);
         int hour = now_time.Hour;
