@@ -5,6 +5,12 @@ namespace mainui
 
     internal class BackgroundPanel : MyPanel2
     {
+        // shown once, on the first scene entry (MainUIControl.ShowInitPanels): it stays when a scene is left
+        public BackgroundPanel()
+        {
+            _hide_when_leave_scene = false;
+        }
+
         protected override void OnInit()
         {
             base.gameObject.AlignFullSize();

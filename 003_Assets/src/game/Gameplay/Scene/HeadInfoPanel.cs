@@ -13,6 +13,12 @@ class HeadInfoPanel : MyPanel2
 	Stack<HeadInfo> _dead_list = new Stack<HeadInfo>();
 	Canvas _canvas;
 
+	// shown once, on the first scene entry (MainUIControl.ShowInitPanels): it stays when a scene is left
+	public HeadInfoPanel()
+	{
+		_hide_when_leave_scene = false;
+	}
+
 	[Obfuscation(Exclude = true)]
 	public override void OnCollectDepends(ResPack pack)
 	{

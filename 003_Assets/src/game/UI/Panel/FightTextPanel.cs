@@ -4,6 +4,12 @@ using UnityEngine.UI;
 
 class FightTextPanel : mygui2.MyPanel2
 {
+    // shown once, on the first scene entry (MainUIControl.ShowInitPanels): it stays when a scene is left
+    public FightTextPanel()
+    {
+        _hide_when_leave_scene = false;
+    }
+
     public bool DebugMode {
         get { return _debug_mode; }
         set {

@@ -11,6 +11,12 @@ namespace mainui
 {
 	class PropChangePanel : MyPanel2
 	{
+		// shown once, on the first scene entry (MainUIControl.ShowInitPanels): it stays when a scene is left
+		public PropChangePanel()
+		{
+			_hide_when_leave_scene = false;
+		}
+
  		#region methods
 
         protected override void OnInit()
