@@ -9,7 +9,7 @@ internal class DirectionalGiftControl : Control
 {
     public DirectionalGiftModel model;
     DirectionalGiftPanel _main_panel;
-    Dictionary<int, bool> _node_dict;
+    Dictionary<int, bool> _node_dict = new Dictionary<int, bool>();
 
     bool _last_scene_failed; //上次场景是否失败玩法失败
 

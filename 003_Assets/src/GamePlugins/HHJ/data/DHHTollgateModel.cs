@@ -8,10 +8,10 @@ internal class DHHTollgateModel : Model {
     public DHHTollgateControl control;
 
     public List<entity.HHJChapter> ChapterList { get { return _chapter_list; } }
-    List<entity.HHJChapter> _chapter_list;
+    List<entity.HHJChapter> _chapter_list = new List<entity.HHJChapter>();
 
     public Dictionary<int, entity.HHJChapter> ChaptersMap { get { return _chapters_map; } }
-    Dictionary<int, entity.HHJChapter> _chapters_map;
+    Dictionary<int, entity.HHJChapter> _chapters_map = new Dictionary<int, entity.HHJChapter>();
     public bool is_recv_chapters;
 
     public int buyed_times;
@@ -23,10 +23,10 @@ internal class DHHTollgateModel : Model {
     public PackHHJTollgate.HHJTollgate CurTollgateInfo { get { return _cur_tollaget_info; } }
     PackHHJTollgate.HHJTollgate _cur_tollaget_info;
 
-    public List<int> sel_fruit_types;
+    public List<int> sel_fruit_types = new List<int>();
 
-    public Dictionary<int, EquipItem> monster_drop_equip_dic;
-    public Dictionary<int, int> now_drop_equip_num_dic;
+    public Dictionary<int, EquipItem> monster_drop_equip_dic = new Dictionary<int, EquipItem>();
+    public Dictionary<int, int> now_drop_equip_num_dic = new Dictionary<int, int>();
 
     event Action _OnChapterListUpdate;
     public event Action OnChapterListUpdate { add { _OnChapterListUpdate += value; } remove { _OnChapterListUpdate -= value; } }

@@ -22,34 +22,34 @@ public partial class ChatSysModel : Model
     public event Action<UInt64, string, int> OnQueryUkeyByGcid;
     public event Action<string> EventTanmu;
 
-    public Dictionary<string, bool> m_selected_gangchannels;
-    public Dictionary<int, bool> m_selected_channels;
+    public Dictionary<string, bool> m_selected_gangchannels = new Dictionary<string, bool>();
+    public Dictionary<int, bool> m_selected_channels = new Dictionary<int, bool>();
     private int m_iSendChatType;
     private int m_updateTimes;
     private int m_iViewChatType;
     private Dictionary<int, bool> m_view_disable_channels;
     private Dictionary<string, bool> m_view_disable_gang;
 
-    private List<ChatMsg> m_pigeon_list;
+    private List<ChatMsg> m_pigeon_list = new List<ChatMsg>();
     private List<PackChat.CHAT_PERSON> m_pkall_member;
     private float m_pigeon_show_begin;
     public static float PIGEON_SHOW_PART_SECONDS;
 
-    private Dictionary<int, ChatTargetInfo> m_channel2ChatTarget;
-    private Dictionary<string, ChatTargetInfo> m_key2ChatTargetInfo;
+    private Dictionary<int, ChatTargetInfo> m_channel2ChatTarget = new Dictionary<int, ChatTargetInfo>();
+    private Dictionary<string, ChatTargetInfo> m_key2ChatTargetInfo = new Dictionary<string, ChatTargetInfo>();
 
     private static float CHAT_PIGEON_EXPIRED_SECONDS_SHORT;
 
     private static float CHAT_PIGEON_EXPIRED_SECONDS;
     public bool m_bShowSendByGoldDlg;
 
-    private Dictionary<uint, int> g_ban_talk_cid_list;
+    private Dictionary<uint, int> g_ban_talk_cid_list = new Dictionary<uint, int>();
     private List<int> m_hongBaoIds = new List<int>();
     private Dictionary<int, int> m_hongBaoExpire = new Dictionary<int, int>();
-    private LastMsgCompare m_lastMsgCompareObj;
+    private LastMsgCompare m_lastMsgCompareObj = new LastMsgCompare();
 
     private string m_ukeyTempChatTarget;
-    private Dictionary<UInt64, string> m_mapGcid2UKey;
+    private Dictionary<UInt64, string> m_mapGcid2UKey = new Dictionary<UInt64, string>();
     private bool m_bIsBanTalk;
     private uint m_cidQueryBanTalk;
 
