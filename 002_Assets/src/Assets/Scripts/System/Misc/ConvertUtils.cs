@@ -307,8 +307,12 @@ public static class ConvertUtils
                 return;
             }
             PropertyInfo dp = dt.GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
-            if (dp != null && dp.CanWrite && (value == null || dp.PropertyType.IsInstanceOfType(value)))
+            if (dp == null || !dp.CanWrite)
+                return;
+            if (value == null || dp.PropertyType.IsInstanceOfType(value))
                 dp.SetValue(dst, value, null);
+            else if (dp.PropertyType.IsPrimitive || dp.PropertyType.IsEnum || dp.PropertyType == typeof(string))
+                dp.SetValue(dst, ChangeType(value, dp.PropertyType), null);
         }
         catch (Exception) { }
     }
