@@ -6,10 +6,11 @@ public enum RestartType
     ChangeChar,
     ChangeServer,
     ChangeAccount,
-    ReSelectServer,
-    Relogin,
-    ReLogin = Relogin,
-    BackToLogin,
-    Exit,
+    // 其他叫法: 与 Restart 处理的类型相同
+    ReSelectServer = ChangeServer,
+    Relogin = ChangeAccount,
+    ReLogin = ChangeAccount,
+    BackToLogin = ChangeServer,
+    Exit = 5,
     KILL,
 }
