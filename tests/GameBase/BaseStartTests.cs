@@ -194,6 +194,69 @@ namespace Tests.GameBase
             Assert.True(_server.LoginTickets.Values.Any(t => t.account == "tester" && t.server_id == "s1"));
         }
 
+        // GamePlugins as GameBase loads it (the last downloaded copy)
+        static object PluginStatic(string type, string name)
+        {
+            Assembly gp = AppDomain.CurrentDomain.GetAssemblies().Last(a => a.GetName().Name == "GamePlugins" && string.IsNullOrEmpty(a.Location));
+            const BindingFlags f = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static;
+            return gp.GetType(type).GetField(name, f).GetValue(null);
+        }
+
+        static bool PanelShown(string name)
+        {
+            var shown = (System.Collections.IList)typeof(mygui2.MyPanel2).GetField("_show_panel_list", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            return shown.Cast<object>().Any(p => p.GetType().Name == name);
+        }
+
+        [Fact]
+        public void NewAccountCreatesARoleAndEntersTheGame()
+        {
+            // the game socket of the server stand-in, with this test's roles file (no roles: a new account)
+            _server.GameSocketPort = FreePort();
+            var sock = new GameSocketServer(_server) { RolesPath = Path.Combine(_dir, "roles.json") };
+            sock.Start();
+            // GameBase built into the player (the launcher's Type.GetType("BaseMain") finds it), so that the
+            // GamePlugins it downloads binds to the GameBase that runs, as it binds to the downloaded one in the player
+            ResolveEventHandler built_in = (sender, e) => e.Name == "BaseMain" ? typeof(BaseMain).Assembly : null;
+            AppDomain.CurrentDomain.TypeResolve += built_in;
+            var errors = new System.Text.StringBuilder();
+            Application.LogCallback on_log = (text, stack, type) => { if (type != LogType.Log) lock (errors) errors.AppendLine(text); };
+            Application.logMessageReceived += on_log;
+            try
+            {
+                // the player's first scene: App and the main camera
+                new GameObject("App").AddComponent<App>();
+                new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+                Assert.True(Pump(() => PanelShown("LoginEnterPanel")), "status:" + App.BigLoadingMessage + "\n" + _server_log);
+                LoginModel model = BaseMM.login.model;
+                model.SendLogin("hero", "", "hero");
+                model.cur_server = model.server_Pageinfo.recent;
+                BaseMM.login.EnterGame();
+
+                // GamePlugins registers on the socket, gets no role and opens the create panel in the create-role scene
+                Assert.True(Pump(() => PanelShown("CreateRolePanel2"), 60), errors + "\n" + _server_log);
+                object create = PluginStatic("PluginMM", "create_role");
+
+                // an empty name gets the panel's own message and sends nothing
+                Call(create, "CreateRole", "");
+                Assert.Equal("__TXT__45003", (string)Get(BaseMM.notice, "m_lastTip"));
+                Assert.DoesNotContain("C2B_CHARACTER_CREATE_NEW_CHARACTER", _server_log.ToString());
+
+                // a typed name creates the role, which logs in and enters the newcomer scene with the main UI shown
+                Pump(() => false, 0.1f);
+                Call(create, "CreateRole", "Hero");
+                Assert.True(Pump(() => PanelShown("MainUIPanel") && (int)Get(Get(PluginStatic("PluginMM", "scene"), "model"), "scene_id") == 10021, 60), errors + "\n" + _server_log);
+                Assert.Equal("Hero", (string)Get(Get(Get(PluginStatic("PluginMM", "role"), "model"), "role"), "nick"));
+                Assert.Equal("Hero", (string)sock.GetRoles("hero")[0]["nick"]);
+            }
+            finally
+            {
+                Application.logMessageReceived -= on_log;
+                AppDomain.CurrentDomain.TypeResolve -= built_in;
+                sock.Stop();
+            }
+        }
+
         [Fact]
         public void EmptyAccountIsRefusedWithTheLoginMessage()
         {

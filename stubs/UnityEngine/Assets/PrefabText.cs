@@ -110,7 +110,8 @@ namespace UnityEngine
             for (int i = all.Length - 1; i >= 0; i--)
             {
                 t = all[i].GetType(full_name);
-                if (t != null) return t;
+                // a component of this engine (a copy of the game's assemblies bound to another engine copy is not)
+                if (t != null && typeof(Component).IsAssignableFrom(t)) return t;
             }
             return null;
         }
