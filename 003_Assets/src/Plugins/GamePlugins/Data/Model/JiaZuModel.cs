@@ -32,7 +32,7 @@ public class JiaZuModel : Model
     public  PackFamily.M2C_FAMILY_SUBLINE_DATA      _subline_data;
     public PackFamily.M2C_FAMILY_SUBLINE_MEMBER_NUM   _member_num;
     public PackFamily.M2C_FAMILY_SUBLINE_FIN    _subline_fin;
-    public bool hasNoticeRelive = true;     // no relive notice pending until M2C_FAMILY_SUBLINE_RELIVE_TIMES_OVER comes
+    public bool hasNoticeRelive;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override void OnAppInit()
