@@ -224,10 +224,12 @@ namespace Tests.GameBase
             Application.logMessageReceived += on_log;
             try
             {
+                // the cache folder of this test's player (the unit tests of GameBase's cache used another)
+                typeof(resource.CacheManager).GetField("_asset_path", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 // the player's first scene: App and the main camera
                 new GameObject("App").AddComponent<App>();
                 new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-                Assert.True(Pump(() => PanelShown("LoginEnterPanel")), "status:" + App.BigLoadingMessage + "\n" + _server_log);
+                Assert.True(Pump(() => PanelShown("LoginEnterPanel")), "status:" + App.BigLoadingMessage + "\n" + errors + _server_log);
                 LoginModel model = BaseMM.login.model;
                 model.SendLogin("hero", "", "hero");
                 model.cur_server = model.server_Pageinfo.recent;
