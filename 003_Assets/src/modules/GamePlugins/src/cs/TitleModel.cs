@@ -9,7 +9,7 @@ public class TitleModel : Model
 {
 	public TitleControl control;
 
-	public List<title_info> all_title;
+	public List<title_info> all_title = new List<title_info>();
 	public int title_place_num = 0;
 	public title_info tuteng_Title;
 

@@ -16,6 +16,7 @@ public class TitleLogic : UILogic
         type_list = FindChild("left/leftbg/Mask/type_list", false, true).GetComponent<List>();
         active_list = FindChild("middle/slotactivate/bg/slotwearbg/bg/ScrollView/active_list", false, true).GetComponent<List>();
         other_list = FindChild("right/bg/itemBg/Scroll View/other_list", false, true).GetComponent<List>();
+        PluginMM.title.model.OnTitleUpdate += updateview;
     }
     protected override void OnShow()
     {
