@@ -4,7 +4,7 @@ using entity;
 
 internal class ActivationCodeModel : Model
 {
-	public Dictionary<string, ActivationCodeBatch> _act_code_batch_dic;
+	public Dictionary<string, ActivationCodeBatch> _act_code_batch_dic = new Dictionary<string, ActivationCodeBatch>();
 	private int _last_updated = 0;
 
 	// Public access to private data
