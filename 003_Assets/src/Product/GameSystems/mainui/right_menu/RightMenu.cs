@@ -198,7 +198,7 @@ namespace mainui
 		{
 			var res = true;
 			// 双击按钮
-			if (id == "btn_menu_extend")
+			if (id == "btn_menu_fold")
 				PlayExpand(false);
 			else
 				res = base.ProcessDefaultClick(id);
