@@ -42,7 +42,7 @@ namespace UnityEngine
         public override bool Equals(object other)
         {
             Object o = other as Object;
-            if (o == null && other != null) return false;
+            if (o == null && other != null && !(other is Object)) return false;
             return this == o;
         }
         public override int GetHashCode() { return m_instance_id; }
