@@ -1,0 +1,90 @@
+extern alias server;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PBBase;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // The achievement stamps: the server's B2C_ACHIEVESTAMP_INFO reaches AchieveModel through the game's codec and
+    // OpcodeMap, and the model sorts the role's achievements by the AchieveStamp table's kinds.
+    [Collection("UnityPlayerLoop")]
+    public class AchievementTests
+    {
+        static object EncodeAndDecode(OpCodes_S2C opcode, CPBMessageInfo info, IPBData msg)
+        {
+            string txt = "";
+            string err = "";
+            BinByteBufWriter bw = new BinByteBufWriter();
+            Assert.True(new PBEncode.CPBEncode().Encode(info, msg, ref err, ref txt, bw), err);
+            byte[] data = bw.GetBuffer()[..bw.GetLength()];
+            int pos = 0;
+            object decoded = new PBDecode.CPBDecode().Decode((int)opcode, ref pos, ref err, ref txt, data, data.Length);
+            Assert.True(decoded != null, err);
+            return decoded;
+        }
+
+        static PackAchieveStamp.one_achieve Achieve(int id, int lv, int score, bool got)
+        {
+            var a = new PackAchieveStamp.one_achieve();
+            a.achieve_id = id;
+            a.achieve_lv = lv;
+            a.score = score;
+            a.has_get_reward = got;
+            return a;
+        }
+
+        [Fact]
+        public void InfoFromServerFillsModelByTableKinds()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("AchieveStamp", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "AchieveStamp.xml")));
+            var model = PluginMM.achieve.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnDataUpdate += on_update;
+            try
+            {
+                var msg = new PackAchieveStamp.B2C_ACHIEVESTAMP_INFO();
+                msg.achieves = new List<PackAchieveStamp.one_achieve> { Achieve(1001, 2, 25, false), Achieve(1002, 1, 1, false), Achieve(2001, 1, 3, true) };
+                msg.achieve_value = 120;
+                msg.rank = 1000000; // the server's "not ranked"
+                object decoded = EncodeAndDecode(OpCodes_S2C.B2C_ACHIEVESTAMP_INFO, PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_ACHIEVESTAMP_INFO, decoded));
+
+                Assert.Equal(1, updates);
+                Assert.Equal(120, model.my_achieve_value);
+                Assert.Equal(0, model.my_rank);
+                Dictionary<int, AchieveTypeInfo> kinds = model.GetTypeDic();
+                Assert.Equal(new[] { 1, 2 }, new List<int>(kinds.Keys).ToArray());
+                List<AchieveItem> first = kinds[1].itemlist;
+                Assert.Equal(2, first.Count);
+                AchieveItem a1001 = first.Find(x => x.baseinfo.achieve_id == 1001);
+                Assert.Equal(2, a1001.level);
+                Assert.True(a1001.can_uplevel); // 25 of 20
+                Assert.False(first.Find(x => x.baseinfo.achieve_id == 1002).can_uplevel); // 1 of 5
+                Assert.False(kinds[2].itemlist[0].can_uplevel); // its reward is taken
+            }
+            finally
+            {
+                model.OnDataUpdate -= on_update;
+            }
+        }
+
+        [Fact]
+        public void StarsAndCardQualityFollowLevel()
+        {
+            Assert.Equal(0, AchieveModel.GetStarnum(1, false));
+            Assert.Equal(3, AchieveModel.GetStarnum(4, false));
+            Assert.Equal(2, AchieveModel.GetStarnum(9, false));
+            Assert.Equal(3, AchieveModel.GetStarnum(9, true));
+            Assert.Equal(1, AchieveModel.GetAchieveQulity(4));
+            Assert.Equal(2, AchieveModel.GetAchieveQulity(5));
+            Assert.Equal(3, AchieveModel.GetAchieveQulity(8));
+        }
+    }
+}
