@@ -66,6 +66,8 @@ namespace Tests.Features
                 AchieveItem a1001 = first.Find(x => x.baseinfo.achieve_id == 1001);
                 Assert.Equal(2, a1001.level);
                 Assert.True(a1001.can_uplevel); // 25 of 20
+                var reward = (System.Collections.ArrayList)a1001.baseinfo.rewards[0]; // as AchieveLogic lists it
+                Assert.Equal(10, Convert.ToInt32(reward[1]));
                 Assert.False(first.Find(x => x.baseinfo.achieve_id == 1002).can_uplevel); // 1 of 5
                 Assert.False(kinds[2].itemlist[0].can_uplevel); // its reward is taken
             }
