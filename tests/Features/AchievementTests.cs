@@ -14,19 +14,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class AchievementTests
     {
-        static object EncodeAndDecode(OpCodes_S2C opcode, CPBMessageInfo info, IPBData msg)
-        {
-            string txt = "";
-            string err = "";
-            BinByteBufWriter bw = new BinByteBufWriter();
-            Assert.True(new PBEncode.CPBEncode().Encode(info, msg, ref err, ref txt, bw), err);
-            byte[] data = bw.GetBuffer()[..bw.GetLength()];
-            int pos = 0;
-            object decoded = new PBDecode.CPBDecode().Decode((int)opcode, ref pos, ref err, ref txt, data, data.Length);
-            Assert.True(decoded != null, err);
-            return decoded;
-        }
-
         static PackAchieveStamp.one_achieve Achieve(int id, int lv, int score, bool got)
         {
             var a = new PackAchieveStamp.one_achieve();
@@ -53,7 +40,7 @@ namespace Tests.Features
                 msg.achieves = new List<PackAchieveStamp.one_achieve> { Achieve(1001, 2, 25, false), Achieve(1002, 1, 1, false), Achieve(2001, 1, 3, true) };
                 msg.achieve_value = 120;
                 msg.rank = 1000000; // the server's "not ranked"
-                object decoded = EncodeAndDecode(OpCodes_S2C.B2C_ACHIEVESTAMP_INFO, PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg);
+                object decoded = Wire.EncodeDecode(PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg, (int)OpCodes_S2C.B2C_ACHIEVESTAMP_INFO);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_ACHIEVESTAMP_INFO, decoded));
 
                 Assert.Equal(1, updates);

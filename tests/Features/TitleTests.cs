@@ -11,19 +11,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class TitleTests
     {
-        static object EncodeDecode(CPBMessageInfo info, IPBData msg, int opcode)
-        {
-            string txt = "";
-            string err = "";
-            BinByteBufWriter bw = new BinByteBufWriter();
-            Assert.True(new PBEncode.CPBEncode().Encode(info, msg, ref err, ref txt, bw), err);
-            byte[] data = bw.GetBuffer()[..bw.GetLength()];
-            int pos = 0;
-            object decoded = new PBDecode.CPBDecode().Decode(opcode, ref pos, ref err, ref txt, data, data.Length);
-            Assert.True(decoded != null, err);
-            return decoded;
-        }
-
         static title_info Title(uint id, uint expire, uint shown, uint active)
         {
             var t = new title_info();
@@ -53,7 +40,7 @@ namespace Tests.Features
                 msg.active_num = 2;
                 msg.list = new List<title_info> { Title(501, (uint)TimeUtils.GetServerTimeSec() - 60, 0, 0), Title(301, 0, 1, 1) };
                 int opcode = (int)OpCodes_S2C.M2C_TITLE_GET_INFO;
-                object decoded = EncodeDecode(M2C_TITLE_GET_INFO.GetPBMsgInfo(), msg, opcode);
+                object decoded = Wire.EncodeDecode(M2C_TITLE_GET_INFO.GetPBMsgInfo(), msg, opcode);
 
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
                 Assert.Equal(1, updates);
