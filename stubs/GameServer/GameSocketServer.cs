@@ -546,6 +546,7 @@ namespace GameServer
                     SendPb(M2C_CHARACTER_GET_CHARACTER_BASE, msg);
                 SendSceneEntry(role);
                 SendMainRoleAppear(role);
+                SendOpenFuncInfo();
             }
 
             /// <summary>

@@ -1,0 +1,33 @@
+// Stand-in for the game's server: the opened functions it sends as a role logs in, after the character base
+// and the scene entry (the client takes it once in the scene; PackOpenFunc.M2C_OPENFUNC_BASE_INFO, read by GamePlugins' FuncOpenModel.RecvBaseInfo). The list is
+// data/open_funcs.json, the message's arr_open_func: { open_func_id, condition } each, a condition below 1000 being the
+// role level that opens it, 1000 and above a task.
+using System.IO;
+
+namespace GameServer
+{
+    public partial class GameSocketServer
+    {
+        partial class Connection
+        {
+            void SendOpenFuncInfo()
+            {
+                PbCodec codec = _server.Codec;
+                string path = Path.Combine(_server._http.RepoRoot, "stubs", "GameServer", "data", "open_funcs.json");
+                if (codec == null || !File.Exists(path))
+                    return;
+                string err;
+                System.Type t = codec.FindMessage("PackOpenFunc.M2C_OPENFUNC_BASE_INFO", out err);
+                object msg = t != null ? codec.NewMessage(t) : null;
+                if (msg != null)
+                    err = codec.SetField(msg, "arr_open_func", File.ReadAllText(path));
+                if (msg == null || err != null)
+                {
+                    _server.Log("#" + id + " cant send the opened functions: " + err);
+                    return;
+                }
+                SendPb(codec.S2CValues[t.Name], msg);
+            }
+        }
+    }
+}
