@@ -65,7 +65,7 @@ class ArenaModel : Model
     // 其它竞技场玩家排名
     public List<ArenaChRank> OtherAneraRanks;
     // 排名数据缓存
-    public Dictionary<int,int> ArenaRankCache;
+    public Dictionary<int,int> ArenaRankCache = new Dictionary<int,int>();
     
     // 排名数据更新协议返回
     [MethodImpl(MethodImplOptions.NoInlining)]
