@@ -13,10 +13,10 @@ class LoveTaskModel : Model
     public event Action EventTimeOut;
     public event Action EventTaskSimpleInfo;
 
-    Dictionary<int, task_npc> _npc_dict;
+    Dictionary<int, task_npc> _npc_dict = new Dictionary<int, task_npc>();
 
     List<ch_task> _task_list;
-    public Dictionary<int, ch_task> TaskDict;
+    public Dictionary<int, ch_task> TaskDict = new Dictionary<int, ch_task>();
     List<int> _team_aoi_ids;
 
     public PKM2C_LOVER_TEMPLE_FIN_TASK_UPDATE TaskSimpleInfo;
