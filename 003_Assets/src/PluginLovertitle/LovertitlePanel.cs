@@ -13,6 +13,7 @@ public class LovertitlePanel : MyPanel2
 	{
 		this.m_titleboxGo = base.FindChild("viewport_/content/title(Clone)", false, true);
 		this.m_fullGo = base.FindChild("1", false, true);
+		PluginMM.lovertitle.model.OnTitleUpdate += this.updateveiw;
 	}
 
 	protected override void OnShow()
