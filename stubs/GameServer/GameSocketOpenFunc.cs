@@ -12,21 +12,9 @@ namespace GameServer
         {
             void SendOpenFuncInfo()
             {
-                PbCodec codec = _server.Codec;
                 string path = Path.Combine(_server._http.RepoRoot, "stubs", "GameServer", "data", "open_funcs.json");
-                if (codec == null || !File.Exists(path))
-                    return;
-                string err;
-                System.Type t = codec.FindMessage("PackOpenFunc.M2C_OPENFUNC_BASE_INFO", out err);
-                object msg = t != null ? codec.NewMessage(t) : null;
-                if (msg != null)
-                    err = codec.SetField(msg, "arr_open_func", File.ReadAllText(path));
-                if (msg == null || err != null)
-                {
-                    _server.Log("#" + id + " cant send the opened functions: " + err);
-                    return;
-                }
-                SendPb(codec.S2CValues[t.Name], msg);
+                if (File.Exists(path))
+                    SendPbFields(M2C_OPENFUNC_BASE_INFO, "PackOpenFunc.M2C_OPENFUNC_BASE_INFO", "arr_open_func", File.ReadAllText(path));
             }
         }
     }

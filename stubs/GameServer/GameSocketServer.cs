@@ -56,6 +56,7 @@ namespace GameServer
         public const int C2M_SCENE_ENTER_SCENE_COMPLETE = 4034;
         public const int C2M_CHARACTERS_GET_LOGINED_DATA = 4608;
         public const int M2C_CHARACTERS_GET_LOGINED_DATA = 4609;
+        public const int M2C_OPENFUNC_BASE_INFO = 6753;
         public const int M2C_CHARACTER_GET_CHARACTER_BASE = 4619;
 
         /// <summary>
