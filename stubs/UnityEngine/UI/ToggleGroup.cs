@@ -183,7 +183,7 @@ namespace UnityEngine.UI
                 if (list[i].isOn) m_Saved.Add(saveMode == SelectionSaveMode.ByIndex ? i.ToString() : list[i].name);
         }
 
-        // selects again what SaveSelection remembered, or the first item when the group needs a selection
+        // selects again what SaveSelection remembered (silently), or the first item when the group needs a selection
         public void RestoreSelection()
         {
             var list = GetAllToggles();
@@ -195,7 +195,7 @@ namespace UnityEngine.UI
                     string key = saveMode == SelectionSaveMode.ByIndex ? i.ToString() : list[i].name;
                     if (m_Saved.Contains(key))
                     {
-                        list[i].isOn = true;
+                        list[i].Set(true, false);   // the same selection again: no "Change" (a list redrawn from a Change handler)
                         any = true;
                     }
                 }
