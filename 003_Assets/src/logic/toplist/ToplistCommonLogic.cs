@@ -9,6 +9,12 @@ public class ToplistCommonLogic : mygui2.UILogic {
 	
 	ToplistControl _toplist_ctrl;
 	
+	protected override void OnInit()
+	{
+		_toplist_ctrl = PluginMM.toplist;
+		_toplist_ctrl.model.ToplistUpdateEvent += ToplistUpdateEvent;
+	}
+	
 	protected override void OnShow()
 	{
 		_cur_top_sort_id = ((IfToplistSortId)GetParentLogic()).GetCurTopSortId();

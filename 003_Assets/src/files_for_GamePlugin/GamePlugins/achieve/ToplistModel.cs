@@ -9,11 +9,11 @@ internal class ToplistModel : Model
 
 	private List<int> _toplist_sort_list = new List<int>();
 
-	public Dictionary<int, PackToplist.B2C_TOPLIST_GET> toplist_data;
+	public Dictionary<int, PackToplist.B2C_TOPLIST_GET> toplist_data = new Dictionary<int, PackToplist.B2C_TOPLIST_GET>();
 
-	private Dictionary<int, long> _toplist_up_mtime_list;
+	private Dictionary<int, long> _toplist_up_mtime_list = new Dictionary<int, long>();
 
-	private List<PackToplist.Top1Entity> _top1_list;
+	private List<PackToplist.Top1Entity> _top1_list = new List<PackToplist.Top1Entity>();
 
 	public long top1_list_up_mtime;
 

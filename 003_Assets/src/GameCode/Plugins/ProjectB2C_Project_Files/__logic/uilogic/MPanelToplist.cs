@@ -16,6 +16,8 @@ class ToplistLogic : UiLogicSelTab
 
 	protected override void OnInit()
 	{
+		_toplist_ctrl = PluginMM.toplist;
+		_toplist_ctrl.model.ToplistUpdateEvent += ToplistUpdateEvent;
 	}
 
 	protected override void OnShow()
