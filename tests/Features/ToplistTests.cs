@@ -1,0 +1,99 @@
+using System.Collections.Generic;
+using PackToplist;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Toplist: the server's ranking list reaches ToplistModel through the opcode map, as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class ToplistTests
+    {
+        static ToplistMember Member(ulong gcid, byte rank, string nick, short level)
+        {
+            var m = new ToplistMember();
+            m.gcid = gcid;
+            m.rank = rank;
+            m.ch_nick = nick;
+            m.level = level;
+            m.oldrank = 999;
+            m.prof = 1;
+            return m;
+        }
+
+        static B2C_TOPLIST_GET Page(int sort_id, int start_rank, int total_num, params ToplistMember[] members)
+        {
+            var msg = new B2C_TOPLIST_GET();
+            msg.sort_id = sort_id;
+            msg.start_rank = start_rank;
+            msg.num = members.Length;
+            msg.total_num = total_num;
+            msg.my_rank = 2;
+            msg.next_up_time = 0;
+            msg.toplist = new List<ToplistMember>(members);
+            return msg;
+        }
+
+        static void Dispatch(B2C_TOPLIST_GET msg)
+        {
+            int opcode = (int)OpCodes_S2C.B2C_TOPLIST_GET;
+            object decoded = Wire.EncodeDecode(B2C_TOPLIST_GET.GetPBMsgInfo(), msg, opcode);
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+        }
+
+        [Fact]
+        public void ServerToplistReachesModelAndControl()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.toplist.model;
+            model.toplist_data.Remove(1);
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.ToplistUpdateEvent += on_update;
+            try
+            {
+                Dispatch(Page(1, 1, 3, Member(11, 1, "Bob", 30), Member(12, 2, "Alice", 1)));
+
+                Assert.Equal(1, updates);
+                B2C_TOPLIST_GET data = PluginMM.toplist.GetToplistInfo(1, true);
+                Assert.NotNull(data);
+                Assert.Equal(3, data.total_num);
+                Assert.Equal(2, data.my_rank);
+                Assert.Equal(new[] { "Bob", "Alice" }, data.toplist.ConvertAll(m => m.ch_nick).ToArray());
+                Assert.Equal(30, (int)data.toplist[0].level);
+                Assert.True(model.ToplistUpMTimeList.ContainsKey(1)); // fresh: the panel asks again only after 15 minutes
+            }
+            finally
+            {
+                model.ToplistUpdateEvent -= on_update;
+                model.toplist_data.Remove(1);
+            }
+        }
+
+        [Fact]
+        public void LaterPageJoinsTheListByRank()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.toplist.model;
+            model.toplist_data.Remove(2);
+            try
+            {
+                Dispatch(Page(2, 1, 3, Member(11, 1, "Bob", 30), Member(12, 2, "Alice", 1)));
+                // the "more" request's answer: rank 3 on, appended to the list already held
+                Dispatch(Page(2, 3, 3, Member(13, 3, "Carol", 20)));
+                var held = model.toplist_data[2];
+                Assert.Equal(new[] { "Bob", "Alice", "Carol" }, held.toplist.ConvertAll(m => m.ch_nick).ToArray());
+                Assert.Equal(3, held.start_rank);
+
+                // a first page again replaces the list
+                Dispatch(Page(2, 1, 1, Member(14, 1, "Dan", 40)));
+                Assert.Equal(new[] { "Dan" }, model.toplist_data[2].toplist.ConvertAll(m => m.ch_nick).ToArray());
+            }
+            finally
+            {
+                model.toplist_data.Remove(2);
+            }
+        }
+    }
+}
