@@ -13,6 +13,9 @@ public class ToplistCommonLogic : mygui2.UILogic {
 	{
 		_toplist_ctrl = PluginMM.toplist;
 		_toplist_ctrl.model.ToplistUpdateEvent += ToplistUpdateEvent;
+		PluginMM.ope_act_comm.model.ConsumeToplistUpEvent += ConsumeToplistUpEvent;
+		PluginMM.ope_act_comm.model.VTopMyTotalVGoldUpEvent += VTopMyTotalVGoldUpEvent;
+		PluginMM.global_charm.model.OnGetSelfInfoEvent += OnGetSelfInfoEvent;
 	}
 	
 	protected override void OnShow()

@@ -21,6 +21,7 @@ class Global_CharmSendFlowersPanel : MyPanel2
     protected override void OnInit()
     {
         _item_list = FindChild<List>("item_list", false, true);
+        PluginMM.global_charm.model.OnGiveFlowersEvent += OnGiveFlowers;
     }
 
     protected override void OnHide()

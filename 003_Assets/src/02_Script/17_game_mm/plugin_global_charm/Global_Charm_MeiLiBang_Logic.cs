@@ -37,6 +37,9 @@ class Global_Charm_MeiLiBang_Logic : UILogic
         _room.ViewType = AppearViewType.All;
         _room.RotateY = 3f;
         BaseApp.simpleEffect.AddEffect("Effects/effect/ui/MeiLiBangOJOJO", Vector3.zero, 0f, 0f, null, _room.transform);
+        _rank_view_logic.OnSelectChangeEvent += OnSelectChange;
+        PluginMM.global_charm.model.OnGetRoleDetailEvent += OnGetRoleDetail;
+        Global_CharmSendFlowersPanel.OnHideEvent += OnSendFlowersHide;
     }
 
     protected override void OnTerm()

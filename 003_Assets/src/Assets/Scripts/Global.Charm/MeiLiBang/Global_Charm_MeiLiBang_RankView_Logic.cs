@@ -40,6 +40,7 @@ internal class Global_Charm_MeiLiBang_RankView_Logic : UILogic
         this._btn_back = base.FindChild("btn_back", false, true);
         this._txt_empty = base.FindChild("txt_empty", false, true);
         this._list.selectDefault = false;
+        PluginMM.global_charm.model.OnGetCharmRankEvent += this.OnGetCharmRank;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
