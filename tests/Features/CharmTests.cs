@@ -1,0 +1,125 @@
+using System.Collections.Generic;
+using PackPkCharm;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Charm (flowers) ranking: the PK server's activity state, the role's charm info and the charm ranking reach
+    // GlobalCharmModel through the opcode map, as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class CharmTests
+    {
+        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
+        {
+            object decoded = Wire.EncodeDecode(info, msg, (int)op);
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, decoded));
+        }
+
+        static void SendGlobalInfo(byte status)
+        {
+            var global = new B2C_CHARM_GLOBAL_INFO_PK();
+            global.status = status;
+            global.first_nick = "";
+            global.activity_charm_config_id = 1;
+            Dispatch(B2C_CHARM_GLOBAL_INFO_PK.GetPBMsgInfo(), global, OpCodes_S2C.B2C_CHARM_GLOBAL_INFO_PK);
+        }
+
+        static CharmRank Rank(int rank, string nick, int charm)
+        {
+            var r = new CharmRank();
+            r.unique_key = "key" + rank;
+            r.nick = nick;
+            r.gender = 2;
+            r.prof = 1;
+            r.rank = rank;
+            r.charm_value = charm;
+            r.gcid = (ulong)(100 + rank);
+            return r;
+        }
+
+        [Fact]
+        public void ServerCharmStateRoleInfoAndRankingReachModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.global_charm.model;
+            var role_model = PluginMM.role.model;
+            var old_role = role_model.role;
+            var role = new entity.Character();
+            role.gcid = 77;
+            role.gender = 2;
+            role_model.role = role;
+            int global_updates = 0, self_updates = 0;
+            CharmRankInfo ranks = null;
+            Action on_global = () => global_updates++;
+            Action on_self = () => self_updates++;
+            Action<CharmRankInfo> on_rank = info => ranks = info;
+            model.OnGetGlobalInfoEvent += on_global;
+            model.OnGetSelfInfoEvent += on_self;
+            model.OnGetCharmRankEvent += on_rank;
+            try
+            {
+                SendGlobalInfo(entity.CharmDefs.CHARM_GLOBAL_STATUS_OPENING);
+                Assert.Equal(1, global_updates);
+                Assert.Equal(2, model.GetGlobalStatus());
+                Assert.Null(model.global_info.first_nick); // no first place yet
+                Assert.True(PluginMM.global_charm.CanShowMainPanel());
+                Assert.True(PluginMM.global_charm.CanJoin(false)); // a woman, the activity open, not joined
+
+                var info = new PKB2C_CHARM_ROLE_INFO();
+                info.gcid = 77;
+                info.join_status = 2;
+                info.charm_value = 520;
+                info.unique_key = "key77";
+                info.voicekey = "";
+                info.voicechangetime = 0;
+                info.givenum = 0;
+                Dispatch(PKB2C_CHARM_ROLE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKB2C_CHARM_ROLE_INFO);
+                Assert.Equal(1, self_updates);
+                Assert.True(model.HasJoin());
+                Assert.Equal(520, model.my_info.charm_value);
+                Assert.False(PluginMM.global_charm.CanJoin(false)); // joined already
+
+                var rank = new PKB2C_GET_CHARM_RANK();
+                rank.from = 1;
+                rank.ranks = new List<CharmRank> { Rank(1, "Rose", 999), Rank(2, "Lily", 520) };
+                Dispatch(PKB2C_GET_CHARM_RANK.GetPBMsgInfo(), rank, OpCodes_S2C.PKB2C_GET_CHARM_RANK);
+                Assert.NotNull(ranks);
+                Assert.Equal(1, ranks.from);
+                Assert.Equal(new[] { "Rose", "Lily" }, ranks.rank_list.ConvertAll(x => x.data.nick).ToArray());
+                Assert.Equal(2, ranks.rank_list[1].index);
+            }
+            finally
+            {
+                model.OnGetGlobalInfoEvent -= on_global;
+                model.OnGetSelfInfoEvent -= on_self;
+                model.OnGetCharmRankEvent -= on_rank;
+                model.global_info = null;
+                model.my_info = null;
+                role_model.role = old_role;
+            }
+        }
+
+        [Fact]
+        public void MainPanelAndFlowersOnlyWhileTheActivityRuns()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.global_charm.model;
+            try
+            {
+                Assert.Equal(0, model.GetGlobalStatus()); // nothing heard from the PK server
+                Assert.False(PluginMM.global_charm.CanShowMainPanel());
+                SendGlobalInfo(entity.CharmDefs.CHARM_GLOBAL_STATUS_OVER);
+                Assert.True(PluginMM.global_charm.CanShowMainPanel());       // the result can still be seen
+                Assert.False(PluginMM.global_charm.CanShowSendFlowersPanel(false)); // but no flowers are sent
+                SendGlobalInfo(entity.CharmDefs.CHARM_GLOBAL_STATUS_TMPO_CLOSED);
+                Assert.False(PluginMM.global_charm.CanShowMainPanel());
+            }
+            finally
+            {
+                model.global_info = null;
+            }
+        }
+    }
+}
