@@ -33,6 +33,8 @@ class ChatListMainLogic : UILogic
     {
         //设置聊天信息条为主信息条
         chat_bar.setIsMain(this);
+        PluginMM.chat_sys.model.onRcvChatMsgData += onRcvChatMsgData;
+        PluginMM.chat_sys.model.OnUpdateChatLog += OnUpdateChatLog;
 
         //初始化聊天消息条
         chat_bar.resetChatMsgShow(ref m_list_chat_msg_show_world);
@@ -198,5 +200,6 @@ class ChatListMainLogic : UILogic
         {
             return;
         }
+        chat_bar.RefreshChatMsgList();
     }
 }

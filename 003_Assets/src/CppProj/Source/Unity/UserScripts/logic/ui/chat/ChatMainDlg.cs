@@ -40,6 +40,7 @@ public partial class ChatMainDlg : MyPanel2
     }
     protected override void OnInit()
     {
+        PluginMM.chat_sys.model.OnUpdateChatLog += OnUpdateChatLog;
     }
 
     UnityEngine.UI.List m_chat_list_control;
