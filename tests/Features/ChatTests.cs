@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using PackChat;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Chat: the server's chat messages reach ChatSysModel and the chat log through the opcode map, as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class ChatTests
+    {
+        static void Init()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginMM.role.model.role == null)
+            {
+                // the role as the character login sets it
+                var role = new entity.Character();
+                role.gcid = 10001;
+                role.unique_key = "1001_10001";
+                role.nick = "Alice";
+                PluginMM.role.model.SetInitRole(role);
+            }
+            // the server's blacklist as it sends it at login: world messages are checked against it
+            var black = new PackFriend.B2C_FRIEND_BLACK_SEND_SIMPLE();
+            black.friend_black_unique_key = new List<string> { "1000_1" };
+            int op = (int)OpCodes_S2C.B2C_FRIEND_BLACK_SEND_SIMPLE;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackFriend.B2C_FRIEND_BLACK_SEND_SIMPLE.GetPBMsgInfo(), black, op)));
+        }
+
+        static B2C_CHAT WorldMsg(string text, ulong gcid, string nick, string unique_key)
+        {
+            var msg = new B2C_CHAT();
+            msg.chat_content = text;
+            msg.chat_type = (byte)entity.ChatDefs.CHAT_TYPE_WORLD;
+            msg.sender = new CHAT_PERSON();
+            msg.sender.gcid = gcid;
+            msg.sender.nick = nick;
+            msg.sender.unique_key = unique_key;
+            msg.sender.vip = 1;
+            msg.sender.is_gm = false;
+            msg.sender.prof = 1;
+            msg.sender.gender = 1;
+            return msg;
+        }
+
+        static List<ChatMsg> Dispatch(B2C_CHAT msg)
+        {
+            var got = new List<ChatMsg>();
+            Action<ChatMsg> on_msg = m => got.Add(m);
+            PluginMM.chat_sys.model.onRcvChatMsgData += on_msg;
+            try
+            {
+                int opcode = (int)OpCodes_S2C.B2C_CHAT;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_CHAT.GetPBMsgInfo(), msg, opcode)));
+            }
+            finally
+            {
+                PluginMM.chat_sys.model.onRcvChatMsgData -= on_msg;
+            }
+            return got;
+        }
+
+        [Fact]
+        public void ServerWorldMessageReachesModelAndChatLog()
+        {
+            Init();
+            var got = Dispatch(WorldMsg("hello from Bob", 20001, "Bob", "1001_20001"));
+
+            Assert.Single(got);
+            ChatMsg m = got[0];
+            Assert.Equal("hello from Bob", m.strContent);
+            Assert.Equal("Bob", m.sender_nick);
+            Assert.Equal(entity.ChatDefs.CHAT_TYPE_WORLD, m.iChatType);
+            Assert.Same(m, ChatLog.gs_chatlog.list_chat_msg_all[ChatLog.gs_chatlog.list_chat_msg_all.Count - 1]);
+            Assert.Contains(m, ChatLog.gs_chatlog.list_chat_msg_world);
+        }
+
+        [Fact]
+        public void PlayerMessageWithMalformedUniqueKeyIsDropped()
+        {
+            Init();
+            int before = ChatLog.gs_chatlog.list_chat_msg_all.Count;
+            // a player's key is "<server id>_<role>", the server id 1000 or above
+            Assert.Empty(Dispatch(WorldMsg("no key", 20002, "Eve", "20002")));
+            Assert.Empty(Dispatch(WorldMsg("low server", 20003, "Eve", "12_20003")));
+            Assert.Equal(before, ChatLog.gs_chatlog.list_chat_msg_all.Count);
+        }
+    }
+}
