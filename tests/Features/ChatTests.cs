@@ -76,6 +76,16 @@ namespace Tests.Features
             Assert.Equal(entity.ChatDefs.CHAT_TYPE_WORLD, m.iChatType);
             Assert.Same(m, ChatLog.gs_chatlog.list_chat_msg_all[ChatLog.gs_chatlog.list_chat_msg_all.Count - 1]);
             Assert.Contains(m, ChatLog.gs_chatlog.list_chat_msg_world);
+
+            // a red envelope comes as a chat message with its id, gold and expiry
+            var hongbao = WorldMsg("lucky", 20001, "Bob", "1001_20001");
+            hongbao.hongbao_id = 7;
+            hongbao.hongbao_gold = 100;
+            hongbao.hongbao_expire_sec = 2000000000;
+            got = Dispatch(hongbao);
+            Assert.Single(got);
+            Assert.Equal(7, got[0].hongbao_id);
+            Assert.Equal(100, got[0].hongbao_gold);
         }
 
         [Fact]
