@@ -10,6 +10,7 @@ namespace mainui
 		protected override void OnInit()
 		{
 			this._root = mygui_ext.FindChild(base.gameObject, "Panel_TeamInfo", false, true);
+			PluginMM.team.model.TeamInfoChangeEvent += this.UpdateUI;
 		}
 
 		protected override void OnShow()

@@ -33,10 +33,12 @@ class TeamPanel : MyPanel2
         _room = CustomRoom.CreateRoom<GuiMultiAppearRoom>(Configs.TeamRoomId);
         _room.SetImage(_room_img);
         _room.SetCameraOrtho(2, 0.1f, 20);
+        PluginMM.team.model.TeamInfoChangeEvent += UpdateUI;
     }
 
     protected override void OnTerm()
     {
+        PluginMM.team.model.TeamInfoChangeEvent -= UpdateUI;
         _room_img = null;
         _role_list = null;
         if (null == _room)

@@ -1,0 +1,117 @@
+extern alias server;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PackTeam;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Team: the team server's answers reach TeamModel through the game's codec and OpcodeMap, as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class TeamTests
+    {
+        static team_member Member(ulong gcid, string nick)
+        {
+            var m = new team_member();
+            m.gcid = gcid;
+            m.nick = nick;
+            m.total_fc = 1000;
+            m.level = 10;
+            m.is_robot = 0;
+            return m;
+        }
+
+        [Fact]
+        public void ServerTeamListReachesModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.team.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.TeamListChangeEvent += on_update;
+            try
+            {
+                var team = new team_base_info();
+                team.child_game_type_id = 10501;
+                team.id = 7;
+                team.captain_nick = "Bob";
+                team.total_fc = 3000;
+                team.member_num = 2;
+                team.is_code = 1;
+                team.captain_gang_id = 0;
+                team.captain_gcid = 20001;
+                team.members = new List<team_member_base>();
+                var msg = new PKB2C_TEAM_GET_TEAM_LIST();
+                msg.child_game_type_id = 10501;
+                msg.team_list = new List<team_base_info> { team };
+                int opcode = (int)OpCodes_S2C.PKB2C_TEAM_GET_TEAM_LIST;
+                object decoded = Wire.EncodeDecode(PKB2C_TEAM_GET_TEAM_LIST.GetPBMsgInfo(), msg, opcode);
+
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+                Assert.Equal(1, updates);
+                Assert.Equal(10501u, model.cur_room_id);
+                Assert.Single(model.cur_team_list);
+                Assert.Equal("Bob", model.cur_team_list[0].captain_nick);
+                Assert.Equal(1u, model.cur_team_list[0].is_code); // a team with a password
+            }
+            finally
+            {
+                model.TeamListChangeEvent -= on_update;
+            }
+        }
+
+        // The role's own team (is_self): the model takes the team, its room and game from the tables, and whether the role
+        // leads it. PKB2C_TEAM_GET_CH_TEAM's is_self and team fields only hidden strings name, so the message is handed on
+        // as decoded, without the codec.
+        [Fact]
+        public void OwnTeamInfoSetsStateAndCaptain()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (var table in new[] { "ActiveBase", "ActiveSubBase" })
+                DB.ParseAndInitCsvData(table, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            var role_model = PluginMM.role.model;
+            var role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.gcid = 10001;
+            var model = PluginMM.team.model;
+            try
+            {
+                var team = new team_detail_info();
+                team.child_game_type_id = 10501;
+                team.id = 7;
+                team.captain_gcid = 20001;
+                team.total_fc = 3000;
+                team.status = 0;
+                team.is_code = 0;
+                team.members = new List<team_member> { Member(20001, "Bob"), Member(10001, "Alice") };
+                var msg = new PKB2C_TEAM_GET_CH_TEAM();
+                msg.is_self = 1;
+                msg.team = team;
+
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_TEAM_GET_CH_TEAM, msg));
+                Assert.Equal(TeamState.InTeam, model.team_state);
+                Assert.Equal(7, model.team_id);
+                Assert.False(model.is_master); // Bob leads
+                Assert.True(model.IsInTeam(20001));
+                Assert.False(model.IsInTeam(30001));
+                Assert.Equal(105, model.team_abase.id); // room 10501 belongs to game 105
+                Assert.Equal(0u, model.cur_playing_room_id); // not playing: no rejoin
+
+                var none = new PKB2C_TEAM_GET_CH_TEAM();
+                none.is_self = 1;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_TEAM_GET_CH_TEAM, none));
+                Assert.Equal(TeamState.NoTeam, model.team_state);
+                Assert.False(model.IsInTeam(20001));
+            }
+            finally
+            {
+                model.OnRestart();
+                role_model.role = role;
+            }
+        }
+    }
+}
