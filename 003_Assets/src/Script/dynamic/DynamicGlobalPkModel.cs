@@ -13,7 +13,7 @@ class DynamicGlobalPkModel : Model
 
     public PackPKServer.B2C_OTHER_PKSERVER_LOGIN_INFO LoginInfo;
 
-    Dictionary<int, PackPKServer.pkserver_address> _servers_address;
+    Dictionary<int, PackPKServer.pkserver_address> _servers_address = new Dictionary<int, PackPKServer.pkserver_address>();
 
     public override void OnAppInit()
     {
