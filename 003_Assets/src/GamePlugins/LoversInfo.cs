@@ -21,7 +21,7 @@ internal class LoversInfo
 
     public int lover_prof;
 
-    public appear_base appear;
+    public appear_base appear = new appear_base();
 
     public int divorce_status;
 
@@ -41,7 +41,7 @@ internal class LoversInfo
 
     public int head_id;
 
-    public List<EquipItem> marry_gifts;
+    public List<EquipItem> marry_gifts = new List<EquipItem>();
 
     public bool is_fetched_gift;
 
