@@ -98,6 +98,9 @@ public class LoverRingLogic : UILogic
         m_exptexGo = m_expGo.FindChild("exp_text");
         m_addbox_Go = FindChild("AddBox");
         PluginMM.loverring.model.initTable();
+        PluginMM.loverring.model.OnLoverRingUpdate += dlq;
+        PluginMM.loverring.model.OnRingUpdateResp += ringupdateresp;
+        PluginMM.loverring.model.OnTupoResp += ringtupoResp;
         m_itemlist = FindChild("scrollview/listitems").GetComponent<UnityEngine.UI.List>();
         
     }

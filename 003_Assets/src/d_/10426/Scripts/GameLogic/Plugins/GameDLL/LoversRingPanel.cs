@@ -24,6 +24,8 @@ internal class LoversRingPanel
 
 	protected override void OnInit ()
 	{
+		_lovers_ctrl = PluginMM.lovers;
+		_lovers_ctrl.model.LoverRingBuyInfoUpdate += LoverRingBuyInfoUpdate;
 	}
 
 	protected override void OnShow ()

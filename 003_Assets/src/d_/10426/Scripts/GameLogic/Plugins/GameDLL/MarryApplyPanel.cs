@@ -17,6 +17,7 @@ internal class MarryApplyPanel
 
 	protected override void OnInit ()
 	{
+		_lovers_ctrl = PluginMM.lovers;
 	}
 
 	protected override void OnShow ()

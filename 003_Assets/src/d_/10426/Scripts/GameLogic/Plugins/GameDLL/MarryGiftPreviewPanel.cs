@@ -16,6 +16,7 @@ internal class MarryGiftPreviewPanel
 
 	protected override void OnInit ()
 	{
+		_lovers_ctrl = PluginMM.lovers;
 	}
 
 	protected override void OnShow ()

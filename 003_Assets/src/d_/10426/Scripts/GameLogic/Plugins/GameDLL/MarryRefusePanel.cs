@@ -15,6 +15,7 @@ internal class MarryRefusePanel
 
 	protected override void OnInit ()
 	{
+		_lovers_ctrl = PluginMM.lovers;
 	}
 
 	protected override void OnShow ()
