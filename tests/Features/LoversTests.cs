@@ -1,0 +1,105 @@
+using System;
+using PackLovers;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Lovers: the server's marriage messages reach LoversModel through the opcode map, as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class LoversTests
+    {
+        [Fact]
+        public void ServerMarryProposalReachesModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.lovers.model;
+            var scene_base = PluginMM.scene.model.scene_base;
+            var scene = new entity.SceneBase();
+            scene.scene_sort_id = 2; // outside the main city: the Control logs it and opens no reply panel
+            PluginMM.scene.model.scene_base = scene;
+            int proposals = 0;
+            Action on_proposal = () => proposals++;
+            model.RecvMarryFromSenderEvent += on_proposal;
+            try
+            {
+                var msg = new B2C_LOVERS_APPLY_MARRY_TO_TARGET();
+                msg.req_cid = 77;
+                msg.nick = "Bob";
+                int opcode = (int)OpCodes_S2C.B2C_LOVERS_APPLY_MARRY_TO_TARGET;
+                object decoded = Wire.EncodeDecode(B2C_LOVERS_APPLY_MARRY_TO_TARGET.GetPBMsgInfo(), msg, opcode);
+
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+                Assert.Equal(1, proposals);
+                Assert.Equal(77, model.mapply_from_sender_data.req_cid);
+                Assert.Equal("Bob", model.mapply_from_sender_data.nick);
+            }
+            finally
+            {
+                model.RecvMarryFromSenderEvent -= on_proposal;
+                PluginMM.scene.model.scene_base = scene_base;
+            }
+        }
+
+        [Fact]
+        public void OwnRefusalIsKeptButNotShown()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.lovers.model;
+            var role = PluginMM.role.model.role;
+            var me = new entity.Character();
+            me.id = 1001;
+            PluginMM.role.model.role = me;
+            int refusals = 0;
+            Action on_refuse = () => refusals++;
+            model.RecvMarryRefuseEvent += on_refuse;
+            try
+            {
+                var msg = new B2C_LOVERS_REFUSE_MARRY();
+                msg.refuse_cid = 1001; // the role itself refused: the answer to its own choice
+                msg.refuse_nick = "Alice";
+                int opcode = (int)OpCodes_S2C.B2C_LOVERS_REFUSE_MARRY;
+                object decoded = Wire.EncodeDecode(B2C_LOVERS_REFUSE_MARRY.GetPBMsgInfo(), msg, opcode);
+
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+                Assert.Equal("Alice", model.marry_refuse_data.refuse_nick);
+                Assert.Equal(0, refusals);
+            }
+            finally
+            {
+                model.RecvMarryRefuseEvent -= on_refuse;
+                PluginMM.role.model.role = role;
+            }
+        }
+
+        [Fact]
+        public void MarriedUntilTheDivorceEnds()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.lovers.model;
+            var lovers_info = model.lovers_info;
+            try
+            {
+                model.OnRestart(); // the model's new lovers' info: no lover
+                Assert.Equal(1, (int)model.lovers_info.appear.gender);
+                Assert.Empty(model.lovers_info.marry_gifts);
+                Assert.False(model.IsMarried());
+
+                model.lovers_info.lover_cid = 77;
+                Assert.True(model.IsMarried());
+                model.lovers_info.divorce_status = 1; // divorce asked: married until its time runs out
+                model.lovers_info.divorce_timeout_time = TimeUtils.GetServerTimeSec() + 3600;
+                Assert.True(model.IsMarried());
+                model.lovers_info.divorce_timeout_time = TimeUtils.GetServerTimeSec() - 1;
+                Assert.False(model.IsMarried());
+                model.lovers_info.divorce_status = 3; // divorced
+                Assert.False(model.IsMarried());
+            }
+            finally
+            {
+                model.lovers_info = lovers_info;
+            }
+        }
+    }
+}
