@@ -16,6 +16,9 @@ class LoversLogic : UILogic
 
     protected override void OnInit()
     {
+        _lovers_ctrl = PluginMM.lovers;
+        _lovers_ctrl.model.LoversInfoUpEvent += LoversInfoUpEvent;
+        _lovers_ctrl.model.LoverRingBuyInfoUpdate += LoverRingBuyInfoUpdate;
         _room_man = CustomRoom.CreateRoom<GuiAppearRoom>(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388036));
         _room_man.SetImage(FindChild<RawImage>(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388066), false));
         _room_man.SetTouchArea(FindChild(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388116), false));
