@@ -8,11 +8,11 @@ using ChRewardSpecial = entity.ChRewardSpecial;
 class  RewardSpecialModel:Model
 {
     public Dictionary<int, Dictionary<int, ChRewardSpecial>> RewardsDic{get{return _rewards_dic;}}
-    private Dictionary<int, Dictionary<int, ChRewardSpecial>> _rewards_dic;
+    private Dictionary<int, Dictionary<int, ChRewardSpecial>> _rewards_dic = new Dictionary<int, Dictionary<int, ChRewardSpecial>>();
 
-    public Dictionary<int,int> sort2sum_gold_dic;//追踪排列对应的总返利金额
+    public Dictionary<int,int> sort2sum_gold_dic = new Dictionary<int,int>();//追踪排列对应的总返利金额
 
-    private Dictionary<int,int> _rewards_last_uptime_dic;
+    private Dictionary<int,int> _rewards_last_uptime_dic = new Dictionary<int,int>();
 
     //魔豆 数据
     public MagicPeaData magic_pea_data;
