@@ -7,12 +7,12 @@ internal partial class InviteInfoLogic : UILogic
     /// <summary>
     /// 邀请码控制器
     /// </summary>
-    private InviteCodeControl _invite_code_ctrl;
+    private InviteCodeControl _invite_code_ctrl = PluginMM.invite_code;
     
     /// <summary>
     /// 特殊奖励控制器
     /// </summary>
-    private RewardSpecialControl _reward_special_ctrl;
+    private RewardSpecialControl _reward_special_ctrl = PluginMM.reward_special;
 
     /// <summary>
     /// 处理框架初始化事件
@@ -26,6 +26,9 @@ internal partial class InviteInfoLogic : UILogic
     /// </summary>
     protected override void OnShow()
     {
+        PluginMM.role.model.RoleLevelUpEvent += RoleLevelUpEvent;
+        _invite_code_ctrl.model.InviteInfoGetEvent += InviteInfoGetEvent;
+        _reward_special_ctrl.model.RewardUpdateEvent += RewardUpdateEvent;
         
         _reward_special_ctrl.model.SendGetRewardSpecialInfo(5);
         _invite_code_ctrl.model.SendGetInvitees();
@@ -38,6 +41,9 @@ internal partial class InviteInfoLogic : UILogic
     /// </summary>
     protected override void OnHide()
     {
+        PluginMM.role.model.RoleLevelUpEvent -= RoleLevelUpEvent;
+        _invite_code_ctrl.model.InviteInfoGetEvent -= InviteInfoGetEvent;
+        _reward_special_ctrl.model.RewardUpdateEvent -= RewardUpdateEvent;
     }
 
     /// <summary>

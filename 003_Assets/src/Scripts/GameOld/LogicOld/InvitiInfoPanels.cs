@@ -7,12 +7,12 @@ internal partial class InviteeListPanel : MyPanel2
     /// <summary>
     /// 邀请码控制器
     /// </summary>
-    private InviteCodeControl _invite_code_ctrl;
+    private InviteCodeControl _invite_code_ctrl = PluginMM.invite_code;
     
     /// <summary>
     /// 特殊奖励控制器
     /// </summary>
-    private RewardSpecialControl _reward_special_ctrl;
+    private RewardSpecialControl _reward_special_ctrl = PluginMM.reward_special;
     /// <summary>
     /// 处理面板初始化事件
     /// </summary>
@@ -27,6 +27,7 @@ internal partial class InviteeListPanel : MyPanel2
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnShow()
     {
+        _invite_code_ctrl.model.InviteeUpdateEvent += InviteeUpdateEvent;
         UpdateUI();
     }
 
@@ -36,6 +37,7 @@ internal partial class InviteeListPanel : MyPanel2
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnHide()
     {
+        _invite_code_ctrl.model.InviteeUpdateEvent -= InviteeUpdateEvent;
     }
 
     /// <summary>

@@ -4,8 +4,8 @@ using entity;
 
 class InviteRewardsPanel : mygui2.MyPanel2
 {
-    InviteCodeControl _invite_code_ctrl;
-    RewardSpecialControl _reward_special_ctrl;
+    InviteCodeControl _invite_code_ctrl = PluginMM.invite_code;
+    RewardSpecialControl _reward_special_ctrl = PluginMM.reward_special;
 
 	protected override void OnInit()
 	{
@@ -13,11 +13,13 @@ class InviteRewardsPanel : mygui2.MyPanel2
 
 	protected override void OnShow()
 	{
+        _reward_special_ctrl.model.RewardUpdateEvent += RewardUpdateEvent;
         UpdateUI();
 	}
 
 	protected override void OnHide()
 	{
+        _reward_special_ctrl.model.RewardUpdateEvent -= RewardUpdateEvent;
 	}
 
     protected override void OnClick(string id)

@@ -9,8 +9,8 @@ internal class InviteCodeModel : Model
 {
     private bool _is_used_invite_code;
     public int max_enown_invitee_num;
-    private List<entity.InviteCodeInvitee> _invitee_list;
-    public List<entity.InviteCodeInvitee> invitee_list_fake;
+    private List<entity.InviteCodeInvitee> _invitee_list = new List<entity.InviteCodeInvitee>();
+    public List<entity.InviteCodeInvitee> invitee_list_fake = new List<entity.InviteCodeInvitee>();
     private int _last_up_time;
     public string my_invite_code;
     public bool is_has_new_invitee;
