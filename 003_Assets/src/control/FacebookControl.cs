@@ -43,7 +43,7 @@ public class FacebookControl : Control
 			name = HashtableUtils.GetString (data, "user_name");
 			USER_ID_URL = HashtableUtils.GetString (data, "url");
 		}
-		model.SendMyFacebookInfo (id, name, USER_ID_URL);
+		model.SendMyFacebookInfo (id, USER_ID_URL, name);
 	}
 
 	private void HandleOnDonateInfoUpdate ()

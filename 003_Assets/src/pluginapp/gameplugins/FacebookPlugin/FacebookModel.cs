@@ -13,7 +13,7 @@ public class FacebookModel : Model {
         remove { OnFriendInfoUpdateTemp -= value; }
     }
 
-    public List<fb_friend> friendList;
+    public List<fb_friend> friendList = new List<fb_friend>();
     
     private Action OnDonateInfoUpdateTemp;
     public event Action OnDonateInfoUpdate {
