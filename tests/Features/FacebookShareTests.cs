@@ -1,0 +1,82 @@
+using System.Collections;
+using System.Collections.Generic;
+using PackFacebook;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Facebook share: the server's friend info reaches FacebookModel through the handler it registers in OnAppInit.
+    [Collection("UnityPlayerLoop")]
+    public class FacebookShareTests
+    {
+        static build_conf Conf(int level, int friends)
+        {
+            var c = new build_conf();
+            c.level = level;
+            c.friend_num = friends;
+            c.reward = new Hashtable();
+            return c;
+        }
+
+        [Fact]
+        public void FriendInfoAnswerReachesModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.facebook.model;
+            int friend_updates = 0, donate_updates = 0;
+            Action on_friend = () => friend_updates++;
+            Action on_donate = () => donate_updates++;
+            model.OnFriendInfoUpdate += on_friend;
+            model.OnDonateInfoUpdate += on_donate;
+            try
+            {
+                var fb = new facebook_info();
+                fb.fb_id = "fb42";
+                fb.picture = "";
+                fb.name = "Bob";
+                var ch = new facebook_ch();
+                ch.id = 42;
+                ch.level = 12;
+                ch.nick = "Bob";
+                ch.prof = 1;
+                var friend = new fb_friend();
+                friend.player_id = 42;
+                friend.fb_info = fb;
+                friend.fb_ch = ch;
+                var donates = new donate_info();
+                donates.send_pids = new List<uint>();
+                donates.recv_pids = new List<uint> { 42 };
+                donates.last_donate = 0;
+                donates.has_fetch_num = 0;
+                donates.endurance = 2;
+                donates.max_num = 5;
+                var build = new build_info();
+                build.level_2_conf = new List<build_conf> { Conf(2, 5), Conf(1, 1) };
+                var msg = new B2C_FACEBOOK_GET_FRIEND_INFO();
+                msg.build_level = 3;
+                msg.friends = new List<fb_friend> { friend };
+                msg.donates = donates;
+                msg.build = build;
+                msg.mark_reward = new Hashtable();
+                int opcode = (int)OpCodes_S2C.B2C_FACEBOOK_GET_FRIEND_INFO;
+                object decoded = Wire.EncodeDecode(B2C_FACEBOOK_GET_FRIEND_INFO.GetPBMsgInfo(), msg, opcode);
+
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+                Assert.Equal(1, friend_updates);
+                Assert.Equal(1, donate_updates);
+                Assert.Equal(3, model.citylevel);
+                Assert.Equal("Bob", model.GetFriendByPid(42).fb_info.name);
+                Assert.Equal(1, model.BuildInfo.level_2_conf[0].level); // the city's levels sort ascending
+                Assert.Equal(2, model.BuildInfo.level_2_conf[1].level);
+            }
+            finally
+            {
+                model.OnFriendInfoUpdate -= on_friend;
+                model.OnDonateInfoUpdate -= on_donate;
+                model.OnRestart();
+            }
+        }
+    }
+}
