@@ -78,5 +78,39 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        static donate_info Donates(uint last_donate)
+        {
+            var d = new donate_info();
+            d.send_pids = new List<uint> { 7 };
+            d.recv_pids = new List<uint> { 8 };
+            d.last_donate = last_donate;
+            d.has_fetch_num = 0;
+            d.endurance = 1;
+            d.max_num = 5;
+            return d;
+        }
+
+        [Fact]
+        public void DonatesOfAnEarlierDayAreForgotten()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            var model = PluginMM.facebook.model;
+            uint now = (uint)TimeUtils.GetServerTimeSec();
+            var msg = new B2C_FACEBOOK_DONATE_RECV();
+
+            msg.donates = Donates(now);
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_FACEBOOK_DONATE_RECV, msg));
+            Assert.Single(model.DonateInfo.send_pids); // today's stay
+            Assert.Single(model.DonateInfo.recv_pids);
+
+            msg.donates = Donates(now - 2 * 86400);
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_FACEBOOK_DONATE_RECV, msg));
+            Assert.Empty(model.DonateInfo.send_pids); // two days old: a new day starts empty
+            Assert.Empty(model.DonateInfo.recv_pids);
+            Assert.Equal(1, model.DonateInfo.endurance);
+        }
     }
 }
