@@ -592,6 +592,7 @@ namespace GameServer
                     new KeyValuePair<string, string>("silver", "0"),
                     new KeyValuePair<string, string>("player_id", _pid.ToString()),
                     new KeyValuePair<string, string>("id", ((int)(RoleStore.GetLong(role, "gcid") & 0x7fffffff)).ToString()),
+                    new KeyValuePair<string, string>("unique_key", "role" + RoleStore.GetLong(role, "gcid")),  // the role's key across servers
                 };
                 foreach (var kv in defaults)
                 {
