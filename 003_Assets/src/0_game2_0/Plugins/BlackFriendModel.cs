@@ -35,9 +35,9 @@ public class BlackFriendModel : Model
         }
     }
 
-    public List<string> simpleBlackList;
+    public List<string> simpleBlackList = new List<string>();
 
-    public List<FriendsData> allblackFriends;
+    public List<FriendsData> allblackFriends = new List<FriendsData>();
 
     public int curpageid;
     public int total_count;

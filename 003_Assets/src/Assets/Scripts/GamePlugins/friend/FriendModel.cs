@@ -14,7 +14,7 @@ public class FriendModel : Model
     public List<FriendsData> LocalFriends = new List<FriendsData>();
     public List<FriendsData> OtherFriends = new List<FriendsData>();
     public List<FriendsData> searchFriends = new List<FriendsData>();
-    public List<PackFriend.simple_friend> allfriends;
+    public List<PackFriend.simple_friend> allfriends = new List<PackFriend.simple_friend>();
 
     //请求列表
     public List<FriendsData> allreqList = new List<FriendsData>();
