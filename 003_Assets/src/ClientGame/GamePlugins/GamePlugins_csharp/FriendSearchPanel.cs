@@ -26,7 +26,7 @@ public class FriendSearchPanel:MyPanel2
     protected override void OnClick(string id)
     {
         FriendsData data;
-        if(id == "add_btn")
+        if(id == "btn_friend_add")
         {
             data = mygui_ext.GetData(_cur_sender) as FriendsData;
             PluginMM.friend.AddFriend(data);
