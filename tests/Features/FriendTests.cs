@@ -1,0 +1,96 @@
+using System.Collections.Generic;
+using PackFriend;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Friends: the server's answers reach FriendModel through the opcode map, as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class FriendTests
+    {
+        static FriendsData Friend(string key, string nick, int focus_time, bool online, int intimacy)
+        {
+            var f = new FriendsData();
+            f.friend_unique_key = key;
+            f.friend_gcid = 1000;
+            f.friend_nick = nick;
+            f.friend_type = (byte)entity.FriendDefs.FRIEND_TYPE_LOCAL;
+            f.focus_time = focus_time;
+            f.is_online = online;
+            f.intimacy = intimacy;
+            return f;
+        }
+
+        static void Dispatch(OpCodes_S2C op, PBBase.CPBMessageInfo info, PBBase.IPBData msg)
+        {
+            int opcode = (int)op;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(info, msg, opcode)));
+        }
+
+        [Fact]
+        public void NewFriendAndRequestListReachModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.friend.model;
+            Assert.False(PluginMM.friend.isFriend("t1_bob")); // asked before the server's simple list: none
+            int updates = 0, req_updates = 0;
+            System.Action on_update = () => updates++;
+            System.Action on_req = () => req_updates++;
+            model.OnFriendUpdate += on_update;
+            model.OnFriendReqUpdate += on_req;
+            try
+            {
+                int total = model.local_totalnum;
+                var add = new B2C_ADD_FRIEND();
+                add.friend = Friend("t1_bob", "Bob", 0, true, 0);
+                Dispatch(OpCodes_S2C.B2C_ADD_FRIEND, B2C_ADD_FRIEND.GetPBMsgInfo(), add);
+                Assert.Equal(1, updates);
+                Assert.Equal(total + 1, model.local_totalnum);
+                Assert.True(PluginMM.friend.isFriend("t1_bob"));
+                var bob = model.getFriendInfo("t1_bob", entity.FriendDefs.FRIEND_TYPE_LOCAL);
+                Assert.Equal("Bob", bob.friend_nick);
+                Assert.True(bob.is_online);
+
+                var req = new B2C_GET_FRIEND_REQUEST_LIST();
+                req.arr_friend = new List<FriendsData> { Friend("t1_carol", "Carol", 0, true, 0) };
+                Dispatch(OpCodes_S2C.B2C_GET_FRIEND_REQUEST_LIST, B2C_GET_FRIEND_REQUEST_LIST.GetPBMsgInfo(), req);
+                Assert.Equal(1, req_updates);
+                Assert.Single(model.allreqList);
+                Assert.Equal("Carol", model.allreqList[0].friend_nick);
+            }
+            finally
+            {
+                model.OnFriendUpdate -= on_update;
+                model.OnFriendReqUpdate -= on_req;
+            }
+        }
+
+        [Fact]
+        public void FriendsSortByFocusThenOnlineThenIntimacyAndBatchDeleteRemovesThem()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.friend.model;
+            foreach (var f in new[] {
+                Friend("t2_a", "offline", 0, false, 50),
+                Friend("t2_b", "online low", 0, true, 5),
+                Friend("t2_c", "online high", 0, true, 30),
+                Friend("t2_d", "focused", 100, false, 0) })
+            {
+                var add = new B2C_ADD_FRIEND();
+                add.friend = f;
+                Dispatch(OpCodes_S2C.B2C_ADD_FRIEND, B2C_ADD_FRIEND.GetPBMsgInfo(), add);
+            }
+            var order = model.getFriendList(entity.FriendDefs.FRIEND_TYPE_LOCAL)
+                .FindAll(x => x.friend_unique_key.StartsWith("t2_")).ConvertAll(x => x.friend_unique_key);
+            Assert.Equal(new List<string> { "t2_d", "t2_c", "t2_b", "t2_a" }, order);
+
+            var del = new B2C_FRIEND_BATCH_DEL();
+            del.friend_unique_key = new List<string> { "t2_a", "t2_b", "t2_c", "t2_d" };
+            Dispatch(OpCodes_S2C.B2C_FRIEND_BATCH_DEL, B2C_FRIEND_BATCH_DEL.GetPBMsgInfo(), del);
+            Assert.Empty(model.getFriendList(entity.FriendDefs.FRIEND_TYPE_LOCAL).FindAll(x => x.friend_unique_key.StartsWith("t2_")));
+            Assert.False(PluginMM.friend.isFriend("t2_c"));
+        }
+    }
+}
