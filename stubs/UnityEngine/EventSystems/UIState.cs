@@ -59,10 +59,21 @@ namespace UnityEngine.EventSystems
         }
 
         // the first use of an object made from a prototype: its components get their InitComp event once
+        // (objects not made from a prototype: at their Start), sent once by the object's UI component (its toggle group first)
         public void CheckInit()
         {
             if (m_HasInit) return;
             m_HasInit = true;
+            UIBehaviour sender = GetComponent<UnityEngine.UI.ToggleGroup>();
+            if (sender == null)
+                foreach (var c in GetComponents<UIBehaviour>())
+                    if (c != this) { sender = c; break; }
+            (sender ?? this).FireBroadcastEvent("InitComp");
+        }
+
+        protected override void Start()
+        {
+            CheckInit();
         }
 
         // a temporary object (flag, effect) hung on this one, destroyed by ClearTmpGo
