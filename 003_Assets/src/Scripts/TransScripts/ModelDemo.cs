@@ -6,7 +6,7 @@ public class WeddingModel : Model
 {  
 	
 	public WeddingControl control;
-	public List<entity.WeddingOrder> orderlist=null;//展示的仪式信息
+	public List<entity.WeddingOrder> orderlist=new List<entity.WeddingOrder>();//展示的仪式信息
 	public List<uint> invited_cidlist;//已邀请列表
 	public int remain_invite_cardnum = 0;//剩余邀请函数数量
 	public int total_cardnum = 0;//总邀请函数数量

@@ -10,6 +10,7 @@ public class WeddingmainPanel : MyPanel2 {
 	protected override void OnInit ()
 	{
 	    m_orderlist = base.FindChild("订婚").GetComponent<UnityEngine.UI.List>();
+	    PluginMM.wedding.model.OnOrderingUpdate += udpateview;
 	}
 	
 	protected override void OnShow ()
