@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+using PackWedding;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Wedding: the server's wedding list reaches WeddingModel, and the ceremony's state WeddingSceneModel, through the
+    // opcode map, as the game joins them.
+    [Collection("UnityPlayerLoop")]
+    public class WeddingTests
+    {
+        static WeddingOrder Order(uint id, uint status, uint male_cid, int start, int end)
+        {
+            var o = new WeddingOrder();
+            o.weding_id = id;
+            o.type = 1;
+            o.start_time = (uint)start;
+            o.end_time = (uint)end;
+            o.order_status = status;
+            o.male_cid = male_cid;
+            o.male_nick = "groom " + id;
+            o.female_cid = 0;
+            o.female_nick = "bride " + id;
+            o.invite_card_status = 0;
+            return o;
+        }
+
+        static void Now()
+        {
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+        }
+
+        [Fact]
+        public void ServerOrderListReachesModelWithOwnWedding()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            Now();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.id = 4242;
+            var model = PluginMM.wedding.model;
+            Assert.NotNull(model.orderlist); // read before the server answers (the activity list): an empty list
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnOrderingUpdate += on_update;
+            try
+            {
+                int now = TimeUtils.GetServerTimeSec();
+                var msg = new B2C_WEDDING_GET_ORDERINFO();
+                msg.orders = new List<WeddingOrder> {
+                    Order(1, 1, 0, now + 3600, now + 5400),        // a free hall, not booked
+                    Order(2, 2, 4242, now - 60, now + 1800),       // the role's own wedding, running
+                };
+                int opcode = (int)OpCodes_S2C.B2C_WEDDING_GET_ORDERINFO;
+                object decoded = Wire.EncodeDecode(B2C_WEDDING_GET_ORDERINFO.GetPBMsgInfo(), msg, opcode);
+
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+                Assert.Equal(1, updates);
+                Assert.Equal(2, model.orderlist.Count);
+                Assert.NotNull(model.my_orderinfo);
+                Assert.Equal(2, model.my_orderinfo.weding_id);
+                Assert.Equal("groom 2", model.my_orderinfo.male_nick);
+                Assert.True(model.IsWeddingCanEnter());               // a booked wedding is running now
+                Assert.Single(model.GetCanEnterOrderList());          // only booked ones can be entered
+                Assert.Equal(1, model.GetCurWeddingInfo().type);
+            }
+            finally
+            {
+                model.OnOrderingUpdate -= on_update;
+                model.orderlist.Clear();
+                model.my_orderinfo = null;
+                PluginMM.role.model.role = role;
+            }
+        }
+
+        [Fact]
+        public void CeremonyUpdateBeforeItsInfoIsIgnoredThenApplied()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.wedding_scene.model;
+            model.Clear();
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.EvenInfotUpdate += on_update;
+            try
+            {
+                var upd = new M2C_WEDDING_INFO_UPDATE();
+                upd.status = 3;
+                upd.qifen_value = 150;
+                upd.qifen_index = 2;
+                upd.qifen_value_cleaned = false;
+                int op_upd = (int)OpCodes_S2C.M2C_WEDDING_INFO_UPDATE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op_upd, Wire.EncodeDecode(M2C_WEDDING_INFO_UPDATE.GetPBMsgInfo(), upd, op_upd)));
+                Assert.Null(model.WeddingInfo); // no ceremony yet: the update has nothing to change
+                Assert.Equal(0, updates);
+
+                var info = new M2C_WEDDING_INFO();
+                info.femalecid = 2; info.mailcid = 1; info.male_nick = "a"; info.female_nick = "b";
+                info.status = 1; info.qifen_value = 0; info.qifen_index = 1; info.type = 1;
+                info.begin_time = 100; info.end_time = 200; info.liyi_start_time = 0; info.gender1 = 1; info.gender2 = 2;
+                int op_info = (int)OpCodes_S2C.M2C_WEDDING_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op_info, Wire.EncodeDecode(M2C_WEDDING_INFO.GetPBMsgInfo(), info, op_info)));
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op_upd, Wire.EncodeDecode(M2C_WEDDING_INFO_UPDATE.GetPBMsgInfo(), upd, op_upd)));
+                Assert.Equal(2, updates);
+                Assert.Equal(3u, model.WeddingInfo.status);
+                Assert.Equal(150u, model.WeddingInfo.qifen_value);
+                Assert.Equal("a", model.WeddingInfo.male_nick);
+            }
+            finally
+            {
+                model.EvenInfotUpdate -= on_update;
+                model.Clear();
+            }
+        }
+    }
+}
