@@ -401,6 +401,9 @@ namespace GameServer
                     case C2B_GET_SERVER_TIME:
                         OnGetServerTime(req);
                         break;
+                    case C2B_WEDDING_ENTRY:
+                        OnWeddingEntry();
+                        break;
                     default:
                         // a request the stand-in has no answer for: M2C_COMMON_EMPTY, which NetworkControl drops
                         // unread in every login state; it keeps the client's delay check (a send with nothing
