@@ -1,8 +1,9 @@
 // Stand-in for the game's server: the wedding hall. A role that asks to enter a wedding (PackWedding.C2B_WEDDING_ENTRY,
 // sent by WeddingModel.SendEnterReq; its one field, the wedding id, only a hidden string names, so the body is not read)
 // gets what the ceremony scene needs before it shows: its own state in the hall (M2C_WEDDING_SELF: no gift sent, one
-// toast), the wedding's state (M2C_WEDDING_INFO: the role (its cid, the gcid's low 32 bits) as the groom of a common wedding that begins in a minute),
-// then the scene entry of the common hall (entity.WeddingDefs.WED_SCENE_COMMON) and the role's appearance there.
+// toast), the wedding's state (M2C_WEDDING_INFO: the role, its cid the gcid's low 32 bits, as the groom or the bride by
+// its gender, of a common wedding that begins in a minute), then the scene entry of the common hall
+// (entity.WeddingDefs.WED_SCENE_COMMON) and the role's appearance there.
 using System;
 using System.Text.Json.Nodes;
 
@@ -25,16 +26,19 @@ namespace GameServer
                     return;
                 }
                 long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                string cid = (_gcid & 0xFFFFFFFFL).ToString();
+                string nick = RoleStore.GetString(role, "nick") ?? "";
+                bool male = RoleStore.GetLong(role, "gender", 1) == 1;
                 SendPbFields(M2C_WEDDING_SELF, "PackWedding.M2C_WEDDING_SELF",
                     "issend_gift", "1", "toast_times", "1", "firework_times", "0", "cat_getbox_times", "0");
                 SendPbFields(M2C_WEDDING_INFO, "PackWedding.M2C_WEDDING_INFO",
-                    "femalecid", "0", "mailcid", (_gcid & 0xFFFFFFFFL).ToString(),
-                    "male_nick", RoleStore.GetString(role, "nick") ?? "", "female_nick", "",
+                    "femalecid", male ? "0" : cid, "mailcid", male ? cid : "0",
+                    "male_nick", male ? nick : "", "female_nick", male ? "" : nick,
                     "status", "1", "qifen_value", "0", "qifen_index", "1", "type", "1",
                     "begin_time", (now + 60).ToString(), "end_time", (now + 1860).ToString(),
-                    "liyi_start_time", "0", "gender1", RoleStore.GetLong(role, "gender", 1).ToString(), "gender2", "2");
+                    "liyi_start_time", "0", "gender1", "1", "gender2", "2");
                 var hall = (JsonObject)role.DeepClone();
-                hall["scene"] = _server.GameConst("entity.WeddingDefs", "WED_SCENE_COMMON", 60008);
+                hall["scene"] = (long)_server.GameConst("entity.WeddingDefs", "WED_SCENE_COMMON", 60008);
                 SendSceneEntry(hall);
                 SendMainRoleAppear(hall);
             }
