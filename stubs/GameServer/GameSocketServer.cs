@@ -401,6 +401,9 @@ namespace GameServer
                     case C2B_GET_SERVER_TIME:
                         OnGetServerTime(req);
                         break;
+                    case C2B_WEDDING_ENTRY:
+                        OnWeddingEntry();
+                        break;
                     default:
                         // a request the stand-in has no answer for: M2C_COMMON_EMPTY, which NetworkControl drops
                         // unread in every login state; it keeps the client's delay check (a send with nothing
@@ -592,6 +595,7 @@ namespace GameServer
                     new KeyValuePair<string, string>("silver", "0"),
                     new KeyValuePair<string, string>("player_id", _pid.ToString()),
                     new KeyValuePair<string, string>("id", ((int)(RoleStore.GetLong(role, "gcid") & 0x7fffffff)).ToString()),
+                    new KeyValuePair<string, string>("unique_key", "role" + RoleStore.GetLong(role, "gcid")),  // the role's key across servers
                 };
                 foreach (var kv in defaults)
                 {
