@@ -48,6 +48,8 @@ namespace GameServer
         public const int B2C_COMMON_SERVER_INFO_GET = 929;
         public const int M2C_COMMON_ERROR = 934;
         public const int M2C_COMMON_EMPTY = 936;
+        public const int C2B_PKSERVER_REGISTER = 2303;
+        public const int B2C_PKSERVER_REGISTER = 2304;
         public const int C2B_CHECK_PROTO_VER = 992;
         public const int B2C_CHECK_PROTO_VER = 993;
         public const int C2B_CHARACTER_LOGOUT = 1014;
@@ -400,6 +402,10 @@ namespace GameServer
                         break;
                     case C2B_GET_SERVER_TIME:
                         OnGetServerTime(req);
+                        break;
+                    case C2B_PKSERVER_REGISTER:
+                        // the PK server's address (GlobalPkModel.RecvGetPkInfo): this game socket plays the PK server too
+                        SendJson(B2C_PKSERVER_REGISTER, new JsonObject { ["host_key"] = "127.0.0.1", ["ip_key"] = "127.0.0.1", ["port_key"] = _server.Port });
                         break;
                     case C2B_WEDDING_ENTRY:
                         OnWeddingEntry();
