@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using PackFamily;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Family (jiazu): the server's answer with the role's family reaches JiaZuModel through the opcode map, as the
+    // game joins it; the model tells captain, member and no family apart by the role's id.
+    [Collection("UnityPlayerLoop")]
+    public class FamilyTests
+    {
+        static family_member Member(int cid, int cpt, string nick)
+        {
+            var m = new family_member();
+            m.cid = cid;
+            m.cpt = cpt;
+            m.nick = nick;
+            m.fight_capacity = 1000 + cid;
+            return m;
+        }
+
+        static family Family(params family_member[] members)
+        {
+            var f = new family();
+            f.id = 7;
+            f.title = "Oak";
+            f.type = 1;
+            f.tree_level = 2;
+            f.notice = "hello";
+            f.members = new List<family_member>(members);
+            var fb = new family_fb();
+            fb.fb_id = 2;
+            fb.scene_id = 20055;
+            fb.status = 1;
+            f.trees = new family_tree();
+            f.trees.exp = 50;
+            f.trees.cnt = 1;
+            f.trees.fb = fb;
+            return f;
+        }
+
+        static void Dispatch(family f)
+        {
+            var msg = new B2C_FAMILY_GET_MY_FAMILY();
+            msg.my_family = f;
+            int opcode = (int)OpCodes_S2C.B2C_FAMILY_GET_MY_FAMILY;
+            object decoded = Wire.EncodeDecode(B2C_FAMILY_GET_MY_FAMILY.GetPBMsgInfo(), msg, opcode);
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+        }
+
+        [Fact]
+        public void MyFamilyAnswerReachesModelWithRoleAsCaptain()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var old_role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.id = 10001;
+            var model = PluginMM.jiazu.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnReceiveMyFamily += on_update;
+            try
+            {
+                Dispatch(Family(Member(10003, 0, "Carol"), Member(10001, 1, "Alice")));
+
+                Assert.Equal(1, updates);
+                Assert.Equal("Oak", model._family.title);
+                Assert.Equal(2, model._family.members.Count);
+                Assert.Equal(20055, model._family.trees.fb.scene_id);
+                Assert.Equal(3, model.usertype);
+            }
+            finally
+            {
+                model.OnReceiveMyFamily -= on_update;
+                model._family = null;
+                model.usertype = 0;
+                role_model.role = old_role;
+            }
+        }
+
+        [Fact]
+        public void MemberIsNoCaptainAndEmptyAnswerMeansNoFamily()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var old_role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.id = 10001;
+            var model = PluginMM.jiazu.model;
+            try
+            {
+                Dispatch(Family(Member(10003, 1, "Carol"), Member(10001, 0, "Alice")));
+                Assert.Equal(2, model.usertype);
+
+                // the role left its family: the answer holds none
+                Dispatch(null);
+                Assert.Null(model._family);
+                Assert.Equal(1, model.usertype);
+            }
+            finally
+            {
+                model._family = null;
+                model.usertype = 0;
+                role_model.role = old_role;
+            }
+        }
+    }
+}
