@@ -9,8 +9,8 @@ public class StorageModel : Model
     public StorageControl control;
     public List<ItemStorage> items;
     public int size;
-    public Dictionary<int, ChItemPackage> storageDic;
-    public Dictionary<int, List<ChItemPackage>> storageTypeDic;
+    public Dictionary<int, ChItemPackage> storageDic = new Dictionary<int, ChItemPackage>();
+    public Dictionary<int, List<ChItemPackage>> storageTypeDic = new Dictionary<int, List<ChItemPackage>>();
     public override void OnAppInit()
     {
         OpcodeMap.AddCallback(OpCodes_S2C.M2C_CHITEM_STORAGE_UPDATE, RecvUpdate, typeof(M2C_CHITEM_STORAGE_UPDATE));

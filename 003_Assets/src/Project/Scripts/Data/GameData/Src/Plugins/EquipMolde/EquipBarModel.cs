@@ -34,12 +34,12 @@ class EquipBarModel : Model
     /// <summary>
     /// 道具栏列表
     /// </summary>
-    public Dictionary<int, entity.ChItemBar> chItemBarDic;
+    public Dictionary<int, entity.ChItemBar> chItemBarDic = new Dictionary<int, entity.ChItemBar>();
 
     /// <summary>
     /// 强化道具栏列表
     /// </summary>
-    public Dictionary<int, entity.ChItemStrong> chItemStrongDic;
+    public Dictionary<int, entity.ChItemStrong> chItemStrongDic = new Dictionary<int, entity.ChItemStrong>();
 
     /// <summary>
     /// 强化系统全局数据
