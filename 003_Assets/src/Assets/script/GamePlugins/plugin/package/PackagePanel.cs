@@ -87,6 +87,12 @@ public class PackagePanel : MyPanel2
         m_splitboxGo = mygui_ext.FindChild(right, "splitbox", false, true);
         mygui_ext.FindChild(m_splitboxGo, "splitall", false, true).GetComponent<Toggle>().isOn = false;
         m_splitBtnGo = mygui_ext.FindChild(util, "package_set_split_label", false, true);
+        m_moneybar = new MoneyBarLogic(this);
+
+        PluginMM.packageControl.model.OnPackageUpdate += itemupdate;
+        PluginMM.packageControl.model.OnPackageSizeUpdate += updateSpace;
+        PluginMM.storage.model.OnUpdate += itemupdate;
+        PluginMM.equipBarControl.model.OnEquipBarItemUpdate += equipupdate;
     }
 
     protected override void OnShow()
