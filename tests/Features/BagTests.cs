@@ -1,0 +1,111 @@
+extern alias server;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Bag and storage: the server's item lists reach PackageModel and StorageModel through OpcodeMap, as the game joins them.
+    [Collection("UnityPlayerLoop")]
+    public class BagTests
+    {
+        // the bag's item classes and the stand-in props, mapped by id as DB.PostLoad_EnterGame maps EquipDJBase
+        static void LoadTables()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (var table in new[] { "PackageType", "EquipDJBase" })
+            {
+                var list = table == "PackageType" ? (System.Collections.IList)DB.PackageTypeList : DB.EquipDJBaseList;
+                list.Clear();
+                DB.ParseAndInitCsvData(table, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            }
+            foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+        }
+
+        static PackChItemPackage.ItemPackage Item(short order_by, int equip_id, int ch_equip_id, int stack_num)
+        {
+            var i = new PackChItemPackage.ItemPackage();
+            i.order_by = order_by;
+            i.equip_id = equip_id;
+            i.ch_equip_id = ch_equip_id;
+            i.stack_num = stack_num;
+            return i;
+        }
+
+        // M2C_CHITEM_PACKAGE_GET's and ItemPackage's field names only hidden strings hold, so the messages are handed on
+        // as decoded, without the codec.
+        [Fact]
+        public void ServerBagFillsModelByItemClasses()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var model = PluginMM.packageControl.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnPackageUpdate += on_update;
+            try
+            {
+                var msg = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
+                msg.size_show = 60;
+                msg.items = new List<PackChItemPackage.ItemPackage> { Item(1, 21010101, -1, 5), Item(2, 21020101, -2, 3), Item(3, 21010601, -3, 2), Item(4, 99999999, -4, 1) };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, msg));
+
+                Assert.Equal(1, updates);
+                Assert.Equal(60, model.bagSize);
+                Assert.Equal(3, model.packageDic.Count); // an item with no table row is left out
+                Assert.Equal(new[] { 1, 5, 8 }, model.BigClassList.ConvertAll(b => b.bigclassinfo.id).ToArray()); // the panel's left menu
+                Assert.Equal(new[] { 2, 3 }, model.BigClassList[0].subclass.ConvertAll(s => s.id).ToArray());
+                Assert.Equal(2, model.packageTypeDic[2].Count); // props: the potion and the bag extension
+                Assert.Single(model.packageTypeDic[3]);        // gems
+                Assert.Equal(5, model.GetEquipNumberByID(21010101));
+            }
+            finally
+            {
+                model.OnPackageUpdate -= on_update;
+            }
+        }
+
+        // The storage's messages have plain field names: they go through the game's codec.
+        [Fact]
+        public void ServerStorageReachesModelThroughCodec()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var model = PluginMM.storage.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnUpdate += on_update;
+            try
+            {
+                var item = new PackChItemStorage.ItemStorage();
+                item.order_by = 1;
+                item.equip_id = 21010101;
+                item.ch_equip_id = -11;
+                item.stack_num = 5;
+                var msg = new PackChItemStorage.M2C_CHITEM_STORAGE_GET();
+                msg.items = new List<PackChItemStorage.ItemStorage> { item };
+                msg.size = 50;
+                int opcode = (int)OpCodes_S2C.M2C_CHITEM_STORAGE_GET;
+                object decoded = Wire.EncodeDecode(PackChItemStorage.M2C_CHITEM_STORAGE_GET.GetPBMsgInfo(), msg, opcode);
+
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+                Assert.Equal(1, updates);
+                Assert.Equal(50, model.size);
+                List<entity.ChItemPackage> props = model.getitemlist(2); // the storage panel's list of the props class
+                Assert.Single(props);
+                Assert.Equal(5, props[0].stack_num);
+                Assert.True(props[0].is_storage);
+                Assert.Empty(model.getitemlist(3));
+            }
+            finally
+            {
+                model.OnUpdate -= on_update;
+            }
+        }
+    }
+}
