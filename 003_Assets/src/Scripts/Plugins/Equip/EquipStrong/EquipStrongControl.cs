@@ -12,7 +12,7 @@ internal class EquipStrongControl:MPanelSelTabCtrl
 	private EquipStrongReachEffectPanel _strong_reach_effect_panel;
 	private EquipStrongReachEffectPanel _jinglian_reach_effect_panel;
 	
-	private Dictionary<int, int> _canceled_jinglian_flags;
+	private Dictionary<int, int> _canceled_jinglian_flags = new Dictionary<int, int>();
 	private EquipBarModel _equip_bar_model;
 
 	public AvatarUpgradeCLSelPanel avatar_upgrade_clsel_panel;
