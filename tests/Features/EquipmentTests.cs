@@ -1,0 +1,90 @@
+extern alias server;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Equipment: the server's equip bar reaches EquipBarModel through OpcodeMap, as the game joins it. The equip bar
+    // messages' field names only hidden strings hold, so they are handed on as decoded, without the codec.
+    [Collection("UnityPlayerLoop")]
+    public class EquipmentTests
+    {
+        // the stand-in equipment, mapped by id as DB.PostLoad_SelectRole maps EquipZBBase, and the bag's item classes
+        static void LoadTables()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.PackageTypeList.Clear();
+            DB.ParseAndInitCsvData("PackageType", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PackageType.xml")));
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+        }
+
+        static PackChItemBar.ChItemBar Bar(byte order_by, int equip_id, int ch_equip_id)
+        {
+            var b = new PackChItemBar.ChItemBar();
+            b.order_by = order_by;
+            b.equip_id = equip_id;
+            b.ch_equip_id = ch_equip_id;
+            return b;
+        }
+
+        [Fact]
+        public void ServerEquipBarFillsModelAndItemUpdateReplacesBar()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the model asks for the dressed equipment's details
+            var model = PluginMM.equipBarControl.model;
+            int infos = 0;
+            var updated = new List<entity.ChItemBar>();
+            Action on_info = () => infos++;
+            Action<entity.ChItemBar> on_update = b => updated.Add(b);
+            model.OnGetEquipBarInfo += on_info;
+            model.OnEquipBarItemUpdate += on_update;
+            try
+            {
+                // the role's bag as it logs in, before the equip bar (the bag redraws its flags on each bar update)
+                var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
+                bag.size_show = 60;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, bag));
+
+                var msg = new PackChItemBar.M2C_CHITEM_BAR_GET();
+                msg.size = 12;
+                msg.items = new List<PackChItemBar.ChItemBar> { Bar(1, 10071004, 9001) };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_GET, msg));
+
+                Assert.Equal(1, infos);
+                Assert.Equal(10071004, model.GetItemBar(1).equip_id);
+                Assert.True(PluginMM.equipBarControl.isDressByOrderBy(1));
+                Assert.Equal(0, model.GetItemBar(12).equip_id); // the bar's empty slots are filled in up to its size
+                Assert.False(PluginMM.equipBarControl.isDressByOrderBy(12));
+
+                // a slot beyond the ten shown ones changes without the change panel
+                var upd = new PackChItemBar.M2C_CHITEM_BAR_ITEM_UPDATE();
+                upd.item_type = 1;
+                upd.order_by = 12;
+                upd.equip_id = 10072007;
+                upd.ch_equip_id = 9002;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_ITEM_UPDATE, upd));
+                Assert.Single(updated);
+                Assert.Equal(10072007, updated[0].equip_id);
+                Assert.True(PluginMM.equipBarControl.isDressByOrderBy(12));
+            }
+            finally
+            {
+                model.OnGetEquipBarInfo -= on_info;
+                model.OnEquipBarItemUpdate -= on_update;
+                PluginApp.network = network;
+            }
+        }
+    }
+}
