@@ -9,6 +9,15 @@ public class ToplistCommonLogic : mygui2.UILogic {
 	
 	ToplistControl _toplist_ctrl;
 	
+	protected override void OnInit()
+	{
+		_toplist_ctrl = PluginMM.toplist;
+		_toplist_ctrl.model.ToplistUpdateEvent += ToplistUpdateEvent;
+		PluginMM.ope_act_comm.model.ConsumeToplistUpEvent += ConsumeToplistUpEvent;
+		PluginMM.ope_act_comm.model.VTopMyTotalVGoldUpEvent += VTopMyTotalVGoldUpEvent;
+		PluginMM.global_charm.model.OnGetSelfInfoEvent += OnGetSelfInfoEvent;
+	}
+	
 	protected override void OnShow()
 	{
 		_cur_top_sort_id = ((IfToplistSortId)GetParentLogic()).GetCurTopSortId();
