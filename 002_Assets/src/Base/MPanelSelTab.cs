@@ -10,8 +10,9 @@ public abstract class MPanelSelTab : mygui2.MyPanel2
 
     // 资源名不在代码里的面板 (同 MyPanel2())
     protected MPanelSelTab()
-        : this((string)null)
+        : base()
     {
+        _menu_name = "menu_list";
     }
 
     public MPanelSelTab(string res_path)
