@@ -11,8 +11,8 @@ class TollgateControl : SceneBehavior
     TollgateRaidPanel _tollgate_raid_panel;
     TollgateRaidRewardPanel _tollgate_raid_reward_panel;
     TollgateMiaoshaRewardPanel _tollgate_miaosha_reward_panel;
-    Task _do_entry_task;
-    Task _do_open_mpanel_task;
+    Task _do_entry_task = new Task();
+    Task _do_open_mpanel_task = new Task();
     static int _inst_count;
 	bool _in_tollgate;
 	public static bool ScenarioAttack = true;

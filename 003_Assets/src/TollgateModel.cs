@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using entity;
 using PackTollgate;
@@ -27,10 +28,19 @@ class TollgateModel : Model
     public PackTollgate.Tollgate CurTollgateInfo { get { return _cur_tollgate_info; } }
     PackTollgate.Tollgate _cur_tollgate_info;
 
-    public entity.TollgateRaid tollgate_raid_info;
+    // 没收到时为空的扫荡信息 (界面直接读它的 cd_expire)
+    public entity.TollgateRaid tollgate_raid_info = new entity.TollgateRaid();
 
     public long enter_tollgte_mtime;
     public bool is_touch_tdot_show;
+
+    // 数据更新时通知界面
+    public event Action ChapterListUpdateEvent;
+    public event Action<int> ChapterUpdateEvent;
+    public event Action<int> TollgateTimesUpdateEvent;
+    public event Action TollgateRaidInfoUpdateEvent;
+    public event Action RedFlagInfoEvent;
+    public event Action TollgatePassInfosEvent;
 
     public override void OnAppInit()
     {
@@ -60,7 +70,7 @@ class TollgateModel : Model
         red_flag_chapter_ids.Clear();
         tollgate_pass_info_dic.Clear();
         _cur_tollgate_info = null;
-        tollgate_raid_info = null;
+        tollgate_raid_info = new entity.TollgateRaid();
         enter_tollgte_mtime = 0;
     }
 
@@ -82,6 +92,8 @@ class TollgateModel : Model
             }
         }
         is_recv_chapters = true;
+        if (ChapterListUpdateEvent != null)
+            ChapterListUpdateEvent();
     }
 
     void RecvChapterUpdate(object obj)
@@ -90,6 +102,8 @@ class TollgateModel : Model
         if (pack.chapter == null)
             return;
         SetChapter(pack.chapter);
+        if (ChapterUpdateEvent != null)
+            ChapterUpdateEvent(pack.chapter.chapter_id);
     }
 
     void SetChapter(PackTollgate.TollgateChapter ch_chapter)
@@ -206,6 +220,8 @@ class TollgateModel : Model
     {
         M2C_TOLLGATE_RED_FLAG_INFO pack = (M2C_TOLLGATE_RED_FLAG_INFO)obj;
         red_flag_chapter_ids = pack.arr_chapter_id ?? new List<int>();
+        if (RedFlagInfoEvent != null)
+            RedFlagInfoEvent();
     }
 
     //- 当前关卡 -------------------------------------------------
@@ -276,6 +292,8 @@ class TollgateModel : Model
             foreach (TollgateTimes times in pack.arr_tollgate_times)
             {
                 _times_map[times.parent_scene_id] = times;
+                if (TollgateTimesUpdateEvent != null)
+                    TollgateTimesUpdateEvent(times.parent_scene_id);
             }
         }
         is_recv_times = true;
@@ -287,6 +305,8 @@ class TollgateModel : Model
         TollgateTimes times = GetTollgateTimesBySceneId(pack.parent_scene_id);
         times.times_total = pack.times_total;
         times.times_used = pack.times_used;
+        if (TollgateTimesUpdateEvent != null)
+            TollgateTimesUpdateEvent(pack.parent_scene_id);
     }
 
     // 父关卡的次数, 没收到时为 0/0
@@ -313,18 +333,22 @@ class TollgateModel : Model
     void RecvTollgateRaidInfo(object obj)
     {
         SetRaidInfo(((M2C_TOLLGATE_RAID_INFO_GET)obj).tollgate_raid);
+        if (TollgateRaidInfoUpdateEvent != null)
+            TollgateRaidInfoUpdateEvent();
     }
 
     void RecvTollgateRaidUpdate(object obj)
     {
         SetRaidInfo(((M2C_TOLLGATE_RAID_INFO_UPDATE)obj).tollgate_raid);
+        if (TollgateRaidInfoUpdateEvent != null)
+            TollgateRaidInfoUpdateEvent();
     }
 
     void SetRaidInfo(PackTollgate.TollgateRaid raid)
     {
         if (raid == null)
         {
-            tollgate_raid_info = null;
+            tollgate_raid_info = new entity.TollgateRaid();
             return;
         }
         entity.TollgateRaid info = new entity.TollgateRaid();
@@ -395,5 +419,7 @@ class TollgateModel : Model
             if (info.tollgate_pass_info != null)
                 tollgate_pass_info_dic[info.tollgate_pass_info.scene_id] = info;
         }
+        if (TollgatePassInfosEvent != null)
+            TollgatePassInfosEvent();
     }
 }

@@ -23,10 +23,17 @@ partial class TollgateRaidPanel : MyPanel2
 
 	MoneyBarLogic _moneybar;
 
-	Task _second_run_task;
+	Task _second_run_task = new Task();
 
 	protected override void OnInit ()
 	{
+		_tollgate_ctrl = PluginMM.tollgate;
+		_package_ctrl = PluginMM.packageControl;
+		_equip_ctrl = PluginMM.equipControl;
+		_tollgate_ctrl.model.ChapterListUpdateEvent += OnChapterListUpdate;
+		_tollgate_ctrl.model.TollgateTimesUpdateEvent += OnTollgateTimesUpdate;
+		_tollgate_ctrl.model.TollgateRaidInfoUpdateEvent += OnTollgateRaidInfoUpdate;
+		_tollgate_ctrl.model.TollgatePassInfosEvent += OnGetTollgatePassStats;
 	}
 
 	protected override void OnShow()

@@ -22,11 +22,16 @@ class TollgateListLogic : UiLogicSelTab
 	{
 		get {return _cur_sel_scene_id;}
 	}
-	private Task _second_run_task;
+	private Task _second_run_task = new Task();
 
 	#region 重写父类接口
 	override protected void OnInit()
 	{
+		_tollgate_ctrl = PluginMM.tollgate;
+		_tollgate_ctrl.model.ChapterListUpdateEvent += OnChapterListUpdate;
+		_tollgate_ctrl.model.ChapterUpdateEvent += OnChapterUpdate;
+		_tollgate_ctrl.model.TollgateRaidInfoUpdateEvent += OnTollgateRaidInfoUpdate;
+		_tollgate_ctrl.model.RedFlagInfoEvent += OnGetRedFlagInfo;
 		_tollgate_ctrl.GetTollgateChapterInfo();
 	}
 	
@@ -42,6 +47,10 @@ class TollgateListLogic : UiLogicSelTab
 
 	override protected void OnTerm()
 	{
+		_tollgate_ctrl.model.ChapterListUpdateEvent -= OnChapterListUpdate;
+		_tollgate_ctrl.model.ChapterUpdateEvent -= OnChapterUpdate;
+		_tollgate_ctrl.model.TollgateRaidInfoUpdateEvent -= OnTollgateRaidInfoUpdate;
+		_tollgate_ctrl.model.RedFlagInfoEvent -= OnGetRedFlagInfo;
 		if (_ui_room != null) 
 		{
 			_ui_room.Destroy ();
