@@ -32,6 +32,8 @@ class TollgateListLogic : UiLogicSelTab
 		_tollgate_ctrl.model.ChapterUpdateEvent += OnChapterUpdate;
 		_tollgate_ctrl.model.TollgateRaidInfoUpdateEvent += OnTollgateRaidInfoUpdate;
 		_tollgate_ctrl.model.RedFlagInfoEvent += OnGetRedFlagInfo;
+		PluginMM.tollgate_bx.model.TollgateBXAttackedEvent += TollgateBXAttackedEvent;
+		PluginMM.tollgate_bx.model.TollgateBXDiscoverEvent += TollgateBXDiscoverEvent;
 		_tollgate_ctrl.GetTollgateChapterInfo();
 	}
 	
@@ -51,6 +53,8 @@ class TollgateListLogic : UiLogicSelTab
 		_tollgate_ctrl.model.ChapterUpdateEvent -= OnChapterUpdate;
 		_tollgate_ctrl.model.TollgateRaidInfoUpdateEvent -= OnTollgateRaidInfoUpdate;
 		_tollgate_ctrl.model.RedFlagInfoEvent -= OnGetRedFlagInfo;
+		PluginMM.tollgate_bx.model.TollgateBXAttackedEvent -= TollgateBXAttackedEvent;
+		PluginMM.tollgate_bx.model.TollgateBXDiscoverEvent -= TollgateBXDiscoverEvent;
 		if (_ui_room != null) 
 		{
 			_ui_room.Destroy ();

@@ -12,6 +12,7 @@ public class TollgateBXJieSuanPanel : MyPanel2
 	//初始化
 	protected override void OnInit()
 	{
+        _ctrl = PluginMM.tollgate_bx;
 	}
 
 	//已经显示

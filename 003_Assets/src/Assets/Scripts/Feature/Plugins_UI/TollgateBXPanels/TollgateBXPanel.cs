@@ -17,6 +17,8 @@ public class TollgateBXPanel : MyPanel2
 	//初始化
 	protected override void OnInit()
 	{
+        _ctrl = PluginMM.tollgate_bx;
+        _ctrl.model.TollgateBXAttackedEvent += TollgateBXAttackedEvent;
         _monster_room = CustomRoom.CreateRoom<GuiAppearRoom>("Plugins_UI/process_common_new/MonsterRoom");
         _monster_room.SetImage(FindChild<RawImage>("$RawImageboss", false, true));
         _monster_room.SetTouchArea(FindChild("$boss_tabarea", false, true));
@@ -39,6 +41,7 @@ public class TollgateBXPanel : MyPanel2
 	//已经关闭
 	protected override void OnTerm()
 	{
+		_ctrl.model.TollgateBXAttackedEvent -= TollgateBXAttackedEvent;
 		//销毁房间
 		if (_monster_room)
 		{
