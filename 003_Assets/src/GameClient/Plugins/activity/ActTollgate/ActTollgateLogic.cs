@@ -155,9 +155,9 @@ public class ActTollgateLogic : UILogic
                 {
                     //迎战
                     string[] npc_dialog = data.npc_dialog.Split('|');
-                    ActTollgateTalkPanel.ShowPanel(data.res_id, npc_dialog, ()=>{
+                    ActTollgateTalkPanel.ShowPanel(data.res_id, npc_dialog, (Action)(()=>{
                         ActTollgateDetailPanel.ShowPanel(data);
-                    });
+                    }));
                 }
                 else
                 {
