@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using PackActTollgate;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Activity tollgate: the server's progress answer reaches ActTollgateModel through the opcode map; the activity is open until its end time.
+    [Collection("UnityPlayerLoop")]
+    public class ActTollgateTests
+    {
+        [Fact]
+        public void ServerProgressReachesModelAndTheActivityClosesAtItsEnd()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            var model = PluginMM.acttollgate.model;
+            int main_updates = 0;
+            Action on_main = () => main_updates++;
+            model.OnRecvActTollgateMain += on_main;
+            var saved_act = model._act_tollgate_info;
+            var saved_main = model._act_tollgate_main;
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.level = 10;
+            try
+            {
+                var act = new M2C_ACT_TOLLGATE_ACT();
+                act.batch_id = 1;
+                act.end_time = TimeUtils.GetServerTimeSec() + 3600;
+                act.character_level_min = 1;
+                act.character_level_max = 100;
+                // the activity's answer makes the Control ask for the progress over the socket (none here): taken as decoded
+                int opcode = (int)OpCodes_S2C.M2C_ACT_TOLLGATE_ACT;
+                model._act_tollgate_info = (M2C_ACT_TOLLGATE_ACT)Wire.EncodeDecode(M2C_ACT_TOLLGATE_ACT.GetPBMsgInfo(), act, opcode);
+                Assert.True(PluginMM.acttollgate.CheckisOpen());
+
+                var main = new M2C_ACT_TOLLGATE_MAIN();
+                main.scene_id_list = new List<int> { 30001 };
+                opcode = (int)OpCodes_S2C.M2C_ACT_TOLLGATE_MAIN;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_ACT_TOLLGATE_MAIN.GetPBMsgInfo(), main, opcode)));
+                Assert.Equal(1, main_updates);
+                Assert.Equal(new List<int> { 30001 }, model._act_tollgate_main.scene_id_list);
+
+                model._act_tollgate_info.end_time = TimeUtils.GetServerTimeSec() - 1; // over: the activity closes
+                Assert.False(PluginMM.acttollgate.CheckisOpen());
+            }
+            finally
+            {
+                model.OnRecvActTollgateMain -= on_main;
+                model._act_tollgate_info = saved_act;
+                model._act_tollgate_main = saved_main;
+                role_model.role = saved_role;
+            }
+        }
+    }
+}
