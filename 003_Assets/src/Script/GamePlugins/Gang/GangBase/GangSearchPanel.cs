@@ -9,6 +9,7 @@ public class GangSearchPanel : MyPanel2
     {
         var go = FindChild("gangsearch/Panel_Input1/inputField1");
         m_GangText = go.GetComponent<InputField>();
+        PluginMM.gang.model.OnGetSearchList += onSearchResp;
     }
 
     void onSearchResp()

@@ -15,6 +15,7 @@ public class GangListPanel : MyPanel2 {
     protected override void OnInit() {
         m_listGo = (this.FindChild(@"Panel_List/Scroll View", false, true)).GetComponent<List>();
         m_showallToggle = ((this.FindChild(@"Show_Toggle", false, true)).GetComponent<Toggle>());
+        PluginMM.gang.model.OnGetGangList += updateView;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
