@@ -17,9 +17,9 @@ public class EquipModel : Model
     //章ら街の装备数据 <-------【单个装备的单个装栏数据变化时着这里的数据会同时更新 而且直接修改这里的数据而不要更新到池子里 这里需要的都是最完整的装备数据】--------------------------------
     private Dictionary<int, ChEquip> _ch_equip_dic;
     //记录各装备的价格
-    private Dictionary<int, short> _equip_price;
+    private Dictionary<int, short> _equip_price = new Dictionary<int, short>();
     //记录各功能的价格
-    private Dictionary<string, short> _function_price;
+    private Dictionary<string, short> _function_price = new Dictionary<string, short>();
     //缓存装备信息的提取时间 定期限制装备信息提取的发送间隔（同一个装备的装备信息最多40秒提取一次）
     private Dictionary<int, long> _send_get_equip_time_dic;
     //等待装备信息返回的回调
