@@ -77,6 +77,14 @@ namespace UnityEngine.UI
             }
         }
 
+        // the game's Text: its first text (the view's) is the format that SetTextByArgs fills with the arguments
+        string m_ArgsFormat;
+        public void SetTextByArgs(params object[] args)
+        {
+            if (m_ArgsFormat == null) m_ArgsFormat = m_Text;
+            text = string.Format(m_ArgsFormat, args);
+        }
+
         public bool supportRichText { get { return m_RichText; } set { if (m_RichText == value) return; m_RichText = value; SetVerticesDirty(); SetLayoutDirty(); } }
         public bool resizeTextForBestFit { get { return m_BestFit; } set { m_BestFit = value; SetVerticesDirty(); SetLayoutDirty(); } }
         public int resizeTextMinSize { get { return m_MinSize; } set { m_MinSize = value; SetVerticesDirty(); SetLayoutDirty(); } }
