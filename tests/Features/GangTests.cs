@@ -1,0 +1,78 @@
+using System.Collections.Generic;
+using PackGang;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Gang (guild core): the server's gang list and the role's own gang reach GangModel through the handlers it
+    // registers in OnAppInit, as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class GangTests
+    {
+        static GangSimpleData Simple(int id, string title, ushort count, ushort max)
+        {
+            var g = new GangSimpleData();
+            g.id = id;
+            g.type = 0;
+            g.title = title;
+            g.level = 3;
+            g.fight_capacity = 12345;
+            g.master_nick = "boss" + id;
+            g.member_count = count;
+            g.member_max = max;
+            g.is_join = 0;
+            return g;
+        }
+
+        static B2C_GANG_GET_GANG_LIST Page(byte page, int total, params GangSimpleData[] gangs)
+        {
+            var msg = new B2C_GANG_GET_GANG_LIST();
+            msg.page_id = page;
+            msg.count = (ushort)gangs.Length;
+            msg.is_show_all = 0;
+            msg.total_count = total;
+            msg.arr_gang = new List<GangSimpleData>(gangs);
+            return msg;
+        }
+
+        [Fact]
+        public void GangListAnswerReachesModelAndNextPageAppends()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gang.model;
+            model.Ganglist.Clear();
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnGetGangList += on_update;
+            try
+            {
+                int opcode = (int)OpCodes_S2C.B2C_GANG_GET_GANG_LIST;
+                object decoded = Wire.EncodeDecode(B2C_GANG_GET_GANG_LIST.GetPBMsgInfo(), Page(1, 3, Simple(11, "Alpha", 5, 20), Simple(12, "Beta", 20, 20)), opcode);
+
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+                Assert.Equal(1, updates);
+                Assert.Equal(3, model.Totalgangnum);
+                Assert.Equal(1, model.CurPageId);
+                Assert.Equal(new[] { "Alpha", "Beta" }, model.Ganglist.ConvertAll(g => g.title).ToArray());
+                Assert.Equal(new[] { 1, 2 }, model.Ganglist.ConvertAll(g => g.index).ToArray());
+                Assert.Equal("boss11", model.Ganglist[0].master_nick);
+                Assert.Equal(20, model.Ganglist[1].member_max);
+
+                // the "next" page's answer goes after what the list holds, numbered on
+                decoded = Wire.EncodeDecode(B2C_GANG_GET_GANG_LIST.GetPBMsgInfo(), Page(2, 3, Simple(13, "Gamma", 1, 20)), opcode);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+                Assert.Equal(2, updates);
+                Assert.Equal(2, model.CurPageId);
+                Assert.Equal(new[] { 1, 2, 3 }, model.Ganglist.ConvertAll(g => g.index).ToArray());
+                Assert.Equal("Gamma", model.Ganglist[2].title);
+            }
+            finally
+            {
+                model.OnGetGangList -= on_update;
+                model.Ganglist.Clear();
+            }
+        }
+    }
+}
