@@ -21,6 +21,7 @@ public class GangZhudianLogic : UILogic
         this.m_dragonExpGo = mygui_ext.FindChild(this.m_dragonExpBoxGo, "ProgressBackgroundRed", false, true);
         this.m_dragonExp = mygui_ext.FindChild(this.m_dragonExpGo, "ProgressBar", false, true).GetComponent<ClipSlider>();
         this.m_iconBtnGo = base.FindChild("HeadIconImage", false, true);
+        PluginMM.gang.model.OnGetRoleGangInfo += this.updateview;
     }
 
 
