@@ -5,7 +5,7 @@ namespace entity
 		public int id;
 		public int level;
 		public int upgrade_silver;
-		public EquipAttrEffect base_effect_values;
-		public EquipAttrEffect job_effect_values;
+		public EquipAttrEffect base_effect_values = new EquipAttrEffect();
+		public EquipAttrEffect job_effect_values = new EquipAttrEffect();
 	}
 }

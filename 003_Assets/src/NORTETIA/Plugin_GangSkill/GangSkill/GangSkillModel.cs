@@ -16,9 +16,9 @@ public class GangSkillModel : Model
     }
     private Action csc;
 
-    public List<GangSkill> GangSkillInfo;
+    public List<GangSkill> GangSkillInfo = new List<GangSkill>();
 
-    public EquipAttrEffect skillbaseeffect;
+    public EquipAttrEffect skillbaseeffect = new EquipAttrEffect();
 
     public List<float> jobSkillAdd;
 

@@ -17,6 +17,7 @@ public class GangSkillLogic : UILogic
     protected override void OnInit()
     {
         m_listGo = FindChild("gang_skill_list", false, true).GetComponent<List>();
+        PluginMM.gangskill.model.OnUpdateSkill += updataView;
     }
 
     protected override void OnShow()
