@@ -25,10 +25,10 @@ public class GangStorageModel:Model {
 		ClearStorage();
 	}
 	
-	public int[] cur_pageids;
+	public int[] cur_pageids = new int[] { 1, 1, 1, 1 };
 	
 	//帮派仓库所有的物品缓存
-	public Dictionary<int,List<entity.GangStorageInfo>> StorageList;
+	public Dictionary<int,List<entity.GangStorageInfo>> StorageList = new Dictionary<int,List<entity.GangStorageInfo>>();
 	
 	//帮派仓库存储的最大数量
 	public int max_size = 0;
