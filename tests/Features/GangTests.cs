@@ -74,5 +74,44 @@ namespace Tests.Features
                 model.Ganglist.Clear();
             }
         }
+        [Fact]
+        public void OwnJoinApplyMarksThatGangAppliedAndFailedOneChangesNothing()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var old_role = role_model.role;
+            if (role_model.role == null)
+                role_model.role = new entity.Character();
+            var model = PluginMM.gang.model;
+            model.Ganglist.Clear();
+            try
+            {
+                role_model.role.id = 10001;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_GANG_GET_GANG_LIST, Page(1, 2, Simple(11, "Alpha", 5, 20), Simple(12, "Beta", 5, 20))));
+
+                var failed = new B2C_GANG_JOIN_APPLY();
+                failed.gang_id = 12;
+                failed.is_direct_join = 0;
+                failed.is_success = 0;
+                failed.cid = 10001;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_GANG_JOIN_APPLY, failed));
+                Assert.Equal(new[] { 0, 0 }, model.Ganglist.ConvertAll(g => g.is_join).ToArray());
+
+                var applied = new B2C_GANG_JOIN_APPLY();
+                applied.gang_id = 11;
+                applied.is_direct_join = 0;
+                applied.is_success = 1;
+                applied.cid = 10001;
+                int opcode = (int)OpCodes_S2C.B2C_GANG_JOIN_APPLY;
+                object decoded = Wire.EncodeDecode(B2C_GANG_JOIN_APPLY.GetPBMsgInfo(), applied, opcode);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+                Assert.Equal(new[] { 1, 0 }, model.Ganglist.ConvertAll(g => g.is_join).ToArray());
+            }
+            finally
+            {
+                model.Ganglist.Clear();
+                role_model.role = old_role;
+            }
+        }
     }
 }

@@ -1,0 +1,82 @@
+using System.Collections.Generic;
+using PackGang;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Gang skill: the server's skill list reaches GangSkillModel through the handler it registers in OnAppInit,
+    // with each skill's effect values and the ratios the skill page reads.
+    [Collection("UnityPlayerLoop")]
+    public class GangSkillTests
+    {
+        static PackGang.GangSkill Skill(ushort id, ushort level, int silver, int attack)
+        {
+            var s = new PackGang.GangSkill();
+            s.id = id;
+            s.level = level;
+            s.upgrade_silver = silver;
+            s.base_effect_values = new Effects();
+            s.base_effect_values.max_attack = attack;
+            s.base_effect_values.min_attack = attack / 2;
+            s.job_effect_values = new Effects();
+            s.job_effect_values.dodge = 3;
+            return s;
+        }
+
+        [Fact]
+        public void SkillInfoAnswerReachesModelAndUpdateReplacesOneSkill()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var old_role = role_model.role;
+            if (role_model.role == null)
+                role_model.role = new entity.Character();
+            var model = PluginMM.gangskill.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnUpdateSkill += on_update;
+            try
+            {
+                var msg = new M2C_GANG_GET_SKILL_INFO();
+                msg.gang_id = 77;
+                msg.member_cid = 10001;
+                msg.arr_gang_skill = new List<PackGang.GangSkill> { Skill(1, 2, 500, 40), Skill(2, 0, 100, 0) };
+                msg.skill_effect_ratio = new Effects();
+                msg.skill_effect_ratio.max_attack = 7;
+                msg.skill_job_effect_ratio = new List<float> { 0f, 0.1f, 0.2f, 0.5f };
+                int opcode = (int)OpCodes_S2C.M2C_GANG_GET_SKILL_INFO;
+                object decoded = Wire.EncodeDecode(M2C_GANG_GET_SKILL_INFO.GetPBMsgInfo(), msg, opcode);
+
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+                Assert.Equal(1, updates);
+                Assert.Equal(2, model.GangSkillInfo.Count);
+                var first = model.GetGangSkillinfoByid(1);
+                Assert.Equal(2, first.level);
+                Assert.Equal(500, first.upgrade_silver);
+                Assert.Equal(40, first.base_effect_values.max_attack);
+                Assert.Equal(20, first.base_effect_values.min_attack);
+                Assert.Equal(3, first.job_effect_values.dodge);
+                Assert.Equal(7, model.skillbaseeffect.max_attack);
+                Assert.Equal(4, model.jobSkillAdd.Count);
+                Assert.Null(model.GetGangSkillinfoByid(9));
+
+                // one skill's upgrade: only that skill changes
+                var upd = new M2C_GANG_SKILL_UPDATE();
+                upd.gang_skill = Skill(2, 1, 150, 12);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_GANG_SKILL_UPDATE, upd));
+                Assert.Equal(2, updates);
+                Assert.Equal(1, model.GetGangSkillinfoByid(2).level);
+                Assert.Equal(12, model.GetGangSkillinfoByid(2).base_effect_values.max_attack);
+                Assert.Equal(2, model.GetGangSkillinfoByid(1).level);
+            }
+            finally
+            {
+                model.OnUpdateSkill -= on_update;
+                model.GangSkillInfo.Clear();
+                role_model.role = old_role;
+            }
+        }
+    }
+}
