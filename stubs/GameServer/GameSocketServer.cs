@@ -48,6 +48,8 @@ namespace GameServer
         public const int B2C_COMMON_SERVER_INFO_GET = 929;
         public const int M2C_COMMON_ERROR = 934;
         public const int M2C_COMMON_EMPTY = 936;
+        public const int C2B_PKSERVER_REGISTER = 2303;
+        public const int B2C_PKSERVER_REGISTER = 2304;
         public const int C2B_CHECK_PROTO_VER = 992;
         public const int B2C_CHECK_PROTO_VER = 993;
         public const int C2B_CHARACTER_LOGOUT = 1014;
@@ -401,6 +403,13 @@ namespace GameServer
                     case C2B_GET_SERVER_TIME:
                         OnGetServerTime(req);
                         break;
+                    case C2B_PKSERVER_REGISTER:
+                        // the PK server's address (GlobalPkModel.RecvGetPkInfo): this game socket plays the PK server too
+                        SendJson(B2C_PKSERVER_REGISTER, new JsonObject { ["host_key"] = "127.0.0.1", ["ip_key"] = "127.0.0.1", ["port_key"] = _server.Port });
+                        break;
+                    case C2B_WEDDING_ENTRY:
+                        OnWeddingEntry();
+                        break;
                     default:
                         // a request the stand-in has no answer for: M2C_COMMON_EMPTY, which NetworkControl drops
                         // unread in every login state; it keeps the client's delay check (a send with nothing
@@ -592,6 +601,7 @@ namespace GameServer
                     new KeyValuePair<string, string>("silver", "0"),
                     new KeyValuePair<string, string>("player_id", _pid.ToString()),
                     new KeyValuePair<string, string>("id", ((int)(RoleStore.GetLong(role, "gcid") & 0x7fffffff)).ToString()),
+                    new KeyValuePair<string, string>("unique_key", "role" + RoleStore.GetLong(role, "gcid")),  // the role's key across servers
                 };
                 foreach (var kv in defaults)
                 {
