@@ -113,7 +113,15 @@ namespace GameServer
             Log("push op:" + op + " " + S2CName(op) + " (JSON) to " + Describe(targets) + ": " + ht.ToJsonString());
             foreach (Connection c in targets)
             {
-                try { c.SendJson(op, (JsonObject)ht.DeepClone(), "push"); }
+                // a scene entry goes where the role is logged in (not to its PK socket), and the role's appearance follows it
+                if (op == M2C_SCENE_ENTRY && c.Gcid == 0)
+                    continue;
+                try
+                {
+                    c.SendJson(op, (JsonObject)ht.DeepClone(), "push");
+                    if (op == M2C_SCENE_ENTRY)
+                        c.SendRoleAppear();
+                }
                 catch (Exception e) { Log("push to #" + c.id + " failed: " + e.Message); }
             }
         }

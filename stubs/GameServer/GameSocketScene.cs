@@ -54,6 +54,15 @@ namespace GameServer
                 SendAppearData(SCENE_INS_ID, new List<JsonObject> { role });
             }
 
+            /// <summary>
+            /// After a pushed scene entry: the role's appearance in the new scene, as after every scene entry (the client
+            /// destroys its objects, its own role too, as it leaves the old scene, and waits for the role to appear again).
+            /// </summary>
+            public void SendRoleAppear()
+            {
+                SendMainRoleAppear(_server.Roles.FindRole(_account, _gcid));
+            }
+
             /// <summary>The appearance data of roles (M2C_SCENE_GET_OBJ_APPEAR_DATA): scene_ins_id, u16 count, each ReadAppearData.</summary>
             void SendAppearData(int scene_ins_id, List<JsonObject> roles)
             {
