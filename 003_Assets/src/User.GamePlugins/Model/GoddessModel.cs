@@ -8,10 +8,10 @@ public partial class GoddessModel : Model
 {
 	public GoddessControl control;
 
-	public List<ChTaoHaoInfo> makeupGoddessList;//神女列表
-	public List<ChGoddessInfo> roleGodessList;
-	public List<ChTempInfo> templeList;
-    public List<Believe> BelieveList;
+	public List<ChTaoHaoInfo> makeupGoddessList = new List<ChTaoHaoInfo>();//神女列表
+	public List<ChGoddessInfo> roleGodessList = new List<ChGoddessInfo>();
+	public List<ChTempInfo> templeList = new List<ChTempInfo>();
+    public List<Believe> BelieveList = new List<Believe>();
 	public M2C_GODDESS_PARTY_GET partygoddess;
 	public goddess_conf tempup_conf;
 	public int max_godnum;
