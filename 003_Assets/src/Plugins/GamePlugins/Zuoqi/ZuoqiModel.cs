@@ -14,8 +14,8 @@ public partial class ZuoqiModel : Model {
 	public Action OnTrainResp;
 	public int RideHorseId;
 	public bool ride_flag;
-	public entity.ChHorseInfo ch_info;
-	public entity.ChHorse ChHorseInfoData;
+	public entity.ChHorseInfo ch_info = new entity.ChHorseInfo();
+	public entity.ChHorse ChHorseInfoData = new entity.ChHorse();
 	public PackHorse.ChHorseXunhua xunhua_info;
 	public int train_needsilver;
 	public List<Dictionary<int, List<HorseXunhuaBase>>> horseXunhuaDic;

@@ -1,0 +1,53 @@
+using System;
+using PackHorse;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Mount: the server's horse info reaches ZuoqiModel through the opcode map, as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class MountTests
+    {
+        [Fact]
+        public void ServerHorseInfoFillsModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.zuoqi.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.HorseDataUpdataEvent += on_update;
+            try
+            {
+                var msg = new M2C_CH_HORSE_GET_INFO();
+                msg.ride_horse_id = 3001;
+                msg.is_ride = 1;
+                var horse = new ChHorse();
+                horse.id = 3001;
+                horse.fight_capacity = 900;
+                msg.ch_horse = horse;
+                msg.xunhua_one_need_silver = 500;
+                msg.horse_score = 77;
+                msg.score_toplist_rank = 3;
+                int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_GET_INFO;
+                object decoded = Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+
+                Assert.Equal(1, updates);
+                Assert.Equal(3001, model.RideHorseId);
+                Assert.True(model.ride_flag);
+                Assert.Equal(3001, model.ChHorseInfoData.id);
+                Assert.Equal(900, model.ChHorseInfoData.fight_capacity);
+                Assert.Equal(77, model.ch_info.horse_score);
+                Assert.Equal(3, model.ch_info.score_toplist_rank);
+                Assert.Equal(500, model.train_needsilver);
+                Assert.Equal(3, model.xunhua_info.levels.Count); // no training yet: three lines at level 0
+            }
+            finally
+            {
+                model.HorseDataUpdataEvent -= on_update;
+            }
+        }
+    }
+}
