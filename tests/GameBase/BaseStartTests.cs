@@ -22,7 +22,13 @@ namespace Tests.GameBase
     {
         readonly HttpServer _server;
         readonly string _dir;
-        readonly StringWriter _server_log = new StringWriter();
+        readonly StringWriter _server_log = new LockedLog();
+
+        // the server's threads write its log under a lock on the writer (HttpServer.Log): reading takes the same lock
+        class LockedLog : StringWriter
+        {
+            public override string ToString() { lock (this) return base.ToString(); }
+        }
 
         public BaseStartTests()
         {
