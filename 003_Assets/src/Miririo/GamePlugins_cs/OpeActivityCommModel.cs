@@ -8,7 +8,7 @@ partial class OpeActivityCommModel : Model
 {
     #region Data
     public List<OpeActivityMenu> ope_act_menus = new List<OpeActivityMenu>();
-    public Dictionary<int, entity.OpeActivityItem> ope_act_item_bases_dic;
+    public Dictionary<int, entity.OpeActivityItem> ope_act_item_bases_dic = new Dictionary<int, entity.OpeActivityItem>();
     public Dictionary<int, entity.OpeActivity> ope_act_bases_dic;
     public Dictionary<int, PackOpeActivity.ChOpeActivityItem> ch_act_items_dic;
     public Dictionary<int, int> en_join_times_dic;
