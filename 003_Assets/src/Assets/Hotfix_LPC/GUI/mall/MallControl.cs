@@ -37,7 +37,7 @@ public class MallControl : Control
     public int GetRoleLimitNum(MallItem info, int viplevel)
     {
         Type type = typeof(MallItem);
-        FieldInfo fi = type.GetField(""+viplevel);
+        FieldInfo fi = type.GetField("vip"+viplevel);
         int roleLimitNum =(int) fi.GetValue(info);
 
         return roleLimitNum;
@@ -50,8 +50,8 @@ public class MallControl : Control
 public class MallInfo
 {
     public uint updateTime;
-    public Dictionary<uint, MallItem> ItemDic;
-    public List<MallItem> Itemlist;
+    public Dictionary<uint, MallItem> ItemDic = new Dictionary<uint, MallItem>();
+    public List<MallItem> Itemlist = new List<MallItem>();
     public uint refreshTime;
     /// <summary>
     /// 商店类型

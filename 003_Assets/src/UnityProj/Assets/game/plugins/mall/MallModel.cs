@@ -7,7 +7,7 @@ using System.Text;
 public class MallModel : Model
 {
     public MallControl control;
-    public Dictionary<int, MallInfo> MallDic;
+    public Dictionary<int, MallInfo> MallDic = new Dictionary<int, MallInfo>();
     public event Action OnMallUpdata;
 
     Int32 buyTypeid;
@@ -72,7 +72,7 @@ public class MallModel : Model
                 int last = 0;
                 for (int j = 0; j < 10; j++)
                 {
-                    System.Reflection.FieldInfo field = typeof(entity.MallItem).GetField("int" + j);
+                    System.Reflection.FieldInfo field = typeof(entity.MallItem).GetField("vip" + j);
 
                     int val = (int)field.GetValue(info);
                     if (val != 0)
