@@ -1,0 +1,114 @@
+using System.Collections.Generic;
+using PackMall;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Shop / mall: the server's mall goods reach MallModel through the opcode map, as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class ShopTests
+    {
+        static Goods Good(uint id, uint sort_id, uint equip_id, uint buy_gold, uint vip_level)
+        {
+            var g = new Goods();
+            g.id = id;
+            g.sort_id = sort_id;
+            g.equip_id = equip_id;
+            g.buy_gold = buy_gold;
+            g.vip_level = vip_level;
+            g.order_by = id;
+            g.is_hot = 0;
+            g.srv_limit_type = 0;
+            g.sale_start = 0;
+            g.sale_end = 2000000000;
+            return g;
+        }
+
+        static void Dispatch(OpCodes_S2C op, PBBase.CPBMessageInfo info, PBBase.IPBData msg)
+        {
+            int opcode = (int)op;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(info, msg, opcode)));
+        }
+
+        [Fact]
+        public void MallGoodsReachModelWithRoleLimitsCarriedToHigherVipLevels()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.mall.model;
+            var limited = Good(9001, 41, 21010101, 20, 0);
+            limited.ch_limit_type = 1;
+            limited.vip0 = 5;   // vip 0 and 1 may buy 5 each
+            limited.vip2 = 8;   // vip 2 and up may buy 8
+            var msg = new B2C_MALL_GET();
+            msg.sort_id = 41;
+            msg.update_time = 7;
+            msg.refresh_time = 0;
+            msg.items = new List<Goods> { limited, Good(9002, 41, 21020101, 300, 3) };
+            Dispatch(OpCodes_S2C.B2C_MALL_GET, B2C_MALL_GET.GetPBMsgInfo(), msg);
+
+            MallInfo info = model.MallDic[41];
+            Assert.Equal(7u, info.updateTime);
+            Assert.Equal(2, info.Itemlist.Count);
+            entity.MallItem item = info.ItemDic[9001];
+            Assert.Equal(21010101, item.equip_id);
+            Assert.Equal(20, item.buy_gold);
+            Assert.Equal(3, info.ItemDic[9002].vip_level);
+            Assert.Equal(5, PluginMM.mall.GetRoleLimitNum(item, 1));
+            Assert.Equal(8, PluginMM.mall.GetRoleLimitNum(item, 2));
+            Assert.Equal(8, PluginMM.mall.GetRoleLimitNum(item, 9));
+
+            // the same shop again: its goods are replaced, not added
+            msg.items = new List<Goods> { Good(9003, 41, 21010101, 25, 0) };
+            Dispatch(OpCodes_S2C.B2C_MALL_GET, B2C_MALL_GET.GetPBMsgInfo(), msg);
+            Assert.Single(model.MallDic[41].Itemlist);
+            Assert.False(model.MallDic[41].ItemDic.ContainsKey(9001));
+        }
+
+        [Fact]
+        public void ServerSoldCountsUpdateKnownGoodsOnlyAndRedraw()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.mall.model;
+            var get = new B2C_MALL_GET();
+            get.sort_id = 42;
+            get.update_time = 0;
+            get.refresh_time = 0;
+            get.items = new List<Goods> { Good(9101, 42, 21010101, 20, 0) };
+            Dispatch(OpCodes_S2C.B2C_MALL_GET, B2C_MALL_GET.GetPBMsgInfo(), get);
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnMallUpdata += on_update;
+            try
+            {
+                var sold = new B2C_MALL_GLB_BUY_CNT_GET();
+                sold.sort_id = 42;
+                sold.sale_list = new List<GoodsSaleStat> { Stat(9101, 3), Stat(9199, 9) }; // 9199 is not in this shop
+                Dispatch(OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET, B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), sold);
+                Assert.Equal(1, updates);
+                Assert.Equal(3, model.MallDic[42].ItemDic[9101].srv_buy_cnt);
+                Assert.False(model.MallDic[42].ItemDic.ContainsKey(9199));
+
+                var mine = new B2C_MALL_CH_BUY_CNT_GET();
+                mine.sort_id = 42;
+                mine.sale_list = new List<GoodsSaleStat> { Stat(9101, 2) };
+                Dispatch(OpCodes_S2C.B2C_MALL_CH_BUY_CNT_GET, B2C_MALL_CH_BUY_CNT_GET.GetPBMsgInfo(), mine);
+                Assert.Equal(2, model.MallDic[42].ItemDic[9101].ch_buy_cnt);
+                Assert.Equal(1, updates); // the role's own counts redraw nothing
+            }
+            finally
+            {
+                model.OnMallUpdata -= on_update;
+            }
+        }
+
+        static GoodsSaleStat Stat(uint mall_id, uint buy_num)
+        {
+            var s = new GoodsSaleStat();
+            s.mall_id = mall_id;
+            s.buy_num = buy_num;
+            return s;
+        }
+    }
+}
