@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using PackVip;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // VIP: the server's VIP gift info reaches VipModel through the opcode map, as the game joins it, and the
+    // voucher panel's VIP tab shows its red dot while a gift of the role's VIP levels is not bought.
+    [Collection("UnityPlayerLoop")]
+    public class VipTests
+    {
+        const string RED_DOT = "voucher_flag_LEFT_FLAGS_VIP_GIT_PACK_REDDOT";
+
+        static void Dispatch(List<int> bought)
+        {
+            var info = new vip_info();
+            info.buyed_vip_gift = bought;
+            var msg = new M2C_VIP_CH_VIP_INFO();
+            msg.ch_vip_info = info;
+            int opcode = (int)OpCodes_S2C.M2C_VIP_CH_VIP_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_VIP_CH_VIP_INFO.GetPBMsgInfo(), msg, opcode)));
+        }
+
+        [Fact]
+        public void VipGiftInfoReachesModelAndRedDotFollowsUnboughtGifts()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.vip.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.EventVipGiftUpdate += on_update;
+            try
+            {
+                int level = PluginMM.vip.VipLevel;
+                Dispatch(new List<int>());
+                Assert.Equal(1, updates);
+                Assert.Empty(model.BuyedVipGift.buyed_vip_gift);
+                Assert.True(mygui2.UILogic.HasFlag(RED_DOT)); // the gift of the role's own level is not bought
+
+                var all = new List<int>();
+                for (int i = 0; i <= level; i++) all.Add(i);
+                Dispatch(all);
+                Assert.Equal(2, updates);
+                Assert.Equal(all, model.BuyedVipGift.buyed_vip_gift);
+                Assert.False(mygui2.UILogic.HasFlag(RED_DOT)); // every gift up to the role's level bought
+            }
+            finally
+            {
+                model.EventVipGiftUpdate -= on_update;
+            }
+        }
+    }
+}
