@@ -3,7 +3,7 @@ using entity;
 
 public class ShopDicInfo
 {
-    public Dictionary<int, ChShopBuyCntObj> items;
+    public Dictionary<int, ChShopBuyCntObj> items = new Dictionary<int, ChShopBuyCntObj>();
     public long updatetime;
     public int shoptype;
 }
