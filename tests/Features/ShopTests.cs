@@ -6,7 +6,7 @@ namespace Tests.Features
 {
     using Assert = Xunit.Assert;
 
-    // Shop / mall: the server's mall goods reach MallModel through the opcode map, as the game joins it.
+    // Shop / mall: the server's mall goods reach MallModel, and the shops' bought counts ShopModel, through the opcode map, as the game joins them.
     [Collection("UnityPlayerLoop")]
     public class ShopTests
     {
@@ -33,7 +33,7 @@ namespace Tests.Features
         }
 
         [Fact]
-        public void MallGoodsReachModelWithRoleLimitsCarriedToHigherVipLevels()
+        public void MallGoodsAndShopBoughtCountsReachModels()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var model = PluginMM.mall.model;
@@ -64,6 +64,19 @@ namespace Tests.Features
             Dispatch(OpCodes_S2C.B2C_MALL_GET, B2C_MALL_GET.GetPBMsgInfo(), msg);
             Assert.Single(model.MallDic[41].Itemlist);
             Assert.False(model.MallDic[41].ItemDic.ContainsKey(9001));
+
+            // the honour shop's goods bought by the role (the shop panel's honour page)
+            var cnt = new PackShop.shop_buy_cnt();
+            cnt.id = 20001;
+            cnt.num = 2;
+            var cnts = new PackShop.M2C_SHOP_GET_BUY_CNT();
+            cnts.shop_type = 2;
+            cnts.update_time = 77;
+            cnts.cnts = new List<PackShop.shop_buy_cnt> { cnt };
+            Dispatch(OpCodes_S2C.M2C_SHOP_GET_BUY_CNT, PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnts);
+            Assert.Equal(2, PluginMM.shop.model.GetItemShopinfoByid(2, 20001).num);
+            Assert.Equal(0, PluginMM.shop.model.GetItemShopinfoByid(2, 20002).num); // not bought
+            Assert.Equal(77, PluginMM.shop.model.ShopDic[2].updatetime);
         }
 
         [Fact]
