@@ -47,7 +47,7 @@ class ArenaModel : Model
             rank = ArenaRankCache[cid];
         return rank;
     }
-    private Dictionary<int, PackArena.ChArenaDetail> _arena_attrib_dict;
+    private Dictionary<int, PackArena.ChArenaDetail> _arena_attrib_dict = new Dictionary<int, PackArena.ChArenaDetail>();
 
     public Dictionary<int, PackArena.ChArenaDetail> ArenaAttribDict { [MethodImpl(MethodImplOptions.NoInlining)] get { return _arena_attrib_dict; } }
     
@@ -63,7 +63,7 @@ class ArenaModel : Model
     }
 
     // 其它竞技场玩家排名
-    public List<ArenaChRank> OtherAneraRanks;
+    public List<ArenaChRank> OtherAneraRanks = new List<ArenaChRank>();
     // 排名数据缓存
     public Dictionary<int,int> ArenaRankCache = new Dictionary<int,int>();
     
@@ -113,7 +113,7 @@ class ArenaModel : Model
         control.CheckReddot();
     }
 
-    public event System.Action EventRankUpdate
+    public event Action EventRankUpdate
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         add
@@ -224,7 +224,7 @@ class ArenaModel : Model
     }
     private Action<PackArena.M2C_ARENA_PK_FINISH> _on_pk_finish;
 
-    public event System.Action EventPkLog
+    public event Action EventPkLog
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         add
@@ -243,7 +243,7 @@ class ArenaModel : Model
     }
     private Action _on_pk_log;
 
-    public event System.Action EventOnGetArenaChInfo
+    public event Action EventOnGetArenaChInfo
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         add
@@ -262,7 +262,7 @@ class ArenaModel : Model
     }
     private Action _on_get_arena_ch_info;
 
-    public event System.Action EventOtherArenaUpdate
+    public event Action EventOtherArenaUpdate
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         add
@@ -281,7 +281,7 @@ class ArenaModel : Model
     }
     private Action _on_other_arena_update;
 
-    public event System.Action EventLuckPosUpdate
+    public event Action EventLuckPosUpdate
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         add

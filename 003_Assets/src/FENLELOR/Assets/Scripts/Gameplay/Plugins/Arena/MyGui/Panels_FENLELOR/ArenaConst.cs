@@ -14,7 +14,7 @@ public static class ArenaConst
     public const string ARENA_MAIN_PANEL_FIGHT_ABILITY_NUMBER = "ARENA_MAIN_PANEL_FIGHT_ABILITY_NUMBER";
     public const string ARENA_MAIN_PANEL_HELP_BTN = "ARENA_MAIN_PANEL_HELP_BTN";
     public const string ARENA_MAIN_PANEL_HELP_CONTENT = "ARENA_MAIN_PANEL_HELP_CONTENT"; // language key; value not fixed by the code
-    public const string ARENA_MAIN_PANEL_ITEM = "ARENA_MAIN_PANEL_ITEM";
+    public const string ARENA_MAIN_PANEL_ITEM = "arena_item_"; // item i is named ARENA_MAIN_PANEL_ITEM + i; OnChange reads the index as the third part of the id split at '_'
     public const string ARENA_MAIN_PANEL_LOG_BTN = "ARENA_MAIN_PANEL_LOG_BTN";
     public const string ARENA_MAIN_PANEL_LUCK_BTN = "ARENA_MAIN_PANEL_LUCK_BTN";
     public const string ARENA_MAIN_PANEL_LUCK_PET1 = "ARENA_MAIN_PANEL_LUCK_PET1";
