@@ -51,6 +51,7 @@ public class SlavePanel : MyPanel2
 
     protected override void OnInit()
     {
+        m_moneybar = new MoneyBarLogic(this);
         m_moneybar.MoneyMask = MoneyMask.Silver | MoneyMask.Gold;
         m_masterapper = null;
 

@@ -31,19 +31,19 @@ public class SlaveModel : Model
 
 	public event Action<M2C_SLAVE_ACCEPT_SLAVE, string> onGetSlaveResp;
 
-	public entity.CharacterSlave Slaveinfo;
+	public entity.CharacterSlave Slaveinfo = new entity.CharacterSlave();
 
-	public List<SlaveMyLoser> Loserlist;
+	public List<SlaveMyLoser> Loserlist = new List<SlaveMyLoser>();
 
-	public List<SlaveMySlave> SlaveList;
+	public List<SlaveMySlave> SlaveList = new List<SlaveMySlave>();
 
-	public List<SlaveMsg> MessageList;
+	public List<SlaveMsg> MessageList = new List<SlaveMsg>();
 
-	public List<SlaveMyEnemy> EnemyList;
+	public List<SlaveMyEnemy> EnemyList = new List<SlaveMyEnemy>();
 
-	public List<GangMember> GangList;
+	public List<GangMember> GangList = new List<GangMember>();
 
-	public SlaveCounters couters;
+	public SlaveCounters couters = new SlaveCounters();
 
 	public int slavetype;
 
