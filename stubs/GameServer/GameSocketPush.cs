@@ -55,13 +55,21 @@ namespace GameServer
             rest = line.Substring(sp).Trim();
         }
 
-        List<Connection> Targets()
+        /// <summary>The registered connections a message goes to: one named PK... to the PK sockets (no role logged in
+        /// there), the others to the sockets with a role logged in; all registered ones when none is of that kind.</summary>
+        List<Connection> Targets(string msg_name)
         {
-            var list = new List<Connection>();
+            var all = new List<Connection>();
+            var kind = new List<Connection>();
+            bool pk = msg_name.StartsWith("PK", StringComparison.Ordinal);
             lock (_conns)
                 foreach (Connection c in _conns)
-                    if (c.IsRegistered) list.Add(c);
-            return list;
+                    if (c.IsRegistered)
+                    {
+                        all.Add(c);
+                        if ((c.Gcid == 0) == pk) kind.Add(c);
+                    }
+            return kind.Count > 0 ? kind : all;
         }
 
         /// <summary>An OpCodes_S2C opcode by name or number, or -1.</summary>
@@ -109,7 +117,7 @@ namespace GameServer
                 Log("push " + name + ": the JSON must be an object");
                 return;
             }
-            List<Connection> targets = Targets();
+            List<Connection> targets = Targets(S2CName(op));
             Log("push op:" + op + " " + S2CName(op) + " (JSON) to " + Describe(targets) + ": " + ht.ToJsonString());
             foreach (Connection c in targets)
             {
@@ -181,7 +189,7 @@ namespace GameServer
                 Log("push " + t.FullName + ": " + err);
                 return;
             }
-            List<Connection> targets = Targets();
+            List<Connection> targets = Targets(t.Name);
             JsonNode j = Codec.ToJson(msg);
             Log("push op:" + op + " " + S2CName(op) + " " + t.FullName + " (PB, " + check.Length + " bytes) to " + Describe(targets)
                 + ": " + (j != null ? j.ToJsonString() : "{}"));
