@@ -79,7 +79,7 @@ public class SignPanel : MyPanel2
 
             int prof         = PluginMM.role.model.role.prof;
 
-            FieldInfo field  = typeof(SignBase).GetField("item_prof" + prof);
+            FieldInfo field  = typeof(SignBase).GetField("rewards_" + prof);
             Hashtable prizes = field.GetValue(signb) as Hashtable;
             foreach (DictionaryEntry em in prizes)
             {

@@ -179,7 +179,7 @@ public class SignModel : Model
 		PackSign.M2C_SIGN_SIGN m2C_SIGN_SIGN = obj as PackSign.M2C_SIGN_SIGN;
 		entity.SignBase signBase = DB.SignBaseList[this.m_signday - 1];
 		System.Type typeFromHandle = typeof(entity.SignBase);
-		System.Reflection.FieldInfo field = typeFromHandle.GetField("item_list_" + PluginMM.role.model.role.prof);
+		System.Reflection.FieldInfo field = typeFromHandle.GetField("rewards_" + PluginMM.role.model.role.prof);
 		Hashtable hashtable = field.GetValue(signBase) as Hashtable;
 		int num = 0;
 		int num2 = 0;
