@@ -77,6 +77,14 @@ namespace UnityEngine.UI
             }
         }
 
+        // the game's Text: the text it was made with is a format, filled with the arguments (format kept for later calls)
+        private string m_TextFormat;
+        public void SetTextByArgs(params object[] args)
+        {
+            if (m_TextFormat == null) m_TextFormat = m_Text;
+            text = string.Format(m_TextFormat, args);
+        }
+
         public bool supportRichText { get { return m_RichText; } set { if (m_RichText == value) return; m_RichText = value; SetVerticesDirty(); SetLayoutDirty(); } }
         public bool resizeTextForBestFit { get { return m_BestFit; } set { m_BestFit = value; SetVerticesDirty(); SetLayoutDirty(); } }
         public int resizeTextMinSize { get { return m_MinSize; } set { m_MinSize = value; SetVerticesDirty(); SetLayoutDirty(); } }
