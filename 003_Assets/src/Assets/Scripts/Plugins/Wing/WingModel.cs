@@ -12,7 +12,7 @@ public class WingModel : Model
     public WingControl control;
     public Action OnWingUpdate;
     public ChWing RoleWingInfo;
-    public List<int> figure_list;
+    public List<int> figure_list = new List<int>();
 
     public override void OnAppInit()
     {

@@ -1,0 +1,63 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using PackWing;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Wing: the server's wing info and figure switch reach WingModel through the opcode map, as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class WingTests
+    {
+        [Fact]
+        public void ServerWingInfoAndFigureSwitchReachModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.wing.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnWingUpdate += on_update;
+            try
+            {
+                // M2C_WING_GET_BASE_INFO's field names only hidden strings hold, so it cannot cross the wire:
+                // it is handed to the opcode map as the decoder would hand it on
+                var info = new M2C_WING_GET_BASE_INFO();
+                info.level = 3;
+                info.quality = 2;
+                info.eat_exp = 40;
+                info.total_exp = 340;
+                info.figure = 7;
+                info.is_show = true;
+                info.fight_capacity = 900;
+                info.figure_list = new List<uint> { 7, 8 };
+                info.exp_figures = new Hashtable { { 12, 3600 } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_WING_GET_BASE_INFO, info));
+                Assert.Equal(1, updates);
+                Assert.True(model.HasWing());
+                Assert.Equal(3, model.RoleWingInfo.level);
+                Assert.Equal(2, model.RoleWingInfo.quality);
+                Assert.Equal(340, model.RoleWingInfo.total_exp);
+                Assert.Equal(new List<int> { 7, 8 }, model.RoleWingInfo.figure_list);
+                Assert.Contains(12, model.RoleWingInfo.all_figures); // a timed figure is owned too
+
+                var sw = new M2C_WING_SWITH_FIGURE();
+                sw.figure = 8;
+                sw.is_show = false;
+                int opcode = (int)OpCodes_S2C.M2C_WING_SWITH_FIGURE;
+                object decoded = Wire.EncodeDecode(M2C_WING_SWITH_FIGURE.GetPBMsgInfo(), sw, opcode);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+                Assert.Equal(2, updates);
+                Assert.Equal(8, model.RoleWingInfo.figure);
+                Assert.False(model.RoleWingInfo.is_show);
+                Assert.Equal(3, model.RoleWingInfo.level); // a switch keeps the wing's level
+            }
+            finally
+            {
+                model.OnWingUpdate -= on_update;
+            }
+        }
+    }
+}
