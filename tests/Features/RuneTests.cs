@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using PackRune;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Rune: the server's rune bars, a rune's update and an upgrade's answer reach RuneModel through the opcode map,
+    // as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class RuneTests
+    {
+        static PackRune.RuneItem Rune(int sort, int equip_id, int ch_equip_id)
+        {
+            var r = new PackRune.RuneItem();
+            r.equip_sort_id = sort;
+            r.equip_id = equip_id;
+            r.ch_equip_id = ch_equip_id;
+            return r;
+        }
+
+        [Fact]
+        public void ServerRuneBarsUpdateAndUpgradeReachModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.rune.model;
+            int gets = 0, updates = 0;
+            string up_type = null;
+            float up_value = 0;
+            Action on_get = () => gets++;
+            Action on_update = () => updates++;
+            Action<string, float> on_upgrade = (t, v) => { up_type = t; up_value = v; };
+            model.RuneItemsGetEvent += on_get;
+            model.RuneItemUpdateEvent += on_update;
+            model.RuneUpgradeOKEvent += on_upgrade;
+            try
+            {
+                var bar = new RuneItemBar();
+                bar.bar_id = 1;
+                bar.items = new List<PackRune.RuneItem> { Rune(1071, 0, 0) };
+                var info = new M2C_RUNE_GET_INFO();
+                info.itembars = new List<RuneItemBar> { bar };
+                int opcode = (int)OpCodes_S2C.M2C_RUNE_GET_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_RUNE_GET_INFO.GetPBMsgInfo(), info, opcode)));
+                Assert.Equal(1, gets);
+                Assert.Equal(13, model.rune_item_bars_dic.Count); // bars 0..12, each with the six rune slots 1070..1075
+                Assert.Equal(1071, model.GetRuneItemByBidAndEsort(1, 1071).equip_sort_id);
+                Assert.Equal(0, model.GetRuneItemByBidAndEsort(1, 1071).ch_equip_id); // an empty slot
+
+                var up = new M2C_RUNE_ITEM_UPDATE();
+                up.bar_id = 1;
+                up.item = Rune(1071, 23071001, 777);
+                opcode = (int)OpCodes_S2C.M2C_RUNE_ITEM_UPDATE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_RUNE_ITEM_UPDATE.GetPBMsgInfo(), up, opcode)));
+                Assert.Equal(1, updates);
+                Assert.Equal(777, model.GetRuneItemByBidAndEsort(1, 1071).ch_equip_id);
+                Assert.Equal(23071001, model.GetRuneItemByBidAndEsort(1, 1071).equip_id);
+                Assert.Equal(0, model.GetRuneItemByBidAndEsort(0, 1071).ch_equip_id); // another bar keeps its slot
+
+                var ok = new M2C_RUNE_UPGRADE();
+                ok.bar_id = 1;
+                ok.equip_sort_id = 1071;
+                ok.get_effect_type = "22544";
+                ok.get_effect_value = 1.5f;
+                opcode = (int)OpCodes_S2C.M2C_RUNE_UPGRADE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_RUNE_UPGRADE.GetPBMsgInfo(), ok, opcode)));
+                Assert.Equal("22544", up_type);
+                Assert.Equal(1.5f, up_value);
+            }
+            finally
+            {
+                model.RuneItemsGetEvent -= on_get;
+                model.RuneItemUpdateEvent -= on_update;
+                model.RuneUpgradeOKEvent -= on_upgrade;
+            }
+        }
+    }
+}
