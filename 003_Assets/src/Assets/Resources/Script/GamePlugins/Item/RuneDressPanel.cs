@@ -11,7 +11,7 @@ public partial class RuneDressPanel : mygui2.MyPanel2
 	public int                                   now_equip_sort_id; 
 
 
-	private SafeDictionary<int, EquipBase>         EquipBaseMap; 
+	private SafeDictionary<int, EquipBase>         EquipBaseMap = DB.EquipBaseMap; 
 
 	private partial class CLItemData
 	{
