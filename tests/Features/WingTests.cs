@@ -59,5 +59,25 @@ namespace Tests.Features
                 model.OnWingUpdate -= on_update;
             }
         }
+
+        [Fact]
+        public void WingInfoOfQualityZeroMeansNoWingYet()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.wing.model;
+            var info = new M2C_WING_GET_BASE_INFO();
+            info.level = 0;
+            info.quality = 0; // the role has not worn its first wing
+            info.eat_exp = 0;
+            info.total_exp = 0;
+            info.figure = 0;
+            info.is_show = false;
+            info.fight_capacity = 0;
+            info.figure_list = new List<uint>();
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_WING_GET_BASE_INFO, info));
+            Assert.NotNull(model.RoleWingInfo);
+            Assert.False(model.HasWing());
+            Assert.Empty(model.figure_list); // the figures of an earlier answer are gone
+        }
     }
 }
