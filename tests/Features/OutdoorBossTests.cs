@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using PackOutdoor;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Outdoor field boss: the server's list of the field's bosses reaches OutDoorBossModel through the handler it
+    // registers in OnAppInit, and OutDoorBossControl picks the boss its panels show. The message's field names only
+    // hidden strings hold, so it cannot cross the wire: the decoded message is handed to the opcode map as the socket
+    // would hand it on.
+    [Collection("UnityPlayerLoop")]
+    public class OutdoorBossTests
+    {
+        static center_boss_enemy Boss(int boss_id, int boss_aoi_id, int enemy_aoi_id)
+        {
+            var b = new center_boss_enemy();
+            b.boss_id = boss_id;
+            b.boss_aoi_id = boss_aoi_id;
+            b.boss_x = 40;
+            b.boss_y = 30;
+            b.enemy_aoi_id = enemy_aoi_id;
+            b.nick = "Bob";
+            b.enemies = new List<ch_boss_enemy>();
+            var e = new ch_boss_enemy();
+            e.nick = "Bob";
+            e.harm = 250000;
+            b.enemies.Add(e);
+            return b;
+        }
+
+        static void Dispatch(params center_boss_enemy[] bosses)
+        {
+            var msg = new M2C_OUTDOOR_CENTER_BOSS_ENEMY();
+            msg.center_boss_info = new List<center_boss_enemy>(bosses);
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_OUTDOOR_CENTER_BOSS_ENEMY, msg));
+        }
+
+        [Fact]
+        public void BossListReachesModelAndSingleBossIsTheTarget()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.outdoor_boss.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.EventBossInfoUpdate += on_update;
+            try
+            {
+                Dispatch(Boss(9001, 501, 0));
+
+                Assert.True(updates >= 1);
+                Assert.Single(model.LinweiBossInfo);
+                Assert.Equal(9001, model.LinweiBossInfo[0].boss_id);
+                Assert.Equal(250000, model.LinweiBossInfo[0].enemies[0].harm);
+                Assert.Same(model.LinweiBossInfo[0], PluginMM.outdoor_boss.GetNearestBoss());
+            }
+            finally
+            {
+                model.EventBossInfoUpdate -= on_update;
+                PluginMM.outdoor_boss.LeaveScene();
+            }
+        }
+
+        [Fact]
+        public void LeavingTheFieldClearsTheBossList()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.outdoor_boss.model;
+            Dispatch(Boss(9001, 501, 0), Boss(9002, 502, 0));
+            Assert.Equal(2, model.LinweiBossInfo.Count);
+
+            PluginMM.outdoor_boss.LeaveScene();
+
+            Assert.Empty(model.LinweiBossInfo);
+            Assert.Null(PluginMM.outdoor_boss.GetNearestBoss());
+        }
+    }
+}
