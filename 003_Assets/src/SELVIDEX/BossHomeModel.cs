@@ -35,13 +35,13 @@ internal class BossHomeModel : Model
 
 	public List<int> RandomTime;
 
-	private Dictionary<int, TeamSimpleInfo> _team_info_dict;
+	private Dictionary<int, TeamSimpleInfo> _team_info_dict = new Dictionary<int, TeamSimpleInfo>();
 
 	private BossHomeInfo _info;
 
-	private Dictionary<int, TeamScore> _team_score_list;
+	private Dictionary<int, TeamScore> _team_score_list = new Dictionary<int, TeamScore>();
 
-	private Dictionary<int, string> _tianmo_killer;
+	private Dictionary<int, string> _tianmo_killer = new Dictionary<int, string>();
 
 	public int now_max_level = 1;
 
