@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using PackTianmo;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Boss home: the server's team list and damage list reach BossHomeModel through the handlers it registers in
+    // OnAppInit, as the game joins it, once the role is in the boss home's behaviour (BossHomeControl.EnterBehavior).
+    [Collection("UnityPlayerLoop")]
+    public class BossHomeTests
+    {
+        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
+        {
+            object decoded = Wire.EncodeDecode(info, msg, (int)op);
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, decoded));
+        }
+
+        static PKM2C_TIANMO_TOPLIST Toplist(params long[] team_harm)
+        {
+            var msg = new PKM2C_TIANMO_TOPLIST();
+            msg.arr_team = new List<TeamTianmoInfo>();
+            for (int i = 0; i < team_harm.Length; i += 2)
+            {
+                var t = new TeamTianmoInfo();
+                t.team_id = (int)team_harm[i];
+                t.harm = team_harm[i + 1];
+                msg.arr_team.Add(t);
+            }
+            return msg;
+        }
+
+        [Fact]
+        public void DamageListReachesModelAndRanksOwnTeam()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var control = PluginMM.bosshome;
+            var model = control.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            control.EnterBehavior();
+            model.Info.team_id = 5;
+            model.EventTopListUpdate += on_update;
+            try
+            {
+                var simple = new PKM2C_TIANMO_TEAM_SIMPLE_INFO();
+                simple.arr_team_simple = new List<TeamSimpleInfo>();
+                var bob = new TeamSimpleInfo();
+                bob.team_id = 6;
+                bob.caption_nick = "Bob";
+                bob.fc = 900;
+                simple.arr_team_simple.Add(bob);
+                Dispatch(PKM2C_TIANMO_TEAM_SIMPLE_INFO.GetPBMsgInfo(), simple, OpCodes_S2C.PKM2C_TIANMO_TEAM_SIMPLE_INFO);
+                Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(6, 3400, 5, 1200), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
+
+                Assert.Equal(1, updates);
+                Assert.Equal(2, model.HarmDict.Count);
+                Assert.Equal(3400, model.HarmDict[0].harm);
+                Assert.Equal("Bob", model.TeamSimpleInfoDict[6].caption_nick);
+                Assert.Equal(2, model.Info.boss_room_rank);
+            }
+            finally
+            {
+                model.EventTopListUpdate -= on_update;
+                control.LeaveBehavior();
+            }
+        }
+
+        [Fact]
+        public void DamageListOutsideTheBossHomeIsIgnored()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var control = PluginMM.bosshome;
+            var model = control.model;
+            control.EnterBehavior();
+            Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
+            control.LeaveBehavior();
+            Assert.Null(model.Info);
+
+            Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(6, 3400), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
+
+            Assert.Empty(model.HarmDict);
+        }
+    }
+}
