@@ -11,7 +11,7 @@ class PetJitanControl : Control {
 
 	PetJitanAutoExhPanel _jitan_auto_exh_panel;
 
-	Task _second_run_task;
+	Task _second_run_task = new Task();
 	
 	#region Control override functions
 	

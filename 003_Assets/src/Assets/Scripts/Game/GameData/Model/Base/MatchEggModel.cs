@@ -7,7 +7,7 @@ using entity;
 public class MatchEggModel : Model
 {
 	public MatchEggControl control;
-	public List<entity.MatchRoom> match_rooms;
+	public List<entity.MatchRoom> match_rooms = new List<entity.MatchRoom>();
     public List<PackMatchEgg.OtherMatchPet> other_matchlist;
     public int normal_equipnum;
     public int advance_equipnum;
