@@ -36,6 +36,11 @@ internal class PetMainPanel : MPanelSelTab, IPetMPanel
         pack.AddItems("xml2.petmainpanel");
     }
 
+    protected override void OnInit()
+    {
+        _pet_list_logic.OnSelected += _pet_basic_logic.OnSelectedCPet;
+    }
+
     protected override void OnShow()
     {
         ShowHidePetListLogic(true);

@@ -34,6 +34,15 @@ public class PetListUILogic : UiLogicSelTab {
         PluginMM.pet_sprite_guard.model.RecvSprintInfoEvent += RecvSprintInfoEvent;
     }
 
+    protected override void OnInit()
+    {
+        _pet_ctrl = PluginMM.pet;
+        _pet_strong_ctrl = PluginMM.pet_strong_ctrl;
+        _pet_equip_ctrl = PluginMM.petEquipControl;
+        _pet_ctrl.model.OnPetsListUpdate += OnPetsListUpdate;
+        _pet_ctrl.model.OnPetFightInfoUpdate += OnPetFightInfoUpdate;
+    }
+
     protected override void OnShow()
     {
         UILogic parent_logic = base.GetRootLogic();

@@ -1,0 +1,111 @@
+extern alias server;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PackChPet;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Pets: the server's pet list (M2C_CH_PET_ALLINFO_GET) reaches PetModel through the game's codec and OpcodeMap;
+    // the fight and heti answers move the pets between the bars.
+    [Collection("UnityPlayerLoop")]
+    public class PetTests
+    {
+        static ChPetSimple Pet(int id, int pet_id, byte level)
+        {
+            var p = new ChPetSimple();
+            p.id = id;
+            p.pet_id = pet_id;
+            p.level = level;
+            return p;
+        }
+
+        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C opcode)
+        {
+            object decoded = Wire.EncodeDecode(info, msg, (int)opcode);
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+        }
+
+        static void SendAllInfo()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.PetBaseMap.Clear();
+            DB.ParseAndInitCsvData("PetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetBase.xml")));
+            var msg = new M2C_CH_PET_ALLINFO_GET();
+            msg.arr_ch_pet = new List<ChPetSimple> { Pet(11, 1001, 5), Pet(12, 1002, 9) };
+            msg.fight_ch_pet_id = 12;
+            msg.en_own_pet_num = 50;
+            msg.is_en_dress_bw_red_flag = false;
+            msg.is_free_ref_jitan_num = false;
+            msg.chaos_num = 0;
+            msg.x_pet_exp_2_1silver = 4;
+            Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
+        }
+
+        [Fact]
+        public void PetListFromServerFillsModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.pet.model;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the pets' listeners ask for their own data
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnPetsListUpdate += on_update;
+            try
+            {
+                SendAllInfo();
+                Assert.Equal(1, updates);
+                Assert.Equal(2, model.PetsList.Count);
+                Assert.Equal(50, model.en_own_pet_num);
+                Assert.Equal(12, model.FightCPid);
+                Assert.Equal(1002, model.PetsDict[12].pet_id);
+                Assert.Equal(9, model.PetsDict[12].level);
+                Assert.Equal(1500, model.PetsDict[12].fight_capacity); // not sent: the PetBase row's
+                Assert.Equal(0, PluginMM.pet.GetBarId(12));           // the fighting pet's bar
+            }
+            finally
+            {
+                model.OnPetsListUpdate -= on_update;
+                model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
+        [Fact]
+        public void FightAndHetiAnswersMoveThePetsBetweenBars()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.pet.model;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the pets' listeners ask for their own data
+            try
+            {
+                SendAllInfo();
+                model.InitJihuoYuanfenBases(); // as the pet equip bar's arrival does (PetControl.OnPetEquipBarInit)
+                var fight = new M2C_CH_PET_SET_FIGHT_PET();
+                fight.ch_pet_id = 11;
+                Dispatch(M2C_CH_PET_SET_FIGHT_PET.GetPBMsgInfo(), fight, OpCodes_S2C.M2C_CH_PET_SET_FIGHT_PET);
+                Assert.Equal(11, model.FightCPid);
+                Assert.Equal(0, PluginMM.pet.GetBarId(11));
+
+                var other = new M2C_CH_PET_OTHER_INFO_UPDATE();
+                other.heti_ch_pet_ids = new List<int> { 12 };
+                Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), other, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
+                Assert.Equal(new List<int> { 12, 0 }, model.HeTiCPids); // one heti pet: the second place stays empty
+                Assert.Equal(1, PluginMM.pet.GetBarId(12));
+                Assert.Equal(11, model.FightCPid);                       // not sent: kept
+            }
+            finally
+            {
+                model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+    }
+}
