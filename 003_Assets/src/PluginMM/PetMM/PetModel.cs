@@ -19,7 +19,7 @@ class PetModel : Model
     public int chaos_num_total = 0;
     public int x_pet_exp_2_1silver = 4;
     List<int> m_heti_cpids = null;
-    Dictionary<int, long> _cpets_detail_get_time;
+    Dictionary<int, long> _cpets_detail_get_time = new Dictionary<int, long>();
     #region 装备养成
     //宠物装备红点
     public bool is_en_dress_bw_red_flag = false;
