@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using PackChPetEquip;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Pet equipment: the server's pet equip bars (M2C_CH_PET_EQUIP_BW_GET) reach PetEquipModel through the game's codec
+    // and OpcodeMap; every bar gets its six treasure slots and the pets' bars take their fates from it.
+    [Collection("UnityPlayerLoop")]
+    public class PetEquipTests
+    {
+        [Fact]
+        public void EquipBarsFromServerFillEverySlot()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.petEquipControl.model;
+            int inits = 0;
+            Action on_init = () => inits++;
+            model.OnPetEquipBarInit += on_init;
+            try
+            {
+                var bar = new PetBaowuItemBar();
+                bar.pet_equip_bar_id = 0;
+                bar.size = 6;
+                bar.items = new List<PetBaowuItem>();
+                var msg = new M2C_CH_PET_EQUIP_BW_GET();
+                msg.pet_equip_bawowu = new List<PetBaowuItemBar> { bar };
+                object decoded = Wire.EncodeDecode(M2C_CH_PET_EQUIP_BW_GET.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET, decoded));
+
+                Assert.Equal(1, inits);
+                Assert.Equal(11, model.PetEquipDic.Count);          // the sent bar 0, and bars 3 to 12 made empty
+                Assert.Equal(6, model.PetEquipDic[0].Count);        // slots 1031 to 1036, empty
+                Assert.Equal(1036, model.PetEquipDic[12][1036].equip_sort_id);
+                Assert.True(PluginMM.pet.model.bar2jihuo_yuanfen_bases.ContainsKey(2)); // the pet model's fates, from the bar's arrival
+            }
+            finally
+            {
+                model.OnPetEquipBarInit -= on_init;
+                model.OnRestart();
+            }
+        }
+    }
+}
