@@ -1,0 +1,54 @@
+using System;
+using PackBabel;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Babel tower: the server's tower info reaches BabelModel through the opcode map, as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class BabelTowerTests
+    {
+        static void DispatchInfo(Babel babel)
+        {
+            var msg = new M2C_BABEL_GET_CH_INFO();
+            msg.babel = babel;
+            int opcode = (int)OpCodes_S2C.M2C_BABEL_GET_CH_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_BABEL_GET_CH_INFO.GetPBMsgInfo(), msg, opcode)));
+        }
+
+        [Fact]
+        public void ServerTowerInfoReachesModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.babel.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.EventSelfInfoUpdate += on_update;
+            try
+            {
+                var raid = new BabelRaid();
+                raid.is_fetched = false;
+                raid.start_time = 1700000000;
+                raid.cd_expire = 1800000000;
+                var babel = new Babel();
+                babel.max_babel_id = 2;
+                babel.now_babel_id = 3;
+                babel.now_level_arrive_time = 0;
+                babel.is_fetch_rewrad = false;
+                babel.raid_info = raid;
+                DispatchInfo(babel);
+
+                Assert.Equal(1, updates);
+                Assert.Equal(2, model.SelfInfo.max_babel_id);
+                Assert.Equal(3, model.SelfInfo.now_babel_id);
+                Assert.Equal(1800000000u, model.SelfInfo.raid_info.cd_expire);
+            }
+            finally
+            {
+                model.EventSelfInfoUpdate -= on_update;
+            }
+        }
+    }
+}
