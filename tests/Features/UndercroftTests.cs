@@ -1,0 +1,80 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using entity;
+using PackUndercroft;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Undercroft: the server's undercroft info reaches UndercroftModel through the opcode map, as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class UndercroftTests
+    {
+        [Fact]
+        public void ServerUndercroftInfoReachesModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.undercroft.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.EventSelfInfoUpdate += on_update;
+            try
+            {
+                var info = new undercroft_cls();
+                info.level = 2;
+                info.last_day_lv = 1;
+                info.last_reward_date = 0;
+                info.exp = 150;
+                info.exp_reward_lv = 0;
+                var msg = new M2C_UNDER_CROFT_GET_INFO();
+                msg.undercroft = info;
+                int opcode = (int)OpCodes_S2C.M2C_UNDER_CROFT_GET_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_UNDER_CROFT_GET_INFO.GetPBMsgInfo(), msg, opcode)));
+
+                Assert.Equal(1, updates);
+                Assert.Equal(2, model.Undercroft.level);
+                Assert.Equal(1, model.Undercroft.last_day_lv);
+                Assert.Equal(150, model.Undercroft.exp);
+            }
+            finally
+            {
+                model.EventSelfInfoUpdate -= on_update;
+                model.OnRestart(); // a restart clears what the server sent
+            }
+        }
+
+        // Past the table's last row the exp rewards go on: every step adds loop_exp and the rewards repeat the last loop_layer rows.
+        [Fact]
+        public void ExpRewardsPastTheTableRepeatItsLastRows()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var saved = DB.UndercroftExpRewardList;
+            var rows = new List<UndercroftExpReward>();
+            for (int i = 1; i <= 4; i++)
+            {
+                var row = new UndercroftExpReward { id = i, need_exp = 100 * i, reward = new ArrayList { new ArrayList { 21010005, i } } };
+                rows.Add(row);
+            }
+            rows[3].loop_layer = 2;
+            rows[3].loop_exp = 100;
+            DB.UndercroftExpRewardList = rows;
+            try
+            {
+                UndercroftExpReward fifth = PluginMM.undercroft.GetExpRewardEntity(5);
+                UndercroftExpReward sixth = PluginMM.undercroft.GetExpRewardEntity(6);
+                Assert.Equal(500, fifth.need_exp);
+                Assert.Same(rows[3].reward, fifth.reward);
+                Assert.Equal(600, sixth.need_exp);
+                Assert.Same(rows[2].reward, sixth.reward);
+                Assert.Equal(300, PluginMM.undercroft.GetExpRewardEntity(3).need_exp);
+            }
+            finally
+            {
+                DB.UndercroftExpRewardList = saved;
+            }
+        }
+    }
+}
