@@ -10,7 +10,9 @@ internal  class TradePackageLogic:UILogic
     TradeControl _trade_ctrl;
     protected override void OnInit()
     {
-
+        _trade_ctrl = PluginMM.trade;
+        _trade_ctrl.model.TradePackageUpdateEvent += TradePackageUpdateEvent;
+        _trade_ctrl.model.JishouOKEvent += JishouOKEvent;
     }
 
     protected override void OnShow()

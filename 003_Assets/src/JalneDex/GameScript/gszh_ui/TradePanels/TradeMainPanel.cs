@@ -16,6 +16,19 @@ internal class TradeMainPanel : MPanelSelTab
     TradePackageLogic _my_package_logic;
 
     MoneyBarLogic _moneybar;
+    protected override void OnInit()
+    {
+        // 各页的物品大类 (1 装备, 2 道具) 和职业: value not fixed by the code
+        System.Collections.Generic.List<int> role_profs = new System.Collections.Generic.List<int> { PluginMM.role.model.role.prof };
+        _tm_zhbei_xuezu_logic.equip_base_sort_id = 1;
+        _tm_zhbei_xuezu_logic.profs = role_profs;
+        _tm_zhuanbei_zhshi_logic.equip_base_sort_id = 1;
+        _tm_zhuanbei_zhshi_logic.profs = role_profs;
+        _tm_zhbei_zhanshi_logic.equip_base_sort_id = 1;
+        _tm_zhbei_zhanshi_logic.profs = role_profs;
+        _tm_daoju_logic.equip_base_sort_id = 2;
+        _tm_daoju_logic.profs = new System.Collections.Generic.List<int>();
+    }
     protected override void OnShow()
     {
         _moneybar.MoneyMask = MoneyMask.BD_YINLIANG | MoneyMask.Silver | MoneyMask.YLZB | MoneyMask.YLZB_BD;
