@@ -1,0 +1,105 @@
+extern alias server;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PackTrade;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Trade (player market): the server's market list reaches TradeModel through the opcode map, as the game joins it,
+    // filed under the goods class of TradeTypeBase and the role's profession.
+    [Collection("UnityPlayerLoop")]
+    public class TradeTests
+    {
+        // the stand-in goods classes and equipment, mapped by id as the game's table load does
+        static void LoadTables()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.TradeTypeBaseList.Clear();
+            DB.TradeTypeBaseMap.Clear();
+            DB.ParseAndInitCsvData("TradeTypeBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TradeTypeBase.xml")));
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+        }
+
+        // the market's "all equipment" page as TradeModel.SendGetTradeMall asks for it
+        static B2C_TRADE_GET_TRADE_MALL_LIST Page(int page_id, params TradeMall[] goods)
+        {
+            var sc = new B2C_TRADE_GET_TRADE_MALL_LIST();
+            sc.equip_sort_id = new List<int> { 1014, 1020, 1021, 1022, 1023, 1001 };
+            sc.function_type = 0;
+            sc.prof = "1";
+            sc.page_id = page_id;
+            sc.arr_trade_mall = new List<TradeMall>(goods);
+            return sc;
+        }
+
+        static void Dispatch(B2C_TRADE_GET_TRADE_MALL_LIST sc)
+        {
+            int opcode = (int)OpCodes_S2C.B2C_TRADE_GET_TRADE_MALL_LIST;
+            object decoded = Wire.EncodeDecode(B2C_TRADE_GET_TRADE_MALL_LIST.GetPBMsgInfo(), sc, opcode);
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+        }
+
+        static TradeMall Goods(string key, int equip_id, int gold)
+        {
+            var g = new TradeMall();
+            g.unique_key = key;
+            g.equip_json = "{\"id\":" + equip_id + "}";
+            g.sale_gold = gold;
+            g.sale_num = 1;
+            g.saler_nick = "Bob";
+            g.saler_character_id = 9;
+            g.sale_expire = 2000000000;
+            g.has_sale_pass = false;
+            return g;
+        }
+
+        [Fact]
+        public void ServerMarketListReachesModelAndAnEmptyLaterPageKeepsIt()
+        {
+            LoadTables();
+            Assert.Equal(3, DB.TradeTypeBaseList.Count);
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.prof = 1;
+            var model = PluginMM.trade.model;
+            int updates = 0, last_pages = 0;
+            Action on_update = () => updates++;
+            Action on_last = () => last_pages++;
+            model.TradeMallUpdateEvent += on_update;
+            model.TradeMallLastPageEvent += on_last;
+            try
+            {
+                Dispatch(Page(1, Goods("k1", 10071004, 20), Goods("k2", 10071004, 35)));
+                Assert.Equal(1, updates);
+                var list = model.GetTradeMallList(1, new List<int> { 1 });
+                Assert.Equal(2, list.Count);
+                Assert.Equal(10071004, list[0].equip_id); // taken from the goods' equip json
+                Assert.Equal("k2", list[1].unique_key);
+                Assert.Equal(35, list[1].sale_gold);
+
+                // a later page with no goods: the last page is reached, the shown goods stay
+                Dispatch(Page(2));
+                Assert.Equal(1, last_pages);
+                Assert.Equal(1, updates);
+                Assert.Equal(2, model.GetTradeMallList(1, new List<int> { 1 }).Count);
+            }
+            finally
+            {
+                model.TradeMallUpdateEvent -= on_update;
+                model.TradeMallLastPageEvent -= on_last;
+                role_model.role = saved_role;
+                model.OnRestart();
+            }
+        }
+    }
+}
