@@ -23,6 +23,8 @@ class RewardCommonPanel : MyPanel2
 	
 	protected override void OnInit()
 	{
+		_reward_ctrl = PluginMM.reward_ctrl;
+		_model = _reward_ctrl.model;
 		_model.EventOnRewardChange += HandleEventOnGetReward;
 		
 		_rank_text = FindChild("Group_junxu/Text_rank");

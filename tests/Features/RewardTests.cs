@@ -1,0 +1,110 @@
+extern alias server;
+using System.Collections.Generic;
+using System.IO;
+using PackReward;
+using PackRewardSpecial;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Rewards: the server's pending reward reaches RewardModel (and the right bar's reward button), and the special
+    // rewards' daily claim rule, through the handlers the models register in OnAppInit, as the game joins them.
+    [Collection("UnityPlayerLoop")]
+    public class RewardTests
+    {
+        static Reward PendingReward(uint id, uint module_id)
+        {
+            var r = new Reward();
+            r.sort_id = 1;
+            r.id = id;
+            r.title_id = 0;
+            r.intro_id = 0;
+            r.timestamp = (uint)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            r.module_id = module_id;
+            r.incomes = new RewardContent();
+            return r;
+        }
+
+        [Fact]
+        public void ServerRewardReachesModelAndFetchOkClearsIt()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.reward_ctrl.model;
+            int changes = 0;
+            System.Action on_change = () => changes++;
+            model.EventOnRewardChange += on_change;
+            try
+            {
+                var msg = new M2C_REWARD_GET();
+                msg.sort_id = 1;
+                msg.reward = PendingReward(7, 5); // a module that does not pop the panel up at once
+                int opcode = (int)OpCodes_S2C.M2C_REWARD_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_REWARD_GET.GetPBMsgInfo(), msg, opcode)));
+                Assert.Equal(1, changes);
+                Assert.Equal(7u, model.CurrentReward.id);
+                Assert.True(PluginMM.mainui.right_bar.GetIocnLogicOpen(MainButtonMode.Reward));
+
+                var ok = new M2C_REWARD_FETCH_OK();
+                ok.sort_id = 1;
+                ok.id = 7;
+                opcode = (int)OpCodes_S2C.M2C_REWARD_FETCH_OK;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_REWARD_FETCH_OK.GetPBMsgInfo(), ok, opcode)));
+                Assert.Equal(2, changes);
+                Assert.Null(model.CurrentReward); // no next reward: nothing left to claim
+                Assert.False(PluginMM.mainui.right_bar.GetIocnLogicOpen(MainButtonMode.Reward));
+            }
+            finally
+            {
+                model.EventOnRewardChange -= on_change;
+            }
+        }
+
+        static ChRewardSpecial Card(int id, int status, int fetched_time)
+        {
+            var c = new ChRewardSpecial();
+            c.id = id;
+            c.status = status;
+            c.period_expire = (int)TimeUtils.GetServerTimeSec() + 10 * 86400;
+            c.fetched_time = fetched_time;
+            c.en_fetch_num = 30;
+            c.fetched_num = 1;
+            c.en_fetch_stime = 0;
+            return c;
+        }
+
+        // the month card's daily reward: claimed today it cannot be claimed again before tomorrow
+        [Fact]
+        public void MonthCardClaimedTodayIsNotFetchableUntilTomorrow()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("RewardSpecialBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "RewardSpecialBase.xml")));
+            var model = PluginMM.reward_special.model;
+            int now = (int)TimeUtils.GetServerTimeSec();
+
+            var data = new RewardSpecialData();
+            data.sort_id = entity.RewardSpecialDefs.REWARD_SPECIAL_SORT_MONTH_CARD;
+            data.rewards = new List<ChRewardSpecial> { Card(101, 2, now) };
+            data.last_updated = now;
+            data.sum_gold = 0;
+            var msg = new M2C_REWARD_SPECIAL_INFO_GET();
+            msg.arr_data = new List<RewardSpecialData> { data };
+            int opcode = (int)OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_GET;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_REWARD_SPECIAL_INFO_GET.GetPBMsgInfo(), msg, opcode)));
+            Assert.False(model.isEnFetch(1, 101));
+            Assert.False(model.isHasEnFetchReward(1));
+            Assert.False(model.isEnBuy(101)); // the card still runs
+
+            var upd = new M2C_REWARD_SPECIAL_INFO_UPDATE();
+            upd.sort_id = 1;
+            upd.rewards = new List<ChRewardSpecial> { Card(101, 2, now - 2 * 86400) }; // last claimed two days ago
+            opcode = (int)OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_UPDATE;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_REWARD_SPECIAL_INFO_UPDATE.GetPBMsgInfo(), upd, opcode)));
+            Assert.True(model.isEnFetch(1, 101));
+        }
+    }
+}
