@@ -33,7 +33,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             var model = PluginMM.reward_ctrl.model;
             int changes = 0;
-            System.Action on_change = () => changes++;
+            Action on_change = () => changes++;
             model.EventOnRewardChange += on_change;
             try
             {
