@@ -13,7 +13,7 @@ public class globalArenaModel : Model
     public float score_radius;
     public int score_base;
     public int total_honour;
-    private Dictionary<int, PackArena.ChArenaDetail> m_ArenaAttribDict;
+    private Dictionary<int, PackArena.ChArenaDetail> m_ArenaAttribDict = new Dictionary<int, PackArena.ChArenaDetail>();
     private int target_arenaid;
     public event Action OnArenaInfoUpdate;
     public event Action OnArenaHistoryGet;

@@ -5,6 +5,7 @@ public class globalarenasignPanel : mygui2.MyPanel2
 	private UnityEngine.GameObject m_signpanel;
 	protected override void OnInit()
 	{
+		_moneybar = new MoneyBarLogic(this);
 		_moneybar.MoneyMask = MoneyMask.GameCoin | MoneyMask.Gold | MoneyMask.Token;
 		m_lastfightpanel = FindChild ("fff");
 		m_signpanel = FindChild ("ggg");

@@ -13,6 +13,7 @@ public class globalarenamainPanel : MyPanel2
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	protected override void OnInit()
 	{
+		_moneybar = new MoneyBarLogic(this);
 		_moneybar.MoneyMask=MoneyMask.Silver|MoneyMask.Gold;
 		m_room_img = this.FindChild<RawImage>("room",false,true);
 		m_role_list = this.FindChild<List>("list",false,true);

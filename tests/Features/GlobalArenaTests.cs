@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using PBBase;
+using PackGlobalArena;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Global arena: the PK server's arena info and fight log reach globalArenaModel through the opcode map, as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class GlobalArenaTests
+    {
+        static void Dispatch(IPBData msg, CPBMessageInfo info, OpCodes_S2C op)
+        {
+            int opcode = (int)op;
+            object decoded = Wire.EncodeDecode(info, msg, opcode);
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+        }
+
+        static ArenaPKLog Log(string nick, int score, int is_win)
+        {
+            var l = new ArenaPKLog();
+            l.nick = nick;
+            l.score = score;
+            l.is_win = is_win;
+            l.created = 1700000000;
+            return l;
+        }
+
+        [Fact]
+        public void ServerInfoAndHistoryReachModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.globalarena.model;
+            int info_updates = 0, history_updates = 0;
+            global::Action on_info = () => info_updates++;
+            global::Action on_history = () => history_updates++;
+            model.OnArenaInfoUpdate += on_info;
+            model.OnArenaHistoryGet += on_history;
+            try
+            {
+                var info = new PKM2C_GLOBAL_ARENA_GET_INFO();
+                info.score_radius = 0.5f;
+                info.score_base = 30;
+                info.total_honour = 120;
+                Dispatch(info, PKM2C_GLOBAL_ARENA_GET_INFO.GetPBMsgInfo(), OpCodes_S2C.PKM2C_GLOBAL_ARENA_GET_INFO);
+                Assert.Equal(1, info_updates);
+                Assert.Equal(30, model.score_base);
+                Assert.Equal(0.5f, model.score_radius);
+                Assert.Equal(120, model.total_honour);
+
+                var history = new PKM2C_GLOBAL_ARENA_GET_HISTORY();
+                history.arr_pk_log = new List<ArenaPKLog> { Log("Bob", 12, 1), Log("Eve", 0, 0) };
+                Dispatch(history, PKM2C_GLOBAL_ARENA_GET_HISTORY.GetPBMsgInfo(), OpCodes_S2C.PKM2C_GLOBAL_ARENA_GET_HISTORY);
+                Assert.Equal(1, history_updates);
+                Assert.Equal(2, model.history_list.Count);
+                Assert.Equal("Bob", model.history_list[0].nick);
+                Assert.Equal(12, model.history_list[0].score);
+                Assert.Equal(0, model.history_list[1].is_win);
+            }
+            finally
+            {
+                model.OnArenaInfoUpdate -= on_info;
+                model.OnArenaHistoryGet -= on_history;
+            }
+        }
+    }
+}
