@@ -65,5 +65,15 @@ namespace Tests.Features
                 model.OnArenaHistoryGet -= on_history;
             }
         }
+
+        [Fact]
+        public void PkStartForUnknownOpponentDoesNotStartFight()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var msg = new PKM2C_GLOBAL_ARENA_PK_START();
+            msg.passive_arena_id = 99; // no opponent of that id came with the arena info
+            Dispatch(msg, PKM2C_GLOBAL_ARENA_PK_START.GetPBMsgInfo(), OpCodes_S2C.PKM2C_GLOBAL_ARENA_PK_START);
+            Assert.False(PluginMM.globalarena.OnPressBack()); // not in a fight: back is not taken as leaving it
+        }
     }
 }
