@@ -311,17 +311,17 @@ class RewardCommonPanel : MyPanel2
 		ArrayList intro_param;
 		switch (id)
 		{
-			case "Image_lv":
+			case "Group_junxu/Image_lv":
 				PluginMM.voucher.ShowPanel("victory_share");
 				break;
-			case "Btn_receive":
+			case "Group_junxu/Btn_receive":
 				if (_model.CurrentReward != null)
 				{
 					SoundManager.PlayUISound(50024, false, false);
 					_model.FetchCommonReward(_model.CurrentReward.id, false);
 				}
 				break;
-			case "Text_title":
+			case "Group_junxu/Text_title":
 				if (_model.CurrentReward != null)
 				{
 					string msg = "";
@@ -331,10 +331,10 @@ class RewardCommonPanel : MyPanel2
 					CommonMessagePanel.ShowYesNo("", msg, OnShareConfirm, null, "", 0);
 				}
 				break;
-			case "Btn_close":
+			case "Group_junxu/Btn_close":
 				Hide();
 				break;
-			case "Btn_share":
+			case "Group_junxu/Btn_share":
 			{
 				if (_model.CurrentReward == null)
 				{
