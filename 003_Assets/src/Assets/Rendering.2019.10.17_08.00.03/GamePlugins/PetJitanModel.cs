@@ -9,7 +9,7 @@ class PetJitanModel : Model
     //-------------------------------------------------------------------------
     public PetJitanControl control;
     
-    private List<PackPetRefresh.RefreshList> _exh_equip_list;
+    private List<PackPetRefresh.RefreshList> _exh_equip_list = new List<PackPetRefresh.RefreshList>();
     private PackPetRefresh.JitanRefreshLog _jitan_info;
     public long last_get_data_time = 0;
     public List<int> sel_auto_exh_chip_ids = new List<int>();

@@ -33,12 +33,19 @@ internal class PetJitanLogic : mygui2.UILogic
     // 系统初始化的时候，一般是对控制器的初始化.
     protected override void OnInit()
     {
+        _pet_jitan_ctrl = PluginMM.petJitanCtrl;
+        _equipBaseMap = DB.EquipBaseMap;
+        _shouhunShopBaseMap = DB.ShouhunShopBaseMap;
+        auto_exh_get_chips = new List<entity.EquipItem>();
     }
 
     // 系统每次打开的时候的初始化，一般是添加事件监听.
     protected override void OnShow()
     {
         PluginMM.qiyue.model.EventInfoUpdate += EventQiYueInfoUpdate;
+        _pet_jitan_ctrl.model.OnPetJitanGetRefreshInfo += OnPetJitanGetRefreshInfo;
+        _pet_jitan_ctrl.model.OnPetJitanExchange += OnPetJitanExchange;
+        PluginMM.packageControl.model.OnPackageUpdate += OnPackageUpdate;
         PluginMM.qiyue.model.AskInfo();
 
         if (_pet_jitan_ctrl.model.jitan_info == null) _pet_jitan_ctrl.model.SendGetJitanInfo();
@@ -51,6 +58,9 @@ internal class PetJitanLogic : mygui2.UILogic
     protected override void OnHide()
     {
         PluginMM.qiyue.model.EventInfoUpdate -= EventQiYueInfoUpdate;
+        _pet_jitan_ctrl.model.OnPetJitanGetRefreshInfo -= OnPetJitanGetRefreshInfo;
+        _pet_jitan_ctrl.model.OnPetJitanExchange -= OnPetJitanExchange;
+        PluginMM.packageControl.model.OnPackageUpdate -= OnPackageUpdate;
     }
 
     // UI 点击的回调
