@@ -39,6 +39,8 @@ internal class PetMainPanel : MPanelSelTab, IPetMPanel
     protected override void OnInit()
     {
         _pet_list_logic.OnSelected += _pet_basic_logic.OnSelectedCPet;
+        _pet_list_logic.OnSelected += m_petenvlogic.OnSelectedCPet;
+        m_petenvlogic.SetParentPanel(this);
     }
 
     protected override void OnShow()

@@ -27,11 +27,15 @@ internal class PetShengeLogic : UiLogicSelTab
 		_pet_room.ViewType = AppearViewType.All;
 		_pet_room.RotateY = 0f;
 		_pet_main_panel = GetParentLogic() as IPetMPanel;
+		_shenge_ctrl = PluginMM.pet_shenge;
+		_pet_ctrl = PluginMM.pet;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected override void OnShow()
 	{
+		_shenge_ctrl.model.ShengeJihuoOKEvent += ShengeJihuoOKEvent;
+		_shenge_ctrl.model.ShengeUpgradeOKEvent += ShengeUpgradeOKEvent;
 		UpdateUI(true);
 	}
 
@@ -132,6 +136,8 @@ internal class PetShengeLogic : UiLogicSelTab
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected override void OnHide()
 	{
+		_shenge_ctrl.model.ShengeJihuoOKEvent -= ShengeJihuoOKEvent;
+		_shenge_ctrl.model.ShengeUpgradeOKEvent -= ShengeUpgradeOKEvent;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,7 +8,7 @@ class BaowuUpgradeModel : Model
 {
     public event Action<int, int> OnBaowuUpgradeFinish;
     public BaowuUpgradeControl control;
-    public List<BaowuUpEquipItemData> baowu_up_equip_items;
+    public List<BaowuUpEquipItemData> baowu_up_equip_items = new List<BaowuUpEquipItemData>();
     
     public override void OnAppInit()
     {

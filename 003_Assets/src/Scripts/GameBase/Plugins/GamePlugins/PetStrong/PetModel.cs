@@ -119,7 +119,7 @@ class PetStrongModel : Model
         }
     }
 
-    public List<PetEatEquipItemData> eat_equip_items_data;
+    public List<PetEatEquipItemData> eat_equip_items_data = new List<PetEatEquipItemData>();
     private bool _is_seted_up_auto_sel = false;
     public bool IsSetedUpAutoSel
     {
@@ -128,8 +128,8 @@ class PetStrongModel : Model
             return _is_seted_up_auto_sel;
         }
     }
-    public List<int> eated_ch_pet_ids;
-    public List<PetHuanhuaFHEquipItemData> eated_fanhuan_equips;
+    public List<int> eated_ch_pet_ids = new List<int>();
+    public List<PetHuanhuaFHEquipItemData> eated_fanhuan_equips = new List<PetHuanhuaFHEquipItemData>();
     public List<int> upgrade_auto_sel_set = new List<int>();
     public override void OnAppInit()
     {

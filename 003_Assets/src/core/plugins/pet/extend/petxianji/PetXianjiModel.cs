@@ -8,19 +8,19 @@ class PetXianjiModel : Model
 {
 	public PetXianjiControl control;
 
-	List<int> _xianji_ch_pet_ids;
+	List<int> _xianji_ch_pet_ids = new List<int>();
 	public List<int> xianji_ch_pet_ids{
 		get{
 			return _xianji_ch_pet_ids;
 		}
 	}
 	SafeDictionary<int,PetBase> _pet_base_map;
-	List<EquipItem> _fanhuan_equips;
+	List<EquipItem> _fanhuan_equips = new List<EquipItem>();
 	public List<EquipItem> fanhuan_equips{
 		get{ return _fanhuan_equips; }
 	}
-	public Dictionary<int,int> fanhuan_shouhuns;
-	public Dictionary<int,int> fanhuan_shouhuns2;
+	public Dictionary<int,int> fanhuan_shouhuns = new Dictionary<int,int>();
+	public Dictionary<int,int> fanhuan_shouhuns2 = new Dictionary<int,int>();
 
 	public event Action OnPetXianjiGetFanhuan;
 	public event Action OnGetPetXJFanhuanShouhuns;
@@ -34,7 +34,7 @@ class PetXianjiModel : Model
 		_pet_base_map = DB.PetBaseMap;
 	}
 
-	public List<PetXianjiItemData> xianji_item_datas;
+	public List<PetXianjiItemData> xianji_item_datas = new List<PetXianjiItemData>();
 	
 	public override void OnRestart ()
 	{

@@ -40,6 +40,8 @@ class PetenvLogic : UILogic
     protected override void OnInit()
     {
         nodelistGo = base.FindChild("Nodelist", false, true);
+        m_model = PluginMM.petenv.model;
+        m_model.OnPetenvUpdate += updateview;
     }
    
 

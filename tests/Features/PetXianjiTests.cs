@@ -1,0 +1,50 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Pet xianji (offering pets): the server's refund preview reaches PetXianjiModel through the handler it
+    // registers in OnAppInit, as the game joins it: the pets' own chips (marked -100) come first, then the items.
+    [Collection("UnityPlayerLoop")]
+    public class PetXianjiTests
+    {
+        [Fact]
+        public void RefundPreviewFromServerListsChipsBeforeItems()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.petXianjiCtrl.model;
+            int gets = 0;
+            Action on_get = () => gets++;
+            model.OnPetXianjiGetFanhuan += on_get;
+            try
+            {
+                var msg = new PackChPet.M2C_CH_PET_FREE_GET_FANHUAN();
+                msg.arr_ch_pet_id = new List<int> { 11, 12 };
+                msg.fanhuan_equips = new Hashtable { { 21010101, 30 } };
+                msg.add_pet_id2nums = new Hashtable { { 1001, 2 } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_FREE_GET_FANHUAN,
+                    Wire.EncodeDecode(PackChPet.M2C_CH_PET_FREE_GET_FANHUAN.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_FREE_GET_FANHUAN)));
+                Assert.Equal(1, gets);
+                Assert.Equal(new List<int> { 11, 12 }, model.xianji_ch_pet_ids);
+                Assert.Equal(2, model.fanhuan_equips.Count);
+                Assert.Equal(1001, model.fanhuan_equips[0].equip_id);
+                Assert.Equal(-100, model.fanhuan_equips[0].ch_equip_id);
+                Assert.Equal(21010101, model.fanhuan_equips[1].equip_id);
+                Assert.Equal(30, model.fanhuan_equips[1].stack_num);
+
+                // asking for no pets sends nothing and empties the preview
+                model.SendGetXianjiFanhuan(new List<int>());
+                Assert.Empty(model.fanhuan_equips);
+            }
+            finally
+            {
+                model.OnPetXianjiGetFanhuan -= on_get;
+                model.OnRestart();
+            }
+        }
+    }
+}
