@@ -29,7 +29,7 @@ class EquipStrongModel : Model
     public event Action<int> RecvHWZJUpgradeEvent;
 
 
-    public Dictionary<int, int> orderby2old_level;
+    public Dictionary<int, int> orderby2old_level = new Dictionary<int, int>();
 
     public event Action<bool> OnEquipFuMoUpdate;
     public event Action OnEquipFuMoSure;
