@@ -6,4 +6,9 @@ class ActivityMainControl :
     public ActivityMainModel model;
     private ActivityMainPanel _main_panel;
 
+    public override void OnAppInit()
+    {
+        _main_panel = new ActivityMainPanel();
+    }
+
 }
