@@ -8,9 +8,9 @@ internal class NvshenPartyModel : Model
 
 	public PKB2C_GODDESS_PARTY_PRE _pre_data;
 
-	public List<PKB2C_GODDESS_PARTY_ACT_JOIN> _join_info;
+	public List<PKB2C_GODDESS_PARTY_ACT_JOIN> _join_info = new List<PKB2C_GODDESS_PARTY_ACT_JOIN>();
 
-	public List<PKB2C_GODDESS_PARTY_EQUIP_DROP> _drop_info;
+	public List<PKB2C_GODDESS_PARTY_EQUIP_DROP> _drop_info = new List<PKB2C_GODDESS_PARTY_EQUIP_DROP>();
 
 	public int rank;
 

@@ -1,0 +1,64 @@
+using System;
+using PBBase;
+using PackGoddessParty;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Goddess party (Nvshen party): the server's notice of the coming party and a won gift reach NvshenPartyModel through
+    // the handlers it registers in OnAppInit, as the game joins it; a gift of the red-packet kind (sort 3) is not kept.
+    [Collection("UnityPlayerLoop")]
+    public class GoddessPartyTests
+    {
+        static void Dispatch(CPBMessageInfo info, IPBData msg, OpCodes_S2C op)
+        {
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(info, msg, (int)op)));
+        }
+
+        [Fact]
+        public void ServerPreNoticeAndGiftReachModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.party.model;
+            model.ClearData();
+            int pres = 0;
+            var rewards = new System.Collections.Generic.List<int>();
+            Action on_pre = () => pres++;
+            Action<int> on_reward = i => rewards.Add(i);
+            model.OnReceivePreData += on_pre;
+            model.OnReceiveReward += on_reward;
+            try
+            {
+                var pre = new PKB2C_GODDESS_PARTY_PRE();
+                pre.open_time = 2000000000;
+                pre.scene_id = 50056;
+                Dispatch(PKB2C_GODDESS_PARTY_PRE.GetPBMsgInfo(), pre, OpCodes_S2C.PKB2C_GODDESS_PARTY_PRE);
+                Assert.Equal(1, pres);
+                Assert.Equal(50056, model._pre_data.scene_id);
+
+                var join = new PKB2C_GODDESS_PARTY_ACT_JOIN();
+                join.sort_id = 1;
+                join.drop_equip_type = 2;
+                join.gen_time = 100;
+                Dispatch(PKB2C_GODDESS_PARTY_ACT_JOIN.GetPBMsgInfo(), join, OpCodes_S2C.PKB2C_GODDESS_PARTY_ACT_JOIN);
+                var hongbao = new PKB2C_GODDESS_PARTY_ACT_JOIN();
+                hongbao.sort_id = 3;
+                hongbao.drop_equip_type = 0;
+                Dispatch(PKB2C_GODDESS_PARTY_ACT_JOIN.GetPBMsgInfo(), hongbao, OpCodes_S2C.PKB2C_GODDESS_PARTY_ACT_JOIN);
+
+                Assert.Equal(new[] { 0 }, rewards.ToArray());
+                Assert.Single(model._join_info);
+                Assert.Equal(2, model._join_info[0].drop_equip_type);
+            }
+            finally
+            {
+                model.OnReceivePreData -= on_pre;
+                model.OnReceiveReward -= on_reward;
+                model.ClearData();
+                model._pre_data = null;
+            }
+        }
+    }
+}
