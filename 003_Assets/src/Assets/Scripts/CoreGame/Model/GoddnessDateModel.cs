@@ -12,7 +12,7 @@ public class GoddnessDateModel : Model
 	public int Status;
 	public int ScoreTimes;
 	public int Phrase;
-	public List<string> QuestionType;
+	public List<string> QuestionType = new List<string>();
 	public int Score;
 	public int GoddessID;
 
