@@ -10,9 +10,9 @@ using entity;
 class GoddessXianjiModel:Model
 {
     public GoddessXianjiControl control;
-    public List<GoddessXianjiItemData> xianji_item_datas;
-    public List<EquipItem> fanhuan_equips;
-    public List<int> xianji_ch_goddess_ids;
+    public List<GoddessXianjiItemData> xianji_item_datas = new List<GoddessXianjiItemData>();
+    public List<EquipItem> fanhuan_equips = new List<EquipItem>();
+    public List<int> xianji_ch_goddess_ids = new List<int>();
 
     public event Action<List<int>> RecvGoddessXianjiEvent;
     public event Action RecvGoddessXJFanhuanEvent;
@@ -169,7 +169,7 @@ class GoddessXianjiModel:Model
 class GoddessXianjiFanhuanPanel : MyPanel2
 {
     #region override
-    GoddessXianjiControl _goddess_xianji_ctrl;
+    GoddessXianjiControl _goddess_xianji_ctrl = PluginMM.goddess_xianji;
     bool _is_called_update_ui = false;
     protected override void OnInit()
     {
@@ -177,12 +177,14 @@ class GoddessXianjiFanhuanPanel : MyPanel2
 
     protected override void OnShow()
     {
+        _goddess_xianji_ctrl.model.RecvGoddessXJFanhuanEvent += RecvGoddessXJFanhuanEvent;
         if (_is_called_update_ui) return;
         UpdateUI();
     }
 
     protected override void OnHide()
     {
+        _goddess_xianji_ctrl.model.RecvGoddessXJFanhuanEvent -= RecvGoddessXJFanhuanEvent;
     }
 
     protected override void OnClick(string id)
