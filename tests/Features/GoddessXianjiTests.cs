@@ -32,7 +32,6 @@ namespace Tests.Features
                 Assert.Single(model.fanhuan_equips);
                 Assert.Equal(21010101, model.fanhuan_equips[0].equip_id);
                 Assert.Equal(3, model.fanhuan_equips[0].stack_num);
-
             }
             finally
             {
