@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using PackDragon;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Dragon: the server's dragon info reaches DragonModel through the handlers it registers in OnAppInit, as the game
+    // joins it; an update of a dragon the model does not hold adds it, with its skills.
+    [Collection("UnityPlayerLoop")]
+    public class DragonTests
+    {
+        static ChDragon Dragon(int id, int level, int star)
+        {
+            var d = new ChDragon();
+            d.id = id;
+            d.level = level;
+            d.star = star;
+            d.jihuo = 1;
+            d.skills = new List<dragon_skill>();
+            return d;
+        }
+
+        [Fact]
+        public void ServerDragonInfoFillsModelAndUpdateAddsDragon()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.dragon.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.EventDragonUpdate += on_update;
+            try
+            {
+                var info = new M2C_CH_DRAGON_GET_INFO();
+                info.ch_dragons = new List<ChDragon> { Dragon(1, 3, 1) };
+                info.reach_level = 30;
+                info.reach_star = 2;
+                int op = (int)OpCodes_S2C.M2C_CH_DRAGON_GET_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, op)));
+                Assert.Equal(1, updates);
+                Assert.Equal(30, model.ReachLevel);
+                Assert.Equal(2, model.ReachStar);
+                Assert.Equal(1, model.GetChDragonNum());
+                Assert.Equal(3, model.GetChDragon(1).level);
+
+                var upd = new M2C_CH_DRAGON_UPDATE();
+                var d2 = Dragon(2, 1, 0);
+                var skill = new dragon_skill();
+                skill.id = 7;
+                skill.level = 1;
+                d2.skills.Add(skill);
+                upd.ch_dragon = d2;
+                op = (int)OpCodes_S2C.M2C_CH_DRAGON_UPDATE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_CH_DRAGON_UPDATE.GetPBMsgInfo(), upd, op)));
+                Assert.Equal(2, updates);
+                Assert.Equal(2, model.GetChDragonNum());
+                Assert.Equal(7, model.GetChDragon(2).skills[0].id);
+                Assert.Equal(30, model.ReachLevel); // not sent: kept
+            }
+            finally
+            {
+                model.EventDragonUpdate -= on_update;
+            }
+        }
+    }
+}
