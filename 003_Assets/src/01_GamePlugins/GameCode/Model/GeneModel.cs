@@ -66,8 +66,8 @@ public partial class GeneModel : Model
 
 	#region 跨服基因
 
-	public List<PackGene.cross> cross_list;
-	public List<int> cross_days;
+	public List<PackGene.cross> cross_list = new List<PackGene.cross>();
+	public List<int> cross_days = new List<int>();
 	public int _page_id;
 	private void ClearCrossInfo()
 	{

@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using PackGene;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Gene: the server's cross-server gene info reaches GeneModel through the handlers it registers in OnAppInit, as the
+    // game joins it (the gene info itself only hidden strings name); the own genes come first, marked as the role's, then
+    // the listed page of others.
+    [Collection("UnityPlayerLoop")]
+    public class GeneTests
+    {
+        static cross Cross(int id, string nick)
+        {
+            var c = new cross();
+            c.id = id;
+            c.ch_gene_id = id;
+            c.gene_id = 100 + id;
+            c.status = 1;
+            c.nick = nick;
+            c.gene_info = new cross_detail();
+            c.gene_info.jjs = new List<int>();
+            c.gene_info.quality = 2;
+            c.gene_info.star = 1;
+            return c;
+        }
+
+        [Fact]
+        public void ServerCrossInfoAndListFillModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gene.model;
+            int infos = 0;
+            Action on_info = () => infos++;
+            model.OnReceiveCrossInfo += on_info;
+            try
+            {
+                var info = new B2C_GENE_CROSS_GET_INFO();
+                info.my_data = new List<cross> { Cross(1, "Alice") };
+                info.cross_days = new List<int> { 1, 3 };
+                int op = (int)OpCodes_S2C.B2C_GENE_CROSS_GET_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(B2C_GENE_CROSS_GET_INFO.GetPBMsgInfo(), info, op)));
+                Assert.Single(model.cross_list);
+                Assert.True(model.cross_list[0].is_self);
+                Assert.Equal(new[] { 1, 3 }, model.cross_days.ToArray());
+                Assert.Equal(1, model._page_id);
+
+                var list = new B2C_GENE_CROSS_GET_LIST();
+                list.data = new List<cross> { Cross(2, "Bob") };
+                list.page_id = 1;
+                list.page_total_num = 1;
+                op = (int)OpCodes_S2C.B2C_GENE_CROSS_GET_LIST;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(B2C_GENE_CROSS_GET_LIST.GetPBMsgInfo(), list, op)));
+                Assert.Equal(1, infos);
+                Assert.Equal(new[] { "Alice", "Bob" }, model.cross_list.ConvertAll(c => c.nick).ToArray());
+                Assert.False(model.cross_list[1].is_self);
+            }
+            finally
+            {
+                model.OnReceiveCrossInfo -= on_info;
+            }
+        }
+    }
+}
