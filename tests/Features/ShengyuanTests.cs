@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using PackShenyuan;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Shengyuan: its messages serve ShengyuanModel; the server's boss info reaches it through the handlers it registers
+    // in OnAppInit, as the game joins it, and a boss is looked up by its scene and place.
+    [Collection("UnityPlayerLoop")]
+    public class ShengyuanTests
+    {
+        static one_boss_info Boss(bool dead, int at)
+        {
+            var b = new one_boss_info();
+            b.is_dead = dead;
+            b.timestamp = at;
+            return b;
+        }
+
+        [Fact]
+        public void ServerBossInfoFillsModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.shengyuan.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.EventUIBossUpdate += on_update;
+            try
+            {
+                var scene = new one_scene_info();
+                scene.child_game_type_id = 1;
+                scene.bosses = new List<one_boss_info> { Boss(false, 0), Boss(true, 1700000000) };
+                var msg = new PKB2C_SHENYUAN_GET_BOSS_INFO();
+                msg.all_scenes = new List<one_scene_info> { scene };
+                int op = (int)OpCodes_S2C.PKB2C_SHENYUAN_GET_BOSS_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PKB2C_SHENYUAN_GET_BOSS_INFO.GetPBMsgInfo(), msg, op)));
+                Assert.Equal(1, updates);
+                Assert.False(model.GetUIBossInfo(0, 0).is_dead);
+                Assert.True(model.GetUIBossInfo(0, 1).is_dead);
+                Assert.Equal(1700000000, model.GetUIBossInfo(0, 1).timestamp);
+            }
+            finally
+            {
+                model.EventUIBossUpdate -= on_update;
+                model._ui_boss_info = null;
+            }
+        }
+    }
+}
