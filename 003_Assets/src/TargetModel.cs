@@ -32,7 +32,7 @@ public class TargetModel : Model {
 
 	public int CurPeerage;
 
-	public List<entity.Target> TargetTask;
+	public List<entity.Target> TargetTask = new List<entity.Target>();
 
 	public override void OnAppInit ()
 	{	

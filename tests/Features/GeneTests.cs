@@ -19,6 +19,7 @@ namespace Tests.Features
             c.id = id;
             c.ch_gene_id = id;
             c.gene_id = 100 + id;
+            c.is_code = false;
             c.status = 1;
             c.nick = nick;
             c.gene_info = new cross_detail();

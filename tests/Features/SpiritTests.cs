@@ -18,6 +18,8 @@ namespace Tests.Features
             z.zhenfa_id = id;
             z.gm_lv = gm_lv;
             z.ay_lv = 1;
+            z.gm_exp = 0;
+            z.ay_exp = 0;
             z.effect = new PackChEquip.Effects();
             return z;
         }
