@@ -11,8 +11,8 @@ public class SecretOrderModel : Model
 	public B2C_SECRET_ORDER_CRACKED active_info;
 	public B2C_SECRET_ORDER_CRACKED daily_info;
 
-	public List<string> active_string_list;
-	public List<string> daily_string_list;
+	public List<string> active_string_list = new List<string>();
+	public List<string> daily_string_list = new List<string>();
 
 	public event Action OnSecretUpdate;
 	public event Action<int> OnScrachResp;
@@ -107,7 +107,7 @@ public class SecretOrderModel : Model
 		Type t = typeof(B2C_SECRET_ORDER_JOINED);
 		strlist.Clear();
 		for(int i=0;i< 6;i++){
-			PropertyInfo pro =t.GetProperty("open_name"+ (i + 1));
+			PropertyInfo pro =t.GetProperty("grid"+ (i + 1));
 			if(pro != null)
 				strlist.Add(pro.GetValue(str,null).ToString());
 			else
