@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using PackTarget;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Target (goals): the server's goals reach TargetModel through the handlers it registers in OnAppInit (the messages'
+    // field names only hidden strings hold, so they are handed to the opcode map as decoded, not through the codec); the
+    // peerage can be raised only once every goal is done, and a goal's update is copied onto the held one.
+    [Collection("UnityPlayerLoop")]
+    public class TargetTests
+    {
+        static target_info Goal(int id, int status, int value)
+        {
+            var g = new target_info();
+            g.id = id;
+            g.status = status;
+            g.value = value;
+            return g;
+        }
+
+        [Fact]
+        public void ServerGoalsFillModelAndUpgradeNeedsAllDone()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.target.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnTargetUpdate += on_update;
+            try
+            {
+                var msg = new M2C_TARGET_GET_INFO();
+                msg.ch_target = new target();
+                msg.ch_target.peerage = 1;
+                msg.ch_target.next_targets = new List<target_info> { Goal(1, 1, 10), Goal(2, 0, 3) };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_TARGET_GET_INFO, msg));
+                Assert.Equal(1, updates);
+                Assert.Equal(1, model.CurPeerage);
+                Assert.Equal(2, model.TargetTask.Count);
+                Assert.False(model.CanLevelUp());
+
+                var upd = new M2C_TARGET_UPDATE();
+                upd.update_target = Goal(2, 1, 5);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_TARGET_UPDATE, upd));
+                Assert.Equal(2, updates);
+                Assert.Equal(5, model.TargetTask[1].value);
+                Assert.True(model.CanLevelUp());
+            }
+            finally
+            {
+                model.OnTargetUpdate -= on_update;
+                model.TargetTask.Clear();
+            }
+        }
+    }
+}
