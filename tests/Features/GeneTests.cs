@@ -37,6 +37,9 @@ namespace Tests.Features
             int infos = 0;
             Action on_info = () => infos++;
             model.OnReceiveCrossInfo += on_info;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the model then asks for the first page
             try
             {
                 var info = new B2C_GENE_CROSS_GET_INFO();
@@ -62,6 +65,7 @@ namespace Tests.Features
             finally
             {
                 model.OnReceiveCrossInfo -= on_info;
+                PluginApp.network = network;
             }
         }
     }
