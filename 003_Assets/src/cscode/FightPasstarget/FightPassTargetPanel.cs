@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 public class FightPassTargetPanel : MyPanel2
 {
-    private TargetModel m_model;
+    private TargetModel m_model = PluginMM.target.model;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnInit()

@@ -375,7 +375,7 @@ void UpdateUI() {
 
 private GameObject _obj_goddess_scroll;
 private GameObject _obj_goddess_scroll_content;
-private GoddessXianjiControl _goddess_xianji_ctrl;
+private GoddessXianjiControl _goddess_xianji_ctrl = PluginMM.goddess_xianji;
 private Button _btn_xianji;
 #endregion
 

@@ -26,7 +26,7 @@ public class BianshenUpLogic : UILogic
 
 	private GameObject m_xiaohaoGo;
 
-	private BianshenModel m_model;
+	private BianshenModel m_model = PluginMM.bianshen.model;
 
 	private bool showOtherflag;
 

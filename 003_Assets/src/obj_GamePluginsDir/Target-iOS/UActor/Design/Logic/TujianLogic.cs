@@ -9,7 +9,7 @@ public class TujianLogic : mygui2.UILogic
 
     public string m_selectitem;
 
-    TujianModel m_model;
+    TujianModel m_model = PluginMM.tujian.model;
 
     UnityEngine.UI.List m_itemlist;
 
