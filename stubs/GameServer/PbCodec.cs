@@ -386,7 +386,7 @@ namespace GameServer
                 var obj = node as JsonObject;
                 if (obj == null)
                     throw new FormatException("expected an object (int keys) for " + (field != null ? field.name : "a hash"));
-                Type vt = field != null && field.create_type != null ? field.create_type : typeof(int);
+                Type vt = field != null && field.create_type != null && field.create_type != typeof(Hashtable) ? field.create_type : typeof(int);
                 var ht = new Hashtable();
                 foreach (var kv in obj)
                     ht[int.Parse(kv.Key, CultureInfo.InvariantCulture)] = FromJson(kv.Value, vt);
