@@ -1,0 +1,99 @@
+extern alias server;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PackOpenFunc;
+using PackRewardSpecial;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Recharge: the first-charge reward's state (special reward 601) as the server sends it decides whether the main
+    // UI's top menu offers the first charge or the recharge, through VoucherControl as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class RechargeTests
+    {
+        static OpenFuncInfo Func(int id)
+        {
+            var f = new OpenFuncInfo();
+            f.open_func_id = id;
+            f.condition = 1;
+            return f;
+        }
+
+        static void OpenFuncs(params int[] ids)
+        {
+            var msg = new M2C_OPENFUNC_BASE_INFO();
+            msg.arr_open_func = new List<OpenFuncInfo>();
+            foreach (int id in ids)
+                msg.arr_open_func.Add(Func(id));
+            int opcode = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), msg, opcode)));
+        }
+
+        static ChRewardSpecial FirstCharge(int status)
+        {
+            var c = new ChRewardSpecial();
+            c.id = entity.RewardSpecialDefs.REWARD_SPECIAL_ID_FRIST_VOUCHER;
+            c.status = status;
+            c.period_expire = 0;
+            c.fetched_time = 0;
+            c.en_fetch_num = 1;
+            c.fetched_num = 0;
+            c.en_fetch_stime = 0;
+            return c;
+        }
+
+        static void InfoGet(int status)
+        {
+            var data = new RewardSpecialData();
+            data.sort_id = entity.RewardSpecialDefs.REWARD_SPECIAL_SORT_FRIST_VOUCHER;
+            data.rewards = new List<ChRewardSpecial> { FirstCharge(status) };
+            data.last_updated = 1;
+            data.sum_gold = 0;
+            var msg = new M2C_REWARD_SPECIAL_INFO_GET();
+            msg.arr_data = new List<RewardSpecialData> { data };
+            int opcode = (int)OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_GET;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_REWARD_SPECIAL_INFO_GET.GetPBMsgInfo(), msg, opcode)));
+        }
+
+        [Fact]
+        public void FirstChargeStateSwitchesTheTopMenuBetweenFirstChargeAndRecharge()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("RewardSpecialBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "RewardSpecialBase.xml")));
+            var menu = PluginMM.mainui.top_menu;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1;
+            try
+            {
+                OpenFuncs(5); // recharge (function 84) not open: neither shows
+                InfoGet(1);
+                Assert.False(menu.IsLogicOpen(TopMenuType.ShouChong));
+                Assert.False(menu.IsLogicOpen(TopMenuType.ChongZhi));
+
+                OpenFuncs(5, 84);
+                InfoGet(1); // the first charge's reward waits: the first-charge button
+                Assert.True(menu.IsLogicOpen(TopMenuType.ShouChong));
+
+                var upd = new M2C_REWARD_SPECIAL_INFO_UPDATE();
+                upd.sort_id = entity.RewardSpecialDefs.REWARD_SPECIAL_SORT_FRIST_VOUCHER;
+                upd.rewards = new List<ChRewardSpecial> { FirstCharge(2) }; // fetched: the recharge button instead
+                int opcode = (int)OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_UPDATE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_REWARD_SPECIAL_INFO_UPDATE.GetPBMsgInfo(), upd, opcode)));
+                Assert.False(menu.IsLogicOpen(TopMenuType.ShouChong));
+                Assert.True(menu.IsLogicOpen(TopMenuType.ChongZhi));
+            }
+            finally
+            {
+                PluginMM.role.model.role = role;
+                PluginMM.voucher.OnRestart();
+                PluginMM.func_open.model.OnRestart();
+            }
+        }
+    }
+}
