@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using PackLuckyCat;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Lucky cat (scratch card, piggy bank): the server's lucky-cat info and scratch results reach LuckycatModel
+    // through the opcode map, as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class LuckyCatTests
+    {
+        static LuckyCat Cat(int unused_gold, params int[] piggy_golds)
+        {
+            var cat = new LuckyCat();
+            cat.start_time = (uint)TimeUtils.GetServerTimeSec();
+            cat.unuse_cgold = unused_gold;
+            cat.price = 100;
+            cat.total_cgold = 500;
+            cat.piggys = new List<piggy>();
+            for (int i = 0; i < piggy_golds.Length; i++)
+            {
+                var p = new piggy();
+                p.day = i + 1;
+                p.gold_num = piggy_golds[i];
+                p.is_reward = false;
+                cat.piggys.Add(p);
+            }
+            return cat;
+        }
+
+        static void Dispatch(PBBase.IPBData msg, PBBase.CPBMessageInfo info, OpCodes_S2C code)
+        {
+            int opcode = (int)code;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(info, msg, opcode)));
+        }
+
+        [Fact]
+        public void InfoAndScratchResultsReachTheModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            var model = PluginMM.luckycat.model;
+            int updates = 0;
+            var lucks = new List<int[]>();
+            Action on_update = () => updates++;
+            Action<int, int> on_luck = (gold, day) => lucks.Add(new[] { gold, day });
+            model.OnUpdate += on_update;
+            model.OnGetLuck += on_luck;
+            try
+            {
+                var info = new M2C_LUCKY_CAT_GET_INFO();
+                info.lucky_cat = Cat(300, 0, 0, 0);
+                Dispatch(info, M2C_LUCKY_CAT_GET_INFO.GetPBMsgInfo(), OpCodes_S2C.M2C_LUCKY_CAT_GET_INFO);
+                Assert.Equal(1, updates);
+                Assert.Equal(300, model.luckInfo.unuse_cgold);
+                Assert.Equal(3, model.luckInfo.piggys.Count);
+
+                var scratch = new M2C_LUCKY_CAT_SCRATCH();
+                scratch.num = 1;
+                scratch.lucky_cat = Cat(200, 88, 0, 0);
+                scratch.gold_num = 88;
+                scratch.day = 1;
+                Dispatch(scratch, M2C_LUCKY_CAT_SCRATCH.GetPBMsgInfo(), OpCodes_S2C.M2C_LUCKY_CAT_SCRATCH);
+                Assert.Equal(new[] { 88, 1 }, Assert.Single(lucks));
+                Assert.Equal(200, model.luckInfo.unuse_cgold);
+                Assert.Equal(88, model.luckInfo.piggys[0].gold_num);
+
+                // a result without the cat's state keeps the state the model holds
+                var bare = new M2C_LUCKY_CAT_SCRATCH();
+                bare.num = 1;
+                bare.gold_num = 12;
+                bare.day = 2;
+                Dispatch(bare, M2C_LUCKY_CAT_SCRATCH.GetPBMsgInfo(), OpCodes_S2C.M2C_LUCKY_CAT_SCRATCH);
+                Assert.Equal(2, lucks.Count);
+                Assert.Equal(200, model.luckInfo.unuse_cgold);
+            }
+            finally
+            {
+                model.OnUpdate -= on_update;
+                model.OnGetLuck -= on_luck;
+                model.OnRestart();
+            }
+        }
+    }
+}
