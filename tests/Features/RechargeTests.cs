@@ -95,5 +95,52 @@ namespace Tests.Features
                 PluginMM.func_open.model.OnRestart();
             }
         }
+
+        // charge-continue (consecutive recharge days): the server's state opens the recharge kind within its time and
+        // level range, and a reachable day's award counts as waiting; the consume kind stays apart
+        [Fact]
+        public void ChargeContinueOpensWithinItsTimeAndLevelsAndSeesWaitingAwards()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            int now = TimeUtils.GetServerTimeSec();
+            var model = PluginMM.chargeconu.model;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 20;
+            try
+            {
+                var msg = new PackLianXuVC.M2C_LIANXU_V_C_MAIN();
+                msg.sort_id = ChargeContinueModel.CHARGE_TYPE;
+                msg.day_num = 1;
+                msg.cur_num = 60;
+                msg.lianxu_day = 1;
+                msg.begin_time = now - 60;
+                msg.end_time = now + 3600;
+                msg.character_level_min = 10;
+                msg.character_level_max = 30;
+                msg.distance_day = 0;
+                var day = new PackLianXuVC.LianXuVCDayAward();
+                day.total_day_num = 1;
+                day.status = 1;
+                day.equips = new List<PackActive.equip_info>();
+                msg.awards = new List<PackLianXuVC.LianXuVCDayAward> { day };
+                msg.data = new List<PackLianXuVC.LianXuVCDetail>();
+                int opcode = (int)OpCodes_S2C.M2C_LIANXU_V_C_MAIN;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackLianXuVC.M2C_LIANXU_V_C_MAIN.GetPBMsgInfo(), msg, opcode)));
+                Assert.True(model.IsOpen(ChargeContinueModel.CHARGE_TYPE));
+                Assert.True(model.HaveRewardCanGet(ChargeContinueModel.CHARGE_TYPE));
+                Assert.False(model.IsOpen(ChargeContinueModel.CONSUME_TYPE));
+
+                PluginMM.role.model.role.level = 31; // above the level range
+                Assert.False(model.IsOpen(ChargeContinueModel.CHARGE_TYPE));
+            }
+            finally
+            {
+                PluginMM.role.model.role = role;
+                model.OnRestart();
+            }
+        }
     }
 }
