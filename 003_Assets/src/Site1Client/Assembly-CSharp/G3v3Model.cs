@@ -244,13 +244,13 @@ public class G3v3Model : Model
 
     public G3v3Control control;
 
-    public entity.G3v3CampInfo MyTeaminfo;
+    public entity.G3v3CampInfo MyTeaminfo = new entity.G3v3CampInfo();
 
-    public entity.G3v3CampInfo EnemyTeaminfo;
+    public entity.G3v3CampInfo EnemyTeaminfo = new entity.G3v3CampInfo();
 
-    public List<entity.G3v3Member> MyMembers;
+    public List<entity.G3v3Member> MyMembers = new List<entity.G3v3Member>();
 
-    public List<entity.G3v3Member> EnemyMembers;
+    public List<entity.G3v3Member> EnemyMembers = new List<entity.G3v3Member>();
 
     public long GameEndtime;
 

@@ -28,7 +28,7 @@ public partial class G2v2Control : SceneBehavior
     
     public bool m_gamestart = false;
 
-	public G2v2MapManger g2v2MapMgr;
+	public G2v2MapManger g2v2MapMgr = new G2v2MapManger();
    
 	private Task m_endGameTask;
     private Task m_startTask;

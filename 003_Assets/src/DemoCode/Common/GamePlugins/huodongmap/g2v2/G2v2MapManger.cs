@@ -24,7 +24,7 @@ public class G2v2MapManger
 
     private List<SceneAoi> m_aoiList;
 
-    private int[] validBuffarr;
+    private int[] validBuffarr = new int[0]; // the scene buffs' item ids: values not fixed by the code
 
     public void InitMapObject(List<SceneAoi> aoiList)
     {

@@ -12,7 +12,7 @@ public class G2v2Model : Model
     public event Action OnRobotUpdate;
     public event Action OnGameEnd;
     
-    public List<ChArenaDetail> robotList;
+    public List<ChArenaDetail> robotList = new List<ChArenaDetail>();
 
     public bool is_miaosha;
     public override void OnAppInit()
