@@ -1,0 +1,113 @@
+using System.Collections.Generic;
+using PBBase;
+using PackG3v3;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // 3v3 / 2v2 arenas: the PK server's 3v3 camps and scores reach G3v3Model, and the 2v2 finish reaches G2v2Model,
+    // through the opcode map, as the game joins them.
+    [Collection("UnityPlayerLoop")]
+    public class Arena3v3Tests
+    {
+        static void Dispatch(IPBData msg, CPBMessageInfo info, OpCodes_S2C op)
+        {
+            int opcode = (int)op;
+            object decoded = Wire.EncodeDecode(info, msg, opcode);
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+        }
+
+        static g3v3_camp_info Camp(uint camp, uint total, params ulong[] gcids)
+        {
+            var c = new g3v3_camp_info();
+            c.camp = camp;
+            c.total_score = total;
+            c.total_fight_fc = 900;
+            c.members = new List<g3v3_member_info>();
+            foreach (var gcid in gcids)
+            {
+                var m = new g3v3_member_info();
+                m.gcid = gcid;
+                m.nick = "n" + gcid;
+                m.level = 1;
+                m.fight_fc = 300;
+                m.gender = 1;
+                m.prof = 1;
+                m.head_id = 0;
+                c.members.Add(m);
+            }
+            return c;
+        }
+
+        // The camp holding the role is its own, whichever of a/b the server puts it in; score updates follow it.
+        [Fact]
+        public void CampsAndScoresReachModelByOwnCamp()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.gcid = 10001;
+            var model = PluginMM.g3v3.model;
+            int updates = 0;
+            global::Action on_update = () => updates++;
+            model.OnScoreUpdate += on_update;
+            try
+            {
+                var info = new PKM2C_G3V3_VS_INFO();
+                info.end_time = (uint)(TimeUtils.GetServerTimeMs() / 1000 + 600);
+                info.is_star = false;
+                info.camp_a = Camp(1, 100, 7, 8);
+                info.camp_b = Camp(2, 120, 10001);
+                Dispatch(info, PKM2C_G3V3_VS_INFO.GetPBMsgInfo(), OpCodes_S2C.PKM2C_G3V3_VS_INFO);
+                Assert.Equal(2, model.MyTeaminfo.camp);
+                Assert.Equal(1, model.MyMembers.Count);
+                Assert.Equal("n10001", model.MyMembers[0].nick);
+                Assert.Equal(1, model.EnemyTeaminfo.camp);
+                Assert.Equal(2, model.EnemyMembers.Count);
+                Assert.Equal((long)info.end_time, model.GameEndtime);
+
+                var up = new PKM2C_G3V3_VS_UPDATE();
+                up.score_a = 30;
+                up.score_b = 10;
+                Dispatch(up, PKM2C_G3V3_VS_UPDATE.GetPBMsgInfo(), OpCodes_S2C.PKM2C_G3V3_VS_UPDATE);
+                Assert.Equal(1, updates);
+                Assert.Equal(10, model.MyTeaminfo.score);     // own camp is b
+                Assert.Equal(30, model.EnemyTeaminfo.score);
+            }
+            finally
+            {
+                model.OnScoreUpdate -= on_update;
+                PluginMM.role.model.role = role;
+            }
+        }
+
+        [Fact]
+        public void G2v2FinishReachesModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.g2v2.model;
+            int ends = 0;
+            global::Action on_end = () => ends++;
+            model.OnGameEnd += on_end;
+            try
+            {
+                var fin = new PackG2v2.M2C_G2v2_FINISH();
+                fin.result = 2;
+                fin.win_rewards = new List<PackG2v2.g2v2_equip>();
+                fin.fail_rewards = new List<PackG2v2.g2v2_equip>();
+                fin.is_multi = false;
+                fin.is_miaosha = false;
+                Dispatch(fin, PackG2v2.M2C_G2v2_FINISH.GetPBMsgInfo(), OpCodes_S2C.M2C_G2v2_FINISH);
+                Assert.Equal(1, ends);
+                Assert.NotNull(model.rewardList);
+                Assert.Equal(2, model.rewardList.result);
+            }
+            finally
+            {
+                model.OnGameEnd -= on_end;
+            }
+        }
+    }
+}
