@@ -53,7 +53,7 @@ abstract class CustomRoom : MonoBehaviour
             InitLight();
         }
 
-        GameObject go = new GameObject((string)name);
+        GameObject go = new GameObject(name is int ? ((int)name).GetLang() : (string)name); // an int name is a hidden string's id (heroway matching panel, qishi logic)
         go.transform.SetParent(_root.transform, false);
         CustomRoom room = go.AddComponent<T>();
         _list.Add(room);
