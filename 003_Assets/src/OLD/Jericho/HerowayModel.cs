@@ -11,8 +11,8 @@ public class HerowayModel : Model
     public int global_rank = 0;
     public int saiji_start = 0;
     public int saiji_end = 0;
-    private Dictionary<int, List<toplist_team>> toplistdic;
-    private Dictionary<string, B2C_HERO_WAY_GET_TOPLIST_MEMBERS> teaminfo_dic;
+    private Dictionary<int, List<toplist_team>> toplistdic = new Dictionary<int, List<toplist_team>>();
+    private Dictionary<string, B2C_HERO_WAY_GET_TOPLIST_MEMBERS> teaminfo_dic = new Dictionary<string, B2C_HERO_WAY_GET_TOPLIST_MEMBERS>();
     public int pipei_status = 0;
     public int end_timestamp = 0;
     public int pipei_startstamp = 0;
