@@ -9,6 +9,7 @@ public class HerosMainPanel : MyPanel2
 	protected override void OnInit()
 	{
 		base.OnInit();
+		this._moneybar = new MoneyBarLogic(this);
 		this._moneybar.MoneyMask = MoneyMask.Luck |
 			MoneyMask.Gold |
 			MoneyMask.Ingot |
@@ -142,7 +143,7 @@ public class HerosMainPanel : MyPanel2
 
 	private HerosModel _model;
 
-	private List<SimpleEffect> _effect_list;
+	private List<SimpleEffect> _effect_list = new List<SimpleEffect>();
 
 	private SimpleEffect _back_effect;
 }

@@ -25,7 +25,7 @@ public class HerosModel : Model
     //过关奖励
     public List<PackRedGodd.EquipIdNum> PassReward;
     //排名
-    public Dictionary<int, PackHeroic.HeroicRank> RanksInfo;
+    public Dictionary<int, PackHeroic.HeroicRank> RanksInfo = new Dictionary<int, PackHeroic.HeroicRank>();
 
     #region AddCallback
 
