@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using PackTianmo;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Tianmo: its messages serve the boss home; the boss killers and the first entry of a floor reach BossHomeModel
+    // through the opcode map, as the game joins them.
+    [Collection("UnityPlayerLoop")]
+    public class TianmoTests
+    {
+        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
+        {
+            int opcode = (int)op;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(info, msg, opcode)));
+        }
+
+        static PKB2C_TIANMO_BOSS_KILLER_GET Killer(int game, long gcid, string nick)
+        {
+            var k = new PKB2C_TIANMO_BOSS_KILLER_GET();
+            k.child_game_type_id = game;
+            k.killer_gcid = gcid;
+            k.killer_nick = nick;
+            k.rand_boss_time = new List<int> { 1200, 1800 };
+            return k;
+        }
+
+        // A boss's killer is kept by its game; a killer id of 0 (boss not killed yet) drops the game's killer.
+        [Fact]
+        public void BossKillersReachModelByGame()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.bosshome.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.EventKillerUpdate += on_update;
+            try
+            {
+                Dispatch(PKB2C_TIANMO_BOSS_KILLER_GET.GetPBMsgInfo(), Killer(31, 77, "Bob"), OpCodes_S2C.PKB2C_TIANMO_BOSS_KILLER_GET);
+                Dispatch(PKB2C_TIANMO_BOSS_KILLER_GET.GetPBMsgInfo(), Killer(32, 78, "Eve"), OpCodes_S2C.PKB2C_TIANMO_BOSS_KILLER_GET);
+                Assert.Equal("Bob", model.KillerInfo[31]);
+                Assert.Equal("Eve", model.KillerInfo[32]);
+                Assert.Equal(new List<int> { 1200, 1800 }, model.RandomTime);
+
+                Dispatch(PKB2C_TIANMO_BOSS_KILLER_GET.GetPBMsgInfo(), Killer(31, 0, ""), OpCodes_S2C.PKB2C_TIANMO_BOSS_KILLER_GET);
+                Assert.False(model.KillerInfo.ContainsKey(31));
+                Assert.Equal("Eve", model.KillerInfo[32]);
+                Assert.Equal(3, updates);
+
+                var first = new PKM2C_TIANMO_FIRST_ENTRY_BC();
+                first.lay = 4;
+                Dispatch(PKM2C_TIANMO_FIRST_ENTRY_BC.GetPBMsgInfo(), first, OpCodes_S2C.PKM2C_TIANMO_FIRST_ENTRY_BC);
+                Assert.Equal(4, model.now_max_level);
+            }
+            finally
+            {
+                model.EventKillerUpdate -= on_update;
+                model.KillerInfo.Remove(32);
+            }
+        }
+    }
+}
