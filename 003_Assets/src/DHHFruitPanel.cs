@@ -18,6 +18,7 @@ class DHHFruitPanel:MyPanel2
 
 	protected override void OnInit()
 	{
+		_ctrl=PluginMM.dhh_fruit;
 	}
 
 	protected override void OnShow()
