@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using PackChristmas;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Christmas sign-in: the server's sign info reaches ChristmasModel through the opcode map, as the game joins it,
+    // and the top menu's red dot shows while a signed day's award is not fetched.
+    [Collection("UnityPlayerLoop")]
+    public class ChristmasTests
+    {
+        static string RED_DOT { get { return MainUIUtils.GetMenu2FlagId(TopMenuType2.shengdansign); } }
+
+        static void Dispatch(int signed_days_num, params string[] award_dates)
+        {
+            var msg = new M2C_CHRISTMAS_SIGN_INFO();
+            msg.signed_days_num = signed_days_num;
+            msg.detail = new List<DaySignInfo>();
+            for (int i = 0; i < award_dates.Length; i++)
+            {
+                var day = new DaySignInfo();
+                day.day_num = i + 1;
+                day.award_date = award_dates[i];
+                day.equips = new List<DayAwardInfo>();
+                msg.detail.Add(day);
+            }
+            int opcode = (int)OpCodes_S2C.M2C_CHRISTMAS_SIGN_INFO;
+            object decoded = Wire.EncodeDecode(M2C_CHRISTMAS_SIGN_INFO.GetPBMsgInfo(), msg, opcode);
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+        }
+
+        [Fact]
+        public void ServerSignInfoReachesModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            Dispatch(2, "2026-12-10", "", "", "", "", "");
+            var model = PluginMM.christmas.model;
+            Assert.Equal(2, model.sign_num);
+            Assert.Equal(6, model.sign_rewardlist.Count);
+            Assert.Equal("2026-12-10", model.sign_rewardlist[0].award_date);
+            Assert.True(mygui2.UILogic.HasFlag(RED_DOT)); // day 2 is signed, its award not fetched
+        }
+
+        [Fact]
+        public void RedDotGoesWhenEverySignedDayIsFetched()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            Dispatch(2, "2026-12-10", "2026-12-11", "", "", "", "");
+            Assert.False(mygui2.UILogic.HasFlag(RED_DOT));
+            Dispatch(1, "", "", "", "", "", ""); // day 1 signed again and its award not fetched
+            Assert.True(mygui2.UILogic.HasFlag(RED_DOT));
+        }
+    }
+}
