@@ -1,0 +1,70 @@
+using System.Collections;
+using System.Collections.Generic;
+using PackWishingTree;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Wish tree: the server's wish tree reaches WishTreeModel through the opcode map, as the game joins it (tabs in
+    // order); the tab to wish on is the first open one without a wish, and a granted wish fills its tab.
+    [Collection("UnityPlayerLoop")]
+    public class WishTreeTests
+    {
+        static WishingTreeInfo Tab(int tab_id, int open_time, int equip_id)
+        {
+            var t = new WishingTreeInfo();
+            t.tab_id = tab_id;
+            t.open_time = open_time;
+            t.equip_id = equip_id;
+            t.equip_num = equip_id > 0 ? 1 : 0;
+            t.online = 0;
+            t.need_online = 0;
+            return t;
+        }
+
+        static void DispatchInfo(int now)
+        {
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            var msg = new M2C_WISHING_TREE_INFO();
+            // tab 3 not open yet, tab 2 open and wished, tab 1 open and free
+            msg.info = new List<WishingTreeInfo> { Tab(3, now + 3600, 0), Tab(2, now - 60, 21010101), Tab(1, now - 60, 0) };
+            msg.award_state = 0;
+            msg.equips = new Hashtable { { 21010101, 2 }, { 21020101, 5 } };
+            msg.end_time = now + 86400;
+            msg.online_uptime = 0;
+            int opcode = (int)OpCodes_S2C.M2C_WISHING_TREE_INFO;
+            object decoded = Wire.EncodeDecode(M2C_WISHING_TREE_INFO.GetPBMsgInfo(), msg, opcode);
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+        }
+
+        [Fact]
+        public void ServerWishTreeReachesModelAndPicksTheTabToWishOn()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            DispatchInfo((int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+            var data = PluginMM.wish_tree.model.wish_tree_data;
+            Assert.Equal(new[] { 1, 2, 3 }, data.wish_tree_info_list.ConvertAll(x => x.tab_id).ToArray());
+            Assert.Equal(2, data.wish_equips.Count);
+            Assert.Equal(1, PluginMM.wish_tree.FindEnWishingTabId()); // tab 1: open, no wish
+            Assert.Equal(3, PluginMM.wish_tree.GetNextOpenTabId());
+        }
+
+        [Fact]
+        public void GrantedWishFillsItsTab()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            DispatchInfo((int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+            var wished = new M2C_WISHING_TREE_WISHING();
+            wished.tab_id = 1;
+            wished.equip_id = 21020101;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_WISHING_TREE_WISHING, Wire.EncodeDecode(M2C_WISHING_TREE_WISHING.GetPBMsgInfo(), wished, (int)OpCodes_S2C.M2C_WISHING_TREE_WISHING)));
+            var tab = PluginMM.wish_tree.model.wish_tree_data.wish_tree_info_dic[1];
+            Assert.Equal(21020101, tab.equip_id);
+            Assert.Equal(5, tab.equip_num); // the number the wish equips list for it
+            Assert.Equal(0, PluginMM.wish_tree.FindEnWishingTabId()); // every open tab holds a wish
+        }
+    }
+}
