@@ -25,7 +25,7 @@ public class SimpleAStar {
 		Closed,
 	}
 	
-	Dictionary<int, NodeInfo> node_map;
+	Dictionary<int, NodeInfo> node_map = new Dictionary<int, NodeInfo>();
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void AddLink(int src, int dst, float dist) {
