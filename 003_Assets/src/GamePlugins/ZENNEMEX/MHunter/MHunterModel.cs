@@ -8,10 +8,10 @@ using entity;
 public class MHunterModel : Model
 {
     public MHunterControl control;
-    private Dictionary<int, PackMHunter.ChMHunter> _ch_mhunters_dic;
+    private Dictionary<int, PackMHunter.ChMHunter> _ch_mhunters_dic = new Dictionary<int, PackMHunter.ChMHunter>();
     public Dictionary<int, PackMHunter.ChMHunter> ChMHuntersDic { [MethodImpl(MethodImplOptions.NoInlining)] get { return _ch_mhunters_dic; } }
     public bool is_geted_ch_mhunters_data;
-    public List<AttackRewardBCLog> mhunter_reward_bclogs;
+    public List<AttackRewardBCLog> mhunter_reward_bclogs = new List<AttackRewardBCLog>();
     private int _ch_mhunters_luptime;
     private int _mhunters_reward_bclog_luptime;
 
