@@ -11,6 +11,7 @@ public class EventMainPanel : mygui2.MyPanel2
 
 	protected override void OnInit ()
 	{			
+		m_moneybar = new MoneyBarLogic(this);
 		m_moneybar.MoneyMask = MoneyMask.Gold|MoneyMask.Silver|MoneyMask.BindGold;
 		_model = PluginMM.eventwanfa.model;
 	}

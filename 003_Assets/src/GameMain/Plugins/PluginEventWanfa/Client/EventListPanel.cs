@@ -13,6 +13,7 @@ public class EventListPanel : MyPanel2
 
     protected override void OnInit()
     {
+        m_moneybar = new MoneyBarLogic(this);
         m_moneybar.MoneyMask = MoneyMask.Gold | MoneyMask.Enery;
         _model = PluginMM.eventwanfa.model;
     }

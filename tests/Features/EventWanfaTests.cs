@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using PackEventWanfa;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Event wanfa: the server's event list reaches EventWanfaModel through the opcode map; an event not yet finished
+    // is what the daily list's red dot asks for.
+    [Collection("UnityPlayerLoop")]
+    public class EventWanfaTests
+    {
+        static object Decoded(params bool[] finished)
+        {
+            var msg = new M2C_EVENT_WANFA_MAIN();
+            msg.data = new List<EventWanfaBrief>();
+            for (int i = 0; i < finished.Length; i++)
+            {
+                var b = new EventWanfaBrief();
+                b.event_wanfa_id = i + 1;
+                b.end_time = 2000000000;
+                b.sort_id = i + 1;
+                b.is_finish = finished[i];
+                msg.data.Add(b);
+            }
+            int opcode = (int)OpCodes_S2C.M2C_EVENT_WANFA_MAIN;
+            return Wire.EncodeDecode(M2C_EVENT_WANFA_MAIN.GetPBMsgInfo(), msg, opcode);
+        }
+
+        [Fact]
+        public void ServerEventListReachesModelAndTellsUnfinishedEvents()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.eventwanfa.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnRecvMainInfo += on_update;
+            try
+            {
+                Assert.False(PluginMM.eventwanfa.HasUndoEventWanfaForMain()); // nothing from the server yet
+
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_EVENT_WANFA_MAIN, Decoded(true, false)));
+                Assert.Equal(1, updates);
+                Assert.Equal(2, model._main_info.data.Count);
+                Assert.Equal(2000000000, model._main_info.data[1].end_time);
+                Assert.True(PluginMM.eventwanfa.HasUndoEventWanfaForMain());
+
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_EVENT_WANFA_MAIN, Decoded(true, true)));
+                Assert.Equal(2, updates);
+                Assert.False(PluginMM.eventwanfa.HasUndoEventWanfaForMain());
+            }
+            finally
+            {
+                model.OnRecvMainInfo -= on_update;
+                model.OnRestart();
+            }
+        }
+    }
+}
