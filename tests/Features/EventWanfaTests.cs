@@ -57,5 +57,33 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+        // Monster event: the server's event act (its window and rewards) reaches MonstereventModel, whose logic lives in the ope activity panel.
+        [Fact]
+        public void ServerMonsterEventReachesModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.monsterevent.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.onUpdate += on_update;
+            try
+            {
+                var msg = new PackMonsterEvent.M2C_MONSTER_EVENT_ACT();
+                msg.begin_time = 1000;
+                msg.end_time = 2000000000;
+                msg.award_cnt_monster = 3;
+                msg.award_cnt_monster_boss = 1;
+                int opcode = (int)OpCodes_S2C.M2C_MONSTER_EVENT_ACT;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackMonsterEvent.M2C_MONSTER_EVENT_ACT.GetPBMsgInfo(), msg, opcode)));
+
+                Assert.Equal(1, updates);
+                Assert.Equal(3, model.data.award_cnt_monster);
+                Assert.Equal(2000000000, model.data.end_time);
+            }
+            finally
+            {
+                model.onUpdate -= on_update;
+            }
+        }
     }
 }
