@@ -12,7 +12,7 @@ internal class MoriControl : SceneBehavior
     private MoriEnterPanel _enter_panel;
     private MoriHelpPanel _help_panel;
     private NearTargetPanel _near_target_panel;
-    private List<int> _rank_top3_aoi_ids;
+    private List<int> _rank_top3_aoi_ids = new List<int>();
 
     private bool _is_dianfeng;
 

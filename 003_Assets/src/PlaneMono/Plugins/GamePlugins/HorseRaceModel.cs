@@ -13,7 +13,7 @@ public class HorseRaceModel : Model
     public PackHorseRace.B2C_HORSE_RACE_RESULT_HISTORY RaceHistory;
     public PackHorseRace.B2C_HORSE_RACE_TOPLIST RaceTopList;
 
-    private Dictionary<int, PackHorseRace.HorseRaceHorseInfo> _horse_dict;
+    private Dictionary<int, PackHorseRace.HorseRaceHorseInfo> _horse_dict = new Dictionary<int, PackHorseRace.HorseRaceHorseInfo>();
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override void OnAppInit()
