@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using PackFuzhan;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Fuzhan: the battle's score board and the own score reach FuzhanModel through the handlers it registers in
+    // OnAppInit, as the socket hands them on (the score panel of the battle scene draws them).
+    [Collection("UnityPlayerLoop")]
+    public class FuzhanTests
+    {
+        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
+        {
+            object decoded = Wire.EncodeDecode(info, msg, (int)op);
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, decoded));
+        }
+
+        static battle_result Side(int zhenying, int score)
+        {
+            var s = new battle_result();
+            s.srv_name = "S" + zhenying;
+            s.score = score;
+            s.zhenying = zhenying;
+            s.results = new List<ch_result>();
+            return s;
+        }
+
+        [Fact]
+        public void BattleInfoAndOwnScoreReachModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.fuzhan.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnReceiveBattleInfo += on_update;
+            model.OnReceiveRoleInfo += on_update;
+            try
+            {
+                var battle = new M2C_FUZHAN_BATTLE_INFO();
+                battle.max_score = 1000;
+                battle.end_time = TimeUtils.GetServerTimeSec() + 600;
+                battle.vs_info = new List<battle_result> { Side(1, 300), Side(2, 450) };
+                var bob = new battle_rank();
+                bob.nick = "Bob";
+                bob.score = 120;
+                bob.zhenying = 2;
+                battle.toplist = new List<battle_rank> { bob };
+                Dispatch(M2C_FUZHAN_BATTLE_INFO.GetPBMsgInfo(), battle, OpCodes_S2C.M2C_FUZHAN_BATTLE_INFO);
+                var self = new M2C_FUZHAN_CH_INFO();
+                self.score = 80;
+                Dispatch(M2C_FUZHAN_CH_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_FUZHAN_CH_INFO);
+
+                Assert.Equal(2, updates);
+                Assert.Equal(2, model._battle_info.vs_info.Count);
+                Assert.Equal(450, model._battle_info.vs_info[1].score);
+                Assert.Equal("Bob", model._battle_info.toplist[0].nick);
+                Assert.Equal(80, model._role_info.score);
+            }
+            finally
+            {
+                model.OnReceiveBattleInfo -= on_update;
+                model.OnReceiveRoleInfo -= on_update;
+            }
+        }
+    }
+}
