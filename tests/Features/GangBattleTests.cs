@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using PackGangBattleNew;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Gang battle (GangBattleNew): the server's battle info and its vs lists reach GangBattleNewModel through the
+    // handlers it registers in OnAppInit, as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class GangBattleTests
+    {
+        static gang_battle_info Info(int baoming_num, int need_num, int score)
+        {
+            var info = new gang_battle_info();
+            info.status = 1;
+            info.baoming_num = baoming_num;
+            info.need_num = need_num;
+            info.score = score;
+            info.is_pk = false;
+            info.baoming_start = 1000;
+            info.pipei_start = 2000;
+            info.pipei_fin = 3000;
+            info.prepare_time = 4000;
+            info.end_time = 5000;
+            var m = new toplist_gang_member();
+            m.nick = "Bob";
+            m.prof = 1;
+            m.gender = 1;
+            m.order_by = 1;
+            m.head_id = 0;
+            info.members = new List<toplist_gang_member> { m };
+            info.game_rank = -1;
+            info.pk_rank = 3;
+            info.update_time = 900;
+            info.is_baoming = false;
+            return info;
+        }
+
+        [Fact]
+        public void BattleInfoAnswerReachesModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangbattlenew.model;
+            var old_info = model.battle_info;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnBattleInfoUpdate += on_update;
+            try
+            {
+                var msg = new B2C_NEW_GANG_BATTLE_INFO();
+                msg.battle_info = Info(4, 10, 120);
+                int opcode = (int)OpCodes_S2C.B2C_NEW_GANG_BATTLE_INFO;
+                object decoded = Wire.EncodeDecode(B2C_NEW_GANG_BATTLE_INFO.GetPBMsgInfo(), msg, opcode);
+
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+                Assert.Equal(1, updates);
+                Assert.Equal(4, model.battle_info.baoming_num);
+                Assert.Equal(10, model.battle_info.need_num);
+                Assert.Equal(120, model.battle_info.score);
+                Assert.Equal(3, model.battle_info.pk_rank);
+                Assert.Equal("Bob", model.battle_info.members[0].nick);
+                // the battle's time windows stand only with the battle config (its field names only hidden strings hold)
+                Assert.False(model.IsInBaoming());
+            }
+            finally
+            {
+                model.OnBattleInfoUpdate -= on_update;
+                model.battle_info = old_info;
+            }
+        }
+
+        static gang_battle_vs Vs(int date)
+        {
+            var vs = new gang_battle_vs();
+            vs.status = 0;
+            vs.date = date;
+            return vs;
+        }
+
+        static B2C_NEW_GANG_BATTLE_VS_LIST_LOCAL VsPage(int page, int totle_page, params gang_battle_vs[] list)
+        {
+            var msg = new B2C_NEW_GANG_BATTLE_VS_LIST_LOCAL();
+            msg.update_time = 77;
+            msg.one_page_num = 2;
+            msg.totle_page = totle_page;
+            msg.page = page;
+            msg.vs_list = new List<gang_battle_vs>(list);
+            return msg;
+        }
+
+        [Fact]
+        public void VsListNextPageGoesAfterThePagesHeldAndFirstPageStartsOver()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangbattlenew.model;
+            var old_list = model.battle_game_vslist_info;
+            model.battle_game_vslist_info = null;
+            try
+            {
+                uint opcode = (uint)OpCodes_S2C.B2C_NEW_GANG_BATTLE_VS_LIST_LOCAL;
+                Assert.True(OpcodeMap.DispatchProbuf(opcode, VsPage(1, 2, Vs(1), Vs(2))));
+                Assert.True(OpcodeMap.DispatchProbuf(opcode, VsPage(2, 2, Vs(3))));
+                Assert.Equal(new int?[] { 1, 2, 3 }, model.battle_game_vslist_info.vs_list.ConvertAll(v => v.date).ToArray());
+                Assert.Equal(2, model.battle_game_vslist_info.page);
+
+                // page 1 again replaces what the list held
+                Assert.True(OpcodeMap.DispatchProbuf(opcode, VsPage(1, 1, Vs(9))));
+                Assert.Equal(new int?[] { 9 }, model.battle_game_vslist_info.vs_list.ConvertAll(v => v.date).ToArray());
+            }
+            finally
+            {
+                model.battle_game_vslist_info = old_list;
+            }
+        }
+    }
+}
