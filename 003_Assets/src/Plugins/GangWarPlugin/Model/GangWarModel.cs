@@ -108,7 +108,7 @@ class GangWarModel : Model
     /// </summary>
     public PackGangWar.PKM2C_GANGWAR_GAME_INVADE MonsterInfo;
     public PackGangWar.B2C_GANGWAR_REWARD ResultInfo;
-    List<int> _exist_count_down_key;
+    List<int> _exist_count_down_key = new List<int>();
 
     public override void OnAppInit()
     {
