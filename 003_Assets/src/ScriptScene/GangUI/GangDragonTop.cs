@@ -11,7 +11,7 @@ public class GangDragonTop : mygui2.MyPanel2
 {
 	#region inherit
 	private float m_full_len;
-	private List<GangDragonIteminfo> m_coinList;
+	private List<GangDragonIteminfo> m_coinList = new List<GangDragonIteminfo>();
     
     protected override void OnInit()
     {
@@ -46,11 +46,13 @@ public class GangDragonTop : mygui2.MyPanel2
 	protected override void OnShow()
     {
 		GangdragonModel model = PluginMM.gangdragon.model;
+		model.OnHarmUpdate += OnHarmResp;
 		updateview(model.harm, model.get_gold);
 	}
 
 	protected override void OnHide()
 	{
+		PluginMM.gangdragon.model.OnHarmUpdate -= OnHarmResp;
 		expEffectGo = null;
 	}
 	#endregion
