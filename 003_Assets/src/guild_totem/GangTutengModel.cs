@@ -13,8 +13,8 @@ public class GangTutengModel : Model
     public List<entity.GangTotem> tutenglist;
     public int sign_begin_time;
     public int sign_end_time;
-    public List<GangTotemToplist>[] toplist;
-    public List<GangTotemRegister>[] signinfoList;
+    public List<GangTotemToplist>[] toplist = new List<GangTotemToplist>[entity.GangTotemDef.GANG_TOTEM_TYPE_END];
+    public List<GangTotemRegister>[] signinfoList = new List<GangTotemRegister>[entity.GangTotemDef.GANG_TOTEM_TYPE_END];
     public int my_gangid;
     public long my_gangfc;
     private Action toplistUpdateHandler;
