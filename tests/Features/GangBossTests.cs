@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using PackGangBoss;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Gang boss: the server's boss state reaches GangBossModel through the handler it registers in OnAppInit, as the
+    // game joins it (the gang panel asks for it as it shows: C2B_GANG_BOSS_MAIN; its boss page redraws on the answer).
+    [Collection("UnityPlayerLoop")]
+    public class GangBossTests
+    {
+        [Fact]
+        public void BossMainAnswerReachesModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangboss.model;
+            var old_main = model._boss_main;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnRecvGangBossMain += on_update;
+            try
+            {
+                var top = new GangBossToplist();
+                top.nick = "Bob";
+                top.harm = 250000;
+                var msg = new B2C_GANG_BOSS_MAIN();
+                msg.boss_id = 30001;
+                msg.level = 5;
+                msg.hp_percent = 42.5f;
+                msg.finish_time = 2000000000;
+                msg.next_open_time = 2000086400;
+                msg.data = new List<GangBossToplist> { top };
+                int opcode = (int)OpCodes_S2C.B2C_GANG_BOSS_MAIN;
+                object decoded = Wire.EncodeDecode(B2C_GANG_BOSS_MAIN.GetPBMsgInfo(), msg, opcode);
+
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+                Assert.Equal(1, updates);
+                Assert.Equal(30001u, model._boss_main.boss_id);
+                Assert.Equal(5u, model._boss_main.level);
+                Assert.Equal(42.5f, model._boss_main.hp_percent);
+                Assert.Equal(2000000000, model._boss_main.finish_time);
+                Assert.Equal("Bob", model._boss_main.data[0].nick);
+                Assert.Equal(250000, model._boss_main.data[0].harm);
+            }
+            finally
+            {
+                model.OnRecvGangBossMain -= on_update;
+                model._boss_main = old_main;
+            }
+        }
+    }
+}

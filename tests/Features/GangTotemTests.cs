@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using PackGangTotem;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Gang totem (tuteng): the server's toplist and register details of a totem type reach GangTutengModel through the
+    // handlers it registers in OnAppInit, as the game joins it, each filed under its type.
+    [Collection("UnityPlayerLoop")]
+    public class GangTotemTests
+    {
+        [Fact]
+        public void ToplistAndRegisterDetailAreFiledUnderTheirTotemType()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangtuteng.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnToplistUpdate += on_update;
+            try
+            {
+                var top = new B2C_GANG_TOTEM_TOPLIST();
+                top.type_id = 2;
+                top.detail = new List<GangTotemToplist>();
+                top.gang_id = 77;
+                top.unique_key = "k";
+                top.fc_gang_total = 123456;
+                int opcode = (int)OpCodes_S2C.B2C_GANG_TOTEM_TOPLIST;
+                object decoded = Wire.EncodeDecode(B2C_GANG_TOTEM_TOPLIST.GetPBMsgInfo(), top, opcode);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+                Assert.Equal(1, updates);
+                Assert.NotNull(model.toplist[1]);
+                Assert.Null(model.toplist[0]);
+                Assert.Equal(77, model.my_gangid);
+                Assert.Equal(123456, model.my_gangfc);
+
+                var reg = new GangTotemRegister();
+                reg.type_id = 5;
+                reg.gcid = 10001;
+                reg.nick = "Alice";
+                reg.fc_register_obj = 900;
+                reg.obj_id_base = 1001;
+                var detail = new B2C_GANG_TOTEM_REGISTER_DETAIL();
+                detail.type_id = 5;
+                detail.detail = new List<GangTotemRegister> { reg };
+                opcode = (int)OpCodes_S2C.B2C_GANG_TOTEM_REGISTER_DETAIL;
+                decoded = Wire.EncodeDecode(B2C_GANG_TOTEM_REGISTER_DETAIL.GetPBMsgInfo(), detail, opcode);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+                Assert.Equal("Alice", model.signinfoList[4][0].nick);
+                Assert.Equal(900, model.signinfoList[4][0].fc_register_obj);
+            }
+            finally
+            {
+                model.OnToplistUpdate -= on_update;
+                model.toplist[1] = null;
+                model.signinfoList[4] = null;
+            }
+        }
+    }
+}
