@@ -9,7 +9,7 @@ using UnityEngine.UI;
 public class GangWarMainLogic : UILogic
 {
     int _selected_war_id;
-    int _selected_index;
+    int _selected_index = -1;
     GangWarModel _model;
     List<GameObject> _item_list = new List<GameObject>();
     ScrollRect _scroll;
