@@ -23,9 +23,10 @@ internal partial class ShengBeiControl : SceneBehavior
 
 		model.EventWarBaseInfoUpdate += HandleEventWarBaseInfoUpdate;
 		model.EventShengbeiArrived += HandleEventShengbeiArrived;
+		model.EventTop5ScoreUpdate += HandleEventScorelistUpdate;
 	}
 
-	private List<int> _rank_top3_aoi_ids;
+	private List<int> _rank_top3_aoi_ids = new List<int>();
 	void HandleEventWarBaseInfoUpdate() {
 		int leftNum = model._war_base_info.middle_shenbei_count;
 		if (leftNum % 3 == 1) {

@@ -28,6 +28,11 @@ class EquipStrongMainPanel : MPanelSelTab
 
     public int sel_chitem_bar_order_by;
 
+    protected override void OnInit()
+    {
+        _tab2logics = new Dictionary<string, UiLogicSelTab> { { "tab_equip", _strong_logic }, { "tab_jinglian", _jinglian_logic }, { "tab_chaos", _chaos_logic } };
+    }
+
     protected override void OnShow()
     {
         _moneybar.MoneyMask = MoneyMask.All;

@@ -21,7 +21,7 @@ public class HerowayTeamPanel : MyPanel2
 
     protected override void OnInit()
     {
-
+        m_local.toplist_type = 52;
     }
 
     protected override void OnInitComp(string id)
