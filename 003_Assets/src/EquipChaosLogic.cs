@@ -15,8 +15,8 @@ class EquipChaosLogic : UiLogicSelTab
 
     GameObject _go_zhbei_bar_items;
 
-    List<int> _cur_luck_idxs;
-    List<EquipChaosItemData> _cur_luck_item_datas;
+    List<int> _cur_luck_idxs = new List<int>();
+    List<EquipChaosItemData> _cur_luck_item_datas = new List<EquipChaosItemData>();
 
     int _cur_sel_order_by  = 0;
 
