@@ -63,6 +63,57 @@ namespace Tests.Features
             }
         }
 
+        // The top-5 scores mark the top three players' objects in the war scene with the war's title (10014).
+        [Fact]
+        public void TopThreeWearTheWarTitle()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var scene = new entity.SceneBase();
+            scene.scene_sort_id = entity.SceneDefs.SCENE_SORT_ID_NORMAL_MCITY;
+            PluginMM.scene.model.scene_base = scene;
+            PluginMM.scene.model.my_aoi_id = 1;
+            PluginMM.obj.InitScene();
+            PluginMM.obj.OtherAppearVisibleSetting = false;
+            var objs = new List<ObjBehaviour>();
+            foreach (int aoi_id in new[] { 501, 502 })
+            {
+                var data = new ObjData();
+                data.aoi_id = aoi_id;
+                data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER;
+                data.SetObjectHp(100, 0, 0);
+                objs.Add(PluginMM.obj.AddObject(data, false));
+            }
+            var model = PluginMM.shengbei.model;
+            model._war_base_info = new PKM2C_SHENBEIWAR_BASE_INFO();
+            try
+            {
+                var top5 = new PKM2C_SHENBEIWAR_TOP5_SCORE();
+                var bob = new ShenBeiWarRoleScore();
+                bob.unique_key = "k1";
+                bob.rank = 1;
+                bob.nick = "Bob";
+                bob.score = 900;
+                bob.aoi_id = 501;
+                var tom = new ShenBeiWarRoleScore();
+                tom.unique_key = "k2";
+                tom.rank = 4;
+                tom.nick = "Tom";
+                tom.score = 100;
+                tom.aoi_id = 502;
+                top5.top5score = new List<ShenBeiWarRoleScore> { bob, tom };
+                Dispatch(PKM2C_SHENBEIWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENBEIWAR_TOP5_SCORE);
+
+                int title_id;
+                Assert.True(PluginMM.shengbei.HasTmpTitle(objs[0], out title_id));
+                Assert.Equal(10014, title_id);
+                Assert.False(PluginMM.shengbei.HasTmpTitle(objs[1], out title_id));
+            }
+            finally
+            {
+                model._war_base_info = null;
+            }
+        }
+
         [Fact]
         public void WarCanBeEnteredOnlyWithinItsTime()
         {
