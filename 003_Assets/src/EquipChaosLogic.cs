@@ -9,14 +9,14 @@ using mygui2;
 
 class EquipChaosLogic : UiLogicSelTab
 {
-    EquipStrongControl _equip_strong_ctrl;
-    EquipBarControl _equip_bar_ctrl;
-    EquipChaosControl _equip_chaos_ctrl;
+    EquipStrongControl _equip_strong_ctrl = PluginMM.equip_strong_ctrl;
+    EquipBarControl _equip_bar_ctrl = PluginMM.equipBarControl;
+    EquipChaosControl _equip_chaos_ctrl = PluginMM.equip_chaos_ctrl;
 
     GameObject _go_zhbei_bar_items;
 
-    List<int> _cur_luck_idxs;
-    List<EquipChaosItemData> _cur_luck_item_datas;
+    List<int> _cur_luck_idxs = new List<int>();
+    List<EquipChaosItemData> _cur_luck_item_datas = new List<EquipChaosItemData>();
 
     int _cur_sel_order_by  = 0;
 
