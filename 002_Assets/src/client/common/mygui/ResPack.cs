@@ -7,7 +7,7 @@ namespace mygui2
 	/// </summary>
     class PreloadResPack : global::ResPack
     {
-        List<resource.DownloadItem> _ui_deps;
+        List<resource.DownloadItem> _ui_deps = new List<resource.DownloadItem>();
 
 
         public PreloadResPack()
