@@ -181,7 +181,7 @@ public class TwostarModel:Model {
 			redflag_list.Add (redflaginfo);
 		}
 		if (!PluginMM.func_open.IsFuncOpen (158)) {
-			PetZhRongMainPanel.AddLeftFlags ("twostar_group_name", false);
+			PetZhRongMainPanel.AddLeftFlags ("pet_twostar", false);
 			return;
 		}
 		bool redflag = false;
@@ -265,7 +265,7 @@ public class TwostarModel:Model {
 				}
 			}
 		}
-		PetZhRongMainPanel.AddLeftFlags ("twostar_group_name", redflag);
+		PetZhRongMainPanel.AddLeftFlags ("pet_twostar", redflag);
 		if (OnTwoStarUpdate != null) {
 			OnTwoStarUpdate ();
 		}
