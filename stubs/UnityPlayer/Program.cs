@@ -61,7 +61,9 @@ namespace UnityPlayer
                 if (max_frames >= 0 && frame_count >= max_frames)
                     break;
                 // Nothing from stdin: the player keeps playing when it is on a terminal or the input has ended;
-                // a piped script runs frames only by its own commands (frames, wait), so its runs repeat.
+                // a piped script whose lines keep coming runs frames only by its own commands (frames, wait), so its
+                // runs repeat; while its input pauses the player keeps playing too, as Unity's never stops its frames
+                // (GamePlugins' daemon thread takes 3 s without an Update for a dead loop).
                 string line;
                 if (!_lines.TryTake(out line))
                 {
@@ -71,7 +73,10 @@ namespace UnityPlayer
                         continue;
                     }
                     if (!_lines.TryTake(out line, 20))
+                    {
+                        Frame();
                         continue;
+                    }
                 }
                 if (!Commands.Run(line))
                     break;
