@@ -41,6 +41,7 @@ internal class PetMainPanel : MPanelSelTab, IPetMPanel
         _pet_list_logic.OnSelected += _pet_basic_logic.OnSelectedCPet;
         _pet_list_logic.OnSelected += m_petenvlogic.OnSelectedCPet;
         m_petenvlogic.SetParentPanel(this);
+        _pet_basic_logic.SetParentPanel(this);
     }
 
     protected override void OnShow()
