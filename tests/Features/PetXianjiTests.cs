@@ -46,5 +46,19 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        // the pet info pane's xianji button hands its pet to the xianji panel's page as the pet to select
+        [Fact]
+        public void XianjiPanelFromPetInfoSelectsThatPet()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var ctrl = PluginMM.petXianjiCtrl;
+            var cpet = new entity.ChPet();
+            cpet.id = 12;
+            ctrl.ShowPetXianjiPanel(cpet);
+            var panel = (XianjiMainPanel)ctrl.MainPanel;
+            Assert.NotNull(panel.pet_xianji_logic);
+            Assert.Equal(12, panel.pet_xianji_logic.default_sel_cpid);
+        }
     }
 }
