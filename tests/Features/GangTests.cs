@@ -113,5 +113,45 @@ namespace Tests.Features
                 role_model.role = old_role;
             }
         }
+
+        // the members page's list: the role's own gang answer brings its members (GangMemberData's names are hidden, so
+        // the message goes to the handler as NetworkControl hands it on, undecoded); the role's own record is found
+        [Fact]
+        public void OwnGangAnswerFillsMemberListAndRoleRecord()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var old_role = role_model.role;
+            if (role_model.role == null)
+                role_model.role = new entity.Character();
+            var model = PluginMM.gang.model;
+            try
+            {
+                role_model.role.id = 10001;
+                var self = new GangMemberData(); self.id = 10001; self.nick = "Alice"; self.gang_job = 4; self.is_online = 1;
+                var other = new GangMemberData(); other.id = 10002; other.nick = "Bob"; other.gang_job = 1; other.is_online = 0;
+                var msg = new B2C_GANG_GET_SELF_GANG_INFO();
+                msg.gang_cmd_free_left = 2;
+                msg.gang_info = new GangData();
+                msg.gang_info.id = 77;
+                msg.gang_info.title = "Alpha";
+                msg.gang_info.member_max = 20;
+                msg.gang_info.arr_member = new List<GangMemberData> { self, other };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_GANG_GET_SELF_GANG_INFO, msg));
+
+                Assert.Equal(77, model.GangInfo.id);
+                Assert.Equal(new[] { "Alice", "Bob" }, model.GangMembers.ConvertAll(m => m.nick).ToArray());
+                Assert.Equal(4, model.RoleGangInfo.gang_job);
+                Assert.Equal("Bob", model.GetGangmemberById(10002).nick);
+                Assert.Equal(2, model.gang_cmd_free_left);
+            }
+            finally
+            {
+                model.GangInfo = new entity.Gang();
+                model.GangMembers = null;
+                model.RoleGangInfo = null;
+                role_model.role = old_role;
+            }
+        }
     }
 }
