@@ -69,6 +69,12 @@ partial class PetZhRongMainPanel : MPanelSelTab, IPetMPanel
         pack.AddItems("UI/petzhrongmainpanel.assetbundle");
     }
 
+    protected override void OnInit()
+    {
+        _pet_list_zhrong_logic.OnSelected += _zhenrong_logic.OnSelectedCPet;
+        _zhenrong_logic.SetParentPanel(this);
+    }
+
     protected override void OnShow()
     {
         PluginMM.pet.model.InitJihuoYuanfenBases();
