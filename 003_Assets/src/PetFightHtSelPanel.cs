@@ -17,10 +17,10 @@ partial class PetFightHtSelPanel : MyPanel2
 	public int sel_cpid;
 
 	
-	private PetModel _pet_model;
+	private PetModel _pet_model = PluginMM.pet.model;
 
 	
-	private PetControl _pet_ctrl;
+	private PetControl _pet_ctrl = PluginMM.pet;
 
 	
 	private int _zhrong_sel_cpid;
