@@ -11,7 +11,7 @@ class TaskModel : Model
 	public Dictionary<int, CharacterTask> TasksDic
 	{ get { return _tasks_dic; } }
 
-	List<CharacterTask> _task_list;
+	List<CharacterTask> _task_list = new List<CharacterTask>();
 	public List<CharacterTask> TaskList
 	{ get { return _task_list; } }
 
