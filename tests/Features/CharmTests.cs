@@ -1,3 +1,6 @@
+extern alias server;
+using System;
+using System.IO;
 using System.Collections.Generic;
 using PackPkCharm;
 using Xunit;
@@ -115,6 +118,33 @@ namespace Tests.Features
                 Assert.False(PluginMM.global_charm.CanShowSendFlowersPanel(false)); // but no flowers are sent
                 SendGlobalInfo(entity.CharmDefs.CHARM_GLOBAL_STATUS_TMPO_CLOSED);
                 Assert.False(PluginMM.global_charm.CanShowMainPanel());
+            }
+            finally
+            {
+                model.global_info = null;
+            }
+        }
+
+        // The activity's NPC (NpcBase 10073, which the newcomer scene places) is the charm angel: while the activity
+        // runs its talk offers the main panel's entry
+        [Fact]
+        public void CharmNpcOffersTheMainPanelWhileTheActivityRuns()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("NpcBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "NpcBase.xml")));
+            var model = PluginMM.global_charm.model;
+            try
+            {
+                entity.NpcBase npc = DB.NpcBaseMap[10073];
+                Assert.Contains((int)NpcFunction.KeFuShiJi, npc.npc_sort_ids);
+                string dialog;
+                bool show_entry;
+                PluginMM.global_charm.GetNpcDialigInfo(npc, out dialog, out show_entry);
+                Assert.False(show_entry); // nothing heard from the PK server
+                SendGlobalInfo(entity.CharmDefs.CHARM_GLOBAL_STATUS_OPENING);
+                PluginMM.global_charm.GetNpcDialigInfo(npc, out dialog, out show_entry);
+                Assert.True(show_entry);
             }
             finally
             {
