@@ -42,6 +42,8 @@ internal class PetMainPanel : MPanelSelTab, IPetMPanel
         _pet_list_logic.OnSelected += m_petenvlogic.OnSelectedCPet;
         m_petenvlogic.SetParentPanel(this);
         _pet_basic_logic.SetParentPanel(this);
+        pet_upgrade_logic.SetParentPanel(this);
+        _pet_list_logic.OnSelected += pet_upgrade_logic.OnSelectedCPet;
     }
 
     protected override void OnShow()

@@ -10,14 +10,14 @@ using entity;
 internal partial class PetUpgradeLogic : UILogic
 {
 	private SafeDictionary<int, EquipBase> _equipBaseMap;
-	private PetStrongControl _pet_strong_ctrl;
+	private PetStrongControl _pet_strong_ctrl = PluginMM.pet_strong_ctrl;
 	private PetMainPanel _pet_main_panel;
 	private PetExpEatPanel _pet_exp_eat_panel;
-    private Task _task;
+    private Task _task = new Task();
     private Boolean _is_first_check_upgrade;
-    private List<GameObject> eat_equip_items;
+    private List<GameObject> eat_equip_items = new List<GameObject>();
     private int _last_eat_item_cnt;
-    private List<PetEatEquipItemData> _sel_eat_equips_info;
+    private List<PetEatEquipItemData> _sel_eat_equips_info = new List<PetEatEquipItemData>();
     private long _player_effect_etime;
     private long _now_need_silver;
 
@@ -59,6 +59,10 @@ internal partial class PetUpgradeLogic : UILogic
         _pet_room.RotateY = 0F;
 
         _pet_room.SetTouchArea(FindChild("page", false, true));
+        _pet_strong_ctrl.model.OnPetEat += OnPetEat;
+        _pet_strong_ctrl.model.OnPetBreakLevel += OnPetBreakLevel;
+        _pet_strong_ctrl.model.OnPetUpgrade += OnPetUpgrade;
+        PluginMM.pet.model.OnPetUpdate += OnPetUpdate;
     }
 
     [ObfuscationAttribute(Exclude = true)]
