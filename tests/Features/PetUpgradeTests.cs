@@ -1,0 +1,75 @@
+extern alias server;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PackChPet;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // The pet panel's upgrade page (PetUpgradeLogic): the break-level answer reaches its listener through
+    // PetStrongModel, and the page's break and exp rules read the shipped tables (PetExpBase, PetBreakLevBase).
+    [Collection("UnityPlayerLoop")]
+    public class PetUpgradeTests
+    {
+        static void LoadTable(string repo, string type)
+        {
+            DB.ParseAndInitCsvData(type, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", type + ".xml")));
+        }
+
+        static entity.ChPet Pet(int id, int pet_id, int level, int max_level)
+        {
+            var p = new entity.ChPet();
+            p.id = id;
+            p.pet_id = pet_id;
+            p.level = level;
+            p.max_level = max_level;
+            return p;
+        }
+
+        [Fact]
+        public void BreakAnswerReachesThePageAndBreakRulesFollowTheTables()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.PetBaseMap.Clear();
+            LoadTable(repo, "PetBase");
+            LoadTable(repo, "PetExpBase");
+            LoadTable(repo, "PetBreakLevBase");
+
+            var model = PluginMM.pet_strong_ctrl.model;
+            var broken = new List<int>();
+            Action<object> on_break = obj => broken.Add(((M2C_CH_PET_BREAK_LEVEL)obj).ch_pet_id);
+            model.OnPetBreakLevel += on_break;
+            try
+            {
+                var msg = new M2C_CH_PET_BREAK_LEVEL();
+                msg.ch_pet_id = 13;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_BREAK_LEVEL,
+                    Wire.EncodeDecode(M2C_CH_PET_BREAK_LEVEL.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_BREAK_LEVEL)));
+                Assert.Equal(new List<int> { 13 }, broken);
+            }
+            finally
+            {
+                model.OnPetBreakLevel -= on_break;
+            }
+
+            // the break pane's row: the lowest break above the pet's max level; none left means the full-level box
+            Assert.Equal(20, PetUtils.GetEnBreakLevBase(10).breaked_level);
+            Assert.Equal(30, PetUtils.GetEnBreakLevBase(20).breaked_level);
+            Assert.Null(PetUtils.GetEnBreakLevBase(30));
+
+            // a pet at its max level can break when the bag holds the row's items (the bag is empty here)
+            var strong = PluginMM.pet_strong_ctrl;
+            Assert.False(strong.isEnUpgradeBreakLev(Pet(12, 1002, 10, 10))); // needs one potion
+            Assert.True(strong.isEnUpgradeBreakLev(Pet(13, 1003, 20, 20)));  // needs none
+            Assert.False(strong.isEnUpgradeBreakLev(Pet(11, 1001, 5, 10)));  // below its max level: the eat pane
+
+            // the exp bar: the next level's exp, and the exp up to a level (levels 6 to 10 of quality 1)
+            Assert.Equal(180, DBUtils.GetPetUpgradeExp(1, 6));
+            Assert.Equal(1100, PetUtils.GetUpToLevNeedExp(1, 5, 10));
+        }
+    }
+}
