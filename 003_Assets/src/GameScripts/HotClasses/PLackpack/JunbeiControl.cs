@@ -265,7 +265,7 @@ partial class JunbeiControl : SceneBehavior
             return;
         }
 
-        _count_panel = JunbeiZhenyinTimePanel.ShowMMSS(null, count, () => { });
+        _count_panel = JunbeiZhenyinTimePanel.ShowMMSS(null, count, new Action(() => { }));
 
     }
 
