@@ -54,5 +54,83 @@ namespace Tests.Features
                 model.EventJSelfScoreUpdate -= on_update;
             }
         }
+
+        // Entering the war scene (with the war's time) shows the score panel and the countdown (a callback of the
+        // game's own delegate type), then hides the war scene's UIRoot parts (objects of the engine scene, which is
+        // not shipped: here made by the test) and sets the camera that the scene move configured.
+        [Fact]
+        public void EnteringTheWarShowsScoreAndCountdownPanels()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var time = new B2C_JUNBEIWAR_TIME();
+            time.prepare_time = TimeUtils.GetServerTimeSec() - 60;
+            time.start_time = time.prepare_time;
+            time.finish_time = TimeUtils.GetServerTimeSec() + 600;
+            Dispatch(B2C_JUNBEIWAR_TIME.GetPBMsgInfo(), time, OpCodes_S2C.B2C_JUNBEIWAR_TIME);
+            var root = new UnityEngine.GameObject("UIRoot");
+            var parts = new List<UnityEngine.GameObject>();
+            foreach (string path in new[] { "@Bottom_Right", "@Right_Test_Btn", "@All_Top/Big_panel/Common_Top_Big_HelpBtn" })
+            {
+                UnityEngine.Transform parent = root.transform;
+                foreach (string name in path.Split('/'))
+                {
+                    var go = new UnityEngine.GameObject(name);
+                    go.transform.SetParent(parent, false);
+                    parent = go.transform;
+                }
+                parts.Add(parent.gameObject);
+            }
+            if (PluginMM.camera.LockView == null)
+            {
+                if (CameraUtils.main == null)
+                    new UnityEngine.GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<UnityEngine.Camera>();
+                PluginMM.camera.Config(); // as SceneControl does before a scene's EnterScene
+            }
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                PluginMM.junbei.EnterScene();
+
+                Assert.Contains(shown, p => p is JunbeiScorePanel);
+                Assert.Contains(shown, p => p is JunbeiZhenyinTimePanel);
+                Assert.All(parts, go => Assert.False(go.activeSelf));
+                Assert.Equal(24.9f, PluginMM.camera.LockView.distance);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                PluginMM.junbei.LeaveScene();
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
+
+        // The war's end ranks open the result panel.
+        [Fact]
+        public void WarEndRanksOpenTheResultPanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                var end = new PKM2C_JUNBEIWAR_END_RANKS();
+                end.win_zhenyin_id = 1;
+                end.lose_zhenyin_id = 2;
+                end.win_info = new List<JunBeiWarEndInfo>();
+                end.lose_info = new List<JunBeiWarEndInfo>();
+                end.zhen_yin_score = new List<JunBeiZhenYinScore>();
+                Dispatch(PKM2C_JUNBEIWAR_END_RANKS.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_JUNBEIWAR_END_RANKS);
+
+                Assert.Equal(1, PluginMM.junbei.model._war_end_rank.win_zhenyin_id);
+                Assert.Contains(shown, p => p is JunbeiResultPanel);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+            }
+        }
     }
 }

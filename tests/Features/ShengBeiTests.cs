@@ -124,5 +124,32 @@ namespace Tests.Features
             DispatchTime(now - 7200, now - 3600);
             Assert.False(PluginMM.shengbei.IsCanEnter());
         }
+
+        // The war's end ranks open the result panel.
+        [Fact]
+        public void WarEndRanksOpenTheResultPanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                var end = new PKM2C_SHENBEIWAR_END_RANKS();
+                end.win_zhenyin_id = 2;
+                end.lose_zhenyin_id = 1;
+                end.win_info = new List<ShenBeiWarEndInfo>();
+                end.lose_info = new List<ShenBeiWarEndInfo>();
+                end.zhen_yin_score = new List<ShenBeiZhenYinScore>();
+                Dispatch(PKM2C_SHENBEIWAR_END_RANKS.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_SHENBEIWAR_END_RANKS);
+
+                Assert.Equal(2, PluginMM.shengbei.model._war_end_rank.win_zhenyin_id);
+                Assert.Contains(shown, p => p is ShengBeiResultPanel);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+            }
+        }
     }
 }
