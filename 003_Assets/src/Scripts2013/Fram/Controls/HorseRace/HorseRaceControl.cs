@@ -33,7 +33,7 @@ public class HorseRaceControl : SceneBehavior
     private List<GameObject> _lubiao_objs;
     private int _lubiao_index;
     private CameraStatus _camara_status;
-    private List<ObjAppear> _horse_objs;
+    private List<ObjAppear> _horse_objs = new List<ObjAppear>();
     private ObjAppear _first_horse;
     private bool _reached_end;
     
