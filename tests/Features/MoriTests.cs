@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackFinalWar;
@@ -44,6 +45,44 @@ namespace Tests.Features
             finally
             {
                 model.EventScorelistUpdate -= on_update;
+            }
+        }
+
+        // Entering the war scene shows the score panel and, with the final war's times from the PK server's active
+        // list (game 9, an ActiveBase row), the countdown to its end.
+        [Fact]
+        public void EnteringTheWarShowsScoreAndCountdownPanels()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("ActiveBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ActiveBase.xml")));
+            var role_model = PluginMM.role.model;
+            var role = role_model.role;
+            role_model.role = new entity.Character();
+            var info = new PackActive.active_info();
+            info.game_type = 9;
+            info.prepare_time = (uint)TimeUtils.GetServerTimeSec() - 120;
+            info.start_time = info.prepare_time + 60;
+            info.end_time = (uint)TimeUtils.GetServerTimeSec() + 900;
+            var list = new PackActive.PKB2C_ACTIVE_GET_INFO();
+            list.infos = new List<PackActive.active_info> { info };
+            list.finished_list = new List<uint>();
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                object decoded = Wire.EncodeDecode(PackActive.PKB2C_ACTIVE_GET_INFO.GetPBMsgInfo(), list, (int)OpCodes_S2C.PKB2C_ACTIVE_GET_INFO);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_ACTIVE_GET_INFO, decoded));
+                PluginMM.mori.EnterScene();
+
+                Assert.Contains(shown, p => p is MoriScorePanel);
+                Assert.Contains(shown, p => p is TimeCountDownPanel);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                role_model.role = role;
             }
         }
     }
