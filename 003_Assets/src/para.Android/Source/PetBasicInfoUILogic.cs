@@ -11,11 +11,6 @@ public partial class PetBasicInfoUILogic : UILogic
     private GuiAppearRoom _pet_room;
     private PetEquipBarLogic _equip_bar;
 
-    public PetBasicInfoUILogic()
-    {
-        _equip_bar = AddChild<PetEquipBarLogic>("equip_bar");
-    }
-
     public void SetParentPanel(object mpanel)
     {
         _parent_panel = mpanel;

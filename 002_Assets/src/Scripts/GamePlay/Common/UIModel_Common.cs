@@ -46,6 +46,7 @@ namespace mygui2
         {
             AddLogic(this);
             UpdateFlags();
+            if (this is MyPanel2) BindFields();
         }
         
         public static UILogic FindLogic(GameObject go)
@@ -347,6 +348,7 @@ namespace mygui2
         /// 子类声明而没有赋值的控件字段和子LOGIC字段, 按名字绑定到界面中的控件:
         /// 控件字段 (Component/GameObject) 取同名子节点, 子LOGIC字段用 AddChild 创建并绑定到同名子节点.
         /// 名字依次试: 字段名, 去掉前缀 "m_" 或 "_" 的名字.
+        /// 子LOGIC字段在 LOGIC 创建时 (面板, 绑定器, AddChild) 就递归建好, 先用字段名, 绑定时再按名字定节点; 创建时不建祖先类型的字段 (回指).
         /// </summary>
         void BindFields()
         {
@@ -359,8 +361,10 @@ namespace mygui2
                     bool is_comp = type.IsSubclassOf(typeof(UnityEngine.Component)) || type == typeof(UnityEngine.GameObject);
                     bool is_logic = type.IsSubclassOf(typeof(UILogic)) && !type.IsAbstract && !type.IsSubclassOf(typeof(MyPanel2))
                         && type.GetConstructor(System.Type.EmptyTypes) != null;
+                    for (var p = this; p != null && _go2 == null; p = p._parent) is_logic &= p.GetType() != type;
                     if (!is_comp && !is_logic) continue;
-                    if (field.IsInitOnly || field.GetValue(this) != null) continue;
+                    var made = field.GetValue(this) as UILogic;
+                    if (field.IsInitOnly || field.GetValue(this) != null && !(made != null && made._parent == this && made._go_id == field.Name && _go2 != null)) continue;
 
                     GameObject child = null;
                     string child_id = null;
@@ -372,12 +376,14 @@ namespace mygui2
 
                     if (is_logic)
                     {
-                        var logic = (UILogic)System.Activator.CreateInstance(type);
+                        var logic = made ?? (UILogic)System.Activator.CreateInstance(type);
                         logic._go_id = child_id ?? field.Name;
+                        if (made != null) continue;
                         logic._parent = this;
                         if (_children == null) _children = new List<UILogic>();
                         _children.Add(logic);
                         field.SetValue(this, logic);
+                        logic.BindFields();
                     }
                     else if (child != null)
                     {
@@ -448,6 +454,7 @@ namespace mygui2
 			child._destroy_when_hide = false;
 			child._parent = this;
 			_children.Add(child);
+			child.BindFields();
 
 
             if (_res_id != null)//-------- 调试 加载资源

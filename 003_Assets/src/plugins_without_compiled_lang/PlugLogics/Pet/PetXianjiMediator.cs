@@ -8,11 +8,6 @@ internal class XianjiMainPanel : MPanelSelTab
 {
     public PetXianjiLogic pet_xianji_logic = null;
      private GoddessXianjiLogic _goddess_xianji_logic = null;
-
-    public XianjiMainPanel()
-    {
-        pet_xianji_logic = AddChild<PetXianjiLogic>("pet_xianji_logic");
-    }
     protected override void OnInit()
     {
 
