@@ -82,6 +82,8 @@ namespace Tests.Features
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                list.infos = new List<PackActive.active_info>(); // an empty active list: the team model keeps no game
+                OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_ACTIVE_GET_INFO, list);
                 role_model.role = role;
             }
         }
