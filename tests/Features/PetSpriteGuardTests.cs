@@ -61,5 +61,39 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        // the lineup panel's sprite guard page: its break button asks the server to break the selected pet's guard
+        // (the lineup list's fight pet, bar 0, light guard); the network, not yet connected, names what it was handed
+        [Fact]
+        public void LineupPageBreakButtonSendsBreakForTheSelectedPet()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                LineupView.SendPets();
+                PetZhRongMainPanel panel;
+                go = LineupView.Show(out panel);
+                Assert.Equal(11, panel.GetSelectedCPid());
+                Assert.False(LineupView.Find(go, "info0").activeSelf); // no guard formation for bar 0 yet
+
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "btnGuangmingMask");
+                Assert.Contains(sent, x => x.Contains("C2M_SPIRIT_TUPO"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginMM.pet_sprite_guard.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }

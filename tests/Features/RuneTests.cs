@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackRune;
@@ -74,6 +75,50 @@ namespace Tests.Features
                 model.RuneItemsGetEvent -= on_get;
                 model.RuneItemUpdateEvent -= on_update;
                 model.RuneUpgradeOKEvent -= on_upgrade;
+            }
+        }
+
+        // the lineup panel's rune bar shows the selected pet's bar (the fight pet, bar 0): a dressed slot's cell, the
+        // empty slots' locks, and no suit
+        [Fact]
+        public void LineupRuneBarShowsTheSelectedPetsDressedSlot()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the dressed rune's details are asked for
+            UnityEngine.GameObject go = null;
+            try
+            {
+                LineupView.SendPets();
+                var bar = new RuneItemBar();
+                bar.bar_id = 0;
+                bar.items = new List<PackRune.RuneItem> { Rune(1070, 10701001, 900) };
+                var info = new M2C_RUNE_GET_INFO();
+                info.itembars = new List<RuneItemBar> { bar };
+                int opcode = (int)OpCodes_S2C.M2C_RUNE_GET_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_RUNE_GET_INFO.GetPBMsgInfo(), info, opcode)));
+
+                PetZhRongMainPanel panel;
+                go = LineupView.Show(out panel);
+                var pet_info = LineupView.Find(go, "pet_info");
+                Assert.True(pet_info.activeSelf);
+                Assert.True(pet_info.FindChild("rune_cell1").activeSelf);   // dressed
+                Assert.False(pet_info.FindChild("rune_cell2").activeSelf);  // empty: its lock shows
+                Assert.Equal("rune_no_suit", LineupView.Find(go, "label_color").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the bars empty again
+                PluginApp.network = network;
             }
         }
     }

@@ -1,0 +1,105 @@
+extern alias server;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using PackChPet;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // The pet lineup panel (function 66) as the game shows it: its view (003_Assets/ui/petzhrongmainpanel.json) read
+    // from a bundle and built as MyPanel2's show builds it, then bound to a new PetZhRongMainPanel; the role's pets come
+    // from the server's pet list (fight pet 11 in bar 0, which the lineup list selects).
+    static class LineupView
+    {
+        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C opcode)
+        {
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(info, msg, (int)opcode)));
+        }
+
+        public static void SendPets()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.PetBaseMap.Clear();
+            DB.ParseAndInitCsvData("PetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetBase.xml")));
+            var pet = new ChPetSimple();
+            pet.id = 11;
+            pet.pet_id = 1001;
+            pet.level = 5;
+            var msg = new M2C_CH_PET_ALLINFO_GET();
+            msg.arr_ch_pet = new List<ChPetSimple> { pet };
+            msg.fight_ch_pet_id = 11;
+            msg.en_own_pet_num = 50;
+            msg.is_en_dress_bw_red_flag = false;
+            msg.is_free_ref_jitan_num = false;
+            msg.chaos_num = 0;
+            msg.x_pet_exp_2_1silver = 4;
+            Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
+        }
+
+        static bool _bundles_ready;
+        static entity.Character _saved_role;
+
+        public static void Hide(GameObject go)
+        {
+            if (go != null)
+                UnityEngine.Object.DestroyImmediate(go);
+            PluginMM.role.model.role = _saved_role;
+        }
+
+        public static GameObject Show(out PetZhRongMainPanel panel)
+        {
+            if (!_bundles_ready && (_bundles_ready = true))
+            {
+                resource.BundleManager.Init(); // as BaseApp's start: the panel's pictures ask for their bundles
+                if (resource.FileManager.GetFileList() == null)
+                    resource.FileManager.SetFilelist(new resource.FileList(), false); // no pictures shipped: each is missing
+            }
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            var zip = new MemoryStream();
+            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+            using (var s = archive.CreateEntry("main.prefab").Open())
+            {
+                byte[] json = File.ReadAllBytes(Path.Combine(repo, "003_Assets", "ui", "petzhrongmainpanel.json"));
+                s.Write(json, 0, json.Length);
+            }
+            _saved_role = PluginMM.role.model.role;
+            if (_saved_role == null)
+            {
+                PluginMM.role.model.role = new entity.Character(); // the logged-in role (its head shows in the list)
+                PluginMM.role.model.role.prof = 1;
+                PluginMM.role.model.role.gender = 1;
+            }
+            if (DB.HeadPortraitBaseList.Count == 0)
+                DB.ParseAndInitCsvData("HeadPortraitBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "HeadPortraitBase.xml")));
+            var bundle = AssetBundle.LoadFromMemory(zip.ToArray());
+            var go = (GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<GameObject>("main"));
+            bundle.Unload(false);
+            panel = new PetZhRongMainPanel();
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(panel, new object[] { go });
+            return go;
+        }
+
+        public static GameObject Find(GameObject root, string name)
+        {
+            foreach (Transform t in root.GetComponentsInChildren<Transform>(true))
+                if (t.name == name)
+                    return t.gameObject;
+            return null;
+        }
+
+        // a tap on the named button, as the player's touch gives it
+        public static void Click(GameObject root, string name)
+        {
+            var ped = new PointerEventData(EventSystem.current);
+            ped.button = PointerEventData.InputButton.Left;
+            Find(root, name).GetComponent<UnityEngine.UI.Button>().OnPointerClick(ped);
+        }
+    }
+}
