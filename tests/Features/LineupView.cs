@@ -54,18 +54,29 @@ namespace Tests.Features
 
         public static GameObject Show(out PetZhRongMainPanel panel)
         {
+            return Show("petzhrongmainpanel.json", out panel);
+        }
+
+        // another panel of the pet feature, built from its shipped view the same way (e.g. the pet panel)
+        public static GameObject Show<T>(string view, out T panel) where T : mygui2.UILogic, new()
+        {
             if (!_bundles_ready && (_bundles_ready = true))
             {
                 resource.BundleManager.Init(); // as BaseApp's start: the panel's pictures ask for their bundles
                 if (resource.FileManager.GetFileList() == null)
                     resource.FileManager.SetFilelist(new resource.FileList(), false); // no pictures shipped: each is missing
             }
+            if (UnityEngine.UI.List.item_cache == null)
+            {
+                ItemCache.instance.Init(mygui2.UIResPool.instance); // as BaseApp's start: the lists' items come from the cache
+                UnityEngine.UI.List.item_cache = ItemCache.instance;
+            }
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             var zip = new MemoryStream();
             using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
             using (var s = archive.CreateEntry("main.prefab").Open())
             {
-                byte[] json = File.ReadAllBytes(Path.Combine(repo, "003_Assets", "ui", "petzhrongmainpanel.json"));
+                byte[] json = File.ReadAllBytes(Path.Combine(repo, "003_Assets", "ui", view));
                 s.Write(json, 0, json.Length);
             }
             _saved_role = PluginMM.role.model.role;
@@ -80,7 +91,7 @@ namespace Tests.Features
             var bundle = AssetBundle.LoadFromMemory(zip.ToArray());
             var go = (GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<GameObject>("main"));
             bundle.Unload(false);
-            panel = new PetZhRongMainPanel();
+            panel = new T();
             typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(panel, new object[] { go });
             return go;

@@ -71,5 +71,48 @@ namespace Tests.Features
             Assert.Equal(180, DBUtils.GetPetUpgradeExp(1, 6));
             Assert.Equal(1100, PetUtils.GetUpToLevNeedExp(1, 5, 10));
         }
+
+        // the pet panel's huanhua page (PetHuanhuaLogic, function 13), built from the shipped view: the panel hands it
+        // the selected pet (11, pet 1001: add_star 1, no pets or huanjing needed at star 0), and its button asks the
+        // server to huanhua that pet; the network, not yet connected, names what it was handed
+        [Fact]
+        public void HuanhuaPageShowsTheSelectedPetAndItsButtonSendsHuanhua()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                LoadTable(repo, "TargetBase"); // the role's peerage bonus in the pets' attributes
+                DB.EquipDJBaseList.Clear();
+                LoadTable(repo, "EquipDJBase"); // the huanjing item, mapped by id as DB.PostLoad_EnterGame maps it
+                foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
+                    if (!DB.EquipBaseMap.HasKey(item.id))
+                        DB.EquipBaseMap.Add(item.id, item);
+                LineupView.SendPets();
+                PetMainPanel panel;
+                go = LineupView.Show("petmainpanel.json", out panel);
+                Assert.Equal(11, panel.GetSelectedCPid());
+                Assert.True(LineupView.Find(go, "tuhuabox").activeSelf);
+                Assert.False(LineupView.Find(go, "pingji_none").activeSelf);
+                Assert.Equal("pet 1001", LineupView.Find(go, "text_name").GetComponent<UnityEngine.UI.Text>().text);
+
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "btn_huanhuaying");
+                Assert.Contains(sent, x => x.Contains("C2M_CH_PET_HUANHUA"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }
