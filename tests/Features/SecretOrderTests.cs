@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using PackSecretOrder;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Tests.Features
@@ -9,7 +11,8 @@ namespace Tests.Features
 
     // Secret order (battle pass) / fight pass: the server's joined secret order reaches SecretOrderModel through the
     // handlers it registers in OnAppInit, as the game joins it, its six grid words kept for the order's kind (1 daily,
-    // else the activity's); the fight pass info reaches FightPassModel, valid only with its function (286) open.
+    // else the activity's); the fight pass info reaches FightPassModel, valid only with its function (286) open, and
+    // the voucher panel's fight pass page shows it: a bought pass its days left, else the buy button.
     [Collection("UnityPlayerLoop")]
     public class SecretOrderTests
     {
@@ -60,6 +63,73 @@ namespace Tests.Features
             Assert.False(PluginMM.func_open.IsFuncOpen(286));
             Assert.False(model.isvalid());
             model.data = null;
+        }
+
+        // the voucher panel's fight pass page bound to the children its code looks up (voucherpanel.json)
+        class FightPassPage : FightPassLogic
+        {
+            public void BindTo(GameObject go) { Bind1(go); }
+        }
+
+        static GameObject Child(GameObject parent, string name, params Type[] comps)
+        {
+            var go = new GameObject(name, comps);
+            go.transform.SetParent(parent.transform, false);
+            return go;
+        }
+
+        static void DispatchPass(int is_valid, int valid_expire, int first_date)
+        {
+            var msg = new PackFightPassport.M2C_FIGHT_PASSPORT_GET_INFO();
+            msg.is_valid = (byte)is_valid;
+            msg.valid_expire = valid_expire;
+            msg.first_date = first_date;
+            msg.all_rewards = new List<PackFightPassport.Rewards>();
+            int op = (int)OpCodes_S2C.M2C_FIGHT_PASSPORT_GET_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackFightPassport.M2C_FIGHT_PASSPORT_GET_INFO.GetPBMsgInfo(), msg, op)));
+        }
+
+        [Fact]
+        public void FightPassPageShowsDaysLeftOfBoughtPassElseBuyButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the page asks for the info as it shows
+            var root = new GameObject("fightpass", typeof(RectTransform));
+            var time_txt = Child(root, "time_txt", typeof(RectTransform), typeof(Text)).GetComponent<Text>();
+            var tips_txt = Child(root, "tips_txt", typeof(RectTransform), typeof(Text));
+            Child(root, "items", typeof(RectTransform), typeof(UnityEngine.UI.List));
+            var go_btn = Child(root, "goBtn", typeof(RectTransform), typeof(Button));
+            var day = Child(go_btn, "day", typeof(RectTransform), typeof(Text)).GetComponent<Text>();
+            Child(go_btn, "gold", typeof(RectTransform), typeof(Text));
+            Child(root, "target", typeof(RectTransform), typeof(Button));
+            try
+            {
+                DateTime today = TimeUtils.GetServerTimeAsDateTime();
+                DispatchPass(1, int.Parse(today.AddDays(9).ToString("yyyyMMdd")), 0);
+                var page = new FightPassPage();
+                page.BindTo(root);
+                Assert.True(tips_txt.activeSelf);
+                Assert.False(go_btn.activeSelf); // bought: no buy button
+                Assert.Equal(Lang.GetString("fight_pre_tips"), time_txt.text);
+                Assert.Equal(Lang.GetString("fight_left_day", new object[] { 10 }), tips_txt.GetComponent<Text>().text);
+
+                DispatchPass(0, 0, int.Parse(today.AddDays(-2).ToString("yyyyMMdd")));
+                page.Visible = false;
+                page.Visible = true;
+                Assert.False(tips_txt.activeSelf);
+                Assert.True(go_btn.activeSelf); // not bought: the buy button with the days on sale
+                Assert.Equal(Lang.GetString("fight_pre_sell_day", new object[] { 3 }), day.text);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.fightpass.model.data = null;
+                PluginApp.network = network;
+            }
         }
     }
 }
