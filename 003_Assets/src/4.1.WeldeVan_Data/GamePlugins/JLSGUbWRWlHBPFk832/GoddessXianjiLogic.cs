@@ -16,6 +16,8 @@ class GoddessXianjiLogic : UILogic
 	
 	protected override void OnShow()
     {
+        _goddess_xianji_ctrl.model.RecvGoddessXianjiEvent += RecvGoddessXianjiEvent;
+        _goddess_xianji_ctrl.model.RecvGoddessXJFanhuanEvent += RecvGoddessXJFanhuanEvent;
         _goddess_xianji_ctrl.model.ClearXianjiItemData(true);
         var go_leftup = FindChild("background_panel/left/duiGou_panel", false);
         FindChild("background_panel/left/shuxing_Panel", false)
@@ -29,6 +31,8 @@ class GoddessXianjiLogic : UILogic
 
 	protected override void OnHide()
 	{
+        _goddess_xianji_ctrl.model.RecvGoddessXianjiEvent -= RecvGoddessXianjiEvent;
+        _goddess_xianji_ctrl.model.RecvGoddessXJFanhuanEvent -= RecvGoddessXJFanhuanEvent;
         _goddess_xianji_ctrl.model.ClearXianjiItemData(false);
 		base.OnHide();
 	}
