@@ -1,7 +1,12 @@
+extern alias server;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
 using PackGoddess;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Tests.Features
@@ -9,10 +14,20 @@ namespace Tests.Features
     using Assert = Xunit.Assert;
 
     // Goddess xianji (turning goddesses into spirit): the server's return preview reaches GoddessXianjiModel through the
-    // handlers it registers in OnAppInit, as the game joins it.
+    // handlers it registers in OnAppInit, as the game joins it; the xianji panel's goddess page (its shipped view)
+    // shows the preview's returns as they come.
     [Collection("UnityPlayerLoop")]
     public class GoddessXianjiTests
     {
+        static void DispatchPreview()
+        {
+            var msg = new M2C_GODDESS_GET_FREE_EQUIPS();
+            msg.arr_ids = new List<int> { 1 };
+            msg.fanhuan_equips = new Hashtable { { 21010101, 3 } };
+            int op = (int)OpCodes_S2C.M2C_GODDESS_GET_FREE_EQUIPS;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_GODDESS_GET_FREE_EQUIPS.GetPBMsgInfo(), msg, op)));
+        }
+
         [Fact]
         public void ServerReturnPreviewFillsModel()
         {
@@ -23,11 +38,7 @@ namespace Tests.Features
             model.RecvGoddessXJFanhuanEvent += on_preview;
             try
             {
-                var msg = new M2C_GODDESS_GET_FREE_EQUIPS();
-                msg.arr_ids = new List<int> { 1 };
-                msg.fanhuan_equips = new Hashtable { { 21010101, 3 } };
-                int op = (int)OpCodes_S2C.M2C_GODDESS_GET_FREE_EQUIPS;
-                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_GODDESS_GET_FREE_EQUIPS.GetPBMsgInfo(), msg, op)));
+                DispatchPreview();
                 Assert.Equal(1, previews);
                 Assert.Single(model.fanhuan_equips);
                 Assert.Equal(21010101, model.fanhuan_equips[0].equip_id);
@@ -36,6 +47,69 @@ namespace Tests.Features
             finally
             {
                 model.RecvGoddessXJFanhuanEvent -= on_preview;
+                model.OnRestart();
+            }
+        }
+
+        // the xianji panel's goddess page, bound as the panel binds it
+        class GoddessXianjiPage : GoddessXianjiLogic
+        {
+            public void BindTo(GameObject go) { Bind1(go); }
+        }
+
+        // a shipped view (003_Assets/ui/<view>.json) as the server hands it out: a bundle whose main asset is the tree
+        static GameObject ShippedView(string repo, string view)
+        {
+            var ms = new MemoryStream();
+            using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
+            using (var s = zip.CreateEntry("main.prefab").Open())
+            {
+                byte[] json = File.ReadAllBytes(Path.Combine(repo, "003_Assets", "ui", view + ".json"));
+                s.Write(json, 0, json.Length);
+            }
+            var bundle = AssetBundle.LoadFromMemory(ms.ToArray());
+            var go = (GameObject)UnityEngine.Object.Instantiate(bundle.mainAsset);
+            bundle.Unload(false);
+            return go;
+        }
+
+        [Fact]
+        public void GoddessPageShowsReturnPreviewAsItComes()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipDJBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipDJBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipDJBase.xml")));
+            foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            if (UnityEngine.UI.List.item_cache == null)
+            {
+                ItemCache.instance.Init(mygui2.UIResPool.instance); // as BaseApp's start: the lists' item cache
+                UnityEngine.UI.List.item_cache = ItemCache.instance;
+            }
+            var model = PluginMM.goddess_xianji.model;
+            GameObject panel = null;
+            var page = new GoddessXianjiPage();
+            try
+            {
+                panel = ShippedView(repo, "xianjimainpanel");
+                page.BindTo(panel.transform.Find("goddess_xianji_logic").gameObject);
+                var txt_limit = page.FindChild("fanHuan_Panel/txt_limit");
+                Assert.True(txt_limit.activeSelf); // nothing chosen: no return yet
+                Assert.Equal(Lang.GetString("goddess_xianji_fanhuan_full"), txt_limit.GetComponent<Text>().text);
+
+                DispatchPreview(); // the shown page hears the preview and draws its returns
+                Assert.False(txt_limit.activeSelf);
+                var returns = page.FindChild<UnityEngine.UI.List>("fanHuan_Panel/FreshPanel/Viewport/Content");
+                Assert.Equal(1, returns.ItemCount);
+                Assert.Equal("3", returns.GetItem(0).transform.Find("PropBox/item_stack_num").GetComponent<Text>().text);
+            }
+            finally
+            {
+                page.Visible = false;
+                if (panel != null)
+                    UnityEngine.Object.DestroyImmediate(panel);
                 model.OnRestart();
             }
         }
