@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackGene;
@@ -65,6 +66,51 @@ namespace Tests.Features
             finally
             {
                 model.OnReceiveCrossInfo -= on_info;
+                PluginApp.network = network;
+            }
+        }
+
+        // the friend panel's gene page (GeneLogic on the view's `gene` node) asks for the cross-server gene info as it
+        // shows; with no gene selected, "compound" does nothing (the page checks the list's selection first)
+        [Fact]
+        public void FriendPanelGenePageAsksForCrossInfo()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            PluginMM.gene.model.cross_list.Clear();
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                var zip = new System.IO.MemoryStream();
+                using (var archive = new System.IO.Compression.ZipArchive(zip, System.IO.Compression.ZipArchiveMode.Create, true))
+                using (var s = archive.CreateEntry("main.prefab").Open())
+                {
+                    byte[] json = System.IO.File.ReadAllBytes(System.IO.Path.Combine(repo, "003_Assets", "ui", "friendpanel.json"));
+                    s.Write(json, 0, json.Length);
+                }
+                var bundle = UnityEngine.AssetBundle.LoadFromMemory(zip.ToArray());
+                go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<UnityEngine.GameObject>("main"));
+                bundle.Unload(false);
+                var panel = new FriendPanel();
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, new object[] { go });
+                Assert.Contains(sent, x => x.Contains("C2B_GENE_CROSS_GET_INFO"));
+
+                sent.Clear();
+                LineupView.Click(go, "button_compound");
+                Assert.DoesNotContain(sent, x => x.Contains("GENE") || x.Contains("Exception"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                if (go != null)
+                    UnityEngine.Object.DestroyImmediate(go);
                 PluginApp.network = network;
             }
         }
