@@ -1,4 +1,4 @@
-// Stands in for the Unity player: its screen and touch, as lines on stdin (tree, click, type, frames, wait, quit).
+// Stands in for the Unity player: its screen and touch, as lines on stdin (tree, click, tap, type, frames, wait, quit).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,6 +32,7 @@ namespace UnityPlayer
                 {
                     case "tree": PrintTree(); break;
                     case "click": Click(rest); break;
+                    case "tap": Tap(rest); break;
                     case "type":
                     {
                         int s = rest.IndexOf(' ');
@@ -53,7 +54,7 @@ namespace UnityPlayer
                         Say("quit");
                         return false;
                     default:
-                        Say("unknown command: {0} (tree, click X, type X TEXT, frames N, wait TEXT [N], focus 0|1, pause 0|1, quit)", cmd);
+                        Say("unknown command: {0} (tree, click X, tap X, type X TEXT, frames N, wait TEXT [N], focus 0|1, pause 0|1, quit)", cmd);
                         break;
                 }
             }
@@ -226,6 +227,48 @@ namespace UnityPlayer
                 return;
             }
             Say("click: nothing shown as '{0}'", target);
+        }
+
+        /// A finger on the screen where the object X shows (the middle of its colliders, else its position, through the
+        /// main camera): pressed for a frame and lifted, through the event system's input module, so the game's own
+        /// input code picks what was tapped (the UI under the finger, and what that hands the point on to).
+        static void Tap(string target)
+        {
+            string path;
+            GameObject go = Find(target, out path);
+            Camera cam = Camera.main;
+            var module = EventSystem.current != null ? EventSystem.current.currentInputModule as PointerInputModule : null;
+            if (go == null || cam == null || module == null)
+            {
+                Say("tap: {0}", go == null ? "nothing shown as '" + target + "'" : cam == null ? "no main camera" : "no pointer input module");
+                return;
+            }
+            Vector3 world = go.transform.position;
+            Collider[] colliders = go.GetComponentsInChildren<Collider>();
+            if (colliders.Length > 0)
+            {
+                Bounds b = colliders[0].bounds;
+                foreach (Collider c in colliders)
+                    b.Encapsulate(c.bounds);
+                world = b.center;
+            }
+            Vector3 screen = cam.WorldToScreenPoint(world);
+            if (screen.z <= 0f || screen.x < 0f || screen.x > Screen.width || screen.y < 0f || screen.y > Screen.height)
+            {
+                Say("tap: {0} is off the screen (screen point {1})", path, screen);
+                return;
+            }
+            var pos = new Vector2(screen.x, screen.y);
+            var data = new PointerEventData(EventSystem.current) { pointerId = PointerInputModule.kMouseLeftId };
+            Input.mousePosition = new Vector3(pos.x, pos.y, 0f);
+            Input.StandInMouseButton(0, true);
+            module.ProcessPress(data, pos);
+            GameObject pressed = data.pointerPress;
+            Program.Frame();
+            Input.StandInMouseButton(0, false);
+            module.ProcessRelease(data, pos);
+            Program.Frame();
+            Say("tap: {0} at screen ({1:0}, {2:0}) -> {3}", path, pos.x, pos.y, pressed != null ? pressed.name : "no handler");
         }
 
         static void TypeInto(string target, string text)

@@ -2,7 +2,7 @@
 // prefab is a bundle entry "*.prefab" holding a GameObject tree as JSON:
 // {"name":..., "active":true, "components":[{"type":"UnityEngine.UI.Text","text":"..."}, ...], "children":[...]}.
 // Every node gets a RectTransform; a component is made by its type name and the other keys set its public fields or
-// properties (strings, numbers, booleans; a component member by the name of the node that holds it). The tree is an asset (not in the scene) until it is instantiated.
+// properties (strings, numbers, booleans, vectors as [x, y, z]; a component member by the name of the node that holds it). The tree is an asset (not in the scene) until it is instantiated.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -97,6 +97,8 @@ namespace UnityEngine
             if (t == typeof(bool)) return v.ValueKind == JsonValueKind.True;
             if (t == typeof(int)) return v.GetInt32();
             if (t == typeof(float)) return v.GetSingle();
+            if (t == typeof(Vector3) && v.ValueKind == JsonValueKind.Array && v.GetArrayLength() == 3)
+                return new Vector3(v[0].GetSingle(), v[1].GetSingle(), v[2].GetSingle());
             if (t.IsEnum) return v.ValueKind == JsonValueKind.String ? Enum.Parse(t, v.GetString()) : Enum.ToObject(t, v.GetInt32());
             return null;
         }
