@@ -10,8 +10,10 @@ namespace resource
         DownloadItem _skeleton;
         DownloadItem _mesh;
 
+        // 每个使用者一份模型 (OnBuild 复制骨骼模板), 同 UIBundle2
         public AnimatBundle(string config, bool is_fastest) : base(config, is_fastest, false)
         {
+            _always_build = true;
         }
 
         // 把模型的材质换成半透明 shader (渐隐用); 有材质被换时返回 true

@@ -162,13 +162,13 @@ public static class GameObjectUtils
     }
 
     /// <summary>
-    /// 屏幕坐标下 layer_mask 层中被射线点中的对象身上的 T 组件
+    /// 屏幕坐标下 layer_mask 层中被射线点中的对象身上的 T 组件 (spos 的 y 向下, 如 ugui_ext.GetPositionYDown)
     /// </summary>
     public static List<T> FindBehaviourByScreenPos<T>(Vector2 spos, int layer_mask) where T : Component
     {
         Camera cam = Camera.main;
         if (cam == null) return null;
-        RaycastHit[] hits = Physics.RaycastAll(cam.ScreenPointToRay(spos), float.MaxValue, layer_mask);
+        RaycastHit[] hits = Physics.RaycastAll(cam.ScreenPointToRay(new Vector3(spos.x, Screen.height - spos.y, 0)), float.MaxValue, layer_mask);
         List<T> list = new List<T>();
         for (int i = 0; i < hits.Length; i++)
         {

@@ -45,6 +45,9 @@ public class LockViewCameraController : MonoBehaviour
 		Vector3 look_pos = target.position + new Vector3(0f, offset_y, 0f);
 		Quaternion rot = Quaternion.Euler(angle_x, angle_y, 0f);
 		Vector3 dst_pos = look_pos - rot * Vector3.forward * distance;
+		// 镜头看着 target (offset_y 只抬高镜头): CameraParams 的 offset_y 8 / angle_x 8 / fov 20 下目标才在画面中
+		if (target.position != dst_pos)
+			rot = Quaternion.LookRotation(target.position - dst_pos);
 
 		if (_no_anim)
 		{

@@ -29,7 +29,7 @@ partial class ObjectControl : Control
     private bool _show_all_obj;
     private ISceneBehavior _scene_behaviour;
 
-    public bool EnableVisiblebyDistance;
+    public bool EnableVisiblebyDistance = true;
     List<int> _miss_wanfa_aoi_ids = new List<int>();
 
     bool _other_appear_visible_setting = true;
