@@ -91,6 +91,16 @@ namespace GameServer
                 foreach (string prefab in Directory.GetFiles(scenes_dir, "*.json"))
                     ShareFiles["scenes/" + Path.GetFileNameWithoutExtension(prefab).ToLowerInvariant() + ".ab"] = Zip("main.prefab", File.ReadAllBytes(prefab));
             }
+            // the role models (003_Assets/animat/<skeleton>.json, the art's stand-in: only the body's collider, by
+            // which a tap picks the object) as animat/<skeleton>.ani, with the empty mesh AnimatBundle loads beside it
+            string animat_dir = Path.Combine(RepoRoot, "003_Assets", "animat");
+            if (Directory.Exists(animat_dir))
+                foreach (string model in Directory.GetFiles(animat_dir, "*.json"))
+                {
+                    string skeleton = Path.GetFileNameWithoutExtension(model).ToLowerInvariant();
+                    ShareFiles["animat/" + skeleton + ".ani"] = Zip("main.prefab", File.ReadAllBytes(model));
+                    ShareFiles["animat/" + skeleton + ".mesh"] = Zip(null, null);
+                }
             string shield_dir = Path.Combine(RepoRoot, "002_Assets", "shield");
             if (Directory.Exists(shield_dir))
                 foreach (string mask in Directory.GetFiles(shield_dir, "*.shield"))
