@@ -98,5 +98,21 @@ namespace Tests.Features
             Assert.Empty(Dispatch(WorldMsg("low server", 20003, "Eve", "12_20003")));
             Assert.Equal(before, ChatLog.gs_chatlog.list_chat_msg_all.Count);
         }
+
+        // The private-chat opener that the other-role panel's chat button (iq_add_friend), the family member panel and
+        // the friend list call refuses a role without gender or profession (the code logs it): no target, no channel change.
+        [Fact]
+        public void PrivateChatOpenerRefusesARoleWithoutGenderOrProfession()
+        {
+            Init();
+            var model = PluginMM.chat_sys.model;
+            int send_type = model.GetSendChatType();
+            PluginMM.chat_sys.OpenChatSecret(20005, "1001_20005", "Nobody", 0, 0, 1);
+            PluginMM.chat_sys.OpenChatSecret(20006, "1001_20006", "Nobody", 0, 2, 0);
+            Assert.Equal(send_type, model.GetSendChatType());
+            Assert.NotEqual("1001_20005", model.getTempChatTarget());
+            Assert.NotEqual("1001_20006", model.getTempChatTarget());
+            Assert.Null(model.GetChatTarget("1001_20005"));
+        }
     }
 }

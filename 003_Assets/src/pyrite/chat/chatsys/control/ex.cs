@@ -14,7 +14,7 @@ public class ChatSysControl : Control
   private ChatSendPigeonDlg m_chat_send_pigeon_dlg;
   private ChatSendPigeonByGold m_chat_send_pigeon_by_gold;
   public bool isFirstEnterJiazuFuben;
-  private OPEN_CHAT_SECRET_INFO m_OpenChatSecretInfo;
+  private OPEN_CHAT_SECRET_INFO m_OpenChatSecretInfo = new OPEN_CHAT_SECRET_INFO();
 
   public override void OnAppInit()
   {
