@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UI): InputField; setting text validates it (content type, character limit), shows it
-// in its Text child and raises onValueChanged; ending the edit raises onEndEdit.
+// in its Text child and raises onValueChanged and this game's "Change" UI event; ending the edit raises onEndEdit.
 using System;
 using System.Text;
 using UnityEngine.Events;
@@ -120,6 +120,7 @@ namespace UnityEngine.UI
                 m_Text = v;
                 UpdateLabel();
                 m_OnValueChange.Invoke(m_Text);
+                FireBroadcastEvent("Change", new UIEventData(this, null));
             }
         }
 
