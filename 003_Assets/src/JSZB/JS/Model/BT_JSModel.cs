@@ -24,11 +24,11 @@ public class BT_JSModel : Model
     /// <summary>
     /// 对阵信息
     /// </summary>
-    public Dictionary<int, Dictionary<int, PackBestTeam.best_team_round>> VSInfo;
+    public Dictionary<int, Dictionary<int, PackBestTeam.best_team_round>> VSInfo = new Dictionary<int, Dictionary<int, PackBestTeam.best_team_round>>();
 
     public List<PackBestTeam.member_assign_info> MemberSchedule;
 
-    public Dictionary<int, PackBestTeam.PKB2C_BEST_TEAM_JS_GET_RESULT> OtherTeamFightResult;
+    public Dictionary<int, PackBestTeam.PKB2C_BEST_TEAM_JS_GET_RESULT> OtherTeamFightResult = new Dictionary<int, PackBestTeam.PKB2C_BEST_TEAM_JS_GET_RESULT>();
 
     public PackBestTeam.PKM2C_BEST_TEAM_JS_VS_INFO StartFightInfo;
 
@@ -41,7 +41,7 @@ public class BT_JSModel : Model
 
     public int StopN = 0;
 
-    public Dictionary<int, int> RoundTopnInfo;
+    public Dictionary<int, int> RoundTopnInfo = new Dictionary<int, int>();
 
     public override void OnAppInit()
     {
