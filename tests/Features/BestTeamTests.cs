@@ -1,4 +1,7 @@
+extern alias server;
 using System;
+using System.Collections.Generic;
+using System.IO;
 using PackBestTeam;
 using Xunit;
 
@@ -86,6 +89,159 @@ namespace Tests.Features
             }
             finally
             {
+                model.OnRestart();
+            }
+        }
+
+        static object Wired(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C opcode)
+        {
+            return Wire.EncodeDecode(info, msg, (int)opcode);
+        }
+
+        // Sign-up (schedule) page: the role without a team gets an empty team info; the model keeps it (no team id), which
+        // shows the team page's create/join state, and the schedule's five npcs (10083-10087) have their looks in NpcBase.
+        [Fact]
+        public void NoTeamInfoFromServerAndScheduleNpcs()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("NpcBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "NpcBase.xml")));
+            var model = PluginMM.best_team.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.EventSelfTeamUpdate += on_update;
+            try
+            {
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_BEST_TEAM_GET_MY_TEAM_INFO,
+                    Wired(PKB2C_BEST_TEAM_GET_MY_TEAM_INFO.GetPBMsgInfo(), new PKB2C_BEST_TEAM_GET_MY_TEAM_INFO(), OpCodes_S2C.PKB2C_BEST_TEAM_GET_MY_TEAM_INFO)));
+                Assert.Equal(1, updates);
+                Assert.NotNull(model.SelfTeam);
+                Assert.Null(model.SelfTeam.team_info);
+                Assert.Equal(0, model.GetSelfTeamID());
+                for (int npc_id = 10083; npc_id <= 10087; npc_id++)
+                    Assert.IsType<RoleAppearData>(ObjUtils.CreateNpcAppearData(npc_id, false));
+            }
+            finally
+            {
+                model.EventSelfTeamUpdate -= on_update;
+                model.OnRestart();
+            }
+        }
+
+        // Team page: the sign-up list of teams to join reaches the model. team_base_info's field names only hidden strings
+        // hold, so the list is handed on as decoded, without the codec.
+        [Fact]
+        public void SignUpTeamListReachesModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.best_team.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.EventPrepareTeamUpdate += on_update;
+            try
+            {
+                var team = new team_base_info();
+                team.id = 5;
+                team.title = "Dragons";
+                team.cpt_nick = "Bob";
+                team.member_num = 3;
+                team.total_fc = 9000;
+                team.is_code = 1;
+                team.sort_id = 1;
+                var msg = new PKB2C_BEST_TEAM_GET_TEAM_LIST_BM();
+                msg.team_list = new List<team_base_info> { team };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_BEST_TEAM_GET_TEAM_LIST_BM, msg));
+                Assert.Equal(1, updates);
+                Assert.Single(model.PrepareList);
+                Assert.Equal("Dragons", model.PrepareList[0].title);
+                Assert.Equal(1, model.PrepareList[0].is_code); // joining asks for the password
+            }
+            finally
+            {
+                model.EventPrepareTeamUpdate -= on_update;
+            }
+        }
+
+        // Final page: the final's rounds reach BT_JSModel by zone and round size; before the server names a zone's round
+        // size the page uses the config's top n.
+        [Fact]
+        public void FinalRoundsReachJsModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.best_team.model;
+            var js = PluginMM.bt_js.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            js.EventVSInfoUpdate += on_update;
+            try
+            {
+                var conf = new PKB2C_BEST_TEAM_GET_CONFIG();
+                conf.king_fc_limit = 100;
+                conf.top_n = 8;
+                conf.top_max = 8;
+                conf.series_id = 1;
+                conf.jie = 3;
+                conf.level_zone = new List<level_zone_conf>();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_BEST_TEAM_GET_CONFIG,
+                    Wired(PKB2C_BEST_TEAM_GET_CONFIG.GetPBMsgInfo(), conf, OpCodes_S2C.PKB2C_BEST_TEAM_GET_CONFIG)));
+                Assert.Equal(8, js.GetLevelTopn(-1));
+
+                var vs = new best_team_js_vs_info();
+                vs.key = 1;
+                vs.group_id = 1;
+                vs.team1_id = 5;
+                vs.team1_title = "Dragons";
+                vs.team2_id = 6;
+                vs.team2_title = "Tigers";
+                vs.team1_score = 0;
+                vs.team2_score = 0;
+                var round = new best_team_round();
+                round.level_key = -1;
+                round.top_n = 8;
+                round.start_time = 100;
+                round.end_time = 200;
+                round.vs_list = new List<best_team_js_vs_info> { vs };
+                var msg = new PKB2C_BEST_TEAM_JS_GET_VS_LIST();
+                msg.updated_time = 7;
+                msg.vs_lists = new List<best_team_round> { round };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_BEST_TEAM_JS_GET_VS_LIST,
+                    Wired(PKB2C_BEST_TEAM_JS_GET_VS_LIST.GetPBMsgInfo(), msg, OpCodes_S2C.PKB2C_BEST_TEAM_JS_GET_VS_LIST)));
+                Assert.Equal(1, updates);
+                var got = js.VSInfo[-1][8];
+                Assert.Equal("Tigers", got.vs_list[0].team2_title);
+                Assert.Equal(6, got.vs_list[0].team2_id);
+            }
+            finally
+            {
+                js.EventVSInfoUpdate -= on_update;
+                js.OnRestart();
+                model.OnRestart();
+            }
+        }
+
+        // Show page: the champion of a zone reaches the model under its zone key
+        [Fact]
+        public void ChampionReachesModelByZone()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.best_team.model;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.EventChampionUpdate += on_update;
+            try
+            {
+                var msg = new PKB2C_BEST_TEAM_SHOW_CHAMPION();
+                msg.title = "Dragons";
+                msg.level_key = 2;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_BEST_TEAM_SHOW_CHAMPION,
+                    Wired(PKB2C_BEST_TEAM_SHOW_CHAMPION.GetPBMsgInfo(), msg, OpCodes_S2C.PKB2C_BEST_TEAM_SHOW_CHAMPION)));
+                Assert.Equal(1, updates);
+                Assert.Equal("Dragons", model.ChampionInfo[2].title);
+                Assert.False(model.ChampionInfo.ContainsKey(1));
+            }
+            finally
+            {
+                model.EventChampionUpdate -= on_update;
                 model.OnRestart();
             }
         }
