@@ -94,6 +94,7 @@ namespace Tests.Features
                 foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
                     if (!DB.EquipBaseMap.HasKey(item.id))
                         DB.EquipBaseMap.Add(item.id, item);
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
                 LineupView.SendPets();
                 PetMainPanel panel;
                 go = LineupView.Show("petmainpanel.json", out panel);
