@@ -168,7 +168,7 @@ internal class NpcTalkPanel : mygui2.MyPanel2 {
 	private void UpdateNpcFuncBtnsUI (GameObject go_npc_dailog)
 	{
 		for(int i = 1; i <= 3; i++) {
-			var go_func_btn = mygui_ext.FindChild (go_npc_dailog, "btn_area_btn_" + i, false, true);
+			var go_func_btn = mygui_ext.FindChild (go_npc_dailog, "btn_area_btn_" + (i - 1), false, true);
 
 			string btn_text = null;
 
