@@ -171,6 +171,10 @@ internal partial class AutoPlayControl : Control
                 yield return Task.Call(_PlayTalk(npcBase, diy_dialog, TalkType.ASide, null, null, diy_callback, null, true));
             }
         }
+        //* 普通npc对话
+        else {
+            yield return Task.Call(_Talk_DialogNpc(npc_sceneaoi_id, ctask, diy_dialog, diy_callback));
+        }
         WaitOtherEvent();
     }
 

@@ -151,6 +151,6 @@ internal partial class AutoPlayControl : Control
             }
         }
         _talk_next_func = null;
-        yield return Task.Call(_PlayTalk(nb, talk, talk_type, ctask, reward_list, null, npc_data, string.IsNullOrEmpty(diy_dialog)));
+        yield return Task.Call(_Talk(nb, talk, talk_type, ctask, reward_list, null, npc_data, string.IsNullOrEmpty(diy_dialog)));
     }
 }
