@@ -410,6 +410,7 @@ namespace GameServer
                     case C2B_WEDDING_ENTRY:
                         OnWeddingEntry();
                         break;
+                    case C2M_SCENE_WANFA_AOI_DATA_GET: OnWanfaAoiDataGet(pb); break;
                     default:
                         // a request the stand-in has no answer for: M2C_COMMON_EMPTY, which NetworkControl drops
                         // unread in every login state; it keeps the client's delay check (a send with nothing
