@@ -115,5 +115,52 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        [Fact]
+        public void ChaosPageShowsTheSelectedPetAndItsReplaceButtonSendsChaosConfirm()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                LoadTable(repo, "TargetBase"); // the role's peerage bonus in the pets' attributes
+                DB.EquipDJBaseList.Clear();
+                LoadTable(repo, "EquipDJBase"); // the chaos stone, mapped by id as DB.PostLoad_EnterGame maps it
+                foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
+                    if (!DB.EquipBaseMap.HasKey(item.id))
+                        DB.EquipBaseMap.Add(item.id, item);
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
+                LineupView.SendPets();
+                PetMainPanel panel;
+                go = LineupView.Show("petmainpanel.json", out panel);
+                Assert.Equal(11, panel.GetSelectedCPid());
+                var detail = new M2C_CH_PET_DETAIL_GET(); // the pet detail push the page waits for
+                detail.arr_ch_pet = new List<PackChPet.ChPet>();
+                var ch_pet = new PackChPet.ChPet();
+                ch_pet.id = 11;
+                ch_pet.pet_id = 1001;
+                detail.arr_ch_pet.Add(ch_pet);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_DETAIL_GET, detail));
+                Assert.False(LineupView.Find(go, "img_cond").activeSelf);
+                Assert.Equal("chaos stone", LineupView.Find(go, "lbl_equip_name").GetComponent<UnityEngine.UI.Text>().text);
+
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "btn_chaos_replace"); // nothing to replace: chaos results equal, so no confirm asked
+                Assert.Contains(sent, x => x.Contains("C2M_CH_PET_CHAOS_CONFIRM"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -46,6 +46,8 @@ internal class PetMainPanel : MPanelSelTab, IPetMPanel
         _pet_list_logic.OnSelected += pet_upgrade_logic.OnSelectedCPet;
         _pet_huanhua_logic.SetParentPanel(this);
         _pet_list_logic.OnSelected += _pet_huanhua_logic.OnSelectedCPet;
+        _pet_chaos_logic.SetParentPanel(this);
+        _pet_list_logic.OnSelected += _pet_chaos_logic.OnSelectedCPet;
     }
 
     protected override void OnShow()

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 class PetChaosLogic : UILogic
 {
 
-    private PetStrongControl _pet_strong_ctrl;
+    private PetStrongControl _pet_strong_ctrl = PluginMM.pet_strong_ctrl;
     private PetMainPanel _pet_main_panel;
 
     //第一次 1;第二次 50;第三次 1.
@@ -20,6 +20,9 @@ class PetChaosLogic : UILogic
     {
         _last_chaos_num = 1;
         _last_is_replace = false;
+        _pet_strong_ctrl.model.OnPetChaos += OnPetChaos;
+        _pet_strong_ctrl.model.OnPetChaosConfirm += OnPetChaosConfirm;
+        PluginMM.pet.model.OnPetUpdate += OnPetUpdate;
     }
 
     protected override void OnShow()
