@@ -245,5 +245,40 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        // The other team's view (a prelim row's root): the server's team info shows its title and five member rows
+        // (the rows of members not sent stay empty)
+        [Fact]
+        public void OtherTeamInfoShowsInItsPanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.best_team.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                BTViewOtherTeamPanel panel;
+                go = LineupView.Show("btviewotherteampanel.json", out panel);
+                panel.TeamId = 5;
+                var msg = new PKB2C_BEST_TEAM_GET_OTHER_TEAM_INFO();
+                msg.team_info = new team_detail_info();
+                msg.team_info.id = 5;
+                msg.team_info.title = "Dragons";
+                msg.team_info.cpt_nick = "Bob";
+                msg.team_info.member_num = "0";
+                msg.team_info.total_fc = 0; msg.team_info.is_stop = 0; msg.team_info.sort_id = 0; msg.team_info.score = 0;
+                msg.team_info.members = new List<team_member>();
+                msg.team_info.level_key = 1;
+                msg.team_info.top_n = 0;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_BEST_TEAM_GET_OTHER_TEAM_INFO,
+                    Wired(PKB2C_BEST_TEAM_GET_OTHER_TEAM_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.PKB2C_BEST_TEAM_GET_OTHER_TEAM_INFO)));
+                Assert.Equal("Dragons", LineupView.Find(go, "UIID_002_020").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(5, LineupView.Find(go, "BT_VIEW_OTHER_TEAM_IMG").GetComponent<UnityEngine.UI.List>().ItemCount);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.OnRestart();
+            }
+        }
     }
 }
