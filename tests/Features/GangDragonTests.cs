@@ -1,4 +1,6 @@
+extern alias server;
 using System;
+using System.IO;
 using PackGangDragon;
 using Xunit;
 
@@ -80,6 +82,37 @@ namespace Tests.Features
                 control.gamestart = old_start;
                 model.harm = old_harm;
                 model.game_endtime = old_end;
+            }
+        }
+
+        // The fight's end: the server's finish message opens the result panel (its view), which shows the gold won, the
+        // reward multiple and no grow-up button when the dragon did not grow (table GangDragon: the level's harm to grow)
+        [Fact]
+        public void FinishShowsResultPanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.GangDragonList.Clear();
+            DB.ParseAndInitCsvData("GangDragon", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangDragon.xml")));
+            var model = PluginMM.gangdragon.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new M2C_GANG_DRAGON_FINISH();
+                msg.harm = 60000; msg.dragon_gold = 12; msg.level = 1; msg.left_harm = 60000; msg.is_up = false; msg.reward_radix = 2;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_GANG_DRAGON_FINISH,
+                    Wire.EncodeDecode(M2C_GANG_DRAGON_FINISH.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_GANG_DRAGON_FINISH)));
+                Assert.Equal(12, model.get_gold);
+                GangDragonRes panel;
+                go = LineupView.Show("gangdragonres.json", out panel);
+                Assert.Equal("12", LineupView.Find(go, "value").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("gangdragon.multi2", LineupView.Find(go, "sbg").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(LineupView.Find(go, "up_button").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.harm = 0;
             }
         }
     }
