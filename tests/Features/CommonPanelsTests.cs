@@ -1,0 +1,67 @@
+extern alias server;
+using System;
+using System.IO;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Panels many features open: the item tips (DaojuTipsPanel, opened by a tap on an item box through
+    // UILogic.ShowTipsEvent and PackageControl.showItemTip) and the common help panel, each built from its shipped view.
+    [Collection("UnityPlayerLoop")]
+    public class CommonPanelsTests
+    {
+        [Fact]
+        public void ItemTipsOfAnotherItemShowItsTitleAndIntroWithoutOwnButtons()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipDJBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipDJBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipDJBase.xml")));
+            foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            // as DaojuTipsPanel.Show(equip_base, true, null) sets it up for an item box of a reward list
+            var panel = new DaojuTipsPanel();
+            panel.ch_item_package = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[21010101]);
+            panel.ShowShareFlag = true;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("daojutipspanel.json", panel);
+                Assert.Equal("potion", LineupView.Find(go, "ItemTitleText").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("a stand-in potion", LineupView.Find(go, "desc").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(LineupView.Find(go, "tradeBtnParent").activeSelf); // not a trade good
+                Assert.False(LineupView.Find(go, "share_btn").activeSelf); // an item not in the bag is not shared
+                Assert.False(LineupView.Find(go, "btn1").activeSelf); // nor used
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        [Fact]
+        public void HelpPanelShowsItsTextUnderTheDefaultTitle()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new CommonHelpPanel();
+            panel.helpinfo = "fight_help";
+            panel.anchor = UnityEngine.TextAnchor.UpperLeft;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("commonhelppanel.json", panel);
+                Assert.Equal("text_help_info_title", LineupView.Find(go, "titlerichtext").GetComponent<UnityEngine.UI.Text>().text);
+                var info = LineupView.Find(go, "inforichtext").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("fight_help", info.text);
+                Assert.Equal(UnityEngine.TextAnchor.UpperLeft, info.alignment);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+    }
+}
