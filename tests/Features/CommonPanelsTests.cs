@@ -8,7 +8,8 @@ namespace Tests.Features
     using Assert = Xunit.Assert;
 
     // Panels many features open: the item tips (DaojuTipsPanel, opened by a tap on an item box through
-    // UILogic.ShowTipsEvent and PackageControl.showItemTip) and the common help panel, each built from its shipped view.
+    // UILogic.ShowTipsEvent and PackageControl.showItemTip), the common help panel and the fight win panel, each built
+    // from its shipped view.
     [Collection("UnityPlayerLoop")]
     public class CommonPanelsTests
     {
@@ -57,6 +58,33 @@ namespace Tests.Features
                 var info = LineupView.Find(go, "inforichtext").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("fight_help", info.text);
                 Assert.Equal(UnityEngine.TextAnchor.UpperLeft, info.alignment);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        [Fact]
+        public void WinPanelWithARewardHidesItsOkButtonUntilACardIsTurned()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var param = new BehaviorWinPanel.PanelParam(); // as the baowu chip rob's won answer fills it
+            param.left_nick = "Alice";
+            param.right_nick = "Bob";
+            param.reward_equip_id = 21010101;
+            param.reward_equip_num = 2;
+            param.random_group_id = 1;
+            var panel = new BehaviorWinPanel();
+            typeof(BehaviorWinPanel).GetField("_param", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, param);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("behaviorwinpanel.json", panel);
+                Assert.Equal("Bob", LineupView.Find(go, "right_nick").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(LineupView.Find(go, "tabtable").activeSelf);
+                Assert.Equal(3, LineupView.Find(go, "list_item").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.False(LineupView.Find(go, "Button_ok").activeSelf);
             }
             finally
             {
