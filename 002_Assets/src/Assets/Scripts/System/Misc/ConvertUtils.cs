@@ -274,12 +274,17 @@ public static class ConvertUtils
     {
         if (src == null || dst == null) return dst;
         Type dt = dst.GetType();
+        // a PB field the message does not carry reads null: it is not copied (partial updates keep the others)
         foreach (FieldInfo sf in src.GetType().GetFields(FIELD_FLAGS))
-            CopyMember(sf.Name, sf.GetValue(src), dt, dst);
+        {
+            object v = sf.GetValue(src);
+            if (v != null) CopyMember(sf.Name, v, dt, dst);
+        }
         foreach (PropertyInfo sp in src.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
         {
             if (!sp.CanRead || sp.GetIndexParameters().Length > 0) continue;
-            CopyMember(sp.Name, sp.GetValue(src, null), dt, dst);
+            object v = sp.GetValue(src, null);
+            if (v != null) CopyMember(sp.Name, v, dt, dst);
         }
         return dst;
     }

@@ -1,0 +1,39 @@
+using PackCharacter;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // The role's attributes: the server's partial update reaches RoleModel through the opcode map, as the game joins it.
+    [Collection("UnityPlayerLoop")]
+    public class RoleTests
+    {
+        [Fact]
+        public void PartialAttribUpdateKeepsUnsentFields()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.level = 10;
+            role_model.role.gold = 500;
+            try
+            {
+                var msg = new M2C_CHARACTER_UPDATE_ATTRIB();
+                msg.ch = new Character();
+                msg.ch.gcid = 10001; // required
+                msg.ch.exp = 30; // only the experience is sent
+                int opcode = (int)OpCodes_S2C.M2C_CHARACTER_UPDATE_ATTRIB;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CHARACTER_UPDATE_ATTRIB.GetPBMsgInfo(), msg, opcode)));
+                Assert.Equal(30, role_model.role.exp);
+                Assert.Equal(10, role_model.role.level);
+                Assert.Equal(500, role_model.role.gold);
+            }
+            finally
+            {
+                role_model.role = saved_role;
+            }
+        }
+    }
+}
