@@ -558,6 +558,7 @@ namespace GameServer
                 SendSceneEntry(role);
                 SendMainRoleAppear(role);
                 SendOpenFuncInfo();
+                SendSignInfo();
             }
 
             /// <summary>
