@@ -13,7 +13,7 @@ internal class SpriteTipsPanel : MyPanel2
 
 	public ulong gcid;
 
-	private SafeDictionary<int, EquipBase> EquipBaseMap;
+	private SafeDictionary<int, EquipBase> EquipBaseMap = DB.EquipBaseMap;
 
 	protected override void OnInit()
 	{
