@@ -8,8 +8,8 @@ namespace Tests.Features
     using Assert = Xunit.Assert;
 
     // Panels many features open: the item tips (DaojuTipsPanel, opened by a tap on an item box through
-    // UILogic.ShowTipsEvent and PackageControl.showItemTip), the common help panel and the fight win panel, each built
-    // from its shipped view.
+    // UILogic.ShowTipsEvent and PackageControl.showItemTip), the common help panel, the fight win panel and the sprite
+    // tips, each built from its shipped view.
     [Collection("UnityPlayerLoop")]
     public class CommonPanelsTests
     {
@@ -85,6 +85,34 @@ namespace Tests.Features
                 Assert.True(LineupView.Find(go, "tabtable").activeSelf);
                 Assert.Equal(3, LineupView.Find(go, "list_item").GetComponent<UnityEngine.UI.List>().ItemCount);
                 Assert.False(LineupView.Find(go, "Button_ok").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        [Fact]
+        public void SpriteTipsShowTheSpriteOfATappedBox()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var panel = new SpriteTipsPanel(); // as SpriteTipsPanel.Show(-1 * id, id, 0) sets it up for a reward's box
+            panel.now_equip_id = 30011001;
+            panel.now_ch_equip_id = -30011001;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("spritetipspanel.json", panel);
+                Assert.Equal("sprite 1", LineupView.Find(go, "title_up").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("a stand-in sprite", LineupView.Find(go, "Notes").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("equip.spirit_effect_tip", LineupView.Find(go, "Text_consume").GetComponent<UnityEngine.UI.Text>().text); // one main effect, none rolled yet
+                Assert.False(LineupView.Find(go, "share_btn").activeSelf); // not the role's own sprite
             }
             finally
             {
