@@ -8,8 +8,8 @@ namespace Tests.Features
     using Assert = Xunit.Assert;
 
     // Panels many features open: the item tips (DaojuTipsPanel, opened by a tap on an item box through
-    // UILogic.ShowTipsEvent and PackageControl.showItemTip), the common help panel, the fight win panel and the sprite
-    // tips, each built from its shipped view.
+    // UILogic.ShowTipsEvent and PackageControl.showItemTip), the common help panel, the fight win panel, the sprite tips
+    // and the number input, each built from its shipped view.
     [Collection("UnityPlayerLoop")]
     public class CommonPanelsTests
     {
@@ -113,6 +113,32 @@ namespace Tests.Features
                 Assert.Equal("a stand-in sprite", LineupView.Find(go, "Notes").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal("equip.spirit_effect_tip", LineupView.Find(go, "Text_consume").GetComponent<UnityEngine.UI.Text>().text); // one main effect, none rolled yet
                 Assert.False(LineupView.Find(go, "share_btn").activeSelf); // not the role's own sprite
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        [Fact]
+        public void NumberInputKeepsItsValueInItsLimitsAndHandsItToTheConfirm()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            int sent = -1;
+            var panel = new CommonNumberInputPanel(); // as the wedding hall's gold gift opens it: at least 10, at most the gold
+            panel.input_min_value = 10;
+            panel.input_max_value = 500;
+            panel.input_init_value = 10;
+            panel.fn1 = v => sent = v;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("commonnumberinputpanel.json", panel);
+                var input = LineupView.Find(go, "NumberInput").GetComponent<UnityEngine.UI.NumberInput>();
+                input.Value = 900;
+                Assert.Equal(500, panel.GetValue());
+                LineupView.Click(go, "Button1");
+                Assert.Equal(500, sent);
             }
             finally
             {
