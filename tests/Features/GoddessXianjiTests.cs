@@ -58,7 +58,7 @@ namespace Tests.Features
         }
 
         // a shipped view (003_Assets/ui/<view>.json) as the server hands it out: a bundle whose main asset is the tree
-        static GameObject ShippedView(string repo, string view)
+        internal static GameObject ShippedView(string repo, string view)
         {
             var ms = new MemoryStream();
             using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))

@@ -10,7 +10,8 @@ namespace Tests.Features
 
     // Star (constellation): the server's star info reaches StarModel through the handlers it registers in OnAppInit, as
     // the game joins it; the constellation shown is the next place's (tables StarBase, StarDetail), the first one before
-    // any place is lit, and the stars needed are the lit place's.
+    // any place is lit, and the stars needed are the lit place's. The tollgate panel's star strong page (its shipped
+    // view) shows the place to strengthen; its button asks for the strengthening.
     [Collection("UnityPlayerLoop")]
     public class StarTests
     {
@@ -23,12 +24,12 @@ namespace Tests.Features
             }
         }
 
-        static void Recv(int id, int star_num)
+        static void Recv(int id, int star_num, int gx_id = 0)
         {
             var msg = new M2C_STAR_GET_INFO();
             msg.id = id;
             msg.star_num = star_num;
-            msg.gx_id = 0;
+            msg.gx_id = gx_id;
             msg.gx_level = 0;
             int op = (int)OpCodes_S2C.M2C_STAR_GET_INFO;
             Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_STAR_GET_INFO.GetPBMsgInfo(), msg, op)));
@@ -58,6 +59,51 @@ namespace Tests.Features
             finally
             {
                 model.OnStarUpdate -= on_update;
+            }
+        }
+
+        // the tollgate panel's star strong page, bound as the panel binds it
+        class StarStrongPage : StarStrongLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void StarStrongPageShowsThePlaceAndItsButtonSendsStrong()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character(); // no silver
+            var sent = new System.Collections.Generic.List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject panel = null;
+            var page = new StarStrongPage();
+            try
+            {
+                Recv(1, 5, 1); // place 1 lit, place 1 to strengthen
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                panel = GoddessXianjiTests.ShippedView(repo, "tollgatemainpanel");
+                page.BindTo(panel.transform.Find("starstrongLogic").gameObject);
+                Assert.Equal("star 1", page.FindChild<UnityEngine.UI.Text>("StarName").text);
+                Assert.Equal("SilverIng100", page.FindChild<UnityEngine.UI.Text>("Cost").text);
+                Assert.False(page.FindChild("AutoQiangHua").activeSelf); // too little silver: no auto strengthening
+
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(panel, "SingleQiangHua");
+                Assert.Contains(sent, x => x.Contains("C2M_STAR_STRONG"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                page.Visible = false;
+                if (panel != null)
+                    UnityEngine.Object.DestroyImmediate(panel);
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
             }
         }
     }

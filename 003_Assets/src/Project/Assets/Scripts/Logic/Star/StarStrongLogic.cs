@@ -35,6 +35,7 @@ public class StarStrongLogic : mygui2.UILogic {
 		m_leftboxGo 		= FindChild("LeftBox", false, true);
 		m_rightboxGo		= FindChild("RightBox", false, true);
 		m_starmodel = PluginMM.star.model;
+		m_starmodel.OnStarStrongUpResp += onResp;
 
 		m_starboxGo 		= m_leftboxGo.FindChild("StarBox", false, true);
 		
