@@ -392,6 +392,7 @@ namespace GameServer
                         break;
                     case C2M_CHARACTERS_GET_LOGINED_DATA:
                         SendJson(M2C_CHARACTERS_GET_LOGINED_DATA, new JsonObject());
+                        SendStarInfo();
                         break;
                     case C2M_SCENE_GET_OBJ_APPEAR_DATA:
                         OnGetObjAppearData(req);
