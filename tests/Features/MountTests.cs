@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using PackHorse;
 using Xunit;
@@ -6,7 +7,8 @@ namespace Tests.Features
 {
     using Assert = Xunit.Assert;
 
-    // Mount: the server's horse info reaches ZuoqiModel through the opcode map, as the game joins it.
+    // Mount: the server's horse info reaches ZuoqiModel through the opcode map, as the game joins it. The mount
+    // toplist's reward list (its shipped view; table ToplistReward) lists its sort's ranks, the open-ended one by intro.
     [Collection("UnityPlayerLoop")]
     public class MountTests
     {
@@ -47,6 +49,29 @@ namespace Tests.Features
             finally
             {
                 model.HorseDataUpdataEvent -= on_update;
+            }
+        }
+
+        [Fact]
+        public void RewardListShowsItsSortsRanks()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ToplistRewardList.Clear();
+            DB.ParseAndInitCsvData("ToplistReward", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ToplistReward.xml")));
+            ZuoqiRewardListPanel panel;
+            var go = LineupView.Show("zuoqirewardlistpanel.json", out panel);
+            try
+            {
+                panel.toplist_sortid = 152; // as the mount page's zuoqibg opens it
+                panel.Visible = false;
+                panel.Visible = true;
+                var list = panel.FindChild<UnityEngine.UI.List>("scrollview/grid");
+                Assert.Equal(2, list.ItemCount);
+                Assert.Equal("others", list.GetItem(1).transform.Find("rank_label").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
             }
         }
     }
