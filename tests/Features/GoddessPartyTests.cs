@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using PBBase;
 using PackGoddessParty;
@@ -9,6 +10,7 @@ namespace Tests.Features
 
     // Goddess party (Nvshen party): the server's notice of the coming party and a won gift reach NvshenPartyModel through
     // the handlers it registers in OnAppInit, as the game joins it; a gift of the red-packet kind (sort 3) is not kept.
+    // The party's help panel (its shipped view; tables ToplistReward, EquipDJBase) lists the points rewards with their items.
     [Collection("UnityPlayerLoop")]
     public class GoddessPartyTests
     {
@@ -58,6 +60,35 @@ namespace Tests.Features
                 model.OnReceiveReward -= on_reward;
                 model.ClearData();
                 model._pre_data = null;
+            }
+        }
+
+        [Fact]
+        public void HelpPanelListsPointsRewardsWithTheirItems()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ToplistRewardList.Clear();
+            DB.EquipDJBaseList.Clear();
+            foreach (var t in new[] { "ToplistReward", "EquipDJBase" })
+            {
+                DB.ParseAndInitCsvData(t, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", t + ".xml")));
+            }
+            foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            NvshenHelpPanel panel;
+            var go = LineupView.Show("nvshenhelppanel.json", out panel);
+            try
+            {
+                var rows = panel.FindChild<UnityEngine.UI.List>("ListIntegralAwards");
+                Assert.Equal(1, rows.ItemCount); // sort 105's only
+                Assert.Equal("100 points", rows.GetItem(0).transform.Find("SkillDescription").GetComponent<UnityEngine.UI.Text>().text);
+                var items = rows.GetItem(0).transform.Find("ListIntegralAward_x1").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal("2", items.GetItem(0).transform.Find("item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
             }
         }
     }
