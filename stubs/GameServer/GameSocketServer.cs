@@ -559,6 +559,7 @@ namespace GameServer
                 SendSceneEntry(role);
                 SendMainRoleAppear(role);
                 SendOpenFuncInfo();
+                SendSignInfo();
             }
 
             /// <summary>
