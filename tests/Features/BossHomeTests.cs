@@ -83,5 +83,64 @@ namespace Tests.Features
 
             Assert.Empty(model.HarmDict);
         }
+            // The boss home's end on its last floor (PKM2C_TIANMO_END, no boss killer) opens the result panel; built from
+        // its shipped view it shows the victory and the damage list with the own team's rank; its close button leaves
+        // the scene (C2M_SCENE_MOVE_SCENE_TO_LAST).
+        [Fact]
+        public void EndOnLastFloorShowsResultAndCloseLeaves()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var control = PluginMM.bosshome;
+            var model = control.model;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            control.EnterBehavior();
+            model.Info.team_id = 5;
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                var simple = new PKM2C_TIANMO_TEAM_SIMPLE_INFO();
+                var bob = new TeamSimpleInfo();
+                bob.team_id = 6;
+                bob.caption_nick = "Bob";
+                bob.fc = 900;
+                simple.arr_team_simple = new List<TeamSimpleInfo> { bob };
+                Dispatch(PKM2C_TIANMO_TEAM_SIMPLE_INFO.GetPBMsgInfo(), simple, OpCodes_S2C.PKM2C_TIANMO_TEAM_SIMPLE_INFO);
+                Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(6, 3400, 5, 1200), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
+                model.Info.cur_lay = 7;
+                var end = new PKM2C_TIANMO_END();
+                end.kill_boss_gcid = 0;
+                end.killer_nick = "";
+                Dispatch(PKM2C_TIANMO_END.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_TIANMO_END);
+                Assert.Contains(shown, p => p is BossHomeResultPanel);
+
+                BossHomeResultPanel panel;
+                go = LineupView.Show("bosshomeresultpanel.json", out panel);
+                Assert.True(LineupView.Find(go, "Victory").activeSelf);
+                Assert.False(LineupView.Find(go, "Fail").activeSelf);
+                var list = LineupView.Find(go, "Rank_List").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(2, list.ItemCount);
+                Assert.Equal("Bob", list.GetItem(0).transform.Find("Nick/Nick").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("2", go.transform.Find("Rank/My_Rank/Value").GetComponent<UnityEngine.UI.Text>().text);
+
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "Close_Button");
+                Assert.Contains(sent, x => x.Contains("C2M_SCENE_MOVE_SCENE_TO_LAST"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                control.LeaveBehavior();
+                PluginApp.network = network;
+            }
+        }
     }
 }

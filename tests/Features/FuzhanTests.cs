@@ -65,5 +65,48 @@ namespace Tests.Features
                 model.OnReceiveRoleInfo -= on_update;
             }
         }
+            // The battle's end (M2C_FUZHAN_BATTLE_FINISH) fills the result panel built from its shipped view: both sides'
+        // servers, scores and players, the winner marked; its Help button opens the result help panel.
+        [Fact]
+        public void BattleFinishShowsInResultPanelAndHelpOpensItsHelp()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.fuzhan.model;
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var finish = new M2C_FUZHAN_BATTLE_FINISH();
+                finish.win_zhenying = 2;
+                finish.vs_info = new List<battle_result> { Side(1, 300), Side(2, 450) };
+                var bob = new ch_result();
+                bob.prof = 2;
+                bob.nick = "Bob";
+                bob.kill_num = 5;
+                bob.score = 450;
+                finish.vs_info[1].results.Add(bob);
+                Dispatch(M2C_FUZHAN_BATTLE_FINISH.GetPBMsgInfo(), finish, OpCodes_S2C.M2C_FUZHAN_BATTLE_FINISH);
+
+                FuzhanResultPanel panel;
+                go = LineupView.Show("fuzhanresultpanel.json", out panel);
+                Assert.Equal("S2", LineupView.Find(go, "WenZi[enemy]").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(LineupView.Find(go, "ShengLi[enemy]").activeSelf);
+                Assert.False(LineupView.Find(go, "ShengLi[own]").activeSelf);
+                var enemies = LineupView.Find(go, "ScrollListEnemy").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(1, enemies.ItemCount);
+                Assert.Equal("Bob", enemies.GetItem(0).transform.Find("WZIti[player]").GetComponent<UnityEngine.UI.Text>().text);
+
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(go, "Help");
+                Assert.Contains(shown, p => p is FuzhanResultHelpPanel);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                model.Clear();
+            }
+        }
     }
 }

@@ -75,5 +75,54 @@ namespace Tests.Features
             Assert.Null(model.ScoreList);
             Assert.Null(model.GetRankData(501));
         }
+            static ShenYuWarEndRankInfo EndRank(string nick, int rank, string gang)
+        {
+            var r = new ShenYuWarEndRankInfo();
+            r.unique_key = nick;
+            r.rank = rank;
+            r.prof = 1;
+            r.nick = nick;
+            r.score = 1000 - rank * 100;
+            r.gangname = gang;
+            r.killedtotal = r.killcommon = r.killbazhu = r.killhuangguang = r.killfire = r.continuekill = 0;
+            r.badge_id = r.viplv = 0;
+            return r;
+        }
+
+        // The war's end ranks (PKM2C_SHENYUWAR_END_RANKS) open the result panel; built from its shipped view it lists
+        // them by rank, a player without a gang as such; its help button opens the result help panel.
+        [Fact]
+        public void EndRanksOpenResultPanelSortedByRank()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.sheng_yu.model;
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var end = new PKM2C_SHENYUWAR_END_RANKS();
+                end.ranks = new List<ShenYuWarEndRankInfo> { EndRank("Alice", 2, ""), EndRank("Bob", 1, "Alpha") };
+                Dispatch(PKM2C_SHENYUWAR_END_RANKS.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_SHENYUWAR_END_RANKS);
+                Assert.Contains(shown, p => p is ShengyuResultPanel);
+
+                ShengyuResultPanel panel;
+                go = LineupView.Show("shengyuresultpanel.json", out panel);
+                var list = LineupView.Find(go, "item_list").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(2, list.ItemCount);
+                Assert.Equal("Bob", list.GetItem(0).transform.Find("nick").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("Alpha", list.GetItem(0).transform.Find("gangname").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(Lang.GetString("shengyu_result_no_gang"), list.GetItem(1).transform.Find("gangname").GetComponent<UnityEngine.UI.Text>().text);
+                LineupView.Click(go, "btn_help");
+                Assert.Contains(shown, p => p is ShengyuResultHelpPanel);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                model.Clear();
+            }
+        }
     }
 }

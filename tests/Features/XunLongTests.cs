@@ -53,5 +53,55 @@ namespace Tests.Features
                 model.EventSceneInfoUpdate -= on_update;
             }
         }
+            // The train's end (M2C_DRAGONTRAIN_FINISH) opens the result panel; built from its shipped view it lists the
+        // ranks and the own rank; its help button opens the score help panel.
+        [Fact]
+        public void FinishOpensResultPanelWithRanksAndHelp()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.xunlong.model;
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var info = new M2C_DRAGONTRAIN_GLOBAL_INFO();
+                info.pass_need_score = 1000;
+                info.cur_score = 250;
+                info.ranks = new List<ScoreRankItem>();
+                Dispatch(M2C_DRAGONTRAIN_GLOBAL_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_DRAGONTRAIN_GLOBAL_INFO);
+                var self = new M2C_DRAGONTRAIN_SELF_INFO();
+                self.score = 800;
+                self.rank = 2;
+                Dispatch(M2C_DRAGONTRAIN_SELF_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_DRAGONTRAIN_SELF_INFO);
+                var finish = new M2C_DRAGONTRAIN_FINISH();
+                finish.cur_score = 800;
+                finish.passed_all = false;
+                var bob = new ScoreRankItem();
+                bob.name = "Bob";
+                bob.rank = 1;
+                bob.score = 2500;
+                bob.dragon_star = 3;
+                finish.ranks = new List<ScoreRankItem> { bob };
+                Dispatch(M2C_DRAGONTRAIN_FINISH.GetPBMsgInfo(), finish, OpCodes_S2C.M2C_DRAGONTRAIN_FINISH);
+                Assert.Contains(shown, p => p is XunLongResultPanel);
+
+                XunLongResultPanel panel;
+                go = LineupView.Show("xunlongresultpanel.json", out panel);
+                Assert.Equal("2", LineupView.Find(go, "txt_score").GetComponent<UnityEngine.UI.Text>().text);
+                var list = LineupView.Find(go, "ScrollRect_List").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(1, list.ItemCount);
+                Assert.Equal("Bob", list.GetItem(0).transform.Find("txt_nick").GetComponent<UnityEngine.UI.Text>().text);
+                LineupView.Click(go, "btn_help");
+                Assert.Contains(shown, p => p is XunLongScoreHelpPanel);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                model.OnRestart();
+            }
+        }
     }
 }
