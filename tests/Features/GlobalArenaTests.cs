@@ -75,5 +75,30 @@ namespace Tests.Features
             Dispatch(msg, PKM2C_GLOBAL_ARENA_PK_START.GetPBMsgInfo(), OpCodes_S2C.PKM2C_GLOBAL_ARENA_PK_START);
             Assert.False(PluginMM.globalarena.OnPressBack()); // not in a fight: back is not taken as leaving it
         }
+            // The sign-up panel built from its shipped view: its reward button opens the reward panel of the global
+        // arena's toplist (101).
+        [Fact]
+        public void SignPanelRewardButtonOpensTheArenaRewards()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var shown = new List<mygui2.MyPanel2>();
+            global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                globalarenasignPanel panel;
+                go = LineupView.Show("globalarenasignpanel.json", out panel);
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(go, "BTN_JIANGLI");
+                var reward = Assert.Single(shown) as globalarenarewardPanel;
+                Assert.NotNull(reward);
+                Assert.Equal(101, reward.toplistid);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+            }
+        }
     }
 }
