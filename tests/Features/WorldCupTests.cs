@@ -1,5 +1,7 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using PackWorldCup;
 using Xunit;
 
@@ -69,6 +71,51 @@ namespace Tests.Features
             {
                 model.EventTimeInfoUpdate -= on_update;
                 model.EventTeamPredictUpdate -= on_update;
+            }
+        }
+            // The champion predict panel (the enter panel's btn_team) built from its shipped view lists the countries
+        // (WorldCupCountryBase) with the server's pick marked; in the predict time a tap on another moves the mark.
+        [Fact]
+        public void ChampionPanelMarksThePickAndATapMovesIt()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.worldcup.model;
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.WorldCupCountryBaseList.Clear();
+            DB.WorldCupCountryBaseMap.Clear();
+            DB.ParseAndInitCsvData("WorldCupCountryBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "WorldCupCountryBase.xml")));
+            UnityEngine.GameObject go = null;
+            try
+            {
+                int now = TimeUtils.GetServerTimeSec();
+                var main = new B2C_WORLDCUP_MAIN();
+                main.team_predict_begin_time = main.champion_predict_begin_time = now - 3600;
+                main.team_predict_end_time = main.champion_predict_end_time = now + 3600;
+                main.team_guess_begin_time = main.team_guess_end_time = main.final_guess_begin_time = now + 3600;
+                main.final_guess_end_time = main.guess_toplist_begin_time = now + 7200;
+                main.team_predict_result = main.champion_predict_result = main.team_guess_result = main.final_guess_result = false;
+                Dispatch(B2C_WORLDCUP_MAIN.GetPBMsgInfo(), main, OpCodes_S2C.B2C_WORLDCUP_MAIN);
+                var pick = new B2C_WORLDCUP_CHAMPION_PREDICT_LIST();
+                pick.country_id = 2;
+                Dispatch(B2C_WORLDCUP_CHAMPION_PREDICT_LIST.GetPBMsgInfo(), pick, OpCodes_S2C.B2C_WORLDCUP_CHAMPION_PREDICT_LIST);
+
+                WorldCupChampionPredictPanel panel;
+                go = LineupView.Show("worldcupchampionpredictpanel.json", out panel);
+                var list = LineupView.Find(go, "List1").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(DB.WorldCupCountryBaseList.Count, list.ItemCount);
+                Func<int, bool> marked = i => list.GetItem(i).transform.Find("Image1").gameObject.activeSelf;
+                Assert.True(marked(1));
+                Assert.False(marked(0));
+
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                list.GetItem(0).GetComponent<UnityEngine.UI.Button>().OnPointerClick(ped);
+                Assert.True(marked(0));
+                Assert.False(marked(1));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.OnRestart();
             }
         }
     }
