@@ -118,5 +118,46 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+            // The team guess panel (the enter panel's btn_guess) built from its shipped view shows the open round of
+        // WorldCupTeamBase (its two matches) and asks for their guesses; the right arrow steps to the next round.
+        [Fact]
+        public void TeamGuessPanelShowsTheOpenRoundAndStepsToTheNext()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.worldcup.model;
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.WorldCupTeamBaseList.Clear();
+            DB.WorldCupTeamBaseMap.Clear();
+            DB.ParseAndInitCsvData("WorldCupTeamBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "WorldCupTeamBase.xml")));
+            model.OnRestart();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                WorldCupTeamGuessPanel panel;
+                go = LineupView.Show("worldcupteamguesspanel.json", out panel);
+                Func<string, UnityEngine.GameObject> find = name => LineupView.Find(go, name);
+                Assert.True(find("team2").activeSelf);
+                Assert.False(find("team3").activeSelf);
+                Assert.False(find("Button_Left").activeSelf);
+                Assert.Contains(sent, x => x.Contains("C2B_WORLDCUP_TEAM_GUESS_LIST")); // the round's guesses asked for
+
+                LineupView.Click(go, "Button_Right");
+                Assert.True(find("Button_Left").activeSelf);
+                Assert.False(find("team2").activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }
