@@ -162,5 +162,49 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the pet panel's up-quality page (PetUpQualityLogic): the panel hands it the selected pet (11, pet 1001 of
+        // aptitude 10, jieshu 0); the shipped PetUpQualityBase row 100100 (no items, no silver) shows the next jieshu,
+        // and its button asks the server to raise that pet's quality
+        [Fact]
+        public void UpQualityPageShowsTheNextStepAndItsButtonSendsUpQuality()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                LoadTable(repo, "TargetBase"); // the role's peerage bonus in the pets' attributes
+                LoadTable(repo, "PetUpQualityBase");
+                DB.EquipDJBaseList.Clear();
+                LoadTable(repo, "EquipDJBase"); // the silver item of the cost list, mapped as DB.PostLoad_EnterGame maps it
+                foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
+                    if (!DB.EquipBaseMap.HasKey(item.id))
+                        DB.EquipBaseMap.Add(item.id, item);
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
+                LineupView.SendPets();
+                PetMainPanel panel;
+                go = LineupView.Show("petmainpanel.json", out panel);
+                Assert.Equal(11, panel.GetSelectedCPid());
+                Assert.False(LineupView.Find(go, "aptitude_tip").activeSelf);
+                Assert.Equal("pet 1001+1", LineupView.Find(LineupView.Find(go, "pet_info2"), "title").GetComponent<UnityEngine.UI.Text>().text);
+
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "btn_up_quality");
+                Assert.Contains(sent, x => x.Contains("C2M_CH_PET_UP_QUALITY"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -48,6 +48,7 @@ internal class PetMainPanel : MPanelSelTab, IPetMPanel
         _pet_list_logic.OnSelected += _pet_huanhua_logic.OnSelectedCPet;
         _pet_chaos_logic.SetParentPanel(this);
         _pet_list_logic.OnSelected += _pet_chaos_logic.OnSelectedCPet;
+        _pet_list_logic.OnSelected += _pet_up_quality_logic.OnSelectedCPet;
     }
 
     protected override void OnShow()
