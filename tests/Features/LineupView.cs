@@ -27,6 +27,7 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.PetBaseMap.Clear();
             DB.ParseAndInitCsvData("PetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetBase.xml")));
+            DB.ParseAndInitCsvData("PetTianfuBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetTianfuBase.xml"))); // the tianfu pet 1001's huanhua gives
             var pet = new ChPetSimple();
             pet.id = 11;
             pet.pet_id = 1001;
@@ -57,8 +58,9 @@ namespace Tests.Features
             return Show("petzhrongmainpanel.json", out panel);
         }
 
-        // another panel of the pet feature, built from its shipped view the same way (e.g. the pet panel)
-        public static GameObject Show<T>(string view, out T panel) where T : mygui2.UILogic, new()
+        // another panel of the pet feature, built from its shipped view the same way (e.g. the pet panel); before_bind
+        // hands the panel what its opener hands it before it shows
+        public static GameObject Show<T>(string view, out T panel, Action<T> before_bind = null) where T : mygui2.UILogic, new()
         {
             if (!_bundles_ready && (_bundles_ready = true))
             {
@@ -92,6 +94,8 @@ namespace Tests.Features
             var go = (GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<GameObject>("main"));
             bundle.Unload(false);
             panel = new T();
+            if (before_bind != null)
+                before_bind(panel);
             typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(panel, new object[] { go });
             return go;

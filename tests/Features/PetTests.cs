@@ -107,5 +107,42 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // pet info panels opened from other panels, built from their shipped views: SingePetInfoPanel (the lineup's
+        // fight-select list) hands itself to its info pane, which shows the pet it was opened with; PetTianfuEffectPanel
+        // (the huanhua page's help) lists the pet's tianfu from PetBase's huanhua_tianfu_ids and PetTianfuBase
+        [Fact]
+        public void PetInfoAndTianfuPanelsShowThePetTheyAreOpenedWith()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the info pane asks for the pet's detail
+            UnityEngine.GameObject go = null, go2 = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                DB.ParseAndInitCsvData("TargetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml")));
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
+                LineupView.SendPets();
+                entity.ChPet pet = PluginMM.pet.model.PetsDict[11];
+                SingePetInfoPanel info;
+                go = LineupView.Show("singepetinfopanel.json", out info, p => typeof(SingePetInfoPanel)
+                    .GetField("_cur_show_cpet", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(p, pet));
+                Assert.Equal("pet 1001", LineupView.Find(go, "txt_pet_name").GetComponent<UnityEngine.UI.Text>().text);
+
+                PetTianfuEffectPanel tianfu;
+                go2 = LineupView.Show("pettianfueffectpanel.json", out tianfu, p => p.cur_ch_pet = pet);
+                Assert.Contains("tianfu 1", LineupView.Find(go2, "word").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                if (go2 != null)
+                    UnityEngine.Object.DestroyImmediate(go2);
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -15,6 +15,11 @@ public class SingePetInfoPanel : mygui2.MyPanel2, IPetMPanel, IMPanelGetGcid
         base.Show();
     }
 
+    protected override void OnInit()
+    {
+        this._pet_basic.SetParentPanel(this);
+    }
+
     protected override void OnShow()
     {
     }
