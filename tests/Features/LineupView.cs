@@ -58,9 +58,15 @@ namespace Tests.Features
             return Show("petzhrongmainpanel.json", out panel);
         }
 
-        // another panel of the pet feature, built from its shipped view the same way (e.g. the pet panel); before_bind
-        // hands the panel what its opener hands it before it shows
-        public static GameObject Show<T>(string view, out T panel, Action<T> before_bind = null) where T : mygui2.UILogic, new()
+        // another panel of the pet feature, built from its shipped view the same way (e.g. the pet panel)
+        public static GameObject Show<T>(string view, out T panel) where T : mygui2.UILogic, new()
+        {
+            panel = new T();
+            return Show(view, panel);
+        }
+
+        // a panel whose fields its opener sets before it shows, built from its shipped view the same way
+        public static GameObject Show(string view, mygui2.UILogic panel)
         {
             if (!_bundles_ready && (_bundles_ready = true))
             {
@@ -93,9 +99,6 @@ namespace Tests.Features
             var bundle = AssetBundle.LoadFromMemory(zip.ToArray());
             var go = (GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<GameObject>("main"));
             bundle.Unload(false);
-            panel = new T();
-            if (before_bind != null)
-                before_bind(panel);
             typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(panel, new object[] { go });
             return go;

@@ -126,13 +126,15 @@ namespace Tests.Features
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
                 LineupView.SendPets();
                 entity.ChPet pet = PluginMM.pet.model.PetsDict[11];
-                SingePetInfoPanel info;
-                go = LineupView.Show("singepetinfopanel.json", out info, p => typeof(SingePetInfoPanel)
-                    .GetField("_cur_show_cpet", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(p, pet));
+                var info = new SingePetInfoPanel();
+                typeof(SingePetInfoPanel).GetField("_cur_show_cpet", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .SetValue(info, pet); // as ShowPetInfo hands it the pet before it shows
+                go = LineupView.Show("singepetinfopanel.json", info);
                 Assert.Equal("pet 1001", LineupView.Find(go, "txt_pet_name").GetComponent<UnityEngine.UI.Text>().text);
 
-                PetTianfuEffectPanel tianfu;
-                go2 = LineupView.Show("pettianfueffectpanel.json", out tianfu, p => p.cur_ch_pet = pet);
+                var tianfu = new PetTianfuEffectPanel();
+                tianfu.cur_ch_pet = pet; // as PetStrongControl.ShowTianfuEffectPanel hands it the pet
+                go2 = LineupView.Show("pettianfueffectpanel.json", tianfu);
                 Assert.Contains("tianfu 1", LineupView.Find(go2, "word").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
