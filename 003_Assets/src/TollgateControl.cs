@@ -265,7 +265,7 @@ class TollgateControl : SceneBehavior
             }
             tollgate_scene_base = DB.SceneBaseMap[tollgate_scene_id];
             model.SendTollgateDone(tollgate_scene_base.id);
-            TollgatePassOKPanel.Show(tollgate_scene_id, diff_time, reward_equips, OnPassOKPanelClosed);
+            TollgatePassOKPanel.Show(tollgate_scene_id, diff_time, reward_equips, new Action(OnPassOKPanelClosed));
         }
         else
         {

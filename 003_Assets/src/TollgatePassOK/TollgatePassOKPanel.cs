@@ -13,7 +13,7 @@ internal class TollgatePassOKPanel : MyPanel2
     public int passed_scene_id;
     public List<EquipItem> passed_reward_equips;
     public int passed_use_time;
-    SafeDictionary<int, EquipBase> EquipBaseMap;
+    SafeDictionary<int, EquipBase> EquipBaseMap = DB.EquipBaseMap;
 
     protected override void OnInit()
     {
