@@ -60,6 +60,13 @@ namespace Tests.Features
         // another panel of the pet feature, built from its shipped view the same way (e.g. the pet panel)
         public static GameObject Show<T>(string view, out T panel) where T : mygui2.UILogic, new()
         {
+            panel = new T();
+            return Show(view, panel);
+        }
+
+        // a panel made by its caller (its fields set before the view binds it and shows it)
+        public static GameObject Show(string view, mygui2.UILogic panel)
+        {
             if (!_bundles_ready && (_bundles_ready = true))
             {
                 resource.BundleManager.Init(); // as BaseApp's start: the panel's pictures ask for their bundles
@@ -91,7 +98,6 @@ namespace Tests.Features
             var bundle = AssetBundle.LoadFromMemory(zip.ToArray());
             var go = (GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<GameObject>("main"));
             bundle.Unload(false);
-            panel = new T();
             typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(panel, new object[] { go });
             return go;

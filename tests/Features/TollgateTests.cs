@@ -94,5 +94,51 @@ namespace Tests.Features
                 DB.TollgateChapterBaseMap.Remove(2);
             }
         }
+    
+        // The server's word that the tollgate the role stands in is done ends it in a win and shows the pass panel, handing
+        // it the Control's close callback; the pass panel's view shows the tollgate and its rewards, and "ok" calls back.
+        [Fact]
+        public void DoneTollgateShowsPassPanelWhoseOkCallsBack()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var scene = PluginMM.scene.model;
+            int saved_id = scene.scene_id;
+            var saved_base = scene.scene_base;
+            if (!DB.SceneBaseMap.HasKey(29001))
+                DB.SceneBaseMap.Add(29001, new SceneBase { id = 29001, scene_sort_id = 3, title = "tollgate 1-1" }); // (the caches have no removal)
+            if (!DB.EquipBaseMap.HasKey(29002))
+                DB.EquipBaseMap.Add(29002, new EquipDJBase { id = 29002, title = "gift" });
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                scene.scene_id = 29001;
+                scene.scene_base = DB.SceneBaseMap[29001];
+                var msg = new M2C_TOLLGATE_INFO_GET();
+                msg.tollgate_info = new PackTollgate.Tollgate { scene_id = 29001, is_done = 1, is_finished = 0, reward_equips = new List<int> { 29002, 2 } };
+                int opcode = (int)OpCodes_S2C.M2C_TOLLGATE_INFO_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TOLLGATE_INFO_GET.GetPBMsgInfo(), msg, opcode)));
+                Assert.Equal(PkResult.Win, PluginMM.tollgate.GetPkResult());
+
+                var panel = new TollgatePassOKPanel();
+                panel.passed_scene_id = 29001;
+                panel.passed_reward_equips = PluginMM.tollgate.model.GetCurTollgatePassRewardEquips();
+                int backs = 0;
+                panel.ClickBackEvent += () => backs++;
+                go = LineupView.Show("tollgatepassokpanel.json", panel);
+                Assert.StartsWith("tollgate 1-1", LineupView.Find(go, "lb_difficulty").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(1, LineupView.Find(go, "content_items").GetComponent<UnityEngine.UI.List>().ItemCount);
+                LineupView.Click(go, "btn_ok");
+                Assert.Equal(1, backs);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                scene.scene_id = saved_id;
+                scene.scene_base = saved_base;
+                PluginMM.tollgate.model.ClearDataMy();
+            }
+        }
     }
 }
