@@ -17,7 +17,7 @@ class EventScenePassOKPanel : MyPanel2{
 	public int passed_use_time;
 
 	// 装备基础信息
-	SafeDictionary<int, EquipBase> EquipBaseMap;
+	SafeDictionary<int, EquipBase> EquipBaseMap = DB.EquipBaseMap;
 
 	public event Action OnClickOk;
 

@@ -8,20 +8,20 @@ using entity;
 public class EventSceneMapManger
 {
     //守护怪物列表存储用于巡逻
-    List<entity.SceneAoi> monsterlist;   //当前阶段怪物
-    List<entity.SceneAoi> bosslist;   //当前阶段bossList
-    List<entity.SceneAoi> chuansonglist;
-    List<entity.SceneAoi> shouhulist;
+    List<entity.SceneAoi> monsterlist = new List<entity.SceneAoi>();   //当前阶段怪物
+    List<entity.SceneAoi> bosslist = new List<entity.SceneAoi>();   //当前阶段bossList
+    List<entity.SceneAoi> chuansonglist = new List<entity.SceneAoi>();
+    List<entity.SceneAoi> shouhulist = new List<entity.SceneAoi>();
 
     //护送怪
-    List<ObjBehaviour> husonglist;
+    List<ObjBehaviour> husonglist = new List<ObjBehaviour>();
     //追杀护送的敌人列表
-    private List<ObjBehaviour> enemylist;
+    private List<ObjBehaviour> enemylist = new List<ObjBehaviour>();
 
     private Task m_monstertask;
 
-    private Dictionary<int, Task> tracemonstertask;
-    List<int> phase_list;
+    private Dictionary<int, Task> tracemonstertask = new Dictionary<int, Task>();
+    List<int> phase_list = new List<int>();
     int phase_id = 0;
     int max_phase_id;
     private bool enemyKilled;

@@ -27,7 +27,7 @@ public class EventSceneControl : SceneBehavior
 
     private TimeCountDownPanel _count_down_panel;
 
-    public EventSceneMapManger eventMapMgr;
+    public EventSceneMapManger eventMapMgr = new EventSceneMapManger();
 
     /// <summary>
     /// 生命
@@ -288,7 +288,7 @@ public class EventSceneControl : SceneBehavior
             equips.Add(equip_item);
         }
 
-        EventScenePassOKPanel.Show(scene_id, rounds, equips, EventScenePassOkCallBack);
+        EventScenePassOKPanel.Show(scene_id, rounds, equips, new Action(EventScenePassOkCallBack));
     }
 
     
