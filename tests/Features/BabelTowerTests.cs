@@ -50,5 +50,38 @@ namespace Tests.Features
                 model.EventSelfInfoUpdate -= on_update;
             }
         }
+    
+        // The tower's toplist panel shows the floors ranking (toplist sort 6) when the server's answer arrives.
+        [Fact]
+        public void ToplistPanelShowsTheFloorsRanking()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: showing asks for the list
+            PluginMM.toplist.model.toplist_data.Remove(6);
+            var panel = new BabelToplistPanel();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var babel = new Babel();
+                babel.max_babel_id = 4;
+                babel.now_babel_id = 5;
+                babel.now_level_arrive_time = 0;
+                babel.is_fetch_rewrad = false;
+                DispatchInfo(babel);
+                go = LineupView.Show("babeltoplistpanel.json", panel);
+                var bob = ToplistTests.Member(11, 1, "Bob", 30);
+                bob.babel_level = 9;
+                ToplistTests.Dispatch(ToplistTests.Page(6, 1, 1, bob));
+                Assert.False(LineupView.Find(go, "Nw8eg6bl").activeSelf);
+                Assert.Equal("9", LineupView.Find(LineupView.Find(go, "item 0"), "lv_label").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                PluginMM.toplist.model.ToplistUpdateEvent -= (Action)Delegate.CreateDelegate(typeof(Action), panel, "HandleTopListEvent");
+                LineupView.Hide(go);
+                PluginMM.toplist.model.toplist_data.Remove(6);
+            }
+        }
     }
 }

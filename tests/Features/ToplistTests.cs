@@ -10,7 +10,7 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class ToplistTests
     {
-        static ToplistMember Member(ulong gcid, byte rank, string nick, short level)
+        internal static ToplistMember Member(ulong gcid, byte rank, string nick, short level)
         {
             var m = new ToplistMember();
             m.gcid = gcid;
@@ -22,7 +22,7 @@ namespace Tests.Features
             return m;
         }
 
-        static B2C_TOPLIST_GET Page(int sort_id, int start_rank, int total_num, params ToplistMember[] members)
+        internal static B2C_TOPLIST_GET Page(int sort_id, int start_rank, int total_num, params ToplistMember[] members)
         {
             var msg = new B2C_TOPLIST_GET();
             msg.sort_id = sort_id;
@@ -35,7 +35,7 @@ namespace Tests.Features
             return msg;
         }
 
-        static void Dispatch(B2C_TOPLIST_GET msg)
+        internal static void Dispatch(B2C_TOPLIST_GET msg)
         {
             int opcode = (int)OpCodes_S2C.B2C_TOPLIST_GET;
             object decoded = Wire.EncodeDecode(B2C_TOPLIST_GET.GetPBMsgInfo(), msg, opcode);
