@@ -32,6 +32,8 @@ public class MysteryShopPanel : MyPanel2
 
     protected override void OnInit()
     {
+        m_model = PluginMM.shop.model;
+        m_model.OnShopUpdate += updatedata;
         m_itemList = FindChild("other/list").GetComponent<List>();
         m_timeoutGoText = FindChild("other/time/text", false, true).GetComponent<Text>();
 
