@@ -123,5 +123,42 @@ namespace Tests.Features
             s.buy_num = buy_num;
             return s;
         }
+    
+        // The mystery shop's info names the goods on sale; its goods panel lists only those of shop 8's rows.
+        [Fact]
+        public void MysteryShopPanelListsTheActiveGoods()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            List<entity.ShopEquip> saved;
+            DB.ShopEquipDic.TryGetValue(8, out saved);
+            DB.ShopEquipDic[8] = new List<entity.ShopEquip> { Mystery(80001), Mystery(80002) };
+            if (!DB.EquipBaseMap.HasKey(21099001))
+                DB.EquipBaseMap.Add(21099001, new entity.EquipDJBase { id = 21099001, title = "gift", equip_sort_id = 2101 }); // (the cache has no removal)
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new PackShop.M2C_MYSTERY_SHOP_INFO();
+                msg.end_time = 2000000000;
+                msg.active_shop_ids = new List<int> { 80001 };
+                msg.is_first = false;
+                Dispatch(OpCodes_S2C.M2C_MYSTERY_SHOP_INFO, PackShop.M2C_MYSTERY_SHOP_INFO.GetPBMsgInfo(), msg);
+
+                go = LineupView.Show("mysteryshoppanel.json", new MysteryShopPanel());
+                Assert.NotNull(LineupView.Find(go, "mall80001"));
+                Assert.Null(LineupView.Find(go, "mall80002"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                if (saved != null) DB.ShopEquipDic[8] = saved; else DB.ShopEquipDic.Remove(8);
+            }
+        }
+
+        static entity.ShopEquip Mystery(int id)
+        {
+            return new entity.ShopEquip { id = id, shop_type = 8, shop_child_type = 8, equip_id = 21099001, once_equip_num = 1, equip_price = 30, price_original = 60, limit_type = 1, limit_num = 3 };
+        }
     }
 }
