@@ -64,7 +64,7 @@ namespace Tests.Features
             return Show(view, panel);
         }
 
-        // a panel made by its caller (its fields set before the view binds it and shows it)
+        // a panel whose fields its opener sets before it shows, built from its shipped view the same way
         public static GameObject Show(string view, mygui2.UILogic panel)
         {
             if (!_bundles_ready && (_bundles_ready = true))
