@@ -479,11 +479,11 @@ public partial class HerosControl : SceneBehavior
             reward.Add(item);
         }
 
-        HerosPassOKPanel.Show(model.SceneInfo.pre_gate.cur_gateid, reward, () =>
+        HerosPassOKPanel.Show(model.SceneInfo.pre_gate.cur_gateid, reward, new Action(() =>
         {
             ShowFanpaiReward();
             PluginMM.scenario.StopAll();
-        });
+        }));
     }
 
     void AddSelfBuffer()

@@ -202,11 +202,11 @@ class ActTollgateSceneControl : SceneBehavior
                 aura_list.Add(aura_item);
             }
 
-            ActTollgatePassOKPanel.Show(scene_id, usetime, aura_list, () =>
+            ActTollgatePassOKPanel.Show(scene_id, usetime, aura_list, new Action(() =>
             {
                 PluginMM.scenario.StopAll();
                 PluginMM.scene.LeaveCurrentBehaviour();
-            });
+            }));
         }
         else
         {

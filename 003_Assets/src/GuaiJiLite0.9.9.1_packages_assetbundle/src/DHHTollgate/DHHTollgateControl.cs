@@ -260,10 +260,10 @@ class DHHTollgateControl : SceneBehavior
                 this.DoTollgateFinished(true);
             }
 
-            TollgatePassOKPanel.Show(tollgate_scene_id, use_sec, reward_equips, () => {
+            TollgatePassOKPanel.Show(tollgate_scene_id, use_sec, reward_equips, new Action(() => {
                 PluginMM.scenario.StopAll();
                 _do_open_mpanel_task.Start(this.ReturnToMainCity(tollgate_info.scene_id));
-            });
+            }));
         } else {
             use_sec = (int) ((TimeUtils.GetGameTimeMs() - this.model.enter_tollgte_mtime) / 1000);
             reward_equips = this.model.GetCurTollgatePassRewardEquips();
