@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackDragon;
@@ -62,6 +63,45 @@ namespace Tests.Features
             finally
             {
                 model.EventDragonUpdate -= on_update;
+            }
+        }
+            // the right menu's dragon item (function 159) opens DragonMainPanel: it asks for the dragons, shows the
+        // manage tab once the role has one, and refuses the star tab until a dragon reaches level 10
+        [Fact]
+        public void MainPanelAsksForDragonsShowsManageTabAndRefusesStarTabBelowLevel10()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.DragonBaseList.Clear();
+            DB.ParseAndInitCsvData("DragonBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "DragonBase.xml")));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            DragonMainPanel panel;
+            var go = LineupView.Show("dragonmainpanel.json", out panel);
+            try
+            {
+                Assert.Contains(sent, x => x.Contains("C2M_CH_DRAGON_GET_INFO"));
+                Assert.False(LineupView.Find(go, "TogDragonManage").activeSelf);
+                var info = new M2C_CH_DRAGON_GET_INFO();
+                info.ch_dragons = new List<ChDragon> { Dragon(1, 3, 0) };
+                int op = (int)OpCodes_S2C.M2C_CH_DRAGON_GET_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, op)));
+                Assert.True(LineupView.Find(go, "TogDragonManage").activeSelf);
+
+                LineupView.Find(go, "TogDragonStar").SetActive(true); // as with the cross market function open
+                var star = LineupView.Find(go, "tag_b_dragon_star").GetComponent<UnityEngine.UI.Toggle>();
+                star.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
+                Assert.False(star.isOn); // no dragon at level 10: the change is refused
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginApp.network = network;
             }
         }
     }
