@@ -63,19 +63,23 @@ namespace Tests.Features
             }
         }
 
+        // the item table (EquipDJBase) as the game keeps it: its rows also in EquipBaseMap, which the item boxes read
+        internal static void LoadItems(string repo)
+        {
+            DB.EquipDJBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipDJBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipDJBase.xml")));
+            foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+        }
+
         [Fact]
         public void HelpPanelListsPointsRewardsWithTheirItems()
         {
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.ToplistRewardList.Clear();
-            DB.EquipDJBaseList.Clear();
-            foreach (var t in new[] { "ToplistReward", "EquipDJBase" })
-            {
-                DB.ParseAndInitCsvData(t, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", t + ".xml")));
-            }
-            foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            DB.ParseAndInitCsvData("ToplistReward", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ToplistReward.xml")));
+            LoadItems(repo);
             NvshenHelpPanel panel;
             var go = LineupView.Show("nvshenhelppanel.json", out panel);
             try

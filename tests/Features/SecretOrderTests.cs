@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackSecretOrder;
@@ -128,6 +129,68 @@ namespace Tests.Features
             {
                 UnityEngine.Object.DestroyImmediate(root);
                 PluginMM.fightpass.model.data = null;
+                PluginApp.network = network;
+            }
+        }
+            static void DispatchTargets(List<PackTarget.passport_target> targets, List<PackTarget.passport_target> next)
+        {
+            var msg = new PackTarget.M2C_PASSPORT_TARGET_INFO();
+            msg.passport_targets = targets;
+            msg.passport_num = 1;
+            msg.next_targets = next;
+            int op = (int)OpCodes_S2C.M2C_PASSPORT_TARGET_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackTarget.M2C_PASSPORT_TARGET_INFO.GetPBMsgInfo(), msg, op)));
+        }
+
+        static PackTarget.passport_target Target(int id, int score, int status)
+        {
+            var t = new PackTarget.passport_target();
+            t.id = id;
+            t.score = score;
+            t.status = status;
+            return t;
+        }
+
+        // the fight pass page's target button opens FightPassTargetPanel: the targets of M2C_PASSPORT_TARGET_INFO,
+        // the reached ones first; a reached target's goOk asks for its reward, a next level's target only tells so
+        [Fact]
+        public void TargetPanelListsReachedFirstAndOnlyCurrentTargetsSendReward()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.PassportAchieveMap.Clear();
+            DB.ParseAndInitCsvData("PassportAchieve", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PassportAchieve.xml")));
+            GoddessPartyTests.LoadItems(repo);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_PASSPORT_TARGET_REWARD")) sent.Add(text); };
+            Application.logMessageReceived += on_log;
+            DispatchTargets(new List<PackTarget.passport_target> { Target(1, 1, 0), Target(2, 2, 1) }, new List<PackTarget.passport_target>());
+            FightPassTargetPanel panel;
+            var go = LineupView.Show("fightpasstargetpanel.json", out panel);
+            try
+            {
+                var list = panel.FindChild<UnityEngine.UI.List>("j/list_rong");
+                Assert.Equal("item_node2", list.GetItem(0).name);
+                Assert.Equal("1/3", list.GetItem(1).transform.Find("time_txt").GetComponent<Text>().text);
+                LineupView.Click(list.GetItem(0), "goOk");
+                Assert.Single(sent);
+
+                DispatchTargets(new List<PackTarget.passport_target>(), new List<PackTarget.passport_target> { Target(1, 3, 1) });
+                panel.Visible = false;
+                panel.Visible = true;
+                Assert.False(LineupView.Find(go, "j").activeSelf);
+                LineupView.Click(panel.FindChild<UnityEngine.UI.List>("x/list_rong").GetItem(0), "goOk");
+                Assert.Single(sent); // a next level's target: a tip, no request
+            }
+            finally
+            {
+                Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginMM.target.model.pass_target_list.Clear();
+                PluginMM.target.model.next_pass_target_list.Clear();
                 PluginApp.network = network;
             }
         }
