@@ -27,6 +27,7 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.PetBaseMap.Clear();
             DB.ParseAndInitCsvData("PetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetBase.xml")));
+            DB.ParseAndInitCsvData("PetTianfuBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetTianfuBase.xml"))); // the tianfu pet 1001's huanhua gives
             var pet = new ChPetSimple();
             pet.id = 11;
             pet.pet_id = 1001;
@@ -60,6 +61,13 @@ namespace Tests.Features
         // another panel of the pet feature, built from its shipped view the same way (e.g. the pet panel)
         public static GameObject Show<T>(string view, out T panel) where T : mygui2.UILogic, new()
         {
+            panel = new T();
+            return Show(view, panel);
+        }
+
+        // a panel whose fields its opener sets before it shows, built from its shipped view the same way
+        public static GameObject Show(string view, mygui2.UILogic panel)
+        {
             if (!_bundles_ready && (_bundles_ready = true))
             {
                 resource.BundleManager.Init(); // as BaseApp's start: the panel's pictures ask for their bundles
@@ -91,7 +99,6 @@ namespace Tests.Features
             var bundle = AssetBundle.LoadFromMemory(zip.ToArray());
             var go = (GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<GameObject>("main"));
             bundle.Unload(false);
-            panel = new T();
             typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(panel, new object[] { go });
             return go;

@@ -1,0 +1,149 @@
+extern alias server;
+using System;
+using System.IO;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Panels many features open: the item tips (DaojuTipsPanel, opened by a tap on an item box through
+    // UILogic.ShowTipsEvent and PackageControl.showItemTip), the common help panel, the fight win panel, the sprite tips
+    // and the number input, each built from its shipped view.
+    [Collection("UnityPlayerLoop")]
+    public class CommonPanelsTests
+    {
+        [Fact]
+        public void ItemTipsOfAnotherItemShowItsTitleAndIntroWithoutOwnButtons()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipDJBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipDJBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipDJBase.xml")));
+            foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            // as DaojuTipsPanel.Show(equip_base, true, null) sets it up for an item box of a reward list
+            var panel = new DaojuTipsPanel();
+            panel.ch_item_package = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[21010101]);
+            panel.ShowShareFlag = true;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("daojutipspanel.json", panel);
+                Assert.Equal("potion", LineupView.Find(go, "ItemTitleText").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("a stand-in potion", LineupView.Find(go, "desc").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(LineupView.Find(go, "tradeBtnParent").activeSelf); // not a trade good
+                Assert.False(LineupView.Find(go, "share_btn").activeSelf); // an item not in the bag is not shared
+                Assert.False(LineupView.Find(go, "btn1").activeSelf); // nor used
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        [Fact]
+        public void HelpPanelShowsItsTextUnderTheDefaultTitle()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new CommonHelpPanel();
+            panel.helpinfo = "fight_help";
+            panel.anchor = UnityEngine.TextAnchor.UpperLeft;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("commonhelppanel.json", panel);
+                Assert.Equal("text_help_info_title", LineupView.Find(go, "titlerichtext").GetComponent<UnityEngine.UI.Text>().text);
+                var info = LineupView.Find(go, "inforichtext").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("fight_help", info.text);
+                Assert.Equal(UnityEngine.TextAnchor.UpperLeft, info.alignment);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        [Fact]
+        public void WinPanelWithARewardHidesItsOkButtonUntilACardIsTurned()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var param = new BehaviorWinPanel.PanelParam(); // as the baowu chip rob's won answer fills it
+            param.left_nick = "Alice";
+            param.right_nick = "Bob";
+            param.reward_equip_id = 21010101;
+            param.reward_equip_num = 2;
+            param.random_group_id = 1;
+            var panel = new BehaviorWinPanel();
+            typeof(BehaviorWinPanel).GetField("_param", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, param);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("behaviorwinpanel.json", panel);
+                Assert.Equal("Bob", LineupView.Find(go, "right_nick").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(LineupView.Find(go, "tabtable").activeSelf);
+                Assert.Equal(3, LineupView.Find(go, "list_item").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.False(LineupView.Find(go, "Button_ok").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        [Fact]
+        public void SpriteTipsShowTheSpriteOfATappedBox()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var panel = new SpriteTipsPanel(); // as SpriteTipsPanel.Show(-1 * id, id, 0) sets it up for a reward's box
+            panel.now_equip_id = 30011001;
+            panel.now_ch_equip_id = -30011001;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("spritetipspanel.json", panel);
+                Assert.Equal("sprite 1", LineupView.Find(go, "title_up").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("a stand-in sprite", LineupView.Find(go, "Notes").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("equip.spirit_effect_tip", LineupView.Find(go, "Text_consume").GetComponent<UnityEngine.UI.Text>().text); // one main effect, none rolled yet
+                Assert.False(LineupView.Find(go, "share_btn").activeSelf); // not the role's own sprite
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        [Fact]
+        public void NumberInputKeepsItsValueInItsLimitsAndHandsItToTheConfirm()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            int sent = -1;
+            var panel = new CommonNumberInputPanel(); // as the wedding hall's gold gift opens it: at least 10, at most the gold
+            panel.input_min_value = 10;
+            panel.input_max_value = 500;
+            panel.input_init_value = 10;
+            panel.fn1 = v => sent = v;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("commonnumberinputpanel.json", panel);
+                var input = LineupView.Find(go, "NumberInput").GetComponent<UnityEngine.UI.NumberInput>();
+                input.Value = 900;
+                Assert.Equal(500, panel.GetValue());
+                LineupView.Click(go, "Button1");
+                Assert.Equal(500, sent);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+    }
+}
