@@ -80,15 +80,17 @@ namespace Tests.Features
             var sent = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
             UnityEngine.Application.logMessageReceived += on_log;
+            int op = (int)OpCodes_S2C.M2C_CH_DRAGON_GET_INFO;
+            var info = new M2C_CH_DRAGON_GET_INFO();
+            info.ch_dragons = new List<ChDragon>(); // no dragon yet
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, op)));
             DragonMainPanel panel;
             var go = LineupView.Show("dragonmainpanel.json", out panel);
             try
             {
                 Assert.Contains(sent, x => x.Contains("C2M_CH_DRAGON_GET_INFO"));
                 Assert.False(LineupView.Find(go, "TogDragonManage").activeSelf);
-                var info = new M2C_CH_DRAGON_GET_INFO();
                 info.ch_dragons = new List<ChDragon> { Dragon(1, 3, 0) };
-                int op = (int)OpCodes_S2C.M2C_CH_DRAGON_GET_INFO;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, op)));
                 Assert.True(LineupView.Find(go, "TogDragonManage").activeSelf);
 
