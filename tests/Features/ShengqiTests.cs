@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackShenqi;
@@ -47,6 +48,38 @@ namespace Tests.Features
             {
                 model.OnDataUpdata -= on_update;
                 PluginMM.role.model.role = role;
+            }
+        }
+            // a tap on a shengqi item's box (sort 1080, table EquipSQBase) opens ShenqiTipsPanel through the item tips: its
+        // title; the share and put-in buttons only for the role's own item
+        [Fact]
+        public void TipsPanelShowsTitleAndOwnItemsButtonsOnly()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipSQBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipSQBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipSQBase.xml")));
+            foreach (entity.EquipSQBase item in DB.EquipSQBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var panel = new ShenqiTipsPanel();
+            panel.now_equip_id = 10801001;
+            panel.Param = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[10801001]); // as the item tips hand it on
+            var go = LineupView.Show("shenqitipspanel.json", panel);
+            try
+            {
+                Assert.Equal("shengqi 1", panel.FindChild<UnityEngine.UI.Text>("TitleText").text);
+                Assert.False(LineupView.Find(go, "BtnChipTag").activeSelf);
+                Assert.False(LineupView.Find(go, "Btns").activeSelf);
+
+                panel.is_my_own = true; // the role's own item (from the bag)
+                panel.Visible = false;
+                panel.Visible = true;
+                Assert.True(LineupView.Find(go, "BtnChipTag").activeSelf);
+                Assert.True(LineupView.Find(go, "Btns").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
             }
         }
     }
