@@ -8,8 +8,8 @@ namespace Tests.Features
     using Assert = Xunit.Assert;
 
     // Panels many features open: the item tips (DaojuTipsPanel, opened by a tap on an item box through
-    // UILogic.ShowTipsEvent and PackageControl.showItemTip), the common help panel, the fight win panel, the sprite tips
-    // and the number input, each built from its shipped view.
+    // UILogic.ShowTipsEvent and PackageControl.showItemTip), the common help panel, the fight win panel, the sprite tips,
+    // the number input and the attributes panel, each built from its shipped view.
     [Collection("UnityPlayerLoop")]
     public class CommonPanelsTests
     {
@@ -139,6 +139,41 @@ namespace Tests.Features
                 Assert.Equal(500, panel.GetValue());
                 LineupView.Click(go, "Button1");
                 Assert.Equal(500, sent);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        [Fact]
+        public void PetAttribPanelListsThePetsAttributesAndItsYuanfen()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.PetBaseMap.Clear(); // pet 1001 has a yuanfen with pet 1002
+            DB.ParseAndInitCsvData("PetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetBase.xml")));
+            var pet = new entity.ChPet();
+            pet.id = 11;
+            pet.pet_id = 1001;
+            pet.critical_hit = 120;
+            pet.addi_harm_perc = 250;
+            var panel = new RoleAttribPanel(); // as ShowPet sets it up for the pet info's btn_more
+            panel.pet = pet;
+            panel.sel_go_name = "tianfu";
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("roleattribpanel.json", panel);
+                var values = new System.Collections.Generic.List<string>();
+                foreach (UnityEngine.Transform row in LineupView.Find(go, "go_content").transform)
+                    if (row.name == "style_one(Clone)")
+                        values.Add(LineupView.Find(row.gameObject, "value_name").GetComponent<UnityEngine.UI.Text>().text);
+                // the five, the two harms, the harm percent it has (none for the reduce percent it lacks)
+                Assert.Equal(new[] { "120", "0", "0", "0", "0", "0", "0", "2.5%" }, values);
+                var yuanfen = LineupView.Find(go, "yuanfen_item 0");
+                Assert.Equal("fate 1", LineupView.Find(yuanfen, "title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(2, LineupView.Find(yuanfen, "bw_list").GetComponent<UnityEngine.UI.List>().ItemCount); // the pet and pet 1002
             }
             finally
             {
