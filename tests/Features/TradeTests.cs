@@ -101,5 +101,51 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        [Fact]
+        public void PasswordGoodsOpenThePasswordPanelWhoseOkHandsTheBuyToTradeControl()
+        {
+            LoadTables();
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            var goods = new entity.TradeMall();
+            goods.unique_key = "k1";
+            goods.equip_id = 10071004;
+            goods.sale_gold = 21;
+            goods.sale_num = 1;
+            goods.has_sale_pass = true;
+            UnityEngine.GameObject go = null;
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                role_model.role = new entity.Character();
+                PluginMM.trade.SendBuy(goods); // the market item's bt_print
+                var opened = Assert.Single(shown.FindAll(p => p is TradePasswdBuyPanel)) as TradePasswdBuyPanel;
+                Assert.Same(goods, opened.trade_mall);
+                var panel = new TradePasswdBuyPanel(); // built from its view with the fields TradeControl set
+                panel.trade_mall = opened.trade_mall;
+                panel.desc = opened.desc;
+                go = LineupView.Show("tradepasswdbuypanel.json", panel);
+                Assert.Equal("tip_trade_mall_equip_fee", LineupView.Find(go, "提示文字").GetComponent<UnityEngine.UI.Text>().text);
+
+                // the buy function (trade_buy) is closed: ok hands the buy to TradeControl, which sends nothing
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "ok");
+                Assert.DoesNotContain(sent, x => x.Contains("Exception")); // the panel has its TradeControl
+                Assert.DoesNotContain(sent, x => x.Contains("C2B_TRADE_BUY"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                role_model.role = saved_role;
+            }
+        }
     }
 }
