@@ -1,5 +1,7 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using PackPetEvo;
 using Xunit;
 
@@ -57,6 +59,36 @@ namespace Tests.Features
             {
                 model.OnPetenvUpdate -= on_update;
                 model.petbarlist = null;
+            }
+        }
+        // a tapped box of a pet env card not dressed (PackageControl.showItemTip: package type 21) opens PetenvTipPanel,
+        // built from its shipped view: the card's title and intro, none of the dressed card's buttons
+        [Fact]
+        public void TipsOfAnUndressedCardShowItsTitleAndIntroWithoutButtons()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            Assert.Equal(21, DB.EquipBaseMap[12010001].package_type);
+            var panel = new PetenvTipPanel(); // as PetenvTipPanel.ShowTip sets it up
+            panel.equipid = 12010001;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("petenvtippanel.json", panel);
+                Assert.Equal("petenv 1", LineupView.Find(go, "title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("a stand-in pet env card", LineupView.Find(go, "curstar").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(LineupView.Find(go, "star_info").activeSelf);
+                Assert.False(LineupView.Find(go, "upgrade").activeSelf);
+                Assert.False(LineupView.Find(go, "share_btn").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
             }
         }
     }
