@@ -1,5 +1,7 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using PackChPetEquip;
 using Xunit;
 
@@ -41,6 +43,42 @@ namespace Tests.Features
             {
                 model.OnPetEquipBarInit -= on_init;
                 model.OnRestart();
+            }
+        }
+        // a tapped box of a baowu not owned (PackageControl.showItemTip: package type 7) opens PetEquipTipsPanel, built
+        // from its shipped view: its title and bar, no share button, and no dressed baowu while bar 0 holds no pet
+        [Fact]
+        public void TipsOfABaowuNotOwnedShowItsTitleWithoutShare()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase row in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(row.id))
+                    DB.EquipBaseMap.Add(row.id, row);
+            Assert.Equal(7, DB.EquipBaseMap[10410001].package_type);
+            var item = new entity.ChItemPackage(); // as PetEquipTipsPanel.Show makes it for an item base
+            item.ch_equip_id = -10410001;
+            item.equip_id = 10410001;
+            item.order_by = -1;
+            item.stack_num = 1;
+            var panel = new PetEquipTipsPanel();
+            panel.Param = item;
+            panel.is_show_share_btn = true;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("petequiptipspanel.json", panel);
+                Assert.Equal("baowu 1", LineupView.Find(go, "TitleBox").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("pet.shenbing_none_xingge", LineupView.Find(go, "Yuanfen").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(LineupView.Find(go, "BtnShare").activeSelf);
+                Assert.False(LineupView.Find(go, "BtnGotoFeed").activeSelf); // a bag item not yet owned: nothing to feed
+                Assert.False(LineupView.Find(go, "DressedInfoRoot").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
             }
         }
     }
