@@ -206,5 +206,50 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // a huanhua that eats pets with refunds (M2C_CH_PET_FREE free_op_id 1 with fanhuan_equips) reaches PetStrongModel
+        // through PetModel and PetStrongControl, which open PetHuanhuaFanhuanPanel; built from its shipped view it lists them
+        [Fact]
+        public void HuanhuaEatWithRefundsListsThemInTheRefundPanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the pet list asks for the runes
+            UnityEngine.GameObject go = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                DB.EquipDJBaseList.Clear();
+                LoadTable(repo, "EquipDJBase"); // the refunded item, mapped by id as DB.PostLoad_EnterGame maps it
+                foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
+                    if (!DB.EquipBaseMap.HasKey(item.id))
+                        DB.EquipBaseMap.Add(item.id, item);
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pets' rune bars empty
+                LineupView.SendPets();
+                var msg = new M2C_CH_PET_FREE();
+                msg.arr_ch_pet_id = new List<int> { 11 };
+                msg.free_op_id = 1;
+                msg.fanhuan_equips = new System.Collections.Hashtable { { 21010101, 2 } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_FREE,
+                    Wire.EncodeDecode(M2C_CH_PET_FREE.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_FREE)));
+                Assert.False(PluginMM.pet.model.PetsDict.ContainsKey(11)); // the eaten pet leaves the list
+                var eated = PluginMM.pet_strong_ctrl.model.eated_fanhuan_equips;
+                Assert.Single(eated);
+                Assert.Equal(21010101, eated[0].equip_id);
+
+                go = LineupView.Show("pethuanhuafanhuanpanel.json", new PetHuanhuaFanhuanPanel());
+                var row = LineupView.Find(go, "item 0");
+                Assert.Equal("2", LineupView.Find(row, "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(DB.EquipBaseMap[21010101].title, LineupView.Find(row, "item_name").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginMM.pet_strong_ctrl.model.eated_fanhuan_equips.Clear();
+                PluginApp.network = network;
+            }
+        }
     }
 }
