@@ -251,5 +251,57 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the pet pane's btn_legend_strength (function 15) opens PetChchengPanel, built from its shipped view: it lists the
+        // pets that can hand on (star or level above 15) and, for the chosen one, the pets that can take it; choosing one
+        // and btn_chcheng (no shouhun needed by the stand-in rows) asks the server for the chuancheng
+        [Fact]
+        public void ChchengPanelListsThePetsAndItsButtonSendsChuancheng()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pets' rune bars empty
+                LineupView.SendPets(); // the pet table, then the pets of this test
+                var msg = new M2C_CH_PET_ALLINFO_GET();
+                msg.arr_ch_pet = new List<ChPetSimple> { new ChPetSimple { id = 11, pet_id = 1001, level = 20 }, new ChPetSimple { id = 12, pet_id = 1002, level = 1 } };
+                msg.fight_ch_pet_id = 11;
+                msg.en_own_pet_num = 50;
+                msg.is_en_dress_bw_red_flag = false;
+                msg.is_free_ref_jitan_num = false;
+                msg.chaos_num = 0;
+                msg.x_pet_exp_2_1silver = 4;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_ALLINFO_GET,
+                    Wire.EncodeDecode(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_ALLINFO_GET)));
+                var panel = new PetChchengPanel();
+                panel.sel_cpids = ""; // as PetStrongControl.ShowChchengPanel("") hands it
+                go = LineupView.Show("petchchengpanel.json", panel);
+                Func<string, string> nick = list => LineupView.Find(go, list).GetComponentsInChildren<UnityEngine.UI.Text>(false)[0].text; // the shown row's
+                Assert.Contains("pet 1001", nick("list_cpet"));
+                Assert.Contains("pet 1002", nick("lb_from"));
+
+                UnityEngine.Application.logMessageReceived += on_log;
+                var from = LineupView.Find(go, "lb_from").transform;
+                for (int i = 0; i < from.childCount; i++)
+                    if (from.GetChild(i).gameObject.activeSelf)
+                        LineupView.Click(go, from.GetChild(i).name);
+                Assert.True(LineupView.Find(go, "box_chcheng").activeSelf);
+                LineupView.Click(go, "btn_chcheng");
+                Assert.Contains(sent, x => x.Contains("C2M_CH_PET_CHUANCHENG"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }
