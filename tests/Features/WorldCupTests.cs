@@ -129,6 +129,8 @@ namespace Tests.Features
             DB.WorldCupTeamBaseList.Clear();
             DB.WorldCupTeamBaseMap.Clear();
             DB.ParseAndInitCsvData("WorldCupTeamBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "WorldCupTeamBase.xml")));
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0); // the rounds' times are read against it
+            TimeUtils.UpdateFrame();
             model.OnRestart();
             var network = PluginApp.network;
             if (network == null)
@@ -146,6 +148,12 @@ namespace Tests.Features
                 Assert.False(find("team3").activeSelf);
                 Assert.False(find("Button_Left").activeSelf);
                 Assert.Contains(sent, x => x.Contains("C2B_WORLDCUP_TEAM_GUESS_LIST")); // the round's guesses asked for
+                var shown = new List<mygui2.MyPanel2>();
+                Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(go, "Button_Guess"); // the open round's match, read from its slot: the bet panel
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                Assert.Contains(shown, p => p is WorldCupXiazhuPanel);
 
                 LineupView.Click(go, "Button_Right");
                 Assert.True(find("Button_Left").activeSelf);
@@ -157,6 +165,69 @@ namespace Tests.Features
                 LineupView.Hide(go);
                 model.OnRestart();
                 PluginApp.network = network;
+            }
+        }
+
+        // The final guess panel (the enter panel's btn_last) built from its shipped view shows the server's 16 match
+        // slots (the list's wire field names are hidden, so it is handed on decoded): odds and the own bet, and a won
+        // match fills its team into the next round's slot; a tap on a team of an open slot (table WorldCupFinalGuess)
+        // opens the bet panel, one of a slot not yet open only a tip.
+        [Fact]
+        public void FinalGuessPanelShowsTheSlotsAndATapOpensTheBet()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.worldcup.model;
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.WorldCupFinalGuessList.Clear();
+            DB.WorldCupFinalGuessMap.Clear();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0); // the slots' times are read against it
+            TimeUtils.UpdateFrame();
+            DB.ParseAndInitCsvData("WorldCupFinalGuess", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "WorldCupFinalGuess.xml")));
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                WorldCupFinalGuessPanel panel;
+                go = LineupView.Show("worldcupfinalguesspanel.json", out panel);
+                var list = new B2C_WORLDCUP_FINAL_GUESS_LIST();
+                list.arr_data = new List<WorldCupFinalGuessInfo>();
+                for (int i = 11; i <= 26; i++)
+                {
+                    var d = new WorldCupFinalGuessInfo();
+                    d.order_by = i;
+                    d.unique_key = 200 + i;
+                    d.country_id1 = 1;
+                    d.country_id2 = 2;
+                    list.arr_data.Add(d);
+                }
+                list.arr_data[0].ratio = "1:2";
+                list.arr_data[0].bet_country_id = 2;
+                list.arr_data[0].equip_num = 5;
+                list.arr_data[0].country_id = 3;
+                list.arr_data[8].country_id1 = null; // slot 19 waits for the winner of 11
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_WORLDCUP_FINAL_GUESS_LIST, list));
+
+                Func<string, UnityEngine.GameObject> at = path => go.transform.Find(path).gameObject;
+                Assert.Equal("1:2", at("Team11/Ratio").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(at("Team11/Lock").activeSelf);
+                Assert.True(at("Team12/Lock").activeSelf);
+                Assert.Equal("X5", at("Team11/Target2/Num").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(at("Team11/Target1/Selected").activeSelf);
+                Assert.Equal(3, model.FinalGuessList.arr_data[8].country_id1);
+
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                at("Team19/Target1").GetComponent<UnityEngine.UI.Button>().OnPointerClick(ped);
+                Assert.DoesNotContain(shown, p => p is WorldCupXiazhuPanel);
+                at("Team12/Target2").GetComponent<UnityEngine.UI.Button>().OnPointerClick(ped);
+                Assert.Contains(shown, p => p is WorldCupXiazhuPanel);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                model.OnRestart();
             }
         }
     }

@@ -218,7 +218,7 @@ public class WorldCupFinalGuessPanel : MyPanel2
 			return;
 		}
 
-		PackWorldCup.WorldCupFinalGuessInfo info = mygui_ext.GetData(_cur_sender) as PackWorldCup.WorldCupFinalGuessInfo;
+		PackWorldCup.WorldCupFinalGuessInfo info = mygui_ext.FindData<PackWorldCup.WorldCupFinalGuessInfo>(_cur_sender);
 		if (info == null) return;
 
 

@@ -197,7 +197,7 @@ public class WorldCupTeamGuessPanel :MyPanel2
                 return;
             }
             //竞猜结果界面
-            var date = mygui_ext.GetData(_cur_sender) as WorldCupTeamBase;
+            var date = mygui_ext.FindData<WorldCupTeamBase>(_cur_sender);
             var result = _model.GetTeamGuessResult(date.unique_key);
             if(result != null && result.equip_num != null && result.equip_num >= 9999)
             {
