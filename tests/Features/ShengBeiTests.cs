@@ -151,5 +151,39 @@ namespace Tests.Features
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
             }
         }
+
+        // Within the roll call's end window (the pk server's dianjiang info) the result panel's way on opens the
+        // duizhan panel; built from its shipped view, its help_btn opens the common help.
+        [Fact]
+        public void RollCallEndWindowOpensTheDuizhanPanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            int now = TimeUtils.GetServerTimeSec();
+            var login = new PackPKServer.B2C_OTHER_PKSERVER_LOGIN_INFO();
+            login.dianjiang_info = new PackPKServer.dianjiang();
+            login.dianjiang_info.dj_end_time = now + 3600;
+            login.dianjiang_info.dj_openendjm_time = now - 600;
+            login.dianjiang_info.dj_endendjm_time = now + 600;
+            Dispatch(PackPKServer.B2C_OTHER_PKSERVER_LOGIN_INFO.GetPBMsgInfo(), login, OpCodes_S2C.B2C_OTHER_PKSERVER_LOGIN_INFO);
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                PluginMM.shengbei.ShowDianJiangPanel();
+                Assert.Contains(shown, p => p is ShengBeiDianJiangDuizhanPanel);
+
+                ShengBeiDianJiangDuizhanPanel panel;
+                go = LineupView.Show("shengbeidianjiangduizhanpanel.json", out panel);
+                LineupView.Click(go, "help_btn");
+                Assert.Contains(shown, p => p is CommonHelpPanel);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+            }
+        }
     }
 }
