@@ -118,13 +118,13 @@ static class SceneEffect
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void PlayLevelUp(int level)
     {
-        GlobalAnim.DelayPlay(()=>
+        GlobalAnim.DelayPlay(new Action(()=>
         {
             _play_level = level;
             SimpleEffect eft = PluginMM.mainui.PlayEffect(PlayPosResid.ziji_shengji_1,0);
             eft.OnInitEffect = InitLevelUpEffect;
             SoundManager.PlayUISound(50051);
-        });
+        }));
 	}
 
 

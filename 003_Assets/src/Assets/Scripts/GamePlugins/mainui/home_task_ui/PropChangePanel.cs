@@ -66,7 +66,7 @@ namespace mainui
 
         void OnRoleChange()
         {
-            GlobalAnim.DelayPlay(PlayRoleChange);
+            GlobalAnim.DelayPlay(new Action(PlayRoleChange));
         }
 
         void PlayRoleChange()

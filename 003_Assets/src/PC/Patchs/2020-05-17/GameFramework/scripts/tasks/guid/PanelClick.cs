@@ -545,7 +545,7 @@ namespace task_guide
                     }
 
                     StartArrowTip(go);
-                    yield return Task.Call(GuideHelper.ShowArrowTip(go, null, c.dir, c.lock_input, false, OnClick, OnUpdate, false, null));
+                    yield return Task.Call(GuideHelper.ShowArrowTip(go, null, c.dir, c.lock_input, false, new Action(OnClick), OnUpdate, false, null));
 
                     if (_has_click == false)
                     {
@@ -615,7 +615,7 @@ namespace task_guide
                     if (c.tip_id != null)
                         tip = Lang.GetString(c.tip_id);
 
-                    yield return Task.Call(GuideHelper.ShowArrowTip(go, tip, c.dir, c.lock_input, false, OnClick, OnUpdate, c.is_down, null));
+                    yield return Task.Call(GuideHelper.ShowArrowTip(go, tip, c.dir, c.lock_input, false, new Action(OnClick), OnUpdate, c.is_down, null));
 
                     if (_has_click == false)
                     {
