@@ -86,5 +86,29 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        [Fact]
+        public void EquipTipsOfATappedBoxShowTheTitleWithoutOwnButtons()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            // as EquipTipsPanel.Show(equip_base, null, 0) sets it up for a reward's box (PackageControl.showItemTip)
+            var panel = new EquipTipsPanel();
+            panel.SetNoShowShareBtn(true);
+            panel.Param = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[10071006]);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("equiptipspanel.json", panel);
+                Assert.Equal("clothes tips", LineupView.Find(go, "TopTitle").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(LineupView.Find(go, "tips_second").activeSelf); // nothing dressed to compare with
+                Assert.False(LineupView.Find(go, "AddiEffect").activeSelf); // not the role's own: not shared
+                Assert.False(LineupView.Find(go, "btn1").activeSelf); // nor dressed
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
