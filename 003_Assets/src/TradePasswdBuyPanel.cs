@@ -9,7 +9,7 @@ internal class TradePasswdBuyPanel : MyPanel2
     public entity.TradeMall trade_mall;
     protected override void OnInit()
     {
-        _trade_ctrl = PluginMM.trade;
+
     }
 
     protected override void OnShow()

@@ -9,8 +9,8 @@ using mygui2;
 
 public class PetChchengLogic : UILogic
 {
-	private PetControl _pet_ctrl = PluginMM.pet;										// 参见 PetControl
-	private PetStrongControl _pet_strong_ctrl = PluginMM.pet_strong_ctrl;							// 参见 PetStrongControl
+	private PetControl _pet_ctrl;										// 参见 PetControl
+	private PetStrongControl _pet_strong_ctrl;							// 参见 PetStrongControl
 
 	private ChPet _jicheng_cpet = null;
 	private ChPet _chcheng_cpet = null;

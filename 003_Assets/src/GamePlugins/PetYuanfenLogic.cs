@@ -8,7 +8,7 @@ public class PetYuanfenLogic : UILogic
 {
 	private PetEquipControl _pet_equip_ctrl;
 	
-	private PetControl _pet_ctrl = PluginMM.pet;
+	private PetControl _pet_ctrl;
 	
 	public List<entity.ChPet> ch_pet_list;
 	

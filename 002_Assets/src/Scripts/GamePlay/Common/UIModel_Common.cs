@@ -348,6 +348,7 @@ namespace mygui2
         /// 子类声明而没有赋值的控件字段和子LOGIC字段, 按名字绑定到界面中的控件:
         /// 控件字段 (Component/GameObject) 取同名子节点, 子LOGIC字段用 AddChild 创建并绑定到同名子节点.
         /// 名字依次试: 字段名, 去掉前缀 "m_" 或 "_" 的名字.
+        /// 没有赋值的 Control 字段取已注册的该类型 Control (ModuleBase.ModuleMap).
         /// 子LOGIC字段在 LOGIC 创建时 (面板, 绑定器, AddChild) 就递归建好, 先用字段名, 绑定时再按名字定节点; 创建时不建祖先类型的字段 (回指).
         /// </summary>
         void BindFields()
@@ -358,6 +359,9 @@ namespace mygui2
                 foreach (var field in clazz.GetFields(flags))
                 {
                     var type = field.FieldType;
+                    ModuleBase module;
+                    if (type.IsSubclassOf(typeof(Control)) && !field.IsInitOnly && field.GetValue(this) == null && ModuleBase.ModuleMap.TryGetValue(type, out module))
+                        field.SetValue(this, module);
                     bool is_comp = type.IsSubclassOf(typeof(UnityEngine.Component)) || type == typeof(UnityEngine.GameObject);
                     bool is_logic = type.IsSubclassOf(typeof(UILogic)) && !type.IsAbstract && !type.IsSubclassOf(typeof(MyPanel2))
                         && type.GetConstructor(System.Type.EmptyTypes) != null;

@@ -8,8 +8,8 @@ class PetUpQualityLogic : UILogic
 {
     private const int SILVER_EQUIP_ID = 21011501;
 
-    private PetControl _pet_ctrl = PluginMM.pet;
-    private PetStrongControl _pet_strong_ctrl = PluginMM.pet_strong_ctrl;
+    private PetControl _pet_ctrl;
+    private PetStrongControl _pet_strong_ctrl;
 
     private PetMainPanel _pet_main_panel;
     private int _old_pet_id;

@@ -6,7 +6,7 @@ using UI = UnityEngine.UI;
 internal class PetHuanhuaLogic : UILogic {
     const int ID_HUANJING = 21010014;
 
-    PetStrongControl _pet_strong_ctrl = PluginMM.pet_strong_ctrl;
+    PetStrongControl _pet_strong_ctrl;
     PetMainPanel _pet_main_panel;
 
     protected override void OnClick(string id) {

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 class PetChaosLogic : UILogic
 {
 
-    private PetStrongControl _pet_strong_ctrl = PluginMM.pet_strong_ctrl;
+    private PetStrongControl _pet_strong_ctrl;
     private PetMainPanel _pet_main_panel;
 
     //第一次 1;第二次 50;第三次 1.

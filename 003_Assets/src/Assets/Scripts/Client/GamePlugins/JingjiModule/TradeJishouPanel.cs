@@ -10,7 +10,6 @@ internal class TradeJishouPanel : MyPanel2
 	// Token: 0x06000D8B RID: 3467 RVA: 0x00078948 File Offset: 0x00076B48
 	protected override void OnInit()
 	{
-		this._trade_ctrl = PluginMM.trade;
 	}
 
 	// Token: 0x06000D8C RID: 3468 RVA: 0x0007894A File Offset: 0x00076B4A

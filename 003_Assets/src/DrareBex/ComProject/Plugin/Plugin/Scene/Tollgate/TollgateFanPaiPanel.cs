@@ -12,7 +12,7 @@ public class TollgateFanPaiPanel : MyPanel2 {
     /// <summary>
     /// 翻牌服务接口
     /// </summary>
-    private TollgateControl _tollgate_ctrl = PluginMM.tollgate;
+    private TollgateControl _tollgate_ctrl;
     /// <summary>
     /// 获选择的组Id和点击位置(1、2、3、4)
     /// </summary>

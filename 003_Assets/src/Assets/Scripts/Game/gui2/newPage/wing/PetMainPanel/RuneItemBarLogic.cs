@@ -11,7 +11,7 @@ using entity;
 internal class RuneItemBarLogic : UILogic
 {
     IPetMPanel _pet_main_panel;
-    RuneControl _rune_ctrl = PluginMM.rune;
+    RuneControl _rune_ctrl;
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnInit()
     {

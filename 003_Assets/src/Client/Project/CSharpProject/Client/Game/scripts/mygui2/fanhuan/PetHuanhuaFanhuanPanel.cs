@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 partial class PetHuanhuaFanhuanPanel : mygui2.MyPanel2
 {
-    PetStrongControl _pet_strong_ctrl = PluginMM.pet_strong_ctrl;
+    PetStrongControl _pet_strong_ctrl;
     SafeDictionary<int, entity.EquipBase> _equip_base_map = DB.EquipBaseMap;
 
     protected override void OnInit()
