@@ -180,5 +180,38 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // The leave panel a scene's leave asks through (SceneControl.ShowLeaveBehaviour, e.g. the tollgate fan-pai's
+        // Btn_collect): the title and the text it was handed; btnLeave leaves the scene (C2M_SCENE_MOVE_SCENE_TO_LAST).
+        [Fact]
+        public void LeavePanelShowsItsTitleAndTextAndLeaveMovesBack()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var panel = new BehaviourLeavePanel(); // as Show(title, desc, goal) sets it up before showing
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(BehaviourLeavePanel).GetField("_title", flags).SetValue(panel, "tollgate 1-1");
+            typeof(BehaviourLeavePanel).GetField("_desc", flags).SetValue(panel, "leave?");
+            var sent = new System.Collections.Generic.List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("behaviourleavepanel.json", panel);
+                Assert.Equal("tollgate 1-1", LineupView.Find(go, "txtbtn").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("leave?", LineupView.Find(go, "txtcontent").GetComponent<UnityEngine.UI.Text>().text);
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "btnLeave");
+                Assert.Contains(sent, x => x.Contains("C2M_SCENE_MOVE_SCENE_TO_LAST"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -48,5 +48,50 @@ namespace Tests.Features
                 model.opened_troop_id = 0;
             }
         }
+
+        // The pet up-quality page's btn_help opens the assist list (qishiassistListPanel): with the server's assist
+        // conditions it lists the places needing fewer than 999 stars, the opened ones green and the rest gray.
+        [Fact]
+        public void AssistListShowsThePlacesTheConditionsReach()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("PetTroopBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetTroopBase.xml")));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.qishi.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var troops = new M2C_CH_PET_TROOP_GET();
+                troops.troop_chpet_ids = new List<int> { 0, 0, 0 };
+                troops.opened_troop_id = 1;
+                troops.opened_assist_troop_id = 1;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_TROOP_GET,
+                    Wire.EncodeDecode(M2C_CH_PET_TROOP_GET.GetPBMsgInfo(), troops, (int)OpCodes_S2C.M2C_CH_PET_TROOP_GET)));
+                var conf = new M2C_CH_PET_TROOP_ASSIST_CONF_GET();
+                conf.troop_assist_fc_conds = new System.Collections.Hashtable { { 1, 5 }, { 2, 10 }, { 3, 1000 } };
+                conf.tf_rate_confs = new List<TroopAssistTFRates>();
+                conf.ver = 1;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_TROOP_ASSIST_CONF_GET,
+                    Wire.EncodeDecode(M2C_CH_PET_TROOP_ASSIST_CONF_GET.GetPBMsgInfo(), conf, (int)OpCodes_S2C.M2C_CH_PET_TROOP_ASSIST_CONF_GET)));
+                go = LineupView.Show("qishiassistlistpanel.json", new qishiassistListPanel());
+                var list = LineupView.Find(go, "qishilist").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(2, list.ItemCount); // place 3 needs 1000 stars
+                Assert.Equal("10", list.GetItem(1).transform.Find("lock").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.NotEqual(list.GetItem(0).transform.Find("title").GetComponent<UnityEngine.UI.Text>().color,
+                    list.GetItem(1).transform.Find("title").GetComponent<UnityEngine.UI.Text>().color); // opened place 1, closed place 2
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.qishiList = null;
+                model.opened_troop_id = 0;
+                model.opened_assist_troop_id = 0;
+                model.assist_conf = null;
+                PluginApp.network = network;
+            }
+        }
     }
 }
