@@ -74,5 +74,37 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // The mount equip page's btn_click_close_horse opens the mount list (ZuoqiListPanel, its shipped view): from
+        // the HorseBase rows, the ridden horse and up to three faster ones, each with its speed.
+        [Fact]
+        public void MountListShowsTheRiddenHorseAndFasterOnes()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.HorseBaseList.Clear();
+            DB.ParseAndInitCsvData("HorseBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "HorseBase.xml")));
+            var msg = new M2C_CH_HORSE_GET_INFO();
+            msg.ride_horse_id = 3001;
+            msg.is_ride = 1;
+            msg.ch_horse = new ChHorse { id = 3001 };
+            msg.xunhua_one_need_silver = 500;
+            msg.horse_score = 0;
+            msg.score_toplist_rank = 0;
+            int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_GET_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
+            ZuoqiListPanel panel;
+            var go = LineupView.Show("zuoqilistpanel.json", out panel);
+            try
+            {
+                var list = panel.FindChild<UnityEngine.UI.List>("scrollview/grid");
+                Assert.Equal(2, list.ItemCount);
+                Assert.Equal("horse 3002", list.GetItem(1).transform.Find("name_label").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
