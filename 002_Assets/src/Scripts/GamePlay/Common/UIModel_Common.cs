@@ -345,7 +345,7 @@ namespace mygui2
         }
         
         /// <summary>
-        /// 子类声明而没有赋值的控件字段和子LOGIC字段, 按名字绑定到界面中的控件:
+        /// 子类声明而没有赋值的控件字段和子LOGIC字段, 按名字绑定到界面中的控件 (代码里自己赋值的控件字段不绑):
         /// 控件字段 (Component/GameObject) 取同名子节点, 子LOGIC字段用 AddChild 创建并绑定到同名子节点.
         /// 名字依次试: 字段名, 去掉前缀 "m_" 或 "_" 的名字.
         /// 没有赋值的 Control 字段取已注册的该类型 Control (ModuleBase.ModuleMap).
@@ -367,6 +367,7 @@ namespace mygui2
                         && type.GetConstructor(System.Type.EmptyTypes) != null;
                     for (var p = this; p != null && _go2 == null; p = p._parent) is_logic &= p.GetType() != type;
                     if (!is_comp && !is_logic) continue;
+                    if (is_comp && IsSetByCode(field)) continue;
                     var made = field.GetValue(this) as UILogic;
                     if (field.IsInitOnly || field.GetValue(this) != null && !(made != null && made._parent == this && made._go_id == field.Name && _go2 != null)) continue;
 
@@ -400,6 +401,30 @@ namespace mygui2
                     }
                 }
             }
+        }
+
+        // 子类代码 (构造函数之外) 自己赋值的控件字段, 如 OnShow 里先判空再 FindChild 的, 不算没有赋值: 不按名字绑定
+        static readonly Dictionary<System.Type, HashSet<int>> s_code_set_fields = new Dictionary<System.Type, HashSet<int>>();
+        static bool IsSetByCode(System.Reflection.FieldInfo field)
+        {
+            HashSet<int> tokens;
+            if (!s_code_set_fields.TryGetValue(field.DeclaringType, out tokens))
+            {
+                tokens = new HashSet<int>();
+                var all = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.DeclaredOnly;
+                var types = new List<System.Type>(field.DeclaringType.GetNestedTypes(all)); // lambdas and iterators
+                types.Add(field.DeclaringType);
+                foreach (var t in types)
+                    foreach (var m in t.GetMethods(all))
+                    {
+                        var body = m.GetMethodBody();
+                        byte[] il = body != null ? body.GetILAsByteArray() : null;
+                        for (int i = 0; il != null && i + 4 < il.Length; i++)
+                            if (il[i] == 0x7D) tokens.Add(System.BitConverter.ToInt32(il, i + 1)); // stfld <field>
+                    }
+                s_code_set_fields[field.DeclaringType] = tokens;
+            }
+            return tokens.Contains(field.MetadataToken);
         }
 
         static IEnumerable<string> GetBindNames(string field_name)
