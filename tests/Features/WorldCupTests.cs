@@ -230,5 +230,44 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        // The enter panel's btn_help shows the common help panel (BossHomeHelpPanel, bosshomehelppanel.json) with the
+        // world cup's awards (table WorldCupAward): a title and its items each, and the rules text on its other tab.
+        [Fact]
+        public void HelpShowsTheAwardsAndTheRules()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.WorldCupAwardList.Clear();
+            DB.ParseAndInitCsvData("EquipDJBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipDJBase.xml")));
+            foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item); // the awards' item boxes
+            DB.ParseAndInitCsvData("WorldCupAward", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "WorldCupAward.xml")));
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                PluginMM.worldcup.ShowHelp();
+                var panel = shown.Find(p => p is BossHomeHelpPanel);
+                Assert.NotNull(panel);
+                go = LineupView.Show("bosshomehelppanel.json", panel);
+                var list = LineupView.Find(go, "item_list").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(2, list.ItemCount);
+                var first = list.GetItem(0);
+                Assert.Equal("champion predict", first.transform.Find("panel/reward_title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(1, first.transform.Find("reward_item_list").GetComponent<UnityEngine.UI.List>().ItemCount);
+
+                LineupView.Click(go, "introduce_btn");
+                Assert.Equal("WORLD_CUP_AWARD_HELP", LineupView.Find(go, "text_info").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+            }
+        }
     }
 }
