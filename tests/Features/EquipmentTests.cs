@@ -110,5 +110,39 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        [Fact]
+        public void AvatarChipTipsOfferThePreviewWhichDressesTheRoleInItsAvatar()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipDJBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipDJBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipDJBase.xml")));
+            foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            // as DaojuTipsPanel.Show(equip_base, true, null) sets it up for a reward's box of the avatar chip
+            var tips = new DaojuTipsPanel();
+            tips.ch_item_package = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[23130001]);
+            UnityEngine.GameObject go = null, view = null;
+            try
+            {
+                go = LineupView.Show("daojutipspanel.json", tips);
+                var btn3 = LineupView.Find(go, "btn3");
+                Assert.True(btn3.activeSelf); // a chip of an avatar is previewed
+                // as EquipPreviewPanel.Show(btn3's data) sets it up: the chip stands for the avatar it makes
+                var chip = (entity.EquipBase)mygui_ext.GetData(btn3);
+                var preview = new EquipPreviewPanel();
+                preview.equip_base = DB.EquipBaseMap[chip.chip_mix_eid];
+                view = LineupView.Show("equippreviewpanel.json", preview);
+                Assert.Equal("EQUIP_AVATAR_TEXT", LineupView.Find(view, "Exp").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(view);
+                LineupView.Hide(go);
+            }
+        }
     }
 }
