@@ -16,7 +16,7 @@ namespace Tests.Features
     public class MatchEggTests
     {
         // the free rooms come from the VipBase row of level 0, func 26; VipControl reads the table once
-        static void LoadVipTable()
+        internal static void LoadVipTable()
         {
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.VipBaseList.Clear();

@@ -132,6 +132,42 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+        // VoucherControl.ShowPanel(page) names the tab the voucher panel selects as it starts: the fight pass tab's
+        // page shows (and asks for the pass info), the VIP page it replaces hides
+        [Fact]
+        public void VoucherPanelOpensOnTheNamedTabsPage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            MatchEggTests.LoadVipTable(); // the VIP page, shown as the panel binds, draws the VIP levels and their items
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_FIGHT_PASSPORT_GET_INFO")) sent.Add(text); };
+            Application.logMessageReceived += on_log;
+            string saved = VoucherPanel.selectID;
+            VoucherPanel.selectID = VoucherPanel.FIGHT_PASS; // as VoucherControl.ShowPanel(VoucherPanel.FIGHT_PASS)
+            GameObject go = null;
+            try
+            {
+                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
+                Assert.False(LineupView.Find(go, "fightpass").activeSelf);
+                StandInLoop.Frame(0.02f); // its tab group starts: the panel selects the tab
+                Assert.True(LineupView.Find(go, "fightpass").activeSelf);
+                Assert.False(LineupView.Find(go, "vip").activeSelf);
+                Assert.NotEmpty(sent);
+            }
+            finally
+            {
+                Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                VoucherPanel.selectID = saved;
+                PluginMM.fightpass.model.data = null;
+                PluginApp.network = network;
+            }
+        }
+
             static void DispatchTargets(List<PackTarget.passport_target> targets, List<PackTarget.passport_target> next)
         {
             var msg = new PackTarget.M2C_PASSPORT_TARGET_INFO();

@@ -3,11 +3,15 @@
 // {"name":..., "active":true, "components":[{"type":"UnityEngine.UI.Text","text":"..."}, ...], "children":[...]}.
 // Every node gets a RectTransform; a component is made by its type name and the other keys set its public fields or
 // properties (strings, numbers, booleans, vectors as [x, y, z]; a component member by the name of the node that holds it). The tree is an asset (not in the scene) until it is instantiated.
+// An event member (a toggle's onValueChanged) takes the listeners the prefab saved, as Unity serializes them (its
+// persistent calls): [{"target": "page", "method": "SetActive"}], the target node by its path from the root, its
+// GameObject's method called with the event's own argument (a dynamic bool: the toggle shows its page while on).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
 using System.Text.Json;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace UnityEngine
@@ -16,13 +20,16 @@ namespace UnityEngine
     {
         // members that name another object of the tree (a toggle's group): set once the tree is built
         struct Link { public Component c; public FieldInfo fi; public PropertyInfo pi; public Type type; public string target; }
+        // an event's saved listener (the prefab's persistent call): bound once the tree is built
+        struct Call { public UnityEventBase ev; public string target; public string method; }
 
         public static GameObject Read(string name, byte[] data)
         {
             var links = new List<Link>();
+            var calls = new List<Call>();
             GameObject root;
             using (JsonDocument doc = JsonDocument.Parse(Encoding.UTF8.GetString(data)))
-                root = Node(doc.RootElement, null, name, links);
+                root = Node(doc.RootElement, null, name, links, calls);
             foreach (Link l in links)
             {
                 Component target = null;
@@ -32,13 +39,24 @@ namespace UnityEngine
                 else if (l.fi != null) l.fi.SetValue(l.c, target);
                 else l.pi.SetValue(l.c, target);
             }
+            foreach (Call k in calls)
+            {
+                Transform t = root.transform.Find(k.target);
+                // the event's listener type (UnityAction<bool> ...) and the target's method taking its arguments
+                Type action = k.ev.GetType().GetMethod("AddListener").GetParameters()[0].ParameterType;
+                ParameterInfo[] ps = action.GetMethod("Invoke").GetParameters();
+                Type[] args = Array.ConvertAll(ps, x => x.ParameterType);
+                MethodInfo mi = t == null ? null : typeof(GameObject).GetMethod(k.method, args);
+                if (mi == null) Debug.LogError("prefab " + name + ": no " + k.target + "." + k.method);
+                else k.ev.m_PersistentCalls.Add(Delegate.CreateDelegate(action, t.gameObject, mi));
+            }
             // the tree is an asset, not live: a group learns its toggles when they are enabled in a copy
             foreach (Toggle t in root.GetComponentsInChildren<Toggle>(true))
                 if (t.group != null) t.group.UnregisterToggle(t);
             return root;
         }
 
-        static GameObject Node(JsonElement e, Transform parent, string fallback_name, List<Link> links)
+        static GameObject Node(JsonElement e, Transform parent, string fallback_name, List<Link> links, List<Call> calls)
         {
             JsonElement v;
             string name = e.TryGetProperty("name", out v) ? v.GetString() : fallback_name;
@@ -47,16 +65,16 @@ namespace UnityEngine
             if (parent != null) go.transform.SetParent(parent, false);
             if (e.TryGetProperty("components", out v))
                 foreach (JsonElement c in v.EnumerateArray())
-                    AddComponent(go, c, links);
+                    AddComponent(go, c, links, calls);
             if (e.TryGetProperty("children", out v))
                 foreach (JsonElement c in v.EnumerateArray())
-                    Node(c, go.transform, "GameObject", links);
+                    Node(c, go.transform, "GameObject", links, calls);
             if (e.TryGetProperty("active", out v) && v.ValueKind == JsonValueKind.False)
                 go.m_active_self = false;
             return go;
         }
 
-        static void AddComponent(GameObject go, JsonElement e, List<Link> links)
+        static void AddComponent(GameObject go, JsonElement e, List<Link> links, List<Call> calls)
         {
             JsonElement v;
             if (!e.TryGetProperty("type", out v)) return;
@@ -78,6 +96,13 @@ namespace UnityEngine
                 if (vt != null && typeof(Component).IsAssignableFrom(vt) && p.Value.ValueKind == JsonValueKind.String)
                 {
                     links.Add(new Link { c = c, fi = fi, pi = pi, type = vt, target = p.Value.GetString() });
+                    continue;
+                }
+                if (vt != null && typeof(UnityEventBase).IsAssignableFrom(vt) && p.Value.ValueKind == JsonValueKind.Array)
+                {
+                    var ev = (UnityEventBase)(fi != null ? fi.GetValue(c) : pi.GetValue(c));
+                    foreach (JsonElement l in p.Value.EnumerateArray())
+                        calls.Add(new Call { ev = ev, target = l.GetProperty("target").GetString(), method = l.GetProperty("method").GetString() });
                     continue;
                 }
                 object value = vt == null ? null : Value(p.Value, vt);

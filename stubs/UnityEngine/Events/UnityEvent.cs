@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine (UI): UnityEvent and its generic forms (runtime listeners only).
+// Stand-in for the Unity engine (UI): UnityEvent and its generic forms: runtime listeners, and the listeners a prefab
+// saved (Unity's persistent calls: a target's method, called with the event's argument, e.g. a toggle's bool).
 using System;
 using System.Collections.Generic;
 
@@ -7,6 +8,9 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         protected readonly List<Delegate> m_Calls = new List<Delegate>();
+        // the prefab's serialized listeners (m_PersistentCalls), bound to their targets; called before the runtime ones,
+        // kept by RemoveAllListeners, copied with the prefab onto the copied targets
+        internal readonly List<Delegate> m_PersistentCalls = new List<Delegate>();
 
         protected void AddCall(Delegate d) { if (d != null) m_Calls.Add(d); }
 
@@ -17,13 +21,20 @@ namespace UnityEngine.Events
         }
 
         // listeners may add or remove listeners while being invoked: call a snapshot
-        protected Delegate[] Snapshot() { return m_Calls.ToArray(); }
+        protected Delegate[] Snapshot()
+        {
+            var all = new List<Delegate>();
+            foreach (Delegate d in m_PersistentCalls)
+                if ((UnityEngine.Object)d.Target) all.Add(d);   // as Unity: a destroyed target is skipped
+            all.AddRange(m_Calls);
+            return all.ToArray();
+        }
 
         public void RemoveAllListeners() { m_Calls.Clear(); }
 
         public int GetListenerCount() { return m_Calls.Count; }
 
-        public int GetPersistentEventCount() { return 0; }
+        public int GetPersistentEventCount() { return m_PersistentCalls.Count; }
     }
 
     [Serializable]

@@ -226,8 +226,15 @@ namespace UnityEngine
                 foreach (object e in (IList)v) list.Add(Remap(e, map, copies, depth + 1));
                 return list;
             }
-            // an event's listeners are added at run time and are not copied: the copy gets a new, empty event
-            if (v is UnityEngine.Events.UnityEventBase) return Activator.CreateInstance(vt, true);
+            // an event's runtime listeners are not copied: the copy gets a new event with only the prefab's saved
+            // listeners, bound to the copies of their targets
+            if (v is UnityEngine.Events.UnityEventBase)
+            {
+                var ev = (UnityEngine.Events.UnityEventBase)Activator.CreateInstance(vt, true);
+                foreach (Delegate d in ((UnityEngine.Events.UnityEventBase)v).m_PersistentCalls)
+                    ev.m_PersistentCalls.Add(Delegate.CreateDelegate(d.GetType(), Remap(d.Target, map, copies, depth + 1), d.Method));
+                return ev;
+            }
             if (vt.IsGenericType && vt.GetGenericTypeDefinition() == typeof(Dictionary<,>))
             {
                 IDictionary dict = (IDictionary)Activator.CreateInstance(vt);
