@@ -153,6 +153,7 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.PetBaseMap.Clear(); // pet 1001 has a yuanfen with pet 1002
             DB.ParseAndInitCsvData("PetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetBase.xml")));
+            DB.ParseAndInitCsvData("PetTianfuBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetTianfuBase.xml")));
             var pet = new entity.ChPet();
             pet.id = 11;
             pet.pet_id = 1001;
