@@ -18,7 +18,6 @@ class DHHFruitPanel:MyPanel2
 
 	protected override void OnInit()
 	{
-		_ctrl=PluginMM.dhh_fruit;
 	}
 
 	protected override void OnShow()

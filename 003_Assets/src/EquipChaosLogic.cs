@@ -9,9 +9,9 @@ using mygui2;
 
 class EquipChaosLogic : UiLogicSelTab
 {
-    EquipStrongControl _equip_strong_ctrl = PluginMM.equip_strong_ctrl;
-    EquipBarControl _equip_bar_ctrl = PluginMM.equipBarControl;
-    EquipChaosControl _equip_chaos_ctrl = PluginMM.equip_chaos_ctrl;
+    EquipStrongControl _equip_strong_ctrl;
+    EquipBarControl _equip_bar_ctrl;
+    EquipChaosControl _equip_chaos_ctrl;
 
     GameObject _go_zhbei_bar_items;
 

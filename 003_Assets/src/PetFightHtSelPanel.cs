@@ -20,7 +20,7 @@ partial class PetFightHtSelPanel : MyPanel2
 	private PetModel _pet_model = PluginMM.pet.model;
 
 	
-	private PetControl _pet_ctrl = PluginMM.pet;
+	private PetControl _pet_ctrl;
 
 	
 	private int _zhrong_sel_cpid;

@@ -11,7 +11,7 @@ class PetXianjiLogic : UILogic
 {
     GameObject _obj_pet_scroll;
     GameObject _obj_pet_scroll_content;
-    PetXianjiControl _pet_xianji_ctrl = PluginMM.petXianjiCtrl;
+    PetXianjiControl _pet_xianji_ctrl;
     Button _btn_xianji;
 
     public int default_sel_cpid;

@@ -10,7 +10,7 @@ internal  class TradePackageLogic:UILogic
     TradeControl _trade_ctrl;
     protected override void OnInit()
     {
-        _trade_ctrl = PluginMM.trade;
+
         _trade_ctrl.model.TradePackageUpdateEvent += TradePackageUpdateEvent;
         _trade_ctrl.model.JishouOKEvent += JishouOKEvent;
     }

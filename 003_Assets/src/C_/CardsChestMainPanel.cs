@@ -5,7 +5,7 @@ using System;
 
 public class CardsChestMainPanel : mygui2.MyPanel2
 {
-    private CardsChestControl _control = PluginMM.cardschest;
+    private CardsChestControl _control;
 
     string title = "";
     int ch_equip_id = 0;

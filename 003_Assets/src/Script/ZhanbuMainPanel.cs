@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class ZhanbuMainPanel : MyPanel2 {
-	private ZhanbuControl _control = PluginMM.zhanbu;
+	private ZhanbuControl _control;
 	public int cardpair;				//牌对数
 	public float centerposheight;		//中心位置高
 	public float verticalstep;			//牌纵向间隔

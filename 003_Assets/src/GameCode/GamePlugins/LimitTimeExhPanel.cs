@@ -26,7 +26,6 @@ class LimitTimeExhPanel : MyPanel2, OpeActCommInterface
 	public LimitTimeExhPanel(int group_id)
 	{
 		ope_act_group_id = group_id;
-		_ope_act_comm_ctrl = PluginMM.ope_act_comm;
 	}
 	protected override void OnInit()
 	{

@@ -7,8 +7,8 @@ using entity;
 
 class EquipBarStrongLogic : UiLogicSelTab
 {
-    EquipStrongControl _equip_strong_ctrl = PluginMM.equip_strong_ctrl;
-    EquipBarControl _equip_bar_ctrl = PluginMM.equipBarControl;
+    EquipStrongControl _equip_strong_ctrl;
+    EquipBarControl _equip_bar_ctrl;
     GameObject _obj_zhbei_bar_items;
     int _cur_sel_order_by;
     EquipBase _cur_sel_equip_base;

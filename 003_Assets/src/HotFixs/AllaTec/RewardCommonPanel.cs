@@ -23,7 +23,6 @@ class RewardCommonPanel : MyPanel2
 	
 	protected override void OnInit()
 	{
-		_reward_ctrl = PluginMM.reward_ctrl;
 		_model = _reward_ctrl.model;
 		_model.EventOnRewardChange += HandleEventOnGetReward;
 		

@@ -15,7 +15,6 @@ internal class LoversDivorcePanel : MyPanel2
 
     protected override void OnInit()
     {
-        _lovers_ctrl = PluginMM.lovers;
         _lovers_ctrl.model.LoversInfoUpEvent += LoversInfoUpEvent;
     }
 

@@ -27,8 +27,6 @@ internal class PetShengeLogic : UiLogicSelTab
 		_pet_room.ViewType = AppearViewType.All;
 		_pet_room.RotateY = 0f;
 		_pet_main_panel = GetParentLogic() as IPetMPanel;
-		_shenge_ctrl = PluginMM.pet_shenge;
-		_pet_ctrl = PluginMM.pet;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

@@ -14,7 +14,6 @@ internal class VTopActPanel : MyPanel2
     public VTopActPanel(int group_id)
     {
         ope_act_group_id = group_id;
-        _ope_act_comm_ctrl = PluginMM.ope_act_comm;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

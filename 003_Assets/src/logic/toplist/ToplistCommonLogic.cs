@@ -11,7 +11,6 @@ public class ToplistCommonLogic : mygui2.UILogic {
 	
 	protected override void OnInit()
 	{
-		_toplist_ctrl = PluginMM.toplist;
 		_toplist_ctrl.model.ToplistUpdateEvent += ToplistUpdateEvent;
 		PluginMM.ope_act_comm.model.ConsumeToplistUpEvent += ConsumeToplistUpEvent;
 		PluginMM.ope_act_comm.model.VTopMyTotalVGoldUpEvent += VTopMyTotalVGoldUpEvent;

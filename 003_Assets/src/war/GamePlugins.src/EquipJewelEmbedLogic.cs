@@ -8,9 +8,9 @@ using mygui2;
 class EquipJewelEmbedLogic : UiLogicSelTab
 {
     // 镶嵌宝石逻辑
-    private EquipJewelControl _equip_jewel_ctrl = PluginMM.equip_jewel_ctrl;
+    private EquipJewelControl _equip_jewel_ctrl;
     private GameObject _obj_zhbei_bar_items;
-    private EquipBarControl _equip_bar_ctrl = PluginMM.equipBarControl;
+    private EquipBarControl _equip_bar_ctrl;
     private int _cur_sel_order_by;
     private ChItemBar _cur_sel_item_data;
     private int _cur_sel_jewel_pos;

@@ -379,7 +379,7 @@ void UpdateUI() {
 
 private GameObject _obj_goddess_scroll;
 private GameObject _obj_goddess_scroll_content;
-private GoddessXianjiControl _goddess_xianji_ctrl = PluginMM.goddess_xianji;
+private GoddessXianjiControl _goddess_xianji_ctrl;
 private Button _btn_xianji;
 #endregion
 

@@ -27,9 +27,6 @@ partial class TollgateRaidPanel : MyPanel2
 
 	protected override void OnInit ()
 	{
-		_tollgate_ctrl = PluginMM.tollgate;
-		_package_ctrl = PluginMM.packageControl;
-		_equip_ctrl = PluginMM.equipControl;
 		_tollgate_ctrl.model.ChapterListUpdateEvent += OnChapterListUpdate;
 		_tollgate_ctrl.model.TollgateTimesUpdateEvent += OnTollgateTimesUpdate;
 		_tollgate_ctrl.model.TollgateRaidInfoUpdateEvent += OnTollgateRaidInfoUpdate;

@@ -7,7 +7,6 @@ class MarryReplyPanel : mygui2.MyPanel2 {
     public PackLovers.B2C_LOVERS_APPLY_MARRY_TO_TARGET  mapply_from_sender_data;
     protected override void OnInit ()
     {
-        _lovers_ctrl = PluginMM.lovers;
         
     }
 

@@ -10,7 +10,6 @@ class MarrySelPanel : mygui2.MyPanel2 {
 
     protected override void OnInit ()
     {
-        _lovers_ctrl = PluginMM.lovers;
         _lovers_ctrl.model.EnMarryFriendsUpEvent += EnMarryFriendsUpEvent;
 
     }

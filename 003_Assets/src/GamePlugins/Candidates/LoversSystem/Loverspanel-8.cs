@@ -6,7 +6,6 @@ class MarrySucessPanel : mygui2.MyPanel2 {
     LoversControl _lovers_ctrl;
     protected override void OnInit ()
     {
-        _lovers_ctrl = PluginMM.lovers;
 
     }
 

@@ -16,7 +16,6 @@ class LoversLogic : UILogic
 
     protected override void OnInit()
     {
-        _lovers_ctrl = PluginMM.lovers;
         _lovers_ctrl.model.LoversInfoUpEvent += LoversInfoUpEvent;
         _lovers_ctrl.model.LoverRingBuyInfoUpdate += LoverRingBuyInfoUpdate;
         _room_man = CustomRoom.CreateRoom<GuiAppearRoom>(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(388036));

@@ -42,7 +42,7 @@ class TradeMallLogic : UiLogicSelTab
 
 	protected override void OnInit()
     {
-		_trade_ctrl = PluginMM.trade;
+
 		_trade_ctrl.model.TradeMallUpdateEvent += TradeMallUpdateEvent;
 		_trade_ctrl.model.TradeMallLastPageEvent += TradeMallLastPageEvent;
 		_trade_ctrl.model.BuyOKEvent += BuyOKEvent;

@@ -7,12 +7,12 @@ internal partial class InviteInfoLogic : UILogic
     /// <summary>
     /// 邀请码控制器
     /// </summary>
-    private InviteCodeControl _invite_code_ctrl = PluginMM.invite_code;
+    private InviteCodeControl _invite_code_ctrl;
     
     /// <summary>
     /// 特殊奖励控制器
     /// </summary>
-    private RewardSpecialControl _reward_special_ctrl = PluginMM.reward_special;
+    private RewardSpecialControl _reward_special_ctrl;
 
     /// <summary>
     /// 处理框架初始化事件

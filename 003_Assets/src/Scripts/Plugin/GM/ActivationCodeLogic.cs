@@ -13,7 +13,6 @@ class ActivationCodeLogic : UILogic
 
     protected override void OnInit()
     {
-        _act_code_ctrl = PluginMM.act_code;
         _act_code_ctrl.model.ActCodeUsedEvent += ActCodeUsedEvent;
         _act_code_ctrl.model.ActCodeBatchsGetEvent += ActCodeBatchsGetEvent;
         _go_code_input = FindChild("Panel_huodong/Panel_gonggao/Panel_huodongmsg/code/GameObject");

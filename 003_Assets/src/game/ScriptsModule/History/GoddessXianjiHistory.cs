@@ -169,7 +169,7 @@ class GoddessXianjiModel:Model
 class GoddessXianjiFanhuanPanel : MyPanel2
 {
     #region override
-    GoddessXianjiControl _goddess_xianji_ctrl = PluginMM.goddess_xianji;
+    GoddessXianjiControl _goddess_xianji_ctrl;
     bool _is_called_update_ui = false;
     protected override void OnInit()
     {

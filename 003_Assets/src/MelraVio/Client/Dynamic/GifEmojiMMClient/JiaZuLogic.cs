@@ -24,7 +24,6 @@ partial class JiaZuLogic : UILogic
 
     override protected void OnInit()
     {
-        _ctrl = PluginMM.jiazu;
         _room_img = FindChild<RawImage>(Img_Panel_Plant_Room);
         _room = CustomRoom.CreateRoom<GuiMultiAppearRoom>(UI3D_Jiazu_Room);
         _room.SetImage(_room_img);  

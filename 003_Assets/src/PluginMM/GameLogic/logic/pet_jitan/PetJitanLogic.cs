@@ -33,7 +33,6 @@ internal class PetJitanLogic : mygui2.UILogic
     // 系统初始化的时候，一般是对控制器的初始化.
     protected override void OnInit()
     {
-        _pet_jitan_ctrl = PluginMM.petJitanCtrl;
         _equipBaseMap = DB.EquipBaseMap;
         _shouhunShopBaseMap = DB.ShouhunShopBaseMap;
         auto_exh_get_chips = new List<entity.EquipItem>();

@@ -27,7 +27,6 @@ class TollgateListLogic : UiLogicSelTab
 	#region 重写父类接口
 	override protected void OnInit()
 	{
-		_tollgate_ctrl = PluginMM.tollgate;
 		_tollgate_ctrl.model.ChapterListUpdateEvent += OnChapterListUpdate;
 		_tollgate_ctrl.model.ChapterUpdateEvent += OnChapterUpdate;
 		_tollgate_ctrl.model.TollgateRaidInfoUpdateEvent += OnTollgateRaidInfoUpdate;

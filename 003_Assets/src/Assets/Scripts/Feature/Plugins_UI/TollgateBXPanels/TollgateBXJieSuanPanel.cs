@@ -12,7 +12,6 @@ public class TollgateBXJieSuanPanel : MyPanel2
 	//初始化
 	protected override void OnInit()
 	{
-        _ctrl = PluginMM.tollgate_bx;
 	}
 
 	//已经显示

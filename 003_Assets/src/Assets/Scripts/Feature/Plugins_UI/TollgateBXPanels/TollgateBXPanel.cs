@@ -17,7 +17,6 @@ public class TollgateBXPanel : MyPanel2
 	//初始化
 	protected override void OnInit()
 	{
-        _ctrl = PluginMM.tollgate_bx;
         _ctrl.model.TollgateBXAttackedEvent += TollgateBXAttackedEvent;
         _monster_room = CustomRoom.CreateRoom<GuiAppearRoom>("Plugins_UI/process_common_new/MonsterRoom");
         _monster_room.SetImage(FindChild<RawImage>("$RawImageboss", false, true));

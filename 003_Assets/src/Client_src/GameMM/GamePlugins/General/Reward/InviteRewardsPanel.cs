@@ -4,8 +4,8 @@ using entity;
 
 class InviteRewardsPanel : mygui2.MyPanel2
 {
-    InviteCodeControl _invite_code_ctrl = PluginMM.invite_code;
-    RewardSpecialControl _reward_special_ctrl = PluginMM.reward_special;
+    InviteCodeControl _invite_code_ctrl;
+    RewardSpecialControl _reward_special_ctrl;
 
 	protected override void OnInit()
 	{

@@ -16,7 +16,6 @@ internal class ToplistTop1Logic : UiLogicSelTab {
 
 	protected override void OnInit() {
 		
-		_toplist_ctrl = PluginMM.toplist;
 		_toplist_ctrl.model.ToplistTop1UpdateEvent += ToplistTop1UpdateEvent;
 		_room = CustomRoom.CreateRoom<GuiAppearRoom>(AppConst.ToplistTop1Room);
 		_room.SetImage (FindChild<RawImage> ("img_avata", false, true));

@@ -36,9 +36,6 @@ public class PetListUILogic : UiLogicSelTab {
 
     protected override void OnInit()
     {
-        _pet_ctrl = PluginMM.pet;
-        _pet_strong_ctrl = PluginMM.pet_strong_ctrl;
-        _pet_equip_ctrl = PluginMM.petEquipControl;
         _pet_ctrl.model.OnPetsListUpdate += OnPetsListUpdate;
         _pet_ctrl.model.OnPetFightInfoUpdate += OnPetFightInfoUpdate;
     }

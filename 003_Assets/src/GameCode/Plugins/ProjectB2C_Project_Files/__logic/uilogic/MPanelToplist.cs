@@ -16,7 +16,6 @@ class ToplistLogic : UiLogicSelTab
 
 	protected override void OnInit()
 	{
-		_toplist_ctrl = PluginMM.toplist;
 		_toplist_ctrl.model.ToplistUpdateEvent += ToplistUpdateEvent;
 	}
 

@@ -9,8 +9,8 @@ using entity;
 /// </summary>
 class EquipBarJinglianLogic : UiLogicSelTab {
 
-	EquipStrongControl _equip_strong_ctrl = PluginMM.equip_strong_ctrl;
-	EquipBarControl _equip_bar_ctrl = PluginMM.equipBarControl;
+	EquipStrongControl _equip_strong_ctrl;
+	EquipBarControl _equip_bar_ctrl;
 	GameObject _obj_zhbei_bar_items;//装备列表UI
 	int _cur_sel_order_by;//当前选择的槽id
 	EquipBase _cur_sel_equip_base;//当前选择的装备

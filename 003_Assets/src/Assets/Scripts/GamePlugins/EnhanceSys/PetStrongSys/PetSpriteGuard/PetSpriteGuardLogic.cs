@@ -8,7 +8,7 @@ using easing;
 using entity;
 
 partial class PetSpriteGuardLogic : UiLogicSelTab {
-	private PetSpriteGuardControl _pet_sprite_guard_ctrl = PluginMM.pet_sprite_guard;
+	private PetSpriteGuardControl _pet_sprite_guard_ctrl = null;
 	private IPetMPanel _pet_main_panel = null;	
 	private ChEquip _sel_sprite_ch_equip = null;
 	

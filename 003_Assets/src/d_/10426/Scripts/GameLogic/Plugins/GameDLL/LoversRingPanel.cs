@@ -24,7 +24,6 @@ internal class LoversRingPanel
 
 	protected override void OnInit ()
 	{
-		_lovers_ctrl = PluginMM.lovers;
 		_lovers_ctrl.model.LoverRingBuyInfoUpdate += LoverRingBuyInfoUpdate;
 	}
 

@@ -17,7 +17,6 @@ internal class MarryApplyPanel
 
 	protected override void OnInit ()
 	{
-		_lovers_ctrl = PluginMM.lovers;
 	}
 
 	protected override void OnShow ()

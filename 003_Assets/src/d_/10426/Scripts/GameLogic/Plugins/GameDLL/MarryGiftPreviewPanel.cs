@@ -16,7 +16,6 @@ internal class MarryGiftPreviewPanel
 
 	protected override void OnInit ()
 	{
-		_lovers_ctrl = PluginMM.lovers;
 	}
 
 	protected override void OnShow ()

@@ -15,7 +15,6 @@ internal class MarryRefusePanel
 
 	protected override void OnInit ()
 	{
-		_lovers_ctrl = PluginMM.lovers;
 	}
 
 	protected override void OnShow ()

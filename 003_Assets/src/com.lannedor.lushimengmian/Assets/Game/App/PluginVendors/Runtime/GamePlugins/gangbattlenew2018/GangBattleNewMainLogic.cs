@@ -13,7 +13,7 @@ using PackGangBattleNew;
 
 public class GangBattleNewMainLogic : UILogic
 {
-	private GangBattleNewControl _battle_new_ctrl = PluginMM.gangbattlenew;
+	private GangBattleNewControl _battle_new_ctrl = null;
 	// 按超时时间检查服务器数据
 	private int _last_timeout_expire_sec = 0;
 

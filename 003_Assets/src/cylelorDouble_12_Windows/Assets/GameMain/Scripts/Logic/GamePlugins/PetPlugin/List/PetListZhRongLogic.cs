@@ -35,11 +35,11 @@ public partial class PetListZhRongLogic : UiLogicSelTab
 	/// <summary>
 	/// 宠物控制类
 	/// </summary>
-	private PetControl _pet_ctrl = PluginMM.pet;
+	private PetControl _pet_ctrl = null;
 	/// <summary>
 	/// 宠物装备控制类
 	/// </summary>
-	private PetEquipControl _pet_equip_ctrl = PluginMM.petEquipControl;
+	private PetEquipControl _pet_equip_ctrl = null;
 
 	protected override void OnShow()
 	{

@@ -10,7 +10,7 @@ using entity;
 internal partial class PetUpgradeLogic : UILogic
 {
 	private SafeDictionary<int, EquipBase> _equipBaseMap;
-	private PetStrongControl _pet_strong_ctrl = PluginMM.pet_strong_ctrl;
+	private PetStrongControl _pet_strong_ctrl;
 	private PetMainPanel _pet_main_panel;
 	private PetExpEatPanel _pet_exp_eat_panel;
     private Task _task = new Task();
