@@ -10,6 +10,11 @@ class SafeModeSetPanel : MyPanel2
     // close button child name: held only as a hidden string
     const string BUTTON_CLOSE = "<hidden>";
 
+    protected override void OnInit()
+    {
+        _safe_mode_ctrl.model.SafeModeUpdateEvent += SafeModeUpdateEvent;
+    }
+
     protected override void OnShow()
     {
 		this.UpdateUI();

@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using PackSafeMode;
+using UnityEngine.EventSystems;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Safe mode: the top-left bar's safe-mode button (outdoor field, level 40) opens SafeModeSetPanel; the server's
+    // safe mode info reaches SafeModeModel through the handlers it registers in OnAppInit, and the panel, built from its
+    // shipped view (safemodesetpanel.json), shows it and redraws on the model's update.
+    [Collection("UnityPlayerLoop")]
+    public class SafeModeTests
+    {
+        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
+        {
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(info, msg, (int)op)));
+        }
+
+        [Fact]
+        public void PanelShowsTheServersModeRedrawsOnUpdateAndAModeTapSendsIt()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var scene = PluginMM.scene.model;
+            var saved_base = scene.scene_base;
+            scene.scene_base = new entity.SceneBase();
+            scene.scene_base.scene_sort_id = 2; // the outdoor field
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var get = new M2C_SAFE_MODE_INFO_GET();
+                get.safe_mode_info = new SafeModeInfo();
+                get.safe_mode_info.redname = 5;
+                get.safe_mode_info.safe_mode = 1;
+                get.safe_mode_info.safe_mode_cool = 0;
+                get.safe_mode_info.is_rn_dead = 0;
+                get.redname_restore_ltime = 0;
+                Dispatch(M2C_SAFE_MODE_INFO_GET.GetPBMsgInfo(), get, OpCodes_S2C.M2C_SAFE_MODE_INFO_GET);
+
+                SafeModeSetPanel panel;
+                go = LineupView.Show("safemodesetpanel.json", out panel);
+                Assert.True(LineupView.Find(go, "safe_mode_desc_2").activeSelf);
+                Assert.False(LineupView.Find(go, "safe_mode_desc_1").activeSelf);
+                Assert.Equal("RedDesc", LineupView.Find(go, "redname_desc").GetComponent<UnityEngine.UI.Text>().text);
+
+                var upd = new M2C_SAFE_MODE_INFO_UPDATE();
+                upd.safe_mode_info = new SafeModeInfo();
+                upd.safe_mode_info.safe_mode = 2;
+                Dispatch(M2C_SAFE_MODE_INFO_UPDATE.GetPBMsgInfo(), upd, OpCodes_S2C.M2C_SAFE_MODE_INFO_UPDATE);
+                Assert.True(LineupView.Find(go, "safe_mode_desc_3").activeSelf);
+                Assert.False(LineupView.Find(go, "safe_mode_desc_2").activeSelf);
+
+                UnityEngine.Application.logMessageReceived += on_log;
+                var ped = new PointerEventData(EventSystem.current);
+                ped.button = PointerEventData.InputButton.Left;
+                LineupView.Find(go, "toggle_start_no").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.Contains(sent, x => x.Contains("C2PKM_SAFE_MODE_SET"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                scene.scene_base = saved_base;
+                PluginApp.network = network;
+            }
+        }
+    }
+}
