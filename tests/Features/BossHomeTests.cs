@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackTianmo;
@@ -140,6 +141,56 @@ namespace Tests.Features
                 LineupView.Hide(go);
                 control.LeaveBehavior();
                 PluginApp.network = network;
+            }
+        }
+        // On the last floor the damage list shows the boss home's time left (the team's game list from the PK server,
+        // game 3, an ActiveBase row) in WanfaTimePanel, built from its shipped view (wanfatimepanel.json).
+        [Fact]
+        public void DamageListShowsTheGamesTimeLeft()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("ActiveBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ActiveBase.xml")));
+            var control = PluginMM.bosshome;
+            var role_model = PluginMM.role.model;
+            var role = role_model.role;
+            role_model.role = new entity.Character();
+            var info = new PackActive.active_info();
+            info.game_type = 3;
+            info.prepare_time = (uint)TimeUtils.GetServerTimeSec() - 120;
+            info.start_time = info.prepare_time + 60;
+            info.end_time = (uint)TimeUtils.GetServerTimeSec() + 600;
+            var list = new PackActive.PKB2C_ACTIVE_GET_INFO();
+            list.infos = new List<PackActive.active_info> { info };
+            list.finished_list = new List<uint>();
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            UnityEngine.GameObject go = null, time_go = null;
+            control.EnterBehavior();
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                Dispatch(PackActive.PKB2C_ACTIVE_GET_INFO.GetPBMsgInfo(), list, OpCodes_S2C.PKB2C_ACTIVE_GET_INFO);
+                BossHomeTopListPanel panel;
+                go = LineupView.Show("bosshometoplistpanel.json", out panel);
+                var timer = shown.Find(p => p is WanfaTimePanel);
+                Assert.NotNull(timer);
+
+                time_go = LineupView.Show("wanfatimepanel.json", timer);
+                for (int i = 0; i < 3; i++)
+                    UnityEngine.StandInLoop.Frame(0.02f);
+                var left = LineupView.Find(time_go, "time").GetComponent<UnityEngine.UI.Text>().text;
+                Assert.Contains(left, new[] { TimeUtils.Format_Time_By_Seconds(600, false), TimeUtils.Format_Time_By_Seconds(599, false) });
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(time_go);
+                LineupView.Hide(go);
+                list.infos = new List<PackActive.active_info>(); // an empty active list: the team model keeps no game
+                OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_ACTIVE_GET_INFO, list);
+                control.LeaveBehavior();
+                role_model.role = role;
             }
         }
     }
