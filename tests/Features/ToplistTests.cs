@@ -1,4 +1,7 @@
+extern alias server;
+using System;
 using System.Collections.Generic;
+using System.IO;
 using PackToplist;
 using Xunit;
 
@@ -93,6 +96,55 @@ namespace Tests.Features
             finally
             {
                 model.toplist_data.Remove(2);
+            }
+        }
+        // the common toplist panel (ToplistCommonPanel, e.g. the tollgate list's rank_btn: sort 7), built from its view:
+        // it asks for its sort, shows the server's rows with their tollgate stars, a "more" row while the page is short,
+        // and that row's btn_ok asks for the next page; the network, not yet connected, names what it was handed
+        [Fact]
+        public void CommonPanelShowsItsSortAndItsMoreRowAsksForTheNextPage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            var model = PluginMM.toplist.model;
+            model.toplist_data.Remove(7);
+            model.ToplistUpMTimeList.Remove(7);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                if (!DB.GangBadgeMap.HasKey(7))
+                    DB.ParseAndInitCsvData("GangBadge", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangBadge.xml")));
+                var panel = new ToplistCommonPanel();
+                panel.cur_top_sort_id = 7; // as ToplistControl.ShowToplistCommonPanel(7) sets it
+                UnityEngine.Application.logMessageReceived += on_log;
+                go = LineupView.Show("toplistcommonpanel.json", panel);
+                Assert.Contains(sent, x => x.Contains("C2B_TOPLIST_GET"));
+
+                var bob = Member(11, 1, "Bob", 30);
+                bob.tollgate_star = 42;
+                Dispatch(Page(7, 1, 3, bob));
+                var content = LineupView.Find(go, "Content").transform;
+                Assert.Equal("Bob", LineupView.Find(content.GetChild(1).gameObject, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("42", LineupView.Find(content.GetChild(1).gameObject, "score_text").GetComponent<UnityEngine.UI.Text>().text);
+                var more = content.GetChild(2).gameObject; // 1 of 3 shown: the "more" row
+                Assert.True(LineupView.Find(more, "btn_ok").activeSelf);
+                Assert.False(LineupView.Find(more, "nick_text").activeSelf);
+
+                sent.Clear();
+                LineupView.Click(more, "btn_ok");
+                Assert.Contains(sent, x => x.Contains("C2B_TOPLIST_GET"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                model.toplist_data.Remove(7);
+                PluginApp.network = network;
             }
         }
     }
