@@ -1,4 +1,7 @@
+extern alias server;
 using System;
+using System.Collections.Generic;
+using System.IO;
 using PackRandomFireworks;
 using Xunit;
 
@@ -49,6 +52,51 @@ namespace Tests.Features
             finally
             {
                 model.OnRestart();
+            }
+        }
+        // the wedding hall's fireworks panel (YanhuaPanel, the action panel's wedding_show_2 out of the toast time),
+        // built from its view: the role's free fireworks from the server (M2C_WEDDING_SELF) let the first one go off
+        // (C2M_WEDDING_FIREWORKS); another, with none in the bag and too little silver, sends nothing
+        [Fact]
+        public void WeddingFireworksPanelFiresAFreeOneAndRefusesOneWithoutSilver()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                DB.EquipDJBaseList.Clear();
+                DB.ParseAndInitCsvData("EquipDJBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipDJBase.xml")));
+                foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
+                    if (!DB.EquipBaseMap.HasKey(item.id))
+                        DB.EquipBaseMap.Add(item.id, item);
+                var self = new PackWedding.M2C_WEDDING_SELF();
+                self.issend_gift = 0;
+                self.toast_times = 0;
+                self.firework_times = 1;
+                self.cat_getbox_times = 0;
+                int opcode = (int)OpCodes_S2C.M2C_WEDDING_SELF;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackWedding.M2C_WEDDING_SELF.GetPBMsgInfo(), self, opcode)));
+
+                go = LineupView.Show("yanhuapanel.json", new YanhuaPanel());
+                Assert.Equal("fireworks", LineupView.Find(LineupView.Find(go, "Button_Left"), "Button_Title_ObjectLabel").GetComponent<UnityEngine.UI.Text>().text);
+
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "Button_Middle"); // none held, silver 0: the not-enough tip
+                Assert.DoesNotContain(sent, x => x.Contains("C2M_WEDDING_FIREWORKS"));
+                LineupView.Click(go, "Button_Left");
+                Assert.Contains(sent, x => x.Contains("C2M_WEDDING_FIREWORKS"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginApp.network = network;
             }
         }
     }
