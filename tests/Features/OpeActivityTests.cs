@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using PackOpeActivity;
 using Xunit;
 
@@ -68,6 +69,43 @@ namespace Tests.Features
             Assert.Equal(2, model.inact_reach_infos_dic[6000003]); // the others stay
             Assert.Equal(5, model.inact_reach_infos_dic[6000004]);
             Assert.True(Math.Abs(TimeUtils.GetServerTimeSec() - model.inact_reach_uptimes_dic[6000004]) <= 2);
+        }
+        // the level-reached limited gift (LimitedLevelChargePanel): the server's B2C_OPE_ACTIVITY_CH_UPLEV_ACT_OPENED opens
+        // it; built from its view, it asks for the menus and activities and, with no enjoinable level gift among the menus
+        // (their answer cannot be pushed), shows the ended tip and stays empty
+        [Fact]
+        public void LevelActOpenedShowsTheLimitedLevelGiftPanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            var logs = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => logs.Add(text);
+            UnityEngine.GameObject go = null;
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                var msg = new B2C_OPE_ACTIVITY_CH_UPLEV_ACT_OPENED();
+                msg.act_item_id = 6000001;
+                int opcode = (int)OpCodes_S2C.B2C_OPE_ACTIVITY_CH_UPLEV_ACT_OPENED;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_OPE_ACTIVITY_CH_UPLEV_ACT_OPENED.GetPBMsgInfo(), msg, opcode)));
+                Assert.Contains(shown, p => p is LimitedLevelChargePanel);
+
+                UnityEngine.Application.logMessageReceived += on_log;
+                go = LineupView.Show("limitedlevelchargepanel.json", new LimitedLevelChargePanel());
+                Assert.Contains(logs, x => x.Contains("C2B_OPE_ACTIVITY_MENUS_GET"));
+                Assert.Equal("", LineupView.Find(go, "txt_title").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
         }
     }
 }
