@@ -146,5 +146,48 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // a new pet (M2C_CH_PET_ADD) of the fighting star pet's sort with a higher aptitude (PetBase 1004 over 1002) is
+        // one to hand the star on to: PetStrongControl shows PetNotifyPanel with it; built from its shipped view, its
+        // Confirm opens the chuancheng panel with the two pets
+        [Fact]
+        public void BetterNewPetShowsTheNotifyWhoseConfirmOpensChuancheng()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pets' rune bars empty
+                SendAllInfo(); // pet 12 (1002) fights
+                PluginMM.pet.model.PetsDict[12].star = 1;
+                var add = new M2C_CH_PET_ADD();
+                add.ch_pet = new ChPet();
+                add.ch_pet.id = 14;
+                add.ch_pet.pet_id = 1004;
+                add.ch_pet.level = 1;
+                Dispatch(M2C_CH_PET_ADD.GetPBMsgInfo(), add, OpCodes_S2C.M2C_CH_PET_ADD);
+                var shown = (PetNotifyPanel)typeof(PetStrongControl).GetField("_pet_notify_panel", flags).GetValue(PluginMM.pet_strong_ctrl);
+                Assert.Equal(14, shown.Petinfo.id);
+
+                var panel = new PetNotifyPanel();
+                panel.Petinfo = shown.Petinfo;       // as the control hands them
+                panel.CallBackFun = shown.CallBackFun;
+                go = LineupView.Show("petnotifypanel.json", panel);
+                Assert.True(LineupView.Find(go, "img_icon").activeSelf);
+                LineupView.Click(go, "Confirm");
+                var chcheng = (PetChchengPanel)typeof(PetStrongControl).GetField("_pet_chcheng_panel", flags).GetValue(PluginMM.pet_strong_ctrl);
+                Assert.Equal("14|12", chcheng.sel_cpids);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }
