@@ -91,5 +91,72 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // the pet panel's env page (PetenvLogic, `petenvlogic` in petmainpanel.json; table PetEvoBase) shows the selected
+        // pet's bar: an open card slot and a closed one; an empty open slot opens PetenvSelectPanel with the bag's cards
+        // of its sort (none), btn_tree PetenvTreePanel, whose tree marks the bar's used node (its buttons are named by paths)
+        [Fact]
+        public void EnvPageShowsTheBarsSlotsAndOpensTheCardSelectAndTree()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var bags = PluginMM.packageControl.model.packageTypeDic;
+            UnityEngine.GameObject go = null, go2 = null, go3 = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                DB.PetEvoBaseList.Clear();
+                DB.PetEvoBaseMap.Clear();
+                DB.ParseAndInitCsvData("PetEvoBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetEvoBase.xml")));
+                DB.ParseAndInitCsvData("TargetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml"))); // the pet panel's other pages
+                DB.EquipDJBaseList.Clear();
+                DB.ParseAndInitCsvData("EquipDJBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipDJBase.xml")));
+                foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
+                    if (!DB.EquipBaseMap.HasKey(item.id))
+                        DB.EquipBaseMap.Add(item.id, item); // as DB.PostLoad_EnterGame maps them
+                bags[21] = new List<entity.ChItemPackage>(); // the bag's pet env class, as its message makes it: no cards
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
+                LineupView.SendPets(); // pet 11 fights: bar 0
+                var info = new M2C_PET_EVO_GET_INFO();
+                info.itembars = new List<EvoItemBar> { Bar(0, 1, 0) };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_PET_EVO_GET_INFO,
+                    Wire.EncodeDecode(M2C_PET_EVO_GET_INFO.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_PET_EVO_GET_INFO)));
+                PetMainPanel panel;
+                go = LineupView.Show("petmainpanel.json", out panel);
+                Assert.True(LineupView.Find(go, "card_add1").GetComponent<UnityEngine.UI.Button>().interactable);
+                Assert.False(LineupView.Find(go, "card_add2").GetComponent<UnityEngine.UI.Button>().interactable); // sort 0: closed
+
+                LineupView.Click(go, "card_add1");
+                var select = (PetenvSelectPanel)typeof(PetenvControl).GetField("m_selectpanel", flags).GetValue(PluginMM.petenv);
+                Assert.Empty(select.alllist);
+                var shown = new PetenvSelectPanel();
+                shown.alllist = select.alllist; // as the control hands it
+                go2 = LineupView.Show("petenvselectpanel.json", shown);
+                Assert.True(LineupView.Find(go2, "emptyobj").activeSelf);
+
+                LineupView.Click(go, "btn_tree");
+                var tree = new PetenvTreePanel();
+                tree.cur_barid = ((PetenvTreePanel)typeof(PetenvControl).GetField("m_treepanel", flags).GetValue(PluginMM.petenv)).cur_barid;
+                go3 = LineupView.Show("petenvtreepanel.json", tree);
+                Assert.True(LineupView.Find(go3, "PetEvoItem1").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(LineupView.Find(go3, "EvoSelect").activeSelf);  // node 1 is the bar's used one
+                Assert.False(LineupView.Find(go3, "ChangeButton").activeSelf);
+            }
+            finally
+            {
+                if (go2 != null)
+                    UnityEngine.Object.DestroyImmediate(go2);
+                if (go3 != null)
+                    UnityEngine.Object.DestroyImmediate(go3);
+                LineupView.Hide(go);
+                bags.Remove(21);
+                PluginMM.petenv.model.petbarlist = null;
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -24,6 +24,7 @@ public class PetenvTreeLogic : mygui2.UILogic
     protected override void OnInit()
     {
         m_curselect = null;
+        m_model = PluginMM.petenv.model;
     }
 
     protected override void OnShow()
