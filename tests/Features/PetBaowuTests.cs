@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using PackChPetBaowuChip;
 using Xunit;
 
 namespace Tests.Features
@@ -63,6 +64,59 @@ namespace Tests.Features
             finally
             {
                 model.OnBaowuUpgradeFinish -= on_finish;
+            }
+        }
+
+        // a chip rob's results, as the server sends them (M2C_BAOWU_CHIP_ROB_AUTO; M2C_BAOWU_CHIP_ROB_FINISH with
+        // is_multi_rob 1), open their result panels; built from their shipped views they show the silver, exp and endurance
+        // spent, and a tap (`new`) shows the random rewards in CommonRewardPanel
+        [Fact]
+        public void RobResultsShowTheirRewardsAndATapListsTheRandomOnes()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static;
+            UnityEngine.GameObject go = null, go2 = null;
+            try
+            {
+                if (!DB.EquipBaseMap.HasKey(21010101))
+                    DB.EquipBaseMap.Add(21010101, new entity.EquipDJBase { id = 21010101, title = "potion" }); // the robbed chip
+                var auto = new M2C_BAOWU_CHIP_ROB_AUTO();
+                auto.total_rob_num = 3;
+                auto.reward_silver = 120;
+                auto.reward_exp = 45;
+                auto.rand_reward_equips = new System.Collections.Hashtable { { 21010101, 2 } };
+                var panel = new QiangduoAutoResultPanel();
+                typeof(QiangduoAutoResultPanel).GetField("_result", flags).SetValue(panel,
+                    Wire.EncodeDecode(M2C_BAOWU_CHIP_ROB_AUTO.GetPBMsgInfo(), auto, (int)OpCodes_S2C.M2C_BAOWU_CHIP_ROB_AUTO)); // as ShowResult hands it
+                go = LineupView.Show("qiangduoautoresultpanel.json", panel);
+                Assert.Equal("120", LineupView.Find(go, "count").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("-6", LineupView.Find(go, "jiangli_jinbi_cnt").GetComponent<UnityEngine.UI.Text>().text);
+                LineupView.Click(go, "new");
+                var reward = (CommonRewardPanel)mygui2.UILogic.GetAllLogics().FindLast(x => x is CommonRewardPanel); // the one the tap made
+                Assert.Equal(21010101, reward.Itemlist[0].equip_id);
+
+                var finish = new M2C_BAOWU_CHIP_ROB_FINISH();
+                finish.chip_equip_id = 21010101;
+                finish.robed_cid = 5;
+                finish.robed_fight_capacity = 900;
+                finish.is_success = 0;
+                finish.is_win = 1;
+                finish.rob_num = 2;
+                finish.reward_silver = 60;
+                finish.reward_exp = 20;
+                finish.is_multi_rob = 1;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_BAOWU_CHIP_ROB_FINISH,
+                    Wire.EncodeDecode(M2C_BAOWU_CHIP_ROB_FINISH.GetPBMsgInfo(), finish, (int)OpCodes_S2C.M2C_BAOWU_CHIP_ROB_FINISH)));
+                var multi = (QiangduoMutiResultPanel)typeof(QiangduoMutiResultPanel).GetField("panel", flags).GetValue(null);
+                go2 = LineupView.Show("qiangduomutiresultpanel.json", multi);
+                Assert.Equal("60", LineupView.Find(go2, "count").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("-4", LineupView.Find(go2, "jiangli_jinbi_cnt").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                if (go2 != null)
+                    UnityEngine.Object.DestroyImmediate(go2);
+                LineupView.Hide(go);
             }
         }
     }
