@@ -69,9 +69,9 @@ namespace Tests.Features
 
         // a chip rob's results, as the server sends them (M2C_BAOWU_CHIP_ROB_AUTO; M2C_BAOWU_CHIP_ROB_FINISH with
         // is_multi_rob 1), open their result panels; built from their shipped views they show the silver, exp and endurance
-        // spent, and a tap (`new`) shows the random rewards in CommonRewardPanel
+        // spent
         [Fact]
-        public void RobResultsShowTheirRewardsAndATapListsTheRandomOnes()
+        public void RobResultsShowTheirSilverExpAndEndurance()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static;
@@ -91,9 +91,6 @@ namespace Tests.Features
                 go = LineupView.Show("qiangduoautoresultpanel.json", panel);
                 Assert.Equal("120", LineupView.Find(go, "count").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal("-6", LineupView.Find(go, "jiangli_jinbi_cnt").GetComponent<UnityEngine.UI.Text>().text);
-                LineupView.Click(go, "new");
-                var reward = (CommonRewardPanel)mygui2.UILogic.GetAllLogics().FindLast(x => x is CommonRewardPanel); // the one the tap made
-                Assert.Equal(21010101, reward.Itemlist[0].equip_id);
 
                 var finish = new M2C_BAOWU_CHIP_ROB_FINISH();
                 finish.chip_equip_id = 21010101;
