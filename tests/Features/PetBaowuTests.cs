@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackChPetBaowuChip;
@@ -78,8 +79,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null, go2 = null;
             try
             {
-                if (!DB.EquipBaseMap.HasKey(21010101))
-                    DB.EquipBaseMap.Add(21010101, new entity.EquipDJBase { id = 21010101, title = "potion" }); // the robbed chip
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                DB.EquipDJBaseList.Clear();
+                DB.ParseAndInitCsvData("EquipDJBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipDJBase.xml")));
+                foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
+                    if (!DB.EquipBaseMap.HasKey(item.id))
+                        DB.EquipBaseMap.Add(item.id, item); // the robbed chip 21010101, mapped as DB.PostLoad_EnterGame maps it
                 var auto = new M2C_BAOWU_CHIP_ROB_AUTO();
                 auto.total_rob_num = 3;
                 auto.reward_silver = 120;
