@@ -16,12 +16,14 @@ internal class GangBattleNewLogPanel : MyPanel2
 
     protected override void OnShow()
     {
+        _battle_new_ctrl.model.OnBattleVSLogUpdate += UpdateUI;
         _battle_new_ctrl.model.SendGetVSLog();
         UpdateUI();
     }
 
     protected override void OnHide()
     {
+        _battle_new_ctrl.model.OnBattleVSLogUpdate -= UpdateUI;
     }
 
     private void UpdateUI()

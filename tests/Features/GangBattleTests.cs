@@ -115,5 +115,52 @@ namespace Tests.Features
                 model.battle_game_vslist_info = old_list;
             }
         }
+            // the gang panel's battle page `btn_routine_log` opens the log panel (gangbattlenewlogpanel.json): it asks for
+        // the history and lists the answer, a date row, then a row for each gang with its score and change
+        [Fact]
+        public void LogPanelAsksForTheHistoryAndListsTheAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangbattlenew.model;
+            var old_log = model.battle_vs_log_info;
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                GangBattleNewLogPanel panel;
+                go = LineupView.Show("gangbattlenewlogpanel.json", out panel);
+                Assert.Contains(sent, x => x.Contains("C2B_NEW_GANG_BATTLE_VS_HISTORY"));
+
+                var gang = new gang_info_2_vslist();
+                gang.gang_title = "Alpha";
+                gang.score = 100;
+                gang.new_score = 130;
+                gang.rank = 1;
+                var vs = Vs(20180305);
+                vs.num = 2;
+                vs.gang_info_1 = gang;
+                var msg = new B2C_NEW_GANG_BATTLE_VS_HISTORY();
+                msg.vs_list = new List<gang_battle_vs> { vs };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_NEW_GANG_BATTLE_VS_HISTORY, msg));
+
+                var list = LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(2, list.ItemCount);
+                Func<string, string> text = n => list.GetItem(1).transform.Find(n).GetComponent<UnityEngine.UI.Text>().text;
+                Assert.Equal("Alpha", text("group_lab"));
+                Assert.Equal("130", text("score_lab"));
+                Assert.Equal("30", text("score_change_lab"));
+                Assert.False(list.GetItem(0).transform.Find("group_lab").gameObject.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                model.battle_vs_log_info = old_log;
+            }
+        }
     }
 }
