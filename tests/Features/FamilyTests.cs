@@ -108,5 +108,44 @@ namespace Tests.Features
                 role_model.role = old_role;
             }
         }
+            // the family battle's ghost game (M2C_FAMILY_SUBLINE_DATA game_type 1 in scene 20055) shows
+        // JiazuBattleGhostPanel (jiazubattleghostpanel.json): three pillars a camp, those at or above the camp's count
+        // lit; at status 2 the pillars go
+        [Fact]
+        public void GhostPanelLightsThePillarsOfEachCampThenClearsThem()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.jiazu.model;
+            var old_data = model._subline_data;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                JiazuBattleGhostPanel panel;
+                go = LineupView.Show("jiazubattleghostpanel.json", out panel);
+                var data = new M2C_FAMILY_SUBLINE_DATA();
+                data.game_type = 1;
+                data.end_time = 0;
+                data.game1 = new subline_game1();
+                data.game1.status = 1;
+                data.game1.zhu_nums = new List<int> { 1, 3, 0 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_FAMILY_SUBLINE_DATA, data));
+
+                var red = LineupView.Find(go, "redBuXianList").GetComponent<UnityEngine.UI.List>();
+                Func<int, bool> lit = i => red.GetItem(i).transform.Find("zhu_img").gameObject.activeSelf;
+                Assert.Equal(3, red.ItemCount);
+                Assert.False(lit(0));
+                Assert.True(lit(1) && lit(2));
+                Assert.Equal("jiazu_first_battle_get_transfer_desc1", LineupView.Find(go, "tips").GetComponent<UnityEngine.UI.Text>().text);
+
+                data.game1.status = 2;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_FAMILY_SUBLINE_DATA, data));
+                Assert.Equal(0, red.ItemCount);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model._subline_data = old_data;
+            }
+        }
     }
 }
