@@ -162,5 +162,59 @@ namespace Tests.Features
                 model.battle_vs_log_info = old_log;
             }
         }
+            // in the battle, the role's score (M2C_NEW_GANG_BATTLE_CH_INFO) and the camps (M2C_NEW_GANG_BATTLE_VS_INFO, once
+        // started) show GangFinalScorePanel (gangfinalscorepanel.json): the camps, the role's own with its share
+        [Fact]
+        public void BattleStartShowsTheScorePanelWithTheCampsAndTheRoleOwnShare()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangbattlenew.model;
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var me = new M2C_NEW_GANG_BATTLE_CH_INFO();
+                me.camp = 2;
+                me.total_score = 30;
+                me.stream_score = 12;
+                me.rank = 4;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_NEW_GANG_BATTLE_CH_INFO, me));
+                Func<int, string, int, camp_info> camp = (c, title, score) =>
+                {
+                    var ci = new camp_info();
+                    ci.camp = c;
+                    ci.gang_id = c;
+                    ci.gang_title = title;
+                    ci.area_id = 1;
+                    ci.bind_score = 0;
+                    ci.total_score = score;
+                    return ci;
+                };
+                var vs = new M2C_NEW_GANG_BATTLE_VS_INFO();
+                vs.prepare_time = 0;
+                vs.start_time = 0;
+                vs.end_time = 4000000000;
+                vs.camp_infos = new List<camp_info> { camp(1, "Alpha", 100), camp(2, "Beta", 300) };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_NEW_GANG_BATTLE_VS_INFO, vs));
+                Assert.Contains(shown, p => p is GangFinalScorePanel);
+
+                GangFinalScorePanel panel;
+                go = LineupView.Show("gangfinalscorepanel.json", out panel);
+                var list = LineupView.Find(go, "Mid").transform.Find("item_list").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(2, list.ItemCount);
+                Assert.Equal("Alpha", list.GetItem(0).transform.Find("label_camp_title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("camp_section_mine", list.GetItem(1).name);
+                Assert.Equal("300\n 75%", list.GetItem(1).transform.Find("total_score").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                model.my_gameinfo = null;
+                model.camplist = null;
+            }
+        }
     }
 }
