@@ -115,5 +115,106 @@ namespace Tests.Features
                 model.battle_game_vslist_info = old_list;
             }
         }
+            // the gang panel's battle page `btn_routine_log` opens the log panel (gangbattlenewlogpanel.json): it asks for
+        // the history and lists the answer, a date row, then a row for each gang with its score and change
+        [Fact]
+        public void LogPanelAsksForTheHistoryAndListsTheAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangbattlenew.model;
+            var old_log = model.battle_vs_log_info;
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                GangBattleNewLogPanel panel;
+                go = LineupView.Show("gangbattlenewlogpanel.json", out panel);
+                Assert.Contains(sent, x => x.Contains("C2B_NEW_GANG_BATTLE_VS_HISTORY"));
+
+                var gang = new gang_info_2_vslist();
+                gang.gang_title = "Alpha";
+                gang.score = 100;
+                gang.new_score = 130;
+                gang.rank = 1;
+                var vs = Vs(20180305);
+                vs.num = 2;
+                vs.gang_info_1 = gang;
+                var msg = new B2C_NEW_GANG_BATTLE_VS_HISTORY();
+                msg.vs_list = new List<gang_battle_vs> { vs };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_NEW_GANG_BATTLE_VS_HISTORY, msg));
+
+                var list = LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(2, list.ItemCount);
+                Func<string, string> text = n => list.GetItem(1).transform.Find(n).GetComponent<UnityEngine.UI.Text>().text;
+                Assert.Equal("Alpha", text("group_lab"));
+                Assert.Equal("130", text("score_lab"));
+                Assert.Equal("30", text("score_change_lab"));
+                Assert.False(list.GetItem(0).transform.Find("group_lab").gameObject.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                model.battle_vs_log_info = old_log;
+            }
+        }
+            // in the battle, the role's score (M2C_NEW_GANG_BATTLE_CH_INFO) and the camps (M2C_NEW_GANG_BATTLE_VS_INFO, once
+        // started) show GangFinalScorePanel (gangfinalscorepanel.json): the camps, the role's own with its share
+        [Fact]
+        public void BattleStartShowsTheScorePanelWithTheCampsAndTheRoleOwnShare()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangbattlenew.model;
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var me = new M2C_NEW_GANG_BATTLE_CH_INFO();
+                me.camp = 2;
+                me.total_score = 30;
+                me.stream_score = 12;
+                me.rank = 4;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_NEW_GANG_BATTLE_CH_INFO, me));
+                Func<int, string, int, camp_info> camp = (c, title, score) =>
+                {
+                    var ci = new camp_info();
+                    ci.camp = c;
+                    ci.gang_id = c;
+                    ci.gang_title = title;
+                    ci.area_id = 1;
+                    ci.bind_score = 0;
+                    ci.total_score = score;
+                    return ci;
+                };
+                var vs = new M2C_NEW_GANG_BATTLE_VS_INFO();
+                vs.prepare_time = 0;
+                vs.start_time = 0;
+                vs.end_time = 4000000000;
+                vs.camp_infos = new List<camp_info> { camp(1, "Alpha", 100), camp(2, "Beta", 300) };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_NEW_GANG_BATTLE_VS_INFO, vs));
+                Assert.Contains(shown, p => p is GangFinalScorePanel);
+
+                GangFinalScorePanel panel;
+                go = LineupView.Show("gangfinalscorepanel.json", out panel);
+                var list = LineupView.Find(go, "Mid").transform.Find("item_list").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(2, list.ItemCount);
+                Assert.Equal("Alpha", list.GetItem(0).transform.Find("label_camp_title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("camp_section_mine", list.GetItem(1).name);
+                Assert.Equal("300\n 75%", list.GetItem(1).transform.Find("total_score").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                model.my_gameinfo = null;
+                model.camplist = null;
+            }
+        }
     }
 }
