@@ -18,11 +18,7 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            DB.EquipDJBaseList.Clear();
-            DB.ParseAndInitCsvData("EquipDJBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipDJBase.xml")));
-            foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            GoddessPartyTests.LoadItems(repo);
             // as DaojuTipsPanel.Show(equip_base, true, null) sets it up for an item box of a reward list
             var panel = new DaojuTipsPanel();
             panel.ch_item_package = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[21010101]);

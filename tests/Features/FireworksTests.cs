@@ -70,11 +70,7 @@ namespace Tests.Features
             try
             {
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-                DB.EquipDJBaseList.Clear();
-                DB.ParseAndInitCsvData("EquipDJBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipDJBase.xml")));
-                foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
-                    if (!DB.EquipBaseMap.HasKey(item.id))
-                        DB.EquipBaseMap.Add(item.id, item);
+                GoddessPartyTests.LoadItems(repo);
                 var self = new PackWedding.M2C_WEDDING_SELF();
                 self.issend_gift = 0;
                 self.toast_times = 0;

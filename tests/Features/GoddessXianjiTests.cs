@@ -78,11 +78,7 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            DB.EquipDJBaseList.Clear();
-            DB.ParseAndInitCsvData("EquipDJBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipDJBase.xml")));
-            foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            GoddessPartyTests.LoadItems(repo);
             if (UnityEngine.UI.List.item_cache == null)
             {
                 ItemCache.instance.Init(mygui2.UIResPool.instance); // as BaseApp's start: the lists' item cache
