@@ -1,5 +1,7 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using PackGangWar;
 using Xunit;
 
@@ -68,6 +70,42 @@ namespace Tests.Features
             Assert.Equal(0, model.CurWarID);
             Assert.Null(model.GoddessInfo);
             Assert.Null(model.ResultInfo);
+        }
+
+        // In a goddess war (war 1) the war's scene message and the goddess progress show on the task bar
+        [Fact]
+        public void GoddessProgressShowsOnTheTaskBar()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gang_war.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                if (!DB.GangWarMap.HasKey(1))
+                {
+                    string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                    DB.ParseAndInitCsvData("GangWar", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangWar.xml")));
+                }
+                GangWarTaskPanel panel;
+                go = LineupView.Show("gangwartaskpanel.json", out panel);
+                var scene = new PKM2C_GANGWAR_GAME_SCENE();
+                scene.war_id = 1;
+                int opcode = (int)OpCodes_S2C.PKM2C_GANGWAR_GAME_SCENE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PKM2C_GANGWAR_GAME_SCENE.GetPBMsgInfo(), scene, opcode)));
+                var godd = new PKM2C_GANGWAR_GAME_GODD();
+                godd.cur_score = 30;
+                godd.total_score = 100;
+                opcode = (int)OpCodes_S2C.PKM2C_GANGWAR_GAME_GODD;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PKM2C_GANGWAR_GAME_GODD.GetPBMsgInfo(), godd, opcode)));
+
+                Assert.Equal(1, model.CurWarID);
+                Assert.Equal("30", LineupView.Find(go, "scoreInfo").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.gang_war.LeaveScene();
+            }
         }
     }
 }
