@@ -280,5 +280,40 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        // The prelim fight's score bar (scene 37): the fight's lives show as the own side's and the enemy's nodes
+        [Fact]
+        public void PrelimFightLivesShowOnTheScoreBar()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                role_model.role = new entity.Character();
+                role_model.role.gcid = 7;
+                BT_cs_score_panel panel;
+                go = LineupView.Show("bt_cs_score_panel.json", out panel);
+                var msg = new PKM2C_BEST_TEAM_CS_VS_INFO();
+                msg.start_time = 0;
+                msg.end_time = 0;
+                msg.vs_infos = new List<best_team_cs_vs_info>();
+                msg.vs_infos.Add(new best_team_cs_vs_info { gcid = 7, life = 3 });
+                msg.vs_infos.Add(new best_team_cs_vs_info { gcid = 8, life = 5 });
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKM2C_BEST_TEAM_CS_VS_INFO,
+                    Wired(PKM2C_BEST_TEAM_CS_VS_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.PKM2C_BEST_TEAM_CS_VS_INFO)));
+                Assert.True(go.transform.Find("left_node/node3").gameObject.activeSelf);
+                Assert.False(go.transform.Find("left_node/node4").gameObject.activeSelf);
+                Assert.True(go.transform.Find("right_node/node5").gameObject.activeSelf);
+                Assert.False(go.transform.Find("right_node/node6").gameObject.activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                role_model.role = saved_role;
+                PluginMM.bt_cs.model.ScoreInfo = null;
+            }
+        }
     }
 }
