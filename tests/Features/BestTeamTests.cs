@@ -315,5 +315,32 @@ namespace Tests.Features
                 PluginMM.bt_cs.model.ScoreInfo = null;
             }
         }
+
+        // The final's waiting scene (38): the pairing's teams and scores and the round's title show on its top bar
+        [Fact]
+        public void FinalPairingShowsOnThePrepareTopBar()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                BT_js_prepare_top_panel panel;
+                go = LineupView.Show("bt_js_prepare_top_panel.json", out panel);
+                var msg = new PKM2C_BEST_TEAM_JS_PRE_INFO();
+                msg.top_n = 2;
+                msg.start_time = 0;
+                msg.vs_info = new best_team_js_vs_info { key = 1, group_id = 1, team1_id = 5, team1_title = "Dragons", team1_score = 2, team2_id = 6, team2_title = "Tigers", team2_score = 1 };
+                msg.pre_members = new List<js_pre_member_info>();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKM2C_BEST_TEAM_JS_PRE_INFO,
+                    Wired(PKM2C_BEST_TEAM_JS_PRE_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.PKM2C_BEST_TEAM_JS_PRE_INFO)));
+                Assert.Equal("[Dragons] 2", LineupView.Find(go, "team1_score").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("best_team_js_final_title", LineupView.Find(go, "big_title").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.bt_js.model.PrepareInfo = null;
+            }
+        }
     }
 }
