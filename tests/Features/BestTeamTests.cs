@@ -342,5 +342,39 @@ namespace Tests.Features
                 PluginMM.bt_js.model.PrepareInfo = null;
             }
         }
+
+        // The final's fight scene (39): the two camps' lives show as nodes on its score bar
+        [Fact]
+        public void FinalFightLivesShowOnTheScoreBar()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.bt_js.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                BT_js_score_panel panel;
+                go = LineupView.Show("bt_js_score_panel.json", out panel);
+                var vs = new PKM2C_BEST_TEAM_JS_VS_INFO();
+                vs.top_n = 8; vs.round = 1; vs.start_time = 0; vs.end_time = 0;
+                vs.camp1 = new js_vs_camp_info { team_id = 5, total_fc = 0, members = new List<js_vs_member_info>() };
+                vs.camp2 = new js_vs_camp_info { team_id = 6, total_fc = 0, members = new List<js_vs_member_info>() };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKM2C_BEST_TEAM_JS_VS_INFO,
+                    Wired(PKM2C_BEST_TEAM_JS_VS_INFO.GetPBMsgInfo(), vs, OpCodes_S2C.PKM2C_BEST_TEAM_JS_VS_INFO)));
+                var life = new PKM2C_BEST_TEAM_JS_UPDATE();
+                life.camp1_life = 3; life.camp2_life = 5;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKM2C_BEST_TEAM_JS_UPDATE,
+                    Wired(PKM2C_BEST_TEAM_JS_UPDATE.GetPBMsgInfo(), life, OpCodes_S2C.PKM2C_BEST_TEAM_JS_UPDATE)));
+                Assert.True(LineupView.Find(go, "$score_r3").activeSelf);
+                Assert.False(LineupView.Find(go, "$score_r4").activeSelf);
+                Assert.True(LineupView.Find(go, "$score_5").activeSelf);
+                Assert.False(LineupView.Find(go, "$score_6").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.StartFightInfo = null;
+                model.FightLifeInfo = null;
+            }
+        }
     }
 }
