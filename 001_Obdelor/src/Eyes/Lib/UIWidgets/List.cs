@@ -1245,6 +1245,7 @@ namespace UnityEngine.UI
             foreach (var data in list)
             {
                 var go = AddItem();
+                go.GetComponent<UIState>().data = data;
                 UpdateUIHandler(go, data);
             }
             if (_has_toggle)

@@ -1,0 +1,60 @@
+extern alias server;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PackOpenFunc;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Function preview: the server's open functions make the first FuncOpenDetail row not yet open the main UI's
+    // preview; a click on it opens FuncPreviewPanel, which lists the rows (open ones with G4000, the others with their
+    // condition) and points its arrow at the preview.
+    [Collection("UnityPlayerLoop")]
+    public class FuncPreviewTests
+    {
+        [Fact]
+        public void OpenFunctionsMakeTheFirstClosedRowThePreviewThePanelPointsAt()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("FuncOpenDetail", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "FuncOpenDetail.xml")));
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new M2C_OPENFUNC_BASE_INFO();
+                msg.arr_open_func = new List<OpenFuncInfo>();
+                foreach (int id in new[] { 1, 9 })
+                {
+                    var f = new OpenFuncInfo();
+                    f.open_func_id = id;
+                    f.condition = 1;
+                    msg.arr_open_func.Add(f);
+                }
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO,
+                    Wire.EncodeDecode(M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO)));
+                Assert.Equal(300, PluginMM.func_preview.model.preview.id);
+
+                go = LineupView.Show("funcpreviewpanel.json", new FuncPreviewPanel());
+                var items = LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal("G4000", LineupView.Find(items.GetItem(0), "pre").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("level 30", LineupView.Find(items.GetItem(2), "pre").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(LineupView.Find(items.GetItem(2), "lock").activeSelf);
+                Assert.True(LineupView.Find(go, "qipaoxiaotu").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.role.model.role = role;
+                PluginMM.func_open.model.OnRestart();
+                DB.FuncOpenDetailList.Clear();
+                PluginMM.func_preview.model.preview = null;
+            }
+        }
+    }
+}
