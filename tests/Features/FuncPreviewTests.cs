@@ -46,6 +46,7 @@ namespace Tests.Features
                 Assert.Equal("level 30", LineupView.Find(items.GetItem(2), "pre").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.False(LineupView.Find(items.GetItem(2), "lock").activeSelf);
                 Assert.True(LineupView.Find(go, "qipaoxiaotu").activeSelf);
+                LineupView.Click(go, "moveTo"); // the preview is in view: moves on to the last row
             }
             finally
             {

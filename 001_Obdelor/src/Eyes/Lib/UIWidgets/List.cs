@@ -519,7 +519,7 @@ namespace UnityEngine.UI
 		{
 			var go = FindItemByData(data);
 			if (go == null) return false;
-			return _scroll_rect.IsTargetVisible(go, error_rate);
+			return _sr.IsTargetVisible(go, error_rate);
 		}
 
 		/// <summary>
