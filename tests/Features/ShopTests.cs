@@ -160,5 +160,34 @@ namespace Tests.Features
         {
             return new entity.ShopEquip { id = id, shop_type = 8, shop_child_type = 8, equip_id = 21099001, once_equip_num = 1, equip_price = 30, price_original = 60, limit_type = 1, limit_num = 3 };
         }
+
+        [Fact]
+        public void StaminaBuyChoiceWithoutSmallPotionsDisablesItsUseAndBuys()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            // as ShopControl.ShowBuyVitEnterPanel sets it up with no small potion in the bag
+            int bought = 0;
+            var panel = new CommonMsgStyle2Panel();
+            panel.title = "stamina 0";
+            panel.btn1_title = "use small potion";
+            panel.btn2_title = "use potion";
+            panel.btn3_title = "buy potion";
+            panel.Callback_fn3 = () => bought++;
+            panel.Callback_onshow = p => p.EnableBtns(false, true, true);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("commonmsgstyle2panel.json", panel);
+                Assert.Equal("stamina 0", LineupView.Find(go, "LBL_DESC").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("buy potion", LineupView.Find(LineupView.Find(go, "BTN3"), "Text").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(LineupView.Find(go, "BTN1").GetComponent<UnityEngine.UI.Button>().interactable);
+                LineupView.Click(go, "BTN3");
+                Assert.Equal(1, bought);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
