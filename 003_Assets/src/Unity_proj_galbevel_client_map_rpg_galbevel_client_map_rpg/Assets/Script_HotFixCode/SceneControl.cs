@@ -240,6 +240,8 @@ internal partial class SceneControl : Control
             {
                 if (this.OnEnterScene != null)
                     this.OnEnterScene();
+                if (this.guo != null)
+                    this.guo();
             }
             catch (Exception ex)
             {

@@ -1,0 +1,55 @@
+extern alias server;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PackSceneBuffer;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Scene buffers: entering a scene with SceneBufferRefBase rows hands them to SceneBufferModel and shows
+    // SceneBufferPanel, which lists the buffers not picked up; the server's buffer list reaches the panel's items.
+    [Collection("UnityPlayerLoop")]
+    public class SceneBufferTests
+    {
+        [Fact]
+        public void ServerBuffersReachThePanelsBuffersNotPickedUp()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (string table in new[] { "SceneBufferRefBase", "SceneBufferBase" })
+                DB.ParseAndInitCsvData(table, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            var model = PluginMM.scenebuffer.model;
+            model.SetBaseInfo(DB.SceneBufferRefBaseList.FindAll(x => x.scene_id == 20001)); // as entering tollgate 20001 does
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("scenebufferpanel.json", new SceneBufferPanel());
+                var list = LineupView.Find(go, "item_list").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(2, list.ItemCount); // 1043 is picked up
+                Assert.Equal("buffer 1041", LineupView.Find(list.GetItem(0), "text_title").GetComponent<UnityEngine.UI.Text>().text);
+
+                var buffer = new ChSceneBuffer();
+                buffer.id = 1041;
+                buffer.cid = 1;
+                buffer.num = 2;
+                var msg = new M2C_SCENE_BUFFER_GET();
+                msg.buffers = new List<ChSceneBuffer> { buffer };
+                msg.cd_expire_comm = 0;
+                msg.cd_stime_comm = 0;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SCENE_BUFFER_GET,
+                    Wire.EncodeDecode(M2C_SCENE_BUFFER_GET.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_SCENE_BUFFER_GET)));
+                var shown = (entity.ChSceneBuffer)mygui_ext.GetData(LineupView.Find(list.GetItem(0), "ttttt"));
+                Assert.Equal(2, shown.num); // a use click now sends C2M_SCENE_BUFFER_USE
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.Buffers.Clear();
+                model.SetBaseInfo(null);
+            }
+        }
+    }
+}
