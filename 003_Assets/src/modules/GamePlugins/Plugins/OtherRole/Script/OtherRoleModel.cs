@@ -33,14 +33,14 @@ public partial class OtherRoleModel : Model
     public Dictionary<ulong, int> _xingzuo_zhanshali = new Dictionary<ulong, int>();
     public Dictionary<ulong, int> _qihun_yifu;
     public Dictionary<ulong, int> _shenbing_appear;
-    public Dictionary<ulong, int> _qihun_wuqi;
+    public Dictionary<ulong, int> _qihun_wuqi = new Dictionary<ulong, int>();
     public Dictionary<ulong, PackRing.ch_ring_view_info> _ring_info = new Dictionary<ulong, PackRing.ch_ring_view_info>();
     public Dictionary<ulong, List<PackShenbing.shenbing_info>> shenbing_info = new Dictionary<ulong, List<PackShenbing.shenbing_info>>();
     public Dictionary<ulong, Dictionary<int, PackSpirit.Zhenfa>> _sprite_guard_zhenfas_dict = new Dictionary<ulong, Dictionary<int, PackSpirit.Zhenfa>>();
     public Dictionary<ulong, PackViewCharacter.AppearSimple> _appear_simple = new Dictionary<ulong, PackViewCharacter.AppearSimple>();
     public Dictionary<ulong, PackLoverRing.lover_ring_view_info> _wedding_ring_dic = new Dictionary<ulong, PackLoverRing.lover_ring_view_info>();
     public Dictionary<ulong, List<PackShenbing.xilian_info>> _shenbing_xilian_dic = new Dictionary<ulong, List<PackShenbing.xilian_info>>();
-    public Dictionary<ulong, List<entity.ChDragon>> _dragon_dict;
+    public Dictionary<ulong, List<entity.ChDragon>> _dragon_dict = new Dictionary<ulong, List<entity.ChDragon>>();
     public Dictionary<ulong, int> _shenbing_skill_lev_dic = new Dictionary<ulong, int>();
     public Dictionary<ulong, Dictionary<int, Dictionary<int, entity.RuneItem>>> _gcid2rune_item_bars_dic = new Dictionary<ulong, Dictionary<int, Dictionary<int, entity.RuneItem>>>();
     public Dictionary<ulong, PackAchieveStamp.one_achieve_view> _achievestamp_dic = new Dictionary<ulong, PackAchieveStamp.one_achieve_view>();
