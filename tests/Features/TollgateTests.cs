@@ -140,5 +140,24 @@ namespace Tests.Features
                 PluginMM.tollgate.model.ClearDataMy();
             }
         }
+
+        // Entering a tollgate starts the harm count (TollgateControl.EnterScene); its panel's view shows the role's row at
+        // zero and hides the pet rows until they deal harm.
+        [Fact]
+        public void HarmPanelStartsWithRoleRowAtZero()
+        {
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("tollgateharmpanel.json", new TollgateHarmPanel());
+                Assert.Equal("0", LineupView.Find(go, "number").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(LineupView.Find(go, "p3").activeSelf);
+                Assert.False(LineupView.Find(go, "p4").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
