@@ -35,5 +35,42 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        // The server's tollgate info for the DHH tollgate the role stands in reaches the Control, which hands the drops
+        // out to the scene's monsters (the drops panel shows them while in the tollgate).
+        [Fact]
+        public void TollgateInfoHandsDropsToSceneMonsters()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var scene = PluginMM.scene.model;
+            int saved_id = scene.scene_id;
+            var saved_base = scene.scene_base;
+            if (!DB.SceneAoiMap.HasKey(2904301)) // (the caches have no removal)
+                DB.SceneAoiMap.Add(2904301, new entity.SceneAoi { id = 2904301, type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER, class_id = 29044, scene_id = 29043 });
+            if (!DB.MonsterBaseMap.HasKey(29044))
+                DB.MonsterBaseMap.Add(29044, new entity.MonsterBase { id = 29044, monster_sort_id = 1 });
+            if (!DB.SceneBaseMap.HasKey(29043))
+                DB.SceneBaseMap.Add(29043, new entity.SceneBase { id = 29043, scene_sort_id = 43, scene_aoi_ids = new[] { 2904301 } });
+            try
+            {
+                scene.scene_id = 29043;
+                scene.scene_base = DB.SceneBaseMap[29043];
+                var msg = new M2C_HHJ_TOLLGATE_INFO_GET();
+                msg.tollgate_info = new HHJTollgate { scene_id = 29043, drop_equips = new System.Collections.Hashtable { { 29002, 2 } }, is_finished = 0 };
+                int opcode = (int)OpCodes_S2C.M2C_HHJ_TOLLGATE_INFO_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_HHJ_TOLLGATE_INFO_GET.GetPBMsgInfo(), msg, opcode)));
+
+                var drop = PluginMM.dhh_tollgate.model.monster_drop_equip_dic[2904301];
+                Assert.Equal(29002, drop.equip_id);
+                Assert.Equal(2, drop.stack_num); // the one monster takes both
+            }
+            finally
+            {
+                scene.scene_id = saved_id;
+                scene.scene_base = saved_base;
+                PluginMM.dhh_tollgate.model.ClearCurTollgateInfo();
+                PluginMM.dhh_tollgate.model.monster_drop_equip_dic.Clear();
+            }
+        }
     }
 }

@@ -13,10 +13,10 @@ class DHHTollgateControl : SceneBehavior
     private const byte AOI_TYPE_ENEMY_NPC = 10;
 
     public DHHTollgateModel model;
-    private Task _task;
+    private Task _task = new Task();
     private Task _do_open_mpanel_task;
     private static int _inst_count = 0;
-    private List<entity.EquipItem> drop_fly_effect_queue;
+    private List<entity.EquipItem> drop_fly_effect_queue = new List<entity.EquipItem>();
     private bool _in_tollgate;
     private DHHTollgateSelFruitPanel _sel_fruit_panel;
     private DHHTollgatePanel _dhh_tollgate_panel;
@@ -49,6 +49,7 @@ class DHHTollgateControl : SceneBehavior
     public override void OnAppInit()
     {
         PluginMM.scene.RegisterBehavior(43, this);
+        model.OnGetTollgateInfo += OnGetTollgateInfo;
     }
 
 
