@@ -15,9 +15,9 @@ public class DailyTaskPanel : MyPanel2
 	GameObject m_upbtn;
 	MoneyBarLogic m_moneybar;
 	GameObject m_scorebarGo;
-	List<DialyItemInfo> m_itemInfoList;
+	List<DialyItemInfo> m_itemInfoList = new List<DialyItemInfo>();
 
-	SimpleEffect[] effectarr;
+	SimpleEffect[] effectarr = new SimpleEffect[5];
 
 	protected override void OnInit()
 	{
@@ -25,6 +25,9 @@ public class DailyTaskPanel : MyPanel2
 		m_scoreslider = m_scorebarGo.FindChild("Slider", false, true).GetComponent<ClipSlider>();
 		m_tasklist = FindChild("List", false, true).GetComponent<UnityEngine.UI.List>();
 		m_moneybar.MoneyMask = MoneyMask.MYHERO;
+		PluginMM.dailytask.model.OnDailyTaskUpdate += updateView;
+		PluginMM.dailytask.model.OnGetTask += OnOpenTaskResp;
+		PluginMM.dailytask.model.OnGetReward += closeTask;
 	}
 
 	protected override void OnShow()
