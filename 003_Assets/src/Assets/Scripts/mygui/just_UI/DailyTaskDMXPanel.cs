@@ -133,6 +133,10 @@ public partial class DailyTaskDMXPanel : MyPanel2
 		m_tasklist = m_midGO.FindChild("tasklist").GetComponent<List>();
 		m_shaiziExp = m_expGO.FindChild("slider").GetComponent< ClipSlider>();
 		m_midtipGo = m_midGO.FindChild("text");
+		m_model.OnDamaxianUpdate += onDataupdate;
+		m_model.OnDamaxianStep += GoNextStop;
+		m_model.OnGetTask += OnOpenTaskResp;
+		m_model.OnGetReward += closeTask;
 	}
 
 
