@@ -1,0 +1,81 @@
+extern alias server;
+using System;
+using System.Collections.Generic;
+using PackDailyTask;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Daily task: the bottom menu's btn-dailytask (function 37) opens DailyTaskPanel for the plain task list (sort 1);
+    // the server's task list reaches DailyTaskModel through the handlers it registers in OnAppInit and shows in the
+    // panel; a covered task's tap asks to open it, a done task's reward button asks for its reward.
+    [Collection("UnityPlayerLoop")]
+    public class DailyTaskTests
+    {
+        static dailyTaskInfo Task(uint id, uint count, bool is_opened)
+        {
+            var t = new dailyTaskInfo();
+            t.id = id;
+            t.count = count;
+            t.is_reward = false;
+            t.is_opened = is_opened;
+            t.equip_id = 21010101;
+            t.equip_num = 2;
+            return t;
+        }
+
+        [Fact]
+        public void ServerTaskListShowsInPanelAndItsButtonsSendRequests()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            DB.DailyTaskBaseMap.Clear();
+            DB.ParseAndInitCsvData("DailyTaskBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "DailyTaskBase.xml")));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            var info = new M2C_DAILY_TASK_GET_INFO();
+            info.next_refresh_time = 0;
+            info.level = 1;
+            info.score = 50;
+            info.visible_tasks = new List<dailyTaskInfo> { Task(1, 1, true), Task(2, 0, false) };
+            info.accum_rewarded_list = new List<int> { 1 };
+            info.fin_num = 1;
+            info.task_num = 10;
+            info.sort_id = 1;
+            int op = (int)OpCodes_S2C.M2C_DAILY_TASK_GET_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_DAILY_TASK_GET_INFO.GetPBMsgInfo(), info, op)));
+            DailyTaskPanel panel;
+            var go = LineupView.Show("dailytaskpanel.json", out panel);
+            try
+            {
+                Assert.Equal("50/150", LineupView.Find(go, "Text_taskschedule").GetComponent<UnityEngine.UI.Text>().text);
+                var doing = LineupView.Find(go, "dailytask_0");
+                Assert.Equal("pass the tollgates(1/3)", LineupView.Find(doing, "Text_Progress").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(LineupView.Find(doing, "Image_right").activeSelf); // not done: its goto button
+                Assert.False(LineupView.Find(doing, "Image_bottom").activeSelf);
+
+                LineupView.Click(go, "dailytask_1"); // a covered task: asks to open it
+                Assert.Contains(sent, x => x.Contains("C2M_DAILY_TASK_OPEN"));
+                var done = LineupView.Find(go, "dailytask_1");
+                var gain = LineupView.Find(done, "Image_bottom");
+                Assert.True(gain.activeSelf); // need count 0: done, its reward button
+                LineupView.Click(done, "Image_bottom");
+                Assert.Contains(sent, x => x.Contains("C2M_DAILY_TASK_REWARD"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                PluginMM.dailytask.model.TaskList.Clear();
+            }
+        }
+    }
+}
