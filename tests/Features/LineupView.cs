@@ -101,6 +101,7 @@ namespace Tests.Features
             bundle.Unload(false);
             typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(panel, new object[] { go });
+            go.SetActive(true); // as MyPanel2's show, once the panel is placed on its canvas
             return go;
         }
 

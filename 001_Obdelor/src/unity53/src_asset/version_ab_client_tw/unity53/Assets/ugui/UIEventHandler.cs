@@ -5,7 +5,7 @@ namespace UnityEngine.EventSystems
 	/// <summary>
 	/// 界面逻辑的基类 (改过的 UGUI): 通过 UIEventListener 绑定到一个 GameObject,
 	/// 由它的 OnEnable/OnDisable/OnDestroy/Update 驱动生命周期, 控件的事件 (Click, Change ...) 也从它转来.
-	/// 生命周期: OnInit/PostInit (绑定时一次) -> OnShow/PostShow (激活) -> OnUpdate/PostUpdate (每帧, 可见时)
+	/// 生命周期: OnInit/PostInit (绑定后首次激活时一次) -> OnShow/PostShow (激活) -> OnUpdate/PostUpdate (每帧, 可见时)
 	///          -> OnHide/PostHide (失活) -> OnTerm/PostTerm (解除绑定或销毁)
 	/// </summary>
 	public abstract class UIEventHandler
@@ -85,9 +85,8 @@ namespace UnityEngine.EventSystems
 				Unbind(_bind_listener);
 
 			_bind_listener = listener;
-			DoInit();
 			if (listener.isActiveAndEnabled)
-				DoShow();
+				OnListenerEnable();
 		}
 
 		internal void Unbind(UIEventListener listener)
@@ -101,6 +100,7 @@ namespace UnityEngine.EventSystems
 
 		internal void OnListenerEnable()
 		{
+			DoInit();
 			DoShow();
 		}
 
