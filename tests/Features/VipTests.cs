@@ -1,3 +1,5 @@
+extern alias server;
+using System;
 using System.Collections.Generic;
 using PackVip;
 using Xunit;
@@ -49,6 +51,34 @@ namespace Tests.Features
             finally
             {
                 model.EventVipGiftUpdate -= on_update;
+            }
+        }
+
+        // the voucher panel adds its month card page in its show, once it is placed on its canvas (its view's root
+        // waits inactive until then): the page is bound once to its node, and the VIP page's list fills as it shows
+        [Fact]
+        public void VoucherPanelAddsItsMonthCardPageOnceAsItShows()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            MatchEggTests.LoadVipTable();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var panel = new VoucherPanel();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("voucherpanel.json", panel);
+                Assert.True(panel.Visible);
+                var page = (OpeActCardLogic)typeof(VoucherPanel).GetField("m_month_card", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel);
+                Assert.True(page.LocalVisible); // bound to the panel's menu_month_card node
+                Assert.NotNull(LineupView.Find(go, "vip_tequan_item 0"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
             }
         }
     }
