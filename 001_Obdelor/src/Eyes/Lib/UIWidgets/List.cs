@@ -519,7 +519,7 @@ namespace UnityEngine.UI
 		{
 			var go = FindItemByData(data);
 			if (go == null) return false;
-			return _scroll_rect.IsTargetVisible(go, error_rate);
+			return _sr.IsTargetVisible(go, error_rate);
 		}
 
 		/// <summary>
@@ -1245,6 +1245,7 @@ namespace UnityEngine.UI
             foreach (var data in list)
             {
                 var go = AddItem();
+                go.GetComponent<UIState>().data = data;
                 UpdateUIHandler(go, data);
             }
             if (_has_toggle)
