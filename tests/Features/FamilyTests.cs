@@ -147,5 +147,40 @@ namespace Tests.Features
                 model._subline_data = old_data;
             }
         }
+
+        // the mirror game (game_type 2 in scene 20055) shows JiazuBattleMirrorPanel (jiazubattlemirrorpanel.json): while a
+        // side's door is shut the trophies hide and the open side's name turns green, the shut one's gray
+        [Fact]
+        public void MirrorPanelGraysTheSideWhoseDoorIsShut()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.jiazu.model;
+            var old_data = model._subline_data;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                JiazuBattleMirrorPanel panel;
+                go = LineupView.Show("jiazubattlemirrorpanel.json", out panel);
+                var data = new M2C_FAMILY_SUBLINE_DATA();
+                data.game_type = 2;
+                data.end_time = 0;
+                data.game2 = new subline_game2();
+                data.game2.sides.Add(new game2_side { sort_id = 1, is_open = true });
+                data.game2.sides.Add(new game2_side { sort_id = 2, is_open = false });
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_FAMILY_SUBLINE_DATA, data));
+
+                Func<string, UnityEngine.GameObject> side = n => LineupView.Find(go, n).transform.Find("left_info").gameObject;
+                Func<string, UnityEngine.Color> name_color = n => side(n).transform.Find("down/team_name").GetComponent<UnityEngine.UI.Text>().color;
+                Assert.Equal(UnityEngine.Color.green, name_color("left_info"));
+                Assert.Equal(UnityEngine.Color.gray, name_color("right_info"));
+                Assert.False(side("left_info").transform.Find("trophy").gameObject.activeSelf);
+                Assert.False(side("right_info").transform.Find("trophy").gameObject.activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model._subline_data = old_data;
+            }
+        }
     }
 }
