@@ -14,7 +14,7 @@ class DHHTollgateControl : SceneBehavior
 
     public DHHTollgateModel model;
     private Task _task = new Task();
-    private Task _do_open_mpanel_task;
+    private Task _do_open_mpanel_task = new Task();
     private static int _inst_count = 0;
     private List<entity.EquipItem> drop_fly_effect_queue = new List<entity.EquipItem>();
     private bool _in_tollgate;
