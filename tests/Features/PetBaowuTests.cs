@@ -80,11 +80,7 @@ namespace Tests.Features
             try
             {
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-                DB.EquipDJBaseList.Clear();
-                DB.ParseAndInitCsvData("EquipDJBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipDJBase.xml")));
-                foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
-                    if (!DB.EquipBaseMap.HasKey(item.id))
-                        DB.EquipBaseMap.Add(item.id, item); // the robbed chip 21010101, mapped as DB.PostLoad_EnterGame maps it
+                GoddessPartyTests.LoadItems(repo); // the robbed chip 21010101, mapped as DB.PostLoad_EnterGame maps it
                 var auto = new M2C_BAOWU_CHIP_ROB_AUTO();
                 auto.total_rob_num = 3;
                 auto.reward_silver = 120;

@@ -89,11 +89,7 @@ namespace Tests.Features
             {
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
                 LoadTable(repo, "TargetBase"); // the role's peerage bonus in the pets' attributes
-                DB.EquipDJBaseList.Clear();
-                LoadTable(repo, "EquipDJBase"); // the huanjing item, mapped by id as DB.PostLoad_EnterGame maps it
-                foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
-                    if (!DB.EquipBaseMap.HasKey(item.id))
-                        DB.EquipBaseMap.Add(item.id, item);
+                GoddessPartyTests.LoadItems(repo); // the huanjing item, mapped by id as DB.PostLoad_EnterGame maps it
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
                 LineupView.SendPets();
                 PetMainPanel panel;
@@ -130,11 +126,7 @@ namespace Tests.Features
             {
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
                 LoadTable(repo, "TargetBase"); // the role's peerage bonus in the pets' attributes
-                DB.EquipDJBaseList.Clear();
-                LoadTable(repo, "EquipDJBase"); // the chaos stone, mapped by id as DB.PostLoad_EnterGame maps it
-                foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
-                    if (!DB.EquipBaseMap.HasKey(item.id))
-                        DB.EquipBaseMap.Add(item.id, item);
+                GoddessPartyTests.LoadItems(repo); // the chaos stone, mapped by id as DB.PostLoad_EnterGame maps it
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
                 LineupView.SendPets();
                 PetMainPanel panel;
@@ -181,11 +173,7 @@ namespace Tests.Features
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
                 LoadTable(repo, "TargetBase"); // the role's peerage bonus in the pets' attributes
                 LoadTable(repo, "PetUpQualityBase");
-                DB.EquipDJBaseList.Clear();
-                LoadTable(repo, "EquipDJBase"); // the silver item of the cost list, mapped as DB.PostLoad_EnterGame maps it
-                foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
-                    if (!DB.EquipBaseMap.HasKey(item.id))
-                        DB.EquipBaseMap.Add(item.id, item);
+                GoddessPartyTests.LoadItems(repo); // the silver item of the cost list, mapped as DB.PostLoad_EnterGame maps it
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
                 LineupView.SendPets();
                 PetMainPanel panel;
@@ -220,11 +208,7 @@ namespace Tests.Features
             try
             {
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-                DB.EquipDJBaseList.Clear();
-                LoadTable(repo, "EquipDJBase"); // the refunded item, mapped by id as DB.PostLoad_EnterGame maps it
-                foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
-                    if (!DB.EquipBaseMap.HasKey(item.id))
-                        DB.EquipBaseMap.Add(item.id, item);
+                GoddessPartyTests.LoadItems(repo); // the refunded item, mapped by id as DB.PostLoad_EnterGame maps it
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pets' rune bars empty
                 LineupView.SendPets();
                 var msg = new M2C_CH_PET_FREE();

@@ -112,11 +112,7 @@ namespace Tests.Features
                 DB.PetEvoBaseMap.Clear();
                 DB.ParseAndInitCsvData("PetEvoBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetEvoBase.xml")));
                 DB.ParseAndInitCsvData("TargetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml"))); // the pet panel's other pages
-                DB.EquipDJBaseList.Clear();
-                DB.ParseAndInitCsvData("EquipDJBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipDJBase.xml")));
-                foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
-                    if (!DB.EquipBaseMap.HasKey(item.id))
-                        DB.EquipBaseMap.Add(item.id, item); // as DB.PostLoad_EnterGame maps them
+                GoddessPartyTests.LoadItems(repo); // as DB.PostLoad_EnterGame maps them
                 bags[21] = new List<entity.ChItemPackage>(); // the bag's pet env class, as its message makes it: no cards
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
                 LineupView.SendPets(); // pet 11 fights: bar 0
