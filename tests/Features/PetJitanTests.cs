@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -42,6 +43,100 @@ namespace Tests.Features
             finally
             {
                 model.EventInfoUpdate -= on_update;
+            }
+        }
+
+        // the activity panel's egg page (GetEggUILogic in activitymainpanel.json) shows with no egg info yet (the egg
+        // info's fields only hidden strings name); its buttons open the auto-xianji settings and the pet map
+        [Fact]
+        public void EggPageOpensAutoXianjiSettingsAndPetMap()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            UnityEngine.GameObject go = null;
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            try
+            {
+                LineupView.SendPets();
+                go = LineupView.Show("activitymainpanel.json", new ActivityMainPanel());
+                Assert.True(LineupView.Find(go, "getEggLogic").activeInHierarchy);
+                LineupView.Click(go, "SetXianjiBtn");
+                Assert.NotNull(typeof(GetPetControl).GetField("m_xianjiPanel", flags).GetValue(PluginMM.getPet));
+                LineupView.Click(go, "GoToMapBtn");
+                var map = (PetMapPanel)typeof(GetPetControl).GetField("m_petmapPanel", flags).GetValue(PluginMM.getPet);
+                Assert.True(map.ShowMapView);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
+
+        // the auto-xianji settings show the role's setting; on close the ticked kinds are kept and sent
+        [Fact]
+        public void AutoXianjiSettingsShowServerConfAndSendTheTickedKindsOnClose()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                PluginMM.pet.model.AutoFreeConf = "2"; // set before (the server's M2C_CH_PET_AUTO_FREE_CONF: hidden field)
+                go = LineupView.Show("autoxianjisetpanel.json", new AutoXianjiSetPanel());
+                var green = LineupView.Find(go, "Panel_green").GetComponent<UnityEngine.UI.Toggle>();
+                var blue = LineupView.Find(go, "Panel_blue").GetComponent<UnityEngine.UI.Toggle>();
+                Assert.True(green.isOn);
+                Assert.False(blue.isOn);
+
+                UnityEngine.Application.logMessageReceived += on_log;
+                blue.isOn = true;
+                go.SetActive(false);
+                Assert.Equal("1,2", PluginMM.pet.model.AutoFreeConf);
+                Assert.Contains(sent, x => x.Contains("C2M_CH_PET_AUTO_FREE_SET"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
+
+        // the pet map lists the pets of aptitude 5 or more, four a line; a tapped pet goes to the info view
+        [Fact]
+        public void PetMapListsPetsFourALineAndATappedPetLeavesTheMap()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                LineupView.SendPets();
+                var panel = new PetMapPanel();
+                panel.ShowMapView = true;
+                go = LineupView.Show("petmappanel.json", panel);
+                var names = new List<string>();
+                var map = LineupView.Find(go, "petmaplist");
+                foreach (var t in map.GetComponentsInChildren<UnityEngine.UI.Text>()) // the shown line (not the prototype)
+                    if (t.name == "Text")
+                        names.Add(t.text);
+                Assert.Equal(new List<string> { "pet 1001", "pet 1002", "pet 1003", "pet 1004" }, names);
+                LineupView.Click(go, map.GetComponentsInChildren<UnityEngine.UI.Button>()[1].name);
+                Assert.False(panel.ShowMapView);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
             }
         }
     }

@@ -7,7 +7,7 @@ class GetPetModel : Model
 {
 	public GetPetControl control;
 
-	public Dictionary<int, PackPetRefresh.HitLog> ZaDanInfo;
+	public Dictionary<int, PackPetRefresh.HitLog> ZaDanInfo = new Dictionary<int, PackPetRefresh.HitLog>();
 
 	private Action petRefreshInfoUpdateHandler;
 
