@@ -106,5 +106,36 @@ namespace Tests.Features
             Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_REWARD_SPECIAL_INFO_UPDATE.GetPBMsgInfo(), upd, opcode)));
             Assert.True(model.isEnFetch(1, 101));
         }
+
+        // the vigour reward (TiliRewardPanel, opened by a daily task whose function is 35): btn1 asks for the vigour
+        // (C2M_CHARACTER_VIT_FETCH) and closes; btn2 only closes
+        [Fact]
+        public void VigourRewardFetchSendsItsRequest()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            TiliRewardPanel panel;
+            var go = LineupView.Show("tilirewardpanel.json", out panel);
+            try
+            {
+                Assert.Equal("TIPS_calc_integral", LineupView.Find(go, "btn1").GetComponent<UnityEngine.UI.Text>().text);
+                LineupView.Click(go, "btn2");
+                Assert.DoesNotContain(sent, x => x.Contains("C2M_CHARACTER_VIT_FETCH"));
+                go.SetActive(true);
+                LineupView.Click(go, "btn1");
+                Assert.Contains(sent, x => x.Contains("C2M_CHARACTER_VIT_FETCH"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }
