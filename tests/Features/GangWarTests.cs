@@ -107,5 +107,106 @@ namespace Tests.Features
                 PluginMM.gang_war.LeaveScene();
             }
         }
+
+        static void Boss(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
+        {
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(info, msg, (int)op)));
+        }
+
+        static void BossSelf(long harm, int rank)
+        {
+            var self = new PackGangWarBoss.M2C_GANGWAR_BOSS_CH_INFO();
+            self.ch_info = new PackGangWarBoss.boss_ch_info();
+            self.ch_info.harm = harm;
+            self.ch_info.time_long = 300;
+            self.ch_info.rank = rank;
+            Boss(PackGangWarBoss.M2C_GANGWAR_BOSS_CH_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_GANGWAR_BOSS_CH_INFO);
+        }
+
+        static string Text(UnityEngine.GameObject root, string name)
+        {
+            return LineupView.Find(root, name).GetComponent<UnityEngine.UI.Text>().text;
+        }
+
+        // the gang war boss scene (sort 35) shows its top list as it enters: the battle info fills the rows (a harm
+        // of a thousand or more in the game's own short form), the role's own info its damage
+        [Fact]
+        public void BossTopListShowsTheBattleRowsAndTheRolesDamage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                GangWarBossTopListPanel panel;
+                go = LineupView.Show("gangwarbosstoplistpanel.json", out panel);
+                var battle = new PackGangWarBoss.M2C_GANGWAR_BOSS_BATTLE_INFO();
+                battle.end_time = 0;
+                var top = new PackGangWarBoss.ch_top_info();
+                top.nick = "Bob";
+                top.rank = 1;
+                top.harm = 250000;
+                battle.toplist = new List<PackGangWarBoss.ch_top_info> { top };
+                Boss(PackGangWarBoss.M2C_GANGWAR_BOSS_BATTLE_INFO.GetPBMsgInfo(), battle, OpCodes_S2C.M2C_GANGWAR_BOSS_BATTLE_INFO);
+                BossSelf(900, 2);
+
+                var row = LineupView.Find(go, "item 0");
+                Assert.Equal("Bob", Text(row, "userName"));
+                Assert.Equal(GangWarBossTopListPanel.GetHarmString(250000), Text(row, "harm"));
+                Assert.Equal("900", Text(go, "damage"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.gang_war_boss.model.Clear();
+            }
+        }
+
+        // the fight's end: a killed boss shows the victory title and the rewards; a boss still alive at the
+        // time-out shows its hp left and no rewards
+        [Fact]
+        public void BossResultShowsRewardsOfAKilledBossOrTheHpLeftAtTimeOut()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gang_war_boss.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+                if (mygui2.UIChain.PanelList == null)
+                    mygui2.UIChain.Init(); // as BaseApp's start: the control shows its result panel on each end
+                BossSelf(900, 2);
+                var fin = new PackGangWarBoss.M2C_GANGWAR_BOSS_FINISH();
+                fin.killer_nick = "Bob";
+                fin.toper_nick = "Bob";
+                fin.toper_harm = 250000;
+                fin.ch_info = model.SelfInfo;
+                fin.equips = new System.Collections.Hashtable { { 21010101, 2 } };
+                Boss(PackGangWarBoss.M2C_GANGWAR_BOSS_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_GANGWAR_BOSS_FINISH);
+                GangWarBossResultPanel panel;
+                go = LineupView.Show("gangwarbossresultpanel.json", out panel);
+                Assert.True(LineupView.Find(go, "title_victory").activeSelf);
+                Assert.False(LineupView.Find(go, "result_end").activeSelf);
+                Assert.NotNull(LineupView.Find(go, "item 0"));
+                LineupView.Hide(go);
+                go = null;
+
+                model.Clear();
+                BossSelf(900, 2);
+                var timeout = new PackGangWarBoss.M2C_GANGWAR_BOSS_CH_TIMEOUT();
+                timeout.ch_info = model.SelfInfo;
+                timeout.hp_perc = 0.25f;
+                Boss(PackGangWarBoss.M2C_GANGWAR_BOSS_CH_TIMEOUT.GetPBMsgInfo(), timeout, OpCodes_S2C.M2C_GANGWAR_BOSS_CH_TIMEOUT);
+                go = LineupView.Show("gangwarbossresultpanel.json", out panel);
+                Assert.True(LineupView.Find(go, "result_end").activeSelf);
+                Assert.False(LineupView.Find(go, "reward_list").activeSelf);
+                Assert.Equal(0.25f, LineupView.Find(go, "faceoff").GetComponent<UnityEngine.UI.ClipSlider>().Value);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.Clear();
+                model.BossHpInfo = null;
+            }
+        }
     }
 }
