@@ -114,5 +114,58 @@ namespace Tests.Features
             Assert.NotEqual("1001_20006", model.getTempChatTarget());
             Assert.Null(model.GetChatTarget("1001_20005"));
         }
+
+        // the pigeon dialog (ChatSendPigeonDlg: the daily task's function 82 opens it through ShowPigeonEditPanel), built
+        // from its view: an empty message, and one the role cannot pay (none in the bag, no free times, the server's
+        // price of the pigeon item 21010019 above the gold), send nothing; with the gold it goes out (C2B_CHAT, type 7);
+        // the pay-by-gold panel's OK sends it too and asks again next time unless its toggle is ticked
+        [Fact]
+        public void PigeonDialogSendsOnlyAPaidMessage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2B_CHAT")) sent.Add(text); };
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            var model = PluginMM.chat_sys.model;
+            UnityEngine.GameObject go = null, gold_go = null;
+            try
+            {
+                var price = new PackChEquip.M2C_CH_EQUIP_GET_LANGUAGE_PRICE();
+                price.arr_equip_price = new List<PackChEquip.LanguagePrice> { new PackChEquip.LanguagePrice() };
+                price.arr_equip_price[0].price_key = 21010019;
+                price.arr_equip_price[0].price_value = 10;
+                int opcode = (int)OpCodes_S2C.M2C_CH_EQUIP_GET_LANGUAGE_PRICE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET_LANGUAGE_PRICE.GetPBMsgInfo(), price, opcode)));
+                go = LineupView.Show("chatsendpigeondlg.json", new ChatSendPigeonDlg());
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "btn_send_bule"); // empty
+                LineupView.Find(go, "InputField").GetComponent<UnityEngine.UI.InputField>().text = "hello";
+                LineupView.Click(go, "btn_send_bule"); // gold 0, price 10
+                Assert.Empty(sent);
+                PluginMM.role.model.role.gold = 500;
+                model.m_bShowSendByGoldDlg = false;
+                LineupView.Click(go, "btn_send_bule");
+                Assert.Single(sent);
+
+                var gold_panel = new ChatSendPigeonByGold();
+                gold_panel.InitParam("hello");
+                gold_go = LineupView.Show("chatsendpigeonbygold.json", gold_panel);
+                LineupView.Click(gold_go, "BtnOK");
+                Assert.Equal(2, sent.Count);
+                Assert.True(model.m_bShowSendByGoldDlg); // "do not ask again" not ticked
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                LineupView.Hide(gold_go);
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -1,3 +1,4 @@
+extern alias server;
 using System.Collections.Generic;
 using PackWedding;
 using Xunit;
@@ -113,6 +114,34 @@ namespace Tests.Features
             {
                 model.EvenInfotUpdate -= on_update;
                 model.Clear();
+            }
+        }
+
+        // the booking panel (WeddingOrderPanel: a free hall's `btn` on the main panel opens it), built from its view:
+        // one row per wedding kind (table Wedding) with its name and price
+        [Fact]
+        public void OrderPanelListsTheWeddingKindsWithTheirPrices()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            DB.WeddingList.Clear();
+            DB.ParseAndInitCsvData("Wedding", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "Wedding.xml")));
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            var panel = new WeddingOrderPanel();
+            var go = LineupView.Show("weddingorderpanel.json", panel);
+            try
+            {
+                var list = panel.FindChild<UnityEngine.UI.List>("orderList");
+                Assert.Equal(3, list.ItemCount);
+                Assert.Contains("wedding 2", LineupView.Find(list.GetItem(1), "title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.EndsWith("300", LineupView.Find(list.GetItem(2), "costnumber").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.role.model.role = role;
             }
         }
     }
