@@ -71,6 +71,7 @@ namespace Tests.Features
             finally
             {
                 LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart(); // the pets sent go again
                 PluginApp.network = network;
             }
         }
@@ -136,6 +137,7 @@ namespace Tests.Features
             finally
             {
                 LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart(); // the pets sent go again
                 PluginApp.network = network;
             }
         }
