@@ -35,6 +35,7 @@ public class HerowayRankLogic : mygui2.UILogic
 	protected override void OnInit()
 	{
 		m_model = PluginMM.heroway.model;
+		m_model.OnToplistUpdate += OnToplistupdate;
 		m_rankboxGo = FindChild ("@rankbox");
 
 		m_roleList = m_rankboxGo.FindChild ("left/ranklist").GetComponent<List>();
@@ -143,7 +144,7 @@ public class HerowayRankLogic : mygui2.UILogic
 		}
 
 		m_rankboxGo.SetActive (true);
-		m_rankboxGo.FindChild ("@rankbox/right/@null").SetActive (members.Count == 0);
+		m_rankboxGo.FindChild ("right/@null").SetActive (members.Count == 0);
 
 		m_roleList.UpdateItems (members, udpateTopitem);
 
