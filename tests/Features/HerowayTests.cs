@@ -1,6 +1,10 @@
+extern alias server;
+using System;
 using System.Collections.Generic;
 using PBBase;
 using PackHeroWay;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Tests.Features
@@ -88,6 +92,129 @@ namespace Tests.Features
             msg.teams = new List<team_base_info> { Joinable("x", 3, 500), Joinable("y", 1, 100), Joinable("z", 1, 900) };
             Dispatch(msg, B2C_HERO_WAY_GET_TEAM_LIST.GetPBMsgInfo(), OpCodes_S2C.B2C_HERO_WAY_GET_TEAM_LIST);
             Assert.Equal(new[] { "z", "y", "x" }, model.join_teamlist.ConvertAll(t => t.id).ToArray());
+        }
+            static GameObject ShowWithNetwork(string view, mygui2.UILogic panel, List<string> sent, out Network saved, out UnityEngine.Application.LogCallback on_log)
+        {
+            saved = PluginApp.network;
+            if (saved == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            return LineupView.Show(view, panel);
+        }
+
+        static void Close(GameObject go, Network saved, UnityEngine.Application.LogCallback on_log)
+        {
+            UnityEngine.Application.logMessageReceived -= on_log;
+            LineupView.Hide(go);
+            PluginApp.network = saved;
+            PluginMM.heroway.model.OnRestart();
+        }
+
+        // The team panel (from the tip panel's detailgroup) lists the joinable teams on its own page, and its local
+        // rank page redraws when the local toplist (sort 52) arrives after it shows.
+        [Fact]
+        public void TeamPanelListsJoinableTeamsAndRedrawsLocalToplist()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            PluginMM.heroway.model.OnRestart(); // no toplist from another test
+            var list = new B2C_HERO_WAY_GET_TEAM_LIST();
+            list.teams = new List<team_base_info> { Joinable("x", 1, 500), Joinable("y", 2, 900) };
+            Dispatch(list, B2C_HERO_WAY_GET_TEAM_LIST.GetPBMsgInfo(), OpCodes_S2C.B2C_HERO_WAY_GET_TEAM_LIST);
+            var sent = new List<string>();
+            Network saved;
+            UnityEngine.Application.LogCallback on_log;
+            var go = ShowWithNetwork("herowayteampanel.json", new HerowayTeamPanel(), sent, out saved, out on_log);
+            try
+            {
+                Assert.Contains(sent, x => x.Contains("C2B_HERO_WAY_GET_TEAM_LIST"));
+                var content = go.transform.Find("my/joinbox/content").gameObject;
+                Assert.Equal("team x", LineupView.Find(LineupView.Find(content, "item 0"), "faction_name").GetComponent<Text>().text);
+                Assert.False(LineupView.Find(LineupView.Find(content, "item 1"), "btn_join").activeSelf); // full team
+
+                var local = go.transform.Find("local/@rankbox").gameObject;
+                Assert.False(local.activeSelf); // no toplist yet
+                var top = new B2C_HERO_WAY_GET_TOPLIST();
+                top.sort_id = 52;
+                top.teams = new List<toplist_team> { Team("a", 1) };
+                top.my_rank = 1;
+                Dispatch(top, B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
+                Assert.True(local.activeSelf);
+                Assert.Equal("team a", LineupView.Find(LineupView.Find(local, "ranklist"), "item 0").transform.Find("data").GetComponent<Text>().text);
+            }
+            finally
+            {
+                Close(go, saved, on_log);
+            }
+        }
+
+        // The password panel (a coded team's btn_join) hands the typed password to its caller and hides.
+        [Fact]
+        public void PasswordPanelGivesTypedTextToItsCaller()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new HerowaypassPanel();
+            string got = null;
+            panel.title = "code";
+            panel.callback = x => got = x;
+            var go = LineupView.Show("herowaypasspanel.json", panel);
+            try
+            {
+                Assert.Equal("code", LineupView.Find(go, "title").GetComponent<Text>().text);
+                LineupView.Find(go, "input").GetComponent<InputField>().text = "1234";
+                LineupView.Click(go, "btn_ok");
+                Assert.Equal("1234", got);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        // The reward panel (the tip panel's charpoin) lists the local toplist's rewards (ToplistReward sort 52).
+        [Fact]
+        public void RewardPanelListsLocalRankRewards()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            DB.ToplistRewardList.Clear();
+            DB.ParseAndInitCsvData("ToplistReward", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ToplistReward.xml")));
+            var go = LineupView.Show("herowayrewardpanel.json", new HerowayRewardPanel());
+            try
+            {
+                var rows = LineupView.Find(go, "sort_list");
+                Assert.NotNull(LineupView.Find(rows, "item 1")); // the two sort-52 rows
+                Assert.Null(LineupView.Find(rows, "item 2"));
+                var first = LineupView.Find(LineupView.Find(rows, "item 0"), "lb_reward");
+                Assert.Equal("2", LineupView.Find(LineupView.Find(first, "item 0"), "item_stack_num").GetComponent<Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        // The team view (a joinable team's member_info) shows the team's name and asks for its members.
+        [Fact]
+        public void TeamViewShowsNameAndAsksForMembers()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new HerowayViewPanel();
+            panel.team_info = Joinable("x", 1, 500);
+            var sent = new List<string>();
+            Network saved;
+            UnityEngine.Application.LogCallback on_log;
+            var go = ShowWithNetwork("herowayviewpanel.json", panel, sent, out saved, out on_log);
+            try
+            {
+                Assert.Equal("team x", LineupView.Find(go, "team_name").GetComponent<Text>().text);
+                Assert.Contains(sent, x => x.Contains("C2B_HERO_WAY_GET_TOPLIST_MEMBERS"));
+            }
+            finally
+            {
+                Close(go, saved, on_log);
+            }
         }
     }
 }
