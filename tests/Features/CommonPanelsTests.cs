@@ -210,5 +210,75 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // The full-bar reach notice (M2C_CHITEM_BAR_FULL_REACH_NOTICE, which EquipBarModel hands to CommonEnhancePanel):
+        // the new level's title, its stat and the fight gained over the old level; with no old level the old stats hide.
+        [Fact]
+        public void EnhancePanelShowsTheReachedLevelOverTheOldOne()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            if (DB.FullReachNoticeList.Count == 0)
+                DB.ParseAndInitCsvData("FullReachNotice", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "FullReachNotice.xml")));
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var panel = new CommonEnhancePanel();
+                panel.EnhanceData = new PackChItemBar.M2C_CHITEM_BAR_FULL_REACH_NOTICE();
+                panel.EnhanceData.type = 1;
+                panel.EnhanceData.old_value = 5;
+                panel.EnhanceData.new_value = 10;
+                go = LineupView.Show("commonenhancepanel.json", panel);
+                Assert.Equal("reach 10", LineupView.Find(go, "OldName").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("all +5", LineupView.Find(go, "OldRich").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("all +10", LineupView.Find(go, "NewName").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("150", LineupView.Find(go, "NewFight").GetComponent<UnityEngine.UI.Text>().text);
+                LineupView.Hide(go);
+
+                panel = new CommonEnhancePanel();
+                panel.EnhanceData = new PackChItemBar.M2C_CHITEM_BAR_FULL_REACH_NOTICE();
+                panel.EnhanceData.type = 1;
+                panel.EnhanceData.old_value = 0; // no level reached before
+                panel.EnhanceData.new_value = 5;
+                go = LineupView.Show("commonenhancepanel.json", panel);
+                Assert.False(LineupView.Find(go, "OldRich").activeSelf);
+                Assert.True(LineupView.Find(go, "NewRich").activeSelf);
+                Assert.Equal("100", LineupView.Find(go, "NewFight").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        // The progress panel (SimpleProgressiPanel.ShowProgress, e.g. the outdoor treasure dig): its text, the bar on its
+        // root running while the time lasts, and the callback once it is over.
+        [Fact]
+        public void ProgressPanelRunsItsBarAndCallsBackWhenOver()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new SimpleProgressiPanel(); // as ShowProgress(200, "digging", callback) sets it up
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            bool called = false;
+            typeof(SimpleProgressiPanel).GetField("_text", flags).SetValue(panel, "digging");
+            typeof(SimpleProgressiPanel).GetField("_duration", flags).SetValue(panel, 200f);
+            typeof(SimpleProgressiPanel).GetField("_end_time", flags).SetValue(panel, TimeUtils.GetServerTimeMs() + 100000);
+            typeof(SimpleProgressiPanel).GetField("_call_back", flags).SetValue(panel, (Action)(() => called = true));
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("simpleprogressipanel.json", panel);
+                Assert.Equal("digging", LineupView.Find(go, "body").GetComponent<UnityEngine.UI.Text>().text);
+                Task.UpdateAll();
+                Assert.InRange(go.GetComponent<UnityEngine.UI.ClipSlider>().Value, 0.4f, 0.6f);
+                typeof(SimpleProgressiPanel).GetField("_end_time", flags).SetValue(panel, TimeUtils.GetServerTimeMs() - 1);
+                Task.UpdateAll();
+                Assert.True(called);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
