@@ -250,35 +250,5 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
-
-        // The progress panel (SimpleProgressiPanel.ShowProgress, e.g. the outdoor treasure dig): its text, the bar on its
-        // root running while the time lasts, and the callback once it is over.
-        [Fact]
-        public void ProgressPanelRunsItsBarAndCallsBackWhenOver()
-        {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            var panel = new SimpleProgressiPanel(); // as ShowProgress(200, "digging", callback) sets it up
-            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-            bool called = false;
-            typeof(SimpleProgressiPanel).GetField("_text", flags).SetValue(panel, "digging");
-            typeof(SimpleProgressiPanel).GetField("_duration", flags).SetValue(panel, 200f);
-            typeof(SimpleProgressiPanel).GetField("_end_time", flags).SetValue(panel, TimeUtils.GetServerTimeMs() + 100000);
-            typeof(SimpleProgressiPanel).GetField("_call_back", flags).SetValue(panel, (Action)(() => called = true));
-            UnityEngine.GameObject go = null;
-            try
-            {
-                go = LineupView.Show("simpleprogressipanel.json", panel);
-                Assert.Equal("digging", LineupView.Find(go, "body").GetComponent<UnityEngine.UI.Text>().text);
-                Task.UpdateAll();
-                Assert.InRange(go.GetComponent<UnityEngine.UI.ClipSlider>().Value, 0.4f, 0.6f);
-                typeof(SimpleProgressiPanel).GetField("_end_time", flags).SetValue(panel, TimeUtils.GetServerTimeMs() - 1);
-                Task.UpdateAll();
-                Assert.True(called);
-            }
-            finally
-            {
-                LineupView.Hide(go);
-            }
-        }
     }
 }

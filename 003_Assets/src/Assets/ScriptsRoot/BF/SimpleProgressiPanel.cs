@@ -20,7 +20,7 @@ public class SimpleProgressiPanel :MyPanel2{
 	UnityEngine.UI.ClipSlider _slider;
 	protected override void OnInit ()
 	{
-		_slider = FindChild<UnityEngine.UI.ClipSlider> (".");
+		_slider = FindChild<UnityEngine.UI.ClipSlider> ("");
 	}
 	protected override void OnShow ()
 	{
