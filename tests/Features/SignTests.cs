@@ -1,3 +1,6 @@
+extern alias server;
+using System;
+using System.Collections.Generic;
 using PackSign;
 using Xunit;
 
@@ -9,15 +12,15 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class SignTests
     {
-        static object Decoded(long signed_days, long last_signed_sec)
+        static object Decoded(long signed_days, long last_signed_sec, int signed_8days = 0, long last_8day_sec = 0, long login_sec = 0)
         {
             var sign = new Sign();
             sign.signed_days_num = (int)signed_days;
-            sign.signed_8days_num = 0;
+            sign.signed_8days_num = signed_8days;
             sign.last_signed_day = last_signed_sec;
-            sign.last_signed_8day = 0;
+            sign.last_signed_8day = last_8day_sec;
             sign.accum_time = 0;
-            sign.login_time = 0;
+            sign.login_time = login_sec;
             var msg = new M2C_SIGN_GET_INFO();
             msg.sign = sign;
             return Wire.EncodeDecode(M2C_SIGN_GET_INFO.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_SIGN_GET_INFO);
@@ -61,6 +64,60 @@ namespace Tests.Features
             Assert.True(model.TodaySignFlag);
             Assert.Equal(29, model.SignStarDay);
             Assert.Equal(56, model.SignStopDay);
+        }
+
+        // Eight-day sign-in: the table's days are the model's count (the Days8 button and Sign8DayPanel follow it);
+        // with nothing got, day 1 (no online time) sends C2M_SIGN_8DAY; with day 1 got before today, day 2 waits
+        // for its online time: the timer shows and the button sends nothing
+        [Fact]
+        public void EightDaySignInGetsTheDaysRewardOnlyAfterItsOnlineTime()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            foreach (string table in new[] { "GoddessBase", "Sign8Day" }) // day 1 shows goddess 101
+                DB.ParseAndInitCsvData(table, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            var model = PluginMM.sign.model;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.prof = 1;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                long now = TimeUtils.GetServerTimeSec();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SIGN_GET_INFO, Decoded(0, 0, 0, 0, now)));
+                Assert.Equal(8, model.max_8day_num);
+                Assert.False(model.is8DayOver());
+                Assert.Equal("day 2 reward", model.next_award_name);
+                go = LineupView.Show("sign8daypanel.json", new Sign8DayPanel());
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "Button_LingQu");
+                Assert.Contains(sent, x => x.Contains("C2M_SIGN_8DAY"));
+
+                LineupView.Hide(go);
+                go = null;
+                sent.Clear();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SIGN_GET_INFO, Decoded(0, 0, 1, now - 2 * 86400, now)));
+                go = LineupView.Show("sign8daypanel.json", new Sign8DayPanel());
+                Assert.True(LineupView.Find(go, "Text_Shijian").activeSelf);
+                LineupView.Click(go, "Button_LingQu");
+                Assert.DoesNotContain(sent, x => x.Contains("C2M_SIGN_8DAY"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+                DB.Sign8DayList.Clear(); // the other sign-in tests run without the eight-day table
+            }
         }
 
         // Double sign: the server's double-award info reaches DoubleSignModel (its panel's children only hidden strings name)

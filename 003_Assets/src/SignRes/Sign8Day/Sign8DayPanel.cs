@@ -124,7 +124,7 @@ public class Sign8DayPanel : mygui2.MyPanel2
         entity.Sign8Day info = DB.Sign8DayList[m_curpageindex];
 
         Type s8DType = typeof(entity.Sign8Day);
-        FieldInfo itemlinksInfo = s8DType.GetField("reward_" + m_prof);
+        FieldInfo itemlinksInfo = s8DType.GetField("rewards_" + m_prof);
         ArrayList itemlist = itemlinksInfo.GetValue(info) as ArrayList;
 
         m_awardlist.RemoveAllItems(false);

@@ -66,7 +66,7 @@ public class SignModel : Model
 		{
 			System.Type typeFromHandle = typeof(entity.Sign8Day);
 			entity.Sign8Day sign8Day = DB.Sign8DayList[num];
-			System.Reflection.FieldInfo field = typeFromHandle.GetField("reward_item_id_" + PluginMM.role.model.role.prof);
+			System.Reflection.FieldInfo field = typeFromHandle.GetField("signreward_title" + PluginMM.role.model.role.prof);
 			this.next_award_name = (field.GetValue(sign8Day) as string);
 			return;
 		}
@@ -137,6 +137,7 @@ public class SignModel : Model
 	{
 		this.signed_days_num = (int)data.signed_days_num;
 		this.signed_8Day_num = (int)data.signed_8days_num;
+		this.max_8day_num = DB.Sign8DayList.Count;
 		int day = TimeUtils.GetServerTimeAsDateTime().Day;
 		int num = this.signed_days_num / 28;
 		this.SignStarDay = num * 28 + 1;
