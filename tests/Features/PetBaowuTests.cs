@@ -117,5 +117,43 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // the chip main panel (PetBaowuChipMainPanel, which a won rob's Button_ok opens) built from its view: a tapped
+        // sort of its menu (1030, the clothing it always lists) shows its baowu through the panel's own Change handler;
+        // e_get asks for the rob log (C2M_BAOWU_CHIP_ROB_LOG_GET)
+        [Fact]
+        public void ChipPanelShowsATappedSortsBaowuAndAsksForTheRobLog()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo); // the clothing's chip 23100001
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("petbaowuchipmainpanel.json", new PetBaowuChipMainPanel());
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                LineupView.Find(go, "item1030").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.Equal("a stand-in baowu clothing", LineupView.Find(go, "intro").GetComponent<UnityEngine.UI.Text>().text);
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "e_get");
+                Assert.Contains(sent, x => x.Contains("C2M_BAOWU_CHIP_ROB_LOG_GET"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }

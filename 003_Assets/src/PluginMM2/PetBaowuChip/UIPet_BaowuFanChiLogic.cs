@@ -15,13 +15,15 @@ public class BaowuListUILogic : UILogic
     private int _currentBaowuID;
     private int _currentSortID;
 
-    // 宝物列表画在主界面上 (绑定主界面的节点), 跟着碎片数据刷新
+    // 宝物列表绑定主界面的 baowuList 子节点 (主界面字段 _baowuList 按名绑定的节点; 绑主界面自身会抢走主界面的事件),
+    // 碎片列表和数据刷新由 InitChipCanvas 接上
     public BaowuListUILogic(PetBaowuChipMainPanel parent)
     {
         _main_panel = parent;
         _model = PluginMM.petBaowuChipControl.model;
-        _model.OnMyChipDataUpdate += OnChipDataUpdate;
-        Bind1(parent.gameObject);
+        GameObject go = parent.FindChild("baowuList", false, false);
+        if (go != null)
+            Bind1(go);
     }
 
     public void InitChipCanvas(PetBaowuChipMainPanel parent, BaowuChipUILogic chip_logic)

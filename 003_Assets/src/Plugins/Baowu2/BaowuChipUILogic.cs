@@ -16,12 +16,12 @@ public class BaowuChipUILogic : UILogic
 	private List _item_list;
 	private List<SimpleEffect> _effect_list = new List<SimpleEffect>();
 
-	// 碎片列表绑定 go, 数据来自主界面的模型
+	// 碎片列表绑定 go; 主界面和模型由宝物列表的 InitChipCanvas 调 InitChipData 接上
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public BaowuChipUILogic(GameObject go, PetBaowuChipMainPanel parent)
 	{
+		_main_panel = parent;
 		Bind1(go);
-		InitChipData(parent);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

@@ -51,6 +51,7 @@ public partial class PetBaowuChipMainPanel : mygui2.MyPanel2 {
         _baowu_bg = FindChild<RawImage>("baowu_bg");
 
         _baowu_chip = new BaowuChipUILogic(FindChild("chips_list"), this);
+        _baowuList.InitChipCanvas(this, _baowu_chip);
 
 		_ball_effect = FindChild("Panel_Lower/attributes/center/effect");
 		_bag = _ball_effect.FindChild("bag_gold");
