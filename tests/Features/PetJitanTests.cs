@@ -76,6 +76,41 @@ namespace Tests.Features
             }
         }
 
+        // the egg page's `cxtz` asks for the pet lottery log (type 1) and opens the log, which shows "no item" until a
+        // log arrives (the log answer's fields only hidden strings name)
+        [Fact]
+        public void EggPageLogButtonAsksForThePetLotteryLogAndShowsNoItem()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null, log = null;
+            try
+            {
+                LineupView.SendPets();
+                go = LineupView.Show("activitymainpanel.json", new ActivityMainPanel());
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "cxtz");
+                Assert.Contains(sent, x => x.Contains("C2B_SOHP_GET_RANDOM_LOG"));
+                LineupView.Hide(go);
+                go = null;
+                log = LineupView.Show("rewardlogpanel.json", new RewardLogPanel());
+                Assert.True(LineupView.Find(log, "NoItem").activeSelf);
+                Assert.False(LineupView.Find(log, "ItemList").activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(log);
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart(); // the pets sent go again
+                PluginApp.network = network;
+            }
+        }
+
         // the auto-xianji settings show the role's setting; on close the ticked kinds are kept and sent
         [Fact]
         public void AutoXianjiSettingsShowServerConfAndSendTheTickedKindsOnClose()
