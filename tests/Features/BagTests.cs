@@ -107,5 +107,31 @@ namespace Tests.Features
                 model.OnUpdate -= on_update;
             }
         }
+
+        // the item-get panel for the exp (a daily task whose function is 258): its title names the exp and its list the
+        // ways to it (ItemGetBase rows holding the item)
+        [Fact]
+        public void ItemGetPanelListsTheWaysToTheExp()
+        {
+            LoadTables();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ItemGetBaseList.Clear();
+            DB.ParseAndInitCsvData("ItemGetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ItemGetBase.xml")));
+            var panel = new ItemGetPanel();
+            panel.NeedItemid = 89000001;
+            var go = LineupView.Show("itemgetpanel.json", panel);
+            try
+            {
+                Assert.Equal("exp", LineupView.Find(go, "RollTitle").GetComponent<UnityEngine.UI.Text>().text);
+                var list = LineupView.Find(go, "scrolllist").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(1, list.ItemCount);
+                Assert.Equal("tollgate", list.GetItem(0).transform.Find("Title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(LineupView.Find(go, "descript").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }

@@ -124,5 +124,51 @@ namespace Tests.Features
                 model.Clear();
             }
         }
+
+        // the enter panel (ShengyuEnterPanel, opened by a daily task whose function is 208 once the PK server connects):
+        // a class button asks for the war's time and the class's title, then asks to join the war's room
+        [Fact]
+        public void EnterPanelJoinsTheRoomOfTheRolesClass()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            int now = TimeUtils.GetServerTimeSec();
+            var time = new B2C_SHENYUWAR_TIME();
+            time.prepare_time = now - 60;
+            time.start_time = now - 30;
+            time.finish_time = now + 7200;
+            Dispatch(B2C_SHENYUWAR_TIME.GetPBMsgInfo(), time, OpCodes_S2C.B2C_SHENYUWAR_TIME);
+            var titles = new PackTitle.M2C_TITLE_GET_INFO();
+            titles.active_num = 0;
+            titles.list = new List<PackTitle.title_info>();
+            ShengyuEnterPanel panel;
+            var go = LineupView.Show("shengyuenterpanel.json", out panel);
+            try
+            {
+                LineupView.Click(go, "sl_LightprintBtn"); // no war title: a tip, no request
+                Assert.DoesNotContain(sent, x => x.Contains("C2B_CHARACTER_CREATE_PK_GAME"));
+                var title = new PackTitle.title_info();
+                title.id = 1604;
+                title.expire = title.is_show = title.is_active = 0;
+                titles.list.Add(title);
+                Dispatch(PackTitle.M2C_TITLE_GET_INFO.GetPBMsgInfo(), titles, OpCodes_S2C.M2C_TITLE_GET_INFO);
+                LineupView.Click(go, "sl_IllusionistBtn"); // the other class's title
+                Assert.DoesNotContain(sent, x => x.Contains("C2B_CHARACTER_CREATE_PK_GAME"));
+                LineupView.Click(go, "sl_LightprintBtn");
+                Assert.Contains(sent, x => x.Contains("C2B_CHARACTER_CREATE_PK_GAME"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                titles.list.Clear();
+                Dispatch(PackTitle.M2C_TITLE_GET_INFO.GetPBMsgInfo(), titles, OpCodes_S2C.M2C_TITLE_GET_INFO);
+                PluginMM.sheng_yu.model.TimeInfo = null;
+            }
+        }
     }
 }
