@@ -155,5 +155,120 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // a chip's rob panel (DuobaoMainPanel, which a locked chip's ItemChip tap opens) asks for the chip's robbers and
+        // lists the server's answer (M2C_BAOWU_CHIP_REFRESH); only a robot (cid 1-1036) can be robbed at once
+        [Fact]
+        public void RobPanelListsTheChipsRobbers()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var panel = new DuobaoMainPanel();
+                panel.ShowRobInfo(23100001);
+                Assert.Contains(sent, x => x.Contains("C2M_BAOWU_CHIP_REFRESH"));
+                go = LineupView.Show("duobaomainpanel.json", panel);
+                var msg = new M2C_BAOWU_CHIP_REFRESH();
+                msg.chip_equip_id = 23100001;
+                msg.arr_baowu_chip = new List<BaowuChipForClient>();
+                foreach (int cid in new[] { 5, 20001 })
+                {
+                    var robber = new BaowuChipForClient();
+                    robber.chip_equip_id = 23100001;
+                    robber.cid = cid;
+                    robber.nick = "nick" + cid;
+                    robber.level = 30;
+                    robber.fight_capacity = 900;
+                    robber.prof = 1;
+                    msg.arr_baowu_chip.Add(robber);
+                }
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_BAOWU_CHIP_REFRESH,
+                    Wire.EncodeDecode(M2C_BAOWU_CHIP_REFRESH.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_BAOWU_CHIP_REFRESH)));
+                var first = LineupView.Find(go, "1_item_1").transform;
+                Assert.Equal("nick5 Lv.30", first.Find("detail_obj").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(first.Find("btn_rob").gameObject.activeSelf);
+                Assert.False(LineupView.Find(go, "1_item_2").transform.Find("btn_rob").gameObject.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
+
+        // the robbed log (BaowuBeiqiangLogPanel, which e_get opens) shows Empty until the server's answer
+        // (M2C_BAOWU_CHIP_ROB_LOG_GET) lists the robs: a rob with op_id 37 as the attacker's line, another as the defender's
+        [Fact]
+        public void RobLogListsTheAnswersRobs()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("baowubeiqianglogpanel.json", new BaowuBeiqiangLogPanel());
+                Assert.True(LineupView.Find(go, "Empty").activeSelf);
+                var msg = new M2C_BAOWU_CHIP_ROB_LOG_GET();
+                msg.arr_chip_trace_log = new List<ChPetBaowuChipLog>();
+                foreach (int? op_id in new int?[] { 37, null })
+                {
+                    var log = new ChPetBaowuChipLog();
+                    log.get_cid = 5;
+                    log.get_nick = "Bob";
+                    log.lost_cid = 1;
+                    log.lost_nick = "Alice";
+                    log.chip_equip_id = 23100001;
+                    log.created = 1765400000;
+                    log.op_id = op_id;
+                    msg.arr_chip_trace_log.Add(log);
+                }
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_BAOWU_CHIP_ROB_LOG_GET,
+                    Wire.EncodeDecode(M2C_BAOWU_CHIP_ROB_LOG_GET.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_BAOWU_CHIP_ROB_LOG_GET)));
+                Assert.False(LineupView.Find(go, "Empty").activeSelf);
+                Assert.Equal("pet_baowu_chip_log_attacker", LineupView.Find(go, "log_item 0").transform.Find("attacker_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("pet_baowu_chip_log_defender", LineupView.Find(go, "log_item 1").transform.Find("attacker_name").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        // the truce panel (UseMianzhanPanel, btn_mianzhan) counts the player's truce tokens (21010006: none) and prices
+        // the missing ones; btn_buy_equip asks to open the truce (C2M_BAOWU_CHIP_OPEN_MIANZHAN)
+        [Fact]
+        public void TrucePanelAsksToOpenTheTruce()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("usemianzhanpanel.json", new UseMianzhanPanel());
+                Assert.Equal("0", LineupView.Find(go, "huoyuedu").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(LineupView.Find(go, "biaotihuang").activeSelf);
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "btn_buy_equip");
+                Assert.Contains(sent, x => x.Contains("C2M_BAOWU_CHIP_OPEN_MIANZHAN"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -21,6 +21,7 @@ public class BaowuBeiqiangLogPanel : MyPanel2
 	{
 		base.OnInit();
 		_item_list = FindChild<List>("LogItemList");
+		PluginMM.petBaowuChipControl.model.OnGetQiangduoLog += UpdateList;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

@@ -19,6 +19,7 @@ public class DuobaoMainPanel : MyPanel2
     public void ShowRobInfo(int chip_equip_id)
     {
         _chip_equip_id = chip_equip_id;
+        _model = PluginMM.petBaowuChipControl.model;
         _model.BaowuChipRefresh(_chip_equip_id);
         base.Show();
     }
@@ -33,6 +34,7 @@ public class DuobaoMainPanel : MyPanel2
         mygui_ext.SetRawImage(FindChild<RawImage>("panel_common_bg/bg_decorate_bottom/bg_light/handle_head", false, true), "pet_icon_29.png");
 
         _moneybar.MoneyMask = MoneyMask.Gold | MoneyMask.BindGold;
+        _model.OnCanRobChipListUpdate += UpdateListInfo;
 
         _item_list = FindChild<UnityEngine.UI.List>("bg_sub/Scroll View/Viewport/Content", false, true);
         FindChild<Text>("bg_sub/bottom/DestoryNum_TXT", false, true).SetTextByArgs(2);
