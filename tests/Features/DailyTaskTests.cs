@@ -77,5 +77,49 @@ namespace Tests.Features
                 PluginMM.dailytask.model.TaskList.Clear();
             }
         }
+
+        // The left bar's daily task item goes once the server's task list has every task and box done.
+        [Fact]
+        public void TaskBarEmptiesWhenTheServerSaysAllIsDone()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1;
+            var open = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+            var f = new PackOpenFunc.OpenFuncInfo();
+            f.open_func_id = 37;
+            f.condition = 1;
+            open.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { f };
+            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), open, op)));
+            var view = LineupView.Show("leftsidebar.json", new mainui.BottomBarLogic()); // the bar's host
+            var go = LineupView.Find(view, "daily_task_bar_logic");
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new DailyTaskBarLogic(), new object[] { go });
+                Assert.Equal(1, go.GetComponent<UnityEngine.UI.List>().ItemCount);
+                var info = new M2C_DAILY_TASK_GET_INFO();
+                info.next_refresh_time = 0;
+                info.level = 1;
+                info.score = 0;
+                info.visible_tasks = new List<dailyTaskInfo>();
+                info.accum_rewarded_list = new List<int>();
+                info.fin_num = 10;
+                info.task_num = 10;
+                info.sort_id = 1;
+                op = (int)OpCodes_S2C.M2C_DAILY_TASK_GET_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_DAILY_TASK_GET_INFO.GetPBMsgInfo(), info, op)));
+                Assert.Equal(0, go.GetComponent<UnityEngine.UI.List>().ItemCount);
+            }
+            finally
+            {
+                LineupView.Hide(view);
+                PluginMM.role.model.role = role;
+                PluginMM.func_open.model.OnRestart();
+                PluginMM.dailytask.model.done_flag = false;
+            }
+        }
     }
 }

@@ -35,5 +35,29 @@ namespace Tests.Features
                 role_model.role = saved_role;
             }
         }
+
+        // The main UI's role info redraws the level and gold when the server updates the role (RoleChangeEvent).
+        [Fact]
+        public void RoleInfoShowsTheUpdatedLevelAndGold()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var go = LineupView.Show("role_info_root.json", new mainui.RoleInfoLogic());
+            try
+            {
+                var msg = new M2C_CHARACTER_UPDATE_ATTRIB();
+                msg.ch = new Character();
+                msg.ch.gcid = 10001;
+                msg.ch.level = 5;
+                msg.ch.gold = 500;
+                int opcode = (int)OpCodes_S2C.M2C_CHARACTER_UPDATE_ATTRIB;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CHARACTER_UPDATE_ATTRIB.GetPBMsgInfo(), msg, opcode)));
+                Assert.Equal("5", LineupView.Find(go, "LabelLevel").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("500", LineupView.Find(go, "LabelGold").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }

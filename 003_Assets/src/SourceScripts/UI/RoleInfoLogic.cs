@@ -11,6 +11,11 @@ namespace mainui
     {
         bool _show_fight_count;
 
+        protected override void OnInit()
+        {
+            PluginMM.role.model.RoleChangeEvent += UpdateUI_Role;
+        }
+
         protected override void OnShow()
         {
             _show_fight_count = PluginMM.scene.CurrentBehavior.ShowFightCount();

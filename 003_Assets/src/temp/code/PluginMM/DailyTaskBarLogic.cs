@@ -21,6 +21,9 @@ internal class DailyTaskBarLogic : UILogic
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected override void OnInit()
 	{
+		PluginMM.dailytask.model.OnDailyTaskUpdate += this.UpdateUI;
+		PluginMM.dailytask.model.OnGetTask += this.OnGetTask;
+		PluginMM.dailytask.model.OnGetReward += this.OnGetReward;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
