@@ -1,4 +1,7 @@
+extern alias server;
+using System;
 using System.Collections.Generic;
+using System.IO;
 using PackMall;
 using Xunit;
 
@@ -154,6 +157,71 @@ namespace Tests.Features
                 LineupView.Hide(go);
                 if (saved != null) DB.ShopEquipDic[8] = saved; else DB.ShopEquipDic.Remove(8);
             }
+        }
+
+        // The shop panel's score, active, jifen and dragon pages list their shops' goods (ShopEquip pages 10, 13, 14, 11);
+        // a bought count or the active shop's ids the server sends redraws the page that shows them.
+        [Fact]
+        public void ShopPanelPagesListTheirGoodsAndRedrawOnServerData()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (DB.ShopChildTypeList.Count == 0)
+                DB.ParseAndInitCsvData("ShopChildType", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ShopChildType.xml")));
+            if (!DB.ShopEquipMap.HasKey(40001))
+                DB.ParseAndInitCsvData("ShopEquip", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ShopEquip.xml")));
+            foreach (int child in new[] { 2, 10, 11, 13, 14 })
+                DB.ShopEquipDic[child] = DB.ShopEquipList.FindAll(x => x.shop_child_type == child); // as DB's init groups them
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("shoppanel.json", new ShopPanel());
+                Assert.Single(Items(go, "scoreshop", "shop_item "));
+                Assert.Single(Items(go, "jifengshop", "shop_item "));
+                Assert.Single(Items(go, "dragonshop", "shop_item "));
+                Assert.Single(Items(go, "dragonshop", "menu_item11"));
+                Assert.Empty(Items(go, "activeshop", "buy_item ")); // no active shop open yet
+
+                var score_buy = Items(go, "scoreshop", "img_bg_xianshilibao002")[0].GetComponent<UnityEngine.UI.Button>();
+                Assert.True(score_buy.interactable);
+                var cnt = new PackShop.shop_buy_cnt();
+                cnt.id = 40001;
+                cnt.num = 5; // the whole limit bought
+                var cnts = new PackShop.M2C_SHOP_GET_BUY_CNT();
+                cnts.shop_type = 4;
+                cnts.update_time = 2000000000;
+                cnts.cnts = new List<PackShop.shop_buy_cnt> { cnt };
+                Dispatch(OpCodes_S2C.M2C_SHOP_GET_BUY_CNT, PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnts);
+                score_buy = Items(go, "scoreshop", "img_bg_xianshilibao002")[0].GetComponent<UnityEngine.UI.Button>();
+                Assert.False(score_buy.interactable);
+
+                var act = new PackShop.B2C_SHOP_GET_ACTIVE_SHOP_INFO();
+                act.active_shop_ids = new List<int> { 60001 };
+                Dispatch(OpCodes_S2C.B2C_SHOP_GET_ACTIVE_SHOP_INFO, PackShop.B2C_SHOP_GET_ACTIVE_SHOP_INFO.GetPBMsgInfo(), act);
+                var item = Assert.Single(Items(go, "activeshop", "buy_item "));
+                Assert.EndsWith("60", LineupView.Find(item, "价格字").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.shop.model.ShopDic[4].items.Clear();
+                PluginMM.shop.model.ShopDic[4].updatetime = 0;
+                PluginMM.shop.model.active_open_list = new List<int>();
+                PluginApp.network = network;
+            }
+        }
+
+        static List<UnityEngine.GameObject> Items(UnityEngine.GameObject go, string page, string prefix)
+        {
+            var found = new List<UnityEngine.GameObject>();
+            foreach (UnityEngine.Transform t in LineupView.Find(go, page).GetComponentsInChildren<UnityEngine.Transform>(false))
+                if (t.name.StartsWith(prefix))
+                    found.Add(t.gameObject);
+            return found;
         }
 
         static entity.ShopEquip Mystery(int id)

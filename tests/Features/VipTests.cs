@@ -81,5 +81,39 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+    
+
+        // the voucher panel's gift tab shows its gift page: a row per VipBase gift (levels above 9 wait for VIP 6),
+        // whose buy button takes taps only for the role's own VIP levels
+        [Fact]
+        public void VoucherPanelGiftTabListsTheVipGifts()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            MatchEggTests.LoadVipTable();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
+                Assert.False(LineupView.Find(go, "gift").activeSelf);
+                LineupView.Find(go, "menu_gift").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+                Assert.True(LineupView.Find(go, "gift").activeSelf);
+                Assert.False(LineupView.Find(go, "vip").activeSelf);
+                var rows = new List<UnityEngine.GameObject>();
+                foreach (UnityEngine.Transform t in LineupView.Find(go, "panel_gift").transform)
+                    if (t.gameObject.activeSelf) rows.Add(t.gameObject);
+                Assert.Equal(10, rows.Count); // levels 0 to 9 for a VIP 0 role
+                Assert.True(LineupView.Find(rows[0], "button_buy").GetComponent<UnityEngine.UI.Button>().interactable);
+                Assert.False(LineupView.Find(rows[1], "button_buy").GetComponent<UnityEngine.UI.Button>().interactable);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }

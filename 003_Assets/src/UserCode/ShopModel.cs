@@ -28,7 +28,7 @@ class ShopModel : Model
 
     public bool showMysteryPanel;
 
-    public List<int> active_open_list;
+    public List<int> active_open_list = new List<int>();
 
     public List<int> shizhuangitems;
 

@@ -21,6 +21,7 @@ public class ScoreShopLogic : UILogic
     protected override void OnInit()
     {
         m_shoplist = FindChild("other/list").GetComponent<List>();
+        PluginMM.shop.model.OnShopUpdate += updatedata;
 
         ShopDicInfo shopinfo = PluginMM.shop.model.ShopDic[(int)entity.ShopDefs.SHOP_PARENT_TYPE_INVITE_SCORE];
         if (TimeUtils.GetServerTimeMs() / 1000 > shopinfo.updatetime)

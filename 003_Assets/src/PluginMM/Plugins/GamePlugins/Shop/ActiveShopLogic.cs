@@ -25,6 +25,7 @@ public class ActiveShopLogic : UILogic
                 PluginMM.shop.model.SendGetIteminfo(6);
             }
             m_itemlist = FindChild("ItemList", false, true).GetComponent<List>();
+            PluginMM.shop.model.OnShopUpdate += updatedata;
         }
 
         protected override void OnShow()

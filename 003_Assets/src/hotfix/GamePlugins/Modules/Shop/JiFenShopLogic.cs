@@ -26,6 +26,7 @@ public class JiFenShopLogic : UILogic
             PluginMM.shop.model.SendGetIteminfo((int)ShopDefs.SHOP_PARENT_TYPE_KUANGLAN);
         }
         m_shoplist = FindChild("Scrollcontainer", false).GetComponent<List>();
+        PluginMM.shop.model.OnShopUpdate += updatedata;
 
 	}
 

@@ -29,6 +29,7 @@ public class DragonShopLogic : UILogic
             PluginMM.shop.model.SendGetCityinfo();
             m_menulist = FindChild("MenuList", false, true).GetComponent<List>();
             m_shoplist = FindChild("ItemList", false, true).GetComponent<List>();
+            PluginMM.shop.model.OnShopUpdate += updatedata;
         }
 
         protected override void OnShow()
