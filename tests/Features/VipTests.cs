@@ -115,5 +115,61 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+    
+
+        // the fashion month card tab shows its page: the fashion of the shop's list on the role's model, the month
+        // card's gold (the voucher mall good of its sort) and, without the card, the buy button
+        [Fact]
+        public void VoucherPanelFashionMonthTabShowsTheShopsFashion()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            MatchEggTests.LoadVipTable();
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.EquipBaseMap.HasKey(10130001))
+            {
+                DB.EquipZBBaseList.Clear();
+                DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+                foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                    if (!DB.EquipBaseMap.HasKey(item.id))
+                        DB.EquipBaseMap.Add(item.id, item);
+            }
+            if (!DB.ShiZhuangShopMap.HasKey(1))
+                DB.ParseAndInitCsvData("ShiZhuangShop", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ShiZhuangShop.xml")));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            if (App.sdk == null)
+                App.sdk = new DefaultSdk(); // as App's start makes it (its price reads it)
+            var mall = new PackVoucherMall.VoucherMall();
+            mall.id = 901;
+            mall.sort_id = (int)ShopType.ShopType_YueShiZhuang;
+            mall.get_gold = 300;
+            mall.voucher_amount = 30;
+            var info = new PackVoucherMall.M2C_VOUCHER_MALL_INFO_GET();
+            info.arr_voucher_mall = new List<PackVoucherMall.VoucherMall> { mall };
+            info.last_updated = 1;
+            int opcode = (int)OpCodes_S2C.M2C_VOUCHER_MALL_INFO_GET;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackVoucherMall.M2C_VOUCHER_MALL_INFO_GET.GetPBMsgInfo(), info, opcode)));
+            var shop = new PackShiZhuangShop.B2C_SHIZHUANGSHOP_GLOBAL();
+            shop.shopItemIds = new List<int> { 1 };
+            opcode = (int)OpCodes_S2C.B2C_SHIZHUANGSHOP_GLOBAL;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackShiZhuangShop.B2C_SHIZHUANGSHOP_GLOBAL.GetPBMsgInfo(), shop, opcode)));
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
+                LineupView.Find(go, "menu_shizhuang").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+                Assert.True(LineupView.Find(go, "shizhaung").activeSelf);
+                Assert.Equal(DB.EquipBaseMap[10130001].title, LineupView.Find(go, "text_guige").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(LineupView.Find(go, "panelqianggou").GetComponent<UnityEngine.UI.Button>().interactable); // no card yet
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                PluginMM.shop.model.shizhuangitems = null;
+            }
+        }
     }
 }
