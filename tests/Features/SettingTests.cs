@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Settings (SettingPanel, settingpanel.json): its system page (SettingSystemLogic) saves a changed setting to the
+    // server (C2B_SYS_CONFIG_SAVE), its account page (SettingAccountLogic) shows the role, its language page the langs.
+    [Collection("UnityPlayerLoop")]
+    public class SettingTests
+    {
+        static void Tap(GameObject root, string name)
+        {
+            var ped = new PointerEventData(EventSystem.current);
+            ped.button = PointerEventData.InputButton.Left;
+            LineupView.Find(root, name).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+        }
+
+        [Fact]
+        public void SettingPagesShowTheRoleAndSaveAChangedSetting()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            GameObject go = null;
+            var sdk = App.sdk;
+            if (sdk == null)
+                App.sdk = new DefaultSdk(); // as App's start makes it
+            var saved = BaseApp.config;
+            if (saved == null)
+                BaseApp.config = new GameObject("config").AddComponent<BaseConfig>(); // as BaseApp's start makes it
+            var config = BaseApp.config;
+            var loader = BaseMM.base_loader.model;
+            var proxy = loader.server_proxy;
+            if (proxy == null)
+                loader.server_proxy = new ServerInfoProxy(); // as the login makes it (no contacts)
+            bool sound = config.sound_enable;
+            try
+            {
+                go = LineupView.Show("settingpanel.json", new SettingPanel());
+                var role = PluginMM.role.model.role;
+                Assert.Equal(string.Format("{0} Lv.{1}", role.nick, role.level),
+                    LineupView.Find(LineupView.Find(go, "role"), "text").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(LineupView.Find(go, "items").GetComponent<UnityEngine.UI.List>().ItemCount > 1);
+
+                Application.logMessageReceived += on_log;
+                Tap(go, "her2"); // how others show: the view-other group
+                Assert.Equal(2, PluginMM.system.model.sys_config.other_view_type);
+                Assert.Contains(sent, x => x.Contains("C2B_SYS_CONFIG_SAVE"));
+                Tap(go, "Tog_EffectSound"); // the sound toggle
+                Assert.Equal(!sound, config.sound_enable);
+                Assert.Equal(config.sound_enable ? 1 : 0, PluginMM.system.model.sys_config.open_sound);
+            }
+            finally
+            {
+                Application.logMessageReceived -= on_log;
+                config.sound_enable = sound;
+                BaseApp.config = saved;
+                loader.server_proxy = proxy;
+                App.sdk = sdk;
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
+    }
+}
