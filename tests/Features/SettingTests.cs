@@ -1,3 +1,4 @@
+extern alias server;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -8,7 +9,8 @@ namespace Tests.Features
     using Assert = Xunit.Assert;
 
     // Settings (SettingPanel, settingpanel.json): its system page (SettingSystemLogic) saves a changed setting to the
-    // server (C2B_SYS_CONFIG_SAVE), its account page (SettingAccountLogic) shows the role, its language page the langs.
+    // server (C2B_SYS_CONFIG_SAVE), its account page (SettingAccountLogic) shows the role, its language page the langs,
+    // its area page the areas.
     [Collection("UnityPlayerLoop")]
     public class SettingTests
     {
@@ -43,11 +45,21 @@ namespace Tests.Features
             bool sound = config.sound_enable;
             try
             {
+                if (DB.AreaBaseList.Count == 0)
+                {
+                    string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+                    DB.ParseAndInitCsvData("AreaBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "AreaBase.xml")));
+                }
                 go = LineupView.Show("settingpanel.json", new SettingPanel());
                 var role = PluginMM.role.model.role;
                 Assert.Equal(string.Format("{0} Lv.{1}", role.nick, role.level),
                     LineupView.Find(LineupView.Find(go, "role"), "text").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.True(LineupView.Find(go, "items").GetComponent<UnityEngine.UI.List>().ItemCount > 1);
+
+                // the area page (AreaLogic): the areas of AreaBase; another area shows its own languages
+                Assert.Equal(2, LineupView.Find(go, "server_list").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Tap(go, "server/cn");
+                Assert.Equal(1, LineupView.Find(go, "lang_list").GetComponent<UnityEngine.UI.List>().ItemCount);
 
                 Application.logMessageReceived += on_log;
                 Tap(go, "her2"); // how others show: the view-other group
