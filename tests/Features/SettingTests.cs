@@ -31,6 +31,10 @@ namespace Tests.Features
             var sent = new List<string>();
             Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
             GameObject go = null;
+            var act_events = typeof(ActivationCodeModel).GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var act_saved = new object[act_events.Length]; // the activation-code page subscribes in its init and never leaves
+            for (int i = 0; i < act_events.Length; i++)
+                act_saved[i] = act_events[i].GetValue(PluginMM.act_code.model);
             var sdk = App.sdk;
             if (sdk == null)
                 App.sdk = new DefaultSdk(); // as App's start makes it
@@ -76,6 +80,8 @@ namespace Tests.Features
                 BaseApp.config = saved;
                 loader.server_proxy = proxy;
                 App.sdk = sdk;
+                for (int i = 0; i < act_events.Length; i++)
+                    act_events[i].SetValue(PluginMM.act_code.model, act_saved[i]);
                 LineupView.Hide(go);
                 PluginApp.network = network;
             }
