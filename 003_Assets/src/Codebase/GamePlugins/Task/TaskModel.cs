@@ -7,7 +7,7 @@ class TaskModel : Model
 {
 	public TaskControl control;
 
-	Dictionary<int, CharacterTask> _tasks_dic;
+	Dictionary<int, CharacterTask> _tasks_dic = new Dictionary<int, CharacterTask>();
 	public Dictionary<int, CharacterTask> TasksDic
 	{ get { return _tasks_dic; } }
 
