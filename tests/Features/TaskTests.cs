@@ -1,0 +1,52 @@
+extern alias server;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PackTask;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Task list: the server's own-task list (M2C_TASK_GET_OWN_TASKLIST) fills TaskModel, whose update redraws the
+    // main UI's left bar list (TaskLogic, node task_logic); a task id above the role's level stays locked (status 13).
+    [Collection("UnityPlayerLoop")]
+    public class TaskTests
+    {
+        [Fact]
+        public void OwnTaskListShowsInTheLeftBar()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("TaskBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TaskBase.xml")));
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1;
+            var view = LineupView.Show("leftsidebar.json", new mainui.BottomBarLogic()); // the bar's host
+            var go = LineupView.Find(view, "task_logic");
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new mainui.TaskLogic(), new object[] { go });
+                var msg = new M2C_TASK_GET_OWN_TASKLIST();
+                var t = new ch_task();
+                t.task_id = 100001;
+                t.status = 1;
+                msg.arr_task = new List<ch_task> { t };
+                msg.arr_task_id = new List<int> { 100003 };
+                int op = (int)OpCodes_S2C.M2C_TASK_GET_OWN_TASKLIST;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_TASK_GET_OWN_TASKLIST.GetPBMsgInfo(), msg, op)));
+                Assert.Equal(2, go.GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.NotNull(LineupView.Find(go, "task_item_100001"));
+                Assert.Equal(entity.CharacterTask.STATUS_NOT_READY, PluginMM.task.model.GetTaskStatus(100003));
+            }
+            finally
+            {
+                LineupView.Hide(view);
+                PluginMM.role.model.role = role;
+                PluginMM.task.model.OnRestart();
+            }
+        }
+    }
+}
