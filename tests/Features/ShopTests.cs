@@ -1,4 +1,6 @@
+extern alias server;
 using System.Collections.Generic;
+using System.Linq;
 using PackMall;
 using Xunit;
 
@@ -153,6 +155,39 @@ namespace Tests.Features
             {
                 LineupView.Hide(go);
                 if (saved != null) DB.ShopEquipDic[8] = saved; else DB.ShopEquipDic.Remove(8);
+            }
+        }
+
+        // The gang panel's shop page lists shop 1's goods and redraws on the bought counts: a good bought up greys its button.
+        [Fact]
+        public void GangShopPageGreysAGoodBoughtUp()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            List<entity.ShopEquip> saved;
+            DB.ShopEquipDic.TryGetValue(1, out saved);
+            DB.ShopEquipDic[1] = new List<entity.ShopEquip> { new entity.ShopEquip { id = 10001, shop_type = 1, shop_child_type = 1, equip_id = 21010101, once_equip_num = 1, equip_price = 20, limit_type = 1, limit_num = 3, buy_open_cond = new System.Collections.Hashtable() } };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("gangpanel.json", new GangPanel());
+                System.Func<UnityEngine.UI.Button> buy = () => LineupView.Find(go, "ItemList").GetComponentsInChildren<UnityEngine.UI.Button>(false).First(b => b.name == "img_bg_xianshilibao002");
+                Assert.True(buy().interactable);
+                var cnt = new PackShop.M2C_SHOP_GET_BUY_CNT();
+                cnt.shop_type = 1;
+                cnt.update_time = 2000000000;
+                cnt.cnts = new List<PackShop.shop_buy_cnt> { new PackShop.shop_buy_cnt { id = 10001, num = 3 } };
+                Dispatch(OpCodes_S2C.M2C_SHOP_GET_BUY_CNT, PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnt);
+                Assert.False(buy().interactable);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.shop.model.ShopDic[1].items.Clear();
+                PluginMM.shop.model.ShopDic[1].updatetime = 0;
+                if (saved != null) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
             }
         }
 

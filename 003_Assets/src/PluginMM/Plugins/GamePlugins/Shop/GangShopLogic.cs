@@ -25,6 +25,7 @@ public class GangShopLogic : UILogic
                 PluginMM.shop.model.SendGetIteminfo(1);
             }
             m_shoplist = FindChild("ItemList", false, true).GetComponent<List>();
+            PluginMM.shop.model.OnShopUpdate += updatedata;
         }
 
         protected override void OnShow()
