@@ -170,5 +170,26 @@ namespace Tests.Features
                 PluginMM.sheng_yu.model.TimeInfo = null;
             }
         }
+
+        // The toplist panel's shengyu page binds to its node; with no top three from the server it shows its empty state.
+        [Fact]
+        public void ToplistShengyuPageShowsItsEmptyStateWithoutTopThree()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            PluginMM.sheng_yu.model.TopList = null;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("toplistmainpanel.json", new ToplistMainPanel());
+                Assert.True(LineupView.Find(go, "role_no").activeSelf);
+                Assert.False(LineupView.Find(go, "Role_Live").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
