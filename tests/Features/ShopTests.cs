@@ -224,6 +224,38 @@ namespace Tests.Features
             return found;
         }
 
+        // The gang panel's shop page lists shop 1's goods and redraws on the bought counts: a good bought up greys its button.
+        [Fact]
+        public void GangShopPageGreysAGoodBoughtUp()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            List<entity.ShopEquip> saved;
+            DB.ShopEquipDic.TryGetValue(1, out saved);
+            DB.ShopEquipDic[1] = new List<entity.ShopEquip> { new entity.ShopEquip { id = 10001, shop_type = 1, shop_child_type = 1, equip_id = 21010101, once_equip_num = 1, equip_price = 20, limit_type = 1, limit_num = 3, buy_open_cond = new System.Collections.Hashtable() } };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("gangpanel.json", new GangPanel());
+                Assert.True(Items(go, "shop", "img_bg_xianshilibao002")[0].GetComponent<UnityEngine.UI.Button>().interactable);
+                var cnt = new PackShop.M2C_SHOP_GET_BUY_CNT();
+                cnt.shop_type = 1;
+                cnt.update_time = 2000000000;
+                cnt.cnts = new List<PackShop.shop_buy_cnt> { new PackShop.shop_buy_cnt { id = 10001, num = 3 } };
+                Dispatch(OpCodes_S2C.M2C_SHOP_GET_BUY_CNT, PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnt);
+                Assert.False(Items(go, "shop", "img_bg_xianshilibao002")[0].GetComponent<UnityEngine.UI.Button>().interactable);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.shop.model.ShopDic[1].items.Clear();
+                PluginMM.shop.model.ShopDic[1].updatetime = 0;
+                if (saved != null) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
+            }
+        }
+
         static entity.ShopEquip Mystery(int id)
         {
             return new entity.ShopEquip { id = id, shop_type = 8, shop_child_type = 8, equip_id = 21099001, once_equip_num = 1, equip_price = 30, price_original = 60, limit_type = 1, limit_num = 3 };
