@@ -32,6 +32,7 @@ class LimitTaskBarLogic : UILogic
         m_cdimg = mygui_ext.FindChild(m_cdgo,"cd_img", false, true).GetComponent<Image>();
         m_cdTextGO = mygui_ext.FindChild(m_cdgo,"cd_Text",false,true).GetComponent<Text>();
         m_cdgo.SetActive(false);
+        PluginMM.limittask.model.OnTaskUpdate += UpdateUI;
     }
 
     protected override void OnShow()
