@@ -48,5 +48,50 @@ namespace Tests.Features
                 PluginMM.task.model.OnRestart();
             }
         }
+
+        // The limit task bar (node limittaskLogic) shows its chapter once function 1000 is open and the server's
+        // M2C_TASK_LIMIT_GET names one in progress.
+        [Fact]
+        public void LimitTaskBarShowsTheChapterInProgress()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("TaskLimitBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TaskLimitBase.xml")));
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1;
+            var open = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+            var f = new PackOpenFunc.OpenFuncInfo();
+            f.open_func_id = 1000;
+            f.condition = 1;
+            open.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { f };
+            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), open, op)));
+            var view = LineupView.Show("leftsidebar.json", new mainui.BottomBarLogic()); // the bar's host
+            var go = LineupView.Find(view, "limittaskLogic");
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new LimitTaskBarLogic(), new object[] { go });
+                Assert.False(LineupView.Find(go, "now_bar").activeSelf);
+                var msg = new PackTaskLimit.M2C_TASK_LIMIT_GET();
+                var t = new PackTaskLimit.TaskLimit();
+                t.task_id = 1;
+                t.end_time = 0;
+                t.status = 0;
+                t.arr_target = new List<PackTaskLimit.TaskLimitTarget>();
+                msg.arr_task = new List<PackTaskLimit.TaskLimit> { t };
+                op = (int)OpCodes_S2C.M2C_TASK_LIMIT_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackTaskLimit.M2C_TASK_LIMIT_GET.GetPBMsgInfo(), msg, op)));
+                Assert.True(LineupView.Find(go, "now_bar").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(view);
+                PluginMM.role.model.role = role;
+                PluginMM.func_open.model.OnRestart();
+                PluginMM.limittask.model.OnRestart();
+            }
+        }
     }
 }
