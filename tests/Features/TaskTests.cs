@@ -93,5 +93,61 @@ namespace Tests.Features
                 PluginMM.limittask.model.OnRestart();
             }
         }
+
+        // LimitTaskPanel (now_bar's ShowTask) lists the chapter's targets from M2C_TASK_LIMIT_GET: a done target offers
+        // Get, which fetches its reward (C2M_TASK_LIMIT_AWARD); one in progress offers only Go.
+        [Fact]
+        public void LimitTaskPanelFetchesADoneTargetsReward()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (var n in new[] { "TaskLimitBase", "TaskLimitDetail" })
+                DB.ParseAndInitCsvData(n, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", n + ".xml")));
+            GoddessPartyTests.LoadItems(repo);
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.prof = 1;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new PackTaskLimit.M2C_TASK_LIMIT_GET();
+                var t = new PackTaskLimit.TaskLimit();
+                t.task_id = 1;
+                t.end_time = 0;
+                t.status = 0;
+                t.arr_target = new List<PackTaskLimit.TaskLimitTarget>();
+                foreach (int id in new[] { 101, 102 })
+                {
+                    var g = new PackTaskLimit.TaskLimitTarget();
+                    g.target_id = id;
+                    g.status = (byte)(id == 101 ? 1 : 0);
+                    t.arr_target.Add(g);
+                }
+                msg.arr_task = new List<PackTaskLimit.TaskLimit> { t };
+                int op = (int)OpCodes_S2C.M2C_TASK_LIMIT_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackTaskLimit.M2C_TASK_LIMIT_GET.GetPBMsgInfo(), msg, op)));
+                go = LineupView.Show("limittaskpanel.json", new LimitTaskPanel());
+                var done = LineupView.Find(go, "item 0");
+                Assert.Equal("limit target 101", LineupView.Find(done, "Title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(LineupView.Find(LineupView.Find(go, "item 1"), "Get").activeSelf);
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(done, "Get");
+                Assert.Contains(sent, x => x.Contains("C2M_TASK_LIMIT_AWARD"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                if (go != null)
+                    LineupView.Hide(go);
+                PluginApp.network = network;
+                PluginMM.role.model.role = role;
+                PluginMM.limittask.model.OnRestart();
+            }
+        }
     }
 }

@@ -129,7 +129,7 @@ public class LimitTaskPanel : mygui2.MyPanel2
         Character role = PluginMM.role.model.role;
         int prof = role.prof;
         TaskLimitBase taskbase = DB.TaskLimitBaseMap[m_curChapterid];
-        Hashtable posconfig = ReflectionUtils2.GetFieldValue<Hashtable>(taskbase, "attr_v" + prof);
+        Hashtable posconfig = ReflectionUtils2.GetFieldValue<Hashtable>(taskbase, "rewards_" + prof);
         int particalid = HashtableUtils.GetInt(posconfig, "partical_id");
         int itemid = HashtableUtils.GetInt(posconfig, "item_id");
         int itemresid = DBUtils.GetEquipResId(itemid);
@@ -272,7 +272,7 @@ public class LimitTaskPanel : mygui2.MyPanel2
         m_curChapterid = m_curChapterInfo.task_id;
         TaskLimitBase taskbase = DB.TaskLimitBaseMap[m_curChapterid];
         int prof = PluginMM.role.model.role.prof;
-        Hashtable posconfig = ReflectionUtils2.GetFieldValue<Hashtable>(taskbase, "attr_v" + prof);
+        Hashtable posconfig = ReflectionUtils2.GetFieldValue<Hashtable>(taskbase, "rewards_" + prof);
         int itemnum = HashtableUtils.GetInt(posconfig, "num");
         m_chapterItemid = HashtableUtils.GetInt(posconfig, "item_id");
         OnSecneLoadComplete();
@@ -346,7 +346,7 @@ public class LimitTaskPanel : mygui2.MyPanel2
 
             int itemid = 0;
             int itemnum = 0;
-            Hashtable posconfig = ReflectionUtils2.GetFieldValue<Hashtable>(taskdetail, "attr_v" + prof);
+            Hashtable posconfig = ReflectionUtils2.GetFieldValue<Hashtable>(taskdetail, "rewards_" + prof);
             foreach (DictionaryEntry entry in posconfig)
             {
                 itemid = int.Parse(Convert.ToString(entry.Key));
