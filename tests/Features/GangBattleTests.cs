@@ -117,6 +117,34 @@ namespace Tests.Features
         }
             // the gang panel's battle page `btn_routine_log` opens the log panel (gangbattlenewlogpanel.json): it asks for
         // the history and lists the answer, a date row, then a row for each gang with its score and change
+        // the main UI's shenjian bar (gang battle scene, sort 19) names the flag's holder from M2C_NEW_GANG_BATTLE_SHENJIAN
+        [Fact]
+        public void ShenjianBarShowsTheFlagHolder()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangbattlenew.model;
+            long old_create = model.next_sj_create_time, old_gone = model.next_sj_dispeare_time;
+            string old_nick = model.sj_player_nick;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new M2C_NEW_GANG_BATTLE_SHENJIAN();
+                msg.next_sj_create_time = 2000;
+                msg.next_sj_dispeare_time = 1000;
+                msg.sj_player_nick = "Bob";
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_NEW_GANG_BATTLE_SHENJIAN, msg));
+                go = LineupView.Show("guildbattle_shenjian_bar_root.json", new GangBattleShenjianLogic());
+                Assert.Equal("Bob", LineupView.Find(go, "nametext").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.next_sj_create_time = old_create;
+                model.next_sj_dispeare_time = old_gone;
+                model.sj_player_nick = old_nick;
+            }
+        }
+
         [Fact]
         public void LogPanelAsksForTheHistoryAndListsTheAnswer()
         {
