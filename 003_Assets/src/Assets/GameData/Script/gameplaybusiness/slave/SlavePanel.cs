@@ -51,6 +51,13 @@ public class SlavePanel : MyPanel2
 
     protected override void OnInit()
     {
+        PluginMM.slave.model.OnGetSlaveInfo += OnGetSlaveInfoResp;
+        PluginMM.slave.model.OnBeatResp += OnBeatSlaveResp;
+        PluginMM.slave.model.OnTaoHaoResp += OnTaohaoMasterResp;
+        PluginMM.slave.model.OnTypeChangeResp += OnChangeTypeResp;
+        PluginMM.slave.model.OnAgainstResp += OnAgainstMasterResp;
+        PluginMM.slave.model.onGetHelpResp += OnHelpResp;
+        PluginMM.slave.model.onGetSlaveResp += OnGetSlaveResp;
         m_moneybar = new MoneyBarLogic(this);
         m_moneybar.MoneyMask = MoneyMask.Silver | MoneyMask.Gold;
         m_masterapper = null;
