@@ -55,6 +55,58 @@ namespace Tests.Features
             }
         }
 
+        // The top-5 scores mark the top three players' objects in the war scene with the war's title (10014): the
+        // Control takes the model's top-5 event
+        [Fact]
+        public void TopThreeWearTheWarTitle()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var scene = new entity.SceneBase();
+            scene.scene_sort_id = entity.SceneDefs.SCENE_SORT_ID_NORMAL_MCITY;
+            PluginMM.scene.model.scene_base = scene;
+            PluginMM.scene.model.my_aoi_id = 1;
+            PluginMM.obj.InitScene();
+            PluginMM.obj.OtherAppearVisibleSetting = false;
+            var objs = new List<ObjBehaviour>();
+            foreach (int aoi_id in new[] { 501, 502 })
+            {
+                var data = new ObjData();
+                data.aoi_id = aoi_id;
+                data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER;
+                data.SetObjectHp(100, 0, 0);
+                objs.Add(PluginMM.obj.AddObject(data, false));
+            }
+            var model = PluginMM.junbei.model;
+            model._war_base_info = new PKM2C_JUNBEIWAR_BASE_INFO();
+            try
+            {
+                var top5 = new PKM2C_JUNBEIWAR_TOP5_SCORE();
+                var bob = new JunBeiWarRoleScore();
+                bob.unique_key = "k1";
+                bob.rank = 1;
+                bob.nick = "Bob";
+                bob.score = 900;
+                bob.aoi_id = 501;
+                var tom = new JunBeiWarRoleScore();
+                tom.unique_key = "k2";
+                tom.rank = 4;
+                tom.nick = "Tom";
+                tom.score = 100;
+                tom.aoi_id = 502;
+                top5.top5score = new List<JunBeiWarRoleScore> { bob, tom };
+                Dispatch(PKM2C_JUNBEIWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_JUNBEIWAR_TOP5_SCORE);
+
+                int title_id;
+                Assert.True(PluginMM.junbei.HasTmpTitle(objs[0], out title_id));
+                Assert.Equal(10014, title_id);
+                Assert.False(PluginMM.junbei.HasTmpTitle(objs[1], out title_id));
+            }
+            finally
+            {
+                model._war_base_info = null;
+            }
+        }
+
         // Entering the war scene (with the war's time) shows the score panel and the countdown (a callback of the
         // game's own delegate type), then hides the war scene's UIRoot parts (objects of the engine scene, which is
         // not shipped: here made by the test) and sets the camera that the scene move configured.

@@ -24,6 +24,7 @@ partial class JunbeiControl : SceneBehavior
         PluginMM.scene.model.RecvEnterSceneEvent += HandleRecvEnterSceneEvent;
         model.EventJWarEndRank += HandleEventWarEnd;
         model.EventJWarBaseInfoUpdate += HandleEventWarBaseInfoUpdate;
+        model.EventJTop5ScoreUpdate += HandleEventScorelistUpdate;
 
     }
 
