@@ -111,16 +111,13 @@ namespace Tests.Features
             PluginMM.heroway.model.OnRestart();
         }
 
-        // The team panel (from the tip panel's detailgroup) lists the joinable teams on its own page, and its local
+        // The team panel (from the tip panel's detailgroup) lists the joinable teams answered to its request, and its local
         // rank page redraws when the local toplist (sort 52) arrives after it shows.
         [Fact]
         public void TeamPanelListsJoinableTeamsAndRedrawsLocalToplist()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             PluginMM.heroway.model.OnRestart(); // no toplist from another test
-            var list = new B2C_HERO_WAY_GET_TEAM_LIST();
-            list.teams = new List<team_base_info> { Joinable("x", 1, 500), Joinable("y", 2, 900) };
-            Dispatch(list, B2C_HERO_WAY_GET_TEAM_LIST.GetPBMsgInfo(), OpCodes_S2C.B2C_HERO_WAY_GET_TEAM_LIST);
             var sent = new List<string>();
             Network saved;
             UnityEngine.Application.LogCallback on_log;
@@ -128,6 +125,9 @@ namespace Tests.Features
             try
             {
                 Assert.Contains(sent, x => x.Contains("C2B_HERO_WAY_GET_TEAM_LIST"));
+                var list = new B2C_HERO_WAY_GET_TEAM_LIST(); // the answer redraws the team page (OnTeamupdate)
+                list.teams = new List<team_base_info> { Joinable("x", 1, 500), Joinable("y", 2, 900) };
+                Dispatch(list, B2C_HERO_WAY_GET_TEAM_LIST.GetPBMsgInfo(), OpCodes_S2C.B2C_HERO_WAY_GET_TEAM_LIST);
                 var content = go.transform.Find("my/joinbox/content").gameObject;
                 Assert.Equal("team x", LineupView.Find(LineupView.Find(content, "item 0"), "faction_name").GetComponent<Text>().text);
                 Assert.False(LineupView.Find(LineupView.Find(content, "item 1"), "btn_join").activeSelf); // full team

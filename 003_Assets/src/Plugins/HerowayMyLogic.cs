@@ -26,6 +26,7 @@ public class HerowayMyLogic : UILogic
         m_room_img = mygui_ext.FindChild<RawImage>(m_teamboxGo, "room_img");
         m_room.SetImage(m_room_img);
         m_model = (HerowayModel)(PluginMM.heroway.model);
+        m_model.OnTeamupdate += updateview;
         m_room.SetCameraOrtho(2f, 0.1f, 20f);
     }
     protected override void OnTerm()
