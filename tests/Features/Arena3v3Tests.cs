@@ -41,7 +41,8 @@ namespace Tests.Features
             return c;
         }
 
-        // The camp holding the role is its own, whichever of a/b the server puts it in; score updates follow it.
+        // The camp holding the role is its own, whichever of a/b the server puts it in; score updates follow it and
+        // redraw the top panel (g3v3toppanel.json) that the war scene shows.
         [Fact]
         public void CampsAndScoresReachModelByOwnCamp()
         {
@@ -50,9 +51,7 @@ namespace Tests.Features
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.gcid = 10001;
             var model = PluginMM.g3v3.model;
-            int updates = 0;
-            global::Action on_update = () => updates++;
-            model.OnScoreUpdate += on_update;
+            UnityEngine.GameObject go = null;
             try
             {
                 var info = new PKM2C_G3V3_VS_INFO();
@@ -68,17 +67,19 @@ namespace Tests.Features
                 Assert.Equal(2, model.EnemyMembers.Count);
                 Assert.Equal((long)info.end_time, model.GameEndtime);
 
+                go = LineupView.Show("g3v3toppanel.json", new G3v3TopPanel());
                 var up = new PKM2C_G3V3_VS_UPDATE();
                 up.score_a = 30;
                 up.score_b = 10;
                 Dispatch(up, PKM2C_G3V3_VS_UPDATE.GetPBMsgInfo(), OpCodes_S2C.PKM2C_G3V3_VS_UPDATE);
-                Assert.Equal(1, updates);
                 Assert.Equal(10, model.MyTeaminfo.score);     // own camp is b
                 Assert.Equal(30, model.EnemyTeaminfo.score);
+                Assert.Equal("10", LineupView.Find(go, "left_expnum").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("30", LineupView.Find(go, "right_expnum").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                model.OnScoreUpdate -= on_update;
+                LineupView.Hide(go);
                 PluginMM.role.model.role = role;
             }
         }

@@ -39,6 +39,7 @@ public class G3v3TopPanel : MyPanel2
 		m_rightexp = FindChild("right_expband",false,true).GetComponent<ClipSlider>();
 
         	m_rightExpnum = FindChild("right_expnum",false,true).GetComponent<Text>();
+        	PluginMM.g3v3.model.OnScoreUpdate += updateView;
 
     	}
 
