@@ -13,8 +13,8 @@ public class ShootModel : Model
     public List<penalty_target> ballTargetList;
     public event Action<int, int, bool> OnBallShootResp;
     public int ball_equip_id;
-    public Dictionary<int, List<target>> commonTargetDic;
-    public Dictionary<int, CommonShootEquipInfo> commonTargetEquipInfoDic;
+    public Dictionary<int, List<target>> commonTargetDic = new Dictionary<int, List<target>>();
+    public Dictionary<int, CommonShootEquipInfo> commonTargetEquipInfoDic = new Dictionary<int, CommonShootEquipInfo>();
     public static int common_shoot_tangguo = 1;
     public static int common_shoot_DABA = 2;
     public static int common_shoot_snow = 3;

@@ -82,5 +82,63 @@ namespace Tests.Features
                 model.OnFightResp -= on_resp;
             }
         }
+
+        // the operations-activity panel's shoot page (ShootLogic, panel type 32) on the children its code looks up (no
+        // view ships: the panel's menus only hidden strings name): a shot's result starts its play (FightResp, which
+        // nothing subscribed), and a dearer bullet than the role's gold falls back to the plain one
+        class ShootPage : ShootLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+            public bool Playing { get { return IsTaskRuning("countdown_3355"); } }
+        }
+
+        static UnityEngine.GameObject Node(UnityEngine.GameObject parent, string name)
+        {
+            var go = new UnityEngine.GameObject(name);
+            go.AddComponent<UnityEngine.RectTransform>();
+            if (parent != null)
+                go.transform.SetParent(parent.transform, false);
+            return go;
+        }
+
+        [Fact]
+        public void ShotResultPlaysOnThePageAndADearBulletFallsBack()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.shoot.model;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.gold = 0;
+            model.targetlist = null;
+            var root = Node(null, "shoot_page");
+            var reward = Node(Node(root, "mask"), "rewardbox");
+            for (int i = 1; i <= 11; i++)
+                Node(reward, "ItemBox" + i);
+            Node(Node(root, "TargetBox"), "Shoot");
+            Node(root, "BulletBox").AddComponent<UnityEngine.UI.ToggleGroup>();
+            var page = new ShootPage();
+            page.shoottype = ShootModel.common_shoot_DABA;
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SHOOT_ACTIVITY_INFO, Info(21011200, 1, 2)));
+                page.m_select_bullet_type = 2; // a bullet dearer than the role's gold
+                var shot = new M2C_SHOOT_ACTIVITY_SHOOT();
+                shot.id = 2;
+                shot.is_hit = true;
+                shot.next_shoot = Info(21011200, 1, 2);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SHOOT_ACTIVITY_SHOOT, shot));
+                Assert.True(page.Playing);
+                Assert.Equal(1, page.m_select_bullet_type);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }

@@ -149,5 +149,59 @@ namespace Tests.Features
                 PluginMM.limittask.model.OnRestart();
             }
         }
+
+        static void SendLimitChapters(params int[] targets_status) // one chapter of task 1 per target (101, 102 ...)
+        {
+            var msg = new PackTaskLimit.M2C_TASK_LIMIT_GET();
+            msg.arr_task = new List<PackTaskLimit.TaskLimit>();
+            for (int i = 0; i < targets_status.Length; i++)
+            {
+                var t = new PackTaskLimit.TaskLimit();
+                t.task_id = 1;
+                t.end_time = 0;
+                t.status = (byte)targets_status[i];
+                var g = new PackTaskLimit.TaskLimitTarget();
+                g.target_id = 101 + i;
+                g.status = (byte)targets_status[i];
+                t.arr_target = new List<PackTaskLimit.TaskLimitTarget> { g };
+                msg.arr_task.Add(t);
+            }
+            int op = (int)OpCodes_S2C.M2C_TASK_LIMIT_GET;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackTaskLimit.M2C_TASK_LIMIT_GET.GetPBMsgInfo(), msg, op)));
+        }
+
+        // the open LimitTaskPanel hears the model (its update and reward handlers were never subscribed): once the
+        // shown chapter's rewards are all fetched (M2C_TASK_LIMIT_AWARD), the server's next list turns it to the
+        // chapter in progress
+        [Fact]
+        public void LimitTaskPanelTurnsToTheNextChapterOnceOneIsFetched()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (var n in new[] { "TaskLimitBase", "TaskLimitDetail" })
+                DB.ParseAndInitCsvData(n, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", n + ".xml")));
+            GoddessPartyTests.LoadItems(repo);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                SendLimitChapters(2, 0); // chapter 0 done, chapter 1 in progress
+                go = LineupView.Show("limittaskpanel.json", new LimitTaskPanel());
+                System.Func<string> title = () => Array.Find(go.GetComponentsInChildren<UnityEngine.UI.Text>(false), x => x.name == "Title").text;
+                Assert.Equal("limit target 101", title());
+                var award = new PackTaskLimit.M2C_TASK_LIMIT_AWARD();
+                award.task_id = 1;
+                award.target_id = 0;
+                int op = (int)OpCodes_S2C.M2C_TASK_LIMIT_AWARD;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackTaskLimit.M2C_TASK_LIMIT_AWARD.GetPBMsgInfo(), award, op)));
+                SendLimitChapters(2, 0);
+                Assert.Equal("limit target 102", title());
+            }
+            finally
+            {
+                if (go != null)
+                    LineupView.Hide(go);
+                PluginMM.limittask.model.OnRestart();
+            }
+        }
     }
 }

@@ -71,6 +71,7 @@ public class ShootLogic : mygui2.UILogic
         m_maskGo.SetActive(false);
         m_mask.targetRectTransform = m_targetBoxGo.GetComponent<RectTransform>();
         m_model = PluginMM.shoot.model;
+        m_model.OnFightResp += FightResp;
     }
     protected override void OnShow()
     {

@@ -74,6 +74,8 @@ public class LimitTaskPanel : mygui2.MyPanel2
     protected override void OnInit()
     {
         m_model = PluginMM.limittask.model;
+        m_model.OnTaskUpdate += updateview;
+        m_model.OnTaskReward += OnRewardResp;
 
         m_roomGo = FindChild("Img_Bg/Panel_Info/RoomRoot");
         m_leftBtn = FindChild("Button_Left");
@@ -208,6 +210,8 @@ public class LimitTaskPanel : mygui2.MyPanel2
 
     protected override void OnTerm()
     {
+        m_model.OnTaskUpdate -= updateview;
+        m_model.OnTaskReward -= OnRewardResp;
         if (m_room != null)
         {
             m_room.Destroy();
