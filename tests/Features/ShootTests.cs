@@ -1,3 +1,4 @@
+extern alias server;
 using System.Collections.Generic;
 using PackShootActivity;
 using Xunit;
@@ -138,6 +139,63 @@ namespace Tests.Features
             {
                 UnityEngine.Object.DestroyImmediate(root);
                 PluginMM.role.model.role = role;
+            }
+        }
+
+        // the candy shoot page (TangGuoShootLogic, panel type 51) on the children its code looks up: the server's
+        // targets (M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO, act type 1; its dictionaries were never made) and a shot's
+        // result (M2C_SHOOT_ACTIVITY_COMMON_SHOOT; ShootResp was never subscribed) start the page's play
+        class CandyPage : TangGuoShootLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+            public bool Playing { get { return IsTaskRuning("TangGuoShootLogic::ShootResp 袵(spring)"); } }
+        }
+
+        [Fact]
+        public void CandyShotResultPlaysOnThePage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory));
+            var root = Node(null, "candy_page");
+            var boxes = Node(root, "bd_ll");
+            for (int i = 1; i <= 2; i++)
+            {
+                var equip_box = Node(Node(boxes, "Box#" + i), "EquipBox");
+                equip_box.AddComponent<UnityEngine.UI.Image>();
+                Node(equip_box, "item_icon").AddComponent<UnityEngine.UI.Image>();
+            }
+            var bullets = Node(root, "bd_bullet");
+            foreach (string n in new[] { "Count", "Count1", "Count2" })
+                Node(Node(bullets, "bd_bulletprice"), n).AddComponent<UnityEngine.UI.Text>();
+            Node(bullets, "Sprite0").AddComponent<UnityEngine.UI.Toggle>();
+            var page = new CandyPage();
+            try
+            {
+                var info = new M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO();
+                info.act_type = ShootModel.common_shoot_tangguo;
+                info.targets = Info(0, 1, 2).targets;
+                info.ticket_eid = 21011565;
+                int op = (int)OpCodes_S2C.M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO.GetPBMsgInfo(), info, op)));
+                Assert.Equal(21011565, PluginMM.shoot.model.GetTargeTieckId(ShootModel.common_shoot_tangguo));
+                page.BindTo(root); // the page shown on the server's targets
+                root.SetActive(true);
+                var shot = new M2C_SHOOT_ACTIVITY_COMMON_SHOOT();
+                shot.act_type = ShootModel.common_shoot_tangguo;
+                shot.id = 2;
+                shot.bullet_type = 1;
+                shot.is_hit = false;
+                shot.next_shoot = info;
+                op = (int)OpCodes_S2C.M2C_SHOOT_ACTIVITY_COMMON_SHOOT;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_SHOOT_ACTIVITY_COMMON_SHOOT.GetPBMsgInfo(), shot, op)));
+                Assert.True(page.Playing);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.shoot.model.commonTargetDic.Clear();
             }
         }
     }

@@ -83,6 +83,7 @@ public class TangGuoShootLogic : mygui2.UILogic
 	protected override void OnInit()
 	{
 		m_model = PluginMM.shoot.model;
+		m_model.OnCommonShootResp += ShootResp;
 
 		m_itembox = FindChild("bd_ll", false, true);
 
