@@ -85,5 +85,61 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        // the operations-activity panel's lucky cat page (LuckycatLogic, no view: the panel's menus only hidden strings
+        // name) on the children its code looks up: a scratch result starts the piggy's money play and a fetched purse
+        // redraws the page (its handlers were never subscribed): on the cat's last day the scratch buttons hide
+        class CatPage : LuckycatLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+            public bool Playing { get { return IsTaskRuning("_playeffect"); } }
+        }
+
+        static UnityEngine.GameObject Node(UnityEngine.GameObject parent, string name)
+        {
+            var go = new UnityEngine.GameObject(name);
+            go.AddComponent<UnityEngine.RectTransform>();
+            if (parent != null)
+                go.transform.SetParent(parent.transform, false);
+            return go;
+        }
+
+        [Fact]
+        public void PagePlaysAScratchAndRedrawsOnAFetchedPurse()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            PluginMM.luckycat.model.OnRestart();
+            var root = Node(null, "luckycat_page");
+            Node(Node(root, "roompanel"), "roomimg").AddComponent<UnityEngine.UI.RawImage>();
+            var scratch_btn = Node(root, "getluckbtn");
+            Node(root, "getluckTenbtn");
+            Node(Node(Node(root, "piggy1"), "moneyeffect"), "Text").AddComponent<UnityEngine.UI.ArtText>();
+            var page = new CatPage();
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                var scratch = new M2C_LUCKY_CAT_SCRATCH();
+                scratch.num = 1;
+                scratch.gold_num = 88;
+                scratch.day = 1;
+                Dispatch(scratch, M2C_LUCKY_CAT_SCRATCH.GetPBMsgInfo(), OpCodes_S2C.M2C_LUCKY_CAT_SCRATCH);
+                Assert.True(page.Playing);
+
+                var reward = new M2C_LUCKY_CAT_REWARD();
+                reward.day = 1;
+                reward.gold_num = 88;
+                reward.lucky_cat = Cat(0); // no piggies left: the cat's last day is today
+                Dispatch(reward, M2C_LUCKY_CAT_REWARD.GetPBMsgInfo(), OpCodes_S2C.M2C_LUCKY_CAT_REWARD);
+                Assert.False(scratch_btn.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.luckycat.model.OnRestart();
+            }
+        }
     }
 }

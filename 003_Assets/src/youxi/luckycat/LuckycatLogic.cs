@@ -20,6 +20,8 @@ public class LuckycatLogic : UILogic
 
         m_getluckbtn = FindChild("getluckbtn", false, true);
         m_getluckTenbtn = FindChild("getluckTenbtn", false, true);
+        PluginMM.luckycat.model.OnGetLuck += GetLuckResp;
+        PluginMM.luckycat.model.OnGetReward += GetRewardResp;
     }
     IEnumerator _playeffectMoney(int getmoney,int day)
     {
