@@ -68,7 +68,7 @@ namespace Tests.Features
             PluginMM.obj.InitScene();
             PluginMM.obj.OtherAppearVisibleSetting = false;
             var objs = new List<ObjBehaviour>();
-            foreach (int aoi_id in new[] { 501, 502 })
+            foreach (int aoi_id in new[] { 601, 602 })
             {
                 var data = new ObjData();
                 data.aoi_id = aoi_id;
@@ -86,13 +86,13 @@ namespace Tests.Features
                 bob.rank = 1;
                 bob.nick = "Bob";
                 bob.score = 900;
-                bob.aoi_id = 501;
+                bob.aoi_id = 601;
                 var tom = new JunBeiWarRoleScore();
                 tom.unique_key = "k2";
                 tom.rank = 4;
                 tom.nick = "Tom";
                 tom.score = 100;
-                tom.aoi_id = 502;
+                tom.aoi_id = 602;
                 top5.top5score = new List<JunBeiWarRoleScore> { bob, tom };
                 Dispatch(PKM2C_JUNBEIWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_JUNBEIWAR_TOP5_SCORE);
 
