@@ -167,5 +167,82 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the chat panel's send_chat_channel_btn opens the channel choice (ChatSendChannelChoosePanel): a tapped channel is
+        // the one the panel's send goes out on; a scene message needs function 59 open, a gang one a gang (a tip, nothing sent)
+        [Fact]
+        public void ChannelChoiceSetsTheChannelMessagesGoOutOn()
+        {
+            Init();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2B_CHAT")) sent.Add(text); };
+            var model = PluginMM.chat_sys.model;
+            var role = PluginMM.role.model.role;
+            int level = role.level;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                role.level = 10;
+                var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+                funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo() };
+                funcs.arr_open_func[0].open_func_id = 59;
+                funcs.arr_open_func[0].condition = 1;
+                int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op)));
+                go = LineupView.Show("chatsendchannelchoosepanel.json", new ChatSendChannelChoosePanel());
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "SCENE");
+                Assert.Equal(entity.ChatDefs.CHAT_TYPE_SCENE, model.GetSendChatType());
+                Assert.True(model.SendChatMsg("hello", false, null));
+                Assert.Single(sent);
+
+                LineupView.Click(go, "GANG");
+                Assert.Equal(entity.ChatDefs.CHAT_TYPE_GANG, model.GetSendChatType());
+                role.gang_id = 0;
+                Assert.False(model.SendChatMsg("hello", false, null));
+                Assert.Single(sent);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                model.SetSendChatType(entity.ChatDefs.CHAT_TYPE_WORLD);
+                role.level = level;
+                PluginApp.network = network;
+            }
+        }
+
+        // the chat panel's btn_name_disable_channel_btn opens ChatDisableChannelPanel: a tapped channel flips its "hide in the
+        // world view" mark in the model and the saved settings; a second tap clears it
+        [Fact]
+        public void DisableChannelPanelFlipsTheChannelsHiddenMark()
+        {
+            Init();
+            var model = PluginMM.chat_sys.model;
+            var config = BaseApp.config;
+            if (config == null)
+                BaseApp.config = new UnityEngine.GameObject("config").AddComponent<BaseConfig>(); // as BaseApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("chatdisablechannelpanel.json", new ChatDisableChannelPanel());
+                bool was;
+                model.m_selected_channels.TryGetValue(entity.ChatDefs.CHAT_TYPE_WORLD, out was);
+                LineupView.Click(go, "WORLD");
+                Assert.Equal(!was, model.GetChatViewDisableChannels()[entity.ChatDefs.CHAT_TYPE_WORLD]);
+                Assert.Equal(!was, BaseApp.config.not_chat_world_show_world);
+                LineupView.Click(go, "WORLD");
+                Assert.Equal(was, model.GetChatViewDisableChannels()[entity.ChatDefs.CHAT_TYPE_WORLD]);
+                Assert.Equal(was, BaseApp.config.not_chat_world_show_world);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                BaseApp.config = config;
+            }
+        }
     }
 }
