@@ -144,5 +144,52 @@ namespace Tests.Features
                 PluginMM.role.model.role = role;
             }
         }
+
+        // an invited hall's `btn` on the main panel (invite_card_status 2) opens WeddingJoinPanel, built from its view: it
+        // clears the invitation's red flag, names the couple, and `btn_jion` asks to enter the hall
+        [Fact]
+        public void JoinPanelShowsTheInvitationAndEntersTheHall()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            Now();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            DB.WeddingList.Clear();
+            DB.ParseAndInitCsvData("Wedding", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "Wedding.xml")));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2B_WEDDING_")) sent.Add(text); };
+            var model = PluginMM.wedding.model;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                int now = TimeUtils.GetServerTimeSec();
+                var msg = new B2C_WEDDING_GET_ORDERINFO();
+                msg.orders = new List<WeddingOrder> { Order(3, 2, 77, now + 3600, now + 5400) };
+                msg.orders[0].invite_card_status = 2;
+                int opcode = (int)OpCodes_S2C.B2C_WEDDING_GET_ORDERINFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_WEDDING_GET_ORDERINFO.GetPBMsgInfo(), msg, opcode)));
+                var panel = new WeddingJoinPanel();
+                panel.weddinginfo = model.orderlist[0];
+                UnityEngine.Application.logMessageReceived += on_log;
+                go = LineupView.Show("weddingjoinpanel.json", panel);
+                Assert.Contains("REDFLAG_CLEAR", Assert.Single(sent));
+                Assert.Contains("groom 3", LineupView.Find(go, "txt_time").GetComponent<UnityEngine.UI.Text>().text);
+                LineupView.Click(go, "btn_jion");
+                Assert.Contains("C2B_WEDDING_ENTRY", sent[1]);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                model.orderlist.Clear();
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
     }
 }
