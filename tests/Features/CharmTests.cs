@@ -151,5 +151,57 @@ namespace Tests.Features
                 model.global_info = null;
             }
         }
+
+        // a charm records page as the charm panel's page binds it: a scroll view with its list, request arrows and empty mark
+        static UnityEngine.GameObject RecordsPage(mygui2.UILogic logic)
+        {
+            var go = new UnityEngine.GameObject("page");
+            go.AddComponent<UnityEngine.UI.ScrollRect>();
+            var list = new UnityEngine.GameObject("List");
+            list.AddComponent<UnityEngine.UI.List>();
+            list.transform.SetParent(go.transform, false);
+            new UnityEngine.GameObject("item").transform.SetParent(list.transform, false); // the row prototype
+            new UnityEngine.GameObject("list_anim").transform.SetParent(go.transform, false);
+            var empty = new UnityEngine.GameObject("empty");
+            empty.transform.SetParent(go.transform, false);
+            empty.SetActive(false);
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(logic, new object[] { go });
+            return go;
+        }
+
+        // the charm "my news" and "my sends" pages (Global_Charm_MyGame_MyInfo_NewsView_Logic, _MySends_SendsView_Logic):
+        // their handlers of the flower records were never subscribed; a records answer of type 2 now reaches the shown news
+        // page (an empty one shows its `empty` mark), one of type 1 the sends page
+        [Fact]
+        public void FlowerRecordsReachTheNewsAndSendsPages()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var news = RecordsPage(new Global_Charm_MyGame_MyInfo_NewsView_Logic());
+            var sends = RecordsPage(new Global_Charm_MyGame_MySends_SendsView_Logic());
+            try
+            {
+                var records = new PKB2C_CHARM_FLOWER_RECORDS();
+                records.type = 1;
+                records.from = 1;
+                records.total = 0;
+                records.records = new List<CharmRecord>();
+                Dispatch(PKB2C_CHARM_FLOWER_RECORDS.GetPBMsgInfo(), records, OpCodes_S2C.PKB2C_CHARM_FLOWER_RECORDS);
+                Assert.True(LineupView.Find(sends, "empty").activeSelf);
+                Assert.False(LineupView.Find(news, "empty").activeSelf);
+                records.type = 2;
+                Dispatch(PKB2C_CHARM_FLOWER_RECORDS.GetPBMsgInfo(), records, OpCodes_S2C.PKB2C_CHARM_FLOWER_RECORDS);
+                Assert.True(LineupView.Find(news, "empty").activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(news);
+                UnityEngine.Object.DestroyImmediate(sends);
+                PluginApp.network = network;
+            }
+        }
     }
 }

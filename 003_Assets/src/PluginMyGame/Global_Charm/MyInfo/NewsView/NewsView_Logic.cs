@@ -29,6 +29,8 @@ internal class Global_Charm_MyGame_MyInfo_NewsView_Logic : UILogic
 		_news_info = null;
 		_request_data_cd = 0;
 		_sr = gameObject.GetComponent<ScrollRect>();
+		PluginMM.global_charm.model.OnGetMyNewsEvent += OnGetMyNews;
+		PluginMM.global_charm.model.OnRecvFlowersEvent += OnRecvFlowers;
 	}
 	// 界面释放
 	protected override void OnTerm()

@@ -27,6 +27,8 @@ internal class Global_Charm_MyGame_MySends_SendsView_Logic : UILogic
 		_sends_info = null;
 		_request_data_cd = 0;
 		_sr = gameObject.GetComponent<ScrollRect>();
+		PluginMM.global_charm.model.OnGetMySendsEvent += OnGetMySends;
+		PluginMM.global_charm.model.OnGiveFlowersEvent += OnSendFlowers;
 	}
 
 	// 送出鲜花,清空数据
