@@ -57,5 +57,62 @@ namespace Tests.Features
                 model.suit_list = null;
             }
         }
+
+        // the main UI's bianshen bar (fight layouts, e.g. the outdoor field) lists the used suit's skills from the role's
+        // effects_ex (table SkillBase); before a transform its tap uses the suit's first skill
+        [Fact]
+        public void SkillBarTapUsesTheSuitsFirstSkill()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("SkillBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "SkillBase.xml")));
+            var model = PluginMM.bianshen.model;
+            var role = PluginMM.role.model.role;
+            var main_field = PluginMM.mainRole.GetType().GetField("_main_behaviour", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var main_role = main_field.GetValue(PluginMM.mainRole);
+            var refined = new UnityEngine.GameObject("UguiRefined(Clone)", typeof(UnityEngine.RectTransform)); // the engine's UI root the bars place themselves by
+            var logs = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => logs.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                PluginMM.role.model.role = new entity.Character();
+                var ch = new PackCharacter.Character();
+                ch.gcid = 1;
+                ch.effects_ex = new PackCharacter.EffectsEx();
+                ch.effects_ex.bs_skill = new PackCharacter.BianshenSkill();
+                ch.effects_ex.bs_skill.id = 50101;
+                ch.effects_ex.bs_skill.level = 1;
+                var ex = new PackCharacter.BianshenSkill(); // the suit's follow-up skill
+                ex.id = 50102;
+                ex.level = 1;
+                ch.effects_ex.bs_skills = new List<PackCharacter.BianshenSkill> { ex };
+                var attrib = new PackCharacter.M2C_CHARACTER_UPDATE_ATTRIB();
+                attrib.ch = ch;
+                int op = (int)OpCodes_S2C.M2C_CHARACTER_UPDATE_ATTRIB;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackCharacter.M2C_CHARACTER_UPDATE_ATTRIB.GetPBMsgInfo(), attrib, op)));
+                var use = new M2C_BIANSHEN_SUIT_USE();
+                use.suit_id = 1;
+                op = (int)OpCodes_S2C.M2C_BIANSHEN_SUIT_USE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_BIANSHEN_SUIT_USE.GetPBMsgInfo(), use, op)));
+                main_field.SetValue(PluginMM.mainRole, new UnityEngine.GameObject("main_role").AddComponent<ObjBehaviour>());
+
+                go = LineupView.Show("bianshen_skill_bar_root.json", new BianshenSkillBarLogic());
+                UnityEngine.Application.logMessageReceived += on_log;
+                PluginMM.mainRole.LockInput(true); // the role's fight itself is not part of the bar
+                LineupView.Click(go, "skill");
+                Assert.Contains("sendskill 50101 bianshen skill 1", logs);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                PluginMM.mainRole.LockInput(false);
+                LineupView.Hide(go);
+                UnityEngine.Object.Destroy(refined);
+                main_field.SetValue(PluginMM.mainRole, main_role);
+                PluginMM.role.model.role = role;
+                model.used_suitid = 0;
+            }
+        }
     }
 }

@@ -111,5 +111,61 @@ namespace Tests.Features
                 PluginMM.role.model.role = role;
             }
         }
+
+        // the main UI's goddess bar (fight layouts) shows the role's goddess skills (effects_ex, table SkillBase) only
+        // with function 318 open; its tap uses the next one
+        [Fact]
+        public void SkillBarShowsWithItsFunctionAndTapUsesTheSkill()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("SkillBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "SkillBase.xml")));
+            var role = PluginMM.role.model.role;
+            var main_field = PluginMM.mainRole.GetType().GetField("_main_behaviour", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var main_role = main_field.GetValue(PluginMM.mainRole);
+            var refined = new UnityEngine.GameObject("UguiRefined(Clone)", typeof(UnityEngine.RectTransform)); // the engine's UI root the bars place themselves by
+            var logs = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => logs.Add(text);
+            UnityEngine.GameObject go = null, go2 = null;
+            try
+            {
+                PluginMM.role.model.role = new entity.Character();
+                PluginMM.role.model.role.level = 1;
+                PluginMM.role.model.role.effects_ex = new entity.EffectsEx();
+                var skill = new entity.BianshenSkill();
+                skill.id = 80101;
+                skill.level = 1;
+                PluginMM.role.model.role.effects_ex.goddess_skills = new List<entity.BianshenSkill> { skill };
+                main_field.SetValue(PluginMM.mainRole, new UnityEngine.GameObject("main_role").AddComponent<ObjBehaviour>());
+                var open = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+                var f = new PackOpenFunc.OpenFuncInfo();
+                f.open_func_id = 318;
+                f.condition = 0; // closed
+                open.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { f };
+                int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), open, op)));
+                go = LineupView.Show("god_bar_root.json", new GoddessSkillBarLogic());
+                Assert.False(go.activeSelf);
+
+                f.condition = 1;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), open, op)));
+                go2 = LineupView.Show("god_bar_root.json", new GoddessSkillBarLogic());
+                Assert.True(go2.activeSelf);
+                UnityEngine.Application.logMessageReceived += on_log;
+                PluginMM.mainRole.LockInput(true); // the role's fight itself is not part of the bar
+                LineupView.Click(go2, "skillitem");
+                Assert.Contains(logs, x => x.Contains(":80101:goddess skill 1:8000:1000:8"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                PluginMM.mainRole.LockInput(false);
+                LineupView.Hide(go);
+                LineupView.Hide(go2);
+                UnityEngine.Object.Destroy(refined);
+                main_field.SetValue(PluginMM.mainRole, main_role);
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }

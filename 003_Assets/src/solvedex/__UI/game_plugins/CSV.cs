@@ -75,18 +75,25 @@ public static class CSV
         return cells;
     }
 
-    // 字段名行 -> 各列对应的字段 (没有同名字段的列为 null)
-    public static FieldInfo[] GetColumnFields(string head_line, Type type)
+    // 字段名行 -> 各列对应的字段, 没有时为同名可写的公有属性 (如 SkillBase 的加密属性); 都没有的列为 null
+    public static FieldInfoEx[] GetColumnFields(string head_line, Type type)
     {
         List<string> names = ParseLine(head_line);
-        var fields = new FieldInfo[names.Count];
+        var fields = new FieldInfoEx[names.Count];
         for (int i = 0; i < names.Count; ++i)
-            fields[i] = type.GetField(names[i].Trim(), BindingFlags.Public | BindingFlags.Instance);
+        {
+            FieldInfo field = type.GetField(names[i].Trim(), BindingFlags.Public | BindingFlags.Instance);
+            PropertyInfo prop = field == null ? type.GetProperty(names[i].Trim(), BindingFlags.Public | BindingFlags.Instance) : null;
+            if (field != null)
+                fields[i] = new FieldInfoEx(field);
+            else if (prop != null && prop.CanWrite && prop.GetIndexParameters().Length == 0)
+                fields[i] = new FieldInfoEx(prop);
+        }
         return fields;
     }
 
     // 一行数据 -> 对象
-    public static object DeserializeLine(string line, FieldInfo[] fields, Type type, ParseLineDelegate line_parser)
+    public static object DeserializeLine(string line, FieldInfoEx[] fields, Type type, ParseLineDelegate line_parser)
     {
         List<string> cells = ParseLine(line);
         if (line_parser != null)
@@ -95,7 +102,7 @@ public static class CSV
         object obj = Activator.CreateInstance(type);
         for (int i = 0; i < cells.Count && i < fields.Length; ++i)
         {
-            FieldInfo fi = fields[i];
+            FieldInfoEx fi = fields[i];
             if (fi == null)
                 continue;
             try
@@ -122,7 +129,7 @@ public static class CSV
         if (line_list.Count == 0)
             return list;
 
-        FieldInfo[] fields = GetColumnFields(line_list[0], type);
+        FieldInfoEx[] fields = GetColumnFields(line_list[0], type);
         for (int i = HEAD_LINES; i < line_list.Count; ++i)
         {
             if (line_list[i].Length == 0)

@@ -5,7 +5,7 @@ using System.Reflection;
 // 一张数据表: Parse 时只按第一列 (id) 记下各行, 取某条时才解出对象并缓存
 public class CsvDataCache<K, V> : ICsvDataCache
 {
-    FieldInfo[] _fields;
+    FieldInfoEx[] _fields;
     Dictionary<K, string> _lines = new Dictionary<K, string>();
     Dictionary<K, V> _datas = new Dictionary<K, V>();
 
