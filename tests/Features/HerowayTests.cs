@@ -109,9 +109,11 @@ namespace Tests.Features
             LineupView.Hide(go);
             PluginApp.network = saved;
             PluginMM.heroway.model.OnRestart();
+            PluginMM.heroway.model.has_last_data = false;
         }
 
-        // The team panel (from the tip panel's detailgroup) lists the joinable teams answered to its request, and its local
+        // The team panel (from the tip panel's detailgroup) lists the joinable teams answered to its request (the panel's own
+        // OnTeamupdate handler shows the last season's reward_button), and its local
         // rank page redraws when the local toplist (sort 52) arrives after it shows.
         [Fact]
         public void TeamPanelListsJoinableTeamsAndRedrawsLocalToplist()
@@ -125,9 +127,12 @@ namespace Tests.Features
             try
             {
                 Assert.Contains(sent, x => x.Contains("C2B_HERO_WAY_GET_TEAM_LIST"));
-                var list = new B2C_HERO_WAY_GET_TEAM_LIST(); // the answer redraws the team page (OnTeamupdate)
+                Assert.False(LineupView.Find(go, "reward_button").activeSelf); // no last season yet
+                PluginMM.heroway.model.has_last_data = true;
+                var list = new B2C_HERO_WAY_GET_TEAM_LIST(); // the answer redraws the team page and panel (OnTeamupdate)
                 list.teams = new List<team_base_info> { Joinable("x", 1, 500), Joinable("y", 2, 900) };
                 Dispatch(list, B2C_HERO_WAY_GET_TEAM_LIST.GetPBMsgInfo(), OpCodes_S2C.B2C_HERO_WAY_GET_TEAM_LIST);
+                Assert.True(LineupView.Find(go, "reward_button").activeSelf);
                 var content = go.transform.Find("my/joinbox/content").gameObject;
                 Assert.Equal("team x", LineupView.Find(LineupView.Find(content, "item 0"), "faction_name").GetComponent<Text>().text);
                 Assert.False(LineupView.Find(LineupView.Find(content, "item 1"), "btn_join").activeSelf); // full team

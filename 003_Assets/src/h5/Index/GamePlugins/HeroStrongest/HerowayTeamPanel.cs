@@ -22,6 +22,12 @@ public class HerowayTeamPanel : MyPanel2
     protected override void OnInit()
     {
         m_local.toplist_type = 52;
+        PluginMM.heroway.model.OnTeamupdate += updateview;
+    }
+
+    protected override void OnTerm()
+    {
+        PluginMM.heroway.model.OnTeamupdate -= updateview;
     }
 
     protected override void OnInitComp(string id)
