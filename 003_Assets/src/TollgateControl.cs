@@ -44,6 +44,7 @@ class TollgateControl : SceneBehavior
 	public override void OnAppInit ()
 	{
 		PluginMM.scene.RegisterBehavior (entity.SceneDefs.SCENE_SORT_ID_TOLLGATE, this);
+		App.OnApplicationPauseEvent += OnAppPause;
 	}
 	
 	public override void EnterBehavior ()

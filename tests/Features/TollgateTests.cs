@@ -159,5 +159,37 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // The app going to the background in a tollgate (App's pause event) asks to leave it: TollgateControl's leave panel.
+        [Fact]
+        public void AppPauseInTollgateShowsTheLeavePanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var scene = PluginMM.scene.model;
+            var saved_base = scene.scene_base;
+            var cur = typeof(SceneControl).GetField("_cur_behavior", flags);
+            var saved_behavior = cur.GetValue(PluginMM.scene);
+            var pause = (Action<bool>)typeof(App).GetField("OnApplicationPauseEvent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            try
+            {
+                scene.scene_base = new SceneBase { id = 29005, scene_sort_id = 3, title = "paused tollgate" };
+                cur.SetValue(PluginMM.scene, PluginMM.tollgate);
+                pause(false); // back to the front: nothing
+                var leave = typeof(SceneControl).GetField("_leave_panel", flags);
+                var panel = leave.GetValue(PluginMM.scene);
+                Assert.True(panel == null || !((string)typeof(BehaviourLeavePanel).GetField("_title", flags).GetValue(panel) ?? "").Contains("paused tollgate"));
+                pause(true);
+                panel = leave.GetValue(PluginMM.scene);
+                Assert.Contains("paused tollgate", (string)typeof(BehaviourLeavePanel).GetField("_title", flags).GetValue(panel));
+            }
+            finally
+            {
+                typeof(SceneControl).GetField("_leave_panel", flags).SetValue(PluginMM.scene, null);
+                cur.SetValue(PluginMM.scene, saved_behavior);
+                pause(false);
+                scene.scene_base = saved_base;
+            }
+        }
     }
 }

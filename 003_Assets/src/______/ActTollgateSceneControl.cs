@@ -41,6 +41,7 @@ class ActTollgateSceneControl : SceneBehavior
     public override void OnAppInit()
     {
         PluginMM.scene.RegisterBehavior(64, this);
+        App.OnApplicationPauseEvent += OnAppPause;
     }
 
     public override void EnterScene()

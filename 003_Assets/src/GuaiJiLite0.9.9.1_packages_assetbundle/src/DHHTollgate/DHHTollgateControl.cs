@@ -50,6 +50,7 @@ class DHHTollgateControl : SceneBehavior
     {
         PluginMM.scene.RegisterBehavior(43, this);
         model.OnGetTollgateInfo += OnGetTollgateInfo;
+        App.OnApplicationPauseEvent += OnAppPause;
     }
 
 
