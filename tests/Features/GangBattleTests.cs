@@ -244,5 +244,35 @@ namespace Tests.Features
                 model.camplist = null;
             }
         }
+
+        // the role's score update (M2C_NEW_GANG_BATTLE_CH_INFO) redraws the shown score panel: here the role's camp moves
+        [Fact]
+        public void RoleScoreUpdateRedrawsTheShownScorePanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangbattlenew.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var me = new M2C_NEW_GANG_BATTLE_CH_INFO { camp = 2, total_score = 30, stream_score = 12, rank = 4 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_NEW_GANG_BATTLE_CH_INFO, me));
+                model.camplist = new List<camp_info> { new camp_info { camp = 1, gang_title = "Alpha", total_score = 100 }, new camp_info { camp = 2, gang_title = "Beta", total_score = 300 } };
+                GangFinalScorePanel panel;
+                go = LineupView.Show("gangfinalscorepanel.json", out panel);
+                var list = LineupView.Find(go, "Mid").transform.Find("item_list").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal("camp_section_mine", list.GetItem(1).name);
+
+                me.camp = 1; // the same total: no score added, no fly effect
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_NEW_GANG_BATTLE_CH_INFO, me));
+                Assert.Equal("camp_section_mine", list.GetItem(0).name);
+                Assert.Equal("camp_section", list.GetItem(1).name);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.my_gameinfo = null;
+                model.camplist = null;
+            }
+        }
     }
 }

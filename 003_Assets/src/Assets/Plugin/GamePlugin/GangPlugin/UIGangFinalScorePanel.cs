@@ -49,6 +49,7 @@ public class GangFinalScorePanel : MyPanel2
         m_ranklist = FindChild("RightCn/Image/General_Panle_New/Left/item_list", false, true).GetComponent<UnityEngine.UI.List>();
         m_shengjianGo = FindChild("RightCn/Image/General_Panle_New/Mid/promoteimg", false, true);
         m_shengjianGo.SetActive(false);
+        PluginMM.gangbattlenew.model.OnBattleMyScoreUpdate += onMyScoreUpdate;
     }
 
     protected override void OnShow()
