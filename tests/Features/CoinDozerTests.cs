@@ -47,5 +47,89 @@ namespace Tests.Features
             Assert.Equal(3, model.opeChdata.level);
             Assert.Empty(model.opehaveItems);
         }
+
+        // the dozer panel (CoindozerPanel, no view: it opens through the team check, whose team info has hidden fields;
+        // its 3D room's scene is not shipped, so the room never loads) on the children its code looks up: the dozer's
+        // info and a push's result redraw its luck bar (its handlers were never subscribed)
+        class DozerPanel : CoindozerPanel
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        static UnityEngine.GameObject Node(UnityEngine.GameObject parent, string path)
+        {
+            foreach (string name in path.Split('/'))
+            {
+                var t = parent == null ? null : parent.transform.Find(name);
+                if (t == null)
+                {
+                    var go = new UnityEngine.GameObject(name);
+                    go.AddComponent<UnityEngine.RectTransform>();
+                    if (parent != null)
+                        go.transform.SetParent(parent.transform, false);
+                    t = go.transform;
+                }
+                parent = t.gameObject;
+            }
+            return parent;
+        }
+
+        static CoinDozer Dozer(int accum)
+        {
+            var info = new CoinDozer();
+            info.luck_num = 4;
+            info.accum_num = accum;
+            info.equips = new System.Collections.Generic.List<Equips>();
+            info.geted_equips = new System.Collections.Generic.List<Equips>();
+            info.small_lucks = new System.Collections.Generic.List<int>();
+            return info;
+        }
+
+        [Fact]
+        public void PanelRedrawsItsLuckBarOnTheDozerInfoAndAPush()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            CoindozerPanel.showtype = CoindozerPanel.NOMRAL_TYPE;
+            var root = Node(null, "coindozer_panel");
+            foreach (string box in new[] { "guazi", "bg_tileSK2" })
+            {
+                Node(root, box + "/jieshu/bar").AddComponent<UnityEngine.UI.ClipSlider>();
+                Node(root, box + "/jieshu/Image_search/Text_bg").AddComponent<UnityEngine.UI.Text>();
+            }
+            foreach (string list in new[] { "get_coin_item_id", "box_level_info", "box_title" })
+                Node(root, list).AddComponent<UnityEngine.UI.List>();
+            Node(root, "automatic/auto_coin_bg/Text").AddComponent<UnityEngine.UI.Text>();
+            Node(root, "title_SK");
+            Node(root, "cengshu/num");
+            Node(root, "btn_quanbu_baoxiang");
+            var text = Node(root, "guazi/jieshu/Image_search/Text_bg").GetComponent<UnityEngine.UI.Text>();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character(); // the role's saved coin places are looked up by its id
+            PluginMM.role.model.role.gcid = 4243;
+            try
+            {
+                new DozerPanel().BindTo(root);
+                root.SetActive(true);
+                var info = new M2C_COIN_DOZER_GET_INFO();
+                info.coin_dozer = Dozer(2);
+                // the dozer's field names only hidden strings hold: its messages are handed on decoded
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_COIN_DOZER_GET_INFO, info));
+                Assert.Equal("50%", text.text);
+
+                var push = new M2C_COIN_DOZER_DOZER(); // a gold coin fell: no reward shown, the bar moves on
+                push.floor_equips = new System.Collections.Generic.List<Equips> { new Equips { equip_id = 21010119, equip_num = 1 } };
+                push.new_equips = new System.Collections.Generic.List<Equips>();
+                push.coin_dozer = Dozer(3);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_COIN_DOZER_DOZER, push));
+                Assert.Equal("75%", text.text);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }

@@ -77,6 +77,8 @@ public class CoindozerPanel : MyPanel2
     protected override void OnInit()
     {
         m_model = PluginMM.coindozer.model;
+        m_model.OnGetItem += GetItemResp;
+        m_model.OnDozerUpdate += OnGetCoinInfo;
         m_sceneLoadFlag = false;
         m_initDeskFlag = false;
 
@@ -181,6 +183,8 @@ public class CoindozerPanel : MyPanel2
         m_backsceen = null;
 
         m_tasklist.Clear();
+        m_model.OnGetItem -= GetItemResp;
+        m_model.OnDozerUpdate -= OnGetCoinInfo;
 
         Physics.minPenetrationForPenalty = 0.01f;
 
