@@ -66,5 +66,62 @@ namespace Tests.Features
             Assert.Equal(5, tab.equip_num); // the number the wish equips list for it
             Assert.Equal(0, PluginMM.wish_tree.FindEnWishingTabId()); // every open tab holds a wish
         }
+
+        // the message tree panel (TreemessagePanel, no view: it opens from a scene tap on the tree, whose art is not
+        // shipped) on the children its code looks up: the server's answer to a left message plays the sent effect on
+        // that message's tip (its handler was never subscribed)
+        class MessagePanel : TreemessagePanel
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        static UnityEngine.GameObject Node(UnityEngine.GameObject parent, string name)
+        {
+            var go = new UnityEngine.GameObject(name);
+            go.AddComponent<UnityEngine.RectTransform>();
+            if (parent != null)
+                go.transform.SetParent(parent.transform, false);
+            return go;
+        }
+
+        [Fact]
+        public void LeftMessagePlaysTheSentEffectOnItsTip()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var root = Node(null, "treemessage_panel");
+            var tips = Node(root, "wenxintip");
+            for (int i = 1; i <= 20; i++)
+                Node(tips, "wenxintip" + i);
+            var effect_go = Node(tips.transform.Find("wenxintip2").gameObject, "newsend_effect");
+            var mine = new PackMessageTree.MessageTree();
+            mine.id = 7;
+            mine.nick = "Alice";
+            mine.content = "hello";
+            try
+            {
+                new MessagePanel().BindTo(root);
+                root.SetActive(true);
+                var other = new PackMessageTree.MessageTree();
+                other.id = 3;
+                other.nick = "Bob";
+                other.content = "hi";
+                var list = new PackMessageTree.B2C_MESSAGE_TREE_GET();
+                list.lists = new List<PackMessageTree.MessageTree> { other, mine };
+                int opcode = (int)OpCodes_S2C.B2C_MESSAGE_TREE_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackMessageTree.B2C_MESSAGE_TREE_GET.GetPBMsgInfo(), list, opcode)));
+                var left = new PackMessageTree.B2C_MESSAGE_TREE_DO_LEAVE();
+                left.info = mine;
+                opcode = (int)OpCodes_S2C.B2C_MESSAGE_TREE_DO_LEAVE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackMessageTree.B2C_MESSAGE_TREE_DO_LEAVE.GetPBMsgInfo(), left, opcode)));
+                Assert.NotNull(effect_go.transform.Find("SimpleEffect newsend_effect")); // message 7 is the list's second
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.treemessage.model.OnRestart();
+            }
+        }
     }
 }

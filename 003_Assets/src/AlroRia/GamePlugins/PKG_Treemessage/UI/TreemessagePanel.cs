@@ -11,6 +11,12 @@ public class TreemessagePanel : mygui2.MyPanel2
         _moneybar.MoneyMask = MoneyMask.Gold | MoneyMask.GE;
 
         m_messageList = FindChild("wenxintip", false, true);
+        PluginMM.treemessage.model.OnWriteResp += ShowWriteResp;
+    }
+
+    protected override void OnTerm()
+    {
+        PluginMM.treemessage.model.OnWriteResp -= ShowWriteResp;
     }
 
     protected override void OnShow()
