@@ -75,5 +75,69 @@ namespace Tests.Features
             Assert.Single(model.match_rooms);
             Assert.False(model.isPetInuse(11));
         }
+
+        // FriendPanel's match egg page (MatchEggLogic, no view: it has no node or tab in the friend panel's view) on the
+        // children its code looks up: a room's result (the sprite got) starts the egg opening, hiding the egg (its
+        // handler was never subscribed)
+        class EggPage : MatchEggLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        static UnityEngine.GameObject Node(UnityEngine.GameObject parent, string name)
+        {
+            var go = new UnityEngine.GameObject(name);
+            go.AddComponent<UnityEngine.RectTransform>();
+            if (parent != null)
+                go.transform.SetParent(parent.transform, false);
+            return go;
+        }
+
+        [Fact]
+        public void RoomResultStartsTheEggOpening()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            if (PluginMM.lovers.model.lovers_info == null)
+                PluginMM.lovers.model.OnRestart(); // as the login makes it: the page asks whether the role is married
+            var model = PluginMM.matchegg.model;
+            model.match_rooms.Clear();
+            var root = Node(null, "matchegg_page");
+            var box = Node(root, "MatchEggUI");
+            Node(box, "eggroot_goame");
+            Node(box, "RoomCheckbg").AddComponent<UnityEngine.UI.ToggleGroup>();
+            Node(box, "normalMatchbtn");
+            Node(box, "advanceMatchbtn");
+            Node(box, "rawImage").AddComponent<UnityEngine.UI.RawImage>();
+            var list = Node(root, "matchEgglist");
+            list.AddComponent<UnityEngine.UI.List>();
+            list.AddComponent<UnityEngine.UI.ToggleGroup>();
+            var page = new EggPage();
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                var egg = (UnityEngine.GameObject)typeof(MatchEggLogic).GetField("m_normal_egg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+                Assert.True(egg.activeSelf);
+                var room = new MatchRoom();
+                room.room_id = 1;
+                room.room_status = 3;
+                room.sort_ids = new List<int>();
+                var update = new B2C_MATCH_EGG_INFO_UPDATE();
+                update.room = room;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_MATCH_EGG_INFO_UPDATE, update));
+                var result = new B2C_MATCH_EGG_GET_RESULT();
+                result.room = room;
+                result.ch_equipid = 501;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_MATCH_EGG_GET_RESULT, result));
+                Assert.False(egg.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.match_rooms.Clear();
+            }
+        }
     }
 }

@@ -110,6 +110,7 @@ public class MatchEggLogic : UILogic
 		GameObject cameragameObject = m_eggRoom.RoomCamera.gameObject;
 		cameragameObject.transform.localPosition =new Vector3(0,1.32f,-4.06f);
 		PluginMM.matchegg.model.SendGetInfo();
+		PluginMM.matchegg.model.OnGetSprite += OnGetSpriteResp;
 	}
 	private IEnumerator initEggGameobject(GameObject initGo,GameObject fatherGo,string resid,string goname)
 	{
@@ -517,6 +518,7 @@ public class MatchEggLogic : UILogic
 	}
 	protected override void OnTerm()
 	{
+		PluginMM.matchegg.model.OnGetSprite -= OnGetSpriteResp;
 		if (m_eggRoom != null)
 		{
 			m_eggRoom.Destroy();
