@@ -142,5 +142,40 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        // the voucher panel hides its other/third charge menus as it shows; the server's other-pay switch shows them
+        // again on the area builds that have them (the handler was never subscribed; a Thai build here, by the test's
+        // own call; those menus are not in the view, which ships this build's menus only)
+        [Fact]
+        public void OtherPaySwitchShowsTheThirdChargeMenuOnAThaiBuild()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            MatchEggTests.LoadVipTable(); // the VIP page, shown as the panel binds, draws the VIP levels and their items
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            string ly_name = BuilderConfig.ly_name;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
+                var menu = new UnityEngine.GameObject("menu_third_charge");
+                menu.transform.SetParent(LineupView.Find(go, "Close_ID").transform, false);
+                menu.SetActive(false);
+                BuilderConfig.ly_name = "th";
+                var msg = new PackVoucherMall.M2C_VOUCHER_MALL_OTHER_PAY_ONOFF();
+                msg.is_other_on = true;
+                int opcode = (int)OpCodes_S2C.M2C_VOUCHER_MALL_OTHER_PAY_ONOFF;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackVoucherMall.M2C_VOUCHER_MALL_OTHER_PAY_ONOFF.GetPBMsgInfo(), msg, opcode)));
+                Assert.True(menu.activeSelf);
+            }
+            finally
+            {
+                BuilderConfig.ly_name = ly_name;
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }

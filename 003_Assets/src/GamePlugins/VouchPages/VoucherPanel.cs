@@ -122,6 +122,12 @@ public class VoucherPanel : MyPanel2
         }
         m_moneybar.MoneyMask = MoneyMask.Gold | MoneyMask.Gem | MoneyMask.BindGem;
         m_doubleGo = FindChild("t_title_pic/icon_double", false, true);
+        PluginMM.voucher.model.OnOtherChargeConfig += OnOtherChargeConfigUpdate;
+    }
+
+    protected override void OnTerm()
+    {
+        PluginMM.voucher.model.OnOtherChargeConfig -= OnOtherChargeConfigUpdate;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
