@@ -1,3 +1,4 @@
+extern alias server;
 using System.Collections.Generic;
 using PackRotaryJiFen;
 using Xunit;
@@ -87,6 +88,79 @@ namespace Tests.Features
             Assert.Equal(2, data.detail_list[0].rotary_level);
             Assert.Equal(1, data.detail_dic[4].rotary_level);
             Assert.Equal(44, data.jifen_today);
+        }
+
+        // the operations-activity panel's rotary score page (RotaryScoreLogic, no view: the panel's menus only hidden
+        // strings name) on the children its code looks up: the server's info draws the day's score, and a spin's answer
+        // for a roulette the page does not list redraws it (its handlers were never subscribed)
+        class ScorePage : RotaryScoreLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        static UnityEngine.GameObject Node(UnityEngine.GameObject parent, string name)
+        {
+            var go = new UnityEngine.GameObject(name);
+            go.AddComponent<UnityEngine.RectTransform>();
+            if (parent != null)
+                go.transform.SetParent(parent.transform, false);
+            return go;
+        }
+
+        [Fact]
+        public void PageDrawsTheServersScoreAndRedrawsOnASpin()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // the spin's prop 21011128
+            if (resource.FileManager.GetFileList() == null) // as BaseApp's start (LineupView's): the prop's picture asks for its bundle
+            {
+                resource.BundleManager.Init();
+                resource.FileManager.SetFilelist(new resource.FileList(), false);
+            }
+            var model = PluginMM.rotary_score.model;
+            model.OnRestart();
+            var root = Node(null, "rotary_page");
+            var top = Node(root, "img_CarRotaryScorePanel");
+            Node(top, "img_TimeOut").AddComponent<UnityEngine.UI.Text>();
+            var score = Node(top, "text_JiFen");
+            var num = Node(score, "text_Num").AddComponent<UnityEngine.UI.Text>();
+            Node(score, "text_Name").AddComponent<UnityEngine.UI.Text>();
+            Node(Node(root, "idList_Prizes"), "prize_item").SetActive(false); // the list's item prototype
+            root.transform.Find("idList_Prizes").gameObject.AddComponent<UnityEngine.UI.List>();
+            var consume = Node(root, "img_CarRotaryScorePanel_item");
+            Node(consume, "GUIT_UI_DaoJu001").AddComponent<UnityEngine.UI.RawImage>();
+            Node(consume, "text_num").AddComponent<UnityEngine.UI.Text>();
+            var page = new ScorePage();
+            page.cur_opeinfo = new OpeActivityMenu();
+            page.cur_opeinfo.etime = TimeUtils.GetServerTimeSec() + 10 * 86400;
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                Assert.False(top.activeSelf); // no info yet
+                var info = new M2C_ROTARY_JIFEN_INFO();
+                info.detail = new List<RotaryJiFenDetail>();
+                info.jifen_today = 40;
+                info.uptime = 7;
+                Dispatch(M2C_ROTARY_JIFEN_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ROTARY_JIFEN_INFO);
+                Assert.True(top.activeSelf);
+                Assert.Equal("40", num.text);
+
+                model.OnRestart(); // the info is gone (a restart): the redraw on a spin's answer hides the page's parts
+                var spin = new M2C_ROTARY_JIFEN_ACTION();
+                spin.sort_id = 1;
+                spin.detail = Detail(1, 1);
+                spin.jifen_today = 41;
+                Dispatch(M2C_ROTARY_JIFEN_ACTION.GetPBMsgInfo(), spin, OpCodes_S2C.M2C_ROTARY_JIFEN_ACTION);
+                Assert.False(top.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.OnRestart();
+            }
         }
     }
 }

@@ -13,6 +13,8 @@ class RotaryScoreLogic : mygui2.UILogic
 	protected override void OnInit()
 	{
 		
+		_ctrl.model.RotaryScoreInfoUpEvent += RotaryScoreInfoUpEvent;
+		_ctrl.model.RotaryScoreActionEvent += RotaryScoreActionEvent;
 	}
 
 	protected override void OnShow()
@@ -29,6 +31,8 @@ class RotaryScoreLogic : mygui2.UILogic
 	protected override void OnTerm()
 	{
 		
+		_ctrl.model.RotaryScoreInfoUpEvent -= RotaryScoreInfoUpEvent;
+		_ctrl.model.RotaryScoreActionEvent -= RotaryScoreActionEvent;
 	}
 
 	protected override void OnClick( string id )
