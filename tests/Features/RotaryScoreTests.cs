@@ -162,5 +162,71 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        // the operations-activity panel's score return page (RotaryScoreReturnLogic, no view, as the score page) on the
+        // children its code looks up: the server's return info draws the score to return and the return's steps (its
+        // handler was never subscribed)
+        class ReturnPage : RotaryScoreReturnLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void ReturnPageDrawsTheServersReturnInfo()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            if (UnityEngine.UI.List.item_cache == null)
+            {
+                ItemCache.instance.Init(mygui2.UIResPool.instance); // as BaseApp's start: the lists' items come from the cache
+                UnityEngine.UI.List.item_cache = ItemCache.instance;
+            }
+            var model = PluginMM.rotary_score.model;
+            model.OnRestart();
+            var root = Node(null, "return_page");
+            var top = Node(root, "FrameA_mask");
+            Node(top, "top_time").AddComponent<UnityEngine.UI.Text>();
+            var score = Node(top, "top_score");
+            var num = Node(score, "score_num").AddComponent<UnityEngine.UI.Text>();
+            Node(score, "FrameA_name").AddComponent<UnityEngine.UI.Text>();
+            var process = Node(root, "FrameC_mask");
+            var steps = Node(process, "FrameA_list");
+            var step = Node(steps, "step_item"); // the list's item prototype
+            step.AddComponent<UnityEngine.EventSystems.UIState>();
+            step.AddComponent<UnityEngine.UI.Image>();
+            Node(step, "item_number1").AddComponent<UnityEngine.UI.Text>();
+            Node(step, "item_number2").AddComponent<UnityEngine.UI.Text>();
+            step.SetActive(false);
+            var list = steps.AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "step_item";
+            Node(Node(process, "FrameC_top"), "Slider").AddComponent<UnityEngine.UI.ClipSlider>();
+            Node(root, "FrameB_yestoday").AddComponent<UnityEngine.UI.Text>();
+            var page = new ReturnPage();
+            page.cur_opeinfo = new OpeActivityMenu();
+            page.cur_opeinfo.etime = TimeUtils.GetServerTimeSec() + 10 * 86400;
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                Assert.False(top.activeSelf); // no info yet
+                var info = new M2C_ROTARY_JIFEN_RETURN();
+                info.jifen_return = 120;
+                info.jifen_return_conf = new System.Collections.Hashtable { { 100, 5 }, { 300, 10 } };
+                info.return_percent = 5;
+                info.voucher_today = 150;
+                info.jifen_yesterday = 80;
+                info.uptime = 3;
+                Dispatch(M2C_ROTARY_JIFEN_RETURN.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ROTARY_JIFEN_RETURN);
+                Assert.True(top.activeSelf);
+                Assert.Equal("120", num.text);
+                Assert.Equal(3, list.ItemCount); // the start and the two steps
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.OnRestart();
+            }
+        }
     }
 }

@@ -14,6 +14,7 @@ internal class RotaryScoreReturnLogic : UILogic
 
 	protected override void OnInit()
 	{
+		_ctrl.model.ScoreReturnInfoUpEvent += ScoreReturnInfoUpEvent;
 	}
 
 	protected override void OnShow()
@@ -33,6 +34,7 @@ internal class RotaryScoreReturnLogic : UILogic
 
 	protected override void OnTerm()
 	{
+		_ctrl.model.ScoreReturnInfoUpEvent -= ScoreReturnInfoUpEvent;
 	}
 
 	protected override void OnClick(string id)
