@@ -82,5 +82,59 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // the goddess panel's shengqi page (ShengqiLogic) on the children its code looks up (the panel's show stops at
+        // the bag): the server's xilian baodi answer redraws its baodi bubble (updatebaodi, which nothing subscribed);
+        // with no artifact chosen the bubble hides
+        class ShengqiPage : ShengqiLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        static UnityEngine.GameObject Node(UnityEngine.GameObject parent, string path)
+        {
+            UnityEngine.GameObject go = parent;
+            foreach (string name in path.Split('/'))
+            {
+                var t = go == null ? null : go.transform.Find(name);
+                if (t != null) { go = t.gameObject; continue; }
+                var child = new UnityEngine.GameObject(name, typeof(UnityEngine.RectTransform));
+                if (go != null)
+                    child.transform.SetParent(go.transform, false);
+                go = child;
+            }
+            return go;
+        }
+
+        [Fact]
+        public void BaodiAnswerRedrawsThePage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var root = Node(null, "shengqi_page");
+            Node(root, "Main/ShengqiListView/Image/Scroll View/Grid").AddComponent<UnityEngine.UI.List>();
+            var view = Node(root, "ShengDian_ditu/ShengQiView");
+            Node(view, "ExpView/Scroll View/Grid").AddComponent<UnityEngine.UI.List>();
+            Node(view, "shengqiview_image").AddComponent<UnityEngine.UI.RawImage>();
+            Node(view, "touch_area");
+            var pao = Node(view, "baodi/pao");
+            var page = new ShengqiPage();
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                var msg = new M2C_SHENQI_XILIAN_BAODI_ACTIVE();
+                msg.start_time = 1;
+                msg.end_time = 2;
+                int op = (int)OpCodes_S2C.M2C_SHENQI_XILIAN_BAODI_ACTIVE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_SHENQI_XILIAN_BAODI_ACTIVE.GetPBMsgInfo(), msg, op)));
+                Assert.False(pao.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
     }
 }

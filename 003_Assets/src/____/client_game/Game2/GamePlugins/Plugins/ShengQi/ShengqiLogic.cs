@@ -54,6 +54,7 @@ public partial class ShengqiLogic : UILogic
 		m_shengqi_room.RotateY = 0;		
 
 		PluginMM.shengqi.model.SendGetBaodi ();
+		PluginMM.shengqi.model.OnBaoDIUpdate += updatebaodi;
 	}
 
 	private void updatebaodi()
@@ -477,6 +478,7 @@ public partial class ShengqiLogic : UILogic
 			m_shengqi_room.Destroy();
 
 		m_shengqi_room = null;
+		PluginMM.shengqi.model.OnBaoDIUpdate -= updatebaodi;
 	}
 	
 	bool haveXilian()
