@@ -167,5 +167,47 @@ namespace Tests.Features
                 PluginMM.role.model.role = role;
             }
         }
+
+        // the goddess panel's taohao page (GoddessTaohaoLogic) on the children its code looks up (the panel's show stops
+        // at the bag): the server's makeup answer starts the page's exp play (OnMakeupResp, which nothing subscribed)
+        class TaohaoPage : GoddessTaohaoLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+            public bool Playing { get { return IsTaskRuning("taohaoEffect"); } }
+        }
+
+        [Fact]
+        public void MakeupAnswerPlaysOnTheTaohaoPage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var root = ShengqiTests.Node(null, "taohao_page");
+            var content = ShengqiTests.Node(root, "Container_right");
+            ShengqiTests.Node(content, "content");
+            ShengqiTests.Node(content, "godlist").AddComponent<UnityEngine.UI.List>();
+            ShengqiTests.Node(content, "imgroom").AddComponent<UnityEngine.UI.RawImage>();
+            ShengqiTests.Node(content, "tipsbg");
+            ShengqiTests.Node(content, "expslider").AddComponent<UnityEngine.UI.ClipSlider>();
+            ShengqiTests.Node(content, "expbg/leveltip").AddComponent<UnityEngine.UI.Text>();
+            ShengqiTests.Node(content, "exp/value").AddComponent<UnityEngine.UI.Text>();
+            var page = new TaohaoPage();
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                var msg = new M2C_GODDESS_MAKE_UP();
+                msg.goddess_info = new Goddess();
+                msg.goddess_info.id = 101; // a goddess the role has no makeup of
+                msg.goddess_info.is_reward = false;
+                msg.goddess_info.level = 1;
+                msg.goddess_info.num = 1;
+                int op = (int)OpCodes_S2C.M2C_GODDESS_MAKE_UP;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_GODDESS_MAKE_UP.GetPBMsgInfo(), msg, op)));
+                Assert.True(page.Playing);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
     }
 }

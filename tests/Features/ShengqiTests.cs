@@ -91,7 +91,7 @@ namespace Tests.Features
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
         }
 
-        static UnityEngine.GameObject Node(UnityEngine.GameObject parent, string path)
+        internal static UnityEngine.GameObject Node(UnityEngine.GameObject parent, string path)
         {
             UnityEngine.GameObject go = parent;
             foreach (string name in path.Split('/'))

@@ -289,6 +289,7 @@ public class GoddessTaohaoLogic : UILogic
     this.m_expslider = mygui_ext.FindChild(this.m_content, "expslider", false, true).GetComponent<ClipSlider>();
     this.m_exptip = mygui_ext.FindChild(this.m_content, "expbg/leveltip", false, true).GetComponent<Text>();
     this.m_expvalue = mygui_ext.FindChild(this.m_content, "exp/value", false, true).GetComponent<Text>();
+    PluginMM.goddess.model.OnMakeUpResp += this.OnMakeupResp;
   }
 
   protected override void OnShow()

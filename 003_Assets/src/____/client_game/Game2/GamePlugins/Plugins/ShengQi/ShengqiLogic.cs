@@ -478,7 +478,6 @@ public partial class ShengqiLogic : UILogic
 			m_shengqi_room.Destroy();
 
 		m_shengqi_room = null;
-		PluginMM.shengqi.model.OnBaoDIUpdate -= updatebaodi;
 	}
 	
 	bool haveXilian()
