@@ -176,5 +176,55 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the contract panel (QiYuePanel, opened by the altar page's `qiyue_btn`) sorts table ShouhunShopQiyue into its
+        // tabs when it is made; its show marks the tabs with a signable contract, then stops at the pet tab it starts on
+        // (0: no sort); `btn_xuezu` lists sort 3's contracts, signable once a pet of that sort is good enough
+        [Fact]
+        public void ContractPanelMarksAndListsTheSortsContractsSignableWhenThePetIsGoodEnough()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ShouhunShopQiyueList.Clear();
+            DB.ParseAndInitCsvData("ShouhunShopQiyue", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ShouhunShopQiyue.xml")));
+            if (DB.PetBaseList.Count == 0)
+                DB.ParseAndInitCsvData("PetBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PetBase.xml")));
+            var msg = new M2C_CH_PET_JITAN_GET_QIYUE();
+            msg.pets = new Hashtable { { 3, 12 } }; // a sort-3 pet of aptitude 12: as contract 201 asks
+            msg.buyed_list = new List<int>();
+            OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_JITAN_GET_QIYUE,
+                Wire.EncodeDecode(M2C_CH_PET_JITAN_GET_QIYUE.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_JITAN_GET_QIYUE));
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.shouhun = 60; // the contract's price is 50
+            var panel = new QiYuePanel();
+            try
+            {
+                var e = Record.Exception(() => LineupView.Show("qiyuepanel.json", panel));
+                Assert.IsType<KeyNotFoundException>(e.GetBaseException());
+                Assert.True(mygui2.UILogic.HasFlag("unitbtn_xuezu"));
+                Assert.True(mygui2.UILogic.HasFlag("qiyuepanel_pettab"));
+
+                LineupView.Click(panel.gameObject, "btn_xuezu");
+                var list = panel.FindChild<UnityEngine.UI.List>("list_pet");
+                Assert.Equal(1, list.ItemCount);
+                var item = list.GetItem(0);
+                Assert.Equal("14", LineupView.Find(item, "txt_aptitude").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("12", LineupView.Find(item, "lock").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(LineupView.Find(item, "sign_quick").GetComponent<UnityEngine.UI.Button>().interactable);
+
+                msg.pets = new Hashtable { { 3, 10 } }; // not good enough
+                OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_JITAN_GET_QIYUE,
+                    Wire.EncodeDecode(M2C_CH_PET_JITAN_GET_QIYUE.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_JITAN_GET_QIYUE));
+                Assert.False(mygui2.UILogic.HasFlag("unitbtn_xuezu"));
+                Assert.False(LineupView.Find(list.GetItem(0), "sign_quick").GetComponent<UnityEngine.UI.Button>().interactable);
+            }
+            finally
+            {
+                LineupView.Hide(panel.gameObject);
+                PluginMM.role.model.role = role;
+                DB.ShouhunShopQiyueList.Clear();
+            }
+        }
     }
 }

@@ -62,9 +62,9 @@ public class QiYuePanel : MyPanel2
 
     private QiYueModel _model;
 
-    private Dictionary<PetTab, List<ShouhunShopQiyue>> _pet_data_map;
-    private Dictionary<NvShenTab, List<ShouhunShopQiyue>> _nvshen_data_map;
-    private Dictionary<YalongTab, List<ShouhunShopQiyue>> _yalong_data_map;
+    private Dictionary<PetTab, List<ShouhunShopQiyue>> _pet_data_map = new Dictionary<PetTab, List<ShouhunShopQiyue>>();
+    private Dictionary<NvShenTab, List<ShouhunShopQiyue>> _nvshen_data_map = new Dictionary<NvShenTab, List<ShouhunShopQiyue>>();
+    private Dictionary<YalongTab, List<ShouhunShopQiyue>> _yalong_data_map = new Dictionary<YalongTab, List<ShouhunShopQiyue>>();
 
     protected override void OnInit()
     {
@@ -204,7 +204,7 @@ public class QiYuePanel : MyPanel2
         switch (tab)
         {
             case MainTab.pet:
-                SetActive("list_pet", false);
+                SetActive("list_pet", true);
                 if (_pet_list == null)
                 {
                     _pet_list = FindChild<List>("list_pet");
