@@ -123,6 +123,7 @@ namespace Tests.Features
             {
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
                 DB.ParseAndInitCsvData("TargetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml")));
+                GoddessPartyTests.LoadItems(repo); // the pages' item boxes
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
                 LineupView.SendPets();
                 entity.ChPet pet = PluginMM.pet.model.PetsDict[11];
@@ -181,6 +182,44 @@ namespace Tests.Features
                 LineupView.Click(go, "Confirm");
                 var chcheng = (PetChchengPanel)typeof(PetStrongControl).GetField("_pet_chcheng_panel", flags).GetValue(PluginMM.pet_strong_ctrl);
                 Assert.Equal("14|12", chcheng.sel_cpids);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
+        // the pet panel's info pane (PetBasicInfoUILogic) redraws its pet when the pet's detail arrives (PetModel's
+        // OnPetUpdate), e.g. the fight capacity the list push does not carry
+        [Fact]
+        public void InfoPaneShowsThePetsDetailWhenItArrives()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                DB.ParseAndInitCsvData("TargetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml")));
+                GoddessPartyTests.LoadItems(repo); // the pages' item boxes
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
+                LineupView.SendPets();
+                PetMainPanel panel;
+                go = LineupView.Show("petmainpanel.json", out panel);
+                var fc = LineupView.Find(LineupView.Find(go, "pet_basic_logic"), "art_fight_capacity").GetComponent<UnityEngine.UI.ArtNumber>();
+                Assert.Equal(1200, fc.Value); // the table's until the detail comes
+                var detail = new M2C_CH_PET_DETAIL_GET();
+                var ch_pet = new PackChPet.ChPet();
+                ch_pet.id = 11;
+                ch_pet.pet_id = 1001;
+                ch_pet.fight_capacity = 777;
+                detail.arr_ch_pet = new List<PackChPet.ChPet> { ch_pet };
+                Dispatch(M2C_CH_PET_DETAIL_GET.GetPBMsgInfo(), detail, OpCodes_S2C.M2C_CH_PET_DETAIL_GET);
+                Assert.Equal(777, fc.Value);
             }
             finally
             {

@@ -23,6 +23,7 @@ public partial class PetBasicInfoUILogic : UILogic
         _pet_room.SetTouchArea(FindChild("rimg_appear", false, true));
         _pet_room.ViewType = AppearViewType.All;
         _pet_room.RotateY = 0f;
+        PluginMM.pet.model.OnPetUpdate += OnPetInfoUpdate;
     }
 
     protected override void OnShow()
