@@ -56,24 +56,6 @@ namespace Tests.Features
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
         }
 
-        static UnityEngine.GameObject Node(UnityEngine.GameObject parent, string path)
-        {
-            foreach (string name in path.Split('/'))
-            {
-                var t = parent == null ? null : parent.transform.Find(name);
-                if (t == null)
-                {
-                    var go = new UnityEngine.GameObject(name);
-                    go.AddComponent<UnityEngine.RectTransform>();
-                    if (parent != null)
-                        go.transform.SetParent(parent.transform, false);
-                    t = go.transform;
-                }
-                parent = t.gameObject;
-            }
-            return parent;
-        }
-
         static CoinDozer Dozer(int accum)
         {
             var info = new CoinDozer();
@@ -92,19 +74,19 @@ namespace Tests.Features
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             CoindozerPanel.showtype = CoindozerPanel.NOMRAL_TYPE;
-            var root = Node(null, "coindozer_panel");
+            var root = LineupView.Node(null, "coindozer_panel");
             foreach (string box in new[] { "guazi", "bg_tileSK2" })
             {
-                Node(root, box + "/jieshu/bar").AddComponent<UnityEngine.UI.ClipSlider>();
-                Node(root, box + "/jieshu/Image_search/Text_bg").AddComponent<UnityEngine.UI.Text>();
+                LineupView.Node(root, box + "/jieshu/bar").AddComponent<UnityEngine.UI.ClipSlider>();
+                LineupView.Node(root, box + "/jieshu/Image_search/Text_bg").AddComponent<UnityEngine.UI.Text>();
             }
             foreach (string list in new[] { "get_coin_item_id", "box_level_info", "box_title" })
-                Node(root, list).AddComponent<UnityEngine.UI.List>();
-            Node(root, "automatic/auto_coin_bg/Text").AddComponent<UnityEngine.UI.Text>();
-            Node(root, "title_SK");
-            Node(root, "cengshu/num");
-            Node(root, "btn_quanbu_baoxiang");
-            var text = Node(root, "guazi/jieshu/Image_search/Text_bg").GetComponent<UnityEngine.UI.Text>();
+                LineupView.Node(root, list).AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(root, "automatic/auto_coin_bg/Text").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "title_SK");
+            LineupView.Node(root, "cengshu/num");
+            LineupView.Node(root, "btn_quanbu_baoxiang");
+            var text = LineupView.Node(root, "guazi/jieshu/Image_search/Text_bg").GetComponent<UnityEngine.UI.Text>();
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character(); // the role's saved coin places are looked up by its id
             PluginMM.role.model.role.gcid = 4243;

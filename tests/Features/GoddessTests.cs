@@ -180,15 +180,15 @@ namespace Tests.Features
         public void MakeupAnswerPlaysOnTheTaohaoPage()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            var root = ShengqiTests.Node(null, "taohao_page");
-            var content = ShengqiTests.Node(root, "Container_right");
-            ShengqiTests.Node(content, "content");
-            ShengqiTests.Node(content, "godlist").AddComponent<UnityEngine.UI.List>();
-            ShengqiTests.Node(content, "imgroom").AddComponent<UnityEngine.UI.RawImage>();
-            ShengqiTests.Node(content, "tipsbg");
-            ShengqiTests.Node(content, "expslider").AddComponent<UnityEngine.UI.ClipSlider>();
-            ShengqiTests.Node(content, "expbg/leveltip").AddComponent<UnityEngine.UI.Text>();
-            ShengqiTests.Node(content, "exp/value").AddComponent<UnityEngine.UI.Text>();
+            var root = LineupView.Node(null, "taohao_page");
+            var content = LineupView.Node(root, "Container_right");
+            LineupView.Node(content, "content");
+            LineupView.Node(content, "godlist").AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(content, "imgroom").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(content, "tipsbg");
+            LineupView.Node(content, "expslider").AddComponent<UnityEngine.UI.ClipSlider>();
+            LineupView.Node(content, "expbg/leveltip").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(content, "exp/value").AddComponent<UnityEngine.UI.Text>();
             var page = new TaohaoPage();
             try
             {

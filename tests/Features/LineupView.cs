@@ -105,6 +105,26 @@ namespace Tests.Features
             return go;
         }
 
+        // the node at a path under parent, made where it is missing: the children a page's code looks up, for pages
+        // that no view holds
+        public static GameObject Node(GameObject parent, string path)
+        {
+            foreach (string name in path.Split('/'))
+            {
+                var t = parent == null ? null : parent.transform.Find(name);
+                if (t == null)
+                {
+                    var go = new GameObject(name);
+                    go.AddComponent<RectTransform>();
+                    if (parent != null)
+                        go.transform.SetParent(parent.transform, false);
+                    t = go.transform;
+                }
+                parent = t.gameObject;
+            }
+            return parent;
+        }
+
         public static GameObject Find(GameObject root, string name)
         {
             foreach (Transform t in root.GetComponentsInChildren<Transform>(true))

@@ -95,15 +95,6 @@ namespace Tests.Features
             public bool Playing { get { return IsTaskRuning("_playeffect"); } }
         }
 
-        static UnityEngine.GameObject Node(UnityEngine.GameObject parent, string name)
-        {
-            var go = new UnityEngine.GameObject(name);
-            go.AddComponent<UnityEngine.RectTransform>();
-            if (parent != null)
-                go.transform.SetParent(parent.transform, false);
-            return go;
-        }
-
         [Fact]
         public void PagePlaysAScratchAndRedrawsOnAFetchedPurse()
         {
@@ -111,11 +102,11 @@ namespace Tests.Features
             TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
             TimeUtils.UpdateFrame();
             PluginMM.luckycat.model.OnRestart();
-            var root = Node(null, "luckycat_page");
-            Node(Node(root, "roompanel"), "roomimg").AddComponent<UnityEngine.UI.RawImage>();
-            var scratch_btn = Node(root, "getluckbtn");
-            Node(root, "getluckTenbtn");
-            Node(Node(Node(root, "piggy1"), "moneyeffect"), "Text").AddComponent<UnityEngine.UI.ArtText>();
+            var root = LineupView.Node(null, "luckycat_page");
+            LineupView.Node(LineupView.Node(root, "roompanel"), "roomimg").AddComponent<UnityEngine.UI.RawImage>();
+            var scratch_btn = LineupView.Node(root, "getluckbtn");
+            LineupView.Node(root, "getluckTenbtn");
+            LineupView.Node(LineupView.Node(LineupView.Node(root, "piggy1"), "moneyeffect"), "Text").AddComponent<UnityEngine.UI.ArtText>();
             var page = new CatPage();
             try
             {

@@ -84,15 +84,6 @@ namespace Tests.Features
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
         }
 
-        static UnityEngine.GameObject Node(UnityEngine.GameObject parent, string name)
-        {
-            var go = new UnityEngine.GameObject(name);
-            go.AddComponent<UnityEngine.RectTransform>();
-            if (parent != null)
-                go.transform.SetParent(parent.transform, false);
-            return go;
-        }
-
         [Fact]
         public void RoomResultStartsTheEggOpening()
         {
@@ -103,14 +94,14 @@ namespace Tests.Features
                 PluginMM.lovers.model.OnRestart(); // as the login makes it: the page asks whether the role is married
             var model = PluginMM.matchegg.model;
             model.match_rooms.Clear();
-            var root = Node(null, "matchegg_page");
-            var box = Node(root, "MatchEggUI");
-            Node(box, "eggroot_goame");
-            Node(box, "RoomCheckbg").AddComponent<UnityEngine.UI.ToggleGroup>();
-            Node(box, "normalMatchbtn");
-            Node(box, "advanceMatchbtn");
-            Node(box, "rawImage").AddComponent<UnityEngine.UI.RawImage>();
-            var list = Node(root, "matchEgglist");
+            var root = LineupView.Node(null, "matchegg_page");
+            var box = LineupView.Node(root, "MatchEggUI");
+            LineupView.Node(box, "eggroot_goame");
+            LineupView.Node(box, "RoomCheckbg").AddComponent<UnityEngine.UI.ToggleGroup>();
+            LineupView.Node(box, "normalMatchbtn");
+            LineupView.Node(box, "advanceMatchbtn");
+            LineupView.Node(box, "rawImage").AddComponent<UnityEngine.UI.RawImage>();
+            var list = LineupView.Node(root, "matchEgglist");
             list.AddComponent<UnityEngine.UI.List>();
             list.AddComponent<UnityEngine.UI.ToggleGroup>();
             var page = new EggPage();

@@ -98,15 +98,6 @@ namespace Tests.Features
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
         }
 
-        static UnityEngine.GameObject Node(UnityEngine.GameObject parent, string name)
-        {
-            var go = new UnityEngine.GameObject(name);
-            go.AddComponent<UnityEngine.RectTransform>();
-            if (parent != null)
-                go.transform.SetParent(parent.transform, false);
-            return go;
-        }
-
         [Fact]
         public void PageDrawsTheServersScoreAndRedrawsOnASpin()
         {
@@ -121,17 +112,17 @@ namespace Tests.Features
             }
             var model = PluginMM.rotary_score.model;
             model.OnRestart();
-            var root = Node(null, "rotary_page");
-            var top = Node(root, "img_CarRotaryScorePanel");
-            Node(top, "img_TimeOut").AddComponent<UnityEngine.UI.Text>();
-            var score = Node(top, "text_JiFen");
-            var num = Node(score, "text_Num").AddComponent<UnityEngine.UI.Text>();
-            Node(score, "text_Name").AddComponent<UnityEngine.UI.Text>();
-            Node(Node(root, "idList_Prizes"), "prize_item").SetActive(false); // the list's item prototype
+            var root = LineupView.Node(null, "rotary_page");
+            var top = LineupView.Node(root, "img_CarRotaryScorePanel");
+            LineupView.Node(top, "img_TimeOut").AddComponent<UnityEngine.UI.Text>();
+            var score = LineupView.Node(top, "text_JiFen");
+            var num = LineupView.Node(score, "text_Num").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(score, "text_Name").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(LineupView.Node(root, "idList_Prizes"), "prize_item").SetActive(false); // the list's item prototype
             root.transform.Find("idList_Prizes").gameObject.AddComponent<UnityEngine.UI.List>();
-            var consume = Node(root, "img_CarRotaryScorePanel_item");
-            Node(consume, "GUIT_UI_DaoJu001").AddComponent<UnityEngine.UI.RawImage>();
-            Node(consume, "text_num").AddComponent<UnityEngine.UI.Text>();
+            var consume = LineupView.Node(root, "img_CarRotaryScorePanel_item");
+            LineupView.Node(consume, "GUIT_UI_DaoJu001").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(consume, "text_num").AddComponent<UnityEngine.UI.Text>();
             var page = new ScorePage();
             page.cur_opeinfo = new OpeActivityMenu();
             page.cur_opeinfo.etime = TimeUtils.GetServerTimeSec() + 10 * 86400;
@@ -184,24 +175,24 @@ namespace Tests.Features
             }
             var model = PluginMM.rotary_score.model;
             model.OnRestart();
-            var root = Node(null, "return_page");
-            var top = Node(root, "FrameA_mask");
-            Node(top, "top_time").AddComponent<UnityEngine.UI.Text>();
-            var score = Node(top, "top_score");
-            var num = Node(score, "score_num").AddComponent<UnityEngine.UI.Text>();
-            Node(score, "FrameA_name").AddComponent<UnityEngine.UI.Text>();
-            var process = Node(root, "FrameC_mask");
-            var steps = Node(process, "FrameA_list");
-            var step = Node(steps, "step_item"); // the list's item prototype
+            var root = LineupView.Node(null, "return_page");
+            var top = LineupView.Node(root, "FrameA_mask");
+            LineupView.Node(top, "top_time").AddComponent<UnityEngine.UI.Text>();
+            var score = LineupView.Node(top, "top_score");
+            var num = LineupView.Node(score, "score_num").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(score, "FrameA_name").AddComponent<UnityEngine.UI.Text>();
+            var process = LineupView.Node(root, "FrameC_mask");
+            var steps = LineupView.Node(process, "FrameA_list");
+            var step = LineupView.Node(steps, "step_item"); // the list's item prototype
             step.AddComponent<UnityEngine.EventSystems.UIState>();
             step.AddComponent<UnityEngine.UI.Image>();
-            Node(step, "item_number1").AddComponent<UnityEngine.UI.Text>();
-            Node(step, "item_number2").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(step, "item_number1").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(step, "item_number2").AddComponent<UnityEngine.UI.Text>();
             step.SetActive(false);
             var list = steps.AddComponent<UnityEngine.UI.List>();
             list.item_proto_id = "step_item";
-            Node(Node(process, "FrameC_top"), "Slider").AddComponent<UnityEngine.UI.ClipSlider>();
-            Node(root, "FrameB_yestoday").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(LineupView.Node(process, "FrameC_top"), "Slider").AddComponent<UnityEngine.UI.ClipSlider>();
+            LineupView.Node(root, "FrameB_yestoday").AddComponent<UnityEngine.UI.Text>();
             var page = new ReturnPage();
             page.cur_opeinfo = new OpeActivityMenu();
             page.cur_opeinfo.etime = TimeUtils.GetServerTimeSec() + 10 * 86400;

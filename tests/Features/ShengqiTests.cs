@@ -91,34 +91,19 @@ namespace Tests.Features
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
         }
 
-        internal static UnityEngine.GameObject Node(UnityEngine.GameObject parent, string path)
-        {
-            UnityEngine.GameObject go = parent;
-            foreach (string name in path.Split('/'))
-            {
-                var t = go == null ? null : go.transform.Find(name);
-                if (t != null) { go = t.gameObject; continue; }
-                var child = new UnityEngine.GameObject(name, typeof(UnityEngine.RectTransform));
-                if (go != null)
-                    child.transform.SetParent(go.transform, false);
-                go = child;
-            }
-            return go;
-        }
-
         [Fact]
         public void BaodiAnswerRedrawsThePage()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            var root = Node(null, "shengqi_page");
-            Node(root, "Main/ShengqiListView/Image/Scroll View/Grid").AddComponent<UnityEngine.UI.List>();
-            var view = Node(root, "ShengDian_ditu/ShengQiView");
-            Node(view, "ExpView/Scroll View/Grid").AddComponent<UnityEngine.UI.List>();
-            Node(view, "shengqiview_image").AddComponent<UnityEngine.UI.RawImage>();
-            Node(view, "touch_area");
-            var pao = Node(view, "baodi/pao");
+            var root = LineupView.Node(null, "shengqi_page");
+            LineupView.Node(root, "Main/ShengqiListView/Image/Scroll View/Grid").AddComponent<UnityEngine.UI.List>();
+            var view = LineupView.Node(root, "ShengDian_ditu/ShengQiView");
+            LineupView.Node(view, "ExpView/Scroll View/Grid").AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(view, "shengqiview_image").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(view, "touch_area");
+            var pao = LineupView.Node(view, "baodi/pao");
             var page = new ShengqiPage();
             try
             {

@@ -93,15 +93,6 @@ namespace Tests.Features
             public bool Playing { get { return IsTaskRuning("countdown_3355"); } }
         }
 
-        static UnityEngine.GameObject Node(UnityEngine.GameObject parent, string name)
-        {
-            var go = new UnityEngine.GameObject(name);
-            go.AddComponent<UnityEngine.RectTransform>();
-            if (parent != null)
-                go.transform.SetParent(parent.transform, false);
-            return go;
-        }
-
         [Fact]
         public void ShotResultPlaysOnThePageAndADearBulletFallsBack()
         {
@@ -113,12 +104,12 @@ namespace Tests.Features
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.gold = 0;
             model.targetlist = null;
-            var root = Node(null, "shoot_page");
-            var reward = Node(Node(root, "mask"), "rewardbox");
+            var root = LineupView.Node(null, "shoot_page");
+            var reward = LineupView.Node(LineupView.Node(root, "mask"), "rewardbox");
             for (int i = 1; i <= 11; i++)
-                Node(reward, "ItemBox" + i);
-            Node(Node(root, "TargetBox"), "Shoot");
-            Node(root, "BulletBox").AddComponent<UnityEngine.UI.ToggleGroup>();
+                LineupView.Node(reward, "ItemBox" + i);
+            LineupView.Node(LineupView.Node(root, "TargetBox"), "Shoot");
+            LineupView.Node(root, "BulletBox").AddComponent<UnityEngine.UI.ToggleGroup>();
             var page = new ShootPage();
             page.shoottype = ShootModel.common_shoot_DABA;
             try
@@ -158,18 +149,18 @@ namespace Tests.Features
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory));
-            var root = Node(null, "candy_page");
-            var boxes = Node(root, "bd_ll");
+            var root = LineupView.Node(null, "candy_page");
+            var boxes = LineupView.Node(root, "bd_ll");
             for (int i = 1; i <= 2; i++)
             {
-                var equip_box = Node(Node(boxes, "Box#" + i), "EquipBox");
+                var equip_box = LineupView.Node(LineupView.Node(boxes, "Box#" + i), "EquipBox");
                 equip_box.AddComponent<UnityEngine.UI.Image>();
-                Node(equip_box, "item_icon").AddComponent<UnityEngine.UI.Image>();
+                LineupView.Node(equip_box, "item_icon").AddComponent<UnityEngine.UI.Image>();
             }
-            var bullets = Node(root, "bd_bullet");
+            var bullets = LineupView.Node(root, "bd_bullet");
             foreach (string n in new[] { "Count", "Count1", "Count2" })
-                Node(Node(bullets, "bd_bulletprice"), n).AddComponent<UnityEngine.UI.Text>();
-            Node(bullets, "Sprite0").AddComponent<UnityEngine.UI.Toggle>();
+                LineupView.Node(LineupView.Node(bullets, "bd_bulletprice"), n).AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(bullets, "Sprite0").AddComponent<UnityEngine.UI.Toggle>();
             var page = new CandyPage();
             try
             {

@@ -75,26 +75,17 @@ namespace Tests.Features
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
         }
 
-        static UnityEngine.GameObject Node(UnityEngine.GameObject parent, string name)
-        {
-            var go = new UnityEngine.GameObject(name);
-            go.AddComponent<UnityEngine.RectTransform>();
-            if (parent != null)
-                go.transform.SetParent(parent.transform, false);
-            return go;
-        }
-
         [Fact]
         public void LeftMessagePlaysTheSentEffectOnItsTip()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            var root = Node(null, "treemessage_panel");
-            var tips = Node(root, "wenxintip");
+            var root = LineupView.Node(null, "treemessage_panel");
+            var tips = LineupView.Node(root, "wenxintip");
             for (int i = 1; i <= 20; i++)
-                Node(tips, "wenxintip" + i);
-            var effect_go = Node(tips.transform.Find("wenxintip2").gameObject, "newsend_effect");
+                LineupView.Node(tips, "wenxintip" + i);
+            var effect_go = LineupView.Node(tips.transform.Find("wenxintip2").gameObject, "newsend_effect");
             var mine = new PackMessageTree.MessageTree();
             mine.id = 7;
             mine.nick = "Alice";
