@@ -61,21 +61,7 @@ namespace Tests.Features
         public void TopThreeWearTheWarTitle()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            var scene = new entity.SceneBase();
-            scene.scene_sort_id = entity.SceneDefs.SCENE_SORT_ID_NORMAL_MCITY;
-            PluginMM.scene.model.scene_base = scene;
-            PluginMM.scene.model.my_aoi_id = 1;
-            PluginMM.obj.InitScene();
-            PluginMM.obj.OtherAppearVisibleSetting = false;
-            var objs = new List<ObjBehaviour>();
-            foreach (int aoi_id in new[] { 601, 602 })
-            {
-                var data = new ObjData();
-                data.aoi_id = aoi_id;
-                data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER;
-                data.SetObjectHp(100, 0, 0);
-                objs.Add(PluginMM.obj.AddObject(data, false));
-            }
+            var objs = ShengBeiTests.PlayersInCity(601, 602);
             var model = PluginMM.junbei.model;
             model._war_base_info = new PKM2C_JUNBEIWAR_BASE_INFO();
             try

@@ -63,11 +63,9 @@ namespace Tests.Features
             }
         }
 
-        // The top-5 scores mark the top three players' objects in the war scene with the war's title (10014).
-        [Fact]
-        public void TopThreeWearTheWarTitle()
+        // players' objects in a main city scene, as the scene's AOI adds them
+        internal static List<ObjBehaviour> PlayersInCity(params int[] aoi_ids)
         {
-            Tests.Scene.PluginStart.FireOnAppInit();
             var scene = new entity.SceneBase();
             scene.scene_sort_id = entity.SceneDefs.SCENE_SORT_ID_NORMAL_MCITY;
             PluginMM.scene.model.scene_base = scene;
@@ -75,7 +73,7 @@ namespace Tests.Features
             PluginMM.obj.InitScene();
             PluginMM.obj.OtherAppearVisibleSetting = false;
             var objs = new List<ObjBehaviour>();
-            foreach (int aoi_id in new[] { 501, 502 })
+            foreach (int aoi_id in aoi_ids)
             {
                 var data = new ObjData();
                 data.aoi_id = aoi_id;
@@ -83,6 +81,15 @@ namespace Tests.Features
                 data.SetObjectHp(100, 0, 0);
                 objs.Add(PluginMM.obj.AddObject(data, false));
             }
+            return objs;
+        }
+
+        // The top-5 scores mark the top three players' objects in the war scene with the war's title (10014).
+        [Fact]
+        public void TopThreeWearTheWarTitle()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var objs = PlayersInCity(501, 502);
             var model = PluginMM.shengbei.model;
             model._war_base_info = new PKM2C_SHENBEIWAR_BASE_INFO();
             try
