@@ -1,3 +1,4 @@
+extern alias server;
 using PBBase;
 using PackRedGodd;
 using Xunit;
@@ -47,6 +48,47 @@ namespace Tests.Features
             finally
             {
                 model.OnGoldInfoUpdate -= on_update;
+            }
+        }
+
+        class Page : RedGoddessLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        // The operations panel's red goddess page (built in code: no view ships for it) names the goddess the server's
+        // info brings after it shows (its updateview, subscribed to OnGoldInfoUpdate).
+        [Fact]
+        public void PageNamesTheGoddessFromTheInfo()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("GoddessBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "GoddessBase.xml")));
+            var root = LineupView.Node(null, "redgoddess");
+            LineupView.Node(root, "bg").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(root, "bg/appear_room").AddComponent<UnityEngine.UI.RawImage>();
+            foreach (string n in new[] { "bg/bottombg", "bg/reward_rank_box", "bg/appear_touch_area", "bg/god_info_box/once_button", "bg/god_info_box/ten_button" })
+                LineupView.Node(root, n);
+            var name = LineupView.Node(root, "bg/god_info_box/god_name").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "bg/god_info_box/get_text").AddComponent<UnityEngine.UI.Text>();
+            try
+            {
+                PluginMM.redgoddess.model.goddess_id = 0; // no goddess before the info
+                new Page().BindTo(root);
+                root.SetActive(true);
+                var msg = new M2C_CH_PET_REFRESH_GET_REDGODD_INFO();
+                msg.redgodd_log = Log(1);
+                msg.redgodd_pet_id = 101;
+                msg.redgodd_baodi_score = 0;
+                int opcode = (int)OpCodes_S2C.M2C_CH_PET_REFRESH_GET_REDGODD_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_PET_REFRESH_GET_REDGODD_INFO.GetPBMsgInfo(), msg, opcode)));
+                Assert.Contains("goddess 101", name.text);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
             }
         }
     }

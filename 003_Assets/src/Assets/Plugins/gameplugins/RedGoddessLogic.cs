@@ -43,6 +43,7 @@ public class RedGoddessLogic : mygui2.UILogic
 		m_uiRoom.LoadScene(strScene);
 		
 		m_onetime_money = PluginMM.equipControl.model.GetEquipPrice(21010836, 99999);
+		PluginMM.redgoddess.model.OnGoldInfoUpdate += updateview;
 	}
 	
 	protected override void OnShow()
@@ -278,6 +279,7 @@ public class RedGoddessLogic : mygui2.UILogic
 	
 	protected override void OnTerm()
 	{ 
+		PluginMM.redgoddess.model.OnGoldInfoUpdate -= updateview;
 		if (m_uiRoom != null)
 		{   
 			m_uiRoom.Destroy();
