@@ -177,5 +177,36 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the server's special-reward update (M2C_REWARD_SPECIAL_INFO_UPDATE, RewardSpecialModel's RewardUpdateEvent)
+        // hides the voucher panel's magic pea menu once the magic pea is not open (function 180 closed here; the menu,
+        // not in the view, put in by the test as the panel's OtherPaySwitch test does)
+        [Fact]
+        public void RewardUpdateHidesTheMagicPeaMenuWhenItIsNotOpen()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            MatchEggTests.LoadVipTable(); // the VIP page, shown as the panel binds, draws the VIP levels and their items
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
+                var menu = new UnityEngine.GameObject(VoucherPanel.MAGIC_PEA);
+                menu.transform.SetParent(LineupView.Find(go, "Close_ID").transform, false);
+                var msg = new M2C_REWARD_SPECIAL_INFO_UPDATE();
+                msg.sort_id = 1;
+                int opcode = (int)OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_UPDATE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_REWARD_SPECIAL_INFO_UPDATE.GetPBMsgInfo(), msg, opcode)));
+                Assert.False(menu.activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }
