@@ -270,5 +270,52 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the pet panel's baowu jinglian page (BaowuJinglianLogic; not in a view: its page needs the bag's treasures, hidden
+        // fields) tells the server's jinglian answer (M2C_CH_PET_EQUIP_BW_JL, PetEquipModel's BaowuJinglianEvent) with
+        // a tip; once the page is gone, none
+        class JinglianPage : BaowuJinglianLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void JinglianAnswerShowsTheTip()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var bind = typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var view_field = typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var tip_field = typeof(NoticeControl).GetField("m_lastTip", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var saved = view_field.GetValue(BaseMM.notice);
+            var notice_go = ShengqiTests.Node(null, "notice_alert");
+            ShengqiTests.Node(notice_go, "text_list").AddComponent<UnityEngine.UI.List>();
+            var notice = new NoticeView(); // as NoticeControl.initNoticeView shows it
+            var root = ShengqiTests.Node(null, "baowu_jinglian_logic");
+            root.SetActive(false);
+            try
+            {
+                bind.Invoke(notice, new object[] { notice_go });
+                view_field.SetValue(BaseMM.notice, notice);
+                new JinglianPage().BindTo(root);
+                try { root.SetActive(true); } catch (NullReferenceException) { } // its show needs the pet panel
+                var msg = new PackChPetEquip.M2C_CH_PET_EQUIP_BW_JL();
+                msg.pet_equip_bar_id = 0;
+                msg.equip_sort_id = 2201;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_JL,
+                    Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_JL.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_JL)));
+                Assert.Equal(Lang.GetString("sys.BaowuJinglianOk"), tip_field.GetValue(BaseMM.notice));
+                UnityEngine.Object.DestroyImmediate(root);
+                tip_field.SetValue(BaseMM.notice, null);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_JL,
+                    Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_JL.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_JL)));
+                Assert.Null(tip_field.GetValue(BaseMM.notice));
+            }
+            finally
+            {
+                view_field.SetValue(BaseMM.notice, saved);
+                UnityEngine.Object.DestroyImmediate(root);
+                UnityEngine.Object.DestroyImmediate(notice_go);
+            }
+        }
     }
 }

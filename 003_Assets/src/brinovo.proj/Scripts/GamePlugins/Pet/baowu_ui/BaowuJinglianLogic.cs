@@ -19,6 +19,12 @@ internal class BaowuJinglianLogic : UiLogicSelTab {
 
     protected override void OnInit()
     {
+        PluginMM.petEquipControl.model.BaowuJinglianEvent += OnBaowuJinglianEvent;
+    }
+
+    protected override void OnTerm()
+    {
+        PluginMM.petEquipControl.model.BaowuJinglianEvent -= OnBaowuJinglianEvent;
     }
 
 
