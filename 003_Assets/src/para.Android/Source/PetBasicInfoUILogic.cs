@@ -24,6 +24,7 @@ public partial class PetBasicInfoUILogic : UILogic
         _pet_room.ViewType = AppearViewType.All;
         _pet_room.RotateY = 0f;
         PluginMM.pet.model.OnPetUpdate += OnPetInfoUpdate;
+        PluginMM.role.model.RoleLevelUpEvent += RoleLevelUpEvent;
     }
 
     protected override void OnShow()
