@@ -287,17 +287,17 @@ namespace Tests.Features
             var view_field = typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             var tip_field = typeof(NoticeControl).GetField("m_lastTip", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             var saved = view_field.GetValue(BaseMM.notice);
-            var notice_go = ShengqiTests.Node(null, "notice_alert");
-            ShengqiTests.Node(notice_go, "text_list").AddComponent<UnityEngine.UI.List>();
+            var notice_go = LineupView.Node(null, "notice_alert");
+            LineupView.Node(notice_go, "text_list").AddComponent<UnityEngine.UI.List>();
             var notice = new NoticeView(); // as NoticeControl.initNoticeView shows it
-            var root = ShengqiTests.Node(null, "baowu_jinglian_logic");
+            var root = LineupView.Node(null, "baowu_jinglian_logic");
             root.SetActive(false);
             try
             {
                 bind.Invoke(notice, new object[] { notice_go });
                 view_field.SetValue(BaseMM.notice, notice);
                 new JinglianPage().BindTo(root);
-                try { root.SetActive(true); } catch (NullReferenceException) { } // its show needs the pet panel
+                root.SetActive(true); // its OnInit subscribes (its show, without the pet panel, draws nothing)
                 var msg = new PackChPetEquip.M2C_CH_PET_EQUIP_BW_JL();
                 msg.pet_equip_bar_id = 0;
                 msg.equip_sort_id = 2201;
