@@ -75,20 +75,13 @@ public static class CSV
         return cells;
     }
 
-    // 字段名行 -> 各列对应的字段, 没有时为同名可写的公有属性 (如 SkillBase 的加密属性); 都没有的列为 null
+    // 字段名行 -> 各列对应的字段, 没有时为同名属性 (如 SkillBase 的加密属性, TypeUtils.GetFieldEx); 都没有的列为 null
     public static FieldInfoEx[] GetColumnFields(string head_line, Type type)
     {
         List<string> names = ParseLine(head_line);
         var fields = new FieldInfoEx[names.Count];
         for (int i = 0; i < names.Count; ++i)
-        {
-            FieldInfo field = type.GetField(names[i].Trim(), BindingFlags.Public | BindingFlags.Instance);
-            PropertyInfo prop = field == null ? type.GetProperty(names[i].Trim(), BindingFlags.Public | BindingFlags.Instance) : null;
-            if (field != null)
-                fields[i] = new FieldInfoEx(field);
-            else if (prop != null && prop.CanWrite && prop.GetIndexParameters().Length == 0)
-                fields[i] = new FieldInfoEx(prop);
-        }
+            fields[i] = TypeUtils.GetFieldEx(type, names[i].Trim());
         return fields;
     }
 
