@@ -108,16 +108,7 @@ namespace Tests.Features
             var root = new UnityEngine.GameObject("UIRoot");
             var parts = new List<UnityEngine.GameObject>();
             foreach (string path in new[] { "@Bottom_Right", "@Right_Test_Btn", "@All_Top/Big_panel/Common_Top_Big_HelpBtn" })
-            {
-                UnityEngine.Transform parent = root.transform;
-                foreach (string name in path.Split('/'))
-                {
-                    var go = new UnityEngine.GameObject(name);
-                    go.transform.SetParent(parent, false);
-                    parent = go.transform;
-                }
-                parts.Add(parent.gameObject);
-            }
+                parts.Add(LineupView.Node(root, path));
             if (PluginMM.camera.LockView == null)
             {
                 if (CameraUtils.main == null)
