@@ -1,5 +1,8 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
+using System.IO;
+using PackShenbing;
 using Xunit;
 
 namespace Tests.Features
@@ -34,6 +37,119 @@ namespace Tests.Features
                 model.InfoChangeEvent -= on_change;
                 model.OnRestart();
             }
+        }
+
+        // the strong panel's shenbing page (ShenBingLogic; its tab's panel opens only from hidden-named menus), on the
+        // children its code looks up and stand-in tables ShenbingBase/ShenbingDetail: its auto inject sends the inject
+        // again after each inject answer (OnInject) and stops on a failed one (OnInjectFail), and the page draws the
+        // server's info (UpdateUI); none of these handlers was subscribed
+        class ShenBingPage : ShenBingLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void AutoInjectGoesOnAfterEachAnswerAndStopsOnAFailure()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (string name in new[] { "ShenbingBase", "ShenbingDetail", "EquipZBBase" })
+                DB.ParseAndInitCsvData(name, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", name + ".xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            GoddessPartyTests.LoadItems(repo); // the inject item 21010101
+            if (resource.FileManager.GetFileList() == null) // as BaseApp's start (LineupView's): the item's picture asks for its bundle
+            {
+                resource.BundleManager.Init();
+                resource.FileManager.SetFilelist(new resource.FileList(), false);
+            }
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.prof = 1;
+            int sent = 0;
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_SHENBING_INJECT")) sent++; };
+            var root = LineupView.Node(null, "shenbing_page");
+            LineupView.Node(root, "scene_img_mod").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(root, "scene_img");
+            LineupView.Node(root, "txt_title").AddComponent<UnityEngine.UI.Text>();
+            var info = LineupView.Node(root, "button_info");
+            foreach (string path in new[] { "title", "max_attrib", "att_txt_element/Text2", "att_txt_element/Text3", "cost/t_name",
+                "cost/text_desc", "exp/Text1", "buttons/btn_ok", "buttons/btn_gold_buy", "buttons/btn_max", "buttons/btn_upgrade" })
+                LineupView.Node(info, path).AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(info, "cost/res").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(info, "exp/t_progrss");
+            LineupView.Node(info, "buttons/btn_ok").AddComponent<UnityEngine.UI.Button>();
+            LineupView.Node(info, "buttons/btn_gold_buy").AddComponent<UnityEngine.UI.Button>();
+            var page = new ShenBingPage();
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                Dispatch(OpCodes_S2C.M2C_SHENBING_GET, M2C_SHENBING_GET.GetPBMsgInfo(), Get());
+                Assert.True(LineupView.Find(root, "btn_ok").activeSelf); // element 1 at star 0
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(root, "btn_gold_buy"); // enough items: auto inject on
+                Assert.False(LineupView.Find(root, "btn_ok").activeSelf);
+                UnityEngine.StandInLoop.Frame(0.02f);
+                UnityEngine.StandInLoop.Frame(0.6f);
+                Assert.Equal(1, sent); // one inject until its answer
+                var answer = new M2C_SHENBING_INJECT();
+                answer.shenbing = Get().shenbing;
+                answer.sort_id = 1;
+                answer.element = 1;
+                answer.multi = 1;
+                answer.add_exp = 1;
+                Dispatch(OpCodes_S2C.M2C_SHENBING_INJECT, M2C_SHENBING_INJECT.GetPBMsgInfo(), answer);
+                UnityEngine.StandInLoop.Frame(0.6f);
+                Assert.Equal(2, sent);
+
+                Dispatch(OpCodes_S2C.M2C_SHENBING_INJECT_FAIL, M2C_SHENBING_INJECT_FAIL.GetPBMsgInfo(), new M2C_SHENBING_INJECT_FAIL());
+                Assert.True(LineupView.Find(root, "btn_ok").activeSelf); // auto inject off
+                UnityEngine.StandInLoop.Frame(0.6f);
+                Assert.Equal(2, sent);
+
+                LineupView.Click(root, "btn_gold_buy"); // on again, and the shenbing awakens to level 2: auto inject stops
+                var up = new M2C_SHENBING_JUEXING();
+                up.sort_id = 1;
+                up.shenbing = Get(2).shenbing;
+                Dispatch(OpCodes_S2C.M2C_SHENBING_JUEXING, M2C_SHENBING_JUEXING.GetPBMsgInfo(), up);
+                UnityEngine.StandInLoop.Frame(0.6f);
+                Assert.Equal(2, sent);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.shenbing.model.OnRestart();
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
+
+        static M2C_SHENBING_GET Get(int level = 1)
+        {
+            var one = new shenbing_info();
+            one.sort_id = 1;
+            one.level = level;
+            var ele = new element_power();
+            ele.element = 1;
+            ele.star = 0;
+            ele.exp = 0;
+            one.elements = new List<element_power> { ele };
+            var msg = new M2C_SHENBING_GET();
+            msg.shenbing = new List<shenbing_info> { one };
+            return msg;
+        }
+
+        static void Dispatch(OpCodes_S2C code, PBBase.CPBMessageInfo info, PBBase.IPBData msg)
+        {
+            int op = (int)code;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(info, msg, op)));
         }
     }
 }

@@ -38,6 +38,10 @@ internal class ShenBingLogic : mygui2.UILogic
 	{
 		InitRoom (true);
 		AutoSelectNextTime();
+		PluginMM.shenbing.model.PrepUpgradeLevelEvent += OnPrepUpgradeLevel;
+		PluginMM.shenbing.model.InjectEvent += OnInject;
+		PluginMM.shenbing.model.InjectFailEvent += OnInjectFail;
+		PluginMM.shenbing.model.InfoChangeEvent += UpdateUI;
 	}
 
 	override protected void OnTerm ()
