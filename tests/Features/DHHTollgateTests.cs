@@ -72,5 +72,64 @@ namespace Tests.Features
                 PluginMM.dhh_tollgate.model.monster_drop_equip_dic.Clear();
             }
         }
+
+        // DHHTollgatePanel (its return opener is not seen to open it: no view), on the children its code looks up and
+        // one chapter with no tollgate: the server's times answer redraws its times left, and the chapters' answer draws
+        // it as at its show (an open chapter list closes again); neither handler was subscribed
+        class TollgatePanel : DHHTollgatePanel
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void PanelRedrawsOnTheServersTimesAndChapters()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.dhh_tollgate.model;
+            var saved = DB.HHJChapterBaseList;
+            var chapter = new entity.HHJChapterBase { id = 1, title = "chapter 1", pos_infos = new System.Collections.ArrayList() };
+            DB.HHJChapterBaseList = new System.Collections.Generic.List<entity.HHJChapterBase> { chapter };
+            if (!DB.HHJChapterBaseMap.HasKey(1))
+                DB.HHJChapterBaseMap.Add(1, chapter);
+            var root = LineupView.Node(null, "dhh_tollgate");
+            var frame = LineupView.Node(root, PanelEvent.ID_FRAME_DHHTOLLGATE_CHAPTER);
+            LineupView.Node(frame, PanelEvent.ID_LIST_DHHTOLLGATE_CHAPTER).AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(root, PanelEvent.ID_TIPS_NO_DHH);
+            LineupView.Node(root, PanelEvent.ID_PNL_DHHTOLLGATE_SINGLE_FRAME);
+            var times = LineupView.Node(root, PanelEvent.ID_TXT_DHHTOLLGATE_TIMES).AddComponent<UnityEngine.UI.Text>();
+            var panel = new TollgatePanel();
+            try
+            {
+                panel.BindTo(root);
+                root.SetActive(true);
+                Assert.False(frame.activeSelf);
+                times.text = ""; // the times left are drawn again (the language table holding their text is not shipped)
+                var msg = new M2C_HHJ_TOLLGATE_TIMES();
+                msg.free_times = 3;
+                msg.buyed_times = 0;
+                msg.used_times = 1;
+                int opcode = (int)OpCodes_S2C.M2C_HHJ_TOLLGATE_TIMES;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_HHJ_TOLLGATE_TIMES.GetPBMsgInfo(), msg, opcode)));
+                Assert.Equal("DHHTOLLGATE_LEAVE_TIMES", times.text);
+
+                frame.SetActive(true); // the chapter list open, as ID_SWITCH_TO_GROUP opens it
+                var all = new M2C_HHJ_TOLLGATE_CHAPTER_ALLINFO_GET();
+                all.arr_ch_chapter = new System.Collections.Generic.List<PackHHJTollgate.HHJChapter>();
+                opcode = (int)OpCodes_S2C.M2C_HHJ_TOLLGATE_CHAPTER_ALLINFO_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_HHJ_TOLLGATE_CHAPTER_ALLINFO_GET.GetPBMsgInfo(), all, opcode)));
+                Assert.False(frame.activeSelf);
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                DB.HHJChapterBaseList = saved;
+                model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }

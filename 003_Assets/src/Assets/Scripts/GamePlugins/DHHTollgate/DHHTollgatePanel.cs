@@ -14,7 +14,8 @@ class DHHTollgatePanel: mygui2.MyPanel2
 
 	protected override void OnInit()
 	{
-
+		_ctrl.model.OnChapterListUpdate += OnChapterListUpdate;
+		_ctrl.model.OnTollgateTimesUpdate += OnTollgateTimesUpdate;
 	}
 
 	protected override void OnShow()
