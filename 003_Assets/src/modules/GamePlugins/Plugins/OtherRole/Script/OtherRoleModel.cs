@@ -31,8 +31,8 @@ public partial class OtherRoleModel : Model
     public Dictionary<ulong, int> _full_jewel_lev_dict = new Dictionary<ulong, int>();
     public Dictionary<ulong, int> _full_strong_lev_dict = new Dictionary<ulong, int>();
     public Dictionary<ulong, int> _xingzuo_zhanshali = new Dictionary<ulong, int>();
-    public Dictionary<ulong, int> _qihun_yifu;
-    public Dictionary<ulong, int> _shenbing_appear;
+    public Dictionary<ulong, int> _qihun_yifu = new Dictionary<ulong, int>();
+    public Dictionary<ulong, int> _shenbing_appear = new Dictionary<ulong, int>();
     public Dictionary<ulong, int> _qihun_wuqi = new Dictionary<ulong, int>();
     public Dictionary<ulong, PackRing.ch_ring_view_info> _ring_info = new Dictionary<ulong, PackRing.ch_ring_view_info>();
     public Dictionary<ulong, List<PackShenbing.shenbing_info>> shenbing_info = new Dictionary<ulong, List<PackShenbing.shenbing_info>>();

@@ -1,0 +1,53 @@
+using PackViewCharacter;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Other role: the server's answer to C2B_CHARACTERS_VIEW_OTHER fills OtherRoleModel for that role; the role panels
+    // (top-1 page, free appear, wing, rank pages) draw the role's body effect and shenbing from it.
+    [Collection("UnityPlayerLoop")]
+    public class OtherRoleTests
+    {
+        [Fact]
+        public void ViewOtherAnswerKeepsTheRolesBodyEffectAndShenbing()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.other_role.model;
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.gcid = 7;
+            try
+            {
+                var msg = new B2C_CHARACTERS_VIEW_OTHER();
+                msg.character_simple = new ChSimple();
+                msg.character_simple.gcid = 90417;
+                msg.character_simple.id = 1;
+                msg.character_simple.nick = "Bob";
+                msg.character_simple.prof = 1;
+                msg.item_simple = new ChItemSimple();
+                msg.item_simple.size = 0;
+                msg.item_simple.full_jl_level = 0;
+                msg.item_simple.reach_jewel_lev = 0;
+                msg.item_simple.reach_strong_lev = 0;
+                msg.item_simple.items = new System.Collections.Generic.List<PackChItemBar.ChItemBar>();
+                msg.item_simple.item_strongs = new System.Collections.Generic.List<PackChItemBar.ChItemStrong>();
+                msg.qihun_yifu = 5;
+                msg.shenbing_eid = 9;
+                msg.title_id = 0;
+                msg.bs_now_suit_id = 0;
+                int opcode = (int)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER;
+                // handed on as decoded (empty item bars): the item bar's field names are hidden strings, the codec cannot encode them
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, msg));
+                Assert.Equal(5, model.GetCharacterBodyParticalExpire(90417));
+                Assert.Equal(9, model.GetCharacterShenbing(90417));
+            }
+            finally
+            {
+                role_model.role = saved_role;
+            }
+        }
+    }
+}
