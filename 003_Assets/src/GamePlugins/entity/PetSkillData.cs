@@ -8,7 +8,7 @@ public class CharacterSkill
 
 public class ObjSkillData
 {
-    public Dictionary<int, int> skills;
+    public Dictionary<int, int> skills = new Dictionary<int, int>();
 
     // 一个技能的调用计数: 已放的次数, 到上限后是否清零, 技能类型的配置
     public int tot;

@@ -16,7 +16,7 @@ internal class SkillModel : Model
     public List<SkillBase> slot_super;
     private List<int> _skill_slot_ids;
     private List<SkillBase> slot_empty = new List<SkillBase>();
-    public Dictionary<int, PackSkill.ChSkill> skills;
+    public Dictionary<int, PackSkill.ChSkill> skills = new Dictionary<int, PackSkill.ChSkill>();
     public List<SkillBase> role_baseSkill = new List<SkillBase>();
     public List<SkillBase> role_superSkill = new List<SkillBase>();
     private ObjSkillData _tmp_skill_data;
