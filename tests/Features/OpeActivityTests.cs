@@ -107,5 +107,44 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the operations panel's equip roulette page (RouteZBLogic, panel type 29) on the children its code looks up:
+        // its show asks for the roulette's reward log and puts its mask on the first of its 20 boxes
+        class RouteZBPage : RouteZBLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void RouteZBPageShowsItsMaskOnTheFirstBox()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var root = LineupView.Node(null, "route_zb");
+            LineupView.Node(root, "rane_012/SceneImage").AddComponent<UnityEngine.UI.RawImage>();
+            var mask = LineupView.Node(root, "rane_012/Mask");
+            for (int i = 1; i <= 20; i++)
+                LineupView.Node(root, string.Format("rane_012/Scroll View/Grid/bg0{0}/bg02", i));
+            LineupView.Node(root, "rane_012/Scroll View/Grid/bg01/bg02").transform.position = new UnityEngine.Vector3(5, 6, 0);
+            var logs = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => logs.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                new RouteZBPage().BindTo(root);
+                root.SetActive(true);
+                Assert.Contains(logs, x => x.Contains("C2B_SOHP_GET_RANDOM_LOG"));
+                Assert.Equal(new UnityEngine.Vector3(5, 6, 0), mask.transform.position);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                UnityEngine.Object.DestroyImmediate(root);
+                RouteZBLogic.Showing = false;
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -4,7 +4,7 @@ using mygui2;
 using entity;
 public class LabaHelpPanel : MyPanel2
 {
-	private List<UnityEngine.GameObject> _item_list;
+	private List<UnityEngine.GameObject> _item_list = new List<UnityEngine.GameObject>();
 	private int _current_index;
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,7 +8,7 @@ using obj;
 internal class RouteZBLogic : mygui2.UILogic
 {
     private int _current_pos;
-    private List<GameObject> _items_list;
+    private List<GameObject> _items_list = new List<GameObject>();
     private RouteActivityModel _model;
     private GameObject _mask;
 
