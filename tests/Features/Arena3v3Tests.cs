@@ -110,5 +110,47 @@ namespace Tests.Features
                 model.OnGameEnd -= on_end;
             }
         }
+
+        // G2v2StartPanel, shown on entering the 2v2 scene before the robots it asks for arrive, never took their answer
+        // (its handler was not subscribed): three robots now draw the two sides' powers (the robots' own fields and the
+        // counter's only hidden strings name: the robots are handed on decoded, the counter placed as the model keeps it)
+        [Fact]
+        public void G2v2StartPanelDrawsTheAnsweredRobots()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var counter = new PackCounters.counter();
+            counter.base_id = 27;
+            counter.count = 1;
+            counter.now_storeup_count = 3;
+            PluginMM.counter.model.counters[27] = counter; // as the counter model keeps the server's counters
+            var go = LineupView.Show("g2v2startpanel.json", new G2v2StartPanel());
+            var role = PluginMM.role.model.role;
+            int fc = role.fight_capacity;
+            role.fight_capacity = 500;
+            try
+            {
+                Assert.Equal("", LineupView.Find(go, "m_left").GetComponent<UnityEngine.UI.Text>().text); // no robots yet
+                var robots = new PackRobot.M2C_ROBOT_GET_ROBOT();
+                robots.sort_id = 1;
+                robots.robots = new List<PackArena.ChArenaDetail>();
+                foreach (int power in new[] { 300, 400, 200 }) // two foes, then the role's partner
+                {
+                    var robot = new PackArena.ChArenaDetail();
+                    robot.fight_capacity = power;
+                    robot.prof = 1;
+                    robot.gender = 1;
+                    robots.robots.Add(robot);
+                }
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_ROBOT_GET_ROBOT, robots));
+                Assert.Equal("700", LineupView.Find(go, "m_left").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("700", LineupView.Find(go, "m_right").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                role.fight_capacity = fc;
+                PluginMM.counter.model.counters.Remove(27);
+                LineupView.Hide(go);
+            }
+        }
     }
 }

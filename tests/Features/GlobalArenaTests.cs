@@ -100,5 +100,54 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        static global_arena Arena(int id, int score)
+        {
+            var a = new global_arena();
+            a.id = id;
+            a.rank = id;
+            a.score = score;
+            a.ch_detail = new PackArena.ChArenaDetail();
+            a.ch_detail.fight_capacity = 800;
+            a.ch_detail.gcid = 0; // no role to stand in the room
+            return a;
+        }
+
+        // The main panel (globalarenamainpanel.json) never took the model's info updates (its handler was not
+        // subscribed): a refresh answer now redraws its opponents and own score. The opponents' and counters' fields only
+        // hidden strings name, so the update is handed on decoded and the refresh counter (54) placed in the model.
+        [Fact]
+        public void MainPanelRedrawsOnTheRefreshAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var counter = new PackCounters.counter();
+            counter.base_id = 54;
+            counter.count = 1;
+            counter.now_storeup_count = 5;
+            PluginMM.counter.model.counters[54] = counter; // as the counter model keeps the server's counters
+            var go = LineupView.Show("globalarenamainpanel.json", new globalarenamainPanel());
+            try
+            {
+                var rows = LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(0, rows.ItemCount);
+                var foe = Arena(2, 90);
+                foe.ch_detail.nick = "Bob";
+                foe.ch_detail.level = 30;
+                var update = new PKM2C_GLOBAL_ARENA_UPDATE();
+                update.my_arena = Arena(1, 100);
+                update.arenas = new List<global_arena> { foe };
+                update.total_honour = 77;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKM2C_GLOBAL_ARENA_UPDATE, update));
+                Assert.Equal(1, rows.ItemCount);
+                Assert.Equal("Bob Lv30", rows.GetItem(0).transform.Find("before/name").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                PluginMM.counter.model.counters.Remove(54);
+                PluginMM.globalarena.model.my_arenainfo = null;
+                PluginMM.globalarena.model.target_arenalist = null;
+                LineupView.Hide(go);
+            }
+        }
     }
 }

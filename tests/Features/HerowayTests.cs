@@ -221,5 +221,51 @@ namespace Tests.Features
                 Close(go, saved, on_log);
             }
         }
+
+        static camp_vs Camp(int zhenying, string nick, int fc)
+        {
+            var member = new member_vs();
+            member.nick = nick;
+            member.fc = fc;
+            member.prof = 1;
+            member.gender = 1;
+            var camp = new camp_vs();
+            camp.zhenying = zhenying;
+            camp.jidi_aoi_id = zhenying;
+            camp.members = new List<member_vs> { member };
+            return camp;
+        }
+
+        // HerowayStartPanel (herowaystartpanel.json), shown on entering the fight scene, never took the model's fight
+        // update (its handler was not subscribed): the camps' match info now draws each side. The match info's own fields
+        // only hidden strings name, so it is handed on decoded.
+        [Fact]
+        public void StartPanelDrawsTheCampsOfTheMatchInfo()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginMM.camera.LockView == null)
+            {
+                if (CameraUtils.main == null)
+                    new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+                PluginMM.camera.Config(); // as SceneControl does before a scene's EnterScene
+            }
+            PluginMM.camera.LockView.angle_y = 0; // the camera faces the own camp 1
+            var go = LineupView.Show("herowaystartpanel.json", new HerowayStartPanel());
+            var vs = new PKM2C_HERO_WAY_VS_INFO();
+            vs.my_zhenying = 1;
+            vs.end_time = (int)TimeUtils.GetServerTimeSec() + 300;
+            vs.camps = new List<camp_vs> { Camp(2, "Bob", 450), Camp(1, "Ann", 300) };
+            try
+            {
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKM2C_HERO_WAY_VS_INFO, vs));
+                Assert.Equal("Ann", go.transform.Find("left_camp/BattleField/1/name").GetComponent<Text>().text);
+                Assert.Equal("Bob", go.transform.Find("right_camp/BattleField/1/name").GetComponent<Text>().text);
+            }
+            finally
+            {
+                PluginMM.heroway.model.fight_match_data = null;
+                LineupView.Hide(go);
+            }
+        }
     }
 }

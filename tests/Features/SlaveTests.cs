@@ -90,5 +90,84 @@ namespace Tests.Features
                 UnityEngine.Object.DestroyImmediate(go);
             }
         }
+
+        // a slave sub-panel bound to a root holding the children its code looks up, its list's row prototype first
+        static UnityEngine.GameObject Bound(mygui2.UILogic panel, string list, string[] rows, string[] art, string[] nodes)
+        {
+            if (UnityEngine.UI.List.item_cache == null)
+            {
+                ItemCache.instance.Init(mygui2.UIResPool.instance); // as BaseApp's start: the lists' items come from the cache
+                UnityEngine.UI.List.item_cache = ItemCache.instance;
+            }
+            var root = LineupView.Node(null, "panel");
+            root.SetActive(false);
+            var item = LineupView.Node(LineupView.Node(root, list), "item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            var proto = LineupView.Node(root, list).AddComponent<UnityEngine.UI.List>();
+            proto.item_proto_id = "item";
+            proto.list_uni_id = list;
+            foreach (string row in rows)
+                LineupView.Node(item, row).AddComponent<UnityEngine.UI.Text>();
+            foreach (string row in art)
+                LineupView.Node(item, row).AddComponent<UnityEngine.UI.ArtText>();
+            foreach (string node in nodes)
+                LineupView.Node(node.StartsWith("img/") ? root : item, node);
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(panel, new object[] { root });
+            root.SetActive(true); // as MyPanel2's show places it: OnInit asks for its list, OnShow draws what the model has
+            return root;
+        }
+
+        // SlaveGetPanel and SlaveHelpPanel (opened from SlavePanel's hidden click ids) ask for their lists in OnInit; their
+        // handlers of the answers were never subscribed: the losers (M2C_SLAVE_GET_MY_LOSER) and gang members
+        // (M2C_SLAVE_GET_GANG_MEMBER) now fill the shown panels' lists
+        [Fact]
+        public void GetAndHelpPanelsDrawTheAnsweredLists()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var get = Bound(new SlaveGetPanel(), "items", new[] { "cell/name", "gang_title", "safe_desc" }, new[] { "fightcapacitybg/num" },
+                new[] { "cell/box", "cell/one", "cell/two", "btn_get", "safe", "img/helti_left", "img/helti_butt" });
+            var help = Bound(new SlaveHelpPanel(), "attackList", new[] { "txtName", "title" }, new[] { "txt_rank" },
+                new[] { "btnLookBaseInfo", "boyu_yuanzhang", "boyu_dizi1", "boyu_dizi2", "btnHelpBattle" });
+            try
+            {
+                Assert.True(LineupView.Find(get, "helti_left").activeSelf); // no loser yet
+                var loser = new PackSlave.SlaveLoser();
+                loser.character_id = 7;
+                loser.nick = "Bob";
+                loser.fight_capacity = 900;
+                loser.gang_title = "";
+                loser.slave_type = 0;
+                loser.slave_type_expire = 0;
+                loser.my_time = 0;
+                var losers = new M2C_SLAVE_GET_MY_LOSER();
+                losers.arr_loser = new List<PackSlave.SlaveLoser> { loser };
+                int opcode = (int)OpCodes_S2C.M2C_SLAVE_GET_MY_LOSER;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_SLAVE_GET_MY_LOSER.GetPBMsgInfo(), losers, opcode)));
+                var rows = LineupView.Find(get, "items").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(1, rows.ItemCount);
+                Assert.Equal("900", rows.GetItem(0).transform.Find("fightcapacitybg/num").GetComponent<UnityEngine.UI.ArtText>().text);
+                Assert.True(LineupView.Find(get, "helti_butt").activeSelf);
+
+                var member = new GangMemberData();
+                member.id = 3;
+                member.nick = "Eve";
+                member.top_fight_capacity = 1200;
+                var members = new M2C_SLAVE_GET_GANG_MEMBER();
+                members.arr_gang_member = new List<GangMemberData> { member, new GangMemberData() { id = 4 } };
+                opcode = (int)OpCodes_S2C.M2C_SLAVE_GET_GANG_MEMBER;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_SLAVE_GET_GANG_MEMBER.GetPBMsgInfo(), members, opcode)));
+                rows = LineupView.Find(help, "attackList").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(2, rows.ItemCount);
+                Assert.Equal("1200", rows.GetItem(0).transform.Find("txt_rank").GetComponent<UnityEngine.UI.ArtText>().text);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(get);
+                UnityEngine.Object.DestroyImmediate(help);
+            }
+        }
     }
 }

@@ -12,6 +12,11 @@ public class SlaveGetPanel : MyPanel2
     {
         PluginMM.slave.model.SendGetLoser();
         this.m_listgo = base.FindChild("items", false, true).GetComponent<List>();
+        PluginMM.slave.model.OnGetLoserList += updateview;
+    }
+    protected override void OnTerm()
+    {
+        PluginMM.slave.model.OnGetLoserList -= updateview;
     }
     protected override void OnShow()
     {

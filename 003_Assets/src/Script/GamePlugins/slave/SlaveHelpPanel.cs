@@ -13,6 +13,12 @@ public class SlaveHelpPanel : mygui2.MyPanel2
     {
         PluginMM.slave.model.SendGetGangList();
         m_itemlist = FindChild("attackList", false).GetComponent<List>();
+        PluginMM.slave.model.OnGetGangList += updateview;
+    }
+
+    protected override void OnTerm()
+    {
+        PluginMM.slave.model.OnGetGangList -= updateview;
     }
 
 

@@ -7,7 +7,12 @@ public class HerowayStartPanel : MyPanel2
 {
     protected override void OnInit()
     {
+        PluginMM.heroway.model.OnFightUpdate += updateview;
+    }
 
+    protected override void OnTerm()
+    {
+        PluginMM.heroway.model.OnFightUpdate -= updateview;
     }
 
     protected override void OnShow()

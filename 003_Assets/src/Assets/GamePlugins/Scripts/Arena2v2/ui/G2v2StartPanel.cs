@@ -11,6 +11,11 @@ public class G2v2StartPanel : MyPanel2
 	protected override void OnInit()
 	{
 		m_speedGo = FindChild("speed", false, true);
+		PluginMM.g2v2.model.OnRobotUpdate += updateview;
+    }
+    protected override void OnTerm()
+    {
+		PluginMM.g2v2.model.OnRobotUpdate -= updateview;
     }
     protected override void OnShow()
     {

@@ -20,10 +20,12 @@ public class globalarenamainPanel : MyPanel2
 		m_room = CustomRoom.CreateRoom<GuiMultiAppearRoom>("auction");
 		m_room.SetImage(m_room_img);
 		m_room.SetCameraOrtho(2,0.1f,20);
+		PluginMM.globalarena.model.OnArenaInfoUpdate += updateview;
 	}
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	protected override void OnTerm()
 	{
+		PluginMM.globalarena.model.OnArenaInfoUpdate -= updateview;
 		if (m_room != null)
 		{
 			m_room.Destroy();
