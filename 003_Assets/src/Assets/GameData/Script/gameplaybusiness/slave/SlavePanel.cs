@@ -128,6 +128,13 @@ public class SlavePanel : MyPanel2
 
     protected override void OnTerm()
     {
+        PluginMM.slave.model.OnGetSlaveInfo -= OnGetSlaveInfoResp;
+        PluginMM.slave.model.OnBeatResp -= OnBeatSlaveResp;
+        PluginMM.slave.model.OnTaoHaoResp -= OnTaohaoMasterResp;
+        PluginMM.slave.model.OnTypeChangeResp -= OnChangeTypeResp;
+        PluginMM.slave.model.OnAgainstResp -= OnAgainstMasterResp;
+        PluginMM.slave.model.onGetHelpResp -= OnHelpResp;
+        PluginMM.slave.model.onGetSlaveResp -= OnGetSlaveResp;
         if (m_slaveRoom != null)
         {
             m_slaveRoom.Destroy();
