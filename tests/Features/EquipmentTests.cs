@@ -78,9 +78,27 @@ namespace Tests.Features
                 Assert.Single(updated);
                 Assert.Equal(10072007, updated[0].equip_id);
                 Assert.True(PluginMM.equipBarControl.isDressByOrderBy(12));
+
+                // the server's answer with the dressed equipment's details (M2C_CH_EQUIP_GET) fills EquipModel: each one
+                var info = new PackChEquip.M2C_CH_EQUIP_GET();
+                info.arr_ch_equip = new List<PackChEquip.ChEquip>();
+                foreach (int[] e in new[] { new[] { 9001, 10071004 }, new[] { 9002, 10072007 } })
+                {
+                    var ch = new PackChEquip.ChEquip();
+                    ch.id = e[0];
+                    ch.equip_id = e[1];
+                    info.arr_ch_equip.Add(ch);
+                }
+                PluginMM.equipControl.model.OnGetChEquips += on_info;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
+                    Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
+                Assert.Equal(2, infos);
+                Assert.Equal(10072007, PluginMM.equipControl.model.GetEquipInfo(9002, 10072007).equip_id);
             }
             finally
             {
+                PluginMM.equipControl.model.OnGetChEquips -= on_info;
+                PluginMM.equipControl.model.OnRestart();
                 model.OnGetEquipBarInfo -= on_info;
                 model.OnEquipBarItemUpdate -= on_update;
                 PluginApp.network = network;

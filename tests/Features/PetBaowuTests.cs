@@ -118,6 +118,46 @@ namespace Tests.Features
             }
         }
 
+        // the server's chip list (M2C_BAOWU_CHIP_LIST_GET; its field name only a hidden string holds, so handed on as
+        // decoded) fills PetBaowuChipModel under each chip's baowu; a later list drops a baowu none of whose chips is left
+        [Fact]
+        public void ChipListFillsModelAndDropsABaowuWithoutChips()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo); // chip 23100001
+            var saved_daily = DB.DailyActiveList; // the chip control, listening, marks its daily activity's row
+            DB.DailyActiveList = new List<DailyActiveInfo>();
+            DB.ParseAndInitCsvData("DailyActive", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "DailyActive.xml")));
+            var model = PluginMM.petBaowuChipControl.model;
+            int baowu = DB.EquipBaseMap[23100001].baowu_equip_id;
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.OnMyChipDataUpdate += on_update;
+            try
+            {
+                foreach (short num in new short[] { 3, 0 })
+                {
+                    var chip = new ChPetBaowuChip();
+                    chip.cid = 1;
+                    chip.chip_equip_id = 23100001;
+                    chip.stack_num = num;
+                    var msg = new M2C_BAOWU_CHIP_LIST_GET();
+                    msg.arr_baowu_chip = new List<ChPetBaowuChip> { chip };
+                    Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_BAOWU_CHIP_LIST_GET, msg));
+                    if (num > 0)
+                        Assert.Equal(3, model.GetBaowuChips(baowu)[23100001].stack_num);
+                }
+                Assert.Equal(2, updates);
+                Assert.Null(model.GetBaowuChips(baowu));
+            }
+            finally
+            {
+                model.OnMyChipDataUpdate -= on_update;
+                DB.DailyActiveList = saved_daily;
+            }
+        }
+
         // the chip main panel (PetBaowuChipMainPanel, which a won rob's Button_ok opens) built from its view: a tapped
         // sort of its menu (1030, the clothing it always lists) shows its baowu through the panel's own Change handler;
         // e_get asks for the rob log (C2M_BAOWU_CHIP_ROB_LOG_GET)

@@ -23,7 +23,7 @@ public class EquipModel : Model
     //缓存装备信息的提取时间 定期限制装备信息提取的发送间隔（同一个装备的装备信息最多40秒提取一次）
     private Dictionary<int, long> _send_get_equip_time_dic = new Dictionary<int, long>();
     //等待装备信息返回的回调
-    private Dictionary<int, List<Action<ChEquip>>> _requestList;
+    private Dictionary<int, List<Action<ChEquip>>> _requestList = new Dictionary<int, List<Action<ChEquip>>>();
     public Dictionary<int,ChEquip> ChEquipDic
     { 
         get { return _ch_equip_dic; }

@@ -50,7 +50,7 @@ partial class PetBaowuChipModel : Model
         _arena_model = PluginMM.arena.model;
     }
     //默认显示的配饰（开发要求策划对的）
-    List<int> DefaultBaowuIds;
+    List<int> DefaultBaowuIds = new List<int>();
 
     public bool IsDefaultBaoWu(int equip_id)
     {
