@@ -92,6 +92,69 @@ namespace Tests.Features
             }
         }
 
+        // the pet env operation panel's split page (PetenvSplitLogic; not in a view: the panel's upgrade page finds its
+        // children by hidden names) lists the bag's cards and evolution props; btn_chip_split sends the ticked ones to be
+        // split (C2M_PET_EVO_SPLIT), with none ticked only a tip
+        [Fact]
+        public void SplitPageListsTheBagsPropsAndSendsTheTickedOnes()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory)); // prop 21012001
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var bags = PluginMM.packageControl.model.packageTypeDic;
+            var prop = new entity.ChItemPackage();
+            prop.equip_id = 21012001;
+            prop.stack_num = 2;
+            bags[21] = new List<entity.ChItemPackage> { prop };
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            if (UnityEngine.UI.List.item_cache == null)
+            {
+                ItemCache.instance.Init(mygui2.UIResPool.instance); // as BaseApp's start: the lists' items come from the cache
+                UnityEngine.UI.List.item_cache = ItemCache.instance;
+            }
+            var root = LineupView.Node(null, "split");
+            root.SetActive(false);
+            try
+            {
+                var list = LineupView.Node(root, "item_org/list");
+                var group = list.AddComponent<UnityEngine.UI.ToggleGroup>();
+                var proto = LineupView.Node(list, "item");
+                proto.AddComponent<UnityEngine.EventSystems.UIState>();
+                proto.AddComponent<UnityEngine.UI.Toggle>().group = group;
+                foreach (string name in new[] { "title", "rect/text", "num", "pet_box/item_stack_num", "pet_box/LvText", "pet_box/item_jewel_lev" })
+                    LineupView.Node(proto, name).AddComponent<UnityEngine.UI.Text>();
+                foreach (string name in new[] { "item_icon", "item_quality_bg", "EquipHighIcon", "big_top_right_icon" })
+                    LineupView.Node(proto, "pet_box/" + name).AddComponent<UnityEngine.UI.Image>(); // the card's box, as the bag's
+                var ui_list = list.AddComponent<UnityEngine.UI.List>();
+                ui_list.item_proto_id = "item";
+                ui_list.list_uni_id = "petenv_split_list";
+                LineupView.Node(root, "split_show/btn_chip_split").AddComponent<UnityEngine.UI.Button>();
+                LineupView.Node(root, "split_show/btn_chip_split/total/info_box/select_help").AddComponent<UnityEngine.UI.ToggleGroup>();
+                var total = LineupView.Node(root, "split_show/btn_chip_split/total/num").AddComponent<UnityEngine.UI.Text>();
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new PetenvSplitLogic(), new object[] { root });
+                root.SetActive(true); // as the panel's split tab shows it
+                Assert.Equal(2, list.transform.childCount); // the prototype and the prop
+                Assert.Equal(Lang.GetString("#276", 0), total.text);
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(root, "btn_chip_split");
+                Assert.DoesNotContain(sent, x => x.Contains("C2M_PET_EVO_SPLIT"));
+                list.transform.GetChild(1).GetComponent<UnityEngine.UI.Toggle>().isOn = true; // as a prop's tick asks, then sets
+                LineupView.Click(root, "btn_chip_split");
+                Assert.Contains(sent, x => x.Contains("C2M_PET_EVO_SPLIT"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                UnityEngine.Object.DestroyImmediate(root);
+                bags.Remove(21);
+                PluginApp.network = network;
+            }
+        }
+
         // the pet panel's env page (PetenvLogic, `petenvlogic` in petmainpanel.json; table PetEvoBase) shows the selected
         // pet's bar: an open card slot and a closed one; an empty open slot opens PetenvSelectPanel with the bag's cards
         // of its sort (none), btn_tree PetenvTreePanel, whose tree marks the bar's used node (its buttons are named by paths)

@@ -18,6 +18,7 @@ public class PetenvSplitLogic : mygui2.UILogic
         m_totalGO = FindChild("split_show/btn_chip_split/total", false, true);
         m_infoboxGO = mygui_ext.FindChild(m_totalGO, "info_box", false, true);
         m_selecthelpGo = mygui_ext.FindChild(m_infoboxGO, "select_help", false, true);
+        m_model = PluginMM.petenv.model;
 }
 
 	protected override void OnShow ()
