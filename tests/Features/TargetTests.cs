@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackTarget;
@@ -53,6 +54,30 @@ namespace Tests.Features
             {
                 model.OnTargetUpdate -= on_update;
                 model.TargetTask.Clear();
+            }
+        }
+
+        // the top-left btn_juewei's panel has no close of its own: MyPanel2's default btn_close hides it
+        [Fact]
+        public void MainPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("TargetBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml")));
+            TargetMainPanel panel;
+            var go = LineupView.Show("targetmainpanel.json", out panel);
+            try
+            {
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
             }
         }
     }

@@ -1,3 +1,4 @@
+extern alias server;
 using System.Collections.Generic;
 using entity;
 using PackTollgate;
@@ -189,6 +190,35 @@ namespace Tests.Features
                 cur.SetValue(PluginMM.scene, saved_behavior);
                 pause(false);
                 scene.scene_base = saved_base;
+            }
+        }
+
+        // The chapter's reward box shows in the common reward panel; a list of another panel (same game object cache)
+        // freed its items before: the reward list takes none of them, so its item keeps its name and equip box.
+        [Fact]
+        public void ChapterRewardPanelTakesNoItemOfAnotherPanelsList()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory));
+            UnityEngine.GameObject log = null, go = null;
+            try
+            {
+                log = LineupView.Show("rewardlogpanel.json", new RewardLogPanel());
+                var other = LineupView.Find(log, "ItemList").GetComponent<UnityEngine.UI.List>();
+                other.gameObject.SetActive(true); // as with logs to list
+                other.AddItem();
+                other.RemoveAllItems(false); // back into the cache
+                var panel = new CommonRewardPanel();
+                panel.Itemlist = new List<EquipItem> { new EquipItem { equip_id = 21010005, stack_num = 1 } };
+                panel.titletext = panel.tip = panel.buttonString = "";
+                go = LineupView.Show("commonrewardpanel.json", panel);
+                var name = LineupView.Find(LineupView.Find(go, "reward_item 0"), "item_name");
+                Assert.Equal(DB.EquipBaseMap[21010005].title, name.GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(log);
+                LineupView.Hide(go);
             }
         }
     }

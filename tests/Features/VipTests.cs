@@ -74,6 +74,12 @@ namespace Tests.Features
                 var page = (OpeActCardLogic)typeof(VoucherPanel).GetField("m_month_card", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel);
                 Assert.True(page.LocalVisible); // bound to the panel's menu_month_card node
                 Assert.NotNull(LineupView.Find(go, "vip_tequan_item 0"));
+                mygui2.MyPanel2 hidden = null; // MyPanel2's default close: the panel has none of its own
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
             }
             finally
             {
