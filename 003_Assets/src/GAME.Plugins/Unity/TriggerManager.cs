@@ -756,6 +756,7 @@ namespace scenario
             OpcodeMap.AddCallback(OpCodes_S2C.M2C_SCENARIO_INIT_STATES, RecvInitStates, typeof(PackScenario.M2C_SCENARIO_INIT_STATES));
             OpcodeMap.AddCallback(OpCodes_S2C.M2C_SCENARIO_UPDATE_STATE, RecvUpdateState, typeof(PackScenario.M2C_SCENARIO_UPDATE_STATE));
             OpcodeMap.AddCallback(OpCodes_S2C.M2C_SCENARIO_FINISH_PHASE, RecvFinishPhase, typeof(PackScenario.M2C_SCENARIO_FINISH_PHASE));
+            OpcodeMap.AddCallback(OpCodes_S2C.M2C_SCENARIO_UPDATE_TIMER, RecvUpdateTimer, typeof(PackScenario.M2C_SCENARIO_UPDATE_TIMER));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
