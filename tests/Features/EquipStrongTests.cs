@@ -48,5 +48,40 @@ namespace Tests.Features
                 model.OnRestart(); // the old levels start empty: clearing them holds
             }
         }
+
+        // the strong page (EquipBarStrongLogic, equipstrongmainpanel.json's strong_logic) listens to the model from its
+        // init (its handlers were never subscribed): a batch or strengthen-all answer that comes while the page is not
+        // shown gives the role its new fight capacity
+        [Fact]
+        public void StrongPageNotShownTakesTheAnswersFightCapacity()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var go = LineupView.Show("equipstrongmainpanel.json", new EquipStrongMainPanel());
+            try
+            {
+                LineupView.Find(go, "strong_logic").SetActive(false);
+                var role = PluginMM.role.model.role;
+                var msg = new M2C_CHITEM_BAR_STRONG_BATCH();
+                msg.order_by = 1;
+                msg.strong_num = 3;
+                msg.arr_baoji_multi = new List<int> { 1, 1, 1 };
+                msg.old_silver = 900;
+                msg.now_silver = 600;
+                msg.fight_capacity = 4321;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_STRONG_BATCH,
+                    Wire.EncodeDecode(M2C_CHITEM_BAR_STRONG_BATCH.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CHITEM_BAR_STRONG_BATCH)));
+                Assert.Equal(4321, role.fight_capacity);
+                var am = new M2C_CHITEM_BAR_STRONG_ALL();
+                am.order_by2fc = new Hashtable { { 1, 120 } };
+                am.fight_capacity = 5555;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_STRONG_ALL,
+                    Wire.EncodeDecode(M2C_CHITEM_BAR_STRONG_ALL.GetPBMsgInfo(), am, (int)OpCodes_S2C.M2C_CHITEM_BAR_STRONG_ALL)));
+                Assert.Equal(5555, role.fight_capacity);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }

@@ -28,6 +28,16 @@ class EquipBarStrongLogic : UiLogicSelTab
     protected override void OnInit()
     {
         _obj_zhbei_bar_items = FindChild("main/content/left/scrview/content", false);
+        _equip_strong_ctrl.model.OnEquipBarStrong += OnEquipBarStrong;
+        _equip_strong_ctrl.model.OnEquipBarStrongBatch += OnEquipBarStrongBatch;
+        _equip_strong_ctrl.model.OnGetEquipBarStrongAll += OnGetEquipBarStrongAll;
+    }
+
+    protected override void OnTerm()
+    {
+        _equip_strong_ctrl.model.OnEquipBarStrong -= OnEquipBarStrong;
+        _equip_strong_ctrl.model.OnEquipBarStrongBatch -= OnEquipBarStrongBatch;
+        _equip_strong_ctrl.model.OnGetEquipBarStrongAll -= OnGetEquipBarStrongAll;
     }
 
     protected override void OnShow()
