@@ -153,5 +153,23 @@ namespace Tests.Features
                 role_model.role = old_role;
             }
         }
+
+        // the gang creation panel names the VIP level that lets a role create a gang (VipBase func 13: level 0's
+        // next_better_vip, the first level whose value allows it)
+        [Fact]
+        public void GangBuildPanelNamesTheVipLevelThatAllowsCreation()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            MatchEggTests.LoadVipTable();
+            var go = LineupView.Show("gangbuildpanel.json", new GangBuildPanel());
+            try
+            {
+                Assert.Equal("1", LineupView.Find(go, "jump_tips").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
