@@ -56,5 +56,42 @@ namespace Tests.Features
                 role_model.role = saved_role;
             }
         }
+
+        // an activity tollgate won (ActTollgateSceneControl) shows ActTollgatePassOKPanel, built here with the children
+        // its code looks up (no view shipped): it lists the tollgate's rewards the best quality first
+        [Fact]
+        public void PassPanelListsTheBestRewardFirst()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (!DB.SceneBaseMap.HasKey(29301))
+                DB.SceneBaseMap.Add(29301, new entity.SceneBase { id = 29301, scene_sort_id = 30, title = "act tollgate" }); // (the caches have no removal)
+            if (!DB.EquipBaseMap.HasKey(29302))
+                DB.EquipBaseMap.Add(29302, new entity.EquipDJBase { id = 29302, title = "stone", quality = 1 });
+            if (!DB.EquipBaseMap.HasKey(29303))
+                DB.EquipBaseMap.Add(29303, new entity.EquipDJBase { id = 29303, title = "gem", quality = 3 });
+            var root = LineupView.Node(null, "acttollgatepassokpanel");
+            root.SetActive(false);
+            var title = LineupView.Node(root, "BgPanel/Title").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "BgPanel/UseTimeText/text").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "BgPanel/RewardList/PanelMoneyList");
+            var list = HerosTests.RewardList(root, "BgPanel/RewardList/item_list");
+            try
+            {
+                var panel = new ActTollgatePassOKPanel();
+                panel.passed_scene_id = 29301;
+                panel.passed_use_time = 65;
+                panel.passed_reward_equips = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 29302, stack_num = 5 }, new entity.EquipItem { equip_id = 29303, stack_num = 1 } };
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, new object[] { root });
+                root.SetActive(true); // as its Show, once placed
+                Assert.StartsWith("act tollgate,", title.text);
+                Assert.Equal(29303, panel.passed_reward_equips[0].equip_id);
+                Assert.Equal(2, list.ItemCount);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
     }
 }

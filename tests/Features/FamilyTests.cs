@@ -182,5 +182,34 @@ namespace Tests.Features
                 model._subline_data = old_data;
             }
         }
+
+        // the family battle's result panel (jiazubattleresultpanel.json, shown at M2C_FAMILY_SUBLINE_FIN) lists the
+        // rewards the best quality first
+        [Fact]
+        public void ResultPanelListsTheBestRewardFirst()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (!DB.SceneBaseMap.HasKey(29101))
+                DB.SceneBaseMap.Add(29101, new entity.SceneBase { id = 29101, scene_sort_id = 55, title = "family battle" }); // (the caches have no removal)
+            if (!DB.EquipBaseMap.HasKey(29102))
+                DB.EquipBaseMap.Add(29102, new entity.EquipDJBase { id = 29102, title = "stone", quality = 1 });
+            if (!DB.EquipBaseMap.HasKey(29103))
+                DB.EquipBaseMap.Add(29103, new entity.EquipDJBase { id = 29103, title = "gem", quality = 3 });
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var panel = new JiazuBattleResultPanel();
+                panel.passed_scene_id = 29101;
+                panel.is_win = true;
+                panel.passed_reward_equips = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 29102, stack_num = 5 }, new entity.EquipItem { equip_id = 29103, stack_num = 1 } };
+                go = LineupView.Show("jiazubattleresultpanel.json", panel);
+                Assert.Equal(29103, panel.passed_reward_equips[0].equip_id);
+                Assert.Equal(2, LineupView.Find(go, "list_gift").GetComponent<UnityEngine.UI.List>().ItemCount);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }

@@ -19,7 +19,7 @@ class ActTollgatePassOKPanel : mygui2.MyPanel2
     public int passed_use_time = 0;
 
     //装备基础数据表
-    SafeDictionary<int, EquipBase> EquipBaseMap;
+    SafeDictionary<int, EquipBase> EquipBaseMap = DB.EquipBaseMap;
 
     public event Action OnClickOk;
 

@@ -14,7 +14,7 @@ class JiazuBattleResultPanel : MyPanel2
     public List<EquipItem> passed_reward_equips;
     public int passed_use_time = 0;  // 单位为秒
 
-    SafeDictionary<int, EquipBase> EquipBaseMap;
+    SafeDictionary<int, EquipBase> EquipBaseMap = DB.EquipBaseMap;
 
     public event System.Action ClickBackEvent;
 

@@ -15,7 +15,7 @@ class HerosPassOKPanel : mygui2.MyPanel2
     {
     }
 
-    SafeDictionary<int, EquipBase> EquipBaseMap;
+    SafeDictionary<int, EquipBase> EquipBaseMap = DB.EquipBaseMap;
 
     protected override void OnShow()
     {
