@@ -63,14 +63,19 @@ namespace Tests.Features
             }
         }
 
-        // a pass panel's reward list built at path under root, its item prototype an equip item (name, icon box)
-        internal static UnityEngine.UI.List RewardList(UnityEngine.GameObject root, string path)
+        internal static void ListCache()
         {
             if (UnityEngine.UI.List.item_cache == null)
             {
                 ItemCache.instance.Init(mygui2.UIResPool.instance); // as BaseApp's start: the lists' items come from the cache
                 UnityEngine.UI.List.item_cache = ItemCache.instance;
             }
+        }
+
+        // a pass panel's reward list built at path under root, its item prototype an equip item (name, icon box)
+        internal static UnityEngine.UI.List RewardList(UnityEngine.GameObject root, string path)
+        {
+            ListCache();
             var items = LineupView.Node(root, path);
             var item = LineupView.Node(items, "item");
             item.AddComponent<UnityEngine.EventSystems.UIState>();

@@ -46,5 +46,52 @@ namespace Tests.Features
                 model.OnRestart(); // its lists start empty: clearing them holds
             }
         }
+
+        // the upgrade page's eat pane opens PetExpEatPanel (PetStrongControl.ShowPetEatPanel hands it the pane's choice),
+        // built here with the children its code looks up: it lists the bag's pet food, and "eat_bttn" hands the choice back
+        [Fact]
+        public void ExpEatPanelListsTheBagsFoodAndHandsTheChoiceBack()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (!DB.EquipBaseMap.HasKey(29401))
+                DB.EquipBaseMap.Add(29401, new entity.EquipDJBase { id = 29401, title = "pet food", function_type = 7, stack_num = 99, quality = 2 }); // (the caches have no removal)
+            var bag = PluginMM.packageControl.model.packageDic;
+            bag[-29401] = new entity.ChItemPackage { equip_id = 29401, stack_num = 3 };
+            HerosTests.ListCache();
+            var root = LineupView.Node(null, "petexpeatpanel");
+            root.SetActive(false);
+            var item = LineupView.Node(root, "equip_list/equip_items"); // the list's item prototype
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            item.AddComponent<UnityEngine.UI.Toggle>().group = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.ToggleGroup>();
+            LineupView.Node(item, "equip_box/item_icon").AddComponent<UnityEngine.UI.Image>();
+            foreach (string n in new[] { "equip_name", "txtIntro", "eat_exp" })
+                LineupView.Node(item, n).AddComponent<UnityEngine.UI.Text>();
+            item.SetActive(false);
+            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "equip_items";
+            var num = LineupView.Node(root, "sel_equip_num").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "addEquipExp").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "eat_bttn").AddComponent<UnityEngine.UI.Button>();
+            var panel = new PetExpEatPanel();
+            panel.sel_eat_equips_info = new List<PetEatEquipItemData> { new PetEatEquipItemData { equip_id = 29401 } };
+            int handed = 0;
+            panel.OnSelEatEquips += () => handed++;
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, new object[] { root });
+                root.SetActive(true); // as its Show, once placed
+                Assert.Equal(1, list.ItemCount);
+                Assert.Equal("pet food", list.GetItem(0).transform.Find("equip_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("1", num.text);
+                LineupView.Click(root, "eat_bttn");
+                Assert.Equal(1, handed);
+            }
+            finally
+            {
+                bag.Remove(-29401);
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
     }
 }

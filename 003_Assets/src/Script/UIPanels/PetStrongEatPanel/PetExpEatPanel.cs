@@ -22,6 +22,7 @@ class PetExpEatPanel : MyPanel2
     {
         _obj_equip_list = FindChild("equip_list", false, true);
         _tgroup_equip_list = _obj_equip_list.GetComponent<ToggleGroup>();
+        _equip_base_map = DB.EquipBaseMap;
     }
     protected override void OnShow()
     {
