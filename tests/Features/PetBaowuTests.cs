@@ -317,5 +317,49 @@ namespace Tests.Features
                 UnityEngine.Object.DestroyImmediate(notice_go);
             }
         }
+
+        // the baowu upgrade page's pick opens BaowuUpEquipSelPanel (BaowuUpgradeControl.ShowBaowuUpEquipSelPanel hands it
+        // the page's choice), built here with the children its code looks up: it lists the bag's baowu with the exp each
+        // gives
+        [Fact]
+        public void EquipSelPanelListsTheBagsBaowu()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (!DB.EquipBaseMap.HasKey(29501))
+                DB.EquipBaseMap.Add(29501, new entity.EquipDJBase { id = 29501, title = "jade", equip_sort_id = 1031, stack_num = 1, bw_base_exp = 40 }); // (the caches have no removal)
+            var bag = PluginMM.packageControl.model.packageDic;
+            bag[-29501] = new entity.ChItemPackage { equip_id = 29501, ch_equip_id = -29501, stack_num = 1 };
+            HerosTests.ListCache();
+            var root = LineupView.Node(null, "baowuupequipselpanel");
+            root.SetActive(false);
+            var item = LineupView.Node(root, "morelist/item"); // the list's item prototype
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            item.AddComponent<UnityEngine.UI.Toggle>().group = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.ToggleGroup>();
+            LineupView.Node(item, "equip_bg/item_icon").AddComponent<UnityEngine.UI.Image>();
+            LineupView.Node(item, "equip_bg/item_empty_icon");
+            foreach (string n in new[] { "equip_bg/LvText", "equip_name", "equip_des", "exp_num" })
+                LineupView.Node(item, n).AddComponent<UnityEngine.UI.Text>();
+            item.SetActive(false);
+            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            foreach (string n in new[] { "selUI/title", "selUI/selected_num", "selUI/exp_total" })
+                LineupView.Node(root, n).AddComponent<UnityEngine.UI.Text>();
+            var panel = new BaowuUpEquipSelPanel();
+            panel.sel_eat_equips_info = new List<BaowuUpEquipItemData>(); // nothing chosen yet
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, new object[] { root });
+                root.SetActive(true); // as its Show, once placed
+                Assert.Equal(1, list.ItemCount);
+                Assert.Equal("jade", list.GetItem(0).transform.Find("equip_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("40", list.GetItem(0).transform.Find("exp_num").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                bag.Remove(-29501);
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
     }
 }

@@ -31,6 +31,7 @@ class BaowuUpEquipSelPanel : MyPanel2 {
 	protected override void OnInit() {
         _obj_equip_list = FindChild("morelist");
         _tgroup_equip_list = _obj_equip_list.GetComponent<ToggleGroup>();
+        _equip_base_map = DB.EquipBaseMap;
 	}
 
     protected override void OnShow() {
