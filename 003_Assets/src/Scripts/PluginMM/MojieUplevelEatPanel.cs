@@ -40,6 +40,7 @@ namespace GamePlugins
         {
             _obj_equip_list = FindChild("HorizontalList/-viewport/Content", false, true);
             _tgroup_equip_list = _obj_equip_list.GetComponent<ToggleGroup>();
+            _equip_base_map = DB.EquipBaseMap;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
