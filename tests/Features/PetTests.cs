@@ -228,5 +228,50 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the pet panel's chip page (PetChipLogic), built here with the children its code looks up: it lists the bag's
+        // pet chips (class 10) with their titles
+        [Fact]
+        public void ChipPageListsTheBagsChips()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (!DB.EquipBaseMap.HasKey(29801))
+                DB.EquipBaseMap.Add(29801, new entity.EquipDJBase { id = 29801, title = "chip", package_type = 10, stack_num = 99 }); // (the caches have no removal)
+            var classes = PluginMM.packageControl.model.packageTypeDic;
+            List<entity.ChItemPackage> saved;
+            classes.TryGetValue(10, out saved);
+            classes[10] = new List<entity.ChItemPackage> { new entity.ChItemPackage { equip_id = 29801, ch_equip_id = -29801, stack_num = 3 } };
+            HerosTests.ListCache();
+            var root = LineupView.Node(null, "pet_chip_logic");
+            root.SetActive(false);
+            var item = LineupView.Node(root, "cp:scroll_view/list/item"); // the list's item prototype
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            item.AddComponent<UnityEngine.UI.Toggle>().group = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.ToggleGroup>();
+            LineupView.Node(item, "Mask/item_icon").AddComponent<UnityEngine.UI.Image>();
+            LineupView.Node(item, "Button_Open/button_use").AddComponent<UnityEngine.UI.Button>();
+            LineupView.Node(item, "Button_Open/button_showTips");
+            LineupView.Node(item, "UpMark");
+            foreach (string n in new[] { "Mask/LvText", "ItemTips/Text_Intro", "Text_Title", "Text_WingSortID01" })
+                LineupView.Node(item, n).AddComponent<UnityEngine.UI.Text>();
+            item.SetActive(false);
+            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new PetChipLogic(), new object[] { root });
+                root.SetActive(true); // as the pet panel shows its page
+                Assert.Equal(1, list.ItemCount);
+                Assert.StartsWith("chip ", list.GetItem(0).transform.Find("Text_Title").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                if (saved != null)
+                    classes[10] = saved;
+                else
+                    classes.Remove(10);
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
     }
 }

@@ -76,6 +76,6 @@ partial class PetChipLogic : UILogic
 	#endregion
 	
 	#region Tools
-	private SafeDictionary<int, EquipBase> DB_EquipBaseMap;
+	private SafeDictionary<int, EquipBase> DB_EquipBaseMap = DB.EquipBaseMap;
 	#endregion
 }
