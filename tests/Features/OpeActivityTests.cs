@@ -146,5 +146,43 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the operations panel listens to the menus' answer from its init (its handlers were never subscribed): the
+        // menus the server sends after the panel asked for them on show come into its menu list. Handed on as decoded:
+        // the answer's field names are hidden strings, the codec cannot encode them
+        [Fact]
+        public void MenusAnswerFillsTheShownPanelsMenuList()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("opeactivitypanel.json", new OpeActivityPanel());
+                var menu = new PackOpeActivity.OpeActivityMenu();
+                menu.id = 5001;
+                menu.title = "codes";
+                menu.panel_type_id = 3; // the activation code page
+                menu.stime = 0;
+                menu.etime = int.MaxValue;
+                menu.order_by = 1;
+                menu.func_open_id = 0;
+                var msg = new B2C_OPE_ACTIVITY_MENUS_GET();
+                msg.last_updated = 1;
+                msg.arr_ope_act_menu = new List<PackOpeActivity.OpeActivityMenu> { menu };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_MENUS_GET, msg));
+                var item = LineupView.Find(LineupView.Find(go, "menulist"), "menuitem5001");
+                Assert.NotNull(item);
+                Assert.Equal("codes", LineupView.Find(item, "tx").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                PluginMM.ope_act_comm.model.ope_act_menus.Clear();
+            }
+        }
     }
 }

@@ -25,7 +25,16 @@ public partial class OpeActivityPanel : MyPanel2, OpeActCommInterface
 
 	protected override void OnInit()
 	{
+		PluginMM.ope_act_comm.model.OpeActMenusUpEvent += OpeActMenusUpEvent;
+		PluginMM.ope_act_comm.model.ExpireRewardsGetEvent += ExpireRewardsGetEvent;
+		PluginMM.reward_special.model.RewardUpdateEvent += RewardUpdateEvent;
+	}
 
+	protected override void OnTerm()
+	{
+		PluginMM.ope_act_comm.model.OpeActMenusUpEvent -= OpeActMenusUpEvent;
+		PluginMM.ope_act_comm.model.ExpireRewardsGetEvent -= ExpireRewardsGetEvent;
+		PluginMM.reward_special.model.RewardUpdateEvent -= RewardUpdateEvent;
 	}
 
 	protected override void OnShow()
