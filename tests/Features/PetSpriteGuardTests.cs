@@ -95,5 +95,70 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the guard page's sprite picker (PetSpriteGuardControl.ShowSpriteSelPanel), built here with the children its
+        // code looks up, for the light slot of the fight pet's guard: the bag's light sprite, with its effects from the
+        // server's M2C_CH_EQUIP_GET, is listed (SpiritUpgradeBase is not shipped: its row is the test's)
+        [Fact]
+        public void SelPanelListsTheBagsSprites()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (!DB.EquipBaseMap.HasKey(30101))
+                DB.EquipBaseMap.Add(30101, new entity.EquipDJBase { id = 30101, title = "light sprite", equip_sort_id = 3001, spirit_sort_id = 1, stack_num = 1 });
+            if (!DB.SpiritUpgradeBaseList.Exists(x => x.spirit_sort_id == 1 && x.level == 1))
+                DB.SpiritUpgradeBaseList.Add(new entity.SpiritUpgradeBase { id = 1000101, level = 1, spirit_sort_id = 1, max_hp = 100 });
+            var guard = new M2C_SPIRIT_GET_INFO();
+            guard.spirit = new Spirit();
+            guard.spirit.zhenfas = new List<Zhenfa> { Formation(1, 1) };
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SPIRIT_GET_INFO, guard));
+            var bag = PluginMM.packageControl.model.packageDic;
+            bag[-30101] = new entity.ChItemPackage { equip_id = 30101, ch_equip_id = 9301, stack_num = 1 };
+            var info = new PackChEquip.M2C_CH_EQUIP_GET();
+            var ch = new PackChEquip.ChEquip();
+            ch.id = 9301;
+            ch.equip_id = 30101;
+            ch.spirit = new PackChEquip.SpiritEffect();
+            ch.spirit.m = new PackChEquip.Effects();
+            ch.spirit.m.max_hp = 40;
+            info.arr_ch_equip = new List<PackChEquip.ChEquip> { ch };
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
+                Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
+            HerosTests.ListCache();
+            var root = LineupView.Node(null, "petspriteselpanel");
+            root.SetActive(false);
+            LineupView.Node(root, "desc_txt").AddComponent<UnityEngine.UI.Text>();
+            var item = LineupView.Node(root, "equip_list/item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            foreach (string n in new[] { "title_txt", "effect_txt", "tips_txt" })
+                LineupView.Node(item, n).AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(item, "def_box/item_icon").AddComponent<UnityEngine.UI.Image>();
+            var cell = LineupView.Node(item, "cell_bg");
+            cell.AddComponent<UnityEngine.UI.Image>();
+            cell.AddComponent<UnityEngine.UI.Button>();
+            item.SetActive(false);
+            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            var panel = new PetSpriteSelPanel();
+            panel.bar_id = 1;
+            panel.sprite_sort_id = 1;
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, new object[] { root });
+                var logs = new List<string>();
+                UnityEngine.Application.logMessageReceived += (t, st, ty) => { if (ty == UnityEngine.LogType.Exception) logs.Add(t); };
+                root.SetActive(true);
+                Assert.True(logs.Count == 0, string.Join("\n", logs));
+                Assert.Equal(1, list.ItemCount);
+                Assert.Equal("light sprite", list.GetItem(0).transform.Find("title_txt").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                bag.Remove(-30101);
+                PluginMM.equipControl.model.OnRestart();
+                PluginMM.pet_sprite_guard.model.OnRestart();
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
     }
 }

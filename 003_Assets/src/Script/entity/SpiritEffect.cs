@@ -3,7 +3,7 @@ namespace entity
 {
     public class SpiritEffect
     {
-        public EquipAttrEffect m;
-        public EquipAttrEffect c;
+        public EquipAttrEffect m = new EquipAttrEffect();
+        public EquipAttrEffect c = new EquipAttrEffect();
     }
 }

@@ -10,7 +10,7 @@ partial class PetSpriteSelPanel : MyPanel2
     public int sprite_sort_id;
     public int bar_id;
     public UInt64 gcid;
-    SafeDictionary<int, EquipBase> EquipBaseMap;
+    SafeDictionary<int, EquipBase> EquipBaseMap = DB.EquipBaseMap;
     public event Action<ChEquip> OnSelSpriteEvent;
 
     protected override void OnInit()
