@@ -276,6 +276,7 @@ namespace Tests.Features
                     if (from.GetChild(i).gameObject.activeSelf)
                         LineupView.Click(go, from.GetChild(i).name);
                 Assert.True(LineupView.Find(go, "box_chcheng").activeSelf);
+                Assert.Equal("0", LineupView.Find(LineupView.Find(go, "box_img"), "txt_value").GetComponent<UnityEngine.UI.Text>().text); // the handing pet's star
                 LineupView.Click(go, "btn_chcheng");
                 Assert.Contains(sent, x => x.Contains("C2M_CH_PET_CHUANCHENG"));
             }

@@ -145,7 +145,7 @@ namespace Tests.Features
 
         // the voucher panel hides its other/third charge menus as it shows; the server's other-pay switch shows them
         // again on the area builds that have them (the handler was never subscribed; a Thai build here, by the test's
-        // own call; those menus are not in the view, which ships this build's menus only)
+        // own call)
         [Fact]
         public void OtherPaySwitchShowsTheThirdChargeMenuOnAThaiBuild()
         {
@@ -160,9 +160,8 @@ namespace Tests.Features
             try
             {
                 go = LineupView.Show("voucherpanel.json", new VoucherPanel());
-                var menu = new UnityEngine.GameObject("menu_third_charge");
-                menu.transform.SetParent(LineupView.Find(go, "Close_ID").transform, false);
-                menu.SetActive(false);
+                var menu = LineupView.Find(go, "menu_third_charge");
+                Assert.False(menu.activeSelf); // hidden as the panel shows
                 BuilderConfig.ly_name = "th";
                 var msg = new PackVoucherMall.M2C_VOUCHER_MALL_OTHER_PAY_ONOFF();
                 msg.is_other_on = true;
@@ -179,8 +178,8 @@ namespace Tests.Features
         }
 
         // the server's special-reward update (M2C_REWARD_SPECIAL_INFO_UPDATE, RewardSpecialModel's RewardUpdateEvent)
-        // hides the voucher panel's magic pea menu once the magic pea is not open (function 180 closed here; the menu,
-        // not in the view, put in by the test as the panel's OtherPaySwitch test does)
+        // hides the voucher panel's magic pea menu once the magic pea is not open (function 180 closed here; the view's
+        // menu shown first)
         [Fact]
         public void RewardUpdateHidesTheMagicPeaMenuWhenItIsNotOpen()
         {
@@ -194,8 +193,8 @@ namespace Tests.Features
             try
             {
                 go = LineupView.Show("voucherpanel.json", new VoucherPanel());
-                var menu = new UnityEngine.GameObject(VoucherPanel.MAGIC_PEA);
-                menu.transform.SetParent(LineupView.Find(go, "Close_ID").transform, false);
+                var menu = LineupView.Find(go, VoucherPanel.MAGIC_PEA);
+                menu.SetActive(true);
                 var msg = new M2C_REWARD_SPECIAL_INFO_UPDATE();
                 msg.sort_id = 1;
                 int opcode = (int)OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_UPDATE;

@@ -107,7 +107,7 @@ namespace Tests.Features
             if (!DB.SceneBaseMap.HasKey(29001))
                 DB.SceneBaseMap.Add(29001, new SceneBase { id = 29001, scene_sort_id = 3, title = "tollgate 1-1" }); // (the caches have no removal)
             if (!DB.EquipBaseMap.HasKey(29002))
-                DB.EquipBaseMap.Add(29002, new EquipDJBase { id = 29002, title = "gift" });
+                DB.EquipBaseMap.Add(29002, new EquipDJBase { id = 29002, equip_sort_id = 2201, title = "gift" });
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             UnityEngine.GameObject go = null;
