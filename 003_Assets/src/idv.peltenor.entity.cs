@@ -136,7 +136,7 @@ namespace entity
         public EquipAttrEffect total_effect_values;
         public PetBaowu pet_baowu;
         public RuneEffect rune;
-        public PetEvoEffect pet_evo;
+        public PetEvoEffect pet_evo = new PetEvoEffect();
         public int pk_effect_type;
     }
 

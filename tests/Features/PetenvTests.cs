@@ -54,9 +54,27 @@ namespace Tests.Features
                 Assert.Equal(1, model.petbarlist[0].used_evo);          // the other bar stays
                 Assert.Equal(2, model.petbarlist[1].used_evo);
                 Assert.Equal(31010101, model.petbarlist[1].items[0].equip_id);
+
+                // the card's details (M2C_CH_EQUIP_GET, its star and score) fill EquipModel's card (the row is the test's)
+                if (!DB.EquipBaseMap.HasKey(31010101))
+                    DB.EquipBaseMap.Add(31010101, new entity.EquipZBBase { id = 31010101, stack_num = 1 });
+                var details = new PackChEquip.M2C_CH_EQUIP_GET();
+                var ch = new PackChEquip.ChEquip();
+                ch.id = 900;
+                ch.equip_id = 31010101;
+                ch.pet_evo = new PackChEquip.PetEvoEffect();
+                ch.pet_evo.star = 3;
+                ch.pet_evo.score = 40;
+                details.arr_ch_equip = new List<PackChEquip.ChEquip> { ch };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
+                    Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), details, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
+                entity.PetEvoEffect evo = PluginMM.equipControl.model.GetEquipInfo(900, 31010101).pet_evo;
+                Assert.Equal(3, evo.star);
+                Assert.Equal(40, evo.score);
             }
             finally
             {
+                PluginMM.equipControl.model.OnRestart();
                 model.OnPetenvUpdate -= on_update;
                 model.petbarlist = null;
             }

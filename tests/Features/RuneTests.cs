@@ -112,10 +112,30 @@ namespace Tests.Features
                 Assert.True(pet_info.FindChild("rune_cell1").activeSelf);   // dressed
                 Assert.False(pet_info.FindChild("rune_cell2").activeSelf);  // empty: its lock shows
                 Assert.Equal("rune_no_suit", LineupView.Find(go, "label_color").GetComponent<UnityEngine.UI.Text>().text);
+
+                // the dressed rune's details (M2C_CH_EQUIP_GET): EquipModel copies its two effect sets into the rune
+                var details = new PackChEquip.M2C_CH_EQUIP_GET();
+                var ch = new PackChEquip.ChEquip();
+                ch.id = 900;
+                ch.equip_id = 10701001;
+                ch.rune = new PackChEquip.RuneEffect();
+                ch.rune.level = 2;
+                ch.rune.sub_effect_values = new PackChEquip.Effects();
+                ch.rune.sub_effect_values.max_hp = 30;
+                ch.rune.addi_effect_values = new PackChEquip.Effects();
+                ch.rune.addi_effect_values.max_attack = 5;
+                details.arr_ch_equip = new List<PackChEquip.ChEquip> { ch };
+                opcode = (int)OpCodes_S2C.M2C_CH_EQUIP_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), details, opcode)));
+                entity.RuneEffect rune = PluginMM.equipControl.model.GetEquipInfo(900, 10701001).rune;
+                Assert.Equal(2, rune.level);
+                Assert.Equal(30, rune.sub_effect_values.max_hp);
+                Assert.Equal(5, rune.addi_effect_values.max_attack);
             }
             finally
             {
                 LineupView.Hide(go);
+                PluginMM.equipControl.model.OnRestart();
                 PluginMM.pet.model.OnRestart();
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the bars empty again
                 PluginApp.network = network;
