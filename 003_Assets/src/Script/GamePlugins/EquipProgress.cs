@@ -6,6 +6,6 @@ public class ProgressEquip
 {
     public int index;
     public int getstatus;
-    public List<EquipItem> equiplist;
+    public List<EquipItem> equiplist = new List<EquipItem>();
 
 }
