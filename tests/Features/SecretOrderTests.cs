@@ -79,13 +79,13 @@ namespace Tests.Features
             return go;
         }
 
-        static void DispatchPass(int is_valid, int valid_expire, int first_date)
+        static void DispatchPass(int is_valid, int valid_expire, int first_date, params PackFightPassport.Rewards[] rewards)
         {
             var msg = new PackFightPassport.M2C_FIGHT_PASSPORT_GET_INFO();
             msg.is_valid = (byte)is_valid;
             msg.valid_expire = valid_expire;
             msg.first_date = first_date;
-            msg.all_rewards = new List<PackFightPassport.Rewards>();
+            msg.all_rewards = new List<PackFightPassport.Rewards>(rewards);
             int op = (int)OpCodes_S2C.M2C_FIGHT_PASSPORT_GET_INFO;
             Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackFightPassport.M2C_FIGHT_PASSPORT_GET_INFO.GetPBMsgInfo(), msg, op)));
         }
@@ -161,6 +161,46 @@ namespace Tests.Features
             finally
             {
                 Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                VoucherPanel.selectID = saved;
+                PluginMM.fightpass.model.data = null;
+                PluginApp.network = network;
+            }
+        }
+
+        // the settings' language list and the fight pass page's rewards shared a list id: a player who closed the
+        // settings and then opened the fight pass saw a language in place of each reward (the cache's freed items)
+        [Fact]
+        public void FightPassRewardsTakeNoItemOfTheLanguageList()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            MatchEggTests.LoadVipTable();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            string saved = VoucherPanel.selectID;
+            VoucherPanel.selectID = VoucherPanel.FIGHT_PASS;
+            GameObject lang = null, go = null;
+            try
+            {
+                lang = LineupView.Show("settingpanel.json", new SettingLanguageLogic()); // the language page lists the languages
+                Assert.NotNull(LineupView.Find(lang, "lang_item 0"));
+                ItemCache.instance.FreeNestItems(lang); // as the closed panel's bundle unloads
+                var reward = new PackFightPassport.Rewards();
+                reward.equip_id = 21010101;
+                reward.equip_num = 2;
+                DispatchPass(0, 0, int.Parse(TimeUtils.GetServerTimeAsDateTime().ToString("yyyyMMdd")), reward);
+                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
+                StandInLoop.Frame(0.02f); // the fight pass tab shows its page
+                var name = LineupView.Find(LineupView.Find(go, "fightpass_item 0"), "item_name");
+                Assert.Equal(DB.EquipBaseMap[21010101].title, name.GetComponent<Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(lang);
                 LineupView.Hide(go);
                 VoucherPanel.selectID = saved;
                 PluginMM.fightpass.model.data = null;
