@@ -21,6 +21,16 @@ class PetXianjiLogic : UILogic
         _obj_pet_scroll = FindChild("Pets/Scroll_Pet");
         _obj_pet_scroll_content = _obj_pet_scroll.FindChild("Content");
         _btn_xianji = FindChild("BtnXianji").GetComponent<Button>();
+        _pet_xianji_ctrl.model.OnPetXianjiGetFanhuan += OnPetXianjiGetFanhuan;
+        _pet_xianji_ctrl.model.OnGetPetXJFanhuanShouhuns += OnGetPetXJFanhuanShouhuns;
+        PluginMM.pet.model.OnPetXianjiFinish += OnPetXianjiFinish;
+    }
+
+    protected override void OnTerm()
+    {
+        _pet_xianji_ctrl.model.OnPetXianjiGetFanhuan -= OnPetXianjiGetFanhuan;
+        _pet_xianji_ctrl.model.OnGetPetXJFanhuanShouhuns -= OnGetPetXJFanhuanShouhuns;
+        PluginMM.pet.model.OnPetXianjiFinish -= OnPetXianjiFinish;
     }
 
     protected override void OnShow() 

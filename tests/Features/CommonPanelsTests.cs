@@ -250,5 +250,50 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // the sprite tips listen to the role's equipment from their init (their handler was never subscribed): an own
+        // sprite's effects, asked for as the tips show, fill them when they arrive
+        [Fact]
+        public void SpriteTipsOfAnOwnSpriteShowItsEffectsWhenTheyArrive()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the tips ask for the sprite's details
+            var panel = new SpriteTipsPanel(); // as SpriteTipsPanel.Show(9403, 30011001) sets it up for the role's sprite
+            panel.now_equip_id = 30011001;
+            panel.now_ch_equip_id = 9403;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("spritetipspanel.json", panel);
+                var effects = LineupView.Find(go, "Text_consume").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("equip.spirit_effect_tip", effects.text); // not here yet
+                var ch = new PackChEquip.ChEquip();
+                ch.id = 9403;
+                ch.equip_id = 30011001;
+                ch.spirit = new PackChEquip.SpiritEffect();
+                ch.spirit.m = new PackChEquip.Effects();
+                ch.spirit.m.max_hp = 40;
+                var info = new PackChEquip.M2C_CH_EQUIP_GET();
+                info.arr_ch_equip = new System.Collections.Generic.List<PackChEquip.ChEquip> { ch };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
+                    Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
+                Assert.NotEqual("equip.spirit_effect_tip", effects.text);
+                Assert.True(LineupView.Find(go, "share_btn").activeSelf); // the role's own sprite
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.equipControl.model.ChEquipDic.Remove(9403);
+                PluginApp.network = network;
+            }
+        }
     }
 }

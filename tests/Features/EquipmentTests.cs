@@ -158,5 +158,43 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // the equipment tips' content (EquipTipsContentUILogic) listens to the role's equipment from its init (its
+        // handler was never subscribed): the details of an item with its own id, asked for as the tips show, redraw them
+        [Fact]
+        public void EquipTipsRedrawWhenTheItemsDetailsArrive()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the tips ask for the item's details
+            var panel = new EquipTipsPanel();
+            var item = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[10071006]);
+            item.ch_equip_id = 9402;
+            panel.Param = item;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("equiptipspanel.json", panel);
+                var title = LineupView.Find(go, "TopTitle").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("clothes tips", title.text);
+                var ch = new PackChEquip.ChEquip();
+                ch.id = 9402;
+                ch.equip_id = 10071006;
+                ch.mixer_nick = "Bob";
+                var info = new PackChEquip.M2C_CH_EQUIP_GET();
+                info.arr_ch_equip = new List<PackChEquip.ChEquip> { ch };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
+                    Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
+                Assert.StartsWith("clothes tips (", title.text); // with its maker
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.equipControl.model.ChEquipDic.Remove(9402);
+                PluginApp.network = network;
+            }
+        }
     }
 }

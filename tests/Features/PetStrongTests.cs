@@ -86,6 +86,12 @@ namespace Tests.Features
                 Assert.Equal("1", num.text);
                 LineupView.Click(root, "eat_bttn");
                 Assert.Equal(1, handed);
+                // the eat answer clears the choice (the handler, never subscribed, listens from the panel's init)
+                var eat = new M2C_CH_PET_EAT();
+                eat.ch_pet_id = 11;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EAT,
+                    Wire.EncodeDecode(M2C_CH_PET_EAT.GetPBMsgInfo(), eat, (int)OpCodes_S2C.M2C_CH_PET_EAT)));
+                Assert.Empty(panel.sel_eat_equips_info);
             }
             finally
             {

@@ -241,6 +241,10 @@ namespace Tests.Features
             List<entity.ChItemPackage> saved;
             classes.TryGetValue(10, out saved);
             classes[10] = new List<entity.ChItemPackage> { new entity.ChItemPackage { equip_id = 29801, ch_equip_id = -29801, stack_num = 3 } };
+            var made = new HashSet<int>();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the bag's listeners ask for their data
             HerosTests.ListCache();
             var root = LineupView.Node(null, "pet_chip_logic");
             root.SetActive(false);
@@ -263,14 +267,64 @@ namespace Tests.Features
                 root.SetActive(true); // as the pet panel shows its page
                 Assert.Equal(1, list.ItemCount);
                 Assert.StartsWith("chip ", list.GetItem(0).transform.Find("Text_Title").GetComponent<UnityEngine.UI.Text>().text);
+
+                // a bag update with a second chip redraws the shown page (its handler, never subscribed, listens from
+                // its init); handed on as decoded: the update's field names are hidden strings
+                var chip = new PackChItemPackage.ItemPackage();
+                chip.order_by = 901;
+                chip.equip_id = 29801;
+                chip.ch_equip_id = -29802;
+                chip.stack_num = 2;
+                var update = new PackChItemPackage.M2C_CHITEM_PACKAGE_UPDATE();
+                update.items = new List<PackChItemPackage.ItemPackage> { chip };
+                foreach (int t in new[] { 6, 9, 12, 13, 17, 19 }) // the classes the red flags read, as the bag's first answer makes them
+                    if (!classes.ContainsKey(t) && made.Add(t))
+                        classes[t] = new List<entity.ChItemPackage>();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_UPDATE, update));
+                Assert.Equal(2, list.ItemCount);
             }
             finally
             {
+                PluginMM.packageControl.model.packageDic.Remove(901);
+                foreach (int t in made)
+                    classes.Remove(t);
+                PluginApp.network = network;
                 if (saved != null)
                     classes[10] = saved;
                 else
                     classes.Remove(10);
                 UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
+
+        // the lineup panel's pet list (PetListZhRongLogic) listens to the pet list from its init (its handler was never
+        // subscribed): the fight pet called back by the server leaves the shown list's fight slot empty
+        [Fact]
+        public void LineupListRedrawsWhenTheFightPetLeaves()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the lineup asks for its pets' data
+            UnityEngine.GameObject go = null;
+            try
+            {
+                LineupView.SendPets();
+                PetZhRongMainPanel panel;
+                go = LineupView.Show(out panel);
+                var slot = LineupView.Find(go, "pet_box_0");
+                Assert.Equal(11, ((entity.ChPet)mygui_ext.GetData(slot)).id);
+                var other = new M2C_CH_PET_OTHER_INFO_UPDATE();
+                other.fight_ch_pet_id = 0;
+                Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), other, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
+                Assert.Equal(0, ((entity.ChPet)mygui_ext.GetData(slot)).pet_id);
+                Assert.True(slot.transform.Find("FuncMark").gameObject.activeSelf); // the empty slot's mark
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
             }
         }
     }

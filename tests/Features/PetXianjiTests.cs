@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -59,6 +60,63 @@ namespace Tests.Features
             var panel = (XianjiMainPanel)ctrl.MainPanel;
             Assert.NotNull(panel.pet_xianji_logic);
             Assert.Equal(12, panel.pet_xianji_logic.default_sel_cpid);
+        }
+
+        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C opcode)
+        {
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(info, msg, (int)opcode)));
+        }
+
+        // the xianji panel's pet page (PetXianjiLogic, in the shipped view) listens from its init (its handlers were
+        // never subscribed): the pets' souls, the refund preview and the offering's answer each redraw the shown page
+        [Fact]
+        public void PetPageRedrawsOnTheServersAnswers()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the page asks for the pets' souls
+            var ctrl = PluginMM.petXianjiCtrl;
+            var fanhuan = typeof(PetXianjiControl).GetField("_pet_xianji_fanhuan_panel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var panel = new XianjiMainPanel();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                LineupView.SendPets();
+                go = LineupView.Show("xianjimainpanel.json", panel);
+                var page = panel.pet_xianji_logic;
+                var pets = page.FindChild<UnityEngine.UI.List>("Pets/Scroll_Pet/Content");
+                Assert.Equal(1, pets.ItemCount);
+
+                var souls = new PackChPet.M2C_CH_PET_FREE_GET_FANHUAN_SHOUHUN();
+                souls.cpid2shouhun = new Hashtable { { 11, 7 } };
+                Dispatch(PackChPet.M2C_CH_PET_FREE_GET_FANHUAN_SHOUHUN.GetPBMsgInfo(), souls, OpCodes_S2C.M2C_CH_PET_FREE_GET_FANHUAN_SHOUHUN);
+                Assert.Equal("7", pets.GetItem(0).transform.Find("Txt_GengBeiZhan/Num_Fanhuan/Num_Fanghuan").GetComponent<UnityEngine.UI.Text>().text);
+
+                var preview = new PackChPet.M2C_CH_PET_FREE_GET_FANHUAN();
+                preview.arr_ch_pet_id = new List<int> { 11 };
+                preview.fanhuan_equips = new Hashtable { { 21010101, 30 } };
+                Dispatch(PackChPet.M2C_CH_PET_FREE_GET_FANHUAN.GetPBMsgInfo(), preview, OpCodes_S2C.M2C_CH_PET_FREE_GET_FANHUAN);
+                Assert.False(page.FindChild("Panel_TipWhole").activeSelf);
+                Assert.Equal(1, page.FindChild<UnityEngine.UI.List>("FanhuanInfo/Scroll_Item").ItemCount);
+
+                fanhuan.SetValue(ctrl, new PetXianjiFanhuanPanel()); // the refund panel the offering was confirmed from
+                var free = new PackChPet.M2C_CH_PET_FREE();
+                free.arr_ch_pet_id = new List<int> { 11 };
+                free.free_op_id = 2; // offered
+                Dispatch(PackChPet.M2C_CH_PET_FREE.GetPBMsgInfo(), free, OpCodes_S2C.M2C_CH_PET_FREE);
+                Assert.Equal(0, pets.ItemCount);
+            }
+            finally
+            {
+                LineupView.Hide(go); // the page's term releases its handlers
+                fanhuan.SetValue(ctrl, null);
+                PluginMM.pet.model.OnRestart();
+                ctrl.model.OnRestart();
+                PluginApp.network = network;
+            }
         }
     }
 }

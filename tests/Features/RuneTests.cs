@@ -121,5 +121,54 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the rune tips (RuneTipsPanel, from the lineup's dressed cell) listen to the role's equipment from their init
+        // (their handler was never subscribed): the rune's details, asked for as the tips show, put its level on the icon
+        [Fact]
+        public void RuneTipsShowTheRunesLevelWhenItsDetailsArrive()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the tips ask for the rune's details
+            var panel = new RuneTipsPanel(); // as RuneTipsPanel.Show(9404, 10701001) sets it up for a rune on no bar
+            panel.now_equip_id = 10701001;
+            panel.now_ch_equip_id = 9404;
+            panel.now_bar_id = -1;
+            var lineup = PluginMM.petEquipControl._main_panel;
+            if (lineup == null)
+                PluginMM.petEquipControl._main_panel = new PetZhRongMainPanel(); // the lineup panel the tips come from
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("runetipspanel.json", panel);
+                var level = LineupView.Find(go, "EquipItem");
+                Assert.False(level.activeSelf);
+                var ch = new PackChEquip.ChEquip();
+                ch.id = 9404;
+                ch.equip_id = 10701001;
+                ch.rune = new PackChEquip.RuneEffect();
+                ch.rune.level = 3;
+                var info = new PackChEquip.M2C_CH_EQUIP_GET();
+                info.arr_ch_equip = new List<PackChEquip.ChEquip> { ch };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
+                    Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
+                Assert.True(level.activeSelf);
+                Assert.Equal("3", level.transform.Find("LvText").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.equipControl.model.ChEquipDic.Remove(9404);
+                PluginMM.petEquipControl._main_panel = lineup;
+                PluginApp.network = network;
+            }
+        }
     }
 }

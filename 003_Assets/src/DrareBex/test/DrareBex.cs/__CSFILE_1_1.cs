@@ -17,6 +17,7 @@ internal class SpriteTipsPanel : MyPanel2
 
 	protected override void OnInit()
 	{
+		PluginMM.equipControl.model.OnOneChEquipUpdate += OnOneChEquipUpdate;
 	}
 
 	protected override void OnShow()
@@ -49,6 +50,7 @@ internal class SpriteTipsPanel : MyPanel2
 
 	protected override void OnTerm()
 	{
+		PluginMM.equipControl.model.OnOneChEquipUpdate -= OnOneChEquipUpdate;
 		PluginMM.rating.CheckRateEvent(new int[] { 15 });
 	}
 

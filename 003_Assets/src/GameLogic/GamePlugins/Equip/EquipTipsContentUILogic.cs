@@ -16,6 +16,16 @@ public partial class EquipTipsContentUILogic : UILogic
 	public bool is_contrast;
 	public bool is_show_share_btn;
 
+	protected override void OnInit()
+	{
+		PluginMM.equipControl.model.OnOneChEquipUpdate += OnOneChEquipUpdate;
+	}
+
+	protected override void OnTerm()
+	{
+		PluginMM.equipControl.model.OnOneChEquipUpdate -= OnOneChEquipUpdate;
+	}
+
 	protected override void OnShow()
 	{
 		if (Param == null)

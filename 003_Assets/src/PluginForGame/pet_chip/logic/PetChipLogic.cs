@@ -11,6 +11,12 @@ partial class PetChipLogic : UILogic
 	#region override
 	protected override void OnInit()
 	{
+		_package_ctrl.model.OnPackageUpdate += OnPackageUpdate;
+	}
+
+	protected override void OnTerm()
+	{
+		_package_ctrl.model.OnPackageUpdate -= OnPackageUpdate;
 	}
 	
 	protected override void OnShow()

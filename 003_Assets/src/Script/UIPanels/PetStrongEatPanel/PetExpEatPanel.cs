@@ -23,6 +23,11 @@ class PetExpEatPanel : MyPanel2
         _obj_equip_list = FindChild("equip_list", false, true);
         _tgroup_equip_list = _obj_equip_list.GetComponent<ToggleGroup>();
         _equip_base_map = DB.EquipBaseMap;
+        _pet_strong_ctrl.model.OnPetEat += OnPetEat;
+    }
+    protected override void OnTerm()
+    {
+        _pet_strong_ctrl.model.OnPetEat -= OnPetEat;
     }
     protected override void OnShow()
     {

@@ -19,6 +19,7 @@ class RuneTipsPanel : MyPanel2
     #region interface
     protected override void OnInit()
     {
+        PluginMM.equipControl.model.OnOneChEquipUpdate += OnOneChEquipUpdate;
     }
     protected override void OnShow()
     {
@@ -54,6 +55,7 @@ class RuneTipsPanel : MyPanel2
 
     protected override void OnTerm()
     {
+        PluginMM.equipControl.model.OnOneChEquipUpdate -= OnOneChEquipUpdate;
     }
     #endregion
     private void OnOneChEquipUpdate(ChEquip ch_equip)

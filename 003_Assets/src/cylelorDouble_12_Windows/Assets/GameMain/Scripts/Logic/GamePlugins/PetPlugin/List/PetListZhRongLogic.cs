@@ -41,6 +41,16 @@ public partial class PetListZhRongLogic : UiLogicSelTab
 	/// </summary>
 	private PetEquipControl _pet_equip_ctrl = null;
 
+	protected override void OnInit()
+	{
+		PluginMM.pet.model.OnPetsListUpdate += OnPetsListUpdate;
+	}
+
+	protected override void OnTerm()
+	{
+		PluginMM.pet.model.OnPetsListUpdate -= OnPetsListUpdate;
+	}
+
 	protected override void OnShow()
 	{
 		UILogic root_logic = GetRootLogic();
