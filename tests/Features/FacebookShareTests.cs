@@ -112,5 +112,53 @@ namespace Tests.Features
             Assert.Empty(model.DonateInfo.recv_pids);
             Assert.Equal(1, model.DonateInfo.endurance);
         }
+
+        class CityPage : FBFriendshipCityLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        static B2C_FACEBOOK_GET_FRIEND_INFO CityInfo(int friends)
+        {
+            var msg = new B2C_FACEBOOK_GET_FRIEND_INFO();
+            msg.build_level = 2; // the top level of the two
+            msg.friends = new List<fb_friend>();
+            for (int i = 0; i < friends; i++)
+                msg.friends.Add(new fb_friend());
+            msg.build = new build_info();
+            msg.build.level_2_conf = new List<build_conf> { Conf(1, 1), Conf(2, 5) };
+            return msg;
+        }
+
+        // the friendship city page (an operations-activity tab: no view) listens to the friend info from its init (its
+        // handler was never subscribed): at the top level its label counts the friends the server's latest answer sends
+        [Fact]
+        public void CityPageRedrawsItsFriendCountOnTheFriendAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.facebook.model;
+            var root = LineupView.Node(null, "fbfriendshipcity");
+            var label = LineupView.Node(root, "Frame_OfficialLikesUnlockingCityFrames1/Label").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "Frame_OfficialLikesUnlockingCityFrames1/Frame_MaxCity").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "Frame_OfficialLikesUnlockingCityFrames1/Frame_MaxCity/Frame_Image").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(root, "Frame_OfficialLikesEnterUnlockFrames1");
+            LineupView.Node(root, "Frame_EnterDoubleCoinCallFrames2").AddComponent<UnityEngine.UI.Button>();
+            LineupView.Node(root, "Frame_ButtonInviteFrames11");
+            try
+            {
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_FACEBOOK_GET_FRIEND_INFO, CityInfo(0)));
+                new CityPage().BindTo(root);
+                root.SetActive(true);
+                Assert.EndsWith("(0)", label.text);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_FACEBOOK_GET_FRIEND_INFO, CityInfo(2)));
+                Assert.EndsWith("(2)", label.text);
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                model.OnRestart();
+            }
+        }
     }
 }

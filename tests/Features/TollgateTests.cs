@@ -1,3 +1,5 @@
+extern alias server;
+using System;
 using System.Collections.Generic;
 using entity;
 using PackTollgate;
@@ -189,6 +191,51 @@ namespace Tests.Features
                 cur.SetValue(PluginMM.scene, saved_behavior);
                 pause(false);
                 scene.scene_base = saved_base;
+            }
+        }
+
+        // The sweep panel listens to the bag from its init (its handler was never subscribed): a chip among the tollgate's
+        // shown drops counts the pieces the bag's update brings. The bag's messages are handed on as decoded: their field
+        // names are hidden strings.
+        [Fact]
+        public void SweepPanelCountsTheDropChipsTheBagUpdateBrings()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.PackageTypeList.Clear();
+            DB.ParseAndInitCsvData("PackageType", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PackageType.xml")));
+            if (!DB.EquipBaseMap.HasKey(29111)) // (the caches have no removal)
+                DB.EquipBaseMap.Add(29111, new EquipDJBase { id = 29111, equip_sort_id = 2301, package_type = 17, need_chip_num = 10, title = "chip" });
+            if (!DB.SceneBaseMap.HasKey(20001)) // tollgate 1-1 and its harder two
+                DB.ParseAndInitCsvData("SceneBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "SceneBase.xml")));
+            DB.SceneBaseMap[20001].show_drop_equips = new[] { 29111 }; // (SceneBase ships no shown drops)
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
+                bag.size_show = 60;
+                bag.items = new List<PackChItemPackage.ItemPackage>();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, bag));
+                var panel = new TollgateRaidPanel { raid_tollgate_scene_id = 20001 };
+                go = LineupView.Show("tollgateraidpanel.json", panel);
+                var list = panel.FindChild<UnityEngine.UI.List>("TOLLGATE_DROP_REWARD_LIST");
+                var label = list.GetItem(0).transform.Find("box_num/label_num").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("0/10", label.text);
+                var up = new PackChItemPackage.M2C_CHITEM_PACKAGE_UPDATE();
+                up.items = new List<PackChItemPackage.ItemPackage> { new PackChItemPackage.ItemPackage { order_by = 1, equip_id = 29111, ch_equip_id = -1, stack_num = 4 } };
+                OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_UPDATE, up);
+                label = list.GetItem(0).transform.Find("box_num/label_num").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("4/10", label.text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                PluginMM.packageControl.model.OnRestart();
+                DB.SceneBaseMap[20001].show_drop_equips = null;
             }
         }
     }

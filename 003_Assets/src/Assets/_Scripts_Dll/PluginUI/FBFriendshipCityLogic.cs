@@ -13,7 +13,7 @@ class FBFriendshipCityLogic : UILogic
 
     protected override void OnInit()
     {
-
+        _facebook_ctrl.model.OnFriendInfoUpdate += OnFriendInfoUpdate;
     }
 
     protected override void OnShow()
@@ -27,7 +27,7 @@ class FBFriendshipCityLogic : UILogic
 
     protected override void OnTerm()
     {
-
+        _facebook_ctrl.model.OnFriendInfoUpdate -= OnFriendInfoUpdate;
     }
 
     protected override void OnClick(string id)

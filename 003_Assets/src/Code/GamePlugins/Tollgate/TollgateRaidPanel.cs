@@ -31,6 +31,12 @@ partial class TollgateRaidPanel : MyPanel2
 		_tollgate_ctrl.model.TollgateTimesUpdateEvent += OnTollgateTimesUpdate;
 		_tollgate_ctrl.model.TollgateRaidInfoUpdateEvent += OnTollgateRaidInfoUpdate;
 		_tollgate_ctrl.model.TollgatePassInfosEvent += OnGetTollgatePassStats;
+		PluginMM.packageControl.model.OnPackageItemUpdate += OnPackageItemUpdate;
+	}
+
+	protected override void OnTerm()
+	{
+		PluginMM.packageControl.model.OnPackageItemUpdate -= OnPackageItemUpdate;
 	}
 
 	protected override void OnShow()
