@@ -49,6 +49,28 @@ namespace Tests.Features
             }
         }
 
+        // A talk with an accepted task's npc ends in the task option box (TaskControl.DoneTalk -> OptionPanel.OpenBox,
+        // `optionpanel.json`), which shows the task's title and intro.
+        [Fact]
+        public void OptionBoxShowsTheAcceptedTask()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("TaskBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TaskBase.xml")));
+            var panel = new OptionPanel();
+            typeof(OptionPanel).GetField("_task_id", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 100001);
+            var go = LineupView.Show("optionpanel.json", panel);
+            try
+            {
+                Assert.Equal("main task 100001", LineupView.Find(go, "title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("talk to the charm npc", LineupView.Find(go, "intro").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         // The limit task bar (node limittaskLogic) shows its chapter once function 1000 is open and the server's
         // M2C_TASK_LIMIT_GET names one in progress.
         [Fact]
