@@ -208,5 +208,46 @@ namespace Tests.Features
                 model.BossHpInfo = null;
             }
         }
+
+        // the war page lists the selected war's rewards (table GangWar) in item boxes: the box's quality, high-level
+        // and corner marks are looked up by name on each reward
+        [Fact]
+        public void WarPageDrawsTheWarsRewardBoxes()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.GangWarMap.HasKey(2))
+                DB.ParseAndInitCsvData("GangWar", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangWar.xml")));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network();
+            var model = PluginMM.gang_war.model;
+            var old_info = model.WarInfo;
+            List<entity.ShopEquip> saved;
+            bool had = DB.ShopEquipDic.TryGetValue(1, out saved);
+            DB.ShopEquipDic[1] = new List<entity.ShopEquip>(); // the panel's shop page (shop 1)
+            var errors = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (type == UnityEngine.LogType.Error) errors.Add(text); };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("gangpanel.json", new GangPanel());
+                var msg = new B2C_GANGWAR_GLOBAL_INFO();
+                msg.all_wars = new GangWarGlobal { war_id = 2, cur_score = 40, total_score = 150 };
+                msg.boos_trigger_hours = new List<int> { 20 };
+                int opcode = (int)OpCodes_S2C.B2C_GANGWAR_GLOBAL_INFO;
+                UnityEngine.Application.logMessageReceived += on_log;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANGWAR_GLOBAL_INFO.GetPBMsgInfo(), msg, opcode)));
+                Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
+                Assert.Equal("3", Text(LineupView.Find(go, "gangwar_reward_item 0"), "item_stack_num"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                model.WarInfo = old_info;
+                if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
+            }
+        }
     }
 }
