@@ -98,5 +98,26 @@ namespace Tests.Features
                 model.EventStartPK -= on_start;
             }
         }
+
+        // a scene with the auto-play button (the arena's main UI) shows it on the right bar, named by the auto-play state
+        [Fact]
+        public void RightBarShowsTheAutoPlayButtonWithItsName()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var bar = new mainui.ButtonBar_RightSide();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("right_side_bar_root.json", bar);
+                bar.SetButtonMode(MainButtonMode.AutoPlay);
+                var btn = LineupView.Find(go, "btn_autoplay");
+                Assert.True(btn.activeSelf);
+                Assert.Equal(Lang.GetString(PluginMM.autoPlay.IsScenePlay ? Lang.Str_AutoPlay2 : Lang.Str_AutoPlay1), btn.GetComponentInChildren<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
