@@ -69,6 +69,28 @@ namespace Tests.Features
             }
         }
 
+        // leaving the boss home before any damage list came (PKM2C_TIANMO_TOPLIST) clears the model too
+        [Fact]
+        public void LeavingBeforeAnyDamageListClearsTheModel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var control = PluginMM.bosshome;
+            var model = control.model;
+            ModuleBase.ModuleMap.Remove(typeof(BossHomeModel));
+            control.model = new BossHomeModel(); // a model as the game's start makes it
+            try
+            {
+                control.LeaveBehavior();
+                Assert.Empty(control.model.HarmDict);
+            }
+            finally
+            {
+                ModuleBase.ModuleList.Remove(control.model);
+                ModuleBase.ModuleMap[typeof(BossHomeModel)] = model;
+                control.model = model;
+            }
+        }
+
         [Fact]
         public void DamageListOutsideTheBossHomeIsIgnored()
         {

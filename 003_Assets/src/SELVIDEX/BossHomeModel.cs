@@ -31,7 +31,7 @@ internal class BossHomeModel : Model
 
 	public BossHomeControl control;
 
-	private List<TeamTianmoInfo> _harm_dict;
+	private List<TeamTianmoInfo> _harm_dict = new List<TeamTianmoInfo>();
 
 	public List<int> RandomTime;
 
