@@ -184,7 +184,7 @@ namespace Tests.Features
         }
 
         // the family battle's result panel (jiazubattleresultpanel.json, shown at M2C_FAMILY_SUBLINE_FIN) lists the
-        // rewards the best quality first
+        // rewards the best quality first, in item boxes with their quality, high-level and corner marks
         [Fact]
         public void ResultPanelListsTheBestRewardFirst()
         {
@@ -192,9 +192,9 @@ namespace Tests.Features
             if (!DB.SceneBaseMap.HasKey(29101))
                 DB.SceneBaseMap.Add(29101, new entity.SceneBase { id = 29101, scene_sort_id = 55, title = "family battle" }); // (the caches have no removal)
             if (!DB.EquipBaseMap.HasKey(29102))
-                DB.EquipBaseMap.Add(29102, new entity.EquipDJBase { id = 29102, title = "stone", quality = 1 });
+                DB.EquipBaseMap.Add(29102, new entity.EquipDJBase { id = 29102, title = "stone", quality = 1, equip_sort_id = 2101 });
             if (!DB.EquipBaseMap.HasKey(29103))
-                DB.EquipBaseMap.Add(29103, new entity.EquipDJBase { id = 29103, title = "gem", quality = 3 });
+                DB.EquipBaseMap.Add(29103, new entity.EquipDJBase { id = 29103, title = "gem", quality = 3, equip_sort_id = 2101 });
             UnityEngine.GameObject go = null;
             try
             {
@@ -202,7 +202,12 @@ namespace Tests.Features
                 panel.passed_scene_id = 29101;
                 panel.is_win = true;
                 panel.passed_reward_equips = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 29102, stack_num = 5 }, new entity.EquipItem { equip_id = 29103, stack_num = 1 } };
+                var errors = new List<string>();
+                UnityEngine.Application.LogCallback on_log = (text, stack, type) => errors.Add(text);
+                UnityEngine.Application.logMessageReceived += on_log;
                 go = LineupView.Show("jiazubattleresultpanel.json", panel);
+                UnityEngine.Application.logMessageReceived -= on_log;
+                Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed")); // each reward box's marks
                 Assert.Equal(29103, panel.passed_reward_equips[0].equip_id);
                 Assert.Equal(2, LineupView.Find(go, "list_gift").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
