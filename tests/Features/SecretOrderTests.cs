@@ -228,7 +228,8 @@ namespace Tests.Features
         }
 
         // the fight pass page's target button opens FightPassTargetPanel: the targets of M2C_PASSPORT_TARGET_INFO,
-        // the reached ones first; a reached target's goOk asks for its reward, a next level's target only tells so
+        // the reached ones first, redrawn on the model's update; a reached target's goOk asks for its reward, a next level's
+        // target only tells so
         [Fact]
         public void TargetPanelListsReachedFirstAndOnlyCurrentTargetsSendReward()
         {
@@ -254,9 +255,7 @@ namespace Tests.Features
                 LineupView.Click(list.GetItem(0), "goOk");
                 Assert.Single(sent);
 
-                DispatchTargets(new List<PackTarget.passport_target>(), new List<PackTarget.passport_target> { Target(1, 3, 1) });
-                panel.Visible = false;
-                panel.Visible = true;
+                DispatchTargets(new List<PackTarget.passport_target>(), new List<PackTarget.passport_target> { Target(1, 3, 1) }); // redraws the open panel
                 Assert.False(LineupView.Find(go, "j").activeSelf);
                 LineupView.Click(panel.FindChild<UnityEngine.UI.List>("x/list_rong").GetItem(0), "goOk");
                 Assert.Single(sent); // a next level's target: a tip, no request

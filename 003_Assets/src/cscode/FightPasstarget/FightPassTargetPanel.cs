@@ -14,6 +14,7 @@ public class FightPassTargetPanel : MyPanel2
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnInit()
     {
+        this.m_model.OnPassTargetUpdate += this.updateview;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
