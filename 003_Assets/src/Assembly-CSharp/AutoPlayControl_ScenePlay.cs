@@ -58,6 +58,7 @@ partial class AutoPlayControl
             yield return Task.Call(behavior.ScenePlay());
         else
             yield return Task.Call(_ScenePlay_KillEnemy(info));
+        yield return new UnityEngine.WaitForSeconds(1); // 没有可打的怪时 (打怪立即结束), 等怪刷新再找, 不在同一帧里空转
     }
 
     // 还要不要打怪: 刷级在进行, 且杀怪任务还没打够 (count 已杀, is_boss_count 要杀)
