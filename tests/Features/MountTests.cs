@@ -106,5 +106,62 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // The mount page (ZuoqiUILogic) redraws on the horse info (updateView) and its auto evolve takes the evolve's
+        // answer (AutoJinHua): both were never subscribed to the model's events. An evolved answer ends the auto run, so
+        // `yiziwu` evolves once more instead of tipping that the auto run goes on.
+        [Fact]
+        public void PageRedrawsOnHorseInfoAndEndsAutoEvolveOnAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            DB.HorseBaseList.Clear();
+            DB.ParseAndInitCsvData("HorseBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "HorseBase.xml")));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.zuoqi.model;
+            model.ChHorseInfoData = new entity.ChHorse(); // no horse yet
+            var bag = PluginMM.packageControl.model.packageDic;
+            bag[-21010101] = new entity.ChItemPackage { equip_id = 21010101, ch_equip_id = -21010101, stack_num = 1 };
+            int sent = 0;
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_CH_HORSE_EVOLVE")) sent++; };
+            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                Assert.True(LineupView.Find(go, "dwgl").activeSelf);
+                var msg = new M2C_CH_HORSE_GET_INFO();
+                msg.ride_horse_id = 3001;
+                msg.is_ride = 1;
+                msg.ch_horse = new ChHorse { id = 3001, eat_fruit_num = 10 }; // fed full: the evolve view
+                msg.xunhua_one_need_silver = 500;
+                msg.horse_score = 0;
+                msg.score_toplist_rank = 0;
+                int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_GET_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
+                Assert.False(LineupView.Find(go, "dwgl").activeSelf);
+                Assert.True(LineupView.Find(go, "jinhuabox").activeSelf);
+
+                for (int i = 0; i < 4; i++)
+                    UnityEngine.StandInLoop.Frame(0.3f); // the button's one-second click guard
+                LineupView.Click(go, "jinhuabtn"); // the auto evolve: its first request
+                Assert.Equal(1, sent);
+                var answer = new M2C_CH_HORSE_EVOLVE();
+                answer.horse_id = 3001;
+                answer.evolve_num = 1;
+                answer.is_evolve_sucess = 1; // the answer that ends the auto run
+                // (its field names only hidden strings hold: handed on as the decoder would hand it on)
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_HORSE_EVOLVE, answer));
+                LineupView.Click(go, "yiziwu"); // no longer the tip that the auto run goes on: one evolve
+                Assert.Equal(2, sent);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                bag.Remove(-21010101);
+            }
+        }
     }
 }

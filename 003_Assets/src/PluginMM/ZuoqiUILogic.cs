@@ -47,10 +47,14 @@ public class ZuoqiUILogic : UILogic {
 		m_fullLevelRoom.ViewType = AppearViewType.All;
 		m_fullLevelRoom.SetCameraAdjust(1f,5.49f,-1.33f);
 		m_fullLevelRoom.RotateY = 90;
+		PluginMM.zuoqi.model.HorseDataUpdataEvent += updateView;
+		PluginMM.zuoqi.model.HorseJinhuaRespEvent += AutoJinHua;
 	}
 	
 	protected override void OnTerm ()
 	{
+		PluginMM.zuoqi.model.HorseDataUpdataEvent -= updateView;
+		PluginMM.zuoqi.model.HorseJinhuaRespEvent -= AutoJinHua;
 		if (m_rightRoom) {
 			m_rightRoom.Destroy ();
 			m_rightRoom = null;
