@@ -91,19 +91,26 @@ namespace Tests.Features
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
         }
 
-        [Fact]
-        public void BaodiAnswerRedrawsThePage()
+        static UnityEngine.GameObject Page()
         {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            if (PluginApp.network == null)
-                PluginApp.network = new Network(); // as PluginApp's start makes it
             var root = LineupView.Node(null, "shengqi_page");
             LineupView.Node(root, "Main/ShengqiListView/Image/Scroll View/Grid").AddComponent<UnityEngine.UI.List>();
             var view = LineupView.Node(root, "ShengDian_ditu/ShengQiView");
             LineupView.Node(view, "ExpView/Scroll View/Grid").AddComponent<UnityEngine.UI.List>();
             LineupView.Node(view, "shengqiview_image").AddComponent<UnityEngine.UI.RawImage>();
             LineupView.Node(view, "touch_area");
-            var pao = LineupView.Node(view, "baodi/pao");
+            LineupView.Node(view, "baodi/pao");
+            return root;
+        }
+
+        [Fact]
+        public void BaodiAnswerRedrawsThePage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var root = Page();
+            var pao = LineupView.Find(root, "pao");
             var page = new ShengqiPage();
             try
             {
@@ -119,6 +126,53 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
+
+        // a confirmed replace (M2C_SHENQI_XILIAN_CONFIRM after SendSure(.., true)) tips the skills the page's xilian view
+        // gains and loses (ReplaceSkillOK, which nothing subscribed to the model's OnReplaceSkill)
+        [Fact]
+        public void ReplaceAnswerTipsTheChangedSkills()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var view_field = typeof(NoticeControl).GetField("m_noticeview", flags);
+            var tip_field = typeof(NoticeControl).GetField("m_lastTip", flags);
+            var saved = view_field.GetValue(BaseMM.notice);
+            var notice_go = LineupView.Node(null, "notice_alert");
+            LineupView.Node(notice_go, "text_list").AddComponent<UnityEngine.UI.List>();
+            var notice = new NoticeView(); // as NoticeControl.initNoticeView shows it
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            var root = Page();
+            var page = new ShengqiPage();
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", flags).Invoke(notice, new object[] { notice_go });
+                view_field.SetValue(BaseMM.notice, notice);
+                page.BindTo(root);
+                root.SetActive(true);
+                // the skills as the xilian view lists them: the current one, and the one the new value reaches
+                ((List<string>)typeof(ShengqiLogic).GetField("cur_skill_list", flags).GetValue(page)).Add("old skill");
+                ((List<string>)typeof(ShengqiLogic).GetField("replace_skill_list", flags).GetValue(page)).Add("new skill");
+                PluginMM.shengqi.model.SendSure(1, 2, true);
+                var msg = new M2C_SHENQI_XILIAN_CONFIRM();
+                msg.believe_sort_id = 1;
+                msg.ns_pos = 2;
+                msg.shenqi = new List<believe_shenqi>();
+                int op = (int)OpCodes_S2C.M2C_SHENQI_XILIAN_CONFIRM;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_SHENQI_XILIAN_CONFIRM.GetPBMsgInfo(), msg, op)));
+                Assert.Equal(Lang.GetString("4699", "old skill"), tip_field.GetValue(BaseMM.notice)); // the last of its tips
+            }
+            finally
+            {
+                PluginMM.role.model.role = role;
+                view_field.SetValue(BaseMM.notice, saved);
+                tip_field.SetValue(BaseMM.notice, null);
+                UnityEngine.Object.DestroyImmediate(root);
+                UnityEngine.Object.DestroyImmediate(notice_go);
             }
         }
     }

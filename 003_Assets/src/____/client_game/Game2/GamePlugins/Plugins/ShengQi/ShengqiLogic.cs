@@ -55,6 +55,7 @@ public partial class ShengqiLogic : UILogic
 
 		PluginMM.shengqi.model.SendGetBaodi ();
 		PluginMM.shengqi.model.OnBaoDIUpdate += updatebaodi;
+		PluginMM.shengqi.model.OnReplaceSkill += ReplaceSkillOK;
 	}
 
 	private void updatebaodi()
@@ -474,6 +475,7 @@ public partial class ShengqiLogic : UILogic
 	
 	protected override void OnTerm()
 	{
+		PluginMM.shengqi.model.OnReplaceSkill -= ReplaceSkillOK;
 		if (m_shengqi_room)
 			m_shengqi_room.Destroy();
 
