@@ -209,5 +209,46 @@ namespace Tests.Features
                 UnityEngine.Object.DestroyImmediate(root);
             }
         }
+
+        // the goddess page (GoddessMainLogic) on the children its code looks up: the answer to a goddess-bag extension
+        // redraws its count (OnUpdateNum, which nothing subscribed to the model's OnGodMaxNumUpdate)
+        class MainPage : GoddessMainLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void ExtendAnswerRedrawsTheGoddessCount()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.goddess.model;
+            var goddesses = model.roleGodessList;
+            model.roleGodessList = new List<ChGoddessInfo>(); // no goddess: the page draws only its count
+            var root = LineupView.Node(null, "goddess_page");
+            LineupView.Node(root, "list_view").AddComponent<UnityEngine.UI.List>();
+            LineupView.Find(root, "list_view").AddComponent<UnityEngine.UI.ToggleGroup>();
+            LineupView.Node(root, "right_box/split_btn");
+            LineupView.Node(root, "right_box/follow_btn");
+            LineupView.Node(root, "equip_box");
+            LineupView.Node(root, "appear_image").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(root, "model_image");
+            var num = LineupView.Node(root, "num_text").AddComponent<UnityEngine.UI.Text>();
+            var page = new MainPage();
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                var msg = new M2C_GODDESS_PACKAGE_EXTEND();
+                msg.max_ns_num = 12;
+                int op = (int)OpCodes_S2C.M2C_GODDESS_PACKAGE_EXTEND;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_GODDESS_PACKAGE_EXTEND.GetPBMsgInfo(), msg, op)));
+                Assert.Equal("0/12", num.text);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.roleGodessList = goddesses;
+            }
+        }
     }
 }

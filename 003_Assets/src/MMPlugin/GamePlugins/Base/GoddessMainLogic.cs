@@ -47,6 +47,7 @@ public class GoddessMainLogic : mygui2.UILogic
 		m_godroom.SetCameraAdjust(0.28f, 0.2f, 0.43f);
 		m_godroom.ViewType = AppearViewType.All;
 		m_godroom.RotateY = 0f;
+		PluginMM.goddess.model.OnGodMaxNumUpdate += OnUpdateNum;
 	}
 
 	protected override void OnShow()
@@ -114,6 +115,7 @@ public class GoddessMainLogic : mygui2.UILogic
 
 	protected override void OnTerm()
 	{
+		PluginMM.goddess.model.OnGodMaxNumUpdate -= OnUpdateNum;
 		if (m_godroom != null)
 		{
 			m_godroom.Destroy();
