@@ -119,5 +119,69 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        static void Unguard()
+        {
+            var last = (Dictionary<object, int>)typeof(TimeUtils).GetField("_freq_last_times", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            last[ArenaConst.ARENA_PK_FREQ_KEY] = last[ArenaConst.ARENA_PK_TOP_FIVE_FREQ_KEY] = -100000;
+        }
+
+        // the arena main panel (arenamainpanel.json) lists the opponents; challenging the own row sends nothing (a tip),
+        // another with endurance 2 or more sends C2M_ARENA_PK_START; the top-five challenge below its VIP level (VipBase
+        // func 12) only tips
+        [Fact]
+        public void MainPanelChallengesOnlyAnotherRow()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            MatchEggTests.LoadVipTable();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.id = 4242;
+            PluginMM.role.model.role.endurance = 5;
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var info = new M2C_ARENA_INFO_GET();
+                info.rank = 12;
+                info.old_rank = 12;
+                info.reward_exp = 3000;
+                Dispatch(info, M2C_ARENA_INFO_GET.GetPBMsgInfo(), OpCodes_S2C.M2C_ARENA_INFO_GET);
+                var ranks = new M2C_ARENA_EN_VIEW_RANKS_GET();
+                ranks.arr_arena_rank = new List<ArenaChRank> { Rank(101, "Bob", 10), Rank(4242, "Me", 12) };
+                Dispatch(ranks, M2C_ARENA_EN_VIEW_RANKS_GET.GetPBMsgInfo(), OpCodes_S2C.M2C_ARENA_EN_VIEW_RANKS_GET);
+                ArenaMainPanel panel;
+                go = LineupView.Show("arenamainpanel.json", out panel);
+                Assert.Equal("Bob 30", LineupView.Find(LineupView.Find(go, "arena_item_1"), "ARENA_MAIN_PANEL_NICKNAME_LEVEL").GetComponent<UnityEngine.UI.Text>().text);
+                UnityEngine.Application.logMessageReceived += on_log;
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                LineupView.Find(go, "arena_item_1").SetActive(true); // as the panel's show effect brings them in over frames
+                LineupView.Find(go, "arena_item_2").SetActive(true);
+                LineupView.Find(go, "arena_item_2").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Unguard();
+                LineupView.Click(go, "ARENA_MAIN_PANEL_BATTLE_BTN");
+                Assert.DoesNotContain(sent, x => x.Contains("C2M_ARENA_PK_START"));
+                LineupView.Find(go, "arena_item_1").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Unguard(); // the challenge's one-second guard
+                LineupView.Click(go, "ARENA_MAIN_PANEL_BATTLE_BTN");
+                Assert.Single(sent, x => x.Contains("C2M_ARENA_PK_START"));
+                LineupView.Click(go, "ARENA_MAIN_PANEL_TOP_FIVE_BTN");
+                Assert.True(LineupView.Find(go, "ARENA_MAIN_PANEL_BATTLE_TOP_FIVE_BTN").activeSelf);
+                LineupView.Click(go, "ARENA_MAIN_PANEL_BATTLE_TOP_FIVE_BTN"); // VIP 0: func 12 not open, a tip
+                Assert.Single(sent, x => x.Contains("C2M_ARENA_PK_START"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
     }
 }
