@@ -200,6 +200,30 @@ namespace Tests.Features
             }
         }
 
+        // The team-building panel (the team panel's my page, btn_build) refuses an empty name; a named team is created
+        // (C2M_HERO_WAY_CREATE) and the panel hides.
+        [Fact]
+        public void BuildPanelCreatesANamedTeamOnly()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var sent = new List<string>();
+            Network saved;
+            UnityEngine.Application.LogCallback on_log;
+            var go = ShowWithNetwork("herowaybuildpanel.json", new HerowayBuildPanel(), sent, out saved, out on_log);
+            try
+            {
+                LineupView.Click(go, "ture");
+                Assert.DoesNotContain(sent, x => x.Contains("C2M_HERO_WAY_CREATE"));
+                LineupView.Find(go, "inputName").GetComponent<InputField>().text = "Tigers";
+                LineupView.Click(go, "ture");
+                Assert.Contains(sent, x => x.Contains("C2M_HERO_WAY_CREATE"));
+            }
+            finally
+            {
+                Close(go, saved, on_log);
+            }
+        }
+
         // The team view (a joinable team's member_info) shows the team's name and asks for its members.
         [Fact]
         public void TeamViewShowsNameAndAsksForMembers()
