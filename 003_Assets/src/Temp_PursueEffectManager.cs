@@ -5,7 +5,7 @@ using UnityEngine;
 
 class PursueEffectManager : MonoBehaviour
 {
-    List<PursueEffect> _eff_list;
+    List<PursueEffect> _eff_list = new List<PursueEffect>();
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void StopAll()

@@ -6,6 +6,7 @@ namespace Tests.Objects
 
     // Scene objects: after the scene is entered (ObjectControl.InitScene), ObjectControl.AddObject makes the GameObject
     // with its ObjBehaviour from the object's data the server sends.
+    [Collection("UnityPlayerLoop")]
     public class ObjBehaviourTests
     {
         [Fact]
@@ -31,6 +32,18 @@ namespace Tests.Objects
 
             obj.SetObjectHp(0);
             Assert.True(obj.IsDead);
+        }
+
+        // a flying skill effect (ObjBehaviour.AddAttackParticle, speed > 0) comes from the pursue-effect manager that
+        // PluginApp.Init creates, which keeps its effects for reuse: one still in flight is not handed out again
+        [Fact]
+        public void PursueEffectInFlightIsNotReused()
+        {
+            var mgr = PursueEffectManager.CreateInstance("3D/UI3D_1/PursueEffectUI1");
+            var eff = mgr.AddEffect("Effect/skill_common/fmxtt_zdgd", UnityEngine.Vector3.zero, null, 1f, 7f, 0f, null, null, true);
+            Assert.False(eff.released);
+            Assert.NotSame(eff, mgr.AddEffect("Effect/skill_common/fmxtt_zdgd", UnityEngine.Vector3.zero, null, 1f, 7f, 0f, null, null, true));
+            mgr.ClearCache();
         }
     }
 }
