@@ -1,3 +1,4 @@
+extern alias server;
 using System.Collections.Generic;
 using PackChristmas;
 using Xunit;
@@ -51,6 +52,70 @@ namespace Tests.Features
             Assert.False(mygui2.UILogic.HasFlag(RED_DOT));
             Dispatch(1, "", "", "", "", "", ""); // day 1 signed again and its award not fetched
             Assert.True(mygui2.UILogic.HasFlag(RED_DOT));
+        }
+
+        // the operations-activity panel's snowman/wine/candy page (ChristmasSnowLogic, no view: the panel's menus only
+        // hidden strings name) on the children its code looks up; the candy page (opetype 5) is the wine model's: its
+        // info answer draws the score and its make answer shows the rewards (both handlers were never subscribed)
+        class SnowPage : ChristmasSnowLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
+        {
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(info, msg, (int)op)));
+        }
+
+        [Fact]
+        public void CandyPageDrawsTheWineInfoAndShowsTheMakeRewards()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // the candy 21011559
+            if (resource.FileManager.GetFileList() == null) // as BaseApp's start (LineupView's): the pictures ask for their bundles
+            {
+                resource.BundleManager.Init();
+                resource.FileManager.SetFilelist(new resource.FileList(), false);
+            }
+            var root = LineupView.Node(null, "candy_page");
+            var content = LineupView.Node(root, "Panel/Content");
+            foreach (string text in new[] { "timeout/str", "tipbox/tiptext", "scorinfo/str", "awardbox/award", "awardbox/prize",
+                "title", "step", "prizestr", "itemiconinfo/count" })
+                LineupView.Node(content, text).AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(content, "ice").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(content, "itemiconinfo/itemicon").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(content, "scorinfo/prog").AddComponent<UnityEngine.UI.ClipSlider>();
+            LineupView.Node(content, "awardrandlist").AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(content, "awardboxlist").AddComponent<UnityEngine.UI.List>();
+            PluginMM.opewine.model.snow_step = 0; // no info yet
+            var page = new SnowPage();
+            page.opetype = ChristmasSnowLogic.TANGGUO;
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                var info = new PackWine.B2C_MAKE_WINE_INFO();
+                info.step_id = 2;
+                info.score_has = 150;
+                info.score_upgrade = 300;
+                Dispatch(PackWine.B2C_MAKE_WINE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.B2C_MAKE_WINE_INFO);
+                Assert.Equal("150/300", LineupView.Find(content, "scorinfo").transform.Find("str").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(LineupView.Find(content, "tipbox").activeSelf);
+                var made = new PackWine.B2C_MAKE_WINE_MAKE();
+                var award = new DayAwardInfo();
+                award.equip_id = 21010101;
+                award.equip_num = 3;
+                made.equips = new List<DayAwardInfo> { award };
+                Dispatch(PackWine.B2C_MAKE_WINE_MAKE.GetPBMsgInfo(), made, OpCodes_S2C.B2C_MAKE_WINE_MAKE);
+                Assert.True(LineupView.Find(content, "tipbox").activeSelf); // the make's tip, beside the reward panel
+            }
+            finally
+            {
+                mygui2.UIManager.HidePanel("CommonRewardPanel");
+                UnityEngine.Object.DestroyImmediate(root);
+            }
         }
     }
 }

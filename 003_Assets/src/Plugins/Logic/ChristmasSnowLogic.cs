@@ -65,6 +65,8 @@ public class ChristmasSnowLogic : UILogic
             PluginMM.opewine.model.SendSnowInfo();
             m_useequipid = 21011559;
         }
+        if (opetype == SNOW) { PluginMM.christmas.model.OnSnowUpdate += updateview; PluginMM.christmas.model.OnSnowDoUpdate += snowdoresp; }
+        else { PluginMM.opewine.model.OnWineUpdate += updateview; PluginMM.opewine.model.OnWineDoUpdate += snowdoresp; }
 
         if (opetype == TANGGUO)
         {
@@ -147,6 +149,8 @@ public class ChristmasSnowLogic : UILogic
 
     protected override void OnTerm()
     {
+        if (opetype == SNOW) { PluginMM.christmas.model.OnSnowUpdate -= updateview; PluginMM.christmas.model.OnSnowDoUpdate -= snowdoresp; }
+        else { PluginMM.opewine.model.OnWineUpdate -= updateview; PluginMM.opewine.model.OnWineDoUpdate -= snowdoresp; }
         if (m_snow != null)
         {
             m_snow.Destroy();
