@@ -250,5 +250,52 @@ namespace Tests.Features
                 model.roleGodessList = goddesses;
             }
         }
+
+        // the goddess panel's horse page (GoddessZuoqiLogic) on the children its code looks up: the answer to a goddess
+        // horse's first level (activation) plays the page's show of the new horse (onActive, which nothing subscribed to
+        // the model's HorseActive; onuplevel likewise to HorseUpLevel)
+        class HorsePage : GoddessZuoqiLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+            public bool Started { get { return GetTask("petupQualityAnim") != null; } } // (the show's bundles are not loaded here)
+        }
+
+        [Fact]
+        public void HorseActivationPlaysOnTheHorsePage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            LoadTables();
+            RecvGoddessInfo();
+            var root = LineupView.Node(null, "horse_page");
+            LineupView.Node(root, "content/head/scrollview").AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(root, "content/set/Rimg_god").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(root, "content/set/img_touchArea");
+            LineupView.Node(root, "content/right");
+            LineupView.Node(root, "noselect");
+            var page = new HorsePage();
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                PluginMM.goddess.model.SendHoseUpdate(1, 0); // the page's activation of goddess 1's horse
+                var msg = new PackGoddessHorse.M2C_GODDESS_GET_HORSE_LVUP();
+                msg.goddesse = new PackGoddessHorse.ChGoddessHorse();
+                msg.goddesse.id = 1;
+                msg.goddesse.goddess_id = 101;
+                msg.goddesse.horse_lv = 1;
+                int op = (int)OpCodes_S2C.M2C_GODDESS_GET_HORSE_LVUP;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackGoddessHorse.M2C_GODDESS_GET_HORSE_LVUP.GetPBMsgInfo(), msg, op)));
+                Assert.True(page.Started);
+            }
+            finally
+            {
+                PluginMM.role.model.role = role;
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
     }
 }

@@ -141,6 +141,8 @@ public class GoddessZuoqiLogic : mygui2.UILogic
         m_curGodinfo = null;
         m_godroom.SetTouchArea(mygui_ext.FindChild(m_centerGo, "img_touchArea", false, true));
         m_godroom.SetCameraAdjust(0.28f, 0.59f, 3.6f);
+        m_model.HorseActive += onActive;
+        m_model.HorseUpLevel += onuplevel;
     }
 
     protected override void OnShow()
@@ -214,6 +216,8 @@ public class GoddessZuoqiLogic : mygui2.UILogic
     }
     protected override void OnTerm()
     {
+        m_model.HorseActive -= onActive;
+        m_model.HorseUpLevel -= onuplevel;
         if (m_godroom)
         {
             m_godroom.Destroy();
