@@ -19,6 +19,7 @@ internal class BaowuJinglianLogic : UiLogicSelTab {
 
     protected override void OnInit()
     {
+        _pet_equip_ctrl = PluginMM.petEquipControl;
         PluginMM.petEquipControl.model.BaowuJinglianEvent += OnBaowuJinglianEvent;
     }
 
