@@ -360,14 +360,14 @@ namespace Tests.Features
 
         // the jinglian page's button (NoBaowuJLDesc) on a dressed baowu whose next level's material the bag lacks opens the
         // ways to that material (the page's pet equip control was never set): the pet's bar and the baowu's details come
-        // from the server (M2C_CH_EQUIP_GET, M2C_CH_PET_EQUIP_BW_GET), the level's row from EquipJinglianBase
+        // from the server (M2C_CH_EQUIP_GET, M2C_CH_PET_EQUIP_BW_GET), the level's row (as the shipped one) from EquipJinglianBase
         [Fact]
         public void JinglianWithoutTheMaterialShowsTheWaysToIt()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             if (!DB.EquipBaseMap.HasKey(10329901))
                 DB.EquipBaseMap.Add(10329901, new entity.EquipZBBase { id = 10329901, title = "jl baowu", equip_sort_id = 1032, quality = 7 });
-            var row = new entity.EquipJinglianBase { equip_sort_id = 1032, jinglian_level = 1, need_equip_id = 21019901, silver = 0 };
+            var row = new entity.EquipJinglianBase { equip_sort_id = 1032, jinglian_level = 1, need_equip_id = 21010101, silver = 0 };
             DB.EquipJinglianBaseList.Add(row);
             var bar = new PackChPetEquip.PetBaowuItemBar { pet_equip_bar_id = 0, size = 6, items = new List<PackChPetEquip.PetBaowuItem>() };
             bar.items.Add(new PackChPetEquip.PetBaowuItem { equip_sort_id = 1032, equip_id = 10329901, ch_equip_id = 9401 });
@@ -378,6 +378,9 @@ namespace Tests.Features
             Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET,
                 Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET)));
             var get_field = typeof(PackageControl).GetField("m_itemgetpanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var shown = get_field.GetValue(PluginMM.packageControl) as ItemGetPanel;
+            if (shown != null)
+                shown.NeedItemid = 0;
             var root = LineupView.Node(null, "baowu_jinglian_logic");
             root.SetActive(false);
             var toggle = LineupView.Node(root, "BaowuList/BaowuJLToggle1032").AddComponent<UnityEngine.UI.Toggle>();
@@ -390,7 +393,7 @@ namespace Tests.Features
                 new JinglianPage().BindTo(root);
                 root.SetActive(true);
                 LineupView.Click(root, "NoBaowuJLDesc");
-                Assert.Equal(21019901, ((ItemGetPanel)get_field.GetValue(PluginMM.packageControl)).NeedItemid);
+                Assert.Equal(21010101, ((ItemGetPanel)get_field.GetValue(PluginMM.packageControl)).NeedItemid);
             }
             finally
             {
