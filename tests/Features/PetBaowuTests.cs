@@ -358,48 +358,52 @@ namespace Tests.Features
             }
         }
 
-        // the jinglian page's button (NoBaowuJLDesc) on a dressed baowu whose next level's material the bag lacks opens the
-        // ways to that material (the page's pet equip control was never set): the pet's bar and the baowu's details come
-        // from the server (M2C_CH_EQUIP_GET, M2C_CH_PET_EQUIP_BW_GET), the level's row (as the shipped one) from EquipJinglianBase
+        // the pet lineup's baowu jinglian page (baowu_jinglian_logic) redraws when the pet's baowu bar arrives after it
+        // shows (M2C_CH_PET_EQUIP_BW_GET; its bar-init handler was never subscribed), with the quality-7 baowu's next level
+        // (EquipJinglianBase) selected; with no material in the bag its button opens the ways to the material (its pet
+        // equip control was never set)
         [Fact]
-        public void JinglianWithoutTheMaterialShowsTheWaysToIt()
+        public void JinglianPageDrawsTheArrivingBarAndWithoutTheMaterialShowsTheWaysToIt()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
             if (!DB.EquipBaseMap.HasKey(10329901))
                 DB.EquipBaseMap.Add(10329901, new entity.EquipZBBase { id = 10329901, title = "jl baowu", equip_sort_id = 1032, quality = 7 });
-            var row = new entity.EquipJinglianBase { equip_sort_id = 1032, jinglian_level = 1, need_equip_id = 21010101, silver = 0 };
+            var row = new entity.EquipJinglianBase { equip_sort_id = 1032, jinglian_level = 1, need_equip_id = 21010101, quality = 7,
+                jinglian_effect_values = new System.Collections.Hashtable { { "max_hp", 20 } } }; // as the shipped row
             DB.EquipJinglianBaseList.Add(row);
-            var bar = new PackChPetEquip.PetBaowuItemBar { pet_equip_bar_id = 0, size = 6, items = new List<PackChPetEquip.PetBaowuItem>() };
-            bar.items.Add(new PackChPetEquip.PetBaowuItem { equip_sort_id = 1032, equip_id = 10329901, ch_equip_id = 9401 });
-            var info = new PackChEquip.M2C_CH_EQUIP_GET { arr_ch_equip = new List<PackChEquip.ChEquip> { new PackChEquip.ChEquip { id = 9401, equip_id = 10329901 } } };
-            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
-                Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
-            var msg = new PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET { pet_equip_bawowu = new List<PackChPetEquip.PetBaowuItemBar> { bar } };
-            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET,
-                Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET)));
             var get_field = typeof(PackageControl).GetField("m_itemgetpanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            var shown = get_field.GetValue(PluginMM.packageControl) as ItemGetPanel;
-            if (shown != null)
-                shown.NeedItemid = 0;
-            var root = LineupView.Node(null, "baowu_jinglian_logic");
-            root.SetActive(false);
-            var toggle = LineupView.Node(root, "BaowuList/BaowuJLToggle1032").AddComponent<UnityEngine.UI.Toggle>();
-            toggle.group = toggle.transform.parent.gameObject.AddComponent<UnityEngine.UI.ToggleGroup>();
-            toggle.isOn = true;
-            mygui_ext.SetData(toggle.gameObject, PluginMM.petEquipControl.model.PetEquipDic[0][1032]);
-            LineupView.Node(root, "NoBaowuJLDesc").AddComponent<UnityEngine.UI.Button>();
+            if (get_field.GetValue(PluginMM.packageControl) != null)
+                ((ItemGetPanel)get_field.GetValue(PluginMM.packageControl)).NeedItemid = 0;
+            UnityEngine.GameObject go = null;
             try
             {
-                new JinglianPage().BindTo(root);
-                root.SetActive(true);
-                LineupView.Click(root, "NoBaowuJLDesc");
+                var info = new PackChEquip.M2C_CH_EQUIP_GET { arr_ch_equip = new List<PackChEquip.ChEquip> { new PackChEquip.ChEquip { id = 9401, equip_id = 10329901 } } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
+                    Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
+                LineupView.SendPets();
+                PetZhRongMainPanel panel;
+                go = LineupView.Show(out panel);
+                var title = LineupView.Find(go, "BaowuNameText").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("", title.text);
+                var bar = new PackChPetEquip.PetBaowuItemBar { pet_equip_bar_id = 0, size = 6, items = new List<PackChPetEquip.PetBaowuItem>() };
+                bar.items.Add(new PackChPetEquip.PetBaowuItem { equip_sort_id = 1032, equip_id = 10329901, ch_equip_id = 9401 });
+                var msg = new PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET { pet_equip_bawowu = new List<PackChPetEquip.PetBaowuItemBar> { bar } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET,
+                    Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET)));
+                Assert.Equal("jl baowu", title.text);
+                LineupView.Click(go, "NoBaowuJLDesc");
                 Assert.Equal(21010101, ((ItemGetPanel)get_field.GetValue(PluginMM.packageControl)).NeedItemid);
             }
             finally
             {
                 DB.EquipJinglianBaseList.Remove(row);
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
                 PluginMM.petEquipControl.model.OnRestart();
-                UnityEngine.Object.DestroyImmediate(root);
+                PluginApp.network = network;
             }
         }
 

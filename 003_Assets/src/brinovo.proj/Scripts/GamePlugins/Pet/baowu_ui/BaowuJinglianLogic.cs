@@ -21,11 +21,13 @@ internal class BaowuJinglianLogic : UiLogicSelTab {
     {
         _pet_equip_ctrl = PluginMM.petEquipControl;
         PluginMM.petEquipControl.model.BaowuJinglianEvent += OnBaowuJinglianEvent;
+        PluginMM.petEquipControl.model.OnPetEquipBarInit += OnPetEquipBarInit;
     }
 
     protected override void OnTerm()
     {
         PluginMM.petEquipControl.model.BaowuJinglianEvent -= OnBaowuJinglianEvent;
+        PluginMM.petEquipControl.model.OnPetEquipBarInit -= OnPetEquipBarInit;
     }
 
 
