@@ -64,6 +64,36 @@ namespace Tests.Features
             }
         }
 
+        // the role panel's achievement page (AchieveLogic, node `achieve` of mainrolepanel.json) never took the model's
+        // update: the server's info now draws its kinds and items (the page's group is hidden, so no run shows it)
+        [Fact]
+        public void AchievementPageRedrawsOnServerInfo()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("AchieveStamp", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "AchieveStamp.xml")));
+            var model = PluginMM.achieve.model;
+            model.my_achieve_list = null; // nothing heard yet: the page shows empty
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("mainrolepanel.json", new AchieveLogic());
+                Assert.Null(LineupView.Find(go, "achieveitem_1001"));
+                var msg = new PackAchieveStamp.B2C_ACHIEVESTAMP_INFO();
+                msg.achieves = new List<PackAchieveStamp.one_achieve> { Achieve(1001, 2, 25, true) }; // reward taken: no reward icons
+                msg.achieve_value = 120;
+                msg.rank = 7;
+                object decoded = Wire.EncodeDecode(PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg, (int)OpCodes_S2C.B2C_ACHIEVESTAMP_INFO);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_ACHIEVESTAMP_INFO, decoded));
+                Assert.NotNull(LineupView.Find(go, "menutoggle_1"));
+                Assert.NotNull(LineupView.Find(go, "achieveitem_1001"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         [Fact]
         public void StarsAndCardQualityFollowLevel()
         {

@@ -92,5 +92,35 @@ namespace Tests.Features
             Assert.Empty(model.getFriendList(entity.FriendDefs.FRIEND_TYPE_LOCAL).FindAll(x => x.friend_unique_key.StartsWith("t2_")));
             Assert.False(PluginMM.friend.isFriend("t2_c"));
         }
+
+        // the server's search answer (B2C_SEARCH_FRIEND) fills FriendSearchPanel, built from its view; with the cross-server
+        // function (945) closed, a row's add button only logs `friend_err_add` and asks nothing
+        [Fact]
+        public void SearchAnswerListsTheRoleAndAddNeedsItsFunction()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var logs = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => logs.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new B2C_SEARCH_FRIEND();
+                msg.arr_friends = new List<FriendsData> { Friend("1001_20002", "Bob", 0, true, 0) };
+                Dispatch(OpCodes_S2C.B2C_SEARCH_FRIEND, B2C_SEARCH_FRIEND.GetPBMsgInfo(), msg);
+                go = LineupView.Show("friendsearchpanel.json", new FriendSearchPanel());
+                var row = LineupView.Find(go, "friend_item 0");
+                Assert.Equal("Bob", LineupView.Find(row, "vtx_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PluginMM.func_open.IsFuncOpen(945));
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(row, "btn_friend_add");
+                Assert.Contains(logs, l => l.Contains("friend_err_add"));
+                Assert.DoesNotContain(logs, l => l.Contains("C2B_ADD_FRIEND"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+            }
+        }
     }
 }

@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using PackLoverTemple;
 using Xunit;
@@ -6,27 +7,37 @@ namespace Tests.Features
 {
     using Assert = Xunit.Assert;
 
-    // Lover temple: its messages serve the love task; the temple's time-out reaches LoveTaskModel through the opcode map.
+    // Lover temple: its messages serve the love task; the temple's time-out reaches LoveTaskModel through the opcode map,
+    // and LoveTaskResultPanel (which the love task's Control shows on it), built from its view, shows the finished tasks
+    // and the rewards
     [Collection("UnityPlayerLoop")]
     public class LoverTempleTests
     {
         [Fact]
-        public void ServerTempleTimeOutReachesLoveTaskModel()
+        public void ServerTempleTimeOutReachesLoveTaskModelAndResultPanel()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
             var model = PluginMM.love_task.model;
+            UnityEngine.GameObject go = null;
             try
             {
                 var msg = new PKM2C_LOVE_TEMPLE_TIME_OUT();
                 msg.fin_task_num = 3;
+                msg.equips = new System.Collections.Hashtable { { 21010101, 2 } };
                 int opcode = (int)OpCodes_S2C.PKM2C_LOVE_TEMPLE_TIME_OUT;
                 object decoded = Wire.EncodeDecode(PKM2C_LOVE_TEMPLE_TIME_OUT.GetPBMsgInfo(), msg, opcode);
 
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
                 Assert.Equal(3, model.TimeOutResult.fin_task_num);
+
+                go = LineupView.Show("lovetaskresultpanel.json", new LoveTaskResultPanel());
+                Assert.Equal(Lang.GetString("ui-love-task-timeout-hint", 3), LineupView.Find(go, "label_tips").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(2, LineupView.Find(go, "item_container").transform.childCount); // the prototype and one reward
             }
             finally
             {
+                LineupView.Hide(go);
                 model.ClearData();
             }
         }

@@ -10,11 +10,19 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class LoversTests
     {
+        // the proposal reaches the model; MarryReplyPanel (the Control's show in the main city), built from its view,
+        // names the proposer and `btn_agree` answers C2B_LOVERS_AGREE_MARRY
         [Fact]
-        public void ServerMarryProposalReachesModel()
+        public void ServerMarryProposalReachesModelAndReplyPanelAgrees()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var model = PluginMM.lovers.model;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new System.Collections.Generic.List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2B_LOVERS_")) sent.Add(text); };
+            UnityEngine.GameObject go = null;
             var scene_base = PluginMM.scene.model.scene_base;
             var scene = new entity.SceneBase();
             scene.scene_sort_id = 2; // outside the main city: the Control logs it and opens no reply panel
@@ -34,11 +42,22 @@ namespace Tests.Features
                 Assert.Equal(1, proposals);
                 Assert.Equal(77, model.mapply_from_sender_data.req_cid);
                 Assert.Equal("Bob", model.mapply_from_sender_data.nick);
+
+                var panel = new MarryReplyPanel();
+                panel.mapply_from_sender_data = model.mapply_from_sender_data;
+                go = LineupView.Show("marryreplypanel.json", panel);
+                Assert.Equal(Lang.GetString("marry_reply", "\"Bob\""), LineupView.Find(go, "text_desc").GetComponent<UnityEngine.UI.Text>().text);
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "btn_agree");
+                Assert.Contains("C2B_LOVERS_AGREE_MARRY", Assert.Single(sent));
             }
             finally
             {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
                 model.RecvMarryFromSenderEvent -= on_proposal;
                 PluginMM.scene.model.scene_base = scene_base;
+                PluginApp.network = network;
             }
         }
 

@@ -73,6 +73,8 @@ public class AchieveLogic : UILogic
 
         m_curtype = null;
         m_model = PluginMM.achieve.model;
+        m_model.OnDataUpdate += updateview;
+        m_model.OnLevelUpResp += LevelupResp;
     }
 
     protected override void OnShow()
