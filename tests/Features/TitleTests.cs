@@ -1,4 +1,6 @@
+extern alias server;
 using System.Collections.Generic;
+using System.IO;
 using PBBase;
 using PackTitle;
 using Xunit;
@@ -55,6 +57,54 @@ namespace Tests.Features
             finally
             {
                 model.OnTitleUpdate -= on_update;
+            }
+        }
+
+        // TitlePanel (the role panel's "title" button; that panel's pages are hidden, so no run opens it), built from its
+        // view: showing asks for the list, the server's list draws a held title on the held page, and its `activate` asks
+        // to wear it
+        [Fact]
+        public void TitlePanelAsksForTheListAndActivatesAHeldTitle()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            DB.TitlePageList.Clear();
+            DB.TitleBaseList.Clear();
+            foreach (string table in new[] { "TitleBase", "TitlePage" })
+                DB.ParseAndInitCsvData(table, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            MatchEggTests.LoadVipTable(); // the title slots of the role's VIP level
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_TITLE_")) sent.Add(text); };
+            var titles = PluginMM.title.model.all_title;
+            PluginMM.title.model.all_title = new List<title_info>(); // nothing heard yet
+            UnityEngine.GameObject go = null;
+            try
+            {
+                UnityEngine.Application.logMessageReceived += on_log;
+                go = LineupView.Show("titlepanel.json", new TitlePanel());
+                Assert.Contains("C2M_TITLE_GET_INFO", Assert.Single(sent));
+                var msg = new M2C_TITLE_GET_INFO();
+                msg.active_num = 1;
+                msg.list = new List<title_info> { Title(301, 0, 0, 0) };
+                int opcode = (int)OpCodes_S2C.M2C_TITLE_GET_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TITLE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
+                UnityEngine.GameObject row = null; // the held title's row on the held titles' page
+                foreach (var button in LineupView.Find(go, "titleBody_1").GetComponentsInChildren<UnityEngine.UI.Button>())
+                    if (button.name == "activate")
+                        row = button.transform.parent.gameObject;
+                Assert.False(LineupView.Find(row, "disactivate").activeSelf);
+                LineupView.Click(row, "activate");
+                Assert.Contains("C2M_TITLE_ACTIVE", sent[1]);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginMM.title.model.all_title = titles;
+                PluginApp.network = network;
             }
         }
     }
