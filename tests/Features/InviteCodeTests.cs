@@ -92,5 +92,30 @@ namespace Tests.Features
                 role_model.role = old_role;
             }
         }
+
+        // a used invite code (B2C_INVITE_CODE_USE) shows the game's tip and asks for the invite rewards (special reward sort 4)
+        [Fact]
+        public void UsedCodeAsksForTheInviteRewards()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                int opcode = (int)OpCodes_S2C.B2C_INVITE_CODE_USE;
+                object decoded = Wire.EncodeDecode(B2C_INVITE_CODE_USE.GetPBMsgInfo(), new B2C_INVITE_CODE_USE(), opcode);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+                Assert.Contains(sent, x => x.Contains("C2M_REWARD_SPECIAL_INFO_GET"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                PluginApp.network = network;
+            }
+        }
     }
 }

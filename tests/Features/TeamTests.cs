@@ -113,5 +113,36 @@ namespace Tests.Features
                 role_model.role = role;
             }
         }
+
+        // a kick from the team (M2C_TEAM_KICK; the role's own gcid shows the kicked tip first) asks for the role's team again
+        [Fact]
+        public void KickAsksForTheTeamAgain()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                PluginMM.role.model.role = new entity.Character(); // the logged-in role
+                PluginMM.role.model.role.gcid = 10001;
+                var kick = new M2C_TEAM_KICK();
+                kick.id = 7;
+                kick.kick_gcid = 5;
+                int opcode = (int)OpCodes_S2C.M2C_TEAM_KICK;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TEAM_KICK.GetPBMsgInfo(), kick, opcode)));
+                Assert.Contains(sent, x => x.Contains("C2PKB_TEAM_GET_CH_TEAM"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
     }
 }
