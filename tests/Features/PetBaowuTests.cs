@@ -311,8 +311,8 @@ namespace Tests.Features
             }
         }
 
-        // the pet panel's baowu jinglian page (BaowuJinglianLogic; not in a view: its page needs the bag's treasures, hidden
-        // fields) tells the server's jinglian answer (M2C_CH_PET_EQUIP_BW_JL, PetEquipModel's BaowuJinglianEvent) with
+        // the pet lineup's baowu jinglian page (BaowuJinglianLogic; built here on its own, with no pet panel) tells the
+        // server's jinglian answer (M2C_CH_PET_EQUIP_BW_JL, PetEquipModel's BaowuJinglianEvent) with
         // a tip; once the page is gone, none
         class JinglianPage : BaowuJinglianLogic
         {
