@@ -19,12 +19,15 @@ internal class BaowuJinglianLogic : UiLogicSelTab {
 
     protected override void OnInit()
     {
+        _pet_equip_ctrl = PluginMM.petEquipControl;
         PluginMM.petEquipControl.model.BaowuJinglianEvent += OnBaowuJinglianEvent;
+        PluginMM.petEquipControl.model.OnPetEquipBarInit += OnPetEquipBarInit;
     }
 
     protected override void OnTerm()
     {
         PluginMM.petEquipControl.model.BaowuJinglianEvent -= OnBaowuJinglianEvent;
+        PluginMM.petEquipControl.model.OnPetEquipBarInit -= OnPetEquipBarInit;
     }
 
 
