@@ -396,6 +396,11 @@ namespace Tests.Features
                 Assert.Equal("jl baowu", title.text);
                 LineupView.Click(go, "NoBaowuJLDesc");
                 Assert.Equal(21010101, ((ItemGetPanel)get_field.GetValue(PluginMM.packageControl)).NeedItemid);
+                // the baowu taken off (M2C_CH_PET_EQUIP_BW_UNPACK, PetEquipModel.OnPetEquipBarUpdate): nothing left to refine
+                var off = new PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK { pet_equip_bar_id = 0, equip_sort_id = 1032 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_UNPACK,
+                    Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK.GetPBMsgInfo(), off, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_UNPACK)));
+                Assert.False(LineupView.Find(go, "Pre_JLTipContent").activeSelf);
             }
             finally
             {

@@ -22,12 +22,14 @@ internal class BaowuJinglianLogic : UiLogicSelTab {
         _pet_equip_ctrl = PluginMM.petEquipControl;
         PluginMM.petEquipControl.model.BaowuJinglianEvent += OnBaowuJinglianEvent;
         PluginMM.petEquipControl.model.OnPetEquipBarInit += OnPetEquipBarInit;
+        PluginMM.petEquipControl.model.OnPetEquipBarUpdate += OnPetEqupBarUpdate;
     }
 
     protected override void OnTerm()
     {
         PluginMM.petEquipControl.model.BaowuJinglianEvent -= OnBaowuJinglianEvent;
         PluginMM.petEquipControl.model.OnPetEquipBarInit -= OnPetEquipBarInit;
+        PluginMM.petEquipControl.model.OnPetEquipBarUpdate -= OnPetEqupBarUpdate;
     }
 
 
