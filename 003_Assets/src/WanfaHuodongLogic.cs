@@ -15,6 +15,7 @@ public class WanfaHuodongLogic : mygui2.UILogic
 	protected override void OnInit()
 	{
 		_list = FindChild<UnityEngine.UI.List>("List");
+		PluginMM.gangbattlenew.model.OnBattleInfoUpdate += OnBattleInfoUpdate;
 	}
 
 	protected override void OnShow()

@@ -43,6 +43,40 @@ namespace Tests.Features
             Assert.True(mygui2.UILogic.HasFlag(RED_DOT)); // day 2 is signed, its award not fetched
         }
 
+        // ChrismasSignPanel asks for the sign info as it shows and redraws on it (its handler was never subscribed):
+        // day 1 signed and not fetched offers its award; fetched, the button waits for day 2
+        [Fact]
+        public void SignPanelRedrawsOnTheSignInfo()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var act = new M2C_CHRISTMAS_SIGN_ACT();
+            act.act_begin_time = TimeUtils.GetServerTimeSec() - 3600;
+            act.act_end_time = act.act_begin_time + 86400;
+            act.style_id = 1;
+            act.style_title = "chrismassignpanel";
+            act.open_day = 6;
+            int opcode = (int)OpCodes_S2C.M2C_CHRISTMAS_SIGN_ACT;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CHRISTMAS_SIGN_ACT.GetPBMsgInfo(), act, opcode)));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("chrismassignpanel.json", new ChrismasSignPanel("chrismassignpanel"));
+                var text = LineupView.Find(LineupView.Find(go, "GetBtn"), "Text").GetComponent<UnityEngine.UI.Text>();
+                Dispatch(1, "", "", "", "", "", "");
+                Assert.Equal("JH_CHRISTMAS_BTN_GET", text.text);
+                Dispatch(1, "2026-12-10", "", "", "", "", "");
+                Assert.StartsWith("JH_CHRISTMAS_BTN_WAIT", text.text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
+
         [Fact]
         public void RedDotGoesWhenEverySignedDayIsFetched()
         {

@@ -12,7 +12,7 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class GangBattleTests
     {
-        static gang_battle_info Info(int baoming_num, int need_num, int score)
+        internal static gang_battle_info Info(int baoming_num, int need_num, int score)
         {
             var info = new gang_battle_info();
             info.status = 1;

@@ -105,6 +105,22 @@ namespace Tests.Features
             return go;
         }
 
+        // the bundles and the lists' item cache, as Show makes them, for a page built in code (no view ships for it)
+        public static void Ready()
+        {
+            if (!_bundles_ready && (_bundles_ready = true))
+            {
+                resource.BundleManager.Init();
+                if (resource.FileManager.GetFileList() == null)
+                    resource.FileManager.SetFilelist(new resource.FileList(), false);
+            }
+            if (UnityEngine.UI.List.item_cache == null)
+            {
+                ItemCache.instance.Init(mygui2.UIResPool.instance);
+                UnityEngine.UI.List.item_cache = ItemCache.instance;
+            }
+        }
+
         // the node at a path under parent, made where it is missing: the children a page's code looks up, for pages
         // that no view holds
         public static GameObject Node(GameObject parent, string path)

@@ -160,7 +160,7 @@ namespace Tests.Features
         }
 
         // The shop panel's score, active, jifen and dragon pages list their shops' goods (ShopEquip pages 10, 13, 14, 11);
-        // a bought count or the active shop's ids the server sends redraws the page that shows them.
+        // a bought count, the active shop's ids or the mall's sold counts the server sends redraws the page that shows them.
         [Fact]
         public void ShopPanelPagesListTheirGoodsAndRedrawOnServerData()
         {
@@ -185,6 +185,21 @@ namespace Tests.Features
                 Assert.Single(Items(go, "dragonshop", "shop_item "));
                 Assert.Single(Items(go, "dragonshop", "menu_item11"));
                 Assert.Empty(Items(go, "activeshop", "buy_item ")); // no active shop open yet
+                var goods = new B2C_MALL_GET();
+                goods.sort_id = 1;
+                goods.update_time = 5;
+                goods.refresh_time = 0;
+                goods.items = new List<Goods> { Good(1001, 1, 21010101, 20, 0) };
+                Dispatch(OpCodes_S2C.B2C_MALL_GET, B2C_MALL_GET.GetPBMsgInfo(), goods);
+                Assert.Empty(Items(go, "mallLogic", "mall1")); // the goods' answer fires no event
+                var sold = new GoodsSaleStat();
+                sold.mall_id = 1001;
+                sold.buy_num = 3;
+                var cnt_get = new B2C_MALL_GLB_BUY_CNT_GET();
+                cnt_get.sort_id = 1;
+                cnt_get.sale_list = new List<GoodsSaleStat> { sold };
+                Dispatch(OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET, B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), cnt_get);
+                Assert.Single(Items(go, "mallLogic", "mall1001")); // the mall page redraws on the sold counts (never subscribed)
 
                 var score_buy = Items(go, "scoreshop", "img_bg_xianshilibao002")[0].GetComponent<UnityEngine.UI.Button>();
                 Assert.True(score_buy.interactable);
@@ -211,6 +226,7 @@ namespace Tests.Features
                 PluginMM.shop.model.ShopDic[4].items.Clear();
                 PluginMM.shop.model.ShopDic[4].updatetime = 0;
                 PluginMM.shop.model.active_open_list = new List<int>();
+                PluginMM.mall.model.MallDic.Remove(1);
                 PluginApp.network = network;
             }
         }

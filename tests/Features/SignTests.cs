@@ -67,8 +67,8 @@ namespace Tests.Features
         }
 
         // Eight-day sign-in: the table's days are the model's count (the Days8 button and Sign8DayPanel follow it);
-        // with nothing got, day 1 (no online time) sends C2M_SIGN_8DAY; with day 1 got before today, day 2 waits
-        // for its online time: the timer shows and the button sends nothing
+        // with nothing got, day 1 (no online time) sends C2M_SIGN_8DAY; with day 1 got before today (the open panel
+        // redraws on it), day 2 waits for its online time: the timer shows and the button sends nothing
         [Fact]
         public void EightDaySignInGetsTheDaysRewardOnlyAfterItsOnlineTime()
         {
@@ -101,11 +101,10 @@ namespace Tests.Features
                 LineupView.Click(go, "Button_LingQu");
                 Assert.Contains(sent, x => x.Contains("C2M_SIGN_8DAY"));
 
-                LineupView.Hide(go);
-                go = null;
                 sent.Clear();
+                Assert.False(LineupView.Find(go, "Text_Shijian").activeSelf);
+                // the open panel redraws on the sign info (its handler was never subscribed)
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SIGN_GET_INFO, Decoded(0, 0, 1, now - 2 * 86400, now)));
-                go = LineupView.Show("sign8daypanel.json", new Sign8DayPanel());
                 Assert.True(LineupView.Find(go, "Text_Shijian").activeSelf);
                 LineupView.Click(go, "Button_LingQu");
                 Assert.DoesNotContain(sent, x => x.Contains("C2M_SIGN_8DAY"));
@@ -117,6 +116,50 @@ namespace Tests.Features
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
                 DB.Sign8DayList.Clear(); // the other sign-in tests run without the eight-day table
+            }
+        }
+
+        // SignPanel redraws on the server's answer to a tap on today (its handler was never subscribed): today shows signed
+        [Fact]
+        public void SignPanelShowsTodaySignedOnTheAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            if (DB.SignBaseList.Count == 0)
+                DB.ParseAndInitCsvData("SignBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "SignBase.xml")));
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.prof = 1;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                long now = TimeUtils.GetServerTimeSec();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SIGN_GET_INFO, Decoded(3, now - 40 * 86400)));
+                go = LineupView.Show("signpanel.json", new SignPanel());
+                Assert.False(LineupView.Find(LineupView.Find(go, "dayindex4"), "Btn_Sign.Image_signed").activeSelf);
+                LineupView.Click(go, "dayindex4"); // sends C2M_SIGN_SIGN for day 4
+
+                var answer = new M2C_SIGN_SIGN();
+                answer.sign = ((M2C_SIGN_GET_INFO)Decoded(4, now)).sign;
+                int opcode = (int)OpCodes_S2C.M2C_SIGN_SIGN;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_SIGN_SIGN.GetPBMsgInfo(), answer, opcode)));
+                Assert.True(LineupView.Find(LineupView.Find(go, "dayindex4"), "Btn_Sign.Image_signed").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
             }
         }
 

@@ -34,6 +34,7 @@ public class Sign8DayPanel : mygui2.MyPanel2
         m_daygroupGo = FindChild("ToggleGroup_Day", false, true);
 
         m_awardlist = FindChild("UIList8Day", false, true).GetComponent<UnityEngine.UI.List>();
+        m_model.On8DaySignUpdate += updateview;
     }
 
    
@@ -44,6 +45,7 @@ public class Sign8DayPanel : mygui2.MyPanel2
 	
     protected override void OnTerm()
     {
+        m_model.On8DaySignUpdate -= updateview;
         if (m_godroom)
         {
             m_godroom.Destroy();

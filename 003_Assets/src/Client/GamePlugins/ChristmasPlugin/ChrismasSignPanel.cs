@@ -16,6 +16,7 @@ public class ChrismasSignPanel:MyPanel2
 		m_model = PluginMM.christmas.model;
 		m_awardlist = FindChild("gridview").GetComponent<List>();
 		m_daygroupGo = FindChild("daygroup");
+		m_model.OnSignUpdate += updateview;
 	}
 
 	protected override void OnShow()
@@ -26,7 +27,7 @@ public class ChrismasSignPanel:MyPanel2
 
 	protected override void OnTerm()
 	{
-
+		m_model.OnSignUpdate -= updateview;
 	}
 	
 	void updateview()

@@ -33,6 +33,7 @@ public class SignPanel : MyPanel2
     {
         m_signlist   = FindChild("list_sign", false, true);
         m_signListGo = m_signlist.GetComponent<List>();
+        PluginMM.sign.model.OnSignUpdate += updateview;
     }
 
     protected override void OnShow()

@@ -12,6 +12,7 @@ public class MallLogic : mygui2.UILogic {
     this.m_titletext = mygui_ext.FindChild(this.m_titleGo, "商店名字", false, true).GetComponent<UnityEngine.UI.Text>();
     this.m_shopList = this.FindChild("流view", false, true).GetComponent<UnityEngine.UI.List>();
     this.m_menulist = this.FindChild("列表", false, true);
+    PluginMM.mall.model.OnMallUpdata += this.updateview;
     this.GetMallInfo();
   }
 
