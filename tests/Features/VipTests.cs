@@ -89,6 +89,70 @@ namespace Tests.Features
         }
     
 
+        class CardPage : OpeActCardLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        static void CardInfo(int status, int fetched_time)
+        {
+            var card = new PackRewardSpecial.ChRewardSpecial();
+            card.id = 101;
+            card.status = status;
+            card.period_expire = TimeUtils.GetServerTimeSec() + 10 * 86400;
+            card.fetched_time = fetched_time;
+            card.en_fetch_num = 1;
+            card.fetched_num = 0;
+            card.en_fetch_stime = TimeUtils.GetServerTimeSec() - 86400;
+            var data = new PackRewardSpecial.RewardSpecialData();
+            data.sort_id = 1;
+            data.rewards = new List<PackRewardSpecial.ChRewardSpecial> { card };
+            data.last_updated = 1;
+            data.sum_gold = 0;
+            var msg = new PackRewardSpecial.M2C_REWARD_SPECIAL_INFO_GET();
+            msg.arr_data = new List<PackRewardSpecial.RewardSpecialData> { data };
+            int opcode = (int)OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_GET;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackRewardSpecial.M2C_REWARD_SPECIAL_INFO_GET.GetPBMsgInfo(), msg, opcode)));
+        }
+
+        // The voucher panel's month card page (OpeActCardLogic; built in code on the children its code looks up, as its
+        // view loads only in a run) redraws on the special rewards (its handlers were never subscribed): a held card's
+        // day fetched turns its button from fetch (506316) to fetched (506315).
+        [Fact]
+        public void MonthCardPageRedrawsOnTheSpecialRewards()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (string table in new[] { "RewardSpecialBase", "EquipZBBase" }) // row 101, its daily item
+                DB.ParseAndInitCsvData(table, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            LineupView.Ready();
+            var root = LineupView.Node(null, "monthcard_page");
+            var card = LineupView.Node(root, "OpeActCardModel/scroll/month_card");
+            LineupView.Node(card, "card_bg");
+            LineupView.Node(card, "card_frame/frame_first").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(card, "card_frame/btn_donot").AddComponent<UnityEngine.UI.Text>();
+            var buy = LineupView.Node(card, "card_frame/btn_buy");
+            var text = buy.AddComponent<UnityEngine.UI.Text>();
+            buy.AddComponent<UnityEngine.UI.Button>();
+            LineupView.Node(root, "Month_Card").AddComponent<UnityEngine.UI.Image>();
+            try
+            {
+                CardInfo(1, 0);
+                new CardPage().BindTo(root);
+                root.SetActive(true);
+                Assert.Equal("506316", text.text);
+                CardInfo(2, TimeUtils.GetServerTimeSec());
+                Assert.Equal("506315", text.text);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
+
         // the voucher panel's gift tab shows its gift page: a row per VipBase gift (levels above 9 wait for VIP 6),
         // whose buy button takes taps only for the role's own VIP levels
         [Fact]

@@ -16,7 +16,8 @@ internal class OpeActCardLogic : UILogic
 #region 基本方法
     protected override void OnInit()
 	{
-
+        _reward_special_ctrl.model.RewardUpdateEvent += RewardUpdateEvent;
+        _voucher_ctrl.model.OnVouncherUpdate += OnVouncherUpdate;
     }
 
     protected override void OnShow()
