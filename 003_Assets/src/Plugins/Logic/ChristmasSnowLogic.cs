@@ -66,17 +66,6 @@ public class ChristmasSnowLogic : UILogic
             m_useequipid = 21011559;
         }
 
-        if (opetype == SNOW)
-        {
-            PluginMM.christmas.model.OnSnowUpdate += updateview;
-            PluginMM.christmas.model.OnSnowDoUpdate += snowdoresp;
-        }
-        else
-        {
-            PluginMM.opewine.model.OnWineUpdate += updateview;
-            PluginMM.opewine.model.OnWineDoUpdate += snowdoresp;
-        }
-
         if (opetype == TANGGUO)
         {
             return;
@@ -158,10 +147,6 @@ public class ChristmasSnowLogic : UILogic
 
     protected override void OnTerm()
     {
-        PluginMM.christmas.model.OnSnowUpdate -= updateview;
-        PluginMM.christmas.model.OnSnowDoUpdate -= snowdoresp;
-        PluginMM.opewine.model.OnWineUpdate -= updateview;
-        PluginMM.opewine.model.OnWineDoUpdate -= snowdoresp;
         if (m_snow != null)
         {
             m_snow.Destroy();
