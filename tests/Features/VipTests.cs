@@ -188,7 +188,8 @@ namespace Tests.Features
     
 
         // the fashion month card tab shows its page: the fashion of the shop's list on the role's model, the month
-        // card's gold (the voucher mall good of its sort) and, without the card, the buy button
+        // card's gold (the voucher mall good of its sort) and, without the card, the buy button; the role's own state
+        // the page asks for redraws it (its handlers were never subscribed): a card held greys the buy button
         [Fact]
         public void VoucherPanelFashionMonthTabShowsTheShopsFashion()
         {
@@ -233,12 +234,22 @@ namespace Tests.Features
                 Assert.True(LineupView.Find(go, "shizhaung").activeSelf);
                 Assert.Equal(DB.EquipBaseMap[10130001].title, LineupView.Find(go, "text_guige").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.True(LineupView.Find(go, "panelqianggou").GetComponent<UnityEngine.UI.Button>().interactable); // no card yet
+                var self = new PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF(); // the role's own state, asked for as the page shows
+                self.hasMonthCard = true;
+                self.had_buy_itemIds = new List<int>();
+                self.expire_sec = 0;
+                self.buy_times = 1;
+                opcode = (int)OpCodes_S2C.M2C_SHIZHUANGSHOP_SELF;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF.GetPBMsgInfo(), self, opcode)));
+                Assert.False(LineupView.Find(go, "panelqianggou").GetComponent<UnityEngine.UI.Button>().interactable); // redrawn: held
             }
             finally
             {
                 LineupView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.shop.model.shizhuangitems = null;
+                PluginMM.shop.model.haveMonthCard = false;
+                PluginMM.shop.model.monthcard_num = 0;
             }
         }
     }

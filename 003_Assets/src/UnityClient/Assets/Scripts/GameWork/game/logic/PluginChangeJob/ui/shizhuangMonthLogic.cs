@@ -15,6 +15,8 @@ public class shizhuangMonthLogic : UILogic {
 
     protected override void OnInit() {
         m_model = PluginMM.shop.model;
+        m_model.OnShiZhuangUpdate += updateview;
+        m_model.OnShiZhuangSelfUpdate += updateview;
         m_modelGo = FindChild ("modelbg", false, true);
         m_contentGo = FindChild ("content", false, true);
         var shuxingRT = m_modelGo.FindChild ("modelrect", false, true);
@@ -48,6 +50,8 @@ public class shizhuangMonthLogic : UILogic {
     }
     
     protected override void OnTerm() {
+        m_model.OnShiZhuangUpdate -= updateview;
+        m_model.OnShiZhuangSelfUpdate -= updateview;
         if (m_room) {
             m_room.Destroy();
         }
