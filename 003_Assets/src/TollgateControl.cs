@@ -45,6 +45,7 @@ class TollgateControl : SceneBehavior
 	{
 		PluginMM.scene.RegisterBehavior (entity.SceneDefs.SCENE_SORT_ID_TOLLGATE, this);
 		App.OnApplicationPauseEvent += OnAppPause;
+		model.TollgateRaidFinishEvent += OnTollgateRaidFinish;
 	}
 	
 	public override void EnterBehavior ()

@@ -41,6 +41,7 @@ class TollgateModel : Model
     public event Action TollgateRaidInfoUpdateEvent;
     public event Action RedFlagInfoEvent;
     public event Action TollgatePassInfosEvent;
+    public event Action<int, int, int> TollgateRaidFinishEvent;
 
     public override void OnAppInit()
     {
@@ -51,6 +52,7 @@ class TollgateModel : Model
         OpcodeMap.AddCallback(OpCodes_S2C.M2C_TOLLGATE_TIMES_UPDATE, RecvTollgateTimesUpdate, typeof(M2C_TOLLGATE_TIMES_UPDATE));
         OpcodeMap.AddCallback(OpCodes_S2C.M2C_TOLLGATE_RAID_INFO_GET, RecvTollgateRaidInfo, typeof(M2C_TOLLGATE_RAID_INFO_GET));
         OpcodeMap.AddCallback(OpCodes_S2C.M2C_TOLLGATE_RAID_INFO_UPDATE, RecvTollgateRaidUpdate, typeof(M2C_TOLLGATE_RAID_INFO_UPDATE));
+        OpcodeMap.AddCallback(OpCodes_S2C.M2C_TOLLGATE_RAID_START, RecvTollgateRaidStart, typeof(M2C_TOLLGATE_RAID_START));
         OpcodeMap.AddCallback(OpCodes_S2C.M2C_TOLLGATE_RED_FLAG_INFO, RecvRedFlagInfo, typeof(M2C_TOLLGATE_RED_FLAG_INFO));
         OpcodeMap.AddCallback(OpCodes_S2C.B2C_TOLLGATE_PASS_INFO_GET, RecvTollgatePassInfos, typeof(B2C_TOLLGATE_PASS_INFO_GET));
     }
@@ -342,6 +344,14 @@ class TollgateModel : Model
         SetRaidInfo(((M2C_TOLLGATE_RAID_INFO_UPDATE)obj).tollgate_raid);
         if (TollgateRaidInfoUpdateEvent != null)
             TollgateRaidInfoUpdateEvent();
+    }
+
+    // 扫荡/秒杀的结果 (奖励在扫荡信息里)
+    void RecvTollgateRaidStart(object obj)
+    {
+        M2C_TOLLGATE_RAID_START msg = (M2C_TOLLGATE_RAID_START)obj;
+        if (TollgateRaidFinishEvent != null)
+            TollgateRaidFinishEvent(msg.scene_id, msg.raid_times ?? 0, msg.is_raid ?? 0);
     }
 
     void SetRaidInfo(PackTollgate.TollgateRaid raid)

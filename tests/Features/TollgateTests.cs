@@ -267,5 +267,48 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+    
+
+        // The sweep's answer (M2C_TOLLGATE_RAID_START; its fields only hidden strings name, so it is handed on as decoded)
+        // reaches the Control's handler (never subscribed), which shows the sweep reward panel for the swept tollgate, or
+        // the quick-kill panel for one kill; the reward panel (its control was never set) lists the sweep info's rounds.
+        [Fact]
+        public void SweepAnswerShowsTheRewardPanelWithTheRounds()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var raid_field = typeof(TollgateControl).GetField("_tollgate_raid_reward_panel", flags);
+            var miaosha_field = typeof(TollgateControl).GetField("_tollgate_miaosha_reward_panel", flags);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var info = new M2C_TOLLGATE_RAID_INFO_GET();
+                info.tollgate_raid = new PackTollgate.TollgateRaid { scene_id = 20001, raid_times = 2, rewards = new List<PackTollgate.TollgateRaidReward> {
+                    new PackTollgate.TollgateRaidReward { raid_num = 1, reward_equips = new List<int> { 21010005, 2 }, reward_exp = 50 },
+                    new PackTollgate.TollgateRaidReward { raid_num = 2, reward_equips = new List<int>() } } };
+                int opcode = (int)OpCodes_S2C.M2C_TOLLGATE_RAID_INFO_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TOLLGATE_RAID_INFO_GET.GetPBMsgInfo(), info, opcode)));
+                var start = new M2C_TOLLGATE_RAID_START { scene_id = 20002, raid_times = 2, is_raid = 1 }; // another tollgate's
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_TOLLGATE_RAID_START, start));
+                Assert.Null(raid_field.GetValue(PluginMM.tollgate));
+                start.scene_id = 20001;
+                OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_TOLLGATE_RAID_START, start);
+                Assert.NotNull(raid_field.GetValue(PluginMM.tollgate));
+                Assert.Null(miaosha_field.GetValue(PluginMM.tollgate));
+
+                go = LineupView.Show("tollgateraidrewardpanel.json", new TollgateRaidRewardPanel());
+                var bars = LineupView.Find(go, "equip_items_show_bar").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(2, bars.ItemCount);
+                var first = bars.GetItem(0);
+                Assert.Equal(2, first.transform.Find("reward_items").GetComponent<UnityEngine.UI.List>().ItemCount); // the item and the exp
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                raid_field.SetValue(PluginMM.tollgate, null);
+                PluginMM.tollgate.model.ClearDataMy();
+            }
+        }
     }
 }

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 
 internal class TollgateRaidRewardPanel : MyPanel2
 {
-	private TollgateControl _tollgate_ctrl;
+	private TollgateControl _tollgate_ctrl = PluginMM.tollgate;
 
 	protected override void OnInit()
 	{

@@ -13,7 +13,7 @@ class TollgateMiaoshaRewardPanel : MyPanel2
 	private const int EQUIP_SORT_ID_EXP_ITEM = 2101;
 	private const int FUNCTION_TYPE_ADD_EXP = 16;
 
-	private TollgateControl _tollgate_ctrl;
+	private TollgateControl _tollgate_ctrl = PluginMM.tollgate;
 	
 	// ---------- LIFT CYCLE ----------
 
