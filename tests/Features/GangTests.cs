@@ -171,5 +171,36 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // The gang's level-up answer plays the hall page's level-up effect (the page's handler was never subscribed).
+        [Fact]
+        public void LevelUpAnswerPlaysTheHallPageEffect()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            List<entity.ShopEquip> saved;
+            bool had = DB.ShopEquipDic.TryGetValue(1, out saved);
+            DB.ShopEquipDic[1] = new List<entity.ShopEquip>(); // the panel's shop page (shop 1)
+            GangPanel panel;
+            var go = LineupView.Show("gangpanel.json", out panel);
+            var hall = LineupView.Find(go, "zhudian").transform;
+            try
+            {
+                Assert.False(BaseApp.simpleEffect.HasEffect(hall));
+                var msg = new B2C_GANG_UPGRADE_LEVEL { now_level = 4, old_level = 3 };
+                int opcode = (int)OpCodes_S2C.B2C_GANG_UPGRADE_LEVEL;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANG_UPGRADE_LEVEL.GetPBMsgInfo(), msg, opcode)));
+                Assert.True(BaseApp.simpleEffect.HasEffect(hall));
+            }
+            finally
+            {
+                BaseApp.simpleEffect.ClearEffect(hall);
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
+            }
+        }
     }
 }

@@ -22,6 +22,7 @@ public class GangZhudianLogic : UILogic
         this.m_dragonExp = mygui_ext.FindChild(this.m_dragonExpGo, "ProgressBar", false, true).GetComponent<ClipSlider>();
         this.m_iconBtnGo = base.FindChild("HeadIconImage", false, true);
         PluginMM.gang.model.OnGetRoleGangInfo += this.updateview;
+        PluginMM.gang.model.OnLevelUp += this.levelUp;
     }
 
 
