@@ -59,5 +59,40 @@ namespace Tests.Features
                 model.signinfoList[4] = null;
             }
         }
+
+        // The welfare panel asks for the cups and redraws on their answer (its handler was never subscribed): before the
+        // totem's award state says the cups are given, it shows the four cups to pick with the tip.
+        [Fact]
+        public void CupAnswerRedrawsTheWelfarePanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangtuteng.model;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var go = LineupView.Show("gangcuplistpanel.json", new GangCupListPanel());
+            try
+            {
+                var list2 = LineupView.Find(go, "list2");
+                Assert.Null(list2.transform.Find("item4/item4")); // no cups yet
+                var msg = new B2C_GANG_TOTEM_CUP_INFO();
+                msg.detail_cup = new List<GangTotemCup> { new GangTotemCup { type_id = 1, gang_rank = 1 } };
+                msg.award_state = 0;
+                msg.left_cnt = 1;
+                msg.detail_title = new List<GangTotemToplistTitle>();
+                msg.title_id = 0;
+                int opcode = (int)OpCodes_S2C.B2C_GANG_TOTEM_CUP_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANG_TOTEM_CUP_INFO.GetPBMsgInfo(), msg, opcode)));
+                Assert.True(list2.activeSelf);
+                Assert.NotNull(list2.transform.Find("item4/item4")); // the fourth cup put in its slot
+                Assert.Equal("cup.tips", LineupView.Find(go, "tips").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                model.cup_info = null;
+            }
+        }
     }
 }

@@ -8,6 +8,7 @@ public class GangCupListPanel:MyPanel2
 	protected override void OnInit()
 	{
 		m_model=PluginMM.gangtuteng.model;
+		m_model.OnCupUpdate += this.updateview;
 	
 		m_getbtnGO=FindChild("buttonget");
 		
