@@ -94,5 +94,48 @@ namespace Tests.Features
                 model.cup_info = null;
             }
         }
+
+        // The totem page asks for the totems at its show and redraws on their answer (its handler was never subscribed):
+        // the five totems' tabs and the first open one's info. The answer's fields only hidden strings name, so it is
+        // handed on as decoded.
+        [Fact]
+        public void TotemAnswerRedrawsTheTotemPage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangtuteng.model;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            List<entity.ShopEquip> saved;
+            bool had = DB.ShopEquipDic.TryGetValue(1, out saved);
+            DB.ShopEquipDic[1] = new List<entity.ShopEquip>(); // the panel's shop page (shop 1)
+            GangPanel panel;
+            var go = LineupView.Show("gangpanel.json", out panel);
+            try
+            {
+                var list = LineupView.Find(go, "tutenglist");
+                Assert.False(list.activeSelf); // no totems yet
+                var msg = new B2C_GANG_TOTEM_INFO();
+                msg.detail = new List<GangTotem>();
+                for (int i = 1; i <= 5; i++)
+                    msg.detail.Add(new GangTotem { type_id = i, gang_rank = 0, my_rank = 0, open_level = i == 5 ? 999 : 0, fc_gang_total = 400, fc_register_obj = 100, obj_id_base = 0, obj_id_ch = 0, obj_order_by = 0 });
+                msg.rank_config = new List<int>();
+                msg.register_time_begin = msg.register_time_end = 0;
+                msg.award_state = 0;
+                msg.left_cnt = 0;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_GANG_TOTEM_INFO, msg));
+                Assert.True(list.activeSelf);
+                Assert.True(LineupView.Find(list, "type1").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(LineupView.Find(LineupView.Find(list, "type5"), "mask").activeSelf); // above the role's level
+                Assert.Equal("gangutuche_name_1", LineupView.Find(go, "title").transform.Find("name").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
+                model.tutenglist = null;
+            }
+        }
     }
 }

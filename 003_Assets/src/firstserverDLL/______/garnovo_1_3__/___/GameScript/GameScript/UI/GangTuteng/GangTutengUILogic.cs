@@ -15,6 +15,7 @@ public class GangTutengLogic : mygui2.UILogic
 		m_infoGo = this.FindChild("windows/info");
 		m_curinfo = null;
 		m_model = PluginMM.gangtuteng.model;
+		m_model.OnDataUpdate += updateview;
 	}
 
 	protected override void OnShow()
