@@ -117,8 +117,9 @@ namespace Tests.Features
                 Assert.False(list.activeSelf); // no totems yet
                 var msg = new B2C_GANG_TOTEM_INFO();
                 msg.detail = new List<GangTotem>();
+                int level = PluginMM.role.model.role.level; // open at the role's level (no red flag check of its items)
                 for (int i = 1; i <= 5; i++)
-                    msg.detail.Add(new GangTotem { type_id = i, gang_rank = 0, my_rank = 0, open_level = i == 5 ? 999 : 0, fc_gang_total = 400, fc_register_obj = 100, obj_id_base = 0, obj_id_ch = 0, obj_order_by = 0 });
+                    msg.detail.Add(new GangTotem { type_id = i, gang_rank = 0, my_rank = 0, open_level = i == 5 ? 999 : level, fc_gang_total = 400, fc_register_obj = 100, obj_id_base = 0, obj_id_ch = 0, obj_order_by = 0 });
                 msg.rank_config = new List<int>();
                 msg.register_time_begin = msg.register_time_end = 0;
                 msg.award_state = 0;
