@@ -274,5 +274,42 @@ namespace Tests.Features
                 model.camplist = null;
             }
         }
+
+        // The vs panel's PK page asks for its page of the list and redraws on the answer (its handler was never
+        // subscribed): a first page of two ends in the "more" row.
+        [Fact]
+        public void PkVsListAnswerRedrawsTheVsPanelsPage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangbattlenew.model;
+            var old_list = model.battle_pk_vslist_info;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                model.battle_pk_vslist_info = null;
+                go = LineupView.Show("gangbattlenewvspanel.json", new GangBattleNewVSPanel());
+                var list = LineupView.Find(go, "pk_vs_logic").transform.Find("Rank_List").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(0, list.ItemCount);
+                var msg = new B2C_NEW_GANG_BATTLE_VS_LIST_PK();
+                msg.update_time = 1;
+                msg.page = 1;
+                msg.one_page_num = 20;
+                msg.totle_page = 2;
+                msg.vs_list = new List<gang_battle_vs>();
+                int opcode = (int)OpCodes_S2C.B2C_NEW_GANG_BATTLE_VS_LIST_PK;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_NEW_GANG_BATTLE_VS_LIST_PK.GetPBMsgInfo(), msg, opcode)));
+                Assert.Equal(1, list.ItemCount);
+                Assert.True(list.GetItem(0).transform.Find("Now_No_Gang_Tips").gameObject.activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                model.battle_pk_vslist_info = old_list;
+            }
+        }
     }
 }

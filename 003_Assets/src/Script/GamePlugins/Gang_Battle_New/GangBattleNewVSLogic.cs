@@ -10,6 +10,8 @@ public class GangBattleNewVSLogic : mygui2.UILogic
 
 	protected override void OnInit()
 	{
+		_battle_new_ctrl.model.OnBattleGameVSListUpdate += UpdateUI;
+		_battle_new_ctrl.model.OnBattlePKVSListUpdate += UpdateUI;
 	}
 
 	protected override void OnShow()
