@@ -209,5 +209,93 @@ namespace Tests.Features
                 UnityEngine.Object.DestroyImmediate(root);
             }
         }
+
+        // the goddess page (GoddessMainLogic) on the children its code looks up: the answer to a goddess-bag extension
+        // redraws its count (OnUpdateNum, which nothing subscribed to the model's OnGodMaxNumUpdate)
+        class MainPage : GoddessMainLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void ExtendAnswerRedrawsTheGoddessCount()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.goddess.model;
+            var goddesses = model.roleGodessList;
+            model.roleGodessList = new List<ChGoddessInfo>(); // no goddess: the page draws only its count
+            var root = LineupView.Node(null, "goddess_page");
+            LineupView.Node(root, "list_view").AddComponent<UnityEngine.UI.List>();
+            LineupView.Find(root, "list_view").AddComponent<UnityEngine.UI.ToggleGroup>();
+            LineupView.Node(root, "right_box/split_btn");
+            LineupView.Node(root, "right_box/follow_btn");
+            LineupView.Node(root, "equip_box");
+            LineupView.Node(root, "appear_image").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(root, "model_image");
+            var num = LineupView.Node(root, "num_text").AddComponent<UnityEngine.UI.Text>();
+            var page = new MainPage();
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                var msg = new M2C_GODDESS_PACKAGE_EXTEND();
+                msg.max_ns_num = 12;
+                int op = (int)OpCodes_S2C.M2C_GODDESS_PACKAGE_EXTEND;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_GODDESS_PACKAGE_EXTEND.GetPBMsgInfo(), msg, op)));
+                Assert.Equal("0/12", num.text);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.roleGodessList = goddesses;
+            }
+        }
+
+        // the goddess panel's horse page (GoddessZuoqiLogic) on the children its code looks up: the answer to a goddess
+        // horse's first level (activation) plays the page's show of the new horse (onActive, which nothing subscribed to
+        // the model's HorseActive; onuplevel likewise to HorseUpLevel)
+        class HorsePage : GoddessZuoqiLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+            public bool Started { get { return GetTask("petupQualityAnim") != null; } } // (the show's bundles are not loaded here)
+        }
+
+        [Fact]
+        public void HorseActivationPlaysOnTheHorsePage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            LoadTables();
+            RecvGoddessInfo();
+            var root = LineupView.Node(null, "horse_page");
+            LineupView.Node(root, "content/head/scrollview").AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(root, "content/set/Rimg_god").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(root, "content/set/img_touchArea");
+            LineupView.Node(root, "content/right");
+            LineupView.Node(root, "noselect");
+            var page = new HorsePage();
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                PluginMM.goddess.model.SendHoseUpdate(1, 0); // the page's activation of goddess 1's horse
+                var msg = new PackGoddessHorse.M2C_GODDESS_GET_HORSE_LVUP();
+                msg.goddesse = new PackGoddessHorse.ChGoddessHorse();
+                msg.goddesse.id = 1;
+                msg.goddesse.goddess_id = 101;
+                msg.goddesse.horse_lv = 1;
+                int op = (int)OpCodes_S2C.M2C_GODDESS_GET_HORSE_LVUP;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackGoddessHorse.M2C_GODDESS_GET_HORSE_LVUP.GetPBMsgInfo(), msg, op)));
+                Assert.True(page.Started);
+            }
+            finally
+            {
+                PluginMM.role.model.role = role;
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
     }
 }
