@@ -208,6 +208,52 @@ namespace Tests.Features
             }
         }
 
+        // the voucher panel's magic pea tab shows its page (VoucherMallBase 600: the gems of its 7 days); the server's
+        // voucher goods (M2C_VOUCHER_MALL_INFO_GET, VoucherModel's OnVouncherUpdate; never subscribed) redraw its price
+        [Fact]
+        public void MagicPeaPageRedrawsOnTheServersVoucherGoods()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            MatchEggTests.LoadVipTable();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.VoucherMallBaseMap.HasKey(600))
+                DB.ParseAndInitCsvData("VoucherMallBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "VoucherMallBase.xml")));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            if (App.sdk == null)
+                App.sdk = new DefaultSdk(); // as App's start makes it (its price reads it)
+            UnityEngine.GameObject go = null;
+            try
+            {
+                PluginMM.reward_special.model.magic_pea_data = new RewardSpecialModel.MagicPeaData(); // as the role's start makes it
+                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
+                LineupView.Find(go, "menu_magic_pea").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+                Assert.Equal("20", LineupView.Find(LineupView.Find(go, "GetMagicPea_2"), "get_gold").GetComponent<UnityEngine.UI.Text>().text);
+                var price = LineupView.Find(go, "btn_buy").GetComponent<UnityEngine.UI.Text>();
+                string before = price.text;
+                var mall = new PackVoucherMall.VoucherMall();
+                mall.id = 600;
+                mall.sort_id = 1;
+                mall.get_gold = 60;
+                mall.voucher_amount = 6;
+                var info = new PackVoucherMall.M2C_VOUCHER_MALL_INFO_GET();
+                info.arr_voucher_mall = new List<PackVoucherMall.VoucherMall> { mall };
+                info.last_updated = 1;
+                int opcode = (int)OpCodes_S2C.M2C_VOUCHER_MALL_INFO_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackVoucherMall.M2C_VOUCHER_MALL_INFO_GET.GetPBMsgInfo(), info, opcode)));
+                Assert.NotEqual(before, price.text);
+                Assert.Equal(PluginMM.sdktool.GetPrice(PluginMM.voucher.model.shopitems_dic[600]), price.text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.voucher.model.shopitems_dic.Remove(600);
+                PluginApp.network = network;
+            }
+        }
+
         // a gift of the top menu's new-player button (VoucherControl.ShowGiftPanel(2), CommonGiftPanel; no view: its
         // children are built here): the server's gift info (B2C_GIFT_INFO) and the gift's progress row give one progress
         // point whose item holds the point's two rewards (GiftBase and GiftProgress are not shipped: the rows are the test's)

@@ -213,6 +213,14 @@ namespace Tests.Features
                 Dispatch(OpCodes_S2C.M2C_SHOP_GET_BUY_CNT, PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnts);
                 score_buy = Items(go, "scoreshop", "img_bg_xianshilibao002")[0].GetComponent<UnityEngine.UI.Button>();
                 Assert.False(score_buy.interactable);
+                // the honour page redraws on its own shop's counts too (its update was never subscribed)
+                Predicate<UnityEngine.GameObject> grey = b => !b.GetComponent<UnityEngine.UI.Button>().interactable;
+                int greyed = Items(go, "honourshop", "img_bg_xianshilibao002").FindAll(grey).Count;
+                cnt.id = 20001;
+                cnt.num = 3; // its whole limit
+                cnts.shop_type = 2;
+                Dispatch(OpCodes_S2C.M2C_SHOP_GET_BUY_CNT, PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnts);
+                Assert.Equal(greyed + 1, Items(go, "honourshop", "img_bg_xianshilibao002").FindAll(grey).Count);
 
                 var act = new PackShop.B2C_SHOP_GET_ACTIVE_SHOP_INFO();
                 act.active_shop_ids = new List<int> { 60001 };
@@ -225,6 +233,8 @@ namespace Tests.Features
                 LineupView.Hide(go);
                 PluginMM.shop.model.ShopDic[4].items.Clear();
                 PluginMM.shop.model.ShopDic[4].updatetime = 0;
+                PluginMM.shop.model.ShopDic[2].items.Clear();
+                PluginMM.shop.model.ShopDic[2].updatetime = 0;
                 PluginMM.shop.model.active_open_list = new List<int>();
                 PluginMM.mall.model.MallDic.Remove(1);
                 PluginApp.network = network;

@@ -10,6 +10,7 @@ class OpeActMagicPeaLogic : mygui2.UILogic
 
     protected override void OnInit()
     {
+        _voucher_ctrl.model.OnVouncherUpdate += OnVouncherUpdate;
     }
 
     protected override void OnShow()

@@ -24,6 +24,7 @@ public class HonorShopLogic : UILogic
         m_menugroup = FindChild($"grid_board/ScrollList/toggle_menu", false).GetComponent<ToggleGroup>();
         m_menulist = FindChild($"grid_board/ScrollList/toggle_menu", false).GetComponent<List>();
         m_shopitemList = FindChild("grid_board/ScrollList/grid_item", false).GetComponent<List>();
+        PluginMM.shop.model.OnShopUpdate += updatedata;
 
         var info = PluginMM.shop.model.ShopDic[(int)ShopDefs.SHOP_PARENT_TYPE_HONOUR];
         bool isexpired = (TimeUtils.GetServerTimeMs() / 1000) > info.updatetime;
