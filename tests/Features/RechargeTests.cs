@@ -254,6 +254,61 @@ namespace Tests.Features
             }
         }
 
+        // the voucher panel's fund tab shows its page: the fund's rewards (RewardSpecialBase sort 3) by their condition, a
+        // reward VoucherMallBase 3 shows doubled; the server's special-reward update (RewardSpecialModel's RewardUpdateEvent;
+        // the page's handlers were never subscribed) redraws it: a fetched reward shows its done mark
+        [Fact]
+        public void FundPageRedrawsOnTheServersRewardUpdate()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            MatchEggTests.LoadVipTable();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.VoucherMallBaseMap.HasKey(3))
+                DB.ParseAndInitCsvData("VoucherMallBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "VoucherMallBase.xml")));
+            DB.ParseAndInitCsvData("RewardSpecialBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "RewardSpecialBase.xml")));
+            if (!DB.EquipBaseMap.HasKey(10072007))
+            {
+                DB.EquipZBBaseList.Clear();
+                DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+                foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                    if (!DB.EquipBaseMap.HasKey(item.id))
+                        DB.EquipBaseMap.Add(item.id, item); // the rewards' items, as the game's tables give them
+            }
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            if (App.sdk == null)
+                App.sdk = new DefaultSdk(); // as App's start makes it (its price reads it)
+            UnityEngine.GameObject go = null;
+            try
+            {
+                PluginMM.reward_special.model.magic_pea_data = new RewardSpecialModel.MagicPeaData(); // as the role's start makes it
+                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
+                LineupView.Find(go, "menu_fund").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+                var list = LineupView.Find(LineupView.Find(go, "fund"), "reward_item").GetComponent<UnityEngine.UI.List>();
+                Assert.False(LineupView.Find(list.GetItem(0), "item_num_number").activeSelf);
+                Assert.True(LineupView.Find(list.GetItem(1), "item_num_number").activeSelf); // 302, doubled
+                Assert.False(LineupView.Find(list.GetItem(0), "btn_r").activeSelf);
+                var upd = new M2C_REWARD_SPECIAL_INFO_UPDATE();
+                upd.sort_id = entity.RewardSpecialDefs.REWARD_SPECIAL_SORT_FUND; // no rewards: the fund's state starts empty
+                int opcode = (int)OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_UPDATE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_REWARD_SPECIAL_INFO_UPDATE.GetPBMsgInfo(), upd, opcode)));
+                var fetched = FirstCharge(entity.RewardSpecialDefs.REWARD_SPECIAL_STATUS_ALREADY_FETCH);
+                fetched.id = 301;
+                upd.rewards = new List<ChRewardSpecial> { fetched };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_REWARD_SPECIAL_INFO_UPDATE.GetPBMsgInfo(), upd, opcode)));
+                Assert.True(LineupView.Find(list.GetItem(0), "btn_r").activeSelf);
+                Assert.False(LineupView.Find(list.GetItem(1), "btn_r").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.reward_special.model.RewardsDic.Remove(entity.RewardSpecialDefs.REWARD_SPECIAL_SORT_FUND);
+                PluginApp.network = network;
+            }
+        }
+
         // a gift of the top menu's new-player button (VoucherControl.ShowGiftPanel(2), CommonGiftPanel; no view: its
         // children are built here): the server's gift info (B2C_GIFT_INFO) and the gift's progress row give one progress
         // point whose item holds the point's two rewards (GiftBase and GiftProgress are not shipped: the rows are the test's)

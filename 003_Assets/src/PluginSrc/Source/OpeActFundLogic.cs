@@ -19,6 +19,8 @@ internal class OpeActFundLogic
 
     protected override void OnInit()
     {
+        _reward_special_ctrl.model.RewardUpdateEvent += RewardUpdateEvent;
+        _voucher_ctrl.model.OnVouncherUpdate += OnVouncherUpdate;
     }
     protected override void OnShow()
     {
