@@ -46,6 +46,7 @@ class TollgateControl : SceneBehavior
 		PluginMM.scene.RegisterBehavior (entity.SceneDefs.SCENE_SORT_ID_TOLLGATE, this);
 		App.OnApplicationPauseEvent += OnAppPause;
 		model.TollgateRaidFinishEvent += OnTollgateRaidFinish;
+		PluginMM.obj.ObjDataDeadEvent += OnObjDead;
 	}
 	
 	public override void EnterBehavior ()

@@ -37,5 +37,56 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        // the role panel's skill page (SkillinfoUILogic) on the children its code looks up: the server's master-skill
+        // answer (M2C_MASTERSKILL_INFO) redraws its master groups and their level total (udpateMasterSkill, which
+        // nothing subscribed to the model's OnMasterUpdate)
+        [Fact]
+        public void MasterSkillAnswerRedrawsTheSkillPage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var model = PluginMM.skill.model;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            var skill_base = new entity.MasterSkill { skill_id = 7001, skill_type = 2 }; // a group shown folded
+            DB.MasterSkillList.Add(skill_base);
+            var root = LineupView.Node(null, "skill_page");
+            foreach (string n in new[] { "LeftList/Shenghuo/List", "LeftList/SkillBase/List" })
+                LineupView.Node(root, n).AddComponent<UnityEngine.UI.List>();
+            var group = LineupView.Node(root, "Master/MasterList/group"); // the master list's item prototype
+            group.AddComponent<UnityEngine.EventSystems.UIState>();
+            LineupView.Node(group, "GroupName").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(group, "List").AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(group, "checkedmaster").AddComponent<UnityEngine.UI.Toggle>();
+            group.SetActive(false);
+            var list = group.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "group";
+            var title = LineupView.Node(root, "Master/Title").AddComponent<UnityEngine.UI.Text>();
+            var page = new SkillinfoUILogic();
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(page, new object[] { root });
+                root.SetActive(true);
+                LineupView.Find(root, "Master").SetActive(true); // its master tab chosen
+                Assert.Equal("", title.text);
+                var msg = new PackMasterSkill.M2C_MASTERSKILL_INFO();
+                msg.details = new List<PackMasterSkill.master_skill_detail> { new PackMasterSkill.master_skill_detail { masterskill_id = 7001, level = 4 } };
+                msg.cur_exp = 0;
+                int op = (int)OpCodes_S2C.M2C_MASTERSKILL_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackMasterSkill.M2C_MASTERSKILL_INFO.GetPBMsgInfo(), msg, op)));
+                Assert.Equal(1, list.ItemCount);
+                Assert.Equal(Lang.GetString("master_skill_tips", 4, 0), title.text);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                DB.MasterSkillList.Remove(skill_base);
+                model.master_skill_list = null;
+                model.master_pagelist = null;
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }

@@ -310,5 +310,54 @@ namespace Tests.Features
                 PluginMM.tollgate.model.ClearDataMy();
             }
         }
+
+        // the last death of a monster phase in a reported tollgate (scenes 301001-301010) reports the phase to the
+        // server (C2B_REPORT): TollgateControl.OnObjDead, which nothing subscribed to the objects' ObjDataDeadEvent
+        [Fact]
+        public void LastDeathOfAMonsterPhaseIsReported()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var scene = PluginMM.scene.model;
+            var saved_base = scene.scene_base;
+            int saved_id = scene.scene_id;
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            try
+            {
+                scene.scene_base = new SceneBase { id = 301001, scene_sort_id = SceneDefs.SCENE_SORT_ID_TOLLGATE };
+                scene.scene_id = 301001;
+                scene.my_aoi_id = 1;
+                PluginMM.obj.InitScene();
+                if (!DB.MonsterBaseMap.HasKey(29044))
+                    DB.MonsterBaseMap.Add(29044, new MonsterBase { id = 29044, monster_sort_id = 1 });
+                var monsters = new List<ObjBehaviour>();
+                for (int aoi_id = 901; aoi_id <= 902; aoi_id++)
+                {
+                    var data = new ObjData();
+                    data.aoi_id = aoi_id;
+                    data.aoi_type = 5; // a monster
+                    data.base_id = 29044;
+                    data.phase_id = 7;
+                    data.SetObjectHp(100, 0, 0);
+                    monsters.Add(PluginMM.obj.AddObject(data, false));
+                }
+                UnityEngine.Application.logMessageReceived += on_log;
+                PluginMM.obj.SetObjDie(monsters[0], 0, null); // one of the phase still stands
+                Assert.DoesNotContain(sent, x => x.Contains("C2B_REPORT"));
+                PluginMM.obj.SetObjDie(monsters[1], 0, null);
+                Assert.Contains(sent, x => x.Contains("C2B_REPORT"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                PluginMM.obj.InitScene();
+                scene.scene_base = saved_base;
+                scene.scene_id = saved_id;
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -45,6 +45,13 @@ public class SkillinfoUILogic : mygui2.UILogic
         {
             m_shengbingList = mygui_ext.FindChild(m_skillshengbingGo, "List", false, true).GetComponent<UnityEngine.UI.List>();
         }
+        PluginMM.skill.model.OnMasterUpdate += udpateMasterSkill;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    protected override void OnTerm()
+    {
+        PluginMM.skill.model.OnMasterUpdate -= udpateMasterSkill;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
