@@ -59,5 +59,43 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // the main UI's low-blood panel (made with the main UI, its handler never subscribed): the main role's change
+        // (MainRoleChangeEvent) at 5% of its hp shows it, back at full hp hides it
+        [Fact]
+        public void LowHpOfTheMainRoleShowsTheLowBloodPanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as the launcher's start: the panels' chain
+            var main_field = PluginMM.mainRole.GetType().GetField("_main_behaviour", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var main_role = main_field.GetValue(PluginMM.mainRole);
+            var panel = PluginMM.mainui.low_blood_panel;
+            var scene = new entity.SceneBase();
+            scene.scene_sort_id = entity.SceneDefs.SCENE_SORT_ID_NORMAL_MCITY;
+            PluginMM.scene.model.scene_base = scene;
+            PluginMM.obj.InitScene();
+            try
+            {
+                var data = new ObjData();
+                data.aoi_id = 1;
+                data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER;
+                main_field.SetValue(PluginMM.mainRole, PluginMM.obj.AddObject(data, false));
+                data.appear = new RoleAppearData { max_hp = 100 };
+                data.SetObjectHp(5, 0, 0);
+                PluginMM.mainRole.OnMainRoleDataChange();
+                Assert.True(panel.IsShow);
+                data.SetObjectHp(100, 0, 0);
+                PluginMM.mainRole.OnMainRoleDataChange();
+                Assert.False(panel.IsShow);
+            }
+            finally
+            {
+                panel.Hide();
+                main_field.SetValue(PluginMM.mainRole, main_role);
+                PluginMM.obj.InitScene();
+            }
+        }
     }
 }

@@ -8,6 +8,12 @@ namespace mainui
         private float _show_alpha;
         private CanvasRenderer _cr;
 
+        // made once with the main UI (MainUIControl.OnAppInit); it shows itself from the main role's changes
+        public LowBloodPanel()
+        {
+            PluginMM.mainRole.MainRoleChangeEvent += OnMainRoleChange;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnMainRoleChange()
         {
