@@ -29,11 +29,18 @@ public class WanfaSublineLogic : mygui2.UILogic {
 		_list = FindChild<List>("ctrl/sr/list");
 		_btn_more = FindChild("ctrl/title/btn_more");
 		_is_more = false;
+		PluginMM.counter.model.CountersChangeEvent += OnCountersChange;
 		int sub_game_id = 11;
 		if (PluginMM.wanfa.show_wanfa_game_id != sub_game_id)
 			return;
 		_is_more = true;
 		PluginMM.wanfa.show_wanfa_game_id = 0;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	protected override void OnTerm()
+	{
+		PluginMM.counter.model.CountersChangeEvent -= OnCountersChange;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
