@@ -106,5 +106,33 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // A role without a horse: the mount page hides its right panel (new), and with it the evolve buttons that
+        // read the horse's row (yiziwu, jinhuabtn: a click without a horse stopped at a null row).
+        [Fact]
+        public void MountPageWithoutHorseHidesEvolveButtons()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var msg = new M2C_CH_HORSE_GET_INFO { ride_horse_id = 0, is_ride = 0, ch_horse = new ChHorse { id = 0 }, xunhua_one_need_silver = 0, horse_score = 0, score_toplist_rank = 0 };
+            int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_GET_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it (the equip page asks for a toplist)
+            ZuoqiPanel panel;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("zuoqipanel.json", out panel);
+                Assert.True(LineupView.Find(go, "dwgl").activeInHierarchy);
+                Assert.False(LineupView.Find(go, "yiziwu").activeInHierarchy);
+                Assert.False(LineupView.Find(go, "jinhuabtn").activeInHierarchy);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }
