@@ -72,16 +72,19 @@ namespace Tests.Features
             var main_field = PluginMM.mainRole.GetType().GetField("_main_behaviour", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             var main_role = main_field.GetValue(PluginMM.mainRole);
             var panel = PluginMM.mainui.low_blood_panel;
+            var saved_base = PluginMM.scene.model.scene_base;
             var scene = new entity.SceneBase();
             scene.scene_sort_id = entity.SceneDefs.SCENE_SORT_ID_NORMAL_MCITY;
             PluginMM.scene.model.scene_base = scene;
             PluginMM.obj.InitScene();
+            ObjBehaviour obj = null;
             try
             {
                 var data = new ObjData();
-                data.aoi_id = 1;
+                data.aoi_id = 801;
                 data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER;
-                main_field.SetValue(PluginMM.mainRole, PluginMM.obj.AddObject(data, false));
+                obj = PluginMM.obj.AddObject(data, false);
+                main_field.SetValue(PluginMM.mainRole, obj);
                 data.appear = new RoleAppearData { max_hp = 100 };
                 data.SetObjectHp(5, 0, 0);
                 PluginMM.mainRole.OnMainRoleDataChange();
@@ -94,7 +97,12 @@ namespace Tests.Features
             {
                 panel.Hide();
                 main_field.SetValue(PluginMM.mainRole, main_role);
-                PluginMM.obj.InitScene();
+                if (obj != null)
+                {
+                    obj.Data.appear = null; // nothing of it kept for a later scene
+                    PluginMM.obj.RemoveObject(obj);
+                }
+                PluginMM.scene.model.scene_base = saved_base;
             }
         }
     }

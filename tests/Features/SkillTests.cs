@@ -85,6 +85,7 @@ namespace Tests.Features
                 DB.MasterSkillList.Remove(skill_base);
                 model.master_skill_list = null;
                 model.master_pagelist = null;
+                model.master_level = 0;
                 PluginMM.role.model.role = role;
             }
         }

@@ -325,6 +325,7 @@ namespace Tests.Features
             int saved_id = scene.scene_id;
             var sent = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            var monsters = new List<ObjBehaviour>();
             try
             {
                 scene.scene_base = new SceneBase { id = 301001, scene_sort_id = SceneDefs.SCENE_SORT_ID_TOLLGATE };
@@ -333,7 +334,6 @@ namespace Tests.Features
                 PluginMM.obj.InitScene();
                 if (!DB.MonsterBaseMap.HasKey(29044))
                     DB.MonsterBaseMap.Add(29044, new MonsterBase { id = 29044, monster_sort_id = 1 });
-                var monsters = new List<ObjBehaviour>();
                 for (int aoi_id = 901; aoi_id <= 902; aoi_id++)
                 {
                     var data = new ObjData();
@@ -353,7 +353,8 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                PluginMM.obj.InitScene();
+                foreach (var m in monsters)
+                    PluginMM.obj.RemoveObject(m);
                 scene.scene_base = saved_base;
                 scene.scene_id = saved_id;
                 PluginApp.network = network;
