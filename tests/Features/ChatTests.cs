@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackChat;
@@ -165,6 +166,44 @@ namespace Tests.Features
                 LineupView.Hide(gold_go);
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
+            }
+        }
+
+        // the pigeon dialog listens to the bag from its init (its handler was never subscribed): a bag update while it
+        // shows re-checks the pigeons held and the history arrows (with no history both hide). The bag's messages are
+        // handed on as decoded: their field names are hidden strings.
+        [Fact]
+        public void PigeonDialogFollowsTheBag()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.PackageTypeList.Clear();
+            DB.ParseAndInitCsvData("PackageType", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PackageType.xml")));
+            if (!DB.EquipBaseMap.HasKey(29111)) // (the caches have no removal)
+                DB.EquipBaseMap.Add(29111, new entity.EquipDJBase { id = 29111, equip_sort_id = 2301, package_type = 17, need_chip_num = 10, title = "chip" });
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
+                bag.size_show = 60;
+                bag.items = new List<PackChItemPackage.ItemPackage>();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, bag));
+                go = LineupView.Show("chatsendpigeondlg.json", new ChatSendPigeonDlg());
+                var prev = LineupView.Find(go, "m_prevButton");
+                prev.SetActive(true);
+                var up = new PackChItemPackage.M2C_CHITEM_PACKAGE_UPDATE();
+                up.items = new List<PackChItemPackage.ItemPackage> { new PackChItemPackage.ItemPackage { order_by = 1, equip_id = 29111, ch_equip_id = -1, stack_num = 4 } };
+                OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_UPDATE, up);
+                Assert.False(prev.activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                PluginMM.packageControl.model.OnRestart();
             }
         }
 

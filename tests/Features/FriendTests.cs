@@ -122,5 +122,42 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // the friend panel's menu follows the lovers' info it asks for as it shows (its handler was never subscribed):
+        // with function 147 open, the lover ring tab hides once the answer says the role is unmarried (it shows only while
+        // married with a lover ring worn).
+        // The answer is handed on as decoded: its field names are hidden strings.
+        [Fact]
+        public void FriendPanelHidesTheRingTabWhenUnmarried()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.lovers.model;
+            var lovers_info = model.lovers_info;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("friendpanel.json", new FriendPanel());
+                var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+                funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo() };
+                funcs.arr_open_func[0].open_func_id = 147;
+                funcs.arr_open_func[0].condition = 1;
+                Dispatch(OpCodes_S2C.M2C_OPENFUNC_BASE_INFO, PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs);
+                var ring = LineupView.Find(go, "lover_ring");
+                ring.SetActive(true); // the tab as an earlier marriage left it
+                var info = new PackLovers.B2C_LOVERS_GET_LOVERS_INFO();
+                info.lovers_info = new PackLovers.LoversInfo();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_LOVERS_GET_LOVERS_INFO, info));
+                Assert.False(ring.activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.lovers_info = lovers_info;
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -57,6 +57,7 @@ public class FriendPanel : MyPanel2
     protected override void OnInit()
     {
         m_moneybar.MoneyMask=MoneyMask.BUY_FLOWER | MoneyMask.DIAMOND;//宝石 情侣花
+        PluginMM.lovers.model.LoversInfoUpEvent += updatemenu;
     }
 
     protected override void OnShow()

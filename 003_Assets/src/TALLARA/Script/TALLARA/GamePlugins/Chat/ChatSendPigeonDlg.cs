@@ -16,6 +16,7 @@ public class ChatSendPigeonDlg : MyPanel2
 
 	[MethodImpl(MethodImplOptions.NoInlining)] protected override void OnInit()
 	{
+		PluginMM.packageControl.model.OnPackageItemUpdate += OnPackageItemUpdate;
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)] protected override void OnShow()
 	{
