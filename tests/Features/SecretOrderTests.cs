@@ -66,6 +66,72 @@ namespace Tests.Features
             model.data = null;
         }
 
+        // the secret order page (OpeActivityPanel's, whose menus only hidden strings name) bound to the children its code
+        // looks up: the order's info alone fires no redraw of it; a scratched grid (B2C_SECRET_ORDER_SCRATCH, the model's
+        // OnScrachResp; never subscribed) redraws it with the info: the rank and the card button
+        class SecretOrderPage : SecretOrderLogic
+        {
+            public void BindTo(GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void SecretOrderPageRedrawsOnAScratchedGrid()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the page asks for the info as it shows
+            var root = new GameObject("secretorder", typeof(RectTransform));
+            var content = Child(root, "content", typeof(RectTransform));
+            Child(Child(content, "input", typeof(RectTransform)), "InputField", typeof(RectTransform), typeof(InputField));
+            var rank = Child(content, "Text_rank", typeof(RectTransform), typeof(Text)).GetComponent<Text>();
+            Child(content, "btn_complete", typeof(RectTransform), typeof(Button));
+            Child(content, "Text_hint", typeof(RectTransform), typeof(Text));
+            Child(content, "Text_award", typeof(RectTransform), typeof(Text));
+            Child(Child(content, "Image_bg", typeof(RectTransform)), "act_time", typeof(RectTransform), typeof(Text));
+            Child(Child(content, "content", typeof(RectTransform)), "list", typeof(RectTransform), typeof(UnityEngine.UI.List));
+            var take = Child(Child(root, "menu", typeof(RectTransform)), "btn_card_take", typeof(RectTransform), typeof(Button));
+            try
+            {
+                var page = new SecretOrderPage();
+                page.order_type = 1;
+                page.BindTo(root);
+                Assert.False(content.activeSelf); // no info yet
+                var info = new B2C_SECRET_ORDER_CRACKED();
+                info.type = 1;
+                info.rank = 0;
+                info.status = 1;
+                info.reward_equips = new System.Collections.Hashtable();
+                info.end_time = 0;
+                info.top_n = 3;
+                info.can_award_num = 2;
+                info.content = "abc";
+                int op = (int)OpCodes_S2C.B2C_SECRET_ORDER_CRACKED;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(B2C_SECRET_ORDER_CRACKED.GetPBMsgInfo(), info, op)));
+                var joined = new B2C_SECRET_ORDER_JOINED(); // the joined order's six grids, which a scratch fills
+                joined.type = 1;
+                joined.grid1 = joined.grid2 = joined.grid3 = joined.grid4 = joined.grid5 = joined.grid6 = "";
+                op = (int)OpCodes_S2C.B2C_SECRET_ORDER_JOINED;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(B2C_SECRET_ORDER_JOINED.GetPBMsgInfo(), joined, op)));
+                Assert.False(content.activeSelf);
+                var scratch = new B2C_SECRET_ORDER_SCRATCH();
+                scratch.type = 1;
+                scratch.grid_num = 2;
+                scratch.grid_content = "x";
+                op = (int)OpCodes_S2C.B2C_SECRET_ORDER_SCRATCH;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(B2C_SECRET_ORDER_SCRATCH.GetPBMsgInfo(), scratch, op)));
+                Assert.True(content.activeSelf);
+                Assert.Equal(Lang.GetString("secret_order_my_rank", 0), rank.text);
+                Assert.True(take.activeSelf); // no rank: the card button
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.secretorder.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
         // the voucher panel's fight pass page bound to the children its code looks up (voucherpanel.json)
         class FightPassPage : FightPassLogic
         {

@@ -21,6 +21,7 @@ public class SecretOrderLogic : mygui2.UILogic
 	{
 		m_model = PluginMM.secretorder.model;
 		contentGo = FindChild("content");
+		m_model.OnScrachResp += OnScrachResp;
 	}
 
 	protected override void OnShow()
