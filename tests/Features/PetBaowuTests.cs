@@ -361,7 +361,8 @@ namespace Tests.Features
         // the pet lineup's baowu jinglian page (baowu_jinglian_logic) redraws when the pet's baowu bar arrives after it
         // shows (M2C_CH_PET_EQUIP_BW_GET; its bar-init handler was never subscribed), with the quality-7 baowu's next level
         // (EquipJinglianBase) selected; with no material in the bag its button opens the ways to the material (its pet
-        // equip control was never set)
+        // equip control was never set); a changed baowu (M2C_CH_EQUIP_UPDATE) and a fight-pet change (M2C_CH_PET_SET_FIGHT_PET)
+        // redraw it (neither handler was subscribed)
         [Fact]
         public void JinglianPageDrawsTheArrivingBarAndWithoutTheMaterialShowsTheWaysToIt()
         {
@@ -371,6 +372,8 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             if (!DB.EquipBaseMap.HasKey(10329901))
                 DB.EquipBaseMap.Add(10329901, new entity.EquipZBBase { id = 10329901, title = "jl baowu", equip_sort_id = 1032, quality = 7 });
+            if (!DB.EquipBaseMap.HasKey(10329902))
+                DB.EquipBaseMap.Add(10329902, new entity.EquipZBBase { id = 10329902, title = "jl baowu 2", equip_sort_id = 1032, quality = 7 });
             var row = new entity.EquipJinglianBase { equip_sort_id = 1032, jinglian_level = 1, need_equip_id = 21010101, quality = 7,
                 jinglian_effect_values = new System.Collections.Hashtable { { "max_hp", 20 } } }; // as the shipped row
             DB.EquipJinglianBaseList.Add(row);
@@ -394,6 +397,17 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET,
                     Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET)));
                 Assert.Equal("jl baowu", title.text);
+                // the baowu itself changed (M2C_CH_EQUIP_UPDATE, EquipModel.OnOneChEquipUpdate): redrawn as the new one
+                var up = new PackChEquip.M2C_CH_EQUIP_UPDATE { ch_equip = new PackChEquip.ChEquip { id = 9401, equip_id = 10329902 } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_UPDATE,
+                    Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_UPDATE.GetPBMsgInfo(), up, (int)OpCodes_S2C.M2C_CH_EQUIP_UPDATE)));
+                Assert.Equal("jl baowu 2", title.text);
+                // the fighting pet set again (M2C_CH_PET_SET_FIGHT_PET, PetModel.OnPetFightInfoUpdate): the page redrawn
+                title.text = "";
+                var fight = new PackChPet.M2C_CH_PET_SET_FIGHT_PET { ch_pet_id = 11 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_SET_FIGHT_PET,
+                    Wire.EncodeDecode(PackChPet.M2C_CH_PET_SET_FIGHT_PET.GetPBMsgInfo(), fight, (int)OpCodes_S2C.M2C_CH_PET_SET_FIGHT_PET)));
+                Assert.Equal("jl baowu 2", title.text);
                 LineupView.Click(go, "NoBaowuJLDesc");
                 Assert.Equal(21010101, ((ItemGetPanel)get_field.GetValue(PluginMM.packageControl)).NeedItemid);
                 // the baowu taken off (M2C_CH_PET_EQUIP_BW_UNPACK, PetEquipModel.OnPetEquipBarUpdate): nothing left to refine

@@ -23,6 +23,8 @@ internal class BaowuJinglianLogic : UiLogicSelTab {
         PluginMM.petEquipControl.model.BaowuJinglianEvent += OnBaowuJinglianEvent;
         PluginMM.petEquipControl.model.OnPetEquipBarInit += OnPetEquipBarInit;
         PluginMM.petEquipControl.model.OnPetEquipBarUpdate += OnPetEqupBarUpdate;
+        PluginMM.equipControl.model.OnOneChEquipUpdate += OnChEquipUpdate;
+        PluginMM.pet.model.OnPetFightInfoUpdate += OnPetFightInfoUpdate;
     }
 
     protected override void OnTerm()
@@ -30,6 +32,8 @@ internal class BaowuJinglianLogic : UiLogicSelTab {
         PluginMM.petEquipControl.model.BaowuJinglianEvent -= OnBaowuJinglianEvent;
         PluginMM.petEquipControl.model.OnPetEquipBarInit -= OnPetEquipBarInit;
         PluginMM.petEquipControl.model.OnPetEquipBarUpdate -= OnPetEqupBarUpdate;
+        PluginMM.equipControl.model.OnOneChEquipUpdate -= OnChEquipUpdate;
+        PluginMM.pet.model.OnPetFightInfoUpdate -= OnPetFightInfoUpdate;
     }
 
 
