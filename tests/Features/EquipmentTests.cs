@@ -196,5 +196,41 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the tips of a chip (as ShowZhbei sets them up for a bag chip: the item it makes) listen to the chip mix from
+        // their init (the handler was never subscribed): the server's mix answer (M2C_CH_EQUIP_CHIP_MIXTRUE) shows the
+        // made item from the bag
+        [Fact]
+        public void ChipTipsShowTheMadeItemOnTheMixAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the tips ask for the item's details
+            var panel = new EquipTipsPanel();
+            panel.chip_equip_id = 23130001;
+            panel.Param = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[10130001]);
+            var bag = PluginMM.packageControl.model.packageDic;
+            bag[-9403] = new entity.ChItemPackage { equip_id = 10071006, ch_equip_id = 9403, stack_num = 1 };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("equiptipspanel.json", panel);
+                var title = LineupView.Find(go, "TopTitle").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("avatar 1", title.text);
+                var msg = new PackChEquip.M2C_CH_EQUIP_CHIP_MIXTRUE { equip_id = 23130001, mixed_eid = 10071006, chip_mix_cheid = 9403 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_CHIP_MIXTRUE,
+                    Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_CHIP_MIXTRUE.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_EQUIP_CHIP_MIXTRUE)));
+                Assert.StartsWith("clothes tips", title.text);
+                Assert.Equal(0, panel.chip_equip_id);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                bag.Remove(-9403);
+                PluginApp.network = network;
+            }
+        }
     }
 }

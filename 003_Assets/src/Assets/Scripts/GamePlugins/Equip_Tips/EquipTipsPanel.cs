@@ -27,6 +27,16 @@ public partial class EquipTipsPanel : MyPanel2, IMPanelGetGcid
 	private GameObject _tips_equip_better;
 	private EquipTipsBetterLogic _better_equip_logic;
 
+	protected override void OnInit()
+	{
+		PluginMM.equipControl.model.OnChipMixOK += OnChipMixOK;
+	}
+
+	protected override void OnTerm()
+	{
+		PluginMM.equipControl.model.OnChipMixOK -= OnChipMixOK;
+	}
+
 	public ulong GetGcid()
 	{
 		return gcid;
