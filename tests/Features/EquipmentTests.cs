@@ -232,5 +232,39 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the tips of another role's item (as ShowOtherPlayerZhbei sets them up: a bar item of gcid 5) redraw when that
+        // role's items arrive (M2C_CHARACTERS_VIEW_OTHER_CHEQUIP; the handler was never subscribed): with its maker
+        [Fact]
+        public void OtherRolesTipsRedrawWhenItsItemsArrive()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var panel = new EquipTipsPanel();
+            panel.is_player_own_equip = false;
+            panel.gcid = 5;
+            panel.Param = new entity.ChItemBar { ch_equip_id = 9404, equip_id = 10071006, order_by = -1 };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("equiptipspanel.json", panel);
+                var title = LineupView.Find(go, "TopTitle").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("clothes tips", title.text);
+                var msg = new PackViewCharacter.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP();
+                msg.view_gcid = 5;
+                msg.ch_equips = new List<PackChEquip.ChEquipSimple> { new PackChEquip.ChEquipSimple { id = 9404, equip_id = 10071006, mixer_nick = "Bob" } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP,
+                    Wire.EncodeDecode(PackViewCharacter.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP)));
+                Assert.StartsWith("clothes tips (", title.text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }

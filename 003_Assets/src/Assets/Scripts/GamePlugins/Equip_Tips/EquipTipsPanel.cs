@@ -30,11 +30,13 @@ public partial class EquipTipsPanel : MyPanel2, IMPanelGetGcid
 	protected override void OnInit()
 	{
 		PluginMM.equipControl.model.OnChipMixOK += OnChipMixOK;
+		PluginMM.other_role.model.OtherRoleChEquipUpdateEvent += OtherRoleChEquipUpdateEvent;
 	}
 
 	protected override void OnTerm()
 	{
 		PluginMM.equipControl.model.OnChipMixOK -= OnChipMixOK;
+		PluginMM.other_role.model.OtherRoleChEquipUpdateEvent -= OtherRoleChEquipUpdateEvent;
 	}
 
 	public ulong GetGcid()
