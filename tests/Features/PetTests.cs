@@ -327,5 +327,89 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the pet panel's list (PetListUILogic) redraws on the pet equip bars, a quality rise and the auto-select
+        // setting's answer (its handlers were never subscribed): each pet added here unannounced shows on the next one
+        [Fact]
+        public void PetPanelListRedrawsOnEquipBarsQualityAndAutoSelect()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            var model = PluginMM.pet.model;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                DB.ParseAndInitCsvData("TargetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml")));
+                GoddessPartyTests.LoadItems(repo); // the pages' item boxes
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
+                LineupView.SendPets();
+                PetMainPanel panel;
+                go = LineupView.Show("petmainpanel.json", out panel);
+                var list = LineupView.Find(go, "my_list_ui").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(1, list.ItemCount);
+                model.PetsList.Add(model.PetsDict[12] = new entity.ChPet { id = 12, pet_id = 1001, level = 3 });
+                var bar = new PackChPetEquip.PetBaowuItemBar { pet_equip_bar_id = 0, size = 6, items = new List<PackChPetEquip.PetBaowuItem>() };
+                var bars = new PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET { pet_equip_bawowu = new List<PackChPetEquip.PetBaowuItemBar> { bar } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET,
+                    Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET.GetPBMsgInfo(), bars, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET)));
+                Assert.Equal(2, list.ItemCount);
+                model.PetsList.Add(model.PetsDict[13] = new entity.ChPet { id = 13, pet_id = 1001, level = 2 });
+                // handed on as decoded: the quality answer's field names are hidden strings
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_UP_QUALITY, new M2C_CH_PET_UP_QUALITY { cpid = 13, pet_id = 1001 }));
+                Assert.Equal(3, list.ItemCount);
+                model.PetsList.Add(model.PetsDict[14] = new entity.ChPet { id = 14, pet_id = 1001, level = 1 });
+                var autosel = new M2C_CH_PET_UP_AUTOSEL_SET { up_autosel_set = new List<int> { 1 } };
+                Dispatch(M2C_CH_PET_UP_AUTOSEL_SET.GetPBMsgInfo(), autosel, OpCodes_S2C.M2C_CH_PET_UP_AUTOSEL_SET);
+                Assert.Equal(4, list.ItemCount);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.OnRestart();
+                PluginMM.petEquipControl.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
+        // the lineup panel's list (PetListZhRongLogic) redraws on the pet equip bars' arrival and its info pane
+        // (PetBasicInfoUILogic) on the fight info (handlers never subscribed; here the list does not reselect)
+        [Fact]
+        public void LineupListAndInfoPaneRedrawOnEquipBarsAndFightInfo()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            var model = PluginMM.pet.model;
+            try
+            {
+                LineupView.SendPets();
+                PetZhRongMainPanel panel;
+                go = LineupView.Show(out panel);
+                var fc = LineupView.Find(LineupView.Find(go, "zhenrong_logic"), "art_fight_capacity").GetComponent<UnityEngine.UI.ArtNumber>();
+                Assert.NotEqual(777, fc.Value);
+                model.PetsDict[11].fight_capacity = 777; // unannounced
+                Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), new M2C_CH_PET_OTHER_INFO_UPDATE { en_own_pet_num = 50 }, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
+                Assert.Equal(777, fc.Value);
+                var fresh = new entity.ChPet { id = 11, pet_id = 1001, level = 7 };
+                model.PetsList[model.PetsList.IndexOf(model.PetsDict[11])] = model.PetsDict[11] = fresh;
+                var bar = new PackChPetEquip.PetBaowuItemBar { pet_equip_bar_id = 0, size = 6, items = new List<PackChPetEquip.PetBaowuItem>() };
+                var bars = new PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET { pet_equip_bawowu = new List<PackChPetEquip.PetBaowuItemBar> { bar } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET,
+                    Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET.GetPBMsgInfo(), bars, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET)));
+                Assert.Same(fresh, mygui_ext.GetData(LineupView.Find(go, "pet_box_0")));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.OnRestart();
+                PluginMM.petEquipControl.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }

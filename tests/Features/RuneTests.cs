@@ -190,5 +190,49 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the rune tips of another role's rune (RuneTipsPanel with its gcid) redraw when that role's equipment arrives
+        // (M2C_CHARACTERS_VIEW_OTHER_CHEQUIP; its handler was never subscribed to OtherRoleModel's equip event)
+        [Fact]
+        public void OtherRolesRuneTipsShowTheLevelWhenTheirEquipArrives()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var panel = new RuneTipsPanel(); // as RuneTipsPanel's show for another role's rune sets it up
+            panel.now_equip_id = 10701001;
+            panel.now_ch_equip_id = 9405;
+            panel.now_bar_id = -1;
+            panel.gcid = 77;
+            var lineup = PluginMM.petEquipControl._main_panel;
+            if (lineup == null)
+                PluginMM.petEquipControl._main_panel = new PetZhRongMainPanel();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("runetipspanel.json", panel);
+                var level = LineupView.Find(go, "EquipItem");
+                Assert.False(level.activeSelf);
+                var ch = new PackChEquip.ChEquipSimple { id = 9405, equip_id = 10701001, rune = new PackChEquip.RuneEffect { level = 4 } };
+                var msg = new PackViewCharacter.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP { view_gcid = 77, ch_equips = new List<PackChEquip.ChEquipSimple> { ch } };
+                int opcode = (int)OpCodes_S2C.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackViewCharacter.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP.GetPBMsgInfo(), msg, opcode)));
+                Assert.True(level.activeSelf);
+                Assert.Equal("4", level.transform.Find("LvText").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.petEquipControl._main_panel = lineup;
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -25,6 +25,7 @@ public partial class PetBasicInfoUILogic : UILogic
         _pet_room.RotateY = 0f;
         PluginMM.pet.model.OnPetUpdate += OnPetInfoUpdate;
         PluginMM.role.model.RoleLevelUpEvent += RoleLevelUpEvent;
+        PluginMM.pet.model.OnPetFightInfoUpdate += OnPetFightInfoUpdate;
     }
 
     protected override void OnShow()
@@ -51,6 +52,7 @@ public partial class PetBasicInfoUILogic : UILogic
 
     protected override void OnTerm()
     {
+        PluginMM.pet.model.OnPetFightInfoUpdate -= OnPetFightInfoUpdate;
         if (!_pet_room)
         {
             return;

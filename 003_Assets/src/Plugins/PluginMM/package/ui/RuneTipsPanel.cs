@@ -20,6 +20,7 @@ class RuneTipsPanel : MyPanel2
     protected override void OnInit()
     {
         PluginMM.equipControl.model.OnOneChEquipUpdate += OnOneChEquipUpdate;
+        PluginMM.other_role.model.OtherRoleChEquipUpdateEvent += OtherRoleChEquipUpdateEvent;
     }
     protected override void OnShow()
     {
@@ -56,6 +57,7 @@ class RuneTipsPanel : MyPanel2
     protected override void OnTerm()
     {
         PluginMM.equipControl.model.OnOneChEquipUpdate -= OnOneChEquipUpdate;
+        PluginMM.other_role.model.OtherRoleChEquipUpdateEvent -= OtherRoleChEquipUpdateEvent;
     }
     #endregion
     private void OnOneChEquipUpdate(ChEquip ch_equip)

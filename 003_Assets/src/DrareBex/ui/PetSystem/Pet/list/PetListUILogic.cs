@@ -38,6 +38,16 @@ public class PetListUILogic : UiLogicSelTab {
     {
         _pet_ctrl.model.OnPetsListUpdate += OnPetsListUpdate;
         _pet_ctrl.model.OnPetFightInfoUpdate += OnPetFightInfoUpdate;
+        _pet_equip_ctrl.model.OnPetEquipBarInit += OnPetEquipBarInit;
+        _pet_strong_ctrl.model.OnPetUpQualityEvent += OnPetUpQualityEvent;
+        _pet_strong_ctrl.model.OnUpAutoselSet += OnUpAutoselSet;
+    }
+
+    protected override void OnTerm()
+    {
+        _pet_equip_ctrl.model.OnPetEquipBarInit -= OnPetEquipBarInit;
+        _pet_strong_ctrl.model.OnPetUpQualityEvent -= OnPetUpQualityEvent;
+        _pet_strong_ctrl.model.OnUpAutoselSet -= OnUpAutoselSet;
     }
 
     protected override void OnShow()

@@ -44,11 +44,13 @@ public partial class PetListZhRongLogic : UiLogicSelTab
 	protected override void OnInit()
 	{
 		PluginMM.pet.model.OnPetsListUpdate += OnPetsListUpdate;
+		PluginMM.petEquipControl.model.OnPetEquipBarInit += OnPetEquipBarInit;
 	}
 
 	protected override void OnTerm()
 	{
 		PluginMM.pet.model.OnPetsListUpdate -= OnPetsListUpdate;
+		PluginMM.petEquipControl.model.OnPetEquipBarInit -= OnPetEquipBarInit;
 	}
 
 	protected override void OnShow()
