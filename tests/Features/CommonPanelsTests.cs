@@ -295,5 +295,45 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the sprite tips of another role's sprite (SpriteTipsPanel with its gcid) ask for that role's equipment and
+        // fill the effects when it arrives (M2C_CHARACTERS_VIEW_OTHER_CHEQUIP; the handler was never subscribed)
+        [Fact]
+        public void SpriteTipsOfAnotherRolesSpriteShowItsEffectsWhenTheyArrive()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the tips ask for the role's equipment
+            var panel = new SpriteTipsPanel();
+            panel.now_equip_id = 30011001;
+            panel.now_ch_equip_id = 9406;
+            panel.gcid = 78;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("spritetipspanel.json", panel);
+                var effects = LineupView.Find(go, "Text_consume").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("equip.spirit_effect_tip", effects.text);
+                var ch = new PackChEquip.ChEquipSimple { id = 9406, equip_id = 30011001, spirit = new PackChEquip.SpiritEffect() };
+                ch.spirit.m = new PackChEquip.Effects();
+                ch.spirit.m.max_hp = 40;
+                var msg = new PackViewCharacter.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP { view_gcid = 78, ch_equips = new System.Collections.Generic.List<PackChEquip.ChEquipSimple> { ch } };
+                int opcode = (int)OpCodes_S2C.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackViewCharacter.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP.GetPBMsgInfo(), msg, opcode)));
+                Assert.NotEqual("equip.spirit_effect_tip", effects.text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }

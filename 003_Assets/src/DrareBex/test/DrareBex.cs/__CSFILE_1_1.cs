@@ -18,6 +18,7 @@ internal class SpriteTipsPanel : MyPanel2
 	protected override void OnInit()
 	{
 		PluginMM.equipControl.model.OnOneChEquipUpdate += OnOneChEquipUpdate;
+		PluginMM.other_role.model.OtherRoleChEquipUpdateEvent += OtherRoleChEquipUpdateEvent;
 	}
 
 	protected override void OnShow()
@@ -51,6 +52,7 @@ internal class SpriteTipsPanel : MyPanel2
 	protected override void OnTerm()
 	{
 		PluginMM.equipControl.model.OnOneChEquipUpdate -= OnOneChEquipUpdate;
+		PluginMM.other_role.model.OtherRoleChEquipUpdateEvent -= OtherRoleChEquipUpdateEvent;
 		PluginMM.rating.CheckRateEvent(new int[] { 15 });
 	}
 
