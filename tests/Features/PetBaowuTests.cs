@@ -196,6 +196,43 @@ namespace Tests.Features
             }
         }
 
+        // the chip panel's mixture answer (M2C_BAOWU_CHIP_BAOWU_MIXTURE, PetBaowuChipModel.OnMixtureEvent; its handler
+        // was never subscribed) shows the made baowu's picture on the panel
+        [Fact]
+        public void ChipPanelShowsTheMixedBaowu()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var panel = new PetBaowuChipMainPanel();
+                go = LineupView.Show("petbaowuchipmainpanel.json", panel);
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                LineupView.Find(go, "item1030").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                var pic = LineupView.Find(LineupView.Find(go, "new_equip"), "equip_pic").GetComponent<UnityEngine.UI.RawImage>();
+                Assert.Null(pic.DynTexture);
+                var msg = new M2C_BAOWU_CHIP_BAOWU_MIXTURE { baowu_equip_id = panel.CurrentBaowuID, arr_baowu_chip = new List<ChPetBaowuChip>() };
+                int opcode = (int)OpCodes_S2C.M2C_BAOWU_CHIP_BAOWU_MIXTURE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_BAOWU_CHIP_BAOWU_MIXTURE.GetPBMsgInfo(), msg, opcode)));
+                Assert.NotNull(pic.DynTexture);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
+
         // a chip's rob panel (DuobaoMainPanel, which a locked chip's ItemChip tap opens) asks for the chip's robbers and
         // lists the server's answer (M2C_BAOWU_CHIP_REFRESH); only a robot (cid 1-1036) can be robbed at once
         [Fact]

@@ -76,6 +76,7 @@ public partial class PetBaowuChipMainPanel : mygui2.MyPanel2 {
 			_model = PluginMM.petBaowuChipControl.model;
         }
         _model.OnMyChipDataUpdate += HandleOnMyChipDataUpdate;
+        _model.OnMixtureEvent += OnMixture;
 
 		if (_new_equip != null) 
         {
@@ -102,6 +103,7 @@ public partial class PetBaowuChipMainPanel : mygui2.MyPanel2 {
     protected override void OnHide()
     {
         _model.OnMyChipDataUpdate -= HandleOnMyChipDataUpdate;
+        _model.OnMixtureEvent -= OnMixture;
     }
 
     private void HandleOnMyChipDataUpdate()
