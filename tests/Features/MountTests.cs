@@ -107,6 +107,32 @@ namespace Tests.Features
             }
         }
 
+        // A role without a horse: the mount page hides its right panel (new), and with it the evolve buttons that
+        // read the horse's row (yiziwu, jinhuabtn: a click without a horse stopped at a null row).
+        [Fact]
+        public void MountPageWithoutHorseHidesEvolveButtons()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            PluginMM.zuoqi.model.ChHorseInfoData = new entity.ChHorse(); // no horse
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it (the equip page asks for a toplist)
+            ZuoqiPanel panel;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("zuoqipanel.json", out panel);
+                Assert.True(LineupView.Find(go, "dwgl").activeInHierarchy);
+                Assert.False(LineupView.Find(go, "yiziwu").activeInHierarchy);
+                Assert.False(LineupView.Find(go, "jinhuabtn").activeInHierarchy);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
+
         // The mount page (ZuoqiUILogic) redraws on the horse info (updateView) and its auto evolve takes the evolve's
         // answer (AutoJinHua): both were never subscribed to the model's events. An evolved answer ends the auto run, so
         // `yiziwu` evolves once more instead of tipping that the auto run goes on.
