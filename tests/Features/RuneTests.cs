@@ -234,5 +234,38 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the lineup panel's rune-strong entry follows a rune's update (PetZhRongMainPanel.RuneItemUpdateEvent, never
+        // subscribed): with function 162 closed the update hides it
+        [Fact]
+        public void LineupRuneStrongEntryFollowsARunesUpdate()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
+                LineupView.SendPets();
+                PetZhRongMainPanel panel;
+                go = LineupView.Show(out panel);
+                var entry = LineupView.Find(go, "rune_strong");
+                Assert.True(entry.activeSelf);
+                var up = new M2C_RUNE_ITEM_UPDATE();
+                up.bar_id = 0;
+                up.item = Rune(1070, 0, 0);
+                int opcode = (int)OpCodes_S2C.M2C_RUNE_ITEM_UPDATE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_RUNE_ITEM_UPDATE.GetPBMsgInfo(), up, opcode)));
+                Assert.False(entry.activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }

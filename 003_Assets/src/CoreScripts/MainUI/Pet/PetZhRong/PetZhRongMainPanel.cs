@@ -73,6 +73,12 @@ partial class PetZhRongMainPanel : MPanelSelTab, IPetMPanel
     {
         _pet_list_zhrong_logic.OnSelected += _zhenrong_logic.OnSelectedCPet;
         _zhenrong_logic.SetParentPanel(this);
+        PluginMM.rune.model.RuneItemUpdateEvent += RuneItemUpdateEvent;
+    }
+
+    protected override void OnTerm()
+    {
+        PluginMM.rune.model.RuneItemUpdateEvent -= RuneItemUpdateEvent;
     }
 
     protected override void OnShow()
