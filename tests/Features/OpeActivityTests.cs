@@ -184,5 +184,67 @@ namespace Tests.Features
                 PluginMM.ope_act_comm.model.ope_act_menus.Clear();
             }
         }
+
+        // the consume toplist page (OpeConsumeToplistLogic, panel type 21) on the children its code looks up listens
+        // from its init (its handlers were never subscribed): my consumed gold's answer and the join info (handed on as
+        // decoded: hidden field names) redraw its reward text
+        class ConsumeTopPage : OpeConsumeToplistLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void ConsumeToplistPageRedrawsOnItsModelsAnswers()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            if (role == null)
+                PluginMM.role.model.role = new entity.Character();
+            var model = PluginMM.ope_act_comm.model;
+            model.ope_act_bases_dic[9021] = new entity.OpeActivity { id = 9021 };
+            model.ope_act_item_bases_dic[902101] = new entity.OpeActivityItem { id = 902101, activity_id = 9021,
+                c__voucher_etime = (int)(TimeUtils.GetServerTimeMs() / 1000) + 3600 };
+            var root = LineupView.Node(null, "consume_top");
+            root.SetActive(false);
+            LineupView.Node(root, "Panel_Right/cost_gold_btn");
+            LineupView.Node(root, "Panel_Right/empty_toplist_btn");
+            LineupView.Node(root, "Panel_Right/get_voucher_panel/countdown_text").AddComponent<UnityEngine.UI.Text>();
+            var text = LineupView.Node(root, "Panel_Right/reward_text").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "get_btn").AddComponent<UnityEngine.UI.Button>();
+            var uptime = typeof(OpeActivityCommModel).GetField("_ope_act_base_data_uptime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            object old_uptime = uptime.GetValue(model);
+            uptime.SetValue(model, 1); // as the activities' answer stamps it (its field names are hidden strings)
+            var page = new ConsumeTopPage();
+            page.cur_opeinfo = new OpeActivityMenu { id = 9021 };
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                var total = new B2C_OPE_ACTIVITY_CTOP_MY_TOTAL_GOLD();
+                total.ctop_my_total = 777;
+                text.text = "";
+                int opcode = (int)OpCodes_S2C.B2C_OPE_ACTIVITY_CTOP_MY_TOTAL_GOLD;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_OPE_ACTIVITY_CTOP_MY_TOTAL_GOLD.GetPBMsgInfo(), total, opcode)));
+                Assert.NotEmpty(text.text); // (its text keys have no rows here)
+                text.text = "";
+                var join = new B2C_OPE_ACTIVITY_JOIN_INFO();
+                join.ch_activity_items = new List<ChOpeActivityItem>();
+                join.last_updated = 1;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_JOIN_INFO, join));
+                Assert.NotEmpty(text.text);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.ope_act_bases_dic.Remove(9021);
+                model.ope_act_item_bases_dic.Remove(902101);
+                uptime.SetValue(model, old_uptime);
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -53,6 +53,7 @@ namespace Tests.Features
         public void ExpEatPanelListsTheBagsFoodAndHandsTheChoiceBack()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
+            BagTests.LoadTables(); // the bag's classes, which a bag answer fills
             if (!DB.EquipBaseMap.HasKey(29401))
                 DB.EquipBaseMap.Add(29401, new entity.EquipDJBase { id = 29401, title = "pet food", function_type = 7, stack_num = 99, quality = 2 }); // (the caches have no removal)
             var bag = PluginMM.packageControl.model.packageDic;
@@ -92,6 +93,14 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EAT,
                     Wire.EncodeDecode(M2C_CH_PET_EAT.GetPBMsgInfo(), eat, (int)OpCodes_S2C.M2C_CH_PET_EAT)));
                 Assert.Empty(panel.sel_eat_equips_info);
+                // a bag update (never subscribed) clears the choice too, relists the bag and hands the empty choice back
+                panel.sel_eat_equips_info.Add(new PetEatEquipItemData { equip_id = 29401 });
+                var got = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET(); // field names only hidden strings hold: no codec
+                got.items = new List<PackChItemPackage.ItemPackage>();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, got));
+                Assert.Empty(panel.sel_eat_equips_info);
+                Assert.Equal(0, list.ItemCount);
+                Assert.Equal(2, handed);
             }
             finally
             {

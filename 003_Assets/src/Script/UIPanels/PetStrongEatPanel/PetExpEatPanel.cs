@@ -24,10 +24,12 @@ class PetExpEatPanel : MyPanel2
         _tgroup_equip_list = _obj_equip_list.GetComponent<ToggleGroup>();
         _equip_base_map = DB.EquipBaseMap;
         _pet_strong_ctrl.model.OnPetEat += OnPetEat;
+        PluginMM.packageControl.model.OnPackageUpdate += OnPackageUpdate;
     }
     protected override void OnTerm()
     {
         _pet_strong_ctrl.model.OnPetEat -= OnPetEat;
+        PluginMM.packageControl.model.OnPackageUpdate -= OnPackageUpdate;
     }
     protected override void OnShow()
     {

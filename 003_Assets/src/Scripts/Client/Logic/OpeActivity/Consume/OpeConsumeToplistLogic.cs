@@ -30,7 +30,8 @@ class OpeConsumeToplistLogic : UILogic, IfToplistSortId
     }
 
     protected override void OnInit() {
-        
+        _ope_act_comm_ctrl.model.CTopMyTotalCGoldUpEvent += CTopMyTotalCGoldUpEvent;
+        _ope_act_comm_ctrl.model.ChOpeActivityUpEvent += ChOpeActivityUpEvent;
     }
 
     protected override void OnShow() {
@@ -45,6 +46,8 @@ class OpeConsumeToplistLogic : UILogic, IfToplistSortId
 
     protected override void OnTerm() {
         base.OnTerm();
+        _ope_act_comm_ctrl.model.CTopMyTotalCGoldUpEvent -= CTopMyTotalCGoldUpEvent;
+        _ope_act_comm_ctrl.model.ChOpeActivityUpEvent -= ChOpeActivityUpEvent;
     }
 
     protected override void OnChange(string id) {
