@@ -13,7 +13,7 @@ namespace Tests.Features
     public class BagTests
     {
         // the bag's item classes and the stand-in props, mapped by id as DB.PostLoad_EnterGame maps EquipDJBase
-        internal static void LoadTables()
+        static void LoadTables()
         {
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             foreach (var table in new[] { "PackageType", "EquipDJBase" })

@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackChPet;
@@ -53,7 +54,9 @@ namespace Tests.Features
         public void ExpEatPanelListsTheBagsFoodAndHandsTheChoiceBack()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            BagTests.LoadTables(); // the bag's classes, which a bag answer fills
+            DB.PackageTypeList.Clear(); // the bag's classes, which a bag answer fills
+            DB.ParseAndInitCsvData("PackageType", System.IO.File.ReadAllText(System.IO.Path.Combine(
+                server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2", "PackageType.xml")));
             if (!DB.EquipBaseMap.HasKey(29401))
                 DB.EquipBaseMap.Add(29401, new entity.EquipDJBase { id = 29401, title = "pet food", function_type = 7, stack_num = 99, quality = 2 }); // (the caches have no removal)
             var bag = PluginMM.packageControl.model.packageDic;
@@ -93,13 +96,18 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EAT,
                     Wire.EncodeDecode(M2C_CH_PET_EAT.GetPBMsgInfo(), eat, (int)OpCodes_S2C.M2C_CH_PET_EAT)));
                 Assert.Empty(panel.sel_eat_equips_info);
-                // a bag update (never subscribed) clears the choice too, relists the bag and hands the empty choice back
+                // a bag update (never subscribed) clears the choice too, relists the bag's food and hands the empty choice back
                 panel.sel_eat_equips_info.Add(new PetEatEquipItemData { equip_id = 29401 });
                 var got = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET(); // field names only hidden strings hold: no codec
-                got.items = new List<PackChItemPackage.ItemPackage>();
+                var food = new PackChItemPackage.ItemPackage();
+                food.equip_id = 29401;
+                food.ch_equip_id = -29401;
+                food.stack_num = 3;
+                food.order_by = 1;
+                got.items = new List<PackChItemPackage.ItemPackage> { food };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, got));
                 Assert.Empty(panel.sel_eat_equips_info);
-                Assert.Equal(0, list.ItemCount);
+                Assert.Equal("0", num.text);
                 Assert.Equal(2, handed);
             }
             finally
