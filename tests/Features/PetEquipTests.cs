@@ -81,5 +81,44 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // another role's baowu tips (ShowOtherPlayerBaowu: a PetBaowuItem of gcid 5, its items asked for) redraw when
+        // that role's items arrive (M2C_CHARACTERS_VIEW_OTHER_CHEQUIP; the handlers were never subscribed): its level
+        [Fact]
+        public void OtherRolesBaowuTipsShowTheLevelWhenTheirItemsArrive()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase row in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(row.id))
+                    DB.EquipBaseMap.Add(row.id, row);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var panel = new PetEquipTipsPanel();
+            panel.gcid = 5;
+            panel.Param = new entity.PetBaowuItem { ch_equip_id = -9405, equip_id = 10410001 };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("petequiptipspanel.json", panel);
+                var level = LineupView.Find(go, "Level").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("0", level.text);
+                var msg = new PackViewCharacter.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP();
+                msg.view_gcid = 5;
+                msg.ch_equips = new List<PackChEquip.ChEquipSimple> { new PackChEquip.ChEquipSimple { id = 9405, equip_id = 10410001,
+                    pet_baowu = new PackChEquip.PetBaowuSimple { level = 3 } } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP,
+                    Wire.EncodeDecode(PackViewCharacter.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP)));
+                Assert.Equal("3", level.text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }

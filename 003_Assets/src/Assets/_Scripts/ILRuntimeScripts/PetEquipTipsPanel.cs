@@ -20,6 +20,18 @@ public class PetEquipTipsPanel : MyPanel2
     private int _sort_id;
     public ulong gcid;
     public bool is_show_share_btn; // 聊天进去的宠物展示界面没有分享按钮
+    protected override void OnInit()
+    {
+        PluginMM.other_role.model.OtherRoleUpdateEvent += OtherRoleUpdateEvent;
+        PluginMM.other_role.model.OtherRoleChEquipUpdateEvent += OtherRoleChEquipUpdateEvent;
+    }
+
+    protected override void OnTerm()
+    {
+        PluginMM.other_role.model.OtherRoleUpdateEvent -= OtherRoleUpdateEvent;
+        PluginMM.other_role.model.OtherRoleChEquipUpdateEvent -= OtherRoleChEquipUpdateEvent;
+    }
+
     protected override void OnShow()
     {
         UpdateUI();
