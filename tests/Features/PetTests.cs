@@ -148,6 +148,51 @@ namespace Tests.Features
             }
         }
 
+        // another role's pet info (ShowPetInfo with the role's gcid, as the top-1 page's pet taps open it) redraws with
+        // that role's pet when the role's answer (B2C_CHARACTERS_VIEW_OTHER) arrives; the handler was never subscribed
+        [Fact]
+        public void OtherRolesPetInfoShowsTheirPetWhenTheRoleArrives()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                GoddessPartyTests.LoadItems(repo);
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
+                DB.PetShengeBaseList.Clear(); // the other pet's appearance: the first shenge of its sort
+                DB.ParseAndInitCsvData("PetShengeBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetShengeBase.xml")));
+                LineupView.SendPets();
+                var info = new SingePetInfoPanel();
+                info.gcid = 90419;
+                typeof(SingePetInfoPanel).GetField("_cur_show_cpet", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .SetValue(info, PluginMM.pet.model.PetsDict[11]);
+                go = LineupView.Show("singepetinfopanel.json", info);
+                var name = LineupView.Find(go, "txt_pet_name").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("pet 1001", name.text);
+                var msg = new PackViewCharacter.B2C_CHARACTERS_VIEW_OTHER();
+                msg.character_simple = new PackViewCharacter.ChSimple { gcid = 90419, id = 1, nick = "Bob", prof = 1 };
+                msg.item_simple = new PackViewCharacter.ChItemSimple { size = 0, full_jl_level = 0, reach_jewel_lev = 0, reach_strong_lev = 0 };
+                msg.item_simple.items = new List<PackChItemBar.ChItemBar>();
+                msg.item_simple.item_strongs = new List<PackChItemBar.ChItemStrong>();
+                msg.title_id = 0;
+                msg.bs_now_suit_id = 0;
+                msg.fight_chPet = new PackChPet.ChPet { id = 11, pet_id = 1002 };
+                msg.fight_chPet.shenge_dress_orderbys.AddRange(new[] { 0, 0, 0 }); // no shenge dressed in its three places
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, msg)); // as decoded (OtherRoleTests)
+                Assert.Equal("pet 1002", name.text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
         // a new pet (M2C_CH_PET_ADD) of the fighting star pet's sort with a higher aptitude (PetBase 1004 over 1002) is
         // one to hand the star on to: PetStrongControl shows PetNotifyPanel with it; built from its shipped view, its
         // Confirm opens the chuancheng panel with the two pets

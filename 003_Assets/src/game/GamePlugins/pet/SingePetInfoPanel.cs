@@ -18,6 +18,12 @@ public class SingePetInfoPanel : mygui2.MyPanel2, IPetMPanel, IMPanelGetGcid
     protected override void OnInit()
     {
         this._pet_basic.SetParentPanel(this);
+        PluginMM.other_role.model.OtherRoleUpdateEvent += OtherRoleUpdateEvent;
+    }
+
+    protected override void OnTerm()
+    {
+        PluginMM.other_role.model.OtherRoleUpdateEvent -= OtherRoleUpdateEvent;
     }
 
     protected override void OnShow()
