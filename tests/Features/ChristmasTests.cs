@@ -108,11 +108,7 @@ namespace Tests.Features
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // the candy 21011559
-            if (resource.FileManager.GetFileList() == null) // as BaseApp's start (LineupView's): the pictures ask for their bundles
-            {
-                resource.BundleManager.Init();
-                resource.FileManager.SetFilelist(new resource.FileList(), false);
-            }
+            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
             var root = LineupView.Node(null, "candy_page");
             var content = LineupView.Node(root, "Panel/Content");
             foreach (string text in new[] { "timeout/str", "tipbox/tiptext", "scorinfo/str", "awardbox/award", "awardbox/prize",

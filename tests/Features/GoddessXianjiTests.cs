@@ -79,11 +79,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             GoddessPartyTests.LoadItems(repo);
-            if (UnityEngine.UI.List.item_cache == null)
-            {
-                ItemCache.instance.Init(mygui2.UIResPool.instance); // as BaseApp's start: the lists' item cache
-                UnityEngine.UI.List.item_cache = ItemCache.instance;
-            }
+            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
             var model = PluginMM.goddess_xianji.model;
             GameObject panel = null;
             var page = new GoddessXianjiPage();

@@ -65,11 +65,7 @@ namespace Tests.Features
 
         internal static void ListCache()
         {
-            if (UnityEngine.UI.List.item_cache == null)
-            {
-                ItemCache.instance.Init(mygui2.UIResPool.instance); // as BaseApp's start: the lists' items come from the cache
-                UnityEngine.UI.List.item_cache = ItemCache.instance;
-            }
+            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
         }
 
         // a pass panel's reward list built at path under root, its item prototype an equip item (name, icon box)

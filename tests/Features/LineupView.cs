@@ -68,17 +68,7 @@ namespace Tests.Features
         // a panel whose fields its opener sets before it shows, built from its shipped view the same way
         public static GameObject Show(string view, mygui2.UILogic panel)
         {
-            if (!_bundles_ready && (_bundles_ready = true))
-            {
-                resource.BundleManager.Init(); // as BaseApp's start: the panel's pictures ask for their bundles
-                if (resource.FileManager.GetFileList() == null)
-                    resource.FileManager.SetFilelist(new resource.FileList(), false); // no pictures shipped: each is missing
-            }
-            if (UnityEngine.UI.List.item_cache == null)
-            {
-                ItemCache.instance.Init(mygui2.UIResPool.instance); // as BaseApp's start: the lists' items come from the cache
-                UnityEngine.UI.List.item_cache = ItemCache.instance;
-            }
+            Ready();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             var zip = new MemoryStream();
             using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
@@ -110,13 +100,13 @@ namespace Tests.Features
         {
             if (!_bundles_ready && (_bundles_ready = true))
             {
-                resource.BundleManager.Init();
+                resource.BundleManager.Init(); // as BaseApp's start: the panel's pictures ask for their bundles
                 if (resource.FileManager.GetFileList() == null)
-                    resource.FileManager.SetFilelist(new resource.FileList(), false);
+                    resource.FileManager.SetFilelist(new resource.FileList(), false); // no pictures shipped: each is missing
             }
             if (UnityEngine.UI.List.item_cache == null)
             {
-                ItemCache.instance.Init(mygui2.UIResPool.instance);
+                ItemCache.instance.Init(mygui2.UIResPool.instance); // as BaseApp's start: the lists' items come from the cache
                 UnityEngine.UI.List.item_cache = ItemCache.instance;
             }
         }

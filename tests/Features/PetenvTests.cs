@@ -128,11 +128,7 @@ namespace Tests.Features
             bags[21] = new List<entity.ChItemPackage> { prop };
             var sent = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
-            if (UnityEngine.UI.List.item_cache == null)
-            {
-                ItemCache.instance.Init(mygui2.UIResPool.instance); // as BaseApp's start: the lists' items come from the cache
-                UnityEngine.UI.List.item_cache = ItemCache.instance;
-            }
+            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
             var root = LineupView.Node(null, "split");
             root.SetActive(false);
             try

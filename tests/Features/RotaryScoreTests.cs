@@ -105,11 +105,7 @@ namespace Tests.Features
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // the spin's prop 21011128
-            if (resource.FileManager.GetFileList() == null) // as BaseApp's start (LineupView's): the prop's picture asks for its bundle
-            {
-                resource.BundleManager.Init();
-                resource.FileManager.SetFilelist(new resource.FileList(), false);
-            }
+            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
             var model = PluginMM.rotary_score.model;
             model.OnRestart();
             var root = LineupView.Node(null, "rotary_page");
@@ -168,11 +164,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            if (UnityEngine.UI.List.item_cache == null)
-            {
-                ItemCache.instance.Init(mygui2.UIResPool.instance); // as BaseApp's start: the lists' items come from the cache
-                UnityEngine.UI.List.item_cache = ItemCache.instance;
-            }
+            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
             var model = PluginMM.rotary_score.model;
             model.OnRestart();
             var root = LineupView.Node(null, "return_page");

@@ -59,11 +59,7 @@ namespace Tests.Features
                 if (!DB.EquipBaseMap.HasKey(item.id))
                     DB.EquipBaseMap.Add(item.id, item);
             GoddessPartyTests.LoadItems(repo); // the inject item 21010101
-            if (resource.FileManager.GetFileList() == null) // as BaseApp's start (LineupView's): the item's picture asks for its bundle
-            {
-                resource.BundleManager.Init();
-                resource.FileManager.SetFilelist(new resource.FileList(), false);
-            }
+            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it

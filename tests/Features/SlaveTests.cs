@@ -94,11 +94,7 @@ namespace Tests.Features
         // a slave sub-panel bound to a root holding the children its code looks up, its list's row prototype first
         static UnityEngine.GameObject Bound(mygui2.UILogic panel, string list, string[] rows, string[] art, string[] nodes)
         {
-            if (UnityEngine.UI.List.item_cache == null)
-            {
-                ItemCache.instance.Init(mygui2.UIResPool.instance); // as BaseApp's start: the lists' items come from the cache
-                UnityEngine.UI.List.item_cache = ItemCache.instance;
-            }
+            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
             var root = LineupView.Node(null, "panel");
             root.SetActive(false);
             var item = LineupView.Node(LineupView.Node(root, list), "item");
