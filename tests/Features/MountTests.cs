@@ -189,5 +189,34 @@ namespace Tests.Features
                 bag.Remove(-21010101);
             }
         }
+
+        // The mount page's toplistbtn (the click id ZuoqiUILogic compares; the view lacked it) opens the common toplist
+        // panel for the mount score toplist, sort 152.
+        [Fact]
+        public void MountPageToplistButtonOpensTheScoreToplist()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            PluginMM.zuoqi.model.ChHorseInfoData = new entity.ChHorse(); // no horse
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it (the equip page asks for a toplist)
+            var field = typeof(ToplistControl).GetField("_toplist_common_panel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var old = field.GetValue(PluginMM.toplist);
+            field.SetValue(PluginMM.toplist, null);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+                LineupView.Click(go, "toplistbtn");
+                var shown = (ToplistCommonPanel)field.GetValue(PluginMM.toplist);
+                Assert.Equal(152, shown.cur_top_sort_id);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                field.SetValue(PluginMM.toplist, old);
+                PluginApp.network = network;
+            }
+        }
     }
 }
