@@ -202,5 +202,51 @@ namespace Tests.Features
                 if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
             }
         }
+
+        // The hall page's member and position buttons reopen the gang view on their page and ask for the role's gang.
+        [Fact]
+        public void HallPageMemberButtonReopensTheGangOnItsPage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            List<entity.ShopEquip> saved;
+            bool had = DB.ShopEquipDic.TryGetValue(1, out saved);
+            DB.ShopEquipDic[1] = new List<entity.ShopEquip>(); // the panel's shop page (shop 1)
+            var role = PluginMM.role.model.role;
+            if (role == null)
+                PluginMM.role.model.role = new entity.Character();
+            int gang_id = PluginMM.role.model.role.gang_id;
+            PluginMM.role.model.role.gang_id = 77;
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as BaseApp's start: the control shows the gang panel again
+            var main_field = typeof(GangControl).GetField("m_mainGangpanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            GangPanel panel;
+            var go = LineupView.Show("gangpanel.json", out panel);
+            try
+            {
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(LineupView.Find(go, "zhudian"), "MemberBtn");
+                Assert.Equal("GangMemberList", GangPanel.SelectPageid);
+                Assert.Contains(sent, x => x.Contains("C2B_GANG_GET_SELF_GANG_INFO"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                GangPanel.SelectPageid = "zhudian";
+                var shown = main_field.GetValue(PluginMM.gang) as GangPanel;
+                if (shown != null)
+                    shown.Hide();
+                main_field.SetValue(PluginMM.gang, null);
+                LineupView.Hide(go);
+                PluginMM.role.model.role.gang_id = gang_id;
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+                if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
+            }
+        }
     }
 }
