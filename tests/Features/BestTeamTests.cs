@@ -376,5 +376,72 @@ namespace Tests.Features
                 model.FightLifeInfo = null;
             }
         }
+
+        // the final's result notice in the main city (sort 1) opens BT_js_simple_result_panel (a stopped top 4 keeps
+        // StopN and shows the share node); `btn_d1` shares it as a world message (C2B_CHAT), nothing while the world
+        // chat (function 58) is closed
+        [Fact]
+        public void FinalResultNoticeSharesToWorldChat()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2B_CHAT")) sent.Add(text); };
+            var scene_base = PluginMM.scene.model.scene_base;
+            var scene = new entity.SceneBase();
+            scene.scene_sort_id = 1;
+            PluginMM.scene.model.scene_base = scene;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 10;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new B2C_BEST_TEAM_NOTICE_RESULT();
+                msg.top_n = 4;
+                msg.is_stop = true;
+                int opcode = (int)OpCodes_S2C.B2C_BEST_TEAM_NOTICE_RESULT;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_BEST_TEAM_NOTICE_RESULT.GetPBMsgInfo(), msg, opcode)));
+                Assert.Equal(4, PluginMM.bt_js.model.StopN);
+
+                var panel = new BT_js_simple_result_panel();
+                panel.top_n = 4;
+                panel.is_stop = true;
+                go = LineupView.Show("bt_js_simple_result_panel.json", panel);
+                Assert.Equal(Lang.GetString("JJS_BEST_4"), LineupView.Find(go, "title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(LineupView.Find(go, "btn_share").activeSelf);
+                Assert.False(LineupView.Find(go, "text_bottom").activeSelf);
+                PluginMM.chat_sys.model.SetSendChatType(entity.ChatDefs.CHAT_TYPE_WORLD);
+                UnityEngine.Application.logMessageReceived += on_log;
+                OpenFuncs();
+                LineupView.Click(go, "btn_d1");
+                Assert.Empty(sent);
+                OpenFuncs(58);
+                LineupView.Click(go, "btn_d1");
+                Assert.Contains("C2B_CHAT", Assert.Single(sent));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                OpenFuncs();
+                LineupView.Hide(go);
+                PluginMM.bt_js.model.StopN = 0;
+                PluginMM.role.model.role = role;
+                PluginMM.scene.model.scene_base = scene_base;
+                PluginApp.network = network;
+            }
+        }
+
+        static void OpenFuncs(params int[] ids)
+        {
+            var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+            funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo>();
+            foreach (int id in ids)
+                funcs.arr_open_func.Add(new PackOpenFunc.OpenFuncInfo { open_func_id = id, condition = 1 });
+            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op)));
+        }
     }
 }

@@ -283,5 +283,46 @@ namespace Tests.Features
                 BaseApp.config = config;
             }
         }
+
+        // the chat panel (opened with the pigeon dialog by the daily task's function 82): `btn_name_emotion` opens the
+        // emotion list, an emotion item adds its "#N" to the message; `btn_name_pigeon` opens the pigeon dialog again
+        [Fact]
+        public void ChatPanelEmotionsAndPigeonButton()
+        {
+            Init();
+            var role = PluginMM.role.model.role;
+            int vip = role.vip;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var pigeon_field = typeof(ChatSysControl).GetField("m_chat_send_pigeon_dlg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var pigeon_was = pigeon_field.GetValue(PluginMM.chat_sys);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                role.vip = 1;
+                var panel = new ChatMainDlg();
+                typeof(mygui2.MyPanel2).GetField("_show", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, true); // as its Show
+                // its show stops at the empty-named role list, as in a run (the emotion list is found before it)
+                Assert.Throws<System.Reflection.TargetInvocationException>(() => LineupView.Show("chatmaindlg.json", panel));
+                go = panel.gameObject;
+                var emotions = LineupView.Find(go, "emotions_list");
+                LineupView.Click(go, "btn_name_emotion");
+                Assert.True(emotions.activeSelf);
+                LineupView.Click(go, "btn_name_emotion_item1");
+                Assert.Equal("#1", LineupView.Find(go, "chat_txt").GetComponent<UnityEngine.UI.InputField>().text);
+
+                LineupView.Click(go, "btn_name_pigeon");
+                var pigeon = (ChatSendPigeonDlg)pigeon_field.GetValue(PluginMM.chat_sys);
+                Assert.True(pigeon != null && pigeon.IsShow);
+            }
+            finally
+            {
+                pigeon_field.SetValue(PluginMM.chat_sys, pigeon_was);
+                LineupView.Hide(go);
+                role.vip = vip;
+                PluginApp.network = network;
+            }
+        }
     }
 }
