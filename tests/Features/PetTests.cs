@@ -343,7 +343,8 @@ namespace Tests.Features
         }
 
         // the lineup panel's pet list (PetListZhRongLogic) listens to the pet list from its init (its handler was never
-        // subscribed): the fight pet called back by the server leaves the shown list's fight slot empty
+        // subscribed): the fight pet called back by the server leaves the shown list's fight slot empty, and a click on it
+        // opens the fight select
         [Fact]
         public void LineupListRedrawsWhenTheFightPetLeaves()
         {
@@ -364,9 +365,13 @@ namespace Tests.Features
                 Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), other, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
                 Assert.Equal(0, ((entity.ChPet)mygui_ext.GetData(slot)).pet_id);
                 Assert.True(slot.transform.Find("FuncMark").gameObject.activeSelf); // the empty slot's mark
+                // a click on the marked slot (its toggle's name starts with the list's prefix) opens the fight select
+                LineupView.Click(go, "Pet_Text_Soul_Item_Name_Meng");
+                Assert.Equal(PetFightHtSelPanel.SelType.FIGHT, PluginMM.petEquipControl.fight_ht_sel_panel.sel_type);
             }
             finally
             {
+                PluginMM.petEquipControl.fight_ht_sel_panel = null;
                 LineupView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;

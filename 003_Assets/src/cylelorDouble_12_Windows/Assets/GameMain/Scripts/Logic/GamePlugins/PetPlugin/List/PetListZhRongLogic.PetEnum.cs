@@ -1,8 +1,8 @@
-// The child-name prefix of PetListZhRongLogic's pet toggles; the prefix is its own name.
+// The child-name prefix of PetListZhRongLogic's pet toggles: the slots it names by PetUtils.GetZhRongPetItemNameByBarId.
 partial class PetListZhRongLogic
 {
 	static class PetEnum
 	{
-		public const string PetListToggle = "PetListToggle";
+		public const string PetListToggle = "Pet_Text_Soul_Item_Name_";
 	}
 }
