@@ -147,5 +147,39 @@ namespace Tests.Features
                 role_model.role = saved_role;
             }
         }
+
+        // the market page built from its view: a tapped good (its list item, `item_equip N`) opens the equipment tips
+        // for that good (EquipTipsPanel, which shows its seller, price and buy button)
+        [Fact]
+        public void TappedMarketGoodOpensItsTips()
+        {
+            LoadTables();
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                role_model.role = new entity.Character();
+                role_model.role.prof = 1;
+                go = LineupView.Show("trademainpanel.json", new TradeMainPanel());
+                Dispatch(Page(1, Goods("k1", 10071004, 20), Goods("k2", 10071004, 35)));
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(go, "item_equip 1");
+                var tips = Assert.Single(shown.FindAll(p => p is EquipTipsPanel)) as EquipTipsPanel;
+                Assert.Equal("k2", (tips.Param as entity.TradeMall).unique_key);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                role_model.role = saved_role;
+                PluginMM.trade.model.OnRestart();
+            }
+        }
     }
 }
