@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using PackZhanBu;
 using Xunit;
 
@@ -53,6 +54,34 @@ namespace Tests.Features
             Assert.Equal(0, model._zhanbuid);
             Assert.True(model._isexpire);
             Assert.False(model._canzhanbu);
+        }
+
+        // the divination panel built from its view, the held card expired: its card list shows the card to draw
+        // (`Card0 0`, a `Card` click id), whose tap asks the server to draw (C2M_ZHANBU_BEGIN)
+        [Fact]
+        public void ExpiredCardShowsACardWhoseTapDraws()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var panel = new ZhanbuMainPanel();
+                go = LineupView.Show("zhanbumainpanel.json", panel);
+                Dispatch(0, true, true);
+                panel.InitAllCard(); // as the panel's show does once the info is in
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "Card0 0");
+                Assert.Contains(sent, x => x.Contains("C2M_ZHANBU_BEGIN"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+            }
         }
     }
 }
