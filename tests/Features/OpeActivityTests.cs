@@ -246,5 +246,55 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the top bar's `btn-fuli` (function 234) opens the welfare group's operations panel (OpeActPanelFULI, group 53,
+        // its own view): the welfare title, and of the menus' answer only the welfare group's menus
+        [Fact]
+        public void FuliPanelListsOnlyTheWelfareGroupsMenus()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            UnityEngine.GameObject go = null;
+            OpeActPanelFULI panel = null;
+            try
+            {
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                PluginMM.opeActivity.ShowActPanelByGroupId(53, 0); // MenuBar_Top's click on TopMenuType.Fuli
+                panel = Assert.IsType<OpeActPanelFULI>(Assert.Single(shown));
+                go = LineupView.Show("opeactpanelfuli.json", panel);
+                Assert.Equal(Lang.GetString("act_ope_menu_fuli"), LineupView.Find(go, "tx").GetComponent<UnityEngine.UI.Text>().text);
+                var msg = new B2C_OPE_ACTIVITY_MENUS_GET();
+                msg.last_updated = 1;
+                msg.arr_ope_act_menu = new List<PackOpeActivity.OpeActivityMenu> { Menu(5001, 0), Menu(5002, 53) };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_MENUS_GET, msg)); // decoded: hidden field names
+                Assert.Null(LineupView.Find(go, "menuitem5001"));
+                Assert.NotNull(LineupView.Find(go, "menuitem5002"));
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                PluginMM.ope_act_comm.model.ope_act_menus.Clear();
+            }
+        }
+
+        static PackOpeActivity.OpeActivityMenu Menu(int id, int group_id)
+        {
+            var menu = new PackOpeActivity.OpeActivityMenu();
+            menu.id = id;
+            menu.title = "m" + id;
+            menu.panel_type_id = 3; // the activation code page
+            menu.ope_gourp_id = group_id;
+            menu.stime = 0;
+            menu.etime = int.MaxValue;
+            menu.order_by = 1;
+            menu.func_open_id = 0;
+            return menu;
+        }
     }
 }

@@ -181,5 +181,63 @@ namespace Tests.Features
                 PluginMM.trade.model.OnRestart();
             }
         }
+
+        // the consignment page's `寄售选择` opens the sell picker (TradeJishouSelPanel) only with selling open
+        // (function 30); the picker lists the bag's unbound goods of its tab and shows its `Null` tip on an empty bag
+        [Fact]
+        public void SellPickOpensThePickerOnlyWithSellingOpen()
+        {
+            LoadTables();
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            var bag = PluginMM.packageControl.model.packageDic;
+            var saved_bag = new Dictionary<int, entity.ChItemPackage>(bag);
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            UnityEngine.GameObject go = null;
+            TradeJishouSelPanel sel = null;
+            try
+            {
+                role_model.role = new entity.Character();
+                role_model.role.prof = 1;
+                role_model.role.level = 10;
+                bag.Clear();
+                go = LineupView.Show("trademainpanel.json", new TradeMainPanel());
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                OpenFuncs();
+                LineupView.Click(go, "寄售选择");
+                Assert.Empty(shown);
+                OpenFuncs(30);
+                LineupView.Click(go, "寄售选择");
+                sel = Assert.IsType<TradeJishouSelPanel>(Assert.Single(shown));
+                LineupView.Hide(go);
+                go = LineupView.Show("tradejishouselpanel.json", sel);
+                Assert.True(LineupView.Find(go, "Null").activeSelf);
+                Assert.False(LineupView.Find(go, "List").activeSelf);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                OpenFuncs();
+                LineupView.Hide(go);
+                role_model.role = saved_role;
+                foreach (var kv in saved_bag)
+                    bag[kv.Key] = kv.Value;
+                PluginMM.trade.model.OnRestart();
+            }
+        }
+
+        static void OpenFuncs(params int[] ids)
+        {
+            var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+            funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo>();
+            foreach (int id in ids)
+                funcs.arr_open_func.Add(new PackOpenFunc.OpenFuncInfo { open_func_id = id, condition = 1 });
+            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op)));
+        }
     }
 }

@@ -226,7 +226,9 @@ namespace Tests.Features
             shop.shopItemIds = new List<int> { 1 };
             opcode = (int)OpCodes_S2C.B2C_SHIZHUANGSHOP_GLOBAL;
             Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackShiZhuangShop.B2C_SHIZHUANGSHOP_GLOBAL.GetPBMsgInfo(), shop, opcode)));
-            UnityEngine.GameObject go = null;
+            UnityEngine.GameObject go = null, month_go = null;
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
             try
             {
                 go = LineupView.Show("voucherpanel.json", new VoucherPanel());
@@ -242,9 +244,22 @@ namespace Tests.Features
                 opcode = (int)OpCodes_S2C.M2C_SHIZHUANGSHOP_SELF;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF.GetPBMsgInfo(), self, opcode)));
                 Assert.False(LineupView.Find(go, "panelqianggou").GetComponent<UnityEngine.UI.Button>().interactable); // redrawn: held
+                // a held card's `shangxian` opens the card's month table (ShiZhuangMonthPanel): twelve months, the
+                // bound-gold rebate growing by 50 a month from 100
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(go, "shangxian");
+                var month = Assert.IsType<ShiZhuangMonthPanel>(Assert.Single(shown));
+                Assert.Equal(901, month.info.id);
+                month_go = LineupView.Show("shizhuangmonthpanel.json", month);
+                var rows = LineupView.Find(month_go, "rulelist").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(12, rows.ItemCount);
+                Assert.Equal(Lang.GetString("25005", 12, 300, 650), LineupView.Find(rows.GetItem(11), "title").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                if (month_go != null)
+                    UnityEngine.Object.DestroyImmediate(month_go);
                 LineupView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.shop.model.shizhuangitems = null;
