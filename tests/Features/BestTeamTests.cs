@@ -434,6 +434,44 @@ namespace Tests.Features
             }
         }
 
+        // The final fight's start (a vs info at most 5 s old) pops up BT_juesai_vs_info_panel: the role's own team (here
+        // camp 1) on the right with its fighting capacity and members, the missing members' places hidden.
+        [Fact]
+        public void FinalFightStartShowsTheOwnTeamOnTheRight()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.bt_js.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var mine = new PKB2C_BEST_TEAM_GET_MY_TEAM_INFO();
+                mine.team_info = new team_detail_info { id = 5, title = "Tigers", cpt_nick = "Alice", member_num = "1", total_fc = 900, level_key = 1, top_n = 0, is_stop = 0, sort_id = 1, score = 0,
+                    members = new List<team_member>() };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_BEST_TEAM_GET_MY_TEAM_INFO,
+                    Wired(PKB2C_BEST_TEAM_GET_MY_TEAM_INFO.GetPBMsgInfo(), mine, OpCodes_S2C.PKB2C_BEST_TEAM_GET_MY_TEAM_INFO)));
+                var vs = new PKM2C_BEST_TEAM_JS_VS_INFO();
+                vs.top_n = 8; vs.round = 1; vs.start_time = 0; vs.end_time = 0;
+                vs.camp1 = new js_vs_camp_info { team_id = 5, total_fc = 900, members = new List<js_vs_member_info>
+                    { new js_vs_member_info { nick = "Alice", fc = 900, prof = 1, gender = 1, is_entry = true } } };
+                vs.camp2 = new js_vs_camp_info { team_id = 6, total_fc = 1200, members = new List<js_vs_member_info>() };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKM2C_BEST_TEAM_JS_VS_INFO,
+                    Wired(PKM2C_BEST_TEAM_JS_VS_INFO.GetPBMsgInfo(), vs, OpCodes_S2C.PKM2C_BEST_TEAM_JS_VS_INFO)));
+                BT_juesai_vs_info_panel panel;
+                go = LineupView.Show("bt_juesai_vs_info_panel.json", out panel);
+                Assert.Equal("1200", LineupView.Find(go, "atk1_").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("900", LineupView.Find(go, "atk2_").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("Alice", LineupView.Find(go, "p2_1").transform.Find("title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(LineupView.Find(go, "p2_2").activeSelf);
+                Assert.False(LineupView.Find(go, "p1_1").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.StartFightInfo = null;
+                PluginMM.best_team.model.OnRestart();
+            }
+        }
+
         static void OpenFuncs(params int[] ids)
         {
             var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();

@@ -51,5 +51,24 @@ namespace Tests.Features
                 model._boss_main = old_main;
             }
         }
+
+        // The gang boss scene (sort 61) shows its countdown panel as it is entered; before the first harm message (its
+        // fields only hidden strings name) there is no end time: the waiting text and no harm.
+        [Fact]
+        public void CountdownPanelWaitsForTheFirstHarm()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            Assert.Null(PluginMM.gangbossscene.model._harm_info);
+            var go = LineupView.Show("gangbosscounttimepanel.json", new GangBossCountTimePanel());
+            try
+            {
+                Assert.Equal(Lang.GetString("392"), LineupView.Find(go, "BB_2").transform.Find("L_HP").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(Lang.GetString("388", 0), LineupView.Find(go, "BB_5").transform.Find("L_HP").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }

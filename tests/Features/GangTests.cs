@@ -1,3 +1,4 @@
+extern alias server;
 using System.Collections.Generic;
 using PackGang;
 using Xunit;
@@ -246,6 +247,33 @@ namespace Tests.Features
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
                 if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
+            }
+        }
+
+        // The create panel's badge button opens GangChangeIconPanel: the badges, the current one marked; `ok` hands the
+        // picked badge back.
+        [Fact]
+        public void BadgePanelMarksTheCurrentBadgeAndHandsBackThePick()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            if (DB.GangBadgeList.Count == 0)
+                DB.ParseAndInitCsvData("GangBadge", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "GangBadge.xml")));
+            int picked = 0;
+            var panel = new GangChangeIconPanel();
+            panel.selectid = 2;
+            panel.change_callback = id => picked = id;
+            var go = LineupView.Show("gangchangeiconpanel.json", panel);
+            try
+            {
+                Assert.True(LineupView.Find(go, "item_2").transform.Find("xz").gameObject.activeSelf);
+                Assert.False(LineupView.Find(go, "item_1").transform.Find("xz").gameObject.activeSelf);
+                LineupView.Click(go, "ok");
+                Assert.Equal(2, picked);
+            }
+            finally
+            {
+                LineupView.Hide(go);
             }
         }
     }

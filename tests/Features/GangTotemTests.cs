@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackGangTotem;
@@ -136,6 +137,43 @@ namespace Tests.Features
                 PluginApp.network = network;
                 if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
                 model.tutenglist = null;
+            }
+        }
+
+        // The cup wipe panel (opened by the cup fetch answer) asks for the cups and redraws on their answer (its handler
+        // was never subscribed): the wipes left and the gang's title holders.
+        [Fact]
+        public void CupAnswerRedrawsTheWipePanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangtuteng.model;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            if (!DB.TitleBaseMap.ContainsKey(301))
+                DB.ParseAndInitCsvData("TitleBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "TitleBase.xml")));
+            var go = LineupView.Show("gangcupwipepanel.json", new GangCupWipePanel());
+            try
+            {
+                var rows = LineupView.Find(go, "rewardlist").transform;
+                var msg = new B2C_GANG_TOTEM_CUP_INFO();
+                msg.detail_cup = new List<GangTotemCup>();
+                msg.award_state = 2;
+                msg.left_cnt = 3;
+                msg.detail_title = new List<GangTotemToplistTitle> { new GangTotemToplistTitle { rank = 1, title_id = 301, nick = "Bob" } };
+                msg.title_id = 0;
+                int opcode = (int)OpCodes_S2C.B2C_GANG_TOTEM_CUP_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANG_TOTEM_CUP_INFO.GetPBMsgInfo(), msg, opcode)));
+                Assert.NotEqual("", LineupView.Find(go, "txt_limit").GetComponent<UnityEngine.UI.Text>().text);
+                var row = rows.GetChild(rows.childCount - 1);
+                Assert.Equal("Bob", row.Find("titlelab").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                model.cup_info = null;
             }
         }
     }

@@ -22,6 +22,7 @@ public class GangCupWipePanel:mygui2.MyPanel2
 		m_itemtemplist.SetActive (false);
 		m_rewardList = FindChild ("Right/rewardlist").GetComponent<UnityEngine.UI.List> ();
 		m_model = PluginMM.gangtuteng.model;
+		m_model.OnCupUpdate += updateview;
 	}
 
 	protected override void OnShow ()

@@ -15,6 +15,7 @@ public class GangStorageLogPanel : mygui2.MyPanel2
     protected override void OnInit()
     {
         m_loglist = FindChild("Logs", false, true).GetComponent<UnityEngine.UI.List>();
+        PluginMM.gangstorage.model.OnStorageLog += updateview;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
