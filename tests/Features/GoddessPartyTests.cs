@@ -1,6 +1,7 @@
 extern alias server;
 using System;
 using PBBase;
+using UnityEngine;
 using PackGoddessParty;
 using Xunit;
 
@@ -11,6 +12,7 @@ namespace Tests.Features
     // Goddess party (Nvshen party): the server's notice of the coming party and a won gift reach NvshenPartyModel through
     // the handlers it registers in OnAppInit, as the game joins it; a gift of the red-packet kind (sort 3) is not kept.
     // The party's help panel (its shipped view; tables ToplistReward, EquipDJBase) lists the points rewards with their items.
+    // The party's result panel (NvshenResultPanel, opened by the server's rank in the party) shows the rank's reward items.
     [Collection("UnityPlayerLoop")]
     public class GoddessPartyTests
     {
@@ -93,6 +95,43 @@ namespace Tests.Features
             finally
             {
                 LineupView.Hide(go);
+            }
+        }
+
+        [Fact]
+        public void ResultPanelShowsTheRankRewardsAndCloseLeaves()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ToplistRewardList.Clear();
+            DB.ParseAndInitCsvData("ToplistReward", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ToplistReward.xml")));
+            LoadItems(repo);
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GameObject go = null;
+            NvshenResultPanel panel = null;
+            try
+            {
+                foreach (int rank in new[] { 2, 1 }) // sort 105's row holds rank 1 only: rank 2 shows nothing
+                {
+                    var msg = new PKB2C_GODDESS_PARTY_RANK();
+                    msg.rank = rank;
+                    Dispatch(PKB2C_GODDESS_PARTY_RANK.GetPBMsgInfo(), msg, OpCodes_S2C.PKB2C_GODDESS_PARTY_RANK);
+                    LineupView.Hide(go);
+                    int left = 0;
+                    panel = new NvshenResultPanel();
+                    panel.callback_confirm = () => left++;
+                    go = LineupView.Show("nvshenresultpanel.json", panel);
+                    var items = panel.FindChild<UnityEngine.UI.List>("ls_equips");
+                    Assert.Equal(rank == 1 ? 1 : 0, items.ItemCount);
+                    LineupView.Click(go, "close");
+                    Assert.Equal(1, left);
+                }
+                var item = panel.FindChild<UnityEngine.UI.List>("ls_equips").GetItem(0);
+                Assert.Equal("2", item.transform.Find("pos/item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.party.model.ClearData();
             }
         }
     }
