@@ -1,7 +1,9 @@
+extern alias server;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using PackWing;
+using UnityEngine;
 using Xunit;
 
 namespace Tests.Features
@@ -9,6 +11,7 @@ namespace Tests.Features
     using Assert = Xunit.Assert;
 
     // Wing: the server's wing info and figure switch reach WingModel through the opcode map, as the game joins it.
+    // A wing item's tips (WingTipView, as an item box's tap opens it for a wing not owned; tables EquipCBBase, WingUpgrade).
     [Collection("UnityPlayerLoop")]
     public class WingTests
     {
@@ -78,6 +81,40 @@ namespace Tests.Features
             Assert.NotNull(model.RoleWingInfo);
             Assert.False(model.HasWing());
             Assert.Empty(model.figure_list); // the figures of an earlier answer are gone
+        }
+
+        [Fact]
+        public void WingItemTipsShowItsWingUpgradeValues()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            string dir = System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2");
+            DB.WingUpgradeList.Clear();
+            DB.ParseAndInitCsvData("WingUpgrade", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "WingUpgrade.xml")));
+            DB.EquipCBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipCBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "EquipCBBase.xml")));
+            if (!DB.EquipBaseMap.HasKey(10121001))
+                DB.EquipBaseMap.Add(10121001, DB.EquipCBBaseList[0]);
+            var saved = PluginMM.wing.model.RoleWingInfo;
+            PluginMM.wing.model.RoleWingInfo = null; // no wing of its own: the item's tips alone
+            GameObject go = null;
+            try
+            {
+                // as WingTipView.ShowBagWing(equip base) sets it up
+                var panel = new WingTipView { canOperate = false, Prof = 1, itemid = 10121001, Level = 0, Quality = 3 };
+                go = LineupView.Show("wingtipview.json", panel);
+                Func<string, string> text = n => go.transform.Find("othertip/" + n).GetComponent<UnityEngine.UI.Text>().text;
+                Assert.False(LineupView.Find(go, "mytip").activeSelf);
+                Assert.Equal("wing 1", text("FightVal"));
+                Assert.Equal("100", text("Fight")); // max_hp 200 / 2
+                Assert.Equal("10/8", text("base_pro"));
+                Assert.Equal("30/20 4 6", text("fightpro"));
+                Assert.False(LineupView.Find(go, "btnForge").activeSelf); // not the role's own item
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.wing.model.RoleWingInfo = saved;
+            }
         }
     }
 }
