@@ -115,7 +115,8 @@ namespace Tests.Features
                     var msg = new PKB2C_GODDESS_PARTY_RANK();
                     msg.rank = rank;
                     Dispatch(PKB2C_GODDESS_PARTY_RANK.GetPBMsgInfo(), msg, OpCodes_S2C.PKB2C_GODDESS_PARTY_RANK);
-                    LineupView.Hide(go);
+                    if (go != null)
+                        LineupView.Hide(go);
                     int left = 0;
                     panel = new NvshenResultPanel();
                     panel.callback_confirm = () => left++;
