@@ -1,3 +1,4 @@
+extern alias server;
 using System.Collections.Generic;
 using PackActTollgate;
 using Xunit;
@@ -91,6 +92,54 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
+
+        // batch 2 (ActTollgate rows; 30011 passed): the act page's second slot opens the talk panel with the goddess's
+        // line (npc_dialog "q_..."), whose tap, the last line, opens the detail panel with the tollgate's rewards
+        [Fact]
+        public void SlotTalksThenShowsTheTollgatesDetail()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            DB.ParseAndInitCsvData("GoddessBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "GoddessBase.xml")));
+            DB.ActTollgateList.Clear();
+            DB.ParseAndInitCsvData("ActTollgate", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ActTollgate.xml")));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the page asks for the progress
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as BaseApp's start: the talk panel hides itself
+            var model = PluginMM.acttollgate.model;
+            var saved_act = model._act_tollgate_info;
+            var saved_main = model._act_tollgate_main;
+            model._act_tollgate_info = new M2C_ACT_TOLLGATE_ACT { batch_id = 2, end_time = TimeUtils.GetServerTimeSec() + 3600 };
+            model._act_tollgate_main = new M2C_ACT_TOLLGATE_MAIN { scene_id_list = new List<int> { 30011 } };
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            var page = new ActTollgateLogic();
+            UnityEngine.GameObject go = null, talk_go = null, detail_go = null;
+            try
+            {
+                go = LineupView.Show("tollgatemainpanel.json", page);
+                LineupView.Click(go, "raw_bg2");
+                talk_go = LineupView.Show("acttollgatetalkpanel.json", shown.Find(p => p is ActTollgateTalkPanel));
+                Assert.Equal("goddess 101", LineupView.Find(talk_go, "Text_NpcName").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("goddess line", LineupView.Find(talk_go, "Text_Detail").GetComponent<UnityEngine.UI.Text>().text);
+                LineupView.Click(talk_go, "Button_CliTouch");
+                detail_go = LineupView.Show("acttollgatedetailpanel.json", shown.Find(p => p is ActTollgateDetailPanel));
+                Assert.Equal(1, LineupView.Find(detail_go, "ListContainer").GetComponent<UnityEngine.UI.List>().ItemCount);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                model.OnRecvActTollgateMain -= (Action)System.Delegate.CreateDelegate(typeof(Action), page, "UpdateUI");
+                model._act_tollgate_info = saved_act;
+                model._act_tollgate_main = saved_main;
+                UnityEngine.Object.DestroyImmediate(talk_go);
+                UnityEngine.Object.DestroyImmediate(detail_go);
+                LineupView.Hide(go);
             }
         }
     }

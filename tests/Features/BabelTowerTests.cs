@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using PackBabel;
 using Xunit;
@@ -81,6 +82,34 @@ namespace Tests.Features
                 PluginMM.toplist.model.ToplistUpdateEvent -= (Action)Delegate.CreateDelegate(typeof(Action), panel, "HandleTopListEvent");
                 LineupView.Hide(go);
                 PluginMM.toplist.model.toplist_data.Remove(6);
+            }
+        }
+
+        // a question floor (BabelBase 11 asks BabelQuestionBase 1 when its battle info arrives): BabelQuestionPanel
+        // shows the question's two answers; the first answer's tap begins the fight (its 60 s countdown)
+        [Fact]
+        public void QuestionPanelShowsTheAnswersAndAnAnswerBeginsTheFight()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            if (!DB.BabelQuestionBaseMap.HasKey(1))
+                DB.ParseAndInitCsvData("BabelQuestionBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "BabelQuestionBase.xml")));
+            var shown = new System.Collections.Generic.List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("babelquestionpanel.json", new BabelQuestionPanel { question_id = 1 });
+                Assert.Equal("\u300canswer b\u300d", LineupView.Find(go, "btn_answer2_txt").GetComponent<UnityEngine.UI.Text>().text);
+                LineupView.Click(go, "rt_answer1");
+                Assert.Contains(shown, p => p is TimeCountDownPanel);
+                Assert.True(PluginMM.babel.AutoTuoGuan());
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
             }
         }
     }
