@@ -190,6 +190,48 @@ namespace Tests.Features
             }
         }
 
+        // The mount page's ride buttons (the click ids ZuoqiUILogic compares; the view held them without a Button): with a
+        // horse not ridden `jinhua` shows and asks to ride (C2M_CH_HORSE_RIDE); the server's M2C_CH_HORSE_RIDE turns it
+        // into `weishi`.
+        [Fact]
+        public void MountPageRideButtonAsksToRideAndAnswerShowsDismount()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            DB.HorseBaseList.Clear();
+            DB.ParseAndInitCsvData("HorseBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "HorseBase.xml")));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.zuoqi.model;
+            model.ChHorseInfoData = new entity.ChHorse { id = 3001 };
+            model.ride_flag = false;
+            var sent = new System.Collections.Generic.List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                Assert.False(LineupView.Find(go, "weishi").activeSelf);
+                LineupView.Click(go, "jinhua");
+                Assert.Contains(sent, x => x.Contains("C2M_CH_HORSE_RIDE"));
+                var msg = new M2C_CH_HORSE_RIDE();
+                msg.ride_horse_id = 3001;
+                msg.is_ride = 1;
+                int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_RIDE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_RIDE.GetPBMsgInfo(), msg, opcode)));
+                Assert.True(model.ride_flag);
+                Assert.True(LineupView.Find(go, "weishi").activeSelf);
+                Assert.False(LineupView.Find(go, "jinhua").activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                model.ride_flag = false;
+            }
+        }
+
         // The mount page's toplistbtn (the click id ZuoqiUILogic compares; the view lacked it) opens the common toplist
         // panel for the mount score toplist, sort 152.
         [Fact]
