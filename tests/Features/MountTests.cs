@@ -191,10 +191,13 @@ namespace Tests.Features
         }
 
         // The mount page's toplistbtn (the click id ZuoqiUILogic compares; the view lacked it) opens the common toplist
-        // panel for the mount score toplist, sort 152.
+        // panel for the mount score toplist, sort 152; its equip page's btn_help (ZuoqiEquipLogic) the mount toplist,
+        // sort 13; the page's help the common help panel.
         [Fact]
         public void MountPageToplistButtonOpensTheScoreToplist()
         {
+            var shown_panels = new System.Collections.Generic.List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown_panels.Add(p);
             Tests.Scene.PluginStart.FireOnAppInit();
             PluginMM.zuoqi.model.ChHorseInfoData = new entity.ChHorse(); // no horse
             var network = PluginApp.network;
@@ -210,9 +213,16 @@ namespace Tests.Features
                 LineupView.Click(go, "toplistbtn");
                 var shown = (ToplistCommonPanel)field.GetValue(PluginMM.toplist);
                 Assert.Equal(152, shown.cur_top_sort_id);
+                field.SetValue(PluginMM.toplist, null); // a new panel (this one never reached a canvas)
+                LineupView.Click(go, "btn_help");
+                Assert.Equal(13, ((ToplistCommonPanel)field.GetValue(PluginMM.toplist)).cur_top_sort_id);
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(go, "help");
+                Assert.Contains(shown_panels, p => p is CommonHelpPanel);
             }
             finally
             {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 LineupView.Hide(go);
                 field.SetValue(PluginMM.toplist, old);
                 PluginApp.network = network;
