@@ -228,5 +228,50 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // The full-level mount page (horse 3002: no next level) counts the score items (21011301, 21011302): with
+        // too few, btn_refresh only tips; with five 21011301 it asks for the score (C2M_CH_HORSE_SCORETOP_EAT).
+        [Fact]
+        public void FullLevelPageRefreshesTheScoreWithEnoughItems()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            DB.HorseBaseList.Clear();
+            DB.ParseAndInitCsvData("HorseBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "HorseBase.xml")));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            PluginMM.zuoqi.model.ChHorseInfoData = new entity.ChHorse { id = 3002 };
+            var bag = PluginMM.packageControl.model.packageDic;
+            int sent = 0;
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_CH_HORSE_SCORETOP_EAT")) sent++; };
+            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                Assert.True(LineupView.Find(go, "param").activeInHierarchy);
+                LineupView.Click(go, "btn_refresh");
+                Assert.Equal(0, sent);
+
+                bag[-21011301] = new entity.ChItemPackage { equip_id = 21011301, ch_equip_id = -21011301, stack_num = 5 };
+                var msg = new M2C_CH_HORSE_GET_INFO();
+                msg.ride_horse_id = 3002;
+                msg.is_ride = 1;
+                msg.ch_horse = new ChHorse { id = 3002 };
+                msg.xunhua_one_need_silver = 500;
+                msg.horse_score = 0;
+                msg.score_toplist_rank = 0;
+                int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_GET_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
+                LineupView.Click(go, "btn_refresh");
+                Assert.Equal(1, sent);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                bag.Remove(-21011301);
+            }
+        }
     }
 }
