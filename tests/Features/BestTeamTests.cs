@@ -376,5 +376,110 @@ namespace Tests.Features
                 model.FightLifeInfo = null;
             }
         }
+
+        // the final's result notice in the main city (sort 1) opens BT_js_simple_result_panel (a stopped top 4 keeps
+        // StopN and shows the share node); `btn_d1` shares it as a world message (C2B_CHAT), nothing while the world
+        // chat (function 58) is closed
+        [Fact]
+        public void FinalResultNoticeSharesToWorldChat()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2B_CHAT")) sent.Add(text); };
+            var scene_base = PluginMM.scene.model.scene_base;
+            var scene = new entity.SceneBase();
+            scene.scene_sort_id = 1;
+            PluginMM.scene.model.scene_base = scene;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 10;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new B2C_BEST_TEAM_NOTICE_RESULT();
+                msg.top_n = 4;
+                msg.is_stop = true;
+                int opcode = (int)OpCodes_S2C.B2C_BEST_TEAM_NOTICE_RESULT;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_BEST_TEAM_NOTICE_RESULT.GetPBMsgInfo(), msg, opcode)));
+                Assert.Equal(4, PluginMM.bt_js.model.StopN);
+
+                var panel = new BT_js_simple_result_panel();
+                panel.top_n = 4;
+                panel.is_stop = true;
+                go = LineupView.Show("bt_js_simple_result_panel.json", panel);
+                Assert.Equal(Lang.GetString("JJS_BEST_4"), LineupView.Find(go, "title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(LineupView.Find(go, "btn_share").activeSelf);
+                Assert.False(LineupView.Find(go, "text_bottom").activeSelf);
+                PluginMM.chat_sys.model.SetSendChatType(entity.ChatDefs.CHAT_TYPE_WORLD);
+                UnityEngine.Application.logMessageReceived += on_log;
+                OpenFuncs();
+                LineupView.Click(go, "btn_d1");
+                Assert.Empty(sent);
+                OpenFuncs(58);
+                LineupView.Click(go, "btn_d1");
+                Assert.Contains("C2B_CHAT", Assert.Single(sent));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                OpenFuncs();
+                LineupView.Hide(go);
+                PluginMM.bt_js.model.StopN = 0;
+                PluginMM.role.model.role = role;
+                PluginMM.scene.model.scene_base = scene_base;
+                PluginApp.network = network;
+            }
+        }
+
+        // The final fight's start (a vs info at most 5 s old) pops up BT_juesai_vs_info_panel: the role's own team (here
+        // camp 1) on the right with its fighting capacity and members, the missing members' places hidden.
+        [Fact]
+        public void FinalFightStartShowsTheOwnTeamOnTheRight()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.bt_js.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var mine = new PKB2C_BEST_TEAM_GET_MY_TEAM_INFO();
+                mine.team_info = new team_detail_info { id = 5, title = "Tigers", cpt_nick = "Alice", member_num = "1", total_fc = 900, level_key = 1, top_n = 0, is_stop = 0, sort_id = 1, score = 0,
+                    members = new List<team_member>() };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_BEST_TEAM_GET_MY_TEAM_INFO,
+                    Wired(PKB2C_BEST_TEAM_GET_MY_TEAM_INFO.GetPBMsgInfo(), mine, OpCodes_S2C.PKB2C_BEST_TEAM_GET_MY_TEAM_INFO)));
+                var vs = new PKM2C_BEST_TEAM_JS_VS_INFO();
+                vs.top_n = 8; vs.round = 1; vs.start_time = 0; vs.end_time = 0;
+                vs.camp1 = new js_vs_camp_info { team_id = 5, total_fc = 900, members = new List<js_vs_member_info>
+                    { new js_vs_member_info { nick = "Alice", fc = 900, prof = 1, gender = 1, is_entry = true } } };
+                vs.camp2 = new js_vs_camp_info { team_id = 6, total_fc = 1200, members = new List<js_vs_member_info>() };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKM2C_BEST_TEAM_JS_VS_INFO,
+                    Wired(PKM2C_BEST_TEAM_JS_VS_INFO.GetPBMsgInfo(), vs, OpCodes_S2C.PKM2C_BEST_TEAM_JS_VS_INFO)));
+                BT_juesai_vs_info_panel panel;
+                go = LineupView.Show("bt_juesai_vs_info_panel.json", out panel);
+                Assert.Equal("1200", LineupView.Find(go, "atk1_").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("900", LineupView.Find(go, "atk2_").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("Alice", LineupView.Find(go, "p2_1").transform.Find("title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(LineupView.Find(go, "p2_2").activeSelf);
+                Assert.False(LineupView.Find(go, "p1_1").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.StartFightInfo = null;
+                PluginMM.best_team.model.OnRestart();
+            }
+        }
+
+        static void OpenFuncs(params int[] ids)
+        {
+            var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+            funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo>();
+            foreach (int id in ids)
+                funcs.arr_open_func.Add(new PackOpenFunc.OpenFuncInfo { open_func_id = id, condition = 1 });
+            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op)));
+        }
     }
 }
