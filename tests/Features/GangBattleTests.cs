@@ -275,6 +275,43 @@ namespace Tests.Features
             }
         }
 
+        // the battle's score update (M2C_NEW_GANG_BATTLE_UPDATE) redraws the shown score panel (its handler was never
+        // subscribed): the camps' new totals and the players' rank list
+        [Fact]
+        public void BattleUpdateRedrawsTheScorePanelsCampsAndRanks()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangbattlenew.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var me = new M2C_NEW_GANG_BATTLE_CH_INFO { camp = 2, total_score = 30, stream_score = 12, rank = 4 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_NEW_GANG_BATTLE_CH_INFO, me));
+                model.camplist = new List<camp_info> { new camp_info { camp = 1, gang_title = "Alpha", total_score = 100 }, new camp_info { camp = 2, gang_title = "Beta", total_score = 300 } };
+                GangFinalScorePanel panel;
+                go = LineupView.Show("gangfinalscorepanel.json", out panel);
+                var ranks = LineupView.Find(go, "Left").transform.Find("item_list").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(0, ranks.ItemCount);
+
+                var up = new M2C_NEW_GANG_BATTLE_UPDATE();
+                up.score_ranks = new List<ch_rank> { new ch_rank { gcid = 9, nick = "Bob", rank = 1, total_score = 80, stream_score = 50 } };
+                up.camp_infos = new List<camp_info_base> { new camp_info_base { camp = 1, bind_score = 0, total_score = 500 } };
+                int opcode = (int)OpCodes_S2C.M2C_NEW_GANG_BATTLE_UPDATE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_NEW_GANG_BATTLE_UPDATE.GetPBMsgInfo(), up, opcode)));
+                Assert.Equal("Bob", ranks.GetItem(0).transform.Find("player_name").GetComponent<UnityEngine.UI.Text>().text);
+                var camps = LineupView.Find(go, "Mid").transform.Find("item_list").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal("500", camps.GetItem(0).transform.Find("total_score").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("300\n 37%", camps.GetItem(1).transform.Find("total_score").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.my_gameinfo = null;
+                model.camplist = null;
+                model.ranklist = null;
+            }
+        }
+
         // The vs panel's PK page asks for its page of the list and redraws on the answer (its handler was never
         // subscribed): a first page of two ends in the "more" row.
         [Fact]

@@ -276,5 +276,48 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // GangLogPanel (opened from the member page's hidden tab; built here with the children its code looks up) asks
+        // for its log and redraws on the answer (its handler was never subscribed)
+        [Fact]
+        public void LogAnswerFillsTheShownLogPanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            LineupView.Ready();
+            var root = LineupView.Node(null, "panel");
+            root.SetActive(false);
+            var item = LineupView.Node(root, "vllog/loglist/item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            LineupView.Node(item, "label").AddComponent<UnityEngine.UI.Text>();
+            var time = LineupView.Node(item, "time").AddComponent<UnityEngine.UI.Text>();
+            var list = LineupView.Node(root, "vllog/loglist").AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            list.list_uni_id = "gang_log_list";
+            LineupView.Node(root, "lbltitle").AddComponent<UnityEngine.UI.Text>();
+            var panel = new GangLogPanel();
+            panel.logtype = 2;
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(panel, new object[] { root });
+            root.SetActive(true);
+            try
+            {
+                Assert.Equal(0, list.ItemCount);
+                var msg = new PackGangLog.B2C_GANG_LOG_GET();
+                msg.gang_log = new List<PackGangLog.GangLogInfo> { new PackGangLog.GangLogInfo { log_desc_type = 20, op_time = 1700000000, gang_title = "Alpha", op_nick = "Bob", value1 = "", value2 = "", value3 = "" } };
+                int opcode = (int)OpCodes_S2C.B2C_GANG_LOG_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackGangLog.B2C_GANG_LOG_GET.GetPBMsgInfo(), msg, opcode)));
+                Assert.Equal(1, list.ItemCount);
+                Assert.Equal(TimeUtils.DateTimeToDisplayStr(TimeUtils.GetTimeFromStamp(1700000000)), list.GetItem(0).transform.Find("time").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginApp.network = network;
+            }
+        }
     }
 }

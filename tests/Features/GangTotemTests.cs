@@ -176,5 +176,68 @@ namespace Tests.Features
                 model.cup_info = null;
             }
         }
+
+        // GangTutenglistPanel's info page (opened from the totem page's btn_guz once a totem is registered; the register
+        // state only hidden fields carry, so built here with the children its code looks up) asks for the register
+        // details and redraws on the answer (its handlers were never subscribed)
+        [Fact]
+        public void RegisterDetailAnswerRedrawsTheShownInfoPage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangtuteng.model;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            if (role == null)
+                PluginMM.role.model.role = new entity.Character();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            model.tutenglist = new List<entity.GangTotem> { new entity.GangTotem { type_id = 1, open_level = 0 } };
+            LineupView.Ready();
+            var root = LineupView.Node(null, "panel");
+            root.SetActive(false);
+            LineupView.Node(root, "MenuList/Toggle1").AddComponent<UnityEngine.UI.Toggle>();
+            var top = LineupView.Node(root, "GangTutengPanel.Content/Toplist");
+            var item = LineupView.Node(top, "TopsList/item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            LineupView.Node(item, "TextRank/ItemTitle").AddComponent<UnityEngine.UI.Image>();
+            foreach (string name in new[] { "TextRank", "TextName", "TextGangMasterName", "TextValue" })
+            {
+                LineupView.Node(item, name).AddComponent<UnityEngine.UI.Text>();
+                LineupView.Node(top, "Title/" + name).AddComponent<UnityEngine.UI.Text>();
+            }
+            var list = LineupView.Node(top, "TopsList").AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            list.list_uni_id = "gang_totem_list";
+            LineupView.Node(top, "TextZero").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "GangTutengPanel.Content/TextGetValue").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "GangTutengPanel.Content/Info");
+            var panel = new GangTutenglistPanel();
+            panel.curpagetype = GangTutenglistPanel.InfoType;
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(panel, new object[] { root });
+            root.SetActive(true);
+            try
+            {
+                Assert.True(LineupView.Find(top, "TextZero").activeSelf); // no details yet
+                var detail = new B2C_GANG_TOTEM_REGISTER_DETAIL();
+                detail.type_id = 1;
+                detail.detail = new List<GangTotemRegister> { new GangTotemRegister { type_id = 1, gcid = 10001, nick = "Bob", fc_register_obj = 900, obj_id_base = 21010101 } };
+                int opcode = (int)OpCodes_S2C.B2C_GANG_TOTEM_REGISTER_DETAIL;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANG_TOTEM_REGISTER_DETAIL.GetPBMsgInfo(), detail, opcode)));
+                Assert.False(LineupView.Find(top, "TextZero").activeSelf);
+                Assert.Equal("Bob", list.GetItem(0).transform.Find("TextName").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("potion", list.GetItem(0).transform.Find("TextGangMasterName").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginApp.network = network;
+                PluginMM.role.model.role = role;
+                model.tutenglist = null;
+                model.signinfoList[0] = null;
+            }
+        }
     }
 }

@@ -19,11 +19,13 @@ public class GangLogPanel : mygui2.MyPanel2
 
 	protected override void OnHide()
 	{
+        PluginMM.gang.model.OnLogUpdate -= updateview;
         PluginMM.gang.model.ganglogDic.Clear();
 	}
 
     protected override void OnShow()
     {
+        PluginMM.gang.model.OnLogUpdate += updateview;
         PluginMM.gang.model.SendGetGangLog(logtype);
 
         mygui_ext.SetText(FindChild("lbltitle",false,true), logtitle);

@@ -50,6 +50,7 @@ public class GangFinalScorePanel : MyPanel2
         m_shengjianGo = FindChild("RightCn/Image/General_Panle_New/Mid/promoteimg", false, true);
         m_shengjianGo.SetActive(false);
         PluginMM.gangbattlenew.model.OnBattleMyScoreUpdate += onMyScoreUpdate;
+        PluginMM.gangbattlenew.model.OnBattleScoreUpdate += updateview;
     }
 
     protected override void OnShow()

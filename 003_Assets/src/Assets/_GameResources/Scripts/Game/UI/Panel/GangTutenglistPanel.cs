@@ -24,6 +24,8 @@ public class GangTutenglistPanel:MyPanel2 {
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected override void OnInit() {
 		m_model = PluginMM.gangtuteng.model;
+		m_model.OnToplistUpdate += updateview;
+		m_model.OnSignDetailUpdate += updateview;
 		m_menulist = FindChild("MenuList");
 		m_contentGO = FindChild("GangTutengPanel.Content");
 		int roleLevel = PluginMM.role.model.role.level;
