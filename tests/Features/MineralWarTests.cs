@@ -84,5 +84,54 @@ namespace Tests.Features
                 DB.MineralWarCityDistanceList = saved;
             }
         }
+
+        // MIneralWarEnemyListPanel (opened from the city panel, behind the world panel's hidden children; built here with
+        // the children its code looks up) asks for the enemies and redraws on the answer (its handler was never
+        // subscribed): an enemy without a mine gets no "go" button
+        [Fact]
+        public void EnemyAnswerFillsTheShownEnemyList()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.minera_war.model;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            LineupView.Ready();
+            var root = LineupView.Node(null, "panel");
+            root.SetActive(false);
+            var item = LineupView.Node(root, "MineralWarEnemyListPanel_Bg/enemyList/item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            foreach (string name in new[] { "Text_city", "Text_tribe", "Label_available/num", "Text_NoEnemy" })
+                LineupView.Node(item, name).AddComponent<UnityEngine.UI.Text>();
+            foreach (string name in new[] { "Image_bottom", "Btn_go", "Btn_lookover" })
+                LineupView.Node(item, name);
+            var list = LineupView.Node(root, "MineralWarEnemyListPanel_Bg/enemyList").AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            list.list_uni_id = "mineral_enemy_list";
+            var empty = LineupView.Node(root, "MineralWarEnemyListPanel_Bg/Text_NoEnemy");
+            var panel = new MIneralWarEnemyListPanel();
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(panel, new object[] { root });
+            model.enemy_list = null;
+            root.SetActive(true);
+            try
+            {
+                Assert.True(empty.activeSelf);
+                var msg = new PKB2C_MINERAL_WAR_GET_ENEMY();
+                msg.enemies = new List<enemy> { new enemy { id = 5, nick = "Bob", gang_title = "Alpha", fight_capacity = 1200, mineral_id = 0, page_num = 1 } };
+                int opcode = (int)OpCodes_S2C.PKB2C_MINERAL_WAR_GET_ENEMY;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PKB2C_MINERAL_WAR_GET_ENEMY.GetPBMsgInfo(), msg, opcode)));
+                Assert.False(empty.activeSelf);
+                Assert.Equal("Bob", list.GetItem(0).transform.Find("Text_city").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(list.GetItem(0).transform.Find("Btn_go").gameObject.activeSelf);
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginApp.network = network;
+                model.enemy_list = null;
+            }
+        }
     }
 }

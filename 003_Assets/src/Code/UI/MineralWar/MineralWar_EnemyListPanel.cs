@@ -13,6 +13,7 @@ public class MIneralWarEnemyListPanel : mygui2.MyPanel2
 
         m_enmeyListGo = FindChild("MineralWarEnemyListPanel_Bg/enemyList").GetComponent<UnityEngine.UI.List>();
         m_emptyGo = FindChild("MineralWarEnemyListPanel_Bg/Text_NoEnemy", false);
+        PluginMM.minera_war.model.OnEenemyUpdate += updateview;
         
     }
 
