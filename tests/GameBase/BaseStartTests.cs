@@ -299,6 +299,13 @@ namespace Tests.GameBase
             Assert.True(Pump(() => shown.Cast<object>().Any(p => p.GetType().Name == "NetworkStatusPanel")), _server_log.ToString());
             object panel = shown.Cast<object>().First(p => p.GetType().Name == "NetworkStatusPanel");
             Assert.Equal("Shaolin Temple is under maintenance", (string)Get(panel, "_text"));
+            // its view (network_status_panel.json) shows it; a tap hides the panel and logs in again
+            Func<GameObject> go_of = () => (GameObject)Get(panel, "gameObject");
+            Assert.True(Pump(() => go_of() != null && go_of().transform.Find("content/text") != null));
+            GameObject go = go_of();
+            Assert.Equal("Shaolin Temple is under maintenance", go.transform.Find("content/text").GetComponent<UnityEngine.UI.Text>().text);
+            Tests.Features.LineupView.Click(go, "network_status_panel");
+            Assert.True(Pump(() => System.Text.RegularExpressions.Regex.Matches(_server_log.ToString(), "POST /login.php").Count == 2), _server_log.ToString());
             Assert.Empty(_server.LoginTickets);
             Assert.DoesNotContain("GamePlugins.gz", _server_log.ToString());
         }
