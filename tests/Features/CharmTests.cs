@@ -203,5 +203,58 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
-    }
+    
+        // While the activity runs the charm NPC says the activity's line over its head every few seconds
+        // (ObjBehaviour's talk tip task shows TalkTipPanel); the panel's view (talktippanel.json) shows the line
+        [Fact]
+        public void CharmNpcTalksOverItsHeadWhileTheActivityRuns()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("NpcBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "NpcBase.xml")));
+            var shown = (System.Collections.IList)typeof(mygui2.MyPanel2).GetField("_show_panel_list", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            Func<TalkTipPanel> tip = () => { foreach (object p in shown) if (p is TalkTipPanel) return (TalkTipPanel)p; return null; };
+            var npc_go = new UnityEngine.GameObject("npc");
+            var canvas = new UnityEngine.GameObject("TalkTipPanel canvas", typeof(UnityEngine.RectTransform));
+            try
+            {
+                entity.NpcBase npc = DB.NpcBaseMap[10073];
+                var obj = npc_go.AddComponent<ObjBehaviour>();
+                typeof(ObjBehaviour).GetMethod("InitCommand", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(obj, null); // as its Init
+                obj.StarTalkTip(ObjUtils.GetNpcTalkTipsHandler(npc), npc);
+                Action pump = () => { UnityEngine.StandInLoop.Frame(0.05f); Task.UpdateAll(); System.Threading.Thread.Sleep(50); }; // the task waits in real time
+                for (int i = 0; i < 70; i++) pump();
+                Assert.Null(tip()); // nothing heard from the PK server: the NPC is silent
+                SendGlobalInfo(entity.CharmDefs.CHARM_GLOBAL_STATUS_OPENING);
+                for (int i = 0; i < 70 && tip() == null; i++) pump();
+                Assert.NotNull(tip());
+
+                // the view as MyPanel2's show places it: bound while inactive, then put on its canvas and shown
+                var zip = new MemoryStream();
+                using (var archive = new System.IO.Compression.ZipArchive(zip, System.IO.Compression.ZipArchiveMode.Create, true))
+                using (var s = archive.CreateEntry("main.prefab").Open())
+                {
+                    byte[] json = File.ReadAllBytes(Path.Combine(repo, "003_Assets", "ui", "talktippanel.json"));
+                    s.Write(json, 0, json.Length);
+                }
+                var bundle = UnityEngine.AssetBundle.LoadFromMemory(zip.ToArray());
+                var go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<UnityEngine.GameObject>("main"));
+                bundle.Unload(false);
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(tip(), new object[] { go });
+                go.transform.SetParent(canvas.transform, false);
+                go.SetActive(true);
+                Assert.Equal(Lang.GetString("GLOBAL_DATING_NPC_ACTIVE_TXT2"), LineupView.Find(go, "TipText").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                if (tip() != null) shown.Remove(tip());
+                var npc_obj = npc_go.GetComponent<ObjBehaviour>();
+                typeof(ObjBehaviour).GetMethod("ClearCommand", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(npc_obj, new object[] { true }); // as its Destroy
+                UnityEngine.Object.DestroyImmediate(npc_go);
+                UnityEngine.Object.DestroyImmediate(canvas);
+                PluginMM.global_charm.model.global_info = null;
+            }
+        }
+}
 }
