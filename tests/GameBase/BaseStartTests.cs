@@ -282,6 +282,28 @@ namespace Tests.GameBase
             Assert.Null(Get(Get(Static("BaseMM", "base_loader"), "model"), "server_proxy"));
             Assert.DoesNotContain("GamePlugins.gz", _server_log.ToString());
         }
+        // "switch account" restarts GameBase: the restart forgets the tab groups' remembered selections (the
+        // ToggleGroup's static map mygui_ext clears by name) and tells the loaded game (RestartEvent)
+        [Fact]
+        public void SwitchAccountRestartsAndTellsTheGame()
+        {
+            Assert.True(StartToEnterPanel(), "status:" + App.BigLoadingMessage + "\n" + _server_log);
+            bool told = false;
+            Action on_restart = () => told = true;
+            System.Reflection.EventInfo ev = GameBaseCopy().GetType("BaseApp").GetEvent("RestartEvent");
+            ev.AddEventHandler(null, on_restart);
+            try
+            {
+                Pump(() => Time.time > 3.5f); // the restart's three-second guard (TimeUtils.CheckFreq) counts from the start
+                Call(Get(Static("BaseMM", "login"), "m_enterpanel"), "OnClick", "btn_switch");
+                Assert.True(told);
+            }
+            finally
+            {
+                ev.RemoveEventHandler(null, on_restart);
+            }
+        }
+
         [Fact]
         public void ServerUnderMaintenanceShowsItsMessage()
         {

@@ -20,7 +20,18 @@ namespace UnityEngine.UI
         [SerializeField] private bool m_AllowMultiSelect = false;
 
         private readonly List<Toggle> m_Toggles = new List<Toggle>();
-        private readonly List<string> m_Saved = new List<string>();
+        // the remembered selections of all groups (this game's ToggleGroup keeps them in one static map, which its
+        // restart clears by name: mygui_ext.ClearToggleGroupSelection)
+        private static Dictionary<ToggleGroup, List<string>> s_sel_map = new Dictionary<ToggleGroup, List<string>>();
+        private List<string> m_Saved
+        {
+            get
+            {
+                List<string> saved;
+                if (!s_sel_map.TryGetValue(this, out saved)) s_sel_map[this] = saved = new List<string>();
+                return saved;
+            }
+        }
 
         public bool allowSwitchOff { get { return m_AllowSwitchOff; } set { m_AllowSwitchOff = value; } }
         public bool allowMultiSelect { get { return m_AllowMultiSelect; } set { m_AllowMultiSelect = value; } }
