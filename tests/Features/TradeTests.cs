@@ -147,5 +147,97 @@ namespace Tests.Features
                 role_model.role = saved_role;
             }
         }
+
+        // the market page built from its view: a tapped good (its list item, `item_equip N`) opens the equipment tips
+        // for that good (EquipTipsPanel, which shows its seller, price and buy button)
+        [Fact]
+        public void TappedMarketGoodOpensItsTips()
+        {
+            LoadTables();
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                role_model.role = new entity.Character();
+                role_model.role.prof = 1;
+                go = LineupView.Show("trademainpanel.json", new TradeMainPanel());
+                Dispatch(Page(1, Goods("k1", 10071004, 20), Goods("k2", 10071004, 35)));
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(go, "item_equip 1");
+                var tips = Assert.Single(shown.FindAll(p => p is EquipTipsPanel)) as EquipTipsPanel;
+                Assert.Equal("k2", (tips.Param as entity.TradeMall).unique_key);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                role_model.role = saved_role;
+                PluginMM.trade.model.OnRestart();
+            }
+        }
+
+        // the consignment page's `寄售选择` opens the sell picker (TradeJishouSelPanel) only with selling open
+        // (function 30); the picker lists the bag's unbound goods of its tab and shows its `Null` tip on an empty bag
+        [Fact]
+        public void SellPickOpensThePickerOnlyWithSellingOpen()
+        {
+            LoadTables();
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            var bag = PluginMM.packageControl.model.packageDic;
+            var saved_bag = new Dictionary<int, entity.ChItemPackage>(bag);
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            UnityEngine.GameObject go = null;
+            TradeJishouSelPanel sel = null;
+            try
+            {
+                role_model.role = new entity.Character();
+                role_model.role.prof = 1;
+                role_model.role.level = 10;
+                bag.Clear();
+                go = LineupView.Show("trademainpanel.json", new TradeMainPanel());
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                OpenFuncs();
+                LineupView.Click(go, "寄售选择");
+                Assert.Empty(shown);
+                OpenFuncs(30);
+                LineupView.Click(go, "寄售选择");
+                sel = Assert.IsType<TradeJishouSelPanel>(Assert.Single(shown));
+                LineupView.Hide(go);
+                go = LineupView.Show("tradejishouselpanel.json", sel);
+                Assert.True(LineupView.Find(go, "Null").activeSelf);
+                Assert.False(LineupView.Find(go, "List").activeSelf);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                OpenFuncs();
+                LineupView.Hide(go);
+                role_model.role = saved_role;
+                foreach (var kv in saved_bag)
+                    bag[kv.Key] = kv.Value;
+                PluginMM.trade.model.OnRestart();
+            }
+        }
+
+        static void OpenFuncs(params int[] ids)
+        {
+            var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+            funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo>();
+            foreach (int id in ids)
+                funcs.arr_open_func.Add(new PackOpenFunc.OpenFuncInfo { open_func_id = id, condition = 1 });
+            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op)));
+        }
     }
 }
