@@ -42,5 +42,40 @@ namespace Tests.Features
             Assert.Equal(2, updated);
             Assert.Equal(2, model.info.option_id);
         }
+
+        // the quiz page (ChoiceQuestionLogic, a page of the operations-activity panel, whose menus only hidden strings
+        // name: no view) asks for the question as it shows; the question's answer now draws the shown page (its
+        // redraw was never subscribed)
+        [Fact]
+        public void ShownPageDrawsTheServersQuestion()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.choicequs.model;
+            model.info = null; // none yet: the page hides its content
+            var root = LineupView.Node(null, "choice_page");
+            var content = LineupView.Node(root, "contentGo");
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new ChoiceQuestionLogic(), new object[] { root });
+                Assert.False(content.activeSelf);
+                var msg = new B2C_CHOICE_QUESTION_INFO();
+                msg.question_id = 999; // no row: the page shows its content and logs the missing question
+                msg.option_id = 0;
+                msg.state = 1;
+                msg.end_time = 2000000000;
+                msg.percent = 40;
+                int opcode = (int)OpCodes_S2C.B2C_CHOICE_QUESTION_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_CHOICE_QUESTION_INFO.GetPBMsgInfo(), msg, opcode)));
+                Assert.True(content.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.info = null;
+            }
+        }
     }
 }

@@ -143,6 +143,114 @@ namespace Tests.Features
             }
         }
 
+        // the charge-continue page (ChargeContinueLogic, an operations-activity page: no view, the menus only hidden
+        // strings name) on the children its code looks up: it now reads its model (the field was never set) and redraws
+        // on the model's answers (never subscribed): the fetched day shows its fetched mark instead of its button
+        [Fact]
+        public void ChargeContinuePageRedrawsAFetchedDay()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
+            var model = PluginMM.chargeconu.model;
+            var root = LineupView.Node(null, "charge_page");
+            foreach (string text in new[] { "TimeOut", "DayNum", "day_name" })
+                LineupView.Node(root, text).AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "bar").AddComponent<UnityEngine.UI.ClipSlider>();
+            var item = LineupView.Node(root, "List/item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            foreach (string text in new[] { "DayNum", "Num" })
+                LineupView.Node(item, text).AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(item, "List/equip").AddComponent<UnityEngine.EventSystems.UIState>();
+            LineupView.Node(item, "List").AddComponent<UnityEngine.UI.List>().item_proto_id = "equip";
+            LineupView.Node(item, "shiren");
+            LineupView.Node(item, "Got");
+            item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>().item_proto_id = "item";
+            LineupView.Node(root, "Days/day").AddComponent<UnityEngine.EventSystems.UIState>();
+            LineupView.Node(root, "Days").AddComponent<UnityEngine.UI.List>().item_proto_id = "day";
+            var main = new PackLianXuVC.M2C_LIANXU_V_C_MAIN();
+            main.sort_id = ChargeContinueModel.CHARGE_TYPE;
+            main.day_num = 1;
+            main.cur_num = 60;
+            main.lianxu_day = 1;
+            main.distance_day = 7;
+            main.begin_time = TimeUtils.GetServerTimeSec() - 60;
+            main.end_time = TimeUtils.GetServerTimeSec() + 3600;
+            main.character_level_min = 1;
+            main.character_level_max = 100;
+            main.awards = new List<PackLianXuVC.LianXuVCDayAward>();
+            var day = new PackLianXuVC.LianXuVCDetail();
+            day.cond_num = 60;
+            day.status = 1; // reached, not fetched
+            day.equips = new List<PackActive.equip_info>();
+            main.data = new List<PackLianXuVC.LianXuVCDetail> { day };
+            try
+            {
+                int opcode = (int)OpCodes_S2C.M2C_LIANXU_V_C_MAIN;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackLianXuVC.M2C_LIANXU_V_C_MAIN.GetPBMsgInfo(), main, opcode)));
+                var page = new GamePlugins.ChargeContinueLogic();
+                page.sortid = ChargeContinueModel.CHARGE_TYPE;
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(page, new object[] { root }); // shows it: the page is active
+                var shown = LineupView.Find(root, "item60");
+                Assert.True(shown.transform.Find("Got").gameObject.activeSelf);
+                var fetched = new PackLianXuVC.M2C_LIANXU_V_C_DAY_AWARD();
+                fetched.sort_id = ChargeContinueModel.CHARGE_TYPE;
+                fetched.data = new PackLianXuVC.LianXuVCDetail();
+                fetched.data.cond_num = 60;
+                fetched.data.status = 2;
+                fetched.data.equips = new List<PackActive.equip_info>();
+                opcode = (int)OpCodes_S2C.M2C_LIANXU_V_C_DAY_AWARD;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackLianXuVC.M2C_LIANXU_V_C_DAY_AWARD.GetPBMsgInfo(), fetched, opcode)));
+                shown = LineupView.Find(root, "item60");
+                Assert.True(shown.transform.Find("shiren").gameObject.activeSelf);
+                Assert.False(shown.transform.Find("Got").gameObject.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.OnRestart();
+            }
+        }
+
+        // the cash-back page (VoucherBackLogic, an operations-activity page: no view) asks for the cash back as it shows;
+        // a new answer now redraws the shown page (never subscribed): the gold back and the fetch button
+        [Fact]
+        public void CashBackPageDrawsTheServersAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var root = LineupView.Node(null, "cash_back_page");
+            LineupView.Node(root, "img20_1");
+            foreach (string text in new[] { "txt8_1", "Text_time" })
+                LineupView.Node(root, text).AddComponent<UnityEngine.UI.Text>();
+            var gold = LineupView.Node(root, "Text_get").AddComponent<UnityEngine.UI.ArtText>();
+            var fetch = LineupView.Node(root, "Btn_receive").AddComponent<UnityEngine.UI.Button>();
+            var msg = new PackVoucherCashBack.B2C_VOUCHER_CASH_BACK_INFO();
+            msg.act_begin_time = TimeUtils.GetServerTimeSec() - 60;
+            msg.act_end_time = TimeUtils.GetServerTimeSec() + 3600;
+            msg.gold_num = 100;
+            msg.award_status = 0; // not yet
+            int opcode = (int)OpCodes_S2C.B2C_VOUCHER_CASH_BACK_INFO;
+            try
+            {
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackVoucherCashBack.B2C_VOUCHER_CASH_BACK_INFO.GetPBMsgInfo(), msg, opcode)));
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new VoucherBackLogic(), new object[] { root }); // shows it (asks again): the page is active
+                Assert.False(fetch.interactable);
+                msg.gold_num = 300;
+                msg.award_status = 1; // to fetch
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackVoucherCashBack.B2C_VOUCHER_CASH_BACK_INFO.GetPBMsgInfo(), msg, opcode)));
+                Assert.Equal("300", gold.text);
+                Assert.True(fetch.interactable);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.voucherback.model.data = null;
+            }
+        }
+
         // the voucher panel hides its other/third charge menus as it shows; the server's other-pay switch shows them
         // again on the area builds that have them (the handler was never subscribed; a Thai build here, by the test's
         // own call)

@@ -68,8 +68,8 @@ namespace Tests.Features
         }
 
         // the message tree panel (TreemessagePanel, no view: it opens from a scene tap on the tree, whose art is not
-        // shipped) on the children its code looks up: the server's answer to a left message plays the sent effect on
-        // that message's tip (its handler was never subscribed)
+        // shipped) on the children its code looks up: the server's list draws the messages' tips and the answer to a left
+        // message plays the sent effect on that message's tip (both handlers were never subscribed)
         class MessagePanel : TreemessagePanel
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -84,7 +84,7 @@ namespace Tests.Features
             var root = LineupView.Node(null, "treemessage_panel");
             var tips = LineupView.Node(root, "wenxintip");
             for (int i = 1; i <= 20; i++)
-                LineupView.Node(tips, "wenxintip" + i);
+                LineupView.Node(tips, "wenxintip" + i + "/btn_del/contens").AddComponent<UnityEngine.UI.Text>();
             var effect_go = LineupView.Node(tips.transform.Find("wenxintip2").gameObject, "newsend_effect");
             var mine = new PackMessageTree.MessageTree();
             mine.id = 7;
@@ -102,6 +102,7 @@ namespace Tests.Features
                 list.lists = new List<PackMessageTree.MessageTree> { other, mine };
                 int opcode = (int)OpCodes_S2C.B2C_MESSAGE_TREE_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackMessageTree.B2C_MESSAGE_TREE_GET.GetPBMsgInfo(), list, opcode)));
+                Assert.Equal("hello", LineupView.Find(tips, "wenxintip2").GetComponentInChildren<UnityEngine.UI.Text>(true).text);
                 var left = new PackMessageTree.B2C_MESSAGE_TREE_DO_LEAVE();
                 left.info = mine;
                 opcode = (int)OpCodes_S2C.B2C_MESSAGE_TREE_DO_LEAVE;

@@ -36,6 +36,13 @@ namespace GamePlugins
         protected override void OnInit()
         {
             m_timeoutGo = FindChild("TimeOut");
+            m_model = PluginMM.chargeconu.model;
+            m_model.OnDataUpdate += updateview;
+        }
+
+        protected override void OnTerm()
+        {
+            m_model.OnDataUpdate -= updateview;
         }
 
         protected override void OnShow()

@@ -12,6 +12,12 @@ public class ChoiceQuestionLogic : UILogic
 	{
 		m_model = PluginMM.choicequs.model;
 		m_contentGo = FindChild("contentGo", false, true);
+		m_model.OnChoiceUpdate += updateview;
+	}
+
+	protected override void OnTerm()
+	{
+		m_model.OnChoiceUpdate -= updateview;
 	}
 
 	protected override void OnShow()

@@ -12,11 +12,13 @@ public class TreemessagePanel : mygui2.MyPanel2
 
         m_messageList = FindChild("wenxintip", false, true);
         PluginMM.treemessage.model.OnWriteResp += ShowWriteResp;
+        PluginMM.treemessage.model.OnMessageupdate += updateview;
     }
 
     protected override void OnTerm()
     {
         PluginMM.treemessage.model.OnWriteResp -= ShowWriteResp;
+        PluginMM.treemessage.model.OnMessageupdate -= updateview;
     }
 
     protected override void OnShow()

@@ -10,6 +10,12 @@ public class VoucherBackLogic : mygui2.UILogic
     protected override void OnInit()
     {
         m_model = PluginMM.voucherback.model;
+        m_model.OnDataUpdate += updateview;
+    }
+
+    protected override void OnTerm()
+    {
+        m_model.OnDataUpdate -= updateview;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
