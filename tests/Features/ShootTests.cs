@@ -85,8 +85,9 @@ namespace Tests.Features
         }
 
         // the operations-activity panel's shoot page (ShootLogic, panel type 32) on the children its code looks up (no
-        // view ships: the panel's menus only hidden strings name): a shot's result starts its play (FightResp, which
-        // nothing subscribed), and a dearer bullet than the role's gold falls back to the plain one
+        // view ships: the panel's menus only hidden strings name): the server's targets draw it and a shot's result
+        // starts its play (updateview and FightResp, which nothing subscribed); a dearer bullet than the role's gold
+        // falls back to the plain one
         class ShootPage : ShootLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -99,6 +100,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // the targets' 21010101
             var model = PluginMM.shoot.model;
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
@@ -107,9 +109,19 @@ namespace Tests.Features
             var root = LineupView.Node(null, "shoot_page");
             var reward = LineupView.Node(LineupView.Node(root, "mask"), "rewardbox");
             for (int i = 1; i <= 11; i++)
-                LineupView.Node(reward, "ItemBox" + i);
+            {
+                var box = LineupView.Node(reward, "ItemBox" + i + "/BoxOut");
+                box.AddComponent<UnityEngine.UI.Image>();
+                LineupView.Node(box, "item_icon").AddComponent<UnityEngine.UI.Image>();
+                box.transform.parent.gameObject.SetActive(false);
+            }
             LineupView.Node(LineupView.Node(root, "TargetBox"), "Shoot");
-            LineupView.Node(root, "BulletBox").AddComponent<UnityEngine.UI.ToggleGroup>();
+            var bullets = LineupView.Node(root, "BulletBox");
+            bullets.AddComponent<UnityEngine.UI.ToggleGroup>();
+            foreach (string n in new[] { "BulletToggle", "BulletToggle1" })
+                LineupView.Node(bullets, n + "/BoxBullet/value").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(bullets, "BulletToggle0").AddComponent<UnityEngine.UI.Toggle>();
+            LineupView.Node(root, "ItemNum").AddComponent<UnityEngine.UI.Text>();
             var page = new ShootPage();
             page.shoottype = ShootModel.common_shoot_DABA;
             try
@@ -117,6 +129,7 @@ namespace Tests.Features
                 page.BindTo(root);
                 root.SetActive(true);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SHOOT_ACTIVITY_INFO, Info(21011200, 1, 2)));
+                Assert.True(LineupView.Find(reward, "ItemBox2").activeSelf); // the targets drawn (redraw never subscribed)
                 page.m_select_bullet_type = 2; // a bullet dearer than the role's gold
                 var shot = new M2C_SHOOT_ACTIVITY_SHOOT();
                 shot.id = 2;
@@ -135,7 +148,7 @@ namespace Tests.Features
 
         // the candy shoot page (TangGuoShootLogic, panel type 51) on the children its code looks up: the server's
         // targets (M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO, act type 1; its dictionaries were never made) and a shot's
-        // result (M2C_SHOOT_ACTIVITY_COMMON_SHOOT; ShootResp was never subscribed) start the page's play
+        // result (M2C_SHOOT_ACTIVITY_COMMON_SHOOT; ShootResp was never subscribed) start the page's play; new targets redraw it
         class CandyPage : TangGuoShootLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -173,6 +186,9 @@ namespace Tests.Features
                 Assert.Equal(21011565, PluginMM.shoot.model.GetTargeTieckId(ShootModel.common_shoot_tangguo));
                 page.BindTo(root); // the page shown on the server's targets
                 root.SetActive(true);
+                LineupView.Find(boxes, "Box#2").SetActive(false);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO.GetPBMsgInfo(), info, op)));
+                Assert.True(LineupView.Find(boxes, "Box#2").activeSelf); // the targets drawn again (redraw never subscribed)
                 var shot = new M2C_SHOOT_ACTIVITY_COMMON_SHOOT();
                 shot.act_type = ShootModel.common_shoot_tangguo;
                 shot.id = 2;

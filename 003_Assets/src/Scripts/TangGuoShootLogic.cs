@@ -84,6 +84,7 @@ public class TangGuoShootLogic : mygui2.UILogic
 	{
 		m_model = PluginMM.shoot.model;
 		m_model.OnCommonShootResp += ShootResp;
+		m_model.OnDataUpdate += updateview;
 
 		m_itembox = FindChild("bd_ll", false, true);
 
