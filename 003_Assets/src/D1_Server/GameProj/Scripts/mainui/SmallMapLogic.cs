@@ -63,6 +63,7 @@ namespace mainui
             _item0.SetActive(false);
             _cd_go.SetActive(false);
             _ext_info.SetActive(false);
+            PluginMM.small_map.model.ItemChangeEvent += OnItemChange;
         }
 
         protected override void OnShow()
