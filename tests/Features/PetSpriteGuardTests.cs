@@ -63,9 +63,10 @@ namespace Tests.Features
         }
 
         // the lineup panel's sprite guard page: its break button asks the server to break the selected pet's guard
-        // (the lineup list's fight pet, bar 0, light guard); the network, not yet connected, names what it was handed
+        // (the lineup list's fight pet, bar 0, light guard); the network, not yet connected, names what it was handed;
+        // the eat answer's gained attribute shows as the page's tip
         [Fact]
-        public void LineupPageBreakButtonSendsBreakForTheSelectedPet()
+        public void LineupPageSendsBreakAndShowsTheEatGain()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var network = PluginApp.network;
@@ -73,7 +74,8 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var sent = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
-            UnityEngine.GameObject go = null;
+            UnityEngine.GameObject go = null, notice_go = null;
+            object saved_notice = null;
             try
             {
                 LineupView.SendPets();
@@ -85,10 +87,35 @@ namespace Tests.Features
                 UnityEngine.Application.logMessageReceived += on_log;
                 LineupView.Click(go, "btnGuangmingMask");
                 Assert.Contains(sent, x => x.Contains("C2M_SPIRIT_TUPO"));
+
+                var view_field = typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                notice_go = LineupView.Node(null, "notice_alert");
+                LineupView.Node(notice_go, "text_list").AddComponent<UnityEngine.UI.List>();
+                var notice = new NoticeView(); // as NoticeControl.initNoticeView shows it
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(notice, new object[] { notice_go });
+                saved_notice = view_field.GetValue(BaseMM.notice);
+                view_field.SetValue(BaseMM.notice, notice);
+                var eat = new M2C_SPIRIT_EAT(); // the eat answer: the page names the gained attribute
+                eat.zhenfa_id = 0;
+                eat.equip_id = 30101;
+                eat.sort_id = 1;
+                eat.update_zhenfa = Formation(0, 1);
+                eat.eated_effect = new PackChEquip.Effects();
+                eat.eated_effect.max_hp = 40;
+                eat.c_effect_id = 1; // max_hp
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SPIRIT_EAT,
+                    Wire.EncodeDecode(M2C_SPIRIT_EAT.GetPBMsgInfo(), eat, (int)OpCodes_S2C.M2C_SPIRIT_EAT)));
+                Assert.Equal(Lang.GetString(Lang.sps_sprite_add_effect, Lang.GetString(Lang.sp_sprint_attr_desc + "max_hp") + "+40"),
+                    typeof(NoticeControl).GetField("m_lastTip", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(BaseMM.notice));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
+                if (notice_go != null)
+                {
+                    typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(BaseMM.notice, saved_notice);
+                    UnityEngine.Object.DestroyImmediate(notice_go);
+                }
                 LineupView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginMM.pet_sprite_guard.model.OnRestart();

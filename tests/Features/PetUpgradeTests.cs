@@ -237,7 +237,8 @@ namespace Tests.Features
         }
 
         // the pet pane's btn_legend_strength (function 15) opens PetChchengPanel, built from its shipped view: it lists the
-        // pets that can hand on (star or level above 15) and, for the chosen one, the pets that can take it; choosing one
+        // pets that can hand on (star or level above 15; a pet added while it is open joins) and, for the chosen one, the
+        // pets that can take it; choosing one
         // and btn_chcheng (no shouhun needed by the stand-in rows) asks the server for the chuancheng
         [Fact]
         public void ChchengPanelListsThePetsAndItsButtonSendsChuancheng()
@@ -269,6 +270,11 @@ namespace Tests.Features
                 Func<string, string> nick = list => LineupView.Find(go, list).GetComponentsInChildren<UnityEngine.UI.Text>(false)[0].text; // the shown row's
                 Assert.Contains("pet 1001", nick("list_cpet"));
                 Assert.Contains("pet 1002", nick("lb_from"));
+                var added = new M2C_CH_PET_ADD_MULTI(); // a new pet above level 15 joins the open list
+                added.ch_pets = new List<ChPet> { new ChPet { id = 13, pet_id = 1002, level = 20 } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_ADD_MULTI,
+                    Wire.EncodeDecode(M2C_CH_PET_ADD_MULTI.GetPBMsgInfo(), added, (int)OpCodes_S2C.M2C_CH_PET_ADD_MULTI)));
+                Assert.Equal(2, LineupView.Find(go, "list_cpet").GetComponent<UnityEngine.UI.List>().ItemCount);
 
                 UnityEngine.Application.logMessageReceived += on_log;
                 var from = LineupView.Find(go, "lb_from").transform;

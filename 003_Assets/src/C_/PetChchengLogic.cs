@@ -31,6 +31,10 @@ public class PetChchengLogic : UILogic
 
 	protected override void OnShow()
 	{
+		_pet_strong_ctrl.model.OnPetChcheng += OnPetChcheng;
+		_pet_ctrl.model.OnPetUpdate += OnPetUpdate;
+		_pet_ctrl.model.OnAddNewPet += OnAddNewPet;
+		_pet_ctrl.model.OnAddNewPets += OnAddNewPets;
 		if ((GetParentLogic() as PetChchengPanel).sel_cpids != "")
 		{
 			OnSelSubTab((GetParentLogic() as PetChchengPanel).sel_cpids);
@@ -43,6 +47,10 @@ public class PetChchengLogic : UILogic
 
 	protected override void OnHide()
 	{
+		_pet_strong_ctrl.model.OnPetChcheng -= OnPetChcheng;
+		_pet_ctrl.model.OnPetUpdate -= OnPetUpdate;
+		_pet_ctrl.model.OnAddNewPet -= OnAddNewPet;
+		_pet_ctrl.model.OnAddNewPets -= OnAddNewPets;
 		ClearSelPets();
 	}
 

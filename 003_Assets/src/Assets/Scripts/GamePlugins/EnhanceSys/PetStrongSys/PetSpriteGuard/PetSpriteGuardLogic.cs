@@ -20,6 +20,9 @@ partial class PetSpriteGuardLogic : UiLogicSelTab {
 	{
 		_sel_sprite_ch_equip = null;
 		_pet_main_panel = GetParentLogic() as IPetMPanel;
+		_pet_sprite_guard_ctrl.model.RecvSprintInfoEvent += RecvSprintInfoEvent;
+		_pet_sprite_guard_ctrl.model.RecvEatSpriteEvent += RecvEatSpriteEvent;
+		_pet_sprite_guard_ctrl.model.RecvBreakEvent += RecvBreakEvent;
 		UpdateUI();
 		if (!ObjUtils.IsSelfRole<mygui2.UILogic>(GetRootLogic()))
 			return;
@@ -32,6 +35,9 @@ partial class PetSpriteGuardLogic : UiLogicSelTab {
 	protected override void OnHide ()
 	{
 		_sel_sprite_ch_equip = null;				
+		_pet_sprite_guard_ctrl.model.RecvSprintInfoEvent -= RecvSprintInfoEvent;
+		_pet_sprite_guard_ctrl.model.RecvEatSpriteEvent -= RecvEatSpriteEvent;
+		_pet_sprite_guard_ctrl.model.RecvBreakEvent -= RecvBreakEvent;
 	}
 
 	protected override void OnClick (string id)
