@@ -147,5 +147,60 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the main panel's top-1 page (ToplistTop1Logic, function 901): it asks for every list's first, lists them in the
+        // lists' order, shows the selected one's role and asks for its info; another pick shows that role
+        [Fact]
+        public void Top1PageListsEachListsFirstAndShowsThePickedRole()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1; // the open condition: level 1
+            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+            var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+            funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo { open_func_id = 901, condition = 1 } };
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op)));
+            PluginMM.toplist.model.top1_list_up_mtime = TimeUtils.GetServerTimeMs() - 16 * 60000; // due: asked again after 15 minutes
+            UnityEngine.GameObject go = null;
+            try
+            {
+                UnityEngine.Application.logMessageReceived += on_log;
+                go = LineupView.Show("toplistmainpanel.json", new ToplistMainPanel());
+                Assert.Contains(sent, x => x.Contains("C2B_TOPLIST_GET_ALL_TOP1"));
+
+                var top1 = new B2C_TOPLIST_GET_ALL_TOP1();
+                top1.arr_top1 = new List<Top1Entity> { new Top1Entity { sort_id = 2, top = Member(11, 1, "Bob", 30) },
+                    new Top1Entity { sort_id = 1, top = Member(12, 1, "Carol", 20) } };
+                int top1_op = (int)OpCodes_S2C.B2C_TOPLIST_GET_ALL_TOP1;
+                sent.Clear();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)top1_op, Wire.EncodeDecode(B2C_TOPLIST_GET_ALL_TOP1.GetPBMsgInfo(), top1, top1_op)));
+                var list = LineupView.Find(go, "bg_scrollview_template").transform;
+                Assert.Equal("Carol", LineupView.Find(list.GetChild(1).gameObject, "lbl_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("Bob", LineupView.Find(list.GetChild(2).gameObject, "lbl_name").GetComponent<UnityEngine.UI.Text>().text);
+                var role_name = LineupView.Find(go, "lbl_role_name").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("Carol", role_name.text);
+                Assert.Contains(sent, x => x.Contains("C2B_CHARACTERS_VIEW_OTHER"));
+
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                list.GetChild(2).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.Equal("Bob", role_name.text);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                funcs.arr_open_func.Clear();
+                OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op));
+                PluginApp.network = network;
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }
