@@ -191,6 +191,23 @@ namespace Tests.Features
                 ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
                 list.GetChild(2).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 Assert.Equal("Bob", role_name.text);
+
+                // the picked role's info arrives: its level and its fighting pet show (the handler was never subscribed)
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                GoddessPartyTests.LoadItems(repo);
+                if (!DB.PetBaseMap.HasKey(1002))
+                    DB.ParseAndInitCsvData("PetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetBase.xml")));
+                var role_msg = new PackViewCharacter.B2C_CHARACTERS_VIEW_OTHER();
+                role_msg.character_simple = new PackViewCharacter.ChSimple { gcid = 11, id = 1, nick = "Bob", prof = 1, level = 30 };
+                role_msg.item_simple = new PackViewCharacter.ChItemSimple { size = 0, full_jl_level = 0, reach_jewel_lev = 0, reach_strong_lev = 0 };
+                role_msg.item_simple.items = new List<PackChItemBar.ChItemBar>();
+                role_msg.item_simple.item_strongs = new List<PackChItemBar.ChItemStrong>();
+                role_msg.title_id = 0;
+                role_msg.bs_now_suit_id = 0;
+                role_msg.fight_chPet = new PackChPet.ChPet { id = 21, pet_id = 1002 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, role_msg)); // as decoded (OtherRoleTests)
+                Assert.Equal("Bob  Lv30", role_name.text);
+                Assert.True(LineupView.Find(go, "bg_ride_pet").activeSelf);
             }
             finally
             {

@@ -17,6 +17,7 @@ internal class ToplistTop1Logic : UiLogicSelTab {
 	protected override void OnInit() {
 		
 		_toplist_ctrl.model.ToplistTop1UpdateEvent += ToplistTop1UpdateEvent;
+		PluginMM.other_role.model.OtherRoleUpdateEvent += OtherRoleUpdateEvent;
 		_room = CustomRoom.CreateRoom<GuiAppearRoom>(AppConst.ToplistTop1Room);
 		_room.SetImage (FindChild<RawImage> ("img_avata", false, true));
 		_room.SetTouchArea (FindChild ("touch_area_avata", false, true));
