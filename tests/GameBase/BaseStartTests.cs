@@ -282,6 +282,28 @@ namespace Tests.GameBase
             Assert.Null(Get(Get(Static("BaseMM", "base_loader"), "model"), "server_proxy"));
             Assert.DoesNotContain("GamePlugins.gz", _server_log.ToString());
         }
+        // "switch account" restarts GameBase: the restart forgets the tab groups' remembered selections (the
+        // ToggleGroup's static map mygui_ext clears by name) and tells the loaded game (RestartEvent)
+        [Fact]
+        public void SwitchAccountRestartsAndTellsTheGame()
+        {
+            Assert.True(StartToEnterPanel(), "status:" + App.BigLoadingMessage + "\n" + _server_log);
+            bool told = false;
+            Action on_restart = () => told = true;
+            System.Reflection.EventInfo ev = GameBaseCopy().GetType("BaseApp").GetEvent("RestartEvent");
+            ev.AddEventHandler(null, on_restart);
+            try
+            {
+                Pump(() => Time.time > 3.5f); // the restart's three-second guard (TimeUtils.CheckFreq) counts from the start
+                Call(Get(Static("BaseMM", "login"), "m_enterpanel"), "OnClick", "btn_switch");
+                Assert.True(told);
+            }
+            finally
+            {
+                ev.RemoveEventHandler(null, on_restart);
+            }
+        }
+
         [Fact]
         public void ServerUnderMaintenanceShowsItsMessage()
         {
@@ -299,6 +321,13 @@ namespace Tests.GameBase
             Assert.True(Pump(() => shown.Cast<object>().Any(p => p.GetType().Name == "NetworkStatusPanel")), _server_log.ToString());
             object panel = shown.Cast<object>().First(p => p.GetType().Name == "NetworkStatusPanel");
             Assert.Equal("Shaolin Temple is under maintenance", (string)Get(panel, "_text"));
+            // its view (network_status_panel.json) shows it; a tap hides the panel and logs in again
+            Func<GameObject> go_of = () => (GameObject)Get(panel, "gameObject");
+            Assert.True(Pump(() => go_of() != null && go_of().transform.Find("content/text") != null));
+            GameObject go = go_of();
+            Assert.Equal("Shaolin Temple is under maintenance", go.transform.Find("content/text").GetComponent<UnityEngine.UI.Text>().text);
+            Tests.Features.LineupView.Click(go, "network_status_panel");
+            Assert.True(Pump(() => System.Text.RegularExpressions.Regex.Matches(_server_log.ToString(), "POST /login.php").Count == 2), _server_log.ToString());
             Assert.Empty(_server.LoginTickets);
             Assert.DoesNotContain("GamePlugins.gz", _server_log.ToString());
         }
