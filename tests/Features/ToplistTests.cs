@@ -147,5 +147,77 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the main panel's top-1 page (ToplistTop1Logic, function 901): it asks for every list's first, lists them in the
+        // lists' order, shows the selected one's role and asks for its info; another pick shows that role
+        [Fact]
+        public void Top1PageListsEachListsFirstAndShowsThePickedRole()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1; // the open condition: level 1
+            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+            var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+            funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo { open_func_id = 901, condition = 1 } };
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op)));
+            PluginMM.toplist.model.top1_list_up_mtime = TimeUtils.GetServerTimeMs() - 16 * 60000; // due: asked again after 15 minutes
+            UnityEngine.GameObject go = null;
+            try
+            {
+                UnityEngine.Application.logMessageReceived += on_log;
+                go = LineupView.Show("toplistmainpanel.json", new ToplistMainPanel());
+                Assert.Contains(sent, x => x.Contains("C2B_TOPLIST_GET_ALL_TOP1"));
+
+                var top1 = new B2C_TOPLIST_GET_ALL_TOP1();
+                top1.arr_top1 = new List<Top1Entity> { new Top1Entity { sort_id = 2, top = Member(11, 1, "Bob", 30) },
+                    new Top1Entity { sort_id = 1, top = Member(12, 1, "Carol", 20) } };
+                int top1_op = (int)OpCodes_S2C.B2C_TOPLIST_GET_ALL_TOP1;
+                sent.Clear();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)top1_op, Wire.EncodeDecode(B2C_TOPLIST_GET_ALL_TOP1.GetPBMsgInfo(), top1, top1_op)));
+                var list = LineupView.Find(go, "bg_scrollview_template").transform;
+                Assert.Equal("Carol", LineupView.Find(list.GetChild(1).gameObject, "lbl_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("Bob", LineupView.Find(list.GetChild(2).gameObject, "lbl_name").GetComponent<UnityEngine.UI.Text>().text);
+                var role_name = LineupView.Find(go, "lbl_role_name").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("Carol", role_name.text);
+                Assert.Contains(sent, x => x.Contains("C2B_CHARACTERS_VIEW_OTHER"));
+
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                list.GetChild(2).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.Equal("Bob", role_name.text);
+
+                // the picked role's info arrives: its level and its fighting pet show (the handler was never subscribed)
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                GoddessPartyTests.LoadItems(repo);
+                if (!DB.PetBaseMap.HasKey(1002))
+                    DB.ParseAndInitCsvData("PetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetBase.xml")));
+                var role_msg = new PackViewCharacter.B2C_CHARACTERS_VIEW_OTHER();
+                role_msg.character_simple = new PackViewCharacter.ChSimple { gcid = 11, id = 1, nick = "Bob", prof = 1, level = 30 };
+                role_msg.item_simple = new PackViewCharacter.ChItemSimple { size = 0, full_jl_level = 0, reach_jewel_lev = 0, reach_strong_lev = 0 };
+                role_msg.item_simple.items = new List<PackChItemBar.ChItemBar>();
+                role_msg.item_simple.item_strongs = new List<PackChItemBar.ChItemStrong>();
+                role_msg.title_id = 0;
+                role_msg.bs_now_suit_id = 0;
+                role_msg.fight_chPet = new PackChPet.ChPet { id = 21, pet_id = 1002 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, role_msg)); // as decoded (OtherRoleTests)
+                Assert.Equal("Bob  Lv30", role_name.text);
+                Assert.True(LineupView.Find(go, "bg_ride_pet").activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                funcs.arr_open_func.Clear();
+                OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op));
+                PluginApp.network = network;
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }
