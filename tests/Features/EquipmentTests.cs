@@ -266,5 +266,71 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // EquipBarViewLogic (the equip bar page of the character info, whose group MainRolePanel looks up by a hidden
+        // name), bound on the children its code looks up: the server's bar, item and strong answers redraw its slots
+        // (its handlers were never subscribed)
+        [Fact]
+        public void EquipBarPageRedrawsOnTheServersBarAnswers()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            LineupView.Ready();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var root = LineupView.Node(null, "equip_bar");
+            root.SetActive(false);
+            foreach (string node in new[] { "left_bar_bg", "right_bar_bg", "img_black/zhuoqi", "img_RoleWing" })
+                LineupView.Node(root, "battlepoint_bg/" + node);
+            for (int order_by = 1; order_by <= 17; order_by++)
+            {
+                var slot = LineupView.Node(root, "battlepoint_bg/UIGridRepeat" + order_by);
+                LineupView.Node(slot, "item_icon");
+                LineupView.Node(slot, "GameObject/sp_2_texiao");
+                LineupView.Node(slot, "LvText").AddComponent<UnityEngine.UI.Text>();
+            }
+            var model = PluginMM.equipBarControl.model;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character(); // the role's own bar
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new EquipBarViewLogic(), new object[] { root });
+                var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
+                bag.size_show = 60; // the role's bag as it logs in, before the equip bar
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, bag));
+                root.SetActive(true); // as its page shows it
+                var slot14 = LineupView.Find(root, "UIGridRepeat14");
+                Assert.False(slot14.activeSelf); // an empty slot beyond the ten shown ones is hidden
+
+                var upd = new PackChItemBar.M2C_CHITEM_BAR_ITEM_UPDATE();
+                upd.item_type = 1;
+                upd.order_by = 14;
+                upd.equip_id = 10071004;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_ITEM_UPDATE, upd));
+                Assert.True(slot14.activeSelf);
+
+                var strong = new PackChItemBar.M2C_CHITEM_BAR_STRONG_UPDATE();
+                strong.item_strong = new PackChItemBar.ChItemStrong { order_by = 1, level = 5 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_STRONG_UPDATE, strong));
+                Assert.Equal("5", LineupView.Find(root, "UIGridRepeat1").transform.Find("LvText").GetComponent<UnityEngine.UI.Text>().text);
+
+                var bar = new PackChItemBar.M2C_CHITEM_BAR_GET();
+                bar.size = 17;
+                bar.items = new List<PackChItemBar.ChItemBar> { Bar(15, 10071004, 0) };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_GET, bar));
+                Assert.True(LineupView.Find(root, "UIGridRepeat15").activeSelf);
+                Assert.False(slot14.activeSelf); // the whole bar is the server's: 14 is empty again
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                model.OnRestart();
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
     }
 }

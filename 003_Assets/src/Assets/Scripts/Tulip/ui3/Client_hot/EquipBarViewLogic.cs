@@ -20,6 +20,20 @@ public class EquipBarViewLogic : UILogic
 		_ch_ui_logic = ch_ui_logic;
 	}
 
+	protected override void OnInit()
+	{
+		PluginMM.equipBarControl.model.OnGetEquipBarInfo += OnGetEquipBarInfo;
+		PluginMM.equipBarControl.model.OnEquipBarItemUpdate += OnEquipBarItemUpdate;
+		PluginMM.equipBarControl.model.OnEquipBarItemStrongUpdate += OnEquipBarItemStrongUpdate;
+	}
+
+	protected override void OnTerm()
+	{
+		PluginMM.equipBarControl.model.OnGetEquipBarInfo -= OnGetEquipBarInfo;
+		PluginMM.equipBarControl.model.OnEquipBarItemUpdate -= OnEquipBarItemUpdate;
+		PluginMM.equipBarControl.model.OnEquipBarItemStrongUpdate -= OnEquipBarItemStrongUpdate;
+	}
+
 	protected override void OnShow()
 	{
 		UpdateUI();
