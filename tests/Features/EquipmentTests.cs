@@ -327,7 +327,8 @@ namespace Tests.Features
             {
                 root.SetActive(false);
                 UnityEngine.Object.DestroyImmediate(root);
-                model.OnRestart();
+                model.chItemBarDic.Clear(); // (not OnRestart: it makes the strong info the bar answer is then copied into)
+                model.chItemStrongDic.Clear();
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
             }
