@@ -18,6 +18,9 @@ class DHHFruitPanel:MyPanel2
 
 	protected override void OnInit()
 	{
+		_ctrl.model.DHHFruitInjectOK+=DHHFruitInjectOK;
+		_ctrl.model.DHHFruitUpLevOK+=DHHFruitUpLevOK;
+		PluginMM.packageControl.model.OnPackageItemUpdate+=OnPackageItemUpdate;
 	}
 
 	protected override void OnShow()
@@ -102,6 +105,9 @@ class DHHFruitPanel:MyPanel2
 
 	protected override void OnTerm()
 	{
+		_ctrl.model.DHHFruitInjectOK-=DHHFruitInjectOK;
+		_ctrl.model.DHHFruitUpLevOK-=DHHFruitUpLevOK;
+		PluginMM.packageControl.model.OnPackageItemUpdate-=OnPackageItemUpdate;
 	}
 
 	void DHHFruitInjectOK()

@@ -44,5 +44,67 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        // DHHFruitPanel (its openers, the DHH tollgate panels, have no view; it has none), bound on the children its code
+        // looks up, with one fruit row per kind: the server's level-up answer (M2C_GUOSHI_UP_LEVEL) redraws its fruit
+        // list and its right side (its OnInit was empty: the inject, level-up and bag handlers were never subscribed)
+        [Fact]
+        public void PanelRedrawsOnTheServersLevelUp()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var model = PluginMM.dhh_fruit.model;
+            model.OnRestart();
+            for (int kind = 1; kind <= 8; kind++) // each kind's first level, none leading further
+                if (!DB.GuoShiMap.HasKey(kind * 1000 + 1))
+                    DB.GuoShiMap.Add(kind * 1000 + 1, new entity.GuoShi { id = kind * 1000 + 1, guoshi_type = kind, level = 1, title = "fruit " + kind,
+                        des = "", need_blood = 100, add_attr = new System.Collections.ArrayList(), lvup_need_item = new int[0] });
+            if (!DB.EquipBaseMap.HasKey(21011022))
+                DB.EquipBaseMap.Add(21011022, new entity.EquipBase { id = 21011022, title = "dew" }); // the inject item
+            var root = LineupView.Node(null, "dhhfruitpanel");
+            root.SetActive(false);
+            var item = LineupView.Node(root, "@ownfruits/item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            LineupView.Node(item, "status/upgrade/slider_bg/level").AddComponent<UnityEngine.UI.Text>();
+            foreach (string node in new[] { "icon/fruit_step", "status/unable" })
+                LineupView.Node(item, node);
+            var list = LineupView.Node(root, "@ownfruits").AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            list.list_uni_id = "ownfruits";
+            list.gameObject.AddComponent<UnityEngine.UI.ToggleGroup>();
+            foreach (string node in new[] { "consume/num", "fruit/fruit_name", "fruit/cond_label", "fruit/equip", "fruit/desc", "fruit/next_desc", "score/slider_bg/value" })
+                LineupView.Node(root, node).AddComponent<UnityEngine.UI.Text>();
+            foreach (string node in new[] { "qipao_ice", "consume/icon", "fruit/max_level", "fruit/inject", "fruit/inject_confirm", "fruit/status/upgrade",
+                "fruit/upgrade_confirm", "fruit/btn_buy", "fruit/left_enject", "fruit/fruit_img" })
+                LineupView.Node(root, node);
+            LineupView.Node(root, "score/slider_bg/slider").AddComponent<UnityEngine.UI.ClipSlider>();
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new DHHFruitPanel(), new object[] { root });
+                root.SetActive(true); // as MyPanel2's show places it
+                var name = LineupView.Find(root, "fruit_name").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal(0, list.ItemCount); // no fruit owned yet
+                Assert.Equal("fruit 1 LV.0 —— LV.1", name.text);
+
+                var fruit = new one_guoshi();
+                fruit.guoshi_type = 1;
+                fruit.level = 1;
+                fruit.score = 0;
+                var msg = new M2C_GUOSHI_UP_LEVEL();
+                msg.guoshi = fruit;
+                int op = (int)OpCodes_S2C.M2C_GUOSHI_UP_LEVEL;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_GUOSHI_UP_LEVEL.GetPBMsgInfo(), msg, op)));
+                Assert.Equal(1, list.ItemCount);
+                Assert.Equal("fruit 1 LV.1", name.text); // its top level
+                Assert.True(LineupView.Find(root, "max_level").activeSelf);
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                model.OnRestart();
+            }
+        }
     }
 }
