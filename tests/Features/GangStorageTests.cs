@@ -85,5 +85,61 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // The storage page (a tab of the gang panel that only hidden strings open; built here with the children its code
+        // looks up) asks for the storage at its start and redraws on the answer (its handler was never subscribed): a
+        // page counted larger than the items held shows the "more" button
+        [Fact]
+        public void StorageAnswerRedrawsTheShownStoragePage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangstorage.model;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var member = PluginMM.gang.model.RoleGangInfo;
+            PluginMM.gang.model.RoleGangInfo = new entity.GangMember { gang_job = 1 };
+            LineupView.Ready();
+            var root = LineupView.Node(null, "panel");
+            root.SetActive(false);
+            var list = LineupView.Node(root, "list_storage").AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(root, "list_storage/item");
+            list.item_proto_id = "item";
+            list.list_uni_id = "gang_storage_list";
+            var group = LineupView.Node(root, "Toggle").AddComponent<UnityEngine.UI.ToggleGroup>();
+            LineupView.Node(root, "Toggle/toggle1").AddComponent<UnityEngine.UI.Toggle>().group = group;
+            foreach (string name in new[] { "GangBuild", "BtnUpLev", "BtnSell", "BtnGo", "text_empty" })
+                LineupView.Node(root, name);
+            LineupView.Node(root, "text_count").AddComponent<UnityEngine.UI.Text>();
+            var panel = new GangStorageLogic();
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(panel, new object[] { root });
+            root.SetActive(true);
+            var more = LineupView.Find(root, "GangBuild");
+            try
+            {
+                Assert.False(more.activeSelf);
+                var msg = new B2C_GANG_STORAGE_GET();
+                msg.total_count = 12;
+                msg.gang_storages = new List<PackGangStorage.GangStorageInfo>();
+                msg.gang_size = 200;
+                msg.member_size = 20;
+                msg.count = 5;
+                msg.member_cnt = 0;
+                int opcode = (int)OpCodes_S2C.B2C_GANG_STORAGE_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANG_STORAGE_GET.GetPBMsgInfo(), msg, opcode)));
+                Assert.True(more.activeSelf);
+                Assert.True(LineupView.Find(root, "text_empty").activeSelf);
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginApp.network = network;
+                PluginMM.gang.model.RoleGangInfo = member;
+                model.ClearStorage();
+                model.cur_page_num = 0;
+            }
+        }
     }
 }

@@ -133,5 +133,62 @@ namespace Tests.Features
                 model.enemy_list = null;
             }
         }
+
+        // MineralWarXuanshangListPanel (opened from the world panel's hidden children; built here with the children its
+        // code looks up) asks for the bounties at its show and redraws on the answer (its handler was never subscribed)
+        [Fact]
+        public void BountyAnswerFillsTheShownBountyList()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.minera_war.model;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            if (!DB.MineralWarCityMap.HasKey(1))
+                DB.MineralWarCityMap.Add(1, new MineralWarCity { id = 1, quality = 2, title = "city 1" });
+            LineupView.Ready();
+            var root = LineupView.Node(null, "panel");
+            root.SetActive(false);
+            var item = LineupView.Node(root, "list/item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            LineupView.Node(item, "imgsort").AddComponent<UnityEngine.UI.Image>();
+            foreach (string name in new[] { "label/cityinfo", "label/roleinfo", "label/wincoin" })
+                LineupView.Node(item, name).AddComponent<UnityEngine.UI.Text>();
+            foreach (string name in new[] { "biaobiao", "closebtn", "btn0" })
+                LineupView.Node(item, name);
+            var list = LineupView.Node(root, "list").AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            list.list_uni_id = "mineral_xuanshang_list";
+            var empty = LineupView.Node(root, "msg_sign");
+            var panel = new MineralWarXuanshangListPanel();
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(panel, new object[] { root });
+            model.xuanshang_list = null;
+            model.war_info = new mineral_war.WarInfo();
+            model.war_info.SetCitys(new List<city> { new city { id = 1 } });
+            root.SetActive(true);
+            try
+            {
+                Assert.True(empty.activeSelf);
+                var msg = new PKB2C_MINERAL_WAR_GET_XUSHANG_LIST();
+                msg.xuanshangs = new List<xuanshanglin> { new xuanshanglin { mcid = 7, nick = "Bob", target_city_id = 1, target_mcid = 9, target_nick = "Carl", sort_id = 1 } };
+                msg.accept_xs_mcid = 0;
+                msg.xsing_mcid = 0;
+                msg.update_timestamp = 5;
+                int opcode = (int)OpCodes_S2C.PKB2C_MINERAL_WAR_GET_XUSHANG_LIST;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PKB2C_MINERAL_WAR_GET_XUSHANG_LIST.GetPBMsgInfo(), msg, opcode)));
+                Assert.False(empty.activeSelf);
+                Assert.True(list.GetItem(0).transform.Find("biaobiao").gameObject.activeSelf); // another's bounty: accept
+                Assert.False(list.GetItem(0).transform.Find("btn0").gameObject.activeSelf);
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginApp.network = network;
+                model.xuanshang_list = null;
+                model.OnRestart();
+            }
+        }
     }
 }

@@ -5,6 +5,11 @@ public class MineralWarXuanshangListPanel : mygui2.MyPanel2
 {
 	protected override void OnInit()
 	{
+		PluginMM.minera_war.model.OnXuanshangUpdate += updateview;
+	}
+	protected override void OnTerm()
+	{
+		PluginMM.minera_war.model.OnXuanshangUpdate -= updateview;
 	}
 	protected override void OnShow()
 	{

@@ -11,6 +11,11 @@ public class GangStorageLogic : mygui2.UILogic {
     m_toggle = FindChild("Toggle", false, true).GetComponent<ToggleGroup>();
     PluginMM.gangstorage.model.SendGetStorage(selectprof);
     m_btnMoreGo = FindChild("GangBuild", false, true);
+    PluginMM.gangstorage.model.OnUpdateStorage += updateview;
+  }
+
+  protected override void OnTerm() {
+    PluginMM.gangstorage.model.OnUpdateStorage -= updateview;
   }
 
   protected override void OnShow() {
