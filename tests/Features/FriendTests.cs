@@ -159,5 +159,41 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the blacklist panel (FriendBlackPanel; the friend page's button that opens it only a hidden string names), built
+        // from its view, redraws on the blacklist's update (its handler was never subscribed): a role the server
+        // blacklists (B2C_FRIEND_BLACK_ADD) shows, and leaves once the server confirms its removal (B2C_FRIEND_BLACK_DELETE)
+        [Fact]
+        public void BlacklistPanelRedrawsOnAddAndDelete()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.blackfriend.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("friendblackpanel.json", new FriendBlackPanel());
+                var empty = LineupView.Find(go, "Empty");
+                Assert.True(empty.activeSelf);
+                var add = new B2C_FRIEND_BLACK_ADD();
+                add.data = Friend("t4_bob", "Bob", 0, true, 0);
+                Dispatch(OpCodes_S2C.B2C_FRIEND_BLACK_ADD, B2C_FRIEND_BLACK_ADD.GetPBMsgInfo(), add);
+                var row = LineupView.Find(go, "black_item 0");
+                Assert.Equal("Bob", LineupView.Find(row, "FriendName").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(empty.activeSelf);
+
+                model.SendDelBlack("t4_bob");
+                Dispatch(OpCodes_S2C.B2C_FRIEND_BLACK_DELETE, B2C_FRIEND_BLACK_DELETE.GetPBMsgInfo(), new B2C_FRIEND_BLACK_DELETE());
+                Assert.True(empty.activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }

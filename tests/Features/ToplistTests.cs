@@ -147,5 +147,51 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the toplist panel (the right menu's menu_toplist), built from its view: the achievement tab (sort 14) asks for
+        // the achievement toplist (C2B_ACHIEVESTAMP_TOPLIST), and the answer's rows show their names and scores
+        [Fact]
+        public void AchievementTabShowsTheAchievementToplist()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            var model = PluginMM.toplist.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                if (!DB.GangBadgeMap.HasKey(7)) // a row without a gang shows the default badge
+                    DB.ParseAndInitCsvData("GangBadge", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangBadge.xml")));
+                go = LineupView.Show("toplistmainpanel.json", new ToplistMainPanel());
+                UnityEngine.Application.logMessageReceived += on_log;
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                LineupView.Find(go, "toplist_sort_group_14").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.Contains(sent, x => x.Contains("C2B_ACHIEVESTAMP_TOPLIST"));
+
+                var bob = Member(11, 1, "Bob", 30);
+                bob.score = 88;
+                var msg = new PackAchieveStamp.B2C_ACHIEVESTAMP_TOPLIST();
+                msg.toplist = new List<ToplistMember> { bob };
+                msg.next_up_time = 0;
+                int opcode = (int)OpCodes_S2C.B2C_ACHIEVESTAMP_TOPLIST;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackAchieveStamp.B2C_ACHIEVESTAMP_TOPLIST.GetPBMsgInfo(), msg, opcode)));
+                var row = LineupView.Find(go, "member_item 0");
+                Assert.Equal("Bob", LineupView.Find(row, "name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("88", LineupView.Find(row, "label_value").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                model.toplist_data.Remove(14);
+                model.ToplistUpMTimeList.Remove(14);
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -6,7 +6,7 @@ public enum ToplistSortType
     kSortRoleFc = 3,        // 杀戮值
     kSortLongma = 4,
     kSortPlayerkill = 5,    // 杀人数
-    kSortAchieveScore = 6,  // 成就
+    kSortAchieveScore = 14, // 成就 (ToplistModel sends sort 14 as the achievement list)
     kSortHorse = 7,         // 座骑战斗力
     kSortPet = 8,           // 宠物战斗力
     kSortTotalValue = 9,

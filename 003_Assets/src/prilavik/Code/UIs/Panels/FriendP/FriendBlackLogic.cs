@@ -12,6 +12,7 @@ public class FriendBlackLogic : mygui2.UILogic
 
     protected override void OnInit()
 	{
+        PluginMM.blackfriend.model.OnBlackFriendUpdate += updateview;
         PluginMM.blackfriend.model.SendGetList(false);
 
         m_emptyboxGo = FindChild("Empty", false);
