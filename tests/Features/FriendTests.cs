@@ -195,5 +195,40 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the bag's give list (PackageGiveListPanel; the bag's give mode that opens it needs the bag: hidden fields),
+        // built from its view: showing asks for the both-way friends (C2B_FRIEND_GET_BOTH_FRIEND), and their answer
+        // fills the list (its redraw was never subscribed)
+        [Fact]
+        public void GiveListShowsTheBothWayFriendsOnTheirAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                UnityEngine.Application.logMessageReceived += on_log;
+                go = LineupView.Show("packagegivelistpanel.json", new PackageGiveListPanel());
+                Assert.Contains(sent, x => x.Contains("C2B_FRIEND_GET_BOTH_FRIEND"));
+                var empty = LineupView.Find(go, "panel2.empty");
+                Assert.True(empty.activeSelf);
+                var both = new B2C_FRIEND_GET_BOTH_FRIEND();
+                both.both_friends = new List<FriendsData> { Friend("t5_bob", "Bob", 0, true, 12) };
+                Dispatch(OpCodes_S2C.B2C_FRIEND_GET_BOTH_FRIEND, B2C_FRIEND_GET_BOTH_FRIEND.GetPBMsgInfo(), both);
+                Assert.False(empty.activeSelf);
+                Assert.Equal("Bob", LineupView.Find(LineupView.Find(go, "give_item 0"), "vtx_name").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginMM.friend.model.bothfriend_list = null;
+                PluginApp.network = network;
+            }
+        }
     }
 }

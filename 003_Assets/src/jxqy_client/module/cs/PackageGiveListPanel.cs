@@ -17,6 +17,7 @@ public class PackageGiveListPanel : MyPanel2
 	protected override void OnInit()
 	{
 		this.m_itemlist = this.FindChild("friend.giveList.list").GetComponent<List>();
+		PluginMM.friend.model.OnBothFriendUpdate += this.updateview;
 	}
 
 	protected override void OnShow()
