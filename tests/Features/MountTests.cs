@@ -12,6 +12,19 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class MountTests
     {
+        // The mount page's set-up: the plugins started, the item and horse tables loaded, the network PluginApp's start makes.
+        static string StartMountPage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            DB.HorseBaseList.Clear();
+            DB.ParseAndInitCsvData("HorseBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "HorseBase.xml")));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            return repo;
+        }
+
         [Fact]
         public void ServerHorseInfoFillsModel()
         {
@@ -139,13 +152,7 @@ namespace Tests.Features
         [Fact]
         public void PageRedrawsOnHorseInfoAndEndsAutoEvolveOnAnswer()
         {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            GoddessPartyTests.LoadItems(repo);
-            DB.HorseBaseList.Clear();
-            DB.ParseAndInitCsvData("HorseBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "HorseBase.xml")));
-            if (PluginApp.network == null)
-                PluginApp.network = new Network(); // as PluginApp's start makes it
+            string repo = StartMountPage();
             var model = PluginMM.zuoqi.model;
             model.ChHorseInfoData = new entity.ChHorse(); // no horse yet
             var bag = PluginMM.packageControl.model.packageDic;
@@ -196,13 +203,7 @@ namespace Tests.Features
         [Fact]
         public void MountPageRideButtonAsksToRideAndAnswerShowsDismount()
         {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            GoddessPartyTests.LoadItems(repo);
-            DB.HorseBaseList.Clear();
-            DB.ParseAndInitCsvData("HorseBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "HorseBase.xml")));
-            if (PluginApp.network == null)
-                PluginApp.network = new Network(); // as PluginApp's start makes it
+            string repo = StartMountPage();
             var model = PluginMM.zuoqi.model;
             model.ChHorseInfoData = new entity.ChHorse { id = 3001 };
             model.ride_flag = false;
@@ -276,13 +277,7 @@ namespace Tests.Features
         [Fact]
         public void FullLevelPageRefreshesTheScoreWithEnoughItems()
         {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            GoddessPartyTests.LoadItems(repo);
-            DB.HorseBaseList.Clear();
-            DB.ParseAndInitCsvData("HorseBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "HorseBase.xml")));
-            if (PluginApp.network == null)
-                PluginApp.network = new Network(); // as PluginApp's start makes it
+            string repo = StartMountPage();
             PluginMM.zuoqi.model.ChHorseInfoData = new entity.ChHorse { id = 3002 };
             var bag = PluginMM.packageControl.model.packageDic;
             int sent = 0;
