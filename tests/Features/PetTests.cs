@@ -378,8 +378,8 @@ namespace Tests.Features
             }
         }
 
-        // the pet panel's list (PetListUILogic) redraws on the pet equip bars, a quality rise and the auto-select
-        // setting's answer (its handlers were never subscribed): each pet added here unannounced shows on the next one
+        // the pet panel's list (PetListUILogic) redraws on the pet equip bars, a quality rise, the auto-select setting's
+        // answer and a bag change (its handlers were never subscribed): each pet added here unannounced shows on the next one
         [Fact]
         public void PetPanelListRedrawsOnEquipBarsQualityAndAutoSelect()
         {
@@ -389,6 +389,7 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             UnityEngine.GameObject go = null;
             var model = PluginMM.pet.model;
+            var made = new HashSet<int>();
             try
             {
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
@@ -414,12 +415,25 @@ namespace Tests.Features
                 var autosel = new M2C_CH_PET_UP_AUTOSEL_SET { up_autosel_set = new List<int> { 1 } };
                 Dispatch(M2C_CH_PET_UP_AUTOSEL_SET.GetPBMsgInfo(), autosel, OpCodes_S2C.M2C_CH_PET_UP_AUTOSEL_SET);
                 Assert.Equal(4, list.ItemCount);
+                model.PetsList.Add(model.PetsDict[15] = new entity.ChPet { id = 15, pet_id = 1001, level = 1 });
+                var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
+                bag.size_show = 60; // the role's bag as it logs in, then a change in it
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, bag));
+                foreach (int t in new[] { 6, 9, 10, 12, 13, 17, 19 }) // the classes the red flags read, as the bag's answer makes them
+                    if (!PluginMM.packageControl.model.packageTypeDic.ContainsKey(t) && made.Add(t))
+                        PluginMM.packageControl.model.packageTypeDic[t] = new List<entity.ChItemPackage>();
+                var change = new PackChItemPackage.M2C_CHITEM_PACKAGE_UPDATE();
+                change.items = new List<PackChItemPackage.ItemPackage>();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_UPDATE, change));
+                Assert.Equal(5, list.ItemCount);
             }
             finally
             {
                 LineupView.Hide(go);
                 model.OnRestart();
                 PluginMM.petEquipControl.model.OnRestart();
+                foreach (int t in made)
+                    PluginMM.packageControl.model.packageTypeDic.Remove(t);
                 PluginApp.network = network;
             }
         }

@@ -41,6 +41,7 @@ public class PetListUILogic : UiLogicSelTab {
         _pet_equip_ctrl.model.OnPetEquipBarInit += OnPetEquipBarInit;
         _pet_strong_ctrl.model.OnPetUpQualityEvent += OnPetUpQualityEvent;
         _pet_strong_ctrl.model.OnUpAutoselSet += OnUpAutoselSet;
+        PluginMM.packageControl.model.OnPackageItemUpdate += OnPackageItemUpdate;
     }
 
     protected override void OnTerm()
@@ -48,6 +49,7 @@ public class PetListUILogic : UiLogicSelTab {
         _pet_equip_ctrl.model.OnPetEquipBarInit -= OnPetEquipBarInit;
         _pet_strong_ctrl.model.OnPetUpQualityEvent -= OnPetUpQualityEvent;
         _pet_strong_ctrl.model.OnUpAutoselSet -= OnUpAutoselSet;
+        PluginMM.packageControl.model.OnPackageItemUpdate -= OnPackageItemUpdate;
     }
 
     protected override void OnShow()
