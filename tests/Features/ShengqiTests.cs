@@ -175,5 +175,72 @@ namespace Tests.Features
                 UnityEngine.Object.DestroyImmediate(notice_go);
             }
         }
+
+        // ShenqiTipsPanel for another role's artifact not known yet (a chat link's ShowForOtherPlayer: a stand-in item with
+        // the temple place and position; its Show asks for the role) turns to that role's artifact when the role's answer
+        // (B2C_CHARACTERS_VIEW_OTHER) brings its temples and artifacts: the artifact's close button shows (the handler
+        // was never subscribed)
+        [Fact]
+        public void OtherRolesTipsTurnToTheirArtifactWhenTheRoleArrives()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipSQBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipSQBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipSQBase.xml")));
+            foreach (entity.EquipSQBase item in DB.EquipSQBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            if (!DB.GoddessTempleMap.HasKey(701))
+                DB.GoddessTempleMap.Add(701, new entity.GoddessTemple { id = 701 });
+            var shenqi_base = new entity.ShenqiBase { id = 1, shenqi_sort_id = 1, equip_id = 10801001, equip_num = 1 };
+            DB.ShenqiBaseList.Add(shenqi_base);
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character { level = 1 };
+            OpenFuncs(174);
+            var panel = new ShenqiTipsPanel();
+            panel.now_equip_id = 10801001;
+            panel.Param = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[10801001]);
+            panel.gcid = 90420;
+            panel.now_temp_sort_id = 1;
+            panel.now_pos_id = 2;
+            var go = LineupView.Show("shenqitipspanel.json", panel);
+            try
+            {
+                Assert.False(LineupView.Find(go, "BtnRootClose").activeSelf);
+                var msg = new PackViewCharacter.B2C_CHARACTERS_VIEW_OTHER();
+                msg.character_simple = new PackViewCharacter.ChSimple { gcid = 90420, id = 1, nick = "Bob", prof = 1 };
+                msg.item_simple = new PackViewCharacter.ChItemSimple { size = 0, full_jl_level = 0, reach_jewel_lev = 0, reach_strong_lev = 0 };
+                msg.item_simple.items = new List<PackChItemBar.ChItemBar>();
+                msg.item_simple.item_strongs = new List<PackChItemBar.ChItemStrong>();
+                msg.title_id = 0;
+                msg.bs_now_suit_id = 0;
+                msg.goddess = new PackGoddess.viewGoddess();
+                msg.goddess.goddesses = new List<PackGoddess.ChGoddess>();
+                msg.goddess.temples = new List<PackGoddess.Temple> { new PackGoddess.Temple { id = 5, temple_id = 701, seat_num = 0, goddesses = new List<int>() } };
+                msg.goddess.believe = new List<PackGoddess.Believe> { new PackGoddess.Believe { id = 701, sort_id = 1 } };
+                var one = new one_shenqi { ns_pos = 2, equip_id = 10801001, xilians = new List<xilian>() };
+                msg.shenqi = new List<believe_shenqi> { new believe_shenqi { believe_sort_id = 1, shenqis = new List<one_shenqi> { one } } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, msg)); // as decoded (OtherRoleTests)
+                Assert.True(LineupView.Find(go, "BtnRootClose").activeSelf);
+                Assert.IsType<Shengqi_data>(panel.Param);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                DB.ShenqiBaseList.Remove(shenqi_base);
+                OpenFuncs();
+                PluginMM.role.model.role = role;
+            }
+        }
+
+        static void OpenFuncs(params int[] ids)
+        {
+            var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+            funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo>();
+            foreach (int id in ids)
+                funcs.arr_open_func.Add(new PackOpenFunc.OpenFuncInfo { open_func_id = id, condition = 1 });
+            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op)));
+        }
     }
 }

@@ -26,6 +26,7 @@ internal partial class ShenqiTipsPanel : mygui2.MyPanel2
         _shenqi_room.SetTouchArea(FindChild("stage"));
         _shenqi_room.ViewType = AppearViewType.All;
         _shenqi_room.RotateY = 180;
+        PluginMM.other_role.model.OtherRoleUpdateEvent += OtherRoleUpdateEvent;
     }
 
     protected override void OnShow()
@@ -72,6 +73,7 @@ internal partial class ShenqiTipsPanel : mygui2.MyPanel2
 
     protected override void OnTerm()
     {
+        PluginMM.other_role.model.OtherRoleUpdateEvent -= OtherRoleUpdateEvent;
         if (!this._shenqi_room)
         {
             return;
