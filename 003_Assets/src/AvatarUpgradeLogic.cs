@@ -26,6 +26,7 @@ class AvatarUpgradeLogic : UILogic
 		_room.SetImage(base.FindChild<RawImage>("Panel/Image_room", false, true));
 		_room.SetTouchArea (clickMask);
 		_equip_strong_ctrl.avatar_upgrade_clsel_panel.OnSelCailiao += OnSelCailiao;
+		_equip_bar_ctrl.model.OnEquipBarItemUpdate += OnEquipBarItemUpdate;
 		_cur_sel_cl_ch_equip = null;
 		UpdateUI ();
 	}
@@ -33,6 +34,7 @@ class AvatarUpgradeLogic : UILogic
 	protected override void OnHide ()
 	{
 		_equip_strong_ctrl.avatar_upgrade_clsel_panel.OnSelCailiao -= OnSelCailiao;
+		_equip_bar_ctrl.model.OnEquipBarItemUpdate -= OnEquipBarItemUpdate;
 		_cur_sel_cl_ch_equip = null;
 		if (_room != null) {
 			_room.Destroy ();

@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -81,6 +82,47 @@ namespace Tests.Features
             finally
             {
                 LineupView.Hide(go);
+            }
+        }
+
+        // AvatarUpgradeLogic (the role panel's avatar upgrade page, not in the role panel's view) on the children its code
+        // looks up: with an expired avatar in its bar (11) it shows only the bar's note; when the avatar leaves the bar
+        // (M2C_CHITEM_BAR_ITEM_UPDATE) the page hides (OnEquipBarItemUpdate, which nothing subscribed)
+        [Fact]
+        public void AvatarLeavingItsBarHidesTheUpgradePage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.PackageTypeList.Clear();
+            DB.ParseAndInitCsvData("PackageType", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PackageType.xml")));
+            var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET { size_show = 60, items = new List<PackChItemPackage.ItemPackage>() };
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, bag)); // an empty bag, as decoded
+            LineupView.Ready();
+            var root = LineupView.Node(null, "avatar_upgrade");
+            root.SetActive(false);
+            LineupView.Node(root, "Panel/BaseInfo/ClickMask");
+            LineupView.Node(root, "Panel/Image_room").AddComponent<UnityEngine.UI.RawImage>();
+            var note = LineupView.Node(root, "AvatarUpgradeInfo/InfoPanel/DataPanel/Circle/Slot/GlaxayBox/EquipBar");
+            var page = new AvatarUpgradeLogic();
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(page, new object[] { root });
+            var bars = PluginMM.equipBarControl.model.chItemBarDic;
+            var equips = PluginMM.equipControl.model.ChEquipDic;
+            bars[11] = new entity.ChItemBar { order_by = 11, ch_equip_id = 7, equip_id = 1 };
+            equips[7] = new entity.ChEquip { id = 7, equip_id = 1, use_expire = 100 };
+            try
+            {
+                root.SetActive(true);
+                Assert.True(note.activeSelf);
+                var msg = new M2C_CHITEM_BAR_ITEM_UPDATE { order_by = 11, ch_equip_id = 0, equip_id = 0, item_type = 0 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_ITEM_UPDATE, msg)); // as decoded
+                Assert.False(root.activeSelf);
+            }
+            finally
+            {
+                bars.Remove(11);
+                equips.Remove(7);
+                UnityEngine.Object.DestroyImmediate(root);
             }
         }
     }
