@@ -186,8 +186,8 @@ namespace Tests.Features
         }
 
         // the consume toplist page (OpeConsumeToplistLogic, panel type 21) on the children its code looks up listens
-        // from its init (its handlers were never subscribed): my consumed gold's answer and the join info (handed on as
-        // decoded: hidden field names) redraw its reward text
+        // from its init (its handlers were never subscribed): my consumed gold's answer, the join info (handed on as
+        // decoded: hidden field names) and the consume toplist's answer (my rank) redraw its reward text
         class ConsumeTopPage : OpeConsumeToplistLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -206,7 +206,7 @@ namespace Tests.Features
             var model = PluginMM.ope_act_comm.model;
             model.ope_act_bases_dic[9021] = new entity.OpeActivity { id = 9021 };
             model.ope_act_item_bases_dic[902101] = new entity.OpeActivityItem { id = 902101, activity_id = 9021,
-                c__voucher_etime = (int)(TimeUtils.GetServerTimeMs() / 1000) + 3600 };
+                c__voucher_etime = (int)(TimeUtils.GetServerTimeMs() / 1000) + 3600, ext_value1 = 1, ext_value2 = 1 };
             var root = LineupView.Node(null, "consume_top");
             root.SetActive(false);
             LineupView.Node(root, "Panel_Right/cost_gold_btn");
@@ -217,6 +217,9 @@ namespace Tests.Features
             var uptime = typeof(OpeActivityCommModel).GetField("_ope_act_base_data_uptime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             object old_uptime = uptime.GetValue(model);
             uptime.SetValue(model, 1); // as the activities' answer stamps it (its field names are hidden strings)
+            var main_data = PluginMM.mainRole.GetType().GetField("_main_data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            object old_main = main_data.GetValue(PluginMM.mainRole);
+            main_data.SetValue(PluginMM.mainRole, new ObjData { appear = new RoleAppearData() }); // as the scene's main role gives it
             var page = new ConsumeTopPage();
             page.cur_opeinfo = new OpeActivityMenu { id = 9021 };
             try
@@ -235,6 +238,16 @@ namespace Tests.Features
                 join.last_updated = 1;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_JOIN_INFO, join));
                 Assert.NotEmpty(text.text);
+                string unranked = text.text;
+                var bob = new ConsumeTopMember { id = PluginMM.role.model.role.id + 1, nick = "Bob", prof = 1, gang_title = "", gang_type = 0,
+                    rank = 1, total_gold = 900 };
+                var me = new ConsumeTopMember { id = PluginMM.role.model.role.id, nick = "Alice", prof = 1, gang_title = "", gang_type = 0,
+                    rank = 2, total_gold = 777 };
+                var top = new B2C_OPE_ACTIVITY_CONSUME_TOPLIST_GET { last_updated = 1, toplist_max_rank = 2, up_interval = 1,
+                    consume_toplist = new List<ConsumeTopMember> { bob, me } };
+                opcode = (int)OpCodes_S2C.B2C_OPE_ACTIVITY_CONSUME_TOPLIST_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_OPE_ACTIVITY_CONSUME_TOPLIST_GET.GetPBMsgInfo(), top, opcode)));
+                Assert.NotEqual(unranked, text.text); // rank 1 (item 902101's) is the nearest to win: its gold shows
             }
             finally
             {
@@ -242,6 +255,8 @@ namespace Tests.Features
                 model.ope_act_bases_dic.Remove(9021);
                 model.ope_act_item_bases_dic.Remove(902101);
                 uptime.SetValue(model, old_uptime);
+                main_data.SetValue(PluginMM.mainRole, old_main);
+                model.consume_toplist_dic.Clear();
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
             }

@@ -353,11 +353,24 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackVoucherMall.M2C_VOUCHER_MALL_INFO_GET.GetPBMsgInfo(), info, opcode)));
                 Assert.NotEqual(before, price.text);
                 Assert.Equal(PluginMM.sdktool.GetPrice(PluginMM.voucher.model.shopitems_dic[600]), price.text);
+                // the server's magic pea state (M2C_REWARD_SPECIAL_MAGIC_PEA, handed on as decoded: hidden field names;
+                // RewardSpecialModel's MagicPeaUpdateEvent, never subscribed either) redraws the days: day 1 fetched, day 2 to fetch
+                var day1 = LineupView.Find(LineupView.Find(go, "GetMagicPea_1"), "label").GetComponent<UnityEngine.UI.Text>();
+                var day2 = LineupView.Find(LineupView.Find(go, "GetMagicPea_2"), "label").GetComponent<UnityEngine.UI.Text>();
+                string unfetched = day2.text;
+                var pea = new M2C_REWARD_SPECIAL_MAGIC_PEA();
+                pea.is_buyed_mpea = 1;
+                pea.mpea_fetched_num = 1;
+                pea.mpea_fetched_time = 1;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_REWARD_SPECIAL_MAGIC_PEA, pea));
+                Assert.NotEqual(unfetched, day1.text);
+                Assert.NotEqual(unfetched, day2.text); // day 2 can be fetched
             }
             finally
             {
                 LineupView.Hide(go);
                 PluginMM.voucher.model.shopitems_dic.Remove(600);
+                PluginMM.reward_special.model.magic_pea_data = new RewardSpecialModel.MagicPeaData();
                 PluginApp.network = network;
             }
         }

@@ -67,6 +67,41 @@ namespace Tests.Features
             Assert.Equal(0, PluginMM.wish_tree.FindEnWishingTabId()); // every open tab holds a wish
         }
 
+        // the wish tree page (WishTreeLogic: an operations-activity page, whose menus are hidden strings; built here on
+        // the children its code looks up) hides its tree until the server's wish tree comes, then shows it with the
+        // reward button (its handler was never subscribed)
+        [Fact]
+        public void WishTreePageShowsTheServersTree()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            LineupView.Ready();
+            var root = LineupView.Node(null, "wish_tree");
+            root.SetActive(false);
+            var main = LineupView.Node(root, "wish_tree_main");
+            foreach (string name in new[] { "countdown", "countdown/text", "fetch_reward", "max_tip/progress_txt" })
+                LineupView.Node(main, name).AddComponent<UnityEngine.UI.Text>();
+            var reward = LineupView.Node(main, "fetch_reward");
+            reward.AddComponent<UnityEngine.UI.Button>();
+            LineupView.Node(main, "wish_content");
+            PluginMM.wish_tree.model.wish_tree_data = null;
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new WishTreeLogic(), new object[] { root });
+                root.SetActive(true);
+                Assert.False(main.activeSelf);
+                DispatchInfo((int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds()); // award_state 0: nothing to fetch
+                Assert.True(main.activeSelf);
+                Assert.False(reward.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
+
         // the message tree panel (TreemessagePanel, no view: it opens from a scene tap on the tree, whose art is not
         // shipped) on the children its code looks up: the server's list draws the messages' tips and the answer to a left
         // message plays the sent effect on that message's tip (both handlers were never subscribed)

@@ -11,6 +11,7 @@ class OpeActMagicPeaLogic : mygui2.UILogic
     protected override void OnInit()
     {
         _voucher_ctrl.model.OnVouncherUpdate += OnVouncherUpdate;
+        _reward_special_ctrl.model.MagicPeaUpdateEvent += MagicPeaUpdateEvent;
     }
 
     protected override void OnShow()

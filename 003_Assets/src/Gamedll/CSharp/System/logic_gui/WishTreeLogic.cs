@@ -16,6 +16,7 @@ class WishTreeLogic : mygui2.UILogic
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected override void OnInit()
 	{
+		_ctrl.model.WishTreeInfoUpEvent += WishTreeInfoUpEvent;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -40,6 +41,7 @@ class WishTreeLogic : mygui2.UILogic
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected override void OnTerm()
 	{
+		_ctrl.model.WishTreeInfoUpEvent -= WishTreeInfoUpEvent;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

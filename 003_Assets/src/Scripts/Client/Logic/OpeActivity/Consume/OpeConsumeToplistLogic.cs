@@ -32,6 +32,7 @@ class OpeConsumeToplistLogic : UILogic, IfToplistSortId
     protected override void OnInit() {
         _ope_act_comm_ctrl.model.CTopMyTotalCGoldUpEvent += CTopMyTotalCGoldUpEvent;
         _ope_act_comm_ctrl.model.ChOpeActivityUpEvent += ChOpeActivityUpEvent;
+        _ope_act_comm_ctrl.model.ConsumeToplistUpEvent += ConsumeToplistUpEvent;
     }
 
     protected override void OnShow() {
@@ -48,6 +49,7 @@ class OpeConsumeToplistLogic : UILogic, IfToplistSortId
         base.OnTerm();
         _ope_act_comm_ctrl.model.CTopMyTotalCGoldUpEvent -= CTopMyTotalCGoldUpEvent;
         _ope_act_comm_ctrl.model.ChOpeActivityUpEvent -= ChOpeActivityUpEvent;
+        _ope_act_comm_ctrl.model.ConsumeToplistUpEvent -= ConsumeToplistUpEvent;
     }
 
     protected override void OnChange(string id) {
