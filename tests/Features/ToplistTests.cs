@@ -219,5 +219,62 @@ namespace Tests.Features
                 PluginMM.role.model.role = role;
             }
         }
+
+        // the toplist's fengbei page (FengbeiLogic: ToplistMainPanel's field, no node in its view; built here on the
+        // children its code looks up) redraws on the server's toplist (its sort 0) and on the top role's appearance
+        // (both handlers were never subscribed): the list's first role is named, then shown
+        [Fact]
+        public void FengbeiPageRedrawsOnTheToplistAndTheRolesAppearance()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            LineupView.Ready();
+            var root = LineupView.Node(null, "fengbei");
+            root.SetActive(false);
+            LineupView.Node(root, "first_back/role/img_role").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(root, "first_back/role/img_control");
+            var role_go = LineupView.Node(root, "first_back/role");
+            var name = LineupView.Node(role_go, "firstinfo/name0").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(role_go, "firstinfo/img_prof").AddComponent<UnityEngine.UI.Image>();
+            var empty = LineupView.Node(root, "no_more_data");
+            LineupView.Node(root, "scene_btn");
+            var list_go = LineupView.Node(root, "list0");
+            var item = LineupView.Node(list_go, "item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            foreach (string text in new[] { "name0", "fighting_val", "first_huangguan" })
+                LineupView.Node(item, text).AddComponent<UnityEngine.UI.Text>();
+            foreach (string image in new[] { "img_prof", "img_rank" })
+                LineupView.Node(item, image).AddComponent<UnityEngine.UI.Image>();
+            var toggle = item.AddComponent<UnityEngine.UI.Toggle>();
+            toggle.group = list_go.AddComponent<UnityEngine.UI.ToggleGroup>(); // the list selects its first role
+            toggle.group.UnregisterToggle(toggle);
+            item.SetActive(false); // as a view's list prototype: not one of the group's items
+            var list = list_go.AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            list.list_uni_id = "fengbei_list";
+            PluginMM.toplist.model.toplist_data.Remove(0);
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new FengbeiLogic(), new object[] { root });
+                root.SetActive(true);
+                Assert.True(empty.activeSelf);
+                Dispatch(Page(0, 1, 1, Member(11, 1, "Bob", 30)));
+                Assert.False(empty.activeSelf);
+                Assert.Equal("Bob Lv.30", name.text);
+                Assert.False(role_go.activeSelf); // its appearance asked for
+                var appear = new PackCenterToplist.B2C_TOPLIST_CENTER_FC_CHARACTER_APPEAR();
+                appear.appear = new PackCenterToplist.CenterCharacterAppear { avatar = 1, weaponid = 0, wing_base_id = 0, gender = 1, prof = 1 };
+                int opcode = (int)OpCodes_S2C.B2C_TOPLIST_CENTER_FC_CHARACTER_APPEAR;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackCenterToplist.B2C_TOPLIST_CENTER_FC_CHARACTER_APPEAR.GetPBMsgInfo(), appear, opcode)));
+                Assert.True(role_go.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.toplist.model.toplist_data.Remove(0);
+            }
+        }
     }
 }

@@ -37,6 +37,8 @@ public class FengbeiLogic : mygui2.UILogic
 
     protected override void OnInit()
     {
+        _toplist_ctrl.model.ToplistUpdateEvent += OnToplistupdate;
+        PluginMM.fengbei.model.OnRoleAvatorUpdate += OnRoleUpdate;
         //初始化第一名相关
         m_roleRoom = CustomRoom.CreateRoom<GuiAppearRoom>("roomslide");
 
@@ -226,6 +228,8 @@ public class FengbeiLogic : mygui2.UILogic
 
     protected override void OnTerm()
     {
+        _toplist_ctrl.model.ToplistUpdateEvent -= OnToplistupdate;
+        PluginMM.fengbei.model.OnRoleAvatorUpdate -= OnRoleUpdate;
         if (m_roleRoom != null)
         {
             m_roleRoom.Destroy();
