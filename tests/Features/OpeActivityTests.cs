@@ -262,6 +262,58 @@ namespace Tests.Features
             }
         }
 
+        // the forge page (OpeActLianJinLogic; the activity menus' fields are hidden strings) on the children its code
+        // looks up: hidden while its activity is unknown, it redraws on the join info (handed on as decoded; its handler
+        // was never subscribed) and shows the activity's intro
+        class LianJinPage : OpeActLianJinLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void LianJinPageRedrawsOnTheJoinInfo()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var model = PluginMM.ope_act_comm.model;
+            var root = LineupView.Node(null, "lianjin");
+            root.SetActive(false);
+            var head = LineupView.Node(root, "Group/head_info");
+            var intro = LineupView.Node(head, "lb_intro").AddComponent<UnityEngine.UI.Text>();
+            var menus = LineupView.Node(root, "Group/info/MaskInfo/MenuList");
+            var item = LineupView.Node(menus, "item");
+            item.SetActive(false); // a list prototype
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            item.AddComponent<UnityEngine.UI.Toggle>().group = menus.AddComponent<UnityEngine.UI.ToggleGroup>();
+            menus.AddComponent<UnityEngine.UI.List>().item_proto_id = "item";
+            var page = new LianJinPage();
+            page.cur_opeinfo = new OpeActivityMenu { id = 9031 };
+            model.ope_act_bases_dic.Remove(9031);
+            var role = PluginMM.role.model.role;
+            if (role == null)
+                PluginMM.role.model.role = new entity.Character();
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                Assert.False(head.activeSelf);
+                model.ope_act_bases_dic[9031] = new entity.OpeActivity { id = 9031, intro = "forge",
+                    c__etime_sec = TimeUtils.GetServerTimeSec() + 30 * 86400 };
+                var join = new B2C_OPE_ACTIVITY_JOIN_INFO();
+                join.ch_activity_items = new List<ChOpeActivityItem>();
+                join.last_updated = 1;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_JOIN_INFO, join));
+                Assert.True(head.activeSelf);
+                Assert.Equal("forge", intro.text);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.ope_act_bases_dic.Remove(9031);
+                PluginMM.role.model.role = role;
+            }
+        }
+
         // the top bar's `btn-fuli` (function 234) opens the welfare group's operations panel (OpeActPanelFULI, group 53,
         // its own view): the welfare title, and of the menus' answer only the welfare group's menus
         [Fact]

@@ -25,6 +25,7 @@ partial class OpeActLianJinLogic : UILogic
 
 	protected override void OnInit()
 	{
+		_ope_act_comm_ctrl.model.ChOpeActivityUpEvent += ChOpeActivityUpEvent;
 	}
 
 	protected override void OnShow()
