@@ -20,7 +20,6 @@ class DHHFruitPanel:MyPanel2
 	{
 		_ctrl.model.DHHFruitInjectOK+=DHHFruitInjectOK;
 		_ctrl.model.DHHFruitUpLevOK+=DHHFruitUpLevOK;
-		PluginMM.packageControl.model.OnPackageItemUpdate+=OnPackageItemUpdate;
 	}
 
 	protected override void OnShow()
@@ -107,7 +106,6 @@ class DHHFruitPanel:MyPanel2
 	{
 		_ctrl.model.DHHFruitInjectOK-=DHHFruitInjectOK;
 		_ctrl.model.DHHFruitUpLevOK-=DHHFruitUpLevOK;
-		PluginMM.packageControl.model.OnPackageItemUpdate-=OnPackageItemUpdate;
 	}
 
 	void DHHFruitInjectOK()

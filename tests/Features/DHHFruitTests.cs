@@ -46,8 +46,9 @@ namespace Tests.Features
         }
 
         // DHHFruitPanel (its openers, the DHH tollgate panels, have no view; it has none), bound on the children its code
-        // looks up, with one fruit row per kind: the server's level-up answer (M2C_GUOSHI_UP_LEVEL) redraws its fruit
-        // list and its right side (its OnInit was empty: the inject, level-up and bag handlers were never subscribed)
+        // looks up, with one fruit row per kind: the server's level-up and inject answers (M2C_GUOSHI_UP_LEVEL, _INJECT)
+        // redraw its fruit list and its right side (its OnInit was empty: the inject and level-up handlers were never
+        // subscribed)
         [Fact]
         public void PanelRedrawsOnTheServersLevelUp()
         {
@@ -66,6 +67,7 @@ namespace Tests.Features
             var item = LineupView.Node(root, "@ownfruits/item");
             item.AddComponent<UnityEngine.EventSystems.UIState>();
             LineupView.Node(item, "status/upgrade/slider_bg/level").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(item, "status/upgrade/slider_bg/slider").AddComponent<UnityEngine.UI.ClipSlider>();
             foreach (string node in new[] { "icon/fruit_step", "status/unable" })
                 LineupView.Node(item, node);
             var list = LineupView.Node(root, "@ownfruits").AddComponent<UnityEngine.UI.List>();
@@ -98,6 +100,16 @@ namespace Tests.Features
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("fruit 1 LV.1", name.text); // its top level
                 Assert.True(LineupView.Find(root, "max_level").activeSelf);
+
+                var second = new one_guoshi();
+                second.guoshi_type = 2;
+                second.level = 0;
+                second.score = 30;
+                var inject = new M2C_GUOSHI_INJECT();
+                inject.guoshi = second;
+                op = (int)OpCodes_S2C.M2C_GUOSHI_INJECT;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_GUOSHI_INJECT.GetPBMsgInfo(), inject, op)));
+                Assert.Equal(2, list.ItemCount); // the injected kind now owned
             }
             finally
             {
