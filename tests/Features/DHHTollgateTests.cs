@@ -94,11 +94,15 @@ namespace Tests.Features
             DB.HHJChapterBaseList = new System.Collections.Generic.List<entity.HHJChapterBase> { chapter };
             if (!DB.HHJChapterBaseMap.HasKey(1))
                 DB.HHJChapterBaseMap.Add(1, chapter);
+            var scene = PluginMM.scene.model;
+            int saved_id = scene.scene_id;
+            if (!DB.SceneBaseMap.HasKey(29045))
+                DB.SceneBaseMap.Add(29045, new entity.SceneBase { id = 29045, scene_aoi_ids = new int[0] });
             var root = LineupView.Node(null, "dhh_tollgate");
             var frame = LineupView.Node(root, PanelEvent.ID_FRAME_DHHTOLLGATE_CHAPTER);
             LineupView.Node(frame, PanelEvent.ID_LIST_DHHTOLLGATE_CHAPTER).AddComponent<UnityEngine.UI.List>();
             LineupView.Node(root, PanelEvent.ID_TIPS_NO_DHH);
-            LineupView.Node(root, PanelEvent.ID_PNL_DHHTOLLGATE_SINGLE_FRAME);
+            var slot = LineupView.Node(LineupView.Node(root, PanelEvent.ID_PNL_DHHTOLLGATE_SINGLE_FRAME), "slot");
             var times = LineupView.Node(root, PanelEvent.ID_TXT_DHHTOLLGATE_TIMES).AddComponent<UnityEngine.UI.Text>();
             var panel = new TollgatePanel();
             try
@@ -121,9 +125,19 @@ namespace Tests.Features
                 opcode = (int)OpCodes_S2C.M2C_HHJ_TOLLGATE_CHAPTER_ALLINFO_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_HHJ_TOLLGATE_CHAPTER_ALLINFO_GET.GetPBMsgInfo(), all, opcode)));
                 Assert.False(frame.activeSelf);
+
+                slot.SetActive(true); // the tollgate info redraws the chapter's tollgates (this chapter has none: all hidden); not subscribed either
+                scene.scene_id = 29045;
+                var info = new M2C_HHJ_TOLLGATE_INFO_GET();
+                info.tollgate_info = new HHJTollgate { scene_id = 29045, is_finished = 0 };
+                opcode = (int)OpCodes_S2C.M2C_HHJ_TOLLGATE_INFO_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_HHJ_TOLLGATE_INFO_GET.GetPBMsgInfo(), info, opcode)));
+                Assert.False(slot.activeSelf);
             }
             finally
             {
+                scene.scene_id = saved_id;
+                PluginMM.dhh_tollgate.model.ClearCurTollgateInfo();
                 root.SetActive(false);
                 UnityEngine.Object.DestroyImmediate(root);
                 DB.HHJChapterBaseList = saved;

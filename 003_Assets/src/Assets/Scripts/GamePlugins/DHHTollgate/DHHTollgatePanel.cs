@@ -16,6 +16,7 @@ class DHHTollgatePanel: mygui2.MyPanel2
 	{
 		_ctrl.model.OnChapterListUpdate += OnChapterListUpdate;
 		_ctrl.model.OnTollgateTimesUpdate += OnTollgateTimesUpdate;
+		_ctrl.model.OnGetTollgateInfo += OnGetTollgateInfo;
 	}
 
 	protected override void OnShow()
