@@ -41,5 +41,23 @@ namespace Tests.Features
                 model.EventTaskSimpleInfo -= on_update;
             }
         }
+
+        // the love task panel, built from its view, with no task yet: its list shows the one "no task" row
+        [Fact]
+        public void TaskPanelShowsItsNoTaskRow()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var go = LineupView.Show("lovetaskpanel.json", new LoveTaskPanel());
+            try
+            {
+                var item = LineupView.Node(go, "list_task").GetComponentsInChildren<UnityEngine.UI.Text>(false);
+                Assert.Single(item);
+                Assert.NotEqual("", item[0].text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
