@@ -129,6 +129,31 @@ namespace Tests.Features
             }
         }
 
+        // the tips of a suit piece from a reward's box show its suit line (the view's SuitInfo lacked its two texts)
+        [Fact]
+        public void EquipTipsOfASuitPieceNameItsSuit()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("EquipSuitBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipSuitBase.xml")));
+            var panel = new EquipTipsPanel();
+            panel.SetNoShowShareBtn(true);
+            panel.Param = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[10071007]);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("equiptipspanel.json", panel);
+                var suit = LineupView.Find(go, "SuitInfo");
+                Assert.True(suit.activeSelf);
+                Assert.Contains("suit 1(0/1)", LineupView.Find(suit, "SuitPre").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         [Fact]
         public void AvatarChipTipsOfferThePreviewWhichDressesTheRoleInItsAvatar()
         {
