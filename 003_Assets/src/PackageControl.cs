@@ -248,7 +248,7 @@ partial class PackageControl : Control
             int chquality = StringDictUtils.GetInt(link_parma_dict, ChatSysModel.LINK_ITEM_PARAM_CHEQUALITY);
             int figureid = StringDictUtils.GetInt(link_parma_dict, ChatSysModel.LINK_ITEM_PARAM_FIGUREID);
             int prof = StringDictUtils.GetInt(link_parma_dict, ChatSysModel.LINK_ITEM_PARAM_PROF);
-            WingTipView.ShowShareTip(prof, chlevel, itemid, chquality, figureid);
+            WingTipView.ShowShareTip(chlevel, figureid, itemid, chquality, prof);
         }
         else if (id.StartsWith(ChatSysModel.CHAT_LINK_PETENV))
         {

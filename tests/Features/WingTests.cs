@@ -116,5 +116,24 @@ namespace Tests.Features
                 PluginMM.wing.model.RoleWingInfo = saved;
             }
         }
+
+        // A wing shared in chat: the tap on its link (the chat model's link event, as the chat bar hands on the link's
+        // id) opens the wing's tips with the shared level, quality and profession (PackageControl's call passed them in
+        // another order than WingTipView.ShowShareTip takes them)
+        [Fact]
+        public void SharedWingLinkOpensItsTipsWithItsLevelAndProfession()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var shown = (System.Collections.IList)typeof(mygui2.MyPanel2).GetField("_show_panel_list", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            PluginMM.chat_sys.model.TriggerChatLinkEvent(ChatSysModel.CHAT_LINK_WING + "?level=4&item_id=10121001&chequality=3&figureid=0&prof=2");
+            WingTipView tip = null;
+            foreach (object p in shown) if (p is WingTipView) tip = (WingTipView)p;
+            Assert.NotNull(tip);
+            shown.Remove(tip);
+            Assert.Equal(4, tip.Level);
+            Assert.Equal(3, tip.Quality);
+            Assert.Equal(0, tip.figureid); // no figure: the tips show the wing item itself
+            Assert.Equal(2, tip.Prof);
+        }
     }
 }
