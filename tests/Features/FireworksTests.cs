@@ -56,7 +56,7 @@ namespace Tests.Features
         }
         // the wedding hall's fireworks panel (YanhuaPanel, the action panel's wedding_show_2 out of the toast time),
         // built from its view: the role's free fireworks from the server (M2C_WEDDING_SELF) let the first one go off
-        // (C2M_WEDDING_FIREWORKS); another, with none in the bag and too little silver, sends nothing
+        // (C2M_WEDDING_FIREWORKS); another, with none in the bag, shows its mall price and, with too little silver, sends nothing
         [Fact]
         public void WeddingFireworksPanelFiresAFreeOneAndRefusesOneWithoutSilver()
         {
@@ -71,6 +71,8 @@ namespace Tests.Features
             {
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
                 GoddessPartyTests.LoadItems(repo);
+                if (!DB.ShopEquipMap.HasKey(30002)) // the mall's (shop 3) firework prices
+                    DB.ParseAndInitCsvData("ShopEquip", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ShopEquip.xml")));
                 var self = new PackWedding.M2C_WEDDING_SELF();
                 self.issend_gift = 0;
                 self.toast_times = 0;
@@ -81,6 +83,7 @@ namespace Tests.Features
 
                 go = LineupView.Show("yanhuapanel.json", new YanhuaPanel());
                 Assert.Equal("fireworks", LineupView.Find(LineupView.Find(go, "Button_Left"), "Button_Title_ObjectLabel").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("当前银币:300", LineupView.Find(LineupView.Find(go, "Button_Middle"), "num_label").GetComponent<UnityEngine.UI.Text>().text);
 
                 UnityEngine.Application.logMessageReceived += on_log;
                 LineupView.Click(go, "Button_Middle"); // none held, silver 0: the not-enough tip
