@@ -72,6 +72,45 @@ namespace Tests.Features
             Assert.Equal(1100, PetUtils.GetUpToLevNeedExp(1, 5, 10));
         }
 
+        // the upgrade page's eat with no pet food in the bag opens the ways to the pet exp (89000003): the item-get
+        // panel names it and lists its way (ItemGetBase row 5, the market)
+        [Fact]
+        public void EatWithNoFoodShowsTheWaysToThePetExp()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            DB.ItemGetBaseList.Clear();
+            LoadTable(repo, "ItemGetBase");
+            RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null, get_go = null;
+            try
+            {
+                LineupView.SendPets();
+                PetMainPanel panel;
+                go = LineupView.Show("petmainpanel.json", out panel);
+                LineupView.Click(go, "btn_ok");
+                var get_panel = (ItemGetPanel)typeof(PackageControl).GetField("m_itemgetpanel",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(PluginMM.packageControl);
+                Assert.Equal(89000003, get_panel.NeedItemid);
+                get_go = LineupView.Show("itemgetpanel.json", get_panel);
+                Assert.Equal("pet exp", LineupView.Find(get_go, "RollTitle").GetComponent<UnityEngine.UI.Text>().text);
+                var list = LineupView.Find(get_go, "scrolllist").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(1, list.ItemCount);
+                Assert.Equal("trade", list.GetItem(0).transform.Find("Title").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(get_go);
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
         // the pet panel's huanhua page (PetHuanhuaLogic, function 13), built from the shipped view: the panel hands it
         // the selected pet (11, pet 1001: add_star 1, no pets or huanjing needed at star 0), and its button asks the
         // server to huanhua that pet; the network, not yet connected, names what it was handed
