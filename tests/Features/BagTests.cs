@@ -109,7 +109,7 @@ namespace Tests.Features
         }
 
         // the item-get panel for the exp (a daily task whose function is 258): its title names the exp and its list the
-        // ways to it (ItemGetBase rows holding the item)
+        // ways to it (ItemGetBase rows holding the item); its btn_close hides it
         [Fact]
         public void ItemGetPanelListsTheWaysToTheExp()
         {
@@ -117,20 +117,32 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.ItemGetBaseList.Clear();
             DB.ParseAndInitCsvData("ItemGetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ItemGetBase.xml")));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the panel asks for the chapters
             var panel = new ItemGetPanel();
             panel.NeedItemid = 89000001;
-            var go = LineupView.Show("itemgetpanel.json", panel);
+            UnityEngine.GameObject go = null;
             try
             {
+                go = LineupView.Show("itemgetpanel.json", panel);
                 Assert.Equal("exp", LineupView.Find(go, "RollTitle").GetComponent<UnityEngine.UI.Text>().text);
                 var list = LineupView.Find(go, "scrolllist").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("tollgate", list.GetItem(0).transform.Find("Title").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.False(LineupView.Find(go, "descript").activeSelf);
+                // the panel has no close of its own: MyPanel2's default btn_close hides it
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
             }
             finally
             {
                 LineupView.Hide(go);
+                PluginApp.network = network;
             }
         }
     }

@@ -108,6 +108,14 @@ namespace Tests.Features
                 free.free_op_id = 2; // offered
                 Dispatch(PackChPet.M2C_CH_PET_FREE.GetPBMsgInfo(), free, OpCodes_S2C.M2C_CH_PET_FREE);
                 Assert.Equal(0, pets.ItemCount);
+
+                // the panel has no close of its own: MyPanel2's default btn_close hides it
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
             }
             finally
             {
