@@ -70,7 +70,7 @@ namespace Tests.Features
 
         // a chip rob's results, as the server sends them (M2C_BAOWU_CHIP_ROB_AUTO; M2C_BAOWU_CHIP_ROB_FINISH with
         // is_multi_rob 1), open their result panels; built from their shipped views they show the silver, exp and endurance
-        // spent
+        // spent; a single won rob the win panel
         [Fact]
         public void RobResultsShowTheirSilverExpAndEndurance()
         {
@@ -109,6 +109,19 @@ namespace Tests.Features
                 go2 = LineupView.Show("qiangduomutiresultpanel.json", multi);
                 Assert.Equal("60", LineupView.Find(go2, "count").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal("-4", LineupView.Find(go2, "jiangli_jinbi_cnt").GetComponent<UnityEngine.UI.Text>().text);
+
+                // a single won rob opens the win panel with the win title (its param's is_win was never set: the lose title)
+                UnityEngine.Object.DestroyImmediate(go2);
+                var saved_role = PluginMM.role.model.role;
+                PluginMM.role.model.role = saved_role ?? new entity.Character();
+                finish.is_multi_rob = 0;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_BAOWU_CHIP_ROB_FINISH,
+                    Wire.EncodeDecode(M2C_BAOWU_CHIP_ROB_FINISH.GetPBMsgInfo(), finish, (int)OpCodes_S2C.M2C_BAOWU_CHIP_ROB_FINISH)));
+                PluginMM.role.model.role = saved_role;
+                var win = (BehaviorWinPanel)typeof(PetBaowuChipModel).GetField("_again_panel", flags).GetValue(PluginMM.petBaowuChipControl.model);
+                go2 = LineupView.Show("behaviorwinpanel.json", win);
+                Assert.True(LineupView.Find(go2, "title_win").activeSelf);
+                Assert.False(LineupView.Find(go2, "title_lose").activeSelf);
             }
             finally
             {

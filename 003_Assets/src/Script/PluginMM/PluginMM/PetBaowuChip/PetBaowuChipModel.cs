@@ -592,6 +592,7 @@ partial class PetBaowuChipModel : Model
 
         //战斗胜利
         BehaviorWinPanel.PanelParam param = new BehaviorWinPanel.PanelParam();
+        param.is_win = true;
         param.left_nick = PluginMM.role.model.role.nick;
         param.left_zhanli = PluginMM.role.model.role.fight_capacity;
         param.right_nick = opponent_nick;
