@@ -107,7 +107,8 @@ namespace Tests.Features
                 var msg = new B2C_SEARCH_FRIEND();
                 msg.arr_friends = new List<FriendsData> { Friend("1001_20002", "Bob", 0, true, 0) };
                 Dispatch(OpCodes_S2C.B2C_SEARCH_FRIEND, B2C_SEARCH_FRIEND.GetPBMsgInfo(), msg);
-                go = LineupView.Show("friendsearchpanel.json", new FriendSearchPanel());
+                var panel = new FriendSearchPanel();
+                go = LineupView.Show("friendsearchpanel.json", panel);
                 var row = LineupView.Find(go, "friend_item 0");
                 Assert.Equal("Bob", LineupView.Find(row, "vtx_name").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.False(PluginMM.func_open.IsFuncOpen(945));
@@ -115,6 +116,13 @@ namespace Tests.Features
                 LineupView.Click(row, "btn_friend_add");
                 Assert.Contains(logs, l => l.Contains("friend_err_add"));
                 Assert.DoesNotContain(logs, l => l.Contains("C2B_ADD_FRIEND"));
+                // the result has no close of its own: MyPanel2's default btn_close hides it
+                mygui2.MyPanel2 hidden = null;
+                System.Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
             }
             finally
             {
