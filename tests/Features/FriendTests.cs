@@ -118,7 +118,7 @@ namespace Tests.Features
                 Assert.DoesNotContain(logs, l => l.Contains("C2B_ADD_FRIEND"));
                 // the result has no close of its own: MyPanel2's default btn_close hides it
                 mygui2.MyPanel2 hidden = null;
-                System.Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
                 mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
                 LineupView.Click(go, "btn_close");
                 mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
