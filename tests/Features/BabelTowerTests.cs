@@ -112,5 +112,32 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // the reward preview (BabelMainPanel's `look`) lists every fifth floor's rewards (table BabelBase) in item boxes:
+        // the box's high-level and corner marks are looked up by name on each reward
+        [Fact]
+        public void RewardPreviewDrawsTheBossFloorsRewardBoxes()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.BabelBaseMap.HasKey(10))
+                DB.ParseAndInitCsvData("BabelBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "BabelBase.xml")));
+            var errors = new System.Collections.Generic.List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (type == UnityEngine.LogType.Error) errors.Add(text); };
+            UnityEngine.Application.logMessageReceived += on_log;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("babelrewardpreviewpanel.json", new BabelRewardPreviewPanel());
+                Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
+                Assert.Equal("10", LineupView.Find(LineupView.Find(LineupView.Find(go, "item 1"), "reward 0"), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+            }
+        }
     }
 }

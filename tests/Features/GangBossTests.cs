@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackGangBoss;
@@ -67,6 +68,33 @@ namespace Tests.Features
             }
             finally
             {
+                LineupView.Hide(go);
+            }
+        }
+
+        // the boss page's `award` opens GangBossRewardPanel: the gang boss's rank rewards (ToplistReward sort 56) in item
+        // boxes, whose level text and high-level and corner marks are looked up by name on each reward
+        [Fact]
+        public void RewardPanelDrawsTheRankRewardBoxes()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            DB.ToplistRewardList.Clear();
+            DB.ParseAndInitCsvData("ToplistReward", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ToplistReward.xml")));
+            var errors = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (type == UnityEngine.LogType.Error) errors.Add(text); };
+            UnityEngine.Application.logMessageReceived += on_log;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("gangbossrewardpanel.json", new GangBossRewardPanel());
+                Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
+                Assert.Equal("2", LineupView.Find(LineupView.Find(go, "cost_item 0"), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
                 LineupView.Hide(go);
             }
         }

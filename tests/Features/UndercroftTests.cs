@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -74,6 +75,42 @@ namespace Tests.Features
             finally
             {
                 DB.UndercroftExpRewardList = saved;
+            }
+        }
+
+        // a won floor (M2C_UNDER_CROFT_FINISH) shows UndercroftPassPanel: the next exp rewards (UndercroftExpReward) in
+        // item boxes on the exp bar, whose quality, high-level and corner marks are looked up by name
+        [Fact]
+        public void PassPanelDrawsTheNextExpRewardBoxes()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            string dir = System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2");
+            if (!DB.UndercroftBaseMap.HasKey(2))
+                DB.ParseAndInitCsvData("UndercroftBase", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "UndercroftBase.xml")));
+            if (DB.UndercroftExpRewardList.Count == 0)
+                DB.ParseAndInitCsvData("UndercroftExpReward", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "UndercroftExpReward.xml")));
+            var info = new undercroft_cls { level = 2, last_day_lv = 0, last_reward_date = 0, exp = 150, exp_reward_lv = 0 };
+            var msg = new M2C_UNDER_CROFT_GET_INFO { undercroft = info };
+            int opcode = (int)OpCodes_S2C.M2C_UNDER_CROFT_GET_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_UNDER_CROFT_GET_INFO.GetPBMsgInfo(), msg, opcode)));
+            var errors = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (type == UnityEngine.LogType.Error) errors.Add(text); };
+            UnityEngine.Application.logMessageReceived += on_log;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var result = new M2C_UNDER_CROFT_FINISH { is_win = true, undercroft = info, old_exp = 150, is_miaosha = false };
+                go = LineupView.Show("undercroftpasspanel.json", new UndercroftPassPanel { result = result });
+                Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
+                Assert.Equal("200", LineupView.Find(LineupView.Find(go, "Bg_3_2"), "Text").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginMM.undercroft.model.OnRestart();
             }
         }
     }
