@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackEventWanfa;
@@ -112,6 +113,36 @@ namespace Tests.Features
             finally
             {
                 LineupView.Hide(go);
+            }
+        }
+
+        // EventListPanel lists the event's stages (table EventWanfaSub) with their rewards in item boxes, whose quality,
+        // high-level and corner marks are looked up by name
+        [Fact]
+        public void StageListDrawsTheStagesRewardBoxes()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (DB.EventWanfaSubList.Count == 0)
+                DB.ParseAndInitCsvData("EventWanfaSub", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EventWanfaSub.xml")));
+            var model = PluginMM.eventwanfa.model;
+            model._wanfa_sub_info = new M2C_EVENT_WANFA_SUB { event_wanfa_id = 1, data = new List<EventWanfaDetail> { new EventWanfaDetail { event_sub_id = 101, status = 1 } } };
+            var errors = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (type == UnityEngine.LogType.Error) errors.Add(text); };
+            UnityEngine.Application.logMessageReceived += on_log;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("eventlistpanel.json", new EventListPanel());
+                Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
+                Assert.Equal("1", LineupView.Find(LineupView.Find(go, "reward_item 0"), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                model.OnRestart();
             }
         }
     }
