@@ -360,5 +360,50 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // TollgateFanPaiPanel (a tollgate pass with g1_rand_reward_eid): a tapped card turns over to the won item and the
+        // others to random packs of the scene (RandRewardPackBase); each card's item box has the marks it looks up by name
+        [Fact]
+        public void FanPaiCardTurnsOverToItsItemBox()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            var scene = PluginMM.scene.model;
+            int saved_id = scene.scene_id;
+            var saved_base = scene.scene_base;
+            if (!DB.SceneBaseMap.HasKey(29003)) // (the caches have no removal)
+            {
+                DB.RandRewardPackBaseMap.Add(29004, new RandRewardPackBase { id = 29004, group_id = 4, equip_id = 21010005, equip_num = 3, proba_fake = 1 });
+                DB.SceneBaseMap.Add(29003, new SceneBase { id = 29003, scene_sort_id = 3, title = "tollgate 1-2", rand_reward_pack_ids = new[] { 29004 } });
+            }
+            var errors = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (type == UnityEngine.LogType.Error) errors.Add(text); };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                scene.scene_id = 29003;
+                scene.scene_base = DB.SceneBaseMap[29003];
+                var msg = new M2C_TOLLGATE_INFO_GET();
+                msg.tollgate_info = new PackTollgate.Tollgate { scene_id = 29003, is_done = 0, is_finished = 0, g1_rand_reward_eid = 21010005, g1_rand_reward_num = 2 };
+                int opcode = (int)OpCodes_S2C.M2C_TOLLGATE_INFO_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TOLLGATE_INFO_GET.GetPBMsgInfo(), msg, opcode)));
+                go = LineupView.Show("tollgatefanpaipanel.json", new TollgateFanPaiPanel());
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "Btn_reward 1");
+                var other = LineupView.Find(LineupView.Find(go, "Group_1list").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>();
+                for (int i = 0; i < 60 && other.text != "3"; i++) { UnityEngine.StandInLoop.Frame(0.05f); Task.UpdateAll(); System.Threading.Thread.Sleep(50); }
+                Assert.Equal("3", other.text);
+                Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                scene.scene_id = saved_id;
+                scene.scene_base = saved_base;
+                PluginMM.tollgate.model.ClearDataMy();
+            }
+        }
     }
 }
