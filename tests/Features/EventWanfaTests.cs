@@ -117,7 +117,7 @@ namespace Tests.Features
         }
 
         // EventListPanel lists the event's stages (table EventWanfaSub) with their rewards in item boxes, whose quality,
-        // high-level and corner marks are looked up by name
+        // high-level and corner marks are looked up by name, and scrolls its list to the first stage not yet done
         [Fact]
         public void StageListDrawsTheStagesRewardBoxes()
         {
@@ -127,7 +127,7 @@ namespace Tests.Features
             if (DB.EventWanfaSubList.Count == 0)
                 DB.ParseAndInitCsvData("EventWanfaSub", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EventWanfaSub.xml")));
             var model = PluginMM.eventwanfa.model;
-            model._wanfa_sub_info = new M2C_EVENT_WANFA_SUB { event_wanfa_id = 1, data = new List<EventWanfaDetail> { new EventWanfaDetail { event_sub_id = 101, status = 1 } } };
+            model._wanfa_sub_info = new M2C_EVENT_WANFA_SUB { event_wanfa_id = 1, data = new List<EventWanfaDetail> { new EventWanfaDetail { event_sub_id = 101, status = 1 }, new EventWanfaDetail { event_sub_id = 102, status = 0 } } };
             var errors = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (type == UnityEngine.LogType.Error) errors.Add(text); };
             UnityEngine.Application.logMessageReceived += on_log;
