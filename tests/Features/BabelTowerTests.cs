@@ -139,5 +139,37 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // BabelMainPanel draws the floor's rewards (table BabelBase) in item boxes, whose quality, high-level and corner
+        // marks are looked up by name, as the tower info arrives
+        [Fact]
+        public void MainPanelDrawsTheFloorsRewardBoxes()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.BabelBaseMap.HasKey(10))
+                DB.ParseAndInitCsvData("BabelBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "BabelBase.xml")));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: showing asks for the tower info
+            PluginMM.counter.model.counters[31] = new PackCounters.counter { base_id = 31, count = 0, now_storeup_count = 1 };
+            var errors = new System.Collections.Generic.List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (type == UnityEngine.LogType.Error) errors.Add(text); };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("babelmainpanel.json", new BabelMainPanel());
+                UnityEngine.Application.logMessageReceived += on_log;
+                DispatchInfo(new Babel { max_babel_id = 1, now_babel_id = 3, now_level_arrive_time = 0, is_fetch_rewrad = false });
+                Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
+                Assert.Equal("3", LineupView.Find(LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginMM.counter.model.counters.Remove(31);
+            }
+        }
     }
 }
