@@ -140,10 +140,10 @@ namespace Tests.Features
             }
         }
 
-        // BabelMainPanel draws the floor's rewards (table BabelBase) in item boxes, whose quality, high-level and corner
-        // marks are looked up by name, as the tower info arrives
+        // BabelMainPanel draws the floor's rewards (table BabelBase) in item boxes as the tower info arrives, and the raid
+        // preview (its BUTTON_CLOSE) the floors' rewards up to the highest: the boxes' marks are looked up by name
         [Fact]
-        public void MainPanelDrawsTheFloorsRewardBoxes()
+        public void MainPanelAndRaidPreviewDrawTheFloorsRewardBoxes()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
@@ -155,18 +155,21 @@ namespace Tests.Features
             PluginMM.counter.model.counters[31] = new PackCounters.counter { base_id = 31, count = 0, now_storeup_count = 1 };
             var errors = new System.Collections.Generic.List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (type == UnityEngine.LogType.Error) errors.Add(text); };
-            UnityEngine.GameObject go = null;
+            UnityEngine.GameObject go = null, preview = null;
             try
             {
                 go = LineupView.Show("babelmainpanel.json", new BabelMainPanel());
                 UnityEngine.Application.logMessageReceived += on_log;
-                DispatchInfo(new Babel { max_babel_id = 1, now_babel_id = 3, now_level_arrive_time = 0, is_fetch_rewrad = false });
+                DispatchInfo(new Babel { max_babel_id = 3, now_babel_id = 2, now_level_arrive_time = 0, is_fetch_rewrad = false });
+                Assert.Equal("2", LineupView.Find(LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+                preview = LineupView.Show("babelraidpreviewpanel.json", new BabelRaidPreviewPanel());
+                Assert.Equal("5", LineupView.Find(LineupView.Find(preview, "scv_reward_item").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
-                Assert.Equal("3", LineupView.Find(LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(preview);
                 LineupView.Hide(go);
                 PluginMM.counter.model.counters.Remove(31);
             }

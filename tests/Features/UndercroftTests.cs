@@ -78,10 +78,10 @@ namespace Tests.Features
             }
         }
 
-        // a won floor (M2C_UNDER_CROFT_FINISH) shows UndercroftPassPanel: the next exp rewards (UndercroftExpReward) in
-        // item boxes on the exp bar, whose quality, high-level and corner marks are looked up by name
+        // UndercroftMainPanel and, for a won floor (M2C_UNDER_CROFT_FINISH), UndercroftPassPanel draw the next exp rewards
+        // (UndercroftExpReward) in item boxes on their exp bars, whose quality, high-level and corner marks are looked up by name
         [Fact]
-        public void PassPanelDrawsTheNextExpRewardBoxes()
+        public void MainAndPassPanelsDrawTheNextExpRewardBoxes()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
@@ -98,9 +98,13 @@ namespace Tests.Features
             var errors = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (type == UnityEngine.LogType.Error) errors.Add(text); };
             UnityEngine.Application.logMessageReceived += on_log;
-            UnityEngine.GameObject go = null;
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the main panel asks for the info
+            UnityEngine.GameObject main = null, go = null;
             try
             {
+                main = LineupView.Show("undercroftmainpanel.json", new UndercroftMainPanel());
+                Assert.Equal("400", LineupView.Find(LineupView.Find(main, "ExpIcon_4"), "text").GetComponent<UnityEngine.UI.Text>().text);
                 var result = new M2C_UNDER_CROFT_FINISH { is_win = true, undercroft = info, old_exp = 150, is_miaosha = false };
                 go = LineupView.Show("undercroftpasspanel.json", new UndercroftPassPanel { result = result });
                 Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
@@ -110,6 +114,7 @@ namespace Tests.Features
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
                 LineupView.Hide(go);
+                LineupView.Hide(main);
                 PluginMM.undercroft.model.OnRestart();
             }
         }
