@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackSpirit;
@@ -64,7 +65,7 @@ namespace Tests.Features
 
         // the lineup panel's sprite guard page: its break button asks the server to break the selected pet's guard
         // (the lineup list's fight pet, bar 0, light guard); the network, not yet connected, names what it was handed;
-        // the eat answer's gained attribute shows as the page's tip
+        // the eat answer's gained attribute shows as the page's tip; with no sprite its attack slot shows the ways to the sprite
         [Fact]
         public void LineupPageSendsBreakAndShowsTheEatGain()
         {
@@ -74,7 +75,8 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var sent = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
-            UnityEngine.GameObject go = null, notice_go = null;
+            var get_field = typeof(PackageControl).GetField("m_itemgetpanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            UnityEngine.GameObject go = null, notice_go = null, get_go = null;
             object saved_notice = null;
             try
             {
@@ -107,6 +109,19 @@ namespace Tests.Features
                     Wire.EncodeDecode(M2C_SPIRIT_EAT.GetPBMsgInfo(), eat, (int)OpCodes_S2C.M2C_SPIRIT_EAT)));
                 Assert.Equal(Lang.GetString(Lang.sps_sprite_add_effect, Lang.GetString(Lang.sp_sprint_attr_desc + "max_hp") + "+40"),
                     typeof(NoticeControl).GetField("m_lastTip", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(BaseMM.notice));
+
+                // with no sprite in the bag the attack slot shows the ways to the sprite (89010019, ItemGetBase row 6, the market)
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                GoddessPartyTests.LoadItems(repo);
+                DB.ItemGetBaseList.Clear();
+                DB.ParseAndInitCsvData("ItemGetBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ItemGetBase.xml")));
+                get_field.SetValue(PluginMM.packageControl, null); // a new item-get panel, as the first one is made
+                LineupView.Click(go, "goAttack");
+                var get_panel = (ItemGetPanel)get_field.GetValue(PluginMM.packageControl);
+                Assert.Equal(89010019, get_panel.NeedItemid);
+                get_go = LineupView.Show("itemgetpanel.json", get_panel);
+                Assert.Equal("sprite", LineupView.Find(get_go, "RollTitle").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(1, LineupView.Find(get_go, "scrolllist").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
             {
@@ -116,6 +131,9 @@ namespace Tests.Features
                     typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(BaseMM.notice, saved_notice);
                     UnityEngine.Object.DestroyImmediate(notice_go);
                 }
+                if (get_go != null)
+                    UnityEngine.Object.DestroyImmediate(get_go);
+                get_field.SetValue(PluginMM.packageControl, null);
                 LineupView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginMM.pet_sprite_guard.model.OnRestart();

@@ -86,15 +86,16 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
+            var get_field = typeof(PackageControl).GetField("m_itemgetpanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             UnityEngine.GameObject go = null, get_go = null;
             try
             {
                 LineupView.SendPets();
                 PetMainPanel panel;
                 go = LineupView.Show("petmainpanel.json", out panel);
+                get_field.SetValue(PluginMM.packageControl, null); // a new item-get panel, as the first one is made
                 LineupView.Click(go, "btn_ok");
-                var get_panel = (ItemGetPanel)typeof(PackageControl).GetField("m_itemgetpanel",
-                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(PluginMM.packageControl);
+                var get_panel = (ItemGetPanel)get_field.GetValue(PluginMM.packageControl);
                 Assert.Equal(89000003, get_panel.NeedItemid);
                 get_go = LineupView.Show("itemgetpanel.json", get_panel);
                 Assert.Equal("pet exp", LineupView.Find(get_go, "RollTitle").GetComponent<UnityEngine.UI.Text>().text);
@@ -105,6 +106,7 @@ namespace Tests.Features
             finally
             {
                 LineupView.Hide(get_go);
+                get_field.SetValue(PluginMM.packageControl, null);
                 LineupView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
