@@ -184,9 +184,7 @@ namespace Tests.Features
                 Assert.Equal(Lang.GetString("fight_pre_tips"), time_txt.text);
                 Assert.Equal(Lang.GetString("fight_left_day", new object[] { 10 }), tips_txt.GetComponent<Text>().text);
 
-                DispatchPass(0, 0, int.Parse(today.AddDays(-2).ToString("yyyyMMdd")));
-                page.Visible = false;
-                page.Visible = true;
+                DispatchPass(0, 0, int.Parse(today.AddDays(-2).ToString("yyyyMMdd"))); // the shown page redraws on the answer
                 Assert.False(tips_txt.activeSelf);
                 Assert.True(go_btn.activeSelf); // not bought: the buy button with the days on sale
                 Assert.Equal(Lang.GetString("fight_pre_sell_day", new object[] { 3 }), day.text);

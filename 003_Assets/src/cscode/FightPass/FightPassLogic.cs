@@ -15,6 +15,7 @@ public class FightPassLogic : UILogic
     protected override void OnInit()
     {
         this.m_model = PluginMM.fightpass.model;
+        this.m_model.OnDataUpdate += this.updateview;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
