@@ -57,6 +57,41 @@ namespace Tests.Features
             }
         }
 
+        // the goals panel lists the goals as they arrive (its redraw on TargetModel's update was never subscribed): the
+        // open ones first, and the peerage's upgrade finger only once every goal is done
+        [Fact]
+        public void MainPanelListsGoalsAsTheyArrive()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (var t in new[] { "TargetBase", "TargetDetail" })
+                DB.ParseAndInitCsvData(t, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", t + ".xml")));
+            TargetMainPanel panel;
+            var go = LineupView.Show("targetmainpanel.json", out panel);
+            try
+            {
+                var msg = new M2C_TARGET_GET_INFO();
+                msg.ch_target = new target();
+                msg.ch_target.peerage = 1;
+                msg.ch_target.next_targets = new List<target_info> { Goal(1, 1, 10), Goal(2, 0, 3) };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_TARGET_GET_INFO, msg));
+                var list = LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(2, list.ItemCount);
+                Assert.Equal("goal 2", LineupView.Find(list.GetItem(0), "title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(LineupView.Find(go, "ictask_finger").activeSelf);
+
+                var upd = new M2C_TARGET_UPDATE();
+                upd.update_target = Goal(2, 1, 5);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_TARGET_UPDATE, upd));
+                Assert.True(LineupView.Find(go, "ictask_finger").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.target.model.TargetTask.Clear();
+            }
+        }
+
         // the top-left btn_juewei's panel has no close of its own: MyPanel2's default btn_close hides it
         [Fact]
         public void MainPanelClosesByItsCloseButton()

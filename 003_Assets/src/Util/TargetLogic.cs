@@ -19,6 +19,7 @@ public class TargetLogic : UILogic
 		m_leftbox = FindChild("sort_1", false);
 		m_rightbox = FindChild("sort_3", false);
 		m_midbox = FindChild("sort_2", false);
+		PluginMM.target.model.OnTargetUpdate += updateview;
 	}
 	
 	void updateTitleBox(int level , GameObject box){
