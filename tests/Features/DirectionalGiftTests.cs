@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackDirectionalGift;
@@ -60,6 +61,56 @@ namespace Tests.Features
             {
                 menu.SetLogicOpen(TopMenuType2.jxlb, false);
                 PluginMM.direct_gift.model.GiftInfo = null;
+            }
+        }
+
+        // the panel built from its view lists the two gifts; a bought gift's button asks for its award, an unbought
+        // one goes to the payment stand-in (unpaid) and sends nothing
+        [Fact]
+        public void PanelListsTheGiftsAndABoughtGiftsButtonAsksForItsAward()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.DirectionalGiftList.Clear();
+            DB.DirectionalGiftMap.Clear();
+            DB.ParseAndInitCsvData("DirectionalGift", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "DirectionalGift.xml")));
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            if (App.sdk == null)
+                App.sdk = new DefaultSdk(); // as App's start makes it (the price and the payment read it)
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            int now = TimeUtils.GetServerTimeSec();
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                Dispatch(now + 3600, Gift(1, null, null), Gift(2, now - 60, null));
+                go = LineupView.Show("directionalgiftpanel.json", new DirectionalGiftPanel());
+                var first = LineupView.Find(go, "DirectGift_1");
+                var second = LineupView.Find(go, "DirectGift_2");
+                Assert.Equal("gift 2", LineupView.Find(second, "Title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(2, LineupView.Find(first, "IconList").GetComponent<UnityEngine.UI.List>().ItemCount);
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(first, "_btn_getvc");
+                Assert.DoesNotContain(sent, x => x.Contains("C2B_DIRECTIONAL_GIFT_AWARD"));
+                LineupView.Click(second, "_btn_getvc");
+                Assert.Contains(sent, x => x.Contains("C2B_DIRECTIONAL_GIFT_AWARD"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginMM.mainui.top_menu2.SetLogicOpen(TopMenuType2.jxlb, false);
+                PluginMM.direct_gift.model.GiftInfo = null;
+                PluginApp.network = network;
             }
         }
     }

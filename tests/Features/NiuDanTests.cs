@@ -75,5 +75,37 @@ namespace Tests.Features
             DispatchCounts(5, 4);
             Assert.Equal(0, PluginMM.niudan.model.GetLeftRewardNumber()); // more used than the pool holds: none left
         }
+
+        // a draw's answer (outside the activity page) shows the drawn goods on CommonRewardPanel; an answer without
+        // goods shows nothing
+        [Fact]
+        public void DrawAnswerShowsTheDrawnGoods()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var shown = new List<mygui2.MyPanel2>();
+            global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                var msg = new M2C_GASHAPON_GASHAPON();
+                msg.times = 10;
+                Dispatch(M2C_GASHAPON_GASHAPON.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GASHAPON_GASHAPON);
+                Assert.DoesNotContain(shown, p => p is CommonRewardPanel);
+                var drawn = new equip();
+                drawn.equip_id = 21010101;
+                drawn.equip_num = 2;
+                drawn.is_gold = 0;
+                msg.equips = new List<equip> { drawn };
+                Dispatch(M2C_GASHAPON_GASHAPON.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GASHAPON_GASHAPON);
+                var panel = Assert.Single(shown.FindAll(p => p is CommonRewardPanel)) as CommonRewardPanel;
+                Assert.Equal(21010101, Assert.Single(panel.Itemlist).equip_id);
+                Assert.Equal(2, panel.Itemlist[0].stack_num);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                mygui2.UIManager.HidePanel("CommonRewardPanel");
+            }
+        }
     }
 }
