@@ -315,5 +315,65 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // The mall page: a good above the role's VIP level tips and opens nothing, another opens MallBuyPanel, whose buy
+        // sends C2B_MALL_BUY; outside the good's sale time the buy sends nothing.
+        [Fact]
+        public void MallGoodOpensTheBuyPanelWithinTheVipLevelAndItsBuySendsTheRequest()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null, buy = null;
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                go = LineupView.Show("shoppanel.json", new ShopPanel());
+                var goods = new B2C_MALL_GET();
+                goods.sort_id = 1;
+                goods.update_time = 5;
+                goods.refresh_time = 0;
+                goods.items = new List<Goods> { Good(1001, 1, 21010101, 20, 0), Good(1002, 1, 21010101, 20, 5) };
+                Dispatch(OpCodes_S2C.B2C_MALL_GET, B2C_MALL_GET.GetPBMsgInfo(), goods);
+                var sold = new B2C_MALL_GLB_BUY_CNT_GET();
+                sold.sort_id = 1;
+                sold.sale_list = new List<GoodsSaleStat> { Stat(1001, 3) };
+                Dispatch(OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET, B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), sold);
+                LineupView.Click(go, "mall1002"); // the role's VIP 0 is below 5
+                Assert.DoesNotContain(shown, p => p is MallBuyPanel);
+                LineupView.Click(go, "mall1001");
+                var opened = Assert.Single(shown.FindAll(p => p is MallBuyPanel)) as MallBuyPanel;
+                Assert.Equal(1001, opened.ItemInfo.id);
+
+                var panel = new MallBuyPanel();
+                panel.ItemInfo = opened.ItemInfo;
+                buy = LineupView.Show("mallbuypanel.json", panel);
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(buy, "id_btn_buy");
+                Assert.Contains(sent, x => x.Contains("C2B_MALL_BUY"));
+                sent.Clear();
+                buy.SetActive(true);
+                panel.ItemInfo.sale_end = 1000; // the sale is over
+                LineupView.Click(buy, "id_btn_buy");
+                Assert.DoesNotContain(sent, x => x.Contains("C2B_MALL_BUY"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(buy);
+                LineupView.Hide(go);
+                PluginMM.mall.model.MallDic.Remove(1);
+                PluginApp.network = network;
+            }
+        }
     }
 }
