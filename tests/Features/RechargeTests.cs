@@ -96,6 +96,56 @@ namespace Tests.Features
             }
         }
 
+        // the first-charge panel built from its view: with the reward waiting its button fetches it, before the first
+        // charge it opens the recharge (the voucher panel)
+        [Fact]
+        public void FirstChargeButtonFetchesAWaitingRewardOrOpensTheRecharge()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("RewardSpecialBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "RewardSpecialBase.xml")));
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            UnityEngine.GameObject go = null;
+            string select_id = VoucherPanel.selectID;
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                InfoGet(1);
+                go = LineupView.Show("firstchargepanel.json", new FirstChargePanel());
+                Assert.Equal(2, LineupView.Find(go, "wq_list").GetComponent<UnityEngine.UI.List>().ItemCount); // weapon + item
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "wq_button_ch");
+                Assert.Contains(sent, x => x.Contains("C2M_REWARD_SPECIAL_FETCH"));
+                Assert.DoesNotContain(shown, p => p is VoucherPanel);
+                sent.Clear();
+                InfoGet(0); // not charged yet
+                LineupView.Click(go, "wq_button_ch");
+                Assert.DoesNotContain(sent, x => x.Contains("C2M_REWARD_SPECIAL_FETCH"));
+                Assert.Contains(shown, p => p is VoucherPanel);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                mygui2.UIManager.HidePanel("VoucherPanel");
+                VoucherPanel.selectID = select_id;
+                PluginMM.voucher.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
         // charge-continue (consecutive recharge days): the server's state opens the recharge kind within its time and
         // level range, and a reachable day's award counts as waiting; the consume kind stays apart
         [Fact]
