@@ -55,7 +55,8 @@ namespace Tests.Features
         }
 
         // the voucher panel adds its month card page in its show, once it is placed on its canvas (its view's root
-        // waits inactive until then): the page is bound once to its node, and the VIP page's list fills as it shows
+        // waits inactive until then): the page is bound once to its node, and the VIP page's list fills as it shows;
+        // its arrows step through the levels' gifts
         [Fact]
         public void VoucherPanelAddsItsMonthCardPageOnceAsItShows()
         {
@@ -74,6 +75,15 @@ namespace Tests.Features
                 var page = (OpeActCardLogic)typeof(VoucherPanel).GetField("m_month_card", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel);
                 Assert.True(page.LocalVisible); // bound to the panel's menu_month_card node
                 Assert.NotNull(LineupView.Find(go, "vip_tequan_item 0"));
+                Func<string> gift_num = () => LineupView.Find(LineupView.Find(go, "list_vipshuxing").GetComponent<UnityEngine.UI.List>().GetItem(0),
+                    "item_stack_num").GetComponent<UnityEngine.UI.Text>().text;
+                Assert.Equal("2", gift_num()); // the next level's (VIP 1) gift
+                LineupView.Click(go, "btn_right"); // VIP 2's privileges and gift
+                Assert.Equal("3", gift_num());
+                LineupView.Click(go, "btn_left");
+                Assert.Equal("2", gift_num());
+                LineupView.Click(go, "btn_left"); // VIP 0: no level below it
+                Assert.False(LineupView.Find(go, "btn_left").activeSelf);
                 mygui2.MyPanel2 hidden = null; // MyPanel2's default close: the panel has none of its own
                 Action<mygui2.MyPanel2> on_hide = p => hidden = p;
                 mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
