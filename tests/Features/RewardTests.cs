@@ -75,6 +75,37 @@ namespace Tests.Features
         }
 
         // the month card's daily reward: claimed today it cannot be claimed again before tomorrow
+        // the reward panel (the right bar's btn_reward) built from its view lists the pending reward's items, each with
+        // its name and its box
+        [Fact]
+        public void RewardPanelListsTheRewardsItems()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory));
+            var msg = new M2C_REWARD_GET();
+            msg.sort_id = 1;
+            msg.reward = PendingReward(8, 5);
+            var item = new RewardEquipItem();
+            item.equip_id = 21010101;
+            item.num = 3;
+            msg.reward.incomes.equips = new List<RewardEquipItem> { item };
+            int opcode = (int)OpCodes_S2C.M2C_REWARD_GET;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_REWARD_GET.GetPBMsgInfo(), msg, opcode)));
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("rewardcommonpanel.json", new RewardCommonPanel());
+                var list = LineupView.Find(go, "lst_reward").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(DB.EquipBaseMap[21010101].title, LineupView.Find(list.GetItem(0), "item_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("3", LineupView.Find(list.GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.reward_ctrl.model.OnRestart();
+            }
+        }
+
         [Fact]
         public void MonthCardClaimedTodayIsNotFetchableUntilTomorrow()
         {
