@@ -112,5 +112,67 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // the reward preview (BabelMainPanel's `look`) lists every fifth floor's rewards (table BabelBase) in item boxes:
+        // the box's high-level and corner marks are looked up by name on each reward
+        [Fact]
+        public void RewardPreviewDrawsTheBossFloorsRewardBoxes()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.BabelBaseMap.HasKey(10))
+                DB.ParseAndInitCsvData("BabelBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "BabelBase.xml")));
+            var errors = new System.Collections.Generic.List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (type == UnityEngine.LogType.Error) errors.Add(text); };
+            UnityEngine.Application.logMessageReceived += on_log;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("babelrewardpreviewpanel.json", new BabelRewardPreviewPanel());
+                Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
+                Assert.Equal("10", LineupView.Find(LineupView.Find(LineupView.Find(go, "item 1"), "reward 0"), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+            }
+        }
+
+        // BabelMainPanel draws the floor's rewards (table BabelBase) in item boxes as the tower info arrives, and the raid
+        // preview (its BUTTON_CLOSE) the floors' rewards up to the highest: the boxes' marks are looked up by name
+        [Fact]
+        public void MainPanelAndRaidPreviewDrawTheFloorsRewardBoxes()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.BabelBaseMap.HasKey(10))
+                DB.ParseAndInitCsvData("BabelBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "BabelBase.xml")));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: showing asks for the tower info
+            PluginMM.counter.model.counters[31] = new PackCounters.counter { base_id = 31, count = 0, now_storeup_count = 1 };
+            var errors = new System.Collections.Generic.List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (type == UnityEngine.LogType.Error) errors.Add(text); };
+            UnityEngine.GameObject go = null, preview = null;
+            try
+            {
+                go = LineupView.Show("babelmainpanel.json", new BabelMainPanel());
+                UnityEngine.Application.logMessageReceived += on_log;
+                DispatchInfo(new Babel { max_babel_id = 3, now_babel_id = 2, now_level_arrive_time = 0, is_fetch_rewrad = false });
+                Assert.Equal("2", LineupView.Find(LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+                preview = LineupView.Show("babelraidpreviewpanel.json", new BabelRaidPreviewPanel());
+                Assert.Equal("5", LineupView.Find(LineupView.Find(preview, "scv_reward_item").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(preview);
+                LineupView.Hide(go);
+                PluginMM.counter.model.counters.Remove(31);
+            }
+        }
     }
 }
