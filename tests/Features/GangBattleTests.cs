@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackGangBattleNew;
@@ -117,6 +118,46 @@ namespace Tests.Features
         }
             // the gang panel's battle page `btn_routine_log` opens the log panel (gangbattlenewlogpanel.json): it asks for
         // the history and lists the answer, a date row, then a row for each gang with its score and change
+        // the battle page's `btn_reward_now` opens GangBattleNewRewardPanel (gangbattlenewrewardpanel.json): it asks for the
+        // reward config and its pages list the answer's rank rewards, each with its items
+        [Fact]
+        public void RewardPanelListsTheRewardConfigWhenItArrives()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory));
+            var model = PluginMM.gangbattlenew.model;
+            var old_conf = model.battle_reward_config;
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                GangBattleNewRewardPanel panel;
+                go = LineupView.Show("gangbattlenewrewardpanel.json", out panel);
+                var item = new equip_reward();
+                item.equip_id = 21010101;
+                item.equip_num = 2;
+                var rank = new rank_reward_conf();
+                rank.rank_b = 1;
+                rank.rank_e = 3;
+                rank.equips = new List<equip_reward> { item };
+                var msg = new B2C_NEW_GANG_BATTLE_REWARD_CONF();
+                msg.ver = 1;
+                msg.gang_rank_rewards = new List<rank_reward_conf> { rank };
+                msg.ch_rank_rewards = new List<rank_reward_conf> { rank };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_NEW_GANG_BATTLE_REWARD_CONF, msg));
+
+                var list = LineupView.Find(LineupView.Find(go, "nowgame_reward_logic"), "Frame").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(2, list.ItemCount);
+                Assert.Equal(1, list.GetItem(0).transform.Find("ItemList").GetComponent<UnityEngine.UI.List>().ItemCount);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.battle_reward_config = old_conf;
+            }
+        }
+
         // the main UI's shenjian bar (gang battle scene, sort 19) names the flag's holder from M2C_NEW_GANG_BATTLE_SHENJIAN
         [Fact]
         public void ShenjianBarShowsTheFlagHolder()
@@ -135,6 +176,10 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_NEW_GANG_BATTLE_SHENJIAN, msg));
                 go = LineupView.Show("guildbattle_shenjian_bar_root.json", new GangBattleShenjianLogic());
                 Assert.Equal("Bob", LineupView.Find(go, "nametext").GetComponent<UnityEngine.UI.Text>().text);
+                // the flag changes hands while the bar shows: it redraws on the message
+                msg.sj_player_nick = "Carol";
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_NEW_GANG_BATTLE_SHENJIAN, msg));
+                Assert.Equal("Carol", LineupView.Find(go, "nametext").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {

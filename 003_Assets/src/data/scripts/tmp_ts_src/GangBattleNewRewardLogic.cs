@@ -14,7 +14,7 @@ public class GangBattleNewRewardLogic : mygui2.UILogic
 
     protected override void OnInit()
     {
-        
+        _battle_new_ctrl.model.OnBattleRewardConfUpdate += UpdateUI;
     }
 
     protected override void OnShow()

@@ -7,6 +7,7 @@ public class GangBattleShenjianLogic : UILogic
     int m_shengjianstate;
     protected override void OnInit()
     {
+        PluginMM.gangbattlenew.model.OnBattleShengJianUpdate += updateview;
     }
     protected override void OnShow()
     {
