@@ -119,7 +119,7 @@ namespace Tests.Features
             // the gang panel's battle page `btn_routine_log` opens the log panel (gangbattlenewlogpanel.json): it asks for
         // the history and lists the answer, a date row, then a row for each gang with its score and change
         // the battle page's `btn_reward_now` opens GangBattleNewRewardPanel (gangbattlenewrewardpanel.json): it asks for the
-        // reward config and its pages list the answer's rank rewards, each with its items
+        // reward config and its pages list the answer's rank rewards, each with its items (this game's, the season's)
         [Fact]
         public void RewardPanelListsTheRewardConfigWhenItArrives()
         {
@@ -145,11 +145,14 @@ namespace Tests.Features
                 msg.ver = 1;
                 msg.gang_rank_rewards = new List<rank_reward_conf> { rank };
                 msg.ch_rank_rewards = new List<rank_reward_conf> { rank };
+                msg.saiji_pk_rank_reward = new List<rank_reward_conf>();
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_NEW_GANG_BATTLE_REWARD_CONF, msg));
 
-                var list = LineupView.Find(LineupView.Find(go, "nowgame_reward_logic"), "Frame").GetComponent<UnityEngine.UI.List>();
+                Func<string, UnityEngine.UI.List> frame = n => LineupView.Find(LineupView.Find(go, n), "Frame").GetComponent<UnityEngine.UI.List>();
+                var list = frame("nowgame_reward_logic"); // this game's: the gang's and the members' ranks
                 Assert.Equal(2, list.ItemCount);
                 Assert.Equal(1, list.GetItem(0).transform.Find("ItemList").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal(0, frame("jie_reward_logic").ItemCount); // the season's: its pk ranks (none here)
             }
             finally
             {

@@ -22,7 +22,7 @@ internal class GangBattleNewRewardPanel : MPanelSelTab
 
     protected override void OnInit()
     {
-        
+        _jie_reward_logic.reward_sort = GangBattleNewRewardLogic.ERewardSort.REWARD_SAI_JI;
     }
 
     protected override void OnShow()
