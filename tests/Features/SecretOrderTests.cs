@@ -67,15 +67,15 @@ namespace Tests.Features
         }
 
         // the secret order page (OpeActivityPanel's, whose menus only hidden strings name) bound to the children its code
-        // looks up: the order's info alone fires no redraw of it; a scratched grid (B2C_SECRET_ORDER_SCRATCH, the model's
-        // OnScrachResp; never subscribed) redraws it with the info: the rank and the card button
+        // looks up: the order's info it asks for as it shows (the model's OnSecretUpdate; never subscribed) redraws it:
+        // the rank and the card button; so does a scratched grid (B2C_SECRET_ORDER_SCRATCH, the model's OnScrachResp)
         class SecretOrderPage : SecretOrderLogic
         {
             public void BindTo(GameObject go) { Bind1(go); }
         }
 
         [Fact]
-        public void SecretOrderPageRedrawsOnAScratchedGrid()
+        public void SecretOrderPageRedrawsOnItsInfoAndOnAScratchedGrid()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var network = PluginApp.network;
@@ -83,7 +83,7 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it: the page asks for the info as it shows
             var root = new GameObject("secretorder", typeof(RectTransform));
             var content = Child(root, "content", typeof(RectTransform));
-            Child(Child(content, "input", typeof(RectTransform)), "InputField", typeof(RectTransform), typeof(InputField));
+            var input = Child(Child(content, "input", typeof(RectTransform)), "InputField", typeof(RectTransform), typeof(InputField)).GetComponent<InputField>();
             var rank = Child(content, "Text_rank", typeof(RectTransform), typeof(Text)).GetComponent<Text>();
             Child(content, "btn_complete", typeof(RectTransform), typeof(Button));
             Child(content, "Text_hint", typeof(RectTransform), typeof(Text));
@@ -108,21 +108,22 @@ namespace Tests.Features
                 info.content = "abc";
                 int op = (int)OpCodes_S2C.B2C_SECRET_ORDER_CRACKED;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(B2C_SECRET_ORDER_CRACKED.GetPBMsgInfo(), info, op)));
+                Assert.True(content.activeSelf);
+                Assert.Equal(Lang.GetString("secret_order_my_rank", 0), rank.text);
+                Assert.True(take.activeSelf); // no rank: the card button
                 var joined = new B2C_SECRET_ORDER_JOINED(); // the joined order's six grids, which a scratch fills
                 joined.type = 1;
                 joined.grid1 = joined.grid2 = joined.grid3 = joined.grid4 = joined.grid5 = joined.grid6 = "";
                 op = (int)OpCodes_S2C.B2C_SECRET_ORDER_JOINED;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(B2C_SECRET_ORDER_JOINED.GetPBMsgInfo(), joined, op)));
-                Assert.False(content.activeSelf);
+                input.text = "typed";
                 var scratch = new B2C_SECRET_ORDER_SCRATCH();
                 scratch.type = 1;
                 scratch.grid_num = 2;
                 scratch.grid_content = "x";
                 op = (int)OpCodes_S2C.B2C_SECRET_ORDER_SCRATCH;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(B2C_SECRET_ORDER_SCRATCH.GetPBMsgInfo(), scratch, op)));
-                Assert.True(content.activeSelf);
-                Assert.Equal(Lang.GetString("secret_order_my_rank", 0), rank.text);
-                Assert.True(take.activeSelf); // no rank: the card button
+                Assert.Equal("abc", input.text); // redrawn: the order's content again
             }
             finally
             {

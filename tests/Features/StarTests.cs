@@ -62,7 +62,8 @@ namespace Tests.Features
             }
         }
 
-        // the tollgate panel's star strong page, bound as the panel binds it
+        // the tollgate panel's star strong page, bound as the panel binds it; it redraws on the star info (a strengthening
+        // answers with it too)
         class StarStrongPage : StarStrongLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -84,10 +85,13 @@ namespace Tests.Features
             var page = new StarStrongPage();
             try
             {
-                Recv(1, 5, 1); // place 1 lit, place 1 to strengthen
+                Recv(0, 0, 1); // none lit, place 1 to strengthen: no button
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
                 panel = GoddessXianjiTests.ShippedView(repo, "tollgatemainpanel");
                 page.BindTo(panel.transform.Find("starstrongLogic").gameObject);
+                Assert.False(page.FindChild("BtnBox").activeSelf);
+                Recv(1, 5, 1); // place 1 lit, place 1 to strengthen: the shown page redraws (OnStarUpdate)
+                Assert.True(page.FindChild("BtnBox").activeSelf);
                 Assert.Equal("star 1", page.FindChild<UnityEngine.UI.Text>("StarName").text);
                 Assert.Equal("SilverIng100", page.FindChild<UnityEngine.UI.Text>("Cost").text);
                 Assert.False(page.FindChild("AutoQiangHua").activeSelf); // too little silver: no auto strengthening

@@ -36,6 +36,7 @@ public class StarStrongLogic : mygui2.UILogic {
 		m_rightboxGo		= FindChild("RightBox", false, true);
 		m_starmodel = PluginMM.star.model;
 		m_starmodel.OnStarStrongUpResp += onResp;
+		m_starmodel.OnStarUpdate += updateview;
 
 		m_starboxGo 		= m_leftboxGo.FindChild("StarBox", false, true);
 		

@@ -22,6 +22,7 @@ public class SecretOrderLogic : mygui2.UILogic
 		m_model = PluginMM.secretorder.model;
 		contentGo = FindChild("content");
 		m_model.OnScrachResp += OnScrachResp;
+		m_model.OnSecretUpdate += updateview;
 	}
 
 	protected override void OnShow()
