@@ -45,6 +45,7 @@ public class SecretOrderCardPanel : mygui2.MyPanel2
 	protected override void OnInit()
 	{
 		this.m_itemlist = base.FindChild("item_list", false, true).GetComponent<UnityEngine.UI.List>();
+		PluginMM.secretorder.model.OnSecretUpdate += this.updateview;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -133,6 +133,54 @@ namespace Tests.Features
             }
         }
 
+        // the secret order's card panel (the page's `menu/btn_card_take`; built with the children its code looks up) asks
+        // for the joined order as it shows and lists its six grids on the answer (OnSecretUpdate; never subscribed)
+        [Fact]
+        public void CardPanelListsTheGridsOfTheJoinedOrder()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            LineupView.Ready();
+            var root = LineupView.Node(null, "panel");
+            root.SetActive(false);
+            LineupView.Node(root, "got_num_txt").AddComponent<Text>();
+            var item = LineupView.Node(root, "item_list/item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            LineupView.Node(item, "back");
+            LineupView.Node(item, "show");
+            LineupView.Node(item, "item").AddComponent<Text>();
+            var list = LineupView.Node(root, "item_list").AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            list.list_uni_id = "secret_order_card_list";
+            var panel = new SecretOrderCardPanel();
+            panel.order_type = 1;
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(panel, new object[] { root });
+            root.SetActive(true);
+            try
+            {
+                Assert.Equal(0, list.ItemCount);
+                var joined = new B2C_SECRET_ORDER_JOINED();
+                joined.type = 1;
+                joined.grid1 = "a";
+                joined.grid2 = joined.grid3 = joined.grid4 = joined.grid5 = joined.grid6 = "";
+                int op = (int)OpCodes_S2C.B2C_SECRET_ORDER_JOINED;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(B2C_SECRET_ORDER_JOINED.GetPBMsgInfo(), joined, op)));
+                Assert.Equal(6, list.ItemCount);
+                Assert.Equal("a", list.GetItem(0).transform.Find("item").GetComponent<Text>().text);
+                Assert.False(list.GetItem(1).transform.Find("show").gameObject.activeSelf); // a hidden grid shows its back
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.secretorder.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
         // the voucher panel's fight pass page bound to the children its code looks up (voucherpanel.json)
         class FightPassPage : FightPassLogic
         {
