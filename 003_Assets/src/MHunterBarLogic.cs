@@ -34,6 +34,7 @@ class MHunterBarLogic : UILogic
         _mhunter_room.ViewType = AppearViewType.All;
         //设置模型的位置
         _mhunter_room.RotateY = 0f;
+        _mhunter_ctrl.model.MHunterItemsGetEvent += UpdateUI;
     }
 
     /// <summary>
@@ -65,6 +66,7 @@ class MHunterBarLogic : UILogic
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected override void OnTerm()
     {
+        _mhunter_ctrl.model.MHunterItemsGetEvent -= UpdateUI;
         if (_mhunter_room)
         {
             _mhunter_room.Destroy();

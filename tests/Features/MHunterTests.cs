@@ -49,5 +49,66 @@ namespace Tests.Features
             Assert.Empty(model.ChMHuntersDic);
             Assert.False(model.is_geted_ch_mhunters_data);
         }
+
+        // the hunter page (OpeActivityPanel's, whose menus only hidden strings name; built with the children its code
+        // looks up) asks for the hunters as it shows and draws them on the answer (MHunterItemsGetEvent; never
+        // subscribed): all killed, the logs and the last hunter's title
+        [Fact]
+        public void HunterPageDrawsTheHuntersOnTheAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            if (role == null)
+                PluginMM.role.model.role = new entity.Character();
+            var ope = PluginMM.ope_act_comm.model;
+            ope.ope_act_bases_dic[9041] = new entity.OpeActivity { id = 9041 };
+            ope.ope_act_item_bases_dic[904101] = new entity.OpeActivityItem { id = 904101, activity_id = 9041, title = "boss", ext_value1 = 1, ext_value2 = 10000 };
+            LineupView.Ready();
+            var root = LineupView.Node(null, "mhunter");
+            root.SetActive(false);
+            LineupView.Node(root, "view_mhunter/RawImage").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(root, "RawImage");
+            LineupView.Node(root, "view_bottom_right");
+            var title = LineupView.Node(root, "view_bottom/boss_title").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "view_bottom/process_box");
+            LineupView.Node(root, "view_MHunter/btn_PreviewReward");
+            LineupView.Node(root, "view_MHunter/btn_MHunterLogs");
+            var logs = LineupView.Node(root, "MHunter_reward_logs");
+            LineupView.Node(logs, "reward_logs").AddComponent<UnityEngine.UI.Text>();
+            var page = new MHunterBarLogic();
+            page.ope_act_id = 9041;
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(page, new object[] { root });
+            root.SetActive(true);
+            try
+            {
+                Assert.False(logs.activeSelf); // no hunters yet
+                var h = new ChMHunter();
+                h.act_item_id = 904101;
+                h.harm = 10000;
+                h.killed_time = 5;
+                h.killed_reward_equips = new Hashtable();
+                var msg = new B2C_ACT_MONSTER_HUNTER_INFO_GET();
+                msg.ch_mhunters = new List<ChMHunter> { h };
+                msg.luptime = 1;
+                int opcode = (int)OpCodes_S2C.B2C_ACT_MONSTER_HUNTER_INFO_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_ACT_MONSTER_HUNTER_INFO_GET.GetPBMsgInfo(), msg, opcode)));
+                Assert.True(logs.activeSelf);
+                Assert.Equal("boss：第1", title.text);
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                ope.ope_act_bases_dic.Remove(9041);
+                ope.ope_act_item_bases_dic.Remove(904101);
+                PluginMM.mhunter.model.OnRestart();
+                PluginApp.network = network;
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }
