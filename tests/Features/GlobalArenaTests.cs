@@ -1,3 +1,4 @@
+extern alias server;
 using System.Collections.Generic;
 using PBBase;
 using PackGlobalArena;
@@ -146,6 +147,40 @@ namespace Tests.Features
                 PluginMM.counter.model.counters.Remove(54);
                 PluginMM.globalarena.model.my_arenainfo = null;
                 PluginMM.globalarena.model.target_arenalist = null;
+                LineupView.Hide(go);
+            }
+        }
+
+        // The main panel's BTN_CHANGESHOP buys the zhushen token (21010098) at its mall price (ShopEquip 30004, stand-in):
+        // too little gold shows the shop's tip, enough opens the number input (whose Button1 sends C2B_SHOP_BUY).
+        [Fact]
+        public void MainPanelBuysTheTokenOnlyWithTheGold()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.ShopEquipMap.HasKey(30004))
+                DB.ParseAndInitCsvData("ShopEquip", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ShopEquip.xml")));
+            var shown = new List<mygui2.MyPanel2>();
+            global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            var go = LineupView.Show("globalarenamainpanel.json", new globalarenamainPanel());
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                PluginMM.role.model.role.gold = 10;
+                LineupView.Click(go, "BTN_CHANGESHOP");
+                Assert.Empty(shown);
+                PluginMM.role.model.role.gold = 500;
+                LineupView.Click(go, "BTN_CHANGESHOP");
+                var input = Assert.Single(shown) as CommonNumberInputPanel;
+                Assert.NotNull(input);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                PluginMM.role.model.role = role;
                 LineupView.Hide(go);
             }
         }
