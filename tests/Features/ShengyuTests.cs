@@ -60,6 +60,39 @@ namespace Tests.Features
             }
         }
 
+        // The war's score panel (shengyuscorepanel.json) shows no row before the top five come (its list's item
+        // prototype starts hidden, as a list's does), then a row per score.
+        [Fact]
+        public void ScorePanelShowsRowsOnlyForTheTopFive()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.sheng_yu.model;
+            model.Clear();
+            var go = LineupView.Show("shengyuscorepanel.json", new ShengyuScorePanel());
+            try
+            {
+                var rows = LineupView.Find(go, "rank_list").transform;
+                int shown = 0;
+                for (int i = 0; i < rows.childCount; i++)
+                    if (rows.GetChild(i).gameObject.activeSelf) shown++;
+                Assert.Equal(0, shown);
+                var info = new PKM2C_SHENYUWAR_BASE_INFO();
+                info.unique_keys = new List<string>();
+                info.left_bazhu_num = 2;
+                info.next_bazhu_timestamp = 0;
+                Dispatch(PKM2C_SHENYUWAR_BASE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKM2C_SHENYUWAR_BASE_INFO);
+                var top5 = new PKM2C_SHENYUWAR_TOP5_SCORE();
+                top5.top5score = new List<ShenYuWarRoleScore> { Score("k1", 1, 501) };
+                Dispatch(PKM2C_SHENYUWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENYUWAR_TOP5_SCORE);
+                Assert.Equal(1, rows.GetComponent<UnityEngine.UI.List>().ItemCount);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.Clear();
+            }
+        }
+
         [Fact]
         public void LeavingTheWarClearsItsScores()
         {
