@@ -163,9 +163,8 @@ namespace Tests.Features
                 DB.ParseAndInitCsvData("ShopEquip", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ShopEquip.xml")));
             var shown = new List<mygui2.MyPanel2>();
             global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
-            var role = PluginMM.role.model.role;
-            PluginMM.role.model.role = new entity.Character();
-            var go = LineupView.Show("globalarenamainpanel.json", new globalarenamainPanel());
+            var go = LineupView.Show("globalarenamainpanel.json", new globalarenamainPanel()); // (it makes the role when none)
+            int gold = PluginMM.role.model.role.gold;
             mygui2.MyPanel2.OnStartShowEvent += on_show;
             try
             {
@@ -180,7 +179,7 @@ namespace Tests.Features
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                PluginMM.role.model.role = role;
+                PluginMM.role.model.role.gold = gold;
                 LineupView.Hide(go);
             }
         }
