@@ -183,5 +183,47 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // a won fight (PKM2C_GLOBAL_ARENA_PK_FINISH, is_win) shows the win panel with its win title
+        [Fact]
+        public void WonFightShowsTheWinTitle()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var opponents = (Dictionary<int, PackArena.ChArenaDetail>)typeof(globalArenaModel).GetField("m_ArenaAttribDict", flags).GetValue(PluginMM.globalarena.model);
+            opponents[7] = new PackArena.ChArenaDetail { nick = "Bob", fight_capacity = 100 }; // as the arena info's opponents give (hidden fields)
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            var list = (List<mygui2.MyPanel2>)typeof(mygui2.MyPanel2).GetField("_show_panel_list", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            UnityEngine.GameObject go = null;
+            BehaviorWinPanel win = null;
+            try
+            {
+                var msg = new PKM2C_GLOBAL_ARENA_PK_FINISH();
+                msg.passive_arena_id = 7;
+                msg.is_win = true;
+                msg.is_changed = false;
+                msg.is_need_pk = true;
+                msg.reward_equip_id = 0;
+                msg.reward_equip_num = 0;
+                msg.reward_honour = 5;
+                msg.is_uprank = false;
+                msg.score = 3;
+                msg.is_score_change = false;
+                msg.rank = 2;
+                Dispatch(msg, PKM2C_GLOBAL_ARENA_PK_FINISH.GetPBMsgInfo(), OpCodes_S2C.PKM2C_GLOBAL_ARENA_PK_FINISH);
+                win = (BehaviorWinPanel)list.Find(x => x is BehaviorWinPanel);
+                go = LineupView.Show("behaviorwinpanel.json", win);
+                Assert.True(LineupView.Find(go, "title_win").activeSelf);
+                Assert.False(LineupView.Find(go, "title_lose").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                list.Remove(win);
+                opponents.Remove(7);
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }

@@ -227,6 +227,7 @@ public class globalArenaModel : Model
         if (pack.is_win)
         {
             var panelparam = new BehaviorWinPanel.PanelParam();
+            panelparam.is_win = true;
             panelparam.left_nick = PluginMM.role.model.role.nick;
             panelparam.left_zhanli = PluginMM.role.model.role.fight_capacity;
             panelparam.right_nick = chbeifight.nick;
