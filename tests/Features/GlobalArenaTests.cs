@@ -212,7 +212,7 @@ namespace Tests.Features
                 msg.is_score_change = false;
                 msg.rank = 2;
                 Dispatch(msg, PKM2C_GLOBAL_ARENA_PK_FINISH.GetPBMsgInfo(), OpCodes_S2C.PKM2C_GLOBAL_ARENA_PK_FINISH);
-                win = (BehaviorWinPanel)list.Find(x => x is BehaviorWinPanel);
+                win = (BehaviorWinPanel)list.FindLast(x => x is BehaviorWinPanel); // the one this answer showed
                 go = LineupView.Show("behaviorwinpanel.json", win);
                 Assert.True(LineupView.Find(go, "title_win").activeSelf);
                 Assert.False(LineupView.Find(go, "title_lose").activeSelf);
