@@ -156,9 +156,21 @@ namespace Tests.Features
                 Assert.Equal("506316", text.text);
                 CardInfo(2, TimeUtils.GetServerTimeSec());
                 Assert.Equal("506315", text.text);
+                // the month card info (its level's picture; MonthCardUpdateEvent never subscribed) redraws it too
+                var logs = new List<string>();
+                UnityEngine.Application.LogCallback on_log = (msg, trace, type) => logs.Add(msg);
+                UnityEngine.Application.logMessageReceived += on_log;
+                var mcard = new PackRewardSpecial.M2C_REWARD_SPECIAL_MONTH_CARD_INFO();
+                mcard.mcard_level = 2;
+                mcard.mcard_2_daily_golds = new List<int> { 10, 20, 30 };
+                int op = (int)OpCodes_S2C.M2C_REWARD_SPECIAL_MONTH_CARD_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackRewardSpecial.M2C_REWARD_SPECIAL_MONTH_CARD_INFO.GetPBMsgInfo(), mcard, op)));
+                UnityEngine.Application.logMessageReceived -= on_log;
+                Assert.Contains(logs, l => l.Contains("month_card_lv_2"));
             }
             finally
             {
+                PluginMM.reward_special.model.month_card_info = null;
                 UnityEngine.Object.DestroyImmediate(root);
             }
         }

@@ -18,6 +18,7 @@ internal class OpeActCardLogic : UILogic
 	{
         _reward_special_ctrl.model.RewardUpdateEvent += RewardUpdateEvent;
         _voucher_ctrl.model.OnVouncherUpdate += OnVouncherUpdate;
+        _reward_special_ctrl.model.MonthCardUpdateEvent += RewardUpdateEvent;
     }
 
     protected override void OnShow()
