@@ -147,5 +147,46 @@ namespace Tests.Features
                 UnityEngine.Object.DestroyImmediate(root);
             }
         }
+
+        class GiftPanel : ChristmasGIftPanel
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        // ChristmasGIftPanel (opened by a tap on the scene's gift tree, whose art is not shipped; built in code on the
+        // children its code looks up) asks for the boxes as it shows and draws them on the answer (OnGiftUpdate was
+        // never subscribed): a box sent keeps its data on its m_giftN
+        [Fact]
+        public void GiftPanelDrawsTheBoxesOnTheAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            LineupView.Ready();
+            var root = LineupView.Node(null, "gift_panel");
+            LineupView.Node(root, "m_timeTxt").AddComponent<UnityEngine.UI.Text>();
+            var box = LineupView.Node(root, "m_giftlist/m_gift1");
+            box.AddComponent<UnityEngine.UI.Image>();
+            try
+            {
+                new GiftPanel().BindTo(root);
+                root.SetActive(true);
+                var gift = new GiftExchangeBox();
+                gift.box_id = 3;
+                gift.open_date = "2026-12-10";
+                gift.award_date = "";
+                var msg = new M2C_CHRISTMAS_GIFT_EXCHANGE_INFO();
+                msg.gift_in_end_time = 0;
+                msg.gift_out_begin_time = 0;
+                msg.detail = new List<GiftExchangeBox> { gift };
+                Dispatch(M2C_CHRISTMAS_GIFT_EXCHANGE_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CHRISTMAS_GIFT_EXCHANGE_INFO);
+                Assert.Equal(3, ((GiftExchangeBox)mygui_ext.GetData(box)).box_id);
+            }
+            finally
+            {
+                PluginMM.christmas.model.giftlist = null;
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
     }
 }

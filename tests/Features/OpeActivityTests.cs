@@ -314,6 +314,49 @@ namespace Tests.Features
             }
         }
 
+        // the recharge rebate page (VoucherRebateLogic; on the children its code looks up): `Im_Yes` asks for the rebate,
+        // and the answer (M2C_VOUCHER_REBATE_GET_AWARD; VoucherRebateInfoChangeEvent was never subscribed) redraws it:
+        // the button turns fetched and stops taking taps
+        class RebatePage : VoucherRebateLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void RebatePageRedrawsOnTheFetchedRebate()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var root = LineupView.Node(null, "rebate");
+            root.SetActive(false);
+            LineupView.Node(root, "Gold_Text").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "OpenMoney_Text").AddComponent<UnityEngine.UI.Text>();
+            var yes = LineupView.Node(root, "Im_Yes").AddComponent<UnityEngine.UI.Button>();
+            var yes_text = yes.gameObject.AddComponent<UnityEngine.UI.Text>();
+            var info = new PackVoucherRebate.M2C_VOUCHER_REBATE_INFO();
+            info.rebate_gold = 300;
+            info.has_get = 0;
+            info.amount_one = 1;
+            info.amount_two = 2;
+            Dispatch(info, PackVoucherRebate.M2C_VOUCHER_REBATE_INFO.GetPBMsgInfo(), OpCodes_S2C.M2C_VOUCHER_REBATE_INFO);
+            try
+            {
+                new RebatePage().BindTo(root);
+                root.SetActive(true);
+                Assert.True(yes.interactable);
+                Assert.Equal("LAGK_Get", yes_text.text);
+                var fetched = new PackVoucherRebate.M2C_VOUCHER_REBATE_GET_AWARD();
+                Dispatch(fetched, PackVoucherRebate.M2C_VOUCHER_REBATE_GET_AWARD.GetPBMsgInfo(), OpCodes_S2C.M2C_VOUCHER_REBATE_GET_AWARD);
+                Assert.False(yes.interactable);
+                Assert.Equal("LAGK_Finished", yes_text.text);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.opeActivity.model.voucher_rebate_info = null;
+            }
+        }
+
         // the top bar's `btn-fuli` (function 234) opens the welfare group's operations panel (OpeActPanelFULI, group 53,
         // its own view): the welfare title, and of the menus' answer only the welfare group's menus
         [Fact]

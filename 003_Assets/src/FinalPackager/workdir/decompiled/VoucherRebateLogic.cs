@@ -5,6 +5,16 @@ using UnityEngine.UI;
 
 internal partial class VoucherRebateLogic : mygui2.UILogic
 {
+	protected override void OnInit()
+	{
+		PluginMM.opeActivity.model.VoucherRebateInfoChangeEvent += this.UpdateUI;
+	}
+
+	protected override void OnTerm()
+	{
+		PluginMM.opeActivity.model.VoucherRebateInfoChangeEvent -= this.UpdateUI;
+	}
+
 	protected override void OnShow()
 	{
 		this.UpdateUI();

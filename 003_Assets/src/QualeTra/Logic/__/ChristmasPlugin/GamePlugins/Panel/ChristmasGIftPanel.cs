@@ -23,6 +23,12 @@ public class ChristmasGIftPanel : MyPanel2
         m_timeoutGo = FindChild("m_timeTxt");
 
         m_model = PluginMM.christmas.model;
+        m_model.OnGiftUpdate += updateview;
+    }
+
+    protected override void OnTerm()
+    {
+        m_model.OnGiftUpdate -= updateview;
     }
 
     protected override void OnShow()
