@@ -544,5 +544,66 @@ namespace Tests.Features
                 PluginMM.voucher.model._gift_info.Clear();
             }
         }
+
+        // the recharge gift page (VoucherGiftLogic, an operations-activity page; on the children its code looks up):
+        // `get_btn` asks for the day's reward, and the answer (M2C_VOUCHER_GIFT_SEVEN_FETCH; OnDataUpdate was never
+        // subscribed) redraws it: today's fetched reward stops taking taps
+        class GiftPage : VoucherGiftLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        static PackVoucherGift.VoucherGift Days(int today)
+        {
+            var gift = new PackVoucherGift.VoucherGift();
+            gift.seven_start = (uint)(TimeUtils.GetServerTimeSec() - 86400); // day 1 was yesterday
+            gift.seven = new List<int> { today, 0, 0, 0, 0, 0, 0 };
+            return gift;
+        }
+
+        [Fact]
+        public void GiftPageRedrawsOnTheFetchedDay()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var root = LineupView.Node(null, "voucher_gift");
+            root.SetActive(false);
+            LineupView.Node(root, "vip_appear_panel_neigboard/RawImage").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(root, "Eventbox/DayGroup/center/progress/ProSlider").AddComponent<UnityEngine.UI.ClipSlider>();
+            LineupView.Node(root, "Mask/itemlist").AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(root, "Eventbox/DayGroup/Day1").AddComponent<UnityEngine.UI.Toggle>();
+            LineupView.Node(root, "Desc").AddComponent<UnityEngine.UI.Text>();
+            var get = LineupView.Node(root, "get_btn").AddComponent<UnityEngine.UI.Button>();
+            LineupView.Node(get.gameObject, "RawImage").AddComponent<UnityEngine.UI.RawImage>();
+            var text = LineupView.Node(get.gameObject, "Text").AddComponent<UnityEngine.UI.Text>();
+            var info = new PackVoucherGift.M2C_VOUCHER_GIFT_INFO_GET();
+            info.vgift = Days(1);
+            info.config = new PackVoucherGift.VoucherConfig();
+            info.config.seven_day_reward = new List<PackVoucherGift.Reward> { new PackVoucherGift.Reward { day = 1, equips = new List<PackVoucherGift.Equip>() } };
+            info.config.show_id = 0;
+            info.config.show_type = 0;
+            info.config.source_id = "";
+            int op = (int)OpCodes_S2C.M2C_VOUCHER_GIFT_INFO_GET;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackVoucherGift.M2C_VOUCHER_GIFT_INFO_GET.GetPBMsgInfo(), info, op)));
+            try
+            {
+                new GiftPage().BindTo(root);
+                root.SetActive(true);
+                Assert.Equal("Query_State_CanGet", text.text);
+                var fetched = new PackVoucherGift.M2C_VOUCHER_GIFT_SEVEN_FETCH();
+                fetched.day_num = 1;
+                fetched.vgift = Days(2);
+                op = (int)OpCodes_S2C.M2C_VOUCHER_GIFT_SEVEN_FETCH;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackVoucherGift.M2C_VOUCHER_GIFT_SEVEN_FETCH.GetPBMsgInfo(), fetched, op)));
+                Assert.False(get.interactable);
+                Assert.Equal("Query_State_GetReward", text.text);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.vouchergift.model.info = null;
+                PluginMM.vouchergift.model.config = null;
+            }
+        }
     }
 }

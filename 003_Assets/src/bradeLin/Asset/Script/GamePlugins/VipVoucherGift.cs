@@ -32,6 +32,7 @@ public class VoucherGiftLogic : UILogic
 		m_itemlistGO = FindChild("Mask/itemlist").GetComponent<UnityEngine.UI.List>();
 		m_getbtn = base.FindChild("get_btn");
 		m_expslider = FindChild("Eventbox/DayGroup/center/progress/ProSlider").GetComponent<UnityEngine.UI.ClipSlider>();
+		PluginMM.vouchergift.model.OnDataUpdate += this.updateview;
 	}
 
 	protected override void OnShow()
@@ -207,6 +208,7 @@ public class VoucherGiftLogic : UILogic
 
 	protected override void OnTerm()
 	{
+		PluginMM.vouchergift.model.OnDataUpdate -= this.updateview;
 		if (this.m_godroom)
 		{
 			this.m_godroom.Destroy();
