@@ -305,9 +305,21 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_JOIN_INFO, join));
                 Assert.True(head.activeSelf);
                 Assert.Equal("forge", intro.text);
+                // a first forge's answer is left to the page (OpeActJoinFinishEvent, never subscribed): for another
+                // item than the one it joined, its goods show on CommonRewardPanel
+                var shown = new List<mygui2.MyPanel2>();
+                global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                var joined = new B2C_OPE_ACTIVITY_JOIN_ACTIVITY { activity_item_id = 77, join_times = 1, is_lianjin = true,
+                    rand_rewarded_equips = new Hashtable { { 21010101, 2 } } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_JOIN_ACTIVITY, joined));
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                var panel = Assert.Single(shown.FindAll(p => p is CommonRewardPanel)) as CommonRewardPanel;
+                Assert.Equal(21010101, Assert.Single(panel.Itemlist).equip_id);
             }
             finally
             {
+                mygui2.UIManager.HidePanel("CommonRewardPanel");
                 UnityEngine.Object.DestroyImmediate(root);
                 model.ope_act_bases_dic.Remove(9031);
                 PluginMM.role.model.role = role;

@@ -26,6 +26,7 @@ partial class OpeActLianJinLogic : UILogic
 	protected override void OnInit()
 	{
 		_ope_act_comm_ctrl.model.ChOpeActivityUpEvent += ChOpeActivityUpEvent;
+		_ope_act_comm_ctrl.model.OpeActJoinFinishEvent += OpeActJoinFinishEvent;
 	}
 
 	protected override void OnShow()
