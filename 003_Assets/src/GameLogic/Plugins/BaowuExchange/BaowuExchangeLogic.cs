@@ -19,6 +19,8 @@ internal partial class BaowuExchangeLogic : UiLogicSelTab
 
     protected override void OnShow()
     {
+        PluginMM.bw_exchange.model.BWExhItemUpdateEvent += UpdateUI;
+        PluginMM.bw_exchange.model.BWExchangeOKEvent += UpdateUI;
         PluginMM.bw_exchange.model.SendGetBWExchangeInfo();
         UpdateUI();
     }
@@ -87,6 +89,8 @@ internal partial class BaowuExchangeLogic : UiLogicSelTab
 
     protected override void OnHide()
     {
+        PluginMM.bw_exchange.model.BWExhItemUpdateEvent -= UpdateUI;
+        PluginMM.bw_exchange.model.BWExchangeOKEvent -= UpdateUI;
         ClearAllEffect();
     }
 
