@@ -48,6 +48,71 @@ namespace Tests.Features
             }
         }
 
+        // PetExpEatPanel with the children its code looks up (no view ships for it), not yet shown
+        static UnityEngine.GameObject EatPanel()
+        {
+            HerosTests.ListCache();
+            var root = LineupView.Node(null, "petexpeatpanel");
+            root.SetActive(false);
+            var item = LineupView.Node(root, "equip_list/equip_items"); // the list's item prototype
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            item.AddComponent<UnityEngine.UI.Toggle>().group = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.ToggleGroup>();
+            LineupView.Node(item, "equip_box/item_icon").AddComponent<UnityEngine.UI.Image>();
+            foreach (string n in new[] { "equip_name", "txtIntro", "eat_exp" })
+                LineupView.Node(item, n).AddComponent<UnityEngine.UI.Text>();
+            item.SetActive(false);
+            item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>().item_proto_id = "equip_items";
+            foreach (string n in new[] { "sel_equip_num", "addEquipExp" })
+                LineupView.Node(root, n).AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "eat_bttn").AddComponent<UnityEngine.UI.Button>();
+            return root;
+        }
+
+        // the pet panel's upgrade page (from its view) takes the food chosen in PetStrongControl's PetExpEatPanel: its
+        // handler of the panel's choice was never subscribed; now the first eat slot shows the food (its plus hidden)
+        [Fact]
+        public void UpgradePageShowsTheFoodChosenInTheEatPanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (string t in new[] { "PetExpBase", "PetBreakLevBase", "TargetBase" })
+                DB.ParseAndInitCsvData(t, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", t + ".xml")));
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.EquipBaseMap.HasKey(29402))
+                DB.EquipBaseMap.Add(29402, new entity.EquipDJBase { id = 29402, title = "pet food", equip_sort_id = 2201, function_type = 7, stack_num = 99, quality = 2 }); // (the caches have no removal)
+            var bag = PluginMM.packageControl.model.packageDic;
+            bag[-29402] = new entity.ChItemPackage { equip_id = 29402, stack_num = 3 };
+            RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            var root = EatPanel();
+            var eat = PluginMM.pet_strong_ctrl.PetExpEatPanel;
+            try
+            {
+                LineupView.SendPets();
+                PetMainPanel main;
+                go = LineupView.Show("petmainpanel.json", out main);
+                var plus = LineupView.Find(LineupView.Find(go, "obj_eat_equip_item_bar"), "plus");
+                Assert.True(plus.activeSelf);
+                eat.sel_eat_equips_info = new List<PetEatEquipItemData> { new PetEatEquipItemData { equip_id = 29402 } };
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(eat, new object[] { root });
+                root.SetActive(true); // as its Show, once placed
+                LineupView.Click(root, "eat_bttn");
+                Assert.False(plus.activeSelf);
+            }
+            finally
+            {
+                bag.Remove(-29402);
+                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
         // the upgrade page's eat pane opens PetExpEatPanel (PetStrongControl.ShowPetEatPanel hands it the pane's choice),
         // built here with the children its code looks up: it lists the bag's pet food, and "eat_bttn" hands the choice back
         [Fact]
@@ -61,21 +126,9 @@ namespace Tests.Features
                 DB.EquipBaseMap.Add(29401, new entity.EquipDJBase { id = 29401, title = "pet food", function_type = 7, stack_num = 99, quality = 2 }); // (the caches have no removal)
             var bag = PluginMM.packageControl.model.packageDic;
             bag[-29401] = new entity.ChItemPackage { equip_id = 29401, stack_num = 3 };
-            HerosTests.ListCache();
-            var root = LineupView.Node(null, "petexpeatpanel");
-            root.SetActive(false);
-            var item = LineupView.Node(root, "equip_list/equip_items"); // the list's item prototype
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            item.AddComponent<UnityEngine.UI.Toggle>().group = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.ToggleGroup>();
-            LineupView.Node(item, "equip_box/item_icon").AddComponent<UnityEngine.UI.Image>();
-            foreach (string n in new[] { "equip_name", "txtIntro", "eat_exp" })
-                LineupView.Node(item, n).AddComponent<UnityEngine.UI.Text>();
-            item.SetActive(false);
-            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "equip_items";
-            var num = LineupView.Node(root, "sel_equip_num").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "addEquipExp").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "eat_bttn").AddComponent<UnityEngine.UI.Button>();
+            var root = EatPanel();
+            var list = LineupView.Find(root, "equip_list").GetComponent<UnityEngine.UI.List>();
+            var num = LineupView.Find(root, "sel_equip_num").GetComponent<UnityEngine.UI.Text>();
             var panel = new PetExpEatPanel();
             panel.sel_eat_equips_info = new List<PetEatEquipItemData> { new PetEatEquipItemData { equip_id = 29401 } };
             int handed = 0;

@@ -63,6 +63,7 @@ internal partial class PetUpgradeLogic : UILogic
         _pet_strong_ctrl.model.OnPetBreakLevel += OnPetBreakLevel;
         _pet_strong_ctrl.model.OnPetUpgrade += OnPetUpgrade;
         PluginMM.pet.model.OnPetUpdate += OnPetUpdate;
+        _pet_strong_ctrl.PetExpEatPanel.OnSelEatEquips += OnSelEatEquips;
     }
 
     [ObfuscationAttribute(Exclude = true)]
@@ -82,6 +83,7 @@ internal partial class PetUpgradeLogic : UILogic
     [ObfuscationAttribute(Exclude = true)]
     protected override void OnTerm()
     {
+        _pet_strong_ctrl.PetExpEatPanel.OnSelEatEquips -= OnSelEatEquips;
         if(!_pet_room)
         {
             return;
