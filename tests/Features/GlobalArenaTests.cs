@@ -1,3 +1,4 @@
+extern alias server;
 using System.Collections.Generic;
 using PBBase;
 using PackGlobalArena;
@@ -147,6 +148,81 @@ namespace Tests.Features
                 PluginMM.globalarena.model.my_arenainfo = null;
                 PluginMM.globalarena.model.target_arenalist = null;
                 LineupView.Hide(go);
+            }
+        }
+
+        // The main panel's BTN_CHANGESHOP buys the zhushen token (21010098) at its mall price (ShopEquip 30004, stand-in):
+        // too little gold shows the shop's tip, enough opens the number input (whose Button1 sends C2B_SHOP_BUY).
+        [Fact]
+        public void MainPanelBuysTheTokenOnlyWithTheGold()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.ShopEquipMap.HasKey(30004))
+                DB.ParseAndInitCsvData("ShopEquip", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ShopEquip.xml")));
+            var shown = new List<mygui2.MyPanel2>();
+            global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            var go = LineupView.Show("globalarenamainpanel.json", new globalarenamainPanel()); // (it makes the role when none)
+            int gold = PluginMM.role.model.role.gold;
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                PluginMM.role.model.role.gold = 10;
+                LineupView.Click(go, "BTN_CHANGESHOP");
+                Assert.Empty(shown);
+                PluginMM.role.model.role.gold = 500;
+                LineupView.Click(go, "BTN_CHANGESHOP");
+                var input = Assert.Single(shown) as CommonNumberInputPanel;
+                Assert.NotNull(input);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                PluginMM.role.model.role.gold = gold;
+                LineupView.Hide(go);
+            }
+        }
+
+        // a won fight (PKM2C_GLOBAL_ARENA_PK_FINISH, is_win) shows the win panel with its win title
+        [Fact]
+        public void WonFightShowsTheWinTitle()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var opponents = (Dictionary<int, PackArena.ChArenaDetail>)typeof(globalArenaModel).GetField("m_ArenaAttribDict", flags).GetValue(PluginMM.globalarena.model);
+            opponents[7] = new PackArena.ChArenaDetail { nick = "Bob", fight_capacity = 100 }; // as the arena info's opponents give (hidden fields)
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            var list = (List<mygui2.MyPanel2>)typeof(mygui2.MyPanel2).GetField("_show_panel_list", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            UnityEngine.GameObject go = null;
+            BehaviorWinPanel win = null;
+            try
+            {
+                var msg = new PKM2C_GLOBAL_ARENA_PK_FINISH();
+                msg.passive_arena_id = 7;
+                msg.is_win = true;
+                msg.is_changed = false;
+                msg.is_need_pk = true;
+                msg.reward_equip_id = 0;
+                msg.reward_equip_num = 0;
+                msg.reward_honour = 5;
+                msg.is_uprank = false;
+                msg.score = 3;
+                msg.is_score_change = false;
+                msg.rank = 2;
+                Dispatch(msg, PKM2C_GLOBAL_ARENA_PK_FINISH.GetPBMsgInfo(), OpCodes_S2C.PKM2C_GLOBAL_ARENA_PK_FINISH);
+                win = (BehaviorWinPanel)list.FindLast(x => x is BehaviorWinPanel); // the one this answer showed
+                go = LineupView.Show("behaviorwinpanel.json", win);
+                Assert.True(LineupView.Find(go, "title_win").activeSelf);
+                Assert.False(LineupView.Find(go, "title_lose").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                list.Remove(win);
+                opponents.Remove(7);
+                PluginMM.role.model.role = role;
             }
         }
     }
