@@ -305,12 +305,67 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_JOIN_INFO, join));
                 Assert.True(head.activeSelf);
                 Assert.Equal("forge", intro.text);
+                // a first forge's answer is left to the page (OpeActJoinFinishEvent, never subscribed): for another
+                // item than the one it joined, its goods show on CommonRewardPanel
+                var shown = new List<mygui2.MyPanel2>();
+                global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                var joined = new B2C_OPE_ACTIVITY_JOIN_ACTIVITY { activity_item_id = 77, join_times = 1, is_lianjin = true,
+                    rand_rewarded_equips = new Hashtable { { 21010101, 2 } } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_JOIN_ACTIVITY, joined));
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                var panel = Assert.Single(shown.FindAll(p => p is CommonRewardPanel)) as CommonRewardPanel;
+                Assert.Equal(21010101, Assert.Single(panel.Itemlist).equip_id);
+            }
+            finally
+            {
+                mygui2.UIManager.HidePanel("CommonRewardPanel");
+                UnityEngine.Object.DestroyImmediate(root);
+                model.ope_act_bases_dic.Remove(9031);
+                PluginMM.role.model.role = role;
+            }
+        }
+
+        // the recharge rebate page (VoucherRebateLogic; on the children its code looks up): `Im_Yes` asks for the rebate,
+        // and the answer (M2C_VOUCHER_REBATE_GET_AWARD; VoucherRebateInfoChangeEvent was never subscribed) redraws it:
+        // the button turns fetched and stops taking taps
+        class RebatePage : VoucherRebateLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void RebatePageRedrawsOnTheFetchedRebate()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var root = LineupView.Node(null, "rebate");
+            root.SetActive(false);
+            LineupView.Node(root, "Gold_Text").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "OpenMoney_Text").AddComponent<UnityEngine.UI.Text>();
+            var yes = LineupView.Node(root, "Im_Yes").AddComponent<UnityEngine.UI.Button>();
+            var yes_text = yes.gameObject.AddComponent<UnityEngine.UI.Text>();
+            var info = new PackVoucherRebate.M2C_VOUCHER_REBATE_INFO();
+            info.rebate_gold = 300;
+            info.has_get = 0;
+            info.amount_one = 1;
+            info.amount_two = 2;
+            Dispatch(info, PackVoucherRebate.M2C_VOUCHER_REBATE_INFO.GetPBMsgInfo(), OpCodes_S2C.M2C_VOUCHER_REBATE_INFO);
+            try
+            {
+                new RebatePage().BindTo(root);
+                root.SetActive(true);
+                Assert.True(yes.interactable);
+                Assert.Equal("LAGK_Get", yes_text.text);
+                var fetched = new PackVoucherRebate.M2C_VOUCHER_REBATE_GET_AWARD();
+                Dispatch(fetched, PackVoucherRebate.M2C_VOUCHER_REBATE_GET_AWARD.GetPBMsgInfo(), OpCodes_S2C.M2C_VOUCHER_REBATE_GET_AWARD);
+                Assert.False(yes.interactable);
+                Assert.Equal("LAGK_Finished", yes_text.text);
             }
             finally
             {
                 UnityEngine.Object.DestroyImmediate(root);
-                model.ope_act_bases_dic.Remove(9031);
-                PluginMM.role.model.role = role;
+                PluginMM.opeActivity.model.voucher_rebate_info = null;
             }
         }
 
