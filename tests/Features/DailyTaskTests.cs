@@ -121,5 +121,42 @@ namespace Tests.Features
                 PluginMM.dailytask.model.done_flag = false;
             }
         }
+
+        // the main UI's bottom menu redraws its lueduo icon when the server's daily info says which sort is on
+        // (updateMainuiIcon, which nothing subscribed to the model's OnDailyIconChange)
+        [Fact]
+        public void DailyInfoRedrawsTheBottomMenuIcon()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.dailytask.model;
+            var saved = PluginMM.mainui.bottom_menu;
+            var bar = new mainui.MenuBar_Bottom();
+            PluginMM.mainui.bottom_menu = bar; // as MainUIControl takes it from the main panel
+            model.sort_type = 0;
+            var go = LineupView.Show("menu_bottom_bar_root.json", bar);
+            try
+            {
+                var text = LineupView.Find(go, "text_lueduo").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal(Lang.GetString(mainui.UIName2Id.label_lueduo), text.text);
+                var info = new M2C_DAILY_TASK_GET_INFO();
+                info.next_refresh_time = 0;
+                info.level = 1;
+                info.score = 0;
+                info.visible_tasks = new List<dailyTaskInfo>();
+                info.accum_rewarded_list = new List<int>();
+                info.fin_num = 0;
+                info.task_num = 10;
+                info.sort_id = 1;
+                int op = (int)OpCodes_S2C.M2C_DAILY_TASK_GET_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_DAILY_TASK_GET_INFO.GetPBMsgInfo(), info, op)));
+                Assert.Equal(Lang.GetString(mainui.UIName2Id.label_lueduo2), text.text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.mainui.bottom_menu = saved;
+                model.sort_type = 0;
+            }
+        }
     }
 }

@@ -57,5 +57,44 @@ namespace Tests.Features
                 PluginMM.func_preview.model.preview = null;
             }
         }
+            static void Open(params int[] ids)
+        {
+            var msg = new M2C_OPENFUNC_BASE_INFO();
+            msg.arr_open_func = new List<OpenFuncInfo>();
+            foreach (int id in ids)
+                msg.arr_open_func.Add(new OpenFuncInfo { open_func_id = id, condition = 1 });
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO,
+                Wire.EncodeDecode(M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO)));
+        }
+
+        // the main UI's preview redraws when an opened function changes the preview (UpdateUI, which nothing
+        // subscribed to the model's PreviewChangeEvent): the last row opened, the box hides
+        [Fact]
+        public void OpenedFunctionRedrawsTheMainUIPreview()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("FuncOpenDetail", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "FuncOpenDetail.xml")));
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                Open(1, 9);
+                go = LineupView.Show("func_preview_root.json", new mainui.FuncPreviewLogic());
+                Assert.Equal("func 300", LineupView.Find(go, "title").GetComponent<UnityEngine.UI.Text>().text);
+                Open(1, 9, 300);
+                Assert.False(LineupView.Find(go, "box").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.role.model.role = role;
+                PluginMM.func_open.model.OnRestart();
+                DB.FuncOpenDetailList.Clear();
+                PluginMM.func_preview.model.preview = null;
+            }
+        }
     }
 }

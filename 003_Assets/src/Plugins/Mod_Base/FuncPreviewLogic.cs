@@ -21,6 +21,13 @@ namespace mainui
             this._icon = mygui_ext.FindChild<RawImage>(this._box, "back", false, true);
             this._title = mygui_ext.FindChild<Text>(this._box, "title", false, true);
             this._info = mygui_ext.FindChild<Text>(this._box, "content", false, true);
+            PluginMM.func_preview.model.PreviewChangeEvent += this.UpdateUI;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnTerm()
+        {
+            PluginMM.func_preview.model.PreviewChangeEvent -= this.UpdateUI;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

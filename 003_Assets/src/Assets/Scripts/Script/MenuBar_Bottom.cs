@@ -19,6 +19,17 @@ namespace mainui
             AddMenu(BottomMenuType.DailyTask, true, 37);
         }
 
+        protected override void OnInit()
+        {
+            base.OnInit();
+            PluginMM.dailytask.model.OnDailyIconChange += updateMainuiIcon;
+        }
+
+        protected override void OnTerm()
+        {
+            PluginMM.dailytask.model.OnDailyIconChange -= updateMainuiIcon;
+        }
+
         protected override void OnShow()
         {
             base.OnShow();
