@@ -244,6 +244,13 @@ namespace Tests.GameBase
                 // GamePlugins registers on the socket, gets no role and opens the create panel in the create-role scene
                 Assert.True(Pump(() => PanelShown("CreateRolePanel2"), 60), errors + "\n" + _server_log);
                 object create = PluginStatic("PluginMM", "create_role");
+                // another profession chosen redraws the panel's description (UpdateSelect on CurrentRoleChangeEvent)
+                var shown = (System.Collections.IList)typeof(mygui2.MyPanel2).GetField("_show_panel_list", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                object create_panel = shown.Cast<object>().First(p => p.GetType().Name == "CreateRolePanel2");
+                Assert.True(Pump(() => Get(create, "CurrentRole") != null && (bool)Get(create_panel, "Visible"), 30));
+                int prof = (int)Get(create, "_cur_role_prof") % 3 + 1;
+                Call(create, "SetCurrentRoleProf", prof);
+                Assert.Equal(prof, (int)Get(create_panel, "_desc_prof"));
 
                 // an empty name gets the panel's own message and sends nothing
                 Call(create, "CreateRole", "");

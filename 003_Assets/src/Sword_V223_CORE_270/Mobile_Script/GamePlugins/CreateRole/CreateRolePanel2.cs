@@ -93,6 +93,7 @@ internal class CreateRolePanel2 : MyPanel2
 		SetActive("prof_list", true);
 		PluginMM.create_role.SetCurrentRoleProf(Random.Range(1, 4));
 		PluginMM.create_role.model.GetNickEvent += OnGetNick;
+		PluginMM.create_role.CurrentRoleChangeEvent += UpdateSelect;
 		PluginMM.create_role.SendGetNick(false);
 		UpdateUI();
 		PluginMM.mainui.background_panel.ignore_hide_ui = true;
@@ -108,6 +109,7 @@ internal class CreateRolePanel2 : MyPanel2
 	protected override void OnHide()
 	{
 		PluginMM.create_role.model.GetNickEvent -= OnGetNick;
+		PluginMM.create_role.CurrentRoleChangeEvent -= UpdateSelect;
 		PluginMM.mainui.background_panel.ignore_hide_ui = false;
 	}
 
