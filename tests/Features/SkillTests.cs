@@ -89,5 +89,64 @@ namespace Tests.Features
                 PluginMM.role.model.role = role;
             }
         }
+
+        // the skill page's super skills show the one on the slot and their levels' texts: the server's slot answer to
+        // the page's own Shangzhen click (M2C_CH_SKILL_SLOT_UPDATE) and a skill's upgrade (M2C_CH_SKILL_UPGRADE) redraw
+        // them (updateview, which nothing subscribed to the model's SlotListChangeEvent and OnSkillUpgrade)
+        [Fact]
+        public void SlotAnswerRedrawsTheSuperSkillPage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var model = PluginMM.skill.model;
+            var skills = new[] { new entity.SkillBase { id = 7101, sort_id = 2, slot_pos = 5 }, new entity.SkillBase { id = 7102, sort_id = 2, slot_pos = 5 } };
+            var info = new M2C_CH_SKILL_SKILLS_INFO_GET();
+            info.arr_ch_skill = new List<ChSkill>();
+            foreach (var b in skills)
+            {
+                DB.SkillBaseMap[b.id] = b;
+                DB.SkillDetailDict[b.id] = new Dictionary<int, entity.SkillDetail> { { 1, new entity.SkillDetail { intro = "" } }, { 2, new entity.SkillDetail { intro = "level 2" } } };
+                info.arr_ch_skill.Add(new ChSkill { skill_id = b.id, level = 1 });
+            }
+            var root = LineupView.Node(null, "skill_page");
+            LineupView.Node(root, "LeftList/SkillBase/List").AddComponent<UnityEngine.UI.List>();
+            var item = LineupView.Node(root, "LeftList/Shenghuo/List/item"); // the super list's item prototype
+            item.AddComponent<UnityEngine.UI.Toggle>();
+            LineupView.Node(item, "icon").AddComponent<UnityEngine.UI.Image>();
+            LineupView.Node(item, "skillName").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(item, "effect").AddComponent<UnityEngine.UI.Text>();
+            item.SetActive(false);
+            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            var page = new SkillinfoUILogic();
+            try
+            {
+                // handed on as decoded: the messages' field names are hidden strings, the codec cannot encode them
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_SKILL_SKILLS_INFO_GET, info));
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_SKILL_SLOT_GET, new M2C_CH_SKILL_SLOT_GET { arr_skill_id = new List<int> { 7101 } }));
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(page, new object[] { root });
+                typeof(SkillinfoUILogic).GetField("m_skillSelect", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .SetValue(page, "SuperSkill"); // its super tab chosen
+                root.SetActive(false);
+                root.SetActive(true); // shown with its tab chosen
+                Assert.True(list.GetItem(0).GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_SKILL_SLOT_UPDATE, new M2C_CH_SKILL_SLOT_UPDATE { skill_id = 7102, order_by = 5 }));
+                Assert.False(list.GetItem(0).GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(list.GetItem(1).GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_SKILL_UPGRADE, new M2C_CH_SKILL_UPGRADE { skill_id = 7101, level = 2 }));
+                Assert.Equal("level 2", LineupView.Find(list.GetItem(0), "effect").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.OnRestart();
+                foreach (var b in skills)
+                {
+                    DB.SkillBaseMap.Remove(b.id);
+                    DB.SkillDetailDict.Remove(b.id);
+                }
+            }
+        }
     }
 }

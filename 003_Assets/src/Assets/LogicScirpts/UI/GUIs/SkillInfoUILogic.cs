@@ -46,12 +46,16 @@ public class SkillinfoUILogic : mygui2.UILogic
             m_shengbingList = mygui_ext.FindChild(m_skillshengbingGo, "List", false, true).GetComponent<UnityEngine.UI.List>();
         }
         PluginMM.skill.model.OnMasterUpdate += udpateMasterSkill;
+        PluginMM.skill.model.SlotListChangeEvent += updateview;
+        PluginMM.skill.model.OnSkillUpgrade += updateview;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnTerm()
     {
         PluginMM.skill.model.OnMasterUpdate -= udpateMasterSkill;
+        PluginMM.skill.model.SlotListChangeEvent -= updateview;
+        PluginMM.skill.model.OnSkillUpgrade -= updateview;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
