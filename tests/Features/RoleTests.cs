@@ -1,3 +1,4 @@
+extern alias server;
 using PackCharacter;
 using Xunit;
 
@@ -103,6 +104,64 @@ namespace Tests.Features
                     PluginMM.obj.RemoveObject(obj);
                 }
                 PluginMM.scene.model.scene_base = saved_base;
+            }
+        }
+
+        // the head change panel's head page marks the worn head: the server's answer to a head picked there
+        // (M2C_CHARACTER_REPLACE_HEADPORTRAIT) redraws it (updateview, which nothing subscribed to the model's
+        // OnHeadIconChange); no run opens it: the role info's BtnHeadset is matched by path
+        [Fact]
+        public void HeadAnswerRedrawsTheHeadChangePanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.prof = 1;
+            role_model.role.gender = 1;
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            if (DB.HeadPortraitBaseList.Count == 0)
+                DB.ParseAndInitCsvData("HeadPortraitBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "HeadPortraitBase.xml")));
+            var root = LineupView.Node(null, "roleheadchangepanel");
+            root.AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(root, "headchange").AddComponent<UnityEngine.UI.Toggle>();
+            LineupView.Node(root, "not_tip").AddComponent<UnityEngine.UI.Text>();
+            var item = LineupView.Node(root, "mask/mylist/head"); // the list's item prototype
+            item.AddComponent<UnityEngine.UI.Toggle>();
+            LineupView.Node(item, "HeadImage").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(item, "Framebg").AddComponent<UnityEngine.UI.Image>();
+            item.SetActive(false);
+            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "head";
+            root.SetActive(false);
+            var panel = new RoleHeadChangePanel();
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, new object[] { root });
+                root.SetActive(true);
+                Assert.True(list.GetItem(0).GetComponent<UnityEngine.UI.Toggle>().isOn); // the default head (row 1)
+                var have = new M2C_CHARACTER_HEAD_ID_LIST();
+                have.head_id_list = new System.Collections.Generic.List<int> { 3 };
+                have.head_frame_id_list = new System.Collections.Generic.List<int>();
+                // handed on as decoded: the messages' field names are hidden strings, the codec cannot encode them
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHARACTER_HEAD_ID_LIST, have));
+                var head = new M2C_CHARACTER_REPLACE_HEADPORTRAIT();
+                head.head_id = 3;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHARACTER_REPLACE_HEADPORTRAIT, head));
+                Assert.False(list.GetItem(0).GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(list.GetItem(1).GetComponent<UnityEngine.UI.Toggle>().isOn);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                role_model.role = saved_role;
+                role_model.haveHeadList = null;
+                role_model.haveHeadFrameList = null;
             }
         }
     }

@@ -25,9 +25,11 @@ public class RoleHeadChangePanel : MyPanel2 {
         m_headChange = FindChild("headchange").GetComponent<Toggle>();
         m_headChange.gameObject.SetActive(PluginMM.func_open.IsFuncOpen(FuncOpen.change_headframe));
         m_headList = FindChild("mask/mylist").GetComponent<UnityEngine.UI.List>();
+        PluginMM.role.model.OnHeadIconChange += updateview;
     }
 
     protected override void OnTerm() {
+        PluginMM.role.model.OnHeadIconChange -= updateview;
         if (m_backani != null) {
             m_backani.Destroy();
             m_backani = null;

@@ -186,7 +186,7 @@ public class RoleModel : Model
 
   public void SendHeadHave()
   {
-    PluginApp.network.SendProbuf(OpCodes_C2S.C2M_CHARACTER_HEAD_ID_LIST, (ProtoBuf.IExtensible) new PackCharacter.C2M_CHARACTER_HEAD_ID_LIST());
+    PluginApp.network.SendProbuf(OpCodes_C2S.C2M_CHARACTER_HEAD_ID_LIST, new PackCharacter.C2M_CHARACTER_HEAD_ID_LIST());
   }
 
   private void RecvHeadHave(object obj)
