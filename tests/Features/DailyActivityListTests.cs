@@ -49,5 +49,50 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the play's bless panel (WanfaBlessPanel): its free bless button (Task_Btn) asks for the bless and the answer
+        // (M2C_ACTIVE_BLESS_BLESS) redraws it, the button giving way to the buff icon (updateview, which nothing
+        // subscribed to the model's OnBlessUpdate); no run opens it: no WanfaBlessing table ships
+        [Fact]
+        public void BlessAnswerRedrawsTheBlessPanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            DB.WanfaBlessingMap.Add(9001, new entity.WanfaBlessing { id = 9001, title = "bless" });
+            var root = LineupView.Node(null, "wanfablesspanel");
+            foreach (string n in new[] { "Title", "Buff_Name", "NotOpen/Buff_Name", "NotOpen/Buff_New", "Valid/Buff_Name", "Valid/Buff_New", "Valid/buttons/Label" })
+                LineupView.Node(root, n).AddComponent<UnityEngine.UI.Text>();
+            foreach (string n in new[] { "NotOpen/Task_Btn", "NotOpen/BuffIcon", "Valid/Task_BtnTwo", "Valid/BuffIcon", "Valid/buttons/Item_Normal" })
+                LineupView.Node(root, n);
+            root.SetActive(false);
+            var panel = new WanfaBlessPanel();
+            panel.wanfa_id = 9001;
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, new object[] { root });
+                root.SetActive(true);
+                var btn = LineupView.Find(root, "Task_Btn");
+                Assert.True(btn.activeSelf);
+                var b = new PackActive.bless { id = 9001, free = 1, expire = int.MaxValue };
+                var msg = new PackActive.M2C_ACTIVE_BLESS_BLESS { data = new PackActive.M2C_ACTIVE_BLESS_GET { blesses = new System.Collections.Generic.List<PackActive.bless> { b } } };
+                // handed on as decoded: the message's field names are hidden strings, the codec cannot encode them
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_ACTIVE_BLESS_BLESS, msg));
+                Assert.False(btn.activeSelf);
+                Assert.True(LineupView.Find(LineupView.Find(root, "NotOpen"), "BuffIcon").activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                DB.WanfaBlessingMap.Clear();
+                PluginMM.wanfa.model.blessList = null;
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }

@@ -9,7 +9,15 @@ public class WanfaBlessPanel : MyPanel2
     public int wanfa_id;
     public Action EnterCallback;
 
-    protected override void OnInit() { }
+    protected override void OnInit()
+    {
+        PluginMM.wanfa.model.OnBlessUpdate += updateview;
+    }
+
+    protected override void OnTerm()
+    {
+        PluginMM.wanfa.model.OnBlessUpdate -= updateview;
+    }
 
     protected override void OnShow()
     {
