@@ -164,5 +164,33 @@ namespace Tests.Features
                 role_model.haveHeadFrameList = null;
             }
         }
+
+        // the role's own requests (rename, head, head frame) go out as the game's codec sends them (each cast its
+        // message to an interface no PB message of the game has, and threw)
+        [Fact]
+        public void RenameAndHeadRequestsAreSent()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new System.Collections.Generic.List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                PluginMM.role.model.ChangeNick("Bob");
+                PluginMM.role.model.SendChangeHead(3);
+                PluginMM.role.model.SendChangeHeadFrame(2);
+                Assert.Contains(sent, x => x.Contains("C2M_CHARACTER_RENAME"));
+                Assert.Contains(sent, x => x.Contains("C2M_CHARACTER_REPLACE_HEADPORTRAIT") && !x.Contains("FRAME"));
+                Assert.Contains(sent, x => x.Contains("C2M_CHARACTER_REPLACE_HEADPORTRAIT_FRAME"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                PluginApp.network = network;
+            }
+        }
     }
 }

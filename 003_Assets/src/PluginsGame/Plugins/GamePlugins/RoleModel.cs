@@ -123,7 +123,7 @@ public class RoleModel : Model
   {
     PackCharacter.C2M_CHARACTER_RENAME packet = new PackCharacter.C2M_CHARACTER_RENAME();
     packet.nick = nick;
-    PluginApp.network.SendProbuf(OpCodes_C2S.C2M_CHARACTER_RENAME, (ProtoBuf.IExtensible) packet);
+    PluginApp.network.SendProbuf(OpCodes_C2S.C2M_CHARACTER_RENAME, packet);
   }
 
   private void RecvChangeNick(object obj)
@@ -139,7 +139,7 @@ public class RoleModel : Model
   {
     PackCharacter.C2B_CHARACTER_BIANXING characterBianxing = new PackCharacter.C2B_CHARACTER_BIANXING();
     characterBianxing.gender = this.role.gender == 2 ? 1 : 2;
-    PluginApp.network.SendProbuf(OpCodes_C2S.C2B_CHARACTER_BIANXING, (ProtoBuf.IExtensible) characterBianxing);
+    PluginApp.network.SendProbuf(OpCodes_C2S.C2B_CHARACTER_BIANXING, characterBianxing);
   }
 
   private void RecvChangeSex(object obj)
@@ -157,14 +157,14 @@ public class RoleModel : Model
   public void SendZhaohuanLover()
   {
     Debug.Log((object) JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509724));
-    PluginApp.network.SendProbuf(OpCodes_C2S.C2B_LOVERS_EVOKE, (ProtoBuf.IExtensible) new PackLovers.C2B_LOVERS_EVOKE());
+    PluginApp.network.SendProbuf(OpCodes_C2S.C2B_LOVERS_EVOKE, new PackLovers.C2B_LOVERS_EVOKE());
   }
 
   public void SendChangeHead(int headid)
   {
     PackCharacter.C2M_CHARACTER_REPLACE_HEADPORTRAIT headportrait = new PackCharacter.C2M_CHARACTER_REPLACE_HEADPORTRAIT();
     headportrait.head_id = headid;
-    PluginApp.network.SendProbuf(OpCodes_C2S.C2M_CHARACTER_REPLACE_HEADPORTRAIT, (ProtoBuf.IExtensible) headportrait);
+    PluginApp.network.SendProbuf(OpCodes_C2S.C2M_CHARACTER_REPLACE_HEADPORTRAIT, headportrait);
   }
 
   private void RecvChangeHead(object obj)
@@ -208,7 +208,7 @@ public class RoleModel : Model
     if (frame_id == 0)
       frame_id = 999;
     porterHeadportraitFrame.head_frame_id = frame_id;
-    PluginApp.network.SendProbuf(OpCodes_C2S.C2M_CHARACTER_REPLACE_HEADPORTRAIT_FRAME, (ProtoBuf.IExtensible) porterHeadportraitFrame);
+    PluginApp.network.SendProbuf(OpCodes_C2S.C2M_CHARACTER_REPLACE_HEADPORTRAIT_FRAME, porterHeadportraitFrame);
   }
 
   private void RecvChangeHeadFrame(object obj)
