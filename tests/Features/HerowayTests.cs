@@ -224,7 +224,8 @@ namespace Tests.Features
             }
         }
 
-        // The team view (a joinable team's member_info) shows the team's name and asks for its members.
+        // The team view (a joinable team's member_info) shows the team's name and asks for its members; their answer
+        // (B2C_HERO_WAY_GET_TOPLIST_MEMBERS) fills its list (its redraw was never subscribed to OnToplistTeamUpdate).
         [Fact]
         public void TeamViewShowsNameAndAsksForMembers()
         {
@@ -239,6 +240,26 @@ namespace Tests.Features
             {
                 Assert.Equal("team x", LineupView.Find(go, "team_name").GetComponent<Text>().text);
                 Assert.Contains(sent, x => x.Contains("C2B_HERO_WAY_GET_TOPLIST_MEMBERS"));
+                var answer = new B2C_HERO_WAY_GET_TOPLIST_MEMBERS();
+                answer.sort_id = 52;
+                answer.id = "x";
+                var member = new toplist_member();
+                member.nick = "Bob";
+                member.fc = 700;
+                var appear = new PackTeam.appear_base(); // its fields only hidden strings name: handed on decoded
+                appear.prof = 1;
+                appear.gender = 1;
+                appear.weaponid = 0;
+                appear.avatar = 0;
+                appear.wing_base_id = 0;
+                appear.qihun_yifu = 0;
+                appear.qihun_wuqi = 0;
+                member.appear_base_data = appear;
+                answer.members = new List<toplist_member> { member };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST_MEMBERS, answer));
+                var list = LineupView.Find(go, "appearlist").GetComponent<List>();
+                Assert.Equal(1, list.ItemCount);
+                Assert.Equal("Bob", LineupView.Find(list.GetItem(0), "professionImage").GetComponent<Text>().text);
             }
             finally
             {

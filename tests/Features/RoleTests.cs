@@ -61,6 +61,48 @@ namespace Tests.Features
             }
         }
 
+        // the role info's lover line redraws when the lovers' fight bonus changes (LoverFightRadixStatusChangeEvent, never
+        // subscribed): the lover's coming online (M2C_LOVERS_ONLINE_STATUS) in the boss city 51000 shows it
+        [Fact]
+        public void LoverOnlineShowsTheRoleInfoLoverLine()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var lovers = PluginMM.lovers.model;
+            var entered = PluginMM.scene.GetType().GetField("_has_post_first_enter_scene", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var saved_entered = entered.GetValue(PluginMM.scene);
+            int saved_scene = PluginMM.scene.model.scene_id;
+            var go = LineupView.Show("role_info_root.json", new mainui.RoleInfoLogic());
+            try
+            {
+                entered.SetValue(PluginMM.scene, true);
+                PluginMM.scene.model.scene_id = 51000;
+                PluginMM.role.model.role.lover_cid = 77;
+                Assert.False(LineupView.Find(go, "BgLover").activeSelf);
+                var msg = new PackLovers.M2C_LOVERS_ONLINE_STATUS();
+                msg.lover_is_online = 1;
+                msg.add_percent = 0.1f;
+                msg.add_percent_team = 0.2f;
+                int opcode = (int)OpCodes_S2C.M2C_LOVERS_ONLINE_STATUS;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackLovers.M2C_LOVERS_ONLINE_STATUS.GetPBMsgInfo(), msg, opcode)));
+                Assert.True(LineupView.Find(go, "BgLover").activeSelf);
+                Assert.Equal("LB_LOVERS_FIGHT_RADIX_boss_1", LineupView.Find(go, "LabelLover2").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                PluginMM.role.model.role.lover_cid = 0;
+                LineupView.Hide(go);
+                lovers.lover_online_status = null;
+                lovers.lover_fight_radix_status = 999;
+                lovers.lover_fight_radix_target = LoverFightRadixTarget.None;
+                entered.SetValue(PluginMM.scene, saved_entered);
+                PluginMM.scene.model.scene_id = saved_scene;
+                PluginApp.network = network;
+            }
+        }
+
         // the main UI's low-blood panel (made with the main UI, its handler never subscribed): the main role's change
         // (MainRoleChangeEvent) at 5% of its hp shows it, back at full hp hides it
         [Fact]

@@ -14,6 +14,7 @@ namespace mainui
         protected override void OnInit()
         {
             PluginMM.role.model.RoleChangeEvent += UpdateUI_Role;
+            PluginMM.lovers.model.LoverFightRadixStatusChangeEvent += UpdateUI_Role;
         }
 
         protected override void OnShow()
