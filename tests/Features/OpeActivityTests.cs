@@ -405,6 +405,67 @@ namespace Tests.Features
             }
         }
 
+        // the voucher top list page (OpeVoucherToplistLogic, in VTopActPanel: the wing group's top-menu panel, which
+        // hangs on the activity menus, hidden strings) on the children its code looks up: its bottom tip redraws on my
+        // charged gold's answer (its handlers of the model's events were never subscribed)
+        class VTopPanel : VTopActPanel
+        {
+            public VTopPanel() : base(2) { }
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void VoucherToplistPageRedrawsOnMyChargedGold()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            if (role == null)
+                PluginMM.role.model.role = new entity.Character();
+            var model = PluginMM.ope_act_comm.model;
+            var root = LineupView.Node(null, "vtop");
+            root.SetActive(false);
+            var page = LineupView.Node(root, "ope_vtop_logic");
+            LineupView.Node(page, "BG_RT").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(page, "Panel/BG");
+            var sel = LineupView.Node(page, "Panel/Toggle/item").AddComponent<UnityEngine.UI.Toggle>();
+            sel.group = LineupView.Node(page, "Panel/Toggle").AddComponent<UnityEngine.UI.ToggleGroup>();
+            var tip = LineupView.Node(page, "Panel/countText_time").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(page, "Panel/Layout_bottom/loopbarrel_1_1/countdown0/countTime").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(page, "eucharge_recharge_btn");
+            LineupView.Node(page, "Panel/btn_jion_fun").AddComponent<UnityEngine.UI.Button>();
+            var uptime = typeof(OpeActivityCommModel).GetField("_ope_act_base_data_uptime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            object old_uptime = uptime.GetValue(model);
+            var panel = new VTopPanel();
+            panel.ope_vtop_logic.cur_opeinfo = new OpeActivityMenu { id = 9041 }; // as OpeActivityControl sets it
+            try
+            {
+                panel.BindTo(root);
+                root.SetActive(true);
+                sel.SetData(new entity.OpeActivityItem { id = 904101, activity_id = 9041,
+                    c__voucher_etime = TimeUtils.GetServerTimeSec() + 3600 });
+                sel.isOn = true;
+                model.ope_act_bases_dic[9041] = new entity.OpeActivity { id = 9041 };
+                uptime.SetValue(model, 1); // as the activities' answer stamps it (its field names are hidden strings)
+                var total = new B2C_OPE_ACTIVITY_VTOP_MY_TOTAL_GOLD { vtop_my_total = 300 };
+                int opcode = (int)OpCodes_S2C.B2C_OPE_ACTIVITY_VTOP_MY_TOTAL_GOLD;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_OPE_ACTIVITY_VTOP_MY_TOTAL_GOLD.GetPBMsgInfo(), total, opcode)));
+                Assert.Equal(300, model.vtop_my_total_vgold);
+                Assert.NotEmpty(tip.text); // (its text keys have no rows here)
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.ope_act_bases_dic.Remove(9041);
+                uptime.SetValue(model, old_uptime);
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
+
         static PackOpeActivity.OpeActivityMenu Menu(int id, int group_id)
         {
             var menu = new PackOpeActivity.OpeActivityMenu();

@@ -22,6 +22,10 @@ internal class OpeVoucherToplistLogic : UILogic
 
 	protected override void OnInit()
 	{
+		_ope_act_comm_ctrl.model.ChOpeActivityUpEvent += ChOpeActivityUpEvent;
+		_ope_act_comm_ctrl.model.FullServJoinTimesUpEvent += FullServJoinTimesUpEvent;
+		_ope_act_comm_ctrl.model.VoucherToplistUpEvent += VoucherToplistUpEvent;
+		_ope_act_comm_ctrl.model.VTopMyTotalVGoldUpEvent += VTopMyTotalVGoldUpEvent;
 		GameObject clickBgNode = base.FindChild("Panel/BG", false, true);
 
 		if (GetGroupId() != 3)
@@ -62,6 +66,10 @@ internal class OpeVoucherToplistLogic : UILogic
 	protected override void OnTerm()
 	{
 		base.OnTerm();
+		_ope_act_comm_ctrl.model.ChOpeActivityUpEvent -= ChOpeActivityUpEvent;
+		_ope_act_comm_ctrl.model.FullServJoinTimesUpEvent -= FullServJoinTimesUpEvent;
+		_ope_act_comm_ctrl.model.VoucherToplistUpEvent -= VoucherToplistUpEvent;
+		_ope_act_comm_ctrl.model.VTopMyTotalVGoldUpEvent -= VTopMyTotalVGoldUpEvent;
 
 		if (_shenbing_appear != null)
         {
