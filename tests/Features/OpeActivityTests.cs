@@ -305,6 +305,11 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_JOIN_INFO, join));
                 Assert.True(head.activeSelf);
                 Assert.Equal("forge", intro.text);
+                // the activities' language pack (JSON) gives the intro from its parts: the page redraws on it (its
+                // handler was never subscribed either)
+                Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_LANG_PACK, true,
+                    new Hashtable { { "act_intro9031", "[{\"content\":\"forge 2\"}]" } }));
+                Assert.Equal("forge 2", intro.text);
                 // a first forge's answer is left to the page (OpeActJoinFinishEvent, never subscribed): for another
                 // item than the one it joined, its goods show on CommonRewardPanel
                 var shown = new List<mygui2.MyPanel2>();
@@ -322,6 +327,7 @@ namespace Tests.Features
                 mygui2.UIManager.HidePanel("CommonRewardPanel");
                 UnityEngine.Object.DestroyImmediate(root);
                 model.ope_act_bases_dic.Remove(9031);
+                model._lang_pack = new Hashtable();
                 PluginMM.role.model.role = role;
             }
         }

@@ -27,6 +27,7 @@ partial class OpeActLianJinLogic : UILogic
 	{
 		_ope_act_comm_ctrl.model.ChOpeActivityUpEvent += ChOpeActivityUpEvent;
 		_ope_act_comm_ctrl.model.OpeActJoinFinishEvent += OpeActJoinFinishEvent;
+		_ope_act_comm_ctrl.model.OpeActLangPackUpEvent += OpeActLangPackUpEvent;
 	}
 
 	protected override void OnShow()
