@@ -1,3 +1,4 @@
+extern alias server;
 using System.Collections.Generic;
 using PBBase;
 using PackArena;
@@ -181,6 +182,47 @@ namespace Tests.Features
                 LineupView.Hide(go);
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
+            }
+        }
+
+        // a won fight (M2C_ARENA_PK_FINISH, is_win) shows the win panel: its texts are the language table's "#{N}" ids
+        // (stand-in rows in the server's base_lang, which the table reader once took for comments, so string.Format threw
+        // on the bare key) and its win title (the won branch never set is_win)
+        [Fact]
+        public void WonFightShowsTheWinPanelTexts()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            Lang.LoadString(System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "stubs", "GameServer", "data", "base_lang.txt")));
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            var list = (List<mygui2.MyPanel2>)typeof(mygui2.MyPanel2).GetField("_show_panel_list", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            UnityEngine.GameObject go = null;
+            BehaviorWinPanel win = null;
+            try
+            {
+                var msg = new M2C_ARENA_PK_FINISH();
+                msg.is_win = true;
+                msg.is_uprank = false;
+                msg.is_need_pk = true;
+                msg.passive_pk_cid = 101;
+                msg.passive_pk_nick = "Bob";
+                msg.reward_silver = 300;
+                msg.reward_exp = 40;
+                msg.reward_equip_id = 0;
+                msg.reward_equip_num = 0;
+                Dispatch(msg, M2C_ARENA_PK_FINISH.GetPBMsgInfo(), OpCodes_S2C.M2C_ARENA_PK_FINISH);
+                win = (BehaviorWinPanel)list.FindLast(x => x is BehaviorWinPanel);
+                go = LineupView.Show("behaviorwinpanel.json", win);
+                Assert.Equal(Lang.GetString("#{638420}", 300), LineupView.Find(go, "text1").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.NotEqual("#{638420}", Lang.GetString("#{638420}"));
+                Assert.True(LineupView.Find(go, "title_win").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                list.Remove(win);
+                PluginMM.role.model.role = role;
             }
         }
     }

@@ -125,6 +125,38 @@ namespace Tests.Features
             }
         }
 
+        // The main panel opens on the tab its code picks for the role and the activity's state, and shows that tab's page
+        // only (the view's toggles switch the pages, as the code leaves to its prefab): a male role while the activity
+        // runs sees the ranking, not its "my game" page (whose own info page names its children by hidden strings)
+        [Fact]
+        public void MainPanelShowsOnlyThePageOfItsTab()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.gender = 1;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                SendGlobalInfo(entity.CharmDefs.CHARM_GLOBAL_STATUS_OPENING);
+                go = LineupView.Show("global_charmmainpanel.json", new Global_CharmMainPanel());
+                UnityEngine.StandInLoop.Frame(0.02f); // its tab group starts: the panel selects the tab
+                Assert.True(LineupView.Find(go, "to_meilibang").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(LineupView.Find(go, "meilibang_logic").activeSelf);
+                Assert.False(LineupView.Find(go, "my_game_logic").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.global_charm.model.global_info = null;
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
+
         // The activity's NPC (NpcBase 10073, which the newcomer scene places) is the charm angel: while the activity
         // runs its talk offers the main panel's entry
         [Fact]

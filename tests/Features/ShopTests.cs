@@ -161,6 +161,7 @@ namespace Tests.Features
 
         // The shop panel's score, active, jifen and dragon pages list their shops' goods (ShopEquip pages 10, 13, 14, 11);
         // a bought count, the active shop's ids or the mall's sold counts the server sends redraws the page that shows them.
+        // Each tab shows its own page only (the view's toggles switch them, as the code leaves to its prefab).
         [Fact]
         public void ShopPanelPagesListTheirGoodsAndRedrawOnServerData()
         {
@@ -180,11 +181,20 @@ namespace Tests.Features
             try
             {
                 go = LineupView.Show("shoppanel.json", new ShopPanel());
+                Assert.True(LineupView.Find(go, "mallLogic").activeSelf);
+                Assert.False(LineupView.Find(go, "scoreshop").activeSelf);
+                Tab(go, "toggle_score_btn");
+                Assert.False(LineupView.Find(go, "mallLogic").activeSelf);
                 Assert.Single(Items(go, "scoreshop", "shop_item "));
+                Tab(go, "toggle_jifen_btn");
+                Assert.False(LineupView.Find(go, "scoreshop").activeSelf);
                 Assert.Single(Items(go, "jifengshop", "shop_item "));
+                LineupView.Find(go, "dragonshop").SetActive(true); // no tab of the panel selects the dragon page
                 Assert.Single(Items(go, "dragonshop", "shop_item "));
                 Assert.Single(Items(go, "dragonshop", "menu_item11"));
+                Tab(go, "toggle_active_btn");
                 Assert.Empty(Items(go, "activeshop", "buy_item ")); // no active shop open yet
+                Tab(go, "toggle_mall_btn");
                 var goods = new B2C_MALL_GET();
                 goods.sort_id = 1;
                 goods.update_time = 5;
@@ -201,6 +211,7 @@ namespace Tests.Features
                 Dispatch(OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET, B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), cnt_get);
                 Assert.Single(Items(go, "mallLogic", "mall1001")); // the mall page redraws on the sold counts (never subscribed)
 
+                Tab(go, "toggle_score_btn");
                 var score_buy = Items(go, "scoreshop", "img_bg_xianshilibao002")[0].GetComponent<UnityEngine.UI.Button>();
                 Assert.True(score_buy.interactable);
                 var cnt = new PackShop.shop_buy_cnt();
@@ -215,6 +226,7 @@ namespace Tests.Features
                 Assert.False(score_buy.interactable);
                 // the honour page redraws on its own shop's counts too (its update was never subscribed)
                 Predicate<UnityEngine.GameObject> grey = b => !b.GetComponent<UnityEngine.UI.Button>().interactable;
+                Tab(go, "toggle_honour_btn");
                 int greyed = Items(go, "honourshop", "img_bg_xianshilibao002").FindAll(grey).Count;
                 cnt.id = 20001;
                 cnt.num = 3; // its whole limit
@@ -224,6 +236,7 @@ namespace Tests.Features
 
                 var act = new PackShop.B2C_SHOP_GET_ACTIVE_SHOP_INFO();
                 act.active_shop_ids = new List<int> { 60001 };
+                Tab(go, "toggle_active_btn");
                 Dispatch(OpCodes_S2C.B2C_SHOP_GET_ACTIVE_SHOP_INFO, PackShop.B2C_SHOP_GET_ACTIVE_SHOP_INFO.GetPBMsgInfo(), act);
                 var item = Assert.Single(Items(go, "activeshop", "buy_item "));
                 Assert.EndsWith("60", LineupView.Find(item, "价格字").GetComponent<UnityEngine.UI.Text>().text);
@@ -239,6 +252,12 @@ namespace Tests.Features
                 PluginMM.mall.model.MallDic.Remove(1);
                 PluginApp.network = network;
             }
+        }
+
+        // selects a tab as the group's SelectItemById does (the jifen tab hides without its ope activity)
+        static void Tab(UnityEngine.GameObject go, string toggle)
+        {
+            LineupView.Find(go, toggle).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
         }
 
         static List<UnityEngine.GameObject> Items(UnityEngine.GameObject go, string page, string prefix)

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// 游戏的语言表: 资源更新时下载 share_data/lang/base_lang (每行 key=value, 值中 \n 表示换行, # 或 ; 开头为注释),
+/// 游戏的语言表: 资源更新时下载 share_data/lang/base_lang (每行 key=value, 值中 \n 表示换行, # 或 ; 开头为注释, "#{" 开头的除外),
 /// GetString 按 key 取文字并代入参数 ({0} {1} ...); 表中没有的 key 直接显示 key.
 /// </summary>
 public static partial class Lang
@@ -22,7 +22,7 @@ public static partial class Lang
         foreach (var raw in content.Split('\n'))
         {
             string line = raw.TrimEnd('\r');
-            if (line.Length == 0 || line[0] == '#' || line[0] == ';' || line[0] == '[')
+            if (line.Length == 0 || line[0] == '#' && !line.StartsWith("#{") || line[0] == ';' || line[0] == '[')
                 continue;
             int eq = line.IndexOf('=');
             if (eq <= 0)

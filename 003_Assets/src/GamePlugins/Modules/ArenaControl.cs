@@ -178,6 +178,7 @@ internal class ArenaControl : SceneBehavior
             
         }
         BehaviorWinPanel.PanelParam param = new BehaviorWinPanel.PanelParam();
+        param.is_win = true;
         param.text1 = string.Format(Lang.GetString("#{638420}"), data.reward_silver);
         string str_info = null;
         if (data.is_uprank)
