@@ -106,6 +106,70 @@ namespace Tests.Features
             }
         }
 
+        static void Dispatch(PBBase.IPBData msg, PBBase.CPBMessageInfo info, OpCodes_S2C op)
+        {
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(info, msg, (int)op)));
+        }
+
+        // reward boxes drawn by equip_ext.SetEquipBoxUI look up their quality, high-level, corner, level and gem-level
+        // marks by name: the adventure panel's task rewards and its step tip (daily task), the gang battle's rank rewards,
+        // the global arena's rank rewards, the love task's result, the red goddess's pray result, the wedding flower ball
+        [Fact]
+        public void RewardBoxesOfTheResultPanelsCarryTheirMarks()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            foreach (var table in new[] { "DailyTaskBase", "DamaoxianBase", "ToplistReward" })
+                DB.ParseAndInitCsvData(table, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var items = new System.Collections.Hashtable { { 21010101, 2 }, { 21020101, 1 } }; // a prop and a gem
+            var task = new PackDailyTask.dailyTaskInfo { id = 2, count = 0, is_reward = false, is_opened = true, equip_id = 21020101, equip_num = 1 };
+            var info = new PackDailyTask.M2C_DAILY_TASK_GET_INFO { next_refresh_time = 0, level = 1, score = 0, fin_num = 0, task_num = 10, sort_id = 2,
+                visible_tasks = new List<PackDailyTask.dailyTaskInfo>(), accum_rewarded_list = new List<int>(), dmx = new PackDailyTask.damaoxianInfo {
+                    pos = 1, shaizi_type = 1, times = 3, reward_rate = 1, tasks = new List<PackDailyTask.dailyTaskInfo> { task }, events = new List<PackDailyTask.damaoxianEvent>() } };
+            Dispatch(info, PackDailyTask.M2C_DAILY_TASK_GET_INFO.GetPBMsgInfo(), OpCodes_S2C.M2C_DAILY_TASK_GET_INFO);
+            var temple = new PackLoverTemple.PKM2C_LOVE_TEMPLE_TIME_OUT { fin_task_num = 1, equips = items };
+            Dispatch(temple, PackLoverTemple.PKM2C_LOVE_TEMPLE_TIME_OUT.GetPBMsgInfo(), OpCodes_S2C.PKM2C_LOVE_TEMPLE_TIME_OUT);
+            var ball = new PackWedding.M2C_WEDDING_ROB_FLOWER_BALL { cid = 5, nick = "b", items = new List<PackWedding.WeddingReward> { new PackWedding.WeddingReward { item_id = 21020101, item_num = 1 } } };
+            Dispatch(ball, PackWedding.M2C_WEDDING_ROB_FLOWER_BALL.GetPBMsgInfo(), OpCodes_S2C.M2C_WEDDING_ROB_FLOWER_BALL);
+            var rank = new PackGangBattleNew.rank_reward_conf { rank_b = 1, rank_e = 3, equips = new List<PackGangBattleNew.equip_reward> {
+                new PackGangBattleNew.equip_reward { equip_id = 21010101, equip_num = 2 }, new PackGangBattleNew.equip_reward { equip_id = 21020101, equip_num = 1 } } };
+            var tip = new DMXTipPanel { stepinfo = new PackDailyTask.M2C_DMX_NEXT_STEP { event_id = 1, reward_rate = 1, reward = items } };
+            var arena = new globalarenarewardPanel { toplistid = 101, tipstr = "" };
+            var pray = new RedGoddessResultPanel { Itemlist = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 21020101, stack_num = 1 } } };
+            var errors = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.StartsWith("FindChild failed") || text.StartsWith("SetSprite, cant find Image")) errors.Add(text); };
+            var shown = new List<UnityEngine.GameObject>();
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                shown.Add(LineupView.Show("dailytaskdmxpanel.json", new DailyTaskDMXPanel()));
+                shown.Add(LineupView.Show("dmxtippanel.json", tip));
+                shown.Add(LineupView.Show("globalarenarewardpanel.json", arena));
+                shown.Add(LineupView.Show("lovetaskresultpanel.json", new LoveTaskResultPanel()));
+                shown.Add(LineupView.Show("redgoddessresultpanel.json", pray));
+                shown.Add(LineupView.Show("weddingballpanel.json", new WeddingBallPanel()));
+                shown.Add(LineupView.Show("gangbattlenewrewardpanel.json", new GangBattleNewRewardPanel()));
+                var conf = new PackGangBattleNew.B2C_NEW_GANG_BATTLE_REWARD_CONF { ver = 1, gang_rank_rewards = new List<PackGangBattleNew.rank_reward_conf> { rank },
+                    ch_rank_rewards = new List<PackGangBattleNew.rank_reward_conf>(), saiji_pk_rank_reward = new List<PackGangBattleNew.rank_reward_conf>() };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_NEW_GANG_BATTLE_REWARD_CONF, conf));
+                Assert.Empty(errors);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                foreach (var go in shown)
+                    LineupView.Hide(go);
+                PluginApp.network = network;
+                PluginMM.dailytask.model.TaskList.Clear();
+                PluginMM.love_task.model.ClearData();
+                PluginMM.wedding_scene.model.Clear();
+            }
+        }
+
         [Fact]
         public void MonthCardClaimedTodayIsNotFetchableUntilTomorrow()
         {
