@@ -118,5 +118,46 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        // FruitSkillPanel (shown as the role enters the DHH tollgate, `fruitskillpanel.json`) from its view, with the
+        // engine's UI root its init places it by: each chosen fruit shows its uses left this tollgate, one less after its
+        // skill is used (OnSkillUse, the fight's hook); `bg` opens the fruit list
+        [Fact]
+        public void FruitBarShowsUsesLeftAndCountsAUse()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.dhh_fruit.model;
+            var sel = PluginMM.dhh_tollgate.model.sel_fruit_types;
+            if (!DB.GuoShiMap.HasKey(3002))
+                DB.GuoShiMap.Add(3002, new entity.GuoShi { id = 3002, guoshi_type = 3, level = 2, title = "fruit 3", des = "",
+                    add_attr = new System.Collections.ArrayList(), lvup_need_item = new int[0], res_id = 7, skill_id = 70301, usetimes_per_gate = 2 });
+            model.dhh_fruit_dic[3] = new one_guoshi { guoshi_type = 3, level = 2, score = 0 };
+            sel.Clear();
+            sel.Add(3);
+            var refined = new UnityEngine.GameObject("UguiRefined(Clone)", typeof(UnityEngine.RectTransform));
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("fruitskillpanel.json", new FruitSkillPanel());
+                var touch = LineupView.Find(go, "touch");
+                Func<UnityEngine.GameObject, string> num = x => x.transform.Find("fruit_num").GetComponent<UnityEngine.UI.Text>().text;
+                Assert.Equal("2", num(touch));
+                Assert.Equal("2", num(LineupView.Find(go, "skill_btn1")));
+                Assert.False(LineupView.Find(go, "skill_list").activeSelf);
+                LineupView.Click(go, "bg");
+                Assert.True(LineupView.Find(go, "skill_list").activeSelf);
+
+                FruitSkillPanel.OnSkillUse(new entity.SkillBase { id = 70301, sort_id = 7 });
+                Assert.Equal("1", num(touch));
+                Assert.Equal("1", num(LineupView.Find(go, "skill_btn1")));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                UnityEngine.Object.Destroy(refined);
+                sel.Clear();
+                model.OnRestart();
+            }
+        }
     }
 }
