@@ -35,6 +35,7 @@ class MHunterBarLogic : UILogic
         //设置模型的位置
         _mhunter_room.RotateY = 0f;
         _mhunter_ctrl.model.MHunterItemsGetEvent += UpdateUI;
+        _mhunter_ctrl.model.MHunterAttackFinishEvent += OnMHunterAttackFinishEvent;
     }
 
     /// <summary>
@@ -67,6 +68,7 @@ class MHunterBarLogic : UILogic
     protected override void OnTerm()
     {
         _mhunter_ctrl.model.MHunterItemsGetEvent -= UpdateUI;
+        _mhunter_ctrl.model.MHunterAttackFinishEvent -= OnMHunterAttackFinishEvent;
         if (_mhunter_room)
         {
             _mhunter_room.Destroy();

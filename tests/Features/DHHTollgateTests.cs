@@ -145,5 +145,33 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // at role login (PluginLoaderModel's login event, which the character base answer fires) the DHH tollgate takes
+        // back the fruits the role kept for it, saved on the device under the role's key (OnLoginEvent; never subscribed)
+        [Fact]
+        public void LoginTakesBackTheKeptFruits()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var old_role = role_model.role;
+            role_model.role = new entity.Character { unique_key = "dhh_k1" };
+            var model = PluginMM.dhh_tollgate.model;
+            try
+            {
+                MyPlayerPrefs.SetString("FUYAOJIE_RESERVE_FRUIT_TYPES_dhh_k1", "2,5");
+                var fire = (Action)typeof(PluginLoaderModel).GetField("onLoginEvent", System.Reflection.BindingFlags.NonPublic
+                    | System.Reflection.BindingFlags.Instance).GetValue(PluginMM.plugin_loader.model);
+                foreach (System.Delegate d in fire.GetInvocationList())
+                    if (d.Target is DHHTollgateControl) // (the SDK's handler needs the SDK, which tests lack)
+                        d.DynamicInvoke();
+                Assert.Equal(new[] { 2, 5 }, model.sel_fruit_types.ToArray());
+            }
+            finally
+            {
+                MyPlayerPrefs.DeleteKey("FUYAOJIE_RESERVE_FRUIT_TYPES_dhh_k1");
+                model.sel_fruit_types.Clear();
+                role_model.role = old_role;
+            }
+        }
     }
 }

@@ -319,5 +319,41 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the gang chat panel (opened by the member page's `Btn_Join`; the page the gang panel's init hides), on the
+        // children its code looks up: the server's count of free sends left redraws its cost (OnGangCmdFreeLeftUpdate;
+        // never subscribed; the message's field is hidden, so it goes to the handler undecoded)
+        [Fact]
+        public void ChatPanelRedrawsItsCostOnTheFreeSendsLeft()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gang.model;
+            model.gang_cmd_free_left = 0;
+            LineupView.Ready();
+            var root = LineupView.Node(null, "gang_chat");
+            root.SetActive(false);
+            LineupView.Node(root, "list/list_facelist");
+            LineupView.Node(root, "zi_number_2").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "input").AddComponent<UnityEngine.UI.InputField>();
+            var cost = LineupView.Node(root, "img_gold").AddComponent<UnityEngine.UI.Text>();
+            var panel = new GangChatPanel();
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(panel, new object[] { root });
+            root.SetActive(true);
+            try
+            {
+                string priced = cost.text; // no free send left: the price
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_GANG_CMD_FREE_LEFT, new B2C_GANG_CMD_FREE_LEFT { free_left = 3 }));
+                Assert.Equal(3, model.gang_cmd_free_left);
+                Assert.NotEqual(priced, cost.text);
+                Assert.Contains("3", cost.text);
+            }
+            finally
+            {
+                model.gang_cmd_free_left = 0;
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
     }
 }

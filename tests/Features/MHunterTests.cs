@@ -98,9 +98,26 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_ACT_MONSTER_HUNTER_INFO_GET.GetPBMsgInfo(), msg, opcode)));
                 Assert.True(logs.activeSelf);
                 Assert.Equal("boss：第1", title.text);
+
+                // an attack's answer plays the attack and then shows its rewards (OnMHunterAttackFinishEvent; never
+                // subscribed; the message's fields are hidden: it goes to the handler undecoded)
+                var attack = new M2C_ACT_MONSTER_HUNTER_ATTACK();
+                attack.act_item_id = 904101;
+                attack.luptime = 2;
+                attack.ch_mhunter = new ChMHunter { act_item_id = 904101, harm = 20000, killed_time = 0, killed_reward_equips = new Hashtable() };
+                var shown = new List<mygui2.MyPanel2>();
+                global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_ACT_MONSTER_HUNTER_ATTACK, attack));
+                for (int i = 0; i < 60 && !shown.Exists(p => p is CommonRewardPanel); i++) { UnityEngine.StandInLoop.Frame(0.05f); Task.UpdateAll(); System.Threading.Thread.Sleep(50); }
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                Assert.Contains(shown, p => p is CommonRewardPanel); // after the effect and the shock, the rewards
             }
             finally
             {
+                typeof(mygui2.UILogic).GetMethod("StopTask", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(page, new object[] { "AttackEffect" });
+                mygui2.UIManager.HidePanel("CommonRewardPanel");
                 root.SetActive(false);
                 UnityEngine.Object.DestroyImmediate(root);
                 ope.ope_act_bases_dic.Remove(9041);

@@ -51,6 +51,7 @@ class DHHTollgateControl : SceneBehavior
         PluginMM.scene.RegisterBehavior(43, this);
         model.OnGetTollgateInfo += OnGetTollgateInfo;
         App.OnApplicationPauseEvent += OnAppPause;
+        PluginMM.plugin_loader.model.OnLoginEvent += OnLoginEvent;
     }
 
 

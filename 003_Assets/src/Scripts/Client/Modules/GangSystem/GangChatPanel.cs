@@ -15,6 +15,7 @@ public class GangChatPanel : MyPanel2
 
     protected override void OnInit()
     {
+        PluginMM.gang.model.OnGangCmdFreeLeftUpdate += OnGangCmdFreeLeftUpdate;
     }
 
     protected override void OnShow()
