@@ -217,6 +217,15 @@ namespace Tests.Features
                 go = LineupView.Show("tradejishouselpanel.json", sel);
                 Assert.True(LineupView.Find(go, "Null").activeSelf);
                 Assert.False(LineupView.Find(go, "List").activeSelf);
+                // a bag change redraws the open picker (its handler was never subscribed): the new good of its tab shows
+                GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+                foreach (int t in new[] { 2, 6, 9, 10, 12, 13, 17, 19 }) // the classes the red flags read, as the bag's first answer makes them
+                    PluginMM.packageControl.model.packageTypeDic[t] = new List<entity.ChItemPackage>();
+                var up = new PackChItemPackage.M2C_CHITEM_PACKAGE_UPDATE();
+                up.items = new List<PackChItemPackage.ItemPackage> { new PackChItemPackage.ItemPackage { order_by = 1, equip_id = 21010101, ch_equip_id = -1, stack_num = 2 } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_UPDATE, up)); // decoded: hidden field names
+                Assert.False(LineupView.Find(go, "Null").activeSelf);
+                Assert.Equal(1, LineupView.Find(go, "List").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
             {
@@ -224,6 +233,7 @@ namespace Tests.Features
                 OpenFuncs();
                 LineupView.Hide(go);
                 role_model.role = saved_role;
+                PluginMM.packageControl.model.OnRestart();
                 foreach (var kv in saved_bag)
                     bag[kv.Key] = kv.Value;
                 PluginMM.trade.model.OnRestart();

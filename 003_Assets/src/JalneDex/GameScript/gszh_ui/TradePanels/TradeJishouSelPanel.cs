@@ -12,10 +12,12 @@ internal class TradeJishouSelPanel : mygui2.MyPanel2
     }
     protected override void OnShow()
     {
+        PluginMM.packageControl.model.OnPackageUpdate += OnPackageUpdate;
         UpdateUI();
     }
     protected override void OnHide()
     {
+        PluginMM.packageControl.model.OnPackageUpdate -= OnPackageUpdate;
     }
 
     protected override void OnClick(string id)
