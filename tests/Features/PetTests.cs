@@ -274,6 +274,55 @@ namespace Tests.Features
             }
         }
 
+        // the bag's answer (handed on decoded: its field names are hidden strings) redraws the pet panel's chaos page's
+        // stone count and the huanhua page's huanjing count (their bag handlers were never subscribed)
+        [Fact]
+        public void ChaosAndHuanhuaPagesCountTheStonesWhenTheBagArrives()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                DB.ParseAndInitCsvData("TargetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml")));
+                DB.PackageTypeList.Clear(); // the bag's classes
+                DB.ParseAndInitCsvData("PackageType", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PackageType.xml")));
+                GoddessPartyTests.LoadItems(repo); // chaos stone 21010002, huanjing 21010014
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
+                LineupView.SendPets();
+                PetMainPanel panel;
+                go = LineupView.Show("petmainpanel.json", out panel);
+                var have = LineupView.Find(go, "lbl_num_have").GetComponent<UnityEngine.UI.Text>();
+                var huanjing = LineupView.Find(go, "lable_equip").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("", have.text);
+                Assert.StartsWith("<color=\"Small_U_W\">0<", huanjing.text);
+                var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
+                bag.items = new List<PackChItemPackage.ItemPackage>();
+                foreach (int[] it in new[] { new[] { 21010002, 3 }, new[] { 21010014, 2 } })
+                {
+                    var item = new PackChItemPackage.ItemPackage();
+                    item.order_by = (short)(it[0] % 100);
+                    item.equip_id = it[0];
+                    item.ch_equip_id = -it[0];
+                    item.stack_num = it[1];
+                    bag.items.Add(item);
+                }
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, bag));
+                Assert.Equal("3", have.text);
+                Assert.StartsWith("<color=\"Small_U_W\">2<", huanjing.text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.packageControl.model.OnRestart();
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
         // the pet panel's chip page (PetChipLogic), built here with the children its code looks up: it lists the bag's
         // pet chips (class 10) with their titles
         [Fact]

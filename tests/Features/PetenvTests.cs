@@ -231,5 +231,64 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // a card dressed in the env page's slot shows its star once its details (M2C_CH_EQUIP_GET, which the page's
+        // draw asks for) arrive: the page's item-details handler was never subscribed
+        [Fact]
+        public void EnvPageShowsADressedCardsStarWhenItsDetailsArrive()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var bags = PluginMM.packageControl.model.packageTypeDic;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                DB.PetEvoBaseList.Clear();
+                DB.PetEvoBaseMap.Clear();
+                DB.ParseAndInitCsvData("PetEvoBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetEvoBase.xml")));
+                DB.ParseAndInitCsvData("TargetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml")));
+                GoddessPartyTests.LoadItems(repo);
+                DB.EquipZBBaseList.Clear();
+                DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+                foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                    if (!DB.EquipBaseMap.HasKey(item.id))
+                        DB.EquipBaseMap.Add(item.id, item); // pet env card 12010001
+                bags[21] = new List<entity.ChItemPackage>(); // the bag's pet env class, as its message makes it: no cards
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
+                LineupView.SendPets(); // pet 11 fights: bar 0
+                var info = new M2C_PET_EVO_GET_INFO();
+                info.itembars = new List<EvoItemBar> { Bar(0, 1, 12010001) }; // card 900 in slot 1
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_PET_EVO_GET_INFO,
+                    Wire.EncodeDecode(M2C_PET_EVO_GET_INFO.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_PET_EVO_GET_INFO)));
+                PetMainPanel panel;
+                go = LineupView.Show("petmainpanel.json", out panel);
+                var star = LineupView.Find(LineupView.Find(go, "card_add1"), "Mask_star");
+                Assert.False(star.activeSelf); // no details yet
+                var details = new PackChEquip.M2C_CH_EQUIP_GET();
+                var ch = new PackChEquip.ChEquip();
+                ch.id = 900;
+                ch.equip_id = 12010001;
+                ch.pet_evo = new PackChEquip.PetEvoEffect();
+                ch.pet_evo.star = 3;
+                ch.pet_evo.score = 40;
+                details.arr_ch_equip = new List<PackChEquip.ChEquip> { ch };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
+                    Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), details, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
+                Assert.True(star.activeSelf);
+                Assert.Equal("3", LineupView.Find(star, "txt_num_star").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                bags.Remove(21);
+                PluginMM.equipControl.model.OnRestart();
+                PluginMM.petenv.model.petbarlist = null;
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -210,6 +210,7 @@ internal class PetHuanhuaLogic : UILogic {
     protected override void OnInit() {
         _pet_strong_ctrl.model.OnPetHuanhua += OnPetHuanhua;
         PluginMM.pet.model.OnPetUpdate += OnPetUpdate;
+        PluginMM.packageControl.model.OnPackageUpdate += OnPackageUpdate;
     }
 
     protected override void OnShow() {

@@ -23,6 +23,7 @@ class PetChaosLogic : UILogic
         _pet_strong_ctrl.model.OnPetChaos += OnPetChaos;
         _pet_strong_ctrl.model.OnPetChaosConfirm += OnPetChaosConfirm;
         PluginMM.pet.model.OnPetUpdate += OnPetUpdate;
+        PluginMM.packageControl.model.OnPackageUpdate += OnPackageUpdate;
     }
 
     protected override void OnShow()

@@ -42,6 +42,7 @@ class PetenvLogic : UILogic
         nodelistGo = base.FindChild("Nodelist", false, true);
         m_model = PluginMM.petenv.model;
         m_model.OnPetenvUpdate += updateview;
+        PluginMM.equipControl.model.OnOneChEquipUpdate += updateEquipInfo;
     }
    
 
