@@ -279,7 +279,7 @@ namespace Tests.Features
 
         // the pet pane's btn_legend_strength (function 15) opens PetChchengPanel, built from its shipped view: it lists the
         // pets that can hand on (star or level above 15; a pet added while it is open joins) and, for the chosen one, the
-        // pets that can take it; choosing one
+        // pets that can take it; choosing one shows the pair with the role's shouhun (redrawn when it changes),
         // and btn_chcheng (no shouhun needed by the stand-in rows) asks the server for the chuancheng
         [Fact]
         public void ChchengPanelListsThePetsAndItsButtonSendsChuancheng()
@@ -324,6 +324,14 @@ namespace Tests.Features
                         LineupView.Click(go, from.GetChild(i).name);
                 Assert.True(LineupView.Find(go, "box_chcheng").activeSelf);
                 Assert.Equal("0", LineupView.Find(LineupView.Find(go, "box_img"), "txt_value").GetComponent<UnityEngine.UI.Text>().text); // the handing pet's star
+                // the role's shouhun (M2C_CHARACTER_UPDATE_ATTRIB) redraws the pair's pane (its role-change handler was never subscribed)
+                var attrib = new PackCharacter.M2C_CHARACTER_UPDATE_ATTRIB();
+                attrib.ch = new PackCharacter.Character();
+                attrib.ch.gcid = PluginMM.role.model.role.gcid;
+                attrib.ch.shouhun = 500;
+                int op = (int)OpCodes_S2C.M2C_CHARACTER_UPDATE_ATTRIB;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackCharacter.M2C_CHARACTER_UPDATE_ATTRIB.GetPBMsgInfo(), attrib, op)));
+                Assert.Equal("500", LineupView.Find(LineupView.Find(go, "lb_shouhun"), "lb_4").GetComponent<UnityEngine.UI.Text>().text);
                 LineupView.Click(go, "btn_chcheng");
                 Assert.Contains(sent, x => x.Contains("C2M_CH_PET_CHUANCHENG"));
             }

@@ -35,6 +35,7 @@ public class PetChchengLogic : UILogic
 		_pet_ctrl.model.OnPetUpdate += OnPetUpdate;
 		_pet_ctrl.model.OnAddNewPet += OnAddNewPet;
 		_pet_ctrl.model.OnAddNewPets += OnAddNewPets;
+		PluginMM.role.model.RoleChangeEvent += OnRoleChangeEvent;
 		if ((GetParentLogic() as PetChchengPanel).sel_cpids != "")
 		{
 			OnSelSubTab((GetParentLogic() as PetChchengPanel).sel_cpids);
@@ -51,6 +52,7 @@ public class PetChchengLogic : UILogic
 		_pet_ctrl.model.OnPetUpdate -= OnPetUpdate;
 		_pet_ctrl.model.OnAddNewPet -= OnAddNewPet;
 		_pet_ctrl.model.OnAddNewPets -= OnAddNewPets;
+		PluginMM.role.model.RoleChangeEvent -= OnRoleChangeEvent;
 		ClearSelPets();
 	}
 
