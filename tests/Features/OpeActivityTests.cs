@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -289,6 +290,7 @@ namespace Tests.Features
             var page = new LianJinPage();
             page.cur_opeinfo = new OpeActivityMenu { id = 9031 };
             model.ope_act_bases_dic.Remove(9031);
+            var network = PluginApp.network;
             var role = PluginMM.role.model.role;
             if (role == null)
                 PluginMM.role.model.role = new entity.Character();
@@ -310,6 +312,18 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_LANG_PACK, true,
                     new Hashtable { { "act_intro9031", "[{\"content\":\"forge 2\"}]" } }));
                 Assert.Equal("forge 2", intro.text);
+                // and on a change of the bag's goods (OnPackageItemUpdate, never subscribed either; handed on as decoded:
+                // the update's field names are hidden strings)
+                intro.text = "";
+                if (network == null)
+                    PluginApp.network = new Network(); // as PluginApp's start makes it: the bag's listeners ask for their data
+                foreach (int t in new[] { 2, 6, 9, 10, 12, 13, 17, 19 }) // the classes the red flags read, as the bag's first answer makes them
+                    PluginMM.packageControl.model.packageTypeDic[t] = new List<entity.ChItemPackage>();
+                GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+                var up = new PackChItemPackage.M2C_CHITEM_PACKAGE_UPDATE();
+                up.items = new List<PackChItemPackage.ItemPackage> { new PackChItemPackage.ItemPackage { order_by = 1, equip_id = 21010101, ch_equip_id = -1, stack_num = 2 } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_UPDATE, up));
+                Assert.Equal("forge 2", intro.text);
                 // a first forge's answer is left to the page (OpeActJoinFinishEvent, never subscribed): for another
                 // item than the one it joined, its goods show on CommonRewardPanel
                 var shown = new List<mygui2.MyPanel2>();
@@ -328,6 +342,8 @@ namespace Tests.Features
                 UnityEngine.Object.DestroyImmediate(root);
                 model.ope_act_bases_dic.Remove(9031);
                 model._lang_pack = new Hashtable();
+                PluginMM.packageControl.model.OnRestart();
+                PluginApp.network = network;
                 PluginMM.role.model.role = role;
             }
         }

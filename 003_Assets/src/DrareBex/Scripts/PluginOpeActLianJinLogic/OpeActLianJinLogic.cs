@@ -28,6 +28,7 @@ partial class OpeActLianJinLogic : UILogic
 		_ope_act_comm_ctrl.model.ChOpeActivityUpEvent += ChOpeActivityUpEvent;
 		_ope_act_comm_ctrl.model.OpeActJoinFinishEvent += OpeActJoinFinishEvent;
 		_ope_act_comm_ctrl.model.OpeActLangPackUpEvent += OpeActLangPackUpEvent;
+		PluginMM.packageControl.model.OnPackageItemUpdate += OnPackageItemUpdate;
 	}
 
 	protected override void OnShow()
