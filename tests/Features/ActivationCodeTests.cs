@@ -51,5 +51,82 @@ namespace Tests.Features
                 model.ActCodeUsedEvent -= on_used;
             }
         }
+            class CodePage : ActivationCodeLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        // the settings panel's activation-code page checks a typed code before it asks: an empty one tips
+        // please_get_code, one whose first two letters no batch holds err_code_notfound; a batch's code goes out
+        [Fact]
+        public void CheckCodeTipsAnEmptyOrUnknownCodeAndSendsABatchsCode()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var view_field = typeof(NoticeControl).GetField("m_noticeview", flags);
+            var tip_field = typeof(NoticeControl).GetField("m_lastTip", flags);
+            var saved = view_field.GetValue(BaseMM.notice);
+            var notice_go = LineupView.Node(null, "notice_alert");
+            LineupView.Node(notice_go, "text_list").AddComponent<UnityEngine.UI.List>();
+            var notice = new NoticeView(); // as NoticeControl.initNoticeView shows it
+            var root = LineupView.Node(null, "act_code_logic");
+            root.SetActive(false);
+            var code = LineupView.Node(root, "Panel_huodong/Panel_gonggao/Panel_huodongmsg/code");
+            var input = LineupView.Node(code, "GameObject").AddComponent<UnityEngine.UI.InputField>();
+            LineupView.Node(input.gameObject, "Holder1");
+            LineupView.Node(code, "Btn_check_code").AddComponent<UnityEngine.UI.Button>();
+            LineupView.Node(code, "Btn_check_code/plei");
+            LineupView.Node(code, "Scroll_View");
+            var model = PluginMM.act_code.model;
+            var events = typeof(ActivationCodeModel).GetFields(flags);
+            var events_saved = new object[events.Length]; // the page subscribes in its init and never leaves
+            for (int i = 0; i < events.Length; i++)
+                events_saved[i] = events[i].GetValue(model);
+            var bag = PluginMM.packageControl.model;
+            int bag_size = bag.bagSize;
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", flags).Invoke(notice, new object[] { notice_go });
+                view_field.SetValue(BaseMM.notice, notice);
+                new CodePage().BindTo(root);
+                root.SetActive(true);
+                var batch = new PackActivationCode.ActivationCodeBatch();
+                batch.activation_code_sort_id = 1;
+                batch.activation_prefix = "AB";
+                batch.reward_equip_nums = new System.Collections.Hashtable { { 7002, 2 } };
+                var msg = new PackActivationCode.B2C_ACTIVATION_CODE_BATCH_GET();
+                msg.last_updated = 100;
+                msg.activation_code_batchs = new List<PackActivationCode.ActivationCodeBatch> { batch };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_ACTIVATION_CODE_BATCH_GET, msg));
+                bag.bagSize = bag.packageDic.Count + 1; // room in the bag
+                UnityEngine.Application.logMessageReceived += on_log;
+
+                input.text = "  ";
+                LineupView.Click(root, "Btn_check_code");
+                Assert.Equal(Lang.GetString("please_get_code"), tip_field.GetValue(BaseMM.notice));
+                input.text = "ZZ123";
+                LineupView.Click(root, "Btn_check_code");
+                Assert.Equal(Lang.GetString("err_code_notfound"), tip_field.GetValue(BaseMM.notice));
+                Assert.DoesNotContain(sent, x => x.Contains("C2B_ACTIVATION_CODE_USE"));
+                input.text = "AB123";
+                LineupView.Click(root, "Btn_check_code");
+                Assert.Contains(sent, x => x.Contains("C2B_ACTIVATION_CODE_USE"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                bag.bagSize = bag_size;
+                for (int i = 0; i < events.Length; i++)
+                    events[i].SetValue(model, events_saved[i]);
+                view_field.SetValue(BaseMM.notice, saved);
+                tip_field.SetValue(BaseMM.notice, null);
+                UnityEngine.Object.DestroyImmediate(root);
+                UnityEngine.Object.DestroyImmediate(notice_go);
+            }
+        }
     }
 }
