@@ -224,7 +224,7 @@ namespace Tests.Features
             }
         }
 
-        // The team view (a joinable team's member_info) shows the team's name and asks for its members.
+        // The team view (a joinable team's member_info) shows the team's name, asks for its members and lists them.
         [Fact]
         public void TeamViewShowsNameAndAsksForMembers()
         {
@@ -239,6 +239,21 @@ namespace Tests.Features
             {
                 Assert.Equal("team x", LineupView.Find(go, "team_name").GetComponent<Text>().text);
                 Assert.Contains(sent, x => x.Contains("C2B_HERO_WAY_GET_TOPLIST_MEMBERS"));
+                // the members' answer redraws the view (its updateview, never subscribed to OnToplistTeamUpdate)
+                var member = new toplist_member();
+                member.nick = "Bob";
+                member.fc = 900;
+                var appear = new PackTeam.appear_base();
+                appear.prof = 1; appear.gender = 1; appear.weaponid = 0; appear.avatar = 0;
+                appear.wing_base_id = 0; appear.qihun_yifu = 0; appear.qihun_wuqi = 0;
+                member.appear_base_data = appear;
+                var answer = new B2C_HERO_WAY_GET_TOPLIST_MEMBERS();
+                answer.sort_id = 52;
+                answer.id = "x";
+                answer.members = new List<toplist_member> { member };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST_MEMBERS, answer)); // decoded: appear_base's names are hidden
+                var row = LineupView.Find(go, "appearlist").GetComponent<UnityEngine.UI.List>().GetItem(0);
+                Assert.Equal("Bob", LineupView.Find(row, "professionImage").GetComponent<Text>().text);
             }
             finally
             {

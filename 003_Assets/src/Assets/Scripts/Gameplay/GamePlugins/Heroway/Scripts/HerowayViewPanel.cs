@@ -19,10 +19,12 @@ public class HerowayViewPanel : MyPanel2
 		m_room = CustomRoom.CreateRoom<GuiMultiAppearRoom>("GuiRoomRank");
 		m_room.SetImage(m_room_img);
 		m_room.SetCameraOrtho(2.0f, 0.1f, 20.0f);
+		PluginMM.heroway.model.OnToplistTeamUpdate += updateview;
 	}
 
 	protected override void OnTerm()
 	{
+		PluginMM.heroway.model.OnToplistTeamUpdate -= updateview;
 		bool flag = m_room != null;
 		if (!flag)
 		{
