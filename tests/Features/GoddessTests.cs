@@ -23,13 +23,13 @@ namespace Tests.Features
             return g;
         }
 
-        static void LoadTables()
+        internal static void LoadTables()
         {
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.ParseAndInitCsvData("GoddessBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GoddessBase.xml")));
         }
 
-        static void RecvGoddessInfo()
+        internal static void RecvGoddessInfo()
         {
             var msg = new M2C_GODDESS_GET_GODDESS_INFO();
             msg.goddesses = new List<ChGoddess> { God(1, 101, 1), God(2, 102, 0) };

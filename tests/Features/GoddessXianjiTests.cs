@@ -105,5 +105,36 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        // the page lists each goddess of the role with the returns of its chip (goddess 102's: 21010102)
+        [Fact]
+        public void GoddessPageListsEveryGoddessOfTheRole()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            GoddessTests.LoadTables();
+            LineupView.Ready();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            GameObject panel = null;
+            var page = new GoddessXianjiPage();
+            try
+            {
+                GoddessTests.RecvGoddessInfo(); // goddesses 101 and 102
+                panel = ShippedView(repo, "xianjimainpanel");
+                page.BindTo(panel.transform.Find("goddess_xianji_logic").gameObject);
+                var list = page.FindChild<UnityEngine.UI.List>("background_panel/right/frame2/ScrollView/ScrollView");
+                Assert.Equal(2, list.ItemCount);
+                Assert.Equal("goddess 102", page.FindChild("background_panel/right/frame2/ScrollView/ScrollView/goddess_2/goddess_name").GetComponent<Text>().text);
+            }
+            finally
+            {
+                page.Visible = false;
+                if (panel != null)
+                    UnityEngine.Object.DestroyImmediate(panel);
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }
