@@ -148,6 +148,36 @@ namespace Tests.Features
             }
         }
 
+        // a list already held when the common panel shows (the mount equip page asks for sort 13 before its btn_help
+        // opens it): the show scrolls to the first row, which needs the ScrollRect above the List, then shows the own rank
+        [Fact]
+        public void CommonPanelShownWithItsListHeldScrollsAndShowsTheOwnRank()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.toplist.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                if (!DB.GangBadgeMap.HasKey(7))
+                    DB.ParseAndInitCsvData("GangBadge", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangBadge.xml")));
+                Dispatch(Page(7, 1, 1, Member(11, 1, "Bob", 30)));
+                var panel = new ToplistCommonPanel();
+                panel.cur_top_sort_id = 7;
+                go = LineupView.Show("toplistcommonpanel.json", panel);
+                Assert.NotEqual("", LineupView.Find(go, "push_text").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.toplist_data.Remove(7);
+                PluginApp.network = network;
+            }
+        }
+
         // the main panel's top-1 page (ToplistTop1Logic, function 901): it asks for every list's first, lists them in the
         // lists' order, shows the selected one's role and asks for its info; another pick shows that role
         [Fact]
