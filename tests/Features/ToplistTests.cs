@@ -148,10 +148,11 @@ namespace Tests.Features
             }
         }
 
-        // a list already held when the common panel shows (the mount equip page asks for sort 13 before its btn_help
-        // opens it): the show scrolls to the first row, which needs the ScrollRect above the List, then shows the own rank
+        // a list already held when a toplist panel shows (the mount equip page asks for sort 13 before its btn_help
+        // opens the common panel; the main panel reopened): the show scrolls to the first row, which needs the ScrollRect
+        // above the List, then shows the own rank
         [Fact]
-        public void CommonPanelShownWithItsListHeldScrollsAndShowsTheOwnRank()
+        public void PanelsShownWithTheirListHeldScrollAndShowTheOwnRank()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var network = PluginApp.network;
@@ -169,11 +170,18 @@ namespace Tests.Features
                 panel.cur_top_sort_id = 7;
                 go = LineupView.Show("toplistcommonpanel.json", panel);
                 Assert.NotEqual("", LineupView.Find(go, "push_text").GetComponent<UnityEngine.UI.Text>().text);
+                LineupView.Hide(go);
+
+                Dispatch(Page(1, 1, 1, Member(11, 1, "Bob", 30)));
+                go = LineupView.Show("toplistmainpanel.json", new ToplistMainPanel());
+                var self_info = LineupView.Find(go, "self_info");
+                Assert.NotEqual("", LineupView.Find(self_info, "rank_num").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 LineupView.Hide(go);
                 model.toplist_data.Remove(7);
+                model.toplist_data.Remove(1);
                 PluginApp.network = network;
             }
         }
