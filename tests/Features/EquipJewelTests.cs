@@ -61,5 +61,37 @@ namespace Tests.Features
             Assert.Equal(12, model.jewel_bless_conf.max_level);
             Assert.Equal(6, model.jewel_bless_conf.need_jewel_lev);
         }
+
+        // the embed page (role_embed_logic) redraws on the bars' strengthen info (OnGetEquipBarStrongInfo, never
+        // subscribed): with no bar selected it shows the tip l3915 again
+        [Fact]
+        public void EmbedPageRedrawsOnTheStrengthenInfo()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the panel asks for the bless settings
+            var bars = PluginMM.equipBarControl.model.chItemBarDic;
+            var saved = new Dictionary<int, entity.ChItemBar>(bars);
+            bars.Clear(); // no equip bar (its message has hidden fields)
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("equipjewelmainpanel.json", new EquipJewelMainPanel());
+                var tips = LineupView.Find(go, "lab_tips");
+                Assert.True(tips.activeSelf);
+                tips.SetActive(false);
+                var msg = new M2C_CHITEM_BAR_ITEM_STRONG_INFO_UPDATE(); // no counts: the bar's strong info comes with the bar (hidden fields)
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_ITEM_STRONG_INFO_UPDATE, msg)); // as decoded
+                Assert.True(tips.activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                foreach (var kv in saved)
+                    bars[kv.Key] = kv.Value;
+            }
+        }
     }
 }

@@ -125,5 +125,38 @@ namespace Tests.Features
                 UnityEngine.Object.DestroyImmediate(root);
             }
         }
+
+        // EquipFuMoLogic (the strong panel's fumo page, its tab hidden and not in the view) on the children its code looks
+        // up: the fumo answer (M2C_CHITEM_BAR_FUMO) plays the success effect on the page (fumoRes, never subscribed).
+        // Shown once (its show stops at the empty equip bar) so that it inits, then hidden: the answer does not redraw it
+        [Fact]
+        public void FumoAnswerPlaysTheEffectOnThePage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var root = LineupView.Node(null, "fumo_logic");
+            root.SetActive(false);
+            LineupView.Node(root, "Strong_bar_Left/List").AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(root, "BoxEmpty");
+            foreach (var n in new[] { "FumoExit", "FumoOk", "FumoBegin" })
+                LineupView.Node(root, "BoxRight/fumoroot/fumoroot_down/" + n);
+            var page = new EquipFuMoLogic();
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(page, new object[] { root });
+            try
+            {
+                root.SetActive(true);
+                root.SetActive(false);
+                Assert.False(BaseApp.simpleEffect.HasEffect(root.transform));
+                var msg = new M2C_CHITEM_BAR_FUMO { order_by = 1, fumo_pos = 1, equip_id = 0, is_suc = true };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_FUMO, msg)); // as decoded (no strong info)
+                Assert.True(BaseApp.simpleEffect.HasEffect(root.transform));
+            }
+            finally
+            {
+                BaseApp.simpleEffect.ClearEffect(root.transform);
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
     }
 }

@@ -358,5 +358,43 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the same tips redraw when the whole role arrives (B2C_CHARACTERS_VIEW_OTHER with its dressed equipment; the
+        // OtherRoleUpdateEvent handler was never subscribed); handed on as decoded (its field names are hidden strings)
+        [Fact]
+        public void OtherRolesTipsRedrawWhenTheRoleArrives()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var panel = new EquipTipsPanel();
+            panel.gcid = 6;
+            panel.Param = new entity.ChItemBar { ch_equip_id = 9405, equip_id = 10071006, order_by = -1 };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("equiptipspanel.json", panel);
+                var title = LineupView.Find(go, "TopTitle").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("clothes tips", title.text);
+                var msg = new PackViewCharacter.B2C_CHARACTERS_VIEW_OTHER();
+                msg.character_simple = new PackViewCharacter.ChSimple { gcid = 6, id = 1, nick = "Bob", prof = 1 };
+                msg.item_simple = new PackViewCharacter.ChItemSimple { size = 0, full_jl_level = 0, reach_jewel_lev = 0, reach_strong_lev = 0,
+                    items = new List<PackChItemBar.ChItemBar>(), item_strongs = new List<PackChItemBar.ChItemStrong>() };
+                msg.ch_equips = new List<PackChEquip.ChEquipSimple> { new PackChEquip.ChEquipSimple { id = 9405, equip_id = 10071006, mixer_nick = "Bob" } };
+                msg.qihun_yifu = 0;
+                msg.shenbing_eid = 0;
+                msg.title_id = 0;
+                msg.bs_now_suit_id = 0;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, msg));
+                Assert.StartsWith("clothes tips (", title.text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -45,6 +45,12 @@ class EquipJewelEmbedLogic : UiLogicSelTab
         _obj_zhbei_bar_items = FindChild("go_zhbei_bar_items");
 
         IsSelHideHole = false;
+        _equip_bar_ctrl.model.OnGetEquipBarStrongInfo += OnGetEquipBarStrongInfo;
+    }
+
+    protected override void OnTerm()
+    {
+        _equip_bar_ctrl.model.OnGetEquipBarStrongInfo -= OnGetEquipBarStrongInfo;
     }
     protected override void OnShow()
     {

@@ -147,6 +147,12 @@ public class EquipFuMoLogic : UILogic
         m_upSelectItem = new List<EquipItem>();
         m_upSelectItem.Clear();
         m_putEquipId = 0;
+        PluginMM.equip_strong_ctrl.model.OnEquipFuMoUpdate += fumoRes;
+    }
+
+    protected override void OnTerm()
+    {
+        PluginMM.equip_strong_ctrl.model.OnEquipFuMoUpdate -= fumoRes;
     }
 
     protected override void OnShow()

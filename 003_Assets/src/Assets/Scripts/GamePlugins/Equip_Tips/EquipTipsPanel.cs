@@ -31,12 +31,14 @@ public partial class EquipTipsPanel : MyPanel2, IMPanelGetGcid
 	{
 		PluginMM.equipControl.model.OnChipMixOK += OnChipMixOK;
 		PluginMM.other_role.model.OtherRoleChEquipUpdateEvent += OtherRoleChEquipUpdateEvent;
+		PluginMM.other_role.model.OtherRoleUpdateEvent += OtherRoleUpdateEvent;
 	}
 
 	protected override void OnTerm()
 	{
 		PluginMM.equipControl.model.OnChipMixOK -= OnChipMixOK;
 		PluginMM.other_role.model.OtherRoleChEquipUpdateEvent -= OtherRoleChEquipUpdateEvent;
+		PluginMM.other_role.model.OtherRoleUpdateEvent -= OtherRoleUpdateEvent;
 	}
 
 	public ulong GetGcid()
