@@ -55,5 +55,42 @@ namespace Tests.Features
                 DB.PkEquipTupoList.AddRange(rows);
             }
         }
+
+        // PkEquipUpLogic (the strong panel's pk page, not in its view) on the children its code looks up: a break-through
+        // answer (M2C_CHITEM_BAR_PK_EQUIP_TUPO) while the page shows plays the break-through effect on the main UI's
+        // effect panel (OnBreakLevel, never subscribed). Its show stops at its eat list, which nothing creates
+        [Fact]
+        public void BreakThroughAnswerPlaysTheEffect()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var ui = PluginMM.mainui;
+            var saved = ui.prop_change_panel;
+            ui.prop_change_panel = new mainui.PropChangePanel();
+            var effects = LineupView.Show("propchangepanel.json", ui.prop_change_panel);
+            var root = LineupView.Node(null, "pk_logic");
+            root.SetActive(false);
+            LineupView.Node(root, "Container_right/eqbox/heads").AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(root, "pkboxscroll/pkbox").AddComponent<UnityEngine.UI.List>();
+            foreach (var n in new[] { "Container_right/error", "Container_right/ltscroll/ltbox/atheads", "Container_right/tpscroll/tpbox", "empty" })
+                LineupView.Node(root, n);
+            var page = new PkEquipUpLogic();
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(page, new object[] { root });
+            try
+            {
+                root.SetActive(true);
+                Assert.False(BaseApp.simpleEffect.HasEffect(effects.transform));
+                var msg = new PackChItemBar.M2C_CHITEM_BAR_PK_EQUIP_TUPO();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_PK_EQUIP_TUPO, msg)); // as decoded
+                Assert.True(BaseApp.simpleEffect.HasEffect(effects.transform));
+            }
+            finally
+            {
+                BaseApp.simpleEffect.ClearEffect(effects.transform);
+                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(effects);
+                ui.prop_change_panel = saved;
+            }
+        }
     }
 }

@@ -94,6 +94,12 @@ public class PkEquipUpLogic : mygui2.UILogic
         m_tupoBoxGo = mygui_ext.FindChild(m_rightbox, "tpscroll/tpbox");
 
         m_equipbar_control = PluginMM.equipBarControl;
+        PluginMM.equip_strong_ctrl.model.OnEquipPkTupo += OnBreakLevel;
+    }
+
+    protected override void OnTerm()
+    {
+        PluginMM.equip_strong_ctrl.model.OnEquipPkTupo -= OnBreakLevel;
     }
 
     protected override void OnShow()
