@@ -27,6 +27,11 @@ public class PetenvUpdateLogic : mygui2.UILogic
 	}
 	protected override void OnInit()
 	{
+		PluginMM.petenv.model.OnPetenvTupResp += tuporesp;
+	}
+	protected override void OnTerm()
+	{
+		PluginMM.petenv.model.OnPetenvTupResp -= tuporesp;
 	}
 	protected override void OnShow()
 	{

@@ -290,5 +290,33 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // PetenvUpdateLogic (PetenvOperPanel's upgrade page: no view, its children only hidden strings name): a
+        // break-through answer (M2C_PET_EVO_TUPO) while the page shows plays its effect on the page (tuporesp, never
+        // subscribed; the effect's name is a hidden string). Its show stops at its children
+        [Fact]
+        public void BreakThroughAnswerPlaysTheEffectOnTheUpgradePage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var root = LineupView.Node(null, "m_update");
+            root.SetActive(false);
+            var page = new PetenvUpdateLogic();
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(page, new object[] { root });
+            try
+            {
+                root.SetActive(true);
+                Assert.False(BaseApp.simpleEffect.HasEffect(root.transform));
+                var msg = new M2C_PET_EVO_TUPO();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_PET_EVO_TUPO, msg)); // as decoded
+                Assert.True(BaseApp.simpleEffect.HasEffect(root.transform));
+            }
+            finally
+            {
+                BaseApp.simpleEffect.ClearEffect(root.transform);
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
     }
 }
