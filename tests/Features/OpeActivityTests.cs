@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -289,6 +290,7 @@ namespace Tests.Features
             var page = new LianJinPage();
             page.cur_opeinfo = new OpeActivityMenu { id = 9031 };
             model.ope_act_bases_dic.Remove(9031);
+            var network = PluginApp.network;
             var role = PluginMM.role.model.role;
             if (role == null)
                 PluginMM.role.model.role = new entity.Character();
@@ -305,6 +307,23 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_JOIN_INFO, join));
                 Assert.True(head.activeSelf);
                 Assert.Equal("forge", intro.text);
+                // the activities' language pack (JSON) gives the intro from its parts: the page redraws on it (its
+                // handler was never subscribed either)
+                Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_LANG_PACK, true,
+                    new Hashtable { { "act_intro9031", "[{\"content\":\"forge 2\"}]" } }));
+                Assert.Equal("forge 2", intro.text);
+                // and on a change of the bag's goods (OnPackageItemUpdate, never subscribed either; handed on as decoded:
+                // the update's field names are hidden strings)
+                intro.text = "";
+                if (network == null)
+                    PluginApp.network = new Network(); // as PluginApp's start makes it: the bag's listeners ask for their data
+                foreach (int t in new[] { 2, 6, 9, 10, 12, 13, 17, 19 }) // the classes the red flags read, as the bag's first answer makes them
+                    PluginMM.packageControl.model.packageTypeDic[t] = new List<entity.ChItemPackage>();
+                GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+                var up = new PackChItemPackage.M2C_CHITEM_PACKAGE_UPDATE();
+                up.items = new List<PackChItemPackage.ItemPackage> { new PackChItemPackage.ItemPackage { order_by = 1, equip_id = 21010101, ch_equip_id = -1, stack_num = 2 } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_UPDATE, up));
+                Assert.Equal("forge 2", intro.text);
                 // a first forge's answer is left to the page (OpeActJoinFinishEvent, never subscribed): for another
                 // item than the one it joined, its goods show on CommonRewardPanel
                 var shown = new List<mygui2.MyPanel2>();
@@ -322,6 +341,9 @@ namespace Tests.Features
                 mygui2.UIManager.HidePanel("CommonRewardPanel");
                 UnityEngine.Object.DestroyImmediate(root);
                 model.ope_act_bases_dic.Remove(9031);
+                model._lang_pack = new Hashtable();
+                PluginMM.packageControl.model.OnRestart();
+                PluginApp.network = network;
                 PluginMM.role.model.role = role;
             }
         }
@@ -402,6 +424,67 @@ namespace Tests.Features
                 LineupView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.ope_act_comm.model.ope_act_menus.Clear();
+            }
+        }
+
+        // the voucher top list page (OpeVoucherToplistLogic, in VTopActPanel: the wing group's top-menu panel, which
+        // hangs on the activity menus, hidden strings) on the children its code looks up: its bottom tip redraws on my
+        // charged gold's answer (its handlers of the model's events were never subscribed)
+        class VTopPanel : VTopActPanel
+        {
+            public VTopPanel() : base(2) { }
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void VoucherToplistPageRedrawsOnMyChargedGold()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            if (role == null)
+                PluginMM.role.model.role = new entity.Character();
+            var model = PluginMM.ope_act_comm.model;
+            var root = LineupView.Node(null, "vtop");
+            root.SetActive(false);
+            var page = LineupView.Node(root, "ope_vtop_logic");
+            LineupView.Node(page, "BG_RT").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(page, "Panel/BG");
+            var sel = LineupView.Node(page, "Panel/Toggle/item").AddComponent<UnityEngine.UI.Toggle>();
+            sel.group = LineupView.Node(page, "Panel/Toggle").AddComponent<UnityEngine.UI.ToggleGroup>();
+            var tip = LineupView.Node(page, "Panel/countText_time").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(page, "Panel/Layout_bottom/loopbarrel_1_1/countdown0/countTime").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(page, "eucharge_recharge_btn");
+            LineupView.Node(page, "Panel/btn_jion_fun").AddComponent<UnityEngine.UI.Button>();
+            var uptime = typeof(OpeActivityCommModel).GetField("_ope_act_base_data_uptime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            object old_uptime = uptime.GetValue(model);
+            var panel = new VTopPanel();
+            panel.ope_vtop_logic.cur_opeinfo = new OpeActivityMenu { id = 9041 }; // as OpeActivityControl sets it
+            try
+            {
+                panel.BindTo(root);
+                root.SetActive(true);
+                sel.SetData(new entity.OpeActivityItem { id = 904101, activity_id = 9041,
+                    c__voucher_etime = TimeUtils.GetServerTimeSec() + 3600 });
+                sel.isOn = true;
+                model.ope_act_bases_dic[9041] = new entity.OpeActivity { id = 9041 };
+                uptime.SetValue(model, 1); // as the activities' answer stamps it (its field names are hidden strings)
+                var total = new B2C_OPE_ACTIVITY_VTOP_MY_TOTAL_GOLD { vtop_my_total = 300 };
+                int opcode = (int)OpCodes_S2C.B2C_OPE_ACTIVITY_VTOP_MY_TOTAL_GOLD;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_OPE_ACTIVITY_VTOP_MY_TOTAL_GOLD.GetPBMsgInfo(), total, opcode)));
+                Assert.Equal(300, model.vtop_my_total_vgold);
+                Assert.NotEmpty(tip.text); // (its text keys have no rows here)
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.ope_act_bases_dic.Remove(9041);
+                uptime.SetValue(model, old_uptime);
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
             }
         }
 
