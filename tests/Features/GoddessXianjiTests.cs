@@ -106,7 +106,7 @@ namespace Tests.Features
             }
         }
 
-        // the page lists each goddess of the role with the returns of its chip (goddess 102's: 21010102)
+        // the page lists each goddess of the role with the returns of its chip (goddess 101's: 21010103, 102's: 21010102)
         [Fact]
         public void GoddessPageListsEveryGoddessOfTheRole()
         {
@@ -127,6 +127,9 @@ namespace Tests.Features
                 var list = page.FindChild<UnityEngine.UI.List>("background_panel/right/frame2/ScrollView/ScrollView");
                 Assert.Equal(2, list.ItemCount);
                 Assert.Equal("goddess 102", page.FindChild("background_panel/right/frame2/ScrollView/ScrollView/goddess_2/goddess_name").GetComponent<Text>().text);
+                // returned souls: (chips of its levels + its chip row's need_chip_num) x shouhun_num
+                Assert.Equal("24", page.FindChild("background_panel/right/frame2/ScrollView/ScrollView/goddess_1/info_panel/juhun/juhun3").GetComponent<Text>().text);
+                Assert.Equal("30", page.FindChild("background_panel/right/frame2/ScrollView/ScrollView/goddess_2/info_panel/juhun/juhun3").GetComponent<Text>().text);
             }
             finally
             {
