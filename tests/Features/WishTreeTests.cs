@@ -1,3 +1,4 @@
+extern alias server;
 using System.Collections;
 using System.Collections.Generic;
 using PackWishingTree;
@@ -95,6 +96,52 @@ namespace Tests.Features
                 DispatchInfo((int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds()); // award_state 0: nothing to fetch
                 Assert.True(main.activeSelf);
                 Assert.False(reward.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
+
+        // a granted wish on the wish tree page flies its item to the tab, then ends the "wishing" texts once every open tab
+        // holds a wish (the page's handler of the granted wish was never subscribed)
+        [Fact]
+        public void GrantedWishEndsThePagesWishing()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory));
+            LineupView.Ready();
+            var root = LineupView.Node(null, "wish_tree");
+            var main = LineupView.Node(root, "wish_tree_main");
+            foreach (string name in new[] { "countdown/text", "fetch_reward", "max_tip/progress_txt" })
+                LineupView.Node(main, name).AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(main, "fetch_reward").AddComponent<UnityEngine.UI.Button>();
+            for (int i = 1; i <= 2; i++) // the wish items' equip boxes
+            {
+                var icon = LineupView.Node(main, "wish_content/wish_item_" + i + "/item_icon");
+                icon.AddComponent<UnityEngine.UI.Image>();
+                LineupView.Node(icon, "item_icon").AddComponent<UnityEngine.UI.Image>();
+                LineupView.Node(icon, "item_stack_num").AddComponent<UnityEngine.UI.Text>();
+                LineupView.Node(icon, "LvText").AddComponent<UnityEngine.UI.Text>();
+            }
+            var wishing = LineupView.Node(main, "wishing_txt_1");
+            var tabs = LineupView.Node(root, "wish_tree_btn_list");
+            tabs.AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(tabs, "item"); // the prototype, then tab 1
+            LineupView.Node(tabs, "tab1");
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new WishTreeLogic(), new object[] { root });
+                DispatchInfo((int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+                var wished = new M2C_WISHING_TREE_WISHING();
+                wished.tab_id = 1;
+                wished.equip_id = 21020101;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_WISHING_TREE_WISHING, Wire.EncodeDecode(M2C_WISHING_TREE_WISHING.GetPBMsgInfo(), wished, (int)OpCodes_S2C.M2C_WISHING_TREE_WISHING)));
+                for (int i = 0; i < 40 && wishing.activeSelf; i++) { UnityEngine.StandInLoop.Frame(0.05f); Task.UpdateAll(); System.Threading.Thread.Sleep(50); }
+                Assert.False(wishing.activeSelf); // the fly took 700 ms; no open tab is left to wish on
             }
             finally
             {

@@ -17,6 +17,7 @@ class WishTreeLogic : mygui2.UILogic
 	protected override void OnInit()
 	{
 		_ctrl.model.WishTreeInfoUpEvent += WishTreeInfoUpEvent;
+		_ctrl.model.WishingOKEvent += WishingOKEvent;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -42,6 +43,7 @@ class WishTreeLogic : mygui2.UILogic
 	protected override void OnTerm()
 	{
 		_ctrl.model.WishTreeInfoUpEvent -= WishTreeInfoUpEvent;
+		_ctrl.model.WishingOKEvent -= WishingOKEvent;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
