@@ -46,6 +46,7 @@ public class SecretOrderCardPanel : mygui2.MyPanel2
 	{
 		this.m_itemlist = base.FindChild("item_list", false, true).GetComponent<UnityEngine.UI.List>();
 		PluginMM.secretorder.model.OnSecretUpdate += this.updateview;
+		PluginMM.secretorder.model.OnScrachResp += this.onScrachResp;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

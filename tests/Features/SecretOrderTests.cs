@@ -134,9 +134,10 @@ namespace Tests.Features
         }
 
         // the secret order's card panel (the page's `menu/btn_card_take`; built with the children its code looks up) asks
-        // for the joined order as it shows and lists its six grids on the answer (OnSecretUpdate; never subscribed)
+        // for the joined order as it shows and lists its six grids on the answer (OnSecretUpdate; never subscribed), then
+        // turns up a scratched grid
         [Fact]
-        public void CardPanelListsTheGridsOfTheJoinedOrder()
+        public void CardPanelListsTheGridsOfTheJoinedOrderAndTurnsUpAScratchedOne()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var network = PluginApp.network;
@@ -171,6 +172,14 @@ namespace Tests.Features
                 Assert.Equal(6, list.ItemCount);
                 Assert.Equal("a", list.GetItem(0).transform.Find("item").GetComponent<Text>().text);
                 Assert.False(list.GetItem(1).transform.Find("show").gameObject.activeSelf); // a hidden grid shows its back
+                var scratched = new B2C_SECRET_ORDER_SCRATCH(); // a scratched grid turns up its word (onScrachResp; never subscribed)
+                scratched.type = 1;
+                scratched.grid_num = 2;
+                scratched.grid_content = "b";
+                op = (int)OpCodes_S2C.B2C_SECRET_ORDER_SCRATCH;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(B2C_SECRET_ORDER_SCRATCH.GetPBMsgInfo(), scratched, op)));
+                Assert.True(list.GetItem(1).transform.Find("show").gameObject.activeSelf);
+                Assert.Equal("b", list.GetItem(1).transform.Find("item").GetComponent<Text>().text);
             }
             finally
             {
