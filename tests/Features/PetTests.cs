@@ -488,7 +488,8 @@ namespace Tests.Features
         }
 
         // the lineup panel's list (PetListZhRongLogic) redraws on the pet equip bars' arrival and its info pane
-        // (PetBasicInfoUILogic) on the fight info (handlers never subscribed; here the list does not reselect)
+        // (PetBasicInfoUILogic) on the fight info, both on a bar's change (handlers never subscribed; here the list does
+        // not reselect)
         [Fact]
         public void LineupListAndInfoPaneRedrawOnEquipBarsAndFightInfo()
         {
@@ -508,13 +509,23 @@ namespace Tests.Features
                 model.PetsDict[11].fight_capacity = 777; // unannounced
                 Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), new M2C_CH_PET_OTHER_INFO_UPDATE { en_own_pet_num = 50 }, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
                 Assert.Equal(777, fc.Value);
-                var fresh = new entity.ChPet { id = 11, pet_id = 1001, level = 7 };
+                var fresh = new entity.ChPet { id = 11, pet_id = 1001, level = 7, fight_capacity = 776 };
                 model.PetsList[model.PetsList.IndexOf(model.PetsDict[11])] = model.PetsDict[11] = fresh;
                 var bar = new PackChPetEquip.PetBaowuItemBar { pet_equip_bar_id = 0, size = 6, items = new List<PackChPetEquip.PetBaowuItem>() };
                 var bars = new PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET { pet_equip_bawowu = new List<PackChPetEquip.PetBaowuItemBar> { bar } };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET,
                     Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET.GetPBMsgInfo(), bars, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET)));
+                Assert.Equal(776, fc.Value);
                 Assert.Same(fresh, mygui_ext.GetData(LineupView.Find(go, "pet_box_0")));
+                // a bar's change (here an unpacked baowu) redraws the info pane and the list (handlers never subscribed)
+                panel.GetSelectedChPet().fight_capacity = 778;
+                var unpack = new PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK { pet_equip_bar_id = 0, equip_sort_id = 1031 };
+                Dispatch(PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK.GetPBMsgInfo(), unpack, OpCodes_S2C.M2C_CH_PET_EQUIP_BW_UNPACK);
+                Assert.Equal(778, fc.Value);
+                var fresh2 = new entity.ChPet { id = 11, pet_id = 1001, level = 8 };
+                model.PetsList[model.PetsList.IndexOf(model.PetsDict[11])] = model.PetsDict[11] = fresh2;
+                Dispatch(PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK.GetPBMsgInfo(), unpack, OpCodes_S2C.M2C_CH_PET_EQUIP_BW_UNPACK);
+                Assert.Same(fresh2, mygui_ext.GetData(LineupView.Find(go, "pet_box_0")));
             }
             finally
             {

@@ -26,6 +26,8 @@ public partial class PetBasicInfoUILogic : UILogic
         PluginMM.pet.model.OnPetUpdate += OnPetInfoUpdate;
         PluginMM.role.model.RoleLevelUpEvent += RoleLevelUpEvent;
         PluginMM.pet.model.OnPetFightInfoUpdate += OnPetFightInfoUpdate;
+        PluginMM.petEquipControl.model.OnPetEquipBarInit += OnPetEquipBarInit;
+        PluginMM.petEquipControl.model.OnPetEquipBarUpdate += OnPetEqupBarUpdate;
     }
 
     protected override void OnShow()
@@ -53,6 +55,8 @@ public partial class PetBasicInfoUILogic : UILogic
     protected override void OnTerm()
     {
         PluginMM.pet.model.OnPetFightInfoUpdate -= OnPetFightInfoUpdate;
+        PluginMM.petEquipControl.model.OnPetEquipBarInit -= OnPetEquipBarInit;
+        PluginMM.petEquipControl.model.OnPetEquipBarUpdate -= OnPetEqupBarUpdate;
         if (!_pet_room)
         {
             return;

@@ -45,12 +45,14 @@ public partial class PetListZhRongLogic : UiLogicSelTab
 	{
 		PluginMM.pet.model.OnPetsListUpdate += OnPetsListUpdate;
 		PluginMM.petEquipControl.model.OnPetEquipBarInit += OnPetEquipBarInit;
+		PluginMM.petEquipControl.model.OnPetEquipBarUpdate += OnPetEquipBarUpdate;
 	}
 
 	protected override void OnTerm()
 	{
 		PluginMM.pet.model.OnPetsListUpdate -= OnPetsListUpdate;
 		PluginMM.petEquipControl.model.OnPetEquipBarInit -= OnPetEquipBarInit;
+		PluginMM.petEquipControl.model.OnPetEquipBarUpdate -= OnPetEquipBarUpdate;
 	}
 
 	protected override void OnShow()
