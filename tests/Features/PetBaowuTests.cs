@@ -13,6 +13,17 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class PetBaowuTests
     {
+        // a restart (PluginMM.FireOnRestart runs each module's OnRestart) before the upgrade's equip select panel ever
+        // showed: BaowuUpgradeControl clears the panel's eat list, created beside the panel in OnAppInit (it threw before)
+        [Fact]
+        public void RestartClearsTheUpgradeEatList()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var ctrl = PluginMM.baowu_upgrade_ctrl;
+            ctrl.OnRestart();
+            Assert.Empty(ctrl.GetSelEatEquipsInfo());
+        }
+
         [Fact]
         public void ExchangeAnswerMarksTheItemExchanged()
         {

@@ -58,7 +58,8 @@ namespace Tests.Features
 
         // PkEquipUpLogic (the strong panel's pk page, not in its view) on the children its code looks up: a break-through
         // answer (M2C_CHITEM_BAR_PK_EQUIP_TUPO) while the page shows plays the break-through effect on the main UI's
-        // effect panel (OnBreakLevel, never subscribed). Its show stops at its eat list, which nothing creates
+        // effect panel (OnBreakLevel, never subscribed). Its show clears its eat list (created in OnInit: it threw
+        // there before) and reaches the bar list: with no PK bars it shows `empty`
         [Fact]
         public void BreakThroughAnswerPlaysTheEffect()
         {
@@ -71,14 +72,17 @@ namespace Tests.Features
             root.SetActive(false);
             LineupView.Node(root, "Container_right/eqbox/heads").AddComponent<UnityEngine.UI.List>();
             LineupView.Node(root, "pkboxscroll/pkbox").AddComponent<UnityEngine.UI.List>();
-            foreach (var n in new[] { "Container_right/error", "Container_right/ltscroll/ltbox/atheads", "Container_right/tpscroll/tpbox", "empty" })
+            foreach (var n in new[] { "Container_right/error", "Container_right/ltscroll/ltbox/atheads", "Container_right/tpscroll/tpbox" })
                 LineupView.Node(root, n);
+            var empty = LineupView.Node(root, "empty");
+            empty.SetActive(false);
             var page = new PkEquipUpLogic();
             typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(page, new object[] { root });
             try
             {
                 root.SetActive(true);
+                Assert.True(empty.activeSelf);
                 Assert.False(BaseApp.simpleEffect.HasEffect(effects.transform));
                 var msg = new PackChItemBar.M2C_CHITEM_BAR_PK_EQUIP_TUPO();
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_PK_EQUIP_TUPO, msg)); // as decoded

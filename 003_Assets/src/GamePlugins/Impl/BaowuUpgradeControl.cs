@@ -24,6 +24,7 @@ class BaowuUpgradeControl : Control
         _packate_ctrl = PluginMM.packageControl;
         _equip_base_map = DB.EquipBaseMap;
         _baowu_up_equip_sel_panel = new BaowuUpEquipSelPanel();
+        _baowu_up_equip_sel_panel.sel_eat_equips_info = new List<BaowuUpEquipItemData>();
         PluginMM.petEquipControl.model.OnPetEquipBarInit += OnPetEquipBarInit;
         PluginMM.func_open.model.OpenChangeEvent += OpenChangeEvent;
         PluginMM.packageControl.model.OnPackageItemUpdate += OnPackageItemUpdate;

@@ -84,6 +84,7 @@ public class PkEquipUpLogic : mygui2.UILogic
         m_headList = FindChild("pkboxscroll/pkbox").GetComponent<UnityEngine.UI.List>();
 
         m_barinfo = null;
+        _sel_eat_equips_info = new List<ItemBarUpdateEquipItemData>();
         // 装备槽
         m_emptygo = FindChild("empty");
 
