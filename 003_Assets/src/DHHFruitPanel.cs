@@ -20,6 +20,7 @@ class DHHFruitPanel:MyPanel2
 	{
 		_ctrl.model.DHHFruitInjectOK+=DHHFruitInjectOK;
 		_ctrl.model.DHHFruitUpLevOK+=DHHFruitUpLevOK;
+		PluginMM.packageControl.model.OnPackageItemUpdate+=OnPackageItemUpdate;
 	}
 
 	protected override void OnShow()
@@ -106,6 +107,7 @@ class DHHFruitPanel:MyPanel2
 	{
 		_ctrl.model.DHHFruitInjectOK-=DHHFruitInjectOK;
 		_ctrl.model.DHHFruitUpLevOK-=DHHFruitUpLevOK;
+		PluginMM.packageControl.model.OnPackageItemUpdate-=OnPackageItemUpdate;
 	}
 
 	void DHHFruitInjectOK()

@@ -47,8 +47,8 @@ namespace Tests.Features
 
         // DHHFruitPanel (its openers, the DHH tollgate panels, have no view; it has none), bound on the children its code
         // looks up, with one fruit row per kind: the server's level-up and inject answers (M2C_GUOSHI_UP_LEVEL, _INJECT)
-        // redraw its fruit list and its right side (its OnInit was empty: the inject and level-up handlers were never
-        // subscribed)
+        // redraw its fruit list and its right side, a bag change its inject item's count (its OnInit was empty: the
+        // inject and level-up handlers were never subscribed, nor the bag's)
         [Fact]
         public void PanelRedrawsOnTheServersLevelUp()
         {
@@ -80,6 +80,10 @@ namespace Tests.Features
                 "fruit/upgrade_confirm", "fruit/btn_buy", "fruit/left_enject", "fruit/fruit_img" })
                 LineupView.Node(root, node);
             LineupView.Node(root, "score/slider_bg/slider").AddComponent<UnityEngine.UI.ClipSlider>();
+            var made = new System.Collections.Generic.HashSet<int>();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: a bag change asks for the pet equip bars
             try
             {
                 typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
@@ -110,12 +114,27 @@ namespace Tests.Features
                 op = (int)OpCodes_S2C.M2C_GUOSHI_INJECT;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_GUOSHI_INJECT.GetPBMsgInfo(), inject, op)));
                 Assert.Equal(2, list.ItemCount); // the injected kind now owned
+                var num = LineupView.Find(root, "num").GetComponent<UnityEngine.UI.Text>();
+                num.text = ""; // a bag change redraws the inject item's count (its bag handler was never subscribed either)
+                var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
+                bag.size_show = 60; // the role's bag as it logs in, then a change in it
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, bag));
+                foreach (int t in new[] { 6, 9, 10, 12, 13, 17, 19 }) // the classes the red flags read, as the bag's answer makes them
+                    if (!PluginMM.packageControl.model.packageTypeDic.ContainsKey(t) && made.Add(t))
+                        PluginMM.packageControl.model.packageTypeDic[t] = new System.Collections.Generic.List<entity.ChItemPackage>();
+                var change = new PackChItemPackage.M2C_CHITEM_PACKAGE_UPDATE();
+                change.items = new System.Collections.Generic.List<PackChItemPackage.ItemPackage>();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_UPDATE, change));
+                Assert.NotEqual("", num.text);
             }
             finally
             {
                 root.SetActive(false);
                 UnityEngine.Object.DestroyImmediate(root);
                 model.OnRestart();
+                foreach (int t in made)
+                    PluginMM.packageControl.model.packageTypeDic.Remove(t);
+                PluginApp.network = network;
             }
         }
 
