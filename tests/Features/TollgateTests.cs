@@ -96,6 +96,58 @@ namespace Tests.Features
                 DB.TollgateChapterBaseMap.Remove(2);
             }
         }
+
+        // The tollgate panel's chapter list: a tap on another open chapter's toggle switches the tollgates shown (the
+        // Change the list's toggle group sends carries its node's name, left_base_panel). Both chapters open: no progress
+        // (its fields only hidden strings name) is needed.
+        [Fact]
+        public void ChapterTapSwitchesTheTollgatesShown()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            var saved_list = DB.TollgateChapterBaseList;
+            var ch1 = new TollgateChapterBase { id = 1, title = "chapter 1", start_tollgate_id = 29101, tollgate_num = 3 };
+            var ch2 = new TollgateChapterBase { id = 2, title = "chapter 2", start_tollgate_id = 29104, tollgate_num = 3 };
+            DB.TollgateChapterBaseList = new List<TollgateChapterBase> { ch1, ch2 };
+            DB.TollgateChapterBaseMap[1] = ch1;
+            DB.TollgateChapterBaseMap[2] = ch2;
+            for (int id = 29101; id <= 29106; id++)
+                if (!DB.SceneBaseMap.HasKey(id))
+                    DB.SceneBaseMap.Add(id, new SceneBase { id = id, scene_sort_id = 3, title = "tollgate " + id }); // (the caches have no removal)
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            int saved_scene = PluginMM.scene.model.scene_id;
+            PluginMM.scene.model.scene_id = 29101; // the panel's force button asks the scene the role stands in
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new Character(); // its level opens the tollgates
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new M2C_TOLLGATE_CHAPTER_ALLINFO_GET();
+                int opcode = (int)OpCodes_S2C.M2C_TOLLGATE_CHAPTER_ALLINFO_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TOLLGATE_CHAPTER_ALLINFO_GET.GetPBMsgInfo(), msg, opcode)));
+                LineupView.Ready();
+                go = GoddessXianjiTests.ShippedView(repo, "tollgatemainpanel");
+                go.transform.Find("starstrongLogic").gameObject.SetActive(false); // a tab page of its own (StarTests)
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new TollgateMainPanel(), new object[] { go });
+                var name = LineupView.Find(LineupView.Find(go, "tollgate_btn_1"), "name").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("tollgate 29104", name.text); // the last open chapter first
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                LineupView.Find(go, "chapter_item_1").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.Equal("tollgate 29101", name.text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.scene.model.scene_id = saved_scene;
+                PluginMM.role.model.role = role;
+                PluginMM.tollgate.model.ClearDataMy();
+                DB.TollgateChapterBaseList = saved_list;
+                DB.TollgateChapterBaseMap.Remove(1);
+                DB.TollgateChapterBaseMap.Remove(2);
+            }
+        }
     
         // The server's word that the tollgate the role stands in is done ends it in a win and shows the pass panel, handing
         // it the Control's close callback; the pass panel's view shows the tollgate and its rewards, and "ok" calls back.

@@ -119,7 +119,7 @@ class TollgateListLogic : UiLogicSelTab
 
 	override protected void OnChange(string id)
 	{
-		if (id == "chapter_tog")
+		if (id == "left_base_panel")
 		{
 			_cur_sel_chapter_id = (mygui_ext.GetData(_cur_sender.GetComponent<ToggleGroup>().GetFirstSelected())
 			                       as TollgateChapter).chapter_id;
