@@ -159,6 +159,54 @@ namespace Tests.Features
             }
         }
 
+        // The honour page's buy (the good's img_bg_xianshilibao002, which holds the good) opens the number input with the
+        // honour the role has; the mystery shop's good (its item, named mall<id>, holds it) asks the buy's confirmation.
+        [Fact]
+        public void HonourAndMysteryBuyClicksOpenTheirDialogs()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.ShopEquipMap.HasKey(40001))
+                DB.ParseAndInitCsvData("ShopEquip", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ShopEquip.xml")));
+            foreach (int child in new[] { 2, 8 })
+                DB.ShopEquipDic[child] = DB.ShopEquipList.FindAll(x => x.shop_child_type == child); // as DB's init groups them
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            UnityEngine.GameObject go = null, mystery = null;
+            try
+            {
+                go = LineupView.Show("shoppanel.json", new ShopPanel());
+                PluginMM.role.model.role.honour = 500;
+                Tab(go, "toggle_honour_btn");
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(Items(go, "honourshop", "shop_item ")[0], "img_bg_xianshilibao002");
+                Assert.IsType<CommonNumberInputPanel>(Assert.Single(shown));
+
+                var msg = new PackShop.M2C_MYSTERY_SHOP_INFO();
+                msg.end_time = 2000000000;
+                msg.active_shop_ids = new List<int> { 80001 };
+                msg.is_first = false;
+                Dispatch(OpCodes_S2C.M2C_MYSTERY_SHOP_INFO, PackShop.M2C_MYSTERY_SHOP_INFO.GetPBMsgInfo(), msg);
+                mystery = LineupView.Show("mysteryshoppanel.json", new MysteryShopPanel());
+                LineupView.Click(mystery, "mall80001");
+                Assert.Equal(2, shown.Count);
+                Assert.IsType<CommonMessagePanel>(shown[1]);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                PluginMM.role.model.role.honour = 0;
+                LineupView.Hide(mystery);
+                LineupView.Hide(go);
+                PluginMM.shop.model.ShopDic[2].updatetime = 0;
+                PluginApp.network = network;
+            }
+        }
+
         // The shop panel's score, active, jifen and dragon pages list their shops' goods (ShopEquip pages 10, 13, 14, 11);
         // a bought count, the active shop's ids or the mall's sold counts the server sends redraws the page that shows them.
         // Each tab shows its own page only (the view's toggles switch them, as the code leaves to its prefab).

@@ -144,7 +144,7 @@ public class MysteryShopPanel : MyPanel2
 
     protected override void OnClick(string id)
     {
-        if (!id.StartsWith("buy"))
+        if (!id.StartsWith("mall"))
         {
             return;
         }

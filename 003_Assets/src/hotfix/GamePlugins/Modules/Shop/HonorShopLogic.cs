@@ -58,7 +58,7 @@ public class HonorShopLogic : UILogic
 
     protected override void OnClick(string id)
     {
-        if (id != "returnbutton")
+        if (id != "img_bg_xianshilibao002")
         {
             return;
         }
