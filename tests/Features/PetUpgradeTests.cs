@@ -162,6 +162,7 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var sent = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            Action<mygui2.MyPanel2> on_show = p => sent.Add(p.GetType().Name);
             UnityEngine.GameObject go = null;
             try
             {
@@ -186,9 +187,13 @@ namespace Tests.Features
                 UnityEngine.Application.logMessageReceived += on_log;
                 LineupView.Click(go, "btn_chaos_replace"); // nothing to replace: chaos results equal, so no confirm asked
                 Assert.Contains(sent, x => x.Contains("C2M_CH_PET_CHAOS_CONFIRM"));
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(go, "btn_chaos_fifty"); // the repeat button, its count the last (1): no stone, the buy's confirmation
+                Assert.Contains("CommonMessagePanel", sent);
             }
             finally
             {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 UnityEngine.Application.logMessageReceived -= on_log;
                 LineupView.Hide(go);
                 PluginMM.pet.model.OnRestart();

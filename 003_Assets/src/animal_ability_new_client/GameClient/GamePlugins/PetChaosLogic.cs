@@ -45,7 +45,7 @@ class PetChaosLogic : UILogic
             case "btn_chaos_50":    // 洗练50次
                 this.DoChaos(50);
                 break;
-            case "btn_chaos":    // 一键洗练
+            case "btn_chaos_fifty":    // 一键洗练
                 int chaos_num = System.Convert.ToInt32(mygui_ext.GetData(_cur_sender.gameObject));
                 this.DoChaos(chaos_num);
                 break;
