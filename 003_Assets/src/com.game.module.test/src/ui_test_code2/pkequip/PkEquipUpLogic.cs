@@ -84,6 +84,7 @@ public class PkEquipUpLogic : mygui2.UILogic
         m_headList = FindChild("pkboxscroll/pkbox").GetComponent<UnityEngine.UI.List>();
 
         m_barinfo = null;
+        _sel_eat_equips_info = new List<ItemBarUpdateEquipItemData>();
         // 装备槽
         m_emptygo = FindChild("empty");
 
@@ -94,6 +95,12 @@ public class PkEquipUpLogic : mygui2.UILogic
         m_tupoBoxGo = mygui_ext.FindChild(m_rightbox, "tpscroll/tpbox");
 
         m_equipbar_control = PluginMM.equipBarControl;
+        PluginMM.equip_strong_ctrl.model.OnEquipPkTupo += OnBreakLevel;
+    }
+
+    protected override void OnTerm()
+    {
+        PluginMM.equip_strong_ctrl.model.OnEquipPkTupo -= OnBreakLevel;
     }
 
     protected override void OnShow()
