@@ -128,7 +128,8 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TOLLGATE_CHAPTER_ALLINFO_GET.GetPBMsgInfo(), msg, opcode)));
                 LineupView.Ready();
                 go = GoddessXianjiTests.ShippedView(repo, "tollgatemainpanel");
-                go.transform.Find("starstrongLogic").gameObject.SetActive(false); // a tab page of its own (StarTests)
+                go.transform.Find("starstrongLogic").gameObject.SetActive(false); // tab pages of their own (StarTests,
+                go.transform.Find("acttollgatelogic").gameObject.SetActive(false); // ActTollgateTests)
                 typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(new TollgateMainPanel(), new object[] { go });
                 var name = LineupView.Find(LineupView.Find(go, "tollgate_btn_1"), "name").GetComponent<UnityEngine.UI.Text>();
