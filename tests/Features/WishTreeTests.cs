@@ -140,7 +140,7 @@ namespace Tests.Features
                 wished.tab_id = 1;
                 wished.equip_id = 21020101;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_WISHING_TREE_WISHING, Wire.EncodeDecode(M2C_WISHING_TREE_WISHING.GetPBMsgInfo(), wished, (int)OpCodes_S2C.M2C_WISHING_TREE_WISHING)));
-                for (int i = 0; i < 40 && wishing.activeSelf; i++) { UnityEngine.StandInLoop.Frame(0.05f); Task.UpdateAll(); System.Threading.Thread.Sleep(50); }
+                for (int i = 0; i < 40 && wishing.activeSelf; i++) { Task.UpdateAll(); System.Threading.Thread.Sleep(50); } // the page's tasks only
                 Assert.False(wishing.activeSelf); // the fly took 700 ms; no open tab is left to wish on
             }
             finally
