@@ -159,8 +159,8 @@ namespace Tests.Features
             }
         }
 
-        // The honour page's buy (the good's img_bg_xianshilibao002, which holds the good) opens the number input with the
-        // honour the role has; the mystery shop's good (its item, named mall<id>, holds it) asks the buy's confirmation.
+        // The honour and score pages' buy (the good's img_bg_xianshilibao002, which holds the good) opens the number input
+        // with the honour / invite score the role has; the mystery shop's good (its item, named mall<id>, holds it) asks the buy's confirmation.
         [Fact]
         public void HonourAndMysteryBuyClicksOpenTheirDialogs()
         {
@@ -169,7 +169,7 @@ namespace Tests.Features
             GoddessPartyTests.LoadItems(repo);
             if (!DB.ShopEquipMap.HasKey(40001))
                 DB.ParseAndInitCsvData("ShopEquip", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ShopEquip.xml")));
-            foreach (int child in new[] { 2, 8 })
+            foreach (int child in new[] { 2, 8, 10 })
                 DB.ShopEquipDic[child] = DB.ShopEquipList.FindAll(x => x.shop_child_type == child); // as DB's init groups them
             var network = PluginApp.network;
             if (network == null)
@@ -185,6 +185,10 @@ namespace Tests.Features
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
                 LineupView.Click(Items(go, "honourshop", "shop_item ")[0], "img_bg_xianshilibao002");
                 Assert.IsType<CommonNumberInputPanel>(Assert.Single(shown));
+                PluginMM.role.model.role.invite_score = 500;
+                Tab(go, "toggle_score_btn");
+                LineupView.Click(Items(go, "scoreshop", "shop_item ")[0], "img_bg_xianshilibao002");
+                Assert.IsType<CommonNumberInputPanel>(shown[1]);
 
                 var msg = new PackShop.M2C_MYSTERY_SHOP_INFO();
                 msg.end_time = 2000000000;
@@ -193,13 +197,14 @@ namespace Tests.Features
                 Dispatch(OpCodes_S2C.M2C_MYSTERY_SHOP_INFO, PackShop.M2C_MYSTERY_SHOP_INFO.GetPBMsgInfo(), msg);
                 mystery = LineupView.Show("mysteryshoppanel.json", new MysteryShopPanel());
                 LineupView.Click(mystery, "mall80001");
-                Assert.Equal(2, shown.Count);
-                Assert.IsType<CommonMessagePanel>(shown[1]);
+                Assert.Equal(3, shown.Count);
+                Assert.IsType<CommonMessagePanel>(shown[2]);
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 PluginMM.role.model.role.honour = 0;
+                PluginMM.role.model.role.invite_score = 0;
                 LineupView.Hide(mystery);
                 LineupView.Hide(go);
                 PluginMM.shop.model.ShopDic[2].updatetime = 0;

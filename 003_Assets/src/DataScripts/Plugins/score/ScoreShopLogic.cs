@@ -53,7 +53,7 @@ public class ScoreShopLogic : UILogic
 
     protected override void OnClick(string id)
     {
-        if (id == "buy")
+        if (id == "img_bg_xianshilibao002")
         {
             entity.ShopEquip se = mygui_ext.GetData(_cur_sender) as entity.ShopEquip;
             ShopUtils.BuyShopItem(se, 0);

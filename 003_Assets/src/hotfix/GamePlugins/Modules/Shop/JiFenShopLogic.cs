@@ -68,7 +68,7 @@ public class JiFenShopLogic : UILogic
 
     protected override void OnClick(string id)
     {
-        if (id != "returnbutton")
+        if (id != "img_bg_xianshilibao002")
         {
             return;
         }
