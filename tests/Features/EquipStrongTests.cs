@@ -50,9 +50,9 @@ namespace Tests.Features
             }
         }
 
-        // the strong page (EquipBarStrongLogic, equipstrongmainpanel.json's strong_logic) listens to the model from its
-        // init (its handlers were never subscribed): a batch or strengthen-all answer that comes while the page is not
-        // shown gives the role its new fight capacity
+        // the strong page (EquipBarStrongLogic, equipstrongmainpanel.json's strong_logic) listens to the models from its
+        // init (its handlers were never subscribed): the bars' strengthen info and a bar's update redraw it; a batch or
+        // strengthen-all answer that comes while the page is not shown gives the role its new fight capacity
         [Fact]
         public void StrongPageNotShownTakesTheAnswersFightCapacity()
         {
@@ -60,6 +60,20 @@ namespace Tests.Features
             var go = LineupView.Show("equipstrongmainpanel.json", new EquipStrongMainPanel());
             try
             {
+                var empty = LineupView.Find(go, "empty"); // no bar to choose
+                empty.SetActive(false);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_ITEM_STRONG_INFO_UPDATE,
+                    new M2C_CHITEM_BAR_ITEM_STRONG_INFO_UPDATE())); // as decoded
+                Assert.True(empty.activeSelf);
+                empty.SetActive(false);
+                DB.PackageTypeList.Clear(); // an empty bag, which checks its red flags on a bar's update
+                DB.ParseAndInitCsvData("PackageType", System.IO.File.ReadAllText(System.IO.Path.Combine(
+                    server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2", "PackageType.xml")));
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, new PackChItemPackage.M2C_CHITEM_PACKAGE_GET
+                    { size_show = 60, items = new List<PackChItemPackage.ItemPackage>() }));
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_ITEM_UPDATE,
+                    new M2C_CHITEM_BAR_ITEM_UPDATE { order_by = 5, ch_equip_id = 0, equip_id = 0, item_type = 0 })); // bar 5 empty
+                Assert.True(empty.activeSelf);
                 LineupView.Find(go, "strong_logic").SetActive(false);
                 var role = PluginMM.role.model.role;
                 var msg = new M2C_CHITEM_BAR_STRONG_BATCH();
@@ -82,6 +96,7 @@ namespace Tests.Features
             finally
             {
                 LineupView.Hide(go);
+                PluginMM.equipBarControl.model.chItemBarDic.Remove(5);
             }
         }
 

@@ -31,6 +31,8 @@ class EquipBarStrongLogic : UiLogicSelTab
         _equip_strong_ctrl.model.OnEquipBarStrong += OnEquipBarStrong;
         _equip_strong_ctrl.model.OnEquipBarStrongBatch += OnEquipBarStrongBatch;
         _equip_strong_ctrl.model.OnGetEquipBarStrongAll += OnGetEquipBarStrongAll;
+        _equip_bar_ctrl.model.OnGetEquipBarStrongInfo += OnGetEquipBarStrongInfo;
+        _equip_bar_ctrl.model.OnEquipBarItemUpdate += OnEquipBarItemUpdate;
     }
 
     protected override void OnTerm()
@@ -38,6 +40,8 @@ class EquipBarStrongLogic : UiLogicSelTab
         _equip_strong_ctrl.model.OnEquipBarStrong -= OnEquipBarStrong;
         _equip_strong_ctrl.model.OnEquipBarStrongBatch -= OnEquipBarStrongBatch;
         _equip_strong_ctrl.model.OnGetEquipBarStrongAll -= OnGetEquipBarStrongAll;
+        _equip_bar_ctrl.model.OnGetEquipBarStrongInfo -= OnGetEquipBarStrongInfo;
+        _equip_bar_ctrl.model.OnEquipBarItemUpdate -= OnEquipBarItemUpdate;
     }
 
     protected override void OnShow()
