@@ -17,7 +17,7 @@ namespace Tests.Features
     // from the server's pet list (fight pet 11 in bar 0, which the lineup list selects).
     static class LineupView
     {
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C opcode)
+        internal static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C opcode)
         {
             Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(info, msg, (int)opcode)));
         }

@@ -106,11 +106,6 @@ namespace Tests.Features
             }
         }
 
-        static void Dispatch(PBBase.IPBData msg, PBBase.CPBMessageInfo info, OpCodes_S2C op)
-        {
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(info, msg, (int)op)));
-        }
-
         // reward boxes drawn by equip_ext.SetEquipBoxUI look up their quality, high-level, corner, level and gem-level
         // marks by name: the adventure panel's task rewards and its step tip (daily task), the gang battle's rank rewards,
         // the global arena's rank rewards, the love task's result, the red goddess's pray result, the wedding flower ball
@@ -130,11 +125,11 @@ namespace Tests.Features
             var info = new PackDailyTask.M2C_DAILY_TASK_GET_INFO { next_refresh_time = 0, level = 1, score = 0, fin_num = 0, task_num = 10, sort_id = 2,
                 visible_tasks = new List<PackDailyTask.dailyTaskInfo>(), accum_rewarded_list = new List<int>(), dmx = new PackDailyTask.damaoxianInfo {
                     pos = 1, shaizi_type = 1, times = 3, reward_rate = 1, tasks = new List<PackDailyTask.dailyTaskInfo> { task }, events = new List<PackDailyTask.damaoxianEvent>() } };
-            Dispatch(info, PackDailyTask.M2C_DAILY_TASK_GET_INFO.GetPBMsgInfo(), OpCodes_S2C.M2C_DAILY_TASK_GET_INFO);
+            LineupView.Dispatch(PackDailyTask.M2C_DAILY_TASK_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_DAILY_TASK_GET_INFO);
             var temple = new PackLoverTemple.PKM2C_LOVE_TEMPLE_TIME_OUT { fin_task_num = 1, equips = items };
-            Dispatch(temple, PackLoverTemple.PKM2C_LOVE_TEMPLE_TIME_OUT.GetPBMsgInfo(), OpCodes_S2C.PKM2C_LOVE_TEMPLE_TIME_OUT);
+            LineupView.Dispatch(PackLoverTemple.PKM2C_LOVE_TEMPLE_TIME_OUT.GetPBMsgInfo(), temple, OpCodes_S2C.PKM2C_LOVE_TEMPLE_TIME_OUT);
             var ball = new PackWedding.M2C_WEDDING_ROB_FLOWER_BALL { cid = 5, nick = "b", items = new List<PackWedding.WeddingReward> { new PackWedding.WeddingReward { item_id = 21020101, item_num = 1 } } };
-            Dispatch(ball, PackWedding.M2C_WEDDING_ROB_FLOWER_BALL.GetPBMsgInfo(), OpCodes_S2C.M2C_WEDDING_ROB_FLOWER_BALL);
+            LineupView.Dispatch(PackWedding.M2C_WEDDING_ROB_FLOWER_BALL.GetPBMsgInfo(), ball, OpCodes_S2C.M2C_WEDDING_ROB_FLOWER_BALL);
             var rank = new PackGangBattleNew.rank_reward_conf { rank_b = 1, rank_e = 3, equips = new List<PackGangBattleNew.equip_reward> {
                 new PackGangBattleNew.equip_reward { equip_id = 21010101, equip_num = 2 }, new PackGangBattleNew.equip_reward { equip_id = 21020101, equip_num = 1 } } };
             var tip = new DMXTipPanel { stepinfo = new PackDailyTask.M2C_DMX_NEXT_STEP { event_id = 1, reward_rate = 1, reward = items } };
