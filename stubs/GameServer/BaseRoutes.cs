@@ -301,7 +301,8 @@ namespace GameServer
 
         byte[] HandleCharacterInfo(HttpListenerRequest req)
         {
-            // the servers where this account has roles: those it logged in to
+            // the servers where this account has roles: those it logged in to (the client's pid is the account it
+            // typed: LoginPanel3 logs in with SendLogin(account, "", account))
             string pid = req.QueryString["pid"];
             var items = new List<string>();
             lock (LoginTickets)
@@ -309,7 +310,7 @@ namespace GameServer
                 var seen = new HashSet<string>();
                 foreach (var t in LoginTickets.Values)
                 {
-                    if (t.pid.ToString() != pid || !seen.Add(t.server_id)) continue;
+                    if ((t.pid.ToString() != pid && t.account != pid) || !seen.Add(t.server_id)) continue;
                     var s = FindServer(t.server_id);
                     if (s != null) items.Add(ServerJson(s, true));
                 }

@@ -198,6 +198,11 @@ namespace Tests.GameBase
             Assert.Equal("tester", (string)Get(proxy, "account"));
             Assert.Equal("game1", (string)Get(proxy, "data_path"));
             Assert.True(_server.LoginTickets.Values.Any(t => t.account == "tester" && t.server_id == "s1"));
+            // "my servers" lists the server the account logged in to (the client's pid is the account it typed)
+            Call(model, "SendGetMyserver");
+            var mine = (System.Collections.IList)Get(model, "RoleServerList");
+            Assert.True(Pump(() => mine.Count == 1), _server_log.ToString());
+            Assert.Equal("s1", (string)Get(mine[0], "server_id"));
         }
 
         // GamePlugins as GameBase loads it (the last downloaded copy)
@@ -265,6 +270,10 @@ namespace Tests.GameBase
                 Assert.Equal("Hero", (string)sock.GetRoles("hero")[0]["nick"]);
                 // the sign-in state comes with the login: the sign panel's 28 days start at day 1
                 Assert.True(Pump(() => (int)Get(Get(PluginStatic("PluginMM", "sign"), "model"), "SignStarDay") == 1, 10), _server_log.ToString());
+                // the settings' "lover nick" switch: the client keeps the value the server answers
+                object info = Get(PluginStatic("PluginMM", "server_info"), "model");
+                Call(info, "SendSetSysConfig_hidden_lover_nick", true);
+                Assert.True(Pump(() => (bool)Get(Get(info, "sys_cfg"), "hidden_lover_nick"), 10), _server_log.ToString());
             }
             finally
             {
