@@ -76,6 +76,48 @@ namespace Tests.Features
             }
         }
 
+        // the egg page redraws on the egg info (its handlers were never subscribed; the info's fields only hidden strings
+        // name, so it is handed on decoded) and follows the one/ten choice the pet result panels keep in the model
+        [Fact]
+        public void EggPageRedrawsOnTheEggInfoAndTheChosenHitCount()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var model = PluginMM.getPet.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                LineupView.SendPets();
+                go = LineupView.Show("activitymainpanel.json", new ActivityMainPanel());
+                var egg3 = LineupView.Node(go, "getEggLogic/eggLabelInfo3");
+                Assert.True(LineupView.Node(egg3, "has_free_num").activeSelf);
+                int now = TimeUtils.GetServerTimeSec();
+                var msg = new M2C_CH_PET_GET_REFRESH_PET_INFO();
+                msg.arr_hit_log = new List<HitLog>();
+                for (int i = 1; i <= 3; i++)
+                    msg.arr_hit_log.Add(new HitLog { egg_type = (byte)i, counter = 0, today_hit_num = 0, free_hit_num_max = 1,
+                        remain_free_hit_num = 1, total_hit_num = 0, next_free_hit_date = i < 3 ? now - 5 : now + 600 });
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_GET_REFRESH_PET_INFO, msg));
+                Assert.False(LineupView.Node(egg3, "has_free_num").activeSelf); // egg 3's free hit comes later: its timer
+                Assert.True(LineupView.Node(egg3, "zadan").activeSelf);
+                Assert.False(LineupView.Node(go, "getEggLogic/eggLabelInfo2/zadan").activeSelf); // egg 2 is free now
+
+                model.ZadanNum = GetPetModel.zadanNumType.tentype;
+                Assert.True(LineupView.Find(go, "zadan_num_ten").GetComponent<UnityEngine.UI.Toggle>().isOn);
+            }
+            finally
+            {
+                model.ZadanNum = GetPetModel.zadanNumType.onetype;
+                OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_GET_REFRESH_PET_INFO,
+                    new M2C_CH_PET_GET_REFRESH_PET_INFO { arr_hit_log = new List<HitLog>() });
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart(); // the pets sent go again
+                PluginApp.network = network;
+            }
+        }
+
         // the egg page's `cxtz` asks for the pet lottery log (type 1) and opens the log, which shows "no item" until a
         // log arrives (the log answer's fields only hidden strings name)
         [Fact]

@@ -36,6 +36,9 @@ public class GetEggUILogic : UILogic
         m_backsceen.LoadScene("planets/qiudao/qiudao.scene");
 
         m_group = FindChild<ToggleGroup>("ToggleRootGroup", false, true);
+        PluginMM.getPet.model.PetRefreshInfoUpdateEvent += updateUI;
+        PluginMM.getPet.model.OnGetPetOkEvent += OnGetPetOk;
+        PluginMM.getPet.model.updateZadanNumEvent += updateZadanNum;
 
         if (BuilderConfig.local_version != "renhe")
         {
@@ -90,6 +93,9 @@ public class GetEggUILogic : UILogic
 
     protected override void OnTerm()
     {
+        PluginMM.getPet.model.PetRefreshInfoUpdateEvent -= updateUI;
+        PluginMM.getPet.model.OnGetPetOkEvent -= OnGetPetOk;
+        PluginMM.getPet.model.updateZadanNumEvent -= updateZadanNum;
         if (m_backsceen)
         {
             m_backsceen.Destroy();
