@@ -63,6 +63,34 @@ namespace Tests.Features
             }
         }
 
+        // the hero info (B2C_HEROIC_INFO, handed on as the codec cannot carry it: its gates' field names are hidden) redraws
+        // the main panel from its view: the card's remaining time and each open gate's level on its map spot
+        [Fact]
+        public void HeroInfoShowsCardTimeAndGateLevel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (!DB.HeroicMap.HasKey(29204))
+                DB.HeroicMap.Add(29204, new entity.Heroic { id = 29204, gate_type = 2, level = 6 });
+            var model = PluginMM.heros.model;
+            var before = model.EventHeroInfoUpdate;
+            var go = LineupView.Show("herosmainpanel.json", new HerosMainPanel());
+            try
+            {
+                var msg = new PackHeroic.B2C_HEROIC_INFO();
+                msg.cur_gates = new List<HeroicInfo> { new HeroicInfo { gate_type = 2, cur_gateid = 29204 } };
+                msg.gateids = new List<int>();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_HEROIC_INFO, msg));
+                Assert.NotEqual("", LineupView.Find(LineupView.Find(go, "card"), "time").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.NotEqual("", LineupView.Find(LineupView.Find(go, "bottom_Crime"), "txt_level").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                model.HeorsInfo = null;
+                model.EventHeroInfoUpdate = before;
+                LineupView.Hide(go);
+            }
+        }
+
         internal static void ListCache()
         {
             LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
