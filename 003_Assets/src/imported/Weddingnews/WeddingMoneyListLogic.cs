@@ -13,6 +13,12 @@ public class WeddingMoneyListLogic: UILogic {
   {
     m_moneylist = FindChild("moneylist").GetComponent<UnityEngine.UI.List>();
     m_emptybox_go = FindChild("emptybox");
+    PluginMM.wedding.model.OnApplyListUpdate += updateview;
+  }
+
+  protected override void OnTerm()
+  {
+    PluginMM.wedding.model.OnApplyListUpdate -= updateview;
   }
 
   protected override void OnShow()

@@ -12,6 +12,12 @@ public class WeddingapplylistLogicLogic : UILogic
     {
         this.m_applylist = base.FindChild("applylist", false, true).GetComponent<UnityEngine.UI.List>();
         this.m_emptybox_Go = base.FindChild("emptybox", false, true);
+        PluginMM.wedding.model.OnApplyListUpdate += this.updateview;
+    }
+
+    protected override void OnTerm()
+    {
+        PluginMM.wedding.model.OnApplyListUpdate -= this.updateview;
     }
 
     protected override void OnShow()
