@@ -216,5 +216,41 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+    
+
+        // the family invitations panel (jiazuinvitedpanel.json) names each invitation's accept/refuse buttons after its
+        // family (UpdateInvitedList: "tongyi" + id, "jujue" + id); a click answers that family
+        [Fact]
+        public void InvitationButtonsAnswerTheirFamily()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.jiazu.model;
+            var old_list = model._invited_list;
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new B2C_FAMILY_INVITE_LIST();
+                msg.invites.Add(new invite_family { id = 7, title = "Oak", type = 1, captain_nick = "Bob" });
+                int opcode = (int)OpCodes_S2C.B2C_FAMILY_INVITE_LIST;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_FAMILY_INVITE_LIST.GetPBMsgInfo(), msg, opcode)));
+                JiaZuInvitedPanel panel;
+                go = LineupView.Show("jiazuinvitedpanel.json", out panel);
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "tongyi7");
+                LineupView.Click(go, "jujue7");
+                Assert.Contains(sent, x => x.Contains("C2B_FAMILY_JOIN"));
+                Assert.Contains(sent, x => x.Contains("C2B_FAMILY_INVITE_REFUSE"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                model._invited_list = old_list;
+            }
+        }
     }
 }

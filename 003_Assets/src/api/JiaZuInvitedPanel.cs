@@ -56,12 +56,12 @@ public class JiaZuInvitedPanel : MyPanel2
     {
         if (id.StartsWith("tongyi"))
         {
-            int invited_id = int.Parse(id.Substring(11));
+            int invited_id = int.Parse(id.Substring(6)); // "tongyi" + id, as UpdateInvitedList names it
             _model.C2B_FAMILY_JOIN(invited_id, false);
         }
         else if (id.StartsWith("jujue"))
         {
-            int Invite_id = int.Parse(id.Substring(11));
+            int Invite_id = int.Parse(id.Substring(5)); // "jujue" + id
             _model.SendC2B_FAMILY_INVITE_REFUSE(Invite_id, false);
 
         }
