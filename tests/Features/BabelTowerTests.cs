@@ -52,7 +52,8 @@ namespace Tests.Features
             }
         }
     
-        // The tower's toplist panel shows the floors ranking (toplist sort 6) when the server's answer arrives.
+        // The tower's toplist panel shows the floors ranking (toplist sort 6) when the server's answer arrives; before it
+        // no row (the list's prototype) shows.
         [Fact]
         public void ToplistPanelShowsTheFloorsRanking()
         {
@@ -71,6 +72,7 @@ namespace Tests.Features
                 babel.is_fetch_rewrad = false;
                 DispatchInfo(babel);
                 go = LineupView.Show("babeltoplistpanel.json", panel);
+                Assert.False(LineupView.Find(go, "item").activeInHierarchy);
                 var bob = ToplistTests.Member(11, 1, "Bob", 30);
                 bob.babel_level = 9;
                 ToplistTests.Dispatch(ToplistTests.Page(6, 1, 1, bob));
