@@ -133,9 +133,27 @@ namespace Tests.Features
                 opcode = (int)OpCodes_S2C.M2C_HHJ_TOLLGATE_INFO_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_HHJ_TOLLGATE_INFO_GET.GetPBMsgInfo(), info, opcode)));
                 Assert.False(slot.activeSelf);
+
+                // a chapter's update redraws the times too, and a raid's answer shows its rewards (OnChapterUpdate,
+                // OnRaidOK; never subscribed; their messages' fields are hidden: they go to the handlers undecoded)
+                times.text = "";
+                var update = new M2C_HHJ_TOLLGATE_CHAPTER_UPDATE();
+                update.ch_chapter = new PackHHJTollgate.HHJChapter { chapter_id = 1 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_HHJ_TOLLGATE_CHAPTER_UPDATE, update));
+                Assert.Equal("DHHTOLLGATE_LEAVE_TIMES", times.text);
+                var shown = new System.Collections.Generic.List<mygui2.MyPanel2>();
+                global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                var raid = new M2C_HHJ_TOLLGATE_RAID();
+                raid.scene_id = 29045;
+                raid.reward_equips = new System.Collections.Hashtable { { 21010005, 2 } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_HHJ_TOLLGATE_RAID, raid));
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                Assert.Contains(shown, p => p is CommonRewardPanel);
             }
             finally
             {
+                mygui2.UIManager.HidePanel("CommonRewardPanel");
                 scene.scene_id = saved_id;
                 PluginMM.dhh_tollgate.model.ClearCurTollgateInfo();
                 root.SetActive(false);

@@ -17,6 +17,8 @@ class DHHTollgatePanel: mygui2.MyPanel2
 		_ctrl.model.OnChapterListUpdate += OnChapterListUpdate;
 		_ctrl.model.OnTollgateTimesUpdate += OnTollgateTimesUpdate;
 		_ctrl.model.OnGetTollgateInfo += OnGetTollgateInfo;
+		_ctrl.model.OnChapterUpdate += OnChapterUpdate;
+		_ctrl.model.OnRaidOK += OnRaidOK;
 	}
 
 	protected override void OnShow()
