@@ -129,7 +129,7 @@ namespace Tests.Features
 
         // the arena main panel (arenamainpanel.json) lists the opponents; challenging the own row sends nothing (a tip),
         // another with endurance 2 or more sends C2M_ARENA_PK_START; the top-five challenge below its VIP level (VipBase
-        // func 12) only tips
+        // func 12) only tips, at it (is_open) asks the energy confirm
         [Fact]
         public void MainPanelChallengesOnlyAnotherRow()
         {
@@ -144,6 +144,8 @@ namespace Tests.Features
             PluginMM.role.model.role.endurance = 5;
             var sent = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
             UnityEngine.GameObject go = null;
             try
             {
@@ -175,9 +177,15 @@ namespace Tests.Features
                 Assert.True(LineupView.Find(go, "ARENA_MAIN_PANEL_BATTLE_TOP_FIVE_BTN").activeSelf);
                 LineupView.Click(go, "ARENA_MAIN_PANEL_BATTLE_TOP_FIVE_BTN"); // VIP 0: func 12 not open, a tip
                 Assert.Single(sent, x => x.Contains("C2M_ARENA_PK_START"));
+                PluginMM.role.model.role.vip = 1; // VipBase is_open: func 12 opens at VIP 1, the energy confirm
+                Unguard();
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(go, "ARENA_MAIN_PANEL_BATTLE_TOP_FIVE_BTN");
+                Assert.Contains(shown, x => x is CommonMessagePanel);
             }
             finally
             {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 UnityEngine.Application.logMessageReceived -= on_log;
                 LineupView.Hide(go);
                 PluginMM.role.model.role = role;
