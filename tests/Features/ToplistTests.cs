@@ -258,49 +258,39 @@ namespace Tests.Features
             }
         }
 
-        // the toplist's fengbei page (FengbeiLogic: ToplistMainPanel's field, no node in its view; built here on the
-        // children its code looks up) redraws on the server's toplist (its sort 0) and on the top role's appearance
-        // (both handlers were never subscribed): the list's first role is named, then shown
+        // the toplist's fengbei page (FengbeiLogic, ToplistMainPanel's field; its tab "Fenbei", TAB_NAME_FENBEI) in the
+        // panel built from its view: the tab shows the page, which asks for its list (sort 0); it redraws on the
+        // server's toplist and on the top role's appearance (both handlers were never subscribed): the first role is
+        // named, then shown
         [Fact]
-        public void FengbeiPageRedrawsOnTheToplistAndTheRolesAppearance()
+        public void FengbeiTabShowsItsPageRedrawnOnTheToplistAndTheRolesAppearance()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            if (PluginApp.network == null)
+            var network = PluginApp.network;
+            if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            LineupView.Ready();
-            var root = LineupView.Node(null, "fengbei");
-            root.SetActive(false);
-            LineupView.Node(root, "first_back/role/img_role").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(root, "first_back/role/img_control");
-            var role_go = LineupView.Node(root, "first_back/role");
-            var name = LineupView.Node(role_go, "firstinfo/name0").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(role_go, "firstinfo/img_prof").AddComponent<UnityEngine.UI.Image>();
-            var empty = LineupView.Node(root, "no_more_data");
-            LineupView.Node(root, "scene_btn");
-            var list_go = LineupView.Node(root, "list0");
-            var item = LineupView.Node(list_go, "item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            foreach (string text in new[] { "name0", "fighting_val", "first_huangguan" })
-                LineupView.Node(item, text).AddComponent<UnityEngine.UI.Text>();
-            foreach (string image in new[] { "img_prof", "img_rank" })
-                LineupView.Node(item, image).AddComponent<UnityEngine.UI.Image>();
-            var toggle = item.AddComponent<UnityEngine.UI.Toggle>();
-            toggle.group = list_go.AddComponent<UnityEngine.UI.ToggleGroup>(); // the list selects its first role
-            toggle.group.UnregisterToggle(toggle);
-            item.SetActive(false); // as a view's list prototype: not one of the group's items
-            var list = list_go.AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "item";
-            list.list_uni_id = "fengbei_list";
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
             PluginMM.toplist.model.toplist_data.Remove(0);
+            PluginMM.toplist.model.ToplistUpMTimeList.Remove(0);
+            UnityEngine.GameObject go = null;
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new FengbeiLogic(), new object[] { root });
-                root.SetActive(true);
+                go = LineupView.Show("toplistmainpanel.json", new ToplistMainPanel());
+                var page = LineupView.Find(go, "fengbei");
+                Assert.False(page.activeSelf);
+                UnityEngine.Application.logMessageReceived += on_log;
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                LineupView.Find(go, ToplistMainPanel.TAB_NAME_FENBEI).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.True(page.activeSelf);
+                Assert.Contains(sent, x => x.Contains("C2B_TOPLIST_GET"));
+                var empty = LineupView.Find(page, "no_more_data");
+                var role_go = LineupView.Find(page, "role");
                 Assert.True(empty.activeSelf);
                 Dispatch(Page(0, 1, 1, Member(11, 1, "Bob", 30)));
                 Assert.False(empty.activeSelf);
-                Assert.Equal("Bob Lv.30", name.text);
+                Assert.Equal("Bob Lv.30", LineupView.Find(LineupView.Find(role_go, "firstinfo"), "name0").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.False(role_go.activeSelf); // its appearance asked for
                 var appear = new PackCenterToplist.B2C_TOPLIST_CENTER_FC_CHARACTER_APPEAR();
                 appear.appear = new PackCenterToplist.CenterCharacterAppear { avatar = 1, weaponid = 0, wing_base_id = 0, gender = 1, prof = 1 };
@@ -310,8 +300,11 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
                 PluginMM.toplist.model.toplist_data.Remove(0);
+                PluginMM.toplist.model.ToplistUpMTimeList.Remove(0);
+                PluginApp.network = network;
             }
         }
 
