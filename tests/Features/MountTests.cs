@@ -20,6 +20,8 @@ namespace Tests.Features
             GoddessPartyTests.LoadItems(repo);
             DB.HorseBaseList.Clear();
             DB.ParseAndInitCsvData("HorseBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "HorseBase.xml")));
+            DB.HorseXunhuaBaseList.Clear();
+            DB.ParseAndInitCsvData("HorseXunhuaBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "HorseXunhuaBase.xml")));
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             return repo;
@@ -125,7 +127,7 @@ namespace Tests.Features
         [Fact]
         public void MountPageWithoutHorseHidesEvolveButtons()
         {
-            Tests.Scene.PluginStart.FireOnAppInit();
+            StartMountPage(); // the training page shows with the panel: its tables
             PluginMM.zuoqi.model.ChHorseInfoData = new entity.ChHorse(); // no horse
             var network = PluginApp.network;
             if (network == null)
@@ -143,6 +145,40 @@ namespace Tests.Features
             {
                 LineupView.Hide(go);
                 PluginApp.network = network;
+            }
+        }
+
+        // The training page (ZuoqiTrainLogic, `m_trainlogic`, shown with the panel): a horse info without training gives
+        // the model's training horse 100001 at level 0; the first unfinished sort is selected, its item and exp toward level 1 shown, and
+        // `Button` with the sort's item in the bag asks to train it once (C2M_CH_HORSE_XUNHUA).
+        [Fact]
+        public void TrainingPageShowsTheTrainingHorseAndTrainsWithItsItem()
+        {
+            StartMountPage();
+            var msg = new M2C_CH_HORSE_GET_INFO { ride_horse_id = 3001, is_ride = 1, ch_horse = new ChHorse { id = 3001 }, xunhua_one_need_silver = 500, horse_score = 0, score_toplist_rank = 0 };
+            int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_GET_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
+            var bag = PluginMM.packageControl.model.packageDic;
+            bag[-21010518] = new entity.ChItemPackage { equip_id = 21010518, ch_equip_id = -21010518, stack_num = 1 };
+            int sent = 0;
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_CH_HORSE_XUNHUA")) sent++; };
+            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                Assert.Equal("horse 100001", LineupView.Find(go, "@Container.HorseNameText").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(LineupView.Find(go, "@Container.trainBox").activeSelf);
+                Assert.Equal("0/20", LineupView.Find(go, "ExpText").GetComponent<UnityEngine.UI.Text>().text);
+                for (int i = 0; i < 4; i++)
+                    UnityEngine.StandInLoop.Frame(0.3f); // the button's one-second click guard
+                LineupView.Click(go, "Button");
+                Assert.Equal(1, sent);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                bag.Remove(-21010518);
             }
         }
 
