@@ -153,6 +153,39 @@ namespace Tests.Features
             }
         }
 
+        // A role with no team but a last-season rank (B2C_HERO_WAY_GET_TEAM) gets the new-season panel from EnterActive
+        // (daily task 181), which shows that rank; its btn_info opens the tip panel.
+        [Fact]
+        public void NoTeamWithLastRankOpensNewSeasonPanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var answer = new B2C_HERO_WAY_GET_TEAM();
+            answer.local_rank = 3;
+            answer.saiji_start = 0;
+            answer.saiji_end = 0;
+            answer.jiesan_score = 0;
+            Dispatch(answer, B2C_HERO_WAY_GET_TEAM.GetPBMsgInfo(), OpCodes_S2C.B2C_HERO_WAY_GET_TEAM);
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = shown.Add;
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            GameObject go = null;
+            try
+            {
+                PluginMM.heroway.EnterActive();
+                Assert.IsType<HerowayNewPanel>(Assert.Single(shown));
+                go = LineupView.Show("herowaynewpanel.json", new HerowayNewPanel());
+                Assert.Equal("3", LineupView.Find(go, "ui_bg.ui_local.num").GetComponent<Text>().text);
+                LineupView.Click(go, "btn_info");
+                Assert.IsType<HerowayTipPanel>(shown[1]);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                PluginMM.heroway.model.OnRestart();
+            }
+        }
+
         // The password panel (a coded team's btn_join) hands the typed password to its caller and hides.
         [Fact]
         public void PasswordPanelGivesTypedTextToItsCaller()
