@@ -307,6 +307,65 @@ namespace Tests.Features
             }
         }
 
+        // The fashion tab (ShopPanel.SHIZHUANG) shows the fashion page (m_shizhuang): the coming fashion first, then the
+        // shop's fashions not bought, then the bought ones, greyed; the page draws what the model holds as it shows
+        // (it redraws on no answer); field_btn_open opens the voucher panel.
+        [Fact]
+        public void FashionTabListsTheShopsFashionsAndGreysTheBoughtOnes()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.EquipBaseMap.HasKey(10130001))
+            {
+                DB.EquipZBBaseList.Clear();
+                DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+                foreach (entity.EquipZBBase e in DB.EquipZBBaseList)
+                    if (!DB.EquipBaseMap.HasKey(e.id))
+                        DB.EquipBaseMap.Add(e.id, e);
+            }
+            if (!DB.ShiZhuangShopMap.HasKey(1))
+                DB.ParseAndInitCsvData("ShiZhuangShop", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ShiZhuangShop.xml")));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var shop = new PackShiZhuangShop.B2C_SHIZHUANGSHOP_GLOBAL();
+            shop.nextItemId = 1;
+            shop.nextSec = 0;
+            shop.shopItemIds = new List<int> { 1 };
+            Dispatch(OpCodes_S2C.B2C_SHIZHUANGSHOP_GLOBAL, PackShiZhuangShop.B2C_SHIZHUANGSHOP_GLOBAL.GetPBMsgInfo(), shop);
+            var self = new PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF();
+            self.hasMonthCard = false;
+            self.had_buy_itemIds = new List<int> { 1 };
+            self.expire_sec = 0;
+            self.buy_times = 0;
+            Dispatch(OpCodes_S2C.M2C_SHIZHUANGSHOP_SELF, PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF.GetPBMsgInfo(), self);
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("shoppanel.json", new ShopPanel());
+                Tab(go, ShopPanel.SHIZHUANG);
+                Assert.False(LineupView.Find(go, "mallLogic").activeSelf);
+                var items = Items(go, "m_shizhuang", "zhuangbox_ ");
+                Assert.Equal(2, items.Count); // the coming one and the bought one (left out of the shop's not-bought list)
+                Assert.True(LineupView.Find(items[0], "limit").activeSelf); // the coming one shows its time
+                Assert.False(items[1].GetComponent<UnityEngine.UI.Button>().interactable);
+                Assert.Equal(DB.EquipBaseMap[10130001].title, LineupView.Find(LineupView.Find(go, "model"), "Title").GetComponent<UnityEngine.UI.Text>().text);
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(go, "field_btn_open");
+                Assert.IsType<VoucherPanel>(Assert.Single(shown));
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                PluginMM.shop.model.shizhuangitems = null;
+            }
+        }
+
         // selects a tab as the group's SelectItemById does (the jifen tab hides without its ope activity)
         static void Tab(UnityEngine.GameObject go, string toggle)
         {
