@@ -308,8 +308,8 @@ namespace Tests.Features
         }
 
         // The fashion tab (ShopPanel.SHIZHUANG) shows the fashion page (m_shizhuang): the coming fashion first, then the
-        // shop's fashions not bought, then the bought ones, greyed; the page draws what the model holds as it shows
-        // (it redraws on no answer); field_btn_open opens the voucher panel.
+        // shop's fashions not bought, then the bought ones, greyed; it redraws on the role's own answer (asked for after
+        // the shop's as it shows); field_btn_open opens the voucher panel.
         [Fact]
         public void FashionTabListsTheShopsFashionsAndGreysTheBoughtOnes()
         {
@@ -353,6 +353,9 @@ namespace Tests.Features
                 Assert.True(LineupView.Find(items[0], "limit").activeSelf); // the coming one shows its time
                 Assert.False(items[1].GetComponent<UnityEngine.UI.Button>().interactable);
                 Assert.Equal(DB.EquipBaseMap[10130001].title, LineupView.Find(LineupView.Find(go, "model"), "Title").GetComponent<UnityEngine.UI.Text>().text);
+                self.had_buy_itemIds = new List<int>(); // the role's own answer redraws the page (never subscribed)
+                Dispatch(OpCodes_S2C.M2C_SHIZHUANGSHOP_SELF, PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF.GetPBMsgInfo(), self);
+                Assert.True(Items(go, "m_shizhuang", "zhuangbox_ ")[1].GetComponent<UnityEngine.UI.Button>().interactable);
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
                 LineupView.Click(go, "field_btn_open");
                 Assert.IsType<VoucherPanel>(Assert.Single(shown));

@@ -44,6 +44,7 @@ public class ShiZhuangLogic : UILogic
 		rotatebh.OnDragEndEvent = onDragEnd;
 
 		m_model = PluginMM.shop.model;
+		m_model.OnShiZhuangSelfUpdate += updateview;
 	}
 	
 	protected override void OnShow()
@@ -56,6 +57,7 @@ public class ShiZhuangLogic : UILogic
 
 	protected override void OnTerm()
 	{
+		m_model.OnShiZhuangSelfUpdate -= updateview;
 		if (m_room) {
 			m_room.Destroy ();
 			m_room = null;
