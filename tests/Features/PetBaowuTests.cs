@@ -531,8 +531,8 @@ namespace Tests.Features
             }
         }
 
-        // the activity panel's baowu exchange page (BaowuExchangeLogic; its node is not in the panel's view), built with the
-        // children its code looks up, asks for the list on show and now redraws on the model's list and exchange answers
+        // the activity panel's baowu exchange page (BaowuExchangeLogic, node bw_exchange_logic) in the panel built from its
+        // view: its tab (pet_exchang) shows it, it asks for the list and redraws on the model's list and exchange answers
         // (never subscribed): an exchanged item shows its mark
         [Fact]
         public void ExchangePageMarksTheItemOnTheAnswer()
@@ -540,40 +540,26 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             GoddessPartyTests.LoadItems(repo);
-            if (!DB.EquipBaseMap.HasKey(21010857))
-                DB.EquipBaseMap.Add(21010857, new entity.EquipDJBase { id = 21010857, title = "bw ticket", equip_sort_id = 2201, stack_num = 99 }); // (the caches have no removal)
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            HerosTests.ListCache();
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
             var model = PluginMM.bw_exchange.model;
             model.bw_exchange_item_dic[5] = new entity.BWExchangeItem { id = 5, need_eid = 21010101, get_eid = 21010014 };
-            var root = LineupView.Node(null, "bw_exchange_logic");
-            root.SetActive(false);
-            var cell = LineupView.Node(root, "panels26/item/list30/cell"); // the lists' item prototypes
-            cell.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(cell, "panels51/item_icon").AddComponent<UnityEngine.UI.Image>(); // an item box
-            foreach (string n in new[] { "panels51/item_stack_num", "panels51/LvText" })
-                LineupView.Node(cell, n).AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(cell, "panels20");
-            cell.SetActive(false);
-            var cells = cell.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
-            cells.item_proto_id = cells.list_uni_id = "bw_exchange_cell";
-            var item = cell.transform.parent.parent.gameObject;
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(item, "panels50");
-            LineupView.Node(item, "labels49");
-            LineupView.Node(item, "labels14").AddComponent<UnityEngine.UI.Text>();
-            item.SetActive(false);
-            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = list.list_uni_id = "bw_exchange_item";
-            foreach (string n in new[] { "panels11/labels16", "panels11/labels12" })
-                LineupView.Node(root, n).AddComponent<UnityEngine.UI.Text>();
+            UnityEngine.GameObject root = null;
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new BaowuExchangeLogic(), new object[] { root });
-                root.SetActive(true); // as the panel's show
+                root = LineupView.Show("activitymainpanel.json", new ActivityMainPanel());
+                var page = LineupView.Find(root, "bw_exchange_logic");
+                Assert.False(page.activeSelf);
+                UnityEngine.Application.logMessageReceived += on_log;
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                LineupView.Find(root, "pet_exchang").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.True(page.activeSelf);
+                Assert.Contains(sent, x => x.Contains("C2M_BW_EXCHANGE_GET_INFO"));
+                var list = LineupView.Find(page, "panels26").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, list.ItemCount);
                 Assert.False(list.GetItem(0).transform.Find("labels49").gameObject.activeSelf);
                 var msg = new PackBWExchange.M2C_BW_EXCHANGE_DUIHUAN();
@@ -586,7 +572,8 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(root);
                 model.OnRestart();
                 PluginApp.network = network;
             }
