@@ -561,6 +561,7 @@ namespace GameServer
                 SendMainRoleAppear(role);
                 SendOpenFuncInfo();
                 SendSignInfo();
+                SendSysConfig(role);
             }
 
             /// <summary>
