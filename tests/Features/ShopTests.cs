@@ -400,6 +400,13 @@ namespace Tests.Features
             {
                 go = LineupView.Show("gangpanel.json", new GangPanel());
                 Assert.True(Items(go, "shop", "img_bg_xianshilibao002")[0].GetComponent<UnityEngine.UI.Button>().interactable);
+                // its buy (the good's img_bg_xianshilibao002, which holds the good) goes to the shop's common buy
+                var shown = new List<mygui2.MyPanel2>();
+                Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(Items(go, "shop", "gang_shop_item ")[0], "img_bg_xianshilibao002");
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                Assert.NotEmpty(shown);
                 var cnt = new PackShop.M2C_SHOP_GET_BUY_CNT();
                 cnt.shop_type = 1;
                 cnt.update_time = 2000000000;

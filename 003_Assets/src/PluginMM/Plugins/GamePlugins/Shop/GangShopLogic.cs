@@ -50,7 +50,7 @@ public class GangShopLogic : UILogic
 
         protected override void OnClick(string id)
         {
-            if (id == "btn_buy")
+            if (id == "img_bg_xianshilibao002")
             {
                 ShopEquip iteminfo = mygui_ext.GetData(_cur_sender) as ShopEquip;
                 ShopUtils.BuyShopItem(iteminfo, 21010011);
