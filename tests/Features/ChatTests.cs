@@ -89,6 +89,23 @@ namespace Tests.Features
             Assert.Equal(100, got[0].hongbao_gold);
         }
 
+        // a team invite (the leader's SendTeamInvite encodes it with LocalChatUtils.EncodeTeamInvite) comes back flagged
+        // bTeamInvite and decodes into the invite line with its join link (the encoder joined with another separator than
+        // the decoder splits on: every invite read as an invalid chat string)
+        [Fact]
+        public void TeamInviteMessageDecodesToTheInviteLine()
+        {
+            Init();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            if (!DB.ActiveSubBaseMap.HasKey(10501))
+                foreach (var table in new[] { "ActiveBase", "ActiveSubBase" })
+                    DB.ParseAndInitCsvData(table, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            var encode = typeof(ChatSysModel).Assembly.GetType("LocalChatUtils").GetMethod("EncodeTeamInvite");
+            var msg = WorldMsg((string)encode.Invoke(null, new object[] { 7u, 10501u, 0u, 0u }), 20001, "Bob", "1001_20001");
+            msg.bTeamInvite = true;
+            Assert.Equal(PluginMM.team.FormatTeamInvite(7, 10501, 0, 0), Assert.Single(Dispatch(msg)).strContent);
+        }
+
         [Fact]
         public void PlayerMessageWithMalformedUniqueKeyIsDropped()
         {

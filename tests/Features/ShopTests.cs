@@ -245,6 +245,7 @@ namespace Tests.Features
                 LineupView.Find(go, "dragonshop").SetActive(true); // no tab of the panel selects the dragon page
                 Assert.Single(Items(go, "dragonshop", "shop_item "));
                 Assert.Single(Items(go, "dragonshop", "menu_item11"));
+                Assert.Equal("menu_item11", MenuSelected(go, "MenuList")); // each page marks its shown menu (the pages asked for other names)
                 Tab(go, "toggle_active_btn");
                 Assert.Empty(Items(go, "activeshop", "buy_item ")); // no active shop open yet
                 Tab(go, "toggle_mall_btn");
@@ -280,6 +281,7 @@ namespace Tests.Features
                 // the honour page redraws on its own shop's counts too (its update was never subscribed)
                 Predicate<UnityEngine.GameObject> grey = b => !b.GetComponent<UnityEngine.UI.Button>().interactable;
                 Tab(go, "toggle_honour_btn");
+                Assert.Equal("menu_item2", MenuSelected(go, "toggle_menu"));
                 int greyed = Items(go, "honourshop", "img_bg_xianshilibao002").FindAll(grey).Count;
                 cnt.id = 20001;
                 cnt.num = 3; // its whole limit
@@ -373,6 +375,11 @@ namespace Tests.Features
         static void Tab(UnityEngine.GameObject go, string toggle)
         {
             LineupView.Find(go, toggle).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+        }
+
+        static string MenuSelected(UnityEngine.GameObject go, string menu)
+        {
+            return LineupView.Find(go, menu).GetComponent<UnityEngine.UI.ToggleGroup>().GetSelectedItemId();
         }
 
         static List<UnityEngine.GameObject> Items(UnityEngine.GameObject go, string page, string prefix)

@@ -66,6 +66,6 @@ internal static class LocalChatUtils
 	private static string EncodeArray(params object[] args)
 	{
 		string[] array = Array.ConvertAll<object, string>(args, (object x) => x.ToString());
-		return string.Join("◀▶", array);
+		return string.Join("|", array);
 	}
 }

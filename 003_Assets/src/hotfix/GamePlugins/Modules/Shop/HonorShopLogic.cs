@@ -38,7 +38,7 @@ public class HonorShopLogic : UILogic
     {
         ShopUtils.updateShopMenu(m_menulist, (int)ShopDefs.SHOP_PARENT_TYPE_HONOUR);
         updateItems();  
-        m_menulist.gameObject.GetComponent<ToggleGroup>().SelectItemById("MenuShopItem_" + SelectShopType);
+        m_menulist.gameObject.GetComponent<ToggleGroup>().SelectItemById("menu_item" + SelectShopType);
     }
 
     void updateShopItem(GameObject item, ShopEquip iteminfo)

@@ -35,7 +35,7 @@ public class DragonShopLogic : UILogic
         protected override void OnShow()
         {
             ShopUtils.updateShopMenu(m_menulist, 5);
-            m_menulist.gameObject.GetComponent<ToggleGroup>().SelectItemById("menu_" + SelectShopType);
+            m_menulist.gameObject.GetComponent<ToggleGroup>().SelectItemById("menu_item" + SelectShopType);
             updateview();
         }
 
