@@ -199,6 +199,10 @@ namespace Tests.Features
                 LineupView.Click(mystery, "mall80001");
                 Assert.Equal(3, shown.Count);
                 Assert.IsType<CommonMessagePanel>(shown[2]);
+                // the good's per-role limit (the row's limit_num, 3), as the mall reads it at the role's VIP level: its buy checks
+                // it and sends it as the count (the panel wrote it under ch_times<n>, fields MallItem has not)
+                var good = (entity.MallItem)mygui_ext.GetData(LineupView.Find(mystery, "mall80001"));
+                Assert.Equal(3, PluginMM.mall.GetRoleLimitNum(good));
             }
             finally
             {

@@ -110,7 +110,7 @@ public class MysteryShopPanel : MyPanel2
 
             for (int j = 0; j <= 12; ++j)
             {
-                ReflectionUtils2.SetFieldValue(item, "ch_times" + j, se.limit_num);
+                ReflectionUtils2.SetFieldValue(item, "vip" + j, se.limit_num);
             }
 
             item.rebate_end = m_model.mystery_endtime;
