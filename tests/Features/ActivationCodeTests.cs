@@ -65,12 +65,7 @@ namespace Tests.Features
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-            var view_field = typeof(NoticeControl).GetField("m_noticeview", flags);
-            var tip_field = typeof(NoticeControl).GetField("m_lastTip", flags);
-            var saved = view_field.GetValue(BaseMM.notice);
-            var notice_go = LineupView.Node(null, "notice_alert");
-            LineupView.Node(notice_go, "text_list").AddComponent<UnityEngine.UI.List>();
-            var notice = new NoticeView(); // as NoticeControl.initNoticeView shows it
+            var notice_go = LineupView.Notice();
             var root = LineupView.Node(null, "act_code_logic");
             root.SetActive(false);
             var code = LineupView.Node(root, "Panel_huodong/Panel_gonggao/Panel_huodongmsg/code");
@@ -90,8 +85,6 @@ namespace Tests.Features
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", flags).Invoke(notice, new object[] { notice_go });
-                view_field.SetValue(BaseMM.notice, notice);
                 new CodePage().BindTo(root);
                 root.SetActive(true);
                 var batch = new PackActivationCode.ActivationCodeBatch();
@@ -107,10 +100,10 @@ namespace Tests.Features
 
                 input.text = "  ";
                 LineupView.Click(root, "Btn_check_code");
-                Assert.Equal(Lang.GetString("please_get_code"), tip_field.GetValue(BaseMM.notice));
+                Assert.Equal(Lang.GetString("please_get_code"), LineupView.Tip());
                 input.text = "ZZ123";
                 LineupView.Click(root, "Btn_check_code");
-                Assert.Equal(Lang.GetString("err_code_notfound"), tip_field.GetValue(BaseMM.notice));
+                Assert.Equal(Lang.GetString("err_code_notfound"), LineupView.Tip());
                 Assert.DoesNotContain(sent, x => x.Contains("C2B_ACTIVATION_CODE_USE"));
                 input.text = "AB123";
                 LineupView.Click(root, "Btn_check_code");
@@ -122,10 +115,8 @@ namespace Tests.Features
                 bag.bagSize = bag_size;
                 for (int i = 0; i < events.Length; i++)
                     events[i].SetValue(model, events_saved[i]);
-                view_field.SetValue(BaseMM.notice, saved);
-                tip_field.SetValue(BaseMM.notice, null);
+                LineupView.NoticeBack(notice_go);
                 UnityEngine.Object.DestroyImmediate(root);
-                UnityEngine.Object.DestroyImmediate(notice_go);
             }
         }
     }

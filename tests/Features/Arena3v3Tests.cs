@@ -12,13 +12,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class Arena3v3Tests
     {
-        static void Dispatch(IPBData msg, CPBMessageInfo info, OpCodes_S2C op)
-        {
-            int opcode = (int)op;
-            object decoded = Wire.EncodeDecode(info, msg, opcode);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
-        }
-
         static g3v3_camp_info Camp(uint camp, uint total, params ulong[] gcids)
         {
             var c = new g3v3_camp_info();
@@ -59,7 +52,7 @@ namespace Tests.Features
                 info.is_star = false;
                 info.camp_a = Camp(1, 100, 7, 8);
                 info.camp_b = Camp(2, 120, 10001);
-                Dispatch(info, PKM2C_G3V3_VS_INFO.GetPBMsgInfo(), OpCodes_S2C.PKM2C_G3V3_VS_INFO);
+                LineupView.Dispatch(PKM2C_G3V3_VS_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKM2C_G3V3_VS_INFO);
                 Assert.Equal(2, model.MyTeaminfo.camp);
                 Assert.Equal(1, model.MyMembers.Count);
                 Assert.Equal("n10001", model.MyMembers[0].nick);
@@ -71,7 +64,7 @@ namespace Tests.Features
                 var up = new PKM2C_G3V3_VS_UPDATE();
                 up.score_a = 30;
                 up.score_b = 10;
-                Dispatch(up, PKM2C_G3V3_VS_UPDATE.GetPBMsgInfo(), OpCodes_S2C.PKM2C_G3V3_VS_UPDATE);
+                LineupView.Dispatch(PKM2C_G3V3_VS_UPDATE.GetPBMsgInfo(), up, OpCodes_S2C.PKM2C_G3V3_VS_UPDATE);
                 Assert.Equal(10, model.MyTeaminfo.score);     // own camp is b
                 Assert.Equal(30, model.EnemyTeaminfo.score);
                 Assert.Equal("10", LineupView.Find(go, "left_expnum").GetComponent<UnityEngine.UI.Text>().text);
@@ -100,7 +93,7 @@ namespace Tests.Features
                 fin.fail_rewards = new List<PackG2v2.g2v2_equip>();
                 fin.is_multi = false;
                 fin.is_miaosha = false;
-                Dispatch(fin, PackG2v2.M2C_G2v2_FINISH.GetPBMsgInfo(), OpCodes_S2C.M2C_G2v2_FINISH);
+                LineupView.Dispatch(PackG2v2.M2C_G2v2_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_G2v2_FINISH);
                 Assert.Equal(1, ends);
                 Assert.NotNull(model.rewardList);
                 Assert.Equal(2, model.rewardList.result);

@@ -12,14 +12,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class ArenaTests
     {
-        static object Dispatch(IPBData msg, CPBMessageInfo info, OpCodes_S2C op)
-        {
-            int opcode = (int)op;
-            object decoded = Wire.EncodeDecode(info, msg, opcode);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
-            return decoded;
-        }
-
         static ArenaChRank Rank(int cid, string nick, int rank)
         {
             var r = new ArenaChRank();
@@ -52,7 +44,7 @@ namespace Tests.Features
                 info.rank = 12;
                 info.old_rank = 9;
                 info.reward_exp = 3000;
-                Dispatch(info, M2C_ARENA_INFO_GET.GetPBMsgInfo(), OpCodes_S2C.M2C_ARENA_INFO_GET);
+                LineupView.Dispatch(M2C_ARENA_INFO_GET.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ARENA_INFO_GET);
                 Assert.Equal(1, rank_updates);
                 Assert.Equal(12, model.rank);
                 Assert.Equal(12, model.GetArenaRank(4242)); // the role's own rank is cached under its id
@@ -61,7 +53,7 @@ namespace Tests.Features
 
                 var ranks = new M2C_ARENA_EN_VIEW_RANKS_GET();
                 ranks.arr_arena_rank = new List<ArenaChRank> { Rank(101, "Bob", 10), Rank(102, "Eve", 11), Rank(4242, "Me", 12) };
-                Dispatch(ranks, M2C_ARENA_EN_VIEW_RANKS_GET.GetPBMsgInfo(), OpCodes_S2C.M2C_ARENA_EN_VIEW_RANKS_GET);
+                LineupView.Dispatch(M2C_ARENA_EN_VIEW_RANKS_GET.GetPBMsgInfo(), ranks, OpCodes_S2C.M2C_ARENA_EN_VIEW_RANKS_GET);
                 Assert.Equal(1, other_updates);
                 Assert.Equal(3, model.OtherAneraRanks.Count);
                 Assert.Equal("Eve", model.GetRobNick(102));
@@ -91,7 +83,7 @@ namespace Tests.Features
                 msg.is_need_pk = true;
                 msg.passive_pk_cid = 555;
                 msg.passive_pk_rank = 3;
-                Dispatch(msg, M2C_ARENA_PK_START.GetPBMsgInfo(), OpCodes_S2C.M2C_ARENA_PK_START);
+                LineupView.Dispatch(M2C_ARENA_PK_START.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ARENA_PK_START);
                 Assert.Equal(0, starts); // the opponent's fight data never came: a tip, no fight
             }
             finally
@@ -153,10 +145,10 @@ namespace Tests.Features
                 info.rank = 12;
                 info.old_rank = 12;
                 info.reward_exp = 3000;
-                Dispatch(info, M2C_ARENA_INFO_GET.GetPBMsgInfo(), OpCodes_S2C.M2C_ARENA_INFO_GET);
+                LineupView.Dispatch(M2C_ARENA_INFO_GET.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ARENA_INFO_GET);
                 var ranks = new M2C_ARENA_EN_VIEW_RANKS_GET();
                 ranks.arr_arena_rank = new List<ArenaChRank> { Rank(101, "Bob", 10), Rank(4242, "Me", 12) };
-                Dispatch(ranks, M2C_ARENA_EN_VIEW_RANKS_GET.GetPBMsgInfo(), OpCodes_S2C.M2C_ARENA_EN_VIEW_RANKS_GET);
+                LineupView.Dispatch(M2C_ARENA_EN_VIEW_RANKS_GET.GetPBMsgInfo(), ranks, OpCodes_S2C.M2C_ARENA_EN_VIEW_RANKS_GET);
                 ArenaMainPanel panel;
                 go = LineupView.Show("arenamainpanel.json", out panel);
                 Assert.Equal("Bob 30", LineupView.Find(LineupView.Find(go, "arena_item_1"), "ARENA_MAIN_PANEL_NICKNAME_LEVEL").GetComponent<UnityEngine.UI.Text>().text);
@@ -219,7 +211,7 @@ namespace Tests.Features
                 msg.reward_exp = 40;
                 msg.reward_equip_id = 0;
                 msg.reward_equip_num = 0;
-                Dispatch(msg, M2C_ARENA_PK_FINISH.GetPBMsgInfo(), OpCodes_S2C.M2C_ARENA_PK_FINISH);
+                LineupView.Dispatch(M2C_ARENA_PK_FINISH.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ARENA_PK_FINISH);
                 win = (BehaviorWinPanel)list.FindLast(x => x is BehaviorWinPanel);
                 go = LineupView.Show("behaviorwinpanel.json", win);
                 Assert.Equal(Lang.GetString("#{638420}", 300), LineupView.Find(go, "text1").GetComponent<UnityEngine.UI.Text>().text);

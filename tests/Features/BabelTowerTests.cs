@@ -15,8 +15,7 @@ namespace Tests.Features
         {
             var msg = new M2C_BABEL_GET_CH_INFO();
             msg.babel = babel;
-            int opcode = (int)OpCodes_S2C.M2C_BABEL_GET_CH_INFO;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_BABEL_GET_CH_INFO.GetPBMsgInfo(), msg, opcode)));
+            LineupView.Dispatch(M2C_BABEL_GET_CH_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_BABEL_GET_CH_INFO);
         }
 
         [Fact]

@@ -35,9 +35,7 @@ namespace Tests.Features
 
         static void Dispatch(B2C_BEST_TEAM_GET_TIME_INFO msg)
         {
-            int opcode = (int)OpCodes_S2C.B2C_BEST_TEAM_GET_TIME_INFO;
-            object decoded = Wire.EncodeDecode(B2C_BEST_TEAM_GET_TIME_INFO.GetPBMsgInfo(), msg, opcode);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+            LineupView.Dispatch(B2C_BEST_TEAM_GET_TIME_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_BEST_TEAM_GET_TIME_INFO);
         }
 
         [Fact]
@@ -415,17 +413,17 @@ namespace Tests.Features
                 Assert.False(LineupView.Find(go, "text_bottom").activeSelf);
                 PluginMM.chat_sys.model.SetSendChatType(entity.ChatDefs.CHAT_TYPE_WORLD);
                 UnityEngine.Application.logMessageReceived += on_log;
-                OpenFuncs();
+                LineupView.OpenFuncs();
                 LineupView.Click(go, "btn_d1");
                 Assert.Empty(sent);
-                OpenFuncs(58);
+                LineupView.OpenFuncs(58);
                 LineupView.Click(go, "btn_d1");
                 Assert.Contains("C2B_CHAT", Assert.Single(sent));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                OpenFuncs();
+                LineupView.OpenFuncs();
                 LineupView.Hide(go);
                 PluginMM.bt_js.model.StopN = 0;
                 PluginMM.role.model.role = role;
@@ -470,16 +468,6 @@ namespace Tests.Features
                 model.StartFightInfo = null;
                 PluginMM.best_team.model.OnRestart();
             }
-        }
-
-        static void OpenFuncs(params int[] ids)
-        {
-            var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
-            funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo>();
-            foreach (int id in ids)
-                funcs.arr_open_func.Add(new PackOpenFunc.OpenFuncInfo { open_func_id = id, condition = 1 });
-            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op)));
         }
     }
 }

@@ -13,12 +13,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class BossHomeTests
     {
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
-        {
-            object decoded = Wire.EncodeDecode(info, msg, (int)op);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, decoded));
-        }
-
         static PKM2C_TIANMO_TOPLIST Toplist(params long[] team_harm)
         {
             var msg = new PKM2C_TIANMO_TOPLIST();
@@ -53,8 +47,8 @@ namespace Tests.Features
                 bob.caption_nick = "Bob";
                 bob.fc = 900;
                 simple.arr_team_simple.Add(bob);
-                Dispatch(PKM2C_TIANMO_TEAM_SIMPLE_INFO.GetPBMsgInfo(), simple, OpCodes_S2C.PKM2C_TIANMO_TEAM_SIMPLE_INFO);
-                Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(6, 3400, 5, 1200), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
+                LineupView.Dispatch(PKM2C_TIANMO_TEAM_SIMPLE_INFO.GetPBMsgInfo(), simple, OpCodes_S2C.PKM2C_TIANMO_TEAM_SIMPLE_INFO);
+                LineupView.Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(6, 3400, 5, 1200), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
 
                 Assert.Equal(1, updates);
                 Assert.Equal(2, model.HarmDict.Count);
@@ -98,11 +92,11 @@ namespace Tests.Features
             var control = PluginMM.bosshome;
             var model = control.model;
             control.EnterBehavior();
-            Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
+            LineupView.Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
             control.LeaveBehavior();
             Assert.Null(model.Info);
 
-            Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(6, 3400), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
+            LineupView.Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(6, 3400), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
 
             Assert.Empty(model.HarmDict);
         }
@@ -134,13 +128,13 @@ namespace Tests.Features
                 bob.caption_nick = "Bob";
                 bob.fc = 900;
                 simple.arr_team_simple = new List<TeamSimpleInfo> { bob };
-                Dispatch(PKM2C_TIANMO_TEAM_SIMPLE_INFO.GetPBMsgInfo(), simple, OpCodes_S2C.PKM2C_TIANMO_TEAM_SIMPLE_INFO);
-                Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(6, 3400, 5, 1200), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
+                LineupView.Dispatch(PKM2C_TIANMO_TEAM_SIMPLE_INFO.GetPBMsgInfo(), simple, OpCodes_S2C.PKM2C_TIANMO_TEAM_SIMPLE_INFO);
+                LineupView.Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(6, 3400, 5, 1200), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
                 model.Info.cur_lay = 7;
                 var end = new PKM2C_TIANMO_END();
                 end.kill_boss_gcid = 0;
                 end.killer_nick = "";
-                Dispatch(PKM2C_TIANMO_END.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_TIANMO_END);
+                LineupView.Dispatch(PKM2C_TIANMO_END.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_TIANMO_END);
                 Assert.Contains(shown, p => p is BossHomeResultPanel);
 
                 BossHomeResultPanel panel;
@@ -192,7 +186,7 @@ namespace Tests.Features
             mygui2.MyPanel2.OnStartShowEvent += on_show;
             try
             {
-                Dispatch(PackActive.PKB2C_ACTIVE_GET_INFO.GetPBMsgInfo(), list, OpCodes_S2C.PKB2C_ACTIVE_GET_INFO);
+                LineupView.Dispatch(PackActive.PKB2C_ACTIVE_GET_INFO.GetPBMsgInfo(), list, OpCodes_S2C.PKB2C_ACTIVE_GET_INFO);
                 BossHomeTopListPanel panel;
                 go = LineupView.Show("bosshometoplistpanel.json", out panel);
                 var timer = shown.Find(p => p is WanfaTimePanel);

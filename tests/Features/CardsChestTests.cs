@@ -13,11 +13,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class CardsChestTests
     {
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C opcode)
-        {
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(info, msg, (int)opcode)));
-        }
-
         [Fact]
         public void OpenedCardReachesSubscriberAndOpenIsSent()
         {
@@ -43,17 +38,17 @@ namespace Tests.Features
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
             try
             {
-                Dispatch(M2C_CARDS_CHEST_OPEN.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CARDS_CHEST_OPEN); // no panel: dropped
+                LineupView.Dispatch(M2C_CARDS_CHEST_OPEN.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CARDS_CHEST_OPEN); // no panel: dropped
                 model.OnReceiveCardOpen += on_open;
                 model.OnReceiveCardClose += on_close;
-                Dispatch(M2C_CARDS_CHEST_OPEN.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CARDS_CHEST_OPEN);
+                LineupView.Dispatch(M2C_CARDS_CHEST_OPEN.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CARDS_CHEST_OPEN);
                 Assert.Equal(2, got.order_by);
                 Assert.Equal(4, got.open_equip_id_index);
                 Assert.Equal(0, got.left_free_cnt);
                 var close = new M2C_CARDS_CHEST_CLOSE();
                 close.equip_id = 21060001;
                 close.ch_equip_id = 501;
-                Dispatch(M2C_CARDS_CHEST_CLOSE.GetPBMsgInfo(), close, OpCodes_S2C.M2C_CARDS_CHEST_CLOSE);
+                LineupView.Dispatch(M2C_CARDS_CHEST_CLOSE.GetPBMsgInfo(), close, OpCodes_S2C.M2C_CARDS_CHEST_CLOSE);
                 Assert.Equal(1, closed);
 
                 UnityEngine.Application.logMessageReceived += on_log;

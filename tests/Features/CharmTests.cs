@@ -14,19 +14,13 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class CharmTests
     {
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
-        {
-            object decoded = Wire.EncodeDecode(info, msg, (int)op);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, decoded));
-        }
-
         static void SendGlobalInfo(byte status)
         {
             var global = new B2C_CHARM_GLOBAL_INFO_PK();
             global.status = status;
             global.first_nick = "";
             global.activity_charm_config_id = 1;
-            Dispatch(B2C_CHARM_GLOBAL_INFO_PK.GetPBMsgInfo(), global, OpCodes_S2C.B2C_CHARM_GLOBAL_INFO_PK);
+            LineupView.Dispatch(B2C_CHARM_GLOBAL_INFO_PK.GetPBMsgInfo(), global, OpCodes_S2C.B2C_CHARM_GLOBAL_INFO_PK);
         }
 
         static CharmRank Rank(int rank, string nick, int charm)
@@ -78,7 +72,7 @@ namespace Tests.Features
                 info.voicekey = "";
                 info.voicechangetime = 0;
                 info.givenum = 0;
-                Dispatch(PKB2C_CHARM_ROLE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKB2C_CHARM_ROLE_INFO);
+                LineupView.Dispatch(PKB2C_CHARM_ROLE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKB2C_CHARM_ROLE_INFO);
                 Assert.Equal(1, self_updates);
                 Assert.True(model.HasJoin());
                 Assert.Equal(520, model.my_info.charm_value);
@@ -87,7 +81,7 @@ namespace Tests.Features
                 var rank = new PKB2C_GET_CHARM_RANK();
                 rank.from = 1;
                 rank.ranks = new List<CharmRank> { Rank(1, "Rose", 999), Rank(2, "Lily", 520) };
-                Dispatch(PKB2C_GET_CHARM_RANK.GetPBMsgInfo(), rank, OpCodes_S2C.PKB2C_GET_CHARM_RANK);
+                LineupView.Dispatch(PKB2C_GET_CHARM_RANK.GetPBMsgInfo(), rank, OpCodes_S2C.PKB2C_GET_CHARM_RANK);
                 Assert.NotNull(ranks);
                 Assert.Equal(1, ranks.from);
                 Assert.Equal(new[] { "Rose", "Lily" }, ranks.rank_list.ConvertAll(x => x.data.nick).ToArray());
@@ -221,11 +215,11 @@ namespace Tests.Features
                 records.from = 1;
                 records.total = 0;
                 records.records = new List<CharmRecord>();
-                Dispatch(PKB2C_CHARM_FLOWER_RECORDS.GetPBMsgInfo(), records, OpCodes_S2C.PKB2C_CHARM_FLOWER_RECORDS);
+                LineupView.Dispatch(PKB2C_CHARM_FLOWER_RECORDS.GetPBMsgInfo(), records, OpCodes_S2C.PKB2C_CHARM_FLOWER_RECORDS);
                 Assert.True(LineupView.Find(sends, "empty").activeSelf);
                 Assert.False(LineupView.Find(news, "empty").activeSelf);
                 records.type = 2;
-                Dispatch(PKB2C_CHARM_FLOWER_RECORDS.GetPBMsgInfo(), records, OpCodes_S2C.PKB2C_CHARM_FLOWER_RECORDS);
+                LineupView.Dispatch(PKB2C_CHARM_FLOWER_RECORDS.GetPBMsgInfo(), records, OpCodes_S2C.PKB2C_CHARM_FLOWER_RECORDS);
                 Assert.True(LineupView.Find(news, "empty").activeSelf);
             }
             finally

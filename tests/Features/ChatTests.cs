@@ -27,8 +27,7 @@ namespace Tests.Features
             // the server's blacklist as it sends it at login: world messages are checked against it
             var black = new PackFriend.B2C_FRIEND_BLACK_SEND_SIMPLE();
             black.friend_black_unique_key = new List<string> { "1000_1" };
-            int op = (int)OpCodes_S2C.B2C_FRIEND_BLACK_SEND_SIMPLE;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackFriend.B2C_FRIEND_BLACK_SEND_SIMPLE.GetPBMsgInfo(), black, op)));
+            LineupView.Dispatch(PackFriend.B2C_FRIEND_BLACK_SEND_SIMPLE.GetPBMsgInfo(), black, OpCodes_S2C.B2C_FRIEND_BLACK_SEND_SIMPLE);
         }
 
         static B2C_CHAT WorldMsg(string text, ulong gcid, string nick, string unique_key)
@@ -54,8 +53,7 @@ namespace Tests.Features
             PluginMM.chat_sys.model.onRcvChatMsgData += on_msg;
             try
             {
-                int opcode = (int)OpCodes_S2C.B2C_CHAT;
-                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_CHAT.GetPBMsgInfo(), msg, opcode)));
+                LineupView.Dispatch(B2C_CHAT.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_CHAT);
             }
             finally
             {

@@ -27,9 +27,7 @@ namespace Tests.Features
                 day.equips = new List<DayAwardInfo>();
                 msg.detail.Add(day);
             }
-            int opcode = (int)OpCodes_S2C.M2C_CHRISTMAS_SIGN_INFO;
-            object decoded = Wire.EncodeDecode(M2C_CHRISTMAS_SIGN_INFO.GetPBMsgInfo(), msg, opcode);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+            LineupView.Dispatch(M2C_CHRISTMAS_SIGN_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CHRISTMAS_SIGN_INFO);
         }
 
         [Fact]
@@ -96,11 +94,6 @@ namespace Tests.Features
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
         }
 
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
-        {
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(info, msg, (int)op)));
-        }
-
         [Fact]
         public void CandyPageDrawsTheWineInfoAndShowsTheMakeRewards()
         {
@@ -130,7 +123,7 @@ namespace Tests.Features
                 info.step_id = 2;
                 info.score_has = 150;
                 info.score_upgrade = 300;
-                Dispatch(PackWine.B2C_MAKE_WINE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.B2C_MAKE_WINE_INFO);
+                LineupView.Dispatch(PackWine.B2C_MAKE_WINE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.B2C_MAKE_WINE_INFO);
                 Assert.Equal("150/300", LineupView.Find(content, "scorinfo").transform.Find("str").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.False(LineupView.Find(content, "tipbox").activeSelf);
                 var made = new PackWine.B2C_MAKE_WINE_MAKE();
@@ -138,7 +131,7 @@ namespace Tests.Features
                 award.equip_id = 21010101;
                 award.equip_num = 3;
                 made.equips = new List<DayAwardInfo> { award };
-                Dispatch(PackWine.B2C_MAKE_WINE_MAKE.GetPBMsgInfo(), made, OpCodes_S2C.B2C_MAKE_WINE_MAKE);
+                LineupView.Dispatch(PackWine.B2C_MAKE_WINE_MAKE.GetPBMsgInfo(), made, OpCodes_S2C.B2C_MAKE_WINE_MAKE);
                 Assert.True(LineupView.Find(content, "tipbox").activeSelf); // the make's tip, beside the reward panel
             }
             finally
@@ -179,7 +172,7 @@ namespace Tests.Features
                 msg.gift_in_end_time = 0;
                 msg.gift_out_begin_time = 0;
                 msg.detail = new List<GiftExchangeBox> { gift };
-                Dispatch(M2C_CHRISTMAS_GIFT_EXCHANGE_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CHRISTMAS_GIFT_EXCHANGE_INFO);
+                LineupView.Dispatch(M2C_CHRISTMAS_GIFT_EXCHANGE_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CHRISTMAS_GIFT_EXCHANGE_INFO);
                 Assert.Equal(3, ((GiftExchangeBox)mygui_ext.GetData(box)).box_id);
             }
             finally

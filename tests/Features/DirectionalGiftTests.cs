@@ -31,8 +31,7 @@ namespace Tests.Features
             msg.next_open_time = 0;
             msg.is_first = true; // the first notice of the day opens no panel
             msg.gift_info = new List<DirectionalGiftInfo>(gifts);
-            int opcode = (int)OpCodes_S2C.B2C_DIRECTIONAL_GIFT_INFO;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_DIRECTIONAL_GIFT_INFO.GetPBMsgInfo(), msg, opcode)));
+            LineupView.Dispatch(B2C_DIRECTIONAL_GIFT_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_DIRECTIONAL_GIFT_INFO);
         }
 
         [Fact]

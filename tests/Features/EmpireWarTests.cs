@@ -11,12 +11,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class EmpireWarTests
     {
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
-        {
-            object decoded = Wire.EncodeDecode(info, msg, (int)op);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, decoded));
-        }
-
         [Fact]
         public void SelfScoreReachesModel()
         {
@@ -31,7 +25,7 @@ namespace Tests.Features
                 msg.score = 30;
                 msg.camp = 2;
                 msg.rank = 4;
-                Dispatch(M2C_DAJJ_CH_VS_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_DAJJ_CH_VS_INFO);
+                LineupView.Dispatch(M2C_DAJJ_CH_VS_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_DAJJ_CH_VS_INFO);
 
                 Assert.Equal(1, updates);
                 Assert.Equal(30, model.SelfScore);
@@ -56,7 +50,7 @@ namespace Tests.Features
                 self.score = 60;
                 self.camp = 1;
                 self.rank = 1;
-                Dispatch(M2C_DAJJ_CH_VS_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_DAJJ_CH_VS_INFO);
+                LineupView.Dispatch(M2C_DAJJ_CH_VS_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_DAJJ_CH_VS_INFO);
 
                 var fin = new M2C_DJJ_FINISH();
                 fin.win_camp = 0;
@@ -66,7 +60,7 @@ namespace Tests.Features
                 r.score = 120;
                 r.ranked_result = new System.Collections.Generic.List<daojj_ch_result>();
                 fin.result.Add(r);
-                Dispatch(M2C_DJJ_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_DJJ_FINISH);
+                LineupView.Dispatch(M2C_DJJ_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_DJJ_FINISH);
 
                 Assert.Equal(1, model.WinCamp);
                 Assert.Single(model.Detail_result);

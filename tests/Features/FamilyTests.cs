@@ -46,9 +46,7 @@ namespace Tests.Features
         {
             var msg = new B2C_FAMILY_GET_MY_FAMILY();
             msg.my_family = f;
-            int opcode = (int)OpCodes_S2C.B2C_FAMILY_GET_MY_FAMILY;
-            object decoded = Wire.EncodeDecode(B2C_FAMILY_GET_MY_FAMILY.GetPBMsgInfo(), msg, opcode);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+            LineupView.Dispatch(B2C_FAMILY_GET_MY_FAMILY.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_FAMILY_GET_MY_FAMILY);
         }
 
         [Fact]

@@ -21,8 +21,7 @@ namespace Tests.Features
             msg.begin_time = begin;
             msg.end_time = end;
             msg.effects_ids = effects;
-            int opcode = (int)OpCodes_S2C.B2C_RANDOM_FIREWORKS_CONFIG;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_RANDOM_FIREWORKS_CONFIG.GetPBMsgInfo(), msg, opcode)));
+            LineupView.Dispatch(B2C_RANDOM_FIREWORKS_CONFIG.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_RANDOM_FIREWORKS_CONFIG);
         }
 
         [Fact]

@@ -23,12 +23,6 @@ namespace Tests.Features
             return f;
         }
 
-        static void Dispatch(OpCodes_S2C op, PBBase.CPBMessageInfo info, PBBase.IPBData msg)
-        {
-            int opcode = (int)op;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(info, msg, opcode)));
-        }
-
         [Fact]
         public void NewFriendAndRequestListReachModel()
         {
@@ -45,7 +39,7 @@ namespace Tests.Features
                 int total = model.local_totalnum;
                 var add = new B2C_ADD_FRIEND();
                 add.friend = Friend("t1_bob", "Bob", 0, true, 0);
-                Dispatch(OpCodes_S2C.B2C_ADD_FRIEND, B2C_ADD_FRIEND.GetPBMsgInfo(), add);
+                LineupView.Dispatch(B2C_ADD_FRIEND.GetPBMsgInfo(), add, OpCodes_S2C.B2C_ADD_FRIEND);
                 Assert.Equal(1, updates);
                 Assert.Equal(total + 1, model.local_totalnum);
                 Assert.True(PluginMM.friend.isFriend("t1_bob"));
@@ -55,7 +49,7 @@ namespace Tests.Features
 
                 var req = new B2C_GET_FRIEND_REQUEST_LIST();
                 req.arr_friend = new List<FriendsData> { Friend("t1_carol", "Carol", 0, true, 0) };
-                Dispatch(OpCodes_S2C.B2C_GET_FRIEND_REQUEST_LIST, B2C_GET_FRIEND_REQUEST_LIST.GetPBMsgInfo(), req);
+                LineupView.Dispatch(B2C_GET_FRIEND_REQUEST_LIST.GetPBMsgInfo(), req, OpCodes_S2C.B2C_GET_FRIEND_REQUEST_LIST);
                 Assert.Equal(1, req_updates);
                 Assert.Single(model.allreqList);
                 Assert.Equal("Carol", model.allreqList[0].friend_nick);
@@ -80,7 +74,7 @@ namespace Tests.Features
             {
                 var add = new B2C_ADD_FRIEND();
                 add.friend = f;
-                Dispatch(OpCodes_S2C.B2C_ADD_FRIEND, B2C_ADD_FRIEND.GetPBMsgInfo(), add);
+                LineupView.Dispatch(B2C_ADD_FRIEND.GetPBMsgInfo(), add, OpCodes_S2C.B2C_ADD_FRIEND);
             }
             var order = model.getFriendList(entity.FriendDefs.FRIEND_TYPE_LOCAL)
                 .FindAll(x => x.friend_unique_key.StartsWith("t2_")).ConvertAll(x => x.friend_unique_key);
@@ -88,7 +82,7 @@ namespace Tests.Features
 
             var del = new B2C_FRIEND_BATCH_DEL();
             del.friend_unique_key = new List<string> { "t2_a", "t2_b", "t2_c", "t2_d" };
-            Dispatch(OpCodes_S2C.B2C_FRIEND_BATCH_DEL, B2C_FRIEND_BATCH_DEL.GetPBMsgInfo(), del);
+            LineupView.Dispatch(B2C_FRIEND_BATCH_DEL.GetPBMsgInfo(), del, OpCodes_S2C.B2C_FRIEND_BATCH_DEL);
             Assert.Empty(model.getFriendList(entity.FriendDefs.FRIEND_TYPE_LOCAL).FindAll(x => x.friend_unique_key.StartsWith("t2_")));
             Assert.False(PluginMM.friend.isFriend("t2_c"));
         }
@@ -106,7 +100,7 @@ namespace Tests.Features
             {
                 var msg = new B2C_SEARCH_FRIEND();
                 msg.arr_friends = new List<FriendsData> { Friend("1001_20002", "Bob", 0, true, 0) };
-                Dispatch(OpCodes_S2C.B2C_SEARCH_FRIEND, B2C_SEARCH_FRIEND.GetPBMsgInfo(), msg);
+                LineupView.Dispatch(B2C_SEARCH_FRIEND.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_SEARCH_FRIEND);
                 var panel = new FriendSearchPanel();
                 go = LineupView.Show("friendsearchpanel.json", panel);
                 var row = LineupView.Find(go, "friend_item 0");
@@ -152,7 +146,7 @@ namespace Tests.Features
                 funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo() };
                 funcs.arr_open_func[0].open_func_id = 147;
                 funcs.arr_open_func[0].condition = 1;
-                Dispatch(OpCodes_S2C.M2C_OPENFUNC_BASE_INFO, PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs);
+                LineupView.Dispatch(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, OpCodes_S2C.M2C_OPENFUNC_BASE_INFO);
                 var ring = LineupView.Find(go, "lover_ring");
                 ring.SetActive(true); // the tab as an earlier marriage left it
                 var info = new PackLovers.B2C_LOVERS_GET_LOVERS_INFO();
@@ -187,13 +181,13 @@ namespace Tests.Features
                 Assert.True(empty.activeSelf);
                 var add = new B2C_FRIEND_BLACK_ADD();
                 add.data = Friend("t4_bob", "Bob", 0, true, 0);
-                Dispatch(OpCodes_S2C.B2C_FRIEND_BLACK_ADD, B2C_FRIEND_BLACK_ADD.GetPBMsgInfo(), add);
+                LineupView.Dispatch(B2C_FRIEND_BLACK_ADD.GetPBMsgInfo(), add, OpCodes_S2C.B2C_FRIEND_BLACK_ADD);
                 var row = LineupView.Find(go, "black_item 0");
                 Assert.Equal("Bob", LineupView.Find(row, "FriendName").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.False(empty.activeSelf);
 
                 model.SendDelBlack("t4_bob");
-                Dispatch(OpCodes_S2C.B2C_FRIEND_BLACK_DELETE, B2C_FRIEND_BLACK_DELETE.GetPBMsgInfo(), new B2C_FRIEND_BLACK_DELETE());
+                LineupView.Dispatch(B2C_FRIEND_BLACK_DELETE.GetPBMsgInfo(), new B2C_FRIEND_BLACK_DELETE(), OpCodes_S2C.B2C_FRIEND_BLACK_DELETE);
                 Assert.True(empty.activeSelf);
             }
             finally
@@ -226,7 +220,7 @@ namespace Tests.Features
                 Assert.True(empty.activeSelf);
                 var both = new B2C_FRIEND_GET_BOTH_FRIEND();
                 both.both_friends = new List<FriendsData> { Friend("t5_bob", "Bob", 0, true, 12) };
-                Dispatch(OpCodes_S2C.B2C_FRIEND_GET_BOTH_FRIEND, B2C_FRIEND_GET_BOTH_FRIEND.GetPBMsgInfo(), both);
+                LineupView.Dispatch(B2C_FRIEND_GET_BOTH_FRIEND.GetPBMsgInfo(), both, OpCodes_S2C.B2C_FRIEND_GET_BOTH_FRIEND);
                 Assert.False(empty.activeSelf);
                 Assert.Equal("Bob", LineupView.Find(LineupView.Find(go, "give_item 0"), "vtx_name").GetComponent<UnityEngine.UI.Text>().text);
             }

@@ -27,17 +27,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                var msg = new M2C_OPENFUNC_BASE_INFO();
-                msg.arr_open_func = new List<OpenFuncInfo>();
-                foreach (int id in new[] { 1, 9 })
-                {
-                    var f = new OpenFuncInfo();
-                    f.open_func_id = id;
-                    f.condition = 1;
-                    msg.arr_open_func.Add(f);
-                }
-                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO,
-                    Wire.EncodeDecode(M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO)));
+                LineupView.OpenFuncs(1, 9);
                 Assert.Equal(300, PluginMM.func_preview.model.preview.id);
 
                 go = LineupView.Show("funcpreviewpanel.json", new FuncPreviewPanel());
@@ -57,15 +47,6 @@ namespace Tests.Features
                 PluginMM.func_preview.model.preview = null;
             }
         }
-            static void Open(params int[] ids)
-        {
-            var msg = new M2C_OPENFUNC_BASE_INFO();
-            msg.arr_open_func = new List<OpenFuncInfo>();
-            foreach (int id in ids)
-                msg.arr_open_func.Add(new OpenFuncInfo { open_func_id = id, condition = 1 });
-            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO,
-                Wire.EncodeDecode(M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO)));
-        }
 
         // the main UI's preview redraws when an opened function changes the preview (UpdateUI, which nothing
         // subscribed to the model's PreviewChangeEvent): the last row opened, the box hides
@@ -81,10 +62,10 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                Open(1, 9);
+                LineupView.OpenFuncs(1, 9);
                 go = LineupView.Show("func_preview_root.json", new mainui.FuncPreviewLogic());
                 Assert.Equal("func 300", LineupView.Find(go, "title").GetComponent<UnityEngine.UI.Text>().text);
-                Open(1, 9, 300);
+                LineupView.OpenFuncs(1, 9, 300);
                 Assert.False(LineupView.Find(go, "box").activeSelf);
             }
             finally

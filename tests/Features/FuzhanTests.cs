@@ -12,12 +12,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class FuzhanTests
     {
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
-        {
-            object decoded = Wire.EncodeDecode(info, msg, (int)op);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, decoded));
-        }
-
         static battle_result Side(int zhenying, int score)
         {
             var s = new battle_result();
@@ -48,10 +42,10 @@ namespace Tests.Features
                 bob.score = 120;
                 bob.zhenying = 2;
                 battle.toplist = new List<battle_rank> { bob };
-                Dispatch(M2C_FUZHAN_BATTLE_INFO.GetPBMsgInfo(), battle, OpCodes_S2C.M2C_FUZHAN_BATTLE_INFO);
+                LineupView.Dispatch(M2C_FUZHAN_BATTLE_INFO.GetPBMsgInfo(), battle, OpCodes_S2C.M2C_FUZHAN_BATTLE_INFO);
                 var self = new M2C_FUZHAN_CH_INFO();
                 self.score = 80;
-                Dispatch(M2C_FUZHAN_CH_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_FUZHAN_CH_INFO);
+                LineupView.Dispatch(M2C_FUZHAN_CH_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_FUZHAN_CH_INFO);
 
                 Assert.Equal(2, updates);
                 Assert.Equal(2, model._battle_info.vs_info.Count);
@@ -86,7 +80,7 @@ namespace Tests.Features
                 bob.kill_num = 5;
                 bob.score = 450;
                 finish.vs_info[1].results.Add(bob);
-                Dispatch(M2C_FUZHAN_BATTLE_FINISH.GetPBMsgInfo(), finish, OpCodes_S2C.M2C_FUZHAN_BATTLE_FINISH);
+                LineupView.Dispatch(M2C_FUZHAN_BATTLE_FINISH.GetPBMsgInfo(), finish, OpCodes_S2C.M2C_FUZHAN_BATTLE_FINISH);
 
                 FuzhanResultPanel panel;
                 go = LineupView.Show("fuzhanresultpanel.json", out panel);

@@ -108,11 +108,6 @@ namespace Tests.Features
             }
         }
 
-        static void Boss(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
-        {
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(info, msg, (int)op)));
-        }
-
         static void BossSelf(long harm, int rank)
         {
             var self = new PackGangWarBoss.M2C_GANGWAR_BOSS_CH_INFO();
@@ -120,7 +115,7 @@ namespace Tests.Features
             self.ch_info.harm = harm;
             self.ch_info.time_long = 300;
             self.ch_info.rank = rank;
-            Boss(PackGangWarBoss.M2C_GANGWAR_BOSS_CH_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_GANGWAR_BOSS_CH_INFO);
+            LineupView.Dispatch(PackGangWarBoss.M2C_GANGWAR_BOSS_CH_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_GANGWAR_BOSS_CH_INFO);
         }
 
         static string Text(UnityEngine.GameObject root, string name)
@@ -146,7 +141,7 @@ namespace Tests.Features
                 top.rank = 1;
                 top.harm = 250000;
                 battle.toplist = new List<PackGangWarBoss.ch_top_info> { top };
-                Boss(PackGangWarBoss.M2C_GANGWAR_BOSS_BATTLE_INFO.GetPBMsgInfo(), battle, OpCodes_S2C.M2C_GANGWAR_BOSS_BATTLE_INFO);
+                LineupView.Dispatch(PackGangWarBoss.M2C_GANGWAR_BOSS_BATTLE_INFO.GetPBMsgInfo(), battle, OpCodes_S2C.M2C_GANGWAR_BOSS_BATTLE_INFO);
                 BossSelf(900, 2);
 
                 var row = LineupView.Find(go, "item 0");
@@ -181,7 +176,7 @@ namespace Tests.Features
                 fin.toper_harm = 250000;
                 fin.ch_info = model.SelfInfo;
                 fin.equips = new System.Collections.Hashtable { { 21010101, 2 } };
-                Boss(PackGangWarBoss.M2C_GANGWAR_BOSS_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_GANGWAR_BOSS_FINISH);
+                LineupView.Dispatch(PackGangWarBoss.M2C_GANGWAR_BOSS_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_GANGWAR_BOSS_FINISH);
                 GangWarBossResultPanel panel;
                 go = LineupView.Show("gangwarbossresultpanel.json", out panel);
                 Assert.True(LineupView.Find(go, "title_victory").activeSelf);
@@ -195,7 +190,7 @@ namespace Tests.Features
                 var timeout = new PackGangWarBoss.M2C_GANGWAR_BOSS_CH_TIMEOUT();
                 timeout.ch_info = model.SelfInfo;
                 timeout.hp_perc = 0.25f;
-                Boss(PackGangWarBoss.M2C_GANGWAR_BOSS_CH_TIMEOUT.GetPBMsgInfo(), timeout, OpCodes_S2C.M2C_GANGWAR_BOSS_CH_TIMEOUT);
+                LineupView.Dispatch(PackGangWarBoss.M2C_GANGWAR_BOSS_CH_TIMEOUT.GetPBMsgInfo(), timeout, OpCodes_S2C.M2C_GANGWAR_BOSS_CH_TIMEOUT);
                 go = LineupView.Show("gangwarbossresultpanel.json", out panel);
                 Assert.True(LineupView.Find(go, "result_end").activeSelf);
                 Assert.False(LineupView.Find(go, "reward_list").activeSelf);

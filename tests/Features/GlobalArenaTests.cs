@@ -12,13 +12,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class GlobalArenaTests
     {
-        static void Dispatch(IPBData msg, CPBMessageInfo info, OpCodes_S2C op)
-        {
-            int opcode = (int)op;
-            object decoded = Wire.EncodeDecode(info, msg, opcode);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
-        }
-
         static ArenaPKLog Log(string nick, int score, int is_win)
         {
             var l = new ArenaPKLog();
@@ -45,7 +38,7 @@ namespace Tests.Features
                 info.score_radius = 0.5f;
                 info.score_base = 30;
                 info.total_honour = 120;
-                Dispatch(info, PKM2C_GLOBAL_ARENA_GET_INFO.GetPBMsgInfo(), OpCodes_S2C.PKM2C_GLOBAL_ARENA_GET_INFO);
+                LineupView.Dispatch(PKM2C_GLOBAL_ARENA_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKM2C_GLOBAL_ARENA_GET_INFO);
                 Assert.Equal(1, info_updates);
                 Assert.Equal(30, model.score_base);
                 Assert.Equal(0.5f, model.score_radius);
@@ -53,7 +46,7 @@ namespace Tests.Features
 
                 var history = new PKM2C_GLOBAL_ARENA_GET_HISTORY();
                 history.arr_pk_log = new List<ArenaPKLog> { Log("Bob", 12, 1), Log("Eve", 0, 0) };
-                Dispatch(history, PKM2C_GLOBAL_ARENA_GET_HISTORY.GetPBMsgInfo(), OpCodes_S2C.PKM2C_GLOBAL_ARENA_GET_HISTORY);
+                LineupView.Dispatch(PKM2C_GLOBAL_ARENA_GET_HISTORY.GetPBMsgInfo(), history, OpCodes_S2C.PKM2C_GLOBAL_ARENA_GET_HISTORY);
                 Assert.Equal(1, history_updates);
                 Assert.Equal(2, model.history_list.Count);
                 Assert.Equal("Bob", model.history_list[0].nick);
@@ -73,7 +66,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             var msg = new PKM2C_GLOBAL_ARENA_PK_START();
             msg.passive_arena_id = 99; // no opponent of that id came with the arena info
-            Dispatch(msg, PKM2C_GLOBAL_ARENA_PK_START.GetPBMsgInfo(), OpCodes_S2C.PKM2C_GLOBAL_ARENA_PK_START);
+            LineupView.Dispatch(PKM2C_GLOBAL_ARENA_PK_START.GetPBMsgInfo(), msg, OpCodes_S2C.PKM2C_GLOBAL_ARENA_PK_START);
             Assert.False(PluginMM.globalarena.OnPressBack()); // not in a fight: back is not taken as leaving it
         }
             // The sign-up panel built from its shipped view: its reward button opens the reward panel of the global
@@ -211,7 +204,7 @@ namespace Tests.Features
                 msg.score = 3;
                 msg.is_score_change = false;
                 msg.rank = 2;
-                Dispatch(msg, PKM2C_GLOBAL_ARENA_PK_FINISH.GetPBMsgInfo(), OpCodes_S2C.PKM2C_GLOBAL_ARENA_PK_FINISH);
+                LineupView.Dispatch(PKM2C_GLOBAL_ARENA_PK_FINISH.GetPBMsgInfo(), msg, OpCodes_S2C.PKM2C_GLOBAL_ARENA_PK_FINISH);
                 win = (BehaviorWinPanel)list.FindLast(x => x is BehaviorWinPanel); // the one this answer showed
                 go = LineupView.Show("behaviorwinpanel.json", win);
                 Assert.True(LineupView.Find(go, "title_win").activeSelf);

@@ -16,11 +16,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class GoddessPartyTests
     {
-        static void Dispatch(CPBMessageInfo info, IPBData msg, OpCodes_S2C op)
-        {
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(info, msg, (int)op)));
-        }
-
         [Fact]
         public void ServerPreNoticeAndGiftReachModel()
         {
@@ -38,7 +33,7 @@ namespace Tests.Features
                 var pre = new PKB2C_GODDESS_PARTY_PRE();
                 pre.open_time = 2000000000;
                 pre.scene_id = 50056;
-                Dispatch(PKB2C_GODDESS_PARTY_PRE.GetPBMsgInfo(), pre, OpCodes_S2C.PKB2C_GODDESS_PARTY_PRE);
+                LineupView.Dispatch(PKB2C_GODDESS_PARTY_PRE.GetPBMsgInfo(), pre, OpCodes_S2C.PKB2C_GODDESS_PARTY_PRE);
                 Assert.Equal(1, pres);
                 Assert.Equal(50056, model._pre_data.scene_id);
 
@@ -46,11 +41,11 @@ namespace Tests.Features
                 join.sort_id = 1;
                 join.drop_equip_type = 2;
                 join.gen_time = 100;
-                Dispatch(PKB2C_GODDESS_PARTY_ACT_JOIN.GetPBMsgInfo(), join, OpCodes_S2C.PKB2C_GODDESS_PARTY_ACT_JOIN);
+                LineupView.Dispatch(PKB2C_GODDESS_PARTY_ACT_JOIN.GetPBMsgInfo(), join, OpCodes_S2C.PKB2C_GODDESS_PARTY_ACT_JOIN);
                 var hongbao = new PKB2C_GODDESS_PARTY_ACT_JOIN();
                 hongbao.sort_id = 3;
                 hongbao.drop_equip_type = 0;
-                Dispatch(PKB2C_GODDESS_PARTY_ACT_JOIN.GetPBMsgInfo(), hongbao, OpCodes_S2C.PKB2C_GODDESS_PARTY_ACT_JOIN);
+                LineupView.Dispatch(PKB2C_GODDESS_PARTY_ACT_JOIN.GetPBMsgInfo(), hongbao, OpCodes_S2C.PKB2C_GODDESS_PARTY_ACT_JOIN);
 
                 Assert.Equal(new[] { 0 }, rewards.ToArray());
                 Assert.Single(model._join_info);
@@ -114,7 +109,7 @@ namespace Tests.Features
                 {
                     var msg = new PKB2C_GODDESS_PARTY_RANK();
                     msg.rank = rank;
-                    Dispatch(PKB2C_GODDESS_PARTY_RANK.GetPBMsgInfo(), msg, OpCodes_S2C.PKB2C_GODDESS_PARTY_RANK);
+                    LineupView.Dispatch(PKB2C_GODDESS_PARTY_RANK.GetPBMsgInfo(), msg, OpCodes_S2C.PKB2C_GODDESS_PARTY_RANK);
                     if (go != null)
                         LineupView.Hide(go);
                     int left = 0;

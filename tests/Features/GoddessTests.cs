@@ -44,9 +44,7 @@ namespace Tests.Features
             conf.add_exp = 1;
             conf.coin_rate = 1;
             msg.conf = conf;
-            int opcode = (int)OpCodes_S2C.M2C_GODDESS_GET_GODDESS_INFO;
-            object decoded = Wire.EncodeDecode(M2C_GODDESS_GET_GODDESS_INFO.GetPBMsgInfo(), msg, opcode);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+            LineupView.Dispatch(M2C_GODDESS_GET_GODDESS_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GODDESS_GET_GODDESS_INFO);
         }
 
         [Fact]

@@ -24,8 +24,7 @@ namespace Tests.Features
             var msg = new M2C_GODDESS_GET_FREE_EQUIPS();
             msg.arr_ids = new List<int> { 1 };
             msg.fanhuan_equips = new Hashtable { { 21010101, 3 } };
-            int op = (int)OpCodes_S2C.M2C_GODDESS_GET_FREE_EQUIPS;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_GODDESS_GET_FREE_EQUIPS.GetPBMsgInfo(), msg, op)));
+            LineupView.Dispatch(M2C_GODDESS_GET_FREE_EQUIPS.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GODDESS_GET_FREE_EQUIPS);
         }
 
         [Fact]

@@ -15,13 +15,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class HerowayTests
     {
-        static void Dispatch(IPBData msg, CPBMessageInfo info, OpCodes_S2C op)
-        {
-            int opcode = (int)op;
-            object decoded = Wire.EncodeDecode(info, msg, opcode);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
-        }
-
         static toplist_team Team(string id, int rank)
         {
             var t = new toplist_team();
@@ -49,13 +42,13 @@ namespace Tests.Features
                 local.sort_id = 52;
                 local.teams = new List<toplist_team> { Team("a", 1), Team("b", 2) };
                 local.my_rank = 2;
-                Dispatch(local, B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
+                LineupView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), local, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
 
                 var global = new B2C_HERO_WAY_GET_TOPLIST();
                 global.sort_id = 53;
                 global.teams = new List<toplist_team> { Team("c", 1) };
                 global.my_rank = 9;
-                Dispatch(global, B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
+                LineupView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), global, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
 
                 Assert.Equal(2, updates);
                 Assert.Equal(2, model.local_rank);
@@ -90,7 +83,7 @@ namespace Tests.Features
             var model = PluginMM.heroway.model;
             var msg = new B2C_HERO_WAY_GET_TEAM_LIST();
             msg.teams = new List<team_base_info> { Joinable("x", 3, 500), Joinable("y", 1, 100), Joinable("z", 1, 900) };
-            Dispatch(msg, B2C_HERO_WAY_GET_TEAM_LIST.GetPBMsgInfo(), OpCodes_S2C.B2C_HERO_WAY_GET_TEAM_LIST);
+            LineupView.Dispatch(B2C_HERO_WAY_GET_TEAM_LIST.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_HERO_WAY_GET_TEAM_LIST);
             Assert.Equal(new[] { "z", "y", "x" }, model.join_teamlist.ConvertAll(t => t.id).ToArray());
         }
             static GameObject ShowWithNetwork(string view, mygui2.UILogic panel, List<string> sent, out Network saved, out UnityEngine.Application.LogCallback on_log)
@@ -131,7 +124,7 @@ namespace Tests.Features
                 PluginMM.heroway.model.has_last_data = true;
                 var list = new B2C_HERO_WAY_GET_TEAM_LIST(); // the answer redraws the team page and panel (OnTeamupdate)
                 list.teams = new List<team_base_info> { Joinable("x", 1, 500), Joinable("y", 2, 900) };
-                Dispatch(list, B2C_HERO_WAY_GET_TEAM_LIST.GetPBMsgInfo(), OpCodes_S2C.B2C_HERO_WAY_GET_TEAM_LIST);
+                LineupView.Dispatch(B2C_HERO_WAY_GET_TEAM_LIST.GetPBMsgInfo(), list, OpCodes_S2C.B2C_HERO_WAY_GET_TEAM_LIST);
                 Assert.True(LineupView.Find(go, "reward_button").activeSelf);
                 var content = go.transform.Find("my/joinbox/content").gameObject;
                 Assert.Equal("team x", LineupView.Find(LineupView.Find(content, "item 0"), "faction_name").GetComponent<Text>().text);
@@ -143,7 +136,7 @@ namespace Tests.Features
                 top.sort_id = 52;
                 top.teams = new List<toplist_team> { Team("a", 1) };
                 top.my_rank = 1;
-                Dispatch(top, B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
+                LineupView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), top, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
                 Assert.True(local.activeSelf);
                 Assert.Equal("team a", LineupView.Find(LineupView.Find(local, "ranklist"), "item 0").transform.Find("data").GetComponent<Text>().text);
             }
@@ -164,7 +157,7 @@ namespace Tests.Features
             answer.saiji_start = 0;
             answer.saiji_end = 0;
             answer.jiesan_score = 0;
-            Dispatch(answer, B2C_HERO_WAY_GET_TEAM.GetPBMsgInfo(), OpCodes_S2C.B2C_HERO_WAY_GET_TEAM);
+            LineupView.Dispatch(B2C_HERO_WAY_GET_TEAM.GetPBMsgInfo(), answer, OpCodes_S2C.B2C_HERO_WAY_GET_TEAM);
             var shown = new List<mygui2.MyPanel2>();
             Action<mygui2.MyPanel2> on_show = shown.Add;
             mygui2.MyPanel2.OnStartShowEvent += on_show;

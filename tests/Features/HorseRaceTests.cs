@@ -34,8 +34,7 @@ namespace Tests.Features
             msg.session_id = 7;
             msg.is_game_time = 1;
             msg.horses = new List<HorseRaceHorseInfo> { Horse(2, 2), Horse(1, 1) };
-            object decoded = Wire.EncodeDecode(B2C_HORSE_RACE_MAIN.GetPBMsgInfo(), msg, (int)OpCodes_S2C.B2C_HORSE_RACE_MAIN);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_HORSE_RACE_MAIN, decoded));
+            LineupView.Dispatch(B2C_HORSE_RACE_MAIN.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_HORSE_RACE_MAIN);
         }
 
         [Fact]

@@ -22,6 +22,46 @@ namespace Tests.Features
             Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(info, msg, (int)opcode)));
         }
 
+        // the open-function table the server pushes (it replaces the whole table): these functions open
+        public static void OpenFuncs(params int[] ids)
+        {
+            var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+            funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo>();
+            foreach (int id in ids)
+                funcs.arr_open_func.Add(new PackOpenFunc.OpenFuncInfo { open_func_id = id, condition = 1 });
+            Dispatch(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, OpCodes_S2C.M2C_OPENFUNC_BASE_INFO);
+        }
+
+        static readonly System.Reflection.FieldInfo _notice_view = typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        static readonly System.Reflection.FieldInfo _last_tip = typeof(NoticeControl).GetField("m_lastTip", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        static object _saved_notice;
+
+        // the notice's tips caught: a notice view as NoticeControl.initNoticeView shows it takes the game's place (Tip
+        // gives the tip it showed last); NoticeBack puts the game's view back
+        public static GameObject Notice()
+        {
+            _saved_notice = _notice_view.GetValue(BaseMM.notice);
+            var notice_go = Node(null, "notice_alert");
+            Node(notice_go, "text_list").AddComponent<UnityEngine.UI.List>();
+            var notice = new NoticeView();
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(notice, new object[] { notice_go });
+            _notice_view.SetValue(BaseMM.notice, notice);
+            return notice_go;
+        }
+
+        public static object Tip()
+        {
+            return _last_tip.GetValue(BaseMM.notice);
+        }
+
+        public static void NoticeBack(GameObject notice_go)
+        {
+            _notice_view.SetValue(BaseMM.notice, _saved_notice);
+            _last_tip.SetValue(BaseMM.notice, null);
+            UnityEngine.Object.DestroyImmediate(notice_go);
+        }
+
         public static void SendPets()
         {
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);

@@ -31,12 +31,6 @@ namespace Tests.Features
             return cat;
         }
 
-        static void Dispatch(PBBase.IPBData msg, PBBase.CPBMessageInfo info, OpCodes_S2C code)
-        {
-            int opcode = (int)code;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(info, msg, opcode)));
-        }
-
         [Fact]
         public void InfoAndScratchResultsReachTheModel()
         {
@@ -54,7 +48,7 @@ namespace Tests.Features
             {
                 var info = new M2C_LUCKY_CAT_GET_INFO();
                 info.lucky_cat = Cat(300, 0, 0, 0);
-                Dispatch(info, M2C_LUCKY_CAT_GET_INFO.GetPBMsgInfo(), OpCodes_S2C.M2C_LUCKY_CAT_GET_INFO);
+                LineupView.Dispatch(M2C_LUCKY_CAT_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_LUCKY_CAT_GET_INFO);
                 Assert.Equal(1, updates);
                 Assert.Equal(300, model.luckInfo.unuse_cgold);
                 Assert.Equal(3, model.luckInfo.piggys.Count);
@@ -64,7 +58,7 @@ namespace Tests.Features
                 scratch.lucky_cat = Cat(200, 88, 0, 0);
                 scratch.gold_num = 88;
                 scratch.day = 1;
-                Dispatch(scratch, M2C_LUCKY_CAT_SCRATCH.GetPBMsgInfo(), OpCodes_S2C.M2C_LUCKY_CAT_SCRATCH);
+                LineupView.Dispatch(M2C_LUCKY_CAT_SCRATCH.GetPBMsgInfo(), scratch, OpCodes_S2C.M2C_LUCKY_CAT_SCRATCH);
                 Assert.Equal(new[] { 88, 1 }, Assert.Single(lucks));
                 Assert.Equal(200, model.luckInfo.unuse_cgold);
                 Assert.Equal(88, model.luckInfo.piggys[0].gold_num);
@@ -74,7 +68,7 @@ namespace Tests.Features
                 bare.num = 1;
                 bare.gold_num = 12;
                 bare.day = 2;
-                Dispatch(bare, M2C_LUCKY_CAT_SCRATCH.GetPBMsgInfo(), OpCodes_S2C.M2C_LUCKY_CAT_SCRATCH);
+                LineupView.Dispatch(M2C_LUCKY_CAT_SCRATCH.GetPBMsgInfo(), bare, OpCodes_S2C.M2C_LUCKY_CAT_SCRATCH);
                 Assert.Equal(2, lucks.Count);
                 Assert.Equal(200, model.luckInfo.unuse_cgold);
             }
@@ -116,14 +110,14 @@ namespace Tests.Features
                 scratch.num = 1;
                 scratch.gold_num = 88;
                 scratch.day = 1;
-                Dispatch(scratch, M2C_LUCKY_CAT_SCRATCH.GetPBMsgInfo(), OpCodes_S2C.M2C_LUCKY_CAT_SCRATCH);
+                LineupView.Dispatch(M2C_LUCKY_CAT_SCRATCH.GetPBMsgInfo(), scratch, OpCodes_S2C.M2C_LUCKY_CAT_SCRATCH);
                 Assert.True(page.Playing);
 
                 var reward = new M2C_LUCKY_CAT_REWARD();
                 reward.day = 1;
                 reward.gold_num = 88;
                 reward.lucky_cat = Cat(0); // no piggies left: the cat's last day is today
-                Dispatch(reward, M2C_LUCKY_CAT_REWARD.GetPBMsgInfo(), OpCodes_S2C.M2C_LUCKY_CAT_REWARD);
+                LineupView.Dispatch(M2C_LUCKY_CAT_REWARD.GetPBMsgInfo(), reward, OpCodes_S2C.M2C_LUCKY_CAT_REWARD);
                 Assert.False(scratch_btn.activeSelf);
             }
             finally

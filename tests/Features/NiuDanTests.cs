@@ -11,12 +11,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class NiuDanTests
     {
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
-        {
-            object decoded = Wire.EncodeDecode(info, msg, (int)op);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, decoded));
-        }
-
         static void DispatchCounts(params int[] use_times)
         {
             var cnts = new B2C_GASHAPON_CNTS();
@@ -28,7 +22,7 @@ namespace Tests.Features
                 c.use_times = use_times[i];
                 cnts.cnts.Add(c);
             }
-            Dispatch(B2C_GASHAPON_CNTS.GetPBMsgInfo(), cnts, OpCodes_S2C.B2C_GASHAPON_CNTS);
+            LineupView.Dispatch(B2C_GASHAPON_CNTS.GetPBMsgInfo(), cnts, OpCodes_S2C.B2C_GASHAPON_CNTS);
         }
 
         [Fact]
@@ -61,7 +55,7 @@ namespace Tests.Features
             PluginMM.niudan.model.EventUpdate += on_update;
             try
             {
-                Dispatch(B2C_GASHAPON_GET.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_GASHAPON_GET);
+                LineupView.Dispatch(B2C_GASHAPON_GET.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_GASHAPON_GET);
             }
             finally
             {
@@ -89,14 +83,14 @@ namespace Tests.Features
             {
                 var msg = new M2C_GASHAPON_GASHAPON();
                 msg.times = 10;
-                Dispatch(M2C_GASHAPON_GASHAPON.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GASHAPON_GASHAPON);
+                LineupView.Dispatch(M2C_GASHAPON_GASHAPON.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GASHAPON_GASHAPON);
                 Assert.DoesNotContain(shown, p => p is CommonRewardPanel);
                 var drawn = new equip();
                 drawn.equip_id = 21010101;
                 drawn.equip_num = 2;
                 drawn.is_gold = 0;
                 msg.equips = new List<equip> { drawn };
-                Dispatch(M2C_GASHAPON_GASHAPON.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GASHAPON_GASHAPON);
+                LineupView.Dispatch(M2C_GASHAPON_GASHAPON.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GASHAPON_GASHAPON);
                 var panel = Assert.Single(shown.FindAll(p => p is CommonRewardPanel)) as CommonRewardPanel;
                 Assert.Equal(21010101, Assert.Single(panel.Itemlist).equip_id);
                 Assert.Equal(2, panel.Itemlist[0].stack_num);

@@ -279,21 +279,13 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network();
-            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-            var view_field = typeof(NoticeControl).GetField("m_noticeview", flags);
-            var tip_field = typeof(NoticeControl).GetField("m_lastTip", flags);
-            var saved = view_field.GetValue(BaseMM.notice);
-            var notice_go = LineupView.Node(null, "notice_alert");
-            LineupView.Node(notice_go, "text_list").AddComponent<UnityEngine.UI.List>();
-            var notice = new NoticeView(); // as NoticeControl.initNoticeView shows it
+            var notice_go = LineupView.Notice();
             int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
             var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
             funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo { open_func_id = 200, condition = 1 } };
             UnityEngine.GameObject go = null;
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", flags).Invoke(notice, new object[] { notice_go });
-                view_field.SetValue(BaseMM.notice, notice);
                 GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
                 LineupView.SendPets();
                 go = LineupView.Show("activitymainpanel.json", new ActivityMainPanel());
@@ -304,16 +296,14 @@ namespace Tests.Features
                     Wire.EncodeDecode(M2C_CH_PET_JITAN_GET_QIYUE.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_JITAN_GET_QIYUE));
                 Assert.True(LineupView.Find(go, "auto_exh_btn").activeInHierarchy);
                 LineupView.Click(go, "auto_exh_btn");
-                Assert.Equal(Lang.GetString("240094", "contract stone"), tip_field.GetValue(BaseMM.notice));
+                Assert.Equal(Lang.GetString("240094", "contract stone"), LineupView.Tip());
             }
             finally
             {
                 funcs.arr_open_func.Clear();
                 OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op));
-                view_field.SetValue(BaseMM.notice, saved);
-                tip_field.SetValue(BaseMM.notice, null);
+                LineupView.NoticeBack(notice_go);
                 LineupView.Hide(go);
-                UnityEngine.Object.DestroyImmediate(notice_go);
                 PluginMM.pet.model.OnRestart(); // the pets sent go again
                 PluginApp.network = network;
             }

@@ -23,12 +23,6 @@ namespace Tests.Features
             return p;
         }
 
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C opcode)
-        {
-            object decoded = Wire.EncodeDecode(info, msg, (int)opcode);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
-        }
-
         static void SendAllInfo()
         {
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
@@ -42,7 +36,7 @@ namespace Tests.Features
             msg.is_free_ref_jitan_num = false;
             msg.chaos_num = 0;
             msg.x_pet_exp_2_1silver = 4;
-            Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
+            LineupView.Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
         }
 
         [Fact]
@@ -90,13 +84,13 @@ namespace Tests.Features
                 model.InitJihuoYuanfenBases(); // as the pet equip bar's arrival does (PetControl.OnPetEquipBarInit)
                 var fight = new M2C_CH_PET_SET_FIGHT_PET();
                 fight.ch_pet_id = 11;
-                Dispatch(M2C_CH_PET_SET_FIGHT_PET.GetPBMsgInfo(), fight, OpCodes_S2C.M2C_CH_PET_SET_FIGHT_PET);
+                LineupView.Dispatch(M2C_CH_PET_SET_FIGHT_PET.GetPBMsgInfo(), fight, OpCodes_S2C.M2C_CH_PET_SET_FIGHT_PET);
                 Assert.Equal(11, model.FightCPid);
                 Assert.Equal(0, PluginMM.pet.GetBarId(11));
 
                 var other = new M2C_CH_PET_OTHER_INFO_UPDATE();
                 other.heti_ch_pet_ids = new List<int> { 12 };
-                Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), other, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
+                LineupView.Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), other, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
                 Assert.Equal(new List<int> { 12, 0 }, model.HeTiCPids); // one heti pet: the second place stays empty
                 Assert.Equal(1, PluginMM.pet.GetBarId(12));
                 Assert.Equal(11, model.FightCPid);                       // not sent: kept
@@ -215,7 +209,7 @@ namespace Tests.Features
                 add.ch_pet.id = 14;
                 add.ch_pet.pet_id = 1004;
                 add.ch_pet.level = 1;
-                Dispatch(M2C_CH_PET_ADD.GetPBMsgInfo(), add, OpCodes_S2C.M2C_CH_PET_ADD);
+                LineupView.Dispatch(M2C_CH_PET_ADD.GetPBMsgInfo(), add, OpCodes_S2C.M2C_CH_PET_ADD);
                 var shown = (PetNotifyPanel)typeof(PetStrongControl).GetField("_pet_notify_panel", flags).GetValue(PluginMM.pet_strong_ctrl);
                 Assert.Equal(14, shown.Petinfo.id);
 
@@ -263,7 +257,7 @@ namespace Tests.Features
                 ch_pet.pet_id = 1001;
                 ch_pet.fight_capacity = 777;
                 detail.arr_ch_pet = new List<PackChPet.ChPet> { ch_pet };
-                Dispatch(M2C_CH_PET_DETAIL_GET.GetPBMsgInfo(), detail, OpCodes_S2C.M2C_CH_PET_DETAIL_GET);
+                LineupView.Dispatch(M2C_CH_PET_DETAIL_GET.GetPBMsgInfo(), detail, OpCodes_S2C.M2C_CH_PET_DETAIL_GET);
                 Assert.Equal(777, fc.Value);
             }
             finally
@@ -411,7 +405,7 @@ namespace Tests.Features
                 Assert.Equal(11, ((entity.ChPet)mygui_ext.GetData(slot)).id);
                 var other = new M2C_CH_PET_OTHER_INFO_UPDATE();
                 other.fight_ch_pet_id = 0;
-                Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), other, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
+                LineupView.Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), other, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
                 Assert.Equal(0, ((entity.ChPet)mygui_ext.GetData(slot)).pet_id);
                 Assert.True(slot.transform.Find("FuncMark").gameObject.activeSelf); // the empty slot's mark
                 // a click on the marked slot (its toggle's name starts with the list's prefix) opens the fight select
@@ -462,7 +456,7 @@ namespace Tests.Features
                 Assert.Equal(3, list.ItemCount);
                 model.PetsList.Add(model.PetsDict[14] = new entity.ChPet { id = 14, pet_id = 1001, level = 1 });
                 var autosel = new M2C_CH_PET_UP_AUTOSEL_SET { up_autosel_set = new List<int> { 1 } };
-                Dispatch(M2C_CH_PET_UP_AUTOSEL_SET.GetPBMsgInfo(), autosel, OpCodes_S2C.M2C_CH_PET_UP_AUTOSEL_SET);
+                LineupView.Dispatch(M2C_CH_PET_UP_AUTOSEL_SET.GetPBMsgInfo(), autosel, OpCodes_S2C.M2C_CH_PET_UP_AUTOSEL_SET);
                 Assert.Equal(4, list.ItemCount);
                 model.PetsList.Add(model.PetsDict[15] = new entity.ChPet { id = 15, pet_id = 1001, level = 1 });
                 var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
@@ -507,7 +501,7 @@ namespace Tests.Features
                 var fc = LineupView.Find(LineupView.Find(go, "zhenrong_logic"), "art_fight_capacity").GetComponent<UnityEngine.UI.ArtNumber>();
                 Assert.NotEqual(777, fc.Value);
                 model.PetsDict[11].fight_capacity = 777; // unannounced
-                Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), new M2C_CH_PET_OTHER_INFO_UPDATE { en_own_pet_num = 50 }, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
+                LineupView.Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), new M2C_CH_PET_OTHER_INFO_UPDATE { en_own_pet_num = 50 }, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
                 Assert.Equal(777, fc.Value);
                 var fresh = new entity.ChPet { id = 11, pet_id = 1001, level = 7, fight_capacity = 776 };
                 model.PetsList[model.PetsList.IndexOf(model.PetsDict[11])] = model.PetsDict[11] = fresh;
@@ -520,11 +514,11 @@ namespace Tests.Features
                 // a bar's change (here an unpacked baowu) redraws the info pane and the list (handlers never subscribed)
                 panel.GetSelectedChPet().fight_capacity = 778;
                 var unpack = new PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK { pet_equip_bar_id = 0, equip_sort_id = 1031 };
-                Dispatch(PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK.GetPBMsgInfo(), unpack, OpCodes_S2C.M2C_CH_PET_EQUIP_BW_UNPACK);
+                LineupView.Dispatch(PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK.GetPBMsgInfo(), unpack, OpCodes_S2C.M2C_CH_PET_EQUIP_BW_UNPACK);
                 Assert.Equal(778, fc.Value);
                 var fresh2 = new entity.ChPet { id = 11, pet_id = 1001, level = 8 };
                 model.PetsList[model.PetsList.IndexOf(model.PetsDict[11])] = model.PetsDict[11] = fresh2;
-                Dispatch(PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK.GetPBMsgInfo(), unpack, OpCodes_S2C.M2C_CH_PET_EQUIP_BW_UNPACK);
+                LineupView.Dispatch(PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK.GetPBMsgInfo(), unpack, OpCodes_S2C.M2C_CH_PET_EQUIP_BW_UNPACK);
                 Assert.Same(fresh2, mygui_ext.GetData(LineupView.Find(go, "pet_box_0")));
             }
             finally

@@ -62,11 +62,6 @@ namespace Tests.Features
             Assert.Equal(12, panel.pet_xianji_logic.default_sel_cpid);
         }
 
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C opcode)
-        {
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(info, msg, (int)opcode)));
-        }
-
         // the xianji panel's pet page (PetXianjiLogic, in the shipped view) listens from its init (its handlers were
         // never subscribed): the pets' souls, the refund preview and the offering's answer each redraw the shown page
         [Fact]
@@ -92,13 +87,13 @@ namespace Tests.Features
 
                 var souls = new PackChPet.M2C_CH_PET_FREE_GET_FANHUAN_SHOUHUN();
                 souls.cpid2shouhun = new Hashtable { { 11, 7 } };
-                Dispatch(PackChPet.M2C_CH_PET_FREE_GET_FANHUAN_SHOUHUN.GetPBMsgInfo(), souls, OpCodes_S2C.M2C_CH_PET_FREE_GET_FANHUAN_SHOUHUN);
+                LineupView.Dispatch(PackChPet.M2C_CH_PET_FREE_GET_FANHUAN_SHOUHUN.GetPBMsgInfo(), souls, OpCodes_S2C.M2C_CH_PET_FREE_GET_FANHUAN_SHOUHUN);
                 Assert.Equal("7", pets.GetItem(0).transform.Find("Txt_GengBeiZhan/Num_Fanhuan/Num_Fanghuan").GetComponent<UnityEngine.UI.Text>().text);
 
                 var preview = new PackChPet.M2C_CH_PET_FREE_GET_FANHUAN();
                 preview.arr_ch_pet_id = new List<int> { 11 };
                 preview.fanhuan_equips = new Hashtable { { 21010101, 30 } };
-                Dispatch(PackChPet.M2C_CH_PET_FREE_GET_FANHUAN.GetPBMsgInfo(), preview, OpCodes_S2C.M2C_CH_PET_FREE_GET_FANHUAN);
+                LineupView.Dispatch(PackChPet.M2C_CH_PET_FREE_GET_FANHUAN.GetPBMsgInfo(), preview, OpCodes_S2C.M2C_CH_PET_FREE_GET_FANHUAN);
                 Assert.False(page.FindChild("Panel_TipWhole").activeSelf);
                 Assert.Equal(1, page.FindChild<UnityEngine.UI.List>("FanhuanInfo/Scroll_Item").ItemCount);
 
@@ -106,7 +101,7 @@ namespace Tests.Features
                 var free = new PackChPet.M2C_CH_PET_FREE();
                 free.arr_ch_pet_id = new List<int> { 11 };
                 free.free_op_id = 2; // offered
-                Dispatch(PackChPet.M2C_CH_PET_FREE.GetPBMsgInfo(), free, OpCodes_S2C.M2C_CH_PET_FREE);
+                LineupView.Dispatch(PackChPet.M2C_CH_PET_FREE.GetPBMsgInfo(), free, OpCodes_S2C.M2C_CH_PET_FREE);
                 Assert.Equal(0, pets.ItemCount);
 
                 // the panel has no close of its own: MyPanel2's default btn_close hides it

@@ -15,24 +15,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class RechargeTests
     {
-        static OpenFuncInfo Func(int id)
-        {
-            var f = new OpenFuncInfo();
-            f.open_func_id = id;
-            f.condition = 1;
-            return f;
-        }
-
-        static void OpenFuncs(params int[] ids)
-        {
-            var msg = new M2C_OPENFUNC_BASE_INFO();
-            msg.arr_open_func = new List<OpenFuncInfo>();
-            foreach (int id in ids)
-                msg.arr_open_func.Add(Func(id));
-            int opcode = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), msg, opcode)));
-        }
-
         static ChRewardSpecial FirstCharge(int status)
         {
             var c = new ChRewardSpecial();
@@ -55,8 +37,7 @@ namespace Tests.Features
             data.sum_gold = 0;
             var msg = new M2C_REWARD_SPECIAL_INFO_GET();
             msg.arr_data = new List<RewardSpecialData> { data };
-            int opcode = (int)OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_GET;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_REWARD_SPECIAL_INFO_GET.GetPBMsgInfo(), msg, opcode)));
+            LineupView.Dispatch(M2C_REWARD_SPECIAL_INFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_GET);
         }
 
         [Fact]
@@ -71,12 +52,12 @@ namespace Tests.Features
             PluginMM.role.model.role.level = 1;
             try
             {
-                OpenFuncs(5); // recharge (function 84) not open: neither shows
+                LineupView.OpenFuncs(5); // recharge (function 84) not open: neither shows
                 InfoGet(1);
                 Assert.False(menu.IsLogicOpen(TopMenuType.ShouChong));
                 Assert.False(menu.IsLogicOpen(TopMenuType.ChongZhi));
 
-                OpenFuncs(5, 84);
+                LineupView.OpenFuncs(5, 84);
                 InfoGet(1); // the first charge's reward waits: the first-charge button
                 Assert.True(menu.IsLogicOpen(TopMenuType.ShouChong));
 

@@ -22,12 +22,6 @@ namespace Tests.Features
             return d;
         }
 
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
-        {
-            object decoded = Wire.EncodeDecode(info, msg, (int)op);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, decoded));
-        }
-
         [Fact]
         public void ServerRouletteInfoReachesModel()
         {
@@ -41,7 +35,7 @@ namespace Tests.Features
             PluginMM.rotary_score.model.RotaryScoreInfoUpEvent += on_update;
             try
             {
-                Dispatch(M2C_ROTARY_JIFEN_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ROTARY_JIFEN_INFO);
+                LineupView.Dispatch(M2C_ROTARY_JIFEN_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ROTARY_JIFEN_INFO);
             }
             finally
             {
@@ -61,7 +55,7 @@ namespace Tests.Features
             var msg = new M2C_ROTARY_JIFEN_INFO();
             msg.detail = new List<RotaryJiFenDetail> { Detail(1, 1) };
             msg.jifen_today = 40;
-            Dispatch(M2C_ROTARY_JIFEN_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ROTARY_JIFEN_INFO);
+            LineupView.Dispatch(M2C_ROTARY_JIFEN_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ROTARY_JIFEN_INFO);
 
             var spun = new List<int>();
             global::Action<int> on_spin = sort_id => spun.Add(sort_id);
@@ -75,7 +69,7 @@ namespace Tests.Features
                     act.sort_id = d.sort_id;
                     act.detail = d;
                     act.jifen_today = 40 + d.sort_id;
-                    Dispatch(M2C_ROTARY_JIFEN_ACTION.GetPBMsgInfo(), act, OpCodes_S2C.M2C_ROTARY_JIFEN_ACTION);
+                    LineupView.Dispatch(M2C_ROTARY_JIFEN_ACTION.GetPBMsgInfo(), act, OpCodes_S2C.M2C_ROTARY_JIFEN_ACTION);
                 }
             }
             finally
@@ -131,7 +125,7 @@ namespace Tests.Features
                 info.detail = new List<RotaryJiFenDetail>();
                 info.jifen_today = 40;
                 info.uptime = 7;
-                Dispatch(M2C_ROTARY_JIFEN_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ROTARY_JIFEN_INFO);
+                LineupView.Dispatch(M2C_ROTARY_JIFEN_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ROTARY_JIFEN_INFO);
                 Assert.True(top.activeSelf);
                 Assert.Equal("40", num.text);
 
@@ -140,7 +134,7 @@ namespace Tests.Features
                 spin.sort_id = 1;
                 spin.detail = Detail(1, 1);
                 spin.jifen_today = 41;
-                Dispatch(M2C_ROTARY_JIFEN_ACTION.GetPBMsgInfo(), spin, OpCodes_S2C.M2C_ROTARY_JIFEN_ACTION);
+                LineupView.Dispatch(M2C_ROTARY_JIFEN_ACTION.GetPBMsgInfo(), spin, OpCodes_S2C.M2C_ROTARY_JIFEN_ACTION);
                 Assert.False(top.activeSelf);
             }
             finally
@@ -200,7 +194,7 @@ namespace Tests.Features
                 info.voucher_today = 150;
                 info.jifen_yesterday = 80;
                 info.uptime = 3;
-                Dispatch(M2C_ROTARY_JIFEN_RETURN.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ROTARY_JIFEN_RETURN);
+                LineupView.Dispatch(M2C_ROTARY_JIFEN_RETURN.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ROTARY_JIFEN_RETURN);
                 Assert.True(top.activeSelf);
                 Assert.Equal("120", num.text);
                 Assert.Equal(3, list.ItemCount); // the start and the two steps

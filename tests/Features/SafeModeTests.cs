@@ -14,11 +14,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class SafeModeTests
     {
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
-        {
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(info, msg, (int)op)));
-        }
-
         [Fact]
         public void PanelShowsTheServersModeRedrawsOnUpdateAndAModeTapSendsIt()
         {
@@ -42,7 +37,7 @@ namespace Tests.Features
                 get.safe_mode_info.safe_mode_cool = 0;
                 get.safe_mode_info.is_rn_dead = 0;
                 get.redname_restore_ltime = 0;
-                Dispatch(M2C_SAFE_MODE_INFO_GET.GetPBMsgInfo(), get, OpCodes_S2C.M2C_SAFE_MODE_INFO_GET);
+                LineupView.Dispatch(M2C_SAFE_MODE_INFO_GET.GetPBMsgInfo(), get, OpCodes_S2C.M2C_SAFE_MODE_INFO_GET);
 
                 SafeModeSetPanel panel;
                 go = LineupView.Show("safemodesetpanel.json", out panel);
@@ -53,7 +48,7 @@ namespace Tests.Features
                 var upd = new M2C_SAFE_MODE_INFO_UPDATE();
                 upd.safe_mode_info = new SafeModeInfo();
                 upd.safe_mode_info.safe_mode = 2;
-                Dispatch(M2C_SAFE_MODE_INFO_UPDATE.GetPBMsgInfo(), upd, OpCodes_S2C.M2C_SAFE_MODE_INFO_UPDATE);
+                LineupView.Dispatch(M2C_SAFE_MODE_INFO_UPDATE.GetPBMsgInfo(), upd, OpCodes_S2C.M2C_SAFE_MODE_INFO_UPDATE);
                 Assert.True(LineupView.Find(go, "safe_mode_desc_3").activeSelf);
                 Assert.False(LineupView.Find(go, "safe_mode_desc_2").activeSelf);
 

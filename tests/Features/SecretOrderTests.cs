@@ -210,8 +210,7 @@ namespace Tests.Features
             msg.valid_expire = valid_expire;
             msg.first_date = first_date;
             msg.all_rewards = new List<PackFightPassport.Rewards>(rewards);
-            int op = (int)OpCodes_S2C.M2C_FIGHT_PASSPORT_GET_INFO;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackFightPassport.M2C_FIGHT_PASSPORT_GET_INFO.GetPBMsgInfo(), msg, op)));
+            LineupView.Dispatch(PackFightPassport.M2C_FIGHT_PASSPORT_GET_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_FIGHT_PASSPORT_GET_INFO);
         }
 
         [Fact]
@@ -336,8 +335,7 @@ namespace Tests.Features
             msg.passport_targets = targets;
             msg.passport_num = 1;
             msg.next_targets = next;
-            int op = (int)OpCodes_S2C.M2C_PASSPORT_TARGET_INFO;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackTarget.M2C_PASSPORT_TARGET_INFO.GetPBMsgInfo(), msg, op)));
+            LineupView.Dispatch(PackTarget.M2C_PASSPORT_TARGET_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_PASSPORT_TARGET_INFO);
         }
 
         static PackTarget.passport_target Target(int id, int score, int status)

@@ -85,7 +85,7 @@ namespace Tests.Features
             {
                 page.BindTo(root);
                 root.SetActive(true);
-                Dispatch(OpCodes_S2C.M2C_SHENBING_GET, M2C_SHENBING_GET.GetPBMsgInfo(), Get());
+                LineupView.Dispatch(M2C_SHENBING_GET.GetPBMsgInfo(), Get(), OpCodes_S2C.M2C_SHENBING_GET);
                 Assert.True(LineupView.Find(root, "btn_ok").activeSelf); // element 1 at star 0
                 UnityEngine.Application.logMessageReceived += on_log;
                 LineupView.Click(root, "btn_gold_buy"); // enough items: auto inject on
@@ -99,11 +99,11 @@ namespace Tests.Features
                 answer.element = 1;
                 answer.multi = 1;
                 answer.add_exp = 1;
-                Dispatch(OpCodes_S2C.M2C_SHENBING_INJECT, M2C_SHENBING_INJECT.GetPBMsgInfo(), answer);
+                LineupView.Dispatch(M2C_SHENBING_INJECT.GetPBMsgInfo(), answer, OpCodes_S2C.M2C_SHENBING_INJECT);
                 UnityEngine.StandInLoop.Frame(0.6f);
                 Assert.Equal(2, sent);
 
-                Dispatch(OpCodes_S2C.M2C_SHENBING_INJECT_FAIL, M2C_SHENBING_INJECT_FAIL.GetPBMsgInfo(), new M2C_SHENBING_INJECT_FAIL());
+                LineupView.Dispatch(M2C_SHENBING_INJECT_FAIL.GetPBMsgInfo(), new M2C_SHENBING_INJECT_FAIL(), OpCodes_S2C.M2C_SHENBING_INJECT_FAIL);
                 Assert.True(LineupView.Find(root, "btn_ok").activeSelf); // auto inject off
                 UnityEngine.StandInLoop.Frame(0.6f);
                 Assert.Equal(2, sent);
@@ -112,7 +112,7 @@ namespace Tests.Features
                 var up = new M2C_SHENBING_JUEXING();
                 up.sort_id = 1;
                 up.shenbing = Get(2).shenbing;
-                Dispatch(OpCodes_S2C.M2C_SHENBING_JUEXING, M2C_SHENBING_JUEXING.GetPBMsgInfo(), up);
+                LineupView.Dispatch(M2C_SHENBING_JUEXING.GetPBMsgInfo(), up, OpCodes_S2C.M2C_SHENBING_JUEXING);
                 UnityEngine.StandInLoop.Frame(0.6f);
                 Assert.Equal(2, sent);
             }
@@ -140,12 +140,6 @@ namespace Tests.Features
             var msg = new M2C_SHENBING_GET();
             msg.shenbing = new List<shenbing_info> { one };
             return msg;
-        }
-
-        static void Dispatch(OpCodes_S2C code, PBBase.CPBMessageInfo info, PBBase.IPBData msg)
-        {
-            int op = (int)code;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(info, msg, op)));
         }
     }
 }

@@ -12,19 +12,13 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class ShengBeiTests
     {
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
-        {
-            object decoded = Wire.EncodeDecode(info, msg, (int)op);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, decoded));
-        }
-
         static void DispatchTime(int prepare, int finish)
         {
             var time = new B2C_SHENBEIWAR_TIME();
             time.prepare_time = prepare;
             time.start_time = prepare;
             time.finish_time = finish;
-            Dispatch(B2C_SHENBEIWAR_TIME.GetPBMsgInfo(), time, OpCodes_S2C.B2C_SHENBEIWAR_TIME);
+            LineupView.Dispatch(B2C_SHENBEIWAR_TIME.GetPBMsgInfo(), time, OpCodes_S2C.B2C_SHENBEIWAR_TIME);
         }
 
         [Fact]
@@ -46,11 +40,11 @@ namespace Tests.Features
                 bob.score = 900;
                 bob.aoi_id = 501;
                 top5.top5score = new List<ShenBeiWarRoleScore> { bob };
-                Dispatch(PKM2C_SHENBEIWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENBEIWAR_TOP5_SCORE);
+                LineupView.Dispatch(PKM2C_SHENBEIWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENBEIWAR_TOP5_SCORE);
                 var self = new PKM2C_SHENBEIWAR_SELF_SCORE();
                 self.rank = 2;
                 self.score = 450;
-                Dispatch(PKM2C_SHENBEIWAR_SELF_SCORE.GetPBMsgInfo(), self, OpCodes_S2C.PKM2C_SHENBEIWAR_SELF_SCORE);
+                LineupView.Dispatch(PKM2C_SHENBEIWAR_SELF_SCORE.GetPBMsgInfo(), self, OpCodes_S2C.PKM2C_SHENBEIWAR_SELF_SCORE);
 
                 Assert.Equal(2, updates);
                 Assert.Equal("Bob", model._war_top5_score.top5score[0].nick);
@@ -108,7 +102,7 @@ namespace Tests.Features
                 tom.score = 100;
                 tom.aoi_id = 502;
                 top5.top5score = new List<ShenBeiWarRoleScore> { bob, tom };
-                Dispatch(PKM2C_SHENBEIWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENBEIWAR_TOP5_SCORE);
+                LineupView.Dispatch(PKM2C_SHENBEIWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENBEIWAR_TOP5_SCORE);
 
                 int title_id;
                 Assert.True(PluginMM.shengbei.HasTmpTitle(objs[0], out title_id));
@@ -148,7 +142,7 @@ namespace Tests.Features
                 end.win_info = new List<ShenBeiWarEndInfo>();
                 end.lose_info = new List<ShenBeiWarEndInfo>();
                 end.zhen_yin_score = new List<ShenBeiZhenYinScore>();
-                Dispatch(PKM2C_SHENBEIWAR_END_RANKS.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_SHENBEIWAR_END_RANKS);
+                LineupView.Dispatch(PKM2C_SHENBEIWAR_END_RANKS.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_SHENBEIWAR_END_RANKS);
 
                 Assert.Equal(2, PluginMM.shengbei.model._war_end_rank.win_zhenyin_id);
                 Assert.Contains(shown, p => p is ShengBeiResultPanel);
@@ -171,7 +165,7 @@ namespace Tests.Features
             login.dianjiang_info.dj_end_time = now + 3600;
             login.dianjiang_info.dj_openendjm_time = now - 600;
             login.dianjiang_info.dj_endendjm_time = now + 600;
-            Dispatch(PackPKServer.B2C_OTHER_PKSERVER_LOGIN_INFO.GetPBMsgInfo(), login, OpCodes_S2C.B2C_OTHER_PKSERVER_LOGIN_INFO);
+            LineupView.Dispatch(PackPKServer.B2C_OTHER_PKSERVER_LOGIN_INFO.GetPBMsgInfo(), login, OpCodes_S2C.B2C_OTHER_PKSERVER_LOGIN_INFO);
             var shown = new List<mygui2.MyPanel2>();
             Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
             mygui2.MyPanel2.OnStartShowEvent += on_show;

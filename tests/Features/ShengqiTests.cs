@@ -138,20 +138,13 @@ namespace Tests.Features
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-            var view_field = typeof(NoticeControl).GetField("m_noticeview", flags);
-            var tip_field = typeof(NoticeControl).GetField("m_lastTip", flags);
-            var saved = view_field.GetValue(BaseMM.notice);
-            var notice_go = LineupView.Node(null, "notice_alert");
-            LineupView.Node(notice_go, "text_list").AddComponent<UnityEngine.UI.List>();
-            var notice = new NoticeView(); // as NoticeControl.initNoticeView shows it
+            var notice_go = LineupView.Notice();
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             var root = Page();
             var page = new ShengqiPage();
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", flags).Invoke(notice, new object[] { notice_go });
-                view_field.SetValue(BaseMM.notice, notice);
                 page.BindTo(root);
                 root.SetActive(true);
                 // the skills as the xilian view lists them: the current one, and the one the new value reaches
@@ -164,15 +157,13 @@ namespace Tests.Features
                 msg.shenqi = new List<believe_shenqi>();
                 int op = (int)OpCodes_S2C.M2C_SHENQI_XILIAN_CONFIRM;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_SHENQI_XILIAN_CONFIRM.GetPBMsgInfo(), msg, op)));
-                Assert.Equal(Lang.GetString("4699", "old skill"), tip_field.GetValue(BaseMM.notice)); // the last of its tips
+                Assert.Equal(Lang.GetString("4699", "old skill"), LineupView.Tip()); // the last of its tips
             }
             finally
             {
                 PluginMM.role.model.role = role;
-                view_field.SetValue(BaseMM.notice, saved);
-                tip_field.SetValue(BaseMM.notice, null);
+                LineupView.NoticeBack(notice_go);
                 UnityEngine.Object.DestroyImmediate(root);
-                UnityEngine.Object.DestroyImmediate(notice_go);
             }
         }
 
@@ -196,7 +187,7 @@ namespace Tests.Features
             DB.ShenqiBaseList.Add(shenqi_base);
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character { level = 1 };
-            OpenFuncs(174);
+            LineupView.OpenFuncs(174);
             var panel = new ShenqiTipsPanel();
             panel.now_equip_id = 10801001;
             panel.Param = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[10801001]);
@@ -228,19 +219,9 @@ namespace Tests.Features
             {
                 LineupView.Hide(go);
                 DB.ShenqiBaseList.Remove(shenqi_base);
-                OpenFuncs();
+                LineupView.OpenFuncs();
                 PluginMM.role.model.role = role;
             }
-        }
-
-        static void OpenFuncs(params int[] ids)
-        {
-            var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
-            funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo>();
-            foreach (int id in ids)
-                funcs.arr_open_func.Add(new PackOpenFunc.OpenFuncInfo { open_func_id = id, condition = 1 });
-            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op)));
         }
     }
 }

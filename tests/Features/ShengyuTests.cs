@@ -12,12 +12,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class ShengyuTests
     {
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
-        {
-            object decoded = Wire.EncodeDecode(info, msg, (int)op);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, decoded));
-        }
-
         static ShenYuWarRoleScore Score(string key, int rank, int aoi_id)
         {
             var s = new ShenYuWarRoleScore();
@@ -41,11 +35,11 @@ namespace Tests.Features
             {
                 var top5 = new PKM2C_SHENYUWAR_TOP5_SCORE();
                 top5.top5score = new List<ShenYuWarRoleScore> { Score("k1", 1, 501), Score("k4", 4, 504) };
-                Dispatch(PKM2C_SHENYUWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENYUWAR_TOP5_SCORE);
+                LineupView.Dispatch(PKM2C_SHENYUWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENYUWAR_TOP5_SCORE);
                 var self = new PKM2C_SHENYUWAR_SELF_SCORE();
                 self.rank = 4;
                 self.score = 600;
-                Dispatch(PKM2C_SHENYUWAR_SELF_SCORE.GetPBMsgInfo(), self, OpCodes_S2C.PKM2C_SHENYUWAR_SELF_SCORE);
+                LineupView.Dispatch(PKM2C_SHENYUWAR_SELF_SCORE.GetPBMsgInfo(), self, OpCodes_S2C.PKM2C_SHENYUWAR_SELF_SCORE);
 
                 Assert.Equal(1, updates);
                 Assert.Equal(2, model.ScoreList.top5score.Count);
@@ -80,10 +74,10 @@ namespace Tests.Features
                 info.unique_keys = new List<string>();
                 info.left_bazhu_num = 2;
                 info.next_bazhu_timestamp = 0;
-                Dispatch(PKM2C_SHENYUWAR_BASE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKM2C_SHENYUWAR_BASE_INFO);
+                LineupView.Dispatch(PKM2C_SHENYUWAR_BASE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKM2C_SHENYUWAR_BASE_INFO);
                 var top5 = new PKM2C_SHENYUWAR_TOP5_SCORE();
                 top5.top5score = new List<ShenYuWarRoleScore> { Score("k1", 1, 501) };
-                Dispatch(PKM2C_SHENYUWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENYUWAR_TOP5_SCORE);
+                LineupView.Dispatch(PKM2C_SHENYUWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENYUWAR_TOP5_SCORE);
                 Assert.Equal(1, rows.GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
@@ -100,7 +94,7 @@ namespace Tests.Features
             var model = PluginMM.sheng_yu.model;
             var top5 = new PKM2C_SHENYUWAR_TOP5_SCORE();
             top5.top5score = new List<ShenYuWarRoleScore> { Score("k1", 1, 501) };
-            Dispatch(PKM2C_SHENYUWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENYUWAR_TOP5_SCORE);
+            LineupView.Dispatch(PKM2C_SHENYUWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENYUWAR_TOP5_SCORE);
             Assert.NotNull(model.GetRankData(501));
 
             PluginMM.sheng_yu.LeaveScene();
@@ -137,7 +131,7 @@ namespace Tests.Features
             {
                 var end = new PKM2C_SHENYUWAR_END_RANKS();
                 end.ranks = new List<ShenYuWarEndRankInfo> { EndRank("Alice", 2, ""), EndRank("Bob", 1, "Alpha") };
-                Dispatch(PKM2C_SHENYUWAR_END_RANKS.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_SHENYUWAR_END_RANKS);
+                LineupView.Dispatch(PKM2C_SHENYUWAR_END_RANKS.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_SHENYUWAR_END_RANKS);
                 Assert.Contains(shown, p => p is ShengyuResultPanel);
 
                 ShengyuResultPanel panel;
@@ -174,7 +168,7 @@ namespace Tests.Features
             time.prepare_time = now - 60;
             time.start_time = now - 30;
             time.finish_time = now + 7200;
-            Dispatch(B2C_SHENYUWAR_TIME.GetPBMsgInfo(), time, OpCodes_S2C.B2C_SHENYUWAR_TIME);
+            LineupView.Dispatch(B2C_SHENYUWAR_TIME.GetPBMsgInfo(), time, OpCodes_S2C.B2C_SHENYUWAR_TIME);
             var titles = new PackTitle.M2C_TITLE_GET_INFO();
             titles.active_num = 0;
             titles.list = new List<PackTitle.title_info>();
@@ -188,7 +182,7 @@ namespace Tests.Features
                 title.id = 1604;
                 title.expire = title.is_show = title.is_active = 0;
                 titles.list.Add(title);
-                Dispatch(PackTitle.M2C_TITLE_GET_INFO.GetPBMsgInfo(), titles, OpCodes_S2C.M2C_TITLE_GET_INFO);
+                LineupView.Dispatch(PackTitle.M2C_TITLE_GET_INFO.GetPBMsgInfo(), titles, OpCodes_S2C.M2C_TITLE_GET_INFO);
                 LineupView.Click(go, "sl_IllusionistBtn"); // the other class's title
                 Assert.DoesNotContain(sent, x => x.Contains("C2B_CHARACTER_CREATE_PK_GAME"));
                 LineupView.Click(go, "sl_LightprintBtn");
@@ -199,7 +193,7 @@ namespace Tests.Features
                 UnityEngine.Application.logMessageReceived -= on_log;
                 LineupView.Hide(go);
                 titles.list.Clear();
-                Dispatch(PackTitle.M2C_TITLE_GET_INFO.GetPBMsgInfo(), titles, OpCodes_S2C.M2C_TITLE_GET_INFO);
+                LineupView.Dispatch(PackTitle.M2C_TITLE_GET_INFO.GetPBMsgInfo(), titles, OpCodes_S2C.M2C_TITLE_GET_INFO);
                 PluginMM.sheng_yu.model.TimeInfo = null;
             }
         }

@@ -29,12 +29,6 @@ namespace Tests.Features
             return g;
         }
 
-        static void Dispatch(OpCodes_S2C op, PBBase.CPBMessageInfo info, PBBase.IPBData msg)
-        {
-            int opcode = (int)op;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(info, msg, opcode)));
-        }
-
         [Fact]
         public void MallGoodsAndShopBoughtCountsReachModels()
         {
@@ -49,7 +43,7 @@ namespace Tests.Features
             msg.update_time = 7;
             msg.refresh_time = 0;
             msg.items = new List<Goods> { limited, Good(9002, 41, 21020101, 300, 3) };
-            Dispatch(OpCodes_S2C.B2C_MALL_GET, B2C_MALL_GET.GetPBMsgInfo(), msg);
+            LineupView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_MALL_GET);
 
             MallInfo info = model.MallDic[41];
             Assert.Equal(7u, info.updateTime);
@@ -64,7 +58,7 @@ namespace Tests.Features
 
             // the same shop again: its goods are replaced, not added
             msg.items = new List<Goods> { Good(9003, 41, 21010101, 25, 0) };
-            Dispatch(OpCodes_S2C.B2C_MALL_GET, B2C_MALL_GET.GetPBMsgInfo(), msg);
+            LineupView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_MALL_GET);
             Assert.Single(model.MallDic[41].Itemlist);
             Assert.False(model.MallDic[41].ItemDic.ContainsKey(9001));
 
@@ -76,7 +70,7 @@ namespace Tests.Features
             cnts.shop_type = 2;
             cnts.update_time = 77;
             cnts.cnts = new List<PackShop.shop_buy_cnt> { cnt };
-            Dispatch(OpCodes_S2C.M2C_SHOP_GET_BUY_CNT, PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnts);
+            LineupView.Dispatch(PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnts, OpCodes_S2C.M2C_SHOP_GET_BUY_CNT);
             Assert.Equal(2, PluginMM.shop.model.GetItemShopinfoByid(2, 20001).num);
             Assert.Equal(0, PluginMM.shop.model.GetItemShopinfoByid(2, 20002).num); // not bought
             Assert.Equal(77, PluginMM.shop.model.ShopDic[2].updatetime);
@@ -92,7 +86,7 @@ namespace Tests.Features
             get.update_time = 0;
             get.refresh_time = 0;
             get.items = new List<Goods> { Good(9101, 42, 21010101, 20, 0) };
-            Dispatch(OpCodes_S2C.B2C_MALL_GET, B2C_MALL_GET.GetPBMsgInfo(), get);
+            LineupView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), get, OpCodes_S2C.B2C_MALL_GET);
             int updates = 0;
             Action on_update = () => updates++;
             model.OnMallUpdata += on_update;
@@ -101,7 +95,7 @@ namespace Tests.Features
                 var sold = new B2C_MALL_GLB_BUY_CNT_GET();
                 sold.sort_id = 42;
                 sold.sale_list = new List<GoodsSaleStat> { Stat(9101, 3), Stat(9199, 9) }; // 9199 is not in this shop
-                Dispatch(OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET, B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), sold);
+                LineupView.Dispatch(B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), sold, OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET);
                 Assert.Equal(1, updates);
                 Assert.Equal(3, model.MallDic[42].ItemDic[9101].srv_buy_cnt);
                 Assert.False(model.MallDic[42].ItemDic.ContainsKey(9199));
@@ -109,7 +103,7 @@ namespace Tests.Features
                 var mine = new B2C_MALL_CH_BUY_CNT_GET();
                 mine.sort_id = 42;
                 mine.sale_list = new List<GoodsSaleStat> { Stat(9101, 2) };
-                Dispatch(OpCodes_S2C.B2C_MALL_CH_BUY_CNT_GET, B2C_MALL_CH_BUY_CNT_GET.GetPBMsgInfo(), mine);
+                LineupView.Dispatch(B2C_MALL_CH_BUY_CNT_GET.GetPBMsgInfo(), mine, OpCodes_S2C.B2C_MALL_CH_BUY_CNT_GET);
                 Assert.Equal(2, model.MallDic[42].ItemDic[9101].ch_buy_cnt);
                 Assert.Equal(1, updates); // the role's own counts redraw nothing
             }
@@ -146,7 +140,7 @@ namespace Tests.Features
                 msg.end_time = 2000000000;
                 msg.active_shop_ids = new List<int> { 80001 };
                 msg.is_first = false;
-                Dispatch(OpCodes_S2C.M2C_MYSTERY_SHOP_INFO, PackShop.M2C_MYSTERY_SHOP_INFO.GetPBMsgInfo(), msg);
+                LineupView.Dispatch(PackShop.M2C_MYSTERY_SHOP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_MYSTERY_SHOP_INFO);
 
                 go = LineupView.Show("mysteryshoppanel.json", new MysteryShopPanel());
                 Assert.NotNull(LineupView.Find(go, "mall80001"));
@@ -194,7 +188,7 @@ namespace Tests.Features
                 msg.end_time = 2000000000;
                 msg.active_shop_ids = new List<int> { 80001 };
                 msg.is_first = false;
-                Dispatch(OpCodes_S2C.M2C_MYSTERY_SHOP_INFO, PackShop.M2C_MYSTERY_SHOP_INFO.GetPBMsgInfo(), msg);
+                LineupView.Dispatch(PackShop.M2C_MYSTERY_SHOP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_MYSTERY_SHOP_INFO);
                 mystery = LineupView.Show("mysteryshoppanel.json", new MysteryShopPanel());
                 LineupView.Click(mystery, "mall80001");
                 Assert.Equal(3, shown.Count);
@@ -253,7 +247,7 @@ namespace Tests.Features
                 goods.update_time = 5;
                 goods.refresh_time = 0;
                 goods.items = new List<Goods> { Good(1001, 1, 21010101, 20, 0) };
-                Dispatch(OpCodes_S2C.B2C_MALL_GET, B2C_MALL_GET.GetPBMsgInfo(), goods);
+                LineupView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), goods, OpCodes_S2C.B2C_MALL_GET);
                 Assert.Empty(Items(go, "mallLogic", "mall1")); // the goods' answer fires no event
                 var sold = new GoodsSaleStat();
                 sold.mall_id = 1001;
@@ -261,7 +255,7 @@ namespace Tests.Features
                 var cnt_get = new B2C_MALL_GLB_BUY_CNT_GET();
                 cnt_get.sort_id = 1;
                 cnt_get.sale_list = new List<GoodsSaleStat> { sold };
-                Dispatch(OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET, B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), cnt_get);
+                LineupView.Dispatch(B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), cnt_get, OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET);
                 Assert.Single(Items(go, "mallLogic", "mall1001")); // the mall page redraws on the sold counts (never subscribed)
 
                 Tab(go, "toggle_score_btn");
@@ -274,7 +268,7 @@ namespace Tests.Features
                 cnts.shop_type = 4;
                 cnts.update_time = 2000000000;
                 cnts.cnts = new List<PackShop.shop_buy_cnt> { cnt };
-                Dispatch(OpCodes_S2C.M2C_SHOP_GET_BUY_CNT, PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnts);
+                LineupView.Dispatch(PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnts, OpCodes_S2C.M2C_SHOP_GET_BUY_CNT);
                 score_buy = Items(go, "scoreshop", "img_bg_xianshilibao002")[0].GetComponent<UnityEngine.UI.Button>();
                 Assert.False(score_buy.interactable);
                 // the honour page redraws on its own shop's counts too (its update was never subscribed)
@@ -284,13 +278,13 @@ namespace Tests.Features
                 cnt.id = 20001;
                 cnt.num = 3; // its whole limit
                 cnts.shop_type = 2;
-                Dispatch(OpCodes_S2C.M2C_SHOP_GET_BUY_CNT, PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnts);
+                LineupView.Dispatch(PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnts, OpCodes_S2C.M2C_SHOP_GET_BUY_CNT);
                 Assert.Equal(greyed + 1, Items(go, "honourshop", "img_bg_xianshilibao002").FindAll(grey).Count);
 
                 var act = new PackShop.B2C_SHOP_GET_ACTIVE_SHOP_INFO();
                 act.active_shop_ids = new List<int> { 60001 };
                 Tab(go, "toggle_active_btn");
-                Dispatch(OpCodes_S2C.B2C_SHOP_GET_ACTIVE_SHOP_INFO, PackShop.B2C_SHOP_GET_ACTIVE_SHOP_INFO.GetPBMsgInfo(), act);
+                LineupView.Dispatch(PackShop.B2C_SHOP_GET_ACTIVE_SHOP_INFO.GetPBMsgInfo(), act, OpCodes_S2C.B2C_SHOP_GET_ACTIVE_SHOP_INFO);
                 var item = Assert.Single(Items(go, "activeshop", "buy_item "));
                 Assert.EndsWith("60", LineupView.Find(item, "价格字").GetComponent<UnityEngine.UI.Text>().text);
             }
@@ -333,13 +327,13 @@ namespace Tests.Features
             shop.nextItemId = 1;
             shop.nextSec = 0;
             shop.shopItemIds = new List<int> { 1 };
-            Dispatch(OpCodes_S2C.B2C_SHIZHUANGSHOP_GLOBAL, PackShiZhuangShop.B2C_SHIZHUANGSHOP_GLOBAL.GetPBMsgInfo(), shop);
+            LineupView.Dispatch(PackShiZhuangShop.B2C_SHIZHUANGSHOP_GLOBAL.GetPBMsgInfo(), shop, OpCodes_S2C.B2C_SHIZHUANGSHOP_GLOBAL);
             var self = new PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF();
             self.hasMonthCard = false;
             self.had_buy_itemIds = new List<int> { 1 };
             self.expire_sec = 0;
             self.buy_times = 0;
-            Dispatch(OpCodes_S2C.M2C_SHIZHUANGSHOP_SELF, PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF.GetPBMsgInfo(), self);
+            LineupView.Dispatch(PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF.GetPBMsgInfo(), self, OpCodes_S2C.M2C_SHIZHUANGSHOP_SELF);
             var shown = new List<mygui2.MyPanel2>();
             Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
             UnityEngine.GameObject go = null;
@@ -354,7 +348,7 @@ namespace Tests.Features
                 Assert.False(items[1].GetComponent<UnityEngine.UI.Button>().interactable);
                 Assert.Equal(DB.EquipBaseMap[10130001].title, LineupView.Find(LineupView.Find(go, "model"), "Title").GetComponent<UnityEngine.UI.Text>().text);
                 self.had_buy_itemIds = new List<int>(); // the role's own answer redraws the page (never subscribed)
-                Dispatch(OpCodes_S2C.M2C_SHIZHUANGSHOP_SELF, PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF.GetPBMsgInfo(), self);
+                LineupView.Dispatch(PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF.GetPBMsgInfo(), self, OpCodes_S2C.M2C_SHIZHUANGSHOP_SELF);
                 Assert.True(Items(go, "m_shizhuang", "zhuangbox_ ")[1].GetComponent<UnityEngine.UI.Button>().interactable);
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
                 LineupView.Click(go, "field_btn_open");
@@ -411,7 +405,7 @@ namespace Tests.Features
                 cnt.shop_type = 1;
                 cnt.update_time = 2000000000;
                 cnt.cnts = new List<PackShop.shop_buy_cnt> { new PackShop.shop_buy_cnt { id = 10001, num = 3 } };
-                Dispatch(OpCodes_S2C.M2C_SHOP_GET_BUY_CNT, PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnt);
+                LineupView.Dispatch(PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnt, OpCodes_S2C.M2C_SHOP_GET_BUY_CNT);
                 Assert.False(Items(go, "shop", "img_bg_xianshilibao002")[0].GetComponent<UnityEngine.UI.Button>().interactable);
             }
             finally
@@ -483,11 +477,11 @@ namespace Tests.Features
                 goods.update_time = 5;
                 goods.refresh_time = 0;
                 goods.items = new List<Goods> { Good(1001, 1, 21010101, 20, 0), Good(1002, 1, 21010101, 20, 5) };
-                Dispatch(OpCodes_S2C.B2C_MALL_GET, B2C_MALL_GET.GetPBMsgInfo(), goods);
+                LineupView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), goods, OpCodes_S2C.B2C_MALL_GET);
                 var sold = new B2C_MALL_GLB_BUY_CNT_GET();
                 sold.sort_id = 1;
                 sold.sale_list = new List<GoodsSaleStat> { Stat(1001, 3) };
-                Dispatch(OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET, B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), sold);
+                LineupView.Dispatch(B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), sold, OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET);
                 LineupView.Click(go, "mall1002"); // the role's VIP 0 is below 5
                 Assert.DoesNotContain(shown, p => p is MallBuyPanel);
                 LineupView.Click(go, "mall1001");

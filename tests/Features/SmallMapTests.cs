@@ -13,11 +13,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class SmallMapTests
     {
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
-        {
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(info, msg, (int)op)));
-        }
-
         static M2C_SMALL_MAP_ITEMS_ALL All(int aoi_id)
         {
             var msg = new M2C_SMALL_MAP_ITEMS_ALL();
@@ -47,7 +42,7 @@ namespace Tests.Features
                 BaseApp.config = new GameObject("config").AddComponent<BaseConfig>(); // as BaseApp's start makes it
             try
             {
-                Dispatch(M2C_SMALL_MAP_ITEMS_ALL.GetPBMsgInfo(), All(5001), OpCodes_S2C.M2C_SMALL_MAP_ITEMS_ALL);
+                LineupView.Dispatch(M2C_SMALL_MAP_ITEMS_ALL.GetPBMsgInfo(), All(5001), OpCodes_S2C.M2C_SMALL_MAP_ITEMS_ALL);
                 Assert.NotNull(LineupView.Find(view, "item5001"));
             }
             finally
@@ -56,7 +51,7 @@ namespace Tests.Features
                 BaseApp.config = config;
                 var del = new M2C_SMALL_MAP_ITEMS_DEL();
                 del.aoi_ids = new List<int> { 5001 };
-                Dispatch(M2C_SMALL_MAP_ITEMS_DEL.GetPBMsgInfo(), del, OpCodes_S2C.M2C_SMALL_MAP_ITEMS_DEL);
+                LineupView.Dispatch(M2C_SMALL_MAP_ITEMS_DEL.GetPBMsgInfo(), del, OpCodes_S2C.M2C_SMALL_MAP_ITEMS_DEL);
                 LineupView.Hide(view);
             }
         }

@@ -31,8 +31,7 @@ namespace Tests.Features
             msg.star_num = star_num;
             msg.gx_id = gx_id;
             msg.gx_level = 0;
-            int op = (int)OpCodes_S2C.M2C_STAR_GET_INFO;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_STAR_GET_INFO.GetPBMsgInfo(), msg, op)));
+            LineupView.Dispatch(M2C_STAR_GET_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_STAR_GET_INFO);
         }
 
         [Fact]

@@ -188,8 +188,7 @@ namespace Tests.Features
                 t.arr_target = new List<PackTaskLimit.TaskLimitTarget> { g };
                 msg.arr_task.Add(t);
             }
-            int op = (int)OpCodes_S2C.M2C_TASK_LIMIT_GET;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackTaskLimit.M2C_TASK_LIMIT_GET.GetPBMsgInfo(), msg, op)));
+            LineupView.Dispatch(PackTaskLimit.M2C_TASK_LIMIT_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_TASK_LIMIT_GET);
         }
 
         // the open LimitTaskPanel hears the model (its update and reward handlers were never subscribed): once the

@@ -12,12 +12,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class TianmoTests
     {
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
-        {
-            int opcode = (int)op;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(info, msg, opcode)));
-        }
-
         static PKB2C_TIANMO_BOSS_KILLER_GET Killer(int game, long gcid, string nick)
         {
             var k = new PKB2C_TIANMO_BOSS_KILLER_GET();
@@ -39,20 +33,20 @@ namespace Tests.Features
             model.EventKillerUpdate += on_update;
             try
             {
-                Dispatch(PKB2C_TIANMO_BOSS_KILLER_GET.GetPBMsgInfo(), Killer(31, 77, "Bob"), OpCodes_S2C.PKB2C_TIANMO_BOSS_KILLER_GET);
-                Dispatch(PKB2C_TIANMO_BOSS_KILLER_GET.GetPBMsgInfo(), Killer(32, 78, "Eve"), OpCodes_S2C.PKB2C_TIANMO_BOSS_KILLER_GET);
+                LineupView.Dispatch(PKB2C_TIANMO_BOSS_KILLER_GET.GetPBMsgInfo(), Killer(31, 77, "Bob"), OpCodes_S2C.PKB2C_TIANMO_BOSS_KILLER_GET);
+                LineupView.Dispatch(PKB2C_TIANMO_BOSS_KILLER_GET.GetPBMsgInfo(), Killer(32, 78, "Eve"), OpCodes_S2C.PKB2C_TIANMO_BOSS_KILLER_GET);
                 Assert.Equal("Bob", model.KillerInfo[31]);
                 Assert.Equal("Eve", model.KillerInfo[32]);
                 Assert.Equal(new List<int> { 1200, 1800 }, model.RandomTime);
 
-                Dispatch(PKB2C_TIANMO_BOSS_KILLER_GET.GetPBMsgInfo(), Killer(31, 0, ""), OpCodes_S2C.PKB2C_TIANMO_BOSS_KILLER_GET);
+                LineupView.Dispatch(PKB2C_TIANMO_BOSS_KILLER_GET.GetPBMsgInfo(), Killer(31, 0, ""), OpCodes_S2C.PKB2C_TIANMO_BOSS_KILLER_GET);
                 Assert.False(model.KillerInfo.ContainsKey(31));
                 Assert.Equal("Eve", model.KillerInfo[32]);
                 Assert.Equal(3, updates);
 
                 var first = new PKM2C_TIANMO_FIRST_ENTRY_BC();
                 first.lay = 4;
-                Dispatch(PKM2C_TIANMO_FIRST_ENTRY_BC.GetPBMsgInfo(), first, OpCodes_S2C.PKM2C_TIANMO_FIRST_ENTRY_BC);
+                LineupView.Dispatch(PKM2C_TIANMO_FIRST_ENTRY_BC.GetPBMsgInfo(), first, OpCodes_S2C.PKM2C_TIANMO_FIRST_ENTRY_BC);
                 Assert.Equal(4, model.now_max_level);
             }
             finally

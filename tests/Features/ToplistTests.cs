@@ -40,9 +40,7 @@ namespace Tests.Features
 
         internal static void Dispatch(B2C_TOPLIST_GET msg)
         {
-            int opcode = (int)OpCodes_S2C.B2C_TOPLIST_GET;
-            object decoded = Wire.EncodeDecode(B2C_TOPLIST_GET.GetPBMsgInfo(), msg, opcode);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+            LineupView.Dispatch(B2C_TOPLIST_GET.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_TOPLIST_GET);
         }
 
         [Fact]

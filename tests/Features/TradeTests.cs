@@ -42,9 +42,7 @@ namespace Tests.Features
 
         static void Dispatch(B2C_TRADE_GET_TRADE_MALL_LIST sc)
         {
-            int opcode = (int)OpCodes_S2C.B2C_TRADE_GET_TRADE_MALL_LIST;
-            object decoded = Wire.EncodeDecode(B2C_TRADE_GET_TRADE_MALL_LIST.GetPBMsgInfo(), sc, opcode);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+            LineupView.Dispatch(B2C_TRADE_GET_TRADE_MALL_LIST.GetPBMsgInfo(), sc, OpCodes_S2C.B2C_TRADE_GET_TRADE_MALL_LIST);
         }
 
         static TradeMall Goods(string key, int equip_id, int gold)
@@ -207,10 +205,10 @@ namespace Tests.Features
                 bag.Clear();
                 go = LineupView.Show("trademainpanel.json", new TradeMainPanel());
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                OpenFuncs();
+                LineupView.OpenFuncs();
                 LineupView.Click(go, "寄售选择");
                 Assert.Empty(shown);
-                OpenFuncs(30);
+                LineupView.OpenFuncs(30);
                 LineupView.Click(go, "寄售选择");
                 sel = Assert.IsType<TradeJishouSelPanel>(Assert.Single(shown));
                 LineupView.Hide(go);
@@ -230,7 +228,7 @@ namespace Tests.Features
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                OpenFuncs();
+                LineupView.OpenFuncs();
                 LineupView.Hide(go);
                 role_model.role = saved_role;
                 PluginMM.packageControl.model.OnRestart();
@@ -238,16 +236,6 @@ namespace Tests.Features
                     bag[kv.Key] = kv.Value;
                 PluginMM.trade.model.OnRestart();
             }
-        }
-
-        static void OpenFuncs(params int[] ids)
-        {
-            var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
-            funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo>();
-            foreach (int id in ids)
-                funcs.arr_open_func.Add(new PackOpenFunc.OpenFuncInfo { open_func_id = id, condition = 1 });
-            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op)));
         }
     }
 }

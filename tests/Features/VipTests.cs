@@ -21,8 +21,7 @@ namespace Tests.Features
             info.buyed_vip_gift = bought;
             var msg = new M2C_VIP_CH_VIP_INFO();
             msg.ch_vip_info = info;
-            int opcode = (int)OpCodes_S2C.M2C_VIP_CH_VIP_INFO;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_VIP_CH_VIP_INFO.GetPBMsgInfo(), msg, opcode)));
+            LineupView.Dispatch(M2C_VIP_CH_VIP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_VIP_CH_VIP_INFO);
         }
 
         [Fact]
@@ -121,8 +120,7 @@ namespace Tests.Features
             data.sum_gold = 0;
             var msg = new PackRewardSpecial.M2C_REWARD_SPECIAL_INFO_GET();
             msg.arr_data = new List<PackRewardSpecial.RewardSpecialData> { data };
-            int opcode = (int)OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_GET;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackRewardSpecial.M2C_REWARD_SPECIAL_INFO_GET.GetPBMsgInfo(), msg, opcode)));
+            LineupView.Dispatch(PackRewardSpecial.M2C_REWARD_SPECIAL_INFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_GET);
         }
 
         // The voucher panel's month card page (OpeActCardLogic; built in code on the children its code looks up, as its

@@ -36,9 +36,7 @@ namespace Tests.Features
             msg.equips = new Hashtable { { 21010101, 2 }, { 21020101, 5 } };
             msg.end_time = now + 86400;
             msg.online_uptime = 0;
-            int opcode = (int)OpCodes_S2C.M2C_WISHING_TREE_INFO;
-            object decoded = Wire.EncodeDecode(M2C_WISHING_TREE_INFO.GetPBMsgInfo(), msg, opcode);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
+            LineupView.Dispatch(M2C_WISHING_TREE_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_WISHING_TREE_INFO);
         }
 
         [Fact]

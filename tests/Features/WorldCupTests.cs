@@ -14,12 +14,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class WorldCupTests
     {
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
-        {
-            object decoded = Wire.EncodeDecode(info, msg, (int)op);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, decoded));
-        }
-
         [Fact]
         public void TimesAndGroupPredictionsReachModel()
         {
@@ -46,7 +40,7 @@ namespace Tests.Features
                 main.final_guess_end_time = now + 9000;
                 main.final_guess_result = false;
                 main.guess_toplist_begin_time = now + 9000;
-                Dispatch(B2C_WORLDCUP_MAIN.GetPBMsgInfo(), main, OpCodes_S2C.B2C_WORLDCUP_MAIN);
+                LineupView.Dispatch(B2C_WORLDCUP_MAIN.GetPBMsgInfo(), main, OpCodes_S2C.B2C_WORLDCUP_MAIN);
 
                 var list = new B2C_WORLDCUP_TEAM_PREDICT_LIST();
                 var group = new WorldCupTeamInfo();
@@ -60,7 +54,7 @@ namespace Tests.Features
                     group.country_info.Add(c);
                 }
                 list.team_info = new List<WorldCupTeamInfo> { group };
-                Dispatch(B2C_WORLDCUP_TEAM_PREDICT_LIST.GetPBMsgInfo(), list, OpCodes_S2C.B2C_WORLDCUP_TEAM_PREDICT_LIST);
+                LineupView.Dispatch(B2C_WORLDCUP_TEAM_PREDICT_LIST.GetPBMsgInfo(), list, OpCodes_S2C.B2C_WORLDCUP_TEAM_PREDICT_LIST);
 
                 Assert.Equal(2, updates);
                 Assert.Equal(now + 3600, model.TimeInfo.team_predict_end_time);
@@ -94,10 +88,10 @@ namespace Tests.Features
                 main.team_guess_begin_time = main.team_guess_end_time = main.final_guess_begin_time = now + 3600;
                 main.final_guess_end_time = main.guess_toplist_begin_time = now + 7200;
                 main.team_predict_result = main.champion_predict_result = main.team_guess_result = main.final_guess_result = false;
-                Dispatch(B2C_WORLDCUP_MAIN.GetPBMsgInfo(), main, OpCodes_S2C.B2C_WORLDCUP_MAIN);
+                LineupView.Dispatch(B2C_WORLDCUP_MAIN.GetPBMsgInfo(), main, OpCodes_S2C.B2C_WORLDCUP_MAIN);
                 var pick = new B2C_WORLDCUP_CHAMPION_PREDICT_LIST();
                 pick.country_id = 2;
-                Dispatch(B2C_WORLDCUP_CHAMPION_PREDICT_LIST.GetPBMsgInfo(), pick, OpCodes_S2C.B2C_WORLDCUP_CHAMPION_PREDICT_LIST);
+                LineupView.Dispatch(B2C_WORLDCUP_CHAMPION_PREDICT_LIST.GetPBMsgInfo(), pick, OpCodes_S2C.B2C_WORLDCUP_CHAMPION_PREDICT_LIST);
 
                 WorldCupChampionPredictPanel panel;
                 go = LineupView.Show("worldcupchampionpredictpanel.json", out panel);

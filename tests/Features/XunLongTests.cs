@@ -12,12 +12,6 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class XunLongTests
     {
-        static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C op)
-        {
-            object decoded = Wire.EncodeDecode(info, msg, (int)op);
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, decoded));
-        }
-
         [Fact]
         public void SceneScoresReachModel()
         {
@@ -37,11 +31,11 @@ namespace Tests.Features
                 bob.score = 2500;
                 bob.dragon_star = 3;
                 info.ranks = new List<ScoreRankItem> { bob };
-                Dispatch(M2C_DRAGONTRAIN_GLOBAL_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_DRAGONTRAIN_GLOBAL_INFO);
+                LineupView.Dispatch(M2C_DRAGONTRAIN_GLOBAL_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_DRAGONTRAIN_GLOBAL_INFO);
                 var self = new M2C_DRAGONTRAIN_SELF_INFO();
                 self.score = 800;
                 self.rank = 2;
-                Dispatch(M2C_DRAGONTRAIN_SELF_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_DRAGONTRAIN_SELF_INFO);
+                LineupView.Dispatch(M2C_DRAGONTRAIN_SELF_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_DRAGONTRAIN_SELF_INFO);
 
                 Assert.Equal(1, updates);
                 Assert.Equal(250, model.SceneInfo.cur_score);
@@ -70,11 +64,11 @@ namespace Tests.Features
                 info.pass_need_score = 1000;
                 info.cur_score = 250;
                 info.ranks = new List<ScoreRankItem>();
-                Dispatch(M2C_DRAGONTRAIN_GLOBAL_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_DRAGONTRAIN_GLOBAL_INFO);
+                LineupView.Dispatch(M2C_DRAGONTRAIN_GLOBAL_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_DRAGONTRAIN_GLOBAL_INFO);
                 var self = new M2C_DRAGONTRAIN_SELF_INFO();
                 self.score = 800;
                 self.rank = 2;
-                Dispatch(M2C_DRAGONTRAIN_SELF_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_DRAGONTRAIN_SELF_INFO);
+                LineupView.Dispatch(M2C_DRAGONTRAIN_SELF_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_DRAGONTRAIN_SELF_INFO);
                 var finish = new M2C_DRAGONTRAIN_FINISH();
                 finish.cur_score = 800;
                 finish.passed_all = false;
@@ -84,7 +78,7 @@ namespace Tests.Features
                 bob.score = 2500;
                 bob.dragon_star = 3;
                 finish.ranks = new List<ScoreRankItem> { bob };
-                Dispatch(M2C_DRAGONTRAIN_FINISH.GetPBMsgInfo(), finish, OpCodes_S2C.M2C_DRAGONTRAIN_FINISH);
+                LineupView.Dispatch(M2C_DRAGONTRAIN_FINISH.GetPBMsgInfo(), finish, OpCodes_S2C.M2C_DRAGONTRAIN_FINISH);
                 Assert.Contains(shown, p => p is XunLongResultPanel);
 
                 XunLongResultPanel panel;

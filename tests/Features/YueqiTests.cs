@@ -27,8 +27,7 @@ namespace Tests.Features
             var msg = new M2C_YUEQI_STRONG();
             msg.yueqi = yueqi;
             msg.is_ok = ok;
-            int op = (int)OpCodes_S2C.M2C_YUEQI_STRONG;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_YUEQI_STRONG.GetPBMsgInfo(), msg, op)));
+            LineupView.Dispatch(M2C_YUEQI_STRONG.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_YUEQI_STRONG);
         }
 
         [Fact]
