@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PBBase;
 using PackG3v3;
 using Xunit;
 

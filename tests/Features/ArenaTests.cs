@@ -1,6 +1,5 @@
 extern alias server;
 using System.Collections.Generic;
-using PBBase;
 using PackArena;
 using Xunit;
 

@@ -1,6 +1,5 @@
 extern alias server;
 using System;
-using PBBase;
 using UnityEngine;
 using PackGoddessParty;
 using Xunit;

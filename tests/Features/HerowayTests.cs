@@ -1,7 +1,6 @@
 extern alias server;
 using System;
 using System.Collections.Generic;
-using PBBase;
 using PackHeroWay;
 using UnityEngine;
 using UnityEngine.UI;
