@@ -49,5 +49,54 @@ namespace Tests.Features
                 role_model.role = saved_role;
             }
         }
+
+        // the role-info panel (OtherRolePanel, the top-1 page's `btn_avata`): a role of the same area opens it and its
+        // character page shows the role the server told of; a role of another area is refused with a tip
+        [Fact]
+        public void RoleInfoPanelShowsTheViewedRoleOfTheSameAreaOnly()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.gcid = 7;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var shown = new System.Collections.Generic.List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new B2C_CHARACTERS_VIEW_OTHER();
+                msg.character_simple = new ChSimple { gcid = 90418, id = 2, nick = "Bob", prof = 1, level = 30 };
+                msg.item_simple = new ChItemSimple { size = 0, full_jl_level = 0, reach_jewel_lev = 0, reach_strong_lev = 0 };
+                msg.item_simple.items = new System.Collections.Generic.List<PackChItemBar.ChItemBar>();
+                msg.item_simple.item_strongs = new System.Collections.Generic.List<PackChItemBar.ChItemStrong>();
+                msg.title_id = 0;
+                msg.bs_now_suit_id = 0;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, msg)); // as decoded (see above)
+
+                PluginMM.other_role.ShowRole((1UL << 32) | 90418); // another area
+                Assert.DoesNotContain(shown, p => p is OtherRolePanel);
+                PluginMM.other_role.ShowRole(90418);
+                Assert.Contains(shown, p => p is OtherRolePanel);
+
+                var panel = new OtherRolePanel();
+                panel.SetRole(90418);
+                go = LineupView.Show("otherrolepanel.json", panel);
+                Assert.Equal("Bob Lv.30", LineupView.Find(go, "name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("30", LineupView.Find(go, "att_grade_n").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                PluginMM.other_role.HideDetailPanel();
+                PluginApp.network = network;
+                role_model.role = saved_role;
+            }
+        }
     }
 }
