@@ -136,6 +136,7 @@ namespace Tests.Features
         public void CityPageRedrawsItsFriendCountOnTheFriendAnswer()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready(); // the city picture asks for its bundle
             var model = PluginMM.facebook.model;
             var root = LineupView.Node(null, "fbfriendshipcity");
             var label = LineupView.Node(root, "Frame_OfficialLikesUnlockingCityFrames1/Label").AddComponent<UnityEngine.UI.Text>();

@@ -80,6 +80,8 @@ namespace Tests.Features
                 int opcode = (int)OpCodes_S2C.M2C_WEDDING_SELF;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackWedding.M2C_WEDDING_SELF.GetPBMsgInfo(), self, opcode)));
 
+                if (PluginMM.role.model.role == null)
+                    PluginMM.role.model.role = new entity.Character(); // as the login's role
                 PluginMM.role.model.role.gold = 0;
                 go = LineupView.Show("yanhuapanel.json", new YanhuaPanel());
                 Assert.Equal("fireworks", LineupView.Find(LineupView.Find(go, "Button_Left"), "Button_Title_ObjectLabel").GetComponent<UnityEngine.UI.Text>().text);

@@ -428,6 +428,7 @@ namespace Tests.Features
         public void JinglianPageDrawsTheArrivingBarAndWithoutTheMaterialShowsTheWaysToIt()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory)); // material 21010101
             var network = PluginApp.network;
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
