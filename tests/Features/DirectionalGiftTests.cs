@@ -64,10 +64,8 @@ namespace Tests.Features
             }
         }
 
-        // the panel built from its view lists the two gifts; a bought gift's button asks for its award, an unbought
-        // one goes to the payment stand-in (unpaid) and sends nothing
-        [Fact]
-        public void PanelListsTheGiftsAndABoughtGiftsButtonAsksForItsAward()
+        // the panel's tables, as the game's start loads them
+        static void LoadPanelTables()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
@@ -79,6 +77,14 @@ namespace Tests.Features
             foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
                 if (!DB.EquipBaseMap.HasKey(item.id))
                     DB.EquipBaseMap.Add(item.id, item);
+        }
+
+        // the panel built from its view lists the two gifts; a bought gift's button asks for its award, an unbought
+        // one goes to the payment stand-in (unpaid) and sends nothing
+        [Fact]
+        public void PanelListsTheGiftsAndABoughtGiftsButtonAsksForItsAward()
+        {
+            LoadPanelTables();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
@@ -103,6 +109,42 @@ namespace Tests.Features
                 Assert.DoesNotContain(sent, x => x.Contains("C2B_DIRECTIONAL_GIFT_AWARD"));
                 LineupView.Click(second, "_btn_getvc");
                 Assert.Contains(sent, x => x.Contains("C2B_DIRECTIONAL_GIFT_AWARD"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginMM.mainui.top_menu2.SetLogicOpen(TopMenuType2.jxlb, false);
+                PluginMM.direct_gift.model.GiftInfo = null;
+                PluginApp.network = network;
+            }
+        }
+
+        // a gift whose award was already fetched shows a greyed `_btn_getvc` (DirectionalGiftPanel_1) that takes no
+        // taps and sends nothing
+        [Fact]
+        public void AFetchedGiftsButtonSendsNothing()
+        {
+            LoadPanelTables();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            int now = TimeUtils.GetServerTimeSec();
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                Dispatch(now + 3600, Gift(1, now - 100, now - 50), Gift(2, now - 100, null));
+                go = LineupView.Show("directionalgiftpanel.json", new DirectionalGiftPanel());
+                var btn = LineupView.Find(LineupView.Find(go, "DirectGift_1"), "_btn_getvc");
+                Assert.False(btn.GetComponent<UnityEngine.UI.Button>().interactable);
+                Assert.Equal("DirectionalGiftPanel_1", LineupView.Find(btn, "Text").GetComponent<UnityEngine.UI.Text>().text);
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(LineupView.Find(go, "DirectGift_1"), "_btn_getvc");
+                Assert.DoesNotContain(sent, x => x.Contains("C2B_DIRECTIONAL_GIFT_AWARD"));
             }
             finally
             {

@@ -83,5 +83,32 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // a held card not yet expired shows alone in the card list (`Card0 0`); its tap draws nothing
+        [Fact]
+        public void HeldCardsTapDrawsNothing()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var panel = new ZhanbuMainPanel();
+                go = LineupView.Show("zhanbumainpanel.json", panel);
+                Dispatch(2, false, true);
+                panel.InitOneCard(); // as the panel's show does for a held card
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "Card0 0");
+                Assert.DoesNotContain(sent, x => x.Contains("C2M_ZHANBU_BEGIN"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+            }
+        }
     }
 }
