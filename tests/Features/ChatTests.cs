@@ -27,8 +27,7 @@ namespace Tests.Features
             // the server's blacklist as it sends it at login: world messages are checked against it
             var black = new PackFriend.B2C_FRIEND_BLACK_SEND_SIMPLE();
             black.friend_black_unique_key = new List<string> { "1000_1" };
-            int op = (int)OpCodes_S2C.B2C_FRIEND_BLACK_SEND_SIMPLE;
-            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackFriend.B2C_FRIEND_BLACK_SEND_SIMPLE.GetPBMsgInfo(), black, op)));
+            LineupView.Dispatch(PackFriend.B2C_FRIEND_BLACK_SEND_SIMPLE.GetPBMsgInfo(), black, OpCodes_S2C.B2C_FRIEND_BLACK_SEND_SIMPLE);
         }
 
         static B2C_CHAT WorldMsg(string text, ulong gcid, string nick, string unique_key)
@@ -54,8 +53,7 @@ namespace Tests.Features
             PluginMM.chat_sys.model.onRcvChatMsgData += on_msg;
             try
             {
-                int opcode = (int)OpCodes_S2C.B2C_CHAT;
-                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_CHAT.GetPBMsgInfo(), msg, opcode)));
+                LineupView.Dispatch(B2C_CHAT.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_CHAT);
             }
             finally
             {
@@ -87,6 +85,23 @@ namespace Tests.Features
             Assert.Single(got);
             Assert.Equal(7, got[0].hongbao_id);
             Assert.Equal(100, got[0].hongbao_gold);
+        }
+
+        // a team invite (the leader's SendTeamInvite encodes it with LocalChatUtils.EncodeTeamInvite) comes back flagged
+        // bTeamInvite and decodes into the invite line with its join link (the encoder joined with another separator than
+        // the decoder splits on: every invite read as an invalid chat string)
+        [Fact]
+        public void TeamInviteMessageDecodesToTheInviteLine()
+        {
+            Init();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            if (!DB.ActiveSubBaseMap.HasKey(10501))
+                foreach (var table in new[] { "ActiveBase", "ActiveSubBase" })
+                    DB.ParseAndInitCsvData(table, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            var encode = typeof(ChatSysModel).Assembly.GetType("LocalChatUtils").GetMethod("EncodeTeamInvite");
+            var msg = WorldMsg((string)encode.Invoke(null, new object[] { 7u, 10501u, 0u, 0u }), 20001, "Bob", "1001_20001");
+            msg.bTeamInvite = true;
+            Assert.Equal(PluginMM.team.FormatTeamInvite(7, 10501, 0, 0), Assert.Single(Dispatch(msg)).strContent);
         }
 
         [Fact]
