@@ -145,5 +145,47 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+        // A stage picked after its event's entry time has ended is refused: the tip #E_EVENT_ENTRY_END, the event list
+        // asked again (C2M_EVENT_WANFA_MAIN), no entry; within the time the pick sends C2M_EVENT_WANFA_SUB_ENTRY
+        [Fact]
+        public void StagePickAfterTheEventEndedAsksTheListAgainInsteadOfEntering()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (DB.EventWanfaSubList.Count == 0)
+                DB.ParseAndInitCsvData("EventWanfaSub", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EventWanfaSub.xml")));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.eventwanfa.model;
+            model.cur_wanfa_id = 1; // as the event main panel's pick sets it
+            model._main_info = new M2C_EVENT_WANFA_MAIN { data = new List<EventWanfaBrief> { new EventWanfaBrief { event_wanfa_id = 1, end_time = TimeUtils.GetServerTimeSec() + 3600 } } };
+            model._wanfa_sub_info = new M2C_EVENT_WANFA_SUB { event_wanfa_id = 1, data = new List<EventWanfaDetail> { new EventWanfaDetail { event_sub_id = 101, status = 1 } } };
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character { vit = 100 };
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("eventlistpanel.json", new EventListPanel());
+                UnityEngine.Application.logMessageReceived += on_log;
+                var pick = LineupView.Find(LineupView.Find(go, "stage_item 0"), "wanfa_item").GetComponent<UnityEngine.UI.Button>();
+                pick.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
+                Assert.Contains(sent, x => x.Contains("C2M_EVENT_WANFA_SUB_ENTRY"));
+                sent.Clear();
+                model._main_info.data[0].end_time = TimeUtils.GetServerTimeSec() - 1; // the event's entry time is over
+                pick.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
+                Assert.Contains(sent, x => x.Contains("C2M_EVENT_WANFA_MAIN"));
+                Assert.DoesNotContain(sent, x => x.Contains("C2M_EVENT_WANFA_SUB_ENTRY"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginMM.role.model.role = role;
+                model.OnRestart();
+            }
+        }
     }
 }
