@@ -127,7 +127,8 @@ namespace Tests.Features
 
         // The main panel opens on the tab its code picks for the role and the activity's state, and shows that tab's page
         // only (the view's toggles switch the pages, as the code leaves to its prefab): a male role while the activity
-        // runs sees the ranking, not its "my game" page (whose own info page names its children by hidden strings)
+        // runs sees the ranking, not its "my game" page (whose own info page names its children by hidden strings);
+        // its "send flowers" with no ranked role picked opens nothing
         [Fact]
         public void MainPanelShowsOnlyThePageOfItsTab()
         {
@@ -147,6 +148,8 @@ namespace Tests.Features
                 Assert.True(LineupView.Find(go, "to_meilibang").GetComponent<UnityEngine.UI.Toggle>().isOn);
                 Assert.True(LineupView.Find(go, "meilibang_logic").activeSelf);
                 Assert.False(LineupView.Find(go, "my_game_logic").activeSelf);
+                LineupView.Click(go, "sendflowers"); // no ranked role picked: no send-flowers panel
+                Assert.Null(typeof(GlobalCharmControl).GetField("_send_flowers_panel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(PluginMM.global_charm));
             }
             finally
             {
