@@ -152,5 +152,29 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+            // G2v2StartPanel's start (`Speed`) before the three robots it asks for have come does nothing: no fight starts
+        // and the panel stays (the counter's fights left, as the model keeps them, would otherwise let it start)
+        [Fact]
+        public void G2v2StartWaitsForTheThreeRobots()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var counter = new PackCounters.counter();
+            counter.base_id = 27;
+            counter.count = 1;
+            counter.now_storeup_count = 3;
+            PluginMM.counter.model.counters[27] = counter;
+            PluginMM.g2v2.model.robotList.Clear();
+            var go = LineupView.Show("g2v2startpanel.json", new G2v2StartPanel());
+            try
+            {
+                LineupView.Click(go, "Speed");
+                Assert.True(go.activeSelf);
+            }
+            finally
+            {
+                PluginMM.counter.model.counters.Remove(27);
+                LineupView.Hide(go);
+            }
+        }
     }
 }
