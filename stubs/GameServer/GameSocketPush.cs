@@ -19,6 +19,10 @@ namespace GameServer
         ///     value with spaces ("a b"); JSON may hold spaces.
         /// push &lt;opcode-name-or-number&gt; [{json}]
         ///     a JSON message (OpCodes_S2C name or number), {} when none is given.
+        /// appear &lt;gcid&gt; &lt;nick&gt; [prof] [gender] [x y [zhenyin]]
+        ///     another role (prof and gender 1 when not given) appears in the scene of the logged-in roles, beside
+        ///     each role's place (x+2) when no x y is given, on side zhenyin (0 when not given) (GameSocketAppear.cs);
+        ///     the stand-in answers its appearance data.
         /// clients
         ///     the connected clients.
         /// Each goes to every registered client; the log tells what was sent.
@@ -30,6 +34,11 @@ namespace GameServer
             if (cmd == "push")
             {
                 Push(rest);
+                return true;
+            }
+            if (cmd == "appear")
+            {
+                Appear(rest);
                 return true;
             }
             if (cmd == "clients")

@@ -77,7 +77,8 @@ namespace GameServer
 
             /// <summary>
             /// The appearance-data request (ObjectModel.SendGetObjAppearData: sceneinsid, data = aoi ids joined by ","):
-            /// the appearance data of those ids this server knows (the role of this connection); the others are left out.
+            /// the appearance data of those ids this server knows (the role of this connection, the roles of the
+            /// appear command); the others are left out.
             /// </summary>
             void OnGetObjAppearData(JsonObject req)
             {
@@ -90,6 +91,8 @@ namespace GameServer
                     int aoi_id;
                     if (int.TryParse(s.Trim(), out aoi_id) && role != null && aoi_id == _aoi_id && scene_ins_id == SCENE_INS_ID)
                         roles.Add(role);
+                    else if (scene_ins_id == SCENE_INS_ID && _server.FindOther(aoi_id) != null)
+                        roles.Add(_server.FindOther(aoi_id));
                 }
                 SendAppearData(scene_ins_id, roles);
             }
@@ -108,14 +111,15 @@ namespace GameServer
                 // the role's speed (entity.CharacterDefs, units a second) as ObjData takes it (speed / 10000 units a ms)
                 int speed = (int)RoleStore.GetLong(role, "speed", _server.GameConst("entity.CharacterDefs", "CAHRACTER_DEFAULT_SPEED", 6)) * 10;
                 long hp = RoleStore.GetLong(role, "hp", ROLE_HP);
-                w.Int32(_aoi_id).Byte(aoi_type).Coord(x).Coord(y);
-                w.Int16(APPEAR_TIME).Int16(direction).Int32(0);
+                int aoi_id = (int)RoleStore.GetLong(role, "aoi_id", _aoi_id);
+                w.Int32(aoi_id).Byte(aoi_type).Coord(x).Coord(y);
+                w.Int16(APPEAR_TIME).Int16(direction).Int32((int)RoleStore.GetLong(role, "zhenyin"));
                 w.Byte(0);
                 w.Byte(speed);
                 w.Int64(hp);
                 w.Int32(0).Int32(0);
                 w.Int64(0).Int64(0);
-                return "aoi_id:" + _aoi_id + ", aoi_type:" + aoi_type + ", pos:" + x + "," + y + ", mtime:" + APPEAR_TIME
+                return "aoi_id:" + aoi_id + ", aoi_type:" + aoi_type + ", pos:" + x + "," + y + ", mtime:" + APPEAR_TIME
                     + ", direction:" + direction + ", speed:" + speed + ", hp:" + hp;
             }
 
@@ -135,7 +139,8 @@ namespace GameServer
                 int gender = (int)RoleStore.GetLong(role, "gender", 1);
                 int level = (int)RoleStore.GetLong(role, "level", 1);
                 long gcid = RoleStore.GetLong(role, "gcid");
-                w.Int32(_aoi_id).Byte(aoi_type);
+                int aoi_id = (int)RoleStore.GetLong(role, "aoi_id", _aoi_id);
+                w.Int32(aoi_id).Byte(aoi_type);
                 w.Int32(APPEAR_TIME).Int32(0);                  // ctime (= the object's mtime), base_id
                 w.Byte(0);                                      // no buffers
                 w.Int64(max_hp).String(nick).Byte(prof).Byte(gender);
@@ -153,7 +158,7 @@ namespace GameServer
                 w.Byte((int)RoleStore.GetLong(role, "hair_color")).Byte((int)RoleStore.GetLong(role, "hairstyle"))
                     .Byte((int)RoleStore.GetLong(role, "cloth_color")).Byte((int)RoleStore.GetLong(role, "picture"));
                 w.Byte(0).Byte(0);                              // zhufu, new yueqi nv level + 1
-                return "aoi_id:" + _aoi_id + ", nick:" + nick + ", prof:" + prof + ", gender:" + gender + ", level:" + level
+                return "aoi_id:" + aoi_id + ", nick:" + nick + ", prof:" + prof + ", gender:" + gender + ", level:" + level
                     + ", gcid:" + gcid + ", max_hp:" + max_hp;
             }
 

@@ -98,5 +98,58 @@ namespace Tests.Features
                 role_model.role = saved_role;
             }
         }
+
+        // a player in the scene (the server's `appear`) tapped in a safe scene: MainRoleControl hands it to
+        // OtherRoleControl.ViewObj, which opens the other-role menu (viewotherrolepanel.json) with the role's name and,
+        // for a woman of the same area, the flowers button; `askforhelp_btn` asks the server for the role
+        [Fact]
+        public void TappedRoleOpensTheMenuThatAsksForTheRole()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.gcid = 7;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var shown = new System.Collections.Generic.List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            var sent = new System.Collections.Generic.List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                if (mygui2.UIChain.PanelList == null)
+                    mygui2.UIChain.Init(); // as BaseApp's start: the panels' chain, which a hidden panel leaves
+                ObjBehaviour obj = ShengBeiTests.PlayersInCity(77)[0];
+                obj.Data.appear = new RoleAppearData { gcid = 77, nick = "Bob", prof = 1, gender = 2 };
+                PluginMM.other_role.ViewObj(obj);
+                var panel = (ViewOtherRolePanel)shown.Find(p => p is ViewOtherRolePanel);
+                // the menu places itself beside the role's head on its canvas (the view's parent) as it shows
+                go = LineupView.Show("viewotherrolepanel.json", new ViewOtherRolePanel());
+                go.SetActive(false);
+                go.transform.SetParent(new UnityEngine.GameObject("canvas", typeof(UnityEngine.RectTransform)).transform, false);
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, new object[] { go });
+                go.SetActive(true);
+                Assert.Equal("Bob", LineupView.Find(go, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(LineupView.Find(go, "flower_btn").activeSelf);
+
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "askforhelp_btn");
+                Assert.Contains(sent, x => x.Contains("C2B_CHARACTERS_VIEW_OTHER"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                PluginMM.other_role.HideDetailPanel();
+                PluginApp.network = network;
+                role_model.role = saved_role;
+            }
+        }
     }
 }
