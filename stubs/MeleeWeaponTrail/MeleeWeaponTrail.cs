@@ -13,8 +13,6 @@ public class MeleeWeaponTrail : MonoBehaviour
     readonly List<Vector3> _points = new List<Vector3>();
 
     public bool Emit { get; private set; }
-    public Material material { get { return _material; } }
-    public List<Vector3> Points { get { return _points; } }
 
     public void Init(Transform base_transform, Transform tip_transform, Material mat)
     {

@@ -26,7 +26,6 @@ namespace UnityEngine
         public bool IsPlaying(string name) { AnimationState s = State(name); return s != null && s.IsRunning(); }
 
         public bool Play() { return clip != null ? Play(clip.name) : false; }
-        public bool Play(PlayMode mode) { return Play(); }
         public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
         public bool Play(string animation, PlayMode mode)
         {
@@ -38,7 +37,6 @@ namespace UnityEngine
         }
         public void CrossFade(string animation) { Play(animation); }
         public void CrossFade(string animation, float fadeLength) { Play(animation); }
-        public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation, mode); }
         public void Blend(string animation, float targetWeight = 1f, float fadeLength = 0.3f) { AnimationState s = State(animation); if (s != null) { s.weight = targetWeight; s.Start(); } }
         public void Stop() { foreach (AnimationState s in m_states) s.Halt(); }
         public void Stop(string name) { AnimationState s = State(name); if (s != null) s.Halt(); }
@@ -51,8 +49,6 @@ namespace UnityEngine
             m_states.Add(new AnimationState(this, clip, newName));
             if (this.clip == null) this.clip = clip;
         }
-        public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame) { AddClip(clip, newName); }
-        public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame, bool addLoopFrame) { AddClip(clip, newName); }
         public void RemoveClip(string clipName) { m_states.RemoveAll(s => s.name == clipName); }
         public void RemoveClip(AnimationClip clip) { m_states.RemoveAll(s => s.clip == clip); }
         public AnimationClip GetClip(string name) { AnimationState s = State(name); return s != null ? s.clip : null; }

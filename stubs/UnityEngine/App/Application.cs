@@ -45,10 +45,6 @@ namespace UnityEngine
             }
         }
         public static bool isEditor { get { return Environment.GetEnvironmentVariable("STANDIN_EDITOR") == "1"; } }
-        public static bool isMobilePlatform
-        {
-            get { RuntimePlatform p = platform; return p == RuntimePlatform.Android || p == RuntimePlatform.IPhonePlayer; }
-        }
         public static bool isPlaying { get { return true; } }
         public static bool isWebPlayer { get { return false; } }
         public static int targetFrameRate { get; set; } = -1;

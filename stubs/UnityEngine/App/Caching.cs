@@ -17,6 +17,5 @@ namespace UnityEngine
             }
         }
         public static long maximumAvailableDiskSpace { get; set; } = 4L * 1024 * 1024 * 1024;
-        public static bool enabled { get; set; } = true;
     }
 }

@@ -62,7 +62,6 @@ namespace UnityEngine
             v = raw.Substring(1);
             return true;
         }
-        public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue)
         {
             string v; int r;

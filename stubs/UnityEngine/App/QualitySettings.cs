@@ -7,7 +7,6 @@ namespace UnityEngine
         static int s_level = 1;
         public static int GetQualityLevel() { return s_level; }
         public static void SetQualityLevel(int index) { s_level = index; }
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges) { s_level = index; }
         public static int masterTextureLimit { get; set; }
     }
 }

@@ -36,7 +36,5 @@ namespace UnityEngine
             s_time += s_delta;
             s_frame_count++;
         }
-
-        internal static void LevelLoaded() { s_level_load_time = s_time; }
     }
 }

@@ -45,7 +45,6 @@ namespace UnityEngine
 
         // ---- creating ----
         public static AssetBundle LoadFromMemory(byte[] binary) { return new AssetBundle("", binary); }
-        public static AssetBundle LoadFromMemory(byte[] binary, uint crc) { return LoadFromMemory(binary); }
         public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { return LoadFromMemory(binary); }
         public static AssetBundleCreateRequest CreateFromMemory(byte[] binary)
         {
@@ -60,12 +59,7 @@ namespace UnityEngine
 
         Object FirstAsset() { foreach (string k in m_entries.Keys) return Find(k, typeof(Object)); return null; }
 
-        public bool Contains(string name) { return m_entries.ContainsKey(Path.ChangeExtension(name, null)); }
-
         public Object Load(string name) { return LoadAsset(name, typeof(Object)); }
-        public Object Load(string name, Type type) { return LoadAsset(name, type); }
-        public T Load<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
-        public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
         public Object LoadAsset(string name, Type type)
         {
@@ -73,8 +67,6 @@ namespace UnityEngine
             return Find(name, type) ?? Placeholder(name, type);
         }
         public AssetBundleRequest LoadAsync(string name, Type type) { return LoadAssetAsync(name, type); }
-        public AssetBundleRequest LoadAssetAsync(string name) { return LoadAssetAsync(name, typeof(Object)); }
-        public AssetBundleRequest LoadAssetAsync<T>(string name) { return LoadAssetAsync(name, typeof(T)); }
         public AssetBundleRequest LoadAssetAsync(string name, Type type)
         {
             AssetBundleRequest r = new AssetBundleRequest();
@@ -84,15 +76,6 @@ namespace UnityEngine
             return r;
         }
         public Object[] LoadAll() { return LoadAllAssets(typeof(Object)); }
-        public Object[] LoadAll(Type type) { return LoadAllAssets(type); }
-        public Object[] LoadAllAssets() { return LoadAllAssets(typeof(Object)); }
-        public T[] LoadAllAssets<T>() where T : Object
-        {
-            Object[] all = LoadAllAssets(typeof(T));
-            T[] r = new T[all.Length];
-            for (int i = 0; i < all.Length; i++) r[i] = (T)all[i];
-            return r;
-        }
         public Object[] LoadAllAssets(Type type)
         {
             List<Object> r = new List<Object>();
@@ -104,15 +87,6 @@ namespace UnityEngine
                 if (o != null) r.Add(o);
             }
             return r.ToArray();
-        }
-        public AssetBundleRequest LoadAllAssetsAsync() { return LoadAllAssetsAsync(typeof(Object)); }
-        public AssetBundleRequest LoadAllAssetsAsync(Type type)
-        {
-            AssetBundleRequest r = new AssetBundleRequest();
-            r.m_all = LoadAllAssets(type);
-            r.m_asset = r.m_all.Length > 0 ? r.m_all[0] : null;
-            r.SetDone();
-            return r;
         }
 
         public void Unload(bool unloadAllLoadedObjects)

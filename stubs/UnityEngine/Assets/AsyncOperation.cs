@@ -21,12 +21,6 @@ namespace UnityEngine
         internal void SetDone() { m_done = true; }
     }
 
-    public class ResourceRequest : AsyncOperation
-    {
-        internal Object m_asset;
-        public Object asset { get { return m_asset; } }
-    }
-
     public class AssetBundleRequest : AsyncOperation
     {
         internal Object m_asset;

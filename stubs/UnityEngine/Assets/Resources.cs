@@ -44,16 +44,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
-            ResourceRequest r = new ResourceRequest();
-            r.m_asset = Load(path, type);
-            r.SetDone();
-            return r;
-        }
-
         public static AsyncOperation UnloadUnusedAssets()
         {
             GC.Collect();
@@ -73,13 +63,6 @@ namespace UnityEngine
             }
             foreach (Object o in s_loaded.Values) if (o && type.IsInstanceOfType(o) && !r.Contains(o)) r.Add(o);
             return r.ToArray();
-        }
-        public static T[] FindObjectsOfTypeAll<T>() where T : Object
-        {
-            Object[] all = FindObjectsOfTypeAll(typeof(T));
-            T[] r = new T[all.Length];
-            for (int i = 0; i < all.Length; i++) r[i] = (T)all[i];
-            return r;
         }
     }
 }

@@ -8,7 +8,6 @@ namespace UnityEngine
         byte[] m_bytes;
 
         public TextAsset() { m_bytes = new byte[0]; }
-        public TextAsset(string text) { m_bytes = Encoding.UTF8.GetBytes(text ?? ""); }
         internal TextAsset(string name, byte[] bytes) { this.name = name; m_bytes = bytes ?? new byte[0]; }
 
         public byte[] bytes { get { return m_bytes; } }

@@ -82,28 +82,12 @@ namespace UnityEngine
             }
             return false;
         }
-
-        public Color GetPixel(int x, int y)
-        {
-            if (m_width == 0 || m_height == 0) return Color.clear;
-            x = Mathf.Clamp(x, 0, m_width - 1); y = Mathf.Clamp(y, 0, m_height - 1);
-            return m_pixels[y * m_width + x];
-        }
         public void SetPixel(int x, int y, Color color)
         {
             if (x < 0 || y < 0 || x >= m_width || y >= m_height) return;
             m_pixels[y * m_width + x] = color;
         }
-        public Color[] GetPixels() { return (Color[])m_pixels.Clone(); }
-        public Color[] GetPixels(int miplevel) { return GetPixels(); }
-        public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
-        {
-            Color[] r = new Color[blockWidth * blockHeight];
-            for (int j = 0; j < blockHeight; j++) for (int i = 0; i < blockWidth; i++) r[j * blockWidth + i] = GetPixel(x + i, y + j);
-            return r;
-        }
         public void SetPixels(Color[] colors) { SetPixels(0, 0, m_width, m_height, colors); }
-        public void SetPixels(Color[] colors, int miplevel) { SetPixels(colors); }
         public void SetPixels(int x, int y, int blockWidth, int blockHeight, Color[] colors)
         {
             for (int j = 0; j < blockHeight; j++) for (int i = 0; i < blockWidth; i++)
@@ -115,27 +99,6 @@ namespace UnityEngine
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
         public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
-
-        static void Be(byte[] b, int o, int v) { b[o] = (byte)(v >> 24); b[o + 1] = (byte)(v >> 16); b[o + 2] = (byte)(v >> 8); b[o + 3] = (byte)v; }
-        static void Chunk(Stream s, string type, byte[] data)
-        {
-            byte[] len = new byte[4]; Be(len, 0, data.Length); s.Write(len, 0, 4);
-            byte[] td = new byte[4 + data.Length];
-            for (int i = 0; i < 4; i++) td[i] = (byte)type[i];
-            Buffer.BlockCopy(data, 0, td, 4, data.Length);
-            s.Write(td, 0, td.Length);
-            byte[] crc = new byte[4]; Be(crc, 0, (int)Crc32(td)); s.Write(crc, 0, 4);
-        }
-        static uint Crc32(byte[] d)
-        {
-            uint c = 0xFFFFFFFF;
-            foreach (byte b in d)
-            {
-                c ^= b;
-                for (int k = 0; k < 8; k++) c = (c & 1) != 0 ? 0xEDB88320 ^ (c >> 1) : c >> 1;
-            }
-            return c ^ 0xFFFFFFFF;
-        }
 
         internal override void OnCloned(Object original)
         {

@@ -22,24 +22,13 @@ namespace UnityEngine
         long m_expected = -1;
         long m_received;
         Dictionary<string, string> m_response_headers = new Dictionary<string, string>();
-        AssetBundle m_bundle;
         bool m_disposed;
 
         public WWW(string url) { Begin(url, null, null); }
-        public WWW(string url, WWWForm form) { Begin(url, form.data, form.headers); }
-        public WWW(string url, byte[] postData) { Begin(url, postData ?? new byte[0], null); }
-        public WWW(string url, byte[] postData, Dictionary<string, string> headers) { Begin(url, postData, headers); }
-        public WWW(string url, byte[] postData, Hashtable headers)
-        {
-            Dictionary<string, string> h = new Dictionary<string, string>();
-            if (headers != null) foreach (DictionaryEntry e in headers) h[e.Key.ToString()] = e.Value == null ? "" : e.Value.ToString();
-            Begin(url, postData, h);
-        }
 
         public bool isDone { get { return m_done; } }
         bool IStandInAwaitable.standin_done { get { return m_done; } }
         public string error { get { return m_done ? m_error : null; } }
-        public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
         public string text
         {
             get
@@ -57,15 +46,6 @@ namespace UnityEngine
                 if (m_done) return 1f;
                 long exp = Interlocked.Read(ref m_expected);
                 return exp > 0 ? Mathf.Clamp01((float)Interlocked.Read(ref m_received) / exp) : 0f;
-            }
-        }
-        public AssetBundle assetBundle
-        {
-            get
-            {
-                if (!m_done || m_error != null) return null;
-                if (m_bundle == null) m_bundle = AssetBundle.LoadFromMemory(m_bytes);
-                return m_bundle;
             }
         }
         public Texture2D texture
@@ -210,16 +190,6 @@ namespace UnityEngine
 
         public void AddField(string fieldName, string value) { m_names.Add(fieldName); m_values.Add(value ?? ""); }
         public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-
-        public Dictionary<string, string> headers
-        {
-            get
-            {
-                Dictionary<string, string> h = new Dictionary<string, string>();
-                h["Content-Type"] = "application/x-www-form-urlencoded";
-                return h;
-            }
-        }
 
         public byte[] data
         {

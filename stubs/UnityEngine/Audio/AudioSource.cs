@@ -11,7 +11,6 @@ namespace UnityEngine
         public float volume { get; set; } = 1f;
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public int priority { get; set; } = 128;
         public float time
         {
             get { return isPlaying ? (Time.time - m_started) : 0f; }
@@ -30,9 +29,7 @@ namespace UnityEngine
         // the samples being played: silence, nothing plays here
         public void GetOutputData(float[] samples, int channel) { if (samples != null) System.Array.Clear(samples, 0, samples.Length); }
         public void Play() { m_started = Time.time; m_paused = false; }
-        public void Play(ulong delay) { Play(); }
         public void Stop() { m_started = -1f; m_paused = false; }
-        public void Pause() { m_paused = true; }
     }
 
     public sealed class AudioClip : Object

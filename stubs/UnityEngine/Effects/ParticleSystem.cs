@@ -7,10 +7,8 @@ namespace UnityEngine
         bool m_paused;
 
         public float duration { get; set; } = 5f;
-        public bool loop { get; set; } = true;
         public bool enableEmission { get; set; } = true;
         public float emissionRate { get; set; } = 10f;
-        public float startDelay { get; set; }
         public float startSize { get; set; } = 1f;
         public float playbackSpeed { get; set; } = 1f;
         public ParticleSystemSimulationSpace simulationSpace { get; set; }
@@ -19,7 +17,6 @@ namespace UnityEngine
             get { return m_started < 0f ? 0f : (Time.time - m_started) * playbackSpeed; }
             set { m_started = Time.time - value / (playbackSpeed == 0f ? 1f : playbackSpeed); }
         }
-        public bool isPlaying { get { return m_started >= 0f && !m_paused && (loop || time < duration + startDelay); } }
 
         ParticleSystem[] Children(bool withChildren)
         {
@@ -27,12 +24,7 @@ namespace UnityEngine
         }
         public void Play() { Play(true); }
         public void Play(bool withChildren) { foreach (ParticleSystem p in Children(withChildren)) { p.m_started = Time.time; p.m_paused = false; } }
-        public void Stop() { Stop(true); }
-        public void Stop(bool withChildren) { foreach (ParticleSystem p in Children(withChildren)) { p.m_started = -1f; p.m_paused = false; } }
-        public void Pause() { Pause(true); }
-        public void Pause(bool withChildren) { foreach (ParticleSystem p in Children(withChildren)) p.m_paused = true; }
         public void Clear() { }
-        public void Clear(bool withChildren) { }
         public void Emit(int count) { }
         public void Emit(Vector3 position, Vector3 velocity, float size, float lifetime, Color32 color) { }
         // no particles are alive here
@@ -48,8 +40,6 @@ namespace UnityEngine
             public float rotation { get; set; }
             public Color32 color { get; set; }
         }
-        public bool IsAlive() { return IsAlive(true); }
-        public bool IsAlive(bool withChildren) { foreach (ParticleSystem p in Children(withChildren)) if (p.isPlaying) return true; return false; }
     }
 
     public enum ParticleSystemSimulationSpace { Local, World }
@@ -68,7 +58,6 @@ namespace UnityEngine
 
         public void SetVertexCount(int count) { positionCount = count; }
         public void SetPosition(int index, Vector3 position) { if (index >= 0 && index < m_positions.Length) m_positions[index] = position; }
-        public Vector3 GetPosition(int index) { return m_positions[index]; }
         public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
     }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine.EventSystems
         // raycasters with a higher priority are hit first (this game sets it per panel)
         public virtual int priority { get; set; }
         public virtual int sortOrderPriority { get { return int.MinValue; } }
-        public virtual int renderOrderPriority { get { return int.MinValue; } }
 
         protected override void OnEnable()
         {
@@ -43,13 +42,5 @@ namespace UnityEngine.EventSystems
         public static List<BaseRaycaster> GetRaycasters() { return s_Raycasters; }
 
         public static void RemoveRaycasters(BaseRaycaster baseRaycaster) { s_Raycasters.Remove(baseRaycaster); }
-    }
-
-    public class PhysicsRaycaster : BaseRaycaster
-    {
-        public LayerMask eventMask { get; set; }
-        public override Camera eventCamera { get { return GetComponent<Camera>(); } }
-        // no 3D physics in the stand-in: nothing is hit
-        public override void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList) { }
     }
 }

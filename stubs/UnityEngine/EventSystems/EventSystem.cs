@@ -22,9 +22,6 @@ namespace UnityEngine.EventSystems
         private GameObject m_CurrentSelected;
         private bool m_SelectionGuard;
         private BaseEventData m_DummyData;
-
-        [SerializeField] private GameObject m_FirstSelected;
-        [SerializeField] private bool m_sendNavigationEvents = true;
         [SerializeField] private int m_DragThreshold = 5;
 
         public static EventSystem current
@@ -46,11 +43,8 @@ namespace UnityEngine.EventSystems
                 s_EventSystems.Insert(0, value);
             }
         }
-
-        public bool sendNavigationEvents { get { return m_sendNavigationEvents; } set { m_sendNavigationEvents = value; } }
         public int pixelDragThreshold { get { return m_DragThreshold; } set { m_DragThreshold = value; } }
         public BaseInputModule currentInputModule { get; private set; }
-        public GameObject firstSelectedGameObject { get { return m_FirstSelected; } set { m_FirstSelected = value; } }
         public GameObject currentSelectedGameObject { get { return m_CurrentSelected; } }
         public GameObject lastSelectedGameObject { get; private set; }
         public bool alreadySelecting { get { return m_SelectionGuard; } }
@@ -127,14 +121,6 @@ namespace UnityEngine.EventSystems
             if (lhs.distance != rhs.distance)
                 return lhs.distance.CompareTo(rhs.distance);
             return lhs.index.CompareTo(rhs.index);
-        }
-
-        public bool IsPointerOverGameObject() { return IsPointerOverGameObject(-1); }
-
-        public bool IsPointerOverGameObject(int pointerId)
-        {
-            var pim = currentInputModule as PointerInputModule;
-            return pim != null && pim.IsPointerOverGameObject(pointerId);
         }
 
         protected override void OnEnable()

@@ -22,8 +22,6 @@ namespace UnityEngine.EventSystems
         public abstract void Process();
         public virtual bool IsModuleSupported() { return true; }
         public virtual bool ShouldActivateModule() { return enabled && gameObject.activeInHierarchy; }
-        public virtual void DeactivateModule() { }
-        public virtual void ActivateModule() { }
         public virtual void UpdateModule() { }
         public virtual bool IsPointerOverGameObject(int pointerId) { return false; }
 
@@ -43,17 +41,6 @@ namespace UnityEngine.EventSystems
         public static event Action<GameObject> OnPointerDownEvent;
 
         protected Dictionary<int, PointerEventData> m_PointerData = new Dictionary<int, PointerEventData>();
-
-        protected bool GetPointerData(int id, out PointerEventData data, bool create)
-        {
-            if (!m_PointerData.TryGetValue(id, out data) && create)
-            {
-                data = new PointerEventData(eventSystem) { pointerId = id };
-                m_PointerData.Add(id, data);
-                return true;
-            }
-            return false;
-        }
 
         public override bool IsPointerOverGameObject(int pointerId)
         {
@@ -118,12 +105,6 @@ namespace UnityEngine.EventSystems
 
     public class StandaloneInputModule : PointerInputModule
     {
-        public string horizontalAxis { get; set; } = "Horizontal";
-        public string verticalAxis { get; set; } = "Vertical";
-        public string submitButton { get; set; } = "Submit";
-        public string cancelButton { get; set; } = "Cancel";
-        public float inputActionsPerSecond { get; set; } = 10;
-        public bool forceModuleActive { get; set; }
 
         // input comes from the player's command line through ProcessPress/ProcessRelease
         public override void Process() { }
@@ -131,7 +112,6 @@ namespace UnityEngine.EventSystems
 
     public class TouchInputModule : PointerInputModule
     {
-        public bool forceModuleActive { get; set; }
         public override void Process() { }
     }
 }

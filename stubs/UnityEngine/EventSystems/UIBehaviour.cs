@@ -35,7 +35,6 @@ namespace UnityEngine.EventSystems
         protected virtual void OnTransformParentChanged() { }
         protected virtual void OnDidApplyAnimationProperties() { }
         protected virtual void OnCanvasGroupChanged() { }
-        protected virtual void OnCanvasHierarchyChanged() { }
 
         // ---- game additions ----
 

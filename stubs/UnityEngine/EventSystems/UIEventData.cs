@@ -10,7 +10,6 @@ namespace UnityEngine.EventSystems
         public object data;
         public string str1;
         public GameObject go1;
-        public int int1;
         public DragEventData drag_data;       // set for "BeginDrag" / "Drag" / "EndDrag"
 
         public UIEventData() { }
@@ -48,9 +47,6 @@ namespace UnityEngine.EventSystems
 
         // movement since the previous drag event, as a share of the screen width / height
         public Vector2 GetDeltaDragRate() { return Rate(cur_pos - last_pos); }
-
-        // movement since the drag began, as a share of the screen width / height
-        public Vector2 GetTotalDragRate() { return Rate(cur_pos - start_pos); }
     }
 
     public interface IUIEventListener

@@ -31,17 +31,12 @@ namespace UnityEngine.Events
         }
 
         public void RemoveAllListeners() { m_Calls.Clear(); }
-
-        public int GetListenerCount() { return m_Calls.Count; }
-
-        public int GetPersistentEventCount() { return m_PersistentCalls.Count; }
     }
 
     [Serializable]
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) { AddCall(call); }
-        public void RemoveListener(UnityAction call) { RemoveCall(call); }
         public void Invoke()
         {
             foreach (UnityAction a in Snapshot()) a();
@@ -56,28 +51,6 @@ namespace UnityEngine.Events
         public void Invoke(T0 arg0)
         {
             foreach (UnityAction<T0> a in Snapshot()) a(arg0);
-        }
-    }
-
-    [Serializable]
-    public abstract class UnityEvent<T0, T1> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1> call) { AddCall(call); }
-        public void RemoveListener(UnityAction<T0, T1> call) { RemoveCall(call); }
-        public void Invoke(T0 arg0, T1 arg1)
-        {
-            foreach (UnityAction<T0, T1> a in Snapshot()) a(arg0, arg1);
-        }
-    }
-
-    [Serializable]
-    public abstract class UnityEvent<T0, T1, T2> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1, T2> call) { AddCall(call); }
-        public void RemoveListener(UnityAction<T0, T1, T2> call) { RemoveCall(call); }
-        public void Invoke(T0 arg0, T1 arg1, T2 arg2)
-        {
-            foreach (UnityAction<T0, T1, T2> a in Snapshot()) a(arg0, arg1, arg2);
         }
     }
 }

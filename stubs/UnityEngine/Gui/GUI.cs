@@ -51,7 +51,6 @@ namespace UnityEngine
         public static Color color { get; set; } = Color.white;
         public static bool enabled { get; set; } = true;
         public static bool changed { get; set; }
-        public static int depth { get; set; }
 
         public static void Label(Rect position, string text) { Record("label", text); }
         public static void Label(Rect position, string text, GUIStyle style) { Record("label", text); }
@@ -71,29 +70,18 @@ namespace UnityEngine
         public static bool Toggle(Rect position, bool value, string text, GUIStyle style) { return Toggle(position, value, text); }
         public static bool Toggle(Rect position, bool value, GUIContent content) { return Toggle(position, value, TextOf(content)); }
         public static string TextField(Rect position, string text) { Record("field", text); return text; }
-        public static string TextField(Rect position, string text, int maxLength) { return TextField(position, text); }
-        public static string TextField(Rect position, string text, GUIStyle style) { return TextField(position, text); }
         public static string TextArea(Rect position, string text) { Record("field", text); return text; }
-        public static string TextArea(Rect position, string text, GUIStyle style) { return TextArea(position, text); }
     }
-
-    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
     public class GUIContent
     {
         public GUIContent() { text = ""; }
         public GUIContent(string text) { this.text = text; }
-        public GUIContent(Texture image) { this.image = image; text = ""; }
-        public GUIContent(string text, Texture image) { this.text = text; this.image = image; }
-        public GUIContent(string text, string tooltip) { this.text = text; this.tooltip = tooltip; }
-        public GUIContent(string text, Texture image, string tooltip) { this.text = text; this.image = image; this.tooltip = tooltip; }
-        public GUIContent(GUIContent src) { if (src != null) { text = src.text; image = src.image; tooltip = src.tooltip; } }
 
         public static GUIContent none { get { return new GUIContent(""); } }
 
         public string text { get; set; }
         public Texture image { get; set; }
-        public string tooltip { get; set; } = "";
     }
 
     public class GUIStyleState

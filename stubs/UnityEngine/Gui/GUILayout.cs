@@ -41,27 +41,15 @@ namespace UnityEngine
             }
             return r;
         }
-        public static int Toolbar(int selected, string[] texts, GUIStyle style, params GUILayoutOption[] options) { return Toolbar(selected, texts, options); }
         public static string TextField(string text, params GUILayoutOption[] options) { return GUI.TextField(s_none, text); }
-        public static string TextField(string text, int maxLength, params GUILayoutOption[] options) { return GUI.TextField(s_none, text); }
-        public static string TextField(string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.TextField(s_none, text); }
-        public static string TextField(string text, int maxLength, GUIStyle style, params GUILayoutOption[] options) { return GUI.TextField(s_none, text); }
         public static string TextArea(string text, params GUILayoutOption[] options) { return GUI.TextArea(s_none, text); }
-        public static string TextArea(string text, int maxLength, params GUILayoutOption[] options) { return GUI.TextArea(s_none, text); }
-        public static string TextArea(string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.TextArea(s_none, text); }
 
         public static void Space(float pixels) { }
         public static void BeginHorizontal(params GUILayoutOption[] options) { }
-        public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] options) { }
-        public static void BeginHorizontal(string text, GUIStyle style, params GUILayoutOption[] options) { }
         public static void EndHorizontal() { }
         public static void BeginVertical(params GUILayoutOption[] options) { }
-        public static void BeginVertical(GUIStyle style, params GUILayoutOption[] options) { }
-        public static void BeginVertical(string text, GUIStyle style, params GUILayoutOption[] options) { }
         public static void EndVertical() { }
-        public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
         public static Vector2 BeginScrollView(Vector2 scrollPosition, GUIStyle style, params GUILayoutOption[] options) { return scrollPosition; }
-        public static Vector2 BeginScrollView(Vector2 scrollPosition, bool alwaysShowHorizontal, bool alwaysShowVertical, params GUILayoutOption[] options) { return scrollPosition; }
         public static void EndScrollView() { }
     }
 

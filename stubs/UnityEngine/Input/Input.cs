@@ -9,8 +9,6 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> s_held = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> s_down = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> s_up = new HashSet<KeyCode>();
-        // the touches of the current frame, set by the start program
-        public static List<Touch> standin_touches = new List<Touch>();
 
         public static Vector3 mousePosition { get; set; }
 
@@ -31,32 +29,6 @@ namespace UnityEngine
 
         public static bool GetKey(KeyCode key) { return s_held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return s_down.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return s_up.Contains(key); }
-        public static bool GetKey(string name) { KeyCode k; return TryKey(name, out k) && GetKey(k); }
-        public static bool GetKeyDown(string name) { KeyCode k; return TryKey(name, out k) && GetKeyDown(k); }
-        public static bool GetKeyUp(string name) { KeyCode k; return TryKey(name, out k) && GetKeyUp(k); }
-        static bool TryKey(string name, out KeyCode k)
-        {
-            return System.Enum.TryParse(name.Replace(" ", ""), true, out k);
-        }
-        public static bool GetMouseButton(int button) { return s_held.Contains(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return s_down.Contains(KeyCode.Mouse0 + button); }
-        public static bool GetMouseButtonUp(int button) { return s_up.Contains(KeyCode.Mouse0 + button); }
-
-        public static int touchCount { get { return standin_touches.Count; } }
-        public static Touch[] touches { get { return standin_touches.ToArray(); } }
-        public static Touch GetTouch(int index) { return standin_touches[index]; }
     }
-
-    public struct Touch
-    {
-        public int fingerId { get; set; }
-        public Vector2 position { get; set; }
-        public Vector2 rawPosition { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public int tapCount { get; set; }
-        public TouchPhase phase { get; set; }
-    }
-
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 }

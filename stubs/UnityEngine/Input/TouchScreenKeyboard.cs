@@ -11,8 +11,6 @@ namespace UnityEngine
         public bool active { get; set; }
 
         TouchScreenKeyboard(string text) { this.text = text; active = true; }
-
-        public static TouchScreenKeyboard Open(string text) { return Open(text, TouchScreenKeyboardType.Default); }
         public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType, bool autocorrection = true, bool multiline = false, bool secure = false, bool alert = false, string textPlaceholder = "")
         {
             visible = true;

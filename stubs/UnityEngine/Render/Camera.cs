@@ -16,20 +16,6 @@ namespace UnityEngine
                 return null;
             }
         }
-        public static Camera[] allCameras
-        {
-            get
-            {
-                System.Collections.Generic.List<Camera> r = new System.Collections.Generic.List<Camera>();
-                foreach (GameObject go in StandInLoop.AllObjects())
-                {
-                    if (!go.activeInHierarchy) continue;
-                    Camera c = go.GetComponent<Camera>();
-                    if (c != null && c.enabled) r.Add(c);
-                }
-                return r.ToArray();
-            }
-        }
 
         public float fieldOfView { get; set; } = 60f;
         public float nearClipPlane { get; set; } = 0.3f;

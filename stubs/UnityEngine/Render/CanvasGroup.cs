@@ -22,15 +22,12 @@ namespace UnityEngine
         public void SetAlpha(float alpha) { m_alpha = alpha; }
         public float GetAlpha() { return m_alpha; }
         public void SetMaterial(Material material, Texture texture) { this.material = material; this.texture = texture; }
-        public void SetMaterial(Material material, int index) { this.material = material; }
         public void SetVertices(List<UIVertex> vertices) { m_vertices.Clear(); if (vertices != null) m_vertices.AddRange(vertices); }
-        public void SetVertices(UIVertex[] vertices, int size) { m_vertices.Clear(); for (int i = 0; i < size && i < vertices.Length; i++) m_vertices.Add(vertices[i]); }
         public void Clear() { m_vertices.Clear(); mesh = null; }
 
         internal Material material;
         internal Texture texture;
         internal Mesh mesh;
-        internal Rect clipRect;
     }
 
     public struct UIVertex

@@ -8,15 +8,11 @@ namespace UnityEngine
 
         public Material material { get; set; }
         public int fontSize { get; set; } = 16;
-        public int lineHeight { get { return fontSize + fontSize / 4; } }
 
         public void RequestCharactersInTexture(string characters) { }
-        public void RequestCharactersInTexture(string characters, int size) { }
-        public void RequestCharactersInTexture(string characters, int size, FontStyle style) { }
 
         // a full-width character is as wide as the size, others half of it
         public bool GetCharacterInfo(char ch, out CharacterInfo info) { return GetCharacterInfo(ch, out info, fontSize, FontStyle.Normal); }
-        public bool GetCharacterInfo(char ch, out CharacterInfo info, int size) { return GetCharacterInfo(ch, out info, size, FontStyle.Normal); }
         public bool GetCharacterInfo(char ch, out CharacterInfo info, int size, FontStyle style)
         {
             info = new CharacterInfo();
@@ -40,7 +36,6 @@ namespace UnityEngine
         public int size;
         public FontStyle style;
         public float width;
-        public Rect uv;
 
         public int advance { get { return (int)width; } set { width = value; } }
         public int glyphWidth { get; set; }

@@ -43,7 +43,6 @@ namespace UnityEngine
         public static void End() { }
         public static void Vertex(Vector3 v) { }
         public static void Color(Color c) { }
-        public static void Clear(bool clearDepth, bool clearColor, Color backgroundColor) { }
         public static void PushMatrix() { }
         public static void PopMatrix() { }
         public static void LoadOrtho() { }
@@ -51,16 +50,12 @@ namespace UnityEngine
 
     public sealed class Graphics
     {
-        public static void DrawMesh(Mesh mesh, Vector3 position, Quaternion rotation, Material material, int layer) { }
         public static void DrawMesh(Mesh mesh, Matrix4x4 matrix, Material material, int layer) { }
-        public static void DrawMesh(Mesh mesh, Vector3 position, Quaternion rotation, Material material, int layer, Camera camera) { }
-        public static void DrawMesh(Mesh mesh, Matrix4x4 matrix, Material material, int layer, Camera camera) { }
         public static void DrawTexture(Rect screenRect, Texture texture) { }
     }
 
     public sealed class StaticBatchingUtility
     {
-        public static void Combine(GameObject staticBatchRoot) { }
         public static void Combine(GameObject[] gos, GameObject staticBatchRoot) { }
     }
 

@@ -69,9 +69,6 @@ namespace UnityEngine
     public sealed class MaterialPropertyBlock
     {
         readonly Dictionary<string, object> m_props = new Dictionary<string, object>();
-
-        public void Clear() { m_props.Clear(); }
         public void AddColor(string name, Color value) { m_props[name] = value; }
-        internal void CopyFrom(MaterialPropertyBlock o) { m_props.Clear(); foreach (KeyValuePair<string, object> kv in o.m_props) m_props[kv.Key] = kv.Value; }
     }
 }

@@ -17,32 +17,19 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return m_game_object.GetComponent<T>(); }
         public Component GetComponent(Type type) { return m_game_object.GetComponent(type); }
-        public Component GetComponent(string type) { return m_game_object.GetComponent(type); }
         public T[] GetComponents<T>() { return m_game_object.GetComponents<T>(); }
-        public void GetComponents<T>(List<T> results) { m_game_object.GetComponents<T>(results); }
-        public Component[] GetComponents(Type type) { return m_game_object.GetComponents(type); }
         public void GetComponents(Type type, List<Component> results) { UnityEngine.UI.UIComponents.Get(this, type, results); }
         public T GetComponentInChildren<T>() { return m_game_object.GetComponentInChildren<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive) { return m_game_object.GetComponentInChildren<T>(includeInactive); }
-        public Component GetComponentInChildren(Type t) { return m_game_object.GetComponentInChildren(t); }
-        public Component GetComponentInChildren(Type t, bool includeInactive) { return m_game_object.GetComponentInChildren(t, includeInactive); }
-        public T[] GetComponentsInChildren<T>() { return m_game_object.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_game_object.GetComponentsInChildren<T>(includeInactive); }
-        public void GetComponentsInChildren<T>(List<T> results) { m_game_object.GetComponentsInChildren<T>(results); }
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { m_game_object.GetComponentsInChildren<T>(includeInactive, result); }
-        public Component[] GetComponentsInChildren(Type t) { return m_game_object.GetComponentsInChildren(t); }
-        public Component[] GetComponentsInChildren(Type t, bool includeInactive) { return m_game_object.GetComponentsInChildren(t, includeInactive); }
         public T GetComponentInParent<T>() { return m_game_object.GetComponentInParent<T>(); }
-        public Component GetComponentInParent(Type t) { return m_game_object.GetComponentInParent(t); }
-        public T[] GetComponentsInParent<T>() { return m_game_object.GetComponentsInParent<T>(); }
-        public T[] GetComponentsInParent<T>(bool includeInactive) { return m_game_object.GetComponentsInParent<T>(includeInactive); }
 
         // the Unity 4 shortcuts to a sibling component
         public Animation animation { get { return m_game_object.animation; } }
         public Renderer renderer { get { return m_game_object.renderer; } }
         public Collider collider { get { return m_game_object.collider; } }
         public Camera camera { get { return m_game_object.camera; } }
-        public AudioSource audio { get { return m_game_object.audio; } }
 
         public void SendMessage(string methodName) { m_game_object.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { m_game_object.SendMessage(methodName, value); }

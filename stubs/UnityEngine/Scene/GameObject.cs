@@ -148,15 +148,6 @@ namespace UnityEngine
             foreach (Component c in m_components) if (type.IsInstanceOfType(c) && !c.m_destroyed) return c;
             return null;
         }
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in m_components)
-            {
-                if (c.m_destroyed) continue;
-                for (Type t = c.GetType(); t != null; t = t.BaseType) if (t.Name == type || t.FullName == type) return c;
-            }
-            return null;
-        }
         public T[] GetComponents<T>()
         {
             List<T> r = new List<T>();
@@ -168,16 +159,9 @@ namespace UnityEngine
             results.Clear();
             foreach (Component c in m_components) if (c is T && !c.m_destroyed) results.Add((T)(object)c);
         }
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> r = new List<Component>();
-            foreach (Component c in m_components) if (type.IsInstanceOfType(c) && !c.m_destroyed) r.Add(c);
-            return r.ToArray();
-        }
 
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
             if (!includeInactive && !activeInHierarchy) return null;
@@ -205,7 +189,6 @@ namespace UnityEngine
             CollectInChildren(typeof(T), includeInactive, all);
             foreach (Component c in all) results.Add((T)(object)c);
         }
-        public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
         public Component[] GetComponentsInChildren(Type type, bool includeInactive)
         {
             List<Component> all = new List<Component>();
@@ -230,24 +213,12 @@ namespace UnityEngine
             }
             return null;
         }
-        public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-        public T[] GetComponentsInParent<T>(bool includeInactive)
-        {
-            List<T> r = new List<T>();
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                if (!includeInactive && !t.gameObject.activeInHierarchy) continue;
-                foreach (Component c in t.gameObject.m_components) if (c is T && !c.m_destroyed) r.Add((T)(object)c);
-            }
-            return r.ToArray();
-        }
 
         // the Unity 4 shortcuts to a component
         public Animation animation { get { return GetComponent<Animation>(); } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public Collider collider { get { return GetComponent<Collider>(); } }
         public Camera camera { get { return GetComponent<Camera>(); } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
         public void SampleAnimation(Object clip, float time)
         {

@@ -13,8 +13,6 @@ namespace UnityEngine
 
         public bool useGUILayout { get; set; } = true;
 
-        public static void print(object message) { Debug.Log(message); }
-
         // brings Awake/OnEnable/OnDisable in line with the GameObject's active state and enabled
         internal void Reconcile(bool go_active)
         {
@@ -61,25 +59,8 @@ namespace UnityEngine
             }
             return StandInLoop.StartCoroutine(this, routine, null);
         }
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            MethodInfo m = StandInLoop.FindMethod(GetType(), methodName, value != null);
-            if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
-            object r = m.GetParameters().Length == 1 ? m.Invoke(this, new object[] { value }) : m.Invoke(this, null);
-            IEnumerator e = r as IEnumerator;
-            if (e == null) return null;
-            if (gameObject == null || !gameObject.activeInHierarchy) return null;
-            return StandInLoop.StartCoroutine(this, e, methodName);
-        }
-        public void StopCoroutine(IEnumerator routine) { StandInLoop.StopCoroutine(this, routine, null, null); }
-        public void StopCoroutine(Coroutine routine) { StandInLoop.StopCoroutine(this, null, routine, null); }
-        public void StopCoroutine(string methodName) { StandInLoop.StopCoroutine(this, null, null, methodName); }
-        public void StopAllCoroutines() { StandInLoop.StopCoroutinesOf(this); }
 
         // ---- Invoke ----
         public void Invoke(string methodName, float time) { StandInLoop.AddInvoke(this, methodName, time, -1f); }
-        public void CancelInvoke() { StandInLoop.CancelInvokes(this, null); }
-        public void CancelInvoke(string methodName) { StandInLoop.CancelInvokes(this, methodName); }
     }
 }

@@ -87,13 +87,7 @@ namespace UnityEngine
 
         // ---- Instantiate: a deep copy of a hierarchy, references inside it pointing at the copies ----
         public static Object Instantiate(Object original) { return CloneObject(original, null, false, false, Vector3.zero, Quaternion.identity); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return CloneObject(original, null, false, true, position, rotation); }
-        public static Object Instantiate(Object original, Transform parent) { return CloneObject(original, parent, false, false, Vector3.zero, Quaternion.identity); }
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) { return CloneObject(original, parent, instantiateInWorldSpace, false, Vector3.zero, Quaternion.identity); }
         public static T Instantiate<T>(T original) where T : Object { return (T)CloneObject(original, null, false, false, Vector3.zero, Quaternion.identity); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)CloneObject(original, null, false, true, position, rotation); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)CloneObject(original, parent, false, false, Vector3.zero, Quaternion.identity); }
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)CloneObject(original, parent, worldPositionStays, false, Vector3.zero, Quaternion.identity); }
 
         static Object CloneObject(Object original, Transform parent, bool world_stays, bool set_pose, Vector3 position, Quaternion rotation)
         {

@@ -5,7 +5,6 @@ namespace UnityEngine
 {
     public sealed class RectTransform : Transform
     {
-        public enum Edge { Left, Right, Top, Bottom }
         public enum Axis { Horizontal, Vertical }
 
         Vector2 m_anchor_min = new Vector2(0.5f, 0.5f);

@@ -324,19 +324,6 @@ namespace UnityEngine
             s_coroutines.RemoveAll(c => c.m_done);
         }
 
-        internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine, Coroutine co, string method)
-        {
-            foreach (Coroutine c in s_coroutines)
-            {
-                if (c.m_owner != owner || c.m_done) continue;
-                if (co != null && c != co) continue;
-                if (routine != null && c.m_routine != routine) continue;
-                if (method != null && c.m_method_name != method) continue;
-                if (co == null && routine == null && method == null) continue;
-                Finish(c);
-            }
-        }
-
         internal static void StopCoroutinesOf(MonoBehaviour owner)
         {
             foreach (Coroutine c in s_coroutines) if (c.m_owner == owner) Finish(c);
@@ -362,12 +349,6 @@ namespace UnityEngine
         internal static void CancelInvokes(MonoBehaviour mb, string method)
         {
             s_invokes.RemoveAll(e => e.owner == mb && (method == null || e.method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour mb, string method)
-        {
-            foreach (InvokeEntry e in s_invokes) if (e.owner == mb && (method == null || e.method == method)) return true;
-            return false;
         }
 
         static void RunInvokes()
@@ -397,12 +378,6 @@ namespace UnityEngine
             List<KeyValuePair<Object, float>> due = new List<KeyValuePair<Object, float>>();
             s_destroys.RemoveAll(kv => { if (kv.Value <= Time.time) { due.Add(kv); return true; } return false; });
             foreach (KeyValuePair<Object, float> kv in due) Object.DestroyNow(kv.Key);
-        }
-
-        // scene change: everything not kept by DontDestroyOnLoad goes
-        internal static void DestroySceneObjects()
-        {
-            foreach (GameObject go in Roots()) if (!go.m_dont_destroy_on_load) Object.DestroyNow(go);
         }
     }
 }

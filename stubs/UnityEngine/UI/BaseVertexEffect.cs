@@ -33,7 +33,6 @@ namespace UnityEngine.UI
 
         public Color effectColor { get { return m_EffectColor; } set { m_EffectColor = value; if (graphic != null) graphic.SetVerticesDirty(); } }
         public Vector2 effectDistance { get { return m_EffectDistance; } set { m_EffectDistance = value; if (graphic != null) graphic.SetVerticesDirty(); } }
-        public bool useGraphicAlpha { get { return m_UseGraphicAlpha; } set { m_UseGraphicAlpha = value; if (graphic != null) graphic.SetVerticesDirty(); } }
 
         // appends a copy of vertices [start, end) moved by (x, y) in the effect colour
         protected void ApplyShadow(VertexBuff vbo, Color32 color, int start, int end, float x, float y)

@@ -18,33 +18,8 @@ namespace UnityEngine
         public float planeDistance { get; set; } = 100f;
         public bool pixelPerfect { get; set; }
         public float scaleFactor { get; set; } = 1f;
-        public float referencePixelsPerUnit { get; set; } = 100f;
-        public bool overrideSorting { get; set; }
         public int sortingOrder { get; set; }
         public int sortingLayerID { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public bool overridePixelPerfect { get; set; }
-
-        public bool isRootCanvas
-        {
-            get { return transform.parent == null || FindParentCanvas(transform.parent) == null; }
-        }
-
-        public Canvas rootCanvas
-        {
-            get
-            {
-                Canvas c = this;
-                for (Transform t = transform.parent; t != null; t = t.parent)
-                {
-                    var p = t.GetComponent<Canvas>();
-                    if (p != null) c = p;
-                }
-                return c;
-            }
-        }
-
-        public int renderOrder { get { return sortingOrder; } }
 
         // the nearest Canvas on t or above it
         public static Canvas FindParentCanvas(Transform t)

@@ -76,9 +76,6 @@ namespace UnityEngine.UI
             instance.m_GraphicQueue.Remove(element);
         }
 
-        public static bool IsRebuildingLayout() { return instance.m_PerformingLayout; }
-        public static bool IsRebuildingGraphics() { return instance.m_PerformingGraphic; }
-
         private static bool Dead(ICanvasElement e)
         {
             var o = e as Object;
@@ -128,7 +125,6 @@ namespace UnityEngine.UI
     public class GraphicRegistry
     {
         private static readonly Dictionary<Canvas, List<Graphic>> s_Graphics = new Dictionary<Canvas, List<Graphic>>();
-        private static readonly List<Graphic> s_Empty = new List<Graphic>();
 
         public static void RegisterGraphicForCanvas(Canvas c, Graphic graphic)
         {
@@ -144,12 +140,6 @@ namespace UnityEngine.UI
             List<Graphic> list;
             if (c != null && s_Graphics.TryGetValue(c, out list))
                 list.Remove(graphic);
-        }
-
-        public static IList<Graphic> GetGraphicsForCanvas(Canvas canvas)
-        {
-            List<Graphic> list;
-            return canvas != null && s_Graphics.TryGetValue(canvas, out list) ? list : s_Empty;
         }
     }
 }

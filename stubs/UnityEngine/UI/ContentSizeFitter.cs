@@ -1,40 +1,6 @@
 // Stand-in for the Unity engine (UI): ContentSizeFitter and AspectRatioFitter, which size their own RectTransform.
 namespace UnityEngine.UI
 {
-    [AddComponentMenu("Layout/Content Size Fitter", 141), ExecuteInEditMode, RequireComponent(typeof(RectTransform))]
-    public class ContentSizeFitter : UnityEngine.EventSystems.UIBehaviour, ILayoutSelfController
-    {
-        public enum FitMode { Unconstrained, MinSize, PreferredSize }
-
-        [SerializeField] protected FitMode m_HorizontalFit = FitMode.Unconstrained;
-        [SerializeField] protected FitMode m_VerticalFit = FitMode.Unconstrained;
-
-        public FitMode horizontalFit { get { return m_HorizontalFit; } set { m_HorizontalFit = value; SetDirty(); } }
-        public FitMode verticalFit { get { return m_VerticalFit; } set { m_VerticalFit = value; SetDirty(); } }
-
-        private RectTransform rectTransform { get { return transform as RectTransform; } }
-
-        protected override void OnEnable() { base.OnEnable(); SetDirty(); }
-        protected override void OnDisable() { LayoutRebuilder.MarkLayoutForRebuild(rectTransform); base.OnDisable(); }
-        protected override void OnRectTransformDimensionsChange() { SetDirty(); }
-
-        private void HandleSelfFittingAlongAxis(int axis)
-        {
-            FitMode fitting = (axis == 0 ? horizontalFit : verticalFit);
-            if (fitting == FitMode.Unconstrained) return;
-            float size = fitting == FitMode.MinSize ? LayoutUtility.GetMinSize(rectTransform, axis) : LayoutUtility.GetContentPreferredSize(rectTransform, axis);
-            rectTransform.SetSizeWithCurrentAnchors((RectTransform.Axis)axis, size);
-        }
-
-        public virtual void SetLayoutHorizontal() { HandleSelfFittingAlongAxis(0); }
-        public virtual void SetLayoutVertical() { HandleSelfFittingAlongAxis(1); }
-
-        protected void SetDirty()
-        {
-            if (!IsActive()) return;
-            LayoutRebuilder.MarkLayoutForRebuild(rectTransform);
-        }
-    }
 
     [AddComponentMenu("Layout/Aspect Ratio Fitter", 142), ExecuteInEditMode, RequireComponent(typeof(RectTransform))]
     public class AspectRatioFitter : UnityEngine.EventSystems.UIBehaviour, ILayoutSelfController

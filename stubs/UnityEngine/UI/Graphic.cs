@@ -96,8 +96,6 @@ namespace UnityEngine.UI
             set { m_GraphicRaycastType = value; }
         }
 
-        public int depth { get { return transform.GetSiblingIndex(); } }
-
         public RectTransform rectTransform
         {
             get
@@ -167,9 +165,6 @@ namespace UnityEngine.UI
         {
             get { return material != null ? material.mainTexture : null; }
         }
-
-        public bool isVerticesDirty { get { return m_VertsDirty; } }
-        public bool isMaterialDirty { get { return m_MaterialDirty; } }
 
         public virtual void SetAllDirty()
         {
@@ -268,8 +263,6 @@ namespace UnityEngine.UI
             return rectTransform != null ? rectTransform.rect : new Rect();
         }
 
-        public Vector2 PixelAdjustPoint(Vector2 point) { return point; }
-
         // is the screen point on this graphic? (for the raycaster)
         public virtual bool Raycast(Vector2 sp, Camera eventCamera)
         {
@@ -327,8 +320,6 @@ namespace UnityEngine.UI
             if (IsActive())
                 SetVerticesDirty();
         }
-
-        public virtual void OnRebuildRequested() { SetAllDirty(); }
 
         Transform ICanvasElement.transform { get { return transform; } }
     }

@@ -8,13 +8,9 @@ namespace UnityEngine.UI
     [RequireComponent(typeof(Canvas)), AddComponentMenu("Event/Graphic Raycaster")]
     public class GraphicRaycaster : BaseRaycaster
     {
-        public enum BlockingObjects { None = 0, TwoD = 1, ThreeD = 2, All = 3 }
 
         // false: the canvas is seen by raycasts but takes no input (its hits are dropped) -- this game's addition
         public bool can_input = true;
-
-        public bool ignoreReversedGraphics { get; set; } = true;
-        public BlockingObjects blockingObjects { get; set; }
 
         private Canvas m_Canvas;
         private Canvas canvas

@@ -54,17 +54,10 @@ namespace UnityEngine.UI
         }
 
         public Graphic placeholder { get { return m_Placeholder; } set { m_Placeholder = value; UpdateLabel(); } }
-        public char asteriskChar { get { return m_AsteriskChar; } set { m_AsteriskChar = value; UpdateLabel(); } }
         public bool isFocused { get { return m_Focused; } }
-        public bool wasCanceled { get { return m_WasCanceled; } }
         public bool multiLine { get { return m_LineType != LineType.SingleLine; } }
-        public LineType lineType { get { return m_LineType; } set { m_LineType = value; } }
-        public InputType inputType { get { return m_InputType; } set { m_InputType = value; } }
-        public CharacterValidation characterValidation { get { return m_CharacterValidation; } set { m_CharacterValidation = value; } }
         public SubmitEvent onEndEdit { get { return m_OnEndEdit; } set { m_OnEndEdit = value; } }
         public OnChangeEvent onValueChanged { get { return m_OnValueChange; } set { m_OnValueChange = value; } }
-        public OnChangeEvent onValueChange { get { return m_OnValueChange; } set { m_OnValueChange = value; } }
-        public OnValidateInput onValidateInput { get { return m_OnValidateInput; } set { m_OnValidateInput = value; } }
 
         public int characterLimit
         {

@@ -108,17 +108,6 @@ namespace UnityEngine.UI
             rect.SetSizeWithCurrentAnchors(axis == 0 ? RectTransform.Axis.Horizontal : RectTransform.Axis.Vertical, size);
         }
 
-        protected void SetChildAlongAxis(RectTransform rect, int axis, float pos)
-        {
-            if (rect == null) return;
-            SetInsetAndSize(rect, axis, pos, rect.rect.size[axis]);
-        }
-
-        protected void SetChildAlongAxis(RectTransform rect, int axis, float pos, float size)
-        {
-            SetChildAlongAxis(m_RectChildren.IndexOf(rect), rect, axis, pos, size);
-        }
-
         // anchors rect to the left (axis 0) or top (axis 1) edge of its parent, pos away from it, with the given size
         protected static void SetInsetAndSize(RectTransform rect, int axis, float pos, float size)
         {

@@ -27,26 +27,6 @@ namespace UnityEngine.UI
     {
         [SerializeField] private bool m_Maskable = true;
 
-        public bool maskable
-        {
-            get { return m_Maskable; }
-            set { if (m_Maskable == value) return; m_Maskable = value; SetMaterialDirty(); }
-        }
-
-        // the nearest enabled Mask / RectMask2D above (or on) this graphic
-        public Component GetMask()
-        {
-            if (!m_Maskable) return null;
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                var m = t.GetComponent<Mask>();
-                if (m != null && m.enabled) return m;
-                var r = t.GetComponent<RectMask2D>();
-                if (r != null && r.enabled) return r;
-            }
-            return null;
-        }
-
         public virtual void RecalculateMasking() { SetMaterialDirty(); }
         public virtual void RecalculateClipping() { SetVerticesDirty(); }
 

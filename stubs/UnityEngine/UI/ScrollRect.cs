@@ -31,13 +31,6 @@ namespace UnityEngine.UI
         public bool horizontal { get { return m_Horizontal; } set { m_Horizontal = value; } }
         public bool vertical { get { return m_Vertical; } set { m_Vertical = value; } }
         public MovementType movementType { get { return m_MovementType; } set { m_MovementType = value; } }
-        public float elasticity { get { return m_Elasticity; } set { m_Elasticity = value; } }
-        public bool inertia { get { return m_Inertia; } set { m_Inertia = value; } }
-        public float decelerationRate { get { return m_DecelerationRate; } set { m_DecelerationRate = value; } }
-        public float scrollSensitivity { get { return m_ScrollSensitivity; } set { m_ScrollSensitivity = value; } }
-        public RectTransform viewport { get { return m_Viewport; } set { m_Viewport = value; } }
-        public Scrollbar horizontalScrollbar { get { return m_HorizontalScrollbar; } set { m_HorizontalScrollbar = value; } }
-        public Scrollbar verticalScrollbar { get { return m_VerticalScrollbar; } set { m_VerticalScrollbar = value; } }
         public ScrollRectEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
 
         private Vector2 m_PointerStartLocalCursor = Vector2.zero;
@@ -70,8 +63,6 @@ namespace UnityEngine.UI
         {
             get { return m_Viewport != null ? m_Viewport : rectTransform; }
         }
-
-        public Vector2 velocity { get { return m_Velocity; } set { m_Velocity = value; } }
 
         // true while the content shows its top edge
         public bool IsAtTop
@@ -112,8 +103,6 @@ namespace UnityEngine.UI
         }
 
         public override bool IsActive() { return base.IsActive() && m_Content != null; }
-
-        public virtual void StopMovement() { m_Velocity = Vector2.zero; }
 
         public virtual void OnScroll(PointerEventData data)
         {
@@ -477,12 +466,6 @@ namespace UnityEngine.UI
         public void MoveToTarget(GameObject go, bool align_center = false, bool play_anim = true)
         {
             var rt = go != null ? go.transform as RectTransform : null;
-            if (rt == null) return;
-            MoveToTarget(() => GetBounds(rt), align_center, play_anim);
-        }
-
-        public void MoveToTarget(RectTransform rt, bool align_center = false, bool play_anim = true)
-        {
             if (rt == null) return;
             MoveToTarget(() => GetBounds(rt), align_center, play_anim);
         }

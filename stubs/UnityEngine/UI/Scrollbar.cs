@@ -10,8 +10,6 @@ namespace UnityEngine.UI
         public enum Direction { LeftToRight, RightToLeft, BottomToTop, TopToBottom }
 
         [Serializable] public class ScrollEvent : UnityEvent<float> { }
-
-        [SerializeField] private RectTransform m_HandleRect;
         [SerializeField] private Direction m_Direction = Direction.LeftToRight;
         [SerializeField] private float m_Value;
         [SerializeField] private float m_Size = 0.2f;
@@ -19,11 +17,8 @@ namespace UnityEngine.UI
         [SerializeField] private ScrollEvent m_OnValueChanged = new ScrollEvent();
 
         protected Scrollbar() { }
-
-        public RectTransform handleRect { get { return m_HandleRect; } set { m_HandleRect = value; } }
         public Direction direction { get { return m_Direction; } set { m_Direction = value; } }
         public float size { get { return m_Size; } set { m_Size = Mathf.Clamp01(value); } }
-        public int numberOfSteps { get { return m_NumberOfSteps; } set { m_NumberOfSteps = value; } }
         public ScrollEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
 
         public float value

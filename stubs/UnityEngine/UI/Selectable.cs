@@ -38,22 +38,10 @@ namespace UnityEngine.UI
         public Sprite disabledSprite;
     }
 
-    public class AnimationTriggers
-    {
-        public string normalTrigger = "Normal";
-        public string highlightedTrigger = "Highlighted";
-        public string pressedTrigger = "Pressed";
-        public string disabledTrigger = "Disabled";
-    }
-
     public struct Navigation
     {
         public enum Mode { None = 0, Horizontal = 1, Vertical = 2, Automatic = 3, Explicit = 4 }
         public Mode mode;
-        public Selectable selectOnUp;
-        public Selectable selectOnDown;
-        public Selectable selectOnLeft;
-        public Selectable selectOnRight;
         public static Navigation defaultNavigation { get { return new Navigation { mode = Mode.Automatic }; } }
     }
 
@@ -64,13 +52,11 @@ namespace UnityEngine.UI
         protected enum SelectionState { Normal, Highlighted, Pressed, Disabled }
 
         private static readonly List<Selectable> s_List = new List<Selectable>();
-        public static List<Selectable> allSelectables { get { return s_List; } }
 
         [SerializeField] private Navigation m_Navigation = Navigation.defaultNavigation;
         [SerializeField] private Transition m_Transition = Transition.ColorTint;
         [SerializeField] private ColorBlock m_Colors = ColorBlock.defaultColorBlock;
         [SerializeField] private SpriteState m_SpriteState;
-        [SerializeField] private AnimationTriggers m_AnimationTriggers = new AnimationTriggers();
         [SerializeField] private bool m_Interactable = true;
         [SerializeField] private Graphic m_TargetGraphic;
 
@@ -79,9 +65,6 @@ namespace UnityEngine.UI
 
         public Navigation navigation { get { return m_Navigation; } set { m_Navigation = value; } }
         public Transition transition { get { return m_Transition; } set { m_Transition = value; OnSetProperty(); } }
-        public ColorBlock colors { get { return m_Colors; } set { m_Colors = value; OnSetProperty(); } }
-        public SpriteState spriteState { get { return m_SpriteState; } set { m_SpriteState = value; OnSetProperty(); } }
-        public AnimationTriggers animationTriggers { get { return m_AnimationTriggers; } set { m_AnimationTriggers = value; OnSetProperty(); } }
         public Graphic targetGraphic
         {
             get
@@ -110,8 +93,6 @@ namespace UnityEngine.UI
         private bool isPointerInside { get; set; }
         private bool isPointerDown { get; set; }
         private bool hasSelection { get; set; }
-
-        protected SelectionState currentSelectionState { get { return m_CurrentSelectionState; } }
 
         protected Selectable() { }
 
@@ -185,15 +166,7 @@ namespace UnityEngine.UI
             }
         }
 
-        public virtual Selectable FindSelectable(Vector3 dir) { return null; }
-        public virtual Selectable FindSelectableOnLeft() { return m_Navigation.selectOnLeft; }
-        public virtual Selectable FindSelectableOnRight() { return m_Navigation.selectOnRight; }
-        public virtual Selectable FindSelectableOnUp() { return m_Navigation.selectOnUp; }
-        public virtual Selectable FindSelectableOnDown() { return m_Navigation.selectOnDown; }
-
         public virtual void OnMove(AxisEventData eventData) { }
-
-        protected bool IsHighlighted(BaseEventData eventData) { return IsActive() && isPointerInside && !isPointerDown; }
         protected bool IsPressed() { return IsActive() && isPointerInside && isPointerDown; }
 
         private void EvaluateAndTransitionToSelectionState()

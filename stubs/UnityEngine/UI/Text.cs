@@ -21,8 +21,6 @@ namespace UnityEngine.UI
         [SerializeField] private int m_FontSize = 14;
         [SerializeField] private TextAnchor m_Alignment = TextAnchor.UpperLeft;
         [SerializeField] private bool m_RichText = true;
-        [SerializeField] private bool m_BestFit;
-        [SerializeField] private int m_MinSize = 10;
         [SerializeField] private int m_MaxSize = 40;
         [SerializeField] private float m_LineSpacing = 1f;
 
@@ -35,13 +33,6 @@ namespace UnityEngine.UI
         public static void RegisterFont(Font font)
         {
             if (font != null && !s_Fonts.Contains(font)) s_Fonts.Add(font);
-        }
-
-        public static Font FindFont(string name)
-        {
-            foreach (var f in s_Fonts)
-                if (f != null && f.name == name) return f;
-            return null;
         }
 
         // every text (present and future) without its own font uses this one
@@ -86,13 +77,10 @@ namespace UnityEngine.UI
         }
 
         public bool supportRichText { get { return m_RichText; } set { if (m_RichText == value) return; m_RichText = value; SetVerticesDirty(); SetLayoutDirty(); } }
-        public bool resizeTextForBestFit { get { return m_BestFit; } set { m_BestFit = value; SetVerticesDirty(); SetLayoutDirty(); } }
-        public int resizeTextMinSize { get { return m_MinSize; } set { m_MinSize = value; SetVerticesDirty(); SetLayoutDirty(); } }
         public int resizeTextMaxSize { get { return m_MaxSize; } set { m_MaxSize = value; SetVerticesDirty(); SetLayoutDirty(); } }
         public TextAnchor alignment { get { return m_Alignment; } set { if (m_Alignment == value) return; m_Alignment = value; SetVerticesDirty(); SetLayoutDirty(); } }
         public int fontSize { get { return m_FontSize; } set { if (m_FontSize == value) return; m_FontSize = value; SetVerticesDirty(); SetLayoutDirty(); } }
         public float lineSpacing { get { return m_LineSpacing; } set { if (m_LineSpacing == value) return; m_LineSpacing = value; SetVerticesDirty(); SetLayoutDirty(); } }
-        public float pixelsPerUnit { get { return canvas != null ? canvas.scaleFactor : 1f; } }
 
         public override Texture mainTexture
         {

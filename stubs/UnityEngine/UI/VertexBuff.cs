@@ -18,6 +18,5 @@ namespace UnityEngine.UI
 
         public void Clear() { m_Verts.Clear(); }
         public void Add(ref UIVertex v) { m_Verts.Add(v); }
-        public void Add(UIVertex v) { m_Verts.Add(v); }
     }
 }
