@@ -12,7 +12,6 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args) { }
         public ReturnType Call<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
-        public FieldType Get<FieldType>(string fieldName) { return default(FieldType); }
         public FieldType GetStatic<FieldType>(string fieldName) { return default(FieldType); }
         public void Dispose() { }
     }

@@ -67,12 +67,6 @@ namespace UnityEngine
             string v; int r;
             return Get(key, 'i', out v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out r) ? r : defaultValue;
         }
-        public static string GetString(string key) { return GetString(key, ""); }
-        public static string GetString(string key, string defaultValue)
-        {
-            string v;
-            return Get(key, 's', out v) ? v : defaultValue;
-        }
 
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
 

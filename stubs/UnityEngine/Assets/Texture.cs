@@ -98,7 +98,6 @@ namespace UnityEngine
         }
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
-        public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
 
         internal override void OnCloned(Object original)
         {

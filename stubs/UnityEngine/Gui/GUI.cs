@@ -54,21 +54,10 @@ namespace UnityEngine
 
         public static void Label(Rect position, string text) { Record("label", text); }
         public static void Label(Rect position, string text, GUIStyle style) { Record("label", text); }
-        public static void Label(Rect position, GUIContent content) { Record("label", TextOf(content)); }
-        public static void Label(Rect position, GUIContent content, GUIStyle style) { Record("label", TextOf(content)); }
-        public static void Label(Rect position, Texture image) { }
         public static void Box(Rect position, string text) { if (!string.IsNullOrEmpty(text)) Record("box", text); }
-        public static void Box(Rect position, string text, GUIStyle style) { Box(position, text); }
         public static void Box(Rect position, GUIContent content) { Box(position, TextOf(content)); }
-        public static void Box(Rect position, GUIContent content, GUIStyle style) { Box(position, TextOf(content)); }
         public static bool Button(Rect position, string text) { Record("button", text); return Click(text); }
-        public static bool Button(Rect position, string text, GUIStyle style) { return Button(position, text); }
-        public static bool Button(Rect position, GUIContent content) { return Button(position, TextOf(content)); }
-        public static bool Button(Rect position, GUIContent content, GUIStyle style) { return Button(position, TextOf(content)); }
-        public static bool Button(Rect position, Texture image) { return Button(position, image != null ? image.name : ""); }
         public static bool Toggle(Rect position, bool value, string text) { Record("toggle", text + (value ? " [x]" : " [ ]")); return Click(text) ? !value : value; }
-        public static bool Toggle(Rect position, bool value, string text, GUIStyle style) { return Toggle(position, value, text); }
-        public static bool Toggle(Rect position, bool value, GUIContent content) { return Toggle(position, value, TextOf(content)); }
         public static string TextField(Rect position, string text) { Record("field", text); return text; }
         public static string TextArea(Rect position, string text) { Record("field", text); return text; }
     }

@@ -19,17 +19,8 @@ namespace UnityEngine
 
         public static void Label(string text, params GUILayoutOption[] options) { GUI.Label(s_none, text); }
         public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { GUI.Label(s_none, text); }
-        public static void Label(GUIContent content, params GUILayoutOption[] options) { GUI.Label(s_none, content); }
-        public static void Label(GUIContent content, GUIStyle style, params GUILayoutOption[] options) { GUI.Label(s_none, content); }
-        public static void Label(Texture image, params GUILayoutOption[] options) { }
         public static bool Button(string text, params GUILayoutOption[] options) { return GUI.Button(s_none, text); }
-        public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.Button(s_none, text); }
-        public static bool Button(GUIContent content, params GUILayoutOption[] options) { return GUI.Button(s_none, content); }
-        public static bool Button(GUIContent content, GUIStyle style, params GUILayoutOption[] options) { return GUI.Button(s_none, content); }
-        public static bool Button(Texture image, params GUILayoutOption[] options) { return GUI.Button(s_none, image); }
         public static bool Toggle(bool value, string text, params GUILayoutOption[] options) { return GUI.Toggle(s_none, value, text); }
-        public static bool Toggle(bool value, string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.Toggle(s_none, value, text); }
-        public static bool Toggle(bool value, GUIContent content, params GUILayoutOption[] options) { return GUI.Toggle(s_none, value, content); }
         // each entry is a button; clicking one selects it
         public static int Toolbar(int selected, string[] texts, params GUILayoutOption[] options)
         {

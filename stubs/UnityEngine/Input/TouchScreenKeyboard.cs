@@ -5,7 +5,6 @@ namespace UnityEngine
     {
         public static bool hideInput { get; set; }
         public static bool visible { get; private set; }
-        public static Rect area { get { return new Rect(0f, 0f, 0f, 0f); } }
 
         public string text { get; set; }
         public bool active { get; set; }

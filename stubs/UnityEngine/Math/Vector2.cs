@@ -18,9 +18,6 @@ namespace UnityEngine
 
         public static Vector2 zero { get { return new Vector2(0f, 0f); } }
         public static Vector2 one { get { return new Vector2(1f, 1f); } }
-        public static Vector2 up { get { return new Vector2(0f, 1f); } }
-        public static Vector2 left { get { return new Vector2(-1f, 0f); } }
-        public static Vector2 right { get { return new Vector2(1f, 0f); } }
 
         public void Set(float new_x, float new_y) { x = new_x; y = new_y; }
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }

@@ -32,9 +32,7 @@ namespace UnityEngine
         public Camera camera { get { return m_game_object.camera; } }
 
         public void SendMessage(string methodName) { m_game_object.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { m_game_object.SendMessage(methodName, value); }
         public void SendMessage(string methodName, SendMessageOptions options) { m_game_object.SendMessage(methodName, options); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { m_game_object.SendMessage(methodName, value, options); }
     }
 
     public class Behaviour : Component

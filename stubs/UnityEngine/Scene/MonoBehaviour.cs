@@ -59,8 +59,5 @@ namespace UnityEngine
             }
             return StandInLoop.StartCoroutine(this, routine, null);
         }
-
-        // ---- Invoke ----
-        public void Invoke(string methodName, float time) { StandInLoop.AddInvoke(this, methodName, time, -1f); }
     }
 }

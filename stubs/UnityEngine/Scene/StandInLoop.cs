@@ -334,18 +334,6 @@ namespace UnityEngine
             foreach (Coroutine c in s_coroutines) if (c.m_owner != null && ReferenceEquals(c.m_owner.gameObject, go)) Finish(c);
         }
 
-        // ================= Invoke =================
-
-        internal static void AddInvoke(MonoBehaviour mb, string method, float time, float repeat)
-        {
-            if (FindMethod(mb.GetType(), method, false) == null)
-            {
-                Debug.LogError("Trying to Invoke method: " + mb.GetType().Name + "." + method + " couldn't be called.");
-                return;
-            }
-            s_invokes.Add(new InvokeEntry { owner = mb, method = method, time = Time.time + Math.Max(0f, time), repeat = repeat });
-        }
-
         internal static void CancelInvokes(MonoBehaviour mb, string method)
         {
             s_invokes.RemoveAll(e => e.owner == mb && (method == null || e.method == method));
