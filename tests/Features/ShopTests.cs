@@ -193,6 +193,10 @@ namespace Tests.Features
                 LineupView.Click(mystery, "mall80001");
                 Assert.Equal(3, shown.Count);
                 Assert.IsType<CommonMessagePanel>(shown[2]);
+                // the good's per-role limit (the row's limit_num, 3), as the mall reads it at the role's VIP level: its buy checks
+                // it and sends it as the count (the panel wrote it under ch_times<n>, fields MallItem has not)
+                var good = (entity.MallItem)mygui_ext.GetData(LineupView.Find(mystery, "mall80001"));
+                Assert.Equal(3, PluginMM.mall.GetRoleLimitNum(good));
             }
             finally
             {
@@ -239,6 +243,7 @@ namespace Tests.Features
                 LineupView.Find(go, "dragonshop").SetActive(true); // no tab of the panel selects the dragon page
                 Assert.Single(Items(go, "dragonshop", "shop_item "));
                 Assert.Single(Items(go, "dragonshop", "menu_item11"));
+                Assert.Equal("menu_item11", MenuSelected(go, "MenuList")); // each page marks its shown menu (the pages asked for other names)
                 Tab(go, "toggle_active_btn");
                 Assert.Empty(Items(go, "activeshop", "buy_item ")); // no active shop open yet
                 Tab(go, "toggle_mall_btn");
@@ -274,6 +279,7 @@ namespace Tests.Features
                 // the honour page redraws on its own shop's counts too (its update was never subscribed)
                 Predicate<UnityEngine.GameObject> grey = b => !b.GetComponent<UnityEngine.UI.Button>().interactable;
                 Tab(go, "toggle_honour_btn");
+                Assert.Equal("menu_item2", MenuSelected(go, "toggle_menu"));
                 int greyed = Items(go, "honourshop", "img_bg_xianshilibao002").FindAll(grey).Count;
                 cnt.id = 20001;
                 cnt.num = 3; // its whole limit
@@ -367,6 +373,11 @@ namespace Tests.Features
         static void Tab(UnityEngine.GameObject go, string toggle)
         {
             LineupView.Find(go, toggle).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+        }
+
+        static string MenuSelected(UnityEngine.GameObject go, string menu)
+        {
+            return LineupView.Find(go, menu).GetComponent<UnityEngine.UI.ToggleGroup>().GetSelectedItemId();
         }
 
         static List<UnityEngine.GameObject> Items(UnityEngine.GameObject go, string page, string prefix)
