@@ -43,7 +43,6 @@ namespace UnityEngine
             if (m_destroyed) return;
             if (m_on) { m_on = false; StandInLoop.CallMessage(this, "OnDisable", null); }
             StandInLoop.StopCoroutinesOf(this);
-            StandInLoop.CancelInvokes(this, null);
             if (m_awake_called) StandInLoop.CallMessage(this, "OnDestroy", null);
             m_destroyed = true;
         }

@@ -21,18 +21,9 @@ namespace UnityEngine
         static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
         static readonly List<MonoBehaviour> s_pending_start = new List<MonoBehaviour>();
         static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
-        static readonly List<InvokeEntry> s_invokes = new List<InvokeEntry>();
         static readonly List<KeyValuePair<Object, float>> s_destroys = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<Type, Dictionary<string, MethodInfo[]>> s_methods = new Dictionary<Type, Dictionary<string, MethodInfo[]>>();
         static int s_creation_counter;
-
-        class InvokeEntry
-        {
-            public MonoBehaviour owner;
-            public string method;
-            public float time;
-            public float repeat;
-        }
 
         // ================= the public hook =================
 
@@ -53,7 +44,6 @@ namespace UnityEngine
             }
 
             Broadcast("Update", true);
-            RunInvokes();
             StepCoroutines(Phase.Normal);
             RunPendingStarts();
             Broadcast("LateUpdate", true);
@@ -332,25 +322,6 @@ namespace UnityEngine
         internal static void StopCoroutinesOf(GameObject go)
         {
             foreach (Coroutine c in s_coroutines) if (c.m_owner != null && ReferenceEquals(c.m_owner.gameObject, go)) Finish(c);
-        }
-
-        internal static void CancelInvokes(MonoBehaviour mb, string method)
-        {
-            s_invokes.RemoveAll(e => e.owner == mb && (method == null || e.method == method));
-        }
-
-        static void RunInvokes()
-        {
-            if (s_invokes.Count == 0) return;
-            foreach (InvokeEntry e in s_invokes.ToArray())
-            {
-                if (!s_invokes.Contains(e)) continue;
-                if (e.owner.m_destroyed) { s_invokes.Remove(e); continue; }
-                if (e.time > Time.time) continue;
-                if (e.repeat > 0f) e.time += e.repeat;
-                else s_invokes.Remove(e);
-                CallMessage(e.owner, e.method, null);
-            }
         }
 
         // ================= destruction =================
