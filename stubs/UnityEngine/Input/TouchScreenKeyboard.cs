@@ -5,14 +5,11 @@ namespace UnityEngine
     {
         public static bool hideInput { get; set; }
         public static bool visible { get; private set; }
-        public static Rect area { get { return new Rect(0f, 0f, 0f, 0f); } }
 
         public string text { get; set; }
         public bool active { get; set; }
 
         TouchScreenKeyboard(string text) { this.text = text; active = true; }
-
-        public static TouchScreenKeyboard Open(string text) { return Open(text, TouchScreenKeyboardType.Default); }
         public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType, bool autocorrection = true, bool multiline = false, bool secure = false, bool alert = false, string textPlaceholder = "")
         {
             visible = true;
