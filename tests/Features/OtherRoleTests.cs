@@ -151,5 +151,39 @@ namespace Tests.Features
                 role_model.role = saved_role;
             }
         }
+
+        // the settings' "hide others" (Stealth_Tog: BaseApp.config.show_other_appear) hides the other roles' looks in the
+        // main city and the newcomer scene (scene sort 1): PluginApp's config update hands it to the objects each frame;
+        // in other scenes they show whatever the setting
+        [Fact]
+        public void HideOthersSettingHidesOtherRolesOnlyInTheCity()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var saved = BaseApp.config;
+            if (saved == null)
+                BaseApp.config = new UnityEngine.GameObject("config").AddComponent<BaseConfig>(); // as BaseApp's start makes it
+            var config = BaseApp.config;
+            bool show = config.show_other_appear;
+            var update = typeof(PluginApp).GetMethod("UpdateConfig", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            try
+            {
+                ObjBehaviour bob = ShengBeiTests.PlayersInCity(78)[0];
+                config.show_other_appear = true;
+                update.Invoke(null, null);
+                Assert.True(bob.AppearVisibleSetting);
+                config.show_other_appear = false;
+                update.Invoke(null, null);
+                Assert.False(bob.AppearVisibleSetting);
+
+                PluginMM.scene.model.scene_base.scene_sort_id = 45; // a war scene
+                update.Invoke(null, null);
+                Assert.True(bob.AppearVisibleSetting);
+            }
+            finally
+            {
+                config.show_other_appear = show;
+                BaseApp.config = saved;
+            }
+        }
     }
 }
