@@ -185,5 +185,37 @@ namespace Tests.Features
                 BaseApp.config = saved;
             }
         }
+
+        // another role picked as the main role's target (MainRoleControl.SetTarget, as a tap on an enemy role or the
+        // skill bar's enum_enemy_next does) shows in the main UI's target info (target_info_root.json) with its name
+        // and level: the info redraws on the target change (TargetChangeEvent, never subscribed before)
+        [Fact]
+        public void TargetedRoleShowsInTheTargetInfo()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var main_field = PluginMM.mainRole.GetType().GetField("_main_behaviour", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var main_role = main_field.GetValue(PluginMM.mainRole);
+            UnityEngine.GameObject go = null;
+            var objs = ShengBeiTests.PlayersInCity(79, 80);
+            try
+            {
+                main_field.SetValue(PluginMM.mainRole, objs[0]);
+                objs[1].Data.appear = new RoleAppearData { gcid = 80, nick = "Bob", prof = 1, gender = 2, level = 12 };
+                go = LineupView.Show("target_info_root.json", new mainui.TargetInfoLogic());
+                UnityEngine.GameObject role = LineupView.Find(go, "bg_role");
+                Assert.False(role.activeSelf);
+
+                PluginMM.mainRole.SetTarget(objs[1], false);
+                Assert.True(role.activeSelf);
+                Assert.Equal("Bob", LineupView.Find(role, "nick").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("12", LineupView.Find(role, "lv_num").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                PluginMM.mainRole.SetTarget(null, false);
+                main_field.SetValue(PluginMM.mainRole, main_role);
+                LineupView.Hide(go);
+            }
+        }
     }
 }

@@ -32,6 +32,8 @@ namespace mainui
 			this._go_other = base.FindChild("bg_other", false, true);
 			mygui_ext.SetActive(this._go_role, "child_a", false, true);
 			mygui_ext.SetActive(this._go_role, "child_b", false, true);
+			PluginMM.mainRole.TargetChangeEvent += this.UpdateUI;
+			PluginMM.mainRole.LockTargetChangeEvent += this.UpdateLockTarget;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
