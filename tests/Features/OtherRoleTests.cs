@@ -188,7 +188,7 @@ namespace Tests.Features
 
         // another role picked as the main role's target (MainRoleControl.SetTarget, as a tap on an enemy role or the
         // skill bar's enum_enemy_next does) shows in the main UI's target info (target_info_root.json) with its name
-        // and level: the info redraws on the target change (TargetChangeEvent, never subscribed before)
+        // and level: the info redraws on the target change (TargetChangeEvent, never subscribed before); its lock button locks it
         [Fact]
         public void TargetedRoleShowsInTheTargetInfo()
         {
@@ -209,9 +209,12 @@ namespace Tests.Features
                 Assert.True(role.activeSelf);
                 Assert.Equal("Bob", LineupView.Find(role, "nick").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal("12", LineupView.Find(role, "lv_num").GetComponent<UnityEngine.UI.Text>().text);
+                LineupView.Click(role, "btn_lock"); // outside a peace scene the lock button locks the target
+                Assert.True(PluginMM.mainRole.LockTarget);
             }
             finally
             {
+                PluginMM.mainRole.LockTarget = false;
                 PluginMM.mainRole.SetTarget(null, false);
                 main_field.SetValue(PluginMM.mainRole, main_role);
                 LineupView.Hide(go);
