@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using PackLovers;
 using Xunit;
@@ -58,6 +59,53 @@ namespace Tests.Features
                 model.RecvMarryFromSenderEvent -= on_proposal;
                 PluginMM.scene.model.scene_base = scene_base;
                 PluginApp.network = network;
+            }
+        }
+
+        // the marry NPC (NpcBase 10075, a shipped row placed in the newcomer scene) offers its talk buttons; its third,
+        // apply-marry, needs function 100 and an unmarried role (the model's lovers' info, made at its start, as its
+        // restart makes it), and then opens MarryApplyPanel
+        [Fact]
+        public void MarryNpcTalkAppliesForMarriage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("NpcBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "NpcBase.xml")));
+            var model = PluginMM.lovers.model;
+            var buttons = (System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, Action>>)typeof(AutoPlayControl)
+                .GetMethod("GetTalkBtnCallBacks", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(PluginMM.autoPlay, new object[] { DB.NpcBaseMap[10075] });
+            var role = PluginMM.role.model.role;
+            if (role == null)
+                PluginMM.role.model.role = new entity.Character();
+            int level = PluginMM.role.model.role.level;
+            PluginMM.role.model.role.level = 1;
+            var notice_go = LineupView.Notice();
+            var apply_field = typeof(LoversControl).GetField("_marry_apply_panel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            mygui2.MyPanel2 apply = null;
+            try
+            {
+                Assert.Equal(Lang.GetString("lovers_btn_apply_marry"), buttons[2].Key); // the talk's btn_area_btn_2
+                LineupView.OpenFuncs(); // function 100 closed: its tip, no panel
+                buttons[2].Value();
+                Assert.Null(apply_field.GetValue(PluginMM.lovers));
+                LineupView.OpenFuncs(100);
+                buttons[2].Value(); // the model's lovers' info from its start: no lover
+                apply = (mygui2.MyPanel2)apply_field.GetValue(PluginMM.lovers);
+                Assert.True(apply.IsShow);
+                model.lovers_info.lover_cid = 77; // married: the tip instead
+                buttons[2].Value();
+                Assert.Equal(Lang.GetString("#{lovers_notice_cry5}"), LineupView.Tip());
+            }
+            finally
+            {
+                var shown = (System.Collections.IList)typeof(mygui2.MyPanel2).GetField("_show_panel_list", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+                shown.Remove(apply);
+                apply_field.SetValue(PluginMM.lovers, null);
+                LineupView.NoticeBack(notice_go);
+                PluginMM.role.model.role.level = level;
+                PluginMM.role.model.role = role;
+                model.lovers_info.lover_cid = 0;
             }
         }
 

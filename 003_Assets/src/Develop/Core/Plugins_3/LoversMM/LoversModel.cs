@@ -62,6 +62,7 @@ internal class LoversModel : Model {
 
     public override void OnAppInit()
     {
+        lovers_info = NewLoversInfo();
         InitLoverRingInfo();
         SetLoverFightRadixDefault();
 
