@@ -62,17 +62,10 @@ namespace UnityEngine
             v = raw.Substring(1);
             return true;
         }
-        public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue)
         {
             string v; int r;
             return Get(key, 'i', out v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out r) ? r : defaultValue;
-        }
-        public static string GetString(string key) { return GetString(key, ""); }
-        public static string GetString(string key, string defaultValue)
-        {
-            string v;
-            return Get(key, 's', out v) ? v : defaultValue;
         }
 
         public static bool HasKey(string key) { return Values.ContainsKey(key); }

@@ -19,17 +19,8 @@ namespace UnityEngine
 
         public static void Label(string text, params GUILayoutOption[] options) { GUI.Label(s_none, text); }
         public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { GUI.Label(s_none, text); }
-        public static void Label(GUIContent content, params GUILayoutOption[] options) { GUI.Label(s_none, content); }
-        public static void Label(GUIContent content, GUIStyle style, params GUILayoutOption[] options) { GUI.Label(s_none, content); }
-        public static void Label(Texture image, params GUILayoutOption[] options) { }
         public static bool Button(string text, params GUILayoutOption[] options) { return GUI.Button(s_none, text); }
-        public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.Button(s_none, text); }
-        public static bool Button(GUIContent content, params GUILayoutOption[] options) { return GUI.Button(s_none, content); }
-        public static bool Button(GUIContent content, GUIStyle style, params GUILayoutOption[] options) { return GUI.Button(s_none, content); }
-        public static bool Button(Texture image, params GUILayoutOption[] options) { return GUI.Button(s_none, image); }
         public static bool Toggle(bool value, string text, params GUILayoutOption[] options) { return GUI.Toggle(s_none, value, text); }
-        public static bool Toggle(bool value, string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.Toggle(s_none, value, text); }
-        public static bool Toggle(bool value, GUIContent content, params GUILayoutOption[] options) { return GUI.Toggle(s_none, value, content); }
         // each entry is a button; clicking one selects it
         public static int Toolbar(int selected, string[] texts, params GUILayoutOption[] options)
         {
@@ -41,27 +32,15 @@ namespace UnityEngine
             }
             return r;
         }
-        public static int Toolbar(int selected, string[] texts, GUIStyle style, params GUILayoutOption[] options) { return Toolbar(selected, texts, options); }
         public static string TextField(string text, params GUILayoutOption[] options) { return GUI.TextField(s_none, text); }
-        public static string TextField(string text, int maxLength, params GUILayoutOption[] options) { return GUI.TextField(s_none, text); }
-        public static string TextField(string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.TextField(s_none, text); }
-        public static string TextField(string text, int maxLength, GUIStyle style, params GUILayoutOption[] options) { return GUI.TextField(s_none, text); }
         public static string TextArea(string text, params GUILayoutOption[] options) { return GUI.TextArea(s_none, text); }
-        public static string TextArea(string text, int maxLength, params GUILayoutOption[] options) { return GUI.TextArea(s_none, text); }
-        public static string TextArea(string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.TextArea(s_none, text); }
 
         public static void Space(float pixels) { }
         public static void BeginHorizontal(params GUILayoutOption[] options) { }
-        public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] options) { }
-        public static void BeginHorizontal(string text, GUIStyle style, params GUILayoutOption[] options) { }
         public static void EndHorizontal() { }
         public static void BeginVertical(params GUILayoutOption[] options) { }
-        public static void BeginVertical(GUIStyle style, params GUILayoutOption[] options) { }
-        public static void BeginVertical(string text, GUIStyle style, params GUILayoutOption[] options) { }
         public static void EndVertical() { }
-        public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
         public static Vector2 BeginScrollView(Vector2 scrollPosition, GUIStyle style, params GUILayoutOption[] options) { return scrollPosition; }
-        public static Vector2 BeginScrollView(Vector2 scrollPosition, bool alwaysShowHorizontal, bool alwaysShowVertical, params GUILayoutOption[] options) { return scrollPosition; }
         public static void EndScrollView() { }
     }
 

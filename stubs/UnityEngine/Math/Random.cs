@@ -4,13 +4,6 @@ namespace UnityEngine
     public static class Random
     {
         static System.Random s_rng = new System.Random();
-        static int s_seed;
-
-        public static int seed
-        {
-            get { return s_seed; }
-            set { s_seed = value; s_rng = new System.Random(value); }
-        }
 
         // a float in [min, max] (both ends inclusive)
         public static float Range(float min, float max) { return min + (float)s_rng.NextDouble() * (max - min); }
@@ -19,26 +12,6 @@ namespace UnityEngine
         {
             if (max <= min) return min;
             return s_rng.Next(min, max);
-        }
-        public static float value { get { return (float)s_rng.NextDouble(); } }
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                float a = Range(0f, 2f * Mathf.PI);
-                float r = Mathf.Sqrt(value);
-                return new Vector2(Mathf.Cos(a) * r, Mathf.Sin(a) * r);
-            }
-        }
-        public static Vector3 onUnitSphere
-        {
-            get
-            {
-                float z = Range(-1f, 1f);
-                float a = Range(0f, 2f * Mathf.PI);
-                float r = Mathf.Sqrt(1f - z * z);
-                return new Vector3(r * Mathf.Cos(a), r * Mathf.Sin(a), z);
-            }
         }
     }
 }

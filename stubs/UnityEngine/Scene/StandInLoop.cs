@@ -21,18 +21,9 @@ namespace UnityEngine
         static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
         static readonly List<MonoBehaviour> s_pending_start = new List<MonoBehaviour>();
         static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
-        static readonly List<InvokeEntry> s_invokes = new List<InvokeEntry>();
         static readonly List<KeyValuePair<Object, float>> s_destroys = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<Type, Dictionary<string, MethodInfo[]>> s_methods = new Dictionary<Type, Dictionary<string, MethodInfo[]>>();
         static int s_creation_counter;
-
-        class InvokeEntry
-        {
-            public MonoBehaviour owner;
-            public string method;
-            public float time;
-            public float repeat;
-        }
 
         // ================= the public hook =================
 
@@ -53,7 +44,6 @@ namespace UnityEngine
             }
 
             Broadcast("Update", true);
-            RunInvokes();
             StepCoroutines(Phase.Normal);
             RunPendingStarts();
             Broadcast("LateUpdate", true);
@@ -324,19 +314,6 @@ namespace UnityEngine
             s_coroutines.RemoveAll(c => c.m_done);
         }
 
-        internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine, Coroutine co, string method)
-        {
-            foreach (Coroutine c in s_coroutines)
-            {
-                if (c.m_owner != owner || c.m_done) continue;
-                if (co != null && c != co) continue;
-                if (routine != null && c.m_routine != routine) continue;
-                if (method != null && c.m_method_name != method) continue;
-                if (co == null && routine == null && method == null) continue;
-                Finish(c);
-            }
-        }
-
         internal static void StopCoroutinesOf(MonoBehaviour owner)
         {
             foreach (Coroutine c in s_coroutines) if (c.m_owner == owner) Finish(c);
@@ -345,43 +322,6 @@ namespace UnityEngine
         internal static void StopCoroutinesOf(GameObject go)
         {
             foreach (Coroutine c in s_coroutines) if (c.m_owner != null && ReferenceEquals(c.m_owner.gameObject, go)) Finish(c);
-        }
-
-        // ================= Invoke =================
-
-        internal static void AddInvoke(MonoBehaviour mb, string method, float time, float repeat)
-        {
-            if (FindMethod(mb.GetType(), method, false) == null)
-            {
-                Debug.LogError("Trying to Invoke method: " + mb.GetType().Name + "." + method + " couldn't be called.");
-                return;
-            }
-            s_invokes.Add(new InvokeEntry { owner = mb, method = method, time = Time.time + Math.Max(0f, time), repeat = repeat });
-        }
-
-        internal static void CancelInvokes(MonoBehaviour mb, string method)
-        {
-            s_invokes.RemoveAll(e => e.owner == mb && (method == null || e.method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour mb, string method)
-        {
-            foreach (InvokeEntry e in s_invokes) if (e.owner == mb && (method == null || e.method == method)) return true;
-            return false;
-        }
-
-        static void RunInvokes()
-        {
-            if (s_invokes.Count == 0) return;
-            foreach (InvokeEntry e in s_invokes.ToArray())
-            {
-                if (!s_invokes.Contains(e)) continue;
-                if (e.owner.m_destroyed) { s_invokes.Remove(e); continue; }
-                if (e.time > Time.time) continue;
-                if (e.repeat > 0f) e.time += e.repeat;
-                else s_invokes.Remove(e);
-                CallMessage(e.owner, e.method, null);
-            }
         }
 
         // ================= destruction =================
@@ -397,12 +337,6 @@ namespace UnityEngine
             List<KeyValuePair<Object, float>> due = new List<KeyValuePair<Object, float>>();
             s_destroys.RemoveAll(kv => { if (kv.Value <= Time.time) { due.Add(kv); return true; } return false; });
             foreach (KeyValuePair<Object, float> kv in due) Object.DestroyNow(kv.Key);
-        }
-
-        // scene change: everything not kept by DontDestroyOnLoad goes
-        internal static void DestroySceneObjects()
-        {
-            foreach (GameObject go in Roots()) if (!go.m_dont_destroy_on_load) Object.DestroyNow(go);
         }
     }
 }
