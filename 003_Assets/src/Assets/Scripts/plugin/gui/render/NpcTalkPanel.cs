@@ -284,11 +284,10 @@ internal class NpcTalkPanel : mygui2.MyPanel2 {
 		}
 	}
 
-	// 代点一下: 有第 i 个功能按钮时按它, 否则同点对话框
+	// 代点一下对话框 (对话协程离开时收尾): 同点对话框, 不按功能按钮
 	public void Click(int i)
 	{
-		if (_btn_callbacks != null && _btn_callbacks.Count > i) onClickFuncBtn(i);
-		else Clicked = "clicked";
+		Clicked = "clicked";
 	}
 
 	public bool IsMarryGiftDialog()
