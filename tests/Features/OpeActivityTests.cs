@@ -186,6 +186,42 @@ namespace Tests.Features
             }
         }
 
+        // an opener naming an activity by its base id (showActivityPanel(5)) selects that activity's menu item,
+        // named "menuitem" + its menu id (base + 6000000), not the first; it set the bare base id, which no item has
+        [Fact]
+        public void OpenerByBaseIdSelectsThatActivitysMenu()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new B2C_OPE_ACTIVITY_MENUS_GET();
+                msg.last_updated = 1;
+                msg.arr_ope_act_menu = new List<PackOpeActivity.OpeActivityMenu>();
+                foreach (int id in new[] { 6000001, 6000005 })
+                    msg.arr_ope_act_menu.Add(new PackOpeActivity.OpeActivityMenu { id = id, title = "a" + id, panel_type_id = 3,
+                        stime = 0, etime = int.MaxValue, order_by = id, func_open_id = 0 });
+                go = LineupView.Show("opeactivitypanel.json", new OpeActivityPanel());
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_MENUS_GET, msg));
+                PluginMM.opeActivity.model.GetOpeInfo_bybaseid(5).is_fetch_finished = true;
+                PluginMM.opeActivity.showActivityPanel(5);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_MENUS_GET, msg));
+                var list = LineupView.Find(go, "menulist");
+                Assert.True(LineupView.Find(list, "menuitem6000005").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.False(LineupView.Find(list, "menuitem6000001").GetComponent<UnityEngine.UI.Toggle>().isOn);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                PluginMM.ope_act_comm.model.ope_act_menus.Clear();
+                OpeActivityPanel.SelectPageId = OpeActivityPanel.PRE_STRING + "6000001";
+            }
+        }
+
         // the consume toplist page (OpeConsumeToplistLogic, panel type 21) on the children its code looks up listens
         // from its init (its handlers were never subscribed): my consumed gold's answer, the join info (handed on as
         // decoded: hidden field names) and the consume toplist's answer (my rank) redraw its reward text

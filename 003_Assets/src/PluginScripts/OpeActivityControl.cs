@@ -400,7 +400,7 @@ class OpeActivityControl : Control
                 {
                     m_activityPanel = new OpeActivityPanel();
                 }
-                OpeActivityPanel.SelectPageId = opetypeid + "";
+                OpeActivityPanel.SelectPageId = OpeActivityPanel.PRE_STRING + opeinfo.id;
             }
         }
         ShowPanel(ref m_activityPanel, true);
