@@ -217,5 +217,44 @@ namespace Tests.Features
                 PluginMM.role.model.role = role;
             }
         }
+
+        // Cross-server PK: the server's join answer (M2C_PKSERVER_JOIN_IN) enters the PK game and logs the role in there;
+        // the PK server's forced leave then logs out of the game and leaves the PK server.
+        [Fact]
+        public void PkServerJoinLogsInAndItsForcedLeaveLeaves()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var login_ch = PluginMM.plugin_loader.model.login_ch;
+            if (login_ch == null)
+                PluginMM.plugin_loader.model.login_ch = new entity.Character(); // as the login's role
+            var state_field = typeof(GlobalPkControl).GetField("__state", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            var state = state_field.GetValue(PluginMM.globak_pk);
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                var join = new System.Collections.Hashtable { { "game_id", 16 }, { "room_id", 16 } };
+                Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.M2C_PKSERVER_JOIN_IN, true, join));
+                Assert.True(PluginMM.globak_pk.IsEntered);
+                Assert.Contains(sent, x => x.Contains("C2B_CHARACTER_CHARACTER_LOGIN"));
+                Assert.DoesNotContain(sent, x => x.Contains("C2M_SCENE_LEAVE_PK_SERVER"));
+
+                LineupView.Dispatch(PackPKServer.PKM2C_NOTICE_LEAVE_PK_SERVER.GetPBMsgInfo(), new PackPKServer.PKM2C_NOTICE_LEAVE_PK_SERVER(), OpCodes_S2C.PKM2C_NOTICE_LEAVE_PK_SERVER);
+                Assert.False(PluginMM.globak_pk.IsEntered);
+                Assert.Contains(sent, x => x.Contains("C2PKB_SCENE_LOGOUT"));
+                Assert.Contains(sent, x => x.Contains("C2M_SCENE_LEAVE_PK_SERVER"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                PluginMM.plugin_loader.model.login_ch = login_ch;
+                state_field.SetValue(PluginMM.globak_pk, state);
+                PluginApp.network = network;
+            }
+        }
     }
 }

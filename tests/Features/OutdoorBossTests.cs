@@ -76,5 +76,23 @@ namespace Tests.Features
             Assert.Empty(model.LinweiBossInfo);
             Assert.Null(PluginMM.outdoor_boss.GetNearestBoss());
         }
+
+        // Outdoor PK field (scene sort 63, entered by the server's scene entry): its behaviour, OutDoorPkControl, sides the
+        // roles by their camp (zhenyin): another camp is an enemy, the own a friend; its only button is the leave.
+        [Fact]
+        public void PkFieldSidesTheRolesByTheirCamp()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var behavior = (SceneBehavior)PluginMM.scene.GetBehaviour(entity.SceneDefs.SCENE_SORT_ID_OUTDOOR_ALL);
+            Assert.Same(PluginMM.outdoorpk, behavior);
+            var self = new ObjData();
+            self.zhenyin = 1;
+            var other = new ObjData();
+            other.zhenyin = 2;
+            Assert.Equal(ObjCampType.Enemy, behavior.GetCamp(self, other));
+            other.zhenyin = 1;
+            Assert.Equal(ObjCampType.Friend, behavior.GetCamp(self, other));
+            Assert.Equal(MainButtonMode.Leave, behavior.GetMainButtonMode());
+        }
     }
 }
