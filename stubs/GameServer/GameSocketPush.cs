@@ -25,7 +25,7 @@ namespace GameServer
         ///     the stand-in answers its appearance data.
         /// clients
         ///     the connected clients.
-        /// Each goes to every registered client; the log tells what was sent.
+        /// Each goes to the registered clients the message is for (see Targets); the log tells what was sent.
         /// </summary>
         bool OnCommand(string line)
         {
