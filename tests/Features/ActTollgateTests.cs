@@ -27,6 +27,12 @@ namespace Tests.Features
             var saved_role = role_model.role;
             role_model.role = new entity.Character();
             role_model.role.level = 10;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_ACT_TOLLGATE_MAIN")) sent.Add(text); };
+            UnityEngine.Application.logMessageReceived += on_log;
             try
             {
                 var act = new M2C_ACT_TOLLGATE_ACT();
@@ -34,10 +40,11 @@ namespace Tests.Features
                 act.end_time = TimeUtils.GetServerTimeSec() + 3600;
                 act.character_level_min = 1;
                 act.character_level_max = 100;
-                // the activity's answer makes the Control ask for the progress over the socket (none here): taken as decoded
+                // the activity's answer opens the activity and makes the Control ask for the progress
                 int opcode = (int)OpCodes_S2C.M2C_ACT_TOLLGATE_ACT;
-                model._act_tollgate_info = (M2C_ACT_TOLLGATE_ACT)Wire.EncodeDecode(M2C_ACT_TOLLGATE_ACT.GetPBMsgInfo(), act, opcode);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_ACT_TOLLGATE_ACT.GetPBMsgInfo(), act, opcode)));
                 Assert.True(PluginMM.acttollgate.CheckisOpen());
+                Assert.Single(sent);
 
                 var main = new M2C_ACT_TOLLGATE_MAIN();
                 main.scene_id_list = new List<int> { 30001 };
@@ -51,6 +58,8 @@ namespace Tests.Features
             }
             finally
             {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                PluginApp.network = network;
                 model.OnRecvActTollgateMain -= on_main;
                 model._act_tollgate_info = saved_act;
                 model._act_tollgate_main = saved_main;

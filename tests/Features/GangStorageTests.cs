@@ -16,6 +16,7 @@ namespace Tests.Features
         public void StorageAnswerReachesModelAndClearGoesBackToFirstPages()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory));
             var model = PluginMM.gangstorage.model;
             int updates = 0;
             Action on_update = () => updates++;
@@ -24,7 +25,8 @@ namespace Tests.Features
             {
                 var msg = new B2C_GANG_STORAGE_GET();
                 msg.total_count = 12;
-                msg.gang_storages = new List<PackGangStorage.GangStorageInfo>();
+                msg.gang_storages = new List<PackGangStorage.GangStorageInfo> { new PackGangStorage.GangStorageInfo {
+                    id = 1, cid = 2, equip_id = 21010101, exp = 0, equip_json = "", nick = "Bob", quality = 1, rank_weight = 0 } };
                 msg.gang_size = 200;
                 msg.member_size = 20;
                 msg.count = 0;
@@ -38,6 +40,7 @@ namespace Tests.Features
                 Assert.Equal(3, model.GetMyItemNum());
                 Assert.Equal(200, model.max_size);
                 Assert.Equal(20, model.memberSize);
+                Assert.Equal(21010101, Assert.Single(model.StorageList[0]).equip_id); // filed under its item's profession (0)
 
                 model.cur_pageids[2] = 5;
                 model.ClearStorage();

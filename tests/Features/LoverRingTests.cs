@@ -21,7 +21,7 @@ namespace Tests.Features
             try
             {
                 var msg = new M2C_LOVER_RING_INFO();
-                msg.cur_level = 2;
+                msg.cur_level = 3; // not the training answer's level 2, which another test may leave in the model
                 msg.cur_exp = 30;
                 msg.had_tupo = true;
                 int opcode = (int)OpCodes_S2C.M2C_LOVER_RING_INFO;
@@ -29,7 +29,7 @@ namespace Tests.Features
 
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
                 Assert.Equal(1, updates);
-                Assert.Equal(2, model.cur_level);
+                Assert.Equal(3, model.cur_level);
                 Assert.Equal(30, model.cur_exp);
                 Assert.True(model.tupo_flag);
             }
