@@ -13,26 +13,23 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class EquipJewelTests
     {
+        // a hole opened past the third: the player sees the model's tip (EquipJewelEmbedLogic's handler is never subscribed)
         [Fact]
-        public void OpenHoleAnswerReachesTheListeners()
+        public void OpenHoleAnswerShowsTheHoleTip()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            var model = PluginMM.equip_jewel_ctrl.model;
-            var holes = new List<int>();
-            Action<M2C_CHITEM_BAR_JEWEL_OPENHOLE> on_hole = m => { holes.Add(m.order_by); holes.Add(m.embed_pos); };
-            model.OnJewelOpenHole += on_hole;
+            var notice_go = LineupView.Notice();
             try
             {
                 var msg = new M2C_CHITEM_BAR_JEWEL_OPENHOLE();
                 msg.order_by = 2;
-                msg.embed_pos = 4; // past the third hole: the model also shows its tip
-                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_JEWEL_OPENHOLE,
-                    Wire.EncodeDecode(M2C_CHITEM_BAR_JEWEL_OPENHOLE.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CHITEM_BAR_JEWEL_OPENHOLE)));
-                Assert.Equal(new List<int> { 2, 4 }, holes);
+                msg.embed_pos = 4;
+                LineupView.Dispatch(M2C_CHITEM_BAR_JEWEL_OPENHOLE.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CHITEM_BAR_JEWEL_OPENHOLE);
+                Assert.Equal(Lang.GetString("EquipJewelModel.cs_58_46line"), LineupView.Tip());
             }
             finally
             {
-                model.OnJewelOpenHole -= on_hole;
+                LineupView.NoticeBack(notice_go);
             }
         }
 
