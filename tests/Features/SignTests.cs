@@ -108,6 +108,13 @@ namespace Tests.Features
                 Assert.True(LineupView.Find(go, "Text_Shijian").activeSelf);
                 LineupView.Click(go, "Button_LingQu");
                 Assert.DoesNotContain(sent, x => x.Contains("C2M_SIGN_8DAY"));
+
+                // 30 s of day 2's 1200 s left: the timer shows seconds (it showed them as minutes)
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SIGN_GET_INFO, Decoded(0, 0, 1, now - 2 * 86400, now - 1170)));
+                var timer = LineupView.Find(go, "Text_Shijian");
+                typeof(mygui2.DynTextBehaviour).GetMethod("Update", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(timer.GetComponent<mygui2.DynTextBehaviour>(), null);
+                Assert.Matches("^[0-9]+秒$", timer.GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {

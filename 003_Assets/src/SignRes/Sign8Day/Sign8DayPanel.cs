@@ -65,7 +65,7 @@ public class Sign8DayPanel : mygui2.MyPanel2
             if (time >= 60)
                 name = string.Format("{0}分{1:d}秒", time / 60, time % 60);
             else
-                name = string.Format("{0:f0}分", time);
+                name = string.Format("{0:f0}秒", time);
 
             return name;
         }
