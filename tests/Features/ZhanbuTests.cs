@@ -72,7 +72,8 @@ namespace Tests.Features
                 var panel = new ZhanbuMainPanel();
                 go = LineupView.Show("zhanbumainpanel.json", panel);
                 Dispatch(0, true, true);
-                panel.InitAllCard(); // as the panel's show does once the info is in
+                System.Threading.Thread.Sleep(110); // the panel's show waits in real time for the info, then draws the cards
+                global::Task.UpdateAll();
                 UnityEngine.Application.logMessageReceived += on_log;
                 LineupView.Click(go, "Card0 0");
                 Assert.Contains(sent, x => x.Contains("C2M_ZHANBU_BEGIN"));
@@ -99,7 +100,8 @@ namespace Tests.Features
                 var panel = new ZhanbuMainPanel();
                 go = LineupView.Show("zhanbumainpanel.json", panel);
                 Dispatch(2, false, true);
-                panel.InitOneCard(); // as the panel's show does for a held card
+                System.Threading.Thread.Sleep(110); // the panel's show waits in real time for the info, then draws the card
+                global::Task.UpdateAll();
                 UnityEngine.Application.logMessageReceived += on_log;
                 LineupView.Click(go, "Card0 0");
                 Assert.DoesNotContain(sent, x => x.Contains("C2M_ZHANBU_BEGIN"));
