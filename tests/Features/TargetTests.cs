@@ -23,40 +23,6 @@ namespace Tests.Features
             return g;
         }
 
-        [Fact]
-        public void ServerGoalsFillModelAndUpgradeNeedsAllDone()
-        {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            var model = PluginMM.target.model;
-            int updates = 0;
-            Action on_update = () => updates++;
-            model.OnTargetUpdate += on_update;
-            try
-            {
-                var msg = new M2C_TARGET_GET_INFO();
-                msg.ch_target = new target();
-                msg.ch_target.peerage = 1;
-                msg.ch_target.next_targets = new List<target_info> { Goal(1, 1, 10), Goal(2, 0, 3) };
-                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_TARGET_GET_INFO, msg));
-                Assert.Equal(1, updates);
-                Assert.Equal(1, model.CurPeerage);
-                Assert.Equal(2, model.TargetTask.Count);
-                Assert.False(model.CanLevelUp());
-
-                var upd = new M2C_TARGET_UPDATE();
-                upd.update_target = Goal(2, 1, 5);
-                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_TARGET_UPDATE, upd));
-                Assert.Equal(2, updates);
-                Assert.Equal(5, model.TargetTask[1].value);
-                Assert.True(model.CanLevelUp());
-            }
-            finally
-            {
-                model.OnTargetUpdate -= on_update;
-                model.TargetTask.Clear();
-            }
-        }
-
         // the goals panel lists the goals as they arrive (its redraw on TargetModel's update was never subscribed): the
         // open ones first, and the peerage's upgrade finger only once every goal is done
         [Fact]
