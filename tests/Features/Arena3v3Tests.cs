@@ -96,6 +96,11 @@ namespace Tests.Features
                 Assert.Equal(1, ends);
                 Assert.NotNull(model.rewardList);
                 Assert.Equal(2, model.rewardList.result);
+                var panel = (G2v2ResultPanel)typeof(G2v2Control).GetField("m_resutlpanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(PluginMM.g2v2);
+                Assert.False(panel.winFlag); // result 2: the lost side's rewards and effect
+                fin.result = 1;
+                LineupView.Dispatch(PackG2v2.M2C_G2v2_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_G2v2_FINISH);
+                Assert.True(panel.winFlag);
             }
             finally
             {

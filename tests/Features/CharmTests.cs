@@ -98,6 +98,38 @@ namespace Tests.Features
             }
         }
 
+        // The join answer's status 0 makes the role a joined one with its voice; another status (a refused join) leaves
+        // the role as it was (not joined: the "my game" page keeps `charm` hidden, "my rank" tips NoMatch)
+        [Fact]
+        public void RefusedJoinAnswerLeavesTheRoleUnjoined()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.global_charm.model;
+            var info = new PKB2C_CHARM_ROLE_INFO();
+            info.join_status = 1;
+            info.unique_key = "";
+            info.voicekey = "";
+            model.my_info = info;
+            try
+            {
+                var join = new PKB2C_JOIN_CHARM_ACTIVITY();
+                join.status = 1;
+                join.voicekey = "v1";
+                join.voicechangetime = 5;
+                LineupView.Dispatch(PKB2C_JOIN_CHARM_ACTIVITY.GetPBMsgInfo(), join, OpCodes_S2C.PKB2C_JOIN_CHARM_ACTIVITY);
+                Assert.False(model.HasJoin());
+                Assert.Equal("", model.my_info.voicekey);
+                join.status = 0;
+                LineupView.Dispatch(PKB2C_JOIN_CHARM_ACTIVITY.GetPBMsgInfo(), join, OpCodes_S2C.PKB2C_JOIN_CHARM_ACTIVITY);
+                Assert.True(model.HasJoin());
+                Assert.Equal("v1", model.my_info.voicekey);
+            }
+            finally
+            {
+                model.my_info = null;
+            }
+        }
+
         [Fact]
         public void MainPanelAndFlowersOnlyWhileTheActivityRuns()
         {

@@ -90,6 +90,18 @@ namespace Tests.Features
         // a team invite (the leader's SendTeamInvite encodes it with LocalChatUtils.EncodeTeamInvite) comes back flagged
         // bTeamInvite and decodes into the invite line with its join link (the encoder joined with another separator than
         // the decoder splits on: every invite read as an invalid chat string)
+        // the voice server's address answer carrying `err` (NetworkControl dispatches it as not ok) tries no voice socket:
+        // the voice chat's state stays as it was
+        [Fact]
+        public void RefusedVoiceServerAnswerConnectsNothing()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var before = PluginMM.voice_chat.state;
+            var ht = new System.Collections.Hashtable { { "err", 1 }, { "server_ip", "127.0.0.1" }, { "server_port", 1 }, { "host", "127.0.0.1" } };
+            Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_GET_VOICE_CHAT_SERVER_INFO, false, ht));
+            Assert.Equal(before, PluginMM.voice_chat.state);
+        }
+
         [Fact]
         public void TeamInviteMessageDecodesToTheInviteLine()
         {

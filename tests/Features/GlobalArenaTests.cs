@@ -218,7 +218,8 @@ namespace Tests.Features
             }
         }
 
-        // Cross-server PK: the server's join answer (M2C_PKSERVER_JOIN_IN) enters the PK game and logs the role in there;
+        // Cross-server PK: the server's join answer (M2C_PKSERVER_JOIN_IN) enters the PK game and logs the role in there
+        // (one carrying `err` enters nothing);
         // the PK server's forced leave then logs out of the game and leaves the PK server.
         [Fact]
         public void PkServerJoinLogsInAndItsForcedLeaveLeaves()
@@ -237,6 +238,10 @@ namespace Tests.Features
             UnityEngine.Application.logMessageReceived += on_log;
             try
             {
+                var refused = new System.Collections.Hashtable { { "err", 1 }, { "game_id", 16 }, { "room_id", 16 } };
+                Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.M2C_PKSERVER_JOIN_IN, false, refused)); // `err`: not ok
+                Assert.False(PluginMM.globak_pk.IsEntered);
+                Assert.DoesNotContain(sent, x => x.Contains("C2B_CHARACTER_CHARACTER_LOGIN"));
                 var join = new System.Collections.Hashtable { { "game_id", 16 }, { "room_id", 16 } };
                 Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.M2C_PKSERVER_JOIN_IN, true, join));
                 Assert.True(PluginMM.globak_pk.IsEntered);

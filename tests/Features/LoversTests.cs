@@ -140,6 +140,34 @@ namespace Tests.Features
             }
         }
 
+        // the lover's answer to the role's summons: op 2 (refused) shows LOVER_ZHAOHUAN_REFUSE, op 1 (coming) no tip
+        [Fact]
+        public void RefusedSummonsShowsTheRefusalTip()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role = PluginMM.role.model.role;
+            var me = new entity.Character();
+            me.gcid = 501;
+            PluginMM.role.model.role = me;
+            var notice_go = LineupView.Notice();
+            try
+            {
+                var msg = new B2C_LOVERS_EVOKE_CHOICE();
+                msg.gcid = 502;
+                msg.op_id = 1;
+                LineupView.Dispatch(B2C_LOVERS_EVOKE_CHOICE.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_LOVERS_EVOKE_CHOICE);
+                Assert.Null(LineupView.Tip());
+                msg.op_id = 2;
+                LineupView.Dispatch(B2C_LOVERS_EVOKE_CHOICE.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_LOVERS_EVOKE_CHOICE);
+                Assert.Equal(Lang.GetString("LOVER_ZHAOHUAN_REFUSE"), LineupView.Tip());
+            }
+            finally
+            {
+                LineupView.NoticeBack(notice_go);
+                PluginMM.role.model.role = role;
+            }
+        }
+
         [Fact]
         public void MarriedUntilTheDivorceEnds()
         {
