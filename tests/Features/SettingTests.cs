@@ -86,5 +86,32 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // at a relogin (OnRestart) the config the server keeps (C2B_SYS_CONFIG_SAVE) is filled from the local settings:
+        // the sound one from the sound toggle, the music one from the music toggle
+        [Fact]
+        public void ServerSysConfigTakesSoundAndMusicFromTheirOwnSettings()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var saved = BaseApp.config;
+            if (saved == null)
+                BaseApp.config = new GameObject("config").AddComponent<BaseConfig>(); // as BaseApp's start makes it
+            var config = BaseApp.config;
+            bool sound = config.sound_enable, music = config.music_enable;
+            try
+            {
+                config.sound_enable = false;
+                config.music_enable = true;
+                PluginMM.system.model.OnRestart();
+                Assert.Equal(0, PluginMM.system.model.sys_config.open_sound);
+                Assert.Equal(1, PluginMM.system.model.sys_config.open_music);
+            }
+            finally
+            {
+                config.sound_enable = sound;
+                config.music_enable = music;
+                BaseApp.config = saved;
+            }
+        }
     }
 }

@@ -103,7 +103,7 @@ internal class SystemModel : Model
         }
 
 	    sys_config.hiden_role = BaseApp.config.show_other_appear ? 1 : 0;
-        sys_config.open_sound = BaseApp.config.music_enable ? 1 : 0;
+        sys_config.open_sound = BaseApp.config.sound_enable ? 1 : 0;
         sys_config.open_music = BaseApp.config.music_enable ? 1 : 0;
         sys_config.huazhi = BaseMM.quality.QualityLevel;
         sys_config.yaogan = BaseApp.config.move_bar_type;
