@@ -115,6 +115,8 @@ namespace Tests.Features
                 var list = panel.FindChild<UnityEngine.UI.List>("scrollview/grid");
                 Assert.Equal(2, list.ItemCount);
                 Assert.Equal("horse 3002", list.GetItem(1).transform.Find("name_label").GetComponent<UnityEngine.UI.Text>().text);
+                // add_speed_perc is shown as "{0}%": the rows hold percents (were fractions: "0.2%")
+                Assert.Equal("20%速度", list.GetItem(1).transform.Find("speed_value").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
