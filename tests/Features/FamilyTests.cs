@@ -1,5 +1,7 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using PackFamily;
 using Xunit;
 
@@ -248,6 +250,34 @@ namespace Tests.Features
                 UnityEngine.Application.logMessageReceived -= on_log;
                 LineupView.Hide(go);
                 model._invited_list = old_list;
+            }
+        }
+
+        // the family plant panel (the family tab's plant button) shows the tree's exp over the next level's need
+        // (FamilyTree's add_exp of level + 1): a middle tree at level 2 of 3 with 50 exp needs 200 more
+        [Fact]
+        public void PlantPanelShowsTheExpTowardTheNextLevel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            if (DB.FamilyTreeList.Count == 0)
+                DB.ParseAndInitCsvData("FamilyTree", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "FamilyTree.xml")));
+            var model = PluginMM.jiazu.model;
+            var old_family = model._family;
+            model._family = Family();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                JiaZuPlantPanel panel;
+                go = LineupView.Show("jiazuplantpanel.json", out panel);
+                Assert.True(LineupView.Find(go, "item_back").activeSelf);
+                Assert.False(LineupView.Find(go, "img_tree").activeSelf);
+                Assert.EndsWith("50/200", LineupView.Find(go, "need_exp").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model._family = old_family;
             }
         }
     }
