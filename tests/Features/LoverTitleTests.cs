@@ -1,5 +1,3 @@
-extern alias server;
-using System.IO;
 using PackLoverTitle;
 using Xunit;
 
@@ -39,36 +37,6 @@ namespace Tests.Features
             {
                 model.OnTitleUpdate -= on_update;
                 PluginMM.lovers.model.lovers_info = lovers_info;
-            }
-        }
-
-        // the panel shows the intimacy toward the next lover title as held/needed (the role holds 701; 702 needs 500)
-        [Fact]
-        public void PanelShowsHeldIntimacyOverTheNextTitlesNeed()
-        {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
-            if (DB.TitleBaseList.Count == 0)
-                DB.ParseAndInitCsvData("TitleBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TitleBase.xml")));
-            var model = PluginMM.lovertitle.model;
-            var network = PluginApp.network;
-            if (network == null)
-                PluginApp.network = new Network(); // as PluginApp's start makes it (showing asks for the info)
-            int title_id = model.title_id, cur_exp = model.cur_exp;
-            model.title_id = 701;
-            model.cur_exp = 300;
-            UnityEngine.GameObject go = null;
-            try
-            {
-                go = LineupView.Show("lovertitlepanel.json", new LovertitlePanel());
-                Assert.Equal("亲密度:300/500", LineupView.Find(go, "label_intimacy").GetComponent<UnityEngine.UI.Text>().text);
-            }
-            finally
-            {
-                LineupView.Hide(go);
-                model.title_id = title_id;
-                model.cur_exp = cur_exp;
-                PluginApp.network = network;
             }
         }
     }

@@ -86,7 +86,7 @@ public class LovertitlePanel : MyPanel2
 			base.FindChild("tip_new", false, true).SetActive(true);
 			gameObject3.SetActive(true);
 			int function_value = titleBase2.function_value1;
-			gameObject3.FindChild("label_intimacy", false, true).SetText(Lang.GetString("亲密度:{1}/{2}", new object[]
+			gameObject3.FindChild("label_intimacy", false, true).SetText(Lang.GetString("亲密度:{0}/{1}", new object[]
 			{
 				function_value,
 				model.cur_exp,
