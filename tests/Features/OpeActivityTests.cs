@@ -371,6 +371,12 @@ namespace Tests.Features
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 var panel = Assert.Single(shown.FindAll(p => p is CommonRewardPanel)) as CommonRewardPanel;
                 Assert.Equal(21010101, Assert.Single(panel.Itemlist).equip_id);
+                // under a week left the intro counts down: the whole days labelled as days (they showed as seconds)
+                model.ope_act_bases_dic[9031].c__etime_sec = TimeUtils.GetServerTimeSec() + 3 * 86400 + 100;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_JOIN_INFO, join));
+                typeof(mygui2.DynTextBehaviour).GetMethod("Update", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(intro.GetComponent<mygui2.DynTextBehaviour>(), null);
+                Assert.Contains("3<color=#f79f0e>天</color>00:01:", intro.text);
             }
             finally
             {

@@ -257,7 +257,7 @@ partial class OpeActLianJinLogic : UILogic
 		args[0] = intro_str;
 		args[1] = "  剩余: ";
 		args[2] = et / (24 * 60 * 60);
-		args[3] = BuilderConfig.lang_id == "en" ? ("<color=#00ff84>" + Lang.GetString("pub_sec") + "<color=#00ff84>") : "<color=#f79f0e>秒</color>";
+		args[3] = BuilderConfig.lang_id == "en" ? ("<color=#00ff84>" + Lang.GetString("pub_sec") + "<color=#00ff84>") : "<color=#f79f0e>天</color>";
 		args[4] = TimeUtils.Format_Time_By_Seconds(et % (24 * 60 * 60), true);
 		args[5] = "后结束";
 		return string.Concat(args);
