@@ -59,6 +59,14 @@ namespace Tests.Features
                 Assert.Equal(2, model.GetChDragonNum());
                 Assert.Equal(7, model.GetChDragon(2).skills[0].id);
                 Assert.Equal(30, model.ReachLevel); // not sent: kept
+
+                // a refused skill comprehension (is_error) keeps the dragon; a granted one takes the answer's dragon
+                var lingwu = new M2C_CH_DRAGON_SKILL_LINWU { is_error = true, ch_dragon = Dragon(1, 4, 1) };
+                LineupView.Dispatch(M2C_CH_DRAGON_SKILL_LINWU.GetPBMsgInfo(), lingwu, OpCodes_S2C.M2C_CH_DRAGON_SKILL_LINWU);
+                Assert.Equal(3, model.GetChDragon(1).level);
+                lingwu.is_error = false;
+                LineupView.Dispatch(M2C_CH_DRAGON_SKILL_LINWU.GetPBMsgInfo(), lingwu, OpCodes_S2C.M2C_CH_DRAGON_SKILL_LINWU);
+                Assert.Equal(4, model.GetChDragon(1).level);
             }
             finally
             {

@@ -41,6 +41,22 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_STRONG_ALL,
                     Wire.EncodeDecode(M2C_CHITEM_BAR_STRONG_ALL.GetPBMsgInfo(), am, (int)OpCodes_S2C.M2C_CHITEM_BAR_STRONG_ALL)));
                 Assert.Equal(new List<int> { 2, 0, 5000 }, all);
+
+                // an upgrade of the guard equipment that fails tips the chance it added; one that succeeds tips the success
+                var notice_go = LineupView.Notice();
+                try
+                {
+                    var up = new M2C_CHITEM_BAR_HWZJ_UPGRADE { equip_sort_id = 1, is_success = false, add_proba = 5 };
+                    LineupView.Dispatch(M2C_CHITEM_BAR_HWZJ_UPGRADE.GetPBMsgInfo(), up, OpCodes_S2C.M2C_CHITEM_BAR_HWZJ_UPGRADE);
+                    Assert.Equal(Lang.GetString("LINGER_SUCCESSFUL_RECOVERY_PROBABILITY_PERCENT", 5), LineupView.Tip());
+                    up.is_success = true;
+                    LineupView.Dispatch(M2C_CHITEM_BAR_HWZJ_UPGRADE.GetPBMsgInfo(), up, OpCodes_S2C.M2C_CHITEM_BAR_HWZJ_UPGRADE);
+                    Assert.Equal(Lang.GetString("ANCESTRAL_HALL_CARVING_SUCCESS"), LineupView.Tip());
+                }
+                finally
+                {
+                    LineupView.NoticeBack(notice_go);
+                }
             }
             finally
             {

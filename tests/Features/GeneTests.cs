@@ -38,6 +38,8 @@ namespace Tests.Features
             int infos = 0;
             Action on_info = () => infos++;
             model.OnReceiveCrossInfo += on_info;
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it: the model then asks for the first page
@@ -62,9 +64,20 @@ namespace Tests.Features
                 Assert.Equal(1, infos);
                 Assert.Equal(new[] { "Alice", "Bob" }, model.cross_list.ConvertAll(c => c.nick).ToArray());
                 Assert.False(model.cross_list[1].is_self);
+
+                // a cross answered without an error id keeps the list; a refused one (an error id) drops it and asks again
+                var cr = new M2C_GENE_CROSS { ch_gene_id = 1, cross_id = 2, error_id = 0 };
+                LineupView.Dispatch(M2C_GENE_CROSS.GetPBMsgInfo(), cr, OpCodes_S2C.M2C_GENE_CROSS);
+                Assert.Equal(2, model.cross_list.Count);
+                UnityEngine.Application.logMessageReceived += on_log;
+                cr.error_id = 7;
+                LineupView.Dispatch(M2C_GENE_CROSS.GetPBMsgInfo(), cr, OpCodes_S2C.M2C_GENE_CROSS);
+                Assert.Empty(model.cross_list);
+                Assert.Contains(sent, x => x.Contains("C2B_GENE_CROSS_GET_INFO"));
             }
             finally
             {
+                UnityEngine.Application.logMessageReceived -= on_log;
                 model.OnReceiveCrossInfo -= on_info;
                 PluginApp.network = network;
             }

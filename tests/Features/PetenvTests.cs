@@ -71,6 +71,23 @@ namespace Tests.Features
                 entity.PetEvoEffect evo = PluginMM.equipControl.model.GetEquipInfo(900, 31010101).pet_evo;
                 Assert.Equal(3, evo.star);
                 Assert.Equal(40, evo.score);
+
+                // a card's strengthening answer tips its failure (2185) or success (2181) and redraws the bars
+                var notice_go = LineupView.Notice();
+                try
+                {
+                    var strong = new M2C_PET_EVO_STRONG { is_suc = false };
+                    LineupView.Dispatch(M2C_PET_EVO_STRONG.GetPBMsgInfo(), strong, OpCodes_S2C.M2C_PET_EVO_STRONG);
+                    Assert.Equal(Lang.GetString("2185"), LineupView.Tip());
+                    strong.is_suc = true;
+                    LineupView.Dispatch(M2C_PET_EVO_STRONG.GetPBMsgInfo(), strong, OpCodes_S2C.M2C_PET_EVO_STRONG);
+                    Assert.Equal(Lang.GetString("2181"), LineupView.Tip());
+                    Assert.Equal(4, updates);
+                }
+                finally
+                {
+                    LineupView.NoticeBack(notice_go);
+                }
             }
             finally
             {

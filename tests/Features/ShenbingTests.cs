@@ -39,6 +39,36 @@ namespace Tests.Features
             }
         }
 
+        // a refused refine (M2C_SHENBING_XILIAN with an error id) tips the server's error and keeps the refine list; one
+        // without takes the server's list (here none: the first place to refine is held for it)
+        [Fact]
+        public void RefusedRefineKeepsTheRefineList()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.shenbing.model;
+            var kept = new List<xilian_info>();
+            model.xilian_info = new ShenBingXiLianInfo { infos = kept };
+            model.is_send_xilian = true;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            try
+            {
+                var msg = new M2C_SHENBING_XILIAN { sort_id = 1, err_id = 5, xilians = new List<xilian_info>() };
+                LineupView.Dispatch(M2C_SHENBING_XILIAN.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SHENBING_XILIAN);
+                Assert.False(model.is_send_xilian);
+                Assert.Same(kept, model.xilian_info.infos);
+                msg.err_id = 0;
+                LineupView.Dispatch(M2C_SHENBING_XILIAN.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SHENBING_XILIAN);
+                Assert.NotSame(kept, model.xilian_info.infos);
+                Assert.Equal(-1, model.xilian_info.infos[0].sort_id);
+            }
+            finally
+            {
+                model.OnRestart();
+                PluginMM.role.model.role = role;
+            }
+        }
+
         // the strong panel's shenbing page (ShenBingLogic; its tab's panel opens only from hidden-named menus), on the
         // children its code looks up and stand-in tables ShenbingBase/ShenbingDetail: its auto inject sends the inject
         // again after each inject answer (OnInject) and stops on a failed one (OnInjectFail), and the page draws the

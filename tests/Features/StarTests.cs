@@ -98,6 +98,20 @@ namespace Tests.Features
                 UnityEngine.Application.logMessageReceived += on_log;
                 LineupView.Click(panel, "SingleQiangHua");
                 Assert.Contains(sent, x => x.Contains("C2M_STAR_STRONG"));
+
+                // a refused strengthening (is_suc false; its field names only hidden strings hold: handed on as decoded)
+                // tips too little silver and keeps the place to strengthen
+                var notice_go = LineupView.Notice();
+                try
+                {
+                    Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_STAR_STRONG, new M2C_STAR_STRONG { is_suc = false, gx_id = 2 }));
+                    Assert.Equal(Lang.GetString("silver_not_enougth"), LineupView.Tip());
+                    Assert.Equal(1, PluginMM.star.model.cur_gx_id);
+                }
+                finally
+                {
+                    LineupView.NoticeBack(notice_go);
+                }
             }
             finally
             {
