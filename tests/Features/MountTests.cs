@@ -183,8 +183,8 @@ namespace Tests.Features
         }
 
         // The mount page (ZuoqiUILogic) redraws on the horse info (updateView) and its auto evolve takes the evolve's
-        // answer (AutoJinHua): both were never subscribed to the model's events. An evolved answer ends the auto run, so
-        // `yiziwu` evolves once more instead of tipping that the auto run goes on.
+        // answer (AutoJinHua): both were never subscribed to the model's events. A failed evolve lets the auto run go on;
+        // an evolved answer ends it, so `yiziwu` evolves once more instead of tipping that the auto run goes on.
         [Fact]
         public void PageRedrawsOnHorseInfoAndEndsAutoEvolveOnAnswer()
         {
@@ -216,6 +216,11 @@ namespace Tests.Features
                     UnityEngine.StandInLoop.Frame(0.3f); // the button's one-second click guard
                 LineupView.Click(go, "jinhuabtn"); // the auto evolve: its first request
                 Assert.Equal(1, sent);
+                // a failed evolve (is_evolve_sucess 0) lets the auto run go on: the next request follows
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_HORSE_EVOLVE,
+                    new M2C_CH_HORSE_EVOLVE { horse_id = 3001, evolve_num = 1, is_evolve_sucess = 0 }));
+                for (int i = 0; i < 10 && sent < 2; i++) { Task.UpdateAll(); System.Threading.Thread.Sleep(50); } // the page's task waits in real time
+                Assert.Equal(2, sent);
                 var answer = new M2C_CH_HORSE_EVOLVE();
                 answer.horse_id = 3001;
                 answer.evolve_num = 1;
@@ -223,7 +228,7 @@ namespace Tests.Features
                 // (its field names only hidden strings hold: handed on as the decoder would hand it on)
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_HORSE_EVOLVE, answer));
                 LineupView.Click(go, "yiziwu"); // no longer the tip that the auto run goes on: one evolve
-                Assert.Equal(2, sent);
+                Assert.Equal(3, sent);
             }
             finally
             {
