@@ -151,5 +151,42 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+    
+        // An activity tollgate's scene (sort 64, ActTollgateSceneControl) shows the harm count at its
+        // enter, and its leave button the leave panel
+        [Fact]
+        public void SceneShowsTheHarmCountAndItsLeaveThePanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var behavior = PluginMM.scene.GetBehaviour(64);
+            Assert.Same(PluginMM.acttollgatescene, behavior);
+            var scene = PluginMM.scene.model;
+            var saved_base = scene.scene_base;
+            if (!DB.SceneBaseMap.HasKey(29064))
+                DB.SceneBaseMap.Add(29064, new entity.SceneBase { id = 29064, scene_sort_id = 64, title = "act tollgate", scene_aoi_ids = new int[0] });
+            var saved_id = scene.scene_id;
+            scene.scene_id = 29064;
+            scene.scene_base = DB.SceneBaseMap[29064];
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                behavior.EnterScene();
+                Assert.Contains(shown, p => p is TollgateHarmPanel);
+                behavior.OnClickLeave();
+                Assert.Contains(shown, p => p is BehaviourLeavePanel);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                behavior.LeaveScene();
+                scene.scene_base = saved_base;
+                scene.scene_id = saved_id;
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }

@@ -469,5 +469,48 @@ namespace Tests.Features
                 PluginMM.best_team.model.OnRestart();
             }
         }
+    
+        // The prelim's waiting scene (sort 36, BT_CSControl): its enter shows the matching panel (its children only
+        // hidden strings name) and asks for the match status
+        [Fact]
+        public void PrelimWaitingShowsTheMatchingPanelAndAsksTheMatchStatus()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            Assert.Same(PluginMM.bt_cs, PluginMM.scene.GetBehaviour(36));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2PKB_BEST_TEAM_CS_MATCH_STATUS")) sent.Add(text); };
+            var scene = PluginMM.scene.model;
+            var saved_base = scene.scene_base;
+            scene.scene_base = new entity.SceneBase { scene_sort_id = 36 };
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character(); // level 0: the voice chat stays closed
+            if (PluginMM.camera.LockView == null)
+            {
+                if (CameraUtils.main == null)
+                    new UnityEngine.GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<UnityEngine.Camera>();
+                PluginMM.camera.Config(); // as SceneControl does before a scene's EnterScene
+            }
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                PluginMM.bt_cs.EnterScene();
+                Assert.Single(sent);
+                Assert.Contains(shown, p => p is BT_CSPipeiPanel);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                scene.scene_base = saved_base;
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
     }
 }

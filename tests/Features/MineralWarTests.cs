@@ -190,5 +190,35 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+    
+        // The mine fight scene (sort 33, MineralWarSceneControl): entering it turns on the war's notices and asks the PK
+        // server for the enemy to fight (their fight data only hidden strings name, so no fight starts)
+        [Fact]
+        public void FightSceneAsksForTheEnemyAtItsEnter()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var behavior = PluginMM.scene.GetBehaviour(entity.SceneDefs.SCENE_SORT_ID_MINERAL_WAR);
+            Assert.Same(PluginMM.minera_war_scene, behavior);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2PKB_MINERAL_WAR")) sent.Add(text); };
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                behavior.PrepareEnter();
+                behavior.EnterScene();
+                Assert.Contains(sent, s => s.Contains("C2PKB_MINERAL_WAR_START_UPDATE"));
+                Assert.Contains(sent, s => s.Contains("C2PKB_MINERAL_WAR_GET_ENEMY_DATA"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                behavior.LeaveScene();
+                behavior.LeaveBehavior();
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -48,5 +48,32 @@ namespace Tests.Features
                 model._ui_boss_info = null;
             }
         }
+    
+        // The shengyuan field (sort 46, ShengyuanControl): its only button is the leave, which (no transfer point in the
+        // field) asks the server to move back to the last scene
+        [Fact]
+        public void FieldLeaveMovesBackToTheLastScene()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var behavior = (SceneBehavior)PluginMM.scene.GetBehaviour(46);
+            Assert.Same(PluginMM.shengyuan, behavior);
+            Assert.Equal(MainButtonMode.Leave, behavior.GetMainButtonMode());
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_SCENE_MOVE_SCENE_TO_LAST")) sent.Add(text); };
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                behavior.OnClickLeave();
+                Assert.Single(sent);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                PluginApp.network = network;
+            }
+        }
     }
 }
