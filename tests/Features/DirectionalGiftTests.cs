@@ -20,7 +20,7 @@ namespace Tests.Features
             g.purchased_time = purchased;
             g.reward_time = rewarded;
             g.ext_value1 = "";
-            g.voucher_amount = 6;
+            g.voucher_amount = 600; // cents
             return g;
         }
 
@@ -103,6 +103,7 @@ namespace Tests.Features
                 var second = LineupView.Find(go, "DirectGift_2");
                 Assert.Equal("gift 2", LineupView.Find(second, "Title").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal(2, LineupView.Find(first, "IconList").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.EndsWith("$6", LineupView.Find(LineupView.Find(first, "_btn_getvc"), "Text").GetComponent<UnityEngine.UI.Text>().text);
                 UnityEngine.Application.logMessageReceived += on_log;
                 LineupView.Click(first, "_btn_getvc");
                 Assert.DoesNotContain(sent, x => x.Contains("C2B_DIRECTIONAL_GIFT_AWARD"));
