@@ -209,5 +209,31 @@ namespace Tests.Features
                 role_model.role = role;
             }
         }
+
+        // the boss home's waiting scene (sort 10, stand-in row 50010) takes BossHomePreControl as its behaviour: entering
+        // counts down to the start (then its confirm asks to enter), leaving hides the count
+        [Fact]
+        public void WaitingSceneCountsDownUntilLeft()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as BaseApp's start: the scene's panels hide as it is left
+            Assert.Same(PluginMM.bosshome_pre, PluginMM.scene.GetBehaviour(entity.SceneDefs.SCENE_SORT_ID_TIANMO_PRE));
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                PluginMM.bosshome_pre.EnterBehavior();
+                var count = (TimeCountDownPanel)shown.Find(p => p is TimeCountDownPanel);
+                Assert.True(count != null && count.IsShow);
+                PluginMM.bosshome_pre.LeaveBehavior();
+                Assert.False(count.IsShow);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+            }
+        }
     }
 }

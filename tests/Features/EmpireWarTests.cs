@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using PackDaojianjue;
 using Xunit;
@@ -69,6 +70,51 @@ namespace Tests.Features
             finally
             {
                 model.Clear();
+            }
+        }
+
+        // the war's waiting scene (sort 11, stand-in row 50011) takes EmpirePreControl as its behaviour: entering counts
+        // down to the war's start (game 6 of the active list); without the war's time it shows the message to leave
+        [Fact]
+        public void WaitingSceneCountsDownToTheStartOrShowsTheLeaveMessage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as BaseApp's start: the scene's panels hide as it is left
+            Assert.Same(PluginMM.empire_pre, PluginMM.scene.GetBehaviour(entity.SceneDefs.SCENE_SORT_ID_DAOJJ_PRE));
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("ActiveBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ActiveBase.xml")));
+            var info = new PackActive.active_info();
+            info.game_type = 6;
+            info.prepare_time = (uint)TimeUtils.GetServerTimeSec();
+            info.start_time = info.prepare_time + 600;
+            info.end_time = info.start_time + 900;
+            var list = new PackActive.PKB2C_ACTIVE_GET_INFO();
+            list.infos = new System.Collections.Generic.List<PackActive.active_info> { info };
+            list.finished_list = new System.Collections.Generic.List<uint>();
+            var shown = new System.Collections.Generic.List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                LineupView.Dispatch(PackActive.PKB2C_ACTIVE_GET_INFO.GetPBMsgInfo(), list, OpCodes_S2C.PKB2C_ACTIVE_GET_INFO);
+                PluginMM.empire_pre.EnterBehavior();
+                Assert.Contains(shown, p => p is TimeCountDownPanel);
+                PluginMM.empire_pre.LeaveBehavior();
+
+                shown.Clear();
+                list.infos.Clear(); // no war time: the message whose button leaves
+                LineupView.Dispatch(PackActive.PKB2C_ACTIVE_GET_INFO.GetPBMsgInfo(), list, OpCodes_S2C.PKB2C_ACTIVE_GET_INFO);
+                PluginMM.empire_pre.EnterBehavior();
+                Assert.Contains(shown, p => p is CommonMessagePanel);
+                Assert.DoesNotContain(shown, p => p is TimeCountDownPanel);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                list.infos.Clear();
+                OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_ACTIVE_GET_INFO, list);
+                PluginMM.empire_pre.LeaveBehavior();
             }
         }
     }

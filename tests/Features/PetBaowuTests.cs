@@ -24,6 +24,40 @@ namespace Tests.Features
             Assert.Empty(ctrl.GetSelEatEquipsInfo());
         }
 
+        // the baowu rob scene (sort 4, stand-in row 50004) takes BaowuQiangduoControl as its behaviour: entering shows the
+        // chip main panel and asks for the role's chips and its rob info
+        [Fact]
+        public void RobSceneShowsTheChipPanelAndAsksForChipsAndRobInfo()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as BaseApp's start: the scene's panels hide as it is left
+            Assert.Same(PluginMM.petchip, PluginMM.scene.GetBehaviour(entity.SceneDefs.SCENE_SORT_ID_BAOWU_ROB));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                PluginMM.petchip.EnterScene();
+                Assert.Contains(shown, p => p is PetBaowuChipMainPanel);
+                Assert.Contains(sent, x => x.Contains("C2M_BAOWU_CHIP_LIST_GET"));
+                Assert.Contains(sent, x => x.Contains("C2M_BAOWU_CHIP_ROB_INFO_GET"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                PluginMM.petchip.LeaveScene();
+                PluginApp.network = network;
+            }
+        }
+
         [Fact]
         public void ExchangeAnswerMarksTheItemExchanged()
         {
