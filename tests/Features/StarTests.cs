@@ -54,6 +54,7 @@ namespace Tests.Features
                 Assert.Equal(7, model.cur_starnum);
                 Assert.Equal(1001002, model.cur_starbase.id); // place 3 is next
                 Assert.Equal(2, model.GetNeedStar());
+                Assert.Equal(10, model.GetKillForce()); // constellation 1 complete: its addi_effect's kill_force (was key "1": 0)
             }
             finally
             {
