@@ -67,6 +67,7 @@ namespace Tests.Features
         class StarStrongPage : StarStrongLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+            public void Close() { Unbind1(); } // as the tollgate panel's hide unbinds its pages
         }
 
         [Fact]
@@ -118,6 +119,51 @@ namespace Tests.Features
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
                 page.Visible = false;
+                if (panel != null)
+                    UnityEngine.Object.DestroyImmediate(panel);
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
+
+        // the page opened a second time (the tollgate panel closed and opened again) still asks once more per answer
+        // while strengthening automatically: its handlers go with the page (OnTerm)
+        [Fact]
+        public void ReopenedStarPageAutoStrengthensOncePerAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.silver = 100000;
+            int sends = 0;
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_STAR_STRONG")) sends++; };
+            UnityEngine.GameObject panel = null;
+            var page = new StarStrongPage();
+            var notice_go = LineupView.Notice();
+            try
+            {
+                Recv(1, 5, 1);
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                panel = GoddessXianjiTests.ShippedView(repo, "tollgatemainpanel");
+                var go = panel.transform.Find("starstrongLogic").gameObject;
+                page.BindTo(go);
+                page.Close();
+                page.BindTo(go);
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(panel, "AutoQiangHua");
+                Assert.Equal(1, sends);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_STAR_STRONG, new M2C_STAR_STRONG { is_suc = false }));
+                Assert.Equal(2, sends); // was 3: the first opening's handler asked too
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.NoticeBack(notice_go);
+                page.Close();
                 if (panel != null)
                     UnityEngine.Object.DestroyImmediate(panel);
                 PluginMM.role.model.role = role;

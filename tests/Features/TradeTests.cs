@@ -180,6 +180,45 @@ namespace Tests.Features
             }
         }
 
+        // the market opened a second time (the panel closed and opened again) answers a bought good once: one tip and one
+        // new goods request (its handlers go with the page, OnTerm)
+        [Fact]
+        public void ReopenedMarketAsksOnceAfterABuy()
+        {
+            LoadTables();
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network();
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            int asks = 0;
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2B_TRADE_GET_TRADE_MALL_LIST")) asks++; };
+            var panel = new TradeMainPanel();
+            UnityEngine.GameObject go = null;
+            var notice_go = LineupView.Notice();
+            try
+            {
+                role_model.role = new entity.Character();
+                role_model.role.prof = 1;
+                go = LineupView.Show("trademainpanel.json", panel);
+                typeof(mygui2.UILogic).GetMethod("Unbind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, null); // as MyPanel2's hide
+                UnityEngine.Object.DestroyImmediate(go);
+                go = LineupView.Show("trademainpanel.json", panel);
+                UnityEngine.Application.logMessageReceived += on_log;
+                Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_TRADE_BUY_THE_EQUIP, true, null));
+                Assert.Equal(1, asks); // was 2: the first opening's handler asked too
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.NoticeBack(notice_go);
+                LineupView.Hide(go);
+                role_model.role = saved_role;
+                PluginMM.trade.model.OnRestart();
+            }
+        }
+
         // the consignment page's `寄售选择` opens the sell picker (TradeJishouSelPanel) only with selling open
         // (function 30); the picker lists the bag's unbound goods of its tab and shows its `Null` tip on an empty bag
         [Fact]

@@ -66,6 +66,13 @@ class TradeMallLogic : UiLogicSelTab
 		
 	}
 
+    protected override void OnTerm()
+    {
+		_trade_ctrl.model.TradeMallUpdateEvent -= TradeMallUpdateEvent;
+		_trade_ctrl.model.TradeMallLastPageEvent -= TradeMallLastPageEvent;
+		_trade_ctrl.model.BuyOKEvent -= BuyOKEvent;
+	}
+
     protected override void OnChange(string id)
     {
 		bool is_refresh = id == "TradeMall.Update";

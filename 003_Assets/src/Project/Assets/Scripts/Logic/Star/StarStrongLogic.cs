@@ -50,6 +50,10 @@ public class StarStrongLogic : mygui2.UILogic {
 	protected override void OnHide(){
 		m_atuoflag = false;
 	}
+	protected override void OnTerm(){
+		m_starmodel.OnStarStrongUpResp -= onResp;
+		m_starmodel.OnStarUpdate -= updateview;
+	}
 	void updateview()
 	{
 		if (Visible)
