@@ -241,6 +241,47 @@ namespace Tests.Features
             }
         }
 
+        // the pet panel opened a second time (closed and opened again) tips a raised quality once: the up-quality page's
+        // handlers go with the page (OnTerm)
+        [Fact]
+        public void ReopenedPetPanelTipsARaisedQualityOnce()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            UnityEngine.GameObject go = null;
+            UnityEngine.GameObject notice_go = null;
+            var panel = new PetMainPanel();
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                LoadTable(repo, "TargetBase");
+                LoadTable(repo, "PetUpQualityBase");
+                GoddessPartyTests.LoadItems(repo);
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
+                LineupView.SendPets();
+                go = LineupView.Show("petmainpanel.json", panel);
+                typeof(mygui2.UILogic).GetMethod("Unbind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, null); // as MyPanel2's hide
+                UnityEngine.Object.DestroyImmediate(go);
+                go = LineupView.Show("petmainpanel.json", panel);
+                notice_go = LineupView.Notice();
+                var tips = (System.Collections.ICollection)typeof(NoticeView).GetField("m_displayQue", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .GetValue(typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(BaseMM.notice));
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_UP_QUALITY, new M2C_CH_PET_UP_QUALITY { pet_id = 1001, cpid = 99 }));
+                Assert.Equal(1, tips.Count); // was 2: the first opening's page tipped too
+            }
+            finally
+            {
+                if (notice_go != null)
+                    LineupView.NoticeBack(notice_go);
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
         // a huanhua that eats pets with refunds (M2C_CH_PET_FREE free_op_id 1 with fanhuan_equips) reaches PetStrongModel
         // through PetModel and PetStrongControl, which open PetHuanhuaFanhuanPanel; built from its shipped view it lists them
         [Fact]

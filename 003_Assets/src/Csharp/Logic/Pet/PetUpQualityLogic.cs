@@ -31,6 +31,12 @@ class PetUpQualityLogic : UILogic
     {
     }
 
+    protected override void OnTerm()
+    {
+        _pet_strong_ctrl.model.OnPetUpQualityEvent -= OnPetUpQualityEvent;
+        PluginMM.packageControl.model.OnPackageItemUpdate -= OnPackageItemUpdate;
+    }
+
     protected override void OnClick(string id)
     {
         switch (id)
