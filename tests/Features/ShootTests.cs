@@ -153,6 +153,7 @@ namespace Tests.Features
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
             public bool Playing { get { return IsTaskRuning("TangGuoShootLogic::ShootResp 袵(spring)"); } }
+            public void Close() { Unbind1(); } // as the operations-activity panel's hide unbinds its pages
         }
 
         [Fact]
@@ -175,6 +176,7 @@ namespace Tests.Features
                 LineupView.Node(LineupView.Node(bullets, "bd_bulletprice"), n).AddComponent<UnityEngine.UI.Text>();
             LineupView.Node(bullets, "Sprite0").AddComponent<UnityEngine.UI.Toggle>();
             var page = new CandyPage();
+            UnityEngine.GameObject notice_go = null;
             try
             {
                 var info = new M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO();
@@ -198,9 +200,21 @@ namespace Tests.Features
                 op = (int)OpCodes_S2C.M2C_SHOOT_ACTIVITY_COMMON_SHOOT;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_SHOOT_ACTIVITY_COMMON_SHOOT.GetPBMsgInfo(), shot, op)));
                 Assert.True(page.Playing);
+
+                // the page opened a second time (the panel closed and opened again) tips a shot's result once: its
+                // handlers go with the page (OnTerm)
+                page.Close();
+                page.BindTo(root);
+                notice_go = LineupView.Notice();
+                var tips = (System.Collections.ICollection)typeof(NoticeView).GetField("m_displayQue", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .GetValue(typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(BaseMM.notice));
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_SHOOT_ACTIVITY_COMMON_SHOOT.GetPBMsgInfo(), shot, op)));
+                Assert.Equal(1, tips.Count); // was 2
             }
             finally
             {
+                if (notice_go != null)
+                    LineupView.NoticeBack(notice_go);
                 UnityEngine.Object.DestroyImmediate(root);
                 PluginMM.shoot.model.commonTargetDic.Clear();
             }

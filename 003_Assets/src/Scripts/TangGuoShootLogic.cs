@@ -101,6 +101,12 @@ public class TangGuoShootLogic : mygui2.UILogic
 	}
 	
 
+	protected override void OnTerm()
+	{
+		m_model.OnCommonShootResp -= ShootResp;
+		m_model.OnDataUpdate -= updateview;
+	}
+
 	protected override void OnShow()
 	{
 		m_model.SendCommonReq(ShootModel.common_shoot_tangguo);
