@@ -145,6 +145,13 @@ namespace Tests.Features
                 LineupView.Dispatch(M2C_SHENBING_JUEXING.GetPBMsgInfo(), up, OpCodes_S2C.M2C_SHENBING_JUEXING);
                 UnityEngine.StandInLoop.Frame(0.6f);
                 Assert.Equal(2, sent);
+
+                var top = Get(2); // an inject brings its elements to their last star: the page turns to the awakening to
+                top.shenbing[0].elements[0].star = 1; // level 3 and shows that row's cost
+                answer.shenbing = top.shenbing;
+                LineupView.Dispatch(M2C_SHENBING_INJECT.GetPBMsgInfo(), answer, OpCodes_S2C.M2C_SHENBING_INJECT);
+                LineupView.Dispatch(M2C_SHENBING_GET.GetPBMsgInfo(), top, OpCodes_S2C.M2C_SHENBING_GET);
+                Assert.True(LineupView.Find(root, "cost").activeSelf);
             }
             finally
             {
