@@ -355,5 +355,39 @@ namespace Tests.Features
                 UnityEngine.Object.DestroyImmediate(root);
             }
         }
+
+        // the search panel (its shipped view) opened, closed and opened again as GangControl reuses it: an empty search
+        // answer shows the "not found" tip once (its handler, added in each OnInit, is released in OnTerm)
+        [Fact]
+        public void SearchPanelReopenedTipsAnEmptyAnswerOnce()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var unbind = typeof(mygui2.UILogic).GetMethod("Unbind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var panel = new GangSearchPanel();
+            var go = LineupView.Show("gangsearchpanel.json", panel);
+            unbind.Invoke(panel, null);
+            LineupView.Hide(go);
+            go = LineupView.Show("gangsearchpanel.json", panel);
+            var notice_go = LineupView.Notice();
+            var view = typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(BaseMM.notice);
+            var queue = (System.Collections.ICollection)typeof(NoticeView).GetField("m_displayQue", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+            try
+            {
+                PluginMM.gang.model.SendGetTeamList(0, false, "Zeta");
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_GANG_GET_GANG_LIST, Page(1, 0)));
+                Assert.Equal(1, queue.Count);
+            }
+            finally
+            {
+                LineupView.NoticeBack(notice_go);
+                PluginMM.gang.model.SendGetTeamList(1); // back to the list's answers
+                unbind.Invoke(panel, null);
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }

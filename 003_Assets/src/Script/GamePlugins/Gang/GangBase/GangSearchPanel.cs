@@ -12,6 +12,11 @@ public class GangSearchPanel : MyPanel2
         PluginMM.gang.model.OnGetSearchList += onSearchResp;
     }
 
+    protected override void OnTerm()
+    {
+        PluginMM.gang.model.OnGetSearchList -= onSearchResp;
+    }
+
     void onSearchResp()
     {
         if (Visible)
