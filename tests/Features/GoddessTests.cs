@@ -172,6 +172,7 @@ namespace Tests.Features
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
             public bool Playing { get { return IsTaskRuning("taohaoEffect"); } }
+            public void Close() { Unbind1(); } // as the goddess panel's hide unbinds its pages
         }
 
         [Fact]
@@ -186,7 +187,7 @@ namespace Tests.Features
             LineupView.Node(content, "tipsbg");
             LineupView.Node(content, "expslider").AddComponent<UnityEngine.UI.ClipSlider>();
             LineupView.Node(content, "expbg/leveltip").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(content, "exp/value").AddComponent<UnityEngine.UI.Text>();
+            var value = LineupView.Node(content, "exp/value").AddComponent<UnityEngine.UI.Text>();
             var page = new TaohaoPage();
             try
             {
@@ -201,6 +202,15 @@ namespace Tests.Features
                 int op = (int)OpCodes_S2C.M2C_GODDESS_MAKE_UP;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_GODDESS_MAKE_UP.GetPBMsgInfo(), msg, op)));
                 Assert.True(page.Playing);
+
+                // the page opened a second time (the panel closed and opened again) plays a makeup answer once: its
+                // handler goes with the page (OnTerm); a second handler stopped the first play, whose end set the exp
+                page.Close();
+                page.BindTo(root);
+                value.text = "";
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_GODDESS_MAKE_UP.GetPBMsgInfo(), msg, op)));
+                Assert.True(page.Playing);
+                Assert.Equal("", value.text); // was the exp's end at once
             }
             finally
             {

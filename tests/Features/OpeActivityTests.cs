@@ -305,6 +305,7 @@ namespace Tests.Features
         class LianJinPage : OpeActLianJinLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+            public void Close() { Unbind1(); } // as the operations-activity panel's hide unbinds its pages
         }
 
         [Fact]
@@ -377,6 +378,15 @@ namespace Tests.Features
                 typeof(mygui2.DynTextBehaviour).GetMethod("Update", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(intro.GetComponent<mygui2.DynTextBehaviour>(), null);
                 Assert.Contains("3<color=#f79f0e>天</color>00:01:", intro.text);
+                // the page opened a second time (the panel closed and opened again) shows that answer's goods once: its
+                // handlers go with the page (OnTerm)
+                page.Close();
+                page.BindTo(root);
+                shown.Clear();
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_JOIN_ACTIVITY, joined));
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                Assert.Single(shown.FindAll(p => p is CommonRewardPanel)); // was 2
             }
             finally
             {

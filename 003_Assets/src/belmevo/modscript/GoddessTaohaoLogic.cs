@@ -300,6 +300,7 @@ public class GoddessTaohaoLogic : UILogic
 
   protected override void OnTerm()
   {
+    PluginMM.goddess.model.OnMakeUpResp -= this.OnMakeupResp;
     bool flag = this.m_godroom != null;
     if (flag)
     {

@@ -31,6 +31,14 @@ partial class OpeActLianJinLogic : UILogic
 		PluginMM.packageControl.model.OnPackageItemUpdate += OnPackageItemUpdate;
 	}
 
+	protected override void OnTerm()
+	{
+		_ope_act_comm_ctrl.model.ChOpeActivityUpEvent -= ChOpeActivityUpEvent;
+		_ope_act_comm_ctrl.model.OpeActJoinFinishEvent -= OpeActJoinFinishEvent;
+		_ope_act_comm_ctrl.model.OpeActLangPackUpEvent -= OpeActLangPackUpEvent;
+		PluginMM.packageControl.model.OnPackageItemUpdate -= OnPackageItemUpdate;
+	}
+
 	protected override void OnShow()
 	{
 		_now_join_act_item_id = 0;

@@ -213,6 +213,12 @@ internal class PetHuanhuaLogic : UILogic {
         PluginMM.packageControl.model.OnPackageUpdate += OnPackageUpdate;
     }
 
+    protected override void OnTerm() {
+        _pet_strong_ctrl.model.OnPetHuanhua -= OnPetHuanhua;
+        PluginMM.pet.model.OnPetUpdate -= OnPetUpdate;
+        PluginMM.packageControl.model.OnPackageUpdate -= OnPackageUpdate;
+    }
+
     protected override void OnShow() {
         this.UpdateUI();
     }

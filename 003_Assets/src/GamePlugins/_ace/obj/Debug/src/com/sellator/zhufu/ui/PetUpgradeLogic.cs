@@ -84,6 +84,10 @@ internal partial class PetUpgradeLogic : UILogic
     protected override void OnTerm()
     {
         _pet_strong_ctrl.PetExpEatPanel.OnSelEatEquips -= OnSelEatEquips;
+        _pet_strong_ctrl.model.OnPetEat -= OnPetEat;
+        _pet_strong_ctrl.model.OnPetBreakLevel -= OnPetBreakLevel;
+        _pet_strong_ctrl.model.OnPetUpgrade -= OnPetUpgrade;
+        PluginMM.pet.model.OnPetUpdate -= OnPetUpdate;
         if(!_pet_room)
         {
             return;
