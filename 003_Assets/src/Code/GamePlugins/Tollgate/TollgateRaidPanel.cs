@@ -37,6 +37,10 @@ partial class TollgateRaidPanel : MyPanel2
 	protected override void OnTerm()
 	{
 		PluginMM.packageControl.model.OnPackageItemUpdate -= OnPackageItemUpdate;
+		_tollgate_ctrl.model.ChapterListUpdateEvent -= OnChapterListUpdate;
+		_tollgate_ctrl.model.TollgateTimesUpdateEvent -= OnTollgateTimesUpdate;
+		_tollgate_ctrl.model.TollgateRaidInfoUpdateEvent -= OnTollgateRaidInfoUpdate;
+		_tollgate_ctrl.model.TollgatePassInfosEvent -= OnGetTollgatePassStats;
 	}
 
 	protected override void OnShow()

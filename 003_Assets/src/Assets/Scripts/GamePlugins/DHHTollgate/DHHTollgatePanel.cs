@@ -21,6 +21,15 @@ class DHHTollgatePanel: mygui2.MyPanel2
 		_ctrl.model.OnRaidOK += OnRaidOK;
 	}
 
+	protected override void OnTerm()
+	{
+		_ctrl.model.OnChapterListUpdate -= OnChapterListUpdate;
+		_ctrl.model.OnTollgateTimesUpdate -= OnTollgateTimesUpdate;
+		_ctrl.model.OnGetTollgateInfo -= OnGetTollgateInfo;
+		_ctrl.model.OnChapterUpdate -= OnChapterUpdate;
+		_ctrl.model.OnRaidOK -= OnRaidOK;
+	}
+
 	protected override void OnShow()
 	{
 		_cur_sel_scene_id=0;
