@@ -15,6 +15,12 @@ internal  class TradePackageLogic:UILogic
         _trade_ctrl.model.JishouOKEvent += JishouOKEvent;
     }
 
+    protected override void OnTerm()
+    {
+        _trade_ctrl.model.TradePackageUpdateEvent -= TradePackageUpdateEvent;
+        _trade_ctrl.model.JishouOKEvent -= JishouOKEvent;
+    }
+
     protected override void OnShow()
     {
         if(_trade_ctrl.model.TradeMallEquipDic.Count == 0

@@ -22,6 +22,12 @@ internal class OpeActFundLogic
         _reward_special_ctrl.model.RewardUpdateEvent += RewardUpdateEvent;
         _voucher_ctrl.model.OnVouncherUpdate += OnVouncherUpdate;
     }
+
+    protected override void OnTerm()
+    {
+        _reward_special_ctrl.model.RewardUpdateEvent -= RewardUpdateEvent;
+        _voucher_ctrl.model.OnVouncherUpdate -= OnVouncherUpdate;
+    }
     protected override void OnShow()
     {
         UpdateUI();

@@ -14,6 +14,12 @@ class OpeActMagicPeaLogic : mygui2.UILogic
         _reward_special_ctrl.model.MagicPeaUpdateEvent += MagicPeaUpdateEvent;
     }
 
+    protected override void OnTerm()
+    {
+        _voucher_ctrl.model.OnVouncherUpdate -= OnVouncherUpdate;
+        _reward_special_ctrl.model.MagicPeaUpdateEvent -= MagicPeaUpdateEvent;
+    }
+
     protected override void OnShow()
     {
         UpdateUI(true);

@@ -66,6 +66,8 @@ public class LuckycatLogic : UILogic
     protected override void OnTerm()
     {
         _room_img = null;
+        PluginMM.luckycat.model.OnGetLuck -= GetLuckResp;
+        PluginMM.luckycat.model.OnGetReward -= GetRewardResp;
         if (_room != null)
             _room.Destroy();
         _room = null;

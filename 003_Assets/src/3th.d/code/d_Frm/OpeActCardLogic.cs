@@ -21,6 +21,13 @@ internal class OpeActCardLogic : UILogic
         _reward_special_ctrl.model.MonthCardUpdateEvent += RewardUpdateEvent;
     }
 
+    protected override void OnTerm()
+    {
+        _reward_special_ctrl.model.RewardUpdateEvent -= RewardUpdateEvent;
+        _voucher_ctrl.model.OnVouncherUpdate -= OnVouncherUpdate;
+        _reward_special_ctrl.model.MonthCardUpdateEvent -= RewardUpdateEvent;
+    }
+
     protected override void OnShow()
     {
         UpdateUI();

@@ -48,6 +48,11 @@ public class MysteryShopPanel : MyPanel2
         _moneybar.MoneyMask = (MoneyMask)(MoneyMask.MASK_DIAMOND | MoneyMask.Gold | MoneyMask.MASK_ADD_GOLD|MoneyMask.MASK_ADD_DIAMOND);
     } 
 
+    protected override void OnTerm()
+    {
+        m_model.OnShopUpdate -= updatedata;
+    }
+
     int sortitem(entity.MallItem a, entity.MallItem b)
     {
         float RateA,RateB;

@@ -36,6 +36,11 @@ public class SignPanel : MyPanel2
         PluginMM.sign.model.OnSignUpdate += updateview;
     }
 
+    protected override void OnTerm()
+    {
+        PluginMM.sign.model.OnSignUpdate -= updateview;
+    }
+
     protected override void OnShow()
     {
         updateview();

@@ -16,6 +16,10 @@ public class MallLogic : mygui2.UILogic {
     this.GetMallInfo();
   }
 
+  protected override void OnTerm() {
+    PluginMM.mall.model.OnMallUpdata -= this.updateview;
+  }
+
   protected override void OnUpdate() {
   }
 

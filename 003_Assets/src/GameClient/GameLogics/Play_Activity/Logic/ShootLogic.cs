@@ -74,6 +74,12 @@ public class ShootLogic : mygui2.UILogic
         m_model.OnFightResp += FightResp;
         m_model.OnDataUpdate += updateview;
     }
+
+    protected override void OnTerm()
+    {
+        m_model.OnFightResp -= FightResp;
+        m_model.OnDataUpdate -= updateview;
+    }
     protected override void OnShow()
     {
         if (shoottype == ShootModel.common_shoot_food)

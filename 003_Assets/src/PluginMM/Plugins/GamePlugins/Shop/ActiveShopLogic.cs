@@ -90,6 +90,7 @@ public class ActiveShopLogic : UILogic
 
         protected override void OnTerm()
         {
+            PluginMM.shop.model.OnShopUpdate -= updatedata;
         }
 
         protected override void OnClick(string id)

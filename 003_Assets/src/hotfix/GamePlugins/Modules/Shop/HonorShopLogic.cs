@@ -34,6 +34,11 @@ public class HonorShopLogic : UILogic
         }
     }
 
+    protected override void OnTerm()
+    {
+        PluginMM.shop.model.OnShopUpdate -= updatedata;
+    }
+
     protected override void OnShow()
     {
         ShopUtils.updateShopMenu(m_menulist, (int)ShopDefs.SHOP_PARENT_TYPE_HONOUR);

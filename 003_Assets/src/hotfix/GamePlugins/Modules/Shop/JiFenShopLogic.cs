@@ -30,6 +30,11 @@ public class JiFenShopLogic : UILogic
 
 	}
 
+	protected override void OnTerm()
+	{
+        PluginMM.shop.model.OnShopUpdate -= updatedata;
+	}
+
 	protected override void OnShow()
 	{
         updateview();

@@ -32,6 +32,11 @@ public class DragonShopLogic : UILogic
             PluginMM.shop.model.OnShopUpdate += updatedata;
         }
 
+        protected override void OnTerm()
+        {
+            PluginMM.shop.model.OnShopUpdate -= updatedata;
+        }
+
         protected override void OnShow()
         {
             ShopUtils.updateShopMenu(m_menulist, 5);
