@@ -50,6 +50,13 @@ public class SecretOrderCardPanel : mygui2.MyPanel2
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	protected override void OnTerm()
+	{
+		PluginMM.secretorder.model.OnSecretUpdate -= this.updateview;
+		PluginMM.secretorder.model.OnScrachResp -= this.onScrachResp;
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	protected override void OnShow()
 	{
 		PluginMM.secretorder.model.SendGetSecret(this.order_type);

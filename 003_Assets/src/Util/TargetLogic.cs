@@ -21,6 +21,11 @@ public class TargetLogic : UILogic
 		m_midbox = FindChild("sort_2", false);
 		PluginMM.target.model.OnTargetUpdate += updateview;
 	}
+
+	protected override void OnTerm()
+	{
+		PluginMM.target.model.OnTargetUpdate -= updateview;
+	}
 	
 	void updateTitleBox(int level , GameObject box){
 		var info = DB.TargetBaseMap[level];

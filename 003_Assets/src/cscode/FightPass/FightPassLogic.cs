@@ -19,6 +19,12 @@ public class FightPassLogic : UILogic
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
+    protected override void OnTerm()
+    {
+        this.m_model.OnDataUpdate -= this.updateview;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void ModifyFlags(List<FlagInfo> list)
     {
         if ((list != null) && (0 < list.Count))

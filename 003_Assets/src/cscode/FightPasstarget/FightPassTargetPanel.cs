@@ -18,6 +18,12 @@ public class FightPassTargetPanel : MyPanel2
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
+    protected override void OnTerm()
+    {
+        this.m_model.OnPassTargetUpdate -= this.updateview;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnClick(string id)
     {
         if (id != "goOk")

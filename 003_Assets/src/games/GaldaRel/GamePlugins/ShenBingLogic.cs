@@ -47,6 +47,10 @@ internal class ShenBingLogic : mygui2.UILogic
 	override protected void OnTerm ()
 	{
 		TermRoom ();
+		PluginMM.shenbing.model.PrepUpgradeLevelEvent -= OnPrepUpgradeLevel;
+		PluginMM.shenbing.model.InjectEvent -= OnInject;
+		PluginMM.shenbing.model.InjectFailEvent -= OnInjectFail;
+		PluginMM.shenbing.model.InfoChangeEvent -= UpdateUI;
 	}
 
 	override protected void OnUpdate ()

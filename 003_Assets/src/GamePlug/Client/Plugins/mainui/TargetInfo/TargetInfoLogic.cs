@@ -37,6 +37,13 @@ namespace mainui
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnTerm()
+		{
+			PluginMM.mainRole.TargetChangeEvent -= this.UpdateUI;
+			PluginMM.mainRole.LockTargetChangeEvent -= this.UpdateLockTarget;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnShow()
 		{
 			this.UpdateUI();

@@ -476,6 +476,7 @@ public partial class ShengqiLogic : UILogic
 	protected override void OnTerm()
 	{
 		PluginMM.shengqi.model.OnReplaceSkill -= ReplaceSkillOK;
+		PluginMM.shengqi.model.OnBaoDIUpdate -= updatebaodi;
 		if (m_shengqi_room)
 			m_shengqi_room.Destroy();
 

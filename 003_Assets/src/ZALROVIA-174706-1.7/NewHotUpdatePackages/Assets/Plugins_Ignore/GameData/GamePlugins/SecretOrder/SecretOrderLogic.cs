@@ -25,6 +25,12 @@ public class SecretOrderLogic : mygui2.UILogic
 		m_model.OnSecretUpdate += updateview;
 	}
 
+	protected override void OnTerm()
+	{
+		m_model.OnScrachResp -= OnScrachResp;
+		m_model.OnSecretUpdate -= updateview;
+	}
+
 	protected override void OnShow()
 	{
 		PluginMM.secretorder.model.SendInfo(order_type);
