@@ -25,6 +25,13 @@ public class BaowuBeiqiangLogPanel : MyPanel2
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
+	protected override void OnTerm()
+	{
+		PluginMM.petBaowuChipControl.model.OnGetQiangduoLog -= UpdateList;
+		base.OnTerm();
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void UpdateList()
 	{
 		bool flag2 = base.Visible && _item_list != null;

@@ -51,6 +51,16 @@ internal class PetMainPanel : MPanelSelTab, IPetMPanel
         _pet_list_logic.OnSelected += _pet_up_quality_logic.OnSelectedCPet;
     }
 
+    protected override void OnTerm()
+    {
+        _pet_list_logic.OnSelected -= _pet_basic_logic.OnSelectedCPet;
+        _pet_list_logic.OnSelected -= m_petenvlogic.OnSelectedCPet;
+        _pet_list_logic.OnSelected -= pet_upgrade_logic.OnSelectedCPet;
+        _pet_list_logic.OnSelected -= _pet_huanhua_logic.OnSelectedCPet;
+        _pet_list_logic.OnSelected -= _pet_chaos_logic.OnSelectedCPet;
+        _pet_list_logic.OnSelected -= _pet_up_quality_logic.OnSelectedCPet;
+    }
+
     protected override void OnShow()
     {
         ShowHidePetListLogic(true);

@@ -57,6 +57,8 @@ public partial class PetBasicInfoUILogic : UILogic
         PluginMM.pet.model.OnPetFightInfoUpdate -= OnPetFightInfoUpdate;
         PluginMM.petEquipControl.model.OnPetEquipBarInit -= OnPetEquipBarInit;
         PluginMM.petEquipControl.model.OnPetEquipBarUpdate -= OnPetEqupBarUpdate;
+        PluginMM.pet.model.OnPetUpdate -= OnPetInfoUpdate;
+        PluginMM.role.model.RoleLevelUpEvent -= RoleLevelUpEvent;
         if (!_pet_room)
         {
             return;

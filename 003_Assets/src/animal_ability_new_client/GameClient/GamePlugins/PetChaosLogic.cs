@@ -26,6 +26,14 @@ class PetChaosLogic : UILogic
         PluginMM.packageControl.model.OnPackageUpdate += OnPackageUpdate;
     }
 
+    protected override void OnTerm()
+    {
+        _pet_strong_ctrl.model.OnPetChaos -= OnPetChaos;
+        _pet_strong_ctrl.model.OnPetChaosConfirm -= OnPetChaosConfirm;
+        PluginMM.pet.model.OnPetUpdate -= OnPetUpdate;
+        PluginMM.packageControl.model.OnPackageUpdate -= OnPackageUpdate;
+    }
+
     protected override void OnShow()
     {
         this.UpdateUI();

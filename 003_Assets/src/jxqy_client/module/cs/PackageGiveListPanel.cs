@@ -20,6 +20,11 @@ public class PackageGiveListPanel : MyPanel2
 		PluginMM.friend.model.OnBothFriendUpdate += this.updateview;
 	}
 
+	protected override void OnTerm()
+	{
+		PluginMM.friend.model.OnBothFriendUpdate -= this.updateview;
+	}
+
 	protected override void OnShow()
 	{
 		PluginMM.friend.model.SendGetFriendBothList();

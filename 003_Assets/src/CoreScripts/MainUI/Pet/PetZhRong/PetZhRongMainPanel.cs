@@ -79,6 +79,7 @@ partial class PetZhRongMainPanel : MPanelSelTab, IPetMPanel
     protected override void OnTerm()
     {
         PluginMM.rune.model.RuneItemUpdateEvent -= RuneItemUpdateEvent;
+        _pet_list_zhrong_logic.OnSelected -= _zhenrong_logic.OnSelectedCPet;
     }
 
     protected override void OnShow()

@@ -95,6 +95,14 @@ public class PackagePanel : MyPanel2
         PluginMM.equipBarControl.model.OnEquipBarItemUpdate += equipupdate;
     }
 
+    protected override void OnTerm()
+    {
+        PluginMM.packageControl.model.OnPackageUpdate -= itemupdate;
+        PluginMM.packageControl.model.OnPackageSizeUpdate -= updateSpace;
+        PluginMM.storage.model.OnUpdate -= itemupdate;
+        PluginMM.equipBarControl.model.OnEquipBarItemUpdate -= equipupdate;
+    }
+
     protected override void OnShow()
     {
         m_moneybar.MoneyMask = MoneyMask.GOLD | MoneyMask.DIAMOND | MoneyMask.COUNT | MoneyMask.TIMES | MoneyMask.ULTRAWAR;

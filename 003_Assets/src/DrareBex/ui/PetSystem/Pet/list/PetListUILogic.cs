@@ -50,6 +50,8 @@ public class PetListUILogic : UiLogicSelTab {
         _pet_strong_ctrl.model.OnPetUpQualityEvent -= OnPetUpQualityEvent;
         _pet_strong_ctrl.model.OnUpAutoselSet -= OnUpAutoselSet;
         PluginMM.packageControl.model.OnPackageItemUpdate -= OnPackageItemUpdate;
+        _pet_ctrl.model.OnPetsListUpdate -= OnPetsListUpdate;
+        _pet_ctrl.model.OnPetFightInfoUpdate -= OnPetFightInfoUpdate;
     }
 
     protected override void OnShow()

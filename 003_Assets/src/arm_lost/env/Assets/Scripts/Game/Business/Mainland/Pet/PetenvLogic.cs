@@ -44,6 +44,12 @@ class PetenvLogic : UILogic
         m_model.OnPetenvUpdate += updateview;
         PluginMM.equipControl.model.OnOneChEquipUpdate += updateEquipInfo;
     }
+
+    protected override void OnTerm()
+    {
+        m_model.OnPetenvUpdate -= updateview;
+        PluginMM.equipControl.model.OnOneChEquipUpdate -= updateEquipInfo;
+    }
    
 
     //向父容器注册Panel
