@@ -79,6 +79,7 @@ namespace Tests.Features
         class TollgatePanel : DHHTollgatePanel
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+            public void Close() { Unbind1(); } // as MyPanel2's hide
         }
 
         [Fact]
@@ -150,6 +151,17 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_HHJ_TOLLGATE_RAID, raid));
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 Assert.Contains(shown, p => p is CommonRewardPanel);
+
+                // the panel opened a second time (closed and opened again) shows a raid's rewards once: its handlers go
+                // with the panel (OnTerm)
+                mygui2.UIManager.HidePanel("CommonRewardPanel");
+                panel.Close();
+                panel.BindTo(root);
+                shown.Clear();
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_HHJ_TOLLGATE_RAID, raid));
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                Assert.Single(shown.FindAll(p => p is CommonRewardPanel)); // was 2
             }
             finally
             {
