@@ -18,6 +18,11 @@ public class WanfaHuodongLogic : mygui2.UILogic
 		PluginMM.gangbattlenew.model.OnBattleInfoUpdate += OnBattleInfoUpdate;
 	}
 
+	protected override void OnTerm()
+	{
+		PluginMM.gangbattlenew.model.OnBattleInfoUpdate -= OnBattleInfoUpdate;
+	}
+
 	protected override void OnShow()
 	{
 		if (PluginMM.gangbattlenew.model.battle_info == null)

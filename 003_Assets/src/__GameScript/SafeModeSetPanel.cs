@@ -15,6 +15,11 @@ class SafeModeSetPanel : MyPanel2
         _safe_mode_ctrl.model.SafeModeUpdateEvent += SafeModeUpdateEvent;
     }
 
+    protected override void OnTerm()
+    {
+        _safe_mode_ctrl.model.SafeModeUpdateEvent -= SafeModeUpdateEvent;
+    }
+
     protected override void OnShow()
     {
 		this.UpdateUI();

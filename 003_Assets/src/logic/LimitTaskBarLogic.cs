@@ -35,6 +35,11 @@ class LimitTaskBarLogic : UILogic
         PluginMM.limittask.model.OnTaskUpdate += UpdateUI;
     }
 
+    protected override void OnTerm()
+    {
+        PluginMM.limittask.model.OnTaskUpdate -= UpdateUI;
+    }
+
     protected override void OnShow()
     {
         UpdateUI();

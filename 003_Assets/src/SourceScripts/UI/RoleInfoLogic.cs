@@ -17,6 +17,12 @@ namespace mainui
             PluginMM.lovers.model.LoverFightRadixStatusChangeEvent += UpdateUI_Role;
         }
 
+        protected override void OnTerm()
+        {
+            PluginMM.role.model.RoleChangeEvent -= UpdateUI_Role;
+            PluginMM.lovers.model.LoverFightRadixStatusChangeEvent -= UpdateUI_Role;
+        }
+
         protected override void OnShow()
         {
             _show_fight_count = PluginMM.scene.CurrentBehavior.ShowFightCount();

@@ -26,6 +26,13 @@ internal class DailyTaskBarLogic : UILogic
 		PluginMM.dailytask.model.OnGetReward += this.OnGetReward;
 	}
 
+	protected override void OnTerm()
+	{
+		PluginMM.dailytask.model.OnDailyTaskUpdate -= this.UpdateUI;
+		PluginMM.dailytask.model.OnGetTask -= this.OnGetTask;
+		PluginMM.dailytask.model.OnGetReward -= this.OnGetReward;
+	}
+
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected override void OnShow()
 	{

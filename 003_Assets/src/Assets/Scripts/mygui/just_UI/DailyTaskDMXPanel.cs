@@ -139,6 +139,14 @@ public partial class DailyTaskDMXPanel : MyPanel2
 		m_model.OnGetReward += closeTask;
 	}
 
+	protected override void OnTerm()
+	{
+		m_model.OnDamaxianUpdate -= onDataupdate;
+		m_model.OnDamaxianStep -= GoNextStop;
+		m_model.OnGetTask -= OnOpenTaskResp;
+		m_model.OnGetReward -= closeTask;
+	}
+
 
 	protected override void OnShow()
 	{

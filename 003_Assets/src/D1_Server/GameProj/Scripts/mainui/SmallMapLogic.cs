@@ -66,6 +66,11 @@ namespace mainui
             PluginMM.small_map.model.ItemChangeEvent += OnItemChange;
         }
 
+        protected override void OnTerm()
+        {
+            PluginMM.small_map.model.ItemChangeEvent -= OnItemChange;
+        }
+
         protected override void OnShow()
         {
             var bundle = PluginMM.scene.GetCurrentBundle();

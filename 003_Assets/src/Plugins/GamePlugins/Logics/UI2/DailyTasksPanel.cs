@@ -30,6 +30,13 @@ public class DailyTaskPanel : MyPanel2
 		PluginMM.dailytask.model.OnGetReward += closeTask;
 	}
 
+	protected override void OnTerm()
+	{
+		PluginMM.dailytask.model.OnDailyTaskUpdate -= updateView;
+		PluginMM.dailytask.model.OnGetTask -= OnOpenTaskResp;
+		PluginMM.dailytask.model.OnGetReward -= closeTask;
+	}
+
 	protected override void OnShow()
 	{
 		m_tasklist.isDynamic = false;
