@@ -21,6 +21,11 @@ public class GangCupListPanel:MyPanel2
 		m_tipGO=FindChild("tips");
 
 	}
+
+	protected override void OnTerm()
+	{
+		m_model.OnCupUpdate -= this.updateview;
+	}
 	
 	protected override void OnShow()
 	{

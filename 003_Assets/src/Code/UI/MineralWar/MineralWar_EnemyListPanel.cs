@@ -17,6 +17,11 @@ public class MIneralWarEnemyListPanel : mygui2.MyPanel2
         
     }
 
+    protected override void OnTerm()
+    {
+        PluginMM.minera_war.model.OnEenemyUpdate -= updateview;
+    }
+
     protected override void OnShow()
     {
         PluginMM.minera_war.model.SendGetEnemy();

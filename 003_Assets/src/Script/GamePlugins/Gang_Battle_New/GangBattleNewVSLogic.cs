@@ -14,6 +14,12 @@ public class GangBattleNewVSLogic : mygui2.UILogic
 		_battle_new_ctrl.model.OnBattlePKVSListUpdate += UpdateUI;
 	}
 
+	protected override void OnTerm()
+	{
+		_battle_new_ctrl.model.OnBattleGameVSListUpdate -= UpdateUI;
+		_battle_new_ctrl.model.OnBattlePKVSListUpdate -= UpdateUI;
+	}
+
 	protected override void OnShow()
 	{
 

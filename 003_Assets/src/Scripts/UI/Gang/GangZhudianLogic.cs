@@ -25,6 +25,12 @@ public class GangZhudianLogic : UILogic
         PluginMM.gang.model.OnLevelUp += this.levelUp;
     }
 
+    protected override void OnTerm()
+    {
+        PluginMM.gang.model.OnGetRoleGangInfo -= this.updateview;
+        PluginMM.gang.model.OnLevelUp -= this.levelUp;
+    }
+
 
     protected override void OnShow()
     {

@@ -17,6 +17,11 @@ public class GangBattleNewRewardLogic : mygui2.UILogic
         _battle_new_ctrl.model.OnBattleRewardConfUpdate += UpdateUI;
     }
 
+    protected override void OnTerm()
+    {
+        _battle_new_ctrl.model.OnBattleRewardConfUpdate -= UpdateUI;
+    }
+
     protected override void OnShow()
     {
         UpdateUI();

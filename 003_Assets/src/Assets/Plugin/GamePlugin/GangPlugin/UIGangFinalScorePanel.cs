@@ -53,6 +53,12 @@ public class GangFinalScorePanel : MyPanel2
         PluginMM.gangbattlenew.model.OnBattleScoreUpdate += updateview;
     }
 
+    protected override void OnTerm()
+    {
+        PluginMM.gangbattlenew.model.OnBattleMyScoreUpdate -= onMyScoreUpdate;
+        PluginMM.gangbattlenew.model.OnBattleScoreUpdate -= updateview;
+    }
+
     protected override void OnShow()
     {
         updateview();

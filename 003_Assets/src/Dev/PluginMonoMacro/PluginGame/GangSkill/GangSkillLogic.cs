@@ -20,6 +20,11 @@ public class GangSkillLogic : UILogic
         PluginMM.gangskill.model.OnUpdateSkill += updataView;
     }
 
+    protected override void OnTerm()
+    {
+        PluginMM.gangskill.model.OnUpdateSkill -= updataView;
+    }
+
     protected override void OnShow()
     {
         //帮派等级帮派职务刷新

@@ -28,6 +28,11 @@ public class GangShopLogic : UILogic
             PluginMM.shop.model.OnShopUpdate += updatedata;
         }
 
+        protected override void OnTerm()
+        {
+            PluginMM.shop.model.OnShopUpdate -= updatedata;
+        }
+
         protected override void OnShow()
         {
             updateview();

@@ -18,6 +18,11 @@ public class GangChatPanel : MyPanel2
         PluginMM.gang.model.OnGangCmdFreeLeftUpdate += OnGangCmdFreeLeftUpdate;
     }
 
+    protected override void OnTerm()
+    {
+        PluginMM.gang.model.OnGangCmdFreeLeftUpdate -= OnGangCmdFreeLeftUpdate;
+    }
+
     protected override void OnShow()
     {
         OnGangCmdFreeLeftUpdate();

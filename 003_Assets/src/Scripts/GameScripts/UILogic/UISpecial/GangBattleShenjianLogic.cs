@@ -9,6 +9,11 @@ public class GangBattleShenjianLogic : UILogic
     {
         PluginMM.gangbattlenew.model.OnBattleShengJianUpdate += updateview;
     }
+
+    protected override void OnTerm()
+    {
+        PluginMM.gangbattlenew.model.OnBattleShengJianUpdate -= updateview;
+    }
     protected override void OnShow()
     {
         updateview();

@@ -18,6 +18,10 @@ public class GangListPanel : MyPanel2 {
         PluginMM.gang.model.OnGetGangList += updateView;
     }
 
+    protected override void OnTerm() {
+        PluginMM.gang.model.OnGetGangList -= updateView;
+    }
+
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void initList() {
         PluginMM.gang.model.Ganglist.Clear();

@@ -25,6 +25,11 @@ public class GangCupWipePanel:mygui2.MyPanel2
 		m_model.OnCupUpdate += updateview;
 	}
 
+	protected override void OnTerm ()
+	{
+		m_model.OnCupUpdate -= updateview;
+	}
+
 	protected override void OnShow ()
 	{
 		PluginMM.gangtuteng.model.SendGetCupInfo ();

@@ -49,6 +49,11 @@ public class GangTutenglistPanel:MyPanel2 {
 			index++;
 		};
 	}
+
+	protected override void OnTerm() {
+		m_model.OnToplistUpdate -= updateview;
+		m_model.OnSignDetailUpdate -= updateview;
+	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected override void OnShow() {
 		getdata();

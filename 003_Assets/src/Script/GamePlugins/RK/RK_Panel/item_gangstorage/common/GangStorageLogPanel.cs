@@ -18,6 +18,11 @@ public class GangStorageLogPanel : mygui2.MyPanel2
         PluginMM.gangstorage.model.OnStorageLog += updateview;
     }
 
+    protected override void OnTerm()
+    {
+        PluginMM.gangstorage.model.OnStorageLog -= updateview;
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnShow()
     {

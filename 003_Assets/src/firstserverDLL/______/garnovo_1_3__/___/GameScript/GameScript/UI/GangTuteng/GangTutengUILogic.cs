@@ -18,6 +18,11 @@ public class GangTutengLogic : mygui2.UILogic
 		m_model.OnDataUpdate += updateview;
 	}
 
+	protected override void OnTerm()
+	{
+		m_model.OnDataUpdate -= updateview;
+	}
+
 	protected override void OnShow()
 	{
 		m_model.last_reg_value = -1;
