@@ -43,6 +43,11 @@ public class G3v3TopPanel : MyPanel2
 
     	}
 
+    	protected override void OnTerm()
+    	{
+        	PluginMM.g3v3.model.OnScoreUpdate -= updateView;
+    	}
+
 
 
     	protected override void OnShow()

@@ -31,6 +31,7 @@ public class HerowayMyLogic : UILogic
     }
     protected override void OnTerm()
     {
+        m_model.OnTeamupdate -= updateview;
         if (m_room != null)
         {
             m_room.Destroy();

@@ -54,6 +54,7 @@ public class HerowayRankLogic : mygui2.UILogic
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected override void OnTerm()
 	{
+		m_model.OnToplistUpdate -= OnToplistupdate;
 		if (m_room != null)
 		{
 			m_room.Destroy ();
