@@ -13,6 +13,11 @@ namespace mainui
 			PluginMM.team.model.TeamInfoChangeEvent += this.UpdateUI;
 		}
 
+		protected override void OnTerm()
+		{
+			PluginMM.team.model.TeamInfoChangeEvent -= this.UpdateUI;
+		}
+
 		protected override void OnShow()
 		{
 			this.UpdateUI();

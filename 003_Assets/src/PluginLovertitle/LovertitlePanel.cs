@@ -16,6 +16,11 @@ public class LovertitlePanel : MyPanel2
 		PluginMM.lovertitle.model.OnTitleUpdate += this.updateveiw;
 	}
 
+	protected override void OnTerm()
+	{
+		PluginMM.lovertitle.model.OnTitleUpdate -= this.updateveiw;
+	}
+
 	protected override void OnShow()
 	{
 		PluginMM.lovertitle.model.SendGetInfo();

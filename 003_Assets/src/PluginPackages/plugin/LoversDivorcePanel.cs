@@ -18,6 +18,11 @@ internal class LoversDivorcePanel : MyPanel2
         _lovers_ctrl.model.LoversInfoUpEvent += LoversInfoUpEvent;
     }
 
+    protected override void OnTerm()
+    {
+        _lovers_ctrl.model.LoversInfoUpEvent -= LoversInfoUpEvent;
+    }
+
     protected override void OnShow()
     {
         UpdateUI();

@@ -16,6 +16,14 @@ public class ToplistCommonLogic : mygui2.UILogic {
 		PluginMM.ope_act_comm.model.VTopMyTotalVGoldUpEvent += VTopMyTotalVGoldUpEvent;
 		PluginMM.global_charm.model.OnGetSelfInfoEvent += OnGetSelfInfoEvent;
 	}
+
+	protected override void OnTerm()
+	{
+		_toplist_ctrl.model.ToplistUpdateEvent -= ToplistUpdateEvent;
+		PluginMM.ope_act_comm.model.ConsumeToplistUpEvent -= ConsumeToplistUpEvent;
+		PluginMM.ope_act_comm.model.VTopMyTotalVGoldUpEvent -= VTopMyTotalVGoldUpEvent;
+		PluginMM.global_charm.model.OnGetSelfInfoEvent -= OnGetSelfInfoEvent;
+	}
 	
 	protected override void OnShow()
 	{

@@ -24,6 +24,11 @@ class Global_CharmSendFlowersPanel : MyPanel2
         PluginMM.global_charm.model.OnGiveFlowersEvent += OnGiveFlowers;
     }
 
+    protected override void OnTerm()
+    {
+        PluginMM.global_charm.model.OnGiveFlowersEvent -= OnGiveFlowers;
+    }
+
     protected override void OnHide()
     {
         if (_OnHideEvent != null)

@@ -44,6 +44,9 @@ class Global_Charm_MeiLiBang_Logic : UILogic
 
     protected override void OnTerm()
     {
+        _rank_view_logic.OnSelectChangeEvent -= OnSelectChange;
+        PluginMM.global_charm.model.OnGetRoleDetailEvent -= OnGetRoleDetail;
+        Global_CharmSendFlowersPanel.OnHideEvent -= OnSendFlowersHide;
         if (_room != null)
         {
             _room.Destroy();

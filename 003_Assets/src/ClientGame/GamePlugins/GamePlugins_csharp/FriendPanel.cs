@@ -60,6 +60,11 @@ public class FriendPanel : MyPanel2
         PluginMM.lovers.model.LoversInfoUpEvent += updatemenu;
     }
 
+    protected override void OnTerm()
+    {
+        PluginMM.lovers.model.LoversInfoUpEvent -= updatemenu;
+    }
+
     protected override void OnShow()
     {
 

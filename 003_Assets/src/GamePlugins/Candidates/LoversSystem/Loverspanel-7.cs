@@ -14,6 +14,11 @@ class MarrySelPanel : mygui2.MyPanel2 {
 
     }
 
+    protected override void OnTerm ()
+    {
+        _lovers_ctrl.model.EnMarryFriendsUpEvent -= EnMarryFriendsUpEvent;
+    }
+
     protected override void OnShow ()
     {
         _lovers_ctrl.model.SendGetMarryFriends();

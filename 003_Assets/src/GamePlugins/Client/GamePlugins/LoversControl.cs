@@ -44,6 +44,8 @@ class LoversLogic : UILogic
 
     protected override void OnTerm()
     {
+        _lovers_ctrl.model.LoversInfoUpEvent -= LoversInfoUpEvent;
+        _lovers_ctrl.model.LoverRingBuyInfoUpdate -= LoverRingBuyInfoUpdate;
         base.OnTerm();
 
         if (null != _room_man)

@@ -19,6 +19,12 @@ class ActivationCodeLogic : UILogic
         _input_txt = _go_code_input.GetComponent<InputField>();
     }
 
+    protected override void OnTerm()
+    {
+        _act_code_ctrl.model.ActCodeUsedEvent -= ActCodeUsedEvent;
+        _act_code_ctrl.model.ActCodeBatchsGetEvent -= ActCodeBatchsGetEvent;
+    }
+
     protected override void OnShow()
     {
         UpdateUI();

@@ -46,6 +46,7 @@ internal class Global_Charm_MeiLiBang_RankView_Logic : UILogic
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected override void OnTerm()
     {
+        PluginMM.global_charm.model.OnGetCharmRankEvent -= this.OnGetCharmRank;
         this._rank_info = null;
     }
 

@@ -35,6 +35,8 @@ internal class Global_Charm_MyGame_MyInfo_NewsView_Logic : UILogic
 	// 界面释放
 	protected override void OnTerm()
 	{
+		PluginMM.global_charm.model.OnGetMyNewsEvent -= OnGetMyNews;
+		PluginMM.global_charm.model.OnRecvFlowersEvent -= OnRecvFlowers;
 		_news_info = null;
 		_request_data_cd = 0;
 	}

@@ -41,6 +41,8 @@ internal class Global_Charm_MyGame_MySends_SendsView_Logic : UILogic
 	// 界面释放
 	protected override void OnTerm()
 	{
+		PluginMM.global_charm.model.OnGetMySendsEvent -= OnGetMySends;
+		PluginMM.global_charm.model.OnGiveFlowersEvent -= OnSendFlowers;
 		_sends_info = null;
 		_request_data_cd = 0;
 	}

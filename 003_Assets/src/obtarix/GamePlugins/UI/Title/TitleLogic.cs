@@ -18,6 +18,11 @@ public class TitleLogic : UILogic
         other_list = FindChild("right/bg/itemBg/Scroll View/other_list", false, true).GetComponent<List>();
         PluginMM.title.model.OnTitleUpdate += updateview;
     }
+
+    protected override void OnTerm()
+    {
+        PluginMM.title.model.OnTitleUpdate -= updateview;
+    }
     protected override void OnShow()
     {
         PluginMM.title.model.SendGetInfo();

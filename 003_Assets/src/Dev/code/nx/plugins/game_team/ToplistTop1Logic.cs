@@ -34,6 +34,8 @@ internal class ToplistTop1Logic : UiLogicSelTab {
 	}
 
 	protected override void OnTerm() {
+		_toplist_ctrl.model.ToplistTop1UpdateEvent -= ToplistTop1UpdateEvent;
+		PluginMM.other_role.model.OtherRoleUpdateEvent -= OtherRoleUpdateEvent;
 		if (_room) {
 			_room.Destroy ();
 			_room = null;

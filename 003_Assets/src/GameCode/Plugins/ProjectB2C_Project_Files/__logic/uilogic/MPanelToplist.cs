@@ -19,6 +19,11 @@ class ToplistLogic : UiLogicSelTab
 		_toplist_ctrl.model.ToplistUpdateEvent += ToplistUpdateEvent;
 	}
 
+	protected override void OnTerm()
+	{
+		_toplist_ctrl.model.ToplistUpdateEvent -= ToplistUpdateEvent;
+	}
+
 	protected override void OnShow()
 	{
 		UpdateUI(true);

@@ -18,6 +18,11 @@ public class ChatSendPigeonDlg : MyPanel2
 	{
 		PluginMM.packageControl.model.OnPackageItemUpdate += OnPackageItemUpdate;
 	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)] protected override void OnTerm()
+	{
+		PluginMM.packageControl.model.OnPackageItemUpdate -= OnPackageItemUpdate;
+	}
 	[MethodImpl(MethodImplOptions.NoInlining)] protected override void OnShow()
 	{
 		m_emotion_list = base.FindChild("m_emotion_list", false, true);

@@ -287,6 +287,9 @@ public class LoverRingLogic : UILogic
 
     protected override void OnTerm()
     {
+        PluginMM.loverring.model.OnLoverRingUpdate -= dlq;
+        PluginMM.loverring.model.OnRingUpdateResp -= ringupdateresp;
+        PluginMM.loverring.model.OnTupoResp -= ringtupoResp;
         autoflag = false;
     }
     bool autoflag = false;

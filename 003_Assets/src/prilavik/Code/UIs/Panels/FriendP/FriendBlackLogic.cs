@@ -21,6 +21,11 @@ public class FriendBlackLogic : mygui2.UILogic
         m_btnMoreGo = FindChild("BtnMore", false);
     }
 
+    protected override void OnTerm()
+	{
+        PluginMM.blackfriend.model.OnBlackFriendUpdate -= updateview;
+    }
+
     protected override void OnShow()
 	{
         updateview();

@@ -12,6 +12,11 @@ public class WeddingmainPanel : MyPanel2 {
 	    m_orderlist = base.FindChild("订婚").GetComponent<UnityEngine.UI.List>();
 	    PluginMM.wedding.model.OnOrderingUpdate += udpateview;
 	}
+
+	protected override void OnTerm ()
+	{
+	    PluginMM.wedding.model.OnOrderingUpdate -= udpateview;
+	}
 	
 	protected override void OnShow ()
 	{

@@ -52,6 +52,12 @@ class ChatListMainLogic : UILogic
         m_btn_show_gang.SetActive(true);
     }
 
+    protected override void OnTerm()
+    {
+        PluginMM.chat_sys.model.onRcvChatMsgData -= onRcvChatMsgData;
+        PluginMM.chat_sys.model.OnUpdateChatLog -= OnUpdateChatLog;
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     void OnUpdateChatLog()
     {

@@ -77,6 +77,12 @@ public class AchieveLogic : UILogic
         m_model.OnLevelUpResp += LevelupResp;
     }
 
+	protected override void OnTerm()
+    {
+        m_model.OnDataUpdate -= updateview;
+        m_model.OnLevelUpResp -= LevelupResp;
+    }
+
     protected override void OnShow()
     {
         m_model.udpateAllRedflag();

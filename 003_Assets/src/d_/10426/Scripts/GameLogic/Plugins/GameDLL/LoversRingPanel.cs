@@ -38,6 +38,7 @@ internal class LoversRingPanel
 
 	protected override void OnTerm ()
 	{
+		_lovers_ctrl.model.LoverRingBuyInfoUpdate -= LoverRingBuyInfoUpdate;
 	}
 
 	protected override void OnClick (string id)

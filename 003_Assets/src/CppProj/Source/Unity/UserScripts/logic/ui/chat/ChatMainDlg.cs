@@ -43,6 +43,11 @@ public partial class ChatMainDlg : MyPanel2
         PluginMM.chat_sys.model.OnUpdateChatLog += OnUpdateChatLog;
     }
 
+    protected override void OnTerm()
+    {
+        PluginMM.chat_sys.model.OnUpdateChatLog -= OnUpdateChatLog;
+    }
+
     UnityEngine.UI.List m_chat_list_control;
     UnityEngine.UI.ScrollRect m_chat_list_scrollrect;
     UnityEngine.UI.InputField m_chat_txt;
