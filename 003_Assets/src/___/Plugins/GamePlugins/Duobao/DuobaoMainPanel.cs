@@ -41,6 +41,12 @@ public class DuobaoMainPanel : MyPanel2
         FindChild<UnityEngine.UI.Text>("bg_sub/list_bg/txt_num_bg/txt_num", false, true).SetTextByArgs(23, 9);
     }
 
+    protected override void OnTerm()
+    {
+        _model.OnCanRobChipListUpdate -= UpdateListInfo;
+        base.OnTerm();
+    }
+
     protected override void OnShow()
     {
         UpdateListInfo();
