@@ -256,6 +256,56 @@ namespace Tests.Features
             }
         }
 
+        // the top-1 page opened a second time (the panel closed and opened again) asks the first role's info as often per
+        // answer as the first time: its handlers go with the page (OnTerm)
+        [Fact]
+        public void ReopenedTop1PageAsksTheRolesInfoAsOftenAsTheFirstTime()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            int asks = 0;
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2B_CHARACTERS_VIEW_OTHER")) asks++; };
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1;
+            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+            var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+            funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo { open_func_id = 901, condition = 1 } };
+            Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op)));
+            var top1 = new B2C_TOPLIST_GET_ALL_TOP1();
+            top1.arr_top1 = new List<Top1Entity> { new Top1Entity { sort_id = 1, top = Member(41, 1, "Dora", 20) } };
+            int top1_op = (int)OpCodes_S2C.B2C_TOPLIST_GET_ALL_TOP1;
+            var panel = new ToplistMainPanel();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                UnityEngine.Application.logMessageReceived += on_log;
+                go = LineupView.Show("toplistmainpanel.json", panel);
+                asks = 0;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)top1_op, Wire.EncodeDecode(B2C_TOPLIST_GET_ALL_TOP1.GetPBMsgInfo(), top1, top1_op)));
+                int first = asks;
+                Assert.True(first > 0);
+                typeof(mygui2.UILogic).GetMethod("Unbind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, null); // as MyPanel2's hide
+                UnityEngine.Object.DestroyImmediate(go);
+                go = LineupView.Show("toplistmainpanel.json", panel);
+                asks = 0;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)top1_op, Wire.EncodeDecode(B2C_TOPLIST_GET_ALL_TOP1.GetPBMsgInfo(), top1, top1_op)));
+                Assert.Equal(first, asks); // was twice as many: the first opening's handlers asked too
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                funcs.arr_open_func.Clear();
+                OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op));
+                PluginApp.network = network;
+                PluginMM.role.model.role = role;
+            }
+        }
+
         // the toplist's fengbei page (FengbeiLogic, ToplistMainPanel's field; its tab "Fenbei", TAB_NAME_FENBEI) in the
         // panel built from its view: the tab shows the page, which asks for its list (sort 0); it redraws on the
         // server's toplist and on the top role's appearance (both handlers were never subscribed): the first role is
