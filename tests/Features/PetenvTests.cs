@@ -249,6 +249,41 @@ namespace Tests.Features
             }
         }
 
+        // PetenvTreePanel's advance page (m_advance, node `advance`: a tab page that starts hidden) draws the advance tree
+        // (nodes past 11, in PetTreeBox) with the logic_type the panel now gives it as it inits, as the prefab did
+        [Fact]
+        public void TreePanelsAdvancePageDrawsTheAdvanceNodes()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                DB.PetEvoBaseList.Clear();
+                DB.PetEvoBaseMap.Clear();
+                DB.ParseAndInitCsvData("PetEvoBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetEvoBase.xml"))
+                    + "12,0,\"[2]\",\"[]\",\"[1201,1201]\",\"{}\",12,tree 12,1,0\n"); // an advance node of the fight bar
+                var info = new M2C_PET_EVO_GET_INFO();
+                info.itembars = new List<EvoItemBar> { Bar(0, 1, 0) };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_PET_EVO_GET_INFO,
+                    Wire.EncodeDecode(M2C_PET_EVO_GET_INFO.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_PET_EVO_GET_INFO)));
+                go = LineupView.Show("petenvtreepanel.json", new PetenvTreePanel());
+                var advance = LineupView.Find(go, "advance");
+                advance.SetActive(true); // its tab chosen
+                Assert.True(LineupView.Find(advance, "PetTreeBox").activeSelf);
+                Assert.False(LineupView.Find(advance, "PetTreeViewBox").activeSelf);
+                Assert.True(LineupView.Find(advance, "PetEvoItem12").GetComponent<UnityEngine.UI.Toggle>().isOn);
+            }
+            finally
+            {
+                if (go != null)
+                    UnityEngine.Object.DestroyImmediate(go);
+                PluginMM.petenv.model.petbarlist = null;
+                DB.PetEvoBaseList.RemoveAll(x => x.id == 12);
+                DB.PetEvoBaseMap.Remove(12);
+            }
+        }
+
         // a card dressed in the env page's slot shows its star once its details (M2C_CH_EQUIP_GET, which the page's
         // draw asks for) arrive: the page's item-details handler was never subscribed
         [Fact]

@@ -8,6 +8,7 @@ public class PetenvTreePanel : MyPanel2
     {
         this.m_normal.cur_barid = this.cur_barid;
         this.m_advance.cur_barid = this.cur_barid;
+        this.m_advance.logic_type = PetenvTreeLogic.ADVANCE_TYPE;
     }
 
     protected override void OnInitComp(string id)
