@@ -232,5 +232,44 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // FriendInvitePanel (the friend picker a team or mine invite opens: PluginMM.friend.ShowFriendSelectPanel) lists
+        // the local friends on its local page and the other server's on its remote page: their friendtype (which the
+        // prefab gave; getFriendList(0) was null and the show threw) set as the panel inits; a pick hands the friend on
+        [Fact]
+        public void InvitePanelListsEachPagesFriendsAndHandsThePickOn()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.friend.model;
+            UnityEngine.GameObject go = null;
+            entity.FriendsData picked = null;
+            try
+            {
+                var add = new B2C_ADD_FRIEND();
+                add.friend = Friend("t1_dave", "Dave", 0, true, 0);
+                add.friend.is_both_friends = true; // a local friend one way only cannot be invited
+                LineupView.Dispatch(B2C_ADD_FRIEND.GetPBMsgInfo(), add, OpCodes_S2C.B2C_ADD_FRIEND);
+                FriendInvitePanel.invite_callback = f => picked = f;
+                FriendInvitePanel.invite_type = FriendInvitePanel.invite_common_type;
+                go = LineupView.Show("friendinvitepanel.json", new FriendInvitePanel());
+                var local = LineupView.Find(go, "local");
+                var item = LineupView.Find(local, "item 0");
+                Assert.Equal("Dave", LineupView.Find(item, "vtx_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(LineupView.Find(local, "empty").activeSelf);
+                Assert.True(LineupView.Find(LineupView.Find(go, "remote"), "empty").activeSelf);
+                LineupView.Click(item, "btn_invite");
+                Assert.Equal("Dave", picked.friend_nick);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                FriendInvitePanel.invite_callback = null;
+                model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -23,6 +23,8 @@ public class FriendInvitePanel : mygui2.MyPanel2
 
     protected override void OnInit()
     {
+        m_local.friendtype = FriendDefs.FRIEND_TYPE_LOCAL;
+        m_remote.friendtype = FriendDefs.FRIEND_TYPE_REMOTE;
         var is_common_invite = invite_type == 0;
         if (!is_common_invite)
         {
