@@ -255,5 +255,39 @@ namespace Tests.Features
                 PluginMM.role.model.role = role;
             }
         }
+
+        // WeddinginvitePanel (WeddingControl.showinvitepanel: the couple's invitations before the ceremony) lists the
+        // friends on its friend page and the gang on its gang page: their type (which the prefab gave; both pages drew
+        // the gang) set as the panel inits
+        [Fact]
+        public void InvitePanelListsFriendsOnOnePageAndTheGangOnTheOther()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var gang = PluginMM.gang.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                PluginMM.wedding.model.my_orderinfo = new entity.WeddingOrder();
+                var add = new PackFriend.B2C_ADD_FRIEND();
+                add.friend = new PackFriend.FriendsData { friend_unique_key = "t1_erin", friend_gcid = 1000, friend_cid = 31, friend_nick = "Erin",
+                    friend_type = (byte)entity.FriendDefs.FRIEND_TYPE_LOCAL, focus_time = 0, is_online = true, intimacy = 0 };
+                LineupView.Dispatch(PackFriend.B2C_ADD_FRIEND.GetPBMsgInfo(), add, OpCodes_S2C.B2C_ADD_FRIEND);
+                gang.GangMembers = new List<entity.GangMember> { new entity.GangMember { id = 41, nick = "Finn" }, new entity.GangMember { id = 42, nick = "Gus" } };
+                go = LineupView.Show("weddinginvitepanel.json", new WeddinginvitePanel());
+                Assert.NotNull(LineupView.Find(LineupView.Find(go, "friend"), "good_friend_31"));
+                Assert.NotNull(LineupView.Find(LineupView.Find(go, "gang"), "gang_member_42"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.wedding.model.my_orderinfo = null;
+                PluginMM.friend.model.OnRestart();
+                gang.GangMembers = null;
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -31,6 +31,8 @@ public class WeddinginvitePanel : MyPanel2
 
 	protected override void OnInit()
 	{
+		m_friend.type = friendtype;
+		m_gang.type = gangtype;
 	}
 
 	protected override void OnShow()
