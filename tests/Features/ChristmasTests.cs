@@ -181,5 +181,42 @@ namespace Tests.Features
                 UnityEngine.Object.DestroyImmediate(root);
             }
         }
+
+        // ChrismasSnowRewardPanel (the snowman page's `btn_reward`: ChristmasControl.showSnowRewardPanel) shows the snowman
+        // rewards on three pages: the single (random), session (fixed) and rank rewards, by their type (which the prefab
+        // gave; no page drew a list) set as the panel inits
+        [Fact]
+        public void SnowRewardPanelShowsEachRewardKindOnItsPage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new B2C_CHRISTMAS_SNOWMAN_AWARD_INFO();
+                msg.award_random = new List<SnowmanAwardInfo>();
+                for (int i = 1; i <= 2; i++)
+                    msg.award_random.Add(new SnowmanAwardInfo { step_id = i, equips = new List<DayAwardInfo>() });
+                msg.award_fixed = new List<SnowmanAwardInfo> { new SnowmanAwardInfo { step_id = 1, equips = new List<DayAwardInfo>() } };
+                msg.award_rank = new List<SnowmanRankAwardInfo>();
+                for (int i = 1; i <= 3; i++)
+                    msg.award_rank.Add(new SnowmanRankAwardInfo { rank_begin = i, rank_end = 0, equips = new List<DayAwardInfo>() });
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHRISTMAS_SNOWMAN_AWARD_INFO, msg)); // as decoded (its field names are hidden)
+                var panel = new ChrismasSnowRewardPanel();
+                panel.opetype = ChristmasSnowLogic.SNOW; // as the snowman page hands its kind
+                go = LineupView.Show("chrismassnowrewardpanel.json", panel);
+                Assert.Equal(2, LineupView.Find(LineupView.Find(go, "onereward"), "scrollview").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal(1, LineupView.Find(LineupView.Find(go, "sessionReward"), "scrollview").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal(3, LineupView.Find(LineupView.Find(go, "rankReward"), "scrollview").GetComponent<UnityEngine.UI.List>().ItemCount);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.christmas.model.snow_rewardinfo = null;
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -51,6 +51,9 @@ public class ChrismasSnowRewardPanel : MyPanel2
 		m_onereward.opetype = opetype;
 		m_sessionReward.opetype = opetype;
 		m_rankReward.opetype = opetype;
+		m_onereward.type = ChrismasSnowRewardLogic.onetype;
+		m_sessionReward.type = ChrismasSnowRewardLogic.sessiontype;
+		m_rankReward.type = ChrismasSnowRewardLogic.ranktype;
 	}
 	
 	[MethodImpl(MethodImplOptions.NoInlining)]
