@@ -73,6 +73,44 @@ namespace Tests.Features
                 model.EventDragonUpdate -= on_update;
             }
         }
+
+        // with the dragon equipment function (293) open, the dragon info's red-dot check reads each dragon's four equip
+        // bars (81..96, ChItemDefs.EQUIPBAR_POS_DRAGON_x_y; it asked for them under another name and threw, so the
+        // update's later listeners, e.g. the open dragon panel, missed it)
+        [Fact]
+        public void DragonInfoWithEquipFunctionOpenReachesLaterListeners()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.DragonBaseList.Clear();
+            DB.DragonUpgradeBaseList.Clear();
+            foreach (string table in new[] { "DragonBase", "DragonUpgradeBase" })
+                DB.ParseAndInitCsvData(table, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            var model = PluginMM.dragon.model;
+            model.OnPrepFirstEnterScene(); // the levels by effect type
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.EventDragonUpdate += on_update;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1; // the open functions' level condition
+            LineupView.OpenFuncs(159, 293);
+            try
+            {
+                var info = new M2C_CH_DRAGON_GET_INFO();
+                info.ch_dragons = new List<ChDragon> { Dragon(1, 3, 0) };
+                LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
+                Assert.Equal(1, updates);
+                Assert.Equal(84, PluginMM.equipBarControl.model.GetDragonItemBar(1, 4).order_by);
+            }
+            finally
+            {
+                model.EventDragonUpdate -= on_update;
+                LineupView.OpenFuncs();
+                PluginMM.role.model.role = role;
+            }
+        }
+
             // the right menu's dragon item (function 159) opens DragonMainPanel: it asks for the dragons, shows the
         // manage tab once the role has one, and refuses the star tab until a dragon reaches level 10
         [Fact]

@@ -399,7 +399,7 @@ class EquipBarModel : Model
     public entity.ChItemBar GetDragonItemBar(int dragonid, int pos, ulong gcid = 0)
     {
         Type type = typeof(entity.ChItemDefs);
-        int order_by = (int)TypeUtils.GetFieldEx(type, "CH_ITEM_BAR_BYTE_FRONT_DRAGON" + dragonid + "_POS_" + pos).GetValue(null);
+        int order_by = (int)TypeUtils.GetFieldEx(type, "EQUIPBAR_POS_DRAGON_" + dragonid + "_" + pos).GetValue(null);
         return GetItemBar(order_by, gcid);
     }
 
