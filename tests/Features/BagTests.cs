@@ -70,6 +70,38 @@ namespace Tests.Features
             }
         }
 
+        // Using a bag item from its tip (PackageControl.ResolveItemFunctionClick) sends C2M_CH_EQUIP_USE_EQUIP with the
+        // count and the choice: the message's fields 4 and 5 were named use_arr / attr_arr, names it holds no value under.
+        [Fact]
+        public void UsingAnItemSendsItsCount()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                var item = new entity.ChItemPackage { order_by = 1, equip_id = 21010101, ch_equip_id = -1, stack_num = 5 };
+                PluginMM.packageControl.ResolveItemFunctionClick(1, item);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                PluginApp.network = network;
+            }
+            Assert.Contains(sent, x => x.Contains("C2M_CH_EQUIP_USE_EQUIP"));
+            Assert.DoesNotContain(sent, x => x.Contains("Exception")); // the encoder threw on the unknown names
+            var use = new PackUseFunctionEquip.C2M_CH_EQUIP_USE_EQUIP { order_by = 1, equip_id = 21010101, ch_equip_id = -1, use_num = 3, ex_value = 1 };
+            int opcode = (int)OpCodes_C2S.C2M_CH_EQUIP_USE_EQUIP;
+            var back = (PackUseFunctionEquip.C2M_CH_EQUIP_USE_EQUIP)Wire.EncodeDecode(PackUseFunctionEquip.C2M_CH_EQUIP_USE_EQUIP.GetPBMsgInfo(), use, opcode);
+            Assert.Equal(3, back.use_num);
+            Assert.Equal(1, back.ex_value);
+        }
+
         // The storage's messages have plain field names: they go through the game's codec.
         [Fact]
         public void ServerStorageReachesModelThroughCodec()

@@ -17,8 +17,8 @@ namespace PackUseFunctionEquip
 				C2M_CH_EQUIP_USE_EQUIP.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(1, "ch_equip_id", false, false, null, typeof(int), 12, false, false));
 				C2M_CH_EQUIP_USE_EQUIP.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(2, "equip_id", false, false, null, typeof(int), 12, false, false));
 				C2M_CH_EQUIP_USE_EQUIP.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(3, "order_by", false, false, null, typeof(short), 11, false, false));
-				C2M_CH_EQUIP_USE_EQUIP.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, "use_arr", false, true, null, typeof(int), 12, false, false));
-				C2M_CH_EQUIP_USE_EQUIP.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(5, "attr_arr", false, true, null, typeof(int), 12, false, false));
+				C2M_CH_EQUIP_USE_EQUIP.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(4, "use_num", false, true, null, typeof(int), 12, false, false));
+				C2M_CH_EQUIP_USE_EQUIP.gs_PBMsgInfo.AddFldInfo(new PBBase.CPBFieldInfo(5, "ex_value", false, true, null, typeof(int), 12, false, false));
 				C2M_CH_EQUIP_USE_EQUIP.gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			return C2M_CH_EQUIP_USE_EQUIP.gs_PBMsgInfo;
