@@ -292,6 +292,52 @@ namespace Tests.Features
             }
         }
 
+        // the tips of another role's item set the role's own item of that slot beside it (the contrast page, node
+        // contrastContent in tips_second): its is_contrast (which the prefab gave), set as the panel inits, makes it the
+        // own role's (gcid 0: its faction part shows), not the other role's whose tips these are
+        [Fact]
+        public void OtherRolesTipsSetTheOwnItemBesideIt()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character { prof = 1 };
+            var model = PluginMM.equipBarControl.model;
+            var panel = new EquipTipsPanel();
+            panel.is_player_own_equip = false;
+            panel.gcid = 5;
+            panel.Param = new entity.ChItemBar { ch_equip_id = 9406, equip_id = 10071006, order_by = -1 };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
+                bag.size_show = 60; // the role's bag as it logs in, before the equip bar
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, bag));
+                var upd = new PackChItemBar.M2C_CHITEM_BAR_ITEM_UPDATE();
+                upd.item_type = 1;
+                upd.order_by = 7; // the clothes' slot
+                upd.equip_id = 10071004;
+                upd.ch_equip_id = 9407;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_ITEM_UPDATE, upd));
+                go = LineupView.Show("equiptipspanel.json", panel);
+                var own = LineupView.Find(go, "contrastContent");
+                Assert.True(LineupView.Find(go, "tips_second").activeSelf);
+                Assert.Equal("clothes 1", LineupView.Find(own, "TopTitle").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(LineupView.Find(own, "FactionRelated").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.chItemBarDic.Clear();
+                model.chItemStrongDic.Clear();
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
+
         // EquipBarViewLogic (the equip bar page of the character info, whose group MainRolePanel looks up by a hidden
         // name), bound on the children its code looks up: the server's bar, item and strong answers redraw its slots
         // (its handlers were never subscribed)

@@ -29,6 +29,7 @@ public partial class EquipTipsPanel : MyPanel2, IMPanelGetGcid
 
 	protected override void OnInit()
 	{
+		_contrastContent.is_contrast = true;
 		PluginMM.equipControl.model.OnChipMixOK += OnChipMixOK;
 		PluginMM.other_role.model.OtherRoleChEquipUpdateEvent += OtherRoleChEquipUpdateEvent;
 		PluginMM.other_role.model.OtherRoleUpdateEvent += OtherRoleUpdateEvent;
