@@ -56,6 +56,9 @@ namespace Tests.Features
             try
             {
                 Assert.Equal("50/150", LineupView.Find(go, "Text_taskschedule").GetComponent<UnityEngine.UI.Text>().text);
+                // the score marks sit along the bar by score over the top level's score (level 4, as the schedule text)
+                var bar = LineupView.Find(go, "Slider").GetComponent<UnityEngine.RectTransform>().rect.width;
+                Assert.Equal(bar, ((UnityEngine.RectTransform)LineupView.Find(go, "Image_mark4").transform).anchoredPosition.x);
                 var doing = LineupView.Find(go, "dailytask_0");
                 Assert.Equal("pass the tollgates(1/3)", LineupView.Find(doing, "Text_Progress").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.True(LineupView.Find(doing, "Image_right").activeSelf); // not done: its goto button

@@ -20,7 +20,7 @@ public class DailyTaskModel : Model
     public List<int> GetRewardList = new List<int>(); 
     public int FinishTaskNum;  //已完成任务数
     public int TotalTaskNum;  //总共任务数
-    public int max_score_level;
+    public int max_score_level = 4;
     public int sort_type;  //当前排序类型
     public PackDailyTask.damaoxianInfo maoxian_info;
     public bool done_flag;
