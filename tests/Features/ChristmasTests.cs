@@ -184,7 +184,7 @@ namespace Tests.Features
 
         // ChrismasSnowRewardPanel (the snowman page's `btn_reward`: ChristmasControl.showSnowRewardPanel) shows the snowman
         // rewards on three pages: the single (random), session (fixed) and rank rewards, by their type (which the prefab
-        // gave; no page drew a list) set as the panel inits
+        // gave; no page drew a list) set as the panel inits, and redraws when the answer to its request arrives
         [Fact]
         public void SnowRewardPanelShowsEachRewardKindOnItsPage()
         {
@@ -203,10 +203,10 @@ namespace Tests.Features
                 msg.award_rank = new List<SnowmanRankAwardInfo>();
                 for (int i = 1; i <= 3; i++)
                     msg.award_rank.Add(new SnowmanRankAwardInfo { rank_begin = i, rank_end = 0, equips = new List<DayAwardInfo>() });
-                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHRISTMAS_SNOWMAN_AWARD_INFO, msg)); // as decoded (its field names are hidden)
                 var panel = new ChrismasSnowRewardPanel();
                 panel.opetype = ChristmasSnowLogic.SNOW; // as the snowman page hands its kind
-                go = LineupView.Show("chrismassnowrewardpanel.json", panel);
+                go = LineupView.Show("chrismassnowrewardpanel.json", panel); // asks for the rewards
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHRISTMAS_SNOWMAN_AWARD_INFO, msg)); // as decoded (its field names are hidden)
                 Assert.Equal(2, LineupView.Find(LineupView.Find(go, "onereward"), "scrollview").GetComponent<UnityEngine.UI.List>().ItemCount);
                 Assert.Equal(1, LineupView.Find(LineupView.Find(go, "sessionReward"), "scrollview").GetComponent<UnityEngine.UI.List>().ItemCount);
                 Assert.Equal(3, LineupView.Find(LineupView.Find(go, "rankReward"), "scrollview").GetComponent<UnityEngine.UI.List>().ItemCount);

@@ -15,7 +15,15 @@ public class ChrismasSnowRewardLogic:UILogic
 	protected override void OnInit()
 	{
 		m_itemlist = FindChild("scrollview").GetComponent<List>();
+		PluginMM.christmas.model.OnSnowRewardUpdate += updateview;
+		PluginMM.opewine.model.OnWineRewardUpdate += updateview;
  
+	}
+
+	protected override void OnTerm()
+	{
+		PluginMM.christmas.model.OnSnowRewardUpdate -= updateview;
+		PluginMM.opewine.model.OnWineRewardUpdate -= updateview;
 	}
 	
 	protected override void OnShow()
