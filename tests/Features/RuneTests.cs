@@ -235,6 +235,33 @@ namespace Tests.Features
             }
         }
 
+        // a lock of the lineup's rune bar opens the dress panel on the selected pet's bar (RuneControl showed the panel
+        // before it set the bar, so the panel counted as shown and kept bar 0: a rune dressed from it went to bar 0)
+        [Fact]
+        public void RuneDressPanelOpensOnThePetsBar()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var field = typeof(RuneControl).GetField("_rune_dress_panel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var saved = field.GetValue(PluginMM.rune);
+            field.SetValue(PluginMM.rune, null);
+            var shown = (List<mygui2.MyPanel2>)typeof(mygui2.MyPanel2).GetField("_show_panel_list", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            RuneDressPanel panel = null;
+            try
+            {
+                PluginMM.rune.ShowRuneDressPanel(3, 1071); // as RuneItemBarLogic's lock for a pet on bar 3
+                panel = (RuneDressPanel)field.GetValue(PluginMM.rune);
+                Assert.Equal(3, panel.now_bar_id);
+                Assert.Equal(1071, panel.now_equip_sort_id);
+            }
+            finally
+            {
+                shown.Remove(panel);
+                if (panel != null) // its show's loading task, which needs the UI root
+                    ((Task)typeof(mygui2.MyPanel2).GetField("_task", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel)).Stop();
+                field.SetValue(PluginMM.rune, saved);
+            }
+        }
+
         // the lineup panel's rune-strong entry follows a rune's update (PetZhRongMainPanel.RuneItemUpdateEvent, never
         // subscribed): with function 162 closed the update hides it
         [Fact]

@@ -29,7 +29,6 @@ public partial class RuneControl : Control {
 
     public void ShowRuneDressPanel(int bar_id, int equip_sort_id)
     {
-		ShowPanel(ref this._rune_dress_panel);
 		if (this._rune_dress_panel == null) {
 			this._rune_dress_panel = new RuneDressPanel();
 		}
@@ -37,6 +36,7 @@ public partial class RuneControl : Control {
 			this._rune_dress_panel.now_bar_id = bar_id;
 		}
 		this._rune_dress_panel.now_equip_sort_id = equip_sort_id;
+		ShowPanel(ref this._rune_dress_panel);
 	}
 
 	public RuneUpSelPanel ShowRuneUpSelPanel(List<BaowuUpEquipItemData> sel_eat_equips_info)
