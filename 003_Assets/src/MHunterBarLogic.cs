@@ -36,6 +36,7 @@ class MHunterBarLogic : UILogic
         _mhunter_room.RotateY = 0f;
         _mhunter_ctrl.model.MHunterItemsGetEvent += UpdateUI;
         _mhunter_ctrl.model.MHunterAttackFinishEvent += OnMHunterAttackFinishEvent;
+        _mhunter_ctrl.model.MHunterRewardBCLogUpEvent += UpdateUI;
     }
 
     /// <summary>
@@ -69,6 +70,7 @@ class MHunterBarLogic : UILogic
     {
         _mhunter_ctrl.model.MHunterItemsGetEvent -= UpdateUI;
         _mhunter_ctrl.model.MHunterAttackFinishEvent -= OnMHunterAttackFinishEvent;
+        _mhunter_ctrl.model.MHunterRewardBCLogUpEvent -= UpdateUI;
         if (_mhunter_room)
         {
             _mhunter_room.Destroy();

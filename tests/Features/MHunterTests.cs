@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -98,6 +99,17 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_ACT_MONSTER_HUNTER_INFO_GET.GetPBMsgInfo(), msg, opcode)));
                 Assert.True(logs.activeSelf);
                 Assert.Equal("boss：第1", title.text);
+
+                // the reward logs the page asks for as it shows redraw it when they arrive (MHunterRewardBCLogUpEvent,
+                // never subscribed; the message's fields are hidden: it goes to the handler undecoded)
+                var log_text = LineupView.Find(logs, "reward_logs").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("", log_text.text);
+                GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+                var bclogs = new B2C_ACT_MONSTER_HUNTER_BCLOG_GET();
+                bclogs.reward_bclogs = new List<AttackRewardBCLog> { new AttackRewardBCLog { act_item_id = 904101, equip_id = 21010101, equip_num = 2, is_killed = 1, nick = "Bob" } };
+                bclogs.luptime = 3;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_ACT_MONSTER_HUNTER_BCLOG_GET, bclogs));
+                Assert.NotEqual("", log_text.text);
 
                 // an attack's answer plays the attack and then shows its rewards (OnMHunterAttackFinishEvent; never
                 // subscribed; the message's fields are hidden: it goes to the handler undecoded)

@@ -316,6 +316,44 @@ namespace Tests.Features
             }
         }
 
+        // the voucher panel hides its double mark as it shows and asks for the goods; on a Taiwan build the answer's
+        // double flag shows it (updateTwDouble never heard VoucherModel's OnTwThirdDouble; a tw_kimi build by the test's call)
+        [Fact]
+        public void GoodsAnswerShowsTheDoubleMarkOnATaiwanBuild()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            MatchEggTests.LoadVipTable(); // the VIP page, shown as the panel binds, draws the VIP levels and their items
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            if (App.sdk == null)
+                App.sdk = new DefaultSdk(); // as App's start makes it (the goods' answer reads it)
+            string ly_name = BuilderConfig.ly_name;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                BuilderConfig.ly_name = "tw_kimi";
+                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
+                var mark = LineupView.Find(go, "icon_double");
+                Assert.False(mark.activeSelf); // hidden as the panel shows
+                var info = new PackVoucherMall.M2C_VOUCHER_MALL_INFO_GET();
+                info.arr_voucher_mall = new List<PackVoucherMall.VoucherMall>();
+                info.last_updated = 1;
+                info.is_has_tw_3_sbf = true;
+                int opcode = (int)OpCodes_S2C.M2C_VOUCHER_MALL_INFO_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackVoucherMall.M2C_VOUCHER_MALL_INFO_GET.GetPBMsgInfo(), info, opcode)));
+                Assert.True(mark.activeSelf);
+            }
+            finally
+            {
+                BuilderConfig.ly_name = ly_name;
+                PluginMM.voucher.model.tw_3th_double = false;
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
+
         // the server's special-reward update (M2C_REWARD_SPECIAL_INFO_UPDATE, RewardSpecialModel's RewardUpdateEvent)
         // hides the voucher panel's magic pea menu once the magic pea is not open (function 180 closed here; the view's
         // menu shown first)

@@ -123,12 +123,14 @@ public class VoucherPanel : MyPanel2
         m_moneybar.MoneyMask = MoneyMask.Gold | MoneyMask.Gem | MoneyMask.BindGem;
         m_doubleGo = FindChild("t_title_pic/icon_double", false, true);
         PluginMM.voucher.model.OnOtherChargeConfig += OnOtherChargeConfigUpdate;
+        PluginMM.voucher.model.OnTwThirdDouble += updateTwDouble;
         PluginMM.reward_special.model.RewardUpdateEvent += RewardUpdateEvent;
     }
 
     protected override void OnTerm()
     {
         PluginMM.voucher.model.OnOtherChargeConfig -= OnOtherChargeConfigUpdate;
+        PluginMM.voucher.model.OnTwThirdDouble -= updateTwDouble;
         PluginMM.reward_special.model.RewardUpdateEvent -= RewardUpdateEvent;
     }
 
