@@ -77,8 +77,9 @@ namespace Tests.Features
         }
 
         // FriendPanel's match egg page (MatchEggLogic, no view: it has no node or tab in the friend panel's view) on the
-        // children its code looks up: a room's result (the sprite got) starts the egg opening, hiding the egg (its
-        // handler was never subscribed)
+        // children its code looks up: a room's update redraws its room list (it asks for the rooms as it inits; its
+        // redraw never heard OnRoomUpdate), and a room's result (the sprite got) starts the egg opening, hiding the egg
+        // (its handler was never subscribed)
         class EggPage : MatchEggLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -92,17 +93,42 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             if (PluginMM.lovers.model.lovers_info == null)
                 PluginMM.lovers.model.OnRestart(); // as the login makes it: the page asks whether the role is married
+            var role = PluginMM.role.model.role;
+            if (role == null)
+                PluginMM.role.model.role = new entity.Character(); // the room list reads the role's VIP level
+            LoadVipTable();
+            if (!DB.PetBaseMap.HasKey(1001)) // the room's pet shows
+                DB.ParseAndInitCsvData("PetBase", File.ReadAllText(Path.Combine(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2", "PetBase.xml")));
             var model = PluginMM.matchegg.model;
             model.match_rooms.Clear();
+            LineupView.Ready();
             var root = LineupView.Node(null, "matchegg_page");
             var box = LineupView.Node(root, "MatchEggUI");
             LineupView.Node(box, "eggroot_goame");
             LineupView.Node(box, "RoomCheckbg").AddComponent<UnityEngine.UI.ToggleGroup>();
-            LineupView.Node(box, "normalMatchbtn");
-            LineupView.Node(box, "advanceMatchbtn");
+            LineupView.Node(box, "normalMatchbtn/btntxt").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(box, "advanceMatchbtn/btntxt").AddComponent<UnityEngine.UI.Text>();
             LineupView.Node(box, "rawImage").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(box, "labelInfo_bg");
+            foreach (var side in new[] { "leftbgpicbox", "rightbgpicbox" })
+            {
+                LineupView.Node(box, side + "/petName").AddComponent<UnityEngine.UI.Text>();
+                LineupView.Node(box, side + "/fading_box");
+                LineupView.Node(box, side + "/pet_icon").AddComponent<UnityEngine.UI.RawImage>();
+            }
+            LineupView.Node(box, "petStatebox/update_time").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(box, "petStatebox/state_Label").AddComponent<UnityEngine.UI.Text>();
             var list = LineupView.Node(root, "matchEgglist");
-            list.AddComponent<UnityEngine.UI.List>();
+            var proto = LineupView.Node(list, "room"); // the list's item prototype
+            proto.AddComponent<UnityEngine.EventSystems.UIState>();
+            proto.AddComponent<UnityEngine.UI.Toggle>();
+            LineupView.Node(proto, "name").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(proto, "sprite").AddComponent<UnityEngine.UI.Image>();
+            LineupView.Node(proto, "fading_box");
+            proto.SetActive(false);
+            var rooms = list.AddComponent<UnityEngine.UI.List>();
+            rooms.item_proto_id = "room";
+            rooms.list_uni_id = "match_egg_rooms";
             list.AddComponent<UnityEngine.UI.ToggleGroup>();
             var page = new EggPage();
             try
@@ -111,13 +137,18 @@ namespace Tests.Features
                 root.SetActive(true);
                 var egg = (UnityEngine.GameObject)typeof(MatchEggLogic).GetField("m_normal_egg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
                 Assert.True(egg.activeSelf);
+                Assert.Equal(0, rooms.ItemCount); // no rooms yet
                 var room = new MatchRoom();
                 room.room_id = 1;
                 room.room_status = 3;
+                room.pet_id = 1001;
+                room.chosed_equipid = 21010500; // the normal egg
                 room.sort_ids = new List<int>();
                 var update = new B2C_MATCH_EGG_INFO_UPDATE();
                 update.room = room;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_MATCH_EGG_INFO_UPDATE, update));
+                Assert.NotEqual(0, rooms.ItemCount); // the room (and the rooms the VIP level may open)
+                Assert.True(egg.activeSelf);
                 var result = new B2C_MATCH_EGG_GET_RESULT();
                 result.room = room;
                 result.ch_equipid = 501;
@@ -128,6 +159,7 @@ namespace Tests.Features
             {
                 UnityEngine.Object.DestroyImmediate(root);
                 model.match_rooms.Clear();
+                PluginMM.role.model.role = role;
             }
         }
     }

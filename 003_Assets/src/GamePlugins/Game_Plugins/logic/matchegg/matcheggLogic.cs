@@ -111,6 +111,7 @@ public class MatchEggLogic : UILogic
 		cameragameObject.transform.localPosition =new Vector3(0,1.32f,-4.06f);
 		PluginMM.matchegg.model.SendGetInfo();
 		PluginMM.matchegg.model.OnGetSprite += OnGetSpriteResp;
+		PluginMM.matchegg.model.OnRoomUpdate += updateveiw;
 	}
 	private IEnumerator initEggGameobject(GameObject initGo,GameObject fatherGo,string resid,string goname)
 	{
@@ -519,6 +520,7 @@ public class MatchEggLogic : UILogic
 	protected override void OnTerm()
 	{
 		PluginMM.matchegg.model.OnGetSprite -= OnGetSpriteResp;
+		PluginMM.matchegg.model.OnRoomUpdate -= updateveiw;
 		if (m_eggRoom != null)
 		{
 			m_eggRoom.Destroy();
