@@ -353,5 +353,30 @@ namespace Tests.Features
                 bag.Remove(-21011301);
             }
         }
+
+        // The mount equip page (ZuoqiEquipLogic) asks for the mount toplist (sort 13) as it shows and draws the role's
+        // rank from it; it redraws on the toplist's answer (its ToplistUpdateEvent was never heard by the page).
+        [Fact]
+        public void EquipPageRedrawsItsRankOnTheToplistAnswer()
+        {
+            StartMountPage();
+            PluginMM.zuoqi.model.ChHorseInfoData = new entity.ChHorse { id = 3002 };
+            PluginMM.toplist.model.toplist_data.Remove(13);
+            Lang.LoadString("toplist_my_rank_unknow={1}"); // a stand-in text showing the rank (the key is not in the tree)
+            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            try
+            {
+                var rank = LineupView.Find(go, "rank_text").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("head", rank.text);
+                ToplistTests.Dispatch(ToplistTests.Page(13, 1, 0)); // my_rank 2
+                Assert.Equal("2", rank.text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.toplist.model.toplist_data.Remove(13);
+                Lang.LoadString("toplist_my_rank_unknow=toplist_my_rank_unknow");
+            }
+        }
     }
 }

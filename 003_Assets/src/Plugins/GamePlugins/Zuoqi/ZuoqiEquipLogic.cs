@@ -36,6 +36,7 @@ public class ZuoqiEquipLogic : UILogic
         this.m_horseRoom.ViewType = AppearViewType.All;
         this.m_horseRoom.RotateY = 90f;
         this.m_horseRoom.SetCameraAdjust(3.4f, 8.9f, -0.88f);
+        PluginMM.toplist.model.ToplistUpdateEvent += this.updateview;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -252,6 +253,7 @@ public class ZuoqiEquipLogic : UILogic
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnTerm()
     {
+        PluginMM.toplist.model.ToplistUpdateEvent -= this.updateview;
         if (!this.m_horseRoom)
         {
             return;
