@@ -27,6 +27,12 @@ public class ItemGetPanel : MyPanel2
     {
         m_itemlist = FindChild("scrolllist").GetComponent<List>();
         m_tipGo = FindChild("Tip1");
+        PluginMM.tollgate.model.ChapterListUpdateEvent += UpdateItems;
+    }
+
+    protected override void OnTerm()
+    {
+        PluginMM.tollgate.model.ChapterListUpdateEvent -= UpdateItems;
     }
 
     void updateItem(GameObject item, ItemGetBase info)
