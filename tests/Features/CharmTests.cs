@@ -186,6 +186,46 @@ namespace Tests.Features
             }
         }
 
+        // a male role with the activity not running opens on the "my game" page: the panel asks for the role's charm
+        // info as it shows, and the page shows its `charm` help once the answer says the role has joined
+        [Fact]
+        public void MyGamePageShowsCharmOnceTheRoleInfoAnswers()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.gender = 1;
+            PluginMM.role.model.role.gcid = 78;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("global_charmmainpanel.json", new Global_CharmMainPanel());
+                UnityEngine.StandInLoop.Frame(0.02f);
+                Assert.True(LineupView.Find(go, "my_game_logic").activeSelf);
+                Assert.False(LineupView.Find(go, "charm").activeSelf);
+                var info = new PKB2C_CHARM_ROLE_INFO();
+                info.gcid = 78;
+                info.join_status = 2;
+                info.charm_value = 0;
+                info.voicechangetime = 0;
+                info.givenum = 0;
+                info.unique_key = "key78";
+                info.voicekey = "";
+                LineupView.Dispatch(PKB2C_CHARM_ROLE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKB2C_CHARM_ROLE_INFO);
+                Assert.True(LineupView.Find(go, "charm").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.global_charm.model.my_info = null;
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
+
         // The activity's NPC (NpcBase 10073, which the newcomer scene places) is the charm angel: while the activity
         // runs its talk offers the main panel's entry
         [Fact]

@@ -289,5 +289,41 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the invitations' friend page asks for the friends as it inits: it lists them once the answer arrives
+        [Fact]
+        public void InviteFriendPageListsTheFriendsOnTheAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var gang = PluginMM.gang.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                PluginMM.wedding.model.my_orderinfo = new entity.WeddingOrder();
+                gang.GangMembers = new List<entity.GangMember>();
+                go = LineupView.Show("weddinginvitepanel.json", new WeddinginvitePanel());
+                var friend = LineupView.Find(go, "friend");
+                Assert.Null(LineupView.Find(friend, "good_friend_31"));
+                var friends = new PackFriend.B2C_GET_FRIENDS();
+                friends.page_id = 1;
+                friends.total_count = 1;
+                friends.arr_friends = new List<PackFriend.FriendsData>();
+                friends.arr_friends.Add(new PackFriend.FriendsData { friend_unique_key = "t1_erin", friend_gcid = 1000, friend_cid = 31, friend_nick = "Erin",
+                    friend_type = (byte)entity.FriendDefs.FRIEND_TYPE_LOCAL, focus_time = 0, is_online = true, intimacy = 0 });
+                LineupView.Dispatch(PackFriend.B2C_GET_FRIENDS.GetPBMsgInfo(), friends, OpCodes_S2C.B2C_GET_FRIENDS);
+                Assert.NotNull(LineupView.Find(friend, "good_friend_31"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.wedding.model.my_orderinfo = null;
+                PluginMM.friend.model.OnRestart();
+                gang.GangMembers = null;
+                PluginApp.network = network;
+            }
+        }
     }
 }

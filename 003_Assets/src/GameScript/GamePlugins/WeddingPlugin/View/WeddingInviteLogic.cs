@@ -18,7 +18,13 @@ public class WeddingInviteLogic : mygui2.UILogic
 		m_EmptyGo = FindChild("nohaoyi", false, true);
 		m_rolelist = FindChild("player_scroll_rect", false, true).GetComponent<UnityEngine.UI.List>();
 		m_btnMoreGo = FindChild("button_more", false, true);
+		PluginMM.friend.model.OnFriendUpdate += updateview;
 		PluginMM.friend.model.SendGetAll(1, false);
+	}
+
+	protected override void OnTerm()
+	{
+		PluginMM.friend.model.OnFriendUpdate -= updateview;
 	}
 
 	private string updateGetTime(UnityEngine.UI.Text text, object data)

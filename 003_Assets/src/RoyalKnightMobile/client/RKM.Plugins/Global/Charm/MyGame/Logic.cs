@@ -7,6 +7,10 @@ internal class Global_Charm_MyGame_Logic : UILogic
   private Global_Charm_MyGame_MyInfo_Logic _my_info_logic;
   private Global_Charm_MyGame_MySends_Logic _my_sends_logic;
 
+  protected override void OnInit() => PluginMM.global_charm.model.OnGetSelfInfoEvent += this.UpdateUI;
+
+  protected override void OnTerm() => PluginMM.global_charm.model.OnGetSelfInfoEvent -= this.UpdateUI;
+
   protected override void OnShow() => this.UpdateUI();
 
   private void UpdateUI()
