@@ -401,5 +401,43 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the snowman rank (the snowman page's btn_snowlist asks for it and shows the common panel's sort 53): its answer
+        // builds the list the panel draws, and the panel redraws on it (nothing heard the christmas model's rank update,
+        // as for the wine and red goddess ranks)
+        [Fact]
+        public void CommonPanelRedrawsOnTheSnowmanRank()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.toplist.model;
+            model.toplist_data.Remove(53);
+            var main_data = PluginMM.mainRole.GetType().GetField("_main_data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            object old_main = main_data.GetValue(PluginMM.mainRole);
+            main_data.SetValue(PluginMM.mainRole, new ObjData { appear = new RoleAppearData() }); // as the scene's main role gives it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var panel = new ToplistCommonPanel();
+                panel.cur_top_sort_id = 53;
+                go = LineupView.Show("toplistcommonpanel.json", panel);
+                var rank = new PackChristmas.B2C_CHRISTMAS_SNOWMAN_RANK();
+                rank.rank_detail = new List<PackChristmas.SnowmanRankInfo> { new PackChristmas.SnowmanRankInfo { rank = 1, nick = "Bob", score = 30, prof = 1, gcid = 11 } };
+                rank.score_my = 5;
+                rank.my_rank = 0;
+                LineupView.Dispatch(PackChristmas.B2C_CHRISTMAS_SNOWMAN_RANK.GetPBMsgInfo(), rank, OpCodes_S2C.B2C_CHRISTMAS_SNOWMAN_RANK);
+                var content = LineupView.Find(go, "Content").transform;
+                Assert.Equal("Bob", LineupView.Find(content.GetChild(1).gameObject, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.toplist_data.Remove(53);
+                main_data.SetValue(PluginMM.mainRole, old_main);
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -258,7 +258,7 @@ namespace Tests.Features
 
         // WeddinginvitePanel (WeddingControl.showinvitepanel: the couple's invitations before the ceremony) lists the
         // friends on its friend page and the gang on its gang page: their type (which the prefab gave; both pages drew
-        // the gang) set as the panel inits
+        // the gang) set as the panel inits; the answer to its ask marks the invited friends (its redraw heard nothing)
         [Fact]
         public void InvitePanelListsFriendsOnOnePageAndTheGangOnTheOther()
         {
@@ -279,11 +279,19 @@ namespace Tests.Features
                 go = LineupView.Show("weddinginvitepanel.json", new WeddinginvitePanel());
                 Assert.NotNull(LineupView.Find(LineupView.Find(go, "friend"), "good_friend_31"));
                 Assert.NotNull(LineupView.Find(LineupView.Find(go, "gang"), "gang_member_42"));
+                var info = new PackWedding.B2C_WEDDING_INVITATION_INFO(); // the answer to the panel's ask on show
+                info.invited_cids = new List<uint> { 31 };
+                info.total_cardnum = 5;
+                info.invite_cardnum = 4;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_WEDDING_INVITATION_INFO, info)); // as decoded (hidden field names)
+                var friend_item = LineupView.Find(LineupView.Find(go, "friend"), "good_friend_31");
+                Assert.Equal(Lang.GetString("s-yaoqinged"), LineupView.Find(LineupView.Find(friend_item, "button_invite"), "text").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 LineupView.Hide(go);
                 PluginMM.wedding.model.my_orderinfo = null;
+                PluginMM.wedding.model.invited_cidlist = null;
                 PluginMM.friend.model.OnRestart();
                 gang.GangMembers = null;
                 PluginApp.network = network;

@@ -15,6 +15,9 @@ public class ToplistCommonLogic : mygui2.UILogic {
 		PluginMM.ope_act_comm.model.ConsumeToplistUpEvent += ConsumeToplistUpEvent;
 		PluginMM.ope_act_comm.model.VTopMyTotalVGoldUpEvent += VTopMyTotalVGoldUpEvent;
 		PluginMM.global_charm.model.OnGetSelfInfoEvent += OnGetSelfInfoEvent;
+		PluginMM.christmas.model.OnSnowRankUpdate += ToplistUpdateEvent;
+		PluginMM.opewine.model.OnWineRankUpdate += ToplistUpdateEvent;
+		PluginMM.redgoddess.model.OnRankUpdate += ToplistUpdateEvent;
 	}
 
 	protected override void OnTerm()
@@ -23,6 +26,9 @@ public class ToplistCommonLogic : mygui2.UILogic {
 		PluginMM.ope_act_comm.model.ConsumeToplistUpEvent -= ConsumeToplistUpEvent;
 		PluginMM.ope_act_comm.model.VTopMyTotalVGoldUpEvent -= VTopMyTotalVGoldUpEvent;
 		PluginMM.global_charm.model.OnGetSelfInfoEvent -= OnGetSelfInfoEvent;
+		PluginMM.christmas.model.OnSnowRankUpdate -= ToplistUpdateEvent;
+		PluginMM.opewine.model.OnWineRankUpdate -= ToplistUpdateEvent;
+		PluginMM.redgoddess.model.OnRankUpdate -= ToplistUpdateEvent;
 	}
 	
 	protected override void OnShow()

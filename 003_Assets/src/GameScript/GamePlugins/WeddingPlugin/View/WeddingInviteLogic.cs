@@ -19,6 +19,12 @@ public class WeddingInviteLogic : mygui2.UILogic
 		m_rolelist = FindChild("player_scroll_rect", false, true).GetComponent<UnityEngine.UI.List>();
 		m_btnMoreGo = FindChild("button_more", false, true);
 		PluginMM.friend.model.SendGetAll(1, false);
+		PluginMM.wedding.model.OnInviteListUpdate += updateview;
+	}
+
+	protected override void OnTerm()
+	{
+		PluginMM.wedding.model.OnInviteListUpdate -= updateview;
 	}
 
 	private string updateGetTime(UnityEngine.UI.Text text, object data)
