@@ -143,7 +143,8 @@ namespace Tests.Features
         }
 
         // another role's pet info (ShowPetInfo with the role's gcid, as the top-1 page's pet taps open it) redraws with
-        // that role's pet when the role's answer (B2C_CHARACTERS_VIEW_OTHER) arrives; the handler was never subscribed
+        // that role's pet when the role's answer (B2C_CHARACTERS_VIEW_OTHER) or the pet's (_VIEW_OTHER_CHPET) arrives;
+        // the handler was never subscribed (nor to the pet's answer)
         [Fact]
         public void OtherRolesPetInfoShowsTheirPetWhenTheRoleArrives()
         {
@@ -178,6 +179,12 @@ namespace Tests.Features
                 msg.fight_chPet.shenge_dress_orderbys.AddRange(new[] { 0, 0, 0 }); // no shenge dressed in its three places
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, msg)); // as decoded (OtherRoleTests)
                 Assert.Equal("pet 1002", name.text);
+                var pet = new PackViewCharacter.B2C_CHARACTERS_VIEW_OTHER_CHPET(); // the answer to the pet ask its opener sends
+                pet.view_gcid = 90419;
+                pet.ch_pet = new PackChPet.ChPet { id = 11, pet_id = 1003 };
+                pet.ch_pet.shenge_dress_orderbys.AddRange(new[] { 0, 0, 0 });
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER_CHPET, pet));
+                Assert.Equal("pet 1003", name.text);
             }
             finally
             {

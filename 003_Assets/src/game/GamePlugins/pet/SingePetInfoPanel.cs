@@ -19,11 +19,13 @@ public class SingePetInfoPanel : mygui2.MyPanel2, IPetMPanel, IMPanelGetGcid
     {
         this._pet_basic.SetParentPanel(this);
         PluginMM.other_role.model.OtherRoleUpdateEvent += OtherRoleUpdateEvent;
+        PluginMM.other_role.model.OtherRoleChPetUpdateEvent += OtherRoleUpdateEvent;
     }
 
     protected override void OnTerm()
     {
         PluginMM.other_role.model.OtherRoleUpdateEvent -= OtherRoleUpdateEvent;
+        PluginMM.other_role.model.OtherRoleChPetUpdateEvent -= OtherRoleUpdateEvent;
     }
 
     protected override void OnShow()
