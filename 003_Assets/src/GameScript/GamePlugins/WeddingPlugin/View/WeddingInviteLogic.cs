@@ -20,6 +20,12 @@ public class WeddingInviteLogic : mygui2.UILogic
 		m_btnMoreGo = FindChild("button_more", false, true);
 		PluginMM.friend.model.OnFriendUpdate += updateview;
 		PluginMM.friend.model.SendGetAll(1, false);
+		PluginMM.wedding.model.OnInviteListUpdate += updateview;
+	}
+
+	protected override void OnTerm()
+	{
+		PluginMM.wedding.model.OnInviteListUpdate -= updateview;
 	}
 
 	protected override void OnTerm()
