@@ -26,10 +26,6 @@ public class WeddingInviteLogic : mygui2.UILogic
 	protected override void OnTerm()
 	{
 		PluginMM.wedding.model.OnInviteListUpdate -= updateview;
-	}
-
-	protected override void OnTerm()
-	{
 		PluginMM.friend.model.OnFriendUpdate -= updateview;
 	}
 
