@@ -164,6 +164,57 @@ namespace Tests.Features
             }
         }
 
+        // the strong panel's shenbing wash page (ShenBingXiLianLogic, no view: the children its code looks up) asks for the
+        // wash info as it inits; its left list stayed empty until reopened (UpdateUI never heard XiLianInfoChangeEvent)
+        class XiLianPage : ShenBingXiLianLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void WashPageDrawsTheWashInfoOnItsAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("ShenbingBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ShenbingBase.xml")));
+            LineupView.Ready();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.prof = 1;
+            var root = LineupView.Node(null, "xilian_page");
+            var item = LineupView.Node(root, "left/list/item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            LineupView.Node(item, "num/icon").AddComponent<UnityEngine.UI.Image>();
+            LineupView.Node(item, "name").AddComponent<UnityEngine.UI.Text>();
+            var list = item.transform.parent.gameObject;
+            list.AddComponent<UnityEngine.UI.List>().item_proto_id = "item";
+            list.AddComponent<UnityEngine.UI.ToggleGroup>();
+            LineupView.Node(root, "miao/tai/rooms").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(root, "right/up/baodi_info");
+            var page = new XiLianPage();
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                Assert.Equal(1, list.transform.childCount); // only the prototype until the answer
+                var msg = new M2C_SHENBING_XILIAN_GET();
+                msg.xilians = new List<xilian_info>();
+                LineupView.Dispatch(M2C_SHENBING_XILIAN_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SHENBING_XILIAN_GET);
+                Assert.Equal(2, list.transform.childCount); // the first weapon's wash slot
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.shenbing.model.OnRestart();
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
+
         static M2C_SHENBING_GET Get(int level = 1)
         {
             var one = new shenbing_info();

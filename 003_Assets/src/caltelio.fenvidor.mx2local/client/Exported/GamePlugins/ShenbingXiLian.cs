@@ -37,11 +37,15 @@ class ShenBingXiLianLogic : UILogic
 
 		_baodi_info = FindChild("right/up/baodi_info",false,true);
 
+		PluginMM.shenbing.model.XiLianInfoChangeEvent += UpdateUI;
+		PluginMM.shenbing.model.XiLianBaodiChangeEvent += UpdateBaodi;
 		PluginMM.shenbing.model.SendGetXiLianInfo(true);
 	}
 
     protected override void OnTerm()
     {
+		PluginMM.shenbing.model.XiLianInfoChangeEvent -= UpdateUI;
+		PluginMM.shenbing.model.XiLianBaodiChangeEvent -= UpdateBaodi;
 		if (_appear != null)
 		{
 			_appear.Destroy(false);
