@@ -389,5 +389,38 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // The gang info panel (a list row's info button) sends C2B_GANG_JOIN_APPLY; the answer marks that gang applied
+        // in the list and raises OnGetGangList, which the panel never heard: its applied mark stayed off until reopened.
+        [Fact]
+        public void InfoPanelMarksTheGangAppliedOnTheJoinAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var old_role = role_model.role;
+            if (role_model.role == null)
+                role_model.role = new entity.Character();
+            var model = PluginMM.gang.model;
+            model.Ganglist.Clear();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                role_model.role.id = 10001;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_GANG_GET_GANG_LIST, Page(1, 1, Simple(11, "Alpha", 5, 20))));
+                go = LineupView.Show("ganginfopanel.json", new GangInfoPanel { curindex = 1, Ganglist = model.Ganglist });
+                var not_team = LineupView.Find(go, "NotTeam");
+                Assert.False(not_team.activeSelf);
+                var applied = new B2C_GANG_JOIN_APPLY { gang_id = 11, is_direct_join = 0, is_success = 1, cid = 10001 };
+                int opcode = (int)OpCodes_S2C.B2C_GANG_JOIN_APPLY;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANG_JOIN_APPLY.GetPBMsgInfo(), applied, opcode)));
+                Assert.True(not_team.activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.Ganglist.Clear();
+                role_model.role = old_role;
+            }
+        }
     }
 }

@@ -11,6 +11,14 @@ public class GangInfoPanel : MyPanel2 {
 
     public int curindex = 0;
 
+    protected override void OnInit() {
+        PluginMM.gang.model.OnGetGangList += updateview;
+    }
+
+    protected override void OnTerm() {
+        PluginMM.gang.model.OnGetGangList -= updateview;
+    }
+
     protected override void OnShow() {
         updateview();
     }
