@@ -396,5 +396,47 @@ namespace Tests.Features
                 model.battle_pk_vslist_info = old_list;
             }
         }
+
+        // The gang panel asks for C2B_NEW_GANG_BATTLE_INFO as it shows; its battle page shows nothing while the model has
+        // no battle info, and its UpdateUI never heard OnBattleInfoUpdate: the page stayed empty until reopened. The
+        // battle config's fields only hidden strings name: set on the model.
+        [Fact]
+        public void BattlePageRedrawsOnTheBattleInfoAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangbattlenew.model;
+            var old_info = model.battle_info;
+            var old_conf = model.battle_config;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            List<entity.ShopEquip> saved;
+            bool had = DB.ShopEquipDic.TryGetValue(1, out saved);
+            DB.ShopEquipDic[1] = new List<entity.ShopEquip>(); // the panel's shop page (shop 1)
+            model.battle_info = null;
+            model.battle_config = new B2C_NEW_GANG_BATTLE_CONFIG { fun_open_time = 0, pk_open_time = 0, pk_need_socre = 500, pk_show_time = 0 };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                GangPanel panel;
+                go = LineupView.Show("gangpanel.json", out panel);
+                var rank_info = LineupView.Find(LineupView.Find(go, "m_battle"), "top_battle_info");
+                Assert.False(rank_info.activeSelf);
+                var msg = new B2C_NEW_GANG_BATTLE_INFO();
+                msg.battle_info = Info(4, 10, 120);
+                int opcode = (int)OpCodes_S2C.B2C_NEW_GANG_BATTLE_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_NEW_GANG_BATTLE_INFO.GetPBMsgInfo(), msg, opcode)));
+                Assert.True(rank_info.activeSelf);
+                Assert.EndsWith(":120", rank_info.transform.Find("vourch_grade/Text").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.battle_info = old_info;
+                model.battle_config = old_conf;
+                PluginApp.network = network;
+                if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
+            }
+        }
     }
 }

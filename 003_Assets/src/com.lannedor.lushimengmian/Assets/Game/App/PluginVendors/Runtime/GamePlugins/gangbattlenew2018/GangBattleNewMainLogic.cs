@@ -22,6 +22,12 @@ public class GangBattleNewMainLogic : UILogic
 	//-----------------------------------------------------------------
 	protected override void OnInit()
 	{
+		_battle_new_ctrl.model.OnBattleInfoUpdate += UpdateUI;
+	}
+
+	protected override void OnTerm()
+	{
+		_battle_new_ctrl.model.OnBattleInfoUpdate -= UpdateUI;
 	}
 
 	//--------------------------------------------------------------------
