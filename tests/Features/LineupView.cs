@@ -105,6 +105,15 @@ namespace Tests.Features
             return Show(view, panel);
         }
 
+        // the panel closed (MyPanel2's hide unbinds it: OnTerm) and shown again on the same object (OnInit)
+        public static GameObject Reopen(string view, mygui2.UILogic panel, GameObject go)
+        {
+            typeof(mygui2.UILogic).GetMethod("Unbind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(panel, null);
+            UnityEngine.Object.DestroyImmediate(go);
+            return Show(view, panel);
+        }
+
         // a panel whose fields its opener sets before it shows, built from its shipped view the same way
         public static GameObject Show(string view, mygui2.UILogic panel)
         {

@@ -262,10 +262,7 @@ namespace Tests.Features
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
                 LineupView.SendPets();
                 go = LineupView.Show("petmainpanel.json", panel);
-                typeof(mygui2.UILogic).GetMethod("Unbind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, null); // as MyPanel2's hide
-                UnityEngine.Object.DestroyImmediate(go);
-                go = LineupView.Show("petmainpanel.json", panel);
+                go = LineupView.Reopen("petmainpanel.json", panel, go);
                 notice_go = LineupView.Notice();
                 var tips = (System.Collections.ICollection)typeof(NoticeView).GetField("m_displayQue", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .GetValue(typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(BaseMM.notice));

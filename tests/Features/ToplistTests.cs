@@ -287,10 +287,7 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)top1_op, Wire.EncodeDecode(B2C_TOPLIST_GET_ALL_TOP1.GetPBMsgInfo(), top1, top1_op)));
                 int first = asks;
                 Assert.True(first > 0);
-                typeof(mygui2.UILogic).GetMethod("Unbind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, null); // as MyPanel2's hide
-                UnityEngine.Object.DestroyImmediate(go);
-                go = LineupView.Show("toplistmainpanel.json", panel);
+                go = LineupView.Reopen("toplistmainpanel.json", panel, go);
                 asks = 0;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)top1_op, Wire.EncodeDecode(B2C_TOPLIST_GET_ALL_TOP1.GetPBMsgInfo(), top1, top1_op)));
                 Assert.Equal(first, asks); // was twice as many: the first opening's handlers asked too

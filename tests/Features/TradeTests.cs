@@ -201,10 +201,7 @@ namespace Tests.Features
                 role_model.role = new entity.Character();
                 role_model.role.prof = 1;
                 go = LineupView.Show("trademainpanel.json", panel);
-                typeof(mygui2.UILogic).GetMethod("Unbind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, null); // as MyPanel2's hide
-                UnityEngine.Object.DestroyImmediate(go);
-                go = LineupView.Show("trademainpanel.json", panel);
+                go = LineupView.Reopen("trademainpanel.json", panel, go);
                 UnityEngine.Application.logMessageReceived += on_log;
                 Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_TRADE_BUY_THE_EQUIP, true, null));
                 Assert.Equal(1, asks); // was 2: the first opening's handler asked too
