@@ -186,7 +186,7 @@ public class GangWarMainLogic : UILogic
             if (id.StartsWith("item"))
             {
                 string name = ((Component)_cur_sender).gameObject.transform.parent.gameObject.name;
-                param = name.Split('_');
+                param = name.Split(new string[] { "item" }, StringSplitOptions.None);
                 index = ConvertUtils.ToInt(param[1]);
                 if (index <= cur_index + 1 || _model.IsPassAll())
                 {
