@@ -203,5 +203,30 @@ namespace Tests.Features
                 role_model.role = old_role;
             }
         }
+
+        // the fruits the pick panel keeps (SetSelFruitTypes, which saves them under the role's key) come back as the role
+        // logs in again (LoadForFileSelFruitTypes splits the saved text on ',': the list's text had brackets and threw)
+        [Fact]
+        public void KeptFruitsSavedByThePickComeBack()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var old_role = role_model.role;
+            role_model.role = new entity.Character { unique_key = "dhh_k2" };
+            var model = PluginMM.dhh_tollgate.model;
+            try
+            {
+                model.SetSelFruitTypes(new System.Collections.Generic.List<object> { 2, 5 });
+                model.sel_fruit_types.Clear();
+                model.LoadForFileSelFruitTypes();
+                Assert.Equal(new[] { 2, 5 }, model.sel_fruit_types.ToArray());
+            }
+            finally
+            {
+                MyPlayerPrefs.DeleteKey("FUYAOJIE_RESERVE_FRUIT_TYPES_dhh_k2");
+                model.sel_fruit_types.Clear();
+                role_model.role = old_role;
+            }
+        }
     }
 }

@@ -66,7 +66,7 @@ public static class StringUtils
 	{
 		if (list == null)
 			return "null";
-		StringBuilder sb = new StringBuilder("[");
+		StringBuilder sb = new StringBuilder();
 		bool first = true;
 		foreach (object o in list)
 		{
@@ -74,7 +74,7 @@ public static class StringUtils
 			sb.Append(o == null ? "null" : o.ToString());
 			first = false;
 		}
-		return sb.Append(']').ToString();
+		return sb.ToString();
 	}
 
 	public static string FormatArray(Array arr)
