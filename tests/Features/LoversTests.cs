@@ -196,5 +196,45 @@ namespace Tests.Features
                 model.lovers_info = lovers_info;
             }
         }
+
+        // a divorce under way marks the main UI's lovers button (UIRidea1) until the role has seen the divorce panel
+        // (LoversDivorcePanel saves the key LoversControl's AddDelDivorceRedFlag reads; the two spelled it apart and the
+        // mark never went)
+        [Fact]
+        public void SeenDivorcePanelClearsTheDivorceMark()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.lovers.model;
+            var lovers_info = model.lovers_info;
+            var role = PluginMM.role.model.role;
+            int timeout = TimeUtils.GetServerTimeSec() + 3600;
+            PluginMM.role.model.role = new entity.Character { id = 1001, level = 1 }; // (the open function's level condition)
+            UnityEngine.GameObject go = null;
+            try
+            {
+                LineupView.OpenFuncs(100);
+                model.OnRestart();
+                model.lovers_info.lover_cid = 77;
+                model.lovers_info.divorce_status = 1; // the role asked for a divorce: married until its time runs out
+                model.lovers_info.divorce_req_cid = 1001;
+                model.lovers_info.divorce_timeout_time = timeout;
+                PluginMM.lovers.AddDelDivorceRedFlag();
+                Assert.True(mygui2.UILogic.HasFlag(PluginMM.mainui.UIRidea1));
+
+                var panel = new LoversDivorcePanel(); // as ShowDivorcePanel makes it
+                panel.DivorceViewedEvent += (Action)Delegate.CreateDelegate(typeof(Action), PluginMM.lovers, "OnDivorceViewedEvent");
+                go = LineupView.Show("loversdivorcepanel.json", panel);
+                Assert.False(mygui2.UILogic.HasFlag(PluginMM.mainui.UIRidea1));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                LineupView.OpenFuncs();
+                MyPlayerPrefs.DeleteKey(UI_Name.LabelStr + PluginMM.mainRole.model.area_id + "_1001_1_" + timeout);
+                mygui2.UILogic.RemoveFlag(PluginMM.mainui.UIRidea1);
+                PluginMM.role.model.role = role;
+                model.lovers_info = lovers_info;
+            }
+        }
     }
 }

@@ -25,8 +25,8 @@ internal static class UI_Name
     public const string ImgWaitTipsToApply = "ImgWaitTipsToApply"; // language key; value not fixed by the code
     public const string ItemShenHun = "ItemShenHun"; // price function name; value not fixed by the code
     public const string KeySep = "_"; // separator of the local prefs key; value not fixed by the code
-    public const string LabelStr = "LabelStr"; // local prefs key part / value; value not fixed by the code
+    public const string LabelStr = "Lovers_DivorceStatus_"; // local prefs key part, as LoversControl's red dot reads it
     public const string TxtBtnConfirm = "TxtBtnConfirm"; // language key; value not fixed by the code
     public const string TxtLikeDivorceTips = "TxtLikeDivorceTips"; // language key; value not fixed by the code
-    public const string ValueShow = "ValueShow"; // local prefs key part / value; value not fixed by the code
+    public const string ValueShow = "0"; // local prefs value: viewed, as LoversControl's red dot reads it
 }
