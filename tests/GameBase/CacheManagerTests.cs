@@ -52,5 +52,19 @@ namespace Tests.GameBase
             Start("a/x.txt,v9,3\n");
             Assert.False(CacheManager.IsCached("a/x.txt"));
         }
+
+        // a file the plugin start failed on (BaseLoaderControl's leave: InvalidCache) is lost again at the next start, to
+        // be downloaded anew (its line in the local list had size 0, which the list's reader refuses: the list read as
+        // null and InitCache threw at every later start)
+        [Fact]
+        public void InvalidatedFileIsLostAtTheNextStart()
+        {
+            CacheManager.ClearCache();
+            Start("a/x.txt,v1,3\n");
+            Assert.True(CacheManager.UpdateToCache("a/x.txt", new byte[] { 1, 2, 3 }));
+            CacheManager.InvalidCache(FileListUtils.ParseInfo("a/x.txt,v1,3"));
+            Start("a/x.txt,v1,3\n");
+            Assert.False(CacheManager.IsCached("a/x.txt"));
+        }
     }
 }

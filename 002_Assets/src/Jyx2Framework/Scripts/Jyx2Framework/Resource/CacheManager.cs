@@ -228,7 +228,7 @@ namespace resource
 
         public static void InvalidCache(FileInfo info) {
             string fname = GetLocalFilelistName();
-            string text = FileListUtils.FormatLine(info.rel_pathname, "0", 0);
+            string text = FileListUtils.FormatLine(info.rel_pathname, "0", info.size);
             File.AppendAllText(fname, text);
         }
 
