@@ -151,6 +151,47 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // batch 2, 30011 passed: the page drew its slot's arrow effect as it showed; the answer to its own ask
+        // (M2C_ACT_TOLLGATE_MAIN) redraws it and the slot keeps one arrow, not one per redraw
+        [Fact]
+        public void PassedSlotKeepsOneArrowOnTheProgressAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            DB.ActTollgateList.Clear();
+            DB.ParseAndInitCsvData("ActTollgate", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ActTollgate.xml")));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the page asks for the progress
+            var model = PluginMM.acttollgate.model;
+            var saved_act = model._act_tollgate_info;
+            var saved_main = model._act_tollgate_main;
+            model._act_tollgate_info = new M2C_ACT_TOLLGATE_ACT { batch_id = 2, end_time = TimeUtils.GetServerTimeSec() + 3600, character_level_min = 1, character_level_max = 100 };
+            model._act_tollgate_main = new M2C_ACT_TOLLGATE_MAIN { scene_id_list = new List<int> { 30011 } };
+            var page = new ActTollgateLogic();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("tollgatemainpanel.json", page);
+                var main = new M2C_ACT_TOLLGATE_MAIN { scene_id_list = new List<int> { 30011 } };
+                int opcode = (int)OpCodes_S2C.M2C_ACT_TOLLGATE_MAIN;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_ACT_TOLLGATE_MAIN.GetPBMsgInfo(), main, opcode)));
+                UnityEngine.StandInLoop.Frame(0.02f); // a cleared effect's node goes at the frame's end
+                var slot = LineupView.Find(go, "raw_bg1").transform;
+                int arrows = 0;
+                for (int i = 0; i < slot.childCount; i++)
+                    if (slot.GetChild(i).name == "SimpleEffect ui_cike_jiantou01")
+                        arrows++;
+                Assert.Equal(1, arrows);
+            }
+            finally
+            {
+                model.OnRecvActTollgateMain -= (Action)System.Delegate.CreateDelegate(typeof(Action), page, "UpdateUI");
+                model._act_tollgate_info = saved_act;
+                model._act_tollgate_main = saved_main;
+                LineupView.Hide(go);
+            }
+        }
     
         // An activity tollgate's scene (sort 64, ActTollgateSceneControl) shows the harm count at its
         // enter, and its leave button the leave panel

@@ -73,6 +73,7 @@ public class ActTollgateLogic : UILogic
             bool locked = false;
             if (_model._act_tollgate_main.scene_id_list.Find(x => x == batchinfo[i].scene_id) > 0)
             {
+                ClearEffect(item);
                 PlayEffect("ui_cike_jiantou01", item, Vector2.zero, 0f, -5);
             }
             else
