@@ -49,8 +49,8 @@ namespace Tests.Features
             }
         }
 
-        // The pet up-quality page's btn_help opens the assist list (qishiassistListPanel): with the server's assist
-        // conditions it lists the places needing fewer than 999 stars, the opened ones green and the rest gray.
+        // The pet up-quality page's btn_help opens the assist list (qishiassistListPanel), which asks for the server's
+        // assist conditions as it shows: their answer lists the places needing fewer than 999 stars, the opened ones green and the rest gray.
         [Fact]
         public void AssistListShowsThePlacesTheConditionsReach()
         {
@@ -74,10 +74,12 @@ namespace Tests.Features
                 conf.troop_assist_fc_conds = new System.Collections.Hashtable { { 1, 5 }, { 2, 10 }, { 3, 1000 } };
                 conf.tf_rate_confs = new List<TroopAssistTFRates>();
                 conf.ver = 1;
-                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_TROOP_ASSIST_CONF_GET,
-                    Wire.EncodeDecode(M2C_CH_PET_TROOP_ASSIST_CONF_GET.GetPBMsgInfo(), conf, (int)OpCodes_S2C.M2C_CH_PET_TROOP_ASSIST_CONF_GET)));
-                go = LineupView.Show("qishiassistlistpanel.json", new qishiassistListPanel());
+                go = LineupView.Show("qishiassistlistpanel.json", new qishiassistListPanel()); // asks for the conditions
                 var list = LineupView.Find(go, "qishilist").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(0, list.ItemCount);
+                for (int i = 0; i < 2; i++) // the answer draws the list; a second answer draws it anew
+                    Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_TROOP_ASSIST_CONF_GET,
+                        Wire.EncodeDecode(M2C_CH_PET_TROOP_ASSIST_CONF_GET.GetPBMsgInfo(), conf, (int)OpCodes_S2C.M2C_CH_PET_TROOP_ASSIST_CONF_GET)));
                 Assert.Equal(2, list.ItemCount); // place 3 needs 1000 stars
                 Assert.Equal("10", list.GetItem(1).transform.Find("lock").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.NotEqual(list.GetItem(0).transform.Find("title").GetComponent<UnityEngine.UI.Text>().color,

@@ -10,6 +10,11 @@ public class qishiassistListPanel : MyPanel2
     protected override void OnInit()
     {
         m_qishilist = FindChild("bg1/qishilist", false, true).GetComponent<List>();
+        PluginMM.qishi.model.OnGetPetTroopAssistConf += updateview;
+    }
+    protected override void OnTerm()
+    {
+        PluginMM.qishi.model.OnGetPetTroopAssistConf -= updateview;
     }
     protected override void OnShow()
     {
@@ -28,6 +33,7 @@ public class qishiassistListPanel : MyPanel2
             return;
         }
        
+        m_qishilist.RemoveAllItems();
         int diff = PluginMM.pet.model.GetJieshuTotal();
         Log.LogInfo("是否过启示录门坎没好友开启_C61:{0}", diff);
         
