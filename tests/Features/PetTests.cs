@@ -237,6 +237,53 @@ namespace Tests.Features
             }
         }
 
+        // a second better pet (with a star, so the player does not own two unstarred 1004s) while the notify is on screen:
+        // PetStrongControl set the pet and then showed the panel again, whose hide (OnHide) cleared it, so the notify
+        // came back empty and its Confirm opened nothing (GetChchengForBetterCPet error :: ch_pet == null)
+        [Fact]
+        public void NotifyShownAgainKeepsItsPet()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as BaseApp's start: the panel hides as it shows again
+            var panel = (PetNotifyPanel)typeof(PetStrongControl).GetField("_pet_notify_panel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(PluginMM.pet_strong_ctrl);
+            var task = typeof(mygui2.MyPanel2).GetField("_task", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pets' rune bars empty
+                SendAllInfo(); // pet 12 (1002) fights
+                PluginMM.pet.model.PetsDict[12].star = 1;
+                foreach (int id in new[] { 14, 15 })
+                {
+                    var add = new M2C_CH_PET_ADD();
+                    add.ch_pet = new ChPet();
+                    add.ch_pet.id = id;
+                    add.ch_pet.pet_id = 1004;
+                    add.ch_pet.level = 1;
+                    add.ch_pet.star = (short)(id == 15 ? 1 : 0);
+                    LineupView.Dispatch(M2C_CH_PET_ADD.GetPBMsgInfo(), add, OpCodes_S2C.M2C_CH_PET_ADD);
+                    if (id == 14)
+                    {
+                        ((Task)task.GetValue(panel)).Stop(); // its view loaded: the panel on screen
+                        go = LineupView.Show("petnotifypanel.json", panel);
+                    }
+                }
+                Assert.NotNull(panel.Petinfo); // what the notify shows again
+                Assert.Equal(14, panel.Petinfo.id);
+            }
+            finally
+            {
+                panel.Hide();
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
         // the pet panel's info pane (PetBasicInfoUILogic) redraws its pet when the pet's detail arrives (PetModel's
         // OnPetUpdate), e.g. the fight capacity the list push does not carry
         [Fact]

@@ -380,8 +380,8 @@ internal class PetStrongControl : Control
         if (is_show)
             return;
 
-        this._pet_notify_panel.Petinfo = notify_ch_pet;
         base.ShowPanel(ref this._pet_notify_panel);
+        this._pet_notify_panel.Petinfo = notify_ch_pet;
     }
 
     /// <summary>
@@ -398,8 +398,8 @@ internal class PetStrongControl : Control
                 return;
             // 再次弹出提示面板
             this._pet_notify_panel.CallBackFun = new Action<entity.ChPet>(this.OnClickBetterPetChcheng);
-            this._pet_notify_panel.Petinfo = old_better_ch_pet;
             base.ShowPanel(ref this._pet_notify_panel);
+            this._pet_notify_panel.Petinfo = old_better_ch_pet;
         }
     }
 
