@@ -422,5 +422,63 @@ namespace Tests.Features
                 role_model.role = old_role;
             }
         }
+
+        // The gang zhudian's donate panel (GangDonatemoneyPanel, no view: the children its code looks up) sends
+        // C2B_GANG_DONATE on `btn`; the answer raises OnDoanteResp with the old and new exp, which the panel never heard:
+        // its exp bar stayed as it was until reopened.
+        class DonatePanel : GangDonatemoneyPanel
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void DonatePanelMovesItsExpBarOnTheDonateAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            MatchEggTests.LoadVipTable();
+            var gang = PluginMM.gang.model.GangInfo;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.gang.model.GangInfo = new entity.Gang { exp = 5, upgrade_exp = 100 };
+            DB.EquipBaseMap[21011401] = new entity.EquipDJBase { id = 21011401, function_value2 = new System.Collections.Hashtable() };
+            var root = LineupView.Node(null, "donate");
+            var slider = LineupView.Node(root, "panel/cur_exp_bar/cur_exp_bar").AddComponent<UnityEngine.UI.ClipSlider>();
+            LineupView.Node(root, "panel/cur_exp_bar/exp_value").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "left/item_list/item1/inputctrl").AddComponent<UnityEngine.UI.NumberInput>();
+            LineupView.Node(root, "left/item_list/item1/btn").AddComponent<UnityEngine.UI.Button>();
+            LineupView.Node(root, "left/item_list/item1/money_num").AddComponent<UnityEngine.UI.Text>();
+            var box = LineupView.Node(root, "left/item_list/item1/equipbox");
+            LineupView.Node(box, "item_icon").AddComponent<UnityEngine.UI.Image>();
+            LineupView.Node(box, "item_stack_num").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(box, "LvText").AddComponent<UnityEngine.UI.Text>();
+            for (int i = 2; i <= 4; i++) // the gold donations: vip funcs 9, 18, 19 and their counters 35..37
+            {
+                LineupView.Node(root, "left/item_list/item" + i + "/btn/value").AddComponent<UnityEngine.UI.Text>();
+                LineupView.Node(root, "left/item_list/item" + i + "/btn").AddComponent<UnityEngine.UI.Button>();
+                LineupView.Node(root, "left/item_list/item" + i + "/money_num").AddComponent<UnityEngine.UI.Text>();
+                DB.VipBaseList.Add(new entity.VipBase { level = 0, func_id = new[] { 9, 18, 19 }[i - 2], value2 = new System.Collections.Hashtable() });
+                PluginMM.counter.model.counters[(uint)(33 + i)] = new PackCounters.counter { base_id = (uint)(33 + i), count = 0, now_storeup_count = 0 };
+            }
+            typeof(VipControl).GetField("_vip_dict", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(PluginMM.vip, null);
+            var panel = new DonatePanel();
+            try
+            {
+                panel.BindTo(root);
+                Assert.Equal(0.05f, slider.Value); // the gang's exp as the panel shows
+                var msg = new M2C_GANG_DONATE { donate_type = 0, donate_num = 1, real_donate_num = 1, old_exp = 50, now_exp = 60 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_GANG_DONATE, msg)); // decoded: its field names are hidden
+                Assert.Equal(0.5f, slider.Value, 2); // the tween's first step: from the old exp
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                DB.EquipBaseMap.Remove(21011401);
+                for (uint c = 35; c <= 37; c++)
+                    PluginMM.counter.model.counters.Remove(c);
+                MatchEggTests.LoadVipTable();
+                PluginMM.gang.model.GangInfo = gang;
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }

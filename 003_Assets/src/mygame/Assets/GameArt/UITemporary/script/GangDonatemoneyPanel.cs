@@ -39,6 +39,12 @@ public class GangDonatemoneyPanel : MyPanel2
             EquipBase item_equip_config = DB.EquipBaseMap[num];
             m_addnum1 = HashtableUtils.GetInt(item_equip_config.function_value2, "add_gold");
             m_addnum2 = HashtableUtils.GetInt(item_equip_config.function_value2, "add_count");
+            PluginMM.gang.model.OnDoanteResp += updateExpBar;
+        }
+
+        protected override void OnTerm()
+        {
+            PluginMM.gang.model.OnDoanteResp -= updateExpBar;
         }
 
         private void updateExpBar(int oldexp, int nowexp)
