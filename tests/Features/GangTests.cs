@@ -480,5 +480,46 @@ namespace Tests.Features
                 PluginMM.role.model.role = role;
             }
         }
+
+        // The gang's apply check panel (GangApplyCheckPanel, no view: the children its code looks up) sends
+        // C2B_GANG_APPLY_DENY_ALL on `btn_reject`; the answer clears the apply list and raises OnGangInfoUpdata, which
+        // the panel never heard: the refused applicants stayed listed until reopened.
+        class ApplyCheckPanel : GangApplyCheckPanel
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void ApplyCheckPanelEmptiesItsListOnTheRejectAllAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var model = PluginMM.gang.model;
+            model.ApplyList.Add(new entity.GangJoinApply { cid = 7, nick = "bob" });
+            var root = LineupView.Node(null, "apply_check");
+            LineupView.Node(root, "add_checkbox").AddComponent<UnityEngine.UI.Toggle>();
+            var item = LineupView.Node(root, "ApplyList/item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            foreach (string name in new[] { "name", "strength_value" })
+                LineupView.Node(item, name).AddComponent<UnityEngine.UI.Text>();
+            foreach (string name in new[] { "photo", "sex", "icon", "btn_swich" })
+                LineupView.Node(item, name).AddComponent<UnityEngine.UI.Image>();
+            item.SetActive(false);
+            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            list.list_uni_id = "gang_apply_list"; // its freed rows go back to this list only
+            try
+            {
+                new ApplyCheckPanel().BindTo(root);
+                Assert.Equal(1, list.ItemCount);
+                LineupView.Dispatch(B2C_GANG_APPLY_DENY_ALL.GetPBMsgInfo(), new B2C_GANG_APPLY_DENY_ALL(), OpCodes_S2C.B2C_GANG_APPLY_DENY_ALL);
+                Assert.Equal(0, list.ItemCount);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.ApplyList.Clear();
+            }
+        }
     }
 }

@@ -8,6 +8,12 @@ public class GangApplyCheckPanel : MyPanel2
 	protected override void OnInit()
 	{
 		applylist = FindChild ("ApplyList").GetComponent<List> ();
+		PluginMM.gang.model.OnGangInfoUpdata += updateview;
+	}
+
+	protected override void OnTerm()
+	{
+		PluginMM.gang.model.OnGangInfoUpdata -= updateview;
 	}
 
 	void updateItem(GameObject item, entity.GangJoinApply roleinfo){
