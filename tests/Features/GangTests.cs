@@ -521,5 +521,54 @@ namespace Tests.Features
                 model.ApplyList.Clear();
             }
         }
+
+        // The gang panel's member page (GangMemberLogic, no view: the children its code looks up) sends
+        // C2B_GANG_JIREN_APPLY on `Btn_JiRenLeader`; the answer marks the request made and raises OnGangInfoUpdata, which
+        // the page never heard: its `Btn_JiRen` stayed pressable until reopened.
+        class MemberPage : GangMemberLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void MemberPageLocksTheJirenButtonOnItsAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var model = PluginMM.gang.model;
+            var gang = model.GangInfo;
+            model.GangInfo = new entity.Gang { enable_jiren = 1, member_max = 20 };
+            model.RoleGangInfo = new entity.GangMember { gang_job = 1 };
+            var members = model.GangMembers;
+            model.GangMembers = new List<entity.GangMember>();
+            model.haveclickjiren = false;
+            var root = LineupView.Node(null, "members");
+            var item = LineupView.Node(root, "Panel_Menber/Panel_Scroll/item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            item.SetActive(false);
+            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            list.list_uni_id = "gang_member_list";
+            LineupView.Node(root, "Obj_MemberNum").AddComponent<UnityEngine.UI.Text>();
+            var jiren = LineupView.Node(root, "Panel_Bot/Btn_JiRen").AddComponent<UnityEngine.UI.Button>();
+            LineupView.Node(root, "Panel_Bot/Btn_CheckApply");
+            LineupView.Node(root, "Panel_Bot/Btn_Join");
+            try
+            {
+                new MemberPage().BindTo(root);
+                Assert.True(jiren.interactable);
+                var msg = new B2C_GANG_JIREN_APPLY { oldleader_nick = "boss", newleader_cid = 7 };
+                LineupView.Dispatch(B2C_GANG_JIREN_APPLY.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_GANG_JIREN_APPLY);
+                Assert.False(jiren.interactable);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.GangInfo = gang;
+                model.RoleGangInfo = null;
+                model.GangMembers = members;
+                model.haveclickjiren = false;
+            }
+        }
     }
 }

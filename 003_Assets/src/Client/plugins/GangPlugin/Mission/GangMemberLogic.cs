@@ -19,6 +19,12 @@ public class GangMemberLogic : UILogic
 protected override void OnInit()
 	{
 		m_itemlist = FindChild("Panel_Menber/Panel_Scroll", false, true).GetComponent<UnityEngine.UI.List>();
+		PluginMM.gang.model.OnGangInfoUpdata += updateview;
+	}
+
+protected override void OnTerm()
+	{
+		PluginMM.gang.model.OnGangInfoUpdata -= updateview;
 	}
 
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
