@@ -422,5 +422,153 @@ namespace Tests.Features
                 role_model.role = old_role;
             }
         }
+
+        // The gang zhudian's donate panel (GangDonatemoneyPanel, no view: the children its code looks up) sends
+        // C2B_GANG_DONATE on `btn`; the answer raises OnDoanteResp with the old and new exp, which the panel never heard:
+        // its exp bar stayed as it was until reopened.
+        class DonatePanel : GangDonatemoneyPanel
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void DonatePanelMovesItsExpBarOnTheDonateAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            MatchEggTests.LoadVipTable();
+            var gang = PluginMM.gang.model.GangInfo;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.gang.model.GangInfo = new entity.Gang { exp = 5, upgrade_exp = 100 };
+            DB.EquipBaseMap[21011401] = new entity.EquipDJBase { id = 21011401, function_value2 = new System.Collections.Hashtable() };
+            var root = LineupView.Node(null, "donate");
+            var slider = LineupView.Node(root, "panel/cur_exp_bar/cur_exp_bar").AddComponent<UnityEngine.UI.ClipSlider>();
+            LineupView.Node(root, "panel/cur_exp_bar/exp_value").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "left/item_list/item1/inputctrl").AddComponent<UnityEngine.UI.NumberInput>();
+            LineupView.Node(root, "left/item_list/item1/btn").AddComponent<UnityEngine.UI.Button>();
+            LineupView.Node(root, "left/item_list/item1/money_num").AddComponent<UnityEngine.UI.Text>();
+            var box = LineupView.Node(root, "left/item_list/item1/equipbox");
+            LineupView.Node(box, "item_icon").AddComponent<UnityEngine.UI.Image>();
+            LineupView.Node(box, "item_stack_num").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(box, "LvText").AddComponent<UnityEngine.UI.Text>();
+            for (int i = 2; i <= 4; i++) // the gold donations: vip funcs 9, 18, 19 and their counters 35..37
+            {
+                LineupView.Node(root, "left/item_list/item" + i + "/btn/value").AddComponent<UnityEngine.UI.Text>();
+                LineupView.Node(root, "left/item_list/item" + i + "/btn").AddComponent<UnityEngine.UI.Button>();
+                LineupView.Node(root, "left/item_list/item" + i + "/money_num").AddComponent<UnityEngine.UI.Text>();
+                DB.VipBaseList.Add(new entity.VipBase { level = 0, func_id = new[] { 9, 18, 19 }[i - 2], value2 = new System.Collections.Hashtable() });
+                PluginMM.counter.model.counters[(uint)(33 + i)] = new PackCounters.counter { base_id = (uint)(33 + i), count = 0, now_storeup_count = 0 };
+            }
+            typeof(VipControl).GetField("_vip_dict", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(PluginMM.vip, null);
+            var panel = new DonatePanel();
+            try
+            {
+                panel.BindTo(root);
+                Assert.Equal(0.05f, slider.Value); // the gang's exp as the panel shows
+                var msg = new M2C_GANG_DONATE { donate_type = 0, donate_num = 1, real_donate_num = 1, old_exp = 50, now_exp = 60 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_GANG_DONATE, msg)); // decoded: its field names are hidden
+                Assert.Equal(0.5f, slider.Value, 2); // the tween's first step: from the old exp
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                DB.EquipBaseMap.Remove(21011401);
+                for (uint c = 35; c <= 37; c++)
+                    PluginMM.counter.model.counters.Remove(c);
+                MatchEggTests.LoadVipTable();
+                PluginMM.gang.model.GangInfo = gang;
+                PluginMM.role.model.role = role;
+            }
+        }
+
+        // The gang's apply check panel (GangApplyCheckPanel, no view: the children its code looks up) sends
+        // C2B_GANG_APPLY_DENY_ALL on `btn_reject`; the answer clears the apply list and raises OnGangInfoUpdata, which
+        // the panel never heard: the refused applicants stayed listed until reopened.
+        class ApplyCheckPanel : GangApplyCheckPanel
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void ApplyCheckPanelEmptiesItsListOnTheRejectAllAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var model = PluginMM.gang.model;
+            model.ApplyList.Add(new entity.GangJoinApply { cid = 7, nick = "bob" });
+            var root = LineupView.Node(null, "apply_check");
+            LineupView.Node(root, "add_checkbox").AddComponent<UnityEngine.UI.Toggle>();
+            var item = LineupView.Node(root, "ApplyList/item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            foreach (string name in new[] { "name", "strength_value" })
+                LineupView.Node(item, name).AddComponent<UnityEngine.UI.Text>();
+            foreach (string name in new[] { "photo", "sex", "icon", "btn_swich" })
+                LineupView.Node(item, name).AddComponent<UnityEngine.UI.Image>();
+            item.SetActive(false);
+            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            list.list_uni_id = "gang_apply_list"; // its freed rows go back to this list only
+            try
+            {
+                new ApplyCheckPanel().BindTo(root);
+                Assert.Equal(1, list.ItemCount);
+                LineupView.Dispatch(B2C_GANG_APPLY_DENY_ALL.GetPBMsgInfo(), new B2C_GANG_APPLY_DENY_ALL(), OpCodes_S2C.B2C_GANG_APPLY_DENY_ALL);
+                Assert.Equal(0, list.ItemCount);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.ApplyList.Clear();
+            }
+        }
+
+        // The gang panel's member page (GangMemberLogic, no view: the children its code looks up) sends
+        // C2B_GANG_JIREN_APPLY on `Btn_JiRenLeader`; the answer marks the request made and raises OnGangInfoUpdata, which
+        // the page never heard: its `Btn_JiRen` stayed pressable until reopened.
+        class MemberPage : GangMemberLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void MemberPageLocksTheJirenButtonOnItsAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var model = PluginMM.gang.model;
+            var gang = model.GangInfo;
+            model.GangInfo = new entity.Gang { enable_jiren = 1, member_max = 20 };
+            model.RoleGangInfo = new entity.GangMember { gang_job = 1 };
+            var members = model.GangMembers;
+            model.GangMembers = new List<entity.GangMember>();
+            model.haveclickjiren = false;
+            var root = LineupView.Node(null, "members");
+            var item = LineupView.Node(root, "Panel_Menber/Panel_Scroll/item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            item.SetActive(false);
+            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            list.list_uni_id = "gang_member_list";
+            LineupView.Node(root, "Obj_MemberNum").AddComponent<UnityEngine.UI.Text>();
+            var jiren = LineupView.Node(root, "Panel_Bot/Btn_JiRen").AddComponent<UnityEngine.UI.Button>();
+            LineupView.Node(root, "Panel_Bot/Btn_CheckApply");
+            LineupView.Node(root, "Panel_Bot/Btn_Join");
+            try
+            {
+                new MemberPage().BindTo(root);
+                Assert.True(jiren.interactable);
+                var msg = new B2C_GANG_JIREN_APPLY { oldleader_nick = "boss", newleader_cid = 7 };
+                LineupView.Dispatch(B2C_GANG_JIREN_APPLY.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_GANG_JIREN_APPLY);
+                Assert.False(jiren.interactable);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.GangInfo = gang;
+                model.RoleGangInfo = null;
+                model.GangMembers = members;
+                model.haveclickjiren = false;
+            }
+        }
     }
 }
