@@ -19,6 +19,10 @@ public class StarLogic : UILogic{
     //初始化
     protected override void OnInit() {
         m_starboxGo = FindChild("bg/starBox", false, true);
+        PluginMM.star.model.OnStarUpResp += onResp;
+    }
+    protected override void OnTerm() {
+        PluginMM.star.model.OnStarUpResp -= onResp;
     }
     //显示
     protected override void OnShow() {
