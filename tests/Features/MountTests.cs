@@ -184,6 +184,33 @@ namespace Tests.Features
             }
         }
 
+        // The training page's training answer (M2C_CH_HORSE_XUNHUA, after `Button`) redraws its exp: updateview never heard
+        // the model's OnTrainResp, so the page kept the exp it showed before the training
+        [Fact]
+        public void TrainingPageRedrawsOnTheTrainingAnswer()
+        {
+            StartMountPage();
+            var msg = new M2C_CH_HORSE_GET_INFO { ride_horse_id = 3001, is_ride = 1, ch_horse = new ChHorse { id = 3001 }, xunhua_one_need_silver = 500, horse_score = 0, score_toplist_rank = 0 };
+            int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_GET_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
+            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            var notice_go = LineupView.Notice();
+            try
+            {
+                var exp = LineupView.Find(go, "ExpText").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("0/20", exp.text);
+                PluginMM.zuoqi.model.xunhua_info.exps[0] = 5; // the trained exp, as the horse's attribute update keeps it
+                // (the answer's field names only hidden strings hold: handed on as decoded)
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_HORSE_XUNHUA, new M2C_CH_HORSE_XUNHUA { baoji_multi = 1, add_exp = 5 }));
+                Assert.Equal("5/20", exp.text);
+            }
+            finally
+            {
+                LineupView.NoticeBack(notice_go);
+                LineupView.Hide(go);
+            }
+        }
+
         // The mount page (ZuoqiUILogic) redraws on the horse info (updateView) and its auto evolve takes the evolve's
         // answer (AutoJinHua): both were never subscribed to the model's events. A failed evolve lets the auto run go on;
         // an evolved answer ends it, so `yiziwu` evolves once more instead of tipping that the auto run goes on.

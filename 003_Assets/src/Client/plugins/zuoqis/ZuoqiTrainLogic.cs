@@ -37,10 +37,12 @@ public partial class ZuoqiTrainLogic : UILogic
         m_uiRoom.SetImage (mygui_ext.FindChild (gameObject, "RawImage/@RawImage", false, true).GetComponent<RawImage> ());
         string szScene = resource.PrefabBundle.GetResName ("ShengChengBG3.unity3d");
         m_uiRoom.LoadScene (szScene);
+        PluginMM.zuoqi.model.OnTrainResp += updateview;
     }
 
     protected override void OnTerm ()
     {
+        PluginMM.zuoqi.model.OnTrainResp -= updateview;
         if (m_uiRoom != null) {
             m_uiRoom.Destroy ();
             m_uiRoom = null;
