@@ -146,6 +146,57 @@ namespace Tests.Features
             }
         }
 
+        // the shoot page in its food mode (panel type with shoottype 4): its TargetBox tap sends C2M_SHOOT_ACTIVITY_COMMON_SHOOT,
+        // whose answer never started the page's play (FightResp heard only OnFightResp, not OnCommonShootResp)
+        [Fact]
+        public void FoodShotResultPlaysOnThePage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory));
+            var root = LineupView.Node(null, "shoot_page");
+            var reward = LineupView.Node(LineupView.Node(root, "mask"), "rewardbox");
+            for (int i = 1; i <= 11; i++)
+            {
+                var box = LineupView.Node(reward, "ItemBox" + i + "/BoxOut");
+                box.AddComponent<UnityEngine.UI.Image>();
+                LineupView.Node(box, "item_icon").AddComponent<UnityEngine.UI.Image>();
+            }
+            LineupView.Node(LineupView.Node(root, "TargetBox"), "Shoot");
+            var bullets = LineupView.Node(root, "BulletBox");
+            bullets.AddComponent<UnityEngine.UI.ToggleGroup>();
+            foreach (string n in new[] { "BulletToggle", "BulletToggle1" })
+                LineupView.Node(bullets, n + "/BoxBullet/value").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(bullets, "BulletToggle0").AddComponent<UnityEngine.UI.Toggle>();
+            LineupView.Node(root, "ItemNum").AddComponent<UnityEngine.UI.Text>();
+            var page = new ShootPage();
+            page.shoottype = ShootModel.common_shoot_food;
+            try
+            {
+                var info = new M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO();
+                info.act_type = ShootModel.common_shoot_food;
+                info.targets = Info(0, 1, 2).targets;
+                info.ticket_eid = 21011565;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO, info));
+                page.BindTo(root);
+                root.SetActive(true);
+                var shot = new M2C_SHOOT_ACTIVITY_COMMON_SHOOT();
+                shot.act_type = ShootModel.common_shoot_food;
+                shot.id = 2;
+                shot.bullet_type = 1;
+                shot.is_hit = true;
+                shot.next_shoot = info;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SHOOT_ACTIVITY_COMMON_SHOOT, shot));
+                Assert.True(page.Playing);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.shoot.model.commonTargetDic.Clear();
+            }
+        }
+
         // the candy shoot page (TangGuoShootLogic, panel type 51) on the children its code looks up: the server's
         // targets (M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO, act type 1; its dictionaries were never made) and a shot's
         // result (M2C_SHOOT_ACTIVITY_COMMON_SHOOT; ShootResp was never subscribed) start the page's play; new targets redraw it

@@ -72,12 +72,14 @@ public class ShootLogic : mygui2.UILogic
         m_mask.targetRectTransform = m_targetBoxGo.GetComponent<RectTransform>();
         m_model = PluginMM.shoot.model;
         m_model.OnFightResp += FightResp;
+        m_model.OnCommonShootResp += FightResp;
         m_model.OnDataUpdate += updateview;
     }
 
     protected override void OnTerm()
     {
         m_model.OnFightResp -= FightResp;
+        m_model.OnCommonShootResp -= FightResp;
         m_model.OnDataUpdate -= updateview;
     }
     protected override void OnShow()
