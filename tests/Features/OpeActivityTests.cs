@@ -148,6 +148,64 @@ namespace Tests.Features
             }
         }
 
+        // the operations panel's reward list page (OpeItemListLogic) on the children its code looks up: its get button
+        // sends C2M_OPEACTIVE_GET_REWARD; the answer marks the reward got and raises OnOpeUpdate, which updateveiw never
+        // heard, so the button stayed until the page was reopened
+        class ItemListPage : OpeItemListLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void RewardListPageRedrawsOnTheRewardAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 5;
+            var detail = new entity.OpeActiveDetail { id = 990001, ope_active_type = 990, level = 1, rewards = new Hashtable(), intro = "lv" };
+            DB.OpeActiveDetailMap[detail.id] = detail;
+            DB.OpeActiveDict[990] = new List<entity.OpeActiveDetail> { detail };
+            var root = LineupView.Node(null, "ope_item_list");
+            var item = LineupView.Node(root, opeActivityConst.ope_item_list_comp + "/item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            LineupView.Node(item, opeActivityConst.ope_desc_comp).AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(item, opeActivityConst.ope_list + "/item");
+            LineupView.Node(item, opeActivityConst.ope_list).AddComponent<UnityEngine.UI.List>().item_proto_id = "item";
+            LineupView.Node(item, opeActivityConst.ope_reward_get_button).AddComponent<UnityEngine.UI.Button>();
+            LineupView.Node(item, opeActivityConst.ope_have_get_comp);
+            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            root.AddComponent<UnityEngine.UI.ScrollRect>(); // the list moves to the next reward with it
+            var page = new ItemListPage();
+            page.opeinfo = new OpeActivityMenu { id = 6000990 };
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                Assert.True(list.GetItem(0).transform.Find(opeActivityConst.ope_reward_get_button).gameObject.activeSelf); // level reached: the reward to get
+                // (the answer's field names only hidden strings hold: handed on as decoded)
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_OPEACTIVE_GET_REWARD,
+                    new PackOpeActive.M2C_OPEACTIVE_GET_REWARD { ope_active_type = 990, ope_active_id = 990001 }));
+                Assert.False(list.GetItem(0).transform.Find(opeActivityConst.ope_reward_get_button).gameObject.activeSelf);
+                Assert.True(list.GetItem(0).transform.Find(opeActivityConst.ope_have_get_comp).gameObject.activeSelf); // got
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                DB.OpeActiveDict.Remove(990);
+                DB.OpeActiveDetailMap.Remove(990001);
+                PluginMM.opeActivity.model.GetRewardList.Remove(990);
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
+
         // the operations panel listens to the menus' answer from its init (its handlers were never subscribed): the
         // menus the server sends after the panel asked for them on show come into its menu list. Handed on as decoded:
         // the answer's field names are hidden strings, the codec cannot encode them

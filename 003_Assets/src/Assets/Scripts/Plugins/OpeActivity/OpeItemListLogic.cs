@@ -11,7 +11,7 @@ public class OpeItemListLogic : UILogic
     public OpeActivityMenu opeinfo;
     List m_rewardList;
     protected override  void OnInit()
-    {  m_rewardList = FindChild(opeActivityConst.ope_item_list_comp, false, true).GetComponent<List>();      }
+    {  m_rewardList = FindChild(opeActivityConst.ope_item_list_comp, false, true).GetComponent<List>();      PluginMM.opeActivity.model.OnOpeUpdate += updateveiw; }
     protected override  void OnShow()
     {
         updateveiw();
@@ -19,7 +19,7 @@ public class OpeItemListLogic : UILogic
     protected override  void OnHide()
     {        }
     protected override  void OnTerm()
-    { }
+    { PluginMM.opeActivity.model.OnOpeUpdate -= updateveiw; }
     void updateItem(GameObject item, OpeActiveDetail info)
     {
         mygui_ext.SetText(item.FindChild(opeActivityConst.ope_desc_comp, false, true), info.intro);
