@@ -400,6 +400,58 @@ namespace Tests.Features
             }
         }
 
+        // the download-the-game page (DownloadApkLogic; the activity menus' fields are hidden strings) on the children its code
+        // looks up: `button_reward` joins its activity item, and the join info's update (B2C_OPE_ACTIVITY_JOIN_INFO_UP;
+        // ChOpeActivityUpEvent was never subscribed) turns the download button into the fetched label
+        class DownloadApkPage : DownloadApkLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void DownloadApkPageRedrawsOnTheJoinUpdate()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var model = PluginMM.ope_act_comm.model;
+            var root = LineupView.Node(null, "download_apk");
+            root.SetActive(false);
+            LineupView.Node(root, "top_panel/iconlist").AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(root, "bannar/index@fix/content_all/content_obj_item/tip_panel/tip_update_info/content");
+            var download = LineupView.Node(root, "bottom_panel/button_download");
+            LineupView.Node(root, "bottom_panel/button_reward");
+            var got = LineupView.Node(root, "bottom_panel/got_label");
+            int now = TimeUtils.GetServerTimeSec();
+            model.ope_act_bases_dic[9051] = new entity.OpeActivity { id = 9051, intro = "" };
+            model.ope_act_item_bases_dic[905101] = new entity.OpeActivityItem { id = 905101, activity_id = 9051,
+                activity_item_sort_id = 2, exchange_special_cond_sort_id = 45, c__stime_sec = now - 100, c__etime_sec = now + 86400,
+                character_level_min = 999, c__reward_equips = new List<entity.EquipItem>() };
+            model.ch_act_items_dic[905101] = new ChOpeActivityItem { activity_item_id = 905101, join_times = 0 };
+            var role = PluginMM.role.model.role;
+            if (role == null)
+                PluginMM.role.model.role = new entity.Character();
+            var page = new DownloadApkPage();
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                Assert.True(download.activeSelf);
+                var up = new B2C_OPE_ACTIVITY_JOIN_INFO_UP { last_updated = 1,
+                    ch_activity_item = new ChOpeActivityItem { activity_item_id = 905101, join_times = 1 } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_JOIN_INFO_UP, up));
+                Assert.False(download.activeSelf);
+                Assert.True(got.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.ope_act_bases_dic.Remove(9051);
+                model.ope_act_item_bases_dic.Remove(905101);
+                model.ch_act_items_dic.Remove(905101);
+                PluginMM.role.model.role = role;
+            }
+        }
+
         // the recharge rebate page (VoucherRebateLogic; on the children its code looks up): `Im_Yes` asks for the rebate,
         // and the answer (M2C_VOUCHER_REBATE_GET_AWARD; VoucherRebateInfoChangeEvent was never subscribed) redraws it:
         // the button turns fetched and stops taking taps

@@ -21,6 +21,12 @@ using UnityEngine.UI;
             m_downloadGo = this.FindChild("bottom_panel/button_download", false, true);
             m_getrewardGo = this.FindChild("bottom_panel/button_reward", false, true);
             m_gotlabelGo = this.FindChild("bottom_panel/got_label", false, true);
+            PluginMM.ope_act_comm.model.ChOpeActivityUpEvent += updateview;
+        }
+
+        protected override void OnTerm()
+        {
+            PluginMM.ope_act_comm.model.ChOpeActivityUpEvent -= updateview;
         }
 
         protected override void OnShow()
