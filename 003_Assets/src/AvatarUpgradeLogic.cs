@@ -27,6 +27,7 @@ class AvatarUpgradeLogic : UILogic
 		_room.SetTouchArea (clickMask);
 		_equip_strong_ctrl.avatar_upgrade_clsel_panel.OnSelCailiao += OnSelCailiao;
 		_equip_bar_ctrl.model.OnEquipBarItemUpdate += OnEquipBarItemUpdate;
+		_equip_strong_ctrl.model.RecvAvatarUpgradeEvent += RecvAvatarUpgradeEvent;
 		_cur_sel_cl_ch_equip = null;
 		UpdateUI ();
 	}
@@ -35,6 +36,7 @@ class AvatarUpgradeLogic : UILogic
 	{
 		_equip_strong_ctrl.avatar_upgrade_clsel_panel.OnSelCailiao -= OnSelCailiao;
 		_equip_bar_ctrl.model.OnEquipBarItemUpdate -= OnEquipBarItemUpdate;
+		_equip_strong_ctrl.model.RecvAvatarUpgradeEvent -= RecvAvatarUpgradeEvent;
 		_cur_sel_cl_ch_equip = null;
 		if (_room != null) {
 			_room.Destroy ();

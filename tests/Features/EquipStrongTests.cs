@@ -189,5 +189,71 @@ namespace Tests.Features
                 UnityEngine.Object.DestroyImmediate(root);
             }
         }
+
+        // the same page with a lasting avatar: a chosen material shows `BtnUpgrade`; the upgrade's answer
+        // (M2C_CHITEM_BAR_AVATAR_UPGRADE; RecvAvatarUpgradeEvent, which nothing subscribed) drops the used material and
+        // shows `Cailiao` again
+        [Fact]
+        public void UpgradeAnswerDropsTheUsedMaterial()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var root = LineupView.Node(null, "avatar_upgrade");
+            root.SetActive(false);
+            LineupView.Node(root, "Panel/BaseInfo/ClickMask");
+            LineupView.Node(root, "Panel/Image_room").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(root, "AvatarUpgradeInfo/InfoPanel/DataPanel/Circle/Slot/GlaxayBox/EquipBar/TextName").AddComponent<UnityEngine.UI.Text>();
+            var right = LineupView.Node(root, "AvatarInfoRightPanel");
+            LineupView.Node(right, "UpgradeDesc").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(right, "InfoPanel/DataPanel/Circle/Info/baseInfo/InfoBase/Text").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(right, "InfoPanel/NextAttrInfo/Text").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(right, "InfoPanel/EvoInfo");
+            LineupView.Node(right, "MaxAvatarInfo");
+            var bottom = LineupView.Node(right, "BottomPanel");
+            LineupView.Node(bottom, "GlaxayBox/TipCantUpgrade").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(bottom, "GlaxayBox/EquipBar").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(bottom, "GlaxayBox/AvatarInfoRightPanel/CailiaoBox/Background/selbg/chars/Chars_Full_C_Up_C_Left/icon/item_icon")
+                .AddComponent<UnityEngine.UI.Image>();
+            var add = LineupView.Node(bottom, "AvatarInfoRightPanel/BtnAddProba");
+            add.AddComponent<UnityEngine.UI.Image>();
+            add.AddComponent<UnityEngine.UI.Button>();
+            LineupView.Node(bottom, "Desc").AddComponent<UnityEngine.UI.Text>();
+            var upgrade = LineupView.Node(bottom, "AvatarInfoRightPanel/BtnUpgrade");
+            var cailiao = LineupView.Node(bottom, "AvatarInfoRightPanel/Cailiao");
+            var page = new AvatarUpgradeLogic();
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(page, new object[] { root });
+            var bars = PluginMM.equipBarControl.model.chItemBarDic;
+            var equips = PluginMM.equipControl.model.ChEquipDic;
+            bars[11] = new entity.ChItemBar { order_by = 11, ch_equip_id = 7, equip_id = 990001 };
+            equips[7] = new entity.ChEquip { id = 7, equip_id = 990001 };
+            DB.EquipBaseMap.Add(990001, new entity.EquipBase { id = 990001, title = "avatar" });
+            DB.EquipBaseMap.Add(990002, new entity.EquipBase { id = 990002, title = "material", equip_sort_id = 2101, function_type = 52 });
+            var row = new entity.AvatarUpgradeBase { id = 1, level = 1, base_succ_proba = 100, effect_values = new Hashtable() };
+            DB.AvatarUpgradeBaseList.Add(row);
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character { prof = 1 };
+            try
+            {
+                root.SetActive(true);
+                page.OnSelCailiao(new entity.ChEquip { id = 8, equip_id = 990002 });
+                Assert.True(upgrade.activeSelf);
+                var msg = new M2C_CHITEM_BAR_AVATAR_UPGRADE { is_success = true, add_proba = 0 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_AVATAR_UPGRADE, msg)); // as decoded: its field names are hidden
+                Assert.False(upgrade.activeSelf);
+                Assert.True(cailiao.activeSelf);
+            }
+            finally
+            {
+                root.SetActive(false);
+                bars.Remove(11);
+                equips.Remove(7);
+                DB.EquipBaseMap.Remove(990001);
+                DB.EquipBaseMap.Remove(990002);
+                DB.AvatarUpgradeBaseList.Remove(row);
+                PluginMM.role.model.role = role;
+                UnityEngine.Object.DestroyImmediate(root);
+            }
+        }
     }
 }
