@@ -91,6 +91,7 @@ public class Fengbei_mobaiPanel : mygui2.MyPanel2
 		this.m_roleRoom.ViewType = AppearViewType.All;
 		this.m_roleRoom.SetCameraAdjust(1f, 0.6f, 10f);
 		this.m_roleRoom.RotateY = 0f;
+		PluginMM.fengbei.model.OnGetFirstInfo += this.OnGetInfo;
 	}
 
 	protected override void OnShow()
@@ -137,6 +138,7 @@ public class Fengbei_mobaiPanel : mygui2.MyPanel2
 
 	protected override void OnTerm()
 	{
+		PluginMM.fengbei.model.OnGetFirstInfo -= this.OnGetInfo;
 		if (this.m_roleRoom == null)
 		{
 			return;
