@@ -162,5 +162,60 @@ namespace Tests.Features
                 PluginMM.role.model.role = role;
             }
         }
+
+        // the egg page's sprite list (SpriteListPanel, no view: the children its code looks up) asks for the owned sprite
+        // kinds as it inits; their answer (M2C_SPIRIT_GET_APPEAR_LIST; OnGetSpriteList, which nothing subscribed) now
+        // turns the picked sprite's `img` note into its `btn_up` use button
+        [Fact]
+        public void SpriteListShowsTheUseButtonOnTheOwnedKinds()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sprite = new entity.EquipSpiritBase { id = 990011, equip_sort_id = 9901, title = "sprite", res_id = "1" };
+            DB.EquipSpiritBaseList.Insert(0, sprite);
+            DB.EquipBaseMap.Add(990011, sprite);
+            var root = LineupView.Node(null, "spritelistpanel");
+            root.AddComponent<UnityEngine.UI.RawImage>();
+            root.AddComponent<UnityEngine.UI.ScrollRect>(); // the list scrolls to the picked sprite
+            var item = LineupView.Node(root, "fightbag/item");
+            item.SetActive(false); // the list's item prototype
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            LineupView.Node(item, "img_icon").AddComponent<UnityEngine.UI.RawImage>();
+            var list = item.transform.parent.gameObject;
+            item.AddComponent<UnityEngine.UI.Toggle>().group = list.AddComponent<UnityEngine.UI.ToggleGroup>();
+            list.AddComponent<UnityEngine.UI.List>().item_proto_id = "item";
+            LineupView.Node(root, "bg_card").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(root, "btn_xz");
+            LineupView.Node(root, "txt_skill").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "txt_skill_effect").AddComponent<UnityEngine.UI.Text>();
+            var btn_up = LineupView.Node(root, "btn_up");
+            LineupView.Node(btn_up, "Text").AddComponent<UnityEngine.UI.Text>();
+            var img = LineupView.Node(root, "img");
+            img.AddComponent<UnityEngine.UI.Text>();
+            root.SetActive(false);
+            var panel = new SpriteListPanel();
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, new object[] { root });
+                root.SetActive(true);
+                Assert.False(btn_up.activeSelf);
+                var msg = new PackSpirit.M2C_SPIRIT_GET_APPEAR_LIST { appears = new List<int> { 990011 } };
+                LineupView.Dispatch(PackSpirit.M2C_SPIRIT_GET_APPEAR_LIST.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SPIRIT_GET_APPEAR_LIST);
+                Assert.True(btn_up.activeSelf);
+                Assert.False(img.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                DB.EquipSpiritBaseList.Remove(sprite);
+                DB.EquipBaseMap.Remove(990011);
+                PluginMM.pet_sprite_guard.model.spriteTypelist.Clear();
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -34,6 +34,7 @@ using entity;
             string tscene = resource.PrefabBundle.GetResName("ui.jiuhunta.backgnd");
             m_backani.LoadScene(tscene);
 
+            PluginMM.pet_sprite_guard.model.OnGetSpriteList += updateview;
             PluginMM.mainRole.model.AskYiChuInfo();
             PluginMM.pet_sprite_guard.model.SendGetSpiritList();
         }
@@ -41,6 +42,7 @@ using entity;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnTerm()
         {
+            PluginMM.pet_sprite_guard.model.OnGetSpriteList -= updateview;
             if (m_backani)
             {
                 m_backani.Destroy();
