@@ -22,7 +22,7 @@ protected override void OnInit()
 		PluginMM.gang.model.OnGangInfoUpdata += updateview;
 	}
 
-protected override void OnTerm()
+	protected override void OnTerm()
 	{
 		PluginMM.gang.model.OnGangInfoUpdata -= updateview;
 	}
