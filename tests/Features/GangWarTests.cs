@@ -205,9 +205,9 @@ namespace Tests.Features
         }
 
         // the war page lists the selected war's rewards (table GangWar) in item boxes: the box's quality, high-level
-        // and corner marks are looked up by name on each reward
+        // and corner marks are looked up by name on each reward; a tap on another war's box selects it
         [Fact]
-        public void WarPageDrawsTheWarsRewardBoxes()
+        public void WarPageDrawsTheWarsRewardBoxesAndSelectsTheTappedWar()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
@@ -235,52 +235,18 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANGWAR_GLOBAL_INFO.GetPBMsgInfo(), msg, opcode)));
                 Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
                 Assert.Equal("3", Text(LineupView.Find(go, "gangwar_reward_item 0"), "item_stack_num"));
-            }
-            finally
-            {
-                UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
-                model.WarInfo = old_info;
-                if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
-            }
-        }
-
-        // a tap on a war's box (its `itembg`, inside `item<n>` as the page finds them) selects that war: the click
-        // read the war's number after a '_' the box names never hold, and threw
-        [Fact]
-        public void WarPageSelectsTheClickedWar()
-        {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            GoddessPartyTests.LoadItems(repo);
-            if (!DB.GangWarMap.HasKey(2))
-                DB.ParseAndInitCsvData("GangWar", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangWar.xml")));
-            if (PluginApp.network == null)
-                PluginApp.network = new Network();
-            var model = PluginMM.gang_war.model;
-            var old_info = model.WarInfo;
-            List<entity.ShopEquip> saved;
-            bool had = DB.ShopEquipDic.TryGetValue(1, out saved);
-            DB.ShopEquipDic[1] = new List<entity.ShopEquip>();
-            UnityEngine.GameObject go = null;
-            try
-            {
-                go = LineupView.Show("gangpanel.json", new GangPanel());
-                var msg = new B2C_GANGWAR_GLOBAL_INFO();
-                msg.all_wars = new GangWarGlobal { war_id = 2, cur_score = 40, total_score = 150 };
-                msg.boos_trigger_hours = new List<int> { 20 };
-                LineupView.Dispatch(B2C_GANGWAR_GLOBAL_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_GANGWAR_GLOBAL_INFO);
+                // a tap on a war's box (its `itembg`, inside `item<n>` as the page finds them) selects that war: the
+                // click read the war's number after a '_' the box names never hold, and threw
                 var item1 = LineupView.Find(go, "item1");
                 var item2 = LineupView.Find(go, "item2");
                 Assert.True(LineupView.Find(item2, "itembg5").activeSelf);
-
                 LineupView.Click(item1, "itembg");
-
                 Assert.True(LineupView.Find(item1, "itembg5").activeSelf);
                 Assert.False(LineupView.Find(item2, "itembg5").activeSelf);
             }
             finally
             {
+                UnityEngine.Application.logMessageReceived -= on_log;
                 LineupView.Hide(go);
                 model.WarInfo = old_info;
                 if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);

@@ -94,20 +94,11 @@ namespace Tests.Features
             public bool Playing { get { return IsTaskRuning("countdown_3355"); } }
         }
 
-        [Fact]
-        public void ShotResultPlaysOnThePageAndADearBulletFallsBack()
+        // the children the shoot page's code looks up; the target boxes start hidden
+        static UnityEngine.GameObject PageNodes(out UnityEngine.GameObject reward)
         {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            if (PluginApp.network == null)
-                PluginApp.network = new Network(); // as PluginApp's start makes it
-            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // the targets' 21010101
-            var model = PluginMM.shoot.model;
-            var role = PluginMM.role.model.role;
-            PluginMM.role.model.role = new entity.Character();
-            PluginMM.role.model.role.gold = 0;
-            model.targetlist = null;
             var root = LineupView.Node(null, "shoot_page");
-            var reward = LineupView.Node(LineupView.Node(root, "mask"), "rewardbox");
+            reward = LineupView.Node(LineupView.Node(root, "mask"), "rewardbox");
             for (int i = 1; i <= 11; i++)
             {
                 var box = LineupView.Node(reward, "ItemBox" + i + "/BoxOut");
@@ -122,6 +113,23 @@ namespace Tests.Features
                 LineupView.Node(bullets, n + "/BoxBullet/value").AddComponent<UnityEngine.UI.Text>();
             LineupView.Node(bullets, "BulletToggle0").AddComponent<UnityEngine.UI.Toggle>();
             LineupView.Node(root, "ItemNum").AddComponent<UnityEngine.UI.Text>();
+            return root;
+        }
+
+        [Fact]
+        public void ShotResultPlaysOnThePageAndADearBulletFallsBack()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // the targets' 21010101
+            var model = PluginMM.shoot.model;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.gold = 0;
+            model.targetlist = null;
+            UnityEngine.GameObject reward;
+            var root = PageNodes(out reward);
             var page = new ShootPage();
             page.shoottype = ShootModel.common_shoot_DABA;
             try
@@ -155,21 +163,8 @@ namespace Tests.Features
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory));
-            var root = LineupView.Node(null, "shoot_page");
-            var reward = LineupView.Node(LineupView.Node(root, "mask"), "rewardbox");
-            for (int i = 1; i <= 11; i++)
-            {
-                var box = LineupView.Node(reward, "ItemBox" + i + "/BoxOut");
-                box.AddComponent<UnityEngine.UI.Image>();
-                LineupView.Node(box, "item_icon").AddComponent<UnityEngine.UI.Image>();
-            }
-            LineupView.Node(LineupView.Node(root, "TargetBox"), "Shoot");
-            var bullets = LineupView.Node(root, "BulletBox");
-            bullets.AddComponent<UnityEngine.UI.ToggleGroup>();
-            foreach (string n in new[] { "BulletToggle", "BulletToggle1" })
-                LineupView.Node(bullets, n + "/BoxBullet/value").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(bullets, "BulletToggle0").AddComponent<UnityEngine.UI.Toggle>();
-            LineupView.Node(root, "ItemNum").AddComponent<UnityEngine.UI.Text>();
+            UnityEngine.GameObject reward;
+            var root = PageNodes(out reward);
             var page = new ShootPage();
             page.shoottype = ShootModel.common_shoot_food;
             try
