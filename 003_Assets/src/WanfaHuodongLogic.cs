@@ -16,11 +16,13 @@ public class WanfaHuodongLogic : mygui2.UILogic
 	{
 		_list = FindChild<UnityEngine.UI.List>("List");
 		PluginMM.gangbattlenew.model.OnBattleInfoUpdate += OnBattleInfoUpdate;
+		PluginMM.wedding.model.OnOrderingUpdate += UpdateUI;
 	}
 
 	protected override void OnTerm()
 	{
 		PluginMM.gangbattlenew.model.OnBattleInfoUpdate -= OnBattleInfoUpdate;
+		PluginMM.wedding.model.OnOrderingUpdate -= UpdateUI;
 	}
 
 	protected override void OnShow()

@@ -50,6 +50,46 @@ namespace Tests.Features
             }
         }
 
+        // the list also asks for the wedding orders as it shows; the wedding row (110) glows while a wedding runs, and the
+        // answer (B2C_WEDDING_GET_ORDERINFO) now redraws it (UpdateUI never heard WeddingModel.OnOrderingUpdate)
+        [Fact]
+        public void WeddingOrdersRedrawTheShownList()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            string table = System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ActiveBase.xml"));
+            DB.ParseAndInitCsvData("ActiveBase", table.TrimEnd() + "\n110,110,wedding,5,0,0,1,1,1,0,help 110,rewards 110,time 110,,0,0,0\n");
+            var role_model = PluginMM.role.model;
+            var role = role_model.role;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                role_model.role = new entity.Character();
+                WanfaMainPanel panel;
+                go = LineupView.Show("wanfamainpanel.json", out panel);
+                var row = LineupView.Find(go, "item_110");
+                Assert.False(BaseApp.simpleEffect.HasEffect(row.transform));
+
+                uint now = (uint)TimeUtils.GetServerTimeSec();
+                var msg = new PackWedding.B2C_WEDDING_GET_ORDERINFO();
+                msg.orders = new System.Collections.Generic.List<PackWedding.WeddingOrder> { new PackWedding.WeddingOrder { weding_id = 1, type = 1, order_status = 2, start_time = now - 60, end_time = now + 600, male_cid = 1, male_nick = "a", female_cid = 2, female_nick = "b", invite_card_status = 0 } };
+                int opcode = (int)OpCodes_S2C.B2C_WEDDING_GET_ORDERINFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackWedding.B2C_WEDDING_GET_ORDERINFO.GetPBMsgInfo(), msg, opcode)));
+                Assert.True(BaseApp.simpleEffect.HasEffect(LineupView.Find(go, "item_110").transform));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                role_model.role = role;
+                PluginMM.wedding.model.orderlist.Clear();
+                PluginApp.network = network;
+                DB.ParseAndInitCsvData("ActiveBase", table);
+            }
+        }
+
         // the play's bless panel (WanfaBlessPanel): its free bless button (Task_Btn) asks for the bless and the answer
         // (M2C_ACTIVE_BLESS_BLESS) redraws it, the button giving way to the buff icon (updateview, which nothing
         // subscribed to the model's OnBlessUpdate); no run opens it: no WanfaBlessing table ships
