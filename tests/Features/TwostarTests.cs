@@ -45,5 +45,65 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+        // the pet lineup panel's twostar page (TwostarLogic, no view: the children its code looks up, under a tab panel)
+        // sends C2M_CHITEM_BAR_JINGLIAN on quickInlay; the answer now drops the chosen stone and redraws the page (its red
+        // dots) where OnJianlianResp never heard OnEquipBarJinglian
+        class TwostarHost : MPanelSelTab
+        {
+            TwostarLogic m_twostar;
+        }
+
+        [Fact]
+        public void InlayAnswerRedrawsThePage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            var root = LineupView.Node(null, "twostar_host");
+            var page = LineupView.Node(root, "twostar");
+            LineupView.Node(page, "Position/TabContent/ScrollRectContent/DressContent");
+            for (int i = 0; i <= 2; i++)
+                LineupView.Node(page, "Position/BottomHorizontalScrollRect/PetList/item_" + i);
+            LineupView.Node(page, "Wrap/ToggleGroup").AddComponent<UnityEngine.UI.ToggleGroup>();
+            LineupView.Node(page, "Wrap/Label").AddComponent<UnityEngine.UI.Text>();
+            string flag = "Panel_Twostar/BtnsBg/ToggleGroup/Toggleone/Toggle/flag";
+            var flags = PluginMM.twostar.model.redflag_list;
+            try
+            {
+                var msg = new M2C_CH_PET_ALLINFO_GET();
+                msg.arr_ch_pet = new List<ChPetSimple>();
+                msg.fight_ch_pet_id = 0;
+                msg.en_own_pet_num = 50;
+                msg.is_en_dress_bw_red_flag = false;
+                msg.is_free_ref_jitan_num = false;
+                msg.chaos_num = 0;
+                msg.x_pet_exp_2_1silver = 4;
+                LineupView.Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
+                PluginMM.twostar.model.redflag_list[0].jinlian_flag = true; // a stone to inlay in slot 23
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new TwostarHost(), new object[] { root });
+                root.SetActive(true);
+                Assert.True(mygui2.UILogic.HasFlag(flag));
+                PluginMM.twostar.model.redflag_list[0].jinlian_flag = false; // the stone went in
+                var answer = new PackChItemBar.M2C_CHITEM_BAR_JINGLIAN();
+                answer.order_by = 23;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_JINGLIAN, answer)); // as decoded: its field name is hidden
+                Assert.False(mygui2.UILogic.HasFlag(flag));
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                mygui2.UILogic.RemoveFlag(flag);
+                PluginMM.twostar.model.redflag_list = flags;
+                PluginMM.pet.model.OnRestart();
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
     }
 }

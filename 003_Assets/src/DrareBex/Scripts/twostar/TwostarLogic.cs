@@ -46,10 +46,12 @@ public class TwostarLogic : UiLogicSelTab
         m_updateGo = mygui_ext.FindChild(m_contentGo,"ScrollRectContent/DressContent");
         m_petlistGo = FindChild("Position/BottomHorizontalScrollRect/PetList");
         m_tabToggle = FindChild<ToggleGroup>("Wrap/ToggleGroup");
+        PluginMM.equip_strong_ctrl.model.OnEquipBarJinglian += OnJianlianResp;
     }
 
 	protected override void OnTerm()
 	{
+        PluginMM.equip_strong_ctrl.model.OnEquipBarJinglian -= OnJianlianResp;
         m_selectPetinfo = null;
         m_lastSelectPetindex = -1;
         m_equip_effect = null;
