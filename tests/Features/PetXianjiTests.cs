@@ -121,5 +121,48 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the refund panel (PetXianjiFanhuanPanel, no view: the children its code looks up by its UI_BindName names) is
+        // shown as the pet page's xianji button asks for the refund preview; OnPetXianjiGetFanhuan was never heard, so
+        // its list stayed hidden (and, drawn once, was never drawn again)
+        [Fact]
+        public void RefundPanelListsThePreviewOnItsAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            LineupView.Ready();
+            var names = typeof(PetXianjiFanhuanPanel).GetNestedType("UI_BindName", System.Reflection.BindingFlags.NonPublic);
+            Func<string, string> name = n => (string)names.GetField(n).GetValue(null);
+            var root = LineupView.Node(null, "petxianjifanhuanpanel");
+            var item = LineupView.Node(root, name("equip_list") + "/item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            LineupView.Node(item, name("pet_pic"));
+            LineupView.Node(item, "item_name");
+            LineupView.Node(item, "item_icon/item_icon").AddComponent<UnityEngine.UI.Image>();
+            var list_go = item.transform.parent.gameObject;
+            var list = list_go.AddComponent<UnityEngine.UI.List>();
+            list.item_proto_id = "item";
+            root.SetActive(false);
+            var panel = new PetXianjiFanhuanPanel();
+            try
+            {
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, new object[] { root });
+                root.SetActive(true);
+                Assert.False(list_go.activeSelf); // no preview yet
+                var preview = new PackChPet.M2C_CH_PET_FREE_GET_FANHUAN();
+                preview.arr_ch_pet_id = new List<int> { 11 };
+                preview.fanhuan_equips = new Hashtable { { 21010101, 30 } };
+                LineupView.Dispatch(PackChPet.M2C_CH_PET_FREE_GET_FANHUAN.GetPBMsgInfo(), preview, OpCodes_S2C.M2C_CH_PET_FREE_GET_FANHUAN);
+                Assert.True(list_go.activeSelf);
+                Assert.Equal(1, list.ItemCount);
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.petXianjiCtrl.model.OnRestart();
+            }
+        }
     }
 }

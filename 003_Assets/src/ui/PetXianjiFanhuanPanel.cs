@@ -22,6 +22,7 @@ internal partial class PetXianjiFanhuanPanel : MyPanel2
     /// </summary>
     protected override void OnShow()
     {
+        _pet_xianji_ctrl.model.OnPetXianjiGetFanhuan += OnPetXianjiGetFanhuan;
         bool is_ui_updated = _is_called_update_ui;
         
         //每次打开需要重置
@@ -35,6 +36,7 @@ internal partial class PetXianjiFanhuanPanel : MyPanel2
     /// </summary>
     protected override void OnHide()
     {
+        _pet_xianji_ctrl.model.OnPetXianjiGetFanhuan -= OnPetXianjiGetFanhuan;
     }
 
     protected override void OnClick(string id)
