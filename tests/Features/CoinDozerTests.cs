@@ -113,5 +113,52 @@ namespace Tests.Features
                 PluginMM.role.model.role = role;
             }
         }
+
+        // the operations activity's coin dozer page (CoindozerActivityLogic, OpeActivityPanel page type 35, no view: the
+        // children its code looks up) asks for the activity info as it shows; its updateview never heard OnDozerUpdate,
+        // so the page stayed empty until shown again
+        class ActivityPage : CoindozerActivityLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void ActivityPageDrawsTheActivityInfoOnItsAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.coindozer.model;
+            var root = LineupView.Node(null, "coindozer_activity");
+            LineupView.Node(root, "Root/Panel/Item/nf/nf/Item/Scroll View/Content").AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(root, "Root/Panel/Item/nf/Item/jsq").AddComponent<UnityEngine.UI.Text>();
+            var coins = LineupView.Node(root, "Item/jbzl/Text").AddComponent<UnityEngine.UI.Text>();
+            root.SetActive(false);
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character(); // the role's saved coin places are looked up by its id
+            PluginMM.role.model.role.gcid = 4244;
+            try
+            {
+                new ActivityPage().BindTo(root);
+                root.SetActive(true);
+                Assert.Equal("", coins.text); // no activity info yet
+                var msg = new M2C_COIN_DOZER_OPE_GET_INFO();
+                msg.ope_data = new ope_coin_dozer();
+                msg.ope_data.coin_equip_id = 21011157;
+                msg.ch_data = new my_ope_coin_dozer();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_COIN_DOZER_OPE_GET_INFO, msg));
+                Assert.Equal("0", coins.text); // the activity coins the bag holds
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.role.model.role = role;
+                model.opedata = null;
+                model.opeChdata = null;
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -16,7 +16,12 @@ public class CoindozerActivityLogic :mygui2.UILogic
     {
         _content = FindChild("Root/Panel/Item/nf", false, true);
         m_iconList = mygui_ext.FindChild(_content, "nf/Item/Scroll View/Content", false, true).GetComponent<List>();
+        PluginMM.coindozer.model.OnDozerUpdate += updateview;
+    }
 
+    protected override void OnTerm()
+    {
+        PluginMM.coindozer.model.OnDozerUpdate -= updateview;
     }
 
     protected override void OnShow()
