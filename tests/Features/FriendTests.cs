@@ -271,5 +271,40 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+    
+
+        // the friend picker's pages (FriendInviteLogic) ask for their friends (C2B_GET_FRIENDS) as they show; the answer's
+        // friends now list on the page (its updateview never heard OnFriendUpdate: a first opening stayed empty)
+        [Fact]
+        public void InvitePanelListsTheFriendsOnItsAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                FriendInvitePanel.invite_type = FriendInvitePanel.invite_common_type;
+                go = LineupView.Show("friendinvitepanel.json", new FriendInvitePanel());
+                var local = LineupView.Find(go, "local");
+                Assert.Null(LineupView.Find(local, "item 0"));
+                var friends = new B2C_GET_FRIENDS();
+                friends.page_id = 1;
+                friends.total_count = 1;
+                friends.arr_friends = new List<FriendsData> { Friend("t1_dave", "Dave", 0, true, 0) };
+                friends.arr_friends[0].is_both_friends = true;
+                LineupView.Dispatch(B2C_GET_FRIENDS.GetPBMsgInfo(), friends, OpCodes_S2C.B2C_GET_FRIENDS);
+                var item = LineupView.Find(local, "item 0");
+                Assert.NotNull(item);
+                Assert.Equal("Dave", LineupView.Find(item, "vtx_name").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.friend.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -18,6 +18,12 @@ public class FriendInviteLogic : mygui2.UILogic
         m_friendlist = this.FindChild("viewport/Scroll View/list", false, true).GetComponent<UnityEngine.UI.List>();
         m_btnMoreGo = this.FindChild("btn_more", false, true);
         m_emptyGo = this.FindChild("empty", false, true);
+        PluginMM.friend.model.OnFriendUpdate += updateview;
+    }
+
+    protected override void OnTerm()
+    {
+        PluginMM.friend.model.OnFriendUpdate -= updateview;
     }
 
     protected override void OnShow()
