@@ -117,5 +117,53 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+    
+
+        // the invite page (InviteInfoLogic, no view: the children its code looks up) asks for the invitees as it shows; the
+        // answer's new invitee now shows the page's mark (icon_guide1): UpdateUI never heard InviteeUpdateEvent
+        class InvitePage : InviteInfoLogic
+        {
+            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
+        }
+
+        [Fact]
+        public void InvitePageMarksANewInviteeOnItsAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role_model = PluginMM.role.model;
+            var old_role = role_model.role;
+            role_model.role = new entity.Character();
+            var root = LineupView.Node(null, "invite_page");
+            LineupView.Node(root, "TopAnchor/input_code").AddComponent<UnityEngine.UI.InputField>();
+            foreach (var name in new[] { "Grid_Attachment", "btn_enter", "btn_Receive", "money_tips" })
+                LineupView.Node(root, "TopAnchor/" + name);
+            LineupView.Node(root, "btn_copy").AddComponent<UnityEngine.UI.Button>();
+            LineupView.Node(root, "invite_code").AddComponent<UnityEngine.UI.Text>();
+            var mark = LineupView.Node(root, "icon_guide1");
+            root.SetActive(false);
+            var page = new InvitePage();
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                Assert.False(mark.activeSelf);
+                var msg = new B2C_INVITE_CODE_GET_INVITEE();
+                msg.last_up_time = 77;
+                msg.arr_invitee = new List<PackInviteCode.InviteCodeInvitee> { Invitee(5, 100, 1) };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_INVITE_CODE_GET_INVITEE, msg));
+                Assert.True(mark.activeSelf);
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.invite_code.model.OnRestart();
+                role_model.role = old_role;
+                PluginApp.network = network;
+            }
+        }
     }
 }

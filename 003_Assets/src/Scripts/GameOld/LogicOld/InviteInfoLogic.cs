@@ -28,6 +28,7 @@ internal partial class InviteInfoLogic : UILogic
     {
         PluginMM.role.model.RoleLevelUpEvent += RoleLevelUpEvent;
         _invite_code_ctrl.model.InviteInfoGetEvent += InviteInfoGetEvent;
+        _invite_code_ctrl.model.InviteeUpdateEvent += UpdateUI;
         _reward_special_ctrl.model.RewardUpdateEvent += RewardUpdateEvent;
         
         _reward_special_ctrl.model.SendGetRewardSpecialInfo(5);
@@ -43,6 +44,7 @@ internal partial class InviteInfoLogic : UILogic
     {
         PluginMM.role.model.RoleLevelUpEvent -= RoleLevelUpEvent;
         _invite_code_ctrl.model.InviteInfoGetEvent -= InviteInfoGetEvent;
+        _invite_code_ctrl.model.InviteeUpdateEvent -= UpdateUI;
         _reward_special_ctrl.model.RewardUpdateEvent -= RewardUpdateEvent;
     }
 
