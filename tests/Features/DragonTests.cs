@@ -158,5 +158,66 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the dragon equip panel (DragonMainEquipPanel, no view: the children its code looks up) raises OnHeadChange on
+        // its tab change (Toggle_group) and head pick; its jinglian and upgrade pages now hear it and draw the chosen
+        // dragon (none yet: the locked text) where nothing joined their onUpdateHead
+        static UnityEngine.GameObject EquipPanel()
+        {
+            var root = LineupView.Node(null, "dragonmainequippanel");
+            root.SetActive(false); // until MyPanel2's show places it
+            var heads = LineupView.Node(root, "centerframe/layer/list_top");
+            heads.AddComponent<UnityEngine.UI.List>();
+            heads.AddComponent<UnityEngine.UI.ToggleGroup>();
+            LineupView.Node(heads, "toggle1").AddComponent<UnityEngine.UI.Toggle>();
+            var tabs = LineupView.Node(root, "Toggle_group").AddComponent<UnityEngine.UI.ToggleGroup>();
+            foreach (string tab in new[] { "shenji", "jinglian" })
+                LineupView.Node(tabs.gameObject, tab).AddComponent<UnityEngine.UI.Toggle>().group = tabs;
+            tabs.transform.Find("shenji").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+            LineupView.Node(root, "btn_auto");
+            var items = LineupView.Node(root, "jinlian/itembar").AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(items.gameObject, "item").AddComponent<UnityEngine.UI.Toggle>();
+            LineupView.Node(root, "jinlian/Content");
+            LineupView.Node(root, "jinlian/err").AddComponent<UnityEngine.UI.Text>();
+            var slot = LineupView.Node(root, "update/EquipBarList/item");
+            slot.AddComponent<UnityEngine.EventSystems.UIState>();
+            slot.AddComponent<UnityEngine.UI.Toggle>();
+            LineupView.Node(slot, "item_icon");
+            items = LineupView.Node(root, "update/EquipBarList").AddComponent<UnityEngine.UI.List>();
+            items.item_proto_id = "item";
+            items.list_uni_id = "dragonequipbars";
+            LineupView.Node(root, "update/Content/List");
+            LineupView.Node(root, "update/Content/ErrText").AddComponent<UnityEngine.UI.Text>();
+            return root;
+        }
+
+        [Fact]
+        public void EquipPanelPagesDrawTheShownDragon()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var bases = new List<entity.DragonBase>(DB.DragonBaseList);
+            DB.DragonBaseList.Clear();
+            var root = EquipPanel();
+            try
+            {
+                var panel = new DragonMainEquipPanel();
+                panel.selectBar = PluginMM.equipBarControl.model.GetDragonItemBar(1, 1); // as the equip tips' shenji button opens it
+                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, new object[] { root });
+                root.SetActive(true);
+                var tab = LineupView.Find(root, "jinglian").GetComponent<UnityEngine.UI.Toggle>();
+                tab.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
+                string locked = Lang.GetString("equip_bar_equiplocking");
+                Assert.Equal(locked, LineupView.Find(root, "err").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(Lang.GetString("575"), LineupView.Find(root, "ErrText").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                DB.DragonBaseList.AddRange(bases);
+            }
+        }
     }
 }

@@ -26,6 +26,14 @@ public class DragonMainEquipPanel : MyPanel2
     protected override void OnInit()
     {
         m_headlist = FindChild("centerframe/layer/list_top", false, true).GetComponent<UnityEngine.UI.List>();
+        OnHeadChange += m_jinlian.onUpdateHead;
+        OnHeadChange += m_update.onUpdateHead;
+    }
+
+    protected override void OnTerm()
+    {
+        OnHeadChange -= m_jinlian.onUpdateHead;
+        OnHeadChange -= m_update.onUpdateHead;
     }
 
     protected override void OnShow()
