@@ -164,6 +164,9 @@ namespace Tests.Features
         // dragon (none yet: the locked text) where nothing joined their onUpdateHead
         static UnityEngine.GameObject EquipPanel()
         {
+            var none = new M2C_CH_DRAGON_GET_INFO();
+            none.ch_dragons = new List<ChDragon>(); // no dragon yet
+            LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), none, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
             var root = LineupView.Node(null, "dragonmainequippanel");
             root.SetActive(false); // until MyPanel2's show places it
             var heads = LineupView.Node(root, "centerframe/layer/list_top");
@@ -188,6 +191,13 @@ namespace Tests.Features
             items.list_uni_id = "dragonequipbars";
             LineupView.Node(root, "update/Content/List");
             LineupView.Node(root, "update/Content/ErrText").AddComponent<UnityEngine.UI.Text>();
+            var panel = new DragonMainEquipPanel();
+            panel.selectBar = PluginMM.equipBarControl.model.GetDragonItemBar(1, 1); // as the equip tips' shenji button opens it
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(panel, new object[] { root });
+            root.SetActive(true);
+            var jinglian = LineupView.Find(root, "jinglian").GetComponent<UnityEngine.UI.Toggle>();
+            jinglian.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
             return root;
         }
 
@@ -201,19 +211,44 @@ namespace Tests.Features
             var root = EquipPanel();
             try
             {
-                var panel = new DragonMainEquipPanel();
-                panel.selectBar = PluginMM.equipBarControl.model.GetDragonItemBar(1, 1); // as the equip tips' shenji button opens it
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, new object[] { root });
-                root.SetActive(true);
-                var tab = LineupView.Find(root, "jinglian").GetComponent<UnityEngine.UI.Toggle>();
-                tab.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
                 string locked = Lang.GetString("equip_bar_equiplocking");
                 Assert.Equal(locked, LineupView.Find(root, "err").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal(Lang.GetString("575"), LineupView.Find(root, "ErrText").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                DB.DragonBaseList.AddRange(bases);
+            }
+        }
+
+        // the equip panel's jinglian page (btn_jinglian sends C2M_CHITEM_BAR_JINGLIAN) now redraws on the answer
+        // M2C_CHITEM_BAR_JINGLIAN, where OnEquipBarJinglian never heard EquipStrongModel's event
+        [Fact]
+        public void EquipJinglianPageRedrawsOnTheJinglianAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var bases = new List<entity.DragonBase>(DB.DragonBaseList);
+            DB.DragonBaseList.Clear();
+            var root = EquipPanel();
+            var info = new M2C_CH_DRAGON_GET_INFO();
+            try
+            {
+                info.ch_dragons = new List<ChDragon> { Dragon(1, 3, 0) }; // the dragon comes: the page has not heard it
+                LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
+                var err = LineupView.Find(root, "err").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal(Lang.GetString("equip_bar_equiplocking"), err.text);
+                var answer = new PackChItemBar.M2C_CHITEM_BAR_JINGLIAN();
+                answer.order_by = 81;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_JINGLIAN, answer)); // as decoded: its field name is hidden
+                Assert.Equal(Lang.GetString("equip_jinglian_emptypos"), err.text);
+            }
+            finally
+            {
+                info.ch_dragons = new List<ChDragon>();
+                LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
                 root.SetActive(false);
                 UnityEngine.Object.DestroyImmediate(root);
                 DB.DragonBaseList.AddRange(bases);

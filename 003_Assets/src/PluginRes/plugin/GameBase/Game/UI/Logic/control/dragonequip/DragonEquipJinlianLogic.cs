@@ -46,6 +46,12 @@ public class DragonEquipJinlianLogic:UILogic
 		m_itembarList = FindChild("itembar").GetComponent<List>();
 		m_contentGo = FindChild("Content");
 		m_errGo = FindChild("err");
+		PluginMM.equip_strong_ctrl.model.OnEquipBarJinglian += OnEquipBarJinglian;
+	}
+
+	protected override void OnTerm()
+	{
+		PluginMM.equip_strong_ctrl.model.OnEquipBarJinglian -= OnEquipBarJinglian;
 	}
 
 	//装备栏装备事件
