@@ -47,11 +47,13 @@ public class DragonEquipJinlianLogic:UILogic
 		m_contentGo = FindChild("Content");
 		m_errGo = FindChild("err");
 		PluginMM.equip_strong_ctrl.model.OnEquipBarJinglian += OnEquipBarJinglian;
+		PluginMM.equipBarControl.model.OnEquipBarItemStrongUpdate += OnEquipBarItemStrongUpdate;
 	}
 
 	protected override void OnTerm()
 	{
 		PluginMM.equip_strong_ctrl.model.OnEquipBarJinglian -= OnEquipBarJinglian;
+		PluginMM.equipBarControl.model.OnEquipBarItemStrongUpdate -= OnEquipBarItemStrongUpdate;
 	}
 
 	//装备栏装备事件
