@@ -64,6 +64,12 @@ public class DragonEquipUpgradeLogic : mygui2.UILogic
 		m_contentGo = FindChild("Content", false, true);
 		m_eatList = mygui_ext.FindChild(m_contentGo, "List", false, true);
 		m_errtextGo = FindChild("Content/ErrText", false, true);
+		PluginMM.equipBarControl.model.OnEquipBarItemStrongUpdate += OnEquipBarItemStrongUpdate;
+	}
+
+	protected override void OnTerm()
+	{
+		PluginMM.equipBarControl.model.OnEquipBarItemStrongUpdate -= OnEquipBarItemStrongUpdate;
 	}
 
 	protected override void OnShow()
