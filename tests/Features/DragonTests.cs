@@ -326,5 +326,43 @@ namespace Tests.Features
                 DB.DragonBaseList.AddRange(bases);
             }
         }
+
+        // a level rise of a dragon bar in its strong update (the upgrade answer, M2C_CHITEM_BAR_STRONG_UPDATE) now plays
+        // the upgrade effect on the main UI's effect panel, where OnUpgradeFinish never heard EquipBarModel's level event
+        [Fact]
+        public void EquipUpgradeLevelRisePlaysTheEffect()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var ui = PluginMM.mainui;
+            var saved = ui.prop_change_panel;
+            ui.prop_change_panel = new mainui.PropChangePanel();
+            var effects = LineupView.Show("propchangepanel.json", ui.prop_change_panel);
+            var bases = new List<entity.DragonBase>(DB.DragonBaseList);
+            DB.DragonBaseList.Clear();
+            var root = EquipPanel();
+            var strongs = PluginMM.equipBarControl.model.chItemStrongDic;
+            entity.ChItemStrong old;
+            bool had = strongs.TryGetValue(81, out old);
+            strongs.Remove(81);
+            try
+            {
+                Assert.False(BaseApp.simpleEffect.HasEffect(effects.transform));
+                var strong = new PackChItemBar.M2C_CHITEM_BAR_STRONG_UPDATE();
+                strong.item_strong = new PackChItemBar.ChItemStrong { order_by = 81, level = 1 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_STRONG_UPDATE, strong));
+                Assert.True(BaseApp.simpleEffect.HasEffect(effects.transform));
+            }
+            finally
+            {
+                if (had) strongs[81] = old; else strongs.Remove(81);
+                BaseApp.simpleEffect.ClearEffect(effects.transform);
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(effects);
+                ui.prop_change_panel = saved;
+                DB.DragonBaseList.AddRange(bases);
+            }
+        }
     }
 }

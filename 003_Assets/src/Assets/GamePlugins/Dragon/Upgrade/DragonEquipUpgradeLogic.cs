@@ -65,11 +65,13 @@ public class DragonEquipUpgradeLogic : mygui2.UILogic
 		m_eatList = mygui_ext.FindChild(m_contentGo, "List", false, true);
 		m_errtextGo = FindChild("Content/ErrText", false, true);
 		PluginMM.equipBarControl.model.OnEquipBarItemStrongUpdate += OnEquipBarItemStrongUpdate;
+		PluginMM.equipBarControl.model.OnEquipBarItemStrongUpdateLevel += OnUpgradeFinish;
 	}
 
 	protected override void OnTerm()
 	{
 		PluginMM.equipBarControl.model.OnEquipBarItemStrongUpdate -= OnEquipBarItemStrongUpdate;
+		PluginMM.equipBarControl.model.OnEquipBarItemStrongUpdateLevel -= OnUpgradeFinish;
 	}
 
 	protected override void OnShow()
