@@ -255,5 +255,39 @@ namespace Tests.Features
                 UnityEngine.Object.DestroyImmediate(root);
             }
         }
+
+        // the jinglian page (`tab_jinglian` -> jinglian_logic) with a dressed bar: the bar's strong update
+        // (M2C_CHITEM_BAR_STRONG_UPDATE, where the jinglian answer stores its jl_lev) now shows the level on the bar,
+        // where the page's OnEquipBarItemStrongUpdate never heard EquipBarModel's event
+        [Fact]
+        public void JinglianPageShowsTheBarsNewJinglianLevel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var go = LineupView.Show("equipstrongmainpanel.json", new EquipStrongMainPanel());
+            var bars = PluginMM.equipBarControl.model.chItemBarDic;
+            var strongs = PluginMM.equipBarControl.model.chItemStrongDic;
+            try
+            {
+                bars[2] = new entity.ChItemBar { order_by = 2, ch_equip_id = 7, equip_id = 990003 };
+                strongs[2] = new entity.ChItemStrong { order_by = 2 };
+                DB.EquipBaseMap.Add(990003, new entity.EquipBase { id = 990003, title = "sword", quality = 3, base_effect_values = new Hashtable() });
+                LineupView.Find(go, "jinglian_logic").SetActive(true);
+                var jl_lev = LineupView.Find(go, "bar_item_2").transform.Find("jl_lev").gameObject;
+                Assert.False(jl_lev.activeSelf);
+                var msg = new M2C_CHITEM_BAR_STRONG_UPDATE();
+                msg.item_strong = new ChItemStrong { order_by = 2, jl_lev = 3 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_STRONG_UPDATE, msg)); // as decoded
+                Assert.True(jl_lev.activeSelf);
+                Assert.Equal("3", jl_lev.transform.Find("txt").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Find(go, "jinglian_logic").SetActive(false); // its later updates stop at the hidden page
+                LineupView.Hide(go);
+                bars.Remove(2);
+                strongs.Remove(2);
+                DB.EquipBaseMap.Remove(990003);
+            }
+        }
     }
 }

@@ -28,6 +28,12 @@ class EquipBarJinglianLogic : UiLogicSelTab {
 	protected override void OnInit()
 	{
 		_obj_zhbei_bar_items = FindChild("zhbei_bar_items");
+		_equip_bar_ctrl.model.OnEquipBarItemStrongUpdate += OnEquipBarItemStrongUpdate;
+	}
+
+	protected override void OnTerm()
+	{
+		_equip_bar_ctrl.model.OnEquipBarItemStrongUpdate -= OnEquipBarItemStrongUpdate;
 	}
 
 	protected override void OnShow () {
