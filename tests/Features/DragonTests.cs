@@ -255,46 +255,11 @@ namespace Tests.Features
             }
         }
 
-        // a strong update of a dragon bar (M2C_CHITEM_BAR_STRONG_UPDATE, as the jinglian answer stores the bar's jl_lev)
-        // now redraws the jinglian page, where its OnEquipBarItemStrongUpdate never heard EquipBarModel's event
-        [Fact]
-        public void EquipJinglianPageRedrawsOnTheStrongUpdate()
-        {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
-            var bases = new List<entity.DragonBase>(DB.DragonBaseList);
-            DB.DragonBaseList.Clear();
-            var root = EquipPanel();
-            var info = new M2C_CH_DRAGON_GET_INFO();
-            var strongs = PluginMM.equipBarControl.model.chItemStrongDic;
-            entity.ChItemStrong old;
-            bool had = strongs.TryGetValue(81, out old);
-            try
-            {
-                info.ch_dragons = new List<ChDragon> { Dragon(1, 3, 0) };
-                LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
-                var err = LineupView.Find(root, "err").GetComponent<UnityEngine.UI.Text>();
-                Assert.Equal(Lang.GetString("equip_bar_equiplocking"), err.text);
-                var strong = new PackChItemBar.M2C_CHITEM_BAR_STRONG_UPDATE();
-                strong.item_strong = new PackChItemBar.ChItemStrong { order_by = 81, jl_lev = 1 };
-                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_STRONG_UPDATE, strong));
-                Assert.Equal(Lang.GetString("equip_jinglian_emptypos"), err.text);
-            }
-            finally
-            {
-                if (had) strongs[81] = old; else strongs.Remove(81);
-                info.ch_dragons = new List<ChDragon>();
-                LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
-                root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
-                DB.DragonBaseList.AddRange(bases);
-            }
-        }
-
         // the upgrade page's UpBtn sends C2M_CHITEM_BAR_STRONG_DRAGON; its answer's strong update of the bar
-        // (M2C_CHITEM_BAR_STRONG_UPDATE) now redraws the page, where its OnEquipBarItemStrongUpdate was never subscribed
+        // (M2C_CHITEM_BAR_STRONG_UPDATE, where the jinglian answer also stores the bar's jl_lev) now redraws both pages,
+        // whose OnEquipBarItemStrongUpdate never heard EquipBarModel's event
         [Fact]
-        public void EquipUpgradePageRedrawsOnTheStrongUpdate()
+        public void EquipPagesRedrawOnTheStrongUpdate()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             LineupView.Ready();
@@ -310,11 +275,14 @@ namespace Tests.Features
                 info.ch_dragons = new List<ChDragon> { Dragon(1, 3, 0) };
                 LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
                 var err = LineupView.Find(root, "ErrText").GetComponent<UnityEngine.UI.Text>();
+                var jl_err = LineupView.Find(root, "err").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal(Lang.GetString("575"), err.text);
+                Assert.Equal(Lang.GetString("equip_bar_equiplocking"), jl_err.text);
                 var strong = new PackChItemBar.M2C_CHITEM_BAR_STRONG_UPDATE();
-                strong.item_strong = new PackChItemBar.ChItemStrong { order_by = 81, exp = 10 };
+                strong.item_strong = new PackChItemBar.ChItemStrong { order_by = 81, exp = 10, jl_lev = 1 };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_STRONG_UPDATE, strong));
                 Assert.Equal(Lang.GetString("576"), err.text);
+                Assert.Equal(Lang.GetString("equip_jinglian_emptypos"), jl_err.text);
             }
             finally
             {
