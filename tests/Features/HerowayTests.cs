@@ -145,6 +145,55 @@ namespace Tests.Features
             }
         }
 
+        // The team panel's local rank page asks for the picked team's members (on its toplist and on a pick in @changerole);
+        // their answer (B2C_HERO_WAY_GET_TOPLIST_MEMBERS) now draws the right-hand roles (updateRoleview never heard
+        // OnToplistTeamUpdate).
+        [Fact]
+        public void RankPageDrawsThePickedTeamsMembersOnTheirAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            PluginMM.heroway.model.OnRestart();
+            var sent = new List<string>();
+            Network saved;
+            UnityEngine.Application.LogCallback on_log;
+            var go = ShowWithNetwork("herowayteampanel.json", new HerowayTeamPanel(), sent, out saved, out on_log);
+            try
+            {
+                var top = new B2C_HERO_WAY_GET_TOPLIST();
+                top.sort_id = 52;
+                top.teams = new List<toplist_team> { Team("a", 1) };
+                LineupView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), top, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
+                Assert.Contains(sent, x => x.Contains("C2B_HERO_WAY_GET_TOPLIST_MEMBERS"));
+                var content = go.transform.Find("local/@rankbox/right/content").gameObject;
+                Assert.False(content.activeSelf); // no members yet
+                var answer = new B2C_HERO_WAY_GET_TOPLIST_MEMBERS();
+                answer.sort_id = 52;
+                answer.id = "a";
+                var member = new toplist_member();
+                member.nick = "Bob";
+                member.level = 1;
+                member.fc = 700;
+                member.prof = 1;
+                var appear = new PackTeam.appear_base();
+                appear.prof = 1;
+                appear.gender = 1;
+                appear.weaponid = 0;
+                appear.avatar = 0;
+                appear.wing_base_id = 0;
+                appear.qihun_yifu = 0;
+                appear.qihun_wuqi = 0;
+                member.appear_base_data = appear;
+                answer.members = new List<toplist_member> { member };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST_MEMBERS, answer));
+                Assert.True(content.activeSelf);
+                Assert.Equal(1, LineupView.Find(content, "@rolelist").GetComponent<List>().ItemCount);
+            }
+            finally
+            {
+                Close(go, saved, on_log);
+            }
+        }
+
         // A role with no team but a last-season rank (B2C_HERO_WAY_GET_TEAM) gets the new-season panel from EnterActive
         // (daily task 181), which shows that rank; its btn_info opens the tip panel.
         [Fact]

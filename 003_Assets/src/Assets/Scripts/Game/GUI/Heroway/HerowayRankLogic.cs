@@ -36,6 +36,7 @@ public class HerowayRankLogic : mygui2.UILogic
 	{
 		m_model = PluginMM.heroway.model;
 		m_model.OnToplistUpdate += OnToplistupdate;
+		m_model.OnToplistTeamUpdate += updateRoleview;
 		m_rankboxGo = FindChild ("@rankbox");
 
 		m_roleList = m_rankboxGo.FindChild ("left/ranklist").GetComponent<List>();
@@ -55,6 +56,7 @@ public class HerowayRankLogic : mygui2.UILogic
 	protected override void OnTerm()
 	{
 		m_model.OnToplistUpdate -= OnToplistupdate;
+		m_model.OnToplistTeamUpdate -= updateRoleview;
 		if (m_room != null)
 		{
 			m_room.Destroy ();
