@@ -91,8 +91,7 @@ namespace Tests.Features
                 panel.passed_scene_id = 29301;
                 panel.passed_use_time = 65;
                 panel.passed_reward_equips = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 29302, stack_num = 5 }, new entity.EquipItem { equip_id = 29303, stack_num = 1 } };
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, new object[] { root });
+                LineupView.Bind(panel, root);
                 root.SetActive(true); // as its Show, once placed
                 Assert.StartsWith("act tollgate,", title.text);
                 Assert.Equal(29303, panel.passed_reward_equips[0].equip_id);

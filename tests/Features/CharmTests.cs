@@ -266,8 +266,7 @@ namespace Tests.Features
             var empty = new UnityEngine.GameObject("empty");
             empty.transform.SetParent(go.transform, false);
             empty.SetActive(false);
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(logic, new object[] { go });
+            LineupView.Bind(logic, go);
             return go;
         }
 
@@ -341,8 +340,7 @@ namespace Tests.Features
                 var bundle = UnityEngine.AssetBundle.LoadFromMemory(zip.ToArray());
                 var go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<UnityEngine.GameObject>("main"));
                 bundle.Unload(false);
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(tip(), new object[] { go });
+                LineupView.Bind(tip(), go);
                 go.transform.SetParent(canvas.transform, false);
                 go.SetActive(true);
                 Assert.Equal(Lang.GetString("GLOBAL_DATING_NPC_ACTIVE_TXT2"), LineupView.Find(go, "TipText").GetComponent<UnityEngine.UI.Text>().text);

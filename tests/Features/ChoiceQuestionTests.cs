@@ -58,8 +58,7 @@ namespace Tests.Features
             var content = LineupView.Node(root, "contentGo");
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new ChoiceQuestionLogic(), new object[] { root });
+                LineupView.Bind(new ChoiceQuestionLogic(), root);
                 Assert.False(content.activeSelf);
                 var msg = new B2C_CHOICE_QUESTION_INFO();
                 msg.question_id = 999; // no row: the page shows its content and logs the missing question

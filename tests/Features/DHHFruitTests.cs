@@ -86,8 +86,7 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it: a bag change asks for the pet equip bars
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new DHHFruitPanel(), new object[] { root });
+                LineupView.Bind(new DHHFruitPanel(), root);
                 root.SetActive(true); // as MyPanel2's show places it
                 var name = LineupView.Find(root, "fruit_name").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal(0, list.ItemCount); // no fruit owned yet

@@ -114,8 +114,7 @@ namespace Tests.Features
             panel.wanfa_id = 9001;
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, new object[] { root });
+                LineupView.Bind(panel, root);
                 root.SetActive(true);
                 var btn = LineupView.Find(root, "Task_Btn");
                 Assert.True(btn.activeSelf);

@@ -100,8 +100,7 @@ namespace Tests.Features
             var go = LineupView.Find(view, "daily_task_bar_logic");
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new DailyTaskBarLogic(), new object[] { go });
+                LineupView.Bind(new DailyTaskBarLogic(), go);
                 Assert.Equal(1, go.GetComponent<UnityEngine.UI.List>().ItemCount);
                 var info = new M2C_DAILY_TASK_GET_INFO();
                 info.next_refresh_time = 0;

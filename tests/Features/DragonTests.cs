@@ -193,8 +193,7 @@ namespace Tests.Features
             LineupView.Node(root, "update/Content/ErrText").AddComponent<UnityEngine.UI.Text>();
             var panel = new DragonMainEquipPanel();
             panel.selectBar = PluginMM.equipBarControl.model.GetDragonItemBar(1, 1); // as the equip tips' shenji button opens it
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(panel, new object[] { root });
+            LineupView.Bind(panel, root);
             root.SetActive(true);
             var jinglian = LineupView.Find(root, "jinglian").GetComponent<UnityEngine.UI.Toggle>();
             jinglian.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));

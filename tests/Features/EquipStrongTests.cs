@@ -135,8 +135,7 @@ namespace Tests.Features
             LineupView.Node(root, "Panel/Image_room").AddComponent<UnityEngine.UI.RawImage>();
             var note = LineupView.Node(root, "AvatarUpgradeInfo/InfoPanel/DataPanel/Circle/Slot/GlaxayBox/EquipBar");
             var page = new AvatarUpgradeLogic();
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(page, new object[] { root });
+            LineupView.Bind(page, root);
             var bars = PluginMM.equipBarControl.model.chItemBarDic;
             var equips = PluginMM.equipControl.model.ChEquipDic;
             bars[11] = new entity.ChItemBar { order_by = 11, ch_equip_id = 7, equip_id = 1 };
@@ -172,8 +171,7 @@ namespace Tests.Features
             foreach (var n in new[] { "FumoExit", "FumoOk", "FumoBegin" })
                 LineupView.Node(root, "BoxRight/fumoroot/fumoroot_down/" + n);
             var page = new EquipFuMoLogic();
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(page, new object[] { root });
+            LineupView.Bind(page, root);
             try
             {
                 root.SetActive(true);
@@ -221,8 +219,7 @@ namespace Tests.Features
             var upgrade = LineupView.Node(bottom, "AvatarInfoRightPanel/BtnUpgrade");
             var cailiao = LineupView.Node(bottom, "AvatarInfoRightPanel/Cailiao");
             var page = new AvatarUpgradeLogic();
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(page, new object[] { root });
+            LineupView.Bind(page, root);
             var bars = PluginMM.equipBarControl.model.chItemBarDic;
             var equips = PluginMM.equipControl.model.ChEquipDic;
             bars[11] = new entity.ChItemBar { order_by = 11, ch_equip_id = 7, equip_id = 990001 };

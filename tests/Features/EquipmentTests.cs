@@ -366,8 +366,7 @@ namespace Tests.Features
             PluginMM.role.model.role = new entity.Character(); // the role's own bar
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new EquipBarViewLogic(), new object[] { root });
+                LineupView.Bind(new EquipBarViewLogic(), root);
                 var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
                 bag.size_show = 60; // the role's bag as it logs in, before the equip bar
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, bag));

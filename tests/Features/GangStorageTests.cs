@@ -115,8 +115,7 @@ namespace Tests.Features
                 LineupView.Node(root, name);
             LineupView.Node(root, "text_count").AddComponent<UnityEngine.UI.Text>();
             var panel = new GangStorageLogic();
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(panel, new object[] { root });
+            LineupView.Bind(panel, root);
             root.SetActive(true);
             var more = LineupView.Find(root, "GangBuild");
             try

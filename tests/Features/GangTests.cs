@@ -299,8 +299,7 @@ namespace Tests.Features
             LineupView.Node(root, "lbltitle").AddComponent<UnityEngine.UI.Text>();
             var panel = new GangLogPanel();
             panel.logtype = 2;
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(panel, new object[] { root });
+            LineupView.Bind(panel, root);
             root.SetActive(true);
             try
             {
@@ -337,8 +336,7 @@ namespace Tests.Features
             LineupView.Node(root, "input").AddComponent<UnityEngine.UI.InputField>();
             var cost = LineupView.Node(root, "img_gold").AddComponent<UnityEngine.UI.Text>();
             var panel = new GangChatPanel();
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(panel, new object[] { root });
+            LineupView.Bind(panel, root);
             root.SetActive(true);
             try
             {

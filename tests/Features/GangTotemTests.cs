@@ -214,8 +214,7 @@ namespace Tests.Features
             LineupView.Node(root, "GangTutengPanel.Content/Info");
             var panel = new GangTutenglistPanel();
             panel.curpagetype = GangTutenglistPanel.InfoType;
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(panel, new object[] { root });
+            LineupView.Bind(panel, root);
             root.SetActive(true);
             try
             {

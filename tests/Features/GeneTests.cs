@@ -111,8 +111,7 @@ namespace Tests.Features
                 go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<UnityEngine.GameObject>("main"));
                 bundle.Unload(false);
                 var panel = new FriendPanel();
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, new object[] { go });
+                LineupView.Bind(panel, go);
                 Assert.Contains(sent, x => x.Contains("C2B_GENE_CROSS_GET_INFO"));
 
                 sent.Clear();

@@ -137,8 +137,7 @@ namespace Tests.Features
                 var panel = new HerosPassOKPanel();
                 panel.passed_reward_equips = reward;
                 typeof(HerosPassOKPanel).GetField("gate_id", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 29201);
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, new object[] { root });
+                LineupView.Bind(panel, root);
                 root.SetActive(true); // as its Show, once placed
                 Assert.Equal(29203, reward[0].equip_id);
                 Assert.Equal(2, list.ItemCount);

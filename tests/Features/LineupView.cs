@@ -36,6 +36,13 @@ namespace Tests.Features
         static readonly System.Reflection.FieldInfo _last_tip = typeof(NoticeControl).GetField("m_lastTip", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
         static object _saved_notice;
 
+        // binds a page or panel to a view built in the test, as MyPanel2's show binds its own
+        public static void Bind(mygui2.UILogic logic, GameObject go)
+        {
+            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(logic, new object[] { go });
+        }
+
         // the notice's tips caught: a notice view as NoticeControl.initNoticeView shows it takes the game's place (Tip
         // gives the tip it showed last); NoticeBack puts the game's view back
         public static GameObject Notice()
@@ -44,8 +51,7 @@ namespace Tests.Features
             var notice_go = Node(null, "notice_alert");
             Node(notice_go, "text_list").AddComponent<UnityEngine.UI.List>();
             var notice = new NoticeView();
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(notice, new object[] { notice_go });
+            Bind(notice, notice_go);
             _notice_view.SetValue(BaseMM.notice, notice);
             return notice_go;
         }
@@ -138,8 +144,7 @@ namespace Tests.Features
             var bundle = AssetBundle.LoadFromMemory(zip.ToArray());
             var go = (GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<GameObject>("main"));
             bundle.Unload(false);
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(panel, new object[] { go });
+            Bind(panel, go);
             go.SetActive(true); // as MyPanel2's show, once the panel is placed on its canvas
             return go;
         }

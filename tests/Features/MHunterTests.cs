@@ -81,8 +81,7 @@ namespace Tests.Features
             LineupView.Node(logs, "reward_logs").AddComponent<UnityEngine.UI.Text>();
             var page = new MHunterBarLogic();
             page.ope_act_id = 9041;
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(page, new object[] { root });
+            LineupView.Bind(page, root);
             root.SetActive(true);
             try
             {

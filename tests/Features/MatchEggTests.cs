@@ -199,8 +199,7 @@ namespace Tests.Features
             var panel = new SpriteListPanel();
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, new object[] { root });
+                LineupView.Bind(panel, root);
                 root.SetActive(true);
                 Assert.False(btn_up.activeSelf);
                 var msg = new PackSpirit.M2C_SPIRIT_GET_APPEAR_LIST { appears = new List<int> { 990011 } };

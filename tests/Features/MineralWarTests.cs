@@ -110,8 +110,7 @@ namespace Tests.Features
             list.list_uni_id = "mineral_enemy_list";
             var empty = LineupView.Node(root, "MineralWarEnemyListPanel_Bg/Text_NoEnemy");
             var panel = new MIneralWarEnemyListPanel();
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(panel, new object[] { root });
+            LineupView.Bind(panel, root);
             model.enemy_list = null;
             root.SetActive(true);
             try
@@ -161,8 +160,7 @@ namespace Tests.Features
             list.list_uni_id = "mineral_xuanshang_list";
             var empty = LineupView.Node(root, "msg_sign");
             var panel = new MineralWarXuanshangListPanel();
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(panel, new object[] { root });
+            LineupView.Bind(panel, root);
             model.xuanshang_list = null;
             model.war_info = new mineral_war.WarInfo();
             model.war_info.SetCitys(new List<city> { new city { id = 1 } });

@@ -67,8 +67,7 @@ namespace Tests.Features
                 LineupView.Node(root, n).AddComponent<UnityEngine.UI.Text>();
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new GamePlugins.MojieUplevEatPanel(), new object[] { root });
+                LineupView.Bind(new GamePlugins.MojieUplevEatPanel(), root);
                 root.SetActive(true); // as its Show, once placed
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("old ring", list.GetItem(0).transform.Find("TxtEquiptName").GetComponent<UnityEngine.UI.Text>().text);

@@ -131,8 +131,7 @@ namespace Tests.Features
                 go = LineupView.Show("viewotherrolepanel.json", new ViewOtherRolePanel());
                 go.SetActive(false);
                 go.transform.SetParent(new UnityEngine.GameObject("canvas", typeof(UnityEngine.RectTransform)).transform, false);
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, new object[] { go });
+                LineupView.Bind(panel, go);
                 go.SetActive(true);
                 Assert.Equal("Bob", LineupView.Find(go, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.True(LineupView.Find(go, "flower_btn").activeSelf);

@@ -418,7 +418,6 @@ namespace Tests.Features
         public void JinglianAnswerShowsTheTip()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            var bind = typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             var view_field = typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             var tip_field = typeof(NoticeControl).GetField("m_lastTip", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             var saved = view_field.GetValue(BaseMM.notice);
@@ -429,7 +428,7 @@ namespace Tests.Features
             root.SetActive(false);
             try
             {
-                bind.Invoke(notice, new object[] { notice_go });
+                LineupView.Bind(notice, notice_go);
                 view_field.SetValue(BaseMM.notice, notice);
                 new JinglianPage().BindTo(root);
                 root.SetActive(true); // its OnInit subscribes (its show, without the pet panel, draws nothing)
@@ -552,8 +551,7 @@ namespace Tests.Features
             panel.sel_eat_equips_info = new List<BaowuUpEquipItemData>(); // nothing chosen yet
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, new object[] { root });
+                LineupView.Bind(panel, root);
                 root.SetActive(true); // as its Show, once placed
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("jade", list.GetItem(0).transform.Find("equip_name").GetComponent<UnityEngine.UI.Text>().text);

@@ -94,7 +94,7 @@ namespace Tests.Features
                 notice_go = LineupView.Node(null, "notice_alert");
                 LineupView.Node(notice_go, "text_list").AddComponent<UnityEngine.UI.List>();
                 var notice = new NoticeView(); // as NoticeControl.initNoticeView shows it
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(notice, new object[] { notice_go });
+                LineupView.Bind(notice, notice_go);
                 saved_notice = view_field.GetValue(BaseMM.notice);
                 view_field.SetValue(BaseMM.notice, notice);
                 var eat = new M2C_SPIRIT_EAT(); // the eat answer: the page names the gained attribute
@@ -188,8 +188,7 @@ namespace Tests.Features
             panel.sprite_sort_id = 1;
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, new object[] { root });
+                LineupView.Bind(panel, root);
                 var logs = new List<string>();
                 UnityEngine.Application.logMessageReceived += (t, st, ty) => { if (ty == UnityEngine.LogType.Exception) logs.Add(t); };
                 root.SetActive(true);

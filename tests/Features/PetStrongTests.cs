@@ -97,8 +97,7 @@ namespace Tests.Features
                 var plus = LineupView.Find(LineupView.Find(go, "obj_eat_equip_item_bar"), "plus");
                 Assert.True(plus.activeSelf);
                 eat.sel_eat_equips_info = new List<PetEatEquipItemData> { new PetEatEquipItemData { equip_id = 29402 } };
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(eat, new object[] { root });
+                LineupView.Bind(eat, root);
                 root.SetActive(true); // as its Show, once placed
                 LineupView.Click(root, "eat_bttn");
                 Assert.False(plus.activeSelf);
@@ -135,8 +134,7 @@ namespace Tests.Features
             panel.OnSelEatEquips += () => handed++;
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, new object[] { root });
+                LineupView.Bind(panel, root);
                 root.SetActive(true); // as its Show, once placed
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("pet food", list.GetItem(0).transform.Find("equip_name").GetComponent<UnityEngine.UI.Text>().text);

@@ -404,8 +404,7 @@ namespace Tests.Features
             list.item_proto_id = "item";
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new PetChipLogic(), new object[] { root });
+                LineupView.Bind(new PetChipLogic(), root);
                 root.SetActive(true); // as the pet panel shows its page
                 Assert.Equal(1, list.ItemCount);
                 Assert.StartsWith("chip ", list.GetItem(0).transform.Find("Text_Title").GetComponent<UnityEngine.UI.Text>().text);

@@ -146,8 +146,7 @@ namespace Tests.Features
             var panel = new PetXianjiFanhuanPanel();
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, new object[] { root });
+                LineupView.Bind(panel, root);
                 root.SetActive(true);
                 Assert.False(list_go.activeSelf); // no preview yet
                 var preview = new PackChPet.M2C_CH_PET_FREE_GET_FANHUAN();

@@ -165,8 +165,7 @@ namespace Tests.Features
                 LineupView.Node(root, "split_show/btn_chip_split").AddComponent<UnityEngine.UI.Button>();
                 LineupView.Node(root, "split_show/btn_chip_split/total/info_box/select_help").AddComponent<UnityEngine.UI.ToggleGroup>();
                 var total = LineupView.Node(root, "split_show/btn_chip_split/total/num").AddComponent<UnityEngine.UI.Text>();
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new PetenvSplitLogic(), new object[] { root });
+                LineupView.Bind(new PetenvSplitLogic(), root);
                 root.SetActive(true); // as the panel's split tab shows it
                 Assert.Equal(2, list.transform.childCount); // the prototype and the prop
                 Assert.Equal(Lang.GetString("#276", 0), total.text);
@@ -354,8 +353,7 @@ namespace Tests.Features
             var root = LineupView.Node(null, "m_update");
             root.SetActive(false);
             var page = new PetenvUpdateLogic();
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(page, new object[] { root });
+            LineupView.Bind(page, root);
             try
             {
                 root.SetActive(true);

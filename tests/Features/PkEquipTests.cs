@@ -77,8 +77,7 @@ namespace Tests.Features
             var empty = LineupView.Node(root, "empty");
             empty.SetActive(false);
             var page = new PkEquipUpLogic();
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(page, new object[] { root });
+            LineupView.Bind(page, root);
             try
             {
                 root.SetActive(true);

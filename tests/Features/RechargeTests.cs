@@ -220,8 +220,7 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackLianXuVC.M2C_LIANXU_V_C_MAIN.GetPBMsgInfo(), main, opcode)));
                 var page = new GamePlugins.ChargeContinueLogic();
                 page.sortid = ChargeContinueModel.CHARGE_TYPE;
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(page, new object[] { root }); // shows it: the page is active
+                LineupView.Bind(page, root); // shows it: the page is active
                 var shown = LineupView.Find(root, "item60");
                 Assert.True(shown.transform.Find("Got").gameObject.activeSelf);
                 var fetched = new PackLianXuVC.M2C_LIANXU_V_C_DAY_AWARD();
@@ -266,8 +265,7 @@ namespace Tests.Features
             try
             {
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackVoucherCashBack.B2C_VOUCHER_CASH_BACK_INFO.GetPBMsgInfo(), msg, opcode)));
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new VoucherBackLogic(), new object[] { root }); // shows it (asks again): the page is active
+                LineupView.Bind(new VoucherBackLogic(), root); // shows it (asks again): the page is active
                 Assert.False(fetch.interactable);
                 msg.gold_num = 300;
                 msg.award_status = 1; // to fetch
@@ -544,8 +542,7 @@ namespace Tests.Features
                 .SetValue(panel, PluginMM.voucher.model._gift_info.Find(x => x.sort_id == 2)); // as its ShowPanel(2) finds it
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, new object[] { root });
+                LineupView.Bind(panel, root);
                 UnityEngine.Application.logMessageReceived += on_log;
                 root.SetActive(true);
                 Assert.True(logs.Count == 0, string.Join("\n", logs));

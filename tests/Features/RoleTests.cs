@@ -183,8 +183,7 @@ namespace Tests.Features
             var panel = new RoleHeadChangePanel();
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, new object[] { root });
+                LineupView.Bind(panel, root);
                 root.SetActive(true);
                 Assert.True(list.GetItem(0).GetComponent<UnityEngine.UI.Toggle>().isOn); // the default head (row 1)
                 var have = new M2C_CHARACTER_HEAD_ID_LIST();

@@ -157,8 +157,7 @@ namespace Tests.Features
             list.list_uni_id = "secret_order_card_list";
             var panel = new SecretOrderCardPanel();
             panel.order_type = 1;
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(panel, new object[] { root });
+            LineupView.Bind(panel, root);
             root.SetActive(true);
             try
             {

@@ -66,8 +66,7 @@ namespace Tests.Features
             var page = new SkillinfoUILogic();
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(page, new object[] { root });
+                LineupView.Bind(page, root);
                 root.SetActive(true);
                 LineupView.Find(root, "Master").SetActive(true); // its master tab chosen
                 Assert.Equal("", title.text);
@@ -124,8 +123,7 @@ namespace Tests.Features
                 // handed on as decoded: the messages' field names are hidden strings, the codec cannot encode them
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_SKILL_SKILLS_INFO_GET, info));
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_SKILL_SLOT_GET, new M2C_CH_SKILL_SLOT_GET { arr_skill_id = new List<int> { 7101 } }));
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(page, new object[] { root });
+                LineupView.Bind(page, root);
                 typeof(SkillinfoUILogic).GetField("m_skillSelect", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .SetValue(page, "SuperSkill"); // its super tab chosen
                 root.SetActive(false);

@@ -70,8 +70,7 @@ namespace Tests.Features
             UnityEngine.Application.logMessageReceived += on_log;
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new SlavePanel(), new object[] { go });
+                LineupView.Bind(new SlavePanel(), go);
                 go.SetActive(true); // as MyPanel2's show places it: OnInit runs (its exception logged)
                 var msg = new M2C_SLAVE_GET_SLAVE_INFO();
                 msg.slave_info = Info();
@@ -108,8 +107,7 @@ namespace Tests.Features
                 LineupView.Node(item, row).AddComponent<UnityEngine.UI.ArtText>();
             foreach (string node in nodes)
                 LineupView.Node(node.StartsWith("img/") ? root : item, node);
-            typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(panel, new object[] { root });
+            LineupView.Bind(panel, root);
             root.SetActive(true); // as MyPanel2's show places it: OnInit asks for its list, OnShow draws what the model has
             return root;
         }

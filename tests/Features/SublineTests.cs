@@ -53,8 +53,7 @@ namespace Tests.Features
             var page = new WanfaSublineLogic();
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(page, new object[] { root });
+                LineupView.Bind(page, root);
                 root.SetActive(true);
                 Assert.Equal(Lang.GetString("wanfa_subline_char_result_remain", 0u), remain.text);
                 var counter = new PackCounters.counter { base_id = 9901, count = 1, now_storeup_count = 3 };

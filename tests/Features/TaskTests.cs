@@ -27,8 +27,7 @@ namespace Tests.Features
             var go = LineupView.Find(view, "task_logic");
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new mainui.TaskLogic(), new object[] { go });
+                LineupView.Bind(new mainui.TaskLogic(), go);
                 var msg = new M2C_TASK_GET_OWN_TASKLIST();
                 var t = new ch_task();
                 t.task_id = 100001;
@@ -93,8 +92,7 @@ namespace Tests.Features
             var go = LineupView.Find(view, "limittaskLogic");
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new LimitTaskBarLogic(), new object[] { go });
+                LineupView.Bind(new LimitTaskBarLogic(), go);
                 Assert.False(LineupView.Find(go, "now_bar").activeSelf);
                 var msg = new PackTaskLimit.M2C_TASK_LIMIT_GET();
                 var t = new PackTaskLimit.TaskLimit();

@@ -130,8 +130,7 @@ namespace Tests.Features
                 go = GoddessXianjiTests.ShippedView(repo, "tollgatemainpanel");
                 go.transform.Find("starstrongLogic").gameObject.SetActive(false); // tab pages of their own (StarTests,
                 go.transform.Find("acttollgatelogic").gameObject.SetActive(false); // ActTollgateTests)
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new TollgateMainPanel(), new object[] { go });
+                LineupView.Bind(new TollgateMainPanel(), go);
                 var name = LineupView.Find(LineupView.Find(go, "tollgate_btn_1"), "name").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("tollgate 29104", name.text); // the last open chapter first
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);

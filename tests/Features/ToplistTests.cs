@@ -459,8 +459,7 @@ namespace Tests.Features
             var panel = new Fengbei_mobaiPanel();
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, new object[] { root });
+                LineupView.Bind(panel, root);
                 root.SetActive(true);
                 Assert.Equal("", text.text);
                 Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_TOPLIST_CENTER_FC_MONUMENT, true,

@@ -84,8 +84,7 @@ namespace Tests.Features
                 msg.x_pet_exp_2_1silver = 4;
                 LineupView.Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
                 PluginMM.twostar.model.redflag_list[0].jinlian_flag = true; // a stone to inlay in slot 23
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new TwostarHost(), new object[] { root });
+                LineupView.Bind(new TwostarHost(), root);
                 root.SetActive(true);
                 Assert.True(mygui2.UILogic.HasFlag(flag));
                 PluginMM.twostar.model.redflag_list[0].jinlian_flag = false; // the stone went in

@@ -232,9 +232,8 @@ namespace Tests.Features
             LineupView.Node(money, "guestgift_number").AddComponent<UnityEngine.UI.Text>();
             try
             {
-                var bind = typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                bind.Invoke(new WeddingapplylistLogicLogic(), new object[] { root });
-                bind.Invoke(new WeddingMoneyListLogic(), new object[] { money });
+                LineupView.Bind(new WeddingapplylistLogicLogic(), root);
+                LineupView.Bind(new WeddingMoneyListLogic(), money);
                 root.SetActive(true); // as its panel's show
                 Assert.False(refuse_all.isOn);
                 Assert.Equal(0, gifts.ItemCount);

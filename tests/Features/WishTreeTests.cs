@@ -87,8 +87,7 @@ namespace Tests.Features
             PluginMM.wish_tree.model.wish_tree_data = null;
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new WishTreeLogic(), new object[] { root });
+                LineupView.Bind(new WishTreeLogic(), root);
                 root.SetActive(true);
                 Assert.False(main.activeSelf);
                 DispatchInfo((int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds()); // award_state 0: nothing to fetch
@@ -131,8 +130,7 @@ namespace Tests.Features
             LineupView.Node(tabs, "tab1");
             try
             {
-                typeof(mygui2.UILogic).GetMethod("Bind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(new WishTreeLogic(), new object[] { root });
+                LineupView.Bind(new WishTreeLogic(), root);
                 DispatchInfo((int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds());
                 var wished = new M2C_WISHING_TREE_WISHING();
                 wished.tab_id = 1;
