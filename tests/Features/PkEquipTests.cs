@@ -1,7 +1,9 @@
+extern alias server;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using entity;
+using UnityEngine;
 using Xunit;
 
 namespace Tests.Features
@@ -93,6 +95,91 @@ namespace Tests.Features
                 UnityEngine.Object.DestroyImmediate(root);
                 LineupView.Hide(effects);
                 ui.prop_change_panel = saved;
+            }
+        }
+
+        // the PK page (test-built: the strong panel's view has no PK tab) with a dressed PK bar 31 at its last break-through,
+        // set by the bar answer (M2C_CHITEM_BAR_GET) as the role logs in
+        static Dictionary<int, ChItemBar> _bars;
+        static Dictionary<int, ChItemStrong> _strongs;
+
+        static GameObject PkPage()
+        {
+            LineupView.Ready();
+            _bars = new Dictionary<int, ChItemBar>(PluginMM.equipBarControl.model.chItemBarDic);
+            _strongs = new Dictionary<int, ChItemStrong>(PluginMM.equipBarControl.model.chItemStrongDic);
+            DB.EquipBaseMap.Add(990031, new EquipBase { id = 990031, equip_sort_id = 3101, base_effect_values = new Hashtable() });
+            DB.PkEquipTupoList.Add(new PkEquipTupo { id = -1, equip_sort_id = 3101, level = 5 });
+            DB.PackageTypeList.Clear(); // an empty bag, which checks its red flags on a bar's update
+            DB.ParseAndInitCsvData("PackageType", System.IO.File.ReadAllText(System.IO.Path.Combine(
+                server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2", "PackageType.xml")));
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, new PackChItemPackage.M2C_CHITEM_PACKAGE_GET { size_show = 60 }));
+            var msg = new PackChItemBar.M2C_CHITEM_BAR_GET { size = 0 };
+            msg.items = new List<PackChItemBar.ChItemBar> { new PackChItemBar.ChItemBar { order_by = 31, equip_id = 990031, ch_equip_id = 7 } };
+            msg.item_strongs = new List<PackChItemBar.ChItemStrong> { new PackChItemBar.ChItemStrong { order_by = 31, level = 5, tupo_level = 5 } };
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_GET, msg)); // as decoded
+            var root = LineupView.Node(null, "pk_logic");
+            root.SetActive(false);
+            var heads = LineupView.Node(root, "pkboxscroll/pkbox");
+            var head = LineupView.Node(heads, "head/eqbox/item_icon").transform.parent.parent.gameObject;
+            head.AddComponent<UnityEngine.EventSystems.UIState>();
+            head.AddComponent<UnityEngine.UI.Toggle>().group = heads.AddComponent<UnityEngine.UI.ToggleGroup>();
+            heads.AddComponent<UnityEngine.UI.List>().item_proto_id = "head";
+            var box = LineupView.Node(root, "Container_right/eqbox/heads");
+            var item = LineupView.Node(box, "item/LvText").transform.parent.gameObject;
+            LineupView.Node(item, "LvText").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(item, "item_icon");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            item.AddComponent<UnityEngine.UI.Toggle>();
+            box.AddComponent<UnityEngine.UI.List>().item_proto_id = "item";
+            foreach (var n in new[] { "Container_right/error", "Container_right/ltscroll/ltbox/atheads", "Container_right/tpscroll/tpbox", "empty" })
+                LineupView.Node(root, n);
+            LineupView.Bind(new PkEquipUpLogic(), root);
+            return root;
+        }
+
+        static void ClosePkPage(GameObject root)
+        {
+            root.SetActive(false);
+            UnityEngine.Object.DestroyImmediate(root);
+            PluginMM.equipBarControl.model.chItemBarDic = _bars;
+            PluginMM.equipBarControl.model.chItemStrongDic = _strongs;
+            DB.EquipBaseMap.Remove(990031);
+            DB.PkEquipTupoList.RemoveAll(x => x.id == -1);
+        }
+
+        // with the page shown, the bar's strong update (M2C_CHITEM_BAR_STRONG_UPDATE) redraws its level and a second PK
+        // bar dressed (M2C_CHITEM_BAR_ITEM_UPDATE) joins the head list (OnEquipBarItemStrongUpdate / OnEquipBarItemUpdate
+        // never heard EquipBarModel's events)
+        [Fact]
+        public void PageRedrawsOnItsBarsUpdates()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            PluginApp.network = new Network(); // as PluginApp's start makes it: the page asks for its bars' equips
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new Character(); // the logged-in role, whose bars the boxes show
+            var root = PkPage();
+            try
+            {
+                root.SetActive(true);
+                var box = LineupView.Find(root, "Container_right").transform.Find("eqbox/heads");
+                Assert.Equal("5", box.GetChild(1).Find("LvText").GetComponent<UnityEngine.UI.Text>().text);
+                var strong = new PackChItemBar.M2C_CHITEM_BAR_STRONG_UPDATE();
+                strong.item_strong = new PackChItemBar.ChItemStrong { order_by = 31, level = 6, tupo_level = 5 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_STRONG_UPDATE, strong));
+                Assert.Equal("6", box.GetChild(1).Find("LvText").GetComponent<UnityEngine.UI.Text>().text);
+                var heads = LineupView.Find(root, "pkbox");
+                Assert.Null(LineupView.Find(heads, "Head_32"));
+                var item = new PackChItemBar.M2C_CHITEM_BAR_ITEM_UPDATE { order_by = 32, equip_id = 990031, ch_equip_id = 8, item_type = 2 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_ITEM_UPDATE, item));
+                Assert.NotNull(LineupView.Find(heads, "Head_32"));
+            }
+            finally
+            {
+                ClosePkPage(root);
+                PluginApp.network = network;
+                PluginMM.role.model.role = role;
             }
         }
     }

@@ -96,11 +96,15 @@ public class PkEquipUpLogic : mygui2.UILogic
 
         m_equipbar_control = PluginMM.equipBarControl;
         PluginMM.equip_strong_ctrl.model.OnEquipPkTupo += OnBreakLevel;
+        m_equipbar_control.model.OnEquipBarItemUpdate += OnEquipBarItemUpdate;
+        m_equipbar_control.model.OnEquipBarItemStrongUpdate += OnEquipBarItemStrongUpdate;
     }
 
     protected override void OnTerm()
     {
         PluginMM.equip_strong_ctrl.model.OnEquipPkTupo -= OnBreakLevel;
+        m_equipbar_control.model.OnEquipBarItemUpdate -= OnEquipBarItemUpdate;
+        m_equipbar_control.model.OnEquipBarItemStrongUpdate -= OnEquipBarItemStrongUpdate;
     }
 
     protected override void OnShow()
