@@ -102,12 +102,15 @@ namespace Tests.Features
         // set by the bar answer (M2C_CHITEM_BAR_GET) as the role logs in
         static Dictionary<int, ChItemBar> _bars;
         static Dictionary<int, ChItemStrong> _strongs;
+        static Network _network;
 
         static GameObject PkPage()
         {
             LineupView.Ready();
             _bars = new Dictionary<int, ChItemBar>(PluginMM.equipBarControl.model.chItemBarDic);
             _strongs = new Dictionary<int, ChItemStrong>(PluginMM.equipBarControl.model.chItemStrongDic);
+            _network = PluginApp.network;
+            PluginApp.network = new Network(); // as PluginApp's start makes it: the bar answer asks for its equips
             DB.EquipBaseMap.Add(990031, new EquipBase { id = 990031, equip_sort_id = 3101, base_effect_values = new Hashtable() });
             DB.PkEquipTupoList.Add(new PkEquipTupo { id = -1, equip_sort_id = 3101, level = 5 });
             DB.PackageTypeList.Clear(); // an empty bag, which checks its red flags on a bar's update
@@ -121,12 +124,13 @@ namespace Tests.Features
             var root = LineupView.Node(null, "pk_logic");
             root.SetActive(false);
             var heads = LineupView.Node(root, "pkboxscroll/pkbox");
-            var head = LineupView.Node(heads, "head/eqbox/item_icon").transform.parent.parent.gameObject;
+            var head = LineupView.Node(heads, "head");
+            LineupView.Node(head, "eqbox/item_icon");
             head.AddComponent<UnityEngine.EventSystems.UIState>();
             head.AddComponent<UnityEngine.UI.Toggle>().group = heads.AddComponent<UnityEngine.UI.ToggleGroup>();
             heads.AddComponent<UnityEngine.UI.List>().item_proto_id = "head";
             var box = LineupView.Node(root, "Container_right/eqbox/heads");
-            var item = LineupView.Node(box, "item/LvText").transform.parent.gameObject;
+            var item = LineupView.Node(box, "item");
             LineupView.Node(item, "LvText").AddComponent<UnityEngine.UI.Text>();
             LineupView.Node(item, "item_icon");
             item.AddComponent<UnityEngine.EventSystems.UIState>();
@@ -144,6 +148,7 @@ namespace Tests.Features
             UnityEngine.Object.DestroyImmediate(root);
             PluginMM.equipBarControl.model.chItemBarDic = _bars;
             PluginMM.equipBarControl.model.chItemStrongDic = _strongs;
+            PluginApp.network = _network;
             DB.EquipBaseMap.Remove(990031);
             DB.PkEquipTupoList.RemoveAll(x => x.id == -1);
         }
@@ -155,8 +160,6 @@ namespace Tests.Features
         public void PageRedrawsOnItsBarsUpdates()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            var network = PluginApp.network;
-            PluginApp.network = new Network(); // as PluginApp's start makes it: the page asks for its bars' equips
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new Character(); // the logged-in role, whose bars the boxes show
             var root = PkPage();
@@ -178,8 +181,37 @@ namespace Tests.Features
             finally
             {
                 ClosePkPage(root);
-                PluginApp.network = network;
                 PluginMM.role.model.role = role;
+            }
+        }
+
+        // a level rise of PK bar 31 in its strong update (M2C_CHITEM_BAR_STRONG_UPDATE, the answer to `eq_upgrade`'s
+        // C2M_CHITEM_BAR_PK_EQUIP_STRONG) plays the upgrade effect on the main UI's effect panel (OnUpgradeFinish never heard
+        // EquipBarModel's level event)
+        [Fact]
+        public void LevelRisePlaysTheUpgradeEffect()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var ui = PluginMM.mainui;
+            var saved = ui.prop_change_panel;
+            ui.prop_change_panel = new mainui.PropChangePanel();
+            var effects = LineupView.Show("propchangepanel.json", ui.prop_change_panel);
+            var root = PkPage();
+            try
+            {
+                root.SetActive(true); // the PK tab picked
+                Assert.False(BaseApp.simpleEffect.HasEffect(effects.transform));
+                var strong = new PackChItemBar.M2C_CHITEM_BAR_STRONG_UPDATE();
+                strong.item_strong = new PackChItemBar.ChItemStrong { order_by = 31, level = 6, tupo_level = 5 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_STRONG_UPDATE, strong));
+                Assert.True(BaseApp.simpleEffect.HasEffect(effects.transform));
+            }
+            finally
+            {
+                BaseApp.simpleEffect.ClearEffect(effects.transform);
+                ClosePkPage(root);
+                LineupView.Hide(effects);
+                ui.prop_change_panel = saved;
             }
         }
     }

@@ -98,6 +98,7 @@ public class PkEquipUpLogic : mygui2.UILogic
         PluginMM.equip_strong_ctrl.model.OnEquipPkTupo += OnBreakLevel;
         m_equipbar_control.model.OnEquipBarItemUpdate += OnEquipBarItemUpdate;
         m_equipbar_control.model.OnEquipBarItemStrongUpdate += OnEquipBarItemStrongUpdate;
+        m_equipbar_control.model.OnEquipBarItemStrongUpdateLevel += OnUpgradeFinish;
     }
 
     protected override void OnTerm()
@@ -105,6 +106,7 @@ public class PkEquipUpLogic : mygui2.UILogic
         PluginMM.equip_strong_ctrl.model.OnEquipPkTupo -= OnBreakLevel;
         m_equipbar_control.model.OnEquipBarItemUpdate -= OnEquipBarItemUpdate;
         m_equipbar_control.model.OnEquipBarItemStrongUpdate -= OnEquipBarItemStrongUpdate;
+        m_equipbar_control.model.OnEquipBarItemStrongUpdateLevel -= OnUpgradeFinish;
     }
 
     protected override void OnShow()
