@@ -180,8 +180,8 @@ namespace Tests.Features
             }
         }
 
-        // the market opened a second time (the panel closed and opened again) answers a bought good once: one tip and one
-        // new goods request (its handlers go with the page, OnTerm)
+        // the market opened a second time (the panel closed and opened again) answers a bought good once: one new goods
+        // request (its handlers go with the page, OnTerm)
         [Fact]
         public void ReopenedMarketAsksOnceAfterABuy()
         {
@@ -209,6 +209,39 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.NoticeBack(notice_go);
+                LineupView.Hide(go);
+                role_model.role = saved_role;
+                PluginMM.trade.model.OnRestart();
+            }
+        }
+
+        // the market's buy answer (B2C_TRADE_BUY_THE_EQUIP): a bought good shows no error tip, a refused one shows
+        // trade_mall_logic_error; both ask for the goods again
+        [Fact]
+        public void BuyAnswerTipsTheErrorOnlyOnARefusal()
+        {
+            LoadTables();
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network();
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            var panel = new TradeMainPanel();
+            UnityEngine.GameObject go = null;
+            var notice_go = LineupView.Notice();
+            try
+            {
+                role_model.role = new entity.Character();
+                role_model.role.prof = 1;
+                go = LineupView.Show("trademainpanel.json", panel);
+                Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_TRADE_BUY_THE_EQUIP, true, null));
+                Assert.Null(LineupView.Tip()); // was the error tip on a bought good
+                Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_TRADE_BUY_THE_EQUIP, false, null));
+                Assert.Equal(Lang.GetString("[@@trade_mall_logic_error"), LineupView.Tip());
+            }
+            finally
+            {
                 LineupView.NoticeBack(notice_go);
                 LineupView.Hide(go);
                 role_model.role = saved_role;

@@ -128,7 +128,7 @@ class TradeMallLogic : UiLogicSelTab
     {
 		if (base.Visible)
         {
-            if (is_ok)
+            if (!is_ok)
             {
 				BaseMM.notice.ShowTip(Lang.GetString("[@@trade_mall_logic_error"), false, false);
 			}
