@@ -104,5 +104,44 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the page's pet list puts a red dot on the pet whose two slots (bars 23+2j, 24+2j) have a flag; it read slots j and
+        // j+1, so the third pet's (27, 28) never showed one
+        [Fact]
+        public void PetListDotsThePetOfTheFlaggedSlots()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            var root = LineupView.Node(null, "twostar_host");
+            var page = LineupView.Node(root, "twostar");
+            LineupView.Node(page, "Position/TabContent/ScrollRectContent/DressContent");
+            for (int i = 0; i <= 2; i++)
+                LineupView.Node(page, "Position/BottomHorizontalScrollRect/PetList/item_" + i);
+            LineupView.Node(page, "Wrap/ToggleGroup").AddComponent<UnityEngine.UI.ToggleGroup>();
+            LineupView.Node(page, "Wrap/Label").AddComponent<UnityEngine.UI.Text>();
+            string dot = "Panel_Twostar/BtnsBg/BottomHorizontalScrollRect/PetList/item_";
+            var flags = PluginMM.twostar.model.redflag_list;
+            try
+            {
+                PluginMM.twostar.model.redflag_list = new List<TwostarRedFlaginfo>();
+                for (int i = 23; i <= 28; i++)
+                    PluginMM.twostar.model.redflag_list.Add(new TwostarRedFlaginfo { order_by = i, dress_flag = i == 27 });
+                LineupView.Bind(new TwostarHost(), root);
+                root.SetActive(true);
+                Assert.True(mygui2.UILogic.HasFlag(dot + 2));
+                Assert.False(mygui2.UILogic.HasFlag(dot + 1));
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                for (int j = 0; j <= 2; j++)
+                    mygui2.UILogic.RemoveFlag(dot + j);
+                PluginMM.twostar.model.redflag_list = flags;
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }

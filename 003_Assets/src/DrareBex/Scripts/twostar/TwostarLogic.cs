@@ -343,8 +343,8 @@ public class TwostarLogic : UiLogicSelTab
         TwostarRedFlaginfo nextinfo = null;
         for(int j = 0; j <= 2; j++)
         {
-            flaginfo = list2[j];
-            nextinfo = list2[j+1];
+            flaginfo = list2[j*2];
+            nextinfo = list2[j*2+1];
             if(m_showotherFlag)
             {
                 mygui2.UILogic.RemoveFlag("Panel_Twostar/BtnsBg/BottomHorizontalScrollRect/PetList/item_"+j);
