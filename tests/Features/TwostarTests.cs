@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackChPet;
@@ -141,6 +142,55 @@ namespace Tests.Features
                     mygui2.UILogic.RemoveFlag(dot + j);
                 PluginMM.twostar.model.redflag_list = flags;
                 PluginMM.role.model.role = role;
+            }
+        }
+        // with a star stone in the bag, the pets' slots (fight pet 23/24, first heti 25/26, second heti 27/28) are flagged
+        // as the heti answer sorts the pets; it flagged slots i and i+1 of pet i, so the third pet's never were
+        [Fact]
+        public void HetiAnswerFlagsEachPetsOwnSlots()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1; // the open functions' level condition
+            var flags = PluginMM.twostar.model.redflag_list;
+            try
+            {
+                LineupView.OpenFuncs(158);
+                if (!DB.EquipBaseMap.HasKey(10500099)) // (the caches have no removal)
+                    DB.EquipBaseMap.Add(10500099, new entity.EquipBase { id = 10500099, equip_sort_id = 1050 });
+                PluginMM.packageControl.model.packageTypeDic[18] = new List<entity.ChItemPackage> { new entity.ChItemPackage { equip_id = 10500099 } };
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                DB.PetBaseMap.Clear();
+                DB.ParseAndInitCsvData("PetBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PetBase.xml")));
+                var pets = new M2C_CH_PET_ALLINFO_GET();
+                pets.arr_ch_pet = new List<ChPetSimple>();
+                for (int i = 1; i <= 3; i++)
+                    pets.arr_ch_pet.Add(new ChPetSimple { id = 10 + i, pet_id = 1000 + i, level = 5 });
+                pets.fight_ch_pet_id = 11;
+                pets.en_own_pet_num = 50;
+                pets.is_en_dress_bw_red_flag = false;
+                pets.is_free_ref_jitan_num = false;
+                pets.chaos_num = 0;
+                pets.x_pet_exp_2_1silver = 4;
+                LineupView.Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), pets, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
+                var other = new M2C_CH_PET_OTHER_INFO_UPDATE();
+                other.heti_ch_pet_ids = new List<int> { 12, 13 };
+                LineupView.Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), other, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
+                Assert.All(PluginMM.twostar.model.redflag_list, x => Assert.True(x.pet_flag));
+                Assert.True(PluginMM.twostar.model.redflag_list[4].dress_flag);
+            }
+            finally
+            {
+                PluginMM.packageControl.model.OnRestart();
+                PluginMM.twostar.model.redflag_list = flags;
+                PluginMM.func_open.model.OnRestart();
+                PluginMM.pet.model.OnRestart();
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
             }
         }
     }

@@ -195,8 +195,8 @@ public class TwostarModel:Model {
 			bool nopet = true;
 			for (int i = 0; i <= 2; i++) {
 				if (petlist.Count > i && petlist [i].id > 0) {
-					redflag_list [i].pet_flag = true;
-					redflag_list [i + 1].pet_flag = true;
+					redflag_list [i * 2].pet_flag = true;
+					redflag_list [i * 2 + 1].pet_flag = true;
 					nopet = false;
 				}
 			}
