@@ -96,6 +96,26 @@ namespace Tests.Features
                 model.toplist_data.Remove(2);
             }
         }
+        // the voucher charge rank (sort 153, the top charge panel's list) is filled out to 50 ranks, an empty rank as an
+        // unranked row; the row held for an empty rank no longer drops the member who holds the next one
+        [Fact]
+        public void VoucherRankKeepsTheMembersAfterAnEmptyRank()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.toplist.model;
+            model.toplist_data.Remove(153);
+            try
+            {
+                Dispatch(Page(153, 1, 2, Member(11, 2, "Bob", 30), Member(12, 3, "Alice", 1)));
+                var list = model.toplist_data[153].toplist;
+                Assert.Equal(50, list.Count);
+                Assert.Equal(new ulong[] { 0, 11, 12, 0 }, list.GetRange(0, 4).ConvertAll(m => m.gcid).ToArray());
+            }
+            finally
+            {
+                model.toplist_data.Remove(153);
+            }
+        }
         // the common toplist panel (ToplistCommonPanel, e.g. the tollgate list's rank_btn: sort 7), built from its view:
         // it asks for its sort, shows the server's rows with their tollgate stars, a "more" row while the page is short,
         // and that row's btn_ok asks for the next page; the network, not yet connected, names what it was handed

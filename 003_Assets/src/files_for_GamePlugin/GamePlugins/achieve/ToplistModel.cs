@@ -255,6 +255,7 @@ internal class ToplistModel : Model
 					toplistMember.oldrank = 999;
 					toplistMember.gang_title = "";
 					toplistMember.gang_type = 0;
+					num--;
 				}
 				list.Add(toplistMember);
 				num++;
