@@ -167,6 +167,17 @@ namespace Tests.GameBase
             Assert.Equal("s2", (string)Get(Get(page, "recent"), "server_id"));
         }
 
+        // the server select's page tabs name the servers each page holds: two a page, S1-S2 and S3-S3 (a full page's
+        // last server was one past it, S1-S3)
+        [Fact]
+        public void ServerPagesNameTheServersTheyHold()
+        {
+            _server.ServersPerPage = 2;
+            Assert.True(StartToEnterPanel(), "status:" + App.BigLoadingMessage + "\n" + _server_log);
+            var pages = (System.Collections.IList)Get(LoginModel(), "ServerPageList");
+            Assert.Equal(new[] { "S1-S2", "S3-S3" }, pages.Cast<object>().Select(p => (string)Get(p, "pagename")).ToArray());
+        }
+
         [Fact]
         public void AccountWithSelectedServerLogsInAndLoadsGamePlugins()
         {

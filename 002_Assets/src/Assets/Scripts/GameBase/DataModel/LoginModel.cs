@@ -86,7 +86,7 @@ public class LoginModel : Model
             {
                 ServerPageinfo pinfo = new ServerPageinfo();
                 int startindex = i * per_num + server_Pageinfo.start_index;
-                int endindex = (i + 1) * per_num + server_Pageinfo.start_index;
+                int endindex = (i + 1) * per_num + server_Pageinfo.start_index - 1;
                 if (endindex > total_num + server_Pageinfo.start_index - 1)
                 {
                     endindex = total_num + server_Pageinfo.start_index - 1;
