@@ -225,7 +225,7 @@ public class MallBuyPanel : mygui2.MyPanel2
 
                 if (BaseApp.IsJP == false)
                 {
-                    PluginMM.mall.model.SendBuy(ItemInfo, buynum, rebase_num > buynum ? buynum : rebase_num);
+                    PluginMM.mall.model.SendBuy(ItemInfo, buynum, use_rebase_num);
                 }
                 else
                 {
