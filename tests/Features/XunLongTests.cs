@@ -97,5 +97,40 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        // In the train's war scene (sort 48) the time info arriving after the entry (M2C_DRAGONTRAIN_INFO) shows the
+        // war's countdown: XunLongControl's CheckCountDown, which keeps to sort 48 as the waiting scene's does to 47,
+        // ran only on the entry.
+        [Fact]
+        public void TimeInfoInWarSceneShowsCountdown()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as BaseApp's start, so the countdown can be hidden again
+            var saved = PluginMM.scene.model.scene_base;
+            var scene = new entity.SceneBase();
+            scene.scene_sort_id = 48;
+            PluginMM.scene.model.scene_base = scene;
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                var info = new M2C_DRAGONTRAIN_INFO();
+                info.war_prepare_sec = TimeUtils.GetServerTimeSec() - 60;
+                info.prepare_end_sec = info.war_prepare_sec + 30;
+                info.war_end_sec = info.war_prepare_sec + 900;
+                LineupView.Dispatch(M2C_DRAGONTRAIN_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_DRAGONTRAIN_INFO);
+                Assert.Contains(shown, p => p is TimeCountDownPanel);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                foreach (var p in shown)
+                    p.Hide();
+                PluginMM.scene.model.scene_base = saved;
+                PluginMM.xunlong.model.OnRestart();
+            }
+        }
     }
 }

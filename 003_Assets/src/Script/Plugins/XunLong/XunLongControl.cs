@@ -9,6 +9,7 @@ public class XunLongControl : SceneBehavior
 	{
 		PluginMM.scene.RegisterBehavior(48, this);
 		model.EventResultUpdate += OnResult;
+		model.EventTimeUpdate += CheckCountDown;
 	}
 
 	public override MainUIMode GetMainUIMode()
