@@ -428,6 +428,44 @@ namespace Tests.Features
             }
         }
 
+        // The gang shop's buy with too little contribution opens the ways to the contribution token (21010011), which the
+        // item-get panel names (the token had no EquipDJBase row: its show threw).
+        [Fact]
+        public void GangShopBuyWithoutContributionShowsTheTokensWays()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            List<entity.ShopEquip> saved;
+            DB.ShopEquipDic.TryGetValue(1, out saved);
+            DB.ShopEquipDic[1] = new List<entity.ShopEquip> { new entity.ShopEquip { id = 10001, shop_type = 1, shop_child_type = 1, equip_id = 21010101, once_equip_num = 1, equip_price = 20, limit_type = 1, limit_num = 3, buy_open_cond = new System.Collections.Hashtable() } };
+            var get_field = typeof(PackageControl).GetField("m_itemgetpanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character(); // no contribution
+            UnityEngine.GameObject go = null, get_go = null;
+            try
+            {
+                go = LineupView.Show("gangpanel.json", new GangPanel());
+                get_field.SetValue(PluginMM.packageControl, null);
+                LineupView.Click(Items(go, "shop", "gang_shop_item ")[0], "img_bg_xianshilibao002");
+                var get_panel = (ItemGetPanel)get_field.GetValue(PluginMM.packageControl);
+                Assert.Equal(21010011, get_panel.NeedItemid);
+                get_go = LineupView.Show("itemgetpanel.json", get_panel);
+                Assert.Equal("contribution token", LineupView.Find(get_go, "RollTitle").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(get_go);
+                get_field.SetValue(PluginMM.packageControl, null);
+                LineupView.Hide(go);
+                PluginMM.role.model.role = role;
+                if (saved != null) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
+                PluginApp.network = network;
+            }
+        }
+
         static entity.ShopEquip Mystery(int id)
         {
             return new entity.ShopEquip { id = id, shop_type = 8, shop_child_type = 8, equip_id = 21099001, once_equip_num = 1, equip_price = 30, price_original = 60, limit_type = 1, limit_num = 3 };
