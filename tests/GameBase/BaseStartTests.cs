@@ -270,6 +270,8 @@ namespace Tests.GameBase
                 Assert.Equal("Hero", (string)sock.GetRoles("hero")[0]["nick"]);
                 // the sign-in state comes with the login: the sign panel's 28 days start at day 1
                 Assert.True(Pump(() => (int)Get(Get(PluginStatic("PluginMM", "sign"), "model"), "SignStarDay") == 1, 10), _server_log.ToString());
+                // the safe mode info answers the scene entry's ask: no red name, so the top-left bar hides its red name button
+                Assert.True(Pump(() => Get(Get(Get(PluginStatic("PluginMM", "safe_mode"), "model"), "SafeModeInfoData"), "redname") is int r && r == 0, 10), _server_log.ToString());
                 // the settings' "lover nick" switch: the client keeps the value the server answers
                 object info = Get(PluginStatic("PluginMM", "server_info"), "model");
                 Call(info, "SendSetSysConfig_hidden_lover_nick", true);
