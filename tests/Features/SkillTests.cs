@@ -89,6 +89,53 @@ namespace Tests.Features
             }
         }
 
+        // the skill page's master tab marks a master skill the role's experience can raise: the experience update
+        // (M2C_CHARACTER_UPDATE_ATTRIB) passing its cost now counts (RoleModel raised RoleExpUpEvent before storing the
+        // new experience, so SkillModel's red flag read the old one, one update late)
+        [Fact]
+        public void ExpUpdateMarksTheMasterTab()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            var model = PluginMM.skill.model;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character { level = 1, exp = 50 };
+            var scene_base = PluginMM.scene.model.scene_base;
+            PluginMM.scene.model.scene_base = new entity.SceneBase { scene_sort_id = 1 }; // the main city: no exp fly text
+            var skill_base = new entity.MasterSkill { skill_id = 7001, skill_lvup_base = 100 };
+            DB.MasterSkillList.Add(skill_base);
+            var open = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+            open.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo { open_func_id = 185, condition = 1 } };
+            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+            var root = LineupView.Node(null, "skill_page");
+            foreach (string n in new[] { "LeftList/Shenghuo/List", "LeftList/SkillBase/List" })
+                LineupView.Node(root, n).AddComponent<UnityEngine.UI.List>();
+            LineupView.Node(root, "MasterTab");
+            try
+            {
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), open, op)));
+                model.master_skill_list = new List<PackMasterSkill.master_skill_detail> { new PackMasterSkill.master_skill_detail { masterskill_id = 7001, level = 0 } };
+                var msg = new PackCharacter.M2C_CHARACTER_UPDATE_ATTRIB { ch = new PackCharacter.Character { gcid = 10001, exp = 150 } };
+                op = (int)OpCodes_S2C.M2C_CHARACTER_UPDATE_ATTRIB;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackCharacter.M2C_CHARACTER_UPDATE_ATTRIB.GetPBMsgInfo(), msg, op)));
+                LineupView.Bind(new SkillinfoUILogic(), root);
+                root.SetActive(true);
+                Assert.True(mygui2.UILogic.HasFlag("CopyWaitTag"));
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                mygui2.UILogic.RemoveFlag("CopyWaitTag");
+                MainRolePanel.AddLeftFlags("btn_skill_master", false); // the main UI's mark the same check set
+                DB.MasterSkillList.Remove(skill_base);
+                model.master_skill_list = null;
+                model.master_redflag = false;
+                PluginMM.role.model.role = role;
+                PluginMM.scene.model.scene_base = scene_base;
+                PluginMM.func_open.model.OnRestart();
+            }
+        }
+
         // the skill page's super skills show the one on the slot and their levels' texts: the server's slot answer to
         // the page's own Shangzhen click (M2C_CH_SKILL_SLOT_UPDATE) and a skill's upgrade (M2C_CH_SKILL_UPGRADE) redraw
         // them (updateview, which nothing subscribed to the model's SlotListChangeEvent and OnSkillUpgrade)

@@ -80,10 +80,11 @@ public class RoleModel : Model
     PackCharacter.M2C_CHARACTER_UPDATE_ATTRIB pack = (PackCharacter.M2C_CHARACTER_UPDATE_ATTRIB) obj;
     if (pack.ch.upgrade_exp.HasValue && pack.ch.upgrade_exp.Value == 0)
       Log.LogError(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(509622));
-    if (pack.ch.exp.HasValue && this.RoleExpUpEvent != null && this.role.exp > 0 && pack.ch.exp.Value - this.role.exp > 0)
-      this.RoleExpUpEvent(pack.ch.exp.Value - this.role.exp);
     int oldVip = this.role.vip;
+    int oldExp = this.role.exp;
     ConvertUtils.CopyProbufFields<PackCharacter.Character, Character>(pack.ch, this.role);
+    if (pack.ch.exp.HasValue && this.RoleExpUpEvent != null && oldExp > 0 && pack.ch.exp.Value - oldExp > 0)
+      this.RoleExpUpEvent(pack.ch.exp.Value - oldExp);
     if (pack.ch.effects_ex != null)
     {
       if (this.role.effects_ex == null)
