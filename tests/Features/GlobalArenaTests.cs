@@ -176,7 +176,7 @@ namespace Tests.Features
             }
         }
 
-        // a won fight (PKM2C_GLOBAL_ARENA_PK_FINISH, is_win) shows the win panel with its win title
+        // a won fight (PKM2C_GLOBAL_ARENA_PK_FINISH, is_win) shows the win panel with its win title; a kept score, the rank
         [Fact]
         public void WonFightShowsTheWinTitle()
         {
@@ -208,6 +208,7 @@ namespace Tests.Features
                 go = LineupView.Show("behaviorwinpanel.json", win);
                 Assert.True(LineupView.Find(go, "title_win").activeSelf);
                 Assert.False(LineupView.Find(go, "title_lose").activeSelf);
+                Assert.Equal("当前您排名第2", LineupView.Find(go, "info").GetComponent<UnityEngine.UI.Text>().text); // the rank, not the score 3
             }
             finally
             {

@@ -248,7 +248,7 @@ public class globalArenaModel : Model
             }
             else
             {
-                panelparam.info = panelparam.info + Lang.GetString("当前您排名第{0}", pack.score);
+                panelparam.info = panelparam.info + Lang.GetString("当前您排名第{0}", pack.rank);
             }
             
             panelparam.text1 = "";
