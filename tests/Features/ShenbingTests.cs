@@ -215,6 +215,63 @@ namespace Tests.Features
             }
         }
 
+        // the wash page's cost line (content1/haveneedNum) shows the held wash stones over the needed, as its colour
+        // reads them (UpdateNeedEquip wrote need/held)
+        [Fact]
+        public void WashPageShowsTheHeldOverTheNeededStones()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("ShenbingBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ShenbingBase.xml")));
+            if (!DB.EquipBaseMap.HasKey(100110041))
+                DB.EquipBaseMap.Add(100110041, new entity.EquipZBBase { id = 100110041, title = "weapon" }); // (the caches have no removal)
+            if (!DB.EquipBaseMap.HasKey(29391))
+                DB.EquipBaseMap.Add(29391, new entity.EquipDJBase { id = 29391, title = "wash stone" });
+            if (!DB.ShenbingXilianBaseMap.HasKey(1))
+                DB.ShenbingXilianBaseMap.Add(1, new entity.ShenbingXilianBase { id = 1, sort_id = 1, xilian_equip_id = 29391, xilian_equip_num = 5, intro = "" });
+            LineupView.Ready();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.prof = 1;
+            var root = LineupView.Node(null, "xilian_page");
+            var item = LineupView.Node(root, "left/list/item");
+            item.AddComponent<UnityEngine.EventSystems.UIState>();
+            LineupView.Node(item, "num/icon").AddComponent<UnityEngine.UI.Image>();
+            LineupView.Node(item, "name").AddComponent<UnityEngine.UI.Text>();
+            var list = item.transform.parent.gameObject;
+            item.AddComponent<UnityEngine.UI.Toggle>().group = list.AddComponent<UnityEngine.UI.ToggleGroup>();
+            list.AddComponent<UnityEngine.UI.List>().item_proto_id = "item";
+            LineupView.Node(root, "miao/tai/rooms").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(root, "right/up/baodi_info");
+            LineupView.Node(root, "title/close").AddComponent<UnityEngine.UI.Button>();
+            LineupView.Node(root, "content1/icon").AddComponent<UnityEngine.UI.RawImage>();
+            var count = LineupView.Node(root, "content1/haveneedNum").AddComponent<UnityEngine.UI.Text>();
+            var page = new XiLianPage();
+            try
+            {
+                page.BindTo(root);
+                root.SetActive(true);
+                var msg = new M2C_SHENBING_XILIAN_GET();
+                msg.xilians = new List<xilian_info>();
+                LineupView.Dispatch(M2C_SHENBING_XILIAN_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SHENBING_XILIAN_GET);
+                list.GetComponent<UnityEngine.UI.ToggleGroup>().UnregisterToggle(item.GetComponent<UnityEngine.UI.Toggle>()); // the hidden prototype leaves the group, as in Unity
+                root.SetActive(false);
+                root.SetActive(true); // reopened: the first slot is picked
+                Assert.Equal("0/5", count.text);
+            }
+            finally
+            {
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.shenbing.model.OnRestart();
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
+
         static M2C_SHENBING_GET Get(int level = 1)
         {
             var one = new shenbing_info();

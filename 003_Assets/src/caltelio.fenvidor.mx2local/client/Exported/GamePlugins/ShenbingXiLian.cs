@@ -349,7 +349,7 @@ class ShenBingXiLianLogic : UILogic
 
 	    Text count = mygui_ext.FindChild<Text>(root1, "haveneedNum", false, true);
 				
-		count.text = string.Format("{0}/{1}", need_count, had_count);
+		count.text = string.Format("{0}/{1}", had_count, need_count);
 
 		count.color = TextStyleUtils.GetColor(had_count >= need_count ? TextStyleId.GREEN1 : TextStyleId.RED);
 	}
