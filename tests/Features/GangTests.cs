@@ -388,6 +388,41 @@ namespace Tests.Features
             }
         }
 
+        // the search result's refresh button asks for page 1 again; the list that answer adds to was never emptied
+        // (the openers empty it first), so each gang showed twice
+        [Fact]
+        public void ListRefreshAfterSearchShowsEachGangOnce()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as BaseApp's start: the control shows the list panel again
+            var list_field = typeof(GangControl).GetField("m_ganglistview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var model = PluginMM.gang.model;
+            model.Ganglist.Clear();
+            var go = LineupView.Show("ganglistpanel.json", new GangListPanel { SearchFlag = true });
+            try
+            {
+                model.SendGetTeamList(1);
+                LineupView.Dispatch(B2C_GANG_GET_GANG_LIST.GetPBMsgInfo(), Page(1, 1, Simple(11, "Alpha", 5, 20)), OpCodes_S2C.B2C_GANG_GET_GANG_LIST);
+                LineupView.Click(go, "Button_Refresh");
+                LineupView.Dispatch(B2C_GANG_GET_GANG_LIST.GetPBMsgInfo(), Page(1, 1, Simple(11, "Alpha", 5, 20)), OpCodes_S2C.B2C_GANG_GET_GANG_LIST);
+                Assert.Equal(new[] { "Alpha" }, model.Ganglist.ConvertAll(g => g.title).ToArray());
+            }
+            finally
+            {
+                var shown = list_field.GetValue(PluginMM.gang) as GangListPanel;
+                if (shown != null)
+                    shown.Hide();
+                list_field.SetValue(PluginMM.gang, null);
+                LineupView.Hide(go);
+                model.Ganglist.Clear();
+                PluginApp.network = network;
+            }
+        }
+
         // The gang info panel (a list row's info button) sends C2B_GANG_JOIN_APPLY; the answer marks that gang applied
         // in the list and raises OnGetGangList, which the panel never heard: its applied mark stayed off until reopened.
         [Fact]

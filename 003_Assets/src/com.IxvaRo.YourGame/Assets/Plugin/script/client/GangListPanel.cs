@@ -184,6 +184,7 @@ public class GangListPanel : MyPanel2 {
         bool flag3 = id == "Button_Refresh";
         if (flag3)
         {
+            this.initList();
             PluginMM.gang.model.SendGetTeamList(1, false, "");
             PluginMM.gang.ShowGangListPanel();
             return;
