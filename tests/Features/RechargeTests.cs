@@ -569,16 +569,15 @@ namespace Tests.Features
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
         }
 
-        static PackVoucherGift.VoucherGift Days(int today)
+        static PackVoucherGift.VoucherGift Days(int today, int ago = 86400)
         {
             var gift = new PackVoucherGift.VoucherGift();
-            gift.seven_start = (uint)(TimeUtils.GetServerTimeSec() - 86400); // day 1 was yesterday
+            gift.seven_start = (uint)(TimeUtils.GetServerTimeSec() - ago); // day 1 was yesterday
             gift.seven = new List<int> { today, 0, 0, 0, 0, 0, 0 };
             return gift;
         }
 
-        [Fact]
-        public void GiftPageRedrawsOnTheFetchedDay()
+        static UnityEngine.GameObject GiftView(PackVoucherGift.VoucherGift gift, out UnityEngine.UI.Button get, out UnityEngine.UI.Text text)
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             LineupView.Ready();
@@ -589,11 +588,11 @@ namespace Tests.Features
             LineupView.Node(root, "Mask/itemlist").AddComponent<UnityEngine.UI.List>();
             LineupView.Node(root, "Eventbox/DayGroup/Day1").AddComponent<UnityEngine.UI.Toggle>();
             LineupView.Node(root, "Desc").AddComponent<UnityEngine.UI.Text>();
-            var get = LineupView.Node(root, "get_btn").AddComponent<UnityEngine.UI.Button>();
+            get = LineupView.Node(root, "get_btn").AddComponent<UnityEngine.UI.Button>();
             LineupView.Node(get.gameObject, "RawImage").AddComponent<UnityEngine.UI.RawImage>();
-            var text = LineupView.Node(get.gameObject, "Text").AddComponent<UnityEngine.UI.Text>();
+            text = LineupView.Node(get.gameObject, "Text").AddComponent<UnityEngine.UI.Text>();
             var info = new PackVoucherGift.M2C_VOUCHER_GIFT_INFO_GET();
-            info.vgift = Days(1);
+            info.vgift = gift;
             info.config = new PackVoucherGift.VoucherConfig();
             info.config.seven_day_reward = new List<PackVoucherGift.Reward> { new PackVoucherGift.Reward { day = 1, equips = new List<PackVoucherGift.Equip>() } };
             info.config.show_id = 0;
@@ -601,18 +600,49 @@ namespace Tests.Features
             info.config.source_id = "";
             int op = (int)OpCodes_S2C.M2C_VOUCHER_GIFT_INFO_GET;
             Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackVoucherGift.M2C_VOUCHER_GIFT_INFO_GET.GetPBMsgInfo(), info, op)));
+            new GiftPage().BindTo(root);
+            return root;
+        }
+
+        [Fact]
+        public void GiftPageRedrawsOnTheFetchedDay()
+        {
+            UnityEngine.UI.Button get;
+            UnityEngine.UI.Text text;
+            var root = GiftView(Days(1), out get, out text);
             try
             {
-                new GiftPage().BindTo(root);
                 root.SetActive(true);
                 Assert.Equal("Query_State_CanGet", text.text);
                 var fetched = new PackVoucherGift.M2C_VOUCHER_GIFT_SEVEN_FETCH();
                 fetched.day_num = 1;
                 fetched.vgift = Days(2);
-                op = (int)OpCodes_S2C.M2C_VOUCHER_GIFT_SEVEN_FETCH;
+                int op = (int)OpCodes_S2C.M2C_VOUCHER_GIFT_SEVEN_FETCH;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackVoucherGift.M2C_VOUCHER_GIFT_SEVEN_FETCH.GetPBMsgInfo(), fetched, op)));
                 Assert.False(get.interactable);
                 Assert.Equal("Query_State_GetReward", text.text);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.vouchergift.model.info = null;
+                PluginMM.vouchergift.model.config = null;
+            }
+        }
+
+        // today's day (the gift started today, not at midnight) takes its tap: the page compared the day's start time,
+        // not its date, with today's date, and drew it not reached and grey
+        [Fact]
+        public void GiftPageLetsTodaysRewardBeFetched()
+        {
+            UnityEngine.UI.Button get;
+            UnityEngine.UI.Text text;
+            var root = GiftView(Days(1, 0), out get, out text);
+            try
+            {
+                root.SetActive(true);
+                Assert.True(get.interactable);
+                Assert.Equal("Query_State_CanGet", text.text);
             }
             finally
             {

@@ -175,7 +175,7 @@ public class VoucherGiftLogic : UILogic
 				m_getbtn.GetComponent<UnityEngine.UI.Button>().interactable = false;
 			}
 		}
-		else if (dateTime == serverTimeAsDateTime.Date)
+		else if (dateTime.Date == serverTimeAsDateTime.Date)
 		{
 			if (state == 1)
 			{
