@@ -663,5 +663,49 @@ namespace Tests.Features
             menu.func_open_id = 0;
             return menu;
         }
+
+        // the gold-egg and red goddess pages' reward button (opeGetPetLogic.updateRewardBtn): a rank reward that can be
+        // fetched (GetEnJoinTimes > 0, as the red dots count it) shows the button; a fetched one the got mark. It
+        // collected the items that could not be joined, so the button lit for them and hid for a fetchable one
+        [Fact]
+        public void GoldEggRewardButtonLitForAFetchableReward()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.ope_act_comm.model;
+            var role = PluginMM.role.model.role;
+            if (role == null)
+                PluginMM.role.model.role = new entity.Character();
+            var btn = LineupView.Node(null, "reward_button");
+            var got = LineupView.Node(null, "have_give");
+            var rewards = new List<entity.EquipItem>();
+            var item = new entity.OpeActivityItem { id = 906101, activity_id = 9061, activity_item_sort_id = 3, exchange_reward_sort_id = 1,
+                c__reward_equips = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 21010101, stack_num = 1 } } };
+            model.ope_act_bases_dic[9061] = new entity.OpeActivity { id = 9061 };
+            model.ope_act_item_bases_dic[906101] = item;
+            model.ch_act_items_dic[906101] = new ChOpeActivityItem { activity_item_id = 906101, join_times = 0 };
+            model.en_join_times_dic[906101] = 1;
+            try
+            {
+                opeGetPetLogic.updateRewardBtn(item, btn, rewards, got);
+                Assert.True(btn.activeSelf);
+                Assert.False(got.activeSelf);
+                Assert.Single(rewards);
+                model.en_join_times_dic[906101] = 0;
+                model.ch_act_items_dic[906101].join_times = 1;
+                opeGetPetLogic.updateRewardBtn(item, btn, rewards, got);
+                Assert.False(btn.activeSelf);
+                Assert.True(got.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(btn);
+                UnityEngine.Object.DestroyImmediate(got);
+                model.ope_act_bases_dic.Remove(9061);
+                model.ope_act_item_bases_dic.Remove(906101);
+                model.ch_act_items_dic.Remove(906101);
+                model.en_join_times_dic.Remove(906101);
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }

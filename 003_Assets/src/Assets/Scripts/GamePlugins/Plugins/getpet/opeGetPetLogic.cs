@@ -330,7 +330,7 @@ public partial class opeGetPetLogic : UILogic
         foreach (entity.OpeActivityItem item in chargeact_levelarrlist)
         {
             int jion_times = PluginMM.ope_act_comm.GetEnJoinTimes(item.id);
-            if (jion_times <= 0)
+            if (jion_times > 0)
             {
                 is_unenjoin_b = true;
                 rewardlist.AddRange(item.c__reward_equips);
