@@ -66,6 +66,18 @@ namespace Tests.Features
             Assert.Equal(56, model.SignStopDay);
         }
 
+        [Fact]
+        public void SignedOnThisDayLastMonthLeavesTodayToSign()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            // the last sign a month ago, on the same day of the month: today is not signed yet
+            int last = TimeUtils.GetServerTimeSecByDateTime(TimeUtils.GetServerTimeAsDateTime().AddMonths(-1));
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SIGN_GET_INFO, Decoded(3, last)));
+            Assert.False(PluginMM.sign.model.TodaySignFlag);
+        }
+
         // Eight-day sign-in: the table's days are the model's count (the Days8 button and Sign8DayPanel follow it);
         // with nothing got, day 1 (no online time) sends C2M_SIGN_8DAY; with day 1 got before today (the open panel
         // redraws on it), day 2 waits for its online time: the timer shows and the button sends nothing

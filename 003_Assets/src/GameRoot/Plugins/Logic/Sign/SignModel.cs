@@ -131,7 +131,7 @@ public class SignModel : Model
 			day,
 			nowday
 		});
-		return nowday == day;
+		return TimeUtils.isSameToday(lastsignday);
 	}
 	private void updateSignInfo(PackSign.Sign data)
 	{
