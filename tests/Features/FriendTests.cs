@@ -306,5 +306,33 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+    
+
+        [Fact]
+        public void OnlineUpdateWithoutIntimacyKeepsTheFriendsLove()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.friend.model;
+            var saved = model.allfriends;
+            try
+            {
+                var simple = new B2C_SEND_SIMPLE_FRIEND();
+                var sf = new simple_friend();
+                sf.friend_unique_key = "t4_eve";
+                sf.intimacy = 1500;
+                simple.arr_friend = new List<simple_friend> { sf };
+                LineupView.Dispatch(B2C_SEND_SIMPLE_FRIEND.GetPBMsgInfo(), simple, OpCodes_S2C.B2C_SEND_SIMPLE_FRIEND);
+                var f = Friend("t4_eve", "Eve", 0, false, 0);
+                f.intimacy = null; // an online change: the update carries no intimacy
+                var upd = new B2C_FRIEND_UPDATE_ATTRIB();
+                upd.arr_friends = new List<FriendsData> { f };
+                LineupView.Dispatch(B2C_FRIEND_UPDATE_ATTRIB.GetPBMsgInfo(), upd, OpCodes_S2C.B2C_FRIEND_UPDATE_ATTRIB);
+                Assert.Equal(1500, PluginMM.friend.getFriendLove("t4_eve"));
+            }
+            finally
+            {
+                model.allfriends = saved;
+            }
+        }
     }
 }

@@ -135,7 +135,7 @@ public class FriendModel : Model
         {
             if (allfriends[i].friend_unique_key == info.friend_unique_key)
             {
-                allfriends[i].intimacy = info.intimacy ?? 0;
+                allfriends[i].intimacy = info.intimacy ?? allfriends[i].intimacy;
             }
         }
     }
