@@ -99,6 +99,50 @@ namespace Tests.Features
             }
         }
 
+        // the role-info panel's character page (an arena opponent's ARENA_MAIN_PANEL_APPEAR_TOUCH, a chat role link):
+        // a tap on `model` folds the equip bar (EquipBarViewLogic, bound to the page's `equip_bar`, which the view lacked)
+        // and a second tap unfolds it
+        [Fact]
+        public void RoleInfoPageModelTapFoldsTheEquipBar()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.gcid = 7;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new B2C_CHARACTERS_VIEW_OTHER();
+                msg.character_simple = new ChSimple { gcid = 90419, id = 3, nick = "Bob", prof = 1, level = 30 };
+                msg.item_simple = new ChItemSimple { size = 0, full_jl_level = 0, reach_jewel_lev = 0, reach_strong_lev = 0 };
+                msg.item_simple.items = new System.Collections.Generic.List<PackChItemBar.ChItemBar>();
+                msg.item_simple.item_strongs = new System.Collections.Generic.List<PackChItemBar.ChItemStrong>();
+                msg.title_id = 0;
+                msg.bs_now_suit_id = 0;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, msg)); // as decoded (see above)
+                var panel = new OtherRolePanel();
+                panel.SetRole(90419);
+                go = LineupView.Show("otherrolepanel.json", panel);
+                UnityEngine.GameObject left = LineupView.Find(go, "left_bar_bg");
+                Assert.True(left.activeSelf);
+                LineupView.Click(go, "model");
+                Assert.False(left.activeSelf);
+                Assert.False(LineupView.Find(go, "UIGridRepeat31").activeSelf);
+                LineupView.Click(go, "model");
+                Assert.True(left.activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                role_model.role = saved_role;
+            }
+        }
+
         // a player in the scene (the server's `appear`) tapped in a safe scene: MainRoleControl hands it to
         // OtherRoleControl.ViewObj, which opens the other-role menu (viewotherrolepanel.json) with the role's name and,
         // for a woman of the same area, the flowers button; `askforhelp_btn` asks the server for the role
