@@ -66,5 +66,37 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the outdoor field's main UI (button mode SafeMode) with the server's safe mode info: the top-left bar's
+        // btn_safemode shows the mode's text, found under the button that the shared view keeps hidden till the bar shows it
+        [Fact]
+        public void TopLeftBarShowsTheSafeModeText()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.safe_mode.model;
+            var field = typeof(SafeModeModel).GetField("_safe_mode_info", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var saved = field.GetValue(model);
+            var bar = new mainui.ButtonBar_TopLeft();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var get = new M2C_SAFE_MODE_INFO_GET();
+                get.safe_mode_info = new SafeModeInfo();
+                get.safe_mode_info.redname = get.safe_mode_info.safe_mode_cool = get.safe_mode_info.is_rn_dead = 0;
+                get.safe_mode_info.safe_mode = 1;
+                get.redname_restore_ltime = 0;
+                LineupView.Dispatch(M2C_SAFE_MODE_INFO_GET.GetPBMsgInfo(), get, OpCodes_S2C.M2C_SAFE_MODE_INFO_GET);
+                go = LineupView.Show("top_left_bar_root.json", bar);
+                bar.SetButtonMode(MainButtonMode.SafeMode);
+                var btn = LineupView.Find(go, "btn_safemode");
+                Assert.True(btn.activeSelf);
+                Assert.Equal(Lang.GetString(mainui.StringConstantCollection.SAFE_MODE_OPEN), btn.GetComponentInChildren<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                field.SetValue(model, saved);
+            }
+        }
     }
 }

@@ -160,7 +160,7 @@ namespace mainui
 				info.go = btn.gameObject;
 				mygui_ext.SetData(info.go, info);
 				info.img = btn.GetComponent<Image>();
-				info.text = btn.GetComponentInChildren<Text>();
+				info.text = btn.GetComponentInChildren<Text>(true);
 				info.eft = null;
 			}
 
