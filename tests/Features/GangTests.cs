@@ -514,6 +514,44 @@ namespace Tests.Features
             }
         }
 
+        // The equip donation's red dot (GangModel.updateMainNotify) on the gang info answer: a role that donated up to the
+        // 9000 limit on this day of an earlier month may donate today (only the day of the month was compared).
+        [Fact]
+        public void EquipDonatedUpToTheLimitLastMonthLeavesTheRedDotOn()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            var role = PluginMM.role.model.role;
+            var gang = PluginMM.gang.model.GangInfo;
+            var bag = PluginMM.packageControl.model.packageDic;
+            PluginMM.role.model.role = new entity.Character { gang_id = 77, level = 1 };
+            PluginMM.gang.model.GangInfo = new entity.Gang();
+            bag[1] = new entity.ChItemPackage { equip_id = 21011401, stack_num = 1 };
+            try
+            {
+                var open = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+                open.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo { open_func_id = 23, condition = 1 } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO, Wire.EncodeDecode(
+                    PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), open, (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO)));
+                var msg = new B2C_GANG_GET_SELF_GANG_INFO();
+                msg.gang_info = new GangData();
+                msg.gang_info.id = 77;
+                msg.gang_info.today_donate_equip_num = 9000;
+                msg.gang_info.last_donate_equip_time = TimeUtils.GetServerTimeSecByDateTime(TimeUtils.GetServerTimeAsDateTime().AddMonths(-1));
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_GANG_GET_SELF_GANG_INFO, msg));
+                Assert.True(PluginMM.gang.model.ZhudianNotifyFlag);
+            }
+            finally
+            {
+                bag.Remove(1);
+                PluginMM.func_open.model.OnRestart();
+                PluginMM.gang.model.GangInfo = gang;
+                PluginMM.role.model.role = role;
+                PluginMM.gang.model.updateMainNotify(); // function 23 closed: the red dot off
+            }
+        }
+
         // The gang's apply check panel (GangApplyCheckPanel, no view: the children its code looks up) sends
         // C2B_GANG_APPLY_DENY_ALL on `btn_reject`; the answer clears the apply list and raises OnGangInfoUpdata, which
         // the panel never heard: the refused applicants stayed listed until reopened.

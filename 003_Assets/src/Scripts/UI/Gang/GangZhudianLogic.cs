@@ -221,9 +221,9 @@ public class GangZhudianLogic : UILogic
         if (id == "EquipBtn")
         {
             DateTime serverTime = TimeUtils.GetServerTimeAsDateTime();
-            int day2 = serverTime.Day;
+            DateTime day2 = serverTime.Date;
             DateTime timeFromStamp = TimeUtils.GetTimeFromStamp((long)this.m_ganginfo.last_donate_equip_time);
-            int day = timeFromStamp.Day;
+            DateTime day = timeFromStamp.Date;
             bool flag4 = day != day2;
             int num3;
             if (flag4)

@@ -134,9 +134,9 @@ public class GangModel : Model
             if (equipNum > 0)
             {
                 DateTime dateTime = TimeUtils.GetServerTimeAsDateTime();
-                int today = dateTime.Day;
+                DateTime today = dateTime.Date;
                 dateTime = TimeUtils.GetTimeFromStamp((long)GangInfo.last_donate_equip_time);
-                int donateDay = dateTime.Day;
+                DateTime donateDay = dateTime.Date;
                 int donateNum = 0;
                 if (today == donateDay)
                 {
