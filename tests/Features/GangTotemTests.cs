@@ -13,6 +13,45 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class GangTotemTests
     {
+        // The gang panel shows its totem tab under the totem's function 231, the id its red dot checks (it asked for
+        // 161, the gang battle's).
+        [Fact]
+        public void TotemTabShowsUnderTheTotemFunction()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            List<entity.ShopEquip> saved;
+            bool had = DB.ShopEquipDic.TryGetValue(1, out saved);
+            DB.ShopEquipDic[1] = new List<entity.ShopEquip>(); // the panel's shop page (shop 1)
+            var gang = PluginMM.gang.model;
+            var member = gang.RoleGangInfo;
+            int gang_id = gang.GangInfo.id;
+            gang.GangInfo.id = 7;
+            gang.RoleGangInfo = new entity.GangMember { gang_job = 1 };
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1; // the open functions' level condition
+            LineupView.OpenFuncs(231);
+            GangPanel panel;
+            var go = LineupView.Show("gangpanel.json", out panel);
+            try
+            {
+                Assert.True(LineupView.Find(go, "tuteng").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                LineupView.OpenFuncs();
+                PluginMM.role.model.role = role;
+                gang.GangInfo.id = gang_id;
+                gang.RoleGangInfo = member;
+                PluginApp.network = network;
+                if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
+            }
+        }
+
         [Fact]
         public void ToplistAndRegisterDetailAreFiledUnderTheirTotemType()
         {

@@ -96,7 +96,7 @@ public class GangPanel : MyPanel2
         }
 
         //检测有没有开启
-        SetActive("tuteng", PluginMM.func_open.IsFuncOpen(161));
+        SetActive("tuteng", PluginMM.func_open.IsFuncOpen(231));
     }
 
     protected override void OnClick(string id)
