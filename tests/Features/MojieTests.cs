@@ -41,6 +41,45 @@ namespace Tests.Features
             }
         }
 
+        // the ring's red dot (MojieControl.CheckRedDot on the ring info) reads an upgrade row's material by the keys
+        // the ring page reads ("id", "num"): a held material not yet put in marks the role panel's ring button
+        [Fact]
+        public void RingInfoMarksTheRingButtonForAHeldMaterial()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var open = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+            open.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo { open_func_id = FuncOpen.MOJIE_LEVEL, condition = 1 } };
+            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+            var bars = PluginMM.equipBarControl.model.chItemBarDic;
+            var bag = PluginMM.packageControl.model.packageDic;
+            var row = new System.Collections.Hashtable { { "id", 29701 }, { "num", 1 } };
+            DB.RingUpgradeMap[97] = new entity.RingUpgrade { id = 97, upgrade_equip = new System.Collections.ArrayList { row } };
+            DB.RingUpgradeMap[98] = new entity.RingUpgrade { id = 98, upgrade_equip = new System.Collections.ArrayList() };
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character { level = 1 };
+            string flag = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(512904) + "jewelry_up"; // MainRolePanel.AddLeftFlags' key
+            try
+            {
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), open, op)));
+                bars[13] = new entity.ChItemBar { order_by = 13, equip_id = 29700 };
+                bag[-29701] = new entity.ChItemPackage { equip_id = 29701, ch_equip_id = -29701, stack_num = 1 };
+                var msg = new M2C_RING_GET_BASE_INFO { level = 97, active_indexes = new List<int>(), tupostatus = 0, jinglian_level = 0, jinglian_exp = 0 };
+                op = (int)OpCodes_S2C.M2C_RING_GET_BASE_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_RING_GET_BASE_INFO.GetPBMsgInfo(), msg, op)));
+                Assert.True(mygui2.UILogic.HasFlag(flag));
+            }
+            finally
+            {
+                mygui2.UILogic.RemoveFlag(flag);
+                bars.Remove(13);
+                bag.Remove(-29701);
+                DB.RingUpgradeMap.Remove(97);
+                DB.RingUpgradeMap.Remove(98);
+                PluginMM.role.model.role = role;
+                PluginMM.func_open.model.OnRestart();
+            }
+        }
+
         // the ring panel's feed button opens MojieUplevEatPanel (ShowEatPanel), built here with the children its code
         // looks up: it lists the bag's rings (sort 1002, MojieControl.ItemData's stand-in) with the exp each gives
         [Fact]

@@ -115,8 +115,8 @@ public partial class MojieControl : Control
                     if (i > 4)
                         break;
                     Hashtable item = (Hashtable)equip;
-                    tmp_equip_id = ConvertUtils.ToInt(item["equip_id"].ToString());
-                    tmp_equip_num = ConvertUtils.ToInt(item["equip_num"].ToString());
+                    tmp_equip_id = ConvertUtils.ToInt(item["id"].ToString());
+                    tmp_equip_num = ConvertUtils.ToInt(item["num"].ToString());
                     entity.EquipBase tmp_equip_base = DB.EquipBaseMap[tmp_equip_id];
                     if (!ring_info.active_indexes.Contains(i))
                     {
