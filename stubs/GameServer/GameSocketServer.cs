@@ -414,6 +414,8 @@ namespace GameServer
                     case C2M_SCENE_WANFA_AOI_DATA_GET: OnWanfaAoiDataGet(pb); break;
                     case C2B_COMMON_SYS_CONFIG_SET: OnSetSysConfig(req); break;
                     case C2M_SAFE_MODE_INFO_GET: OnSafeModeInfoGet(); break;
+                    case C2PKM_SAFE_MODE_SET: OnSafeModeSetPk(pb); break;
+                    case C2M_SAFE_MODE_SET: OnSafeModeSet(pb); break;
                     default:
                         // a request the stand-in has no answer for: M2C_COMMON_EMPTY, which NetworkControl drops
                         // unread in every login state; it keeps the client's delay check (a send with nothing
