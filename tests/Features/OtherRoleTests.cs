@@ -1,3 +1,4 @@
+extern alias server;
 using PackViewCharacter;
 using Xunit;
 
@@ -171,11 +172,21 @@ namespace Tests.Features
                 obj.Data.appear = new RoleAppearData { gcid = 77, nick = "Bob", prof = 1, gender = 2 };
                 PluginMM.other_role.ViewObj(obj);
                 var panel = (ViewOtherRolePanel)shown.Find(p => p is ViewOtherRolePanel);
-                // the menu places itself beside the role's head on its canvas (the view's parent) as it shows
-                go = LineupView.Show("viewotherrolepanel.json", new ViewOtherRolePanel());
-                go.SetActive(false);
-                go.transform.SetParent(new UnityEngine.GameObject("canvas", typeof(UnityEngine.RectTransform)).transform, false);
+                // the menu places itself beside the role's head on its canvas (the view's parent) as it shows: MyPanel2's
+                // show binds the view built from its bundle, then puts it on the canvas and shows it
+                var zip = new System.IO.MemoryStream();
+                using (var archive = new System.IO.Compression.ZipArchive(zip, System.IO.Compression.ZipArchiveMode.Create, true))
+                using (var s = archive.CreateEntry("main.prefab").Open())
+                {
+                    string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+                    byte[] json = System.IO.File.ReadAllBytes(System.IO.Path.Combine(repo, "003_Assets", "ui", "viewotherrolepanel.json"));
+                    s.Write(json, 0, json.Length);
+                }
+                var bundle = UnityEngine.AssetBundle.LoadFromMemory(zip.ToArray());
+                go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<UnityEngine.GameObject>("main"));
+                bundle.Unload(false);
                 LineupView.Bind(panel, go);
+                go.transform.SetParent(new UnityEngine.GameObject("canvas", typeof(UnityEngine.RectTransform)).transform, false);
                 go.SetActive(true);
                 Assert.Equal("Bob", LineupView.Find(go, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.True(LineupView.Find(go, "flower_btn").activeSelf);
