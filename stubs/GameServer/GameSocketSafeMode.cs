@@ -2,8 +2,9 @@
 // each entry to a scene of sort 1 or 2 (PackSafeMode.M2C_SAFE_MODE_INFO_GET, read by SafeModeModel.RecvSafeModeInfoGet;
 // the main UI's top-left bar hides its red name button on it). SafeModeSetPanel's toggle asks the PK server
 // (C2PKM_SAFE_MODE_SET), whose answer carries a token the client hands to the game server (C2M_SAFE_MODE_SET); the
-// game server keeps the mode on the role, answers M2C_SAFE_MODE_SET (the tip) and M2C_SAFE_MODE_INFO_UPDATE. The
-// stand-in keeps no PK state: no red name, no cool time.
+// game server keeps the mode on the role, answers M2C_SAFE_MODE_SET (the tip) and M2C_SAFE_MODE_INFO_UPDATE; mode 2
+// (locked, as the top-left bar and the set's tip read it) it refuses. The stand-in keeps no PK state: no red name, no
+// cool time.
 using System;
 using System.Collections.Concurrent;
 using System.Text.Json.Nodes;
@@ -48,7 +49,7 @@ namespace GameServer
                 long mode = j != null ? RoleStore.GetLong(j, "safe_mode") : 0;
                 string token = j != null && j["token"] != null ? (string)j["token"] : "";
                 long allowed;
-                if (!_server._safe_mode_tokens.TryRemove(token, out allowed) || allowed != mode
+                if (!_server._safe_mode_tokens.TryRemove(token, out allowed) || allowed != mode || mode == 2
                     || _account == null || !_server.Roles.UpdateRole(_account, _gcid, r => r["safe_mode"] = mode))
                     mode = 2; // "cannot be set now"
                 SendPbFields(M2C_SAFE_MODE_SET, "PackSafeMode.M2C_SAFE_MODE_SET", "safe_mode", mode.ToString());

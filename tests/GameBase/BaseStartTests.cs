@@ -283,6 +283,10 @@ namespace Tests.GameBase
                 Assert.True(Pump(() => (int)Get(Get(PluginStatic("PluginMM", "sign"), "model"), "SignStarDay") == 1, 10), _server_log.ToString());
                 // the safe mode info answers the scene entry's ask: no red name, so the top-left bar hides its red name button
                 Assert.True(Pump(() => Get(Get(Get(PluginStatic("PluginMM", "safe_mode"), "model"), "SafeModeInfoData"), "redname") is int r && r == 0, 10), _server_log.ToString());
+                // the third toggle's mode 2 (locked) is refused with the set's "cannot" answer and not kept on the role
+                Call(Get(PluginStatic("PluginMM", "safe_mode"), "model"), "SendSetSafeMode2PKServ", 2);
+                Assert.True(Pump(() => _server_log.ToString().Contains("answer op:6555"), 10), _server_log.ToString());
+                Assert.Null(sock.GetRoles("hero")[0]["safe_mode"]);
                 // the settings' "lover nick" switch: the client keeps the value the server answers
                 object info = Get(PluginStatic("PluginMM", "server_info"), "model");
                 Call(info, "SendSetSysConfig_hidden_lover_nick", true);
