@@ -279,6 +279,8 @@ namespace Tests.GameBase
                 Assert.True(Pump(() => PanelShown("MainUIPanel") && (int)Get(Get(PluginStatic("PluginMM", "scene"), "model"), "scene_id") == 10021, 60), errors + "\n" + _server_log);
                 Assert.Equal("Hero", (string)Get(Get(Get(PluginStatic("PluginMM", "role"), "model"), "role"), "nick"));
                 Assert.Equal("Hero", (string)sock.GetRoles("hero")[0]["nick"]);
+                // each loaded view's template is hidden as it loads (DownloadItem.InitMainGo), so a panel shows once placed
+                Assert.DoesNotContain("InitMainGo", errors.ToString());
                 // the sign-in state comes with the login: the sign panel's 28 days start at day 1
                 Assert.True(Pump(() => (int)Get(Get(PluginStatic("PluginMM", "sign"), "model"), "SignStarDay") == 1, 10), _server_log.ToString());
                 // the safe mode info answers the scene entry's ask: no red name, so the top-left bar hides its red name button

@@ -67,7 +67,7 @@ namespace resource
 
         protected override void OnLoadDone()
         {
-            if (NeedInitGo && _item != null && !_item.HasError && _item.IsAssetBundle)
+            if (NeedInitGo && _item != null && !_item.HasError && _item.IsAssetBundle && _item.MainObj != null)
                 _item.InitMainGo(clear_mask);
         }
 
