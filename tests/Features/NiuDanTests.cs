@@ -101,5 +101,32 @@ namespace Tests.Features
                 mygui2.UIManager.HidePanel("CommonRewardPanel");
             }
         }
+
+        // the draw's panel shows its close button (ShowRewardPanel's default) while its code closes only on "btn": the
+        // button holds MyPanel2's default btn_close, which hides the panel
+        [Fact]
+        public void DrawPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new CommonRewardPanel();
+            panel.Itemlist = new List<entity.EquipItem>();
+            panel.titletext = "";
+            panel.showCloseBtn = true;
+            var go = LineupView.Show("commonrewardpanel.json", panel);
+            try
+            {
+                Assert.True(LineupView.Find(go, "CloseButton").activeSelf);
+                mygui2.MyPanel2 hidden = null;
+                global::Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
