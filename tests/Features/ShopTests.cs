@@ -153,6 +153,36 @@ namespace Tests.Features
             }
         }
 
+        // The mystery shop (full screen, no close of its own: its OnClick takes only the goods) closes by MyPanel2's default
+        // btn_close; its view had none, so the player could not leave it.
+        [Fact]
+        public void MysteryShopPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var msg = new PackShop.M2C_MYSTERY_SHOP_INFO();
+            msg.end_time = 2000000000;
+            msg.active_shop_ids = new List<int>();
+            msg.is_first = false;
+            LineupView.Dispatch(PackShop.M2C_MYSTERY_SHOP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_MYSTERY_SHOP_INFO);
+            var panel = new MysteryShopPanel();
+            var go = LineupView.Show("mysteryshoppanel.json", panel);
+            try
+            {
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         // The honour and score pages' buy (the good's img_bg_xianshilibao002, which holds the good) opens the number input
         // with the honour / invite score the role has; the mystery shop's good (its item, named mall<id>, holds it) asks the buy's confirmation.
         [Fact]
