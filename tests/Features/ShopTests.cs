@@ -629,5 +629,30 @@ namespace Tests.Features
                 PBLoggerConsole.g_bDumpTableTxt = dump;
             }
         }
+
+        // MallBuyPanel (a mall good's tap) leaves only by its buy: its code takes no close and its view lacked MyPanel2's
+        // default btn_close, so a player who did not want the good could not put the panel away without buying
+        [Fact]
+        public void MallBuyPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var panel = new MallBuyPanel();
+            panel.ItemInfo = new entity.MallItem { id = 1001, sort_id = 1, equip_id = 21010101, buy_gold = 20, sale_end = 2000000000 };
+            var buy = LineupView.Show("mallbuypanel.json", panel);
+            try
+            {
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(buy, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(buy);
+            }
+        }
     }
 }
