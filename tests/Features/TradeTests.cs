@@ -146,6 +146,32 @@ namespace Tests.Features
             }
         }
 
+        // the password buy panel (a password-guarded good's buy) could be left only by its ok, which sends the buy: its
+        // code takes no close and its view lacked MyPanel2's default btn_close
+        [Fact]
+        public void PasswordPanelClosesByItsCloseButton()
+        {
+            LoadTables();
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new TradePasswdBuyPanel();
+            panel.trade_mall = new entity.TradeMall();
+            panel.desc = "";
+            var go = LineupView.Show("tradepasswdbuypanel.json", panel);
+            try
+            {
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         // the market page built from its view: a tapped good (its list item, `item_equip N`) opens the equipment tips
         // for that good (EquipTipsPanel, which shows its seller, price and buy button)
         [Fact]
