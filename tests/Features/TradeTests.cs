@@ -172,6 +172,31 @@ namespace Tests.Features
             }
         }
 
+        // the sell panel (an expired consignment's 寄售, or a picked bag good) could be left only by selling: its code takes
+        // no close and its view lacked MyPanel2's default btn_close
+        [Fact]
+        public void SellPanelClosesByItsCloseButton()
+        {
+            LoadTables();
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new TradeJishouPanel();
+            panel.trade_item = new TradeJishouItemData(new entity.CharacterTradePackage { unique_key = "k9", equip_id = 10071004, sale_num = 1 });
+            var go = LineupView.Show("tradejishoupanel.json", panel);
+            try
+            {
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         // the market page built from its view: a tapped good (its list item, `item_equip N`) opens the equipment tips
         // for that good (EquipTipsPanel, which shows its seller, price and buy button)
         [Fact]
