@@ -164,6 +164,37 @@ namespace Tests.Features
             }
         }
 
+        // the server's shenbing info (M2C_SHENBING_GET, which the equip bar asks for) of a role of any profession builds
+        // the weapon of the role's profession from its ShenbingBase row (the stand-in table held only profession 1's, so a
+        // profession 2 or 3 role's info threw in ShenBingInfo.Build)
+        [Fact]
+        public void ShenbingInfoBuildsForEachProfession()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (string name in new[] { "ShenbingBase", "ShenbingDetail", "EquipZBBase" })
+                DB.ParseAndInitCsvData(name, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", name + ".xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            try
+            {
+                foreach (int prof in new[] { 1, 2, 3 })
+                {
+                    PluginMM.role.model.role.prof = prof;
+                    LineupView.Dispatch(M2C_SHENBING_GET.GetPBMsgInfo(), Get(), OpCodes_S2C.M2C_SHENBING_GET);
+                    Assert.Equal(100100041 + 10000 * prof, PluginMM.shenbing.model.info.cur_ebase.id);
+                }
+            }
+            finally
+            {
+                PluginMM.shenbing.model.OnRestart();
+                PluginMM.role.model.role = role;
+            }
+        }
+
         // the strong panel's shenbing wash page (ShenBingXiLianLogic, no view: the children its code looks up) asks for the
         // wash info as it inits; its left list stayed empty until reopened (UpdateUI never heard XiLianInfoChangeEvent)
         class XiLianPage : ShenBingXiLianLogic
