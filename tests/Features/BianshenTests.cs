@@ -58,6 +58,38 @@ namespace Tests.Features
             }
         }
 
+        // a role of another profession takes its transform info too: its suits are its profession's rows of BianshenBase
+        // (the stand-in table held only profession 3's, so a profession 1 or 2 role's info stopped at the first suit)
+        [Fact]
+        public void ServerInfoFillsTheSuitsOfEachProfession()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("BianshenBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "BianshenBase.xml")));
+            var model = PluginMM.bianshen.model;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            try
+            {
+                foreach (int prof in new[] { 1, 2 })
+                {
+                    PluginMM.role.model.role.prof = prof;
+                    model.suit_list = null;
+                    var msg = new M2C_BIANSHEN_GET_INFO();
+                    msg.bianshen = new List<bianshen_suit> { Suit(1, 1, 2) };
+                    msg.used_suit_id = 0;
+                    LineupView.Dispatch(M2C_BIANSHEN_GET_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_BIANSHEN_GET_INFO);
+                    Assert.True(model.suit_list.Find(x => x.suit_id == 1).active);
+                    Assert.Equal(prof, model.suit_list.Find(x => x.suit_id == 1).base_info.prof);
+                }
+            }
+            finally
+            {
+                PluginMM.role.model.role = role;
+                model.suit_list = null;
+            }
+        }
+
         // the main UI's bianshen bar (fight layouts, e.g. the outdoor field) lists the used suit's skills from the role's
         // effects_ex (table SkillBase); before a transform its tap uses the suit's first skill
         [Fact]
