@@ -108,6 +108,36 @@ namespace Tests.Features
             }
         }
 
+        // A second 2v2 game (the result's `btn_playagain` hides it and enters 99999 again) shows its result too: the
+        // control showed the result panel only while it had none yet.
+        [Fact]
+        public void G2v2SecondFinishShowsTheResultAgain()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var field = typeof(G2v2Control).GetField("m_resutlpanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var closed = new G2v2ResultPanel(); // the first game's result, closed
+            field.SetValue(PluginMM.g2v2, closed);
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                var fin = new PackG2v2.M2C_G2v2_FINISH();
+                fin.result = 1;
+                fin.win_rewards = new List<PackG2v2.g2v2_equip>();
+                fin.fail_rewards = new List<PackG2v2.g2v2_equip>();
+                fin.is_multi = false;
+                fin.is_miaosha = false;
+                LineupView.Dispatch(PackG2v2.M2C_G2v2_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_G2v2_FINISH);
+                Assert.Contains(closed, shown);
+                Assert.True(closed.winFlag);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+            }
+        }
+
         // G2v2StartPanel, shown on entering the 2v2 scene before the robots it asks for arrive, never took their answer
         // (its handler was not subscribed): three robots now draw the two sides' powers (the robots' own fields and the
         // counter's only hidden strings name: the robots are handed on decoded, the counter placed as the model keeps it)

@@ -357,8 +357,7 @@ public partial class G2v2Control : SceneBehavior
 
     public void ShowResultPanel(bool win)
     {
-        if (m_resutlpanel == null)
-            ShowPanel<G2v2ResultPanel>(ref m_resutlpanel);
+        ShowPanelIfHide<G2v2ResultPanel>(ref m_resutlpanel);
 		m_resutlpanel.winFlag = win;
     }
 
