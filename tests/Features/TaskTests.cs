@@ -70,6 +70,43 @@ namespace Tests.Features
             }
         }
 
+        // A talk with a task the npc offers (status 12, can accept) ends in its accept (TaskControl.DoneTalk ->
+        // C2M_TASK_ACCEPT_TASK): the talk's StatusType.NONE was 0, a status no task has, so its skip sent nothing.
+        [Fact]
+        public void TalkAcceptsTheTaskTheNpcOffers()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("TaskBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TaskBase.xml")));
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            try
+            {
+                var msg = new M2C_TASK_GET_OWN_TASKLIST();
+                msg.arr_task = new List<ch_task>();
+                msg.arr_task_id = new List<int> { 100001 };
+                LineupView.Dispatch(M2C_TASK_GET_OWN_TASKLIST.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_TASK_GET_OWN_TASKLIST);
+                var task = PluginMM.task.model.TasksDic[100001];
+                Assert.Equal(entity.CharacterTask.STATUS_CAN_ACCEPT, task.status);
+                UnityEngine.Application.logMessageReceived += on_log;
+                PluginMM.task.DoneTalk(task);
+                Assert.Contains(sent, x => x.Contains("C2M_TASK_ACCEPT_TASK"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                PluginApp.network = network;
+                PluginMM.role.model.role = role;
+                PluginMM.task.model.OnRestart();
+            }
+        }
+
         // The limit task bar (node limittaskLogic) shows its chapter once function 1000 is open and the server's
         // M2C_TASK_LIMIT_GET names one in progress.
         [Fact]

@@ -6,7 +6,7 @@ partial class TaskControl
     // CharacterTask.status
     static class StatusType
     {
-        public const int NONE = 0;                                  // no status yet; value not fixed by the code
+        public const int NONE = CharacterTask.STATUS_CAN_ACCEPT;    // 可接取
         public const int ACCEPT = CharacterTask.STATUS_INPROGRESS;  // 进行中
         public const int DONE = CharacterTask.STATUS_DONE;          // 已完成, 待交付
     }
