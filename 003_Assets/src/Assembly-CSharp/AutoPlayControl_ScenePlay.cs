@@ -10,15 +10,21 @@ partial class AutoPlayControl
         return _is_scene_play && !IsTalking;
     }
 
-    // 等对话放完, 然后标记刷级开始
+    // 标记刷级开始, 然后等对话放完; 不是迭代器: 离开回调登记在 _ScenePlay_Main 的栈帧上, 刷级的 Task 停止时执行
     IEnumerator _ScenePlay_Talk()
     {
-        while (IsTalking) yield return null;
         if (!_is_scene_play)
         {
             _is_scene_play = true;
+            Task.SetLeave(_ScenePlay_Leave);
             if (bgp != null) bgp();
         }
+        return _ScenePlay_WaitTalk();
+    }
+
+    IEnumerator _ScenePlay_WaitTalk()
+    {
+        while (IsTalking) yield return null;
     }
 
     // 进行中的主线杀怪任务

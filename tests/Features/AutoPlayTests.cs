@@ -1,0 +1,44 @@
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Auto play: the right bar's btn_autoplay toggles the scene play (AutoPlayControl.ToggleScenePlay); the scene play
+    // counts as started from its first step, and a stop leaves it (its leave clears the state), so the next tap starts it again.
+    [Collection("UnityPlayerLoop")]
+    public class AutoPlayTests
+    {
+        [Fact]
+        public void StoppedScenePlayStartsAgainOnTheNextToggle()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var config = BaseApp.config;
+            BaseApp.config = new UnityEngine.GameObject("config").AddComponent<BaseConfig>(); // as BaseApp's start makes it
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1; // the open functions' level condition
+            var auto = PluginMM.autoPlay;
+            var talk_count = typeof(AutoPlayControl).GetField("_talk_count", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            try
+            {
+                LineupView.OpenFuncs(55);
+                talk_count.SetValue(auto, 1); // an NPC talk goes on: the scene play waits in its talk step
+                auto.ToggleScenePlay(false);
+                Assert.True(auto.IsScenePlay);
+                auto.ToggleScenePlay(false);
+                Assert.False(auto.IsScenePlay);
+                auto.ToggleScenePlay(false);
+                Assert.True(auto.IsScenePlay);
+            }
+            finally
+            {
+                auto.StopScenePlay();
+                talk_count.SetValue(auto, 0);
+                PluginMM.func_open.model.OnRestart();
+                PluginMM.role.model.role = role;
+                BaseApp.config = config;
+            }
+        }
+    }
+}
