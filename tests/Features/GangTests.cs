@@ -641,5 +641,30 @@ namespace Tests.Features
                 model.haveclickjiren = false;
             }
         }
+
+        // GangInfoPanel (a listed gang's Button_Info_Bg on GangListPanel) could be left only by its btn_Cancel, which sends
+        // the join request: its code takes no close and its view lacked MyPanel2's default btn_close
+        [Fact]
+        public void GangInfoPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new GangInfoPanel();
+            panel.Ganglist = new List<entity.Gang> { new entity.Gang { id = 11, title = "Alpha", level = 3, member_count = 5 } };
+            panel.curindex = 1;
+            var go = LineupView.Show("ganginfopanel.json", panel);
+            try
+            {
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
