@@ -666,5 +666,28 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // GangGetVipPanel (the hall page's OpenVipBage) could be left only by its `close`, which sends the VIP upgrade
+        // (C2M_GANG_UPGRADE_VIP): its code takes no other close and its view lacked MyPanel2's default btn_close
+        [Fact]
+        public void VipPanelClosesByItsCloseButtonWithoutUpgrading()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new GangGetVipPanel();
+            var go = LineupView.Show("ganggetvippanel.json", panel);
+            try
+            {
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
