@@ -98,5 +98,28 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // the boss page's `award` (GangBossRewardPanel) and `subm` (GangBossToplistPanel) panels take no click of their
+        // own and their views lacked MyPanel2's default btn_close, so a player who opened one could not leave it
+        [Fact]
+        public void RewardPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new GangBossRewardPanel();
+            var go = LineupView.Show("gangbossrewardpanel.json", panel);
+            try
+            {
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
