@@ -121,5 +121,30 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        [Fact]
+        public void ToplistPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the panel asks for the toplist at init
+            var panel = new GangBossToplistPanel();
+            var go = LineupView.Show("gangbosstoplistpanel.json", panel);
+            try
+            {
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }
