@@ -277,5 +277,32 @@ namespace Tests.Features
                 model.signinfoList[0] = null;
             }
         }
+
+        // the totem page's "welfare" panel (GangCupListPanel) takes only `buttonget`, which sends the cup's take: its view
+        // lacked MyPanel2's default btn_close, so a player could not leave it
+        [Fact]
+        public void WelfarePanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var panel = new GangCupListPanel();
+            var go = LineupView.Show("gangcuplistpanel.json", panel);
+            try
+            {
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }
