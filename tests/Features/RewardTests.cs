@@ -227,5 +227,36 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the reward panel (the right bar's btn_reward) compares its clicks with paths (`Group_junxu/Btn_close`), which the
+        // framework's click ids (node names) never are, so neither its close nor its receive did anything and its view
+        // lacked MyPanel2's default btn_close: a player who opened it could not leave it
+        [Fact]
+        public void RewardPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var msg = new M2C_REWARD_GET();
+            msg.sort_id = 1;
+            msg.reward = PendingReward(8, 5);
+            int opcode = (int)OpCodes_S2C.M2C_REWARD_GET;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_REWARD_GET.GetPBMsgInfo(), msg, opcode)));
+            var panel = new RewardCommonPanel();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("rewardcommonpanel.json", panel);
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.reward_ctrl.model.OnRestart();
+            }
+        }
     }
 }
