@@ -304,5 +304,32 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // GangCupWipePanel (opened by B2C_GANG_TOTEM_CUP_GET) compares its clicks with paths (`Right/btn_swip`), which
+        // click ids never are, and its view lacked MyPanel2's default btn_close, so a player could not leave it
+        [Fact]
+        public void WipePanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var panel = new GangCupWipePanel();
+            var go = LineupView.Show("gangcupwipepanel.json", panel);
+            try
+            {
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }
