@@ -143,5 +143,32 @@ namespace Tests.Features
                 model.cur_page_num = 0;
             }
         }
+
+        // the log panel (the storage page's BtnSet) takes no click and its view lacked MyPanel2's default btn_close, so a
+        // player who opened it could not leave it
+        [Fact]
+        public void LogPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var panel = new GangStorageLogPanel();
+            var go = LineupView.Show("gangstoragelogpanel.json", panel);
+            try
+            {
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }
