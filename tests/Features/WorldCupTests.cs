@@ -263,5 +263,30 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // the champion predict panel (the enter panel's btn_team) hides on `Content1/Btn1`, a path, which the framework's
+        // click ids (node names) never are, and its view lacked MyPanel2's default btn_close: a player could not leave it
+        [Fact]
+        public void ChampionPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new WorldCupChampionPredictPanel();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("worldcupchampionpredictpanel.json", panel);
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.worldcup.model.OnRestart();
+            }
+        }
     }
 }
