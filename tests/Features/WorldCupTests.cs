@@ -288,5 +288,30 @@ namespace Tests.Features
                 PluginMM.worldcup.model.OnRestart();
             }
         }
+
+        // the group predict panel (the enter panel's btn_day) hides on a path id (`.../back_btn`), which click ids never
+        // are, and its view lacked MyPanel2's default btn_close: a player could not leave it
+        [Fact]
+        public void GroupPredictPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new WorldCupTeamPredictPanel();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("worldcupteampredictpanel.json", panel);
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.worldcup.model.OnRestart();
+            }
+        }
     }
 }
