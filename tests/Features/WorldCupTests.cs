@@ -313,5 +313,40 @@ namespace Tests.Features
                 PluginMM.worldcup.model.OnRestart();
             }
         }
+
+        // the bet panel (a guess in the open round) hides on `MainPanel/bg/close`, a path, which click ids never are, and
+        // its view lacked MyPanel2's default btn_close: a player could not leave it
+        [Fact]
+        public void BetPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.WorldCupCountryBaseList.Clear();
+            DB.WorldCupCountryBaseMap.Clear();
+            DB.ParseAndInitCsvData("WorldCupCountryBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "WorldCupCountryBase.xml")));
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as BaseApp's start: the shown panel hides through it
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                WorldCupXiazhuPanel.ShowXiazhu(211, 1, 2, false, 0, 0, null);
+                var panel = shown.Find(p => p is WorldCupXiazhuPanel);
+                go = LineupView.Show("worldcupxiazhupanel.json", panel);
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+            }
+        }
     }
 }
