@@ -228,5 +228,36 @@ namespace Tests.Features
                 PluginMM.role.model.role = role;
             }
         }
+
+        // the detail panel (the talk's last line) takes only `onGoBtn`, which sends the entry (its scene id goes out empty:
+        // a hidden field name), and its view lacked MyPanel2's default btn_close: a player could not leave it
+        [Fact]
+        public void DetailPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as BaseApp's start: the shown panel hides through it
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                ActTollgateDetailPanel.ShowPanel(new entity.ActTollgate { rewards = new System.Collections.ArrayList() });
+                var panel = shown.Find(p => p is ActTollgateDetailPanel);
+                go = LineupView.Show("acttollgatedetailpanel.json", panel);
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+            }
+        }
     }
 }
