@@ -335,5 +335,31 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the item tips of a reward's box (no own buttons) could not be left: the code hides only on its buttons and
+        // the view lacked MyPanel2's default btn_close, which it now carries
+        [Fact]
+        public void ItemTipsCloseByTheirCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var panel = new DaojuTipsPanel();
+            panel.ch_item_package = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[21010101]);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("daojutipspanel.json", panel);
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
