@@ -361,5 +361,37 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // the sprite tips of a reward's box could not be left: the code takes only share and go-to-equip and the view
+        // lacked MyPanel2's default btn_close, which it now carries
+        [Fact]
+        public void SpriteTipsCloseByTheirCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var panel = new SpriteTipsPanel();
+            panel.now_equip_id = 30011001;
+            panel.now_ch_equip_id = -30011001;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("spritetipspanel.json", panel);
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
