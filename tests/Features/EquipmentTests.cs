@@ -441,5 +441,32 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the equipment tips of a reward's box (no own buttons) hide on CLOSE_PANEL_NAME, a child the view lacked, so
+        // they could not be left; the view now carries it
+        [Fact]
+        public void EquipTipsCloseByTheirCloseChild()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var panel = new EquipTipsPanel();
+            panel.SetNoShowShareBtn(true);
+            panel.Param = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[10071006]);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("equiptipspanel.json", panel);
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "CLOSE_PANEL_NAME");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
