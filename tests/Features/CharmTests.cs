@@ -355,5 +355,30 @@ namespace Tests.Features
                 PluginMM.global_charm.model.global_info = null;
             }
         }
+
+        // the send-flowers panel (the other-role menu's flower_btn, or the ranking's send) takes only the flowers' taps,
+        // which send and leave it open, and its view lacked MyPanel2's default btn_close: a player could not leave it
+        [Fact]
+        public void SendFlowersPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new Global_CharmSendFlowersPanel();
+            panel.target = new CharmRankItem(new CharmRank { gcid = 9003, nick = "Cat", unique_key = "k9003", rank = 0, charm_value = 0, prof = 1, gender = 2 });
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("global_charmsendflowerspanel.json", panel);
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
 }
 }
