@@ -334,5 +334,36 @@ namespace Tests.Features
                 model.allfriends = saved;
             }
         }
+
+        // the friend search's name input (CommonInputPanel, FriendSearchPanel's search_firend_btn) could be left only by
+        // searching a name: its code takes only `sure` and its view lacked MyPanel2's default btn_close
+        [Fact]
+        public void SearchInputClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as BaseApp's start: the shown panel hides through it
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                CommonInputPanel.ShowPanel("find", "name", (name, p) => { });
+                var panel = shown.Find(p => p is CommonInputPanel);
+                go = LineupView.Show("commoninputpanel.json", panel);
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+            }
+        }
     }
 }
