@@ -332,5 +332,49 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the join panel (a hall's invitation in the wedding list) could be left only by btn_jion, which enters the hall:
+        // its code takes no close and its view lacked MyPanel2's default btn_close
+        [Fact]
+        public void JoinPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            Now();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            DB.WeddingList.Clear();
+            DB.ParseAndInitCsvData("Wedding", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "Wedding.xml")));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.wedding.model;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                int now = TimeUtils.GetServerTimeSec();
+                var msg = new B2C_WEDDING_GET_ORDERINFO();
+                msg.orders = new List<WeddingOrder> { Order(3, 2, 77, now + 3600, now + 5400) };
+                int opcode = (int)OpCodes_S2C.B2C_WEDDING_GET_ORDERINFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_WEDDING_GET_ORDERINFO.GetPBMsgInfo(), msg, opcode)));
+                var panel = new WeddingJoinPanel();
+                panel.weddinginfo = model.orderlist[0];
+                go = LineupView.Show("weddingjoinpanel.json", panel);
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.orderlist.Clear();
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
     }
 }
