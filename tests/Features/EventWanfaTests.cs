@@ -187,5 +187,36 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        // EventListPanel (M2C_EVENT_WANFA_SUB) takes only its stages' taps and its view lacked MyPanel2's default
+        // btn_close, so a player who opened it could not leave it
+        [Fact]
+        public void StageListClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (DB.EventWanfaSubList.Count == 0)
+                DB.ParseAndInitCsvData("EventWanfaSub", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EventWanfaSub.xml")));
+            var model = PluginMM.eventwanfa.model;
+            model._wanfa_sub_info = new M2C_EVENT_WANFA_SUB { event_wanfa_id = 1, data = new List<EventWanfaDetail> { new EventWanfaDetail { event_sub_id = 101, status = 1 } } };
+            var panel = new EventListPanel();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("eventlistpanel.json", panel);
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.OnRestart();
+            }
+        }
     }
 }
