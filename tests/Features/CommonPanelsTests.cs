@@ -393,5 +393,35 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // the attributes panel (the pet pane's lbl_yuanfen / btn_more) has no click of its own (its pages take theirs)
+        // and its view lacked MyPanel2's default btn_close, so a player who opened it could not leave it
+        [Fact]
+        public void AttribPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.PetBaseMap.Clear();
+            DB.ParseAndInitCsvData("PetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetBase.xml")));
+            DB.ParseAndInitCsvData("PetTianfuBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetTianfuBase.xml")));
+            var panel = new RoleAttribPanel(); // as ShowPet sets it up for the pet info's btn_more
+            panel.pet = new entity.ChPet { id = 11, pet_id = 1001 };
+            panel.sel_go_name = "tianfu";
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("roleattribpanel.json", panel);
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
