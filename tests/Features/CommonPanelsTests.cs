@@ -335,5 +335,93 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the item tips of a reward's box (no own buttons) could not be left: the code hides only on its buttons and
+        // the view lacked MyPanel2's default btn_close, which it now carries
+        [Fact]
+        public void ItemTipsCloseByTheirCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var panel = new DaojuTipsPanel();
+            panel.ch_item_package = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[21010101]);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("daojutipspanel.json", panel);
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        // the sprite tips of a reward's box could not be left: the code takes only share and go-to-equip and the view
+        // lacked MyPanel2's default btn_close, which it now carries
+        [Fact]
+        public void SpriteTipsCloseByTheirCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var panel = new SpriteTipsPanel();
+            panel.now_equip_id = 30011001;
+            panel.now_ch_equip_id = -30011001;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("spritetipspanel.json", panel);
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        // the attributes panel (the pet pane's lbl_yuanfen / btn_more) has no click of its own (its pages take theirs)
+        // and its view lacked MyPanel2's default btn_close, so a player who opened it could not leave it
+        [Fact]
+        public void AttribPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.PetBaseMap.Clear();
+            DB.ParseAndInitCsvData("PetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetBase.xml")));
+            DB.ParseAndInitCsvData("PetTianfuBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetTianfuBase.xml")));
+            var panel = new RoleAttribPanel(); // as ShowPet sets it up for the pet info's btn_more
+            panel.pet = new entity.ChPet { id = 11, pet_id = 1001 };
+            panel.sel_go_name = "tianfu";
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("roleattribpanel.json", panel);
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                LineupView.Click(go, "btn_close");
+                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
