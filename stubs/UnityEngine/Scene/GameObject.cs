@@ -98,6 +98,9 @@ namespace UnityEngine
                 }
             }
             Component c = CreateComponent(componentType);
+            // every UI object carries a UIState from its load on, as the game's prefabs hold one (a list's hidden item too)
+            if (c is EventSystems.UIBehaviour && !(c is EventSystems.UIState) && GetComponent(typeof(EventSystems.UIState)) == null)
+                CreateComponent(typeof(EventSystems.UIState));
             if (!m_is_asset)
             {
                 MonoBehaviour mb = c as MonoBehaviour;
