@@ -142,7 +142,8 @@ namespace Tests.Features
         }
 
         // BabelMainPanel draws the floor's rewards (table BabelBase) in item boxes as the tower info arrives, and the raid
-        // preview (its BUTTON_CLOSE) the floors' rewards up to the highest: the boxes' marks are looked up by name
+        // preview (its BUTTON_CLOSE) the floors' rewards up to the highest: the boxes' marks are looked up by name; the
+        // preview's items are cloned from one that never woke, so it carries its own UIState (else the first item threw)
         [Fact]
         public void MainPanelAndRaidPreviewDrawTheFloorsRewardBoxes()
         {
@@ -163,7 +164,7 @@ namespace Tests.Features
                 UnityEngine.Application.logMessageReceived += on_log;
                 DispatchInfo(new Babel { max_babel_id = 3, now_babel_id = 2, now_level_arrive_time = 0, is_fetch_rewrad = false });
                 Assert.Equal("2", LineupView.Find(LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
-                preview = LineupView.Show("babelraidpreviewpanel.json", new BabelRaidPreviewPanel());
+                preview = LineupView.Show("babelraidpreviewpanel.json", new BabelRaidPreviewPanel(), true); // the view loaded hidden, as the game loads it
                 Assert.Equal("5", LineupView.Find(LineupView.Find(preview, "scv_reward_item").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
             }

@@ -120,8 +120,9 @@ namespace Tests.Features
             return Show(view, panel);
         }
 
-        // a panel whose fields its opener sets before it shows, built from its shipped view the same way
-        public static GameObject Show(string view, mygui2.UILogic panel)
+        // a panel whose fields its opener sets before it shows, built from its shipped view the same way; hidden: the
+        // view's template hidden as the game's prefab bundle loads it (its objects wake only when shown)
+        public static GameObject Show(string view, mygui2.UILogic panel, bool hidden = false)
         {
             Ready();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
@@ -142,7 +143,10 @@ namespace Tests.Features
             if (DB.HeadPortraitBaseList.Count == 0)
                 DB.ParseAndInitCsvData("HeadPortraitBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "HeadPortraitBase.xml")));
             var bundle = AssetBundle.LoadFromMemory(zip.ToArray());
-            var go = (GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<GameObject>("main"));
+            var main = bundle.LoadAsset<GameObject>("main");
+            if (hidden)
+                main.SetActive(false);
+            var go = (GameObject)UnityEngine.Object.Instantiate(main);
             bundle.Unload(false);
             Bind(panel, go);
             go.SetActive(true); // as MyPanel2's show, once the panel is placed on its canvas
