@@ -130,7 +130,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("babelrewardpreviewpanel.json", new BabelRewardPreviewPanel());
+                go = LineupView.Show("babelrewardpreviewpanel.json", new BabelRewardPreviewPanel(), true); // loaded hidden, as the game loads it: the floors' items and their rewards carry their own UIState
                 Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
                 Assert.Equal("10", LineupView.Find(LineupView.Find(LineupView.Find(go, "item 1"), "reward 0"), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
             }
