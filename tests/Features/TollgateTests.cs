@@ -180,7 +180,7 @@ namespace Tests.Features
                 panel.passed_reward_equips = PluginMM.tollgate.model.GetCurTollgatePassRewardEquips();
                 int backs = 0;
                 panel.ClickBackEvent += () => backs++;
-                go = LineupView.Show("tollgatepassokpanel.json", panel);
+                go = LineupView.Show("tollgatepassokpanel.json", panel, true); // loaded hidden, as the game loads it: its reward item carries its own UIState
                 Assert.StartsWith("tollgate 1-1", LineupView.Find(go, "lb_difficulty").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal(1, LineupView.Find(go, "content_items").GetComponent<UnityEngine.UI.List>().ItemCount);
                 LineupView.Click(go, "btn_ok");
