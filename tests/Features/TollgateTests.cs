@@ -440,7 +440,7 @@ namespace Tests.Features
                 msg.tollgate_info = new PackTollgate.Tollgate { scene_id = 29003, is_done = 0, is_finished = 0, g1_rand_reward_eid = 21010005, g1_rand_reward_num = 2 };
                 int opcode = (int)OpCodes_S2C.M2C_TOLLGATE_INFO_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TOLLGATE_INFO_GET.GetPBMsgInfo(), msg, opcode)));
-                go = LineupView.Show("tollgatefanpaipanel.json", new TollgateFanPaiPanel());
+                go = LineupView.Show("tollgatefanpaipanel.json", new TollgateFanPaiPanel(), true); // loaded hidden, as the game loads it: its cards carry their own UIState
                 UnityEngine.Application.logMessageReceived += on_log;
                 LineupView.Click(go, "Btn_reward 1");
                 var other = LineupView.Find(LineupView.Find(go, "Group_1list").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>();
