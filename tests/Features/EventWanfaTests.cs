@@ -104,7 +104,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("eventscenepassokpanel.json", panel);
+                go = LineupView.Show("eventscenepassokpanel.json", panel, true); // loaded hidden, as the game loads it: its reward item carries its own UIState
                 Assert.StartsWith("stage 1", LineupView.Find(go, "txt_state").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal(1, LineupView.Find(go, "cop_reward_list").GetComponent<UnityEngine.UI.List>().ItemCount);
                 LineupView.Click(go, "btn_click_screen");
