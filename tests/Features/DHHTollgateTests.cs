@@ -73,6 +73,29 @@ namespace Tests.Features
             }
         }
 
+        // In a DHH tollgate the drops panel (DHHTollgateDropsPanel, as the tollgate info shows it) lists the tollgate's drops,
+        // its view loaded hidden as the game loads it: its item carries its own UIState (else its first drop threw)
+        [Fact]
+        public void DropsPanelListsTheTollgatesDrops()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (!DB.EquipBaseMap.HasKey(29002))
+                DB.EquipBaseMap.Add(29002, new entity.EquipDJBase { id = 29002, equip_sort_id = 2201, title = "gift" }); // (the caches have no removal)
+            var info = typeof(DHHTollgateModel).GetField("_cur_tollaget_info", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            info.SetValue(PluginMM.dhh_tollgate.model, new HHJTollgate { scene_id = 29043, drop_equips = new System.Collections.Hashtable { { 29002, 3 } }, is_finished = 0 });
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("dhhtollgatedropspanel.json", new DHHTollgateDropsPanel(), true);
+                Assert.Equal("Item/29002", LineupView.Find(go, "equip_item_panel").GetComponent<UnityEngine.UI.List>().GetItem(0).name);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.dhh_tollgate.model.ClearCurTollgateInfo();
+            }
+        }
+
         // DHHTollgatePanel (its return opener is not seen to open it: no view), on the children its code looks up and
         // one chapter with no tollgate: the server's times answer redraws its times left, and the chapters' answer draws
         // it as at its show (an open chapter list closes again); neither handler was subscribed
