@@ -176,5 +176,32 @@ namespace Tests.Features
                 PluginMM.counter.model.counters.Remove(31);
             }
         }
+
+        // BabelMainPanel shown again (back from the tower: the tower info kept) draws the floor's rewards as it shows, its
+        // view loaded hidden as the game loads it: the list's item carries its own UIState (else its first reward threw)
+        [Fact]
+        public void MainPanelShownAgainDrawsTheFloorsRewards()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.BabelBaseMap.HasKey(10))
+                DB.ParseAndInitCsvData("BabelBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "BabelBase.xml")));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: showing asks for the tower info
+            PluginMM.counter.model.counters[31] = new PackCounters.counter { base_id = 31, count = 0, now_storeup_count = 1 };
+            DispatchInfo(new Babel { max_babel_id = 3, now_babel_id = 2, now_level_arrive_time = 0, is_fetch_rewrad = false });
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("babelmainpanel.json", new BabelMainPanel(), true);
+                Assert.Equal("2", LineupView.Find(LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.counter.model.counters.Remove(31);
+            }
+        }
     }
 }
