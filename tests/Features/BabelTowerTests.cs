@@ -130,7 +130,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("babelrewardpreviewpanel.json", new BabelRewardPreviewPanel());
+                go = LineupView.Show("babelrewardpreviewpanel.json", new BabelRewardPreviewPanel(), true); // loaded hidden, as the game loads it: the floors' items and their rewards carry their own UIState
                 Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
                 Assert.Equal("10", LineupView.Find(LineupView.Find(LineupView.Find(go, "item 1"), "reward 0"), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
             }
@@ -142,7 +142,8 @@ namespace Tests.Features
         }
 
         // BabelMainPanel draws the floor's rewards (table BabelBase) in item boxes as the tower info arrives, and the raid
-        // preview (its BUTTON_CLOSE) the floors' rewards up to the highest: the boxes' marks are looked up by name
+        // preview (its BUTTON_CLOSE) the floors' rewards up to the highest: the boxes' marks are looked up by name; the
+        // preview's items are cloned from one that never woke, so it carries its own UIState (else the first item threw)
         [Fact]
         public void MainPanelAndRaidPreviewDrawTheFloorsRewardBoxes()
         {
@@ -163,7 +164,7 @@ namespace Tests.Features
                 UnityEngine.Application.logMessageReceived += on_log;
                 DispatchInfo(new Babel { max_babel_id = 3, now_babel_id = 2, now_level_arrive_time = 0, is_fetch_rewrad = false });
                 Assert.Equal("2", LineupView.Find(LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
-                preview = LineupView.Show("babelraidpreviewpanel.json", new BabelRaidPreviewPanel());
+                preview = LineupView.Show("babelraidpreviewpanel.json", new BabelRaidPreviewPanel(), true); // the view loaded hidden, as the game loads it
                 Assert.Equal("5", LineupView.Find(LineupView.Find(preview, "scv_reward_item").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
             }
@@ -171,6 +172,33 @@ namespace Tests.Features
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
                 LineupView.Hide(preview);
+                LineupView.Hide(go);
+                PluginMM.counter.model.counters.Remove(31);
+            }
+        }
+
+        // BabelMainPanel shown again (back from the tower: the tower info kept) draws the floor's rewards as it shows, its
+        // view loaded hidden as the game loads it: the list's item carries its own UIState (else its first reward threw)
+        [Fact]
+        public void MainPanelShownAgainDrawsTheFloorsRewards()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.BabelBaseMap.HasKey(10))
+                DB.ParseAndInitCsvData("BabelBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "BabelBase.xml")));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: showing asks for the tower info
+            PluginMM.counter.model.counters[31] = new PackCounters.counter { base_id = 31, count = 0, now_storeup_count = 1 };
+            DispatchInfo(new Babel { max_babel_id = 3, now_babel_id = 2, now_level_arrive_time = 0, is_fetch_rewrad = false });
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("babelmainpanel.json", new BabelMainPanel(), true);
+                Assert.Equal("2", LineupView.Find(LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
                 LineupView.Hide(go);
                 PluginMM.counter.model.counters.Remove(31);
             }
