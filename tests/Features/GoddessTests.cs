@@ -259,6 +259,31 @@ namespace Tests.Features
             }
         }
 
+        // the goddess page in its shipped view (menu_goddess, the goddess tab): its head list selects and scrolls to the
+        // first goddess, which needs the head item's toggle in the list's group and the ScrollRect the list moves with,
+        // then draws the count and the selected goddess's name
+        [Fact]
+        public void GoddessPageSelectsItsFirstGoddessInTheView()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            RecvGoddessInfo();
+            PluginMM.role.model.role = role;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("goddesspanel.json", new MainPage());
+                Assert.Equal("2/10", LineupView.Find(go, "num_text").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Contains("goddess 102", LineupView.Find(go, "name_text").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         // the goddess panel's horse page (GoddessZuoqiLogic) on the children its code looks up: the answer to a goddess
         // horse's first level (activation) plays the page's show of the new horse (onActive, which nothing subscribed to
         // the model's HorseActive; onuplevel likewise to HorseUpLevel)
