@@ -284,6 +284,34 @@ namespace Tests.Features
             }
         }
 
+        // the goddess page's follow button (follow_btn sends C2M_GODDESS_FOLLOW): the answer redraws the page, whose
+        // button then offers the other way (onViewUpdate, which nothing subscribed to the model's OnGoddessUpdate)
+        [Fact]
+        public void FollowAnswerRedrawsTheFollowButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            RecvGoddessInfo(); // goddess 2 (shown first) followed
+            PluginMM.role.model.role = role;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("goddesspanel.json", new MainPage());
+                var text = LineupView.Find(LineupView.Find(go, "follow_btn"), "Text").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("GODDESS_UNFOLLOW", text.text);
+                var msg = new M2C_GODDESS_FOLLOW();
+                msg.id = 0;
+                LineupView.Dispatch(M2C_GODDESS_FOLLOW.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GODDESS_FOLLOW);
+                Assert.Equal("GODDESS_FOLLOW", text.text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         // the goddess panel's horse page (GoddessZuoqiLogic) on the children its code looks up: the answer to a goddess
         // horse's first level (activation) plays the page's show of the new horse (onActive, which nothing subscribed to
         // the model's HorseActive; onuplevel likewise to HorseUpLevel)

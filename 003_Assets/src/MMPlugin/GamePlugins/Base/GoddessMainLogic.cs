@@ -48,6 +48,7 @@ public class GoddessMainLogic : mygui2.UILogic
 		m_godroom.ViewType = AppearViewType.All;
 		m_godroom.RotateY = 0f;
 		PluginMM.goddess.model.OnGodMaxNumUpdate += OnUpdateNum;
+		PluginMM.goddess.model.OnGoddessUpdate += onViewUpdate;
 	}
 
 	protected override void OnShow()
@@ -116,6 +117,7 @@ public class GoddessMainLogic : mygui2.UILogic
 	protected override void OnTerm()
 	{
 		PluginMM.goddess.model.OnGodMaxNumUpdate -= OnUpdateNum;
+		PluginMM.goddess.model.OnGoddessUpdate -= onViewUpdate;
 		if (m_godroom != null)
 		{
 			m_godroom.Destroy();
