@@ -124,6 +124,51 @@ namespace Tests.Features
             }
         }
 
+        // The mount list as the game loads it: the view's template is hidden as it loads (PrefabBundle), so the rows'
+        // prototype never wakes and gets no UIState of its own; the lists' item cache takes only items carrying one (the
+        // view's prototype lacked it: the show threw in ItemCache.Alloc and listed nothing)
+        [Fact]
+        public void MountListFromAHiddenTemplateListsItsHorses()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.HorseBaseList.Clear();
+            DB.ParseAndInitCsvData("HorseBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "HorseBase.xml")));
+            var msg = new M2C_CH_HORSE_GET_INFO();
+            msg.ride_horse_id = 3001;
+            msg.is_ride = 1;
+            msg.ch_horse = new ChHorse { id = 3001 };
+            msg.xunhua_one_need_silver = 500;
+            msg.horse_score = 0;
+            msg.score_toplist_rank = 0;
+            int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_GET_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
+            LineupView.Ready();
+            var zip = new System.IO.MemoryStream();
+            using (var archive = new System.IO.Compression.ZipArchive(zip, System.IO.Compression.ZipArchiveMode.Create, true))
+            using (var st = archive.CreateEntry("main.prefab").Open())
+            {
+                byte[] json = System.IO.File.ReadAllBytes(System.IO.Path.Combine(repo, "003_Assets", "ui", "zuoqilistpanel.json"));
+                st.Write(json, 0, json.Length);
+            }
+            var bundle = UnityEngine.AssetBundle.LoadFromMemory(zip.ToArray());
+            var template = bundle.LoadAsset<UnityEngine.GameObject>("main");
+            template.SetActive(false);
+            var go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(template);
+            bundle.Unload(false);
+            var panel = new ZuoqiListPanel();
+            try
+            {
+                LineupView.Bind(panel, go);
+                go.SetActive(true);
+                Assert.Equal(2, panel.FindChild<UnityEngine.UI.List>("scrollview/grid").ItemCount);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(go);
+            }
+        }
+
         // A role without a horse: the mount page hides its right panel (new), and with it the evolve buttons that
         // read the horse's row (yiziwu, jinhuabtn: a click without a horse stopped at a null row).
         [Fact]
