@@ -95,5 +95,65 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // The assist list as the game loads it: the view's template is hidden as it loads (PrefabBundle), so the rows'
+        // prototype never wakes and gets no UIState of its own; the lists' item cache takes only items carrying one (the
+        // view's prototype lacked it: opened again with the conditions kept, the show threw in ItemCache.Alloc and the
+        // list stayed empty)
+        [Fact]
+        public void AssistListFromAHiddenTemplateListsThePlaces()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("PetTroopBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetTroopBase.xml")));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.qishi.model;
+            var role = PluginMM.role.model.role;
+            if (role == null)
+                PluginMM.role.model.role = new entity.Character(); // the logged-in role
+            LineupView.Ready();
+            var zip = new MemoryStream();
+            using (var archive = new System.IO.Compression.ZipArchive(zip, System.IO.Compression.ZipArchiveMode.Create, true))
+            using (var st = archive.CreateEntry("main.prefab").Open())
+            {
+                byte[] json = File.ReadAllBytes(Path.Combine(repo, "003_Assets", "ui", "qishiassistlistpanel.json"));
+                st.Write(json, 0, json.Length);
+            }
+            var bundle = UnityEngine.AssetBundle.LoadFromMemory(zip.ToArray());
+            var template = bundle.LoadAsset<UnityEngine.GameObject>("main");
+            template.SetActive(false);
+            var go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(template);
+            bundle.Unload(false);
+            try
+            {
+                var troops = new M2C_CH_PET_TROOP_GET();
+                troops.troop_chpet_ids = new List<int> { 0, 0, 0 };
+                troops.opened_troop_id = 1;
+                troops.opened_assist_troop_id = 1;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_TROOP_GET,
+                    Wire.EncodeDecode(M2C_CH_PET_TROOP_GET.GetPBMsgInfo(), troops, (int)OpCodes_S2C.M2C_CH_PET_TROOP_GET)));
+                var conf = new M2C_CH_PET_TROOP_ASSIST_CONF_GET();
+                conf.troop_assist_fc_conds = new System.Collections.Hashtable { { 1, 5 }, { 2, 10 }, { 3, 1000 } };
+                conf.tf_rate_confs = new List<TroopAssistTFRates>();
+                conf.ver = 1;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_TROOP_ASSIST_CONF_GET,
+                    Wire.EncodeDecode(M2C_CH_PET_TROOP_ASSIST_CONF_GET.GetPBMsgInfo(), conf, (int)OpCodes_S2C.M2C_CH_PET_TROOP_ASSIST_CONF_GET)));
+                LineupView.Bind(new qishiassistListPanel(), go); // opened again: the kept conditions draw it as it shows
+                go.SetActive(true);
+                Assert.Equal(2, LineupView.Find(go, "qishilist").GetComponent<UnityEngine.UI.List>().ItemCount);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(go);
+                PluginMM.role.model.role = role;
+                model.qishiList = null;
+                model.opened_troop_id = 0;
+                model.opened_assist_troop_id = 0;
+                model.assist_conf = null;
+                PluginApp.network = network;
+            }
+        }
     }
 }
