@@ -312,6 +312,39 @@ namespace Tests.Features
             }
         }
 
+        // the goddess page's split button (a goddess above level 0) opens GoddessSplitPanel, which had no view (an empty
+        // canvas a player could not leave): its view shows the chips and items the split returns, godsplit and btn_close
+        [Fact]
+        public void SplitPanelShowsWhatTheSplitReturns()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            RecvGoddessInfo();
+            PluginMM.role.model.role = role;
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipDJBaseList.Clear(); // goddess 101's chip and the split's item 21010014, mapped as DB.PostLoad_EnterGame maps them
+            DB.ParseAndInitCsvData("EquipDJBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipDJBase.xml")));
+            foreach (entity.EquipDJBase item in DB.EquipDJBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var panel = new GoddessSplitPanel();
+            panel.target_godinfo = PluginMM.goddess.model.GetGodInfoByid(1); // goddess 101 at level 1
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("goddesssplitpanel.json", panel);
+                Assert.Equal(2, LineupView.Find(go, "targetlist").GetComponent<UnityEngine.UI.List>().ItemCount); // its chips and 21010014
+                Assert.NotNull(LineupView.Find(go, "godsplit"));
+                Assert.NotNull(LineupView.Find(go, "btn_close"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         // the goddess panel's horse page (GoddessZuoqiLogic) on the children its code looks up: the answer to a goddess
         // horse's first level (activation) plays the page's show of the new horse (onActive, which nothing subscribed to
         // the model's HorseActive; onuplevel likewise to HorseUpLevel)
