@@ -40,5 +40,39 @@ namespace Tests.Features
                 BaseApp.config = config;
             }
         }
+
+        // A scene entry restores a saved scene play with StartScenePlay(1f): its first step waits a second of game time
+        // (Task ended a WaitForSeconds after one frame, so every timed wait of the scene play lasted a frame).
+        [Fact]
+        public void ScenePlayStartsAfterItsDelay()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var config = BaseApp.config;
+            BaseApp.config = new UnityEngine.GameObject("config").AddComponent<BaseConfig>();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1;
+            var auto = PluginMM.autoPlay;
+            var talk_count = typeof(AutoPlayControl).GetField("_talk_count", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            try
+            {
+                LineupView.OpenFuncs(55);
+                talk_count.SetValue(auto, 1); // past the delay the scene play waits in its talk step
+                auto.StartScenePlay(1f);
+                UnityEngine.StandInLoop.Frame(0.3f);
+                Task.UpdateAll();
+                Assert.False(auto.IsScenePlay);
+                for (int i = 0; i < 3; i++) { UnityEngine.StandInLoop.Frame(0.3f); Task.UpdateAll(); }
+                Assert.True(auto.IsScenePlay);
+            }
+            finally
+            {
+                auto.StopScenePlay();
+                talk_count.SetValue(auto, 0);
+                PluginMM.func_open.model.OnRestart();
+                PluginMM.role.model.role = role;
+                BaseApp.config = config;
+            }
+        }
     }
 }

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 ///   int/float(ms)   等待毫秒数
 ///   Task            Task.Call 的结果 -> 压栈调用; 独立运行的 Task -> 等它结束
 ///   IEnumerator     压栈调用
+///   WaitForSeconds  等待游戏时间 (Time.time) 的秒数, 同 Unity 的调度
 ///   其它            带 isDone / keepWaiting 属性的对象 (WWW, AsyncOperation ...) -> 等待完成
 /// Task.SetLeave 给当前栈帧登记离开时的清理, 栈帧结束或 Task 被 Stop 时执行.
 /// </summary>
@@ -267,6 +268,11 @@ public class Task : IEnumerator
 				}
 				if (y is bool || y is string || y.GetType().IsEnum)
 					return;
+				if (y is UnityEngine.WaitForSeconds)
+				{
+					float until = UnityEngine.Time.time + (float)y.GetType().GetField("m_Seconds", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(y);
+					y = new UnityEngine.WaitUntil(() => UnityEngine.Time.time >= until);
+				}
 				_wait_obj = y;
 				return;
 			}
