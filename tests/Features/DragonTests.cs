@@ -144,12 +144,7 @@ namespace Tests.Features
                 var star = LineupView.Find(go, "tag_b_dragon_star").GetComponent<UnityEngine.UI.Toggle>();
                 star.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
                 Assert.False(star.isOn); // no dragon at level 10: the change is refused
-                mygui2.MyPanel2 hidden = null; // MyPanel2's default close: the panel has none of its own
-                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
-                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
-                LineupView.Click(go, "btn_close");
-                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
-                Assert.Same(panel, hidden);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close")); // MyPanel2's default close: the panel has none of its own
             }
             finally
             {

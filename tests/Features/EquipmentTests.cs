@@ -456,12 +456,7 @@ namespace Tests.Features
             try
             {
                 go = LineupView.Show("equiptipspanel.json", panel);
-                mygui2.MyPanel2 hidden = null;
-                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
-                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
-                LineupView.Click(go, "CLOSE_PANEL_NAME");
-                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
-                Assert.Same(panel, hidden);
+                Assert.Same(panel, LineupView.ClickHides(go, "CLOSE_PANEL_NAME"));
             }
             finally
             {

@@ -111,12 +111,7 @@ namespace Tests.Features
                 Assert.Contains(logs, l => l.Contains("friend_err_add"));
                 Assert.DoesNotContain(logs, l => l.Contains("C2B_ADD_FRIEND"));
                 // the result has no close of its own: MyPanel2's default btn_close hides it
-                mygui2.MyPanel2 hidden = null;
-                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
-                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
-                LineupView.Click(go, "btn_close");
-                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
-                Assert.Same(panel, hidden);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
             }
             finally
             {
@@ -352,12 +347,7 @@ namespace Tests.Features
                 CommonInputPanel.ShowPanel("find", "name", (name, p) => { });
                 var panel = shown.Find(p => p is CommonInputPanel);
                 go = LineupView.Show("commoninputpanel.json", panel);
-                mygui2.MyPanel2 hidden = null;
-                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
-                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
-                LineupView.Click(go, "btn_close");
-                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
-                Assert.Same(panel, hidden);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
             }
             finally
             {

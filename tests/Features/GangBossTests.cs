@@ -109,12 +109,7 @@ namespace Tests.Features
             var go = LineupView.Show("gangbossrewardpanel.json", panel);
             try
             {
-                mygui2.MyPanel2 hidden = null;
-                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
-                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
-                LineupView.Click(go, "btn_close");
-                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
-                Assert.Same(panel, hidden);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
             }
             finally
             {
@@ -133,12 +128,7 @@ namespace Tests.Features
             var go = LineupView.Show("gangbosstoplistpanel.json", panel);
             try
             {
-                mygui2.MyPanel2 hidden = null;
-                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
-                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
-                LineupView.Click(go, "btn_close");
-                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
-                Assert.Same(panel, hidden);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
             }
             finally
             {

@@ -197,6 +197,17 @@ namespace Tests.Features
             return null;
         }
 
+        // a tap on the named button, and the panel whose hide it started (null when none)
+        public static mygui2.MyPanel2 ClickHides(GameObject root, string name)
+        {
+            mygui2.MyPanel2 hidden = null;
+            Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+            mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+            try { Click(root, name); }
+            finally { mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide; }
+            return hidden;
+        }
+
         // a tap on the named button, as the player's touch gives it
         public static void Click(GameObject root, string name)
         {

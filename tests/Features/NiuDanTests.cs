@@ -116,12 +116,7 @@ namespace Tests.Features
             try
             {
                 Assert.True(LineupView.Find(go, "CloseButton").activeSelf);
-                mygui2.MyPanel2 hidden = null;
-                global::Action<mygui2.MyPanel2> on_hide = p => hidden = p;
-                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
-                LineupView.Click(go, "btn_close");
-                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
-                Assert.Same(panel, hidden);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
             }
             finally
             {

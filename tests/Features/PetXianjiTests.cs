@@ -105,12 +105,7 @@ namespace Tests.Features
                 Assert.Equal(0, pets.ItemCount);
 
                 // the panel has no close of its own: MyPanel2's default btn_close hides it
-                mygui2.MyPanel2 hidden = null;
-                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
-                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
-                LineupView.Click(go, "btn_close");
-                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
-                Assert.Same(panel, hidden);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
             }
             finally
             {

@@ -69,12 +69,7 @@ namespace Tests.Features
             var go = LineupView.Show("targetmainpanel.json", out panel);
             try
             {
-                mygui2.MyPanel2 hidden = null;
-                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
-                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
-                LineupView.Click(go, "btn_close");
-                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
-                Assert.Same(panel, hidden);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
             }
             finally
             {

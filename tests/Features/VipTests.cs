@@ -83,12 +83,7 @@ namespace Tests.Features
                 Assert.Equal("2", gift_num());
                 LineupView.Click(go, "btn_left"); // VIP 0: no level below it
                 Assert.False(LineupView.Find(go, "btn_left").activeSelf);
-                mygui2.MyPanel2 hidden = null; // MyPanel2's default close: the panel has none of its own
-                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
-                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
-                LineupView.Click(go, "btn_close");
-                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
-                Assert.Same(panel, hidden);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close")); // MyPanel2's default close: the panel has none of its own
             }
             finally
             {

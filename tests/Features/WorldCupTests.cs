@@ -275,12 +275,7 @@ namespace Tests.Features
             try
             {
                 go = LineupView.Show("worldcupchampionpredictpanel.json", panel);
-                mygui2.MyPanel2 hidden = null;
-                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
-                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
-                LineupView.Click(go, "btn_close");
-                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
-                Assert.Same(panel, hidden);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
             }
             finally
             {
@@ -300,12 +295,7 @@ namespace Tests.Features
             try
             {
                 go = LineupView.Show("worldcupteampredictpanel.json", panel);
-                mygui2.MyPanel2 hidden = null;
-                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
-                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
-                LineupView.Click(go, "btn_close");
-                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
-                Assert.Same(panel, hidden);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
             }
             finally
             {
@@ -335,12 +325,7 @@ namespace Tests.Features
                 WorldCupXiazhuPanel.ShowXiazhu(211, 1, 2, false, 0, 0, null);
                 var panel = shown.Find(p => p is WorldCupXiazhuPanel);
                 go = LineupView.Show("worldcupxiazhupanel.json", panel);
-                mygui2.MyPanel2 hidden = null;
-                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
-                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
-                LineupView.Click(go, "btn_close");
-                mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide;
-                Assert.Same(panel, hidden);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
             }
             finally
             {
