@@ -376,5 +376,47 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // in the hall, another guest's toast (M2C_WEDDING_TOAST_ALL) shows as a toast row of the action panel; its
+        // `wedding_show_3` drinks back: the toast sits on the row, not on the button (its data was read from the button: a throw)
+        [Fact]
+        public void ActionPanelDrinksBackAnotherGuestsToast()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            Now();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_WEDDING_TOAST_BACK")) sent.Add(text); };
+            var model = PluginMM.wedding_scene.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var self = new M2C_WEDDING_SELF();
+                self.issend_gift = 1; self.toast_times = 1; self.firework_times = 0; self.cat_getbox_times = 0;
+                int op_self = (int)OpCodes_S2C.M2C_WEDDING_SELF;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op_self, Wire.EncodeDecode(M2C_WEDDING_SELF.GetPBMsgInfo(), self, op_self)));
+                go = LineupView.Show("weddingactionpanel.json", new WeddingActionPanel());
+                var toast = new M2C_WEDDING_TOAST_ALL();
+                toast.toast_index = 5; toast.cid = 77; toast.name = "Eve"; toast.prof = 1; toast.gender = 2;
+                toast.toast_endtime = (ulong)(TimeUtils.GetServerTimeMs() + 60000);
+                int op_toast = (int)OpCodes_S2C.M2C_WEDDING_TOAST_ALL;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op_toast, Wire.EncodeDecode(M2C_WEDDING_TOAST_ALL.GetPBMsgInfo(), toast, op_toast)));
+                var row = LineupView.Find(go, "wedding_juBei_Item_1");
+                for (int i = 0; i < 20 && !row.activeSelf; i++) Task.UpdateAll(); // the page's toast task
+                Assert.True(row.activeSelf);
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "wedding_show_3");
+                Assert.Single(sent);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                model.Clear();
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -237,7 +237,7 @@ public class WeddingActionPanel : MyPanel2 {
             case "wedding_show_4":
             case "wedding_show_5":
             case "wedding_show_6":
-                M2C_WEDDING_TOAST_ALL slide_info = _cur_sender.GetData() as M2C_WEDDING_TOAST_ALL;
+                M2C_WEDDING_TOAST_ALL slide_info = _cur_sender.FindData<M2C_WEDDING_TOAST_ALL>();
                 if (slide_info.cid != PluginMM.role.model.role.id) {
                     if (!_self_huibei_ids.Contains(slide_info.toast_index)) {
                         _model.Huibei(slide_info.toast_index);
