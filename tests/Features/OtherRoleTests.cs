@@ -183,7 +183,9 @@ namespace Tests.Features
                     s.Write(json, 0, json.Length);
                 }
                 var bundle = UnityEngine.AssetBundle.LoadFromMemory(zip.ToArray());
-                go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<UnityEngine.GameObject>("main"));
+                var main = bundle.LoadAsset<UnityEngine.GameObject>("main");
+                main.SetActive(false); // the template hidden as the prefab bundle loads it (DownloadItem.InitMainGo)
+                go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(main);
                 bundle.Unload(false);
                 LineupView.Bind(panel, go);
                 go.transform.SetParent(new UnityEngine.GameObject("canvas", typeof(UnityEngine.RectTransform)).transform, false);
