@@ -46,7 +46,8 @@ namespace Tests.Features
             }
         }
         // a tapped box of a baowu not owned (PackageControl.showItemTip: package type 7) opens PetEquipTipsPanel, built
-        // from its shipped view: its title and bar, no share button, and no dressed baowu while bar 0 holds no pet
+        // from its shipped view: its title and bar, no share button, and no dressed baowu while bar 0 holds no pet; its
+        // btn_close hides it
         [Fact]
         public void TipsOfABaowuNotOwnedShowItsTitleWithoutShare()
         {
@@ -75,6 +76,8 @@ namespace Tests.Features
                 Assert.False(LineupView.Find(go, "BtnShare").activeSelf);
                 Assert.False(LineupView.Find(go, "BtnGotoFeed").activeSelf); // a bag item not yet owned: nothing to feed
                 Assert.False(LineupView.Find(go, "DressedInfoRoot").activeSelf);
+                // no button of its own is shown: MyPanel2's default btn_close hides it
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
             }
             finally
             {
