@@ -294,5 +294,34 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the tips of a rune not owned (a reward box's tap: RuneTipsPanel.Show(-10701001, 10701001)) show only the
+        // share button, which keeps them open: MyPanel2's default btn_close now hides them
+        [Fact]
+        public void TipsOfARuneNotOwnedCloseByTheirCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var panel = new RuneTipsPanel { now_equip_id = 10701001, now_ch_equip_id = -10701001, now_bar_id = -1 };
+            var lineup = PluginMM.petEquipControl._main_panel;
+            if (lineup == null)
+                PluginMM.petEquipControl._main_panel = new PetZhRongMainPanel(); // the lineup the tips' buttons look at
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("runetipspanel.json", panel);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.petEquipControl._main_panel = lineup;
+            }
+        }
     }
 }
