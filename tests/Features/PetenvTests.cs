@@ -97,7 +97,8 @@ namespace Tests.Features
             }
         }
         // a tapped box of a pet env card not dressed (PackageControl.showItemTip: package type 21) opens PetenvTipPanel,
-        // built from its shipped view: the card's title and intro, none of the dressed card's buttons
+        // built from its shipped view: the card's title and intro, none of the dressed card's buttons; its btn_close
+        // hides it
         [Fact]
         public void TipsOfAnUndressedCardShowItsTitleAndIntroWithoutButtons()
         {
@@ -120,6 +121,7 @@ namespace Tests.Features
                 Assert.False(LineupView.Find(go, "star_info").activeSelf);
                 Assert.False(LineupView.Find(go, "upgrade").activeSelf);
                 Assert.False(LineupView.Find(go, "share_btn").activeSelf);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close")); // MyPanel2's default close: its way out
             }
             finally
             {
