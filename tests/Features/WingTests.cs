@@ -109,6 +109,7 @@ namespace Tests.Features
                 Assert.Equal("10/8", text("base_pro"));
                 Assert.Equal("30/20 4 6", text("fightpro"));
                 Assert.False(LineupView.Find(go, "btnForge").activeSelf); // not the role's own item
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close")); // MyPanel2's default close: its way out
             }
             finally
             {
