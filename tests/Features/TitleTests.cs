@@ -60,9 +60,9 @@ namespace Tests.Features
             }
         }
 
-        // TitlePanel (the role panel's "title" button; that panel's pages are hidden, so no run opens it), built from its
+        // TitlePanel (the role panel's "title" button: `menu_renwu`, then `title_panel/title`), built from its
         // view: showing asks for the list, the server's list draws a held title on the held page, and its `activate` asks
-        // to wear it
+        // to wear it; its code takes no close: MyPanel2's default btn_close hides it
         [Fact]
         public void TitlePanelAsksForTheListAndActivatesAHeldTitle()
         {
@@ -98,6 +98,7 @@ namespace Tests.Features
                 Assert.False(LineupView.Find(row, "disactivate").activeSelf);
                 LineupView.Click(row, "activate");
                 Assert.Contains("C2M_TITLE_ACTIVE", sent[1]);
+                Assert.IsType<TitlePanel>(LineupView.ClickHides(go, "btn_close"));
             }
             finally
             {
