@@ -105,5 +105,28 @@ namespace Tests.Features
             Assert.Equal(2, AchieveModel.GetAchieveQulity(5));
             Assert.Equal(3, AchieveModel.GetAchieveQulity(8));
         }
+
+        // the achievement wall (the role panel's Btn_show_achieve) takes no close and its toplist and help keep it
+        // open: MyPanel2's default btn_close now hides it
+        [Fact]
+        public void WallClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.achieve.model;
+            var achieves = model.my_achieve_list;
+            model.my_achieve_list = new List<PackAchieveStamp.one_achieve>(); // the server's info: none yet
+            var panel = new AchieveWallPanel();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("achievewallpanel.json", panel);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.my_achieve_list = achieves;
+            }
+        }
     }
 }
