@@ -582,5 +582,41 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the pet panel's extend button (up_pet_box_num_btn) offers the extension items up to the 300 pets' cap, rounded
+        // up: at 288 of 300 with 5-pet items (the stand-in 21010601) three, where the quotient was truncated to two
+        [Fact]
+        public void ExtendNearTheCapOffersTheItemsToFillIt()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                DB.ParseAndInitCsvData("TargetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml")));
+                GoddessPartyTests.LoadItems(repo); // the extension item
+                LineupView.SendPets(); // the pet table
+                var msg = new M2C_CH_PET_ALLINFO_GET { fight_ch_pet_id = 11, en_own_pet_num = 288, is_en_dress_bw_red_flag = false, is_free_ref_jitan_num = false, chaos_num = 0, x_pet_exp_2_1silver = 4 };
+                msg.arr_ch_pet = new List<ChPetSimple> { Pet(11, 1001, 5), Pet(12, 1001, 5), Pet(13, 1001, 5), Pet(14, 1001, 5), Pet(15, 1001, 5) };
+                LineupView.Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET); // five pets: the list shows its extend button
+                PetMainPanel panel;
+                go = LineupView.Show("petmainpanel.json", out panel);
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(go, "up_pet_box_num_btn");
+                Assert.Equal(3, Assert.IsType<CommonNumberInputPanel>(Assert.Single(shown)).input_max_value);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -353,7 +353,7 @@ class PetControl : MPanelSelTabCtrl
 		
 		input_min_value = (int)Mathf.Ceil((float)(pet_count - cur_own_num + 1) / (float)item_config.function_value1);
 		
-		input_max_value = (int)Mathf.Ceil((float)((300 - cur_own_num) / item_config.function_value1));
+		input_max_value = (int)Mathf.Ceil((float)(300 - cur_own_num) / item_config.function_value1);
 		
 		if (input_min_value > input_max_value)
 		{
