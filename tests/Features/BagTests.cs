@@ -70,6 +70,37 @@ namespace Tests.Features
             }
         }
 
+        // The bag's extend (PackagePanel's center/time/packge_msgbtn/info/invite_payon, a button the shipped view lacks)
+        // offers the extension items up to the 400 slots' cap, rounded up: at 388 of 400 with 5-slot items (the stand-in
+        // 21010601) three, where the quotient was truncated to two.
+        [Fact]
+        public void ExtendNearTheCapOffersTheItemsToFillIt()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var model = PluginMM.packageControl.model;
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            var role = PluginMM.role.model.role;
+            try
+            {
+                PluginMM.role.model.role = new entity.Character(); // the buy's price tip reads the role's gold
+                var msg = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
+                msg.size_show = 388;
+                msg.items = new List<PackChItemPackage.ItemPackage> { Item(1, 21010601, -3, 2) };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, msg));
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                model.PackageExtend();
+                Assert.Equal(3, Assert.IsType<CommonNumberInputPanel>(Assert.Single(shown)).input_max_value);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                PluginMM.role.model.role = role;
+                model.bagSize = 0;
+            }
+        }
+
         // Using a bag item from its tip (PackageControl.ResolveItemFunctionClick) sends C2M_CH_EQUIP_USE_EQUIP with the
         // count and the choice: the message's fields 4 and 5 were named use_arr / attr_arr, names it holds no value under.
         [Fact]

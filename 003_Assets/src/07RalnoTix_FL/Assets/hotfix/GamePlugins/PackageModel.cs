@@ -815,7 +815,7 @@ class PackageModel : Model
             {
                 restNum = 1;
             }
-            int maxAdd = Mathf.CeilToInt((float)((400 - bagSize) / baseInfo.function_value1));
+            int maxAdd = Mathf.CeilToInt((float)(400 - bagSize) / baseInfo.function_value1);
             if (restNum >= maxAdd)
             {
                 restNum = maxAdd;
