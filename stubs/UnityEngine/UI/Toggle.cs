@@ -84,7 +84,10 @@ namespace UnityEngine.UI
             {
                 // the group's other items go off even while this one is hidden (panels select before showing)
                 if (m_IsOn)
+                {
+                    m_Group.RegisterToggle(this); // one of a view loaded hidden, selected by its panel's show before it woke
                     m_Group.NotifyToggleOn(this);
+                }
                 else if (IsActive() && !m_Group.AnyTogglesOn() && !m_Group.allowSwitchOff && !m_Group.allowMultiSelect)
                 {
                     m_IsOn = true;   // the group must keep a selection: nothing changes
