@@ -138,6 +138,39 @@ namespace Tests.Features
             }
         }
 
+        // day 1 got before today and day 2's online time not passed when the panel first opens: the panel selects day 2
+        // as it shows (its toggle not yet enabled in the new copy; the group threw, so no timer showed and the button
+        // sent the request early); the timer shows and the button is greyed out
+        [Fact]
+        public void EightDayPanelOpenedOnDayTwoShowsTheOnlineTimer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            foreach (string table in new[] { "GoddessBase", "Sign8Day" })
+                DB.ParseAndInitCsvData(table, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.prof = 1;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                long now = TimeUtils.GetServerTimeSec();
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SIGN_GET_INFO, Decoded(0, 0, 1, now - 2 * 86400, now - 1170)));
+                go = LineupView.Show("sign8daypanel.json", new Sign8DayPanel(), true);
+                Assert.NotNull(LineupView.Find(go, "Text_Shijian").GetComponent<mygui2.DynTextBehaviour>());
+                Assert.False(LineupView.Find(go, "Button_LingQu").GetComponent<UnityEngine.UI.Button>().interactable);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.role.model.role = role;
+                DB.Sign8DayList.Clear(); // the other sign-in tests run without the eight-day table
+            }
+        }
+
         // SignPanel redraws on the server's answer to a tap on today (its handler was never subscribed): today shows signed
         [Fact]
         public void SignPanelShowsTodaySignedOnTheAnswer()
