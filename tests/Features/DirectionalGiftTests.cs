@@ -155,5 +155,36 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the offer over with a bought gift not yet fetched: the top menu's timer (MenuBar_Top2's per-second update of
+        // `btn-jxlb`) keeps the button the model opened for it (it closed it at the end time, so the bought gift could not
+        // be fetched)
+        [Fact]
+        public void TopMenuKeepsTheGiftButtonAfterTheEndWhileABoughtGiftWaits()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            int now = TimeUtils.GetServerTimeSec();
+            var game_menu = PluginMM.mainui.top_menu2;
+            var menu = new mainui.MenuBar_Top2();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("top_menu_bar_root.json", menu);
+                PluginMM.mainui.top_menu2 = menu;
+                Dispatch(now - 10, Gift(1, null, null), Gift(2, now - 60, null));
+                Assert.True(menu.IsLogicOpen(TopMenuType2.jxlb));
+                typeof(mainui.MenuBar_Top2).GetMethod("UpdateJxlb", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(menu, null);
+                Assert.True(menu.IsLogicOpen(TopMenuType2.jxlb));
+            }
+            finally
+            {
+                PluginMM.mainui.top_menu2 = game_menu;
+                LineupView.Hide(go);
+                PluginMM.direct_gift.model.GiftInfo = null;
+            }
+        }
     }
 }

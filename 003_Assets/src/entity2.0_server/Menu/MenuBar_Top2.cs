@@ -399,7 +399,8 @@ namespace mainui
 
             if (now_sec >= etime)
             {
-                PluginMM.mainui.top_menu2.SetLogicOpen(TopMenuType2.jxlb, false);
+                if (!item.gift_info.Exists(x => x.purchased_time > 0 && (x.reward_time == null || x.reward_time == 0)))
+                    PluginMM.mainui.top_menu2.SetLogicOpen(TopMenuType2.jxlb, false);
                 return;
             }
 
