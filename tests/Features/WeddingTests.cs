@@ -413,5 +413,41 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the hall's gift panel (a role that has not sent its gift) sends the default gift itself when its minute is up,
+        // once: it sent C2M_WEDDING_SEND_GIFT again every half second while the panel stayed (until the server's answer)
+        [Fact]
+        public void GiftPanelSendsItsDefaultGiftOnceWhenTheMinuteIsUp()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            Now();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_WEDDING_SEND_GIFT")) sent.Add(text); };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("weddinggoldgiftpanel.json", new WeddingGoldGiftPanel());
+                UnityEngine.Application.logMessageReceived += on_log;
+                // the minute passes on the server clock the panel reads
+                TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 61000, 0);
+                TimeUtils.UpdateFrame();
+                for (int i = 0; i < 3; i++)
+                {
+                    System.Threading.Thread.Sleep(550); // the panel's task waits half a second between its looks
+                    Task.UpdateAll();
+                }
+                Assert.Single(sent);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                Now();
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -43,6 +43,7 @@ public class WeddingGoldGiftPanel : MyPanel2
 					_gold_alert_panel.Hide();
 				}
 				_model.GiveGift(10000u, 0u);
+				yield break;
 			}
 			SetText("Gold_title", Lang.GetString("wedding_continue_gift", Mathf.CeilToInt(leftTm / 1000f)));
 			yield return 500;
