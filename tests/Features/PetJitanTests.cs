@@ -118,6 +118,46 @@ namespace Tests.Features
             }
         }
 
+        // egg 3's free-hit timer running out asks for the egg info again (LabelTimer's end went out as an event the UI
+        // logics do not know, so OnCountDownEnd never ran)
+        [Fact]
+        public void EggTimerEndAsksForTheEggInfoAgain()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_CH_PET_GET_REFRESH_PET_INFO")) sent.Add(text); };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                LineupView.SendPets();
+                go = LineupView.Show("activitymainpanel.json", new ActivityMainPanel());
+                int now = TimeUtils.GetServerTimeSec();
+                var msg = new M2C_CH_PET_GET_REFRESH_PET_INFO { arr_hit_log = new List<HitLog>() };
+                for (int i = 1; i <= 3; i++)
+                    msg.arr_hit_log.Add(new HitLog { egg_type = (byte)i, counter = 0, today_hit_num = 0, free_hit_num_max = 1,
+                        remain_free_hit_num = 1, total_hit_num = 0, next_free_hit_date = i < 3 ? now - 5 : now + 1 });
+                OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_GET_REFRESH_PET_INFO, msg);
+                var timer = LineupView.Node(go, "getEggLogic/eggLabelInfo3/zadan").GetComponent<LabelTimer>();
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                UnityEngine.Application.logMessageReceived += on_log;
+                typeof(LabelTimer).GetField("m_lasttime", flags).SetValue(timer, -10f); // a second has passed
+                typeof(LabelTimer).GetMethod("Update", flags).Invoke(timer, null);
+                Assert.Single(sent);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_GET_REFRESH_PET_INFO,
+                    new M2C_CH_PET_GET_REFRESH_PET_INFO { arr_hit_log = new List<HitLog>() });
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart(); // the pets sent go again
+                PluginApp.network = network;
+            }
+        }
+
         // the egg page's `cxtz` asks for the pet lottery log (type 1) and opens the log, which shows "no item" until a
         // log arrives (the log answer's fields only hidden strings name)
         [Fact]

@@ -131,7 +131,7 @@ public class LabelTimer : UnityEngine.EventSystems.UIBehaviour
 		{
 			return;
 		}
-		base.FireBroadcastEvent("EVENT_DELAY_DISAPPEAR", null);
+		base.FireBroadcastEvent("CountDownEnd", null);
 	}
 
 	private void refreshCount(float remaintime)
