@@ -585,6 +585,37 @@ namespace Tests.Features
             }
         }
 
+        // The mall page shown again with its goods kept (B2C_MALL_GET fires no event): its view loads hidden, so the
+        // page's OnShow selects its menu before the menu's toggles were ever enabled, and lists the goods
+        [Fact]
+        public void MallPageShownWithKeptGoodsListsThem()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var goods = new B2C_MALL_GET();
+                goods.sort_id = 1;
+                goods.update_time = 5;
+                goods.refresh_time = 0;
+                goods.items = new List<Goods> { Good(1001, 1, 21010101, 20, 0) };
+                LineupView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), goods, OpCodes_S2C.B2C_MALL_GET);
+                go = LineupView.Show("shoppanel.json", new ShopPanel(), true);
+                Assert.Single(Items(go, "mallLogic", "mall1001"));
+                Assert.Equal("menu1", MenuSelected(go, "列表"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.mall.model.MallDic.Remove(1);
+                PluginApp.network = network;
+            }
+        }
+
         // MallBuyPanel with discount coupons (the good's rebate_equip_id) in the bag: untick `ndLevelUp` and the buy
         // spends none (the non-JP buy sent min(coupons, count) whatever the toggle)
         [Fact]

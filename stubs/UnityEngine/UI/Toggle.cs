@@ -82,8 +82,9 @@ namespace UnityEngine.UI
             m_IsOn = value;
             if (m_Group != null)
             {
-                // the group's other items go off even while this one is hidden (panels select before showing)
-                if (m_IsOn)
+                // the group's other items go off even while this one is hidden (panels select before showing); one
+                // never enabled yet is not in the group's list (a page's show selects before its children wake)
+                if (m_IsOn && m_Group.GetAllToggles().Contains(this))
                     m_Group.NotifyToggleOn(this);
                 else if (IsActive() && !m_Group.AnyTogglesOn() && !m_Group.allowSwitchOff && !m_Group.allowMultiSelect)
                 {
