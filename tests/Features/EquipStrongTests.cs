@@ -116,6 +116,28 @@ namespace Tests.Features
             }
         }
 
+        // the panel shown from the right menu's menu_duanzao: its view loads hidden, so its show reads the tab group's
+        // selected tab (to move the tab list to it) before the tabs woke; the group knows its shown tabs
+        [Fact]
+        public void StrongPanelShownFromAHiddenViewFindsItsSelectedTab()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var logs = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (t, st, ty) => { if (ty == UnityEngine.LogType.Exception) logs.Add(t + st); };
+            UnityEngine.Application.logMessageReceived += on_log;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("equipstrongmainpanel.json", new EquipStrongMainPanel(), true);
+                Assert.DoesNotContain(logs, x => x.Contains("EquipStrongMainPanel.OnShow"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+            }
+        }
+
         // AvatarUpgradeLogic (the role panel's avatar upgrade page, not in the role panel's view) on the children its code
         // looks up: with an expired avatar in its bar (11) it shows only the bar's note; when the avatar leaves the bar
         // (M2C_CHITEM_BAR_ITEM_UPDATE) the page hides (OnEquipBarItemUpdate, which nothing subscribed)

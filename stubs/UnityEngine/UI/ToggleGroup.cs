@@ -89,6 +89,10 @@ namespace UnityEngine.UI
         public List<Toggle> GetAllToggles()
         {
             m_Toggles.RemoveAll(t => t == null);
+            // the shown toggles below the group that have not woken yet are its own too (a view loaded hidden wakes its
+            // panel first, whose show selects or reads a tab before the tabs' OnEnable)
+            foreach (Toggle t in GetComponentsInChildren<Toggle>(false))
+                if (t.group == this && t.enabled) RegisterToggle(t);
             var list = new List<Toggle>(m_Toggles);
             list.Sort(HierarchyCompare);
             return list;
