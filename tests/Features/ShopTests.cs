@@ -606,6 +606,7 @@ namespace Tests.Features
                 LineupView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), goods, OpCodes_S2C.B2C_MALL_GET);
                 go = LineupView.Show("shoppanel.json", new ShopPanel(), true);
                 Assert.Single(Items(go, "mallLogic", "mall1001"));
+                Assert.Equal("menu1", MenuSelected(go, "列表"));
             }
             finally
             {
