@@ -63,6 +63,30 @@ namespace Tests.Features
             }
         }
 
+        // a restart (role or account switch) drops the gift offer: the next role's main UI shows no gift button
+        [Fact]
+        public void RestartDropsTheOfferAndItsGiftButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            int now = TimeUtils.GetServerTimeSec();
+            var menu = PluginMM.mainui.top_menu2;
+            try
+            {
+                Dispatch(now + 3600, Gift(1, null, null));
+                Assert.True(menu.IsLogicOpen(TopMenuType2.jxlb));
+                PluginMM.direct_gift.OnRestart();
+                Assert.Null(PluginMM.direct_gift.model.GiftInfo);
+                Assert.False(menu.IsLogicOpen(TopMenuType2.jxlb));
+            }
+            finally
+            {
+                menu.SetLogicOpen(TopMenuType2.jxlb, false);
+                PluginMM.direct_gift.model.GiftInfo = null;
+            }
+        }
+
         // the panel's tables, as the game's start loads them
         static void LoadPanelTables()
         {

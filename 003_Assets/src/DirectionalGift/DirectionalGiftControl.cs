@@ -19,6 +19,12 @@ internal class DirectionalGiftControl : Control
         model.EventUpdate += HandleEventUpdate;
     }
 
+    public override void OnRestart()
+    {
+        model.GiftInfo = null;
+        HandleEventUpdate();
+    }
+
     #region 刷新界面
 
     void HandleEventUpdate()
