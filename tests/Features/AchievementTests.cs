@@ -94,6 +94,36 @@ namespace Tests.Features
             }
         }
 
+        // a restart (role or account switch) drops the role's achievements: the next role's page draws none of them
+        // (the restart's cleared kinds were rebuilt from the previous role's list)
+        [Fact]
+        public void RestartDropsThePreviousRolesAchievements()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("AchieveStamp", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "AchieveStamp.xml")));
+            var model = PluginMM.achieve.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new PackAchieveStamp.B2C_ACHIEVESTAMP_INFO();
+                msg.achieves = new List<PackAchieveStamp.one_achieve> { Achieve(1001, 2, 25, true) };
+                msg.achieve_value = 120;
+                msg.rank = 7;
+                object decoded = Wire.EncodeDecode(PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg, (int)OpCodes_S2C.B2C_ACHIEVESTAMP_INFO);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_ACHIEVESTAMP_INFO, decoded));
+                model.OnRestart();
+                go = LineupView.Show("mainrolepanel.json", new AchieveLogic());
+                Assert.Null(LineupView.Find(go, "achieveitem_1001"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.my_achieve_list = null;
+                model.achieve_typeDic = null;
+            }
+        }
+
         [Fact]
         public void StarsAndCardQualityFollowLevel()
         {

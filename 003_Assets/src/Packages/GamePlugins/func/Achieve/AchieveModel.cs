@@ -196,6 +196,7 @@ public class AchieveModel : Model
     public override void OnRestart()
     {
         achieve_typeDic = null;
+        my_achieve_list = null;
     }
 
     public void SendInfo()
