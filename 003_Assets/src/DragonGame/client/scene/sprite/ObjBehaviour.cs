@@ -304,7 +304,7 @@ public partial class ObjBehaviour : MonoBehaviour
     #endregion
 
     // 被攻击事件
-    public static event System.Action<ObjBehaviour> MainRoleOrPetBeAttackedEvent;
+    public static event Action<ObjBehaviour> MainRoleOrPetBeAttackedEvent { add { dzm += value; } remove { dzm -= value; } } // OnHit calls dzm
 
     // 不能移动的灵兽: 攻击范围内最近的敌人
     [MethodImpl(MethodImplOptions.NoInlining)]
