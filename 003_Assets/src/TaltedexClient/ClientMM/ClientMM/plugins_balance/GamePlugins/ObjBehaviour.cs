@@ -5,7 +5,7 @@ using UnityEngine;
 
 public partial class ObjBehaviour : UnityEngine.MonoBehaviour
 {
-    public static event Action<ObjBehaviour> MainRoleOrPetAttackEnemyEvent;
+    public static event Action<ObjBehaviour> MainRoleOrPetAttackEnemyEvent { add { dzn += value; } remove { dzn -= value; } } // OnHit calls dzn
 	
 #region fix_harm
     public void OnFixHarm(int change_hp)
