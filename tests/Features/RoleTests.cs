@@ -149,6 +149,33 @@ namespace Tests.Features
             }
         }
 
+        // the main UI's role info draws the main role's hp (bar and `LabelLaw` text) as it shows; a fight's hp change of the
+        // main role (MainRoleChangeEvent, as the main role's frame check raises it on a new hp) now redraws it
+        // (UpdateUI_Appear was subscribed to nothing, so the text kept the hp of the scene entry)
+        [Fact]
+        public void MainRoleHpChangeRedrawsTheRoleInfo()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var main_field = PluginMM.mainRole.GetType().GetField("_main_data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var main_data = main_field.GetValue(PluginMM.mainRole);
+            var data = new ObjData();
+            data.appear = new RoleAppearData { max_hp = 1000 };
+            data.SetObjectHp(1000, 0, 0);
+            var go = LineupView.Show("role_info_root.json", new mainui.RoleInfoLogic());
+            try
+            {
+                main_field.SetValue(PluginMM.mainRole, data);
+                data.SetObjectHp(300, 0, 0);
+                PluginMM.mainRole.OnMainRoleDataChange();
+                Assert.Equal("300/1000", LineupView.Find(go, "LabelLaw").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                main_field.SetValue(PluginMM.mainRole, main_data);
+            }
+        }
+
         // the head change panel's head page marks the worn head: the server's answer to a head picked there
         // (M2C_CHARACTER_REPLACE_HEADPORTRAIT) redraws it (updateview, which nothing subscribed to the model's
         // OnHeadIconChange); no run opens it: the role info's BtnHeadset is matched by path

@@ -15,12 +15,14 @@ namespace mainui
         {
             PluginMM.role.model.RoleChangeEvent += UpdateUI_Role;
             PluginMM.lovers.model.LoverFightRadixStatusChangeEvent += UpdateUI_Role;
+            PluginMM.mainRole.MainRoleChangeEvent += UpdateUI_Appear;
         }
 
         protected override void OnTerm()
         {
             PluginMM.role.model.RoleChangeEvent -= UpdateUI_Role;
             PluginMM.lovers.model.LoverFightRadixStatusChangeEvent -= UpdateUI_Role;
+            PluginMM.mainRole.MainRoleChangeEvent -= UpdateUI_Appear;
         }
 
         protected override void OnShow()
