@@ -193,5 +193,49 @@ namespace Tests.Features
                 }
             }
         }
+
+        // the fight layout's skill bar (skill_bar_root.json) locks a slot's skill below its open level as it shows; the
+        // role's level up in the fight (M2C_CHARACTERS_UPGRADE_LEVEL, RoleLevelUpEvent) now redraws it, so the skill
+        // opened at the new level unlocks (SkillBarLogic.UpdateUI was subscribed to nothing)
+        [Fact]
+        public void LevelUpUnlocksTheSkillBarsSlot()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var main_field = PluginMM.mainRole.GetType().GetField("_main_behaviour", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var main_role = main_field.GetValue(PluginMM.mainRole);
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character { level = 1 };
+            var model = PluginMM.skill.model;
+            var skill = new entity.SkillBase { id = 10291, sort_id = 1, slot_pos = 2, open_level = 2 };
+            DB.SkillBaseMap.Add(skill.id, skill);
+            model.slot_base = new List<entity.SkillBase> { skill };
+            var objs = ShengBeiTests.PlayersInCity(86);
+            if (App.sdk == null)
+                App.sdk = new DefaultSdk(); // as App's start makes it (the level up's rating check reads it)
+            var refined = new UnityEngine.GameObject("UguiRefined(Clone)", typeof(UnityEngine.RectTransform)); // the engine's UI root the bars place themselves by
+            UnityEngine.GameObject go = null;
+            try
+            {
+                main_field.SetValue(PluginMM.mainRole, objs[0]);
+                go = LineupView.Show("skill_bar_root.json", new mainui.SkillBarLogic());
+                UnityEngine.GameObject lock_go = LineupView.Find(LineupView.Find(go, "skill_2"), "panel_lock");
+                Assert.True(lock_go.activeSelf);
+                PluginMM.role.model.role.level = 2;
+                GlobalAnim.Start(); // the level-up effect waits, as while a show plays (no main UI here)
+                Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.M2C_CHARACTERS_UPGRADE_LEVEL, true, new System.Collections.Hashtable()));
+                Assert.False(lock_go.activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                main_field.SetValue(PluginMM.mainRole, main_role);
+                PluginMM.role.model.role = role;
+                model.slot_base = null;
+                DB.SkillBaseMap.Remove(skill.id);
+                PluginMM.obj.RemoveObject(objs[0]);
+                UnityEngine.Object.DestroyImmediate(refined);
+                GlobalAnim.OnRestart();
+            }
+        }
     }
 }

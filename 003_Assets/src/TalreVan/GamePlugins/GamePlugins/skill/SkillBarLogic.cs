@@ -27,6 +27,7 @@ namespace mainui
             }
 
             AddBehaviour(2, 5, false);
+            PluginMM.role.model.RoleLevelUpEvent += UpdateUI;
 
             {
                 var component = base.gameObject.GetComponent<RectTransform>();
@@ -47,6 +48,11 @@ namespace mainui
             component.enable_slide = enable_slide;
             _skill_list.Add(component);
             return component;
+        }
+
+        protected override void OnTerm()
+        {
+            PluginMM.role.model.RoleLevelUpEvent -= UpdateUI;
         }
 
         protected override void OnShow()
