@@ -165,8 +165,12 @@ namespace GameServer
                 using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
                 {
                     if (entry != null)
-                        using (Stream s = zip.CreateEntry(entry).Open())
+                    {
+                        ZipArchiveEntry e = zip.CreateEntry(entry);
+                        e.LastWriteTime = new DateTimeOffset(2000, 1, 1, 0, 0, 0, TimeSpan.Zero);   // the same bytes at each start
+                        using (Stream s = e.Open())
                             s.Write(data, 0, data.Length);
+                    }
                 }
                 return ms.ToArray();
             }

@@ -169,6 +169,17 @@ namespace Tests.GameBase
 
         // the server select's page tabs name the servers each page holds: two a page, S1-S2 and S3-S3 (a full page's
         // last server was one past it, S1-S3)
+        // a second start with nothing changed finds every file at the version it cached: a restarted server hands out
+        // the same file lists (its bundles, zip archives, were stamped with the time they were built, so every start
+        // listed new versions and downloaded them all again)
+        [Fact]
+        public void RestartedServerListsTheSameVersions()
+        {
+            System.Threading.Thread.Sleep(2100);   // zip times count in two seconds
+            var again = new HttpServer(FreePort(), HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            Assert.Equal(_server.BuildPlatformConfig(), again.BuildPlatformConfig());
+        }
+
         [Fact]
         public void ServerPagesNameTheServersTheyHold()
         {
