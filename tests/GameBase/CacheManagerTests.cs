@@ -66,5 +66,20 @@ namespace Tests.GameBase
             Start("a/x.txt,v1,3\n");
             Assert.False(CacheManager.IsCached("a/x.txt"));
         }
+
+        // a local list with a broken line (a line cut short) is dropped, as InitCache's catch does with a bad list, and
+        // its files are downloaded anew (the reader's null list made InitCache throw at every start, which stopped at
+        // its first loading title)
+        [Fact]
+        public void BrokenLocalListIsDropped()
+        {
+            CacheManager.ClearCache();
+            Start("a/x.txt,v1,3\n");
+            Assert.True(CacheManager.UpdateToCache("a/x.txt", new byte[] { 1, 2, 3 }));
+            File.AppendAllText(CacheManager.GetLocalFilelistName(), "b/y.txt,v2\n");
+            Start("a/x.txt,v1,3\n");
+            Assert.False(CacheManager.IsCached("a/x.txt"));
+            Assert.False(File.Exists(CacheManager.GetLocalFilelistName()));
+        }
     }
 }

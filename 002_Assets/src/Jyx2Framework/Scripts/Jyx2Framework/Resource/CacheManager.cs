@@ -68,7 +68,7 @@ namespace resource
                 string text = File.ReadAllText(fname);
                 try
                 {
-                    _local_filelist = FileListUtils.ParseFilelist(basepath, text, null); // 父目录应该是不会错的
+                    _local_filelist = FileListUtils.ParseFilelist(basepath, text, null) ?? throw new Exception("parse line failed"); // 父目录应该是不会错的
                 }
                 catch (Exception e)
                 {
