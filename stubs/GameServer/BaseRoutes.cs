@@ -108,9 +108,9 @@ namespace GameServer
             foreach (var kv in ShareFiles)
             {
                 byte[] body = kv.Value;
-                Map("/res/share/" + kv.Key, req => body, "application/octet-stream");
+                Map("/res/share_res/" + kv.Key, req => body, "application/octet-stream");
             }
-            MapFileList("share", BuildFileList(ShareFiles));
+            MapFileList("share_res", BuildFileList(ShareFiles));
 
             // private assets of the game servers: GamePlugins.gz
             byte[] plugins_gz = GetGamePluginsGz();

@@ -13,8 +13,8 @@ namespace GameServer
     {
         /// <summary>
         /// The platform config (ini lines "key=value"), sent inline as the platform's config_str and as res/config.txt.
-        /// "share-dll_ver" (the version of GameBase.dll) is added on each request from the dll's content.
-        /// Other parts add their keys here (e.g. "share-flist_ver", "{dir}-dll_ver").
+        /// "share_res-dll_ver" (the version of GameBase.dll) is added on each request from the dll's content.
+        /// Other parts add their keys here (e.g. "share_res-flist_ver", "{dir}-dll_ver").
         /// </summary>
         public readonly Dictionary<string, string> PlatformConfig = new Dictionary<string, string>
         {
@@ -42,7 +42,7 @@ namespace GameServer
             // platform config when the platform has no config_str (or LocalConfig use_local_res_url=1)
             Map("/res/config.txt", req => Utf8(BuildPlatformConfig()));
             // Config.ShareAssetbundlesUrl + "share_data/plugins/GameBase.dll.gz"
-            Map("/res/share/share_data/plugins/GameBase.dll.gz", req => GetGameBaseGz(), "application/octet-stream");
+            Map("/res/share_res/share_data/plugins/GameBase.dll.gz", req => GetGameBaseGz(), "application/octet-stream");
         }
 
         string BuildPlatformList()
@@ -65,7 +65,7 @@ namespace GameServer
             var sb = new StringBuilder();
             string dll_ver = GetGameBaseVersion();
             if (dll_ver != null)
-                sb.Append("share-dll_ver=").Append(dll_ver).Append('\n');
+                sb.Append("share_res-dll_ver=").Append(dll_ver).Append('\n');
             lock (PlatformConfig)
             {
                 foreach (var kv in PlatformConfig)

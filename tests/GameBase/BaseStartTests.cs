@@ -153,7 +153,7 @@ namespace Tests.GameBase
         {
             Assert.True(StartToEnterPanel(), "status:" + App.BigLoadingMessage + "\n" + _server_log);
             string log = _server_log.ToString();
-            Assert.Contains("GET /res/share/share_data/lang/base_lang.txt?v=", log);
+            Assert.Contains("GET /res/share_res/share_data/lang/base_lang.txt?v=", log);
             Assert.Contains("GET /servlist.php?type=servinfo&", log);
 
             // the language table from the resource update
@@ -165,6 +165,21 @@ namespace Tests.GameBase
             object page = Get(LoginModel(), "server_Pageinfo");
             Assert.Equal(3, (int)Get(page, "total_num"));
             Assert.Equal("s2", (string)Get(Get(page, "recent"), "server_id"));
+        }
+
+        // a broken copy of the share file list in the cache (at the server's version) is marked dirty: the start shows
+        // "parse filelist failed!" with the retry button, and the retry downloads the list again and goes on (the mark
+        // went under the share folder's name, share_res, which the launcher's share folder did not bear, so every
+        // retry and start read the broken copy again)
+        [Fact]
+        public void BrokenCachedShareListIsDownloadedAgainOnRetry()
+        {
+            Assert.True(StartToEnterPanel(), "status:" + App.BigLoadingMessage + "\n" + _server_log);
+            File.WriteAllText(Path.Combine(App.GetAssetPath(), Config.ShareAssetPath + "-" + Static("resource.FileList", "Filename")), "broken\n");
+            Call(Static("BaseMM", "base_loader"), "StartBase");
+            Assert.True(Pump(() => AppLoader.IsShowingLoadError));
+            AppLoader.Retry();
+            Assert.True(Pump(() => (bool)Static("BaseAppLoader", "InitSharedAssetsOK")), _server_log.ToString());
         }
 
         // the server select's page tabs name the servers each page holds: two a page, S1-S2 and S3-S3 (a full page's

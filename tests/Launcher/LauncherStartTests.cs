@@ -88,7 +88,7 @@ namespace Tests.Launcher
             string log = _server_log.ToString();
             Assert.True(reached, "status:" + App.BigLoadingMessage + "\n" + log);
             Assert.Contains("/servinfo.php?os_name=", log);
-            Assert.Contains("GET /res/share/share_data/plugins/GameBase.dll.gz?v=" + _server.GetGameBaseVersion() + " -> 200", log);
+            Assert.Contains("GET /res/share_res/share_data/plugins/GameBase.dll.gz?v=" + _server.GetGameBaseVersion() + " -> 200", log);
             Assert.Equal("local", MM.game_loader.model.platform.name);
             Assert.Equal(_server.ResUrl, Config.res_url);
             Assert.Null(MM.game_loader.CheckVersion1Error);

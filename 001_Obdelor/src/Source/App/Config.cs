@@ -9,7 +9,7 @@ public class Config
 	public static string res_url;
 
 	/// <summary>共享资源目录名 (同时是平台配置中版本号的前缀)</summary>
-	public static string ShareAssetPath = "share";
+	public static string ShareAssetPath = "share_res";
 
 	/// <summary>受击特效的资源名</summary>
 	public const string fxAttacked = "fxAttacked";
