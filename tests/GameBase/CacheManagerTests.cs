@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.IO;
 using resource;
@@ -65,6 +66,36 @@ namespace Tests.GameBase
             CacheManager.InvalidCache(FileListUtils.ParseInfo("a/x.txt,v1,3"));
             Start("a/x.txt,v1,3\n");
             Assert.False(CacheManager.IsCached("a/x.txt"));
+        }
+
+        // a cached file gone from the disk (the list still names it) is downloaded anew and cached again (the item read
+        // it at once from the cache, got nothing and threw, so a view whose file was gone never loaded, at every start)
+        [Fact]
+        public void FileGoneFromTheCacheIsDownloadedAgain()
+        {
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            using (var http = new server::GameServer.HttpServer(port, server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory)))
+            {
+                http.Map("/res/a/x.txt", req => new byte[] { 1, 2, 3 });
+                http.Start();
+                CacheManager.ClearCache();
+                string list = "a/x.txt,v1,3\n";
+                Start(list);
+                Assert.True(CacheManager.UpdateToCache("a/x.txt", new byte[] { 1, 2, 3 }));
+                File.Delete(Path.Combine(CacheManager.GetAssetPath(), "a/x.txt"));
+
+                CacheManager.InitCache();
+                var remote = FileListUtils.ParseFilelist(http.BaseUrl + "res/", list, null);
+                CacheManager.BuildCacheList(remote);
+                var item = new DownloadItem(remote["a/x.txt"], true);
+                for (int i = 0; i < 500 && !item.IsDone; i++) { System.Threading.Thread.Sleep(10); item.UpdateLoading(); }
+                Assert.Null(item.Error);
+                Assert.Equal(new byte[] { 1, 2, 3 }, item.Bytes);
+                Assert.True(File.Exists(Path.Combine(CacheManager.GetAssetPath(), "a/x.txt")));
+            }
         }
 
         // a local list with a broken line (a line cut short) is dropped, as InitCache's catch does with a bad list, and

@@ -155,7 +155,7 @@ namespace resource {
 			if(cfg.load_file_sync) { //同步加载
 				bytes = FileManager.ReadAllBytes(cfg.url, info.rel_pathname, true);
 			}
-			else {
+			if(bytes == null) {
 				yield return null;
 				while(true) {
 					_bytes_loaded = 0;
@@ -169,6 +169,7 @@ namespace resource {
 					if(www.HasError) {
 						www.Dispose();
 	                    if (CacheManager.ReportCacheError(info)) {
+	                        cfg = _cfg = FileManager.GetLoadConfig(info, is_fastest);
 	                        continue;
 	                    } else {
 	                        SetDone(www.Error);
