@@ -108,9 +108,9 @@ namespace GameServer
             foreach (var kv in ShareFiles)
             {
                 byte[] body = kv.Value;
-                Map("/res/share/" + kv.Key, req => body, "application/octet-stream");
+                Map("/res/share_res/" + kv.Key, req => body, "application/octet-stream");
             }
-            MapFileList("share", BuildFileList(ShareFiles));
+            MapFileList("share_res", BuildFileList(ShareFiles));
 
             // private assets of the game servers: GamePlugins.gz
             byte[] plugins_gz = GetGamePluginsGz();
@@ -165,8 +165,12 @@ namespace GameServer
                 using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
                 {
                     if (entry != null)
-                        using (Stream s = zip.CreateEntry(entry).Open())
+                    {
+                        ZipArchiveEntry e = zip.CreateEntry(entry);
+                        e.LastWriteTime = new DateTimeOffset(2000, 1, 1, 0, 0, 0, TimeSpan.Zero);   // the same bytes at each start
+                        using (Stream s = e.Open())
                             s.Write(data, 0, data.Length);
+                    }
                 }
                 return ms.ToArray();
             }
