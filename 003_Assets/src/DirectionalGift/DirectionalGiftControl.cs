@@ -27,7 +27,7 @@ internal class DirectionalGiftControl : Control
 
     #region 刷新界面
 
-    void HandleEventUpdate()
+    internal void HandleEventUpdate()
     {
         bool has_open = false;
         if (model.GiftInfo != null)

@@ -399,8 +399,7 @@ namespace mainui
 
             if (now_sec >= etime)
             {
-                if (!item.gift_info.Exists(x => x.purchased_time > 0 && (x.reward_time == null || x.reward_time == 0)))
-                    PluginMM.mainui.top_menu2.SetLogicOpen(TopMenuType2.jxlb, false);
+                PluginMM.direct_gift.HandleEventUpdate();
                 return;
             }
 
