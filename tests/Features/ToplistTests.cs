@@ -419,6 +419,52 @@ namespace Tests.Features
             }
         }
 
+        // the toplist panel's later tabs, built from its view: the kill-player tab (sort 10, ToplistDefs'
+        // TOPLIST_SORT_ID_KILL_PLAYER) shows its rows' names and kill counts, and the first tab (sort 1, the kill force
+        // list) their kill force (the panel's sort kinds did not match the server's sort ids: tabs 10 and 12 drew no
+        // names and kept the previous tab's, the others showed another list's value)
+        [Fact]
+        public void LaterTabsShowTheirOwnListsValues()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.toplist.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                if (!DB.GangBadgeMap.HasKey(7))
+                    DB.ParseAndInitCsvData("GangBadge", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangBadge.xml")));
+                go = LineupView.Show("toplistmainpanel.json", new ToplistMainPanel());
+                var bob = Member(11, 1, "Bob", 30);
+                bob.kill_force = 77;
+                Dispatch(Page(1, 1, 1, bob));
+                var row = LineupView.Find(go, "vl_client_list").transform.GetChild(1).gameObject;
+                Assert.Equal("77", LineupView.Find(row, "label_value").GetComponent<UnityEngine.UI.Text>().text);
+
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                LineupView.Find(go, "toplist_sort_group_10").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                var carol = Member(12, 1, "Carol", 20);
+                carol.kill_player_num = 5;
+                Dispatch(Page(10, 1, 1, carol));
+                row = LineupView.Find(go, "vl_client_list").transform.GetChild(1).gameObject;
+                Assert.Equal("Carol", LineupView.Find(row, "name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("5", LineupView.Find(row, "label_value").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.toplist_data.Remove(1);
+                model.toplist_data.Remove(10);
+                model.ToplistUpMTimeList.Remove(1);
+                model.ToplistUpMTimeList.Remove(10);
+                PluginApp.network = network;
+            }
+        }
+
         // the snowman rank (the snowman page's btn_snowlist asks for it and shows the common panel's sort 53): its answer
         // builds the list the panel draws, and the panel redraws on it (nothing heard the christmas model's rank update,
         // as for the wine and red goddess ranks)

@@ -1,13 +1,13 @@
-// 排行榜分类 id（与服务器的 sort_id 对应；values not fixed by the code）
+// 排行榜分类 id（与服务器的 sort_id 对应：entity.ToplistDefs）
 public enum ToplistSortType
 {
-    kSortRoleLevel = 1,     // 等级
-    kSortFightCapacity = 2, // 战斗力
-    kSortRoleFc = 3,        // 杀戮值
-    kSortLongma = 4,
-    kSortPlayerkill = 5,    // 杀人数
-    kSortAchieveScore = 14, // 成就 (ToplistModel sends sort 14 as the achievement list)
-    kSortHorse = 7,         // 座骑战斗力
-    kSortPet = 8,           // 宠物战斗力
-    kSortTotalValue = 9,
+    kSortRoleLevel = entity.ToplistDefs.TOPLIST_SORT_ID_CH_LEVEL,     // 等级
+    kSortFightCapacity = entity.ToplistDefs.TOPLIST_SORT_ID_CH_FIGHT_CAPACITY, // 战斗力
+    kSortRoleFc = entity.ToplistDefs.TOPLIST_SORT_ID_KILL_FORCE,      // 杀戮值
+    kSortLongma = entity.ToplistDefs.TOPLIST_SORT_ID_NVSHENG,
+    kSortPlayerkill = entity.ToplistDefs.TOPLIST_SORT_ID_KILL_PLAYER,  // 杀人数
+    kSortAchieveScore = entity.ToplistDefs.TOPLIST_SORT_ID_ACHIEVESTAMP, // 成就
+    kSortHorse = entity.ToplistDefs.TOPLIST_SORT_ID_HORSE,            // 座骑战斗力
+    kSortPet = entity.ToplistDefs.TOPLIST_SORT_ID_PET,                // 宠物战斗力
+    kSortTotalValue = entity.ToplistDefs.TOPLIST_SORT_ID_FC_BIAOSHEN,
 }
