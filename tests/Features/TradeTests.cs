@@ -316,6 +316,9 @@ namespace Tests.Features
                 go = LineupView.Show("trademainpanel.json", new TradeMainPanel());
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
                 LineupView.OpenFuncs();
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                LineupView.Find(go, "MY").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped); // the consignment tab
                 LineupView.Click(go, "寄售选择");
                 Assert.Empty(shown);
                 LineupView.OpenFuncs(30);
@@ -344,6 +347,44 @@ namespace Tests.Features
                 PluginMM.packageControl.model.OnRestart();
                 foreach (var kv in saved_bag)
                     bag[kv.Key] = kv.Value;
+                PluginMM.trade.model.OnRestart();
+            }
+        }
+
+        // the market's tabs show their own page: the consignment tab (MY) shows the role's consignments in place of the
+        // market goods, the market tab the goods again (both pages showed under every tab)
+        [Fact]
+        public void ConsignmentTabShowsItsPageInPlaceOfTheMarket()
+        {
+            LoadTables();
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                role_model.role = new entity.Character();
+                role_model.role.prof = 1;
+                go = LineupView.Show("trademainpanel.json", new TradeMainPanel());
+                var market = LineupView.Find(go, "tm_zhbei_zhanshi_logic");
+                var package = LineupView.Find(go, "my_package_logic");
+                Assert.True(market.activeSelf);
+                Assert.False(package.activeSelf);
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                LineupView.Find(go, "MY").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.False(market.activeSelf);
+                Assert.True(package.activeSelf);
+                LineupView.Find(go, "TZB").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.True(market.activeSelf);
+                Assert.False(package.activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                role_model.role = saved_role;
                 PluginMM.trade.model.OnRestart();
             }
         }
