@@ -117,6 +117,54 @@ namespace Tests.Features
             }
         }
 
+        // the pet page's quality picks add up: quality 2, then quality 3 picks both pets (the pet list is a multi-pick
+        // list, as the goddess page's; a single-pick list dropped the first pet, so only one pet could be offered at a time)
+        [Fact]
+        public void QualityPicksAddUp()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // the picks ask for the refund preview
+            var panel = new XianjiMainPanel();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                LineupView.SendPets();
+                var all = new PackChPet.M2C_CH_PET_ALLINFO_GET();
+                all.arr_ch_pet = new List<PackChPet.ChPetSimple>();
+                foreach (int[] p in new[] { new[] { 11, 1001 }, new[] { 12, 1002 }, new[] { 13, 1003 } })
+                {
+                    var pet = new PackChPet.ChPetSimple();
+                    pet.id = p[0];
+                    pet.pet_id = p[1];
+                    pet.level = 5;
+                    all.arr_ch_pet.Add(pet);
+                }
+                all.fight_ch_pet_id = 11;
+                all.en_own_pet_num = 50;
+                all.is_en_dress_bw_red_flag = false;
+                all.is_free_ref_jitan_num = false;
+                all.chaos_num = 0;
+                all.x_pet_exp_2_1silver = 4;
+                LineupView.Dispatch(PackChPet.M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), all, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
+                go = LineupView.Show("xianjimainpanel.json", panel);
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                LineupView.Find(go, "btn2").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                LineupView.Find(go, "btn3").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                var pets = panel.pet_xianji_logic.FindChild<UnityEngine.UI.List>("Pets/Scroll_Pet/Content");
+                Assert.Equal(2, pets.GetSelectedDataList().Count);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginMM.petXianjiCtrl.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
         // the refund panel (PetXianjiFanhuanPanel, no view: the children its code looks up by its UI_BindName names) is
         // shown as the pet page's xianji button asks for the refund preview; OnPetXianjiGetFanhuan was never heard, so
         // its list stayed hidden (and, drawn once, was never drawn again)
