@@ -145,6 +145,36 @@ namespace Tests.Features
             }
         }
 
+        // The team panel's global and last-season pages ask for and draw their own toplists (ToplistDefs 102 and 103, as
+        // the local page has 52; they had none, so they asked for sort 0 and stayed empty whatever came).
+        [Fact]
+        public void TeamPanelGlobalAndLastPagesDrawTheirToplists()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            PluginMM.heroway.model.OnRestart();
+            var sent = new List<string>();
+            Network saved;
+            UnityEngine.Application.LogCallback on_log;
+            var go = ShowWithNetwork("herowayteampanel.json", new HerowayTeamPanel(), sent, out saved, out on_log);
+            try
+            {
+                foreach (var page in new[] { "global", "last" })
+                {
+                    var top = new B2C_HERO_WAY_GET_TOPLIST();
+                    top.sort_id = page == "global" ? 102 : 103;
+                    top.teams = new List<toplist_team> { Team(page, 1) };
+                    LineupView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), top, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
+                    var box = go.transform.Find(page + "/@rankbox").gameObject;
+                    Assert.True(box.activeSelf);
+                    Assert.Equal("team " + page, LineupView.Find(LineupView.Find(box, "ranklist"), "item 0").transform.Find("data").GetComponent<Text>().text);
+                }
+            }
+            finally
+            {
+                Close(go, saved, on_log);
+            }
+        }
+
         // The team panel's local rank page asks for the picked team's members (on its toplist and on a pick in @changerole);
         // their answer (B2C_HERO_WAY_GET_TOPLIST_MEMBERS) now draws the right-hand roles (updateRoleview never heard
         // OnToplistTeamUpdate).

@@ -22,6 +22,8 @@ public class HerowayTeamPanel : MyPanel2
     protected override void OnInit()
     {
         m_local.toplist_type = 52;
+        m_global.toplist_type = entity.ToplistDefs.TOPLIST_SORT_ID_HEROWAY_PK;
+        m_last.toplist_type = entity.ToplistDefs.TOPLIST_SORT_ID_HEROWAY_PK_LAST;
         PluginMM.heroway.model.OnTeamupdate += updateview;
     }
 
