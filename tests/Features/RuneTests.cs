@@ -323,5 +323,48 @@ namespace Tests.Features
                 PluginMM.petEquipControl._main_panel = lineup;
             }
         }
+
+        // the dress panel (a lineup rune-bar lock) lists the rune another pet's bar holds in that slot: its row draws the
+        // rune's box (the view's row lacked the box's children, so the row threw before its title) and its title
+        [Fact]
+        public void DressPanelListsAnotherBarsRuneWithItsTitle()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the listed rune's details are asked for
+            UnityEngine.GameObject go = null;
+            try
+            {
+                LineupView.SendPets(); // the lineup's pets: pet 11 on bar 0
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
+                var bar = new RuneItemBar();
+                bar.bar_id = 1;
+                bar.items = new List<PackRune.RuneItem> { Rune(1070, 10701001, 900) };
+                var info = new M2C_RUNE_GET_INFO();
+                info.itembars = new List<RuneItemBar> { bar };
+                int opcode = (int)OpCodes_S2C.M2C_RUNE_GET_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_RUNE_GET_INFO.GetPBMsgInfo(), info, opcode)));
+
+                var panel = new RuneDressPanel { now_bar_id = 0, now_equip_sort_id = 1070 }; // the lock of bar 0's slot
+                go = LineupView.Show("runedresspanel.json", panel);
+                var row = LineupView.Find(go, "rune_item 0");
+                Assert.Equal("rune 1", row.transform.Find("EquipTitle").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.equipControl.model.OnRestart();
+                PluginMM.pet.model.OnRestart();
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the bars empty again
+                PluginApp.network = network;
+            }
+        }
     }
 }
