@@ -175,6 +175,34 @@ namespace Tests.Features
             }
         }
 
+        // Each rank page's list picks in its own @changerole (the view has three groups of that name): the global page's
+        // first team asks for its members from the PK server (C2PKB), not as the local page's (the stand-in tied every
+        // page's rows to the first @changerole of the view, the local one, so the local page took the global pick).
+        [Fact]
+        public void GlobalPagePickStaysOnTheGlobalPage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            PluginMM.heroway.model.OnRestart();
+            var sent = new List<string>();
+            Network saved;
+            UnityEngine.Application.LogCallback on_log;
+            var go = ShowWithNetwork("herowayteampanel.json", new HerowayTeamPanel(), sent, out saved, out on_log);
+            try
+            {
+                sent.Clear();
+                var top = new B2C_HERO_WAY_GET_TOPLIST();
+                top.sort_id = 102;
+                top.teams = new List<toplist_team> { Team("g", 1) };
+                LineupView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), top, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
+                Assert.Contains(sent, x => x.Contains("C2PKB_HERO_WAY_GET_TOPLIST_MEMBERS"));
+                Assert.DoesNotContain(sent, x => x.Contains("C2B_HERO_WAY_GET_TOPLIST_MEMBERS"));
+            }
+            finally
+            {
+                Close(go, saved, on_log);
+            }
+        }
+
         // The team panel's local rank page asks for the picked team's members (on its toplist and on a pick in @changerole);
         // their answer (B2C_HERO_WAY_GET_TOPLIST_MEMBERS) now draws the right-hand roles (updateRoleview never heard
         // OnToplistTeamUpdate).

@@ -32,9 +32,12 @@ namespace UnityEngine
                 root = Node(doc.RootElement, null, name, links, calls);
             foreach (Link l in links)
             {
+                // the nearest object of that name: searched below the member's own node, then below each parent in turn
+                // (a view may hold several groups of one name, one per page, as a prefab's references tell apart)
                 Component target = null;
-                foreach (Transform t in root.GetComponentsInChildren<Transform>(true))
-                    if (t.name == l.target && (target = t.GetComponent(l.type)) != null) break;
+                for (Transform a = l.c.transform; a != null && target == null; a = a.parent)
+                    foreach (Transform t in a.GetComponentsInChildren<Transform>(true))
+                        if (t.name == l.target && (target = t.GetComponent(l.type)) != null) break;
                 if (target == null) Debug.LogError("prefab " + name + ": no " + l.type.Name + " on " + l.target);
                 else if (l.fi != null) l.fi.SetValue(l.c, target);
                 else l.pi.SetValue(l.c, target);
