@@ -366,5 +366,32 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the dress panel with no rune to dress (only its "none" text) dresses only by a row's button, which hides it:
+        // MyPanel2's default btn_close now hides it
+        [Fact]
+        public void DressPanelWithNothingToDressClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the pets' arrival asks for the runes
+            UnityEngine.GameObject go = null;
+            try
+            {
+                LineupView.SendPets(); // the lineup's pets: pet 11 on bar 0
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
+                var panel = new RuneDressPanel { now_bar_id = 0, now_equip_sort_id = 1070 };
+                go = LineupView.Show("runedresspanel.json", panel);
+                Assert.True(LineupView.Find(go, "NoneTx").activeSelf);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
     }
 }
