@@ -393,5 +393,47 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the lineup's rune bar redraws on a rune's update (the answer to the dress panel's C2M_RUNE_DRESS): the
+        // dressed rune's cell shows in place of its slot's lock (the page never heard RuneModel's update)
+        [Fact]
+        public void LineupRuneBarShowsARuneDressedWhileOpen()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the dressed rune's details are asked for
+            UnityEngine.GameObject go = null;
+            try
+            {
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
+                LineupView.SendPets();
+                PetZhRongMainPanel panel;
+                go = LineupView.Show(out panel);
+                var pet_info = LineupView.Find(go, "pet_info");
+                Assert.False(pet_info.FindChild("rune_cell1").activeSelf); // empty: its lock shows
+
+                var up = new M2C_RUNE_ITEM_UPDATE();
+                up.bar_id = 0;
+                up.item = Rune(1070, 10701001, 900);
+                int opcode = (int)OpCodes_S2C.M2C_RUNE_ITEM_UPDATE;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_RUNE_ITEM_UPDATE.GetPBMsgInfo(), up, opcode)));
+                Assert.True(pet_info.FindChild("rune_cell1").activeSelf);   // dressed
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.equipControl.model.OnRestart();
+                PluginMM.pet.model.OnRestart();
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the bars empty again
+                PluginApp.network = network;
+            }
+        }
     }
 }

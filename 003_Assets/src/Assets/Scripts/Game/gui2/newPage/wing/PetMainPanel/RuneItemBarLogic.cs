@@ -21,12 +21,14 @@ internal class RuneItemBarLogic : UILogic
     protected override void OnShow()
     {
         _pet_main_panel = GetParentLogic() as IPetMPanel;
+        PluginMM.rune.model.RuneItemUpdateEvent += UpdateUI;
         UpdateUI();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnHide()
     {
+        PluginMM.rune.model.RuneItemUpdateEvent -= UpdateUI;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
