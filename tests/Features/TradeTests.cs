@@ -206,6 +206,7 @@ namespace Tests.Features
                 role_model.role = new entity.Character();
                 role_model.role.prof = 1;
                 go = LineupView.Show("trademainpanel.json", new TradeMainPanel());
+                UnityEngine.StandInLoop.Frame(0.02f); // the tabs start: the panel selects the role's tab, which shows its page
                 Dispatch(Page(1, Goods("k1", 10071004, 20), Goods("k2", 10071004, 35)));
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
                 LineupView.Click(go, "item_equip 1");
@@ -242,7 +243,9 @@ namespace Tests.Features
                 role_model.role = new entity.Character();
                 role_model.role.prof = 1;
                 go = LineupView.Show("trademainpanel.json", panel);
+                UnityEngine.StandInLoop.Frame(0.02f); // the tabs start: the panel selects the role's tab, which shows its page
                 go = LineupView.Reopen("trademainpanel.json", panel, go);
+                UnityEngine.StandInLoop.Frame(0.02f);
                 UnityEngine.Application.logMessageReceived += on_log;
                 Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_TRADE_BUY_THE_EQUIP, true, null));
                 Assert.Equal(1, asks); // was 2: the first opening's handler asked too
@@ -276,6 +279,7 @@ namespace Tests.Features
                 role_model.role = new entity.Character();
                 role_model.role.prof = 1;
                 go = LineupView.Show("trademainpanel.json", panel);
+                UnityEngine.StandInLoop.Frame(0.02f); // the tabs start: the panel selects the role's tab, which shows its page
                 Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_TRADE_BUY_THE_EQUIP, true, null));
                 Assert.Null(LineupView.Tip()); // was the error tip on a bought good
                 Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_TRADE_BUY_THE_EQUIP, false, null));
@@ -316,6 +320,9 @@ namespace Tests.Features
                 go = LineupView.Show("trademainpanel.json", new TradeMainPanel());
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
                 LineupView.OpenFuncs();
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                LineupView.Find(go, "MY").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped); // the consignment tab
                 LineupView.Click(go, "寄售选择");
                 Assert.Empty(shown);
                 LineupView.OpenFuncs(30);
@@ -344,6 +351,51 @@ namespace Tests.Features
                 PluginMM.packageControl.model.OnRestart();
                 foreach (var kv in saved_bag)
                     bag[kv.Key] = kv.Value;
+                PluginMM.trade.model.OnRestart();
+            }
+        }
+
+        // the market's tabs show their own page: the panel's start selects the role's tab, which shows the market goods
+        // once; the consignment tab (MY) shows the role's consignments in place of them, the market tab the goods again
+        // (both pages showed under every tab)
+        [Fact]
+        public void ConsignmentTabShowsItsPageInPlaceOfTheMarket()
+        {
+            LoadTables();
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            int asks = 0;
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2B_TRADE_GET_TRADE_MALL_LIST")) asks++; };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                role_model.role = new entity.Character();
+                role_model.role.prof = 3;
+                UnityEngine.Application.logMessageReceived += on_log;
+                go = LineupView.Show("trademainpanel.json", new TradeMainPanel(), true);
+                UnityEngine.StandInLoop.Frame(0.02f); // the tabs start: the panel selects the role's tab (SR)
+                Assert.Equal(1, asks); // the market page showed once
+                var market = LineupView.Find(go, "tm_zhbei_zhanshi_logic");
+                var package = LineupView.Find(go, "my_package_logic");
+                Assert.True(market.activeSelf);
+                Assert.False(package.activeSelf);
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                LineupView.Find(go, "MY").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.False(market.activeSelf);
+                Assert.True(package.activeSelf);
+                LineupView.Find(go, "SR").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.True(market.activeSelf);
+                Assert.False(package.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                role_model.role = saved_role;
                 PluginMM.trade.model.OnRestart();
             }
         }
