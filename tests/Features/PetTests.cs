@@ -474,6 +474,41 @@ namespace Tests.Features
             }
         }
 
+        // the fight select (PetFightHtSelPanel: the lineup's btn_range, or a tap on an empty fight slot) has no close of
+        // its own: MyPanel2's default btn_close hides it (with no other pet that can fight it could not be left at all)
+        [Fact]
+        public void FightSelectCloses()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the lineup asks for its pets' data
+            var role = PluginMM.role.model.role;
+            UnityEngine.GameObject go = null, sel_go = null;
+            try
+            {
+                LineupView.SendPets();
+                PetZhRongMainPanel panel;
+                go = LineupView.Show(out panel);
+                PluginMM.petEquipControl._main_panel = panel; // the lineup the select was opened from
+                var sel = new PetFightHtSelPanel();
+                sel.sel_type = PetFightHtSelPanel.SelType.FIGHT;
+                sel_go = LineupView.Show("petfighthtselpanel.json", sel);
+                Assert.Equal(0, LineupView.Find(sel_go, "List").GetComponent<UnityEngine.UI.List>().ItemCount); // only the fight pet
+                Assert.Same(sel, LineupView.ClickHides(sel_go, "btn_close"));
+            }
+            finally
+            {
+                PluginMM.petEquipControl._main_panel = null;
+                if (sel_go != null)
+                    UnityEngine.Object.DestroyImmediate(sel_go);
+                LineupView.Hide(go);
+                PluginMM.role.model.role = role;
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
         // the pet panel's list (PetListUILogic) redraws on the pet equip bars, a quality rise, the auto-select setting's
         // answer and a bag change (its handlers were never subscribed): each pet added here unannounced shows on the next one
         [Fact]
