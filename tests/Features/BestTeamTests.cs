@@ -512,5 +512,40 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the help panel (the schedule page's btn_xiangqing), built from its view: its tabs take the player's tap as its
+        // code reads them (OnClick): the description tab shows the season's text (the tabs were toggles alone, so a tap
+        // only switched the toggle and the page stayed empty)
+        [Fact]
+        public void HelpPanelDescriptionTabShowsTheSeasonsText()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            int now = (int)TimeUtils.GetServerTimeSec();
+            var role_model = PluginMM.role.model;
+            var role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.level = 10;
+            var model = PluginMM.best_team.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                Dispatch(Season(now, now - 3600));
+                go = LineupView.Show("bestteamhelppanel.json", new BestTeamHelpPanel());
+                var text = LineupView.Find(go, "Text").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal("", text.text);
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                UnityEngine.EventSystems.ExecuteEvents.Execute(LineupView.Find(go, "title_describe"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+                Assert.NotEqual("", text.text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.OnRestart();
+                role_model.role = role;
+            }
+        }
     }
 }
