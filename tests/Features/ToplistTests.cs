@@ -373,6 +373,40 @@ namespace Tests.Features
             }
         }
 
+        // the fengbei tab shows its page in place of the ranking page, and the toplist tab brings the ranking back (the
+        // ranking page stayed shown under the fengbei page: only the fengbei tab switched its page)
+        [Fact]
+        public void FengbeiTabTakesTheRankingPagesPlace()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("toplistmainpanel.json", new ToplistMainPanel());
+                UnityEngine.StandInLoop.Frame(0.02f); // its tab group starts: the first tab is selected
+                var ranking = LineupView.Find(go, "toplist_logic");
+                Assert.True(ranking.activeSelf);
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                LineupView.Find(go, ToplistMainPanel.TAB_NAME_FENBEI).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.True(LineupView.Find(go, "fengbei").activeSelf);
+                Assert.False(ranking.activeSelf);
+                LineupView.Find(go, ToplistMainPanel.TAB_NAME_TOPLIST).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.True(ranking.activeSelf);
+                Assert.False(LineupView.Find(go, "fengbei").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.toplist.model.toplist_data.Remove(0);
+                PluginMM.toplist.model.ToplistUpMTimeList.Remove(0);
+                PluginApp.network = network;
+            }
+        }
+
         // the toplist panel (the right menu's menu_toplist), built from its view: the achievement tab (sort 14) asks for
         // the achievement toplist (C2B_ACHIEVESTAMP_TOPLIST), and the answer's rows show their names and scores
         [Fact]
