@@ -78,10 +78,8 @@ namespace Tests.Features
             }
         }
 
-        // the lineup panel's rune bar shows the selected pet's bar (the fight pet, bar 0): a dressed slot's cell, the
-        // empty slots' locks, and no suit
-        [Fact]
-        public void LineupRuneBarShowsTheSelectedPetsDressedSlot()
+        // the plugins started and the rune table (EquipZBBase) loaded, its rows also items
+        static void LoadRunes()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
@@ -90,6 +88,14 @@ namespace Tests.Features
             foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
                 if (!DB.EquipBaseMap.HasKey(item.id))
                     DB.EquipBaseMap.Add(item.id, item);
+        }
+
+        // the lineup panel's rune bar shows the selected pet's bar (the fight pet, bar 0): a dressed slot's cell, the
+        // empty slots' locks, and no suit
+        [Fact]
+        public void LineupRuneBarShowsTheSelectedPetsDressedSlot()
+        {
+            LoadRunes();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it: the dressed rune's details are asked for
@@ -147,13 +153,7 @@ namespace Tests.Features
         [Fact]
         public void RuneTipsShowTheRunesLevelWhenItsDetailsArrive()
         {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            DB.EquipZBBaseList.Clear();
-            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LoadRunes();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it: the tips ask for the rune's details
@@ -196,13 +196,7 @@ namespace Tests.Features
         [Fact]
         public void OtherRolesRuneTipsShowTheLevelWhenTheirEquipArrives()
         {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            DB.EquipZBBaseList.Clear();
-            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LoadRunes();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
@@ -300,13 +294,7 @@ namespace Tests.Features
         [Fact]
         public void TipsOfARuneNotOwnedCloseByTheirCloseButton()
         {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            DB.EquipZBBaseList.Clear();
-            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LoadRunes();
             var panel = new RuneTipsPanel { now_equip_id = 10701001, now_ch_equip_id = -10701001, now_bar_id = -1 };
             var lineup = PluginMM.petEquipControl._main_panel;
             if (lineup == null)
@@ -329,13 +317,7 @@ namespace Tests.Features
         [Fact]
         public void DressPanelListsAnotherBarsRuneWithItsTitle()
         {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            DB.EquipZBBaseList.Clear();
-            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LoadRunes();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it: the listed rune's details are asked for
@@ -399,13 +381,7 @@ namespace Tests.Features
         [Fact]
         public void LineupRuneBarShowsARuneDressedWhileOpen()
         {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            DB.EquipZBBaseList.Clear();
-            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LoadRunes();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it: the dressed rune's details are asked for
