@@ -107,6 +107,37 @@ namespace Tests.Features
             }
         }
 
+        // A plain NPC's talk (a tapped charm npc, `npctalkpanel.json`) closes once the player taps it away: the talk
+        // routine (_Talk_DialogNpc) ends and, as it leaves, clicks the dialog for the player (panel.Click(0), unless
+        // a scenario locks it); that click set the clicked mark only, which nothing read any more, so the talk stayed.
+        [Fact]
+        public void NpcTalkClosesWhenItsTalkRoutineLeaves()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("NpcBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "NpcBase.xml")));
+            var panel = new NpcTalkPanel();
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(NpcTalkPanel).GetField("_npc_base", flags).SetValue(panel, DB.NpcBaseMap[10073]); // as its Dialog sets them
+            typeof(NpcTalkPanel).GetField("_npc_appear_data", flags).SetValue(panel, ObjUtils.CreateNpcAppearData(10073, false));
+            typeof(NpcTalkPanel).GetField("_dailog_content", flags).SetValue(panel, "hello");
+            var go = LineupView.Show("npctalkpanel.json", panel);
+            try
+            {
+                LineupView.Click(go, "skip_area"); // the player's tap: the routine goes on and ends
+                mygui2.MyPanel2 hidden = null;
+                Action<mygui2.MyPanel2> on_hide = p => hidden = p;
+                mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
+                try { panel.Click(0); } // the routine's leave (OnLeave)
+                finally { mygui2.MyPanel2.OnStartPlayHideEvent -= on_hide; }
+                Assert.Same(panel, hidden);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         // The limit task bar (node limittaskLogic) shows its chapter once function 1000 is open and the server's
         // M2C_TASK_LIMIT_GET names one in progress.
         [Fact]

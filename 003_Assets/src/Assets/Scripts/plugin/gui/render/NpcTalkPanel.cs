@@ -284,10 +284,11 @@ internal class NpcTalkPanel : mygui2.MyPanel2 {
 		}
 	}
 
-	// 代点一下对话框 (对话协程离开时收尾): 同点对话框, 不按功能按钮
+	// 代点一下对话框 (对话协程离开时收尾): 同点对话框, 不按功能按钮; 对话已完, 收起对话框
 	public void Click(int i)
 	{
 		Clicked = "clicked";
+		PlayHide();
 	}
 
 	public bool IsMarryGiftDialog()
