@@ -322,6 +322,39 @@ namespace Tests.Features
             }
         }
 
+        // a scene's resource pack takes the fight pet's skill (SceneResPack.AddPet, at every scene move once the fight
+        // pet's detail came): the stand-in pets named skill 0, which SkillBase has not, so no scene move finished
+        [Fact]
+        public void SceneMoveTakesTheFightPetsSkill()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                DB.ParseAndInitCsvData("SkillBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "SkillBase.xml")));
+                LineupView.SendPets(); // pet 11 (1001) fights
+                var detail = new M2C_CH_PET_DETAIL_GET();
+                var ch_pet = new PackChPet.ChPet();
+                ch_pet.id = 11;
+                ch_pet.pet_id = 1001;
+                detail.arr_ch_pet = new List<PackChPet.ChPet> { ch_pet };
+                LineupView.Dispatch(M2C_CH_PET_DETAIL_GET.GetPBMsgInfo(), detail, OpCodes_S2C.M2C_CH_PET_DETAIL_GET);
+                LineupView.Ready(); // the bundles, as BaseApp's start makes them
+                var scene = new entity.SceneBase();
+                scene.id = 21002;
+                scene.res_name = "101_xinshoucun";
+                new SceneResPack(scene, false, false).AddPet(PluginMM.pet.model.GetFightPet(false));
+            }
+            finally
+            {
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
         // the bag's answer (handed on decoded: its field names are hidden strings) redraws the pet panel's chaos page's
         // stone count and the huanhua page's huanjing count (their bag handlers were never subscribed)
         [Fact]
