@@ -2,7 +2,7 @@
 // prefab is a bundle entry "*.prefab" holding a GameObject tree as JSON:
 // {"name":..., "active":true, "components":[{"type":"UnityEngine.UI.Text","text":"..."}, ...], "children":[...]}.
 // Every node gets a RectTransform; a component is made by its type name and the other keys set its public fields or
-// properties (strings, numbers, booleans, vectors as [x, y, z]; a component member by the name of the node that holds it). The tree is an asset (not in the scene) until it is instantiated.
+// properties (strings, numbers, booleans, vectors as [x, y, z]; a component member by the name of the node that holds it, the nearest one: below the member's node, then below each parent). The tree is an asset (not in the scene) until it is instantiated.
 // An event member (a toggle's onValueChanged) takes the listeners the prefab saved, as Unity serializes them (its
 // persistent calls): [{"target": "page", "method": "SetActive"}], the target node by its path from the root, its
 // GameObject's method called with the event's own argument (a dynamic bool: the toggle shows its page while on).
