@@ -143,6 +143,32 @@ namespace Tests.Features
         }
 
         [Fact]
+        public void NumberInputRedrawsItsTipWhenTheCountChanges()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var counts = new System.Collections.Generic.List<int>();
+            var panel = new CommonNumberInputPanel(); // as a shop good's buy opens it (ShowTenUse): its tip the price of the count
+            panel.input_min_value = 1;
+            panel.input_max_value = 30;
+            panel.input_init_value = 1;
+            panel.ShowTenBuy = true;
+            panel.ValueChangeCallback = (v, p) => { counts.Add(v); p.updateTip("price " + v); };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("commonnumberinputpanel.json", panel);
+                LineupView.Click(go, "tenkey2");
+                Assert.Equal(11, panel.GetValue());
+                Assert.Contains(11, counts);
+                Assert.Equal("price 11", LineupView.Find(go, "Tip").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        [Fact]
         public void PetAttribPanelListsThePetsAttributesAndItsYuanfen()
         {
             Tests.Scene.PluginStart.FireOnAppInit();

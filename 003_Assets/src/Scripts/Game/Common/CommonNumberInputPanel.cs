@@ -77,7 +77,7 @@ public class CommonNumberInputPanel : MyPanel2
     protected override void OnChange(string id)
     {
         if (string.IsNullOrEmpty(id)) return;
-        if(id == "NumberInput(Clone)"){
+        if(id == "NumberInput"){
             int v = FindChild("Panel/Obj/NumberInput", false, true)
                 .GetComponent<NumberInput>().Value;
 
