@@ -143,6 +143,32 @@ namespace Tests.Features
         }
 
         [Fact]
+        public void NumberInputTakesATypedCount()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            int sent = -1;
+            var panel = new CommonNumberInputPanel(); // as the pet list's extend opens it: 1 to 3 items
+            panel.input_min_value = 1;
+            panel.input_max_value = 3;
+            panel.input_init_value = 1;
+            panel.fn1 = v => sent = v;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("commonnumberinputpanel.json", panel);
+                var field = LineupView.Find(go, "NumberInput").GetComponentInChildren<UnityEngine.UI.InputField>(true);
+                field.text = "2"; // as the player types the count
+                field.onEndEdit.Invoke("2");
+                LineupView.Click(go, "Button1");
+                Assert.Equal(2, sent);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        [Fact]
         public void NumberInputRedrawsItsTipWhenTheCountChanges()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
