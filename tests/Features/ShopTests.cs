@@ -656,6 +656,43 @@ namespace Tests.Features
             }
         }
 
+        // MallBuyPanel's count: the player types it (its up/down keys step by ten), and the buy asks for that many
+        [Fact]
+        public void MallBuyTakesATypedCount()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var network = PluginApp.network;
+            PluginApp.network = new Network(); // a main socket, so the request's fields show in the net log
+            typeof(Network).GetField("_sock", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(PluginApp.network, new Net.GameSocket("main", false));
+            var config = App.config;
+            bool dump = PBLoggerConsole.g_bDumpTableTxt;
+            App.config = new Config();
+            PBLoggerConsole.g_bDumpTableTxt = true; // the request's fields in the net log
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2B_MALL_BUY")) sent.Add(text); };
+            var panel = new MallBuyPanel();
+            panel.ItemInfo = new entity.MallItem { id = 1001, sort_id = 1, equip_id = 21010101, buy_gold = 20, sale_end = 2000000000 };
+            var buy = LineupView.Show("mallbuypanel.json", panel);
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                var field = LineupView.Find(buy, "ndSelectNum").GetComponentInChildren<UnityEngine.UI.InputField>(true);
+                field.text = "3"; // as the player types the count
+                field.onEndEdit.Invoke("3");
+                LineupView.Click(buy, "id_btn_buy");
+                Assert.Contains("buy_num = 3", Assert.Single(sent));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(buy);
+                PluginApp.network = network;
+                App.config = config;
+                PBLoggerConsole.g_bDumpTableTxt = dump;
+            }
+        }
+
         // MallBuyPanel (a mall good's tap) leaves only by its buy: its code takes no close and its view lacked MyPanel2's
         // default btn_close, so a player who did not want the good could not put the panel away without buying
         [Fact]
