@@ -406,6 +406,42 @@ namespace Tests.Features
             }
         }
 
+        // the truce panel's count (1 to 9 tokens): the player types it, and the open asks for that many
+        [Fact]
+        public void TrucePanelOpensTheTypedCount()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var network = PluginApp.network;
+            PluginApp.network = new Network(); // a main socket, so the request's fields show in the net log
+            typeof(Network).GetField("_sock", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(PluginApp.network, new Net.GameSocket("main", false));
+            var config = App.config;
+            bool dump = PBLoggerConsole.g_bDumpTableTxt;
+            App.config = new Config();
+            PBLoggerConsole.g_bDumpTableTxt = true; // the request's fields in the net log
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_BAOWU_CHIP_OPEN_MIANZHAN")) sent.Add(text); };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("usemianzhanpanel.json", new UseMianzhanPanel());
+                var field = LineupView.Find(go, "zbz_NumInputBox").GetComponentInChildren<UnityEngine.UI.InputField>(true);
+                field.text = "3"; // as the player types the count
+                field.onEndEdit.Invoke("3");
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "btn_buy_equip");
+                Assert.Contains("use_num = 3", Assert.Single(sent));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                App.config = config;
+                PBLoggerConsole.g_bDumpTableTxt = dump;
+            }
+        }
+
         // the pet lineup's baowu jinglian page (BaowuJinglianLogic; built here on its own, with no pet panel) tells the
         // server's jinglian answer (M2C_CH_PET_EQUIP_BW_JL, PetEquipModel's BaowuJinglianEvent) with
         // a tip; once the page is gone, none
