@@ -224,5 +224,55 @@ namespace Tests.Features
                 PluginMM.role.model.role = role;
             }
         }
+
+        // a won fight with an item (M2C_ARENA_PK_FINISH reward_equip_id) shows the win panel's three cards: the tapped one
+        // turns to the item, the others to the arena's random packs (group 2: SceneBase 50001's rand_reward_pack_ids),
+        // and the ok button shows; scene 50001 named no packs, so the tap threw and the panel could not be left
+        [Fact]
+        public void WonFightCardTurnsOverAndShowsOk()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            Lang.LoadString(System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "stubs", "GameServer", "data", "base_lang.txt")));
+            GoddessPartyTests.LoadItems(repo);
+            DB.ParseAndInitCsvData("RandRewardPackBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "RandRewardPackBase.xml")));
+            DB.ParseAndInitCsvData("SceneBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "SceneBase.xml")));
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            var list = (List<mygui2.MyPanel2>)typeof(mygui2.MyPanel2).GetField("_show_panel_list", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            UnityEngine.GameObject go = null;
+            BehaviorWinPanel win = null;
+            try
+            {
+                var msg = new M2C_ARENA_PK_FINISH();
+                msg.is_win = true;
+                msg.is_uprank = false;
+                msg.is_need_pk = true;
+                msg.passive_pk_cid = 101;
+                msg.passive_pk_nick = "Bob";
+                msg.reward_silver = 300;
+                msg.reward_exp = 40;
+                msg.reward_equip_id = 21010101;
+                msg.reward_equip_num = 1;
+                LineupView.Dispatch(M2C_ARENA_PK_FINISH.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ARENA_PK_FINISH);
+                win = (BehaviorWinPanel)list.FindLast(x => x is BehaviorWinPanel);
+                go = LineupView.Show("behaviorwinpanel.json", win);
+                var ok = LineupView.Find(go, "Button_ok");
+                for (int i = 0; i < 60 && !ok.activeSelf; i++) // the cards take taps once their appear effect ends
+                {
+                    UnityEngine.StandInLoop.Frame(0.05f);
+                    Task.UpdateAll();
+                    System.Threading.Thread.Sleep(50);
+                    LineupView.Click(go, "item 0");
+                }
+                Assert.True(ok.activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                list.Remove(win);
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }
