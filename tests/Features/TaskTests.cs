@@ -70,6 +70,27 @@ namespace Tests.Features
             }
         }
 
+        // The option box (an accepted task's npc talk ends in it) takes no click of its own: MyPanel2's default
+        // btn_close in its view hides it, as the player could not leave it before.
+        [Fact]
+        public void OptionBoxClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("TaskBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TaskBase.xml")));
+            var panel = new OptionPanel();
+            typeof(OptionPanel).GetField("_task_id", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 100001);
+            var go = LineupView.Show("optionpanel.json", panel);
+            try
+            {
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         // A talk with a task the npc offers (status 12, can accept) ends in its accept (TaskControl.DoneTalk ->
         // C2M_TASK_ACCEPT_TASK): the talk's StatusType.NONE was 0, a status no task has, so its skip sent nothing.
         [Fact]
