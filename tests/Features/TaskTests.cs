@@ -159,6 +159,38 @@ namespace Tests.Features
             }
         }
 
+        // The npc a done task is handed in to shows the hand-in mark over its head (HeadInfo's task_state): the task
+        // model names that state Done (in progress InProgress), the head info CanDeliver (CanNotDeliver), and the two
+        // were told apart, so no mark showed over the npc of a done or running task.
+        [Fact]
+        public void DoneTasksNpcShowsItsHeadMark()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("TaskBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TaskBase.xml")));
+            var go = LineupView.Show("headinfopanel.json", new mainui.BottomBarLogic()); // the head infos' host
+            try
+            {
+                var msg = new M2C_TASK_GET_OWN_TASKLIST();
+                var t = new ch_task();
+                t.task_id = 100001;
+                t.status = entity.CharacterTask.STATUS_DONE;
+                msg.arr_task = new List<ch_task> { t };
+                msg.arr_task_id = new List<int>();
+                LineupView.Dispatch(M2C_TASK_GET_OWN_TASKLIST.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_TASK_GET_OWN_TASKLIST);
+                var model = PluginMM.task.model;
+                var head = new HeadInfo(LineupView.Find(go, "seed")); // the charm npc 10073's (SceneAoi 1007301)
+                head._Init("hp_-1", false);
+                head.SetTaskState(model.GetHeadTaskState(model.GetTaskListByNpc(1007301))); // as its ObjBehaviour
+                Assert.True(LineupView.Find(LineupView.Find(go, "hp_-1"), "task_state").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.task.model.OnRestart();
+            }
+        }
+
         // The limit task bar (node limittaskLogic) shows its chapter once function 1000 is open and the server's
         // M2C_TASK_LIMIT_GET names one in progress.
         [Fact]

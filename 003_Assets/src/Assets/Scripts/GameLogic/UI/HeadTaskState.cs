@@ -7,8 +7,8 @@ public enum HeadTaskState
     CanAccept,  // 可接
     InProgress, // 进行中
     Done,       // 可交
-    CanDeliver,
-    CanNotDeliver,
     Occupy,
     Drop,
+    CanDeliver = Done,          // HeadInfo's name of Done
+    CanNotDeliver = InProgress, // HeadInfo's name of InProgress
 }
