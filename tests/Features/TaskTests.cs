@@ -70,6 +70,27 @@ namespace Tests.Features
             }
         }
 
+        // The option box (an accepted task's npc talk ends in it) takes no click of its own: MyPanel2's default
+        // btn_close in its view hides it, as the player could not leave it before.
+        [Fact]
+        public void OptionBoxClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("TaskBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TaskBase.xml")));
+            var panel = new OptionPanel();
+            typeof(OptionPanel).GetField("_task_id", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 100001);
+            var go = LineupView.Show("optionpanel.json", panel);
+            try
+            {
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         // A talk with a task the npc offers (status 12, can accept) ends in its accept (TaskControl.DoneTalk ->
         // C2M_TASK_ACCEPT_TASK): the talk's StatusType.NONE was 0, a status no task has, so its skip sent nothing.
         [Fact]
@@ -135,6 +156,38 @@ namespace Tests.Features
             finally
             {
                 LineupView.Hide(go);
+            }
+        }
+
+        // The npc a done task is handed in to shows the hand-in mark over its head (HeadInfo's task_state): the task
+        // model names that state Done (in progress InProgress), the head info CanDeliver (CanNotDeliver), and the two
+        // were told apart, so no mark showed over the npc of a done or running task.
+        [Fact]
+        public void DoneTasksNpcShowsItsHeadMark()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("TaskBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TaskBase.xml")));
+            var go = LineupView.Show("headinfopanel.json", new mainui.BottomBarLogic()); // the head infos' host
+            try
+            {
+                var msg = new M2C_TASK_GET_OWN_TASKLIST();
+                var t = new ch_task();
+                t.task_id = 100001;
+                t.status = entity.CharacterTask.STATUS_DONE;
+                msg.arr_task = new List<ch_task> { t };
+                msg.arr_task_id = new List<int>();
+                LineupView.Dispatch(M2C_TASK_GET_OWN_TASKLIST.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_TASK_GET_OWN_TASKLIST);
+                var model = PluginMM.task.model;
+                var head = new HeadInfo(LineupView.Find(go, "seed")); // the charm npc 10073's (SceneAoi 1007301)
+                head._Init("hp_-1", false);
+                head.SetTaskState(model.GetHeadTaskState(model.GetTaskListByNpc(1007301))); // as its ObjBehaviour
+                Assert.True(LineupView.Find(LineupView.Find(go, "hp_-1"), "task_state").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.task.model.OnRestart();
             }
         }
 
