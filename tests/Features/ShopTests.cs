@@ -616,6 +616,50 @@ namespace Tests.Features
             }
         }
 
+        // A good the server sells a limited number of (srv_limit_type): its mall item and its buy panel show how many are
+        // left (the limit less the server's sold count)
+        [Fact]
+        public void MallLimitedGoodShowsHowManyAreLeft()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null, buy = null;
+            try
+            {
+                go = LineupView.Show("shoppanel.json", new ShopPanel());
+                var goods = new B2C_MALL_GET();
+                goods.sort_id = 1;
+                goods.update_time = 5;
+                goods.refresh_time = 0;
+                var good = Good(1002, 1, 21010101, 20, 0);
+                good.srv_limit_type = 1;
+                good.srv_limit_cnt = 5;
+                goods.items = new List<Goods> { good };
+                LineupView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), goods, OpCodes_S2C.B2C_MALL_GET);
+                var sold = new B2C_MALL_GLB_BUY_CNT_GET();
+                sold.sort_id = 1;
+                sold.sale_list = new List<GoodsSaleStat> { Stat(1002, 3) };
+                LineupView.Dispatch(B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), sold, OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET);
+                var item = Assert.Single(Items(go, "mallLogic", "mall1002"));
+                Assert.Equal("2", LineupView.Find(item, "Label").GetComponent<UnityEngine.UI.Text>().text);
+
+                var panel = new MallBuyPanel();
+                panel.ItemInfo = PluginMM.mall.model.MallDic[1].ItemDic[1002];
+                buy = LineupView.Show("mallbuypanel.json", panel);
+                Assert.Equal("2", LineupView.Find(buy, "ndLimitNum").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(buy);
+                LineupView.Hide(go);
+                PluginMM.mall.model.MallDic.Remove(1);
+                PluginApp.network = network;
+            }
+        }
+
         // MallBuyPanel with discount coupons (the good's rebate_equip_id) in the bag: untick `ndLevelUp` and the buy
         // spends none (the non-JP buy sent min(coupons, count) whatever the toggle)
         [Fact]
