@@ -41,6 +41,30 @@ namespace Tests.Features
             }
         }
 
+        // A task's walk (a task bar tap on a task in progress: its first step moves to the task's scene) ends its scene
+        // move: the move's flag stayed on once the walk had run, so every later walk or NPC talk (StartGamePlay) was
+        // refused and NPC taps and task taps did nothing.
+        [Fact]
+        public void TaskWalkEndsItsSceneMove()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var config = BaseApp.config;
+            BaseApp.config = new UnityEngine.GameObject("config").AddComponent<BaseConfig>();
+            var auto = PluginMM.autoPlay;
+            try
+            {
+                auto.StartMoveToScene(PluginMM.scene.model.scene_id); // no scene to go through: the move ends at once
+                Task.UpdateAll();
+                Assert.False(auto.IsMovingScene);
+            }
+            finally
+            {
+                auto.StopGamePlay();
+                typeof(AutoPlayControl).GetField("_is_moving_scene", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(auto, false);
+                BaseApp.config = config;
+            }
+        }
+
         // A scene entry restores a saved scene play with StartScenePlay(1f): its first step waits a second of game time
         // (Task ended a WaitForSeconds after one frame, so every timed wait of the scene play lasted a frame).
         [Fact]

@@ -241,6 +241,7 @@ partial class AutoPlayControl : Control {
     }
     IEnumerator _MoveToScene(int dst_scene_id) {
         _is_moving_scene = true;
+        Task.SetLeave(OnStopMoving);
         if (_move_scene_direct_ok) {
             yield return _MoveToScene_Direct(dst_scene_id);
         } else {
