@@ -375,5 +375,27 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // the send-flowers panel lists the flowers (EquipDefs' three charm flowers) from the item table: the table had
+        // none of them, so the panel showed no flower and a player could send none
+        [Fact]
+        public void SendFlowersPanelListsTheThreeFlowers()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            var panel = new Global_CharmSendFlowersPanel();
+            panel.target = new CharmRankItem(new CharmRank { gcid = 9003, nick = "Cat", unique_key = "k9003", rank = 0, charm_value = 0, prof = 1, gender = 2 });
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("global_charmsendflowerspanel.json", panel);
+                Assert.Equal(3, LineupView.Find(go, "item_list").GetComponent<UnityEngine.UI.List>().ItemCount);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
 }
 }
