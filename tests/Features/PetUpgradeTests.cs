@@ -386,5 +386,57 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
-    }
+
+        // the upgrade page's exp bar of a quality-3 pet (the stand-in pets 1003 and 1004) reads the next level's exp
+        // by quality from PetExpBase, which had rows for qualities 1 and 2 only: the bar showed 0% whatever the exp
+        [Fact]
+        public void ExpBarOfAQualityThreePetShowsItsShare()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                LoadTable(repo, "TargetBase"); // the role's peerage bonus in the pets' attributes
+                LoadTable(repo, "PetExpBase");
+                LoadTable(repo, "PetBreakLevBase");
+                LoadTable(repo, "PetShengeBase"); // the pet pane's appearance
+                GoddessPartyTests.LoadItems(repo);
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
+                LineupView.SendPets();
+                var all = new M2C_CH_PET_ALLINFO_GET();
+                all.arr_ch_pet = new List<ChPetSimple> { new ChPetSimple { id = 14, pet_id = 1004, level = 5 } };
+                all.fight_ch_pet_id = 14;
+                all.en_own_pet_num = 50;
+                all.is_en_dress_bw_red_flag = false;
+                all.is_free_ref_jitan_num = false;
+                all.chaos_num = 0;
+                all.x_pet_exp_2_1silver = 4;
+                LineupView.Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), all, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
+                PetMainPanel panel;
+                go = LineupView.Show("petmainpanel.json", out panel);
+                Assert.Equal(14, panel.GetSelectedCPid());
+                var detail = new M2C_CH_PET_DETAIL_GET();
+                var ch_pet = new PackChPet.ChPet();
+                ch_pet.id = 14;
+                ch_pet.pet_id = 1004;
+                ch_pet.level = 5;
+                ch_pet.max_level = 10;
+                ch_pet.exp = 180;
+                ch_pet.shenge_dress_orderbys = new List<int> { 0, 0, 0 };
+                detail.arr_ch_pet = new List<PackChPet.ChPet> { ch_pet };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_DETAIL_GET, detail));
+                Assert.Equal("50%", LineupView.Find(go, "txt_exp2").GetComponent<UnityEngine.UI.Text>().text); // 180 of level 6's 360
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+}
 }
