@@ -51,5 +51,54 @@ namespace Tests.Features
                 model.SetBaseInfo(null);
             }
         }
+            // the server's buffer list carries the scene's common cooldown (cd_expire_comm, as the update does), which the
+        // model never kept: a tap on a buffer in that cooldown sent C2M_SCENE_BUFFER_USE instead of the cooldown's tip
+        [Fact]
+        public void ServerBuffersCommonCooldownTipsInsteadOfUsing()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (string table in new[] { "SceneBufferRefBase", "SceneBufferBase" })
+                DB.ParseAndInitCsvData(table, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            var model = PluginMM.scenebuffer.model;
+            model.SetBaseInfo(DB.SceneBufferRefBaseList.FindAll(x => x.scene_id == 20001));
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            var notice_go = LineupView.Notice();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("scenebufferpanel.json", new SceneBufferPanel());
+                var buffer = new ChSceneBuffer();
+                buffer.id = 1041;
+                buffer.cid = 1;
+                buffer.num = 2;
+                var msg = new M2C_SCENE_BUFFER_GET();
+                msg.buffers = new List<ChSceneBuffer> { buffer };
+                msg.cd_stime_comm = TimeUtils.GetServerTimeMs();
+                msg.cd_expire_comm = msg.cd_stime_comm + 600000; // ten minutes of common cooldown left
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SCENE_BUFFER_GET,
+                    Wire.EncodeDecode(M2C_SCENE_BUFFER_GET.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_SCENE_BUFFER_GET)));
+                var list = LineupView.Find(go, "item_list").GetComponent<UnityEngine.UI.List>();
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(list.GetItem(0), "ttttt");
+                Assert.DoesNotContain(sent, x => x.Contains("C2M_SCENE_BUFFER_USE"));
+                Assert.Equal(Lang.GetString("#sceneMaxnum#"), LineupView.Tip());
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.NoticeBack(notice_go);
+                LineupView.Hide(go);
+                model.Buffers.Clear();
+                model.cd_expire_comm = 0;
+                model.cd_stime_comm = 0;
+                model.SetBaseInfo(null);
+                PluginApp.network = network;
+            }
+        }
     }
 }

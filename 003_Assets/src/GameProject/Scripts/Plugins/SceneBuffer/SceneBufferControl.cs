@@ -117,6 +117,8 @@ public class SceneBufferModel : Control
     private void ON_M2C_SCENE_BUFFER_GET(object obj)
     {
         var t = ((PackSceneBuffer.M2C_SCENE_BUFFER_GET)obj);
+        cd_stime_comm = t.cd_stime_comm;
+        cd_expire_comm = t.cd_expire_comm;
         m_buffers.Clear();
         UpdateBufferList(t.buffers);
     }
