@@ -184,6 +184,23 @@ namespace Tests.Features
             }
         }
 
+        // the server's won arena fight (300 silver, 40 exp, the given item) as NetworkControl dispatches it: its win panel
+        static BehaviorWinPanel DispatchWonFight(List<mygui2.MyPanel2> list, int equip_id, int equip_num)
+        {
+            var msg = new M2C_ARENA_PK_FINISH();
+            msg.is_win = true;
+            msg.is_uprank = false;
+            msg.is_need_pk = true;
+            msg.passive_pk_cid = 101;
+            msg.passive_pk_nick = "Bob";
+            msg.reward_silver = 300;
+            msg.reward_exp = 40;
+            msg.reward_equip_id = equip_id;
+            msg.reward_equip_num = equip_num;
+            LineupView.Dispatch(M2C_ARENA_PK_FINISH.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ARENA_PK_FINISH);
+            return (BehaviorWinPanel)list.FindLast(x => x is BehaviorWinPanel);
+        }
+
         // a won fight (M2C_ARENA_PK_FINISH, is_win) shows the win panel: its texts are the language table's "#{N}" ids
         // (stand-in rows in the server's base_lang, which the table reader once took for comments, so string.Format threw
         // on the bare key) and its win title (the won branch never set is_win)
@@ -200,18 +217,7 @@ namespace Tests.Features
             BehaviorWinPanel win = null;
             try
             {
-                var msg = new M2C_ARENA_PK_FINISH();
-                msg.is_win = true;
-                msg.is_uprank = false;
-                msg.is_need_pk = true;
-                msg.passive_pk_cid = 101;
-                msg.passive_pk_nick = "Bob";
-                msg.reward_silver = 300;
-                msg.reward_exp = 40;
-                msg.reward_equip_id = 0;
-                msg.reward_equip_num = 0;
-                LineupView.Dispatch(M2C_ARENA_PK_FINISH.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ARENA_PK_FINISH);
-                win = (BehaviorWinPanel)list.FindLast(x => x is BehaviorWinPanel);
+                win = DispatchWonFight(list, 0, 0);
                 go = LineupView.Show("behaviorwinpanel.json", win);
                 Assert.Equal(Lang.GetString("#{638420}", 300), LineupView.Find(go, "text1").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.NotEqual("#{638420}", Lang.GetString("#{638420}"));
@@ -244,18 +250,7 @@ namespace Tests.Features
             BehaviorWinPanel win = null;
             try
             {
-                var msg = new M2C_ARENA_PK_FINISH();
-                msg.is_win = true;
-                msg.is_uprank = false;
-                msg.is_need_pk = true;
-                msg.passive_pk_cid = 101;
-                msg.passive_pk_nick = "Bob";
-                msg.reward_silver = 300;
-                msg.reward_exp = 40;
-                msg.reward_equip_id = 21010101;
-                msg.reward_equip_num = 1;
-                LineupView.Dispatch(M2C_ARENA_PK_FINISH.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ARENA_PK_FINISH);
-                win = (BehaviorWinPanel)list.FindLast(x => x is BehaviorWinPanel);
+                win = DispatchWonFight(list, 21010101, 1);
                 go = LineupView.Show("behaviorwinpanel.json", win);
                 var ok = LineupView.Find(go, "Button_ok");
                 for (int i = 0; i < 60 && !ok.activeSelf; i++) // the cards take taps once their appear effect ends
