@@ -312,6 +312,36 @@ namespace Tests.Features
             }
         }
 
+        // the goddess page keeps the goddess the player picked when its answers redraw it: following the second goddess
+        // (follow_btn) showed the first one again, whose button offered follow
+        [Fact]
+        public void FollowAnswerKeepsThePickedGoddess()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            RecvGoddessInfo(); // goddess 2 (102) shown first, goddess 1 (101) second
+            PluginMM.role.model.role = role;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("goddesspanel.json", new MainPage());
+                LineupView.Find(go, "glist_item1").GetComponent<UnityEngine.UI.Toggle>().isOn = true; // the player picks it
+                var name = LineupView.Find(go, "name_text").GetComponent<UnityEngine.UI.Text>();
+                Assert.Contains("goddess 101", name.text);
+                var msg = new M2C_GODDESS_FOLLOW();
+                msg.id = 1;
+                LineupView.Dispatch(M2C_GODDESS_FOLLOW.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GODDESS_FOLLOW);
+                Assert.Contains("goddess 101", name.text);
+                Assert.Equal("GODDESS_UNFOLLOW", LineupView.Find(LineupView.Find(go, "follow_btn"), "Text").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         // the goddess page's split button (a goddess above level 0) opens GoddessSplitPanel, which had no view (an empty
         // canvas a player could not leave): its view shows the chips and items the split returns, godsplit and btn_close
         [Fact]
