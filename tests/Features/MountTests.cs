@@ -195,6 +195,31 @@ namespace Tests.Features
             }
         }
 
+        // The mount equip page's `Image ` (the click id ZuoqiEquipLogic compares, trailing space and all; the view lacked
+        // it) opens the mount toplist's rewards (ZuoqiRewardListPanel) for the mount toplist, sort 13.
+        [Fact]
+        public void MountEquipPageImageOpensTheMountToplistRewards()
+        {
+            StartMountPage();
+            PluginMM.zuoqi.model.ChHorseInfoData = new entity.ChHorse(); // no horse
+            var field = typeof(ZuoqiControl).GetField("m_rewardlistpanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var old = field.GetValue(PluginMM.zuoqi);
+            field.SetValue(PluginMM.zuoqi, null);
+            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            try
+            {
+                LineupView.Click(go, "Image ");
+                var shown = (ZuoqiRewardListPanel)field.GetValue(PluginMM.zuoqi);
+                Assert.NotNull(shown);
+                Assert.Equal(13, shown.toplist_sortid);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                field.SetValue(PluginMM.zuoqi, old);
+            }
+        }
+
         // The training page (ZuoqiTrainLogic, `m_trainlogic`, shown with the panel): a horse info without training gives
         // the model's training horse 100001 at level 0; the first unfinished sort is selected, its item and exp toward level 1 shown, and
         // `Button` with the sort's item in the bag asks to train it once (C2M_CH_HORSE_XUNHUA).
