@@ -22,6 +22,28 @@ namespace Tests.Features
             Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(info, msg, (int)opcode)));
         }
 
+        // a main socket whose requests show their fields in the net log, and a watch on it: each sent request of that
+        // opcode goes into sent; the returned call puts the network, config and log back
+        public static Action WatchSends(string opcode, List<string> sent)
+        {
+            var network = PluginApp.network;
+            PluginApp.network = new Network();
+            typeof(Network).GetField("_sock", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(PluginApp.network, new Net.GameSocket("main", false));
+            var config = App.config;
+            bool dump = PBLoggerConsole.g_bDumpTableTxt;
+            App.config = new Config();
+            PBLoggerConsole.g_bDumpTableTxt = true;
+            Application.LogCallback on_log = (text, stack, type) => { if (text.Contains(opcode)) sent.Add(text); };
+            Application.logMessageReceived += on_log;
+            return () =>
+            {
+                Application.logMessageReceived -= on_log;
+                PluginApp.network = network;
+                App.config = config;
+                PBLoggerConsole.g_bDumpTableTxt = dump;
+            };
+        }
+
         // the open-function table the server pushes (it replaces the whole table): these functions open
         public static void OpenFuncs(params int[] ids)
         {

@@ -412,15 +412,8 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
-            var network = PluginApp.network;
-            PluginApp.network = new Network(); // a main socket, so the request's fields show in the net log
-            typeof(Network).GetField("_sock", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(PluginApp.network, new Net.GameSocket("main", false));
-            var config = App.config;
-            bool dump = PBLoggerConsole.g_bDumpTableTxt;
-            App.config = new Config();
-            PBLoggerConsole.g_bDumpTableTxt = true; // the request's fields in the net log
             var sent = new List<string>();
-            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_BAOWU_CHIP_OPEN_MIANZHAN")) sent.Add(text); };
+            var undo = LineupView.WatchSends("C2M_BAOWU_CHIP_OPEN_MIANZHAN", sent);
             UnityEngine.GameObject go = null;
             try
             {
@@ -428,17 +421,13 @@ namespace Tests.Features
                 var field = LineupView.Find(go, "zbz_NumInputBox").GetComponentInChildren<UnityEngine.UI.InputField>(true);
                 field.text = "3"; // as the player types the count
                 field.onEndEdit.Invoke("3");
-                UnityEngine.Application.logMessageReceived += on_log;
                 LineupView.Click(go, "btn_buy_equip");
                 Assert.Contains("use_num = 3", Assert.Single(sent));
             }
             finally
             {
-                UnityEngine.Application.logMessageReceived -= on_log;
+                undo();
                 LineupView.Hide(go);
-                PluginApp.network = network;
-                App.config = config;
-                PBLoggerConsole.g_bDumpTableTxt = dump;
             }
         }
 

@@ -667,21 +667,13 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
-            var network = PluginApp.network;
-            PluginApp.network = new Network(); // a main socket, so the request's fields show in the net log
-            typeof(Network).GetField("_sock", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(PluginApp.network, new Net.GameSocket("main", false));
-            var config = App.config;
-            bool dump = PBLoggerConsole.g_bDumpTableTxt;
-            App.config = new Config();
-            PBLoggerConsole.g_bDumpTableTxt = true; // the request's fields in the net log
             var bag = PluginMM.packageControl.model.packageDic;
             bag[-21010101] = new entity.ChItemPackage { equip_id = 21010101, ch_equip_id = -21010101, stack_num = 2 };
             var sent = new List<string>();
-            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2B_MALL_BUY")) sent.Add(text); };
+            var undo = LineupView.WatchSends("C2B_MALL_BUY", sent);
             var panel = new MallBuyPanel();
             panel.ItemInfo = new entity.MallItem { id = 1003, sort_id = 1, equip_id = 21010101, buy_gold = 20, rebate_equip_id = 21010101, sale_end = 2000000000 };
             var buy = LineupView.Show("mallbuypanel.json", panel);
-            UnityEngine.Application.logMessageReceived += on_log;
             try
             {
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
@@ -691,12 +683,9 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Application.logMessageReceived -= on_log;
+                undo();
                 LineupView.Hide(buy);
                 bag.Remove(-21010101);
-                PluginApp.network = network;
-                App.config = config;
-                PBLoggerConsole.g_bDumpTableTxt = dump;
             }
         }
 
@@ -706,19 +695,11 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
-            var network = PluginApp.network;
-            PluginApp.network = new Network(); // a main socket, so the request's fields show in the net log
-            typeof(Network).GetField("_sock", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(PluginApp.network, new Net.GameSocket("main", false));
-            var config = App.config;
-            bool dump = PBLoggerConsole.g_bDumpTableTxt;
-            App.config = new Config();
-            PBLoggerConsole.g_bDumpTableTxt = true; // the request's fields in the net log
             var sent = new List<string>();
-            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2B_MALL_BUY")) sent.Add(text); };
+            var undo = LineupView.WatchSends("C2B_MALL_BUY", sent);
             var panel = new MallBuyPanel();
             panel.ItemInfo = new entity.MallItem { id = 1001, sort_id = 1, equip_id = 21010101, buy_gold = 20, sale_end = 2000000000 };
             var buy = LineupView.Show("mallbuypanel.json", panel);
-            UnityEngine.Application.logMessageReceived += on_log;
             try
             {
                 var field = LineupView.Find(buy, "ndSelectNum").GetComponentInChildren<UnityEngine.UI.InputField>(true);
@@ -729,11 +710,8 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Application.logMessageReceived -= on_log;
+                undo();
                 LineupView.Hide(buy);
-                PluginApp.network = network;
-                App.config = config;
-                PBLoggerConsole.g_bDumpTableTxt = dump;
             }
         }
 
