@@ -94,6 +94,43 @@ namespace Tests.Features
             }
         }
 
+        // a row whose reward is to take draws its reward items (the table's stand-in rows named no items: the first
+        // row threw and the rows after it never drew), and its "get" asks for that row's achievement
+        [Fact]
+        public void ClaimableRowDrawsItsRewardsAndAsksForItsAchievement()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            DB.ParseAndInitCsvData("AchieveStamp", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "AchieveStamp.xml")));
+            var model = PluginMM.achieve.model;
+            var sent = new List<string>();
+            var unwatch = LineupView.WatchSends("C2B_ACHIEVESTAMP_GET_REWARD", sent);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("mainrolepanel.json", new AchieveLogic());
+                var msg = new PackAchieveStamp.B2C_ACHIEVESTAMP_INFO();
+                msg.achieves = new List<PackAchieveStamp.one_achieve> { Achieve(1001, 2, 25, false), Achieve(1002, 1, 1, false) };
+                msg.achieve_value = 120;
+                msg.rank = 7;
+                LineupView.Dispatch(PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_ACHIEVESTAMP_INFO);
+                var row = LineupView.Find(go, "achieveitem_1001");
+                Assert.Equal("25/20", LineupView.Find(row, "ProgressBack").transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.NotNull(LineupView.Find(go, "achieveitem_1002"));
+                LineupView.Click(row, "Btn_get");
+                Assert.Single(sent);
+                Assert.Contains("achieve_id = 1001", sent[0]);
+            }
+            finally
+            {
+                unwatch();
+                LineupView.Hide(go);
+                model.my_achieve_list = null;
+                model.achieve_typeDic = null;
+            }
+        }
+
         // a restart (role or account switch) drops the role's achievements: the next role's page draws none of them
         // (the restart's cleared kinds were rebuilt from the previous role's list)
         [Fact]
