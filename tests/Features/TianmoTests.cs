@@ -55,5 +55,37 @@ namespace Tests.Features
                 model.KillerInfo.Remove(32);
             }
         }
+
+        // The boss home's end reaching a player still in its waiting scene (sort 10, no boss home info yet) tells the
+        // event's end (CommonMessagePanel, whose ok leaves the scene); it threw before, on the missing info.
+        [Fact]
+        public void EndInTheWaitingSceneTellsTheEnd()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.bosshome.model;
+            model.Clear(); // as the boss home left: no info
+            var scene_base = PluginMM.scene.model.scene_base;
+            var scene = new entity.SceneBase();
+            scene.scene_sort_id = entity.SceneDefs.SCENE_SORT_ID_TIANMO_PRE;
+            PluginMM.scene.model.scene_base = scene;
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                var end = new PKM2C_TIANMO_END();
+                end.kill_boss_gcid = 77;
+                end.killer_nick = "Bob";
+                LineupView.Dispatch(PKM2C_TIANMO_END.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_TIANMO_END);
+                Assert.Contains(shown, p => p is CommonMessagePanel);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                mygui2.UIManager.HidePanel("CommonMessagePanel");
+                PluginMM.scene.model.scene_base = scene_base;
+                model.Clear();
+            }
+        }
     }
 }

@@ -295,6 +295,10 @@ internal class BossHomeModel : Model
 			return;
 		}
 		PKM2C_TIANMO_END pKM2C_TIANMO_END = (PKM2C_TIANMO_END)obj;
+		if (_info == null)
+		{
+			InitBossHome(); // 等待场景 (sort 10) 里还没有
+		}
 		_info.killer_boss_cid = pKM2C_TIANMO_END.kill_boss_gcid;
 		_info.killer_boss_nick = pKM2C_TIANMO_END.killer_nick;
 		if (this.EventEnd != null)
