@@ -1,3 +1,6 @@
+extern alias server;
+using System.Collections.Generic;
+using System.IO;
 using PackTollgateBX;
 using Xunit;
 
@@ -55,6 +58,50 @@ namespace Tests.Features
             {
                 model.TollgateBXAttackedEvent -= on_attacked;
                 model.TollgateBXDiscoverEvent -= on_discover;
+                model.OnRestart();
+            }
+        }
+
+        // The result panel after an attack (TollgateBXJieSuanPanel, tollgatebxjiesuanpanel.json) lists the attack's
+        // reward items; its item (name and item box) threw as the panel showed before, the view's item lacked them.
+        [Fact]
+        public void ResultPanelListsTheAttacksRewards()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("TollgateBXBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TollgateBXBase.xml")));
+            GoddessPartyTests.LoadItems(repo); // the reward item 21010101
+            var model = PluginMM.tollgate_bx.model;
+            var ins = new TollgateBXIns();
+            ins.id = 7;
+            ins.chapter_id = 1;
+            ins.hp = 10000;
+            var discover = new B2C_TOLLGATE_BX_DISCOVER();
+            discover.tollgate_bx_ins = ins;
+            discover.is_online_rsp = true;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_TOLLGATE_BX_DISCOVER, discover));
+                var attack = new B2C_TOLLGATE_BX_ATTACK();
+                attack.chapter_id = 1;
+                attack.harm = 2500;
+                attack.is_kill = false;
+                attack.bx_ins_hp = 7500;
+                attack.reward_equips = new System.Collections.Hashtable();
+                attack.reward_equips[21010101] = 2;
+                LineupView.Dispatch(B2C_TOLLGATE_BX_ATTACK.GetPBMsgInfo(), attack, OpCodes_S2C.B2C_TOLLGATE_BX_ATTACK);
+                go = LineupView.Show("tollgatebxjiesuanpanel.json", new TollgateBXJieSuanPanel());
+                var list = LineupView.Find(go, "$theRewardprops").transform;
+                var items = new List<UnityEngine.GameObject>();
+                foreach (UnityEngine.Transform t in list)
+                    if (t.gameObject.activeSelf)
+                        items.Add(t.gameObject);
+                Assert.Equal(DB.EquipBaseMap[21010101].title, Assert.Single(items).transform.Find("item_name").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
                 model.OnRestart();
             }
         }
