@@ -328,6 +328,20 @@ namespace Tests.GameBase
             }
         }
 
+        // a second start shows the account the last start logged in with (prefs.ini's "account") in the login panel, and
+        // "enter" logs in with it (the panel set the shown text only, which the input field's own empty text replaced)
+        [Fact]
+        public void SecondStartShowsTheLastAccount()
+        {
+            Directory.CreateDirectory(Path.Combine(_dir, "persistent"));
+            File.WriteAllText(Path.Combine(_dir, "persistent", "prefs.ini"), "account=tester\n");
+            Assert.True(StartToEnterPanel(), "status:" + App.BigLoadingMessage + "\n" + _server_log);
+            Func<object> login = () => Get(Static("BaseMM", "login"), "_login_panel");
+            Assert.True(Pump(() => login() != null && (bool)Get(login(), "Visible")));
+            Call(login(), "OnClick", "btn_enter");
+            Assert.Equal("tester", (string)Get(Get(LoginModel(), "account_info"), "account"));
+        }
+
         [Fact]
         public void EmptyAccountIsRefusedWithTheLoginMessage()
         {

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UI): InputField; setting text validates it (content type, character limit), shows it
 // in its Text child and raises onValueChanged and this game's "Change" UI event; ending the edit raises onEndEdit.
+// It is one of this game's ITextOwners: the game's SetText on an input field sets its text.
 using System;
 using System.Text;
 using UnityEngine.Events;
@@ -8,7 +9,7 @@ using UnityEngine.EventSystems;
 namespace UnityEngine.UI
 {
     [AddComponentMenu("UI/Input Field", 31)]
-    public class InputField : Selectable, IPointerClickHandler, ISubmitHandler, IUpdateSelectedHandler, ICanvasElement
+    public class InputField : Selectable, IPointerClickHandler, ISubmitHandler, IUpdateSelectedHandler, ICanvasElement, ITextOwner
     {
         public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
         public enum InputType { Standard, AutoCorrect, Password }
