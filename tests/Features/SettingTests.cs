@@ -72,11 +72,16 @@ namespace Tests.Features
                 Tap(go, "Tog_EffectSound"); // the sound toggle
                 Assert.Equal(!sound, config.sound_enable);
                 Assert.Equal(config.sound_enable ? 1 : 0, PluginMM.system.model.sys_config.open_sound);
+                // the fight shows (视频渲染) are switches of their own: fight text goes off, the other two stay on
+                Tap(go, "Tog_fight_text");
+                Assert.False(config.show_fight_text);
+                Assert.True(config.show_fight_partical && config.show_fight_effect);
             }
             finally
             {
                 Application.logMessageReceived -= on_log;
                 config.sound_enable = sound;
+                config.show_fight_text = true;
                 BaseApp.config = saved;
                 loader.server_proxy = proxy;
                 App.sdk = sdk;
