@@ -47,6 +47,7 @@ namespace Tests.Features
             if (proxy == null)
                 loader.server_proxy = new ServerInfoProxy(); // as the login makes it (no contacts)
             bool sound = config.sound_enable;
+            int vip = PluginMM.system.model.sys_config.open_vip;
             try
             {
                 if (DB.AreaBaseList.Count == 0)
@@ -76,12 +77,17 @@ namespace Tests.Features
                 Tap(go, "Tog_fight_text");
                 Assert.False(config.show_fight_text);
                 Assert.True(config.show_fight_partical && config.show_fight_effect);
+                // the VIP switch (Tog_Closemarry, in Panel_Voice) sends its character config and keeps it
+                Tap(go, "Tog_Closemarry");
+                Assert.Contains(sent, x => x.Contains("C2B_CHARACTER_CONFIG_SET"));
+                Assert.Equal(1, PluginMM.system.model.sys_config.open_vip);
             }
             finally
             {
                 Application.logMessageReceived -= on_log;
                 config.sound_enable = sound;
                 config.show_fight_text = true;
+                PluginMM.system.model.sys_config.open_vip = vip;
                 BaseApp.config = saved;
                 loader.server_proxy = proxy;
                 App.sdk = sdk;
