@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackZhanBu;
@@ -109,6 +110,42 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+            }
+        }
+
+        // the held card's go icon (`little_header_icon`) goes to the function of the card's play: card 2 (a daily task
+        // card, wf_type 1003) opens the daily task panel (function 37)
+        [Fact]
+        public void HeldCardsIconOpensItsPlay()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("ZhanBu", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ZhanBu.xml")));
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var task_field = typeof(DailyTaskControl).GetField("m_taskpanel", flags);
+            var dmx_field = typeof(DailyTaskControl).GetField("m_dmxpanel", flags);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                task_field.SetValue(PluginMM.dailytask, null);
+                dmx_field.SetValue(PluginMM.dailytask, null);
+                var panel = new ZhanbuMainPanel();
+                go = LineupView.Show("zhanbumainpanel.json", panel);
+                PluginMM.role.model.role.level = 1; // the open functions' level condition
+                LineupView.OpenFuncs(37, 243);
+                Dispatch(2, false, true);
+                System.Threading.Thread.Sleep(110); // the panel's show waits in real time for the info, then draws the card
+                global::Task.UpdateAll();
+                LineupView.Click(go, "little_header_icon");
+                Assert.True(task_field.GetValue(PluginMM.dailytask) != null || dmx_field.GetValue(PluginMM.dailytask) != null);
+            }
+            finally
+            {
+                task_field.SetValue(PluginMM.dailytask, null);
+                dmx_field.SetValue(PluginMM.dailytask, null);
                 LineupView.Hide(go);
             }
         }
