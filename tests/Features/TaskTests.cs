@@ -291,6 +291,32 @@ namespace Tests.Features
             }
         }
 
+        // LimitTaskPanel takes no close of its own (only a target in progress's Go leaves it): MyPanel2's default
+        // btn_close in its view hides it, as the player could not leave it once every target was fetched.
+        [Fact]
+        public void LimitTaskPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (var n in new[] { "TaskLimitBase", "TaskLimitDetail" })
+                DB.ParseAndInitCsvData(n, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", n + ".xml")));
+            GoddessPartyTests.LoadItems(repo);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                SendLimitChapters(2); // its one target fetched
+                var panel = new LimitTaskPanel();
+                go = LineupView.Show("limittaskpanel.json", panel);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+            }
+            finally
+            {
+                if (go != null)
+                    LineupView.Hide(go);
+                PluginMM.limittask.model.OnRestart();
+            }
+        }
+
         static void SendLimitChapters(params int[] targets_status) // one chapter of task 1 per target (101, 102 ...)
         {
             var msg = new PackTaskLimit.M2C_TASK_LIMIT_GET();
