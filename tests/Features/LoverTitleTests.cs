@@ -1,3 +1,5 @@
+extern alias server;
+using System.IO;
 using PackLoverTitle;
 using Xunit;
 
@@ -37,6 +39,36 @@ namespace Tests.Features
             {
                 model.OnTitleUpdate -= on_update;
                 PluginMM.lovers.model.lovers_info = lovers_info;
+            }
+        }
+
+        // LovertitlePanel (the lovers tab's title button), built from its view: its code takes no close, and the view
+        // lacked MyPanel2's default btn_close, so the panel could not be left; it now carries it
+        [Fact]
+        public void TitlePanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            DB.TitlePageList.Clear();
+            DB.TitleBaseList.Clear();
+            foreach (string table in new[] { "TitleBase", "TitlePage" })
+                DB.ParseAndInitCsvData(table, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            PluginMM.title.model.initDic();
+            PluginMM.title.model.title_Dic[LovertitleModel.LOVER_TITLE_PAGEID] = DB.TitleBaseList.FindAll(x => x.page_id == LovertitleModel.LOVER_TITLE_PAGEID);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var panel = new LovertitlePanel();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("lovertitlepanel.json", panel);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
             }
         }
     }
