@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackJb;
@@ -46,6 +47,54 @@ namespace Tests.Features
             finally
             {
                 model.EventJiebiaoInfoUpdate -= on_update;
+            }
+        }
+
+        static PackCounters.counter Counter(uint id, uint count, uint storeup)
+        {
+            var c = new PackCounters.counter();
+            c.base_id = id;
+            c.count = count;
+            c.now_storeup_count = storeup;
+            return c;
+        }
+
+        // The outdoor task panel (`outdoortaskpanel.json`) with the escort task the outdoor task info gives: its escort
+        // line reads the escort's guard and attack counters (41, 42, as JiebiaoControl's accept does); it read them under
+        // ids no counter has and threw, leaving the line empty; a task not yet started now shows its intro
+        [Fact]
+        public void OutdoorTaskPanelShowsTheEscortTask()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var small_map = PluginMM.mainui.small_map;
+            if (small_map == null)
+                PluginMM.mainui.small_map = new mainui.SmallMapLogic(); // the main UI's small map, no effect on it
+            var counters = PluginMM.counter.model.counters;
+            PluginMM.counter.model.counters = new Dictionary<uint, PackCounters.counter>();
+            PluginMM.counter.model.counters[41] = Counter(41, 0, 3);
+            PluginMM.counter.model.counters[42] = Counter(42, 1, 3);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var info = new PackOutdoor.M2C_OUTDOOR_GET_TASK_INFO();
+                info.task_type = PackOutdoor.TASK_TYPE.JBTask;
+                info.jiebiao = new JBTask();
+                info.jiebiao.type = 0;
+                info.jiebiao.status = 2;
+                info.jiebiao.start_time = 0;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_OUTDOOR_GET_TASK_INFO, info));
+                go = LineupView.Show("outdoortaskpanel.json", new OutdoorTaskPanel());
+                Assert.Equal(Lang.GetString("jb_task_intro_normal"), LineupView.Find(go, "Intro").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.counter.model.counters = counters;
+                PluginMM.mainui.small_map = small_map;
+                PluginApp.network = network;
             }
         }
     }

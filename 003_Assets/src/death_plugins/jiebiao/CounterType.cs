@@ -1,7 +1,7 @@
 // 计数器号 (counter ids the outdoor task panel reads)
 public enum CounterType
 {
-    jb_star = 1001,     // 劫镖星级 value not fixed by the code
-    jb_count = 1002,    // 劫镖次数 value not fixed by the code
+    jb_star = entity.CounterDefs.COUNTER_BASE_ID_JIEBIAO_SHOU,     // 劫镖星级 (the guard counter JiebiaoControl's accept reads)
+    jb_count = entity.CounterDefs.COUNTER_BASE_ID_JIEBIAO_GONG,    // 劫镖次数 (the attack counter)
     XC_star = 1003,     // 林卫任务星级 value not fixed by the code
 }
