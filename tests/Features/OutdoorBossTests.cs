@@ -94,5 +94,39 @@ namespace Tests.Features
             Assert.Equal(ObjCampType.Friend, behavior.GetCamp(self, other));
             Assert.Equal(MainButtonMode.Leave, behavior.GetMainButtonMode());
         }
+
+        // The outdoor task panel (`outdoortaskpanel.json`) with the linwei task: its line reads the linwei tasks'
+        // times counter (19); it read it under an id no counter has and threw, leaving the line empty; with the day's
+        // tasks used up it now says so
+        [Fact]
+        public void OutdoorTaskPanelShowsTheLinweiTasksUsedUp()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var counters = PluginMM.counter.model.counters;
+            PluginMM.counter.model.counters = new Dictionary<uint, PackCounters.counter>();
+            var times = new PackCounters.counter();
+            times.base_id = entity.CounterDefs.COUNTER_BASE_ID_LINWEI_TASK_TIMES;
+            times.count = 5;
+            times.now_storeup_count = 5;
+            PluginMM.counter.model.counters[times.base_id] = times;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var info = new M2C_OUTDOOR_GET_TASK_INFO();
+                info.task_type = TASK_TYPE.LinWeiTask;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_OUTDOOR_GET_TASK_INFO, info));
+                go = LineupView.Show("outdoortaskpanel.json", new OutdoorTaskPanel());
+                Assert.Equal(Lang.GetString("magic_used_fail", 5), LineupView.Find(go, "Title").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.counter.model.counters = counters;
+                PluginApp.network = network;
+            }
+        }
     }
 }
