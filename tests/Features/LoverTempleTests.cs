@@ -41,5 +41,15 @@ namespace Tests.Features
                 model.ClearData();
             }
         }
+
+        // The love task plays in the lover temple's scenes (scene sort SceneDefs.SCENE_SORT_ID_LOVER_TEMPLE, the sort the
+        // scene defs give the temple and its objects' wanfa data): LoveTaskControl is that sort's behaviour (it was
+        // registered under sort 65, a guess the scene defs give the moshendian, so the temple found no behaviour, no panels)
+        [Fact]
+        public void LoveTaskIsTheLoverTempleScenesBehaviour()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            Assert.Same(PluginMM.love_task, PluginMM.scene.GetBehaviour(entity.SceneDefs.SCENE_SORT_ID_LOVER_TEMPLE));
+        }
     }
 }
