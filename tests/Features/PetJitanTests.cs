@@ -348,5 +348,38 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+            // the contract panel's goddess tabs (`btn_zise` ...) list the goddess contracts once the goddess function is
+        // open; the server opens it by its id in entity.OpenFuncDefs (ID_FOR_NVSHENG, 32: GoddessModel asks the same),
+        // and with a guessed id the tab fell back to the pets
+        [Fact]
+        public void ContractPanelGoddessTabListsOnceTheGoddessFunctionIsOpen()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessTests.LoadTables();
+            DB.ShouhunShopQiyueList.Clear();
+            DB.ParseAndInitCsvData("ShouhunShopQiyue", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ShouhunShopQiyue.xml"))
+                + "\n301,2,0,,0,101,0,50\n"); // a contract for goddess 101 (purple)
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1;
+            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+            var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+            funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo { open_func_id = entity.OpenFuncDefs.ID_FOR_NVSHENG, condition = 1 } };
+            OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op));
+            var panel = new QiYuePanel();
+            try
+            {
+                Record.Exception(() => LineupView.Show("qiyuepanel.json", panel));
+                LineupView.Click(panel.gameObject, "btn_zise");
+                Assert.Equal(1, panel.FindChild<UnityEngine.UI.List>("list_god").ItemCount);
+            }
+            finally
+            {
+                LineupView.Hide(panel.gameObject);
+                PluginMM.role.model.role = role;
+                DB.ShouhunShopQiyueList.Clear();
+            }
+        }
     }
 }

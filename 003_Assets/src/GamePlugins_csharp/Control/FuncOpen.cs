@@ -17,7 +17,7 @@ public static class FuncOpen
     public const int QIHUN = 907;                  // value not fixed by the code
     public const int MOJIE_LEVEL = 908;            // value not fixed by the code
     // 女神 / 契约
-    public const int NVSHEN = 909;                 // value not fixed by the code
+    public const int NVSHEN = entity.OpenFuncDefs.ID_FOR_NVSHENG; // 女神 (GoddessModel: IsFuncOpen(32))
     public const int ADVANCED_GODDESS = 910;       // value not fixed by the code
     public const int QiYue = 911;                  // value not fixed by the code
     public const int XiQiQiangHua = 912;           // value not fixed by the code
