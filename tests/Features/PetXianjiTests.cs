@@ -62,6 +62,36 @@ namespace Tests.Features
             Assert.Equal(12, panel.pet_xianji_logic.default_sel_cpid);
         }
 
+        // the daily task's go-to for function 68 (DailyTaskControl.GotoFunction, keyed on entity.OpenFuncDefs ids:
+        // 68 is ID_FOR_XIANJI) opens the xianji panel once the server opens that function; with a guessed id for
+        // FuncOpen.Xianji it only tipped the function closed
+        [Fact]
+        public void DailyTaskGoToXianjiOpensThePanelOnceTheFunctionIsOpen()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var ctrl = PluginMM.petXianjiCtrl;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1;
+            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
+            var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
+            funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo { open_func_id = entity.OpenFuncDefs.ID_FOR_XIANJI, condition = 1 } };
+            OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op));
+            var old = ctrl._main_panel;
+            ctrl._main_panel = null;
+            try
+            {
+                PluginMM.dailytask.GotoFunction(entity.OpenFuncDefs.ID_FOR_XIANJI);
+                Assert.NotNull(ctrl.MainPanel);
+                Assert.True(ctrl.MainPanel.IsShow);
+            }
+            finally
+            {
+                ctrl._main_panel = old;
+                PluginMM.role.model.role = role;
+            }
+        }
+
         // the xianji panel's pet page (PetXianjiLogic, in the shipped view) listens from its init (its handlers were
         // never subscribed): the pets' souls, the refund preview and the offering's answer each redraw the shown page
         [Fact]

@@ -38,7 +38,7 @@ public static class FuncOpen
     public const int ZONGJI_UPGRADE = 925;         // value not fixed by the code
     // 宠物
     public const int PetXianji = 926;              // value not fixed by the code
-    public const int Xianji = 927;                 // value not fixed by the code
+    public const int Xianji = entity.OpenFuncDefs.ID_FOR_XIANJI; // DailyTaskControl.GotoFunction: 68 opens the xianji panel
     public const int PetSpriteGuard_Sprint = 928;  // value not fixed by the code
     public const int FUNCID_PET_HETI_USE_GOOUT = 932;  // value not fixed by the code
     public const int FUNCID_PET_INTENSIFY = 933;       // value not fixed by the code
