@@ -240,11 +240,7 @@ namespace Tests.Features
         [Fact]
         public void LimitTaskPanelFetchesADoneTargetsReward()
         {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            foreach (var n in new[] { "TaskLimitBase", "TaskLimitDetail" })
-                DB.ParseAndInitCsvData(n, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", n + ".xml")));
-            GoddessPartyTests.LoadItems(repo);
+            LoadLimitTables();
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.prof = 1;
@@ -296,11 +292,7 @@ namespace Tests.Features
         [Fact]
         public void LimitTaskPanelClosesByItsCloseButton()
         {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            foreach (var n in new[] { "TaskLimitBase", "TaskLimitDetail" })
-                DB.ParseAndInitCsvData(n, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", n + ".xml")));
-            GoddessPartyTests.LoadItems(repo);
+            LoadLimitTables();
             UnityEngine.GameObject go = null;
             try
             {
@@ -315,6 +307,15 @@ namespace Tests.Features
                     LineupView.Hide(go);
                 PluginMM.limittask.model.OnRestart();
             }
+        }
+
+        static void LoadLimitTables() // the limit task's tables and the stand-in items its rewards name
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (var n in new[] { "TaskLimitBase", "TaskLimitDetail" })
+                DB.ParseAndInitCsvData(n, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", n + ".xml")));
+            GoddessPartyTests.LoadItems(repo);
         }
 
         static void SendLimitChapters(params int[] targets_status) // one chapter of task 1 per target (101, 102 ...)
@@ -342,11 +343,7 @@ namespace Tests.Features
         [Fact]
         public void LimitTaskPanelTurnsToTheNextChapterOnceOneIsFetched()
         {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            foreach (var n in new[] { "TaskLimitBase", "TaskLimitDetail" })
-                DB.ParseAndInitCsvData(n, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", n + ".xml")));
-            GoddessPartyTests.LoadItems(repo);
+            LoadLimitTables();
             UnityEngine.GameObject go = null;
             try
             {
