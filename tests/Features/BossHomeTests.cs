@@ -210,6 +210,50 @@ namespace Tests.Features
             }
         }
 
+        // the waiting scene counts down to the start of the boss home's game (game 3, PK_GAME_TYPE_ID_TIANMO, which
+        // BossHomeControl registers) from the active list; a start 10 minutes away once counted 0 and asked to enter
+        [Fact]
+        public void WaitingSceneCountsTheGamesStart()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("ActiveBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ActiveBase.xml")));
+            var role_model = PluginMM.role.model;
+            var role = role_model.role;
+            role_model.role = new entity.Character();
+            var info = new PackActive.active_info();
+            info.game_type = 3;
+            info.prepare_time = (uint)TimeUtils.GetServerTimeSec();
+            info.start_time = info.prepare_time + 600;
+            info.end_time = info.start_time + 900;
+            var list = new PackActive.PKB2C_ACTIVE_GET_INFO();
+            list.infos = new List<PackActive.active_info> { info };
+            list.finished_list = new List<uint>();
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            UnityEngine.GameObject go = null;
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                LineupView.Dispatch(PackActive.PKB2C_ACTIVE_GET_INFO.GetPBMsgInfo(), list, OpCodes_S2C.PKB2C_ACTIVE_GET_INFO);
+                PluginMM.bosshome_pre.EnterBehavior();
+                var count = (TimeCountDownPanel)shown.Find(p => p is TimeCountDownPanel);
+                go = LineupView.Show("timecountdownpanel.json", count);
+                var left = LineupView.Find(go, "time").GetComponent<UnityEngine.UI.Text>().text;
+                Assert.Contains(left, new[] { TimeUtils.Format_Time_By_Seconds(600, false), TimeUtils.Format_Time_By_Seconds(599, false) });
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                PluginMM.bosshome_pre.LeaveBehavior();
+                list.infos = new List<PackActive.active_info>(); // an empty active list: the team model keeps no game
+                OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_ACTIVE_GET_INFO, list);
+                role_model.role = role;
+            }
+        }
+
         // the boss home's waiting scene (sort 10, stand-in row 50010) takes BossHomePreControl as its behaviour: entering
         // counts down to the start (then its confirm asks to enter), leaving hides the count
         [Fact]

@@ -7,7 +7,7 @@ public enum GameType
     JunBeiWar = 22,  // PK_GAME_TYPE_ID_JUNBEI 军备竞赛
     EmpireWar = 101, // value not fixed by the code
     Boss = 102,      // value not fixed by the code
-    BossHome = 103,  // value not fixed by the code
+    BossHome = 3,    // PK_GAME_TYPE_ID_TIANMO 天魔战 (BossHomeControl registers game 3)
     GameType_BossHome = BossHome, // same game under the boss home list's spelling
     JunXian = 104,   // value not fixed by the code
     TeamDungeon = 105, // value not fixed by the code
