@@ -363,10 +363,7 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.level = 1;
-            int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
-            var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
-            funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo { open_func_id = entity.OpenFuncDefs.ID_FOR_NVSHENG, condition = 1 } };
-            OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op));
+            LineupView.OpenFuncs(entity.OpenFuncDefs.ID_FOR_NVSHENG);
             var panel = new QiYuePanel();
             try
             {
