@@ -131,6 +131,38 @@ namespace Tests.Features
             }
         }
 
+        // the server's info again while the page shows (the model makes its kinds anew): the shown kind's rows draw the
+        // new progress, not the kind the page picked from the first info
+        [Fact]
+        public void ShownPageDrawsTheNextInfosProgress()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            DB.ParseAndInitCsvData("AchieveStamp", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "AchieveStamp.xml")));
+            var model = PluginMM.achieve.model;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("mainrolepanel.json", new AchieveLogic());
+                var msg = new PackAchieveStamp.B2C_ACHIEVESTAMP_INFO();
+                msg.achieves = new List<PackAchieveStamp.one_achieve> { Achieve(1001, 1, 3, false), Achieve(2001, 1, 1, false) };
+                msg.achieve_value = 120;
+                msg.rank = 7;
+                LineupView.Dispatch(PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_ACHIEVESTAMP_INFO);
+                msg.achieves = new List<PackAchieveStamp.one_achieve> { Achieve(1001, 1, 8, false), Achieve(2001, 1, 1, false) };
+                LineupView.Dispatch(PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_ACHIEVESTAMP_INFO);
+                var row = LineupView.Find(go, "achieveitem_1001");
+                Assert.Equal("8/10", LineupView.Find(row, "ProgressBack").transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.my_achieve_list = null;
+                model.achieve_typeDic = null;
+            }
+        }
+
         // a restart (role or account switch) drops the role's achievements: the next role's page draws none of them
         // (the restart's cleared kinds were rebuilt from the previous role's list)
         [Fact]
