@@ -175,6 +175,14 @@ public class OtherRolePanel : MPanelSelTab, IMPanelGetGcid
     protected override void OnInit()
     {
         PluginMM.qishi.model.GetPetTroopAssistConf();
+        // the view request's answer comes after the panel shows: the character page redraws on it
+        PluginMM.other_role.model.OtherRoleUpdateEvent += this._char_info.OnUpdateInfo;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    protected override void OnTerm()
+    {
+        PluginMM.other_role.model.OtherRoleUpdateEvent -= this._char_info.OnUpdateInfo;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

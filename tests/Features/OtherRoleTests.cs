@@ -144,6 +144,45 @@ namespace Tests.Features
             }
         }
 
+        // the role-info panel opened from a tapped role's menu (`askforhelp_btn`) shows at once, before the server's
+        // answer: the answer (B2C_CHARACTERS_VIEW_OTHER) now redraws the shown panel with the role
+        [Fact]
+        public void RoleInfoPanelShownBeforeTheAnswerDrawsTheAnswer()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.gcid = 7;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var panel = new OtherRolePanel();
+                panel.SetRole(90431);
+                go = LineupView.Show("otherrolepanel.json", panel);
+                Assert.Equal("", LineupView.Find(go, "name").GetComponent<UnityEngine.UI.Text>().text);
+
+                var msg = new B2C_CHARACTERS_VIEW_OTHER();
+                msg.character_simple = new ChSimple { gcid = 90431, id = 4, nick = "Bob", prof = 1, level = 30 };
+                msg.item_simple = new ChItemSimple { size = 0, full_jl_level = 0, reach_jewel_lev = 0, reach_strong_lev = 0 };
+                msg.item_simple.items = new System.Collections.Generic.List<PackChItemBar.ChItemBar>();
+                msg.item_simple.item_strongs = new System.Collections.Generic.List<PackChItemBar.ChItemStrong>();
+                msg.title_id = 0;
+                msg.bs_now_suit_id = 0;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, msg)); // as decoded (see above)
+                Assert.Equal("Bob Lv.30", LineupView.Find(go, "name").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                role_model.role = saved_role;
+            }
+        }
+
         // a player in the scene (the server's `appear`) tapped in a safe scene: MainRoleControl hands it to
         // OtherRoleControl.ViewObj, which opens the other-role menu (viewotherrolepanel.json) with the role's name and,
         // for a woman of the same area, the flowers button; `askforhelp_btn` asks the server for the role
