@@ -61,6 +61,38 @@ namespace Tests.Features
             }
         }
 
+        // a restart (role or account switch) drops the role played: the role info shown again (the create-role screen's,
+        // or the next role's) no longer draws its level and gold (RoleModel kept the role; LineupView stands a level-0
+        // role in for the next one)
+        [Fact]
+        public void RestartDropsThePlayedRoleFromTheRoleInfo()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.prof = 1;
+            role_model.role.gender = 1;
+            role_model.role.level = 30;
+            role_model.role.gold = 7777;
+            var logic = new mainui.RoleInfoLogic();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("role_info_root.json", logic);
+                Assert.Equal("30", LineupView.Find(go, "LabelLevel").GetComponent<UnityEngine.UI.Text>().text);
+                role_model.OnRestart();
+                go = LineupView.Reopen("role_info_root.json", logic, go);
+                Assert.Equal("0", LineupView.Find(go, "LabelLevel").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("0", LineupView.Find(go, "LabelGold").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                role_model.role = saved_role;
+            }
+        }
+
         // the role info's lover line redraws when the lovers' fight bonus changes (LoverFightRadixStatusChangeEvent, never
         // subscribed): the lover's coming online (M2C_LOVERS_ONLINE_STATUS) in the boss city 51000 shows it
         [Fact]

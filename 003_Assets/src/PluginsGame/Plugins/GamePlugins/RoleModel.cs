@@ -44,6 +44,11 @@ public class RoleModel : Model
     OpcodeMap.AddCallback(OpCodes_S2C.M2C_CHARACTER_REPLACE_HEADPORTRAIT_FRAME, new OpcodeMap.NetPackProbufCallback(this.RecvChangeHeadFrame), typeof (PackCharacter.M2C_CHARACTER_REPLACE_HEADPORTRAIT_FRAME));
   }
 
+  public override void OnRestart()
+  {
+    this.role = null;
+  }
+
   public string GetPlayerKey(string name)
   {
     return name + JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(226552) + (object) this.role.player_id;
