@@ -142,6 +142,36 @@ namespace Tests.Features
             }
         }
 
+        // a tianfu's percent (#1%# in its intro, the table's effect_value1 a fraction) shows the percent the table holds:
+        // 0.29 showed 28% (the fraction times 100 was cut to an int, 28.999...)
+        [Fact]
+        public void TianfuPanelShowsTheTablesPercent()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
+                LineupView.SendPets();
+                DB.PetTianfuBaseMap[1].effect_value1 = 0.29; // pet 1001's tianfu, intro "max hp +#1%#%"
+                var tianfu = new PetTianfuEffectPanel();
+                tianfu.cur_ch_pet = PluginMM.pet.model.PetsDict[11];
+                go = LineupView.Show("pettianfueffectpanel.json", tianfu);
+                Assert.Contains("max hp +29%", LineupView.Find(go, "word").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                if (go != null)
+                    UnityEngine.Object.DestroyImmediate(go);
+                DB.PetTianfuBaseMap[1].effect_value1 = 0.05;
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
         // another role's pet info (ShowPetInfo with the role's gcid, as the top-1 page's pet taps open it) redraws with
         // that role's pet when the role's answer (B2C_CHARACTERS_VIEW_OTHER) or the pet's (_VIEW_OTHER_CHPET) arrives;
         // the handler was never subscribed (nor to the pet's answer)

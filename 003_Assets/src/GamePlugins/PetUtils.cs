@@ -473,13 +473,13 @@ public static class PetUtils
     {
         string str = tianfu_base.intro;
         str = str.Replace("#1#", tianfu_base.effect_value1.ToString());
-        str = str.Replace("#1%#", ((int)(tianfu_base.effect_value1 * 100)).ToString());
+        str = str.Replace("#1%#", ((int)System.Math.Round(tianfu_base.effect_value1 * 100)).ToString());
         str = str.Replace("#2v#", tianfu_base.effect_value2.ToString());
-        str = str.Replace("#2#", ((int)(tianfu_base.effect_value2 * 100)).ToString());
+        str = str.Replace("#2#", ((int)System.Math.Round(tianfu_base.effect_value2 * 100)).ToString());
         str = str.Replace("#3v#", tianfu_base.effect_value3.ToString());
-        str = str.Replace("#3#", ((int)(tianfu_base.effect_value3 * 100)).ToString());
+        str = str.Replace("#3#", ((int)System.Math.Round(tianfu_base.effect_value3 * 100)).ToString());
         str = str.Replace("#4v#", tianfu_base.effect_value4.ToString());
-        str = str.Replace("#4#", ((int)(tianfu_base.effect_value4 * 100)).ToString());
+        str = str.Replace("#4#", ((int)System.Math.Round(tianfu_base.effect_value4 * 100)).ToString());
         str = str.Replace("\\n", "\n");
 
         if (!is_no_effect && !is_same_tianfu && !is_no_killforce)
