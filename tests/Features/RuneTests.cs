@@ -148,6 +148,69 @@ namespace Tests.Features
             }
         }
 
+        // the rune bar's suit text with four runes of a suit: the four-piece intro's rval.<effect>_percent shows the share
+        // left, (1 - value) as a percent (80% for 0.2); the val.<effect>_percent replace ran first and ate its tail,
+        // leaving "r20%"
+        [Fact]
+        public void LineupRuneBarFourPieceSuitShowsTheShareLeft()
+        {
+            LoadRunes();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the dressed runes' details are asked for
+            UnityEngine.GameObject go = null;
+            var runes = new List<PackRune.RuneItem>();
+            var suit = new entity.EquipSuitBase();
+            suit.id = 46; // a rune suit (RuneConfig.rune_suit_2_pic_id)
+            suit.equip_ids = new int[] { 10704601, 10704602, 10704603, 10704604 };
+            suit.effect_values1 = new System.Collections.Hashtable { { "max_hp_perc", 0.1 } };
+            suit.effect_values3 = new System.Collections.Hashtable { { "reduce_harm_perc", 0.2 } };
+            suit.suit_2_title = "two";
+            suit.suit_2_intro = "hp val.max_hp_perc_percent";
+            suit.suit_4_title = "four";
+            suit.suit_4_intro = "harm taken rval.reduce_harm_perc_percent";
+            try
+            {
+                DB.EquipSuitBaseMap.Add(46, suit);
+                for (int i = 0; i < 4; i++)
+                {
+                    var rune = new entity.EquipZBBase();
+                    rune.id = suit.equip_ids[i];
+                    rune.equip_sort_id = 1070 + i;
+                    rune.title = "suit rune";
+                    rune.quality = 3;
+                    rune.suit_id = 46;
+                    DB.EquipBaseMap[rune.id] = rune;
+                    runes.Add(Rune(1070 + i, rune.id, 910 + i));
+                }
+                LineupView.SendPets();
+                var bar = new RuneItemBar();
+                bar.bar_id = 0;
+                bar.items = runes;
+                var info = new M2C_RUNE_GET_INFO();
+                info.itembars = new List<RuneItemBar> { bar };
+                int opcode = (int)OpCodes_S2C.M2C_RUNE_GET_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_RUNE_GET_INFO.GetPBMsgInfo(), info, opcode)));
+
+                PetZhRongMainPanel panel;
+                go = LineupView.Show(out panel);
+                string text = LineupView.Find(go, "label_color").GetComponent<UnityEngine.UI.Text>().text;
+                Assert.Contains("hp 10%", text);
+                Assert.Contains("harm taken 80%", text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                foreach (int id in suit.equip_ids)
+                    DB.EquipBaseMap.Remove(id);
+                DB.EquipSuitBaseMap.ClearData();
+                PluginMM.equipControl.model.OnRestart();
+                PluginMM.pet.model.OnRestart();
+                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the bars empty again
+                PluginApp.network = network;
+            }
+        }
+
         // the rune tips (RuneTipsPanel, from the lineup's dressed cell) listen to the role's equipment from their init
         // (their handler was never subscribed): the rune's details, asked for as the tips show, put its level on the icon
         [Fact]

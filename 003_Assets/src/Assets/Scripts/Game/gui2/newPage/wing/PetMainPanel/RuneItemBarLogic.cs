@@ -192,9 +192,9 @@ internal class RuneItemBarLogic : UILogic
                 foreach (DictionaryEntry e in suit_info.effect_values3)
                 {
                     double val = Convert.ToDouble(e.Value) * change_val;
+                    suit_four_intro = suit_four_intro.Replace("rval." + e.Key + "_percent", ((1 - val) * 100) + "%");
                     suit_four_intro = suit_four_intro.Replace("val." + e.Key + "_percent", (val * 100) + "%");
                     suit_four_intro = suit_four_intro.Replace("val." + e.Key + "_did", val.ToString());
-                    suit_four_intro = suit_four_intro.Replace("rval." + e.Key + "_percent", ((1 - val) * 100) + "%");
                 }
                 suit_info_text += HtmlUtils.SetColor(suit_info.suit_4_title + ":" + suit_four_intro + "\n", StyleId);
             }
