@@ -133,6 +133,38 @@ namespace Tests.Features
             Assert.Equal(1, back.ex_value);
         }
 
+        // A tap on a bag item (PackagePanel's subitemN, whose OnClick opens the item's tips) opened nothing: the view's
+        // item was a toggle alone, which sends no click; it carries a button beside its toggle.
+        [Fact]
+        public void TapOnABagItemOpensItsTips()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
+                msg.size_show = 60;
+                msg.items = new List<PackChItemPackage.ItemPackage> { Item(1, 21010101, -1, 5), Item(2, 21010901, 702, 4) };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, msg));
+                go = LineupView.Show("packagepanel.json", new PackagePanel(), true);
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                UnityEngine.EventSystems.ExecuteEvents.Execute(LineupView.Find(go, "subitem2"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+                var tips = Assert.IsType<DaojuTipsPanel>(Assert.Single(shown));
+                Assert.Equal(21010901, tips.ch_item_package.equip_id); // the stamina potion, 4 of them, its own
+                Assert.Equal(702, tips.ch_item_package.ch_equip_id);
+                Assert.True(tips.is_player_own_equip);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+            }
+        }
+
         // The storage's messages have plain field names: they go through the game's codec.
         [Fact]
         public void ServerStorageReachesModelThroughCodec()
