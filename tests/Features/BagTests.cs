@@ -37,6 +37,15 @@ namespace Tests.Features
             return i;
         }
 
+        // the bag list's shown item of that name (the list's freed items wait hidden under it)
+        static UnityEngine.GameObject ShownItem(UnityEngine.GameObject go, string name)
+        {
+            foreach (UnityEngine.Transform t in LineupView.Find(go, "scroll view").transform)
+                if (t.name == name && t.gameObject.activeSelf)
+                    return t.gameObject;
+            return null;
+        }
+
         // M2C_CHITEM_PACKAGE_GET's and ItemPackage's field names only hidden strings hold, so the messages are handed on
         // as decoded, without the codec.
         [Fact]
@@ -152,7 +161,7 @@ namespace Tests.Features
                 go = LineupView.Show("packagepanel.json", new PackagePanel(), true);
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
-                UnityEngine.EventSystems.ExecuteEvents.Execute(LineupView.Find(go, "subitem2"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+                UnityEngine.EventSystems.ExecuteEvents.Execute(ShownItem(go, "subitem2"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
                 var tips = Assert.IsType<DaojuTipsPanel>(Assert.Single(shown));
                 Assert.Equal(21010901, tips.ch_item_package.equip_id); // the stamina potion, 4 of them, its own
                 Assert.Equal(702, tips.ch_item_package.ch_equip_id);
@@ -161,6 +170,46 @@ namespace Tests.Features
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+            }
+        }
+
+        // The bag's class tabs (PackagePanel's top_itemN under a big class, BigClassN on the left): a tapped tab kept the
+        // first class's items (OnChange waited for the tabs' names, while the Change comes from the lists' own toggle
+        // groups, top_subitem_list and default_left_list, which the code looks up by those names); a class drawn again shows
+        // all its items (the view's list stretched its first item over the list's height, so a redraw drew that one only).
+        [Fact]
+        public void TappedClassTabShowsItsItems()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
+                msg.size_show = 60;
+                msg.items = new List<PackChItemPackage.ItemPackage> { Item(1, 21010101, -1, 5), Item(2, 21020101, 702, 3), Item(3, 21010102, 703, 4), Item(4, 21010901, 704, 2) };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, msg));
+                var panel = new PackagePanel();
+                go = LineupView.Show("packagepanel.json", panel, true);
+                Assert.NotNull(ShownItem(go, "subitem1")); // props: the potion
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                UnityEngine.EventSystems.ExecuteEvents.Execute(LineupView.Find(go, "top_item3"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+                Assert.Equal(3, panel.CurType); // gems: the gem
+                Assert.NotNull(ShownItem(go, "subitem2"));
+                Assert.Null(ShownItem(go, "subitem1"));
+                UnityEngine.EventSystems.ExecuteEvents.Execute(LineupView.Find(go, "BigClass8"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+                Assert.Equal(9, panel.CurType); // chips: its first class, the equipment chips
+                UnityEngine.EventSystems.ExecuteEvents.Execute(LineupView.Find(go, "top_item12"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+                Assert.Equal(12, panel.CurType); // the goddess chips
+                Assert.NotNull(ShownItem(go, "subitem3"));
+                UnityEngine.EventSystems.ExecuteEvents.Execute(LineupView.Find(go, "BigClass1"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+                Assert.Equal(2, panel.CurType); // back to the props: both of them, the potions drawn again
+                Assert.NotNull(ShownItem(go, "subitem1"));
+                Assert.NotNull(ShownItem(go, "subitem4"));
+            }
+            finally
+            {
                 LineupView.Hide(go);
             }
         }

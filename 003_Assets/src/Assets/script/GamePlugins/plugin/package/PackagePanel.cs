@@ -657,7 +657,7 @@ public class PackagePanel : MyPanel2
             updatePetSplitBox();
             return;
         }
-        if (id.StartsWith("BigClass"))
+        if (id == "default_left_list")
         {
             for (int i = 0; i < m_mainMenuList.ItemCount; ++i)
             {
@@ -682,7 +682,7 @@ public class PackagePanel : MyPanel2
             }
             return;
         }
-        if (id.StartsWith("top_item"))
+        if (id == "top_subitem_list")
         {
             for (int i = 0; i < m_subMenuList.ItemCount; ++i)
             {
