@@ -214,6 +214,48 @@ namespace Tests.Features
             }
         }
 
+        // The rename card's use (its tips' btn1: ResolveItemFunctionClick 18) opens RenamePanel, which had no view (an
+        // empty canvas the player could not leave, and no name to type): on its view the held card's tip shows, a typed
+        // name goes out with btn_make_sure (C2M_CHARACTER_RENAME) and btn_close leaves it.
+        [Fact]
+        public void RenameCardOpensTheRenamePanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            DB.EquipBaseMap[21011403] = new entity.EquipDJBase { id = 21011403, equip_sort_id = 2201, title = "rename card", stack_num = 99, quality = 2, package_type = 2, is_use = 1 };
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            var sent = new List<string>();
+            Action restore = null;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
+                msg.size_show = 60;
+                msg.items = new List<PackChItemPackage.ItemPackage> { Item(1, 21011403, 801, 1) };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, msg));
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                PluginMM.packageControl.ResolveItemFunctionClick(18, PluginMM.packageControl.model.packageDic[1]);
+                Assert.IsType<RenamePanel>(Assert.Single(shown));
+                var panel = new RenamePanel(); // as ShowRenamePanel makes it, placed on its view
+                go = LineupView.Show("renamepanel.json", panel, true);
+                Assert.Equal("LANG_TIP_FOR_USARENAME7", LineupView.Find(go, "tip_not_vip").GetComponent<UnityEngine.UI.Text>().text); // the card is held
+                restore = LineupView.WatchSends("C2M_CHARACTER_RENAME", sent);
+                LineupView.Find(go, "txt_input").GetComponent<UnityEngine.UI.InputField>().text = "Bob";
+                LineupView.Click(go, "btn_make_sure");
+                Assert.Contains(sent, x => x.Contains("Bob"));
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+            }
+            finally
+            {
+                if (restore != null)
+                    restore();
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                DB.EquipBaseMap.Remove(21011403);
+            }
+        }
+
         // The storage's messages have plain field names: they go through the game's codec.
         [Fact]
         public void ServerStorageReachesModelThroughCodec()
