@@ -311,6 +311,43 @@ namespace Tests.Features
             }
         }
 
+        // two channels hidden one after the other (WORLD, then GANG) both stay ticked, as both stay hidden in the model
+        // (the view's channel list let one be ticked at a time: WORLD showed unticked while world chat stayed hidden)
+        [Fact]
+        public void DisableChannelPanelKeepsEachHiddenChannelTicked()
+        {
+            Init();
+            var model = PluginMM.chat_sys.model;
+            var config = BaseApp.config;
+            if (config == null)
+                BaseApp.config = new UnityEngine.GameObject("config").AddComponent<BaseConfig>(); // as BaseApp's start makes it
+            var saved = new Dictionary<int, bool>(model.m_selected_channels);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                model.m_selected_channels.Clear();
+                go = LineupView.Show("chatdisablechannelpanel.json", new ChatDisableChannelPanel());
+                foreach (string name in new[] { "WORLD", "GANG" })
+                {
+                    var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                    ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                    LineupView.Click(go, name); // the player's tap reaches the channel's button and its toggle
+                    LineupView.Find(go, name).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                }
+                Assert.True(model.m_selected_channels[entity.ChatDefs.CHAT_TYPE_WORLD]);
+                Assert.True(LineupView.Find(go, "WORLD").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(LineupView.Find(go, "GANG").GetComponent<UnityEngine.UI.Toggle>().isOn);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.m_selected_channels.Clear();
+                foreach (var kv in saved)
+                    model.m_selected_channels[kv.Key] = kv.Value;
+                BaseApp.config = config;
+            }
+        }
+
         // the chat panel (opened with the pigeon dialog by the daily task's function 82): `btn_name_emotion` opens the
         // emotion list, an emotion item adds its "#N" to the message; `btn_name_pigeon` opens the pigeon dialog again
         [Fact]
