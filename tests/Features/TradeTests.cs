@@ -187,6 +187,42 @@ namespace Tests.Features
             }
         }
 
+        // an expired consignment's 寄售: the typed price goes on sale again by sell_btn (the panel matched the click with the
+        // path "operate/sell_btn", while a click's id is the button's name, so nothing was ever sent)
+        [Fact]
+        public void SellPanelSendsTheTypedPrice()
+        {
+            LoadTables();
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                role_model.role = new entity.Character();
+                role_model.role.level = 1;
+                role_model.role.silver = 6000; // the sell fee is 5000
+                LineupView.OpenFuncs(179); // selling
+                var panel = new TradeJishouPanel();
+                panel.trade_item = new TradeJishouItemData(new entity.CharacterTradePackage { unique_key = "k9", equip_id = 10071004, sale_num = 1 });
+                go = LineupView.Show("tradejishoupanel.json", panel);
+                LineupView.Find(go, "InputField").GetComponent<UnityEngine.UI.InputField>().text = "30"; // the price the player types
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "sell_btn");
+                Assert.Contains(sent, x => x.Contains("C2B_TRADE_REUPLOAD_TRADE_MALL"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                role_model.role = saved_role;
+            }
+        }
+
         // the market page built from its view: a tapped good (its list item, `item_equip N`) opens the equipment tips
         // for that good (EquipTipsPanel, which shows its seller, price and buy button)
         [Fact]

@@ -40,7 +40,7 @@ internal class TradeJishouPanel : MyPanel2
 		{
 			return;
 		}
-		if (id == "operate/sell_btn")
+		if (id == "sell_btn")
 		{
 			GameObject gameObject = base.FindChild("panel_equip_select", false, true);
 			int num = EquipUtils.IsZhBei(this.trade_item.equip_id) ? 1 : gameObject.FindChild<NumberInput>("operate/number_input_new/number_input_min/number_input", false, true).Value;
