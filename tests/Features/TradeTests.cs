@@ -223,6 +223,42 @@ namespace Tests.Features
             }
         }
 
+        // the sell panel's price field takes digits only and no more than fit the price: letters or a long number typed
+        // into it (the field took any text) threw as the sell read the price, and nothing was sent
+        [Fact]
+        public void SellPanelPriceTakesDigitsOnly()
+        {
+            LoadTables();
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                role_model.role = new entity.Character();
+                role_model.role.level = 1;
+                role_model.role.silver = 6000;
+                LineupView.OpenFuncs(179);
+                var panel = new TradeJishouPanel();
+                panel.trade_item = new TradeJishouItemData(new entity.CharacterTradePackage { unique_key = "k9", equip_id = 10071004, sale_num = 1 });
+                go = LineupView.Show("tradejishoupanel.json", panel);
+                LineupView.Find(go, "InputField").GetComponent<UnityEngine.UI.InputField>().text = "x30000000000"; // a slip of the keys
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "sell_btn");
+                Assert.Contains(sent, x => x.Contains("C2B_TRADE_REUPLOAD_TRADE_MALL"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                role_model.role = saved_role;
+            }
+        }
+
         // the market page built from its view: a tapped good (its list item, `item_equip N`) opens the equipment tips
         // for that good (EquipTipsPanel, which shows its seller, price and buy button)
         [Fact]
