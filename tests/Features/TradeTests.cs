@@ -210,46 +210,14 @@ namespace Tests.Features
                 var panel = new TradeJishouPanel();
                 panel.trade_item = new TradeJishouItemData(new entity.CharacterTradePackage { unique_key = "k9", equip_id = 10071004, sale_num = 1 });
                 go = LineupView.Show("tradejishoupanel.json", panel);
-                LineupView.Find(go, "InputField").GetComponent<UnityEngine.UI.InputField>().text = "30"; // the price the player types
+                var price = LineupView.Find(go, "InputField").GetComponent<UnityEngine.UI.InputField>();
+                price.text = "30"; // the price the player types
                 UnityEngine.Application.logMessageReceived += on_log;
                 LineupView.Click(go, "sell_btn");
-                Assert.Contains(sent, x => x.Contains("C2B_TRADE_REUPLOAD_TRADE_MALL"));
-            }
-            finally
-            {
-                UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
-                role_model.role = saved_role;
-            }
-        }
-
-        // the sell panel's price field takes digits only and no more than fit the price: letters or a long number typed
-        // into it (the field took any text) threw as the sell read the price, and nothing was sent
-        [Fact]
-        public void SellPanelPriceTakesDigitsOnly()
-        {
-            LoadTables();
-            Tests.Scene.PluginStart.FireOnAppInit();
-            if (PluginApp.network == null)
-                PluginApp.network = new Network(); // as PluginApp's start makes it
-            var role_model = PluginMM.role.model;
-            var saved_role = role_model.role;
-            var sent = new List<string>();
-            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
-            UnityEngine.GameObject go = null;
-            try
-            {
-                role_model.role = new entity.Character();
-                role_model.role.level = 1;
-                role_model.role.silver = 6000;
-                LineupView.OpenFuncs(179);
-                var panel = new TradeJishouPanel();
-                panel.trade_item = new TradeJishouItemData(new entity.CharacterTradePackage { unique_key = "k9", equip_id = 10071004, sale_num = 1 });
-                go = LineupView.Show("tradejishoupanel.json", panel);
-                LineupView.Find(go, "InputField").GetComponent<UnityEngine.UI.InputField>().text = "x30000000000"; // a slip of the keys
-                UnityEngine.Application.logMessageReceived += on_log;
+                // the field takes digits only, no more than an int price holds: a slip of the keys threw as the sell read it
+                price.text = "x30000000000";
                 LineupView.Click(go, "sell_btn");
-                Assert.Contains(sent, x => x.Contains("C2B_TRADE_REUPLOAD_TRADE_MALL"));
+                Assert.Equal(2, sent.FindAll(x => x.Contains("C2B_TRADE_REUPLOAD_TRADE_MALL")).Count);
             }
             finally
             {
