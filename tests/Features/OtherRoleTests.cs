@@ -51,6 +51,19 @@ namespace Tests.Features
             }
         }
 
+        // the server's answer to a view request: Bob, level 30, no equipment
+        static B2C_CHARACTERS_VIEW_OTHER ViewOther(ulong gcid, int id)
+        {
+            var msg = new B2C_CHARACTERS_VIEW_OTHER();
+            msg.character_simple = new ChSimple { gcid = gcid, id = id, nick = "Bob", prof = 1, level = 30 };
+            msg.item_simple = new ChItemSimple { size = 0, full_jl_level = 0, reach_jewel_lev = 0, reach_strong_lev = 0 };
+            msg.item_simple.items = new System.Collections.Generic.List<PackChItemBar.ChItemBar>();
+            msg.item_simple.item_strongs = new System.Collections.Generic.List<PackChItemBar.ChItemStrong>();
+            msg.title_id = 0;
+            msg.bs_now_suit_id = 0;
+            return msg;
+        }
+
         // the role-info panel (OtherRolePanel, the top-1 page's `btn_avata`): a role of the same area opens it and its
         // character page shows the role the server told of; a role of another area is refused with a tip
         [Fact]
@@ -70,13 +83,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                var msg = new B2C_CHARACTERS_VIEW_OTHER();
-                msg.character_simple = new ChSimple { gcid = 90418, id = 2, nick = "Bob", prof = 1, level = 30 };
-                msg.item_simple = new ChItemSimple { size = 0, full_jl_level = 0, reach_jewel_lev = 0, reach_strong_lev = 0 };
-                msg.item_simple.items = new System.Collections.Generic.List<PackChItemBar.ChItemBar>();
-                msg.item_simple.item_strongs = new System.Collections.Generic.List<PackChItemBar.ChItemStrong>();
-                msg.title_id = 0;
-                msg.bs_now_suit_id = 0;
+                var msg = ViewOther(90418, 2);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, msg)); // as decoded (see above)
 
                 PluginMM.other_role.ShowRole((1UL << 32) | 90418); // another area
@@ -117,13 +124,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                var msg = new B2C_CHARACTERS_VIEW_OTHER();
-                msg.character_simple = new ChSimple { gcid = 90419, id = 3, nick = "Bob", prof = 1, level = 30 };
-                msg.item_simple = new ChItemSimple { size = 0, full_jl_level = 0, reach_jewel_lev = 0, reach_strong_lev = 0 };
-                msg.item_simple.items = new System.Collections.Generic.List<PackChItemBar.ChItemBar>();
-                msg.item_simple.item_strongs = new System.Collections.Generic.List<PackChItemBar.ChItemStrong>();
-                msg.title_id = 0;
-                msg.bs_now_suit_id = 0;
+                var msg = ViewOther(90419, 3);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, msg)); // as decoded (see above)
                 var panel = new OtherRolePanel();
                 panel.SetRole(90419);
@@ -165,13 +166,7 @@ namespace Tests.Features
                 go = LineupView.Show("otherrolepanel.json", panel);
                 Assert.Equal("", LineupView.Find(go, "name").GetComponent<UnityEngine.UI.Text>().text);
 
-                var msg = new B2C_CHARACTERS_VIEW_OTHER();
-                msg.character_simple = new ChSimple { gcid = 90431, id = 4, nick = "Bob", prof = 1, level = 30 };
-                msg.item_simple = new ChItemSimple { size = 0, full_jl_level = 0, reach_jewel_lev = 0, reach_strong_lev = 0 };
-                msg.item_simple.items = new System.Collections.Generic.List<PackChItemBar.ChItemBar>();
-                msg.item_simple.item_strongs = new System.Collections.Generic.List<PackChItemBar.ChItemStrong>();
-                msg.title_id = 0;
-                msg.bs_now_suit_id = 0;
+                var msg = ViewOther(90431, 4);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, msg)); // as decoded (see above)
                 Assert.Equal("Bob Lv.30", LineupView.Find(go, "name").GetComponent<UnityEngine.UI.Text>().text);
             }
