@@ -154,6 +154,16 @@ namespace Tests.Features
             }
         }
 
+        // the preview (EquipPreviewPanel) dresses the role in an avatar (sort 1013) by its res id of the role's
+        // profession and gender (DBUtils.GetEquipResId reads six, one a profession and gender)
+        [Fact]
+        public void AvatarPreviewDressesEveryProfessionAndGenderInItsModel()
+        {
+            LoadTables();
+            Assert.Equal(1101, ObjUtils.GetRoleResId(10130001, 1, 1));
+            Assert.Equal(1302, ObjUtils.GetRoleResId(10130001, 2, 3));
+        }
+
         [Fact]
         public void AvatarChipTipsOfferThePreviewWhichDressesTheRoleInItsAvatar()
         {
