@@ -657,7 +657,7 @@ public class PackagePanel : MyPanel2
             updatePetSplitBox();
             return;
         }
-        if (id == "default_left_list")
+        if (id.StartsWith("BigClass"))
         {
             for (int i = 0; i < m_mainMenuList.ItemCount; ++i)
             {
@@ -682,7 +682,7 @@ public class PackagePanel : MyPanel2
             }
             return;
         }
-        if (id == "top_subitem_list")
+        if (id.StartsWith("top_item"))
         {
             for (int i = 0; i < m_subMenuList.ItemCount; ++i)
             {
