@@ -57,5 +57,40 @@ namespace Tests.Features
                     PluginMM.obj.RemoveObject(obj.Data.aoi_id);
             }
         }
+
+        // the main role's target dies (M2C_GAMEOBJ_DEAD, then the object's death step): the main role lets it go, so the
+        // main UI's target frame (TargetInfoLogic) hides instead of keeping the dead one; ObjBehaviour._Die never marked
+        // the death as shown, so IsAnimDie, which UpdateTarget waits for, stayed false
+        [Fact]
+        public void DeadTargetIsLetGo()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var main_field = PluginMM.mainRole.GetType().GetField("_main_behaviour", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var update_target = PluginMM.mainRole.GetType().GetMethod("UpdateTarget", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var main_role = main_field.GetValue(PluginMM.mainRole);
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new Character { prof = 1 };
+            List<ObjBehaviour> objs = ShengBeiTests.PlayersInCity(1, 83);
+            objs[1].Data.appear = new RoleAppearData { gcid = 83, nick = "Bob", prof = 1, gender = 2, level = 12 };
+            try
+            {
+                main_field.SetValue(PluginMM.mainRole, objs[0]);
+                PluginMM.mainRole.SetTarget(objs[1], false);
+                var dead = new PackFight.M2C_GAMEOBJ_DEAD();
+                dead.aoi_id = 83;
+                LineupView.Dispatch(PackFight.M2C_GAMEOBJ_DEAD.GetPBMsgInfo(), dead, OpCodes_S2C.M2C_GAMEOBJ_DEAD);
+                objs[1].StartDie(true); // ObjectControl's death step, once the death time has come
+                update_target.Invoke(PluginMM.mainRole, null);
+                Assert.Null(PluginMM.mainRole.GetMainRoleTarget());
+            }
+            finally
+            {
+                PluginMM.mainRole.SetTarget(null, false);
+                main_field.SetValue(PluginMM.mainRole, main_role);
+                PluginMM.role.model.role = role;
+                foreach (ObjBehaviour obj in objs)
+                    PluginMM.obj.RemoveObject(obj.Data.aoi_id);
+            }
+        }
     }
 }

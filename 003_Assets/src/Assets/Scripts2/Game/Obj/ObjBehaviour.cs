@@ -222,6 +222,7 @@ public partial class ObjBehaviour : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	IEnumerator _Die(bool is_attack)
 	{
+		_show_die = true;
 		while (true)
 		{
 			yield break;
