@@ -1,4 +1,8 @@
+extern alias server;
 using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Tests.Features
@@ -7,6 +11,7 @@ namespace Tests.Features
 
     // The network's maintenance notice: the game socket's packet op 5 (its body the milliseconds left) marks the main
     // socket in maintenance, and NetworkControl then shows MaintainPanel with the seconds left, down to 0.
+    // The server's punish notice shows the common alert (SimpleAlert, its view in the player's Resources).
     [Collection("UnityPlayerLoop")]
     public class NetworkTests
     {
@@ -40,6 +45,43 @@ namespace Tests.Features
             {
                 LineupView.Hide(go);
                 PluginApp.network = network;
+            }
+        }
+
+        // the server's punish notice (B2C_CHARACTERS_FAN_WAIGUA, type 1) shows SimpleAlert over the page with its
+        // message and a button that closes it (the alert's built-in view was not shipped: it showed empty, with
+        // nothing to close it)
+        [Fact]
+        public void PunishNoticeShowsAnAlertItsButtonCloses()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as UIManager's start: the panels' stack
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            string data_dir = Environment.GetEnvironmentVariable("STANDIN_DATA_DIR");
+            Environment.SetEnvironmentVariable("STANDIN_DATA_DIR", Path.Combine(repo, "001_Obdelor")); // the player's Resources
+            var list = (System.Collections.Generic.List<mygui2.MyPanel2>)typeof(mygui2.MyPanel2)
+                .GetField("_show_panel_list", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            SimpleAlert alert = null;
+            try
+            {
+                var ht = new Hashtable { { "type", 1 }, { "errorcode", 5 } };
+                Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_CHARACTERS_FAN_WAIGUA, true, ht));
+                alert = list.OfType<SimpleAlert>().Last();
+                for (int i = 0; i < 20 && !alert.Visible; i++)
+                    UnityEngine.StandInLoop.Frame(0.02f);
+                Assert.True(alert.Visible);
+                var btn1 = LineupView.Find(alert.gameObject, "btn1");
+                Assert.True(btn1.activeSelf);
+                Assert.Equal("知道了", btn1.transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text);
+                LineupView.Click(alert.gameObject, "btn1");
+                Assert.False(alert.IsShow);
+            }
+            finally
+            {
+                if (alert != null && alert.Visible)
+                    alert.Hide();
+                Environment.SetEnvironmentVariable("STANDIN_DATA_DIR", data_dir);
             }
         }
     }
