@@ -475,5 +475,41 @@ namespace Tests.Features
                 Lang.LoadString("toplist_my_rank_unknow=toplist_my_rank_unknow");
             }
         }
+
+        // The mount equip page (ZuoqiEquipLogic) shows the horse's four equipment slots (bars 19-22): a piece dressed from
+        // the bag into the first slot (the bar's update, M2C_CHITEM_BAR_ITEM_UPDATE, handed over decoded: its field names
+        // are hidden strings) now shows in the open page's slot (its OnGetEqupipUpdate never heard EquipBarModel's event, so
+        // the slot stayed empty until the page was opened again).
+        [Fact]
+        public void EquipPageShowsAPieceDressedIntoItsSlot()
+        {
+            string repo = StartMountPage();
+            DB.EquipZBBaseList.Clear(); // the equipment, mapped by id as DB.PostLoad_SelectRole maps EquipZBBase
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            DB.PackageTypeList.Clear(); // an empty bag, which checks its red flags on a bar's update
+            DB.ParseAndInitCsvData("PackageType", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PackageType.xml")));
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, new PackChItemPackage.M2C_CHITEM_PACKAGE_GET
+                { size_show = 60, items = new System.Collections.Generic.List<PackChItemPackage.ItemPackage>() }));
+            PluginMM.zuoqi.model.ChHorseInfoData = new entity.ChHorse { id = 3002 };
+            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            try
+            {
+                var slot = LineupView.Find(go, "po_1");
+                Assert.True(LineupView.Find(slot, "canenhance").activeSelf); // empty, nothing in the bag to dress
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_ITEM_UPDATE,
+                    new PackChItemBar.M2C_CHITEM_BAR_ITEM_UPDATE { order_by = 19, equip_id = 10071006, ch_equip_id = 901, item_type = 0 }));
+                Assert.False(LineupView.Find(slot, "canenhance").activeSelf);
+                Assert.Equal(901, ((entity.ChItemBar)mygui_ext.GetData(slot)).ch_equip_id); // its tap opens this piece's tips
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.equipBarControl.model.chItemBarDic.Remove(19);
+                PluginMM.packageControl.model.OnRestart();
+            }
+        }
     }
 }

@@ -37,6 +37,7 @@ public class ZuoqiEquipLogic : UILogic
         this.m_horseRoom.RotateY = 90f;
         this.m_horseRoom.SetCameraAdjust(3.4f, 8.9f, -0.88f);
         PluginMM.toplist.model.ToplistUpdateEvent += this.updateview;
+        PluginMM.equipBarControl.model.OnEquipBarItemUpdate += this.OnGetEqupipUpdate;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -254,6 +255,7 @@ public class ZuoqiEquipLogic : UILogic
     protected override void OnTerm()
     {
         PluginMM.toplist.model.ToplistUpdateEvent -= this.updateview;
+        PluginMM.equipBarControl.model.OnEquipBarItemUpdate -= this.OnGetEqupipUpdate;
         if (!this.m_horseRoom)
         {
             return;
