@@ -473,5 +473,58 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // The main UI's right tip bar (RightTipBar, righttipbar.json) tells of a better piece come into the bag (the bag's
+        // GetGoodItem); a tap on the tip dresses it (C2M_CHITEM_BAR_DRESS). The tap did nothing: the bar names each tip
+        // TipItem while its click waits for ItemTip, and the view's tip took no tap itself (only its inner button, which
+        // holds no tip) and lacked its item box's children.
+        [Fact]
+        public void RightTipBarTapDressesTheBetterPiece()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var ch = new PackChEquip.ChEquip(); // the piece's details: bound, so it dresses without the binding box
+            ch.id = 9403;
+            ch.equip_id = 10071006;
+            ch.is_bind = 1;
+            var info = new PackChEquip.M2C_CH_EQUIP_GET();
+            info.arr_ch_equip = new List<PackChEquip.ChEquip> { ch };
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
+                Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
+            var bars = PluginMM.equipBarControl.model.chItemBarDic;
+            var saved = new Dictionary<int, entity.ChItemBar>(bars);
+            bars.Clear(); // nothing dressed: the piece is better
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            var bar = new mainui.RightTipBar();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("righttipbar.json", bar);
+                bar.AddTip(new entity.ChItemPackage { order_by = 4, equip_id = 10071006, ch_equip_id = 9403, stack_num = 1 });
+                var tip = go.GetComponent<UnityEngine.UI.List>().GetItem(0);
+                var last = (Dictionary<object, int>)typeof(TimeUtils).GetField("_freq_last_times", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+                last["ItemTip"] = -100000; // the tap's guard counts from the game's start
+                UnityEngine.Application.logMessageReceived += on_log;
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                UnityEngine.EventSystems.ExecuteEvents.Execute(UnityEngine.EventSystems.ExecuteEvents.GetEventHandler<UnityEngine.EventSystems.IPointerClickHandler>(
+                    LineupView.Find(tip, "buttons")), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler); // a tap on its button
+                Assert.Contains(sent, x => x.Contains("C2M_CHITEM_BAR_DRESS"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                mainui.MainUIPanelBase._main_ui_list.Remove(bar);
+                PluginMM.equipControl.model.ChEquipDic.Remove(9403);
+                bars.Clear();
+                foreach (var kv in saved)
+                    bars[kv.Key] = kv.Value;
+                PluginApp.network = network;
+            }
+        }
     }
 }

@@ -284,7 +284,7 @@ namespace mainui
 
             updateItem(item, rtinfo);
 
-            item.name = "TipItem";
+            item.name = "ItemTip";
 
             m_actitemid = rtinfo.chitemid;
 
