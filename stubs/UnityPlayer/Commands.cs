@@ -1,4 +1,4 @@
-// Stands in for the Unity player: its screen and touch, as lines on stdin (tree, click, tap, type, frames, wait, quit).
+// Stands in for the Unity player: its screen and touch, as lines on stdin (tree, click, tap, type, frames, wait, key, quit).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -48,13 +48,14 @@ namespace UnityPlayer
                         break;
                     }
                     case "wait": Wait(rest); break;
+                    case "key": Key(rest); break;
                     case "focus": StandInLoop.Focus(rest != "0" && rest != "off"); break;
                     case "pause": StandInLoop.Pause(rest != "0" && rest != "off"); break;
                     case "quit":
                         Say("quit");
                         return false;
                     default:
-                        Say("unknown command: {0} (tree, click X, tap X, type X TEXT, frames N, wait TEXT [N], focus 0|1, pause 0|1, quit)", cmd);
+                        Say("unknown command: {0} (tree, click X, tap X, type X TEXT, frames N, wait TEXT [N], key NAME, focus 0|1, pause 0|1, quit)", cmd);
                         break;
                 }
             }
@@ -269,6 +270,17 @@ namespace UnityPlayer
             module.ProcessRelease(data, pos);
             Program.Frame();
             Say("tap: {0} at screen ({1:0}, {2:0}) -> {3}", path, pos.x, pos.y, pressed != null ? pressed.name : "no handler");
+        }
+
+        /// A device key (a KeyCode name, e.g. Escape for the back key) pressed for one frame and lifted.
+        static void Key(string name)
+        {
+            var key = (KeyCode)Enum.Parse(typeof(KeyCode), name, true);
+            Input.StandInPress(key);
+            Program.Frame();
+            Input.StandInRelease(key);
+            Program.Frame();
+            Say("key: {0}", key);
         }
 
         static void TypeInto(string target, string text)
