@@ -460,5 +460,42 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // the back key with no page open asks whether to quit (BaseApp.OnPressBack -> QuitGamePanel, a SimpleAlert built
+        // from the player's own panels/simple_alert view): the question shows with its quit and cancel buttons
+        [Fact]
+        public void BackKeyWithNoPageOpenAsksWhetherToQuit()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            string data = Environment.GetEnvironmentVariable("STANDIN_DATA_DIR");
+            var config = BaseApp.config;
+            var sdk = App.sdk;
+            mygui2.MyPanel2 quit = null;
+            try
+            {
+                Environment.SetEnvironmentVariable("STANDIN_DATA_DIR", Path.Combine(repo, "001_Obdelor")); // the player ships its Resources there
+                BaseApp.config = new UnityEngine.GameObject("config").AddComponent<BaseConfig>(); // as BaseApp's start makes it
+                App.sdk = new DefaultSdk(); // as App's start makes it
+                if (mygui2.UIChain.PanelList == null)
+                    mygui2.UIChain.Init(); // as BaseApp's start
+                BaseApp.OnPressBack();
+                for (int i = 0; i < 5; i++) { UnityEngine.StandInLoop.Frame(0.02f); Task.UpdateAll(); }
+                var info = mygui2.UIChain.PanelList.Find(x => x.panel.GetType().Name == "QuitGamePanel");
+                Assert.NotNull(info);
+                quit = (mygui2.MyPanel2)info.panel;
+                Assert.True(LineupView.Find(info.go, "btn1").activeSelf); // quit
+                Assert.True(LineupView.Find(info.go, "btn3").activeSelf); // cancel
+                Assert.Same(quit, LineupView.ClickHides(info.go, "btn3"));
+                quit = null;
+            }
+            finally
+            {
+                if (quit != null)
+                    quit.Hide();
+                Environment.SetEnvironmentVariable("STANDIN_DATA_DIR", data);
+                BaseApp.config = config;
+                App.sdk = sdk;
+            }
+        }
     }
 }
