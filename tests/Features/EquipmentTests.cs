@@ -154,6 +154,34 @@ namespace Tests.Features
             }
         }
 
+        // the tips of a suit piece list the suit's bonuses a piece count each (EquipSuitBase effect_values1 is the
+        // two-piece bonus); the tips read fields named effect1..9, which the suit row has not, so the list stayed empty
+        [Fact]
+        public void EquipTipsOfASuitPieceListTheSuitsBonuses()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("EquipSuitBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipSuitBase.xml")));
+            var suit_base = DB.EquipSuitBaseMap[1];
+            suit_base.effect_values1 = new System.Collections.Hashtable { { "max_hp", 100 } };
+            var panel = new EquipTipsPanel();
+            panel.SetNoShowShareBtn(true);
+            panel.Param = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[10071007]);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("equiptipspanel.json", panel);
+                var suit = LineupView.Find(go, "SuitInfo");
+                Assert.Contains("2", LineupView.Find(suit, "Desc").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                suit_base.effect_values1 = null;
+                LineupView.Hide(go);
+            }
+        }
+
         // the preview (EquipPreviewPanel) dresses the role in an avatar (sort 1013) by its res id of the role's
         // profession and gender (DBUtils.GetEquipResId reads six, one a profession and gender)
         [Fact]

@@ -1035,7 +1035,7 @@ public partial class EquipTipsContentUILogic : UILogic
 
 		for (int i = 1; i <= suit_count; i++)
 		{
-			FieldInfo fieldInfo = suit_base.GetType().GetField(string.Format("effect{0}", i));
+			FieldInfo fieldInfo = suit_base.GetType().GetField(string.Format("effect_values{0}", i));
 
 			if (fieldInfo == null)
 				continue;
