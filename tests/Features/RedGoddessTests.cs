@@ -91,5 +91,53 @@ namespace Tests.Features
                 UnityEngine.Object.DestroyImmediate(root);
             }
         }
+
+        // the page's rank reward box (outside the pray time, with the toplist heard) shows the got mark for a fetched rank
+        // reward; the page handed the shared reward button code no reward list, so its show threw
+        [Fact]
+        public void RankRewardBoxShowsTheGotMark()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            if (role == null)
+                PluginMM.role.model.role = new entity.Character();
+            var ope = PluginMM.ope_act_comm.model;
+            var item = new entity.OpeActivityItem { id = 901601, activity_id = 9016, activity_item_sort_id = 2, exchange_special_cond_sort_id = 16,
+                c__stime_sec = 1, c__reward_equips = new System.Collections.Generic.List<entity.EquipItem> { new entity.EquipItem { equip_id = 21010101, stack_num = 1 } } };
+            ope.ope_act_bases_dic[9016] = new entity.OpeActivity { id = 9016 };
+            ope.ope_act_item_bases_dic[901601] = item;
+            ope.ch_act_items_dic[901601] = new PackOpeActivity.ChOpeActivityItem { activity_item_id = 901601, join_times = 1 };
+            var root = LineupView.Node(null, "redgoddess");
+            LineupView.Node(root, "bg").AddComponent<UnityEngine.UI.RawImage>();
+            LineupView.Node(root, "bg/appear_room").AddComponent<UnityEngine.UI.RawImage>();
+            foreach (string n in new[] { "bg/appear_touch_area", "bg/god_info_box/once_button", "bg/god_info_box/ten_button",
+                "bg/bottombg/rank_text", "bg/bottombg/time_text", "bg/bottombg/reward_text", "bg/reward_rank_box/reward_button" })
+                LineupView.Node(root, n);
+            LineupView.Node(root, "bg/bottombg/head_text").AddComponent<UnityEngine.UI.Text>();
+            LineupView.Node(root, "bg/reward_rank_box/topmemberlist/item"); // the row prototype
+            LineupView.Node(root, "bg/reward_rank_box/topmemberlist").AddComponent<UnityEngine.UI.List>();
+            var got = LineupView.Node(root, "bg/reward_rank_box/reward_btn_root");
+            got.SetActive(false);
+            var model = PluginMM.redgoddess.model;
+            try
+            {
+                model.goddess_id = 0;
+                model.toplist_arr = new System.Collections.Generic.List<PackOpeActivity.EggGoldTopMember>(); // the toplist heard
+                new Page().BindTo(root);
+                root.SetActive(true); // as MyPanel2's show places it: OnShow draws what the model has
+                Assert.True(got.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                model.toplist_arr = null;
+                ope.ope_act_bases_dic.Remove(9016);
+                ope.ope_act_item_bases_dic.Remove(901601);
+                ope.ch_act_items_dic.Remove(901601);
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }

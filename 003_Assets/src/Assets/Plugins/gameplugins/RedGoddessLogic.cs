@@ -19,7 +19,7 @@ public class RedGoddessLogic : mygui2.UILogic
 	private int m_onetime_money = 0;
 	private bool onetime_needmoney = false;
 	private bool tenttime_needmoney = false;
-	private List<entity.EquipItem> m_rewardlist = null;
+	private List<entity.EquipItem> m_rewardlist = new List<entity.EquipItem>();
 	
 	protected override void OnInit()
 	{   
