@@ -129,35 +129,11 @@ namespace Tests.Features
             }
         }
 
-        // the tips of a suit piece from a reward's box show its suit line (the view's SuitInfo lacked its two texts)
+        // the tips of a suit piece from a reward's box show its suit line (the view's SuitInfo lacked its two texts) and
+        // list the suit's bonuses a piece count each (EquipSuitBase effect_values1 is the two-piece bonus; the tips read
+        // fields named effect1..9, which the suit row has not, so the list stayed empty)
         [Fact]
-        public void EquipTipsOfASuitPieceNameItsSuit()
-        {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            LoadTables();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            DB.ParseAndInitCsvData("EquipSuitBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipSuitBase.xml")));
-            var panel = new EquipTipsPanel();
-            panel.SetNoShowShareBtn(true);
-            panel.Param = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[10071007]);
-            UnityEngine.GameObject go = null;
-            try
-            {
-                go = LineupView.Show("equiptipspanel.json", panel);
-                var suit = LineupView.Find(go, "SuitInfo");
-                Assert.True(suit.activeSelf);
-                Assert.Contains("suit 1(0/1)", LineupView.Find(suit, "SuitPre").GetComponent<UnityEngine.UI.Text>().text);
-            }
-            finally
-            {
-                LineupView.Hide(go);
-            }
-        }
-
-        // the tips of a suit piece list the suit's bonuses a piece count each (EquipSuitBase effect_values1 is the
-        // two-piece bonus); the tips read fields named effect1..9, which the suit row has not, so the list stayed empty
-        [Fact]
-        public void EquipTipsOfASuitPieceListTheSuitsBonuses()
+        public void EquipTipsOfASuitPieceNameItsSuitAndListItsBonuses()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             LoadTables();
@@ -173,6 +149,8 @@ namespace Tests.Features
             {
                 go = LineupView.Show("equiptipspanel.json", panel);
                 var suit = LineupView.Find(go, "SuitInfo");
+                Assert.True(suit.activeSelf);
+                Assert.Contains("suit 1(0/1)", LineupView.Find(suit, "SuitPre").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Contains("2", LineupView.Find(suit, "Desc").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
