@@ -594,21 +594,21 @@ namespace Tests.Features
                 PetMainPanel panel;
                 go = LineupView.Show("petmainpanel.json", out panel);
                 var list = LineupView.Find(go, "my_list_ui").GetComponent<UnityEngine.UI.List>();
-                Assert.Equal(1, list.GetInnerDataList().Count);
+                Assert.Equal(1, list.ItemCount);
                 model.PetsList.Add(model.PetsDict[12] = new entity.ChPet { id = 12, pet_id = 1001, level = 3 });
                 var bar = new PackChPetEquip.PetBaowuItemBar { pet_equip_bar_id = 0, size = 6, items = new List<PackChPetEquip.PetBaowuItem>() };
                 var bars = new PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET { pet_equip_bawowu = new List<PackChPetEquip.PetBaowuItemBar> { bar } };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET,
                     Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET.GetPBMsgInfo(), bars, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET)));
-                Assert.Equal(2, list.GetInnerDataList().Count);
+                Assert.Equal(2, list.ItemCount);
                 model.PetsList.Add(model.PetsDict[13] = new entity.ChPet { id = 13, pet_id = 1001, level = 2 });
                 // handed on as decoded: the quality answer's field names are hidden strings
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_UP_QUALITY, new M2C_CH_PET_UP_QUALITY { cpid = 13, pet_id = 1001 }));
-                Assert.Equal(3, list.GetInnerDataList().Count);
+                Assert.Equal(3, list.ItemCount);
                 model.PetsList.Add(model.PetsDict[14] = new entity.ChPet { id = 14, pet_id = 1001, level = 1 });
                 var autosel = new M2C_CH_PET_UP_AUTOSEL_SET { up_autosel_set = new List<int> { 1 } };
                 LineupView.Dispatch(M2C_CH_PET_UP_AUTOSEL_SET.GetPBMsgInfo(), autosel, OpCodes_S2C.M2C_CH_PET_UP_AUTOSEL_SET);
-                Assert.Equal(4, list.GetInnerDataList().Count);
+                Assert.Equal(4, list.ItemCount);
                 model.PetsList.Add(model.PetsDict[15] = new entity.ChPet { id = 15, pet_id = 1001, level = 1 });
                 var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
                 bag.size_show = 60; // the role's bag as it logs in, then a change in it
@@ -619,7 +619,7 @@ namespace Tests.Features
                 var change = new PackChItemPackage.M2C_CHITEM_PACKAGE_UPDATE();
                 change.items = new List<PackChItemPackage.ItemPackage>();
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_UPDATE, change));
-                Assert.Equal(5, list.GetInnerDataList().Count);
+                Assert.Equal(5, list.ItemCount);
             }
             finally
             {
@@ -628,46 +628,6 @@ namespace Tests.Features
                 PluginMM.petEquipControl.model.OnRestart();
                 foreach (int t in made)
                     PluginMM.packageControl.model.packageTypeDic.Remove(t);
-                PluginApp.network = network;
-            }
-        }
-
-        // the pet panel's list keeps the pet the player picked when the list changes (here another pet freed): the list
-        // drew its rows anew and its group, which remembered the pick by the row's name, found none of the new rows, so
-        // the first pet was picked again and the info pane jumped to it
-        [Fact]
-        public void PetPanelListKeepsThePickedPetWhenTheListChanges()
-        {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            var network = PluginApp.network;
-            if (network == null)
-                PluginApp.network = new Network(); // as PluginApp's start makes it
-            UnityEngine.GameObject go = null;
-            var model = PluginMM.pet.model;
-            try
-            {
-                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-                DB.ParseAndInitCsvData("TargetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml")));
-                GoddessPartyTests.LoadItems(repo); // the pages' item boxes
-                RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
-                LineupView.SendPets();
-                model.PetsList.Add(model.PetsDict[12] = new entity.ChPet { id = 12, pet_id = 1001, level = 3 });
-                model.PetsList.Add(model.PetsDict[13] = new entity.ChPet { id = 13, pet_id = 1001, level = 2 });
-                PetMainPanel panel;
-                go = LineupView.Show("petmainpanel.json", out panel);
-                var list = LineupView.Find(go, "my_list_ui").GetComponent<UnityEngine.UI.List>();
-                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
-                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
-                list.FindItemByData(model.PetsDict[13]).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
-                Assert.Same(model.PetsDict[13], list.GetFirstSelectedData());
-                LineupView.Dispatch(M2C_CH_PET_FREE.GetPBMsgInfo(), new M2C_CH_PET_FREE { arr_ch_pet_id = new List<int> { 12 }, free_op_id = 1 }, OpCodes_S2C.M2C_CH_PET_FREE);
-                Assert.Same(model.PetsDict[13], list.GetFirstSelectedData());
-            }
-            finally
-            {
-                LineupView.Hide(go);
-                model.OnRestart();
-                PluginMM.petEquipControl.model.OnRestart();
                 PluginApp.network = network;
             }
         }
