@@ -186,5 +186,29 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // After the roll call (the result panel's `back`) ShengBeiDianJiangPanel shows; it takes no close click of its
+        // own, so its view carries MyPanel2's default btn_close, which leaves it
+        [Fact]
+        public void RollCallPanelClosesByItsCloseButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            int now = TimeUtils.GetServerTimeSec();
+            var login = new PackPKServer.B2C_OTHER_PKSERVER_LOGIN_INFO();
+            login.dianjiang_info = new PackPKServer.dianjiang();
+            login.dianjiang_info.dj_end_time = now - 600;
+            login.dianjiang_info.pk_end_time = now + 3600;
+            LineupView.Dispatch(PackPKServer.B2C_OTHER_PKSERVER_LOGIN_INFO.GetPBMsgInfo(), login, OpCodes_S2C.B2C_OTHER_PKSERVER_LOGIN_INFO);
+            ShengBeiDianJiangPanel panel;
+            var go = LineupView.Show("shengbeidianjiangpanel.json", out panel);
+            try
+            {
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
