@@ -136,5 +136,25 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // In the gang boss scene (sort 61) the main UI's leave button and the back key ask whether to leave (its own
+        // OnClickLeave): the scene's buttons hold the leave button, as the xunlong scenes' do
+        [Fact]
+        public void SceneBackKeyAsksToLeave()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                Assert.True(PluginMM.gangbossscene.OnPressBack());
+                Assert.Contains(shown, p => p is CommonMessagePanel);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+            }
+        }
     }
 }

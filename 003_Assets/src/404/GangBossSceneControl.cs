@@ -77,7 +77,7 @@ class GangBossSceneControl : SceneBehavior
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override MainButtonMode GetMainButtonMode()
     {
-        return MainButtonMode.BtnMode_xunlong;
+        return MainButtonMode.Leave;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -71,7 +71,6 @@ public enum MainButtonMode : long
     Bag = 1L << 32,                 // 背包
     HideLeader = 1L << 33,
     ShowBack = 1L << 34,
-    BtnMode_xunlong = 1L << 35,
     Team = 1L << 37,                // 队伍
     MainSecondBg = 1L << 38,
     MainClock = 1L << 39,
