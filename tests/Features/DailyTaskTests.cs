@@ -160,5 +160,42 @@ namespace Tests.Features
                 model.sort_type = 0;
             }
         }
+
+        // the adventure panel (DailyTaskDMXPanel, sort 2) draws its task rows as the task panel does; a row's go button
+        // (Image_right, which carries the task) goes to the task: a task of the kind 149 tips where to do it
+        [Fact]
+        public void AdventureTaskRowsGoButtonGoesToTheTask()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            string table = System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "DailyTaskBase.xml"));
+            DB.DailyTaskBaseMap.Clear();
+            DB.ParseAndInitCsvData("DailyTaskBase", table.TrimEnd() + "\n149,1,149,1,1,task 149,find it,10,{},10,0,0,0,3,42,0,19,999,1,\n");
+            var model = PluginMM.dailytask.model;
+            model.sort_type = 2;
+            model.maoxian_info = new damaoxianInfo { pos = 0, shaizi_type = 1, times = 1, reward_rate = 1, events = new List<damaoxianEvent>() };
+            model.TaskList.Add(new entity.ChDailyTaskInfo { id = 149, count = 0, is_opened = true, equip_id = 21010101, equip_num = 1 });
+            var notice_go = LineupView.Notice();
+            DailyTaskDMXPanel panel;
+            var go = LineupView.Show("dailytaskdmxpanel.json", out panel);
+            try
+            {
+                var row = LineupView.Find(LineupView.Find(go, "tasklist"), "item 0");
+                Assert.True(LineupView.Find(row, "Image_right").activeSelf); // not done: its go button
+                LineupView.Click(row, "Image_right");
+                Assert.Equal(Lang.GetString("UI_DAILYTASK_GOTO_TIPS"), LineupView.Tip());
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                LineupView.NoticeBack(notice_go);
+                model.TaskList.Clear();
+                model.maoxian_info = null;
+                model.sort_type = 0;
+                DB.DailyTaskBaseMap.Clear();
+                DB.ParseAndInitCsvData("DailyTaskBase", table);
+            }
+        }
     }
 }
