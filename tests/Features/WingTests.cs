@@ -118,6 +118,38 @@ namespace Tests.Features
             }
         }
 
+        // the wing page's merge list (WingListView, as its view_result / Button_wupin opens it with the bag's wings)
+        // draws a row per wing: its item box carries the marks the box drawing looks up by name (it threw at item_icon)
+        static GameObject MergeList(out WingListView panel)
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipCBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipCBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipCBBase.xml")));
+            if (!DB.EquipBaseMap.HasKey(10121001))
+                DB.EquipBaseMap.Add(10121001, DB.EquipCBBaseList[0]);
+            panel = new WingListView { ViewType = WingListViewType.MergeViewType };
+            panel.itemlist = new List<entity.ChItemPackage> { new entity.ChItemPackage { equip_id = 10121001, ch_equip_id = 5, stack_num = 1 } };
+            return LineupView.Show("winglistview.json", panel);
+        }
+
+        [Fact]
+        public void MergeListDrawsTheBagsWings()
+        {
+            WingListView panel;
+            GameObject go = null;
+            try
+            {
+                go = MergeList(out panel);
+                var row = go.transform.Find("ItemList").GetChild(1);
+                Assert.Equal("wing 1", row.Find("Title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Same(panel.itemlist[0], mygui_ext.GetData(row.Find("ConsumeButton").gameObject)); // its pick
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         // A wing shared in chat: the tap on its link (the chat model's link event, as the chat bar hands on the link's
         // id) opens the wing's tips with the shared level, quality and profession (PackageControl's call passed them in
         // another order than WingTipView.ShowShareTip takes them)
