@@ -150,6 +150,24 @@ namespace Tests.Features
             }
         }
 
+        // the player who wants none of the listed wings leaves the list by its close button (MyPanel2's default
+        // btn_close): the view had none, and only a pick hid it
+        [Fact]
+        public void MergeListClosesWithoutAPick()
+        {
+            WingListView panel;
+            GameObject go = null;
+            try
+            {
+                go = MergeList(out panel);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         // A wing shared in chat: the tap on its link (the chat model's link event, as the chat bar hands on the link's
         // id) opens the wing's tips with the shared level, quality and profession (PackageControl's call passed them in
         // another order than WingTipView.ShowShareTip takes them)
