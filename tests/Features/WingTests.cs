@@ -168,6 +168,67 @@ namespace Tests.Features
             }
         }
 
+        // the role panel's wing page (WingUILogic on its shipped view, as the panel binds it) for a role with a wing of
+        // quality 3 at level 2 (figure 7), on wing upgrade values set here (the stand-in table holds no levels)
+        static GameObject WingPage(WingUILogic page, out List<entity.ChWingUpgradeBase> rows, out entity.ChWing wing)
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            rows = new List<entity.ChWingUpgradeBase>(DB.WingUpgradeList);
+            DB.WingUpgradeList.Clear();
+            DB.WingUpgradeList.Add(new entity.ChWingUpgradeBase { prof = 1, quality = 3, max_level = 10, upgrade_exp_base = 100,
+                upgrade_exp_add_ex = new ArrayList { new ArrayList { 10, 10 } }, base_effect_values = new Hashtable(), grow_effect_values = new Hashtable() });
+            if (!DB.WingFigureMap.HasKey(7))
+                DB.WingFigureMap.Add(7, new entity.ChWingFigureBase { id = 7, name = "figure 7", quality = 3 });
+            wing = PluginMM.wing.model.RoleWingInfo;
+            PluginMM.wing.model.RoleWingInfo = new entity.ChWing { level = 2, quality = 3, eat_exp = 40, total_exp = 340, figure_list = new List<int> { 7 } };
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            var panel = GoddessXianjiTests.ShippedView(repo, "mainrolepanel");
+            LineupView.Bind(page, panel.transform.Find("avatar/WingLogic").gameObject);
+            return panel;
+        }
+
+        static void CloseWingPage(GameObject panel, WingUILogic page, List<entity.ChWingUpgradeBase> rows, entity.ChWing wing)
+        {
+            typeof(mygui2.UILogic).GetMethod("Unbind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page, null);
+            UnityEngine.Object.DestroyImmediate(panel);
+            DB.WingUpgradeList.Clear();
+            DB.WingUpgradeList.AddRange(rows);
+            PluginMM.wing.model.RoleWingInfo = wing;
+            WingUILogic.MixItem = null;
+        }
+
+        // it draws the wing's exp to the next level; it threw at the wing's box (the view's wing boxes lacked the marks
+        // WingUtils.SetWingBox looks up by name: level, feiyi_icon, name, num)
+        [Fact]
+        public void WingPageShowsTheRolesWing()
+        {
+            var page = new WingUILogic();
+            List<entity.ChWingUpgradeBase> rows;
+            entity.ChWing wing;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character { prof = 1 };
+            GameObject panel = null;
+            try
+            {
+                panel = WingPage(page, out rows, out wing);
+                try
+                {
+                    Assert.True(page.FindChild("chibang_zimu/root_param").activeSelf);
+                    Assert.Equal("40/120", page.FindChild<UnityEngine.UI.Text>("chibang_zimu/Group_next/Slider_jindu/Number_Text").text); // 100 + 10 a level
+                    Assert.Equal("2", page.FindChild<UnityEngine.UI.Text>("Horizontal/Group_wupin/chibang_zimu/root_zhaocai/default_top/level").text);
+                }
+                finally
+                {
+                    CloseWingPage(panel, page, rows, wing);
+                }
+            }
+            finally
+            {
+                PluginMM.role.model.role = role;
+            }
+        }
+
         // A wing shared in chat: the tap on its link (the chat model's link event, as the chat bar hands on the link's
         // id) opens the wing's tips with the shared level, quality and profession (PackageControl's call passed them in
         // another order than WingTipView.ShowShareTip takes them)
