@@ -229,6 +229,57 @@ namespace Tests.Features
             }
         }
 
+        // a wing stone picked from the merge list (ShowWingPanel sets the page's MixItem) is merged by view_result
+        // (C2M_WING_MERGE); the answer (M2C_WING_MERGE) drops the pick and redraws the page (OnMergeResp was never
+        // called: the spent stone stayed picked, and view_result asked to merge it again)
+        [Fact]
+        public void MergeAnswerDropsTheSpentPick()
+        {
+            var page = new WingUILogic();
+            List<entity.ChWingUpgradeBase> rows;
+            entity.ChWing wing;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character { prof = 1 };
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            if (!DB.EquipBaseMap.HasKey(990102))
+                DB.EquipBaseMap.Add(990102, new entity.EquipBase { id = 990102, equip_sort_id = 2102, function_value1 = 50, title = "wing stone", quality = 2 });
+            WingUILogic.MixItem = new entity.ChItemPackage { equip_id = 990102, ch_equip_id = 6, stack_num = 1 };
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_WING_MERGE")) sent.Add(text); };
+            var notice_go = LineupView.Notice();
+            GameObject panel = null;
+            try
+            {
+                panel = WingPage(page, out rows, out wing);
+                try
+                {
+                    var result = page.FindChild<UnityEngine.UI.Text>("view_result");
+                    Assert.Equal(Lang.GetString("224536"), result.text); // merge
+                    UnityEngine.Application.logMessageReceived += on_log;
+                    LineupView.Click(panel, "view_result");
+                    Assert.Single(sent);
+                    int opcode = (int)OpCodes_S2C.M2C_WING_MERGE;
+                    Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_WING_MERGE.GetPBMsgInfo(), new M2C_WING_MERGE(), opcode)));
+                    Assert.Null(WingUILogic.MixItem);
+                    Assert.Equal(Lang.GetString("623452"), result.text);
+                }
+                finally
+                {
+                    CloseWingPage(panel, page, rows, wing);
+                }
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.NoticeBack(notice_go);
+                WingUILogic.MixItem = null;
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
+
         // A wing shared in chat: the tap on its link (the chat model's link event, as the chat bar hands on the link's
         // id) opens the wing's tips with the shared level, quality and profession (PackageControl's call passed them in
         // another order than WingTipView.ShowShareTip takes them)

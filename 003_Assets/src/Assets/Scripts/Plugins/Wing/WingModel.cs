@@ -11,6 +11,7 @@ public class WingModel : Model
 {
     public WingControl control;
     public Action OnWingUpdate;
+    public Action OnWingMerge;
     public ChWing RoleWingInfo;
     public List<int> figure_list = new List<int>();
 
@@ -191,6 +192,7 @@ public class WingModel : Model
     {
         BaseMM.notice.ShowTip(Lang.GetString("wing_mergesuccessed"));
         PackWing.M2C_WING_MERGE resp = obj as PackWing.M2C_WING_MERGE;
+        if (OnWingMerge != null) OnWingMerge();
     }
     #endregion
 

@@ -33,6 +33,7 @@ public class WingUILogic : mygui2.UILogic {
 
 		m_expbox = FindChild("chibang_zimu/Group_next/Slider_jindu");
         m_normalItemBox = FindChild("Horizontal/Group_wupin");
+        PluginMM.wing.model.OnWingMerge += OnMergeResp;
     }
 
 	public void OnMergeResp()
@@ -58,6 +59,7 @@ public class WingUILogic : mygui2.UILogic {
 
     protected override void OnTerm()
     {
+        PluginMM.wing.model.OnWingMerge -= OnMergeResp;
         if(m_roleRoom)
         {
             m_roleRoom.Destroy();
