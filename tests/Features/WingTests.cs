@@ -118,6 +118,168 @@ namespace Tests.Features
             }
         }
 
+        // the wing page's merge list (WingListView, as its view_result / Button_wupin opens it with the bag's wings)
+        // draws a row per wing: its item box carries the marks the box drawing looks up by name (it threw at item_icon)
+        static GameObject MergeList(out WingListView panel)
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipCBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipCBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipCBBase.xml")));
+            if (!DB.EquipBaseMap.HasKey(10121001))
+                DB.EquipBaseMap.Add(10121001, DB.EquipCBBaseList[0]);
+            panel = new WingListView { ViewType = WingListViewType.MergeViewType };
+            panel.itemlist = new List<entity.ChItemPackage> { new entity.ChItemPackage { equip_id = 10121001, ch_equip_id = 5, stack_num = 1 } };
+            return LineupView.Show("winglistview.json", panel);
+        }
+
+        [Fact]
+        public void MergeListDrawsTheBagsWings()
+        {
+            WingListView panel;
+            GameObject go = null;
+            try
+            {
+                go = MergeList(out panel);
+                var row = go.transform.Find("ItemList").GetChild(1);
+                Assert.Equal("wing 1", row.Find("Title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Same(panel.itemlist[0], mygui_ext.GetData(row.Find("ConsumeButton").gameObject)); // its pick
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        // the player who wants none of the listed wings leaves the list by its close button (MyPanel2's default
+        // btn_close): the view had none, and only a pick hid it
+        [Fact]
+        public void MergeListClosesWithoutAPick()
+        {
+            WingListView panel;
+            GameObject go = null;
+            try
+            {
+                go = MergeList(out panel);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
+        // the role panel's wing page (WingUILogic on its shipped view, as the panel binds it) for a role with a wing of
+        // quality 3 at level 2 (figure 7), on wing upgrade values set here (the stand-in table holds no levels)
+        static GameObject WingPage(WingUILogic page, out List<entity.ChWingUpgradeBase> rows, out entity.ChWing wing)
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            rows = new List<entity.ChWingUpgradeBase>(DB.WingUpgradeList);
+            DB.WingUpgradeList.Clear();
+            DB.WingUpgradeList.Add(new entity.ChWingUpgradeBase { prof = 1, quality = 3, max_level = 10, upgrade_exp_base = 100,
+                upgrade_exp_add_ex = new ArrayList { new ArrayList { 10, 10 } }, base_effect_values = new Hashtable(), grow_effect_values = new Hashtable() });
+            if (!DB.WingFigureMap.HasKey(7))
+                DB.WingFigureMap.Add(7, new entity.ChWingFigureBase { id = 7, name = "figure 7", quality = 3 });
+            wing = PluginMM.wing.model.RoleWingInfo;
+            PluginMM.wing.model.RoleWingInfo = new entity.ChWing { level = 2, quality = 3, eat_exp = 40, total_exp = 340, figure_list = new List<int> { 7 } };
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            var panel = GoddessXianjiTests.ShippedView(repo, "mainrolepanel");
+            LineupView.Bind(page, panel.transform.Find("avatar/WingLogic").gameObject);
+            return panel;
+        }
+
+        static void CloseWingPage(GameObject panel, WingUILogic page, List<entity.ChWingUpgradeBase> rows, entity.ChWing wing)
+        {
+            typeof(mygui2.UILogic).GetMethod("Unbind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page, null);
+            UnityEngine.Object.DestroyImmediate(panel);
+            DB.WingUpgradeList.Clear();
+            DB.WingUpgradeList.AddRange(rows);
+            PluginMM.wing.model.RoleWingInfo = wing;
+            WingUILogic.MixItem = null;
+        }
+
+        // it draws the wing's exp to the next level; it threw at the wing's box (the view's wing boxes lacked the marks
+        // WingUtils.SetWingBox looks up by name: level, feiyi_icon, name, num)
+        [Fact]
+        public void WingPageShowsTheRolesWing()
+        {
+            var page = new WingUILogic();
+            List<entity.ChWingUpgradeBase> rows;
+            entity.ChWing wing;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character { prof = 1 };
+            GameObject panel = null;
+            try
+            {
+                panel = WingPage(page, out rows, out wing);
+                try
+                {
+                    Assert.True(page.FindChild("chibang_zimu/root_param").activeSelf);
+                    Assert.Equal("40/120", page.FindChild<UnityEngine.UI.Text>("chibang_zimu/Group_next/Slider_jindu/Number_Text").text); // 100 + 10 a level
+                    Assert.Equal("2", page.FindChild<UnityEngine.UI.Text>("Horizontal/Group_wupin/chibang_zimu/root_zhaocai/default_top/level").text);
+                }
+                finally
+                {
+                    CloseWingPage(panel, page, rows, wing);
+                }
+            }
+            finally
+            {
+                PluginMM.role.model.role = role;
+            }
+        }
+
+        // a wing stone picked from the merge list (ShowWingPanel sets the page's MixItem) is merged by view_result
+        // (C2M_WING_MERGE); the answer (M2C_WING_MERGE) drops the pick and redraws the page (OnMergeResp was never
+        // called: the spent stone stayed picked, and view_result asked to merge it again)
+        [Fact]
+        public void MergeAnswerDropsTheSpentPick()
+        {
+            var page = new WingUILogic();
+            List<entity.ChWingUpgradeBase> rows;
+            entity.ChWing wing;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character { prof = 1 };
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            if (!DB.EquipBaseMap.HasKey(990102))
+                DB.EquipBaseMap.Add(990102, new entity.EquipBase { id = 990102, equip_sort_id = 2102, function_value1 = 50, title = "wing stone", quality = 2 });
+            WingUILogic.MixItem = new entity.ChItemPackage { equip_id = 990102, ch_equip_id = 6, stack_num = 1 };
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_WING_MERGE")) sent.Add(text); };
+            var notice_go = LineupView.Notice();
+            GameObject panel = null;
+            try
+            {
+                panel = WingPage(page, out rows, out wing);
+                try
+                {
+                    var result = page.FindChild<UnityEngine.UI.Text>("view_result");
+                    Assert.Equal(Lang.GetString("224536"), result.text); // merge
+                    UnityEngine.Application.logMessageReceived += on_log;
+                    LineupView.Click(panel, "view_result");
+                    Assert.Single(sent);
+                    int opcode = (int)OpCodes_S2C.M2C_WING_MERGE;
+                    Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_WING_MERGE.GetPBMsgInfo(), new M2C_WING_MERGE(), opcode)));
+                    Assert.Null(WingUILogic.MixItem);
+                    Assert.Equal(Lang.GetString("623452"), result.text);
+                }
+                finally
+                {
+                    CloseWingPage(panel, page, rows, wing);
+                }
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.NoticeBack(notice_go);
+                WingUILogic.MixItem = null;
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
+
         // A wing shared in chat: the tap on its link (the chat model's link event, as the chat bar hands on the link's
         // id) opens the wing's tips with the shared level, quality and profession (PackageControl's call passed them in
         // another order than WingTipView.ShowShareTip takes them)
