@@ -203,5 +203,56 @@ namespace Tests.Features
                 PluginMM.counter.model.counters.Remove(31);
             }
         }
+
+        // a floor's battle info (M2C_BABEL_GET_BATTLE_INFO, the tower's entry answer) places the floor's monster (BabelBase's
+        // monster of the role's profession, table MonsterBase) and begins the fight (its 60 s countdown); floors 1-10 of
+        // the stand-in table named monster 0, which MonsterBase lacks, so the entry threw and no fight began
+        [Fact]
+        public void FloorsBattleInfoPlacesItsMonsterAndBeginsTheFight()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            string data = System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2");
+            if (!DB.BabelBaseMap.HasKey(10))
+                DB.ParseAndInitCsvData("BabelBase", System.IO.File.ReadAllText(System.IO.Path.Combine(data, "BabelBase.xml")));
+            if (!DB.MonsterBaseMap.HasKey(30001))
+                DB.ParseAndInitCsvData("MonsterBase", System.IO.File.ReadAllText(System.IO.Path.Combine(data, "MonsterBase.xml")));
+            var main_field = PluginMM.mainRole.GetType().GetField("_main_behaviour", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var main_role = main_field.GetValue(PluginMM.mainRole);
+            var head_panel = PluginApp.head_info_panel;
+            PluginApp.head_info_panel = new HeadInfoPanel();
+            typeof(mygui2.MyPanel2).GetField("_info", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) // its canvas, as UIChain places it
+                .SetValue(PluginApp.head_info_panel, new mygui2.PanelInfo { canvas = new UnityEngine.GameObject("HeadInfoPanel canvas").AddComponent<UnityEngine.Canvas>() });
+            var head_go = LineupView.Show("headinfopanel.json", PluginApp.head_info_panel); // the head infos' host
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character { prof = 1 };
+            var objs = ShengBeiTests.PlayersInCity(1);
+            var shown = new System.Collections.Generic.List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            ObjBehaviour monster = null;
+            try
+            {
+                main_field.SetValue(PluginMM.mainRole, objs[0]);
+                var msg = new M2C_BABEL_GET_BATTLE_INFO();
+                msg.babel_id = 1;
+                msg.babel = new Babel { max_babel_id = 0, now_babel_id = 1, now_level_arrive_time = 0, is_fetch_rewrad = false };
+                LineupView.Dispatch(M2C_BABEL_GET_BATTLE_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_BABEL_GET_BATTLE_INFO);
+                monster = PluginMM.obj.FindMonsterByBaseID(30001);
+                Assert.NotNull(monster);
+                Assert.Contains(shown, p => p is TimeCountDownPanel);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                main_field.SetValue(PluginMM.mainRole, main_role);
+                PluginMM.obj.RemoveObject(objs[0].Data.aoi_id);
+                if (monster != null)
+                    PluginMM.obj.RemoveObject(monster.Data.aoi_id);
+                PluginApp.head_info_panel = head_panel;
+                LineupView.Hide(head_go);
+                PluginMM.role.model.role = role;
+            }
+        }
     }
 }
