@@ -236,5 +236,23 @@ namespace Tests.Features
                 model.lovers_info = lovers_info;
             }
         }
+
+        // the marry apply panel (the marry NPC's apply-marry: ShowMarryApplyPanel) is left by its close button (MyPanel2's
+        // default btn_close): its code hides only after an apply, so a player with no one to pick could not leave it
+        [Fact]
+        public void MarryApplyPanelClosesWithoutAnApply()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new MarryApplyPanel();
+            var go = LineupView.Show("marryapplypanel.json", panel);
+            try
+            {
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
