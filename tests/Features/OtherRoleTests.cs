@@ -242,6 +242,25 @@ namespace Tests.Features
             }
         }
 
+        // the other-role menu (a tapped role: OtherRoleControl.ShowViewPanel) is left by its close button (MyPanel2's
+        // default btn_close): its code hides only after one of its actions, so a player who wanted none kept it
+        [Fact]
+        public void OtherRoleMenuClosesWithoutAnAction()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new ViewOtherRolePanel();
+            panel.SetInfo(77, "Bob", 1, 1, 0, 0, null, null, null, UnityEngine.Vector2.zero, true, false, false);
+            var go = LineupView.Show("viewotherrolepanel.json", panel);
+            try
+            {
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         // the settings' "hide others" (Stealth_Tog: BaseApp.config.show_other_appear) hides the other roles' looks in the
         // main city and the newcomer scene (scene sort 1): PluginApp's config update hands it to the objects each frame;
         // in other scenes they show whatever the setting
