@@ -269,5 +269,57 @@ namespace Tests.Features
                 PluginMM.role.model.role = role;
             }
         }
+
+        // the luck ranks (M2C_ARENA_LUCK_RANKS_GET) the arena asks for as it opens its main panel mark the shown rows
+        // with a lucky rank when they come, also when fewer than the seven rows show (own rank in the top five, or a
+        // short list): the mark was drawn only with all seven rows shown, so a short list showed no luck until reopened
+        [Fact]
+        public void LuckRanksMarkTheShownRowsWhenTheyCome()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.arena.model;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.id = 4242;
+            model.luck_info = null;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var info = new M2C_ARENA_INFO_GET();
+                info.rank = 12;
+                info.old_rank = 12;
+                info.reward_exp = 3000;
+                LineupView.Dispatch(M2C_ARENA_INFO_GET.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ARENA_INFO_GET);
+                var ranks = new M2C_ARENA_EN_VIEW_RANKS_GET();
+                ranks.arr_arena_rank = new List<ArenaChRank> { Rank(101, "Bob", 10), Rank(102, "Cat", 11), Rank(4242, "Me", 12) };
+                LineupView.Dispatch(M2C_ARENA_EN_VIEW_RANKS_GET.GetPBMsgInfo(), ranks, OpCodes_S2C.M2C_ARENA_EN_VIEW_RANKS_GET);
+                ArenaMainPanel panel;
+                go = LineupView.Show("arenamainpanel.json", out panel);
+                var mark = LineupView.Find(LineupView.Find(go, "arena_item_2"), "ARENA_MAIN_PANEL_BACKGROUND_1");
+                Assert.False(mark.activeSelf);
+
+                var luck = new M2C_ARENA_LUCK_RANKS_GET();
+                var lucky = new ArenaLuckRank();
+                lucky.rank = 11;
+                lucky.jie_id = 2;
+                lucky.reward_gold = 60;
+                luck.front_luck_ranks = new List<ArenaLuckRank>();
+                luck.now_luck_ranks = new List<ArenaLuckRank> { lucky };
+                LineupView.Dispatch(M2C_ARENA_LUCK_RANKS_GET.GetPBMsgInfo(), luck, OpCodes_S2C.M2C_ARENA_LUCK_RANKS_GET);
+
+                Assert.True(mark.activeSelf);
+                Assert.False(LineupView.Find(LineupView.Find(go, "arena_item_1"), "ARENA_MAIN_PANEL_BACKGROUND_1").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.luck_info = null;
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
     }
 }

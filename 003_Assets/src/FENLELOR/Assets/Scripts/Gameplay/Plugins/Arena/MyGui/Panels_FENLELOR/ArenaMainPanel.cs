@@ -108,7 +108,7 @@ public class ArenaMainPanel : MyPanel2
         if (!Visible)
             return;
 
-        if (_current_show_info == null || _item_list == null || _current_show_info.Count != _item_list.Count)
+        if (_current_show_info == null || _item_list == null || _current_show_info.Count > _item_list.Count)
             return;
 
         for (var i = 0; i < _current_show_info.Count; i++)
