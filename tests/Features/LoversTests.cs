@@ -254,5 +254,30 @@ namespace Tests.Features
                 LineupView.Hide(go);
             }
         }
+
+        // the marriage friend pick (MarrySelPanel, from MarryApplyPanel's AddNPC) is left by its close button (MyPanel2's
+        // default btn_close) without a pick, also before the friends come or with none, when the panel hides all but
+        // its frame (open), greeting and error: the view had no close, so only a picked friend hid it
+        [Fact]
+        public void MarrySelPanelClosesWithoutAPick()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var panel = new MarrySelPanel();
+                go = LineupView.Show("marryselpanel.json", panel); // asks the friends; none yet
+                Assert.True(LineupView.Find(go, "error").activeSelf);
+                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
     }
 }
