@@ -159,6 +159,35 @@ namespace Tests.Features
             }
         }
 
+        // An npc's talk that carries rewards (a task's last line, as the talk routine hands the task's rewards, or the
+        // lovers' gift talk) draws them in its reward list: each row's item box carries the marks the box drawing looks
+        // up by name (it threw at item_icon, so the talk showed no reward)
+        [Fact]
+        public void NpcTalkDrawsItsRewards()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("NpcBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "NpcBase.xml")));
+            if (!DB.EquipBaseMap.HasKey(29441))
+                DB.EquipBaseMap.Add(29441, new entity.EquipDJBase { id = 29441, equip_sort_id = 2201, title = "stone", quality = 1, pic_id = 1 }); // (the caches have no removal)
+            var panel = new NpcTalkPanel();
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(NpcTalkPanel).GetField("_npc_base", flags).SetValue(panel, DB.NpcBaseMap[10073]); // as its Dialog sets them
+            typeof(NpcTalkPanel).GetField("_npc_appear_data", flags).SetValue(panel, ObjUtils.CreateNpcAppearData(10073, false));
+            typeof(NpcTalkPanel).GetField("_dailog_content", flags).SetValue(panel, "hello");
+            var go = LineupView.Show("npctalkpanel.json", panel);
+            try
+            {
+                panel.Dialog(DB.NpcBaseMap[10073], "take these", AutoPlayControl.TalkType.Npc, null, null, new List<entity.EquipItem> { new entity.EquipItem { equip_id = 29441, stack_num = 5 } }, null);
+                var row = LineupView.Find(go, "reward_list").transform.GetChild(1);
+                Assert.Equal("5", row.Find("item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         // The npc a done task is handed in to shows the hand-in mark over its head (HeadInfo's task_state): the task
         // model names that state Done (in progress InProgress), the head info CanDeliver (CanNotDeliver), and the two
         // were told apart, so no mark showed over the npc of a done or running task.
