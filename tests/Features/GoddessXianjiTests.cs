@@ -105,6 +105,31 @@ namespace Tests.Features
             }
         }
 
+        // the return preview panel (GoddessXianjiFanhuanPanel, as the goddess page's btn_get_reward opens it with the
+        // chosen goddesses) draws the server's preview: each row's item box carries the marks the box drawing looks up
+        // by name (it threw at item_icon, so the preview showed no return)
+        [Fact]
+        public void ReturnPreviewPanelDrawsTheReturns()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            var model = PluginMM.goddess_xianji.model;
+            GameObject go = null;
+            try
+            {
+                go = LineupView.Show("goddessxianjifanhuanpanel.json", new GoddessXianjiFanhuanPanel());
+                DispatchPreview(); // the shown panel hears the preview and draws its returns
+                var row = go.transform.Find("xianji_fanhuan_item").GetChild(1);
+                Assert.Equal("3", row.Find("item_icon/item_stack_num").GetComponent<Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.OnRestart();
+            }
+        }
+
         // the page lists each goddess of the role with the returns of its chip (goddess 101's: 21010103, 102's: 21010102)
         [Fact]
         public void GoddessPageListsEveryGoddessOfTheRole()
