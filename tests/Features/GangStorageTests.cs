@@ -144,6 +144,58 @@ namespace Tests.Features
             }
         }
 
+        // the gang panel's storage page (GangStorageLogic on its shipped view's m_storage, as the panel binds it) draws a
+        // row per stored item of the picked profession: its item box (PackageFrame) carries the marks the box drawing
+        // looks up by name (it threw at item_icon, so the storage showed no item)
+        [Fact]
+        public void StoragePageDrawsTheStoredItems()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            if (!DB.EquipBaseMap.HasKey(10019401))
+                DB.EquipBaseMap.Add(10019401, new entity.EquipZBBase { id = 10019401, equip_sort_id = 1001, prof = 1, title = "sword", quality = 1 }); // (the caches have no removal)
+            LineupView.Ready();
+            var model = PluginMM.gangstorage.model;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var member = PluginMM.gang.model.RoleGangInfo;
+            PluginMM.gang.model.RoleGangInfo = new entity.GangMember { gang_job = 1 };
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character { prof = 2 }; // the logged-in role, of another profession
+            int prof = GangStorageLogic.selectprof;
+            GangStorageLogic.selectprof = 1; // the profession tab toggle1
+            var go = GoddessXianjiTests.ShippedView(repo, "gangpanel");
+            var root = go.transform.Find("m_storage").gameObject;
+            try
+            {
+                LineupView.Bind(new GangStorageLogic(), root);
+                var msg = new B2C_GANG_STORAGE_GET();
+                msg.total_count = 1;
+                msg.gang_storages = new List<PackGangStorage.GangStorageInfo> { new PackGangStorage.GangStorageInfo {
+                    id = 1, cid = 2, equip_id = 10019401, exp = 0, equip_json = "{\"id\":5}", nick = "Bob", quality = 1, rank_weight = 0 } };
+                msg.gang_size = 200;
+                msg.member_size = 20;
+                msg.count = 1;
+                msg.member_cnt = 0;
+                int opcode = (int)OpCodes_S2C.B2C_GANG_STORAGE_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANG_STORAGE_GET.GetPBMsgInfo(), msg, opcode)));
+                var row = root.transform.Find("list_storage").GetChild(1);
+                Assert.Equal("Bob", row.Find("text_nick").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.NotNull(row.Find("PackageFrame/item_icon"));
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(go);
+                PluginApp.network = network;
+                PluginMM.gang.model.RoleGangInfo = member;
+                GangStorageLogic.selectprof = prof;
+                PluginMM.role.model.role = role;
+                model.ClearStorage();
+                model.cur_page_num = 0;
+            }
+        }
+
         // the log panel (the storage page's BtnSet) takes no click and its view lacked MyPanel2's default btn_close, so a
         // player who opened it could not leave it
         [Fact]
