@@ -143,23 +143,8 @@ namespace Tests.Features
                 var row = go.transform.Find("ItemList").GetChild(1);
                 Assert.Equal("wing 1", row.Find("Title").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Same(panel.itemlist[0], mygui_ext.GetData(row.Find("ConsumeButton").gameObject)); // its pick
-            }
-            finally
-            {
-                LineupView.Hide(go);
-            }
-        }
-
-        // the player who wants none of the listed wings leaves the list by its close button (MyPanel2's default
-        // btn_close): the view had none, and only a pick hid it
-        [Fact]
-        public void MergeListClosesWithoutAPick()
-        {
-            WingListView panel;
-            GameObject go = null;
-            try
-            {
-                go = MergeList(out panel);
+                // the player who wants none of them leaves the list by its close button (MyPanel2's default btn_close):
+                // the view had none, and only a pick hid it
                 Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
             }
             finally
