@@ -145,6 +145,44 @@ namespace Tests.Features
             }
         }
 
+        // the role-info panel's character page of a role that wears a wing: the equip bar draws the wing's box
+        // (`img_RoleWing`) with the wing's level and figure
+        [Fact]
+        public void RoleInfoPageDrawsTheViewedRolesWing()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.gcid = 7;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            if (!DB.WingFigureMap.HasKey(90432))
+                DB.WingFigureMap.Add(90432, new entity.ChWingFigureBase { id = 90432, name = "figure", quality = 3, source_pic = 5001 });
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = ViewOther(90432, 5);
+                msg.wing_base = new PackWing.ch_wing_view_info { level = 4, quality = 3, figure = 90432, fight_capacity = 0 };
+                msg.wing_base.figure_list = new System.Collections.Generic.List<uint> { 90432 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, msg)); // as decoded (see above)
+                var panel = new OtherRolePanel();
+                panel.SetRole(90432);
+                go = LineupView.Show("otherrolepanel.json", panel);
+                UnityEngine.GameObject wing = LineupView.Find(go, "img_RoleWing");
+                Assert.True(wing.activeSelf);
+                Assert.Equal("4", LineupView.Find(wing, "level").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(LineupView.Find(wing, "feiyi_icon").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                role_model.role = saved_role;
+            }
+        }
+
         // the role-info panel opened from a tapped role's menu (`askforhelp_btn`) shows at once, before the server's
         // answer: the answer (B2C_CHARACTERS_VIEW_OTHER) now redraws the shown panel with the role
         [Fact]
