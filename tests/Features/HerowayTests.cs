@@ -399,6 +399,55 @@ namespace Tests.Features
             }
         }
 
+        // A started team below the disband score (HeroWayDefs.DISBAND_SCORE, 11000) is asked to confirm its team page's
+        // btn_daytionew, which disbands it (C2B_HERO_WAY_DISBAND_TEAM); the page's limit was never set, so at 0 every
+        // team's score was above it and the tap only tipped.
+        [Fact]
+        public void StartedTeamBelowTheDisbandScoreDisbandsOnConfirm()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            PluginMM.heroway.model.OnRestart();
+            var sent = new List<string>();
+            Network saved;
+            UnityEngine.Application.LogCallback on_log;
+            var go = ShowWithNetwork("herowayteampanel.json", new HerowayTeamPanel(), sent, out saved, out on_log);
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            try
+            {
+                PluginMM.role.model.role.unique_key = "6_1";
+                var me = new team_member();
+                me.nick = "Alice";
+                me.unique_key = "6_1";
+                me.is_cpt = 1;
+                me.is_confirm = 1;
+                var team = new team_detail_info();
+                team.id = "t1";
+                team.title = "Tigers";
+                team.score = entity.HeroWayDefs.INIT_SCORE;
+                team.is_start = 1;
+                team.members = new List<team_member>();
+                var msg = new B2C_HERO_WAY_GET_TEAM();
+                msg.team = team;
+                msg.saiji_start = 0;
+                msg.saiji_end = 0;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_HERO_WAY_GET_TEAM, msg));
+                Assert.True(LineupView.Find(go, "btn_daytionew").activeSelf);
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(go, "btn_daytionew");
+                var confirm = shown.Find(p => p is CommonMessagePanel) as CommonMessagePanel;
+                Assert.NotNull(confirm);
+                confirm.Callback_fn1();
+                Assert.Contains(sent, x => x.Contains("C2B_HERO_WAY_DISBAND_TEAM"));
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                Close(go, saved, on_log);
+                PluginMM.heroway.model.OnRestart();
+            }
+        }
+
         static camp_vs Camp(int zhenying, string nick, int fc)
         {
             var member = new member_vs();

@@ -13,7 +13,7 @@ public class HerowayMyLogic : UILogic
     GuiMultiAppearRoom m_room;
     RawImage m_room_img;
 
-    int del_score_limit;
+    int del_score_limit = entity.HeroWayDefs.DISBAND_SCORE;
 
     HerowayModel m_model;
     protected override void OnInit()
