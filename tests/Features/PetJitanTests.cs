@@ -158,6 +158,38 @@ namespace Tests.Features
             }
         }
 
+        // a free hit of the green egg (the egg page's hit, the result panels' "again": GetPetControl.SendZadan) asks for
+        // that egg's pets (C2M_CH_PET_REFRESH_PET); GetPetModel.RefreshPet sent the gold egg's request for eggs 1-3
+        [Fact]
+        public void FreeGreenEggHitAsksForThatEggsPets()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("REFRESH_PET") || text.Contains("GOLD_EGG")) sent.Add(text); };
+            try
+            {
+                var msg = new M2C_CH_PET_GET_REFRESH_PET_INFO { arr_hit_log = new List<HitLog>() };
+                msg.arr_hit_log.Add(new HitLog { egg_type = 1, counter = 0, today_hit_num = 0, free_hit_num_max = 1,
+                    remain_free_hit_num = 1, total_hit_num = 0, next_free_hit_date = TimeUtils.GetServerTimeSec() - 5 });
+                OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_GET_REFRESH_PET_INFO, msg);
+                UnityEngine.Application.logMessageReceived += on_log;
+                PluginMM.getPet.SendZadan(1, 1);
+                Task.UpdateAll();
+                Assert.Single(sent);
+                Assert.Contains("C2M_CH_PET_REFRESH_PET", sent[0]);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_GET_REFRESH_PET_INFO,
+                    new M2C_CH_PET_GET_REFRESH_PET_INFO { arr_hit_log = new List<HitLog>() });
+                PluginApp.network = network;
+            }
+        }
+
         // the egg page's `cxtz` asks for the pet lottery log (type 1) and opens the log, which shows "no item" until a
         // log arrives (the log answer's fields only hidden strings name)
         [Fact]

@@ -282,7 +282,7 @@ class GetPetModel : Model
 
 	public void RefreshPet(int egg_type, int multi)
 	{
-		bool flag = 4 == egg_type;
+		bool flag = 4 != egg_type;
 		if (flag)
 		{
 			Task.Run(this._EnterZaDan(egg_type, multi));
