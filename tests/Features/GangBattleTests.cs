@@ -397,6 +397,42 @@ namespace Tests.Features
             }
         }
 
+        // The vs panel's local page (game_vs_logic) asks for the local list and draws it: a first page of two ends in the
+        // "more" row (both pages asked for and drew the PK list: the local page's is_benfu was never set)
+        [Fact]
+        public void VsPanelLocalPageAsksForAndDrawsTheLocalList()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangbattlenew.model;
+            var old_list = model.battle_game_vslist_info;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                model.battle_game_vslist_info = null;
+                go = LineupView.Show("gangbattlenewvspanel.json", new GangBattleNewVSPanel());
+                Assert.Contains(sent, x => x.Contains("C2B_NEW_GANG_BATTLE_VS_LIST_LOCAL"));
+                var list = LineupView.Find(go, "game_vs_logic").transform.Find("Rank_List").GetComponent<UnityEngine.UI.List>();
+                int opcode = (int)OpCodes_S2C.B2C_NEW_GANG_BATTLE_VS_LIST_LOCAL;
+                var msg = VsPage(1, 2);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_NEW_GANG_BATTLE_VS_LIST_LOCAL.GetPBMsgInfo(), msg, opcode)));
+                Assert.Equal(1, list.ItemCount);
+                Assert.True(list.GetItem(0).transform.Find("Now_No_Gang_Tips").gameObject.activeSelf);
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                PluginApp.network = network;
+                model.battle_game_vslist_info = old_list;
+            }
+        }
+
         // The gang panel asks for C2B_NEW_GANG_BATTLE_INFO as it shows; its battle page shows nothing while the model has
         // no battle info, and its UpdateUI never heard OnBattleInfoUpdate: the page stayed empty until reopened. The
         // battle config's fields only hidden strings name: set on the model.

@@ -9,6 +9,7 @@ class GangBattleNewVSPanel : MPanelSelTab
 
 	protected override void OnInit()
 	{
+		_game_vs_logic.is_benfu = true; // the local (本服) vs list page: value not fixed by the code
 	}
 
 	protected override void OnShow()
