@@ -339,6 +339,66 @@ namespace Tests.Features
             }
         }
 
+        // a player's row (cid 20001, not a robot) challenged from the rob panel while the role's own truce runs: the
+        // confirm asks to drop the truce, and its yes sends the rob start with the opponent's arena detail request, as the
+        // direct challenge does (the start answer's PK takes the opponent from that detail; without it the fight never began)
+        [Fact]
+        public void RobDuringTheTruceAsksTheOpponentsDetailOnTheConfirm()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.endurance = 5;
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var info = new M2C_BAOWU_CHIP_ROB_INFO_GET();
+                info.rob_mianzhan_expire = TimeUtils.GetServerTimeSec() + 3600;
+                LineupView.Dispatch(M2C_BAOWU_CHIP_ROB_INFO_GET.GetPBMsgInfo(), info, OpCodes_S2C.M2C_BAOWU_CHIP_ROB_INFO_GET);
+                var panel = new DuobaoMainPanel();
+                panel.ShowRobInfo(23100001);
+                go = LineupView.Show("duobaomainpanel.json", panel);
+                var msg = new M2C_BAOWU_CHIP_REFRESH();
+                msg.chip_equip_id = 23100001;
+                var robber = new BaowuChipForClient();
+                robber.chip_equip_id = 23100001;
+                robber.cid = 20001;
+                robber.nick = "Bob";
+                robber.level = 30;
+                robber.fight_capacity = 900;
+                robber.prof = 1;
+                msg.arr_baowu_chip = new List<BaowuChipForClient> { robber };
+                LineupView.Dispatch(M2C_BAOWU_CHIP_REFRESH.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_BAOWU_CHIP_REFRESH);
+                var last = (Dictionary<object, int>)typeof(TimeUtils).GetField("_freq_last_times", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+                last["Qiangduo"] = -100000; // the rob's one-second guard
+                UnityEngine.Application.logMessageReceived += on_log;
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(LineupView.Find(go, "1_item_1"), "btn_change");
+                Assert.DoesNotContain(sent, x => x.Contains("C2M_BAOWU_CHIP_ROB_START"));
+                var confirm = (CommonMessagePanel)shown.Find(p => p is CommonMessagePanel);
+                confirm.Callback_fn1();
+                Assert.Contains(sent, x => x.Contains("C2M_BAOWU_CHIP_ROB_START"));
+                Assert.Contains(sent, x => x.Contains("C2M_ARENA_GET_CH_ARENA_DETAIL"));
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                UnityEngine.Application.logMessageReceived -= on_log;
+                mygui2.UIManager.HidePanel("CommonMessagePanel");
+                LineupView.Hide(go);
+                PluginMM.petBaowuChipControl.model._rob_mianzhan_expire = 0;
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
+
         // the robbed log (BaowuBeiqiangLogPanel, which e_get opens) shows Empty until the server's answer
         // (M2C_BAOWU_CHIP_ROB_LOG_GET) lists the robs: a rob with op_id 37 as the attacker's line, another as the defender's
         [Fact]

@@ -446,6 +446,7 @@ partial class PetBaowuChipModel : Model
             CommonMessagePanel.ShowYesNo(title, content, () =>
             {
                 is_cancel_mianzhan = 1;
+                _arena_model.GetAreaChInfo(robed_cid);
                 var info = new C2M_BAOWU_CHIP_ROB_START();
                 info.chip_equip_id = chip_equip_id;
                 info.robed_cid = robed_cid;
