@@ -200,6 +200,47 @@ namespace Tests.Features
             }
         }
 
+        // the tips of an avatar (sort 1013) in the role's bag that the server prices a renewal for (M2C_CH_EQUIP_GET_LANGUAGE_PRICE,
+        // its Apparel_ key) offer the renewal on btn2: the tips read the bag item as a bar item and their show stopped
+        [Fact]
+        public void BagAvatarTipsOfferTheRenewalTheServerPrices()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var price = new PackChEquip.LanguagePrice();
+            price.price_key_str = "Apparel_284_21,281_26,317_30,293_6,298_7,243_4,252_8,255_9,240_10,201_11,207_12,202_13,209_14_10130001";
+            price.price_value = 30;
+            var msg = new PackChEquip.M2C_CH_EQUIP_GET_LANGUAGE_PRICE();
+            msg.arr_equip_price = new List<PackChEquip.LanguagePrice> { price };
+            int opcode = (int)OpCodes_S2C.M2C_CH_EQUIP_GET_LANGUAGE_PRICE;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET_LANGUAGE_PRICE.GetPBMsgInfo(), msg, opcode)));
+            var ch = new PackChEquip.ChEquip(); // the avatar's details
+            ch.id = 9404;
+            ch.equip_id = 10130001;
+            var info = new PackChEquip.M2C_CH_EQUIP_GET();
+            info.arr_ch_equip = new List<PackChEquip.ChEquip> { ch };
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
+                Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
+            // as EquipTipsPanel.ShowZhbei(bag item) sets it up for the role's own bag
+            var panel = new EquipTipsPanel();
+            panel.is_player_own_equip = true;
+            panel.Param = new entity.ChItemPackage { order_by = 3, equip_id = 10130001, ch_equip_id = 9404, stack_num = 1, max_stack_num = 1 };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("equiptipspanel.json", panel);
+                var btn2 = LineupView.Find(go, "btn2");
+                Assert.True(btn2.activeSelf);
+                Assert.Equal("equip_renew", mygui_ext.GetText(btn2));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.equipControl.model.FunctionPrice.Remove(price.price_key_str);
+                PluginMM.equipControl.model.ChEquipDic.Remove(9404);
+            }
+        }
+
         // the equipment tips' content (EquipTipsContentUILogic) listens to the role's equipment from its init (its
         // handler was never subscribed): the details of an item with its own id, asked for as the tips show, redraw them
         [Fact]

@@ -252,7 +252,7 @@ public partial class EquipTipsPanel : MyPanel2, IMPanelGetGcid
 
             if (equipbase.equip_sort_id == 1013 && PluginMM.equipControl.IsAvatarEnRenew(equipbase.id))
             {
-                ChItemBar renewBar = Param as ChItemBar;
+                ChItemPackage renewBar = Param as ChItemPackage;
                 if (renewBar.order_by > 0)
                 {
                     mygui_ext.SetTextAndActive(btn2, Lang.GetString("equip_renew"));
