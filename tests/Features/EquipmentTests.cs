@@ -241,6 +241,43 @@ namespace Tests.Features
             }
         }
 
+        // the renewal the avatar's tips offer (btn2: EquipControl.ShowAvatarRenewPanel) opens AvatarRenewPanel (its view
+        // was missing, so it never showed): the days the server prices (ITEM_AVATAR_<days>_<avatar>) show, the others hide,
+        // and a priced day asks to renew the avatar for it (C2M_CH_EQUIP_AVATAR_RENEW; its field names only hidden strings hold)
+        [Fact]
+        public void AvatarRenewalShowsThePricedDaysAndRenewsForOne()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var price = new PackChEquip.LanguagePrice();
+            price.price_key_str = "ITEM_AVATAR_7_10130001";
+            price.price_value = 30;
+            var msg = new PackChEquip.M2C_CH_EQUIP_GET_LANGUAGE_PRICE();
+            msg.arr_equip_price = new List<PackChEquip.LanguagePrice> { price };
+            LineupView.Dispatch(PackChEquip.M2C_CH_EQUIP_GET_LANGUAGE_PRICE.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_EQUIP_GET_LANGUAGE_PRICE);
+            var sent = new List<string>();
+            var unwatch = LineupView.WatchSends("C2M_CH_EQUIP_AVATAR_RENEW", sent);
+            // as EquipControl.ShowAvatarRenewPanel sets it up for the bag's avatar
+            var panel = new AvatarRenewPanel();
+            panel.avatar_ch_equip_id = 9405;
+            panel.avatar_equip_id = 10130001;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("avatarrenewpanel.json", panel);
+                Assert.True(LineupView.Find(go, "buy_item_day_7").activeSelf);
+                Assert.False(LineupView.Find(go, "buy_item_day_30").activeSelf);
+                LineupView.Click(go, "buy_item_day_7");
+                Assert.Single(sent);
+            }
+            finally
+            {
+                unwatch();
+                LineupView.Hide(go);
+                PluginMM.equipControl.model.FunctionPrice.Remove(price.price_key_str);
+            }
+        }
+
         // the equipment tips' content (EquipTipsContentUILogic) listens to the role's equipment from its init (its
         // handler was never subscribed): the details of an item with its own id, asked for as the tips show, redraw them
         [Fact]
