@@ -254,6 +254,34 @@ namespace Tests.Features
             }
         }
 
+        // The training page redraws on the horse info (ZuoqiModel's HorseDataUpdataEvent): opened without a horse it hides
+        // its training box; the horse info that then arrives (the training horse 100001) shows it, as the mount page does.
+        // The page heard only the training answer, so it kept showing no training horse.
+        [Fact]
+        public void TrainingPageRedrawsOnTheHorseInfo()
+        {
+            StartMountPage();
+            var model = PluginMM.zuoqi.model;
+            model.ChHorseInfoData = new entity.ChHorse(); // no horse yet
+            var msg = new M2C_CH_HORSE_GET_INFO { ride_horse_id = 0, is_ride = 0, xunhua_one_need_silver = 500, horse_score = 0, score_toplist_rank = 0 };
+            int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_GET_INFO;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
+            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            try
+            {
+                Assert.False(LineupView.Find(go, "@Container").activeSelf);
+                msg.ride_horse_id = 3001;
+                msg.ch_horse = new ChHorse { id = 3001 };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
+                Assert.True(LineupView.Find(go, "@Container").activeSelf);
+                Assert.Equal("horse 100001", LineupView.Find(go, "@Container.HorseNameText").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
+
         // The training page's training answer (M2C_CH_HORSE_XUNHUA, after `Button`) redraws its exp: updateview never heard
         // the model's OnTrainResp, so the page kept the exp it showed before the training
         [Fact]

@@ -38,11 +38,13 @@ public partial class ZuoqiTrainLogic : UILogic
         string szScene = resource.PrefabBundle.GetResName ("ShengChengBG3.unity3d");
         m_uiRoom.LoadScene (szScene);
         PluginMM.zuoqi.model.OnTrainResp += updateview;
+        PluginMM.zuoqi.model.HorseDataUpdataEvent += updateview;
     }
 
     protected override void OnTerm ()
     {
         PluginMM.zuoqi.model.OnTrainResp -= updateview;
+        PluginMM.zuoqi.model.HorseDataUpdataEvent -= updateview;
         if (m_uiRoom != null) {
             m_uiRoom.Destroy ();
             m_uiRoom = null;
