@@ -200,6 +200,84 @@ namespace Tests.Features
             }
         }
 
+        // the tips of an avatar (sort 1013) in the role's bag that the server prices a renewal for (M2C_CH_EQUIP_GET_LANGUAGE_PRICE,
+        // its Apparel_ key) offer the renewal on btn2: the tips read the bag item as a bar item and their show stopped
+        [Fact]
+        public void BagAvatarTipsOfferTheRenewalTheServerPrices()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var price = new PackChEquip.LanguagePrice();
+            price.price_key_str = "Apparel_284_21,281_26,317_30,293_6,298_7,243_4,252_8,255_9,240_10,201_11,207_12,202_13,209_14_10130001";
+            price.price_value = 30;
+            var msg = new PackChEquip.M2C_CH_EQUIP_GET_LANGUAGE_PRICE();
+            msg.arr_equip_price = new List<PackChEquip.LanguagePrice> { price };
+            int opcode = (int)OpCodes_S2C.M2C_CH_EQUIP_GET_LANGUAGE_PRICE;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET_LANGUAGE_PRICE.GetPBMsgInfo(), msg, opcode)));
+            var ch = new PackChEquip.ChEquip(); // the avatar's details
+            ch.id = 9404;
+            ch.equip_id = 10130001;
+            var info = new PackChEquip.M2C_CH_EQUIP_GET();
+            info.arr_ch_equip = new List<PackChEquip.ChEquip> { ch };
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
+                Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
+            // as EquipTipsPanel.ShowZhbei(bag item) sets it up for the role's own bag
+            var panel = new EquipTipsPanel();
+            panel.is_player_own_equip = true;
+            panel.Param = new entity.ChItemPackage { order_by = 3, equip_id = 10130001, ch_equip_id = 9404, stack_num = 1, max_stack_num = 1 };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("equiptipspanel.json", panel);
+                var btn2 = LineupView.Find(go, "btn2");
+                Assert.True(btn2.activeSelf);
+                Assert.Equal("equip_renew", mygui_ext.GetText(btn2));
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.equipControl.model.FunctionPrice.Remove(price.price_key_str);
+                PluginMM.equipControl.model.ChEquipDic.Remove(9404);
+            }
+        }
+
+        // the renewal the avatar's tips offer (btn2: EquipControl.ShowAvatarRenewPanel) opens AvatarRenewPanel (its view
+        // was missing, so it never showed): the days the server prices (ITEM_AVATAR_<days>_<avatar>) show, the others hide,
+        // and a priced day asks to renew the avatar for it (C2M_CH_EQUIP_AVATAR_RENEW; its field names only hidden strings hold)
+        [Fact]
+        public void AvatarRenewalShowsThePricedDaysAndRenewsForOne()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            var price = new PackChEquip.LanguagePrice();
+            price.price_key_str = "ITEM_AVATAR_7_10130001";
+            price.price_value = 30;
+            var msg = new PackChEquip.M2C_CH_EQUIP_GET_LANGUAGE_PRICE();
+            msg.arr_equip_price = new List<PackChEquip.LanguagePrice> { price };
+            LineupView.Dispatch(PackChEquip.M2C_CH_EQUIP_GET_LANGUAGE_PRICE.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_EQUIP_GET_LANGUAGE_PRICE);
+            var sent = new List<string>();
+            var unwatch = LineupView.WatchSends("C2M_CH_EQUIP_AVATAR_RENEW", sent);
+            // as EquipControl.ShowAvatarRenewPanel sets it up for the bag's avatar
+            var panel = new AvatarRenewPanel();
+            panel.avatar_ch_equip_id = 9405;
+            panel.avatar_equip_id = 10130001;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("avatarrenewpanel.json", panel);
+                Assert.True(LineupView.Find(go, "buy_item_day_7").activeSelf);
+                Assert.False(LineupView.Find(go, "buy_item_day_30").activeSelf);
+                LineupView.Click(go, "buy_item_day_7");
+                Assert.Single(sent);
+            }
+            finally
+            {
+                unwatch();
+                LineupView.Hide(go);
+                PluginMM.equipControl.model.FunctionPrice.Remove(price.price_key_str);
+            }
+        }
+
         // the equipment tips' content (EquipTipsContentUILogic) listens to the role's equipment from its init (its
         // handler was never subscribed): the details of an item with its own id, asked for as the tips show, redraw them
         [Fact]
