@@ -74,6 +74,32 @@ namespace Tests.Features
         // the level-reached limited gift (LimitedLevelChargePanel): the server's B2C_OPE_ACTIVITY_CH_UPLEV_ACT_OPENED opens
         // it; built from its view, it asks for the menus and activities and, with no enjoinable level gift among the menus
         // (their answer cannot be pushed), shows the ended tip and stays empty
+        // the activities' base data, handed on as decoded (hidden field names), ends by asking for the pre-show popup:
+        // its pref key is never set, and the prefs read under the null key threw, so the popup was never asked for
+        [Fact]
+        public void BaseDataAsksForThePreShowPopup()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var logs = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => logs.Add(text);
+            UnityEngine.Application.logMessageReceived += on_log;
+            try
+            {
+                var msg = new B2C_OPE_ACTIVITY_BASE_DATA();
+                msg.last_updated = 1;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_BASE_DATA, msg));
+                Assert.Contains(logs, x => x.Contains("C2B_ACT_POPUP_MAIN"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                PluginApp.network = network;
+            }
+        }
+
         [Fact]
         public void LevelActOpenedShowsTheLimitedLevelGiftPanel()
         {

@@ -89,11 +89,12 @@ public static class MyPlayerPrefs
 	public static string GetString(string key, string def)
 	{
 		string v;
-		return _dict.TryGetValue(key, out v) ? v : def;
+		return _dict.TryGetValue(key ?? "", out v) ? v : def; // a key never set (PreShowOpeModel's) is the empty key
 	}
 
 	public static void SetString(string key, string value)
 	{
+		key = key ?? "";
 		if (value == null)
 		{
 			DeleteKey(key);
