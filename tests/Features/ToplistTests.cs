@@ -537,6 +537,47 @@ namespace Tests.Features
             }
         }
 
+        // the red goddess page's toplist_btn asks for its toplist and shows the common panel's sort 34: the toplist answer
+        // (B2C_OPE_ACTIVITY_RED_GODD_TOPLIST_GET, raising OnGoldInfoUpdate) coming after the role's rank now draws the list
+        // (the panel heard only the rank answer, so it kept the list it had)
+        [Fact]
+        public void CommonPanelRedrawsOnTheRedGoddessToplist()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.toplist.model;
+            model.toplist_data.Remove(34);
+            PluginMM.redgoddess.model.toplist_arr = null;
+            var main_data = PluginMM.mainRole.GetType().GetField("_main_data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            object old_main = main_data.GetValue(PluginMM.mainRole);
+            main_data.SetValue(PluginMM.mainRole, new ObjData { appear = new RoleAppearData() }); // as the scene's main role gives it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var panel = new ToplistCommonPanel();
+                panel.cur_top_sort_id = 34;
+                go = LineupView.Show("toplistcommonpanel.json", panel);
+                var my = new PackRedGodd.B2C_OPE_ACTIVITY_RED_GODD_TOP_MY_TOTAL_SCORE { redegg_top_my_total = 5, rank = 0 };
+                // handed on as decoded: the messages' field names are hidden strings, the codec cannot encode them
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_RED_GODD_TOP_MY_TOTAL_SCORE, my));
+                var top = new PackRedGodd.B2C_OPE_ACTIVITY_RED_GODD_TOPLIST_GET { last_updated = 1 };
+                top.toplist = new List<PackOpeActivity.EggGoldTopMember> { new PackOpeActivity.EggGoldTopMember { id = 11, nick = "Bob", prof = 1, gang_title = "", gang_type = 0, level = 30, rank = 1, score = 30, oldrank = 1, gang_badge_id = 0 } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_RED_GODD_TOPLIST_GET, top));
+                var content = LineupView.Find(go, "Content").transform;
+                Assert.Equal("Bob", LineupView.Find(content.GetChild(1).gameObject, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.toplist_data.Remove(34);
+                PluginMM.redgoddess.model.toplist_arr = null;
+                main_data.SetValue(PluginMM.mainRole, old_main);
+                PluginApp.network = network;
+            }
+        }
+
         // the fengbei worship panel (Fengbei_mobaiPanel, no view: the children its code looks up) asks for the top role's
         // info (C2B_TOPLIST_CENTER_FC_MONUMENT) as it shows; its answer (OnGetFirstInfo, which nothing subscribed) now
         // fills the role's text

@@ -18,6 +18,7 @@ public class ToplistCommonLogic : mygui2.UILogic {
 		PluginMM.christmas.model.OnSnowRankUpdate += ToplistUpdateEvent;
 		PluginMM.opewine.model.OnWineRankUpdate += ToplistUpdateEvent;
 		PluginMM.redgoddess.model.OnRankUpdate += ToplistUpdateEvent;
+		PluginMM.redgoddess.model.OnGoldInfoUpdate += ToplistUpdateEvent;
 	}
 
 	protected override void OnTerm()
@@ -29,6 +30,7 @@ public class ToplistCommonLogic : mygui2.UILogic {
 		PluginMM.christmas.model.OnSnowRankUpdate -= ToplistUpdateEvent;
 		PluginMM.opewine.model.OnWineRankUpdate -= ToplistUpdateEvent;
 		PluginMM.redgoddess.model.OnRankUpdate -= ToplistUpdateEvent;
+		PluginMM.redgoddess.model.OnGoldInfoUpdate -= ToplistUpdateEvent;
 	}
 	
 	protected override void OnShow()
