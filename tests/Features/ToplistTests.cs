@@ -578,6 +578,47 @@ namespace Tests.Features
             }
         }
 
+        // the VIP voucher toplist page's btn_moreinfo shows the common panel's sort 30, which asks for the voucher toplist as
+        // it shows (C2B_OPE_ACTIVITY_VOUCHER_TOPLIST_GET); its answer (VoucherToplistUpEvent) now draws the list (the panel
+        // heard only the role's own voucher total, as it hears the consume toplist's list for sort 33)
+        [Fact]
+        public void CommonPanelRedrawsOnTheVoucherToplist()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.toplist.model;
+            model.toplist_data.Remove(30);
+            var role_model = PluginMM.role.model;
+            var saved_role = role_model.role;
+            role_model.role = new entity.Character();
+            var main_data = PluginMM.mainRole.GetType().GetField("_main_data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            object old_main = main_data.GetValue(PluginMM.mainRole);
+            main_data.SetValue(PluginMM.mainRole, new ObjData { appear = new RoleAppearData() }); // as the scene's main role gives it
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var panel = new ToplistCommonPanel();
+                panel.cur_top_sort_id = 30;
+                go = LineupView.Show("toplistcommonpanel.json", panel);
+                var top = new PackOpeActivity.B2C_OPE_ACTIVITY_VOUCHER_TOPLIST_GET { last_updated = 1 };
+                top.voucher_toplist = new List<PackOpeActivity.VoucherTopMember> { new PackOpeActivity.VoucherTopMember { id = 11, nick = "Bob", prof = 1, gang_title = "", gang_type = 0, level = 30, rank = 1, pid = 11, total_gold = 30, oldrank = 1, gang_badge_id = 0 } };
+                // handed on as decoded: the messages' field names are hidden strings, the codec cannot encode them
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_VOUCHER_TOPLIST_GET, top));
+                var content = LineupView.Find(go, "Content").transform;
+                Assert.Equal("Bob", LineupView.Find(content.GetChild(1).gameObject, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.toplist_data.Remove(30);
+                role_model.role = saved_role;
+                main_data.SetValue(PluginMM.mainRole, old_main);
+                PluginApp.network = network;
+            }
+        }
+
         // the fengbei worship panel (Fengbei_mobaiPanel, no view: the children its code looks up) asks for the top role's
         // info (C2B_TOPLIST_CENTER_FC_MONUMENT) as it shows; its answer (OnGetFirstInfo, which nothing subscribed) now
         // fills the role's text

@@ -14,6 +14,7 @@ public class ToplistCommonLogic : mygui2.UILogic {
 		_toplist_ctrl.model.ToplistUpdateEvent += ToplistUpdateEvent;
 		PluginMM.ope_act_comm.model.ConsumeToplistUpEvent += ConsumeToplistUpEvent;
 		PluginMM.ope_act_comm.model.VTopMyTotalVGoldUpEvent += VTopMyTotalVGoldUpEvent;
+		PluginMM.ope_act_comm.model.VoucherToplistUpEvent += ToplistUpdateEvent;
 		PluginMM.global_charm.model.OnGetSelfInfoEvent += OnGetSelfInfoEvent;
 		PluginMM.christmas.model.OnSnowRankUpdate += ToplistUpdateEvent;
 		PluginMM.opewine.model.OnWineRankUpdate += ToplistUpdateEvent;
@@ -26,6 +27,7 @@ public class ToplistCommonLogic : mygui2.UILogic {
 		_toplist_ctrl.model.ToplistUpdateEvent -= ToplistUpdateEvent;
 		PluginMM.ope_act_comm.model.ConsumeToplistUpEvent -= ConsumeToplistUpEvent;
 		PluginMM.ope_act_comm.model.VTopMyTotalVGoldUpEvent -= VTopMyTotalVGoldUpEvent;
+		PluginMM.ope_act_comm.model.VoucherToplistUpEvent -= ToplistUpdateEvent;
 		PluginMM.global_charm.model.OnGetSelfInfoEvent -= OnGetSelfInfoEvent;
 		PluginMM.christmas.model.OnSnowRankUpdate -= ToplistUpdateEvent;
 		PluginMM.opewine.model.OnWineRankUpdate -= ToplistUpdateEvent;
