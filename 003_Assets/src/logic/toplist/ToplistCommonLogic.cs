@@ -14,10 +14,12 @@ public class ToplistCommonLogic : mygui2.UILogic {
 		_toplist_ctrl.model.ToplistUpdateEvent += ToplistUpdateEvent;
 		PluginMM.ope_act_comm.model.ConsumeToplistUpEvent += ConsumeToplistUpEvent;
 		PluginMM.ope_act_comm.model.VTopMyTotalVGoldUpEvent += VTopMyTotalVGoldUpEvent;
+		PluginMM.ope_act_comm.model.VoucherToplistUpEvent += ToplistUpdateEvent;
 		PluginMM.global_charm.model.OnGetSelfInfoEvent += OnGetSelfInfoEvent;
 		PluginMM.christmas.model.OnSnowRankUpdate += ToplistUpdateEvent;
 		PluginMM.opewine.model.OnWineRankUpdate += ToplistUpdateEvent;
 		PluginMM.redgoddess.model.OnRankUpdate += ToplistUpdateEvent;
+		PluginMM.redgoddess.model.OnGoldInfoUpdate += ToplistUpdateEvent;
 	}
 
 	protected override void OnTerm()
@@ -25,10 +27,12 @@ public class ToplistCommonLogic : mygui2.UILogic {
 		_toplist_ctrl.model.ToplistUpdateEvent -= ToplistUpdateEvent;
 		PluginMM.ope_act_comm.model.ConsumeToplistUpEvent -= ConsumeToplistUpEvent;
 		PluginMM.ope_act_comm.model.VTopMyTotalVGoldUpEvent -= VTopMyTotalVGoldUpEvent;
+		PluginMM.ope_act_comm.model.VoucherToplistUpEvent -= ToplistUpdateEvent;
 		PluginMM.global_charm.model.OnGetSelfInfoEvent -= OnGetSelfInfoEvent;
 		PluginMM.christmas.model.OnSnowRankUpdate -= ToplistUpdateEvent;
 		PluginMM.opewine.model.OnWineRankUpdate -= ToplistUpdateEvent;
 		PluginMM.redgoddess.model.OnRankUpdate -= ToplistUpdateEvent;
+		PluginMM.redgoddess.model.OnGoldInfoUpdate -= ToplistUpdateEvent;
 	}
 	
 	protected override void OnShow()
