@@ -586,7 +586,14 @@ namespace Tests.Features
             LineupView.Node(root, "vip_appear_panel_neigboard/RawImage").AddComponent<UnityEngine.UI.RawImage>();
             LineupView.Node(root, "Eventbox/DayGroup/center/progress/ProSlider").AddComponent<UnityEngine.UI.ClipSlider>();
             LineupView.Node(root, "Mask/itemlist").AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(root, "Eventbox/DayGroup/Day1").AddComponent<UnityEngine.UI.Toggle>();
+            for (int i = 1; i <= 7; i++)
+            {
+                var day = LineupView.Node(root, "Eventbox/DayGroup/Day" + i);
+                day.AddComponent<UnityEngine.UI.Toggle>();
+                LineupView.Node(day, "normal");
+                LineupView.Node(day, "Text");
+                LineupView.Node(day, "get");
+            }
             LineupView.Node(root, "Desc").AddComponent<UnityEngine.UI.Text>();
             get = LineupView.Node(root, "get_btn").AddComponent<UnityEngine.UI.Button>();
             LineupView.Node(get.gameObject, "RawImage").AddComponent<UnityEngine.UI.RawImage>();
@@ -594,7 +601,9 @@ namespace Tests.Features
             var info = new PackVoucherGift.M2C_VOUCHER_GIFT_INFO_GET();
             info.vgift = gift;
             info.config = new PackVoucherGift.VoucherConfig();
-            info.config.seven_day_reward = new List<PackVoucherGift.Reward> { new PackVoucherGift.Reward { day = 1, equips = new List<PackVoucherGift.Equip>() } };
+            info.config.seven_day_reward = new List<PackVoucherGift.Reward>();
+            for (int i = 1; i <= 7; i++)
+                info.config.seven_day_reward.Add(new PackVoucherGift.Reward { day = i, equips = new List<PackVoucherGift.Equip>() });
             info.config.show_id = 0;
             info.config.show_type = 0;
             info.config.source_id = "";
@@ -609,18 +618,43 @@ namespace Tests.Features
         {
             UnityEngine.UI.Button get;
             UnityEngine.UI.Text text;
-            var root = GiftView(Days(1), out get, out text);
+            var root = GiftView(Days(1, 0), out get, out text);
             try
             {
                 root.SetActive(true);
                 Assert.Equal("Query_State_CanGet", text.text);
                 var fetched = new PackVoucherGift.M2C_VOUCHER_GIFT_SEVEN_FETCH();
                 fetched.day_num = 1;
-                fetched.vgift = Days(2);
+                fetched.vgift = Days(2, 0);
                 int op = (int)OpCodes_S2C.M2C_VOUCHER_GIFT_SEVEN_FETCH;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackVoucherGift.M2C_VOUCHER_GIFT_SEVEN_FETCH.GetPBMsgInfo(), fetched, op)));
                 Assert.False(get.interactable);
                 Assert.Equal("Query_State_GetReward", text.text);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+                PluginMM.vouchergift.model.info = null;
+                PluginMM.vouchergift.model.config = null;
+            }
+        }
+
+        // the page opens on today's day (the second: day 1, fetched, was yesterday), which takes its tap: the model's
+        // day count was never set, so no day was drawn and the page stayed on day 1
+        [Fact]
+        public void GiftPageOpensOnToday()
+        {
+            UnityEngine.UI.Button get;
+            UnityEngine.UI.Text text;
+            var gift = Days(2);
+            gift.seven[1] = 1;
+            var root = GiftView(gift, out get, out text);
+            try
+            {
+                root.SetActive(true);
+                Assert.True(LineupView.Find(root, "Day2").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(get.interactable);
+                Assert.Equal("Query_State_CanGet", text.text);
             }
             finally
             {

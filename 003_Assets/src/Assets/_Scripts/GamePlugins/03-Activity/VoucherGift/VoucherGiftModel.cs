@@ -53,6 +53,7 @@ public class VoucherGiftModel : Model {
     {
         var data = obj as M2C_VOUCHER_GIFT_INFO_GET;
         info = data.vgift;
+        signday = info.seven.Count;
         config = data.config;
         updatenotify();
         if (OnDataUpdate != null) OnDataUpdate();
