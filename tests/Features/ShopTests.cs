@@ -395,56 +395,6 @@ namespace Tests.Features
         }
 
         // selects a tab as the group's SelectItemById does (the jifen tab hides without its ope activity)
-        // the fashion tab asks the shop's list (B2C, the global server) and the role's own (M2C); when the role's answer
-        // comes first the page draws nothing yet, and the shop's list that follows now draws it (it was never heard: the
-        // page stayed empty until shown again)
-        [Fact]
-        public void FashionTabDrawsTheShopsListArrivingAfterTheRolesOwn()
-        {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            GoddessPartyTests.LoadItems(repo);
-            if (!DB.EquipBaseMap.HasKey(10130001))
-            {
-                DB.EquipZBBaseList.Clear();
-                DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-                foreach (entity.EquipZBBase e in DB.EquipZBBaseList)
-                    if (!DB.EquipBaseMap.HasKey(e.id))
-                        DB.EquipBaseMap.Add(e.id, e);
-            }
-            if (!DB.ShiZhuangShopMap.HasKey(1))
-                DB.ParseAndInitCsvData("ShiZhuangShop", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ShiZhuangShop.xml")));
-            var network = PluginApp.network;
-            if (network == null)
-                PluginApp.network = new Network(); // as PluginApp's start makes it
-            PluginMM.shop.model.shizhuangitems = null; // no shop list heard yet
-            UnityEngine.GameObject go = null;
-            try
-            {
-                go = LineupView.Show("shoppanel.json", new ShopPanel());
-                Tab(go, ShopPanel.SHIZHUANG);
-                var self = new PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF();
-                self.hasMonthCard = false;
-                self.had_buy_itemIds = new List<int>();
-                self.expire_sec = 0;
-                self.buy_times = 0;
-                LineupView.Dispatch(PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF.GetPBMsgInfo(), self, OpCodes_S2C.M2C_SHIZHUANGSHOP_SELF);
-                Assert.Empty(Items(go, "m_shizhuang", "zhuangbox_ "));
-                var shop = new PackShiZhuangShop.B2C_SHIZHUANGSHOP_GLOBAL();
-                shop.nextItemId = 1;
-                shop.nextSec = 3600;
-                shop.shopItemIds = new List<int> { 1 };
-                LineupView.Dispatch(PackShiZhuangShop.B2C_SHIZHUANGSHOP_GLOBAL.GetPBMsgInfo(), shop, OpCodes_S2C.B2C_SHIZHUANGSHOP_GLOBAL);
-                Assert.Equal(2, Items(go, "m_shizhuang", "zhuangbox_ ").Count); // the coming one and the shop's one
-            }
-            finally
-            {
-                LineupView.Hide(go);
-                PluginApp.network = network;
-                PluginMM.shop.model.shizhuangitems = null;
-            }
-        }
-
         static void Tab(UnityEngine.GameObject go, string toggle)
         {
             LineupView.Find(go, toggle).GetComponent<UnityEngine.UI.Toggle>().isOn = true;

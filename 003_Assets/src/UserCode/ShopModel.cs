@@ -32,7 +32,7 @@ class ShopModel : Model
 
     public List<int> shizhuangitems;
 
-    public List<int> shizhuangBuyItems = new List<int>();
+    public List<int> shizhuangBuyItems;
 
     public bool haveMonthCard;
 

@@ -44,7 +44,6 @@ public class ShiZhuangLogic : UILogic
 		rotatebh.OnDragEndEvent = onDragEnd;
 
 		m_model = PluginMM.shop.model;
-		m_model.OnShiZhuangUpdate += updateview;
 		m_model.OnShiZhuangSelfUpdate += updateview;
 	}
 	
@@ -58,7 +57,6 @@ public class ShiZhuangLogic : UILogic
 
 	protected override void OnTerm()
 	{
-		m_model.OnShiZhuangUpdate -= updateview;
 		m_model.OnShiZhuangSelfUpdate -= updateview;
 		if (m_room) {
 			m_room.Destroy ();

@@ -9,7 +9,7 @@ class GangBattleNewVSPanel : MPanelSelTab
 
 	protected override void OnInit()
 	{
-		_game_vs_logic.is_benfu = true; // the local (本服) vs list page: value not fixed by the code
+		_game_vs_logic.is_benfu = true; // the local (本服) list page; _pk_vs_logic keeps the cross-server list
 	}
 
 	protected override void OnShow()
