@@ -111,6 +111,46 @@ namespace Tests.Features
             }
         }
 
+        // a skill lock answer carries the dragon with its skills; the red-dot check (function 159 is open at login) reads
+        // each skill's DragonSkill row, which no shipped table held, so it threw and the update's later listeners (the
+        // open dragon panel's tabs) missed it
+        [Fact]
+        public void SkillLockAnswerWithSkillsReachesLaterListeners()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.DragonBaseList.Clear();
+            DB.DragonUpgradeBaseList.Clear();
+            DB.DragonSkillList.Clear();
+            foreach (string table in new[] { "DragonBase", "DragonUpgradeBase", "DragonSkill" })
+                DB.ParseAndInitCsvData(table, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            var model = PluginMM.dragon.model;
+            model.OnPrepFirstEnterScene(); // the levels by effect type
+            int updates = 0;
+            Action on_update = () => updates++;
+            model.EventDragonUpdate += on_update;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.level = 1; // the open functions' level condition
+            LineupView.OpenFuncs(159);
+            try
+            {
+                var dragon = Dragon(1, 3, 0);
+                for (int id = 1; id <= 4; id++)
+                    dragon.skills.Add(new dragon_skill { id = id, level = 1, locked = id == 1 ? 1 : 0 });
+                var lock_answer = new M2C_CH_DRAGON_SKILL_LOCK { ch_dragon = dragon };
+                LineupView.Dispatch(M2C_CH_DRAGON_SKILL_LOCK.GetPBMsgInfo(), lock_answer, OpCodes_S2C.M2C_CH_DRAGON_SKILL_LOCK);
+                Assert.Equal(1, updates);
+                Assert.Equal(4, model.GetChDragon(1).skills.Count);
+            }
+            finally
+            {
+                model.EventDragonUpdate -= on_update;
+                LineupView.OpenFuncs();
+                PluginMM.role.model.role = role;
+            }
+        }
+
             // the right menu's dragon item (function 159) opens DragonMainPanel: it asks for the dragons, shows the
         // manage tab once the role has one, and refuses the star tab until a dragon reaches level 10
         [Fact]
