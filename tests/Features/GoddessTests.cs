@@ -284,6 +284,47 @@ namespace Tests.Features
             }
         }
 
+        // the goddess makeup info (M2C_GODDESS_GET_MAKE_UP_INFO, a push no request asks for) makes each goddess below
+        // purple a makeup goddess; the goddess page's pick then sums her makeup rows (GoddessMakeup), which no shipped
+        // table held: the pick threw before it set the split and follow buttons
+        [Fact]
+        public void GoddessPagePicksAGoddessAfterTheMakeupInfo()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LoadTables();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.GoddessMakeupList.Clear();
+            DB.ParseAndInitCsvData("GoddessMakeup", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GoddessMakeup.xml")));
+            DB.GoddessMakeupDict.Clear();
+            foreach (entity.GoddessMakeup row in DB.GoddessMakeupList) // as DB.PostLoad_EnterGame maps them
+            {
+                List<entity.GoddessMakeup> rows;
+                if (!DB.GoddessMakeupDict.TryGetValue(row.goddess_id, out rows))
+                    DB.GoddessMakeupDict[row.goddess_id] = rows = new List<entity.GoddessMakeup>();
+                rows.Add(row);
+            }
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            RecvGoddessInfo(); // goddess 2 (102, level 0) shown first, goddess 1 (101, level 1) second
+            PluginMM.role.model.role = role;
+            var makeup = new M2C_GODDESS_GET_MAKE_UP_INFO();
+            makeup.goddess_list = new List<Goddess> { new Goddess { id = 101, is_reward = false, level = 1, num = 0 } };
+            LineupView.Dispatch(M2C_GODDESS_GET_MAKE_UP_INFO.GetPBMsgInfo(), makeup, OpCodes_S2C.M2C_GODDESS_GET_MAKE_UP_INFO);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("goddesspanel.json", new MainPage());
+                LineupView.Find(go, "glist_item1").GetComponent<UnityEngine.UI.Toggle>().isOn = true; // the player picks it
+                Assert.True(LineupView.Find(go, "split_btn").activeSelf);
+                Assert.Equal("GODDESS_FOLLOW", LineupView.Find(LineupView.Find(go, "follow_btn"), "Text").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.goddess.model.OnRestart();
+            }
+        }
+
         // the goddess page's follow button (follow_btn sends C2M_GODDESS_FOLLOW): the answer redraws the page, whose
         // button then offers the other way (onViewUpdate, which nothing subscribed to the model's OnGoddessUpdate)
         [Fact]
