@@ -556,6 +556,9 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                if (!DB.GangBadgeMap.HasKey(7)) // a row without a gang shows the default badge
+                    DB.ParseAndInitCsvData("GangBadge", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangBadge.xml")));
                 var panel = new ToplistCommonPanel();
                 panel.cur_top_sort_id = 34;
                 go = LineupView.Show("toplistcommonpanel.json", panel);
@@ -599,6 +602,9 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
+                string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                if (!DB.GangBadgeMap.HasKey(7)) // a row without a gang shows the default badge
+                    DB.ParseAndInitCsvData("GangBadge", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangBadge.xml")));
                 var panel = new ToplistCommonPanel();
                 panel.cur_top_sort_id = 30;
                 go = LineupView.Show("toplistcommonpanel.json", panel);
