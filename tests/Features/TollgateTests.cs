@@ -363,6 +363,36 @@ namespace Tests.Features
             }
         }
 
+        // a quick kill (one round, not a sweep) with silver in its reward: TollgateMiaoshaRewardPanel lists the silver as
+        // the virtual silver item (89000002) beside the exp; the panel threw as it showed, the item being absent
+        [Fact]
+        public void QuickKillRewardListsItsSilver()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            DB.ParseAndInitCsvData("SceneBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "SceneBase.xml")));
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var info = new M2C_TOLLGATE_RAID_INFO_GET();
+                info.tollgate_raid = new PackTollgate.TollgateRaid { scene_id = 20001, raid_times = 1, rewards = new List<PackTollgate.TollgateRaidReward> {
+                    new PackTollgate.TollgateRaidReward { raid_num = 1, reward_equips = new List<int>(), reward_silver = 30, reward_exp = 50 } } };
+                int opcode = (int)OpCodes_S2C.M2C_TOLLGATE_RAID_INFO_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TOLLGATE_RAID_INFO_GET.GetPBMsgInfo(), info, opcode)));
+
+                go = LineupView.Show("tollgatemiaosharewardpanel.json", new TollgateMiaoshaRewardPanel());
+                var items = LineupView.Find(go, "sp_jl_sy2").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(2, items.ItemCount); // the silver and the exp
+                Assert.Equal("silver", items.GetItem(0).transform.Find("item_name").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.tollgate.model.ClearDataMy();
+            }
+        }
+
         // the last death of a monster phase in a reported tollgate (scenes 301001-301010) reports the phase to the
         // server (C2B_REPORT): TollgateControl.OnObjDead, which nothing subscribed to the objects' ObjDataDeadEvent
         [Fact]
