@@ -547,5 +547,29 @@ namespace Tests.Features
                 role_model.role = role;
             }
         }
+
+        // the help panel's reward tab (title_reward) lists the king rewards of the season's series from BestTeamReward,
+        // which no shipped table held: the tab showed an empty list
+        [Fact]
+        public void HelpPanelRewardTabListsTheRewards()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.BestTeamRewardList.Clear();
+            DB.ParseAndInitCsvData("BestTeamReward", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "BestTeamReward.xml")));
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("bestteamhelppanel.json", new BestTeamHelpPanel());
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                UnityEngine.EventSystems.ExecuteEvents.Execute(LineupView.Find(go, "title_reward"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+                Assert.True(LineupView.Find(go, "KingReward").GetComponent<UnityEngine.UI.List>().ItemCount > 0);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+            }
+        }
     }
 }
