@@ -85,6 +85,33 @@ namespace Tests.Features
             }
         }
 
+        // the fight's top panel (GangDragonTop, which M2C_GANG_DRAGON_INFO opens) marks on its harm bar the harms that pay
+        // gold (GangDragonHarm), which no shipped table held: the bar showed no gold marks and no next one
+        [Fact]
+        public void TopPanelMarksTheGoldHarms()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.GangDragonHarmList.Clear();
+            DB.ParseAndInitCsvData("GangDragonHarm", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangDragonHarm.xml")));
+            var model = PluginMM.gangdragon.model;
+            long old_harm = model.harm;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                model.harm = 0;
+                GangDragonTop panel;
+                go = LineupView.Show("gangdragontop.json", out panel);
+                Assert.True(LineupView.Find(go, "coin_pos_list").GetComponent<UnityEngine.UI.List>().ItemCount > 0);
+                Assert.True(LineupView.Find(go, "next_coin").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.harm = old_harm;
+            }
+        }
+
         // The fight's end: the server's finish message opens the result panel (its view), which shows the gold won, the
         // reward multiple and no grow-up button when the dragon did not grow (table GangDragon: the level's harm to grow)
         [Fact]
