@@ -504,6 +504,32 @@ namespace Tests.Features
             }
         }
 
+        // The mount equip page (ZuoqiEquipLogic) shows a horse below the top level with its level-up line (the next
+        // level's speed from the horse info, M2C_CH_HORSE_GET_INFO); it reads the levels from HorseUpgradeBase, which no
+        // shipped table held, so every horse showed the top level's state.
+        [Fact]
+        public void EquipPageShowsTheNextLevelOfAHorseBelowTheTop()
+        {
+            string repo = StartMountPage();
+            DB.HorseUpgradeBaseList.Clear();
+            DB.ParseAndInitCsvData("HorseUpgradeBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "HorseUpgradeBase.xml")));
+            PluginMM.zuoqi.model.ChHorseInfoData = new entity.ChHorse { id = 3002 };
+            var ch_info = PluginMM.zuoqi.model.ch_info;
+            PluginMM.zuoqi.model.ch_info = new entity.ChHorseInfo { level = 1, now_speed = 110, next_speed = 120 };
+            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            try
+            {
+                var horse_base = LineupView.Find(go, "HorseBase");
+                Assert.True(LineupView.Find(horse_base, "lv_up_info").activeSelf);
+                Assert.Equal("Lv.2 120", LineupView.Find(horse_base, "upgrade_info").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.zuoqi.model.ch_info = ch_info;
+            }
+        }
+
         // The mount equip page (ZuoqiEquipLogic) shows the horse's four equipment slots (bars 19-22): a piece dressed from
         // the bag into the first slot (the bar's update, M2C_CHITEM_BAR_ITEM_UPDATE, handed over decoded: its field names
         // are hidden strings) now shows in the open page's slot (its OnGetEqupipUpdate never heard EquipBarModel's event, so
