@@ -1,3 +1,4 @@
+extern alias server;
 using System.Collections.Generic;
 using PackGang;
 using Xunit;
@@ -76,6 +77,58 @@ namespace Tests.Features
                 model.OnUpdateSkill -= on_update;
                 model.GangSkillInfo.Clear();
                 role_model.role = old_role;
+            }
+        }
+
+        // The gang panel's skill page lists the server's skills against the gang's level, and a skill's upgrade
+        // button, with the silver it costs, sends the upgrade request.
+        [Fact]
+        public void SkillPageListsTheSkillsAndItsButtonSendsTheUpgrade()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            if (DB.GangSkillBaseList.Count == 0)
+                DB.ParseAndInitCsvData("GangSkillBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "GangSkillBase.xml")));
+            var gang = PluginMM.gang.model;
+            var old_info = gang.GangInfo;
+            var old_member = gang.RoleGangInfo;
+            List<entity.ShopEquip> saved;
+            bool had = DB.ShopEquipDic.TryGetValue(1, out saved);
+            DB.ShopEquipDic[1] = new List<entity.ShopEquip>(); // the panel's shop page (shop 1)
+            var sent = new List<string>();
+            var restore = LineupView.WatchSends("C2B_GANG_UPGRADE_SKILL", sent);
+            GangPanel panel;
+            var go = LineupView.Show("gangpanel.json", out panel);
+            int silver = PluginMM.role.model.role.silver;
+            try
+            {
+                gang.GangInfo = new entity.Gang { level = 3 };
+                gang.RoleGangInfo = new entity.GangMember { gang_job = 1 };
+                PluginMM.role.model.role.silver = 1000;
+                var msg = new M2C_GANG_GET_SKILL_INFO();
+                msg.gang_id = 77;
+                msg.member_cid = 10001;
+                msg.arr_gang_skill = new List<PackGang.GangSkill> { Skill(1, 2, 500, 40), Skill(2, 0, 100, 0), Skill(3, 0, 100, 0) };
+                msg.skill_effect_ratio = new Effects();
+                msg.skill_job_effect_ratio = new List<float> { 0f, 0.1f, 0.2f, 0.5f };
+                LineupView.Dispatch(M2C_GANG_GET_SKILL_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GANG_GET_SKILL_INFO);
+                UnityEngine.GameObject item = null;
+                foreach (UnityEngine.Transform t in LineupView.Find(go, "gang_skill_list").transform)
+                    if (t.gameObject.activeSelf && item == null)
+                        item = t.gameObject;
+                Assert.Equal("2/3", LineupView.Find(item, "gang_skillevel").GetComponent<UnityEngine.UI.Text>().text);
+                LineupView.Click(item, "gang_skill_clickbtn");
+                Assert.Contains(sent, x => x.Contains("C2B_GANG_UPGRADE_SKILL"));
+            }
+            finally
+            {
+                PluginMM.role.model.role.silver = silver;
+                LineupView.Hide(go);
+                restore();
+                gang.GangInfo = old_info;
+                gang.RoleGangInfo = old_member;
+                PluginMM.gangskill.model.GangSkillInfo.Clear();
+                if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
             }
         }
     }
