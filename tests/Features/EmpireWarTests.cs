@@ -94,6 +94,9 @@ namespace Tests.Features
             list.finished_list = new System.Collections.Generic.List<uint>();
             var shown = new System.Collections.Generic.List<mygui2.MyPanel2>();
             Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            var role = PluginMM.role.model.role;
+            if (role == null)
+                PluginMM.role.model.role = new entity.Character(); // as the login's character answer sets it
             mygui2.MyPanel2.OnStartShowEvent += on_show;
             try
             {
@@ -115,6 +118,7 @@ namespace Tests.Features
                 list.infos.Clear();
                 OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_ACTIVE_GET_INFO, list);
                 PluginMM.empire_pre.LeaveBehavior();
+                PluginMM.role.model.role = role;
             }
         }
     }
