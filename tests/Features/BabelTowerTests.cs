@@ -177,6 +177,42 @@ namespace Tests.Features
             }
         }
 
+        // BabelMainPanel during a sweep (the tower info's raid_info): its pk tips BABEL_IS_SAODANG and asks no entry
+        [Fact]
+        public void PkDuringASweepTipsAndAsksNoEntry()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.BabelBaseMap.HasKey(10))
+                DB.ParseAndInitCsvData("BabelBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "BabelBase.xml")));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: showing asks for the tower info
+            PluginMM.counter.model.counters[31] = new PackCounters.counter { base_id = 31, count = 0, now_storeup_count = 1 };
+            var sent = new System.Collections.Generic.List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            var notice_go = LineupView.Notice();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("babelmainpanel.json", new BabelMainPanel());
+                var raid = new BabelRaid { is_fetched = false, start_time = (uint)TimeUtils.GetServerTimeSec(), cd_expire = (uint)TimeUtils.GetServerTimeSec() + 3600 };
+                DispatchInfo(new Babel { max_babel_id = 2, now_babel_id = 3, now_level_arrive_time = 0, is_fetch_rewrad = false, raid_info = raid });
+                UnityEngine.Application.logMessageReceived += on_log;
+                ((System.Collections.Generic.Dictionary<object, int>)typeof(TimeUtils).GetField("_freq_last_times", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null))["pk_click"] = -100000; // the tap guard's second past
+                LineupView.Click(go, "pk");
+                Assert.Equal(Lang.GetString("BABEL_IS_SAODANG"), LineupView.Tip());
+                Assert.DoesNotContain(sent, x => x.Contains("C2M_BABEL_ENTRY"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.NoticeBack(notice_go);
+                LineupView.Hide(go);
+                PluginMM.counter.model.counters.Remove(31);
+            }
+        }
+
         // BabelMainPanel shown again (back from the tower: the tower info kept) draws the floor's rewards as it shows, its
         // view loaded hidden as the game loads it: the list's item carries its own UIState (else its first reward threw)
         [Fact]
