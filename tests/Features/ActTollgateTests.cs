@@ -151,6 +151,50 @@ namespace Tests.Features
             }
         }
 
+        // batch 2, 30011 passed: its slot (raw_bg1) tips act_tollgate_end and neither talks nor asks to enter
+        [Fact]
+        public void PassedSlotTipsTheTollgateEndedAndSendsNothing()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            DB.ActTollgateList.Clear();
+            DB.ParseAndInitCsvData("ActTollgate", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ActTollgate.xml")));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the page asks for the progress
+            var model = PluginMM.acttollgate.model;
+            var saved_act = model._act_tollgate_info;
+            var saved_main = model._act_tollgate_main;
+            model._act_tollgate_info = new M2C_ACT_TOLLGATE_ACT { batch_id = 2, end_time = TimeUtils.GetServerTimeSec() + 3600 };
+            model._act_tollgate_main = new M2C_ACT_TOLLGATE_MAIN { scene_id_list = new List<int> { 30011 } };
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            var notice_go = LineupView.Notice();
+            var page = new ActTollgateLogic();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("tollgatemainpanel.json", page);
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "raw_bg1");
+                Assert.Equal(Lang.GetString("act_tollgate_end"), LineupView.Tip());
+                Assert.Empty(shown);
+                Assert.DoesNotContain(sent, x => x.Contains("C2M_ACT_TOLLGATE_ENTRY"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                model.OnRecvActTollgateMain -= (Action)System.Delegate.CreateDelegate(typeof(Action), page, "UpdateUI");
+                model._act_tollgate_info = saved_act;
+                model._act_tollgate_main = saved_main;
+                LineupView.NoticeBack(notice_go);
+                LineupView.Hide(go);
+            }
+        }
+
         // batch 2, 30011 passed: the page drew its slot's arrow effect as it showed; the answer to its own ask
         // (M2C_ACT_TOLLGATE_MAIN) redraws it and the slot keeps one arrow, not one per redraw
         [Fact]
