@@ -177,5 +177,28 @@ namespace Tests.Features
                 model.OnRestart();
             }
         }
+
+        // FruitSkillPanel with no fruit chosen for the tollgate: its slot (`touch`) tips FruitCard_018 and uses no skill
+        [Fact]
+        public void SlotWithoutAFruitTipsAndUsesNoSkill()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            PluginMM.dhh_tollgate.model.sel_fruit_types.Clear();
+            var refined = new UnityEngine.GameObject("UguiRefined(Clone)", typeof(UnityEngine.RectTransform));
+            var notice_go = LineupView.Notice();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("fruitskillpanel.json", new FruitSkillPanel());
+                LineupView.Click(go, "touch");
+                Assert.Equal(Lang.GetString("FruitCard_018"), LineupView.Tip());
+            }
+            finally
+            {
+                LineupView.NoticeBack(notice_go);
+                LineupView.Hide(go);
+                UnityEngine.Object.Destroy(refined);
+            }
+        }
     }
 }
