@@ -183,6 +183,45 @@ namespace Tests.Features
             }
         }
 
+        // the family battle's waiting panel (jiazubattletoppanel.json, scene 20054) for a member, no captain: it shows the
+        // stage's text instead of start_challenge, and a tap on start_challenge opens nothing (C2B_FAMILY_SUBLINE_OPEN)
+        [Fact]
+        public void WaitingPanelStartsNoBattleForAMember()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            if (DB.FamilySublineList.Count == 0)
+                DB.ParseAndInitCsvData("FamilySubline", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "FamilySubline.xml")));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role_model = PluginMM.role.model;
+            var old_role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.id = 10001;
+            var model = PluginMM.jiazu.model;
+            var sent = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                Dispatch(Family(Member(10003, 1, "Carol"), Member(10001, 0, "Alice")));
+                go = LineupView.Show("jiazubattletoppanel.json", new JiazuBattleTopPanel());
+                Assert.False(LineupView.Find(go, "start_challenge").activeSelf);
+                Assert.True(LineupView.Find(go, "txt_info").activeSelf);
+                UnityEngine.Application.logMessageReceived += on_log;
+                LineupView.Click(go, "start_challenge");
+                Assert.DoesNotContain(sent, x => x.Contains("C2B_FAMILY_SUBLINE_OPEN"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= on_log;
+                LineupView.Hide(go);
+                model._family = null;
+                model.usertype = 0;
+                role_model.role = old_role;
+            }
+        }
+
         // the family battle's result panel (jiazubattleresultpanel.json, shown at M2C_FAMILY_SUBLINE_FIN) lists the
         // rewards the best quality first, in item boxes with their quality, high-level and corner marks
         [Fact]
