@@ -108,5 +108,44 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // a title slot of a higher VIP level (`vip_4` under the held titles while the role is VIP 0) only tells the VIP
+        // level that opens it: ID_VIP_OPEN, no request
+        [Fact]
+        public void VipSlotTellsItsVipLevelAndAsksNothing()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            DB.TitlePageList.Clear();
+            DB.TitleBaseList.Clear();
+            foreach (string table in new[] { "TitleBase", "TitlePage" })
+                DB.ParseAndInitCsvData(table, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            MatchEggTests.LoadVipTable();
+            var sent = new List<string>();
+            var unwatch = LineupView.WatchSends("C2M_TITLE_", sent);
+            var notice_go = LineupView.Notice();
+            var titles = PluginMM.title.model.all_title;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("titlepanel.json", new TitlePanel());
+                var msg = new M2C_TITLE_GET_INFO();
+                msg.active_num = 1;
+                msg.list = new List<title_info> { Title(301, 0, 1, 1) };
+                int opcode = (int)OpCodes_S2C.M2C_TITLE_GET_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TITLE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
+                sent.Clear();
+                LineupView.Click(go, "vip_4");
+                Assert.Equal(Lang.GetString("ID_VIP_OPEN", "4"), LineupView.Tip());
+                Assert.Empty(sent);
+            }
+            finally
+            {
+                unwatch();
+                LineupView.NoticeBack(notice_go);
+                LineupView.Hide(go);
+                PluginMM.title.model.all_title = titles;
+            }
+        }
     }
 }
