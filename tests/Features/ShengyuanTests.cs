@@ -75,5 +75,34 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // a dead role's leave in the field only tells the role is dead (tip 694852): no move asked
+        [Fact]
+        public void FieldLeaveOfADeadRoleTellsAndAsksNothing()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var behavior = (SceneBehavior)PluginMM.scene.GetBehaviour(46);
+            var main_field = PluginMM.mainRole.GetType().GetField("_main_behaviour", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var main_role = main_field.GetValue(PluginMM.mainRole);
+            var objs = ShengBeiTests.PlayersInCity(501); // the role's object, taken as the main role below
+            var sent = new List<string>();
+            var unwatch = LineupView.WatchSends("C2M_SCENE_MOVE_SCENE_TO_LAST", sent);
+            var notice_go = LineupView.Notice();
+            try
+            {
+                main_field.SetValue(PluginMM.mainRole, objs[0]);
+                objs[0].SetObjectHp(0);
+                behavior.OnClickLeave();
+                Assert.Equal(Lang.GetString(694852), LineupView.Tip());
+                Assert.Empty(sent);
+            }
+            finally
+            {
+                unwatch();
+                LineupView.NoticeBack(notice_go);
+                main_field.SetValue(PluginMM.mainRole, main_role);
+                PluginMM.obj.RemoveObject(objs[0].Data.aoi_id);
+            }
+        }
     }
 }
