@@ -123,5 +123,34 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the right menu's lineup (menu_zhenrong) with no pet yet opens no lineup: a box tells to get a pet first
+        // (looklooklooklook, its button to the recharge mall) and nothing is asked
+        [Fact]
+        public void LineupWithoutAPetShowsTheGetAPetBoxInstead()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var pets = new List<entity.ChPet>(PluginMM.pet.model.PetsList);
+            PluginMM.pet.model.PetsList.Clear();
+            var sent = new List<string>();
+            var unwatch = LineupView.WatchSends("C2M_CH_PET_EQUIP_BW_GET", sent);
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                PluginMM.petEquipControl.ShowMainPanel();
+                var box = Assert.IsType<CommonMessagePanel>(Assert.Single(shown));
+                Assert.Equal(Lang.GetString("looklooklooklook"), box.intro);
+                Assert.Empty(sent);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                unwatch();
+                mygui2.UIManager.HidePanel("CommonMessagePanel");
+                PluginMM.pet.model.PetsList.AddRange(pets);
+            }
+        }
     }
 }
