@@ -252,5 +252,45 @@ namespace Tests.Features
                 if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
             }
         }
+
+        // a tap on a war past the one the gang fights now tips that it is locked and keeps the selected war
+        [Fact]
+        public void TapOnALaterWarTipsItIsLocked()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.GangWarMap.HasKey(2))
+                DB.ParseAndInitCsvData("GangWar", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangWar.xml")));
+            if (PluginApp.network == null)
+                PluginApp.network = new Network();
+            var model = PluginMM.gang_war.model;
+            var old_info = model.WarInfo;
+            List<entity.ShopEquip> saved;
+            bool had = DB.ShopEquipDic.TryGetValue(1, out saved);
+            DB.ShopEquipDic[1] = new List<entity.ShopEquip>();
+            UnityEngine.GameObject go = null, notice_go = null;
+            try
+            {
+                go = LineupView.Show("gangpanel.json", new GangPanel());
+                var msg = new B2C_GANGWAR_GLOBAL_INFO();
+                msg.all_wars = new GangWarGlobal { war_id = 2, cur_score = 40, total_score = 150 };
+                msg.boos_trigger_hours = new List<int> { 20 };
+                LineupView.Dispatch(B2C_GANGWAR_GLOBAL_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_GANGWAR_GLOBAL_INFO);
+                notice_go = LineupView.Notice();
+                LineupView.Click(LineupView.Find(go, "item3"), "itembg");
+                Assert.Equal(Lang.GetString("gangwar_war_locked"), LineupView.Tip());
+                Assert.True(LineupView.Find(LineupView.Find(go, "item2"), "itembg5").activeSelf);
+                Assert.False(LineupView.Find(LineupView.Find(go, "item3"), "itembg5").activeSelf);
+            }
+            finally
+            {
+                if (notice_go != null)
+                    LineupView.NoticeBack(notice_go);
+                LineupView.Hide(go);
+                model.WarInfo = old_info;
+                if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
+            }
+        }
     }
 }
