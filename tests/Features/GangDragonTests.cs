@@ -142,5 +142,39 @@ namespace Tests.Features
                 model.harm = 0;
             }
         }
+
+        // the top panel's level reward button at the dragon's last level (table GangDragon) shows the reward panel empty,
+        // with the tip that the top level is reached
+        [Fact]
+        public void LevelRewardAtTheLastLevelShowsTheTopLevelTip()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.GangDragonList.Clear();
+            DB.ParseAndInitCsvData("GangDragon", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangDragon.xml")));
+            var model = PluginMM.gangdragon.model;
+            int old_level = model.dragon_level;
+            var shown = new System.Collections.Generic.List<mygui2.MyPanel2>();
+            global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                model.dragon_level = DB.GangDragonList.Count;
+                GangDragonTop panel;
+                go = LineupView.Show("gangdragontop.json", out panel);
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(go, "levelreward_btn");
+                var reward = (CommonRewardPanel)shown.Find(p => p is CommonRewardPanel);
+                Assert.Equal(Lang.GetString("T_TowerLevelReward_Max"), reward.tip);
+                Assert.Empty(reward.Itemlist);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                mygui2.UIManager.HidePanel("CommonRewardPanel");
+                LineupView.Hide(go);
+                model.dragon_level = old_level;
+            }
+        }
     }
 }
