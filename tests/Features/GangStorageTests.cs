@@ -196,6 +196,53 @@ namespace Tests.Features
             }
         }
 
+        // the storage page's clear button (BtnGo, a master's) with nothing stored in the picked profession tips that the
+        // storage is empty and stays out of the clearing mode
+        [Fact]
+        public void ClearWithNothingStoredTipsTheStorageIsEmpty()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            LineupView.Ready();
+            var model = PluginMM.gangstorage.model;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var member = PluginMM.gang.model.RoleGangInfo;
+            PluginMM.gang.model.RoleGangInfo = new entity.GangMember { gang_job = 4 };
+            var go = GoddessXianjiTests.ShippedView(repo, "gangpanel");
+            var root = go.transform.Find("m_storage").gameObject;
+            UnityEngine.GameObject notice_go = null;
+            try
+            {
+                LineupView.Bind(new GangStorageLogic(), root);
+                var msg = new B2C_GANG_STORAGE_GET();
+                msg.total_count = 0;
+                msg.gang_storages = new List<PackGangStorage.GangStorageInfo>();
+                msg.gang_size = 200;
+                msg.member_size = 20;
+                msg.count = 0;
+                msg.member_cnt = 0;
+                int opcode = (int)OpCodes_S2C.B2C_GANG_STORAGE_GET;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANG_STORAGE_GET.GetPBMsgInfo(), msg, opcode)));
+                Assert.True(root.transform.Find("BtnGo").gameObject.activeSelf);
+                notice_go = LineupView.Notice();
+                LineupView.Click(root, "BtnGo");
+                Assert.Equal(Lang.GetString("gang_storage_empty"), LineupView.Tip());
+                Assert.False(root.transform.Find("BtnUpLev").gameObject.activeSelf);
+            }
+            finally
+            {
+                if (notice_go != null)
+                    LineupView.NoticeBack(notice_go);
+                UnityEngine.Object.DestroyImmediate(go);
+                PluginApp.network = network;
+                PluginMM.gang.model.RoleGangInfo = member;
+                model.ClearStorage();
+                model.cur_page_num = 0;
+            }
+        }
+
         // the log panel (the storage page's BtnSet) takes no click and its view lacked MyPanel2's default btn_close, so a
         // player who opened it could not leave it
         [Fact]
