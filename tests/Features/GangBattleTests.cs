@@ -474,5 +474,46 @@ namespace Tests.Features
                 if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
             }
         }
+
+        // the battle page's sign-up/enter button (btn_pk_area) after the battle's sign-up and fight windows (server times
+        // in the battle info) asks for nothing and opens nothing
+        [Fact]
+        public void SignUpButtonOutsideTheBattleWindowsSendsNothing()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.gangbattlenew.model;
+            var old_info = model.battle_info;
+            var old_conf = model.battle_config;
+            List<entity.ShopEquip> saved;
+            bool had = DB.ShopEquipDic.TryGetValue(1, out saved);
+            DB.ShopEquipDic[1] = new List<entity.ShopEquip>(); // the panel's shop page (shop 1)
+            model.battle_config = new B2C_NEW_GANG_BATTLE_CONFIG { fun_open_time = 0, pk_open_time = 0, pk_need_socre = 500, pk_show_time = 0 };
+            model.battle_info = Info(4, 10, 120); // windows 1000..5000, long past
+            var sent = new List<string>();
+            var unwatch = LineupView.WatchSends("C2B_NEW_GANG_BATTLE_", sent);
+            var shown = new List<mygui2.MyPanel2>();
+            global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("gangpanel.json", new GangPanel());
+                sent.Clear();
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(LineupView.Find(go, "m_battle"), "btn_pk_area");
+                Assert.False(model.IsInBaoming());
+                Assert.False(model.IsInFighting());
+                Assert.Empty(sent);
+                Assert.Empty(shown);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                unwatch();
+                LineupView.Hide(go);
+                model.battle_info = old_info;
+                model.battle_config = old_conf;
+                if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
+            }
+        }
     }
 }
