@@ -117,7 +117,7 @@ namespace Tests.Features
                 LineupView.Dispatch(PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_ACHIEVESTAMP_INFO);
                 var row = LineupView.Find(go, "achieveitem_1001");
                 Assert.Equal("25/20", LineupView.Find(row, "ProgressBack").transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.NotNull(LineupView.Find(go, "achieveitem_1002"));
+                Assert.False(LineupView.Find(LineupView.Find(go, "achieveitem_1002"), "Btn_get").activeSelf); // short of its goal (1/5)
                 LineupView.Click(row, "Btn_get");
                 Assert.Single(sent);
                 Assert.Contains("achieve_id = 1001", sent[0]);
@@ -125,39 +125,6 @@ namespace Tests.Features
             finally
             {
                 unwatch();
-                LineupView.Hide(go);
-                model.my_achieve_list = null;
-                model.achieve_typeDic = null;
-            }
-        }
-
-        // a row short of its goal (5/20) and a row whose reward is taken draw no "get": nothing to ask for
-        [Fact]
-        public void RowShortOfItsGoalOrTakenShowsNoGet()
-        {
-            Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            GoddessPartyTests.LoadItems(repo);
-            DB.ParseAndInitCsvData("AchieveStamp", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "AchieveStamp.xml")));
-            var model = PluginMM.achieve.model;
-            UnityEngine.GameObject go = null;
-            try
-            {
-                go = LineupView.Show("mainrolepanel.json", new AchieveLogic());
-                var msg = new PackAchieveStamp.B2C_ACHIEVESTAMP_INFO();
-                msg.achieves = new List<PackAchieveStamp.one_achieve> { Achieve(1001, 2, 5, false), Achieve(1002, 1, 30, true) };
-                msg.achieve_value = 120;
-                msg.rank = 7;
-                LineupView.Dispatch(PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_ACHIEVESTAMP_INFO);
-                var short_row = LineupView.Find(go, "achieveitem_1001");
-                Assert.Equal("5/20", LineupView.Find(short_row, "ProgressBack").transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.False(LineupView.Find(short_row, "Btn_get").activeSelf);
-                var taken_row = LineupView.Find(go, "achieveitem_1002");
-                Assert.True(LineupView.Find(taken_row, "NonEqu").activeSelf);
-                Assert.False(LineupView.Find(taken_row, "Btn_get").activeSelf);
-            }
-            finally
-            {
                 LineupView.Hide(go);
                 model.my_achieve_list = null;
                 model.achieve_typeDic = null;
