@@ -146,6 +146,16 @@ namespace Tests.Features
         // view's template hidden as the game's prefab bundle loads it (its objects wake only when shown)
         public static GameObject Show(string view, mygui2.UILogic panel, bool hidden = false)
         {
+            var go = Load(view, hidden);
+            Bind(panel, go);
+            go.SetActive(true); // as MyPanel2's show, once the panel is placed on its canvas
+            return go;
+        }
+
+        // a shipped view built as MyPanel2's show builds it, not yet bound: a page inside it is bound with Bind(page,
+        // Find(root, name)) as its parent's code binds it
+        public static GameObject Load(string view, bool hidden = false)
+        {
             Ready();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             var zip = new MemoryStream();
@@ -170,8 +180,6 @@ namespace Tests.Features
                 main.SetActive(false);
             var go = (GameObject)UnityEngine.Object.Instantiate(main);
             bundle.Unload(false);
-            Bind(panel, go);
-            go.SetActive(true); // as MyPanel2's show, once the panel is placed on its canvas
             return go;
         }
 
