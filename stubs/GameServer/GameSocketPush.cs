@@ -163,13 +163,6 @@ namespace GameServer
                 Log("push " + t.FullName + ": no OpCodes_S2C named " + t.Name);
                 return;
             }
-            List<string> hidden = Codec.FieldsWithoutProperty(t);
-            if (hidden.Count > 0)
-            {
-                Log("push " + t.FullName + ": cannot be encoded, its field name(s) " + string.Join(", ", hidden)
-                    + " only hidden strings hold (the class has no property of that name)");
-                return;
-            }
             object msg = Codec.NewMessage(t);
             List<string> tokens;
             if (!Tokenize(rest, out tokens, out err))

@@ -229,16 +229,6 @@ namespace GameServer
             return null;
         }
 
-        /// <summary>The fields of a message whose name the class has no property for (names only hidden strings hold).</summary>
-        public List<string> FieldsWithoutProperty(Type t)
-        {
-            var names = new List<string>();
-            foreach (Field f in Fields(t))
-                if (f.prop == null)
-                    names.Add(f.id + ":" + f.name);
-            return names;
-        }
-
         // ---- building a message ----
 
         public object NewMessage(Type t)
@@ -407,7 +397,8 @@ namespace GameServer
             {
                 if (f.prop == null)
                 {
-                    bad.Add(t.Name + "." + f.name);
+                    if (!f.optional) // an optional one is written as unset (ShownInfo)
+                        bad.Add(t.Name + "." + f.name);
                     continue;
                 }
                 object v;
@@ -453,7 +444,7 @@ namespace GameServer
             }
             lock (_lock)
             {
-                object info = MsgInfo(msg.GetType());
+                object info = ShownInfo(MsgInfo(msg.GetType()));
                 object enc = Activator.CreateInstance(_t_encode);
                 object bw = Activator.CreateInstance(_t_writer);
                 var args = new object[] { info, msg, "", "", bw };
@@ -477,6 +468,55 @@ namespace GameServer
                 Array.Copy(buf, data, len);
                 return data;
             }
+        }
+
+        readonly Dictionary<object, object> _shown_infos = new Dictionary<object, object>();
+
+        /// <summary>
+        /// The info a message is written with: CPBEncode reads each field through the property of its name, so the
+        /// optional fields whose class has none (hidden names, never given) are left out, through nested messages,
+        /// as unset fields are (the client's decoder skips absent optional fields).
+        /// </summary>
+        object ShownInfo(object info)
+        {
+            object shown;
+            if (_shown_infos.TryGetValue(info, out shown))
+                return shown;
+            _shown_infos[info] = info;
+            Type ti = info.GetType();
+            Type t = (Type)ti.GetField("tpCreateMsg").GetValue(info);
+            int max = (int)ti.GetMethod("GetMaxFieldId").Invoke(info, null);
+            MethodInfo by_id = ti.GetMethod("GetFldInfoById");
+            var kept = new List<object>();
+            bool changed = false;
+            for (uint i = 1; i <= max; i++)
+            {
+                object fi = by_id.Invoke(info, new object[] { i });
+                if (fi == null) continue;
+                Type tf = fi.GetType();
+                if ((bool)tf.GetField("bOptional").GetValue(fi) && t.GetProperty((string)tf.GetField("strFldName").GetValue(fi), PUBLIC_INSTANCE) == null)
+                {
+                    changed = true;
+                    continue;
+                }
+                object sub = tf.GetField("pMsgInfoRef").GetValue(fi);
+                object sub_shown = sub == null ? null : ShownInfo(sub);
+                if (sub_shown != sub)
+                {
+                    fi = typeof(object).GetMethod("MemberwiseClone", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fi, null);
+                    tf.GetField("pMsgInfoRef").SetValue(fi, sub_shown);
+                    changed = true;
+                }
+                kept.Add(fi);
+            }
+            if (!changed)
+                return info;
+            shown = Activator.CreateInstance(ti);
+            foreach (string name in new[] { "strMsgName", "strPkgName", "tpCreateMsg" })
+                ti.GetField(name).SetValue(shown, ti.GetField(name).GetValue(info));
+            foreach (object fi in kept)
+                ti.GetMethod("AddFldInfo").Invoke(shown, new[] { fi });
+            return _shown_infos[info] = shown;
         }
 
         static Exception Innermost(Exception e)

@@ -123,7 +123,7 @@ namespace UnityPlayer
             frame_count++;
         }
 
-        /// The root GameObject with the App component and the main camera, as the player's first scene holds them.
+        /// The root GameObject with the App component, the main camera and the UI root, as the player's first scene holds them.
         static void CreateApp()
         {
             Assembly game = Assembly.Load("Assembly-CSharp");
@@ -136,6 +136,10 @@ namespace UnityPlayer
             var cam = new GameObject("Main Camera");
             cam.tag = "MainCamera";
             cam.AddComponent<Camera>();
+            // and the screen-sized UI root the first scene holds as an instantiated prefab (the skill bars place
+            // themselves by its size: SkillUtils.GetSkillRefinedPosition)
+            var refined = new GameObject("UguiRefined(Clone)");
+            refined.AddComponent<RectTransform>().sizeDelta = new Vector2(Screen.width, Screen.height);
         }
 
         /// The game loads GameBase and GamePlugins with Assembly.Load(byte[]): each gets its own load context, whose

@@ -42,7 +42,8 @@ namespace UnityEngine.EventSystems
 			if (_handler != null)
 			{
 				_handler.OnListenerEnable();
-				_handler.HandleEvent(this, "OnEnable", null);
+				if (_handler != null) // a panel that hides itself in its show is unbound by then
+					_handler.HandleEvent(this, "OnEnable", null);
 			}
 		}
 
