@@ -356,6 +356,10 @@ namespace Tests.GameBase
             Assert.True(Pump(() => (string)Get(panel, "_tip1") == "Please enter your account"), "tip:" + Get(panel, "_tip1"));
             Assert.Null(Get(Get(Static("BaseMM", "base_loader"), "model"), "server_proxy"));
             Assert.DoesNotContain("GamePlugins.gz", _server_log.ToString());
+            // its retry button goes with the big loading (the enter panel's show after "switch account" hides it)
+            Assert.True(AppLoader.IsShowingLoadError);
+            Call(Static("BaseMM", "big_loading"), "HideBigLoading");
+            Assert.False(AppLoader.IsShowingLoadError);
         }
         // "switch account" restarts GameBase: the restart forgets the tab groups' remembered selections (the
         // ToggleGroup's static map mygui_ext clears by name) and tells the loaded game (RestartEvent)

@@ -5,12 +5,12 @@ public partial class MojieControl
     {
         public enum BARTYPE
         {
-            JEWELRY_BAR = 1001,     // 首饰栏 value not fixed by the code
+            JEWELRY_BAR = 13,       // 首饰栏 (MojieModel.GetRingEquipId 读的栏)
         }
 
         public enum SORTID
         {
-            MOJIE = 1002,           // 魔戒 value not fixed by the code
+            MOJIE = 1014,           // 魔戒 (EquipUtils.GetEquipOrderBy: 1014 穿在栏 13)
         }
 
         public enum Quality
