@@ -356,9 +356,10 @@ namespace Tests.GameBase
             Assert.True(Pump(() => (string)Get(panel, "_tip1") == "Please enter your account"), "tip:" + Get(panel, "_tip1"));
             Assert.Null(Get(Get(Static("BaseMM", "base_loader"), "model"), "server_proxy"));
             Assert.DoesNotContain("GamePlugins.gz", _server_log.ToString());
-            // its retry button goes with the big loading (the enter panel's show after "switch account" hides it)
+            // its retry button (the failed login again) goes at "switch account"'s restart
             Assert.True(AppLoader.IsShowingLoadError);
-            Call(Static("BaseMM", "big_loading"), "HideBigLoading");
+            Pump(() => Time.time > 3.5f); // the restart's three-second guard (TimeUtils.CheckFreq) counts from the start
+            Call(Get(Static("BaseMM", "login"), "m_enterpanel"), "OnClick", "btn_switch");
             Assert.False(AppLoader.IsShowingLoadError);
         }
         // "switch account" restarts GameBase: the restart forgets the tab groups' remembered selections (the

@@ -162,6 +162,7 @@ public class BaseLoaderControl : Control
             return; //防止多次调用
 
         Log.LogGameState("Restart, type:{0}, is_from_sdk:{1}", type, is_from_sdk);
+        AppLoader.HideLoadError(); //重新启动, 旧的重试不再有效
         BaseMM.big_loading.ShowBigLoading(Lang.GetString("loading_check_update"));
 
         BaseApp.FireRestart(type, is_from_sdk);
@@ -186,6 +187,7 @@ public class BaseLoaderControl : Control
     public void LoginGameServer(AccountInfoRegion account, ServerInfoRegion server)
     {
         Log.LogInfo("LoginGameServer");
+        AppLoader.HideLoadError(); //新的登录, 旧的重试不再有效
         _relogin_game_server = () => LoginGameServer(account, server);
         if (_login_task == null)
             _login_task = new Task(true);

@@ -29,7 +29,6 @@ public class BigLoadingControl : Control
 
 	public void HideBigLoading() {
 		Log.LogGameState("HideBigLoading");
-		AppLoader.HideLoadError(); // 重试按钮画在大 loading 上, 随它去掉
 		HidePanels(_panel);
 		SetProgress(null, null);
 	}
