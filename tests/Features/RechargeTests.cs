@@ -499,66 +499,50 @@ namespace Tests.Features
             }
         }
 
-        // a gift of the top menu's new-player button (VoucherControl.ShowGiftPanel(2), CommonGiftPanel; no view: its
-        // children are built here): the server's gift info (B2C_GIFT_INFO) and the gift's progress row give one progress
-        // point whose item holds the point's two rewards (GiftBase and GiftProgress are not shipped: the rows are the test's)
+        // a gift of the top menu's new-player button (VoucherControl.ShowGiftPanel(2), CommonGiftPanel, its view
+        // commongiftpanel.json): the server's gift info (B2C_GIFT_INFO) names the shipped gift 1 and progress 1 (GiftBase,
+        // GiftProgress), whose one progress point's item holds the point's two rewards
         [Fact]
         public void GiftPanelsProgressPointHoldsItsRewards()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            DB.GiftBaseList.Add(new entity.GiftBase { id = 9901, award_type = 2, equips = new System.Collections.ArrayList() });
-            var progress = new entity.GiftProgress { id = 9902, equips = new System.Collections.Hashtable() };
-            progress.equips["50"] = new System.Collections.ArrayList { new System.Collections.ArrayList { 21011421, 1 }, new System.Collections.ArrayList { 21011422, 2 } };
-            DB.GiftProgressList.Add(progress);
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (string table in new[] { "GiftBase", "GiftProgress" })
+                DB.ParseAndInitCsvData(table, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            GoddessPartyTests.LoadItems(repo); // the rewards' items, as the game's tables give them
             var info = new PackGift.B2C_GIFT_INFO();
             info.sort_id = 2;
-            info.progress_id = 9902;
+            info.progress_id = 1;
             info.end_time = TimeUtils.GetServerTimeSec() + 600;
             info.voucher_amount = 0;
             info.can_change = false;
-            info.gift_info = new List<PackGift.ActGiftInfo> { new PackGift.ActGiftInfo { gift_id = 9901 } };
+            info.gift_info = new List<PackGift.ActGiftInfo> { new PackGift.ActGiftInfo { gift_id = 1 } };
             Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_GIFT_INFO, info)); // its fields' names are hidden: not encoded
             HerosTests.ListCache();
-            var root = LineupView.Node(null, "commongiftpanel");
-            root.SetActive(false);
-            foreach (string n in new[] { "tips", "gift_die_time", "free_get/text" })
-                LineupView.Node(root, n).AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "free_get/red_point");
-            LineupView.Node(root, "buy/text");
-            LineupView.Node(root, "DJ/ProgressBar").AddComponent<UnityEngine.UI.ClipSlider>();
-            var item = LineupView.Node(root, "DJ/Scroll View/item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(item, "num_text").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(item, "refund");
-            LineupView.Node(item, "state_icon");
-            item.SetActive(false);
-            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "item";
-            LineupView.Node(root, "Gift/Scroll View/item").SetActive(false);
-            LineupView.Node(root, "Gift/Scroll View").AddComponent<UnityEngine.UI.List>().item_proto_id = "item";
             var logs = new List<string>();
             UnityEngine.Application.LogCallback on_log = (t, st, ty) => { if (ty == UnityEngine.LogType.Exception) logs.Add(t); };
             var panel = new CommonGiftPanel();
             typeof(CommonGiftPanel).GetField("sort_id", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 2);
             typeof(CommonGiftPanel).GetField("sort_gift_info", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .SetValue(panel, PluginMM.voucher.model._gift_info.Find(x => x.sort_id == 2)); // as its ShowPanel(2) finds it
+            UnityEngine.GameObject go = null;
             try
             {
-                LineupView.Bind(panel, root);
                 UnityEngine.Application.logMessageReceived += on_log;
-                root.SetActive(true);
+                go = LineupView.Show("commongiftpanel.json", panel);
                 Assert.True(logs.Count == 0, string.Join("\n", logs));
+                var list = LineupView.Find(LineupView.Find(go, "DJ"), "Scroll View").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, list.ItemCount);
                 var point = (ProgressEquip)mygui_ext.GetData(list.GetItem(0));
                 Assert.Equal(50, point.index);
-                Assert.Equal(new[] { 21011421, 21011422 }, point.equiplist.ConvertAll(x => x.equip_id));
+                Assert.Equal(new[] { 21010101, 21010014 }, point.equiplist.ConvertAll(x => x.equip_id));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                UnityEngine.Object.DestroyImmediate(root);
-                DB.GiftBaseList.RemoveAll(x => x.id == 9901);
-                DB.GiftProgressList.Remove(progress);
+                LineupView.Hide(go);
+                DB.GiftBaseList.Clear();
+                DB.GiftProgressList.Clear();
                 PluginMM.voucher.model._gift_info.Clear();
             }
         }
