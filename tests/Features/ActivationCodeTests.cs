@@ -56,8 +56,9 @@ namespace Tests.Features
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
         }
 
-        // the settings panel's activation-code page checks a typed code before it asks: an empty one tips
-        // please_get_code, one whose first two letters no batch holds err_code_notfound; a batch's code goes out
+        // the settings panel's activation-code page (its node act_code_logic in settingpanel.json) checks a typed code
+        // before it asks: an empty one tips please_get_code, one whose first two letters no batch holds
+        // err_code_notfound; a batch's code goes out
         [Fact]
         public void CheckCodeTipsAnEmptyOrUnknownCodeAndSendsABatchsCode()
         {
@@ -66,14 +67,10 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
             var notice_go = LineupView.Notice();
-            var root = LineupView.Node(null, "act_code_logic");
+            var view = LineupView.Load("settingpanel.json"); // the page's node inside the settings panel's view
+            var root = LineupView.Find(view, "act_code_logic");
             root.SetActive(false);
-            var code = LineupView.Node(root, "Panel_huodong/Panel_gonggao/Panel_huodongmsg/code");
-            var input = LineupView.Node(code, "GameObject").AddComponent<UnityEngine.UI.InputField>();
-            LineupView.Node(input.gameObject, "Holder1");
-            LineupView.Node(code, "Btn_check_code").AddComponent<UnityEngine.UI.Button>();
-            LineupView.Node(code, "Btn_check_code/plei");
-            LineupView.Node(code, "Scroll_View");
+            var input = LineupView.Find(root, "GameObject").GetComponent<UnityEngine.UI.InputField>();
             var model = PluginMM.act_code.model;
             var events = typeof(ActivationCodeModel).GetFields(flags);
             var events_saved = new object[events.Length]; // the page subscribes in its init and never leaves
@@ -116,7 +113,7 @@ namespace Tests.Features
                 for (int i = 0; i < events.Length; i++)
                     events[i].SetValue(model, events_saved[i]);
                 LineupView.NoticeBack(notice_go);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(view);
             }
         }
     }

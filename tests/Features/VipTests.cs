@@ -118,9 +118,9 @@ namespace Tests.Features
             LineupView.Dispatch(PackRewardSpecial.M2C_REWARD_SPECIAL_INFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_GET);
         }
 
-        // The voucher panel's month card page (OpeActCardLogic; built in code on the children its code looks up, as its
-        // view loads only in a run) redraws on the special rewards (its handlers were never subscribed): a held card's
-        // day fetched turns its button from fetch (506316) to fetched (506315).
+        // The voucher panel's month card page (OpeActCardLogic, its view monthcard_lite.json) redraws on the special
+        // rewards (its handlers were never subscribed): a held card's day fetched turns its button from fetch (506316)
+        // to fetched (506315).
         [Fact]
         public void MonthCardPageRedrawsOnTheSpecialRewards()
         {
@@ -131,16 +131,8 @@ namespace Tests.Features
             foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
                 if (!DB.EquipBaseMap.HasKey(item.id))
                     DB.EquipBaseMap.Add(item.id, item);
-            LineupView.Ready();
-            var root = LineupView.Node(null, "monthcard_page");
-            var card = LineupView.Node(root, "OpeActCardModel/scroll/month_card");
-            LineupView.Node(card, "card_bg");
-            LineupView.Node(card, "card_frame/frame_first").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(card, "card_frame/btn_donot").AddComponent<UnityEngine.UI.Text>();
-            var buy = LineupView.Node(card, "card_frame/btn_buy");
-            var text = buy.AddComponent<UnityEngine.UI.Text>();
-            buy.AddComponent<UnityEngine.UI.Button>();
-            LineupView.Node(root, "Month_Card").AddComponent<UnityEngine.UI.Image>();
+            var root = LineupView.Load("monthcard_lite.json"); // the page's view, as its loader builds it under menu_month_card
+            var text = LineupView.Find(root, "btn_buy").GetComponent<UnityEngine.UI.Text>();
             try
             {
                 CardInfo(1, 0);
@@ -164,7 +156,7 @@ namespace Tests.Features
             finally
             {
                 PluginMM.reward_special.model.month_card_info = null;
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
             }
         }
 
