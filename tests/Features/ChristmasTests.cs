@@ -141,29 +141,19 @@ namespace Tests.Features
             }
         }
 
-        class GiftPanel : ChristmasGIftPanel
-        {
-            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
-        }
-
-        // ChristmasGIftPanel (opened by a tap on the scene's gift tree, whose art is not shipped; built in code on the
-        // children its code looks up) asks for the boxes as it shows and draws them on the answer (OnGiftUpdate was
-        // never subscribed): a box sent keeps its data on its m_giftN
+        // ChristmasGIftPanel (opened by a tap on the scene's gift tree, whose art is not shipped; its view
+        // christmasgiftpanel.json) asks for the boxes as it shows and draws them on the answer (OnGiftUpdate was never
+        // subscribed): a box sent keeps its data on its m_giftN
         [Fact]
         public void GiftPanelDrawsTheBoxesOnTheAnswer()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            LineupView.Ready();
-            var root = LineupView.Node(null, "gift_panel");
-            LineupView.Node(root, "m_timeTxt").AddComponent<UnityEngine.UI.Text>();
-            var box = LineupView.Node(root, "m_giftlist/m_gift1");
-            box.AddComponent<UnityEngine.UI.Image>();
+            UnityEngine.GameObject go = null;
             try
             {
-                new GiftPanel().BindTo(root);
-                root.SetActive(true);
+                go = LineupView.Show("christmasgiftpanel.json", new ChristmasGIftPanel());
                 var gift = new GiftExchangeBox();
                 gift.box_id = 3;
                 gift.open_date = "2026-12-10";
@@ -173,12 +163,12 @@ namespace Tests.Features
                 msg.gift_out_begin_time = 0;
                 msg.detail = new List<GiftExchangeBox> { gift };
                 LineupView.Dispatch(M2C_CHRISTMAS_GIFT_EXCHANGE_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CHRISTMAS_GIFT_EXCHANGE_INFO);
-                Assert.Equal(3, ((GiftExchangeBox)mygui_ext.GetData(box)).box_id);
+                Assert.Equal(3, ((GiftExchangeBox)mygui_ext.GetData(LineupView.Find(go, "m_gift1"))).box_id);
             }
             finally
             {
                 PluginMM.christmas.model.giftlist = null;
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
             }
         }
 

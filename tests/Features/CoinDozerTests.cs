@@ -48,14 +48,9 @@ namespace Tests.Features
             Assert.Empty(model.opehaveItems);
         }
 
-        // the dozer panel (CoindozerPanel, no view: it opens through the team check, whose team info has hidden fields;
-        // its 3D room's scene is not shipped, so the room never loads) on the children its code looks up: the dozer's
-        // info and a push's result redraw its luck bar (its handlers were never subscribed)
-        class DozerPanel : CoindozerPanel
-        {
-            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
-        }
-
+        // the dozer panel (CoindozerPanel, its view coindozerpanel.json; it opens through the team check, whose team
+        // info has hidden fields; its 3D room's scene is not shipped, so the room never loads): the dozer's info and a
+        // push's result redraw its luck bar (its handlers were never subscribed)
         static CoinDozer Dozer(int accum)
         {
             var info = new CoinDozer();
@@ -74,26 +69,14 @@ namespace Tests.Features
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             CoindozerPanel.showtype = CoindozerPanel.NOMRAL_TYPE;
-            var root = LineupView.Node(null, "coindozer_panel");
-            foreach (string box in new[] { "guazi", "bg_tileSK2" })
-            {
-                LineupView.Node(root, box + "/jieshu/bar").AddComponent<UnityEngine.UI.ClipSlider>();
-                LineupView.Node(root, box + "/jieshu/Image_search/Text_bg").AddComponent<UnityEngine.UI.Text>();
-            }
-            foreach (string list in new[] { "get_coin_item_id", "box_level_info", "box_title" })
-                LineupView.Node(root, list).AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(root, "automatic/auto_coin_bg/Text").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "title_SK");
-            LineupView.Node(root, "cengshu/num");
-            LineupView.Node(root, "btn_quanbu_baoxiang");
-            var text = LineupView.Node(root, "guazi/jieshu/Image_search/Text_bg").GetComponent<UnityEngine.UI.Text>();
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character(); // the role's saved coin places are looked up by its id
             PluginMM.role.model.role.gcid = 4243;
+            UnityEngine.GameObject go = null;
             try
             {
-                new DozerPanel().BindTo(root);
-                root.SetActive(true);
+                go = LineupView.Show("coindozerpanel.json", new CoindozerPanel());
+                var text = LineupView.Find(LineupView.Find(go, "guazi"), "Text_bg").GetComponent<UnityEngine.UI.Text>();
                 var info = new M2C_COIN_DOZER_GET_INFO();
                 info.coin_dozer = Dozer(2);
                 // the dozer's field names only hidden strings hold: its messages are handed on decoded
@@ -109,7 +92,7 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
                 PluginMM.role.model.role = role;
             }
         }

@@ -34,35 +34,26 @@ namespace Tests.Features
             Assert.Equal(1200L, PluginMM.laba.model.LabaInfo.total_score);
         }
 
-        // the laba panel's help (LabaHelpPanel, its `help` click) on the children its code looks up: it opens on page 1
-        // of 6 and its right button turns the page
-        class HelpPanel : LabaHelpPanel
-        {
-            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
-        }
-
+        // the laba panel's help (LabaHelpPanel, its `help` click; its view labahelppanel.json): it opens on page 1 of 6
+        // and its right button turns the page
         [Fact]
         public void HelpPanelTurnsItsPages()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            var root = LineupView.Node(null, "labahelppanel");
-            for (int i = 1; i <= 6; i++)
-                LineupView.Node(root, "page" + i);
-            var text = LineupView.Node(root, "page_text").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "right_btn").AddComponent<UnityEngine.UI.Button>();
+            UnityEngine.GameObject go = null;
             try
             {
-                new HelpPanel().BindTo(root);
-                root.SetActive(true);
+                go = LineupView.Show("labahelppanel.json", new LabaHelpPanel());
+                var text = LineupView.Find(go, "page_text").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("1/6", text.text);
-                LineupView.Click(root, "right_btn");
+                LineupView.Click(go, "right_btn");
                 Assert.Equal("2/6", text.text);
-                Assert.False(LineupView.Find(root, "page1").activeSelf);
-                Assert.True(LineupView.Find(root, "page2").activeSelf);
+                Assert.False(LineupView.Find(go, "page1").activeSelf);
+                Assert.True(LineupView.Find(go, "page2").activeSelf);
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
             }
         }
     }
