@@ -145,33 +145,24 @@ namespace Tests.Features
             }
         }
 
-        // the message tree panel (TreemessagePanel, no view: it opens from a scene tap on the tree, whose art is not
-        // shipped) on the children its code looks up: the server's list draws the messages' tips and the answer to a left
-        // message plays the sent effect on that message's tip (both handlers were never subscribed)
-        class MessagePanel : TreemessagePanel
-        {
-            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
-        }
-
+        // the message tree panel (TreemessagePanel, its view treemessagepanel.json; it opens from a scene tap on the
+        // tree, whose art is not shipped): the server's list draws the messages' tips and the answer to a left message
+        // plays the sent effect on that message's tip (both handlers were never subscribed)
         [Fact]
         public void LeftMessagePlaysTheSentEffectOnItsTip()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            var root = LineupView.Node(null, "treemessage_panel");
-            var tips = LineupView.Node(root, "wenxintip");
-            for (int i = 1; i <= 20; i++)
-                LineupView.Node(tips, "wenxintip" + i + "/btn_del/contens").AddComponent<UnityEngine.UI.Text>();
-            var effect_go = LineupView.Node(tips.transform.Find("wenxintip2").gameObject, "newsend_effect");
             var mine = new PackMessageTree.MessageTree();
             mine.id = 7;
             mine.nick = "Alice";
             mine.content = "hello";
+            UnityEngine.GameObject go = null;
             try
             {
-                new MessagePanel().BindTo(root);
-                root.SetActive(true);
+                go = LineupView.Show("treemessagepanel.json", new TreemessagePanel());
+                var tips = LineupView.Find(go, "wenxintip");
                 var other = new PackMessageTree.MessageTree();
                 other.id = 3;
                 other.nick = "Bob";
@@ -185,11 +176,12 @@ namespace Tests.Features
                 left.info = mine;
                 opcode = (int)OpCodes_S2C.B2C_MESSAGE_TREE_DO_LEAVE;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackMessageTree.B2C_MESSAGE_TREE_DO_LEAVE.GetPBMsgInfo(), left, opcode)));
+                var effect_go = LineupView.Find(LineupView.Find(tips, "wenxintip2"), "newsend_effect");
                 Assert.NotNull(effect_go.transform.Find("SimpleEffect newsend_effect")); // message 7 is the list's second
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
                 PluginMM.treemessage.model.OnRestart();
             }
         }
