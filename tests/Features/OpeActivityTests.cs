@@ -135,8 +135,9 @@ namespace Tests.Features
             }
         }
 
-        // the operations panel's equip roulette page (RouteZBLogic, panel type 29) on the children its code looks up:
-        // its show asks for the roulette's reward log and puts its mask on the first of its 20 boxes
+        // the operations panel's equip roulette page (RouteZBLogic, panel type 29; no view: OpeActivityPanel hangs its
+        // pages under a node and loads their views by names only hidden strings hold) on the children its code looks
+        // up: its show asks for the roulette's reward log and puts its mask on the first of its 20 boxes
         class RouteZBPage : RouteZBLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -174,9 +175,10 @@ namespace Tests.Features
             }
         }
 
-        // the operations panel's reward list page (OpeItemListLogic) on the children its code looks up: its get button
-        // sends C2M_OPEACTIVE_GET_REWARD; the answer marks the reward got and raises OnOpeUpdate, which updateveiw never
-        // heard, so the button stayed until the page was reopened
+        // the operations panel's reward list page (OpeItemListLogic; no view: OpeActivityPanel hangs its pages under a
+        // node and loads their views by names only hidden strings hold) on the children its code looks up: its get
+        // button sends C2M_OPEACTIVE_GET_REWARD; the answer marks the reward got and raises OnOpeUpdate, which
+        // updateveiw never heard, so the button stayed until the page was reopened
         class ItemListPage : OpeItemListLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -306,9 +308,10 @@ namespace Tests.Features
             }
         }
 
-        // the consume toplist page (OpeConsumeToplistLogic, panel type 21) on the children its code looks up listens
-        // from its init (its handlers were never subscribed): my consumed gold's answer, the join info (handed on as
-        // decoded: hidden field names) and the consume toplist's answer (my rank) redraw its reward text
+        // the consume toplist page (OpeConsumeToplistLogic, panel type 21; no view: OpeActivityPanel hangs its pages
+        // under a node and loads their views by names only hidden strings hold) on the children its code looks up
+        // listens from its init (its handlers were never subscribed): my consumed gold's answer, the join info (handed
+        // on as decoded: hidden field names) and the consume toplist's answer (my rank) redraw its reward text
         class ConsumeTopPage : OpeConsumeToplistLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -383,9 +386,10 @@ namespace Tests.Features
             }
         }
 
-        // the forge page (OpeActLianJinLogic; the activity menus' fields are hidden strings) on the children its code
-        // looks up: hidden while its activity is unknown, it redraws on the join info (handed on as decoded; its handler
-        // was never subscribed) and shows the activity's intro
+        // the forge page (OpeActLianJinLogic; no view: OpeActivityPanel hangs its pages under a node and loads their
+        // views by names only hidden strings hold) on the children its code looks up: hidden while its activity is
+        // unknown, it redraws on the join info (handed on as decoded; its handler was never subscribed) and shows the
+        // activity's intro
         class LianJinPage : OpeActLianJinLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -484,9 +488,10 @@ namespace Tests.Features
             }
         }
 
-        // the download-the-game page (DownloadApkLogic; the activity menus' fields are hidden strings) on the children its code
-        // looks up: `button_reward` joins its activity item, and the join info's update (B2C_OPE_ACTIVITY_JOIN_INFO_UP;
-        // ChOpeActivityUpEvent was never subscribed) turns the download button into the fetched label
+        // the download-the-game page (DownloadApkLogic; no view: OpeActivityPanel hangs its pages under a node and
+        // loads their views by names only hidden strings hold) on the children its code looks up: `button_reward` joins
+        // its activity item, and the join info's update (B2C_OPE_ACTIVITY_JOIN_INFO_UP; ChOpeActivityUpEvent was never
+        // subscribed) turns the download button into the fetched label
         class DownloadApkPage : DownloadApkLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -536,9 +541,10 @@ namespace Tests.Features
             }
         }
 
-        // the recharge rebate page (VoucherRebateLogic; on the children its code looks up): `Im_Yes` asks for the rebate,
-        // and the answer (M2C_VOUCHER_REBATE_GET_AWARD; VoucherRebateInfoChangeEvent was never subscribed) redraws it:
-        // the button turns fetched and stops taking taps
+        // the recharge rebate page (VoucherRebateLogic; no view: OpeActivityPanel hangs its pages under a node and
+        // loads their views by names only hidden strings hold; on the children its code looks up): `Im_Yes` asks for
+        // the rebate, and the answer (M2C_VOUCHER_REBATE_GET_AWARD; VoucherRebateInfoChangeEvent was never subscribed)
+        // redraws it: the button turns fetched and stops taking taps
         class RebatePage : VoucherRebateLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -615,20 +621,13 @@ namespace Tests.Features
             }
         }
 
-        // the voucher top list page (OpeVoucherToplistLogic, in VTopActPanel: the wing group's top-menu panel, which
-        // hangs on the activity menus, hidden strings) on the children its code looks up: its bottom tip redraws on my
-        // charged gold's answer (its handlers of the model's events were never subscribed)
-        class VTopPanel : VTopActPanel
-        {
-            public VTopPanel() : base(2) { }
-            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
-        }
-
+        // the voucher top list page (OpeVoucherToplistLogic, in VTopActPanel: the wing group's top-menu panel, its view
+        // vtopactpanel.json; the top menu's button hangs on the activity menus, hidden strings): its bottom tip redraws
+        // on my charged gold's answer (its handlers of the model's events were never subscribed)
         [Fact]
         public void VoucherToplistPageRedrawsOnMyChargedGold()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
@@ -636,28 +635,19 @@ namespace Tests.Features
             if (role == null)
                 PluginMM.role.model.role = new entity.Character();
             var model = PluginMM.ope_act_comm.model;
-            var root = LineupView.Node(null, "vtop");
-            root.SetActive(false);
-            var page = LineupView.Node(root, "ope_vtop_logic");
-            LineupView.Node(page, "BG_RT").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(page, "Panel/BG");
-            var sel = LineupView.Node(page, "Panel/Toggle/item").AddComponent<UnityEngine.UI.Toggle>();
-            sel.group = LineupView.Node(page, "Panel/Toggle").AddComponent<UnityEngine.UI.ToggleGroup>();
-            var tip = LineupView.Node(page, "Panel/countText_time").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(page, "Panel/Layout_bottom/loopbarrel_1_1/countdown0/countTime").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(page, "eucharge_recharge_btn");
-            LineupView.Node(page, "Panel/btn_jion_fun").AddComponent<UnityEngine.UI.Button>();
             var uptime = typeof(OpeActivityCommModel).GetField("_ope_act_base_data_uptime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             object old_uptime = uptime.GetValue(model);
-            var panel = new VTopPanel();
+            var panel = new VTopActPanel(2);
             panel.ope_vtop_logic.cur_opeinfo = new OpeActivityMenu { id = 9041 }; // as OpeActivityControl sets it
+            UnityEngine.GameObject go = null;
             try
             {
-                panel.BindTo(root);
-                root.SetActive(true);
+                go = LineupView.Show("vtopactpanel.json", panel);
+                var sel = LineupView.Find(go, "Toggle").GetComponent<UnityEngine.UI.List>().AddItem().GetComponent<UnityEngine.UI.Toggle>();
                 sel.SetData(new entity.OpeActivityItem { id = 904101, activity_id = 9041,
                     c__voucher_etime = TimeUtils.GetServerTimeSec() + 3600 });
                 sel.isOn = true;
+                var tip = LineupView.Find(go, "countText_time").GetComponent<UnityEngine.UI.Text>();
                 model.ope_act_bases_dic[9041] = new entity.OpeActivity { id = 9041 };
                 uptime.SetValue(model, 1); // as the activities' answer stamps it (its field names are hidden strings)
                 var total = new B2C_OPE_ACTIVITY_VTOP_MY_TOTAL_GOLD { vtop_my_total = 300 };
@@ -668,7 +658,7 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
                 model.ope_act_bases_dic.Remove(9041);
                 uptime.SetValue(model, old_uptime);
                 PluginMM.role.model.role = role;
