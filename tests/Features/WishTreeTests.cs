@@ -66,8 +66,8 @@ namespace Tests.Features
             Assert.Equal(0, PluginMM.wish_tree.FindEnWishingTabId()); // every open tab holds a wish
         }
 
-        // the wish tree page (WishTreeLogic: an operations-activity page, whose menus are hidden strings; built here on
-        // the children its code looks up) hides its tree until the server's wish tree comes, then shows it with the
+        // the wish tree page (WishTreeLogic, in WishTreePanel: the top menu's tree button; its view wishtreepanel.json,
+        // the page's node wish_tree_logic) hides its tree until the server's wish tree comes, then shows it with the
         // reward button (its handler was never subscribed)
         [Fact]
         public void WishTreePageShowsTheServersTree()
@@ -75,28 +75,21 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            LineupView.Ready();
-            var root = LineupView.Node(null, "wish_tree");
-            root.SetActive(false);
-            var main = LineupView.Node(root, "wish_tree_main");
-            foreach (string name in new[] { "countdown", "countdown/text", "fetch_reward", "max_tip/progress_txt" })
-                LineupView.Node(main, name).AddComponent<UnityEngine.UI.Text>();
-            var reward = LineupView.Node(main, "fetch_reward");
-            reward.AddComponent<UnityEngine.UI.Button>();
-            LineupView.Node(main, "wish_content");
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // the wish items
             PluginMM.wish_tree.model.wish_tree_data = null;
+            UnityEngine.GameObject go = null;
             try
             {
-                LineupView.Bind(new WishTreeLogic(), root);
-                root.SetActive(true);
+                go = LineupView.Show("wishtreepanel.json", new WishTreePanel());
+                var main = LineupView.Find(go, "wish_tree_main");
                 Assert.False(main.activeSelf);
                 DispatchInfo((int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds()); // award_state 0: nothing to fetch
                 Assert.True(main.activeSelf);
-                Assert.False(reward.activeSelf);
+                Assert.False(LineupView.Find(go, "fetch_reward").activeSelf);
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
             }
         }
 
@@ -109,28 +102,12 @@ namespace Tests.Features
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory));
-            LineupView.Ready();
-            var root = LineupView.Node(null, "wish_tree");
-            var main = LineupView.Node(root, "wish_tree_main");
-            foreach (string name in new[] { "countdown/text", "fetch_reward", "max_tip/progress_txt" })
-                LineupView.Node(main, name).AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(main, "fetch_reward").AddComponent<UnityEngine.UI.Button>();
-            for (int i = 1; i <= 2; i++) // the wish items' equip boxes
-            {
-                var icon = LineupView.Node(main, "wish_content/wish_item_" + i + "/item_icon");
-                icon.AddComponent<UnityEngine.UI.Image>();
-                LineupView.Node(icon, "item_icon").AddComponent<UnityEngine.UI.Image>();
-                LineupView.Node(icon, "item_stack_num").AddComponent<UnityEngine.UI.Text>();
-                LineupView.Node(icon, "LvText").AddComponent<UnityEngine.UI.Text>();
-            }
-            var wishing = LineupView.Node(main, "wishing_txt_1");
-            var tabs = LineupView.Node(root, "wish_tree_btn_list");
-            tabs.AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(tabs, "item"); // the prototype, then tab 1
-            LineupView.Node(tabs, "tab1");
+            UnityEngine.GameObject go = null;
             try
             {
-                LineupView.Bind(new WishTreeLogic(), root);
+                go = LineupView.Show("wishtreepanel.json", new WishTreePanel());
+                var wishing = LineupView.Find(go, "wishing_txt_1");
+                wishing.SetActive(true); // wishing, as a tap on an open tab starts it
                 DispatchInfo((int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds());
                 var wished = new M2C_WISHING_TREE_WISHING();
                 wished.tab_id = 1;
@@ -141,7 +118,7 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
             }
         }
 
