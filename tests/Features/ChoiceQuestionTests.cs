@@ -43,9 +43,9 @@ namespace Tests.Features
             Assert.Equal(2, model.info.option_id);
         }
 
-        // the quiz page (ChoiceQuestionLogic, a page of the operations-activity panel, whose menus only hidden strings
-        // name: no view) asks for the question as it shows; the question's answer now draws the shown page (its
-        // redraw was never subscribed)
+        // the quiz page (ChoiceQuestionLogic, a page of the operations-activity panel; no view: the panel hangs its
+        // pages under a node and loads their views by names only hidden strings hold) asks for the question as it
+        // shows; the question's answer now draws the shown page (its redraw was never subscribed)
         [Fact]
         public void ShownPageDrawsTheServersQuestion()
         {

@@ -86,9 +86,10 @@ namespace Tests.Features
             Assert.True(mygui2.UILogic.HasFlag(RED_DOT));
         }
 
-        // the operations-activity panel's snowman/wine/candy page (ChristmasSnowLogic, no view: the panel's menus only
-        // hidden strings name) on the children its code looks up; the candy page (opetype 5) is the wine model's: its
-        // info answer draws the score and its make answer shows the rewards (both handlers were never subscribed)
+        // the operations-activity panel's snowman/wine/candy page (ChristmasSnowLogic, no view: OpeActivityPanel hangs
+        // its pages under a node and loads their views by names only hidden strings hold) on the children its code
+        // looks up; the candy page (opetype 5) is the wine model's: its info answer draws the score and its make answer
+        // shows the rewards (both handlers were never subscribed)
         class SnowPage : ChristmasSnowLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }

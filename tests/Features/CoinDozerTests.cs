@@ -97,7 +97,8 @@ namespace Tests.Features
             }
         }
 
-        // the operations activity's coin dozer page (CoindozerActivityLogic, OpeActivityPanel page type 35, no view: the
+        // the operations activity's coin dozer page (CoindozerActivityLogic, OpeActivityPanel page type 35; no view:
+        // the panel hangs its pages under a node and loads their views by names only hidden strings hold; on the
         // children its code looks up) asks for the activity info as it shows; its updateview never heard OnDozerUpdate,
         // so the page stayed empty until shown again
         class ActivityPage : CoindozerActivityLogic

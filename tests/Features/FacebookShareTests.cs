@@ -130,7 +130,8 @@ namespace Tests.Features
             return msg;
         }
 
-        // the friendship city page (an operations-activity tab: no view) listens to the friend info from its init (its
+        // the friendship city page (an operations-activity tab; no view: OpeActivityPanel hangs its pages under a node
+        // and loads their views by names only hidden strings hold) listens to the friend info from its init (its
         // handler was never subscribed): at the top level its label counts the friends the server's latest answer sends
         [Fact]
         public void CityPageRedrawsItsFriendCountOnTheFriendAnswer()

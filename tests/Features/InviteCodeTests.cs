@@ -119,8 +119,10 @@ namespace Tests.Features
         }
     
 
-        // the invite page (InviteInfoLogic, no view: the children its code looks up) asks for the invitees as it shows; the
-        // answer's new invitee now shows the page's mark (icon_guide1): UpdateUI never heard InviteeUpdateEvent
+        // the invite page (InviteInfoLogic, on the children its code looks up; no view: OpeActivityPanel hangs its
+        // pages under a node and loads their views by names only hidden strings hold) asks for the invitees as it
+        // shows; the answer's new invitee now shows the page's mark (icon_guide1): UpdateUI never heard
+        // InviteeUpdateEvent
         class InvitePage : InviteInfoLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }

@@ -80,9 +80,10 @@ namespace Tests.Features
             }
         }
 
-        // the operations-activity panel's lucky cat page (LuckycatLogic, no view: the panel's menus only hidden strings
-        // name) on the children its code looks up: a scratch result starts the piggy's money play and a fetched purse
-        // redraws the page (its handlers were never subscribed): on the cat's last day the scratch buttons hide
+        // the operations-activity panel's lucky cat page (LuckycatLogic, no view: OpeActivityPanel hangs its pages
+        // under a node and loads their views by names only hidden strings hold) on the children its code looks up: a
+        // scratch result starts the piggy's money play and a fetched purse redraws the page (its handlers were never
+        // subscribed): on the cat's last day the scratch buttons hide
         class CatPage : LuckycatLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }

@@ -51,9 +51,9 @@ namespace Tests.Features
             Assert.False(model.is_geted_ch_mhunters_data);
         }
 
-        // the hunter page (OpeActivityPanel's, whose menus only hidden strings name; built with the children its code
-        // looks up) asks for the hunters as it shows and draws them on the answer (MHunterItemsGetEvent; never
-        // subscribed): all killed, the logs and the last hunter's title
+        // the hunter page (OpeActivityPanel's, which hangs its pages under a node and loads their views by names only
+        // hidden strings hold: built with the children its code looks up) asks for the hunters as it shows and draws
+        // them on the answer (MHunterItemsGetEvent; never subscribed): all killed, the logs and the last hunter's title
         [Fact]
         public void HunterPageDrawsTheHuntersOnTheAnswer()
         {

@@ -176,9 +176,10 @@ namespace Tests.Features
             }
         }
 
-        // the charge-continue page (ChargeContinueLogic, an operations-activity page: no view, the menus only hidden
-        // strings name) on the children its code looks up: it now reads its model (the field was never set) and redraws
-        // on the model's answers (never subscribed): the fetched day shows its fetched mark instead of its button
+        // the charge-continue page (ChargeContinueLogic, an operations-activity page; no view: OpeActivityPanel hangs
+        // its pages under a node only a hidden string names) on the children its code looks up: it now reads its model
+        // (the field was never set) and redraws on the model's answers (never subscribed): the fetched day shows its
+        // fetched mark instead of its button
         [Fact]
         public void ChargeContinuePageRedrawsAFetchedDay()
         {
@@ -244,8 +245,9 @@ namespace Tests.Features
             }
         }
 
-        // the cash-back page (VoucherBackLogic, an operations-activity page: no view) asks for the cash back as it shows;
-        // a new answer now redraws the shown page (never subscribed): the gold back and the fetch button
+        // the cash-back page (VoucherBackLogic, an operations-activity page; no view: OpeActivityPanel hangs its pages
+        // under a node and loads their views by names only hidden strings hold) asks for the cash back as it shows; a
+        // new answer now redraws the shown page (never subscribed): the gold back and the fetch button
         [Fact]
         public void CashBackPageDrawsTheServersAnswer()
         {
@@ -547,9 +549,10 @@ namespace Tests.Features
             }
         }
 
-        // the recharge gift page (VoucherGiftLogic, an operations-activity page; on the children its code looks up):
-        // `get_btn` asks for the day's reward, and the answer (M2C_VOUCHER_GIFT_SEVEN_FETCH; OnDataUpdate was never
-        // subscribed) redraws it: today's fetched reward stops taking taps
+        // the recharge gift page (VoucherGiftLogic, an operations-activity page; no view: OpeActivityPanel hangs its
+        // pages under a node and loads their views by names only hidden strings hold; on the children its code looks
+        // up): `get_btn` asks for the day's reward, and the answer (M2C_VOUCHER_GIFT_SEVEN_FETCH; OnDataUpdate was
+        // never subscribed) redraws it: today's fetched reward stops taking taps
         class GiftPage : VoucherGiftLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }

@@ -56,8 +56,9 @@ namespace Tests.Features
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
         }
 
-        // The operations panel's red goddess page (built in code: no view ships for it) names the goddess the server's
-        // info brings after it shows (its updateview, subscribed to OnGoldInfoUpdate).
+        // The operations panel's red goddess page (built in code; no view: OpeActivityPanel hangs its pages under a
+        // node and loads their views by names only hidden strings hold) names the goddess the server's info brings
+        // after it shows (its updateview, subscribed to OnGoldInfoUpdate).
         [Fact]
         public void PageNamesTheGoddessFromTheInfo()
         {

@@ -84,9 +84,10 @@ namespace Tests.Features
             Assert.Equal(44, data.jifen_today);
         }
 
-        // the operations-activity panel's rotary score page (RotaryScoreLogic, no view: the panel's menus only hidden
-        // strings name) on the children its code looks up: the server's info draws the day's score, and a spin's answer
-        // for a roulette the page does not list redraws it (its handlers were never subscribed)
+        // the operations-activity panel's rotary score page (RotaryScoreLogic, no view: OpeActivityPanel hangs its
+        // pages under a node and loads their views by names only hidden strings hold) on the children its code looks
+        // up: the server's info draws the day's score, and a spin's answer for a roulette the page does not list
+        // redraws it (its handlers were never subscribed)
         class ScorePage : RotaryScoreLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }

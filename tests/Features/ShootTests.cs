@@ -85,9 +85,9 @@ namespace Tests.Features
         }
 
         // the operations-activity panel's shoot page (ShootLogic, panel type 32) on the children its code looks up (no
-        // view ships: the panel's menus only hidden strings name): the server's targets draw it and a shot's result
-        // starts its play (updateview and FightResp, which nothing subscribed); a dearer bullet than the role's gold
-        // falls back to the plain one
+        // view ships: OpeActivityPanel hangs its pages under a node and loads their views by names only hidden strings
+        // hold): the server's targets draw it and a shot's result starts its play (updateview and FightResp, which
+        // nothing subscribed); a dearer bullet than the role's gold falls back to the plain one
         class ShootPage : ShootLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -192,9 +192,10 @@ namespace Tests.Features
             }
         }
 
-        // the candy shoot page (TangGuoShootLogic, panel type 51) on the children its code looks up: the server's
-        // targets (M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO, act type 1; its dictionaries were never made) and a shot's
-        // result (M2C_SHOOT_ACTIVITY_COMMON_SHOOT; ShootResp was never subscribed) start the page's play; new targets redraw it
+        // the candy shoot page (TangGuoShootLogic, panel type 51; no view, as the shoot page's) on the children its
+        // code looks up: the server's targets (M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO, act type 1; its dictionaries were
+        // never made) and a shot's result (M2C_SHOOT_ACTIVITY_COMMON_SHOOT; ShootResp was never subscribed) start the
+        // page's play; new targets redraw it
         class CandyPage : TangGuoShootLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
