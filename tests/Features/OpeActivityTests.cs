@@ -178,7 +178,8 @@ namespace Tests.Features
         // the operations panel's reward list page (OpeItemListLogic; no view: OpeActivityPanel hangs its pages under a
         // node and loads their views by names only hidden strings hold) on the children its code looks up: its get
         // button sends C2M_OPEACTIVE_GET_REWARD; the answer marks the reward got and raises OnOpeUpdate, which
-        // updateveiw never heard, so the button stayed until the page was reopened
+        // updateveiw never heard, so the button stayed until the page was reopened (its OpeActiveDetail row is the
+        // test's: only this page and answers whose fields hidden strings name read that table)
         class ItemListPage : OpeItemListLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -682,7 +683,8 @@ namespace Tests.Features
 
         // the gold-egg and red goddess pages' reward button (opeGetPetLogic.updateRewardBtn): a rank reward that can be
         // fetched (GetEnJoinTimes > 0, as the red dots count it) shows the button; a fetched one the got mark. It
-        // collected the items that could not be joined, so the button lit for them and hid for a fetchable one
+        // collected the items that could not be joined, so the button lit for them and hid for a fetchable one (the two
+        // buttons alone: their pages are operations-activity pages, whose views only hidden strings name)
         [Fact]
         public void GoldEggRewardButtonLitForAFetchableReward()
         {

@@ -93,8 +93,9 @@ namespace Tests.Features
             }
         }
 
-        // the page's rank reward box (outside the pray time, with the toplist heard) shows the got mark for a fetched rank
-        // reward; the page handed the shared reward button code no reward list, so its show threw
+        // the page's rank reward box (outside the pray time, with the toplist heard; built in code, as above) shows the
+        // got mark for a fetched rank reward; the page handed the shared reward button code no reward list, so its show
+        // threw
         [Fact]
         public void RankRewardBoxShowsTheGotMark()
         {
