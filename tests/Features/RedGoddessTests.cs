@@ -56,8 +56,9 @@ namespace Tests.Features
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
         }
 
-        // The operations panel's red goddess page (built in code: no view ships for it) names the goddess the server's
-        // info brings after it shows (its updateview, subscribed to OnGoldInfoUpdate).
+        // The operations panel's red goddess page (built in code; no view: OpeActivityPanel hangs its pages under a
+        // node and loads their views by names only hidden strings hold) names the goddess the server's info brings
+        // after it shows (its updateview, subscribed to OnGoldInfoUpdate).
         [Fact]
         public void PageNamesTheGoddessFromTheInfo()
         {
@@ -92,8 +93,9 @@ namespace Tests.Features
             }
         }
 
-        // the page's rank reward box (outside the pray time, with the toplist heard) shows the got mark for a fetched rank
-        // reward; the page handed the shared reward button code no reward list, so its show threw
+        // the page's rank reward box (outside the pray time, with the toplist heard; built in code, as above) shows the
+        // got mark for a fetched rank reward; the page handed the shared reward button code no reward list, so its show
+        // threw
         [Fact]
         public void RankRewardBoxShowsTheGotMark()
         {
