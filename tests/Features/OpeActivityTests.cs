@@ -104,13 +104,15 @@ namespace Tests.Features
         public void LevelActOpenedShowsTheLimitedLevelGiftPanel()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as BaseApp's start: the shown panel hides through it
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var shown = new List<mygui2.MyPanel2>();
             Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
             var logs = new List<string>();
-            UnityEngine.Application.LogCallback on_log = (text, stack, type) => logs.Add(text);
+            UnityEngine.Application.LogCallback on_log = (text, stack, type) => logs.Add(type == UnityEngine.LogType.Exception ? "exception " + text : text);
             UnityEngine.GameObject go = null;
             mygui2.MyPanel2.OnStartShowEvent += on_show;
             try
@@ -122,9 +124,14 @@ namespace Tests.Features
                 Assert.Contains(shown, p => p is LimitedLevelChargePanel);
 
                 UnityEngine.Application.logMessageReceived += on_log;
-                go = LineupView.Show("limitedlevelchargepanel.json", new LimitedLevelChargePanel());
+                // the shown panel on its view: with no gift to join it hides itself in its show, which unbinds it from
+                // its view, and nothing follows (the view's enable event went on to the unbound panel and threw)
+                var panel = (LimitedLevelChargePanel)shown.Find(p => p is LimitedLevelChargePanel);
+                go = LineupView.Show("limitedlevelchargepanel.json", panel, true); // bound hidden, then shown, as MyPanel2's show does
                 Assert.Contains(logs, x => x.Contains("C2B_OPE_ACTIVITY_MENUS_GET"));
                 Assert.Equal("", LineupView.Find(go, "txt_title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(panel.Visible);
+                Assert.DoesNotContain(logs, x => x.StartsWith("exception"));
             }
             finally
             {
