@@ -1,0 +1,100 @@
+extern alias server;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PackVoucherGiftGroup;
+using Xunit;
+
+namespace Tests.Features
+{
+    using Assert = Xunit.Assert;
+
+    // Special gift: the server's gift group of sort 1 (B2C_VOUCHER_GIFT_GROUP_INFO) reaches VoucherModel, which keeps
+    // it, and VoucherControl opens the top menu's special-gift button; SpecialGiftPanel, built from its shipped view
+    // (specialgiftpanel.json), lists the rewards (RewardSpecialBase 601) and the gift's free items (VoucherGiftGroup),
+    // and its buttons open the recharge, ask for the free award, or close it.
+    [Collection("UnityPlayerLoop")]
+    public class SpecialGiftTests
+    {
+        static void GroupInfo(int sort_id, int end_time)
+        {
+            var gift = new VoucherGiftGroupInfo();
+            gift.gift_id = 1;
+            gift.ext_value1 = "";
+            gift.voucher_amount = 300;
+            var msg = new B2C_VOUCHER_GIFT_GROUP_INFO();
+            msg.end_time = end_time;
+            msg.sort_id = sort_id;
+            msg.gift_info = new List<VoucherGiftGroupInfo> { gift };
+            // handed on as decoded: the game's encoder reads every field through its property, and the gift's three
+            // *_time_map fields have none (the server stand-in leaves them out, as unset)
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_VOUCHER_GIFT_GROUP_INFO, msg));
+        }
+
+        [Fact]
+        public void SortOnesGiftOpensTheTopButtonAndThePanelsButtonsWork()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string data = Path.Combine(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2");
+            foreach (string type in new[] { "RewardSpecialBase", "VoucherGiftGroup", "EquipZBBase" })
+                DB.ParseAndInitCsvData(type, File.ReadAllText(Path.Combine(data, type + ".xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            int now = TimeUtils.GetServerTimeSec();
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as BaseApp's start, so the voucher panel shown here can be hidden again
+            var menu = PluginMM.mainui.top_menu2;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.prof = 1;
+            var sent = new List<string>();
+            var unwatch = LineupView.WatchSends("C2B_VOUCHER_GIFT_GROUP_AWARD", sent);
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            string select_id = VoucherPanel.selectID;
+            UnityEngine.GameObject go = null;
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                GroupInfo(2, now + 3600); // another sort: not the special gift
+                Assert.False(menu.IsLogicOpen(TopMenuType2.specialgift));
+                GroupInfo(1, now + 3600);
+                Assert.True(menu.IsLogicOpen(TopMenuType2.specialgift));
+
+                var panel = new SpecialGiftPanel();
+                typeof(mygui2.MyPanel2).GetField("_show", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, true); // as its Show (its close is a plain Hide)
+                go = LineupView.Show("specialgiftpanel.json", panel);
+                // profession 1's weapon and 601's item; the gift's two free items
+                Assert.Equal(2, go.transform.Find("Panel_Left/Scoreboard/Scorollview/List").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal(2, go.transform.Find("Panel_Left/Scorollview/List").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal("special gift 1", LineupView.Find(go, "Label_Gift").GetComponent<UnityEngine.UI.Text>().text);
+
+                LineupView.Click(go, "Btn_Get"); // free award not yet open (status 0): the recharge
+                Assert.Contains(shown, p => p is VoucherPanel);
+                Assert.Empty(sent);
+
+                // status 1 (the award waits): VoucherGiftGroupInfo's message lists no field for it, so it is set here
+                PluginMM.voucher.model._special_gift_info.gift_info[0].free_reward_status = 1;
+                LineupView.Click(go, "Btn_Get");
+                Assert.Single(sent);
+                Assert.Contains("gift_id = 1", sent[0]);
+                LineupView.Click(go, "Btn_Close");
+                Assert.False(panel.IsShow);
+            }
+            finally
+            {
+                unwatch();
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                LineupView.Hide(go);
+                mygui2.UIManager.HidePanel("VoucherPanel");
+                VoucherPanel.selectID = select_id;
+                menu.SetLogicOpen(TopMenuType2.specialgift, false);
+                PluginMM.voucher.model.OnRestart();
+                PluginMM.role.model.role = role;
+            }
+        }
+    }
+}
