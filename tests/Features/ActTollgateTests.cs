@@ -67,8 +67,8 @@ namespace Tests.Features
             }
         }
 
-        // an activity tollgate won (ActTollgateSceneControl) shows ActTollgatePassOKPanel, built here with the children
-        // its code looks up (no view shipped): it lists the tollgate's rewards the best quality first
+        // an activity tollgate won (ActTollgateSceneControl) shows ActTollgatePassOKPanel (its view
+        // acttollgatepassokpanel.json): it lists the tollgate's rewards the best quality first
         [Fact]
         public void PassPanelListsTheBestRewardFirst()
         {
@@ -79,27 +79,21 @@ namespace Tests.Features
                 DB.EquipBaseMap.Add(29302, new entity.EquipDJBase { id = 29302, title = "stone", quality = 1 });
             if (!DB.EquipBaseMap.HasKey(29303))
                 DB.EquipBaseMap.Add(29303, new entity.EquipDJBase { id = 29303, title = "gem", quality = 3 });
-            var root = LineupView.Node(null, "acttollgatepassokpanel");
-            root.SetActive(false);
-            var title = LineupView.Node(root, "BgPanel/Title").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "BgPanel/UseTimeText/text").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "BgPanel/RewardList/PanelMoneyList");
-            var list = HerosTests.RewardList(root, "BgPanel/RewardList/item_list");
+            UnityEngine.GameObject root = null;
             try
             {
                 var panel = new ActTollgatePassOKPanel();
                 panel.passed_scene_id = 29301;
                 panel.passed_use_time = 65;
                 panel.passed_reward_equips = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 29302, stack_num = 5 }, new entity.EquipItem { equip_id = 29303, stack_num = 1 } };
-                LineupView.Bind(panel, root);
-                root.SetActive(true); // as its Show, once placed
-                Assert.StartsWith("act tollgate,", title.text);
+                root = LineupView.Show("acttollgatepassokpanel.json", panel, true);
+                Assert.StartsWith("act tollgate,", LineupView.Find(root, "Title").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal(29303, panel.passed_reward_equips[0].equip_id);
-                Assert.Equal(2, list.ItemCount);
+                Assert.Equal(2, LineupView.Find(root, "item_list").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
             }
         }
 

@@ -96,27 +96,8 @@ namespace Tests.Features
             LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
         }
 
-        // a pass panel's reward list built at path under root, its item prototype an equip item (name, icon box)
-        internal static UnityEngine.UI.List RewardList(UnityEngine.GameObject root, string path)
-        {
-            ListCache();
-            var items = LineupView.Node(root, path);
-            var item = LineupView.Node(items, "item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(item, "item_name").AddComponent<UnityEngine.UI.Text>();
-            var icon = LineupView.Node(item, "item_icon");
-            icon.AddComponent<UnityEngine.UI.Image>();
-            LineupView.Node(icon, "item_icon").AddComponent<UnityEngine.UI.Image>();
-            LineupView.Node(icon, "item_stack_num").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(icon, "LvText").AddComponent<UnityEngine.UI.Text>();
-            item.SetActive(false);
-            var list = items.AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "item";
-            return list;
-        }
-
-        // a heroic gate won (HerosControl's fight result) shows HerosPassOKPanel, built here with the children its code
-        // looks up (no view shipped): it lists the gate's rewards the best quality first
+        // a heroic gate won (HerosControl's fight result) shows HerosPassOKPanel (its view herospassokpanel.json): it
+        // lists the gate's rewards the best quality first
         [Fact]
         public void PassPanelListsTheBestRewardFirst()
         {
@@ -127,24 +108,20 @@ namespace Tests.Features
                 DB.EquipBaseMap.Add(29202, new entity.EquipDJBase { id = 29202, title = "stone", quality = 1 });
             if (!DB.EquipBaseMap.HasKey(29203))
                 DB.EquipBaseMap.Add(29203, new entity.EquipDJBase { id = 29203, title = "gem", quality = 3 });
-            var root = LineupView.Node(null, "herospassokpanel");
-            root.SetActive(false);
-            LineupView.Node(root, "lb_passed_reward_equips_hint").AddComponent<UnityEngine.UI.Text>();
-            var list = RewardList(root, "nd_reward_equips");
+            UnityEngine.GameObject root = null;
             var reward = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 29202, stack_num = 5 }, new entity.EquipItem { equip_id = 29203, stack_num = 1 } };
             try
             {
                 var panel = new HerosPassOKPanel();
                 panel.passed_reward_equips = reward;
                 typeof(HerosPassOKPanel).GetField("gate_id", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 29201);
-                LineupView.Bind(panel, root);
-                root.SetActive(true); // as its Show, once placed
+                root = LineupView.Show("herospassokpanel.json", panel, true);
                 Assert.Equal(29203, reward[0].equip_id);
-                Assert.Equal(2, list.ItemCount);
+                Assert.Equal(2, LineupView.Find(root, "nd_reward_equips").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
             }
         }
     }

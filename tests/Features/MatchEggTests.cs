@@ -76,8 +76,8 @@ namespace Tests.Features
             Assert.False(model.isPetInuse(11));
         }
 
-        // FriendPanel's match egg page (MatchEggLogic, no view: it has no node or tab in the friend panel's view) on the
-        // children its code looks up: a room's update redraws its room list (it asks for the rooms as it inits; its
+        // FriendPanel's match egg page (MatchEggLogic: no view ships, as no code binds it: FriendPanel declares its m_egg
+        // and never binds it, so no parent's code names its node) on the children its code looks up: a room's update redraws its room list (it asks for the rooms as it inits; its
         // redraw never heard OnRoomUpdate), and a room's result (the sprite got) starts the egg opening, hiding the egg
         // (its handler was never subscribed)
         class EggPage : MatchEggLogic
@@ -163,53 +163,34 @@ namespace Tests.Features
             }
         }
 
-        // the egg page's sprite list (SpriteListPanel, no view: the children its code looks up) asks for the owned sprite
-        // kinds as it inits; their answer (M2C_SPIRIT_GET_APPEAR_LIST; OnGetSpriteList, which nothing subscribed) now
+        // the egg page's sprite list (SpriteListPanel, MatchEggControl.showSpriteListpanel; its view spritelistpanel.json)
+        // asks for the owned sprite kinds as it inits; their answer (M2C_SPIRIT_GET_APPEAR_LIST; OnGetSpriteList, which nothing subscribed) now
         // turns the picked sprite's `img` note into its `btn_up` use button
         [Fact]
         public void SpriteListShowsTheUseButtonOnTheOwnedKinds()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var sprite = new entity.EquipSpiritBase { id = 990011, equip_sort_id = 9901, title = "sprite", res_id = "1" };
             DB.EquipSpiritBaseList.Insert(0, sprite);
             DB.EquipBaseMap.Add(990011, sprite);
-            var root = LineupView.Node(null, "spritelistpanel");
-            root.AddComponent<UnityEngine.UI.RawImage>();
-            root.AddComponent<UnityEngine.UI.ScrollRect>(); // the list scrolls to the picked sprite
-            var item = LineupView.Node(root, "fightbag/item");
-            item.SetActive(false); // the list's item prototype
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(item, "img_icon").AddComponent<UnityEngine.UI.RawImage>();
-            var list = item.transform.parent.gameObject;
-            item.AddComponent<UnityEngine.UI.Toggle>().group = list.AddComponent<UnityEngine.UI.ToggleGroup>();
-            list.AddComponent<UnityEngine.UI.List>().item_proto_id = "item";
-            LineupView.Node(root, "bg_card").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(root, "btn_xz");
-            LineupView.Node(root, "txt_skill").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "txt_skill_effect").AddComponent<UnityEngine.UI.Text>();
-            var btn_up = LineupView.Node(root, "btn_up");
-            LineupView.Node(btn_up, "Text").AddComponent<UnityEngine.UI.Text>();
-            var img = LineupView.Node(root, "img");
-            img.AddComponent<UnityEngine.UI.Text>();
-            root.SetActive(false);
+            UnityEngine.GameObject root = null;
             var panel = new SpriteListPanel();
             try
             {
-                LineupView.Bind(panel, root);
-                root.SetActive(true);
+                root = LineupView.Show("spritelistpanel.json", panel, true);
+                var btn_up = LineupView.Find(root, "btn_up");
                 Assert.False(btn_up.activeSelf);
                 var msg = new PackSpirit.M2C_SPIRIT_GET_APPEAR_LIST { appears = new List<int> { 990011 } };
                 LineupView.Dispatch(PackSpirit.M2C_SPIRIT_GET_APPEAR_LIST.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SPIRIT_GET_APPEAR_LIST);
                 Assert.True(btn_up.activeSelf);
-                Assert.False(img.activeSelf);
+                Assert.False(LineupView.Find(root, "img").activeSelf);
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
                 DB.EquipSpiritBaseList.Remove(sprite);
                 DB.EquipBaseMap.Remove(990011);
                 PluginMM.pet_sprite_guard.model.spriteTypelist.Clear();

@@ -80,8 +80,8 @@ namespace Tests.Features
             }
         }
 
-        // the ring panel's feed button opens MojieUplevEatPanel (ShowEatPanel), built here with the children its code
-        // looks up: it lists the bag's rings (sort 1002, MojieControl.ItemData's stand-in) with the exp each gives
+        // the ring panel's feed button opens MojieUplevEatPanel (ShowEatPanel; its view mojieupleveatpanel.json):
+        // it lists the bag's rings (sort 1002, MojieControl.ItemData's stand-in) with the exp each gives
         [Fact]
         public void EatPanelListsTheBagsRings()
         {
@@ -90,24 +90,11 @@ namespace Tests.Features
                 DB.EquipBaseMap.Add(29601, new entity.EquipDJBase { id = 29601, title = "old ring", equip_sort_id = 1002, stack_num = 1, add_ring_exp = 25 }); // (the caches have no removal)
             var bag = PluginMM.packageControl.model.packageDic;
             bag[-29601] = new entity.ChItemPackage { equip_id = 29601, ch_equip_id = -29601, stack_num = 1 };
-            HerosTests.ListCache();
-            var root = LineupView.Node(null, "mojieuplevelpanel");
-            root.SetActive(false);
-            var item = LineupView.Node(root, "HorizontalList/-viewport/Content/TggEquiptItem"); // the list's item prototype
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            item.AddComponent<UnityEngine.UI.Toggle>().group = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.ToggleGroup>();
-            LineupView.Node(item, "BoxEquip/item_icon").AddComponent<UnityEngine.UI.Image>();
-            foreach (string n in new[] { "TxtEquiptName", "TxtEquiptIntro", "LayoutEat/TxtEquiptEat" })
-                LineupView.Node(item, n).AddComponent<UnityEngine.UI.Text>();
-            item.SetActive(false);
-            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "TggEquiptItem";
-            foreach (string n in new[] { "#TxtBag/#TxtCap/#TxtCapNum", "#TxtBag/#TxtUse/#TxtUseNum" })
-                LineupView.Node(root, n).AddComponent<UnityEngine.UI.Text>();
+            UnityEngine.GameObject root = null;
             try
             {
-                LineupView.Bind(new GamePlugins.MojieUplevEatPanel(), root);
-                root.SetActive(true); // as its Show, once placed
+                root = LineupView.Show("mojieupleveatpanel.json", new GamePlugins.MojieUplevEatPanel(), true);
+                var list = LineupView.Find(root, "Content").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("old ring", list.GetItem(0).transform.Find("TxtEquiptName").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal("25", list.GetItem(0).transform.Find("LayoutEat/TxtEquiptEat").GetComponent<UnityEngine.UI.Text>().text);
@@ -115,7 +102,7 @@ namespace Tests.Features
             finally
             {
                 bag.Remove(-29601);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
             }
         }
     }

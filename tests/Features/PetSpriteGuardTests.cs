@@ -77,7 +77,6 @@ namespace Tests.Features
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
             var get_field = typeof(PackageControl).GetField("m_itemgetpanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             UnityEngine.GameObject go = null, notice_go = null, get_go = null;
-            object saved_notice = null;
             try
             {
                 LineupView.SendPets();
@@ -90,13 +89,7 @@ namespace Tests.Features
                 LineupView.Click(go, "btnGuangmingMask");
                 Assert.Contains(sent, x => x.Contains("C2M_SPIRIT_TUPO"));
 
-                var view_field = typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                notice_go = LineupView.Node(null, "notice_alert");
-                LineupView.Node(notice_go, "text_list").AddComponent<UnityEngine.UI.List>();
-                var notice = new NoticeView(); // as NoticeControl.initNoticeView shows it
-                LineupView.Bind(notice, notice_go);
-                saved_notice = view_field.GetValue(BaseMM.notice);
-                view_field.SetValue(BaseMM.notice, notice);
+                notice_go = LineupView.Notice();
                 var eat = new M2C_SPIRIT_EAT(); // the eat answer: the page names the gained attribute
                 eat.zhenfa_id = 0;
                 eat.equip_id = 30101;
@@ -107,8 +100,7 @@ namespace Tests.Features
                 eat.c_effect_id = 1; // max_hp
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SPIRIT_EAT,
                     Wire.EncodeDecode(M2C_SPIRIT_EAT.GetPBMsgInfo(), eat, (int)OpCodes_S2C.M2C_SPIRIT_EAT)));
-                Assert.Equal(Lang.GetString(Lang.sps_sprite_add_effect, Lang.GetString(Lang.sp_sprint_attr_desc + "max_hp") + "+40"),
-                    typeof(NoticeControl).GetField("m_lastTip", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(BaseMM.notice));
+                Assert.Equal(Lang.GetString(Lang.sps_sprite_add_effect, Lang.GetString(Lang.sp_sprint_attr_desc + "max_hp") + "+40"), LineupView.Tip());
 
                 // with no sprite in the bag the attack slot shows the ways to the sprite (89010019, ItemGetBase row 6, the market)
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
@@ -127,10 +119,7 @@ namespace Tests.Features
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
                 if (notice_go != null)
-                {
-                    typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(BaseMM.notice, saved_notice);
-                    UnityEngine.Object.DestroyImmediate(notice_go);
-                }
+                    LineupView.NoticeBack(notice_go);
                 if (get_go != null)
                     UnityEngine.Object.DestroyImmediate(get_go);
                 get_field.SetValue(PluginMM.packageControl, null);
@@ -141,17 +130,17 @@ namespace Tests.Features
             }
         }
 
-        // the guard page's sprite picker (PetSpriteGuardControl.ShowSpriteSelPanel), built here with the children its
-        // code looks up, for the light slot of the fight pet's guard: the bag's light sprite, with its effects from the
-        // server's M2C_CH_EQUIP_GET, is listed (SpiritUpgradeBase is not shipped: its row is the test's)
+        // the guard page's sprite picker (PetSpriteGuardControl.ShowSpriteSelPanel; its view petspriteselpanel.json), for
+        // the light slot of the fight pet's guard at level 1 (SpiritUpgradeBase's shipped rows): the bag's light sprite,
+        // with its effects from the server's M2C_CH_EQUIP_GET, is listed
         [Fact]
         public void SelPanelListsTheBagsSprites()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             if (!DB.EquipBaseMap.HasKey(30101))
                 DB.EquipBaseMap.Add(30101, new entity.EquipDJBase { id = 30101, title = "light sprite", equip_sort_id = 3001, spirit_sort_id = 1, stack_num = 1 });
-            if (!DB.SpiritUpgradeBaseList.Exists(x => x.spirit_sort_id == 1 && x.level == 1))
-                DB.SpiritUpgradeBaseList.Add(new entity.SpiritUpgradeBase { id = 1000101, level = 1, spirit_sort_id = 1, max_hp = 100 });
+            DB.ParseAndInitCsvData("SpiritUpgradeBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "SpiritUpgradeBase.xml")));
             var guard = new M2C_SPIRIT_GET_INFO();
             guard.spirit = new Spirit();
             guard.spirit.zhenfas = new List<Zhenfa> { Formation(1, 1) };
@@ -168,40 +157,28 @@ namespace Tests.Features
             info.arr_ch_equip = new List<PackChEquip.ChEquip> { ch };
             Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
                 Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
-            HerosTests.ListCache();
-            var root = LineupView.Node(null, "petspriteselpanel");
-            root.SetActive(false);
-            LineupView.Node(root, "desc_txt").AddComponent<UnityEngine.UI.Text>();
-            var item = LineupView.Node(root, "equip_list/item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            foreach (string n in new[] { "title_txt", "effect_txt", "tips_txt" })
-                LineupView.Node(item, n).AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(item, "def_box/item_icon").AddComponent<UnityEngine.UI.Image>();
-            var cell = LineupView.Node(item, "cell_bg");
-            cell.AddComponent<UnityEngine.UI.Image>();
-            cell.AddComponent<UnityEngine.UI.Button>();
-            item.SetActive(false);
-            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "item";
             var panel = new PetSpriteSelPanel();
             panel.bar_id = 1;
             panel.sprite_sort_id = 1;
+            UnityEngine.GameObject root = null;
+            var logs = new List<string>();
+            UnityEngine.Application.LogCallback on_log = (t, st, ty) => { if (ty == UnityEngine.LogType.Exception) logs.Add(t); };
             try
             {
-                LineupView.Bind(panel, root);
-                var logs = new List<string>();
-                UnityEngine.Application.logMessageReceived += (t, st, ty) => { if (ty == UnityEngine.LogType.Exception) logs.Add(t); };
-                root.SetActive(true);
+                UnityEngine.Application.logMessageReceived += on_log;
+                root = LineupView.Show("petspriteselpanel.json", panel, true);
+                var list = LineupView.Find(root, "equip_list").GetComponent<UnityEngine.UI.List>();
                 Assert.True(logs.Count == 0, string.Join("\n", logs));
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("light sprite", list.GetItem(0).transform.Find("title_txt").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
+                UnityEngine.Application.logMessageReceived -= on_log;
                 bag.Remove(-30101);
                 PluginMM.equipControl.model.OnRestart();
                 PluginMM.pet_sprite_guard.model.OnRestart();
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
             }
         }
     }

@@ -48,26 +48,6 @@ namespace Tests.Features
             }
         }
 
-        // PetExpEatPanel with the children its code looks up (no view ships for it), not yet shown
-        static UnityEngine.GameObject EatPanel()
-        {
-            HerosTests.ListCache();
-            var root = LineupView.Node(null, "petexpeatpanel");
-            root.SetActive(false);
-            var item = LineupView.Node(root, "equip_list/equip_items"); // the list's item prototype
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            item.AddComponent<UnityEngine.UI.Toggle>().group = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.ToggleGroup>();
-            LineupView.Node(item, "equip_box/item_icon").AddComponent<UnityEngine.UI.Image>();
-            foreach (string n in new[] { "equip_name", "txtIntro", "eat_exp" })
-                LineupView.Node(item, n).AddComponent<UnityEngine.UI.Text>();
-            item.SetActive(false);
-            item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>().item_proto_id = "equip_items";
-            foreach (string n in new[] { "sel_equip_num", "addEquipExp" })
-                LineupView.Node(root, n).AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "eat_bttn").AddComponent<UnityEngine.UI.Button>();
-            return root;
-        }
-
         // the pet panel's upgrade page (from its view) takes the food chosen in PetStrongControl's PetExpEatPanel: its
         // handler of the panel's choice was never subscribed; now the first eat slot shows the food (its plus hidden)
         [Fact]
@@ -86,8 +66,7 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            UnityEngine.GameObject go = null;
-            var root = EatPanel();
+            UnityEngine.GameObject go = null, root = null;
             var eat = PluginMM.pet_strong_ctrl.PetExpEatPanel;
             try
             {
@@ -97,23 +76,23 @@ namespace Tests.Features
                 var plus = LineupView.Find(LineupView.Find(go, "obj_eat_equip_item_bar"), "plus");
                 Assert.True(plus.activeSelf);
                 eat.sel_eat_equips_info = new List<PetEatEquipItemData> { new PetEatEquipItemData { equip_id = 29402 } };
-                LineupView.Bind(eat, root);
-                root.SetActive(true); // as its Show, once placed
+                root = LineupView.Show("petexpeatpanel.json", eat, true);
                 LineupView.Click(root, "eat_bttn");
                 Assert.False(plus.activeSelf);
             }
             finally
             {
                 bag.Remove(-29402);
-                UnityEngine.Object.DestroyImmediate(root);
+                if (root != null)
+                    UnityEngine.Object.DestroyImmediate(root);
                 LineupView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
         }
 
-        // the upgrade page's eat pane opens PetExpEatPanel (PetStrongControl.ShowPetEatPanel hands it the pane's choice),
-        // built here with the children its code looks up: it lists the bag's pet food, and "eat_bttn" hands the choice back
+        // the upgrade page's eat pane opens PetExpEatPanel (PetStrongControl.ShowPetEatPanel hands it the pane's choice):
+        // it lists the bag's pet food, and "eat_bttn" hands the choice back
         [Fact]
         public void ExpEatPanelListsTheBagsFoodAndHandsTheChoiceBack()
         {
@@ -125,17 +104,16 @@ namespace Tests.Features
                 DB.EquipBaseMap.Add(29401, new entity.EquipDJBase { id = 29401, title = "pet food", function_type = 7, stack_num = 99, quality = 2 }); // (the caches have no removal)
             var bag = PluginMM.packageControl.model.packageDic;
             bag[-29401] = new entity.ChItemPackage { equip_id = 29401, stack_num = 3 };
-            var root = EatPanel();
-            var list = LineupView.Find(root, "equip_list").GetComponent<UnityEngine.UI.List>();
-            var num = LineupView.Find(root, "sel_equip_num").GetComponent<UnityEngine.UI.Text>();
+            UnityEngine.GameObject root = null;
             var panel = new PetExpEatPanel();
             panel.sel_eat_equips_info = new List<PetEatEquipItemData> { new PetEatEquipItemData { equip_id = 29401 } };
             int handed = 0;
             panel.OnSelEatEquips += () => handed++;
             try
             {
-                LineupView.Bind(panel, root);
-                root.SetActive(true); // as its Show, once placed
+                root = LineupView.Show("petexpeatpanel.json", panel, true);
+                var list = LineupView.Find(root, "equip_list").GetComponent<UnityEngine.UI.List>();
+                var num = LineupView.Find(root, "sel_equip_num").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("pet food", list.GetItem(0).transform.Find("equip_name").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal("1", num.text);
@@ -164,7 +142,7 @@ namespace Tests.Features
             finally
             {
                 bag.Remove(-29401);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
             }
         }
     }

@@ -192,8 +192,8 @@ namespace Tests.Features
             }
         }
 
-        // the refund panel (PetXianjiFanhuanPanel, no view: the children its code looks up by its UI_BindName names) is
-        // shown as the pet page's xianji button asks for the refund preview; OnPetXianjiGetFanhuan was never heard, so
+        // the refund panel (PetXianjiFanhuanPanel: no view ships, as its list and its items' picture only hidden strings
+        // name, its UI_BindName placeholders; the test builds them under those placeholders) is shown as the pet page's xianji button asks for the refund preview; OnPetXianjiGetFanhuan was never heard, so
         // its list stayed hidden (and, drawn once, was never drawn again)
         [Fact]
         public void RefundPanelListsThePreviewOnItsAnswer()
