@@ -75,20 +75,17 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             if (!DB.SceneBaseMap.HasKey(29301))
                 DB.SceneBaseMap.Add(29301, new entity.SceneBase { id = 29301, scene_sort_id = 30, title = "act tollgate" }); // (the caches have no removal)
-            if (!DB.EquipBaseMap.HasKey(29302))
-                DB.EquipBaseMap.Add(29302, new entity.EquipDJBase { id = 29302, title = "stone", quality = 1 });
-            if (!DB.EquipBaseMap.HasKey(29303))
-                DB.EquipBaseMap.Add(29303, new entity.EquipDJBase { id = 29303, title = "gem", quality = 3 });
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // the potion (quality 1), the huanjing (3)
             UnityEngine.GameObject root = null;
             try
             {
                 var panel = new ActTollgatePassOKPanel();
                 panel.passed_scene_id = 29301;
                 panel.passed_use_time = 65;
-                panel.passed_reward_equips = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 29302, stack_num = 5 }, new entity.EquipItem { equip_id = 29303, stack_num = 1 } };
+                panel.passed_reward_equips = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 21010101, stack_num = 5 }, new entity.EquipItem { equip_id = 21010014, stack_num = 1 } };
                 root = LineupView.Show("acttollgatepassokpanel.json", panel, true);
                 Assert.StartsWith("act tollgate,", LineupView.Find(root, "Title").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal(29303, panel.passed_reward_equips[0].equip_id);
+                Assert.Equal(21010014, panel.passed_reward_equips[0].equip_id);
                 Assert.Equal(2, LineupView.Find(root, "item_list").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally

@@ -45,15 +45,14 @@ namespace Tests.Features
             }
         }
 
-        // DHHFruitPanel (its openers, the DHH tollgate panels, have no view; it has none), bound on the children its code
-        // looks up, with one fruit row per kind: the server's level-up and inject answers (M2C_GUOSHI_UP_LEVEL, _INJECT)
-        // redraw its fruit list and its right side, a bag change its inject item's count (its OnInit was empty: the
-        // inject and level-up handlers were never subscribed, nor the bag's)
+        // DHHFruitPanel (DHHFruitControl's, `dhhfruitpanel.json`) from its view, with one fruit row per kind: the
+        // server's level-up and inject answers (M2C_GUOSHI_UP_LEVEL, _INJECT) redraw its fruit list and its right side, a
+        // bag change its inject item's count (its OnInit was empty: the inject and level-up handlers were never
+        // subscribed, nor the bag's)
         [Fact]
         public void PanelRedrawsOnTheServersLevelUp()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
             var model = PluginMM.dhh_fruit.model;
             model.OnRestart();
             for (int kind = 1; kind <= 8; kind++) // each kind's first level, none leading further
@@ -62,32 +61,15 @@ namespace Tests.Features
                         des = "", need_blood = 100, add_attr = new System.Collections.ArrayList(), lvup_need_item = new int[0] });
             if (!DB.EquipBaseMap.HasKey(21011022))
                 DB.EquipBaseMap.Add(21011022, new entity.EquipBase { id = 21011022, title = "dew" }); // the inject item
-            var root = LineupView.Node(null, "dhhfruitpanel");
-            root.SetActive(false);
-            var item = LineupView.Node(root, "@ownfruits/item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(item, "status/upgrade/slider_bg/level").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(item, "status/upgrade/slider_bg/slider").AddComponent<UnityEngine.UI.ClipSlider>();
-            foreach (string node in new[] { "icon/fruit_step", "status/unable" })
-                LineupView.Node(item, node);
-            var list = LineupView.Node(root, "@ownfruits").AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "item";
-            list.list_uni_id = "ownfruits";
-            list.gameObject.AddComponent<UnityEngine.UI.ToggleGroup>();
-            foreach (string node in new[] { "consume/num", "fruit/fruit_name", "fruit/cond_label", "fruit/equip", "fruit/desc", "fruit/next_desc", "score/slider_bg/value" })
-                LineupView.Node(root, node).AddComponent<UnityEngine.UI.Text>();
-            foreach (string node in new[] { "qipao_ice", "consume/icon", "fruit/max_level", "fruit/inject", "fruit/inject_confirm", "fruit/status/upgrade",
-                "fruit/upgrade_confirm", "fruit/btn_buy", "fruit/left_enject", "fruit/fruit_img" })
-                LineupView.Node(root, node);
-            LineupView.Node(root, "score/slider_bg/slider").AddComponent<UnityEngine.UI.ClipSlider>();
+            UnityEngine.GameObject root = null;
             var made = new System.Collections.Generic.HashSet<int>();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it: a bag change asks for the pet equip bars
             try
             {
-                LineupView.Bind(new DHHFruitPanel(), root);
-                root.SetActive(true); // as MyPanel2's show places it
+                root = LineupView.Show("dhhfruitpanel.json", new DHHFruitPanel(), true);
+                var list = LineupView.Find(root, "@ownfruits").GetComponent<UnityEngine.UI.List>();
                 var name = LineupView.Find(root, "fruit_name").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal(0, list.ItemCount); // no fruit owned yet
                 Assert.Equal("fruit 1 LV.0 —— LV.1", name.text);
@@ -128,8 +110,9 @@ namespace Tests.Features
             }
             finally
             {
-                root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
+                if (root != null)
+                    root.SetActive(false);
+                LineupView.Hide(root);
                 model.OnRestart();
                 foreach (int t in made)
                     PluginMM.packageControl.model.packageTypeDic.Remove(t);

@@ -1,3 +1,4 @@
+extern alias server;
 using PackHHJTollgate;
 using Xunit;
 
@@ -96,8 +97,8 @@ namespace Tests.Features
             }
         }
 
-        // DHHTollgatePanel (its return opener is not seen to open it: no view), on the children its code looks up and
-        // one chapter with no tollgate: the server's times answer redraws its times left, and the chapters' answer draws
+        // DHHTollgatePanel (DHHTollgateControl.ShowDHHTollgatePanel; its view dhhtollgatepanel.json and the shipped
+        // HHJChapterBase row, one chapter with no tollgate): the server's times answer redraws its times left, and the chapters' answer draws
         // it as at its show (an open chapter list closes again); neither handler was subscribed
         class TollgatePanel : DHHTollgatePanel
         {
@@ -114,20 +115,16 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var model = PluginMM.dhh_tollgate.model;
             var saved = DB.HHJChapterBaseList;
-            var chapter = new entity.HHJChapterBase { id = 1, title = "chapter 1", pos_infos = new System.Collections.ArrayList() };
-            DB.HHJChapterBaseList = new System.Collections.Generic.List<entity.HHJChapterBase> { chapter };
-            if (!DB.HHJChapterBaseMap.HasKey(1))
-                DB.HHJChapterBaseMap.Add(1, chapter);
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("HHJChapterBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "HHJChapterBase.xml")));
             var scene = PluginMM.scene.model;
             int saved_id = scene.scene_id;
             if (!DB.SceneBaseMap.HasKey(29045))
                 DB.SceneBaseMap.Add(29045, new entity.SceneBase { id = 29045, scene_aoi_ids = new int[0] });
-            var root = LineupView.Node(null, "dhh_tollgate");
-            var frame = LineupView.Node(root, PanelEvent.ID_FRAME_DHHTOLLGATE_CHAPTER);
-            LineupView.Node(frame, PanelEvent.ID_LIST_DHHTOLLGATE_CHAPTER).AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(root, PanelEvent.ID_TIPS_NO_DHH);
-            var slot = LineupView.Node(LineupView.Node(root, PanelEvent.ID_PNL_DHHTOLLGATE_SINGLE_FRAME), "slot");
-            var times = LineupView.Node(root, PanelEvent.ID_TXT_DHHTOLLGATE_TIMES).AddComponent<UnityEngine.UI.Text>();
+            var root = LineupView.Load("dhhtollgatepanel.json", true); // its view, not yet shown
+            var frame = LineupView.Find(root, PanelEvent.ID_FRAME_DHHTOLLGATE_CHAPTER);
+            var slot = LineupView.Find(root, PanelEvent.ID_FRAME_DHHTOLLGATE_CHAPTER_NAME + 1); // the view's tollgate slot
+            var times = LineupView.Find(root, PanelEvent.ID_TXT_DHHTOLLGATE_TIMES).GetComponent<UnityEngine.UI.Text>();
             var panel = new TollgatePanel();
             try
             {

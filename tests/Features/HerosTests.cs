@@ -1,3 +1,4 @@
+extern alias server;
 using System.Collections.Generic;
 using PBBase;
 using PackHeroic;
@@ -104,19 +105,16 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             if (!DB.HeroicMap.HasKey(29201))
                 DB.HeroicMap.Add(29201, new entity.Heroic { id = 29201, gate_type = 1, level = 3 }); // (the caches have no removal)
-            if (!DB.EquipBaseMap.HasKey(29202))
-                DB.EquipBaseMap.Add(29202, new entity.EquipDJBase { id = 29202, title = "stone", quality = 1 });
-            if (!DB.EquipBaseMap.HasKey(29203))
-                DB.EquipBaseMap.Add(29203, new entity.EquipDJBase { id = 29203, title = "gem", quality = 3 });
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // the potion (quality 1), the huanjing (3)
             UnityEngine.GameObject root = null;
-            var reward = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 29202, stack_num = 5 }, new entity.EquipItem { equip_id = 29203, stack_num = 1 } };
+            var reward = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 21010101, stack_num = 5 }, new entity.EquipItem { equip_id = 21010014, stack_num = 1 } };
             try
             {
                 var panel = new HerosPassOKPanel();
                 panel.passed_reward_equips = reward;
                 typeof(HerosPassOKPanel).GetField("gate_id", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 29201);
                 root = LineupView.Show("herospassokpanel.json", panel, true);
-                Assert.Equal(29203, reward[0].equip_id);
+                Assert.Equal(21010014, reward[0].equip_id);
                 Assert.Equal(2, LineupView.Find(root, "nd_reward_equips").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
