@@ -491,49 +491,44 @@ namespace Tests.Features
             }
         }
 
-        // the pet lineup's baowu jinglian page (BaowuJinglianLogic; built here on its own, with no pet panel) tells the
-        // server's jinglian answer (M2C_CH_PET_EQUIP_BW_JL, PetEquipModel's BaowuJinglianEvent) with
-        // a tip; once the page is gone, none
-        class JinglianPage : BaowuJinglianLogic
-        {
-            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
-        }
-
+        // the pet lineup's baowu jinglian page (BaowuJinglianLogic, baowu_jinglian_logic in the lineup's view) tells the
+        // server's jinglian answer (M2C_CH_PET_EQUIP_BW_JL, PetEquipModel's BaowuJinglianEvent) with a tip; once the
+        // page is gone, none
         [Fact]
         public void JinglianAnswerShowsTheTip()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            var view_field = typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            var tip_field = typeof(NoticeControl).GetField("m_lastTip", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            var saved = view_field.GetValue(BaseMM.notice);
-            var notice_go = LineupView.Node(null, "notice_alert");
-            LineupView.Node(notice_go, "text_list").AddComponent<UnityEngine.UI.List>();
-            var notice = new NoticeView(); // as NoticeControl.initNoticeView shows it
-            var root = LineupView.Node(null, "baowu_jinglian_logic");
-            root.SetActive(false);
+            var network = PluginApp.network;
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var notice_go = LineupView.Notice();
+            UnityEngine.GameObject go = null;
             try
             {
-                LineupView.Bind(notice, notice_go);
-                view_field.SetValue(BaseMM.notice, notice);
-                new JinglianPage().BindTo(root);
-                root.SetActive(true); // its OnInit subscribes (its show, without the pet panel, draws nothing)
+                LineupView.SendPets();
+                PetZhRongMainPanel panel;
+                go = LineupView.Show(out panel);
                 var msg = new PackChPetEquip.M2C_CH_PET_EQUIP_BW_JL();
                 msg.pet_equip_bar_id = 0;
                 msg.equip_sort_id = 2201;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_JL,
                     Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_JL.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_JL)));
-                Assert.Equal(Lang.GetString("sys.BaowuJinglianOk"), tip_field.GetValue(BaseMM.notice));
-                UnityEngine.Object.DestroyImmediate(root);
-                tip_field.SetValue(BaseMM.notice, null);
+                Assert.Equal(Lang.GetString("sys.BaowuJinglianOk"), LineupView.Tip());
+                LineupView.Hide(go);
+                go = null;
+                LineupView.NoticeBack(notice_go);
+                notice_go = LineupView.Notice(); // no tip shown yet
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_JL,
                     Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_JL.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_JL)));
-                Assert.Null(tip_field.GetValue(BaseMM.notice));
+                Assert.Null(LineupView.Tip());
             }
             finally
             {
-                view_field.SetValue(BaseMM.notice, saved);
-                UnityEngine.Object.DestroyImmediate(root);
-                UnityEngine.Object.DestroyImmediate(notice_go);
+                LineupView.NoticeBack(notice_go);
+                if (go != null)
+                    LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
             }
         }
 
@@ -607,8 +602,7 @@ namespace Tests.Features
         }
 
         // the baowu upgrade page's pick opens BaowuUpEquipSelPanel (BaowuUpgradeControl.ShowBaowuUpEquipSelPanel hands it
-        // the page's choice), built here with the children its code looks up: it lists the bag's baowu with the exp each
-        // gives
+        // the page's choice; its view baowuupequipselpanel.json): it lists the bag's baowu with the exp each gives
         [Fact]
         public void EquipSelPanelListsTheBagsBaowu()
         {
@@ -617,27 +611,13 @@ namespace Tests.Features
                 DB.EquipBaseMap.Add(29501, new entity.EquipDJBase { id = 29501, title = "jade", equip_sort_id = 1031, stack_num = 1, bw_base_exp = 40 }); // (the caches have no removal)
             var bag = PluginMM.packageControl.model.packageDic;
             bag[-29501] = new entity.ChItemPackage { equip_id = 29501, ch_equip_id = -29501, stack_num = 1 };
-            HerosTests.ListCache();
-            var root = LineupView.Node(null, "baowuupequipselpanel");
-            root.SetActive(false);
-            var item = LineupView.Node(root, "morelist/item"); // the list's item prototype
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            item.AddComponent<UnityEngine.UI.Toggle>().group = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.ToggleGroup>();
-            LineupView.Node(item, "equip_bg/item_icon").AddComponent<UnityEngine.UI.Image>();
-            LineupView.Node(item, "equip_bg/item_empty_icon");
-            foreach (string n in new[] { "equip_bg/LvText", "equip_name", "equip_des", "exp_num" })
-                LineupView.Node(item, n).AddComponent<UnityEngine.UI.Text>();
-            item.SetActive(false);
-            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "item";
-            foreach (string n in new[] { "selUI/title", "selUI/selected_num", "selUI/exp_total" })
-                LineupView.Node(root, n).AddComponent<UnityEngine.UI.Text>();
+            UnityEngine.GameObject root = null;
             var panel = new BaowuUpEquipSelPanel();
             panel.sel_eat_equips_info = new List<BaowuUpEquipItemData>(); // nothing chosen yet
             try
             {
-                LineupView.Bind(panel, root);
-                root.SetActive(true); // as its Show, once placed
+                root = LineupView.Show("baowuupequipselpanel.json", panel, true);
+                var list = LineupView.Find(root, "morelist").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("jade", list.GetItem(0).transform.Find("equip_name").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal("40", list.GetItem(0).transform.Find("exp_num").GetComponent<UnityEngine.UI.Text>().text);
@@ -645,7 +625,7 @@ namespace Tests.Features
             finally
             {
                 bag.Remove(-29501);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
             }
         }
 

@@ -434,8 +434,8 @@ namespace Tests.Features
             }
         }
 
-        // the pet panel's chip page (PetChipLogic), built here with the children its code looks up: it lists the bag's
-        // pet chips (class 10) with their titles
+        // the pet panel's chip page (PetChipLogic, pet_chip_logic in the pet panel's view, shown by its tab tab_pet_chip):
+        // it lists the bag's pet chips (class 10) with their titles
         [Fact]
         public void ChipPageListsTheBagsChips()
         {
@@ -450,25 +450,13 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it: the bag's listeners ask for their data
-            HerosTests.ListCache();
-            var root = LineupView.Node(null, "pet_chip_logic");
-            root.SetActive(false);
-            var item = LineupView.Node(root, "cp:scroll_view/list/item"); // the list's item prototype
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            item.AddComponent<UnityEngine.UI.Toggle>().group = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.ToggleGroup>();
-            LineupView.Node(item, "Mask/item_icon").AddComponent<UnityEngine.UI.Image>();
-            LineupView.Node(item, "Button_Open/button_use").AddComponent<UnityEngine.UI.Button>();
-            LineupView.Node(item, "Button_Open/button_showTips");
-            LineupView.Node(item, "UpMark");
-            foreach (string n in new[] { "Mask/LvText", "ItemTips/Text_Intro", "Text_Title", "Text_WingSortID01" })
-                LineupView.Node(item, n).AddComponent<UnityEngine.UI.Text>();
-            item.SetActive(false);
-            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "item";
+            var root = LineupView.Load("petmainpanel.json"); // the pet panel's view, its chip page not yet shown
+            var page = LineupView.Find(root, "pet_chip_logic");
+            var list = LineupView.Find(page, "list").GetComponent<UnityEngine.UI.List>();
             try
             {
-                LineupView.Bind(new PetChipLogic(), root);
-                root.SetActive(true); // as the pet panel shows its page
+                LineupView.Bind(new PetChipLogic(), page);
+                page.SetActive(true); // as its tab (tab_pet_chip) shows it
                 Assert.Equal(1, list.ItemCount);
                 Assert.StartsWith("chip ", list.GetItem(0).transform.Find("Text_Title").GetComponent<UnityEngine.UI.Text>().text);
 
@@ -497,7 +485,7 @@ namespace Tests.Features
                     classes[10] = saved;
                 else
                     classes.Remove(10);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
             }
         }
 

@@ -129,8 +129,8 @@ namespace Tests.Features
             }
         }
 
-        // the pet env operation panel's split page (PetenvSplitLogic; not in a view: the panel's upgrade page finds its
-        // children by hidden names) lists the bag's cards and evolution props; btn_chip_split sends the ticked ones to be
+        // the pet env operation panel's split page (PetenvSplitLogic, `split` in petenvoperpanel.json, shown by its tab)
+        // lists the bag's cards and evolution props; btn_chip_split sends the ticked ones to be
         // split (C2M_PET_EVO_SPLIT), with none ticked only a tip
         [Fact]
         public void SplitPageListsTheBagsPropsAndSendsTheTickedOnes()
@@ -147,28 +147,14 @@ namespace Tests.Features
             bags[21] = new List<entity.ChItemPackage> { prop };
             var sent = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
-            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
-            var root = LineupView.Node(null, "split");
-            root.SetActive(false);
+            var root = LineupView.Load("petenvoperpanel.json"); // the operation panel's view, its split page not yet shown
+            var page = LineupView.Find(root, "split");
             try
             {
-                var list = LineupView.Node(root, "item_org/list");
-                var group = list.AddComponent<UnityEngine.UI.ToggleGroup>();
-                var proto = LineupView.Node(list, "item");
-                proto.AddComponent<UnityEngine.EventSystems.UIState>();
-                proto.AddComponent<UnityEngine.UI.Toggle>().group = group;
-                foreach (string name in new[] { "title", "rect/text", "num", "pet_box/item_stack_num", "pet_box/LvText", "pet_box/item_jewel_lev" })
-                    LineupView.Node(proto, name).AddComponent<UnityEngine.UI.Text>();
-                foreach (string name in new[] { "item_icon", "item_quality_bg", "EquipHighIcon", "big_top_right_icon" })
-                    LineupView.Node(proto, "pet_box/" + name).AddComponent<UnityEngine.UI.Image>(); // the card's box, as the bag's
-                var ui_list = list.AddComponent<UnityEngine.UI.List>();
-                ui_list.item_proto_id = "item";
-                ui_list.list_uni_id = "petenv_split_list";
-                LineupView.Node(root, "split_show/btn_chip_split").AddComponent<UnityEngine.UI.Button>();
-                LineupView.Node(root, "split_show/btn_chip_split/total/info_box/select_help").AddComponent<UnityEngine.UI.ToggleGroup>();
-                var total = LineupView.Node(root, "split_show/btn_chip_split/total/num").AddComponent<UnityEngine.UI.Text>();
-                LineupView.Bind(new PetenvSplitLogic(), root);
-                root.SetActive(true); // as the panel's split tab shows it
+                var list = LineupView.Find(page, "list");
+                var total = LineupView.Find(page, "total").transform.Find("num").GetComponent<UnityEngine.UI.Text>();
+                LineupView.Bind(new PetenvSplitLogic(), page);
+                page.SetActive(true); // as the panel's split tab (tab_split) shows it
                 Assert.Equal(2, list.transform.childCount); // the prototype and the prop
                 Assert.Equal(Lang.GetString("#276", 0), total.text);
                 UnityEngine.Application.logMessageReceived += on_log;
@@ -181,7 +167,7 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
                 bags.Remove(21);
                 PluginApp.network = network;
             }
@@ -344,7 +330,8 @@ namespace Tests.Features
             }
         }
 
-        // PetenvUpdateLogic (PetenvOperPanel's upgrade page: no view, its children only hidden strings name): a
+        // PetenvUpdateLogic (PetenvOperPanel's upgrade page: not in the panel's view, as its children only hidden strings
+        // name and its show stops at them; the test binds it to a node of its own): a
         // break-through answer (M2C_PET_EVO_TUPO) while the page shows plays its effect on the page (tuporesp, never
         // subscribed; the effect's name is a hidden string). Its show stops at its children
         [Fact]
