@@ -46,8 +46,8 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
-        // the pet lineup panel's twostar page (TwostarLogic, no view: the children its code looks up, under a tab panel)
-        // sends C2M_CHITEM_BAR_JINGLIAN on quickInlay; the answer now drops the chosen stone and redraws the page (its red
+        // the pet lineup panel's twostar page (TwostarLogic, `twostar` in petzhrongmainpanel.json, bound by the lineup's
+        // m_twostar; here under a tab panel of its own, as the lineup's other pages need the pets) sends C2M_CHITEM_BAR_JINGLIAN on quickInlay; the answer now drops the chosen stone and redraws the page (its red
         // dots) where OnJianlianResp never heard OnEquipBarJinglian
         class TwostarHost : MPanelSelTab
         {
@@ -58,19 +58,12 @@ namespace Tests.Features
         public void InlayAnswerRedrawsThePage()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network();
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
-            var root = LineupView.Node(null, "twostar_host");
-            var page = LineupView.Node(root, "twostar");
-            LineupView.Node(page, "Position/TabContent/ScrollRectContent/DressContent");
-            for (int i = 0; i <= 2; i++)
-                LineupView.Node(page, "Position/BottomHorizontalScrollRect/PetList/item_" + i);
-            LineupView.Node(page, "Wrap/ToggleGroup").AddComponent<UnityEngine.UI.ToggleGroup>();
-            LineupView.Node(page, "Wrap/Label").AddComponent<UnityEngine.UI.Text>();
+            var root = LineupView.Load("petzhrongmainpanel.json", true); // the lineup's view: its twostar page under the host
             string flag = "Panel_Twostar/BtnsBg/ToggleGroup/Toggleone/Toggle/flag";
             var flags = PluginMM.twostar.model.redflag_list;
             try
@@ -87,6 +80,7 @@ namespace Tests.Features
                 PluginMM.twostar.model.redflag_list[0].jinlian_flag = true; // a stone to inlay in slot 23
                 LineupView.Bind(new TwostarHost(), root);
                 root.SetActive(true);
+                LineupView.Find(root, "twostar").SetActive(true); // as its tab (pet_twostar) shows it
                 Assert.True(mygui2.UILogic.HasFlag(flag));
                 PluginMM.twostar.model.redflag_list[0].jinlian_flag = false; // the stone went in
                 var answer = new PackChItemBar.M2C_CHITEM_BAR_JINGLIAN();
@@ -97,7 +91,7 @@ namespace Tests.Features
             finally
             {
                 root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
                 mygui2.UILogic.RemoveFlag(flag);
                 PluginMM.twostar.model.redflag_list = flags;
                 PluginMM.pet.model.OnRestart();
@@ -112,16 +106,9 @@ namespace Tests.Features
         public void PetListDotsThePetOfTheFlaggedSlots()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
-            var root = LineupView.Node(null, "twostar_host");
-            var page = LineupView.Node(root, "twostar");
-            LineupView.Node(page, "Position/TabContent/ScrollRectContent/DressContent");
-            for (int i = 0; i <= 2; i++)
-                LineupView.Node(page, "Position/BottomHorizontalScrollRect/PetList/item_" + i);
-            LineupView.Node(page, "Wrap/ToggleGroup").AddComponent<UnityEngine.UI.ToggleGroup>();
-            LineupView.Node(page, "Wrap/Label").AddComponent<UnityEngine.UI.Text>();
+            var root = LineupView.Load("petzhrongmainpanel.json", true); // the lineup's view: its twostar page under the host
             string dot = "Panel_Twostar/BtnsBg/BottomHorizontalScrollRect/PetList/item_";
             var flags = PluginMM.twostar.model.redflag_list;
             try
@@ -131,13 +118,14 @@ namespace Tests.Features
                     PluginMM.twostar.model.redflag_list.Add(new TwostarRedFlaginfo { order_by = i, dress_flag = i == 27 });
                 LineupView.Bind(new TwostarHost(), root);
                 root.SetActive(true);
+                LineupView.Find(root, "twostar").SetActive(true); // as its tab (pet_twostar) shows it
                 Assert.True(mygui2.UILogic.HasFlag(dot + 2));
                 Assert.False(mygui2.UILogic.HasFlag(dot + 1));
             }
             finally
             {
                 root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
                 for (int j = 0; j <= 2; j++)
                     mygui2.UILogic.RemoveFlag(dot + j);
                 PluginMM.twostar.model.redflag_list = flags;
