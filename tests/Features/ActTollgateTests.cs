@@ -73,18 +73,19 @@ namespace Tests.Features
         public void PassPanelListsTheBestRewardFirst()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            if (!DB.SceneBaseMap.HasKey(29301))
-                DB.SceneBaseMap.Add(29301, new entity.SceneBase { id = 29301, scene_sort_id = 30, title = "act tollgate" }); // (the caches have no removal)
-            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // the potion (quality 1), the huanjing (3)
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            if (!DB.SceneBaseMap.HasKey(30011))
+                DB.ParseAndInitCsvData("SceneBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "SceneBase.xml"))); // tollgate 30011 (sort 64)
+            GoddessPartyTests.LoadItems(repo); // its rewards (ActTollgate row 30011): the potion (quality 1), the huanjing (3)
             UnityEngine.GameObject root = null;
             try
             {
                 var panel = new ActTollgatePassOKPanel();
-                panel.passed_scene_id = 29301;
+                panel.passed_scene_id = 30011;
                 panel.passed_use_time = 65;
                 panel.passed_reward_equips = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 21010101, stack_num = 5 }, new entity.EquipItem { equip_id = 21010014, stack_num = 1 } };
                 root = LineupView.Show("acttollgatepassokpanel.json", panel, true);
-                Assert.StartsWith("act tollgate,", LineupView.Find(root, "Title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.StartsWith("act tollgate 30011,", LineupView.Find(root, "Title").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal(21010014, panel.passed_reward_equips[0].equip_id);
                 Assert.Equal(2, LineupView.Find(root, "item_list").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
@@ -237,11 +238,12 @@ namespace Tests.Features
             Assert.Same(PluginMM.acttollgatescene, behavior);
             var scene = PluginMM.scene.model;
             var saved_base = scene.scene_base;
-            if (!DB.SceneBaseMap.HasKey(29064))
-                DB.SceneBaseMap.Add(29064, new entity.SceneBase { id = 29064, scene_sort_id = 64, title = "act tollgate", scene_aoi_ids = new int[0] });
+            if (!DB.SceneBaseMap.HasKey(30011)) // the activity tollgate 30011 (sort 64)
+                DB.ParseAndInitCsvData("SceneBase", System.IO.File.ReadAllText(System.IO.Path.Combine(
+                    server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory), "003_Assets", "data", "producedata2", "SceneBase.xml")));
             var saved_id = scene.scene_id;
-            scene.scene_id = 29064;
-            scene.scene_base = DB.SceneBaseMap[29064];
+            scene.scene_id = 30011;
+            scene.scene_base = DB.SceneBaseMap[30011];
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             var shown = new List<mygui2.MyPanel2>();
