@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackGuoShi;
@@ -45,6 +46,12 @@ namespace Tests.Features
             }
         }
 
+        // the shipped fruit rows (GuoShi)
+        static void LoadFruits(string repo)
+        {
+            DB.ParseAndInitCsvData("GuoShi", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "GuoShi.xml")));
+        }
+
         // DHHFruitPanel (DHHFruitControl's, `dhhfruitpanel.json`) from its view, with one fruit row per kind: the
         // server's level-up and inject answers (M2C_GUOSHI_UP_LEVEL, _INJECT) redraw its fruit list and its right side, a
         // bag change its inject item's count (its OnInit was empty: the inject and level-up handlers were never
@@ -55,12 +62,9 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             var model = PluginMM.dhh_fruit.model;
             model.OnRestart();
-            for (int kind = 1; kind <= 8; kind++) // each kind's first level, none leading further
-                if (!DB.GuoShiMap.HasKey(kind * 1000 + 1))
-                    DB.GuoShiMap.Add(kind * 1000 + 1, new entity.GuoShi { id = kind * 1000 + 1, guoshi_type = kind, level = 1, title = "fruit " + kind,
-                        des = "", need_blood = 100, add_attr = new System.Collections.ArrayList(), lvup_need_item = new int[0] });
-            if (!DB.EquipBaseMap.HasKey(21011022))
-                DB.EquipBaseMap.Add(21011022, new entity.EquipBase { id = 21011022, title = "dew" }); // the inject item
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            LoadFruits(repo); // each kind's first level; kinds 1 and 2 lead no further
+            GoddessPartyTests.LoadItems(repo); // the inject item, the dew 21011022
             UnityEngine.GameObject root = null;
             var made = new System.Collections.Generic.HashSet<int>();
             var network = PluginApp.network;
@@ -129,9 +133,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             var model = PluginMM.dhh_fruit.model;
             var sel = PluginMM.dhh_tollgate.model.sel_fruit_types;
-            if (!DB.GuoShiMap.HasKey(3002))
-                DB.GuoShiMap.Add(3002, new entity.GuoShi { id = 3002, guoshi_type = 3, level = 2, title = "fruit 3", des = "",
-                    add_attr = new System.Collections.ArrayList(), lvup_need_item = new int[0], res_id = 7, skill_id = 70301, usetimes_per_gate = 2 });
+            LoadFruits(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // fruit 3002: skill 70301, twice a tollgate
             model.dhh_fruit_dic[3] = new one_guoshi { guoshi_type = 3, level = 2, score = 0 };
             sel.Clear();
             sel.Add(3);
