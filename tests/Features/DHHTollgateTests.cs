@@ -46,23 +46,20 @@ namespace Tests.Features
             var scene = PluginMM.scene.model;
             int saved_id = scene.scene_id;
             var saved_base = scene.scene_base;
-            if (!DB.SceneAoiMap.HasKey(2904301)) // (the caches have no removal)
-                DB.SceneAoiMap.Add(2904301, new entity.SceneAoi { id = 2904301, type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER, class_id = 29044, scene_id = 29043 });
-            if (!DB.MonsterBaseMap.HasKey(29044))
-                DB.MonsterBaseMap.Add(29044, new entity.MonsterBase { id = 29044, monster_sort_id = 1 });
-            if (!DB.SceneBaseMap.HasKey(29043))
-                DB.SceneBaseMap.Add(29043, new entity.SceneBase { id = 29043, scene_sort_id = 43, scene_aoi_ids = new[] { 2904301 } });
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            foreach (string t in new[] { "SceneBase", "SceneAoi", "MonsterBase" }) // the DHH tollgate 20043 and its one monster (aoi 2004301)
+                DB.ParseAndInitCsvData(t, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", t + ".xml")));
             try
             {
-                scene.scene_id = 29043;
-                scene.scene_base = DB.SceneBaseMap[29043];
+                scene.scene_id = 20043;
+                scene.scene_base = DB.SceneBaseMap[20043];
                 var msg = new M2C_HHJ_TOLLGATE_INFO_GET();
-                msg.tollgate_info = new HHJTollgate { scene_id = 29043, drop_equips = new System.Collections.Hashtable { { 29002, 2 } }, is_finished = 0 };
+                msg.tollgate_info = new HHJTollgate { scene_id = 20043, drop_equips = new System.Collections.Hashtable { { 21010005, 2 } }, is_finished = 0 };
                 int opcode = (int)OpCodes_S2C.M2C_HHJ_TOLLGATE_INFO_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_HHJ_TOLLGATE_INFO_GET.GetPBMsgInfo(), msg, opcode)));
 
-                var drop = PluginMM.dhh_tollgate.model.monster_drop_equip_dic[2904301];
-                Assert.Equal(29002, drop.equip_id);
+                var drop = PluginMM.dhh_tollgate.model.monster_drop_equip_dic[2004301];
+                Assert.Equal(21010005, drop.equip_id);
                 Assert.Equal(2, drop.stack_num); // the one monster takes both
             }
             finally
@@ -80,15 +77,14 @@ namespace Tests.Features
         public void DropsPanelListsTheTollgatesDrops()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            if (!DB.EquipBaseMap.HasKey(29002))
-                DB.EquipBaseMap.Add(29002, new entity.EquipDJBase { id = 29002, equip_sort_id = 2201, title = "gift" }); // (the caches have no removal)
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // the tollgate times ticket 21010005
             var info = typeof(DHHTollgateModel).GetField("_cur_tollaget_info", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            info.SetValue(PluginMM.dhh_tollgate.model, new HHJTollgate { scene_id = 29043, drop_equips = new System.Collections.Hashtable { { 29002, 3 } }, is_finished = 0 });
+            info.SetValue(PluginMM.dhh_tollgate.model, new HHJTollgate { scene_id = 20043, drop_equips = new System.Collections.Hashtable { { 21010005, 3 } }, is_finished = 0 });
             UnityEngine.GameObject go = null;
             try
             {
                 go = LineupView.Show("dhhtollgatedropspanel.json", new DHHTollgateDropsPanel(), true);
-                Assert.Equal("Item/29002", LineupView.Find(go, "equip_item_panel").GetComponent<UnityEngine.UI.List>().GetItem(0).name);
+                Assert.Equal("Item/21010005", LineupView.Find(go, "equip_item_panel").GetComponent<UnityEngine.UI.List>().GetItem(0).name);
             }
             finally
             {
