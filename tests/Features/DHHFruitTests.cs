@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackGuoShi;
@@ -45,49 +46,34 @@ namespace Tests.Features
             }
         }
 
-        // DHHFruitPanel (its openers, the DHH tollgate panels, have no view; it has none), bound on the children its code
-        // looks up, with one fruit row per kind: the server's level-up and inject answers (M2C_GUOSHI_UP_LEVEL, _INJECT)
-        // redraw its fruit list and its right side, a bag change its inject item's count (its OnInit was empty: the
-        // inject and level-up handlers were never subscribed, nor the bag's)
+        // the shipped fruit rows (GuoShi)
+        static void LoadFruits(string repo)
+        {
+            DB.ParseAndInitCsvData("GuoShi", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "GuoShi.xml")));
+        }
+
+        // DHHFruitPanel (DHHFruitControl's, `dhhfruitpanel.json`) from its view, with one fruit row per kind: the
+        // server's level-up and inject answers (M2C_GUOSHI_UP_LEVEL, _INJECT) redraw its fruit list and its right side, a
+        // bag change its inject item's count (its OnInit was empty: the inject and level-up handlers were never
+        // subscribed, nor the bag's)
         [Fact]
         public void PanelRedrawsOnTheServersLevelUp()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
             var model = PluginMM.dhh_fruit.model;
             model.OnRestart();
-            for (int kind = 1; kind <= 8; kind++) // each kind's first level, none leading further
-                if (!DB.GuoShiMap.HasKey(kind * 1000 + 1))
-                    DB.GuoShiMap.Add(kind * 1000 + 1, new entity.GuoShi { id = kind * 1000 + 1, guoshi_type = kind, level = 1, title = "fruit " + kind,
-                        des = "", need_blood = 100, add_attr = new System.Collections.ArrayList(), lvup_need_item = new int[0] });
-            if (!DB.EquipBaseMap.HasKey(21011022))
-                DB.EquipBaseMap.Add(21011022, new entity.EquipBase { id = 21011022, title = "dew" }); // the inject item
-            var root = LineupView.Node(null, "dhhfruitpanel");
-            root.SetActive(false);
-            var item = LineupView.Node(root, "@ownfruits/item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(item, "status/upgrade/slider_bg/level").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(item, "status/upgrade/slider_bg/slider").AddComponent<UnityEngine.UI.ClipSlider>();
-            foreach (string node in new[] { "icon/fruit_step", "status/unable" })
-                LineupView.Node(item, node);
-            var list = LineupView.Node(root, "@ownfruits").AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "item";
-            list.list_uni_id = "ownfruits";
-            list.gameObject.AddComponent<UnityEngine.UI.ToggleGroup>();
-            foreach (string node in new[] { "consume/num", "fruit/fruit_name", "fruit/cond_label", "fruit/equip", "fruit/desc", "fruit/next_desc", "score/slider_bg/value" })
-                LineupView.Node(root, node).AddComponent<UnityEngine.UI.Text>();
-            foreach (string node in new[] { "qipao_ice", "consume/icon", "fruit/max_level", "fruit/inject", "fruit/inject_confirm", "fruit/status/upgrade",
-                "fruit/upgrade_confirm", "fruit/btn_buy", "fruit/left_enject", "fruit/fruit_img" })
-                LineupView.Node(root, node);
-            LineupView.Node(root, "score/slider_bg/slider").AddComponent<UnityEngine.UI.ClipSlider>();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            LoadFruits(repo); // each kind's first level; kinds 1 and 2 lead no further
+            GoddessPartyTests.LoadItems(repo); // the inject item, the dew 21011022
+            UnityEngine.GameObject root = null;
             var made = new System.Collections.Generic.HashSet<int>();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it: a bag change asks for the pet equip bars
             try
             {
-                LineupView.Bind(new DHHFruitPanel(), root);
-                root.SetActive(true); // as MyPanel2's show places it
+                root = LineupView.Show("dhhfruitpanel.json", new DHHFruitPanel(), true);
+                var list = LineupView.Find(root, "@ownfruits").GetComponent<UnityEngine.UI.List>();
                 var name = LineupView.Find(root, "fruit_name").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal(0, list.ItemCount); // no fruit owned yet
                 Assert.Equal("fruit 1 LV.0 —— LV.1", name.text);
@@ -128,8 +114,9 @@ namespace Tests.Features
             }
             finally
             {
-                root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
+                if (root != null)
+                    root.SetActive(false);
+                LineupView.Hide(root);
                 model.OnRestart();
                 foreach (int t in made)
                     PluginMM.packageControl.model.packageTypeDic.Remove(t);
@@ -146,9 +133,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             var model = PluginMM.dhh_fruit.model;
             var sel = PluginMM.dhh_tollgate.model.sel_fruit_types;
-            if (!DB.GuoShiMap.HasKey(3002))
-                DB.GuoShiMap.Add(3002, new entity.GuoShi { id = 3002, guoshi_type = 3, level = 2, title = "fruit 3", des = "",
-                    add_attr = new System.Collections.ArrayList(), lvup_need_item = new int[0], res_id = 7, skill_id = 70301, usetimes_per_gate = 2 });
+            LoadFruits(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // fruit 3002: skill 70301, twice a tollgate
             model.dhh_fruit_dic[3] = new one_guoshi { guoshi_type = 3, level = 2, score = 0 };
             sel.Clear();
             sel.Add(3);
