@@ -81,13 +81,13 @@ namespace Tests.Features
         }
 
         // the ring panel's feed button opens MojieUplevEatPanel (ShowEatPanel; its view mojieupleveatpanel.json):
-        // it lists the bag's rings (sort 1002, MojieControl.ItemData's stand-in) with the exp each gives
+        // it lists the bag's rings (sort 1014, the sort EquipUtils puts in the ring's bar 13) with the exp each gives
         [Fact]
         public void EatPanelListsTheBagsRings()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             if (!DB.EquipBaseMap.HasKey(29601))
-                DB.EquipBaseMap.Add(29601, new entity.EquipDJBase { id = 29601, title = "old ring", equip_sort_id = 1002, stack_num = 1, add_ring_exp = 25 }); // (the caches have no removal)
+                DB.EquipBaseMap.Add(29601, new entity.EquipDJBase { id = 29601, title = "old ring", equip_sort_id = 1014, stack_num = 1, add_ring_exp = 25 }); // (the caches have no removal)
             var bag = PluginMM.packageControl.model.packageDic;
             bag[-29601] = new entity.ChItemPackage { equip_id = 29601, ch_equip_id = -29601, stack_num = 1 };
             UnityEngine.GameObject root = null;
