@@ -138,9 +138,9 @@ namespace Tests.Features
             }
         }
 
-        // AvatarUpgradeLogic (the role panel's avatar upgrade page, not in the role panel's view) on the children its code
-        // looks up: with an expired avatar in its bar (11) it shows only the bar's note; when the avatar leaves the bar
-        // (M2C_CHITEM_BAR_ITEM_UPDATE) the page hides (OnEquipBarItemUpdate, which nothing subscribed)
+        // AvatarUpgradeLogic (the role panel's avatar upgrade page, `avatar/avatar_upgrade_logic` in mainrolepanel.json,
+        // bound as AvatarLogic binds it): with an expired avatar in its bar (11) it shows only the bar's note; when the
+        // avatar leaves the bar (M2C_CHITEM_BAR_ITEM_UPDATE) the page hides (OnEquipBarItemUpdate, which nothing subscribed)
         [Fact]
         public void AvatarLeavingItsBarHidesTheUpgradePage()
         {
@@ -150,12 +150,9 @@ namespace Tests.Features
             DB.ParseAndInitCsvData("PackageType", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PackageType.xml")));
             var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET { size_show = 60, items = new List<PackChItemPackage.ItemPackage>() };
             Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, bag)); // an empty bag, as decoded
-            LineupView.Ready();
-            var root = LineupView.Node(null, "avatar_upgrade");
-            root.SetActive(false);
-            LineupView.Node(root, "Panel/BaseInfo/ClickMask");
-            LineupView.Node(root, "Panel/Image_room").AddComponent<UnityEngine.UI.RawImage>();
-            var note = LineupView.Node(root, "AvatarUpgradeInfo/InfoPanel/DataPanel/Circle/Slot/GlaxayBox/EquipBar");
+            var go = LineupView.Load("mainrolepanel.json");
+            var root = LineupView.Find(go, "avatar_upgrade_logic");
+            var note = root.transform.Find("AvatarUpgradeInfo/InfoPanel/DataPanel/Circle/Slot/GlaxayBox/EquipBar").gameObject;
             var page = new AvatarUpgradeLogic();
             LineupView.Bind(page, root);
             var bars = PluginMM.equipBarControl.model.chItemBarDic;
@@ -174,24 +171,20 @@ namespace Tests.Features
             {
                 bars.Remove(11);
                 equips.Remove(7);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
             }
         }
 
-        // EquipFuMoLogic (the strong panel's fumo page, its tab hidden and not in the view) on the children its code looks
-        // up: the fumo answer (M2C_CHITEM_BAR_FUMO) plays the success effect on the page (fumoRes, never subscribed).
-        // Shown once (its show stops at the empty equip bar) so that it inits, then hidden: the answer does not redraw it
+        // EquipFuMoLogic (the strong panel's fumo page, `fumologic` in equipstrongmainpanel.json, bound as the panel binds
+        // it; the panel's show hides its tab): the fumo answer (M2C_CHITEM_BAR_FUMO) plays the success effect on the page
+        // (fumoRes, never subscribed). Shown once (its show stops at the empty equip bar) so that it inits, then hidden:
+        // the answer does not redraw it
         [Fact]
         public void FumoAnswerPlaysTheEffectOnThePage()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
-            var root = LineupView.Node(null, "fumo_logic");
-            root.SetActive(false);
-            LineupView.Node(root, "Strong_bar_Left/List").AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(root, "BoxEmpty");
-            foreach (var n in new[] { "FumoExit", "FumoOk", "FumoBegin" })
-                LineupView.Node(root, "BoxRight/fumoroot/fumoroot_down/" + n);
+            var go = LineupView.Load("equipstrongmainpanel.json");
+            var root = LineupView.Find(go, "fumologic");
             var page = new EquipFuMoLogic();
             LineupView.Bind(page, root);
             try
@@ -206,7 +199,7 @@ namespace Tests.Features
             finally
             {
                 BaseApp.simpleEffect.ClearEffect(root.transform);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
             }
         }
 
@@ -217,29 +210,11 @@ namespace Tests.Features
         public void UpgradeAnswerDropsTheUsedMaterial()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
-            var root = LineupView.Node(null, "avatar_upgrade");
-            root.SetActive(false);
-            LineupView.Node(root, "Panel/BaseInfo/ClickMask");
-            LineupView.Node(root, "Panel/Image_room").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(root, "AvatarUpgradeInfo/InfoPanel/DataPanel/Circle/Slot/GlaxayBox/EquipBar/TextName").AddComponent<UnityEngine.UI.Text>();
-            var right = LineupView.Node(root, "AvatarInfoRightPanel");
-            LineupView.Node(right, "UpgradeDesc").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(right, "InfoPanel/DataPanel/Circle/Info/baseInfo/InfoBase/Text").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(right, "InfoPanel/NextAttrInfo/Text").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(right, "InfoPanel/EvoInfo");
-            LineupView.Node(right, "MaxAvatarInfo");
-            var bottom = LineupView.Node(right, "BottomPanel");
-            LineupView.Node(bottom, "GlaxayBox/TipCantUpgrade").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(bottom, "GlaxayBox/EquipBar").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(bottom, "GlaxayBox/AvatarInfoRightPanel/CailiaoBox/Background/selbg/chars/Chars_Full_C_Up_C_Left/icon/item_icon")
-                .AddComponent<UnityEngine.UI.Image>();
-            var add = LineupView.Node(bottom, "AvatarInfoRightPanel/BtnAddProba");
-            add.AddComponent<UnityEngine.UI.Image>();
-            add.AddComponent<UnityEngine.UI.Button>();
-            LineupView.Node(bottom, "Desc").AddComponent<UnityEngine.UI.Text>();
-            var upgrade = LineupView.Node(bottom, "AvatarInfoRightPanel/BtnUpgrade");
-            var cailiao = LineupView.Node(bottom, "AvatarInfoRightPanel/Cailiao");
+            var go = LineupView.Load("mainrolepanel.json");
+            var root = LineupView.Find(go, "avatar_upgrade_logic");
+            var bottom = root.transform.Find("AvatarInfoRightPanel/BottomPanel/AvatarInfoRightPanel");
+            var upgrade = bottom.Find("BtnUpgrade").gameObject;
+            var cailiao = bottom.Find("Cailiao").gameObject;
             var page = new AvatarUpgradeLogic();
             LineupView.Bind(page, root);
             var bars = PluginMM.equipBarControl.model.chItemBarDic;
@@ -271,7 +246,7 @@ namespace Tests.Features
                 DB.EquipBaseMap.Remove(990002);
                 DB.AvatarUpgradeBaseList.Remove(row);
                 PluginMM.role.model.role = role;
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
             }
         }
 

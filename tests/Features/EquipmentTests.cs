@@ -432,9 +432,9 @@ namespace Tests.Features
             }
         }
 
-        // EquipBarViewLogic (the equip bar page of the character info, whose group MainRolePanel looks up by a hidden
-        // name), bound on the children its code looks up: the server's bar, item and strong answers redraw its slots
-        // (its handlers were never subscribed)
+        // EquipBarViewLogic (the character info's equip bar, `characterInfoUI/equip_bar` in mainrolepanel.json, bound as
+        // CharacterInfoUILogic binds it; the page group MainRolePanel looks up by a hidden name): the server's bar, item
+        // and strong answers redraw its slots (its handlers were never subscribed)
         [Fact]
         public void EquipBarPageRedrawsOnTheServersBarAnswers()
         {
@@ -444,17 +444,9 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            var root = LineupView.Node(null, "equip_bar");
+            var go = LineupView.Load("mainrolepanel.json");
+            var root = LineupView.Find(go, "equip_bar");
             root.SetActive(false);
-            foreach (string node in new[] { "left_bar_bg", "right_bar_bg", "img_black/zhuoqi", "img_RoleWing" })
-                LineupView.Node(root, "battlepoint_bg/" + node);
-            for (int order_by = 1; order_by <= 17; order_by++)
-            {
-                var slot = LineupView.Node(root, "battlepoint_bg/UIGridRepeat" + order_by);
-                LineupView.Node(slot, "item_icon");
-                LineupView.Node(slot, "GameObject/sp_2_texiao");
-                LineupView.Node(slot, "LvText").AddComponent<UnityEngine.UI.Text>();
-            }
             var model = PluginMM.equipBarControl.model;
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character(); // the role's own bar
@@ -490,11 +482,11 @@ namespace Tests.Features
             finally
             {
                 root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
                 model.chItemBarDic.Clear(); // (not OnRestart: it makes the strong info the bar answer is then copied into)
                 model.chItemStrongDic.Clear();
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
+                LineupView.Hide(go);
             }
         }
 

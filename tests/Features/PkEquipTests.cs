@@ -58,7 +58,8 @@ namespace Tests.Features
             }
         }
 
-        // PkEquipUpLogic (the strong panel's pk page, not in its view) on the children its code looks up: a break-through
+        // PkEquipUpLogic (the strong panel's pk page, `pklogic` in equipstrongmainpanel.json, bound as the panel binds it; its
+        // tab, `onestep_tabs/tab_pk`, is not in the view): a break-through
         // answer (M2C_CHITEM_BAR_PK_EQUIP_TUPO) while the page shows plays the break-through effect on the main UI's
         // effect panel (OnBreakLevel, never subscribed). Its show clears its eat list (created in OnInit: it threw
         // there before) and reaches the bar list: with no PK bars it shows `empty`
@@ -70,13 +71,9 @@ namespace Tests.Features
             var saved = ui.prop_change_panel;
             ui.prop_change_panel = new mainui.PropChangePanel();
             var effects = LineupView.Show("propchangepanel.json", ui.prop_change_panel);
-            var root = LineupView.Node(null, "pk_logic");
-            root.SetActive(false);
-            LineupView.Node(root, "Container_right/eqbox/heads").AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(root, "pkboxscroll/pkbox").AddComponent<UnityEngine.UI.List>();
-            foreach (var n in new[] { "Container_right/error", "Container_right/ltscroll/ltbox/atheads", "Container_right/tpscroll/tpbox" })
-                LineupView.Node(root, n);
-            var empty = LineupView.Node(root, "empty");
+            var go = LineupView.Load("equipstrongmainpanel.json");
+            var root = LineupView.Find(go, "pklogic");
+            var empty = LineupView.Find(root, "empty");
             empty.SetActive(false);
             var page = new PkEquipUpLogic();
             LineupView.Bind(page, root);
@@ -92,14 +89,14 @@ namespace Tests.Features
             finally
             {
                 BaseApp.simpleEffect.ClearEffect(effects.transform);
-                UnityEngine.Object.DestroyImmediate(root);
+                UnityEngine.Object.DestroyImmediate(go);
                 LineupView.Hide(effects);
                 ui.prop_change_panel = saved;
             }
         }
 
-        // the PK page (test-built: the strong panel's view has no PK tab) with a dressed PK bar 31 at its last break-through,
-        // set by the bar answer (M2C_CHITEM_BAR_GET) as the role logs in
+        // the PK page (the strong panel's `pklogic`) with a dressed PK bar 31 at its last break-through, set by the bar
+        // answer (M2C_CHITEM_BAR_GET) as the role logs in
         static Dictionary<int, ChItemBar> _bars;
         static Dictionary<int, ChItemStrong> _strongs;
         static Network _network;
@@ -121,23 +118,7 @@ namespace Tests.Features
             msg.items = new List<PackChItemBar.ChItemBar> { new PackChItemBar.ChItemBar { order_by = 31, equip_id = 990031, ch_equip_id = 7 } };
             msg.item_strongs = new List<PackChItemBar.ChItemStrong> { new PackChItemBar.ChItemStrong { order_by = 31, level = 5, tupo_level = 5 } };
             Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_GET, msg)); // as decoded
-            var root = LineupView.Node(null, "pk_logic");
-            root.SetActive(false);
-            var heads = LineupView.Node(root, "pkboxscroll/pkbox");
-            var head = LineupView.Node(heads, "head");
-            LineupView.Node(head, "eqbox/item_icon");
-            head.AddComponent<UnityEngine.EventSystems.UIState>();
-            head.AddComponent<UnityEngine.UI.Toggle>().group = heads.AddComponent<UnityEngine.UI.ToggleGroup>();
-            heads.AddComponent<UnityEngine.UI.List>().item_proto_id = "head";
-            var box = LineupView.Node(root, "Container_right/eqbox/heads");
-            var item = LineupView.Node(box, "item");
-            LineupView.Node(item, "LvText").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(item, "item_icon");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            item.AddComponent<UnityEngine.UI.Toggle>();
-            box.AddComponent<UnityEngine.UI.List>().item_proto_id = "item";
-            foreach (var n in new[] { "Container_right/error", "Container_right/ltscroll/ltbox/atheads", "Container_right/tpscroll/tpbox", "empty" })
-                LineupView.Node(root, n);
+            var root = LineupView.Find(LineupView.Load("equipstrongmainpanel.json"), "pklogic");
             LineupView.Bind(new PkEquipUpLogic(), root);
             return root;
         }
@@ -145,7 +126,7 @@ namespace Tests.Features
         static void ClosePkPage(GameObject root)
         {
             root.SetActive(false);
-            UnityEngine.Object.DestroyImmediate(root);
+            UnityEngine.Object.DestroyImmediate(root.transform.root.gameObject);
             PluginMM.equipBarControl.model.chItemBarDic = _bars;
             PluginMM.equipBarControl.model.chItemStrongDic = _strongs;
             PluginApp.network = _network;

@@ -69,15 +69,10 @@ namespace Tests.Features
             }
         }
 
-        // the strong panel's shenbing page (ShenBingLogic; its tab's panel opens only from hidden-named menus), on the
-        // children its code looks up and stand-in tables ShenbingBase/ShenbingDetail: its auto inject sends the inject
+        // the strong panel's shenbing page (ShenBingLogic, `shenbing` in equipstrongmainpanel.json, bound as the panel
+        // binds it) on the stand-in tables ShenbingBase/ShenbingDetail: its auto inject sends the inject
         // again after each inject answer (OnInject) and stops on a failed one (OnInjectFail), and the page draws the
         // server's info (UpdateUI); none of these handlers was subscribed
-        class ShenBingPage : ShenBingLogic
-        {
-            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
-        }
-
         [Fact]
         public void AutoInjectGoesOnAfterEachAnswerAndStopsOnAFailure()
         {
@@ -98,22 +93,12 @@ namespace Tests.Features
             PluginMM.role.model.role.prof = 1;
             int sent = 0;
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_SHENBING_INJECT")) sent++; };
-            var root = LineupView.Node(null, "shenbing_page");
-            LineupView.Node(root, "scene_img_mod").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(root, "scene_img");
-            LineupView.Node(root, "txt_title").AddComponent<UnityEngine.UI.Text>();
-            var info = LineupView.Node(root, "button_info");
-            foreach (string path in new[] { "title", "max_attrib", "att_txt_element/Text2", "att_txt_element/Text3", "cost/t_name",
-                "cost/text_desc", "exp/Text1", "buttons/btn_ok", "buttons/btn_gold_buy", "buttons/btn_max", "buttons/btn_upgrade" })
-                LineupView.Node(info, path).AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(info, "cost/res").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(info, "exp/t_progrss");
-            LineupView.Node(info, "buttons/btn_ok").AddComponent<UnityEngine.UI.Button>();
-            LineupView.Node(info, "buttons/btn_gold_buy").AddComponent<UnityEngine.UI.Button>();
-            var page = new ShenBingPage();
+            var go = LineupView.Load("equipstrongmainpanel.json");
+            var root = LineupView.Find(go, "shenbing");
+            var page = new ShenBingLogic();
             try
             {
-                page.BindTo(root);
+                LineupView.Bind(page, root);
                 root.SetActive(true);
                 LineupView.Dispatch(M2C_SHENBING_GET.GetPBMsgInfo(), Get(), OpCodes_S2C.M2C_SHENBING_GET);
                 Assert.True(LineupView.Find(root, "btn_ok").activeSelf); // element 1 at star 0
@@ -157,7 +142,7 @@ namespace Tests.Features
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
                 root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
+                UnityEngine.Object.DestroyImmediate(go);
                 PluginMM.shenbing.model.OnRestart();
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
@@ -195,12 +180,9 @@ namespace Tests.Features
             }
         }
 
-        // the strong panel's shenbing wash page (ShenBingXiLianLogic, no view: the children its code looks up) asks for the
-        // wash info as it inits; its left list stayed empty until reopened (UpdateUI never heard XiLianInfoChangeEvent)
-        class XiLianPage : ShenBingXiLianLogic
-        {
-            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
-        }
+        // the strong panel's shenbing wash page (ShenBingXiLianLogic, `shenbing_xilian` in equipstrongmainpanel.json, bound
+        // as the panel binds it) asks for the wash info as it inits; its left list stayed empty until reopened (UpdateUI
+        // never heard XiLianInfoChangeEvent)
 
         [Fact]
         public void WashPageDrawsTheWashInfoOnItsAnswer()
@@ -215,20 +197,13 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.prof = 1;
-            var root = LineupView.Node(null, "xilian_page");
-            var item = LineupView.Node(root, "left/list/item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(item, "num/icon").AddComponent<UnityEngine.UI.Image>();
-            LineupView.Node(item, "name").AddComponent<UnityEngine.UI.Text>();
-            var list = item.transform.parent.gameObject;
-            list.AddComponent<UnityEngine.UI.List>().item_proto_id = "item";
-            list.AddComponent<UnityEngine.UI.ToggleGroup>();
-            LineupView.Node(root, "miao/tai/rooms").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(root, "right/up/baodi_info");
-            var page = new XiLianPage();
+            var go = LineupView.Load("equipstrongmainpanel.json");
+            var root = LineupView.Find(go, "shenbing_xilian");
+            var list = root.transform.Find("left/list").gameObject;
+            var page = new ShenBingXiLianLogic();
             try
             {
-                page.BindTo(root);
+                LineupView.Bind(page, root);
                 root.SetActive(true);
                 Assert.Equal(1, list.transform.childCount); // only the prototype until the answer
                 var msg = new M2C_SHENBING_XILIAN_GET();
@@ -239,7 +214,7 @@ namespace Tests.Features
             finally
             {
                 root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
+                UnityEngine.Object.DestroyImmediate(go);
                 PluginMM.shenbing.model.OnRestart();
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
@@ -267,28 +242,17 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.prof = 1;
-            var root = LineupView.Node(null, "xilian_page");
-            var item = LineupView.Node(root, "left/list/item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(item, "num/icon").AddComponent<UnityEngine.UI.Image>();
-            LineupView.Node(item, "name").AddComponent<UnityEngine.UI.Text>();
-            var list = item.transform.parent.gameObject;
-            item.AddComponent<UnityEngine.UI.Toggle>().group = list.AddComponent<UnityEngine.UI.ToggleGroup>();
-            list.AddComponent<UnityEngine.UI.List>().item_proto_id = "item";
-            LineupView.Node(root, "miao/tai/rooms").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(root, "right/up/baodi_info");
-            LineupView.Node(root, "title/close").AddComponent<UnityEngine.UI.Button>();
-            LineupView.Node(root, "content1/icon").AddComponent<UnityEngine.UI.RawImage>();
-            var count = LineupView.Node(root, "content1/haveneedNum").AddComponent<UnityEngine.UI.Text>();
-            var page = new XiLianPage();
+            var go = LineupView.Load("equipstrongmainpanel.json");
+            var root = LineupView.Find(go, "shenbing_xilian");
+            var count = root.transform.Find("content1/haveneedNum").GetComponent<UnityEngine.UI.Text>();
+            var page = new ShenBingXiLianLogic();
             try
             {
-                page.BindTo(root);
+                LineupView.Bind(page, root);
                 root.SetActive(true);
                 var msg = new M2C_SHENBING_XILIAN_GET();
                 msg.xilians = new List<xilian_info>();
                 LineupView.Dispatch(M2C_SHENBING_XILIAN_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SHENBING_XILIAN_GET);
-                list.GetComponent<UnityEngine.UI.ToggleGroup>().UnregisterToggle(item.GetComponent<UnityEngine.UI.Toggle>()); // the hidden prototype leaves the group, as in Unity
                 root.SetActive(false);
                 root.SetActive(true); // reopened: the first slot is picked
                 Assert.Equal("0/5", count.text);
@@ -296,7 +260,7 @@ namespace Tests.Features
             finally
             {
                 root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
+                UnityEngine.Object.DestroyImmediate(go);
                 PluginMM.shenbing.model.OnRestart();
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
