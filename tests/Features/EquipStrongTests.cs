@@ -203,7 +203,8 @@ namespace Tests.Features
             }
         }
 
-        // the same page with a lasting avatar: a chosen material shows `BtnUpgrade`; the upgrade's answer
+        // the same page with a lasting avatar (the stand-in 10130001, at level 0: AvatarUpgradeBase's stand-in level 1
+        // next): a chosen material (21010052) shows `BtnUpgrade`; the upgrade's answer
         // (M2C_CHITEM_BAR_AVATAR_UPGRADE; RecvAvatarUpgradeEvent, which nothing subscribed) drops the used material and
         // shows `Cailiao` again
         [Fact]
@@ -219,18 +220,22 @@ namespace Tests.Features
             LineupView.Bind(page, root);
             var bars = PluginMM.equipBarControl.model.chItemBarDic;
             var equips = PluginMM.equipControl.model.ChEquipDic;
-            bars[11] = new entity.ChItemBar { order_by = 11, ch_equip_id = 7, equip_id = 990001 };
-            equips[7] = new entity.ChEquip { id = 7, equip_id = 990001 };
-            DB.EquipBaseMap.Add(990001, new entity.EquipBase { id = 990001, title = "avatar" });
-            DB.EquipBaseMap.Add(990002, new entity.EquipBase { id = 990002, title = "material", equip_sort_id = 2101, function_type = 52 });
-            var row = new entity.AvatarUpgradeBase { id = 1, level = 1, base_succ_proba = 100, effect_values = new Hashtable() };
-            DB.AvatarUpgradeBaseList.Add(row);
+            bars[11] = new entity.ChItemBar { order_by = 11, ch_equip_id = 7, equip_id = 10130001 }; // the stand-in avatar
+            equips[7] = new entity.ChEquip { id = 7, equip_id = 10130001 };
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            GoddessPartyTests.LoadItems(repo); // the upgrade material 21010052
+            DB.AvatarUpgradeBaseList.Clear();
+            DB.ParseAndInitCsvData("AvatarUpgradeBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "AvatarUpgradeBase.xml")));
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character { prof = 1 };
             try
             {
                 root.SetActive(true);
-                page.OnSelCailiao(new entity.ChEquip { id = 8, equip_id = 990002 });
+                page.OnSelCailiao(new entity.ChEquip { id = 8, equip_id = 21010052 });
                 Assert.True(upgrade.activeSelf);
                 var msg = new M2C_CHITEM_BAR_AVATAR_UPGRADE { is_success = true, add_proba = 0 };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_AVATAR_UPGRADE, msg)); // as decoded: its field names are hidden
@@ -242,9 +247,6 @@ namespace Tests.Features
                 root.SetActive(false);
                 bars.Remove(11);
                 equips.Remove(7);
-                DB.EquipBaseMap.Remove(990001);
-                DB.EquipBaseMap.Remove(990002);
-                DB.AvatarUpgradeBaseList.Remove(row);
                 PluginMM.role.model.role = role;
                 LineupView.Hide(go);
             }
@@ -262,9 +264,13 @@ namespace Tests.Features
             var strongs = PluginMM.equipBarControl.model.chItemStrongDic;
             try
             {
-                bars[2] = new entity.ChItemBar { order_by = 2, ch_equip_id = 7, equip_id = 990003 };
+                bars[2] = new entity.ChItemBar { order_by = 2, ch_equip_id = 7, equip_id = 100110041 }; // the stand-in weapon
                 strongs[2] = new entity.ChItemStrong { order_by = 2 };
-                DB.EquipBaseMap.Add(990003, new entity.EquipBase { id = 990003, title = "sword", quality = 3, base_effect_values = new Hashtable() });
+                DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(
+                    server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+                foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                    if (!DB.EquipBaseMap.HasKey(item.id))
+                        DB.EquipBaseMap.Add(item.id, item);
                 LineupView.Find(go, "jinglian_logic").SetActive(true);
                 var jl_lev = LineupView.Find(go, "bar_item_2").transform.Find("jl_lev").gameObject;
                 Assert.False(jl_lev.activeSelf);
@@ -280,7 +286,6 @@ namespace Tests.Features
                 LineupView.Hide(go);
                 bars.Remove(2);
                 strongs.Remove(2);
-                DB.EquipBaseMap.Remove(990003);
             }
         }
     }
