@@ -20,42 +20,33 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var ctrl = PluginMM.pkequip;
-            var rows = new List<PkEquipTupo>(DB.PkEquipTupoList);
-            DB.PkEquipTupoList.Clear();
-            try
-            {
-                var last = new PkEquipTupo();
-                last.equip_sort_id = 3101;
-                last.level = 2;
-                last.next_level = 0; // the last break-through
-                var row = new PkEquipTupo();
-                row.equip_sort_id = 3101;
-                row.level = 1;
-                row.next_level = 2;
-                row.need_equips = new ArrayList { new ArrayList { 99990001, 1 } };
-                DB.PkEquipTupoList.Add(last);
-                DB.PkEquipTupoList.Add(row);
-                var equip = new EquipBase();
-                equip.equip_sort_id = 3101;
+            LoadTables();
+            var equip = DB.EquipBaseMap[31010001]; // the stand-in PK equipment, sort 3101: break-throughs 1 (next 5) and 5 (the last)
+            var strong = new ChItemStrong();
+            Assert.False(ctrl.CanEquipTupo(null, strong, equip));  // not strengthened at all
+            strong.level = 5;
+            strong.tupo_level = 6;
+            Assert.False(ctrl.CanEquipTupo(null, strong, equip));  // below its break-through level
+            strong.level = 6;
+            strong.tupo_level = 3;
+            Assert.False(ctrl.CanEquipTupo(null, strong, equip));  // no row for break-through level 3
+            strong.tupo_level = 5;
+            Assert.False(ctrl.CanEquipTupo(null, strong, equip));  // the last one: nothing next
+            strong.tupo_level = 1;
+            Assert.False(ctrl.CanEquipTupo(null, strong, equip));  // the needed stone (21010053) is not in the bag
+        }
 
-                var strong = new ChItemStrong();
-                Assert.False(ctrl.CanEquipTupo(null, strong, equip));  // not strengthened at all
-                strong.level = 5;
-                strong.tupo_level = 6;
-                Assert.False(ctrl.CanEquipTupo(null, strong, equip));  // below its break-through level
-                strong.level = 6;
-                strong.tupo_level = 3;
-                Assert.False(ctrl.CanEquipTupo(null, strong, equip));  // no row for break-through level 3
-                strong.tupo_level = 2;
-                Assert.False(ctrl.CanEquipTupo(null, strong, equip));  // the last one: nothing next
-                strong.tupo_level = 1;
-                Assert.False(ctrl.CanEquipTupo(null, strong, equip));  // the needed item is not in the bag
-            }
-            finally
-            {
-                DB.PkEquipTupoList.Clear();
-                DB.PkEquipTupoList.AddRange(rows);
-            }
+        // the shipped PkEquipTupo rows and the PK equipment and stone they name
+        static void LoadTables()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.PkEquipTupoList.Clear();
+            DB.ParseAndInitCsvData("PkEquipTupo", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PkEquipTupo.xml")));
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            GoddessPartyTests.LoadItems(repo);
         }
 
         // PkEquipUpLogic (the strong panel's pk page, `pklogic` in equipstrongmainpanel.json, bound as the panel binds it; its
@@ -108,14 +99,13 @@ namespace Tests.Features
             _strongs = new Dictionary<int, ChItemStrong>(PluginMM.equipBarControl.model.chItemStrongDic);
             _network = PluginApp.network;
             PluginApp.network = new Network(); // as PluginApp's start makes it: the bar answer asks for its equips
-            DB.EquipBaseMap.Add(990031, new EquipBase { id = 990031, equip_sort_id = 3101, base_effect_values = new Hashtable() });
-            DB.PkEquipTupoList.Add(new PkEquipTupo { id = -1, equip_sort_id = 3101, level = 5 });
+            LoadTables();
             DB.PackageTypeList.Clear(); // an empty bag, which checks its red flags on a bar's update
             DB.ParseAndInitCsvData("PackageType", System.IO.File.ReadAllText(System.IO.Path.Combine(
                 server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2", "PackageType.xml")));
             Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, new PackChItemPackage.M2C_CHITEM_PACKAGE_GET { size_show = 60 }));
             var msg = new PackChItemBar.M2C_CHITEM_BAR_GET { size = 0 };
-            msg.items = new List<PackChItemBar.ChItemBar> { new PackChItemBar.ChItemBar { order_by = 31, equip_id = 990031, ch_equip_id = 7 } };
+            msg.items = new List<PackChItemBar.ChItemBar> { new PackChItemBar.ChItemBar { order_by = 31, equip_id = 31010001, ch_equip_id = 7 } };
             msg.item_strongs = new List<PackChItemBar.ChItemStrong> { new PackChItemBar.ChItemStrong { order_by = 31, level = 5, tupo_level = 5 } };
             Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_GET, msg)); // as decoded
             var root = LineupView.Find(LineupView.Load("equipstrongmainpanel.json"), "pklogic");
@@ -130,8 +120,6 @@ namespace Tests.Features
             PluginMM.equipBarControl.model.chItemBarDic = _bars;
             PluginMM.equipBarControl.model.chItemStrongDic = _strongs;
             PluginApp.network = _network;
-            DB.EquipBaseMap.Remove(990031);
-            DB.PkEquipTupoList.RemoveAll(x => x.id == -1);
         }
 
         // with the page shown, the bar's strong update (M2C_CHITEM_BAR_STRONG_UPDATE) redraws its level and a second PK
@@ -155,7 +143,7 @@ namespace Tests.Features
                 Assert.Equal("6", box.GetChild(1).Find("LvText").GetComponent<UnityEngine.UI.Text>().text);
                 var heads = LineupView.Find(root, "pkbox");
                 Assert.Null(LineupView.Find(heads, "Head_32"));
-                var item = new PackChItemBar.M2C_CHITEM_BAR_ITEM_UPDATE { order_by = 32, equip_id = 990031, ch_equip_id = 8, item_type = 2 };
+                var item = new PackChItemBar.M2C_CHITEM_BAR_ITEM_UPDATE { order_by = 32, equip_id = 31010001, ch_equip_id = 8, item_type = 2 };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_ITEM_UPDATE, item));
                 Assert.NotNull(LineupView.Find(heads, "Head_32"));
             }
