@@ -328,8 +328,9 @@ namespace Tests.Features
         }
 
         // the item-get panel asks for the tollgate chapters as it shows; a way through a tollgate of a chapter not yet
-        // open (chapter 2: chapter 1 not known passed) shows NotOpen until the chapters' answer opens it (its UpdateItems
-        // never heard ChapterListUpdateEvent). The chapter's fields only hidden strings name: handed on decoded.
+        // open (the silver's way, ItemGetBase row 7: tollgate 20004 of chapter 2, chapter 1 not known passed) shows NotOpen
+        // until the chapters' answer opens it (its UpdateItems never heard ChapterListUpdateEvent). The chapter's fields
+        // only hidden strings name: handed on decoded.
         [Fact]
         public void ItemGetPanelRedrawsItsTollgateWayOnTheChapters()
         {
@@ -338,13 +339,9 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             if (!DB.SceneBaseMap.HasKey(20004))
                 DB.ParseAndInitCsvData("SceneBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "SceneBase.xml")));
-            var saved_ways = new List<ItemGetBase>(DB.ItemGetBaseList);
             DB.ItemGetBaseList.Clear();
-            DB.ItemGetBaseList.Add(new ItemGetBase { id = 1, function_id = 42, function_name = "tollgate", param1 = 20004, itemids = new[] { 89000001 } });
-            var ch1 = new entity.TollgateChapterBase { id = 1, start_tollgate_id = 20001, tollgate_num = 3 };
-            var ch2 = new entity.TollgateChapterBase { id = 2, pre_chapter_id = 1, start_tollgate_id = 20004, tollgate_num = 3 };
-            DB.TollgateChapterBaseMap[1] = ch1;
-            DB.TollgateChapterBaseMap[2] = ch2;
+            foreach (string table in new[] { "ItemGetBase", "TollgateChapterBase" })
+                DB.ParseAndInitCsvData(table, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character { level = 10 };
             var network = PluginApp.network;
@@ -354,7 +351,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("itemgetpanel.json", new ItemGetPanel { NeedItemid = 89000001 });
+                go = LineupView.Show("itemgetpanel.json", new ItemGetPanel { NeedItemid = 89000002 });
                 var item = LineupView.Find(go, "scrolllist").GetComponent<UnityEngine.UI.List>().GetItem(0).transform;
                 Assert.True(item.Find("NotOpen").gameObject.activeSelf);
                 var msg = new PackTollgate.M2C_TOLLGATE_CHAPTER_ALLINFO_GET();
@@ -367,10 +364,6 @@ namespace Tests.Features
             {
                 LineupView.Hide(go);
                 PluginMM.tollgate.model.ClearDataMy();
-                DB.TollgateChapterBaseMap.Remove(1);
-                DB.TollgateChapterBaseMap.Remove(2);
-                DB.ItemGetBaseList.Clear();
-                DB.ItemGetBaseList.AddRange(saved_ways);
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
             }

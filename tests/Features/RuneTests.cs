@@ -160,29 +160,13 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it: the dressed runes' details are asked for
             UnityEngine.GameObject go = null;
             var runes = new List<PackRune.RuneItem>();
-            var suit = new entity.EquipSuitBase();
-            suit.id = 46; // a rune suit (RuneConfig.rune_suit_2_pic_id)
-            suit.equip_ids = new int[] { 10704601, 10704602, 10704603, 10704604 };
-            suit.effect_values1 = new System.Collections.Hashtable { { "max_hp_perc", 0.1 } };
-            suit.effect_values3 = new System.Collections.Hashtable { { "reduce_harm_perc", 0.2 } };
-            suit.suit_2_title = "two";
-            suit.suit_2_intro = "hp val.max_hp_perc_percent";
-            suit.suit_4_title = "four";
-            suit.suit_4_intro = "harm taken rval.reduce_harm_perc_percent";
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("EquipSuitBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipSuitBase.xml")));
+            var suit = DB.EquipSuitBaseMap[46]; // the stand-in rune suit (RuneConfig.rune_suit_2_pic_id): its four runes (EquipZBBase), 10% hp and 20% less harm
             try
             {
-                DB.EquipSuitBaseMap.Add(46, suit);
                 for (int i = 0; i < 4; i++)
-                {
-                    var rune = new entity.EquipZBBase();
-                    rune.id = suit.equip_ids[i];
-                    rune.equip_sort_id = 1070 + i;
-                    rune.title = "suit rune";
-                    rune.quality = 3;
-                    rune.suit_id = 46;
-                    DB.EquipBaseMap[rune.id] = rune;
-                    runes.Add(Rune(1070 + i, rune.id, 910 + i));
-                }
+                    runes.Add(Rune(1070 + i, suit.equip_ids[i], 910 + i));
                 LineupView.SendPets();
                 var bar = new RuneItemBar();
                 bar.bar_id = 0;
@@ -201,9 +185,6 @@ namespace Tests.Features
             finally
             {
                 LineupView.Hide(go);
-                foreach (int id in suit.equip_ids)
-                    DB.EquipBaseMap.Remove(id);
-                DB.EquipSuitBaseMap.ClearData();
                 PluginMM.equipControl.model.OnRestart();
                 PluginMM.pet.model.OnRestart();
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the bars empty again

@@ -221,20 +221,19 @@ namespace Tests.Features
             }
         }
 
-        // the wash page's cost line (content1/haveneedNum) shows the held wash stones over the needed, as its colour
-        // reads them (UpdateNeedEquip wrote need/held)
+        // the wash page's cost line (content1/haveneedNum) shows the held wash stones over the needed (ShenbingXilianBase's
+        // stand-in row 1), as its colour reads them (UpdateNeedEquip wrote need/held)
         [Fact]
         public void WashPageShowsTheHeldOverTheNeededStones()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            DB.ParseAndInitCsvData("ShenbingBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ShenbingBase.xml")));
-            if (!DB.EquipBaseMap.HasKey(100110041))
-                DB.EquipBaseMap.Add(100110041, new entity.EquipZBBase { id = 100110041, title = "weapon" }); // (the caches have no removal)
-            if (!DB.EquipBaseMap.HasKey(29391))
-                DB.EquipBaseMap.Add(29391, new entity.EquipDJBase { id = 29391, title = "wash stone" });
-            if (!DB.ShenbingXilianBaseMap.HasKey(1))
-                DB.ShenbingXilianBaseMap.Add(1, new entity.ShenbingXilianBase { id = 1, sort_id = 1, xilian_equip_id = 29391, xilian_equip_num = 5, intro = "" });
+            foreach (string name in new[] { "ShenbingBase", "ShenbingXilianBase", "EquipZBBase" })
+                DB.ParseAndInitCsvData(name, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", name + ".xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            GoddessPartyTests.LoadItems(repo); // the wash stone 21010054
             LineupView.Ready();
             var network = PluginApp.network;
             if (network == null)

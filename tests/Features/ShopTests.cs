@@ -121,18 +121,19 @@ namespace Tests.Features
             return s;
         }
     
-        // The mystery shop's info names the goods on sale; its goods panel lists only those of shop 8's rows.
+        // The mystery shop's info names the goods on sale; its goods panel lists only those of shop 8's rows (ShopEquip's
+        // stand-in 80001 and 80002).
         [Fact]
         public void MysteryShopPanelListsTheActiveGoods()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            List<entity.ShopEquip> saved;
-            DB.ShopEquipDic.TryGetValue(8, out saved);
-            DB.ShopEquipDic[8] = new List<entity.ShopEquip> { Mystery(80001), Mystery(80002) };
-            if (!DB.EquipBaseMap.HasKey(21099001))
-                DB.EquipBaseMap.Add(21099001, new entity.EquipDJBase { id = 21099001, title = "gift", equip_sort_id = 2101 }); // (the cache has no removal)
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            if (!DB.ShopEquipMap.HasKey(80002))
+                DB.ParseAndInitCsvData("ShopEquip", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ShopEquip.xml")));
+            DB.ShopEquipDic[8] = DB.ShopEquipList.FindAll(x => x.shop_child_type == 8); // as DB's init groups them
             UnityEngine.GameObject go = null;
             try
             {
@@ -149,7 +150,6 @@ namespace Tests.Features
             finally
             {
                 LineupView.Hide(go);
-                if (saved != null) DB.ShopEquipDic[8] = saved; else DB.ShopEquipDic.Remove(8);
             }
         }
 
@@ -489,11 +489,6 @@ namespace Tests.Features
                 if (saved != null) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
                 PluginApp.network = network;
             }
-        }
-
-        static entity.ShopEquip Mystery(int id)
-        {
-            return new entity.ShopEquip { id = id, shop_type = 8, shop_child_type = 8, equip_id = 21099001, once_equip_num = 1, equip_price = 30, price_original = 60, limit_type = 1, limit_num = 3 };
         }
 
         [Fact]
