@@ -221,8 +221,7 @@ namespace Tests.Features
         public void RenameCardOpensTheRenamePanel()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LoadTables();
-            DB.EquipBaseMap[21011403] = new entity.EquipDJBase { id = 21011403, equip_sort_id = 2201, title = "rename card", stack_num = 99, quality = 2, package_type = 2, is_use = 1 };
+            LoadTables(); // the rename card 21011403 (EquipDJBase)
             var shown = new List<mygui2.MyPanel2>();
             Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
             var sent = new List<string>();
@@ -252,7 +251,6 @@ namespace Tests.Features
                     restore();
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 LineupView.Hide(go);
-                DB.EquipBaseMap.Remove(21011403);
             }
         }
 
