@@ -113,6 +113,7 @@ namespace Tests.Features
             {
                 LineupView.Hide(go);
                 PluginMM.equipBarControl.model.chItemBarDic.Remove(5);
+                PluginMM.equipBarControl.m_changepanel = null; // bar 5's change panel, whose view never loads here: a later bar update shows a new one
             }
         }
 

@@ -440,7 +440,6 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             LoadTables();
-            LineupView.Ready();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it

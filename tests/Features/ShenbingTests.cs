@@ -84,7 +84,6 @@ namespace Tests.Features
                 if (!DB.EquipBaseMap.HasKey(item.id))
                     DB.EquipBaseMap.Add(item.id, item);
             GoddessPartyTests.LoadItems(repo); // the inject item 21010101
-            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
@@ -190,7 +189,6 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.ParseAndInitCsvData("ShenbingBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ShenbingBase.xml")));
-            LineupView.Ready();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network();
@@ -234,7 +232,6 @@ namespace Tests.Features
                 if (!DB.EquipBaseMap.HasKey(item.id))
                     DB.EquipBaseMap.Add(item.id, item);
             GoddessPartyTests.LoadItems(repo); // the wash stone 21010054
-            LineupView.Ready();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network();
