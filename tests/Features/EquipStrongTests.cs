@@ -113,6 +113,7 @@ namespace Tests.Features
             {
                 LineupView.Hide(go);
                 PluginMM.equipBarControl.model.chItemBarDic.Remove(5);
+                PluginMM.equipBarControl.m_changepanel = null; // bar 5's change panel, whose view never loads here: a later bar update shows a new one
             }
         }
 
@@ -138,9 +139,9 @@ namespace Tests.Features
             }
         }
 
-        // AvatarUpgradeLogic (the role panel's avatar upgrade page, not in the role panel's view) on the children its code
-        // looks up: with an expired avatar in its bar (11) it shows only the bar's note; when the avatar leaves the bar
-        // (M2C_CHITEM_BAR_ITEM_UPDATE) the page hides (OnEquipBarItemUpdate, which nothing subscribed)
+        // AvatarUpgradeLogic (the role panel's avatar upgrade page, `avatar/avatar_upgrade_logic` in mainrolepanel.json,
+        // bound as AvatarLogic binds it): with an expired avatar in its bar (11) it shows only the bar's note; when the
+        // avatar leaves the bar (M2C_CHITEM_BAR_ITEM_UPDATE) the page hides (OnEquipBarItemUpdate, which nothing subscribed)
         [Fact]
         public void AvatarLeavingItsBarHidesTheUpgradePage()
         {
@@ -150,12 +151,9 @@ namespace Tests.Features
             DB.ParseAndInitCsvData("PackageType", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PackageType.xml")));
             var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET { size_show = 60, items = new List<PackChItemPackage.ItemPackage>() };
             Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, bag)); // an empty bag, as decoded
-            LineupView.Ready();
-            var root = LineupView.Node(null, "avatar_upgrade");
-            root.SetActive(false);
-            LineupView.Node(root, "Panel/BaseInfo/ClickMask");
-            LineupView.Node(root, "Panel/Image_room").AddComponent<UnityEngine.UI.RawImage>();
-            var note = LineupView.Node(root, "AvatarUpgradeInfo/InfoPanel/DataPanel/Circle/Slot/GlaxayBox/EquipBar");
+            var go = LineupView.Load("mainrolepanel.json");
+            var root = LineupView.Find(go, "avatar_upgrade_logic");
+            var note = root.transform.Find("AvatarUpgradeInfo/InfoPanel/DataPanel/Circle/Slot/GlaxayBox/EquipBar").gameObject;
             var page = new AvatarUpgradeLogic();
             LineupView.Bind(page, root);
             var bars = PluginMM.equipBarControl.model.chItemBarDic;
@@ -174,24 +172,20 @@ namespace Tests.Features
             {
                 bars.Remove(11);
                 equips.Remove(7);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
             }
         }
 
-        // EquipFuMoLogic (the strong panel's fumo page, its tab hidden and not in the view) on the children its code looks
-        // up: the fumo answer (M2C_CHITEM_BAR_FUMO) plays the success effect on the page (fumoRes, never subscribed).
-        // Shown once (its show stops at the empty equip bar) so that it inits, then hidden: the answer does not redraw it
+        // EquipFuMoLogic (the strong panel's fumo page, `fumologic` in equipstrongmainpanel.json, bound as the panel binds
+        // it; the panel's show hides its tab): the fumo answer (M2C_CHITEM_BAR_FUMO) plays the success effect on the page
+        // (fumoRes, never subscribed). Shown once (its show stops at the empty equip bar) so that it inits, then hidden:
+        // the answer does not redraw it
         [Fact]
         public void FumoAnswerPlaysTheEffectOnThePage()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
-            var root = LineupView.Node(null, "fumo_logic");
-            root.SetActive(false);
-            LineupView.Node(root, "Strong_bar_Left/List").AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(root, "BoxEmpty");
-            foreach (var n in new[] { "FumoExit", "FumoOk", "FumoBegin" })
-                LineupView.Node(root, "BoxRight/fumoroot/fumoroot_down/" + n);
+            var go = LineupView.Load("equipstrongmainpanel.json");
+            var root = LineupView.Find(go, "fumologic");
             var page = new EquipFuMoLogic();
             LineupView.Bind(page, root);
             try
@@ -206,56 +200,43 @@ namespace Tests.Features
             finally
             {
                 BaseApp.simpleEffect.ClearEffect(root.transform);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
             }
         }
 
-        // the same page with a lasting avatar: a chosen material shows `BtnUpgrade`; the upgrade's answer
+        // the same page with a lasting avatar (the stand-in 10130001, at level 0: AvatarUpgradeBase's stand-in level 1
+        // next): a chosen material (21010052) shows `BtnUpgrade`; the upgrade's answer
         // (M2C_CHITEM_BAR_AVATAR_UPGRADE; RecvAvatarUpgradeEvent, which nothing subscribed) drops the used material and
         // shows `Cailiao` again
         [Fact]
         public void UpgradeAnswerDropsTheUsedMaterial()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
-            var root = LineupView.Node(null, "avatar_upgrade");
-            root.SetActive(false);
-            LineupView.Node(root, "Panel/BaseInfo/ClickMask");
-            LineupView.Node(root, "Panel/Image_room").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(root, "AvatarUpgradeInfo/InfoPanel/DataPanel/Circle/Slot/GlaxayBox/EquipBar/TextName").AddComponent<UnityEngine.UI.Text>();
-            var right = LineupView.Node(root, "AvatarInfoRightPanel");
-            LineupView.Node(right, "UpgradeDesc").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(right, "InfoPanel/DataPanel/Circle/Info/baseInfo/InfoBase/Text").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(right, "InfoPanel/NextAttrInfo/Text").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(right, "InfoPanel/EvoInfo");
-            LineupView.Node(right, "MaxAvatarInfo");
-            var bottom = LineupView.Node(right, "BottomPanel");
-            LineupView.Node(bottom, "GlaxayBox/TipCantUpgrade").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(bottom, "GlaxayBox/EquipBar").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(bottom, "GlaxayBox/AvatarInfoRightPanel/CailiaoBox/Background/selbg/chars/Chars_Full_C_Up_C_Left/icon/item_icon")
-                .AddComponent<UnityEngine.UI.Image>();
-            var add = LineupView.Node(bottom, "AvatarInfoRightPanel/BtnAddProba");
-            add.AddComponent<UnityEngine.UI.Image>();
-            add.AddComponent<UnityEngine.UI.Button>();
-            LineupView.Node(bottom, "Desc").AddComponent<UnityEngine.UI.Text>();
-            var upgrade = LineupView.Node(bottom, "AvatarInfoRightPanel/BtnUpgrade");
-            var cailiao = LineupView.Node(bottom, "AvatarInfoRightPanel/Cailiao");
+            var go = LineupView.Load("mainrolepanel.json");
+            var root = LineupView.Find(go, "avatar_upgrade_logic");
+            var bottom = root.transform.Find("AvatarInfoRightPanel/BottomPanel/AvatarInfoRightPanel");
+            var upgrade = bottom.Find("BtnUpgrade").gameObject;
+            var cailiao = bottom.Find("Cailiao").gameObject;
             var page = new AvatarUpgradeLogic();
             LineupView.Bind(page, root);
             var bars = PluginMM.equipBarControl.model.chItemBarDic;
             var equips = PluginMM.equipControl.model.ChEquipDic;
-            bars[11] = new entity.ChItemBar { order_by = 11, ch_equip_id = 7, equip_id = 990001 };
-            equips[7] = new entity.ChEquip { id = 7, equip_id = 990001 };
-            DB.EquipBaseMap.Add(990001, new entity.EquipBase { id = 990001, title = "avatar" });
-            DB.EquipBaseMap.Add(990002, new entity.EquipBase { id = 990002, title = "material", equip_sort_id = 2101, function_type = 52 });
-            var row = new entity.AvatarUpgradeBase { id = 1, level = 1, base_succ_proba = 100, effect_values = new Hashtable() };
-            DB.AvatarUpgradeBaseList.Add(row);
+            bars[11] = new entity.ChItemBar { order_by = 11, ch_equip_id = 7, equip_id = 10130001 }; // the stand-in avatar
+            equips[7] = new entity.ChEquip { id = 7, equip_id = 10130001 };
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            GoddessPartyTests.LoadItems(repo); // the upgrade material 21010052
+            DB.AvatarUpgradeBaseList.Clear();
+            DB.ParseAndInitCsvData("AvatarUpgradeBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "AvatarUpgradeBase.xml")));
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character { prof = 1 };
             try
             {
                 root.SetActive(true);
-                page.OnSelCailiao(new entity.ChEquip { id = 8, equip_id = 990002 });
+                page.OnSelCailiao(new entity.ChEquip { id = 8, equip_id = 21010052 });
                 Assert.True(upgrade.activeSelf);
                 var msg = new M2C_CHITEM_BAR_AVATAR_UPGRADE { is_success = true, add_proba = 0 };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_AVATAR_UPGRADE, msg)); // as decoded: its field names are hidden
@@ -267,11 +248,8 @@ namespace Tests.Features
                 root.SetActive(false);
                 bars.Remove(11);
                 equips.Remove(7);
-                DB.EquipBaseMap.Remove(990001);
-                DB.EquipBaseMap.Remove(990002);
-                DB.AvatarUpgradeBaseList.Remove(row);
                 PluginMM.role.model.role = role;
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
             }
         }
 
@@ -287,9 +265,13 @@ namespace Tests.Features
             var strongs = PluginMM.equipBarControl.model.chItemStrongDic;
             try
             {
-                bars[2] = new entity.ChItemBar { order_by = 2, ch_equip_id = 7, equip_id = 990003 };
+                bars[2] = new entity.ChItemBar { order_by = 2, ch_equip_id = 7, equip_id = 100110041 }; // the stand-in weapon
                 strongs[2] = new entity.ChItemStrong { order_by = 2 };
-                DB.EquipBaseMap.Add(990003, new entity.EquipBase { id = 990003, title = "sword", quality = 3, base_effect_values = new Hashtable() });
+                DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(
+                    server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+                foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                    if (!DB.EquipBaseMap.HasKey(item.id))
+                        DB.EquipBaseMap.Add(item.id, item);
                 LineupView.Find(go, "jinglian_logic").SetActive(true);
                 var jl_lev = LineupView.Find(go, "bar_item_2").transform.Find("jl_lev").gameObject;
                 Assert.False(jl_lev.activeSelf);
@@ -305,7 +287,6 @@ namespace Tests.Features
                 LineupView.Hide(go);
                 bars.Remove(2);
                 strongs.Remove(2);
-                DB.EquipBaseMap.Remove(990003);
             }
         }
     }
