@@ -194,42 +194,17 @@ namespace Tests.Features
             }
         }
 
-        // the dragon equip panel (DragonMainEquipPanel, no view: the children its code looks up) raises OnHeadChange on
-        // its tab change (Toggle_group) and head pick; its jinglian and upgrade pages now hear it and draw the chosen
-        // dragon (none yet: the locked text) where nothing joined their onUpdateHead
+        // the dragon equip panel (DragonMainEquipPanel, dragonmainequippanel.json) raises OnHeadChange on its tab change
+        // (Toggle_group) and head pick; its jinglian and upgrade pages now hear it and draw the chosen dragon (none yet:
+        // the locked text) where nothing joined their onUpdateHead
         static UnityEngine.GameObject EquipPanel()
         {
             var none = new M2C_CH_DRAGON_GET_INFO();
             none.ch_dragons = new List<ChDragon>(); // no dragon yet
             LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), none, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
-            var root = LineupView.Node(null, "dragonmainequippanel");
-            root.SetActive(false); // until MyPanel2's show places it
-            var heads = LineupView.Node(root, "centerframe/layer/list_top");
-            heads.AddComponent<UnityEngine.UI.List>();
-            heads.AddComponent<UnityEngine.UI.ToggleGroup>();
-            LineupView.Node(heads, "toggle1").AddComponent<UnityEngine.UI.Toggle>();
-            var tabs = LineupView.Node(root, "Toggle_group").AddComponent<UnityEngine.UI.ToggleGroup>();
-            foreach (string tab in new[] { "shenji", "jinglian" })
-                LineupView.Node(tabs.gameObject, tab).AddComponent<UnityEngine.UI.Toggle>().group = tabs;
-            tabs.transform.Find("shenji").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
-            LineupView.Node(root, "btn_auto");
-            var items = LineupView.Node(root, "jinlian/itembar").AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(items.gameObject, "item").AddComponent<UnityEngine.UI.Toggle>();
-            LineupView.Node(root, "jinlian/Content");
-            LineupView.Node(root, "jinlian/err").AddComponent<UnityEngine.UI.Text>();
-            var slot = LineupView.Node(root, "update/EquipBarList/item");
-            slot.AddComponent<UnityEngine.EventSystems.UIState>();
-            slot.AddComponent<UnityEngine.UI.Toggle>();
-            LineupView.Node(slot, "item_icon");
-            items = LineupView.Node(root, "update/EquipBarList").AddComponent<UnityEngine.UI.List>();
-            items.item_proto_id = "item";
-            items.list_uni_id = "dragonequipbars";
-            LineupView.Node(root, "update/Content/List");
-            LineupView.Node(root, "update/Content/ErrText").AddComponent<UnityEngine.UI.Text>();
             var panel = new DragonMainEquipPanel();
             panel.selectBar = PluginMM.equipBarControl.model.GetDragonItemBar(1, 1); // as the equip tips' shenji button opens it
-            LineupView.Bind(panel, root);
-            root.SetActive(true);
+            var root = LineupView.Show("dragonmainequippanel.json", panel);
             var jinglian = LineupView.Find(root, "jinglian").GetComponent<UnityEngine.UI.Toggle>();
             jinglian.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
             return root;
@@ -364,6 +339,37 @@ namespace Tests.Features
                 LineupView.Hide(effects);
                 ui.prop_change_panel = saved;
                 DB.DragonBaseList.AddRange(bases);
+            }
+        }
+
+        // the dragon stamps' answer (M2C_DRAGON_STAMPS) reads each stamp's level row and its stamp from the shipped
+        // DragonStampLvup and DragonStamp tables (no rows shipped before: any stamp threw in DragonStampModel): a learned
+        // stamp keeps its level's id, a level-0 one (not yet learned) leaves the list
+        [Fact]
+        public void StampsAnswerKeepsTheLearnedStampsLevels()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (string table in new[] { "DragonStamp", "DragonStampLvup" })
+                DB.ParseAndInitCsvData(table, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            var model = PluginMM.dragon_stamp.model;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            try
+            {
+                var msg = new PackDragonStamp.M2C_DRAGON_STAMPS();
+                msg.stamp_ids = new List<int> { 100102, 100200 };
+                msg.slots = new List<PackDragonStamp.Slot>();
+                msg.shenbin_lv = 0;
+                LineupView.Dispatch(PackDragonStamp.M2C_DRAGON_STAMPS.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_DRAGON_STAMPS);
+                Assert.Equal(100102, model.DragonStampDict[1001]);
+                Assert.False(model.DragonStampDict.ContainsKey(1002));
+                Assert.Equal(new List<int> { 100102 }, model.DragonInfo.stamp_ids);
+            }
+            finally
+            {
+                model.OnRestart();
+                PluginMM.role.model.role = role;
             }
         }
     }
