@@ -1,4 +1,3 @@
-extern alias server;
 using PackCharacter;
 using Xunit;
 
@@ -210,7 +209,8 @@ namespace Tests.Features
 
         // the head change panel's head page marks the worn head: the server's answer to a head picked there
         // (M2C_CHARACTER_REPLACE_HEADPORTRAIT) redraws it (updateview, which nothing subscribed to the model's
-        // OnHeadIconChange); no run opens it: the role info's BtnHeadset is matched by path
+        // OnHeadIconChange), in its view (roleheadchangepanel.json); no run opens it: the role info's BtnHeadset is matched
+        // by path
         [Fact]
         public void HeadAnswerRedrawsTheHeadChangePanel()
         {
@@ -224,26 +224,12 @@ namespace Tests.Features
             role_model.role = new entity.Character();
             role_model.role.prof = 1;
             role_model.role.gender = 1;
-            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
-            if (DB.HeadPortraitBaseList.Count == 0)
-                DB.ParseAndInitCsvData("HeadPortraitBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "HeadPortraitBase.xml")));
-            var root = LineupView.Node(null, "roleheadchangepanel");
-            root.AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(root, "headchange").AddComponent<UnityEngine.UI.Toggle>();
-            LineupView.Node(root, "not_tip").AddComponent<UnityEngine.UI.Text>();
-            var item = LineupView.Node(root, "mask/mylist/head"); // the list's item prototype
-            item.AddComponent<UnityEngine.UI.Toggle>();
-            LineupView.Node(item, "HeadImage").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(item, "Framebg").AddComponent<UnityEngine.UI.Image>();
-            item.SetActive(false);
-            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "head";
-            root.SetActive(false);
-            var panel = new RoleHeadChangePanel();
+            var panel = new RoleHeadChangePanel(); // its view loads the head rows (HeadPortraitBase) as the game's start does
+            UnityEngine.GameObject root = null;
             try
             {
-                LineupView.Bind(panel, root);
-                root.SetActive(true);
+                root = LineupView.Show("roleheadchangepanel.json", panel);
+                var list = LineupView.Find(root, "mylist").GetComponent<UnityEngine.UI.List>();
                 Assert.True(list.GetItem(0).GetComponent<UnityEngine.UI.Toggle>().isOn); // the default head (row 1)
                 var have = new M2C_CHARACTER_HEAD_ID_LIST();
                 have.head_id_list = new System.Collections.Generic.List<int> { 3 };
@@ -258,7 +244,7 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
                 role_model.role = saved_role;
                 role_model.haveHeadList = null;
                 role_model.haveHeadFrameList = null;
