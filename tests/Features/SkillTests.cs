@@ -38,37 +38,27 @@ namespace Tests.Features
             }
         }
 
-        // the role panel's skill page (SkillinfoUILogic) on the children its code looks up: the server's master-skill
+        // the role panel's skill page (SkillinfoUILogic, skillInfoUI in mainrolepanel.json): the server's master-skill
         // answer (M2C_MASTERSKILL_INFO) redraws its master groups and their level total (udpateMasterSkill, which
         // nothing subscribed to the model's OnMasterUpdate)
         [Fact]
         public void MasterSkillAnswerRedrawsTheSkillPage()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
             var model = PluginMM.skill.model;
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             var skill_base = new entity.MasterSkill { skill_id = 7001, skill_type = 2 }; // a group shown folded
             DB.MasterSkillList.Add(skill_base);
-            var root = LineupView.Node(null, "skill_page");
-            foreach (string n in new[] { "LeftList/Shenghuo/List", "LeftList/SkillBase/List" })
-                LineupView.Node(root, n).AddComponent<UnityEngine.UI.List>();
-            var group = LineupView.Node(root, "Master/MasterList/group"); // the master list's item prototype
-            group.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(group, "GroupName").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(group, "List").AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(group, "checkedmaster").AddComponent<UnityEngine.UI.Toggle>();
-            group.SetActive(false);
-            var list = group.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "group";
-            var title = LineupView.Node(root, "Master/Title").AddComponent<UnityEngine.UI.Text>();
+            var root = LineupView.Load("mainrolepanel.json");
+            var master = LineupView.Find(root, "Master");
+            var list = LineupView.Find(master, "MasterList").GetComponent<UnityEngine.UI.List>();
+            var title = master.transform.Find("Title").GetComponent<UnityEngine.UI.Text>();
             var page = new SkillinfoUILogic();
             try
             {
-                LineupView.Bind(page, root);
-                root.SetActive(true);
-                LineupView.Find(root, "Master").SetActive(true); // its master tab chosen
+                LineupView.Bind(page, LineupView.Find(root, "skillInfoUI"));
+                master.SetActive(true); // its master tab chosen
                 Assert.Equal("", title.text);
                 var msg = new PackMasterSkill.M2C_MASTERSKILL_INFO();
                 msg.details = new List<PackMasterSkill.master_skill_detail> { new PackMasterSkill.master_skill_detail { masterskill_id = 7001, level = 4 } };
@@ -96,7 +86,6 @@ namespace Tests.Features
         public void ExpUpdateMarksTheMasterTab()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
             var model = PluginMM.skill.model;
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character { level = 1, exp = 50 };
@@ -107,10 +96,7 @@ namespace Tests.Features
             var open = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
             open.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo { open_func_id = 185, condition = 1 } };
             int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
-            var root = LineupView.Node(null, "skill_page");
-            foreach (string n in new[] { "LeftList/Shenghuo/List", "LeftList/SkillBase/List" })
-                LineupView.Node(root, n).AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(root, "MasterTab");
+            var root = LineupView.Load("mainrolepanel.json");
             try
             {
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), open, op)));
@@ -118,8 +104,7 @@ namespace Tests.Features
                 var msg = new PackCharacter.M2C_CHARACTER_UPDATE_ATTRIB { ch = new PackCharacter.Character { gcid = 10001, exp = 150 } };
                 op = (int)OpCodes_S2C.M2C_CHARACTER_UPDATE_ATTRIB;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackCharacter.M2C_CHARACTER_UPDATE_ATTRIB.GetPBMsgInfo(), msg, op)));
-                LineupView.Bind(new SkillinfoUILogic(), root);
-                root.SetActive(true);
+                LineupView.Bind(new SkillinfoUILogic(), LineupView.Find(root, "skillInfoUI"));
                 Assert.True(mygui2.UILogic.HasFlag("CopyWaitTag"));
             }
             finally
@@ -143,7 +128,6 @@ namespace Tests.Features
         public void SlotAnswerRedrawsTheSuperSkillPage()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
             var model = PluginMM.skill.model;
             var skills = new[] { new entity.SkillBase { id = 7101, sort_id = 2, slot_pos = 5 }, new entity.SkillBase { id = 7102, sort_id = 2, slot_pos = 5 } };
             var info = new M2C_CH_SKILL_SKILLS_INFO_GET();
@@ -154,27 +138,20 @@ namespace Tests.Features
                 DB.SkillDetailDict[b.id] = new Dictionary<int, entity.SkillDetail> { { 1, new entity.SkillDetail { intro = "" } }, { 2, new entity.SkillDetail { intro = "level 2" } } };
                 info.arr_ch_skill.Add(new ChSkill { skill_id = b.id, level = 1 });
             }
-            var root = LineupView.Node(null, "skill_page");
-            LineupView.Node(root, "LeftList/SkillBase/List").AddComponent<UnityEngine.UI.List>();
-            var item = LineupView.Node(root, "LeftList/Shenghuo/List/item"); // the super list's item prototype
-            item.AddComponent<UnityEngine.UI.Toggle>();
-            LineupView.Node(item, "icon").AddComponent<UnityEngine.UI.Image>();
-            LineupView.Node(item, "skillName").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(item, "effect").AddComponent<UnityEngine.UI.Text>();
-            item.SetActive(false);
-            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "item";
+            var root = LineupView.Load("mainrolepanel.json");
+            var page_go = LineupView.Find(root, "skillInfoUI");
+            var list = LineupView.Find(root, "Shenghuo").transform.Find("List").GetComponent<UnityEngine.UI.List>(); // the super skills
             var page = new SkillinfoUILogic();
             try
             {
                 // handed on as decoded: the messages' field names are hidden strings, the codec cannot encode them
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_SKILL_SKILLS_INFO_GET, info));
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_SKILL_SLOT_GET, new M2C_CH_SKILL_SLOT_GET { arr_skill_id = new List<int> { 7101 } }));
-                LineupView.Bind(page, root);
+                LineupView.Bind(page, page_go);
                 typeof(SkillinfoUILogic).GetField("m_skillSelect", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .SetValue(page, "SuperSkill"); // its super tab chosen
-                root.SetActive(false);
-                root.SetActive(true); // shown with its tab chosen
+                page_go.SetActive(false);
+                page_go.SetActive(true); // shown with its tab chosen
                 Assert.True(list.GetItem(0).GetComponent<UnityEngine.UI.Toggle>().isOn);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_SKILL_SLOT_UPDATE, new M2C_CH_SKILL_SLOT_UPDATE { skill_id = 7102, order_by = 5 }));
                 Assert.False(list.GetItem(0).GetComponent<UnityEngine.UI.Toggle>().isOn);
