@@ -166,8 +166,8 @@ namespace Tests.Features
             }
         }
 
-        // the goddess panel's taohao page (GoddessTaohaoLogic) on the children its code looks up (the panel's show stops
-        // at the bag): the server's makeup answer starts the page's exp play (OnMakeupResp, which nothing subscribed)
+        // the goddess panel's taohao page (GoddessTaohaoLogic, taohao in goddesspanel.json; bound alone: the panel's show
+        // stops at the bag): the server's makeup answer starts the page's exp play (OnMakeupResp, which nothing subscribed)
         class TaohaoPage : GoddessTaohaoLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -179,20 +179,14 @@ namespace Tests.Features
         public void MakeupAnswerPlaysOnTheTaohaoPage()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            var root = LineupView.Node(null, "taohao_page");
-            var content = LineupView.Node(root, "Container_right");
-            LineupView.Node(content, "content");
-            LineupView.Node(content, "godlist").AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(content, "imgroom").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(content, "tipsbg");
-            LineupView.Node(content, "expslider").AddComponent<UnityEngine.UI.ClipSlider>();
-            LineupView.Node(content, "expbg/leveltip").AddComponent<UnityEngine.UI.Text>();
-            var value = LineupView.Node(content, "exp/value").AddComponent<UnityEngine.UI.Text>();
+            var root = LineupView.Load("goddesspanel.json");
+            var go = LineupView.Find(root, "taohao");
+            var value = LineupView.Find(go, "value").GetComponent<UnityEngine.UI.Text>();
             var page = new TaohaoPage();
             try
             {
-                page.BindTo(root);
-                root.SetActive(true);
+                page.BindTo(go);
+                go.SetActive(true);
                 var msg = new M2C_GODDESS_MAKE_UP();
                 msg.goddess_info = new Goddess();
                 msg.goddess_info.id = 101; // a goddess the role has no makeup of
@@ -206,7 +200,7 @@ namespace Tests.Features
                 // the page opened a second time (the panel closed and opened again) plays a makeup answer once: its
                 // handler goes with the page (OnTerm); a second handler stopped the first play, whose end set the exp
                 page.Close();
-                page.BindTo(root);
+                page.BindTo(go);
                 value.text = "";
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_GODDESS_MAKE_UP.GetPBMsgInfo(), msg, op)));
                 Assert.True(page.Playing);
@@ -214,12 +208,12 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
             }
         }
 
-        // the goddess page (GoddessMainLogic) on the children its code looks up: the answer to a goddess-bag extension
-        // redraws its count (OnUpdateNum, which nothing subscribed to the model's OnGodMaxNumUpdate)
+        // the goddess page (GoddessMainLogic, goddess in goddesspanel.json): the answer to a goddess-bag extension redraws
+        // its count (OnUpdateNum, which nothing subscribed to the model's OnGodMaxNumUpdate)
         class MainPage : GoddessMainLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -232,20 +226,12 @@ namespace Tests.Features
             var model = PluginMM.goddess.model;
             var goddesses = model.roleGodessList;
             model.roleGodessList = new List<ChGoddessInfo>(); // no goddess: the page draws only its count
-            var root = LineupView.Node(null, "goddess_page");
-            LineupView.Node(root, "list_view").AddComponent<UnityEngine.UI.List>();
-            LineupView.Find(root, "list_view").AddComponent<UnityEngine.UI.ToggleGroup>();
-            LineupView.Node(root, "right_box/split_btn");
-            LineupView.Node(root, "right_box/follow_btn");
-            LineupView.Node(root, "equip_box");
-            LineupView.Node(root, "appear_image").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(root, "model_image");
-            var num = LineupView.Node(root, "num_text").AddComponent<UnityEngine.UI.Text>();
+            var root = LineupView.Load("goddesspanel.json");
+            var num = LineupView.Find(root, "num_text").GetComponent<UnityEngine.UI.Text>();
             var page = new MainPage();
             try
             {
-                page.BindTo(root);
-                root.SetActive(true);
+                page.BindTo(root.transform.Find("goddess").gameObject); // (its tab's toggle has the same name)
                 var msg = new M2C_GODDESS_PACKAGE_EXTEND();
                 msg.max_ns_num = 12;
                 int op = (int)OpCodes_S2C.M2C_GODDESS_PACKAGE_EXTEND;
@@ -254,7 +240,7 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
                 model.roleGodessList = goddesses;
             }
         }
@@ -416,7 +402,7 @@ namespace Tests.Features
             }
         }
 
-        // the goddess panel's horse page (GoddessZuoqiLogic) on the children its code looks up: the answer to a goddess
+        // the goddess panel's horse page (GoddessZuoqiLogic, zuoqi in goddesspanel.json): the answer to a goddess
         // horse's first level (activation) plays the page's show of the new horse (onActive, which nothing subscribed to
         // the model's HorseActive; onuplevel likewise to HorseUpLevel)
         class HorsePage : GoddessZuoqiLogic
@@ -435,17 +421,13 @@ namespace Tests.Features
             PluginMM.role.model.role = new entity.Character();
             LoadTables();
             RecvGoddessInfo();
-            var root = LineupView.Node(null, "horse_page");
-            LineupView.Node(root, "content/head/scrollview").AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(root, "content/set/Rimg_god").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(root, "content/set/img_touchArea");
-            LineupView.Node(root, "content/right");
-            LineupView.Node(root, "noselect");
+            var root = LineupView.Load("goddesspanel.json");
+            var go = LineupView.Find(root, "zuoqi");
             var page = new HorsePage();
             try
             {
-                page.BindTo(root);
-                root.SetActive(true);
+                page.BindTo(go);
+                go.SetActive(true);
                 PluginMM.goddess.model.SendHoseUpdate(1, 0); // the page's activation of goddess 1's horse
                 var msg = new PackGoddessHorse.M2C_GODDESS_GET_HORSE_LVUP();
                 msg.goddesse = new PackGoddessHorse.ChGoddessHorse();
@@ -458,8 +440,8 @@ namespace Tests.Features
             }
             finally
             {
+                LineupView.Hide(root);
                 PluginMM.role.model.role = role;
-                UnityEngine.Object.DestroyImmediate(root);
             }
         }
     }

@@ -83,24 +83,18 @@ namespace Tests.Features
             }
         }
 
-        // the goddess panel's shengqi page (ShengqiLogic) on the children its code looks up (the panel's show stops at
-        // the bag): the server's xilian baodi answer redraws its baodi bubble (updatebaodi, which nothing subscribed);
+        // the goddess panel's shengqi page (ShengqiLogic, shengqi in goddesspanel.json; bound alone: the panel's show stops
+        // at the bag): the server's xilian baodi answer redraws its baodi bubble (updatebaodi, which nothing subscribed);
         // with no artifact chosen the bubble hides
         class ShengqiPage : ShengqiLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
         }
 
-        static UnityEngine.GameObject Page()
+        static UnityEngine.GameObject Page(out UnityEngine.GameObject view)
         {
-            var root = LineupView.Node(null, "shengqi_page");
-            LineupView.Node(root, "Main/ShengqiListView/Image/Scroll View/Grid").AddComponent<UnityEngine.UI.List>();
-            var view = LineupView.Node(root, "ShengDian_ditu/ShengQiView");
-            LineupView.Node(view, "ExpView/Scroll View/Grid").AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(view, "shengqiview_image").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(view, "touch_area");
-            LineupView.Node(view, "baodi/pao");
-            return root;
+            view = LineupView.Load("goddesspanel.json");
+            return LineupView.Find(view, "shengqi");
         }
 
         [Fact]
@@ -109,7 +103,8 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            var root = Page();
+            UnityEngine.GameObject view;
+            var root = Page(out view);
             var pao = LineupView.Find(root, "pao");
             var page = new ShengqiPage();
             try
@@ -125,7 +120,7 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                UnityEngine.Object.DestroyImmediate(view);
             }
         }
 
@@ -141,7 +136,8 @@ namespace Tests.Features
             var notice_go = LineupView.Notice();
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
-            var root = Page();
+            UnityEngine.GameObject view;
+            var root = Page(out view);
             var page = new ShengqiPage();
             try
             {
@@ -163,7 +159,7 @@ namespace Tests.Features
             {
                 PluginMM.role.model.role = role;
                 LineupView.NoticeBack(notice_go);
-                UnityEngine.Object.DestroyImmediate(root);
+                UnityEngine.Object.DestroyImmediate(view);
             }
         }
 
@@ -181,10 +177,8 @@ namespace Tests.Features
             foreach (entity.EquipSQBase item in DB.EquipSQBaseList)
                 if (!DB.EquipBaseMap.HasKey(item.id))
                     DB.EquipBaseMap.Add(item.id, item);
-            if (!DB.GoddessTempleMap.HasKey(701))
-                DB.GoddessTempleMap.Add(701, new entity.GoddessTemple { id = 701 });
-            var shenqi_base = new entity.ShenqiBase { id = 1, shenqi_sort_id = 1, equip_id = 10801001, equip_num = 1 };
-            DB.ShenqiBaseList.Add(shenqi_base);
+            foreach (string table in new[] { "GoddessTemple", "ShenqiBase" }) // temple 701, the artifacts of believe sort 1
+                DB.ParseAndInitCsvData(table, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character { level = 1 };
             LineupView.OpenFuncs(174);
@@ -218,7 +212,6 @@ namespace Tests.Features
             finally
             {
                 LineupView.Hide(go);
-                DB.ShenqiBaseList.Remove(shenqi_base);
                 LineupView.OpenFuncs();
                 PluginMM.role.model.role = role;
             }
