@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using Xunit;
 
@@ -28,33 +29,25 @@ namespace Tests.Features
             Assert.Equal(ObjCampType.Friend, PluginMM.subline.GetCamp(monster, boss));
         }
 
-        // the play panel's subline page (WanfaSublineLogic) on the children its code looks up: a counters update from
-        // the server (M2C_COUNTER_UPDATE, handed on as decoded: its field names are hidden strings) redraws the
+        // the play panel's subline page (WanfaSublineLogic, subline_logic in wanfamainpanel.json; its total rewards'
+        // counter from the stand-in ActiveBase row 1): a counters update from the server (M2C_COUNTER_UPDATE, handed on as decoded: its field names are hidden strings) redraws the
         // subline's remaining rewards (OnCountersChange, which nothing subscribed to the counters' CountersChangeEvent)
         [Fact]
         public void CountersUpdateRedrawsTheSublinePagesRemainingRewards()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
-            if (!DB.ActiveBaseMap.HasKey(1))
-                DB.ActiveBaseMap.Add(1, new entity.ActiveBase { id = 1, counter_id = 9901 }); // the subline's total rewards
-            var root = LineupView.Node(null, "subline_page");
-            LineupView.Node(root, "ctrl/title/btn_add").AddComponent<UnityEngine.UI.Button>();
-            LineupView.Node(root, "ctrl/title/btn_more");
-            LineupView.Node(root, "ctrl/title/double_reward").AddComponent<UnityEngine.UI.Text>();
-            var remain = LineupView.Node(root, "ctrl/title/btn_result/text").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "ctrl/sr").AddComponent<UnityEngine.UI.ScrollRect>();
-            var item = LineupView.Node(root, "ctrl/sr/list/item"); // the list's item prototype
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            item.SetActive(false);
-            item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>().item_proto_id = "item";
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("ActiveBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ActiveBase.xml")));
+            var root = LineupView.Load("wanfamainpanel.json");
+            var go = LineupView.Find(root, "subline_logic");
+            var remain = go.transform.Find("ctrl/title/btn_result/text").GetComponent<UnityEngine.UI.Text>();
             var page = new WanfaSublineLogic();
             try
             {
-                LineupView.Bind(page, root);
-                root.SetActive(true);
+                LineupView.Bind(page, go);
+                go.SetActive(true);
                 Assert.Equal(Lang.GetString("wanfa_subline_char_result_remain", 0u), remain.text);
                 var counter = new PackCounters.counter { base_id = 9901, count = 1, now_storeup_count = 3 };
                 var msg = new PackCounters.M2C_COUNTER_UPDATE();
@@ -64,7 +57,7 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
                 PluginMM.counter.model.counters.Remove(9901);
                 PluginMM.role.model.role = role;
             }
