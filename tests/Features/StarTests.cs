@@ -171,8 +171,9 @@ namespace Tests.Features
             }
         }
 
-        // the star page (StarLogic, no view: the children its code looks up) asks to light a star as its box is tapped;
-        // the answer (M2C_STAR_UPGRADE_SUC) never redrew it (onResp never heard OnStarUpResp)
+        // the star page (StarLogic, starLogic in tollgatemainpanel.json) asks to light a star as its box is tapped; the
+        // answer (M2C_STAR_UPGRADE_SUC) never redrew it (onResp never heard OnStarUpResp). The constellation's box and its
+        // stars are named only by hidden strings (StarBox's paths): the view leaves them out and the test adds them
         class StarPage : StarLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -183,40 +184,35 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             LoadTables();
-            LineupView.Ready();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network();
-            var root = LineupView.Node(null, "star_page");
-            var box = LineupView.Node(root, "bg/starBox/" + StarBox.PathPrefix + "1001001");
+            var root = LineupView.Load("tollgatemainpanel.json");
+            var go = LineupView.Find(root, "starLogic");
+            var box = LineupView.Node(LineupView.Find(go, "starBox"), StarBox.PathPrefix + "1001001");
             box.AddComponent<UnityEngine.UI.Button>();
             for (int i = 1; i <= 2; i++)
             {
                 LineupView.Node(box, StarBox.PathItem + i + "/" + StarBox.PathPer);
                 LineupView.Node(box, StarBox.PathItem + i + "/" + StarBox.PathPoi);
             }
-            var num = LineupView.Node(root, "lbl_starnum").AddComponent<UnityEngine.UI.Text>();
-            num.text = "{0}";
-            foreach (var name in new[] { "lbl_title", "lbl_attr", "AttrDevelop/info" })
-                LineupView.Node(root, name).AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "AttrDevelop/Button");
-            LineupView.Node(root, "AttrBase/effect");
+            var num = LineupView.Find(go, "lbl_starnum").GetComponent<UnityEngine.UI.Text>();
             var page = new StarPage();
             try
             {
                 Recv(1, 5);
-                page.BindTo(root);
-                root.SetActive(true);
+                page.BindTo(go);
+                go.SetActive(true);
                 Assert.Equal("5", num.text);
-                LineupView.Click(root, StarBox.PathPrefix + "1001001"); // C2M_STAR_UPGRADE
+                LineupView.Click(go, StarBox.PathPrefix + "1001001"); // C2M_STAR_UPGRADE
                 // its field names only hidden strings hold: handed on as decoded
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_STAR_UPGRADE_SUC, new M2C_STAR_UPGRADE_SUC { id = 1, star_num = 3 }));
                 Assert.Equal("3", num.text);
             }
             finally
             {
-                root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
+                go.SetActive(false);
+                LineupView.Hide(root);
                 PluginApp.network = network;
             }
         }
