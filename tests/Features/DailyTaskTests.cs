@@ -169,9 +169,8 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             GoddessPartyTests.LoadItems(repo);
-            string table = System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "DailyTaskBase.xml"));
             DB.DailyTaskBaseMap.Clear();
-            DB.ParseAndInitCsvData("DailyTaskBase", table.TrimEnd() + "\n149,1,149,1,1,task 149,find it,10,{},10,0,0,0,3,42,0,19,999,1,\n");
+            DB.ParseAndInitCsvData("DailyTaskBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "DailyTaskBase.xml"))); // its task 149
             var model = PluginMM.dailytask.model;
             model.sort_type = 2;
             model.maoxian_info = new damaoxianInfo { pos = 0, shaizi_type = 1, times = 1, reward_rate = 1, events = new List<damaoxianEvent>() };
@@ -193,8 +192,6 @@ namespace Tests.Features
                 model.TaskList.Clear();
                 model.maoxian_info = null;
                 model.sort_type = 0;
-                DB.DailyTaskBaseMap.Clear();
-                DB.ParseAndInitCsvData("DailyTaskBase", table);
             }
         }
     }
