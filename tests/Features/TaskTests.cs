@@ -168,8 +168,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.ParseAndInitCsvData("NpcBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "NpcBase.xml")));
-            if (!DB.EquipBaseMap.HasKey(29441))
-                DB.EquipBaseMap.Add(29441, new entity.EquipDJBase { id = 29441, equip_sort_id = 2201, title = "stone", quality = 1, pic_id = 1 }); // (the caches have no removal)
+            GoddessPartyTests.LoadItems(repo); // the reward, the stand-in potion 21010101
             var panel = new NpcTalkPanel();
             var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
             typeof(NpcTalkPanel).GetField("_npc_base", flags).SetValue(panel, DB.NpcBaseMap[10073]); // as its Dialog sets them
@@ -178,7 +177,7 @@ namespace Tests.Features
             var go = LineupView.Show("npctalkpanel.json", panel);
             try
             {
-                panel.Dialog(DB.NpcBaseMap[10073], "take these", AutoPlayControl.TalkType.Npc, null, null, new List<entity.EquipItem> { new entity.EquipItem { equip_id = 29441, stack_num = 5 } }, null);
+                panel.Dialog(DB.NpcBaseMap[10073], "take these", AutoPlayControl.TalkType.Npc, null, null, new List<entity.EquipItem> { new entity.EquipItem { equip_id = 21010101, stack_num = 5 } }, null);
                 var row = LineupView.Find(go, "reward_list").transform.GetChild(1);
                 Assert.Equal("5", row.Find("item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
             }
