@@ -277,8 +277,8 @@ namespace Tests.Features
             }
         }
 
-        // GangLogPanel (opened from the member page's hidden tab; built here with the children its code looks up) asks
-        // for its log and redraws on the answer (its handler was never subscribed)
+        // GangLogPanel (its shipped view; opened from the member page's hidden tab) asks for its log and redraws on the
+        // answer (its handler was never subscribed)
         [Fact]
         public void LogAnswerFillsTheShownLogPanel()
         {
@@ -286,21 +286,10 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            LineupView.Ready();
-            var root = LineupView.Node(null, "panel");
-            root.SetActive(false);
-            var item = LineupView.Node(root, "vllog/loglist/item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(item, "label").AddComponent<UnityEngine.UI.Text>();
-            var time = LineupView.Node(item, "time").AddComponent<UnityEngine.UI.Text>();
-            var list = LineupView.Node(root, "vllog/loglist").AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "item";
-            list.list_uni_id = "gang_log_list";
-            LineupView.Node(root, "lbltitle").AddComponent<UnityEngine.UI.Text>();
             var panel = new GangLogPanel();
             panel.logtype = 2;
-            LineupView.Bind(panel, root);
-            root.SetActive(true);
+            var root = LineupView.Show("ganglogpanel.json", panel);
+            var list = LineupView.Find(root, "loglist").GetComponent<UnityEngine.UI.List>();
             try
             {
                 Assert.Equal(0, list.ItemCount);
@@ -313,14 +302,13 @@ namespace Tests.Features
             }
             finally
             {
-                root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
                 PluginApp.network = network;
             }
         }
 
-        // the gang chat panel (opened by the member page's `Btn_Join`; the page the gang panel's init hides), on the
-        // children its code looks up: the server's count of free sends left redraws its cost (OnGangCmdFreeLeftUpdate;
+        // the gang chat panel (its shipped view; opened by the member page's `Btn_Join`, the page the gang panel's init
+        // hides): the server's count of free sends left redraws its cost (OnGangCmdFreeLeftUpdate;
         // never subscribed; the message's field is hidden, so it goes to the handler undecoded)
         [Fact]
         public void ChatPanelRedrawsItsCostOnTheFreeSendsLeft()
@@ -328,16 +316,8 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             var model = PluginMM.gang.model;
             model.gang_cmd_free_left = 0;
-            LineupView.Ready();
-            var root = LineupView.Node(null, "gang_chat");
-            root.SetActive(false);
-            LineupView.Node(root, "list/list_facelist");
-            LineupView.Node(root, "zi_number_2").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "input").AddComponent<UnityEngine.UI.InputField>();
-            var cost = LineupView.Node(root, "img_gold").AddComponent<UnityEngine.UI.Text>();
-            var panel = new GangChatPanel();
-            LineupView.Bind(panel, root);
-            root.SetActive(true);
+            var root = LineupView.Show("gangchatpanel.json", new GangChatPanel());
+            var cost = LineupView.Find(root, "img_gold").GetComponent<UnityEngine.UI.Text>();
             try
             {
                 string priced = cost.text; // no free send left: the price
@@ -349,8 +329,7 @@ namespace Tests.Features
             finally
             {
                 model.gang_cmd_free_left = 0;
-                root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
             }
         }
 
@@ -456,47 +435,26 @@ namespace Tests.Features
             }
         }
 
-        // The gang zhudian's donate panel (GangDonatemoneyPanel, no view: the children its code looks up) sends
-        // C2B_GANG_DONATE on `btn`; the answer raises OnDoanteResp with the old and new exp, which the panel never heard:
-        // its exp bar stayed as it was until reopened.
-        class DonatePanel : GangDonatemoneyPanel
-        {
-            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
-        }
-
+        // The gang zhudian's donate panel (GangDonatemoneyPanel, its shipped view; the donate token 21011401 in EquipDJBase,
+        // the gold donations' VipBase rows) sends C2B_GANG_DONATE on `btn`; the answer raises OnDoanteResp with the old and
+        // new exp, which the panel never heard: its exp bar stayed as it was until reopened.
         [Fact]
         public void DonatePanelMovesItsExpBarOnTheDonateAnswer()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            MatchEggTests.LoadVipTable();
+            MatchEggTests.LoadVipTable(); // the gold donations: vip funcs 9, 18, 19
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory));
             var gang = PluginMM.gang.model.GangInfo;
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             PluginMM.gang.model.GangInfo = new entity.Gang { exp = 5, upgrade_exp = 100 };
-            DB.EquipBaseMap[21011401] = new entity.EquipDJBase { id = 21011401, function_value2 = new System.Collections.Hashtable() };
-            var root = LineupView.Node(null, "donate");
-            var slider = LineupView.Node(root, "panel/cur_exp_bar/cur_exp_bar").AddComponent<UnityEngine.UI.ClipSlider>();
-            LineupView.Node(root, "panel/cur_exp_bar/exp_value").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "left/item_list/item1/inputctrl").AddComponent<UnityEngine.UI.NumberInput>();
-            LineupView.Node(root, "left/item_list/item1/btn").AddComponent<UnityEngine.UI.Button>();
-            LineupView.Node(root, "left/item_list/item1/money_num").AddComponent<UnityEngine.UI.Text>();
-            var box = LineupView.Node(root, "left/item_list/item1/equipbox");
-            LineupView.Node(box, "item_icon").AddComponent<UnityEngine.UI.Image>();
-            LineupView.Node(box, "item_stack_num").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(box, "LvText").AddComponent<UnityEngine.UI.Text>();
-            for (int i = 2; i <= 4; i++) // the gold donations: vip funcs 9, 18, 19 and their counters 35..37
-            {
-                LineupView.Node(root, "left/item_list/item" + i + "/btn/value").AddComponent<UnityEngine.UI.Text>();
-                LineupView.Node(root, "left/item_list/item" + i + "/btn").AddComponent<UnityEngine.UI.Button>();
-                LineupView.Node(root, "left/item_list/item" + i + "/money_num").AddComponent<UnityEngine.UI.Text>();
-                DB.VipBaseList.Add(new entity.VipBase { level = 0, func_id = new[] { 9, 18, 19 }[i - 2], value2 = new System.Collections.Hashtable() });
-                PluginMM.counter.model.counters[(uint)(33 + i)] = new PackCounters.counter { base_id = (uint)(33 + i), count = 0, now_storeup_count = 0 };
-            }
-            typeof(VipControl).GetField("_vip_dict", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(PluginMM.vip, null);
-            var panel = new DonatePanel();
+            for (uint c = 35; c <= 37; c++) // the gold donations' counters
+                PluginMM.counter.model.counters[c] = new PackCounters.counter { base_id = c, count = 0, now_storeup_count = 0 };
+            UnityEngine.GameObject root = null;
             try
             {
-                panel.BindTo(root);
+                root = LineupView.Show("gangdonatemoneypanel.json", new GangDonatemoneyPanel());
+                var slider = root.transform.Find("panel/cur_exp_bar/cur_exp_bar").GetComponent<UnityEngine.UI.ClipSlider>();
                 Assert.Equal(0.05f, slider.Value); // the gang's exp as the panel shows
                 var msg = new M2C_GANG_DONATE { donate_type = 0, donate_num = 1, real_donate_num = 1, old_exp = 50, now_exp = 60 };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_GANG_DONATE, msg)); // decoded: its field names are hidden
@@ -504,11 +462,9 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
-                DB.EquipBaseMap.Remove(21011401);
+                LineupView.Hide(root);
                 for (uint c = 35; c <= 37; c++)
                     PluginMM.counter.model.counters.Remove(c);
-                MatchEggTests.LoadVipTable();
                 PluginMM.gang.model.GangInfo = gang;
                 PluginMM.role.model.role = role;
             }
@@ -552,55 +508,37 @@ namespace Tests.Features
             }
         }
 
-        // The gang's apply check panel (GangApplyCheckPanel, no view: the children its code looks up) sends
+        // The gang's apply check panel (GangApplyCheckPanel, its shipped view; the member page's `Btn_CheckApply`) sends
         // C2B_GANG_APPLY_DENY_ALL on `btn_reject`; the answer clears the apply list and raises OnGangInfoUpdata, which
         // the panel never heard: the refused applicants stayed listed until reopened.
-        class ApplyCheckPanel : GangApplyCheckPanel
-        {
-            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
-        }
-
         [Fact]
         public void ApplyCheckPanelEmptiesItsListOnTheRejectAllAnswer()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
             var model = PluginMM.gang.model;
+            var gang = model.GangInfo;
+            model.GangInfo = new entity.Gang();
             model.ApplyList.Add(new entity.GangJoinApply { cid = 7, nick = "bob" });
-            var root = LineupView.Node(null, "apply_check");
-            LineupView.Node(root, "add_checkbox").AddComponent<UnityEngine.UI.Toggle>();
-            var item = LineupView.Node(root, "ApplyList/item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            foreach (string name in new[] { "name", "strength_value" })
-                LineupView.Node(item, name).AddComponent<UnityEngine.UI.Text>();
-            foreach (string name in new[] { "photo", "sex", "icon", "btn_swich" })
-                LineupView.Node(item, name).AddComponent<UnityEngine.UI.Image>();
-            item.SetActive(false);
-            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "item";
-            list.list_uni_id = "gang_apply_list"; // its freed rows go back to this list only
+            UnityEngine.GameObject root = null;
             try
             {
-                new ApplyCheckPanel().BindTo(root);
+                root = LineupView.Show("gangapplycheckpanel.json", new GangApplyCheckPanel());
+                var list = LineupView.Find(root, "ApplyList").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, list.ItemCount);
                 LineupView.Dispatch(B2C_GANG_APPLY_DENY_ALL.GetPBMsgInfo(), new B2C_GANG_APPLY_DENY_ALL(), OpCodes_S2C.B2C_GANG_APPLY_DENY_ALL);
                 Assert.Equal(0, list.ItemCount);
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
                 model.ApplyList.Clear();
+                model.GangInfo = gang;
             }
         }
 
-        // The gang panel's member page (GangMemberLogic, no view: the children its code looks up) sends
+        // The gang panel's member page (GangMemberLogic, its node m_members in the gang panel's view) sends
         // C2B_GANG_JIREN_APPLY on `Btn_JiRenLeader`; the answer marks the request made and raises OnGangInfoUpdata, which
         // the page never heard: its `Btn_JiRen` stayed pressable until reopened.
-        class MemberPage : GangMemberLogic
-        {
-            public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
-        }
-
         [Fact]
         public void MemberPageLocksTheJirenButtonOnItsAnswer()
         {
@@ -613,20 +551,13 @@ namespace Tests.Features
             var members = model.GangMembers;
             model.GangMembers = new List<entity.GangMember>();
             model.haveclickjiren = false;
-            var root = LineupView.Node(null, "members");
-            var item = LineupView.Node(root, "Panel_Menber/Panel_Scroll/item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            item.SetActive(false);
-            var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "item";
-            list.list_uni_id = "gang_member_list";
-            LineupView.Node(root, "Obj_MemberNum").AddComponent<UnityEngine.UI.Text>();
-            var jiren = LineupView.Node(root, "Panel_Bot/Btn_JiRen").AddComponent<UnityEngine.UI.Button>();
-            LineupView.Node(root, "Panel_Bot/Btn_CheckApply");
-            LineupView.Node(root, "Panel_Bot/Btn_Join");
+            var root = LineupView.Load("gangpanel.json");
+            var page = LineupView.Find(root, "m_members");
+            page.SetActive(true); // as the gang panel's member tab shows it
+            var jiren = LineupView.Find(page, "Btn_JiRen").GetComponent<UnityEngine.UI.Button>();
             try
             {
-                new MemberPage().BindTo(root);
+                LineupView.Bind(new GangMemberLogic(), page);
                 Assert.True(jiren.interactable);
                 var msg = new B2C_GANG_JIREN_APPLY { oldleader_nick = "boss", newleader_cid = 7 };
                 LineupView.Dispatch(B2C_GANG_JIREN_APPLY.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_GANG_JIREN_APPLY);
@@ -634,7 +565,7 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
                 model.GangInfo = gang;
                 model.RoleGangInfo = null;
                 model.GangMembers = members;
