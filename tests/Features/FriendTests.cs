@@ -157,6 +157,35 @@ namespace Tests.Features
             }
         }
 
+        // the friend panel's family and lovers tabs (its view's `jiazu` and `lovers`) show only with their functions
+        // open (100 and 130): with the family's alone open the lovers tab hides as the panel shows
+        [Fact]
+        public void FriendPanelShowsTheFamilyAndLoversTabsByTheirFunctions()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character { level = 1 }; // the open functions' level condition
+            UnityEngine.GameObject go = null;
+            try
+            {
+                LineupView.OpenFuncs(100);
+                go = LineupView.Show("friendpanel.json", new FriendPanel());
+                UnityEngine.StandInLoop.Frame(0.02f); // its tab group starts: the panel sets its tabs
+                Assert.True(LineupView.Find(go, "jiazu").activeSelf);
+                Assert.False(LineupView.Find(go, "lovers").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.func_open.model.OnRestart();
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
+
         // the blacklist panel (FriendBlackPanel; the friend page's button that opens it only a hidden string names), built
         // from its view, redraws on the blacklist's update (its handler was never subscribed): a role the server
         // blacklists (B2C_FRIEND_BLACK_ADD) shows, and leaves once the server confirms its removal (B2C_FRIEND_BLACK_DELETE)
