@@ -57,8 +57,7 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
-            string table = System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ActiveBase.xml"));
-            DB.ParseAndInitCsvData("ActiveBase", table.TrimEnd() + "\n110,110,wedding,5,0,0,1,1,1,0,help 110,rewards 110,time 110,,0,0,0\n");
+            DB.ParseAndInitCsvData("ActiveBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ActiveBase.xml")));
             var role_model = PluginMM.role.model;
             var role = role_model.role;
             var network = PluginApp.network;
@@ -86,39 +85,33 @@ namespace Tests.Features
                 role_model.role = role;
                 PluginMM.wedding.model.orderlist.Clear();
                 PluginApp.network = network;
-                DB.ParseAndInitCsvData("ActiveBase", table);
             }
         }
 
-        // the play's bless panel (WanfaBlessPanel): its free bless button (Task_Btn) asks for the bless and the answer
-        // (M2C_ACTIVE_BLESS_BLESS) redraws it, the button giving way to the buff icon (updateview, which nothing
-        // subscribed to the model's OnBlessUpdate); no run opens it: no WanfaBlessing table ships
+        // the play's bless panel (WanfaBlessPanel, its shipped view; the fuzhan's WanfaBlessing row): its free bless button
+        // (Task_Btn) asks for the bless and the answer (M2C_ACTIVE_BLESS_BLESS) redraws it, the button giving way to the buff
+        // icon (updateview, which nothing subscribed to the model's OnBlessUpdate)
         [Fact]
         public void BlessAnswerRedrawsTheBlessPanel()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("WanfaBlessing", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "WanfaBlessing.xml")));
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
-            DB.WanfaBlessingMap.Add(9001, new entity.WanfaBlessing { id = 9001, title = "bless" });
-            var root = LineupView.Node(null, "wanfablesspanel");
-            foreach (string n in new[] { "Title", "Buff_Name", "NotOpen/Buff_Name", "NotOpen/Buff_New", "Valid/Buff_Name", "Valid/Buff_New", "Valid/buttons/Label" })
-                LineupView.Node(root, n).AddComponent<UnityEngine.UI.Text>();
-            foreach (string n in new[] { "NotOpen/Task_Btn", "NotOpen/BuffIcon", "Valid/Task_BtnTwo", "Valid/BuffIcon", "Valid/buttons/Item_Normal" })
-                LineupView.Node(root, n);
-            root.SetActive(false);
             var panel = new WanfaBlessPanel();
-            panel.wanfa_id = 9001;
+            panel.wanfa_id = WanFaBlessDef.Fuzhan;
+            UnityEngine.GameObject root = null;
             try
             {
-                LineupView.Bind(panel, root);
-                root.SetActive(true);
+                root = LineupView.Show("wanfablesspanel.json", panel);
+                Assert.Equal("fuzhan bless", LineupView.Find(root, "Title").GetComponent<UnityEngine.UI.Text>().text);
                 var btn = LineupView.Find(root, "Task_Btn");
                 Assert.True(btn.activeSelf);
-                var b = new PackActive.bless { id = 9001, free = 1, expire = int.MaxValue };
+                var b = new PackActive.bless { id = WanFaBlessDef.Fuzhan, free = 1, expire = int.MaxValue };
                 var msg = new PackActive.M2C_ACTIVE_BLESS_BLESS { data = new PackActive.M2C_ACTIVE_BLESS_GET { blesses = new System.Collections.Generic.List<PackActive.bless> { b } } };
                 // handed on as decoded: the message's field names are hidden strings, the codec cannot encode them
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_ACTIVE_BLESS_BLESS, msg));
@@ -127,10 +120,10 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
-                DB.WanfaBlessingMap.Clear();
+                LineupView.Hide(root);
                 PluginMM.wanfa.model.blessList = null;
                 PluginMM.role.model.role = role;
+                PluginApp.network = network;
             }
         }
     }

@@ -625,30 +625,23 @@ namespace Tests.Features
             }
         }
 
-        // the fengbei worship panel (Fengbei_mobaiPanel, no view: the children its code looks up) asks for the top role's
-        // info (C2B_TOPLIST_CENTER_FC_MONUMENT) as it shows; its answer (OnGetFirstInfo, which nothing subscribed) now
-        // fills the role's text
+        // the fengbei worship panel (Fengbei_mobaiPanel, its shipped view) asks for the top role's info
+        // (C2B_TOPLIST_CENTER_FC_MONUMENT) as it shows; its answer (OnGetFirstInfo, which nothing subscribed) now fills
+        // the role's text
         [Fact]
         public void MobaiPanelDrawsTheTopRolesInfoOnItsAnswer()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var counters = PluginMM.counter.model.counters;
             counters[74] = new PackCounters.counter { base_id = 74, count = 0, now_storeup_count = 1 };
-            var root = LineupView.Node(null, "fengbei_mobaipanel");
-            LineupView.Node(root, "TopZhuren/Image_Bg/RawImage_Role").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(root, "TopZhuren/Image_Bg/Panel_RawImage");
-            LineupView.Node(root, "TopZhuren/BtnGroup/Btn_Ok").AddComponent<UnityEngine.UI.Button>();
-            var text = LineupView.Node(root, "TopZhuren/BtnGroup/Image_BtnBg/text3").AddComponent<UnityEngine.UI.Text>();
-            root.SetActive(false);
-            var panel = new Fengbei_mobaiPanel();
+            UnityEngine.GameObject root = null;
             try
             {
-                LineupView.Bind(panel, root);
-                root.SetActive(true);
+                root = LineupView.Show("fengbei_mobaipanel.json", new Fengbei_mobaiPanel());
+                var text = LineupView.Find(root, "text3").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("", text.text);
                 Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_TOPLIST_CENTER_FC_MONUMENT, true,
                     new System.Collections.Hashtable { { "prof", 1 }, { "family_name", "" } }));
@@ -656,7 +649,7 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
                 counters.Remove(74);
                 PluginApp.network = network;
             }
