@@ -89,8 +89,8 @@ namespace Tests.Features
             }
         }
 
-        // The storage page (a tab of the gang panel that only hidden strings open; built here with the children its code
-        // looks up) asks for the storage at its start and redraws on the answer (its handler was never subscribed): a
+        // The storage page (GangStorageLogic on the gang panel's view's m_storage; a tab that only hidden strings open)
+        // asks for the storage at its start and redraws on the answer (its handler was never subscribed): a
         // page counted larger than the items held shows the "more" button
         [Fact]
         public void StorageAnswerRedrawsTheShownStoragePage()
@@ -102,24 +102,12 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var member = PluginMM.gang.model.RoleGangInfo;
             PluginMM.gang.model.RoleGangInfo = new entity.GangMember { gang_job = 1 };
-            LineupView.Ready();
-            var root = LineupView.Node(null, "panel");
-            root.SetActive(false);
-            var list = LineupView.Node(root, "list_storage").AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(root, "list_storage/item");
-            list.item_proto_id = "item";
-            list.list_uni_id = "gang_storage_list";
-            var group = LineupView.Node(root, "Toggle").AddComponent<UnityEngine.UI.ToggleGroup>();
-            LineupView.Node(root, "Toggle/toggle1").AddComponent<UnityEngine.UI.Toggle>().group = group;
-            foreach (string name in new[] { "GangBuild", "BtnUpLev", "BtnSell", "BtnGo", "text_empty" })
-                LineupView.Node(root, name);
-            LineupView.Node(root, "text_count").AddComponent<UnityEngine.UI.Text>();
-            var panel = new GangStorageLogic();
-            LineupView.Bind(panel, root);
-            root.SetActive(true);
+            var go = LineupView.Load("gangpanel.json");
+            var root = LineupView.Find(go, "m_storage");
             var more = LineupView.Find(root, "GangBuild");
             try
             {
+                LineupView.Bind(new GangStorageLogic(), root);
                 Assert.False(more.activeSelf);
                 var msg = new B2C_GANG_STORAGE_GET();
                 msg.total_count = 12;
@@ -135,8 +123,7 @@ namespace Tests.Features
             }
             finally
             {
-                root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.gang.model.RoleGangInfo = member;
                 model.ClearStorage();
@@ -152,8 +139,11 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
-            if (!DB.EquipBaseMap.HasKey(10019401))
-                DB.EquipBaseMap.Add(10019401, new entity.EquipZBBase { id = 10019401, equip_sort_id = 1001, prof = 1, title = "sword", quality = 1 }); // (the caches have no removal)
+            DB.EquipZBBaseList.Clear(); // the weapon of profession 1 (100110041), mapped as DB.PostLoad_EnterGame maps it
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
             LineupView.Ready();
             var model = PluginMM.gangstorage.model;
             var network = PluginApp.network;
@@ -173,7 +163,7 @@ namespace Tests.Features
                 var msg = new B2C_GANG_STORAGE_GET();
                 msg.total_count = 1;
                 msg.gang_storages = new List<PackGangStorage.GangStorageInfo> { new PackGangStorage.GangStorageInfo {
-                    id = 1, cid = 2, equip_id = 10019401, exp = 0, equip_json = "{\"id\":5}", nick = "Bob", quality = 1, rank_weight = 0 } };
+                    id = 1, cid = 2, equip_id = 100110041, exp = 0, equip_json = "{\"id\":5}", nick = "Bob", quality = 1, rank_weight = 0 } };
                 msg.gang_size = 200;
                 msg.member_size = 20;
                 msg.count = 1;
