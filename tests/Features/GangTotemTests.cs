@@ -216,9 +216,9 @@ namespace Tests.Features
             }
         }
 
-        // GangTutenglistPanel's info page (opened from the totem page's btn_guz once a totem is registered; the register
-        // state only hidden fields carry, so built here with the children its code looks up) asks for the register
-        // details and redraws on the answer (its handlers were never subscribed)
+        // GangTutenglistPanel's info page (its shipped view; opened from the totem page's btn_guz once a totem is
+        // registered, a state only hidden fields carry) asks for the register details and redraws on the answer (its
+        // handlers were never subscribed)
         [Fact]
         public void RegisterDetailAnswerRedrawsTheShownInfoPage()
         {
@@ -232,29 +232,11 @@ namespace Tests.Features
                 PluginMM.role.model.role = new entity.Character();
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
             model.tutenglist = new List<entity.GangTotem> { new entity.GangTotem { type_id = 1, open_level = 0 } };
-            LineupView.Ready();
-            var root = LineupView.Node(null, "panel");
-            root.SetActive(false);
-            LineupView.Node(root, "MenuList/Toggle1").AddComponent<UnityEngine.UI.Toggle>();
-            var top = LineupView.Node(root, "GangTutengPanel.Content/Toplist");
-            var item = LineupView.Node(top, "TopsList/item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(item, "TextRank/ItemTitle").AddComponent<UnityEngine.UI.Image>();
-            foreach (string name in new[] { "TextRank", "TextName", "TextGangMasterName", "TextValue" })
-            {
-                LineupView.Node(item, name).AddComponent<UnityEngine.UI.Text>();
-                LineupView.Node(top, "Title/" + name).AddComponent<UnityEngine.UI.Text>();
-            }
-            var list = LineupView.Node(top, "TopsList").AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "item";
-            list.list_uni_id = "gang_totem_list";
-            LineupView.Node(top, "TextZero").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "GangTutengPanel.Content/TextGetValue").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "GangTutengPanel.Content/Info");
             var panel = new GangTutenglistPanel();
             panel.curpagetype = GangTutenglistPanel.InfoType;
-            LineupView.Bind(panel, root);
-            root.SetActive(true);
+            var root = LineupView.Show("gangtutenglistpanel.json", panel);
+            var top = LineupView.Find(root, "Toplist");
+            var list = LineupView.Find(top, "TopsList").GetComponent<UnityEngine.UI.List>();
             try
             {
                 Assert.True(LineupView.Find(top, "TextZero").activeSelf); // no details yet
@@ -269,8 +251,7 @@ namespace Tests.Features
             }
             finally
             {
-                root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
                 PluginApp.network = network;
                 PluginMM.role.model.role = role;
                 model.tutenglist = null;
