@@ -65,13 +65,11 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             var logs = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => logs.Add(text);
-            var go = new UnityEngine.GameObject("slavepanel"); // its shipped view is this bare root
-            go.SetActive(false);
+            UnityEngine.GameObject go = null;
             UnityEngine.Application.logMessageReceived += on_log;
             try
             {
-                LineupView.Bind(new SlavePanel(), go);
-                go.SetActive(true); // as MyPanel2's show places it: OnInit runs (its exception logged)
+                go = LineupView.Show("slavepanel.json", new SlavePanel(), true); // its shipped bare root: OnInit runs (its exception logged)
                 var msg = new M2C_SLAVE_GET_SLAVE_INFO();
                 msg.slave_info = Info();
                 int opcode = (int)OpCodes_S2C.M2C_SLAVE_GET_SLAVE_INFO;
@@ -86,45 +84,22 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                UnityEngine.Object.DestroyImmediate(go);
+                LineupView.Hide(go);
             }
         }
 
-        // a slave sub-panel bound to a root holding the children its code looks up, its list's row prototype first
-        static UnityEngine.GameObject Bound(mygui2.UILogic panel, string list, string[] rows, string[] art, string[] nodes)
-        {
-            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
-            var root = LineupView.Node(null, "panel");
-            root.SetActive(false);
-            var item = LineupView.Node(LineupView.Node(root, list), "item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            var proto = LineupView.Node(root, list).AddComponent<UnityEngine.UI.List>();
-            proto.item_proto_id = "item";
-            proto.list_uni_id = list;
-            foreach (string row in rows)
-                LineupView.Node(item, row).AddComponent<UnityEngine.UI.Text>();
-            foreach (string row in art)
-                LineupView.Node(item, row).AddComponent<UnityEngine.UI.ArtText>();
-            foreach (string node in nodes)
-                LineupView.Node(node.StartsWith("img/") ? root : item, node);
-            LineupView.Bind(panel, root);
-            root.SetActive(true); // as MyPanel2's show places it: OnInit asks for its list, OnShow draws what the model has
-            return root;
-        }
-
-        // SlaveGetPanel and SlaveHelpPanel (opened from SlavePanel's hidden click ids) ask for their lists in OnInit; their
-        // handlers of the answers were never subscribed: the losers (M2C_SLAVE_GET_MY_LOSER) and gang members
-        // (M2C_SLAVE_GET_GANG_MEMBER) now fill the shown panels' lists
+        // SlaveGetPanel and SlaveHelpPanel (their shipped views; opened from SlavePanel's hidden click ids) ask for their
+        // lists in OnInit; their handlers of the answers were never subscribed: the losers (M2C_SLAVE_GET_MY_LOSER) and
+        // gang members (M2C_SLAVE_GET_GANG_MEMBER) now fill the shown panels' lists
         [Fact]
         public void GetAndHelpPanelsDrawTheAnsweredLists()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            var get = Bound(new SlaveGetPanel(), "items", new[] { "cell/name", "gang_title", "safe_desc" }, new[] { "fightcapacitybg/num" },
-                new[] { "cell/box", "cell/one", "cell/two", "btn_get", "safe", "img/helti_left", "img/helti_butt" });
-            var help = Bound(new SlaveHelpPanel(), "attackList", new[] { "txtName", "title" }, new[] { "txt_rank" },
-                new[] { "btnLookBaseInfo", "boyu_yuanzhang", "boyu_dizi1", "boyu_dizi2", "btnHelpBattle" });
+            var role = PluginMM.role.model.role;
+            var get = LineupView.Show("slavegetpanel.json", new SlaveGetPanel());
+            var help = LineupView.Show("slavehelppanel.json", new SlaveHelpPanel());
             try
             {
                 Assert.True(LineupView.Find(get, "helti_left").activeSelf); // no loser yet
@@ -161,6 +136,7 @@ namespace Tests.Features
             {
                 UnityEngine.Object.DestroyImmediate(get);
                 UnityEngine.Object.DestroyImmediate(help);
+                PluginMM.role.model.role = role;
             }
         }
     }
