@@ -66,8 +66,8 @@ namespace Tests.Features
             model.data = null;
         }
 
-        // the secret order page (OpeActivityPanel's, whose menus only hidden strings name) bound to the children its code
-        // looks up: the order's info it asks for as it shows (the model's OnSecretUpdate; never subscribed) redraws it:
+        // the secret order page (OpeActivityPanel's, added under a group and a node that only hidden strings name: no view
+        // holds it, so built here with the children its code looks up): the order's info it asks for as it shows (the model's OnSecretUpdate; never subscribed) redraws it:
         // the rank and the card button; so does a scratched grid (B2C_SECRET_ORDER_SCRATCH, the model's OnScrachResp)
         class SecretOrderPage : SecretOrderLogic
         {
@@ -133,9 +133,8 @@ namespace Tests.Features
             }
         }
 
-        // the secret order's card panel (the page's `menu/btn_card_take`; built with the children its code looks up) asks
-        // for the joined order as it shows and lists its six grids on the answer (OnSecretUpdate; never subscribed), then
-        // turns up a scratched grid
+        // the secret order's card panel (its shipped view; the page's `menu/btn_card_take`) asks for the joined order as it
+        // shows and lists its six grids on the answer (OnSecretUpdate; never subscribed), then turns up a scratched grid
         [Fact]
         public void CardPanelListsTheGridsOfTheJoinedOrderAndTurnsUpAScratchedOne()
         {
@@ -143,22 +142,10 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            LineupView.Ready();
-            var root = LineupView.Node(null, "panel");
-            root.SetActive(false);
-            LineupView.Node(root, "got_num_txt").AddComponent<Text>();
-            var item = LineupView.Node(root, "item_list/item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(item, "back");
-            LineupView.Node(item, "show");
-            LineupView.Node(item, "item").AddComponent<Text>();
-            var list = LineupView.Node(root, "item_list").AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "item";
-            list.list_uni_id = "secret_order_card_list";
             var panel = new SecretOrderCardPanel();
             panel.order_type = 1;
-            LineupView.Bind(panel, root);
-            root.SetActive(true);
+            var root = LineupView.Show("secretordercardpanel.json", panel);
+            var list = LineupView.Find(root, "item_list").GetComponent<UnityEngine.UI.List>();
             try
             {
                 Assert.Equal(0, list.ItemCount);
@@ -182,17 +169,10 @@ namespace Tests.Features
             }
             finally
             {
-                root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
                 PluginMM.secretorder.model.OnRestart();
                 PluginApp.network = network;
             }
-        }
-
-        // the voucher panel's fight pass page bound to the children its code looks up (voucherpanel.json)
-        class FightPassPage : FightPassLogic
-        {
-            public void BindTo(GameObject go) { Bind1(go); }
         }
 
         static GameObject Child(GameObject parent, string name, params Type[] comps)
@@ -221,20 +201,19 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it: the page asks for the info as it shows
-            var root = new GameObject("fightpass", typeof(RectTransform));
-            var time_txt = Child(root, "time_txt", typeof(RectTransform), typeof(Text)).GetComponent<Text>();
-            var tips_txt = Child(root, "tips_txt", typeof(RectTransform), typeof(Text));
-            Child(root, "items", typeof(RectTransform), typeof(UnityEngine.UI.List));
-            var go_btn = Child(root, "goBtn", typeof(RectTransform), typeof(Button));
-            var day = Child(go_btn, "day", typeof(RectTransform), typeof(Text)).GetComponent<Text>();
-            Child(go_btn, "gold", typeof(RectTransform), typeof(Text));
-            Child(root, "target", typeof(RectTransform), typeof(Button));
+            var go = LineupView.Load("voucherpanel.json"); // the fight pass page in the voucher panel's view
+            go.SetActive(true); // the panel shown
+            var root = LineupView.Find(go, "fightpass");
+            root.SetActive(true); // as its tab shows it
+            var time_txt = LineupView.Find(root, "time_txt").GetComponent<Text>();
+            var tips_txt = LineupView.Find(root, "tips_txt");
+            var go_btn = LineupView.Find(root, "goBtn");
+            var day = LineupView.Find(go_btn, "day").GetComponent<Text>();
             try
             {
                 DateTime today = TimeUtils.GetServerTimeAsDateTime();
                 DispatchPass(1, int.Parse(today.AddDays(9).ToString("yyyyMMdd")), 0);
-                var page = new FightPassPage();
-                page.BindTo(root);
+                LineupView.Bind(new FightPassLogic(), root);
                 Assert.True(tips_txt.activeSelf);
                 Assert.False(go_btn.activeSelf); // bought: no buy button
                 Assert.Equal(Lang.GetString("fight_pre_tips"), time_txt.text);
@@ -247,7 +226,7 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
                 PluginMM.fightpass.model.data = null;
                 PluginApp.network = network;
             }
