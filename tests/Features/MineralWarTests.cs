@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,13 +14,19 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class MineralWarTests
     {
+        // the war's cities (MineralWarCity), as the game loads them
+        static void LoadCities()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("MineralWarCity", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "MineralWarCity.xml")));
+        }
+
         [Fact]
         public void ServerStartAndCitiesReachModel()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var model = PluginMM.minera_war.model;
-            if (!DB.MineralWarCityMap.HasKey(1))
-                DB.MineralWarCityMap.Add(1, new MineralWarCity { id = 1, quality = 2, title = "city 1" });
+            LoadCities();
             int changes = 0;
             Action on_change = () => changes++;
             model.CityChangeEvent += on_change;
@@ -51,7 +58,7 @@ namespace Tests.Features
                 Assert.Equal(1, changes);
                 var info = model.war_info.FindCityById(1);
                 Assert.Equal("Alpha", info.city.own_gang_title);
-                Assert.Equal(2, info.cbase.quality);
+                Assert.Equal("city 1", info.cbase.title); // the city's row (MineralWarCity)
                 Assert.Same(info, model.war_info.FindCityByGang("g1"));
             }
             finally
@@ -85,9 +92,9 @@ namespace Tests.Features
             }
         }
 
-        // MIneralWarEnemyListPanel (opened from the city panel, behind the world panel's hidden children; built here with
-        // the children its code looks up) asks for the enemies and redraws on the answer (its handler was never
-        // subscribed): an enemy without a mine gets no "go" button
+        // MIneralWarEnemyListPanel (its shipped view; opened from the city panel, behind the world panel's hidden children)
+        // asks for the enemies and redraws on the answer (its handler was never subscribed): an enemy without a mine gets
+        // no "go" button
         [Fact]
         public void EnemyAnswerFillsTheShownEnemyList()
         {
@@ -96,23 +103,10 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            LineupView.Ready();
-            var root = LineupView.Node(null, "panel");
-            root.SetActive(false);
-            var item = LineupView.Node(root, "MineralWarEnemyListPanel_Bg/enemyList/item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            foreach (string name in new[] { "Text_city", "Text_tribe", "Label_available/num", "Text_NoEnemy" })
-                LineupView.Node(item, name).AddComponent<UnityEngine.UI.Text>();
-            foreach (string name in new[] { "Image_bottom", "Btn_go", "Btn_lookover" })
-                LineupView.Node(item, name);
-            var list = LineupView.Node(root, "MineralWarEnemyListPanel_Bg/enemyList").AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "item";
-            list.list_uni_id = "mineral_enemy_list";
-            var empty = LineupView.Node(root, "MineralWarEnemyListPanel_Bg/Text_NoEnemy");
-            var panel = new MIneralWarEnemyListPanel();
-            LineupView.Bind(panel, root);
             model.enemy_list = null;
-            root.SetActive(true);
+            var root = LineupView.Show("mineralwarenemylistpanel.json", new MIneralWarEnemyListPanel());
+            var list = LineupView.Find(root, "enemyList").GetComponent<UnityEngine.UI.List>();
+            var empty = root.transform.Find("MineralWarEnemyListPanel_Bg/Text_NoEnemy").gameObject;
             try
             {
                 Assert.True(empty.activeSelf);
@@ -126,15 +120,14 @@ namespace Tests.Features
             }
             finally
             {
-                root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
                 PluginApp.network = network;
                 model.enemy_list = null;
             }
         }
 
-        // MineralWarXuanshangListPanel (opened from the world panel's hidden children; built here with the children its
-        // code looks up) asks for the bounties at its show and redraws on the answer (its handler was never subscribed)
+        // MineralWarXuanshangListPanel (its shipped view; opened from the world panel's hidden children) asks for the
+        // bounties at its show and redraws on the answer (its handler was never subscribed)
         [Fact]
         public void BountyAnswerFillsTheShownBountyList()
         {
@@ -143,28 +136,13 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            if (!DB.MineralWarCityMap.HasKey(1))
-                DB.MineralWarCityMap.Add(1, new MineralWarCity { id = 1, quality = 2, title = "city 1" });
-            LineupView.Ready();
-            var root = LineupView.Node(null, "panel");
-            root.SetActive(false);
-            var item = LineupView.Node(root, "list/item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(item, "imgsort").AddComponent<UnityEngine.UI.Image>();
-            foreach (string name in new[] { "label/cityinfo", "label/roleinfo", "label/wincoin" })
-                LineupView.Node(item, name).AddComponent<UnityEngine.UI.Text>();
-            foreach (string name in new[] { "biaobiao", "closebtn", "btn0" })
-                LineupView.Node(item, name);
-            var list = LineupView.Node(root, "list").AddComponent<UnityEngine.UI.List>();
-            list.item_proto_id = "item";
-            list.list_uni_id = "mineral_xuanshang_list";
-            var empty = LineupView.Node(root, "msg_sign");
-            var panel = new MineralWarXuanshangListPanel();
-            LineupView.Bind(panel, root);
+            LoadCities();
             model.xuanshang_list = null;
             model.war_info = new mineral_war.WarInfo();
             model.war_info.SetCitys(new List<city> { new city { id = 1 } });
-            root.SetActive(true);
+            var root = LineupView.Show("mineralwarxuanshanglistpanel.json", new MineralWarXuanshangListPanel());
+            var list = LineupView.Find(root, "list").GetComponent<UnityEngine.UI.List>();
+            var empty = LineupView.Find(root, "msg_sign");
             try
             {
                 Assert.True(empty.activeSelf);
@@ -181,8 +159,7 @@ namespace Tests.Features
             }
             finally
             {
-                root.SetActive(false);
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(root);
                 PluginApp.network = network;
                 model.xuanshang_list = null;
                 model.OnRestart();
