@@ -192,49 +192,32 @@ namespace Tests.Features
             }
         }
 
-        // the application check panel's apply and money pages (WeddingapplylistLogicLogic, WeddingMoneyListLogic; the panel
-        // opens from the hall's and the wedding list's path-compared ids, no view ships: built here with the children their
-        // code looks up) redraw on the model's apply-list update (their updateview was never subscribed): the server's
+        // the application check panel's apply and money pages (WeddingapplylistLogicLogic, WeddingMoneyListLogic, on their
+        // nodes applylist and moneylist in the panel's shipped view; the panel opens from the hall's and the wedding list's
+        // path-compared ids) redraw on the model's apply-list update (their updateview was never subscribed): the server's
         // "refuse all" setting and the guests' gifts show.
         // The answer is handed on as decoded: its field names are hidden strings.
         [Fact]
         public void ApplyPageRedrawsOnTheApplyListAnswer()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it (the toggle's change asks the server)
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character(); // the logged-in role (the gift sum's half is by gender)
-            var root = LineupView.Node(null, "applylist_page");
-            root.SetActive(false);
-            var item = LineupView.Node(root, "applylist/item");
-            item.AddComponent<UnityEngine.EventSystems.UIState>();
-            item.SetActive(false);
-            LineupView.Node(root, "applylist").AddComponent<UnityEngine.UI.List>().item_proto_id = "item";
-            LineupView.Node(root, "emptybox/EmptyText").AddComponent<UnityEngine.UI.Text>();
-            var refuse_all = LineupView.Node(root, "RefuseAll").AddComponent<UnityEngine.UI.Toggle>();
-            var accept_all = LineupView.Node(root, "AcceptAll");
-            accept_all.AddComponent<UnityEngine.UI.Toggle>();
-            var money = LineupView.Node(root, "moneylist_page"); // the money page, its other logic
-            var gift_item = LineupView.Node(money, "moneylist/item");
-            gift_item.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(gift_item, "headbox/vipicon").AddComponent<UnityEngine.UI.Image>();
-            LineupView.Node(gift_item, "headbox/headimg").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(gift_item, "textbox/nametext").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(gift_item, "textbox/giftnum").AddComponent<UnityEngine.UI.Text>();
-            gift_item.SetActive(false);
-            var gifts = LineupView.Node(money, "moneylist").AddComponent<UnityEngine.UI.List>();
-            gifts.item_proto_id = "item";
-            LineupView.Node(money, "emptybox/costnumber").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(money, "rose_number").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(money, "guestgift_number").AddComponent<UnityEngine.UI.Text>();
+            var go = LineupView.Load("weddingapplycheckpanel.json");
+            var root = LineupView.Find(go, "applylist");
+            var money = LineupView.Find(go, "moneylist");
+            var refuse_all = LineupView.Find(root, "RefuseAll").GetComponent<UnityEngine.UI.Toggle>();
+            var accept_all = LineupView.Find(root, "AcceptAll");
+            var gifts = money.transform.Find("moneylist").GetComponent<UnityEngine.UI.List>();
             try
             {
+                root.SetActive(true); // both pages shown, as their tabs show them
+                money.SetActive(true);
                 LineupView.Bind(new WeddingapplylistLogicLogic(), root);
                 LineupView.Bind(new WeddingMoneyListLogic(), money);
-                root.SetActive(true); // as its panel's show
                 Assert.False(refuse_all.isOn);
                 Assert.Equal(0, gifts.ItemCount);
                 var msg = new B2C_WEDDING_GET_APPLIES();
@@ -249,7 +232,7 @@ namespace Tests.Features
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(root);
+                LineupView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.role.model.role = role;
             }
