@@ -228,26 +228,23 @@ namespace Tests.Features
         public void ResultPanelListsTheBestRewardFirst()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            if (!DB.SceneBaseMap.HasKey(29101))
-                DB.SceneBaseMap.Add(29101, new entity.SceneBase { id = 29101, scene_sort_id = 55, title = "family battle" }); // (the caches have no removal)
-            if (!DB.EquipBaseMap.HasKey(29102))
-                DB.EquipBaseMap.Add(29102, new entity.EquipDJBase { id = 29102, title = "stone", quality = 1, equip_sort_id = 2101 });
-            if (!DB.EquipBaseMap.HasKey(29103))
-                DB.EquipBaseMap.Add(29103, new entity.EquipDJBase { id = 29103, title = "gem", quality = 3, equip_sort_id = 2101 });
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("SceneBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "SceneBase.xml"))); // the family battle (20055)
+            GoddessPartyTests.LoadItems(repo); // a tollgate ticket (21010005, quality 1) and a flower basket (21010262, quality 3)
             UnityEngine.GameObject go = null;
             try
             {
                 var panel = new JiazuBattleResultPanel();
-                panel.passed_scene_id = 29101;
+                panel.passed_scene_id = 20055;
                 panel.is_win = true;
-                panel.passed_reward_equips = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 29102, stack_num = 5 }, new entity.EquipItem { equip_id = 29103, stack_num = 1 } };
+                panel.passed_reward_equips = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 21010005, stack_num = 5 }, new entity.EquipItem { equip_id = 21010262, stack_num = 1 } };
                 var errors = new List<string>();
                 UnityEngine.Application.LogCallback on_log = (text, stack, type) => errors.Add(text);
                 UnityEngine.Application.logMessageReceived += on_log;
                 go = LineupView.Show("jiazubattleresultpanel.json", panel);
                 UnityEngine.Application.logMessageReceived -= on_log;
                 Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed")); // each reward box's marks
-                Assert.Equal(29103, panel.passed_reward_equips[0].equip_id);
+                Assert.Equal(21010262, panel.passed_reward_equips[0].equip_id);
                 Assert.Equal(2, LineupView.Find(go, "list_gift").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
