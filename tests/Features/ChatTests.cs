@@ -206,8 +206,7 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.PackageTypeList.Clear();
             DB.ParseAndInitCsvData("PackageType", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PackageType.xml")));
-            if (!DB.EquipBaseMap.HasKey(29111)) // (the caches have no removal)
-                DB.EquipBaseMap.Add(29111, new entity.EquipDJBase { id = 29111, equip_sort_id = 2301, package_type = 17, need_chip_num = 10, title = "chip" });
+            GoddessPartyTests.LoadItems(repo); // the bag's item: a tollgate times ticket (21010005)
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
@@ -222,7 +221,7 @@ namespace Tests.Features
                 var prev = LineupView.Find(go, "m_prevButton");
                 prev.SetActive(true);
                 var up = new PackChItemPackage.M2C_CHITEM_PACKAGE_UPDATE();
-                up.items = new List<PackChItemPackage.ItemPackage> { new PackChItemPackage.ItemPackage { order_by = 1, equip_id = 29111, ch_equip_id = -1, stack_num = 4 } };
+                up.items = new List<PackChItemPackage.ItemPackage> { new PackChItemPackage.ItemPackage { order_by = 1, equip_id = 21010005, ch_equip_id = -1, stack_num = 4 } };
                 OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_UPDATE, up);
                 Assert.False(prev.activeSelf);
             }
