@@ -14,12 +14,17 @@ namespace Tests.Features
     [Collection("UnityPlayerLoop")]
     public class SkillTests
     {
+        static string Table(string type)
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            return File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", type + ".xml"));
+        }
+
         [Fact]
         public void RoleSkillsFromTheServerGiveTheMainRolesSkillLevels()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            DB.ParseAndInitCsvData("SkillBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "SkillBase.xml")));
+            DB.ParseAndInitCsvData("SkillBase", Table("SkillBase"));
             var model = PluginMM.skill.model;
             try
             {
@@ -48,8 +53,7 @@ namespace Tests.Features
             var model = PluginMM.skill.model;
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
-            var skill_base = new entity.MasterSkill { skill_id = 7001, skill_type = 2 }; // a group shown folded
-            DB.MasterSkillList.Add(skill_base);
+            DB.ParseAndInitCsvData("MasterSkill", Table("MasterSkill")); // 7001: a group shown folded
             var root = LineupView.Load("mainrolepanel.json");
             var master = LineupView.Find(root, "Master");
             var list = LineupView.Find(master, "MasterList").GetComponent<UnityEngine.UI.List>();
@@ -71,7 +75,6 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Object.DestroyImmediate(root);
-                DB.MasterSkillList.Remove(skill_base);
                 model.master_skill_list = null;
                 model.master_pagelist = null;
                 model.master_level = 0;
@@ -90,9 +93,9 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character { level = 1, exp = 50 };
             var scene_base = PluginMM.scene.model.scene_base;
-            PluginMM.scene.model.scene_base = new entity.SceneBase { scene_sort_id = 1 }; // the main city: no exp fly text
-            var skill_base = new entity.MasterSkill { skill_id = 7001, skill_lvup_base = 100 };
-            DB.MasterSkillList.Add(skill_base);
+            DB.ParseAndInitCsvData("SceneBase", Table("SceneBase"));
+            PluginMM.scene.model.scene_base = DB.SceneBaseMap[10021]; // the main city (sort 1): no exp fly text
+            DB.ParseAndInitCsvData("MasterSkill", Table("MasterSkill")); // 7001's first level costs 100 exp
             var open = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
             open.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo { open_func_id = 185, condition = 1 } };
             int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
@@ -112,7 +115,6 @@ namespace Tests.Features
                 UnityEngine.Object.DestroyImmediate(root);
                 mygui2.UILogic.RemoveFlag("CopyWaitTag");
                 MainRolePanel.AddLeftFlags("btn_skill_master", false); // the main UI's mark the same check set
-                DB.MasterSkillList.Remove(skill_base);
                 model.master_skill_list = null;
                 model.master_redflag = false;
                 PluginMM.role.model.role = role;
@@ -129,15 +131,16 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var model = PluginMM.skill.model;
-            var skills = new[] { new entity.SkillBase { id = 7101, sort_id = 2, slot_pos = 5 }, new entity.SkillBase { id = 7102, sort_id = 2, slot_pos = 5 } };
-            var info = new M2C_CH_SKILL_SKILLS_INFO_GET();
-            info.arr_ch_skill = new List<ChSkill>();
-            foreach (var b in skills)
+            DB.ParseAndInitCsvData("SkillBase", Table("SkillBase")); // the super skills 7101 and 7102, both for slot 5
+            DB.ParseAndInitCsvData("SkillDetail", Table("SkillDetail"));
+            foreach (entity.SkillDetail d in DB.SkillDetailList) // as DB.PostLoad_CreateRole maps them
             {
-                DB.SkillBaseMap[b.id] = b;
-                DB.SkillDetailDict[b.id] = new Dictionary<int, entity.SkillDetail> { { 1, new entity.SkillDetail { intro = "" } }, { 2, new entity.SkillDetail { intro = "level 2" } } };
-                info.arr_ch_skill.Add(new ChSkill { skill_id = b.id, level = 1 });
+                if (!DB.SkillDetailDict.ContainsKey(d.skill_id))
+                    DB.SkillDetailDict[d.skill_id] = new Dictionary<int, entity.SkillDetail>();
+                DB.SkillDetailDict[d.skill_id][d.skill_level] = d;
             }
+            var info = new M2C_CH_SKILL_SKILLS_INFO_GET();
+            info.arr_ch_skill = new List<ChSkill> { new ChSkill { skill_id = 7101, level = 1 }, new ChSkill { skill_id = 7102, level = 1 } };
             var root = LineupView.Load("mainrolepanel.json");
             var page_go = LineupView.Find(root, "skillInfoUI");
             var list = LineupView.Find(root, "Shenghuo").transform.Find("List").GetComponent<UnityEngine.UI.List>(); // the super skills
@@ -153,6 +156,7 @@ namespace Tests.Features
                 page_go.SetActive(false);
                 page_go.SetActive(true); // shown with its tab chosen
                 Assert.True(list.GetItem(0).GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.Equal("level 1", LineupView.Find(list.GetItem(0), "effect").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_SKILL_SLOT_UPDATE, new M2C_CH_SKILL_SLOT_UPDATE { skill_id = 7102, order_by = 5 }));
                 Assert.False(list.GetItem(0).GetComponent<UnityEngine.UI.Toggle>().isOn);
                 Assert.True(list.GetItem(1).GetComponent<UnityEngine.UI.Toggle>().isOn);
@@ -163,11 +167,6 @@ namespace Tests.Features
             {
                 UnityEngine.Object.DestroyImmediate(root);
                 model.OnRestart();
-                foreach (var b in skills)
-                {
-                    DB.SkillBaseMap.Remove(b.id);
-                    DB.SkillDetailDict.Remove(b.id);
-                }
             }
         }
 
@@ -183,9 +182,8 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character { level = 1 };
             var model = PluginMM.skill.model;
-            var skill = new entity.SkillBase { id = 10291, sort_id = 1, slot_pos = 2, open_level = 2 };
-            DB.SkillBaseMap.Add(skill.id, skill);
-            model.slot_base = new List<entity.SkillBase> { skill };
+            DB.ParseAndInitCsvData("SkillBase", Table("SkillBase"));
+            model.slot_base = new List<entity.SkillBase> { DB.SkillBaseMap[10291] }; // slot 2's skill, open from level 2
             var objs = ShengBeiTests.PlayersInCity(86);
             if (App.sdk == null)
                 App.sdk = new DefaultSdk(); // as App's start makes it (the level up's rating check reads it)
@@ -208,7 +206,6 @@ namespace Tests.Features
                 main_field.SetValue(PluginMM.mainRole, main_role);
                 PluginMM.role.model.role = role;
                 model.slot_base = null;
-                DB.SkillBaseMap.Remove(skill.id);
                 PluginMM.obj.RemoveObject(objs[0]);
                 UnityEngine.Object.DestroyImmediate(refined);
                 GlobalAnim.OnRestart();
