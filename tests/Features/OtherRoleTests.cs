@@ -158,14 +158,14 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            if (!DB.WingFigureMap.HasKey(90432))
-                DB.WingFigureMap.Add(90432, new entity.ChWingFigureBase { id = 90432, name = "figure", quality = 3, source_pic = 5001 });
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("WingFigure", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "WingFigure.xml")));
             UnityEngine.GameObject go = null;
             try
             {
                 var msg = ViewOther(90432, 5);
-                msg.wing_base = new PackWing.ch_wing_view_info { level = 4, quality = 3, figure = 90432, fight_capacity = 0 };
-                msg.wing_base.figure_list = new System.Collections.Generic.List<uint> { 90432 };
+                msg.wing_base = new PackWing.ch_wing_view_info { level = 4, quality = 3, figure = 1, fight_capacity = 0 };
+                msg.wing_base.figure_list = new System.Collections.Generic.List<uint> { 1 }; // the shipped wing figure 1
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, msg)); // as decoded (see above)
                 var panel = new OtherRolePanel();
                 panel.SetRole(90432);
