@@ -92,20 +92,19 @@ namespace Tests.Features
         public void StagePassPanelShowsStageRewardsAndCallsBack()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            if (!DB.SceneBaseMap.HasKey(29062))
-                DB.SceneBaseMap.Add(29062, new entity.SceneBase { id = 29062, scene_sort_id = 62, title = "stage 1" }); // (the caches have no removal)
-            if (!DB.EquipBaseMap.HasKey(21099001))
-                DB.EquipBaseMap.Add(21099001, new entity.EquipDJBase { id = 21099001, title = "gift", equip_sort_id = 2101 });
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("SceneBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "SceneBase.xml")));
+            GoddessPartyTests.LoadItems(repo);
             var panel = new EventScenePassOKPanel();
-            panel.passed_scene_id = 29062;
-            panel.passed_reward_equips = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 21099001, stack_num = 2 } };
+            panel.passed_scene_id = 20062; // the event wanfa stage (sort 62)
+            panel.passed_reward_equips = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 21010101, stack_num = 2 } }; // the potion
             int backs = 0;
             panel.OnClickOk += () => backs++;
             UnityEngine.GameObject go = null;
             try
             {
                 go = LineupView.Show("eventscenepassokpanel.json", panel, true); // loaded hidden, as the game loads it: its reward item carries its own UIState
-                Assert.StartsWith("stage 1", LineupView.Find(go, "txt_state").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.StartsWith("event wanfa stage", LineupView.Find(go, "txt_state").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal(1, LineupView.Find(go, "cop_reward_list").GetComponent<UnityEngine.UI.List>().ItemCount);
                 LineupView.Click(go, "btn_click_screen");
                 Assert.Equal(1, backs);

@@ -1,3 +1,4 @@
+extern alias server;
 using System.Collections.Generic;
 using entity;
 using Xunit;
@@ -30,9 +31,9 @@ namespace Tests.Features
             var data = new ObjData();
             data.aoi_id = 82;
             data.aoi_type = AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER;
-            data.base_id = 29044;
-            if (!DB.MonsterBaseMap.HasKey(29044))
-                DB.MonsterBaseMap.Add(29044, new MonsterBase { id = 29044, monster_sort_id = 1 });
+            data.base_id = 30001; // the shipped monster (sort 1)
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("MonsterBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "MonsterBase.xml")));
             data.SetObjectHp(100, 0, 0);
             ObjBehaviour monster = PluginMM.obj.AddObject(data, false);
             objs[1].Data.appear = new RoleAppearData { gcid = 81, nick = "Bob", prof = 1, gender = 2, level = 12 };
