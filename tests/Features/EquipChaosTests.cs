@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using entity;
@@ -24,35 +25,28 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var ctrl = PluginMM.equip_chaos_ctrl;
-            const int id = 99990003;
-            var equip_base = new EquipBase();
-            equip_base.id = id;
-            equip_base.quality = 0; // white: an attribute's top is 20
-            bool had = DB.EquipBaseMap.ContainsKey(id);
-            if (!had) DB.EquipBaseMap.Add(id, equip_base);
-            try
-            {
-                var equip = new ChEquip();
-                equip.equip_id = id;
-                Assert.False(ctrl.isChaosAllReachMaxValue(equip));   // no extra attributes: nothing to top
-                Assert.False(ctrl.isChaosAllReachPurple(equip));
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (EquipZBBase item in DB.EquipZBBaseList) // mapped by id as DB.PostLoad_SelectRole maps them
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+            var equip = new ChEquip();
+            equip.equip_id = 10071004; // the stand-in clothes 1, white (quality 0): an attribute's top is 20
+            Assert.False(ctrl.isChaosAllReachMaxValue(equip));   // no extra attributes: nothing to top
+            Assert.False(ctrl.isChaosAllReachPurple(equip));
 
-                equip.addi_effect_values = new List<EquipAttrEffect> { Dodge(20), Dodge(20) };
-                Assert.True(ctrl.isChaosAllReachMaxValue(equip));
-                Assert.True(ctrl.isChaosAllReachPurple(equip));
+            equip.addi_effect_values = new List<EquipAttrEffect> { Dodge(20), Dodge(20) };
+            Assert.True(ctrl.isChaosAllReachMaxValue(equip));
+            Assert.True(ctrl.isChaosAllReachPurple(equip));
 
-                equip.addi_effect_values = new List<EquipAttrEffect> { Dodge(20), Dodge(16) };
-                Assert.False(ctrl.isChaosAllReachMaxValue(equip));
-                Assert.True(ctrl.isChaosAllReachPurple(equip));    // 16 is 80% of 20
-                Assert.False(ctrl.isHasRedFlag(equip));             // all purple: no red dot
+            equip.addi_effect_values = new List<EquipAttrEffect> { Dodge(20), Dodge(16) };
+            Assert.False(ctrl.isChaosAllReachMaxValue(equip));
+            Assert.True(ctrl.isChaosAllReachPurple(equip));    // 16 is 80% of 20
+            Assert.False(ctrl.isHasRedFlag(equip));             // all purple: no red dot
 
-                equip.addi_effect_values = new List<EquipAttrEffect> { Dodge(20), Dodge(15) };
-                Assert.False(ctrl.isChaosAllReachPurple(equip));
-            }
-            finally
-            {
-                if (!had) DB.EquipBaseMap.Remove(id);
-            }
+            equip.addi_effect_values = new List<EquipAttrEffect> { Dodge(20), Dodge(15) };
+            Assert.False(ctrl.isChaosAllReachPurple(equip));
         }
     }
 }

@@ -185,8 +185,8 @@ namespace Tests.Features
         // the operations panel's reward list page (OpeItemListLogic; no view: OpeActivityPanel hangs its pages under a
         // node and loads their views by names only hidden strings hold) on the children its code looks up: its get
         // button sends C2M_OPEACTIVE_GET_REWARD; the answer marks the reward got and raises OnOpeUpdate, which
-        // updateveiw never heard, so the button stayed until the page was reopened (its OpeActiveDetail row is the
-        // test's: only this page and answers whose fields hidden strings name read that table)
+        // updateveiw never heard, so the button stayed until the page was reopened (the reward is the shipped
+        // OpeActiveDetail row 990001, of activity 990)
         class ItemListPage : OpeItemListLogic
         {
             public void BindTo(UnityEngine.GameObject go) { Bind1(go); }
@@ -203,15 +203,19 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.level = 5;
-            var detail = new entity.OpeActiveDetail { id = 990001, ope_active_type = 990, level = 1, rewards = new Hashtable(), intro = "lv" };
-            DB.OpeActiveDetailMap[detail.id] = detail;
-            DB.OpeActiveDict[990] = new List<entity.OpeActiveDetail> { detail };
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo); // the reward's item
+            DB.ParseAndInitCsvData("OpeActiveDetail", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "OpeActiveDetail.xml")));
+            DB.OpeActiveDict[990] = DB.OpeActiveDetailList.FindAll(x => x.ope_active_type == 990); // as DB's init groups them
             var root = LineupView.Node(null, "ope_item_list");
             var item = LineupView.Node(root, opeActivityConst.ope_item_list_comp + "/item");
             item.AddComponent<UnityEngine.EventSystems.UIState>();
             LineupView.Node(item, opeActivityConst.ope_desc_comp).AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(item, opeActivityConst.ope_list + "/item");
-            LineupView.Node(item, opeActivityConst.ope_list).AddComponent<UnityEngine.UI.List>().item_proto_id = "item";
+            LineupView.Node(item, opeActivityConst.ope_list + "/equip").AddComponent<UnityEngine.EventSystems.UIState>();
+            LineupView.Node(item, opeActivityConst.ope_list + "/equip/item_icon"); // the reward's equip box
+            var rewards = LineupView.Node(item, opeActivityConst.ope_list).AddComponent<UnityEngine.UI.List>();
+            rewards.item_proto_id = "equip";
+            rewards.list_uni_id = "ope_item_rewards"; // its own cache of items, apart from the page's list
             LineupView.Node(item, opeActivityConst.ope_reward_get_button).AddComponent<UnityEngine.UI.Button>();
             LineupView.Node(item, opeActivityConst.ope_have_get_comp);
             var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
@@ -224,6 +228,7 @@ namespace Tests.Features
                 page.BindTo(root);
                 root.SetActive(true);
                 Assert.True(list.GetItem(0).transform.Find(opeActivityConst.ope_reward_get_button).gameObject.activeSelf); // level reached: the reward to get
+                Assert.Equal(1, list.GetItem(0).transform.Find(opeActivityConst.ope_list).GetComponent<UnityEngine.UI.List>().ItemCount); // the row's one item
                 // (the answer's field names only hidden strings hold: handed on as decoded)
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_OPEACTIVE_GET_REWARD,
                     new PackOpeActive.M2C_OPEACTIVE_GET_REWARD { ope_active_type = 990, ope_active_id = 990001 }));
@@ -235,7 +240,6 @@ namespace Tests.Features
                 root.SetActive(false);
                 UnityEngine.Object.DestroyImmediate(root);
                 DB.OpeActiveDict.Remove(990);
-                DB.OpeActiveDetailMap.Remove(990001);
                 PluginMM.opeActivity.model.GetRewardList.Remove(990);
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;

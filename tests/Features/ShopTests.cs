@@ -414,6 +414,15 @@ namespace Tests.Features
             return found;
         }
 
+        // the gang shop's goods: ShopEquip's stand-in rows of page 1 (10001, limit 5, and 10002), grouped as DB's init groups them
+        static void GangShopGoods()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            if (!DB.ShopEquipMap.HasKey(10001))
+                DB.ParseAndInitCsvData("ShopEquip", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ShopEquip.xml")));
+            DB.ShopEquipDic[1] = DB.ShopEquipList.FindAll(x => x.shop_child_type == 1);
+        }
+
         // The gang panel's shop page lists shop 1's goods and redraws on the bought counts: a good bought up greys its button.
         [Fact]
         public void GangShopPageGreysAGoodBoughtUp()
@@ -424,7 +433,7 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             List<entity.ShopEquip> saved;
             DB.ShopEquipDic.TryGetValue(1, out saved);
-            DB.ShopEquipDic[1] = new List<entity.ShopEquip> { new entity.ShopEquip { id = 10001, shop_type = 1, shop_child_type = 1, equip_id = 21010101, once_equip_num = 1, equip_price = 20, limit_type = 1, limit_num = 3, buy_open_cond = new System.Collections.Hashtable() } };
+            GangShopGoods();
             UnityEngine.GameObject go = null;
             try
             {
@@ -440,7 +449,7 @@ namespace Tests.Features
                 var cnt = new PackShop.M2C_SHOP_GET_BUY_CNT();
                 cnt.shop_type = 1;
                 cnt.update_time = 2000000000;
-                cnt.cnts = new List<PackShop.shop_buy_cnt> { new PackShop.shop_buy_cnt { id = 10001, num = 3 } };
+                cnt.cnts = new List<PackShop.shop_buy_cnt> { new PackShop.shop_buy_cnt { id = 10001, num = 5 } };
                 LineupView.Dispatch(PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnt, OpCodes_S2C.M2C_SHOP_GET_BUY_CNT);
                 Assert.False(Items(go, "shop", "img_bg_xianshilibao002")[0].GetComponent<UnityEngine.UI.Button>().interactable);
             }
@@ -465,7 +474,7 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             List<entity.ShopEquip> saved;
             DB.ShopEquipDic.TryGetValue(1, out saved);
-            DB.ShopEquipDic[1] = new List<entity.ShopEquip> { new entity.ShopEquip { id = 10001, shop_type = 1, shop_child_type = 1, equip_id = 21010101, once_equip_num = 1, equip_price = 20, limit_type = 1, limit_num = 3, buy_open_cond = new System.Collections.Hashtable() } };
+            GangShopGoods();
             var get_field = typeof(PackageControl).GetField("m_itemgetpanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character(); // no contribution
