@@ -70,15 +70,14 @@ namespace Tests.Features
         public void HeroInfoShowsCardTimeAndGateLevel()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            if (!DB.HeroicMap.HasKey(29204))
-                DB.HeroicMap.Add(29204, new entity.Heroic { id = 29204, gate_type = 2, level = 6 });
+            LoadHeroic(); // gate 2006 (type 2, level 6)
             var model = PluginMM.heros.model;
             var before = model.EventHeroInfoUpdate;
             var go = LineupView.Show("herosmainpanel.json", new HerosMainPanel());
             try
             {
                 var msg = new PackHeroic.B2C_HEROIC_INFO();
-                msg.cur_gates = new List<HeroicInfo> { new HeroicInfo { gate_type = 2, cur_gateid = 29204 } };
+                msg.cur_gates = new List<HeroicInfo> { new HeroicInfo { gate_type = 2, cur_gateid = 2006 } };
                 msg.gateids = new List<int>();
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_HEROIC_INFO, msg));
                 Assert.NotEqual("", LineupView.Find(LineupView.Find(go, "card"), "time").GetComponent<UnityEngine.UI.Text>().text);
@@ -92,6 +91,12 @@ namespace Tests.Features
             }
         }
 
+        static void LoadHeroic()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("Heroic", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "Heroic.xml")));
+        }
+
         internal static void ListCache()
         {
             LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
@@ -103,8 +108,7 @@ namespace Tests.Features
         public void PassPanelListsTheBestRewardFirst()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            if (!DB.HeroicMap.HasKey(29201))
-                DB.HeroicMap.Add(29201, new entity.Heroic { id = 29201, gate_type = 1, level = 3 }); // (the caches have no removal)
+            LoadHeroic(); // gate 1003 (type 1, level 3)
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // the potion (quality 1), the huanjing (3)
             UnityEngine.GameObject root = null;
             var reward = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 21010101, stack_num = 5 }, new entity.EquipItem { equip_id = 21010014, stack_num = 1 } };
@@ -112,7 +116,7 @@ namespace Tests.Features
             {
                 var panel = new HerosPassOKPanel();
                 panel.passed_reward_equips = reward;
-                typeof(HerosPassOKPanel).GetField("gate_id", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 29201);
+                typeof(HerosPassOKPanel).GetField("gate_id", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 1003);
                 root = LineupView.Show("herospassokpanel.json", panel, true);
                 Assert.Equal(21010014, reward[0].equip_id);
                 Assert.Equal(2, LineupView.Find(root, "nd_reward_equips").GetComponent<UnityEngine.UI.List>().ItemCount);

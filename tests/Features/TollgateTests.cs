@@ -61,12 +61,9 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var model = PluginMM.tollgate.model;
-            var saved_list = DB.TollgateChapterBaseList;
-            var ch1 = new TollgateChapterBase { id = 1, title = "chapter 1", start_tollgate_id = 20001, tollgate_num = 3 };
-            var ch2 = new TollgateChapterBase { id = 2, title = "chapter 2", pre_chapter_id = 1, start_tollgate_id = 20004, tollgate_num = 3 };
-            DB.TollgateChapterBaseList = new List<TollgateChapterBase> { ch1, ch2 };
-            DB.TollgateChapterBaseMap[1] = ch1;
-            DB.TollgateChapterBaseMap[2] = ch2;
+            LoadChapters(); // chapters 1 and 2, the second after the first
+            var ch1 = DB.TollgateChapterBaseMap[1];
+            var ch2 = DB.TollgateChapterBaseMap[2];
             int list_updates = 0;
             Action on_list = () => list_updates++;
             model.ChapterListUpdateEvent += on_list;
@@ -91,51 +88,42 @@ namespace Tests.Features
             {
                 model.ChapterListUpdateEvent -= on_list;
                 model.ClearDataMy();
-                DB.TollgateChapterBaseList = saved_list;
-                DB.TollgateChapterBaseMap.Remove(1);
-                DB.TollgateChapterBaseMap.Remove(2);
             }
         }
 
         // The tollgate panel's chapter list: a tap on another open chapter's toggle switches the tollgates shown (the
-        // Change the list's toggle group sends carries its node's name, left_base_panel). Both chapters open: no progress
-        // (its fields only hidden strings name) is needed.
+        // Change the list's toggle group sends carries its node's name, left_base_panel). Chapter 1 all passed (its update
+        // is handed on as decoded: its fields only hidden strings name) opens chapter 2.
         [Fact]
         public void ChapterTapSwitchesTheTollgatesShown()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            var saved_list = DB.TollgateChapterBaseList;
-            var ch1 = new TollgateChapterBase { id = 1, title = "chapter 1", start_tollgate_id = 29101, tollgate_num = 3 };
-            var ch2 = new TollgateChapterBase { id = 2, title = "chapter 2", start_tollgate_id = 29104, tollgate_num = 3 };
-            DB.TollgateChapterBaseList = new List<TollgateChapterBase> { ch1, ch2 };
-            DB.TollgateChapterBaseMap[1] = ch1;
-            DB.TollgateChapterBaseMap[2] = ch2;
-            for (int id = 29101; id <= 29106; id++)
-                if (!DB.SceneBaseMap.HasKey(id))
-                    DB.SceneBaseMap.Add(id, new SceneBase { id = id, scene_sort_id = 3, title = "tollgate " + id }); // (the caches have no removal)
+            LoadChapters(); // chapter 1 (tollgates 20001-20003) and 2 (20004-20006, role level 10)
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             int saved_scene = PluginMM.scene.model.scene_id;
-            PluginMM.scene.model.scene_id = 29101; // the panel's force button asks the scene the role stands in
+            PluginMM.scene.model.scene_id = 20001; // the panel's force button asks the scene the role stands in
             var role = PluginMM.role.model.role;
-            PluginMM.role.model.role = new Character(); // its level opens the tollgates
+            PluginMM.role.model.role = new Character { level = 10 }; // its level opens the tollgates
             UnityEngine.GameObject go = null;
             try
             {
                 var msg = new M2C_TOLLGATE_CHAPTER_ALLINFO_GET();
                 int opcode = (int)OpCodes_S2C.M2C_TOLLGATE_CHAPTER_ALLINFO_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TOLLGATE_CHAPTER_ALLINFO_GET.GetPBMsgInfo(), msg, opcode)));
+                var passed = new M2C_TOLLGATE_CHAPTER_UPDATE { chapter = new PackTollgate.TollgateChapter { chapter_id = 1, is_all_pass = 1 } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_TOLLGATE_CHAPTER_UPDATE, passed));
                 LineupView.Ready();
                 go = GoddessXianjiTests.ShippedView(repo, "tollgatemainpanel");
                 go.transform.Find("starstrongLogic").gameObject.SetActive(false); // tab pages of their own (StarTests,
                 go.transform.Find("acttollgatelogic").gameObject.SetActive(false); // ActTollgateTests)
                 LineupView.Bind(new TollgateMainPanel(), go);
                 var name = LineupView.Find(LineupView.Find(go, "tollgate_btn_1"), "name").GetComponent<UnityEngine.UI.Text>();
-                Assert.Equal("tollgate 29104", name.text); // the last open chapter first
+                Assert.Equal("tollgate 20004", name.text); // the last open chapter first
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 LineupView.Find(go, "chapter_item_1").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
-                Assert.Equal("tollgate 29101", name.text);
+                Assert.Equal("tollgate 20001", name.text);
             }
             finally
             {
@@ -143,10 +131,15 @@ namespace Tests.Features
                 PluginMM.scene.model.scene_id = saved_scene;
                 PluginMM.role.model.role = role;
                 PluginMM.tollgate.model.ClearDataMy();
-                DB.TollgateChapterBaseList = saved_list;
-                DB.TollgateChapterBaseMap.Remove(1);
-                DB.TollgateChapterBaseMap.Remove(2);
             }
+        }
+
+        // the shipped chapters and their tollgates (SceneBase)
+        static void LoadChapters()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("TollgateChapterBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "TollgateChapterBase.xml")));
+            DB.ParseAndInitCsvData("SceneBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "SceneBase.xml")));
         }
     
         // The server's word that the tollgate the role stands in is done ends it in a win and shows the pass panel, handing
@@ -158,30 +151,28 @@ namespace Tests.Features
             var scene = PluginMM.scene.model;
             int saved_id = scene.scene_id;
             var saved_base = scene.scene_base;
-            if (!DB.SceneBaseMap.HasKey(29001))
-                DB.SceneBaseMap.Add(29001, new SceneBase { id = 29001, scene_sort_id = 3, title = "tollgate 1-1" }); // (the caches have no removal)
-            if (!DB.EquipBaseMap.HasKey(29002))
-                DB.EquipBaseMap.Add(29002, new EquipDJBase { id = 29002, equip_sort_id = 2201, title = "gift" });
+            LoadChapters(); // tollgate 20001
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory)); // the potion 21010101
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             UnityEngine.GameObject go = null;
             try
             {
-                scene.scene_id = 29001;
-                scene.scene_base = DB.SceneBaseMap[29001];
+                scene.scene_id = 20001;
+                scene.scene_base = DB.SceneBaseMap[20001];
                 var msg = new M2C_TOLLGATE_INFO_GET();
-                msg.tollgate_info = new PackTollgate.Tollgate { scene_id = 29001, is_done = 1, is_finished = 0, reward_equips = new List<int> { 29002, 2 } };
+                msg.tollgate_info = new PackTollgate.Tollgate { scene_id = 20001, is_done = 1, is_finished = 0, reward_equips = new List<int> { 21010101, 2 } };
                 int opcode = (int)OpCodes_S2C.M2C_TOLLGATE_INFO_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TOLLGATE_INFO_GET.GetPBMsgInfo(), msg, opcode)));
                 Assert.Equal(PkResult.Win, PluginMM.tollgate.GetPkResult());
 
                 var panel = new TollgatePassOKPanel();
-                panel.passed_scene_id = 29001;
+                panel.passed_scene_id = 20001;
                 panel.passed_reward_equips = PluginMM.tollgate.model.GetCurTollgatePassRewardEquips();
                 int backs = 0;
                 panel.ClickBackEvent += () => backs++;
                 go = LineupView.Show("tollgatepassokpanel.json", panel, true); // loaded hidden, as the game loads it: its reward item carries its own UIState
-                Assert.StartsWith("tollgate 1-1", LineupView.Find(go, "lb_difficulty").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.StartsWith("tollgate 20001", LineupView.Find(go, "lb_difficulty").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal(1, LineupView.Find(go, "content_items").GetComponent<UnityEngine.UI.List>().ItemCount);
                 LineupView.Click(go, "btn_ok");
                 Assert.Equal(1, backs);
@@ -224,18 +215,19 @@ namespace Tests.Features
             var saved_base = scene.scene_base;
             var cur = typeof(SceneControl).GetField("_cur_behavior", flags);
             var saved_behavior = cur.GetValue(PluginMM.scene);
+            LoadChapters(); // tollgate 20001
             var pause = (Action<bool>)typeof(App).GetField("OnApplicationPauseEvent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
             try
             {
-                scene.scene_base = new SceneBase { id = 29005, scene_sort_id = 3, title = "paused tollgate" };
+                scene.scene_base = DB.SceneBaseMap[20001]; // the tollgate the role stands in
                 cur.SetValue(PluginMM.scene, PluginMM.tollgate);
                 pause(false); // back to the front: nothing
                 var leave = typeof(SceneControl).GetField("_leave_panel", flags);
                 var panel = leave.GetValue(PluginMM.scene);
-                Assert.True(panel == null || !((string)typeof(BehaviourLeavePanel).GetField("_title", flags).GetValue(panel) ?? "").Contains("paused tollgate"));
+                Assert.True(panel == null || !((string)typeof(BehaviourLeavePanel).GetField("_title", flags).GetValue(panel) ?? "").Contains("tollgate 20001"));
                 pause(true);
                 panel = leave.GetValue(PluginMM.scene);
-                Assert.Contains("paused tollgate", (string)typeof(BehaviourLeavePanel).GetField("_title", flags).GetValue(panel));
+                Assert.Contains("tollgate 20001", (string)typeof(BehaviourLeavePanel).GetField("_title", flags).GetValue(panel));
             }
             finally
             {
@@ -256,11 +248,8 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.PackageTypeList.Clear();
             DB.ParseAndInitCsvData("PackageType", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PackageType.xml")));
-            if (!DB.EquipBaseMap.HasKey(29111)) // (the caches have no removal)
-                DB.EquipBaseMap.Add(29111, new EquipDJBase { id = 29111, equip_sort_id = 2301, package_type = 17, need_chip_num = 10, title = "chip" });
-            if (!DB.SceneBaseMap.HasKey(20001)) // tollgate 1-1 and its harder two
-                DB.ParseAndInitCsvData("SceneBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "SceneBase.xml")));
-            DB.SceneBaseMap[20001].show_drop_equips = new[] { 29111 }; // (SceneBase ships no shown drops)
+            GoddessPartyTests.LoadItems(repo); // the chip 23010001 (10 make one)
+            LoadChapters(); // tollgate 1-1 (20001) shows the chip among its drops
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
@@ -277,7 +266,7 @@ namespace Tests.Features
                 var label = list.GetItem(0).transform.Find("box_num/label_num").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("0/10", label.text);
                 var up = new PackChItemPackage.M2C_CHITEM_PACKAGE_UPDATE();
-                up.items = new List<PackChItemPackage.ItemPackage> { new PackChItemPackage.ItemPackage { order_by = 1, equip_id = 29111, ch_equip_id = -1, stack_num = 4 } };
+                up.items = new List<PackChItemPackage.ItemPackage> { new PackChItemPackage.ItemPackage { order_by = 1, equip_id = 23010001, ch_equip_id = -1, stack_num = 4 } };
                 OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_UPDATE, up);
                 label = list.GetItem(0).transform.Find("box_num/label_num").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("4/10", label.text);
@@ -287,7 +276,6 @@ namespace Tests.Features
                 LineupView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.packageControl.model.OnRestart();
-                DB.SceneBaseMap[20001].show_drop_equips = null;
             }
         }
 
@@ -410,18 +398,18 @@ namespace Tests.Features
             var monsters = new List<ObjBehaviour>();
             try
             {
-                scene.scene_base = new SceneBase { id = 301001, scene_sort_id = SceneDefs.SCENE_SORT_ID_TOLLGATE };
+                LoadChapters(); // the reported tollgate 301001
+                scene.scene_base = DB.SceneBaseMap[301001];
                 scene.scene_id = 301001;
                 scene.my_aoi_id = 1;
                 PluginMM.obj.InitScene();
-                if (!DB.MonsterBaseMap.HasKey(29044))
-                    DB.MonsterBaseMap.Add(29044, new MonsterBase { id = 29044, monster_sort_id = 1 });
+                DB.ParseAndInitCsvData("MonsterBase", System.IO.File.ReadAllText(System.IO.Path.Combine(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2", "MonsterBase.xml")));
                 for (int aoi_id = 901; aoi_id <= 902; aoi_id++)
                 {
                     var data = new ObjData();
                     data.aoi_id = aoi_id;
                     data.aoi_type = 5; // a monster
-                    data.base_id = 29044;
+                    data.base_id = 30001; // a monster of sort 1
                     data.phase_id = 7;
                     data.SetObjectHp(100, 0, 0);
                     monsters.Add(PluginMM.obj.AddObject(data, false));
@@ -454,20 +442,17 @@ namespace Tests.Features
             var scene = PluginMM.scene.model;
             int saved_id = scene.scene_id;
             var saved_base = scene.scene_base;
-            if (!DB.SceneBaseMap.HasKey(29003)) // (the caches have no removal)
-            {
-                DB.RandRewardPackBaseMap.Add(29004, new RandRewardPackBase { id = 29004, group_id = 4, equip_id = 21010005, equip_num = 3, proba_fake = 1 });
-                DB.SceneBaseMap.Add(29003, new SceneBase { id = 29003, scene_sort_id = 3, title = "tollgate 1-2", rand_reward_pack_ids = new[] { 29004 } });
-            }
+            LoadChapters(); // tollgate 1-2 (20002) holds the packs of groups 4 and 5
+            DB.ParseAndInitCsvData("RandRewardPackBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "RandRewardPackBase.xml")));
             var errors = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (type == UnityEngine.LogType.Error) errors.Add(text); };
             UnityEngine.GameObject go = null;
             try
             {
-                scene.scene_id = 29003;
-                scene.scene_base = DB.SceneBaseMap[29003];
+                scene.scene_id = 20002;
+                scene.scene_base = DB.SceneBaseMap[20002];
                 var msg = new M2C_TOLLGATE_INFO_GET();
-                msg.tollgate_info = new PackTollgate.Tollgate { scene_id = 29003, is_done = 0, is_finished = 0, g1_rand_reward_eid = 21010005, g1_rand_reward_num = 2 };
+                msg.tollgate_info = new PackTollgate.Tollgate { scene_id = 20002, is_done = 0, is_finished = 0, g1_rand_reward_eid = 21010005, g1_rand_reward_num = 2 };
                 int opcode = (int)OpCodes_S2C.M2C_TOLLGATE_INFO_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TOLLGATE_INFO_GET.GetPBMsgInfo(), msg, opcode)));
                 go = LineupView.Show("tollgatefanpaipanel.json", new TollgateFanPaiPanel(), true); // loaded hidden, as the game loads it: its cards carry their own UIState
