@@ -115,8 +115,8 @@ namespace Tests.Features
             DB.ParseAndInitCsvData("HHJChapterBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "HHJChapterBase.xml")));
             var scene = PluginMM.scene.model;
             int saved_id = scene.scene_id;
-            if (!DB.SceneBaseMap.HasKey(29045))
-                DB.SceneBaseMap.Add(29045, new entity.SceneBase { id = 29045, scene_aoi_ids = new int[0] });
+            foreach (string t in new[] { "SceneBase", "SceneAoi", "MonsterBase" }) // the DHH tollgate 20043
+                DB.ParseAndInitCsvData(t, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", t + ".xml")));
             var root = LineupView.Load("dhhtollgatepanel.json", true); // its view, not yet shown
             var frame = LineupView.Find(root, PanelEvent.ID_FRAME_DHHTOLLGATE_CHAPTER);
             var slot = LineupView.Find(root, PanelEvent.ID_FRAME_DHHTOLLGATE_CHAPTER_NAME + 1); // the view's tollgate slot
@@ -144,9 +144,9 @@ namespace Tests.Features
                 Assert.False(frame.activeSelf);
 
                 slot.SetActive(true); // the tollgate info redraws the chapter's tollgates (this chapter has none: all hidden); not subscribed either
-                scene.scene_id = 29045;
+                scene.scene_id = 20043;
                 var info = new M2C_HHJ_TOLLGATE_INFO_GET();
-                info.tollgate_info = new HHJTollgate { scene_id = 29045, is_finished = 0 };
+                info.tollgate_info = new HHJTollgate { scene_id = 20043, is_finished = 0 };
                 opcode = (int)OpCodes_S2C.M2C_HHJ_TOLLGATE_INFO_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_HHJ_TOLLGATE_INFO_GET.GetPBMsgInfo(), info, opcode)));
                 Assert.False(slot.activeSelf);
@@ -162,7 +162,7 @@ namespace Tests.Features
                 global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
                 var raid = new M2C_HHJ_TOLLGATE_RAID();
-                raid.scene_id = 29045;
+                raid.scene_id = 20043;
                 raid.reward_equips = new System.Collections.Hashtable { { 21010005, 2 } };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_HHJ_TOLLGATE_RAID, raid));
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;

@@ -173,9 +173,11 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            var sprite = new entity.EquipSpiritBase { id = 990011, equip_sort_id = 9901, title = "sprite", res_id = "1" };
-            DB.EquipSpiritBaseList.Insert(0, sprite);
-            DB.EquipBaseMap.Add(990011, sprite);
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("EquipSpiritBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipSpiritBase.xml")));
+            foreach (entity.EquipSpiritBase item in DB.EquipSpiritBaseList) // the sprite 99010001, mapped as DB.PostLoad_EnterGame maps them
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
             UnityEngine.GameObject root = null;
             var panel = new SpriteListPanel();
             try
@@ -183,7 +185,7 @@ namespace Tests.Features
                 root = LineupView.Show("spritelistpanel.json", panel, true);
                 var btn_up = LineupView.Find(root, "btn_up");
                 Assert.False(btn_up.activeSelf);
-                var msg = new PackSpirit.M2C_SPIRIT_GET_APPEAR_LIST { appears = new List<int> { 990011 } };
+                var msg = new PackSpirit.M2C_SPIRIT_GET_APPEAR_LIST { appears = new List<int> { 99010001 } };
                 LineupView.Dispatch(PackSpirit.M2C_SPIRIT_GET_APPEAR_LIST.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SPIRIT_GET_APPEAR_LIST);
                 Assert.True(btn_up.activeSelf);
                 Assert.False(LineupView.Find(root, "img").activeSelf);
@@ -191,8 +193,6 @@ namespace Tests.Features
             finally
             {
                 LineupView.Hide(root);
-                DB.EquipSpiritBaseList.Remove(sprite);
-                DB.EquipBaseMap.Remove(990011);
                 PluginMM.pet_sprite_guard.model.spriteTypelist.Clear();
                 PluginApp.network = network;
             }

@@ -144,14 +144,17 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.level = 1; // the open functions' level condition
+            PluginMM.role.model.role.prof = 1; // the stone's
             var flags = PluginMM.twostar.model.redflag_list;
             try
             {
                 LineupView.OpenFuncs(158);
-                if (!DB.EquipBaseMap.HasKey(10500099)) // (the caches have no removal)
-                    DB.EquipBaseMap.Add(10500099, new entity.EquipBase { id = 10500099, equip_sort_id = 1050 });
-                PluginMM.packageControl.model.packageTypeDic[18] = new List<entity.ChItemPackage> { new entity.ChItemPackage { equip_id = 10500099 } };
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+                DB.ParseAndInitCsvData("EquipTowStarBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipTowStarBase.xml")));
+                foreach (entity.EquipTowStarBase item in DB.EquipTowStarBaseList) // mapped as DB.PostLoad_EnterGame maps them
+                    if (!DB.EquipBaseMap.HasKey(item.id))
+                        DB.EquipBaseMap.Add(item.id, item);
+                PluginMM.packageControl.model.packageTypeDic[18] = new List<entity.ChItemPackage> { new entity.ChItemPackage { equip_id = 10500001 } }; // a stone of sort 1050
                 DB.PetBaseMap.Clear();
                 DB.ParseAndInitCsvData("PetBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PetBase.xml")));
                 var pets = new M2C_CH_PET_ALLINFO_GET();

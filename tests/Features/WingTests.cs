@@ -154,20 +154,17 @@ namespace Tests.Features
         }
 
         // the role panel's wing page (WingUILogic on its shipped view, as the panel binds it) for a role with a wing of
-        // quality 3 at level 2 (figure 7), on wing upgrade values set here (the stand-in table holds no levels)
+        // quality 3 at level 2 (figure 7), on the shipped WingUpgrade and WingFigure rows
         static GameObject WingPage(WingUILogic page, out List<entity.ChWingUpgradeBase> rows, out entity.ChWing wing)
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             LineupView.Ready();
             rows = new List<entity.ChWingUpgradeBase>(DB.WingUpgradeList);
-            DB.WingUpgradeList.Clear();
-            DB.WingUpgradeList.Add(new entity.ChWingUpgradeBase { prof = 1, quality = 3, max_level = 10, upgrade_exp_base = 100,
-                upgrade_exp_add_ex = new ArrayList { new ArrayList { 10, 10 } }, base_effect_values = new Hashtable(), grow_effect_values = new Hashtable() });
-            if (!DB.WingFigureMap.HasKey(7))
-                DB.WingFigureMap.Add(7, new entity.ChWingFigureBase { id = 7, name = "figure 7", quality = 3 });
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (string table in new[] { "WingUpgrade", "WingFigure" })
+                DB.ParseAndInitCsvData(table, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
             wing = PluginMM.wing.model.RoleWingInfo;
             PluginMM.wing.model.RoleWingInfo = new entity.ChWing { level = 2, quality = 3, eat_exp = 40, total_exp = 340, figure_list = new List<int> { 7 } };
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             var panel = GoddessXianjiTests.ShippedView(repo, "mainrolepanel");
             LineupView.Bind(page, panel.transform.Find("avatar/WingLogic").gameObject);
             return panel;
@@ -228,9 +225,8 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network();
-            if (!DB.EquipBaseMap.HasKey(990102))
-                DB.EquipBaseMap.Add(990102, new entity.EquipBase { id = 990102, equip_sort_id = 2102, function_value1 = 50, title = "wing stone", quality = 2 });
-            WingUILogic.MixItem = new entity.ChItemPackage { equip_id = 990102, ch_equip_id = 6, stack_num = 1 };
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory)); // the wing stone 21021001
+            WingUILogic.MixItem = new entity.ChItemPackage { equip_id = 21021001, ch_equip_id = 6, stack_num = 1 };
             var sent = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_WING_MERGE")) sent.Add(text); };
             var notice_go = LineupView.Notice();
