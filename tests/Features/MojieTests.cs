@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using PackRing;
@@ -41,7 +42,7 @@ namespace Tests.Features
             }
         }
 
-        // the ring's red dot (MojieControl.CheckRedDot on the ring info) reads an upgrade row's material by the keys
+        // the ring's red dot (MojieControl.CheckRedDot on the ring info) reads an upgrade row's material (RingUpgrade's shipped level 1) by the keys
         // the ring page reads ("id", "num"): a held material not yet put in marks the role panel's ring button
         [Fact]
         public void RingInfoMarksTheRingButtonForAHeldMaterial()
@@ -52,18 +53,17 @@ namespace Tests.Features
             int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
             var bars = PluginMM.equipBarControl.model.chItemBarDic;
             var bag = PluginMM.packageControl.model.packageDic;
-            var row = new System.Collections.Hashtable { { "id", 29701 }, { "num", 1 } };
-            DB.RingUpgradeMap[97] = new entity.RingUpgrade { id = 97, upgrade_equip = new System.Collections.ArrayList { row } };
-            DB.RingUpgradeMap[98] = new entity.RingUpgrade { id = 98, upgrade_equip = new System.Collections.ArrayList() };
+            DB.ParseAndInitCsvData("RingUpgrade", System.IO.File.ReadAllText(System.IO.Path.Combine(
+                server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2", "RingUpgrade.xml"))); // level 1 takes the potion 21010101
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character { level = 1 };
             string flag = JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(512904) + "jewelry_up"; // MainRolePanel.AddLeftFlags' key
             try
             {
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), open, op)));
-                bars[13] = new entity.ChItemBar { order_by = 13, equip_id = 29700 };
-                bag[-29701] = new entity.ChItemPackage { equip_id = 29701, ch_equip_id = -29701, stack_num = 1 };
-                var msg = new M2C_RING_GET_BASE_INFO { level = 97, active_indexes = new List<int>(), tupostatus = 0, jinglian_level = 0, jinglian_exp = 0 };
+                bars[13] = new entity.ChItemBar { order_by = 13, equip_id = 21014001 }; // the shipped ring
+                bag[-21010101] = new entity.ChItemPackage { equip_id = 21010101, ch_equip_id = -21010101, stack_num = 1 };
+                var msg = new M2C_RING_GET_BASE_INFO { level = 1, active_indexes = new List<int>(), tupostatus = 0, jinglian_level = 0, jinglian_exp = 0 };
                 op = (int)OpCodes_S2C.M2C_RING_GET_BASE_INFO;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_RING_GET_BASE_INFO.GetPBMsgInfo(), msg, op)));
                 Assert.True(mygui2.UILogic.HasFlag(flag));
@@ -72,9 +72,7 @@ namespace Tests.Features
             {
                 mygui2.UILogic.RemoveFlag(flag);
                 bars.Remove(13);
-                bag.Remove(-29701);
-                DB.RingUpgradeMap.Remove(97);
-                DB.RingUpgradeMap.Remove(98);
+                bag.Remove(-21010101);
                 PluginMM.role.model.role = role;
                 PluginMM.func_open.model.OnRestart();
             }
@@ -86,10 +84,9 @@ namespace Tests.Features
         public void EatPanelListsTheBagsRings()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            if (!DB.EquipBaseMap.HasKey(29601))
-                DB.EquipBaseMap.Add(29601, new entity.EquipDJBase { id = 29601, title = "old ring", equip_sort_id = 1014, stack_num = 1, add_ring_exp = 25 }); // (the caches have no removal)
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory)); // the shipped ring 21014001 (exp 25)
             var bag = PluginMM.packageControl.model.packageDic;
-            bag[-29601] = new entity.ChItemPackage { equip_id = 29601, ch_equip_id = -29601, stack_num = 1 };
+            bag[-21014001] = new entity.ChItemPackage { equip_id = 21014001, ch_equip_id = -21014001, stack_num = 1 };
             UnityEngine.GameObject root = null;
             try
             {
@@ -101,7 +98,7 @@ namespace Tests.Features
             }
             finally
             {
-                bag.Remove(-29601);
+                bag.Remove(-21014001);
                 LineupView.Hide(root);
             }
         }

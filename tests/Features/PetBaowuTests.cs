@@ -541,24 +541,23 @@ namespace Tests.Features
         public void JinglianPageDrawsTheArrivingBarAndWithoutTheMaterialShowsTheWaysToIt()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory)); // material 21010101
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo); // material 21010101
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item); // the quality-7 baowu 10320001 and 10320002
+            DB.ParseAndInitCsvData("EquipJinglianBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipJinglianBase.xml")));
             var network = PluginApp.network;
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            if (!DB.EquipBaseMap.HasKey(10329901))
-                DB.EquipBaseMap.Add(10329901, new entity.EquipZBBase { id = 10329901, title = "jl baowu", equip_sort_id = 1032, quality = 7 });
-            if (!DB.EquipBaseMap.HasKey(10329902))
-                DB.EquipBaseMap.Add(10329902, new entity.EquipZBBase { id = 10329902, title = "jl baowu 2", equip_sort_id = 1032, quality = 7 });
-            var row = new entity.EquipJinglianBase { equip_sort_id = 1032, jinglian_level = 1, need_equip_id = 21010101, quality = 7,
-                jinglian_effect_values = new System.Collections.Hashtable { { "max_hp", 20 } } }; // as the shipped row
-            DB.EquipJinglianBaseList.Add(row);
             var get_field = typeof(PackageControl).GetField("m_itemgetpanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             if (get_field.GetValue(PluginMM.packageControl) != null)
                 ((ItemGetPanel)get_field.GetValue(PluginMM.packageControl)).NeedItemid = 0;
             UnityEngine.GameObject go = null;
             try
             {
-                var info = new PackChEquip.M2C_CH_EQUIP_GET { arr_ch_equip = new List<PackChEquip.ChEquip> { new PackChEquip.ChEquip { id = 9401, equip_id = 10329901 } } };
+                var info = new PackChEquip.M2C_CH_EQUIP_GET { arr_ch_equip = new List<PackChEquip.ChEquip> { new PackChEquip.ChEquip { id = 9401, equip_id = 10320001 } } };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
                     Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
                 LineupView.SendPets();
@@ -567,22 +566,22 @@ namespace Tests.Features
                 var title = LineupView.Find(go, "BaowuNameText").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("", title.text);
                 var bar = new PackChPetEquip.PetBaowuItemBar { pet_equip_bar_id = 0, size = 6, items = new List<PackChPetEquip.PetBaowuItem>() };
-                bar.items.Add(new PackChPetEquip.PetBaowuItem { equip_sort_id = 1032, equip_id = 10329901, ch_equip_id = 9401 });
+                bar.items.Add(new PackChPetEquip.PetBaowuItem { equip_sort_id = 1032, equip_id = 10320001, ch_equip_id = 9401 });
                 var msg = new PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET { pet_equip_bawowu = new List<PackChPetEquip.PetBaowuItemBar> { bar } };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET,
                     Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET)));
-                Assert.Equal("jl baowu", title.text);
+                Assert.Equal("baowu 2", title.text);
                 // the baowu itself changed (M2C_CH_EQUIP_UPDATE, EquipModel.OnOneChEquipUpdate): redrawn as the new one
-                var up = new PackChEquip.M2C_CH_EQUIP_UPDATE { ch_equip = new PackChEquip.ChEquip { id = 9401, equip_id = 10329902 } };
+                var up = new PackChEquip.M2C_CH_EQUIP_UPDATE { ch_equip = new PackChEquip.ChEquip { id = 9401, equip_id = 10320002 } };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_UPDATE,
                     Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_UPDATE.GetPBMsgInfo(), up, (int)OpCodes_S2C.M2C_CH_EQUIP_UPDATE)));
-                Assert.Equal("jl baowu 2", title.text);
+                Assert.Equal("baowu 3", title.text);
                 // the fighting pet set again (M2C_CH_PET_SET_FIGHT_PET, PetModel.OnPetFightInfoUpdate): the page redrawn
                 title.text = "";
                 var fight = new PackChPet.M2C_CH_PET_SET_FIGHT_PET { ch_pet_id = 11 };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_SET_FIGHT_PET,
                     Wire.EncodeDecode(PackChPet.M2C_CH_PET_SET_FIGHT_PET.GetPBMsgInfo(), fight, (int)OpCodes_S2C.M2C_CH_PET_SET_FIGHT_PET)));
-                Assert.Equal("jl baowu 2", title.text);
+                Assert.Equal("baowu 3", title.text);
                 LineupView.Click(go, "NoBaowuJLDesc");
                 Assert.Equal(21010101, ((ItemGetPanel)get_field.GetValue(PluginMM.packageControl)).NeedItemid);
                 // the baowu taken off (M2C_CH_PET_EQUIP_BW_UNPACK, PetEquipModel.OnPetEquipBarUpdate): nothing left to refine
@@ -593,7 +592,6 @@ namespace Tests.Features
             }
             finally
             {
-                DB.EquipJinglianBaseList.Remove(row);
                 LineupView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginMM.petEquipControl.model.OnRestart();
@@ -607,10 +605,9 @@ namespace Tests.Features
         public void EquipSelPanelListsTheBagsBaowu()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            if (!DB.EquipBaseMap.HasKey(29501))
-                DB.EquipBaseMap.Add(29501, new entity.EquipDJBase { id = 29501, title = "jade", equip_sort_id = 1031, stack_num = 1, bw_base_exp = 40 }); // (the caches have no removal)
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory)); // the jade 21031001 (exp 40)
             var bag = PluginMM.packageControl.model.packageDic;
-            bag[-29501] = new entity.ChItemPackage { equip_id = 29501, ch_equip_id = -29501, stack_num = 1 };
+            bag[-21031001] = new entity.ChItemPackage { equip_id = 21031001, ch_equip_id = -21031001, stack_num = 1 };
             UnityEngine.GameObject root = null;
             var panel = new BaowuUpEquipSelPanel();
             panel.sel_eat_equips_info = new List<BaowuUpEquipItemData>(); // nothing chosen yet
@@ -624,7 +621,7 @@ namespace Tests.Features
             }
             finally
             {
-                bag.Remove(-29501);
+                bag.Remove(-21031001);
                 LineupView.Hide(root);
             }
         }

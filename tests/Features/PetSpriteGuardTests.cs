@@ -131,26 +131,28 @@ namespace Tests.Features
         }
 
         // the guard page's sprite picker (PetSpriteGuardControl.ShowSpriteSelPanel; its view petspriteselpanel.json), for
-        // the light slot of the fight pet's guard at level 1 (SpiritUpgradeBase's shipped rows): the bag's light sprite,
+        // the light slot of the fight pet's guard at level 1 (SpiritUpgradeBase's shipped rows): the bag's light sprite (30011001),
         // with its effects from the server's M2C_CH_EQUIP_GET, is listed
         [Fact]
         public void SelPanelListsTheBagsSprites()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            if (!DB.EquipBaseMap.HasKey(30101))
-                DB.EquipBaseMap.Add(30101, new entity.EquipDJBase { id = 30101, title = "light sprite", equip_sort_id = 3001, spirit_sort_id = 1, stack_num = 1 });
+            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item); // the light sprite 30011001
             DB.ParseAndInitCsvData("SpiritUpgradeBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "SpiritUpgradeBase.xml")));
             var guard = new M2C_SPIRIT_GET_INFO();
             guard.spirit = new Spirit();
             guard.spirit.zhenfas = new List<Zhenfa> { Formation(1, 1) };
             Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SPIRIT_GET_INFO, guard));
             var bag = PluginMM.packageControl.model.packageDic;
-            bag[-30101] = new entity.ChItemPackage { equip_id = 30101, ch_equip_id = 9301, stack_num = 1 };
+            bag[-30011001] = new entity.ChItemPackage { equip_id = 30011001, ch_equip_id = 9301, stack_num = 1 };
             var info = new PackChEquip.M2C_CH_EQUIP_GET();
             var ch = new PackChEquip.ChEquip();
             ch.id = 9301;
-            ch.equip_id = 30101;
+            ch.equip_id = 30011001;
             ch.spirit = new PackChEquip.SpiritEffect();
             ch.spirit.m = new PackChEquip.Effects();
             ch.spirit.m.max_hp = 40;
@@ -170,12 +172,12 @@ namespace Tests.Features
                 var list = LineupView.Find(root, "equip_list").GetComponent<UnityEngine.UI.List>();
                 Assert.True(logs.Count == 0, string.Join("\n", logs));
                 Assert.Equal(1, list.ItemCount);
-                Assert.Equal("light sprite", list.GetItem(0).transform.Find("title_txt").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("sprite 1", list.GetItem(0).transform.Find("title_txt").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                bag.Remove(-30101);
+                bag.Remove(-30011001);
                 PluginMM.equipControl.model.OnRestart();
                 PluginMM.pet_sprite_guard.model.OnRestart();
                 LineupView.Hide(root);

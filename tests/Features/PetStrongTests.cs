@@ -57,11 +57,9 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             foreach (string t in new[] { "PetExpBase", "PetBreakLevBase", "TargetBase" })
                 DB.ParseAndInitCsvData(t, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", t + ".xml")));
-            GoddessPartyTests.LoadItems(repo);
-            if (!DB.EquipBaseMap.HasKey(29402))
-                DB.EquipBaseMap.Add(29402, new entity.EquipDJBase { id = 29402, title = "pet food", equip_sort_id = 2201, function_type = 7, stack_num = 99, quality = 2 }); // (the caches have no removal)
+            GoddessPartyTests.LoadItems(repo); // the shipped pet food 21010702
             var bag = PluginMM.packageControl.model.packageDic;
-            bag[-29402] = new entity.ChItemPackage { equip_id = 29402, stack_num = 3 };
+            bag[-21010702] = new entity.ChItemPackage { equip_id = 21010702, stack_num = 3 };
             RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
             var network = PluginApp.network;
             if (network == null)
@@ -75,14 +73,14 @@ namespace Tests.Features
                 go = LineupView.Show("petmainpanel.json", out main);
                 var plus = LineupView.Find(LineupView.Find(go, "obj_eat_equip_item_bar"), "plus");
                 Assert.True(plus.activeSelf);
-                eat.sel_eat_equips_info = new List<PetEatEquipItemData> { new PetEatEquipItemData { equip_id = 29402 } };
+                eat.sel_eat_equips_info = new List<PetEatEquipItemData> { new PetEatEquipItemData { equip_id = 21010702 } };
                 root = LineupView.Show("petexpeatpanel.json", eat, true);
                 LineupView.Click(root, "eat_bttn");
                 Assert.False(plus.activeSelf);
             }
             finally
             {
-                bag.Remove(-29402);
+                bag.Remove(-21010702);
                 if (root != null)
                     UnityEngine.Object.DestroyImmediate(root);
                 LineupView.Hide(go);
@@ -100,13 +98,12 @@ namespace Tests.Features
             DB.PackageTypeList.Clear(); // the bag's classes, which a bag answer fills
             DB.ParseAndInitCsvData("PackageType", System.IO.File.ReadAllText(System.IO.Path.Combine(
                 server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2", "PackageType.xml")));
-            if (!DB.EquipBaseMap.HasKey(29401))
-                DB.EquipBaseMap.Add(29401, new entity.EquipDJBase { id = 29401, title = "pet food", function_type = 7, stack_num = 99, quality = 2 }); // (the caches have no removal)
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory)); // the shipped pet food 21010702
             var bag = PluginMM.packageControl.model.packageDic;
-            bag[-29401] = new entity.ChItemPackage { equip_id = 29401, stack_num = 3 };
+            bag[-21010702] = new entity.ChItemPackage { equip_id = 21010702, stack_num = 3 };
             UnityEngine.GameObject root = null;
             var panel = new PetExpEatPanel();
-            panel.sel_eat_equips_info = new List<PetEatEquipItemData> { new PetEatEquipItemData { equip_id = 29401 } };
+            panel.sel_eat_equips_info = new List<PetEatEquipItemData> { new PetEatEquipItemData { equip_id = 21010702 } };
             int handed = 0;
             panel.OnSelEatEquips += () => handed++;
             try
@@ -126,11 +123,11 @@ namespace Tests.Features
                     Wire.EncodeDecode(M2C_CH_PET_EAT.GetPBMsgInfo(), eat, (int)OpCodes_S2C.M2C_CH_PET_EAT)));
                 Assert.Empty(panel.sel_eat_equips_info);
                 // a bag update (never subscribed) clears the choice too, relists the bag's food and hands the empty choice back
-                panel.sel_eat_equips_info.Add(new PetEatEquipItemData { equip_id = 29401 });
+                panel.sel_eat_equips_info.Add(new PetEatEquipItemData { equip_id = 21010702 });
                 var got = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET(); // field names only hidden strings hold: no codec
                 var food = new PackChItemPackage.ItemPackage();
-                food.equip_id = 29401;
-                food.ch_equip_id = -29401;
+                food.equip_id = 21010702;
+                food.ch_equip_id = -21010702;
                 food.stack_num = 3;
                 food.order_by = 1;
                 got.items = new List<PackChItemPackage.ItemPackage> { food };
@@ -141,7 +138,7 @@ namespace Tests.Features
             }
             finally
             {
-                bag.Remove(-29401);
+                PluginMM.packageControl.model.OnRestart(); // the bag answer's classes too
                 LineupView.Hide(root);
             }
         }

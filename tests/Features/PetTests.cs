@@ -373,10 +373,8 @@ namespace Tests.Features
                 detail.arr_ch_pet = new List<PackChPet.ChPet> { ch_pet };
                 LineupView.Dispatch(M2C_CH_PET_DETAIL_GET.GetPBMsgInfo(), detail, OpCodes_S2C.M2C_CH_PET_DETAIL_GET);
                 LineupView.Ready(); // the bundles, as BaseApp's start makes them
-                var scene = new entity.SceneBase();
-                scene.id = 21002;
-                scene.res_name = "101_xinshoucun";
-                new SceneResPack(scene, false, false).AddPet(PluginMM.pet.model.GetFightPet(false));
+                DB.ParseAndInitCsvData("SceneBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "SceneBase.xml")));
+                new SceneResPack(DB.SceneBaseMap[10021], false, false).AddPet(PluginMM.pet.model.GetFightPet(false)); // the newcomer village
             }
             finally
             {
@@ -440,12 +438,11 @@ namespace Tests.Features
         public void ChipPageListsTheBagsChips()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            if (!DB.EquipBaseMap.HasKey(29801))
-                DB.EquipBaseMap.Add(29801, new entity.EquipDJBase { id = 29801, title = "chip", package_type = 10, stack_num = 99 }); // (the caches have no removal)
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory)); // the pet chip 24010001
             var classes = PluginMM.packageControl.model.packageTypeDic;
             List<entity.ChItemPackage> saved;
             classes.TryGetValue(10, out saved);
-            classes[10] = new List<entity.ChItemPackage> { new entity.ChItemPackage { equip_id = 29801, ch_equip_id = -29801, stack_num = 3 } };
+            classes[10] = new List<entity.ChItemPackage> { new entity.ChItemPackage { equip_id = 24010001, ch_equip_id = -24010001, stack_num = 3 } };
             var made = new HashSet<int>();
             var network = PluginApp.network;
             if (network == null)
@@ -464,8 +461,8 @@ namespace Tests.Features
                 // its init); handed on as decoded: the update's field names are hidden strings
                 var chip = new PackChItemPackage.ItemPackage();
                 chip.order_by = 901;
-                chip.equip_id = 29801;
-                chip.ch_equip_id = -29802;
+                chip.equip_id = 24010001;
+                chip.ch_equip_id = -24010002;
                 chip.stack_num = 2;
                 var update = new PackChItemPackage.M2C_CHITEM_PACKAGE_UPDATE();
                 update.items = new List<PackChItemPackage.ItemPackage> { chip };

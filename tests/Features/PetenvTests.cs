@@ -46,29 +46,31 @@ namespace Tests.Features
                 Assert.Equal(2, model.petbarlist.Count);
 
                 var up = new M2C_PET_EVO_ITEM_UPDATE();
-                up.update_item_bars = new List<EvoItemBar> { Bar(1, 2, 31010101) };
+                up.update_item_bars = new List<EvoItemBar> { Bar(1, 2, 12010001) };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_PET_EVO_ITEM_UPDATE,
                     Wire.EncodeDecode(M2C_PET_EVO_ITEM_UPDATE.GetPBMsgInfo(), up, (int)OpCodes_S2C.M2C_PET_EVO_ITEM_UPDATE)));
                 Assert.Equal(2, updates);
                 Assert.Equal(2, model.petbarlist.Count);
                 Assert.Equal(1, model.petbarlist[0].used_evo);          // the other bar stays
                 Assert.Equal(2, model.petbarlist[1].used_evo);
-                Assert.Equal(31010101, model.petbarlist[1].items[0].equip_id);
+                Assert.Equal(12010001, model.petbarlist[1].items[0].equip_id);
 
-                // the card's details (M2C_CH_EQUIP_GET, its star and score) fill EquipModel's card (the row is the test's)
-                if (!DB.EquipBaseMap.HasKey(31010101))
-                    DB.EquipBaseMap.Add(31010101, new entity.EquipZBBase { id = 31010101, stack_num = 1 });
+                // the card's details (M2C_CH_EQUIP_GET, its star and score) fill EquipModel's card (EquipZBBase's pet env card)
+                DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+                foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                    if (!DB.EquipBaseMap.HasKey(item.id))
+                        DB.EquipBaseMap.Add(item.id, item);
                 var details = new PackChEquip.M2C_CH_EQUIP_GET();
                 var ch = new PackChEquip.ChEquip();
                 ch.id = 900;
-                ch.equip_id = 31010101;
+                ch.equip_id = 12010001;
                 ch.pet_evo = new PackChEquip.PetEvoEffect();
                 ch.pet_evo.star = 3;
                 ch.pet_evo.score = 40;
                 details.arr_ch_equip = new List<PackChEquip.ChEquip> { ch };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
                     Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), details, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
-                entity.PetEvoEffect evo = PluginMM.equipControl.model.GetEquipInfo(900, 31010101).pet_evo;
+                entity.PetEvoEffect evo = PluginMM.equipControl.model.GetEquipInfo(900, 12010001).pet_evo;
                 Assert.Equal(3, evo.star);
                 Assert.Equal(40, evo.score);
 
