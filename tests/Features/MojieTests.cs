@@ -42,8 +42,9 @@ namespace Tests.Features
             }
         }
 
-        // the ring's red dot (MojieControl.CheckRedDot on the ring info) reads an upgrade row's material (RingUpgrade's shipped level 1) by the keys
-        // the ring page reads ("id", "num"): a held material not yet put in marks the role panel's ring button
+        // the ring's red dot (MojieControl.CheckRedDot on the ring info) reads an upgrade row's material (RingUpgrade's
+        // shipped level 1) by the keys the ring page reads ("id", "num"): a held material not yet put in marks the role
+        // panel's ring button
         [Fact]
         public void RingInfoMarksTheRingButtonForAHeldMaterial()
         {
