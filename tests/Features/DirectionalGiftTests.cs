@@ -95,11 +95,7 @@ namespace Tests.Features
             DB.DirectionalGiftList.Clear();
             DB.DirectionalGiftMap.Clear();
             DB.ParseAndInitCsvData("DirectionalGift", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "DirectionalGift.xml")));
-            DB.EquipZBBaseList.Clear();
-            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LineupView.LoadEquipment();
         }
 
         // the panel built from its view lists the two gifts; a bought gift's button asks for its award, an unbought

@@ -25,12 +25,7 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var ctrl = PluginMM.equip_chaos_ctrl;
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            DB.EquipZBBaseList.Clear();
-            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (EquipZBBase item in DB.EquipZBBaseList) // mapped by id as DB.PostLoad_SelectRole maps them
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LineupView.LoadEquipment();
             var equip = new ChEquip();
             equip.equip_id = 10071004; // the stand-in clothes 1, white (quality 0): an attribute's top is 20
             Assert.False(ctrl.isChaosAllReachMaxValue(equip));   // no extra attributes: nothing to top

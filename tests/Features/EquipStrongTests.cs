@@ -224,10 +224,7 @@ namespace Tests.Features
             bars[11] = new entity.ChItemBar { order_by = 11, ch_equip_id = 7, equip_id = 10130001 }; // the stand-in avatar
             equips[7] = new entity.ChEquip { id = 7, equip_id = 10130001 };
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LineupView.LoadEquipment();
             GoddessPartyTests.LoadItems(repo); // the upgrade material 21010052
             DB.AvatarUpgradeBaseList.Clear();
             DB.ParseAndInitCsvData("AvatarUpgradeBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "AvatarUpgradeBase.xml")));
@@ -267,11 +264,7 @@ namespace Tests.Features
             {
                 bars[2] = new entity.ChItemBar { order_by = 2, ch_equip_id = 7, equip_id = 100110041 }; // the stand-in weapon
                 strongs[2] = new entity.ChItemStrong { order_by = 2 };
-                DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(
-                    server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-                foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                    if (!DB.EquipBaseMap.HasKey(item.id))
-                        DB.EquipBaseMap.Add(item.id, item);
+                LineupView.LoadEquipment();
                 LineupView.Find(go, "jinglian_logic").SetActive(true);
                 var jl_lev = LineupView.Find(go, "bar_item_2").transform.Find("jl_lev").gameObject;
                 Assert.False(jl_lev.activeSelf);

@@ -19,11 +19,7 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.PackageTypeList.Clear();
             DB.ParseAndInitCsvData("PackageType", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PackageType.xml")));
-            DB.EquipZBBaseList.Clear();
-            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LineupView.LoadEquipment();
         }
 
         static PackChItemBar.ChItemBar Bar(byte order_by, int equip_id, int ch_equip_id)

@@ -139,11 +139,7 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
-            DB.EquipZBBaseList.Clear(); // the weapon of profession 1 (100110041), mapped as DB.PostLoad_EnterGame maps it
-            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LineupView.LoadEquipment(); // the weapon of profession 1 (100110041), mapped as DB.PostLoad_EnterGame maps it
             LineupView.Ready();
             var model = PluginMM.gangstorage.model;
             var network = PluginApp.network;

@@ -111,6 +111,18 @@ namespace Tests.Features
             Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
         }
 
+        // the equipment table (EquipZBBase) as shipped, its rows also items, mapped by id as DB.PostLoad_SelectRole maps
+        // them (the item cache has no removal: rows already mapped stay)
+        public static void LoadEquipment()
+        {
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            DB.EquipZBBaseList.Clear();
+            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
+            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
+                if (!DB.EquipBaseMap.HasKey(item.id))
+                    DB.EquipBaseMap.Add(item.id, item);
+        }
+
         static bool _bundles_ready;
         static entity.Character _saved_role;
 

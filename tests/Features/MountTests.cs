@@ -538,11 +538,7 @@ namespace Tests.Features
         public void EquipPageShowsAPieceDressedIntoItsSlot()
         {
             string repo = StartMountPage();
-            DB.EquipZBBaseList.Clear(); // the equipment, mapped by id as DB.PostLoad_SelectRole maps EquipZBBase
-            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LineupView.LoadEquipment(); // the equipment, mapped by id as DB.PostLoad_SelectRole maps EquipZBBase
             DB.PackageTypeList.Clear(); // an empty bag, which checks its red flags on a bar's update
             DB.ParseAndInitCsvData("PackageType", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PackageType.xml")));
             Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, new PackChItemPackage.M2C_CHITEM_PACKAGE_GET

@@ -52,12 +52,7 @@ namespace Tests.Features
         public void TipsOfABaowuNotOwnedShowItsTitleWithoutShare()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            DB.EquipZBBaseList.Clear();
-            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (entity.EquipZBBase row in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(row.id))
-                    DB.EquipBaseMap.Add(row.id, row);
+            LineupView.LoadEquipment();
             Assert.Equal(7, DB.EquipBaseMap[10410001].package_type);
             var item = new entity.ChItemPackage(); // as PetEquipTipsPanel.Show makes it for an item base
             item.ch_equip_id = -10410001;
@@ -91,12 +86,7 @@ namespace Tests.Features
         public void OtherRolesBaowuTipsShowTheLevelWhenTheirItemsArrive()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            DB.EquipZBBaseList.Clear();
-            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (entity.EquipZBBase row in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(row.id))
-                    DB.EquipBaseMap.Add(row.id, row);
+            LineupView.LoadEquipment();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it

@@ -56,10 +56,7 @@ namespace Tests.Features
                 Assert.Equal(12010001, model.petbarlist[1].items[0].equip_id);
 
                 // the card's details (M2C_CH_EQUIP_GET, its star and score) fill EquipModel's card (EquipZBBase's pet env card)
-                DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-                foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                    if (!DB.EquipBaseMap.HasKey(item.id))
-                        DB.EquipBaseMap.Add(item.id, item);
+                LineupView.LoadEquipment();
                 var details = new PackChEquip.M2C_CH_EQUIP_GET();
                 var ch = new PackChEquip.ChEquip();
                 ch.id = 900;
@@ -105,12 +102,7 @@ namespace Tests.Features
         public void TipsOfAnUndressedCardShowItsTitleAndIntroWithoutButtons()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            DB.EquipZBBaseList.Clear();
-            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LineupView.LoadEquipment();
             Assert.Equal(21, DB.EquipBaseMap[12010001].package_type);
             var panel = new PetenvTipPanel(); // as PetenvTipPanel.ShowTip sets it up
             panel.equipid = 12010001;
@@ -292,11 +284,7 @@ namespace Tests.Features
                 DB.ParseAndInitCsvData("PetEvoBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetEvoBase.xml")));
                 DB.ParseAndInitCsvData("TargetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml")));
                 GoddessPartyTests.LoadItems(repo);
-                DB.EquipZBBaseList.Clear();
-                DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-                foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                    if (!DB.EquipBaseMap.HasKey(item.id))
-                        DB.EquipBaseMap.Add(item.id, item); // pet env card 12010001
+                LineupView.LoadEquipment(); // pet env card 12010001
                 bags[21] = new List<entity.ChItemPackage>(); // the bag's pet env class, as its message makes it: no cards
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
                 LineupView.SendPets(); // pet 11 fights: bar 0

@@ -42,10 +42,7 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.PkEquipTupoList.Clear();
             DB.ParseAndInitCsvData("PkEquipTupo", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PkEquipTupo.xml")));
-            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LineupView.LoadEquipment();
             GoddessPartyTests.LoadItems(repo);
         }
 

@@ -82,12 +82,7 @@ namespace Tests.Features
         static void LoadRunes()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            DB.EquipZBBaseList.Clear();
-            DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LineupView.LoadEquipment();
         }
 
         // the lineup panel's rune bar shows the selected pet's bar (the fight pet, bar 0): a dressed slot's cell, the

@@ -78,11 +78,9 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            foreach (string name in new[] { "ShenbingBase", "ShenbingDetail", "EquipZBBase" })
+            foreach (string name in new[] { "ShenbingBase", "ShenbingDetail" })
                 DB.ParseAndInitCsvData(name, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", name + ".xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LineupView.LoadEquipment();
             GoddessPartyTests.LoadItems(repo); // the inject item 21010101
             var network = PluginApp.network;
             if (network == null)
@@ -156,11 +154,9 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            foreach (string name in new[] { "ShenbingBase", "ShenbingDetail", "EquipZBBase" })
+            foreach (string name in new[] { "ShenbingBase", "ShenbingDetail" })
                 DB.ParseAndInitCsvData(name, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", name + ".xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LineupView.LoadEquipment();
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             try
@@ -226,11 +222,9 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            foreach (string name in new[] { "ShenbingBase", "ShenbingXilianBase", "EquipZBBase" })
+            foreach (string name in new[] { "ShenbingBase", "ShenbingXilianBase" })
                 DB.ParseAndInitCsvData(name, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", name + ".xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LineupView.LoadEquipment();
             GoddessPartyTests.LoadItems(repo); // the wash stone 21010054
             var network = PluginApp.network;
             if (network == null)

@@ -342,13 +342,7 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             GoddessPartyTests.LoadItems(repo);
             if (!DB.EquipBaseMap.HasKey(10130001))
-            {
-                DB.EquipZBBaseList.Clear();
-                DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-                foreach (entity.EquipZBBase e in DB.EquipZBBaseList)
-                    if (!DB.EquipBaseMap.HasKey(e.id))
-                        DB.EquipBaseMap.Add(e.id, e);
-            }
+                LineupView.LoadEquipment();
             if (!DB.ShiZhuangShopMap.HasKey(1))
                 DB.ParseAndInitCsvData("ShiZhuangShop", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ShiZhuangShop.xml")));
             var network = PluginApp.network;

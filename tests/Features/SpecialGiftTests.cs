@@ -36,11 +36,9 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string data = Path.Combine(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2");
-            foreach (string type in new[] { "RewardSpecialBase", "VoucherGiftGroup", "EquipZBBase" })
+            foreach (string type in new[] { "RewardSpecialBase", "VoucherGiftGroup" })
                 DB.ParseAndInitCsvData(type, File.ReadAllText(Path.Combine(data, type + ".xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LineupView.LoadEquipment();
             TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
             TimeUtils.UpdateFrame();
             int now = TimeUtils.GetServerTimeSec();

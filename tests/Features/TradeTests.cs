@@ -21,11 +21,7 @@ namespace Tests.Features
             DB.TradeTypeBaseList.Clear();
             DB.TradeTypeBaseMap.Clear();
             DB.ParseAndInitCsvData("TradeTypeBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TradeTypeBase.xml")));
-            DB.EquipZBBaseList.Clear();
-            DB.ParseAndInitCsvData("EquipZBBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LineupView.LoadEquipment();
         }
 
         // the market's "all equipment" page as TradeModel.SendGetTradeMall asks for it

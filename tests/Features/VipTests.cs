@@ -126,11 +126,9 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            foreach (string table in new[] { "RewardSpecialBase", "EquipZBBase" }) // row 101, its daily item
+            foreach (string table in new[] { "RewardSpecialBase" }) // row 101, its daily item
                 DB.ParseAndInitCsvData(table, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
-            foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                if (!DB.EquipBaseMap.HasKey(item.id))
-                    DB.EquipBaseMap.Add(item.id, item);
+            LineupView.LoadEquipment();
             var root = LineupView.Load("monthcard_lite.json"); // the page's view, as its loader builds it under menu_month_card
             var text = LineupView.Find(root, "btn_buy").GetComponent<UnityEngine.UI.Text>();
             try
@@ -206,11 +204,7 @@ namespace Tests.Features
             GoddessPartyTests.LoadItems(repo);
             if (!DB.EquipBaseMap.HasKey(10130001))
             {
-                DB.EquipZBBaseList.Clear();
-                DB.ParseAndInitCsvData("EquipZBBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipZBBase.xml")));
-                foreach (entity.EquipZBBase item in DB.EquipZBBaseList)
-                    if (!DB.EquipBaseMap.HasKey(item.id))
-                        DB.EquipBaseMap.Add(item.id, item);
+                LineupView.LoadEquipment();
             }
             if (!DB.ShiZhuangShopMap.HasKey(1))
                 DB.ParseAndInitCsvData("ShiZhuangShop", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ShiZhuangShop.xml")));
