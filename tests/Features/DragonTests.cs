@@ -342,6 +342,55 @@ namespace Tests.Features
             }
         }
 
+        // a tap on a bar of the equip pages' lists (their items named "item" + position by ItemBarUtils.updateSelectBarList)
+        // shows that bar: both pages read every bar as position 0 (SplitInt with "_"), whose EQUIPBAR_POS_DRAGON_1_0 does
+        // not exist, and threw; their lists held one bar (upgrade) or none (refine) of the dragon's four
+        [Fact]
+        public void EquipPagesShowThePickedBar()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            LineupView.Ready();
+            LineupView.LoadEquipment();
+            var bases = new List<entity.DragonBase>(DB.DragonBaseList);
+            DB.DragonBaseList.Clear();
+            var model = PluginMM.equipBarControl.model;
+            var saved_bars = new Dictionary<int, entity.ChItemBar>(model.chItemBarDic);
+            var saved_strongs = new Dictionary<int, entity.ChItemStrong>(model.chItemStrongDic);
+            var bars = new PackChItemBar.M2C_CHITEM_BAR_GET(); // as decoded: its field names are hidden
+            bars.items = new List<PackChItemBar.ChItemBar> { new PackChItemBar.ChItemBar { order_by = 82, equip_id = 10920001 },
+                new PackChItemBar.ChItemBar { order_by = 83, equip_id = 10920001 } }; // the dragon's first bar is empty
+            bars.item_strongs = new List<PackChItemBar.ChItemStrong>();
+            bars.size = 0;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_GET, bars));
+            var root = EquipPanel(); // both pages on the first bar
+            var info = new M2C_CH_DRAGON_GET_INFO();
+            try
+            {
+                info.ch_dragons = new List<ChDragon> { Dragon(1, 3, 0) };
+                LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                var err = LineupView.Find(root, "err").GetComponent<UnityEngine.UI.Text>();
+                LineupView.Find(LineupView.Find(root, "itembar"), "item2").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.Equal(Lang.GetString("equip_bar_hequip"), err.text); // the second bar's equip is below the refine's quality (the first: empty)
+                var upgrade_err = LineupView.Find(root, "ErrText");
+                LineupView.Find(LineupView.Find(root, "EquipBarList"), "item3").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.False(upgrade_err.activeSelf); // the third bar's equip shows (the first: the empty bar's text)
+                Assert.Equal("dragon equip", LineupView.Find(root, "TopContent").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                info.ch_dragons = new List<ChDragon>();
+                LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
+                model.chItemBarDic.Clear();
+                foreach (var bar in saved_bars) model.chItemBarDic[bar.Key] = bar.Value;
+                model.chItemStrongDic.Clear();
+                foreach (var strong in saved_strongs) model.chItemStrongDic[strong.Key] = strong.Value;
+                root.SetActive(false);
+                UnityEngine.Object.DestroyImmediate(root);
+                DB.DragonBaseList.AddRange(bases);
+            }
+        }
+
         // the dragon stamps' answer (M2C_DRAGON_STAMPS) reads each stamp's level row and its stamp from the shipped
         // DragonStampLvup and DragonStamp tables (no rows shipped before: any stamp threw in DragonStampModel): a learned
         // stamp keeps its level's id, a level-0 one (not yet learned) leaves the list

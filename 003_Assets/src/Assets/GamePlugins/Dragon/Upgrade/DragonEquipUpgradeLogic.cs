@@ -10,7 +10,7 @@ public class DragonEquipUpgradeLogic : mygui2.UILogic
 
 	public int m_selectPosid;
 
-	public int itembar_num = 1;
+	public int itembar_num = 4;
 
 	public int can_eatnum = 1;
 
@@ -153,7 +153,7 @@ public class DragonEquipUpgradeLogic : mygui2.UILogic
 		if (id == "EquipBarList")
 		{
 			global::UnityEngine.UI.Toggle selectedItem = m_equipBarList.gameObject.GetComponent<UnityEngine.UI.ToggleGroup>().GetSelectedItem();
-			m_selectPosid = StringUtils2.SplitInt(selectedItem.gameObject.name, "_");
+			m_selectPosid = StringUtils2.SplitInt(selectedItem.gameObject.name, "item");
 			updateItemInfo();
 		}
 	}

@@ -22,7 +22,7 @@ public class DragonEquipJinlianLogic:UILogic
 	/// <summary>
 	/// 装备栏开启数
 	/// </summary>
-	private int itembar_num;
+	private int itembar_num = 4;
   
 	// 装备栏信息
 	private ChItemBar m_barinfo;
@@ -191,7 +191,7 @@ public class DragonEquipJinlianLogic:UILogic
 		{
 			ToggleGroup group = m_itembarList.gameObject.GetComponent<ToggleGroup>();
 			Toggle selectBar = group.GetSelectedItem();
-			m_selectPosid = StringUtils2.SplitInt(selectBar.gameObject.name, "_");
+			m_selectPosid = StringUtils2.SplitInt(selectBar.gameObject.name, "item");
 			updateItemInfo();
 		}
 	}
