@@ -137,6 +137,9 @@ namespace Tests.Launcher
             render.Parse("#5", 20, id => 32);
             Assert.Equal("<size=32>\u3000</size>", render.DisplayText);
             Assert.False(render.HasLink);
+            // full-width digits (as Chinese input methods type them) after '#' stay text
+            render.Parse("#\uFF13", 20, null);
+            Assert.Equal("#\uFF13", render.DisplayText);
             render.HideOrDestroy();
             Assert.Equal(string.Empty, render.DisplayText);
         }

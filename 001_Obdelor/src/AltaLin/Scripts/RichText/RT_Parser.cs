@@ -79,7 +79,7 @@ namespace UnityEngine.UI
 					if (escaped)
 						digits_start++;
 					int digits_end = digits_start;
-					while (digits_end < text.Length && char.IsDigit(text[digits_end]) && digits_end - digits_start < 4)
+					while (digits_end < text.Length && text[digits_end] >= '0' && text[digits_end] <= '9' && digits_end - digits_start < 4)
 						digits_end++;
 					if (digits_end > digits_start)
 					{
