@@ -23,14 +23,14 @@ namespace UnityEngine.UI
 			if(m_PosAmount != 0)
 			{
 				float curve = Misc.EvaluateEx(m_PosCurve, rate, true);
-				int d = _is_horz ? 0 : 1;
+				int d = _is_horz ? 1 : 0;
 				item.target_pos[d] = curve * m_PosAmount;
 			}
 
 			if(m_ScaleAmount > 0)
 			{
 				float curve = Misc.EvaluateEx(m_ScaleCurve, rate, false);
-				item.target_scale = Vector3.one * (1 + curve);
+				item.target_scale = Vector3.one * (1 + curve * m_ScaleAmount);
 			}
 		}
 	}
