@@ -85,5 +85,22 @@ namespace Tests.UI
             XAssert.Equal(-85f, ((RectTransform)root.GetChild(2)).anchoredPosition.y, 3);
             Object.Destroy(root.gameObject);
         }
+
+        [Fact]
+        public void HiddenItemGoesAtOnceWithoutElasticity()
+        {
+            DampVerticalLayoutGroup group;
+            var root = NewColumn(3, out group);
+            group.elasticity = 0;
+            LayoutRebuilder.ForceRebuildLayoutImmediate(root);
+
+            var item = root.GetChild(0).gameObject;
+            group.HideItem(item);
+            LayoutRebuilder.ForceRebuildLayoutImmediate(root);
+
+            XAssert.False(item.activeSelf);
+            XAssert.Equal(-25f, ((RectTransform)root.GetChild(1)).anchoredPosition.y, 3);
+            Object.Destroy(root.gameObject);
+        }
     }
 }

@@ -311,6 +311,9 @@ namespace UnityEngine.UI
 						item2.target_rotate = null;
 					}
 				}
+				foreach (LayoutItemDataEx dead_item in m_DeadList)
+					DeadItem(dead_item.rect, dead_item.need_destroy);
+				m_DeadList.Clear();
 			}
 			else
 			{
