@@ -178,7 +178,7 @@ public class DefaultSdk : ISdk
 					Application.Quit();
 				break;
 			case "quit_game":
-				if (btn_index == 1)
+				if (btn_index == 0)
 					Application.Quit();
 				break;
 			default:
