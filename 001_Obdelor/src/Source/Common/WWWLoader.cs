@@ -53,34 +53,45 @@ public class WWWLoader : IDisposable
 			if (host != null)
 				_request.Host = host;
 			_request.Timeout = TIMEOUT_MS;
+			_request.ReadWriteTimeout = TIMEOUT_MS;
 			if (form != null)
 			{
 				byte[] body = form.data;
 				_request.Method = "POST";
 				_request.ContentType = "application/x-www-form-urlencoded";
-				_request.BeginGetRequestStream(ar =>
+				AbortOnTimeout(_request.BeginGetRequestStream(ar =>
 				{
 					try
 					{
 						using (Stream s = _request.EndGetRequestStream(ar))
 							s.Write(body, 0, body.Length);
-						_request.BeginGetResponse(OnResponse, null);
+						AbortOnTimeout(_request.BeginGetResponse(OnResponse, null));
 					}
 					catch (Exception e)
 					{
 						Finish(null, e.Message);
 					}
-				}, null);
+				}, null));
 			}
 			else
 			{
-				_request.BeginGetResponse(OnResponse, null);
+				AbortOnTimeout(_request.BeginGetResponse(OnResponse, null));
 			}
 		}
 		catch (Exception e)
 		{
 			Finish(null, e.Message);
 		}
+	}
+
+	void AbortOnTimeout(IAsyncResult ar)
+	{
+		ThreadPool.RegisterWaitForSingleObject(ar.AsyncWaitHandle, (state, timed_out) =>
+		{
+			var req = (HttpWebRequest)state;
+			if (timed_out && req != null)
+				req.Abort();
+		}, _request, TIMEOUT_MS, true);
 	}
 
 	void LoadFile(string path)
