@@ -55,6 +55,23 @@ namespace UnityEngine.UI
 			}
 		}
 
+		public override Texture mainTexture
+		{
+			get
+			{
+				var list = Sprites;
+				if (list != null)
+				{
+					foreach (var s in list)
+					{
+						if (s != null)
+							return s.texture;
+					}
+				}
+				return base.mainTexture;
+			}
+		}
+
 		public override float GetBestSize(int axis)
 		{
 			var list = Sprites;
@@ -89,12 +106,13 @@ namespace UnityEngine.UI
 					continue;
 				float w = s.rect.width, h = s.rect.height;
 				float y = rc.center.y - h * 0.5f;
+				var uv = global::UnityEngine.Sprites.DataUtility.GetOuterUV(s);
 				var v = UIVertex.simpleVert;
 				v.color = color;
-				v.position = new Vector3(x, y); vbo.Add(ref v);
-				v.position = new Vector3(x, y + h); vbo.Add(ref v);
-				v.position = new Vector3(x + w, y + h); vbo.Add(ref v);
-				v.position = new Vector3(x + w, y); vbo.Add(ref v);
+				v.position = new Vector3(x, y); v.uv0 = new Vector2(uv.x, uv.y); vbo.Add(ref v);
+				v.position = new Vector3(x, y + h); v.uv0 = new Vector2(uv.x, uv.w); vbo.Add(ref v);
+				v.position = new Vector3(x + w, y + h); v.uv0 = new Vector2(uv.z, uv.w); vbo.Add(ref v);
+				v.position = new Vector3(x + w, y); v.uv0 = new Vector2(uv.z, uv.y); vbo.Add(ref v);
 				x += w + m_Spacing;
 			}
 		}
