@@ -57,6 +57,8 @@ public class TimeRate
 
         float time_pass = time_now - _time_start;
 
+        if (_duration == 0f) return 1f;
+
         if (time_pass > _duration) time_pass = _duration;
 
         float rate = _ease_fn(time_pass, 0, 1, _duration);
