@@ -228,7 +228,7 @@ public static class TimeUtils
     public static long ToStampByTimeStr(string time_str)
     {
         string date_str = Format_Date(GetServerTimeAsDateTime());
-        long stamp = (long)(DateTime.Parse(date_str + " " + time_str) - _server_base_time).TotalSeconds;
+        long stamp = (long)(DateTime.Parse(date_str + " " + time_str) - _server_base_time).TotalSeconds - _server_timezone * 3600L;
         return stamp;
     }
     #endregion
