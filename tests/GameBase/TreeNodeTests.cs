@@ -18,7 +18,8 @@ namespace Tests.GameBase
             public void OnBeRemoved() { log.Add(name + ":removed"); }
             public void OnAddedChild(ITreeNodeOwner child) { log.Add(name + ":child+" + ((Owner)child).name); }
             public void OnRemovedChild(ITreeNodeOwner child) { log.Add(name + ":child-" + ((Owner)child).name); }
-            public void OnShow() { log.Add(name + ":show"); }
+            public System.Action on_show;
+            public void OnShow() { log.Add(name + ":show"); if (on_show != null) on_show(); }
             public void OnHide() { log.Add(name + ":hide"); }
         }
 
@@ -43,6 +44,27 @@ namespace Tests.GameBase
             Assert.False(child.TreeNode.Visible);
             Assert.True(child.TreeNode.IsAlone);
             Assert.Equal(new[] { "child:added", "root:child+child", "root:show", "child:show", "child:removed", "root:child-child", "child:hide" }, log);
+        }
+
+        // A show callback may remove a node while the change runs down the tree.
+        [Fact]
+        public void ShowCallbackMayRemoveASibling()
+        {
+            var log = new List<string>();
+            var root = new Owner("root", log);
+            var a = new Owner("a", log);
+            var b = new Owner("b", log);
+            a.TreeNode.LocalVisible = true;
+            b.TreeNode.LocalVisible = true;
+            root.TreeNode.AddChild(a);
+            root.TreeNode.AddChild(b);
+            a.on_show = () => root.TreeNode.RemoveChild(b);
+
+            root.TreeNode.LocalVisible = true;
+            root.TreeNode.DefaultVisible = true;
+            Assert.True(a.TreeNode.Visible);
+            Assert.False(b.TreeNode.Visible);
+            Assert.Null(b.TreeNode.Parent);
         }
     }
 }

@@ -121,7 +121,7 @@ public class TreeNode
             }
             if (_children != null)
             {
-                foreach (TreeNode node in _children)
+                foreach (TreeNode node in _children.ToArray())
                 {
                     node.UpdateVisible();
                 }
