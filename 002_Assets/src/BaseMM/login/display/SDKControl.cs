@@ -30,7 +30,7 @@ public class SDKControl : Control, ISdkCallBack
 
     public void getInheritPwdOK(string password)
     {
-        Log.LogInfo("getInheritPwdOK ok:{0}", password);
+        Log.LogInfo("getInheritPwdOK ok");
         getcode_password = password;
         if (null != OnGetpasswdOK)
         {
