@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 public class Eval
 {
@@ -233,8 +234,10 @@ public class Eval
             }
             else if (match.Groups[3].Success)
             {
-                token.type = TokenType.Constant;
-                token.value = double.Parse(match.Value);
+                if (double.TryParse(match.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out token.value))
+                    token.type = TokenType.Constant;
+                else
+                    token.type = TokenType.Operator;
             }
             else 
             {
