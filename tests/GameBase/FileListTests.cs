@@ -33,5 +33,17 @@ namespace Tests.GameBase
             Assert.Equal("base/", map["share_data/lang/base_lang.txt"].basepath);
             Assert.Null(FileListUtils.ParseFilelist("base/", "no_version_here\n", null));
         }
+
+        // A file without an extension, or under a folder with a dot in its name, is a good line too.
+        [Fact]
+        public void ParsesNamesWithoutExtensionAndDottedFolders()
+        {
+            var map = FileListUtils.ParseFilelist("base/", "data/readme,1,2\nui/v1.2/button.ab,3,4\nui/v1.2/license,5,6\n", null);
+            Assert.Equal(3, map.Count);
+            Assert.Equal("readme", map["data/readme"].basename);
+            Assert.Equal("button", map["ui/v1.2/button.ab"].basename);
+            Assert.Equal(".ab", map["ui/v1.2/button.ab"].ext);
+            Assert.Equal("license", map["ui/v1.2/license"].basename);
+        }
     }
 }

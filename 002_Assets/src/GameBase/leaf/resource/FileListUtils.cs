@@ -219,6 +219,8 @@ namespace resource
                 if (ch == '/')
                 {
                     last_name_start = idx;
+                    ext_start = -1;
+                    ext_start2 = -1;
                     continue;
                 }
 
@@ -256,7 +258,7 @@ namespace resource
                         info.fmts = new string(buff, fmts_pos, temp - fmts_pos);
                         temp = fmts_pos;
                     }
-                    if (temp > ext_start2)
+                    if (ext_start2 >= 0 && temp > ext_start2)
                     {
                         temp = ext_start2;
                     }
