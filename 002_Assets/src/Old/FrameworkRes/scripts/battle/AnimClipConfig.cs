@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 public class AnimTimeInfo
@@ -30,7 +31,7 @@ public static class AnimClipConfig
     {
         foreach(var kv in dict)
         {
-            _config[kv.Key] = float.Parse(kv.Value);
+            _config[kv.Key] = float.Parse(kv.Value, CultureInfo.InvariantCulture);
         }
     }
 
