@@ -21,7 +21,7 @@ public static class SkillConfigManager {
     }
 
     public static BuildDefine.SkillConfig GetSkillConfig(string name) {
-        if (m_map.ContainsKey(name)) {
+        if (name != null && m_map.ContainsKey(name)) {
             return m_map[name].obj;
         } else {
             if( !string.IsNullOrEmpty(name) )
