@@ -82,7 +82,7 @@ public static class SoundManager
         if (_hide_ui_sounds) return null;
         if (only_one)
         {
-            var old = _sounds.Find(x => x.is_ui && x.sound_id == sound_id);
+            var old = _sounds.Find(x => x.is_ui && x.sound_id == sound_id && x.loop);
             if (old != null) return old;
         }
         var info = Add(0, sound_id, loop);
