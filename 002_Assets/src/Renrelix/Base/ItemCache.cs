@@ -141,6 +141,7 @@ public class ItemCache : IItemCache
 		for (int i = 0; i < _cache_list.Count; i++)
 		{
 			var item = _cache_list[i];
+			if (item == null) continue;
 			Object.DestroyImmediate(item.gameObject); // 用 DestroyImmediate, 若用 Destroy, 则他有可能消耗掉 DontDestroyOnLoad 的功能, 不能跨场景
 		}
 		_cache_list.Clear();
