@@ -475,6 +475,8 @@ namespace resource
             string xml_name = "scenes/" + scene + ".xml";
             LogLoad("load xml:{0}", xml_name);
             yield return Task.Call(LoadXml(xml_name));
+            if (_xml_info == null)
+                yield break;
 
             if (!dont_load_mask)	// 棋牌游戏里的场景就没有这个 mask
             {
