@@ -488,7 +488,7 @@ namespace mygui2
 
             if (_res_id != null)//-------- 调试 加载资源
 			{
-				_init_visible = false; // ！！窗口中的logic 默认不显示子ui, 需要手动绑定，这样逻辑始终可控
+				child._init_visible = false; // ！！窗口中的logic 默认不显示子ui, 需要手动绑定，这样逻辑始终可控
 			}
 
 
