@@ -56,7 +56,7 @@ namespace UnityEngine.UI
 				return;
 
 			Sprite sprite = image.overrideSprite;
-			if (sprite == null)
+			if (sprite == null || _rates == null)
 				return;
 
 			RectTransform rt = this.transform as RectTransform;
