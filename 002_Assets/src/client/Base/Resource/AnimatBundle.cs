@@ -24,7 +24,7 @@ namespace resource
                 return false;
 
             bool changed = false;
-            foreach (Material mtl in renderer.sharedMaterials)
+            foreach (Material mtl in renderer.materials)
             {
                 if (mtl != null && mtl.shader != alpha)
                 {
