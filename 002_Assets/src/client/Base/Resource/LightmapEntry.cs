@@ -138,7 +138,8 @@ public class LightmapEntry
 
         go.GetComponentsInChildren<MeshRenderer>(true, _mr_list);
         foreach(MeshRenderer mr in _mr_list) {
-            mr.lightmapIndex += _data_start;
+            if(mr.lightmapIndex >= 0 && mr.lightmapIndex < 65534)
+                mr.lightmapIndex += _data_start;
         }
         _mr_list.Clear();
     }
