@@ -43,6 +43,8 @@ namespace mygui2
                         if (item.RelPathname.StartsWith("data/ui/"))
                         {
                             var names = GetDepNames(item);
+                            if (names == null)
+                                continue;
 
                             foreach (var njd in names)
                             {
