@@ -88,7 +88,7 @@ namespace resource {
                 if (name.StartsWith("http"))
                 {
                     item = _cache.Get(name);
-                    if (item == null)
+                    if (item == null || item.HasDestroy)
                     {
                         info = new FileInfo();
                         info.basepath = "";
@@ -103,7 +103,7 @@ namespace resource {
                 }
             }
 
-            if (item == null)
+            if (item == null || item.HasDestroy)
             {
                 item = _cache.Get(info.rel_pathname);
                 if (item == null || item.HasDestroy)
