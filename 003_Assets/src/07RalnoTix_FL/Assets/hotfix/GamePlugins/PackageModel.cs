@@ -235,7 +235,7 @@ class PackageModel : Model
 
                     packageDic[(int)item.order_by] = oldpackageitem;
 
-                    ch_equipid_dic.Add(oldpackageitem.ch_equip_id, oldpackageitem.equip_id);
+                    ch_equipid_dic[oldpackageitem.ch_equip_id] = oldpackageitem.equip_id;
                 }
             }
             else
