@@ -368,6 +368,7 @@ public class CommonMessagePanel : mygui2.MyPanel2
     {
         var panel = new CommonMessagePanel();
         panel.intro = desc;
+        panel.title = title;
         panel.btn1_title = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(273628));
         panel.btn2_title = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(273646));
         panel.Callback_fn1 = fn_yes;
@@ -381,6 +382,7 @@ public class CommonMessagePanel : mygui2.MyPanel2
 	{
         var panel = new CommonMessagePanel();
 		panel.intro = desc;
+		panel.title = title;
 		panel.btn1_title = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(273646));
 		panel.btn2_title = Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(273628));
 		panel.Callback_fn1 = fn_no;
