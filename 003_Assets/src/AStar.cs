@@ -338,6 +338,7 @@ namespace findpath
 				int num2 = _start + x0 + y0 * _rwid;
 				AStarCell aStarCell = _buf[num2];
 				Queue<AStarCell> queue = new Queue<AStarCell>();
+				aStarCell.time = add;
 				queue.Enqueue(aStarCell);
 				while (queue.Count > 0)
 				{
@@ -365,6 +366,7 @@ namespace findpath
 								bool flag5 = aStarCell4.time >= add;
 								if (!flag5)
 								{
+									aStarCell4.time = add;
 									queue.Enqueue(aStarCell4);
 								}
 							}
@@ -435,6 +437,7 @@ namespace findpath
 							List<AStarCell> list = array[num7];
 							AStarCell aStarCell = _buf[num];
 							aStarCell.parent = null;
+							aStarCell.is_extra = false;
 							aStarCell.g = 0;
 							aStarCell.h = GetDistance(x0, y0, x1, y1);
 							aStarCell.list = list;
