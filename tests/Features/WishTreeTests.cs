@@ -149,6 +149,12 @@ namespace Tests.Features
                 int opcode = (int)OpCodes_S2C.B2C_MESSAGE_TREE_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackMessageTree.B2C_MESSAGE_TREE_GET.GetPBMsgInfo(), list, opcode)));
                 Assert.Equal("hello", LineupView.Find(tips, "wenxintip2").GetComponentInChildren<UnityEngine.UI.Text>(true).text);
+                var shown = new List<mygui2.MyPanel2>();
+                global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                LineupView.Click(LineupView.Find(tips, "wenxintip2"), "btn_del"); // a tap on a message opens it
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                Assert.Contains(shown, p => p is TreemessageShowPanel);
                 var left = new PackMessageTree.B2C_MESSAGE_TREE_DO_LEAVE();
                 left.info = mine;
                 opcode = (int)OpCodes_S2C.B2C_MESSAGE_TREE_DO_LEAVE;

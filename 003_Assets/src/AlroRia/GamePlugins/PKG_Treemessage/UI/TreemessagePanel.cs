@@ -107,7 +107,7 @@ public class TreemessagePanel : mygui2.MyPanel2
 
             mygui_ext.SetData(fwqsInfoPoint, imodel.message_list[i]);
             textp = fwqsInfoPoint.FindChild("btn_del", false, true);
-            textp.SetActive(false);
+            textp.SetActive(true);
             mygui_ext.SetText(textp.FindChild("contens", false, true), imodel.message_list[i].content);
         }
         StartTask("ShowTipsEffect", ShowTipsEffect());
