@@ -52,6 +52,10 @@ internal partial class PetUpAutoSelSetPanel : mygui2.MyPanel2
 			}
 			else
 			{
+				while (sel_li.Count < idx)
+				{
+					sel_li.Add(0);
+				}
 				sel_li.Add(go_item.GetComponent<UnityEngine.UI.Toggle>().isOn ? 1 : 0);
 			}
 		}
