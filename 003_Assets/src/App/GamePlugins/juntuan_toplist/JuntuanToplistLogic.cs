@@ -88,7 +88,7 @@ public class JuntuanToplistLogic : mygui2.UILogic
             mygui_ext.SetRawImage(_bg,RawIcon.top_bg);
             mygui_ext.SetText(_button,RawIcon.bg_btn,Lang.GetString(Lang.LANG_192));
             mygui_ext.SetSprite(_button,RawIcon.btn_down);
-            b = _model.PKTopList != null && _model.PKTopList.toplist != null && _model.PKTopList.toplist.Count != 0;
+            b = _model.LocalTopList != null && _model.LocalTopList.toplist != null && _model.LocalTopList.toplist.Count != 0;
         }
         if (!b)
         {
