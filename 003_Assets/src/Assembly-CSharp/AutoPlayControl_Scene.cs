@@ -254,7 +254,7 @@ partial class AutoPlayControl {
 
         //黄四娘NPC只说1遍
         int prog;
-        if (npc_base.id == 880) {
+        if (npc_base != null && npc_base.id == 880) {
             prog = 0;
         }
         else {
