@@ -70,7 +70,7 @@ public class EventSceneMapManger
             else
             {
                 Log.LogError("无法处理该aoi类型 " + monster.type + " id:");
-                return;
+                continue;
             }
         }
 
@@ -220,7 +220,7 @@ public class EventSceneMapManger
         }
 
         //随机选择一条路线
-        useStartList = UnityEngine.Random.Range(0, 10) % 2 == 0;
+        useStartList = end_list.Count == 0 || UnityEngine.Random.Range(0, 10) % 2 == 0;
         var guard_list = useStartList ? start_list : end_list;
         var route = useStartList ? oldpath : cur_list;
         foreach (var monster in guard_list)
@@ -252,12 +252,15 @@ public class EventSceneMapManger
         while (true)
         {
             //判断当前阶段是否完成   检测第一个怪物与终点的距离
-            while (GetSquareDistance(monsterobj.Data.Pos2, target_list[index]) > 1f)
+            while (husonglist.Count > 0 && GetSquareDistance(husonglist[0].Data.Pos2, target_list[index]) > 1f)
             {
                 Log.LogInfo("husong moving");
                 yield return 200;
             }
             yield return 100;
+            if (husonglist.Count == 0)
+                yield break;
+            monsterobj = husonglist[0];
 
             index++;
             if (index == point_count)
