@@ -52,8 +52,8 @@ public class WorldCupXiazhuPanel : MyPanel2
     protected override void OnShow()
     {
         SetActive("MainPanel/bg/sp3/yiqiziji", _has_pingju);
-        mygui_ext.SetSprite(FindChild("MainPanel/bg/sp1/spt1_2", false, true), "SpriteAsset/worldcup/10 (" + _country1);
-        mygui_ext.SetSprite(FindChild("MainPanel/bg/sp2/spt2_2", false, true), "SpriteAsset/worldcup/10 (" + _country2);
+        mygui_ext.SetSprite(FindChild("MainPanel/bg/sp1/spt1_2", false, true), "SpriteAsset/worldcup/10 (" + _country1 + ")");
+        mygui_ext.SetSprite(FindChild("MainPanel/bg/sp2/spt2_2", false, true), "SpriteAsset/worldcup/10 (" + _country2 + ")");
         SetText("MainPanel/bg/sp1/spt1_2/country1", DB.WorldCupCountryBaseMap[_country1].title);
         SetText("MainPanel/bg/sp2/spt2_2/country2", DB.WorldCupCountryBaseMap[_country2].title);
 
@@ -87,7 +87,7 @@ public class WorldCupXiazhuPanel : MyPanel2
 
         int num = PluginMM.packageControl.model.GetEquipNumberByID(21011316);
         _input_bar.Value = 1;
-        SetText("MainPanel/bg/sp/num", string.Format("YOUR_XIANGYOU", num));
+        SetText("MainPanel/bg/sp/num", string.Format(Lang.GetString("YOUR_XIANGYOU"), num));
     }
 
     protected override void OnHide()
