@@ -62,6 +62,7 @@ public class GangChangeIconPanel : mygui2.MyPanel2
         if (id == "ok")
         {
             info = m_iconlist.gameObject.GetComponent<ToggleGroup>().GetSelectedItemData() as entity.GangBadge;
+            if (info != null)
             {
                 change_callback(info.id);
                 base.Hide();
