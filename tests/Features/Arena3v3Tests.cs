@@ -194,12 +194,17 @@ namespace Tests.Features
             var go = LineupView.Show("g2v2startpanel.json", new G2v2StartPanel());
             try
             {
+                var robots = new PackRobot.M2C_ROBOT_GET_ROBOT();
+                robots.sort_id = 1;
+                robots.robots = new List<PackArena.ChArenaDetail> { new PackArena.ChArenaDetail(), new PackArena.ChArenaDetail() };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_ROBOT_GET_ROBOT, robots)); // two of the three: the panel waits
                 LineupView.Click(go, "Speed");
                 Assert.True(go.activeSelf);
             }
             finally
             {
                 PluginMM.counter.model.counters.Remove(27);
+                PluginMM.g2v2.model.robotList.Clear();
                 LineupView.Hide(go);
             }
         }

@@ -43,7 +43,7 @@ public class G2v2StartPanel : MyPanel2
         }
         m_speedGo.SetActive(false);
         var mo = PluginMM.g2v2.model;
-        if (mo.robotList.Count == 0)
+        if (mo.robotList.Count < 3)
         {
             return;
         }
