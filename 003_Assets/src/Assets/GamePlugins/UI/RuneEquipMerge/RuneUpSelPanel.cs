@@ -186,7 +186,8 @@ public class RuneUpSelPanel : MyPanel2
         equip_ext.SetRuneItemUI(rune, einfo, true);
         // 名字
         mygui_ext.SetText(mygui_ext.FindChild(go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(241008)), title);
-        equip_ext.SetEquipTitleByQuality(mygui_ext.FindChild<Text>(go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(241008)), ebase.quality);
+        if (null != ebase)
+            equip_ext.SetEquipTitleByQuality(mygui_ext.FindChild<Text>(go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(241008)), ebase.quality);
 
         mygui_ext.SetText(mygui_ext.FindChild(go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(241054)), attr_str);
         mygui_ext.SetText(mygui_ext.FindChild(go_item, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(241100)), item_data.add_exp.ToString());
