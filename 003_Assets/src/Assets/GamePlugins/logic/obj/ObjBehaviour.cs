@@ -234,7 +234,7 @@ public partial class ObjBehaviour : MonoBehaviour
             var pos_test = _motion.GetPos();
             var vec_test1 = pos_obj - new Vector2(pos_test.x, pos_test.z);
             var vec_test2 = pos_host - new Vector2(pos_test.x, pos_test.z);
-            if (vec_test1.sqrMagnitude <= vec_move.sqrMagnitude || vec_test2.sqrMagnitude >= vec_move.sqrMagnitude)
+            if (Vector2.Dot(vec_test1, vec_move) <= 0f || vec_test2.sqrMagnitude >= vec_move.sqrMagnitude)
             {
                 break;
             }
