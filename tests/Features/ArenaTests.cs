@@ -321,5 +321,35 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the luck panel (ArenaLuckPanel) on the activity's first turn: the luck ranks come with no previous turn's list,
+        // and the current turn's ranks show (sorting the missing list threw before the panel drew)
+        [Fact]
+        public void LuckPanelShowsTheCurrentTurnWithoutAPreviousOne()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.arena.model;
+            model.luck_info = null;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var luck = new M2C_ARENA_LUCK_RANKS_GET();
+                var lucky = new ArenaLuckRank();
+                lucky.rank = 11;
+                lucky.jie_id = 2;
+                lucky.reward_gold = 60;
+                luck.now_luck_ranks = new List<ArenaLuckRank> { lucky };
+                LineupView.Dispatch(M2C_ARENA_LUCK_RANKS_GET.GetPBMsgInfo(), luck, OpCodes_S2C.M2C_ARENA_LUCK_RANKS_GET);
+                go = LineupView.Show("arenaluckpanel.json", new ArenaLuckPanel());
+                var row = LineupView.Find(LineupView.Find(go, "NOW_TURN"), "RESULT_ITEM1");
+                Assert.Equal("11", LineupView.Find(row, "RESULT_RANK").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("+60", LineupView.Find(row, "RESULT_GOLD").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model.luck_info = null;
+            }
+        }
     }
 }

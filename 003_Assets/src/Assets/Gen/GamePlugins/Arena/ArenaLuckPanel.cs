@@ -47,8 +47,10 @@ public partial class ArenaLuckPanel : MyPanel2
 			List<ArenaLuckRank> last = _model.luck_info.front_luck_ranks;
 			List<ArenaLuckRank> cur = _model.luck_info.now_luck_ranks;
 			
-			last.Sort(SortLuckInfo);
-			cur.Sort(SortLuckInfo);
+			if (last != null)
+				last.Sort(SortLuckInfo);
+			if (cur != null)
+				cur.Sort(SortLuckInfo);
 			
 			for (int i = 0; i < 10; i++)
 			{
