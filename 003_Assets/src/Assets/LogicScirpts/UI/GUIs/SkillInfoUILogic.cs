@@ -489,6 +489,7 @@ public class SkillinfoUILogic : mygui2.UILogic
         if (id == "godskilltab")
         {
             GoddessSkillInfo iinfo = mygui_ext.GetData(_cur_sender.GetComponent<ToggleGroup>().GetSelectedItem().gameObject) as GoddessSkillInfo;
+            m_selectGodposindex = iinfo != null ? iinfo.pos : 0;
             updateGoddessSkillInfo(iinfo);
         }
     }
