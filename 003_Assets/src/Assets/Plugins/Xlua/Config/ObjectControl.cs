@@ -77,7 +77,7 @@ internal partial class ObjectControl : Control
             var obj = objs[i];
             if (!(_scene_behaviour.GetCamp(self.Data, obj.Data) == camp_type && obj.Data.aoi_type == entity.AoiObjectType.AOI_OBJECT_TYPE_ID_MONSTER)) continue;
             var monster_base = DB.MonsterBaseMap[obj.Data.base_id];
-            if (monster_sort_id == 0 || monster_base.monster_sort_id != monster_sort_id) continue;
+            if (monster_sort_id != 0 && monster_base.monster_sort_id != monster_sort_id) continue;
             result = obj;
             break;
         }
@@ -101,6 +101,8 @@ internal partial class ObjectControl : Control
             if (other.IsDead == true) continue;
             var otherCampType = bh.GetCamp(self.Data, other.Data);
             if (otherCampType != camp_type) continue;
+            var v = self.Data.pos - other.CenterPos;
+            other.tmp_dist_sq = v.sqrMagnitude;
             list.Add(other);
         }    
         if (list.Count == 0) return null;
