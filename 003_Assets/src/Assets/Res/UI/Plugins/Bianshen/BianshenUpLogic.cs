@@ -281,7 +281,7 @@ public class BianshenUpLogic : UILogic
 			else
 			{
 				int num5 = PluginMM.equipControl.model.GetEquipPrice(xhequipid);
-				m_needmoney = num5 * (num7 - num8);
+				m_needmoney += num5 * (num7 - num8);
 				Log.LogInfo(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(246186), new object[] { num5, m_needmoney, xhequipid });
 				mygui_ext.SetText(mygui_ext.FindChild(gameObject11, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(13556), false, true), string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(246016), num8, num7));
 			}
