@@ -81,6 +81,7 @@ public class GoddessZuoqiLogic : mygui2.UILogic
         act_panel.go_raw_image = new GameObject("go_raw_image");
         act_panel.go_raw_image.AddComponent<RawImage>();
         act_panel.raw_image = act_panel.go_raw_image.GetComponent<RawImage>();
+        act_panel.raw_image.texture = new RenderTexture(Screen.width, Screen.height, 24);
         RectTransform rect = act_panel.go_raw_image.GetComponent<RectTransform>();
         rect.anchorMin = new Vector2(0, 0);
         rect.anchorMax = new Vector2(1, 1);
