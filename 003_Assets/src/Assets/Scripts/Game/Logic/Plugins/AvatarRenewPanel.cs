@@ -68,6 +68,6 @@ public class AvatarRenewPanel : mygui2.MyPanel2
         go.SetActive(true);
 
         var label = go.FindChild("lbl" + day_i, false, true);
-        label.SetText(string.Concat("renew_txt_price", fp[key]));
+        label.SetText(Lang.GetString("renew_txt_price", fp[key].ToString()));
     }
 }
