@@ -68,8 +68,8 @@ internal partial class GMTControlPanel {
        });
        return;
      }
-     string cachedUrl = CacheManager.GetCachedUrl (fileInfo.rel_pathname);
-     bool flag3 = !cachedUrl.StartsWith ("Assetdebug");
+     string cachedUrl = CacheManager.GetAssetPath () + "/" + fileInfo.rel_pathname;
+     bool flag3 = !File.Exists (cachedUrl);
      if (flag3) {
        Log.LogError ("!!BaseUpdate resource files don't exist:{0}", new object[]{
          cachedUrl
