@@ -233,6 +233,9 @@ public class MotionController
         if (_path == null)
             return true;
         float dist = CurSpeed() * elapsed;
+        long boost_ms = _change_speed_expire - _seg_start_time;
+        if (_change_speed > 0 && boost_ms > 0 && boost_ms < elapsed)
+            dist = (_change_speed * boost_ms + _speed * (elapsed - boost_ms)) * SpeedRate;
         int point_count = _path.Length / 2;
         for (int i = seg + 1; i < point_count; i++)
         {
