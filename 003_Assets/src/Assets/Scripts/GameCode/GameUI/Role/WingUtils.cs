@@ -112,11 +112,11 @@ public static class WingUtils
         {
             if (showname)
             {
-                result = string.Format("common_strnum1", attribname, oldvalue);
+                result = string.Format(Lang.GetString("common_strnum1"), attribname, oldvalue);
             }
             else
             {
-                result = string.Format("common_num1", oldvalue);
+                result = string.Format(Lang.GetString("common_num1"), oldvalue);
             }
         }
         else
@@ -124,11 +124,11 @@ public static class WingUtils
             int num = Convert.ToInt32(newattrib[key]);
             if (showname)
             {
-                result = string.Format("common_strnum2", attribname, oldvalue, num - oldvalue);
+                result = string.Format(Lang.GetString("common_strnum2"), attribname, oldvalue, num - oldvalue);
             }
             else
             {
-                result = string.Format("common_num2", oldvalue, num - oldvalue);
+                result = string.Format(Lang.GetString("common_num2"), oldvalue, num - oldvalue);
             }
         }
         return result;
@@ -140,31 +140,31 @@ public static class WingUtils
         string attribname = GetAttribname("phyAtkDef");
         int num = Convert.ToInt32(oldAttrib["phyAtkDef"]);
         int num2 = Convert.ToInt32(oldAttrib["extraPhyAtkDef"]);
-        string text = num + "equip_addstr" + num2;
+        string text = num + Lang.GetString("equip_addstr") + num2;
         string result;
         if (newattrib == null)
         {
             if (showattrib_name)
             {
-                result = string.Format("common_strnum1", attribname, text);
+                result = string.Format(Lang.GetString("common_strnum1"), attribname, text);
             }
             else
             {
-                result = string.Format("common_num1", text);
+                result = string.Format(Lang.GetString("common_num1"), text);
             }
         }
         else
         {
             int num3 = Convert.ToInt32(newattrib["phyAtkDef"]);
             int num4 = Convert.ToInt32(newattrib["extraPhyAtkDef"]);
-            string text2 = (num3 - num) + "equip_addstr" + (num4 - num2);
+            string text2 = (num3 - num) + Lang.GetString("equip_addstr") + (num4 - num2);
             if (showattrib_name)
             {
-                result = string.Format("common_strnum2", attribname, text, text2);
+                result = string.Format(Lang.GetString("common_strnum2"), attribname, text, text2);
             }
             else
             {
-                result = string.Format("common_num2", text, text2);
+                result = string.Format(Lang.GetString("common_num2"), text, text2);
             }
         }
         return result;
@@ -252,16 +252,17 @@ public static class WingUtils
         int num = 0;
         if (hashtable != null)
         {
+            int num3 = int.MinValue;
             IDictionaryEnumerator enumerator = hashtable.GetEnumerator();
             while (enumerator.MoveNext())
             {
                 DictionaryEntry dictionaryEntry = (DictionaryEntry)enumerator.Current;
                 int num2 = Convert.ToInt32(dictionaryEntry.Key);
-                if (level >= num2)
+                if (level >= num2 && num2 > num3)
                 {
                     ArrayList arrayList = (ArrayList)dictionaryEntry.Value;
                     num = (int)arrayList[0];
-                    break;
+                    num3 = num2;
                 }
             }
         }
@@ -323,6 +324,7 @@ public static class WingUtils
                 if (chWingFigureBase2.quality > num)
                 {
                     num = chWingFigureBase2.quality;
+                    num2 = chWingFigureBase2.suit_id;
                     chWingFigureBase = chWingFigureBase2;
                 }
                 else if (chWingFigureBase2.quality == num)
