@@ -123,7 +123,7 @@ class DHHTollgatePanel: mygui2.MyPanel2
 	}
 	void OnChapterListUpdate()
 	{
-		UpdateUI(true,true);
+		UpdateUI(true,show_fix_sel_chapter_id<=0);
 	}
 	void OnChapterUpdate(int chapter_id)
 	{
