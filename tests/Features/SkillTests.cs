@@ -36,6 +36,9 @@ namespace Tests.Features
                 // handed on as decoded: the message's field names are hidden strings, the codec cannot encode them
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_SKILL_SKILLS_INFO_GET, msg));
                 Assert.Equal(3, model.GetSkillData().GetLevel(50101));
+                // the skill's upgrade reaches the skill data already handed out (was still 3)
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_SKILL_UPGRADE, new M2C_CH_SKILL_UPGRADE { skill_id = 50101, level = 4 }));
+                Assert.Equal(4, model.GetSkillData().GetLevel(50101));
             }
             finally
             {

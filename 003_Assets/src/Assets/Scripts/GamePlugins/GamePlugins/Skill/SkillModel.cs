@@ -303,6 +303,7 @@ internal class SkillModel : Model
         else
         {
             this.skills[m_ch_skill_upgrade.skill_id].level = m_ch_skill_upgrade.level;
+            this._cache_skill_data = null;
         }
         if (this.OnSkillUpgrade != null)
         {
