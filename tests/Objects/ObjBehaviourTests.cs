@@ -34,6 +34,21 @@ namespace Tests.Objects
             Assert.True(obj.IsDead);
         }
 
+        // a local heal (ObjData.LocalChangeHp, as the local fight heals) of a role without pets raises its own hp (it
+        // went to the missing outer pet's pool: the hp stayed, the total grew)
+        [Fact]
+        public void LocalHealOfARoleWithoutPetsRaisesItsHp()
+        {
+            var data = new ObjData();
+            data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER;
+            data.appear = new RoleAppearData { max_hp = 1000 };
+            data.SetObjectHp(500, 0, 0);
+            byte hp_index;
+            Assert.Equal(600, data.LocalChangeHp(100, out hp_index, false));
+            Assert.Equal(600, data.hp);
+            Assert.Equal(600, data.left_hp);
+        }
+
         // a flying skill effect (ObjBehaviour.AddAttackParticle, speed > 0) comes from the pursue-effect manager that
         // PluginApp.Init creates, which keeps its effects for reuse: one still in flight is not handed out again
         [Fact]

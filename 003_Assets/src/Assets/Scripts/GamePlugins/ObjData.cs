@@ -180,7 +180,10 @@ public class ObjData : IBinaryReader
 			}
 			var RoleAppear = appear as FighterAppearData;
 			if (RoleAppear == null)
+			{
 				Log.LogError("not FighterAppearData, GetType={0}, aoi_type={1}, aoi_id={2}", appear.GetType().ToString(), aoi_type.ToString(), aoi_id.ToString());
+				return 100000;
+			}
 #if ENABLE_LOG
 			Assert.AssertTrue(RoleAppear != null);
 #endif
@@ -508,7 +511,7 @@ public class ObjData : IBinaryReader
 					if (bool_value && relive_pet) //如果准备复活猎灵, 当猎灵hp小于1时设置为1, 以便于累加真正的值
 						pet_hp_out = 1;
 					else
-						pet_hp_out += value;
+						hp += value;
 				}
 				else
 				{
