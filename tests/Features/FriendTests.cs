@@ -359,6 +359,41 @@ namespace Tests.Features
             }
         }
 
+        // a gift to a friend missing from the local list (a cross-server one) takes the answer's love and redraws the
+        // friends (B2C_ADD_INITMACY threw on the missing local friend)
+        [Fact]
+        public void GiftToAFriendOutsideTheLocalListRedrawsItsLove()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var model = PluginMM.friend.model;
+            var saved = model.allfriends;
+            int updates = 0;
+            System.Action on_update = () => updates++;
+            model.OnFriendUpdate += on_update;
+            try
+            {
+                var sf = new simple_friend();
+                sf.friend_unique_key = "t4_eve";
+                sf.intimacy = 1500;
+                model.allfriends = new List<simple_friend> { sf };
+                model.SendFlower(1, "t4_eve", 10);
+                var msg = new B2C_ADD_INITMACY();
+                msg.intimacy = 1600;
+                LineupView.Dispatch(B2C_ADD_INITMACY.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_ADD_INITMACY);
+                Assert.Equal(1600, PluginMM.friend.getFriendLove("t4_eve"));
+                Assert.Equal(1, updates);
+            }
+            finally
+            {
+                model.OnFriendUpdate -= on_update;
+                model.allfriends = saved;
+                PluginApp.network = network;
+            }
+        }
+
         // the friend search's name input (CommonInputPanel, FriendSearchPanel's search_firend_btn) could be left only by
         // searching a name: its code takes only `sure` and its view lacked MyPanel2's default btn_close
         [Fact]

@@ -547,9 +547,16 @@ public class FriendModel : Model
     {
         PackFriend.B2C_ADD_INITMACY msg = obj as PackFriend.B2C_ADD_INITMACY;
         PackFriend.simple_friend simple_friend = allfriends.Find(item => item.friend_unique_key == m_flowerTargetid);
-        simple_friend.intimacy = msg.intimacy;
+        if (simple_friend != null)
+        {
+            simple_friend.intimacy = msg.intimacy;
+        }
+
         FriendsData friend = LocalFriends.Find(item => item.friend_unique_key == m_flowerTargetid);
-        friend.intimacy = msg.intimacy;
+        if (friend != null)
+        {
+            friend.intimacy = msg.intimacy;
+        }
         BaseMM.notice.ShowTip(Lang.GetString(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(327614)), false, false);
         if (OnFriendUpdate != null)
         {
