@@ -52,8 +52,10 @@ public class MallLogic : mygui2.UILogic {
       mygui_ext.FindChild(item, "ResidueNumber", false, true).SetActive(true);
       mygui_ext.FindChild(item, "vip", false, true).SetActive(true);
       mygui_ext.SetSprite(mygui_ext.FindChild(item, "vip", false, true), "vip" + (object) info.vip_level);
-    } else
+    } else {
       mygui_ext.FindChild(item, "ResidueNumber", false, true).SetActive(false);
+      mygui_ext.FindChild(item, "vip", false, true).SetActive(false);
+    }
     float strenth = 0f;
     int quality = 0;
     bool flag1 = ShopUtils.isItem_rebase(info, out strenth, out quality);
