@@ -94,7 +94,7 @@ namespace scenario {
 
 		void SmallMapEffect(TriggerBase act) {
 			var id = act.GetString(this, "id", null);
-			var remove = act.HasArg("pos");
+			var remove = !act.HasArg("pos") && !act.HasArg("name");
 
 			if (!remove) {
 				var type = act.GetString(this, "type", null);
@@ -111,7 +111,7 @@ namespace scenario {
 
 		void SmallMapObj(TriggerBase act) {
 			var id = act.GetString(this, "id", null);
-			var remove = act.HasArg("pos");
+			var remove = !act.HasArg("pos") && !act.HasArg("name");
 
 			if (remove) {
 				PluginMM.small_map.model.RemoveLocalItem(id);
