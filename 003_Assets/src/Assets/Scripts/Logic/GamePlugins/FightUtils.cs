@@ -63,11 +63,11 @@ public partial class FightUtils
 		StampFightAttrib skill_stamp = attacker.GetStampAttrib((SkillBase)skill_base, attacker.Data.aoi_type, enemy.Data.aoi_type);
 		if (HasPetIn(enemy_obj))
 		{
-			reduce_harm_perc = enemy.pet_in_attrib.reduce_harm_perc / 10000f;
+			reduce_harm_perc += enemy.pet_in_attrib.reduce_harm_perc / 10000f;
 		}
 		if (HasPetOut(enemy_obj))
 		{
-			reduce_harm_perc = enemy.pet_out_attrib.reduce_harm_perc / 10000f;
+			reduce_harm_perc += enemy.pet_out_attrib.reduce_harm_perc / 10000f;
 		}
 		reduce_harm_perc *= pet_count + 1;
 		if (trace)
@@ -136,11 +136,11 @@ public partial class FightUtils
 		}
 		if (HasPetIn(enemy_obj))
 		{
-			reduce_harm = enemy.pet_in_attrib.reduce_harm;
+			reduce_harm += enemy.pet_in_attrib.reduce_harm;
 		}
 		if (HasPetOut(enemy_obj))
 		{
-			reduce_harm = enemy.pet_out_attrib.reduce_harm;
+			reduce_harm += enemy.pet_out_attrib.reduce_harm;
 		}
 		int total_reduce = reduce_harm * (pet_count + 1);
 		if (trace)
