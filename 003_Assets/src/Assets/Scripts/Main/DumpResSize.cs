@@ -298,6 +298,8 @@ internal static partial class DumpResSize
             foreach (var dep_name in dep_names)
             {
                 var dep_finfo = resource.FileManager.FindFileInfo(dep_name);
+                if (dep_finfo == null)
+                    continue;
                 if (dep_finfo.rel_pathname.EndsWith(ConstString.PREFAB_POSTFIX))
                 {
                     yield return Task.Call(GetOrCreatePrefab(dep_finfo));
