@@ -59,6 +59,45 @@ namespace Tests.Features
                 model.OnReceiveRoleInfo -= on_update;
             }
         }
+        // Entering the battle's pre-scene (FuzhanPreControl) counts down to the start of the time slot of the role's
+        // title, as the entry check (FuzhanControl.CanEnter) maps them: title 2701 the first slot, 2702 the second
+        [Fact]
+        public void PreSceneCountsDownToTheSlotOfTheRolesTitle()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.fuzhan.model;
+            var saved_info = model._time_info;
+            var titles = PluginMM.title.model.all_title;
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            var pre = (FuzhanPreControl)ModuleBase.ModuleMap[typeof(FuzhanPreControl)]; // as the scene's behaviour of the pre-scene
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                int now = (int)TimeUtils.GetServerTimeSec();
+                var info = new B2C_FUZHAN_GET_TIME_INFO();
+                info.time1 = new time_info { prepare_time = now, start_time = now + 600, end_time = now + 900 };
+                info.time2 = new time_info { prepare_time = now, start_time = now + 1200, end_time = now + 1500 };
+                info.time3 = new time_info { prepare_time = now, start_time = now + 1800, end_time = now + 2100 };
+                model._time_info = info;
+                var title = new PackTitle.title_info();
+                title.id = 2701;
+                title.expire = 0; // held for good
+                PluginMM.title.model.all_title = new List<PackTitle.title_info> { title };
+                pre.EnterScene();
+                var panel = Assert.Single(shown.FindAll(p => p is TimeCountDownPanel));
+                int second = (int)typeof(TimeCountDownPanel).GetField("_second", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel);
+                Assert.InRange(second, 590, 600); // the first slot's start (was the third's)
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                typeof(FuzhanPreControl).GetField("_count_panel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(pre, null); // its view never built
+                model._time_info = saved_info;
+                PluginMM.title.model.all_title = titles;
+            }
+        }
+
             // The battle's end (M2C_FUZHAN_BATTLE_FINISH) fills the result panel built from its shipped view: both sides'
         // servers, scores and players, the winner marked; its Help button opens the result help panel.
         [Fact]

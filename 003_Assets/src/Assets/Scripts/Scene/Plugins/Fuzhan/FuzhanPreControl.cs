@@ -18,7 +18,7 @@ class FuzhanPreControl : SceneBehavior
 
         var end_time = 0;
 
-        if (!PluginMM.title.model.isHave(2701)) {
+        if (PluginMM.title.model.isHave(2701)) {
             end_time = info.time1.start_time;
         }
         else if (PluginMM.title.model.isHave(2702)) {
