@@ -158,7 +158,7 @@ namespace mainui
             DateTime serverTime = TimeUtils.GetServerTimeAsDateTime();
             int now = serverTime.Hour;
             short? open_hour = PluginMM.server_info.model.server_info_data.boss_war_open_hour;
-            bool in_prepare_time = now != open_hour && (now == open_hour - 1 || serverTime.Minute <= 30);
+            bool in_prepare_time = now != open_hour && (now == open_hour - 1 && serverTime.Minute <= 30);
             if (ginfo.game_id != 3 || !PluginMM.server_info.model.IsBossWarOpen())
             {
                 msg = ginfo.abase.game_title + "   " + msg;
