@@ -147,22 +147,19 @@ internal static class PluginAppLoader
 				PetCardRender.config = TextParser.ParseIni(text, null, '=');
 			}
 		}
-		else if (((string)rel_pathname).StartsWith("producedata1/"))
+		else if (((string)rel_pathname).EndsWith("//entertype"))
 		{
-			if (((string)rel_pathname).StartsWith("entertype"))
-			{
-				var dict = TextParser.ParseIni(text, null, '=');
+			var dict = TextParser.ParseIni(text, null, '=');
 
-				mygui2.UIResPool.AddLang(dict);
-			}
-			else if (((string)rel_pathname).StartsWith("producedata3/"))
-			{
-				Lang.LoadString(text);
-			}
-			else if (((string)rel_pathname).StartsWith("producedata12/"))
-			{
-				PluginMM.serverMsgControl.model.ParseErrorData(text);
-			}
+			mygui2.UIResPool.AddLang(dict);
+		}
+		else if (((string)rel_pathname).StartsWith("producedata3/"))
+		{
+			Lang.LoadString(text);
+		}
+		else if (((string)rel_pathname).StartsWith("producedata12/"))
+		{
+			PluginMM.serverMsgControl.model.ParseErrorData(text);
 		}
 		else if (((string)rel_pathname).EndsWith(".xml"))
 		{
