@@ -494,11 +494,11 @@ public partial class DailyTaskDMXPanel : MyPanel2
 				
 				if( rate < 0.5f)
 				{
-					moveV2 = Vector2.Lerp(scaleMinv2, scaleMaxv2, rate);
+					moveV2 = Vector2.Lerp(scaleMinv2, scaleMaxv2, rate * 2f);
 					rolepos.localScale = moveV2;
 				}else
 				{
-					moveV2 = Vector2.Lerp(scaleMaxv2, scaleMinv2, rate-0.5f);
+					moveV2 = Vector2.Lerp(scaleMaxv2, scaleMinv2, (rate-0.5f) * 2f);
 					rolepos.localScale = moveV2;
 				}
 
