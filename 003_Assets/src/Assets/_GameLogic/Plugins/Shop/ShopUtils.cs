@@ -270,7 +270,7 @@ public static class ShopUtils
             if(shopinfo.limit_type == 2)
             {
                 ChShopBuyCntObj tempinfo = PluginMM.shop.model.GetItemShopinfoByid(shopinfo.shop_type,shopinfo.id);
-                int num = shopinfo.limit_num - tempinfo.num;
+                int num = get_limitnum(shopinfo) - tempinfo.num;
                 if(num<=0)
                 {
                     continue;
@@ -380,7 +380,7 @@ public static class ShopUtils
         condicon.SetActive(false);
         if (iteminfo.limit_type==1 || iteminfo.limit_type==2)//限制购买类型
         {
-            lastbuynum = iteminfo.limit_num-chitemshopinfo.num;
+            lastbuynum = get_limitnum(iteminfo)-chitemshopinfo.num;
             if(iteminfo.limit_type==1)
             {
                 mygui_ext.SetText(limit_text, Lang.GetString("A_PACKAGE_CONST3",lastbuynum));
