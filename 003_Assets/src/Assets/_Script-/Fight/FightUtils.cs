@@ -248,9 +248,10 @@ public partial class FightUtils
         var skill_base_ = skill_base as SkillBase;       //技能属性
         var skill_detail_ = skill_detail as SkillDetail; //技能特效
 
-        var thing_ins = ResMgr.Instance.Load<GameObject>(skill_detail_.ything_res_id.ToString());
-        if (null != thing_ins)
+        var thing = ResMgr.Instance.Load<GameObject>(skill_detail_.ything_res_id.ToString());
+        if (null != thing)
         {
+            GameObject thing_ins = MonoBehaviour.Instantiate(thing);
             thing_ins.transform.localRotation = Quaternion.Euler(new Vector3(0f, attacker_.transform.localRotation.y + 90f, 0f));
         }
         yield break;
@@ -429,7 +430,7 @@ public partial class FightUtils
             if (tishen_harm_perc > 0 && action_id != 1)
             {
                 int new_harm = (int)(attack_harm * (1 - tishen_harm_perc));
-                tishen_harm = attack_harm - new_harm;
+                tishen_harm += attack_harm - new_harm;
                 attack_harm = new_harm;
             }
 
