@@ -320,9 +320,11 @@ public static class equip_ext
                 item_new_state.AddTmpGo(item_new_go);
 
                 image = item_new_go.AddComponent<Image>();
-                image.sprite = mygui2.UIResPool.instance.SpriteFromId(image,"egui/equip/horse_fruit_"+horse_fruit_id);
                 image.raycastType =  RaycastType.None;
             }
+
+            image = GameObjectUtils.GetOrCreateComponent<Image>(item_new_rect_trans.gameObject);
+            image.sprite = mygui2.UIResPool.instance.SpriteFromId(image,"egui/equip/horse_fruit_"+horse_fruit_id);
 
             mygui_ext.SetActiveIfNeed(item_new_rect_trans.gameObject,true);
             
