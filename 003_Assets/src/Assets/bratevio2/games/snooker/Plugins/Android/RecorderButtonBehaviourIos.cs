@@ -24,10 +24,10 @@ public class RecordButtonBehaviourIos : RecordButtonBehaviourBase
             m_volume = iVolume;
             iVolume += 40u;
         }
-        if (m_volume < iVolume - 3u)
+        if (m_volume + 3u < iVolume)
         {
             m_volume = iVolume;
-            iVolume -= 40u;
+            iVolume = iVolume >= 40u ? iVolume - 40u : 0u;
         }
         num = iVolume / 40u;
         if (num > 4u)
@@ -225,6 +225,7 @@ public class RecordButtonBehaviourIos : RecordButtonBehaviourBase
     {
         this.writeLogDebug(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(606188), new object[0]);
         this.m_isPlaying = false;
+        this.m_bIsRecording = false;
         this.m_fRecordBegin = 0f;
         this.m_fRecordEnd = 0f;
         try
