@@ -192,7 +192,7 @@ internal partial class SceneControl : Control
 		for (int i = 0; i < block_list.Count; ++i) {
 			var data = block_list[i];
 
-			if (!data.is_block) {
+			if (!data.is_block && !data.is_one_way && !data.is_extra_passable) {
 				continue;
 			}
 
