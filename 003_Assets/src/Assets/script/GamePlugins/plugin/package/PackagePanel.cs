@@ -401,7 +401,7 @@ public class PackagePanel : MyPanel2
             updateItemDealBox(deal_box, iteminfoEquipBase, iteminfo);
         }
 
-        if (m_type != PACKAGETYPE || !m_PetSplitFlag)
+        else if (m_type != PACKAGETYPE || !m_PetSplitFlag)
         {
             mygui_ext.FindChild(item, "btn_box", false, true).SetActive(true);
             deal_box.SetActive(false);
@@ -553,7 +553,8 @@ public class PackagePanel : MyPanel2
             {
                 return x.quality == equipinfo.quality && x.star == chequipinfo.pet_evo.star;
             });
-            salenum += petInfo.chips_num;
+            if (petInfo != null)
+                salenum += petInfo.chips_num;
         }
         GameObject sellbox = mygui_ext.FindChild(m_splitboxGo, "scroll view/Text", false, true);
         mygui_ext.SetText(sellbox, Lang.GetString("#PACKAGE_SPLIT_SALENUM", salenum));
@@ -651,7 +652,7 @@ public class PackagePanel : MyPanel2
 
     protected override void OnChange(string id)
     {
-        if (id == "subitem")
+        if (id.StartsWith("subitem"))
         {
             updateSaleBox();
             updatePetSplitBox();
