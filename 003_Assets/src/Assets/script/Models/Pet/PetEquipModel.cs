@@ -242,6 +242,7 @@ partial class PetEquipModel : Model
 	public void UnPackPetEquip(int cpid, int ordery_by)
 	{
 		PackChPetEquip.C2M_CH_PET_EQUIP_BW_UNPACK pkg = new PackChPetEquip.C2M_CH_PET_EQUIP_BW_UNPACK();
+		pkg.pet_equip_bar_id = PluginMM.pet.GetBarId(cpid);
 		pkg.equip_sort_id = ordery_by;
 		PluginApp.network.SendProbuf(OpCodes_C2S.C2M_CH_PET_EQUIP_BW_UNPACK, pkg);
 	}
