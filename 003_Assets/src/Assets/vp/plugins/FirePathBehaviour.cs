@@ -166,8 +166,12 @@ public class FirePathBehaviour : MonoBehaviour
     }
 
     void ClearFire() {
-        _pos_list.Clear();
-        _ps.Clear();
+        if (_pos_list != null) {
+            _pos_list.Clear();
+        }
+        if (_ps != null) {
+            _ps.Clear();
+        }
     }
 }
 }
