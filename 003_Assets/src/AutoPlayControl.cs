@@ -150,7 +150,8 @@ internal partial class AutoPlayControl : Control
 
                     talk_callback = () =>
                     {
-                        panel.PlayHide();
+                        if (panel != null)
+                            panel.PlayHide();
                         Trace("#AP#寻找任务NPC交任务：对话回调");
                         if (npc == null)
                             npc = PluginMM.obj.GetObject(npc_data.aoi_id, false);
