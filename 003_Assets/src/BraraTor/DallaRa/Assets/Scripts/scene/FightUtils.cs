@@ -108,12 +108,12 @@ public partial class FightUtils
          
             if (enemy.pet_out_attrib != null && enemy.Data.pet_hp_out > 0)
             {
-                enemy_douzhi = enemy.pet_out_attrib.douzhi;
+                enemy_douzhi += enemy.pet_out_attrib.douzhi;
             }
 
             if (enemy.pet_in_attrib != null && enemy.Data.pet_hp_in  > 0)
             {
-                enemy_douzhi = enemy.pet_in_attrib.douzhi ;
+                enemy_douzhi += enemy.pet_in_attrib.douzhi ;
             }
             
             hit = (hit - enemy_douzhi)*mul  / (10000f);
@@ -257,7 +257,7 @@ public partial class FightUtils
             {
                 if (enemy.Master.PetTianfu.harm_perc_in_beast > 0)
                 {
-                    float perc = enemy.PetTianfu.harm_perc_in_beast;
+                    float perc = enemy.Master.PetTianfu.harm_perc_in_beast;
                     if (enemy.Master.LocalUnMoveableBeast != null && enemy.IsNearBy(enemy.Master.LocalUnMoveableBeast, enemy.Master.LocalUnMoveableBeast.UnMoveableBeastAttackDistance))
                     {
                         perc = perc * 2;
