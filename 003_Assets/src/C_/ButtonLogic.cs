@@ -195,7 +195,7 @@ public class GeneLogic : UILogic
 				return -1;
 			}
 			else {
-				return 1;
+				return 0;
 			}
 		} );
 		
@@ -329,6 +329,7 @@ public class GeneLogic : UILogic
 			double _add_perc = 0d;
 			
 			/// 重組基礎加成
+			if( _cross_ex != null )
 			foreach( DictionaryEntry p in _cross_ex.base_effect ) {
 				string _key = p.Key.ToString();
 				bool _key_perc = false;
