@@ -22,6 +22,7 @@ public class GoddnessDateDabaPanel : MyPanel2
         _to_right = true;
         GameObject bar = FindChild("Image_bar", false, true);
         _bar_trans = bar.transform as RectTransform;
+        LENGTH = (_bar_trans.parent as RectTransform).rect.width * 0.5f;
         Vector2 pos = _bar_trans.anchoredPosition;
         pos.x = 0f;
         _bar_trans.anchoredPosition = pos;
