@@ -410,8 +410,8 @@ class HWZJUpgradeLogic : mygui2.UILogic
 		}
 		mygui_ext.FindChild(gameObject, "btn_upgrade", false, true).SetActive(this._cur_sel_cl_ch_equip != null);
 		mygui_ext.FindChild(gameObject, "upgrade_btn", false, true).SetActive(this._cur_sel_cl_ch_equip == null);
-		mygui_ext.FindChild<Button>(gameObject, "uratio_btn", false, true).interactable = (base_succ_proba < 100);
-		UnityEngine.ugui_ext.SetGray(mygui_ext.FindChild<Image>(gameObject, "uratio_btn", false, true), base_succ_proba >= 100);
+		mygui_ext.FindChild<Button>(gameObject, "uratio_btn", false, true).interactable = (!this.m_rongheflag && base_succ_proba < 100);
+		UnityEngine.ugui_ext.SetGray(mygui_ext.FindChild<Image>(gameObject, "uratio_btn", false, true), this.m_rongheflag || base_succ_proba >= 100);
 	}
 
 	private void DoAddProba()
