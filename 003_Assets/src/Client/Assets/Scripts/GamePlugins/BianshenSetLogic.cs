@@ -14,7 +14,7 @@ public class BianshenSetLogic : UILogic
     GameObject m_skilllistGo;
     private Bianshen_suitinfo suitinfo;
     private List<BianshenSkillInfo> m_skilInfolList;
-    private int m_curindex;
+    private int m_curindex = 1;
 
     protected override void OnInit()
     {
