@@ -32,8 +32,9 @@ class EventScenePassFailPanel : mygui2.MyPanel2
         else if (id == JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(659404))//退出
         {
             PlayHide();
+            if (OnClickQuit != null)
+                OnClickQuit();
         }
-        OnClickQuit();
     }
 
     static public EventScenePassFailPanel Show(int scene_id, List<EquipItem> reward_equips, object click_quit)
