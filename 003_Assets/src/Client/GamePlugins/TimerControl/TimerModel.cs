@@ -93,6 +93,7 @@ class TimerModel : Model
             if (new_flag != fang_chengmi_flag)
             {
                 Log.LogInfo("[FCIMN]fang chengmi flag:{0}", new_flag);
+                fang_chengmi_flag = new_flag;
                 if (ONAntiAddictionUpdate != null)
                     ONAntiAddictionUpdate();
             }
