@@ -101,8 +101,8 @@ internal class NiuDanLogic : UILogic {
         else
         {
             var price = PluginMM.equipControl.model.GetEquipPrice(equip_id) * once_num;
-            SetText("txt_price_1", string.Format("PACKAGE_INFO_TI", price));
-            SetText("txt_price_10", string.Format("PACKAGE_INFO_TI", price * 10));
+            SetText("txt_price_1", Lang.GetString("PACKAGE_INFO_TI", price));
+            SetText("txt_price_10", Lang.GetString("PACKAGE_INFO_TI", price * 10));
         }
 
         _first_line.RemoveAllItems();
@@ -153,7 +153,7 @@ internal class NiuDanLogic : UILogic {
         else
         {
             item.SetActive("new", true);
-            item.SetText("new", string.Format("EQUIP_GACHAPON_RARE", equip.once_num));
+            item.SetText("new", Lang.GetString("EQUIP_GACHAPON_RARE", equip.once_num));
         }
 
         int count = 0;
@@ -171,7 +171,7 @@ internal class NiuDanLogic : UILogic {
         }
 
         var left_count = equip.totel_times - count;
-        item.SetText("new", string.Format("GASHAPON_LIMIT_COUNT_DETAIL", left_count, equip.totel_times));
+        item.SetText("new", Lang.GetString("GASHAPON_LIMIT_COUNT_DETAIL", left_count, equip.totel_times));
         ugui_ext.SetGrayAll(item, left_count == 0);
     }
 
