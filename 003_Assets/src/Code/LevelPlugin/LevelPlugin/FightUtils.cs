@@ -78,7 +78,7 @@ public partial class FightUtils
             petInAttack = GetPetMagicAttack(attacker_obj, ((ObjBehaviour)attacker_obj).pet_in_attrib, defence, has_douzhi);
             harm += petInAttack;
         }
-        if (((ObjBehaviour)attacker_obj).pet_out_attrib != null && ((ObjBehaviour)attacker_obj).Data.max_hp_pet_out > 0L)
+        if (((ObjBehaviour)attacker_obj).pet_out_attrib != null && ((ObjBehaviour)attacker_obj).Data.pet_hp_out > 0L)
         {
             petOutAttack = GetPetMagicAttack(attacker_obj, ((ObjBehaviour)attacker_obj).pet_out_attrib, defence, has_douzhi);
             harm += petOutAttack;
@@ -90,12 +90,12 @@ public partial class FightUtils
         }
         if (ObjUtils.IsPlayerOrRobot(((ObjBehaviour)attacker_obj).Data.aoi_type))
         {
-            if (((ObjBehaviour)attacker_obj).PetTianfu.harm_target_inc_buff_multi_physic > 0f)
+            if (((ObjBehaviour)attacker_obj).PetTianfu.harm_target_inc_buff_multi_magic > 0f)
             {
                 additional *= 1f + ((ObjBehaviour)attacker_obj).PetTianfu.harm_target_inc_buff_multi_magic;
             }
         }
-        else if (((ObjBehaviour)attacker_obj).Master != null && ((ObjBehaviour)attacker_obj).Master.PetTianfu.harm_target_inc_buff_multi_physic > 0f)
+        else if (((ObjBehaviour)attacker_obj).Master != null && ((ObjBehaviour)attacker_obj).Master.PetTianfu.harm_target_inc_buff_multi_magic > 0f)
         {
             additional *= 1f + ((ObjBehaviour)attacker_obj).Master.PetTianfu.harm_target_inc_buff_multi_magic;
         }
