@@ -58,7 +58,7 @@ class SceneModel : Model
 			Vector3 main_role_pos = PluginMM.mainRole.GetMainRolePos();
 
 			//是否从当前场景出去
-			Boolean is_out_transcene = prev_scene_base == null || prev_scene_base.id != dst_scene_id;
+			Boolean is_out_transcene = scene_base == null || scene_base.id != dst_scene_id;
 
 			//同一场景时使用记录的位置
 			if (!is_out_transcene)
