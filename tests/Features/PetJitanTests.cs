@@ -292,8 +292,8 @@ namespace Tests.Features
         }
 
         // the contract panel (QiYuePanel, opened by the altar page's `qiyue_btn`) sorts table ShouhunShopQiyue into its
-        // tabs when it is made; its show marks the tabs with a signable contract, then stops at the pet tab it starts on
-        // (0: no sort); `btn_xuezu` lists sort 3's contracts, signable once a pet of that sort is good enough
+        // tabs when it is made; its show marks the tabs with a signable contract and lists the first pet tab (sort 3; it
+        // threw at tab 0, no sort); `btn_xuezu` lists sort 3's contracts, signable once a pet of that sort is good enough
         [Fact]
         public void ContractPanelMarksAndListsTheSortsContractsSignableWhenThePetIsGoodEnough()
         {
@@ -315,7 +315,7 @@ namespace Tests.Features
             try
             {
                 var e = Record.Exception(() => LineupView.Show("qiyuepanel.json", panel));
-                Assert.IsType<KeyNotFoundException>(e.GetBaseException());
+                Assert.Null(e);
                 Assert.True(mygui2.UILogic.HasFlag("unitbtn_xuezu"));
                 Assert.True(mygui2.UILogic.HasFlag("qiyuepanel_pettab"));
 

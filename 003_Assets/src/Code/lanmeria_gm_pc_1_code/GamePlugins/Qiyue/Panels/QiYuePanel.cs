@@ -52,9 +52,9 @@ public class QiYuePanel : MyPanel2
 
     private MainTab _current_main_tab;
     private MainTab _last_valid_tab;
-    private PetTab _current_pet_tab;
-    private NvShenTab _current_nvshen_tab;
-    private YalongTab _current_yalong_tab;
+    private PetTab _current_pet_tab = PetTab.xuezu;
+    private NvShenTab _current_nvshen_tab = NvShenTab.jinse;
+    private YalongTab _current_yalong_tab = YalongTab.greenlevel;
 
     private List _pet_list;
     private List _nvshen_list;
@@ -647,6 +647,10 @@ public class QiYuePanel : MyPanel2
     private void ShowConsumeInfo()
     {
         ShouhunShopQiyue info = _cur_sender.GetData() as ShouhunShopQiyue;
+        if (info == null)
+        {
+            return;
+        }
         int conds = ConvertUtils.ToInt(info.cond["times"].ToString());
         BaseMM.notice.ShowTip(Lang.GetString("cumoney_guild_limit_number", conds), false, false);
     }
