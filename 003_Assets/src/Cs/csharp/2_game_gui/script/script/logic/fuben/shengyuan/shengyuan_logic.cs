@@ -79,6 +79,11 @@ public class ShengyuanLogic : UILogic
 	void UpdateCurrentIndex()
 	{
 		SetActive("LeftButton", (_current_index < _sub_act_list.Count-1));
+		if ( _current_index < 0 )
+		{
+			SetActive("RightButton", false);
+			return;
+		}
 
 		_boss_list.Clear();
 		foreach ( ShenyuanBase sy in DB.ShenyuanBaseList)
