@@ -80,7 +80,7 @@ public class HorseRaceMainPanel : MyPanel2
         {
             obj.SetActive("footer_2", true);
 
-            obj.SetText("dan", string.Format("{0}({1})", info.bet_high_nick, Lang.GetString("horse_race_xiazhu", info.bet_high_num.Value)));
+            obj.FindChild("footer_2").GetComponentInChildren<Text>(true).text = string.Format("{0}({1})", info.bet_high_nick, Lang.GetString("horse_race_xiazhu", info.bet_high_num.Value));
         }
         else
         {
