@@ -226,6 +226,7 @@ namespace Tests.Features
                 go = LineupView.Show("petmainpanel.json", out panel);
                 Assert.Equal(11, panel.GetSelectedCPid());
                 Assert.False(LineupView.Find(go, "aptitude_tip").activeSelf);
+                Assert.False(LineupView.Find(go, "max_flag").activeSelf); // a pet that can go up: no max mark (the page turned all its parts on)
                 Assert.Equal("pet 1001+1", LineupView.Find(LineupView.Find(go, "pet_info2"), "title").GetComponent<UnityEngine.UI.Text>().text);
 
                 UnityEngine.Application.logMessageReceived += on_log;

@@ -127,6 +127,7 @@ class PetUpQualityLogic : UILogic
         gameObject.SetChildsActiveIfNeed(true);
         go_aptitude_tip.SetActiveIfNeed(false);
         go_up_quality_done.SetActiveIfNeed(false);
+        go_max_flag.SetActiveIfNeed(false);
         UpdatePetInfosUI(ch_pet, pet_up_quality_base_next);
 
         string no_free_yuanfens = "";
