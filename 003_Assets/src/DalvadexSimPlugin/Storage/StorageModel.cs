@@ -62,7 +62,7 @@ public class StorageModel : Model
                 var blank = DB.EquipBaseMap[data.equip_id];
                 ConvertUtils.CopyProbufFields(item, data); //update item
                 storageDic[(int)item.order_by] = data;
-                equips.Add(data.ch_equip_id, data.equip_id);
+                equips[data.ch_equip_id] = data.equip_id;
             }
             else
             {
@@ -135,7 +135,7 @@ public class StorageModel : Model
         var equipnum = PluginMM.packageControl.model.GetEquipNumberByID(equipid, false);
         var itemprice = PluginMM.equipControl.model.GetEquipPrice(equipid);
         var itemname = Lang.GetString("storage_extend_item_name");
-        var title = Lang.GetString("使用{0}扩容储存(每格{1}元宝){2}最多扩容400格", equipnum, equip.title);
+        var title = Lang.GetString("使用{0}扩容储存(每格{1}元宝){2}最多扩容400格", equip.title, itemprice, "\r\n");
         var bartips = Lang.GetString("从储存中成功取出物品");
         var info = new CommonBuyInfo();
         info.itemid = equipid;
