@@ -241,6 +241,10 @@ public class G2v2MapManger
 
     void AddOneBuffers()
     {
+        if (validBuffarr.Length == 0)
+        {
+            return;
+        }
         BaseMM.notice.ShowBroadcast(Lang.GetString("这个地图中的神秘Buff出现了~"), 1);
 
         for (var i = 0; i < m_bufAoiList.Count; i++)
