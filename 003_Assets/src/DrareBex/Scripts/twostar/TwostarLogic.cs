@@ -158,6 +158,8 @@ public class TwostarLogic : UiLogicSelTab
 		if(m_showotherFlag)
 		{
 		    mygui2.UILogic.RemoveFlag("Panel_Twostar/Position/TabContent/ScrollRectContent/DressContent/quickInlay/flag");
+		    if(m_curitembarinfo.equip_id != 0)
+		        m_curEquipbase = DB.EquipBaseMap[m_curitembarinfo.equip_id];
 		    var prof = PluginMM.role.model.role.prof;
 		    mygui_ext.SetSprite(profIcon, "prof_icon_" + prof);
 		}
@@ -328,14 +330,18 @@ public class TwostarLogic : UiLogicSelTab
         
 		if(pets.Count > 0)
 		{
-		    if(m_lastSelectPetindex == -1)
+		    if(m_lastSelectPetindex == -1 || m_lastSelectPetindex >= pets.Count)
 		        m_lastSelectPetindex = 0;
 		    m_petlistGo.GetComponent<ToggleGroup>().SelectItemByIndex(m_lastSelectPetindex);
 		    m_selectPetinfo = pets[m_lastSelectPetindex];
 		    m_selectPetbase = DB.PetBaseMap[m_selectPetinfo.pet_id];
 		}
 		else
+		{
 		    m_lastSelectPetindex = -1;
+		    m_selectPetinfo = null;
+		    m_selectPetbase = null;
+		}
     
         bool isself = true;
         List<TwostarRedFlaginfo> list2 = PluginMM.twostar.model.redflag_list;
