@@ -226,6 +226,7 @@ public partial class ObjBehaviour : MonoBehaviour
             if (!DB.SkillDetailDict[kv.Key].ContainsKey(kv.Value))
             {
                 Log.LogError("Skill detail not found, skill id:{0} level:{1}", kv.Key, kv.Value);
+                continue;
             }
 
             if (skill.skill_base.sort_id == 5 || skill.skill_base.sort_id == 6) continue;
