@@ -187,6 +187,39 @@ namespace Tests.Features
             }
         }
 
+        // the duizhan panel hides both result banners while the match runs (status 2); at its end (status 3) it shows
+        // the winning side's banner (it only hid the other one, so no banner showed)
+        [Fact]
+        public void DuizhanPanelShowsTheWinnersBannerAtTheMatchEnd()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.shengbei.model;
+            var info = new PackDianjiang.PKB2C_DIANJIANG_GET_INFO { status = 2, all_players = new List<PackDianjiang.jiang>() };
+            for (int i = 1; i <= 3; i++)
+                info.all_players.Add(new PackDianjiang.jiang { unique_key = "k" + i, nick = "p" + i, rank = i, fight_capacity = 100,
+                    zhenying = i == 1 ? 1 : 2, appear = new PackDianjiang.Appear { prof = 1 } });
+            var saved = model._playerlist;
+            model._playerlist = info;
+            ShengBeiDianJiangDuizhanPanel panel;
+            var go = LineupView.Show("shengbeidianjiangduizhanpanel.json", out panel);
+            try
+            {
+                Assert.False(LineupView.Find(go, "victory1").activeSelf);
+                info.status = 3;
+                info.win = 1;
+                // redrawn as the model's EventDianJiangUpdate redraws it (the event also reaches panels other tests left)
+                typeof(ShengBeiDianJiangDuizhanPanel).GetMethod("UpdateUI", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, null);
+                Assert.True(LineupView.Find(go, "victory1").activeSelf);
+                Assert.False(LineupView.Find(go, "victory2").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                model._playerlist = saved;
+            }
+        }
+
         // After the roll call (the result panel's `back`) ShengBeiDianJiangPanel shows; it takes no close click of its
         // own, so its view carries MyPanel2's default btn_close, which leaves it
         [Fact]

@@ -67,10 +67,12 @@ public class ShengBeiDianJiangDuizhanPanel : mygui2.MyPanel2
             //胜利条件
             if (_model._playerlist.win == 1)
             {
+                FindChild("victory1", false, true).SetActive(true);
                 FindChild("victory2", false, true).SetActive(false);
             }
             else
             {
+                FindChild("victory2", false, true).SetActive(true);
                 FindChild("victory1", false, true).SetActive(false);
             }
         }
