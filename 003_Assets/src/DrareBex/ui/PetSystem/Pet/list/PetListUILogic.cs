@@ -435,7 +435,7 @@ public class PetListUILogic : UiLogicSelTab {
                 {
                     if (zhrong_panel.cur_sel_pet != sel_data && OnSelected != null)
                     {
-                        OnSelected(hetipets[0]);
+                        OnSelected(sel_data as ChPet);
                     }
                 }
                 else
