@@ -255,6 +255,11 @@ class EquipChaosLogic : UiLogicSelTab
         }
 
         GetSelOrderBy();
+        if (_cur_sel_order_by <= 0 || _cur_sel_equip_base == null || _cur_sel_equip_base.quality < 5)
+        {
+            return;
+        }
+
         GameObject go_chaos_book_info = FindChild("@bookInfo", false, true);
         SetChaosBookUI(go_chaos_book_info);
     }
