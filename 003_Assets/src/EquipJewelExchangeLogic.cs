@@ -22,7 +22,7 @@ partial class EquipJewelExchangeLogic : UiLogicSelTab
     protected override void OnShow()
     {
         var sel_type = FindChild<ToggleGroup>(EI.ToggleGroup).GetFirstSelected();
-        if(sel_type != null)
+        if(sel_type == null)
         {
             string te = EquipUtils.GetJewelEffectTypeBySort(2404);
             FindChild<ToggleGroup>(EI.ToggleGroup).SelectItemById(te);
