@@ -262,7 +262,7 @@ public partial class MojieControl : Control
     public int GetAddExpByEquip(int equip_id, int equip_num)
     {
         entity.EquipBase tmp_equip_conf = DB.EquipBaseMap[equip_id];
-        int tmp_equip_exp = tmp_equip_conf.add_ring_exp;
+        int tmp_equip_exp = tmp_equip_conf.add_ring_exp * equip_num;
         return tmp_equip_exp;
     }
 
