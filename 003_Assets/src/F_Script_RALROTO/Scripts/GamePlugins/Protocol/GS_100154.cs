@@ -42,7 +42,7 @@ namespace PackOpeActivity
                 gs_PBMsgInfo.AddFldInfo(objCPBFieldInfo);
                 objCPBFieldInfo = new CPBFieldInfo(4, "nick", false, false, null, typeof(string), 20, false, false);
                 gs_PBMsgInfo.AddFldInfo(objCPBFieldInfo);
-                objCPBFieldInfo = new CPBFieldInfo(5, "level", false, false, null, typeof(int), 12, false, false);
+                objCPBFieldInfo = new CPBFieldInfo(5, "gang_type", false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(objCPBFieldInfo);
                 objCPBFieldInfo = new CPBFieldInfo(6, "total_gold", false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(objCPBFieldInfo);
@@ -52,7 +52,7 @@ namespace PackOpeActivity
                 gs_PBMsgInfo.AddFldInfo(objCPBFieldInfo);
                 objCPBFieldInfo = new CPBFieldInfo(9, "oldrank", false, false, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(objCPBFieldInfo);
-                objCPBFieldInfo = new CPBFieldInfo(10, "total_gold", false, true, null, typeof(int), 12, false, false);
+                objCPBFieldInfo = new CPBFieldInfo(10, "gang_badge_id", false, true, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(objCPBFieldInfo);
                 objCPBFieldInfo = new CPBFieldInfo(11, "prof", false, true, null, typeof(int), 12, false, false);
                 gs_PBMsgInfo.AddFldInfo(objCPBFieldInfo);
