@@ -114,13 +114,13 @@ public partial class FightUtils {
 			result1 += 0.1f;
 		}
 		result1 += pet_dodge_bonus;
-		if (ObjUtils.IsPlayerOrRobot(attack_obj2.Data.aoi_type)) {
-			if (attack_obj2.PetTianfu.dodge_rate_perc > 0f) {
-				result1 += attack_obj2.PetTianfu.dodge_rate_perc;
+		if (ObjUtils.IsPlayerOrRobot(enemy_obj2.Data.aoi_type)) {
+			if (enemy_obj2.PetTianfu.dodge_rate_perc > 0f) {
+				result1 += enemy_obj2.PetTianfu.dodge_rate_perc;
 			}
-		} else if (attack_obj2.Data.aoi_type == 2) {
-			if (attack_obj2.Master != null && attack_obj2.Master.PetTianfu.pet_dodge_rate_perc > 0f) {
-				result1 += attack_obj2.Master.PetTianfu.pet_dodge_rate_perc;
+		} else if (enemy_obj2.Data.aoi_type == 2) {
+			if (enemy_obj2.Master != null && enemy_obj2.Master.PetTianfu.pet_dodge_rate_perc > 0f) {
+				result1 += enemy_obj2.Master.PetTianfu.pet_dodge_rate_perc;
 			}
 		}
 		result1 += GetLevelRepressDodgeParam(attack_obj, enemy_obj);
@@ -147,13 +147,13 @@ public partial class FightUtils {
 		result3 += pet_parry_bonus;
 		float xu_8_active_harm_multi = GetYalongSkill1_ExtraParry(enemy_obj2);
 		result3 += xu_8_active_harm_multi;
-		if (ObjUtils.IsPlayerOrRobot(attack_obj2.Data.aoi_type)) {
-			if (attack_obj2.PetTianfu.parry_rate_perc > 0f) {
-				result3 += attack_obj2.PetTianfu.parry_rate_perc;
+		if (ObjUtils.IsPlayerOrRobot(enemy_obj2.Data.aoi_type)) {
+			if (enemy_obj2.PetTianfu.parry_rate_perc > 0f) {
+				result3 += enemy_obj2.PetTianfu.parry_rate_perc;
 			}
-		} else if (attack_obj2.Data.aoi_type == 2) {
-			if (attack_obj2.Master != null && attack_obj2.Master.PetTianfu.pet_parry_rate_perc > 0f) {
-				result3 += attack_obj2.Master.PetTianfu.pet_parry_rate_perc;
+		} else if (enemy_obj2.Data.aoi_type == 2) {
+			if (enemy_obj2.Master != null && enemy_obj2.Master.PetTianfu.pet_parry_rate_perc > 0f) {
+				result3 += enemy_obj2.Master.PetTianfu.pet_parry_rate_perc;
 			}
 		}
 		if (result3 > 1.0f) {
