@@ -457,7 +457,7 @@ class BaowuUpgradeLogic : UiLogicSelTab
         have_cur_baowu = PluginMM.pet.GetBarId(cpet.id, 0) != -1;
         if (!have_cur_baowu) return;
 
-        GetCurSelBaowuCheid();
+        if (GetCurSelBaowuCheid() <= 0) return;
         entity.ChEquip baowu_ch_equip = PluginMM.equipControl.model.GetEquipInfo(_cur_sel_baowu_item.ch_equip_id, _cur_sel_baowu_item.equip_id);
         entity.EquipBase baowu_base = DB.EquipBaseMap[baowu_ch_equip.equip_id];
         int level = CalcUpgrade(baowu_ch_equip.pet_baowu, baowu_base, total_eat_exp);
@@ -570,7 +570,7 @@ class BaowuUpgradeLogic : UiLogicSelTab
             items_id.Add(baowu_up_data.ch_equip_id);
         }
 
-        GetCurSelBaowuCheid();
+        if (GetCurSelBaowuCheid() <= 0) return;
         entity.EquipBase baowu_base = DB.EquipBaseMap[_cur_sel_baowu_item.equip_id];
         var selected_cpid = _pet_main_panel.GetSelectedCPid();
 
