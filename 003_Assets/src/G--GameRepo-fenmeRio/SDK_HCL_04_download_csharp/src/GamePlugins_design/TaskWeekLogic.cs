@@ -163,6 +163,7 @@ internal partial class TaskWeekLogic : mygui2.UILogic
         ClipSlider component = mygui_ext.FindChild(item, R.taskWeek.slider, false, true).GetComponent<ClipSlider>();
         component.SetValues(0f, 1f * data.cond_cnt / taskBaseInfo.cond);
         UIList slider = mygui_ext.FindChild<UIList>(item, R.taskWeek.slider_list, false, true);
+        slider.RemoveAllItems(false);
         for (int i = 0; i < taskBaseInfo.equips.Count; i++)
         {
             GameObject gameObject6 = slider.AddItem();
