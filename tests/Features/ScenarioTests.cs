@@ -31,5 +31,34 @@ namespace Tests.Features
             Assert.InRange(info.time_end - TimeUtils.GetGameTimeMs(), 89000L, 90000L);
             Assert.Contains(mgr.GetUITimeText(7, 2), new[] { TimeUtils.Format_Time_By_Seconds(89, false), TimeUtils.Format_Time_By_Seconds(90, false) });
         }
+
+        // the task skip (ScenarioControl's move step) passes a task added by its object id, which has no phase ids
+        [Fact]
+        public void SkipPassesATaskAddedByItsObjectId()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var mgr = (scenario.TriggerManager)typeof(ScenarioControl).GetField("_mgr", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(PluginMM.scenario);
+            var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            var fields = new[] { "_task_list", "_skip_phase_ids" };
+            var saved = Array.ConvertAll(fields, f => typeof(scenario.TriggerManager).GetField(f, flags).GetValue(mgr));
+            var pos1 = new UnityEngine.GameObject("task1");
+            var pos2 = new UnityEngine.GameObject("task2");
+            try
+            {
+                typeof(scenario.TriggerManager).GetMethod("InitTask", flags).Invoke(mgr, null);
+                mgr.AddTask(pos1.transform, null, "obj_7");
+                mgr.AddTask(pos2.transform, new[] { 5 }, null);
+                pos2.transform.position = new UnityEngine.Vector3(4f, 0f, 2f);
+                Assert.Equal(pos2.transform.position, mgr.SkipTask(1));
+                Assert.False(mgr.IsPhaseSkip(5));
+            }
+            finally
+            {
+                for (int i = 0; i < fields.Length; i++)
+                    typeof(scenario.TriggerManager).GetField(fields[i], flags).SetValue(mgr, saved[i]);
+                UnityEngine.Object.DestroyImmediate(pos1);
+                UnityEngine.Object.DestroyImmediate(pos2);
+            }
+        }
     }
 }

@@ -535,11 +535,11 @@ namespace scenario
             try
             {
                 String str = "\n收到控制台命令:" + text;
-                script = CSV.Deserialize<TriggerBase>(str);
+                script = CSV.Deserialize<TriggerBase>(text);
                 TriggerBundle.TrimSpaces(script);
                 foreach (TriggerBase cmd in script)
                 {
-                    if (cmd.cmd_type != "model")
+                    if (cmd.cmd_type == "model")
                     {
                         throw new Exception("控制台中不允许设置模式");
                     }
@@ -1441,7 +1441,10 @@ namespace scenario
             {
                 TaskInfo task = _task_list[i];
                 task.state = TaskState.Finish;
-                _skip_phase_ids.UnionWith(task.phase_ids);
+                if (task.phase_ids != null)
+                {
+                    _skip_phase_ids.UnionWith(task.phase_ids);
+                }
             }
             Trace("SkipTask,skip_count={0},target={1}", skip_count, target);
             return _task_list[target].pos.position;
