@@ -157,7 +157,7 @@ namespace task_guide
                 return;
             }
             GuideBase g = _FindGuide(id);
-            if (!g.is_dynamic) {
+            if (g == null || !g.is_dynamic) {
                 Log.LogError("not dynamic guide = ", id);
                 return;
             }
