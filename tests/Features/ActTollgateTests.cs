@@ -228,6 +228,44 @@ namespace Tests.Features
             }
         }
     
+        // a batch of ten tollgates all passed: the page stays on the batch's one page (not the empty page after it) and shows its slots
+        [Fact]
+        public void PageOfABatchAllPassedShowsItsSlots()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (PluginApp.network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the page asks for the progress
+            var rows = new List<entity.ActTollgate>();
+            var passed = new List<int>();
+            for (int i = 1; i <= 10; i++) // batch 9: ten tollgates made here
+            {
+                rows.Add(new entity.ActTollgate { id = 900 + i, batch_id = 9, order_by = i, scene_id = 30900 + i, rewards = new System.Collections.ArrayList() });
+                passed.Add(30900 + i);
+            }
+            DB.ActTollgateList.AddRange(rows);
+            var model = PluginMM.acttollgate.model;
+            var saved_act = model._act_tollgate_info;
+            var saved_main = model._act_tollgate_main;
+            model._act_tollgate_info = new M2C_ACT_TOLLGATE_ACT { batch_id = 9, end_time = TimeUtils.GetServerTimeSec() + 3600 };
+            model._act_tollgate_main = new M2C_ACT_TOLLGATE_MAIN { scene_id_list = passed };
+            var page = new ActTollgateLogic();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("tollgatemainpanel.json", page);
+                Assert.True(LineupView.Find(go, "raw_bg1").activeSelf);
+                Assert.True(LineupView.Find(go, "raw_bg10").activeSelf);
+            }
+            finally
+            {
+                model.OnRecvActTollgateMain -= (Action)System.Delegate.CreateDelegate(typeof(Action), page, "UpdateUI");
+                model._act_tollgate_info = saved_act;
+                model._act_tollgate_main = saved_main;
+                DB.ActTollgateList.RemoveAll(x => rows.Contains(x));
+                LineupView.Hide(go);
+            }
+        }
+
         // An activity tollgate's scene (sort 64, ActTollgateSceneControl) shows the harm count at its
         // enter, and its leave button the leave panel
         [Fact]

@@ -51,7 +51,7 @@ public class ActTollgateLogic : UILogic
         });
 
         int page_size = 10;
-        int page = _model._act_tollgate_main.scene_id_list.Count / page_size;
+        int page = Math.Min(_model._act_tollgate_main.scene_id_list.Count, batchinfo.Count - 1) / page_size;
 
         mygui_ext.SetRawImage(FindChild("Anchor_L/raw_cur/font"), "huoban/c" + (page + 1));
 
