@@ -29,13 +29,6 @@ class LimitTimeExhPanel : MyPanel2, OpeActCommInterface
 	}
 	protected override void OnInit()
 	{
-		if ( cur_opeinfo == null )
-			return;
-
-		var ope_info = _ope_act_comm_ctrl.model.GetOpeActById(cur_opeinfo.id);
-		if ( ope_info == null )
-			return;
-
 		var shenbing_body = FindChild("banner", false, true);
 
 		_scene_room = CustomRoom.CreateRoom<GuiSceneRoom>("adbaa");
@@ -133,7 +126,7 @@ class LimitTimeExhPanel : MyPanel2, OpeActCommInterface
 			return;
 
 		var parts_go = FindChild("parts", false, true);
-		var ope_info = _ope_act_comm_ctrl.model.GetOpeActById(cur_opeinfo.id);
+		var ope_info = cur_opeinfo == null ? null : _ope_act_comm_ctrl.model.GetOpeActById(cur_opeinfo.id);
 		if ( ope_info == null )
 		{
 			mygui_ext.SetActiveIfNeed(parts_go, false);
@@ -190,6 +183,8 @@ class LimitTimeExhPanel : MyPanel2, OpeActCommInterface
 	
 	private void UpdatePetAppear(int pet_id)
 	{
+		if (_room3 == null)
+			return;
 		_room3.RotateY = 0f;
 		var appear_data = new PetAppearData();
 		appear_data.SetBaseId(pet_id);
