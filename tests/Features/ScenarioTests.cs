@@ -32,6 +32,30 @@ namespace Tests.Features
             Assert.Contains(mgr.GetUITimeText(7, 2), new[] { TimeUtils.Format_Time_By_Seconds(89, false), TimeUtils.Format_Time_By_Seconds(90, false) });
         }
 
+        // a trigger's "if" compares a global with a symbolic operator ($n > 2, $n != 3 ...)
+        [Fact]
+        public void IfComparesAGlobalWithItsOperator()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var mgr = (scenario.TriggerManager)typeof(ScenarioControl).GetField("_mgr", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(PluginMM.scenario);
+            var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            var globals = typeof(scenario.TriggerManager).GetField("_globals", flags);
+            var saved = globals.GetValue(mgr);
+            try
+            {
+                globals.SetValue(mgr, new System.Collections.Generic.Dictionary<string, int>());
+                mgr.SetGlobal("n", 3);
+                var runner = new scenario.TriggerRunner(mgr);
+                var check = typeof(scenario.TriggerRunner).GetMethod("If_CheckCond", flags);
+                Assert.True((bool)check.Invoke(runner, new object[] { new scenario.TriggerBase { cmd = "If", arg1 = "$n > 2" } }));
+                Assert.False((bool)check.Invoke(runner, new object[] { new scenario.TriggerBase { cmd = "If", arg1 = "$n != 3" } }));
+            }
+            finally
+            {
+                globals.SetValue(mgr, saved);
+            }
+        }
+
         // the task skip (ScenarioControl's move step) passes a task added by its object id, which has no phase ids
         [Fact]
         public void SkipPassesATaskAddedByItsObjectId()

@@ -111,7 +111,7 @@ namespace scenario {
 			}
 
 			string args = act.arg1;
-			var mt = Regex.Match( args, @"\$(\w+)\s+(\w*)\s+(\S+)" );
+			var mt = Regex.Match( args, @"\$(\w+)\s+(\S+)\s+(\S+)" );
 			if ( mt == null || mt.Success == false ) {
 				SetError( "if:" + args );
 				return false;
