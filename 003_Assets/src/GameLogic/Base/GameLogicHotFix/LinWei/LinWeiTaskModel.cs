@@ -105,7 +105,7 @@ class LinWeiTaskModel : Model
                 }
             }
         }
-        if (!had_self_task && OnAcceptTaskEvent != null) {
+        if (!had_self_task && _self_task != null && OnAcceptTaskEvent != null) {
             OnAcceptTaskEvent ();
         }
         if (OnLinWeiTaskListChange != null) {
