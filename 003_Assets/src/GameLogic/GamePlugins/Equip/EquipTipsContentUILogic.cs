@@ -570,7 +570,7 @@ public partial class EquipTipsContentUILogic : UILogic
 			{
 				int jewel_bless_lev = 0;
 
-				if (embed_jewel_bless_levs != null && embed_jewel_bless_levs.Count > 0)
+				if (embed_jewel_bless_levs != null && i - 1 < embed_jewel_bless_levs.Count)
 					jewel_bless_lev = embed_jewel_bless_levs[i - 1];
 
 				int jewel_id = 0;
