@@ -101,7 +101,11 @@ internal partial class MainRoleControl : Control
         {
             // 和平模式下不可取消锁定
             if (_scene_ctrl.IsPeaceScene)
+            {
+                if (!value)
+                    BaseMM.notice.ShowTip(Lang.GetString("SCENE_PEACEMODE_NOUNLOCK"), false, false);
                 return;
+            }
 
             if (_current_target_is_lock != value)
             {
@@ -112,9 +116,6 @@ internal partial class MainRoleControl : Control
 
             if (value)
                 _current_target_is_auto = false;
-
-            if (_current_target_is_lock)
-                BaseMM.notice.ShowTip(Lang.GetString("SCENE_PEACEMODE_NOUNLOCK"), false, false);
         }
     }
 
