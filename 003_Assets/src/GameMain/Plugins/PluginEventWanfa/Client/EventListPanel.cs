@@ -109,7 +109,7 @@ public class EventListPanel : MyPanel2
             return;
         }
 
-        mygui_ext.SetText(mygui_ext.FindChild(item, "rank/num_label"), Lang.GetString("#E_RANK_FORMAT" + locals.data.sort_id));
+        mygui_ext.SetText(mygui_ext.FindChild(item, "rank/num_label"), Lang.GetString("#E_RANK_FORMAT", locals.data.sort_id));
         mygui_ext.SetText(mygui_ext.FindChild(item, "recommend_fightpower"), Lang.GetString("#E_RECOMMEND_FIGHTPOWER", locals.data.recommend_fc));
         mygui_ext.SetText(mygui_ext.FindChild(item, "expect_vit"), Lang.GetString("#E_NEED_TILI", locals.data.cost_vit));
         
