@@ -118,6 +118,10 @@ public class YalongMainLogic : UILogic
 			}
 		}
 		_item_list.UpdateItems(list, OnInitDragon, 0);
+		if(_selected_dragon_id == 0 && list.Count > 0)
+		{
+			_selected_dragon_id = list[0].id;
+		}
 		UpdateSelectDragon();
 	}
 	
