@@ -107,6 +107,8 @@ public class PetenvTipPanel : MyPanel2
     {
         if (id == "upgrade")
         {
+            if (chequipinfo == null)
+                return;
             PluginMM.petenv.ShowUpgradePanel(chequipinfo.id, equipid, barid);
             this.Hide();
         }
@@ -114,7 +116,7 @@ public class PetenvTipPanel : MyPanel2
         {
             var baseinfo = DB.EquipBaseMap[equipid];
             PluginMM.petenv.ShowSelectPanel(
-                chequipinfo.id,
+                chequipinfo != null ? chequipinfo.id : 0,
                 baseinfo.equip_sort_id,
                 (baseid, chequipid) =>
                 {
