@@ -49,7 +49,7 @@ public class QiangduoAutoResultPanel : MyPanel2
         {
             foreach (DictionaryEntry entry2 in this._result.robed_chip_eids)
             {
-                _equip_Title += string.Format("BaowuChip_equip_remain_item", EquipUtils.GetColorEquipTitle(ConvertUtils.ToInt(entry2.Key.ToString())), ConvertUtils.ToInt(entry2.Value.ToString()));
+                _equip_Title += Lang.GetString("BaowuChip_equip_remain_item", EquipUtils.GetColorEquipTitle(ConvertUtils.ToInt(entry2.Key.ToString())), ConvertUtils.ToInt(entry2.Value.ToString()));
             }
 
             _get_jewel_cnt = Lang.GetString("BaowuChip_qiangduo_result_345", _result.total_rob_num, _equip_Title);
