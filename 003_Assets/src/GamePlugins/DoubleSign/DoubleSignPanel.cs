@@ -62,7 +62,7 @@ public class DoubleSignPanel : MyPanel2
 
         //领取按钮
         var btn = mygui_ext.FindChild(m_afterGo, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(284080), false, true).GetComponent<Button>();
-        btn.interactable = servertime > begintime;
+        btn.interactable = servertime >= begintime;
 
         GameObject go = mygui_ext.FindChild(m_afterGo, JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(265434), false, true);
         go.SetActive(servertime < begintime);
