@@ -61,7 +61,10 @@ internal class ShengBeiZhenyinTimePanel : MyPanel2
 	protected override void OnShow()
 	{
 		PluginMM.shengbei.model.EventWarBaseInfoUpdate += new Action(this.HandleEventWarBaseInfoUpdate);
-		base.StartTask("ShowEffect", this.ShowEffect());
+		if (this._auto_count)
+		{
+			base.StartTask("ShowEffect", this.ShowEffect());
+		}
 		int mainRoleZhenYing = PluginMM.mainRole.GetMainRoleZhenYing();
 		if (mainRoleZhenYing != 1)
 		{
