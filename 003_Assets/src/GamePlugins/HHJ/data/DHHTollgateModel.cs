@@ -280,7 +280,7 @@ internal class DHHTollgateModel : Model {
 
     public bool isOpenRaid(int scene_id)
     {
-        bool result = !isPass(scene_id);
+        bool result = isPass(scene_id);
 
         return result;
     }
@@ -505,6 +505,8 @@ internal class DHHTollgateModel : Model {
                 if (rand_aois.Count==0)
                 {
                     rand_aois.InsertRange(0, monster_aois);
+                    if (rand_aois.Count == 0)
+                        return;
                 }
 
                 int t = UnityEngine.Random.Range(0, rand_aois.Count);
