@@ -45,6 +45,12 @@ internal class MovieTalkPanel : MyPanel2
     {
         if (_dialog_config == null || _dialog_config.Count == 0)
         {
+            if (_call_back != null)
+            {
+                _call_back();
+            }
+
+            Hide();
             yield break;
         }
 
