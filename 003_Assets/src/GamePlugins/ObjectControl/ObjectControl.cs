@@ -120,7 +120,7 @@ internal partial class ObjectControl : Control
 				continue;
 			}
 			objFightTargetInfo.obj.OnXuanfengZhanHarm(objectByID, (int)objFightTargetInfo.hit_infos[0].change_hp, objFightTargetInfo.hit_infos[0].hp_index, objFightTargetInfo.action_id, skillBase);
-			if (objFightTargetInfo.fanji_harm != null && objFightTargetInfo.fanji_harm.Length > 0)
+			if (objectByID != null && objFightTargetInfo.fanji_harm != null && objFightTargetInfo.fanji_harm.Length > 0)
 			{
 				objectByID.ChangeUIHp(objFightTargetInfo.fanji_harm[0].hp_index, objFightTargetInfo.fanji_harm[0].change_hp, 0L);
 				if (objFightTargetInfo.fanji_harm[0].change_hp != 0)
