@@ -195,9 +195,9 @@ partial class OpeActivityCommModel :  Model
 				leave_join_times = last_times_today;
 			}
 		}
-		else if(leave_join_times > eday)
+		else if(leave_join_times > alltimes - chact_item.join_times)
 		{
-			leave_join_times = eday;
+			leave_join_times = alltimes - chact_item.join_times;
 		}
 
 		if(lcht > 0)
