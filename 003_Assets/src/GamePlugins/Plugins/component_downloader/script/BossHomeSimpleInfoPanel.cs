@@ -34,7 +34,7 @@ public class BossHomeSimpleInfoPanel : MyPanel2
             return;
         if (_model != null && _model.Info != null)
         {
-            SetText("Text_Tips", string.Format("#SID_385", _model.Info.cur_lay));
+            SetText("Text_Tips", string.Format(Lang.GetString("#SID_385"), _model.Info.cur_lay));
             if (_model.Info.boss_room_team_num <= 0)
             {
                 SetText("Text_Prompt", Lang.GetString("#SID_382"));
@@ -43,7 +43,7 @@ public class BossHomeSimpleInfoPanel : MyPanel2
             else
             {
                 SetText("Text_Prompt", Lang.GetString("#SID_383"));
-                SetText("Text_Num", string.Format("#SID_384", _model.Info.boss_room_team_num));
+                SetText("Text_Num", string.Format(Lang.GetString("#SID_384"), _model.Info.boss_room_team_num));
             }
         }
     }
