@@ -11,6 +11,7 @@ public static class PetOtherUtils
     private static Dictionary<int, int> _shenge_shengyi_default_resid_dic = new Dictionary<int, int>();
     private static Dictionary<int, int> _shenge_yushi_default_resid_dic = new Dictionary<int, int>();
     private static int _shenge_open_order_by_num = 0;
+    private static Dictionary<int, int> _shenge_open_order_by_num_dic = new Dictionary<int, int>();
 
     public static PetShengeBase GetFirstShengeBaseByAvatarType(int pet_sort_id, int avatar_type)
     {
@@ -231,6 +232,7 @@ public static class PetOtherUtils
     public static int GetShengeOpenOrderByNum(int pet_sort_id)
     {
         int order_by = 0;
+        _shenge_open_order_by_num_dic.TryGetValue(pet_sort_id, out _shenge_open_order_by_num);
         if (_shenge_open_order_by_num <= 0)
         {
             foreach(var item in DB.PetShengeBaseList)
@@ -238,6 +240,7 @@ public static class PetOtherUtils
                 if (item.sort_id != pet_sort_id) continue;
                 _shenge_open_order_by_num++;
             }
+            _shenge_open_order_by_num_dic[pet_sort_id] = _shenge_open_order_by_num;
         }
         order_by = _shenge_open_order_by_num;
         return order_by;
