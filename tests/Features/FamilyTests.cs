@@ -316,5 +316,36 @@ namespace Tests.Features
                 model._family = old_family;
             }
         }
+
+        // the plant panel's contribute button, greyed while the watering counter (176) has nothing stored, wakes when a
+        // counters update brings a stored watering: it stayed greyed for the panel's life
+        [Fact]
+        public void PlantButtonWakesWhenTheWateringCounterFills()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.jiazu.model;
+            var old_family = model._family;
+            model._family = Family();
+            var counters = PluginMM.counter.model.counters;
+            counters[176] = new PackCounters.counter { base_id = 176, count = 0, now_storeup_count = 0 };
+            UnityEngine.GameObject go = null;
+            try
+            {
+                JiaZuPlantPanel panel;
+                go = LineupView.Show("jiazuplantpanel.json", out panel);
+                var button = LineupView.Find(go, "btn_pull_down").GetComponent<UnityEngine.UI.Button>();
+                Assert.False(button.interactable);
+                var msg = new PackCounters.M2C_COUNTER_UPDATE();
+                msg.counters = new List<PackCounters.counter> { new PackCounters.counter { base_id = 176, count = 0, now_storeup_count = 1 } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_COUNTER_UPDATE, msg));
+                Assert.True(button.interactable);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                counters.Remove(176);
+                model._family = old_family;
+            }
+        }
     }
 }

@@ -76,6 +76,9 @@ public class JiaZuPlantPanel : MyPanel2 {
             UnityEngine.ugui_ext.SetGrayAll(pull_down, true, true, false);
         } else {
             FindChild("tree_info").SetActive(true);
+            var pull_down = FindChild("btn_pull_down");
+            pull_down.GetComponent<Button>().interactable = true;
+            UnityEngine.ugui_ext.SetGrayAll(pull_down, false, true, false);
         }
 
         if (family.type == 1) {
@@ -95,6 +98,9 @@ public class JiaZuPlantPanel : MyPanel2 {
             UnityEngine.ugui_ext.SetGrayAll(pull_down, true, true, false);
         } else {
             FindChild("tree_info").SetActive(true);
+            var pull_down = FindChild("btn_pull_down");
+            pull_down.GetComponent<Button>().interactable = true;
+            UnityEngine.ugui_ext.SetGrayAll(pull_down, false, true, false);
         }
     }
 
