@@ -113,6 +113,45 @@ namespace Tests.Features
             }
         }
 
+        // the eat picker's choice handed to the upgrade page when the player unticked some of the items it had: the page
+        // keeps the picker's shorter list (it asked the old list's length of the new one and threw)
+        [Fact]
+        public void EatPickerWithFewerItemsHandsThemToTheUpgradePage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            LoadTable(repo, "PetExpBase");
+            LoadTable(repo, "TargetBase"); // the role's peerage bonus in the pets' attributes
+            RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var picker = PluginMM.pet_strong_ctrl.PetExpEatPanel;
+            var picked = picker.sel_eat_equips_info;
+            var sel_field = typeof(PetUpgradeLogic).GetField("_sel_eat_equips_info", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                LineupView.SendPets();
+                PetMainPanel panel;
+                go = LineupView.Show("petmainpanel.json", out panel);
+                var a = new PetEatEquipItemData { equip_id = 21010101, equip_num = 1, add_exp = 10 };
+                var b = new PetEatEquipItemData { equip_id = 21020101, equip_num = 1, add_exp = 10 };
+                sel_field.SetValue(panel.pet_upgrade_logic, new List<PetEatEquipItemData> { a, b });
+                picker.sel_eat_equips_info = new List<PetEatEquipItemData> { a };
+                panel.pet_upgrade_logic.OnSelEatEquips();
+                Assert.Equal(new List<PetEatEquipItemData> { a }, (List<PetEatEquipItemData>)sel_field.GetValue(panel.pet_upgrade_logic));
+            }
+            finally
+            {
+                picker.sel_eat_equips_info = picked;
+                LineupView.Hide(go);
+                PluginMM.pet.model.OnRestart();
+                PluginApp.network = network;
+            }
+        }
+
         // the pet panel's huanhua page (PetHuanhuaLogic, function 13), built from the shipped view: the panel hands it
         // the selected pet (11, pet 1001: add_star 1, no pets or huanjing needed at star 0), and its button asks the
         // server to huanhua that pet; the network, not yet connected, names what it was handed

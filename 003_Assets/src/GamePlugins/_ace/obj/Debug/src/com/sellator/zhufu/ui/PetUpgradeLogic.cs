@@ -1133,7 +1133,7 @@ internal partial class PetUpgradeLogic : UILogic
         Boolean is_empty_old = old_sel_eat_num <= 0;
         if(!is_empty_old)
         {
-            rtn_items.AddRange(sel_eat_equips_info.GetRange(0, old_sel_eat_num));
+            rtn_items.AddRange(sel_eat_equips_info.GetRange(0, Math.Min(old_sel_eat_num, sel_eat_equips_info.Count)));
             
             Int32 old_exp_total = 0;
             foreach(PetEatEquipItemData item in rtn_items)
