@@ -97,7 +97,7 @@ public class GeneCrossSelectPanel : mygui2.MyPanel2
                 continue;
 
             if (_model.cross_list.Find(x => x.is_self == true && x.ch_gene_id == gene.id) != null)
-                return;
+                continue;
 
             GameObject go = list.AddItem().gameObject;
             go.SetData(gene);
