@@ -145,7 +145,7 @@ class FuncOpenControl : Control
              name_for_area_unopen = "unknown_function";
              blIsfunc = false;
          }
-         else if (info.level_limit > 0 && info.level_limit != 999)
+         else if (info.is_open == false && info.level_limit > 0)
          {
              name_for_area_unopen = Lang.GetString("function_not_open");
              blIsfunc = false;
