@@ -11,7 +11,7 @@ class RuneUpgradeLogic : UiLogicSelTab
     private IPetMPanel _pet_main_panel;
     private RuneUpSelPanel _rune_up_sel_panel;
     private entity.RuneItem _cur_sel_rune_item;
-    private List<BaowuUpEquipItemData> _sel_eat_equips_info;
+    private List<BaowuUpEquipItemData> _sel_eat_equips_info = new List<BaowuUpEquipItemData>();
     private long _now_need_silver;
 
     protected override void OnInit()
@@ -366,10 +366,14 @@ class RuneUpgradeLogic : UiLogicSelTab
         }
 
         //sub effect
-        List<string> grow_effect_info = EquipUtils.FormatEffectStr(rune.sub_effect_values, ShellConfig.sEffectFormat, false, false, true);
-        string add_main_str = grow_effect_info[0];
+        string add_main_str = string.Empty;
+        if (rune != null)
+        {
+            List<string> grow_effect_info = EquipUtils.FormatEffectStr(rune.sub_effect_values, ShellConfig.sEffectFormat, false, false, true);
+            add_main_str = grow_effect_info[0];
+        }
         string inc_to_addi = string.Empty;
-        if (is_full_max == false)
+        if (is_full_max == false && rune != null)
         {
             KeyValuePair<string, double> first_sub_effect;
             KeyValuePair<string, double> growb_rune_effect_entity = EntityUtils.GetEntityFirstNo0KV<entity.Effects>(rune.sub_effect_values, out first_sub_effect);
@@ -436,7 +440,8 @@ class RuneUpgradeLogic : UiLogicSelTab
         this.GetCurSelRuneCheid();
         entity.ChEquip ch_equip = PluginMM.equipControl.model.GetEquipInfo(_cur_sel_rune_item.ch_equip_id, _cur_sel_rune_item.equip_id, 0ul);
         entity.EquipBase equip_base = DB.EquipBaseMap[ch_equip.equip_id];
-        bool is_full_max = RuneUtils.GetRuneUpgradeBase(ch_equip.rune.level + 1, equip_base.quality) == null;
+        int rune_level = ch_equip.rune != null ? ch_equip.rune.level : 0;
+        bool is_full_max = RuneUtils.GetRuneUpgradeBase(rune_level + 1, equip_base.quality) == null;
         mygui_ext.SetActiveIfNeed(rune_panel_box, false);
         mygui_ext.SetActiveIfNeed(effect_info_box, true);
         int selected_eat_exp = 0;
@@ -451,7 +456,7 @@ class RuneUpgradeLogic : UiLogicSelTab
             selected_eat_exp += sel_eat_equip_data.add_exp;
             selected_base_exp += sel_eat_equip_data.add_base_exp;
         }
-        int gain_level = ch_equip.rune.level;
+        int gain_level = rune_level;
         if (is_full_max == false)
         {
             gain_level = CalcUpgrade(ch_equip, equip_base, selected_eat_exp);
@@ -470,6 +475,8 @@ class RuneUpgradeLogic : UiLogicSelTab
     private void UpdateExpBarUI(entity.ChEquip ch_equip, entity.EquipBase equip_base, int eat_add_exp, bool is_full_max)
     {
         entity.RuneEffect rune = ch_equip.rune;
+        int rune_exp = rune != null ? rune.exp : 0;
+        int rune_level = rune != null ? rune.level : 0;
 
         GameObject equip_item_bar = this.FindChild(PanelPetMain.Panel_EXP_ROOT, false, true);
         GameObject right_equip_attr = mygui_ext.FindChild(equip_item_bar, PanelPetMain.Panel_EXP, false, true);        
@@ -479,14 +486,14 @@ class RuneUpgradeLogic : UiLogicSelTab
 
         if (is_full_max )
         {
-            mygui_ext.SetText(exp_value, (rune.exp + eat_add_exp) + FD.RUNE_EXP_FULL_STR);
+            mygui_ext.SetText(exp_value, (rune_exp + eat_add_exp) + FD.RUNE_EXP_FULL_STR);
             exp_change_bar.GetComponent<ClipSlider>().Value = 1.0f;
             return;
         }
 
-        int full_need_exp = RuneUtils.GetRuneUpgradeBase(rune.level + 1, equip_base.quality).need_exp;
-        int now_exp_bar_num = rune.exp * 100 / full_need_exp;
-        int eat_add_base_bar_num = (rune.exp + eat_add_exp) * 100 / full_need_exp;
+        int full_need_exp = RuneUtils.GetRuneUpgradeBase(rune_level + 1, equip_base.quality).need_exp;
+        int now_exp_bar_num = rune_exp * 100 / full_need_exp;
+        int eat_add_base_bar_num = (rune_exp + eat_add_exp) * 100 / full_need_exp;
         exp_change_bar.GetComponent<ClipSlider>().Value = now_exp_bar_num / 100f;
         eat_add_exp_bar.GetComponent<ClipSlider>().Value = eat_add_base_bar_num / 100f;
         mygui_ext.SetText(exp_value, eat_add_base_bar_num.ToString() + "%");
@@ -518,8 +525,8 @@ class RuneUpgradeLogic : UiLogicSelTab
     private int CalcUpgrade(entity.ChEquip ch_equip, entity.EquipBase equip_base, int add_exp)
     {
         entity.RuneEffect runeEffect = ch_equip.rune;
-        int new_level = runeEffect.level;
-        int my_exp = runeEffect.exp + add_exp;        
+        int new_level = runeEffect != null ? runeEffect.level : 0;
+        int my_exp = (runeEffect != null ? runeEffect.exp : 0) + add_exp;        
         int need_exp = 999999999;
 
         entity.RuneUpgradeBase rune_billet_data;
