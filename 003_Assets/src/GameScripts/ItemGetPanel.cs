@@ -247,6 +247,7 @@ public class ItemGetPanel : MyPanel2
             if (equipInfo.equip_sort_id == 8901)
             {
                 PluginMM.dailytask.GotoFunction(data.function_id, NeedItemid, 0);
+                return;
             }
         }
 
