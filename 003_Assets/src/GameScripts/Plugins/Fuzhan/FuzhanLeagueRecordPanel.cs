@@ -44,10 +44,18 @@ public class FuzhanLeagueRecordPanel:MyPanel2
                 {
                     FindChild("Button_Left", false, true).GetComponent<Button>().interactable = false;
                 }
+                else
+                {
+                    FindChild("Button_Left", false, true).GetComponent<Button>().interactable = true;
+                }
                 FindChild("Button_Right", false, true).SetActive(true);
                 if (_model._history_info.total <= index)
                 {
                     FindChild("Button_Right", false, true).GetComponent<Button>().interactable = false;
+                }
+                else
+                {
+                    FindChild("Button_Right", false, true).GetComponent<Button>().interactable = true;
                 }
                 List list = FindChild<List>("VList", false, true);
 
