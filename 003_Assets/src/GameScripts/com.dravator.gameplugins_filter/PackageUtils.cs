@@ -442,7 +442,7 @@ public static class PackageUtils
 	public static string GetTimeString(long leavetime, bool showicon = true)//都要从秒转换而来
 	{
 		string timestr = "";
-		string icon = showicon ? "name_LeftTimeIcon" : "";
+		string icon = showicon ? Lang.GetString("name_LeftTimeIcon") : "";
 		long day;
 		if (leavetime > 86400)
 		{
