@@ -90,8 +90,8 @@ public partial class ChatMainDlg : mygui2.MyPanel2
                 if (!m.gcid.HasValue) continue;
 
                 ChatTargetInfo cti = PluginMM.chat_sys.model.AddChatTarget(
-                    m.gcid.Value, m.nick, (int)m.vip.Value, m.prof.Value, 
-                    m.gender.Value, null, m.unique_key, 0, m.head_id ?? 0);
+                    m.gcid.Value, m.nick, (int)m.vip.GetValueOrDefault(), m.prof.GetValueOrDefault(), 
+                    m.gender.GetValueOrDefault(), null, m.unique_key, 0, m.head_id ?? 0);
                 cti.is_robot = false;
                 AddChatTargetInfo(cti);
             }
