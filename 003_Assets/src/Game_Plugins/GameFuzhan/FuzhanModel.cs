@@ -62,6 +62,7 @@ using UnityEngine;
 		public void Clear()
 		{
 			_finish_info = null;
+			_exist_count_down_key.Clear();
 		}
 
 		public void SendC2B_FUZHAN_GET_TIME_INFO()
