@@ -129,7 +129,7 @@ public class GoddessTempleLogic : UILogic {
         PackGoddess.Believe believe = model.BelieveList.Find(x => x.sort_id == m_curtempinfo.placeid);
 
         if (m_temphead.tempuplevelRedFlag && RoleGcid == PluginMM.role.model.mr_gcid
-            && believe.level.HasValue && believe.level.Value < model.tempup_conf.max_level)
+            && believe != null && believe.level.HasValue && believe.level.Value < model.tempup_conf.max_level)
         {
             UILogic.AddFlag("temple_uplevel_flag", FlagType.RedDot, null, false, -3, -17);
         }

@@ -150,6 +150,7 @@ public partial class GoddessTempHeadLogic : UILogic {
 		{
 			if(tempinfo.redflag || tempinfo.shengqi_redflag) { flag = false; break; }
 			if(!tempuplevelRedFlag) { flag = false; break; }
+			if(believelevel == null) { flag = false; break; }
 			var lvl = believelevel.level;
 			if (!(lvl < goddessData.tempup_conf.max_level)) { flag = false; break; }
 
