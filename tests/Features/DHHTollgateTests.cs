@@ -192,6 +192,44 @@ namespace Tests.Features
             }
         }
 
+        // a won DHH tollgate whose info the client lacks (the show logs it as an error) still shows its pass panel, for
+        // the scene the role stands in: the show read the missing info's finish flag and threw
+        [Fact]
+        public void WinWithoutTheTollgateInfoShowsThePassPanel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
+            DB.ParseAndInitCsvData("SceneBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "SceneBase.xml")));
+            var scene = PluginMM.scene.model;
+            int saved_id = scene.scene_id;
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var end_field = typeof(DHHTollgateControl).GetField("_is_end", flags);
+            var win_field = typeof(DHHTollgateControl).GetField("_is_win", flags);
+            object was_end = end_field.GetValue(PluginMM.dhh_tollgate), was_win = win_field.GetValue(PluginMM.dhh_tollgate);
+            var shown = new System.Collections.Generic.List<mygui2.MyPanel2>();
+            global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            try
+            {
+                scene.scene_id = 20043;
+                PluginMM.dhh_tollgate.model.ClearCurTollgateInfo();
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                PluginMM.dhh_tollgate.ScenarioEndGame(true);
+                PluginMM.dhh_tollgate.ScenarioShowRewards();
+                Assert.Contains(shown, p => p is TollgatePassOKPanel);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                end_field.SetValue(PluginMM.dhh_tollgate, was_end);
+                win_field.SetValue(PluginMM.dhh_tollgate, was_win);
+                scene.scene_id = saved_id;
+                PluginApp.network = network;
+            }
+        }
+
         // at role login (PluginLoaderModel's login event, which the character base answer fires) the DHH tollgate takes
         // back the fruits the role kept for it, saved on the device under the role's key (OnLoginEvent; never subscribed)
         [Fact]

@@ -258,14 +258,14 @@ class DHHTollgateControl : SceneBehavior
 
             entity.SceneBase sb = DB.SceneBaseMap[tollgate_scene_id];
 
-            byte? is_finished = tollgate_info.is_finished;
+            byte? is_finished = tollgate_info != null ? tollgate_info.is_finished : (byte?) null;
             if (is_finished != 1) {
                 this.DoTollgateFinished(true);
             }
 
             TollgatePassOKPanel.Show(tollgate_scene_id, use_sec, reward_equips, new Action(() => {
                 PluginMM.scenario.StopAll();
-                _do_open_mpanel_task.Start(this.ReturnToMainCity(tollgate_info.scene_id));
+                _do_open_mpanel_task.Start(this.ReturnToMainCity(tollgate_scene_id));
             }));
         } else {
             use_sec = (int) ((TimeUtils.GetGameTimeMs() - this.model.enter_tollgte_mtime) / 1000);
@@ -277,7 +277,7 @@ class DHHTollgateControl : SceneBehavior
             PluginMM.scenario.StopAll();
 
             Action ok_act = () => {
-                _do_open_mpanel_task.Start(this.ReturnToMainCity(tollgate_info.scene_id));
+                _do_open_mpanel_task.Start(this.ReturnToMainCity(tollgate_info != null ? tollgate_info.scene_id : PluginMM.scene.model.scene_id));
             };
             Action cancel_act = this.OpenPanel;
 
