@@ -37,7 +37,10 @@ public partial class ObjBehaviour : MonoBehaviour
         _monster_attack_state = MonsterAttackState.Attack;
 
         while (monster_appear == null)
+        {
             yield return null;
+            monster_appear = _data.appear as MonsterAppearData;
+        }
 
         Data.speed = monster_appear.monster_base.speed / 1000f;
         Task.SetLeave(()=>{
