@@ -106,6 +106,32 @@ namespace Tests.Features
             }
         }
 
+        // a reward the server sends without its incomes (an optional field) shows with no items: the panel read the
+        // incomes' params unchecked and stopped before drawing its list and its win picture
+        [Fact]
+        public void RewardPanelShowsARewardWithoutIncomes()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var msg = new M2C_REWARD_GET();
+            msg.sort_id = 1;
+            msg.reward = PendingReward(9, 5);
+            msg.reward.incomes = null;
+            int opcode = (int)OpCodes_S2C.M2C_REWARD_GET;
+            Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_REWARD_GET.GetPBMsgInfo(), msg, opcode)));
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("rewardcommonpanel.json", new RewardCommonPanel());
+                Assert.Equal(0, LineupView.Find(go, "lst_reward").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.False(LineupView.Find(go, "image_victory").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.reward_ctrl.model.OnRestart();
+            }
+        }
+
         // reward boxes drawn by equip_ext.SetEquipBoxUI look up their quality, high-level, corner, level and gem-level
         // marks by name: the adventure panel's task rewards and its step tip (daily task), the gang battle's rank rewards,
         // the global arena's rank rewards, the love task's result, the red goddess's pray result, the wedding flower ball

@@ -133,15 +133,18 @@ class RewardCommonPanel : MyPanel2
 		}
 		
 		ArrayList title_param = new ArrayList();
-		title_param.Add(reward_data.incomes.var1);
-		title_param.Add(reward_data.incomes.var2);
-		title_param.Add(reward_data.incomes.var3);
-		title_param.Add(reward_data.incomes.var4);
-		title_param.Add(reward_data.incomes.var5);
-		title_param.Add(reward_data.incomes.var6);
+		if (reward_data.incomes != null)
+		{
+			title_param.Add(reward_data.incomes.var1);
+			title_param.Add(reward_data.incomes.var2);
+			title_param.Add(reward_data.incomes.var3);
+			title_param.Add(reward_data.incomes.var4);
+			title_param.Add(reward_data.incomes.var5);
+			title_param.Add(reward_data.incomes.var6);
+		}
 		string info_string = PluginMM.serverMsgControl.model.GetErrorMsg((int)reward_data.title_id, title_param);
 		
-		SetText(text_time_path, string.Format("common_need_intro:fmt_time", info_string, data_time.Month, data_time.Day, data_time.Year));
+		SetText(text_time_path, string.Format(Lang.GetString("common_need_intro:fmt_time"), info_string, data_time.Month, data_time.Day, data_time.Year));
 		
 		reward_detail = reward_data.incomes;
 		
@@ -154,12 +157,15 @@ class RewardCommonPanel : MyPanel2
 		else
 		{
 			ArrayList intro_param = new ArrayList();
-			intro_param.Add(reward_detail.var1);
-			intro_param.Add(reward_detail.var2);
-			intro_param.Add(reward_detail.var3);
-			intro_param.Add(reward_detail.var4);
-			intro_param.Add(reward_detail.var5);
-			intro_param.Add(reward_detail.var6);
+			if (reward_detail != null)
+			{
+				intro_param.Add(reward_detail.var1);
+				intro_param.Add(reward_detail.var2);
+				intro_param.Add(reward_detail.var3);
+				intro_param.Add(reward_detail.var4);
+				intro_param.Add(reward_detail.var5);
+				intro_param.Add(reward_detail.var6);
+			}
 			
 			string str_intro = PluginMM.serverMsgControl.model.GetErrorMsg((int)reward_data.intro_id, intro_param);
 			str_intro = GetRewardDesc(reward_detail, str_intro);
@@ -190,7 +196,7 @@ class RewardCommonPanel : MyPanel2
 		}
 		_item_list.UpdateItems(equip_list, OnInitReward, 0);
 		
-		data = reward_detail.win_type;
+		data = reward_detail != null ? reward_detail.win_type : null;
 		if (data != null)
 		{
 			_win_pic.SetActive(true);
@@ -271,7 +277,7 @@ class RewardCommonPanel : MyPanel2
 				for (i = 0; i < reward_detail.equips.Count; i++)
 				{
 					PackReward.RewardEquipItem pack_equip = reward_detail.equips[i];
-					data_str += string.Format("EQUIP_FORMAT", DB.EquipBaseMap[(int)pack_equip.equip_id].title, pack_equip.num);
+					data_str += string.Format(Lang.GetString("EQUIP_FORMAT"), DB.EquipBaseMap[(int)pack_equip.equip_id].title, pack_equip.num);
 					if (i != reward_detail.equips.Count - 1)
 					{
 						data_str += "、";
