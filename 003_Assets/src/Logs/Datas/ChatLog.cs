@@ -396,7 +396,7 @@ public class ChatLog
             needSaveChatMsgs.recv_gender = PluginMM.role.model.role.gender;
         }
 
-        needSaveChatMsgs.strContent = getTxtFromLine(strLine, "ROLE_CHAT_CONTENT[", "]");
+        needSaveChatMsgs.strContent = getTxtFromLine(strLine, "ROLE_CHAT_CONTENT[", "]ROLE_CHAT_FROM_SVR[");
         needSaveChatMsgs.strRcvDT = str;
         needSaveChatMsgs.strFromSvr = getTxtFromLine(strLine, "ROLE_CHAT_FROM_SVR[", "]");
         needSaveChatMsgs.voice_id = getTxtFromLine(strLine, "ROLE_CHAT_VOICE_ID[", "]");
