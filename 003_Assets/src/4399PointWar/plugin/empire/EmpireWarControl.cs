@@ -217,7 +217,7 @@ internal class EmpireWarControl : SceneBehavior
                     }
                     else
                     {
-                        skip = this.model.WeekRewardInfo.fetched_ids.Contains(it.id);
+                        skip = this.model.WeekRewardInfo.fetched_ids != null && this.model.WeekRewardInfo.fetched_ids.Contains(it.id);
                     }
                     if (!skip)
                     {

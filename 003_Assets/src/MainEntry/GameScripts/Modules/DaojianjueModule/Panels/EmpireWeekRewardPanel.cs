@@ -105,7 +105,7 @@ public class EmpireWeekRewardPanel : MyPanel2
 
         if (info.score >= reward.score)
         {
-            if (!info.fetched_ids.Contains(reward.id))
+            if (info.fetched_ids == null || !info.fetched_ids.Contains(reward.id))
             {
                 //已达到 还未领取
                 mygui_ext.SetActive(go, "img_geted", false);
