@@ -128,7 +128,8 @@ class BWJinglianCLSelPanel : MyPanel2
 
                 mygui_ext.SetText(mygui_ext.FindChild(equip_item, "BWJLXQPanel_Btn_Equip2_Text", false, true), title);
                 var go_title = mygui_ext.FindChild<Text>(equip_item, "BWJLXQPanel_Btn_Equip2_Text", false, true);
-                equip_ext.SetEquipTitleByQuality(go_title, equip_base.quality);
+                if (equip_base != null)
+                    equip_ext.SetEquipTitleByQuality(go_title, equip_base.quality);
 
                 mygui_ext.SetText(mygui_ext.FindChild(equip_item, "BWJLXQPanel_Btn_Equip2_description", false, true), description);
 
