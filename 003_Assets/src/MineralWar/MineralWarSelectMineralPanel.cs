@@ -40,7 +40,7 @@ class MineralWarSelectMineralPanel : MyPanel2
 			if (data.free_num == 0) {
 				num = num.SetColor(TextStyleId.RED);
 			}
-			lb = string.Format("MineralWar-selminerals-text", name, num, data.total_num);
+			lb = string.Format(Lang.GetString("MineralWar-selminerals-text"), name, num, data.total_num);
 		}
 		mygui_ext.SetTextAndActive(go, "num", lb);
 	}
