@@ -358,7 +358,7 @@ partial class OutDoorBossControl : SceneBehavior
         ObjBehaviour main_role = PluginMM.mainRole.GetMainRole();
         if (main_role && main_role.Data.wanfa_data != null)
         {
-            if (main_role.Data.wanfa_data.safe_mode != 1)
+            if (main_role.Data.wanfa_data.safe_mode == 0)
             {
                 BaseMM.notice.ShowTip(Lang.GetString("和平模式下，不能攻击"));
                 return;
