@@ -270,7 +270,7 @@ internal partial class ShenqiTipsPanel : mygui2.MyPanel2
 
         Text suitInfo_Title = mygui_ext.FindChild<Text>(suitInfo, "Title");
 
-        mygui_ext.SetTextAndActive(suitInfo_Title, HtmlUtils.SetColor(Lang.GetString("B_HSP_XGGZ"), TextStyleId.RGB_Blue) + equipSuitBase.title + String.Format("SHENQI_NUM_X", suit_num, equip_num));
+        mygui_ext.SetTextAndActive(suitInfo_Title, HtmlUtils.SetColor(Lang.GetString("B_HSP_XGGZ"), TextStyleId.RGB_Blue) + equipSuitBase.title + String.Format(Lang.GetString("SHENQI_NUM_X"), suit_num, equip_num));
 
         equip_ext.SetEquipTitleByQuality(suitInfo_Title, equip_base.quality);
 
@@ -309,9 +309,9 @@ internal partial class ShenqiTipsPanel : mygui2.MyPanel2
 
             String _Text = String.Concat(new object[]
             {
-                (i >= 9) ? "SUIT_ADD_SUB" : "EQUIP_ADD_SUB",
+                Lang.GetString((i >= 9) ? "SUIT_ADD_SUB" : "EQUIP_ADD_SUB"),
                 i + 1,
-                "SHENQI_JIAJUE",
+                Lang.GetString("SHENQI_JIAJUE"),
                 string.Join(separator, e_arr.ToArray())
             });
             suitInfoText = suitInfoText + HtmlUtils.SetColor(_Text, (suit_num > i) ? TextStyleId.RGB_Green : TextStyleId.RGB_Red) + "\n";
