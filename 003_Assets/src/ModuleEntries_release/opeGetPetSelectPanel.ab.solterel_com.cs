@@ -41,11 +41,11 @@ public class opeGetPetSelectPanel : MyPanel2
             tipContainer.SetActive(true);
             if (!PluginMM.shop.model.is_active_shopOpen())
             {
-                tipContainer.SetText("#EQUIPTIP_PRICE_TIP" + price);
+                tipContainer.SetText(Lang.GetString("#EQUIPTIP_PRICE_TIP") + price);
             }
             else
             {
-                tipContainer.SetText("#EGGSALEISOVER");
+                tipContainer.SetText(Lang.GetString("#EGGSALEISOVER"));
             }
         }
         else
@@ -60,7 +60,7 @@ public class opeGetPetSelectPanel : MyPanel2
         {
             noTipContainer.SetActive(true);
             int needNum = 10 - ownedNum - freeNum;
-            noTipContainer.SetText("#EQUIPTIP_PRICE_TIP" + (needNum * price));
+            noTipContainer.SetText(Lang.GetString("#EQUIPTIP_PRICE_TIP") + (needNum * price));
         }
         else
         {
