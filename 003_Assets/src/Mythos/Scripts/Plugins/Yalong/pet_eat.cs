@@ -239,12 +239,16 @@ class YalongUpEatPanel : MyPanel2
         }
 
         var obj_icon_bak = mygui_ext.FindChild(equip_item, "icon_bak");
-        mygui_ext.SetRawImage(mygui_ext.FindChild(obj_icon_bak, "icon"), string.Format("hero_head/hero_v1/{0}", yalong.res_id));
-        mygui_ext.SetSprite(mygui_ext.FindChild(obj_icon_bak, "icon/border"), YaLongFushenPanel.GetBorder(yalong.quality));
+        if (yalong != null)
+        {
+            mygui_ext.SetRawImage(mygui_ext.FindChild(obj_icon_bak, "icon"), string.Format("hero_head/hero_v1/{0}", yalong.res_id));
+            mygui_ext.SetSprite(mygui_ext.FindChild(obj_icon_bak, "icon/border"), YaLongFushenPanel.GetBorder(yalong.quality));
+        }
 
         var text_name = mygui_ext.FindChild<Text>(equip_item, "name");
         text_name.text = name;
-        text_name.color = PetUIExt.GetPetnameColor(yalong.quality);
+        if (yalong != null)
+            text_name.color = PetUIExt.GetPetnameColor(yalong.quality);
 
         mygui_ext.SetText(mygui_ext.FindChild(equip_item, "text_num"), apt);
         mygui_ext.SetText(mygui_ext.FindChild(equip_item, "exp_value"), item_data.add_exp.ToString());
