@@ -126,5 +126,18 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // a collected culture slot's reward (M2C_GENE_PEIYANG_CONFIRM) reaches GeneModel with its star and quality change
+        // (GeneReward's fields 12-15, which the develop result shows)
+        [Fact]
+        public void DevelopRewardReachesModelWithItsStarAndQualityChange()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var reward = new GeneReward { ch_gene_id = 1, reward_type = 1, exp = 0, jjs = new List<int>(), cz_times = 0, add_fc = 0,
+                old_level = 1, new_level = 1, add_star = 1, old_star = 1, new_star = 2, old_quality = 2, new_quality = 3 };
+            LineupView.Dispatch(M2C_GENE_PEIYANG_CONFIRM.GetPBMsgInfo(), new M2C_GENE_PEIYANG_CONFIRM { reward = reward }, OpCodes_S2C.M2C_GENE_PEIYANG_CONFIRM);
+            var got = PluginMM.gene.model._Gene_Develop_Reward.reward;
+            Assert.Equal(new int?[] { 1, 2, 2, 3 }, new[] { got.old_star, got.new_star, got.old_quality, got.new_quality });
+        }
     }
 }

@@ -188,22 +188,22 @@ namespace PackGene
                     typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-                fldInfo = new PBBase.CPBFieldInfo(12, "old_star_foods", 
+                fldInfo = new PBBase.CPBFieldInfo(12, "old_star", 
                     false, true, null,
                     typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-                fldInfo = new PBBase.CPBFieldInfo(13, "new_star_foods", 
+                fldInfo = new PBBase.CPBFieldInfo(13, "new_star", 
                     false, true, null,
                     typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-                fldInfo = new PBBase.CPBFieldInfo(14, "old_quality_foods", 
+                fldInfo = new PBBase.CPBFieldInfo(14, "old_quality", 
                     false, true, null,
                     typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
 
-                fldInfo = new PBBase.CPBFieldInfo(15, "new_quality_foods", 
+                fldInfo = new PBBase.CPBFieldInfo(15, "new_quality", 
                     false, true, null,
                     typeof(int) , (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fldInfo);
