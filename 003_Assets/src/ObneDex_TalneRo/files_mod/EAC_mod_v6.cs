@@ -175,10 +175,10 @@ public class LabelTimer : UnityEngine.EventSystems.UIBehaviour
 				text = string.Format("{0}{1}{2}{3}{4}{5}", new object[]
 				{
 					hour,
-					min,
-					second,
 					Lang.GetString("ID_HOUR"),
+					min,
 					Lang.GetString("ID_MIN"),
+					second,
 					Lang.GetString("ID_SECOND")
 				});
 			}
@@ -206,8 +206,8 @@ public class LabelTimer : UnityEngine.EventSystems.UIBehaviour
 				text = string.Format("{0}{1}{2}{3}", new object[]
 				{
 					min,
-					second,
 					Lang.GetString("ID_MIN"),
+					second,
 					Lang.GetString("ID_SECOND")
 				});
 			}
@@ -292,7 +292,7 @@ public class LabelTimer : UnityEngine.EventSystems.UIBehaviour
 		flag = this.m_countDownLabel != null;
 		if (flag)
 		{
-			flag = (this.EndHide && second == 0 && this.CountDownType == LabelTimer.COUNTTYPE.S_TYPE);
+			flag = (this.EndHide && this.m_CountDownTime == 0L && this.CountDownType == LabelTimer.COUNTTYPE.S_TYPE);
 			if (flag)
 			{
 				mygui_ext.SetText(this.m_countDownLabel, this.EndString);
