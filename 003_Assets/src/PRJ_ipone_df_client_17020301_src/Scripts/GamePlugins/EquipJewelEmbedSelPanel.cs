@@ -241,6 +241,10 @@ class EquipJewelEmbedSelPanel : MyPanel2
     void DoSelectedJewel()
     {
         ChItemPackage data = _cur_sender.GetData() as ChItemPackage;
+        if (data == null) {
+            PlayHide();
+            return;
+        }
 
         _cur_sel_jewel_eid = data.equip_id;
 
