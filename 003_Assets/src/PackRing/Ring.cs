@@ -6,7 +6,7 @@ namespace PackRing
 
         private int? _level;
 
-        private System.Collections.Generic.List<int> _active_indexes;
+        private System.Collections.Generic.List<int> _active_indexes = new System.Collections.Generic.List<int>();
 
         private int? _tupostatus;
 
