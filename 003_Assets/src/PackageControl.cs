@@ -172,7 +172,7 @@ partial class PackageControl : Control
         UnityEngine.UI.TextStyleId style_id = EntityUtils.GetColorStyleByQuality(baseinfo.quality);
         string name = baseinfo.title;
         string content = "";
-        content = string.Format("{0:StrDefineItemShareChEquip}", idItem, PluginMM.role.model.role.gcid, ch_equipid);
+        content = string.Format(Lang.GetString("StrDefineItemShareChEquip"), idItem, PluginMM.role.model.role.gcid, ch_equipid);
         string param = "{eid_" + idItem + "}";
         Log.LogInfo("SendItemShare itemid style_id:{0} content:{1} name:{2} ", style_id.ToString(), content, baseinfo.title);
         PluginMM.chat_sys.SendItemshare("StrDefinePackageSystemShareitemFormat", new string[] { style_id.ToString(), content, param });
@@ -184,7 +184,7 @@ partial class PackageControl : Control
         EquipBase baseinfo = DB.EquipBaseMap[itemid];
         UnityEngine.UI.TextStyleId style_id = EntityUtils.GetColorStyleByQuality(baseinfo.quality);
         string name = baseinfo.title;
-        string content = string.Format("{0:StrDefineItemShareWing}", itemid, level, figureid, quality, prof);
+        string content = string.Format(Lang.GetString("StrDefineItemShareWing"), itemid, level, figureid, quality, prof);
         string param = "{eid_" + itemid + "}";
         PluginMM.chat_sys.SendItemshare("StrDefinePackageSystemShareitemFormat", new string[] { style_id.ToString(), content, param });
     }
@@ -195,7 +195,7 @@ partial class PackageControl : Control
         EquipBase baseinfo = DB.EquipBaseMap[itemid];
         UnityEngine.UI.TextStyleId style_id = EntityUtils.GetColorStyleByQuality(baseinfo.quality);
         string name = baseinfo.title;
-        string content = string.Format("{0:StrDefinePackageSystemSharepetenvFormat}"
+        string content = string.Format(Lang.GetString("StrDefinePackageSystemSharepetenvFormat")
             , itemid, PluginMM.role.model.role.gcid, chequipid, barid, posid);
         string param = "{eid_" + itemid + "}";
         PluginMM.chat_sys.SendItemshare("StrDefinePackageSystemShareitemFormat", new string[] { style_id.ToString(), content, param });
@@ -207,7 +207,7 @@ partial class PackageControl : Control
         EquipBase baseinfo = DB.EquipBaseMap[itemid];
         UnityEngine.UI.TextStyleId style_id = EntityUtils.GetColorStyleByQuality(baseinfo.quality);
         string name = baseinfo.title;
-        string content = string.Format("{0:StrDefinePackageSystemSharesqFormat}",
+        string content = string.Format(Lang.GetString("StrDefinePackageSystemSharesqFormat"),
             itemid, PluginMM.role.model.role.gcid,
             temp_sortid, pos_id);
         string param = "{eid_" + itemid + "}";
