@@ -556,7 +556,7 @@ class TeamModel : Model
 			var end_time = gameInfo.time_info.end_time;
 			if (gameInfo.game_id == 2 && gameInfo.use_extra_time)
 				end_time = gameInfo.extra_endtime;
-			if (gameInfo.game_id == 22 && gameInfo.use_extra_time)
+			if (gameInfo.game_id == 6 && gameInfo.use_extra_time)
 				end_time = gameInfo.extra_endtime;
 
 			if (gameInfo.game_id != 23 && now >= end_time) {
