@@ -363,7 +363,7 @@ public class MojiePanel : UILogic
             PetEatEquipItemData data = _sel_eat_equips_info[i];
             GameObject go = mygui_ext.FindChild(items_root, "p" + (i + 1), false, true);
             equip_ext.SetEquipBoxNoTips(go, data.equip_id, data.equip_num, 0, 2, true);
-            add_exp += DB.EquipBaseMap[data.equip_id].add_ring_exp;
+            add_exp += data.add_exp;
             mygui_ext.FindChild(go, "bg_sel", false, true).SetActive(false);
             mygui_ext.SetData(go, data);
         }
