@@ -129,5 +129,40 @@ namespace Tests.Features
                 PluginMM.party.model.ClearData();
             }
         }
+
+        // the party page (NvshenPartyLogic on its shipped view) in the number-guess game (sort 4, no digit placed yet)
+        // shows "????"; a won gift's join result (sort 1) that comes before any gift fell shows its tip and leaves the
+        // page's gift list as it is
+        [Fact]
+        public void PartyPageShowsAnUnplacedGuessAndTakesAJoinBeforeAnyDrop()
+        {
+            LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.party.model;
+            var notice = LineupView.Notice();
+            var scene = PluginMM.scene.model.scene_base;
+            PluginMM.scene.model.scene_base = new entity.SceneBase { scene_sort_id = (int)entity.SceneDefs.SCENE_SORT_ID_GODDESS_PARTY };
+            GameObject go = null;
+            try
+            {
+                go = LineupView.Show("nvshenpartylogic.json", new NvshenPartyLogic());
+                var main = new PKB2C_GODDESS_PARTY_MAIN { begin_time = 0, scene_id = 0, sort_id = 4, total_num = 3, order_by = 1, end_time = 0 };
+                OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_GODDESS_PARTY_MAIN, main); // its field names only hidden strings hold
+                Assert.Equal("????", LineupView.Find(go, "txt_round").GetComponent<UnityEngine.UI.Text>().text);
+
+                var join = new PKB2C_GODDESS_PARTY_ACT_JOIN { sort_id = 1, drop_equip_type = 0, gen_time = 100, equip_id = 21010101, equip_num = 1 };
+                LineupView.Dispatch(PKB2C_GODDESS_PARTY_ACT_JOIN.GetPBMsgInfo(), join, OpCodes_S2C.PKB2C_GODDESS_PARTY_ACT_JOIN);
+                Assert.Equal(Lang.GetString("nvshen_giftarrive", "potion", 1), LineupView.Tip());
+                Assert.Equal(0, LineupView.Find(go, "gift_list").GetComponent<UnityEngine.UI.List>().ItemCount);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                LineupView.NoticeBack(notice);
+                model.ClearData();
+                model._main_data = null;
+                PluginMM.scene.model.scene_base = scene;
+            }
+        }
     }
 }

@@ -140,7 +140,10 @@ class NvshenPartyLogic : MyPanel2
 					order_by [i] = '?';
 				}
 
-				order_by[(_model._main_data.guess_number_order_by ?? 0) - 1] = char.Parse((_model._main_data.guess_number_value ?? 0).ToString());
+				int guess_pos = (_model._main_data.guess_number_order_by ?? 0) - 1;
+				string guess_val = (_model._main_data.guess_number_value ?? 0).ToString();
+				if (guess_pos >= 0 && guess_pos < order_by.Length && guess_val.Length == 1)
+					order_by[guess_pos] = guess_val[0];
 				mygui_ext.SetText (FindChild ("party/panel_words/txt_round", false, true), new string(order_by));  
             }
         }
@@ -246,6 +249,11 @@ class NvshenPartyLogic : MyPanel2
         {                   
             BaseMM.notice.ShowTip(Lang.GetString("nvshen_giftarrive", DB.EquipBaseMap[item.equip_id ?? 0].title, item.equip_num ?? 0));
         }   
+
+		if (_gift_list == null) 
+        {
+            _gift_list = FindChild<UnityEngine.UI.List>("nvshendating/gift_list", false, true);
+		}
 
 		for (int i = 0; i < _gift_list.ItemCount; i++) 
         {      
