@@ -89,9 +89,9 @@ public class BTSupportLogPanel : MyPanel2
         beizhu.SetText(PluginMM.best_team.model.GetSaiquString(top.level_key));
         title.SetText(top.title);
         playername.SetText(top.cpt_nick);
-        if (top.silver >= 1000)
+        if (top.silver >= 10000)
         {
-            xuanshangcibei.SetText((top.silver / 1000).ToString() + "w");
+            xuanshangcibei.SetText((top.silver / 10000).ToString() + "w");
         }
         else
         {
