@@ -52,7 +52,7 @@ public class HerowayFightControl : SceneBehavior
             for (int i = 0;i < model.fight_info.camps.Count;i ++)
             {
                 var camp = model.fight_info.camps[i];
-                if(camp.zhenying != myzhenying && !camp.is_ta_killed)
+                if(camp.zhenying == myzhenying && !camp.is_ta_killed)
                 {
                     canbe = false;
                     break;
