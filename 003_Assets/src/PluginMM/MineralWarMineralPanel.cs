@@ -80,7 +80,7 @@ internal partial class MineralWarMineralPanel : mygui2.MyPanel2
             }
         }
         var operation_locked = mineids == null ||
-        mineids.Find(x => x.id == mineral_info.owner.id) != null;
+        mineids.Find(x => x.id == mineral_info.owner.id) == null;
         if (operation_locked)
         {
             Log.LogInfo("悬赏目标：{0}", mineral_info.owner.id);
