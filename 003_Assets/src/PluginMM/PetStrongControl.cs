@@ -1130,7 +1130,7 @@ internal class PetStrongControl : Control
             if (chpet.star > 0) continue;
 
             // 不能和自已
-            if (chcheng_pet_base.id == petbase.id) continue;
+            if (chcheng_pet.id == chpet.id) continue;
 
             // 资质只能小于等吉承子分的宠物传承
             if (chcheng_pet_base.aptitude > petbase.aptitude) continue;
