@@ -142,7 +142,7 @@ public class BaowuListUILogic : UILogic
         {
             var chipID = ConvertUtils.ToInt(chipKV.Key.ToString());
             var chipNum = ConvertUtils.ToInt(chipKV.Value.ToString());
-            var needFlag = chipList == null ? true : !chipList.ContainsKey(chipID) ? false : chipList[chipID].stack_num >= chipNum;
+            var needFlag = chipList == null ? false : !chipList.ContainsKey(chipID) ? false : chipList[chipID].stack_num >= chipNum;
             if (needFlag == false)
             {
                 flag = false;
