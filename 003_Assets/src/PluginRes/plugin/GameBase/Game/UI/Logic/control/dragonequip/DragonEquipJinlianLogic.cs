@@ -59,6 +59,7 @@ public class DragonEquipJinlianLogic:UILogic
 	//装备栏装备事件
 	void OnEquipBarJinglian(int index) {
 		if (Visible) {
+			_now_sel_cl_equip_item = null;
 			updateview ();
 		}
 	}
