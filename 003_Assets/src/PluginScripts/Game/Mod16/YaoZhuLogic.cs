@@ -260,7 +260,7 @@ class YaoZhuLogic : UILogic
                 break;
         }
         mygui_ext.FindChild(root, childName).SetActive(true);
-        Animation yaozhu_8 = mygui_ext.FindChild(root, "yaozhu_qieti_yaozhu_01").GetComponent<Animation>();
+        Animation yaozhu_8 = mygui_ext.FindChild(root, childName).GetComponent<Animation>();
         yaozhu_8.Play();
         yield return 1500;
 
