@@ -132,8 +132,8 @@ internal class OpeActFundLogic
         go_target_l.SetText(target_str);
 
         go_up.FindChild("periodical_int_target").SetText(inner_params.Length >= 3
-            ? inner_params[2] + "UI_FUND_MODULE_DOWN_SHOW_TARGET"
-            : "UI_FUND_MODULE_RANDOMSHOPAC_DESCRIPTION");
+            ? inner_params[2] + Lang.GetString("UI_FUND_MODULE_DOWN_SHOW_TARGET")
+            : Lang.GetString("UI_FUND_MODULE_RANDOMSHOPAC_DESCRIPTION"));
 
         GameObject go_panel_group = base.FindChild("panel_group/List");
         List list = go_panel_group.FindChild<List>("reward_item");
