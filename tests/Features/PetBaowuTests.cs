@@ -251,6 +251,36 @@ namespace Tests.Features
             }
         }
 
+        // a tapped sort's baowu none of whose chips is owned (the model gives no chips for it): the chip panel's combine
+        // button `btn_zibao` stays hidden
+        [Fact]
+        public void ChipPanelHidesTheCombineButtonWithoutChips()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            GoddessPartyTests.LoadItems(repo);
+            LineupView.LoadEquipment();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var panel = new PetBaowuChipMainPanel();
+                go = LineupView.Show("petbaowuchipmainpanel.json", panel);
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+                ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
+                LineupView.Find(go, "item1030").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.Null(PluginMM.petBaowuChipControl.model.GetBaowuChips(panel.CurrentBaowuID));
+                Assert.False(LineupView.Find(go, "btn_zibao").activeSelf);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginApp.network = network;
+            }
+        }
+
         // the chip panel's mixture answer (M2C_BAOWU_CHIP_BAOWU_MIXTURE, PetBaowuChipModel.OnMixtureEvent; its handler
         // was never subscribed) shows the made baowu's picture on the panel
         [Fact]

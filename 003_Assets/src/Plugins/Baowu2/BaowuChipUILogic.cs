@@ -162,7 +162,7 @@ public class BaowuChipUILogic : UILogic
 			{
 				int chipID = ConvertUtils.ToInt(pair.Key.ToString());
 				int neededNum = ConvertUtils.ToInt(pair.Value.ToString());
-				bool baoWuHasNeedChip2 = needBaowuChips == null || (needBaowuChips.ContainsKey(chipID) && needBaowuChips[chipID].stack_num >= neededNum);
+				bool baoWuHasNeedChip2 = needBaowuChips != null && needBaowuChips.ContainsKey(chipID) && needBaowuChips[chipID].stack_num >= neededNum;
 
 				if (!baoWuHasNeedChip2)
 				{
