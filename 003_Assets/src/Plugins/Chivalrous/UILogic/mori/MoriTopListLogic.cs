@@ -57,7 +57,7 @@ public partial class MoriTopListLogic : UILogic
         SetActive(EMPTY_ROOT, false);
         SetActive(TOP_ROOT, true);
         var time = TimeUtils.GetTimeFromStamp(_model.ToplistTime);
-        var time_str = time.ToString("ys_ZY_0284");
+        var time_str = time.ToString(Lang.GetString("ys_ZY_0284"));
         SetText(TIME_TEXT, Lang.GetString("ys_ZY_0285", time_str));
 
         for (int i = 0; i < 3; i++)
@@ -69,6 +69,7 @@ public partial class MoriTopListLogic : UILogic
             }
             InitToggleItem(_model.TopList[i], FindChild(string.Format(ITEM_NAME_FORMAT, i + 1)));
         }
+        _current_select = -1;
         OnIndexSelect(0);
     }
 
