@@ -110,6 +110,7 @@ public static partial class EquipUtils
             if (add_color_line)
             {
                 sb.AppendFormat("<font color = '{0}'>{1}</font>", color_str, format_str);
+                sb.Append("<br>");
             }
             else
             {
