@@ -122,6 +122,17 @@ public partial class ObjBehaviour : MonoBehaviour
                     height = height1;
                 }
             }
+            else if (height > height1)
+            {
+                if ((height - per_sec * Time.fixedDeltaTime) > height1)
+                {
+                    height = height - per_sec * Time.fixedDeltaTime;
+                }
+                else
+                {
+                    height = height1;
+                }
+            }
             this._data.pos.y = height;
             if (height == height1)
             {
@@ -141,9 +152,9 @@ public partial class ObjBehaviour : MonoBehaviour
     {
         if (_degree == degree)
             return;
-        _degree = degree;
         if (!bAnim)
         {
+            _degree = degree;
             if (null != _task_set_dir)
                 _task_set_dir.Stop();
 
@@ -180,7 +191,8 @@ public partial class ObjBehaviour : MonoBehaviour
             if (distance > 0.02f)
             {
                 deg_old = (360 + deg_old + distance * delta) % 360;
-                _SetDirection(deg_old, false);
+                _degree = deg_old;
+                this.transform.eulerAngles = new Vector3(0, deg_old, 0);
             }
             else
             {
