@@ -17,7 +17,7 @@ public partial class ObjBehaviour : MonoBehaviour
         if (sbase.move_type == 5)
         {
             int level = Data.GetSkillData().GetLevel(sbase.id);
-            ObjFightResult result = PluginMM.fight.DoFight(this, null, target_pos.Value, sbase, level);
+            ObjFightResult result = PluginMM.fight.DoFight(this, null, target_pos ?? Data.pos, sbase, level);
             m_xuanfengzhan_fight_id = result.fight_number_id;
             StartXuanfengZhan(TimeUtils.GetGameTimeMs() + sbase.duration, sbase.id);
             _OnUseSkill(sbase);
