@@ -82,6 +82,33 @@ namespace Tests.Features
             }
         }
 
+        // the create answer (M2C_FAMILY_CREATE) makes the role its new family's captain and tells the family page
+        [Fact]
+        public void CreateAnswerMakesTheRoleCaptainAndTellsThePage()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.jiazu.model;
+            int created = 0;
+            Action on_create = () => created++;
+            model.OnReceiveCreateFamily += on_create;
+            try
+            {
+                var msg = new M2C_FAMILY_CREATE();
+                msg.data = new B2C_FAMILY_GET_MY_FAMILY();
+                msg.data.my_family = Family(Member(10001, 1, "Alice"));
+                LineupView.Dispatch(M2C_FAMILY_CREATE.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_FAMILY_CREATE);
+                Assert.Equal("Oak", model._family.title);
+                Assert.Equal(3, model.usertype);
+                Assert.Equal(1, created);
+            }
+            finally
+            {
+                model.OnReceiveCreateFamily -= on_create;
+                model._family = null;
+                model.usertype = 0;
+            }
+        }
+
         [Fact]
         public void MemberIsNoCaptainAndEmptyAnswerMeansNoFamily()
         {

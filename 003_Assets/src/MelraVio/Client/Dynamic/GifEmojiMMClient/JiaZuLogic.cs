@@ -36,6 +36,7 @@ partial class JiaZuLogic : UILogic
         _ctrl.model.OnReceiveMyFamily += HandleReceiveMyFamily;
         _ctrl.model.OnReceiveRandomFamily += HandleReceiveRandomFamily;
         _ctrl.model.OnReceiveSearchFamily += HandleOnReceiveSearchFamily;
+        _ctrl.model.OnReceiveCreateFamily += HandleOnReceiveCreateFamily;
         _ctrl.model.OnreceiveFamilyJoin += HandleOnreceiveFamilyJoin;
         _ctrl.model.OnReceiveInvitedList += HandleUpdateInvitedList;
         _ctrl.model.OnReceiveApplyList += HandleOnReceiveApplyList;
@@ -52,6 +53,7 @@ partial class JiaZuLogic : UILogic
         _ctrl.model.OnReceiveMyFamily -= HandleReceiveMyFamily;
         _ctrl.model.OnReceiveRandomFamily -= HandleReceiveRandomFamily;
         _ctrl.model.OnReceiveSearchFamily -= HandleOnReceiveSearchFamily;
+        _ctrl.model.OnReceiveCreateFamily -= HandleOnReceiveCreateFamily;
         _ctrl.model.OnreceiveFamilyJoin -= HandleOnreceiveFamilyJoin;
         PluginMM.jiazu.model.OnReceiveInvitedList -= HandleUpdateInvitedList;
         _ctrl.model.OnReceiveApplyList -= HandleOnReceiveApplyList;

@@ -197,6 +197,9 @@ public class JiaZuModel : Model
         var sdata = (PackFamily.M2C_FAMILY_CREATE)obj;
 
         _family = sdata.data.my_family;
+        usertype = 3;
+
+        if (OnReceiveCreateFamily != null) OnReceiveCreateFamily();
 
         if (OnChangeRedFlag == null) return;
 
