@@ -121,6 +121,11 @@ public class QiYueControl : Control
 				if (fushenlevel == 0)
 				{
 					can_buy = true;
+					if (shouhun >= it.price)
+					{
+						has_red = true;
+						break;
+					}
 					continue;
 				}
 
