@@ -240,11 +240,11 @@ public class ZuoqiEquipLogic : UILogic
         string text;
         if (equipnum < neednum)
         {
-            text = string.Format("equip_hascount_more", equipnum, neednum);
+            text = Lang.GetString("equip_hascount_more", new object[] { equipnum, neednum });
         }
         else
         {
-            text = string.Format("equip_hascount", equipnum, neednum);
+            text = Lang.GetString("equip_hascount", new object[] { equipnum, neednum });
         }
         mygui_ext.SetTextAndActive(mygui_ext.FindChild(itembox, "num", false, true), text);
         EquipBase equipBase = DB.EquipBaseMap[itemid];
