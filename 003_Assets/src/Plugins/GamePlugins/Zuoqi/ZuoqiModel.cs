@@ -494,7 +494,7 @@ public partial class ZuoqiModel : Model {
 		bool flag = false;
 		if (m2C_CH_HORSE_EVOLVE.is_evolve_sucess == 1)
 		{
-			BaseMM.notice.ShowTip(Lang.GetString("【坐骑祝福】合成失败"), false, false);
+			BaseMM.notice.ShowTip(Lang.GetString("【坐骑祝福】合成成功"), false, false);
 			SoundManager.PlayUISound(50056, true, false);
 			flag = true;
 		}
