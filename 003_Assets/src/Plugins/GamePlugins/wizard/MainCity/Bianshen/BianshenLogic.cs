@@ -37,7 +37,7 @@ public class BianshenLogic : UILogic
     ObjAppear m_masterapper;
 
     // 变身的当前选择的镶嵌
-    int m_select_equip_index;
+    int m_select_equip_index = 1;
     bool m_equip_up_ready;
     int m_need_itemid;
 
@@ -324,6 +324,7 @@ public class BianshenLogic : UILogic
             List m_costlist = mygui_ext.FindChild(m_upGo, "@neededitem", false, true).GetComponent<List>();
             // 清空
             m_costlist.RemoveAllItems(false);
+            m_equip_up_ready = true;
 
             foreach (DictionaryEntry entry in _upup.upgrade_equips)
             {
@@ -345,9 +346,9 @@ public class BianshenLogic : UILogic
                 // 为了弹出用的
                 m_need_itemid = itemid;
 
-                if (needcount <= _own_num)
+                if (needcount > _own_num)
                 {
-                    m_equip_up_ready = true;
+                    m_equip_up_ready = false;
                 }
             }
 

@@ -123,16 +123,16 @@ public class BianshenModel : Model
 
     bool isequip_full(Hashtable needequip_hash)
     {
-        bool flag = false;
+        bool flag = needequip_hash.Count > 0;
         foreach (DictionaryEntry item in needequip_hash)
         {
             //检查是否满足穿戴此变身装备
             int itemid = Convert.ToInt32(item.Key);
             int needpartnum = Convert.ToInt32(item.Value);
             int currentpartnum = PluginMM.packageControl.model.GetEquipNumberByID(itemid);
-            if (currentpartnum >= needpartnum)
+            if (currentpartnum < needpartnum)
             {
-                flag = true;
+                flag = false;
                 break;
             }
         }
