@@ -80,7 +80,7 @@ public class VoucherControl : Control
         if (!newCheck && newPlayerData.end_time >= currentTime)
         {
             PluginMM.mainui.top_menu2.SetLogicOpen(TopMenuType2.newplayer, true);
-            string flagId = MainUIUtils.GetMenu2FlagId(TopMenuType2.oldplayer);
+            string flagId = MainUIUtils.GetMenu2FlagId(TopMenuType2.newplayer);
 
             if (newPlayerData.gift_info.Count != 1)
             {
