@@ -279,7 +279,7 @@ public class ChristmasSnowLogic : UILogic
         {
             PluginMM.christmas.model.SendDoSnow(num);
         }
-        else if (opetype == WINE || opetype == TANGGUO)
+        else if (opetype == WINE || opetype == SNOW2 || opetype == TANGGUO)
         {
             PluginMM.opewine.model.SendDoSnow(num);
         }
