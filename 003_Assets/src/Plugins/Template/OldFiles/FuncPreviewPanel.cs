@@ -85,7 +85,9 @@ class FuncPreviewPanel : MyPanel2
 
 		FuncOpenDetail preview_data = PluginMM.func_preview.model.preview;
 
-		int idx = DB.FuncOpenDetailList.IndexOf( preview_data );
+		List<FuncOpenDetail> details = new List<FuncOpenDetail>(DB.FuncOpenDetailList);
+		details.RemoveAll(x=>PluginMM.func_open.GetFuncOpenState(x.id) == FuncOpenState.Disabled);
+		int idx = details.IndexOf( preview_data );
 		SetArrowPos( idx );
 	}
 
