@@ -218,6 +218,12 @@ class DynamicGlobalPkControl : Control
             }
         }
 
+        // 已经连接时先断开
+        if(!IsDisconnect)
+        {
+            Disconnect();
+        }
+
         // 用于验证
         model.join_game_id = join_game_id;
         _task.Start(_connect(join_game_id ,call_back));
