@@ -38,7 +38,8 @@ class EquipJewelMainPanel : MPanelSelTab
         ToggleGroup tg = tg_obj.GetComponent<ToggleGroup>();
         Toggle t = tg.GetFirstSelected();
 
-		base.FindChild<ScrollRect>("Panel_1/Toggle", false, true).MoveToTarget(t.gameObject, false, false);
+		if (t != null)
+			base.FindChild<ScrollRect>("Panel_1/Toggle", false, true).MoveToTarget(t.gameObject, false, false);
     }
 	
 	protected override void OnChange(string id)
