@@ -387,6 +387,7 @@ class ScenarioControl : Control
 
         LockViewCameraController camera_controller = PluginMM.camera.LockView;
         Vector3 offset = new Vector3(0f, camera_controller.offset_y, 0f);
+        var saved_offset_y = camera_controller.offset_y;
 
         camera_controller.offset_y = 0;
 
@@ -414,6 +415,7 @@ class ScenarioControl : Control
 
         main_role.TempShow(cur_pos.x, cur_pos.z, trans.eulerAngles.y);
 
+        camera_controller.offset_y = saved_offset_y;
         PluginMM.camera.StartFollow(null, true);
 
         SimpleEffect se_end = BaseApp.simpleEffect.AddEffect("Effect/BOSS_日月双轮_消失", cur_pos);
