@@ -165,6 +165,8 @@ public class DragonControl: Control
 		int sortid;
 		EquipBase itembase;
 		ChItemStrong stronginfo;
+		if(null == barinfo)
+			return isHaveEquipFlag;
 		sortid = DragonUtils.GetItemSortidByOrderby(barinfo.order_by);
 		if(null == barinfo || barinfo.ch_equip_id == 0){
 			isHaveEquipFlag = DragonUtils.IsHasBetterDragonEquipExe(sortid, 0);
