@@ -816,7 +816,8 @@ class EquipBarModel : Model
             entity.ChItemBar item = chItemBarDic[k];
             if (item.ch_equip_id > 0)
             {
-                chEquip = dic[item.ch_equip_id];
+                if (!dic.TryGetValue(item.ch_equip_id, out chEquip))
+                    continue;
                 if (chEquip.addi_effect_values != null)
                 {
                     equip_base = baseDic[chEquip.equip_id];
