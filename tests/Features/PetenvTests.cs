@@ -230,6 +230,36 @@ namespace Tests.Features
             }
         }
 
+        // a card PetenvControl.ShowSelectPanel lists without its details (GetEquipInfo gave none: ch_info null): its tap
+        // hands the card's ch_equip_id to the select's callback
+        [Fact]
+        public void SelectPanelTakesATappedCardWithoutDetails()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
+            var card = new PetenvSelectInfo();
+            card.base_info = DB.EquipBaseMap[21010101];
+            card.ch_equipid = 900;
+            card.num = 1;
+            int taken = 0;
+            var panel = new PetenvSelectPanel();
+            panel.alllist = new List<PetenvSelectInfo> { card };
+            panel.callback = (equip_id, ch_equip_id) => taken = ch_equip_id;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = LineupView.Show("petenvselectpanel.json", panel);
+                var item = LineupView.Find(go, "itemlist").GetComponent<UnityEngine.UI.List>().GetItem(0);
+                LineupView.Click(item, "equipbox");
+                Assert.Equal(900, taken);
+            }
+            finally
+            {
+                if (go != null)
+                    UnityEngine.Object.DestroyImmediate(go);
+            }
+        }
+
         // PetenvTreePanel's advance page (m_advance, node `advance`: a tab page that starts hidden) draws the advance tree
         // (nodes past 11, in PetTreeBox) with the logic_type the panel now gives it as it inits, as the prefab did
         [Fact]

@@ -119,7 +119,7 @@ public class PetenvSelectPanel : MyPanel2
         if (id == "equipbox")
         {
             PetenvSelectInfo data = _cur_sender.GetData() as PetenvSelectInfo;
-            callback(data.base_info.id, data.ch_info.id);
+            callback(data.base_info.id, data.ch_info != null ? data.ch_info.id : data.ch_equipid);
             Hide();
         }
     }
