@@ -18,7 +18,7 @@ public partial class ObjBehaviour : MonoBehaviour
         {
             need_show_effect = false;
         }
-        if ((target.Data.aoi_type == 2) || (target.Data.aoi_type == 11))
+        if ((target == null) || (target.Data.aoi_type == 2) || (target.Data.aoi_type == 11))
         {
             need_show_effect = false;
         }
@@ -37,7 +37,7 @@ public partial class ObjBehaviour : MonoBehaviour
                 BaseApp.simpleEffect.AddEffect(frame_info.hitEffect, Vector3.zero, 0, 2, null, target.transform);
             }
         }
-        if (frame_info.showHitAnim)
+        if (frame_info.showHitAnim && target != null)
         {
             target.OnHit(this, change_hp, (byte)action_id, frame_info.WoundType, result.skillbase, result.current_hit);
         }
@@ -221,7 +221,7 @@ public partial class ObjBehaviour : MonoBehaviour
         {
             if ((_cur_cmd == null) && IsCurrentState(ObjNowState.standing))
             {
-                if (target != null && IsNearBy(this, target, 12))
+                if (target == null || IsNearBy(this, target, 12))
                 {
                     return true;
                 }
@@ -238,6 +238,11 @@ public partial class ObjBehaviour : MonoBehaviour
 
             return false;
         });
+
+        if (target == null)
+        {
+            yield break;
+        }
 
         // 播放攻击动作
         JsonInfo.LinghunshenTarget targetData = PluginMM.attr.data.linghunshenTarget;
@@ -278,13 +283,15 @@ public partial class ObjBehaviour : MonoBehaviour
     {
         while (true)
         {
+            if (tower == null)
+                yield break;
             _MoveToDistance(tower.transform.position, 4, 10);
             yield return new WaitUntil(() =>
             {
                 if (IsCurrentState(ObjNowState.standing))
                 {
                     // 成功靠近塔，攻击塔
-                    if (IsNearBy(this, tower, 15))
+                    if (tower == null || IsNearBy(this, tower, 15))
                     {
                         return true;
                     }
