@@ -87,6 +87,8 @@ class TanmuPanel : MyPanel2
         }
         foreach (var i in _tmp_remove)
         {
+            if (i.y_pos >= 0)
+                _valid_y_pos.Add(i.y_pos);
             ReleasMovingItem(i);
         }
         _tmp_remove.Clear();
