@@ -296,7 +296,7 @@ partial class ShengYuControl : SceneBehavior
     public void ShowCaixiangPanel()
     {
         int now = TimeUtils.GetServerTimeSec();
-        bool flag = (now <= model.TimeInfo.prepare_time || now >= model.TimeInfo.finish_time);
+        bool flag = model.TimeInfo != null && (now <= model.TimeInfo.prepare_time || now >= model.TimeInfo.finish_time);
         if (flag)
         {
             flag = PluginMM.func_open.IsFuncOpen(entity.OpenFuncDefs.ID_FOR_LAST_WAR);
