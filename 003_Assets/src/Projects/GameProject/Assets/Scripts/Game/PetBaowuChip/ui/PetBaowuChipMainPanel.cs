@@ -202,7 +202,7 @@ public partial class PetBaowuChipMainPanel : mygui2.MyPanel2 {
 
         foreach (int sort in PetBaowuChipControl.BAOWU_CHIP_SORT_IDS)
         {
-            string panelName = string.Format("menu_list/left/item{0}", sort);
+            string panelName = string.Format("item{0}", sort);
             bool hasNew = false;//是否有新的可装备的残片宝物缘分
             List<EquipBase> chips_list = _model.GetBaowuChipsForBaowu(sort);
             if (chips_list != null && chips_list.Count > 0)
