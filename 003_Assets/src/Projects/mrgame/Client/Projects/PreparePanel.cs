@@ -45,7 +45,7 @@ class PreparePanel : MyPanel2
 
 		mygui_ext.SetSprite(_number, "prepare/number_" + _time);
 		yield return Task.Call(UTween.ChangeAlpha(cr, 1f, delay,  1F, true));
-		mygui_ext.SetSprite(_number, "prepare/number_" + _time);
+		mygui_ext.SetSprite(_number, "prepare/number_" + (--_time));
 		yield return Task.Call(UTween.ChangeAlpha(cr, 1f, delay,  1F, true));
 		mygui_ext.SetSprite(_number, "prepare/number_05");
 		yield return Task.Call(UTween.ChangeAlpha(cr, 1f, delay,  1F, true));
