@@ -23,7 +23,7 @@ public class RecordButtonBehaviourUnity : RecordButtonBehaviourBase
 	/**
 	 * @brief 音量换算的倍数参数。
 	 */
-	private int rescaleFactor = 1;
+	private int rescaleFactor = short.MaxValue;
 
 	/**
 	 * @brief 初始化
@@ -103,6 +103,10 @@ public class RecordButtonBehaviourUnity : RecordButtonBehaviourBase
 	{
 		byte[] data = null;
 		string path = RecordButtonBehaviourBase.getVoiceDataFilePath(voice_id);
+		if (!File.Exists(path))
+		{
+			return 1;
+		}
 		FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
 		if (null == fileStream)
 		{
