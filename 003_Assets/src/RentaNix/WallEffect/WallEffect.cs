@@ -31,6 +31,8 @@ public class WallEffectBehaviour : MonoBehaviour
         if(_task == null)
             _task = new Task(false);
 
+        if(_go != null)
+            Destroy(_go);
         _go = null;
 
         _task.Start(_LoadAndInit(pos1, pos2, res_id));
