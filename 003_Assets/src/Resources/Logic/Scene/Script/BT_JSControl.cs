@@ -38,7 +38,7 @@ public partial class BT_JSControl : SceneBehavior {
 		if (!_set_tanmu) {
 			if (role.Data.zhenyin == 9) {
 				ShowPanel(ref _tanmu_panel);
-			} else {
+			} else if (_tanmu_panel != null) {
 				_tanmu_panel.HideInput();
 			}
 			_set_tanmu = true;
