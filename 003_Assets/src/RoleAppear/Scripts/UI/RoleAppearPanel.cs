@@ -92,7 +92,7 @@ public partial class RoleAppearPanel : UILogic
     {
         bool hide_help = true;
 
-        if (weapon_id > 0)
+        if (weapon_id > 0 && DB.EquipBaseMap.HasKey(weapon_id))
         {
             if (DB.EquipBaseMap[weapon_id].function_value2 != null)
             {
