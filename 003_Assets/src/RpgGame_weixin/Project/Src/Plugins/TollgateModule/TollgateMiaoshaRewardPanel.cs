@@ -92,8 +92,6 @@ class TollgateMiaoshaRewardPanel : MyPanel2
 			
 			GameObject go_exp_info = FindChild("exp_info", false, true);
 			int add_exp = GetAddExp(equip_items);
-			if (reward.reward_exp > 0)
-				add_exp += reward.reward_exp;
 			
 			StartTask("play_exp_bar_effect", PlayExpBarGrowEffect(go_exp_info, add_exp, role.level, role.exp - add_exp, role.upgrade_exp));
 			StartTask("play_miaosha_icon", PlayMiaoshaIcon());
