@@ -83,11 +83,11 @@ public class ShengyuResultPanel : MyPanel2
         string desc = "";
         if (PluginMM.scene.model.scene_id != 90020)
         {
-            desc = string.Format("shengyu_result_kill_baqi_1", data.killedtotal, data.killcommon, data.killbazhu, data.killhuangguang);
+            desc = string.Format(Lang.GetString("shengyu_result_kill_baqi_1"), data.killedtotal, data.killcommon, data.killbazhu, data.killhuangguang);
         }
         else
         {
-            desc = string.Format("shengyu_result_kill_baqi_2", data.killedtotal, data.killcommon, data.killbazhu, data.killhuangguang, data.killfire);
+            desc = string.Format(Lang.GetString("shengyu_result_kill_baqi_2"), data.killedtotal, data.killcommon, data.killbazhu, data.killhuangguang, data.killfire);
         }
 
         if (is_self)
