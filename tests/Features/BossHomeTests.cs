@@ -100,6 +100,26 @@ namespace Tests.Features
 
             Assert.Empty(model.HarmDict);
         }
+
+        // a damage list without teams (its arr_team absent on the wire) empties the list; leaving clears the model
+        [Fact]
+        public void DamageListWithoutTeamsEmptiesTheList()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var control = PluginMM.bosshome;
+            var model = control.model;
+            control.EnterBehavior();
+            try
+            {
+                LineupView.Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), new PKM2C_TIANMO_TOPLIST(), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
+                Assert.Empty(model.HarmDict);
+            }
+            finally
+            {
+                control.LeaveBehavior();
+            }
+            Assert.Null(model.Info);
+        }
             // The boss home's end on its last floor (PKM2C_TIANMO_END, no boss killer) opens the result panel; built from
         // its shipped view it shows the victory and the damage list with the own team's rank; its close button leaves
         // the scene (C2M_SCENE_MOVE_SCENE_TO_LAST).

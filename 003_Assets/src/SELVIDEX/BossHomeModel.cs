@@ -314,13 +314,13 @@ internal class BossHomeModel : Model
 			return;
 		}
 		PKM2C_TIANMO_TOPLIST pKM2C_TIANMO_TOPLIST = (PKM2C_TIANMO_TOPLIST)obj;
-		_harm_dict = pKM2C_TIANMO_TOPLIST.arr_team;
+		_harm_dict = pKM2C_TIANMO_TOPLIST.arr_team ?? new List<TeamTianmoInfo>();
 		if (this.EventTopListUpdate != null)
 		{
 			this.EventTopListUpdate();
 		}
 		int num = 0;
-		foreach (TeamTianmoInfo current in pKM2C_TIANMO_TOPLIST.arr_team)
+		foreach (TeamTianmoInfo current in _harm_dict)
 		{
 			num++;
 			if (current.team_id == _info.team_id)
