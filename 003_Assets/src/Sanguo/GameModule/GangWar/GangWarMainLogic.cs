@@ -53,6 +53,10 @@ public class GangWarMainLogic : UILogic
 
     void UpdateUI()
     {
+        if (_model.WarInfo == null)
+        {
+            return;
+        }
         GangWar war = null;
         if (_selected_index < 0)
         {
