@@ -139,6 +139,8 @@ public class GangBattleNewVSLogic : mygui2.UILogic
         {
             int item_index = 0;
 
+            PackGangBattleNew.gang_battle_vs my_vs = null;
+
             var my_area_id = PluginMM.role.model.role.area_id;
             var my_gang_id = PluginMM.role.model.role.gang_id;
 
@@ -156,13 +158,17 @@ public class GangBattleNewVSLogic : mygui2.UILogic
                 {
                     var kv_info = new KeyValuePair<int, PackGangBattleNew.gang_battle_vs>(++item_index, it);
                     source_list.Add(kv_info);
+                    my_vs = it;
                 }
             }
 
             foreach (var it in _battle_vs_info.vs_list)
             {
-                var kv_info = new KeyValuePair<int, PackGangBattleNew.gang_battle_vs>(++item_index, it);
-                source_list.Add(kv_info);
+                if (it != my_vs)
+                {
+                    var kv_info = new KeyValuePair<int, PackGangBattleNew.gang_battle_vs>(++item_index, it);
+                    source_list.Add(kv_info);
+                }
             }
 
             if (_battle_vs_info.totle_page > _battle_vs_info.page)
