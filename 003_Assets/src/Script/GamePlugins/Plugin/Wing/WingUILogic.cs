@@ -148,7 +148,7 @@ public class WingUILogic : mygui2.UILogic {
         Hashtable effect_values = upgradeinfo.level_addi_effect_values;
         Hashtable effect_nuqte = null;
         int level_next_level = 0;
-        int level_limit = 0;
+        int level_limit = upgradeinfo.max_level;
         if (effect_values != null)
 		{
             foreach (DictionaryEntry dr in effect_values)
