@@ -14,6 +14,11 @@ public class XunLongHelpPanel : MyPanel2
 
 	protected override void OnShow()
 	{
+		if (PluginMM.xunlong.model.DragonInfo == null)
+		{
+			return;
+		}
+
 		var rewards = new List<DragonTrainReward>();
 		foreach (var reward in DB.DragonTrainRewardList)
 		{
