@@ -22,7 +22,7 @@ namespace entity
 		public const int CH_TASK_STATUS_GIVE_UP = 8;		// 玩家任务状态:已放弃
 
 		public const int CH_TASK_STATUS_ACCEPTABLE = 12;	// 玩家任务状态:可接取(已交付 已放弃)
-		public const int CH_TASK_STATUS_NO_ACCEPTABLE = 13;	// 玩家任务状态:不可接取(已接取 已完成)
+		public const int CH_TASK_STATUS_NO_ACCEPTABLE = CH_TASK_STATUS_ACCEPT | CH_TASK_STATUS_FINISHED;	// 玩家任务状态:不可接取(已接取 已完成)
 
 		// 爱情神殿训练场类型
 		public const int LOVE_TEMPLE_SORT_ID_MONSTER = 1; 					// 击败怪物
