@@ -133,7 +133,7 @@ namespace Tests.Features
                 GangDragonRes panel;
                 go = LineupView.Show("gangdragonres.json", out panel);
                 Assert.Equal("12", LineupView.Find(go, "value").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("gangdragon.multi2", LineupView.Find(go, "sbg").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(Lang.GetString("gangdragon.multi") + "2", LineupView.Find(go, "sbg").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.False(LineupView.Find(go, "up_button").activeSelf);
             }
             finally

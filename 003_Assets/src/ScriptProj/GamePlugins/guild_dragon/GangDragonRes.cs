@@ -38,7 +38,7 @@ public class GangDragonRes : MyPanel2
 		if (dragonmodel.multi_times != 1)
 		{
 			mygui_ext.SetText(FindChild("value",false,true),dragonmodel.get_gold.ToString());
-			mygui_ext.SetText(FindChild("sbg",false,true),"gangdragon.multi"+dragonmodel.multi_times);
+			mygui_ext.SetText(FindChild("sbg",false,true),Lang.GetString("gangdragon.multi")+dragonmodel.multi_times);
 		}
 		else
 		{
@@ -49,11 +49,11 @@ public class GangDragonRes : MyPanel2
 		long upharm = DB.GangDragonList[dragonmodel.dragon_level-1].upgrade_harm;
 
 		if (dragonmodel.dragon_level != DB.GangDragonList.Count || dragonmodel.leftharm < upharm)
-			mygui_ext.SetText(FindChild("gxz",false,true),"gangpanel.contribution"+GangUtil.getExp(dragonmodel.harm));
+			mygui_ext.SetText(FindChild("gxz",false,true),Lang.GetString("gangpanel.contribution")+GangUtil.getExp(dragonmodel.harm));
 		else
 			mygui_ext.SetText(FindChild("gxz",false,true),Lang.GetString("gangdragon.nohurt"));
 
-		mygui_ext.SetText(FindChild("gxz/value",false,true),"gangpanel.reserver"+dragonmodel.dragon_level);
+		mygui_ext.SetText(FindChild("gxz/value",false,true),Lang.GetString("gangpanel.reserver")+dragonmodel.dragon_level);
 
 		m_expGo.Value = (float)dragonmodel.leftharm/(float)upharm;
 		long fenzi = GangUtil.getExp(dragonmodel.leftharm);
