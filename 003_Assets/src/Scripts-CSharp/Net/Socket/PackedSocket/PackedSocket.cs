@@ -35,6 +35,7 @@ public abstract class PackedSocket {
         public int len;
     }
     private Queue<PacketOut> _send_list = new Queue<PacketOut>();
+    private bool _is_sending = false;
 
     private bool _is_read_head = false;
     private int _data_size = 0;
@@ -73,11 +74,13 @@ public abstract class PackedSocket {
         try {
             var sock = _sock;
             Clear();
-            if (sock == null || sock.Connected == false) {
+            if (sock == null) {
                 return;
             }
-            OnClose(msg);
-            sock.Shutdown(SocketShutdown.Both);
+            if (sock.Connected) {
+                OnClose(msg);
+                sock.Shutdown(SocketShutdown.Both);
+            }
             sock.Close();
         } catch(Exception ex) {
             Error("socket close error:" + ex.Message);
@@ -92,6 +95,7 @@ public abstract class PackedSocket {
 
         lock (_send_list) {
             _send_list.Clear();
+            _is_sending = false;
         }
 
         _is_read_head = false;
@@ -165,10 +169,11 @@ public abstract class PackedSocket {
     void ContinueSend() {
         PacketOut p = null;
         lock (_send_list) {
-            if (_send_list.Count <= 0) {
+            if (_is_sending || _send_list.Count <= 0) {
                 return;
             }
             p = _send_list.Dequeue();
+            _is_sending = true;
         }
 
         try {
@@ -182,7 +187,20 @@ public abstract class PackedSocket {
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     void OnSend(System.IAsyncResult ar) {
         var sock = ar.AsyncState as Socket;
-        var sz = sock.EndSend(ar);
+        try {
+            var sz = sock.EndSend(ar);
+        } catch(Exception ex) {
+            if (sock == _sock) {
+                Error("Send Error: " + ex.Message);
+            }
+            return;
+        }
+        if (sock != _sock) {
+            return;
+        }
+        lock (_send_list) {
+            _is_sending = false;
+        }
         ContinueSend();
     }
 
