@@ -181,7 +181,7 @@ namespace Tests.Features
                 LineupView.Click(go, "tenkey2");
                 Assert.Equal(11, panel.GetValue());
                 Assert.Contains(11, counts);
-                Assert.Equal("price 11", LineupView.Find(go, "Tip").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("price 11", LineupView.Find(go, "Description").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {

@@ -135,7 +135,7 @@ public class CommonNumberInputPanel : MyPanel2
         this.desc = intro;
         if (this.Visible)
         {
-            this.FindChild("Title/Tip", false, true).SetTextAndActive(this.desc);
+            this.FindChild("Panel/Obj/Descriptionbg/Description", false, true).SetTextAndActive(this.desc);
         }
     }
 
