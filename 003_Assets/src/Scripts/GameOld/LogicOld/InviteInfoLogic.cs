@@ -31,7 +31,7 @@ internal partial class InviteInfoLogic : UILogic
         _invite_code_ctrl.model.InviteeUpdateEvent += UpdateUI;
         _reward_special_ctrl.model.RewardUpdateEvent += RewardUpdateEvent;
         
-        _reward_special_ctrl.model.SendGetRewardSpecialInfo(5);
+        _reward_special_ctrl.model.SendGetRewardSpecialInfo(4);
         _invite_code_ctrl.model.SendGetInvitees();
         
         this.UpdateUI();
