@@ -161,6 +161,39 @@ namespace Tests.Features
             }
         }
 
+        // a score box the server says is claimed (M2C_DAILY_TASK_ACCUM_REWAR) is no longer claimable
+        [Fact]
+        public void ClaimedScoreBoxIsNoLongerClaimable()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.dailytask.model;
+            var info = new M2C_DAILY_TASK_GET_INFO();
+            info.next_refresh_time = 0;
+            info.level = 1;
+            info.score = 50;
+            info.visible_tasks = new List<dailyTaskInfo>();
+            info.accum_rewarded_list = new List<int>();
+            info.fin_num = 0;
+            info.task_num = 10;
+            info.sort_id = 1;
+            try
+            {
+                int op = (int)OpCodes_S2C.M2C_DAILY_TASK_GET_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_DAILY_TASK_GET_INFO.GetPBMsgInfo(), info, op)));
+                Assert.Equal(DailyTaskStatus.canGet, model.GetBoxAwardStatus(1)); // score 50 reaches box 1 (40)
+                var claimed = new M2C_DAILY_TASK_ACCUM_REWAR();
+                claimed.type = 1;
+                op = (int)OpCodes_S2C.M2C_DAILY_TASK_ACCUM_REWAR;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_DAILY_TASK_ACCUM_REWAR.GetPBMsgInfo(), claimed, op)));
+                Assert.Equal(DailyTaskStatus.over, model.GetBoxAwardStatus(1));
+            }
+            finally
+            {
+                model.GetRewardList.Clear();
+                model.sort_type = 0;
+            }
+        }
+
         // the adventure panel (DailyTaskDMXPanel, sort 2) draws its task rows as the task panel does; a row's go button
         // (Image_right, which carries the task) goes to the task: a task of the kind 149 tips where to do it
         [Fact]

@@ -461,6 +461,17 @@ public class DailyTaskModel : Model
         PackDailyTask.M2C_DAILY_TASK_ACCUM_REWAR message = obj as PackDailyTask.M2C_DAILY_TASK_ACCUM_REWAR;
 
         BaseMM.notice.ShowTip(Lang.GetString(279952));
+
+        if (!GetRewardList.Contains(message.type))
+        {
+            GetRewardList.Add(message.type);
+        }
+        updateNotify();
+
+        if ((object)OnDailyTaskUpdate != null)
+        {
+            OnDailyTaskUpdate();
+        }
     }
 
 
