@@ -69,6 +69,7 @@ public class BianshenSkillBarLogic : UILogic
 			this.m_skillGo.SetActive(false);
 			return;
 		}
+		this.m_skillGo.SetActive(true);
 		entity.Character role = PluginMM.role.model.role;
 		BianshenSkill bs_skill = role.effects_ex.bs_skill;
 		this.addSkillToList(bs_skill.id, bs_skill.level);
