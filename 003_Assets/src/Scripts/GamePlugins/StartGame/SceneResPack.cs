@@ -159,7 +159,8 @@ public class SceneResPack : IProgress
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void AddRole(int prof, int res_id = 0)
     {
-        int level = PluginMM.role.model.role.level;
+        entity.Character ch = PluginMM.role.model.role;
+        int level = ch != null ? ch.level : 1;
 
         // 添加技能
         foreach (entity.SkillBase sbase in DB.SkillBaseList)
