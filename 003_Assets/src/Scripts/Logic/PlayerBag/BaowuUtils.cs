@@ -15,7 +15,7 @@ public static class BaowuUtils
 		
 		var values = equip_base.level_addi_effect_values;
 
-		if (level <= 0) { 
+		if (level <= 0 || values == null) { 
 			return ret;
 		}
 
