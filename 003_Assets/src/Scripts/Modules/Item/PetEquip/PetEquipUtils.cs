@@ -30,7 +30,7 @@ public partial class PetEquipUtils
 		{
 			Log.LogError(StringKit.toString("pet_base is null for equip[",equip_id,"]"));
 		}
-		else if(equip_id>0)
+		else if(equip_id>0 && pet_base.fate_addi_effect != null)
 		{
 			ArrayList array = pet_base.fate_addi_effect;
 			foreach (object data in array)
