@@ -162,7 +162,7 @@ namespace GamePlugins
             {
                 PetEatEquipItemData equip_info = this._sel_eat_equips_info[edi];
                 EquipBase equip_base = this._equip_base_map[equip_info.equip_id];
-                if (equip_base.quality < 7) continue;
+                if (equip_base == null || equip_base.quality < 7) continue;
                 CommonMessagePanel.ShowYesNo("", Lang.GetString("need_confirm_eat_diamond"), OnConfirmEat, null, "", 0);
                 return;
             }
