@@ -56,7 +56,7 @@ partial class TaskControl :Control {
 		foreach(int k in d.Keys){
 			if(d[k].status==1){
 				TaskBase db=DB.TaskBaseMap[k];
-				if(db.dst_sort_id!=2 || db.dst_obj_id == ui_id){
+				if(db.dst_sort_id==2 && db.dst_obj_id == ui_id){
 					model.SendFinishTask(k);
 				}
 
