@@ -16,7 +16,10 @@ internal partial class JiebiaoModel : Model
     {
         PackJb.PKM2C_JB_TASK_ACCEPT data = (PackJb.PKM2C_JB_TASK_ACCEPT)obj;
 
-        _task_info.type = data.type;
+        if (_task_info != null)
+        {
+            _task_info.type = data.type;
+        }
 
         if (EventJiebiaoInfoUpdate != null)
         {
