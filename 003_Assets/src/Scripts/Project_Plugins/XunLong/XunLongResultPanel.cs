@@ -88,7 +88,7 @@ public class XunLongResultPanel : MyPanel2
         {
             item.SetChildsTextColor(TextStyleUtils.GetColor(TextStyleId.Green_01));
         }
-        item.SetText("txt_cur", string.Format("pack_train_label_harmstar", info.harm, info.star));
+        item.SetText("txt_cur", Lang.GetString("pack_train_label_harmstar", info.harm, info.star));
         item.SetText("txt_rank", info.rank.ToString());
     }
     void UpdateSelfInfo()
