@@ -41,7 +41,7 @@ public class ShengyuBufferPanel : mygui2.MyPanel2
 			return;
 		}
 		StopTask("task");
-		base.SetActive("top", false);
+		base.SetActive("top", true);
 		base.SetActive("btn_reward", false);
 	}
 
