@@ -265,7 +265,7 @@ public class LimitedChargeGiftPanel : MyPanel2
 
     protected override void OnClick(string id)
     {
-        if (id == "top/buy_bt/bt")
+        if (id == "right/buy_bt/bt")
         {
             if (m_curiteminfo == null)
             {
