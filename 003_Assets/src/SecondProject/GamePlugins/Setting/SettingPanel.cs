@@ -56,7 +56,7 @@ internal class SettingPanel : mygui2.MyPanel2
 			return false;
 		}
 
-		if ((BuilderConfig.os_name.ToLower() != "PC"))
+		if ((BuilderConfig.os_name.ToLower() != "pc"))
 		{
 			return true;
 		}
