@@ -173,6 +173,35 @@ namespace Tests.Features
             }
         }
 
+        // a gift taken from the tree (M2C_CHRISTMAS_GIFT_EXCHANGE_OUT) shows its reward with the giver's words, name and
+        // count filled in the tip (its text has three places; with two the tip kept its raw {0} {1} {2})
+        [Fact]
+        public void TakenGiftTipNamesTheGiver()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var shown = new List<mygui2.MyPanel2>();
+            global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            try
+            {
+                var msg = new M2C_CHRISTMAS_GIFT_EXCHANGE_OUT();
+                msg.equip_id = 21010101;
+                msg.equip_num = 3;
+                msg.nick = "Bob";
+                msg.content = "merry";
+                LineupView.Dispatch(M2C_CHRISTMAS_GIFT_EXCHANGE_OUT.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CHRISTMAS_GIFT_EXCHANGE_OUT);
+                var panel = (CommonRewardPanel)shown.Find(p => p is CommonRewardPanel);
+                Assert.Contains("【merry】", panel.tip);
+                Assert.Contains("【Bob】", panel.tip);
+                Assert.Contains("【3】", panel.tip);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                mygui2.UIManager.HidePanel("CommonRewardPanel");
+            }
+        }
+
         // ChrismasSnowRewardPanel (the snowman page's `btn_reward`: ChristmasControl.showSnowRewardPanel) shows the snowman
         // rewards on three pages: the single (random), session (fixed) and rank rewards, by their type (which the prefab
         // gave; no page drew a list) set as the panel inits, and redraws when the answer to its request arrives

@@ -141,7 +141,8 @@ public class ChristmasModel : Model
 		CommonRewardPanel.ShowRewardPanel(Lang.GetString("领取成功"), list, Lang.GetString("恭喜吉p【{0}】告诉红包【{1}】等恭喜有机会领取【{2}】点卡", new object[]
 		{
 			m2C_CHRISTMAS_GIFT_EXCHANGE_OUT.content,
-			m2C_CHRISTMAS_GIFT_EXCHANGE_OUT.nick
+			m2C_CHRISTMAS_GIFT_EXCHANGE_OUT.nick,
+			m2C_CHRISTMAS_GIFT_EXCHANGE_OUT.equip_num
 		}), Lang.GetString(""), true, null, true);
 	}
 
