@@ -102,8 +102,10 @@ public class ShengBeiDianJiangPanel : mygui2.MyPanel2
                 {
                     if (a.rank < b.rank)
                         v =  -1;
-                    else
+                    else if (a.rank > b.rank)
                         v =  1;
+                    else
+                        v =  0;
                 }
                 return v;
             });
@@ -119,8 +121,10 @@ public class ShengBeiDianJiangPanel : mygui2.MyPanel2
                 {
                     if (a.rank < b.rank)
                         v =  -1;
-                    else
+                    else if (a.rank > b.rank)
                         v =  1;
+                    else
+                        v =  0;
                 }
                 return v;
             });
@@ -191,6 +195,8 @@ public class ShengBeiDianJiangPanel : mygui2.MyPanel2
     /// </summary>
     void UpdateButtomDesc()
     {
+        if (PluginMM.dynamic_pk.model.LoginInfo.dianjiang_info == null)
+            return;
         int restTime = 0;
         int now = TimeUtils.GetServerTimeSec();
         bool intwohours = PluginMM.dynamic_pk.model.LoginInfo.dianjiang_info.dj_end_time - now <= 7200;
@@ -226,13 +232,13 @@ public class ShengBeiDianJiangPanel : mygui2.MyPanel2
 
         string gold;
         if (jiang.silver_1 == 0)
-            gold = "ui_not_giveup";
+            gold = Lang.GetString("ui_not_giveup");
         else
             gold = Lang.GetString("ui_shengbei_rest_fincial", jiang.silver_1);
         mygui_ext.SetText(mygui_ext.FindChild(obj, "text_name_group2", false, true), gold);
         string gold2;
         if (jiang.silver_2 == 0)
-            gold2 = "ui_not_giveup";
+            gold2 = Lang.GetString("ui_not_giveup");
         else
             gold2 = Lang.GetString("ui_shengbei_rest_fincial", jiang.silver_2);
         mygui_ext.SetText(mygui_ext.FindChild(obj, "text_name_group", false, true), gold2);
