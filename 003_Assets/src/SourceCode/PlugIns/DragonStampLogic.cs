@@ -98,7 +98,7 @@ public partial class DragonStampLogic : mygui2.UILogic
                 found = true;
         }
 
-        if (!found && list != null)
+        if (!found && list.Count > 0)
             _last_select_dragon_id = list[0].id;
 
         _item_list.UpdateItems(list, OnInitDragon, 0);
@@ -766,6 +766,7 @@ public partial class DragonStampLogic : mygui2.UILogic
 
             //条件是否满足
             bool check_cond = true;
+            if (v.activate_cond != null)
             foreach (DictionaryEntry entry in v.activate_cond)
             {
                 int active_type = ConvertUtils.ToInt(entry.Key.ToString());
