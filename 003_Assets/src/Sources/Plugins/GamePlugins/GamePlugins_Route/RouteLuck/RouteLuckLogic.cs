@@ -271,6 +271,7 @@ class RouteLuckLogic : mygui2.UILogic
             _current_angle = end_angle % 360;
         });
         Task.SetLeave(_action_end);
+        _is_play_anim = true;
 
         //播放动画
         float max_speed = 1080;
