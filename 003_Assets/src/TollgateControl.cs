@@ -459,7 +459,7 @@ class TollgateControl : SceneBehavior
             yield break;
         }
         PluginMM.tollgate_ui_main.HideTollgatePanel();
-        if (_tollgate_raid_panel.Visible)
+        if (_tollgate_raid_panel != null && _tollgate_raid_panel.Visible)
         {
             _tollgate_raid_panel.Hide();
         }
