@@ -40,7 +40,7 @@ namespace scenario
 
             float time = Time.time;
             Trace(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(537586), new object[] { _id, big, time, interval, unit_num });
-            for (big = 0; big < num_big; big++)
+            for (; big < num_big; big++)
             {
                 bool appeared = false;
                 for (int i = 0; i < num_small; i++)
