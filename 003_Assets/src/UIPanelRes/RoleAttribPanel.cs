@@ -492,7 +492,7 @@ internal class RoleAttribPanel : mygui2.MyPanel2, IMPanelGetGcid
             return;
         }
 
-        GameObject go = base.FindChild("panel_pet_detal/scrollrect_attrib/go_content/go_pet_up_quality" + sel_go_name, false, true);
+        GameObject go = base.FindChild("panel_pet_detal/scrollrect_attrib/go_content/" + sel_go_name, false, true);
         do
         {
             if (sel_go_name != "go_pet_yuangfen")
