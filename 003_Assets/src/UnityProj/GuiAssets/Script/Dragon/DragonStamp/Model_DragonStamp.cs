@@ -118,7 +118,7 @@ public class DragonStampModel : Model
                 {
                     if (slot.stamp_id == null || slot.stamp_id <= 0)
                     {
-                        break;
+                        continue;
                     }
                     EquipedStamp.Add(slot.stamp_id.Value);
                 }
