@@ -185,7 +185,7 @@ public class StarModel:Model
             return;
         }
         bool red ;
-        if (cur_starDetail == null || cur_gx_id > cur_PosID || (cur_stargxDetail != null && cur_stargxDetail.id == DB.StarDetailList.Count))
+        if (cur_starDetail == null || cur_stargxDetail == null || cur_gx_id > cur_PosID || cur_stargxDetail.id == DB.StarDetailList.Count)
         {
             red = false;
         }
