@@ -65,6 +65,10 @@ public class PetenvTreeLogic : mygui2.UILogic
             evoList = DB.PetEvoBaseList.FindAll(IsAdvanceEvo);
         }
         
+        if (m_curselect != null && !evoList.Contains(m_curselect))
+        {
+            m_curselect = null;
+        }
         mygui_ext.SetChildsActive(holeboxGo, false);
         int j = 0;
         while (j < evoList.Count)
