@@ -450,7 +450,7 @@ public class GeneControl : Control
         }
         PackCounters.counter c = PluginMM.counter.GetCounter(92);
         left_times = c.now_storeup_count - c.count;
-        if (left_times != 0 && model._Gene_Develop_Info != null)
+        if (left_times != 0 && model._Gene_Develop_Info != null && model._Genes_Info != null)
         {
             List<PackGene.Gene> genelist = model._Genes_Info.ch_gene.genes;
             int count_gene = 0;
