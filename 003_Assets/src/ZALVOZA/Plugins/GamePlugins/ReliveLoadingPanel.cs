@@ -47,7 +47,7 @@ public class ReliveLoadingPanel : mygui2.MyPanel2
         m_slider.Value = 0;
         m_leavetime = (long)ReliveTime - TimeUtils.GetServerTimeMs();
         Log.LogInfo("OnShow SERVER  T:{0}, {1}, {2}",m_leavetime, TimeUtils.GetServerTimeMs(), ReliveTime);
-        bool showslider = m_leavetime > -500;
+        bool showslider = m_leavetime > 0;
         if (showslider)
             return;
         relive(); // time up
