@@ -336,6 +336,7 @@ internal class PetShengeLogic : UiLogicSelTab
 		entity.PetShengeBase sel_shenge_base = shenge_list[0];
 		if (shenge_list.Count > 1)
 		{
+			mygui_ext.SetActiveIfNeed(go_list, true);
 			List list = go_list.GetComponent<List>();
 			list.UpdateItems<entity.PetShengeBase>(shenge_list, SetShengeItemUI, 0);
 			object sel_data = list.GetFirstSelectedData();
