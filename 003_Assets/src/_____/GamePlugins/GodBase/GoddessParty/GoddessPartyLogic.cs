@@ -126,6 +126,11 @@ public class GoddessPartyLogic : UILogic
                             break;
                         }
                     }
+                    if (!hasyifu)
+                    {
+                        yifuid = ltyfpair[ltyfpair.Count - 1].id;
+                        hasyifu = true;
+                    }
                 }
 
                 if (hasyifu)
@@ -383,7 +388,7 @@ public class GoddessPartyLogic : UILogic
                 }
             }
 
-            for (int curzishiid = 1; curzishiid <= m_curgodinfo.zishiid; curzishiid++)
+            for (int curzishiid = 3; curzishiid <= m_curgodinfo.zishiid; curzishiid++)
             {
                 go = list.AddItem();
                 _info = new ZishiInfo();
@@ -549,7 +554,7 @@ public class GoddessPartyLogic : UILogic
                 }
             }
 
-            for (int curzishiid = 1; curzishiid <= m_curgodinfo.zishiid; curzishiid++)
+            for (int curzishiid = 3; curzishiid <= m_curgodinfo.zishiid; curzishiid++)
             {
                 go1 = zishiylist.AddItem();
                 zinfo = new ZishiInfo();
