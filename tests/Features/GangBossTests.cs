@@ -53,6 +53,62 @@ namespace Tests.Features
             }
         }
 
+        // the boss page of the gang panel (GangBossLogic) and the toplist panel (subm) show each top harm in 万 (ten
+        // thousand): 250000 is 25万
+        [Fact]
+        public void TopHarmsShowInTenThousands()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            if (!DB.MonsterBaseMap.HasKey(30001))
+                DB.ParseAndInitCsvData("MonsterBase", System.IO.File.ReadAllText(System.IO.Path.Combine(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2", "MonsterBase.xml")));
+            var model = PluginMM.gangboss.model;
+            var old_main = model._boss_main;
+            var old_top = model._top_list;
+            string page = GangPanel.SelectPageid;
+            List<entity.ShopEquip> saved;
+            bool had = DB.ShopEquipDic.TryGetValue(1, out saved);
+            DB.ShopEquipDic[1] = new List<entity.ShopEquip>(); // the panel's shop page (shop 1)
+            UnityEngine.GameObject go = null, top_go = null;
+            try
+            {
+                var top = new GangBossToplist();
+                top.nick = "Bob";
+                top.harm = 250000;
+                GangPanel.SelectPageid = GangPanel.BOSS;
+                go = LineupView.Show("gangpanel.json", new GangPanel());
+                var msg = new B2C_GANG_BOSS_MAIN();
+                msg.boss_id = 30001;
+                msg.level = 5;
+                msg.hp_percent = 42.5f;
+                msg.finish_time = 2000000000;
+                msg.next_open_time = 2000086400;
+                msg.data = new List<GangBossToplist> { top };
+                LineupView.Dispatch(B2C_GANG_BOSS_MAIN.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_GANG_BOSS_MAIN);
+                var list = LineupView.Find(LineupView.Find(go, "m_boss"), "list").transform;
+                Assert.Equal("25万", list.GetChild(list.childCount - 1).Find("value").GetComponent<UnityEngine.UI.Text>().text);
+
+                top_go = LineupView.Show("gangbosstoplistpanel.json", new GangBossToplistPanel());
+                var top_msg = new B2C_GANG_BOSS_TOPLIST();
+                top_msg.data = new List<GangBossToplist> { top };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_GANG_BOSS_TOPLIST, top_msg));
+                list = LineupView.Find(top_go, "list").transform;
+                Assert.Equal("25万", list.GetChild(list.childCount - 1).Find("txt2").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                LineupView.Hide(top_go);
+                LineupView.Hide(go);
+                GangPanel.SelectPageid = page;
+                model._boss_main = old_main;
+                model._top_list = old_top;
+                PluginApp.network = network;
+                if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
+            }
+        }
+
         // The gang boss scene (sort 61) shows its countdown panel as it is entered; before the first harm message (its
         // fields only hidden strings name) there is no end time: the waiting text and no harm.
         [Fact]

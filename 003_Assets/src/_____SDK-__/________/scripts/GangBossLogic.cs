@@ -113,7 +113,7 @@ public class GangBossLogic : UILogic
 	private void UpdateTopList(GameObject item, PackGangBoss.GangBossToplist data)
     {
 		mygui_ext.SetText(mygui_ext.FindChild(item, "name"), data.nick);
-        mygui_ext.SetText(mygui_ext.FindChild(item, "value"), (data.harm / 1000) + "万");
+        mygui_ext.SetText(mygui_ext.FindChild(item, "value"), (data.harm / 10000) + "万");
     }
 
     private IEnumerator _UpdateTime(int end_time, int next_open_time)

@@ -48,7 +48,7 @@ public class GangBossToplistPanel : mygui2.MyPanel2
 
     void UpdateList(GameObject item, GangBossTopListData data)
     {
-        mygui_ext.SetText(mygui_ext.FindChild(item, "txt2", false), data.harm / 1000 + "万");
+        mygui_ext.SetText(mygui_ext.FindChild(item, "txt2", false), data.harm / 10000 + "万");
         if (data.rank > 3)
         {
             mygui_ext.FindChild(item, "txt1", false).SetActive(true);
