@@ -459,7 +459,7 @@ public class AppearDesignPanel : mygui2.MyPanel2
         string id = _equip_toggle.GetSelectedItemId();
         if (!string.IsNullOrEmpty(id))
         {
-            string[] id_split = id.Split('_');
+            string[] id_split = id.Split(new string[] { "Toggle" }, StringSplitOptions.None);
             if (id_split.Length != 2)
                 return 0;
             else
