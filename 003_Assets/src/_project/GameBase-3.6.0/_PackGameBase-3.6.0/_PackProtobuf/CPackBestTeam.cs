@@ -135,7 +135,7 @@ namespace PackBestTeam
 		{
 			get
 			{
-				return _top_n.Value;
+				return _top_n.GetValueOrDefault();
 			}
 			set
 			{
