@@ -165,7 +165,7 @@ partial class SceneControl : Control
                 if (hit_transform == null)
                     continue;
 
-                if (hit_transform.parent.name == "sys_jump_mobaimap")
+                if (hit_transform.parent != null && hit_transform.parent.name == "sys_jump_mobaimap")
                 {
                     focused = true;
                     PluginMM.fengbei.show_mobaipanel();
@@ -185,7 +185,7 @@ partial class SceneControl : Control
                     focused = true;
                     PluginMM.christmas.showsignpanel();
                 }
-                else if (hit_transform.parent.name == "sys_jump_zhaoqinmap")
+                else if (hit_transform.parent != null && hit_transform.parent.name == "sys_jump_zhaoqinmap")
                 {
                     focused = true;
                     PluginMM.opeActivity.model.playani();
