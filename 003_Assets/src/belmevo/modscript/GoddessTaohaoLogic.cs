@@ -107,6 +107,8 @@ public class GoddessTaohaoLogic : UILogic
       this.m_content.SetActive(true);
       ChTaoHaoInfo firstgodinfo = null;
       int firstindex = 0;
+      int itemindex = 0;
+      ChTaoHaoInfo firstadded = null;
       for (int index = 0; index < makeupGoddessList.Count; index++)
       {
         bool canGiveFlower = PluginMM.goddess.model.CanTaoHao(makeupGoddessList[index].baseinfo);
@@ -114,12 +116,17 @@ public class GoddessTaohaoLogic : UILogic
         {
           GameObject itemobj = this.m_headlist.AddItem();
           this.updateHeadItem(itemobj, makeupGoddessList[index]);
+          if (firstadded == null)
+          {
+            firstadded = makeupGoddessList[index];
+          }
           bool flag7 = makeupGoddessList[index].redflag && firstgodinfo == null;
           if (flag7)
           {
             firstgodinfo = makeupGoddessList[index];
-            firstindex = index;
+            firstindex = itemindex;
           }
+          itemindex++;
         }
       }
       ChTaoHaoInfo nowgod = null;
@@ -133,8 +140,8 @@ public class GoddessTaohaoLogic : UILogic
         {
           this.m_headlist.gameObject.GetComponent<ToggleGroup>().SelectItemByIndex(0);
           selecteditem = this.m_headlist.GetItem(0);
-          nowgod = makeupGoddessList[0];
-          this.selectGod(makeupGoddessList[0], updateFlag);
+          nowgod = firstadded ?? makeupGoddessList[0];
+          this.selectGod(nowgod, updateFlag);
         }
         else
         {
