@@ -238,7 +238,7 @@ internal class BaowuJinglianLogic : UiLogicSelTab {
         GameObject BaowuList = FindChild("BaowuList", false, true);
         BaowuList.SetActive(true);
         var cpet = _pet_main_panel.GetSelectedChPet();
-        var bar_id = cpet.client_in_bar_id;
+        var bar_id = cpet == null ? -1 : cpet.client_in_bar_id;
         if(bar_id == -1)
         {
             BaowuList.SetActive(false);
@@ -316,14 +316,14 @@ internal class BaowuJinglianLogic : UiLogicSelTab {
         List list = FindChild<List>("BaowuList", false, true);
 
         var cur_equip = list.GetFirstSelectedData() as PetBaowuItem;
-        var cur_equip_id = cur_equip.equip_id;
+        var cur_equip_id = cur_equip == null ? 0 : cur_equip.equip_id;
         EquipBase cur_equip_base = null;
         if(cur_equip_id > 0){
             cur_equip_base = DB.EquipBaseMap[cur_equip_id];
         }
 
         PetBaowuItem low_quality_baowu = null;
-        var is_cur_valid = cur_equip.ch_equip_id != 0 && cur_equip.equip_id != 0 && (cur_equip_base == null || cur_equip_base.quality >= 7);
+        var is_cur_valid = cur_equip != null && cur_equip.ch_equip_id != 0 && cur_equip.equip_id != 0 && (cur_equip_base == null || cur_equip_base.quality >= 7);
         if(!is_cur_valid){
             for (int i = 0; i < list.ItemCount; i++)
             {
@@ -431,11 +431,12 @@ internal class BaowuJinglianLogic : UiLogicSelTab {
 
     void UpdateJinglianAttribsUI(GameObject go_content, EquipBase bw_equip_base, PetBaowuItem baowu_item)
     {
-        EquipJinglianBase preLev_data = EquipUtils.GetJinglianBase(bw_equip_base.equip_sort_id, bw_equip_base.prof, baowu_item.jl_lev);
-        EquipJinglianBase curLev_data = EquipUtils.GetJinglianBase(bw_equip_base.equip_sort_id, bw_equip_base.prof, baowu_item.jl_lev + 1);
+        var jl_lev = baowu_item != null ? baowu_item.jl_lev : 0;
+        EquipJinglianBase preLev_data = EquipUtils.GetJinglianBase(bw_equip_base.equip_sort_id, bw_equip_base.prof, jl_lev);
+        EquipJinglianBase curLev_data = EquipUtils.GetJinglianBase(bw_equip_base.equip_sort_id, bw_equip_base.prof, jl_lev + 1);
 
         var strAttrib = "";
-        if(baowu_item.jl_lev <= 0){
+        if(jl_lev <= 0){
             foreach (DictionaryEntry entry in curLev_data.jinglian_effect_values)
             {
                 strAttrib = Lang.GetString("attrib_name." + Convert.ToString(entry.Key)) + " +0";
@@ -448,7 +449,7 @@ internal class BaowuJinglianLogic : UiLogicSelTab {
                 break;
             }
         }
-        var strCur = Lang.GetString("ui_str.Lev", baowu_item.jl_lev) + " " + strAttrib;
+        var strCur = Lang.GetString("ui_str.Lev", jl_lev) + " " + strAttrib;
 
         var next_value = 0;
         foreach (DictionaryEntry entry in curLev_data.jinglian_effect_values)
@@ -456,7 +457,7 @@ internal class BaowuJinglianLogic : UiLogicSelTab {
             next_value = Convert.ToInt32(entry.Value);
             break;
         }
-        var strNext = (baowu_item.jl_lev + 1) + " " + next_value;
+        var strNext = (jl_lev + 1) + " " + next_value;
 
         var go_attrib = mygui_ext.FindChild(go_content, "AttribBg", false, true);
         mygui_ext.SetText(mygui_ext.FindChild(go_attrib, "CurAttribText", false, true), strCur);
@@ -467,7 +468,7 @@ internal class BaowuJinglianLogic : UiLogicSelTab {
 
     void UpdateConsumeUI(GameObject go_content, EquipBase bw_equip_base, PetBaowuItem baowu_item)
     {
-        var curLevData = EquipUtils.GetJinglianBase(bw_equip_base.equip_sort_id, bw_equip_base.prof, baowu_item.jl_lev + 1);
+        var curLevData = EquipUtils.GetJinglianBase(bw_equip_base.equip_sort_id, bw_equip_base.prof, (baowu_item != null ? baowu_item.jl_lev : 0) + 1);
         var goBg = mygui_ext.FindChild(go_content, "nextLevCostBg", false, true);
         var nextCostEquip = mygui_ext.FindChild(goBg, "CostEquip", false, true);
         var nextCostMoney = mygui_ext.FindChild(goBg, "consumeMoney", false, true);
@@ -495,7 +496,7 @@ internal class BaowuJinglianLogic : UiLogicSelTab {
         }
 
         if(cost_ch_equip_id == 0){
-            var baowu_equip_id = baowu_item.equip_id;
+            var baowu_equip_id = baowu_item != null ? baowu_item.equip_id : _cur_sel_baowu_item.equip_id;
             var can_use_same_baowu = baowu_equip_id == cost_equip_id
                 || (need_other_equip_ids != null && ArrayUtils.Contains(need_other_equip_ids, baowu_equip_id));
             if(can_use_same_baowu){
