@@ -182,7 +182,7 @@ public partial class ChatSysModel : Model
             {
                 op_desc = "U7010";
             }
-            op_name = op_desc + Lang.GetString("U7633", data.gcid, data.nick);
+            op_name = Lang.GetString(op_desc) + Lang.GetString("U7633", data.gcid, data.nick);
         }
         var op = data.ban_op;
 	    if (1 == op) {
