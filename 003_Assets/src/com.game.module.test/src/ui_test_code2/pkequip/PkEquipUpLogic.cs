@@ -137,7 +137,7 @@ public class PkEquipUpLogic : mygui2.UILogic
             m_emptygo.SetActive(true);
         }
 
-        if (m_barinfo == null)
+        if (m_barinfo == null && items.Count > 0)
         {
             m_barinfo = items[0];
         }
@@ -177,6 +177,11 @@ public class PkEquipUpLogic : mygui2.UILogic
     void updateItemInfo()
     {
         if (!Visible)
+        {
+            return;
+        }
+
+        if (m_barinfo == null)
         {
             return;
         }
