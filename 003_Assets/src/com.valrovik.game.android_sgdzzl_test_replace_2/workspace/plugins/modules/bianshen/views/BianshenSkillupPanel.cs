@@ -75,7 +75,7 @@ public class BianshenSkillupPanel : MyPanel2
 			GameObject obj = list.AddItem();
 			int fieldValue = ReflectionUtils2.GetFieldValue<int>(suitinfo.base_info, "equip" + num, 0);
 			int fieldValue2 = ReflectionUtils2.GetFieldValue<int>(upgradeAttr, "cond" + num + "=@", 0);
-			int num5 = suitinfo.rolesuitinfo.equip_levels[num - 1];
+			int num5 = (suitinfo.rolesuitinfo != null) ? suitinfo.rolesuitinfo.equip_levels[num - 1] : 0;
 			equip_ext.SetEquipBoxUI(obj.FindChild("item_box", false, true), fieldValue, 0L, 0, 2, true, false, true, -1);
 			if (num5 >= fieldValue2)
 			{
@@ -102,7 +102,7 @@ public class BianshenSkillupPanel : MyPanel2
 			else
 			{
 				int equipPrice = PluginMM.equipControl.model.GetEquipPrice(num2);
-				m_needmoney = equipPrice * (num3 - equipNumberByID);
+				m_needmoney += equipPrice * (num3 - equipNumberByID);
 				Log.LogInfo("offset{0}  needmony {1} need {2}", new object[3] { equipPrice, m_needmoney, num2 });
 				gameObject5.FindChild("foundNum", false, true).SetText(string.Format("<color=red>{0}</color>/{1}", equipNumberByID, num3));
 			}
