@@ -89,6 +89,8 @@ public partial class PetListZhRongLogic : UiLogicSelTab
 			return;
 
 		GetSelectedChPet();
+		if (_cur_sel_ch_pet == null)
+			return;
 		if (_cur_sel_ch_pet.pet_id == 0)	//选中的是一个空宠物位
 		{
 			PluginMM.petEquipControl.ShowFightHtSelPanel (_cur_sel_ch_pet.client_in_bar_id);
