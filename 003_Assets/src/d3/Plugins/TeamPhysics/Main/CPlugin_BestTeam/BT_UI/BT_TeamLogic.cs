@@ -119,7 +119,7 @@ public class BT_TeamLogic : UILogic
 
         int max_level = 0;
 
-        List<PackBestTeam.team_member> team_users = data.members;
+        List<PackBestTeam.team_member> team_users = new List<PackBestTeam.team_member>(data.members);
 
         foreach(var item in team_users)
         {
