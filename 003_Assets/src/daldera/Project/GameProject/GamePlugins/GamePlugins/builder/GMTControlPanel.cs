@@ -225,6 +225,7 @@ namespace gmt
 					ObjBehaviour p = members[i];
 					ShowFightText(p);
 				}
+				yield return null;
 			}
 		}
 
