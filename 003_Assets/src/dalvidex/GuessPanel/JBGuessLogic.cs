@@ -242,6 +242,7 @@ internal class JBGuessLogic : UILogic
         if (guess_main.can_guess)
         {
             FindChild("GuessPanel", false, true).SetActive(true);
+            terminal.FindChild("txt", false, true).SetChildsActive(true);
             FindChild("Terminal/txt/txt_1", false, true).SetText(gb.option_id_1);
             FindChild("Terminal/txt/txt_2", false, true).SetText(gb.option_id_2);
             FindChild("Terminal/txt/txt_3", false, true).SetText(gb.option_id_3);
