@@ -107,8 +107,8 @@ public partial class ObjBehaviour : MonoBehaviour
 			white = Color.green;
 		}
 		this._headinfo.SetNickColor(white);
-		this._headinfo.setBless(roleAppearData.has_zhufu == 1);
-		if (string.IsNullOrEmpty(roleAppearData.lover_nick))
+		this._headinfo.setBless(roleAppearData != null && roleAppearData.has_zhufu == 1);
+		if (roleAppearData == null || string.IsNullOrEmpty(roleAppearData.lover_nick))
 		{
 			this._headinfo.SetTextTitle1(null, white);
 		}
