@@ -278,7 +278,7 @@ internal class OpeVoucherToplistLogic : UILogic
 		}
 
 		// 按 活动 物品 等级排序
-		raw_items_base.Sort(_ActItemCmp);
+		kv_item_base_list.Sort((a, b) => _ActItemCmp(a.Value, b.Value));
 
 		act_grid.UpdateItems(kv_item_base_list.Count > 3 ? kv_item_base_list.GetRange(0, 3) : kv_item_base_list, SetActivityItemData);
 	}
