@@ -97,5 +97,45 @@ namespace Tests.Features
                 PluginApp.network = network;
             }
         }
+
+        // the same panel with a task waiting to start (status 1) shows the counters' intro, and once the task turns to a
+        // monster task (PKM2C_JB_TASK_UPDATE) the monsters left: no resource path before either text
+        [Fact]
+        public void OutdoorTaskPanelIntroShowsNoPath()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var small_map = PluginMM.mainui.small_map;
+            if (small_map == null)
+                PluginMM.mainui.small_map = new mainui.SmallMapLogic(); // the main UI's small map, no effect on it
+            var counters = PluginMM.counter.model.counters;
+            PluginMM.counter.model.counters = new Dictionary<uint, PackCounters.counter>();
+            PluginMM.counter.model.counters[41] = Counter(41, 0, 3);
+            PluginMM.counter.model.counters[42] = Counter(42, 1, 3);
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var info = new PackOutdoor.M2C_OUTDOOR_GET_TASK_INFO();
+                info.task_type = PackOutdoor.TASK_TYPE.JBTask;
+                info.jiebiao = new JBTask();
+                info.jiebiao.status = 1;
+                info.jiebiao.start_time = 0;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_OUTDOOR_GET_TASK_INFO, info));
+                go = LineupView.Show("outdoortaskpanel.json", new OutdoorTaskPanel());
+                var intro = LineupView.Find(go, "Intro").GetComponent<UnityEngine.UI.Text>();
+                Assert.Equal(Lang.GetString("to_receive_a_mission", 0, 3) + "\n" + Lang.GetString("task_guai_num1", 1, 3), intro.text);
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKM2C_JB_TASK_UPDATE, Update(2, 2)));
+                Assert.Equal(Lang.GetString("task_guai_num", 5, 5), intro.text);
+            }
+            finally
+            {
+                LineupView.Hide(go);
+                PluginMM.counter.model.counters = counters;
+                PluginMM.mainui.small_map = small_map;
+                PluginApp.network = network;
+            }
+        }
     }
 }

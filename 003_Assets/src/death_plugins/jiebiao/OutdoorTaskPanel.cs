@@ -168,7 +168,7 @@ partial class OutdoorTaskPanel : MyPanel2
 
         if (task.status == 1)
         {
-            string txt = "/game/task/task_intro" + Lang.GetString("to_receive_a_mission", star_counter.count, star_counter.now_storeup_count);
+            string txt = Lang.GetString("to_receive_a_mission", star_counter.count, star_counter.now_storeup_count);
             txt += "\n" + Lang.GetString("task_guai_num1", count_counter.count, count_counter.now_storeup_count);
             SetText("Background/Intro", txt);
 
@@ -185,12 +185,12 @@ partial class OutdoorTaskPanel : MyPanel2
             else if (task.type == 2)
             {
                 int left_num = 5 - monster_count;
-                string title_txt = "/game/task/task_intro" + Lang.GetString("task_guai_num", left_num, 5);
+                string title_txt = Lang.GetString("task_guai_num", left_num, 5);
                 SetText("Background/Intro", title_txt);
             }
             else
             {
-                string title_txt = "/game/task/task_intro" + Lang.GetString("jb_task_intro_monsters_below5", monster_count, 5);
+                string title_txt = Lang.GetString("jb_task_intro_monsters_below5", monster_count, 5);
                 SetText("Background/Intro", title_txt);
             }
         }
@@ -422,7 +422,7 @@ partial class OutdoorTaskPanel : MyPanel2
             t1 = 0;
 
         _progress_slide.Value = t1;
-        mygui_ext.SetText(_progress_text, string.Format("progress_text_hp", (int)(t1 * 100)));
+        mygui_ext.SetText(_progress_text, Lang.GetString("progress_text_hp", (int)(t1 * 100)));
 
         var base_task = _linwei_model.SelfTask.base_task;
         var csv = DB.LinweiTaskBaseMap[(int)base_task.task_type];
