@@ -243,7 +243,7 @@ public class PetenvModel : Model
     public void SendReq()
     {
         var req = new C2M_PET_EVO_GET_INFO { };
-        PluginApp.network.SendProbuf(OpCodes_C2S.C2M_CH_PET_TROOP_GET, req);
+        PluginApp.network.SendProbuf(OpCodes_C2S.C2M_PET_EVO_GET_INFO, req);
     }
 
 
