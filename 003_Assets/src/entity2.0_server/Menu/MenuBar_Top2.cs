@@ -193,6 +193,8 @@ namespace mainui
                 return;
             }
 
+            mygui_ext.SetActiveIfNeed(go_time_bg, true);
+
             int can_buy_time = 99999999;
 
             foreach (var itemid in ids)
