@@ -71,7 +71,7 @@ class SettingAccountLogic : UILogic
 			return;
 		string url = info.url;
 		if (url.StartsWith("notice_")) {
-			string content = url.Substring(9);
+			string content = url.Substring("notice_".Length);
 			BaseMM.notice.ShowTip(content, false, false);
 			return;
 		}
