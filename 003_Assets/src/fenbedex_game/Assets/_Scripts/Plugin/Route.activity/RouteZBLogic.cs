@@ -242,7 +242,7 @@ internal class RouteZBLogic : mygui2.UILogic
 
             if (s_time <= 0)
             {
-                SetText("img_number/txt_number01", "30053317");
+                SetText("img_number/txt_number01", Lang.GetString("30053317"));
                 yield break;
             }
             else
