@@ -74,7 +74,7 @@ public class CoindozerActivityLogic :mygui2.UILogic
         if(opedata != null)
         {
             remaintime = opedata.end_time - (int)(TimeUtils.GetServerTimeMs() / 1000);
-            remain_str = "#SY_REMAINTIME" + TimeUtils.Format_Time_By_Seconds(remaintime, true);
+            remain_str = Lang.GetString("#SY_REMAINTIME") + TimeUtils.Format_Time_By_Seconds(remaintime, true);
         }
         return remain_str;
     }
