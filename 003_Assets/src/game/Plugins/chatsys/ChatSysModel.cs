@@ -148,7 +148,7 @@ public partial class ChatSysModel : Model
                 }
             }
 
-            if (idx <= 0)
+            if (idx < 0)
                 idx = num - 1;
             else if (openIndex > num - 1)
                 idx = num - 1;
