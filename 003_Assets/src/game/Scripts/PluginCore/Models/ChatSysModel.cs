@@ -145,7 +145,7 @@ public partial class ChatSysModel : Model
         }
 
         var now = Time.time;
-        if (count >= 2)
+        if (count >= 2 && m_pigeon_show_begin != 0)
         {
             if (now < m_pigeon_show_begin + CHAT_PIGEON_EXPIRED_SECONDS_SHORT)
             {
