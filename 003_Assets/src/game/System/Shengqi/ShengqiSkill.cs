@@ -27,7 +27,7 @@ public class ShengqiSkill : MyPanel2 {
 		if (BuilderConfig.lang_id == "tc") {
 			nameGo.SetText(string.Format("公璀璨之星{0}（{1}）", info.name, title));
 		} else {
-			nameGo.SetText(string.Format("進化后的名字的%s-%s", info.name, title));
+			nameGo.SetText(string.Format("進化后的名字的{0}-{1}", info.name, title));
 		}
 		mygui_ext.SetText(timeGo, ShengqiUtils.GetShengjiActivestr(info));
 	}
@@ -85,7 +85,7 @@ public class ShengqiSkill : MyPanel2 {
 		if (BuilderConfig.lang_id == "tc") {
 			nameGo.SetText(string.Format("公璀璨之星{0}（{1}）", skillName, intro));
 		} else {
-			nameGo.SetText(string.Format("%s-%s", skillName, intro));
+			nameGo.SetText(string.Format("{0}-{1}", skillName, intro));
 		}
 		int level = HashtableUtils.GetInt(table, "name");
 		string shengQiEffectname = GoddessUtils.GetShengQiEffectname(info.base_effect_name);
