@@ -373,7 +373,7 @@ namespace scenario
                 obj = global::PluginMM.mainRole.GetMainRole();
             }
 
-            if (!string.IsNullOrEmpty(objid))
+            else if (!string.IsNullOrEmpty(objid))
             {
                 //find obj
                 obj = global::PluginMM.obj.FindObjByObjId(objid, false);
@@ -404,7 +404,7 @@ namespace scenario
                 {
                     if (raise_error)
                     {
-                        Log.LogError("GetObjArrById cmd:'{0}' can not find obj_id:'{1}'", objid);
+                        Log.LogError("GetObjArrById cmd:'{0}' can not find obj_id:'{1}'", cmd, objid);
                     }
                 }
             }
