@@ -70,6 +70,10 @@ public class FreeAppearPanel : MyPanel2
 		{
 			return;
 		}
+		if (m_model.FreeAvatarList == null)
+		{
+			return;
+		}
 		int now = TimeUtils.GetServerTimeSec();
 		bool can_get = now >= m_model.FreeAvatarList.next_time;
 		if (can_get == timecanget)
