@@ -80,9 +80,9 @@ public class GangWarBossTopListPanel : MyPanel2
 	public static string GetHarmString(long harm)
 	{
 		string result;
-		if (harm >= 1000L)
+		if (harm >= 10000L)
 		{
-			result = string.Format("{0:N0}万", harm / 1000L);
+			result = string.Format("{0:N0}万", harm / 10000L);
 		}
 		else
 		{
