@@ -38,6 +38,11 @@ public class WingTipView : mygui2.MyPanel2
         {
             hole_poss = jewitems.hole_poss;
         }
+        else
+        {
+            jewel_boxGo.SetActive(false);
+            return;
+        }
 
         jewel_boxGo.SetActive(true);
 
@@ -190,7 +195,7 @@ public class WingTipView : mygui2.MyPanel2
         mygui_ext.SetTextByArgs(mygui_ext.FindChild(tipGo, "base_pro", false, true),
             base_physic_att, base_magic_att);
 
-        string phyMagicShow = Convert.ToInt32(anitrib["物理攻击力"]) + "/" + Convert.ToInt32(anitrib["magic_att"]);
+        string phyMagicShow = Convert.ToInt32(anitrib["physic_att"]) + "/" + Convert.ToInt32(anitrib["magic_att"]);
 
         int growValue1 = Convert.ToInt32(anitrib["grow_value_1"]);
 
