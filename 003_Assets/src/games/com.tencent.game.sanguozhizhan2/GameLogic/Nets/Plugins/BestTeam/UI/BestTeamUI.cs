@@ -28,7 +28,7 @@ public class BestTeamMainPanel : MyPanel2
 	
 	protected override void OnInit()
 	{
-		m_pageToggle = FindChild(UIID.BT_MAINCITY, false, true).GetComponent<ToggleGroup>();
+		m_pageToggle = FindChild(UIID.BT_BEST_TEAM, false, true).GetComponent<ToggleGroup>();
 	}
 
 	
