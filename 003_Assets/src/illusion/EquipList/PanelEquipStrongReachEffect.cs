@@ -47,7 +47,7 @@ internal class EquipStrongReachEffectPanel : MyPanel2
         {
             mygui_ext.SetText(mygui_ext.FindChild(go_cur_title, "m_info"), effect_base.title);
             mygui_ext.SetText(mygui_ext.FindChild(go_cur_title, "m_left_word"), Lang.GetString("15093"));
-            mygui_ext.SetText(mygui_ext.FindChild(go_top_left, "m_cur/m_effect"), FormatToEffectsIntro(effect_base));
+            mygui_ext.SetTextAndActive(mygui_ext.FindChild(go_top_left, "m_cur/m_effect"), FormatToEffectsIntro(effect_base));
             mygui_ext.SetTextAndActive(mygui_ext.FindChild(go_top_left, "m_intro"), effect_base.intro);
         }
         else
