@@ -120,7 +120,7 @@ public class AIEntity {
                     }
 
                     distance = VectorUtils.Distance2D(obj.Data.pos, obj.AttackTarget.Data.pos);
-                    is_conformed = distance >= distance_max_limit && distance <= distance_min_limit;
+                    is_conformed = distance >= distance_min_limit && distance <= distance_max_limit;
                 }
                 else
                 {
