@@ -519,7 +519,12 @@ public class ToplistCommonLogic : mygui2.UILogic {
                 break;
             case 13:
                 Dictionary<int, PackToplist.B2C_TOPLIST_GET> toplist_data = PluginMM.toplist.model.toplist_data;
-                info = Lang.GetString("1632", HtmlUtils.SetColor(PluginMM.zuoqi.model.ch_info.exp + "(" + my_title + ")", TextStyleId.TS701)) + "\n" + Lang.GetString("12054", TimeUtils.Format_DateTime(TimeUtils.GetTimeFromStamp((long)toplist_data[_cur_top_sort_id].next_up_time)));
+                PackToplist.B2C_TOPLIST_GET cur_top_info;
+                info = Lang.GetString("1632", HtmlUtils.SetColor(PluginMM.zuoqi.model.ch_info.exp + "(" + my_title + ")", TextStyleId.TS701));
+                if (toplist_data.TryGetValue(_cur_top_sort_id, out cur_top_info) && cur_top_info != null)
+                {
+                    info = info + "\n" + Lang.GetString("12054", TimeUtils.Format_DateTime(TimeUtils.GetTimeFromStamp((long)cur_top_info.next_up_time)));
+                }
                 break;
             case 14:
                 info = Lang.GetString("1632", HtmlUtils.SetColor(PluginMM.achieve.model.my_achieve_value + "(" + my_title + ")", TextStyleId.TS701));
