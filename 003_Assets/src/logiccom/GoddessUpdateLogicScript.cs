@@ -200,7 +200,7 @@ public partial class GoddessUpdateLogic : UILogic
 		bool open = PluginMM.func_open.IsFuncOpen (318);
 		int[] attrarr = info.baseinfo.skills;
 		bool haveskill = attrarr != null && attrarr.Length > 0;
-		mygui_ext.FindChild (m_contentGo, sUpdateBtn, false, true).SetActive (open && haveskill);
+		mygui_ext.FindChild (contenttop, sSkillBoxIndex, false, true).SetActive (open && haveskill);
 	}
 
 	protected override void OnTerm()
