@@ -24,6 +24,7 @@ class ActFoodLogic : mygui2.UILogic
         this._model.OnRecvActFoodMain += this.HandleOnRecvActFoodMain;
         this._model.SendC2B_BACKEND_ACT_FOOD_MAIN();
         this.UpdateUI(true);
+        this.firstUpdate = true;
         this.isPlaying = false;
     }
 
@@ -39,7 +40,7 @@ class ActFoodLogic : mygui2.UILogic
             return;
         }
         var eatInfo = this._model._actfood_result;
-        var go_item = FindChild("item_food" + eatInfo.order_by);
+        var go_item = FindChild("panel_food").FindChild("Item" + eatInfo.order_by);
         this.StartTask("PlayResult", this.PlayResult(go_item));
     }
 
