@@ -695,7 +695,7 @@ class TollgateListLogic : UiLogicSelTab
 		scroll_part.GetComponent<ScrollRect>().MoveToTargetNow (mygui_ext.FindChild (content_part, "tollgate_btn_" + base_info.chapter_order_by, false, true), true, true);
 
 		_cur_sel_chapter_id = base_info.chapter_id;
-		UpdateTollgatesUI(false, false);
+		UpdateTollgatesUI(false, true);
 		UpdateChapterRewardsUI ();
 	}
 #endregion
