@@ -151,13 +151,13 @@ public class GangDonatemoneyPanel : MyPanel2
             if (flag)
             {
                 button.GetComponent<Button>().interactable = true;
-                button.FindChild("value", false, true).SetText(string.Format("equip_val_mark_gold", vipdata.gold));
+                button.FindChild("value", false, true).SetText(Lang.GetString("equip_val_mark_gold", new object[] { vipdata.gold }));
                 return;
             }
             button.GetComponent<Button>().interactable = false;
             if (vipdata.value != 0f)
             {
-                button.FindChild("value", false, true).SetText(string.Format("equip_val_mark_gold", vipdata.gold));
+                button.FindChild("value", false, true).SetText(Lang.GetString("equip_val_mark_gold", new object[] { vipdata.gold }));
                 return;
             }
             object[] args = new object[1];
