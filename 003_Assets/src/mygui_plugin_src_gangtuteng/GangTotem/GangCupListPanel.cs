@@ -143,7 +143,7 @@ public class GangCupListPanel:MyPanel2
 					base.PlayEffect("effectid_4127", itemgo, Vector2.zero, 0f, -5);
 				}
 				itemgo.GetComponent<Toggle>().interactable=false;
-				mygui_ext.SetText(mygui_ext.FindChild(itemgo,"lab1"),"50007"+cup.gang_rank);
+				mygui_ext.SetText(mygui_ext.FindChild(itemgo,"lab1"),Lang.GetString("50007")+cup.gang_rank);
 				mygui_ext.SetSprite(mygui_ext.FindChild(itemgo,"icon"),m_model.getcupicon(rankindex,cup.type_id));
 			}
 		}
