@@ -95,7 +95,7 @@ public class TujianLogic : mygui2.UILogic
         foreach (KeyValuePair<int, TujianInfo> item in m_model.tujianDic)
         {
             TujianInfo info = item.Value;
-            if (m_selectitem == "item_tab_panel_parent")
+            if (m_selectitem == GOD_MENU)
             {
                 if (info.baseinfo.sort_id == 1)
                 {
