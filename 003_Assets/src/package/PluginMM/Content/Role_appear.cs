@@ -150,11 +150,11 @@ public partial class RoleAppearPanel : mygui2.UILogic {
         if(dif_time <= 3600*24)
         {
             int h = UnityEngine.Mathf.CeilToInt(dif_time/3600.0f);
-            mygui_ext.SetText(_expire,string.Format("EXPIRE_FORMAT {0}",Lang.GetString("EXPIRE_HOURS",h)));
+            mygui_ext.SetText(_expire,Lang.GetString("EXPIRE_FORMAT")+" "+Lang.GetString("EXPIRE_HOURS",h));
         }
         else{
             int d = UnityEngine.Mathf.CeilToInt(dif_time/(3600.0f*24.0f));
-            mygui_ext.SetText(_expire,string.Format("EXPIRE_FORMAT {0}",Lang.GetString("ROLE_POS_U_EXPIRE_ALL",d)));
+            mygui_ext.SetText(_expire,Lang.GetString("EXPIRE_FORMAT")+" "+Lang.GetString("ROLE_POS_U_EXPIRE_ALL",d));
         }
     }
 }
