@@ -167,7 +167,10 @@ public partial class PetBasicInfoUILogic : UILogic
                 mygui_ext.SetText(mygui_ext.FindChild(base_info_obj, "lbl_attrib", false, true), string.Concat(empty_strs));
                 mygui_ext.FindChild(base_info_obj, "btn_impart", false, true).SetActive(false);
                 group_two_obj.SetActive(false);
-                book_more_obj.SetActive(false);
+                if (book_more_obj != null)
+                {
+                    book_more_obj.SetActive(false);
+                }
             }
             return;
         }
@@ -262,8 +265,11 @@ public partial class PetBasicInfoUILogic : UILogic
         }
         else
         {
-            book_more_obj.SetActive(yuanfen_list.Count > 0);
-            if (yuanfen_list.Count > 0)
+            if (book_more_obj != null)
+            {
+                book_more_obj.SetActive(yuanfen_list.Count > 0);
+            }
+            if (book_more_obj != null && yuanfen_list.Count > 0)
             {
                 string tianfu_str = PetUtils.GetTianfusEffectStr(cpet.pet_id, cpet.star, true, false);
                 mygui_ext.SetText(mygui_ext.FindChild(book_more_obj, "lbl_tianfu", false, true), tianfu_str);
