@@ -105,7 +105,7 @@ public class FriendDonatePanel : mygui2.MyPanel2
         if (have_fun_num)
         {
             btnGo.GetComponent<Button>().interactable = true;
-            mygui_ext.FindChild(btnGo, "Text1", false).SetText(string.Format("rmb_tring", cur_vipData.gold));
+            mygui_ext.FindChild(btnGo, "Text1", false).SetText(Lang.GetString("rmb_tring", cur_vipData.gold));
             return;
         }
 
@@ -117,7 +117,7 @@ public class FriendDonatePanel : mygui2.MyPanel2
         }
 
         btnGo.GetComponent<Button>().interactable = true;
-        mygui_ext.FindChild(btnGo, "Text1", false).SetText(string.Format("rmb_tring", vipdata.gold));
+        mygui_ext.FindChild(btnGo, "Text1", false).SetText(Lang.GetString("rmb_tring", vipdata.gold));
     }
 
     protected override void OnClick(string id)
