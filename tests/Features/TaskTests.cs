@@ -378,6 +378,8 @@ namespace Tests.Features
                 SendLimitChapters(2, 0); // chapter 0 done, chapter 1 in progress
                 go = LineupView.Show("limittaskpanel.json", new LimitTaskPanel());
                 System.Func<string> title = () => Array.Find(go.GetComponentsInChildren<UnityEngine.UI.Text>(false), x => x.name == "Title").text;
+                Assert.Equal("limit target 102", title()); // it opens on the chapter in progress
+                LineupView.Click(go, "Button_Left");
                 Assert.Equal("limit target 101", title());
                 var award = new PackTaskLimit.M2C_TASK_LIMIT_AWARD();
                 award.task_id = 1;

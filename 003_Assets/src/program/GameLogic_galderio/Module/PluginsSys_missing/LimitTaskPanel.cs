@@ -22,7 +22,7 @@ public class LimitTaskPanel : mygui2.MyPanel2
     List m_taskList;
 
     int m_curChapterid;
-    int m_curChapterindex;
+    int m_curChapterindex = -1;
     GameObject m_touchGo;
     RawImage m_roomimg;
 
@@ -44,7 +44,7 @@ public class LimitTaskPanel : mygui2.MyPanel2
     void OnRewardResp()
     {
         List<PackTaskLimit.TaskLimit> list = m_model.chapterList;
-        if (list.Count <= m_curChapterindex)
+        if (m_curChapterindex < 0 || list.Count <= m_curChapterindex)
             return;
 
         m_curChapterInfo = list[m_curChapterindex];
@@ -264,7 +264,7 @@ public class LimitTaskPanel : mygui2.MyPanel2
 
         if (m_curChapterindex == -1)
         {
-            m_curChapterindex = m_model.m_target_index;
+            m_curChapterindex = Math.Max(m_model.m_target_index, 0);
 
         }
 
