@@ -214,7 +214,7 @@ internal partial class SceneControl : Control
     {
         int x = (int)pos.x, y = (int)pos.z;
 
-        if (x < 0 || x >= _map_width || y < 0 || y >= _map_height)
+        if (_astar == null || x < 0 || x >= _map_width || y < 0 || y >= _map_height)
             return 0;
 
         ApplyTempBlock();
@@ -225,7 +225,7 @@ internal partial class SceneControl : Control
 
     public findpath.AStarCell GetAstarCell(int x, int y)
     {
-        if (x < 0 || x >= _map_width || y < 0 || y >= _map_height)
+        if (_astar == null || x < 0 || x >= _map_width || y < 0 || y >= _map_height)
             return null;
 
         return _astar.GetCell(x, y);
