@@ -280,6 +280,26 @@ namespace Tests.Features
             }
         }
 
+        // a chat message starting with ":" is a GM command, not chat: it goes out as C2B_COMMON_GM, its first word the
+        // operation, the rest its arguments
+        [Fact]
+        public void GmCommandGoesOutWithItsWholeOperation()
+        {
+            Init();
+            var sent = new List<string>();
+            var unwatch = LineupView.WatchSends("C2B_COMMON_GM", sent);
+            try
+            {
+                Assert.False(PluginMM.chat_sys.model.SendChatMsg(":level 10", false, null));
+                Assert.Single(sent);
+                Assert.Contains("\"oper\":\"level\"", sent[0]);
+            }
+            finally
+            {
+                unwatch();
+            }
+        }
+
         // the chat panel's btn_name_disable_channel_btn opens ChatDisableChannelPanel: a tapped channel flips its "hide in the
         // world view" mark in the model and the saved settings; a second tap clears it
         [Fact]

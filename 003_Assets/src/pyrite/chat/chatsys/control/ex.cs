@@ -224,7 +224,7 @@ public class ChatSysControl : Control
   public void HideMainPanel()
   {
     m_chat_main_dialog.SaveChatTxtInput();
-    ShowPanel<ChatMainDlg>( ref m_chat_main_dialog, true );
+    ShowPanel<ChatMainDlg>( ref m_chat_main_dialog, false );
   }
 
   public bool ProcessGMCommand(string msg)
@@ -241,7 +241,7 @@ public class ChatSysControl : Control
       commandarr = msg;
       commandarr = commandarr.Trim(new char[] { ' ' });
       commandarr = commandarr.ToLower();
-      commandarr = commandarr.Substring(2);
+      commandarr = commandarr.Substring(toGM ? 2 : 1);
 
       commandList = StringToList(commandarr);
 
