@@ -204,6 +204,38 @@ namespace Tests.Features
             }
         }
 
+        // before the fight starts the role's info (no end_time) shows the waiting countdown; a second such info (the
+        // damage or rank updated) keeps it shown
+        [Fact]
+        public void BossWaitingCountdownStaysOnTheRolesNextInfo()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as BaseApp's start
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            mygui2.MyPanel2.OnStartShowEvent += on_show;
+            TimeCountDownPanel count = null;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                PluginMM.gang_war_boss.LeaveScene();
+                BossSelf(0, 0);
+                count = (TimeCountDownPanel)shown.Find(p => p is TimeCountDownPanel);
+                go = LineupView.Show("timecountdownpanel.json", count);
+                BossSelf(900, 2);
+                Assert.True(count.IsShow && count.Visible);
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                if (count != null)
+                    count.Hide();
+                LineupView.Hide(go);
+                PluginMM.gang_war_boss.LeaveScene();
+            }
+        }
+
         // the war page lists the selected war's rewards (table GangWar) in item boxes: the box's quality, high-level
         // and corner marks are looked up by name on each reward; a tap on another war's box selects it
         [Fact]

@@ -40,7 +40,7 @@ class GangWarBossControl : SceneBehavior {
             return;
         }
 
-        if (_counter_panel2 != null && _counter_panel2.Visible) {
+        if (end_time.HasValue && _counter_panel2 != null && _counter_panel2.Visible) {
             _counter_panel2.Hide();
         }
 
