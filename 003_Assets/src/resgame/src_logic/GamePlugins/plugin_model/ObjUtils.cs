@@ -1144,7 +1144,7 @@ internal static partial class ObjUtils
 
         if (ht != null && ht.Count != 0)
         {
-            RoleAppearData hRole = CreateRoleAppearFromHt(ht, false);
+            RoleAppearData hRole = CreateRoleAppearFromHt(ht, with_horse);
             hRole.nick = cfg.nick;
             return hRole;
         }
