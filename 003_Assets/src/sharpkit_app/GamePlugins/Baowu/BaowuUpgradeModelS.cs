@@ -89,7 +89,7 @@ class BaowuUpgradeModel : Model
             }
 
             //指定品质的装备
-            if (EquipUtils.IsZhBei(equip_base) && cfg.ContainsKey("id") && (cfg["id"] as Hashtable).ContainsValue(equip_base.quality))
+            if (EquipUtils.IsZhBei(equip_base) && cfg.ContainsKey("quality") && (cfg["quality"] as Hashtable).ContainsValue(equip_base.quality))
             {
                 return true;
             }
