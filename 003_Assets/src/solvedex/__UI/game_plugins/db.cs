@@ -503,7 +503,7 @@ static class DB
 
                 // 去掉#区字
                 if (s_filter_area_id.StartsWith("#区"))
-                    s_filter_area_id = s_filter_area_id.Substring(6);
+                    s_filter_area_id = s_filter_area_id.Substring(2);
             }
 
             // 进行标准CSV解析解出列表
