@@ -34,6 +34,36 @@ namespace Tests.Objects
             Assert.True(obj.IsDead);
         }
 
+        // a role whose inner pet carries the stronger rune effects keeps them when the fight refreshes them
+        // (ObjBehaviour.RefreshPetRune, at each skill): the outer pet's weaker ones do not replace them
+        [Fact]
+        public void StrongerInnerPetRuneEffectsStayAfterRefresh()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var scene = new entity.SceneBase();
+            scene.scene_sort_id = entity.SceneDefs.SCENE_SORT_ID_NORMAL_MCITY;
+            PluginMM.scene.model.scene_base = scene;
+            PluginMM.scene.model.my_aoi_id = 1;
+            PluginMM.obj.InitScene();
+
+            var data = new ObjData();
+            data.aoi_id = 1002;
+            data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER;
+            data.SetObjectHp(100, 50, 50);
+            ObjBehaviour obj = PluginMM.obj.AddObject(data, false);
+            var pet_in = new entity.ChPet();
+            pet_in.rune_special_effects.rune_no_dead = 0.5f;
+            pet_in.rune_special_effects.rune_reduce_harm_perc = 0.3f;
+            var pet_out = new entity.ChPet();
+            pet_out.rune_special_effects.rune_no_dead = 0.1f;
+            obj.pet_in_attrib = pet_in;
+            obj.pet_out_attrib = pet_out;
+
+            obj.RefreshPetRune();
+            Assert.Equal(0.5f, obj.RuneEffect.rune_no_dead);
+            Assert.Equal(0.3f, obj.RuneEffect.rune_reduce_harm_perc);
+        }
+
         // a local heal (ObjData.LocalChangeHp, as the local fight heals) of a role without pets raises its own hp (it
         // went to the missing outer pet's pool: the hp stayed, the total grew)
         [Fact]

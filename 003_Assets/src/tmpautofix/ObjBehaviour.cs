@@ -177,9 +177,9 @@ public partial class ObjBehaviour : MonoBehaviour
         if(Data.pet_hp_out <= 0) return;
 
         UpdateRuneEffect(pet_out_attrib.rune_special_effects);
-        _rune_effect.rune_maxharm_by_target_maxhp = pet_out_attrib.rune_special_effects.rune_maxharm_by_target_maxhp;
-        _rune_effect.rune_reduce_harm_perc = pet_out_attrib.rune_special_effects.rune_reduce_harm_perc;
-        _rune_effect.rune_no_dead = pet_out_attrib.rune_special_effects.rune_no_dead;
+        _rune_effect.rune_maxharm_by_target_maxhp = Math.Max(_rune_effect.rune_maxharm_by_target_maxhp, pet_out_attrib.rune_special_effects.rune_maxharm_by_target_maxhp);
+        _rune_effect.rune_reduce_harm_perc = Math.Max(_rune_effect.rune_reduce_harm_perc, pet_out_attrib.rune_special_effects.rune_reduce_harm_perc);
+        _rune_effect.rune_no_dead = Math.Max(_rune_effect.rune_no_dead, pet_out_attrib.rune_special_effects.rune_no_dead);
 	}
 	
 	void UpdateRuneEffect(PetEffectsEx pet_effect){
