@@ -22,11 +22,11 @@ public class YalongUplevelLogic : UILogic
     private long _player_effect_etime;
     private int _last_eat_item_cnt = 0;
     private long _now_need_silver;
-    private List<PetEatEquipItemData> _sel_eat_equips_info;   //选中的待吞噬装备
+    private List<PetEatEquipItemData> _sel_eat_equips_info = new List<PetEatEquipItemData>();   //选中的待吞噬装备
 
-    private List<SimpleEffect> _effect_list;
+    private List<SimpleEffect> _effect_list = new List<SimpleEffect>();
 
-    private List<GameObject> eat_equip_items;
+    private List<GameObject> eat_equip_items = new List<GameObject>();
 
     protected override void OnInit()
     {
