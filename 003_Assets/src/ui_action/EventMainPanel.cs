@@ -45,7 +45,7 @@ public class EventMainPanel : mygui2.MyPanel2
 			var wanfa_id = wanfa.event_wanfa_id;
 			_model.cur_wanfa_id = wanfa_id;
 			_model.SendC2M_EVENT_WANFA_SUB(wanfa.event_wanfa_id);
-			PlayEffect(UIEffectType.EF_UIClick, FindChild("wanfa_" + wanfa.event_wanfa_id).FindChild("bg2")); //实例化一个特效
+			PlayEffect(UIEffectType.EF_UIClick, FindChild("do_go_" + wanfa.event_wanfa_id).FindChild("bg2")); //实例化一个特效
 		}
 	}
 
@@ -93,7 +93,7 @@ public class EventMainPanel : mygui2.MyPanel2
 	{
 		GameObject item;
 		int last_time;
-		item = this.FindChild( "wanfa_" + event_wanfa_id + "/table_run");
+		item = this.FindChild( "do_go_" + event_wanfa_id + "/table_run");
 		while (true) {
 			last_time = end_time - TimeUtils.GetServerTimeSec();
 			if( last_time <= 0 ){
