@@ -651,7 +651,7 @@ class EquipJewelEmbedLogic : UiLogicSelTab
                     _jewel_value = _jewel_value + "+" + jewel_base.jewel_value2;
                 }
                 string _jewel_desc = _effect_type_name + ":" + _jewel_value;
-                if (b_isopen_jewelbless && _jewel_bless_levs != null && _jewel_bless_levs[pos - 1] > 0)
+                if (b_isopen_jewelbless && _jewel_bless_levs != null && _jewel_bless_levs.Count >= pos && _jewel_bless_levs[pos - 1] > 0)
                 {
                     bool b_is_max = false;
                     double _bless_eft_value = EquipUtils.CalcJewelBlessEffectValue(_jewel_bless_levs[pos - 1], jewel_base.jewel_level, out b_is_max);
@@ -684,12 +684,12 @@ class EquipJewelEmbedLogic : UiLogicSelTab
                     {
                         _bless_max_lev = 12;
                     }
-                    if (_jewel_bless_levs == null || _jewel_bless_levs[pos - 1] < _bless_max_lev)
+                    if (_jewel_bless_levs == null || _jewel_bless_levs.Count < pos || _jewel_bless_levs[pos - 1] < _bless_max_lev)
                     {
                         mygui_ext.SetTextAndActive(go_btn_to_jewel_bless, Lang.GetString("l3909"));
                         b_has_unmax_bless = true;
                     }
-                    if (_jewel_bless_levs != null && _jewel_bless_levs[pos - 1] >= 12)
+                    if (_jewel_bless_levs != null && _jewel_bless_levs.Count >= pos && _jewel_bless_levs[pos - 1] >= 12)
                     {
                         _max_bless_cnt++;
                     }
@@ -697,7 +697,7 @@ class EquipJewelEmbedLogic : UiLogicSelTab
 
                 if (b_isopen_jewelbless)
                 {
-                    int _bless_num = _jewel_bless_levs != null && _jewel_bless_levs.Count > 0 ? _jewel_bless_levs[pos - 1] : 0;
+                    int _bless_num = _jewel_bless_levs != null && _jewel_bless_levs.Count >= pos ? _jewel_bless_levs[pos - 1] : 0;
                     go_bless_num.SetActive(_bless_num > 0);
                     mygui_ext.SetText(mygui_ext.FindChild(go_bless_num, "lab_num", false, true), _bless_num.ToString());
                 }
@@ -966,7 +966,7 @@ class EquipJewelEmbedLogic : UiLogicSelTab
         }
         else
         {
-            _used_equip_num = _jewel_bless_levs.Count > 0 ? _jewel_bless_levs[_cur_sel_jewel_pos - 1] : 0;
+            _used_equip_num = _jewel_bless_levs.Count >= _cur_sel_jewel_pos ? _jewel_bless_levs[_cur_sel_jewel_pos - 1] : 0;
         }
         if (_embed_jewel_ids == null)
         {
