@@ -100,6 +100,44 @@ namespace Tests.Features
             }
         }
 
+        // the server's publish of finished activities (B2C_OPE_ACTIVITY_PUBLISH_FINISH) with a menu and no activity
+        // items, after the activities were asked for, takes its menu with its item's period (handed on as decoded: the
+        // menus' field names are hidden strings); it threw on the missing item list before reading anything
+        [Fact]
+        public void PublishWithoutItemsTakesItsMenus()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            if (role == null)
+                PluginMM.role.model.role = new entity.Character();
+            var model = PluginMM.ope_act_comm.model;
+            var reqtime = typeof(OpeActivityCommModel).GetField("_ope_act_base_data_reqtime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            object old_reqtime = reqtime.GetValue(model);
+            int now = TimeUtils.GetServerTimeSec();
+            model.ope_act_item_bases_dic[907101] = new entity.OpeActivityItem { id = 907101, activity_id = 9071,
+                c__stime_sec = now - 100, c__etime_sec = now + 86400 };
+            try
+            {
+                model.SendGetOpeActivityAll(); // as the game asks after its first scene
+                var msg = new B2C_OPE_ACTIVITY_PUBLISH_FINISH();
+                msg.ope_menus = new List<OpeActivityMenuSimple> { new OpeActivityMenuSimple { id = 5071, panel_type_id = 3, one_act_item_id = 907101 } };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_PUBLISH_FINISH, msg));
+                var menu = Assert.Single(model.ope_act_menus.FindAll(m => m.id == 5071));
+                Assert.Equal(now + 86400, menu.etime);
+            }
+            finally
+            {
+                model.ope_act_menus.Clear();
+                model.ope_act_item_bases_dic.Remove(907101);
+                reqtime.SetValue(model, old_reqtime);
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
+
         [Fact]
         public void LevelActOpenedShowsTheLimitedLevelGiftPanel()
         {

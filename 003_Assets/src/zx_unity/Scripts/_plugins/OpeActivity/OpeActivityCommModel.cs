@@ -44,6 +44,7 @@ internal partial class OpeActivityCommModel:Model
             return;
 
         Dictionary<int,int> item_id2stime_overallplaytimes = new Dictionary<int,int>();
+        if (pb.ope_activity_items != null)
         foreach (var act_item in pb.ope_activity_items)
             if (ope_act_item_bases_dic.ContainsKey(act_item.id))
                 item_id2stime_overallplaytimes.Add(act_item.id, ope_act_item_bases_dic[act_item.id].c__stime_sec);
