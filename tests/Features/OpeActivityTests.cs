@@ -114,8 +114,6 @@ namespace Tests.Features
             if (role == null)
                 PluginMM.role.model.role = new entity.Character();
             var model = PluginMM.ope_act_comm.model;
-            var reqtime = typeof(OpeActivityCommModel).GetField("_ope_act_base_data_reqtime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            object old_reqtime = reqtime.GetValue(model);
             int now = TimeUtils.GetServerTimeSec();
             model.ope_act_item_bases_dic[907101] = new entity.OpeActivityItem { id = 907101, activity_id = 9071,
                 c__stime_sec = now - 100, c__etime_sec = now + 86400 };
@@ -130,9 +128,7 @@ namespace Tests.Features
             }
             finally
             {
-                model.ope_act_menus.Clear();
-                model.ope_act_item_bases_dic.Remove(907101);
-                reqtime.SetValue(model, old_reqtime);
+                model.OnRestart(); // as the game's restart empties the activities
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
             }
