@@ -137,8 +137,7 @@ namespace UnityEngine
                 {
                     if (mb.m_destroyed || mb.m_start_called || !mb.m_on) continue;
                     mb.m_start_called = true;
-                    object r = CallMessageResult(mb, "Start", null);
-                    IEnumerator e = r as IEnumerator;
+                    IEnumerator e = CallMessageResult(mb, "Start", null) as IEnumerator;
                     if (e != null && !mb.m_destroyed && mb.gameObject.activeInHierarchy) StartCoroutine(mb, e, "Start");
                 }
             }
