@@ -32,7 +32,7 @@ namespace UnityEngine
     {
         internal Func<AssetBundle> m_make;
         AssetBundle m_bundle;
-        public AssetBundle assetBundle { get { isDone.ToString(); return m_bundle; } }
+        public AssetBundle assetBundle { get { _ = isDone; return m_bundle; } }
         internal override bool Finish()
         {
             if (!m_done && m_make != null) { m_bundle = m_make(); m_make = null; }
