@@ -154,7 +154,7 @@ namespace UnityEngine
             for (int i = 0; i < s.Length; i++)
             {
                 char c = s[i];
-                if (c == '%' && i + 5 < s.Length + 0 && (s[i + 1] == 'u' || s[i + 1] == 'U') && IsHex(s, i + 2, 4))
+                if (c == '%' && i + 5 < s.Length && (s[i + 1] == 'u' || s[i + 1] == 'U') && IsHex(s, i + 2, 4))
                 {
                     flush();
                     sb.Append((char)Convert.ToInt32(s.Substring(i + 2, 4), 16));
