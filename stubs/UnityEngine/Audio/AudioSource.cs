@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: AudioSource, AudioClip and AudioListener. They hold their values and play nothing;
+// Stand-in for the Unity engine: AudioSource and AudioClip. They hold their values and play nothing;
 // "playing" lasts as long as the clip would.
 namespace UnityEngine
 {

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UI): ContentSizeFitter and AspectRatioFitter, which size their own RectTransform.
+// Stand-in for the Unity engine (UI): AspectRatioFitter, which sizes its own RectTransform to an aspect ratio.
 namespace UnityEngine.UI
 {
 

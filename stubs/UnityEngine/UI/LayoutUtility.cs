@@ -10,7 +10,7 @@ namespace UnityEngine.UI
         public static float GetPreferredSize(RectTransform rect, int axis) { return axis == 0 ? GetPreferredWidth(rect) : GetPreferredHeight(rect); }
         public static float GetFlexibleSize(RectTransform rect, int axis) { return axis == 0 ? GetFlexibleWidth(rect) : GetFlexibleHeight(rect); }
 
-        // the preferred size its layout elements state (a ContentSizeFitter sizes its own object by this)
+        // the preferred size its layout elements state (a UIState sized to its content uses this)
         public static float GetContentPreferredSize(RectTransform rect, int axis)
         {
             return axis == 0
