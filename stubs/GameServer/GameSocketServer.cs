@@ -344,14 +344,14 @@ namespace GameServer
                 byte enc = pkg[6];
                 if (op == OP_REGISTER)
                     _head_has_packet_id = FindRegisterHead(pkg);
-                int body = pkg.Length - HeadSize - 4;   // less the trailing send_packet_id
+                int body_len = pkg.Length - HeadSize - 4;   // less the trailing send_packet_id
                 string json = enc == ENC_STRING ? ReadJson(pkg, HeadSize, pkg.Length - 4) : null;
                 object pb = null;
                 string pb_text = null;
                 if (enc == ENC_PROBUF)
-                    pb = DecodeProbuf(op, pkg, body, out pb_text);
+                    pb = DecodeProbuf(op, pkg, body_len, out pb_text);
                 _server.Log("#" + id + " recv op:" + op + " " + _server.OpName(op) + ", enc:" + EncName(enc)
-                    + ", len:" + pkg.Length + " (body " + Math.Max(body, 0) + ")" + (json != null ? " " + json : "")
+                    + ", len:" + pkg.Length + " (body " + Math.Max(body_len, 0) + ")" + (json != null ? " " + json : "")
                     + (pb_text != null ? " " + pb_text : ""));
 
                 JsonObject req = null;
@@ -427,11 +427,11 @@ namespace GameServer
             }
 
             /// <summary>A ProBuf body decoded by GamePlugins' codec with the message class named like the opcode, and its text for the log.</summary>
-            object DecodeProbuf(int op, byte[] pkg, int body, out string text)
+            object DecodeProbuf(int op, byte[] pkg, int body_len, out string text)
             {
                 text = null;
                 PbCodec codec = _server.Codec;
-                if (codec == null || body <= 0)
+                if (codec == null || body_len <= 0)
                     return null;
                 Type t = codec.FindMessageForOp(_server.OpName(op));
                 if (t == null)
@@ -440,7 +440,7 @@ namespace GameServer
                     return null;
                 }
                 string err;
-                object msg = codec.Decode(t, pkg, HeadSize, HeadSize + body, out err);
+                object msg = codec.Decode(t, pkg, HeadSize, HeadSize + body_len, out err);
                 if (msg == null)
                 {
                     text = "(" + t.FullName + " not decoded: " + err + ")";
