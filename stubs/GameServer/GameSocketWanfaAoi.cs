@@ -21,9 +21,9 @@ namespace GameServer
                 var ids = j != null ? j["aoi_ids"] as JsonArray : null;
                 if (ids != null && _gcid != 0)
                 {
-                    foreach (JsonNode id in ids)
+                    foreach (JsonNode aoi_id in ids)
                     {
-                        if (id != null && (long)id == _aoi_id)
+                        if (aoi_id != null && (long)aoi_id == _aoi_id)
                             objs.Add(new JsonObject { ["aoi_id"] = _aoi_id });
                     }
                 }
