@@ -44,7 +44,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
             TimeUtils.UpdateFrame();
-            int now = (int)TimeUtils.GetServerTimeSec();
+            int now = TimeUtils.GetServerTimeSec();
             var role_model = PluginMM.role.model;
             var role = role_model.role;
             role_model.role = new entity.Character();
@@ -77,7 +77,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
             TimeUtils.UpdateFrame();
-            int now = (int)TimeUtils.GetServerTimeSec();
+            int now = TimeUtils.GetServerTimeSec();
             var model = PluginMM.best_team.model;
             try
             {
@@ -522,7 +522,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
             TimeUtils.UpdateFrame();
-            int now = (int)TimeUtils.GetServerTimeSec();
+            int now = TimeUtils.GetServerTimeSec();
             var role_model = PluginMM.role.model;
             var role = role_model.role;
             role_model.role = new entity.Character();

@@ -338,7 +338,7 @@ namespace Tests.Features
                     s.Write(json, 0, json.Length);
                 }
                 var bundle = UnityEngine.AssetBundle.LoadFromMemory(zip.ToArray());
-                var go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<UnityEngine.GameObject>("main"));
+                var go = UnityEngine.Object.Instantiate(bundle.LoadAsset<UnityEngine.GameObject>("main"));
                 bundle.Unload(false);
                 LineupView.Bind(tip(), go);
                 go.transform.SetParent(canvas.transform, false);

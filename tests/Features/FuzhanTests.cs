@@ -74,7 +74,7 @@ namespace Tests.Features
             mygui2.MyPanel2.OnStartShowEvent += on_show;
             try
             {
-                int now = (int)TimeUtils.GetServerTimeSec();
+                int now = TimeUtils.GetServerTimeSec();
                 var info = new B2C_FUZHAN_GET_TIME_INFO();
                 info.time1 = new time_info { prepare_time = now, start_time = now + 600, end_time = now + 900 };
                 info.time2 = new time_info { prepare_time = now, start_time = now + 1200, end_time = now + 1500 };

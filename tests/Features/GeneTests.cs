@@ -108,7 +108,7 @@ namespace Tests.Features
                     s.Write(json, 0, json.Length);
                 }
                 var bundle = UnityEngine.AssetBundle.LoadFromMemory(zip.ToArray());
-                go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(bundle.LoadAsset<UnityEngine.GameObject>("main"));
+                go = UnityEngine.Object.Instantiate(bundle.LoadAsset<UnityEngine.GameObject>("main"));
                 bundle.Unload(false);
                 var panel = new FriendPanel();
                 LineupView.Bind(panel, go);

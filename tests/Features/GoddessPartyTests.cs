@@ -141,7 +141,7 @@ namespace Tests.Features
             var model = PluginMM.party.model;
             var notice = LineupView.Notice();
             var scene = PluginMM.scene.model.scene_base;
-            PluginMM.scene.model.scene_base = new entity.SceneBase { scene_sort_id = (int)entity.SceneDefs.SCENE_SORT_ID_GODDESS_PARTY };
+            PluginMM.scene.model.scene_base = new entity.SceneBase { scene_sort_id = entity.SceneDefs.SCENE_SORT_ID_GODDESS_PARTY };
             GameObject go = null;
             try
             {

@@ -479,7 +479,7 @@ namespace Tests.Features
             var go = LineupView.Show("herowaystartpanel.json", new HerowayStartPanel());
             var vs = new PKM2C_HERO_WAY_VS_INFO();
             vs.my_zhenying = 1;
-            vs.end_time = (int)TimeUtils.GetServerTimeSec() + 300;
+            vs.end_time = TimeUtils.GetServerTimeSec() + 300;
             vs.camps = new List<camp_vs> { Camp(2, "Bob", 450), Camp(1, "Ann", 300) };
             try
             {

@@ -190,7 +190,7 @@ namespace Tests.Features
             var main = bundle.LoadAsset<GameObject>("main");
             if (hidden)
                 main.SetActive(false);
-            var go = (GameObject)UnityEngine.Object.Instantiate(main);
+            var go = UnityEngine.Object.Instantiate(main);
             bundle.Unload(false);
             return go;
         }

@@ -154,7 +154,7 @@ namespace Tests.Features
             var bundle = UnityEngine.AssetBundle.LoadFromMemory(zip.ToArray());
             var template = bundle.LoadAsset<UnityEngine.GameObject>("main");
             template.SetActive(false);
-            var go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(template);
+            var go = UnityEngine.Object.Instantiate(template);
             bundle.Unload(false);
             var panel = new ZuoqiListPanel();
             try

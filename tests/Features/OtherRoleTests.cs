@@ -257,7 +257,7 @@ namespace Tests.Features
                 var bundle = UnityEngine.AssetBundle.LoadFromMemory(zip.ToArray());
                 var main = bundle.LoadAsset<UnityEngine.GameObject>("main");
                 main.SetActive(false); // the template hidden as the prefab bundle loads it (DownloadItem.InitMainGo)
-                go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(main);
+                go = UnityEngine.Object.Instantiate(main);
                 bundle.Unload(false);
                 LineupView.Bind(panel, go);
                 go.transform.SetParent(new UnityEngine.GameObject("canvas", typeof(UnityEngine.RectTransform)).transform, false);
