@@ -77,20 +77,20 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("mainrolepanel.json", new AchieveLogic());
-                Assert.Null(LineupView.Find(go, "achieveitem_1001"));
+                go = PanelView.Show("mainrolepanel.json", new AchieveLogic());
+                Assert.Null(PanelView.Find(go, "achieveitem_1001"));
                 var msg = new PackAchieveStamp.B2C_ACHIEVESTAMP_INFO();
                 msg.achieves = new List<PackAchieveStamp.one_achieve> { Achieve(1001, 2, 25, true) }; // reward taken: no reward icons
                 msg.achieve_value = 120;
                 msg.rank = 7;
                 object decoded = Wire.EncodeDecode(PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg, (int)OpCodes_S2C.B2C_ACHIEVESTAMP_INFO);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_ACHIEVESTAMP_INFO, decoded));
-                Assert.NotNull(LineupView.Find(go, "menutoggle_1"));
-                Assert.NotNull(LineupView.Find(go, "achieveitem_1001"));
+                Assert.NotNull(PanelView.Find(go, "menutoggle_1"));
+                Assert.NotNull(PanelView.Find(go, "achieveitem_1001"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -105,27 +105,27 @@ namespace Tests.Features
             DB.ParseAndInitCsvData("AchieveStamp", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "AchieveStamp.xml")));
             var model = PluginMM.achieve.model;
             var sent = new List<string>();
-            var unwatch = LineupView.WatchSends("C2B_ACHIEVESTAMP_GET_REWARD", sent);
+            var unwatch = PanelView.WatchSends("C2B_ACHIEVESTAMP_GET_REWARD", sent);
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("mainrolepanel.json", new AchieveLogic());
+                go = PanelView.Show("mainrolepanel.json", new AchieveLogic());
                 var msg = new PackAchieveStamp.B2C_ACHIEVESTAMP_INFO();
                 msg.achieves = new List<PackAchieveStamp.one_achieve> { Achieve(1001, 2, 25, false), Achieve(1002, 1, 1, false) };
                 msg.achieve_value = 120;
                 msg.rank = 7;
-                LineupView.Dispatch(PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_ACHIEVESTAMP_INFO);
-                var row = LineupView.Find(go, "achieveitem_1001");
-                Assert.Equal("25/20", LineupView.Find(row, "ProgressBack").transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.False(LineupView.Find(LineupView.Find(go, "achieveitem_1002"), "Btn_get").activeSelf); // short of its goal (1/5)
-                LineupView.Click(row, "Btn_get");
+                PanelView.Dispatch(PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_ACHIEVESTAMP_INFO);
+                var row = PanelView.Find(go, "achieveitem_1001");
+                Assert.Equal("25/20", PanelView.Find(row, "ProgressBack").transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(PanelView.Find(go, "achieveitem_1002"), "Btn_get").activeSelf); // short of its goal (1/5)
+                PanelView.Click(row, "Btn_get");
                 Assert.Single(sent);
                 Assert.Contains("achieve_id = 1001", sent[0]);
             }
             finally
             {
                 unwatch();
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.my_achieve_list = null;
                 model.achieve_typeDic = null;
             }
@@ -144,20 +144,20 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("mainrolepanel.json", new AchieveLogic());
+                go = PanelView.Show("mainrolepanel.json", new AchieveLogic());
                 var msg = new PackAchieveStamp.B2C_ACHIEVESTAMP_INFO();
                 msg.achieves = new List<PackAchieveStamp.one_achieve> { Achieve(1001, 1, 3, false), Achieve(2001, 1, 1, false) };
                 msg.achieve_value = 120;
                 msg.rank = 7;
-                LineupView.Dispatch(PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_ACHIEVESTAMP_INFO);
+                PanelView.Dispatch(PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_ACHIEVESTAMP_INFO);
                 msg.achieves = new List<PackAchieveStamp.one_achieve> { Achieve(1001, 1, 8, false), Achieve(2001, 1, 1, false) };
-                LineupView.Dispatch(PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_ACHIEVESTAMP_INFO);
-                var row = LineupView.Find(go, "achieveitem_1001");
-                Assert.Equal("8/10", LineupView.Find(row, "ProgressBack").transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text);
+                PanelView.Dispatch(PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_ACHIEVESTAMP_INFO);
+                var row = PanelView.Find(go, "achieveitem_1001");
+                Assert.Equal("8/10", PanelView.Find(row, "ProgressBack").transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.my_achieve_list = null;
                 model.achieve_typeDic = null;
             }
@@ -182,12 +182,12 @@ namespace Tests.Features
                 object decoded = Wire.EncodeDecode(PackAchieveStamp.B2C_ACHIEVESTAMP_INFO.GetPBMsgInfo(), msg, (int)OpCodes_S2C.B2C_ACHIEVESTAMP_INFO);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_ACHIEVESTAMP_INFO, decoded));
                 model.OnRestart();
-                go = LineupView.Show("mainrolepanel.json", new AchieveLogic());
-                Assert.Null(LineupView.Find(go, "achieveitem_1001"));
+                go = PanelView.Show("mainrolepanel.json", new AchieveLogic());
+                Assert.Null(PanelView.Find(go, "achieveitem_1001"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.my_achieve_list = null;
                 model.achieve_typeDic = null;
             }
@@ -218,12 +218,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("achievewallpanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("achievewallpanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.my_achieve_list = achieves;
             }
         }

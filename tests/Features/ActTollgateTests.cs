@@ -84,14 +84,14 @@ namespace Tests.Features
                 panel.passed_scene_id = 30011;
                 panel.passed_use_time = 65;
                 panel.passed_reward_equips = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 21010101, stack_num = 5 }, new entity.EquipItem { equip_id = 21010014, stack_num = 1 } };
-                root = LineupView.Show("acttollgatepassokpanel.json", panel, true);
-                Assert.StartsWith("act tollgate 30011,", LineupView.Find(root, "Title").GetComponent<UnityEngine.UI.Text>().text);
+                root = PanelView.Show("acttollgatepassokpanel.json", panel, true);
+                Assert.StartsWith("act tollgate 30011,", PanelView.Find(root, "Title").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal(21010014, panel.passed_reward_equips[0].equip_id);
-                Assert.Equal(2, LineupView.Find(root, "item_list").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal(2, PanelView.Find(root, "item_list").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
             }
         }
 
@@ -122,14 +122,14 @@ namespace Tests.Features
             UnityEngine.GameObject go = null, talk_go = null, detail_go = null;
             try
             {
-                go = LineupView.Show("tollgatemainpanel.json", page);
-                LineupView.Click(go, "raw_bg2");
-                talk_go = LineupView.Show("acttollgatetalkpanel.json", shown.Find(p => p is ActTollgateTalkPanel));
-                Assert.Equal("goddess 101", LineupView.Find(talk_go, "Text_NpcName").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("goddess line", LineupView.Find(talk_go, "Text_Detail").GetComponent<UnityEngine.UI.Text>().text);
-                LineupView.Click(talk_go, "Button_CliTouch");
-                detail_go = LineupView.Show("acttollgatedetailpanel.json", shown.Find(p => p is ActTollgateDetailPanel));
-                Assert.Equal(1, LineupView.Find(detail_go, "ListContainer").GetComponent<UnityEngine.UI.List>().ItemCount);
+                go = PanelView.Show("tollgatemainpanel.json", page);
+                PanelView.Click(go, "raw_bg2");
+                talk_go = PanelView.Show("acttollgatetalkpanel.json", shown.Find(p => p is ActTollgateTalkPanel));
+                Assert.Equal("goddess 101", PanelView.Find(talk_go, "Text_NpcName").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("goddess line", PanelView.Find(talk_go, "Text_Detail").GetComponent<UnityEngine.UI.Text>().text);
+                PanelView.Click(talk_go, "Button_CliTouch");
+                detail_go = PanelView.Show("acttollgatedetailpanel.json", shown.Find(p => p is ActTollgateDetailPanel));
+                Assert.Equal(1, PanelView.Find(detail_go, "ListContainer").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
             {
@@ -139,7 +139,7 @@ namespace Tests.Features
                 model._act_tollgate_main = saved_main;
                 UnityEngine.Object.DestroyImmediate(talk_go);
                 UnityEngine.Object.DestroyImmediate(detail_go);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -162,16 +162,16 @@ namespace Tests.Features
             Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
             var sent = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
-            var notice_go = LineupView.Notice();
+            var notice_go = PanelView.Notice();
             var page = new ActTollgateLogic();
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("tollgatemainpanel.json", page);
+                go = PanelView.Show("tollgatemainpanel.json", page);
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "raw_bg1");
-                Assert.Equal(Lang.GetString("act_tollgate_end"), LineupView.Tip());
+                PanelView.Click(go, "raw_bg1");
+                Assert.Equal(Lang.GetString("act_tollgate_end"), PanelView.Tip());
                 Assert.Empty(shown);
                 Assert.DoesNotContain(sent, x => x.Contains("C2M_ACT_TOLLGATE_ENTRY"));
             }
@@ -182,8 +182,8 @@ namespace Tests.Features
                 model.OnRecvActTollgateMain -= (Action)System.Delegate.CreateDelegate(typeof(Action), page, "UpdateUI");
                 model._act_tollgate_info = saved_act;
                 model._act_tollgate_main = saved_main;
-                LineupView.NoticeBack(notice_go);
-                LineupView.Hide(go);
+                PanelView.NoticeBack(notice_go);
+                PanelView.Hide(go);
             }
         }
 
@@ -207,12 +207,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("tollgatemainpanel.json", page);
+                go = PanelView.Show("tollgatemainpanel.json", page);
                 var main = new M2C_ACT_TOLLGATE_MAIN { scene_id_list = new List<int> { 30011 } };
                 int opcode = (int)OpCodes_S2C.M2C_ACT_TOLLGATE_MAIN;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_ACT_TOLLGATE_MAIN.GetPBMsgInfo(), main, opcode)));
                 UnityEngine.StandInLoop.Frame(0.02f); // a cleared effect's node goes at the frame's end
-                var slot = LineupView.Find(go, "raw_bg1").transform;
+                var slot = PanelView.Find(go, "raw_bg1").transform;
                 int arrows = 0;
                 for (int i = 0; i < slot.childCount; i++)
                     if (slot.GetChild(i).name == "SimpleEffect ui_cike_jiantou01")
@@ -224,7 +224,7 @@ namespace Tests.Features
                 model.OnRecvActTollgateMain -= (Action)System.Delegate.CreateDelegate(typeof(Action), page, "UpdateUI");
                 model._act_tollgate_info = saved_act;
                 model._act_tollgate_main = saved_main;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     
@@ -252,9 +252,9 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("tollgatemainpanel.json", page);
-                Assert.True(LineupView.Find(go, "raw_bg1").activeSelf);
-                Assert.True(LineupView.Find(go, "raw_bg10").activeSelf);
+                go = PanelView.Show("tollgatemainpanel.json", page);
+                Assert.True(PanelView.Find(go, "raw_bg1").activeSelf);
+                Assert.True(PanelView.Find(go, "raw_bg10").activeSelf);
             }
             finally
             {
@@ -262,7 +262,7 @@ namespace Tests.Features
                 model._act_tollgate_info = saved_act;
                 model._act_tollgate_main = saved_main;
                 DB.ActTollgateList.RemoveAll(x => rows.Contains(x));
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -320,13 +320,13 @@ namespace Tests.Features
             {
                 ActTollgateDetailPanel.ShowPanel(new entity.ActTollgate { rewards = new System.Collections.ArrayList() });
                 var panel = shown.Find(p => p is ActTollgateDetailPanel);
-                go = LineupView.Show("acttollgatedetailpanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("acttollgatedetailpanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     }

@@ -66,11 +66,11 @@ namespace Tests.Features
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-            var notice_go = LineupView.Notice();
-            var view = LineupView.Load("settingpanel.json"); // the page's node inside the settings panel's view
-            var root = LineupView.Find(view, "act_code_logic");
+            var notice_go = PanelView.Notice();
+            var view = PanelView.Load("settingpanel.json"); // the page's node inside the settings panel's view
+            var root = PanelView.Find(view, "act_code_logic");
             root.SetActive(false);
-            var input = LineupView.Find(root, "GameObject").GetComponent<UnityEngine.UI.InputField>();
+            var input = PanelView.Find(root, "GameObject").GetComponent<UnityEngine.UI.InputField>();
             var model = PluginMM.act_code.model;
             var events = typeof(ActivationCodeModel).GetFields(flags);
             var events_saved = new object[events.Length]; // the page subscribes in its init and never leaves
@@ -96,14 +96,14 @@ namespace Tests.Features
                 UnityEngine.Application.logMessageReceived += on_log;
 
                 input.text = "  ";
-                LineupView.Click(root, "Btn_check_code");
-                Assert.Equal(Lang.GetString("please_get_code"), LineupView.Tip());
+                PanelView.Click(root, "Btn_check_code");
+                Assert.Equal(Lang.GetString("please_get_code"), PanelView.Tip());
                 input.text = "ZZ123";
-                LineupView.Click(root, "Btn_check_code");
-                Assert.Equal(Lang.GetString("err_code_notfound"), LineupView.Tip());
+                PanelView.Click(root, "Btn_check_code");
+                Assert.Equal(Lang.GetString("err_code_notfound"), PanelView.Tip());
                 Assert.DoesNotContain(sent, x => x.Contains("C2B_ACTIVATION_CODE_USE"));
                 input.text = "AB123";
-                LineupView.Click(root, "Btn_check_code");
+                PanelView.Click(root, "Btn_check_code");
                 Assert.Contains(sent, x => x.Contains("C2B_ACTIVATION_CODE_USE"));
             }
             finally
@@ -112,8 +112,8 @@ namespace Tests.Features
                 bag.bagSize = bag_size;
                 for (int i = 0; i < events.Length; i++)
                     events[i].SetValue(model, events_saved[i]);
-                LineupView.NoticeBack(notice_go);
-                LineupView.Hide(view);
+                PanelView.NoticeBack(notice_go);
+                PanelView.Hide(view);
             }
         }
     }

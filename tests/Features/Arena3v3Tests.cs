@@ -51,7 +51,7 @@ namespace Tests.Features
                 info.is_star = false;
                 info.camp_a = Camp(1, 100, 7, 8);
                 info.camp_b = Camp(2, 120, 10001);
-                LineupView.Dispatch(PKM2C_G3V3_VS_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKM2C_G3V3_VS_INFO);
+                PanelView.Dispatch(PKM2C_G3V3_VS_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKM2C_G3V3_VS_INFO);
                 Assert.Equal(2, model.MyTeaminfo.camp);
                 Assert.Equal(1, model.MyMembers.Count);
                 Assert.Equal("n10001", model.MyMembers[0].nick);
@@ -59,19 +59,19 @@ namespace Tests.Features
                 Assert.Equal(2, model.EnemyMembers.Count);
                 Assert.Equal((long)info.end_time, model.GameEndtime);
 
-                go = LineupView.Show("g3v3toppanel.json", new G3v3TopPanel());
+                go = PanelView.Show("g3v3toppanel.json", new G3v3TopPanel());
                 var up = new PKM2C_G3V3_VS_UPDATE();
                 up.score_a = 30;
                 up.score_b = 10;
-                LineupView.Dispatch(PKM2C_G3V3_VS_UPDATE.GetPBMsgInfo(), up, OpCodes_S2C.PKM2C_G3V3_VS_UPDATE);
+                PanelView.Dispatch(PKM2C_G3V3_VS_UPDATE.GetPBMsgInfo(), up, OpCodes_S2C.PKM2C_G3V3_VS_UPDATE);
                 Assert.Equal(10, model.MyTeaminfo.score);     // own camp is b
                 Assert.Equal(30, model.EnemyTeaminfo.score);
-                Assert.Equal("10", LineupView.Find(go, "left_expnum").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("30", LineupView.Find(go, "right_expnum").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("10", PanelView.Find(go, "left_expnum").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("30", PanelView.Find(go, "right_expnum").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.role.model.role = role;
             }
         }
@@ -92,14 +92,14 @@ namespace Tests.Features
                 fin.fail_rewards = new List<PackG2v2.g2v2_equip>();
                 fin.is_multi = false;
                 fin.is_miaosha = false;
-                LineupView.Dispatch(PackG2v2.M2C_G2v2_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_G2v2_FINISH);
+                PanelView.Dispatch(PackG2v2.M2C_G2v2_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_G2v2_FINISH);
                 Assert.Equal(1, ends);
                 Assert.NotNull(model.rewardList);
                 Assert.Equal(2, model.rewardList.result);
                 var panel = (G2v2ResultPanel)typeof(G2v2Control).GetField("m_resutlpanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(PluginMM.g2v2);
                 Assert.False(panel.winFlag); // result 2: the lost side's rewards and effect
                 fin.result = 1;
-                LineupView.Dispatch(PackG2v2.M2C_G2v2_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_G2v2_FINISH);
+                PanelView.Dispatch(PackG2v2.M2C_G2v2_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_G2v2_FINISH);
                 Assert.True(panel.winFlag);
             }
             finally
@@ -128,7 +128,7 @@ namespace Tests.Features
                 fin.fail_rewards = new List<PackG2v2.g2v2_equip>();
                 fin.is_multi = false;
                 fin.is_miaosha = false;
-                LineupView.Dispatch(PackG2v2.M2C_G2v2_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_G2v2_FINISH);
+                PanelView.Dispatch(PackG2v2.M2C_G2v2_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_G2v2_FINISH);
                 Assert.Contains(closed, shown);
                 Assert.True(closed.winFlag);
             }
@@ -150,13 +150,13 @@ namespace Tests.Features
             counter.count = 1;
             counter.now_storeup_count = 3;
             PluginMM.counter.model.counters[27] = counter; // as the counter model keeps the server's counters
-            var go = LineupView.Show("g2v2startpanel.json", new G2v2StartPanel());
+            var go = PanelView.Show("g2v2startpanel.json", new G2v2StartPanel());
             var role = PluginMM.role.model.role;
             int fc = role.fight_capacity;
             role.fight_capacity = 500;
             try
             {
-                Assert.Equal("", LineupView.Find(go, "m_left").GetComponent<UnityEngine.UI.Text>().text); // no robots yet
+                Assert.Equal("", PanelView.Find(go, "m_left").GetComponent<UnityEngine.UI.Text>().text); // no robots yet
                 var robots = new PackRobot.M2C_ROBOT_GET_ROBOT();
                 robots.sort_id = 1;
                 robots.robots = new List<PackArena.ChArenaDetail>();
@@ -169,14 +169,14 @@ namespace Tests.Features
                     robots.robots.Add(robot);
                 }
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_ROBOT_GET_ROBOT, robots));
-                Assert.Equal("700", LineupView.Find(go, "m_left").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("700", LineupView.Find(go, "m_right").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("700", PanelView.Find(go, "m_left").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("700", PanelView.Find(go, "m_right").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 role.fight_capacity = fc;
                 PluginMM.counter.model.counters.Remove(27);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
             // G2v2StartPanel's start (`Speed`) before the three robots it asks for have come does nothing: no fight starts
@@ -191,21 +191,21 @@ namespace Tests.Features
             counter.now_storeup_count = 3;
             PluginMM.counter.model.counters[27] = counter;
             PluginMM.g2v2.model.robotList.Clear();
-            var go = LineupView.Show("g2v2startpanel.json", new G2v2StartPanel());
+            var go = PanelView.Show("g2v2startpanel.json", new G2v2StartPanel());
             try
             {
                 var robots = new PackRobot.M2C_ROBOT_GET_ROBOT();
                 robots.sort_id = 1;
                 robots.robots = new List<PackArena.ChArenaDetail> { new PackArena.ChArenaDetail(), new PackArena.ChArenaDetail() };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_ROBOT_GET_ROBOT, robots)); // two of the three: the panel waits
-                LineupView.Click(go, "Speed");
+                PanelView.Click(go, "Speed");
                 Assert.True(go.activeSelf);
             }
             finally
             {
                 PluginMM.counter.model.counters.Remove(27);
                 PluginMM.g2v2.model.robotList.Clear();
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     }

@@ -43,7 +43,7 @@ namespace Tests.Features
                 info.rank = 12;
                 info.old_rank = 9;
                 info.reward_exp = 3000;
-                LineupView.Dispatch(M2C_ARENA_INFO_GET.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ARENA_INFO_GET);
+                PanelView.Dispatch(M2C_ARENA_INFO_GET.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ARENA_INFO_GET);
                 Assert.Equal(1, rank_updates);
                 Assert.Equal(12, model.rank);
                 Assert.Equal(12, model.GetArenaRank(4242)); // the role's own rank is cached under its id
@@ -52,7 +52,7 @@ namespace Tests.Features
 
                 var ranks = new M2C_ARENA_EN_VIEW_RANKS_GET();
                 ranks.arr_arena_rank = new List<ArenaChRank> { Rank(101, "Bob", 10), Rank(102, "Eve", 11), Rank(4242, "Me", 12) };
-                LineupView.Dispatch(M2C_ARENA_EN_VIEW_RANKS_GET.GetPBMsgInfo(), ranks, OpCodes_S2C.M2C_ARENA_EN_VIEW_RANKS_GET);
+                PanelView.Dispatch(M2C_ARENA_EN_VIEW_RANKS_GET.GetPBMsgInfo(), ranks, OpCodes_S2C.M2C_ARENA_EN_VIEW_RANKS_GET);
                 Assert.Equal(1, other_updates);
                 Assert.Equal(3, model.OtherAneraRanks.Count);
                 Assert.Equal("Eve", model.GetRobNick(102));
@@ -82,7 +82,7 @@ namespace Tests.Features
                 msg.is_need_pk = true;
                 msg.passive_pk_cid = 555;
                 msg.passive_pk_rank = 3;
-                LineupView.Dispatch(M2C_ARENA_PK_START.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ARENA_PK_START);
+                PanelView.Dispatch(M2C_ARENA_PK_START.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ARENA_PK_START);
                 Assert.Equal(0, starts); // the opponent's fight data never came: a tip, no fight
             }
             finally
@@ -100,15 +100,15 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("right_side_bar_root.json", bar);
+                go = PanelView.Show("right_side_bar_root.json", bar);
                 bar.SetButtonMode(MainButtonMode.AutoPlay);
-                var btn = LineupView.Find(go, "btn_autoplay");
+                var btn = PanelView.Find(go, "btn_autoplay");
                 Assert.True(btn.activeSelf);
                 Assert.Equal(Lang.GetString(PluginMM.autoPlay.IsScenePlay ? Lang.Str_AutoPlay2 : Lang.Str_AutoPlay1), btn.GetComponentInChildren<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -144,41 +144,41 @@ namespace Tests.Features
                 info.rank = 12;
                 info.old_rank = 12;
                 info.reward_exp = 3000;
-                LineupView.Dispatch(M2C_ARENA_INFO_GET.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ARENA_INFO_GET);
+                PanelView.Dispatch(M2C_ARENA_INFO_GET.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ARENA_INFO_GET);
                 var ranks = new M2C_ARENA_EN_VIEW_RANKS_GET();
                 ranks.arr_arena_rank = new List<ArenaChRank> { Rank(101, "Bob", 10), Rank(4242, "Me", 12) };
-                LineupView.Dispatch(M2C_ARENA_EN_VIEW_RANKS_GET.GetPBMsgInfo(), ranks, OpCodes_S2C.M2C_ARENA_EN_VIEW_RANKS_GET);
+                PanelView.Dispatch(M2C_ARENA_EN_VIEW_RANKS_GET.GetPBMsgInfo(), ranks, OpCodes_S2C.M2C_ARENA_EN_VIEW_RANKS_GET);
                 ArenaMainPanel panel;
-                go = LineupView.Show("arenamainpanel.json", out panel);
-                Assert.Equal("Bob 30", LineupView.Find(LineupView.Find(go, "arena_item_1"), "ARENA_MAIN_PANEL_NICKNAME_LEVEL").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("arenamainpanel.json", out panel);
+                Assert.Equal("Bob 30", PanelView.Find(PanelView.Find(go, "arena_item_1"), "ARENA_MAIN_PANEL_NICKNAME_LEVEL").GetComponent<UnityEngine.UI.Text>().text);
                 UnityEngine.Application.logMessageReceived += on_log;
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
-                LineupView.Find(go, "arena_item_1").SetActive(true); // as the panel's show effect brings them in over frames
-                LineupView.Find(go, "arena_item_2").SetActive(true);
-                LineupView.Find(go, "arena_item_2").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                PanelView.Find(go, "arena_item_1").SetActive(true); // as the panel's show effect brings them in over frames
+                PanelView.Find(go, "arena_item_2").SetActive(true);
+                PanelView.Find(go, "arena_item_2").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 Unguard();
-                LineupView.Click(go, "ARENA_MAIN_PANEL_BATTLE_BTN");
+                PanelView.Click(go, "ARENA_MAIN_PANEL_BATTLE_BTN");
                 Assert.DoesNotContain(sent, x => x.Contains("C2M_ARENA_PK_START"));
-                LineupView.Find(go, "arena_item_1").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                PanelView.Find(go, "arena_item_1").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 Unguard(); // the challenge's one-second guard
-                LineupView.Click(go, "ARENA_MAIN_PANEL_BATTLE_BTN");
+                PanelView.Click(go, "ARENA_MAIN_PANEL_BATTLE_BTN");
                 Assert.Single(sent, x => x.Contains("C2M_ARENA_PK_START"));
-                LineupView.Click(go, "ARENA_MAIN_PANEL_TOP_FIVE_BTN");
-                Assert.True(LineupView.Find(go, "ARENA_MAIN_PANEL_BATTLE_TOP_FIVE_BTN").activeSelf);
-                LineupView.Click(go, "ARENA_MAIN_PANEL_BATTLE_TOP_FIVE_BTN"); // VIP 0: func 12 not open, a tip
+                PanelView.Click(go, "ARENA_MAIN_PANEL_TOP_FIVE_BTN");
+                Assert.True(PanelView.Find(go, "ARENA_MAIN_PANEL_BATTLE_TOP_FIVE_BTN").activeSelf);
+                PanelView.Click(go, "ARENA_MAIN_PANEL_BATTLE_TOP_FIVE_BTN"); // VIP 0: func 12 not open, a tip
                 Assert.Single(sent, x => x.Contains("C2M_ARENA_PK_START"));
                 PluginMM.role.model.role.vip = 1; // VipBase is_open: func 12 opens at VIP 1, the energy confirm
                 Unguard();
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(go, "ARENA_MAIN_PANEL_BATTLE_TOP_FIVE_BTN");
+                PanelView.Click(go, "ARENA_MAIN_PANEL_BATTLE_TOP_FIVE_BTN");
                 Assert.Contains(shown, x => x is CommonMessagePanel);
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
             }
@@ -197,7 +197,7 @@ namespace Tests.Features
             msg.reward_exp = 40;
             msg.reward_equip_id = equip_id;
             msg.reward_equip_num = equip_num;
-            LineupView.Dispatch(M2C_ARENA_PK_FINISH.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ARENA_PK_FINISH);
+            PanelView.Dispatch(M2C_ARENA_PK_FINISH.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ARENA_PK_FINISH);
             return (BehaviorWinPanel)list.FindLast(x => x is BehaviorWinPanel);
         }
 
@@ -218,14 +218,14 @@ namespace Tests.Features
             try
             {
                 win = DispatchWonFight(list, 0, 0);
-                go = LineupView.Show("behaviorwinpanel.json", win);
-                Assert.Equal(Lang.GetString("#{638420}", 300), LineupView.Find(go, "text1").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("behaviorwinpanel.json", win);
+                Assert.Equal(Lang.GetString("#{638420}", 300), PanelView.Find(go, "text1").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.NotEqual("#{638420}", Lang.GetString("#{638420}"));
-                Assert.True(LineupView.Find(go, "title_win").activeSelf);
+                Assert.True(PanelView.Find(go, "title_win").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 list.Remove(win);
                 PluginMM.role.model.role = role;
             }
@@ -251,20 +251,20 @@ namespace Tests.Features
             try
             {
                 win = DispatchWonFight(list, 21010101, 1);
-                go = LineupView.Show("behaviorwinpanel.json", win);
-                var ok = LineupView.Find(go, "Button_ok");
+                go = PanelView.Show("behaviorwinpanel.json", win);
+                var ok = PanelView.Find(go, "Button_ok");
                 for (int i = 0; i < 60 && !ok.activeSelf; i++) // the cards take taps once their appear effect ends
                 {
                     UnityEngine.StandInLoop.Frame(0.05f);
                     Task.UpdateAll();
                     System.Threading.Thread.Sleep(50);
-                    LineupView.Click(go, "item 0");
+                    PanelView.Click(go, "item 0");
                 }
                 Assert.True(ok.activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 list.Remove(win);
                 PluginMM.role.model.role = role;
             }
@@ -292,13 +292,13 @@ namespace Tests.Features
                 info.rank = 12;
                 info.old_rank = 12;
                 info.reward_exp = 3000;
-                LineupView.Dispatch(M2C_ARENA_INFO_GET.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ARENA_INFO_GET);
+                PanelView.Dispatch(M2C_ARENA_INFO_GET.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ARENA_INFO_GET);
                 var ranks = new M2C_ARENA_EN_VIEW_RANKS_GET();
                 ranks.arr_arena_rank = new List<ArenaChRank> { Rank(101, "Bob", 10), Rank(102, "Cat", 11), Rank(4242, "Me", 12) };
-                LineupView.Dispatch(M2C_ARENA_EN_VIEW_RANKS_GET.GetPBMsgInfo(), ranks, OpCodes_S2C.M2C_ARENA_EN_VIEW_RANKS_GET);
+                PanelView.Dispatch(M2C_ARENA_EN_VIEW_RANKS_GET.GetPBMsgInfo(), ranks, OpCodes_S2C.M2C_ARENA_EN_VIEW_RANKS_GET);
                 ArenaMainPanel panel;
-                go = LineupView.Show("arenamainpanel.json", out panel);
-                var mark = LineupView.Find(LineupView.Find(go, "arena_item_2"), "ARENA_MAIN_PANEL_BACKGROUND_1");
+                go = PanelView.Show("arenamainpanel.json", out panel);
+                var mark = PanelView.Find(PanelView.Find(go, "arena_item_2"), "ARENA_MAIN_PANEL_BACKGROUND_1");
                 Assert.False(mark.activeSelf);
 
                 var luck = new M2C_ARENA_LUCK_RANKS_GET();
@@ -308,14 +308,14 @@ namespace Tests.Features
                 lucky.reward_gold = 60;
                 luck.front_luck_ranks = new List<ArenaLuckRank>();
                 luck.now_luck_ranks = new List<ArenaLuckRank> { lucky };
-                LineupView.Dispatch(M2C_ARENA_LUCK_RANKS_GET.GetPBMsgInfo(), luck, OpCodes_S2C.M2C_ARENA_LUCK_RANKS_GET);
+                PanelView.Dispatch(M2C_ARENA_LUCK_RANKS_GET.GetPBMsgInfo(), luck, OpCodes_S2C.M2C_ARENA_LUCK_RANKS_GET);
 
                 Assert.True(mark.activeSelf);
-                Assert.False(LineupView.Find(LineupView.Find(go, "arena_item_1"), "ARENA_MAIN_PANEL_BACKGROUND_1").activeSelf);
+                Assert.False(PanelView.Find(PanelView.Find(go, "arena_item_1"), "ARENA_MAIN_PANEL_BACKGROUND_1").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.luck_info = null;
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
@@ -339,15 +339,15 @@ namespace Tests.Features
                 lucky.jie_id = 2;
                 lucky.reward_gold = 60;
                 luck.now_luck_ranks = new List<ArenaLuckRank> { lucky };
-                LineupView.Dispatch(M2C_ARENA_LUCK_RANKS_GET.GetPBMsgInfo(), luck, OpCodes_S2C.M2C_ARENA_LUCK_RANKS_GET);
-                go = LineupView.Show("arenaluckpanel.json", new ArenaLuckPanel());
-                var row = LineupView.Find(LineupView.Find(go, "NOW_TURN"), "RESULT_ITEM1");
-                Assert.Equal("11", LineupView.Find(row, "RESULT_RANK").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("+60", LineupView.Find(row, "RESULT_GOLD").GetComponent<UnityEngine.UI.Text>().text);
+                PanelView.Dispatch(M2C_ARENA_LUCK_RANKS_GET.GetPBMsgInfo(), luck, OpCodes_S2C.M2C_ARENA_LUCK_RANKS_GET);
+                go = PanelView.Show("arenaluckpanel.json", new ArenaLuckPanel());
+                var row = PanelView.Find(PanelView.Find(go, "NOW_TURN"), "RESULT_ITEM1");
+                Assert.Equal("11", PanelView.Find(row, "RESULT_RANK").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("+60", PanelView.Find(row, "RESULT_GOLD").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.luck_info = null;
             }
         }

@@ -22,7 +22,7 @@ namespace Tests.Features
             var talk_count = typeof(AutoPlayControl).GetField("_talk_count", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             try
             {
-                LineupView.OpenFuncs(55);
+                PanelView.OpenFuncs(55);
                 talk_count.SetValue(auto, 1); // an NPC talk goes on: the scene play waits in its talk step
                 auto.ToggleScenePlay(false);
                 Assert.True(auto.IsScenePlay);
@@ -80,7 +80,7 @@ namespace Tests.Features
             var talk_count = typeof(AutoPlayControl).GetField("_talk_count", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             try
             {
-                LineupView.OpenFuncs(55);
+                PanelView.OpenFuncs(55);
                 talk_count.SetValue(auto, 1); // past the delay the scene play waits in its talk step
                 auto.StartScenePlay(1f);
                 UnityEngine.StandInLoop.Frame(0.3f);

@@ -15,7 +15,7 @@ namespace Tests.Features
         {
             var msg = new M2C_BABEL_GET_CH_INFO();
             msg.babel = babel;
-            LineupView.Dispatch(M2C_BABEL_GET_CH_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_BABEL_GET_CH_INFO);
+            PanelView.Dispatch(M2C_BABEL_GET_CH_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_BABEL_GET_CH_INFO);
         }
 
         [Fact]
@@ -70,18 +70,18 @@ namespace Tests.Features
                 babel.now_level_arrive_time = 0;
                 babel.is_fetch_rewrad = false;
                 DispatchInfo(babel);
-                go = LineupView.Show("babeltoplistpanel.json", panel);
-                Assert.False(LineupView.Find(go, "item").activeInHierarchy);
+                go = PanelView.Show("babeltoplistpanel.json", panel);
+                Assert.False(PanelView.Find(go, "item").activeInHierarchy);
                 var bob = ToplistTests.Member(11, 1, "Bob", 30);
                 bob.babel_level = 9;
                 ToplistTests.Dispatch(ToplistTests.Page(6, 1, 1, bob));
-                Assert.False(LineupView.Find(go, "Nw8eg6bl").activeSelf);
-                Assert.Equal("9", LineupView.Find(LineupView.Find(go, "item 0"), "lv_label").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(go, "Nw8eg6bl").activeSelf);
+                Assert.Equal("9", PanelView.Find(PanelView.Find(go, "item 0"), "lv_label").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 PluginMM.toplist.model.ToplistUpdateEvent -= (Action)Delegate.CreateDelegate(typeof(Action), panel, "HandleTopListEvent");
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.toplist.model.toplist_data.Remove(6);
             }
         }
@@ -101,16 +101,16 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("babelquestionpanel.json", new BabelQuestionPanel { question_id = 1 });
-                Assert.Equal("\u300canswer b\u300d", LineupView.Find(go, "btn_answer2_txt").GetComponent<UnityEngine.UI.Text>().text);
-                LineupView.Click(go, "rt_answer1");
+                go = PanelView.Show("babelquestionpanel.json", new BabelQuestionPanel { question_id = 1 });
+                Assert.Equal("\u300canswer b\u300d", PanelView.Find(go, "btn_answer2_txt").GetComponent<UnityEngine.UI.Text>().text);
+                PanelView.Click(go, "rt_answer1");
                 Assert.Contains(shown, p => p is TimeCountDownPanel);
                 Assert.True(PluginMM.babel.AutoTuoGuan());
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -130,14 +130,14 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("babelrewardpreviewpanel.json", new BabelRewardPreviewPanel(), true); // loaded hidden, as the game loads it: the floors' items and their rewards carry their own UIState
+                go = PanelView.Show("babelrewardpreviewpanel.json", new BabelRewardPreviewPanel(), true); // loaded hidden, as the game loads it: the floors' items and their rewards carry their own UIState
                 Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
-                Assert.Equal("10", LineupView.Find(LineupView.Find(LineupView.Find(go, "item 1"), "reward 0"), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("10", PanelView.Find(PanelView.Find(PanelView.Find(go, "item 1"), "reward 0"), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -160,19 +160,19 @@ namespace Tests.Features
             UnityEngine.GameObject go = null, preview = null;
             try
             {
-                go = LineupView.Show("babelmainpanel.json", new BabelMainPanel());
+                go = PanelView.Show("babelmainpanel.json", new BabelMainPanel());
                 UnityEngine.Application.logMessageReceived += on_log;
                 DispatchInfo(new Babel { max_babel_id = 3, now_babel_id = 2, now_level_arrive_time = 0, is_fetch_rewrad = false });
-                Assert.Equal("2", LineupView.Find(LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
-                preview = LineupView.Show("babelraidpreviewpanel.json", new BabelRaidPreviewPanel(), true); // the view loaded hidden, as the game loads it
-                Assert.Equal("5", LineupView.Find(LineupView.Find(preview, "scv_reward_item").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("2", PanelView.Find(PanelView.Find(go, "list").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+                preview = PanelView.Show("babelraidpreviewpanel.json", new BabelRaidPreviewPanel(), true); // the view loaded hidden, as the game loads it
+                Assert.Equal("5", PanelView.Find(PanelView.Find(preview, "scv_reward_item").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(preview);
-                LineupView.Hide(go);
+                PanelView.Hide(preview);
+                PanelView.Hide(go);
                 PluginMM.counter.model.counters.Remove(31);
             }
         }
@@ -191,24 +191,24 @@ namespace Tests.Features
             PluginMM.counter.model.counters[31] = new PackCounters.counter { base_id = 31, count = 0, now_storeup_count = 1 };
             var sent = new System.Collections.Generic.List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
-            var notice_go = LineupView.Notice();
+            var notice_go = PanelView.Notice();
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("babelmainpanel.json", new BabelMainPanel());
+                go = PanelView.Show("babelmainpanel.json", new BabelMainPanel());
                 var raid = new BabelRaid { is_fetched = false, start_time = (uint)TimeUtils.GetServerTimeSec(), cd_expire = (uint)TimeUtils.GetServerTimeSec() + 3600 };
                 DispatchInfo(new Babel { max_babel_id = 2, now_babel_id = 3, now_level_arrive_time = 0, is_fetch_rewrad = false, raid_info = raid });
                 UnityEngine.Application.logMessageReceived += on_log;
                 ((System.Collections.Generic.Dictionary<object, int>)typeof(TimeUtils).GetField("_freq_last_times", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null))["pk_click"] = -100000; // the tap guard's second past
-                LineupView.Click(go, "pk");
-                Assert.Equal(Lang.GetString("BABEL_IS_SAODANG"), LineupView.Tip());
+                PanelView.Click(go, "pk");
+                Assert.Equal(Lang.GetString("BABEL_IS_SAODANG"), PanelView.Tip());
                 Assert.DoesNotContain(sent, x => x.Contains("C2M_BABEL_ENTRY"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.NoticeBack(notice_go);
-                LineupView.Hide(go);
+                PanelView.NoticeBack(notice_go);
+                PanelView.Hide(go);
                 PluginMM.counter.model.counters.Remove(31);
             }
         }
@@ -230,12 +230,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("babelmainpanel.json", new BabelMainPanel(), true);
-                Assert.Equal("2", LineupView.Find(LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("babelmainpanel.json", new BabelMainPanel(), true);
+                Assert.Equal("2", PanelView.Find(PanelView.Find(go, "list").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.counter.model.counters.Remove(31);
             }
         }
@@ -259,7 +259,7 @@ namespace Tests.Features
             PluginApp.head_info_panel = new HeadInfoPanel();
             typeof(mygui2.MyPanel2).GetField("_info", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) // its canvas, as UIChain places it
                 .SetValue(PluginApp.head_info_panel, new mygui2.PanelInfo { canvas = new UnityEngine.GameObject("HeadInfoPanel canvas").AddComponent<UnityEngine.Canvas>() });
-            var head_go = LineupView.Show("headinfopanel.json", PluginApp.head_info_panel); // the head infos' host
+            var head_go = PanelView.Show("headinfopanel.json", PluginApp.head_info_panel); // the head infos' host
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character { prof = 1 };
             var objs = ShengBeiTests.PlayersInCity(1);
@@ -273,7 +273,7 @@ namespace Tests.Features
                 var msg = new M2C_BABEL_GET_BATTLE_INFO();
                 msg.babel_id = 1;
                 msg.babel = new Babel { max_babel_id = 0, now_babel_id = 1, now_level_arrive_time = 0, is_fetch_rewrad = false };
-                LineupView.Dispatch(M2C_BABEL_GET_BATTLE_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_BABEL_GET_BATTLE_INFO);
+                PanelView.Dispatch(M2C_BABEL_GET_BATTLE_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_BABEL_GET_BATTLE_INFO);
                 monster = PluginMM.obj.FindMonsterByBaseID(30001);
                 Assert.NotNull(monster);
                 Assert.Contains(shown, p => p is TimeCountDownPanel);
@@ -286,7 +286,7 @@ namespace Tests.Features
                 if (monster != null)
                     PluginMM.obj.RemoveObject(monster.Data.aoi_id);
                 PluginApp.head_info_panel = head_panel;
-                LineupView.Hide(head_go);
+                PanelView.Hide(head_go);
                 PluginMM.role.model.role = role;
             }
         }

@@ -40,7 +40,7 @@ namespace Tests.Features
         // the bag list's shown item of that name (the list's freed items wait hidden under it)
         static UnityEngine.GameObject ShownItem(UnityEngine.GameObject go, string name)
         {
-            foreach (UnityEngine.Transform t in LineupView.Find(go, "scroll view").transform)
+            foreach (UnityEngine.Transform t in PanelView.Find(go, "scroll view").transform)
                 if (t.name == name && t.gameObject.activeSelf)
                     return t.gameObject;
             return null;
@@ -158,7 +158,7 @@ namespace Tests.Features
                 msg.size_show = 60;
                 msg.items = new List<PackChItemPackage.ItemPackage> { Item(1, 21010101, -1, 5), Item(2, 21010901, 702, 4) };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, msg));
-                go = LineupView.Show("packagepanel.json", new PackagePanel(), true);
+                go = PanelView.Show("packagepanel.json", new PackagePanel(), true);
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 UnityEngine.EventSystems.ExecuteEvents.Execute(ShownItem(go, "subitem2"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
@@ -170,7 +170,7 @@ namespace Tests.Features
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -191,26 +191,26 @@ namespace Tests.Features
                 msg.items = new List<PackChItemPackage.ItemPackage> { Item(1, 21010101, -1, 5), Item(2, 21020101, 702, 3), Item(3, 21010102, 703, 4), Item(4, 21010901, 704, 2) };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, msg));
                 var panel = new PackagePanel();
-                go = LineupView.Show("packagepanel.json", panel, true);
+                go = PanelView.Show("packagepanel.json", panel, true);
                 Assert.NotNull(ShownItem(go, "subitem1")); // props: the potion
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
-                UnityEngine.EventSystems.ExecuteEvents.Execute(LineupView.Find(go, "top_item3"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+                UnityEngine.EventSystems.ExecuteEvents.Execute(PanelView.Find(go, "top_item3"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
                 Assert.Equal(3, panel.CurType); // gems: the gem
                 Assert.NotNull(ShownItem(go, "subitem2"));
                 Assert.Null(ShownItem(go, "subitem1"));
-                UnityEngine.EventSystems.ExecuteEvents.Execute(LineupView.Find(go, "BigClass8"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+                UnityEngine.EventSystems.ExecuteEvents.Execute(PanelView.Find(go, "BigClass8"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
                 Assert.Equal(9, panel.CurType); // chips: its first class, the equipment chips
-                UnityEngine.EventSystems.ExecuteEvents.Execute(LineupView.Find(go, "top_item12"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+                UnityEngine.EventSystems.ExecuteEvents.Execute(PanelView.Find(go, "top_item12"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
                 Assert.Equal(12, panel.CurType); // the goddess chips
                 Assert.NotNull(ShownItem(go, "subitem3"));
-                UnityEngine.EventSystems.ExecuteEvents.Execute(LineupView.Find(go, "BigClass1"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+                UnityEngine.EventSystems.ExecuteEvents.Execute(PanelView.Find(go, "BigClass1"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
                 Assert.Equal(2, panel.CurType); // back to the props: both of them, the potions drawn again
                 Assert.NotNull(ShownItem(go, "subitem1"));
                 Assert.NotNull(ShownItem(go, "subitem4"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -237,20 +237,20 @@ namespace Tests.Features
                 PluginMM.packageControl.ResolveItemFunctionClick(18, PluginMM.packageControl.model.packageDic[1]);
                 Assert.IsType<RenamePanel>(Assert.Single(shown));
                 var panel = new RenamePanel(); // as ShowRenamePanel makes it, placed on its view
-                go = LineupView.Show("renamepanel.json", panel, true);
-                Assert.Equal("LANG_TIP_FOR_USARENAME7", LineupView.Find(go, "tip_not_vip").GetComponent<UnityEngine.UI.Text>().text); // the card is held
-                restore = LineupView.WatchSends("C2M_CHARACTER_RENAME", sent);
-                LineupView.Find(go, "txt_input").GetComponent<UnityEngine.UI.InputField>().text = "Bob";
-                LineupView.Click(go, "btn_make_sure");
+                go = PanelView.Show("renamepanel.json", panel, true);
+                Assert.Equal("LANG_TIP_FOR_USARENAME7", PanelView.Find(go, "tip_not_vip").GetComponent<UnityEngine.UI.Text>().text); // the card is held
+                restore = PanelView.WatchSends("C2M_CHARACTER_RENAME", sent);
+                PanelView.Find(go, "txt_input").GetComponent<UnityEngine.UI.InputField>().text = "Bob";
+                PanelView.Click(go, "btn_make_sure");
                 Assert.Contains(sent, x => x.Contains("Bob"));
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
                 if (restore != null)
                     restore();
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -309,18 +309,18 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("itemgetpanel.json", panel);
-                Assert.Equal("exp", LineupView.Find(go, "RollTitle").GetComponent<UnityEngine.UI.Text>().text);
-                var list = LineupView.Find(go, "scrolllist").GetComponent<UnityEngine.UI.List>();
+                go = PanelView.Show("itemgetpanel.json", panel);
+                Assert.Equal("exp", PanelView.Find(go, "RollTitle").GetComponent<UnityEngine.UI.Text>().text);
+                var list = PanelView.Find(go, "scrolllist").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("tollgate", list.GetItem(0).transform.Find("Title").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.False(LineupView.Find(go, "descript").activeSelf);
+                Assert.False(PanelView.Find(go, "descript").activeSelf);
                 // the panel has no close of its own: MyPanel2's default btn_close hides it
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -349,8 +349,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("itemgetpanel.json", new ItemGetPanel { NeedItemid = 89000002 });
-                var item = LineupView.Find(go, "scrolllist").GetComponent<UnityEngine.UI.List>().GetItem(0).transform;
+                go = PanelView.Show("itemgetpanel.json", new ItemGetPanel { NeedItemid = 89000002 });
+                var item = PanelView.Find(go, "scrolllist").GetComponent<UnityEngine.UI.List>().GetItem(0).transform;
                 Assert.True(item.Find("NotOpen").gameObject.activeSelf);
                 var msg = new PackTollgate.M2C_TOLLGATE_CHAPTER_ALLINFO_GET();
                 msg.arr_chapter = new List<PackTollgate.TollgateChapter> { new PackTollgate.TollgateChapter { chapter_id = 1, is_all_pass = 1 } };
@@ -360,7 +360,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.tollgate.model.ClearDataMy();
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;

@@ -35,7 +35,7 @@ namespace Tests.Features
 
         static void Dispatch(B2C_BEST_TEAM_GET_TIME_INFO msg)
         {
-            LineupView.Dispatch(B2C_BEST_TEAM_GET_TIME_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_BEST_TEAM_GET_TIME_INFO);
+            PanelView.Dispatch(B2C_BEST_TEAM_GET_TIME_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_BEST_TEAM_GET_TIME_INFO);
         }
 
         [Fact]
@@ -255,7 +255,7 @@ namespace Tests.Features
             try
             {
                 BTViewOtherTeamPanel panel;
-                go = LineupView.Show("btviewotherteampanel.json", out panel);
+                go = PanelView.Show("btviewotherteampanel.json", out panel);
                 panel.TeamId = 5;
                 var msg = new PKB2C_BEST_TEAM_GET_OTHER_TEAM_INFO();
                 msg.team_info = new team_detail_info();
@@ -269,12 +269,12 @@ namespace Tests.Features
                 msg.team_info.top_n = 0;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_BEST_TEAM_GET_OTHER_TEAM_INFO,
                     Wired(PKB2C_BEST_TEAM_GET_OTHER_TEAM_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.PKB2C_BEST_TEAM_GET_OTHER_TEAM_INFO)));
-                Assert.Equal("Dragons", LineupView.Find(go, "UIID_002_020").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal(5, LineupView.Find(go, "BT_VIEW_OTHER_TEAM_IMG").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal("Dragons", PanelView.Find(go, "UIID_002_020").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(5, PanelView.Find(go, "BT_VIEW_OTHER_TEAM_IMG").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.OnRestart();
             }
         }
@@ -292,7 +292,7 @@ namespace Tests.Features
                 role_model.role = new entity.Character();
                 role_model.role.gcid = 7;
                 BT_cs_score_panel panel;
-                go = LineupView.Show("bt_cs_score_panel.json", out panel);
+                go = PanelView.Show("bt_cs_score_panel.json", out panel);
                 var msg = new PKM2C_BEST_TEAM_CS_VS_INFO();
                 msg.start_time = 0;
                 msg.end_time = 0;
@@ -308,7 +308,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 role_model.role = saved_role;
                 PluginMM.bt_cs.model.ScoreInfo = null;
             }
@@ -323,7 +323,7 @@ namespace Tests.Features
             try
             {
                 BT_js_prepare_top_panel panel;
-                go = LineupView.Show("bt_js_prepare_top_panel.json", out panel);
+                go = PanelView.Show("bt_js_prepare_top_panel.json", out panel);
                 var msg = new PKM2C_BEST_TEAM_JS_PRE_INFO();
                 msg.top_n = 2;
                 msg.start_time = 0;
@@ -331,12 +331,12 @@ namespace Tests.Features
                 msg.pre_members = new List<js_pre_member_info>();
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKM2C_BEST_TEAM_JS_PRE_INFO,
                     Wired(PKM2C_BEST_TEAM_JS_PRE_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.PKM2C_BEST_TEAM_JS_PRE_INFO)));
-                Assert.Equal("[Dragons] 2", LineupView.Find(go, "team1_score").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("best_team_js_final_title", LineupView.Find(go, "big_title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("[Dragons] 2", PanelView.Find(go, "team1_score").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("best_team_js_final_title", PanelView.Find(go, "big_title").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.bt_js.model.PrepareInfo = null;
             }
         }
@@ -351,7 +351,7 @@ namespace Tests.Features
             try
             {
                 BT_js_score_panel panel;
-                go = LineupView.Show("bt_js_score_panel.json", out panel);
+                go = PanelView.Show("bt_js_score_panel.json", out panel);
                 var vs = new PKM2C_BEST_TEAM_JS_VS_INFO();
                 vs.top_n = 8; vs.round = 1; vs.start_time = 0; vs.end_time = 0;
                 vs.camp1 = new js_vs_camp_info { team_id = 5, total_fc = 0, members = new List<js_vs_member_info>() };
@@ -362,14 +362,14 @@ namespace Tests.Features
                 life.camp1_life = 3; life.camp2_life = 5;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKM2C_BEST_TEAM_JS_UPDATE,
                     Wired(PKM2C_BEST_TEAM_JS_UPDATE.GetPBMsgInfo(), life, OpCodes_S2C.PKM2C_BEST_TEAM_JS_UPDATE)));
-                Assert.True(LineupView.Find(go, "$score_r3").activeSelf);
-                Assert.False(LineupView.Find(go, "$score_r4").activeSelf);
-                Assert.True(LineupView.Find(go, "$score_5").activeSelf);
-                Assert.False(LineupView.Find(go, "$score_6").activeSelf);
+                Assert.True(PanelView.Find(go, "$score_r3").activeSelf);
+                Assert.False(PanelView.Find(go, "$score_r4").activeSelf);
+                Assert.True(PanelView.Find(go, "$score_5").activeSelf);
+                Assert.False(PanelView.Find(go, "$score_6").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.StartFightInfo = null;
                 model.FightLifeInfo = null;
             }
@@ -407,24 +407,24 @@ namespace Tests.Features
                 var panel = new BT_js_simple_result_panel();
                 panel.top_n = 4;
                 panel.is_stop = true;
-                go = LineupView.Show("bt_js_simple_result_panel.json", panel);
-                Assert.Equal(Lang.GetString("JJS_BEST_4"), LineupView.Find(go, "title").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.True(LineupView.Find(go, "btn_share").activeSelf);
-                Assert.False(LineupView.Find(go, "text_bottom").activeSelf);
+                go = PanelView.Show("bt_js_simple_result_panel.json", panel);
+                Assert.Equal(Lang.GetString("JJS_BEST_4"), PanelView.Find(go, "title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(PanelView.Find(go, "btn_share").activeSelf);
+                Assert.False(PanelView.Find(go, "text_bottom").activeSelf);
                 PluginMM.chat_sys.model.SetSendChatType(entity.ChatDefs.CHAT_TYPE_WORLD);
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.OpenFuncs();
-                LineupView.Click(go, "btn_d1");
+                PanelView.OpenFuncs();
+                PanelView.Click(go, "btn_d1");
                 Assert.Empty(sent);
-                LineupView.OpenFuncs(58);
-                LineupView.Click(go, "btn_d1");
+                PanelView.OpenFuncs(58);
+                PanelView.Click(go, "btn_d1");
                 Assert.Contains("C2B_CHAT", Assert.Single(sent));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.OpenFuncs();
-                LineupView.Hide(go);
+                PanelView.OpenFuncs();
+                PanelView.Hide(go);
                 PluginMM.bt_js.model.StopN = 0;
                 PluginMM.role.model.role = role;
                 PluginMM.scene.model.scene_base = scene_base;
@@ -455,16 +455,16 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKM2C_BEST_TEAM_JS_VS_INFO,
                     Wired(PKM2C_BEST_TEAM_JS_VS_INFO.GetPBMsgInfo(), vs, OpCodes_S2C.PKM2C_BEST_TEAM_JS_VS_INFO)));
                 BT_juesai_vs_info_panel panel;
-                go = LineupView.Show("bt_juesai_vs_info_panel.json", out panel);
-                Assert.Equal("1200", LineupView.Find(go, "atk1_").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("900", LineupView.Find(go, "atk2_").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("Alice", LineupView.Find(go, "p2_1").transform.Find("title").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.False(LineupView.Find(go, "p2_2").activeSelf);
-                Assert.False(LineupView.Find(go, "p1_1").activeSelf);
+                go = PanelView.Show("bt_juesai_vs_info_panel.json", out panel);
+                Assert.Equal("1200", PanelView.Find(go, "atk1_").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("900", PanelView.Find(go, "atk2_").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("Alice", PanelView.Find(go, "p2_1").transform.Find("title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(go, "p2_2").activeSelf);
+                Assert.False(PanelView.Find(go, "p1_1").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.StartFightInfo = null;
                 PluginMM.best_team.model.OnRestart();
             }
@@ -532,17 +532,17 @@ namespace Tests.Features
             try
             {
                 Dispatch(Season(now, now - 3600));
-                go = LineupView.Show("bestteamhelppanel.json", new BestTeamHelpPanel());
-                var text = LineupView.Find(go, "Text").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("bestteamhelppanel.json", new BestTeamHelpPanel());
+                var text = PanelView.Find(go, "Text").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("", text.text);
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
-                UnityEngine.EventSystems.ExecuteEvents.Execute(LineupView.Find(go, "title_describe"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+                UnityEngine.EventSystems.ExecuteEvents.Execute(PanelView.Find(go, "title_describe"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
                 Assert.NotEqual("", text.text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.OnRestart();
                 role_model.role = role;
             }
@@ -560,15 +560,15 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("bestteamhelppanel.json", new BestTeamHelpPanel());
+                go = PanelView.Show("bestteamhelppanel.json", new BestTeamHelpPanel());
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
-                UnityEngine.EventSystems.ExecuteEvents.Execute(LineupView.Find(go, "title_reward"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
-                Assert.True(LineupView.Find(go, "KingReward").GetComponent<UnityEngine.UI.List>().ItemCount > 0);
+                UnityEngine.EventSystems.ExecuteEvents.Execute(PanelView.Find(go, "title_reward"), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+                Assert.True(PanelView.Find(go, "KingReward").GetComponent<UnityEngine.UI.List>().ItemCount > 0);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     }

@@ -78,7 +78,7 @@ namespace Tests.Features
                     var msg = new M2C_BIANSHEN_GET_INFO();
                     msg.bianshen = new List<bianshen_suit> { Suit(1, 1, 2) };
                     msg.used_suit_id = 0;
-                    LineupView.Dispatch(M2C_BIANSHEN_GET_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_BIANSHEN_GET_INFO);
+                    PanelView.Dispatch(M2C_BIANSHEN_GET_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_BIANSHEN_GET_INFO);
                     Assert.True(model.suit_list.Find(x => x.suit_id == 1).active);
                     Assert.Equal(prof, model.suit_list.Find(x => x.suit_id == 1).base_info.prof);
                 }
@@ -129,17 +129,17 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_BIANSHEN_SUIT_USE.GetPBMsgInfo(), use, op)));
                 main_field.SetValue(PluginMM.mainRole, new UnityEngine.GameObject("main_role").AddComponent<ObjBehaviour>());
 
-                go = LineupView.Show("bianshen_skill_bar_root.json", new BianshenSkillBarLogic());
+                go = PanelView.Show("bianshen_skill_bar_root.json", new BianshenSkillBarLogic());
                 UnityEngine.Application.logMessageReceived += on_log;
                 PluginMM.mainRole.LockInput(true); // the role's fight itself is not part of the bar
-                LineupView.Click(go, "skill");
+                PanelView.Click(go, "skill");
                 Assert.Contains("sendskill 50101 bianshen skill 1", logs);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
                 PluginMM.mainRole.LockInput(false);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 UnityEngine.Object.Destroy(refined);
                 main_field.SetValue(PluginMM.mainRole, main_role);
                 PluginMM.role.model.role = role;

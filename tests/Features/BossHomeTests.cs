@@ -47,8 +47,8 @@ namespace Tests.Features
                 bob.caption_nick = "Bob";
                 bob.fc = 900;
                 simple.arr_team_simple.Add(bob);
-                LineupView.Dispatch(PKM2C_TIANMO_TEAM_SIMPLE_INFO.GetPBMsgInfo(), simple, OpCodes_S2C.PKM2C_TIANMO_TEAM_SIMPLE_INFO);
-                LineupView.Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(6, 3400, 5, 1200), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
+                PanelView.Dispatch(PKM2C_TIANMO_TEAM_SIMPLE_INFO.GetPBMsgInfo(), simple, OpCodes_S2C.PKM2C_TIANMO_TEAM_SIMPLE_INFO);
+                PanelView.Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(6, 3400, 5, 1200), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
 
                 Assert.Equal(1, updates);
                 Assert.Equal(2, model.HarmDict.Count);
@@ -92,11 +92,11 @@ namespace Tests.Features
             var control = PluginMM.bosshome;
             var model = control.model;
             control.EnterBehavior();
-            LineupView.Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
+            PanelView.Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
             control.LeaveBehavior();
             Assert.Null(model.Info);
 
-            LineupView.Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(6, 3400), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
+            PanelView.Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(6, 3400), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
 
             Assert.Empty(model.HarmDict);
         }
@@ -111,7 +111,7 @@ namespace Tests.Features
             control.EnterBehavior();
             try
             {
-                LineupView.Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), new PKM2C_TIANMO_TOPLIST(), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
+                PanelView.Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), new PKM2C_TIANMO_TOPLIST(), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
                 Assert.Empty(model.HarmDict);
             }
             finally
@@ -148,33 +148,33 @@ namespace Tests.Features
                 bob.caption_nick = "Bob";
                 bob.fc = 900;
                 simple.arr_team_simple = new List<TeamSimpleInfo> { bob };
-                LineupView.Dispatch(PKM2C_TIANMO_TEAM_SIMPLE_INFO.GetPBMsgInfo(), simple, OpCodes_S2C.PKM2C_TIANMO_TEAM_SIMPLE_INFO);
-                LineupView.Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(6, 3400, 5, 1200), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
+                PanelView.Dispatch(PKM2C_TIANMO_TEAM_SIMPLE_INFO.GetPBMsgInfo(), simple, OpCodes_S2C.PKM2C_TIANMO_TEAM_SIMPLE_INFO);
+                PanelView.Dispatch(PKM2C_TIANMO_TOPLIST.GetPBMsgInfo(), Toplist(6, 3400, 5, 1200), OpCodes_S2C.PKM2C_TIANMO_TOPLIST);
                 model.Info.cur_lay = 7;
                 var end = new PKM2C_TIANMO_END();
                 end.kill_boss_gcid = 0;
                 end.killer_nick = "";
-                LineupView.Dispatch(PKM2C_TIANMO_END.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_TIANMO_END);
+                PanelView.Dispatch(PKM2C_TIANMO_END.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_TIANMO_END);
                 Assert.Contains(shown, p => p is BossHomeResultPanel);
 
                 BossHomeResultPanel panel;
-                go = LineupView.Show("bosshomeresultpanel.json", out panel);
-                Assert.True(LineupView.Find(go, "Victory").activeSelf);
-                Assert.False(LineupView.Find(go, "Fail").activeSelf);
-                var list = LineupView.Find(go, "Rank_List").GetComponent<UnityEngine.UI.List>();
+                go = PanelView.Show("bosshomeresultpanel.json", out panel);
+                Assert.True(PanelView.Find(go, "Victory").activeSelf);
+                Assert.False(PanelView.Find(go, "Fail").activeSelf);
+                var list = PanelView.Find(go, "Rank_List").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(2, list.ItemCount);
                 Assert.Equal("Bob", list.GetItem(0).transform.Find("Nick/Nick").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal("2", go.transform.Find("Rank/My_Rank/Value").GetComponent<UnityEngine.UI.Text>().text);
 
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "Close_Button");
+                PanelView.Click(go, "Close_Button");
                 Assert.Contains(sent, x => x.Contains("C2M_SCENE_MOVE_SCENE_TO_LAST"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 control.LeaveBehavior();
                 PluginApp.network = network;
             }
@@ -206,23 +206,23 @@ namespace Tests.Features
             mygui2.MyPanel2.OnStartShowEvent += on_show;
             try
             {
-                LineupView.Dispatch(PackActive.PKB2C_ACTIVE_GET_INFO.GetPBMsgInfo(), list, OpCodes_S2C.PKB2C_ACTIVE_GET_INFO);
+                PanelView.Dispatch(PackActive.PKB2C_ACTIVE_GET_INFO.GetPBMsgInfo(), list, OpCodes_S2C.PKB2C_ACTIVE_GET_INFO);
                 BossHomeTopListPanel panel;
-                go = LineupView.Show("bosshometoplistpanel.json", out panel);
+                go = PanelView.Show("bosshometoplistpanel.json", out panel);
                 var timer = shown.Find(p => p is WanfaTimePanel);
                 Assert.NotNull(timer);
 
-                time_go = LineupView.Show("wanfatimepanel.json", timer);
+                time_go = PanelView.Show("wanfatimepanel.json", timer);
                 for (int i = 0; i < 3; i++)
                     UnityEngine.StandInLoop.Frame(0.02f);
-                var left = LineupView.Find(time_go, "time").GetComponent<UnityEngine.UI.Text>().text;
+                var left = PanelView.Find(time_go, "time").GetComponent<UnityEngine.UI.Text>().text;
                 Assert.Contains(left, new[] { TimeUtils.Format_Time_By_Seconds(600, false), TimeUtils.Format_Time_By_Seconds(599, false) });
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(time_go);
-                LineupView.Hide(go);
+                PanelView.Hide(time_go);
+                PanelView.Hide(go);
                 list.infos = new List<PackActive.active_info>(); // an empty active list: the team model keeps no game
                 OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_ACTIVE_GET_INFO, list);
                 control.LeaveBehavior();
@@ -257,11 +257,11 @@ namespace Tests.Features
             mygui2.MyPanel2.OnStartShowEvent += on_show;
             try
             {
-                LineupView.Dispatch(PackActive.PKB2C_ACTIVE_GET_INFO.GetPBMsgInfo(), list, OpCodes_S2C.PKB2C_ACTIVE_GET_INFO);
+                PanelView.Dispatch(PackActive.PKB2C_ACTIVE_GET_INFO.GetPBMsgInfo(), list, OpCodes_S2C.PKB2C_ACTIVE_GET_INFO);
                 PluginMM.bosshome_pre.EnterBehavior();
                 var count = (TimeCountDownPanel)shown.Find(p => p is TimeCountDownPanel);
-                go = LineupView.Show("timecountdownpanel.json", count);
-                var left = LineupView.Find(go, "time").GetComponent<UnityEngine.UI.Text>().text;
+                go = PanelView.Show("timecountdownpanel.json", count);
+                var left = PanelView.Find(go, "time").GetComponent<UnityEngine.UI.Text>().text;
                 Assert.Contains(left, new[] { TimeUtils.Format_Time_By_Seconds(600, false), TimeUtils.Format_Time_By_Seconds(599, false) });
             }
             finally

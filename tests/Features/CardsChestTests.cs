@@ -38,17 +38,17 @@ namespace Tests.Features
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
             try
             {
-                LineupView.Dispatch(M2C_CARDS_CHEST_OPEN.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CARDS_CHEST_OPEN); // no panel: dropped
+                PanelView.Dispatch(M2C_CARDS_CHEST_OPEN.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CARDS_CHEST_OPEN); // no panel: dropped
                 model.OnReceiveCardOpen += on_open;
                 model.OnReceiveCardClose += on_close;
-                LineupView.Dispatch(M2C_CARDS_CHEST_OPEN.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CARDS_CHEST_OPEN);
+                PanelView.Dispatch(M2C_CARDS_CHEST_OPEN.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CARDS_CHEST_OPEN);
                 Assert.Equal(2, got.order_by);
                 Assert.Equal(4, got.open_equip_id_index);
                 Assert.Equal(0, got.left_free_cnt);
                 var close = new M2C_CARDS_CHEST_CLOSE();
                 close.equip_id = 21060001;
                 close.ch_equip_id = 501;
-                LineupView.Dispatch(M2C_CARDS_CHEST_CLOSE.GetPBMsgInfo(), close, OpCodes_S2C.M2C_CARDS_CHEST_CLOSE);
+                PanelView.Dispatch(M2C_CARDS_CHEST_CLOSE.GetPBMsgInfo(), close, OpCodes_S2C.M2C_CARDS_CHEST_CLOSE);
                 Assert.Equal(1, closed);
 
                 UnityEngine.Application.logMessageReceived += on_log;

@@ -20,7 +20,7 @@ namespace Tests.Features
             global.status = status;
             global.first_nick = "";
             global.activity_charm_config_id = 1;
-            LineupView.Dispatch(B2C_CHARM_GLOBAL_INFO_PK.GetPBMsgInfo(), global, OpCodes_S2C.B2C_CHARM_GLOBAL_INFO_PK);
+            PanelView.Dispatch(B2C_CHARM_GLOBAL_INFO_PK.GetPBMsgInfo(), global, OpCodes_S2C.B2C_CHARM_GLOBAL_INFO_PK);
         }
 
         static CharmRank Rank(int rank, string nick, int charm)
@@ -72,7 +72,7 @@ namespace Tests.Features
                 info.voicekey = "";
                 info.voicechangetime = 0;
                 info.givenum = 0;
-                LineupView.Dispatch(PKB2C_CHARM_ROLE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKB2C_CHARM_ROLE_INFO);
+                PanelView.Dispatch(PKB2C_CHARM_ROLE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKB2C_CHARM_ROLE_INFO);
                 Assert.Equal(1, self_updates);
                 Assert.True(model.HasJoin());
                 Assert.Equal(520, model.my_info.charm_value);
@@ -81,7 +81,7 @@ namespace Tests.Features
                 var rank = new PKB2C_GET_CHARM_RANK();
                 rank.from = 1;
                 rank.ranks = new List<CharmRank> { Rank(1, "Rose", 999), Rank(2, "Lily", 520) };
-                LineupView.Dispatch(PKB2C_GET_CHARM_RANK.GetPBMsgInfo(), rank, OpCodes_S2C.PKB2C_GET_CHARM_RANK);
+                PanelView.Dispatch(PKB2C_GET_CHARM_RANK.GetPBMsgInfo(), rank, OpCodes_S2C.PKB2C_GET_CHARM_RANK);
                 Assert.NotNull(ranks);
                 Assert.Equal(1, ranks.from);
                 Assert.Equal(new[] { "Rose", "Lily" }, ranks.rank_list.ConvertAll(x => x.data.nick).ToArray());
@@ -116,11 +116,11 @@ namespace Tests.Features
                 join.status = 1;
                 join.voicekey = "v1";
                 join.voicechangetime = 5;
-                LineupView.Dispatch(PKB2C_JOIN_CHARM_ACTIVITY.GetPBMsgInfo(), join, OpCodes_S2C.PKB2C_JOIN_CHARM_ACTIVITY);
+                PanelView.Dispatch(PKB2C_JOIN_CHARM_ACTIVITY.GetPBMsgInfo(), join, OpCodes_S2C.PKB2C_JOIN_CHARM_ACTIVITY);
                 Assert.False(model.HasJoin());
                 Assert.Equal("", model.my_info.voicekey);
                 join.status = 0;
-                LineupView.Dispatch(PKB2C_JOIN_CHARM_ACTIVITY.GetPBMsgInfo(), join, OpCodes_S2C.PKB2C_JOIN_CHARM_ACTIVITY);
+                PanelView.Dispatch(PKB2C_JOIN_CHARM_ACTIVITY.GetPBMsgInfo(), join, OpCodes_S2C.PKB2C_JOIN_CHARM_ACTIVITY);
                 Assert.True(model.HasJoin());
                 Assert.Equal("v1", model.my_info.voicekey);
             }
@@ -169,17 +169,17 @@ namespace Tests.Features
             try
             {
                 SendGlobalInfo(entity.CharmDefs.CHARM_GLOBAL_STATUS_OPENING);
-                go = LineupView.Show("global_charmmainpanel.json", new Global_CharmMainPanel());
+                go = PanelView.Show("global_charmmainpanel.json", new Global_CharmMainPanel());
                 UnityEngine.StandInLoop.Frame(0.02f); // its tab group starts: the panel selects the tab
-                Assert.True(LineupView.Find(go, "to_meilibang").GetComponent<UnityEngine.UI.Toggle>().isOn);
-                Assert.True(LineupView.Find(go, "meilibang_logic").activeSelf);
-                Assert.False(LineupView.Find(go, "my_game_logic").activeSelf);
-                LineupView.Click(go, "sendflowers"); // no ranked role picked: no send-flowers panel
+                Assert.True(PanelView.Find(go, "to_meilibang").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(PanelView.Find(go, "meilibang_logic").activeSelf);
+                Assert.False(PanelView.Find(go, "my_game_logic").activeSelf);
+                PanelView.Click(go, "sendflowers"); // no ranked role picked: no send-flowers panel
                 Assert.Null(typeof(GlobalCharmControl).GetField("_send_flowers_panel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(PluginMM.global_charm));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.global_charm.model.global_info = null;
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
@@ -202,10 +202,10 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("global_charmmainpanel.json", new Global_CharmMainPanel());
+                go = PanelView.Show("global_charmmainpanel.json", new Global_CharmMainPanel());
                 UnityEngine.StandInLoop.Frame(0.02f);
-                Assert.True(LineupView.Find(go, "my_game_logic").activeSelf);
-                Assert.False(LineupView.Find(go, "charm").activeSelf);
+                Assert.True(PanelView.Find(go, "my_game_logic").activeSelf);
+                Assert.False(PanelView.Find(go, "charm").activeSelf);
                 var info = new PKB2C_CHARM_ROLE_INFO();
                 info.gcid = 78;
                 info.join_status = 2;
@@ -214,12 +214,12 @@ namespace Tests.Features
                 info.givenum = 0;
                 info.unique_key = "key78";
                 info.voicekey = "";
-                LineupView.Dispatch(PKB2C_CHARM_ROLE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKB2C_CHARM_ROLE_INFO);
-                Assert.True(LineupView.Find(go, "charm").activeSelf);
+                PanelView.Dispatch(PKB2C_CHARM_ROLE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKB2C_CHARM_ROLE_INFO);
+                Assert.True(PanelView.Find(go, "charm").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.global_charm.model.my_info = null;
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
@@ -266,7 +266,7 @@ namespace Tests.Features
             var empty = new UnityEngine.GameObject("empty");
             empty.transform.SetParent(go.transform, false);
             empty.SetActive(false);
-            LineupView.Bind(logic, go);
+            PanelView.Bind(logic, go);
             return go;
         }
 
@@ -289,12 +289,12 @@ namespace Tests.Features
                 records.from = 1;
                 records.total = 0;
                 records.records = new List<CharmRecord>();
-                LineupView.Dispatch(PKB2C_CHARM_FLOWER_RECORDS.GetPBMsgInfo(), records, OpCodes_S2C.PKB2C_CHARM_FLOWER_RECORDS);
-                Assert.True(LineupView.Find(sends, "empty").activeSelf);
-                Assert.False(LineupView.Find(news, "empty").activeSelf);
+                PanelView.Dispatch(PKB2C_CHARM_FLOWER_RECORDS.GetPBMsgInfo(), records, OpCodes_S2C.PKB2C_CHARM_FLOWER_RECORDS);
+                Assert.True(PanelView.Find(sends, "empty").activeSelf);
+                Assert.False(PanelView.Find(news, "empty").activeSelf);
                 records.type = 2;
-                LineupView.Dispatch(PKB2C_CHARM_FLOWER_RECORDS.GetPBMsgInfo(), records, OpCodes_S2C.PKB2C_CHARM_FLOWER_RECORDS);
-                Assert.True(LineupView.Find(news, "empty").activeSelf);
+                PanelView.Dispatch(PKB2C_CHARM_FLOWER_RECORDS.GetPBMsgInfo(), records, OpCodes_S2C.PKB2C_CHARM_FLOWER_RECORDS);
+                Assert.True(PanelView.Find(news, "empty").activeSelf);
             }
             finally
             {
@@ -340,10 +340,10 @@ namespace Tests.Features
                 var bundle = UnityEngine.AssetBundle.LoadFromMemory(zip.ToArray());
                 var go = UnityEngine.Object.Instantiate(bundle.LoadAsset<UnityEngine.GameObject>("main"));
                 bundle.Unload(false);
-                LineupView.Bind(tip(), go);
+                PanelView.Bind(tip(), go);
                 go.transform.SetParent(canvas.transform, false);
                 go.SetActive(true);
-                Assert.Equal(Lang.GetString("GLOBAL_DATING_NPC_ACTIVE_TXT2"), LineupView.Find(go, "TipText").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(Lang.GetString("GLOBAL_DATING_NPC_ACTIVE_TXT2"), PanelView.Find(go, "TipText").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
@@ -367,12 +367,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("global_charmsendflowerspanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("global_charmsendflowerspanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -389,12 +389,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("global_charmsendflowerspanel.json", panel);
-                Assert.Equal(3, LineupView.Find(go, "item_list").GetComponent<UnityEngine.UI.List>().ItemCount);
+                go = PanelView.Show("global_charmsendflowerspanel.json", panel);
+                Assert.Equal(3, PanelView.Find(go, "item_list").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 }

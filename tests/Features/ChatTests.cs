@@ -27,7 +27,7 @@ namespace Tests.Features
             // the server's blacklist as it sends it at login: world messages are checked against it
             var black = new PackFriend.B2C_FRIEND_BLACK_SEND_SIMPLE();
             black.friend_black_unique_key = new List<string> { "1000_1" };
-            LineupView.Dispatch(PackFriend.B2C_FRIEND_BLACK_SEND_SIMPLE.GetPBMsgInfo(), black, OpCodes_S2C.B2C_FRIEND_BLACK_SEND_SIMPLE);
+            PanelView.Dispatch(PackFriend.B2C_FRIEND_BLACK_SEND_SIMPLE.GetPBMsgInfo(), black, OpCodes_S2C.B2C_FRIEND_BLACK_SEND_SIMPLE);
         }
 
         static B2C_CHAT WorldMsg(string text, ulong gcid, string nick, string unique_key)
@@ -53,7 +53,7 @@ namespace Tests.Features
             PluginMM.chat_sys.model.onRcvChatMsgData += on_msg;
             try
             {
-                LineupView.Dispatch(B2C_CHAT.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_CHAT);
+                PanelView.Dispatch(B2C_CHAT.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_CHAT);
             }
             finally
             {
@@ -168,29 +168,29 @@ namespace Tests.Features
                 price.arr_equip_price[0].price_value = 10;
                 int opcode = (int)OpCodes_S2C.M2C_CH_EQUIP_GET_LANGUAGE_PRICE;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET_LANGUAGE_PRICE.GetPBMsgInfo(), price, opcode)));
-                go = LineupView.Show("chatsendpigeondlg.json", new ChatSendPigeonDlg());
+                go = PanelView.Show("chatsendpigeondlg.json", new ChatSendPigeonDlg());
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "btn_send_bule"); // empty
-                LineupView.Find(go, "InputField").GetComponent<UnityEngine.UI.InputField>().text = "hello";
-                LineupView.Click(go, "btn_send_bule"); // gold 0, price 10
+                PanelView.Click(go, "btn_send_bule"); // empty
+                PanelView.Find(go, "InputField").GetComponent<UnityEngine.UI.InputField>().text = "hello";
+                PanelView.Click(go, "btn_send_bule"); // gold 0, price 10
                 Assert.Empty(sent);
                 PluginMM.role.model.role.gold = 500;
                 model.m_bShowSendByGoldDlg = false;
-                LineupView.Click(go, "btn_send_bule");
+                PanelView.Click(go, "btn_send_bule");
                 Assert.Single(sent);
 
                 var gold_panel = new ChatSendPigeonByGold();
                 gold_panel.InitParam("hello");
-                gold_go = LineupView.Show("chatsendpigeonbygold.json", gold_panel);
-                LineupView.Click(gold_go, "BtnOK");
+                gold_go = PanelView.Show("chatsendpigeonbygold.json", gold_panel);
+                PanelView.Click(gold_go, "BtnOK");
                 Assert.Equal(2, sent.Count);
                 Assert.True(model.m_bShowSendByGoldDlg); // "do not ask again" not ticked
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
-                LineupView.Hide(gold_go);
+                PanelView.Hide(go);
+                PanelView.Hide(gold_go);
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
             }
@@ -217,8 +217,8 @@ namespace Tests.Features
                 bag.size_show = 60;
                 bag.items = new List<PackChItemPackage.ItemPackage>();
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, bag));
-                go = LineupView.Show("chatsendpigeondlg.json", new ChatSendPigeonDlg());
-                var prev = LineupView.Find(go, "m_prevButton");
+                go = PanelView.Show("chatsendpigeondlg.json", new ChatSendPigeonDlg());
+                var prev = PanelView.Find(go, "m_prevButton");
                 prev.SetActive(true);
                 var up = new PackChItemPackage.M2C_CHITEM_PACKAGE_UPDATE();
                 up.items = new List<PackChItemPackage.ItemPackage> { new PackChItemPackage.ItemPackage { order_by = 1, equip_id = 21010005, ch_equip_id = -1, stack_num = 4 } };
@@ -227,7 +227,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.packageControl.model.OnRestart();
             }
@@ -257,14 +257,14 @@ namespace Tests.Features
                 funcs.arr_open_func[0].condition = 1;
                 int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op)));
-                go = LineupView.Show("chatsendchannelchoosepanel.json", new ChatSendChannelChoosePanel());
+                go = PanelView.Show("chatsendchannelchoosepanel.json", new ChatSendChannelChoosePanel());
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "SCENE");
+                PanelView.Click(go, "SCENE");
                 Assert.Equal(entity.ChatDefs.CHAT_TYPE_SCENE, model.GetSendChatType());
                 Assert.True(model.SendChatMsg("hello", false, null));
                 Assert.Single(sent);
 
-                LineupView.Click(go, "GANG");
+                PanelView.Click(go, "GANG");
                 Assert.Equal(entity.ChatDefs.CHAT_TYPE_GANG, model.GetSendChatType());
                 role.gang_id = 0;
                 Assert.False(model.SendChatMsg("hello", false, null));
@@ -273,7 +273,7 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.SetSendChatType(entity.ChatDefs.CHAT_TYPE_WORLD);
                 role.level = level;
                 PluginApp.network = network;
@@ -287,7 +287,7 @@ namespace Tests.Features
         {
             Init();
             var sent = new List<string>();
-            var unwatch = LineupView.WatchSends("C2B_COMMON_GM", sent);
+            var unwatch = PanelView.WatchSends("C2B_COMMON_GM", sent);
             try
             {
                 Assert.False(PluginMM.chat_sys.model.SendChatMsg(":level 10", false, null));
@@ -313,19 +313,19 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("chatdisablechannelpanel.json", new ChatDisableChannelPanel());
+                go = PanelView.Show("chatdisablechannelpanel.json", new ChatDisableChannelPanel());
                 bool was;
                 model.m_selected_channels.TryGetValue(entity.ChatDefs.CHAT_TYPE_WORLD, out was);
-                LineupView.Click(go, "WORLD");
+                PanelView.Click(go, "WORLD");
                 Assert.Equal(!was, model.GetChatViewDisableChannels()[entity.ChatDefs.CHAT_TYPE_WORLD]);
                 Assert.Equal(!was, BaseApp.config.not_chat_world_show_world);
-                LineupView.Click(go, "WORLD");
+                PanelView.Click(go, "WORLD");
                 Assert.Equal(was, model.GetChatViewDisableChannels()[entity.ChatDefs.CHAT_TYPE_WORLD]);
                 Assert.Equal(was, BaseApp.config.not_chat_world_show_world);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 BaseApp.config = config;
             }
         }
@@ -345,21 +345,21 @@ namespace Tests.Features
             try
             {
                 model.m_selected_channels.Clear();
-                go = LineupView.Show("chatdisablechannelpanel.json", new ChatDisableChannelPanel());
+                go = PanelView.Show("chatdisablechannelpanel.json", new ChatDisableChannelPanel());
                 foreach (string name in new[] { "WORLD", "GANG" })
                 {
                     var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                     ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
-                    LineupView.Click(go, name); // the player's tap reaches the channel's button and its toggle
-                    LineupView.Find(go, name).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                    PanelView.Click(go, name); // the player's tap reaches the channel's button and its toggle
+                    PanelView.Find(go, name).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 }
                 Assert.True(model.m_selected_channels[entity.ChatDefs.CHAT_TYPE_WORLD]);
-                Assert.True(LineupView.Find(go, "WORLD").GetComponent<UnityEngine.UI.Toggle>().isOn);
-                Assert.True(LineupView.Find(go, "GANG").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(PanelView.Find(go, "WORLD").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(PanelView.Find(go, "GANG").GetComponent<UnityEngine.UI.Toggle>().isOn);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.m_selected_channels.Clear();
                 foreach (var kv in saved)
                     model.m_selected_channels[kv.Key] = kv.Value;
@@ -387,22 +387,22 @@ namespace Tests.Features
                 var panel = new ChatMainDlg();
                 typeof(mygui2.MyPanel2).GetField("_show", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, true); // as its Show
                 // its show stops at the empty-named role list, as in a run (the emotion list is found before it)
-                Assert.Throws<System.Reflection.TargetInvocationException>(() => LineupView.Show("chatmaindlg.json", panel));
+                Assert.Throws<System.Reflection.TargetInvocationException>(() => PanelView.Show("chatmaindlg.json", panel));
                 go = panel.gameObject;
-                var emotions = LineupView.Find(go, "emotions_list");
-                LineupView.Click(go, "btn_name_emotion");
+                var emotions = PanelView.Find(go, "emotions_list");
+                PanelView.Click(go, "btn_name_emotion");
                 Assert.True(emotions.activeSelf);
-                LineupView.Click(go, "btn_name_emotion_item1");
-                Assert.Equal("#1", LineupView.Find(go, "chat_txt").GetComponent<UnityEngine.UI.InputField>().text);
+                PanelView.Click(go, "btn_name_emotion_item1");
+                Assert.Equal("#1", PanelView.Find(go, "chat_txt").GetComponent<UnityEngine.UI.InputField>().text);
 
-                LineupView.Click(go, "btn_name_pigeon");
+                PanelView.Click(go, "btn_name_pigeon");
                 var pigeon = (ChatSendPigeonDlg)pigeon_field.GetValue(PluginMM.chat_sys);
                 Assert.True(pigeon != null && pigeon.IsShow);
             }
             finally
             {
                 pigeon_field.SetValue(PluginMM.chat_sys, pigeon_was);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 role.vip = vip;
                 PluginApp.network = network;
             }

@@ -54,11 +54,11 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var model = PluginMM.choicequs.model;
             model.info = null; // none yet: the page hides its content
-            var root = LineupView.Node(null, "choice_page");
-            var content = LineupView.Node(root, "contentGo");
+            var root = PanelView.Node(null, "choice_page");
+            var content = PanelView.Node(root, "contentGo");
             try
             {
-                LineupView.Bind(new ChoiceQuestionLogic(), root);
+                PanelView.Bind(new ChoiceQuestionLogic(), root);
                 Assert.False(content.activeSelf);
                 var msg = new B2C_CHOICE_QUESTION_INFO();
                 msg.question_id = 999; // no row: the page shows its content and logs the missing question

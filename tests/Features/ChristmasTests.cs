@@ -27,7 +27,7 @@ namespace Tests.Features
                 day.equips = new List<DayAwardInfo>();
                 msg.detail.Add(day);
             }
-            LineupView.Dispatch(M2C_CHRISTMAS_SIGN_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CHRISTMAS_SIGN_INFO);
+            PanelView.Dispatch(M2C_CHRISTMAS_SIGN_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CHRISTMAS_SIGN_INFO);
         }
 
         [Fact]
@@ -62,8 +62,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("chrismassignpanel.json", new ChrismasSignPanel("chrismassignpanel"));
-                var text = LineupView.Find(LineupView.Find(go, "GetBtn"), "Text").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("chrismassignpanel.json", new ChrismasSignPanel("chrismassignpanel"));
+                var text = PanelView.Find(PanelView.Find(go, "GetBtn"), "Text").GetComponent<UnityEngine.UI.Text>();
                 Dispatch(1, "", "", "", "", "", "");
                 Assert.Equal("JH_CHRISTMAS_BTN_GET", text.text);
                 Dispatch(1, "2026-12-10", "", "", "", "", "");
@@ -71,7 +71,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -102,17 +102,17 @@ namespace Tests.Features
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // the candy 21011559
-            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
-            var root = LineupView.Node(null, "candy_page");
-            var content = LineupView.Node(root, "Panel/Content");
+            PanelView.Ready(); // as BaseApp's start: bundles and the lists' item cache
+            var root = PanelView.Node(null, "candy_page");
+            var content = PanelView.Node(root, "Panel/Content");
             foreach (string text in new[] { "timeout/str", "tipbox/tiptext", "scorinfo/str", "awardbox/award", "awardbox/prize",
                 "title", "step", "prizestr", "itemiconinfo/count" })
-                LineupView.Node(content, text).AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(content, "ice").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(content, "itemiconinfo/itemicon").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(content, "scorinfo/prog").AddComponent<UnityEngine.UI.ClipSlider>();
-            LineupView.Node(content, "awardrandlist").AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(content, "awardboxlist").AddComponent<UnityEngine.UI.List>();
+                PanelView.Node(content, text).AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(content, "ice").AddComponent<UnityEngine.UI.RawImage>();
+            PanelView.Node(content, "itemiconinfo/itemicon").AddComponent<UnityEngine.UI.RawImage>();
+            PanelView.Node(content, "scorinfo/prog").AddComponent<UnityEngine.UI.ClipSlider>();
+            PanelView.Node(content, "awardrandlist").AddComponent<UnityEngine.UI.List>();
+            PanelView.Node(content, "awardboxlist").AddComponent<UnityEngine.UI.List>();
             PluginMM.opewine.model.snow_step = 0; // no info yet
             var page = new SnowPage();
             page.opetype = ChristmasSnowLogic.TANGGUO;
@@ -124,16 +124,16 @@ namespace Tests.Features
                 info.step_id = 2;
                 info.score_has = 150;
                 info.score_upgrade = 300;
-                LineupView.Dispatch(PackWine.B2C_MAKE_WINE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.B2C_MAKE_WINE_INFO);
-                Assert.Equal("150/300", LineupView.Find(content, "scorinfo").transform.Find("str").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.False(LineupView.Find(content, "tipbox").activeSelf);
+                PanelView.Dispatch(PackWine.B2C_MAKE_WINE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.B2C_MAKE_WINE_INFO);
+                Assert.Equal("150/300", PanelView.Find(content, "scorinfo").transform.Find("str").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(content, "tipbox").activeSelf);
                 var made = new PackWine.B2C_MAKE_WINE_MAKE();
                 var award = new DayAwardInfo();
                 award.equip_id = 21010101;
                 award.equip_num = 3;
                 made.equips = new List<DayAwardInfo> { award };
-                LineupView.Dispatch(PackWine.B2C_MAKE_WINE_MAKE.GetPBMsgInfo(), made, OpCodes_S2C.B2C_MAKE_WINE_MAKE);
-                Assert.True(LineupView.Find(content, "tipbox").activeSelf); // the make's tip, beside the reward panel
+                PanelView.Dispatch(PackWine.B2C_MAKE_WINE_MAKE.GetPBMsgInfo(), made, OpCodes_S2C.B2C_MAKE_WINE_MAKE);
+                Assert.True(PanelView.Find(content, "tipbox").activeSelf); // the make's tip, beside the reward panel
             }
             finally
             {
@@ -154,7 +154,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("christmasgiftpanel.json", new ChristmasGIftPanel());
+                go = PanelView.Show("christmasgiftpanel.json", new ChristmasGIftPanel());
                 var gift = new GiftExchangeBox();
                 gift.box_id = 3;
                 gift.open_date = "2026-12-10";
@@ -163,13 +163,13 @@ namespace Tests.Features
                 msg.gift_in_end_time = 0;
                 msg.gift_out_begin_time = 0;
                 msg.detail = new List<GiftExchangeBox> { gift };
-                LineupView.Dispatch(M2C_CHRISTMAS_GIFT_EXCHANGE_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CHRISTMAS_GIFT_EXCHANGE_INFO);
-                Assert.Equal(3, ((GiftExchangeBox)mygui_ext.GetData(LineupView.Find(go, "m_gift1"))).box_id);
+                PanelView.Dispatch(M2C_CHRISTMAS_GIFT_EXCHANGE_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CHRISTMAS_GIFT_EXCHANGE_INFO);
+                Assert.Equal(3, ((GiftExchangeBox)mygui_ext.GetData(PanelView.Find(go, "m_gift1"))).box_id);
             }
             finally
             {
                 PluginMM.christmas.model.giftlist = null;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -189,7 +189,7 @@ namespace Tests.Features
                 msg.equip_num = 3;
                 msg.nick = "Bob";
                 msg.content = "merry";
-                LineupView.Dispatch(M2C_CHRISTMAS_GIFT_EXCHANGE_OUT.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CHRISTMAS_GIFT_EXCHANGE_OUT);
+                PanelView.Dispatch(M2C_CHRISTMAS_GIFT_EXCHANGE_OUT.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CHRISTMAS_GIFT_EXCHANGE_OUT);
                 var panel = (CommonRewardPanel)shown.Find(p => p is CommonRewardPanel);
                 Assert.Contains("【merry】", panel.tip);
                 Assert.Contains("【Bob】", panel.tip);
@@ -225,15 +225,15 @@ namespace Tests.Features
                     msg.award_rank.Add(new SnowmanRankAwardInfo { rank_begin = i, rank_end = 0, equips = new List<DayAwardInfo>() });
                 var panel = new ChrismasSnowRewardPanel();
                 panel.opetype = ChristmasSnowLogic.SNOW; // as the snowman page hands its kind
-                go = LineupView.Show("chrismassnowrewardpanel.json", panel); // asks for the rewards
+                go = PanelView.Show("chrismassnowrewardpanel.json", panel); // asks for the rewards
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHRISTMAS_SNOWMAN_AWARD_INFO, msg)); // as decoded (its field names are hidden)
-                Assert.Equal(2, LineupView.Find(LineupView.Find(go, "onereward"), "scrollview").GetComponent<UnityEngine.UI.List>().ItemCount);
-                Assert.Equal(1, LineupView.Find(LineupView.Find(go, "sessionReward"), "scrollview").GetComponent<UnityEngine.UI.List>().ItemCount);
-                Assert.Equal(3, LineupView.Find(LineupView.Find(go, "rankReward"), "scrollview").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal(2, PanelView.Find(PanelView.Find(go, "onereward"), "scrollview").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal(1, PanelView.Find(PanelView.Find(go, "sessionReward"), "scrollview").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal(3, PanelView.Find(PanelView.Find(go, "rankReward"), "scrollview").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.christmas.model.snow_rewardinfo = null;
                 PluginApp.network = network;
             }

@@ -75,8 +75,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("coindozerpanel.json", new CoindozerPanel());
-                var text = LineupView.Find(LineupView.Find(go, "guazi"), "Text_bg").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("coindozerpanel.json", new CoindozerPanel());
+                var text = PanelView.Find(PanelView.Find(go, "guazi"), "Text_bg").GetComponent<UnityEngine.UI.Text>();
                 var info = new M2C_COIN_DOZER_GET_INFO();
                 info.coin_dozer = Dozer(2);
                 // the dozer's field names only hidden strings hold: its messages are handed on decoded
@@ -92,7 +92,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.role.model.role = role;
             }
         }
@@ -114,10 +114,10 @@ namespace Tests.Features
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var model = PluginMM.coindozer.model;
-            var root = LineupView.Node(null, "coindozer_activity");
-            LineupView.Node(root, "Root/Panel/Item/nf/nf/Item/Scroll View/Content").AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(root, "Root/Panel/Item/nf/Item/jsq").AddComponent<UnityEngine.UI.Text>();
-            var coins = LineupView.Node(root, "Item/jbzl/Text").AddComponent<UnityEngine.UI.Text>();
+            var root = PanelView.Node(null, "coindozer_activity");
+            PanelView.Node(root, "Root/Panel/Item/nf/nf/Item/Scroll View/Content").AddComponent<UnityEngine.UI.List>();
+            PanelView.Node(root, "Root/Panel/Item/nf/Item/jsq").AddComponent<UnityEngine.UI.Text>();
+            var coins = PanelView.Node(root, "Item/jbzl/Text").AddComponent<UnityEngine.UI.Text>();
             root.SetActive(false);
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character(); // the role's saved coin places are looked up by its id

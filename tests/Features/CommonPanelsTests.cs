@@ -26,16 +26,16 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("daojutipspanel.json", panel);
-                Assert.Equal("potion", LineupView.Find(go, "ItemTitleText").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("a stand-in potion", LineupView.Find(go, "desc").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.False(LineupView.Find(go, "tradeBtnParent").activeSelf); // not a trade good
-                Assert.False(LineupView.Find(go, "share_btn").activeSelf); // an item not in the bag is not shared
-                Assert.False(LineupView.Find(go, "btn1").activeSelf); // nor used
+                go = PanelView.Show("daojutipspanel.json", panel);
+                Assert.Equal("potion", PanelView.Find(go, "ItemTitleText").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("a stand-in potion", PanelView.Find(go, "desc").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(go, "tradeBtnParent").activeSelf); // not a trade good
+                Assert.False(PanelView.Find(go, "share_btn").activeSelf); // an item not in the bag is not shared
+                Assert.False(PanelView.Find(go, "btn1").activeSelf); // nor used
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -49,15 +49,15 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("commonhelppanel.json", panel);
-                Assert.Equal("text_help_info_title", LineupView.Find(go, "titlerichtext").GetComponent<UnityEngine.UI.Text>().text);
-                var info = LineupView.Find(go, "inforichtext").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("commonhelppanel.json", panel);
+                Assert.Equal("text_help_info_title", PanelView.Find(go, "titlerichtext").GetComponent<UnityEngine.UI.Text>().text);
+                var info = PanelView.Find(go, "inforichtext").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("fight_help", info.text);
                 Assert.Equal(UnityEngine.TextAnchor.UpperLeft, info.alignment);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -76,15 +76,15 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("behaviorwinpanel.json", panel);
-                Assert.Equal("Bob", LineupView.Find(go, "right_nick").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.True(LineupView.Find(go, "tabtable").activeSelf);
-                Assert.Equal(3, LineupView.Find(go, "list_item").GetComponent<UnityEngine.UI.List>().ItemCount);
-                Assert.False(LineupView.Find(go, "Button_ok").activeSelf);
+                go = PanelView.Show("behaviorwinpanel.json", panel);
+                Assert.Equal("Bob", PanelView.Find(go, "right_nick").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(PanelView.Find(go, "tabtable").activeSelf);
+                Assert.Equal(3, PanelView.Find(go, "list_item").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.False(PanelView.Find(go, "Button_ok").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -92,22 +92,22 @@ namespace Tests.Features
         public void SpriteTipsShowTheSpriteOfATappedBox()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             var panel = new SpriteTipsPanel(); // as SpriteTipsPanel.Show(-1 * id, id, 0) sets it up for a reward's box
             panel.now_equip_id = 30011001;
             panel.now_ch_equip_id = -30011001;
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("spritetipspanel.json", panel);
-                Assert.Equal("sprite 1", LineupView.Find(go, "title_up").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("a stand-in sprite", LineupView.Find(go, "Notes").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("equip.spirit_effect_tip", LineupView.Find(go, "Text_consume").GetComponent<UnityEngine.UI.Text>().text); // one main effect, none rolled yet
-                Assert.False(LineupView.Find(go, "share_btn").activeSelf); // not the role's own sprite
+                go = PanelView.Show("spritetipspanel.json", panel);
+                Assert.Equal("sprite 1", PanelView.Find(go, "title_up").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("a stand-in sprite", PanelView.Find(go, "Notes").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("equip.spirit_effect_tip", PanelView.Find(go, "Text_consume").GetComponent<UnityEngine.UI.Text>().text); // one main effect, none rolled yet
+                Assert.False(PanelView.Find(go, "share_btn").activeSelf); // not the role's own sprite
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -124,16 +124,16 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("commonnumberinputpanel.json", panel);
-                var input = LineupView.Find(go, "NumberInput").GetComponent<UnityEngine.UI.NumberInput>();
+                go = PanelView.Show("commonnumberinputpanel.json", panel);
+                var input = PanelView.Find(go, "NumberInput").GetComponent<UnityEngine.UI.NumberInput>();
                 input.Value = 900;
                 Assert.Equal(500, panel.GetValue());
-                LineupView.Click(go, "Button1");
+                PanelView.Click(go, "Button1");
                 Assert.Equal(500, sent);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -150,16 +150,16 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("commonnumberinputpanel.json", panel);
-                var field = LineupView.Find(go, "NumberInput").GetComponentInChildren<UnityEngine.UI.InputField>(true);
+                go = PanelView.Show("commonnumberinputpanel.json", panel);
+                var field = PanelView.Find(go, "NumberInput").GetComponentInChildren<UnityEngine.UI.InputField>(true);
                 field.text = "2"; // as the player types the count
                 field.onEndEdit.Invoke("2");
-                LineupView.Click(go, "Button1");
+                PanelView.Click(go, "Button1");
                 Assert.Equal(2, sent);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -177,15 +177,15 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("commonnumberinputpanel.json", panel);
-                LineupView.Click(go, "tenkey2");
+                go = PanelView.Show("commonnumberinputpanel.json", panel);
+                PanelView.Click(go, "tenkey2");
                 Assert.Equal(11, panel.GetValue());
                 Assert.Contains(11, counts);
-                Assert.Equal("price 11", LineupView.Find(go, "Description").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("price 11", PanelView.Find(go, "Description").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -208,20 +208,20 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("roleattribpanel.json", panel);
+                go = PanelView.Show("roleattribpanel.json", panel);
                 var values = new System.Collections.Generic.List<string>();
-                foreach (UnityEngine.Transform row in LineupView.Find(go, "go_content").transform)
+                foreach (UnityEngine.Transform row in PanelView.Find(go, "go_content").transform)
                     if (row.name == "style_one(Clone)")
-                        values.Add(LineupView.Find(row.gameObject, "value_name").GetComponent<UnityEngine.UI.Text>().text);
+                        values.Add(PanelView.Find(row.gameObject, "value_name").GetComponent<UnityEngine.UI.Text>().text);
                 // the five, the two harms, the harm percent it has (none for the reduce percent it lacks)
                 Assert.Equal(new[] { "120", "0", "0", "0", "0", "0", "0", "2.5%" }, values);
-                var yuanfen = LineupView.Find(go, "yuanfen_item 0");
-                Assert.Equal("fate 1", LineupView.Find(yuanfen, "title").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal(2, LineupView.Find(yuanfen, "bw_list").GetComponent<UnityEngine.UI.List>().ItemCount); // the pet and pet 1002
+                var yuanfen = PanelView.Find(go, "yuanfen_item 0");
+                Assert.Equal("fate 1", PanelView.Find(yuanfen, "title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(2, PanelView.Find(yuanfen, "bw_list").GetComponent<UnityEngine.UI.List>().ItemCount); // the pet and pet 1002
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -243,17 +243,17 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("behaviourleavepanel.json", panel);
-                Assert.Equal("tollgate 1-1", LineupView.Find(go, "txtbtn").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("leave?", LineupView.Find(go, "txtcontent").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("behaviourleavepanel.json", panel);
+                Assert.Equal("tollgate 1-1", PanelView.Find(go, "txtbtn").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("leave?", PanelView.Find(go, "txtcontent").GetComponent<UnityEngine.UI.Text>().text);
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "btnLeave");
+                PanelView.Click(go, "btnLeave");
                 Assert.Contains(sent, x => x.Contains("C2M_SCENE_MOVE_SCENE_TO_LAST"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -275,26 +275,26 @@ namespace Tests.Features
                 panel.EnhanceData.type = 1;
                 panel.EnhanceData.old_value = 5;
                 panel.EnhanceData.new_value = 10;
-                go = LineupView.Show("commonenhancepanel.json", panel);
-                Assert.Equal("reach 10", LineupView.Find(go, "OldName").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("all +5", LineupView.Find(go, "OldRich").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("all +10", LineupView.Find(go, "NewName").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("150", LineupView.Find(go, "NewFight").GetComponent<UnityEngine.UI.Text>().text);
-                LineupView.Hide(go);
+                go = PanelView.Show("commonenhancepanel.json", panel);
+                Assert.Equal("reach 10", PanelView.Find(go, "OldName").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("all +5", PanelView.Find(go, "OldRich").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("all +10", PanelView.Find(go, "NewName").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("150", PanelView.Find(go, "NewFight").GetComponent<UnityEngine.UI.Text>().text);
+                PanelView.Hide(go);
 
                 panel = new CommonEnhancePanel();
                 panel.EnhanceData = new PackChItemBar.M2C_CHITEM_BAR_FULL_REACH_NOTICE();
                 panel.EnhanceData.type = 1;
                 panel.EnhanceData.old_value = 0; // no level reached before
                 panel.EnhanceData.new_value = 5;
-                go = LineupView.Show("commonenhancepanel.json", panel);
-                Assert.False(LineupView.Find(go, "OldRich").activeSelf);
-                Assert.True(LineupView.Find(go, "NewRich").activeSelf);
-                Assert.Equal("100", LineupView.Find(go, "NewFight").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("commonenhancepanel.json", panel);
+                Assert.False(PanelView.Find(go, "OldRich").activeSelf);
+                Assert.True(PanelView.Find(go, "NewRich").activeSelf);
+                Assert.Equal("100", PanelView.Find(go, "NewFight").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -304,7 +304,7 @@ namespace Tests.Features
         public void SpriteTipsOfAnOwnSpriteShowItsEffectsWhenTheyArrive()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it: the tips ask for the sprite's details
@@ -314,8 +314,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("spritetipspanel.json", panel);
-                var effects = LineupView.Find(go, "Text_consume").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("spritetipspanel.json", panel);
+                var effects = PanelView.Find(go, "Text_consume").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("equip.spirit_effect_tip", effects.text); // not here yet
                 var ch = new PackChEquip.ChEquip();
                 ch.id = 9403;
@@ -328,11 +328,11 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
                     Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
                 Assert.NotEqual("equip.spirit_effect_tip", effects.text);
-                Assert.True(LineupView.Find(go, "share_btn").activeSelf); // the role's own sprite
+                Assert.True(PanelView.Find(go, "share_btn").activeSelf); // the role's own sprite
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.equipControl.model.ChEquipDic.Remove(9403);
                 PluginApp.network = network;
             }
@@ -344,7 +344,7 @@ namespace Tests.Features
         public void SpriteTipsOfAnotherRolesSpriteShowItsEffectsWhenTheyArrive()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it: the tips ask for the role's equipment
@@ -355,8 +355,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("spritetipspanel.json", panel);
-                var effects = LineupView.Find(go, "Text_consume").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("spritetipspanel.json", panel);
+                var effects = PanelView.Find(go, "Text_consume").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("equip.spirit_effect_tip", effects.text);
                 var ch = new PackChEquip.ChEquipSimple { id = 9406, equip_id = 30011001, spirit = new PackChEquip.SpiritEffect() };
                 ch.spirit.m = new PackChEquip.Effects();
@@ -368,7 +368,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -385,12 +385,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("daojutipspanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("daojutipspanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -400,19 +400,19 @@ namespace Tests.Features
         public void SpriteTipsCloseByTheirCloseButton()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             var panel = new SpriteTipsPanel();
             panel.now_equip_id = 30011001;
             panel.now_ch_equip_id = -30011001;
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("spritetipspanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("spritetipspanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -432,12 +432,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("roleattribpanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("roleattribpanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -463,9 +463,9 @@ namespace Tests.Features
                 var info = mygui2.UIChain.PanelList.Find(x => x.panel.GetType().Name == "QuitGamePanel");
                 Assert.NotNull(info);
                 quit = (mygui2.MyPanel2)info.panel;
-                Assert.True(LineupView.Find(info.go, "btn1").activeSelf); // quit
-                Assert.True(LineupView.Find(info.go, "btn3").activeSelf); // cancel
-                Assert.Same(quit, LineupView.ClickHides(info.go, "btn3"));
+                Assert.True(PanelView.Find(info.go, "btn1").activeSelf); // quit
+                Assert.True(PanelView.Find(info.go, "btn3").activeSelf); // cancel
+                Assert.Same(quit, PanelView.ClickHides(info.go, "btn3"));
                 quit = null;
             }
             finally

@@ -72,9 +72,9 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it: a bag change asks for the pet equip bars
             try
             {
-                root = LineupView.Show("dhhfruitpanel.json", new DHHFruitPanel(), true);
-                var list = LineupView.Find(root, "@ownfruits").GetComponent<UnityEngine.UI.List>();
-                var name = LineupView.Find(root, "fruit_name").GetComponent<UnityEngine.UI.Text>();
+                root = PanelView.Show("dhhfruitpanel.json", new DHHFruitPanel(), true);
+                var list = PanelView.Find(root, "@ownfruits").GetComponent<UnityEngine.UI.List>();
+                var name = PanelView.Find(root, "fruit_name").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal(0, list.ItemCount); // no fruit owned yet
                 Assert.Equal("fruit 1 LV.0 —— LV.1", name.text);
 
@@ -88,7 +88,7 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_GUOSHI_UP_LEVEL.GetPBMsgInfo(), msg, op)));
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("fruit 1 LV.1", name.text); // its top level
-                Assert.True(LineupView.Find(root, "max_level").activeSelf);
+                Assert.True(PanelView.Find(root, "max_level").activeSelf);
 
                 var second = new one_guoshi();
                 second.guoshi_type = 2;
@@ -99,7 +99,7 @@ namespace Tests.Features
                 op = (int)OpCodes_S2C.M2C_GUOSHI_INJECT;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_GUOSHI_INJECT.GetPBMsgInfo(), inject, op)));
                 Assert.Equal(2, list.ItemCount); // the injected kind now owned
-                var num = LineupView.Find(root, "num").GetComponent<UnityEngine.UI.Text>();
+                var num = PanelView.Find(root, "num").GetComponent<UnityEngine.UI.Text>();
                 num.text = ""; // a bag change redraws the inject item's count (its bag handler was never subscribed either)
                 var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
                 bag.size_show = 60; // the role's bag as it logs in, then a change in it
@@ -116,7 +116,7 @@ namespace Tests.Features
             {
                 if (root != null)
                     root.SetActive(false);
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 model.OnRestart();
                 foreach (int t in made)
                     PluginMM.packageControl.model.packageTypeDic.Remove(t);
@@ -141,22 +141,22 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("fruitskillpanel.json", new FruitSkillPanel());
-                var touch = LineupView.Find(go, "touch");
+                go = PanelView.Show("fruitskillpanel.json", new FruitSkillPanel());
+                var touch = PanelView.Find(go, "touch");
                 Func<UnityEngine.GameObject, string> num = x => x.transform.Find("fruit_num").GetComponent<UnityEngine.UI.Text>().text;
                 Assert.Equal("2", num(touch));
-                Assert.Equal("2", num(LineupView.Find(go, "skill_btn1")));
-                Assert.False(LineupView.Find(go, "skill_list").activeSelf);
-                LineupView.Click(go, "bg");
-                Assert.True(LineupView.Find(go, "skill_list").activeSelf);
+                Assert.Equal("2", num(PanelView.Find(go, "skill_btn1")));
+                Assert.False(PanelView.Find(go, "skill_list").activeSelf);
+                PanelView.Click(go, "bg");
+                Assert.True(PanelView.Find(go, "skill_list").activeSelf);
 
                 FruitSkillPanel.OnSkillUse(new entity.SkillBase { id = 70301, sort_id = 7 });
                 Assert.Equal("1", num(touch));
-                Assert.Equal("1", num(LineupView.Find(go, "skill_btn1")));
+                Assert.Equal("1", num(PanelView.Find(go, "skill_btn1")));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 UnityEngine.Object.Destroy(refined);
                 sel.Clear();
                 model.OnRestart();
@@ -170,18 +170,18 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             PluginMM.dhh_tollgate.model.sel_fruit_types.Clear();
             var refined = new UnityEngine.GameObject("UguiRefined(Clone)", typeof(UnityEngine.RectTransform));
-            var notice_go = LineupView.Notice();
+            var notice_go = PanelView.Notice();
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("fruitskillpanel.json", new FruitSkillPanel());
-                LineupView.Click(go, "touch");
-                Assert.Equal(Lang.GetString("FruitCard_018"), LineupView.Tip());
+                go = PanelView.Show("fruitskillpanel.json", new FruitSkillPanel());
+                PanelView.Click(go, "touch");
+                Assert.Equal(Lang.GetString("FruitCard_018"), PanelView.Tip());
             }
             finally
             {
-                LineupView.NoticeBack(notice_go);
-                LineupView.Hide(go);
+                PanelView.NoticeBack(notice_go);
+                PanelView.Hide(go);
                 UnityEngine.Object.Destroy(refined);
             }
         }

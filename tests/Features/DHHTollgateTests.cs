@@ -83,12 +83,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("dhhtollgatedropspanel.json", new DHHTollgateDropsPanel(), true);
-                Assert.Equal("Item/21010005", LineupView.Find(go, "equip_item_panel").GetComponent<UnityEngine.UI.List>().GetItem(0).name);
+                go = PanelView.Show("dhhtollgatedropspanel.json", new DHHTollgateDropsPanel(), true);
+                Assert.Equal("Item/21010005", PanelView.Find(go, "equip_item_panel").GetComponent<UnityEngine.UI.List>().GetItem(0).name);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.dhh_tollgate.model.ClearCurTollgateInfo();
             }
         }
@@ -117,10 +117,10 @@ namespace Tests.Features
             int saved_id = scene.scene_id;
             foreach (string t in new[] { "SceneBase", "SceneAoi", "MonsterBase" }) // the DHH tollgate 20043
                 DB.ParseAndInitCsvData(t, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", t + ".xml")));
-            var root = LineupView.Load("dhhtollgatepanel.json", true); // its view, not yet shown
-            var frame = LineupView.Find(root, PanelEvent.ID_FRAME_DHHTOLLGATE_CHAPTER);
-            var slot = LineupView.Find(root, PanelEvent.ID_FRAME_DHHTOLLGATE_CHAPTER_NAME + 1); // the view's tollgate slot
-            var times = LineupView.Find(root, PanelEvent.ID_TXT_DHHTOLLGATE_TIMES).GetComponent<UnityEngine.UI.Text>();
+            var root = PanelView.Load("dhhtollgatepanel.json", true); // its view, not yet shown
+            var frame = PanelView.Find(root, PanelEvent.ID_FRAME_DHHTOLLGATE_CHAPTER);
+            var slot = PanelView.Find(root, PanelEvent.ID_FRAME_DHHTOLLGATE_CHAPTER_NAME + 1); // the view's tollgate slot
+            var times = PanelView.Find(root, PanelEvent.ID_TXT_DHHTOLLGATE_TIMES).GetComponent<UnityEngine.UI.Text>();
             var panel = new TollgatePanel();
             try
             {

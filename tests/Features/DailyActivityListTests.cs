@@ -30,8 +30,8 @@ namespace Tests.Features
             {
                 role_model.role = new entity.Character(); // level 0, below the horse race's level 1
                 WanfaMainPanel panel;
-                go = LineupView.Show("wanfamainpanel.json", out panel);
-                var race = LineupView.Find(LineupView.Find(go, "item_116"), "btn").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("wanfamainpanel.json", out panel);
+                var race = PanelView.Find(PanelView.Find(go, "item_116"), "btn").GetComponent<UnityEngine.UI.Text>();
                 Assert.NotEqual("horse race", race.text);
 
                 role_model.role.level = 1;
@@ -43,7 +43,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 role_model.role = role;
                 gang_battle.battle_info = old_info;
                 PluginApp.network = network;
@@ -68,8 +68,8 @@ namespace Tests.Features
             {
                 role_model.role = new entity.Character();
                 WanfaMainPanel panel;
-                go = LineupView.Show("wanfamainpanel.json", out panel);
-                var row = LineupView.Find(go, "item_110");
+                go = PanelView.Show("wanfamainpanel.json", out panel);
+                var row = PanelView.Find(go, "item_110");
                 Assert.False(BaseApp.simpleEffect.HasEffect(row.transform));
 
                 uint now = (uint)TimeUtils.GetServerTimeSec();
@@ -77,11 +77,11 @@ namespace Tests.Features
                 msg.orders = new System.Collections.Generic.List<PackWedding.WeddingOrder> { new PackWedding.WeddingOrder { weding_id = 1, type = 1, order_status = 2, start_time = now - 60, end_time = now + 600, male_cid = 1, male_nick = "a", female_cid = 2, female_nick = "b", invite_card_status = 0 } };
                 int opcode = (int)OpCodes_S2C.B2C_WEDDING_GET_ORDERINFO;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackWedding.B2C_WEDDING_GET_ORDERINFO.GetPBMsgInfo(), msg, opcode)));
-                Assert.True(BaseApp.simpleEffect.HasEffect(LineupView.Find(go, "item_110").transform));
+                Assert.True(BaseApp.simpleEffect.HasEffect(PanelView.Find(go, "item_110").transform));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 role_model.role = role;
                 PluginMM.wedding.model.orderlist.Clear();
                 PluginApp.network = network;
@@ -107,20 +107,20 @@ namespace Tests.Features
             UnityEngine.GameObject root = null;
             try
             {
-                root = LineupView.Show("wanfablesspanel.json", panel);
-                Assert.Equal("fuzhan bless", LineupView.Find(root, "Title").GetComponent<UnityEngine.UI.Text>().text);
-                var btn = LineupView.Find(root, "Task_Btn");
+                root = PanelView.Show("wanfablesspanel.json", panel);
+                Assert.Equal("fuzhan bless", PanelView.Find(root, "Title").GetComponent<UnityEngine.UI.Text>().text);
+                var btn = PanelView.Find(root, "Task_Btn");
                 Assert.True(btn.activeSelf);
                 var b = new PackActive.bless { id = WanFaBlessDef.Fuzhan, free = 1, expire = int.MaxValue };
                 var msg = new PackActive.M2C_ACTIVE_BLESS_BLESS { data = new PackActive.M2C_ACTIVE_BLESS_GET { blesses = new System.Collections.Generic.List<PackActive.bless> { b } } };
                 // handed on as decoded: the message's field names are hidden strings, the codec cannot encode them
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_ACTIVE_BLESS_BLESS, msg));
                 Assert.False(btn.activeSelf);
-                Assert.True(LineupView.Find(LineupView.Find(root, "NotOpen"), "BuffIcon").activeSelf);
+                Assert.True(PanelView.Find(PanelView.Find(root, "NotOpen"), "BuffIcon").activeSelf);
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 PluginMM.wanfa.model.blessList = null;
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;

@@ -52,30 +52,30 @@ namespace Tests.Features
             int op = (int)OpCodes_S2C.M2C_DAILY_TASK_GET_INFO;
             Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_DAILY_TASK_GET_INFO.GetPBMsgInfo(), info, op)));
             DailyTaskPanel panel;
-            var go = LineupView.Show("dailytaskpanel.json", out panel);
+            var go = PanelView.Show("dailytaskpanel.json", out panel);
             try
             {
-                Assert.Equal("50/150", LineupView.Find(go, "Text_taskschedule").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("50/150", PanelView.Find(go, "Text_taskschedule").GetComponent<UnityEngine.UI.Text>().text);
                 // the score marks sit along the bar by score over the top level's score (level 4, as the schedule text)
-                var bar = LineupView.Find(go, "Slider").GetComponent<UnityEngine.RectTransform>().rect.width;
-                Assert.Equal(bar, ((UnityEngine.RectTransform)LineupView.Find(go, "Image_mark4").transform).anchoredPosition.x);
-                var doing = LineupView.Find(go, "dailytask_0");
-                Assert.Equal("pass the tollgates(1/3)", LineupView.Find(doing, "Text_Progress").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.True(LineupView.Find(doing, "Image_right").activeSelf); // not done: its goto button
-                Assert.False(LineupView.Find(doing, "Image_bottom").activeSelf);
+                var bar = PanelView.Find(go, "Slider").GetComponent<UnityEngine.RectTransform>().rect.width;
+                Assert.Equal(bar, ((UnityEngine.RectTransform)PanelView.Find(go, "Image_mark4").transform).anchoredPosition.x);
+                var doing = PanelView.Find(go, "dailytask_0");
+                Assert.Equal("pass the tollgates(1/3)", PanelView.Find(doing, "Text_Progress").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(PanelView.Find(doing, "Image_right").activeSelf); // not done: its goto button
+                Assert.False(PanelView.Find(doing, "Image_bottom").activeSelf);
 
-                LineupView.Click(go, "dailytask_1"); // a covered task: asks to open it
+                PanelView.Click(go, "dailytask_1"); // a covered task: asks to open it
                 Assert.Contains(sent, x => x.Contains("C2M_DAILY_TASK_OPEN"));
-                var done = LineupView.Find(go, "dailytask_1");
-                var gain = LineupView.Find(done, "Image_bottom");
+                var done = PanelView.Find(go, "dailytask_1");
+                var gain = PanelView.Find(done, "Image_bottom");
                 Assert.True(gain.activeSelf); // need count 0: done, its reward button
-                LineupView.Click(done, "Image_bottom");
+                PanelView.Click(done, "Image_bottom");
                 Assert.Contains(sent, x => x.Contains("C2M_DAILY_TASK_REWARD"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.dailytask.model.TaskList.Clear();
             }
@@ -96,11 +96,11 @@ namespace Tests.Features
             open.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { f };
             int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
             Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), open, op)));
-            var view = LineupView.Show("leftsidebar.json", new mainui.BottomBarLogic()); // the bar's host
-            var go = LineupView.Find(view, "daily_task_bar_logic");
+            var view = PanelView.Show("leftsidebar.json", new mainui.BottomBarLogic()); // the bar's host
+            var go = PanelView.Find(view, "daily_task_bar_logic");
             try
             {
-                LineupView.Bind(new DailyTaskBarLogic(), go);
+                PanelView.Bind(new DailyTaskBarLogic(), go);
                 Assert.Equal(1, go.GetComponent<UnityEngine.UI.List>().ItemCount);
                 var info = new M2C_DAILY_TASK_GET_INFO();
                 info.next_refresh_time = 0;
@@ -117,7 +117,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(view);
+                PanelView.Hide(view);
                 PluginMM.role.model.role = role;
                 PluginMM.func_open.model.OnRestart();
                 PluginMM.dailytask.model.done_flag = false;
@@ -135,10 +135,10 @@ namespace Tests.Features
             var bar = new mainui.MenuBar_Bottom();
             PluginMM.mainui.bottom_menu = bar; // as MainUIControl takes it from the main panel
             model.sort_type = 0;
-            var go = LineupView.Show("menu_bottom_bar_root.json", bar);
+            var go = PanelView.Show("menu_bottom_bar_root.json", bar);
             try
             {
-                var text = LineupView.Find(go, "text_lueduo").GetComponent<UnityEngine.UI.Text>();
+                var text = PanelView.Find(go, "text_lueduo").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal(Lang.GetString(mainui.UIName2Id.label_lueduo), text.text);
                 var info = new M2C_DAILY_TASK_GET_INFO();
                 info.next_refresh_time = 0;
@@ -155,7 +155,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.mainui.bottom_menu = saved;
                 model.sort_type = 0;
             }
@@ -208,20 +208,20 @@ namespace Tests.Features
             model.sort_type = 2;
             model.maoxian_info = new damaoxianInfo { pos = 0, shaizi_type = 1, times = 1, reward_rate = 1, events = new List<damaoxianEvent>() };
             model.TaskList.Add(new entity.ChDailyTaskInfo { id = 149, count = 0, is_opened = true, equip_id = 21010101, equip_num = 1 });
-            var notice_go = LineupView.Notice();
+            var notice_go = PanelView.Notice();
             DailyTaskDMXPanel panel;
-            var go = LineupView.Show("dailytaskdmxpanel.json", out panel);
+            var go = PanelView.Show("dailytaskdmxpanel.json", out panel);
             try
             {
-                var row = LineupView.Find(LineupView.Find(go, "tasklist"), "item 0");
-                Assert.True(LineupView.Find(row, "Image_right").activeSelf); // not done: its go button
-                LineupView.Click(row, "Image_right");
-                Assert.Equal(Lang.GetString("UI_DAILYTASK_GOTO_TIPS"), LineupView.Tip());
+                var row = PanelView.Find(PanelView.Find(go, "tasklist"), "item 0");
+                Assert.True(PanelView.Find(row, "Image_right").activeSelf); // not done: its go button
+                PanelView.Click(row, "Image_right");
+                Assert.Equal(Lang.GetString("UI_DAILYTASK_GOTO_TIPS"), PanelView.Tip());
             }
             finally
             {
-                LineupView.Hide(go);
-                LineupView.NoticeBack(notice_go);
+                PanelView.Hide(go);
+                PanelView.NoticeBack(notice_go);
                 model.TaskList.Clear();
                 model.maoxian_info = null;
                 model.sort_type = 0;

@@ -31,7 +31,7 @@ namespace Tests.Features
             msg.next_open_time = 0;
             msg.is_first = true; // the first notice of the day opens no panel
             msg.gift_info = new List<DirectionalGiftInfo>(gifts);
-            LineupView.Dispatch(B2C_DIRECTIONAL_GIFT_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_DIRECTIONAL_GIFT_INFO);
+            PanelView.Dispatch(B2C_DIRECTIONAL_GIFT_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_DIRECTIONAL_GIFT_INFO);
         }
 
         [Fact]
@@ -95,7 +95,7 @@ namespace Tests.Features
             DB.DirectionalGiftList.Clear();
             DB.DirectionalGiftMap.Clear();
             DB.ParseAndInitCsvData("DirectionalGift", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "DirectionalGift.xml")));
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
         }
 
         // the panel built from its view lists the two gifts; a bought gift's button asks for its award, an unbought
@@ -118,22 +118,22 @@ namespace Tests.Features
             try
             {
                 Dispatch(now + 3600, Gift(1, null, null), Gift(2, now - 60, null));
-                go = LineupView.Show("directionalgiftpanel.json", new DirectionalGiftPanel());
-                var first = LineupView.Find(go, "DirectGift_1");
-                var second = LineupView.Find(go, "DirectGift_2");
-                Assert.Equal("gift 2", LineupView.Find(second, "Title").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal(2, LineupView.Find(first, "IconList").GetComponent<UnityEngine.UI.List>().ItemCount);
-                Assert.EndsWith("$6", LineupView.Find(LineupView.Find(first, "_btn_getvc"), "Text").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("directionalgiftpanel.json", new DirectionalGiftPanel());
+                var first = PanelView.Find(go, "DirectGift_1");
+                var second = PanelView.Find(go, "DirectGift_2");
+                Assert.Equal("gift 2", PanelView.Find(second, "Title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(2, PanelView.Find(first, "IconList").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.EndsWith("$6", PanelView.Find(PanelView.Find(first, "_btn_getvc"), "Text").GetComponent<UnityEngine.UI.Text>().text);
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(first, "_btn_getvc");
+                PanelView.Click(first, "_btn_getvc");
                 Assert.DoesNotContain(sent, x => x.Contains("C2B_DIRECTIONAL_GIFT_AWARD"));
-                LineupView.Click(second, "_btn_getvc");
+                PanelView.Click(second, "_btn_getvc");
                 Assert.Contains(sent, x => x.Contains("C2B_DIRECTIONAL_GIFT_AWARD"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.mainui.top_menu2.SetLogicOpen(TopMenuType2.jxlb, false);
                 PluginMM.direct_gift.model.GiftInfo = null;
                 PluginApp.network = network;
@@ -158,18 +158,18 @@ namespace Tests.Features
             try
             {
                 Dispatch(now + 3600, Gift(1, now - 100, now - 50), Gift(2, now - 100, null));
-                go = LineupView.Show("directionalgiftpanel.json", new DirectionalGiftPanel());
-                var btn = LineupView.Find(LineupView.Find(go, "DirectGift_1"), "_btn_getvc");
+                go = PanelView.Show("directionalgiftpanel.json", new DirectionalGiftPanel());
+                var btn = PanelView.Find(PanelView.Find(go, "DirectGift_1"), "_btn_getvc");
                 Assert.False(btn.GetComponent<UnityEngine.UI.Button>().interactable);
-                Assert.Equal("DirectionalGiftPanel_1", LineupView.Find(btn, "Text").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("DirectionalGiftPanel_1", PanelView.Find(btn, "Text").GetComponent<UnityEngine.UI.Text>().text);
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(LineupView.Find(go, "DirectGift_1"), "_btn_getvc");
+                PanelView.Click(PanelView.Find(go, "DirectGift_1"), "_btn_getvc");
                 Assert.DoesNotContain(sent, x => x.Contains("C2B_DIRECTIONAL_GIFT_AWARD"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.mainui.top_menu2.SetLogicOpen(TopMenuType2.jxlb, false);
                 PluginMM.direct_gift.model.GiftInfo = null;
                 PluginApp.network = network;
@@ -191,7 +191,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("top_menu_bar_root.json", menu);
+                go = PanelView.Show("top_menu_bar_root.json", menu);
                 PluginMM.mainui.top_menu2 = menu;
                 Dispatch(now - 10, Gift(1, null, null), Gift(2, now - 60, null));
                 Assert.True(menu.IsLogicOpen(TopMenuType2.jxlb));
@@ -202,7 +202,7 @@ namespace Tests.Features
             finally
             {
                 PluginMM.mainui.top_menu2 = game_menu;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.direct_gift.model.GiftInfo = null;
             }
         }

@@ -62,10 +62,10 @@ namespace Tests.Features
 
                 // a refused skill comprehension (is_error) keeps the dragon; a granted one takes the answer's dragon
                 var lingwu = new M2C_CH_DRAGON_SKILL_LINWU { is_error = true, ch_dragon = Dragon(1, 4, 1) };
-                LineupView.Dispatch(M2C_CH_DRAGON_SKILL_LINWU.GetPBMsgInfo(), lingwu, OpCodes_S2C.M2C_CH_DRAGON_SKILL_LINWU);
+                PanelView.Dispatch(M2C_CH_DRAGON_SKILL_LINWU.GetPBMsgInfo(), lingwu, OpCodes_S2C.M2C_CH_DRAGON_SKILL_LINWU);
                 Assert.Equal(3, model.GetChDragon(1).level);
                 lingwu.is_error = false;
-                LineupView.Dispatch(M2C_CH_DRAGON_SKILL_LINWU.GetPBMsgInfo(), lingwu, OpCodes_S2C.M2C_CH_DRAGON_SKILL_LINWU);
+                PanelView.Dispatch(M2C_CH_DRAGON_SKILL_LINWU.GetPBMsgInfo(), lingwu, OpCodes_S2C.M2C_CH_DRAGON_SKILL_LINWU);
                 Assert.Equal(4, model.GetChDragon(1).level);
             }
             finally
@@ -94,19 +94,19 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.level = 1; // the open functions' level condition
-            LineupView.OpenFuncs(159, 293);
+            PanelView.OpenFuncs(159, 293);
             try
             {
                 var info = new M2C_CH_DRAGON_GET_INFO();
                 info.ch_dragons = new List<ChDragon> { Dragon(1, 3, 0) };
-                LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
+                PanelView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
                 Assert.Equal(1, updates);
                 Assert.Equal(84, PluginMM.equipBarControl.model.GetDragonItemBar(1, 4).order_by);
             }
             finally
             {
                 model.EventDragonUpdate -= on_update;
-                LineupView.OpenFuncs();
+                PanelView.OpenFuncs();
                 PluginMM.role.model.role = role;
             }
         }
@@ -132,21 +132,21 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.level = 1; // the open functions' level condition
-            LineupView.OpenFuncs(159);
+            PanelView.OpenFuncs(159);
             try
             {
                 var dragon = Dragon(1, 3, 0);
                 for (int id = 1; id <= 4; id++)
                     dragon.skills.Add(new dragon_skill { id = id, level = 1, locked = id == 1 ? 1 : 0 });
                 var lock_answer = new M2C_CH_DRAGON_SKILL_LOCK { ch_dragon = dragon };
-                LineupView.Dispatch(M2C_CH_DRAGON_SKILL_LOCK.GetPBMsgInfo(), lock_answer, OpCodes_S2C.M2C_CH_DRAGON_SKILL_LOCK);
+                PanelView.Dispatch(M2C_CH_DRAGON_SKILL_LOCK.GetPBMsgInfo(), lock_answer, OpCodes_S2C.M2C_CH_DRAGON_SKILL_LOCK);
                 Assert.Equal(1, updates);
                 Assert.Equal(4, model.GetChDragon(1).skills.Count);
             }
             finally
             {
                 model.EventDragonUpdate -= on_update;
-                LineupView.OpenFuncs();
+                PanelView.OpenFuncs();
                 PluginMM.role.model.role = role;
             }
         }
@@ -171,25 +171,25 @@ namespace Tests.Features
             info.ch_dragons = new List<ChDragon>(); // no dragon yet
             Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, op)));
             DragonMainPanel panel;
-            var go = LineupView.Show("dragonmainpanel.json", out panel);
+            var go = PanelView.Show("dragonmainpanel.json", out panel);
             try
             {
                 Assert.Contains(sent, x => x.Contains("C2M_CH_DRAGON_GET_INFO"));
-                Assert.False(LineupView.Find(go, "TogDragonManage").activeSelf);
+                Assert.False(PanelView.Find(go, "TogDragonManage").activeSelf);
                 info.ch_dragons = new List<ChDragon> { Dragon(1, 3, 0) };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, op)));
-                Assert.True(LineupView.Find(go, "TogDragonManage").activeSelf);
+                Assert.True(PanelView.Find(go, "TogDragonManage").activeSelf);
 
-                LineupView.Find(go, "TogDragonStar").SetActive(true); // as with the cross market function open
-                var star = LineupView.Find(go, "tag_b_dragon_star").GetComponent<UnityEngine.UI.Toggle>();
+                PanelView.Find(go, "TogDragonStar").SetActive(true); // as with the cross market function open
+                var star = PanelView.Find(go, "tag_b_dragon_star").GetComponent<UnityEngine.UI.Toggle>();
                 star.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
                 Assert.False(star.isOn); // no dragon at level 10: the change is refused
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close")); // MyPanel2's default close: the panel has none of its own
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close")); // MyPanel2's default close: the panel has none of its own
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -201,11 +201,11 @@ namespace Tests.Features
         {
             var none = new M2C_CH_DRAGON_GET_INFO();
             none.ch_dragons = new List<ChDragon>(); // no dragon yet
-            LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), none, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
+            PanelView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), none, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
             var panel = new DragonMainEquipPanel();
             panel.selectBar = PluginMM.equipBarControl.model.GetDragonItemBar(1, 1); // as the equip tips' shenji button opens it
-            var root = LineupView.Show("dragonmainequippanel.json", panel);
-            var jinglian = LineupView.Find(root, "jinglian").GetComponent<UnityEngine.UI.Toggle>();
+            var root = PanelView.Show("dragonmainequippanel.json", panel);
+            var jinglian = PanelView.Find(root, "jinglian").GetComponent<UnityEngine.UI.Toggle>();
             jinglian.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
             return root;
         }
@@ -214,15 +214,15 @@ namespace Tests.Features
         public void EquipPanelPagesDrawTheShownDragon()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
+            PanelView.Ready();
             var bases = new List<entity.DragonBase>(DB.DragonBaseList);
             DB.DragonBaseList.Clear();
             var root = EquipPanel();
             try
             {
                 string locked = Lang.GetString("equip_bar_equiplocking");
-                Assert.Equal(locked, LineupView.Find(root, "err").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal(Lang.GetString("575"), LineupView.Find(root, "ErrText").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(locked, PanelView.Find(root, "err").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(Lang.GetString("575"), PanelView.Find(root, "ErrText").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
@@ -238,7 +238,7 @@ namespace Tests.Features
         public void EquipJinglianPageRedrawsOnTheJinglianAnswer()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
+            PanelView.Ready();
             var bases = new List<entity.DragonBase>(DB.DragonBaseList);
             DB.DragonBaseList.Clear();
             var root = EquipPanel();
@@ -246,8 +246,8 @@ namespace Tests.Features
             try
             {
                 info.ch_dragons = new List<ChDragon> { Dragon(1, 3, 0) }; // the dragon comes: the page has not heard it
-                LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
-                var err = LineupView.Find(root, "err").GetComponent<UnityEngine.UI.Text>();
+                PanelView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
+                var err = PanelView.Find(root, "err").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal(Lang.GetString("equip_bar_equiplocking"), err.text);
                 var answer = new PackChItemBar.M2C_CHITEM_BAR_JINGLIAN();
                 answer.order_by = 81;
@@ -257,7 +257,7 @@ namespace Tests.Features
             finally
             {
                 info.ch_dragons = new List<ChDragon>();
-                LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
+                PanelView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
                 root.SetActive(false);
                 UnityEngine.Object.DestroyImmediate(root);
                 DB.DragonBaseList.AddRange(bases);
@@ -271,7 +271,7 @@ namespace Tests.Features
         public void EquipPagesRedrawOnTheStrongUpdate()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
+            PanelView.Ready();
             var bases = new List<entity.DragonBase>(DB.DragonBaseList);
             DB.DragonBaseList.Clear();
             var root = EquipPanel();
@@ -282,9 +282,9 @@ namespace Tests.Features
             try
             {
                 info.ch_dragons = new List<ChDragon> { Dragon(1, 3, 0) };
-                LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
-                var err = LineupView.Find(root, "ErrText").GetComponent<UnityEngine.UI.Text>();
-                var jl_err = LineupView.Find(root, "err").GetComponent<UnityEngine.UI.Text>();
+                PanelView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
+                var err = PanelView.Find(root, "ErrText").GetComponent<UnityEngine.UI.Text>();
+                var jl_err = PanelView.Find(root, "err").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal(Lang.GetString("575"), err.text);
                 Assert.Equal(Lang.GetString("equip_bar_equiplocking"), jl_err.text);
                 var strong = new PackChItemBar.M2C_CHITEM_BAR_STRONG_UPDATE();
@@ -297,7 +297,7 @@ namespace Tests.Features
             {
                 if (had) strongs[81] = old; else strongs.Remove(81);
                 info.ch_dragons = new List<ChDragon>();
-                LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
+                PanelView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
                 root.SetActive(false);
                 UnityEngine.Object.DestroyImmediate(root);
                 DB.DragonBaseList.AddRange(bases);
@@ -310,11 +310,11 @@ namespace Tests.Features
         public void EquipUpgradeLevelRisePlaysTheEffect()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
+            PanelView.Ready();
             var ui = PluginMM.mainui;
             var saved = ui.prop_change_panel;
             ui.prop_change_panel = new mainui.PropChangePanel();
-            var effects = LineupView.Show("propchangepanel.json", ui.prop_change_panel);
+            var effects = PanelView.Show("propchangepanel.json", ui.prop_change_panel);
             var bases = new List<entity.DragonBase>(DB.DragonBaseList);
             DB.DragonBaseList.Clear();
             var root = EquipPanel();
@@ -336,7 +336,7 @@ namespace Tests.Features
                 BaseApp.simpleEffect.ClearEffect(effects.transform);
                 root.SetActive(false);
                 UnityEngine.Object.DestroyImmediate(root);
-                LineupView.Hide(effects);
+                PanelView.Hide(effects);
                 ui.prop_change_panel = saved;
                 DB.DragonBaseList.AddRange(bases);
             }
@@ -349,8 +349,8 @@ namespace Tests.Features
         public void EquipPagesShowThePickedBar()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
-            LineupView.LoadEquipment();
+            PanelView.Ready();
+            PanelView.LoadEquipment();
             var bases = new List<entity.DragonBase>(DB.DragonBaseList);
             DB.DragonBaseList.Clear();
             var model = PluginMM.equipBarControl.model;
@@ -367,20 +367,20 @@ namespace Tests.Features
             try
             {
                 info.ch_dragons = new List<ChDragon> { Dragon(1, 3, 0) };
-                LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
+                PanelView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
-                var err = LineupView.Find(root, "err").GetComponent<UnityEngine.UI.Text>();
-                LineupView.Find(LineupView.Find(root, "itembar"), "item2").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                var err = PanelView.Find(root, "err").GetComponent<UnityEngine.UI.Text>();
+                PanelView.Find(PanelView.Find(root, "itembar"), "item2").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 Assert.Equal(Lang.GetString("equip_bar_hequip"), err.text); // the second bar's equip is below the refine's quality (the first: empty)
-                var upgrade_err = LineupView.Find(root, "ErrText");
-                LineupView.Find(LineupView.Find(root, "EquipBarList"), "item3").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                var upgrade_err = PanelView.Find(root, "ErrText");
+                PanelView.Find(PanelView.Find(root, "EquipBarList"), "item3").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 Assert.False(upgrade_err.activeSelf); // the third bar's equip shows (the first: the empty bar's text)
-                Assert.Equal("dragon equip", LineupView.Find(root, "TopContent").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("dragon equip", PanelView.Find(root, "TopContent").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 info.ch_dragons = new List<ChDragon>();
-                LineupView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
+                PanelView.Dispatch(M2C_CH_DRAGON_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_CH_DRAGON_GET_INFO);
                 model.chItemBarDic.Clear();
                 foreach (var bar in saved_bars) model.chItemBarDic[bar.Key] = bar.Value;
                 model.chItemStrongDic.Clear();
@@ -410,7 +410,7 @@ namespace Tests.Features
                 msg.stamp_ids = new List<int> { 100102, 100200 };
                 msg.slots = new List<PackDragonStamp.Slot>();
                 msg.shenbin_lv = 0;
-                LineupView.Dispatch(PackDragonStamp.M2C_DRAGON_STAMPS.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_DRAGON_STAMPS);
+                PanelView.Dispatch(PackDragonStamp.M2C_DRAGON_STAMPS.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_DRAGON_STAMPS);
                 Assert.Equal(100102, model.DragonStampDict[1001]);
                 Assert.False(model.DragonStampDict.ContainsKey(1002));
                 Assert.Equal(new List<int> { 100102 }, model.DragonInfo.stamp_ids);

@@ -26,7 +26,7 @@ namespace Tests.Features
                 msg.score = 30;
                 msg.camp = 2;
                 msg.rank = 4;
-                LineupView.Dispatch(M2C_DAJJ_CH_VS_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_DAJJ_CH_VS_INFO);
+                PanelView.Dispatch(M2C_DAJJ_CH_VS_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_DAJJ_CH_VS_INFO);
 
                 Assert.Equal(1, updates);
                 Assert.Equal(30, model.SelfScore);
@@ -51,7 +51,7 @@ namespace Tests.Features
                 self.score = 60;
                 self.camp = 1;
                 self.rank = 1;
-                LineupView.Dispatch(M2C_DAJJ_CH_VS_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_DAJJ_CH_VS_INFO);
+                PanelView.Dispatch(M2C_DAJJ_CH_VS_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_DAJJ_CH_VS_INFO);
 
                 var fin = new M2C_DJJ_FINISH();
                 fin.win_camp = 0;
@@ -61,7 +61,7 @@ namespace Tests.Features
                 r.score = 120;
                 r.ranked_result = new System.Collections.Generic.List<daojj_ch_result>();
                 fin.result.Add(r);
-                LineupView.Dispatch(M2C_DJJ_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_DJJ_FINISH);
+                PanelView.Dispatch(M2C_DJJ_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_DJJ_FINISH);
 
                 Assert.Equal(1, model.WinCamp);
                 Assert.Single(model.Detail_result);
@@ -100,14 +100,14 @@ namespace Tests.Features
             mygui2.MyPanel2.OnStartShowEvent += on_show;
             try
             {
-                LineupView.Dispatch(PackActive.PKB2C_ACTIVE_GET_INFO.GetPBMsgInfo(), list, OpCodes_S2C.PKB2C_ACTIVE_GET_INFO);
+                PanelView.Dispatch(PackActive.PKB2C_ACTIVE_GET_INFO.GetPBMsgInfo(), list, OpCodes_S2C.PKB2C_ACTIVE_GET_INFO);
                 PluginMM.empire_pre.EnterBehavior();
                 Assert.Contains(shown, p => p is TimeCountDownPanel);
                 PluginMM.empire_pre.LeaveBehavior();
 
                 shown.Clear();
                 list.infos.Clear(); // no war time: the message whose button leaves
-                LineupView.Dispatch(PackActive.PKB2C_ACTIVE_GET_INFO.GetPBMsgInfo(), list, OpCodes_S2C.PKB2C_ACTIVE_GET_INFO);
+                PanelView.Dispatch(PackActive.PKB2C_ACTIVE_GET_INFO.GetPBMsgInfo(), list, OpCodes_S2C.PKB2C_ACTIVE_GET_INFO);
                 PluginMM.empire_pre.EnterBehavior();
                 Assert.Contains(shown, p => p is CommonMessagePanel);
                 Assert.DoesNotContain(shown, p => p is TimeCountDownPanel);

@@ -25,7 +25,7 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var ctrl = PluginMM.equip_chaos_ctrl;
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             var equip = new ChEquip();
             equip.equip_id = 10071004; // the stand-in clothes 1, white (quality 0): an attribute's top is 20
             Assert.False(ctrl.isChaosAllReachMaxValue(equip));   // no extra attributes: nothing to top

@@ -18,18 +18,18 @@ namespace Tests.Features
         public void OpenHoleAnswerShowsTheHoleTip()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            var notice_go = LineupView.Notice();
+            var notice_go = PanelView.Notice();
             try
             {
                 var msg = new M2C_CHITEM_BAR_JEWEL_OPENHOLE();
                 msg.order_by = 2;
                 msg.embed_pos = 4;
-                LineupView.Dispatch(M2C_CHITEM_BAR_JEWEL_OPENHOLE.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CHITEM_BAR_JEWEL_OPENHOLE);
-                Assert.Equal(Lang.GetString("EquipJewelModel.cs_58_46line"), LineupView.Tip());
+                PanelView.Dispatch(M2C_CHITEM_BAR_JEWEL_OPENHOLE.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CHITEM_BAR_JEWEL_OPENHOLE);
+                Assert.Equal(Lang.GetString("EquipJewelModel.cs_58_46line"), PanelView.Tip());
             }
             finally
             {
-                LineupView.NoticeBack(notice_go);
+                PanelView.NoticeBack(notice_go);
             }
         }
 
@@ -74,8 +74,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("equipjewelmainpanel.json", new EquipJewelMainPanel());
-                var tips = LineupView.Find(go, "lab_tips");
+                go = PanelView.Show("equipjewelmainpanel.json", new EquipJewelMainPanel());
+                var tips = PanelView.Find(go, "lab_tips");
                 Assert.True(tips.activeSelf);
                 tips.SetActive(false);
                 var msg = new M2C_CHITEM_BAR_ITEM_STRONG_INFO_UPDATE(); // no counts: the bar's strong info comes with the bar (hidden fields)
@@ -84,7 +84,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 foreach (var kv in saved)
                     bars[kv.Key] = kv.Value;

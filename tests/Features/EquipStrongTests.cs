@@ -43,19 +43,19 @@ namespace Tests.Features
                 Assert.Equal(new List<int> { 2, 0, 5000 }, all);
 
                 // an upgrade of the guard equipment that fails tips the chance it added; one that succeeds tips the success
-                var notice_go = LineupView.Notice();
+                var notice_go = PanelView.Notice();
                 try
                 {
                     var up = new M2C_CHITEM_BAR_HWZJ_UPGRADE { equip_sort_id = 1, is_success = false, add_proba = 5 };
-                    LineupView.Dispatch(M2C_CHITEM_BAR_HWZJ_UPGRADE.GetPBMsgInfo(), up, OpCodes_S2C.M2C_CHITEM_BAR_HWZJ_UPGRADE);
-                    Assert.Equal(Lang.GetString("LINGER_SUCCESSFUL_RECOVERY_PROBABILITY_PERCENT", 5), LineupView.Tip());
+                    PanelView.Dispatch(M2C_CHITEM_BAR_HWZJ_UPGRADE.GetPBMsgInfo(), up, OpCodes_S2C.M2C_CHITEM_BAR_HWZJ_UPGRADE);
+                    Assert.Equal(Lang.GetString("LINGER_SUCCESSFUL_RECOVERY_PROBABILITY_PERCENT", 5), PanelView.Tip());
                     up.is_success = true;
-                    LineupView.Dispatch(M2C_CHITEM_BAR_HWZJ_UPGRADE.GetPBMsgInfo(), up, OpCodes_S2C.M2C_CHITEM_BAR_HWZJ_UPGRADE);
-                    Assert.Equal(Lang.GetString("ANCESTRAL_HALL_CARVING_SUCCESS"), LineupView.Tip());
+                    PanelView.Dispatch(M2C_CHITEM_BAR_HWZJ_UPGRADE.GetPBMsgInfo(), up, OpCodes_S2C.M2C_CHITEM_BAR_HWZJ_UPGRADE);
+                    Assert.Equal(Lang.GetString("ANCESTRAL_HALL_CARVING_SUCCESS"), PanelView.Tip());
                 }
                 finally
                 {
-                    LineupView.NoticeBack(notice_go);
+                    PanelView.NoticeBack(notice_go);
                 }
             }
             finally
@@ -73,10 +73,10 @@ namespace Tests.Features
         public void StrongPageNotShownTakesTheAnswersFightCapacity()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            var go = LineupView.Show("equipstrongmainpanel.json", new EquipStrongMainPanel());
+            var go = PanelView.Show("equipstrongmainpanel.json", new EquipStrongMainPanel());
             try
             {
-                var empty = LineupView.Find(go, "empty"); // no bar to choose
+                var empty = PanelView.Find(go, "empty"); // no bar to choose
                 empty.SetActive(false);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_ITEM_STRONG_INFO_UPDATE,
                     new M2C_CHITEM_BAR_ITEM_STRONG_INFO_UPDATE())); // as decoded
@@ -90,7 +90,7 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_ITEM_UPDATE,
                     new M2C_CHITEM_BAR_ITEM_UPDATE { order_by = 5, ch_equip_id = 0, equip_id = 0, item_type = 0 })); // bar 5 empty
                 Assert.True(empty.activeSelf);
-                LineupView.Find(go, "strong_logic").SetActive(false);
+                PanelView.Find(go, "strong_logic").SetActive(false);
                 var role = PluginMM.role.model.role;
                 var msg = new M2C_CHITEM_BAR_STRONG_BATCH();
                 msg.order_by = 1;
@@ -111,7 +111,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.equipBarControl.model.chItemBarDic.Remove(5);
                 PluginMM.equipBarControl.m_changepanel = null; // bar 5's change panel, whose view never loads here: a later bar update shows a new one
             }
@@ -129,13 +129,13 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("equipstrongmainpanel.json", new EquipStrongMainPanel(), true);
+                go = PanelView.Show("equipstrongmainpanel.json", new EquipStrongMainPanel(), true);
                 Assert.DoesNotContain(logs, x => x.Contains("EquipStrongMainPanel.OnShow"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -151,11 +151,11 @@ namespace Tests.Features
             DB.ParseAndInitCsvData("PackageType", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PackageType.xml")));
             var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET { size_show = 60, items = new List<PackChItemPackage.ItemPackage>() };
             Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, bag)); // an empty bag, as decoded
-            var go = LineupView.Load("mainrolepanel.json");
-            var root = LineupView.Find(go, "avatar_upgrade_logic");
+            var go = PanelView.Load("mainrolepanel.json");
+            var root = PanelView.Find(go, "avatar_upgrade_logic");
             var note = root.transform.Find("AvatarUpgradeInfo/InfoPanel/DataPanel/Circle/Slot/GlaxayBox/EquipBar").gameObject;
             var page = new AvatarUpgradeLogic();
-            LineupView.Bind(page, root);
+            PanelView.Bind(page, root);
             var bars = PluginMM.equipBarControl.model.chItemBarDic;
             var equips = PluginMM.equipControl.model.ChEquipDic;
             bars[11] = new entity.ChItemBar { order_by = 11, ch_equip_id = 7, equip_id = 1 };
@@ -172,7 +172,7 @@ namespace Tests.Features
             {
                 bars.Remove(11);
                 equips.Remove(7);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -184,10 +184,10 @@ namespace Tests.Features
         public void FumoAnswerPlaysTheEffectOnThePage()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            var go = LineupView.Load("equipstrongmainpanel.json");
-            var root = LineupView.Find(go, "fumologic");
+            var go = PanelView.Load("equipstrongmainpanel.json");
+            var root = PanelView.Find(go, "fumologic");
             var page = new EquipFuMoLogic();
-            LineupView.Bind(page, root);
+            PanelView.Bind(page, root);
             try
             {
                 root.SetActive(true);
@@ -200,7 +200,7 @@ namespace Tests.Features
             finally
             {
                 BaseApp.simpleEffect.ClearEffect(root.transform);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -212,19 +212,19 @@ namespace Tests.Features
         public void UpgradeAnswerDropsTheUsedMaterial()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            var go = LineupView.Load("mainrolepanel.json");
-            var root = LineupView.Find(go, "avatar_upgrade_logic");
+            var go = PanelView.Load("mainrolepanel.json");
+            var root = PanelView.Find(go, "avatar_upgrade_logic");
             var bottom = root.transform.Find("AvatarInfoRightPanel/BottomPanel/AvatarInfoRightPanel");
             var upgrade = bottom.Find("BtnUpgrade").gameObject;
             var cailiao = bottom.Find("Cailiao").gameObject;
             var page = new AvatarUpgradeLogic();
-            LineupView.Bind(page, root);
+            PanelView.Bind(page, root);
             var bars = PluginMM.equipBarControl.model.chItemBarDic;
             var equips = PluginMM.equipControl.model.ChEquipDic;
             bars[11] = new entity.ChItemBar { order_by = 11, ch_equip_id = 7, equip_id = 10130001 }; // the stand-in avatar
             equips[7] = new entity.ChEquip { id = 7, equip_id = 10130001 };
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             GoddessPartyTests.LoadItems(repo); // the upgrade material 21010052
             DB.AvatarUpgradeBaseList.Clear();
             DB.ParseAndInitCsvData("AvatarUpgradeBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "AvatarUpgradeBase.xml")));
@@ -246,7 +246,7 @@ namespace Tests.Features
                 bars.Remove(11);
                 equips.Remove(7);
                 PluginMM.role.model.role = role;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -257,16 +257,16 @@ namespace Tests.Features
         public void JinglianPageShowsTheBarsNewJinglianLevel()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            var go = LineupView.Show("equipstrongmainpanel.json", new EquipStrongMainPanel());
+            var go = PanelView.Show("equipstrongmainpanel.json", new EquipStrongMainPanel());
             var bars = PluginMM.equipBarControl.model.chItemBarDic;
             var strongs = PluginMM.equipBarControl.model.chItemStrongDic;
             try
             {
                 bars[2] = new entity.ChItemBar { order_by = 2, ch_equip_id = 7, equip_id = 100110041 }; // the stand-in weapon
                 strongs[2] = new entity.ChItemStrong { order_by = 2 };
-                LineupView.LoadEquipment();
-                LineupView.Find(go, "jinglian_logic").SetActive(true);
-                var jl_lev = LineupView.Find(go, "bar_item_2").transform.Find("jl_lev").gameObject;
+                PanelView.LoadEquipment();
+                PanelView.Find(go, "jinglian_logic").SetActive(true);
+                var jl_lev = PanelView.Find(go, "bar_item_2").transform.Find("jl_lev").gameObject;
                 Assert.False(jl_lev.activeSelf);
                 var msg = new M2C_CHITEM_BAR_STRONG_UPDATE();
                 msg.item_strong = new ChItemStrong { order_by = 2, jl_lev = 3 };
@@ -276,8 +276,8 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Find(go, "jinglian_logic").SetActive(false); // its later updates stop at the hidden page
-                LineupView.Hide(go);
+                PanelView.Find(go, "jinglian_logic").SetActive(false); // its later updates stop at the hidden page
+                PanelView.Hide(go);
                 bars.Remove(2);
                 strongs.Remove(2);
             }

@@ -19,7 +19,7 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.PackageTypeList.Clear();
             DB.ParseAndInitCsvData("PackageType", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PackageType.xml")));
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
         }
 
         static PackChItemBar.ChItemBar Bar(byte order_by, int equip_id, int ch_equip_id)
@@ -113,15 +113,15 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("equiptipspanel.json", panel);
-                Assert.Equal("clothes tips", LineupView.Find(go, "TopTitle").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.False(LineupView.Find(go, "tips_second").activeSelf); // nothing dressed to compare with
-                Assert.False(LineupView.Find(go, "AddiEffect").activeSelf); // not the role's own: not shared
-                Assert.False(LineupView.Find(go, "btn1").activeSelf); // nor dressed
+                go = PanelView.Show("equiptipspanel.json", panel);
+                Assert.Equal("clothes tips", PanelView.Find(go, "TopTitle").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(go, "tips_second").activeSelf); // nothing dressed to compare with
+                Assert.False(PanelView.Find(go, "AddiEffect").activeSelf); // not the role's own: not shared
+                Assert.False(PanelView.Find(go, "btn1").activeSelf); // nor dressed
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -143,16 +143,16 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("equiptipspanel.json", panel);
-                var suit = LineupView.Find(go, "SuitInfo");
+                go = PanelView.Show("equiptipspanel.json", panel);
+                var suit = PanelView.Find(go, "SuitInfo");
                 Assert.True(suit.activeSelf);
-                Assert.Contains("suit 1(0/1)", LineupView.Find(suit, "SuitPre").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Contains("2", LineupView.Find(suit, "Desc").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Contains("suit 1(0/1)", PanelView.Find(suit, "SuitPre").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Contains("2", PanelView.Find(suit, "Desc").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 suit_base.effect_values1 = null;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -179,20 +179,20 @@ namespace Tests.Features
             UnityEngine.GameObject go = null, view = null;
             try
             {
-                go = LineupView.Show("daojutipspanel.json", tips);
-                var btn3 = LineupView.Find(go, "btn3");
+                go = PanelView.Show("daojutipspanel.json", tips);
+                var btn3 = PanelView.Find(go, "btn3");
                 Assert.True(btn3.activeSelf); // a chip of an avatar is previewed
                 // as EquipPreviewPanel.Show(btn3's data) sets it up: the chip stands for the avatar it makes
                 var chip = (entity.EquipBase)mygui_ext.GetData(btn3);
                 var preview = new EquipPreviewPanel();
                 preview.equip_base = DB.EquipBaseMap[chip.chip_mix_eid];
-                view = LineupView.Show("equippreviewpanel.json", preview);
-                Assert.Equal("EQUIP_AVATAR_TEXT", LineupView.Find(view, "Exp").GetComponent<UnityEngine.UI.Text>().text);
+                view = PanelView.Show("equippreviewpanel.json", preview);
+                Assert.Equal("EQUIP_AVATAR_TEXT", PanelView.Find(view, "Exp").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(view);
-                LineupView.Hide(go);
+                PanelView.Hide(view);
+                PanelView.Hide(go);
             }
         }
 
@@ -224,14 +224,14 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("equiptipspanel.json", panel);
-                var btn2 = LineupView.Find(go, "btn2");
+                go = PanelView.Show("equiptipspanel.json", panel);
+                var btn2 = PanelView.Find(go, "btn2");
                 Assert.True(btn2.activeSelf);
                 Assert.Equal("equip_renew", mygui_ext.GetText(btn2));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.equipControl.model.FunctionPrice.Remove(price.price_key_str);
                 PluginMM.equipControl.model.ChEquipDic.Remove(9404);
             }
@@ -250,9 +250,9 @@ namespace Tests.Features
             price.price_value = 30;
             var msg = new PackChEquip.M2C_CH_EQUIP_GET_LANGUAGE_PRICE();
             msg.arr_equip_price = new List<PackChEquip.LanguagePrice> { price };
-            LineupView.Dispatch(PackChEquip.M2C_CH_EQUIP_GET_LANGUAGE_PRICE.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_EQUIP_GET_LANGUAGE_PRICE);
+            PanelView.Dispatch(PackChEquip.M2C_CH_EQUIP_GET_LANGUAGE_PRICE.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_EQUIP_GET_LANGUAGE_PRICE);
             var sent = new List<string>();
-            var unwatch = LineupView.WatchSends("C2M_CH_EQUIP_AVATAR_RENEW", sent);
+            var unwatch = PanelView.WatchSends("C2M_CH_EQUIP_AVATAR_RENEW", sent);
             // as EquipControl.ShowAvatarRenewPanel sets it up for the bag's avatar
             var panel = new AvatarRenewPanel();
             panel.avatar_ch_equip_id = 9405;
@@ -260,16 +260,16 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("avatarrenewpanel.json", panel);
-                Assert.True(LineupView.Find(go, "buy_item_day_7").activeSelf);
-                Assert.False(LineupView.Find(go, "buy_item_day_30").activeSelf);
-                LineupView.Click(go, "buy_item_day_7");
+                go = PanelView.Show("avatarrenewpanel.json", panel);
+                Assert.True(PanelView.Find(go, "buy_item_day_7").activeSelf);
+                Assert.False(PanelView.Find(go, "buy_item_day_30").activeSelf);
+                PanelView.Click(go, "buy_item_day_7");
                 Assert.Single(sent);
             }
             finally
             {
                 unwatch();
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.equipControl.model.FunctionPrice.Remove(price.price_key_str);
             }
         }
@@ -291,8 +291,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("equiptipspanel.json", panel);
-                var title = LineupView.Find(go, "TopTitle").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("equiptipspanel.json", panel);
+                var title = PanelView.Find(go, "TopTitle").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("clothes tips", title.text);
                 var ch = new PackChEquip.ChEquip();
                 ch.id = 9402;
@@ -306,7 +306,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.equipControl.model.ChEquipDic.Remove(9402);
                 PluginApp.network = network;
             }
@@ -331,8 +331,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("equiptipspanel.json", panel);
-                var title = LineupView.Find(go, "TopTitle").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("equiptipspanel.json", panel);
+                var title = PanelView.Find(go, "TopTitle").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("avatar 1", title.text);
                 var msg = new PackChEquip.M2C_CH_EQUIP_CHIP_MIXTRUE { equip_id = 23130001, mixed_eid = 10071006, chip_mix_cheid = 9403 };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_CHIP_MIXTRUE,
@@ -342,7 +342,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 bag.Remove(-9403);
                 PluginApp.network = network;
             }
@@ -365,8 +365,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("equiptipspanel.json", panel);
-                var title = LineupView.Find(go, "TopTitle").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("equiptipspanel.json", panel);
+                var title = PanelView.Find(go, "TopTitle").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("clothes tips", title.text);
                 var msg = new PackViewCharacter.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP();
                 msg.view_gcid = 5;
@@ -377,7 +377,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -412,15 +412,15 @@ namespace Tests.Features
                 upd.equip_id = 10071004;
                 upd.ch_equip_id = 9407;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_ITEM_UPDATE, upd));
-                go = LineupView.Show("equiptipspanel.json", panel);
-                var own = LineupView.Find(go, "contrastContent");
-                Assert.True(LineupView.Find(go, "tips_second").activeSelf);
-                Assert.Equal("clothes 1", LineupView.Find(own, "TopTitle").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.True(LineupView.Find(own, "FactionRelated").activeSelf);
+                go = PanelView.Show("equiptipspanel.json", panel);
+                var own = PanelView.Find(go, "contrastContent");
+                Assert.True(PanelView.Find(go, "tips_second").activeSelf);
+                Assert.Equal("clothes 1", PanelView.Find(own, "TopTitle").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(PanelView.Find(own, "FactionRelated").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.chItemBarDic.Clear();
                 model.chItemStrongDic.Clear();
                 PluginMM.role.model.role = role;
@@ -439,20 +439,20 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            var go = LineupView.Load("mainrolepanel.json");
-            var root = LineupView.Find(go, "equip_bar");
+            var go = PanelView.Load("mainrolepanel.json");
+            var root = PanelView.Find(go, "equip_bar");
             root.SetActive(false);
             var model = PluginMM.equipBarControl.model;
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character(); // the role's own bar
             try
             {
-                LineupView.Bind(new EquipBarViewLogic(), root);
+                PanelView.Bind(new EquipBarViewLogic(), root);
                 var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
                 bag.size_show = 60; // the role's bag as it logs in, before the equip bar
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, bag));
                 root.SetActive(true); // as its page shows it
-                var slot14 = LineupView.Find(root, "UIGridRepeat14");
+                var slot14 = PanelView.Find(root, "UIGridRepeat14");
                 Assert.False(slot14.activeSelf); // an empty slot beyond the ten shown ones is hidden
 
                 var upd = new PackChItemBar.M2C_CHITEM_BAR_ITEM_UPDATE();
@@ -465,13 +465,13 @@ namespace Tests.Features
                 var strong = new PackChItemBar.M2C_CHITEM_BAR_STRONG_UPDATE();
                 strong.item_strong = new PackChItemBar.ChItemStrong { order_by = 1, level = 5 };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_STRONG_UPDATE, strong));
-                Assert.Equal("5", LineupView.Find(root, "UIGridRepeat1").transform.Find("LvText").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("5", PanelView.Find(root, "UIGridRepeat1").transform.Find("LvText").GetComponent<UnityEngine.UI.Text>().text);
 
                 var bar = new PackChItemBar.M2C_CHITEM_BAR_GET();
                 bar.size = 17;
                 bar.items = new List<PackChItemBar.ChItemBar> { Bar(15, 10071004, 0) };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_GET, bar));
-                Assert.True(LineupView.Find(root, "UIGridRepeat15").activeSelf);
+                Assert.True(PanelView.Find(root, "UIGridRepeat15").activeSelf);
                 Assert.False(slot14.activeSelf); // the whole bar is the server's: 14 is empty again
             }
             finally
@@ -481,7 +481,7 @@ namespace Tests.Features
                 model.chItemStrongDic.Clear();
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -501,8 +501,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("equiptipspanel.json", panel);
-                var title = LineupView.Find(go, "TopTitle").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("equiptipspanel.json", panel);
+                var title = PanelView.Find(go, "TopTitle").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("clothes tips", title.text);
                 var msg = new PackViewCharacter.B2C_CHARACTERS_VIEW_OTHER();
                 msg.character_simple = new PackViewCharacter.ChSimple { gcid = 6, id = 1, nick = "Bob", prof = 1 };
@@ -518,7 +518,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -536,12 +536,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("equiptipspanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "CLOSE_PANEL_NAME"));
+                go = PanelView.Show("equiptipspanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "CLOSE_PANEL_NAME"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -574,7 +574,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("righttipbar.json", bar);
+                go = PanelView.Show("righttipbar.json", bar);
                 bar.AddTip(new entity.ChItemPackage { order_by = 4, equip_id = 10071006, ch_equip_id = 9403, stack_num = 1 });
                 var tip = go.GetComponent<UnityEngine.UI.List>().GetItem(0);
                 var last = (Dictionary<object, int>)typeof(TimeUtils).GetField("_freq_last_times", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
@@ -582,13 +582,13 @@ namespace Tests.Features
                 UnityEngine.Application.logMessageReceived += on_log;
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 UnityEngine.EventSystems.ExecuteEvents.Execute(UnityEngine.EventSystems.ExecuteEvents.GetEventHandler<UnityEngine.EventSystems.IPointerClickHandler>(
-                    LineupView.Find(tip, "buttons")), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler); // a tap on its button
+                    PanelView.Find(tip, "buttons")), ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler); // a tap on its button
                 Assert.Contains(sent, x => x.Contains("C2M_CHITEM_BAR_DRESS"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 mainui.MainUIPanelBase._main_ui_list.Remove(bar);
                 PluginMM.equipControl.model.ChEquipDic.Remove(9403);
                 bars.Clear();

@@ -103,15 +103,15 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("eventscenepassokpanel.json", panel, true); // loaded hidden, as the game loads it: its reward item carries its own UIState
-                Assert.StartsWith("event wanfa stage", LineupView.Find(go, "txt_state").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal(1, LineupView.Find(go, "cop_reward_list").GetComponent<UnityEngine.UI.List>().ItemCount);
-                LineupView.Click(go, "btn_click_screen");
+                go = PanelView.Show("eventscenepassokpanel.json", panel, true); // loaded hidden, as the game loads it: its reward item carries its own UIState
+                Assert.StartsWith("event wanfa stage", PanelView.Find(go, "txt_state").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(1, PanelView.Find(go, "cop_reward_list").GetComponent<UnityEngine.UI.List>().ItemCount);
+                PanelView.Click(go, "btn_click_screen");
                 Assert.Equal(1, backs);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -133,14 +133,14 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("eventlistpanel.json", new EventListPanel());
+                go = PanelView.Show("eventlistpanel.json", new EventListPanel());
                 Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
-                Assert.Equal("1", LineupView.Find(LineupView.Find(go, "reward_item 0"), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("1", PanelView.Find(PanelView.Find(go, "reward_item 0"), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.OnRestart();
             }
         }
@@ -167,9 +167,9 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("eventlistpanel.json", new EventListPanel());
+                go = PanelView.Show("eventlistpanel.json", new EventListPanel());
                 UnityEngine.Application.logMessageReceived += on_log;
-                var pick = LineupView.Find(LineupView.Find(go, "stage_item 0"), "wanfa_item").GetComponent<UnityEngine.UI.Button>();
+                var pick = PanelView.Find(PanelView.Find(go, "stage_item 0"), "wanfa_item").GetComponent<UnityEngine.UI.Button>();
                 pick.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
                 Assert.Contains(sent, x => x.Contains("C2M_EVENT_WANFA_SUB_ENTRY"));
                 sent.Clear();
@@ -181,7 +181,7 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.role.model.role = role;
                 model.OnRestart();
             }
@@ -203,12 +203,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("eventlistpanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("eventlistpanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.OnRestart();
             }
         }

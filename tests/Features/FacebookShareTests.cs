@@ -137,15 +137,15 @@ namespace Tests.Features
         public void CityPageRedrawsItsFriendCountOnTheFriendAnswer()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready(); // the city picture asks for its bundle
+            PanelView.Ready(); // the city picture asks for its bundle
             var model = PluginMM.facebook.model;
-            var root = LineupView.Node(null, "fbfriendshipcity");
-            var label = LineupView.Node(root, "Frame_OfficialLikesUnlockingCityFrames1/Label").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "Frame_OfficialLikesUnlockingCityFrames1/Frame_MaxCity").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "Frame_OfficialLikesUnlockingCityFrames1/Frame_MaxCity/Frame_Image").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(root, "Frame_OfficialLikesEnterUnlockFrames1");
-            LineupView.Node(root, "Frame_EnterDoubleCoinCallFrames2").AddComponent<UnityEngine.UI.Button>();
-            LineupView.Node(root, "Frame_ButtonInviteFrames11");
+            var root = PanelView.Node(null, "fbfriendshipcity");
+            var label = PanelView.Node(root, "Frame_OfficialLikesUnlockingCityFrames1/Label").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(root, "Frame_OfficialLikesUnlockingCityFrames1/Frame_MaxCity").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(root, "Frame_OfficialLikesUnlockingCityFrames1/Frame_MaxCity/Frame_Image").AddComponent<UnityEngine.UI.RawImage>();
+            PanelView.Node(root, "Frame_OfficialLikesEnterUnlockFrames1");
+            PanelView.Node(root, "Frame_EnterDoubleCoinCallFrames2").AddComponent<UnityEngine.UI.Button>();
+            PanelView.Node(root, "Frame_ButtonInviteFrames11");
             try
             {
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_FACEBOOK_GET_FRIEND_INFO, CityInfo(0)));

@@ -48,7 +48,7 @@ namespace Tests.Features
         {
             var msg = new B2C_FAMILY_GET_MY_FAMILY();
             msg.my_family = f;
-            LineupView.Dispatch(B2C_FAMILY_GET_MY_FAMILY.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_FAMILY_GET_MY_FAMILY);
+            PanelView.Dispatch(B2C_FAMILY_GET_MY_FAMILY.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_FAMILY_GET_MY_FAMILY);
         }
 
         [Fact]
@@ -96,7 +96,7 @@ namespace Tests.Features
                 var msg = new M2C_FAMILY_CREATE();
                 msg.data = new B2C_FAMILY_GET_MY_FAMILY();
                 msg.data.my_family = Family(Member(10001, 1, "Alice"));
-                LineupView.Dispatch(M2C_FAMILY_CREATE.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_FAMILY_CREATE);
+                PanelView.Dispatch(M2C_FAMILY_CREATE.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_FAMILY_CREATE);
                 Assert.Equal("Oak", model._family.title);
                 Assert.Equal(3, model.usertype);
                 Assert.Equal(1, created);
@@ -148,7 +148,7 @@ namespace Tests.Features
             try
             {
                 JiazuBattleGhostPanel panel;
-                go = LineupView.Show("jiazubattleghostpanel.json", out panel);
+                go = PanelView.Show("jiazubattleghostpanel.json", out panel);
                 var data = new M2C_FAMILY_SUBLINE_DATA();
                 data.game_type = 1;
                 data.end_time = 0;
@@ -157,12 +157,12 @@ namespace Tests.Features
                 data.game1.zhu_nums = new List<int> { 1, 3, 0 };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_FAMILY_SUBLINE_DATA, data));
 
-                var red = LineupView.Find(go, "redBuXianList").GetComponent<UnityEngine.UI.List>();
+                var red = PanelView.Find(go, "redBuXianList").GetComponent<UnityEngine.UI.List>();
                 Func<int, bool> lit = i => red.GetItem(i).transform.Find("zhu_img").gameObject.activeSelf;
                 Assert.Equal(3, red.ItemCount);
                 Assert.False(lit(0));
                 Assert.True(lit(1) && lit(2));
-                Assert.Equal("jiazu_first_battle_get_transfer_desc1", LineupView.Find(go, "tips").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("jiazu_first_battle_get_transfer_desc1", PanelView.Find(go, "tips").GetComponent<UnityEngine.UI.Text>().text);
 
                 data.game1.status = 2;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_FAMILY_SUBLINE_DATA, data));
@@ -170,7 +170,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model._subline_data = old_data;
             }
         }
@@ -187,7 +187,7 @@ namespace Tests.Features
             try
             {
                 JiazuBattleMirrorPanel panel;
-                go = LineupView.Show("jiazubattlemirrorpanel.json", out panel);
+                go = PanelView.Show("jiazubattlemirrorpanel.json", out panel);
                 var data = new M2C_FAMILY_SUBLINE_DATA();
                 data.game_type = 2;
                 data.end_time = 0;
@@ -196,7 +196,7 @@ namespace Tests.Features
                 data.game2.sides.Add(new game2_side { sort_id = 2, is_open = false });
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_FAMILY_SUBLINE_DATA, data));
 
-                Func<string, UnityEngine.GameObject> side = n => LineupView.Find(go, n).transform.Find("left_info").gameObject;
+                Func<string, UnityEngine.GameObject> side = n => PanelView.Find(go, n).transform.Find("left_info").gameObject;
                 Func<string, UnityEngine.Color> name_color = n => side(n).transform.Find("down/team_name").GetComponent<UnityEngine.UI.Text>().color;
                 Assert.Equal(UnityEngine.Color.green, name_color("left_info"));
                 Assert.Equal(UnityEngine.Color.gray, name_color("right_info"));
@@ -205,7 +205,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model._subline_data = old_data;
             }
         }
@@ -232,17 +232,17 @@ namespace Tests.Features
             try
             {
                 Dispatch(Family(Member(10003, 1, "Carol"), Member(10001, 0, "Alice")));
-                go = LineupView.Show("jiazubattletoppanel.json", new JiazuBattleTopPanel());
-                Assert.False(LineupView.Find(go, "start_challenge").activeSelf);
-                Assert.True(LineupView.Find(go, "txt_info").activeSelf);
+                go = PanelView.Show("jiazubattletoppanel.json", new JiazuBattleTopPanel());
+                Assert.False(PanelView.Find(go, "start_challenge").activeSelf);
+                Assert.True(PanelView.Find(go, "txt_info").activeSelf);
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "start_challenge");
+                PanelView.Click(go, "start_challenge");
                 Assert.DoesNotContain(sent, x => x.Contains("C2B_FAMILY_SUBLINE_OPEN"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model._family = null;
                 model.usertype = 0;
                 role_model.role = old_role;
@@ -268,15 +268,15 @@ namespace Tests.Features
                 var errors = new List<string>();
                 UnityEngine.Application.LogCallback on_log = (text, stack, type) => errors.Add(text);
                 UnityEngine.Application.logMessageReceived += on_log;
-                go = LineupView.Show("jiazubattleresultpanel.json", panel);
+                go = PanelView.Show("jiazubattleresultpanel.json", panel);
                 UnityEngine.Application.logMessageReceived -= on_log;
                 Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed")); // each reward box's marks
                 Assert.Equal(21010262, panel.passed_reward_equips[0].equip_id);
-                Assert.Equal(2, LineupView.Find(go, "list_gift").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal(2, PanelView.Find(go, "list_gift").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     
@@ -301,17 +301,17 @@ namespace Tests.Features
                 int opcode = (int)OpCodes_S2C.B2C_FAMILY_INVITE_LIST;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_FAMILY_INVITE_LIST.GetPBMsgInfo(), msg, opcode)));
                 JiaZuInvitedPanel panel;
-                go = LineupView.Show("jiazuinvitedpanel.json", out panel);
+                go = PanelView.Show("jiazuinvitedpanel.json", out panel);
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "tongyi7");
-                LineupView.Click(go, "jujue7");
+                PanelView.Click(go, "tongyi7");
+                PanelView.Click(go, "jujue7");
                 Assert.Contains(sent, x => x.Contains("C2B_FAMILY_JOIN"));
                 Assert.Contains(sent, x => x.Contains("C2B_FAMILY_INVITE_REFUSE"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model._invited_list = old_list;
             }
         }
@@ -332,14 +332,14 @@ namespace Tests.Features
             try
             {
                 JiaZuPlantPanel panel;
-                go = LineupView.Show("jiazuplantpanel.json", out panel);
-                Assert.True(LineupView.Find(go, "item_back").activeSelf);
-                Assert.False(LineupView.Find(go, "img_tree").activeSelf);
-                Assert.EndsWith("50/200", LineupView.Find(go, "need_exp").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("jiazuplantpanel.json", out panel);
+                Assert.True(PanelView.Find(go, "item_back").activeSelf);
+                Assert.False(PanelView.Find(go, "img_tree").activeSelf);
+                Assert.EndsWith("50/200", PanelView.Find(go, "need_exp").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model._family = old_family;
             }
         }
@@ -359,8 +359,8 @@ namespace Tests.Features
             try
             {
                 JiaZuPlantPanel panel;
-                go = LineupView.Show("jiazuplantpanel.json", out panel);
-                var button = LineupView.Find(go, "btn_pull_down").GetComponent<UnityEngine.UI.Button>();
+                go = PanelView.Show("jiazuplantpanel.json", out panel);
+                var button = PanelView.Find(go, "btn_pull_down").GetComponent<UnityEngine.UI.Button>();
                 Assert.False(button.interactable);
                 var msg = new PackCounters.M2C_COUNTER_UPDATE();
                 msg.counters = new List<PackCounters.counter> { new PackCounters.counter { base_id = 176, count = 0, now_storeup_count = 1 } };
@@ -369,7 +369,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 counters.Remove(176);
                 model._family = old_family;
             }

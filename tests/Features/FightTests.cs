@@ -79,7 +79,7 @@ namespace Tests.Features
                 PluginMM.mainRole.SetTarget(objs[1], false);
                 var dead = new PackFight.M2C_GAMEOBJ_DEAD();
                 dead.aoi_id = 83;
-                LineupView.Dispatch(PackFight.M2C_GAMEOBJ_DEAD.GetPBMsgInfo(), dead, OpCodes_S2C.M2C_GAMEOBJ_DEAD);
+                PanelView.Dispatch(PackFight.M2C_GAMEOBJ_DEAD.GetPBMsgInfo(), dead, OpCodes_S2C.M2C_GAMEOBJ_DEAD);
                 objs[1].StartDie(true); // ObjectControl's death step, once the death time has come
                 update_target.Invoke(PluginMM.mainRole, null);
                 Assert.Null(PluginMM.mainRole.GetMainRoleTarget());

@@ -21,7 +21,7 @@ namespace Tests.Features
             msg.begin_time = begin;
             msg.end_time = end;
             msg.effects_ids = effects;
-            LineupView.Dispatch(B2C_RANDOM_FIREWORKS_CONFIG.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_RANDOM_FIREWORKS_CONFIG);
+            PanelView.Dispatch(B2C_RANDOM_FIREWORKS_CONFIG.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_RANDOM_FIREWORKS_CONFIG);
         }
 
         [Fact]
@@ -83,20 +83,20 @@ namespace Tests.Features
                 if (PluginMM.role.model.role == null)
                     PluginMM.role.model.role = new entity.Character(); // as the login's role
                 PluginMM.role.model.role.gold = 0;
-                go = LineupView.Show("yanhuapanel.json", new YanhuaPanel());
-                Assert.Equal("fireworks", LineupView.Find(LineupView.Find(go, "Button_Left"), "Button_Title_ObjectLabel").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("当前银币:300", LineupView.Find(LineupView.Find(go, "Button_Middle"), "num_label").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("yanhuapanel.json", new YanhuaPanel());
+                Assert.Equal("fireworks", PanelView.Find(PanelView.Find(go, "Button_Left"), "Button_Title_ObjectLabel").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("当前银币:300", PanelView.Find(PanelView.Find(go, "Button_Middle"), "num_label").GetComponent<UnityEngine.UI.Text>().text);
 
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "Button_Middle"); // none held, silver 0: the not-enough tip
+                PanelView.Click(go, "Button_Middle"); // none held, silver 0: the not-enough tip
                 Assert.DoesNotContain(sent, x => x.Contains("C2M_WEDDING_FIREWORKS"));
-                LineupView.Click(go, "Button_Left");
+                PanelView.Click(go, "Button_Left");
                 Assert.Contains(sent, x => x.Contains("C2M_WEDDING_FIREWORKS"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }

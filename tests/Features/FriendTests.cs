@@ -39,7 +39,7 @@ namespace Tests.Features
                 int total = model.local_totalnum;
                 var add = new B2C_ADD_FRIEND();
                 add.friend = Friend("t1_bob", "Bob", 0, true, 0);
-                LineupView.Dispatch(B2C_ADD_FRIEND.GetPBMsgInfo(), add, OpCodes_S2C.B2C_ADD_FRIEND);
+                PanelView.Dispatch(B2C_ADD_FRIEND.GetPBMsgInfo(), add, OpCodes_S2C.B2C_ADD_FRIEND);
                 Assert.Equal(1, updates);
                 Assert.Equal(total + 1, model.local_totalnum);
                 Assert.True(PluginMM.friend.isFriend("t1_bob"));
@@ -49,7 +49,7 @@ namespace Tests.Features
 
                 var req = new B2C_GET_FRIEND_REQUEST_LIST();
                 req.arr_friend = new List<FriendsData> { Friend("t1_carol", "Carol", 0, true, 0) };
-                LineupView.Dispatch(B2C_GET_FRIEND_REQUEST_LIST.GetPBMsgInfo(), req, OpCodes_S2C.B2C_GET_FRIEND_REQUEST_LIST);
+                PanelView.Dispatch(B2C_GET_FRIEND_REQUEST_LIST.GetPBMsgInfo(), req, OpCodes_S2C.B2C_GET_FRIEND_REQUEST_LIST);
                 Assert.Equal(1, req_updates);
                 Assert.Single(model.allreqList);
                 Assert.Equal("Carol", model.allreqList[0].friend_nick);
@@ -74,7 +74,7 @@ namespace Tests.Features
             {
                 var add = new B2C_ADD_FRIEND();
                 add.friend = f;
-                LineupView.Dispatch(B2C_ADD_FRIEND.GetPBMsgInfo(), add, OpCodes_S2C.B2C_ADD_FRIEND);
+                PanelView.Dispatch(B2C_ADD_FRIEND.GetPBMsgInfo(), add, OpCodes_S2C.B2C_ADD_FRIEND);
             }
             var order = model.getFriendList(entity.FriendDefs.FRIEND_TYPE_LOCAL)
                 .FindAll(x => x.friend_unique_key.StartsWith("t2_")).ConvertAll(x => x.friend_unique_key);
@@ -82,7 +82,7 @@ namespace Tests.Features
 
             var del = new B2C_FRIEND_BATCH_DEL();
             del.friend_unique_key = new List<string> { "t2_a", "t2_b", "t2_c", "t2_d" };
-            LineupView.Dispatch(B2C_FRIEND_BATCH_DEL.GetPBMsgInfo(), del, OpCodes_S2C.B2C_FRIEND_BATCH_DEL);
+            PanelView.Dispatch(B2C_FRIEND_BATCH_DEL.GetPBMsgInfo(), del, OpCodes_S2C.B2C_FRIEND_BATCH_DEL);
             Assert.Empty(model.getFriendList(entity.FriendDefs.FRIEND_TYPE_LOCAL).FindAll(x => x.friend_unique_key.StartsWith("t2_")));
             Assert.False(PluginMM.friend.isFriend("t2_c"));
         }
@@ -100,23 +100,23 @@ namespace Tests.Features
             {
                 var msg = new B2C_SEARCH_FRIEND();
                 msg.arr_friends = new List<FriendsData> { Friend("1001_20002", "Bob", 0, true, 0) };
-                LineupView.Dispatch(B2C_SEARCH_FRIEND.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_SEARCH_FRIEND);
+                PanelView.Dispatch(B2C_SEARCH_FRIEND.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_SEARCH_FRIEND);
                 var panel = new FriendSearchPanel();
-                go = LineupView.Show("friendsearchpanel.json", panel);
-                var row = LineupView.Find(go, "friend_item 0");
-                Assert.Equal("Bob", LineupView.Find(row, "vtx_name").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("friendsearchpanel.json", panel);
+                var row = PanelView.Find(go, "friend_item 0");
+                Assert.Equal("Bob", PanelView.Find(row, "vtx_name").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.False(PluginMM.func_open.IsFuncOpen(945));
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(row, "btn_friend_add");
+                PanelView.Click(row, "btn_friend_add");
                 Assert.Contains(logs, l => l.Contains("friend_err_add"));
                 Assert.DoesNotContain(logs, l => l.Contains("C2B_ADD_FRIEND"));
                 // the result has no close of its own: MyPanel2's default btn_close hides it
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -136,13 +136,13 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("friendpanel.json", new FriendPanel());
+                go = PanelView.Show("friendpanel.json", new FriendPanel());
                 var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
                 funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo() };
                 funcs.arr_open_func[0].open_func_id = 147;
                 funcs.arr_open_func[0].condition = 1;
-                LineupView.Dispatch(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, OpCodes_S2C.M2C_OPENFUNC_BASE_INFO);
-                var ring = LineupView.Find(go, "lover_ring");
+                PanelView.Dispatch(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, OpCodes_S2C.M2C_OPENFUNC_BASE_INFO);
+                var ring = PanelView.Find(go, "lover_ring");
                 ring.SetActive(true); // the tab as an earlier marriage left it
                 var info = new PackLovers.B2C_LOVERS_GET_LOVERS_INFO();
                 info.lovers_info = new PackLovers.LoversInfo();
@@ -151,7 +151,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.lovers_info = lovers_info;
                 PluginApp.network = network;
             }
@@ -171,15 +171,15 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                LineupView.OpenFuncs(100);
-                go = LineupView.Show("friendpanel.json", new FriendPanel());
+                PanelView.OpenFuncs(100);
+                go = PanelView.Show("friendpanel.json", new FriendPanel());
                 UnityEngine.StandInLoop.Frame(0.02f); // its tab group starts: the panel sets its tabs
-                Assert.True(LineupView.Find(go, "jiazu").activeSelf);
-                Assert.False(LineupView.Find(go, "lovers").activeSelf);
+                Assert.True(PanelView.Find(go, "jiazu").activeSelf);
+                Assert.False(PanelView.Find(go, "lovers").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.func_open.model.OnRestart();
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
@@ -200,23 +200,23 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("friendblackpanel.json", new FriendBlackPanel());
-                var empty = LineupView.Find(go, "Empty");
+                go = PanelView.Show("friendblackpanel.json", new FriendBlackPanel());
+                var empty = PanelView.Find(go, "Empty");
                 Assert.True(empty.activeSelf);
                 var add = new B2C_FRIEND_BLACK_ADD();
                 add.data = Friend("t4_bob", "Bob", 0, true, 0);
-                LineupView.Dispatch(B2C_FRIEND_BLACK_ADD.GetPBMsgInfo(), add, OpCodes_S2C.B2C_FRIEND_BLACK_ADD);
-                var row = LineupView.Find(go, "black_item 0");
-                Assert.Equal("Bob", LineupView.Find(row, "FriendName").GetComponent<UnityEngine.UI.Text>().text);
+                PanelView.Dispatch(B2C_FRIEND_BLACK_ADD.GetPBMsgInfo(), add, OpCodes_S2C.B2C_FRIEND_BLACK_ADD);
+                var row = PanelView.Find(go, "black_item 0");
+                Assert.Equal("Bob", PanelView.Find(row, "FriendName").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.False(empty.activeSelf);
 
                 model.SendDelBlack("t4_bob");
-                LineupView.Dispatch(B2C_FRIEND_BLACK_DELETE.GetPBMsgInfo(), new B2C_FRIEND_BLACK_DELETE(), OpCodes_S2C.B2C_FRIEND_BLACK_DELETE);
+                PanelView.Dispatch(B2C_FRIEND_BLACK_DELETE.GetPBMsgInfo(), new B2C_FRIEND_BLACK_DELETE(), OpCodes_S2C.B2C_FRIEND_BLACK_DELETE);
                 Assert.True(empty.activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.OnRestart();
                 PluginApp.network = network;
             }
@@ -238,20 +238,20 @@ namespace Tests.Features
             try
             {
                 UnityEngine.Application.logMessageReceived += on_log;
-                go = LineupView.Show("packagegivelistpanel.json", new PackageGiveListPanel());
+                go = PanelView.Show("packagegivelistpanel.json", new PackageGiveListPanel());
                 Assert.Contains(sent, x => x.Contains("C2B_FRIEND_GET_BOTH_FRIEND"));
-                var empty = LineupView.Find(go, "panel2.empty");
+                var empty = PanelView.Find(go, "panel2.empty");
                 Assert.True(empty.activeSelf);
                 var both = new B2C_FRIEND_GET_BOTH_FRIEND();
                 both.both_friends = new List<FriendsData> { Friend("t5_bob", "Bob", 0, true, 12) };
-                LineupView.Dispatch(B2C_FRIEND_GET_BOTH_FRIEND.GetPBMsgInfo(), both, OpCodes_S2C.B2C_FRIEND_GET_BOTH_FRIEND);
+                PanelView.Dispatch(B2C_FRIEND_GET_BOTH_FRIEND.GetPBMsgInfo(), both, OpCodes_S2C.B2C_FRIEND_GET_BOTH_FRIEND);
                 Assert.False(empty.activeSelf);
-                Assert.Equal("Bob", LineupView.Find(LineupView.Find(go, "give_item 0"), "vtx_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("Bob", PanelView.Find(PanelView.Find(go, "give_item 0"), "vtx_name").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.friend.model.bothfriend_list = null;
                 PluginApp.network = network;
             }
@@ -275,21 +275,21 @@ namespace Tests.Features
                 var add = new B2C_ADD_FRIEND();
                 add.friend = Friend("t1_dave", "Dave", 0, true, 0);
                 add.friend.is_both_friends = true; // a local friend one way only cannot be invited
-                LineupView.Dispatch(B2C_ADD_FRIEND.GetPBMsgInfo(), add, OpCodes_S2C.B2C_ADD_FRIEND);
+                PanelView.Dispatch(B2C_ADD_FRIEND.GetPBMsgInfo(), add, OpCodes_S2C.B2C_ADD_FRIEND);
                 FriendInvitePanel.invite_callback = f => picked = f;
                 FriendInvitePanel.invite_type = FriendInvitePanel.invite_common_type;
-                go = LineupView.Show("friendinvitepanel.json", new FriendInvitePanel());
-                var local = LineupView.Find(go, "local");
-                var item = LineupView.Find(local, "item 0");
-                Assert.Equal("Dave", LineupView.Find(item, "vtx_name").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.False(LineupView.Find(local, "empty").activeSelf);
-                Assert.True(LineupView.Find(LineupView.Find(go, "remote"), "empty").activeSelf);
-                LineupView.Click(item, "btn_invite");
+                go = PanelView.Show("friendinvitepanel.json", new FriendInvitePanel());
+                var local = PanelView.Find(go, "local");
+                var item = PanelView.Find(local, "item 0");
+                Assert.Equal("Dave", PanelView.Find(item, "vtx_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(local, "empty").activeSelf);
+                Assert.True(PanelView.Find(PanelView.Find(go, "remote"), "empty").activeSelf);
+                PanelView.Click(item, "btn_invite");
                 Assert.Equal("Dave", picked.friend_nick);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 FriendInvitePanel.invite_callback = null;
                 model.OnRestart();
                 PluginApp.network = network;
@@ -310,22 +310,22 @@ namespace Tests.Features
             try
             {
                 FriendInvitePanel.invite_type = FriendInvitePanel.invite_common_type;
-                go = LineupView.Show("friendinvitepanel.json", new FriendInvitePanel());
-                var local = LineupView.Find(go, "local");
-                Assert.Null(LineupView.Find(local, "item 0"));
+                go = PanelView.Show("friendinvitepanel.json", new FriendInvitePanel());
+                var local = PanelView.Find(go, "local");
+                Assert.Null(PanelView.Find(local, "item 0"));
                 var friends = new B2C_GET_FRIENDS();
                 friends.page_id = 1;
                 friends.total_count = 1;
                 friends.arr_friends = new List<FriendsData> { Friend("t1_dave", "Dave", 0, true, 0) };
                 friends.arr_friends[0].is_both_friends = true;
-                LineupView.Dispatch(B2C_GET_FRIENDS.GetPBMsgInfo(), friends, OpCodes_S2C.B2C_GET_FRIENDS);
-                var item = LineupView.Find(local, "item 0");
+                PanelView.Dispatch(B2C_GET_FRIENDS.GetPBMsgInfo(), friends, OpCodes_S2C.B2C_GET_FRIENDS);
+                var item = PanelView.Find(local, "item 0");
                 Assert.NotNull(item);
-                Assert.Equal("Dave", LineupView.Find(item, "vtx_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("Dave", PanelView.Find(item, "vtx_name").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.friend.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -345,12 +345,12 @@ namespace Tests.Features
                 sf.friend_unique_key = "t4_eve";
                 sf.intimacy = 1500;
                 simple.arr_friend = new List<simple_friend> { sf };
-                LineupView.Dispatch(B2C_SEND_SIMPLE_FRIEND.GetPBMsgInfo(), simple, OpCodes_S2C.B2C_SEND_SIMPLE_FRIEND);
+                PanelView.Dispatch(B2C_SEND_SIMPLE_FRIEND.GetPBMsgInfo(), simple, OpCodes_S2C.B2C_SEND_SIMPLE_FRIEND);
                 var f = Friend("t4_eve", "Eve", 0, false, 0);
                 f.intimacy = null; // an online change: the update carries no intimacy
                 var upd = new B2C_FRIEND_UPDATE_ATTRIB();
                 upd.arr_friends = new List<FriendsData> { f };
-                LineupView.Dispatch(B2C_FRIEND_UPDATE_ATTRIB.GetPBMsgInfo(), upd, OpCodes_S2C.B2C_FRIEND_UPDATE_ATTRIB);
+                PanelView.Dispatch(B2C_FRIEND_UPDATE_ATTRIB.GetPBMsgInfo(), upd, OpCodes_S2C.B2C_FRIEND_UPDATE_ATTRIB);
                 Assert.Equal(1500, PluginMM.friend.getFriendLove("t4_eve"));
             }
             finally
@@ -382,7 +382,7 @@ namespace Tests.Features
                 model.SendFlower(1, "t4_eve", 10);
                 var msg = new B2C_ADD_INITMACY();
                 msg.intimacy = 1600;
-                LineupView.Dispatch(B2C_ADD_INITMACY.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_ADD_INITMACY);
+                PanelView.Dispatch(B2C_ADD_INITMACY.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_ADD_INITMACY);
                 Assert.Equal(1600, PluginMM.friend.getFriendLove("t4_eve"));
                 Assert.Equal(1, updates);
             }
@@ -410,13 +410,13 @@ namespace Tests.Features
             {
                 CommonInputPanel.ShowPanel("find", "name", (name, p) => { });
                 var panel = shown.Find(p => p is CommonInputPanel);
-                go = LineupView.Show("commoninputpanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("commoninputpanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     }

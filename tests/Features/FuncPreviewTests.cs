@@ -27,20 +27,20 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                LineupView.OpenFuncs(1, 9);
+                PanelView.OpenFuncs(1, 9);
                 Assert.Equal(300, PluginMM.func_preview.model.preview.id);
 
-                go = LineupView.Show("funcpreviewpanel.json", new FuncPreviewPanel());
-                var items = LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>();
-                Assert.Equal("G4000", LineupView.Find(items.GetItem(0), "pre").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("level 30", LineupView.Find(items.GetItem(2), "pre").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.False(LineupView.Find(items.GetItem(2), "lock").activeSelf);
-                Assert.True(LineupView.Find(go, "qipaoxiaotu").activeSelf);
-                LineupView.Click(go, "moveTo"); // the preview is in view: moves on to the last row
+                go = PanelView.Show("funcpreviewpanel.json", new FuncPreviewPanel());
+                var items = PanelView.Find(go, "list").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal("G4000", PanelView.Find(items.GetItem(0), "pre").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("level 30", PanelView.Find(items.GetItem(2), "pre").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(items.GetItem(2), "lock").activeSelf);
+                Assert.True(PanelView.Find(go, "qipaoxiaotu").activeSelf);
+                PanelView.Click(go, "moveTo"); // the preview is in view: moves on to the last row
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.role.model.role = role;
                 PluginMM.func_open.model.OnRestart();
                 DB.FuncOpenDetailList.Clear();
@@ -62,15 +62,15 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                LineupView.OpenFuncs(1, 9);
-                go = LineupView.Show("func_preview_root.json", new mainui.FuncPreviewLogic());
-                Assert.Equal("func 300", LineupView.Find(go, "title").GetComponent<UnityEngine.UI.Text>().text);
-                LineupView.OpenFuncs(1, 9, 300);
-                Assert.False(LineupView.Find(go, "box").activeSelf);
+                PanelView.OpenFuncs(1, 9);
+                go = PanelView.Show("func_preview_root.json", new mainui.FuncPreviewLogic());
+                Assert.Equal("func 300", PanelView.Find(go, "title").GetComponent<UnityEngine.UI.Text>().text);
+                PanelView.OpenFuncs(1, 9, 300);
+                Assert.False(PanelView.Find(go, "box").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.role.model.role = role;
                 PluginMM.func_open.model.OnRestart();
                 DB.FuncOpenDetailList.Clear();

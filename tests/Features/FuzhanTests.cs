@@ -42,10 +42,10 @@ namespace Tests.Features
                 bob.score = 120;
                 bob.zhenying = 2;
                 battle.toplist = new List<battle_rank> { bob };
-                LineupView.Dispatch(M2C_FUZHAN_BATTLE_INFO.GetPBMsgInfo(), battle, OpCodes_S2C.M2C_FUZHAN_BATTLE_INFO);
+                PanelView.Dispatch(M2C_FUZHAN_BATTLE_INFO.GetPBMsgInfo(), battle, OpCodes_S2C.M2C_FUZHAN_BATTLE_INFO);
                 var self = new M2C_FUZHAN_CH_INFO();
                 self.score = 80;
-                LineupView.Dispatch(M2C_FUZHAN_CH_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_FUZHAN_CH_INFO);
+                PanelView.Dispatch(M2C_FUZHAN_CH_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_FUZHAN_CH_INFO);
 
                 Assert.Equal(2, updates);
                 Assert.Equal(2, model._battle_info.vs_info.Count);
@@ -119,25 +119,25 @@ namespace Tests.Features
                 bob.kill_num = 5;
                 bob.score = 450;
                 finish.vs_info[1].results.Add(bob);
-                LineupView.Dispatch(M2C_FUZHAN_BATTLE_FINISH.GetPBMsgInfo(), finish, OpCodes_S2C.M2C_FUZHAN_BATTLE_FINISH);
+                PanelView.Dispatch(M2C_FUZHAN_BATTLE_FINISH.GetPBMsgInfo(), finish, OpCodes_S2C.M2C_FUZHAN_BATTLE_FINISH);
 
                 FuzhanResultPanel panel;
-                go = LineupView.Show("fuzhanresultpanel.json", out panel);
-                Assert.Equal("S2", LineupView.Find(go, "WenZi[enemy]").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.True(LineupView.Find(go, "ShengLi[enemy]").activeSelf);
-                Assert.False(LineupView.Find(go, "ShengLi[own]").activeSelf);
-                var enemies = LineupView.Find(go, "ScrollListEnemy").GetComponent<UnityEngine.UI.List>();
+                go = PanelView.Show("fuzhanresultpanel.json", out panel);
+                Assert.Equal("S2", PanelView.Find(go, "WenZi[enemy]").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(PanelView.Find(go, "ShengLi[enemy]").activeSelf);
+                Assert.False(PanelView.Find(go, "ShengLi[own]").activeSelf);
+                var enemies = PanelView.Find(go, "ScrollListEnemy").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, enemies.ItemCount);
                 Assert.Equal("Bob", enemies.GetItem(0).transform.Find("WZIti[player]").GetComponent<UnityEngine.UI.Text>().text);
 
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(go, "Help");
+                PanelView.Click(go, "Help");
                 Assert.Contains(shown, p => p is FuzhanResultHelpPanel);
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.Clear();
             }
         }

@@ -133,7 +133,7 @@ namespace Tests.Features
             try
             {
                 GangBattleNewRewardPanel panel;
-                go = LineupView.Show("gangbattlenewrewardpanel.json", out panel);
+                go = PanelView.Show("gangbattlenewrewardpanel.json", out panel);
                 var item = new equip_reward();
                 item.equip_id = 21010101;
                 item.equip_num = 2;
@@ -148,7 +148,7 @@ namespace Tests.Features
                 msg.saiji_pk_rank_reward = new List<rank_reward_conf>();
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_NEW_GANG_BATTLE_REWARD_CONF, msg));
 
-                Func<string, UnityEngine.UI.List> frame = n => LineupView.Find(LineupView.Find(go, n), "Frame").GetComponent<UnityEngine.UI.List>();
+                Func<string, UnityEngine.UI.List> frame = n => PanelView.Find(PanelView.Find(go, n), "Frame").GetComponent<UnityEngine.UI.List>();
                 var list = frame("nowgame_reward_logic"); // this game's: the gang's and the members' ranks
                 Assert.Equal(2, list.ItemCount);
                 Assert.Equal(1, list.GetItem(0).transform.Find("ItemList").GetComponent<UnityEngine.UI.List>().ItemCount);
@@ -156,7 +156,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.battle_reward_config = old_conf;
             }
         }
@@ -177,16 +177,16 @@ namespace Tests.Features
                 msg.next_sj_dispeare_time = 1000;
                 msg.sj_player_nick = "Bob";
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_NEW_GANG_BATTLE_SHENJIAN, msg));
-                go = LineupView.Show("guildbattle_shenjian_bar_root.json", new GangBattleShenjianLogic());
-                Assert.Equal("Bob", LineupView.Find(go, "nametext").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("guildbattle_shenjian_bar_root.json", new GangBattleShenjianLogic());
+                Assert.Equal("Bob", PanelView.Find(go, "nametext").GetComponent<UnityEngine.UI.Text>().text);
                 // the flag changes hands while the bar shows: it redraws on the message
                 msg.sj_player_nick = "Carol";
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_NEW_GANG_BATTLE_SHENJIAN, msg));
-                Assert.Equal("Carol", LineupView.Find(go, "nametext").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("Carol", PanelView.Find(go, "nametext").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.next_sj_create_time = old_create;
                 model.next_sj_dispeare_time = old_gone;
                 model.sj_player_nick = old_nick;
@@ -208,7 +208,7 @@ namespace Tests.Features
             try
             {
                 GangBattleNewLogPanel panel;
-                go = LineupView.Show("gangbattlenewlogpanel.json", out panel);
+                go = PanelView.Show("gangbattlenewlogpanel.json", out panel);
                 Assert.Contains(sent, x => x.Contains("C2B_NEW_GANG_BATTLE_VS_HISTORY"));
 
                 var gang = new gang_info_2_vslist();
@@ -223,7 +223,7 @@ namespace Tests.Features
                 msg.vs_list = new List<gang_battle_vs> { vs };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_NEW_GANG_BATTLE_VS_HISTORY, msg));
 
-                var list = LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>();
+                var list = PanelView.Find(go, "list").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(2, list.ItemCount);
                 Func<string, string> text = n => list.GetItem(1).transform.Find(n).GetComponent<UnityEngine.UI.Text>().text;
                 Assert.Equal("Alpha", text("group_lab"));
@@ -234,7 +234,7 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.battle_vs_log_info = old_log;
             }
         }
@@ -277,8 +277,8 @@ namespace Tests.Features
                 Assert.Contains(shown, p => p is GangFinalScorePanel);
 
                 GangFinalScorePanel panel;
-                go = LineupView.Show("gangfinalscorepanel.json", out panel);
-                var list = LineupView.Find(go, "Mid").transform.Find("item_list").GetComponent<UnityEngine.UI.List>();
+                go = PanelView.Show("gangfinalscorepanel.json", out panel);
+                var list = PanelView.Find(go, "Mid").transform.Find("item_list").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(2, list.ItemCount);
                 Assert.Equal("Alpha", list.GetItem(0).transform.Find("label_camp_title").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal("camp_section_mine", list.GetItem(1).name);
@@ -287,7 +287,7 @@ namespace Tests.Features
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.my_gameinfo = null;
                 model.camplist = null;
             }
@@ -306,8 +306,8 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_NEW_GANG_BATTLE_CH_INFO, me));
                 model.camplist = new List<camp_info> { new camp_info { camp = 1, gang_title = "Alpha", total_score = 100 }, new camp_info { camp = 2, gang_title = "Beta", total_score = 300 } };
                 GangFinalScorePanel panel;
-                go = LineupView.Show("gangfinalscorepanel.json", out panel);
-                var list = LineupView.Find(go, "Mid").transform.Find("item_list").GetComponent<UnityEngine.UI.List>();
+                go = PanelView.Show("gangfinalscorepanel.json", out panel);
+                var list = PanelView.Find(go, "Mid").transform.Find("item_list").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal("camp_section_mine", list.GetItem(1).name);
 
                 me.camp = 1; // the same total: no score added, no fly effect
@@ -317,7 +317,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.my_gameinfo = null;
                 model.camplist = null;
             }
@@ -337,8 +337,8 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_NEW_GANG_BATTLE_CH_INFO, me));
                 model.camplist = new List<camp_info> { new camp_info { camp = 1, gang_title = "Alpha", total_score = 100 }, new camp_info { camp = 2, gang_title = "Beta", total_score = 300 } };
                 GangFinalScorePanel panel;
-                go = LineupView.Show("gangfinalscorepanel.json", out panel);
-                var ranks = LineupView.Find(go, "Left").transform.Find("item_list").GetComponent<UnityEngine.UI.List>();
+                go = PanelView.Show("gangfinalscorepanel.json", out panel);
+                var ranks = PanelView.Find(go, "Left").transform.Find("item_list").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(0, ranks.ItemCount);
 
                 var up = new M2C_NEW_GANG_BATTLE_UPDATE();
@@ -347,13 +347,13 @@ namespace Tests.Features
                 int opcode = (int)OpCodes_S2C.M2C_NEW_GANG_BATTLE_UPDATE;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_NEW_GANG_BATTLE_UPDATE.GetPBMsgInfo(), up, opcode)));
                 Assert.Equal("Bob", ranks.GetItem(0).transform.Find("player_name").GetComponent<UnityEngine.UI.Text>().text);
-                var camps = LineupView.Find(go, "Mid").transform.Find("item_list").GetComponent<UnityEngine.UI.List>();
+                var camps = PanelView.Find(go, "Mid").transform.Find("item_list").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal("500", camps.GetItem(0).transform.Find("total_score").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal("300\n 37%", camps.GetItem(1).transform.Find("total_score").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.my_gameinfo = null;
                 model.camplist = null;
                 model.ranklist = null;
@@ -375,8 +375,8 @@ namespace Tests.Features
             try
             {
                 model.battle_pk_vslist_info = null;
-                go = LineupView.Show("gangbattlenewvspanel.json", new GangBattleNewVSPanel());
-                var list = LineupView.Find(go, "pk_vs_logic").transform.Find("Rank_List").GetComponent<UnityEngine.UI.List>();
+                go = PanelView.Show("gangbattlenewvspanel.json", new GangBattleNewVSPanel());
+                var list = PanelView.Find(go, "pk_vs_logic").transform.Find("Rank_List").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(0, list.ItemCount);
                 var msg = new B2C_NEW_GANG_BATTLE_VS_LIST_PK();
                 msg.update_time = 1;
@@ -391,7 +391,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 model.battle_pk_vslist_info = old_list;
             }
@@ -415,9 +415,9 @@ namespace Tests.Features
             try
             {
                 model.battle_game_vslist_info = null;
-                go = LineupView.Show("gangbattlenewvspanel.json", new GangBattleNewVSPanel());
+                go = PanelView.Show("gangbattlenewvspanel.json", new GangBattleNewVSPanel());
                 Assert.Contains(sent, x => x.Contains("C2B_NEW_GANG_BATTLE_VS_LIST_LOCAL"));
-                var list = LineupView.Find(go, "game_vs_logic").transform.Find("Rank_List").GetComponent<UnityEngine.UI.List>();
+                var list = PanelView.Find(go, "game_vs_logic").transform.Find("Rank_List").GetComponent<UnityEngine.UI.List>();
                 int opcode = (int)OpCodes_S2C.B2C_NEW_GANG_BATTLE_VS_LIST_LOCAL;
                 var msg = VsPage(1, 2);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_NEW_GANG_BATTLE_VS_LIST_LOCAL.GetPBMsgInfo(), msg, opcode)));
@@ -427,7 +427,7 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 model.battle_game_vslist_info = old_list;
             }
@@ -455,8 +455,8 @@ namespace Tests.Features
             try
             {
                 GangPanel panel;
-                go = LineupView.Show("gangpanel.json", out panel);
-                var rank_info = LineupView.Find(LineupView.Find(go, "m_battle"), "top_battle_info");
+                go = PanelView.Show("gangpanel.json", out panel);
+                var rank_info = PanelView.Find(PanelView.Find(go, "m_battle"), "top_battle_info");
                 Assert.False(rank_info.activeSelf);
                 var msg = new B2C_NEW_GANG_BATTLE_INFO();
                 msg.battle_info = Info(4, 10, 120);
@@ -467,7 +467,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.battle_info = old_info;
                 model.battle_config = old_conf;
                 PluginApp.network = network;
@@ -490,16 +490,16 @@ namespace Tests.Features
             model.battle_config = new B2C_NEW_GANG_BATTLE_CONFIG { fun_open_time = 0, pk_open_time = 0, pk_need_socre = 500, pk_show_time = 0 };
             model.battle_info = Info(4, 10, 120); // windows 1000..5000, long past
             var sent = new List<string>();
-            var unwatch = LineupView.WatchSends("C2B_NEW_GANG_BATTLE_", sent);
+            var unwatch = PanelView.WatchSends("C2B_NEW_GANG_BATTLE_", sent);
             var shown = new List<mygui2.MyPanel2>();
             global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("gangpanel.json", new GangPanel());
+                go = PanelView.Show("gangpanel.json", new GangPanel());
                 sent.Clear();
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(LineupView.Find(go, "m_battle"), "btn_pk_area");
+                PanelView.Click(PanelView.Find(go, "m_battle"), "btn_pk_area");
                 Assert.False(model.IsInBaoming());
                 Assert.False(model.IsInFighting());
                 Assert.Empty(sent);
@@ -509,7 +509,7 @@ namespace Tests.Features
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 unwatch();
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.battle_info = old_info;
                 model.battle_config = old_conf;
                 if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);

@@ -78,7 +78,7 @@ namespace Tests.Features
                 top.nick = "Bob";
                 top.harm = 250000;
                 GangPanel.SelectPageid = GangPanel.BOSS;
-                go = LineupView.Show("gangpanel.json", new GangPanel());
+                go = PanelView.Show("gangpanel.json", new GangPanel());
                 var msg = new B2C_GANG_BOSS_MAIN();
                 msg.boss_id = 30001;
                 msg.level = 5;
@@ -86,21 +86,21 @@ namespace Tests.Features
                 msg.finish_time = 2000000000;
                 msg.next_open_time = 2000086400;
                 msg.data = new List<GangBossToplist> { top };
-                LineupView.Dispatch(B2C_GANG_BOSS_MAIN.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_GANG_BOSS_MAIN);
-                var list = LineupView.Find(LineupView.Find(go, "m_boss"), "list").transform;
+                PanelView.Dispatch(B2C_GANG_BOSS_MAIN.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_GANG_BOSS_MAIN);
+                var list = PanelView.Find(PanelView.Find(go, "m_boss"), "list").transform;
                 Assert.Equal("25万", list.GetChild(list.childCount - 1).Find("value").GetComponent<UnityEngine.UI.Text>().text);
 
-                top_go = LineupView.Show("gangbosstoplistpanel.json", new GangBossToplistPanel());
+                top_go = PanelView.Show("gangbosstoplistpanel.json", new GangBossToplistPanel());
                 var top_msg = new B2C_GANG_BOSS_TOPLIST();
                 top_msg.data = new List<GangBossToplist> { top };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_GANG_BOSS_TOPLIST, top_msg));
-                list = LineupView.Find(top_go, "list").transform;
+                list = PanelView.Find(top_go, "list").transform;
                 Assert.Equal("25万", list.GetChild(list.childCount - 1).Find("txt2").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(top_go);
-                LineupView.Hide(go);
+                PanelView.Hide(top_go);
+                PanelView.Hide(go);
                 GangPanel.SelectPageid = page;
                 model._boss_main = old_main;
                 model._top_list = old_top;
@@ -116,15 +116,15 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             Assert.Null(PluginMM.gangbossscene.model._harm_info);
-            var go = LineupView.Show("gangbosscounttimepanel.json", new GangBossCountTimePanel());
+            var go = PanelView.Show("gangbosscounttimepanel.json", new GangBossCountTimePanel());
             try
             {
-                Assert.Equal(Lang.GetString("392"), LineupView.Find(go, "BB_2").transform.Find("L_HP").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal(Lang.GetString("388", 0), LineupView.Find(go, "BB_5").transform.Find("L_HP").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(Lang.GetString("392"), PanelView.Find(go, "BB_2").transform.Find("L_HP").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(Lang.GetString("388", 0), PanelView.Find(go, "BB_5").transform.Find("L_HP").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -144,14 +144,14 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("gangbossrewardpanel.json", new GangBossRewardPanel());
+                go = PanelView.Show("gangbossrewardpanel.json", new GangBossRewardPanel());
                 Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
-                Assert.Equal("2", LineupView.Find(LineupView.Find(go, "cost_item 0"), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("2", PanelView.Find(PanelView.Find(go, "cost_item 0"), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -162,14 +162,14 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var panel = new GangBossRewardPanel();
-            var go = LineupView.Show("gangbossrewardpanel.json", panel);
+            var go = PanelView.Show("gangbossrewardpanel.json", panel);
             try
             {
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -181,14 +181,14 @@ namespace Tests.Features
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it: the panel asks for the toplist at init
             var panel = new GangBossToplistPanel();
-            var go = LineupView.Show("gangbosstoplistpanel.json", panel);
+            var go = PanelView.Show("gangbosstoplistpanel.json", panel);
             try
             {
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }

@@ -101,13 +101,13 @@ namespace Tests.Features
             {
                 model.harm = 0;
                 GangDragonTop panel;
-                go = LineupView.Show("gangdragontop.json", out panel);
-                Assert.True(LineupView.Find(go, "coin_pos_list").GetComponent<UnityEngine.UI.List>().ItemCount > 0);
-                Assert.True(LineupView.Find(go, "next_coin").activeSelf);
+                go = PanelView.Show("gangdragontop.json", out panel);
+                Assert.True(PanelView.Find(go, "coin_pos_list").GetComponent<UnityEngine.UI.List>().ItemCount > 0);
+                Assert.True(PanelView.Find(go, "next_coin").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.harm = old_harm;
             }
         }
@@ -131,14 +131,14 @@ namespace Tests.Features
                     Wire.EncodeDecode(M2C_GANG_DRAGON_FINISH.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_GANG_DRAGON_FINISH)));
                 Assert.Equal(12, model.get_gold);
                 GangDragonRes panel;
-                go = LineupView.Show("gangdragonres.json", out panel);
-                Assert.Equal("12", LineupView.Find(go, "value").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal(Lang.GetString("gangdragon.multi") + "2", LineupView.Find(go, "sbg").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.False(LineupView.Find(go, "up_button").activeSelf);
+                go = PanelView.Show("gangdragonres.json", out panel);
+                Assert.Equal("12", PanelView.Find(go, "value").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(Lang.GetString("gangdragon.multi") + "2", PanelView.Find(go, "sbg").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(go, "up_button").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.harm = 0;
             }
         }
@@ -161,9 +161,9 @@ namespace Tests.Features
             {
                 model.dragon_level = DB.GangDragonList.Count;
                 GangDragonTop panel;
-                go = LineupView.Show("gangdragontop.json", out panel);
+                go = PanelView.Show("gangdragontop.json", out panel);
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(go, "levelreward_btn");
+                PanelView.Click(go, "levelreward_btn");
                 var reward = (CommonRewardPanel)shown.Find(p => p is CommonRewardPanel);
                 Assert.Equal(Lang.GetString("T_TowerLevelReward_Max"), reward.tip);
                 Assert.Empty(reward.Itemlist);
@@ -172,7 +172,7 @@ namespace Tests.Features
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 mygui2.UIManager.HidePanel("CommonRewardPanel");
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.dragon_level = old_level;
             }
         }

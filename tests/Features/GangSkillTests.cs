@@ -96,9 +96,9 @@ namespace Tests.Features
             bool had = DB.ShopEquipDic.TryGetValue(1, out saved);
             DB.ShopEquipDic[1] = new List<entity.ShopEquip>(); // the panel's shop page (shop 1)
             var sent = new List<string>();
-            var restore = LineupView.WatchSends("C2B_GANG_UPGRADE_SKILL", sent);
+            var restore = PanelView.WatchSends("C2B_GANG_UPGRADE_SKILL", sent);
             GangPanel panel;
-            var go = LineupView.Show("gangpanel.json", out panel);
+            var go = PanelView.Show("gangpanel.json", out panel);
             int silver = PluginMM.role.model.role.silver;
             try
             {
@@ -111,19 +111,19 @@ namespace Tests.Features
                 msg.arr_gang_skill = new List<PackGang.GangSkill> { Skill(1, 2, 500, 40), Skill(2, 0, 100, 0), Skill(3, 0, 100, 0) };
                 msg.skill_effect_ratio = new Effects();
                 msg.skill_job_effect_ratio = new List<float> { 0f, 0.1f, 0.2f, 0.5f };
-                LineupView.Dispatch(M2C_GANG_GET_SKILL_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GANG_GET_SKILL_INFO);
+                PanelView.Dispatch(M2C_GANG_GET_SKILL_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GANG_GET_SKILL_INFO);
                 UnityEngine.GameObject item = null;
-                foreach (UnityEngine.Transform t in LineupView.Find(go, "gang_skill_list").transform)
+                foreach (UnityEngine.Transform t in PanelView.Find(go, "gang_skill_list").transform)
                     if (t.gameObject.activeSelf && item == null)
                         item = t.gameObject;
-                Assert.Equal("2/3", LineupView.Find(item, "gang_skillevel").GetComponent<UnityEngine.UI.Text>().text);
-                LineupView.Click(item, "gang_skill_clickbtn");
+                Assert.Equal("2/3", PanelView.Find(item, "gang_skillevel").GetComponent<UnityEngine.UI.Text>().text);
+                PanelView.Click(item, "gang_skill_clickbtn");
                 Assert.Contains(sent, x => x.Contains("C2B_GANG_UPGRADE_SKILL"));
             }
             finally
             {
                 PluginMM.role.model.role.silver = silver;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 restore();
                 gang.GangInfo = old_info;
                 gang.RoleGangInfo = old_member;

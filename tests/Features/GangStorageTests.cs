@@ -64,7 +64,7 @@ namespace Tests.Features
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // 21010101
-            var go = LineupView.Show("gangstoragelogpanel.json", new GangStorageLogPanel());
+            var go = PanelView.Show("gangstoragelogpanel.json", new GangStorageLogPanel());
             try
             {
                 var msg = new B2C_GANG_STORAGE_LOG_GET();
@@ -76,7 +76,7 @@ namespace Tests.Features
                 int opcode = (int)OpCodes_S2C.B2C_GANG_STORAGE_LOG_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANG_STORAGE_LOG_GET.GetPBMsgInfo(), msg, opcode)));
                 var rows = new List<string>();
-                foreach (UnityEngine.Transform row in LineupView.Find(go, "Logs").transform)
+                foreach (UnityEngine.Transform row in PanelView.Find(go, "Logs").transform)
                     if (row.gameObject.activeSelf)
                         rows.Add(row.Find("TimeText").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal(2, rows.Count);
@@ -84,7 +84,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -102,12 +102,12 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var member = PluginMM.gang.model.RoleGangInfo;
             PluginMM.gang.model.RoleGangInfo = new entity.GangMember { gang_job = 1 };
-            var go = LineupView.Load("gangpanel.json");
-            var root = LineupView.Find(go, "m_storage");
-            var more = LineupView.Find(root, "GangBuild");
+            var go = PanelView.Load("gangpanel.json");
+            var root = PanelView.Find(go, "m_storage");
+            var more = PanelView.Find(root, "GangBuild");
             try
             {
-                LineupView.Bind(new GangStorageLogic(), root);
+                PanelView.Bind(new GangStorageLogic(), root);
                 Assert.False(more.activeSelf);
                 var msg = new B2C_GANG_STORAGE_GET();
                 msg.total_count = 12;
@@ -119,11 +119,11 @@ namespace Tests.Features
                 int opcode = (int)OpCodes_S2C.B2C_GANG_STORAGE_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANG_STORAGE_GET.GetPBMsgInfo(), msg, opcode)));
                 Assert.True(more.activeSelf);
-                Assert.True(LineupView.Find(root, "text_empty").activeSelf);
+                Assert.True(PanelView.Find(root, "text_empty").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.gang.model.RoleGangInfo = member;
                 model.ClearStorage();
@@ -139,8 +139,8 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
-            LineupView.LoadEquipment(); // the weapon of profession 1 (100110041), mapped as DB.PostLoad_EnterGame maps it
-            LineupView.Ready();
+            PanelView.LoadEquipment(); // the weapon of profession 1 (100110041), mapped as DB.PostLoad_EnterGame maps it
+            PanelView.Ready();
             var model = PluginMM.gangstorage.model;
             var network = PluginApp.network;
             if (network == null)
@@ -155,7 +155,7 @@ namespace Tests.Features
             var root = go.transform.Find("m_storage").gameObject;
             try
             {
-                LineupView.Bind(new GangStorageLogic(), root);
+                PanelView.Bind(new GangStorageLogic(), root);
                 var msg = new B2C_GANG_STORAGE_GET();
                 msg.total_count = 1;
                 msg.gang_storages = new List<PackGangStorage.GangStorageInfo> { new PackGangStorage.GangStorageInfo {
@@ -189,7 +189,7 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
-            LineupView.Ready();
+            PanelView.Ready();
             var model = PluginMM.gangstorage.model;
             var network = PluginApp.network;
             if (network == null)
@@ -201,7 +201,7 @@ namespace Tests.Features
             UnityEngine.GameObject notice_go = null;
             try
             {
-                LineupView.Bind(new GangStorageLogic(), root);
+                PanelView.Bind(new GangStorageLogic(), root);
                 var msg = new B2C_GANG_STORAGE_GET();
                 msg.total_count = 0;
                 msg.gang_storages = new List<PackGangStorage.GangStorageInfo>();
@@ -212,15 +212,15 @@ namespace Tests.Features
                 int opcode = (int)OpCodes_S2C.B2C_GANG_STORAGE_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANG_STORAGE_GET.GetPBMsgInfo(), msg, opcode)));
                 Assert.True(root.transform.Find("BtnGo").gameObject.activeSelf);
-                notice_go = LineupView.Notice();
-                LineupView.Click(root, "BtnGo");
-                Assert.Equal(Lang.GetString("gang_storage_empty"), LineupView.Tip());
+                notice_go = PanelView.Notice();
+                PanelView.Click(root, "BtnGo");
+                Assert.Equal(Lang.GetString("gang_storage_empty"), PanelView.Tip());
                 Assert.False(root.transform.Find("BtnUpLev").gameObject.activeSelf);
             }
             finally
             {
                 if (notice_go != null)
-                    LineupView.NoticeBack(notice_go);
+                    PanelView.NoticeBack(notice_go);
                 UnityEngine.Object.DestroyImmediate(go);
                 PluginApp.network = network;
                 PluginMM.gang.model.RoleGangInfo = member;
@@ -239,14 +239,14 @@ namespace Tests.Features
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var panel = new GangStorageLogPanel();
-            var go = LineupView.Show("gangstoragelogpanel.json", panel);
+            var go = PanelView.Show("gangstoragelogpanel.json", panel);
             try
             {
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }

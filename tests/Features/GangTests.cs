@@ -162,14 +162,14 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             MatchEggTests.LoadVipTable();
-            var go = LineupView.Show("gangbuildpanel.json", new GangBuildPanel());
+            var go = PanelView.Show("gangbuildpanel.json", new GangBuildPanel());
             try
             {
-                Assert.Equal("1", LineupView.Find(go, "jump_tips").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("1", PanelView.Find(go, "jump_tips").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -185,8 +185,8 @@ namespace Tests.Features
             bool had = DB.ShopEquipDic.TryGetValue(1, out saved);
             DB.ShopEquipDic[1] = new List<entity.ShopEquip>(); // the panel's shop page (shop 1)
             GangPanel panel;
-            var go = LineupView.Show("gangpanel.json", out panel);
-            var hall = LineupView.Find(go, "zhudian").transform;
+            var go = PanelView.Show("gangpanel.json", out panel);
+            var hall = PanelView.Find(go, "zhudian").transform;
             try
             {
                 Assert.False(BaseApp.simpleEffect.HasEffect(hall));
@@ -198,7 +198,7 @@ namespace Tests.Features
             finally
             {
                 BaseApp.simpleEffect.ClearEffect(hall);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
             }
@@ -226,11 +226,11 @@ namespace Tests.Features
             var sent = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
             GangPanel panel;
-            var go = LineupView.Show("gangpanel.json", out panel);
+            var go = PanelView.Show("gangpanel.json", out panel);
             try
             {
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(LineupView.Find(go, "zhudian"), "MemberBtn");
+                PanelView.Click(PanelView.Find(go, "zhudian"), "MemberBtn");
                 Assert.Equal("GangMemberList", GangPanel.SelectPageid);
                 Assert.Contains(sent, x => x.Contains("C2B_GANG_GET_SELF_GANG_INFO"));
             }
@@ -242,7 +242,7 @@ namespace Tests.Features
                 if (shown != null)
                     shown.Hide();
                 main_field.SetValue(PluginMM.gang, null);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.role.model.role.gang_id = gang_id;
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
@@ -263,17 +263,17 @@ namespace Tests.Features
             var panel = new GangChangeIconPanel();
             panel.selectid = 2;
             panel.change_callback = id => picked = id;
-            var go = LineupView.Show("gangchangeiconpanel.json", panel);
+            var go = PanelView.Show("gangchangeiconpanel.json", panel);
             try
             {
-                Assert.True(LineupView.Find(go, "item_2").transform.Find("xz").gameObject.activeSelf);
-                Assert.False(LineupView.Find(go, "item_1").transform.Find("xz").gameObject.activeSelf);
-                LineupView.Click(go, "ok");
+                Assert.True(PanelView.Find(go, "item_2").transform.Find("xz").gameObject.activeSelf);
+                Assert.False(PanelView.Find(go, "item_1").transform.Find("xz").gameObject.activeSelf);
+                PanelView.Click(go, "ok");
                 Assert.Equal(2, picked);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -288,8 +288,8 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var panel = new GangLogPanel();
             panel.logtype = 2;
-            var root = LineupView.Show("ganglogpanel.json", panel);
-            var list = LineupView.Find(root, "loglist").GetComponent<UnityEngine.UI.List>();
+            var root = PanelView.Show("ganglogpanel.json", panel);
+            var list = PanelView.Find(root, "loglist").GetComponent<UnityEngine.UI.List>();
             try
             {
                 Assert.Equal(0, list.ItemCount);
@@ -302,7 +302,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 PluginApp.network = network;
             }
         }
@@ -316,8 +316,8 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             var model = PluginMM.gang.model;
             model.gang_cmd_free_left = 0;
-            var root = LineupView.Show("gangchatpanel.json", new GangChatPanel());
-            var cost = LineupView.Find(root, "img_gold").GetComponent<UnityEngine.UI.Text>();
+            var root = PanelView.Show("gangchatpanel.json", new GangChatPanel());
+            var cost = PanelView.Find(root, "img_gold").GetComponent<UnityEngine.UI.Text>();
             try
             {
                 string priced = cost.text; // no free send left: the price
@@ -329,7 +329,7 @@ namespace Tests.Features
             finally
             {
                 model.gang_cmd_free_left = 0;
-                LineupView.Hide(root);
+                PanelView.Hide(root);
             }
         }
 
@@ -344,11 +344,11 @@ namespace Tests.Features
                 PluginApp.network = new Network();
             var unbind = typeof(mygui2.UILogic).GetMethod("Unbind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             var panel = new GangSearchPanel();
-            var go = LineupView.Show("gangsearchpanel.json", panel);
+            var go = PanelView.Show("gangsearchpanel.json", panel);
             unbind.Invoke(panel, null);
-            LineupView.Hide(go);
-            go = LineupView.Show("gangsearchpanel.json", panel);
-            var notice_go = LineupView.Notice();
+            PanelView.Hide(go);
+            go = PanelView.Show("gangsearchpanel.json", panel);
+            var notice_go = PanelView.Notice();
             var view = typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(BaseMM.notice);
             var queue = (System.Collections.ICollection)typeof(NoticeView).GetField("m_displayQue", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
             try
@@ -359,10 +359,10 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.NoticeBack(notice_go);
+                PanelView.NoticeBack(notice_go);
                 PluginMM.gang.model.SendGetTeamList(1); // back to the list's answers
                 unbind.Invoke(panel, null);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -381,13 +381,13 @@ namespace Tests.Features
             var list_field = typeof(GangControl).GetField("m_ganglistview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             var model = PluginMM.gang.model;
             model.Ganglist.Clear();
-            var go = LineupView.Show("ganglistpanel.json", new GangListPanel { SearchFlag = true });
+            var go = PanelView.Show("ganglistpanel.json", new GangListPanel { SearchFlag = true });
             try
             {
                 model.SendGetTeamList(1);
-                LineupView.Dispatch(B2C_GANG_GET_GANG_LIST.GetPBMsgInfo(), Page(1, 1, Simple(11, "Alpha", 5, 20)), OpCodes_S2C.B2C_GANG_GET_GANG_LIST);
-                LineupView.Click(go, "Button_Refresh");
-                LineupView.Dispatch(B2C_GANG_GET_GANG_LIST.GetPBMsgInfo(), Page(1, 1, Simple(11, "Alpha", 5, 20)), OpCodes_S2C.B2C_GANG_GET_GANG_LIST);
+                PanelView.Dispatch(B2C_GANG_GET_GANG_LIST.GetPBMsgInfo(), Page(1, 1, Simple(11, "Alpha", 5, 20)), OpCodes_S2C.B2C_GANG_GET_GANG_LIST);
+                PanelView.Click(go, "Button_Refresh");
+                PanelView.Dispatch(B2C_GANG_GET_GANG_LIST.GetPBMsgInfo(), Page(1, 1, Simple(11, "Alpha", 5, 20)), OpCodes_S2C.B2C_GANG_GET_GANG_LIST);
                 Assert.Equal(new[] { "Alpha" }, model.Ganglist.ConvertAll(g => g.title).ToArray());
             }
             finally
@@ -396,7 +396,7 @@ namespace Tests.Features
                 if (shown != null)
                     shown.Hide();
                 list_field.SetValue(PluginMM.gang, null);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.Ganglist.Clear();
                 PluginApp.network = network;
             }
@@ -419,8 +419,8 @@ namespace Tests.Features
             {
                 role_model.role.id = 10001;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_GANG_GET_GANG_LIST, Page(1, 1, Simple(11, "Alpha", 5, 20))));
-                go = LineupView.Show("ganginfopanel.json", new GangInfoPanel { curindex = 1, Ganglist = model.Ganglist });
-                var not_team = LineupView.Find(go, "NotTeam");
+                go = PanelView.Show("ganginfopanel.json", new GangInfoPanel { curindex = 1, Ganglist = model.Ganglist });
+                var not_team = PanelView.Find(go, "NotTeam");
                 Assert.False(not_team.activeSelf);
                 var applied = new B2C_GANG_JOIN_APPLY { gang_id = 11, is_direct_join = 0, is_success = 1, cid = 10001 };
                 int opcode = (int)OpCodes_S2C.B2C_GANG_JOIN_APPLY;
@@ -429,7 +429,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.Ganglist.Clear();
                 role_model.role = old_role;
             }
@@ -453,7 +453,7 @@ namespace Tests.Features
             UnityEngine.GameObject root = null;
             try
             {
-                root = LineupView.Show("gangdonatemoneypanel.json", new GangDonatemoneyPanel());
+                root = PanelView.Show("gangdonatemoneypanel.json", new GangDonatemoneyPanel());
                 var slider = root.transform.Find("panel/cur_exp_bar/cur_exp_bar").GetComponent<UnityEngine.UI.ClipSlider>();
                 Assert.Equal(0.05f, slider.Value); // the gang's exp as the panel shows
                 var msg = new M2C_GANG_DONATE { donate_type = 0, donate_num = 1, real_donate_num = 1, old_exp = 50, now_exp = 60 };
@@ -462,7 +462,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 for (uint c = 35; c <= 37; c++)
                     PluginMM.counter.model.counters.Remove(c);
                 PluginMM.gang.model.GangInfo = gang;
@@ -522,15 +522,15 @@ namespace Tests.Features
             UnityEngine.GameObject root = null;
             try
             {
-                root = LineupView.Show("gangapplycheckpanel.json", new GangApplyCheckPanel());
-                var list = LineupView.Find(root, "ApplyList").GetComponent<UnityEngine.UI.List>();
+                root = PanelView.Show("gangapplycheckpanel.json", new GangApplyCheckPanel());
+                var list = PanelView.Find(root, "ApplyList").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, list.ItemCount);
-                LineupView.Dispatch(B2C_GANG_APPLY_DENY_ALL.GetPBMsgInfo(), new B2C_GANG_APPLY_DENY_ALL(), OpCodes_S2C.B2C_GANG_APPLY_DENY_ALL);
+                PanelView.Dispatch(B2C_GANG_APPLY_DENY_ALL.GetPBMsgInfo(), new B2C_GANG_APPLY_DENY_ALL(), OpCodes_S2C.B2C_GANG_APPLY_DENY_ALL);
                 Assert.Equal(0, list.ItemCount);
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 model.ApplyList.Clear();
                 model.GangInfo = gang;
             }
@@ -543,7 +543,7 @@ namespace Tests.Features
         public void MemberPageLocksTheJirenButtonOnItsAnswer()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
+            PanelView.Ready();
             var model = PluginMM.gang.model;
             var gang = model.GangInfo;
             model.GangInfo = new entity.Gang { enable_jiren = 1, member_max = 20 };
@@ -551,21 +551,21 @@ namespace Tests.Features
             var members = model.GangMembers;
             model.GangMembers = new List<entity.GangMember>();
             model.haveclickjiren = false;
-            var root = LineupView.Load("gangpanel.json");
-            var page = LineupView.Find(root, "m_members");
+            var root = PanelView.Load("gangpanel.json");
+            var page = PanelView.Find(root, "m_members");
             page.SetActive(true); // as the gang panel's member tab shows it
-            var jiren = LineupView.Find(page, "Btn_JiRen").GetComponent<UnityEngine.UI.Button>();
+            var jiren = PanelView.Find(page, "Btn_JiRen").GetComponent<UnityEngine.UI.Button>();
             try
             {
-                LineupView.Bind(new GangMemberLogic(), page);
+                PanelView.Bind(new GangMemberLogic(), page);
                 Assert.True(jiren.interactable);
                 var msg = new B2C_GANG_JIREN_APPLY { oldleader_nick = "boss", newleader_cid = 7 };
-                LineupView.Dispatch(B2C_GANG_JIREN_APPLY.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_GANG_JIREN_APPLY);
+                PanelView.Dispatch(B2C_GANG_JIREN_APPLY.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_GANG_JIREN_APPLY);
                 Assert.False(jiren.interactable);
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 model.GangInfo = gang;
                 model.RoleGangInfo = null;
                 model.GangMembers = members;
@@ -582,14 +582,14 @@ namespace Tests.Features
             var panel = new GangInfoPanel();
             panel.Ganglist = new List<entity.Gang> { new entity.Gang { id = 11, title = "Alpha", level = 3, member_count = 5 } };
             panel.curindex = 1;
-            var go = LineupView.Show("ganginfopanel.json", panel);
+            var go = PanelView.Show("ganginfopanel.json", panel);
             try
             {
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -600,14 +600,14 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var panel = new GangGetVipPanel();
-            var go = LineupView.Show("ganggetvippanel.json", panel);
+            var go = PanelView.Show("ganggetvippanel.json", panel);
             try
             {
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     }

@@ -33,17 +33,17 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.level = 1; // the open functions' level condition
-            LineupView.OpenFuncs(231);
+            PanelView.OpenFuncs(231);
             GangPanel panel;
-            var go = LineupView.Show("gangpanel.json", out panel);
+            var go = PanelView.Show("gangpanel.json", out panel);
             try
             {
-                Assert.True(LineupView.Find(go, "tuteng").activeSelf);
+                Assert.True(PanelView.Find(go, "tuteng").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
-                LineupView.OpenFuncs();
+                PanelView.Hide(go);
+                PanelView.OpenFuncs();
                 PluginMM.role.model.role = role;
                 gang.GangInfo.id = gang_id;
                 gang.RoleGangInfo = member;
@@ -110,10 +110,10 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            var go = LineupView.Show("gangcuplistpanel.json", new GangCupListPanel());
+            var go = PanelView.Show("gangcuplistpanel.json", new GangCupListPanel());
             try
             {
-                var list2 = LineupView.Find(go, "list2");
+                var list2 = PanelView.Find(go, "list2");
                 Assert.Null(list2.transform.Find("item4/item4")); // no cups yet
                 var msg = new B2C_GANG_TOTEM_CUP_INFO();
                 msg.detail_cup = new List<GangTotemCup> { new GangTotemCup { type_id = 1, gang_rank = 1 } };
@@ -125,11 +125,11 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANG_TOTEM_CUP_INFO.GetPBMsgInfo(), msg, opcode)));
                 Assert.True(list2.activeSelf);
                 Assert.NotNull(list2.transform.Find("item4/item4")); // the fourth cup put in its slot
-                Assert.Equal("cup.tips", LineupView.Find(go, "tips").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("cup.tips", PanelView.Find(go, "tips").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 model.cup_info = null;
             }
@@ -150,10 +150,10 @@ namespace Tests.Features
             bool had = DB.ShopEquipDic.TryGetValue(1, out saved);
             DB.ShopEquipDic[1] = new List<entity.ShopEquip>(); // the panel's shop page (shop 1)
             GangPanel panel;
-            var go = LineupView.Show("gangpanel.json", out panel);
+            var go = PanelView.Show("gangpanel.json", out panel);
             try
             {
-                var list = LineupView.Find(go, "tutenglist");
+                var list = PanelView.Find(go, "tutenglist");
                 Assert.False(list.activeSelf); // no totems yet
                 var msg = new B2C_GANG_TOTEM_INFO();
                 msg.detail = new List<GangTotem>();
@@ -166,13 +166,13 @@ namespace Tests.Features
                 msg.left_cnt = 0;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_GANG_TOTEM_INFO, msg));
                 Assert.True(list.activeSelf);
-                Assert.True(LineupView.Find(list, "type1").GetComponent<UnityEngine.UI.Toggle>().isOn);
-                Assert.True(LineupView.Find(LineupView.Find(list, "type5"), "mask").activeSelf); // above the role's level
-                Assert.Equal("gangutuche_name_1", LineupView.Find(go, "title").transform.Find("name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(PanelView.Find(list, "type1").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(PanelView.Find(PanelView.Find(list, "type5"), "mask").activeSelf); // above the role's level
+                Assert.Equal("gangutuche_name_1", PanelView.Find(go, "title").transform.Find("name").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
                 model.tutenglist = null;
@@ -192,10 +192,10 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             if (!DB.TitleBaseMap.ContainsKey(301))
                 DB.ParseAndInitCsvData("TitleBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "TitleBase.xml")));
-            var go = LineupView.Show("gangcupwipepanel.json", new GangCupWipePanel());
+            var go = PanelView.Show("gangcupwipepanel.json", new GangCupWipePanel());
             try
             {
-                var rows = LineupView.Find(go, "rewardlist").transform;
+                var rows = PanelView.Find(go, "rewardlist").transform;
                 var msg = new B2C_GANG_TOTEM_CUP_INFO();
                 msg.detail_cup = new List<GangTotemCup>();
                 msg.award_state = 2;
@@ -204,13 +204,13 @@ namespace Tests.Features
                 msg.title_id = 0;
                 int opcode = (int)OpCodes_S2C.B2C_GANG_TOTEM_CUP_INFO;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANG_TOTEM_CUP_INFO.GetPBMsgInfo(), msg, opcode)));
-                Assert.NotEqual("", LineupView.Find(go, "txt_limit").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.NotEqual("", PanelView.Find(go, "txt_limit").GetComponent<UnityEngine.UI.Text>().text);
                 var row = rows.GetChild(rows.childCount - 1);
                 Assert.Equal("Bob", row.Find("titlelab").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 model.cup_info = null;
             }
@@ -234,24 +234,24 @@ namespace Tests.Features
             model.tutenglist = new List<entity.GangTotem> { new entity.GangTotem { type_id = 1, open_level = 0 } };
             var panel = new GangTutenglistPanel();
             panel.curpagetype = GangTutenglistPanel.InfoType;
-            var root = LineupView.Show("gangtutenglistpanel.json", panel);
-            var top = LineupView.Find(root, "Toplist");
-            var list = LineupView.Find(top, "TopsList").GetComponent<UnityEngine.UI.List>();
+            var root = PanelView.Show("gangtutenglistpanel.json", panel);
+            var top = PanelView.Find(root, "Toplist");
+            var list = PanelView.Find(top, "TopsList").GetComponent<UnityEngine.UI.List>();
             try
             {
-                Assert.True(LineupView.Find(top, "TextZero").activeSelf); // no details yet
+                Assert.True(PanelView.Find(top, "TextZero").activeSelf); // no details yet
                 var detail = new B2C_GANG_TOTEM_REGISTER_DETAIL();
                 detail.type_id = 1;
                 detail.detail = new List<GangTotemRegister> { new GangTotemRegister { type_id = 1, gcid = 10001, nick = "Bob", fc_register_obj = 900, obj_id_base = 21010101 } };
                 int opcode = (int)OpCodes_S2C.B2C_GANG_TOTEM_REGISTER_DETAIL;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANG_TOTEM_REGISTER_DETAIL.GetPBMsgInfo(), detail, opcode)));
-                Assert.False(LineupView.Find(top, "TextZero").activeSelf);
+                Assert.False(PanelView.Find(top, "TextZero").activeSelf);
                 Assert.Equal("Bob", list.GetItem(0).transform.Find("TextName").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal("potion", list.GetItem(0).transform.Find("TextGangMasterName").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 PluginApp.network = network;
                 PluginMM.role.model.role = role;
                 model.tutenglist = null;
@@ -269,14 +269,14 @@ namespace Tests.Features
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var panel = new GangCupListPanel();
-            var go = LineupView.Show("gangcuplistpanel.json", panel);
+            var go = PanelView.Show("gangcuplistpanel.json", panel);
             try
             {
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -291,14 +291,14 @@ namespace Tests.Features
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var panel = new GangCupWipePanel();
-            var go = LineupView.Show("gangcupwipepanel.json", panel);
+            var go = PanelView.Show("gangcupwipepanel.json", panel);
             try
             {
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }

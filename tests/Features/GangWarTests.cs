@@ -87,7 +87,7 @@ namespace Tests.Features
                     DB.ParseAndInitCsvData("GangWar", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangWar.xml")));
                 }
                 GangWarTaskPanel panel;
-                go = LineupView.Show("gangwartaskpanel.json", out panel);
+                go = PanelView.Show("gangwartaskpanel.json", out panel);
                 var scene = new PKM2C_GANGWAR_GAME_SCENE();
                 scene.war_id = 1;
                 int opcode = (int)OpCodes_S2C.PKM2C_GANGWAR_GAME_SCENE;
@@ -99,11 +99,11 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PKM2C_GANGWAR_GAME_GODD.GetPBMsgInfo(), godd, opcode)));
 
                 Assert.Equal(1, model.CurWarID);
-                Assert.Equal("30", LineupView.Find(go, "scoreInfo").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("30", PanelView.Find(go, "scoreInfo").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.gang_war.LeaveScene();
             }
         }
@@ -115,12 +115,12 @@ namespace Tests.Features
             self.ch_info.harm = harm;
             self.ch_info.time_long = 300;
             self.ch_info.rank = rank;
-            LineupView.Dispatch(PackGangWarBoss.M2C_GANGWAR_BOSS_CH_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_GANGWAR_BOSS_CH_INFO);
+            PanelView.Dispatch(PackGangWarBoss.M2C_GANGWAR_BOSS_CH_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_GANGWAR_BOSS_CH_INFO);
         }
 
         static string Text(UnityEngine.GameObject root, string name)
         {
-            return LineupView.Find(root, name).GetComponent<UnityEngine.UI.Text>().text;
+            return PanelView.Find(root, name).GetComponent<UnityEngine.UI.Text>().text;
         }
 
         // the gang war boss scene (sort 35) shows its top list as it enters: the battle info fills the rows (a harm
@@ -133,7 +133,7 @@ namespace Tests.Features
             try
             {
                 GangWarBossTopListPanel panel;
-                go = LineupView.Show("gangwarbosstoplistpanel.json", out panel);
+                go = PanelView.Show("gangwarbosstoplistpanel.json", out panel);
                 var battle = new PackGangWarBoss.M2C_GANGWAR_BOSS_BATTLE_INFO();
                 battle.end_time = 0;
                 var top = new PackGangWarBoss.ch_top_info();
@@ -141,17 +141,17 @@ namespace Tests.Features
                 top.rank = 1;
                 top.harm = 250000;
                 battle.toplist = new List<PackGangWarBoss.ch_top_info> { top };
-                LineupView.Dispatch(PackGangWarBoss.M2C_GANGWAR_BOSS_BATTLE_INFO.GetPBMsgInfo(), battle, OpCodes_S2C.M2C_GANGWAR_BOSS_BATTLE_INFO);
+                PanelView.Dispatch(PackGangWarBoss.M2C_GANGWAR_BOSS_BATTLE_INFO.GetPBMsgInfo(), battle, OpCodes_S2C.M2C_GANGWAR_BOSS_BATTLE_INFO);
                 BossSelf(900, 2);
 
-                var row = LineupView.Find(go, "item 0");
+                var row = PanelView.Find(go, "item 0");
                 Assert.Equal("Bob", Text(row, "userName"));
                 Assert.Equal(GangWarBossTopListPanel.GetHarmString(250000), Text(row, "harm"));
                 Assert.Equal("900", Text(go, "damage"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.gang_war_boss.model.Clear();
             }
         }
@@ -176,13 +176,13 @@ namespace Tests.Features
                 fin.toper_harm = 250000;
                 fin.ch_info = model.SelfInfo;
                 fin.equips = new System.Collections.Hashtable { { 21010101, 2 } };
-                LineupView.Dispatch(PackGangWarBoss.M2C_GANGWAR_BOSS_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_GANGWAR_BOSS_FINISH);
+                PanelView.Dispatch(PackGangWarBoss.M2C_GANGWAR_BOSS_FINISH.GetPBMsgInfo(), fin, OpCodes_S2C.M2C_GANGWAR_BOSS_FINISH);
                 GangWarBossResultPanel panel;
-                go = LineupView.Show("gangwarbossresultpanel.json", out panel);
-                Assert.True(LineupView.Find(go, "title_victory").activeSelf);
-                Assert.False(LineupView.Find(go, "result_end").activeSelf);
-                Assert.NotNull(LineupView.Find(go, "item 0"));
-                LineupView.Hide(go);
+                go = PanelView.Show("gangwarbossresultpanel.json", out panel);
+                Assert.True(PanelView.Find(go, "title_victory").activeSelf);
+                Assert.False(PanelView.Find(go, "result_end").activeSelf);
+                Assert.NotNull(PanelView.Find(go, "item 0"));
+                PanelView.Hide(go);
                 go = null;
 
                 model.Clear();
@@ -190,15 +190,15 @@ namespace Tests.Features
                 var timeout = new PackGangWarBoss.M2C_GANGWAR_BOSS_CH_TIMEOUT();
                 timeout.ch_info = model.SelfInfo;
                 timeout.hp_perc = 0.25f;
-                LineupView.Dispatch(PackGangWarBoss.M2C_GANGWAR_BOSS_CH_TIMEOUT.GetPBMsgInfo(), timeout, OpCodes_S2C.M2C_GANGWAR_BOSS_CH_TIMEOUT);
-                go = LineupView.Show("gangwarbossresultpanel.json", out panel);
-                Assert.True(LineupView.Find(go, "result_end").activeSelf);
-                Assert.False(LineupView.Find(go, "reward_list").activeSelf);
-                Assert.Equal(0.25f, LineupView.Find(go, "faceoff").GetComponent<UnityEngine.UI.ClipSlider>().Value);
+                PanelView.Dispatch(PackGangWarBoss.M2C_GANGWAR_BOSS_CH_TIMEOUT.GetPBMsgInfo(), timeout, OpCodes_S2C.M2C_GANGWAR_BOSS_CH_TIMEOUT);
+                go = PanelView.Show("gangwarbossresultpanel.json", out panel);
+                Assert.True(PanelView.Find(go, "result_end").activeSelf);
+                Assert.False(PanelView.Find(go, "reward_list").activeSelf);
+                Assert.Equal(0.25f, PanelView.Find(go, "faceoff").GetComponent<UnityEngine.UI.ClipSlider>().Value);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.Clear();
                 model.BossHpInfo = null;
             }
@@ -222,7 +222,7 @@ namespace Tests.Features
                 PluginMM.gang_war_boss.LeaveScene();
                 BossSelf(0, 0);
                 count = (TimeCountDownPanel)shown.Find(p => p is TimeCountDownPanel);
-                go = LineupView.Show("timecountdownpanel.json", count);
+                go = PanelView.Show("timecountdownpanel.json", count);
                 BossSelf(900, 2);
                 Assert.True(count.IsShow && count.Visible);
             }
@@ -231,7 +231,7 @@ namespace Tests.Features
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 if (count != null)
                     count.Hide();
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.gang_war_boss.LeaveScene();
             }
         }
@@ -258,7 +258,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("gangpanel.json", new GangPanel());
+                go = PanelView.Show("gangpanel.json", new GangPanel());
                 var msg = new B2C_GANGWAR_GLOBAL_INFO();
                 msg.all_wars = new GangWarGlobal { war_id = 2, cur_score = 40, total_score = 150 };
                 msg.boos_trigger_hours = new List<int> { 20 };
@@ -266,20 +266,20 @@ namespace Tests.Features
                 UnityEngine.Application.logMessageReceived += on_log;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_GANGWAR_GLOBAL_INFO.GetPBMsgInfo(), msg, opcode)));
                 Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
-                Assert.Equal("3", Text(LineupView.Find(go, "gangwar_reward_item 0"), "item_stack_num"));
+                Assert.Equal("3", Text(PanelView.Find(go, "gangwar_reward_item 0"), "item_stack_num"));
                 // a tap on a war's box (its `itembg`, inside `item<n>` as the page finds them) selects that war: the
                 // click read the war's number after a '_' the box names never hold, and threw
-                var item1 = LineupView.Find(go, "item1");
-                var item2 = LineupView.Find(go, "item2");
-                Assert.True(LineupView.Find(item2, "itembg5").activeSelf);
-                LineupView.Click(item1, "itembg");
-                Assert.True(LineupView.Find(item1, "itembg5").activeSelf);
-                Assert.False(LineupView.Find(item2, "itembg5").activeSelf);
+                var item1 = PanelView.Find(go, "item1");
+                var item2 = PanelView.Find(go, "item2");
+                Assert.True(PanelView.Find(item2, "itembg5").activeSelf);
+                PanelView.Click(item1, "itembg");
+                Assert.True(PanelView.Find(item1, "itembg5").activeSelf);
+                Assert.False(PanelView.Find(item2, "itembg5").activeSelf);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.WarInfo = old_info;
                 if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
             }
@@ -304,22 +304,22 @@ namespace Tests.Features
             UnityEngine.GameObject go = null, notice_go = null;
             try
             {
-                go = LineupView.Show("gangpanel.json", new GangPanel());
+                go = PanelView.Show("gangpanel.json", new GangPanel());
                 var msg = new B2C_GANGWAR_GLOBAL_INFO();
                 msg.all_wars = new GangWarGlobal { war_id = 2, cur_score = 40, total_score = 150 };
                 msg.boos_trigger_hours = new List<int> { 20 };
-                LineupView.Dispatch(B2C_GANGWAR_GLOBAL_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_GANGWAR_GLOBAL_INFO);
-                notice_go = LineupView.Notice();
-                LineupView.Click(LineupView.Find(go, "item3"), "itembg");
-                Assert.Equal(Lang.GetString("gangwar_war_locked"), LineupView.Tip());
-                Assert.True(LineupView.Find(LineupView.Find(go, "item2"), "itembg5").activeSelf);
-                Assert.False(LineupView.Find(LineupView.Find(go, "item3"), "itembg5").activeSelf);
+                PanelView.Dispatch(B2C_GANGWAR_GLOBAL_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_GANGWAR_GLOBAL_INFO);
+                notice_go = PanelView.Notice();
+                PanelView.Click(PanelView.Find(go, "item3"), "itembg");
+                Assert.Equal(Lang.GetString("gangwar_war_locked"), PanelView.Tip());
+                Assert.True(PanelView.Find(PanelView.Find(go, "item2"), "itembg5").activeSelf);
+                Assert.False(PanelView.Find(PanelView.Find(go, "item3"), "itembg5").activeSelf);
             }
             finally
             {
                 if (notice_go != null)
-                    LineupView.NoticeBack(notice_go);
-                LineupView.Hide(go);
+                    PanelView.NoticeBack(notice_go);
+                PanelView.Hide(go);
                 model.WarInfo = old_info;
                 if (had) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
             }

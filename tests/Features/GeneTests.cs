@@ -67,11 +67,11 @@ namespace Tests.Features
 
                 // a cross answered without an error id keeps the list; a refused one (an error id) drops it and asks again
                 var cr = new M2C_GENE_CROSS { ch_gene_id = 1, cross_id = 2, error_id = 0 };
-                LineupView.Dispatch(M2C_GENE_CROSS.GetPBMsgInfo(), cr, OpCodes_S2C.M2C_GENE_CROSS);
+                PanelView.Dispatch(M2C_GENE_CROSS.GetPBMsgInfo(), cr, OpCodes_S2C.M2C_GENE_CROSS);
                 Assert.Equal(2, model.cross_list.Count);
                 UnityEngine.Application.logMessageReceived += on_log;
                 cr.error_id = 7;
-                LineupView.Dispatch(M2C_GENE_CROSS.GetPBMsgInfo(), cr, OpCodes_S2C.M2C_GENE_CROSS);
+                PanelView.Dispatch(M2C_GENE_CROSS.GetPBMsgInfo(), cr, OpCodes_S2C.M2C_GENE_CROSS);
                 Assert.Empty(model.cross_list);
                 Assert.Contains(sent, x => x.Contains("C2B_GENE_CROSS_GET_INFO"));
             }
@@ -111,11 +111,11 @@ namespace Tests.Features
                 go = UnityEngine.Object.Instantiate(bundle.LoadAsset<UnityEngine.GameObject>("main"));
                 bundle.Unload(false);
                 var panel = new FriendPanel();
-                LineupView.Bind(panel, go);
+                PanelView.Bind(panel, go);
                 Assert.Contains(sent, x => x.Contains("C2B_GENE_CROSS_GET_INFO"));
 
                 sent.Clear();
-                LineupView.Click(go, "button_compound");
+                PanelView.Click(go, "button_compound");
                 Assert.DoesNotContain(sent, x => x.Contains("GENE") || x.Contains("Exception"));
             }
             finally
@@ -135,7 +135,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             var reward = new GeneReward { ch_gene_id = 1, reward_type = 1, exp = 0, jjs = new List<int>(), cz_times = 0, add_fc = 0,
                 old_level = 1, new_level = 1, add_star = 1, old_star = 1, new_star = 2, old_quality = 2, new_quality = 3 };
-            LineupView.Dispatch(M2C_GENE_PEIYANG_CONFIRM.GetPBMsgInfo(), new M2C_GENE_PEIYANG_CONFIRM { reward = reward }, OpCodes_S2C.M2C_GENE_PEIYANG_CONFIRM);
+            PanelView.Dispatch(M2C_GENE_PEIYANG_CONFIRM.GetPBMsgInfo(), new M2C_GENE_PEIYANG_CONFIRM { reward = reward }, OpCodes_S2C.M2C_GENE_PEIYANG_CONFIRM);
             var got = PluginMM.gene.model._Gene_Develop_Reward.reward;
             Assert.Equal(new int?[] { 1, 2, 2, 3 }, new[] { got.old_star, got.new_star, got.old_quality, got.new_quality });
         }

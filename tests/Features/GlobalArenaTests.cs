@@ -37,7 +37,7 @@ namespace Tests.Features
                 info.score_radius = 0.5f;
                 info.score_base = 30;
                 info.total_honour = 120;
-                LineupView.Dispatch(PKM2C_GLOBAL_ARENA_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKM2C_GLOBAL_ARENA_GET_INFO);
+                PanelView.Dispatch(PKM2C_GLOBAL_ARENA_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKM2C_GLOBAL_ARENA_GET_INFO);
                 Assert.Equal(1, info_updates);
                 Assert.Equal(30, model.score_base);
                 Assert.Equal(0.5f, model.score_radius);
@@ -45,7 +45,7 @@ namespace Tests.Features
 
                 var history = new PKM2C_GLOBAL_ARENA_GET_HISTORY();
                 history.arr_pk_log = new List<ArenaPKLog> { Log("Bob", 12, 1), Log("Eve", 0, 0) };
-                LineupView.Dispatch(PKM2C_GLOBAL_ARENA_GET_HISTORY.GetPBMsgInfo(), history, OpCodes_S2C.PKM2C_GLOBAL_ARENA_GET_HISTORY);
+                PanelView.Dispatch(PKM2C_GLOBAL_ARENA_GET_HISTORY.GetPBMsgInfo(), history, OpCodes_S2C.PKM2C_GLOBAL_ARENA_GET_HISTORY);
                 Assert.Equal(1, history_updates);
                 Assert.Equal(2, model.history_list.Count);
                 Assert.Equal("Bob", model.history_list[0].nick);
@@ -65,7 +65,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             var msg = new PKM2C_GLOBAL_ARENA_PK_START();
             msg.passive_arena_id = 99; // no opponent of that id came with the arena info
-            LineupView.Dispatch(PKM2C_GLOBAL_ARENA_PK_START.GetPBMsgInfo(), msg, OpCodes_S2C.PKM2C_GLOBAL_ARENA_PK_START);
+            PanelView.Dispatch(PKM2C_GLOBAL_ARENA_PK_START.GetPBMsgInfo(), msg, OpCodes_S2C.PKM2C_GLOBAL_ARENA_PK_START);
             Assert.False(PluginMM.globalarena.OnPressBack()); // not in a fight: back is not taken as leaving it
         }
             // The sign-up panel built from its shipped view: its reward button opens the reward panel of the global
@@ -80,9 +80,9 @@ namespace Tests.Features
             try
             {
                 globalarenasignPanel panel;
-                go = LineupView.Show("globalarenasignpanel.json", out panel);
+                go = PanelView.Show("globalarenasignpanel.json", out panel);
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(go, "BTN_JIANGLI");
+                PanelView.Click(go, "BTN_JIANGLI");
                 var reward = Assert.Single(shown) as globalarenarewardPanel;
                 Assert.NotNull(reward);
                 Assert.Equal(101, reward.toplistid);
@@ -90,7 +90,7 @@ namespace Tests.Features
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -118,10 +118,10 @@ namespace Tests.Features
             counter.count = 1;
             counter.now_storeup_count = 5;
             PluginMM.counter.model.counters[54] = counter; // as the counter model keeps the server's counters
-            var go = LineupView.Show("globalarenamainpanel.json", new globalarenamainPanel());
+            var go = PanelView.Show("globalarenamainpanel.json", new globalarenamainPanel());
             try
             {
-                var rows = LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>();
+                var rows = PanelView.Find(go, "list").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(0, rows.ItemCount);
                 var foe = Arena(2, 90);
                 foe.ch_detail.nick = "Bob";
@@ -139,7 +139,7 @@ namespace Tests.Features
                 PluginMM.counter.model.counters.Remove(54);
                 PluginMM.globalarena.model.my_arenainfo = null;
                 PluginMM.globalarena.model.target_arenalist = null;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -155,16 +155,16 @@ namespace Tests.Features
                 DB.ParseAndInitCsvData("ShopEquip", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ShopEquip.xml")));
             var shown = new List<mygui2.MyPanel2>();
             global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
-            var go = LineupView.Show("globalarenamainpanel.json", new globalarenamainPanel()); // (it makes the role when none)
+            var go = PanelView.Show("globalarenamainpanel.json", new globalarenamainPanel()); // (it makes the role when none)
             int gold = PluginMM.role.model.role.gold;
             mygui2.MyPanel2.OnStartShowEvent += on_show;
             try
             {
                 PluginMM.role.model.role.gold = 10;
-                LineupView.Click(go, "BTN_CHANGESHOP");
+                PanelView.Click(go, "BTN_CHANGESHOP");
                 Assert.Empty(shown);
                 PluginMM.role.model.role.gold = 500;
-                LineupView.Click(go, "BTN_CHANGESHOP");
+                PanelView.Click(go, "BTN_CHANGESHOP");
                 var input = Assert.Single(shown) as CommonNumberInputPanel;
                 Assert.NotNull(input);
             }
@@ -172,7 +172,7 @@ namespace Tests.Features
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 PluginMM.role.model.role.gold = gold;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -203,16 +203,16 @@ namespace Tests.Features
                 msg.score = 3;
                 msg.is_score_change = false;
                 msg.rank = 2;
-                LineupView.Dispatch(PKM2C_GLOBAL_ARENA_PK_FINISH.GetPBMsgInfo(), msg, OpCodes_S2C.PKM2C_GLOBAL_ARENA_PK_FINISH);
+                PanelView.Dispatch(PKM2C_GLOBAL_ARENA_PK_FINISH.GetPBMsgInfo(), msg, OpCodes_S2C.PKM2C_GLOBAL_ARENA_PK_FINISH);
                 win = (BehaviorWinPanel)list.FindLast(x => x is BehaviorWinPanel); // the one this answer showed
-                go = LineupView.Show("behaviorwinpanel.json", win);
-                Assert.True(LineupView.Find(go, "title_win").activeSelf);
-                Assert.False(LineupView.Find(go, "title_lose").activeSelf);
-                Assert.Equal("当前您排名第2", LineupView.Find(go, "info").GetComponent<UnityEngine.UI.Text>().text); // the rank, not the score 3
+                go = PanelView.Show("behaviorwinpanel.json", win);
+                Assert.True(PanelView.Find(go, "title_win").activeSelf);
+                Assert.False(PanelView.Find(go, "title_lose").activeSelf);
+                Assert.Equal("当前您排名第2", PanelView.Find(go, "info").GetComponent<UnityEngine.UI.Text>().text); // the rank, not the score 3
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 list.Remove(win);
                 opponents.Remove(7);
                 PluginMM.role.model.role = role;
@@ -249,7 +249,7 @@ namespace Tests.Features
                 Assert.Contains(sent, x => x.Contains("C2B_CHARACTER_CHARACTER_LOGIN"));
                 Assert.DoesNotContain(sent, x => x.Contains("C2M_SCENE_LEAVE_PK_SERVER"));
 
-                LineupView.Dispatch(PackPKServer.PKM2C_NOTICE_LEAVE_PK_SERVER.GetPBMsgInfo(), new PackPKServer.PKM2C_NOTICE_LEAVE_PK_SERVER(), OpCodes_S2C.PKM2C_NOTICE_LEAVE_PK_SERVER);
+                PanelView.Dispatch(PackPKServer.PKM2C_NOTICE_LEAVE_PK_SERVER.GetPBMsgInfo(), new PackPKServer.PKM2C_NOTICE_LEAVE_PK_SERVER(), OpCodes_S2C.PKM2C_NOTICE_LEAVE_PK_SERVER);
                 Assert.False(PluginMM.globak_pk.IsEntered);
                 Assert.Contains(sent, x => x.Contains("C2PKB_SCENE_LOGOUT"));
                 Assert.Contains(sent, x => x.Contains("C2M_SCENE_LEAVE_PK_SERVER"));

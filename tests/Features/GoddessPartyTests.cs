@@ -32,7 +32,7 @@ namespace Tests.Features
                 var pre = new PKB2C_GODDESS_PARTY_PRE();
                 pre.open_time = 2000000000;
                 pre.scene_id = 50056;
-                LineupView.Dispatch(PKB2C_GODDESS_PARTY_PRE.GetPBMsgInfo(), pre, OpCodes_S2C.PKB2C_GODDESS_PARTY_PRE);
+                PanelView.Dispatch(PKB2C_GODDESS_PARTY_PRE.GetPBMsgInfo(), pre, OpCodes_S2C.PKB2C_GODDESS_PARTY_PRE);
                 Assert.Equal(1, pres);
                 Assert.Equal(50056, model._pre_data.scene_id);
 
@@ -40,11 +40,11 @@ namespace Tests.Features
                 join.sort_id = 1;
                 join.drop_equip_type = 2;
                 join.gen_time = 100;
-                LineupView.Dispatch(PKB2C_GODDESS_PARTY_ACT_JOIN.GetPBMsgInfo(), join, OpCodes_S2C.PKB2C_GODDESS_PARTY_ACT_JOIN);
+                PanelView.Dispatch(PKB2C_GODDESS_PARTY_ACT_JOIN.GetPBMsgInfo(), join, OpCodes_S2C.PKB2C_GODDESS_PARTY_ACT_JOIN);
                 var hongbao = new PKB2C_GODDESS_PARTY_ACT_JOIN();
                 hongbao.sort_id = 3;
                 hongbao.drop_equip_type = 0;
-                LineupView.Dispatch(PKB2C_GODDESS_PARTY_ACT_JOIN.GetPBMsgInfo(), hongbao, OpCodes_S2C.PKB2C_GODDESS_PARTY_ACT_JOIN);
+                PanelView.Dispatch(PKB2C_GODDESS_PARTY_ACT_JOIN.GetPBMsgInfo(), hongbao, OpCodes_S2C.PKB2C_GODDESS_PARTY_ACT_JOIN);
 
                 Assert.Equal(new[] { 0 }, rewards.ToArray());
                 Assert.Single(model._join_info);
@@ -77,7 +77,7 @@ namespace Tests.Features
             DB.ParseAndInitCsvData("ToplistReward", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ToplistReward.xml")));
             LoadItems(repo);
             NvshenHelpPanel panel;
-            var go = LineupView.Show("nvshenhelppanel.json", out panel);
+            var go = PanelView.Show("nvshenhelppanel.json", out panel);
             try
             {
                 var rows = panel.FindChild<UnityEngine.UI.List>("ListIntegralAwards");
@@ -88,7 +88,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -108,16 +108,16 @@ namespace Tests.Features
                 {
                     var msg = new PKB2C_GODDESS_PARTY_RANK();
                     msg.rank = rank;
-                    LineupView.Dispatch(PKB2C_GODDESS_PARTY_RANK.GetPBMsgInfo(), msg, OpCodes_S2C.PKB2C_GODDESS_PARTY_RANK);
+                    PanelView.Dispatch(PKB2C_GODDESS_PARTY_RANK.GetPBMsgInfo(), msg, OpCodes_S2C.PKB2C_GODDESS_PARTY_RANK);
                     if (go != null)
-                        LineupView.Hide(go);
+                        PanelView.Hide(go);
                     int left = 0;
                     panel = new NvshenResultPanel();
                     panel.callback_confirm = () => left++;
-                    go = LineupView.Show("nvshenresultpanel.json", panel);
+                    go = PanelView.Show("nvshenresultpanel.json", panel);
                     var items = panel.FindChild<UnityEngine.UI.List>("ls_equips");
                     Assert.Equal(rank == 1 ? 1 : 0, items.ItemCount);
-                    LineupView.Click(go, "close");
+                    PanelView.Click(go, "close");
                     Assert.Equal(1, left);
                 }
                 var item = panel.FindChild<UnityEngine.UI.List>("ls_equips").GetItem(0);
@@ -125,7 +125,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.party.model.ClearData();
             }
         }
@@ -139,26 +139,26 @@ namespace Tests.Features
             LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
             Tests.Scene.PluginStart.FireOnAppInit();
             var model = PluginMM.party.model;
-            var notice = LineupView.Notice();
+            var notice = PanelView.Notice();
             var scene = PluginMM.scene.model.scene_base;
             PluginMM.scene.model.scene_base = new entity.SceneBase { scene_sort_id = entity.SceneDefs.SCENE_SORT_ID_GODDESS_PARTY };
             GameObject go = null;
             try
             {
-                go = LineupView.Show("nvshenpartylogic.json", new NvshenPartyLogic());
+                go = PanelView.Show("nvshenpartylogic.json", new NvshenPartyLogic());
                 var main = new PKB2C_GODDESS_PARTY_MAIN { begin_time = 0, scene_id = 0, sort_id = 4, total_num = 3, order_by = 1, end_time = 0 };
                 OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_GODDESS_PARTY_MAIN, main); // its field names only hidden strings hold
-                Assert.Equal("????", LineupView.Find(go, "txt_round").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("????", PanelView.Find(go, "txt_round").GetComponent<UnityEngine.UI.Text>().text);
 
                 var join = new PKB2C_GODDESS_PARTY_ACT_JOIN { sort_id = 1, drop_equip_type = 0, gen_time = 100, equip_id = 21010101, equip_num = 1 };
-                LineupView.Dispatch(PKB2C_GODDESS_PARTY_ACT_JOIN.GetPBMsgInfo(), join, OpCodes_S2C.PKB2C_GODDESS_PARTY_ACT_JOIN);
-                Assert.Equal(Lang.GetString("nvshen_giftarrive", "potion", 1), LineupView.Tip());
-                Assert.Equal(0, LineupView.Find(go, "gift_list").GetComponent<UnityEngine.UI.List>().ItemCount);
+                PanelView.Dispatch(PKB2C_GODDESS_PARTY_ACT_JOIN.GetPBMsgInfo(), join, OpCodes_S2C.PKB2C_GODDESS_PARTY_ACT_JOIN);
+                Assert.Equal(Lang.GetString("nvshen_giftarrive", "potion", 1), PanelView.Tip());
+                Assert.Equal(0, PanelView.Find(go, "gift_list").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
             {
-                LineupView.Hide(go);
-                LineupView.NoticeBack(notice);
+                PanelView.Hide(go);
+                PanelView.NoticeBack(notice);
                 model.ClearData();
                 model._main_data = null;
                 PluginMM.scene.model.scene_base = scene;

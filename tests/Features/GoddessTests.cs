@@ -44,7 +44,7 @@ namespace Tests.Features
             conf.add_exp = 1;
             conf.coin_rate = 1;
             msg.conf = conf;
-            LineupView.Dispatch(M2C_GODDESS_GET_GODDESS_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GODDESS_GET_GODDESS_INFO);
+            PanelView.Dispatch(M2C_GODDESS_GET_GODDESS_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GODDESS_GET_GODDESS_INFO);
         }
 
         [Fact]
@@ -142,24 +142,24 @@ namespace Tests.Features
                 open.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { f };
                 int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), open, op)));
-                go = LineupView.Show("god_bar_root.json", new GoddessSkillBarLogic());
+                go = PanelView.Show("god_bar_root.json", new GoddessSkillBarLogic());
                 Assert.False(go.activeSelf);
 
                 f.condition = 1;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), open, op)));
-                go2 = LineupView.Show("god_bar_root.json", new GoddessSkillBarLogic());
+                go2 = PanelView.Show("god_bar_root.json", new GoddessSkillBarLogic());
                 Assert.True(go2.activeSelf);
                 UnityEngine.Application.logMessageReceived += on_log;
                 PluginMM.mainRole.LockInput(true); // the role's fight itself is not part of the bar
-                LineupView.Click(go2, "skillitem");
+                PanelView.Click(go2, "skillitem");
                 Assert.Contains(logs, x => x.Contains(":80101:goddess skill 1:8000:1000:8"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
                 PluginMM.mainRole.LockInput(false);
-                LineupView.Hide(go);
-                LineupView.Hide(go2);
+                PanelView.Hide(go);
+                PanelView.Hide(go2);
                 UnityEngine.Object.Destroy(refined);
                 main_field.SetValue(PluginMM.mainRole, main_role);
                 PluginMM.role.model.role = role;
@@ -179,9 +179,9 @@ namespace Tests.Features
         public void MakeupAnswerPlaysOnTheTaohaoPage()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            var root = LineupView.Load("goddesspanel.json");
-            var go = LineupView.Find(root, "taohao");
-            var value = LineupView.Find(go, "value").GetComponent<UnityEngine.UI.Text>();
+            var root = PanelView.Load("goddesspanel.json");
+            var go = PanelView.Find(root, "taohao");
+            var value = PanelView.Find(go, "value").GetComponent<UnityEngine.UI.Text>();
             var page = new TaohaoPage();
             try
             {
@@ -208,7 +208,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
             }
         }
 
@@ -226,8 +226,8 @@ namespace Tests.Features
             var model = PluginMM.goddess.model;
             var goddesses = model.roleGodessList;
             model.roleGodessList = new List<ChGoddessInfo>(); // no goddess: the page draws only its count
-            var root = LineupView.Load("goddesspanel.json");
-            var num = LineupView.Find(root, "num_text").GetComponent<UnityEngine.UI.Text>();
+            var root = PanelView.Load("goddesspanel.json");
+            var num = PanelView.Find(root, "num_text").GetComponent<UnityEngine.UI.Text>();
             var page = new MainPage();
             try
             {
@@ -240,7 +240,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 model.roleGodessList = goddesses;
             }
         }
@@ -260,13 +260,13 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("goddesspanel.json", new MainPage());
-                Assert.Equal("2/10", LineupView.Find(go, "num_text").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Contains("goddess 102", LineupView.Find(go, "name_text").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("goddesspanel.json", new MainPage());
+                Assert.Equal("2/10", PanelView.Find(go, "num_text").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Contains("goddess 102", PanelView.Find(go, "name_text").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -295,18 +295,18 @@ namespace Tests.Features
             PluginMM.role.model.role = role;
             var makeup = new M2C_GODDESS_GET_MAKE_UP_INFO();
             makeup.goddess_list = new List<Goddess> { new Goddess { id = 101, is_reward = false, level = 1, num = 0 } };
-            LineupView.Dispatch(M2C_GODDESS_GET_MAKE_UP_INFO.GetPBMsgInfo(), makeup, OpCodes_S2C.M2C_GODDESS_GET_MAKE_UP_INFO);
+            PanelView.Dispatch(M2C_GODDESS_GET_MAKE_UP_INFO.GetPBMsgInfo(), makeup, OpCodes_S2C.M2C_GODDESS_GET_MAKE_UP_INFO);
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("goddesspanel.json", new MainPage());
-                LineupView.Find(go, "glist_item1").GetComponent<UnityEngine.UI.Toggle>().isOn = true; // the player picks it
-                Assert.True(LineupView.Find(go, "split_btn").activeSelf);
-                Assert.Equal("GODDESS_FOLLOW", LineupView.Find(LineupView.Find(go, "follow_btn"), "Text").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("goddesspanel.json", new MainPage());
+                PanelView.Find(go, "glist_item1").GetComponent<UnityEngine.UI.Toggle>().isOn = true; // the player picks it
+                Assert.True(PanelView.Find(go, "split_btn").activeSelf);
+                Assert.Equal("GODDESS_FOLLOW", PanelView.Find(PanelView.Find(go, "follow_btn"), "Text").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.goddess.model.OnRestart();
             }
         }
@@ -325,17 +325,17 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("goddesspanel.json", new MainPage());
-                var text = LineupView.Find(LineupView.Find(go, "follow_btn"), "Text").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("goddesspanel.json", new MainPage());
+                var text = PanelView.Find(PanelView.Find(go, "follow_btn"), "Text").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("GODDESS_UNFOLLOW", text.text);
                 var msg = new M2C_GODDESS_FOLLOW();
                 msg.id = 0;
-                LineupView.Dispatch(M2C_GODDESS_FOLLOW.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GODDESS_FOLLOW);
+                PanelView.Dispatch(M2C_GODDESS_FOLLOW.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GODDESS_FOLLOW);
                 Assert.Equal("GODDESS_FOLLOW", text.text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -353,19 +353,19 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("goddesspanel.json", new MainPage());
-                LineupView.Find(go, "glist_item1").GetComponent<UnityEngine.UI.Toggle>().isOn = true; // the player picks it
-                var name = LineupView.Find(go, "name_text").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("goddesspanel.json", new MainPage());
+                PanelView.Find(go, "glist_item1").GetComponent<UnityEngine.UI.Toggle>().isOn = true; // the player picks it
+                var name = PanelView.Find(go, "name_text").GetComponent<UnityEngine.UI.Text>();
                 Assert.Contains("goddess 101", name.text);
                 var msg = new M2C_GODDESS_FOLLOW();
                 msg.id = 1;
-                LineupView.Dispatch(M2C_GODDESS_FOLLOW.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GODDESS_FOLLOW);
+                PanelView.Dispatch(M2C_GODDESS_FOLLOW.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GODDESS_FOLLOW);
                 Assert.Contains("goddess 101", name.text);
-                Assert.Equal("GODDESS_UNFOLLOW", LineupView.Find(LineupView.Find(go, "follow_btn"), "Text").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("GODDESS_UNFOLLOW", PanelView.Find(PanelView.Find(go, "follow_btn"), "Text").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -391,14 +391,14 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("goddesssplitpanel.json", panel);
-                Assert.Equal(2, LineupView.Find(go, "targetlist").GetComponent<UnityEngine.UI.List>().ItemCount); // its chips and 21010014
-                Assert.NotNull(LineupView.Find(go, "godsplit"));
-                Assert.NotNull(LineupView.Find(go, "btn_close"));
+                go = PanelView.Show("goddesssplitpanel.json", panel);
+                Assert.Equal(2, PanelView.Find(go, "targetlist").GetComponent<UnityEngine.UI.List>().ItemCount); // its chips and 21010014
+                Assert.NotNull(PanelView.Find(go, "godsplit"));
+                Assert.NotNull(PanelView.Find(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -421,8 +421,8 @@ namespace Tests.Features
             PluginMM.role.model.role = new entity.Character();
             LoadTables();
             RecvGoddessInfo();
-            var root = LineupView.Load("goddesspanel.json");
-            var go = LineupView.Find(root, "zuoqi");
+            var root = PanelView.Load("goddesspanel.json");
+            var go = PanelView.Find(root, "zuoqi");
             var page = new HorsePage();
             try
             {
@@ -440,7 +440,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 PluginMM.role.model.role = role;
             }
         }

@@ -24,7 +24,7 @@ namespace Tests.Features
             var msg = new M2C_GODDESS_GET_FREE_EQUIPS();
             msg.arr_ids = new List<int> { 1 };
             msg.fanhuan_equips = new Hashtable { { 21010101, 3 } };
-            LineupView.Dispatch(M2C_GODDESS_GET_FREE_EQUIPS.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GODDESS_GET_FREE_EQUIPS);
+            PanelView.Dispatch(M2C_GODDESS_GET_FREE_EQUIPS.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GODDESS_GET_FREE_EQUIPS);
         }
 
         [Fact]
@@ -78,7 +78,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             GoddessPartyTests.LoadItems(repo);
-            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
+            PanelView.Ready(); // as BaseApp's start: bundles and the lists' item cache
             var model = PluginMM.goddess_xianji.model;
             GameObject panel = null;
             var page = new GoddessXianjiPage();
@@ -118,14 +118,14 @@ namespace Tests.Features
             GameObject go = null;
             try
             {
-                go = LineupView.Show("goddessxianjifanhuanpanel.json", new GoddessXianjiFanhuanPanel());
+                go = PanelView.Show("goddessxianjifanhuanpanel.json", new GoddessXianjiFanhuanPanel());
                 DispatchPreview(); // the shown panel hears the preview and draws its returns
                 var row = go.transform.Find("xianji_fanhuan_item").GetChild(1);
                 Assert.Equal("3", row.Find("item_icon/item_stack_num").GetComponent<Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.OnRestart();
             }
         }
@@ -138,7 +138,7 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             GoddessPartyTests.LoadItems(repo);
             GoddessTests.LoadTables();
-            LineupView.Ready();
+            PanelView.Ready();
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             GameObject panel = null;

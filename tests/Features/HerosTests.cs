@@ -73,21 +73,21 @@ namespace Tests.Features
             LoadHeroic(); // gate 2006 (type 2, level 6)
             var model = PluginMM.heros.model;
             var before = model.EventHeroInfoUpdate;
-            var go = LineupView.Show("herosmainpanel.json", new HerosMainPanel());
+            var go = PanelView.Show("herosmainpanel.json", new HerosMainPanel());
             try
             {
                 var msg = new PackHeroic.B2C_HEROIC_INFO();
                 msg.cur_gates = new List<HeroicInfo> { new HeroicInfo { gate_type = 2, cur_gateid = 2006 } };
                 msg.gateids = new List<int>();
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_HEROIC_INFO, msg));
-                Assert.NotEqual("", LineupView.Find(LineupView.Find(go, "card"), "time").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.NotEqual("", LineupView.Find(LineupView.Find(go, "bottom_Crime"), "txt_level").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.NotEqual("", PanelView.Find(PanelView.Find(go, "card"), "time").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.NotEqual("", PanelView.Find(PanelView.Find(go, "bottom_Crime"), "txt_level").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 model.HeorsInfo = null;
                 model.EventHeroInfoUpdate = before;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -99,7 +99,7 @@ namespace Tests.Features
 
         internal static void ListCache()
         {
-            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
+            PanelView.Ready(); // as BaseApp's start: bundles and the lists' item cache
         }
 
         // a heroic gate won (HerosControl's fight result) shows HerosPassOKPanel (its view herospassokpanel.json): it
@@ -117,13 +117,13 @@ namespace Tests.Features
                 var panel = new HerosPassOKPanel();
                 panel.passed_reward_equips = reward;
                 typeof(HerosPassOKPanel).GetField("gate_id", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 1003);
-                root = LineupView.Show("herospassokpanel.json", panel, true);
+                root = PanelView.Show("herospassokpanel.json", panel, true);
                 Assert.Equal(21010014, reward[0].equip_id);
-                Assert.Equal(2, LineupView.Find(root, "nd_reward_equips").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal(2, PanelView.Find(root, "nd_reward_equips").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
             }
         }
     }

@@ -41,13 +41,13 @@ namespace Tests.Features
                 local.sort_id = 52;
                 local.teams = new List<toplist_team> { Team("a", 1), Team("b", 2) };
                 local.my_rank = 2;
-                LineupView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), local, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
+                PanelView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), local, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
 
                 var global = new B2C_HERO_WAY_GET_TOPLIST();
                 global.sort_id = 53;
                 global.teams = new List<toplist_team> { Team("c", 1) };
                 global.my_rank = 9;
-                LineupView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), global, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
+                PanelView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), global, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
 
                 Assert.Equal(2, updates);
                 Assert.Equal(2, model.local_rank);
@@ -82,7 +82,7 @@ namespace Tests.Features
             var model = PluginMM.heroway.model;
             var msg = new B2C_HERO_WAY_GET_TEAM_LIST();
             msg.teams = new List<team_base_info> { Joinable("x", 3, 500), Joinable("y", 1, 100), Joinable("z", 1, 900) };
-            LineupView.Dispatch(B2C_HERO_WAY_GET_TEAM_LIST.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_HERO_WAY_GET_TEAM_LIST);
+            PanelView.Dispatch(B2C_HERO_WAY_GET_TEAM_LIST.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_HERO_WAY_GET_TEAM_LIST);
             Assert.Equal(new[] { "z", "y", "x" }, model.join_teamlist.ConvertAll(t => t.id).ToArray());
         }
             static GameObject ShowWithNetwork(string view, mygui2.UILogic panel, List<string> sent, out Network saved, out UnityEngine.Application.LogCallback on_log)
@@ -92,13 +92,13 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             on_log = (text, stack, type) => sent.Add(text);
             UnityEngine.Application.logMessageReceived += on_log;
-            return LineupView.Show(view, panel);
+            return PanelView.Show(view, panel);
         }
 
         static void Close(GameObject go, Network saved, UnityEngine.Application.LogCallback on_log)
         {
             UnityEngine.Application.logMessageReceived -= on_log;
-            LineupView.Hide(go);
+            PanelView.Hide(go);
             PluginApp.network = saved;
             PluginMM.heroway.model.OnRestart();
             PluginMM.heroway.model.has_last_data = false;
@@ -119,15 +119,15 @@ namespace Tests.Features
             try
             {
                 Assert.Contains(sent, x => x.Contains("C2B_HERO_WAY_GET_TEAM_LIST"));
-                Assert.False(LineupView.Find(go, "reward_button").activeSelf); // no last season yet
+                Assert.False(PanelView.Find(go, "reward_button").activeSelf); // no last season yet
                 PluginMM.heroway.model.has_last_data = true;
                 var list = new B2C_HERO_WAY_GET_TEAM_LIST(); // the answer redraws the team page and panel (OnTeamupdate)
                 list.teams = new List<team_base_info> { Joinable("x", 1, 500), Joinable("y", 2, 900) };
-                LineupView.Dispatch(B2C_HERO_WAY_GET_TEAM_LIST.GetPBMsgInfo(), list, OpCodes_S2C.B2C_HERO_WAY_GET_TEAM_LIST);
-                Assert.True(LineupView.Find(go, "reward_button").activeSelf);
+                PanelView.Dispatch(B2C_HERO_WAY_GET_TEAM_LIST.GetPBMsgInfo(), list, OpCodes_S2C.B2C_HERO_WAY_GET_TEAM_LIST);
+                Assert.True(PanelView.Find(go, "reward_button").activeSelf);
                 var content = go.transform.Find("my/joinbox/content").gameObject;
-                Assert.Equal("team x", LineupView.Find(LineupView.Find(content, "item 0"), "faction_name").GetComponent<Text>().text);
-                Assert.False(LineupView.Find(LineupView.Find(content, "item 1"), "btn_join").activeSelf); // full team
+                Assert.Equal("team x", PanelView.Find(PanelView.Find(content, "item 0"), "faction_name").GetComponent<Text>().text);
+                Assert.False(PanelView.Find(PanelView.Find(content, "item 1"), "btn_join").activeSelf); // full team
 
                 var local = go.transform.Find("local/@rankbox").gameObject;
                 Assert.False(local.activeSelf); // no toplist yet
@@ -135,9 +135,9 @@ namespace Tests.Features
                 top.sort_id = 52;
                 top.teams = new List<toplist_team> { Team("a", 1) };
                 top.my_rank = 1;
-                LineupView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), top, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
+                PanelView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), top, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
                 Assert.True(local.activeSelf);
-                Assert.Equal("team a", LineupView.Find(LineupView.Find(local, "ranklist"), "item 0").transform.Find("data").GetComponent<Text>().text);
+                Assert.Equal("team a", PanelView.Find(PanelView.Find(local, "ranklist"), "item 0").transform.Find("data").GetComponent<Text>().text);
             }
             finally
             {
@@ -163,10 +163,10 @@ namespace Tests.Features
                     var top = new B2C_HERO_WAY_GET_TOPLIST();
                     top.sort_id = page == "global" ? 102 : 103;
                     top.teams = new List<toplist_team> { Team(page, 1) };
-                    LineupView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), top, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
+                    PanelView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), top, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
                     var box = go.transform.Find(page + "/@rankbox").gameObject;
                     Assert.True(box.activeSelf);
-                    Assert.Equal("team " + page, LineupView.Find(LineupView.Find(box, "ranklist"), "item 0").transform.Find("data").GetComponent<Text>().text);
+                    Assert.Equal("team " + page, PanelView.Find(PanelView.Find(box, "ranklist"), "item 0").transform.Find("data").GetComponent<Text>().text);
                 }
             }
             finally
@@ -193,7 +193,7 @@ namespace Tests.Features
                 var top = new B2C_HERO_WAY_GET_TOPLIST();
                 top.sort_id = 102;
                 top.teams = new List<toplist_team> { Team("g", 1) };
-                LineupView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), top, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
+                PanelView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), top, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
                 Assert.Contains(sent, x => x.Contains("C2PKB_HERO_WAY_GET_TOPLIST_MEMBERS"));
                 Assert.DoesNotContain(sent, x => x.Contains("C2B_HERO_WAY_GET_TOPLIST_MEMBERS"));
             }
@@ -220,7 +220,7 @@ namespace Tests.Features
                 var top = new B2C_HERO_WAY_GET_TOPLIST();
                 top.sort_id = 52;
                 top.teams = new List<toplist_team> { Team("a", 1) };
-                LineupView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), top, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
+                PanelView.Dispatch(B2C_HERO_WAY_GET_TOPLIST.GetPBMsgInfo(), top, OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST);
                 Assert.Contains(sent, x => x.Contains("C2B_HERO_WAY_GET_TOPLIST_MEMBERS"));
                 var content = go.transform.Find("local/@rankbox/right/content").gameObject;
                 Assert.False(content.activeSelf); // no members yet
@@ -244,7 +244,7 @@ namespace Tests.Features
                 answer.members = new List<toplist_member> { member };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST_MEMBERS, answer));
                 Assert.True(content.activeSelf);
-                Assert.Equal(1, LineupView.Find(content, "@rolelist").GetComponent<List>().ItemCount);
+                Assert.Equal(1, PanelView.Find(content, "@rolelist").GetComponent<List>().ItemCount);
             }
             finally
             {
@@ -263,7 +263,7 @@ namespace Tests.Features
             answer.saiji_start = 0;
             answer.saiji_end = 0;
             answer.jiesan_score = 0;
-            LineupView.Dispatch(B2C_HERO_WAY_GET_TEAM.GetPBMsgInfo(), answer, OpCodes_S2C.B2C_HERO_WAY_GET_TEAM);
+            PanelView.Dispatch(B2C_HERO_WAY_GET_TEAM.GetPBMsgInfo(), answer, OpCodes_S2C.B2C_HERO_WAY_GET_TEAM);
             var shown = new List<mygui2.MyPanel2>();
             Action<mygui2.MyPanel2> on_show = shown.Add;
             mygui2.MyPanel2.OnStartShowEvent += on_show;
@@ -272,15 +272,15 @@ namespace Tests.Features
             {
                 PluginMM.heroway.EnterActive();
                 Assert.IsType<HerowayNewPanel>(Assert.Single(shown));
-                go = LineupView.Show("herowaynewpanel.json", new HerowayNewPanel());
-                Assert.Equal("3", LineupView.Find(go, "ui_bg.ui_local.num").GetComponent<Text>().text);
-                LineupView.Click(go, "btn_info");
+                go = PanelView.Show("herowaynewpanel.json", new HerowayNewPanel());
+                Assert.Equal("3", PanelView.Find(go, "ui_bg.ui_local.num").GetComponent<Text>().text);
+                PanelView.Click(go, "btn_info");
                 Assert.IsType<HerowayTipPanel>(shown[1]);
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.heroway.model.OnRestart();
             }
         }
@@ -294,17 +294,17 @@ namespace Tests.Features
             string got = null;
             panel.title = "code";
             panel.callback = x => got = x;
-            var go = LineupView.Show("herowaypasspanel.json", panel);
+            var go = PanelView.Show("herowaypasspanel.json", panel);
             try
             {
-                Assert.Equal("code", LineupView.Find(go, "title").GetComponent<Text>().text);
-                LineupView.Find(go, "input").GetComponent<InputField>().text = "1234";
-                LineupView.Click(go, "btn_ok");
+                Assert.Equal("code", PanelView.Find(go, "title").GetComponent<Text>().text);
+                PanelView.Find(go, "input").GetComponent<InputField>().text = "1234";
+                PanelView.Click(go, "btn_ok");
                 Assert.Equal("1234", got);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -317,18 +317,18 @@ namespace Tests.Features
             GoddessPartyTests.LoadItems(repo);
             DB.ToplistRewardList.Clear();
             DB.ParseAndInitCsvData("ToplistReward", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ToplistReward.xml")));
-            var go = LineupView.Show("herowayrewardpanel.json", new HerowayRewardPanel());
+            var go = PanelView.Show("herowayrewardpanel.json", new HerowayRewardPanel());
             try
             {
-                var rows = LineupView.Find(go, "sort_list");
-                Assert.NotNull(LineupView.Find(rows, "item 1")); // the two sort-52 rows
-                Assert.Null(LineupView.Find(rows, "item 2"));
-                var first = LineupView.Find(LineupView.Find(rows, "item 0"), "lb_reward");
-                Assert.Equal("2", LineupView.Find(LineupView.Find(first, "item 0"), "item_stack_num").GetComponent<Text>().text);
+                var rows = PanelView.Find(go, "sort_list");
+                Assert.NotNull(PanelView.Find(rows, "item 1")); // the two sort-52 rows
+                Assert.Null(PanelView.Find(rows, "item 2"));
+                var first = PanelView.Find(PanelView.Find(rows, "item 0"), "lb_reward");
+                Assert.Equal("2", PanelView.Find(PanelView.Find(first, "item 0"), "item_stack_num").GetComponent<Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -344,10 +344,10 @@ namespace Tests.Features
             var go = ShowWithNetwork("herowaybuildpanel.json", new HerowayBuildPanel(), sent, out saved, out on_log);
             try
             {
-                LineupView.Click(go, "ture");
+                PanelView.Click(go, "ture");
                 Assert.DoesNotContain(sent, x => x.Contains("C2M_HERO_WAY_CREATE"));
-                LineupView.Find(go, "inputName").GetComponent<InputField>().text = "Tigers";
-                LineupView.Click(go, "ture");
+                PanelView.Find(go, "inputName").GetComponent<InputField>().text = "Tigers";
+                PanelView.Click(go, "ture");
                 Assert.Contains(sent, x => x.Contains("C2M_HERO_WAY_CREATE"));
             }
             finally
@@ -370,7 +370,7 @@ namespace Tests.Features
             var go = ShowWithNetwork("herowayviewpanel.json", panel, sent, out saved, out on_log);
             try
             {
-                Assert.Equal("team x", LineupView.Find(go, "team_name").GetComponent<Text>().text);
+                Assert.Equal("team x", PanelView.Find(go, "team_name").GetComponent<Text>().text);
                 Assert.Contains(sent, x => x.Contains("C2B_HERO_WAY_GET_TOPLIST_MEMBERS"));
                 var answer = new B2C_HERO_WAY_GET_TOPLIST_MEMBERS();
                 answer.sort_id = 52;
@@ -389,9 +389,9 @@ namespace Tests.Features
                 member.appear_base_data = appear;
                 answer.members = new List<toplist_member> { member };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_HERO_WAY_GET_TOPLIST_MEMBERS, answer));
-                var list = LineupView.Find(go, "appearlist").GetComponent<List>();
+                var list = PanelView.Find(go, "appearlist").GetComponent<List>();
                 Assert.Equal(1, list.ItemCount);
-                Assert.Equal("Bob", LineupView.Find(list.GetItem(0), "professionImage").GetComponent<Text>().text);
+                Assert.Equal("Bob", PanelView.Find(list.GetItem(0), "professionImage").GetComponent<Text>().text);
             }
             finally
             {
@@ -432,9 +432,9 @@ namespace Tests.Features
                 msg.saiji_start = 0;
                 msg.saiji_end = 0;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_HERO_WAY_GET_TEAM, msg));
-                Assert.True(LineupView.Find(go, "btn_daytionew").activeSelf);
+                Assert.True(PanelView.Find(go, "btn_daytionew").activeSelf);
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(go, "btn_daytionew");
+                PanelView.Click(go, "btn_daytionew");
                 var confirm = shown.Find(p => p is CommonMessagePanel) as CommonMessagePanel;
                 Assert.NotNull(confirm);
                 confirm.Callback_fn1();
@@ -476,7 +476,7 @@ namespace Tests.Features
                 PluginMM.camera.Config(); // as SceneControl does before a scene's EnterScene
             }
             PluginMM.camera.LockView.angle_y = 0; // the camera faces the own camp 1
-            var go = LineupView.Show("herowaystartpanel.json", new HerowayStartPanel());
+            var go = PanelView.Show("herowaystartpanel.json", new HerowayStartPanel());
             var vs = new PKM2C_HERO_WAY_VS_INFO();
             vs.my_zhenying = 1;
             vs.end_time = TimeUtils.GetServerTimeSec() + 300;
@@ -490,7 +490,7 @@ namespace Tests.Features
             finally
             {
                 PluginMM.heroway.model.fight_match_data = null;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     }

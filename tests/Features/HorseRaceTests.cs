@@ -34,7 +34,7 @@ namespace Tests.Features
             msg.session_id = 7;
             msg.is_game_time = 1;
             msg.horses = new List<HorseRaceHorseInfo> { Horse(2, 2), Horse(1, 1) };
-            LineupView.Dispatch(B2C_HORSE_RACE_MAIN.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_HORSE_RACE_MAIN);
+            PanelView.Dispatch(B2C_HORSE_RACE_MAIN.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_HORSE_RACE_MAIN);
         }
 
         [Fact]

@@ -138,13 +138,13 @@ namespace Tests.Features
             var role_model = PluginMM.role.model;
             var old_role = role_model.role;
             role_model.role = new entity.Character();
-            var root = LineupView.Node(null, "invite_page");
-            LineupView.Node(root, "TopAnchor/input_code").AddComponent<UnityEngine.UI.InputField>();
+            var root = PanelView.Node(null, "invite_page");
+            PanelView.Node(root, "TopAnchor/input_code").AddComponent<UnityEngine.UI.InputField>();
             foreach (var name in new[] { "Grid_Attachment", "btn_enter", "btn_Receive", "money_tips" })
-                LineupView.Node(root, "TopAnchor/" + name);
-            LineupView.Node(root, "btn_copy").AddComponent<UnityEngine.UI.Button>();
-            LineupView.Node(root, "invite_code").AddComponent<UnityEngine.UI.Text>();
-            var mark = LineupView.Node(root, "icon_guide1");
+                PanelView.Node(root, "TopAnchor/" + name);
+            PanelView.Node(root, "btn_copy").AddComponent<UnityEngine.UI.Button>();
+            PanelView.Node(root, "invite_code").AddComponent<UnityEngine.UI.Text>();
+            var mark = PanelView.Node(root, "icon_guide1");
             root.SetActive(false);
             var page = new InvitePage();
             try

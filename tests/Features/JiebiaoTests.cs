@@ -86,12 +86,12 @@ namespace Tests.Features
                 info.jiebiao.status = 2;
                 info.jiebiao.start_time = 0;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_OUTDOOR_GET_TASK_INFO, info));
-                go = LineupView.Show("outdoortaskpanel.json", new OutdoorTaskPanel());
-                Assert.Equal(Lang.GetString("jb_task_intro_normal"), LineupView.Find(go, "Intro").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("outdoortaskpanel.json", new OutdoorTaskPanel());
+                Assert.Equal(Lang.GetString("jb_task_intro_normal"), PanelView.Find(go, "Intro").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.counter.model.counters = counters;
                 PluginMM.mainui.small_map = small_map;
                 PluginApp.network = network;
@@ -123,15 +123,15 @@ namespace Tests.Features
                 info.jiebiao.status = 1;
                 info.jiebiao.start_time = 0;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_OUTDOOR_GET_TASK_INFO, info));
-                go = LineupView.Show("outdoortaskpanel.json", new OutdoorTaskPanel());
-                var intro = LineupView.Find(go, "Intro").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("outdoortaskpanel.json", new OutdoorTaskPanel());
+                var intro = PanelView.Find(go, "Intro").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal(Lang.GetString("to_receive_a_mission", 0, 3) + "\n" + Lang.GetString("task_guai_num1", 1, 3), intro.text);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKM2C_JB_TASK_UPDATE, Update(2, 2)));
                 Assert.Equal(Lang.GetString("task_guai_num", 5, 5), intro.text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.counter.model.counters = counters;
                 PluginMM.mainui.small_map = small_map;
                 PluginApp.network = network;

@@ -31,11 +31,11 @@ namespace Tests.Features
                 bob.score = 900;
                 bob.aoi_id = 501;
                 top5.top5score = new List<JunBeiWarRoleScore> { bob };
-                LineupView.Dispatch(PKM2C_JUNBEIWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_JUNBEIWAR_TOP5_SCORE);
+                PanelView.Dispatch(PKM2C_JUNBEIWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_JUNBEIWAR_TOP5_SCORE);
                 var self = new PKM2C_JUNBEIWAR_SELF_SCORE();
                 self.rank = 2;
                 self.score = 450;
-                LineupView.Dispatch(PKM2C_JUNBEIWAR_SELF_SCORE.GetPBMsgInfo(), self, OpCodes_S2C.PKM2C_JUNBEIWAR_SELF_SCORE);
+                PanelView.Dispatch(PKM2C_JUNBEIWAR_SELF_SCORE.GetPBMsgInfo(), self, OpCodes_S2C.PKM2C_JUNBEIWAR_SELF_SCORE);
 
                 Assert.Equal(2, updates);
                 Assert.Equal("Bob", model.GetRankData(501).nick);
@@ -74,7 +74,7 @@ namespace Tests.Features
                 tom.score = 100;
                 tom.aoi_id = 602;
                 top5.top5score = new List<JunBeiWarRoleScore> { bob, tom };
-                LineupView.Dispatch(PKM2C_JUNBEIWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_JUNBEIWAR_TOP5_SCORE);
+                PanelView.Dispatch(PKM2C_JUNBEIWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_JUNBEIWAR_TOP5_SCORE);
 
                 int title_id;
                 Assert.True(PluginMM.junbei.HasTmpTitle(objs[0], out title_id));
@@ -98,11 +98,11 @@ namespace Tests.Features
             time.prepare_time = TimeUtils.GetServerTimeSec() - 60;
             time.start_time = time.prepare_time;
             time.finish_time = TimeUtils.GetServerTimeSec() + 600;
-            LineupView.Dispatch(B2C_JUNBEIWAR_TIME.GetPBMsgInfo(), time, OpCodes_S2C.B2C_JUNBEIWAR_TIME);
+            PanelView.Dispatch(B2C_JUNBEIWAR_TIME.GetPBMsgInfo(), time, OpCodes_S2C.B2C_JUNBEIWAR_TIME);
             var root = new UnityEngine.GameObject("UIRoot");
             var parts = new List<UnityEngine.GameObject>();
             foreach (string path in new[] { "@Bottom_Right", "@Right_Test_Btn", "@All_Top/Big_panel/Common_Top_Big_HelpBtn" })
-                parts.Add(LineupView.Node(root, path));
+                parts.Add(PanelView.Node(root, path));
             if (PluginMM.camera.LockView == null)
             {
                 if (CameraUtils.main == null)
@@ -145,7 +145,7 @@ namespace Tests.Features
                 end.win_info = new List<JunBeiWarEndInfo>();
                 end.lose_info = new List<JunBeiWarEndInfo>();
                 end.zhen_yin_score = new List<JunBeiZhenYinScore>();
-                LineupView.Dispatch(PKM2C_JUNBEIWAR_END_RANKS.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_JUNBEIWAR_END_RANKS);
+                PanelView.Dispatch(PKM2C_JUNBEIWAR_END_RANKS.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_JUNBEIWAR_END_RANKS);
 
                 Assert.Equal(1, PluginMM.junbei.model._war_end_rank.win_zhenyin_id);
                 Assert.Contains(shown, p => p is JunbeiResultPanel);

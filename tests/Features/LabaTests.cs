@@ -43,17 +43,17 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("labahelppanel.json", new LabaHelpPanel());
-                var text = LineupView.Find(go, "page_text").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("labahelppanel.json", new LabaHelpPanel());
+                var text = PanelView.Find(go, "page_text").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("1/6", text.text);
-                LineupView.Click(go, "right_btn");
+                PanelView.Click(go, "right_btn");
                 Assert.Equal("2/6", text.text);
-                Assert.False(LineupView.Find(go, "page1").activeSelf);
-                Assert.True(LineupView.Find(go, "page2").activeSelf);
+                Assert.False(PanelView.Find(go, "page1").activeSelf);
+                Assert.True(PanelView.Find(go, "page2").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     }

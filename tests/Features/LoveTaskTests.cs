@@ -47,16 +47,16 @@ namespace Tests.Features
         public void TaskPanelShowsItsNoTaskRow()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            var go = LineupView.Show("lovetaskpanel.json", new LoveTaskPanel());
+            var go = PanelView.Show("lovetaskpanel.json", new LoveTaskPanel());
             try
             {
-                var item = LineupView.Node(go, "list_task").GetComponentsInChildren<UnityEngine.UI.Text>(false);
+                var item = PanelView.Node(go, "list_task").GetComponentsInChildren<UnityEngine.UI.Text>(false);
                 Assert.Single(item);
                 Assert.NotEqual("", item[0].text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     }

@@ -31,13 +31,13 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, decoded));
                 Assert.Equal(3, model.TimeOutResult.fin_task_num);
 
-                go = LineupView.Show("lovetaskresultpanel.json", new LoveTaskResultPanel());
-                Assert.Equal(Lang.GetString("ui-love-task-timeout-hint", 3), LineupView.Find(go, "label_tips").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal(2, LineupView.Find(go, "item_container").transform.childCount); // the prototype and one reward
+                go = PanelView.Show("lovetaskresultpanel.json", new LoveTaskResultPanel());
+                Assert.Equal(Lang.GetString("ui-love-task-timeout-hint", 3), PanelView.Find(go, "label_tips").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(2, PanelView.Find(go, "item_container").transform.childCount); // the prototype and one reward
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.ClearData();
             }
         }

@@ -62,12 +62,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("lovertitlepanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("lovertitlepanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }

@@ -46,16 +46,16 @@ namespace Tests.Features
 
                 var panel = new MarryReplyPanel();
                 panel.mapply_from_sender_data = model.mapply_from_sender_data;
-                go = LineupView.Show("marryreplypanel.json", panel);
-                Assert.Equal(Lang.GetString("marry_reply", "\"Bob\""), LineupView.Find(go, "text_desc").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("marryreplypanel.json", panel);
+                Assert.Equal(Lang.GetString("marry_reply", "\"Bob\""), PanelView.Find(go, "text_desc").GetComponent<UnityEngine.UI.Text>().text);
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "btn_agree");
+                PanelView.Click(go, "btn_agree");
                 Assert.Contains("C2B_LOVERS_AGREE_MARRY", Assert.Single(sent));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.RecvMarryFromSenderEvent -= on_proposal;
                 PluginMM.scene.model.scene_base = scene_base;
                 PluginApp.network = network;
@@ -80,29 +80,29 @@ namespace Tests.Features
                 PluginMM.role.model.role = new entity.Character();
             int level = PluginMM.role.model.role.level;
             PluginMM.role.model.role.level = 1;
-            var notice_go = LineupView.Notice();
+            var notice_go = PanelView.Notice();
             var apply_field = typeof(LoversControl).GetField("_marry_apply_panel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             mygui2.MyPanel2 apply = null;
             try
             {
                 Assert.Equal(Lang.GetString("lovers_btn_apply_marry"), buttons[2].Key); // the talk's btn_area_btn_2
-                LineupView.OpenFuncs(); // function 100 closed: its tip, no panel
+                PanelView.OpenFuncs(); // function 100 closed: its tip, no panel
                 buttons[2].Value();
                 Assert.Null(apply_field.GetValue(PluginMM.lovers));
-                LineupView.OpenFuncs(100);
+                PanelView.OpenFuncs(100);
                 buttons[2].Value(); // the model's lovers' info from its start: no lover
                 apply = (mygui2.MyPanel2)apply_field.GetValue(PluginMM.lovers);
                 Assert.True(apply.IsShow);
                 model.lovers_info.lover_cid = 77; // married: the tip instead
                 buttons[2].Value();
-                Assert.Equal(Lang.GetString("#{lovers_notice_cry5}"), LineupView.Tip());
+                Assert.Equal(Lang.GetString("#{lovers_notice_cry5}"), PanelView.Tip());
             }
             finally
             {
                 var shown = (System.Collections.IList)typeof(mygui2.MyPanel2).GetField("_show_panel_list", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
                 shown.Remove(apply);
                 apply_field.SetValue(PluginMM.lovers, null);
-                LineupView.NoticeBack(notice_go);
+                PanelView.NoticeBack(notice_go);
                 PluginMM.role.model.role.level = level;
                 PluginMM.role.model.role = role;
                 model.lovers_info.lover_cid = 0;
@@ -149,21 +149,21 @@ namespace Tests.Features
             var me = new entity.Character();
             me.gcid = 501;
             PluginMM.role.model.role = me;
-            var notice_go = LineupView.Notice();
+            var notice_go = PanelView.Notice();
             try
             {
                 var msg = new B2C_LOVERS_EVOKE_CHOICE();
                 msg.gcid = 502;
                 msg.op_id = 1;
-                LineupView.Dispatch(B2C_LOVERS_EVOKE_CHOICE.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_LOVERS_EVOKE_CHOICE);
-                Assert.Null(LineupView.Tip());
+                PanelView.Dispatch(B2C_LOVERS_EVOKE_CHOICE.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_LOVERS_EVOKE_CHOICE);
+                Assert.Null(PanelView.Tip());
                 msg.op_id = 2;
-                LineupView.Dispatch(B2C_LOVERS_EVOKE_CHOICE.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_LOVERS_EVOKE_CHOICE);
-                Assert.Equal(Lang.GetString("LOVER_ZHAOHUAN_REFUSE"), LineupView.Tip());
+                PanelView.Dispatch(B2C_LOVERS_EVOKE_CHOICE.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_LOVERS_EVOKE_CHOICE);
+                Assert.Equal(Lang.GetString("LOVER_ZHAOHUAN_REFUSE"), PanelView.Tip());
             }
             finally
             {
-                LineupView.NoticeBack(notice_go);
+                PanelView.NoticeBack(notice_go);
                 PluginMM.role.model.role = role;
             }
         }
@@ -212,7 +212,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                LineupView.OpenFuncs(100);
+                PanelView.OpenFuncs(100);
                 model.OnRestart();
                 model.lovers_info.lover_cid = 77;
                 model.lovers_info.divorce_status = 1; // the role asked for a divorce: married until its time runs out
@@ -223,13 +223,13 @@ namespace Tests.Features
 
                 var panel = new LoversDivorcePanel(); // as ShowDivorcePanel makes it
                 panel.DivorceViewedEvent += (Action)Delegate.CreateDelegate(typeof(Action), PluginMM.lovers, "OnDivorceViewedEvent");
-                go = LineupView.Show("loversdivorcepanel.json", panel);
+                go = PanelView.Show("loversdivorcepanel.json", panel);
                 Assert.False(mygui2.UILogic.HasFlag(PluginMM.mainui.UIRidea1));
             }
             finally
             {
-                LineupView.Hide(go);
-                LineupView.OpenFuncs();
+                PanelView.Hide(go);
+                PanelView.OpenFuncs();
                 MyPlayerPrefs.DeleteKey(UI_Name.LabelStr + PluginMM.mainRole.model.area_id + "_1001_1_" + timeout);
                 mygui2.UILogic.RemoveFlag(PluginMM.mainui.UIRidea1);
                 PluginMM.role.model.role = role;
@@ -244,14 +244,14 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var panel = new MarryApplyPanel();
-            var go = LineupView.Show("marryapplypanel.json", panel);
+            var go = PanelView.Show("marryapplypanel.json", panel);
             try
             {
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -269,13 +269,13 @@ namespace Tests.Features
             try
             {
                 var panel = new MarrySelPanel();
-                go = LineupView.Show("marryselpanel.json", panel); // asks the friends; none yet
-                Assert.True(LineupView.Find(go, "error").activeSelf);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("marryselpanel.json", panel); // asks the friends; none yet
+                Assert.True(PanelView.Find(go, "error").activeSelf);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }

@@ -48,7 +48,7 @@ namespace Tests.Features
             {
                 var info = new M2C_LUCKY_CAT_GET_INFO();
                 info.lucky_cat = Cat(300, 0, 0, 0);
-                LineupView.Dispatch(M2C_LUCKY_CAT_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_LUCKY_CAT_GET_INFO);
+                PanelView.Dispatch(M2C_LUCKY_CAT_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_LUCKY_CAT_GET_INFO);
                 Assert.Equal(1, updates);
                 Assert.Equal(300, model.luckInfo.unuse_cgold);
                 Assert.Equal(3, model.luckInfo.piggys.Count);
@@ -58,7 +58,7 @@ namespace Tests.Features
                 scratch.lucky_cat = Cat(200, 88, 0, 0);
                 scratch.gold_num = 88;
                 scratch.day = 1;
-                LineupView.Dispatch(M2C_LUCKY_CAT_SCRATCH.GetPBMsgInfo(), scratch, OpCodes_S2C.M2C_LUCKY_CAT_SCRATCH);
+                PanelView.Dispatch(M2C_LUCKY_CAT_SCRATCH.GetPBMsgInfo(), scratch, OpCodes_S2C.M2C_LUCKY_CAT_SCRATCH);
                 Assert.Equal(new[] { 88, 1 }, Assert.Single(lucks));
                 Assert.Equal(200, model.luckInfo.unuse_cgold);
                 Assert.Equal(88, model.luckInfo.piggys[0].gold_num);
@@ -68,7 +68,7 @@ namespace Tests.Features
                 bare.num = 1;
                 bare.gold_num = 12;
                 bare.day = 2;
-                LineupView.Dispatch(M2C_LUCKY_CAT_SCRATCH.GetPBMsgInfo(), bare, OpCodes_S2C.M2C_LUCKY_CAT_SCRATCH);
+                PanelView.Dispatch(M2C_LUCKY_CAT_SCRATCH.GetPBMsgInfo(), bare, OpCodes_S2C.M2C_LUCKY_CAT_SCRATCH);
                 Assert.Equal(2, lucks.Count);
                 Assert.Equal(200, model.luckInfo.unuse_cgold);
             }
@@ -97,11 +97,11 @@ namespace Tests.Features
             TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
             TimeUtils.UpdateFrame();
             PluginMM.luckycat.model.OnRestart();
-            var root = LineupView.Node(null, "luckycat_page");
-            LineupView.Node(LineupView.Node(root, "roompanel"), "roomimg").AddComponent<UnityEngine.UI.RawImage>();
-            var scratch_btn = LineupView.Node(root, "getluckbtn");
-            LineupView.Node(root, "getluckTenbtn");
-            LineupView.Node(LineupView.Node(LineupView.Node(root, "piggy1"), "moneyeffect"), "Text").AddComponent<UnityEngine.UI.ArtText>();
+            var root = PanelView.Node(null, "luckycat_page");
+            PanelView.Node(PanelView.Node(root, "roompanel"), "roomimg").AddComponent<UnityEngine.UI.RawImage>();
+            var scratch_btn = PanelView.Node(root, "getluckbtn");
+            PanelView.Node(root, "getluckTenbtn");
+            PanelView.Node(PanelView.Node(PanelView.Node(root, "piggy1"), "moneyeffect"), "Text").AddComponent<UnityEngine.UI.ArtText>();
             var page = new CatPage();
             try
             {
@@ -111,14 +111,14 @@ namespace Tests.Features
                 scratch.num = 1;
                 scratch.gold_num = 88;
                 scratch.day = 1;
-                LineupView.Dispatch(M2C_LUCKY_CAT_SCRATCH.GetPBMsgInfo(), scratch, OpCodes_S2C.M2C_LUCKY_CAT_SCRATCH);
+                PanelView.Dispatch(M2C_LUCKY_CAT_SCRATCH.GetPBMsgInfo(), scratch, OpCodes_S2C.M2C_LUCKY_CAT_SCRATCH);
                 Assert.True(page.Playing);
 
                 var reward = new M2C_LUCKY_CAT_REWARD();
                 reward.day = 1;
                 reward.gold_num = 88;
                 reward.lucky_cat = Cat(0); // no piggies left: the cat's last day is today
-                LineupView.Dispatch(M2C_LUCKY_CAT_REWARD.GetPBMsgInfo(), reward, OpCodes_S2C.M2C_LUCKY_CAT_REWARD);
+                PanelView.Dispatch(M2C_LUCKY_CAT_REWARD.GetPBMsgInfo(), reward, OpCodes_S2C.M2C_LUCKY_CAT_REWARD);
                 Assert.False(scratch_btn.activeSelf);
             }
             finally

@@ -67,21 +67,21 @@ namespace Tests.Features
             var ope = PluginMM.ope_act_comm.model;
             ope.ope_act_bases_dic[9041] = new entity.OpeActivity { id = 9041 };
             ope.ope_act_item_bases_dic[904101] = new entity.OpeActivityItem { id = 904101, activity_id = 9041, title = "boss", ext_value1 = 1, ext_value2 = 10000 };
-            LineupView.Ready();
-            var root = LineupView.Node(null, "mhunter");
+            PanelView.Ready();
+            var root = PanelView.Node(null, "mhunter");
             root.SetActive(false);
-            LineupView.Node(root, "view_mhunter/RawImage").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(root, "RawImage");
-            LineupView.Node(root, "view_bottom_right");
-            var title = LineupView.Node(root, "view_bottom/boss_title").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "view_bottom/process_box");
-            LineupView.Node(root, "view_MHunter/btn_PreviewReward");
-            LineupView.Node(root, "view_MHunter/btn_MHunterLogs");
-            var logs = LineupView.Node(root, "MHunter_reward_logs");
-            LineupView.Node(logs, "reward_logs").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(root, "view_mhunter/RawImage").AddComponent<UnityEngine.UI.RawImage>();
+            PanelView.Node(root, "RawImage");
+            PanelView.Node(root, "view_bottom_right");
+            var title = PanelView.Node(root, "view_bottom/boss_title").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(root, "view_bottom/process_box");
+            PanelView.Node(root, "view_MHunter/btn_PreviewReward");
+            PanelView.Node(root, "view_MHunter/btn_MHunterLogs");
+            var logs = PanelView.Node(root, "MHunter_reward_logs");
+            PanelView.Node(logs, "reward_logs").AddComponent<UnityEngine.UI.Text>();
             var page = new MHunterBarLogic();
             page.ope_act_id = 9041;
-            LineupView.Bind(page, root);
+            PanelView.Bind(page, root);
             root.SetActive(true);
             try
             {
@@ -101,7 +101,7 @@ namespace Tests.Features
 
                 // the reward logs the page asks for as it shows redraw it when they arrive (MHunterRewardBCLogUpEvent,
                 // never subscribed; the message's fields are hidden: it goes to the handler undecoded)
-                var log_text = LineupView.Find(logs, "reward_logs").GetComponent<UnityEngine.UI.Text>();
+                var log_text = PanelView.Find(logs, "reward_logs").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("", log_text.text);
                 GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
                 var bclogs = new B2C_ACT_MONSTER_HUNTER_BCLOG_GET();

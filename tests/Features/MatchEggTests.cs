@@ -101,30 +101,30 @@ namespace Tests.Features
                 DB.ParseAndInitCsvData("PetBase", File.ReadAllText(Path.Combine(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2", "PetBase.xml")));
             var model = PluginMM.matchegg.model;
             model.match_rooms.Clear();
-            LineupView.Ready();
-            var root = LineupView.Node(null, "matchegg_page");
-            var box = LineupView.Node(root, "MatchEggUI");
-            LineupView.Node(box, "eggroot_goame");
-            LineupView.Node(box, "RoomCheckbg").AddComponent<UnityEngine.UI.ToggleGroup>();
-            LineupView.Node(box, "normalMatchbtn/btntxt").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(box, "advanceMatchbtn/btntxt").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(box, "rawImage").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(box, "labelInfo_bg");
+            PanelView.Ready();
+            var root = PanelView.Node(null, "matchegg_page");
+            var box = PanelView.Node(root, "MatchEggUI");
+            PanelView.Node(box, "eggroot_goame");
+            PanelView.Node(box, "RoomCheckbg").AddComponent<UnityEngine.UI.ToggleGroup>();
+            PanelView.Node(box, "normalMatchbtn/btntxt").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(box, "advanceMatchbtn/btntxt").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(box, "rawImage").AddComponent<UnityEngine.UI.RawImage>();
+            PanelView.Node(box, "labelInfo_bg");
             foreach (var side in new[] { "leftbgpicbox", "rightbgpicbox" })
             {
-                LineupView.Node(box, side + "/petName").AddComponent<UnityEngine.UI.Text>();
-                LineupView.Node(box, side + "/fading_box");
-                LineupView.Node(box, side + "/pet_icon").AddComponent<UnityEngine.UI.RawImage>();
+                PanelView.Node(box, side + "/petName").AddComponent<UnityEngine.UI.Text>();
+                PanelView.Node(box, side + "/fading_box");
+                PanelView.Node(box, side + "/pet_icon").AddComponent<UnityEngine.UI.RawImage>();
             }
-            LineupView.Node(box, "petStatebox/update_time").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(box, "petStatebox/state_Label").AddComponent<UnityEngine.UI.Text>();
-            var list = LineupView.Node(root, "matchEgglist");
-            var proto = LineupView.Node(list, "room"); // the list's item prototype
+            PanelView.Node(box, "petStatebox/update_time").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(box, "petStatebox/state_Label").AddComponent<UnityEngine.UI.Text>();
+            var list = PanelView.Node(root, "matchEgglist");
+            var proto = PanelView.Node(list, "room"); // the list's item prototype
             proto.AddComponent<UnityEngine.EventSystems.UIState>();
             proto.AddComponent<UnityEngine.UI.Toggle>();
-            LineupView.Node(proto, "name").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(proto, "sprite").AddComponent<UnityEngine.UI.Image>();
-            LineupView.Node(proto, "fading_box");
+            PanelView.Node(proto, "name").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(proto, "sprite").AddComponent<UnityEngine.UI.Image>();
+            PanelView.Node(proto, "fading_box");
             proto.SetActive(false);
             var rooms = list.AddComponent<UnityEngine.UI.List>();
             rooms.item_proto_id = "room";
@@ -182,17 +182,17 @@ namespace Tests.Features
             var panel = new SpriteListPanel();
             try
             {
-                root = LineupView.Show("spritelistpanel.json", panel, true);
-                var btn_up = LineupView.Find(root, "btn_up");
+                root = PanelView.Show("spritelistpanel.json", panel, true);
+                var btn_up = PanelView.Find(root, "btn_up");
                 Assert.False(btn_up.activeSelf);
                 var msg = new PackSpirit.M2C_SPIRIT_GET_APPEAR_LIST { appears = new List<int> { 99010001 } };
-                LineupView.Dispatch(PackSpirit.M2C_SPIRIT_GET_APPEAR_LIST.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SPIRIT_GET_APPEAR_LIST);
+                PanelView.Dispatch(PackSpirit.M2C_SPIRIT_GET_APPEAR_LIST.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SPIRIT_GET_APPEAR_LIST);
                 Assert.True(btn_up.activeSelf);
-                Assert.False(LineupView.Find(root, "img").activeSelf);
+                Assert.False(PanelView.Find(root, "img").activeSelf);
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 PluginMM.pet_sprite_guard.model.spriteTypelist.Clear();
                 PluginApp.network = network;
             }

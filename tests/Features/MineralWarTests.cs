@@ -104,8 +104,8 @@ namespace Tests.Features
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             model.enemy_list = null;
-            var root = LineupView.Show("mineralwarenemylistpanel.json", new MIneralWarEnemyListPanel());
-            var list = LineupView.Find(root, "enemyList").GetComponent<UnityEngine.UI.List>();
+            var root = PanelView.Show("mineralwarenemylistpanel.json", new MIneralWarEnemyListPanel());
+            var list = PanelView.Find(root, "enemyList").GetComponent<UnityEngine.UI.List>();
             var empty = root.transform.Find("MineralWarEnemyListPanel_Bg/Text_NoEnemy").gameObject;
             try
             {
@@ -120,7 +120,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 PluginApp.network = network;
                 model.enemy_list = null;
             }
@@ -140,9 +140,9 @@ namespace Tests.Features
             model.xuanshang_list = null;
             model.war_info = new mineral_war.WarInfo();
             model.war_info.SetCitys(new List<city> { new city { id = 1 } });
-            var root = LineupView.Show("mineralwarxuanshanglistpanel.json", new MineralWarXuanshangListPanel());
-            var list = LineupView.Find(root, "list").GetComponent<UnityEngine.UI.List>();
-            var empty = LineupView.Find(root, "msg_sign");
+            var root = PanelView.Show("mineralwarxuanshanglistpanel.json", new MineralWarXuanshangListPanel());
+            var list = PanelView.Find(root, "list").GetComponent<UnityEngine.UI.List>();
+            var empty = PanelView.Find(root, "msg_sign");
             try
             {
                 Assert.True(empty.activeSelf);
@@ -159,7 +159,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 PluginApp.network = network;
                 model.xuanshang_list = null;
                 model.OnRestart();

@@ -91,8 +91,8 @@ namespace Tests.Features
             UnityEngine.GameObject root = null;
             try
             {
-                root = LineupView.Show("mojieupleveatpanel.json", new GamePlugins.MojieUplevEatPanel(), true);
-                var list = LineupView.Find(root, "Content").GetComponent<UnityEngine.UI.List>();
+                root = PanelView.Show("mojieupleveatpanel.json", new GamePlugins.MojieUplevEatPanel(), true);
+                var list = PanelView.Find(root, "Content").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("old ring", list.GetItem(0).transform.Find("TxtEquiptName").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal("25", list.GetItem(0).transform.Find("LayoutEat/TxtEquiptEat").GetComponent<UnityEngine.UI.Text>().text);
@@ -100,7 +100,7 @@ namespace Tests.Features
             finally
             {
                 bag.Remove(-21014001);
-                LineupView.Hide(root);
+                PanelView.Hide(root);
             }
         }
     }

@@ -74,7 +74,7 @@ namespace Tests.Features
             DB.ToplistRewardList.Clear();
             DB.ParseAndInitCsvData("ToplistReward", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ToplistReward.xml")));
             ZuoqiRewardListPanel panel;
-            var go = LineupView.Show("zuoqirewardlistpanel.json", out panel);
+            var go = PanelView.Show("zuoqirewardlistpanel.json", out panel);
             try
             {
                 panel.toplist_sortid = 152; // as the mount page's zuoqibg opens it
@@ -86,7 +86,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -109,7 +109,7 @@ namespace Tests.Features
             int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_GET_INFO;
             Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
             ZuoqiListPanel panel;
-            var go = LineupView.Show("zuoqilistpanel.json", out panel);
+            var go = PanelView.Show("zuoqilistpanel.json", out panel);
             try
             {
                 var list = panel.FindChild<UnityEngine.UI.List>("scrollview/grid");
@@ -120,7 +120,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -143,7 +143,7 @@ namespace Tests.Features
             msg.score_toplist_rank = 0;
             int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_GET_INFO;
             Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
-            LineupView.Ready();
+            PanelView.Ready();
             var zip = new System.IO.MemoryStream();
             using (var archive = new System.IO.Compression.ZipArchive(zip, System.IO.Compression.ZipArchiveMode.Create, true))
             using (var st = archive.CreateEntry("main.prefab").Open())
@@ -159,7 +159,7 @@ namespace Tests.Features
             var panel = new ZuoqiListPanel();
             try
             {
-                LineupView.Bind(panel, go);
+                PanelView.Bind(panel, go);
                 go.SetActive(true);
                 Assert.Equal(2, panel.FindChild<UnityEngine.UI.List>("scrollview/grid").ItemCount);
             }
@@ -183,14 +183,14 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("zuoqipanel.json", out panel);
-                Assert.True(LineupView.Find(go, "dwgl").activeInHierarchy);
-                Assert.False(LineupView.Find(go, "yiziwu").activeInHierarchy);
-                Assert.False(LineupView.Find(go, "jinhuabtn").activeInHierarchy);
+                go = PanelView.Show("zuoqipanel.json", out panel);
+                Assert.True(PanelView.Find(go, "dwgl").activeInHierarchy);
+                Assert.False(PanelView.Find(go, "yiziwu").activeInHierarchy);
+                Assert.False(PanelView.Find(go, "jinhuabtn").activeInHierarchy);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -205,17 +205,17 @@ namespace Tests.Features
             var field = typeof(ZuoqiControl).GetField("m_rewardlistpanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             var old = field.GetValue(PluginMM.zuoqi);
             field.SetValue(PluginMM.zuoqi, null);
-            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            var go = PanelView.Show("zuoqipanel.json", new ZuoqiPanel());
             try
             {
-                LineupView.Click(go, "Image ");
+                PanelView.Click(go, "Image ");
                 var shown = (ZuoqiRewardListPanel)field.GetValue(PluginMM.zuoqi);
                 Assert.NotNull(shown);
                 Assert.Equal(13, shown.toplist_sortid);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 field.SetValue(PluginMM.zuoqi, old);
             }
         }
@@ -234,22 +234,22 @@ namespace Tests.Features
             bag[-21010518] = new entity.ChItemPackage { equip_id = 21010518, ch_equip_id = -21010518, stack_num = 1 };
             int sent = 0;
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_CH_HORSE_XUNHUA")) sent++; };
-            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            var go = PanelView.Show("zuoqipanel.json", new ZuoqiPanel());
             UnityEngine.Application.logMessageReceived += on_log;
             try
             {
-                Assert.Equal("horse 100001", LineupView.Find(go, "@Container.HorseNameText").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.True(LineupView.Find(go, "@Container.trainBox").activeSelf);
-                Assert.Equal("0/20", LineupView.Find(go, "ExpText").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("horse 100001", PanelView.Find(go, "@Container.HorseNameText").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(PanelView.Find(go, "@Container.trainBox").activeSelf);
+                Assert.Equal("0/20", PanelView.Find(go, "ExpText").GetComponent<UnityEngine.UI.Text>().text);
                 for (int i = 0; i < 4; i++)
                     UnityEngine.StandInLoop.Frame(0.3f); // the button's one-second click guard
-                LineupView.Click(go, "Button");
+                PanelView.Click(go, "Button");
                 Assert.Equal(1, sent);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 bag.Remove(-21010518);
             }
         }
@@ -266,19 +266,19 @@ namespace Tests.Features
             var msg = new M2C_CH_HORSE_GET_INFO { ride_horse_id = 0, is_ride = 0, xunhua_one_need_silver = 500, horse_score = 0, score_toplist_rank = 0 };
             int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_GET_INFO;
             Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
-            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            var go = PanelView.Show("zuoqipanel.json", new ZuoqiPanel());
             try
             {
-                Assert.False(LineupView.Find(go, "@Container").activeSelf);
+                Assert.False(PanelView.Find(go, "@Container").activeSelf);
                 msg.ride_horse_id = 3001;
                 msg.ch_horse = new ChHorse { id = 3001 };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
-                Assert.True(LineupView.Find(go, "@Container").activeSelf);
-                Assert.Equal("horse 100001", LineupView.Find(go, "@Container.HorseNameText").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(PanelView.Find(go, "@Container").activeSelf);
+                Assert.Equal("horse 100001", PanelView.Find(go, "@Container.HorseNameText").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -291,11 +291,11 @@ namespace Tests.Features
             var msg = new M2C_CH_HORSE_GET_INFO { ride_horse_id = 3001, is_ride = 1, ch_horse = new ChHorse { id = 3001 }, xunhua_one_need_silver = 500, horse_score = 0, score_toplist_rank = 0 };
             int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_GET_INFO;
             Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
-            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
-            var notice_go = LineupView.Notice();
+            var go = PanelView.Show("zuoqipanel.json", new ZuoqiPanel());
+            var notice_go = PanelView.Notice();
             try
             {
-                var exp = LineupView.Find(go, "ExpText").GetComponent<UnityEngine.UI.Text>();
+                var exp = PanelView.Find(go, "ExpText").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("0/20", exp.text);
                 PluginMM.zuoqi.model.xunhua_info.exps[0] = 5; // the trained exp, as the horse's attribute update keeps it
                 // (the answer's field names only hidden strings hold: handed on as decoded)
@@ -304,8 +304,8 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.NoticeBack(notice_go);
-                LineupView.Hide(go);
+                PanelView.NoticeBack(notice_go);
+                PanelView.Hide(go);
             }
         }
 
@@ -322,11 +322,11 @@ namespace Tests.Features
             bag[-21010101] = new entity.ChItemPackage { equip_id = 21010101, ch_equip_id = -21010101, stack_num = 1 };
             int sent = 0;
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_CH_HORSE_EVOLVE")) sent++; };
-            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            var go = PanelView.Show("zuoqipanel.json", new ZuoqiPanel());
             UnityEngine.Application.logMessageReceived += on_log;
             try
             {
-                Assert.True(LineupView.Find(go, "dwgl").activeSelf);
+                Assert.True(PanelView.Find(go, "dwgl").activeSelf);
                 var msg = new M2C_CH_HORSE_GET_INFO();
                 msg.ride_horse_id = 3001;
                 msg.is_ride = 1;
@@ -336,12 +336,12 @@ namespace Tests.Features
                 msg.score_toplist_rank = 0;
                 int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_GET_INFO;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
-                Assert.False(LineupView.Find(go, "dwgl").activeSelf);
-                Assert.True(LineupView.Find(go, "jinhuabox").activeSelf);
+                Assert.False(PanelView.Find(go, "dwgl").activeSelf);
+                Assert.True(PanelView.Find(go, "jinhuabox").activeSelf);
 
                 for (int i = 0; i < 4; i++)
                     UnityEngine.StandInLoop.Frame(0.3f); // the button's one-second click guard
-                LineupView.Click(go, "jinhuabtn"); // the auto evolve: its first request
+                PanelView.Click(go, "jinhuabtn"); // the auto evolve: its first request
                 Assert.Equal(1, sent);
                 // a failed evolve (is_evolve_sucess 0) lets the auto run go on: the next request follows
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_HORSE_EVOLVE,
@@ -354,13 +354,13 @@ namespace Tests.Features
                 answer.is_evolve_sucess = 1; // the answer that ends the auto run
                 // (its field names only hidden strings hold: handed on as the decoder would hand it on)
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_HORSE_EVOLVE, answer));
-                LineupView.Click(go, "yiziwu"); // no longer the tip that the auto run goes on: one evolve
+                PanelView.Click(go, "yiziwu"); // no longer the tip that the auto run goes on: one evolve
                 Assert.Equal(3, sent);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 bag.Remove(-21010101);
             }
         }
@@ -377,12 +377,12 @@ namespace Tests.Features
             model.ride_flag = false;
             var sent = new System.Collections.Generic.List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
-            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            var go = PanelView.Show("zuoqipanel.json", new ZuoqiPanel());
             UnityEngine.Application.logMessageReceived += on_log;
             try
             {
-                Assert.False(LineupView.Find(go, "weishi").activeSelf);
-                LineupView.Click(go, "jinhua");
+                Assert.False(PanelView.Find(go, "weishi").activeSelf);
+                PanelView.Click(go, "jinhua");
                 Assert.Contains(sent, x => x.Contains("C2M_CH_HORSE_RIDE"));
                 var msg = new M2C_CH_HORSE_RIDE();
                 msg.ride_horse_id = 3001;
@@ -390,13 +390,13 @@ namespace Tests.Features
                 int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_RIDE;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_RIDE.GetPBMsgInfo(), msg, opcode)));
                 Assert.True(model.ride_flag);
-                Assert.True(LineupView.Find(go, "weishi").activeSelf);
-                Assert.False(LineupView.Find(go, "jinhua").activeSelf);
+                Assert.True(PanelView.Find(go, "weishi").activeSelf);
+                Assert.False(PanelView.Find(go, "jinhua").activeSelf);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.ride_flag = false;
             }
         }
@@ -420,21 +420,21 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
-                LineupView.Click(go, "toplistbtn");
+                go = PanelView.Show("zuoqipanel.json", new ZuoqiPanel());
+                PanelView.Click(go, "toplistbtn");
                 var shown = (ToplistCommonPanel)field.GetValue(PluginMM.toplist);
                 Assert.Equal(152, shown.cur_top_sort_id);
                 field.SetValue(PluginMM.toplist, null); // a new panel (this one never reached a canvas)
-                LineupView.Click(go, "btn_help");
+                PanelView.Click(go, "btn_help");
                 Assert.Equal(13, ((ToplistCommonPanel)field.GetValue(PluginMM.toplist)).cur_top_sort_id);
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(go, "help");
+                PanelView.Click(go, "help");
                 Assert.Contains(shown_panels, p => p is CommonHelpPanel);
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 field.SetValue(PluginMM.toplist, old);
                 PluginApp.network = network;
             }
@@ -450,12 +450,12 @@ namespace Tests.Features
             var bag = PluginMM.packageControl.model.packageDic;
             int sent = 0;
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_CH_HORSE_SCORETOP_EAT")) sent++; };
-            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            var go = PanelView.Show("zuoqipanel.json", new ZuoqiPanel());
             UnityEngine.Application.logMessageReceived += on_log;
             try
             {
-                Assert.True(LineupView.Find(go, "param").activeInHierarchy);
-                LineupView.Click(go, "btn_refresh");
+                Assert.True(PanelView.Find(go, "param").activeInHierarchy);
+                PanelView.Click(go, "btn_refresh");
                 Assert.Equal(0, sent);
 
                 bag[-21011301] = new entity.ChItemPackage { equip_id = 21011301, ch_equip_id = -21011301, stack_num = 5 };
@@ -468,13 +468,13 @@ namespace Tests.Features
                 msg.score_toplist_rank = 0;
                 int opcode = (int)OpCodes_S2C.M2C_CH_HORSE_GET_INFO;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CH_HORSE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
-                LineupView.Click(go, "btn_refresh");
+                PanelView.Click(go, "btn_refresh");
                 Assert.Equal(1, sent);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 bag.Remove(-21011301);
             }
         }
@@ -488,17 +488,17 @@ namespace Tests.Features
             PluginMM.zuoqi.model.ChHorseInfoData = new entity.ChHorse { id = 3002 };
             PluginMM.toplist.model.toplist_data.Remove(13);
             Lang.LoadString("toplist_my_rank_unknow={1}"); // a stand-in text showing the rank (the key is not in the tree)
-            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            var go = PanelView.Show("zuoqipanel.json", new ZuoqiPanel());
             try
             {
-                var rank = LineupView.Find(go, "rank_text").GetComponent<UnityEngine.UI.Text>();
+                var rank = PanelView.Find(go, "rank_text").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("head", rank.text);
                 ToplistTests.Dispatch(ToplistTests.Page(13, 1, 0)); // my_rank 2
                 Assert.Equal("2", rank.text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.toplist.model.toplist_data.Remove(13);
                 Lang.LoadString("toplist_my_rank_unknow=toplist_my_rank_unknow");
             }
@@ -516,16 +516,16 @@ namespace Tests.Features
             PluginMM.zuoqi.model.ChHorseInfoData = new entity.ChHorse { id = 3002 };
             var ch_info = PluginMM.zuoqi.model.ch_info;
             PluginMM.zuoqi.model.ch_info = new entity.ChHorseInfo { level = 1, now_speed = 110, next_speed = 120 };
-            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            var go = PanelView.Show("zuoqipanel.json", new ZuoqiPanel());
             try
             {
-                var horse_base = LineupView.Find(go, "HorseBase");
-                Assert.True(LineupView.Find(horse_base, "lv_up_info").activeSelf);
-                Assert.Equal("Lv.2 120", LineupView.Find(horse_base, "upgrade_info").GetComponent<UnityEngine.UI.Text>().text);
+                var horse_base = PanelView.Find(go, "HorseBase");
+                Assert.True(PanelView.Find(horse_base, "lv_up_info").activeSelf);
+                Assert.Equal("Lv.2 120", PanelView.Find(horse_base, "upgrade_info").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.zuoqi.model.ch_info = ch_info;
             }
         }
@@ -538,25 +538,25 @@ namespace Tests.Features
         public void EquipPageShowsAPieceDressedIntoItsSlot()
         {
             string repo = StartMountPage();
-            LineupView.LoadEquipment(); // the equipment, mapped by id as DB.PostLoad_SelectRole maps EquipZBBase
+            PanelView.LoadEquipment(); // the equipment, mapped by id as DB.PostLoad_SelectRole maps EquipZBBase
             DB.PackageTypeList.Clear(); // an empty bag, which checks its red flags on a bar's update
             DB.ParseAndInitCsvData("PackageType", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PackageType.xml")));
             Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, new PackChItemPackage.M2C_CHITEM_PACKAGE_GET
                 { size_show = 60, items = new System.Collections.Generic.List<PackChItemPackage.ItemPackage>() }));
             PluginMM.zuoqi.model.ChHorseInfoData = new entity.ChHorse { id = 3002 };
-            var go = LineupView.Show("zuoqipanel.json", new ZuoqiPanel());
+            var go = PanelView.Show("zuoqipanel.json", new ZuoqiPanel());
             try
             {
-                var slot = LineupView.Find(go, "po_1");
-                Assert.True(LineupView.Find(slot, "canenhance").activeSelf); // empty, nothing in the bag to dress
+                var slot = PanelView.Find(go, "po_1");
+                Assert.True(PanelView.Find(slot, "canenhance").activeSelf); // empty, nothing in the bag to dress
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_ITEM_UPDATE,
                     new PackChItemBar.M2C_CHITEM_BAR_ITEM_UPDATE { order_by = 19, equip_id = 10071006, ch_equip_id = 901, item_type = 0 }));
-                Assert.False(LineupView.Find(slot, "canenhance").activeSelf);
+                Assert.False(PanelView.Find(slot, "canenhance").activeSelf);
                 Assert.Equal(901, ((entity.ChItemBar)mygui_ext.GetData(slot)).ch_equip_id); // its tap opens this piece's tips
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.equipBarControl.model.chItemBarDic.Remove(19);
                 PluginMM.packageControl.model.OnRestart();
             }

@@ -34,8 +34,8 @@ namespace Tests.Features
                 Assert.True(PluginApp.network.GetMainSockInfo().IsMaintain);
 
                 var panel = new network.MaintainPanel();
-                go = LineupView.Show("maintainpanel.json", panel);
-                var text = LineupView.Find(go, "text_num").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("maintainpanel.json", panel);
+                var text = PanelView.Find(go, "text_num").GetComponent<UnityEngine.UI.Text>();
                 Assert.Contains(text.text, new[] { "59", "60" });
                 sock.sock_info.MaintainEndTime = DateTime.Now.AddSeconds(-5); // past its end: 0, not below
                 typeof(network.MaintainPanel).GetMethod("OnUpdate", flags).Invoke(panel, null);
@@ -43,7 +43,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -71,10 +71,10 @@ namespace Tests.Features
                 for (int i = 0; i < 20 && !alert.Visible; i++)
                     UnityEngine.StandInLoop.Frame(0.02f);
                 Assert.True(alert.Visible);
-                var btn1 = LineupView.Find(alert.gameObject, "btn1");
+                var btn1 = PanelView.Find(alert.gameObject, "btn1");
                 Assert.True(btn1.activeSelf);
                 Assert.Equal("知道了", btn1.transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text);
-                LineupView.Click(alert.gameObject, "btn1");
+                PanelView.Click(alert.gameObject, "btn1");
                 Assert.False(alert.IsShow);
             }
             finally

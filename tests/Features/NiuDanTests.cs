@@ -22,7 +22,7 @@ namespace Tests.Features
                 c.use_times = use_times[i];
                 cnts.cnts.Add(c);
             }
-            LineupView.Dispatch(B2C_GASHAPON_CNTS.GetPBMsgInfo(), cnts, OpCodes_S2C.B2C_GASHAPON_CNTS);
+            PanelView.Dispatch(B2C_GASHAPON_CNTS.GetPBMsgInfo(), cnts, OpCodes_S2C.B2C_GASHAPON_CNTS);
         }
 
         [Fact]
@@ -55,7 +55,7 @@ namespace Tests.Features
             PluginMM.niudan.model.EventUpdate += on_update;
             try
             {
-                LineupView.Dispatch(B2C_GASHAPON_GET.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_GASHAPON_GET);
+                PanelView.Dispatch(B2C_GASHAPON_GET.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_GASHAPON_GET);
             }
             finally
             {
@@ -83,14 +83,14 @@ namespace Tests.Features
             {
                 var msg = new M2C_GASHAPON_GASHAPON();
                 msg.times = 10;
-                LineupView.Dispatch(M2C_GASHAPON_GASHAPON.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GASHAPON_GASHAPON);
+                PanelView.Dispatch(M2C_GASHAPON_GASHAPON.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GASHAPON_GASHAPON);
                 Assert.DoesNotContain(shown, p => p is CommonRewardPanel);
                 var drawn = new equip();
                 drawn.equip_id = 21010101;
                 drawn.equip_num = 2;
                 drawn.is_gold = 0;
                 msg.equips = new List<equip> { drawn };
-                LineupView.Dispatch(M2C_GASHAPON_GASHAPON.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GASHAPON_GASHAPON);
+                PanelView.Dispatch(M2C_GASHAPON_GASHAPON.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_GASHAPON_GASHAPON);
                 var panel = Assert.Single(shown.FindAll(p => p is CommonRewardPanel)) as CommonRewardPanel;
                 Assert.Equal(21010101, Assert.Single(panel.Itemlist).equip_id);
                 Assert.Equal(2, panel.Itemlist[0].stack_num);
@@ -112,15 +112,15 @@ namespace Tests.Features
             panel.Itemlist = new List<entity.EquipItem>();
             panel.titletext = "";
             panel.showCloseBtn = true;
-            var go = LineupView.Show("commonrewardpanel.json", panel);
+            var go = PanelView.Show("commonrewardpanel.json", panel);
             try
             {
-                Assert.True(LineupView.Find(go, "CloseButton").activeSelf);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.True(PanelView.Find(go, "CloseButton").activeSelf);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     }

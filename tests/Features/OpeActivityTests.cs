@@ -161,9 +161,9 @@ namespace Tests.Features
                 // the shown panel on its view: with no gift to join it hides itself in its show, which unbinds it from
                 // its view, and nothing follows (the view's enable event went on to the unbound panel and threw)
                 var panel = (LimitedLevelChargePanel)shown.Find(p => p is LimitedLevelChargePanel);
-                go = LineupView.Show("limitedlevelchargepanel.json", panel, true); // bound hidden, then shown, as MyPanel2's show does
+                go = PanelView.Show("limitedlevelchargepanel.json", panel, true); // bound hidden, then shown, as MyPanel2's show does
                 Assert.Contains(logs, x => x.Contains("C2B_OPE_ACTIVITY_MENUS_GET"));
-                Assert.Equal("", LineupView.Find(go, "txt_title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("", PanelView.Find(go, "txt_title").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.False(panel.Visible);
                 Assert.DoesNotContain(logs, x => x.StartsWith("exception"));
             }
@@ -171,7 +171,7 @@ namespace Tests.Features
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -191,12 +191,12 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            var root = LineupView.Node(null, "route_zb");
-            LineupView.Node(root, "rane_012/SceneImage").AddComponent<UnityEngine.UI.RawImage>();
-            var mask = LineupView.Node(root, "rane_012/Mask");
+            var root = PanelView.Node(null, "route_zb");
+            PanelView.Node(root, "rane_012/SceneImage").AddComponent<UnityEngine.UI.RawImage>();
+            var mask = PanelView.Node(root, "rane_012/Mask");
             for (int i = 1; i <= 20; i++)
-                LineupView.Node(root, string.Format("rane_012/Scroll View/Grid/bg0{0}/bg02", i));
-            LineupView.Node(root, "rane_012/Scroll View/Grid/bg01/bg02").transform.position = new UnityEngine.Vector3(5, 6, 0);
+                PanelView.Node(root, string.Format("rane_012/Scroll View/Grid/bg0{0}/bg02", i));
+            PanelView.Node(root, "rane_012/Scroll View/Grid/bg01/bg02").transform.position = new UnityEngine.Vector3(5, 6, 0);
             var logs = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => logs.Add(text);
             UnityEngine.Application.logMessageReceived += on_log;
@@ -230,7 +230,7 @@ namespace Tests.Features
         public void RewardListPageRedrawsOnTheRewardAnswer()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
+            PanelView.Ready();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network();
@@ -241,17 +241,17 @@ namespace Tests.Features
             GoddessPartyTests.LoadItems(repo); // the reward's item
             DB.ParseAndInitCsvData("OpeActiveDetail", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "OpeActiveDetail.xml")));
             DB.OpeActiveDict[990] = DB.OpeActiveDetailList.FindAll(x => x.ope_active_type == 990); // as DB's init groups them
-            var root = LineupView.Node(null, "ope_item_list");
-            var item = LineupView.Node(root, opeActivityConst.ope_item_list_comp + "/item");
+            var root = PanelView.Node(null, "ope_item_list");
+            var item = PanelView.Node(root, opeActivityConst.ope_item_list_comp + "/item");
             item.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(item, opeActivityConst.ope_desc_comp).AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(item, opeActivityConst.ope_list + "/equip").AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(item, opeActivityConst.ope_list + "/equip/item_icon"); // the reward's equip box
-            var rewards = LineupView.Node(item, opeActivityConst.ope_list).AddComponent<UnityEngine.UI.List>();
+            PanelView.Node(item, opeActivityConst.ope_desc_comp).AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(item, opeActivityConst.ope_list + "/equip").AddComponent<UnityEngine.EventSystems.UIState>();
+            PanelView.Node(item, opeActivityConst.ope_list + "/equip/item_icon"); // the reward's equip box
+            var rewards = PanelView.Node(item, opeActivityConst.ope_list).AddComponent<UnityEngine.UI.List>();
             rewards.item_proto_id = "equip";
             rewards.list_uni_id = "ope_item_rewards"; // its own cache of items, apart from the page's list
-            LineupView.Node(item, opeActivityConst.ope_reward_get_button).AddComponent<UnityEngine.UI.Button>();
-            LineupView.Node(item, opeActivityConst.ope_have_get_comp);
+            PanelView.Node(item, opeActivityConst.ope_reward_get_button).AddComponent<UnityEngine.UI.Button>();
+            PanelView.Node(item, opeActivityConst.ope_have_get_comp);
             var list = item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>();
             list.item_proto_id = "item";
             root.AddComponent<UnityEngine.UI.ScrollRect>(); // the list moves to the next reward with it
@@ -293,7 +293,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("opeactivitypanel.json", new OpeActivityPanel());
+                go = PanelView.Show("opeactivitypanel.json", new OpeActivityPanel());
                 var menu = new PackOpeActivity.OpeActivityMenu();
                 menu.id = 5001;
                 menu.title = "codes";
@@ -306,13 +306,13 @@ namespace Tests.Features
                 msg.last_updated = 1;
                 msg.arr_ope_act_menu = new List<PackOpeActivity.OpeActivityMenu> { menu };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_MENUS_GET, msg));
-                var item = LineupView.Find(LineupView.Find(go, "menulist"), "menuitem5001");
+                var item = PanelView.Find(PanelView.Find(go, "menulist"), "menuitem5001");
                 Assert.NotNull(item);
-                Assert.Equal("codes", LineupView.Find(item, "tx").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("codes", PanelView.Find(item, "tx").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.ope_act_comm.model.ope_act_menus.Clear();
             }
@@ -336,18 +336,18 @@ namespace Tests.Features
                 foreach (int id in new[] { 6000001, 6000005 })
                     msg.arr_ope_act_menu.Add(new PackOpeActivity.OpeActivityMenu { id = id, title = "a" + id, panel_type_id = 3,
                         stime = 0, etime = int.MaxValue, order_by = id, func_open_id = 0 });
-                go = LineupView.Show("opeactivitypanel.json", new OpeActivityPanel());
+                go = PanelView.Show("opeactivitypanel.json", new OpeActivityPanel());
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_MENUS_GET, msg));
                 PluginMM.opeActivity.model.GetOpeInfo_bybaseid(5).is_fetch_finished = true;
                 PluginMM.opeActivity.showActivityPanel(5);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_MENUS_GET, msg));
-                var list = LineupView.Find(go, "menulist");
-                Assert.True(LineupView.Find(list, "menuitem6000005").GetComponent<UnityEngine.UI.Toggle>().isOn);
-                Assert.False(LineupView.Find(list, "menuitem6000001").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                var list = PanelView.Find(go, "menulist");
+                Assert.True(PanelView.Find(list, "menuitem6000005").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.False(PanelView.Find(list, "menuitem6000001").GetComponent<UnityEngine.UI.Toggle>().isOn);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.ope_act_comm.model.ope_act_menus.Clear();
                 OpeActivityPanel.SelectPageId = OpeActivityPanel.PRE_STRING + "6000001";
@@ -377,13 +377,13 @@ namespace Tests.Features
             model.ope_act_bases_dic[9021] = new entity.OpeActivity { id = 9021 };
             model.ope_act_item_bases_dic[902101] = new entity.OpeActivityItem { id = 902101, activity_id = 9021,
                 c__voucher_etime = (int)(TimeUtils.GetServerTimeMs() / 1000) + 3600, ext_value1 = 1, ext_value2 = 1 };
-            var root = LineupView.Node(null, "consume_top");
+            var root = PanelView.Node(null, "consume_top");
             root.SetActive(false);
-            LineupView.Node(root, "Panel_Right/cost_gold_btn");
-            LineupView.Node(root, "Panel_Right/empty_toplist_btn");
-            LineupView.Node(root, "Panel_Right/get_voucher_panel/countdown_text").AddComponent<UnityEngine.UI.Text>();
-            var text = LineupView.Node(root, "Panel_Right/reward_text").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "get_btn").AddComponent<UnityEngine.UI.Button>();
+            PanelView.Node(root, "Panel_Right/cost_gold_btn");
+            PanelView.Node(root, "Panel_Right/empty_toplist_btn");
+            PanelView.Node(root, "Panel_Right/get_voucher_panel/countdown_text").AddComponent<UnityEngine.UI.Text>();
+            var text = PanelView.Node(root, "Panel_Right/reward_text").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(root, "get_btn").AddComponent<UnityEngine.UI.Button>();
             var uptime = typeof(OpeActivityCommModel).GetField("_ope_act_base_data_uptime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             object old_uptime = uptime.GetValue(model);
             uptime.SetValue(model, 1); // as the activities' answer stamps it (its field names are hidden strings)
@@ -446,14 +446,14 @@ namespace Tests.Features
         public void LianJinPageRedrawsOnTheJoinInfo()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
+            PanelView.Ready();
             var model = PluginMM.ope_act_comm.model;
-            var root = LineupView.Node(null, "lianjin");
+            var root = PanelView.Node(null, "lianjin");
             root.SetActive(false);
-            var head = LineupView.Node(root, "Group/head_info");
-            var intro = LineupView.Node(head, "lb_intro").AddComponent<UnityEngine.UI.Text>();
-            var menus = LineupView.Node(root, "Group/info/MaskInfo/MenuList");
-            var item = LineupView.Node(menus, "item");
+            var head = PanelView.Node(root, "Group/head_info");
+            var intro = PanelView.Node(head, "lb_intro").AddComponent<UnityEngine.UI.Text>();
+            var menus = PanelView.Node(root, "Group/info/MaskInfo/MenuList");
+            var item = PanelView.Node(menus, "item");
             item.SetActive(false); // a list prototype
             item.AddComponent<UnityEngine.EventSystems.UIState>();
             item.AddComponent<UnityEngine.UI.Toggle>().group = menus.AddComponent<UnityEngine.UI.ToggleGroup>();
@@ -547,15 +547,15 @@ namespace Tests.Features
         public void DownloadApkPageRedrawsOnTheJoinUpdate()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
+            PanelView.Ready();
             var model = PluginMM.ope_act_comm.model;
-            var root = LineupView.Node(null, "download_apk");
+            var root = PanelView.Node(null, "download_apk");
             root.SetActive(false);
-            LineupView.Node(root, "top_panel/iconlist").AddComponent<UnityEngine.UI.List>();
-            LineupView.Node(root, "bannar/index@fix/content_all/content_obj_item/tip_panel/tip_update_info/content");
-            var download = LineupView.Node(root, "bottom_panel/button_download");
-            LineupView.Node(root, "bottom_panel/button_reward");
-            var got = LineupView.Node(root, "bottom_panel/got_label");
+            PanelView.Node(root, "top_panel/iconlist").AddComponent<UnityEngine.UI.List>();
+            PanelView.Node(root, "bannar/index@fix/content_all/content_obj_item/tip_panel/tip_update_info/content");
+            var download = PanelView.Node(root, "bottom_panel/button_download");
+            PanelView.Node(root, "bottom_panel/button_reward");
+            var got = PanelView.Node(root, "bottom_panel/got_label");
             int now = TimeUtils.GetServerTimeSec();
             model.ope_act_bases_dic[9051] = new entity.OpeActivity { id = 9051, intro = "" };
             model.ope_act_item_bases_dic[905101] = new entity.OpeActivityItem { id = 905101, activity_id = 9051,
@@ -600,12 +600,12 @@ namespace Tests.Features
         public void RebatePageRedrawsOnTheFetchedRebate()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
-            var root = LineupView.Node(null, "rebate");
+            PanelView.Ready();
+            var root = PanelView.Node(null, "rebate");
             root.SetActive(false);
-            LineupView.Node(root, "Gold_Text").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "OpenMoney_Text").AddComponent<UnityEngine.UI.Text>();
-            var yes = LineupView.Node(root, "Im_Yes").AddComponent<UnityEngine.UI.Button>();
+            PanelView.Node(root, "Gold_Text").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(root, "OpenMoney_Text").AddComponent<UnityEngine.UI.Text>();
+            var yes = PanelView.Node(root, "Im_Yes").AddComponent<UnityEngine.UI.Button>();
             var yes_text = yes.gameObject.AddComponent<UnityEngine.UI.Text>();
             var info = new PackVoucherRebate.M2C_VOUCHER_REBATE_INFO();
             info.rebate_gold = 300;
@@ -649,19 +649,19 @@ namespace Tests.Features
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
                 PluginMM.opeActivity.ShowActPanelByGroupId(53, 0); // MenuBar_Top's click on TopMenuType.Fuli
                 panel = Assert.IsType<OpeActPanelFULI>(Assert.Single(shown));
-                go = LineupView.Show("opeactpanelfuli.json", panel);
-                Assert.Equal(Lang.GetString("act_ope_menu_fuli"), LineupView.Find(go, "tx").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("opeactpanelfuli.json", panel);
+                Assert.Equal(Lang.GetString("act_ope_menu_fuli"), PanelView.Find(go, "tx").GetComponent<UnityEngine.UI.Text>().text);
                 var msg = new B2C_OPE_ACTIVITY_MENUS_GET();
                 msg.last_updated = 1;
                 msg.arr_ope_act_menu = new List<PackOpeActivity.OpeActivityMenu> { Menu(5001, 0), Menu(5002, 53) };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_MENUS_GET, msg)); // decoded: hidden field names
-                Assert.Null(LineupView.Find(go, "menuitem5001"));
-                Assert.NotNull(LineupView.Find(go, "menuitem5002"));
+                Assert.Null(PanelView.Find(go, "menuitem5001"));
+                Assert.NotNull(PanelView.Find(go, "menuitem5002"));
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.ope_act_comm.model.ope_act_menus.Clear();
             }
@@ -688,12 +688,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("vtopactpanel.json", panel);
-                var sel = LineupView.Find(go, "Toggle").GetComponent<UnityEngine.UI.List>().AddItem().GetComponent<UnityEngine.UI.Toggle>();
+                go = PanelView.Show("vtopactpanel.json", panel);
+                var sel = PanelView.Find(go, "Toggle").GetComponent<UnityEngine.UI.List>().AddItem().GetComponent<UnityEngine.UI.Toggle>();
                 sel.SetData(new entity.OpeActivityItem { id = 904101, activity_id = 9041,
                     c__voucher_etime = TimeUtils.GetServerTimeSec() + 3600 });
                 sel.isOn = true;
-                var tip = LineupView.Find(go, "countText_time").GetComponent<UnityEngine.UI.Text>();
+                var tip = PanelView.Find(go, "countText_time").GetComponent<UnityEngine.UI.Text>();
                 model.ope_act_bases_dic[9041] = new entity.OpeActivity { id = 9041 };
                 uptime.SetValue(model, 1); // as the activities' answer stamps it (its field names are hidden strings)
                 var total = new B2C_OPE_ACTIVITY_VTOP_MY_TOTAL_GOLD { vtop_my_total = 300 };
@@ -704,7 +704,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.ope_act_bases_dic.Remove(9041);
                 uptime.SetValue(model, old_uptime);
                 PluginMM.role.model.role = role;
@@ -738,8 +738,8 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             if (role == null)
                 PluginMM.role.model.role = new entity.Character();
-            var btn = LineupView.Node(null, "reward_button");
-            var got = LineupView.Node(null, "have_give");
+            var btn = PanelView.Node(null, "reward_button");
+            var got = PanelView.Node(null, "have_give");
             var rewards = new List<entity.EquipItem>();
             var item = new entity.OpeActivityItem { id = 906101, activity_id = 9061, activity_item_sort_id = 3, exchange_reward_sort_id = 1,
                 c__reward_equips = new List<entity.EquipItem> { new entity.EquipItem { equip_id = 21010101, stack_num = 1 } } };

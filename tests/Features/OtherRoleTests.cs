@@ -93,14 +93,14 @@ namespace Tests.Features
 
                 var panel = new OtherRolePanel();
                 panel.SetRole(90418);
-                go = LineupView.Show("otherrolepanel.json", panel);
-                Assert.Equal("Bob Lv.30", LineupView.Find(go, "name").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("30", LineupView.Find(go, "att_grade_n").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("otherrolepanel.json", panel);
+                Assert.Equal("Bob Lv.30", PanelView.Find(go, "name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("30", PanelView.Find(go, "att_grade_n").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.other_role.HideDetailPanel();
                 PluginApp.network = network;
                 role_model.role = saved_role;
@@ -128,18 +128,18 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, msg)); // as decoded (see above)
                 var panel = new OtherRolePanel();
                 panel.SetRole(90419);
-                go = LineupView.Show("otherrolepanel.json", panel);
-                UnityEngine.GameObject left = LineupView.Find(go, "left_bar_bg");
+                go = PanelView.Show("otherrolepanel.json", panel);
+                UnityEngine.GameObject left = PanelView.Find(go, "left_bar_bg");
                 Assert.True(left.activeSelf);
-                LineupView.Click(go, "model");
+                PanelView.Click(go, "model");
                 Assert.False(left.activeSelf);
-                Assert.False(LineupView.Find(go, "UIGridRepeat31").activeSelf);
-                LineupView.Click(go, "model");
+                Assert.False(PanelView.Find(go, "UIGridRepeat31").activeSelf);
+                PanelView.Click(go, "model");
                 Assert.True(left.activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 role_model.role = saved_role;
             }
@@ -169,15 +169,15 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, msg)); // as decoded (see above)
                 var panel = new OtherRolePanel();
                 panel.SetRole(90432);
-                go = LineupView.Show("otherrolepanel.json", panel);
-                UnityEngine.GameObject wing = LineupView.Find(go, "img_RoleWing");
+                go = PanelView.Show("otherrolepanel.json", panel);
+                UnityEngine.GameObject wing = PanelView.Find(go, "img_RoleWing");
                 Assert.True(wing.activeSelf);
-                Assert.Equal("4", LineupView.Find(wing, "level").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.True(LineupView.Find(wing, "feiyi_icon").activeSelf);
+                Assert.Equal("4", PanelView.Find(wing, "level").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(PanelView.Find(wing, "feiyi_icon").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 role_model.role = saved_role;
             }
@@ -201,16 +201,16 @@ namespace Tests.Features
             {
                 var panel = new OtherRolePanel();
                 panel.SetRole(90431);
-                go = LineupView.Show("otherrolepanel.json", panel);
-                Assert.Equal("", LineupView.Find(go, "name").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("otherrolepanel.json", panel);
+                Assert.Equal("", PanelView.Find(go, "name").GetComponent<UnityEngine.UI.Text>().text);
 
                 var msg = ViewOther(90431, 4);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, msg)); // as decoded (see above)
-                Assert.Equal("Bob Lv.30", LineupView.Find(go, "name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("Bob Lv.30", PanelView.Find(go, "name").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 role_model.role = saved_role;
             }
@@ -259,21 +259,21 @@ namespace Tests.Features
                 main.SetActive(false); // the template hidden as the prefab bundle loads it (DownloadItem.InitMainGo)
                 go = UnityEngine.Object.Instantiate(main);
                 bundle.Unload(false);
-                LineupView.Bind(panel, go);
+                PanelView.Bind(panel, go);
                 go.transform.SetParent(new UnityEngine.GameObject("canvas", typeof(UnityEngine.RectTransform)).transform, false);
                 go.SetActive(true);
-                Assert.Equal("Bob", LineupView.Find(go, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.True(LineupView.Find(go, "flower_btn").activeSelf);
+                Assert.Equal("Bob", PanelView.Find(go, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(PanelView.Find(go, "flower_btn").activeSelf);
 
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "askforhelp_btn");
+                PanelView.Click(go, "askforhelp_btn");
                 Assert.Contains(sent, x => x.Contains("C2B_CHARACTERS_VIEW_OTHER"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.other_role.HideDetailPanel();
                 PluginApp.network = network;
                 role_model.role = saved_role;
@@ -288,14 +288,14 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             var panel = new ViewOtherRolePanel();
             panel.SetInfo(77, "Bob", 1, 1, 0, 0, null, null, null, UnityEngine.Vector2.zero, true, false, false);
-            var go = LineupView.Show("viewotherrolepanel.json", panel);
+            var go = PanelView.Show("viewotherrolepanel.json", panel);
             try
             {
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -348,15 +348,15 @@ namespace Tests.Features
             {
                 main_field.SetValue(PluginMM.mainRole, objs[0]);
                 objs[1].Data.appear = new RoleAppearData { gcid = 80, nick = "Bob", prof = 1, gender = 2, level = 12 };
-                go = LineupView.Show("target_info_root.json", new mainui.TargetInfoLogic());
-                UnityEngine.GameObject role = LineupView.Find(go, "bg_role");
+                go = PanelView.Show("target_info_root.json", new mainui.TargetInfoLogic());
+                UnityEngine.GameObject role = PanelView.Find(go, "bg_role");
                 Assert.False(role.activeSelf);
 
                 PluginMM.mainRole.SetTarget(objs[1], false);
                 Assert.True(role.activeSelf);
-                Assert.Equal("Bob", LineupView.Find(role, "nick").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("12", LineupView.Find(role, "lv_num").GetComponent<UnityEngine.UI.Text>().text);
-                LineupView.Click(role, "btn_lock"); // outside a peace scene the lock button locks the target
+                Assert.Equal("Bob", PanelView.Find(role, "nick").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("12", PanelView.Find(role, "lv_num").GetComponent<UnityEngine.UI.Text>().text);
+                PanelView.Click(role, "btn_lock"); // outside a peace scene the lock button locks the target
                 Assert.True(PluginMM.mainRole.LockTarget);
             }
             finally
@@ -364,7 +364,7 @@ namespace Tests.Features
                 PluginMM.mainRole.LockTarget = false;
                 PluginMM.mainRole.SetTarget(null, false);
                 main_field.SetValue(PluginMM.mainRole, main_role);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     }

@@ -118,12 +118,12 @@ namespace Tests.Features
                 var info = new M2C_OUTDOOR_GET_TASK_INFO();
                 info.task_type = TASK_TYPE.LinWeiTask;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_OUTDOOR_GET_TASK_INFO, info));
-                go = LineupView.Show("outdoortaskpanel.json", new OutdoorTaskPanel());
-                Assert.Equal(Lang.GetString("magic_used_fail", 5), LineupView.Find(go, "Title").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("outdoortaskpanel.json", new OutdoorTaskPanel());
+                Assert.Equal(Lang.GetString("magic_used_fail", 5), PanelView.Find(go, "Title").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.counter.model.counters = counters;
                 PluginApp.network = network;
             }

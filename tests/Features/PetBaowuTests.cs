@@ -134,9 +134,9 @@ namespace Tests.Features
                 var panel = new QiangduoAutoResultPanel();
                 typeof(QiangduoAutoResultPanel).GetField("_result", flags).SetValue(panel,
                     Wire.EncodeDecode(M2C_BAOWU_CHIP_ROB_AUTO.GetPBMsgInfo(), auto, (int)OpCodes_S2C.M2C_BAOWU_CHIP_ROB_AUTO)); // as ShowResult hands it
-                go = LineupView.Show("qiangduoautoresultpanel.json", panel);
-                Assert.Equal("120", LineupView.Find(go, "count").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("-6", LineupView.Find(go, "jiangli_jinbi_cnt").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("qiangduoautoresultpanel.json", panel);
+                Assert.Equal("120", PanelView.Find(go, "count").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("-6", PanelView.Find(go, "jiangli_jinbi_cnt").GetComponent<UnityEngine.UI.Text>().text);
 
                 var finish = new M2C_BAOWU_CHIP_ROB_FINISH();
                 finish.chip_equip_id = 21010101;
@@ -151,9 +151,9 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_BAOWU_CHIP_ROB_FINISH,
                     Wire.EncodeDecode(M2C_BAOWU_CHIP_ROB_FINISH.GetPBMsgInfo(), finish, (int)OpCodes_S2C.M2C_BAOWU_CHIP_ROB_FINISH)));
                 var multi = (QiangduoMutiResultPanel)typeof(QiangduoMutiResultPanel).GetField("panel", flags).GetValue(null);
-                go2 = LineupView.Show("qiangduomutiresultpanel.json", multi);
-                Assert.Equal("60", LineupView.Find(go2, "count").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("-4", LineupView.Find(go2, "jiangli_jinbi_cnt").GetComponent<UnityEngine.UI.Text>().text);
+                go2 = PanelView.Show("qiangduomutiresultpanel.json", multi);
+                Assert.Equal("60", PanelView.Find(go2, "count").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("-4", PanelView.Find(go2, "jiangli_jinbi_cnt").GetComponent<UnityEngine.UI.Text>().text);
 
                 // a single won rob opens the win panel with the win title (its param's is_win was never set: the lose title)
                 UnityEngine.Object.DestroyImmediate(go2);
@@ -164,15 +164,15 @@ namespace Tests.Features
                     Wire.EncodeDecode(M2C_BAOWU_CHIP_ROB_FINISH.GetPBMsgInfo(), finish, (int)OpCodes_S2C.M2C_BAOWU_CHIP_ROB_FINISH)));
                 PluginMM.role.model.role = saved_role;
                 var win = (BehaviorWinPanel)typeof(PetBaowuChipModel).GetField("_again_panel", flags).GetValue(PluginMM.petBaowuChipControl.model);
-                go2 = LineupView.Show("behaviorwinpanel.json", win);
-                Assert.True(LineupView.Find(go2, "title_win").activeSelf);
-                Assert.False(LineupView.Find(go2, "title_lose").activeSelf);
+                go2 = PanelView.Show("behaviorwinpanel.json", win);
+                Assert.True(PanelView.Find(go2, "title_win").activeSelf);
+                Assert.False(PanelView.Find(go2, "title_lose").activeSelf);
             }
             finally
             {
                 if (go2 != null)
                     UnityEngine.Object.DestroyImmediate(go2);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -225,7 +225,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             GoddessPartyTests.LoadItems(repo); // the clothing's chip 23100001
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network();
@@ -234,19 +234,19 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("petbaowuchipmainpanel.json", new PetBaowuChipMainPanel());
+                go = PanelView.Show("petbaowuchipmainpanel.json", new PetBaowuChipMainPanel());
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
-                LineupView.Find(go, "item1030").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
-                Assert.Equal("a stand-in baowu clothing", LineupView.Find(go, "intro").GetComponent<UnityEngine.UI.Text>().text);
+                PanelView.Find(go, "item1030").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.Equal("a stand-in baowu clothing", PanelView.Find(go, "intro").GetComponent<UnityEngine.UI.Text>().text);
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "e_get");
+                PanelView.Click(go, "e_get");
                 Assert.Contains(sent, x => x.Contains("C2M_BAOWU_CHIP_ROB_LOG_GET"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -259,7 +259,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             GoddessPartyTests.LoadItems(repo);
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network();
@@ -267,16 +267,16 @@ namespace Tests.Features
             try
             {
                 var panel = new PetBaowuChipMainPanel();
-                go = LineupView.Show("petbaowuchipmainpanel.json", panel);
+                go = PanelView.Show("petbaowuchipmainpanel.json", panel);
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
-                LineupView.Find(go, "item1030").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                PanelView.Find(go, "item1030").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 Assert.Null(PluginMM.petBaowuChipControl.model.GetBaowuChips(panel.CurrentBaowuID));
-                Assert.False(LineupView.Find(go, "btn_zibao").activeSelf);
+                Assert.False(PanelView.Find(go, "btn_zibao").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -289,7 +289,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             GoddessPartyTests.LoadItems(repo);
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network();
@@ -297,11 +297,11 @@ namespace Tests.Features
             try
             {
                 var panel = new PetBaowuChipMainPanel();
-                go = LineupView.Show("petbaowuchipmainpanel.json", panel);
+                go = PanelView.Show("petbaowuchipmainpanel.json", panel);
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
-                LineupView.Find(go, "item1030").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
-                var pic = LineupView.Find(LineupView.Find(go, "new_equip"), "equip_pic").GetComponent<UnityEngine.UI.RawImage>();
+                PanelView.Find(go, "item1030").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                var pic = PanelView.Find(PanelView.Find(go, "new_equip"), "equip_pic").GetComponent<UnityEngine.UI.RawImage>();
                 Assert.Null(pic.DynTexture);
                 var msg = new M2C_BAOWU_CHIP_BAOWU_MIXTURE { baowu_equip_id = panel.CurrentBaowuID, arr_baowu_chip = new List<ChPetBaowuChip>() };
                 int opcode = (int)OpCodes_S2C.M2C_BAOWU_CHIP_BAOWU_MIXTURE;
@@ -310,7 +310,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -333,7 +333,7 @@ namespace Tests.Features
                 var panel = new DuobaoMainPanel();
                 panel.ShowRobInfo(23100001);
                 Assert.Contains(sent, x => x.Contains("C2M_BAOWU_CHIP_REFRESH"));
-                go = LineupView.Show("duobaomainpanel.json", panel);
+                go = PanelView.Show("duobaomainpanel.json", panel);
                 var msg = new M2C_BAOWU_CHIP_REFRESH();
                 msg.chip_equip_id = 23100001;
                 msg.arr_baowu_chip = new List<BaowuChipForClient>();
@@ -350,15 +350,15 @@ namespace Tests.Features
                 }
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_BAOWU_CHIP_REFRESH,
                     Wire.EncodeDecode(M2C_BAOWU_CHIP_REFRESH.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_BAOWU_CHIP_REFRESH)));
-                var first = LineupView.Find(go, "1_item_1").transform;
+                var first = PanelView.Find(go, "1_item_1").transform;
                 Assert.Equal("nick5 Lv.30", first.Find("detail_obj").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.True(first.Find("btn_rob").gameObject.activeSelf);
-                Assert.False(LineupView.Find(go, "1_item_2").transform.Find("btn_rob").gameObject.activeSelf);
+                Assert.False(PanelView.Find(go, "1_item_2").transform.Find("btn_rob").gameObject.activeSelf);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -385,10 +385,10 @@ namespace Tests.Features
             {
                 var info = new M2C_BAOWU_CHIP_ROB_INFO_GET();
                 info.rob_mianzhan_expire = TimeUtils.GetServerTimeSec() + 3600;
-                LineupView.Dispatch(M2C_BAOWU_CHIP_ROB_INFO_GET.GetPBMsgInfo(), info, OpCodes_S2C.M2C_BAOWU_CHIP_ROB_INFO_GET);
+                PanelView.Dispatch(M2C_BAOWU_CHIP_ROB_INFO_GET.GetPBMsgInfo(), info, OpCodes_S2C.M2C_BAOWU_CHIP_ROB_INFO_GET);
                 var panel = new DuobaoMainPanel();
                 panel.ShowRobInfo(23100001);
-                go = LineupView.Show("duobaomainpanel.json", panel);
+                go = PanelView.Show("duobaomainpanel.json", panel);
                 var msg = new M2C_BAOWU_CHIP_REFRESH();
                 msg.chip_equip_id = 23100001;
                 var robber = new BaowuChipForClient();
@@ -399,12 +399,12 @@ namespace Tests.Features
                 robber.fight_capacity = 900;
                 robber.prof = 1;
                 msg.arr_baowu_chip = new List<BaowuChipForClient> { robber };
-                LineupView.Dispatch(M2C_BAOWU_CHIP_REFRESH.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_BAOWU_CHIP_REFRESH);
+                PanelView.Dispatch(M2C_BAOWU_CHIP_REFRESH.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_BAOWU_CHIP_REFRESH);
                 var last = (Dictionary<object, int>)typeof(TimeUtils).GetField("_freq_last_times", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
                 last["Qiangduo"] = -100000; // the rob's one-second guard
                 UnityEngine.Application.logMessageReceived += on_log;
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(LineupView.Find(go, "1_item_1"), "btn_change");
+                PanelView.Click(PanelView.Find(go, "1_item_1"), "btn_change");
                 Assert.DoesNotContain(sent, x => x.Contains("C2M_BAOWU_CHIP_ROB_START"));
                 var confirm = (CommonMessagePanel)shown.Find(p => p is CommonMessagePanel);
                 confirm.Callback_fn1();
@@ -416,7 +416,7 @@ namespace Tests.Features
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 UnityEngine.Application.logMessageReceived -= on_log;
                 mygui2.UIManager.HidePanel("CommonMessagePanel");
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.petBaowuChipControl.model._rob_mianzhan_expire = 0;
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
@@ -432,8 +432,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("baowubeiqianglogpanel.json", new BaowuBeiqiangLogPanel());
-                Assert.True(LineupView.Find(go, "Empty").activeSelf);
+                go = PanelView.Show("baowubeiqianglogpanel.json", new BaowuBeiqiangLogPanel());
+                Assert.True(PanelView.Find(go, "Empty").activeSelf);
                 var msg = new M2C_BAOWU_CHIP_ROB_LOG_GET();
                 msg.arr_chip_trace_log = new List<ChPetBaowuChipLog>();
                 foreach (int? op_id in new int?[] { 37, null })
@@ -450,13 +450,13 @@ namespace Tests.Features
                 }
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_BAOWU_CHIP_ROB_LOG_GET,
                     Wire.EncodeDecode(M2C_BAOWU_CHIP_ROB_LOG_GET.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_BAOWU_CHIP_ROB_LOG_GET)));
-                Assert.False(LineupView.Find(go, "Empty").activeSelf);
-                Assert.Equal("pet_baowu_chip_log_attacker", LineupView.Find(go, "log_item 0").transform.Find("attacker_name").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("pet_baowu_chip_log_defender", LineupView.Find(go, "log_item 1").transform.Find("attacker_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(go, "Empty").activeSelf);
+                Assert.Equal("pet_baowu_chip_log_attacker", PanelView.Find(go, "log_item 0").transform.Find("attacker_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("pet_baowu_chip_log_defender", PanelView.Find(go, "log_item 1").transform.Find("attacker_name").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -475,17 +475,17 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("usemianzhanpanel.json", new UseMianzhanPanel());
-                Assert.Equal("0", LineupView.Find(go, "huoyuedu").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.True(LineupView.Find(go, "biaotihuang").activeSelf);
+                go = PanelView.Show("usemianzhanpanel.json", new UseMianzhanPanel());
+                Assert.Equal("0", PanelView.Find(go, "huoyuedu").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(PanelView.Find(go, "biaotihuang").activeSelf);
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "btn_buy_equip");
+                PanelView.Click(go, "btn_buy_equip");
                 Assert.Contains(sent, x => x.Contains("C2M_BAOWU_CHIP_OPEN_MIANZHAN"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -497,21 +497,21 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
             var sent = new List<string>();
-            var undo = LineupView.WatchSends("C2M_BAOWU_CHIP_OPEN_MIANZHAN", sent);
+            var undo = PanelView.WatchSends("C2M_BAOWU_CHIP_OPEN_MIANZHAN", sent);
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("usemianzhanpanel.json", new UseMianzhanPanel());
-                var field = LineupView.Find(go, "zbz_NumInputBox").GetComponentInChildren<UnityEngine.UI.InputField>(true);
+                go = PanelView.Show("usemianzhanpanel.json", new UseMianzhanPanel());
+                var field = PanelView.Find(go, "zbz_NumInputBox").GetComponentInChildren<UnityEngine.UI.InputField>(true);
                 field.text = "3"; // as the player types the count
                 field.onEndEdit.Invoke("3");
-                LineupView.Click(go, "btn_buy_equip");
+                PanelView.Click(go, "btn_buy_equip");
                 Assert.Contains("use_num = 3", Assert.Single(sent));
             }
             finally
             {
                 undo();
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -525,32 +525,32 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            var notice_go = LineupView.Notice();
+            var notice_go = PanelView.Notice();
             UnityEngine.GameObject go = null;
             try
             {
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetZhRongMainPanel panel;
-                go = LineupView.Show(out panel);
+                go = PanelView.Show(out panel);
                 var msg = new PackChPetEquip.M2C_CH_PET_EQUIP_BW_JL();
                 msg.pet_equip_bar_id = 0;
                 msg.equip_sort_id = 2201;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_JL,
                     Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_JL.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_JL)));
-                Assert.Equal(Lang.GetString("sys.BaowuJinglianOk"), LineupView.Tip());
-                LineupView.Hide(go);
+                Assert.Equal(Lang.GetString("sys.BaowuJinglianOk"), PanelView.Tip());
+                PanelView.Hide(go);
                 go = null;
-                LineupView.NoticeBack(notice_go);
-                notice_go = LineupView.Notice(); // no tip shown yet
+                PanelView.NoticeBack(notice_go);
+                notice_go = PanelView.Notice(); // no tip shown yet
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_JL,
                     Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_JL.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_JL)));
-                Assert.Null(LineupView.Tip());
+                Assert.Null(PanelView.Tip());
             }
             finally
             {
-                LineupView.NoticeBack(notice_go);
+                PanelView.NoticeBack(notice_go);
                 if (go != null)
-                    LineupView.Hide(go);
+                    PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -567,7 +567,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             GoddessPartyTests.LoadItems(repo); // material 21010101
-            LineupView.LoadEquipment(); // the quality-7 baowu 10320001 and 10320002
+            PanelView.LoadEquipment(); // the quality-7 baowu 10320001 and 10320002
             DB.ParseAndInitCsvData("EquipJinglianBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipJinglianBase.xml")));
             var network = PluginApp.network;
             if (PluginApp.network == null)
@@ -581,10 +581,10 @@ namespace Tests.Features
                 var info = new PackChEquip.M2C_CH_EQUIP_GET { arr_ch_equip = new List<PackChEquip.ChEquip> { new PackChEquip.ChEquip { id = 9401, equip_id = 10320001 } } };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
                     Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetZhRongMainPanel panel;
-                go = LineupView.Show(out panel);
-                var title = LineupView.Find(go, "BaowuNameText").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show(out panel);
+                var title = PanelView.Find(go, "BaowuNameText").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("", title.text);
                 var bar = new PackChPetEquip.PetBaowuItemBar { pet_equip_bar_id = 0, size = 6, items = new List<PackChPetEquip.PetBaowuItem>() };
                 bar.items.Add(new PackChPetEquip.PetBaowuItem { equip_sort_id = 1032, equip_id = 10320001, ch_equip_id = 9401 });
@@ -603,17 +603,17 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_SET_FIGHT_PET,
                     Wire.EncodeDecode(PackChPet.M2C_CH_PET_SET_FIGHT_PET.GetPBMsgInfo(), fight, (int)OpCodes_S2C.M2C_CH_PET_SET_FIGHT_PET)));
                 Assert.Equal("baowu 3", title.text);
-                LineupView.Click(go, "NoBaowuJLDesc");
+                PanelView.Click(go, "NoBaowuJLDesc");
                 Assert.Equal(21010101, ((ItemGetPanel)get_field.GetValue(PluginMM.packageControl)).NeedItemid);
                 // the baowu taken off (M2C_CH_PET_EQUIP_BW_UNPACK, PetEquipModel.OnPetEquipBarUpdate): nothing left to refine
                 var off = new PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK { pet_equip_bar_id = 0, equip_sort_id = 1032 };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_UNPACK,
                     Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK.GetPBMsgInfo(), off, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_UNPACK)));
-                Assert.False(LineupView.Find(go, "Pre_JLTipContent").activeSelf);
+                Assert.False(PanelView.Find(go, "Pre_JLTipContent").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginMM.petEquipControl.model.OnRestart();
                 PluginApp.network = network;
@@ -634,8 +634,8 @@ namespace Tests.Features
             panel.sel_eat_equips_info = new List<BaowuUpEquipItemData>(); // nothing chosen yet
             try
             {
-                root = LineupView.Show("baowuupequipselpanel.json", panel, true);
-                var list = LineupView.Find(root, "morelist").GetComponent<UnityEngine.UI.List>();
+                root = PanelView.Show("baowuupequipselpanel.json", panel, true);
+                var list = PanelView.Find(root, "morelist").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("jade", list.GetItem(0).transform.Find("equip_name").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal("40", list.GetItem(0).transform.Find("exp_num").GetComponent<UnityEngine.UI.Text>().text);
@@ -643,7 +643,7 @@ namespace Tests.Features
             finally
             {
                 bag.Remove(-21031001);
-                LineupView.Hide(root);
+                PanelView.Hide(root);
             }
         }
 
@@ -666,16 +666,16 @@ namespace Tests.Features
             UnityEngine.GameObject root = null;
             try
             {
-                root = LineupView.Show("activitymainpanel.json", new ActivityMainPanel());
-                var page = LineupView.Find(root, "bw_exchange_logic");
+                root = PanelView.Show("activitymainpanel.json", new ActivityMainPanel());
+                var page = PanelView.Find(root, "bw_exchange_logic");
                 Assert.False(page.activeSelf);
                 UnityEngine.Application.logMessageReceived += on_log;
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
-                LineupView.Find(root, "pet_exchang").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                PanelView.Find(root, "pet_exchang").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 Assert.True(page.activeSelf);
                 Assert.Contains(sent, x => x.Contains("C2M_BW_EXCHANGE_GET_INFO"));
-                var list = LineupView.Find(page, "panels26").GetComponent<UnityEngine.UI.List>();
+                var list = PanelView.Find(page, "panels26").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, list.ItemCount);
                 Assert.False(list.GetItem(0).transform.Find("labels49").gameObject.activeSelf);
                 var msg = new PackBWExchange.M2C_BW_EXCHANGE_DUIHUAN();
@@ -689,7 +689,7 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 model.OnRestart();
                 PluginApp.network = network;
             }

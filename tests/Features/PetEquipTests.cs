@@ -52,7 +52,7 @@ namespace Tests.Features
         public void TipsOfABaowuNotOwnedShowItsTitleWithoutShare()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             Assert.Equal(7, DB.EquipBaseMap[10410001].package_type);
             var item = new entity.ChItemPackage(); // as PetEquipTipsPanel.Show makes it for an item base
             item.ch_equip_id = -10410001;
@@ -65,18 +65,18 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("petequiptipspanel.json", panel);
-                Assert.Equal("baowu 1", LineupView.Find(go, "TitleBox").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("pet.shenbing_none_xingge", LineupView.Find(go, "Yuanfen").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.False(LineupView.Find(go, "BtnShare").activeSelf);
-                Assert.False(LineupView.Find(go, "BtnGotoFeed").activeSelf); // a bag item not yet owned: nothing to feed
-                Assert.False(LineupView.Find(go, "DressedInfoRoot").activeSelf);
+                go = PanelView.Show("petequiptipspanel.json", panel);
+                Assert.Equal("baowu 1", PanelView.Find(go, "TitleBox").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("pet.shenbing_none_xingge", PanelView.Find(go, "Yuanfen").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(go, "BtnShare").activeSelf);
+                Assert.False(PanelView.Find(go, "BtnGotoFeed").activeSelf); // a bag item not yet owned: nothing to feed
+                Assert.False(PanelView.Find(go, "DressedInfoRoot").activeSelf);
                 // no button of its own is shown: MyPanel2's default btn_close hides it
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -86,7 +86,7 @@ namespace Tests.Features
         public void OtherRolesBaowuTipsShowTheLevelWhenTheirItemsArrive()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
@@ -96,8 +96,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("petequiptipspanel.json", panel);
-                var level = LineupView.Find(go, "Level").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("petequiptipspanel.json", panel);
+                var level = PanelView.Find(go, "Level").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("0", level.text);
                 var msg = new PackViewCharacter.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP();
                 msg.view_gcid = 5;
@@ -109,7 +109,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -123,7 +123,7 @@ namespace Tests.Features
             var pets = new List<entity.ChPet>(PluginMM.pet.model.PetsList);
             PluginMM.pet.model.PetsList.Clear();
             var sent = new List<string>();
-            var unwatch = LineupView.WatchSends("C2M_CH_PET_EQUIP_BW_GET", sent);
+            var unwatch = PanelView.WatchSends("C2M_CH_PET_EQUIP_BW_GET", sent);
             var shown = new List<mygui2.MyPanel2>();
             Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
             mygui2.MyPanel2.OnStartShowEvent += on_show;

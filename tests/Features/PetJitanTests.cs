@@ -59,18 +59,18 @@ namespace Tests.Features
             var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
             try
             {
-                LineupView.SendPets();
-                go = LineupView.Show("activitymainpanel.json", new ActivityMainPanel());
-                Assert.True(LineupView.Find(go, "getEggLogic").activeInHierarchy);
-                LineupView.Click(go, "SetXianjiBtn");
+                PanelView.SendPets();
+                go = PanelView.Show("activitymainpanel.json", new ActivityMainPanel());
+                Assert.True(PanelView.Find(go, "getEggLogic").activeInHierarchy);
+                PanelView.Click(go, "SetXianjiBtn");
                 Assert.NotNull(typeof(GetPetControl).GetField("m_xianjiPanel", flags).GetValue(PluginMM.getPet));
-                LineupView.Click(go, "GoToMapBtn");
+                PanelView.Click(go, "GoToMapBtn");
                 var map = (PetMapPanel)typeof(GetPetControl).GetField("m_petmapPanel", flags).GetValue(PluginMM.getPet);
                 Assert.True(map.ShowMapView);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart(); // the pets sent go again
                 PluginApp.network = network;
             }
@@ -89,10 +89,10 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                LineupView.SendPets();
-                go = LineupView.Show("activitymainpanel.json", new ActivityMainPanel());
-                var egg3 = LineupView.Node(go, "getEggLogic/eggLabelInfo3");
-                Assert.True(LineupView.Node(egg3, "has_free_num").activeSelf);
+                PanelView.SendPets();
+                go = PanelView.Show("activitymainpanel.json", new ActivityMainPanel());
+                var egg3 = PanelView.Node(go, "getEggLogic/eggLabelInfo3");
+                Assert.True(PanelView.Node(egg3, "has_free_num").activeSelf);
                 int now = TimeUtils.GetServerTimeSec();
                 var msg = new M2C_CH_PET_GET_REFRESH_PET_INFO();
                 msg.arr_hit_log = new List<HitLog>();
@@ -100,19 +100,19 @@ namespace Tests.Features
                     msg.arr_hit_log.Add(new HitLog { egg_type = (byte)i, counter = 0, today_hit_num = 0, free_hit_num_max = 1,
                         remain_free_hit_num = 1, total_hit_num = 0, next_free_hit_date = i < 3 ? now - 5 : now + 600 });
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_GET_REFRESH_PET_INFO, msg));
-                Assert.False(LineupView.Node(egg3, "has_free_num").activeSelf); // egg 3's free hit comes later: its timer
-                Assert.True(LineupView.Node(egg3, "zadan").activeSelf);
-                Assert.False(LineupView.Node(go, "getEggLogic/eggLabelInfo2/zadan").activeSelf); // egg 2 is free now
+                Assert.False(PanelView.Node(egg3, "has_free_num").activeSelf); // egg 3's free hit comes later: its timer
+                Assert.True(PanelView.Node(egg3, "zadan").activeSelf);
+                Assert.False(PanelView.Node(go, "getEggLogic/eggLabelInfo2/zadan").activeSelf); // egg 2 is free now
 
                 model.ZadanNum = GetPetModel.zadanNumType.tentype;
-                Assert.True(LineupView.Find(go, "zadan_num_ten").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(PanelView.Find(go, "zadan_num_ten").GetComponent<UnityEngine.UI.Toggle>().isOn);
             }
             finally
             {
                 model.ZadanNum = GetPetModel.zadanNumType.onetype;
                 OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_GET_REFRESH_PET_INFO,
                     new M2C_CH_PET_GET_REFRESH_PET_INFO { arr_hit_log = new List<HitLog>() });
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart(); // the pets sent go again
                 PluginApp.network = network;
             }
@@ -132,15 +132,15 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                LineupView.SendPets();
-                go = LineupView.Show("activitymainpanel.json", new ActivityMainPanel());
+                PanelView.SendPets();
+                go = PanelView.Show("activitymainpanel.json", new ActivityMainPanel());
                 int now = TimeUtils.GetServerTimeSec();
                 var msg = new M2C_CH_PET_GET_REFRESH_PET_INFO { arr_hit_log = new List<HitLog>() };
                 for (int i = 1; i <= 3; i++)
                     msg.arr_hit_log.Add(new HitLog { egg_type = (byte)i, counter = 0, today_hit_num = 0, free_hit_num_max = 1,
                         remain_free_hit_num = 1, total_hit_num = 0, next_free_hit_date = i < 3 ? now - 5 : now + 1 });
                 OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_GET_REFRESH_PET_INFO, msg);
-                var timer = LineupView.Node(go, "getEggLogic/eggLabelInfo3/zadan").GetComponent<LabelTimer>();
+                var timer = PanelView.Node(go, "getEggLogic/eggLabelInfo3/zadan").GetComponent<LabelTimer>();
                 var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
                 UnityEngine.Application.logMessageReceived += on_log;
                 typeof(LabelTimer).GetField("m_lasttime", flags).SetValue(timer, -10f); // a second has passed
@@ -152,7 +152,7 @@ namespace Tests.Features
                 UnityEngine.Application.logMessageReceived -= on_log;
                 OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_GET_REFRESH_PET_INFO,
                     new M2C_CH_PET_GET_REFRESH_PET_INFO { arr_hit_log = new List<HitLog>() });
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart(); // the pets sent go again
                 PluginApp.network = network;
             }
@@ -204,22 +204,22 @@ namespace Tests.Features
             UnityEngine.GameObject go = null, log = null;
             try
             {
-                LineupView.SendPets();
-                go = LineupView.Show("activitymainpanel.json", new ActivityMainPanel());
+                PanelView.SendPets();
+                go = PanelView.Show("activitymainpanel.json", new ActivityMainPanel());
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "cxtz");
+                PanelView.Click(go, "cxtz");
                 Assert.Contains(sent, x => x.Contains("C2B_SOHP_GET_RANDOM_LOG"));
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 go = null;
-                log = LineupView.Show("rewardlogpanel.json", new RewardLogPanel());
-                Assert.True(LineupView.Find(log, "NoItem").activeSelf);
-                Assert.False(LineupView.Find(log, "ItemList").activeSelf);
+                log = PanelView.Show("rewardlogpanel.json", new RewardLogPanel());
+                Assert.True(PanelView.Find(log, "NoItem").activeSelf);
+                Assert.False(PanelView.Find(log, "ItemList").activeSelf);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(log);
-                LineupView.Hide(go);
+                PanelView.Hide(log);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart(); // the pets sent go again
                 PluginApp.network = network;
             }
@@ -239,9 +239,9 @@ namespace Tests.Features
             try
             {
                 PluginMM.pet.model.AutoFreeConf = "2"; // set before (the server's M2C_CH_PET_AUTO_FREE_CONF: hidden field)
-                go = LineupView.Show("autoxianjisetpanel.json", new AutoXianjiSetPanel());
-                var green = LineupView.Find(go, "Panel_green").GetComponent<UnityEngine.UI.Toggle>();
-                var blue = LineupView.Find(go, "Panel_blue").GetComponent<UnityEngine.UI.Toggle>();
+                go = PanelView.Show("autoxianjisetpanel.json", new AutoXianjiSetPanel());
+                var green = PanelView.Find(go, "Panel_green").GetComponent<UnityEngine.UI.Toggle>();
+                var blue = PanelView.Find(go, "Panel_blue").GetComponent<UnityEngine.UI.Toggle>();
                 Assert.True(green.isOn);
                 Assert.False(blue.isOn);
 
@@ -254,7 +254,7 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -270,22 +270,22 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                LineupView.SendPets();
+                PanelView.SendPets();
                 var panel = new PetMapPanel();
                 panel.ShowMapView = true;
-                go = LineupView.Show("petmappanel.json", panel);
+                go = PanelView.Show("petmappanel.json", panel);
                 var names = new List<string>();
-                var map = LineupView.Find(go, "petmaplist");
+                var map = PanelView.Find(go, "petmaplist");
                 foreach (var t in map.GetComponentsInChildren<UnityEngine.UI.Text>()) // the shown line (not the prototype)
                     if (t.name == "Text")
                         names.Add(t.text);
                 Assert.Equal(new List<string> { "pet 1001", "pet 1002", "pet 1003", "pet 1004" }, names);
-                LineupView.Click(go, map.GetComponentsInChildren<UnityEngine.UI.Button>()[1].name);
+                PanelView.Click(go, map.GetComponentsInChildren<UnityEngine.UI.Button>()[1].name);
                 Assert.False(panel.ShowMapView);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart(); // the pets sent go again
                 PluginApp.network = network;
             }
@@ -314,28 +314,28 @@ namespace Tests.Features
             var panel = new QiYuePanel();
             try
             {
-                var e = Record.Exception(() => LineupView.Show("qiyuepanel.json", panel));
+                var e = Record.Exception(() => PanelView.Show("qiyuepanel.json", panel));
                 Assert.Null(e);
                 Assert.True(mygui2.UILogic.HasFlag("unitbtn_xuezu"));
                 Assert.True(mygui2.UILogic.HasFlag("qiyuepanel_pettab"));
 
-                LineupView.Click(panel.gameObject, "btn_xuezu");
+                PanelView.Click(panel.gameObject, "btn_xuezu");
                 var list = panel.FindChild<UnityEngine.UI.List>("list_pet");
                 Assert.Equal(1, list.ItemCount);
                 var item = list.GetItem(0);
-                Assert.Equal("14", LineupView.Find(item, "txt_aptitude").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("12", LineupView.Find(item, "lock").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.True(LineupView.Find(item, "sign_quick").GetComponent<UnityEngine.UI.Button>().interactable);
+                Assert.Equal("14", PanelView.Find(item, "txt_aptitude").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("12", PanelView.Find(item, "lock").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(PanelView.Find(item, "sign_quick").GetComponent<UnityEngine.UI.Button>().interactable);
 
                 msg.pets = new Hashtable { { 3, 10 } }; // not good enough
                 OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_JITAN_GET_QIYUE,
                     Wire.EncodeDecode(M2C_CH_PET_JITAN_GET_QIYUE.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_JITAN_GET_QIYUE));
                 Assert.False(mygui2.UILogic.HasFlag("unitbtn_xuezu"));
-                Assert.False(LineupView.Find(list.GetItem(0), "sign_quick").GetComponent<UnityEngine.UI.Button>().interactable);
+                Assert.False(PanelView.Find(list.GetItem(0), "sign_quick").GetComponent<UnityEngine.UI.Button>().interactable);
             }
             finally
             {
-                LineupView.Hide(panel.gameObject);
+                PanelView.Hide(panel.gameObject);
                 PluginMM.role.model.role = role;
                 DB.ShouhunShopQiyueList.Clear();
             }
@@ -351,7 +351,7 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network();
-            var notice_go = LineupView.Notice();
+            var notice_go = PanelView.Notice();
             int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
             var funcs = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
             funcs.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo { open_func_id = 200, condition = 1 } };
@@ -359,23 +359,23 @@ namespace Tests.Features
             try
             {
                 GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
-                LineupView.SendPets();
-                go = LineupView.Show("activitymainpanel.json", new ActivityMainPanel());
+                PanelView.SendPets();
+                go = PanelView.Show("activitymainpanel.json", new ActivityMainPanel());
                 PluginMM.role.model.role.level = 1; // the function's level
                 OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op));
                 var msg = new M2C_CH_PET_JITAN_GET_QIYUE { pets = new Hashtable(), goddesses = new Hashtable(), buyed_list = new List<int>(), sort_2_fin = new Hashtable() };
                 OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_JITAN_GET_QIYUE,
                     Wire.EncodeDecode(M2C_CH_PET_JITAN_GET_QIYUE.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_JITAN_GET_QIYUE));
-                Assert.True(LineupView.Find(go, "auto_exh_btn").activeInHierarchy);
-                LineupView.Click(go, "auto_exh_btn");
-                Assert.Equal(Lang.GetString("240094", "contract stone"), LineupView.Tip());
+                Assert.True(PanelView.Find(go, "auto_exh_btn").activeInHierarchy);
+                PanelView.Click(go, "auto_exh_btn");
+                Assert.Equal(Lang.GetString("240094", "contract stone"), PanelView.Tip());
             }
             finally
             {
                 funcs.arr_open_func.Clear();
                 OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op));
-                LineupView.NoticeBack(notice_go);
-                LineupView.Hide(go);
+                PanelView.NoticeBack(notice_go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart(); // the pets sent go again
                 PluginApp.network = network;
             }
@@ -395,17 +395,17 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.level = 1;
-            LineupView.OpenFuncs(entity.OpenFuncDefs.ID_FOR_NVSHENG);
+            PanelView.OpenFuncs(entity.OpenFuncDefs.ID_FOR_NVSHENG);
             var panel = new QiYuePanel();
             try
             {
-                Record.Exception(() => LineupView.Show("qiyuepanel.json", panel));
-                LineupView.Click(panel.gameObject, "btn_zise");
+                Record.Exception(() => PanelView.Show("qiyuepanel.json", panel));
+                PanelView.Click(panel.gameObject, "btn_zise");
                 Assert.Equal(1, panel.FindChild<UnityEngine.UI.List>("list_god").ItemCount);
             }
             finally
             {
-                LineupView.Hide(panel.gameObject);
+                PanelView.Hide(panel.gameObject);
                 PluginMM.role.model.role = role;
                 DB.ShouhunShopQiyueList.Clear();
             }

@@ -79,17 +79,17 @@ namespace Tests.Features
             UnityEngine.GameObject go = null, notice_go = null, get_go = null;
             try
             {
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetZhRongMainPanel panel;
-                go = LineupView.Show(out panel);
+                go = PanelView.Show(out panel);
                 Assert.Equal(11, panel.GetSelectedCPid());
-                Assert.False(LineupView.Find(go, "info0").activeSelf); // no guard formation for bar 0 yet
+                Assert.False(PanelView.Find(go, "info0").activeSelf); // no guard formation for bar 0 yet
 
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "btnGuangmingMask");
+                PanelView.Click(go, "btnGuangmingMask");
                 Assert.Contains(sent, x => x.Contains("C2M_SPIRIT_TUPO"));
 
-                notice_go = LineupView.Notice();
+                notice_go = PanelView.Notice();
                 var eat = new M2C_SPIRIT_EAT(); // the eat answer: the page names the gained attribute
                 eat.zhenfa_id = 0;
                 eat.equip_id = 30101;
@@ -100,7 +100,7 @@ namespace Tests.Features
                 eat.c_effect_id = 1; // max_hp
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SPIRIT_EAT,
                     Wire.EncodeDecode(M2C_SPIRIT_EAT.GetPBMsgInfo(), eat, (int)OpCodes_S2C.M2C_SPIRIT_EAT)));
-                Assert.Equal(Lang.GetString(Lang.sps_sprite_add_effect, Lang.GetString(Lang.sp_sprint_attr_desc + "max_hp") + "+40"), LineupView.Tip());
+                Assert.Equal(Lang.GetString(Lang.sps_sprite_add_effect, Lang.GetString(Lang.sp_sprint_attr_desc + "max_hp") + "+40"), PanelView.Tip());
 
                 // with no sprite in the bag the attack slot shows the ways to the sprite (89010019, ItemGetBase row 6, the market)
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
@@ -108,22 +108,22 @@ namespace Tests.Features
                 DB.ItemGetBaseList.Clear();
                 DB.ParseAndInitCsvData("ItemGetBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ItemGetBase.xml")));
                 get_field.SetValue(PluginMM.packageControl, null); // a new item-get panel, as the first one is made
-                LineupView.Click(go, "goAttack");
+                PanelView.Click(go, "goAttack");
                 var get_panel = (ItemGetPanel)get_field.GetValue(PluginMM.packageControl);
                 Assert.Equal(89010019, get_panel.NeedItemid);
-                get_go = LineupView.Show("itemgetpanel.json", get_panel);
-                Assert.Equal("sprite", LineupView.Find(get_go, "RollTitle").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal(1, LineupView.Find(get_go, "scrolllist").GetComponent<UnityEngine.UI.List>().ItemCount);
+                get_go = PanelView.Show("itemgetpanel.json", get_panel);
+                Assert.Equal("sprite", PanelView.Find(get_go, "RollTitle").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(1, PanelView.Find(get_go, "scrolllist").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
                 if (notice_go != null)
-                    LineupView.NoticeBack(notice_go);
+                    PanelView.NoticeBack(notice_go);
                 if (get_go != null)
                     UnityEngine.Object.DestroyImmediate(get_go);
                 get_field.SetValue(PluginMM.packageControl, null);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginMM.pet_sprite_guard.model.OnRestart();
                 PluginApp.network = network;
@@ -138,7 +138,7 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            LineupView.LoadEquipment(); // the light sprite 30011001
+            PanelView.LoadEquipment(); // the light sprite 30011001
             DB.ParseAndInitCsvData("SpiritUpgradeBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "SpiritUpgradeBase.xml")));
             var guard = new M2C_SPIRIT_GET_INFO();
             guard.spirit = new Spirit();
@@ -165,8 +165,8 @@ namespace Tests.Features
             try
             {
                 UnityEngine.Application.logMessageReceived += on_log;
-                root = LineupView.Show("petspriteselpanel.json", panel, true);
-                var list = LineupView.Find(root, "equip_list").GetComponent<UnityEngine.UI.List>();
+                root = PanelView.Show("petspriteselpanel.json", panel, true);
+                var list = PanelView.Find(root, "equip_list").GetComponent<UnityEngine.UI.List>();
                 Assert.True(logs.Count == 0, string.Join("\n", logs));
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("sprite 1", list.GetItem(0).transform.Find("title_txt").GetComponent<UnityEngine.UI.Text>().text);
@@ -177,7 +177,7 @@ namespace Tests.Features
                 bag.Remove(-30011001);
                 PluginMM.equipControl.model.OnRestart();
                 PluginMM.pet_sprite_guard.model.OnRestart();
-                LineupView.Hide(root);
+                PanelView.Hide(root);
             }
         }
     }

@@ -68,14 +68,14 @@ namespace Tests.Features
             var eat = PluginMM.pet_strong_ctrl.PetExpEatPanel;
             try
             {
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetMainPanel main;
-                go = LineupView.Show("petmainpanel.json", out main);
-                var plus = LineupView.Find(LineupView.Find(go, "obj_eat_equip_item_bar"), "plus");
+                go = PanelView.Show("petmainpanel.json", out main);
+                var plus = PanelView.Find(PanelView.Find(go, "obj_eat_equip_item_bar"), "plus");
                 Assert.True(plus.activeSelf);
                 eat.sel_eat_equips_info = new List<PetEatEquipItemData> { new PetEatEquipItemData { equip_id = 21010702 } };
-                root = LineupView.Show("petexpeatpanel.json", eat, true);
-                LineupView.Click(root, "eat_bttn");
+                root = PanelView.Show("petexpeatpanel.json", eat, true);
+                PanelView.Click(root, "eat_bttn");
                 Assert.False(plus.activeSelf);
             }
             finally
@@ -83,7 +83,7 @@ namespace Tests.Features
                 bag.Remove(-21010702);
                 if (root != null)
                     UnityEngine.Object.DestroyImmediate(root);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -108,13 +108,13 @@ namespace Tests.Features
             panel.OnSelEatEquips += () => handed++;
             try
             {
-                root = LineupView.Show("petexpeatpanel.json", panel, true);
-                var list = LineupView.Find(root, "equip_list").GetComponent<UnityEngine.UI.List>();
-                var num = LineupView.Find(root, "sel_equip_num").GetComponent<UnityEngine.UI.Text>();
+                root = PanelView.Show("petexpeatpanel.json", panel, true);
+                var list = PanelView.Find(root, "equip_list").GetComponent<UnityEngine.UI.List>();
+                var num = PanelView.Find(root, "sel_equip_num").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("pet food", list.GetItem(0).transform.Find("equip_name").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal("1", num.text);
-                LineupView.Click(root, "eat_bttn");
+                PanelView.Click(root, "eat_bttn");
                 Assert.Equal(1, handed);
                 // the eat answer clears the choice (the handler, never subscribed, listens from the panel's init)
                 var eat = new M2C_CH_PET_EAT();
@@ -139,7 +139,7 @@ namespace Tests.Features
             finally
             {
                 PluginMM.packageControl.model.OnRestart(); // the bag answer's classes too
-                LineupView.Hide(root);
+                PanelView.Hide(root);
             }
         }
     }

@@ -36,7 +36,7 @@ namespace Tests.Features
             msg.is_free_ref_jitan_num = false;
             msg.chaos_num = 0;
             msg.x_pet_exp_2_1silver = 4;
-            LineupView.Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
+            PanelView.Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
         }
 
         [Fact]
@@ -84,13 +84,13 @@ namespace Tests.Features
                 model.InitJihuoYuanfenBases(); // as the pet equip bar's arrival does (PetControl.OnPetEquipBarInit)
                 var fight = new M2C_CH_PET_SET_FIGHT_PET();
                 fight.ch_pet_id = 11;
-                LineupView.Dispatch(M2C_CH_PET_SET_FIGHT_PET.GetPBMsgInfo(), fight, OpCodes_S2C.M2C_CH_PET_SET_FIGHT_PET);
+                PanelView.Dispatch(M2C_CH_PET_SET_FIGHT_PET.GetPBMsgInfo(), fight, OpCodes_S2C.M2C_CH_PET_SET_FIGHT_PET);
                 Assert.Equal(11, model.FightCPid);
                 Assert.Equal(0, PluginMM.pet.GetBarId(11));
 
                 var other = new M2C_CH_PET_OTHER_INFO_UPDATE();
                 other.heti_ch_pet_ids = new List<int> { 12 };
-                LineupView.Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), other, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
+                PanelView.Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), other, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
                 Assert.Equal(new List<int> { 12, 0 }, model.HeTiCPids); // one heti pet: the second place stays empty
                 Assert.Equal(1, PluginMM.pet.GetBarId(12));
                 Assert.Equal(11, model.FightCPid);                       // not sent: kept
@@ -119,24 +119,24 @@ namespace Tests.Features
                 DB.ParseAndInitCsvData("TargetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml")));
                 GoddessPartyTests.LoadItems(repo); // the pages' item boxes
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
-                LineupView.SendPets();
+                PanelView.SendPets();
                 entity.ChPet pet = PluginMM.pet.model.PetsDict[11];
                 var info = new SingePetInfoPanel();
                 typeof(SingePetInfoPanel).GetField("_cur_show_cpet", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .SetValue(info, pet); // as ShowPetInfo hands it the pet before it shows
-                go = LineupView.Show("singepetinfopanel.json", info);
-                Assert.Equal("pet 1001", LineupView.Find(go, "txt_pet_name").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("singepetinfopanel.json", info);
+                Assert.Equal("pet 1001", PanelView.Find(go, "txt_pet_name").GetComponent<UnityEngine.UI.Text>().text);
 
                 var tianfu = new PetTianfuEffectPanel();
                 tianfu.cur_ch_pet = pet; // as PetStrongControl.ShowTianfuEffectPanel hands it the pet
-                go2 = LineupView.Show("pettianfueffectpanel.json", tianfu);
-                Assert.Contains("tianfu 1", LineupView.Find(go2, "word").GetComponent<UnityEngine.UI.Text>().text);
+                go2 = PanelView.Show("pettianfueffectpanel.json", tianfu);
+                Assert.Contains("tianfu 1", PanelView.Find(go2, "word").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 if (go2 != null)
                     UnityEngine.Object.DestroyImmediate(go2);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -155,12 +155,12 @@ namespace Tests.Features
             try
             {
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
-                LineupView.SendPets();
+                PanelView.SendPets();
                 DB.PetTianfuBaseMap[1].effect_value1 = 0.29; // pet 1001's tianfu, intro "max hp +#1%#%"
                 var tianfu = new PetTianfuEffectPanel();
                 tianfu.cur_ch_pet = PluginMM.pet.model.PetsDict[11];
-                go = LineupView.Show("pettianfueffectpanel.json", tianfu);
-                Assert.Contains("max hp +29%", LineupView.Find(go, "word").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("pettianfueffectpanel.json", tianfu);
+                Assert.Contains("max hp +29%", PanelView.Find(go, "word").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
@@ -190,13 +190,13 @@ namespace Tests.Features
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
                 DB.PetShengeBaseList.Clear(); // the other pet's appearance: the first shenge of its sort
                 DB.ParseAndInitCsvData("PetShengeBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetShengeBase.xml")));
-                LineupView.SendPets();
+                PanelView.SendPets();
                 var info = new SingePetInfoPanel();
                 info.gcid = 90419;
                 typeof(SingePetInfoPanel).GetField("_cur_show_cpet", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .SetValue(info, PluginMM.pet.model.PetsDict[11]);
-                go = LineupView.Show("singepetinfopanel.json", info);
-                var name = LineupView.Find(go, "txt_pet_name").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("singepetinfopanel.json", info);
+                var name = PanelView.Find(go, "txt_pet_name").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("pet 1001", name.text);
                 var msg = new PackViewCharacter.B2C_CHARACTERS_VIEW_OTHER();
                 msg.character_simple = new PackViewCharacter.ChSimple { gcid = 90419, id = 1, nick = "Bob", prof = 1 };
@@ -218,7 +218,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -246,22 +246,22 @@ namespace Tests.Features
                 add.ch_pet.id = 14;
                 add.ch_pet.pet_id = 1004;
                 add.ch_pet.level = 1;
-                LineupView.Dispatch(M2C_CH_PET_ADD.GetPBMsgInfo(), add, OpCodes_S2C.M2C_CH_PET_ADD);
+                PanelView.Dispatch(M2C_CH_PET_ADD.GetPBMsgInfo(), add, OpCodes_S2C.M2C_CH_PET_ADD);
                 var shown = (PetNotifyPanel)typeof(PetStrongControl).GetField("_pet_notify_panel", flags).GetValue(PluginMM.pet_strong_ctrl);
                 Assert.Equal(14, shown.Petinfo.id);
 
                 var panel = new PetNotifyPanel();
                 panel.Petinfo = shown.Petinfo;       // as the control hands them
                 panel.CallBackFun = shown.CallBackFun;
-                go = LineupView.Show("petnotifypanel.json", panel);
-                Assert.True(LineupView.Find(go, "img_icon").activeSelf);
-                LineupView.Click(go, "Confirm");
+                go = PanelView.Show("petnotifypanel.json", panel);
+                Assert.True(PanelView.Find(go, "img_icon").activeSelf);
+                PanelView.Click(go, "Confirm");
                 var chcheng = (PetChchengPanel)typeof(PetStrongControl).GetField("_pet_chcheng_panel", flags).GetValue(PluginMM.pet_strong_ctrl);
                 Assert.Equal("14|12", chcheng.sel_cpids);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -295,11 +295,11 @@ namespace Tests.Features
                     add.ch_pet.pet_id = 1004;
                     add.ch_pet.level = 1;
                     add.ch_pet.star = (short)(id == 15 ? 1 : 0);
-                    LineupView.Dispatch(M2C_CH_PET_ADD.GetPBMsgInfo(), add, OpCodes_S2C.M2C_CH_PET_ADD);
+                    PanelView.Dispatch(M2C_CH_PET_ADD.GetPBMsgInfo(), add, OpCodes_S2C.M2C_CH_PET_ADD);
                     if (id == 14)
                     {
                         ((Task)task.GetValue(panel)).Stop(); // its view loaded: the panel on screen
-                        go = LineupView.Show("petnotifypanel.json", panel);
+                        go = PanelView.Show("petnotifypanel.json", panel);
                     }
                 }
                 Assert.NotNull(panel.Petinfo); // what the notify shows again
@@ -308,7 +308,7 @@ namespace Tests.Features
             finally
             {
                 panel.Hide();
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -330,10 +330,10 @@ namespace Tests.Features
                 DB.ParseAndInitCsvData("TargetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml")));
                 GoddessPartyTests.LoadItems(repo); // the pages' item boxes
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetMainPanel panel;
-                go = LineupView.Show("petmainpanel.json", out panel);
-                var fc = LineupView.Find(LineupView.Find(go, "pet_basic_logic"), "art_fight_capacity").GetComponent<UnityEngine.UI.ArtNumber>();
+                go = PanelView.Show("petmainpanel.json", out panel);
+                var fc = PanelView.Find(PanelView.Find(go, "pet_basic_logic"), "art_fight_capacity").GetComponent<UnityEngine.UI.ArtNumber>();
                 Assert.Equal(1200, fc.Value); // the table's until the detail comes
                 var detail = new M2C_CH_PET_DETAIL_GET();
                 var ch_pet = new PackChPet.ChPet();
@@ -341,12 +341,12 @@ namespace Tests.Features
                 ch_pet.pet_id = 1001;
                 ch_pet.fight_capacity = 777;
                 detail.arr_ch_pet = new List<PackChPet.ChPet> { ch_pet };
-                LineupView.Dispatch(M2C_CH_PET_DETAIL_GET.GetPBMsgInfo(), detail, OpCodes_S2C.M2C_CH_PET_DETAIL_GET);
+                PanelView.Dispatch(M2C_CH_PET_DETAIL_GET.GetPBMsgInfo(), detail, OpCodes_S2C.M2C_CH_PET_DETAIL_GET);
                 Assert.Equal(777, fc.Value);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -365,14 +365,14 @@ namespace Tests.Features
             {
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
                 DB.ParseAndInitCsvData("SkillBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "SkillBase.xml")));
-                LineupView.SendPets(); // pet 11 (1001) fights
+                PanelView.SendPets(); // pet 11 (1001) fights
                 var detail = new M2C_CH_PET_DETAIL_GET();
                 var ch_pet = new PackChPet.ChPet();
                 ch_pet.id = 11;
                 ch_pet.pet_id = 1001;
                 detail.arr_ch_pet = new List<PackChPet.ChPet> { ch_pet };
-                LineupView.Dispatch(M2C_CH_PET_DETAIL_GET.GetPBMsgInfo(), detail, OpCodes_S2C.M2C_CH_PET_DETAIL_GET);
-                LineupView.Ready(); // the bundles, as BaseApp's start makes them
+                PanelView.Dispatch(M2C_CH_PET_DETAIL_GET.GetPBMsgInfo(), detail, OpCodes_S2C.M2C_CH_PET_DETAIL_GET);
+                PanelView.Ready(); // the bundles, as BaseApp's start makes them
                 DB.ParseAndInitCsvData("SceneBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "SceneBase.xml")));
                 new SceneResPack(DB.SceneBaseMap[10021], false, false).AddPet(PluginMM.pet.model.GetFightPet(false)); // the newcomer village
             }
@@ -401,11 +401,11 @@ namespace Tests.Features
                 DB.ParseAndInitCsvData("PackageType", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PackageType.xml")));
                 GoddessPartyTests.LoadItems(repo); // chaos stone 21010002, huanjing 21010014
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetMainPanel panel;
-                go = LineupView.Show("petmainpanel.json", out panel);
-                var have = LineupView.Find(go, "lbl_num_have").GetComponent<UnityEngine.UI.Text>();
-                var huanjing = LineupView.Find(go, "lable_equip").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("petmainpanel.json", out panel);
+                var have = PanelView.Find(go, "lbl_num_have").GetComponent<UnityEngine.UI.Text>();
+                var huanjing = PanelView.Find(go, "lable_equip").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("", have.text);
                 Assert.StartsWith("<color=\"Small_U_W\">0<", huanjing.text);
                 var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
@@ -425,7 +425,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.packageControl.model.OnRestart();
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
@@ -447,12 +447,12 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it: the bag's listeners ask for their data
-            var root = LineupView.Load("petmainpanel.json"); // the pet panel's view, its chip page not yet shown
-            var page = LineupView.Find(root, "pet_chip_logic");
-            var list = LineupView.Find(page, "list").GetComponent<UnityEngine.UI.List>();
+            var root = PanelView.Load("petmainpanel.json"); // the pet panel's view, its chip page not yet shown
+            var page = PanelView.Find(root, "pet_chip_logic");
+            var list = PanelView.Find(page, "list").GetComponent<UnityEngine.UI.List>();
             try
             {
-                LineupView.Bind(new PetChipLogic(), page);
+                PanelView.Bind(new PetChipLogic(), page);
                 page.SetActive(true); // as its tab (tab_pet_chip) shows it
                 Assert.Equal(1, list.ItemCount);
                 Assert.StartsWith("chip ", list.GetItem(0).transform.Find("Text_Title").GetComponent<UnityEngine.UI.Text>().text);
@@ -482,7 +482,7 @@ namespace Tests.Features
                     classes[10] = saved;
                 else
                     classes.Remove(10);
-                LineupView.Hide(root);
+                PanelView.Hide(root);
             }
         }
 
@@ -499,24 +499,24 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetZhRongMainPanel panel;
-                go = LineupView.Show(out panel);
-                var slot = LineupView.Find(go, "pet_box_0");
+                go = PanelView.Show(out panel);
+                var slot = PanelView.Find(go, "pet_box_0");
                 Assert.Equal(11, ((entity.ChPet)mygui_ext.GetData(slot)).id);
                 var other = new M2C_CH_PET_OTHER_INFO_UPDATE();
                 other.fight_ch_pet_id = 0;
-                LineupView.Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), other, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
+                PanelView.Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), other, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
                 Assert.Equal(0, ((entity.ChPet)mygui_ext.GetData(slot)).pet_id);
                 Assert.True(slot.transform.Find("FuncMark").gameObject.activeSelf); // the empty slot's mark
                 // a click on the marked slot (its toggle's name starts with the list's prefix) opens the fight select
-                LineupView.Click(go, "Pet_Text_Soul_Item_Name_Meng");
+                PanelView.Click(go, "Pet_Text_Soul_Item_Name_Meng");
                 Assert.Equal(PetFightHtSelPanel.SelType.FIGHT, PluginMM.petEquipControl.fight_ht_sel_panel.sel_type);
             }
             finally
             {
                 PluginMM.petEquipControl.fight_ht_sel_panel = null;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -535,22 +535,22 @@ namespace Tests.Features
             UnityEngine.GameObject go = null, sel_go = null;
             try
             {
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetZhRongMainPanel panel;
-                go = LineupView.Show(out panel);
+                go = PanelView.Show(out panel);
                 PluginMM.petEquipControl._main_panel = panel; // the lineup the select was opened from
                 var sel = new PetFightHtSelPanel();
                 sel.sel_type = PetFightHtSelPanel.SelType.FIGHT;
-                sel_go = LineupView.Show("petfighthtselpanel.json", sel);
-                Assert.Equal(0, LineupView.Find(sel_go, "List").GetComponent<UnityEngine.UI.List>().ItemCount); // only the fight pet
-                Assert.Same(sel, LineupView.ClickHides(sel_go, "btn_close"));
+                sel_go = PanelView.Show("petfighthtselpanel.json", sel);
+                Assert.Equal(0, PanelView.Find(sel_go, "List").GetComponent<UnityEngine.UI.List>().ItemCount); // only the fight pet
+                Assert.Same(sel, PanelView.ClickHides(sel_go, "btn_close"));
             }
             finally
             {
                 PluginMM.petEquipControl._main_panel = null;
                 if (sel_go != null)
                     UnityEngine.Object.DestroyImmediate(sel_go);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.role.model.role = role;
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
@@ -575,10 +575,10 @@ namespace Tests.Features
                 DB.ParseAndInitCsvData("TargetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml")));
                 GoddessPartyTests.LoadItems(repo); // the pages' item boxes
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetMainPanel panel;
-                go = LineupView.Show("petmainpanel.json", out panel);
-                var list = LineupView.Find(go, "my_list_ui").GetComponent<UnityEngine.UI.List>();
+                go = PanelView.Show("petmainpanel.json", out panel);
+                var list = PanelView.Find(go, "my_list_ui").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, list.ItemCount);
                 model.PetsList.Add(model.PetsDict[12] = new entity.ChPet { id = 12, pet_id = 1001, level = 3 });
                 var bar = new PackChPetEquip.PetBaowuItemBar { pet_equip_bar_id = 0, size = 6, items = new List<PackChPetEquip.PetBaowuItem>() };
@@ -592,7 +592,7 @@ namespace Tests.Features
                 Assert.Equal(3, list.ItemCount);
                 model.PetsList.Add(model.PetsDict[14] = new entity.ChPet { id = 14, pet_id = 1001, level = 1 });
                 var autosel = new M2C_CH_PET_UP_AUTOSEL_SET { up_autosel_set = new List<int> { 1 } };
-                LineupView.Dispatch(M2C_CH_PET_UP_AUTOSEL_SET.GetPBMsgInfo(), autosel, OpCodes_S2C.M2C_CH_PET_UP_AUTOSEL_SET);
+                PanelView.Dispatch(M2C_CH_PET_UP_AUTOSEL_SET.GetPBMsgInfo(), autosel, OpCodes_S2C.M2C_CH_PET_UP_AUTOSEL_SET);
                 Assert.Equal(4, list.ItemCount);
                 model.PetsList.Add(model.PetsDict[15] = new entity.ChPet { id = 15, pet_id = 1001, level = 1 });
                 var bag = new PackChItemPackage.M2C_CHITEM_PACKAGE_GET();
@@ -608,7 +608,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.OnRestart();
                 PluginMM.petEquipControl.model.OnRestart();
                 foreach (int t in made)
@@ -631,13 +631,13 @@ namespace Tests.Features
             var model = PluginMM.pet.model;
             try
             {
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetZhRongMainPanel panel;
-                go = LineupView.Show(out panel);
-                var fc = LineupView.Find(LineupView.Find(go, "zhenrong_logic"), "art_fight_capacity").GetComponent<UnityEngine.UI.ArtNumber>();
+                go = PanelView.Show(out panel);
+                var fc = PanelView.Find(PanelView.Find(go, "zhenrong_logic"), "art_fight_capacity").GetComponent<UnityEngine.UI.ArtNumber>();
                 Assert.NotEqual(777, fc.Value);
                 model.PetsDict[11].fight_capacity = 777; // unannounced
-                LineupView.Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), new M2C_CH_PET_OTHER_INFO_UPDATE { en_own_pet_num = 50 }, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
+                PanelView.Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), new M2C_CH_PET_OTHER_INFO_UPDATE { en_own_pet_num = 50 }, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
                 Assert.Equal(777, fc.Value);
                 var fresh = new entity.ChPet { id = 11, pet_id = 1001, level = 7, fight_capacity = 776 };
                 model.PetsList[model.PetsList.IndexOf(model.PetsDict[11])] = model.PetsDict[11] = fresh;
@@ -646,20 +646,20 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET,
                     Wire.EncodeDecode(PackChPetEquip.M2C_CH_PET_EQUIP_BW_GET.GetPBMsgInfo(), bars, (int)OpCodes_S2C.M2C_CH_PET_EQUIP_BW_GET)));
                 Assert.Equal(776, fc.Value);
-                Assert.Same(fresh, mygui_ext.GetData(LineupView.Find(go, "pet_box_0")));
+                Assert.Same(fresh, mygui_ext.GetData(PanelView.Find(go, "pet_box_0")));
                 // a bar's change (here an unpacked baowu) redraws the info pane and the list (handlers never subscribed)
                 panel.GetSelectedChPet().fight_capacity = 778;
                 var unpack = new PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK { pet_equip_bar_id = 0, equip_sort_id = 1031 };
-                LineupView.Dispatch(PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK.GetPBMsgInfo(), unpack, OpCodes_S2C.M2C_CH_PET_EQUIP_BW_UNPACK);
+                PanelView.Dispatch(PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK.GetPBMsgInfo(), unpack, OpCodes_S2C.M2C_CH_PET_EQUIP_BW_UNPACK);
                 Assert.Equal(778, fc.Value);
                 var fresh2 = new entity.ChPet { id = 11, pet_id = 1001, level = 8 };
                 model.PetsList[model.PetsList.IndexOf(model.PetsDict[11])] = model.PetsDict[11] = fresh2;
-                LineupView.Dispatch(PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK.GetPBMsgInfo(), unpack, OpCodes_S2C.M2C_CH_PET_EQUIP_BW_UNPACK);
-                Assert.Same(fresh2, mygui_ext.GetData(LineupView.Find(go, "pet_box_0")));
+                PanelView.Dispatch(PackChPetEquip.M2C_CH_PET_EQUIP_BW_UNPACK.GetPBMsgInfo(), unpack, OpCodes_S2C.M2C_CH_PET_EQUIP_BW_UNPACK);
+                Assert.Same(fresh2, mygui_ext.GetData(PanelView.Find(go, "pet_box_0")));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.OnRestart();
                 PluginMM.petEquipControl.model.OnRestart();
                 PluginApp.network = network;
@@ -683,20 +683,20 @@ namespace Tests.Features
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
                 DB.ParseAndInitCsvData("TargetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml")));
                 GoddessPartyTests.LoadItems(repo); // the extension item
-                LineupView.SendPets(); // the pet table
+                PanelView.SendPets(); // the pet table
                 var msg = new M2C_CH_PET_ALLINFO_GET { fight_ch_pet_id = 11, en_own_pet_num = 288, is_en_dress_bw_red_flag = false, is_free_ref_jitan_num = false, chaos_num = 0, x_pet_exp_2_1silver = 4 };
                 msg.arr_ch_pet = new List<ChPetSimple> { Pet(11, 1001, 5), Pet(12, 1001, 5), Pet(13, 1001, 5), Pet(14, 1001, 5), Pet(15, 1001, 5) };
-                LineupView.Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET); // five pets: the list shows its extend button
+                PanelView.Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET); // five pets: the list shows its extend button
                 PetMainPanel panel;
-                go = LineupView.Show("petmainpanel.json", out panel);
+                go = PanelView.Show("petmainpanel.json", out panel);
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(go, "up_pet_box_num_btn");
+                PanelView.Click(go, "up_pet_box_num_btn");
                 Assert.Equal(3, Assert.IsType<CommonNumberInputPanel>(Assert.Single(shown)).input_max_value);
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }

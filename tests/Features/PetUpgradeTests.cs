@@ -90,24 +90,24 @@ namespace Tests.Features
             UnityEngine.GameObject go = null, get_go = null;
             try
             {
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetMainPanel panel;
-                go = LineupView.Show("petmainpanel.json", out panel);
+                go = PanelView.Show("petmainpanel.json", out panel);
                 get_field.SetValue(PluginMM.packageControl, null); // a new item-get panel, as the first one is made
-                LineupView.Click(go, "btn_ok");
+                PanelView.Click(go, "btn_ok");
                 var get_panel = (ItemGetPanel)get_field.GetValue(PluginMM.packageControl);
                 Assert.Equal(89000003, get_panel.NeedItemid);
-                get_go = LineupView.Show("itemgetpanel.json", get_panel);
-                Assert.Equal("pet exp", LineupView.Find(get_go, "RollTitle").GetComponent<UnityEngine.UI.Text>().text);
-                var list = LineupView.Find(get_go, "scrolllist").GetComponent<UnityEngine.UI.List>();
+                get_go = PanelView.Show("itemgetpanel.json", get_panel);
+                Assert.Equal("pet exp", PanelView.Find(get_go, "RollTitle").GetComponent<UnityEngine.UI.Text>().text);
+                var list = PanelView.Find(get_go, "scrolllist").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("trade", list.GetItem(0).transform.Find("Title").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(get_go);
+                PanelView.Hide(get_go);
                 get_field.SetValue(PluginMM.packageControl, null);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -133,9 +133,9 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetMainPanel panel;
-                go = LineupView.Show("petmainpanel.json", out panel);
+                go = PanelView.Show("petmainpanel.json", out panel);
                 var a = new PetEatEquipItemData { equip_id = 21010101, equip_num = 1, add_exp = 10 };
                 var b = new PetEatEquipItemData { equip_id = 21020101, equip_num = 1, add_exp = 10 };
                 sel_field.SetValue(panel.pet_upgrade_logic, new List<PetEatEquipItemData> { a, b });
@@ -146,7 +146,7 @@ namespace Tests.Features
             finally
             {
                 picker.sel_eat_equips_info = picked;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -171,22 +171,22 @@ namespace Tests.Features
                 LoadTable(repo, "TargetBase"); // the role's peerage bonus in the pets' attributes
                 GoddessPartyTests.LoadItems(repo); // the huanjing item, mapped by id as DB.PostLoad_EnterGame maps it
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetMainPanel panel;
-                go = LineupView.Show("petmainpanel.json", out panel);
+                go = PanelView.Show("petmainpanel.json", out panel);
                 Assert.Equal(11, panel.GetSelectedCPid());
-                Assert.True(LineupView.Find(go, "tuhuabox").activeSelf);
-                Assert.False(LineupView.Find(go, "pingji_none").activeSelf);
-                Assert.Equal("pet 1001", LineupView.Find(go, "text_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(PanelView.Find(go, "tuhuabox").activeSelf);
+                Assert.False(PanelView.Find(go, "pingji_none").activeSelf);
+                Assert.Equal("pet 1001", PanelView.Find(go, "text_name").GetComponent<UnityEngine.UI.Text>().text);
 
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "btn_huanhuaying");
+                PanelView.Click(go, "btn_huanhuaying");
                 Assert.Contains(sent, x => x.Contains("C2M_CH_PET_HUANHUA"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -209,9 +209,9 @@ namespace Tests.Features
                 LoadTable(repo, "TargetBase"); // the role's peerage bonus in the pets' attributes
                 GoddessPartyTests.LoadItems(repo); // the chaos stone, mapped by id as DB.PostLoad_EnterGame maps it
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetMainPanel panel;
-                go = LineupView.Show("petmainpanel.json", out panel);
+                go = PanelView.Show("petmainpanel.json", out panel);
                 Assert.Equal(11, panel.GetSelectedCPid());
                 var detail = new M2C_CH_PET_DETAIL_GET(); // the pet detail push the page waits for
                 detail.arr_ch_pet = new List<PackChPet.ChPet>();
@@ -220,21 +220,21 @@ namespace Tests.Features
                 ch_pet.pet_id = 1001;
                 detail.arr_ch_pet.Add(ch_pet);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_DETAIL_GET, detail));
-                Assert.False(LineupView.Find(go, "img_cond").activeSelf);
-                Assert.Equal("chaos stone", LineupView.Find(go, "lbl_equip_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(go, "img_cond").activeSelf);
+                Assert.Equal("chaos stone", PanelView.Find(go, "lbl_equip_name").GetComponent<UnityEngine.UI.Text>().text);
 
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "btn_chaos_replace"); // nothing to replace: chaos results equal, so no confirm asked
+                PanelView.Click(go, "btn_chaos_replace"); // nothing to replace: chaos results equal, so no confirm asked
                 Assert.Contains(sent, x => x.Contains("C2M_CH_PET_CHAOS_CONFIRM"));
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(go, "btn_chaos_fifty"); // the repeat button, its count the last (1): no stone, the buy's confirmation
+                PanelView.Click(go, "btn_chaos_fifty"); // the repeat button, its count the last (1): no stone, the buy's confirmation
                 Assert.Contains("CommonMessagePanel", sent);
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -260,22 +260,22 @@ namespace Tests.Features
                 LoadTable(repo, "PetUpQualityBase");
                 GoddessPartyTests.LoadItems(repo); // the silver item of the cost list, mapped as DB.PostLoad_EnterGame maps it
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetMainPanel panel;
-                go = LineupView.Show("petmainpanel.json", out panel);
+                go = PanelView.Show("petmainpanel.json", out panel);
                 Assert.Equal(11, panel.GetSelectedCPid());
-                Assert.False(LineupView.Find(go, "aptitude_tip").activeSelf);
-                Assert.False(LineupView.Find(go, "max_flag").activeSelf); // a pet that can go up: no max mark (the page turned all its parts on)
-                Assert.Equal("pet 1001+1", LineupView.Find(LineupView.Find(go, "pet_info2"), "title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(go, "aptitude_tip").activeSelf);
+                Assert.False(PanelView.Find(go, "max_flag").activeSelf); // a pet that can go up: no max mark (the page turned all its parts on)
+                Assert.Equal("pet 1001+1", PanelView.Find(PanelView.Find(go, "pet_info2"), "title").GetComponent<UnityEngine.UI.Text>().text);
 
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "btn_up_quality");
+                PanelView.Click(go, "btn_up_quality");
                 Assert.Contains(sent, x => x.Contains("C2M_CH_PET_UP_QUALITY"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -300,10 +300,10 @@ namespace Tests.Features
                 LoadTable(repo, "PetUpQualityBase");
                 GoddessPartyTests.LoadItems(repo);
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
-                LineupView.SendPets();
-                go = LineupView.Show("petmainpanel.json", panel);
-                go = LineupView.Reopen("petmainpanel.json", panel, go);
-                notice_go = LineupView.Notice();
+                PanelView.SendPets();
+                go = PanelView.Show("petmainpanel.json", panel);
+                go = PanelView.Reopen("petmainpanel.json", panel, go);
+                notice_go = PanelView.Notice();
                 var tips = (System.Collections.ICollection)typeof(NoticeView).GetField("m_displayQue", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .GetValue(typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(BaseMM.notice));
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_UP_QUALITY, new M2C_CH_PET_UP_QUALITY { pet_id = 1001, cpid = 99 }));
@@ -312,8 +312,8 @@ namespace Tests.Features
             finally
             {
                 if (notice_go != null)
-                    LineupView.NoticeBack(notice_go);
-                LineupView.Hide(go);
+                    PanelView.NoticeBack(notice_go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -334,7 +334,7 @@ namespace Tests.Features
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
                 GoddessPartyTests.LoadItems(repo); // the refunded item, mapped by id as DB.PostLoad_EnterGame maps it
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pets' rune bars empty
-                LineupView.SendPets();
+                PanelView.SendPets();
                 var msg = new M2C_CH_PET_FREE();
                 msg.arr_ch_pet_id = new List<int> { 11 };
                 msg.free_op_id = 1;
@@ -346,14 +346,14 @@ namespace Tests.Features
                 Assert.Single(eated);
                 Assert.Equal(21010101, eated[0].equip_id);
 
-                go = LineupView.Show("pethuanhuafanhuanpanel.json", new PetHuanhuaFanhuanPanel());
-                var row = LineupView.Find(go, "item 0");
-                Assert.Equal("2", LineupView.Find(row, "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal(DB.EquipBaseMap[21010101].title, LineupView.Find(row, "item_name").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("pethuanhuafanhuanpanel.json", new PetHuanhuaFanhuanPanel());
+                var row = PanelView.Find(go, "item 0");
+                Assert.Equal("2", PanelView.Find(row, "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(DB.EquipBaseMap[21010101].title, PanelView.Find(row, "item_name").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginMM.pet_strong_ctrl.model.eated_fanhuan_equips.Clear();
                 PluginApp.network = network;
@@ -377,7 +377,7 @@ namespace Tests.Features
             try
             {
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pets' rune bars empty
-                LineupView.SendPets(); // the pet table, then the pets of this test
+                PanelView.SendPets(); // the pet table, then the pets of this test
                 var msg = new M2C_CH_PET_ALLINFO_GET();
                 msg.arr_ch_pet = new List<ChPetSimple> { new ChPetSimple { id = 11, pet_id = 1001, level = 20 }, new ChPetSimple { id = 12, pet_id = 1002, level = 1 } };
                 msg.fight_ch_pet_id = 11;
@@ -390,23 +390,23 @@ namespace Tests.Features
                     Wire.EncodeDecode(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_CH_PET_ALLINFO_GET)));
                 var panel = new PetChchengPanel();
                 panel.sel_cpids = ""; // as PetStrongControl.ShowChchengPanel("") hands it
-                go = LineupView.Show("petchchengpanel.json", panel);
-                Func<string, string> nick = list => LineupView.Find(go, list).GetComponentsInChildren<UnityEngine.UI.Text>(false)[0].text; // the shown row's
+                go = PanelView.Show("petchchengpanel.json", panel);
+                Func<string, string> nick = list => PanelView.Find(go, list).GetComponentsInChildren<UnityEngine.UI.Text>(false)[0].text; // the shown row's
                 Assert.Contains("pet 1001", nick("list_cpet"));
                 Assert.Contains("pet 1002", nick("lb_from"));
                 var added = new M2C_CH_PET_ADD_MULTI(); // a new pet above level 15 joins the open list
                 added.ch_pets = new List<ChPet> { new ChPet { id = 13, pet_id = 1002, level = 20 } };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_ADD_MULTI,
                     Wire.EncodeDecode(M2C_CH_PET_ADD_MULTI.GetPBMsgInfo(), added, (int)OpCodes_S2C.M2C_CH_PET_ADD_MULTI)));
-                Assert.Equal(2, LineupView.Find(go, "list_cpet").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal(2, PanelView.Find(go, "list_cpet").GetComponent<UnityEngine.UI.List>().ItemCount);
 
                 UnityEngine.Application.logMessageReceived += on_log;
-                var from = LineupView.Find(go, "lb_from").transform;
+                var from = PanelView.Find(go, "lb_from").transform;
                 for (int i = 0; i < from.childCount; i++)
                     if (from.GetChild(i).gameObject.activeSelf)
-                        LineupView.Click(go, from.GetChild(i).name);
-                Assert.True(LineupView.Find(go, "box_chcheng").activeSelf);
-                Assert.Equal("0", LineupView.Find(LineupView.Find(go, "box_img"), "txt_value").GetComponent<UnityEngine.UI.Text>().text); // the handing pet's star
+                        PanelView.Click(go, from.GetChild(i).name);
+                Assert.True(PanelView.Find(go, "box_chcheng").activeSelf);
+                Assert.Equal("0", PanelView.Find(PanelView.Find(go, "box_img"), "txt_value").GetComponent<UnityEngine.UI.Text>().text); // the handing pet's star
                 // the role's shouhun (M2C_CHARACTER_UPDATE_ATTRIB) redraws the pair's pane (its role-change handler was never subscribed)
                 var attrib = new PackCharacter.M2C_CHARACTER_UPDATE_ATTRIB();
                 attrib.ch = new PackCharacter.Character();
@@ -414,14 +414,14 @@ namespace Tests.Features
                 attrib.ch.shouhun = 500;
                 int op = (int)OpCodes_S2C.M2C_CHARACTER_UPDATE_ATTRIB;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackCharacter.M2C_CHARACTER_UPDATE_ATTRIB.GetPBMsgInfo(), attrib, op)));
-                Assert.Equal("500", LineupView.Find(LineupView.Find(go, "lb_shouhun"), "lb_4").GetComponent<UnityEngine.UI.Text>().text);
-                LineupView.Click(go, "btn_chcheng");
+                Assert.Equal("500", PanelView.Find(PanelView.Find(go, "lb_shouhun"), "lb_4").GetComponent<UnityEngine.UI.Text>().text);
+                PanelView.Click(go, "btn_chcheng");
                 Assert.Contains(sent, x => x.Contains("C2M_CH_PET_CHUANCHENG"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -446,7 +446,7 @@ namespace Tests.Features
                 LoadTable(repo, "PetShengeBase"); // the pet pane's appearance
                 GoddessPartyTests.LoadItems(repo);
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
-                LineupView.SendPets();
+                PanelView.SendPets();
                 var all = new M2C_CH_PET_ALLINFO_GET();
                 all.arr_ch_pet = new List<ChPetSimple> { new ChPetSimple { id = 14, pet_id = 1004, level = 5 } };
                 all.fight_ch_pet_id = 14;
@@ -455,9 +455,9 @@ namespace Tests.Features
                 all.is_free_ref_jitan_num = false;
                 all.chaos_num = 0;
                 all.x_pet_exp_2_1silver = 4;
-                LineupView.Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), all, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
+                PanelView.Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), all, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
                 PetMainPanel panel;
-                go = LineupView.Show("petmainpanel.json", out panel);
+                go = PanelView.Show("petmainpanel.json", out panel);
                 Assert.Equal(14, panel.GetSelectedCPid());
                 var detail = new M2C_CH_PET_DETAIL_GET();
                 var ch_pet = new PackChPet.ChPet();
@@ -469,11 +469,11 @@ namespace Tests.Features
                 ch_pet.shenge_dress_orderbys = new List<int> { 0, 0, 0 };
                 detail.arr_ch_pet = new List<PackChPet.ChPet> { ch_pet };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_DETAIL_GET, detail));
-                Assert.Equal("50%", LineupView.Find(go, "txt_exp2").GetComponent<UnityEngine.UI.Text>().text); // 180 of level 6's 360
+                Assert.Equal("50%", PanelView.Find(go, "txt_exp2").GetComponent<UnityEngine.UI.Text>().text); // 180 of level 6's 360
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }

@@ -73,7 +73,7 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.level = 1;
-            LineupView.OpenFuncs(entity.OpenFuncDefs.ID_FOR_XIANJI);
+            PanelView.OpenFuncs(entity.OpenFuncDefs.ID_FOR_XIANJI);
             var old = ctrl._main_panel;
             ctrl._main_panel = null;
             try
@@ -106,21 +106,21 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                LineupView.SendPets();
-                go = LineupView.Show("xianjimainpanel.json", panel);
+                PanelView.SendPets();
+                go = PanelView.Show("xianjimainpanel.json", panel);
                 var page = panel.pet_xianji_logic;
                 var pets = page.FindChild<UnityEngine.UI.List>("Pets/Scroll_Pet/Content");
                 Assert.Equal(1, pets.ItemCount);
 
                 var souls = new PackChPet.M2C_CH_PET_FREE_GET_FANHUAN_SHOUHUN();
                 souls.cpid2shouhun = new Hashtable { { 11, 7 } };
-                LineupView.Dispatch(PackChPet.M2C_CH_PET_FREE_GET_FANHUAN_SHOUHUN.GetPBMsgInfo(), souls, OpCodes_S2C.M2C_CH_PET_FREE_GET_FANHUAN_SHOUHUN);
+                PanelView.Dispatch(PackChPet.M2C_CH_PET_FREE_GET_FANHUAN_SHOUHUN.GetPBMsgInfo(), souls, OpCodes_S2C.M2C_CH_PET_FREE_GET_FANHUAN_SHOUHUN);
                 Assert.Equal("7", pets.GetItem(0).transform.Find("Txt_GengBeiZhan/Num_Fanhuan/Num_Fanghuan").GetComponent<UnityEngine.UI.Text>().text);
 
                 var preview = new PackChPet.M2C_CH_PET_FREE_GET_FANHUAN();
                 preview.arr_ch_pet_id = new List<int> { 11 };
                 preview.fanhuan_equips = new Hashtable { { 21010101, 30 } };
-                LineupView.Dispatch(PackChPet.M2C_CH_PET_FREE_GET_FANHUAN.GetPBMsgInfo(), preview, OpCodes_S2C.M2C_CH_PET_FREE_GET_FANHUAN);
+                PanelView.Dispatch(PackChPet.M2C_CH_PET_FREE_GET_FANHUAN.GetPBMsgInfo(), preview, OpCodes_S2C.M2C_CH_PET_FREE_GET_FANHUAN);
                 Assert.False(page.FindChild("Panel_TipWhole").activeSelf);
                 Assert.Equal(1, page.FindChild<UnityEngine.UI.List>("FanhuanInfo/Scroll_Item").ItemCount);
 
@@ -128,15 +128,15 @@ namespace Tests.Features
                 var free = new PackChPet.M2C_CH_PET_FREE();
                 free.arr_ch_pet_id = new List<int> { 11 };
                 free.free_op_id = 2; // offered
-                LineupView.Dispatch(PackChPet.M2C_CH_PET_FREE.GetPBMsgInfo(), free, OpCodes_S2C.M2C_CH_PET_FREE);
+                PanelView.Dispatch(PackChPet.M2C_CH_PET_FREE.GetPBMsgInfo(), free, OpCodes_S2C.M2C_CH_PET_FREE);
                 Assert.Equal(0, pets.ItemCount);
 
                 // the panel has no close of its own: MyPanel2's default btn_close hides it
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go); // the page's term releases its handlers
+                PanelView.Hide(go); // the page's term releases its handlers
                 fanhuan.SetValue(ctrl, null);
                 PluginMM.pet.model.OnRestart();
                 ctrl.model.OnRestart();
@@ -157,7 +157,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                LineupView.SendPets();
+                PanelView.SendPets();
                 var all = new PackChPet.M2C_CH_PET_ALLINFO_GET();
                 all.arr_ch_pet = new List<PackChPet.ChPetSimple>();
                 foreach (int[] p in new[] { new[] { 11, 1001 }, new[] { 12, 1002 }, new[] { 13, 1003 } })
@@ -174,18 +174,18 @@ namespace Tests.Features
                 all.is_free_ref_jitan_num = false;
                 all.chaos_num = 0;
                 all.x_pet_exp_2_1silver = 4;
-                LineupView.Dispatch(PackChPet.M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), all, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
-                go = LineupView.Show("xianjimainpanel.json", panel);
+                PanelView.Dispatch(PackChPet.M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), all, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
+                go = PanelView.Show("xianjimainpanel.json", panel);
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
-                LineupView.Find(go, "btn2").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
-                LineupView.Find(go, "btn3").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                PanelView.Find(go, "btn2").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                PanelView.Find(go, "btn3").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 var pets = panel.pet_xianji_logic.FindChild<UnityEngine.UI.List>("Pets/Scroll_Pet/Content");
                 Assert.Equal(2, pets.GetSelectedDataList().Count);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginMM.petXianjiCtrl.model.OnRestart();
                 PluginApp.network = network;
@@ -200,15 +200,15 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
-            LineupView.Ready();
+            PanelView.Ready();
             var names = typeof(PetXianjiFanhuanPanel).GetNestedType("UI_BindName", System.Reflection.BindingFlags.NonPublic);
             Func<string, string> name = n => (string)names.GetField(n).GetValue(null);
-            var root = LineupView.Node(null, "petxianjifanhuanpanel");
-            var item = LineupView.Node(root, name("equip_list") + "/item");
+            var root = PanelView.Node(null, "petxianjifanhuanpanel");
+            var item = PanelView.Node(root, name("equip_list") + "/item");
             item.AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(item, name("pet_pic"));
-            LineupView.Node(item, "item_name");
-            LineupView.Node(item, "item_icon/item_icon").AddComponent<UnityEngine.UI.Image>();
+            PanelView.Node(item, name("pet_pic"));
+            PanelView.Node(item, "item_name");
+            PanelView.Node(item, "item_icon/item_icon").AddComponent<UnityEngine.UI.Image>();
             var list_go = item.transform.parent.gameObject;
             var list = list_go.AddComponent<UnityEngine.UI.List>();
             list.item_proto_id = "item";
@@ -216,13 +216,13 @@ namespace Tests.Features
             var panel = new PetXianjiFanhuanPanel();
             try
             {
-                LineupView.Bind(panel, root);
+                PanelView.Bind(panel, root);
                 root.SetActive(true);
                 Assert.False(list_go.activeSelf); // no preview yet
                 var preview = new PackChPet.M2C_CH_PET_FREE_GET_FANHUAN();
                 preview.arr_ch_pet_id = new List<int> { 11 };
                 preview.fanhuan_equips = new Hashtable { { 21010101, 30 } };
-                LineupView.Dispatch(PackChPet.M2C_CH_PET_FREE_GET_FANHUAN.GetPBMsgInfo(), preview, OpCodes_S2C.M2C_CH_PET_FREE_GET_FANHUAN);
+                PanelView.Dispatch(PackChPet.M2C_CH_PET_FREE_GET_FANHUAN.GetPBMsgInfo(), preview, OpCodes_S2C.M2C_CH_PET_FREE_GET_FANHUAN);
                 Assert.True(list_go.activeSelf);
                 Assert.Equal(1, list.ItemCount);
             }

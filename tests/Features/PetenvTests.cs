@@ -56,7 +56,7 @@ namespace Tests.Features
                 Assert.Equal(12010001, model.petbarlist[1].items[0].equip_id);
 
                 // the card's details (M2C_CH_EQUIP_GET, its star and score) fill EquipModel's card (EquipZBBase's pet env card)
-                LineupView.LoadEquipment();
+                PanelView.LoadEquipment();
                 var details = new PackChEquip.M2C_CH_EQUIP_GET();
                 var ch = new PackChEquip.ChEquip();
                 ch.id = 900;
@@ -72,20 +72,20 @@ namespace Tests.Features
                 Assert.Equal(40, evo.score);
 
                 // a card's strengthening answer tips its failure (2185) or success (2181) and redraws the bars
-                var notice_go = LineupView.Notice();
+                var notice_go = PanelView.Notice();
                 try
                 {
                     var strong = new M2C_PET_EVO_STRONG { is_suc = false };
-                    LineupView.Dispatch(M2C_PET_EVO_STRONG.GetPBMsgInfo(), strong, OpCodes_S2C.M2C_PET_EVO_STRONG);
-                    Assert.Equal(Lang.GetString("2185"), LineupView.Tip());
+                    PanelView.Dispatch(M2C_PET_EVO_STRONG.GetPBMsgInfo(), strong, OpCodes_S2C.M2C_PET_EVO_STRONG);
+                    Assert.Equal(Lang.GetString("2185"), PanelView.Tip());
                     strong.is_suc = true;
-                    LineupView.Dispatch(M2C_PET_EVO_STRONG.GetPBMsgInfo(), strong, OpCodes_S2C.M2C_PET_EVO_STRONG);
-                    Assert.Equal(Lang.GetString("2181"), LineupView.Tip());
+                    PanelView.Dispatch(M2C_PET_EVO_STRONG.GetPBMsgInfo(), strong, OpCodes_S2C.M2C_PET_EVO_STRONG);
+                    Assert.Equal(Lang.GetString("2181"), PanelView.Tip());
                     Assert.Equal(4, updates);
                 }
                 finally
                 {
-                    LineupView.NoticeBack(notice_go);
+                    PanelView.NoticeBack(notice_go);
                 }
             }
             finally
@@ -102,24 +102,24 @@ namespace Tests.Features
         public void TipsOfAnUndressedCardShowItsTitleAndIntroWithoutButtons()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             Assert.Equal(21, DB.EquipBaseMap[12010001].package_type);
             var panel = new PetenvTipPanel(); // as PetenvTipPanel.ShowTip sets it up
             panel.equipid = 12010001;
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("petenvtippanel.json", panel);
-                Assert.Equal("petenv 1", LineupView.Find(go, "title").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("a stand-in pet env card", LineupView.Find(go, "curstar").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.False(LineupView.Find(go, "star_info").activeSelf);
-                Assert.False(LineupView.Find(go, "upgrade").activeSelf);
-                Assert.False(LineupView.Find(go, "share_btn").activeSelf);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close")); // MyPanel2's default close: its way out
+                go = PanelView.Show("petenvtippanel.json", panel);
+                Assert.Equal("petenv 1", PanelView.Find(go, "title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("a stand-in pet env card", PanelView.Find(go, "curstar").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(go, "star_info").activeSelf);
+                Assert.False(PanelView.Find(go, "upgrade").activeSelf);
+                Assert.False(PanelView.Find(go, "share_btn").activeSelf);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close")); // MyPanel2's default close: its way out
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -141,27 +141,27 @@ namespace Tests.Features
             bags[21] = new List<entity.ChItemPackage> { prop };
             var sent = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
-            var root = LineupView.Load("petenvoperpanel.json"); // the operation panel's view, its split page not yet shown
-            var page = LineupView.Find(root, "split");
+            var root = PanelView.Load("petenvoperpanel.json"); // the operation panel's view, its split page not yet shown
+            var page = PanelView.Find(root, "split");
             try
             {
-                var list = LineupView.Find(page, "list");
-                var total = LineupView.Find(page, "total").transform.Find("num").GetComponent<UnityEngine.UI.Text>();
-                LineupView.Bind(new PetenvSplitLogic(), page);
+                var list = PanelView.Find(page, "list");
+                var total = PanelView.Find(page, "total").transform.Find("num").GetComponent<UnityEngine.UI.Text>();
+                PanelView.Bind(new PetenvSplitLogic(), page);
                 page.SetActive(true); // as the panel's split tab (tab_split) shows it
                 Assert.Equal(2, list.transform.childCount); // the prototype and the prop
                 Assert.Equal(Lang.GetString("#276", 0), total.text);
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(root, "btn_chip_split");
+                PanelView.Click(root, "btn_chip_split");
                 Assert.DoesNotContain(sent, x => x.Contains("C2M_PET_EVO_SPLIT"));
                 list.transform.GetChild(1).GetComponent<UnityEngine.UI.Toggle>().isOn = true; // as a prop's tick asks, then sets
-                LineupView.Click(root, "btn_chip_split");
+                PanelView.Click(root, "btn_chip_split");
                 Assert.Contains(sent, x => x.Contains("C2M_PET_EVO_SPLIT"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 bags.Remove(21);
                 PluginApp.network = network;
             }
@@ -190,31 +190,31 @@ namespace Tests.Features
                 GoddessPartyTests.LoadItems(repo); // as DB.PostLoad_EnterGame maps them
                 bags[21] = new List<entity.ChItemPackage>(); // the bag's pet env class, as its message makes it: no cards
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the pet's rune bars empty
-                LineupView.SendPets(); // pet 11 fights: bar 0
+                PanelView.SendPets(); // pet 11 fights: bar 0
                 var info = new M2C_PET_EVO_GET_INFO();
                 info.itembars = new List<EvoItemBar> { Bar(0, 1, 0) };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_PET_EVO_GET_INFO,
                     Wire.EncodeDecode(M2C_PET_EVO_GET_INFO.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_PET_EVO_GET_INFO)));
                 PetMainPanel panel;
-                go = LineupView.Show("petmainpanel.json", out panel);
-                Assert.True(LineupView.Find(go, "card_add1").GetComponent<UnityEngine.UI.Button>().interactable);
-                Assert.False(LineupView.Find(go, "card_add2").GetComponent<UnityEngine.UI.Button>().interactable); // sort 0: closed
+                go = PanelView.Show("petmainpanel.json", out panel);
+                Assert.True(PanelView.Find(go, "card_add1").GetComponent<UnityEngine.UI.Button>().interactable);
+                Assert.False(PanelView.Find(go, "card_add2").GetComponent<UnityEngine.UI.Button>().interactable); // sort 0: closed
 
-                LineupView.Click(go, "card_add1");
+                PanelView.Click(go, "card_add1");
                 var select = (PetenvSelectPanel)typeof(PetenvControl).GetField("m_selectpanel", flags).GetValue(PluginMM.petenv);
                 Assert.Empty(select.alllist);
                 var shown = new PetenvSelectPanel();
                 shown.alllist = select.alllist; // as the control hands it
-                go2 = LineupView.Show("petenvselectpanel.json", shown);
-                Assert.True(LineupView.Find(go2, "emptyobj").activeSelf);
+                go2 = PanelView.Show("petenvselectpanel.json", shown);
+                Assert.True(PanelView.Find(go2, "emptyobj").activeSelf);
 
-                LineupView.Click(go, "btn_tree");
+                PanelView.Click(go, "btn_tree");
                 var tree = new PetenvTreePanel();
                 tree.cur_barid = ((PetenvTreePanel)typeof(PetenvControl).GetField("m_treepanel", flags).GetValue(PluginMM.petenv)).cur_barid;
-                go3 = LineupView.Show("petenvtreepanel.json", tree);
-                Assert.True(LineupView.Find(go3, "PetEvoItem1").GetComponent<UnityEngine.UI.Toggle>().isOn);
-                Assert.True(LineupView.Find(go3, "EvoSelect").activeSelf);  // node 1 is the bar's used one
-                Assert.False(LineupView.Find(go3, "ChangeButton").activeSelf);
+                go3 = PanelView.Show("petenvtreepanel.json", tree);
+                Assert.True(PanelView.Find(go3, "PetEvoItem1").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(PanelView.Find(go3, "EvoSelect").activeSelf);  // node 1 is the bar's used one
+                Assert.False(PanelView.Find(go3, "ChangeButton").activeSelf);
             }
             finally
             {
@@ -222,7 +222,7 @@ namespace Tests.Features
                     UnityEngine.Object.DestroyImmediate(go2);
                 if (go3 != null)
                     UnityEngine.Object.DestroyImmediate(go3);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 bags.Remove(21);
                 PluginMM.petenv.model.petbarlist = null;
                 PluginMM.pet.model.OnRestart();
@@ -248,9 +248,9 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("petenvselectpanel.json", panel);
-                var item = LineupView.Find(go, "itemlist").GetComponent<UnityEngine.UI.List>().GetItem(0);
-                LineupView.Click(item, "equipbox");
+                go = PanelView.Show("petenvselectpanel.json", panel);
+                var item = PanelView.Find(go, "itemlist").GetComponent<UnityEngine.UI.List>().GetItem(0);
+                PanelView.Click(item, "equipbox");
                 Assert.Equal(900, taken);
             }
             finally
@@ -278,12 +278,12 @@ namespace Tests.Features
                 info.itembars = new List<EvoItemBar> { Bar(0, 1, 0) };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_PET_EVO_GET_INFO,
                     Wire.EncodeDecode(M2C_PET_EVO_GET_INFO.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_PET_EVO_GET_INFO)));
-                go = LineupView.Show("petenvtreepanel.json", new PetenvTreePanel());
-                var advance = LineupView.Find(go, "advance");
+                go = PanelView.Show("petenvtreepanel.json", new PetenvTreePanel());
+                var advance = PanelView.Find(go, "advance");
                 advance.SetActive(true); // its tab chosen
-                Assert.True(LineupView.Find(advance, "PetTreeBox").activeSelf);
-                Assert.False(LineupView.Find(advance, "PetTreeViewBox").activeSelf);
-                Assert.True(LineupView.Find(advance, "PetEvoItem12").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(PanelView.Find(advance, "PetTreeBox").activeSelf);
+                Assert.False(PanelView.Find(advance, "PetTreeViewBox").activeSelf);
+                Assert.True(PanelView.Find(advance, "PetEvoItem12").GetComponent<UnityEngine.UI.Toggle>().isOn);
             }
             finally
             {
@@ -314,17 +314,17 @@ namespace Tests.Features
                 DB.ParseAndInitCsvData("PetEvoBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "PetEvoBase.xml")));
                 DB.ParseAndInitCsvData("TargetBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml")));
                 GoddessPartyTests.LoadItems(repo);
-                LineupView.LoadEquipment(); // pet env card 12010001
+                PanelView.LoadEquipment(); // pet env card 12010001
                 bags[21] = new List<entity.ChItemPackage>(); // the bag's pet env class, as its message makes it: no cards
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
-                LineupView.SendPets(); // pet 11 fights: bar 0
+                PanelView.SendPets(); // pet 11 fights: bar 0
                 var info = new M2C_PET_EVO_GET_INFO();
                 info.itembars = new List<EvoItemBar> { Bar(0, 1, 12010001) }; // card 900 in slot 1
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_PET_EVO_GET_INFO,
                     Wire.EncodeDecode(M2C_PET_EVO_GET_INFO.GetPBMsgInfo(), info, (int)OpCodes_S2C.M2C_PET_EVO_GET_INFO)));
                 PetMainPanel panel;
-                go = LineupView.Show("petmainpanel.json", out panel);
-                var star = LineupView.Find(LineupView.Find(go, "card_add1"), "Mask_star");
+                go = PanelView.Show("petmainpanel.json", out panel);
+                var star = PanelView.Find(PanelView.Find(go, "card_add1"), "Mask_star");
                 Assert.False(star.activeSelf); // no details yet
                 var details = new PackChEquip.M2C_CH_EQUIP_GET();
                 var ch = new PackChEquip.ChEquip();
@@ -337,11 +337,11 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_EQUIP_GET,
                     Wire.EncodeDecode(PackChEquip.M2C_CH_EQUIP_GET.GetPBMsgInfo(), details, (int)OpCodes_S2C.M2C_CH_EQUIP_GET)));
                 Assert.True(star.activeSelf);
-                Assert.Equal("3", LineupView.Find(star, "txt_num_star").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("3", PanelView.Find(star, "txt_num_star").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 bags.Remove(21);
                 PluginMM.equipControl.model.OnRestart();
                 PluginMM.petenv.model.petbarlist = null;
@@ -358,11 +358,11 @@ namespace Tests.Features
         public void BreakThroughAnswerPlaysTheEffectOnTheUpgradePage()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
-            var root = LineupView.Node(null, "m_update");
+            PanelView.Ready();
+            var root = PanelView.Node(null, "m_update");
             root.SetActive(false);
             var page = new PetenvUpdateLogic();
-            LineupView.Bind(page, root);
+            PanelView.Bind(page, root);
             try
             {
                 root.SetActive(true);

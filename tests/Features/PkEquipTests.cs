@@ -42,7 +42,7 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.PkEquipTupoList.Clear();
             DB.ParseAndInitCsvData("PkEquipTupo", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "PkEquipTupo.xml")));
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             GoddessPartyTests.LoadItems(repo);
         }
 
@@ -58,13 +58,13 @@ namespace Tests.Features
             var ui = PluginMM.mainui;
             var saved = ui.prop_change_panel;
             ui.prop_change_panel = new mainui.PropChangePanel();
-            var effects = LineupView.Show("propchangepanel.json", ui.prop_change_panel);
-            var go = LineupView.Load("equipstrongmainpanel.json");
-            var root = LineupView.Find(go, "pklogic");
-            var empty = LineupView.Find(root, "empty");
+            var effects = PanelView.Show("propchangepanel.json", ui.prop_change_panel);
+            var go = PanelView.Load("equipstrongmainpanel.json");
+            var root = PanelView.Find(go, "pklogic");
+            var empty = PanelView.Find(root, "empty");
             empty.SetActive(false);
             var page = new PkEquipUpLogic();
-            LineupView.Bind(page, root);
+            PanelView.Bind(page, root);
             try
             {
                 root.SetActive(true);
@@ -78,7 +78,7 @@ namespace Tests.Features
             {
                 BaseApp.simpleEffect.ClearEffect(effects.transform);
                 UnityEngine.Object.DestroyImmediate(go);
-                LineupView.Hide(effects);
+                PanelView.Hide(effects);
                 ui.prop_change_panel = saved;
             }
         }
@@ -91,7 +91,7 @@ namespace Tests.Features
 
         static GameObject PkPage()
         {
-            LineupView.Ready();
+            PanelView.Ready();
             _bars = new Dictionary<int, ChItemBar>(PluginMM.equipBarControl.model.chItemBarDic);
             _strongs = new Dictionary<int, ChItemStrong>(PluginMM.equipBarControl.model.chItemStrongDic);
             _network = PluginApp.network;
@@ -105,8 +105,8 @@ namespace Tests.Features
             msg.items = new List<PackChItemBar.ChItemBar> { new PackChItemBar.ChItemBar { order_by = 31, equip_id = 31010001, ch_equip_id = 7 } };
             msg.item_strongs = new List<PackChItemBar.ChItemStrong> { new PackChItemBar.ChItemStrong { order_by = 31, level = 5, tupo_level = 5 } };
             Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_GET, msg)); // as decoded
-            var root = LineupView.Find(LineupView.Load("equipstrongmainpanel.json"), "pklogic");
-            LineupView.Bind(new PkEquipUpLogic(), root);
+            var root = PanelView.Find(PanelView.Load("equipstrongmainpanel.json"), "pklogic");
+            PanelView.Bind(new PkEquipUpLogic(), root);
             return root;
         }
 
@@ -132,17 +132,17 @@ namespace Tests.Features
             try
             {
                 root.SetActive(true);
-                var box = LineupView.Find(root, "Container_right").transform.Find("eqbox/heads");
+                var box = PanelView.Find(root, "Container_right").transform.Find("eqbox/heads");
                 Assert.Equal("5", box.GetChild(1).Find("LvText").GetComponent<UnityEngine.UI.Text>().text);
                 var strong = new PackChItemBar.M2C_CHITEM_BAR_STRONG_UPDATE();
                 strong.item_strong = new PackChItemBar.ChItemStrong { order_by = 31, level = 6, tupo_level = 5 };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_STRONG_UPDATE, strong));
                 Assert.Equal("6", box.GetChild(1).Find("LvText").GetComponent<UnityEngine.UI.Text>().text);
-                var heads = LineupView.Find(root, "pkbox");
-                Assert.Null(LineupView.Find(heads, "Head_32"));
+                var heads = PanelView.Find(root, "pkbox");
+                Assert.Null(PanelView.Find(heads, "Head_32"));
                 var item = new PackChItemBar.M2C_CHITEM_BAR_ITEM_UPDATE { order_by = 32, equip_id = 31010001, ch_equip_id = 8, item_type = 2 };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_BAR_ITEM_UPDATE, item));
-                Assert.NotNull(LineupView.Find(heads, "Head_32"));
+                Assert.NotNull(PanelView.Find(heads, "Head_32"));
             }
             finally
             {
@@ -161,7 +161,7 @@ namespace Tests.Features
             var ui = PluginMM.mainui;
             var saved = ui.prop_change_panel;
             ui.prop_change_panel = new mainui.PropChangePanel();
-            var effects = LineupView.Show("propchangepanel.json", ui.prop_change_panel);
+            var effects = PanelView.Show("propchangepanel.json", ui.prop_change_panel);
             var root = PkPage();
             try
             {
@@ -176,7 +176,7 @@ namespace Tests.Features
             {
                 BaseApp.simpleEffect.ClearEffect(effects.transform);
                 ClosePkPage(root);
-                LineupView.Hide(effects);
+                PanelView.Hide(effects);
                 ui.prop_change_panel = saved;
             }
         }

@@ -74,8 +74,8 @@ namespace Tests.Features
                 conf.troop_assist_fc_conds = new System.Collections.Hashtable { { 1, 5 }, { 2, 10 }, { 3, 1000 } };
                 conf.tf_rate_confs = new List<TroopAssistTFRates>();
                 conf.ver = 1;
-                go = LineupView.Show("qishiassistlistpanel.json", new qishiassistListPanel()); // asks for the conditions
-                var list = LineupView.Find(go, "qishilist").GetComponent<UnityEngine.UI.List>();
+                go = PanelView.Show("qishiassistlistpanel.json", new qishiassistListPanel()); // asks for the conditions
+                var list = PanelView.Find(go, "qishilist").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(0, list.ItemCount);
                 for (int i = 0; i < 2; i++) // the answer draws the list; a second answer draws it anew
                     Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_TROOP_ASSIST_CONF_GET,
@@ -87,7 +87,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.qishiList = null;
                 model.opened_troop_id = 0;
                 model.opened_assist_troop_id = 0;
@@ -113,7 +113,7 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             if (role == null)
                 PluginMM.role.model.role = new entity.Character(); // the logged-in role
-            LineupView.Ready();
+            PanelView.Ready();
             var zip = new MemoryStream();
             using (var archive = new System.IO.Compression.ZipArchive(zip, System.IO.Compression.ZipArchiveMode.Create, true))
             using (var st = archive.CreateEntry("main.prefab").Open())
@@ -140,9 +140,9 @@ namespace Tests.Features
                 conf.ver = 1;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_PET_TROOP_ASSIST_CONF_GET,
                     Wire.EncodeDecode(M2C_CH_PET_TROOP_ASSIST_CONF_GET.GetPBMsgInfo(), conf, (int)OpCodes_S2C.M2C_CH_PET_TROOP_ASSIST_CONF_GET)));
-                LineupView.Bind(new qishiassistListPanel(), go); // opened again: the kept conditions draw it as it shows
+                PanelView.Bind(new qishiassistListPanel(), go); // opened again: the kept conditions draw it as it shows
                 go.SetActive(true);
-                Assert.Equal(2, LineupView.Find(go, "qishilist").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal(2, PanelView.Find(go, "qishilist").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
             {

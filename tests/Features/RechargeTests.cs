@@ -37,7 +37,7 @@ namespace Tests.Features
             data.sum_gold = 0;
             var msg = new M2C_REWARD_SPECIAL_INFO_GET();
             msg.arr_data = new List<RewardSpecialData> { data };
-            LineupView.Dispatch(M2C_REWARD_SPECIAL_INFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_GET);
+            PanelView.Dispatch(M2C_REWARD_SPECIAL_INFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_GET);
         }
 
         [Fact]
@@ -52,12 +52,12 @@ namespace Tests.Features
             PluginMM.role.model.role.level = 1;
             try
             {
-                LineupView.OpenFuncs(5); // recharge (function 84) not open: neither shows
+                PanelView.OpenFuncs(5); // recharge (function 84) not open: neither shows
                 InfoGet(1);
                 Assert.False(menu.IsLogicOpen(TopMenuType.ShouChong));
                 Assert.False(menu.IsLogicOpen(TopMenuType.ChongZhi));
 
-                LineupView.OpenFuncs(5, 84);
+                PanelView.OpenFuncs(5, 84);
                 InfoGet(1); // the first charge's reward waits: the first-charge button
                 Assert.True(menu.IsLogicOpen(TopMenuType.ShouChong));
 
@@ -85,7 +85,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.ParseAndInitCsvData("RewardSpecialBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "RewardSpecialBase.xml")));
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
@@ -101,15 +101,15 @@ namespace Tests.Features
             try
             {
                 InfoGet(1);
-                go = LineupView.Show("firstchargepanel.json", new FirstChargePanel());
-                Assert.Equal(2, LineupView.Find(go, "wq_list").GetComponent<UnityEngine.UI.List>().ItemCount); // weapon + item
+                go = PanelView.Show("firstchargepanel.json", new FirstChargePanel());
+                Assert.Equal(2, PanelView.Find(go, "wq_list").GetComponent<UnityEngine.UI.List>().ItemCount); // weapon + item
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "wq_button_ch");
+                PanelView.Click(go, "wq_button_ch");
                 Assert.Contains(sent, x => x.Contains("C2M_REWARD_SPECIAL_FETCH"));
                 Assert.DoesNotContain(shown, p => p is VoucherPanel);
                 sent.Clear();
                 InfoGet(0); // not charged yet
-                LineupView.Click(go, "wq_button_ch");
+                PanelView.Click(go, "wq_button_ch");
                 Assert.DoesNotContain(sent, x => x.Contains("C2M_REWARD_SPECIAL_FETCH"));
                 Assert.Contains(shown, p => p is VoucherPanel);
             }
@@ -117,7 +117,7 @@ namespace Tests.Features
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 mygui2.UIManager.HidePanel("VoucherPanel");
                 VoucherPanel.selectID = select_id;
                 PluginMM.voucher.OnRestart();
@@ -180,23 +180,23 @@ namespace Tests.Features
         public void ChargeContinuePageRedrawsAFetchedDay()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
+            PanelView.Ready(); // as BaseApp's start: bundles and the lists' item cache
             var model = PluginMM.chargeconu.model;
-            var root = LineupView.Node(null, "charge_page");
+            var root = PanelView.Node(null, "charge_page");
             foreach (string text in new[] { "TimeOut", "DayNum", "day_name" })
-                LineupView.Node(root, text).AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "bar").AddComponent<UnityEngine.UI.ClipSlider>();
-            var item = LineupView.Node(root, "List/item");
+                PanelView.Node(root, text).AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(root, "bar").AddComponent<UnityEngine.UI.ClipSlider>();
+            var item = PanelView.Node(root, "List/item");
             item.AddComponent<UnityEngine.EventSystems.UIState>();
             foreach (string text in new[] { "DayNum", "Num" })
-                LineupView.Node(item, text).AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(item, "List/equip").AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(item, "List").AddComponent<UnityEngine.UI.List>().item_proto_id = "equip";
-            LineupView.Node(item, "shiren");
-            LineupView.Node(item, "Got");
+                PanelView.Node(item, text).AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(item, "List/equip").AddComponent<UnityEngine.EventSystems.UIState>();
+            PanelView.Node(item, "List").AddComponent<UnityEngine.UI.List>().item_proto_id = "equip";
+            PanelView.Node(item, "shiren");
+            PanelView.Node(item, "Got");
             item.transform.parent.gameObject.AddComponent<UnityEngine.UI.List>().item_proto_id = "item";
-            LineupView.Node(root, "Days/day").AddComponent<UnityEngine.EventSystems.UIState>();
-            LineupView.Node(root, "Days").AddComponent<UnityEngine.UI.List>().item_proto_id = "day";
+            PanelView.Node(root, "Days/day").AddComponent<UnityEngine.EventSystems.UIState>();
+            PanelView.Node(root, "Days").AddComponent<UnityEngine.UI.List>().item_proto_id = "day";
             var main = new PackLianXuVC.M2C_LIANXU_V_C_MAIN();
             main.sort_id = ChargeContinueModel.CHARGE_TYPE;
             main.day_num = 1;
@@ -219,8 +219,8 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackLianXuVC.M2C_LIANXU_V_C_MAIN.GetPBMsgInfo(), main, opcode)));
                 var page = new GamePlugins.ChargeContinueLogic();
                 page.sortid = ChargeContinueModel.CHARGE_TYPE;
-                LineupView.Bind(page, root); // shows it: the page is active
-                var shown = LineupView.Find(root, "item60");
+                PanelView.Bind(page, root); // shows it: the page is active
+                var shown = PanelView.Find(root, "item60");
                 Assert.True(shown.transform.Find("Got").gameObject.activeSelf);
                 var fetched = new PackLianXuVC.M2C_LIANXU_V_C_DAY_AWARD();
                 fetched.sort_id = ChargeContinueModel.CHARGE_TYPE;
@@ -230,7 +230,7 @@ namespace Tests.Features
                 fetched.data.equips = new List<PackActive.equip_info>();
                 opcode = (int)OpCodes_S2C.M2C_LIANXU_V_C_DAY_AWARD;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackLianXuVC.M2C_LIANXU_V_C_DAY_AWARD.GetPBMsgInfo(), fetched, opcode)));
-                shown = LineupView.Find(root, "item60");
+                shown = PanelView.Find(root, "item60");
                 Assert.True(shown.transform.Find("shiren").gameObject.activeSelf);
                 Assert.False(shown.transform.Find("Got").gameObject.activeSelf);
             }
@@ -250,12 +250,12 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            var root = LineupView.Node(null, "cash_back_page");
-            LineupView.Node(root, "img20_1");
+            var root = PanelView.Node(null, "cash_back_page");
+            PanelView.Node(root, "img20_1");
             foreach (string text in new[] { "txt8_1", "Text_time" })
-                LineupView.Node(root, text).AddComponent<UnityEngine.UI.Text>();
-            var gold = LineupView.Node(root, "Text_get").AddComponent<UnityEngine.UI.ArtText>();
-            var fetch = LineupView.Node(root, "Btn_receive").AddComponent<UnityEngine.UI.Button>();
+                PanelView.Node(root, text).AddComponent<UnityEngine.UI.Text>();
+            var gold = PanelView.Node(root, "Text_get").AddComponent<UnityEngine.UI.ArtText>();
+            var fetch = PanelView.Node(root, "Btn_receive").AddComponent<UnityEngine.UI.Button>();
             var msg = new PackVoucherCashBack.B2C_VOUCHER_CASH_BACK_INFO();
             msg.act_begin_time = TimeUtils.GetServerTimeSec() - 60;
             msg.act_end_time = TimeUtils.GetServerTimeSec() + 3600;
@@ -265,7 +265,7 @@ namespace Tests.Features
             try
             {
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackVoucherCashBack.B2C_VOUCHER_CASH_BACK_INFO.GetPBMsgInfo(), msg, opcode)));
-                LineupView.Bind(new VoucherBackLogic(), root); // shows it (asks again): the page is active
+                PanelView.Bind(new VoucherBackLogic(), root); // shows it (asks again): the page is active
                 Assert.False(fetch.interactable);
                 msg.gold_num = 300;
                 msg.award_status = 1; // to fetch
@@ -296,8 +296,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
-                var menu = LineupView.Find(go, "menu_third_charge");
+                go = PanelView.Show("voucherpanel.json", new VoucherPanel());
+                var menu = PanelView.Find(go, "menu_third_charge");
                 Assert.False(menu.activeSelf); // hidden as the panel shows
                 BuilderConfig.ly_name = "th";
                 var msg = new PackVoucherMall.M2C_VOUCHER_MALL_OTHER_PAY_ONOFF();
@@ -309,7 +309,7 @@ namespace Tests.Features
             finally
             {
                 BuilderConfig.ly_name = ly_name;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -332,8 +332,8 @@ namespace Tests.Features
             try
             {
                 BuilderConfig.ly_name = "tw_kimi";
-                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
-                var mark = LineupView.Find(go, "icon_double");
+                go = PanelView.Show("voucherpanel.json", new VoucherPanel());
+                var mark = PanelView.Find(go, "icon_double");
                 Assert.False(mark.activeSelf); // hidden as the panel shows
                 var info = new PackVoucherMall.M2C_VOUCHER_MALL_INFO_GET();
                 info.arr_voucher_mall = new List<PackVoucherMall.VoucherMall>();
@@ -347,7 +347,7 @@ namespace Tests.Features
             {
                 BuilderConfig.ly_name = ly_name;
                 PluginMM.voucher.model.tw_3th_double = false;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -367,8 +367,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
-                var menu = LineupView.Find(go, VoucherPanel.MAGIC_PEA);
+                go = PanelView.Show("voucherpanel.json", new VoucherPanel());
+                var menu = PanelView.Find(go, VoucherPanel.MAGIC_PEA);
                 menu.SetActive(true);
                 var msg = new M2C_REWARD_SPECIAL_INFO_UPDATE();
                 msg.sort_id = 1;
@@ -378,7 +378,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -403,10 +403,10 @@ namespace Tests.Features
             try
             {
                 PluginMM.reward_special.model.magic_pea_data = new RewardSpecialModel.MagicPeaData(); // as the role's start makes it
-                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
-                LineupView.Find(go, "menu_magic_pea").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
-                Assert.Equal("20", LineupView.Find(LineupView.Find(go, "GetMagicPea_2"), "get_gold").GetComponent<UnityEngine.UI.Text>().text);
-                var price = LineupView.Find(go, "btn_buy").GetComponent<UnityEngine.UI.Text>();
+                go = PanelView.Show("voucherpanel.json", new VoucherPanel());
+                PanelView.Find(go, "menu_magic_pea").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+                Assert.Equal("20", PanelView.Find(PanelView.Find(go, "GetMagicPea_2"), "get_gold").GetComponent<UnityEngine.UI.Text>().text);
+                var price = PanelView.Find(go, "btn_buy").GetComponent<UnityEngine.UI.Text>();
                 string before = price.text;
                 var mall = new PackVoucherMall.VoucherMall();
                 mall.id = 600;
@@ -422,8 +422,8 @@ namespace Tests.Features
                 Assert.Equal(PluginMM.sdktool.GetPrice(PluginMM.voucher.model.shopitems_dic[600]), price.text);
                 // the server's magic pea state (M2C_REWARD_SPECIAL_MAGIC_PEA, handed on as decoded: hidden field names;
                 // RewardSpecialModel's MagicPeaUpdateEvent, never subscribed either) redraws the days: day 1 fetched, day 2 to fetch
-                var day1 = LineupView.Find(LineupView.Find(go, "GetMagicPea_1"), "label").GetComponent<UnityEngine.UI.Text>();
-                var day2 = LineupView.Find(LineupView.Find(go, "GetMagicPea_2"), "label").GetComponent<UnityEngine.UI.Text>();
+                var day1 = PanelView.Find(PanelView.Find(go, "GetMagicPea_1"), "label").GetComponent<UnityEngine.UI.Text>();
+                var day2 = PanelView.Find(PanelView.Find(go, "GetMagicPea_2"), "label").GetComponent<UnityEngine.UI.Text>();
                 string unfetched = day2.text;
                 var pea = new M2C_REWARD_SPECIAL_MAGIC_PEA();
                 pea.is_buyed_mpea = 1;
@@ -435,7 +435,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.voucher.model.shopitems_dic.Remove(600);
                 PluginMM.reward_special.model.magic_pea_data = new RewardSpecialModel.MagicPeaData();
                 PluginApp.network = network;
@@ -457,7 +457,7 @@ namespace Tests.Features
             DB.ParseAndInitCsvData("RewardSpecialBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "RewardSpecialBase.xml")));
             if (!DB.EquipBaseMap.HasKey(10072007))
             {
-                LineupView.LoadEquipment(); // the rewards' items, as the game's tables give them
+                PanelView.LoadEquipment(); // the rewards' items, as the game's tables give them
             }
             var network = PluginApp.network;
             if (network == null)
@@ -468,12 +468,12 @@ namespace Tests.Features
             try
             {
                 PluginMM.reward_special.model.magic_pea_data = new RewardSpecialModel.MagicPeaData(); // as the role's start makes it
-                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
-                LineupView.Find(go, "menu_fund").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
-                var list = LineupView.Find(LineupView.Find(go, "fund"), "reward_item").GetComponent<UnityEngine.UI.List>();
-                Assert.False(LineupView.Find(list.GetItem(0), "item_num_number").activeSelf);
-                Assert.True(LineupView.Find(list.GetItem(1), "item_num_number").activeSelf); // 302, doubled
-                Assert.False(LineupView.Find(list.GetItem(0), "btn_r").activeSelf);
+                go = PanelView.Show("voucherpanel.json", new VoucherPanel());
+                PanelView.Find(go, "menu_fund").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+                var list = PanelView.Find(PanelView.Find(go, "fund"), "reward_item").GetComponent<UnityEngine.UI.List>();
+                Assert.False(PanelView.Find(list.GetItem(0), "item_num_number").activeSelf);
+                Assert.True(PanelView.Find(list.GetItem(1), "item_num_number").activeSelf); // 302, doubled
+                Assert.False(PanelView.Find(list.GetItem(0), "btn_r").activeSelf);
                 var upd = new M2C_REWARD_SPECIAL_INFO_UPDATE();
                 upd.sort_id = entity.RewardSpecialDefs.REWARD_SPECIAL_SORT_FUND; // no rewards: the fund's state starts empty
                 int opcode = (int)OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_UPDATE;
@@ -482,12 +482,12 @@ namespace Tests.Features
                 fetched.id = 301;
                 upd.rewards = new List<ChRewardSpecial> { fetched };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_REWARD_SPECIAL_INFO_UPDATE.GetPBMsgInfo(), upd, opcode)));
-                Assert.True(LineupView.Find(list.GetItem(0), "btn_r").activeSelf);
-                Assert.False(LineupView.Find(list.GetItem(1), "btn_r").activeSelf);
+                Assert.True(PanelView.Find(list.GetItem(0), "btn_r").activeSelf);
+                Assert.False(PanelView.Find(list.GetItem(1), "btn_r").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.reward_special.model.RewardsDic.Remove(entity.RewardSpecialDefs.REWARD_SPECIAL_SORT_FUND);
                 PluginApp.network = network;
             }
@@ -523,9 +523,9 @@ namespace Tests.Features
             try
             {
                 UnityEngine.Application.logMessageReceived += on_log;
-                go = LineupView.Show("commongiftpanel.json", panel);
+                go = PanelView.Show("commongiftpanel.json", panel);
                 Assert.True(logs.Count == 0, string.Join("\n", logs));
-                var list = LineupView.Find(LineupView.Find(go, "DJ"), "Scroll View").GetComponent<UnityEngine.UI.List>();
+                var list = PanelView.Find(PanelView.Find(go, "DJ"), "Scroll View").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, list.ItemCount);
                 var point = (ProgressEquip)mygui_ext.GetData(list.GetItem(0));
                 Assert.Equal(50, point.index);
@@ -534,7 +534,7 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 DB.GiftBaseList.Clear();
                 DB.GiftProgressList.Clear();
                 PluginMM.voucher.model._gift_info.Clear();
@@ -561,24 +561,24 @@ namespace Tests.Features
         static UnityEngine.GameObject GiftView(PackVoucherGift.VoucherGift gift, out UnityEngine.UI.Button get, out UnityEngine.UI.Text text)
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
-            var root = LineupView.Node(null, "voucher_gift");
+            PanelView.Ready();
+            var root = PanelView.Node(null, "voucher_gift");
             root.SetActive(false);
-            LineupView.Node(root, "vip_appear_panel_neigboard/RawImage").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(root, "Eventbox/DayGroup/center/progress/ProSlider").AddComponent<UnityEngine.UI.ClipSlider>();
-            LineupView.Node(root, "Mask/itemlist").AddComponent<UnityEngine.UI.List>();
+            PanelView.Node(root, "vip_appear_panel_neigboard/RawImage").AddComponent<UnityEngine.UI.RawImage>();
+            PanelView.Node(root, "Eventbox/DayGroup/center/progress/ProSlider").AddComponent<UnityEngine.UI.ClipSlider>();
+            PanelView.Node(root, "Mask/itemlist").AddComponent<UnityEngine.UI.List>();
             for (int i = 1; i <= 7; i++)
             {
-                var day = LineupView.Node(root, "Eventbox/DayGroup/Day" + i);
+                var day = PanelView.Node(root, "Eventbox/DayGroup/Day" + i);
                 day.AddComponent<UnityEngine.UI.Toggle>();
-                LineupView.Node(day, "normal");
-                LineupView.Node(day, "Text");
-                LineupView.Node(day, "get");
+                PanelView.Node(day, "normal");
+                PanelView.Node(day, "Text");
+                PanelView.Node(day, "get");
             }
-            LineupView.Node(root, "Desc").AddComponent<UnityEngine.UI.Text>();
-            get = LineupView.Node(root, "get_btn").AddComponent<UnityEngine.UI.Button>();
-            LineupView.Node(get.gameObject, "RawImage").AddComponent<UnityEngine.UI.RawImage>();
-            text = LineupView.Node(get.gameObject, "Text").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(root, "Desc").AddComponent<UnityEngine.UI.Text>();
+            get = PanelView.Node(root, "get_btn").AddComponent<UnityEngine.UI.Button>();
+            PanelView.Node(get.gameObject, "RawImage").AddComponent<UnityEngine.UI.RawImage>();
+            text = PanelView.Node(get.gameObject, "Text").AddComponent<UnityEngine.UI.Text>();
             var info = new PackVoucherGift.M2C_VOUCHER_GIFT_INFO_GET();
             info.vgift = gift;
             info.config = new PackVoucherGift.VoucherConfig();
@@ -633,7 +633,7 @@ namespace Tests.Features
             try
             {
                 root.SetActive(true);
-                Assert.True(LineupView.Find(root, "Day2").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(PanelView.Find(root, "Day2").GetComponent<UnityEngine.UI.Toggle>().isOn);
                 Assert.True(get.interactable);
                 Assert.Equal("Query_State_CanGet", text.text);
             }

@@ -67,13 +67,13 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
             DB.ParseAndInitCsvData("GoddessBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "GoddessBase.xml")));
-            var root = LineupView.Node(null, "redgoddess");
-            LineupView.Node(root, "bg").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(root, "bg/appear_room").AddComponent<UnityEngine.UI.RawImage>();
+            var root = PanelView.Node(null, "redgoddess");
+            PanelView.Node(root, "bg").AddComponent<UnityEngine.UI.RawImage>();
+            PanelView.Node(root, "bg/appear_room").AddComponent<UnityEngine.UI.RawImage>();
             foreach (string n in new[] { "bg/bottombg", "bg/reward_rank_box", "bg/appear_touch_area", "bg/god_info_box/once_button", "bg/god_info_box/ten_button" })
-                LineupView.Node(root, n);
-            var name = LineupView.Node(root, "bg/god_info_box/god_name").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "bg/god_info_box/get_text").AddComponent<UnityEngine.UI.Text>();
+                PanelView.Node(root, n);
+            var name = PanelView.Node(root, "bg/god_info_box/god_name").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(root, "bg/god_info_box/get_text").AddComponent<UnityEngine.UI.Text>();
             try
             {
                 PluginMM.redgoddess.model.goddess_id = 0; // no goddess before the info
@@ -111,16 +111,16 @@ namespace Tests.Features
             ope.ope_act_bases_dic[9016] = new entity.OpeActivity { id = 9016 };
             ope.ope_act_item_bases_dic[901601] = item;
             ope.ch_act_items_dic[901601] = new PackOpeActivity.ChOpeActivityItem { activity_item_id = 901601, join_times = 1 };
-            var root = LineupView.Node(null, "redgoddess");
-            LineupView.Node(root, "bg").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(root, "bg/appear_room").AddComponent<UnityEngine.UI.RawImage>();
+            var root = PanelView.Node(null, "redgoddess");
+            PanelView.Node(root, "bg").AddComponent<UnityEngine.UI.RawImage>();
+            PanelView.Node(root, "bg/appear_room").AddComponent<UnityEngine.UI.RawImage>();
             foreach (string n in new[] { "bg/appear_touch_area", "bg/god_info_box/once_button", "bg/god_info_box/ten_button",
                 "bg/bottombg/rank_text", "bg/bottombg/time_text", "bg/bottombg/reward_text", "bg/reward_rank_box/reward_button" })
-                LineupView.Node(root, n);
-            LineupView.Node(root, "bg/bottombg/head_text").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(root, "bg/reward_rank_box/topmemberlist/item"); // the row prototype
-            LineupView.Node(root, "bg/reward_rank_box/topmemberlist").AddComponent<UnityEngine.UI.List>();
-            var got = LineupView.Node(root, "bg/reward_rank_box/reward_btn_root");
+                PanelView.Node(root, n);
+            PanelView.Node(root, "bg/bottombg/head_text").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(root, "bg/reward_rank_box/topmemberlist/item"); // the row prototype
+            PanelView.Node(root, "bg/reward_rank_box/topmemberlist").AddComponent<UnityEngine.UI.List>();
+            var got = PanelView.Node(root, "bg/reward_rank_box/reward_btn_root");
             got.SetActive(false);
             var model = PluginMM.redgoddess.model;
             try

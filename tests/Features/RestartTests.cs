@@ -21,11 +21,11 @@ namespace Tests.Features
             panel.content = "login game server failed!";
             panel.btn1 = "Retry";
             panel.func1 = () => retries++;
-            GameObject go = LineupView.Show("../../002_Assets/ui/base_message_panel.json", panel);
+            GameObject go = PanelView.Show("../../002_Assets/ui/base_message_panel.json", panel);
             Assert.Equal("login game server failed!", go.transform.Find("intro").GetComponent<UnityEngine.UI.Text>().text);
             Assert.Equal("Retry", go.transform.Find("btn_list/btn1/Text").GetComponent<UnityEngine.UI.Text>().text);
             Assert.False(go.transform.Find("btn_list/btn2").gameObject.activeSelf);
-            LineupView.Click(go, "btn1");
+            PanelView.Click(go, "btn1");
             Assert.Equal(1, retries);
         }
     }

@@ -94,14 +94,14 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("rewardcommonpanel.json", new RewardCommonPanel());
-                var list = LineupView.Find(go, "lst_reward").GetComponent<UnityEngine.UI.List>();
-                Assert.Equal(DB.EquipBaseMap[21010101].title, LineupView.Find(list.GetItem(0), "item_name").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("3", LineupView.Find(list.GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("rewardcommonpanel.json", new RewardCommonPanel());
+                var list = PanelView.Find(go, "lst_reward").GetComponent<UnityEngine.UI.List>();
+                Assert.Equal(DB.EquipBaseMap[21010101].title, PanelView.Find(list.GetItem(0), "item_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("3", PanelView.Find(list.GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.reward_ctrl.model.OnRestart();
             }
         }
@@ -121,13 +121,13 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("rewardcommonpanel.json", new RewardCommonPanel());
-                Assert.Equal(0, LineupView.Find(go, "lst_reward").GetComponent<UnityEngine.UI.List>().ItemCount);
-                Assert.False(LineupView.Find(go, "image_victory").activeSelf);
+                go = PanelView.Show("rewardcommonpanel.json", new RewardCommonPanel());
+                Assert.Equal(0, PanelView.Find(go, "lst_reward").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.False(PanelView.Find(go, "image_victory").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.reward_ctrl.model.OnRestart();
             }
         }
@@ -151,11 +151,11 @@ namespace Tests.Features
             var info = new PackDailyTask.M2C_DAILY_TASK_GET_INFO { next_refresh_time = 0, level = 1, score = 0, fin_num = 0, task_num = 10, sort_id = 2,
                 visible_tasks = new List<PackDailyTask.dailyTaskInfo>(), accum_rewarded_list = new List<int>(), dmx = new PackDailyTask.damaoxianInfo {
                     pos = 1, shaizi_type = 1, times = 3, reward_rate = 1, tasks = new List<PackDailyTask.dailyTaskInfo> { task }, events = new List<PackDailyTask.damaoxianEvent>() } };
-            LineupView.Dispatch(PackDailyTask.M2C_DAILY_TASK_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_DAILY_TASK_GET_INFO);
+            PanelView.Dispatch(PackDailyTask.M2C_DAILY_TASK_GET_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_DAILY_TASK_GET_INFO);
             var temple = new PackLoverTemple.PKM2C_LOVE_TEMPLE_TIME_OUT { fin_task_num = 1, equips = items };
-            LineupView.Dispatch(PackLoverTemple.PKM2C_LOVE_TEMPLE_TIME_OUT.GetPBMsgInfo(), temple, OpCodes_S2C.PKM2C_LOVE_TEMPLE_TIME_OUT);
+            PanelView.Dispatch(PackLoverTemple.PKM2C_LOVE_TEMPLE_TIME_OUT.GetPBMsgInfo(), temple, OpCodes_S2C.PKM2C_LOVE_TEMPLE_TIME_OUT);
             var ball = new PackWedding.M2C_WEDDING_ROB_FLOWER_BALL { cid = 5, nick = "b", items = new List<PackWedding.WeddingReward> { new PackWedding.WeddingReward { item_id = 21020101, item_num = 1 } } };
-            LineupView.Dispatch(PackWedding.M2C_WEDDING_ROB_FLOWER_BALL.GetPBMsgInfo(), ball, OpCodes_S2C.M2C_WEDDING_ROB_FLOWER_BALL);
+            PanelView.Dispatch(PackWedding.M2C_WEDDING_ROB_FLOWER_BALL.GetPBMsgInfo(), ball, OpCodes_S2C.M2C_WEDDING_ROB_FLOWER_BALL);
             var rank = new PackGangBattleNew.rank_reward_conf { rank_b = 1, rank_e = 3, equips = new List<PackGangBattleNew.equip_reward> {
                 new PackGangBattleNew.equip_reward { equip_id = 21010101, equip_num = 2 }, new PackGangBattleNew.equip_reward { equip_id = 21020101, equip_num = 1 } } };
             var tip = new DMXTipPanel { stepinfo = new PackDailyTask.M2C_DMX_NEXT_STEP { event_id = 1, reward_rate = 1, reward = items } };
@@ -167,13 +167,13 @@ namespace Tests.Features
             UnityEngine.Application.logMessageReceived += on_log;
             try
             {
-                shown.Add(LineupView.Show("dailytaskdmxpanel.json", new DailyTaskDMXPanel()));
-                shown.Add(LineupView.Show("dmxtippanel.json", tip));
-                shown.Add(LineupView.Show("globalarenarewardpanel.json", arena));
-                shown.Add(LineupView.Show("lovetaskresultpanel.json", new LoveTaskResultPanel()));
-                shown.Add(LineupView.Show("redgoddessresultpanel.json", pray));
-                shown.Add(LineupView.Show("weddingballpanel.json", new WeddingBallPanel()));
-                shown.Add(LineupView.Show("gangbattlenewrewardpanel.json", new GangBattleNewRewardPanel()));
+                shown.Add(PanelView.Show("dailytaskdmxpanel.json", new DailyTaskDMXPanel()));
+                shown.Add(PanelView.Show("dmxtippanel.json", tip));
+                shown.Add(PanelView.Show("globalarenarewardpanel.json", arena));
+                shown.Add(PanelView.Show("lovetaskresultpanel.json", new LoveTaskResultPanel()));
+                shown.Add(PanelView.Show("redgoddessresultpanel.json", pray));
+                shown.Add(PanelView.Show("weddingballpanel.json", new WeddingBallPanel()));
+                shown.Add(PanelView.Show("gangbattlenewrewardpanel.json", new GangBattleNewRewardPanel()));
                 var conf = new PackGangBattleNew.B2C_NEW_GANG_BATTLE_REWARD_CONF { ver = 1, gang_rank_rewards = new List<PackGangBattleNew.rank_reward_conf> { rank },
                     ch_rank_rewards = new List<PackGangBattleNew.rank_reward_conf>(), saiji_pk_rank_reward = new List<PackGangBattleNew.rank_reward_conf>() };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_NEW_GANG_BATTLE_REWARD_CONF, conf));
@@ -183,7 +183,7 @@ namespace Tests.Features
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
                 foreach (var go in shown)
-                    LineupView.Hide(go);
+                    PanelView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.dailytask.model.TaskList.Clear();
                 PluginMM.love_task.model.ClearData();
@@ -236,20 +236,20 @@ namespace Tests.Features
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
             UnityEngine.Application.logMessageReceived += on_log;
             TiliRewardPanel panel;
-            var go = LineupView.Show("tilirewardpanel.json", out panel);
+            var go = PanelView.Show("tilirewardpanel.json", out panel);
             try
             {
-                Assert.Equal("TIPS_calc_integral", LineupView.Find(go, "btn1").GetComponent<UnityEngine.UI.Text>().text);
-                LineupView.Click(go, "btn2");
+                Assert.Equal("TIPS_calc_integral", PanelView.Find(go, "btn1").GetComponent<UnityEngine.UI.Text>().text);
+                PanelView.Click(go, "btn2");
                 Assert.DoesNotContain(sent, x => x.Contains("C2M_CHARACTER_VIT_FETCH"));
                 go.SetActive(true);
-                LineupView.Click(go, "btn1");
+                PanelView.Click(go, "btn1");
                 Assert.Contains(sent, x => x.Contains("C2M_CHARACTER_VIT_FETCH"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -270,12 +270,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("rewardcommonpanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("rewardcommonpanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.reward_ctrl.model.OnRestart();
             }
         }

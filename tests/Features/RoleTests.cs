@@ -41,7 +41,7 @@ namespace Tests.Features
         public void RoleInfoShowsTheUpdatedLevelAndGold()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            var go = LineupView.Show("role_info_root.json", new mainui.RoleInfoLogic());
+            var go = PanelView.Show("role_info_root.json", new mainui.RoleInfoLogic());
             try
             {
                 var msg = new M2C_CHARACTER_UPDATE_ATTRIB();
@@ -51,17 +51,17 @@ namespace Tests.Features
                 msg.ch.gold = 500;
                 int opcode = (int)OpCodes_S2C.M2C_CHARACTER_UPDATE_ATTRIB;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_CHARACTER_UPDATE_ATTRIB.GetPBMsgInfo(), msg, opcode)));
-                Assert.Equal("5", LineupView.Find(go, "LabelLevel").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("500", LineupView.Find(go, "LabelGold").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("5", PanelView.Find(go, "LabelLevel").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("500", PanelView.Find(go, "LabelGold").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
         // a restart (role or account switch) drops the role played: the role info shown again (the create-role screen's,
-        // or the next role's) no longer draws its level and gold (RoleModel kept the role; LineupView stands a level-0
+        // or the next role's) no longer draws its level and gold (RoleModel kept the role; PanelView stands a level-0
         // role in for the next one)
         [Fact]
         public void RestartDropsThePlayedRoleFromTheRoleInfo()
@@ -78,16 +78,16 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("role_info_root.json", logic);
-                Assert.Equal("30", LineupView.Find(go, "LabelLevel").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("role_info_root.json", logic);
+                Assert.Equal("30", PanelView.Find(go, "LabelLevel").GetComponent<UnityEngine.UI.Text>().text);
                 role_model.OnRestart();
-                go = LineupView.Reopen("role_info_root.json", logic, go);
-                Assert.Equal("0", LineupView.Find(go, "LabelLevel").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("0", LineupView.Find(go, "LabelGold").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Reopen("role_info_root.json", logic, go);
+                Assert.Equal("0", PanelView.Find(go, "LabelLevel").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("0", PanelView.Find(go, "LabelGold").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 role_model.role = saved_role;
             }
         }
@@ -105,26 +105,26 @@ namespace Tests.Features
             var entered = PluginMM.scene.GetType().GetField("_has_post_first_enter_scene", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             var saved_entered = entered.GetValue(PluginMM.scene);
             int saved_scene = PluginMM.scene.model.scene_id;
-            var go = LineupView.Show("role_info_root.json", new mainui.RoleInfoLogic());
+            var go = PanelView.Show("role_info_root.json", new mainui.RoleInfoLogic());
             try
             {
                 entered.SetValue(PluginMM.scene, true);
                 PluginMM.scene.model.scene_id = 51000;
                 PluginMM.role.model.role.lover_cid = 77;
-                Assert.False(LineupView.Find(go, "BgLover").activeSelf);
+                Assert.False(PanelView.Find(go, "BgLover").activeSelf);
                 var msg = new PackLovers.M2C_LOVERS_ONLINE_STATUS();
                 msg.lover_is_online = 1;
                 msg.add_percent = 0.1f;
                 msg.add_percent_team = 0.2f;
                 int opcode = (int)OpCodes_S2C.M2C_LOVERS_ONLINE_STATUS;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackLovers.M2C_LOVERS_ONLINE_STATUS.GetPBMsgInfo(), msg, opcode)));
-                Assert.True(LineupView.Find(go, "BgLover").activeSelf);
-                Assert.Equal("LB_LOVERS_FIGHT_RADIX_boss_1", LineupView.Find(go, "LabelLover2").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(PanelView.Find(go, "BgLover").activeSelf);
+                Assert.Equal("LB_LOVERS_FIGHT_RADIX_boss_1", PanelView.Find(go, "LabelLover2").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 PluginMM.role.model.role.lover_cid = 0;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 lovers.lover_online_status = null;
                 lovers.lover_fight_radix_status = 999;
                 lovers.lover_fight_radix_target = LoverFightRadixTarget.None;
@@ -140,7 +140,7 @@ namespace Tests.Features
         public void LowHpOfTheMainRoleShowsTheLowBloodPanel()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
+            PanelView.Ready();
             if (mygui2.UIChain.PanelList == null)
                 mygui2.UIChain.Init(); // as the launcher's start: the panels' chain
             var main_field = PluginMM.mainRole.GetType().GetField("_main_behaviour", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
@@ -192,17 +192,17 @@ namespace Tests.Features
             var data = new ObjData();
             data.appear = new RoleAppearData { max_hp = 1000 };
             data.SetObjectHp(1000, 0, 0);
-            var go = LineupView.Show("role_info_root.json", new mainui.RoleInfoLogic());
+            var go = PanelView.Show("role_info_root.json", new mainui.RoleInfoLogic());
             try
             {
                 main_field.SetValue(PluginMM.mainRole, data);
                 data.SetObjectHp(300, 0, 0);
                 PluginMM.mainRole.OnMainRoleDataChange();
-                Assert.Equal("300/1000", LineupView.Find(go, "LabelLaw").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("300/1000", PanelView.Find(go, "LabelLaw").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 main_field.SetValue(PluginMM.mainRole, main_data);
             }
         }
@@ -215,7 +215,7 @@ namespace Tests.Features
         public void HeadAnswerRedrawsTheHeadChangePanel()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
+            PanelView.Ready();
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
@@ -228,8 +228,8 @@ namespace Tests.Features
             UnityEngine.GameObject root = null;
             try
             {
-                root = LineupView.Show("roleheadchangepanel.json", panel);
-                var list = LineupView.Find(root, "mylist").GetComponent<UnityEngine.UI.List>();
+                root = PanelView.Show("roleheadchangepanel.json", panel);
+                var list = PanelView.Find(root, "mylist").GetComponent<UnityEngine.UI.List>();
                 Assert.True(list.GetItem(0).GetComponent<UnityEngine.UI.Toggle>().isOn); // the default head (row 1)
                 var have = new M2C_CHARACTER_HEAD_ID_LIST();
                 have.head_id_list = new System.Collections.Generic.List<int> { 3 };
@@ -244,7 +244,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 role_model.role = saved_role;
                 role_model.haveHeadList = null;
                 role_model.haveHeadFrameList = null;

@@ -35,7 +35,7 @@ namespace Tests.Features
             PluginMM.rotary_score.model.RotaryScoreInfoUpEvent += on_update;
             try
             {
-                LineupView.Dispatch(M2C_ROTARY_JIFEN_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ROTARY_JIFEN_INFO);
+                PanelView.Dispatch(M2C_ROTARY_JIFEN_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ROTARY_JIFEN_INFO);
             }
             finally
             {
@@ -55,7 +55,7 @@ namespace Tests.Features
             var msg = new M2C_ROTARY_JIFEN_INFO();
             msg.detail = new List<RotaryJiFenDetail> { Detail(1, 1) };
             msg.jifen_today = 40;
-            LineupView.Dispatch(M2C_ROTARY_JIFEN_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ROTARY_JIFEN_INFO);
+            PanelView.Dispatch(M2C_ROTARY_JIFEN_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_ROTARY_JIFEN_INFO);
 
             var spun = new List<int>();
             global::Action<int> on_spin = sort_id => spun.Add(sort_id);
@@ -69,7 +69,7 @@ namespace Tests.Features
                     act.sort_id = d.sort_id;
                     act.detail = d;
                     act.jifen_today = 40 + d.sort_id;
-                    LineupView.Dispatch(M2C_ROTARY_JIFEN_ACTION.GetPBMsgInfo(), act, OpCodes_S2C.M2C_ROTARY_JIFEN_ACTION);
+                    PanelView.Dispatch(M2C_ROTARY_JIFEN_ACTION.GetPBMsgInfo(), act, OpCodes_S2C.M2C_ROTARY_JIFEN_ACTION);
                 }
             }
             finally
@@ -100,20 +100,20 @@ namespace Tests.Features
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory)); // the spin's prop 21011128
-            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
+            PanelView.Ready(); // as BaseApp's start: bundles and the lists' item cache
             var model = PluginMM.rotary_score.model;
             model.OnRestart();
-            var root = LineupView.Node(null, "rotary_page");
-            var top = LineupView.Node(root, "img_CarRotaryScorePanel");
-            LineupView.Node(top, "img_TimeOut").AddComponent<UnityEngine.UI.Text>();
-            var score = LineupView.Node(top, "text_JiFen");
-            var num = LineupView.Node(score, "text_Num").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(score, "text_Name").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(LineupView.Node(root, "idList_Prizes"), "prize_item").SetActive(false); // the list's item prototype
+            var root = PanelView.Node(null, "rotary_page");
+            var top = PanelView.Node(root, "img_CarRotaryScorePanel");
+            PanelView.Node(top, "img_TimeOut").AddComponent<UnityEngine.UI.Text>();
+            var score = PanelView.Node(top, "text_JiFen");
+            var num = PanelView.Node(score, "text_Num").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(score, "text_Name").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(PanelView.Node(root, "idList_Prizes"), "prize_item").SetActive(false); // the list's item prototype
             root.transform.Find("idList_Prizes").gameObject.AddComponent<UnityEngine.UI.List>();
-            var consume = LineupView.Node(root, "img_CarRotaryScorePanel_item");
-            LineupView.Node(consume, "GUIT_UI_DaoJu001").AddComponent<UnityEngine.UI.RawImage>();
-            LineupView.Node(consume, "text_num").AddComponent<UnityEngine.UI.Text>();
+            var consume = PanelView.Node(root, "img_CarRotaryScorePanel_item");
+            PanelView.Node(consume, "GUIT_UI_DaoJu001").AddComponent<UnityEngine.UI.RawImage>();
+            PanelView.Node(consume, "text_num").AddComponent<UnityEngine.UI.Text>();
             var page = new ScorePage();
             page.cur_opeinfo = new OpeActivityMenu();
             page.cur_opeinfo.etime = TimeUtils.GetServerTimeSec() + 10 * 86400;
@@ -126,7 +126,7 @@ namespace Tests.Features
                 info.detail = new List<RotaryJiFenDetail>();
                 info.jifen_today = 40;
                 info.uptime = 7;
-                LineupView.Dispatch(M2C_ROTARY_JIFEN_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ROTARY_JIFEN_INFO);
+                PanelView.Dispatch(M2C_ROTARY_JIFEN_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ROTARY_JIFEN_INFO);
                 Assert.True(top.activeSelf);
                 Assert.Equal("40", num.text);
 
@@ -135,7 +135,7 @@ namespace Tests.Features
                 spin.sort_id = 1;
                 spin.detail = Detail(1, 1);
                 spin.jifen_today = 41;
-                LineupView.Dispatch(M2C_ROTARY_JIFEN_ACTION.GetPBMsgInfo(), spin, OpCodes_S2C.M2C_ROTARY_JIFEN_ACTION);
+                PanelView.Dispatch(M2C_ROTARY_JIFEN_ACTION.GetPBMsgInfo(), spin, OpCodes_S2C.M2C_ROTARY_JIFEN_ACTION);
                 Assert.False(top.activeSelf);
             }
             finally
@@ -159,27 +159,27 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
-            LineupView.Ready(); // as BaseApp's start: bundles and the lists' item cache
+            PanelView.Ready(); // as BaseApp's start: bundles and the lists' item cache
             var model = PluginMM.rotary_score.model;
             model.OnRestart();
-            var root = LineupView.Node(null, "return_page");
-            var top = LineupView.Node(root, "FrameA_mask");
-            LineupView.Node(top, "top_time").AddComponent<UnityEngine.UI.Text>();
-            var score = LineupView.Node(top, "top_score");
-            var num = LineupView.Node(score, "score_num").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(score, "FrameA_name").AddComponent<UnityEngine.UI.Text>();
-            var process = LineupView.Node(root, "FrameC_mask");
-            var steps = LineupView.Node(process, "FrameA_list");
-            var step = LineupView.Node(steps, "step_item"); // the list's item prototype
+            var root = PanelView.Node(null, "return_page");
+            var top = PanelView.Node(root, "FrameA_mask");
+            PanelView.Node(top, "top_time").AddComponent<UnityEngine.UI.Text>();
+            var score = PanelView.Node(top, "top_score");
+            var num = PanelView.Node(score, "score_num").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(score, "FrameA_name").AddComponent<UnityEngine.UI.Text>();
+            var process = PanelView.Node(root, "FrameC_mask");
+            var steps = PanelView.Node(process, "FrameA_list");
+            var step = PanelView.Node(steps, "step_item"); // the list's item prototype
             step.AddComponent<UnityEngine.EventSystems.UIState>();
             step.AddComponent<UnityEngine.UI.Image>();
-            LineupView.Node(step, "item_number1").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(step, "item_number2").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(step, "item_number1").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(step, "item_number2").AddComponent<UnityEngine.UI.Text>();
             step.SetActive(false);
             var list = steps.AddComponent<UnityEngine.UI.List>();
             list.item_proto_id = "step_item";
-            LineupView.Node(LineupView.Node(process, "FrameC_top"), "Slider").AddComponent<UnityEngine.UI.ClipSlider>();
-            LineupView.Node(root, "FrameB_yestoday").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(PanelView.Node(process, "FrameC_top"), "Slider").AddComponent<UnityEngine.UI.ClipSlider>();
+            PanelView.Node(root, "FrameB_yestoday").AddComponent<UnityEngine.UI.Text>();
             var page = new ReturnPage();
             page.cur_opeinfo = new OpeActivityMenu();
             page.cur_opeinfo.etime = TimeUtils.GetServerTimeSec() + 10 * 86400;
@@ -195,7 +195,7 @@ namespace Tests.Features
                 info.voucher_today = 150;
                 info.jifen_yesterday = 80;
                 info.uptime = 3;
-                LineupView.Dispatch(M2C_ROTARY_JIFEN_RETURN.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ROTARY_JIFEN_RETURN);
+                PanelView.Dispatch(M2C_ROTARY_JIFEN_RETURN.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ROTARY_JIFEN_RETURN);
                 Assert.True(top.activeSelf);
                 Assert.Equal("120", num.text);
                 Assert.Equal(3, list.ItemCount); // the start and the two steps

@@ -82,7 +82,7 @@ namespace Tests.Features
         static void LoadRunes()
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
         }
 
         // the lineup panel's rune bar shows the selected pet's bar (the fight pet, bar 0): a dressed slot's cell, the
@@ -97,7 +97,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                LineupView.SendPets();
+                PanelView.SendPets();
                 var bar = new RuneItemBar();
                 bar.bar_id = 0;
                 bar.items = new List<PackRune.RuneItem> { Rune(1070, 10701001, 900) };
@@ -107,12 +107,12 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_RUNE_GET_INFO.GetPBMsgInfo(), info, opcode)));
 
                 PetZhRongMainPanel panel;
-                go = LineupView.Show(out panel);
-                var pet_info = LineupView.Find(go, "pet_info");
+                go = PanelView.Show(out panel);
+                var pet_info = PanelView.Find(go, "pet_info");
                 Assert.True(pet_info.activeSelf);
                 Assert.True(pet_info.FindChild("rune_cell1").activeSelf);   // dressed
                 Assert.False(pet_info.FindChild("rune_cell2").activeSelf);  // empty: its lock shows
-                Assert.Equal("rune_no_suit", LineupView.Find(go, "label_color").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("rune_no_suit", PanelView.Find(go, "label_color").GetComponent<UnityEngine.UI.Text>().text);
 
                 // the dressed rune's details (M2C_CH_EQUIP_GET): EquipModel copies its two effect sets into the rune
                 var details = new PackChEquip.M2C_CH_EQUIP_GET();
@@ -135,7 +135,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.equipControl.model.OnRestart();
                 PluginMM.pet.model.OnRestart();
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the bars empty again
@@ -162,7 +162,7 @@ namespace Tests.Features
             {
                 for (int i = 0; i < 4; i++)
                     runes.Add(Rune(1070 + i, suit.equip_ids[i], 910 + i));
-                LineupView.SendPets();
+                PanelView.SendPets();
                 var bar = new RuneItemBar();
                 bar.bar_id = 0;
                 bar.items = runes;
@@ -172,14 +172,14 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_RUNE_GET_INFO.GetPBMsgInfo(), info, opcode)));
 
                 PetZhRongMainPanel panel;
-                go = LineupView.Show(out panel);
-                string text = LineupView.Find(go, "label_color").GetComponent<UnityEngine.UI.Text>().text;
+                go = PanelView.Show(out panel);
+                string text = PanelView.Find(go, "label_color").GetComponent<UnityEngine.UI.Text>().text;
                 Assert.Contains("hp 10%", text);
                 Assert.Contains("harm taken 80%", text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.equipControl.model.OnRestart();
                 PluginMM.pet.model.OnRestart();
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the bars empty again
@@ -206,8 +206,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("runetipspanel.json", panel);
-                var level = LineupView.Find(go, "EquipItem");
+                go = PanelView.Show("runetipspanel.json", panel);
+                var level = PanelView.Find(go, "EquipItem");
                 Assert.False(level.activeSelf);
                 var ch = new PackChEquip.ChEquip();
                 ch.id = 9404;
@@ -223,7 +223,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.equipControl.model.ChEquipDic.Remove(9404);
                 PluginMM.petEquipControl._main_panel = lineup;
                 PluginApp.network = network;
@@ -250,8 +250,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("runetipspanel.json", panel);
-                var level = LineupView.Find(go, "EquipItem");
+                go = PanelView.Show("runetipspanel.json", panel);
+                var level = PanelView.Find(go, "EquipItem");
                 Assert.False(level.activeSelf);
                 var ch = new PackChEquip.ChEquipSimple { id = 9405, equip_id = 10701001, rune = new PackChEquip.RuneEffect { level = 4 } };
                 var msg = new PackViewCharacter.M2C_CHARACTERS_VIEW_OTHER_CHEQUIP { view_gcid = 77, ch_equips = new List<PackChEquip.ChEquipSimple> { ch } };
@@ -262,7 +262,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.petEquipControl._main_panel = lineup;
                 PluginApp.network = network;
             }
@@ -308,10 +308,10 @@ namespace Tests.Features
             try
             {
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetZhRongMainPanel panel;
-                go = LineupView.Show(out panel);
-                var entry = LineupView.Find(go, "rune_strong");
+                go = PanelView.Show(out panel);
+                var entry = PanelView.Find(go, "rune_strong");
                 Assert.True(entry.activeSelf);
                 var up = new M2C_RUNE_ITEM_UPDATE();
                 up.bar_id = 0;
@@ -322,7 +322,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -341,12 +341,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("runetipspanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("runetipspanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.petEquipControl._main_panel = lineup;
             }
         }
@@ -363,7 +363,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                LineupView.SendPets(); // the lineup's pets: pet 11 on bar 0
+                PanelView.SendPets(); // the lineup's pets: pet 11 on bar 0
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
                 var bar = new RuneItemBar();
                 bar.bar_id = 1;
@@ -374,13 +374,13 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_RUNE_GET_INFO.GetPBMsgInfo(), info, opcode)));
 
                 var panel = new RuneDressPanel { now_bar_id = 0, now_equip_sort_id = 1070 }; // the lock of bar 0's slot
-                go = LineupView.Show("runedresspanel.json", panel);
-                var row = LineupView.Find(go, "rune_item 0");
+                go = PanelView.Show("runedresspanel.json", panel);
+                var row = PanelView.Find(go, "rune_item 0");
                 Assert.Equal("rune 1", row.transform.Find("EquipTitle").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.equipControl.model.OnRestart();
                 PluginMM.pet.model.OnRestart();
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the bars empty again
@@ -400,16 +400,16 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                LineupView.SendPets(); // the lineup's pets: pet 11 on bar 0
+                PanelView.SendPets(); // the lineup's pets: pet 11 on bar 0
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
                 var panel = new RuneDressPanel { now_bar_id = 0, now_equip_sort_id = 1070 };
-                go = LineupView.Show("runedresspanel.json", panel);
-                Assert.True(LineupView.Find(go, "NoneTx").activeSelf);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("runedresspanel.json", panel);
+                Assert.True(PanelView.Find(go, "NoneTx").activeSelf);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.pet.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -428,10 +428,10 @@ namespace Tests.Features
             try
             {
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic);
-                LineupView.SendPets();
+                PanelView.SendPets();
                 PetZhRongMainPanel panel;
-                go = LineupView.Show(out panel);
-                var pet_info = LineupView.Find(go, "pet_info");
+                go = PanelView.Show(out panel);
+                var pet_info = PanelView.Find(go, "pet_info");
                 Assert.False(pet_info.FindChild("rune_cell1").activeSelf); // empty: its lock shows
 
                 var up = new M2C_RUNE_ITEM_UPDATE();
@@ -443,7 +443,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.equipControl.model.OnRestart();
                 PluginMM.pet.model.OnRestart();
                 RuneModel.InitRuneItemBars(PluginMM.rune.model.rune_item_bars_dic); // the bars empty again

@@ -37,31 +37,31 @@ namespace Tests.Features
                 get.safe_mode_info.safe_mode_cool = 0;
                 get.safe_mode_info.is_rn_dead = 0;
                 get.redname_restore_ltime = 0;
-                LineupView.Dispatch(M2C_SAFE_MODE_INFO_GET.GetPBMsgInfo(), get, OpCodes_S2C.M2C_SAFE_MODE_INFO_GET);
+                PanelView.Dispatch(M2C_SAFE_MODE_INFO_GET.GetPBMsgInfo(), get, OpCodes_S2C.M2C_SAFE_MODE_INFO_GET);
 
                 SafeModeSetPanel panel;
-                go = LineupView.Show("safemodesetpanel.json", out panel);
-                Assert.True(LineupView.Find(go, "safe_mode_desc_2").activeSelf);
-                Assert.False(LineupView.Find(go, "safe_mode_desc_1").activeSelf);
-                Assert.Equal("RedDesc", LineupView.Find(go, "redname_desc").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("safemodesetpanel.json", out panel);
+                Assert.True(PanelView.Find(go, "safe_mode_desc_2").activeSelf);
+                Assert.False(PanelView.Find(go, "safe_mode_desc_1").activeSelf);
+                Assert.Equal("RedDesc", PanelView.Find(go, "redname_desc").GetComponent<UnityEngine.UI.Text>().text);
 
                 var upd = new M2C_SAFE_MODE_INFO_UPDATE();
                 upd.safe_mode_info = new SafeModeInfo();
                 upd.safe_mode_info.safe_mode = 2;
-                LineupView.Dispatch(M2C_SAFE_MODE_INFO_UPDATE.GetPBMsgInfo(), upd, OpCodes_S2C.M2C_SAFE_MODE_INFO_UPDATE);
-                Assert.True(LineupView.Find(go, "safe_mode_desc_3").activeSelf);
-                Assert.False(LineupView.Find(go, "safe_mode_desc_2").activeSelf);
+                PanelView.Dispatch(M2C_SAFE_MODE_INFO_UPDATE.GetPBMsgInfo(), upd, OpCodes_S2C.M2C_SAFE_MODE_INFO_UPDATE);
+                Assert.True(PanelView.Find(go, "safe_mode_desc_3").activeSelf);
+                Assert.False(PanelView.Find(go, "safe_mode_desc_2").activeSelf);
 
                 UnityEngine.Application.logMessageReceived += on_log;
                 var ped = new PointerEventData(EventSystem.current);
                 ped.button = PointerEventData.InputButton.Left;
-                LineupView.Find(go, "toggle_start_no").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                PanelView.Find(go, "toggle_start_no").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 Assert.Contains(sent, x => x.Contains("C2PKM_SAFE_MODE_SET"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 scene.scene_base = saved_base;
                 PluginApp.network = network;
             }
@@ -85,16 +85,16 @@ namespace Tests.Features
                 get.safe_mode_info.redname = get.safe_mode_info.safe_mode_cool = get.safe_mode_info.is_rn_dead = 0;
                 get.safe_mode_info.safe_mode = 1;
                 get.redname_restore_ltime = 0;
-                LineupView.Dispatch(M2C_SAFE_MODE_INFO_GET.GetPBMsgInfo(), get, OpCodes_S2C.M2C_SAFE_MODE_INFO_GET);
-                go = LineupView.Show("top_left_bar_root.json", bar);
+                PanelView.Dispatch(M2C_SAFE_MODE_INFO_GET.GetPBMsgInfo(), get, OpCodes_S2C.M2C_SAFE_MODE_INFO_GET);
+                go = PanelView.Show("top_left_bar_root.json", bar);
                 bar.SetButtonMode(MainButtonMode.SafeMode);
-                var btn = LineupView.Find(go, "btn_safemode");
+                var btn = PanelView.Find(go, "btn_safemode");
                 Assert.True(btn.activeSelf);
                 Assert.Equal(Lang.GetString(mainui.StringConstantCollection.SAFE_MODE_OPEN), btn.GetComponentInChildren<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 field.SetValue(model, saved);
             }
         }

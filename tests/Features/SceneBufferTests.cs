@@ -26,10 +26,10 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("scenebufferpanel.json", new SceneBufferPanel());
-                var list = LineupView.Find(go, "item_list").GetComponent<UnityEngine.UI.List>();
+                go = PanelView.Show("scenebufferpanel.json", new SceneBufferPanel());
+                var list = PanelView.Find(go, "item_list").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(2, list.ItemCount); // 1043 is picked up
-                Assert.Equal("buffer 1041", LineupView.Find(list.GetItem(0), "text_title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("buffer 1041", PanelView.Find(list.GetItem(0), "text_title").GetComponent<UnityEngine.UI.Text>().text);
 
                 var buffer = new ChSceneBuffer();
                 buffer.id = 1041;
@@ -41,12 +41,12 @@ namespace Tests.Features
                 msg.cd_stime_comm = 0;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SCENE_BUFFER_GET,
                     Wire.EncodeDecode(M2C_SCENE_BUFFER_GET.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_SCENE_BUFFER_GET)));
-                var shown = (entity.ChSceneBuffer)mygui_ext.GetData(LineupView.Find(list.GetItem(0), "ttttt"));
+                var shown = (entity.ChSceneBuffer)mygui_ext.GetData(PanelView.Find(list.GetItem(0), "ttttt"));
                 Assert.Equal(2, shown.num); // a use click now sends C2M_SCENE_BUFFER_USE
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.Buffers.Clear();
                 model.SetBaseInfo(null);
             }
@@ -67,11 +67,11 @@ namespace Tests.Features
                 PluginApp.network = new Network();
             var sent = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => sent.Add(text);
-            var notice_go = LineupView.Notice();
+            var notice_go = PanelView.Notice();
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("scenebufferpanel.json", new SceneBufferPanel());
+                go = PanelView.Show("scenebufferpanel.json", new SceneBufferPanel());
                 var buffer = new ChSceneBuffer();
                 buffer.id = 1041;
                 buffer.cid = 1;
@@ -82,17 +82,17 @@ namespace Tests.Features
                 msg.cd_expire_comm = msg.cd_stime_comm + 600000; // ten minutes of common cooldown left
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SCENE_BUFFER_GET,
                     Wire.EncodeDecode(M2C_SCENE_BUFFER_GET.GetPBMsgInfo(), msg, (int)OpCodes_S2C.M2C_SCENE_BUFFER_GET)));
-                var list = LineupView.Find(go, "item_list").GetComponent<UnityEngine.UI.List>();
+                var list = PanelView.Find(go, "item_list").GetComponent<UnityEngine.UI.List>();
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(list.GetItem(0), "ttttt");
+                PanelView.Click(list.GetItem(0), "ttttt");
                 Assert.DoesNotContain(sent, x => x.Contains("C2M_SCENE_BUFFER_USE"));
-                Assert.Equal(Lang.GetString("#sceneMaxnum#"), LineupView.Tip());
+                Assert.Equal(Lang.GetString("#sceneMaxnum#"), PanelView.Tip());
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.NoticeBack(notice_go);
-                LineupView.Hide(go);
+                PanelView.NoticeBack(notice_go);
+                PanelView.Hide(go);
                 model.Buffers.Clear();
                 model.cd_expire_comm = 0;
                 model.cd_stime_comm = 0;

@@ -144,8 +144,8 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var panel = new SecretOrderCardPanel();
             panel.order_type = 1;
-            var root = LineupView.Show("secretordercardpanel.json", panel);
-            var list = LineupView.Find(root, "item_list").GetComponent<UnityEngine.UI.List>();
+            var root = PanelView.Show("secretordercardpanel.json", panel);
+            var list = PanelView.Find(root, "item_list").GetComponent<UnityEngine.UI.List>();
             try
             {
                 Assert.Equal(0, list.ItemCount);
@@ -169,7 +169,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 PluginMM.secretorder.model.OnRestart();
                 PluginApp.network = network;
             }
@@ -189,7 +189,7 @@ namespace Tests.Features
             msg.valid_expire = valid_expire;
             msg.first_date = first_date;
             msg.all_rewards = new List<PackFightPassport.Rewards>(rewards);
-            LineupView.Dispatch(PackFightPassport.M2C_FIGHT_PASSPORT_GET_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_FIGHT_PASSPORT_GET_INFO);
+            PanelView.Dispatch(PackFightPassport.M2C_FIGHT_PASSPORT_GET_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_FIGHT_PASSPORT_GET_INFO);
         }
 
         [Fact]
@@ -201,19 +201,19 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it: the page asks for the info as it shows
-            var go = LineupView.Load("voucherpanel.json"); // the fight pass page in the voucher panel's view
+            var go = PanelView.Load("voucherpanel.json"); // the fight pass page in the voucher panel's view
             go.SetActive(true); // the panel shown
-            var root = LineupView.Find(go, "fightpass");
+            var root = PanelView.Find(go, "fightpass");
             root.SetActive(true); // as its tab shows it
-            var time_txt = LineupView.Find(root, "time_txt").GetComponent<Text>();
-            var tips_txt = LineupView.Find(root, "tips_txt");
-            var go_btn = LineupView.Find(root, "goBtn");
-            var day = LineupView.Find(go_btn, "day").GetComponent<Text>();
+            var time_txt = PanelView.Find(root, "time_txt").GetComponent<Text>();
+            var tips_txt = PanelView.Find(root, "tips_txt");
+            var go_btn = PanelView.Find(root, "goBtn");
+            var day = PanelView.Find(go_btn, "day").GetComponent<Text>();
             try
             {
                 DateTime today = TimeUtils.GetServerTimeAsDateTime();
                 DispatchPass(1, int.Parse(today.AddDays(9).ToString("yyyyMMdd")), 0);
-                LineupView.Bind(new FightPassLogic(), root);
+                PanelView.Bind(new FightPassLogic(), root);
                 Assert.True(tips_txt.activeSelf);
                 Assert.False(go_btn.activeSelf); // bought: no buy button
                 Assert.Equal(Lang.GetString("fight_pre_tips"), time_txt.text);
@@ -226,7 +226,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.fightpass.model.data = null;
                 PluginApp.network = network;
             }
@@ -250,17 +250,17 @@ namespace Tests.Features
             GameObject go = null;
             try
             {
-                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
-                Assert.False(LineupView.Find(go, "fightpass").activeSelf);
+                go = PanelView.Show("voucherpanel.json", new VoucherPanel());
+                Assert.False(PanelView.Find(go, "fightpass").activeSelf);
                 StandInLoop.Frame(0.02f); // its tab group starts: the panel selects the tab
-                Assert.True(LineupView.Find(go, "fightpass").activeSelf);
-                Assert.False(LineupView.Find(go, "vip").activeSelf);
+                Assert.True(PanelView.Find(go, "fightpass").activeSelf);
+                Assert.False(PanelView.Find(go, "vip").activeSelf);
                 Assert.NotEmpty(sent);
             }
             finally
             {
                 Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 VoucherPanel.selectID = saved;
                 PluginMM.fightpass.model.data = null;
                 PluginApp.network = network;
@@ -285,22 +285,22 @@ namespace Tests.Features
             GameObject lang = null, go = null;
             try
             {
-                lang = LineupView.Show("settingpanel.json", new SettingLanguageLogic()); // the language page lists the languages
-                Assert.NotNull(LineupView.Find(lang, "lang_item 0"));
+                lang = PanelView.Show("settingpanel.json", new SettingLanguageLogic()); // the language page lists the languages
+                Assert.NotNull(PanelView.Find(lang, "lang_item 0"));
                 ItemCache.instance.FreeNestItems(lang); // as the closed panel's bundle unloads
                 var reward = new PackFightPassport.Rewards();
                 reward.equip_id = 21010101;
                 reward.equip_num = 2;
                 DispatchPass(0, 0, int.Parse(TimeUtils.GetServerTimeAsDateTime().ToString("yyyyMMdd")), reward);
-                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
+                go = PanelView.Show("voucherpanel.json", new VoucherPanel());
                 StandInLoop.Frame(0.02f); // the fight pass tab shows its page
-                var name = LineupView.Find(LineupView.Find(go, "fightpass_item 0"), "item_name");
+                var name = PanelView.Find(PanelView.Find(go, "fightpass_item 0"), "item_name");
                 Assert.Equal(DB.EquipBaseMap[21010101].title, name.GetComponent<Text>().text);
             }
             finally
             {
-                LineupView.Hide(lang);
-                LineupView.Hide(go);
+                PanelView.Hide(lang);
+                PanelView.Hide(go);
                 VoucherPanel.selectID = saved;
                 PluginMM.fightpass.model.data = null;
                 PluginApp.network = network;
@@ -313,7 +313,7 @@ namespace Tests.Features
             msg.passport_targets = targets;
             msg.passport_num = 1;
             msg.next_targets = next;
-            LineupView.Dispatch(PackTarget.M2C_PASSPORT_TARGET_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_PASSPORT_TARGET_INFO);
+            PanelView.Dispatch(PackTarget.M2C_PASSPORT_TARGET_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_PASSPORT_TARGET_INFO);
         }
 
         static PackTarget.passport_target Target(int id, int score, int status)
@@ -344,24 +344,24 @@ namespace Tests.Features
             Application.logMessageReceived += on_log;
             DispatchTargets(new List<PackTarget.passport_target> { Target(1, 1, 0), Target(2, 2, 1) }, new List<PackTarget.passport_target>());
             FightPassTargetPanel panel;
-            var go = LineupView.Show("fightpasstargetpanel.json", out panel);
+            var go = PanelView.Show("fightpasstargetpanel.json", out panel);
             try
             {
                 var list = panel.FindChild<UnityEngine.UI.List>("j/list_rong");
                 Assert.Equal("item_node2", list.GetItem(0).name);
                 Assert.Equal("1/3", list.GetItem(1).transform.Find("time_txt").GetComponent<Text>().text);
-                LineupView.Click(list.GetItem(0), "goOk");
+                PanelView.Click(list.GetItem(0), "goOk");
                 Assert.Single(sent);
 
                 DispatchTargets(new List<PackTarget.passport_target>(), new List<PackTarget.passport_target> { Target(1, 3, 1) }); // redraws the open panel
-                Assert.False(LineupView.Find(go, "j").activeSelf);
-                LineupView.Click(panel.FindChild<UnityEngine.UI.List>("x/list_rong").GetItem(0), "goOk");
+                Assert.False(PanelView.Find(go, "j").activeSelf);
+                PanelView.Click(panel.FindChild<UnityEngine.UI.List>("x/list_rong").GetItem(0), "goOk");
                 Assert.Single(sent); // a next level's target: a tip, no request
             }
             finally
             {
                 Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.target.model.pass_target_list.Clear();
                 PluginMM.target.model.next_pass_target_list.Clear();
                 PluginApp.network = network;

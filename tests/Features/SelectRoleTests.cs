@@ -29,13 +29,13 @@ namespace Tests.Features
             GameObject go = null;
             try
             {
-                go = LineupView.Show("selectrolepanel2.json", new SelectRolePanel2());
+                go = PanelView.Show("selectrolepanel2.json", new SelectRolePanel2());
                 Assert.Same(roles[2], PluginMM.select_role.GetCurrentRole());
-                Assert.True(LineupView.Find(go, "role_item 2").GetComponent<UnityEngine.UI.Toggle>().isOn);
+                Assert.True(PanelView.Find(go, "role_item 2").GetComponent<UnityEngine.UI.Toggle>().isOn);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.role_list = saved_list;
                 cur.SetValue(PluginMM.select_role, saved_cur);
             }

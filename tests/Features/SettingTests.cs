@@ -18,7 +18,7 @@ namespace Tests.Features
         {
             var ped = new PointerEventData(EventSystem.current);
             ped.button = PointerEventData.InputButton.Left;
-            LineupView.Find(root, name).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+            PanelView.Find(root, name).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
         }
 
         [Fact]
@@ -55,16 +55,16 @@ namespace Tests.Features
                     string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
                     DB.ParseAndInitCsvData("AreaBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "AreaBase.xml")));
                 }
-                go = LineupView.Show("settingpanel.json", new SettingPanel());
+                go = PanelView.Show("settingpanel.json", new SettingPanel());
                 var role = PluginMM.role.model.role;
                 Assert.Equal(string.Format("{0} Lv.{1}", role.nick, role.level),
-                    LineupView.Find(LineupView.Find(go, "role"), "text").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.True(LineupView.Find(go, "items").GetComponent<UnityEngine.UI.List>().ItemCount > 1);
+                    PanelView.Find(PanelView.Find(go, "role"), "text").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(PanelView.Find(go, "items").GetComponent<UnityEngine.UI.List>().ItemCount > 1);
 
                 // the area page (AreaLogic): the areas of AreaBase; another area shows its own languages
-                Assert.Equal(2, LineupView.Find(go, "server_list").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal(2, PanelView.Find(go, "server_list").GetComponent<UnityEngine.UI.List>().ItemCount);
                 Tap(go, "server/cn");
-                Assert.Equal(1, LineupView.Find(go, "lang_list").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal(1, PanelView.Find(go, "lang_list").GetComponent<UnityEngine.UI.List>().ItemCount);
 
                 Application.logMessageReceived += on_log;
                 Tap(go, "her2"); // how others show: the view-other group
@@ -93,7 +93,7 @@ namespace Tests.Features
                 App.sdk = sdk;
                 for (int i = 0; i < act_events.Length; i++)
                     act_events[i].SetValue(PluginMM.act_code.model, act_saved[i]);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }

@@ -54,11 +54,11 @@ namespace Tests.Features
             try
             {
                 var msg = new M2C_SHENBING_XILIAN { sort_id = 1, err_id = 5, xilians = new List<xilian_info>() };
-                LineupView.Dispatch(M2C_SHENBING_XILIAN.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SHENBING_XILIAN);
+                PanelView.Dispatch(M2C_SHENBING_XILIAN.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SHENBING_XILIAN);
                 Assert.False(model.is_send_xilian);
                 Assert.Same(kept, model.xilian_info.infos);
                 msg.err_id = 0;
-                LineupView.Dispatch(M2C_SHENBING_XILIAN.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SHENBING_XILIAN);
+                PanelView.Dispatch(M2C_SHENBING_XILIAN.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SHENBING_XILIAN);
                 Assert.NotSame(kept, model.xilian_info.infos);
                 Assert.Equal(-1, model.xilian_info.infos[0].sort_id);
             }
@@ -80,7 +80,7 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             foreach (string name in new[] { "ShenbingBase", "ShenbingDetail" })
                 DB.ParseAndInitCsvData(name, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", name + ".xml")));
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             GoddessPartyTests.LoadItems(repo); // the inject item 21010101
             var network = PluginApp.network;
             if (network == null)
@@ -90,18 +90,18 @@ namespace Tests.Features
             PluginMM.role.model.role.prof = 1;
             int sent = 0;
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_SHENBING_INJECT")) sent++; };
-            var go = LineupView.Load("equipstrongmainpanel.json");
-            var root = LineupView.Find(go, "shenbing");
+            var go = PanelView.Load("equipstrongmainpanel.json");
+            var root = PanelView.Find(go, "shenbing");
             var page = new ShenBingLogic();
             try
             {
-                LineupView.Bind(page, root);
+                PanelView.Bind(page, root);
                 root.SetActive(true);
-                LineupView.Dispatch(M2C_SHENBING_GET.GetPBMsgInfo(), Get(), OpCodes_S2C.M2C_SHENBING_GET);
-                Assert.True(LineupView.Find(root, "btn_ok").activeSelf); // element 1 at star 0
+                PanelView.Dispatch(M2C_SHENBING_GET.GetPBMsgInfo(), Get(), OpCodes_S2C.M2C_SHENBING_GET);
+                Assert.True(PanelView.Find(root, "btn_ok").activeSelf); // element 1 at star 0
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(root, "btn_gold_buy"); // enough items: auto inject on
-                Assert.False(LineupView.Find(root, "btn_ok").activeSelf);
+                PanelView.Click(root, "btn_gold_buy"); // enough items: auto inject on
+                Assert.False(PanelView.Find(root, "btn_ok").activeSelf);
                 UnityEngine.StandInLoop.Frame(0.02f);
                 UnityEngine.StandInLoop.Frame(0.6f);
                 Assert.Equal(1, sent); // one inject until its answer
@@ -111,29 +111,29 @@ namespace Tests.Features
                 answer.element = 1;
                 answer.multi = 1;
                 answer.add_exp = 1;
-                LineupView.Dispatch(M2C_SHENBING_INJECT.GetPBMsgInfo(), answer, OpCodes_S2C.M2C_SHENBING_INJECT);
+                PanelView.Dispatch(M2C_SHENBING_INJECT.GetPBMsgInfo(), answer, OpCodes_S2C.M2C_SHENBING_INJECT);
                 UnityEngine.StandInLoop.Frame(0.6f);
                 Assert.Equal(2, sent);
 
-                LineupView.Dispatch(M2C_SHENBING_INJECT_FAIL.GetPBMsgInfo(), new M2C_SHENBING_INJECT_FAIL(), OpCodes_S2C.M2C_SHENBING_INJECT_FAIL);
-                Assert.True(LineupView.Find(root, "btn_ok").activeSelf); // auto inject off
+                PanelView.Dispatch(M2C_SHENBING_INJECT_FAIL.GetPBMsgInfo(), new M2C_SHENBING_INJECT_FAIL(), OpCodes_S2C.M2C_SHENBING_INJECT_FAIL);
+                Assert.True(PanelView.Find(root, "btn_ok").activeSelf); // auto inject off
                 UnityEngine.StandInLoop.Frame(0.6f);
                 Assert.Equal(2, sent);
 
-                LineupView.Click(root, "btn_gold_buy"); // on again, and the shenbing awakens to level 2: auto inject stops
+                PanelView.Click(root, "btn_gold_buy"); // on again, and the shenbing awakens to level 2: auto inject stops
                 var up = new M2C_SHENBING_JUEXING();
                 up.sort_id = 1;
                 up.shenbing = Get(2).shenbing;
-                LineupView.Dispatch(M2C_SHENBING_JUEXING.GetPBMsgInfo(), up, OpCodes_S2C.M2C_SHENBING_JUEXING);
+                PanelView.Dispatch(M2C_SHENBING_JUEXING.GetPBMsgInfo(), up, OpCodes_S2C.M2C_SHENBING_JUEXING);
                 UnityEngine.StandInLoop.Frame(0.6f);
                 Assert.Equal(2, sent);
 
                 var top = Get(2); // an inject brings its elements to their last star: the page turns to the awakening to
                 top.shenbing[0].elements[0].star = 1; // level 3 and shows that row's cost
                 answer.shenbing = top.shenbing;
-                LineupView.Dispatch(M2C_SHENBING_INJECT.GetPBMsgInfo(), answer, OpCodes_S2C.M2C_SHENBING_INJECT);
-                LineupView.Dispatch(M2C_SHENBING_GET.GetPBMsgInfo(), top, OpCodes_S2C.M2C_SHENBING_GET);
-                Assert.True(LineupView.Find(root, "cost").activeSelf);
+                PanelView.Dispatch(M2C_SHENBING_INJECT.GetPBMsgInfo(), answer, OpCodes_S2C.M2C_SHENBING_INJECT);
+                PanelView.Dispatch(M2C_SHENBING_GET.GetPBMsgInfo(), top, OpCodes_S2C.M2C_SHENBING_GET);
+                Assert.True(PanelView.Find(root, "cost").activeSelf);
             }
             finally
             {
@@ -156,7 +156,7 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             foreach (string name in new[] { "ShenbingBase", "ShenbingDetail" })
                 DB.ParseAndInitCsvData(name, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", name + ".xml")));
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             try
@@ -164,7 +164,7 @@ namespace Tests.Features
                 foreach (int prof in new[] { 1, 2, 3 })
                 {
                     PluginMM.role.model.role.prof = prof;
-                    LineupView.Dispatch(M2C_SHENBING_GET.GetPBMsgInfo(), Get(), OpCodes_S2C.M2C_SHENBING_GET);
+                    PanelView.Dispatch(M2C_SHENBING_GET.GetPBMsgInfo(), Get(), OpCodes_S2C.M2C_SHENBING_GET);
                     Assert.Equal(100100041 + 10000 * prof, PluginMM.shenbing.model.info.cur_ebase.id);
                 }
             }
@@ -191,18 +191,18 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.prof = 1;
-            var go = LineupView.Load("equipstrongmainpanel.json");
-            var root = LineupView.Find(go, "shenbing_xilian");
+            var go = PanelView.Load("equipstrongmainpanel.json");
+            var root = PanelView.Find(go, "shenbing_xilian");
             var list = root.transform.Find("left/list").gameObject;
             var page = new ShenBingXiLianLogic();
             try
             {
-                LineupView.Bind(page, root);
+                PanelView.Bind(page, root);
                 root.SetActive(true);
                 Assert.Equal(1, list.transform.childCount); // only the prototype until the answer
                 var msg = new M2C_SHENBING_XILIAN_GET();
                 msg.xilians = new List<xilian_info>();
-                LineupView.Dispatch(M2C_SHENBING_XILIAN_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SHENBING_XILIAN_GET);
+                PanelView.Dispatch(M2C_SHENBING_XILIAN_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SHENBING_XILIAN_GET);
                 Assert.Equal(2, list.transform.childCount); // the first weapon's wash slot
             }
             finally
@@ -224,7 +224,7 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             foreach (string name in new[] { "ShenbingBase", "ShenbingXilianBase" })
                 DB.ParseAndInitCsvData(name, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", name + ".xml")));
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             GoddessPartyTests.LoadItems(repo); // the wash stone 21010054
             var network = PluginApp.network;
             if (network == null)
@@ -232,17 +232,17 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.prof = 1;
-            var go = LineupView.Load("equipstrongmainpanel.json");
-            var root = LineupView.Find(go, "shenbing_xilian");
+            var go = PanelView.Load("equipstrongmainpanel.json");
+            var root = PanelView.Find(go, "shenbing_xilian");
             var count = root.transform.Find("content1/haveneedNum").GetComponent<UnityEngine.UI.Text>();
             var page = new ShenBingXiLianLogic();
             try
             {
-                LineupView.Bind(page, root);
+                PanelView.Bind(page, root);
                 root.SetActive(true);
                 var msg = new M2C_SHENBING_XILIAN_GET();
                 msg.xilians = new List<xilian_info>();
-                LineupView.Dispatch(M2C_SHENBING_XILIAN_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SHENBING_XILIAN_GET);
+                PanelView.Dispatch(M2C_SHENBING_XILIAN_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_SHENBING_XILIAN_GET);
                 root.SetActive(false);
                 root.SetActive(true); // reopened: the first slot is picked
                 Assert.Equal("0/5", count.text);

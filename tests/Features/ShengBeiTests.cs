@@ -18,7 +18,7 @@ namespace Tests.Features
             time.prepare_time = prepare;
             time.start_time = prepare;
             time.finish_time = finish;
-            LineupView.Dispatch(B2C_SHENBEIWAR_TIME.GetPBMsgInfo(), time, OpCodes_S2C.B2C_SHENBEIWAR_TIME);
+            PanelView.Dispatch(B2C_SHENBEIWAR_TIME.GetPBMsgInfo(), time, OpCodes_S2C.B2C_SHENBEIWAR_TIME);
         }
 
         [Fact]
@@ -40,11 +40,11 @@ namespace Tests.Features
                 bob.score = 900;
                 bob.aoi_id = 501;
                 top5.top5score = new List<ShenBeiWarRoleScore> { bob };
-                LineupView.Dispatch(PKM2C_SHENBEIWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENBEIWAR_TOP5_SCORE);
+                PanelView.Dispatch(PKM2C_SHENBEIWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENBEIWAR_TOP5_SCORE);
                 var self = new PKM2C_SHENBEIWAR_SELF_SCORE();
                 self.rank = 2;
                 self.score = 450;
-                LineupView.Dispatch(PKM2C_SHENBEIWAR_SELF_SCORE.GetPBMsgInfo(), self, OpCodes_S2C.PKM2C_SHENBEIWAR_SELF_SCORE);
+                PanelView.Dispatch(PKM2C_SHENBEIWAR_SELF_SCORE.GetPBMsgInfo(), self, OpCodes_S2C.PKM2C_SHENBEIWAR_SELF_SCORE);
 
                 Assert.Equal(2, updates);
                 Assert.Equal("Bob", model._war_top5_score.top5score[0].nick);
@@ -102,7 +102,7 @@ namespace Tests.Features
                 tom.score = 100;
                 tom.aoi_id = 502;
                 top5.top5score = new List<ShenBeiWarRoleScore> { bob, tom };
-                LineupView.Dispatch(PKM2C_SHENBEIWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENBEIWAR_TOP5_SCORE);
+                PanelView.Dispatch(PKM2C_SHENBEIWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENBEIWAR_TOP5_SCORE);
 
                 int title_id;
                 Assert.True(PluginMM.shengbei.HasTmpTitle(objs[0], out title_id));
@@ -142,7 +142,7 @@ namespace Tests.Features
                 end.win_info = new List<ShenBeiWarEndInfo>();
                 end.lose_info = new List<ShenBeiWarEndInfo>();
                 end.zhen_yin_score = new List<ShenBeiZhenYinScore>();
-                LineupView.Dispatch(PKM2C_SHENBEIWAR_END_RANKS.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_SHENBEIWAR_END_RANKS);
+                PanelView.Dispatch(PKM2C_SHENBEIWAR_END_RANKS.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_SHENBEIWAR_END_RANKS);
 
                 Assert.Equal(2, PluginMM.shengbei.model._war_end_rank.win_zhenyin_id);
                 Assert.Contains(shown, p => p is ShengBeiResultPanel);
@@ -165,7 +165,7 @@ namespace Tests.Features
             login.dianjiang_info.dj_end_time = now + 3600;
             login.dianjiang_info.dj_openendjm_time = now - 600;
             login.dianjiang_info.dj_endendjm_time = now + 600;
-            LineupView.Dispatch(PackPKServer.B2C_OTHER_PKSERVER_LOGIN_INFO.GetPBMsgInfo(), login, OpCodes_S2C.B2C_OTHER_PKSERVER_LOGIN_INFO);
+            PanelView.Dispatch(PackPKServer.B2C_OTHER_PKSERVER_LOGIN_INFO.GetPBMsgInfo(), login, OpCodes_S2C.B2C_OTHER_PKSERVER_LOGIN_INFO);
             var shown = new List<mygui2.MyPanel2>();
             Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
             mygui2.MyPanel2.OnStartShowEvent += on_show;
@@ -176,14 +176,14 @@ namespace Tests.Features
                 Assert.Contains(shown, p => p is ShengBeiDianJiangDuizhanPanel);
 
                 ShengBeiDianJiangDuizhanPanel panel;
-                go = LineupView.Show("shengbeidianjiangduizhanpanel.json", out panel);
-                LineupView.Click(go, "help_btn");
+                go = PanelView.Show("shengbeidianjiangduizhanpanel.json", out panel);
+                PanelView.Click(go, "help_btn");
                 Assert.Contains(shown, p => p is CommonHelpPanel);
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -201,21 +201,21 @@ namespace Tests.Features
             var saved = model._playerlist;
             model._playerlist = info;
             ShengBeiDianJiangDuizhanPanel panel;
-            var go = LineupView.Show("shengbeidianjiangduizhanpanel.json", out panel);
+            var go = PanelView.Show("shengbeidianjiangduizhanpanel.json", out panel);
             try
             {
-                Assert.False(LineupView.Find(go, "victory1").activeSelf);
+                Assert.False(PanelView.Find(go, "victory1").activeSelf);
                 info.status = 3;
                 info.win = 1;
                 // redrawn as the model's EventDianJiangUpdate redraws it (the event also reaches panels other tests left)
                 typeof(ShengBeiDianJiangDuizhanPanel).GetMethod("UpdateUI", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(panel, null);
-                Assert.True(LineupView.Find(go, "victory1").activeSelf);
-                Assert.False(LineupView.Find(go, "victory2").activeSelf);
+                Assert.True(PanelView.Find(go, "victory1").activeSelf);
+                Assert.False(PanelView.Find(go, "victory2").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model._playerlist = saved;
             }
         }
@@ -231,16 +231,16 @@ namespace Tests.Features
             login.dianjiang_info = new PackPKServer.dianjiang();
             login.dianjiang_info.dj_end_time = now - 600;
             login.dianjiang_info.pk_end_time = now + 3600;
-            LineupView.Dispatch(PackPKServer.B2C_OTHER_PKSERVER_LOGIN_INFO.GetPBMsgInfo(), login, OpCodes_S2C.B2C_OTHER_PKSERVER_LOGIN_INFO);
+            PanelView.Dispatch(PackPKServer.B2C_OTHER_PKSERVER_LOGIN_INFO.GetPBMsgInfo(), login, OpCodes_S2C.B2C_OTHER_PKSERVER_LOGIN_INFO);
             ShengBeiDianJiangPanel panel;
-            var go = LineupView.Show("shengbeidianjiangpanel.json", out panel);
+            var go = PanelView.Show("shengbeidianjiangpanel.json", out panel);
             try
             {
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     }

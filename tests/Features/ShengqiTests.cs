@@ -64,22 +64,22 @@ namespace Tests.Features
             var panel = new ShenqiTipsPanel();
             panel.now_equip_id = 10801001;
             panel.Param = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[10801001]); // as the item tips hand it on
-            var go = LineupView.Show("shenqitipspanel.json", panel);
+            var go = PanelView.Show("shenqitipspanel.json", panel);
             try
             {
                 Assert.Equal("shengqi 1", panel.FindChild<UnityEngine.UI.Text>("TitleText").text);
-                Assert.False(LineupView.Find(go, "BtnChipTag").activeSelf);
-                Assert.False(LineupView.Find(go, "Btns").activeSelf);
+                Assert.False(PanelView.Find(go, "BtnChipTag").activeSelf);
+                Assert.False(PanelView.Find(go, "Btns").activeSelf);
 
                 panel.is_my_own = true; // the role's own item (from the bag)
                 panel.Visible = false;
                 panel.Visible = true;
-                Assert.True(LineupView.Find(go, "BtnChipTag").activeSelf);
-                Assert.True(LineupView.Find(go, "Btns").activeSelf);
+                Assert.True(PanelView.Find(go, "BtnChipTag").activeSelf);
+                Assert.True(PanelView.Find(go, "Btns").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -93,8 +93,8 @@ namespace Tests.Features
 
         static UnityEngine.GameObject Page(out UnityEngine.GameObject view)
         {
-            view = LineupView.Load("goddesspanel.json");
-            return LineupView.Find(view, "shengqi");
+            view = PanelView.Load("goddesspanel.json");
+            return PanelView.Find(view, "shengqi");
         }
 
         [Fact]
@@ -105,7 +105,7 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             UnityEngine.GameObject view;
             var root = Page(out view);
-            var pao = LineupView.Find(root, "pao");
+            var pao = PanelView.Find(root, "pao");
             var page = new ShengqiPage();
             try
             {
@@ -133,7 +133,7 @@ namespace Tests.Features
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-            var notice_go = LineupView.Notice();
+            var notice_go = PanelView.Notice();
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             UnityEngine.GameObject view;
@@ -153,12 +153,12 @@ namespace Tests.Features
                 msg.shenqi = new List<believe_shenqi>();
                 int op = (int)OpCodes_S2C.M2C_SHENQI_XILIAN_CONFIRM;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_SHENQI_XILIAN_CONFIRM.GetPBMsgInfo(), msg, op)));
-                Assert.Equal(Lang.GetString("4699", "old skill"), LineupView.Tip()); // the last of its tips
+                Assert.Equal(Lang.GetString("4699", "old skill"), PanelView.Tip()); // the last of its tips
             }
             finally
             {
                 PluginMM.role.model.role = role;
-                LineupView.NoticeBack(notice_go);
+                PanelView.NoticeBack(notice_go);
                 UnityEngine.Object.DestroyImmediate(view);
             }
         }
@@ -181,17 +181,17 @@ namespace Tests.Features
                 DB.ParseAndInitCsvData(table, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character { level = 1 };
-            LineupView.OpenFuncs(174);
+            PanelView.OpenFuncs(174);
             var panel = new ShenqiTipsPanel();
             panel.now_equip_id = 10801001;
             panel.Param = EquipTipsPanel.NewFakePackItem(DB.EquipBaseMap[10801001]);
             panel.gcid = 90420;
             panel.now_temp_sort_id = 1;
             panel.now_pos_id = 2;
-            var go = LineupView.Show("shenqitipspanel.json", panel);
+            var go = PanelView.Show("shenqitipspanel.json", panel);
             try
             {
-                Assert.False(LineupView.Find(go, "BtnRootClose").activeSelf);
+                Assert.False(PanelView.Find(go, "BtnRootClose").activeSelf);
                 var msg = new PackViewCharacter.B2C_CHARACTERS_VIEW_OTHER();
                 msg.character_simple = new PackViewCharacter.ChSimple { gcid = 90420, id = 1, nick = "Bob", prof = 1 };
                 msg.item_simple = new PackViewCharacter.ChItemSimple { size = 0, full_jl_level = 0, reach_jewel_lev = 0, reach_strong_lev = 0 };
@@ -206,13 +206,13 @@ namespace Tests.Features
                 var one = new one_shenqi { ns_pos = 2, equip_id = 10801001, xilians = new List<xilian>() };
                 msg.shenqi = new List<believe_shenqi> { new believe_shenqi { believe_sort_id = 1, shenqis = new List<one_shenqi> { one } } };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, msg)); // as decoded (OtherRoleTests)
-                Assert.True(LineupView.Find(go, "BtnRootClose").activeSelf);
+                Assert.True(PanelView.Find(go, "BtnRootClose").activeSelf);
                 Assert.IsType<Shengqi_data>(panel.Param);
             }
             finally
             {
-                LineupView.Hide(go);
-                LineupView.OpenFuncs();
+                PanelView.Hide(go);
+                PanelView.OpenFuncs();
                 PluginMM.role.model.role = role;
             }
         }

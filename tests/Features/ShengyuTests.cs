@@ -35,11 +35,11 @@ namespace Tests.Features
             {
                 var top5 = new PKM2C_SHENYUWAR_TOP5_SCORE();
                 top5.top5score = new List<ShenYuWarRoleScore> { Score("k1", 1, 501), Score("k4", 4, 504) };
-                LineupView.Dispatch(PKM2C_SHENYUWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENYUWAR_TOP5_SCORE);
+                PanelView.Dispatch(PKM2C_SHENYUWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENYUWAR_TOP5_SCORE);
                 var self = new PKM2C_SHENYUWAR_SELF_SCORE();
                 self.rank = 4;
                 self.score = 600;
-                LineupView.Dispatch(PKM2C_SHENYUWAR_SELF_SCORE.GetPBMsgInfo(), self, OpCodes_S2C.PKM2C_SHENYUWAR_SELF_SCORE);
+                PanelView.Dispatch(PKM2C_SHENYUWAR_SELF_SCORE.GetPBMsgInfo(), self, OpCodes_S2C.PKM2C_SHENYUWAR_SELF_SCORE);
 
                 Assert.Equal(1, updates);
                 Assert.Equal(2, model.ScoreList.top5score.Count);
@@ -62,10 +62,10 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             var model = PluginMM.sheng_yu.model;
             model.Clear();
-            var go = LineupView.Show("shengyuscorepanel.json", new ShengyuScorePanel());
+            var go = PanelView.Show("shengyuscorepanel.json", new ShengyuScorePanel());
             try
             {
-                var rows = LineupView.Find(go, "rank_list").transform;
+                var rows = PanelView.Find(go, "rank_list").transform;
                 int shown = 0;
                 for (int i = 0; i < rows.childCount; i++)
                     if (rows.GetChild(i).gameObject.activeSelf) shown++;
@@ -74,15 +74,15 @@ namespace Tests.Features
                 info.unique_keys = new List<string>();
                 info.left_bazhu_num = 2;
                 info.next_bazhu_timestamp = 0;
-                LineupView.Dispatch(PKM2C_SHENYUWAR_BASE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKM2C_SHENYUWAR_BASE_INFO);
+                PanelView.Dispatch(PKM2C_SHENYUWAR_BASE_INFO.GetPBMsgInfo(), info, OpCodes_S2C.PKM2C_SHENYUWAR_BASE_INFO);
                 var top5 = new PKM2C_SHENYUWAR_TOP5_SCORE();
                 top5.top5score = new List<ShenYuWarRoleScore> { Score("k1", 1, 501) };
-                LineupView.Dispatch(PKM2C_SHENYUWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENYUWAR_TOP5_SCORE);
+                PanelView.Dispatch(PKM2C_SHENYUWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENYUWAR_TOP5_SCORE);
                 Assert.Equal(1, rows.GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.Clear();
             }
         }
@@ -94,7 +94,7 @@ namespace Tests.Features
             var model = PluginMM.sheng_yu.model;
             var top5 = new PKM2C_SHENYUWAR_TOP5_SCORE();
             top5.top5score = new List<ShenYuWarRoleScore> { Score("k1", 1, 501) };
-            LineupView.Dispatch(PKM2C_SHENYUWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENYUWAR_TOP5_SCORE);
+            PanelView.Dispatch(PKM2C_SHENYUWAR_TOP5_SCORE.GetPBMsgInfo(), top5, OpCodes_S2C.PKM2C_SHENYUWAR_TOP5_SCORE);
             Assert.NotNull(model.GetRankData(501));
 
             PluginMM.sheng_yu.LeaveScene();
@@ -131,23 +131,23 @@ namespace Tests.Features
             {
                 var end = new PKM2C_SHENYUWAR_END_RANKS();
                 end.ranks = new List<ShenYuWarEndRankInfo> { EndRank("Alice", 2, ""), EndRank("Bob", 1, "Alpha") };
-                LineupView.Dispatch(PKM2C_SHENYUWAR_END_RANKS.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_SHENYUWAR_END_RANKS);
+                PanelView.Dispatch(PKM2C_SHENYUWAR_END_RANKS.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_SHENYUWAR_END_RANKS);
                 Assert.Contains(shown, p => p is ShengyuResultPanel);
 
                 ShengyuResultPanel panel;
-                go = LineupView.Show("shengyuresultpanel.json", out panel);
-                var list = LineupView.Find(go, "item_list").GetComponent<UnityEngine.UI.List>();
+                go = PanelView.Show("shengyuresultpanel.json", out panel);
+                var list = PanelView.Find(go, "item_list").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(2, list.ItemCount);
                 Assert.Equal("Bob", list.GetItem(0).transform.Find("nick").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal("Alpha", list.GetItem(0).transform.Find("gangname").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal(Lang.GetString("shengyu_result_no_gang"), list.GetItem(1).transform.Find("gangname").GetComponent<UnityEngine.UI.Text>().text);
-                LineupView.Click(go, "btn_help");
+                PanelView.Click(go, "btn_help");
                 Assert.Contains(shown, p => p is ShengyuResultHelpPanel);
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.Clear();
             }
         }
@@ -168,32 +168,32 @@ namespace Tests.Features
             time.prepare_time = now - 60;
             time.start_time = now - 30;
             time.finish_time = now + 7200;
-            LineupView.Dispatch(B2C_SHENYUWAR_TIME.GetPBMsgInfo(), time, OpCodes_S2C.B2C_SHENYUWAR_TIME);
+            PanelView.Dispatch(B2C_SHENYUWAR_TIME.GetPBMsgInfo(), time, OpCodes_S2C.B2C_SHENYUWAR_TIME);
             var titles = new PackTitle.M2C_TITLE_GET_INFO();
             titles.active_num = 0;
             titles.list = new List<PackTitle.title_info>();
             ShengyuEnterPanel panel;
-            var go = LineupView.Show("shengyuenterpanel.json", out panel);
+            var go = PanelView.Show("shengyuenterpanel.json", out panel);
             try
             {
-                LineupView.Click(go, "sl_LightprintBtn"); // no war title: a tip, no request
+                PanelView.Click(go, "sl_LightprintBtn"); // no war title: a tip, no request
                 Assert.DoesNotContain(sent, x => x.Contains("C2B_CHARACTER_CREATE_PK_GAME"));
                 var title = new PackTitle.title_info();
                 title.id = 1604;
                 title.expire = title.is_show = title.is_active = 0;
                 titles.list.Add(title);
-                LineupView.Dispatch(PackTitle.M2C_TITLE_GET_INFO.GetPBMsgInfo(), titles, OpCodes_S2C.M2C_TITLE_GET_INFO);
-                LineupView.Click(go, "sl_IllusionistBtn"); // the other class's title
+                PanelView.Dispatch(PackTitle.M2C_TITLE_GET_INFO.GetPBMsgInfo(), titles, OpCodes_S2C.M2C_TITLE_GET_INFO);
+                PanelView.Click(go, "sl_IllusionistBtn"); // the other class's title
                 Assert.DoesNotContain(sent, x => x.Contains("C2B_CHARACTER_CREATE_PK_GAME"));
-                LineupView.Click(go, "sl_LightprintBtn");
+                PanelView.Click(go, "sl_LightprintBtn");
                 Assert.Contains(sent, x => x.Contains("C2B_CHARACTER_CREATE_PK_GAME"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 titles.list.Clear();
-                LineupView.Dispatch(PackTitle.M2C_TITLE_GET_INFO.GetPBMsgInfo(), titles, OpCodes_S2C.M2C_TITLE_GET_INFO);
+                PanelView.Dispatch(PackTitle.M2C_TITLE_GET_INFO.GetPBMsgInfo(), titles, OpCodes_S2C.M2C_TITLE_GET_INFO);
                 PluginMM.sheng_yu.model.TimeInfo = null;
             }
         }
@@ -209,13 +209,13 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("toplistmainpanel.json", new ToplistMainPanel());
-                Assert.True(LineupView.Find(go, "role_no").activeSelf);
-                Assert.False(LineupView.Find(go, "Role_Live").activeSelf);
+                go = PanelView.Show("toplistmainpanel.json", new ToplistMainPanel());
+                Assert.True(PanelView.Find(go, "role_no").activeSelf);
+                Assert.False(PanelView.Find(go, "Role_Live").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     }

@@ -86,20 +86,20 @@ namespace Tests.Features
             var main_role = main_field.GetValue(PluginMM.mainRole);
             var objs = ShengBeiTests.PlayersInCity(501); // the role's object, taken as the main role below
             var sent = new List<string>();
-            var unwatch = LineupView.WatchSends("C2M_SCENE_MOVE_SCENE_TO_LAST", sent);
-            var notice_go = LineupView.Notice();
+            var unwatch = PanelView.WatchSends("C2M_SCENE_MOVE_SCENE_TO_LAST", sent);
+            var notice_go = PanelView.Notice();
             try
             {
                 main_field.SetValue(PluginMM.mainRole, objs[0]);
                 objs[0].SetObjectHp(0);
                 behavior.OnClickLeave();
-                Assert.Equal(Lang.GetString(694852), LineupView.Tip());
+                Assert.Equal(Lang.GetString(694852), PanelView.Tip());
                 Assert.Empty(sent);
             }
             finally
             {
                 unwatch();
-                LineupView.NoticeBack(notice_go);
+                PanelView.NoticeBack(notice_go);
                 main_field.SetValue(PluginMM.mainRole, main_role);
                 PluginMM.obj.RemoveObject(objs[0].Data.aoi_id);
             }

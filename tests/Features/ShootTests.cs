@@ -97,22 +97,22 @@ namespace Tests.Features
         // the children the shoot page's code looks up; the target boxes start hidden
         static UnityEngine.GameObject PageNodes(out UnityEngine.GameObject reward)
         {
-            var root = LineupView.Node(null, "shoot_page");
-            reward = LineupView.Node(LineupView.Node(root, "mask"), "rewardbox");
+            var root = PanelView.Node(null, "shoot_page");
+            reward = PanelView.Node(PanelView.Node(root, "mask"), "rewardbox");
             for (int i = 1; i <= 11; i++)
             {
-                var box = LineupView.Node(reward, "ItemBox" + i + "/BoxOut");
+                var box = PanelView.Node(reward, "ItemBox" + i + "/BoxOut");
                 box.AddComponent<UnityEngine.UI.Image>();
-                LineupView.Node(box, "item_icon").AddComponent<UnityEngine.UI.Image>();
+                PanelView.Node(box, "item_icon").AddComponent<UnityEngine.UI.Image>();
                 box.transform.parent.gameObject.SetActive(false);
             }
-            LineupView.Node(LineupView.Node(root, "TargetBox"), "Shoot");
-            var bullets = LineupView.Node(root, "BulletBox");
+            PanelView.Node(PanelView.Node(root, "TargetBox"), "Shoot");
+            var bullets = PanelView.Node(root, "BulletBox");
             bullets.AddComponent<UnityEngine.UI.ToggleGroup>();
             foreach (string n in new[] { "BulletToggle", "BulletToggle1" })
-                LineupView.Node(bullets, n + "/BoxBullet/value").AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(bullets, "BulletToggle0").AddComponent<UnityEngine.UI.Toggle>();
-            LineupView.Node(root, "ItemNum").AddComponent<UnityEngine.UI.Text>();
+                PanelView.Node(bullets, n + "/BoxBullet/value").AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(bullets, "BulletToggle0").AddComponent<UnityEngine.UI.Toggle>();
+            PanelView.Node(root, "ItemNum").AddComponent<UnityEngine.UI.Text>();
             return root;
         }
 
@@ -137,7 +137,7 @@ namespace Tests.Features
                 page.BindTo(root);
                 root.SetActive(true);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SHOOT_ACTIVITY_INFO, Info(21011200, 1, 2)));
-                Assert.True(LineupView.Find(reward, "ItemBox2").activeSelf); // the targets drawn (redraw never subscribed)
+                Assert.True(PanelView.Find(reward, "ItemBox2").activeSelf); // the targets drawn (redraw never subscribed)
                 page.m_select_bullet_type = 2; // a bullet dearer than the role's gold
                 var shot = new M2C_SHOOT_ACTIVITY_SHOOT();
                 shot.id = 2;
@@ -210,18 +210,18 @@ namespace Tests.Features
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory));
-            var root = LineupView.Node(null, "candy_page");
-            var boxes = LineupView.Node(root, "bd_ll");
+            var root = PanelView.Node(null, "candy_page");
+            var boxes = PanelView.Node(root, "bd_ll");
             for (int i = 1; i <= 2; i++)
             {
-                var equip_box = LineupView.Node(LineupView.Node(boxes, "Box#" + i), "EquipBox");
+                var equip_box = PanelView.Node(PanelView.Node(boxes, "Box#" + i), "EquipBox");
                 equip_box.AddComponent<UnityEngine.UI.Image>();
-                LineupView.Node(equip_box, "item_icon").AddComponent<UnityEngine.UI.Image>();
+                PanelView.Node(equip_box, "item_icon").AddComponent<UnityEngine.UI.Image>();
             }
-            var bullets = LineupView.Node(root, "bd_bullet");
+            var bullets = PanelView.Node(root, "bd_bullet");
             foreach (string n in new[] { "Count", "Count1", "Count2" })
-                LineupView.Node(LineupView.Node(bullets, "bd_bulletprice"), n).AddComponent<UnityEngine.UI.Text>();
-            LineupView.Node(bullets, "Sprite0").AddComponent<UnityEngine.UI.Toggle>();
+                PanelView.Node(PanelView.Node(bullets, "bd_bulletprice"), n).AddComponent<UnityEngine.UI.Text>();
+            PanelView.Node(bullets, "Sprite0").AddComponent<UnityEngine.UI.Toggle>();
             var page = new CandyPage();
             UnityEngine.GameObject notice_go = null;
             try
@@ -235,9 +235,9 @@ namespace Tests.Features
                 Assert.Equal(21011565, PluginMM.shoot.model.GetTargeTieckId(ShootModel.common_shoot_tangguo));
                 page.BindTo(root); // the page shown on the server's targets
                 root.SetActive(true);
-                LineupView.Find(boxes, "Box#2").SetActive(false);
+                PanelView.Find(boxes, "Box#2").SetActive(false);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO.GetPBMsgInfo(), info, op)));
-                Assert.True(LineupView.Find(boxes, "Box#2").activeSelf); // the targets drawn again (redraw never subscribed)
+                Assert.True(PanelView.Find(boxes, "Box#2").activeSelf); // the targets drawn again (redraw never subscribed)
                 var shot = new M2C_SHOOT_ACTIVITY_COMMON_SHOOT();
                 shot.act_type = ShootModel.common_shoot_tangguo;
                 shot.id = 2;
@@ -252,7 +252,7 @@ namespace Tests.Features
                 // handlers go with the page (OnTerm)
                 page.Close();
                 page.BindTo(root);
-                notice_go = LineupView.Notice();
+                notice_go = PanelView.Notice();
                 var tips = (System.Collections.ICollection)typeof(NoticeView).GetField("m_displayQue", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .GetValue(typeof(NoticeControl).GetField("m_noticeview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(BaseMM.notice));
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_SHOOT_ACTIVITY_COMMON_SHOOT.GetPBMsgInfo(), shot, op)));
@@ -261,7 +261,7 @@ namespace Tests.Features
             finally
             {
                 if (notice_go != null)
-                    LineupView.NoticeBack(notice_go);
+                    PanelView.NoticeBack(notice_go);
                 UnityEngine.Object.DestroyImmediate(root);
                 PluginMM.shoot.model.commonTargetDic.Clear();
             }

@@ -43,7 +43,7 @@ namespace Tests.Features
             msg.update_time = 7;
             msg.refresh_time = 0;
             msg.items = new List<Goods> { limited, Good(9002, 41, 21020101, 300, 3) };
-            LineupView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_MALL_GET);
+            PanelView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_MALL_GET);
 
             MallInfo info = model.MallDic[41];
             Assert.Equal(7u, info.updateTime);
@@ -58,7 +58,7 @@ namespace Tests.Features
 
             // the same shop again: its goods are replaced, not added
             msg.items = new List<Goods> { Good(9003, 41, 21010101, 25, 0) };
-            LineupView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_MALL_GET);
+            PanelView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_MALL_GET);
             Assert.Single(model.MallDic[41].Itemlist);
             Assert.False(model.MallDic[41].ItemDic.ContainsKey(9001));
 
@@ -70,7 +70,7 @@ namespace Tests.Features
             cnts.shop_type = 2;
             cnts.update_time = 77;
             cnts.cnts = new List<PackShop.shop_buy_cnt> { cnt };
-            LineupView.Dispatch(PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnts, OpCodes_S2C.M2C_SHOP_GET_BUY_CNT);
+            PanelView.Dispatch(PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnts, OpCodes_S2C.M2C_SHOP_GET_BUY_CNT);
             Assert.Equal(2, PluginMM.shop.model.GetItemShopinfoByid(2, 20001).num);
             Assert.Equal(0, PluginMM.shop.model.GetItemShopinfoByid(2, 20002).num); // not bought
             Assert.Equal(77, PluginMM.shop.model.ShopDic[2].updatetime);
@@ -86,7 +86,7 @@ namespace Tests.Features
             get.update_time = 0;
             get.refresh_time = 0;
             get.items = new List<Goods> { Good(9101, 42, 21010101, 20, 0) };
-            LineupView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), get, OpCodes_S2C.B2C_MALL_GET);
+            PanelView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), get, OpCodes_S2C.B2C_MALL_GET);
             int updates = 0;
             Action on_update = () => updates++;
             model.OnMallUpdata += on_update;
@@ -95,7 +95,7 @@ namespace Tests.Features
                 var sold = new B2C_MALL_GLB_BUY_CNT_GET();
                 sold.sort_id = 42;
                 sold.sale_list = new List<GoodsSaleStat> { Stat(9101, 3), Stat(9199, 9) }; // 9199 is not in this shop
-                LineupView.Dispatch(B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), sold, OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET);
+                PanelView.Dispatch(B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), sold, OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET);
                 Assert.Equal(1, updates);
                 Assert.Equal(3, model.MallDic[42].ItemDic[9101].srv_buy_cnt);
                 Assert.False(model.MallDic[42].ItemDic.ContainsKey(9199));
@@ -103,7 +103,7 @@ namespace Tests.Features
                 var mine = new B2C_MALL_CH_BUY_CNT_GET();
                 mine.sort_id = 42;
                 mine.sale_list = new List<GoodsSaleStat> { Stat(9101, 2) };
-                LineupView.Dispatch(B2C_MALL_CH_BUY_CNT_GET.GetPBMsgInfo(), mine, OpCodes_S2C.B2C_MALL_CH_BUY_CNT_GET);
+                PanelView.Dispatch(B2C_MALL_CH_BUY_CNT_GET.GetPBMsgInfo(), mine, OpCodes_S2C.B2C_MALL_CH_BUY_CNT_GET);
                 Assert.Equal(2, model.MallDic[42].ItemDic[9101].ch_buy_cnt);
                 Assert.Equal(1, updates); // the role's own counts redraw nothing
             }
@@ -141,15 +141,15 @@ namespace Tests.Features
                 msg.end_time = 2000000000;
                 msg.active_shop_ids = new List<int> { 80001 };
                 msg.is_first = false;
-                LineupView.Dispatch(PackShop.M2C_MYSTERY_SHOP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_MYSTERY_SHOP_INFO);
+                PanelView.Dispatch(PackShop.M2C_MYSTERY_SHOP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_MYSTERY_SHOP_INFO);
 
-                go = LineupView.Show("mysteryshoppanel.json", new MysteryShopPanel());
-                Assert.NotNull(LineupView.Find(go, "mall80001"));
-                Assert.Null(LineupView.Find(go, "mall80002"));
+                go = PanelView.Show("mysteryshoppanel.json", new MysteryShopPanel());
+                Assert.NotNull(PanelView.Find(go, "mall80001"));
+                Assert.Null(PanelView.Find(go, "mall80002"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -165,16 +165,16 @@ namespace Tests.Features
             msg.end_time = 2000000000;
             msg.active_shop_ids = new List<int>();
             msg.is_first = false;
-            LineupView.Dispatch(PackShop.M2C_MYSTERY_SHOP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_MYSTERY_SHOP_INFO);
+            PanelView.Dispatch(PackShop.M2C_MYSTERY_SHOP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_MYSTERY_SHOP_INFO);
             var panel = new MysteryShopPanel();
-            var go = LineupView.Show("mysteryshoppanel.json", panel);
+            var go = PanelView.Show("mysteryshoppanel.json", panel);
             try
             {
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -198,29 +198,29 @@ namespace Tests.Features
             UnityEngine.GameObject go = null, mystery = null;
             try
             {
-                go = LineupView.Show("shoppanel.json", new ShopPanel());
+                go = PanelView.Show("shoppanel.json", new ShopPanel());
                 PluginMM.role.model.role.honour = 500;
                 Tab(go, "toggle_honour_btn");
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(Items(go, "honourshop", "shop_item ")[0], "img_bg_xianshilibao002");
+                PanelView.Click(Items(go, "honourshop", "shop_item ")[0], "img_bg_xianshilibao002");
                 Assert.IsType<CommonNumberInputPanel>(Assert.Single(shown));
                 PluginMM.role.model.role.invite_score = 500;
                 Tab(go, "toggle_score_btn");
-                LineupView.Click(Items(go, "scoreshop", "shop_item ")[0], "img_bg_xianshilibao002");
+                PanelView.Click(Items(go, "scoreshop", "shop_item ")[0], "img_bg_xianshilibao002");
                 Assert.IsType<CommonNumberInputPanel>(shown[1]);
 
                 var msg = new PackShop.M2C_MYSTERY_SHOP_INFO();
                 msg.end_time = 2000000000;
                 msg.active_shop_ids = new List<int> { 80001 };
                 msg.is_first = false;
-                LineupView.Dispatch(PackShop.M2C_MYSTERY_SHOP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_MYSTERY_SHOP_INFO);
-                mystery = LineupView.Show("mysteryshoppanel.json", new MysteryShopPanel());
-                LineupView.Click(mystery, "mall80001");
+                PanelView.Dispatch(PackShop.M2C_MYSTERY_SHOP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_MYSTERY_SHOP_INFO);
+                mystery = PanelView.Show("mysteryshoppanel.json", new MysteryShopPanel());
+                PanelView.Click(mystery, "mall80001");
                 Assert.Equal(3, shown.Count);
                 Assert.IsType<CommonMessagePanel>(shown[2]);
                 // the good's per-role limit (the row's limit_num, 3), as the mall reads it at the role's VIP level: its buy checks
                 // it and sends it as the count (the panel wrote it under ch_times<n>, fields MallItem has not)
-                var good = (entity.MallItem)mygui_ext.GetData(LineupView.Find(mystery, "mall80001"));
+                var good = (entity.MallItem)mygui_ext.GetData(PanelView.Find(mystery, "mall80001"));
                 Assert.Equal(3, PluginMM.mall.GetRoleLimitNum(good));
             }
             finally
@@ -228,8 +228,8 @@ namespace Tests.Features
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 PluginMM.role.model.role.honour = 0;
                 PluginMM.role.model.role.invite_score = 0;
-                LineupView.Hide(mystery);
-                LineupView.Hide(go);
+                PanelView.Hide(mystery);
+                PanelView.Hide(go);
                 PluginMM.shop.model.ShopDic[2].updatetime = 0;
                 PluginApp.network = network;
             }
@@ -256,16 +256,16 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("shoppanel.json", new ShopPanel());
-                Assert.True(LineupView.Find(go, "mallLogic").activeSelf);
-                Assert.False(LineupView.Find(go, "scoreshop").activeSelf);
+                go = PanelView.Show("shoppanel.json", new ShopPanel());
+                Assert.True(PanelView.Find(go, "mallLogic").activeSelf);
+                Assert.False(PanelView.Find(go, "scoreshop").activeSelf);
                 Tab(go, "toggle_score_btn");
-                Assert.False(LineupView.Find(go, "mallLogic").activeSelf);
+                Assert.False(PanelView.Find(go, "mallLogic").activeSelf);
                 Assert.Single(Items(go, "scoreshop", "shop_item "));
                 Tab(go, "toggle_jifen_btn");
-                Assert.False(LineupView.Find(go, "scoreshop").activeSelf);
+                Assert.False(PanelView.Find(go, "scoreshop").activeSelf);
                 Assert.Single(Items(go, "jifengshop", "shop_item "));
-                LineupView.Find(go, "dragonshop").SetActive(true); // no tab of the panel selects the dragon page
+                PanelView.Find(go, "dragonshop").SetActive(true); // no tab of the panel selects the dragon page
                 Assert.Single(Items(go, "dragonshop", "shop_item "));
                 Assert.Single(Items(go, "dragonshop", "menu_item11"));
                 Assert.Equal("menu_item11", MenuSelected(go, "MenuList")); // each page marks its shown menu (the pages asked for other names)
@@ -277,7 +277,7 @@ namespace Tests.Features
                 goods.update_time = 5;
                 goods.refresh_time = 0;
                 goods.items = new List<Goods> { Good(1001, 1, 21010101, 20, 0) };
-                LineupView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), goods, OpCodes_S2C.B2C_MALL_GET);
+                PanelView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), goods, OpCodes_S2C.B2C_MALL_GET);
                 Assert.Empty(Items(go, "mallLogic", "mall1")); // the goods' answer fires no event
                 var sold = new GoodsSaleStat();
                 sold.mall_id = 1001;
@@ -285,7 +285,7 @@ namespace Tests.Features
                 var cnt_get = new B2C_MALL_GLB_BUY_CNT_GET();
                 cnt_get.sort_id = 1;
                 cnt_get.sale_list = new List<GoodsSaleStat> { sold };
-                LineupView.Dispatch(B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), cnt_get, OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET);
+                PanelView.Dispatch(B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), cnt_get, OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET);
                 Assert.Single(Items(go, "mallLogic", "mall1001")); // the mall page redraws on the sold counts (never subscribed)
 
                 Tab(go, "toggle_score_btn");
@@ -298,7 +298,7 @@ namespace Tests.Features
                 cnts.shop_type = 4;
                 cnts.update_time = 2000000000;
                 cnts.cnts = new List<PackShop.shop_buy_cnt> { cnt };
-                LineupView.Dispatch(PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnts, OpCodes_S2C.M2C_SHOP_GET_BUY_CNT);
+                PanelView.Dispatch(PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnts, OpCodes_S2C.M2C_SHOP_GET_BUY_CNT);
                 score_buy = Items(go, "scoreshop", "img_bg_xianshilibao002")[0].GetComponent<UnityEngine.UI.Button>();
                 Assert.False(score_buy.interactable);
                 // the honour page redraws on its own shop's counts too (its update was never subscribed)
@@ -309,19 +309,19 @@ namespace Tests.Features
                 cnt.id = 20001;
                 cnt.num = 3; // its whole limit
                 cnts.shop_type = 2;
-                LineupView.Dispatch(PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnts, OpCodes_S2C.M2C_SHOP_GET_BUY_CNT);
+                PanelView.Dispatch(PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnts, OpCodes_S2C.M2C_SHOP_GET_BUY_CNT);
                 Assert.Equal(greyed + 1, Items(go, "honourshop", "img_bg_xianshilibao002").FindAll(grey).Count);
 
                 var act = new PackShop.B2C_SHOP_GET_ACTIVE_SHOP_INFO();
                 act.active_shop_ids = new List<int> { 60001 };
                 Tab(go, "toggle_active_btn");
-                LineupView.Dispatch(PackShop.B2C_SHOP_GET_ACTIVE_SHOP_INFO.GetPBMsgInfo(), act, OpCodes_S2C.B2C_SHOP_GET_ACTIVE_SHOP_INFO);
+                PanelView.Dispatch(PackShop.B2C_SHOP_GET_ACTIVE_SHOP_INFO.GetPBMsgInfo(), act, OpCodes_S2C.B2C_SHOP_GET_ACTIVE_SHOP_INFO);
                 var item = Assert.Single(Items(go, "activeshop", "buy_item "));
-                Assert.EndsWith("60", LineupView.Find(item, "价格字").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.EndsWith("60", PanelView.Find(item, "价格字").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.shop.model.ShopDic[4].items.Clear();
                 PluginMM.shop.model.ShopDic[4].updatetime = 0;
                 PluginMM.shop.model.ShopDic[2].items.Clear();
@@ -342,7 +342,7 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             GoddessPartyTests.LoadItems(repo);
             if (!DB.EquipBaseMap.HasKey(10130001))
-                LineupView.LoadEquipment();
+                PanelView.LoadEquipment();
             if (!DB.ShiZhuangShopMap.HasKey(1))
                 DB.ParseAndInitCsvData("ShiZhuangShop", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "ShiZhuangShop.xml")));
             var network = PluginApp.network;
@@ -352,37 +352,37 @@ namespace Tests.Features
             shop.nextItemId = 1;
             shop.nextSec = 0;
             shop.shopItemIds = new List<int> { 1 };
-            LineupView.Dispatch(PackShiZhuangShop.B2C_SHIZHUANGSHOP_GLOBAL.GetPBMsgInfo(), shop, OpCodes_S2C.B2C_SHIZHUANGSHOP_GLOBAL);
+            PanelView.Dispatch(PackShiZhuangShop.B2C_SHIZHUANGSHOP_GLOBAL.GetPBMsgInfo(), shop, OpCodes_S2C.B2C_SHIZHUANGSHOP_GLOBAL);
             var self = new PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF();
             self.hasMonthCard = false;
             self.had_buy_itemIds = new List<int> { 1 };
             self.expire_sec = 0;
             self.buy_times = 0;
-            LineupView.Dispatch(PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF.GetPBMsgInfo(), self, OpCodes_S2C.M2C_SHIZHUANGSHOP_SELF);
+            PanelView.Dispatch(PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF.GetPBMsgInfo(), self, OpCodes_S2C.M2C_SHIZHUANGSHOP_SELF);
             var shown = new List<mygui2.MyPanel2>();
             Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("shoppanel.json", new ShopPanel());
+                go = PanelView.Show("shoppanel.json", new ShopPanel());
                 Tab(go, ShopPanel.SHIZHUANG);
-                Assert.False(LineupView.Find(go, "mallLogic").activeSelf);
+                Assert.False(PanelView.Find(go, "mallLogic").activeSelf);
                 var items = Items(go, "m_shizhuang", "zhuangbox_ ");
                 Assert.Equal(2, items.Count); // the coming one and the bought one (left out of the shop's not-bought list)
-                Assert.True(LineupView.Find(items[0], "limit").activeSelf); // the coming one shows its time
+                Assert.True(PanelView.Find(items[0], "limit").activeSelf); // the coming one shows its time
                 Assert.False(items[1].GetComponent<UnityEngine.UI.Button>().interactable);
-                Assert.Equal(DB.EquipBaseMap[10130001].title, LineupView.Find(LineupView.Find(go, "model"), "Title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(DB.EquipBaseMap[10130001].title, PanelView.Find(PanelView.Find(go, "model"), "Title").GetComponent<UnityEngine.UI.Text>().text);
                 self.had_buy_itemIds = new List<int>(); // the role's own answer redraws the page (never subscribed)
-                LineupView.Dispatch(PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF.GetPBMsgInfo(), self, OpCodes_S2C.M2C_SHIZHUANGSHOP_SELF);
+                PanelView.Dispatch(PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF.GetPBMsgInfo(), self, OpCodes_S2C.M2C_SHIZHUANGSHOP_SELF);
                 Assert.True(Items(go, "m_shizhuang", "zhuangbox_ ")[1].GetComponent<UnityEngine.UI.Button>().interactable);
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(go, "field_btn_open");
+                PanelView.Click(go, "field_btn_open");
                 Assert.IsType<VoucherPanel>(Assert.Single(shown));
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.shop.model.shizhuangitems = null;
             }
@@ -391,18 +391,18 @@ namespace Tests.Features
         // selects a tab as the group's SelectItemById does (the jifen tab hides without its ope activity)
         static void Tab(UnityEngine.GameObject go, string toggle)
         {
-            LineupView.Find(go, toggle).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+            PanelView.Find(go, toggle).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
         }
 
         static string MenuSelected(UnityEngine.GameObject go, string menu)
         {
-            return LineupView.Find(go, menu).GetComponent<UnityEngine.UI.ToggleGroup>().GetSelectedItemId();
+            return PanelView.Find(go, menu).GetComponent<UnityEngine.UI.ToggleGroup>().GetSelectedItemId();
         }
 
         static List<UnityEngine.GameObject> Items(UnityEngine.GameObject go, string page, string prefix)
         {
             var found = new List<UnityEngine.GameObject>();
-            foreach (UnityEngine.Transform t in LineupView.Find(go, page).GetComponentsInChildren<UnityEngine.Transform>(false))
+            foreach (UnityEngine.Transform t in PanelView.Find(go, page).GetComponentsInChildren<UnityEngine.Transform>(false))
                 if (t.name.StartsWith(prefix))
                     found.Add(t.gameObject);
             return found;
@@ -431,25 +431,25 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("gangpanel.json", new GangPanel());
+                go = PanelView.Show("gangpanel.json", new GangPanel());
                 Assert.True(Items(go, "shop", "img_bg_xianshilibao002")[0].GetComponent<UnityEngine.UI.Button>().interactable);
                 // its buy (the good's img_bg_xianshilibao002, which holds the good) goes to the shop's common buy
                 var shown = new List<mygui2.MyPanel2>();
                 Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(Items(go, "shop", "gang_shop_item ")[0], "img_bg_xianshilibao002");
+                PanelView.Click(Items(go, "shop", "gang_shop_item ")[0], "img_bg_xianshilibao002");
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 Assert.NotEmpty(shown);
                 var cnt = new PackShop.M2C_SHOP_GET_BUY_CNT();
                 cnt.shop_type = 1;
                 cnt.update_time = 2000000000;
                 cnt.cnts = new List<PackShop.shop_buy_cnt> { new PackShop.shop_buy_cnt { id = 10001, num = 5 } };
-                LineupView.Dispatch(PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnt, OpCodes_S2C.M2C_SHOP_GET_BUY_CNT);
+                PanelView.Dispatch(PackShop.M2C_SHOP_GET_BUY_CNT.GetPBMsgInfo(), cnt, OpCodes_S2C.M2C_SHOP_GET_BUY_CNT);
                 Assert.False(Items(go, "shop", "img_bg_xianshilibao002")[0].GetComponent<UnityEngine.UI.Button>().interactable);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.shop.model.ShopDic[1].items.Clear();
                 PluginMM.shop.model.ShopDic[1].updatetime = 0;
                 if (saved != null) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
@@ -475,19 +475,19 @@ namespace Tests.Features
             UnityEngine.GameObject go = null, get_go = null;
             try
             {
-                go = LineupView.Show("gangpanel.json", new GangPanel());
+                go = PanelView.Show("gangpanel.json", new GangPanel());
                 get_field.SetValue(PluginMM.packageControl, null);
-                LineupView.Click(Items(go, "shop", "gang_shop_item ")[0], "img_bg_xianshilibao002");
+                PanelView.Click(Items(go, "shop", "gang_shop_item ")[0], "img_bg_xianshilibao002");
                 var get_panel = (ItemGetPanel)get_field.GetValue(PluginMM.packageControl);
                 Assert.Equal(21010011, get_panel.NeedItemid);
-                get_go = LineupView.Show("itemgetpanel.json", get_panel);
-                Assert.Equal("contribution token", LineupView.Find(get_go, "RollTitle").GetComponent<UnityEngine.UI.Text>().text);
+                get_go = PanelView.Show("itemgetpanel.json", get_panel);
+                Assert.Equal("contribution token", PanelView.Find(get_go, "RollTitle").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(get_go);
+                PanelView.Hide(get_go);
                 get_field.SetValue(PluginMM.packageControl, null);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.role.model.role = role;
                 if (saved != null) DB.ShopEquipDic[1] = saved; else DB.ShopEquipDic.Remove(1);
                 PluginApp.network = network;
@@ -510,16 +510,16 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("commonmsgstyle2panel.json", panel);
-                Assert.Equal("stamina 0", LineupView.Find(go, "LBL_DESC").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("buy potion", LineupView.Find(LineupView.Find(go, "BTN3"), "Text").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.False(LineupView.Find(go, "BTN1").GetComponent<UnityEngine.UI.Button>().interactable);
-                LineupView.Click(go, "BTN3");
+                go = PanelView.Show("commonmsgstyle2panel.json", panel);
+                Assert.Equal("stamina 0", PanelView.Find(go, "LBL_DESC").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("buy potion", PanelView.Find(PanelView.Find(go, "BTN3"), "Text").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(go, "BTN1").GetComponent<UnityEngine.UI.Button>().interactable);
+                PanelView.Click(go, "BTN3");
                 Assert.Equal(1, bought);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -543,41 +543,41 @@ namespace Tests.Features
             mygui2.MyPanel2.OnStartShowEvent += on_show;
             try
             {
-                go = LineupView.Show("shoppanel.json", new ShopPanel());
+                go = PanelView.Show("shoppanel.json", new ShopPanel());
                 var goods = new B2C_MALL_GET();
                 goods.sort_id = 1;
                 goods.update_time = 5;
                 goods.refresh_time = 0;
                 goods.items = new List<Goods> { Good(1001, 1, 21010101, 20, 0), Good(1002, 1, 21010101, 20, 5) };
-                LineupView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), goods, OpCodes_S2C.B2C_MALL_GET);
+                PanelView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), goods, OpCodes_S2C.B2C_MALL_GET);
                 var sold = new B2C_MALL_GLB_BUY_CNT_GET();
                 sold.sort_id = 1;
                 sold.sale_list = new List<GoodsSaleStat> { Stat(1001, 3) };
-                LineupView.Dispatch(B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), sold, OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET);
-                LineupView.Click(go, "mall1002"); // the role's VIP 0 is below 5
+                PanelView.Dispatch(B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), sold, OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET);
+                PanelView.Click(go, "mall1002"); // the role's VIP 0 is below 5
                 Assert.DoesNotContain(shown, p => p is MallBuyPanel);
-                LineupView.Click(go, "mall1001");
+                PanelView.Click(go, "mall1001");
                 var opened = Assert.Single(shown.FindAll(p => p is MallBuyPanel)) as MallBuyPanel;
                 Assert.Equal(1001, opened.ItemInfo.id);
 
                 var panel = new MallBuyPanel();
                 panel.ItemInfo = opened.ItemInfo;
-                buy = LineupView.Show("mallbuypanel.json", panel);
+                buy = PanelView.Show("mallbuypanel.json", panel);
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(buy, "id_btn_buy");
+                PanelView.Click(buy, "id_btn_buy");
                 Assert.Contains(sent, x => x.Contains("C2B_MALL_BUY"));
                 sent.Clear();
                 buy.SetActive(true);
                 panel.ItemInfo.sale_end = 1000; // the sale is over
-                LineupView.Click(buy, "id_btn_buy");
+                PanelView.Click(buy, "id_btn_buy");
                 Assert.DoesNotContain(sent, x => x.Contains("C2B_MALL_BUY"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(buy);
-                LineupView.Hide(go);
+                PanelView.Hide(buy);
+                PanelView.Hide(go);
                 PluginMM.mall.model.MallDic.Remove(1);
                 PluginApp.network = network;
             }
@@ -601,14 +601,14 @@ namespace Tests.Features
                 goods.update_time = 5;
                 goods.refresh_time = 0;
                 goods.items = new List<Goods> { Good(1001, 1, 21010101, 20, 0) };
-                LineupView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), goods, OpCodes_S2C.B2C_MALL_GET);
-                go = LineupView.Show("shoppanel.json", new ShopPanel(), true);
+                PanelView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), goods, OpCodes_S2C.B2C_MALL_GET);
+                go = PanelView.Show("shoppanel.json", new ShopPanel(), true);
                 Assert.Single(Items(go, "mallLogic", "mall1001"));
                 Assert.Equal("menu1", MenuSelected(go, "列表"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.mall.model.MallDic.Remove(1);
                 PluginApp.network = network;
             }
@@ -627,7 +627,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null, buy = null;
             try
             {
-                go = LineupView.Show("shoppanel.json", new ShopPanel());
+                go = PanelView.Show("shoppanel.json", new ShopPanel());
                 var goods = new B2C_MALL_GET();
                 goods.sort_id = 1;
                 goods.update_time = 5;
@@ -636,23 +636,23 @@ namespace Tests.Features
                 good.srv_limit_type = 1;
                 good.srv_limit_cnt = 5;
                 goods.items = new List<Goods> { good };
-                LineupView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), goods, OpCodes_S2C.B2C_MALL_GET);
+                PanelView.Dispatch(B2C_MALL_GET.GetPBMsgInfo(), goods, OpCodes_S2C.B2C_MALL_GET);
                 var sold = new B2C_MALL_GLB_BUY_CNT_GET();
                 sold.sort_id = 1;
                 sold.sale_list = new List<GoodsSaleStat> { Stat(1002, 3) };
-                LineupView.Dispatch(B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), sold, OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET);
+                PanelView.Dispatch(B2C_MALL_GLB_BUY_CNT_GET.GetPBMsgInfo(), sold, OpCodes_S2C.B2C_MALL_GLB_BUY_CNT_GET);
                 var item = Assert.Single(Items(go, "mallLogic", "mall1002"));
-                Assert.Equal("2", LineupView.Find(item, "Label").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("2", PanelView.Find(item, "Label").GetComponent<UnityEngine.UI.Text>().text);
 
                 var panel = new MallBuyPanel();
                 panel.ItemInfo = PluginMM.mall.model.MallDic[1].ItemDic[1002];
-                buy = LineupView.Show("mallbuypanel.json", panel);
-                Assert.Equal("2", LineupView.Find(buy, "ndLimitNum").GetComponent<UnityEngine.UI.Text>().text);
+                buy = PanelView.Show("mallbuypanel.json", panel);
+                Assert.Equal("2", PanelView.Find(buy, "ndLimitNum").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(buy);
-                LineupView.Hide(go);
+                PanelView.Hide(buy);
+                PanelView.Hide(go);
                 PluginMM.mall.model.MallDic.Remove(1);
                 PluginApp.network = network;
             }
@@ -668,21 +668,21 @@ namespace Tests.Features
             var bag = PluginMM.packageControl.model.packageDic;
             bag[-21010101] = new entity.ChItemPackage { equip_id = 21010101, ch_equip_id = -21010101, stack_num = 2 };
             var sent = new List<string>();
-            var undo = LineupView.WatchSends("C2B_MALL_BUY", sent);
+            var undo = PanelView.WatchSends("C2B_MALL_BUY", sent);
             var panel = new MallBuyPanel();
             panel.ItemInfo = new entity.MallItem { id = 1003, sort_id = 1, equip_id = 21010101, buy_gold = 20, rebate_equip_id = 21010101, sale_end = 2000000000 };
-            var buy = LineupView.Show("mallbuypanel.json", panel);
+            var buy = PanelView.Show("mallbuypanel.json", panel);
             try
             {
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
-                LineupView.Find(buy, "ndLevelUp").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
-                LineupView.Click(buy, "id_btn_buy");
+                PanelView.Find(buy, "ndLevelUp").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                PanelView.Click(buy, "id_btn_buy");
                 Assert.Contains("rebate_equip_num = 0", Assert.Single(sent));
             }
             finally
             {
                 undo();
-                LineupView.Hide(buy);
+                PanelView.Hide(buy);
                 bag.Remove(-21010101);
             }
         }
@@ -694,22 +694,22 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
             var sent = new List<string>();
-            var undo = LineupView.WatchSends("C2B_MALL_BUY", sent);
+            var undo = PanelView.WatchSends("C2B_MALL_BUY", sent);
             var panel = new MallBuyPanel();
             panel.ItemInfo = new entity.MallItem { id = 1001, sort_id = 1, equip_id = 21010101, buy_gold = 20, sale_end = 2000000000 };
-            var buy = LineupView.Show("mallbuypanel.json", panel);
+            var buy = PanelView.Show("mallbuypanel.json", panel);
             try
             {
-                var field = LineupView.Find(buy, "ndSelectNum").GetComponentInChildren<UnityEngine.UI.InputField>(true);
+                var field = PanelView.Find(buy, "ndSelectNum").GetComponentInChildren<UnityEngine.UI.InputField>(true);
                 field.text = "3"; // as the player types the count
                 field.onEndEdit.Invoke("3");
-                LineupView.Click(buy, "id_btn_buy");
+                PanelView.Click(buy, "id_btn_buy");
                 Assert.Contains("buy_num = 3", Assert.Single(sent));
             }
             finally
             {
                 undo();
-                LineupView.Hide(buy);
+                PanelView.Hide(buy);
             }
         }
 
@@ -722,14 +722,14 @@ namespace Tests.Features
             GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
             var panel = new MallBuyPanel();
             panel.ItemInfo = new entity.MallItem { id = 1001, sort_id = 1, equip_id = 21010101, buy_gold = 20, sale_end = 2000000000 };
-            var buy = LineupView.Show("mallbuypanel.json", panel);
+            var buy = PanelView.Show("mallbuypanel.json", panel);
             try
             {
-                Assert.Same(panel, LineupView.ClickHides(buy, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(buy, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(buy);
+                PanelView.Hide(buy);
             }
         }
     }

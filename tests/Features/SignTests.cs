@@ -108,22 +108,22 @@ namespace Tests.Features
                 Assert.Equal(8, model.max_8day_num);
                 Assert.False(model.is8DayOver());
                 Assert.Equal("day 2 reward", model.next_award_name);
-                go = LineupView.Show("sign8daypanel.json", new Sign8DayPanel());
+                go = PanelView.Show("sign8daypanel.json", new Sign8DayPanel());
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "Button_LingQu");
+                PanelView.Click(go, "Button_LingQu");
                 Assert.Contains(sent, x => x.Contains("C2M_SIGN_8DAY"));
 
                 sent.Clear();
-                Assert.False(LineupView.Find(go, "Text_Shijian").activeSelf);
+                Assert.False(PanelView.Find(go, "Text_Shijian").activeSelf);
                 // the open panel redraws on the sign info (its handler was never subscribed)
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SIGN_GET_INFO, Decoded(0, 0, 1, now - 2 * 86400, now)));
-                Assert.True(LineupView.Find(go, "Text_Shijian").activeSelf);
-                LineupView.Click(go, "Button_LingQu");
+                Assert.True(PanelView.Find(go, "Text_Shijian").activeSelf);
+                PanelView.Click(go, "Button_LingQu");
                 Assert.DoesNotContain(sent, x => x.Contains("C2M_SIGN_8DAY"));
 
                 // 30 s of day 2's 1200 s left: the timer shows seconds (it showed them as minutes)
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SIGN_GET_INFO, Decoded(0, 0, 1, now - 2 * 86400, now - 1170)));
-                var timer = LineupView.Find(go, "Text_Shijian");
+                var timer = PanelView.Find(go, "Text_Shijian");
                 typeof(mygui2.DynTextBehaviour).GetMethod("Update", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(timer.GetComponent<mygui2.DynTextBehaviour>(), null);
                 Assert.Matches("^[0-9]+秒$", timer.GetComponent<UnityEngine.UI.Text>().text);
@@ -131,7 +131,7 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
                 DB.Sign8DayList.Clear(); // the other sign-in tests run without the eight-day table
@@ -159,13 +159,13 @@ namespace Tests.Features
             {
                 long now = TimeUtils.GetServerTimeSec();
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SIGN_GET_INFO, Decoded(0, 0, 1, now - 2 * 86400, now - 1170)));
-                go = LineupView.Show("sign8daypanel.json", new Sign8DayPanel(), true);
-                Assert.NotNull(LineupView.Find(go, "Text_Shijian").GetComponent<mygui2.DynTextBehaviour>());
-                Assert.False(LineupView.Find(go, "Button_LingQu").GetComponent<UnityEngine.UI.Button>().interactable);
+                go = PanelView.Show("sign8daypanel.json", new Sign8DayPanel(), true);
+                Assert.NotNull(PanelView.Find(go, "Text_Shijian").GetComponent<mygui2.DynTextBehaviour>());
+                Assert.False(PanelView.Find(go, "Button_LingQu").GetComponent<UnityEngine.UI.Button>().interactable);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.role.model.role = role;
                 DB.Sign8DayList.Clear(); // the other sign-in tests run without the eight-day table
             }
@@ -179,7 +179,7 @@ namespace Tests.Features
             TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
             TimeUtils.UpdateFrame();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             if (DB.SignBaseList.Count == 0)
                 DB.ParseAndInitCsvData("SignBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "SignBase.xml")));
             var role = PluginMM.role.model.role;
@@ -193,19 +193,19 @@ namespace Tests.Features
             {
                 long now = TimeUtils.GetServerTimeSec();
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_SIGN_GET_INFO, Decoded(3, now - 40 * 86400)));
-                go = LineupView.Show("signpanel.json", new SignPanel());
-                Assert.False(LineupView.Find(LineupView.Find(go, "dayindex4"), "Btn_Sign.Image_signed").activeSelf);
-                LineupView.Click(go, "dayindex4"); // sends C2M_SIGN_SIGN for day 4
+                go = PanelView.Show("signpanel.json", new SignPanel());
+                Assert.False(PanelView.Find(PanelView.Find(go, "dayindex4"), "Btn_Sign.Image_signed").activeSelf);
+                PanelView.Click(go, "dayindex4"); // sends C2M_SIGN_SIGN for day 4
 
                 var answer = new M2C_SIGN_SIGN();
                 answer.sign = ((M2C_SIGN_GET_INFO)Decoded(4, now)).sign;
                 int opcode = (int)OpCodes_S2C.M2C_SIGN_SIGN;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_SIGN_SIGN.GetPBMsgInfo(), answer, opcode)));
-                Assert.True(LineupView.Find(LineupView.Find(go, "dayindex4"), "Btn_Sign.Image_signed").activeSelf);
+                Assert.True(PanelView.Find(PanelView.Find(go, "dayindex4"), "Btn_Sign.Image_signed").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
             }

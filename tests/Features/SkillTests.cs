@@ -57,14 +57,14 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             DB.ParseAndInitCsvData("MasterSkill", Table("MasterSkill")); // 7001: a group shown folded
-            var root = LineupView.Load("mainrolepanel.json");
-            var master = LineupView.Find(root, "Master");
-            var list = LineupView.Find(master, "MasterList").GetComponent<UnityEngine.UI.List>();
+            var root = PanelView.Load("mainrolepanel.json");
+            var master = PanelView.Find(root, "Master");
+            var list = PanelView.Find(master, "MasterList").GetComponent<UnityEngine.UI.List>();
             var title = master.transform.Find("Title").GetComponent<UnityEngine.UI.Text>();
             var page = new SkillinfoUILogic();
             try
             {
-                LineupView.Bind(page, LineupView.Find(root, "skillInfoUI"));
+                PanelView.Bind(page, PanelView.Find(root, "skillInfoUI"));
                 master.SetActive(true); // its master tab chosen
                 Assert.Equal("", title.text);
                 var msg = new PackMasterSkill.M2C_MASTERSKILL_INFO();
@@ -102,7 +102,7 @@ namespace Tests.Features
             var open = new PackOpenFunc.M2C_OPENFUNC_BASE_INFO();
             open.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { new PackOpenFunc.OpenFuncInfo { open_func_id = 185, condition = 1 } };
             int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
-            var root = LineupView.Load("mainrolepanel.json");
+            var root = PanelView.Load("mainrolepanel.json");
             try
             {
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), open, op)));
@@ -110,7 +110,7 @@ namespace Tests.Features
                 var msg = new PackCharacter.M2C_CHARACTER_UPDATE_ATTRIB { ch = new PackCharacter.Character { gcid = 10001, exp = 150 } };
                 op = (int)OpCodes_S2C.M2C_CHARACTER_UPDATE_ATTRIB;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackCharacter.M2C_CHARACTER_UPDATE_ATTRIB.GetPBMsgInfo(), msg, op)));
-                LineupView.Bind(new SkillinfoUILogic(), LineupView.Find(root, "skillInfoUI"));
+                PanelView.Bind(new SkillinfoUILogic(), PanelView.Find(root, "skillInfoUI"));
                 Assert.True(mygui2.UILogic.HasFlag("CopyWaitTag"));
             }
             finally
@@ -144,27 +144,27 @@ namespace Tests.Features
             }
             var info = new M2C_CH_SKILL_SKILLS_INFO_GET();
             info.arr_ch_skill = new List<ChSkill> { new ChSkill { skill_id = 7101, level = 1 }, new ChSkill { skill_id = 7102, level = 1 } };
-            var root = LineupView.Load("mainrolepanel.json");
-            var page_go = LineupView.Find(root, "skillInfoUI");
-            var list = LineupView.Find(root, "Shenghuo").transform.Find("List").GetComponent<UnityEngine.UI.List>(); // the super skills
+            var root = PanelView.Load("mainrolepanel.json");
+            var page_go = PanelView.Find(root, "skillInfoUI");
+            var list = PanelView.Find(root, "Shenghuo").transform.Find("List").GetComponent<UnityEngine.UI.List>(); // the super skills
             var page = new SkillinfoUILogic();
             try
             {
                 // handed on as decoded: the messages' field names are hidden strings, the codec cannot encode them
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_SKILL_SKILLS_INFO_GET, info));
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_SKILL_SLOT_GET, new M2C_CH_SKILL_SLOT_GET { arr_skill_id = new List<int> { 7101 } }));
-                LineupView.Bind(page, page_go);
+                PanelView.Bind(page, page_go);
                 typeof(SkillinfoUILogic).GetField("m_skillSelect", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .SetValue(page, "SuperSkill"); // its super tab chosen
                 page_go.SetActive(false);
                 page_go.SetActive(true); // shown with its tab chosen
                 Assert.True(list.GetItem(0).GetComponent<UnityEngine.UI.Toggle>().isOn);
-                Assert.Equal("level 1", LineupView.Find(list.GetItem(0), "effect").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("level 1", PanelView.Find(list.GetItem(0), "effect").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_SKILL_SLOT_UPDATE, new M2C_CH_SKILL_SLOT_UPDATE { skill_id = 7102, order_by = 5 }));
                 Assert.False(list.GetItem(0).GetComponent<UnityEngine.UI.Toggle>().isOn);
                 Assert.True(list.GetItem(1).GetComponent<UnityEngine.UI.Toggle>().isOn);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CH_SKILL_UPGRADE, new M2C_CH_SKILL_UPGRADE { skill_id = 7101, level = 2 }));
-                Assert.Equal("level 2", LineupView.Find(list.GetItem(0), "effect").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("level 2", PanelView.Find(list.GetItem(0), "effect").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
@@ -195,8 +195,8 @@ namespace Tests.Features
             try
             {
                 main_field.SetValue(PluginMM.mainRole, objs[0]);
-                go = LineupView.Show("skill_bar_root.json", new mainui.SkillBarLogic());
-                UnityEngine.GameObject lock_go = LineupView.Find(LineupView.Find(go, "skill_2"), "panel_lock");
+                go = PanelView.Show("skill_bar_root.json", new mainui.SkillBarLogic());
+                UnityEngine.GameObject lock_go = PanelView.Find(PanelView.Find(go, "skill_2"), "panel_lock");
                 Assert.True(lock_go.activeSelf);
                 PluginMM.role.model.role.level = 2;
                 GlobalAnim.Start(); // the level-up effect waits, as while a show plays (no main UI here)
@@ -205,7 +205,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 main_field.SetValue(PluginMM.mainRole, main_role);
                 PluginMM.role.model.role = role;
                 model.slot_base = null;

@@ -69,7 +69,7 @@ namespace Tests.Features
             UnityEngine.Application.logMessageReceived += on_log;
             try
             {
-                go = LineupView.Show("slavepanel.json", new SlavePanel(), true); // its shipped bare root: OnInit runs (its exception logged)
+                go = PanelView.Show("slavepanel.json", new SlavePanel(), true); // its shipped bare root: OnInit runs (its exception logged)
                 var msg = new M2C_SLAVE_GET_SLAVE_INFO();
                 msg.slave_info = Info();
                 int opcode = (int)OpCodes_S2C.M2C_SLAVE_GET_SLAVE_INFO;
@@ -84,7 +84,7 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -98,11 +98,11 @@ namespace Tests.Features
             if (PluginApp.network == null)
                 PluginApp.network = new Network(); // as PluginApp's start makes it
             var role = PluginMM.role.model.role;
-            var get = LineupView.Show("slavegetpanel.json", new SlaveGetPanel());
-            var help = LineupView.Show("slavehelppanel.json", new SlaveHelpPanel());
+            var get = PanelView.Show("slavegetpanel.json", new SlaveGetPanel());
+            var help = PanelView.Show("slavehelppanel.json", new SlaveHelpPanel());
             try
             {
-                Assert.True(LineupView.Find(get, "helti_left").activeSelf); // no loser yet
+                Assert.True(PanelView.Find(get, "helti_left").activeSelf); // no loser yet
                 var loser = new PackSlave.SlaveLoser();
                 loser.character_id = 7;
                 loser.nick = "Bob";
@@ -115,10 +115,10 @@ namespace Tests.Features
                 losers.arr_loser = new List<PackSlave.SlaveLoser> { loser };
                 int opcode = (int)OpCodes_S2C.M2C_SLAVE_GET_MY_LOSER;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_SLAVE_GET_MY_LOSER.GetPBMsgInfo(), losers, opcode)));
-                var rows = LineupView.Find(get, "items").GetComponent<UnityEngine.UI.List>();
+                var rows = PanelView.Find(get, "items").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, rows.ItemCount);
                 Assert.Equal("900", rows.GetItem(0).transform.Find("fightcapacitybg/num").GetComponent<UnityEngine.UI.ArtText>().text);
-                Assert.True(LineupView.Find(get, "helti_butt").activeSelf);
+                Assert.True(PanelView.Find(get, "helti_butt").activeSelf);
 
                 var member = new GangMemberData();
                 member.id = 3;
@@ -128,7 +128,7 @@ namespace Tests.Features
                 members.arr_gang_member = new List<GangMemberData> { member, new GangMemberData() { id = 4 } };
                 opcode = (int)OpCodes_S2C.M2C_SLAVE_GET_GANG_MEMBER;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_SLAVE_GET_GANG_MEMBER.GetPBMsgInfo(), members, opcode)));
-                rows = LineupView.Find(help, "attackList").GetComponent<UnityEngine.UI.List>();
+                rows = PanelView.Find(help, "attackList").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(2, rows.ItemCount);
                 Assert.Equal("1200", rows.GetItem(0).transform.Find("txt_rank").GetComponent<UnityEngine.UI.ArtText>().text);
             }

@@ -31,7 +31,7 @@ namespace Tests.Features
         {
             Tests.Scene.PluginStart.FireOnAppInit();
             var logic = new mainui.SmallMapLogic();
-            var view = LineupView.Show("small_map_root.json", logic);
+            var view = PanelView.Show("small_map_root.json", logic);
             var flags = BindingFlags.NonPublic | BindingFlags.Instance;
             var has_init = typeof(mainui.SmallMapLogic).GetField("_has_init", flags);
             // as its show in a scene with a small map: the scene bundle's small-map camera
@@ -42,8 +42,8 @@ namespace Tests.Features
                 BaseApp.config = new GameObject("config").AddComponent<BaseConfig>(); // as BaseApp's start makes it
             try
             {
-                LineupView.Dispatch(M2C_SMALL_MAP_ITEMS_ALL.GetPBMsgInfo(), All(5001), OpCodes_S2C.M2C_SMALL_MAP_ITEMS_ALL);
-                Assert.NotNull(LineupView.Find(view, "item5001"));
+                PanelView.Dispatch(M2C_SMALL_MAP_ITEMS_ALL.GetPBMsgInfo(), All(5001), OpCodes_S2C.M2C_SMALL_MAP_ITEMS_ALL);
+                Assert.NotNull(PanelView.Find(view, "item5001"));
             }
             finally
             {
@@ -51,8 +51,8 @@ namespace Tests.Features
                 BaseApp.config = config;
                 var del = new M2C_SMALL_MAP_ITEMS_DEL();
                 del.aoi_ids = new List<int> { 5001 };
-                LineupView.Dispatch(M2C_SMALL_MAP_ITEMS_DEL.GetPBMsgInfo(), del, OpCodes_S2C.M2C_SMALL_MAP_ITEMS_DEL);
-                LineupView.Hide(view);
+                PanelView.Dispatch(M2C_SMALL_MAP_ITEMS_DEL.GetPBMsgInfo(), del, OpCodes_S2C.M2C_SMALL_MAP_ITEMS_DEL);
+                PanelView.Hide(view);
             }
         }
     }

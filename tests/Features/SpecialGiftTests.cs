@@ -38,7 +38,7 @@ namespace Tests.Features
             string data = Path.Combine(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory), "003_Assets", "data", "producedata2");
             foreach (string type in new[] { "RewardSpecialBase", "VoucherGiftGroup" })
                 DB.ParseAndInitCsvData(type, File.ReadAllText(Path.Combine(data, type + ".xml")));
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
             TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
             TimeUtils.UpdateFrame();
             int now = TimeUtils.GetServerTimeSec();
@@ -49,7 +49,7 @@ namespace Tests.Features
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.prof = 1;
             var sent = new List<string>();
-            var unwatch = LineupView.WatchSends("C2B_VOUCHER_GIFT_GROUP_AWARD", sent);
+            var unwatch = PanelView.WatchSends("C2B_VOUCHER_GIFT_GROUP_AWARD", sent);
             var shown = new List<mygui2.MyPanel2>();
             Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
             string select_id = VoucherPanel.selectID;
@@ -64,29 +64,29 @@ namespace Tests.Features
 
                 var panel = new SpecialGiftPanel();
                 typeof(mygui2.MyPanel2).GetField("_show", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, true); // as its Show (its close is a plain Hide)
-                go = LineupView.Show("specialgiftpanel.json", panel);
+                go = PanelView.Show("specialgiftpanel.json", panel);
                 // profession 1's weapon and 601's item; the gift's two free items
                 Assert.Equal(2, go.transform.Find("Panel_Left/Scoreboard/Scorollview/List").GetComponent<UnityEngine.UI.List>().ItemCount);
                 Assert.Equal(2, go.transform.Find("Panel_Left/Scorollview/List").GetComponent<UnityEngine.UI.List>().ItemCount);
-                Assert.Equal("special gift 1", LineupView.Find(go, "Label_Gift").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("special gift 1", PanelView.Find(go, "Label_Gift").GetComponent<UnityEngine.UI.Text>().text);
 
-                LineupView.Click(go, "Btn_Get"); // free award not yet open (status 0): the recharge
+                PanelView.Click(go, "Btn_Get"); // free award not yet open (status 0): the recharge
                 Assert.Contains(shown, p => p is VoucherPanel);
                 Assert.Empty(sent);
 
                 // status 1 (the award waits): VoucherGiftGroupInfo's message lists no field for it, so it is set here
                 PluginMM.voucher.model._special_gift_info.gift_info[0].free_reward_status = 1;
-                LineupView.Click(go, "Btn_Get");
+                PanelView.Click(go, "Btn_Get");
                 Assert.Single(sent);
                 Assert.Contains("gift_id = 1", sent[0]);
-                LineupView.Click(go, "Btn_Close");
+                PanelView.Click(go, "Btn_Close");
                 Assert.False(panel.IsShow);
             }
             finally
             {
                 unwatch();
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 mygui2.UIManager.HidePanel("VoucherPanel");
                 VoucherPanel.selectID = select_id;
                 menu.SetLogicOpen(TopMenuType2.specialgift, false);

@@ -31,7 +31,7 @@ namespace Tests.Features
             msg.star_num = star_num;
             msg.gx_id = gx_id;
             msg.gx_level = 0;
-            LineupView.Dispatch(M2C_STAR_GET_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_STAR_GET_INFO);
+            PanelView.Dispatch(M2C_STAR_GET_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_STAR_GET_INFO);
         }
 
         [Fact]
@@ -98,21 +98,21 @@ namespace Tests.Features
                 Assert.False(page.FindChild("AutoQiangHua").activeSelf); // too little silver: no auto strengthening
 
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(panel, "SingleQiangHua");
+                PanelView.Click(panel, "SingleQiangHua");
                 Assert.Contains(sent, x => x.Contains("C2M_STAR_STRONG"));
 
                 // a refused strengthening (is_suc false; its field names only hidden strings hold: handed on as decoded)
                 // tips too little silver and keeps the place to strengthen
-                var notice_go = LineupView.Notice();
+                var notice_go = PanelView.Notice();
                 try
                 {
                     Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_STAR_STRONG, new M2C_STAR_STRONG { is_suc = false, gx_id = 2 }));
-                    Assert.Equal(Lang.GetString("silver_not_enougth"), LineupView.Tip());
+                    Assert.Equal(Lang.GetString("silver_not_enougth"), PanelView.Tip());
                     Assert.Equal(1, PluginMM.star.model.cur_gx_id);
                 }
                 finally
                 {
-                    LineupView.NoticeBack(notice_go);
+                    PanelView.NoticeBack(notice_go);
                 }
             }
             finally
@@ -143,7 +143,7 @@ namespace Tests.Features
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_STAR_STRONG")) sends++; };
             UnityEngine.GameObject panel = null;
             var page = new StarStrongPage();
-            var notice_go = LineupView.Notice();
+            var notice_go = PanelView.Notice();
             try
             {
                 Recv(1, 5, 1);
@@ -154,7 +154,7 @@ namespace Tests.Features
                 page.Close();
                 page.BindTo(go);
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(panel, "AutoQiangHua");
+                PanelView.Click(panel, "AutoQiangHua");
                 Assert.Equal(1, sends);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_STAR_STRONG, new M2C_STAR_STRONG { is_suc = false }));
                 Assert.Equal(2, sends); // was 3: the first opening's handler asked too
@@ -162,7 +162,7 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.NoticeBack(notice_go);
+                PanelView.NoticeBack(notice_go);
                 page.Close();
                 if (panel != null)
                     UnityEngine.Object.DestroyImmediate(panel);
@@ -187,16 +187,16 @@ namespace Tests.Features
             var network = PluginApp.network;
             if (network == null)
                 PluginApp.network = new Network();
-            var root = LineupView.Load("tollgatemainpanel.json");
-            var go = LineupView.Find(root, "starLogic");
-            var box = LineupView.Node(LineupView.Find(go, "starBox"), StarBox.PathPrefix + "1001001");
+            var root = PanelView.Load("tollgatemainpanel.json");
+            var go = PanelView.Find(root, "starLogic");
+            var box = PanelView.Node(PanelView.Find(go, "starBox"), StarBox.PathPrefix + "1001001");
             box.AddComponent<UnityEngine.UI.Button>();
             for (int i = 1; i <= 2; i++)
             {
-                LineupView.Node(box, StarBox.PathItem + i + "/" + StarBox.PathPer);
-                LineupView.Node(box, StarBox.PathItem + i + "/" + StarBox.PathPoi);
+                PanelView.Node(box, StarBox.PathItem + i + "/" + StarBox.PathPer);
+                PanelView.Node(box, StarBox.PathItem + i + "/" + StarBox.PathPoi);
             }
-            var num = LineupView.Find(go, "lbl_starnum").GetComponent<UnityEngine.UI.Text>();
+            var num = PanelView.Find(go, "lbl_starnum").GetComponent<UnityEngine.UI.Text>();
             var page = new StarPage();
             try
             {
@@ -204,7 +204,7 @@ namespace Tests.Features
                 page.BindTo(go);
                 go.SetActive(true);
                 Assert.Equal("5", num.text);
-                LineupView.Click(go, StarBox.PathPrefix + "1001001"); // C2M_STAR_UPGRADE
+                PanelView.Click(go, StarBox.PathPrefix + "1001001"); // C2M_STAR_UPGRADE
                 // its field names only hidden strings hold: handed on as decoded
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_STAR_UPGRADE_SUC, new M2C_STAR_UPGRADE_SUC { id = 1, star_num = 3 }));
                 Assert.Equal("3", num.text);
@@ -212,7 +212,7 @@ namespace Tests.Features
             finally
             {
                 go.SetActive(false);
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 PluginApp.network = network;
             }
         }

@@ -40,13 +40,13 @@ namespace Tests.Features
             PluginMM.role.model.role = new entity.Character();
             string repo = server::GameServer.HttpServer.FindRepoRoot(System.AppContext.BaseDirectory);
             DB.ParseAndInitCsvData("ActiveBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ActiveBase.xml")));
-            var root = LineupView.Load("wanfamainpanel.json");
-            var go = LineupView.Find(root, "subline_logic");
+            var root = PanelView.Load("wanfamainpanel.json");
+            var go = PanelView.Find(root, "subline_logic");
             var remain = go.transform.Find("ctrl/title/btn_result/text").GetComponent<UnityEngine.UI.Text>();
             var page = new WanfaSublineLogic();
             try
             {
-                LineupView.Bind(page, go);
+                PanelView.Bind(page, go);
                 go.SetActive(true);
                 Assert.Equal(Lang.GetString("wanfa_subline_char_result_remain", 0u), remain.text);
                 var counter = new PackCounters.counter { base_id = 9901, count = 1, now_storeup_count = 3 };
@@ -57,7 +57,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 PluginMM.counter.model.counters.Remove(9901);
                 PluginMM.role.model.role = role;
             }

@@ -33,7 +33,7 @@ namespace Tests.Features
             foreach (var t in new[] { "TargetBase", "TargetDetail" })
                 DB.ParseAndInitCsvData(t, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", t + ".xml")));
             TargetMainPanel panel;
-            var go = LineupView.Show("targetmainpanel.json", out panel);
+            var go = PanelView.Show("targetmainpanel.json", out panel);
             try
             {
                 var msg = new M2C_TARGET_GET_INFO();
@@ -41,19 +41,19 @@ namespace Tests.Features
                 msg.ch_target.peerage = 1;
                 msg.ch_target.next_targets = new List<target_info> { Goal(1, 1, 10), Goal(2, 0, 3) };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_TARGET_GET_INFO, msg));
-                var list = LineupView.Find(go, "list").GetComponent<UnityEngine.UI.List>();
+                var list = PanelView.Find(go, "list").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(2, list.ItemCount);
-                Assert.Equal("goal 2", LineupView.Find(list.GetItem(0), "title").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.False(LineupView.Find(go, "ictask_finger").activeSelf);
+                Assert.Equal("goal 2", PanelView.Find(list.GetItem(0), "title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(go, "ictask_finger").activeSelf);
 
                 var upd = new M2C_TARGET_UPDATE();
                 upd.update_target = Goal(2, 1, 5);
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_TARGET_UPDATE, upd));
-                Assert.True(LineupView.Find(go, "ictask_finger").activeSelf);
+                Assert.True(PanelView.Find(go, "ictask_finger").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.target.model.TargetTask.Clear();
             }
         }
@@ -66,14 +66,14 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.ParseAndInitCsvData("TargetBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "TargetBase.xml")));
             TargetMainPanel panel;
-            var go = LineupView.Show("targetmainpanel.json", out panel);
+            var go = PanelView.Show("targetmainpanel.json", out panel);
             try
             {
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     }

@@ -23,11 +23,11 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             PluginMM.role.model.role.level = 1;
-            var view = LineupView.Show("leftsidebar.json", new mainui.BottomBarLogic()); // the bar's host
-            var go = LineupView.Find(view, "task_logic");
+            var view = PanelView.Show("leftsidebar.json", new mainui.BottomBarLogic()); // the bar's host
+            var go = PanelView.Find(view, "task_logic");
             try
             {
-                LineupView.Bind(new mainui.TaskLogic(), go);
+                PanelView.Bind(new mainui.TaskLogic(), go);
                 var msg = new M2C_TASK_GET_OWN_TASKLIST();
                 var t = new ch_task();
                 t.task_id = 100001;
@@ -37,12 +37,12 @@ namespace Tests.Features
                 int op = (int)OpCodes_S2C.M2C_TASK_GET_OWN_TASKLIST;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(M2C_TASK_GET_OWN_TASKLIST.GetPBMsgInfo(), msg, op)));
                 Assert.Equal(2, go.GetComponent<UnityEngine.UI.List>().ItemCount);
-                Assert.NotNull(LineupView.Find(go, "task_item_100001"));
+                Assert.NotNull(PanelView.Find(go, "task_item_100001"));
                 Assert.Equal(entity.CharacterTask.STATUS_NOT_READY, PluginMM.task.model.GetTaskStatus(100003));
             }
             finally
             {
-                LineupView.Hide(view);
+                PanelView.Hide(view);
                 PluginMM.role.model.role = role;
                 PluginMM.task.model.OnRestart();
             }
@@ -58,15 +58,15 @@ namespace Tests.Features
             DB.ParseAndInitCsvData("TaskBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TaskBase.xml")));
             var panel = new OptionPanel();
             typeof(OptionPanel).GetField("_task_id", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 100001);
-            var go = LineupView.Show("optionpanel.json", panel);
+            var go = PanelView.Show("optionpanel.json", panel);
             try
             {
-                Assert.Equal("main task 100001", LineupView.Find(go, "title").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("talk to the charm npc", LineupView.Find(go, "intro").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("main task 100001", PanelView.Find(go, "title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("talk to the charm npc", PanelView.Find(go, "intro").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -80,14 +80,14 @@ namespace Tests.Features
             DB.ParseAndInitCsvData("TaskBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TaskBase.xml")));
             var panel = new OptionPanel();
             typeof(OptionPanel).GetField("_task_id", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 100001);
-            var go = LineupView.Show("optionpanel.json", panel);
+            var go = PanelView.Show("optionpanel.json", panel);
             try
             {
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -112,7 +112,7 @@ namespace Tests.Features
                 var msg = new M2C_TASK_GET_OWN_TASKLIST();
                 msg.arr_task = new List<ch_task>();
                 msg.arr_task_id = new List<int> { 100001 };
-                LineupView.Dispatch(M2C_TASK_GET_OWN_TASKLIST.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_TASK_GET_OWN_TASKLIST);
+                PanelView.Dispatch(M2C_TASK_GET_OWN_TASKLIST.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_TASK_GET_OWN_TASKLIST);
                 var task = PluginMM.task.model.TasksDic[100001];
                 Assert.Equal(entity.CharacterTask.STATUS_CAN_ACCEPT, task.status);
                 UnityEngine.Application.logMessageReceived += on_log;
@@ -142,10 +142,10 @@ namespace Tests.Features
             typeof(NpcTalkPanel).GetField("_npc_base", flags).SetValue(panel, DB.NpcBaseMap[10073]); // as its Dialog sets them
             typeof(NpcTalkPanel).GetField("_npc_appear_data", flags).SetValue(panel, ObjUtils.CreateNpcAppearData(10073, false));
             typeof(NpcTalkPanel).GetField("_dailog_content", flags).SetValue(panel, "hello");
-            var go = LineupView.Show("npctalkpanel.json", panel);
+            var go = PanelView.Show("npctalkpanel.json", panel);
             try
             {
-                LineupView.Click(go, "skip_area"); // the player's tap: the routine goes on and ends
+                PanelView.Click(go, "skip_area"); // the player's tap: the routine goes on and ends
                 mygui2.MyPanel2 hidden = null;
                 Action<mygui2.MyPanel2> on_hide = p => hidden = p;
                 mygui2.MyPanel2.OnStartPlayHideEvent += on_hide;
@@ -155,7 +155,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -174,16 +174,16 @@ namespace Tests.Features
             typeof(NpcTalkPanel).GetField("_npc_base", flags).SetValue(panel, DB.NpcBaseMap[10073]); // as its Dialog sets them
             typeof(NpcTalkPanel).GetField("_npc_appear_data", flags).SetValue(panel, ObjUtils.CreateNpcAppearData(10073, false));
             typeof(NpcTalkPanel).GetField("_dailog_content", flags).SetValue(panel, "hello");
-            var go = LineupView.Show("npctalkpanel.json", panel);
+            var go = PanelView.Show("npctalkpanel.json", panel);
             try
             {
                 panel.Dialog(DB.NpcBaseMap[10073], "take these", AutoPlayControl.TalkType.Npc, null, null, new List<entity.EquipItem> { new entity.EquipItem { equip_id = 21010101, stack_num = 5 } }, null);
-                var row = LineupView.Find(go, "reward_list").transform.GetChild(1);
+                var row = PanelView.Find(go, "reward_list").transform.GetChild(1);
                 Assert.Equal("5", row.Find("item_stack_num").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -196,7 +196,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             DB.ParseAndInitCsvData("TaskBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TaskBase.xml")));
-            var go = LineupView.Show("headinfopanel.json", new mainui.BottomBarLogic()); // the head infos' host
+            var go = PanelView.Show("headinfopanel.json", new mainui.BottomBarLogic()); // the head infos' host
             try
             {
                 var msg = new M2C_TASK_GET_OWN_TASKLIST();
@@ -205,16 +205,16 @@ namespace Tests.Features
                 t.status = entity.CharacterTask.STATUS_DONE;
                 msg.arr_task = new List<ch_task> { t };
                 msg.arr_task_id = new List<int>();
-                LineupView.Dispatch(M2C_TASK_GET_OWN_TASKLIST.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_TASK_GET_OWN_TASKLIST);
+                PanelView.Dispatch(M2C_TASK_GET_OWN_TASKLIST.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_TASK_GET_OWN_TASKLIST);
                 var model = PluginMM.task.model;
-                var head = new HeadInfo(LineupView.Find(go, "seed")); // the charm npc 10073's (SceneAoi 1007301)
+                var head = new HeadInfo(PanelView.Find(go, "seed")); // the charm npc 10073's (SceneAoi 1007301)
                 head._Init("hp_-1", false);
                 head.SetTaskState(model.GetHeadTaskState(model.GetTaskListByNpc(1007301))); // as its ObjBehaviour
-                Assert.True(LineupView.Find(LineupView.Find(go, "hp_-1"), "task_state").activeSelf);
+                Assert.True(PanelView.Find(PanelView.Find(go, "hp_-1"), "task_state").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.task.model.OnRestart();
             }
         }
@@ -237,12 +237,12 @@ namespace Tests.Features
             open.arr_open_func = new List<PackOpenFunc.OpenFuncInfo> { f };
             int op = (int)OpCodes_S2C.M2C_OPENFUNC_BASE_INFO;
             Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), open, op)));
-            var view = LineupView.Show("leftsidebar.json", new mainui.BottomBarLogic()); // the bar's host
-            var go = LineupView.Find(view, "limittaskLogic");
+            var view = PanelView.Show("leftsidebar.json", new mainui.BottomBarLogic()); // the bar's host
+            var go = PanelView.Find(view, "limittaskLogic");
             try
             {
-                LineupView.Bind(new LimitTaskBarLogic(), go);
-                Assert.False(LineupView.Find(go, "now_bar").activeSelf);
+                PanelView.Bind(new LimitTaskBarLogic(), go);
+                Assert.False(PanelView.Find(go, "now_bar").activeSelf);
                 var msg = new PackTaskLimit.M2C_TASK_LIMIT_GET();
                 var t = new PackTaskLimit.TaskLimit();
                 t.task_id = 1;
@@ -252,11 +252,11 @@ namespace Tests.Features
                 msg.arr_task = new List<PackTaskLimit.TaskLimit> { t };
                 op = (int)OpCodes_S2C.M2C_TASK_LIMIT_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackTaskLimit.M2C_TASK_LIMIT_GET.GetPBMsgInfo(), msg, op)));
-                Assert.True(LineupView.Find(go, "now_bar").activeSelf);
+                Assert.True(PanelView.Find(go, "now_bar").activeSelf);
             }
             finally
             {
-                LineupView.Hide(view);
+                PanelView.Hide(view);
                 PluginMM.role.model.role = role;
                 PluginMM.func_open.model.OnRestart();
                 PluginMM.limittask.model.OnRestart();
@@ -296,19 +296,19 @@ namespace Tests.Features
                 msg.arr_task = new List<PackTaskLimit.TaskLimit> { t };
                 int op = (int)OpCodes_S2C.M2C_TASK_LIMIT_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackTaskLimit.M2C_TASK_LIMIT_GET.GetPBMsgInfo(), msg, op)));
-                go = LineupView.Show("limittaskpanel.json", new LimitTaskPanel());
-                var done = LineupView.Find(go, "item 0");
-                Assert.Equal("limit target 101", LineupView.Find(done, "Title").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.False(LineupView.Find(LineupView.Find(go, "item 1"), "Get").activeSelf);
+                go = PanelView.Show("limittaskpanel.json", new LimitTaskPanel());
+                var done = PanelView.Find(go, "item 0");
+                Assert.Equal("limit target 101", PanelView.Find(done, "Title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(PanelView.Find(go, "item 1"), "Get").activeSelf);
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(done, "Get");
+                PanelView.Click(done, "Get");
                 Assert.Contains(sent, x => x.Contains("C2M_TASK_LIMIT_AWARD"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
                 if (go != null)
-                    LineupView.Hide(go);
+                    PanelView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.role.model.role = role;
                 PluginMM.limittask.model.OnRestart();
@@ -326,13 +326,13 @@ namespace Tests.Features
             {
                 SendLimitChapters(2); // its one target fetched
                 var panel = new LimitTaskPanel();
-                go = LineupView.Show("limittaskpanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("limittaskpanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
                 if (go != null)
-                    LineupView.Hide(go);
+                    PanelView.Hide(go);
                 PluginMM.limittask.model.OnRestart();
             }
         }
@@ -362,7 +362,7 @@ namespace Tests.Features
                 t.arr_target = new List<PackTaskLimit.TaskLimitTarget> { g };
                 msg.arr_task.Add(t);
             }
-            LineupView.Dispatch(PackTaskLimit.M2C_TASK_LIMIT_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_TASK_LIMIT_GET);
+            PanelView.Dispatch(PackTaskLimit.M2C_TASK_LIMIT_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_TASK_LIMIT_GET);
         }
 
         // the open LimitTaskPanel hears the model (its update and reward handlers were never subscribed): once the
@@ -376,10 +376,10 @@ namespace Tests.Features
             try
             {
                 SendLimitChapters(2, 0); // chapter 0 done, chapter 1 in progress
-                go = LineupView.Show("limittaskpanel.json", new LimitTaskPanel());
+                go = PanelView.Show("limittaskpanel.json", new LimitTaskPanel());
                 System.Func<string> title = () => Array.Find(go.GetComponentsInChildren<UnityEngine.UI.Text>(false), x => x.name == "Title").text;
                 Assert.Equal("limit target 102", title()); // it opens on the chapter in progress
-                LineupView.Click(go, "Button_Left");
+                PanelView.Click(go, "Button_Left");
                 Assert.Equal("limit target 101", title());
                 var award = new PackTaskLimit.M2C_TASK_LIMIT_AWARD();
                 award.task_id = 1;
@@ -392,7 +392,7 @@ namespace Tests.Features
             finally
             {
                 if (go != null)
-                    LineupView.Hide(go);
+                    PanelView.Hide(go);
                 PluginMM.limittask.model.OnRestart();
             }
         }

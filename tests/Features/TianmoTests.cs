@@ -33,20 +33,20 @@ namespace Tests.Features
             model.EventKillerUpdate += on_update;
             try
             {
-                LineupView.Dispatch(PKB2C_TIANMO_BOSS_KILLER_GET.GetPBMsgInfo(), Killer(31, 77, "Bob"), OpCodes_S2C.PKB2C_TIANMO_BOSS_KILLER_GET);
-                LineupView.Dispatch(PKB2C_TIANMO_BOSS_KILLER_GET.GetPBMsgInfo(), Killer(32, 78, "Eve"), OpCodes_S2C.PKB2C_TIANMO_BOSS_KILLER_GET);
+                PanelView.Dispatch(PKB2C_TIANMO_BOSS_KILLER_GET.GetPBMsgInfo(), Killer(31, 77, "Bob"), OpCodes_S2C.PKB2C_TIANMO_BOSS_KILLER_GET);
+                PanelView.Dispatch(PKB2C_TIANMO_BOSS_KILLER_GET.GetPBMsgInfo(), Killer(32, 78, "Eve"), OpCodes_S2C.PKB2C_TIANMO_BOSS_KILLER_GET);
                 Assert.Equal("Bob", model.KillerInfo[31]);
                 Assert.Equal("Eve", model.KillerInfo[32]);
                 Assert.Equal(new List<int> { 1200, 1800 }, model.RandomTime);
 
-                LineupView.Dispatch(PKB2C_TIANMO_BOSS_KILLER_GET.GetPBMsgInfo(), Killer(31, 0, ""), OpCodes_S2C.PKB2C_TIANMO_BOSS_KILLER_GET);
+                PanelView.Dispatch(PKB2C_TIANMO_BOSS_KILLER_GET.GetPBMsgInfo(), Killer(31, 0, ""), OpCodes_S2C.PKB2C_TIANMO_BOSS_KILLER_GET);
                 Assert.False(model.KillerInfo.ContainsKey(31));
                 Assert.Equal("Eve", model.KillerInfo[32]);
                 Assert.Equal(3, updates);
 
                 var first = new PKM2C_TIANMO_FIRST_ENTRY_BC();
                 first.lay = 4;
-                LineupView.Dispatch(PKM2C_TIANMO_FIRST_ENTRY_BC.GetPBMsgInfo(), first, OpCodes_S2C.PKM2C_TIANMO_FIRST_ENTRY_BC);
+                PanelView.Dispatch(PKM2C_TIANMO_FIRST_ENTRY_BC.GetPBMsgInfo(), first, OpCodes_S2C.PKM2C_TIANMO_FIRST_ENTRY_BC);
                 Assert.Equal(4, model.now_max_level);
             }
             finally
@@ -76,7 +76,7 @@ namespace Tests.Features
                 var end = new PKM2C_TIANMO_END();
                 end.kill_boss_gcid = 77;
                 end.killer_nick = "Bob";
-                LineupView.Dispatch(PKM2C_TIANMO_END.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_TIANMO_END);
+                PanelView.Dispatch(PKM2C_TIANMO_END.GetPBMsgInfo(), end, OpCodes_S2C.PKM2C_TIANMO_END);
                 Assert.Contains(shown, p => p is CommonMessagePanel);
             }
             finally

@@ -84,7 +84,7 @@ namespace Tests.Features
             try
             {
                 UnityEngine.Application.logMessageReceived += on_log;
-                go = LineupView.Show("titlepanel.json", new TitlePanel());
+                go = PanelView.Show("titlepanel.json", new TitlePanel());
                 Assert.Contains("C2M_TITLE_GET_INFO", Assert.Single(sent));
                 var msg = new M2C_TITLE_GET_INFO();
                 msg.active_num = 1;
@@ -92,18 +92,18 @@ namespace Tests.Features
                 int opcode = (int)OpCodes_S2C.M2C_TITLE_GET_INFO;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TITLE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
                 UnityEngine.GameObject row = null; // the held title's row on the held titles' page
-                foreach (var button in LineupView.Find(go, "titleBody_1").GetComponentsInChildren<UnityEngine.UI.Button>())
+                foreach (var button in PanelView.Find(go, "titleBody_1").GetComponentsInChildren<UnityEngine.UI.Button>())
                     if (button.name == "activate")
                         row = button.transform.parent.gameObject;
-                Assert.False(LineupView.Find(row, "disactivate").activeSelf);
-                LineupView.Click(row, "activate");
+                Assert.False(PanelView.Find(row, "disactivate").activeSelf);
+                PanelView.Click(row, "activate");
                 Assert.Contains("C2M_TITLE_ACTIVE", sent[1]);
-                Assert.IsType<TitlePanel>(LineupView.ClickHides(go, "btn_close"));
+                Assert.IsType<TitlePanel>(PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.title.model.all_title = titles;
                 PluginApp.network = network;
             }
@@ -122,28 +122,28 @@ namespace Tests.Features
                 DB.ParseAndInitCsvData(table, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
             MatchEggTests.LoadVipTable();
             var sent = new List<string>();
-            var unwatch = LineupView.WatchSends("C2M_TITLE_", sent);
-            var notice_go = LineupView.Notice();
+            var unwatch = PanelView.WatchSends("C2M_TITLE_", sent);
+            var notice_go = PanelView.Notice();
             var titles = PluginMM.title.model.all_title;
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("titlepanel.json", new TitlePanel());
+                go = PanelView.Show("titlepanel.json", new TitlePanel());
                 var msg = new M2C_TITLE_GET_INFO();
                 msg.active_num = 1;
                 msg.list = new List<title_info> { Title(301, 0, 1, 1) };
                 int opcode = (int)OpCodes_S2C.M2C_TITLE_GET_INFO;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TITLE_GET_INFO.GetPBMsgInfo(), msg, opcode)));
                 sent.Clear();
-                LineupView.Click(go, "vip_4");
-                Assert.Equal(Lang.GetString("ID_VIP_OPEN", "4"), LineupView.Tip());
+                PanelView.Click(go, "vip_4");
+                Assert.Equal(Lang.GetString("ID_VIP_OPEN", "4"), PanelView.Tip());
                 Assert.Empty(sent);
             }
             finally
             {
                 unwatch();
-                LineupView.NoticeBack(notice_go);
-                LineupView.Hide(go);
+                PanelView.NoticeBack(notice_go);
+                PanelView.Hide(go);
                 PluginMM.title.model.all_title = titles;
             }
         }

@@ -90,9 +90,9 @@ namespace Tests.Features
                 attack.bx_ins_hp = 7500;
                 attack.reward_equips = new System.Collections.Hashtable();
                 attack.reward_equips[21010101] = 2;
-                LineupView.Dispatch(B2C_TOLLGATE_BX_ATTACK.GetPBMsgInfo(), attack, OpCodes_S2C.B2C_TOLLGATE_BX_ATTACK);
-                go = LineupView.Show("tollgatebxjiesuanpanel.json", new TollgateBXJieSuanPanel());
-                var list = LineupView.Find(go, "$theRewardprops").transform;
+                PanelView.Dispatch(B2C_TOLLGATE_BX_ATTACK.GetPBMsgInfo(), attack, OpCodes_S2C.B2C_TOLLGATE_BX_ATTACK);
+                go = PanelView.Show("tollgatebxjiesuanpanel.json", new TollgateBXJieSuanPanel());
+                var list = PanelView.Find(go, "$theRewardprops").transform;
                 var items = new List<UnityEngine.GameObject>();
                 foreach (UnityEngine.Transform t in list)
                     if (t.gameObject.activeSelf)
@@ -101,7 +101,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.OnRestart();
             }
         }

@@ -114,20 +114,20 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TOLLGATE_CHAPTER_ALLINFO_GET.GetPBMsgInfo(), msg, opcode)));
                 var passed = new M2C_TOLLGATE_CHAPTER_UPDATE { chapter = new PackTollgate.TollgateChapter { chapter_id = 1, is_all_pass = 1 } };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_TOLLGATE_CHAPTER_UPDATE, passed));
-                LineupView.Ready();
+                PanelView.Ready();
                 go = GoddessXianjiTests.ShippedView(repo, "tollgatemainpanel");
                 go.transform.Find("starstrongLogic").gameObject.SetActive(false); // tab pages of their own (StarTests,
                 go.transform.Find("acttollgatelogic").gameObject.SetActive(false); // ActTollgateTests)
-                LineupView.Bind(new TollgateMainPanel(), go);
-                var name = LineupView.Find(LineupView.Find(go, "tollgate_btn_1"), "name").GetComponent<UnityEngine.UI.Text>();
+                PanelView.Bind(new TollgateMainPanel(), go);
+                var name = PanelView.Find(PanelView.Find(go, "tollgate_btn_1"), "name").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("tollgate 20004", name.text); // the last open chapter first
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
-                LineupView.Find(go, "chapter_item_1").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                PanelView.Find(go, "chapter_item_1").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 Assert.Equal("tollgate 20001", name.text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.scene.model.scene_id = saved_scene;
                 PluginMM.role.model.role = role;
                 PluginMM.tollgate.model.ClearDataMy();
@@ -171,15 +171,15 @@ namespace Tests.Features
                 panel.passed_reward_equips = PluginMM.tollgate.model.GetCurTollgatePassRewardEquips();
                 int backs = 0;
                 panel.ClickBackEvent += () => backs++;
-                go = LineupView.Show("tollgatepassokpanel.json", panel, true); // loaded hidden, as the game loads it: its reward item carries its own UIState
-                Assert.StartsWith("tollgate 20001", LineupView.Find(go, "lb_difficulty").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal(1, LineupView.Find(go, "content_items").GetComponent<UnityEngine.UI.List>().ItemCount);
-                LineupView.Click(go, "btn_ok");
+                go = PanelView.Show("tollgatepassokpanel.json", panel, true); // loaded hidden, as the game loads it: its reward item carries its own UIState
+                Assert.StartsWith("tollgate 20001", PanelView.Find(go, "lb_difficulty").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(1, PanelView.Find(go, "content_items").GetComponent<UnityEngine.UI.List>().ItemCount);
+                PanelView.Click(go, "btn_ok");
                 Assert.Equal(1, backs);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 scene.scene_id = saved_id;
                 scene.scene_base = saved_base;
                 PluginMM.tollgate.model.ClearDataMy();
@@ -194,14 +194,14 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("tollgateharmpanel.json", new TollgateHarmPanel());
-                Assert.Equal("0", LineupView.Find(go, "number").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.False(LineupView.Find(go, "p3").activeSelf);
-                Assert.False(LineupView.Find(go, "p4").activeSelf);
+                go = PanelView.Show("tollgateharmpanel.json", new TollgateHarmPanel());
+                Assert.Equal("0", PanelView.Find(go, "number").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(PanelView.Find(go, "p3").activeSelf);
+                Assert.False(PanelView.Find(go, "p4").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -261,7 +261,7 @@ namespace Tests.Features
                 bag.items = new List<PackChItemPackage.ItemPackage>();
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_GET, bag));
                 var panel = new TollgateRaidPanel { raid_tollgate_scene_id = 20001 };
-                go = LineupView.Show("tollgateraidpanel.json", panel);
+                go = PanelView.Show("tollgateraidpanel.json", panel);
                 var list = panel.FindChild<UnityEngine.UI.List>("TOLLGATE_DROP_REWARD_LIST");
                 var label = list.GetItem(0).transform.Find("box_num/label_num").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("0/10", label.text);
@@ -273,7 +273,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.packageControl.model.OnRestart();
             }
@@ -289,22 +289,22 @@ namespace Tests.Features
             UnityEngine.GameObject log = null, go = null;
             try
             {
-                log = LineupView.Show("rewardlogpanel.json", new RewardLogPanel());
-                var other = LineupView.Find(log, "ItemList").GetComponent<UnityEngine.UI.List>();
+                log = PanelView.Show("rewardlogpanel.json", new RewardLogPanel());
+                var other = PanelView.Find(log, "ItemList").GetComponent<UnityEngine.UI.List>();
                 other.gameObject.SetActive(true); // as with logs to list
                 other.AddItem();
                 other.RemoveAllItems(false); // back into the cache
                 var panel = new CommonRewardPanel();
                 panel.Itemlist = new List<EquipItem> { new EquipItem { equip_id = 21010005, stack_num = 1 } };
                 panel.titletext = panel.tip = panel.buttonString = "";
-                go = LineupView.Show("commonrewardpanel.json", panel);
-                var name = LineupView.Find(LineupView.Find(go, "reward_item 0"), "item_name");
+                go = PanelView.Show("commonrewardpanel.json", panel);
+                var name = PanelView.Find(PanelView.Find(go, "reward_item 0"), "item_name");
                 Assert.Equal(DB.EquipBaseMap[21010005].title, name.GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(log);
-                LineupView.Hide(go);
+                PanelView.Hide(log);
+                PanelView.Hide(go);
             }
         }
     
@@ -337,15 +337,15 @@ namespace Tests.Features
                 Assert.NotNull(raid_field.GetValue(PluginMM.tollgate));
                 Assert.Null(miaosha_field.GetValue(PluginMM.tollgate));
 
-                go = LineupView.Show("tollgateraidrewardpanel.json", new TollgateRaidRewardPanel());
-                var bars = LineupView.Find(go, "equip_items_show_bar").GetComponent<UnityEngine.UI.List>();
+                go = PanelView.Show("tollgateraidrewardpanel.json", new TollgateRaidRewardPanel());
+                var bars = PanelView.Find(go, "equip_items_show_bar").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(2, bars.ItemCount);
                 var first = bars.GetItem(0);
                 Assert.Equal(2, first.transform.Find("reward_items").GetComponent<UnityEngine.UI.List>().ItemCount); // the item and the exp
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 raid_field.SetValue(PluginMM.tollgate, null);
                 PluginMM.tollgate.model.ClearDataMy();
             }
@@ -369,14 +369,14 @@ namespace Tests.Features
                 int opcode = (int)OpCodes_S2C.M2C_TOLLGATE_RAID_INFO_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TOLLGATE_RAID_INFO_GET.GetPBMsgInfo(), info, opcode)));
 
-                go = LineupView.Show("tollgatemiaosharewardpanel.json", new TollgateMiaoshaRewardPanel());
-                var items = LineupView.Find(go, "sp_jl_sy2").GetComponent<UnityEngine.UI.List>();
+                go = PanelView.Show("tollgatemiaosharewardpanel.json", new TollgateMiaoshaRewardPanel());
+                var items = PanelView.Find(go, "sp_jl_sy2").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(2, items.ItemCount); // the silver and the exp
                 Assert.Equal("silver", items.GetItem(0).transform.Find("item_name").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.tollgate.model.ClearDataMy();
             }
         }
@@ -455,10 +455,10 @@ namespace Tests.Features
                 msg.tollgate_info = new PackTollgate.Tollgate { scene_id = 20002, is_done = 0, is_finished = 0, g1_rand_reward_eid = 21010005, g1_rand_reward_num = 2 };
                 int opcode = (int)OpCodes_S2C.M2C_TOLLGATE_INFO_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_TOLLGATE_INFO_GET.GetPBMsgInfo(), msg, opcode)));
-                go = LineupView.Show("tollgatefanpaipanel.json", new TollgateFanPaiPanel(), true); // loaded hidden, as the game loads it: its cards carry their own UIState
+                go = PanelView.Show("tollgatefanpaipanel.json", new TollgateFanPaiPanel(), true); // loaded hidden, as the game loads it: its cards carry their own UIState
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "Btn_reward 1");
-                var other = LineupView.Find(LineupView.Find(go, "Group_1list").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>();
+                PanelView.Click(go, "Btn_reward 1");
+                var other = PanelView.Find(PanelView.Find(go, "Group_1list").GetComponent<UnityEngine.UI.List>().GetItem(0), "item_stack_num").GetComponent<UnityEngine.UI.Text>();
                 for (int i = 0; i < 60 && other.text != "3"; i++) { UnityEngine.StandInLoop.Frame(0.05f); Task.UpdateAll(); System.Threading.Thread.Sleep(50); }
                 Assert.Equal("3", other.text);
                 Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
@@ -466,7 +466,7 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 scene.scene_id = saved_id;
                 scene.scene_base = saved_base;
                 PluginMM.tollgate.model.ClearDataMy();

@@ -40,7 +40,7 @@ namespace Tests.Features
 
         internal static void Dispatch(B2C_TOPLIST_GET msg)
         {
-            LineupView.Dispatch(B2C_TOPLIST_GET.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_TOPLIST_GET);
+            PanelView.Dispatch(B2C_TOPLIST_GET.GetPBMsgInfo(), msg, OpCodes_S2C.B2C_TOPLIST_GET);
         }
 
         [Fact]
@@ -140,27 +140,27 @@ namespace Tests.Features
                 var panel = new ToplistCommonPanel();
                 panel.cur_top_sort_id = 7; // as ToplistControl.ShowToplistCommonPanel(7) sets it
                 UnityEngine.Application.logMessageReceived += on_log;
-                go = LineupView.Show("toplistcommonpanel.json", panel);
+                go = PanelView.Show("toplistcommonpanel.json", panel);
                 Assert.Contains(sent, x => x.Contains("C2B_TOPLIST_GET"));
 
                 var bob = Member(11, 1, "Bob", 30);
                 bob.tollgate_star = 42;
                 Dispatch(Page(7, 1, 3, bob));
-                var content = LineupView.Find(go, "Content").transform;
-                Assert.Equal("Bob", LineupView.Find(content.GetChild(1).gameObject, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("42", LineupView.Find(content.GetChild(1).gameObject, "score_text").GetComponent<UnityEngine.UI.Text>().text);
+                var content = PanelView.Find(go, "Content").transform;
+                Assert.Equal("Bob", PanelView.Find(content.GetChild(1).gameObject, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("42", PanelView.Find(content.GetChild(1).gameObject, "score_text").GetComponent<UnityEngine.UI.Text>().text);
                 var more = content.GetChild(2).gameObject; // 1 of 3 shown: the "more" row
-                Assert.True(LineupView.Find(more, "btn_ok").activeSelf);
-                Assert.False(LineupView.Find(more, "nick_text").activeSelf);
+                Assert.True(PanelView.Find(more, "btn_ok").activeSelf);
+                Assert.False(PanelView.Find(more, "nick_text").activeSelf);
 
                 sent.Clear();
-                LineupView.Click(more, "btn_ok");
+                PanelView.Click(more, "btn_ok");
                 Assert.Contains(sent, x => x.Contains("C2B_TOPLIST_GET"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.toplist_data.Remove(7);
                 PluginApp.network = network;
             }
@@ -186,18 +186,18 @@ namespace Tests.Features
                 Dispatch(Page(7, 1, 1, Member(11, 1, "Bob", 30)));
                 var panel = new ToplistCommonPanel();
                 panel.cur_top_sort_id = 7;
-                go = LineupView.Show("toplistcommonpanel.json", panel);
-                Assert.NotEqual("", LineupView.Find(go, "push_text").GetComponent<UnityEngine.UI.Text>().text);
-                LineupView.Hide(go);
+                go = PanelView.Show("toplistcommonpanel.json", panel);
+                Assert.NotEqual("", PanelView.Find(go, "push_text").GetComponent<UnityEngine.UI.Text>().text);
+                PanelView.Hide(go);
 
                 Dispatch(Page(1, 1, 1, Member(11, 1, "Bob", 30)));
-                go = LineupView.Show("toplistmainpanel.json", new ToplistMainPanel());
-                var self_info = LineupView.Find(go, "self_info");
-                Assert.NotEqual("", LineupView.Find(self_info, "rank_num").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("toplistmainpanel.json", new ToplistMainPanel());
+                var self_info = PanelView.Find(go, "self_info");
+                Assert.NotEqual("", PanelView.Find(self_info, "rank_num").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.toplist_data.Remove(7);
                 model.toplist_data.Remove(1);
                 PluginApp.network = network;
@@ -227,7 +227,7 @@ namespace Tests.Features
             try
             {
                 UnityEngine.Application.logMessageReceived += on_log;
-                go = LineupView.Show("toplistmainpanel.json", new ToplistMainPanel());
+                go = PanelView.Show("toplistmainpanel.json", new ToplistMainPanel());
                 Assert.Contains(sent, x => x.Contains("C2B_TOPLIST_GET_ALL_TOP1"));
 
                 var top1 = new B2C_TOPLIST_GET_ALL_TOP1();
@@ -236,10 +236,10 @@ namespace Tests.Features
                 int top1_op = (int)OpCodes_S2C.B2C_TOPLIST_GET_ALL_TOP1;
                 sent.Clear();
                 Assert.True(OpcodeMap.DispatchProbuf((uint)top1_op, Wire.EncodeDecode(B2C_TOPLIST_GET_ALL_TOP1.GetPBMsgInfo(), top1, top1_op)));
-                var list = LineupView.Find(go, "bg_scrollview_template").transform;
-                Assert.Equal("Carol", LineupView.Find(list.GetChild(1).gameObject, "lbl_name").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("Bob", LineupView.Find(list.GetChild(2).gameObject, "lbl_name").GetComponent<UnityEngine.UI.Text>().text);
-                var role_name = LineupView.Find(go, "lbl_role_name").GetComponent<UnityEngine.UI.Text>();
+                var list = PanelView.Find(go, "bg_scrollview_template").transform;
+                Assert.Equal("Carol", PanelView.Find(list.GetChild(1).gameObject, "lbl_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("Bob", PanelView.Find(list.GetChild(2).gameObject, "lbl_name").GetComponent<UnityEngine.UI.Text>().text);
+                var role_name = PanelView.Find(go, "lbl_role_name").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("Carol", role_name.text);
                 Assert.Contains(sent, x => x.Contains("C2B_CHARACTERS_VIEW_OTHER"));
 
@@ -263,12 +263,12 @@ namespace Tests.Features
                 role_msg.fight_chPet = new PackChPet.ChPet { id = 21, pet_id = 1002 };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_CHARACTERS_VIEW_OTHER, role_msg)); // as decoded (OtherRoleTests)
                 Assert.Equal("Bob  Lv30", role_name.text);
-                Assert.True(LineupView.Find(go, "bg_ride_pet").activeSelf);
+                Assert.True(PanelView.Find(go, "bg_ride_pet").activeSelf);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 funcs.arr_open_func.Clear();
                 OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op));
                 PluginApp.network = network;
@@ -302,12 +302,12 @@ namespace Tests.Features
             try
             {
                 UnityEngine.Application.logMessageReceived += on_log;
-                go = LineupView.Show("toplistmainpanel.json", panel);
+                go = PanelView.Show("toplistmainpanel.json", panel);
                 asks = 0;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)top1_op, Wire.EncodeDecode(B2C_TOPLIST_GET_ALL_TOP1.GetPBMsgInfo(), top1, top1_op)));
                 int first = asks;
                 Assert.True(first > 0);
-                go = LineupView.Reopen("toplistmainpanel.json", panel, go);
+                go = PanelView.Reopen("toplistmainpanel.json", panel, go);
                 asks = 0;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)top1_op, Wire.EncodeDecode(B2C_TOPLIST_GET_ALL_TOP1.GetPBMsgInfo(), top1, top1_op)));
                 Assert.Equal(first, asks); // was twice as many: the first opening's handlers asked too
@@ -315,7 +315,7 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 funcs.arr_open_func.Clear();
                 OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(PackOpenFunc.M2C_OPENFUNC_BASE_INFO.GetPBMsgInfo(), funcs, op));
                 PluginApp.network = network;
@@ -341,21 +341,21 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("toplistmainpanel.json", new ToplistMainPanel());
-                var page = LineupView.Find(go, "fengbei");
+                go = PanelView.Show("toplistmainpanel.json", new ToplistMainPanel());
+                var page = PanelView.Find(go, "fengbei");
                 Assert.False(page.activeSelf);
                 UnityEngine.Application.logMessageReceived += on_log;
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
-                LineupView.Find(go, ToplistMainPanel.TAB_NAME_FENBEI).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                PanelView.Find(go, ToplistMainPanel.TAB_NAME_FENBEI).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 Assert.True(page.activeSelf);
                 Assert.Contains(sent, x => x.Contains("C2B_TOPLIST_GET"));
-                var empty = LineupView.Find(page, "no_more_data");
-                var role_go = LineupView.Find(page, "role");
+                var empty = PanelView.Find(page, "no_more_data");
+                var role_go = PanelView.Find(page, "role");
                 Assert.True(empty.activeSelf);
                 Dispatch(Page(0, 1, 1, Member(11, 1, "Bob", 30)));
                 Assert.False(empty.activeSelf);
-                Assert.Equal("Bob Lv.30", LineupView.Find(LineupView.Find(role_go, "firstinfo"), "name0").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("Bob Lv.30", PanelView.Find(PanelView.Find(role_go, "firstinfo"), "name0").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.False(role_go.activeSelf); // its appearance asked for
                 var appear = new PackCenterToplist.B2C_TOPLIST_CENTER_FC_CHARACTER_APPEAR();
                 appear.appear = new PackCenterToplist.CenterCharacterAppear { avatar = 1, weaponid = 0, wing_base_id = 0, gender = 1, prof = 1 };
@@ -366,7 +366,7 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.toplist.model.toplist_data.Remove(0);
                 PluginMM.toplist.model.ToplistUpMTimeList.Remove(0);
                 PluginApp.network = network;
@@ -385,22 +385,22 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("toplistmainpanel.json", new ToplistMainPanel());
+                go = PanelView.Show("toplistmainpanel.json", new ToplistMainPanel());
                 UnityEngine.StandInLoop.Frame(0.02f); // its tab group starts: the first tab is selected
-                var ranking = LineupView.Find(go, "toplist_logic");
+                var ranking = PanelView.Find(go, "toplist_logic");
                 Assert.True(ranking.activeSelf);
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
-                LineupView.Find(go, ToplistMainPanel.TAB_NAME_FENBEI).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
-                Assert.True(LineupView.Find(go, "fengbei").activeSelf);
+                PanelView.Find(go, ToplistMainPanel.TAB_NAME_FENBEI).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                Assert.True(PanelView.Find(go, "fengbei").activeSelf);
                 Assert.False(ranking.activeSelf);
-                LineupView.Find(go, ToplistMainPanel.TAB_NAME_TOPLIST).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                PanelView.Find(go, ToplistMainPanel.TAB_NAME_TOPLIST).GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 Assert.True(ranking.activeSelf);
-                Assert.False(LineupView.Find(go, "fengbei").activeSelf);
+                Assert.False(PanelView.Find(go, "fengbei").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.toplist.model.toplist_data.Remove(0);
                 PluginMM.toplist.model.ToplistUpMTimeList.Remove(0);
                 PluginApp.network = network;
@@ -425,11 +425,11 @@ namespace Tests.Features
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
                 if (!DB.GangBadgeMap.HasKey(7)) // a row without a gang shows the default badge
                     DB.ParseAndInitCsvData("GangBadge", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangBadge.xml")));
-                go = LineupView.Show("toplistmainpanel.json", new ToplistMainPanel());
+                go = PanelView.Show("toplistmainpanel.json", new ToplistMainPanel());
                 UnityEngine.Application.logMessageReceived += on_log;
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
-                LineupView.Find(go, "toplist_sort_group_14").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                PanelView.Find(go, "toplist_sort_group_14").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 Assert.Contains(sent, x => x.Contains("C2B_ACHIEVESTAMP_TOPLIST"));
 
                 var bob = Member(11, 1, "Bob", 30);
@@ -439,14 +439,14 @@ namespace Tests.Features
                 msg.next_up_time = 0;
                 int opcode = (int)OpCodes_S2C.B2C_ACHIEVESTAMP_TOPLIST;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackAchieveStamp.B2C_ACHIEVESTAMP_TOPLIST.GetPBMsgInfo(), msg, opcode)));
-                var row = LineupView.Find(go, "member_item 0");
-                Assert.Equal("Bob", LineupView.Find(row, "name").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("88", LineupView.Find(row, "label_value").GetComponent<UnityEngine.UI.Text>().text);
+                var row = PanelView.Find(go, "member_item 0");
+                Assert.Equal("Bob", PanelView.Find(row, "name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("88", PanelView.Find(row, "label_value").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.toplist_data.Remove(14);
                 model.ToplistUpMTimeList.Remove(14);
                 PluginApp.network = network;
@@ -471,26 +471,26 @@ namespace Tests.Features
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
                 if (!DB.GangBadgeMap.HasKey(7))
                     DB.ParseAndInitCsvData("GangBadge", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangBadge.xml")));
-                go = LineupView.Show("toplistmainpanel.json", new ToplistMainPanel());
+                go = PanelView.Show("toplistmainpanel.json", new ToplistMainPanel());
                 var bob = Member(11, 1, "Bob", 30);
                 bob.kill_force = 77;
                 Dispatch(Page(1, 1, 1, bob));
-                var row = LineupView.Find(go, "vl_client_list").transform.GetChild(1).gameObject;
-                Assert.Equal("77", LineupView.Find(row, "label_value").GetComponent<UnityEngine.UI.Text>().text);
+                var row = PanelView.Find(go, "vl_client_list").transform.GetChild(1).gameObject;
+                Assert.Equal("77", PanelView.Find(row, "label_value").GetComponent<UnityEngine.UI.Text>().text);
 
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
-                LineupView.Find(go, "toplist_sort_group_10").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                PanelView.Find(go, "toplist_sort_group_10").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 var carol = Member(12, 1, "Carol", 20);
                 carol.kill_player_num = 5;
                 Dispatch(Page(10, 1, 1, carol));
-                row = LineupView.Find(go, "vl_client_list").transform.GetChild(1).gameObject;
-                Assert.Equal("Carol", LineupView.Find(row, "name").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.Equal("5", LineupView.Find(row, "label_value").GetComponent<UnityEngine.UI.Text>().text);
+                row = PanelView.Find(go, "vl_client_list").transform.GetChild(1).gameObject;
+                Assert.Equal("Carol", PanelView.Find(row, "name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("5", PanelView.Find(row, "label_value").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.toplist_data.Remove(1);
                 model.toplist_data.Remove(10);
                 model.ToplistUpMTimeList.Remove(1);
@@ -519,18 +519,18 @@ namespace Tests.Features
             {
                 var panel = new ToplistCommonPanel();
                 panel.cur_top_sort_id = 53;
-                go = LineupView.Show("toplistcommonpanel.json", panel);
+                go = PanelView.Show("toplistcommonpanel.json", panel);
                 var rank = new PackChristmas.B2C_CHRISTMAS_SNOWMAN_RANK();
                 rank.rank_detail = new List<PackChristmas.SnowmanRankInfo> { new PackChristmas.SnowmanRankInfo { rank = 1, nick = "Bob", score = 30, prof = 1, gcid = 11 } };
                 rank.score_my = 5;
                 rank.my_rank = 0;
-                LineupView.Dispatch(PackChristmas.B2C_CHRISTMAS_SNOWMAN_RANK.GetPBMsgInfo(), rank, OpCodes_S2C.B2C_CHRISTMAS_SNOWMAN_RANK);
-                var content = LineupView.Find(go, "Content").transform;
-                Assert.Equal("Bob", LineupView.Find(content.GetChild(1).gameObject, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
+                PanelView.Dispatch(PackChristmas.B2C_CHRISTMAS_SNOWMAN_RANK.GetPBMsgInfo(), rank, OpCodes_S2C.B2C_CHRISTMAS_SNOWMAN_RANK);
+                var content = PanelView.Find(go, "Content").transform;
+                Assert.Equal("Bob", PanelView.Find(content.GetChild(1).gameObject, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.toplist_data.Remove(53);
                 main_data.SetValue(PluginMM.mainRole, old_main);
                 PluginApp.network = network;
@@ -561,19 +561,19 @@ namespace Tests.Features
                     DB.ParseAndInitCsvData("GangBadge", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangBadge.xml")));
                 var panel = new ToplistCommonPanel();
                 panel.cur_top_sort_id = 34;
-                go = LineupView.Show("toplistcommonpanel.json", panel);
+                go = PanelView.Show("toplistcommonpanel.json", panel);
                 var my = new PackRedGodd.B2C_OPE_ACTIVITY_RED_GODD_TOP_MY_TOTAL_SCORE { redegg_top_my_total = 5, rank = 0 };
                 // handed on as decoded: the messages' field names are hidden strings, the codec cannot encode them
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_RED_GODD_TOP_MY_TOTAL_SCORE, my));
                 var top = new PackRedGodd.B2C_OPE_ACTIVITY_RED_GODD_TOPLIST_GET { last_updated = 1 };
                 top.toplist = new List<PackOpeActivity.EggGoldTopMember> { new PackOpeActivity.EggGoldTopMember { id = 11, nick = "Bob", prof = 1, gang_title = "", gang_type = 0, level = 30, rank = 1, score = 30, oldrank = 1, gang_badge_id = 0 } };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_RED_GODD_TOPLIST_GET, top));
-                var content = LineupView.Find(go, "Content").transform;
-                Assert.Equal("Bob", LineupView.Find(content.GetChild(1).gameObject, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
+                var content = PanelView.Find(go, "Content").transform;
+                Assert.Equal("Bob", PanelView.Find(content.GetChild(1).gameObject, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.toplist_data.Remove(34);
                 PluginMM.redgoddess.model.toplist_arr = null;
                 main_data.SetValue(PluginMM.mainRole, old_main);
@@ -607,17 +607,17 @@ namespace Tests.Features
                     DB.ParseAndInitCsvData("GangBadge", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "GangBadge.xml")));
                 var panel = new ToplistCommonPanel();
                 panel.cur_top_sort_id = 30;
-                go = LineupView.Show("toplistcommonpanel.json", panel);
+                go = PanelView.Show("toplistcommonpanel.json", panel);
                 var top = new PackOpeActivity.B2C_OPE_ACTIVITY_VOUCHER_TOPLIST_GET { last_updated = 1 };
                 top.voucher_toplist = new List<PackOpeActivity.VoucherTopMember> { new PackOpeActivity.VoucherTopMember { id = 11, nick = "Bob", prof = 1, gang_title = "", gang_type = 0, level = 30, rank = 1, pid = 11, total_gold = 30, oldrank = 1, gang_badge_id = 0 } };
                 // handed on as decoded: the messages' field names are hidden strings, the codec cannot encode them
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_OPE_ACTIVITY_VOUCHER_TOPLIST_GET, top));
-                var content = LineupView.Find(go, "Content").transform;
-                Assert.Equal("Bob", LineupView.Find(content.GetChild(1).gameObject, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
+                var content = PanelView.Find(go, "Content").transform;
+                Assert.Equal("Bob", PanelView.Find(content.GetChild(1).gameObject, "nick_text").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.toplist_data.Remove(30);
                 role_model.role = saved_role;
                 main_data.SetValue(PluginMM.mainRole, old_main);
@@ -640,8 +640,8 @@ namespace Tests.Features
             UnityEngine.GameObject root = null;
             try
             {
-                root = LineupView.Show("fengbei_mobaipanel.json", new Fengbei_mobaiPanel());
-                var text = LineupView.Find(root, "text3").GetComponent<UnityEngine.UI.Text>();
+                root = PanelView.Show("fengbei_mobaipanel.json", new Fengbei_mobaiPanel());
+                var text = PanelView.Find(root, "text3").GetComponent<UnityEngine.UI.Text>();
                 Assert.Equal("", text.text);
                 Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_TOPLIST_CENTER_FC_MONUMENT, true,
                     new System.Collections.Hashtable { { "prof", 1 }, { "family_name", "" } }));
@@ -649,7 +649,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 counters.Remove(74);
                 PluginApp.network = network;
             }

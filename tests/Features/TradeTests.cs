@@ -21,7 +21,7 @@ namespace Tests.Features
             DB.TradeTypeBaseList.Clear();
             DB.TradeTypeBaseMap.Clear();
             DB.ParseAndInitCsvData("TradeTypeBase", File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", "TradeTypeBase.xml")));
-            LineupView.LoadEquipment();
+            PanelView.LoadEquipment();
         }
 
         // the market's "all equipment" page as TradeModel.SendGetTradeMall asks for it
@@ -38,7 +38,7 @@ namespace Tests.Features
 
         static void Dispatch(B2C_TRADE_GET_TRADE_MALL_LIST sc)
         {
-            LineupView.Dispatch(B2C_TRADE_GET_TRADE_MALL_LIST.GetPBMsgInfo(), sc, OpCodes_S2C.B2C_TRADE_GET_TRADE_MALL_LIST);
+            PanelView.Dispatch(B2C_TRADE_GET_TRADE_MALL_LIST.GetPBMsgInfo(), sc, OpCodes_S2C.B2C_TRADE_GET_TRADE_MALL_LIST);
         }
 
         static TradeMall Goods(string key, int equip_id, int gold)
@@ -124,12 +124,12 @@ namespace Tests.Features
                 var panel = new TradePasswdBuyPanel(); // built from its view with the fields TradeControl set
                 panel.trade_mall = opened.trade_mall;
                 panel.desc = opened.desc;
-                go = LineupView.Show("tradepasswdbuypanel.json", panel);
-                Assert.Equal("tip_trade_mall_equip_fee", LineupView.Find(go, "提示文字").GetComponent<UnityEngine.UI.Text>().text);
+                go = PanelView.Show("tradepasswdbuypanel.json", panel);
+                Assert.Equal("tip_trade_mall_equip_fee", PanelView.Find(go, "提示文字").GetComponent<UnityEngine.UI.Text>().text);
 
                 // the buy function (trade_buy) is closed: ok hands the buy to TradeControl, which sends nothing
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "ok");
+                PanelView.Click(go, "ok");
                 Assert.DoesNotContain(sent, x => x.Contains("Exception")); // the panel has its TradeControl
                 Assert.DoesNotContain(sent, x => x.Contains("C2B_TRADE_BUY"));
             }
@@ -137,7 +137,7 @@ namespace Tests.Features
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 role_model.role = saved_role;
             }
         }
@@ -152,14 +152,14 @@ namespace Tests.Features
             var panel = new TradePasswdBuyPanel();
             panel.trade_mall = new entity.TradeMall();
             panel.desc = "";
-            var go = LineupView.Show("tradepasswdbuypanel.json", panel);
+            var go = PanelView.Show("tradepasswdbuypanel.json", panel);
             try
             {
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -172,14 +172,14 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             var panel = new TradeJishouPanel();
             panel.trade_item = new TradeJishouItemData(new entity.CharacterTradePackage { unique_key = "k9", equip_id = 10071004, sale_num = 1 });
-            var go = LineupView.Show("tradejishoupanel.json", panel);
+            var go = PanelView.Show("tradejishoupanel.json", panel);
             try
             {
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -202,23 +202,23 @@ namespace Tests.Features
                 role_model.role = new entity.Character();
                 role_model.role.level = 1;
                 role_model.role.silver = 6000; // the sell fee is 5000
-                LineupView.OpenFuncs(179); // selling
+                PanelView.OpenFuncs(179); // selling
                 var panel = new TradeJishouPanel();
                 panel.trade_item = new TradeJishouItemData(new entity.CharacterTradePackage { unique_key = "k9", equip_id = 10071004, sale_num = 1 });
-                go = LineupView.Show("tradejishoupanel.json", panel);
-                var price = LineupView.Find(go, "InputField").GetComponent<UnityEngine.UI.InputField>();
+                go = PanelView.Show("tradejishoupanel.json", panel);
+                var price = PanelView.Find(go, "InputField").GetComponent<UnityEngine.UI.InputField>();
                 price.text = "30"; // the price the player types
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "sell_btn");
+                PanelView.Click(go, "sell_btn");
                 // the field takes digits only, no more than an int price holds: a slip of the keys threw as the sell read it
                 price.text = "x30000000000";
-                LineupView.Click(go, "sell_btn");
+                PanelView.Click(go, "sell_btn");
                 Assert.Equal(2, sent.FindAll(x => x.Contains("C2B_TRADE_REUPLOAD_TRADE_MALL")).Count);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 role_model.role = saved_role;
             }
         }
@@ -241,18 +241,18 @@ namespace Tests.Features
             {
                 role_model.role = new entity.Character();
                 role_model.role.prof = 1;
-                go = LineupView.Show("trademainpanel.json", new TradeMainPanel());
+                go = PanelView.Show("trademainpanel.json", new TradeMainPanel());
                 UnityEngine.StandInLoop.Frame(0.02f); // the tabs start: the panel selects the role's tab, which shows its page
                 Dispatch(Page(1, Goods("k1", 10071004, 20), Goods("k2", 10071004, 35)));
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(go, "item_equip 1");
+                PanelView.Click(go, "item_equip 1");
                 var tips = Assert.Single(shown.FindAll(p => p is EquipTipsPanel)) as EquipTipsPanel;
                 Assert.Equal("k2", (tips.Param as entity.TradeMall).unique_key);
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 role_model.role = saved_role;
                 PluginMM.trade.model.OnRestart();
             }
@@ -273,14 +273,14 @@ namespace Tests.Features
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2B_TRADE_GET_TRADE_MALL_LIST")) asks++; };
             var panel = new TradeMainPanel();
             UnityEngine.GameObject go = null;
-            var notice_go = LineupView.Notice();
+            var notice_go = PanelView.Notice();
             try
             {
                 role_model.role = new entity.Character();
                 role_model.role.prof = 1;
-                go = LineupView.Show("trademainpanel.json", panel);
+                go = PanelView.Show("trademainpanel.json", panel);
                 UnityEngine.StandInLoop.Frame(0.02f); // the tabs start: the panel selects the role's tab, which shows its page
-                go = LineupView.Reopen("trademainpanel.json", panel, go);
+                go = PanelView.Reopen("trademainpanel.json", panel, go);
                 UnityEngine.StandInLoop.Frame(0.02f);
                 UnityEngine.Application.logMessageReceived += on_log;
                 Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_TRADE_BUY_THE_EQUIP, true, null));
@@ -289,8 +289,8 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.NoticeBack(notice_go);
-                LineupView.Hide(go);
+                PanelView.NoticeBack(notice_go);
+                PanelView.Hide(go);
                 role_model.role = saved_role;
                 PluginMM.trade.model.OnRestart();
             }
@@ -309,22 +309,22 @@ namespace Tests.Features
             var saved_role = role_model.role;
             var panel = new TradeMainPanel();
             UnityEngine.GameObject go = null;
-            var notice_go = LineupView.Notice();
+            var notice_go = PanelView.Notice();
             try
             {
                 role_model.role = new entity.Character();
                 role_model.role.prof = 1;
-                go = LineupView.Show("trademainpanel.json", panel);
+                go = PanelView.Show("trademainpanel.json", panel);
                 UnityEngine.StandInLoop.Frame(0.02f); // the tabs start: the panel selects the role's tab, which shows its page
                 Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_TRADE_BUY_THE_EQUIP, true, null));
-                Assert.Null(LineupView.Tip()); // was the error tip on a bought good
+                Assert.Null(PanelView.Tip()); // was the error tip on a bought good
                 Assert.True(OpcodeMap.DispatchMessage((uint)OpCodes_S2C.B2C_TRADE_BUY_THE_EQUIP, false, null));
-                Assert.Equal(Lang.GetString("[@@trade_mall_logic_error"), LineupView.Tip());
+                Assert.Equal(Lang.GetString("[@@trade_mall_logic_error"), PanelView.Tip());
             }
             finally
             {
-                LineupView.NoticeBack(notice_go);
-                LineupView.Hide(go);
+                PanelView.NoticeBack(notice_go);
+                PanelView.Hide(go);
                 role_model.role = saved_role;
                 PluginMM.trade.model.OnRestart();
             }
@@ -353,21 +353,21 @@ namespace Tests.Features
                 role_model.role.prof = 1;
                 role_model.role.level = 10;
                 bag.Clear();
-                go = LineupView.Show("trademainpanel.json", new TradeMainPanel());
+                go = PanelView.Show("trademainpanel.json", new TradeMainPanel());
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.OpenFuncs();
+                PanelView.OpenFuncs();
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
-                LineupView.Find(go, "MY").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped); // the consignment tab
-                LineupView.Click(go, "寄售选择");
+                PanelView.Find(go, "MY").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped); // the consignment tab
+                PanelView.Click(go, "寄售选择");
                 Assert.Empty(shown);
-                LineupView.OpenFuncs(30);
-                LineupView.Click(go, "寄售选择");
+                PanelView.OpenFuncs(30);
+                PanelView.Click(go, "寄售选择");
                 sel = Assert.IsType<TradeJishouSelPanel>(Assert.Single(shown));
-                LineupView.Hide(go);
-                go = LineupView.Show("tradejishouselpanel.json", sel);
-                Assert.True(LineupView.Find(go, "Null").activeSelf);
-                Assert.False(LineupView.Find(go, "List").activeSelf);
+                PanelView.Hide(go);
+                go = PanelView.Show("tradejishouselpanel.json", sel);
+                Assert.True(PanelView.Find(go, "Null").activeSelf);
+                Assert.False(PanelView.Find(go, "List").activeSelf);
                 // a bag change redraws the open picker (its handler was never subscribed): the new good of its tab shows
                 GoddessPartyTests.LoadItems(server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory));
                 foreach (int t in new[] { 2, 6, 9, 10, 12, 13, 17, 19 }) // the classes the red flags read, as the bag's first answer makes them
@@ -375,14 +375,14 @@ namespace Tests.Features
                 var up = new PackChItemPackage.M2C_CHITEM_PACKAGE_UPDATE();
                 up.items = new List<PackChItemPackage.ItemPackage> { new PackChItemPackage.ItemPackage { order_by = 1, equip_id = 21010101, ch_equip_id = -1, stack_num = 2 } };
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.M2C_CHITEM_PACKAGE_UPDATE, up)); // decoded: hidden field names
-                Assert.False(LineupView.Find(go, "Null").activeSelf);
-                Assert.Equal(1, LineupView.Find(go, "List").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.False(PanelView.Find(go, "Null").activeSelf);
+                Assert.Equal(1, PanelView.Find(go, "List").GetComponent<UnityEngine.UI.List>().ItemCount);
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.OpenFuncs();
-                LineupView.Hide(go);
+                PanelView.OpenFuncs();
+                PanelView.Hide(go);
                 role_model.role = saved_role;
                 PluginMM.packageControl.model.OnRestart();
                 foreach (var kv in saved_bag)
@@ -411,26 +411,26 @@ namespace Tests.Features
                 role_model.role = new entity.Character();
                 role_model.role.prof = 3;
                 UnityEngine.Application.logMessageReceived += on_log;
-                go = LineupView.Show("trademainpanel.json", new TradeMainPanel(), true);
+                go = PanelView.Show("trademainpanel.json", new TradeMainPanel(), true);
                 UnityEngine.StandInLoop.Frame(0.02f); // the tabs start: the panel selects the role's tab (SR)
                 Assert.Equal(1, asks); // the market page showed once
-                var market = LineupView.Find(go, "tm_zhbei_zhanshi_logic");
-                var package = LineupView.Find(go, "my_package_logic");
+                var market = PanelView.Find(go, "tm_zhbei_zhanshi_logic");
+                var package = PanelView.Find(go, "my_package_logic");
                 Assert.True(market.activeSelf);
                 Assert.False(package.activeSelf);
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                 ped.button = UnityEngine.EventSystems.PointerEventData.InputButton.Left;
-                LineupView.Find(go, "MY").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                PanelView.Find(go, "MY").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 Assert.False(market.activeSelf);
                 Assert.True(package.activeSelf);
-                LineupView.Find(go, "SR").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
+                PanelView.Find(go, "SR").GetComponent<UnityEngine.UI.Toggle>().OnPointerClick(ped);
                 Assert.True(market.activeSelf);
                 Assert.False(package.activeSelf);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 role_model.role = saved_role;
                 PluginMM.trade.model.OnRestart();
             }

@@ -63,7 +63,7 @@ namespace Tests.Features
                 PluginApp.network = new Network();
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
-            var root = LineupView.Load("petzhrongmainpanel.json", true); // the lineup's view: its twostar page under the host
+            var root = PanelView.Load("petzhrongmainpanel.json", true); // the lineup's view: its twostar page under the host
             string flag = "Panel_Twostar/BtnsBg/ToggleGroup/Toggleone/Toggle/flag";
             var flags = PluginMM.twostar.model.redflag_list;
             try
@@ -76,11 +76,11 @@ namespace Tests.Features
                 msg.is_free_ref_jitan_num = false;
                 msg.chaos_num = 0;
                 msg.x_pet_exp_2_1silver = 4;
-                LineupView.Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
+                PanelView.Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
                 PluginMM.twostar.model.redflag_list[0].jinlian_flag = true; // a stone to inlay in slot 23
-                LineupView.Bind(new TwostarHost(), root);
+                PanelView.Bind(new TwostarHost(), root);
                 root.SetActive(true);
-                LineupView.Find(root, "twostar").SetActive(true); // as its tab (pet_twostar) shows it
+                PanelView.Find(root, "twostar").SetActive(true); // as its tab (pet_twostar) shows it
                 Assert.True(mygui2.UILogic.HasFlag(flag));
                 PluginMM.twostar.model.redflag_list[0].jinlian_flag = false; // the stone went in
                 var answer = new PackChItemBar.M2C_CHITEM_BAR_JINGLIAN();
@@ -91,7 +91,7 @@ namespace Tests.Features
             finally
             {
                 root.SetActive(false);
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 mygui2.UILogic.RemoveFlag(flag);
                 PluginMM.twostar.model.redflag_list = flags;
                 PluginMM.pet.model.OnRestart();
@@ -108,7 +108,7 @@ namespace Tests.Features
             Tests.Scene.PluginStart.FireOnAppInit();
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
-            var root = LineupView.Load("petzhrongmainpanel.json", true); // the lineup's view: its twostar page under the host
+            var root = PanelView.Load("petzhrongmainpanel.json", true); // the lineup's view: its twostar page under the host
             string dot = "Panel_Twostar/BtnsBg/BottomHorizontalScrollRect/PetList/item_";
             var flags = PluginMM.twostar.model.redflag_list;
             try
@@ -116,16 +116,16 @@ namespace Tests.Features
                 PluginMM.twostar.model.redflag_list = new List<TwostarRedFlaginfo>();
                 for (int i = 23; i <= 28; i++)
                     PluginMM.twostar.model.redflag_list.Add(new TwostarRedFlaginfo { order_by = i, dress_flag = i == 27 });
-                LineupView.Bind(new TwostarHost(), root);
+                PanelView.Bind(new TwostarHost(), root);
                 root.SetActive(true);
-                LineupView.Find(root, "twostar").SetActive(true); // as its tab (pet_twostar) shows it
+                PanelView.Find(root, "twostar").SetActive(true); // as its tab (pet_twostar) shows it
                 Assert.True(mygui2.UILogic.HasFlag(dot + 2));
                 Assert.False(mygui2.UILogic.HasFlag(dot + 1));
             }
             finally
             {
                 root.SetActive(false);
-                LineupView.Hide(root);
+                PanelView.Hide(root);
                 for (int j = 0; j <= 2; j++)
                     mygui2.UILogic.RemoveFlag(dot + j);
                 PluginMM.twostar.model.redflag_list = flags;
@@ -148,7 +148,7 @@ namespace Tests.Features
             var flags = PluginMM.twostar.model.redflag_list;
             try
             {
-                LineupView.OpenFuncs(158);
+                PanelView.OpenFuncs(158);
                 string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
                 DB.ParseAndInitCsvData("EquipTowStarBase", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "EquipTowStarBase.xml")));
                 foreach (entity.EquipTowStarBase item in DB.EquipTowStarBaseList) // mapped as DB.PostLoad_EnterGame maps them
@@ -167,10 +167,10 @@ namespace Tests.Features
                 pets.is_free_ref_jitan_num = false;
                 pets.chaos_num = 0;
                 pets.x_pet_exp_2_1silver = 4;
-                LineupView.Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), pets, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
+                PanelView.Dispatch(M2C_CH_PET_ALLINFO_GET.GetPBMsgInfo(), pets, OpCodes_S2C.M2C_CH_PET_ALLINFO_GET);
                 var other = new M2C_CH_PET_OTHER_INFO_UPDATE();
                 other.heti_ch_pet_ids = new List<int> { 12, 13 };
-                LineupView.Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), other, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
+                PanelView.Dispatch(M2C_CH_PET_OTHER_INFO_UPDATE.GetPBMsgInfo(), other, OpCodes_S2C.M2C_CH_PET_OTHER_INFO_UPDATE);
                 Assert.All(PluginMM.twostar.model.redflag_list, x => Assert.True(x.pet_flag));
                 Assert.True(PluginMM.twostar.model.redflag_list[4].dress_flag);
             }

@@ -103,18 +103,18 @@ namespace Tests.Features
             UnityEngine.GameObject main = null, go = null;
             try
             {
-                main = LineupView.Show("undercroftmainpanel.json", new UndercroftMainPanel());
-                Assert.Equal("400", LineupView.Find(LineupView.Find(main, "ExpIcon_4"), "text").GetComponent<UnityEngine.UI.Text>().text);
+                main = PanelView.Show("undercroftmainpanel.json", new UndercroftMainPanel());
+                Assert.Equal("400", PanelView.Find(PanelView.Find(main, "ExpIcon_4"), "text").GetComponent<UnityEngine.UI.Text>().text);
                 var result = new M2C_UNDER_CROFT_FINISH { is_win = true, undercroft = info, old_exp = 150, is_miaosha = false };
-                go = LineupView.Show("undercroftpasspanel.json", new UndercroftPassPanel { result = result });
+                go = PanelView.Show("undercroftpasspanel.json", new UndercroftPassPanel { result = result });
                 Assert.DoesNotContain(errors, e => e.StartsWith("FindChild failed"));
-                Assert.Equal("200", LineupView.Find(LineupView.Find(go, "Bg_3_2"), "Text").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("200", PanelView.Find(PanelView.Find(go, "Bg_3_2"), "Text").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
-                LineupView.Hide(main);
+                PanelView.Hide(go);
+                PanelView.Hide(main);
                 PluginMM.undercroft.model.OnRestart();
             }
         }

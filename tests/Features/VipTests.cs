@@ -21,7 +21,7 @@ namespace Tests.Features
             info.buyed_vip_gift = bought;
             var msg = new M2C_VIP_CH_VIP_INFO();
             msg.ch_vip_info = info;
-            LineupView.Dispatch(M2C_VIP_CH_VIP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_VIP_CH_VIP_INFO);
+            PanelView.Dispatch(M2C_VIP_CH_VIP_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_VIP_CH_VIP_INFO);
         }
 
         [Fact]
@@ -69,25 +69,25 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("voucherpanel.json", panel);
+                go = PanelView.Show("voucherpanel.json", panel);
                 Assert.True(panel.Visible);
                 var page = (OpeActCardLogic)typeof(VoucherPanel).GetField("m_month_card", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel);
                 Assert.True(page.LocalVisible); // bound to the panel's menu_month_card node
-                Assert.NotNull(LineupView.Find(go, "vip_tequan_item 0"));
-                Func<string> gift_num = () => LineupView.Find(LineupView.Find(go, "list_vipshuxing").GetComponent<UnityEngine.UI.List>().GetItem(0),
+                Assert.NotNull(PanelView.Find(go, "vip_tequan_item 0"));
+                Func<string> gift_num = () => PanelView.Find(PanelView.Find(go, "list_vipshuxing").GetComponent<UnityEngine.UI.List>().GetItem(0),
                     "item_stack_num").GetComponent<UnityEngine.UI.Text>().text;
                 Assert.Equal("2", gift_num()); // the next level's (VIP 1) gift
-                LineupView.Click(go, "btn_right"); // VIP 2's privileges and gift
+                PanelView.Click(go, "btn_right"); // VIP 2's privileges and gift
                 Assert.Equal("3", gift_num());
-                LineupView.Click(go, "btn_left");
+                PanelView.Click(go, "btn_left");
                 Assert.Equal("2", gift_num());
-                LineupView.Click(go, "btn_left"); // VIP 0: no level below it
-                Assert.False(LineupView.Find(go, "btn_left").activeSelf);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close")); // MyPanel2's default close: the panel has none of its own
+                PanelView.Click(go, "btn_left"); // VIP 0: no level below it
+                Assert.False(PanelView.Find(go, "btn_left").activeSelf);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close")); // MyPanel2's default close: the panel has none of its own
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -115,7 +115,7 @@ namespace Tests.Features
             data.sum_gold = 0;
             var msg = new PackRewardSpecial.M2C_REWARD_SPECIAL_INFO_GET();
             msg.arr_data = new List<PackRewardSpecial.RewardSpecialData> { data };
-            LineupView.Dispatch(PackRewardSpecial.M2C_REWARD_SPECIAL_INFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_GET);
+            PanelView.Dispatch(PackRewardSpecial.M2C_REWARD_SPECIAL_INFO_GET.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_REWARD_SPECIAL_INFO_GET);
         }
 
         // The voucher panel's month card page (OpeActCardLogic, its view monthcard_lite.json) redraws on the special
@@ -128,9 +128,9 @@ namespace Tests.Features
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             foreach (string table in new[] { "RewardSpecialBase" }) // row 101, its daily item
                 DB.ParseAndInitCsvData(table, System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
-            LineupView.LoadEquipment();
-            var root = LineupView.Load("monthcard_lite.json"); // the page's view, as its loader builds it under menu_month_card
-            var text = LineupView.Find(root, "btn_buy").GetComponent<UnityEngine.UI.Text>();
+            PanelView.LoadEquipment();
+            var root = PanelView.Load("monthcard_lite.json"); // the page's view, as its loader builds it under menu_month_card
+            var text = PanelView.Find(root, "btn_buy").GetComponent<UnityEngine.UI.Text>();
             try
             {
                 CardInfo(1, 0);
@@ -154,7 +154,7 @@ namespace Tests.Features
             finally
             {
                 PluginMM.reward_special.model.month_card_info = null;
-                LineupView.Hide(root);
+                PanelView.Hide(root);
             }
         }
 
@@ -172,21 +172,21 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
-                Assert.False(LineupView.Find(go, "gift").activeSelf);
-                LineupView.Find(go, "menu_gift").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
-                Assert.True(LineupView.Find(go, "gift").activeSelf);
-                Assert.False(LineupView.Find(go, "vip").activeSelf);
+                go = PanelView.Show("voucherpanel.json", new VoucherPanel());
+                Assert.False(PanelView.Find(go, "gift").activeSelf);
+                PanelView.Find(go, "menu_gift").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+                Assert.True(PanelView.Find(go, "gift").activeSelf);
+                Assert.False(PanelView.Find(go, "vip").activeSelf);
                 var rows = new List<UnityEngine.GameObject>();
-                foreach (UnityEngine.Transform t in LineupView.Find(go, "panel_gift").transform)
+                foreach (UnityEngine.Transform t in PanelView.Find(go, "panel_gift").transform)
                     if (t.gameObject.activeSelf) rows.Add(t.gameObject);
                 Assert.Equal(10, rows.Count); // levels 0 to 9 for a VIP 0 role
-                Assert.True(LineupView.Find(rows[0], "button_buy").GetComponent<UnityEngine.UI.Button>().interactable);
-                Assert.False(LineupView.Find(rows[1], "button_buy").GetComponent<UnityEngine.UI.Button>().interactable);
+                Assert.True(PanelView.Find(rows[0], "button_buy").GetComponent<UnityEngine.UI.Button>().interactable);
+                Assert.False(PanelView.Find(rows[1], "button_buy").GetComponent<UnityEngine.UI.Button>().interactable);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
             }
         }
@@ -204,7 +204,7 @@ namespace Tests.Features
             GoddessPartyTests.LoadItems(repo);
             if (!DB.EquipBaseMap.HasKey(10130001))
             {
-                LineupView.LoadEquipment();
+                PanelView.LoadEquipment();
             }
             if (!DB.ShiZhuangShopMap.HasKey(1))
                 DB.ParseAndInitCsvData("ShiZhuangShop", System.IO.File.ReadAllText(System.IO.Path.Combine(repo, "003_Assets", "data", "producedata2", "ShiZhuangShop.xml")));
@@ -232,11 +232,11 @@ namespace Tests.Features
             Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
             try
             {
-                go = LineupView.Show("voucherpanel.json", new VoucherPanel());
-                LineupView.Find(go, "menu_shizhuang").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
-                Assert.True(LineupView.Find(go, "shizhaung").activeSelf);
-                Assert.Equal(DB.EquipBaseMap[10130001].title, LineupView.Find(go, "text_guige").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.True(LineupView.Find(go, "panelqianggou").GetComponent<UnityEngine.UI.Button>().interactable); // no card yet
+                go = PanelView.Show("voucherpanel.json", new VoucherPanel());
+                PanelView.Find(go, "menu_shizhuang").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+                Assert.True(PanelView.Find(go, "shizhaung").activeSelf);
+                Assert.Equal(DB.EquipBaseMap[10130001].title, PanelView.Find(go, "text_guige").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.True(PanelView.Find(go, "panelqianggou").GetComponent<UnityEngine.UI.Button>().interactable); // no card yet
                 var self = new PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF(); // the role's own state, asked for as the page shows
                 self.hasMonthCard = true;
                 self.had_buy_itemIds = new List<int>();
@@ -244,24 +244,24 @@ namespace Tests.Features
                 self.buy_times = 1;
                 opcode = (int)OpCodes_S2C.M2C_SHIZHUANGSHOP_SELF;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackShiZhuangShop.M2C_SHIZHUANGSHOP_SELF.GetPBMsgInfo(), self, opcode)));
-                Assert.False(LineupView.Find(go, "panelqianggou").GetComponent<UnityEngine.UI.Button>().interactable); // redrawn: held
+                Assert.False(PanelView.Find(go, "panelqianggou").GetComponent<UnityEngine.UI.Button>().interactable); // redrawn: held
                 // a held card's `shangxian` opens the card's month table (ShiZhuangMonthPanel): twelve months, the
                 // bound-gold rebate growing by 50 a month from 100
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(go, "shangxian");
+                PanelView.Click(go, "shangxian");
                 var month = Assert.IsType<ShiZhuangMonthPanel>(Assert.Single(shown));
                 Assert.Equal(901, month.info.id);
-                month_go = LineupView.Show("shizhuangmonthpanel.json", month);
-                var rows = LineupView.Find(month_go, "rulelist").GetComponent<UnityEngine.UI.List>();
+                month_go = PanelView.Show("shizhuangmonthpanel.json", month);
+                var rows = PanelView.Find(month_go, "rulelist").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(12, rows.ItemCount);
-                Assert.Equal(Lang.GetString("25005", 12, 300, 650), LineupView.Find(rows.GetItem(11), "title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal(Lang.GetString("25005", 12, 300, 650), PanelView.Find(rows.GetItem(11), "title").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 if (month_go != null)
                     UnityEngine.Object.DestroyImmediate(month_go);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.shop.model.shizhuangitems = null;
                 PluginMM.shop.model.haveMonthCard = false;

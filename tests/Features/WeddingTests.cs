@@ -130,17 +130,17 @@ namespace Tests.Features
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character();
             var panel = new WeddingOrderPanel();
-            var go = LineupView.Show("weddingorderpanel.json", panel);
+            var go = PanelView.Show("weddingorderpanel.json", panel);
             try
             {
                 var list = panel.FindChild<UnityEngine.UI.List>("orderList");
                 Assert.Equal(3, list.ItemCount);
-                Assert.Contains("wedding 2", LineupView.Find(list.GetItem(1), "title").GetComponent<UnityEngine.UI.Text>().text);
-                Assert.EndsWith("300", LineupView.Find(list.GetItem(2), "costnumber").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Contains("wedding 2", PanelView.Find(list.GetItem(1), "title").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.EndsWith("300", PanelView.Find(list.GetItem(2), "costnumber").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.role.model.role = role;
             }
         }
@@ -176,16 +176,16 @@ namespace Tests.Features
                 var panel = new WeddingJoinPanel();
                 panel.weddinginfo = model.orderlist[0];
                 UnityEngine.Application.logMessageReceived += on_log;
-                go = LineupView.Show("weddingjoinpanel.json", panel);
+                go = PanelView.Show("weddingjoinpanel.json", panel);
                 Assert.Contains("REDFLAG_CLEAR", Assert.Single(sent));
-                Assert.Contains("groom 3", LineupView.Find(go, "txt_time").GetComponent<UnityEngine.UI.Text>().text);
-                LineupView.Click(go, "btn_jion");
+                Assert.Contains("groom 3", PanelView.Find(go, "txt_time").GetComponent<UnityEngine.UI.Text>().text);
+                PanelView.Click(go, "btn_jion");
                 Assert.Contains("C2B_WEDDING_ENTRY", sent[1]);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.orderlist.Clear();
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
@@ -206,18 +206,18 @@ namespace Tests.Features
                 PluginApp.network = new Network(); // as PluginApp's start makes it (the toggle's change asks the server)
             var role = PluginMM.role.model.role;
             PluginMM.role.model.role = new entity.Character(); // the logged-in role (the gift sum's half is by gender)
-            var go = LineupView.Load("weddingapplycheckpanel.json");
-            var root = LineupView.Find(go, "applylist");
-            var money = LineupView.Find(go, "moneylist");
-            var refuse_all = LineupView.Find(root, "RefuseAll").GetComponent<UnityEngine.UI.Toggle>();
-            var accept_all = LineupView.Find(root, "AcceptAll");
+            var go = PanelView.Load("weddingapplycheckpanel.json");
+            var root = PanelView.Find(go, "applylist");
+            var money = PanelView.Find(go, "moneylist");
+            var refuse_all = PanelView.Find(root, "RefuseAll").GetComponent<UnityEngine.UI.Toggle>();
+            var accept_all = PanelView.Find(root, "AcceptAll");
             var gifts = money.transform.Find("moneylist").GetComponent<UnityEngine.UI.List>();
             try
             {
                 root.SetActive(true); // both pages shown, as their tabs show them
                 money.SetActive(true);
-                LineupView.Bind(new WeddingapplylistLogicLogic(), root);
-                LineupView.Bind(new WeddingMoneyListLogic(), money);
+                PanelView.Bind(new WeddingapplylistLogicLogic(), root);
+                PanelView.Bind(new WeddingMoneyListLogic(), money);
                 Assert.False(refuse_all.isOn);
                 Assert.Equal(0, gifts.ItemCount);
                 var msg = new B2C_WEDDING_GET_APPLIES();
@@ -232,7 +232,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginApp.network = network;
                 PluginMM.role.model.role = role;
             }
@@ -256,22 +256,22 @@ namespace Tests.Features
                 var add = new PackFriend.B2C_ADD_FRIEND();
                 add.friend = new PackFriend.FriendsData { friend_unique_key = "t1_erin", friend_gcid = 1000, friend_cid = 31, friend_nick = "Erin",
                     friend_type = (byte)entity.FriendDefs.FRIEND_TYPE_LOCAL, focus_time = 0, is_online = true, intimacy = 0 };
-                LineupView.Dispatch(PackFriend.B2C_ADD_FRIEND.GetPBMsgInfo(), add, OpCodes_S2C.B2C_ADD_FRIEND);
+                PanelView.Dispatch(PackFriend.B2C_ADD_FRIEND.GetPBMsgInfo(), add, OpCodes_S2C.B2C_ADD_FRIEND);
                 gang.GangMembers = new List<entity.GangMember> { new entity.GangMember { id = 41, nick = "Finn" }, new entity.GangMember { id = 42, nick = "Gus" } };
-                go = LineupView.Show("weddinginvitepanel.json", new WeddinginvitePanel());
-                Assert.NotNull(LineupView.Find(LineupView.Find(go, "friend"), "good_friend_31"));
-                Assert.NotNull(LineupView.Find(LineupView.Find(go, "gang"), "gang_member_42"));
+                go = PanelView.Show("weddinginvitepanel.json", new WeddinginvitePanel());
+                Assert.NotNull(PanelView.Find(PanelView.Find(go, "friend"), "good_friend_31"));
+                Assert.NotNull(PanelView.Find(PanelView.Find(go, "gang"), "gang_member_42"));
                 var info = new PackWedding.B2C_WEDDING_INVITATION_INFO(); // the answer to the panel's ask on show
                 info.invited_cids = new List<uint> { 31 };
                 info.total_cardnum = 5;
                 info.invite_cardnum = 4;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_WEDDING_INVITATION_INFO, info)); // as decoded (hidden field names)
-                var friend_item = LineupView.Find(LineupView.Find(go, "friend"), "good_friend_31");
-                Assert.Equal(Lang.GetString("s-yaoqinged"), LineupView.Find(LineupView.Find(friend_item, "button_invite"), "text").GetComponent<UnityEngine.UI.Text>().text);
+                var friend_item = PanelView.Find(PanelView.Find(go, "friend"), "good_friend_31");
+                Assert.Equal(Lang.GetString("s-yaoqinged"), PanelView.Find(PanelView.Find(friend_item, "button_invite"), "text").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.wedding.model.my_orderinfo = null;
                 PluginMM.wedding.model.invited_cidlist = null;
                 PluginMM.friend.model.OnRestart();
@@ -294,21 +294,21 @@ namespace Tests.Features
             {
                 PluginMM.wedding.model.my_orderinfo = new entity.WeddingOrder();
                 gang.GangMembers = new List<entity.GangMember>();
-                go = LineupView.Show("weddinginvitepanel.json", new WeddinginvitePanel());
-                var friend = LineupView.Find(go, "friend");
-                Assert.Null(LineupView.Find(friend, "good_friend_31"));
+                go = PanelView.Show("weddinginvitepanel.json", new WeddinginvitePanel());
+                var friend = PanelView.Find(go, "friend");
+                Assert.Null(PanelView.Find(friend, "good_friend_31"));
                 var friends = new PackFriend.B2C_GET_FRIENDS();
                 friends.page_id = 1;
                 friends.total_count = 1;
                 friends.arr_friends = new List<PackFriend.FriendsData>();
                 friends.arr_friends.Add(new PackFriend.FriendsData { friend_unique_key = "t1_erin", friend_gcid = 1000, friend_cid = 31, friend_nick = "Erin",
                     friend_type = (byte)entity.FriendDefs.FRIEND_TYPE_LOCAL, focus_time = 0, is_online = true, intimacy = 0 });
-                LineupView.Dispatch(PackFriend.B2C_GET_FRIENDS.GetPBMsgInfo(), friends, OpCodes_S2C.B2C_GET_FRIENDS);
-                Assert.NotNull(LineupView.Find(friend, "good_friend_31"));
+                PanelView.Dispatch(PackFriend.B2C_GET_FRIENDS.GetPBMsgInfo(), friends, OpCodes_S2C.B2C_GET_FRIENDS);
+                Assert.NotNull(PanelView.Find(friend, "good_friend_31"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.wedding.model.my_orderinfo = null;
                 PluginMM.friend.model.OnRestart();
                 gang.GangMembers = null;
@@ -343,12 +343,12 @@ namespace Tests.Features
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(B2C_WEDDING_GET_ORDERINFO.GetPBMsgInfo(), msg, opcode)));
                 var panel = new WeddingJoinPanel();
                 panel.weddinginfo = model.orderlist[0];
-                go = LineupView.Show("weddingjoinpanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("weddingjoinpanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.orderlist.Clear();
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;
@@ -375,23 +375,23 @@ namespace Tests.Features
                 self.issend_gift = 1; self.toast_times = 1; self.firework_times = 0; self.cat_getbox_times = 0;
                 int op_self = (int)OpCodes_S2C.M2C_WEDDING_SELF;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op_self, Wire.EncodeDecode(M2C_WEDDING_SELF.GetPBMsgInfo(), self, op_self)));
-                go = LineupView.Show("weddingactionpanel.json", new WeddingActionPanel());
+                go = PanelView.Show("weddingactionpanel.json", new WeddingActionPanel());
                 var toast = new M2C_WEDDING_TOAST_ALL();
                 toast.toast_index = 5; toast.cid = 77; toast.name = "Eve"; toast.prof = 1; toast.gender = 2;
                 toast.toast_endtime = (ulong)(TimeUtils.GetServerTimeMs() + 60000);
                 int op_toast = (int)OpCodes_S2C.M2C_WEDDING_TOAST_ALL;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)op_toast, Wire.EncodeDecode(M2C_WEDDING_TOAST_ALL.GetPBMsgInfo(), toast, op_toast)));
-                var row = LineupView.Find(go, "wedding_juBei_Item_1");
+                var row = PanelView.Find(go, "wedding_juBei_Item_1");
                 for (int i = 0; i < 20 && !row.activeSelf; i++) Task.UpdateAll(); // the page's toast task
                 Assert.True(row.activeSelf);
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "wedding_show_3");
+                PanelView.Click(go, "wedding_show_3");
                 Assert.Single(sent);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.Clear();
                 PluginApp.network = network;
             }
@@ -412,7 +412,7 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("weddinggoldgiftpanel.json", new WeddingGoldGiftPanel());
+                go = PanelView.Show("weddinggoldgiftpanel.json", new WeddingGoldGiftPanel());
                 UnityEngine.Application.logMessageReceived += on_log;
                 // the minute passes on the server clock the panel reads
                 TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 61000, 0);
@@ -427,7 +427,7 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 Now();
                 PluginApp.network = network;
             }

@@ -101,19 +101,19 @@ namespace Tests.Features
             {
                 // as WingTipView.ShowBagWing(equip base) sets it up
                 var panel = new WingTipView { canOperate = false, Prof = 1, itemid = 10121001, Level = 0, Quality = 3 };
-                go = LineupView.Show("wingtipview.json", panel);
+                go = PanelView.Show("wingtipview.json", panel);
                 Func<string, string> text = n => go.transform.Find("othertip/" + n).GetComponent<UnityEngine.UI.Text>().text;
-                Assert.False(LineupView.Find(go, "mytip").activeSelf);
+                Assert.False(PanelView.Find(go, "mytip").activeSelf);
                 Assert.Equal("wing 1", text("FightVal"));
                 Assert.Equal("100", text("Fight")); // max_hp 200 / 2
                 Assert.Equal("10/8", text("base_pro"));
                 Assert.Equal("30/20 4 6", text("fightpro"));
-                Assert.False(LineupView.Find(go, "btnForge").activeSelf); // not the role's own item
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close")); // MyPanel2's default close: its way out
+                Assert.False(PanelView.Find(go, "btnForge").activeSelf); // not the role's own item
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close")); // MyPanel2's default close: its way out
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.wing.model.RoleWingInfo = saved;
             }
         }
@@ -129,7 +129,7 @@ namespace Tests.Features
                 DB.EquipBaseMap.Add(10121001, DB.EquipCBBaseList[0]);
             panel = new WingListView { ViewType = WingListViewType.MergeViewType };
             panel.itemlist = new List<entity.ChItemPackage> { new entity.ChItemPackage { equip_id = 10121001, ch_equip_id = 5, stack_num = 1 } };
-            return LineupView.Show("winglistview.json", panel);
+            return PanelView.Show("winglistview.json", panel);
         }
 
         [Fact]
@@ -145,11 +145,11 @@ namespace Tests.Features
                 Assert.Same(panel.itemlist[0], mygui_ext.GetData(row.Find("ConsumeButton").gameObject)); // its pick
                 // the player who wants none of them leaves the list by its close button (MyPanel2's default btn_close):
                 // the view had none, and only a pick hid it
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -158,7 +158,7 @@ namespace Tests.Features
         static GameObject WingPage(WingUILogic page, out List<entity.ChWingUpgradeBase> rows, out entity.ChWing wing)
         {
             Tests.Scene.PluginStart.FireOnAppInit();
-            LineupView.Ready();
+            PanelView.Ready();
             rows = new List<entity.ChWingUpgradeBase>(DB.WingUpgradeList);
             string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
             foreach (string table in new[] { "WingUpgrade", "WingFigure" })
@@ -166,7 +166,7 @@ namespace Tests.Features
             wing = PluginMM.wing.model.RoleWingInfo;
             PluginMM.wing.model.RoleWingInfo = new entity.ChWing { level = 2, quality = 3, eat_exp = 40, total_exp = 340, figure_list = new List<int> { 7 } };
             var panel = GoddessXianjiTests.ShippedView(repo, "mainrolepanel");
-            LineupView.Bind(page, panel.transform.Find("avatar/WingLogic").gameObject);
+            PanelView.Bind(page, panel.transform.Find("avatar/WingLogic").gameObject);
             return panel;
         }
 
@@ -229,7 +229,7 @@ namespace Tests.Features
             WingUILogic.MixItem = new entity.ChItemPackage { equip_id = 21021001, ch_equip_id = 6, stack_num = 1 };
             var sent = new List<string>();
             UnityEngine.Application.LogCallback on_log = (text, stack, type) => { if (text.Contains("C2M_WING_MERGE")) sent.Add(text); };
-            var notice_go = LineupView.Notice();
+            var notice_go = PanelView.Notice();
             GameObject panel = null;
             try
             {
@@ -239,7 +239,7 @@ namespace Tests.Features
                     var result = page.FindChild<UnityEngine.UI.Text>("view_result");
                     Assert.Equal(Lang.GetString("224536"), result.text); // merge
                     UnityEngine.Application.logMessageReceived += on_log;
-                    LineupView.Click(panel, "view_result");
+                    PanelView.Click(panel, "view_result");
                     Assert.Single(sent);
                     int opcode = (int)OpCodes_S2C.M2C_WING_MERGE;
                     Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(M2C_WING_MERGE.GetPBMsgInfo(), new M2C_WING_MERGE(), opcode)));
@@ -254,7 +254,7 @@ namespace Tests.Features
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.NoticeBack(notice_go);
+                PanelView.NoticeBack(notice_go);
                 WingUILogic.MixItem = null;
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;

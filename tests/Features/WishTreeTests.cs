@@ -36,7 +36,7 @@ namespace Tests.Features
             msg.equips = new Hashtable { { 21010101, 2 }, { 21020101, 5 } };
             msg.end_time = now + 86400;
             msg.online_uptime = 0;
-            LineupView.Dispatch(M2C_WISHING_TREE_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_WISHING_TREE_INFO);
+            PanelView.Dispatch(M2C_WISHING_TREE_INFO.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_WISHING_TREE_INFO);
         }
 
         [Fact]
@@ -80,16 +80,16 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("wishtreepanel.json", new WishTreePanel());
-                var main = LineupView.Find(go, "wish_tree_main");
+                go = PanelView.Show("wishtreepanel.json", new WishTreePanel());
+                var main = PanelView.Find(go, "wish_tree_main");
                 Assert.False(main.activeSelf);
                 DispatchInfo((int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds()); // award_state 0: nothing to fetch
                 Assert.True(main.activeSelf);
-                Assert.False(LineupView.Find(go, "fetch_reward").activeSelf);
+                Assert.False(PanelView.Find(go, "fetch_reward").activeSelf);
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -105,8 +105,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("wishtreepanel.json", new WishTreePanel());
-                var wishing = LineupView.Find(go, "wishing_txt_1");
+                go = PanelView.Show("wishtreepanel.json", new WishTreePanel());
+                var wishing = PanelView.Find(go, "wishing_txt_1");
                 wishing.SetActive(true); // wishing, as a tap on an open tab starts it
                 DispatchInfo((int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds());
                 var wished = new M2C_WISHING_TREE_WISHING();
@@ -118,7 +118,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -138,8 +138,8 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("treemessagepanel.json", new TreemessagePanel());
-                var tips = LineupView.Find(go, "wenxintip");
+                go = PanelView.Show("treemessagepanel.json", new TreemessagePanel());
+                var tips = PanelView.Find(go, "wenxintip");
                 var other = new PackMessageTree.MessageTree();
                 other.id = 3;
                 other.nick = "Bob";
@@ -148,23 +148,23 @@ namespace Tests.Features
                 list.lists = new List<PackMessageTree.MessageTree> { other, mine };
                 int opcode = (int)OpCodes_S2C.B2C_MESSAGE_TREE_GET;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackMessageTree.B2C_MESSAGE_TREE_GET.GetPBMsgInfo(), list, opcode)));
-                Assert.Equal("hello", LineupView.Find(tips, "wenxintip2").GetComponentInChildren<UnityEngine.UI.Text>(true).text);
+                Assert.Equal("hello", PanelView.Find(tips, "wenxintip2").GetComponentInChildren<UnityEngine.UI.Text>(true).text);
                 var shown = new List<mygui2.MyPanel2>();
                 global::Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(LineupView.Find(tips, "wenxintip2"), "btn_del"); // a tap on a message opens it
+                PanelView.Click(PanelView.Find(tips, "wenxintip2"), "btn_del"); // a tap on a message opens it
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 Assert.Contains(shown, p => p is TreemessageShowPanel);
                 var left = new PackMessageTree.B2C_MESSAGE_TREE_DO_LEAVE();
                 left.info = mine;
                 opcode = (int)OpCodes_S2C.B2C_MESSAGE_TREE_DO_LEAVE;
                 Assert.True(OpcodeMap.DispatchProbuf((uint)opcode, Wire.EncodeDecode(PackMessageTree.B2C_MESSAGE_TREE_DO_LEAVE.GetPBMsgInfo(), left, opcode)));
-                var effect_go = LineupView.Find(LineupView.Find(tips, "wenxintip2"), "newsend_effect");
+                var effect_go = PanelView.Find(PanelView.Find(tips, "wenxintip2"), "newsend_effect");
                 Assert.NotNull(effect_go.transform.Find("SimpleEffect newsend_effect")); // message 7 is the list's second
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.treemessage.model.OnRestart();
             }
         }

@@ -40,7 +40,7 @@ namespace Tests.Features
                 main.final_guess_end_time = now + 9000;
                 main.final_guess_result = false;
                 main.guess_toplist_begin_time = now + 9000;
-                LineupView.Dispatch(B2C_WORLDCUP_MAIN.GetPBMsgInfo(), main, OpCodes_S2C.B2C_WORLDCUP_MAIN);
+                PanelView.Dispatch(B2C_WORLDCUP_MAIN.GetPBMsgInfo(), main, OpCodes_S2C.B2C_WORLDCUP_MAIN);
 
                 var list = new B2C_WORLDCUP_TEAM_PREDICT_LIST();
                 var group = new WorldCupTeamInfo();
@@ -54,7 +54,7 @@ namespace Tests.Features
                     group.country_info.Add(c);
                 }
                 list.team_info = new List<WorldCupTeamInfo> { group };
-                LineupView.Dispatch(B2C_WORLDCUP_TEAM_PREDICT_LIST.GetPBMsgInfo(), list, OpCodes_S2C.B2C_WORLDCUP_TEAM_PREDICT_LIST);
+                PanelView.Dispatch(B2C_WORLDCUP_TEAM_PREDICT_LIST.GetPBMsgInfo(), list, OpCodes_S2C.B2C_WORLDCUP_TEAM_PREDICT_LIST);
 
                 Assert.Equal(2, updates);
                 Assert.Equal(now + 3600, model.TimeInfo.team_predict_end_time);
@@ -88,14 +88,14 @@ namespace Tests.Features
                 main.team_guess_begin_time = main.team_guess_end_time = main.final_guess_begin_time = now + 3600;
                 main.final_guess_end_time = main.guess_toplist_begin_time = now + 7200;
                 main.team_predict_result = main.champion_predict_result = main.team_guess_result = main.final_guess_result = false;
-                LineupView.Dispatch(B2C_WORLDCUP_MAIN.GetPBMsgInfo(), main, OpCodes_S2C.B2C_WORLDCUP_MAIN);
+                PanelView.Dispatch(B2C_WORLDCUP_MAIN.GetPBMsgInfo(), main, OpCodes_S2C.B2C_WORLDCUP_MAIN);
                 var pick = new B2C_WORLDCUP_CHAMPION_PREDICT_LIST();
                 pick.country_id = 2;
-                LineupView.Dispatch(B2C_WORLDCUP_CHAMPION_PREDICT_LIST.GetPBMsgInfo(), pick, OpCodes_S2C.B2C_WORLDCUP_CHAMPION_PREDICT_LIST);
+                PanelView.Dispatch(B2C_WORLDCUP_CHAMPION_PREDICT_LIST.GetPBMsgInfo(), pick, OpCodes_S2C.B2C_WORLDCUP_CHAMPION_PREDICT_LIST);
 
                 WorldCupChampionPredictPanel panel;
-                go = LineupView.Show("worldcupchampionpredictpanel.json", out panel);
-                var list = LineupView.Find(go, "List1").GetComponent<UnityEngine.UI.List>();
+                go = PanelView.Show("worldcupchampionpredictpanel.json", out panel);
+                var list = PanelView.Find(go, "List1").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(DB.WorldCupCountryBaseList.Count, list.ItemCount);
                 Func<int, bool> marked = i => list.GetItem(i).transform.Find("Image1").gameObject.activeSelf;
                 Assert.True(marked(1));
@@ -108,7 +108,7 @@ namespace Tests.Features
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.OnRestart();
             }
         }
@@ -136,8 +136,8 @@ namespace Tests.Features
             try
             {
                 WorldCupTeamGuessPanel panel;
-                go = LineupView.Show("worldcupteamguesspanel.json", out panel);
-                Func<string, UnityEngine.GameObject> find = name => LineupView.Find(go, name);
+                go = PanelView.Show("worldcupteamguesspanel.json", out panel);
+                Func<string, UnityEngine.GameObject> find = name => PanelView.Find(go, name);
                 Assert.True(find("team2").activeSelf);
                 Assert.False(find("team3").activeSelf);
                 Assert.False(find("Button_Left").activeSelf);
@@ -145,18 +145,18 @@ namespace Tests.Features
                 var shown = new List<mygui2.MyPanel2>();
                 Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
                 mygui2.MyPanel2.OnStartShowEvent += on_show;
-                LineupView.Click(go, "Button_Guess"); // the open round's match, read from its slot: the bet panel
+                PanelView.Click(go, "Button_Guess"); // the open round's match, read from its slot: the bet panel
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 Assert.Contains(shown, p => p is WorldCupXiazhuPanel);
 
-                LineupView.Click(go, "Button_Right");
+                PanelView.Click(go, "Button_Right");
                 Assert.True(find("Button_Left").activeSelf);
                 Assert.False(find("team2").activeSelf);
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.OnRestart();
                 PluginApp.network = network;
             }
@@ -184,7 +184,7 @@ namespace Tests.Features
             try
             {
                 WorldCupFinalGuessPanel panel;
-                go = LineupView.Show("worldcupfinalguesspanel.json", out panel);
+                go = PanelView.Show("worldcupfinalguesspanel.json", out panel);
                 var list = new B2C_WORLDCUP_FINAL_GUESS_LIST();
                 list.arr_data = new List<WorldCupFinalGuessInfo>();
                 for (int i = 11; i <= 26; i++)
@@ -220,7 +220,7 @@ namespace Tests.Features
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.OnRestart();
             }
         }
@@ -247,20 +247,20 @@ namespace Tests.Features
                 PluginMM.worldcup.ShowHelp();
                 var panel = shown.Find(p => p is BossHomeHelpPanel);
                 Assert.NotNull(panel);
-                go = LineupView.Show("bosshomehelppanel.json", panel);
-                var list = LineupView.Find(go, "item_list").GetComponent<UnityEngine.UI.List>();
+                go = PanelView.Show("bosshomehelppanel.json", panel);
+                var list = PanelView.Find(go, "item_list").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(2, list.ItemCount);
                 var first = list.GetItem(0);
                 Assert.Equal("champion predict", first.transform.Find("panel/reward_title").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal(1, first.transform.Find("reward_item_list").GetComponent<UnityEngine.UI.List>().ItemCount);
 
-                LineupView.Click(go, "introduce_btn");
-                Assert.Equal("WORLD_CUP_AWARD_HELP", LineupView.Find(go, "text_info").GetComponent<UnityEngine.UI.Text>().text);
+                PanelView.Click(go, "introduce_btn");
+                Assert.Equal("WORLD_CUP_AWARD_HELP", PanelView.Find(go, "text_info").GetComponent<UnityEngine.UI.Text>().text);
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -274,12 +274,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("worldcupchampionpredictpanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("worldcupchampionpredictpanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.worldcup.model.OnRestart();
             }
         }
@@ -294,12 +294,12 @@ namespace Tests.Features
             UnityEngine.GameObject go = null;
             try
             {
-                go = LineupView.Show("worldcupteampredictpanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("worldcupteampredictpanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 PluginMM.worldcup.model.OnRestart();
             }
         }
@@ -324,13 +324,13 @@ namespace Tests.Features
             {
                 WorldCupXiazhuPanel.ShowXiazhu(211, 1, 2, false, 0, 0, null);
                 var panel = shown.Find(p => p is WorldCupXiazhuPanel);
-                go = LineupView.Show("worldcupxiazhupanel.json", panel);
-                Assert.Same(panel, LineupView.ClickHides(go, "btn_close"));
+                go = PanelView.Show("worldcupxiazhupanel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "btn_close"));
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     }

@@ -31,11 +31,11 @@ namespace Tests.Features
                 bob.score = 2500;
                 bob.dragon_star = 3;
                 info.ranks = new List<ScoreRankItem> { bob };
-                LineupView.Dispatch(M2C_DRAGONTRAIN_GLOBAL_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_DRAGONTRAIN_GLOBAL_INFO);
+                PanelView.Dispatch(M2C_DRAGONTRAIN_GLOBAL_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_DRAGONTRAIN_GLOBAL_INFO);
                 var self = new M2C_DRAGONTRAIN_SELF_INFO();
                 self.score = 800;
                 self.rank = 2;
-                LineupView.Dispatch(M2C_DRAGONTRAIN_SELF_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_DRAGONTRAIN_SELF_INFO);
+                PanelView.Dispatch(M2C_DRAGONTRAIN_SELF_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_DRAGONTRAIN_SELF_INFO);
 
                 Assert.Equal(1, updates);
                 Assert.Equal(250, model.SceneInfo.cur_score);
@@ -64,11 +64,11 @@ namespace Tests.Features
                 info.pass_need_score = 1000;
                 info.cur_score = 250;
                 info.ranks = new List<ScoreRankItem>();
-                LineupView.Dispatch(M2C_DRAGONTRAIN_GLOBAL_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_DRAGONTRAIN_GLOBAL_INFO);
+                PanelView.Dispatch(M2C_DRAGONTRAIN_GLOBAL_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_DRAGONTRAIN_GLOBAL_INFO);
                 var self = new M2C_DRAGONTRAIN_SELF_INFO();
                 self.score = 800;
                 self.rank = 2;
-                LineupView.Dispatch(M2C_DRAGONTRAIN_SELF_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_DRAGONTRAIN_SELF_INFO);
+                PanelView.Dispatch(M2C_DRAGONTRAIN_SELF_INFO.GetPBMsgInfo(), self, OpCodes_S2C.M2C_DRAGONTRAIN_SELF_INFO);
                 var finish = new M2C_DRAGONTRAIN_FINISH();
                 finish.cur_score = 800;
                 finish.passed_all = false;
@@ -78,22 +78,22 @@ namespace Tests.Features
                 bob.score = 2500;
                 bob.dragon_star = 3;
                 finish.ranks = new List<ScoreRankItem> { bob };
-                LineupView.Dispatch(M2C_DRAGONTRAIN_FINISH.GetPBMsgInfo(), finish, OpCodes_S2C.M2C_DRAGONTRAIN_FINISH);
+                PanelView.Dispatch(M2C_DRAGONTRAIN_FINISH.GetPBMsgInfo(), finish, OpCodes_S2C.M2C_DRAGONTRAIN_FINISH);
                 Assert.Contains(shown, p => p is XunLongResultPanel);
 
                 XunLongResultPanel panel;
-                go = LineupView.Show("xunlongresultpanel.json", out panel);
-                Assert.Equal("2", LineupView.Find(go, "txt_score").GetComponent<UnityEngine.UI.Text>().text);
-                var list = LineupView.Find(go, "ScrollRect_List").GetComponent<UnityEngine.UI.List>();
+                go = PanelView.Show("xunlongresultpanel.json", out panel);
+                Assert.Equal("2", PanelView.Find(go, "txt_score").GetComponent<UnityEngine.UI.Text>().text);
+                var list = PanelView.Find(go, "ScrollRect_List").GetComponent<UnityEngine.UI.List>();
                 Assert.Equal(1, list.ItemCount);
                 Assert.Equal("Bob", list.GetItem(0).transform.Find("txt_nick").GetComponent<UnityEngine.UI.Text>().text);
-                LineupView.Click(go, "btn_help");
+                PanelView.Click(go, "btn_help");
                 Assert.Contains(shown, p => p is XunLongScoreHelpPanel);
             }
             finally
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
                 model.OnRestart();
             }
         }
@@ -120,7 +120,7 @@ namespace Tests.Features
                 info.war_prepare_sec = TimeUtils.GetServerTimeSec() - 60;
                 info.prepare_end_sec = info.war_prepare_sec + 30;
                 info.war_end_sec = info.war_prepare_sec + 900;
-                LineupView.Dispatch(M2C_DRAGONTRAIN_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_DRAGONTRAIN_INFO);
+                PanelView.Dispatch(M2C_DRAGONTRAIN_INFO.GetPBMsgInfo(), info, OpCodes_S2C.M2C_DRAGONTRAIN_INFO);
                 Assert.Contains(shown, p => p is TimeCountDownPanel);
             }
             finally

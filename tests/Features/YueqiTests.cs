@@ -27,7 +27,7 @@ namespace Tests.Features
             var msg = new M2C_YUEQI_STRONG();
             msg.yueqi = yueqi;
             msg.is_ok = ok;
-            LineupView.Dispatch(M2C_YUEQI_STRONG.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_YUEQI_STRONG);
+            PanelView.Dispatch(M2C_YUEQI_STRONG.GetPBMsgInfo(), msg, OpCodes_S2C.M2C_YUEQI_STRONG);
         }
 
         [Fact]

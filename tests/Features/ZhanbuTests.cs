@@ -71,18 +71,18 @@ namespace Tests.Features
             try
             {
                 var panel = new ZhanbuMainPanel();
-                go = LineupView.Show("zhanbumainpanel.json", panel);
+                go = PanelView.Show("zhanbumainpanel.json", panel);
                 Dispatch(0, true, true);
                 System.Threading.Thread.Sleep(110); // the panel's show waits in real time for the info, then draws the cards
                 global::Task.UpdateAll();
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "Card0 0");
+                PanelView.Click(go, "Card0 0");
                 Assert.Contains(sent, x => x.Contains("C2M_ZHANBU_BEGIN"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -99,18 +99,18 @@ namespace Tests.Features
             try
             {
                 var panel = new ZhanbuMainPanel();
-                go = LineupView.Show("zhanbumainpanel.json", panel);
+                go = PanelView.Show("zhanbumainpanel.json", panel);
                 Dispatch(2, false, true);
                 System.Threading.Thread.Sleep(110); // the panel's show waits in real time for the info, then draws the card
                 global::Task.UpdateAll();
                 UnityEngine.Application.logMessageReceived += on_log;
-                LineupView.Click(go, "Card0 0");
+                PanelView.Click(go, "Card0 0");
                 Assert.DoesNotContain(sent, x => x.Contains("C2M_ZHANBU_BEGIN"));
             }
             finally
             {
                 UnityEngine.Application.logMessageReceived -= on_log;
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
 
@@ -133,20 +133,20 @@ namespace Tests.Features
                 task_field.SetValue(PluginMM.dailytask, null);
                 dmx_field.SetValue(PluginMM.dailytask, null);
                 var panel = new ZhanbuMainPanel();
-                go = LineupView.Show("zhanbumainpanel.json", panel);
+                go = PanelView.Show("zhanbumainpanel.json", panel);
                 PluginMM.role.model.role.level = 1; // the open functions' level condition
-                LineupView.OpenFuncs(37, 243);
+                PanelView.OpenFuncs(37, 243);
                 Dispatch(2, false, true);
                 System.Threading.Thread.Sleep(110); // the panel's show waits in real time for the info, then draws the card
                 global::Task.UpdateAll();
-                LineupView.Click(go, "little_header_icon");
+                PanelView.Click(go, "little_header_icon");
                 Assert.True(task_field.GetValue(PluginMM.dailytask) != null || dmx_field.GetValue(PluginMM.dailytask) != null);
             }
             finally
             {
                 task_field.SetValue(PluginMM.dailytask, null);
                 dmx_field.SetValue(PluginMM.dailytask, null);
-                LineupView.Hide(go);
+                PanelView.Hide(go);
             }
         }
     }

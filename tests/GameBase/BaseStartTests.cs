@@ -406,7 +406,7 @@ namespace Tests.GameBase
             Assert.True(Pump(() => go_of() != null && go_of().transform.Find("content/text") != null));
             GameObject go = go_of();
             Assert.Equal("Shaolin Temple is under maintenance", go.transform.Find("content/text").GetComponent<UnityEngine.UI.Text>().text);
-            Tests.Features.LineupView.Click(go, "network_status_panel");
+            Tests.Features.PanelView.Click(go, "network_status_panel");
             Assert.True(Pump(() => System.Text.RegularExpressions.Regex.Matches(_server_log.ToString(), "POST /login.php").Count == 2), _server_log.ToString());
             Assert.Empty(_server.LoginTickets);
             Assert.DoesNotContain("GamePlugins.gz", _server_log.ToString());

@@ -12,10 +12,11 @@ namespace Tests.Features
 {
     using Assert = Xunit.Assert;
 
-    // The pet lineup panel (function 66) as the game shows it: its view (003_Assets/ui/petzhrongmainpanel.json) read
-    // from a bundle and built as MyPanel2's show builds it, then bound to a new PetZhRongMainPanel; the role's pets come
-    // from the server's pet list (fight pet 11 in bar 0, which the lineup list selects).
-    static class LineupView
+    // A feature's panel as the game shows it: its view (a shipped ui/*.json) read from a bundle and built as MyPanel2's
+    // show builds it, then bound to a new logic of the panel; Show(out PetZhRongMainPanel) is the pet lineup panel
+    // (function 66, 003_Assets/ui/petzhrongmainpanel.json), whose role's pets come from the server's pet list (fight
+    // pet 11 in bar 0, which the lineup list selects).
+    static class PanelView
     {
         internal static void Dispatch(PBBase.CPBMessageInfo info, PBBase.IPBData msg, OpCodes_S2C opcode)
         {
