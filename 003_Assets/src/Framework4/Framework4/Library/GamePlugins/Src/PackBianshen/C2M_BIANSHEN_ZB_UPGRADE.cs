@@ -32,9 +32,9 @@ namespace PackBianshen {
           gs_PBMsgInfo.strMsgName = "C2M_BIANSHEN_ZB_UPGRADE";
           gs_PBMsgInfo.tpCreateMsg = typeof(C2M_BIANSHEN_ZB_UPGRADE);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "suit_id", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "suit_id", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "pos", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "pos", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

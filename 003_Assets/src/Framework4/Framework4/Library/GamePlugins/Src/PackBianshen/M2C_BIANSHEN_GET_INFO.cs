@@ -32,9 +32,9 @@ namespace PackBianshen {
           gs_PBMsgInfo.strMsgName = "M2C_BIANSHEN_GET_INFO";
           gs_PBMsgInfo.tpCreateMsg = typeof(M2C_BIANSHEN_GET_INFO);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "bianshen", true, true, bianshen_suit.GetPBMsgInfo(), typeof(List<bianshen_suit>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "bianshen", true, true, bianshen_suit.GetPBMsgInfo(), typeof(List<bianshen_suit>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "used_suit_id", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "used_suit_id", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

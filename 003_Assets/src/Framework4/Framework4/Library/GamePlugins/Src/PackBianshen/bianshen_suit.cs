@@ -53,15 +53,15 @@ namespace PackBianshen {
           gs_PBMsgInfo.strMsgName = "bianshen_suit";
           gs_PBMsgInfo.tpCreateMsg = typeof(bianshen_suit);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "suit_id", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "suit_id", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "equip_levels", true, true, null, typeof(List<int>), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "equip_levels", true, true, null, typeof(List<int>), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "skill_levels", true, true, null, typeof(List<int>), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "skill_levels", true, true, null, typeof(List<int>), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(4, "chooses", true, true, null, typeof(List<int>), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(4, "chooses", true, true, null, typeof(List<int>), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(5, "order_by", true, true, null, typeof(List<int>), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(5, "order_by", true, true, null, typeof(List<int>), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }
