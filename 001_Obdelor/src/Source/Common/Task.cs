@@ -153,12 +153,12 @@ public class Task : IEnumerator
 		{
 			try
 			{
-				System.Action act = list[i] as System.Action;
-				global::Action act2 = list[i] as global::Action;
-				if (act != null)
-					act();
-				else if (act2 != null)
-					act2();
+				System.Action sys_act = list[i] as System.Action;
+				global::Action game_act = list[i] as global::Action;
+				if (sys_act != null)
+					sys_act();
+				else if (game_act != null)
+					game_act();
 				else
 					list[i].DynamicInvoke();
 			}
