@@ -43,19 +43,19 @@ public class MotionController
         _x = x;
         _y = y;
         _dir = dir;
-        _move_type = 0;
+        _move_type = ObjData.MOVE_TYPE_NULL;
         _path = null;
     }
 
     public int MoveType { get { return _move_type; } }
 
-    public bool IsMoving { get { return _move_type != 0; } }
+    public bool IsMoving { get { return _move_type != ObjData.MOVE_TYPE_NULL; } }
 
     public float NowSpeed
     {
         get
         {
-            if (_move_type == 0)
+            if (_move_type == ObjData.MOVE_TYPE_NULL)
                 return 0f;
             return CurSpeed();
         }
@@ -131,7 +131,7 @@ public class MotionController
     {
         if (ways == null || ways.pos_arr == null || ways.pos_arr.Length < 4)
             return;
-        StartPath(ways.move_type == 0 ? 1 : ways.move_type, ways.pos_arr, _speed, 0);
+        StartPath(ways.move_type == ObjData.MOVE_TYPE_NULL ? MOVETYPE.MOVETYPE_RUN : ways.move_type, ways.pos_arr, _speed, 0);
     }
 
     public void StartMoveByServer(ObjMoveData data)
@@ -176,18 +176,18 @@ public class MotionController
     /// </summary>
     public void NaviLocalTarget(float x, float y)
     {
-        StartPath(1, new float[] { _x, _y, x, y }, _speed, 0);
+        StartPath(MOVETYPE.MOVETYPE_RUN, new float[] { _x, _y, x, y }, _speed, 0);
     }
 
     public void Terminate()
     {
-        _move_type = 0;
+        _move_type = ObjData.MOVE_TYPE_NULL;
         _path = null;
     }
 
     public void Update()
     {
-        if (_move_type == 0 || _path == null)
+        if (_move_type == ObjData.MOVE_TYPE_NULL || _path == null)
             return;
         float x, y, dir;
         bool end = Walk(_seg, _seg_start_x, _seg_start_y, TimeUtils.GetGameTimeMs() - _seg_start_time, out x, out y, out dir, out _cur_seg);
@@ -205,7 +205,7 @@ public class MotionController
         if (speed > 0)
             _speed = speed;
         _path = path;
-        _move_type = move_type == 0 ? 1 : move_type;
+        _move_type = move_type == ObjData.MOVE_TYPE_NULL ? MOVETYPE.MOVETYPE_RUN : move_type;
         _seg = 0;
         _cur_seg = 0;
         _seg_start_x = path[0];
