@@ -10,7 +10,7 @@ public static class SimpleUtils
 		GameObject go;
 		if (prefab != null)
 		{
-			go = Object.Instantiate(prefab) as GameObject;
+			go = Object.Instantiate(prefab);
 			go.name = prefab.name;
 		}
 		else

@@ -31,7 +31,7 @@ public class SelectAreaPanel : mygui2.SimplePanel
 		{
 			if (!area.CanSelect)
 				continue;
-			GameObject go = Object.Instantiate(proto.gameObject) as GameObject;
+			GameObject go = Object.Instantiate(proto.gameObject);
 			go.name = "area_" + area.id;
 			go.transform.SetParent(list, false);
 			Text txt = go.GetComponentInChildren<Text>();

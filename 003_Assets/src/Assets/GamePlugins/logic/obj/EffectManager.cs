@@ -11,7 +11,7 @@ public static class EffectManager
     public static Transform CreateObj(Pool pool, string res_name, out ToolEffect2 eff, bool is_ui)
     {
         GameObject prefab = Resources.Load(res_name) as GameObject;
-        GameObject go = prefab != null ? (GameObject)Object.Instantiate(prefab) : new GameObject(res_name);
+        GameObject go = prefab != null ? Object.Instantiate(prefab) : new GameObject(res_name);
         eff = go.GetComponent<ToolEffect2>();
         if (eff == null)
             eff = go.AddComponent<ToolEffect2>();
