@@ -32,9 +32,9 @@ namespace PackBestTeam {
           gs_PBMsgInfo.strMsgName = "member_assign_info";
           gs_PBMsgInfo.tpCreateMsg = typeof(member_assign_info);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "round_num", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "round_num", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "unique_keys", true, true, null, typeof(List<string>), 20, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "unique_keys", true, true, null, typeof(List<string>), (int)pb::PBMSG_DATATYPE.PBDT_STRING, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

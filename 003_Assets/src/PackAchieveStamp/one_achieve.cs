@@ -46,13 +46,13 @@ namespace PackAchieveStamp {
           gs_PBMsgInfo.strMsgName = "one_achieve";
           gs_PBMsgInfo.tpCreateMsg = typeof(one_achieve);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "achieve_id", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "achieve_id", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "achieve_lv", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "achieve_lv", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "has_get_reward", false, true, null, typeof(bool), 17, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "has_get_reward", false, true, null, typeof(bool), (int)pb::PBMSG_DATATYPE.PBDT_BOOL, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(4, "score", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(4, "score", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

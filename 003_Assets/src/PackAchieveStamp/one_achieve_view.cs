@@ -32,9 +32,9 @@ namespace PackAchieveStamp {
           gs_PBMsgInfo.strMsgName = "one_achieve_view";
           gs_PBMsgInfo.tpCreateMsg = typeof(one_achieve_view);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "achieve_value", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "achieve_value", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "achieves", true, true, one_achieve.GetPBMsgInfo(), typeof(List<one_achieve>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "achieves", true, true, one_achieve.GetPBMsgInfo(), typeof(List<one_achieve>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

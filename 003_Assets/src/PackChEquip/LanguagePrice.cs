@@ -25,11 +25,11 @@ namespace PackChEquip
                 gs_PBMsgInfo.strPkgName = "PackChEquip";
                 gs_PBMsgInfo.strMsgName = "LanguagePrice";
                 gs_PBMsgInfo.tpCreateMsg = typeof(LanguagePrice);
-                fieldInfo = new CPBFieldInfo(1, "price_key", false, true, null, typeof(int), 12, false, false);
+                fieldInfo = new CPBFieldInfo(1, "price_key", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new CPBFieldInfo(2, "price_key_str", false, true, null, typeof(string), 20, false, false);
+                fieldInfo = new CPBFieldInfo(2, "price_key_str", false, true, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new CPBFieldInfo(3, "price_value", false, false, null, typeof(int), 12, false, false);
+                fieldInfo = new CPBFieldInfo(3, "price_value", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -23,7 +23,7 @@ namespace PackChEquip
                 gs_PBMsgInfo.strPkgName = "PackChEquip";
                 gs_PBMsgInfo.strMsgName = "M2C_CH_EQUIP_GET_LANGUAGE_PRICE";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_EQUIP_GET_LANGUAGE_PRICE);
-                fieldInfo = new CPBFieldInfo(1, "arr_equip_price", true, true, LanguagePrice.GetPBMsgInfo(), typeof(List<LanguagePrice>), 21, false, false);
+                fieldInfo = new CPBFieldInfo(1, "arr_equip_price", true, true, LanguagePrice.GetPBMsgInfo(), typeof(List<LanguagePrice>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -19,7 +19,7 @@ namespace PackCommon
 				gs_PBMsgInfo.strPkgName = "PackCommon";
 				gs_PBMsgInfo.strMsgName = "B2C_SYS_CONFIG_GET";
 				gs_PBMsgInfo.tpCreateMsg = typeof(B2C_SYS_CONFIG_GET);
-				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "sys_setup", false, false, sys_config.GetPBMsgInfo(), typeof(sys_config), 21, false, false));
+				gs_PBMsgInfo.AddFldInfo(new CPBFieldInfo(1, "sys_setup", false, false, sys_config.GetPBMsgInfo(), typeof(sys_config), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false));
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}
 			return gs_PBMsgInfo;

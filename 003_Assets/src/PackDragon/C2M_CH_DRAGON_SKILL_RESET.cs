@@ -25,7 +25,7 @@ namespace PackDragon {
           gs_PBMsgInfo.strMsgName = "C2M_CH_DRAGON_SKILL_RESET";
           gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CH_DRAGON_SKILL_RESET);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "dragon_id", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "dragon_id", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

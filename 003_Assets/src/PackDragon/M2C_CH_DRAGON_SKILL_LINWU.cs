@@ -32,9 +32,9 @@ namespace PackDragon {
           gs_PBMsgInfo.strMsgName = "M2C_CH_DRAGON_SKILL_LINWU";
           gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_DRAGON_SKILL_LINWU);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "is_error", false, true, null, typeof(bool), 17, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "is_error", false, true, null, typeof(bool), (int)pb::PBMSG_DATATYPE.PBDT_BOOL, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "ch_dragon", false, true, ChDragon.GetPBMsgInfo(), typeof(ChDragon), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "ch_dragon", false, true, ChDragon.GetPBMsgInfo(), typeof(ChDragon), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

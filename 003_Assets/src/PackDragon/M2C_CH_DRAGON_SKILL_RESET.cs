@@ -25,7 +25,7 @@ namespace PackDragon {
           gs_PBMsgInfo.strMsgName = "M2C_CH_DRAGON_SKILL_RESET";
           gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CH_DRAGON_SKILL_RESET);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "ch_dragon", false, true, ChDragon.GetPBMsgInfo(), typeof(ChDragon), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "ch_dragon", false, true, ChDragon.GetPBMsgInfo(), typeof(ChDragon), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

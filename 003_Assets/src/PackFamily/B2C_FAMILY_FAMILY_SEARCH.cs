@@ -25,7 +25,7 @@ namespace PackFamily {
           gs_PBMsgInfo.strMsgName = "B2C_FAMILY_FAMILY_SEARCH";
           gs_PBMsgInfo.tpCreateMsg = typeof(B2C_FAMILY_FAMILY_SEARCH);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "families", true, true, family_base.GetPBMsgInfo(), typeof(List<family_base>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "families", true, true, family_base.GetPBMsgInfo(), typeof(List<family_base>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -25,7 +25,7 @@ namespace PackFamily {
           gs_PBMsgInfo.strMsgName = "B2C_FAMILY_FRIEND_LIST";
           gs_PBMsgInfo.tpCreateMsg = typeof(B2C_FAMILY_FRIEND_LIST);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "cids", true, true, null, typeof(List<int>), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "cids", true, true, null, typeof(List<int>), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -25,7 +25,7 @@ namespace PackFamily {
           gs_PBMsgInfo.strMsgName = "B2C_FAMILY_GET_MY_FAMILY";
           gs_PBMsgInfo.tpCreateMsg = typeof(B2C_FAMILY_GET_MY_FAMILY);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "my_family", false, true, family.GetPBMsgInfo(), typeof(family), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "my_family", false, true, family.GetPBMsgInfo(), typeof(family), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -25,7 +25,7 @@ namespace PackFamily {
           gs_PBMsgInfo.strMsgName = "B2C_FAMILY_INVITE_LIST";
           gs_PBMsgInfo.tpCreateMsg = typeof(B2C_FAMILY_INVITE_LIST);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "invites", true, true, invite_family.GetPBMsgInfo(), typeof(List<invite_family>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "invites", true, true, invite_family.GetPBMsgInfo(), typeof(List<invite_family>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

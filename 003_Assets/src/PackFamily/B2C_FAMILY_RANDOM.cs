@@ -32,9 +32,9 @@ namespace PackFamily {
           gs_PBMsgInfo.strMsgName = "B2C_FAMILY_RANDOM";
           gs_PBMsgInfo.tpCreateMsg = typeof(B2C_FAMILY_RANDOM);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "num", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "num", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "families", true, true, family_base.GetPBMsgInfo(), typeof(List<family_base>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "families", true, true, family_base.GetPBMsgInfo(), typeof(List<family_base>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -25,7 +25,7 @@ namespace PackFamily {
           gs_PBMsgInfo.strMsgName = "C2B_FAMILY_CHANGE_NOTICE";
           gs_PBMsgInfo.tpCreateMsg = typeof(C2B_FAMILY_CHANGE_NOTICE);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "notice", false, true, null, typeof(string), 20, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "notice", false, true, null, typeof(string), (int)pb::PBMSG_DATATYPE.PBDT_STRING, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -25,7 +25,7 @@ namespace PackFamily {
           gs_PBMsgInfo.strMsgName = "C2B_FAMILY_REFUSE";
           gs_PBMsgInfo.tpCreateMsg = typeof(C2B_FAMILY_REFUSE);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "refuse_cids", true, true, null, typeof(List<int>), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "refuse_cids", true, true, null, typeof(List<int>), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -46,13 +46,13 @@ namespace PackFamily {
           gs_PBMsgInfo.strMsgName = "M2C_FAMILY_SUBLINE_DATA";
           gs_PBMsgInfo.tpCreateMsg = typeof(M2C_FAMILY_SUBLINE_DATA);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "game_type", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "game_type", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "end_time", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "end_time", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "game1", false, true, subline_game1.GetPBMsgInfo(), typeof(subline_game1), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "game1", false, true, subline_game1.GetPBMsgInfo(), typeof(subline_game1), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(4, "game2", false, true, subline_game2.GetPBMsgInfo(), typeof(subline_game2), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(4, "game2", false, true, subline_game2.GetPBMsgInfo(), typeof(subline_game2), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

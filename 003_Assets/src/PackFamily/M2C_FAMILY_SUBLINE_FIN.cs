@@ -40,11 +40,11 @@ namespace PackFamily {
           gs_PBMsgInfo.strMsgName = "M2C_FAMILY_SUBLINE_FIN";
           gs_PBMsgInfo.tpCreateMsg = typeof(M2C_FAMILY_SUBLINE_FIN);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "is_win", false, true, null, typeof(bool), 17, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "is_win", false, true, null, typeof(bool), (int)pb::PBMSG_DATATYPE.PBDT_BOOL, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "time_long", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "time_long", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "rewards", false, true, null, typeof(Hashtable), 12, true, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "rewards", false, true, null, typeof(Hashtable), (int)pb::PBMSG_DATATYPE.PBDT_INT32, true, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -60,17 +60,17 @@ namespace PackFamily {
           gs_PBMsgInfo.strMsgName = "apply";
           gs_PBMsgInfo.tpCreateMsg = typeof(apply);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "id", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "id", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "nick", false, true, null, typeof(string), 20, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "nick", false, true, null, typeof(string), (int)pb::PBMSG_DATATYPE.PBDT_STRING, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "level", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "level", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(4, "prof", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(4, "prof", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(5, "gender", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(5, "gender", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(6, "fight_capacity", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(6, "fight_capacity", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -67,19 +67,19 @@ namespace PackFamily {
           gs_PBMsgInfo.strMsgName = "family";
           gs_PBMsgInfo.tpCreateMsg = typeof(family);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "id", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "id", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "title", false, true, null, typeof(string), 20, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "title", false, true, null, typeof(string), (int)pb::PBMSG_DATATYPE.PBDT_STRING, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "type", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "type", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(4, "tree_level", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(4, "tree_level", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(5, "members", true, true, family_member.GetPBMsgInfo(), typeof(List<family_member>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(5, "members", true, true, family_member.GetPBMsgInfo(), typeof(List<family_member>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(6, "trees", false, true, family_tree.GetPBMsgInfo(), typeof(family_tree), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(6, "trees", false, true, family_tree.GetPBMsgInfo(), typeof(family_tree), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(7, "notice", false, true, null, typeof(string), 20, false, false);
+          fieldInfo = new pb::CPBFieldInfo(7, "notice", false, true, null, typeof(string), (int)pb::PBMSG_DATATYPE.PBDT_STRING, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

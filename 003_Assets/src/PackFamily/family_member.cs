@@ -60,17 +60,17 @@ namespace PackFamily {
           gs_PBMsgInfo.strMsgName = "family_member";
           gs_PBMsgInfo.tpCreateMsg = typeof(family_member);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "cid", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "cid", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "cpt", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "cpt", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "nick", false, true, null, typeof(string), 20, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "nick", false, true, null, typeof(string), (int)pb::PBMSG_DATATYPE.PBDT_STRING, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(4, "fight_capacity", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(4, "fight_capacity", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(5, "appear_base_data", false, true, PackTeam.appear_base.GetPBMsgInfo(), typeof(PackTeam.appear_base), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(5, "appear_base_data", false, true, PackTeam.appear_base.GetPBMsgInfo(), typeof(PackTeam.appear_base), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(6, "unique_key", false, true, null, typeof(string), 20, false, false);
+          fieldInfo = new pb::CPBFieldInfo(6, "unique_key", false, true, null, typeof(string), (int)pb::PBMSG_DATATYPE.PBDT_STRING, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -67,19 +67,19 @@ namespace PackFamily {
           gs_PBMsgInfo.strMsgName = "game2_side";
           gs_PBMsgInfo.tpCreateMsg = typeof(game2_side);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "sort_id", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "sort_id", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "is_open", false, true, null, typeof(bool), 17, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "is_open", false, true, null, typeof(bool), (int)pb::PBMSG_DATATYPE.PBDT_BOOL, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "is_dead", false, true, null, typeof(bool), 17, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "is_dead", false, true, null, typeof(bool), (int)pb::PBMSG_DATATYPE.PBDT_BOOL, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(4, "king_hp", false, true, null, typeof(float), 18, false, false);
+          fieldInfo = new pb::CPBFieldInfo(4, "king_hp", false, true, null, typeof(float), (int)pb::PBMSG_DATATYPE.PBDT_FLOAT, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(5, "relive_time", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(5, "relive_time", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(6, "x", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(6, "x", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(7, "y", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(7, "y", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -25,7 +25,7 @@ namespace PackFamily {
           gs_PBMsgInfo.strMsgName = "subline_game2";
           gs_PBMsgInfo.tpCreateMsg = typeof(subline_game2);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "sides", true, true, game2_side.GetPBMsgInfo(), typeof(List<game2_side>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "sides", true, true, game2_side.GetPBMsgInfo(), typeof(List<game2_side>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

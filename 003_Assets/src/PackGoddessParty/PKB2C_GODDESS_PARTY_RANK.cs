@@ -25,7 +25,7 @@ namespace PackGoddessParty {
           gs_PBMsgInfo.strMsgName = "PKB2C_GODDESS_PARTY_RANK";
           gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_GODDESS_PARTY_RANK);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "rank", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "rank", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -32,9 +32,9 @@ namespace PackGuess {
           gs_PBMsgInfo.strMsgName = "GuessAwardPreview";
           gs_PBMsgInfo.tpCreateMsg = typeof(GuessAwardPreview);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "cnt", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "cnt", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "equips", true, true, GuessAward.GetPBMsgInfo(), typeof(List<GuessAward>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "equips", true, true, GuessAward.GetPBMsgInfo(), typeof(List<GuessAward>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

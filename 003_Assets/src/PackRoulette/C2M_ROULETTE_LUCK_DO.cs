@@ -18,7 +18,7 @@ namespace PackRoulette
                 gs_PBMsgInfo.strPkgName = "PackRoulette";
                 gs_PBMsgInfo.strMsgName = "C2M_ROULETTE_LUCK_DO";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_ROULETTE_LUCK_DO);
-                CPBFieldInfo info = new CPBFieldInfo(1, "times", false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo info = new CPBFieldInfo(1, "times", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

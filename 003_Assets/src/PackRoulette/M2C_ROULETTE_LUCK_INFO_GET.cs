@@ -23,15 +23,15 @@ namespace PackRoulette
                 gs_PBMsgInfo.strPkgName = "PackRoulette";
                 gs_PBMsgInfo.strMsgName = "M2C_ROULETTE_LUCK_INFO_GET";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_ROULETTE_LUCK_INFO_GET);
-                CPBFieldInfo info = new CPBFieldInfo(1, "base_id", false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo info = new CPBFieldInfo(1, "base_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(2, "end_time", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(2, "end_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(3, "id_2_num", false, true, null, typeof(Hashtable), 12, true, false);
+                info = new CPBFieldInfo(3, "id_2_num", false, true, null, typeof(Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(4, "total_times", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(4, "total_times", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(5, "fetched_bx_num", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(5, "fetched_bx_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

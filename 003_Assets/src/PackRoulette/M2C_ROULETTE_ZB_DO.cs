@@ -22,11 +22,11 @@ namespace PackRoulette
                 gs_PBMsgInfo.strPkgName = "PackRoulette";
                 gs_PBMsgInfo.strMsgName = "M2C_ROULETTE_ZB_DO";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_ROULETTE_ZB_DO);
-                CPBFieldInfo info = new CPBFieldInfo(1, "times", false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo info = new CPBFieldInfo(1, "times", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(2, "equips", true, true, equip.GetPBMsgInfo(), typeof(List<equip>), 21, false, false);
+                info = new CPBFieldInfo(2, "equips", true, true, equip.GetPBMsgInfo(), typeof(List<equip>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(3, "id_2_num", false, true, null, typeof(Hashtable), 12, true, false);
+                info = new CPBFieldInfo(3, "id_2_num", false, true, null, typeof(Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
                 gs_PBMsgInfo.AddFldInfo(info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

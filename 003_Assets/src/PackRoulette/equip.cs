@@ -20,11 +20,11 @@ namespace PackRoulette
                 gs_PBMsgInfo.strPkgName = "PackRoulette";
                 gs_PBMsgInfo.strMsgName = "equip";
                 gs_PBMsgInfo.tpCreateMsg = typeof(equip);
-                CPBFieldInfo info = new CPBFieldInfo(1, "id", false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo info = new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(2, "equip_id", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(2, "equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(3, "equip_num", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(3, "equip_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

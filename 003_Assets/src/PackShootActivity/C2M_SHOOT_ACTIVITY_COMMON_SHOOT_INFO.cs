@@ -25,7 +25,7 @@ namespace PackShootActivity {
           gs_PBMsgInfo.strMsgName = "C2M_SHOOT_ACTIVITY_COMMON_SHOOT_INFO";
           gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SHOOT_ACTIVITY_COMMON_SHOOT_INFO);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "act_type", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "act_type", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -39,11 +39,11 @@ namespace PackShootActivity {
           gs_PBMsgInfo.strMsgName = "M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO";
           gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SHOOT_ACTIVITY_COMMON_SHOOT_INFO);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "act_type", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "act_type", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "targets", true, true, target.GetPBMsgInfo(), typeof(List<target>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "targets", true, true, target.GetPBMsgInfo(), typeof(List<target>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "ticket_eid", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "ticket_eid", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

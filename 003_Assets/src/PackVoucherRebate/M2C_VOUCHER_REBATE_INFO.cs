@@ -21,13 +21,13 @@ namespace PackVoucherRebate
                 gs_PBMsgInfo.strPkgName = "PackVoucherRebate";
                 gs_PBMsgInfo.strMsgName = "M2C_VOUCHER_REBATE_INFO";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_VOUCHER_REBATE_INFO);
-                CPBFieldInfo info = new CPBFieldInfo(1, "rebate_gold", false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo info = new CPBFieldInfo(1, "rebate_gold", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(2, "has_get", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(2, "has_get", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(3, "amount_one", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(3, "amount_one", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(4, "amount_two", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(4, "amount_two", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -25,7 +25,7 @@ namespace PackSign {
           gs_PBMsgInfo.strMsgName = "M2C_SIGN_GET_INFO";
           gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SIGN_GET_INFO);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "sign", false, true, Sign.GetPBMsgInfo(), typeof(Sign), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "sign", false, true, Sign.GetPBMsgInfo(), typeof(Sign), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -60,17 +60,17 @@ namespace PackSign {
           gs_PBMsgInfo.strMsgName = "Sign";
           gs_PBMsgInfo.tpCreateMsg = typeof(Sign);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "signed_days_num", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "signed_days_num", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "signed_8days_num", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "signed_8days_num", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "last_signed_day", false, true, null, typeof(long), 13, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "last_signed_day", false, true, null, typeof(long), (int)pb::PBMSG_DATATYPE.PBDT_INT64, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(4, "last_signed_8day", false, true, null, typeof(long), 13, false, false);
+          fieldInfo = new pb::CPBFieldInfo(4, "last_signed_8day", false, true, null, typeof(long), (int)pb::PBMSG_DATATYPE.PBDT_INT64, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(5, "accum_time", false, true, null, typeof(long), 13, false, false);
+          fieldInfo = new pb::CPBFieldInfo(5, "accum_time", false, true, null, typeof(long), (int)pb::PBMSG_DATATYPE.PBDT_INT64, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(6, "login_time", false, true, null, typeof(long), 13, false, false);
+          fieldInfo = new pb::CPBFieldInfo(6, "login_time", false, true, null, typeof(long), (int)pb::PBMSG_DATATYPE.PBDT_INT64, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

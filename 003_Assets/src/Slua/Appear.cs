@@ -26,13 +26,13 @@ namespace PackAppear
 				gs_PBMsgInfo.strMsgName = "Appear";
 				gs_PBMsgInfo.tpCreateMsg = typeof(global::PackAppear.Appear);
 				PBBase.CPBFieldInfo fldInfo;
-				fldInfo = new PBBase.CPBFieldInfo(1, "avatar", false, true, null, typeof(int), 12, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(1, "avatar", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new PBBase.CPBFieldInfo(2, "weaponid", false, true, null, typeof(int), 12, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(2, "weaponid", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new PBBase.CPBFieldInfo(3, "zongji", false, true, null, typeof(int), 12, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(3, "zongji", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
-				fldInfo = new PBBase.CPBFieldInfo(4, "spirit_id", false, true, null, typeof(int), 12, false, false);
+				fldInfo = new PBBase.CPBFieldInfo(4, "spirit_id", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
 				gs_PBMsgInfo.AddFldInfo(fldInfo);
 				gs_PBMsgInfo.AddFldInfoFinished();
 			}

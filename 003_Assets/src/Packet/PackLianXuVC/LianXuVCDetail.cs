@@ -39,11 +39,11 @@ namespace PackLianXuVC {
           gs_PBMsgInfo.strMsgName = "LianXuVCDetail";
           gs_PBMsgInfo.tpCreateMsg = typeof(LianXuVCDetail);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "cond_num", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "cond_num", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "status", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "status", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "equips", true, true, PackActive.equip_info.GetPBMsgInfo(), typeof(List<PackActive.equip_info>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "equips", true, true, PackActive.equip_info.GetPBMsgInfo(), typeof(List<PackActive.equip_info>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -25,11 +25,11 @@ namespace PackChItemBar
                 gs_PBMsgInfo.strPkgName = "PackChItemBar";
                 gs_PBMsgInfo.strMsgName = "C2M_CHITEM_BAR_PK_EQUIP_STRONG";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_CHITEM_BAR_PK_EQUIP_STRONG);
-                fieldInfo = new CPBFieldInfo(1, "ch_equip_ids", true, true, null, typeof(List<int>), 12, false, false);
+                fieldInfo = new CPBFieldInfo(1, "ch_equip_ids", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new CPBFieldInfo(2, "order_by", false, false, null, typeof(byte), 14, false, false);
+                fieldInfo = new CPBFieldInfo(2, "order_by", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new CPBFieldInfo(3, "item_type", false, false, null, typeof(byte), 14, false, false);
+                fieldInfo = new CPBFieldInfo(3, "item_type", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -24,9 +24,9 @@ namespace PackChItemBar
                 gs_PBMsgInfo.strPkgName = "PackChItemBar";
                 gs_PBMsgInfo.strMsgName = "M2C_CHITEM_BAR_FUMO_CONFIRM";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CHITEM_BAR_FUMO_CONFIRM);
-                fieldInfo = new CPBFieldInfo(1, "order_by", false, false, null, typeof(int), 12, false, false);
+                fieldInfo = new CPBFieldInfo(1, "order_by", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new CPBFieldInfo(2, "fumo_pos", false, false, null, typeof(int), 12, false, false);
+                fieldInfo = new CPBFieldInfo(2, "fumo_pos", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -24,9 +24,9 @@ namespace PackChItemBar
                 gs_PBMsgInfo.strPkgName = "PackChItemBar";
                 gs_PBMsgInfo.strMsgName = "M2C_CHITEM_BAR_PK_EQUIP_STRONG";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_CHITEM_BAR_PK_EQUIP_STRONG);
-                fieldInfo = new CPBFieldInfo(1, "item_type", false, false, null, typeof(byte), 14, false, false);
+                fieldInfo = new CPBFieldInfo(1, "item_type", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
-                fieldInfo = new CPBFieldInfo(2, "order_by", false, false, null, typeof(byte), 14, false, false);
+                fieldInfo = new CPBFieldInfo(2, "order_by", false, false, null, typeof(byte), (int)PBBase.PBMSG_DATATYPE.PBDT_UINT8, false, false);
                 gs_PBMsgInfo.AddFldInfo(fieldInfo);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

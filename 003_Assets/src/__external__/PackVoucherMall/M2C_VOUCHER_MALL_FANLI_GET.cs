@@ -23,15 +23,15 @@ namespace PackVoucherMall
                 gs_PBMsgInfo.strPkgName = "PackVoucherMall";
                 gs_PBMsgInfo.strMsgName = "M2C_VOUCHER_MALL_FANLI_GET";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_VOUCHER_MALL_FANLI_GET);
-                CPBFieldInfo info = new CPBFieldInfo(1, "start_time", false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo info = new CPBFieldInfo(1, "start_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(2, "expire_day", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(2, "expire_day", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(3, "status", true, true, null, typeof(List<int>), 12, false, false);
+                info = new CPBFieldInfo(3, "status", true, true, null, typeof(List<int>), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(4, "used_gold", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(4, "used_gold", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(5, "cond_gold", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(5, "cond_gold", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

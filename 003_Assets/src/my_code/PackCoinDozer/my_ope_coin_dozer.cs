@@ -53,15 +53,15 @@ namespace PackCoinDozer {
           gs_PBMsgInfo.strMsgName = "my_ope_coin_dozer";
           gs_PBMsgInfo.tpCreateMsg = typeof(my_ope_coin_dozer);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "equips", true, true, Equips.GetPBMsgInfo(), typeof(List<Equips>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "equips", true, true, Equips.GetPBMsgInfo(), typeof(List<Equips>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "geted_equips", true, true, Equips.GetPBMsgInfo(), typeof(List<Equips>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "geted_equips", true, true, Equips.GetPBMsgInfo(), typeof(List<Equips>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "is_finish", false, true, null, typeof(bool), 17, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "is_finish", false, true, null, typeof(bool), (int)pb::PBMSG_DATATYPE.PBDT_BOOL, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(4, "level", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(4, "level", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(5, "monster_hp", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(5, "monster_hp", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -19,9 +19,9 @@ namespace PackActive
                 gs_PBMsgInfo.strPkgName = "PackActive";
                 gs_PBMsgInfo.strMsgName = "M2C_ACTIVE_ZHAOHUI";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_ACTIVE_ZHAOHUI);
-                CPBFieldInfo info = new CPBFieldInfo(1, "id", false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo info = new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(2, "is_gold", false, false, null, typeof(bool), 17, false, false);
+                info = new CPBFieldInfo(2, "is_gold", false, false, null, typeof(bool), (int)PBBase.PBMSG_DATATYPE.PBDT_BOOL, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

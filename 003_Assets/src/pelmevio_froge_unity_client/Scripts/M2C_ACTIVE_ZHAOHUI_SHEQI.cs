@@ -18,7 +18,7 @@ namespace PackActive
                 gs_PBMsgInfo.strPkgName = "PackActive";
                 gs_PBMsgInfo.strMsgName = "M2C_ACTIVE_ZHAOHUI_SHEQI";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_ACTIVE_ZHAOHUI_SHEQI);
-                CPBFieldInfo info = new CPBFieldInfo(1, "id", false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo info = new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -19,7 +19,7 @@ namespace PackActive
                 gs_PBMsgInfo.strPkgName = "PackActive";
                 gs_PBMsgInfo.strMsgName = "M2C_GET_ACTIVE_ZHAOHUI";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_GET_ACTIVE_ZHAOHUI);
-                CPBFieldInfo info = new CPBFieldInfo(1, "zhaohui", true, true, zhaohui_info.GetPBMsgInfo(), typeof(List<zhaohui_info>), 21, false, false);
+                CPBFieldInfo info = new CPBFieldInfo(1, "zhaohui", true, true, zhaohui_info.GetPBMsgInfo(), typeof(List<zhaohui_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

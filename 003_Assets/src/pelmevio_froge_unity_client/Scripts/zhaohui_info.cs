@@ -23,15 +23,15 @@ namespace PackActive
                 gs_PBMsgInfo.strPkgName = "PackActive";
                 gs_PBMsgInfo.strMsgName = "zhaohui_info";
                 gs_PBMsgInfo.tpCreateMsg = typeof(zhaohui_info);
-                CPBFieldInfo info = new CPBFieldInfo(1, "id", false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo info = new CPBFieldInfo(1, "id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(2, "value", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(2, "value", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(3, "status", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(3, "status", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(4, "gold", false, true, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(4, "gold", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(5, "equips", true, true, equip_info.GetPBMsgInfo(), typeof(List<equip_info>), 21, false, false);
+                info = new CPBFieldInfo(5, "equips", true, true, equip_info.GetPBMsgInfo(), typeof(List<equip_info>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -46,13 +46,13 @@ namespace PackFuzhan {
           gs_PBMsgInfo.strMsgName = "battle_result";
           gs_PBMsgInfo.tpCreateMsg = typeof(battle_result);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "srv_name", false, true, null, typeof(string), 20, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "srv_name", false, true, null, typeof(string), (int)pb::PBMSG_DATATYPE.PBDT_STRING, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "score", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "score", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "zhenying", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "zhenying", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(4, "results", true, true, ch_result.GetPBMsgInfo(), typeof(List<ch_result>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(4, "results", true, true, ch_result.GetPBMsgInfo(), typeof(List<ch_result>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -25,11 +25,11 @@ namespace PackFuzhan {
           gs_PBMsgInfo.strMsgName = "ch_result";
           gs_PBMsgInfo.tpCreateMsg = typeof(ch_result);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "prof", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "prof", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          gs_PBMsgInfo.AddFldInfo(new pb::CPBFieldInfo(2, "nick", false, true, null, typeof(string), 20, false, false));
-          gs_PBMsgInfo.AddFldInfo(new pb::CPBFieldInfo(3, "kill_num", false, true, null, typeof(int), 12, false, false));
-          gs_PBMsgInfo.AddFldInfo(new pb::CPBFieldInfo(4, "score", false, true, null, typeof(int), 12, false, false));
+          gs_PBMsgInfo.AddFldInfo(new pb::CPBFieldInfo(2, "nick", false, true, null, typeof(string), (int)pb::PBMSG_DATATYPE.PBDT_STRING, false, false));
+          gs_PBMsgInfo.AddFldInfo(new pb::CPBFieldInfo(3, "kill_num", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false));
+          gs_PBMsgInfo.AddFldInfo(new pb::CPBFieldInfo(4, "score", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false));
           gs_PBMsgInfo.AddFldInfoFinished();
         }
 

@@ -25,7 +25,7 @@ namespace PackFuzhan {
           gs_PBMsgInfo.strMsgName = "fuzhan_server";
           gs_PBMsgInfo.tpCreateMsg = typeof(fuzhan_server);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "srv_name", false, true, null, typeof(string), 20, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "srv_name", false, true, null, typeof(string), (int)pb::PBMSG_DATATYPE.PBDT_STRING, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

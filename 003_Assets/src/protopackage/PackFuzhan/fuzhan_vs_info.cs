@@ -46,13 +46,13 @@ namespace PackFuzhan {
           gs_PBMsgInfo.strMsgName = "fuzhan_vs_info";
           gs_PBMsgInfo.tpCreateMsg = typeof(fuzhan_vs_info);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "id", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "id", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "server1", false, true, fuzhan_server.GetPBMsgInfo(), typeof(fuzhan_server), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "server1", false, true, fuzhan_server.GetPBMsgInfo(), typeof(fuzhan_server), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "server2", false, true, fuzhan_server.GetPBMsgInfo(), typeof(fuzhan_server), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "server2", false, true, fuzhan_server.GetPBMsgInfo(), typeof(fuzhan_server), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(4, "results", true, true, null, typeof(List<int>), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(4, "results", true, true, null, typeof(List<int>), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

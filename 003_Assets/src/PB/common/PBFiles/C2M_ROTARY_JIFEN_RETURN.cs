@@ -18,7 +18,7 @@ namespace PackRotaryJiFen
                 gs_PBMsgInfo.strPkgName = "PackRotaryJiFen";
                 gs_PBMsgInfo.strMsgName = "C2M_ROTARY_JIFEN_RETURN";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_ROTARY_JIFEN_RETURN);
-                CPBFieldInfo info = new CPBFieldInfo(1, "uptime", false, true, null, typeof(int), 12, false, false);
+                CPBFieldInfo info = new CPBFieldInfo(1, "uptime", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -24,17 +24,17 @@ namespace PackRotaryJiFen
                 gs_PBMsgInfo.strPkgName = "PackRotaryJiFen";
                 gs_PBMsgInfo.strMsgName = "M2C_ROTARY_JIFEN_RETURN";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_ROTARY_JIFEN_RETURN);
-                CPBFieldInfo info = new CPBFieldInfo(1, "jifen_return", false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo info = new CPBFieldInfo(1, "jifen_return", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(2, "jifen_return_conf", false, true, null, typeof(Hashtable), 12, true, false);
+                info = new CPBFieldInfo(2, "jifen_return_conf", false, true, null, typeof(Hashtable), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, true, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(3, "return_percent", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(3, "return_percent", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(4, "voucher_today", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(4, "voucher_today", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(5, "jifen_yesterday", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(5, "jifen_yesterday", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(6, "uptime", false, true, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(6, "uptime", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -25,7 +25,7 @@ namespace PackChEquip {
           gs_PBMsgInfo.strMsgName = "PetBaowuSimple";
           gs_PBMsgInfo.tpCreateMsg = typeof(PetBaowuSimple);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "level", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "level", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -53,15 +53,15 @@ namespace PackChEquip {
           gs_PBMsgInfo.strMsgName = "PetEvoEffect";
           gs_PBMsgInfo.tpCreateMsg = typeof(PetEvoEffect);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "star", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "star", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "spec_effects", true, true, null, typeof(List<int>), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "spec_effects", true, true, null, typeof(List<int>), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "top_fc", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "top_fc", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(4, "score", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(4, "score", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(5, "is_tupo", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(5, "is_tupo", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

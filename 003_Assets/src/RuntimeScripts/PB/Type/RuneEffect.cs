@@ -53,15 +53,15 @@ namespace PackChEquip {
           gs_PBMsgInfo.strMsgName = "RuneEffect";
           gs_PBMsgInfo.tpCreateMsg = typeof(RuneEffect);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "level", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "level", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "exp", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "exp", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "texp", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "texp", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(4, "sub_effect_values", false, true, Effects.GetPBMsgInfo(), typeof(Effects), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(4, "sub_effect_values", false, true, Effects.GetPBMsgInfo(), typeof(Effects), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(5, "addi_effect_values", false, true, Effects.GetPBMsgInfo(), typeof(Effects), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(5, "addi_effect_values", false, true, Effects.GetPBMsgInfo(), typeof(Effects), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -32,9 +32,9 @@ namespace PackChEquip {
           gs_PBMsgInfo.strMsgName = "SpiritEffect";
           gs_PBMsgInfo.tpCreateMsg = typeof(SpiritEffect);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "m", false, true, Effects.GetPBMsgInfo(), typeof(Effects), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "m", false, true, Effects.GetPBMsgInfo(), typeof(Effects), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "c", false, true, Effects.GetPBMsgInfo(), typeof(Effects), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "c", false, true, Effects.GetPBMsgInfo(), typeof(Effects), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

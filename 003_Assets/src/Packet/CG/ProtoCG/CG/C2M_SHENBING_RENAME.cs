@@ -25,7 +25,7 @@ namespace PackShenbing {
           gs_PBMsgInfo.strMsgName = "C2M_SHENBING_RENAME";
           gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SHENBING_RENAME);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "name", false, true, null, typeof(string), 20, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "name", false, true, null, typeof(string), (int)pb::PBMSG_DATATYPE.PBDT_STRING, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -25,7 +25,7 @@ namespace PackShenbing {
           gs_PBMsgInfo.strMsgName = "M2C_SHENBING_RENAME";
           gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SHENBING_RENAME);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "shenbing", true, true, shenbing_info.GetPBMsgInfo(), typeof(List<shenbing_info>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "shenbing", true, true, shenbing_info.GetPBMsgInfo(), typeof(List<shenbing_info>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

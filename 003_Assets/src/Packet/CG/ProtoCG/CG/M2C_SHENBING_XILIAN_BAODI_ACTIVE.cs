@@ -39,11 +39,11 @@ namespace PackShenbing {
           gs_PBMsgInfo.strMsgName = "M2C_SHENBING_XILIAN_BAODI_ACTIVE";
           gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SHENBING_XILIAN_BAODI_ACTIVE);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "start_time", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "start_time", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "end_time", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "end_time", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "baodis", true, true, xilian_boadi.GetPBMsgInfo(), typeof(List<xilian_boadi>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "baodis", true, true, xilian_boadi.GetPBMsgInfo(), typeof(List<xilian_boadi>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

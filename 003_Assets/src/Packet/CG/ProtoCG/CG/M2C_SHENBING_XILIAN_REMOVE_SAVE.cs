@@ -25,7 +25,7 @@ namespace PackShenbing {
           gs_PBMsgInfo.strMsgName = "M2C_SHENBING_XILIAN_REMOVE_SAVE";
           gs_PBMsgInfo.tpCreateMsg = typeof(M2C_SHENBING_XILIAN_REMOVE_SAVE);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "xilians", true, true, xilian_info.GetPBMsgInfo(), typeof(List<xilian_info>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "xilians", true, true, xilian_info.GetPBMsgInfo(), typeof(List<xilian_info>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -39,11 +39,11 @@ namespace PackMineralWar {
           gs_PBMsgInfo.strMsgName = "C2PKB_MINERAL_WAR_GET_MINERAS_INFO";
           gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_MINERAL_WAR_GET_MINERAS_INFO);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "city_id", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "city_id", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "page_num", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "page_num", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "modify_timestamp", false, true, null, typeof(uint), 16, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "modify_timestamp", false, true, null, typeof(uint), (int)pb::PBMSG_DATATYPE.PBDT_UINT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

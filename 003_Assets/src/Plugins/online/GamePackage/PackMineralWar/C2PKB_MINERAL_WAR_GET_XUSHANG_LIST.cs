@@ -25,7 +25,7 @@ namespace PackMineralWar {
           gs_PBMsgInfo.strMsgName = "C2PKB_MINERAL_WAR_GET_XUSHANG_LIST";
           gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_MINERAL_WAR_GET_XUSHANG_LIST);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "update_timestamp", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "update_timestamp", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -32,9 +32,9 @@ namespace PackMineralWar {
           gs_PBMsgInfo.strMsgName = "C2PKB_MINERAL_WAR_MODIFY_ENEMY";
           gs_PBMsgInfo.tpCreateMsg = typeof(C2PKB_MINERAL_WAR_MODIFY_ENEMY);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "mcid", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "mcid", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "is_del", false, true, null, typeof(bool), 17, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "is_del", false, true, null, typeof(bool), (int)pb::PBMSG_DATATYPE.PBDT_BOOL, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

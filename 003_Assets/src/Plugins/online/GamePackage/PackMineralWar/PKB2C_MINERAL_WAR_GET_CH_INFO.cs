@@ -60,17 +60,17 @@ namespace PackMineralWar {
           gs_PBMsgInfo.strMsgName = "PKB2C_MINERAL_WAR_GET_CH_INFO";
           gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_MINERAL_WAR_GET_CH_INFO);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "mcid", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "mcid", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "gang_uk", false, true, null, typeof(string), 20, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "gang_uk", false, true, null, typeof(string), (int)pb::PBMSG_DATATYPE.PBDT_STRING, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "city_id", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "city_id", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(4, "own_mineral", false, true, mineral.GetPBMsgInfo(), typeof(mineral), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(4, "own_mineral", false, true, mineral.GetPBMsgInfo(), typeof(mineral), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(5, "own_page_num", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(5, "own_page_num", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(6, "bx_drop", false, true, baoxiang_drop.GetPBMsgInfo(), typeof(baoxiang_drop), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(6, "bx_drop", false, true, baoxiang_drop.GetPBMsgInfo(), typeof(baoxiang_drop), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -25,7 +25,7 @@ namespace PackMineralWar {
           gs_PBMsgInfo.strMsgName = "PKB2C_MINERAL_WAR_GET_ENEMY";
           gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_MINERAL_WAR_GET_ENEMY);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "enemies", true, true, enemy.GetPBMsgInfo(), typeof(List<enemy>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "enemies", true, true, enemy.GetPBMsgInfo(), typeof(List<enemy>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -46,13 +46,13 @@ namespace PackMineralWar {
           gs_PBMsgInfo.strMsgName = "PKB2C_MINERAL_WAR_GET_MINERAS_INFO";
           gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_MINERAL_WAR_GET_MINERAS_INFO);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "city_id", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "city_id", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "page_num", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "page_num", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "minerals", true, true, mineral.GetPBMsgInfo(), typeof(List<mineral>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "minerals", true, true, mineral.GetPBMsgInfo(), typeof(List<mineral>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(4, "modify_timestamp", false, true, null, typeof(uint), 16, false, false);
+          fieldInfo = new pb::CPBFieldInfo(4, "modify_timestamp", false, true, null, typeof(uint), (int)pb::PBMSG_DATATYPE.PBDT_UINT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -46,13 +46,13 @@ namespace PackMineralWar {
           gs_PBMsgInfo.strMsgName = "PKB2C_MINERAL_WAR_GET_XUSHANG_LIST";
           gs_PBMsgInfo.tpCreateMsg = typeof(PKB2C_MINERAL_WAR_GET_XUSHANG_LIST);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "xuanshangs", true, true, xuanshanglin.GetPBMsgInfo(), typeof(List<xuanshanglin>), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "xuanshangs", true, true, xuanshanglin.GetPBMsgInfo(), typeof(List<xuanshanglin>), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "accept_xs_mcid", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "accept_xs_mcid", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(3, "xsing_mcid", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(3, "xsing_mcid", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(4, "update_timestamp", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(4, "update_timestamp", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

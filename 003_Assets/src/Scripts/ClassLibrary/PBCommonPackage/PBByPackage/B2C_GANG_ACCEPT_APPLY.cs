@@ -32,9 +32,9 @@ namespace PackGang {
           gs_PBMsgInfo.strMsgName = "B2C_GANG_ACCEPT_APPLY";
           gs_PBMsgInfo.tpCreateMsg = typeof(B2C_GANG_ACCEPT_APPLY);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "applier_cid", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "applier_cid", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
-          fieldInfo = new pb::CPBFieldInfo(2, "member", false, true, GangMemberData.GetPBMsgInfo(), typeof(GangMemberData), 21, false, false);
+          fieldInfo = new pb::CPBFieldInfo(2, "member", false, true, GangMemberData.GetPBMsgInfo(), typeof(GangMemberData), (int)pb::PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

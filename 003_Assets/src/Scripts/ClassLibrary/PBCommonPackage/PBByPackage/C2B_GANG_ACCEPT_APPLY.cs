@@ -25,7 +25,7 @@ namespace PackGang {
           gs_PBMsgInfo.strMsgName = "C2B_GANG_ACCEPT_APPLY";
           gs_PBMsgInfo.tpCreateMsg = typeof(C2B_GANG_ACCEPT_APPLY);
           pb::CPBFieldInfo fieldInfo;
-          fieldInfo = new pb::CPBFieldInfo(1, "applier_cid", false, true, null, typeof(int), 12, false, false);
+          fieldInfo = new pb::CPBFieldInfo(1, "applier_cid", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false);
           gs_PBMsgInfo.AddFldInfo(fieldInfo);
           gs_PBMsgInfo.AddFldInfoFinished();
         }

@@ -18,7 +18,7 @@ namespace PackBackendActFood
                 gs_PBMsgInfo.strPkgName = "PackBackendActFood";
                 gs_PBMsgInfo.strMsgName = "C2M_BACKEND_ACT_FOOD_EAT";
                 gs_PBMsgInfo.tpCreateMsg = typeof(C2M_BACKEND_ACT_FOOD_EAT);
-                CPBFieldInfo info = new CPBFieldInfo(1, "order_by", false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo info = new CPBFieldInfo(1, "order_by", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -20,11 +20,11 @@ namespace PackBackendActFood
                 gs_PBMsgInfo.strPkgName = "PackBackendActFood";
                 gs_PBMsgInfo.strMsgName = "M2C_BACKEND_ACT_FOOD_EAT";
                 gs_PBMsgInfo.tpCreateMsg = typeof(M2C_BACKEND_ACT_FOOD_EAT);
-                CPBFieldInfo info = new CPBFieldInfo(1, "order_by", false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo info = new CPBFieldInfo(1, "order_by", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(2, "equip_id", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(2, "equip_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(3, "equip_num", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(3, "equip_num", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -20,11 +20,11 @@ namespace PackActPopup
                 gs_PBMsgInfo.strPkgName = "PackActPopup";
                 gs_PBMsgInfo.strMsgName = "ActPopupInfo";
                 gs_PBMsgInfo.tpCreateMsg = typeof(ActPopupInfo);
-                CPBFieldInfo info = new CPBFieldInfo(1, "activity_id", false, false, null, typeof(int), 12, false, false);
+                CPBFieldInfo info = new CPBFieldInfo(1, "activity_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(2, "order_by", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(2, "order_by", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(3, "activity_model_id", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(3, "activity_model_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }

@@ -21,11 +21,11 @@ namespace PackActPopup
                 gs_PBMsgInfo.strPkgName = "PackActPopup";
                 gs_PBMsgInfo.strMsgName = "B2C_ACT_POPUP_MAIN";
                 gs_PBMsgInfo.tpCreateMsg = typeof(B2C_ACT_POPUP_MAIN);
-                CPBFieldInfo info = new CPBFieldInfo(1, "acts", true, true, ActPopupInfo.GetPBMsgInfo(), typeof(List<ActPopupInfo>), 21, false, false);
+                CPBFieldInfo info = new CPBFieldInfo(1, "acts", true, true, ActPopupInfo.GetPBMsgInfo(), typeof(List<ActPopupInfo>), (int)PBBase.PBMSG_DATATYPE.PBDT_MESSAGE, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(2, "begin_time", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(2, "begin_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
-                info = new CPBFieldInfo(3, "end_time", false, false, null, typeof(int), 12, false, false);
+                info = new CPBFieldInfo(3, "end_time", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false);
                 gs_PBMsgInfo.AddFldInfo(info);
                 gs_PBMsgInfo.AddFldInfoFinished();
             }
