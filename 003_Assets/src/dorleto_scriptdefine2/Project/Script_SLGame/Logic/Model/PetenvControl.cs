@@ -58,7 +58,7 @@ public class PetenvControl : Control
                 if (base_info == null || (equip_sort_id != 0 && base_info.equip_sort_id != equip_sort_id))
                     continue;
                 ChEquip ch_info = PluginMM.equipControl.model.GetEquipInfo(item.ch_equip_id, item.equip_id, 0L);
-                bool is_prop = base_info.function_type == 72;
+                bool is_prop = base_info.function_type == EquipDefs.FUNCTION_EQUIP_TYPE_PET_EVO_JIHUO_EQUIP;
                 if (is_prop ? !with_props : (ch_info == null || ch_info.pet_evo == null))
                     continue;
                 PetenvSelectInfo info = new PetenvSelectInfo();
