@@ -17,7 +17,6 @@ namespace PackBestTeam {
           gs_PBMsgInfo.strPkgName = "PackBestTeam";
           gs_PBMsgInfo.strMsgName = "cs_team_base";
           gs_PBMsgInfo.tpCreateMsg = typeof(cs_team_base);
-          pb::CPBFieldInfo fieldInfo;
           gs_PBMsgInfo.AddFldInfo(new pb::CPBFieldInfo(1, "id", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false));
           gs_PBMsgInfo.AddFldInfo(new pb::CPBFieldInfo(2, "rank", false, true, null, typeof(int), (int)pb::PBMSG_DATATYPE.PBDT_INT32, false, false));
           gs_PBMsgInfo.AddFldInfo(new pb::CPBFieldInfo(3, "title", false, true, null, typeof(string), (int)pb::PBMSG_DATATYPE.PBDT_STRING, false, false));

@@ -15,7 +15,6 @@ namespace PackChEquip
 
         public static CPBMessageInfo GetPBMsgInfo()
         {
-            CPBFieldInfo fieldInfo;
             if (gs_PBMsgInfo == null)
             {
                 gs_PBMsgInfo = new CPBMessageInfo();

@@ -17,7 +17,6 @@ namespace PackSign {
           gs_PBMsgInfo.strPkgName = "PackSign";
           gs_PBMsgInfo.strMsgName = "C2M_SIGN_SIGN";
           gs_PBMsgInfo.tpCreateMsg = typeof(C2M_SIGN_SIGN);
-          pb::CPBFieldInfo fieldInfo;
           gs_PBMsgInfo.AddFldInfoFinished();
         }
 

@@ -17,7 +17,6 @@ namespace PackHorseRace {
           gs_PBMsgInfo.strPkgName = "PackHorseRace";
           gs_PBMsgInfo.strMsgName = "HorseRaceHorseResult";
           gs_PBMsgInfo.tpCreateMsg = typeof(HorseRaceHorseResult);
-          pb::CPBFieldInfo fieldInfo;
           gs_PBMsgInfo.AddFldInfo(new pb::CPBFieldInfo(1, "horse_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false));
           gs_PBMsgInfo.AddFldInfo(new pb::CPBFieldInfo(2, "award_total", false, false, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false));
           gs_PBMsgInfo.AddFldInfo(new pb::CPBFieldInfo(3, "award_high_num", false, false, null, typeof(float), (int)PBBase.PBMSG_DATATYPE.PBDT_FLOAT, false, false));
