@@ -79,6 +79,49 @@ namespace Tests.Objects
             Assert.Equal(600, data.left_hp);
         }
 
+        // a monster that reached its target looks around it for a free spot to strike from (ObjBehaviour._Fight_FindEmptyPos,
+        // after _MoveToTarget in _OnAction_Attack): when the first sampled angle fails the check, the next ones are tried;
+        // the first angle closed the search, so no spot was found
+        [Fact]
+        public void FreeAttackSpotIsFoundPastAFailedFirstAngle()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var scene = new entity.SceneBase();
+            scene.scene_sort_id = entity.SceneDefs.SCENE_SORT_ID_NORMAL_MCITY;
+            PluginMM.scene.model.scene_base = scene;
+            PluginMM.scene.model.my_aoi_id = 1;
+            PluginMM.obj.InitScene();
+
+            var data = new ObjData();
+            data.aoi_id = 1003;
+            data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER; // the search is the same for any attacker
+            data.SetObjectHp(100, 0, 0);
+            ObjBehaviour monster = PluginMM.obj.AddObject(data, false);
+            data = new ObjData();
+            data.aoi_id = 1004;
+            data.aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER;
+            data.SetObjectHp(100, 0, 0);
+            ObjBehaviour target = PluginMM.obj.AddObject(data, false);
+            try
+            {
+                monster.Data.pos = new UnityEngine.Vector3(1000f, 0f, 1000f);
+                target.Data.pos = UnityEngine.Vector3.zero;
+                int checks = 0;
+                ObjBehaviour.CheckHandler check = () => ++checks > 1; // the first angle's check fails
+                var find = typeof(ObjBehaviour).GetMethod("_Fight_FindEmptyPos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                var it = (System.Collections.IEnumerator)find.Invoke(monster, new object[] { target, 5f, check });
+                while (it.MoveNext()) { }
+                var near = (UnityEngine.Vector3)typeof(ObjBehaviour).GetField("target_near_pos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(monster);
+                Assert.Equal(2, checks);
+                Assert.Equal(5f, UnityEngine.Vector2.Distance(new UnityEngine.Vector2(near.x, near.z), UnityEngine.Vector2.zero), 3);
+            }
+            finally
+            {
+                PluginMM.obj.RemoveObject(1003);
+                PluginMM.obj.RemoveObject(1004);
+            }
+        }
+
         // a flying skill effect (ObjBehaviour.AddAttackParticle, speed > 0) comes from the pursue-effect manager that
         // PluginApp.Init creates, which keeps its effects for reuse: one still in flight is not handed out again
         [Fact]

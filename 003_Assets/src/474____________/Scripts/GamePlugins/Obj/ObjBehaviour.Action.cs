@@ -278,7 +278,6 @@ public partial class ObjBehaviour : MonoBehaviour
                 var diff_angle = angle - s_angle;
                 if (diff_angle < min_angle)
                 {
-                    min_angle = diff_angle;
                     //如果测试点与自身过近, 则不去
                     if (Vector3.Distance(this.Data.pos, pos) <= 500f)
                     {
@@ -289,6 +288,7 @@ public partial class ObjBehaviour : MonoBehaviour
 
                     if (check == null || check())
                     {
+                        min_angle = diff_angle;
                         target_near_pos = pos;
                         Debug.Log("找到打击点" + target_near_pos);
                         Notice(ObjNotice.PlayTargetPostion, (object)target_near_pos);
