@@ -23,10 +23,12 @@ public partial class FightUtils
 		float res_harm = 0f;
 		float harm_percent = 1f;
 		float extra_harm = 0f;
+		float harm_percent2 = 1f;
 		if (skill_detail != null)
 		{
 			harm_percent = detail.harm_percent;
 			extra_harm = detail.extra_harm;
+			harm_percent2 = detail.harm_percent2;
 			if (trace)
 			{
 				log = string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(323508), harm_percent, extra_harm);
@@ -148,10 +150,10 @@ public partial class FightUtils
 			log += string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(323918), total_reduce);
 		}
 
-		res_harm += (addi_harm - total_reduce) * detail.harm_percent2;
+		res_harm += (addi_harm - total_reduce) * harm_percent2;
 		if (trace)
 		{
-			log += string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(323998), new object[] { res_harm, addi_harm, total_reduce, detail.harm_percent2 });
+			log += string.Format(JLSGUbWRWlHBPFk832.sIUofD4GjFdvBpIyHZ.AiVF0Wc6T(323998), new object[] { res_harm, addi_harm, total_reduce, harm_percent2 });
 		}
 
 		float att_kill = 0f;
