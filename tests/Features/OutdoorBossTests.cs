@@ -95,6 +95,27 @@ namespace Tests.Features
             Assert.Equal(MainButtonMode.Leave, behavior.GetMainButtonMode());
         }
 
+        // The outdoor field's area (OutdoorArea, which OutdoorControl makes on entering the field and asks in InPkArea):
+        // a role standing inside the world boss's PK circle (OutdoorConfig's boss area) is in the PK area, one outside
+        // it is not; the area never took the circle's centre and radius, so no role was ever in it
+        [Fact]
+        public void RoleInTheBossCircleIsInThePkArea()
+        {
+            OutdoorArea area = OutdoorArea.CreateArea();
+            try
+            {
+                var role = new ObjData();
+                role.pos = new UnityEngine.Vector3(110f, 0f, 120f);
+                Assert.True(area.InPKArea(role));
+                role.pos = new UnityEngine.Vector3(150f, 0f, 120f);
+                Assert.False(area.InPKArea(role));
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(area.gameObject);
+            }
+        }
+
         // The outdoor task panel (`outdoortaskpanel.json`) with the linwei task: its line reads the linwei tasks'
         // times counter (19); it read it under an id no counter has and threw, leaving the line empty; with the day's
         // tasks used up it now says so

@@ -6,8 +6,8 @@ public class OutdoorArea : MonoBehaviour {
     bool _inited;
     public List<Vector2> centers;
 
-    Vector2 boss_area_center;
-    float boss_radius;
+    Vector2 boss_area_center = new Vector2(entity.OutdoorConfig.boss_pk_area_circle_center_pos[0], entity.OutdoorConfig.boss_pk_area_circle_center_pos[1]);
+    float boss_radius = entity.OutdoorConfig.boss_pk_area_circle_R;
 
     public GameObject target;
 
