@@ -28,9 +28,9 @@ public class PetAppearData : FighterAppearData
             wing_res_id = reader.ReadInt32();
         }
 
-        this.RefreshShengeRes();
-
         shenge_id_hm = reader.ReadByte();
+
+        this.RefreshShengeRes();
     }
 
     public void RefreshShengeRes()
