@@ -394,6 +394,24 @@ namespace Tests.Features
             }
         }
 
+        // the check whether a role is a friend (C2B_CHECK_IS_FRIEND) names the role asked about (it was sent without it)
+        [Fact]
+        public void IsFriendCheckNamesTheRole()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var sent = new List<string>();
+            var unwatch = PanelView.WatchSends("C2B_CHECK_IS_FRIEND", sent);
+            try
+            {
+                PluginMM.friend.model.SendIsFriend("1001_20002");
+                Assert.Contains("friend_unique_key = \"1001_20002\"", Assert.Single(sent));
+            }
+            finally
+            {
+                unwatch();
+            }
+        }
+
         // the friend search's name input (CommonInputPanel, FriendSearchPanel's search_firend_btn) could be left only by
         // searching a name: its code takes only `sure` and its view lacked MyPanel2's default btn_close
         [Fact]

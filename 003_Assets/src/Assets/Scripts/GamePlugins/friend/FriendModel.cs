@@ -480,6 +480,7 @@ public class FriendModel : Model
     public void SendIsFriend(string guid)
     {
         PackFriend.C2B_CHECK_IS_FRIEND msg = new PackFriend.C2B_CHECK_IS_FRIEND();
+        msg.friend_unique_key = guid;
         friendguid = guid;
         PluginApp.network.SendProbuf(OpCodes_C2S.C2B_CHECK_IS_FRIEND, msg);
     }
