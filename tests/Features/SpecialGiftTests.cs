@@ -26,8 +26,7 @@ namespace Tests.Features
             msg.end_time = end_time;
             msg.sort_id = sort_id;
             msg.gift_info = new List<VoucherGiftGroupInfo> { gift };
-            // handed on as decoded: the game's encoder reads every field through its property, and the gift's three
-            // *_time_map fields have none (the server stand-in leaves them out, as unset)
+            // handed on as decoded; the gift's statuses are left out, as unset
             Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_VOUCHER_GIFT_GROUP_INFO, msg));
         }
 
@@ -74,7 +73,7 @@ namespace Tests.Features
                 Assert.Contains(shown, p => p is VoucherPanel);
                 Assert.Empty(sent);
 
-                // status 1 (the award waits): VoucherGiftGroupInfo's message lists no field for it, so it is set here
+                // status 1 (the award waits), set here
                 PluginMM.voucher.model._special_gift_info.gift_info[0].free_reward_status = 1;
                 PanelView.Click(go, "Btn_Get");
                 Assert.Single(sent);
@@ -92,6 +91,34 @@ namespace Tests.Features
                 menu.SetLogicOpen(TopMenuType2.specialgift, false);
                 PluginMM.voucher.model.OnRestart();
                 PluginMM.role.model.role = role;
+            }
+        }
+
+        // the gift's statuses come in its message's fields 4-6, which were registered under names no member has (the
+        // codec could neither write nor read them): a gift whose free award is taken (status 2) closes the top button
+        [Fact]
+        public void TakenFreeAwardThroughTheCodecClosesTheTopButton()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            int now = TimeUtils.GetServerTimeSec();
+            var menu = PluginMM.mainui.top_menu2;
+            try
+            {
+                GroupInfo(1, now + 3600);
+                Assert.True(menu.IsLogicOpen(TopMenuType2.specialgift));
+                var gift = new VoucherGiftGroupInfo { gift_id = 1, ext_value1 = "", voucher_amount = 300, purchased_time = now - 60, free_reward_status = 2 };
+                var msg = new B2C_VOUCHER_GIFT_GROUP_INFO { end_time = now + 3600, sort_id = 1, gift_info = new List<VoucherGiftGroupInfo> { gift } };
+                int op = (int)OpCodes_S2C.B2C_VOUCHER_GIFT_GROUP_INFO;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)op, Wire.EncodeDecode(B2C_VOUCHER_GIFT_GROUP_INFO.GetPBMsgInfo(), msg, op)));
+                Assert.Equal(2, PluginMM.voucher.model._special_gift_info.gift_info[0].free_reward_status);
+                Assert.False(menu.IsLogicOpen(TopMenuType2.specialgift));
+            }
+            finally
+            {
+                menu.SetLogicOpen(TopMenuType2.specialgift, false);
+                PluginMM.voucher.model.OnRestart();
             }
         }
     }

@@ -17,9 +17,9 @@ namespace PackVoucherGiftGroup {
 			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 1, "gift_id", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
 			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 2, "ext_value1", false, false, null, typeof(string), (int)PBBase.PBMSG_DATATYPE.PBDT_STRING, false, false) );
 			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 3, "voucher_amount", false, false, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
-			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 4, "purchased_free_time_map", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
-			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 5, "purchased_voucher_time_map", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
-			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 6, "claimed_free_time_map", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
+			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 4, "purchased_time", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
+			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 5, "free_reward_status", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
+			    VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfo( new PBBase.CPBFieldInfo( 6, "voucher_reward_status", false, true, null, typeof(int), (int)PBBase.PBMSG_DATATYPE.PBDT_INT32, false, false) );
 				VoucherGiftGroupInfo.gs_PBMsgInfo.AddFldInfoFinished();
 
             return VoucherGiftGroupInfo.gs_PBMsgInfo;
