@@ -115,6 +115,22 @@ namespace Tests.Protocol
             Assert.Contains("缺少必须字段", err);
         }
 
+        // The dianjiang info request's session number is optional: a request without it is written and read back unset.
+        [Fact]
+        public void DianjiangInfoRequestWithoutSessionNumberRoundTrips()
+        {
+            var msg = new PackDianjiang.C2PKB_DIANJIANG_GET_INFO();
+            msg.unique_key = "1001_20002";
+
+            byte[] data = Encode(PackDianjiang.C2PKB_DIANJIANG_GET_INFO.GetPBMsgInfo(), msg, out string err);
+            Assert.True(data != null, err);
+            var back = (PackDianjiang.C2PKB_DIANJIANG_GET_INFO)Decode(PackDianjiang.C2PKB_DIANJIANG_GET_INFO.GetPBMsgInfo(), data, out err);
+            Assert.True(back != null, err);
+
+            Assert.Equal("1001_20002", back.unique_key);
+            Assert.Null(back.serial_num);
+        }
+
         // The appearance a switch answer carries reaches the role's current appearance fields.
         [Fact]
         public void AppearSwitchAnswerCarriesTheAppearance()

@@ -51,7 +51,7 @@ namespace PackDianjiang
             fi = new PBBase.CPBFieldInfo(1, "unique_key", false, false, null, typeof(string), 20, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
 
-            fi = new PBBase.CPBFieldInfo(2, "serial_num", false, false, null, typeof(System.Int32), 12, false, false);
+            fi = new PBBase.CPBFieldInfo(2, "serial_num", false, true, null, typeof(System.Int32), 12, false, false);
             gs_PBMsgInfo.AddFldInfo(fi);
 
             gs_PBMsgInfo.AddFldInfoFinished();
@@ -72,10 +72,10 @@ namespace PackDianjiang
         }
 
         //属性serial_num
-        public int serial_num
+        public Nullable<int> serial_num
         {
             set { this._serial_num = value; }
-            get { return this._serial_num.Value; }
+            get { return this._serial_num; }
         }
     }
 }
