@@ -70,6 +70,49 @@ namespace Tests.Features
             }
         }
 
+        // the schedule page (BT_SaiChenLogic on the main panel's view), shown in the sign-up (prelim entry grayed), when the
+        // season's times move it to the prelims: a role of the season's level gets the prelim (初赛) entry lit and no level
+        // tip; the page lit it only for a role below the level, beside the tip
+        [Fact]
+        public void PrelimEntryLitForARoleOfTheSeasonsLevel()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            TimeUtils.SetServerTime(TimeUtils.GetClientTimeMs(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            TimeUtils.UpdateFrame();
+            int now = TimeUtils.GetServerTimeSec();
+            var role_model = PluginMM.role.model;
+            var role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.level = 10;
+            var model = PluginMM.best_team.model;
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it: the main panel asks for the team info
+            UnityEngine.GameObject go = null;
+            try
+            {
+                Dispatch(Season(now, now - 3600));
+                go = PanelView.Show("bestteammainpanel.json", new BestTeamMainPanel());
+                Assert.True(PanelView.Find(go, "初赛").GetComponent<UnityEngine.UI.Gray>().enabled);
+                var msg = Season(now, now - 2 * 86400);
+                msg.baoming.end_time = now - 86400;
+                msg.chusai = Span(now - 600, now + 3600);
+                Dispatch(msg);
+                Assert.Equal(BestTeamStatus.PreWar, model.GetBestTeamStatus());
+                var gray = PanelView.Find(go, "初赛").GetComponent<UnityEngine.UI.Gray>();
+                Assert.True(gray == null || !gray.enabled);
+                Assert.True(PanelView.Find(go, "报名").GetComponent<UnityEngine.UI.Gray>().enabled);
+                Assert.False(PanelView.Find(go, "tex_tips").activeSelf);
+            }
+            finally
+            {
+                PanelView.Hide(go);
+                model.OnRestart();
+                role_model.role = role;
+                PluginApp.network = network;
+            }
+        }
+
         // A season whose sign-up has not begun is no season yet: the stage is Invalid (the main panel then is not shown)
         [Fact]
         public void SeasonNotYetBegunIsInvalid()

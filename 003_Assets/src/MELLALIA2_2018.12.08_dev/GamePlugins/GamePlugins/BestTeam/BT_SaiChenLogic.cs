@@ -87,6 +87,7 @@ public class BT_SaiChenLogic : UILogic
 				{
 					SetActive("tex_tips", false);
 				
+					UnityEngine.ugui_ext.SetGrayAll(_chusai, false, true);
 					UnityEngine.ugui_ext.SetGrayAll(_baoming, true, true);
 					UnityEngine.ugui_ext.SetGrayAll(_juesai, true, true);
 				}
@@ -95,7 +96,7 @@ public class BT_SaiChenLogic : UILogic
 					SetActive("tex_tips", true);
 					SetText("tex_tips", Lang.GetString("#{642138}"));
 
-					UnityEngine.ugui_ext.SetGrayAll(_chusai, false, true);
+					UnityEngine.ugui_ext.SetGrayAll(_chusai, true, true);
 					UnityEngine.ugui_ext.SetGrayAll(_baoming, true, true);
 					UnityEngine.ugui_ext.SetGrayAll(_juesai, true, true);
 				}
