@@ -61,7 +61,7 @@ internal class NvshenHongbaoPanel : MyPanel2
 			{
 				gameObject3.FindChild("equip_num").SetText("x" + joininfo.equip_num);
 				gameObject.SetActive(true);
-				gameObject.FindChild("hongbao_num").SetText(Lang.GetString("\u5F53\u524D\u5DF2\u62A2{0}/{1}\u4E2A\u7EA2\u5305", joininfo.hongbao_cnt, joininfo.hongbao_use_seconds));
+				gameObject.FindChild("hongbao_num").SetText(Lang.GetString("\u5F53\u524D\u5DF2\u62A2{0}/{1}\u4E2A\u7EA2\u5305", joininfo.hongbao_cnt, joininfo.hongbao_cnt.GetValueOrDefault() + joininfo.hongbao_left.GetValueOrDefault()));
 			}
 			BaseMM.notice.ShowTip(Lang.GetString("\u4F60\u83B7\u5F97{0}\uFF0C\u6570\u91CF\u4E3A{1}", DB.EquipBaseMap[joininfo.equip_id.GetValueOrDefault()].title, joininfo.equip_num.GetValueOrDefault()));
 		}
@@ -70,7 +70,7 @@ internal class NvshenHongbaoPanel : MyPanel2
 			gameObject2.SetActive(true);
 			gameObject3.SetActive(false);
 			gameObject.SetActive(true);
-			gameObject.FindChild("hongbao_num").SetText(Lang.GetString("\u5F53\u524D\u5DF2\u62A2{0}/{1}\u4E2A\u7EA2\u5305", joininfo.hongbao_cnt, joininfo.hongbao_use_seconds));
+			gameObject.FindChild("hongbao_num").SetText(Lang.GetString("\u5F53\u524D\u5DF2\u62A2{0}/{1}\u4E2A\u7EA2\u5305", joininfo.hongbao_cnt, joininfo.hongbao_cnt.GetValueOrDefault() + joininfo.hongbao_left.GetValueOrDefault()));
 		}
 	}
 

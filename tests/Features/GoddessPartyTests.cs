@@ -130,6 +130,32 @@ namespace Tests.Features
             }
         }
 
+        // a red-packet drop's join result (drop type 1) opens the red-packet panel: its counter shows the packets grabbed
+        // over all the packets (grabbed + left), not over the seconds the grabbing took
+        [Fact]
+        public void RedPacketPanelCountsGrabbedOverAllPackets()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var model = PluginMM.party.model;
+            model.ClearData();
+            GameObject go = null;
+            try
+            {
+                var join = new PKB2C_GODDESS_PARTY_ACT_JOIN { sort_id = 1, drop_equip_type = 1, gen_time = 100, equip_num = 0, hongbao_left = 2, hongbao_cnt = 3, hongbao_use_seconds = 40 };
+                foreach (string nick in new[] { "Bob", "Carol", "Dave" })
+                    join.hongbao_data.Add(new HongBaoData { nick = nick, gold_num = 10 });
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_GODDESS_PARTY_ACT_JOIN, join)); // HongBaoData's field names only hidden strings hold
+                go = PanelView.Show("nvshenhongbaopanel.json", new NvshenHongbaoPanel { joininfo = model._join_info[0] });
+                Assert.Equal(3, PanelView.Find(go, "rewardlist").GetComponent<UnityEngine.UI.List>().ItemCount);
+                Assert.Equal("\u5F53\u524D\u5DF2\u62A23/5\u4E2A\u7EA2\u5305", PanelView.Find(go, "hongbao_num").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                PanelView.Hide(go);
+                model.ClearData();
+            }
+        }
+
         // the party page (NvshenPartyLogic on its shipped view) in the number-guess game (sort 4, no digit placed yet)
         // shows "????"; a won gift's join result (sort 1) that comes before any gift fell shows its tip and leaves the
         // page's gift list as it is
