@@ -448,6 +448,48 @@ namespace Tests.Features
             }
         }
 
+        // A started team whose score is the disband score itself (not above it, so not refused) is asked to confirm too
+        // and disbands; at that score the page's button did nothing
+        [Fact]
+        public void StartedTeamAtTheDisbandScoreDisbandsOnConfirm()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            PluginMM.heroway.model.OnRestart();
+            var sent = new List<string>();
+            Network saved;
+            UnityEngine.Application.LogCallback on_log;
+            var go = ShowWithNetwork("herowayteampanel.json", new HerowayTeamPanel(), sent, out saved, out on_log);
+            var shown = new List<mygui2.MyPanel2>();
+            Action<mygui2.MyPanel2> on_show = p => shown.Add(p);
+            try
+            {
+                PluginMM.role.model.role.unique_key = "6_1";
+                var team = new team_detail_info();
+                team.id = "t1";
+                team.title = "Tigers";
+                team.score = entity.HeroWayDefs.DISBAND_SCORE;
+                team.is_start = 1;
+                team.members = new List<team_member>();
+                var msg = new B2C_HERO_WAY_GET_TEAM();
+                msg.team = team;
+                msg.saiji_start = 0;
+                msg.saiji_end = 0;
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.B2C_HERO_WAY_GET_TEAM, msg));
+                mygui2.MyPanel2.OnStartShowEvent += on_show;
+                PanelView.Click(go, "btn_daytionew");
+                var confirm = shown.Find(p => p is CommonMessagePanel) as CommonMessagePanel;
+                Assert.NotNull(confirm);
+                confirm.Callback_fn1();
+                Assert.Contains(sent, x => x.Contains("C2B_HERO_WAY_DISBAND_TEAM"));
+            }
+            finally
+            {
+                mygui2.MyPanel2.OnStartShowEvent -= on_show;
+                Close(go, saved, on_log);
+                PluginMM.heroway.model.OnRestart();
+            }
+        }
+
         static camp_vs Camp(int zhenying, string nick, int fc)
         {
             var member = new member_vs();

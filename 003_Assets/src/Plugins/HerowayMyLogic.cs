@@ -331,7 +331,7 @@ public class HerowayMyLogic : UILogic
             {
                 BaseMM.notice.ShowTip(Lang.GetString("HEROWAY_3_98", del_score_limit));
             }
-            else if (m_model.my_teaminfo.score < del_score_limit)
+            else if (m_model.my_teaminfo.score <= del_score_limit)
             {
                 CommonMessagePanel.ShowYesNo("", Lang.GetString("HEROWAY_3_94", del_score_limit), () =>
                 {
