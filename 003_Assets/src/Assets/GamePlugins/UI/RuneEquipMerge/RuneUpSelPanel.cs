@@ -14,7 +14,7 @@ public class RuneUpSelPanel : MyPanel2
         get { return _sel_eat_equips_info; }
         set { _sel_eat_equips_info = value; }
     }
-    private SafeDictionary<int, EquipBase> _equip_base_map;
+    private SafeDictionary<int, EquipBase> _equip_base_map = DB.EquipBaseMap;
     private RuneControl _rune_ctrl;
     private List<BaowuUpEquipItemData> _sel_eat_equips_info;
 
