@@ -300,6 +300,47 @@ namespace Tests.Features
             }
         }
 
+        // with the chat panel open, a killer-titled role (title 501, function 164) opens the other-role menu of a role of
+        // its area that is not banned (the status the chat asked for before the menu): the menu reads the ban times as it
+        // shows, which sent the ban itself (C2B_CHAT_FORBID) with no confirmation
+        [Fact]
+        public void RoleMenuInChatDoesNotBanTheRole()
+        {
+            Init();
+            var titles = PluginMM.title.model.all_title;
+            var role = PluginMM.role.model.role;
+            int level = role.level;
+            var dlg_was = PluginMM.chat_sys.m_chat_main_dialog;
+            var sent = new List<string>();
+            var unwatch = PanelView.WatchSends("C2B_CHAT_FORBID", sent);
+            UnityEngine.GameObject chat = null, go = null;
+            try
+            {
+                role.level = 1; // the ban function's level condition
+                PanelView.OpenFuncs(164);
+                PluginMM.title.model.all_title = new List<PackTitle.title_info> { new PackTitle.title_info { id = 501, expire = (uint)TimeUtils.GetServerTimeSec() + 3600 } };
+                var dlg = new ChatMainDlg();
+                typeof(mygui2.MyPanel2).GetField("_show", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(dlg, true); // as its Show
+                Assert.Throws<System.Reflection.TargetInvocationException>(() => PanelView.Show("chatmaindlg.json", dlg)); // stops at the role list, as below
+                chat = dlg.gameObject;
+                PluginMM.chat_sys.m_chat_main_dialog = dlg;
+                Assert.True(PluginMM.chat_sys.IsChatDlgShowing());
+                var menu = new ViewOtherRolePanel();
+                menu.SetInfo(20002, "Bob", 1, 1, 0, 0, "1001_20002", null, null, UnityEngine.Vector2.zero, true, true, false);
+                go = PanelView.Show("viewotherrolepanel.json", menu);
+                Assert.Empty(sent);
+            }
+            finally
+            {
+                unwatch();
+                PanelView.Hide(go);
+                PanelView.Hide(chat);
+                PluginMM.chat_sys.m_chat_main_dialog = dlg_was;
+                PluginMM.title.model.all_title = titles;
+                role.level = level;
+            }
+        }
+
         // the chat panel's btn_name_disable_channel_btn opens ChatDisableChannelPanel: a tapped channel flips its "hide in the
         // world view" mark in the model and the saved settings; a second tap clears it
         [Fact]

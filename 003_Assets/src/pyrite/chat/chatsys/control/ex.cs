@@ -679,10 +679,6 @@ public class ChatSysControl : Control
             banPermission = BAN_PERMISSION.BAN_BAN;
 			iTimesLeft = (int)PluginMM.counter.GetRemainTime (CounterDefs.COUNTER_BASE_ID_CHAT_UNBAN);
         }
-    else
-    {
-      sendReqBanStatus(cid);
-    }
     }
 
     private void sendReqBanStatus(uint cid)
