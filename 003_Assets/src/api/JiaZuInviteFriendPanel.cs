@@ -53,13 +53,13 @@ public class JiaZuInviteFriendPanel : MyPanel2
 
         if (_model._friend_list != null && _model._friend_list.cids.Count != 0)
         {
-            base.FindChild("tip_nofriend", false, true).SetActive(true);
-            base.FindChild("tishi_yaoqing", false, true).SetActive(false);
+            base.FindChild("tip_nofriend", false, true).SetActive(false);
+            base.FindChild("tishi_yaoqing", false, true).SetActive(true);
         }
         else
         {
-            base.FindChild("tip_nofriend", false, true).SetActive(false);
-            base.FindChild("tishi_yaoqing", false, true).SetActive(true);
+            base.FindChild("tip_nofriend", false, true).SetActive(true);
+            base.FindChild("tishi_yaoqing", false, true).SetActive(false);
             return;
         }
 
