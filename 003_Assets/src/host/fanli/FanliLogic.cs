@@ -15,6 +15,12 @@ public class FanliLogic : mygui2.UILogic
 	protected override void OnInit()
 	{
 		m_model = PluginMM.chargefanli.model;
+		m_model.OnDataUpdate += updateview;
+	}
+
+	protected override void OnTerm()
+	{
+		m_model.OnDataUpdate -= updateview;
 	}
 
 	protected override void OnShow() {
