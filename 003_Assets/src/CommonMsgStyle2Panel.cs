@@ -49,16 +49,16 @@ public class CommonMsgStyle2Panel : MyPanel2
                 if (Callback_fn2 != null)
                 {
                     Callback_fn2();
-                    Hide();
                 }
+                Hide();
                 return;
 
             case "BTN3" :
                 if (Callback_fn3 != null)
                 {
                     Callback_fn3();
-                    Hide();
                 }
+                Hide();
                 break;
 
             default     :

@@ -441,6 +441,28 @@ namespace Tests.Features
             }
         }
 
+        // the style-2 choice dialog as ShowCustom2 sets it up without a second-button callback (its default): BTN2 closes
+        // it as BTN1 does; it did nothing, the dialog staying open
+        [Fact]
+        public void ChoiceDialogSecondButtonClosesItWithoutACallback()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var panel = new CommonMsgStyle2Panel();
+            panel.title = "sure?";
+            panel.btn1_title = "yes";
+            panel.btn2_title = "no";
+            UnityEngine.GameObject go = null;
+            try
+            {
+                go = PanelView.Show("commonmsgstyle2panel.json", panel);
+                Assert.Same(panel, PanelView.ClickHides(go, "BTN2"));
+            }
+            finally
+            {
+                PanelView.Hide(go);
+            }
+        }
+
         // the back key with no page open asks whether to quit (BaseApp.OnPressBack -> QuitGamePanel, a SimpleAlert built
         // from the player's own panels/simple_alert view): the question shows with its quit and cancel buttons
         [Fact]
