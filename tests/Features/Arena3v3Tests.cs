@@ -208,5 +208,48 @@ namespace Tests.Features
                 PanelView.Hide(go);
             }
         }
+
+        // In the 2v2 fight (PluginMM.fightcount, started with the scene) the kill that ends a streak of three is
+        // announced (kill notice 4): the dead one's streak was cleared before the kill was counted, so it never was
+        [Fact]
+        public void G2v2KillEndingAStreakOfThreeIsAnnounced()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var scene = new entity.SceneBase();
+            scene.scene_sort_id = entity.SceneDefs.SCENE_SORT_ID_NORMAL_MCITY;
+            PluginMM.scene.model.scene_base = scene;
+            PluginMM.scene.model.my_aoi_id = 1;
+            PluginMM.obj.InitScene();
+            var players = new List<ObjBehaviour>();
+            for (int aoi_id = 1101; aoi_id <= 1105; aoi_id++)
+            {
+                var data = new ObjData { aoi_id = aoi_id, aoi_type = entity.AoiObjectType.AOI_OBJECT_TYPE_ID_PLAYER };
+                data.SetObjectHp(100, 0, 0);
+                players.Add(PluginMM.obj.AddObject(data, false));
+                data.appear = new RoleAppearData { nick = "p" + aoi_id }; // its appearance, which comes after the object
+            }
+            if (mygui2.UIChain.PanelList == null)
+                mygui2.UIChain.Init(); // as BaseApp's start: the notices' panel shows through it
+            var notices = PluginMM.notice2.model.noticeQue;
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            try
+            {
+                PluginMM.fightcount.Start();
+                for (int i = 1; i <= 3; i++) // p1101 kills three
+                    PluginMM.obj.ObjAnimDeadEvent(new DieEventParam { dead_obj = players[i], killer = players[0] });
+                notices.Clear();
+                PluginMM.obj.ObjAnimDeadEvent(new DieEventParam { dead_obj = players[0], killer = players[4] });
+                Assert.Contains(notices, n => n.sort_id == 4 && n.killed == "p1101");
+            }
+            finally
+            {
+                PluginMM.fightcount.End();
+                notices.Clear();
+                PluginMM.role.model.role = role;
+                foreach (var p in players)
+                    PluginMM.obj.RemoveObject(p);
+            }
+        }
     }
 }

@@ -34,7 +34,6 @@ public class FightCountControl : Control
 		}
 		FightCountInfo countInfo = GetCountInfo(aoi_id);
 		countInfo.die_num++;
-		countInfo.continue_kill = 0;
 		countInfo.role_info = param.dead_obj;
 		countInfo.lastDieTime = TimeUtils.GetClientTimeMs();
 		if (param.killer != null)
@@ -67,6 +66,7 @@ public class FightCountControl : Control
 				PluginMM.notice2.model.AddNotice(killNotice);
 			}
 		}
+		countInfo.continue_kill = 0;
 		OnFightCountChange?.Invoke();
 	}
 
