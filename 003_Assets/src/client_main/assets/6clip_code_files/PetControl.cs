@@ -646,7 +646,7 @@ class PetControl : MPanelSelTabCtrl
 		int xz_num = ch_pet.star / petbas.add_star;
 		
 		if(petbas.huanhua_tianfu_ids == null)
-			return null;
+			return tianfu_effects_dic;
 		
 		Hashtable jihuo_ids = petbas.huanhua_tianfu_ids;
 	
