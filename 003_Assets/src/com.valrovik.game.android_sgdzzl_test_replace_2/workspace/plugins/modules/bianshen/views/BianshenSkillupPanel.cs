@@ -33,7 +33,7 @@ public class BianshenSkillupPanel : MyPanel2
 			return;
 		}
 		int level = 0;
-		int skillid = ReflectionUtils2.GetFieldValue<int>(suitinfo.base_info, "skill_id" + skill_pos, 0);
+		int skillid = ReflectionUtils2.GetFieldValue<int>(suitinfo.base_info, "skill_id_" + skill_pos, 0);
 		Log.LogInfo("upgradeAttr   is ", new object[1] { skillid });
 		if (suitinfo.rolesuitinfo != null && suitinfo.rolesuitinfo.skill_levels != null)
 		{
@@ -73,8 +73,8 @@ public class BianshenSkillupPanel : MyPanel2
 		for (int num = 1; num <= 4; num++)
 		{
 			GameObject obj = list.AddItem();
-			int fieldValue = ReflectionUtils2.GetFieldValue<int>(suitinfo.base_info, "equip" + num, 0);
-			int fieldValue2 = ReflectionUtils2.GetFieldValue<int>(upgradeAttr, "cond" + num + "=@", 0);
+			int fieldValue = ReflectionUtils2.GetFieldValue<int>(suitinfo.base_info, "equip_id_" + num, 0);
+			int fieldValue2 = ReflectionUtils2.GetFieldValue<int>(upgradeAttr, "equip_" + num + "_level", 0);
 			int num5 = (suitinfo.rolesuitinfo != null) ? suitinfo.rolesuitinfo.equip_levels[num - 1] : 0;
 			equip_ext.SetEquipBoxUI(obj.FindChild("item_box", false, true), fieldValue, 0L, 0, 2, true, false, true, -1);
 			if (num5 >= fieldValue2)
