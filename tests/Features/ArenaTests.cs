@@ -165,6 +165,8 @@ namespace Tests.Features
                 PanelView.Click(go, "ARENA_MAIN_PANEL_BATTLE_BTN");
                 Assert.Single(sent, x => x.Contains("C2M_ARENA_PK_START"));
                 PanelView.Click(go, "ARENA_MAIN_PANEL_TOP_FIVE_BTN");
+                ranks.arr_arena_rank.Insert(0, Rank(100, "Ann", 1)); // the top five come: the selected first row, far above
+                PanelView.Dispatch(M2C_ARENA_EN_VIEW_RANKS_GET.GetPBMsgInfo(), ranks, OpCodes_S2C.M2C_ARENA_EN_VIEW_RANKS_GET);
                 Assert.True(PanelView.Find(go, "ARENA_MAIN_PANEL_BATTLE_TOP_FIVE_BTN").activeSelf);
                 PanelView.Click(go, "ARENA_MAIN_PANEL_BATTLE_TOP_FIVE_BTN"); // VIP 0: func 12 not open, a tip
                 Assert.Single(sent, x => x.Contains("C2M_ARENA_PK_START"));
@@ -178,6 +180,43 @@ namespace Tests.Features
             {
                 mygui2.MyPanel2.OnStartShowEvent -= on_show;
                 UnityEngine.Application.logMessageReceived -= on_log;
+                PanelView.Hide(go);
+                PluginMM.role.model.role = role;
+                PluginApp.network = network;
+            }
+        }
+
+        // the top-five view's battle button follows the selected row as a tap on a row does: rank 7 challenges rank 4
+        // (less than five above) plainly; opening the view showed the paid top-five challenge whatever row was selected
+        [Fact]
+        public void TopFiveViewOffersThePlainChallengeToANearRow()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var network = PluginApp.network;
+            if (network == null)
+                PluginApp.network = new Network(); // as PluginApp's start makes it
+            var role = PluginMM.role.model.role;
+            PluginMM.role.model.role = new entity.Character();
+            PluginMM.role.model.role.id = 4242;
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var info = new M2C_ARENA_INFO_GET();
+                info.rank = 7;
+                info.old_rank = 7;
+                info.reward_exp = 3000;
+                PanelView.Dispatch(M2C_ARENA_INFO_GET.GetPBMsgInfo(), info, OpCodes_S2C.M2C_ARENA_INFO_GET);
+                var ranks = new M2C_ARENA_EN_VIEW_RANKS_GET();
+                ranks.arr_arena_rank = new List<ArenaChRank> { Rank(101, "A", 1), Rank(102, "B", 2), Rank(103, "C", 3), Rank(104, "D", 4), Rank(105, "E", 5), Rank(106, "F", 6), Rank(4242, "Me", 7) };
+                PanelView.Dispatch(M2C_ARENA_EN_VIEW_RANKS_GET.GetPBMsgInfo(), ranks, OpCodes_S2C.M2C_ARENA_EN_VIEW_RANKS_GET);
+                ArenaMainPanel panel;
+                go = PanelView.Show("arenamainpanel.json", out panel);
+                PanelView.Click(go, "ARENA_MAIN_PANEL_TOP_FIVE_BTN"); // ranks 1-5, the fourth row (D, rank 4) still selected
+                Assert.True(PanelView.Find(go, "ARENA_MAIN_PANEL_BATTLE_BTN").activeSelf);
+                Assert.False(PanelView.Find(go, "ARENA_MAIN_PANEL_BATTLE_TOP_FIVE_BTN").activeSelf);
+            }
+            finally
+            {
                 PanelView.Hide(go);
                 PluginMM.role.model.role = role;
                 PluginApp.network = network;

@@ -220,8 +220,6 @@ public class ArenaMainPanel : MyPanel2
             _toggle.SelectItemById(string.Format(ArenaConst.ARENA_MAIN_PANEL_SELECT_TOGGLE, _current_select));
         }
 
-        OnSelect(_current_select);
-
         if (my_rank <= 5 || !_show_top_five)
         {
             SetActive(ArenaConst.ARENA_MAIN_PANEL_BATTLE_BTN, true);
@@ -232,6 +230,8 @@ public class ArenaMainPanel : MyPanel2
             SetActive(ArenaConst.ARENA_MAIN_PANEL_BATTLE_BTN, false);
             SetActive(ArenaConst.ARENA_MAIN_PANEL_BATTLE_TOP_FIVE_BTN, true);
         }
+
+        OnSelect(_current_select);
 
         StartTask(ArenaConst.ARENA_MAIN_PANEL_SHOW_EFFECT_TASK, _ShowUIEffect());
     }
