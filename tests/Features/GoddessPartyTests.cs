@@ -190,5 +190,31 @@ namespace Tests.Features
                 PluginMM.scene.model.scene_base = scene;
             }
         }
+
+        // the party page in the dice game (sort 3) shows its tips in the game's own block (div_2) as the other games do:
+        // the block was looked up under the dice panel's path, which names no block, and the page's update threw
+        [Fact]
+        public void PartyPageShowsTheDiceGameTipsInItsBlock()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            var scene = PluginMM.scene.model.scene_base;
+            PluginMM.scene.model.scene_base = new entity.SceneBase { scene_sort_id = entity.SceneDefs.SCENE_SORT_ID_GODDESS_PARTY };
+            GameObject go = null;
+            try
+            {
+                go = PanelView.Show("nvshenpartylogic.json", new NvshenPartyLogic());
+                var main = new PKB2C_GODDESS_PARTY_MAIN { begin_time = 0, scene_id = 0, sort_id = 3, total_num = 3, order_by = 2, end_time = 0 };
+                OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_GODDESS_PARTY_MAIN, main); // its field names only hidden strings hold
+                var tips = PanelView.Find(PanelView.Find(go, "div_2"), "txt_tips").GetComponent<UnityEngine.UI.Text>().text;
+                Assert.Equal(Lang.GetString("nvshen_game_open_tips", 2, 3, Lang.GetString("nvshen_reward_giftname_3")), tips);
+            }
+            finally
+            {
+                PanelView.Hide(go);
+                PluginMM.party.model.ClearData();
+                PluginMM.party.model._main_data = null;
+                PluginMM.scene.model.scene_base = scene;
+            }
+        }
     }
 }

@@ -424,7 +424,7 @@ class NvshenPartyLogic : MyPanel2
 			div_id = "1";
 			break;
 		case 3:
-			div_id = "party/panel_open";
+			div_id = "2";
 			break;
 		case 4:
 			div_id = "3";
