@@ -156,7 +156,7 @@ public class BianshenModel : Model
         }
         for (int i = 1; i <= 4; i++)
         {
-            int needpartlevel = ReflectionUtils2.GetFieldValue<int>(upskill, "need_part_" + i + "_level");
+            int needpartlevel = ReflectionUtils2.GetFieldValue<int>(upskill, "equip_" + i + "_level");
             int currentpartlevel = suit.rolesuitinfo.equip_levels[i - 1];
             if (currentpartlevel < needpartlevel)
             {
