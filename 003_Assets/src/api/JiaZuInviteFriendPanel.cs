@@ -29,7 +29,6 @@ public class JiaZuInviteFriendPanel : MyPanel2
     protected override void OnInit()
     {
         _model = PluginMM.jiazu.model;
-        PluginMM.jiazu.model.OnReceiveFriendList += new Action(HandleOnReceiveFriendList);
     }
     private void HandleOnReceiveFriendList()
     {
@@ -38,6 +37,7 @@ public class JiaZuInviteFriendPanel : MyPanel2
 
     protected override void OnShow()
     {
+        PluginMM.jiazu.model.OnReceiveFriendList += new Action(HandleOnReceiveFriendList);
         UpdateUI();
     }
 
