@@ -243,7 +243,7 @@ public class ShengBeiDianJiangPanel : mygui2.MyPanel2
             gold2 = Lang.GetString("ui_shengbei_rest_fincial", jiang.silver_2);
         mygui_ext.SetText(mygui_ext.FindChild(obj, "text_name_group", false, true), gold2);
         mygui_ext.SetTextAndColor(mygui_ext.FindChild(obj, "text_number", false, true), jiang.rank.ToString(), GetNickColor(jiang));
-        string fight = jiang.nick + "   " + Lang.GetString("ui_shengbei_gongjiliangshi", jiang.fight_capacity) + "ui_job_prof";
+        string fight = jiang.nick + "   " + Lang.GetString("ui_shengbei_gongjiliangshi", jiang.fight_capacity) + Lang.GetString("ui_job_prof");
         mygui_ext.SetTextAndColor(mygui_ext.FindChild(obj, "button_text_group1", false, true), fight, GetNickColor(jiang));
         mygui_ext.SetSprite(mygui_ext.FindChild(obj, "Icon", false, true), EntityUtils.GetProfIconName(jiang.appear.prof));
     }
