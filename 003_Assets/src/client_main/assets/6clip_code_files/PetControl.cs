@@ -602,7 +602,7 @@ class PetControl : MPanelSelTabCtrl
 		bool is_in_alive = role.pet_in_attrib != null && role.Data.pet_hp_in > 0;
 		if (is_in_alive)
 		{
-			GetChPetTianfuEffectsForFight(role.pet_in_attrib, role.Data.pet_hp_in <= 0, false, tianfu_effects_dic);
+			GetChPetTianfuEffectsForFight(role.pet_in_attrib, role.Data.pet_hp_out <= 0, false, tianfu_effects_dic);
 		}
 		
 		Hashtable dic = entity.PetConfig.fight_pet_effect_master_types;
