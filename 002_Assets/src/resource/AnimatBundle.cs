@@ -67,6 +67,11 @@ namespace resource
             if (tpl == null) return null;
             var go = Object.Instantiate(tpl) as GameObject;
             go.name = _config;
+            // 下载的模型放入复制出的蒙皮; 没有模型 (空的 .mesh) 时保持骨骼模板自带的
+            var mesh = _mesh.MainObj as Mesh;
+            var smr = go.GetComponentInChildren<SkinnedMeshRenderer>();
+            if (mesh != null && smr != null)
+                smr.sharedMesh = mesh;
             return go;
         }
     }
