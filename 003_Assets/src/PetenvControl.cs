@@ -44,7 +44,7 @@ public class PetenvControl : Control
     }
 
     // 背包里的卡片 (equip_sort_id 为 0 时不限类别, 除了 cur_chequipid; 卡片有 pet_evo); with_props: 连同进化道具 (function_type 72).
-    // 穿在卡槽上的卡片不在背包里: with_dressed 为 false 的调用者只要背包里的
+    // 穿在卡槽上的卡片不在背包里: with_dressed 为 true 时连同各宠物栏卡槽上的 (同样的过滤, 数量 1)
     public List<PetenvSelectInfo> GetAllEquip(int equip_sort_id, int cur_chequipid, bool with_dressed, bool with_props)
     {
         List<PetenvSelectInfo> list = new List<PetenvSelectInfo>();
@@ -67,6 +67,29 @@ public class PetenvControl : Control
                 info.ch_info = ch_info;
                 info.num = item.stack_num;
                 list.Add(info);
+            }
+        }
+        if (with_dressed && model.petbarlist != null)
+        {
+            foreach (PackPetEvo.EvoItemBar bar in model.petbarlist)
+            {
+                foreach (PackPetEvo.EvoItem item in bar.items)
+                {
+                    if (item.equip_id <= 0 || (cur_chequipid != 0 && item.ch_equip_id == cur_chequipid))
+                        continue;
+                    EquipBase base_info = DB.EquipBaseMap[item.equip_id];
+                    if (base_info == null || (equip_sort_id != 0 && base_info.equip_sort_id != equip_sort_id))
+                        continue;
+                    ChEquip ch_info = PluginMM.equipControl.model.GetEquipInfo(item.ch_equip_id, item.equip_id, 0L);
+                    if (ch_info == null || ch_info.pet_evo == null)
+                        continue;
+                    PetenvSelectInfo info = new PetenvSelectInfo();
+                    info.base_info = base_info;
+                    info.ch_equipid = item.ch_equip_id;
+                    info.ch_info = ch_info;
+                    info.num = 1;
+                    list.Add(info);
+                }
             }
         }
         return list;
