@@ -114,6 +114,59 @@ namespace Tests.Features
             }
         }
 
+        // The team panel's title: a team game with no title desc (game 105, not arena, xxz, fight online or leave mine) shows
+        // the game's title
+        [Fact]
+        public void TeamPanelTitleShowsTheGameTitle()
+        {
+            Tests.Scene.PluginStart.FireOnAppInit();
+            string repo = server::GameServer.HttpServer.FindRepoRoot(AppContext.BaseDirectory);
+            foreach (var table in new[] { "ActiveBase", "ActiveSubBase" })
+                DB.ParseAndInitCsvData(table, File.ReadAllText(Path.Combine(repo, "003_Assets", "data", "producedata2", table + ".xml")));
+            var role_model = PluginMM.role.model;
+            var role = role_model.role;
+            role_model.role = new entity.Character();
+            role_model.role.gcid = 20001;
+            var model = PluginMM.team.model;
+            var panel = new TeamPanel();
+            UnityEngine.GameObject go = null;
+            try
+            {
+                var msg = new PKB2C_TEAM_GET_CH_TEAM();
+                msg.is_self = 1;
+                msg.team = new team_detail_info();
+                msg.team.child_game_type_id = 10501;
+                msg.team.id = 7;
+                msg.team.captain_gcid = 20001;
+                msg.team.status = 0;
+                msg.team.is_code = 0;
+                msg.team.total_fc = 1000;
+                var bob = Member(20001, "Bob");
+                bob.appear_base_data = new appear_base(); // the member's look in the room
+                bob.appear_base_data.prof = 1;
+                bob.appear_base_data.gender = 1;
+                bob.appear_base_data.weaponid = 0;
+                bob.appear_base_data.avatar = 0;
+                bob.appear_base_data.wing_base_id = 0;
+                bob.appear_base_data.qihun_yifu = 0;
+                bob.appear_base_data.qihun_wuqi = 0;
+                msg.team.members = new List<team_member> { bob };
+                Assert.True(OpcodeMap.DispatchProbuf((uint)OpCodes_S2C.PKB2C_TEAM_GET_CH_TEAM, msg));
+
+                go = PanelView.Show("teampanel.json", panel);
+                Assert.Equal("team dungeon", PanelView.Find(go, "lab_title").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                // as MyPanel2's hide: the panel no longer redraws on the team info
+                typeof(mygui2.UILogic).GetMethod("Unbind1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(panel, null);
+                PanelView.Hide(go);
+                model.OnRestart();
+                role_model.role = role;
+            }
+        }
+
         // a kick from the team (M2C_TEAM_KICK; the role's own gcid shows the kicked tip first) asks for the role's team again
         [Fact]
         public void KickAsksForTheTeamAgain()

@@ -184,7 +184,8 @@ class TeamPanel : MyPanel2
         else
             mygui_ext.SetText(gameObject, "lab_title", _abase.game_title);
 
-        mygui_ext.SetText(gameObject, "lab_title", title);
+        if (!game_order_open_new && title != null)
+            mygui_ext.SetText(gameObject, "lab_title", title);
     }
 
     private static string GetTiitleDesc(object abase, object abase2)
